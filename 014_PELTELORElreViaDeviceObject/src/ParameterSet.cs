@@ -39,10 +39,28 @@ namespace PELTELOR.ElreVia.DeviceObject
                 throw new ArgumentException("The parameter id " + lParameterId + " is in use.");
             Parameter parameter = new Parameter(this, lParameterId, stName, onlineAccess, offlineAccess, channelType, stType);
             _parameters.Add(parameter);
+            AddComponents(parameter, stType);
+            return parameter;
+        }
+
+        /// <summary>
+        /// The components of a parameter of the type: the members of a structure of the device's
+        /// types, or the elements of an array of such structures ("ARRAY [0..2] OF localTypes:S",
+        /// named by their index; an array of elementary values keeps its value whole).
+        /// </summary>
+        private void AddComponents(Parameter parameter, string stType)
+        {
+            System.Text.RegularExpressions.Match array = System.Text.RegularExpressions.Regex.Match(stType ?? string.Empty,
+                @"^(?:std:)?ARRAY\s*\[\s*(-?\d+)\s*\.\.\s*(-?\d+)\s*\]\s*OF\s+(.+)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            if (array.Success && Device.TypeDefinitions.Types.ContainsKey(array.Groups[3].Value.Trim()))
+            {
+                for (int i = int.Parse(array.Groups[1].Value); i <= int.Parse(array.Groups[2].Value); i++)
+                    AddComponents(parameter.AddComponent("[" + i + "]", array.Groups[3].Value.Trim()), array.Groups[3].Value.Trim());
+                return;
+            }
             System.Xml.XmlElement type;
             if (Device.TypeDefinitions.Types.TryGetValue(stType, out type))
                 DeviceDescription.AddComponents(parameter, type, Device.TypeDefinitions);
-            return parameter;
         }
 
         /// <summary>A copy of this set (parameters, sections) for the device.</summary>
@@ -82,12 +100,12 @@ namespace PELTELOR.ElreVia.DeviceObject
             return parameter;
         }
 
-        public IParameterSection[] GetTopLevelSections()
+        public IParameterSection2[] GetTopLevelSections()
         {
             return _sections.ToArray();
         }
 
-        public IParameterSection AddParameterSection(IStringRef name, IStringRef description, int nParentSectionIndex)
+        public IParameterSection2 AddParameterSection(IStringRef name, IStringRef description, int nParentSectionIndex)
         {
             ParameterSection section = new ParameterSection(StringRef.TextOf(name), StringRef.TextOf(description));
             _sections.Add(section);
@@ -107,6 +125,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         }
 
         public int Count => _parameters.Count;
+
+        public IDataElement this[int nIndex] => _parameters[nIndex];
 
         public bool IsSynchronized => false;
 

@@ -39,6 +39,21 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
         public bool bChanged = false;
 
+        /// <summary>
+        /// Whether the device repository holds the description of the edited device; without it
+        /// the pages only show the configuration.
+        /// </summary>
+        public bool IsDevdescAvailable
+        {
+            get
+            {
+                if (!APEnvironment.ObjectMgr.ExistsObject(_nProjectHandle, _deviceguid))
+                    return false;
+                IDeviceObject dev = DeviceHelper.GetDeviceObject(APEnvironment.ObjectMgr.GetObjectToRead(_nProjectHandle, _deviceguid));
+                return dev != null && APEnvironment.DeviceRepository.GetDevice(dev.DeviceIdentification) != null;
+            }
+        }
+
         private string _stDatatypeNamespace = "_3SCSS";
         /// <summary>
         /// The editor may be null, as when errors are checked without an open editor; the project
@@ -49,7 +64,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
             Editor = editor;
             if (editor != null && editor.ConnectorEditorFrame != null)
             {
-                IDeviceObject dev = editor.ConnectorEditorFrame.GetAssociatedDeviceObject(autoUpdate: false);
+                IDeviceObject dev = editor.ConnectorEditorFrame.GetAssociatedDeviceObject(false);
                 if (dev != null)
                     (this._nProjectHandle, this._deviceguid) = (dev.MetaObject.ProjectHandle, dev.MetaObject.ObjectGuid);
             }
@@ -190,21 +205,21 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 
             // Number rights default to read-write and are narrowed only by the configurator
             // options.
-            VendorNumberAccess = AccessRight.READ_WRITE;
-            ProductNumberAccess = AccessRight.READ_WRITE;
-            RevisionNumberAccess = AccessRight.READ_WRITE;
+            VendorNumberAccess = AccessRight.ReadWrite;
+            ProductNumberAccess = AccessRight.ReadWrite;
+            RevisionNumberAccess = AccessRight.ReadWrite;
 
             if (ConfigInfo.VendorNumberReadOnly)
             {
-                VendorNumberAccess = AccessRight.READ;
+                VendorNumberAccess = AccessRight.Read;
             }
             if (ConfigInfo.ProductNumberReadOnly)
             {
-                ProductNumberAccess = AccessRight.READ;
+                ProductNumberAccess = AccessRight.Read;
             }
             if (ConfigInfo.RevisionNumberReadOnly)
             {
-                RevisionNumberAccess = AccessRight.READ;
+                RevisionNumberAccess = AccessRight.Read;
             }
 
             DatatypeNamespace = ConfigInfo.ConfigTypesNamespace;
@@ -243,7 +258,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
                     stProductName = stObject.DefaultValue;
                 }
             }
-            Editor?.ConnectorEditorFrame.GetAssociatedDeviceObject(autoUpdate: true);
+            Editor?.ConnectorEditorFrame.GetAssociatedDeviceObject(true);
             // Marks the settings as changed for any dictionary change, including ones that did not
             // touch the profiles.
             bChanged = true;

@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 		  {
 		    // The connector role matters: the local device connector is a plug, the safety one a
 		    // jack.
-		    return (con.ModuleType == CANConstants.CAN_LOCALDEVICE_MODULETYPE && con.ConnectorRole == ConnectorRole.Plug);
+		    return (con.ModuleType == CANConstants.CAN_LOCALDEVICE_MODULETYPE && con.ConnectorRole == ConnectorRole.Child);
 		  }
           
         /// <summary>
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
           /// <returns>true if connectors module type is CANOPENSAFETYDEVICE_MODULETYPE</returns>
         public static bool IsCANDeviceSafetyConnector(IConnector con)
         {
-		        return (con.ModuleType == Safety.CANopenSafetyConstants.CANOPENSAFETYDEVICE_MODULETYPE && con.ConnectorRole == ConnectorRole.Jack);
+		        return (con.ModuleType == Safety.CANopenSafetyConstants.CANOPENSAFETYDEVICE_MODULETYPE && con.ConnectorRole == ConnectorRole.Parent);
         }
 
 		  /// <summary>
@@ -141,13 +141,24 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice
 		  /// <param name="typeClass">CAN datatype</param>
 		  /// <param name="ulMinimum">minimum value</param>
 		  /// <param name="ulMaximum">maximum value</param>
+		/// <summary>
+		/// The PDO mappings of the old simple slave's I/O ranges, built as the first configuration
+		/// builds them with all its PDOs enabled.
+		/// </summary>
+		internal static bool CreatePDOMapping(CANSlaveParams slaveparams, out System.Collections.ArrayList arTxPdo, out System.Collections.ArrayList arRxPdo)
+		{
+			CANSlaveParameter parameter = new CANSlaveParameter(null);
+			parameter.IoRangeMgr.IoRanges = slaveparams.liIoRange;
+			return OldImplementation.ConfigHelperSimpleSlave.CreatePDOMapping(true, parameter, out arTxPdo, out arRxPdo);
+		}
+
 		  internal static void GetDataType(string stDatatype, out DataTypes typeClass, out ulong ulMinimum, out ulong ulMaximum)
 		  {
 		    // Default- Wert damit der Compiler zufrieden ist
 		    typeClass = DataTypes.INTEGER16;
 
 		    // An unknown type keeps INTEGER16 with both limits 0.
-		    TypeClass dt = GetClassDataType(stDatatype);
+		    TypeClass dt = Safety.CompilerHelper.GetClassDataType(stDatatype);
 		    ulMinimum = ulMaximum = 0;
 
 			switch (dt)

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 					{
 						// The model is built from _SlaveParameter, so the dictionary can only be
 						// set through SlaveParameter, which assigns that field first.
-						_model = new ODModel(_SlaveParameter.Editor.ConnectorEditorFrame.GetConnector(_SlaveParameter.Editor.ConnectorId),_parametersTree,
+						_model = new ODModel(_SlaveParameter.Editor.ConnectorEditorFrame.GetConnector(_SlaveParameter.Editor.ConnectorId, false),_parametersTree,
 							value, null, true, true, _SlaveParameter.Editor.ConfigOptions.SupportVariableMapping);
 						_model.ShowChildren = true;
 
@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 						if (_database != null)
 						{
 							CODBEntry pEntry = _database.GetDatabaseEntry(selectedNode.ItemData.Index, selectedNode.ItemData.SubIndex);
-							if (pEntry != null && pEntry.eObjectKind == enumObjectKind.Mandatory)
+							if (pEntry != null && pEntry.eObjectKind == ObjectKind.MANDATORY)
 							{
 								// A mandatory sub-entry is only flagged when its parent is not
 								// also selected, since deleting the parent covers it.
@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
 				CODBEntry pEntry = _database.GetDatabaseEntry(obj.Index, 0);
 				// A database entry whose default value attribute is None keeps sub-index 0 as it
 				// is.
-				if (pEntry != null && pEntry.eDefaultValueAttribute == enumDefaultValueAttribute.None)
+				if (pEntry != null && pEntry.eDefaultValueAttribute == ValueAttribute.EMPTY)
 					bSetDefaultSub0 = false;
 			}
 			if (bSetDefaultSub0)

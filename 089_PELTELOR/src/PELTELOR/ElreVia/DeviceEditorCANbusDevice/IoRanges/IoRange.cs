@@ -96,30 +96,30 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges
 
                     // A missing sub-element leaves the constructor default: empty name or
                     // datatype, count 0, force-new-telegram true, index 0.
-                    if (par.SubElements.Contains(CANSlaveParameter.IORANGE_RANGENAME))
+                    if (par.SubElements.Contains(CANConfigTypes.STRUCT_IORANGE_RANGENAME))
                     {
-                        range.stRangeName = CANSlaveParameter.conFromIEC.GetSingleByteString(par.SubElements[CANSlaveParameter.IORANGE_RANGENAME].Value);
+                        range.stRangeName = CANSlaveParameter.conFromIEC.GetSingleByteString(par.SubElements[CANConfigTypes.STRUCT_IORANGE_RANGENAME].Value);
                     }
 
-                    if (par.SubElements.Contains(CANSlaveParameter.IORANGE_DATATYPE))
+                    if (par.SubElements.Contains(CANConfigTypes.STRUCT_IORANGE_DATATYPE))
                     {
-                        range.stDatatype = CANSlaveParameter.conFromIEC.GetSingleByteString(par.SubElements[CANSlaveParameter.IORANGE_DATATYPE].Value);
+                        range.stDatatype = CANSlaveParameter.conFromIEC.GetSingleByteString(par.SubElements[CANConfigTypes.STRUCT_IORANGE_DATATYPE].Value);
                     }
 
-                    if (par.SubElements.Contains(CANSlaveParameter.IORANGE_COUNT))
+                    if (par.SubElements.Contains(CANConfigTypes.STRUCT_IORANGE_COUNT))
                     {
-                        CANSlaveParameter.conFromIEC.GetInteger(par.SubElements[CANSlaveParameter.IORANGE_COUNT].Value, out object value, out TypeClass typeclass);
+                        CANSlaveParameter.conFromIEC.GetInteger(par.SubElements[CANConfigTypes.STRUCT_IORANGE_COUNT].Value, out object value, out TypeClass typeclass);
                         range.nCount = Convert.ToInt32(value);
                     }
 
-                    if (par.SubElements.Contains(CANSlaveParameter.IORANGE_FORCENEWPDO))
+                    if (par.SubElements.Contains(CANConfigTypes.STRUCT_IORANGE_FORCENEWPDO))
                     {
-                        range.bForceNewTelegram = CANSlaveParameter.conFromIEC.GetBoolean(par.SubElements[CANSlaveParameter.IORANGE_FORCENEWPDO].Value);
+                        range.bForceNewTelegram = CANSlaveParameter.conFromIEC.GetBoolean(par.SubElements[CANConfigTypes.STRUCT_IORANGE_FORCENEWPDO].Value);
                     }
 
-                    if (par.SubElements.Contains(CANSlaveParameter.IORANGE_ODINDEX))
+                    if (par.SubElements.Contains(CANConfigTypes.STRUCT_IORANGE_ODINDEX))
                     {
-                        CANSlaveParameter.conFromIEC.GetInteger(par.SubElements[CANSlaveParameter.IORANGE_ODINDEX].Value, out object value, out TypeClass typeclass);
+                        CANSlaveParameter.conFromIEC.GetInteger(par.SubElements[CANConfigTypes.STRUCT_IORANGE_ODINDEX].Value, out object value, out TypeClass typeclass);
                         range.uiIndex = Convert.ToUInt32(value);
                     }
 
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges
                         curPdo = null;
                     }
 
-                    uint uiSize = ConfigHelper.GetSizeOfDataType(range.stDatatype);
+                    uint uiSize = CompilerHelper.GetSizeOfDataType(range.stDatatype);
 
                     // Each element gets its own mapping entry. Sub-index i+1 matches the
                     // sub-object that SaveObjects creates for that element.
@@ -391,6 +391,33 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.IoRanges
                 }
             }
 
+        }
+
+        /// <summary>
+        /// Writes the ranges into the connector's host parameters as ReadConfig reads them: the
+        /// input ranges one a parameter from the input start id, the output ranges from the output
+        /// start id; the parameters of ranges no longer there are removed.
+        /// </summary>
+        private void SaveToConnector(IConnector conToModify)
+        {
+            for (int nType = 0; nType < 2; nType++)
+            {
+                long lId = nType == 0 ? CANConstants.CAN_DEVICE_INPUTIORANGESTARTID : CANConstants.CAN_DEVICE_OUTPUTIORANGESTARTID;
+                IORangeEnum eType = nType == 0 ? IORangeEnum.Input : IORangeEnum.Output;
+                for (long i = lId; i < lId + 32768L && conToModify.HostParameterSet.Contains(i); i++)
+                    conToModify.HostParameterSet.RemoveParameter(i);
+                foreach (IoRange range in IoRanges)
+                {
+                    if (range.IOType != eType)
+                        continue;
+                    IParameter par = conToModify.HostParameterSet.AddParameter(lId++, range.stRangeName, AccessRight.Read, AccessRight.ReadWrite, ChannelType.None, CANConfigTypes.IORANGE_TYPE);
+                    ParameterHelper.SetMember(par, CANConfigTypes.STRUCT_IORANGE_RANGENAME, CANSlaveParameter.convToIEC.GetSingleByteString(range.stRangeName ?? string.Empty));
+                    ParameterHelper.SetMember(par, CANConfigTypes.STRUCT_IORANGE_DATATYPE, CANSlaveParameter.convToIEC.GetSingleByteString(range.stDatatype ?? string.Empty));
+                    ParameterHelper.SetMember(par, CANConfigTypes.STRUCT_IORANGE_COUNT, CANSlaveParameter.convToIEC.GetInteger(range.nCount, TypeClass.INT));
+                    ParameterHelper.SetMember(par, CANConfigTypes.STRUCT_IORANGE_FORCENEWPDO, CANSlaveParameter.convToIEC.GetBoolean(range.bForceNewTelegram));
+                    ParameterHelper.SetMember(par, CANConfigTypes.STRUCT_IORANGE_ODINDEX, CANSlaveParameter.convToIEC.GetInteger(range.uiIndex, TypeClass.UINT));
+                }
+            }
         }
 
         private void SaveToOD()

@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
         /// Maps SRDO index (0x1301–0x1340) to direction. It is rebuilt on safety load and updated
         /// through SetSRDODirection.
         /// </summary>
-        public  Dictionary<UInt32, PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary.InformationDirection> dtSRDODirection = new Dictionary<uint, Safety.ObjectDictionary.InformationDirection>();
+        public  Dictionary<UInt32, PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.InformationDirection> dtSRDODirection = new Dictionary<uint, InformationDirection>();
 
         #endregion
 
@@ -756,7 +756,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 
                 PELTELOR.ElreVia.DeviceObject.IParameter eParameter = null;
 
-                PELTELOR.ElreVia.DeviceObject.IParameterStringTable stringTable = ((PELTELOR.ElreVia.DeviceObject.IParameterSet2)UnsafeConToModify.HostParameterSet).StringTable;
+                PELTELOR.ElreVia.DeviceObject.IStringTable stringTable = ((PELTELOR.ElreVia.DeviceObject.IParameterSet2)UnsafeConToModify.HostParameterSet).StringTable;
                 Core.LanguageModel.IConverterToIEC CT = APEnvironment.LanguageModelMgr.GetConverterToIEC(true, true, Core.LanguageModel.DisplayMode.HexWithPrefix);
                 OD_IEC_Converter MyODConverter = new OD_IEC_Converter(slaveParams, this);
                 OD_IEC_Definition MyODDefinition = MyODConverter.GetIECDefinition();

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Globalization;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PropertyGridHelper;
@@ -71,7 +72,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary
 				}
 				else if (value.GetType() == typeof(string))
 				{
-					return COBIDFormulaParser.NormalizeFormula(value as string, isDecimal: false);
+					return COBIDFormulaParser.NormalizeFormula(value as string, false);
 				}
 			}
 			catch

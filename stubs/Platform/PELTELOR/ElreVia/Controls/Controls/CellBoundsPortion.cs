@@ -9,5 +9,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         EntireCell,
         Largest,
         Cell,
+        /// <summary>The part of the cell where its editor shows the value.</summary>
+        EditorValueBounds,
     }
 }

@@ -84,6 +84,17 @@ namespace PELTELOR.ElreVia.Controls.Controls
             Item?.EnsureVisible();
         }
 
+        public void EnsureVisible()
+        {
+            Item?.EnsureVisible();
+        }
+
+        /// <summary>The rows of the node's children (while it is expanded).</summary>
+        public Collections.TreeTableViewNodeCollection Nodes => new Collections.TreeTableViewNodeCollection(View.ChildRows(this));
+
+        /// <summary>Whether the editor of the cell in the column is open.</summary>
+        public bool IsEditing(int nColumnIndex) => View.IsEditing(this, nColumnIndex);
+
         /// <summary>Takes the row out of its view.</summary>
         public void Remove()
         {

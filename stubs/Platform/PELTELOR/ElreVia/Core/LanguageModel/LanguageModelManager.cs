@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{C1D0A6E2-54B7-4F38-9E21-7A8B9C0D1E35}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager")]
-    public class LanguageModelManager : ILanguageModelManager21, ILanguageModelManager2, ILanguageModelManager9, ILanguageModelManager6
+    public class LanguageModelManager : ILanguageModelManager25, ILanguageModelManager2, ILanguageModelManager9, ILanguageModelManager6
     {
         public ITypeInfo TypeInfo { get; } = new TypeInfo();
 
@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             if (nProject < 0)
                 throw new ArgumentException("No open project holds the application " + applicationGuid.ToString("B") + ".");
             _put.Clear();
-            BeforeCompile?.Invoke(this, new CompileEventArgs(applicationGuid));
+            BeforeCompile?.Invoke(this, new BeforeCompileEventArgs(applicationGuid));
             AddLanguageModelEventArgs2 late = new AddLanguageModelEventArgs2(applicationGuid, new LanguageModelBuilder(nProject, applicationGuid));
             AddLateLanguageModel?.Invoke(this, late);
             CompileContext context = new CompileContext(nProject, applicationGuid, _put.Concat(late.StructuredLanguageModelList.Select(m => (ILanguageModelProvider)new LateLanguageModel(m))), late.LanguageModelList.LanguageModels);
@@ -206,6 +206,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public IParser CreateParser(IScanner scanner) => new Parser((Scanner)scanner);
 
         public IConverterFromIEC GetConverterFromIEC() => new ConverterFromIEC();
+
+        public ILanguageModelBuilder CreateLanguageModelBuilder() => new LanguageModelBuilder(-1, Guid.Empty);
 
         public IConverterToIEC GetConverterToIEC(bool bWithTypePrefix, bool bShortForm, DisplayMode displayMode) => new ConverterToIEC();
 
