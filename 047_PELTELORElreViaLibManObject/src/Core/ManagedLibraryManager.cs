@@ -31,6 +31,8 @@ namespace PELTELOR.ElreVia.LibManObject
 
 		public string GetFilePath(IManagedLibrary managedLibrary) => Underlying.GetFilePath(managedLibrary);
 
+		public string GetFilePath(IManagedLibrary managedLibrary, bool compiledLibrary) => Underlying.GetFilePath(managedLibrary, compiledLibrary);
+
 		public ILibraryCategory GetLibraryCategory(Guid categoryId) => Underlying.GetLibraryCategory(categoryId);
 
 		public IManagedLibrary InstallLibrary(IManagedLibraryRepository repos, string stPath, bool bOverwrite) => Underlying.InstallLibrary(repos, stPath, bOverwrite);

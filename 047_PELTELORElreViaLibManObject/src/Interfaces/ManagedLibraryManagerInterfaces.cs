@@ -25,6 +25,9 @@ namespace PELTELOR.ElreVia.LibManObject
 		/// <summary>The file of an installed library.</summary>
 		string GetFilePath(IManagedLibrary managedLibrary);
 
+		/// <summary>The library's compiled file (true) or its plain library file (false) in its folder, or null.</summary>
+		string GetFilePath(IManagedLibrary managedLibrary, bool compiledLibrary);
+
 		ILibraryCategory GetLibraryCategory(Guid categoryId);
 	}
 

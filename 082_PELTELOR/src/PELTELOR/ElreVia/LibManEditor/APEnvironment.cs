@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 
 		public static IEngine Engine => SystemInstances.Engine;
 
-		public static IObjectManager ObjectMgr => SystemInstances.ObjectMgr;
+		public static IObjectManager8 ObjectMgr => (IObjectManager8)SystemInstances.ObjectMgr;
 
 		public static IMessageService MessageService => SystemInstances.MessageService;
 
@@ -53,6 +53,14 @@ namespace PELTELOR.ElreVia.LibManEditor
 
 		/// <summary>The platform's base implementation of named functions and events: the stand-in has none.</summary>
 		public static DeviceObject.IGenericInterfaceExtensionProvider TryCreateGenericInterfaceExtensionProviderImpl() => null;
+
+		public static ProjectInfoObject.IProjectInfoObject CreateProjectInfoObject() => new ProjectInfoObject.ProjectInfoObject();
+
+		/// <summary>The visual profiles' system instance; no part of the tree provides one.</summary>
+		public static VisualObject.IVisualProfileManager VisualProfileMgr => (VisualObject.IVisualProfileManager)GetSystemInstance("PELTELOR.ElreVia.VisualObject.IVisualProfileManager");
+
+		public static VisualObject.IVisualInterfaceService CreateVisualInterfaceService() =>
+			(VisualObject.IVisualInterfaceService)ComponentManager.Singleton.CreateInstance(new System.Guid("{45B724B3-D433-4D3D-BD0D-71042292ED0B}"));
 
 		public static CompiledLibraryCreator CompiledLibraryCreator { get; } = new CompiledLibraryCreator();
 

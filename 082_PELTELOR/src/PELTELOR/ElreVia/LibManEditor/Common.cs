@@ -696,10 +696,9 @@ namespace PELTELOR.ElreVia.LibManEditor
 			stFilter += APEnvironment.Engine.ResourceManager.GetString(typeof(PELTELOR.ElreVia.LibManEditor.Strings), "FileOpenFilter2") + "|";
 			IProjectConverterFactory[] converterFactories = APEnvironment.ObjectMgr.ProjectConverterFactoryManager.Factories;
 			Debug.Assert(converterFactories != null);
-			// Three Guid.Empty entries here, while only two built-in filters precede the
-			// converters. With one converter filter "A|*.a", the indices are: 1 and 2 built-in, 3
-			// the converter, 4 the closing filter. The list then reads Empty, Empty, Empty, conv,
-			// Empty, so index 3 maps to Empty and index 4 maps to conv.
+			// Three Guid.Empty entries: the built-in filters before the converters are three pairs
+			// (FileOpenFilter1 holds the two compiled-library formats, FileOpenFilter2 the plain
+			// library).
 			LList<Guid> possibleConvertersFacts = new LList<Guid>();
 			possibleConvertersFacts.Add(Guid.Empty);
 			possibleConvertersFacts.Add(Guid.Empty);
@@ -743,7 +742,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 				FileDialogHelper.StoreState(fileDlg, guidFileDlg);
 				// The filter list is a flat "label|pattern|label|pattern" string, and FilterIndex
 				// is 1-based, so possibleConvertersFacts must hold exactly one entry per
-				// label/pattern pair, in filter order. Two built-in filters come first, then each
+				// label/pattern pair, in filter order. The three built-in pairs come first, then each
 				// library converter's pairs, then the last built-in filter.
 				converterFactoryGuid = possibleConvertersFacts[fileDlg.FilterIndex - 1];
 				return fileDlg.FileNames;

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 	/// <summary>
 	/// The library manager editor: the references of the library manager as a tree with their state,
 	/// namespace and effective version, and the commands that add a library or a placeholder, delete
-	/// a reference and set its properties.
+	/// a reference, set its properties and install libraries.
 	/// </summary>
 	internal class LibManControl : UserControl, ILibManEditor, InputsOutputsView.INavigator
 	{
@@ -29,6 +29,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 			AddButton(Strings.DeleteLibrary, (s, e) => DeleteSelected());
 			AddButton(Strings.Properties, (s, e) => EditProperties());
 			AddButton(Strings.Placeholders, (s, e) => RedirectPlaceholder());
+			AddButton(Strings.InstallLibrary, (s, e) => InstallLibraries());
 			_tree.Model = _model;
 			_tree.DoubleClick += (s, e) => EditProperties();
 			_tree.ContextMenuStrip = new ContextMenuStrip();
@@ -209,6 +210,27 @@ namespace PELTELOR.ElreVia.LibManEditor
 				if (dialog.ShowDialog(this) == DialogResult.OK && dialog.SelectedLibrary != null)
 					Run(() => APEnvironment.LibraryLoader.LoadLibrary(dialog.SelectedLibrary, ProjectHandle, ApplicationGuid, false));
 			}
+		}
+
+		/// <summary>
+		/// "Install library": the library files chosen are installed into the first repository; those of a
+		/// project converter's format (a legacy library) are converted first.
+		/// </summary>
+		private void InstallLibraries()
+		{
+			string[] files = Common.SelectLibrariesToInstall(this, out Guid converterFactoryGuid);
+			if (files == null)
+				return;
+			IManagedLibraryRepository repository = APEnvironment.ManagedLibraryMgr.GetAllRepositories().First();
+			foreach (string stFile in files)
+				Run(() =>
+				{
+					IManagedLibrary library = converterFactoryGuid != Guid.Empty
+						? LibraryUIServices.Singleton.ConvertAndInstallLibrary(this, repository, stFile, converterFactoryGuid)
+						: APEnvironment.ManagedLibraryMgr.InstallLibrary(repository, stFile, true);
+					if (library != null)
+						APEnvironment.MessageService.Information(string.Format(Strings.LibraryInstalled, library.DisplayName));
+				});
 		}
 
 		/// <summary>"Add placeholder": its name and default library.</summary>

@@ -29,12 +29,7 @@ namespace PELTELOR.ElreVia.LibManEditor
 				_panel.Controls.Add(_list);
 			}
 			foreach (string stLabel in labels)
-			{
-				_panel.Controls.Add(new Label { Text = stLabel, AutoSize = true });
-				TextBox field = new TextBox { Width = 420 };
-				_fields.Add(field);
-				_panel.Controls.Add(field);
-			}
+				AddField(stLabel);
 			Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Name = "OK" };
 			Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
 			FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
@@ -56,6 +51,14 @@ namespace PELTELOR.ElreVia.LibManEditor
 		}
 
 		public void SetEnabled(int nField, bool bEnabled) => _fields[nField].Enabled = bEnabled;
+
+		public void AddField(string stLabel)
+		{
+			_panel.Controls.Add(new Label { Text = stLabel, AutoSize = true });
+			TextBox field = new TextBox { Width = 420 };
+			_fields.Add(field);
+			_panel.Controls.Add(field);
+		}
 
 		public void AddFlag(string stText, bool bChecked)
 		{

@@ -4,13 +4,14 @@ using PELTELOR.ElreVia.Core.Options;
 
 namespace PELTELOR.ElreVia.LibManEditor
 {
-	/// <summary>The library manager editor's settings in the user's options (the library manager's key): those of the find-library dialog.</summary>
+	/// <summary>The library manager editor's settings in the user's options (the library manager's key): those of the find-library dialog and the library export.</summary>
 	internal static class OptionsHelper
 	{
 		private const string SUB_KEY = "{816F0281-00D5-4d94-AF82-41F3F6A77C51}";
 		private const string FIND_LIBRARY_MATCH_CASE = "FindLibraryMatchCase";
 		private const string FIND_LIBRARY_INCLUDE_COMMENTS = "FindLibraryIncludeComments";
 		private const string FIND_LIBRARY_PICK_LIST = "FindLibraryPickList";
+		private const string EXPORT_LIBRARIES_DIRECTORY = "ExportLibrariesDirectory";
 
 		/// <summary>The most texts that the pick list keeps.</summary>
 		private const int PICK_LIST_SIZE = 20;
@@ -27,6 +28,13 @@ namespace PELTELOR.ElreVia.LibManEditor
 		{
 			get { return OptionKey.HasValue(FIND_LIBRARY_INCLUDE_COMMENTS, typeof(bool)) && (bool)OptionKey[FIND_LIBRARY_INCLUDE_COMMENTS]; }
 			set { OptionKey[FIND_LIBRARY_INCLUDE_COMMENTS] = value; }
+		}
+
+		/// <summary>The folder of the last library export, or null.</summary>
+		public static string ExportLibrariesDirectory
+		{
+			get { return OptionKey.HasValue(EXPORT_LIBRARIES_DIRECTORY, typeof(string)) ? (string)OptionKey[EXPORT_LIBRARIES_DIRECTORY] : null; }
+			set { OptionKey[EXPORT_LIBRARIES_DIRECTORY] = value; }
 		}
 
 		/// <summary>The texts searched for, the last one first.</summary>

@@ -57,6 +57,14 @@ namespace PELTELOR.ElreVia.LibManEditor
 		internal static string VersionSelection_ColumnNewest => Get("VersionSelection_ColumnNewest");
 		internal static string VersionSelection_ColumnSelected => Get("VersionSelection_ColumnSelected");
 		internal static string FindLibrary => Get("FindLibrary");
+		internal static string InstallLibrary => Get("InstallLibrary");
+		internal static string LibraryInstalled => Get("LibraryInstalled");
+		internal static string FileOpenFilter1 => Get("FileOpenFilter1");
+		internal static string FileOpenFilter2 => Get("FileOpenFilter2");
+		internal static string ExportLibrary => Get("ExportLibrary");
+		internal static string InvalidExtensionForExportLibrary => Get("InvalidExtensionForExportLibrary");
+		internal static string ProjectInfoTitle => Get("ProjectInfoTitle");
+		internal static string VisualInterfaceTypes => Get("VisualInterfaceTypes");
 		internal static string FindLibraryResult => Get("FindLibraryResult");
 		internal static string LibraryDetailsRepository => Get("LibraryDetailsRepository");
 		internal static string LibraryDetailsDependency => Get("LibraryDetailsDependency");

@@ -16,7 +16,6 @@ using PELTELOR.ElreVia.ObjectManagerUtilities;
 using PELTELOR.ElreVia.Controls;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Compile;
 using PELTELOR.ElreVia.TextDocument;
 using PELTELOR.ElreVia.UserManagement;
 using PELTELOR.ElreVia.InputAssistant;

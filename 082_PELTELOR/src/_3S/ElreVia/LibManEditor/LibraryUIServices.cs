@@ -99,8 +99,8 @@ namespace PELTELOR.ElreVia.LibManEditor
                 project.Close();
                 project = null;
 
-                // bSaveRelativePath = true, dann wird, falls das konvertierte Projekt im selben Verzeichnis ist, dessen Dateinamen verwendet
-                IManagedLibrary result = APEnvironment.ManagedLibraryMgr.InstallLibrary(repos, stTarget, bSaveRelativePath: true);
+                // bOverwrite = true: an installed library of the same title, version and company is replaced
+                IManagedLibrary result = APEnvironment.ManagedLibraryMgr.InstallLibrary(repos, stTarget, bOverwrite: true);
 
                 return result;
             } 

@@ -82,8 +82,29 @@ namespace PELTELOR.ElreVia.Core
 
         public event ProjectChangedEventHandler DirtyChanged;
 
+        /// <summary>The file that Save writes (a converted project's target), or null: the stand-in writes no other project.</summary>
+        internal string File { get; set; }
+
+        /// <summary>Writes the top-level objects, "NAME|{GUID}" each, to the project's file where it has one.</summary>
         public void Save()
         {
+            if (File != null)
+            {
+                Objects.IObjectManager om = SystemInstances.ObjectMgr;
+                System.Collections.Hashtable objects = new System.Collections.Hashtable();
+                foreach (System.Guid guid in om.GetAllObjects(Handle))
+                {
+                    Objects.IMetaObjectStub mos = om.GetMetaObjectStub(Handle, guid);
+                    if (mos.ParentObjectGuid == System.Guid.Empty)
+                        objects[mos.Name + "|" + guid.ToString("B")] = om.GetObjectToRead(Handle, guid).Object;
+                }
+                using (System.IO.Stream stream = System.IO.File.Create(File))
+                {
+                    Objects.XmlArchiveWriter writer = new Objects.XmlArchiveWriter();
+                    writer.Initialize(stream, System.Text.Encoding.UTF8);
+                    writer.Save(objects);
+                }
+            }
             Dirty = false;
         }
 

@@ -65,10 +65,21 @@ namespace PELTELOR.ElreVia.Core
             return project;
         }
 
-        /// <summary>The stand-in has no project converters: a project of another format cannot be opened.</summary>
+        /// <summary>
+        /// Converts the file through the converter of that factory into a project whose file is the target
+        /// (written when the project is saved).
+        /// </summary>
         public IProject ImportProject(string stPath, string stTargetPath, Guid converterFactoryGuid, Guid[] attributes)
         {
-            throw new NotSupportedException("No project converter " + converterFactoryGuid.ToString("B") + " is installed to open '" + stPath + "'.");
+            LegacyLibraryConverterFactory converter = SystemInstances.ObjectMgr.ProjectConverterFactoryManager.Factories
+                .FirstOrDefault(f => Components.TypeGuidAttribute.FromObject(f).Guid == converterFactoryGuid) as LegacyLibraryConverterFactory;
+            if (converter == null)
+                throw new NotSupportedException("No project converter " + converterFactoryGuid.ToString("B") + " is installed to open '" + stPath + "'.");
+            IDictionary objects = converter.ReadObjects(stPath);
+            OpenProject project = (OpenProject)CreateProject(Path.GetDirectoryName(Path.GetFullPath(stTargetPath)), Path.GetFileNameWithoutExtension(stTargetPath), attributes);
+            project.File = Path.GetFullPath(stTargetPath);
+            AddObjects(project, objects);
+            return project;
         }
 
         private static object ReadArchive(Stream stream)
@@ -139,6 +150,12 @@ namespace PELTELOR.ElreVia.Core
             if (objects == null)
                 throw new FormatException("'" + stPath + "' holds no objects of a project.");
             IProject project = CreateProject(Path.GetDirectoryName(Path.GetFullPath(stPath)), Path.GetFileNameWithoutExtension(stPath), attributes);
+            AddObjects(project, objects);
+            return project;
+        }
+
+        private static void AddObjects(IProject project, IDictionary objects)
+        {
             foreach (DictionaryEntry entry in objects)
             {
                 // "NAME|{GUID}" gives the object that GUID (the project information's is fixed).
@@ -146,7 +163,6 @@ namespace PELTELOR.ElreVia.Core
                 if (entry.Value is IObject obj)
                     ((ObjectManager)SystemInstances.ObjectMgr).OnObjectLoaded(project.Handle, SystemInstances.ObjectMgr.AddObject(project.Handle, Guid.Empty, key.Length > 1 ? new Guid(key[1]) : Guid.NewGuid(), obj, key[0], -1));
             }
-            return project;
         }
 
         public IProject OpenProject(string stPath, bool bInteractive, Guid[] attributes)

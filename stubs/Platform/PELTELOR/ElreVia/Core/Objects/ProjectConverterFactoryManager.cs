@@ -1,8 +1,8 @@
-// Stand-in for the IDE platform: the converter manager; no converter is installed here.
+// Stand-in for the IDE platform: the converter manager; its one converter is the legacy library converter.
 namespace PELTELOR.ElreVia.Core.Objects
 {
     public class ProjectConverterFactoryManager : IProjectConverterFactoryManager
     {
-        public IProjectConverterFactory[] Factories { get; } = new IProjectConverterFactory[0];
+        public IProjectConverterFactory[] Factories { get; } = { new LegacyLibraryConverterFactory() };
     }
 }
