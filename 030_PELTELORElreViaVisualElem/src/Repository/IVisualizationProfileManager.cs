@@ -6,6 +6,9 @@ namespace PELTELOR.ElreVia.VisualElemRepository.Profiles
         IVisualizationProfile ActiveProfile { get; }
 
         IVisualizationProfile LoadedProfile { get; }
+
+        /// <summary>Adds the libraries that the newest profile's visualisations need to the library manager of the application (or of the project).</summary>
+        void AddNecessaryLibrariesFromNewestProfile(int nProjectHandle, System.Guid applicationGuid);
     }
 
     public interface IVisualizationProfile

@@ -13,6 +13,11 @@ namespace PELTELOR.ElreVia.VisualElemRepository.Profiles
 
         public IVisualizationProfile LoadedProfile => s_profile;
 
+        /// <summary>The one installed profile (the newest) names no libraries of its own: nothing is added.</summary>
+        public void AddNecessaryLibrariesFromNewestProfile(int nProjectHandle, System.Guid applicationGuid)
+        {
+        }
+
         private class Profile : IVisualizationProfile3, IVisualizationProfileInfo2, IVersionInfo
         {
             public string Name => "ElreVia";

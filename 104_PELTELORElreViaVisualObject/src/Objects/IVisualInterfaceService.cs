@@ -17,9 +17,4 @@ namespace PELTELOR.ElreVia.VisualObject
 		PELTELOR.ElreVia.Core.LanguageModel.Operator VariableType { get; }
 	}
 
-	/// <summary>The visual profiles (082 asks it for the visualisation libraries of the newest profile).</summary>
-	public interface IVisualProfileManager
-	{
-		void AddNecessaryLibrariesFromNewestProfile(int nProjectHandle, System.Guid applicationGuid);
-	}
 }

@@ -10,6 +10,7 @@ using PELTELOR.ElreVia.GVLObject;
 using PELTELOR.ElreVia.LibManEditor;
 using PELTELOR.ElreVia.LibManObject;
 using PELTELOR.ElreVia.POUObject;
+using Visu = PELTELOR.ElreVia.VisualObject.VisualObject;
 using Xunit;
 
 namespace ElreVia.Tests.LibraryManager
@@ -21,7 +22,7 @@ namespace ElreVia.Tests.LibraryManager
 	public class LegacyLibraryInstallTests
 	{
 		/// <summary>Converts and installs the file, answering the title/version/company dialog.</summary>
-		private static IManagedLibrary Install(string stPath, string stVersion)
+		private static IManagedLibrary Install(string stPath, string stVersion, Action<Form> visualInterfaceTypes = null)
 		{
 			Guid converter = TypeGuidOf(SystemInstances.ObjectMgr.ProjectConverterFactoryManager.Factories.Single(f => f.ProjectType == ProjectType.Library));
 			IManagedLibraryRepository repository = new ManagedLibraryManager().GetAllRepositories().First();
@@ -30,8 +31,15 @@ namespace ElreVia.Tests.LibraryManager
 				timer.Tick += (s, e) =>
 				{
 					Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-					if (form == null)
+					if (form == null || !form.Visible)
 						return;
+					if (visualInterfaceTypes != null)
+					{
+						visualInterfaceTypes(form);
+						visualInterfaceTypes = null;
+						((Button)form.AcceptButton).PerformClick();
+						return;
+					}
 					timer.Stop();
 					form.Controls[0].Controls[3].Text = stVersion;
 					form.Controls[0].Controls[5].Text = "Acme";
@@ -42,6 +50,17 @@ namespace ElreVia.Tests.LibraryManager
 			}
 		}
 
+		private static string WriteLegacyLibrary(string stPath, Hashtable objects)
+		{
+			using (FileStream stream = File.Create(stPath))
+			{
+				XmlArchiveWriter writer = new XmlArchiveWriter();
+				writer.Initialize(stream, Encoding.UTF8);
+				writer.Save(objects);
+			}
+			return stPath;
+		}
+
 		private static Guid TypeGuidOf(object o) => PELTELOR.ElreVia.Core.Components.TypeGuidAttribute.FromObject(o).Guid;
 
 		[Fact]
@@ -49,14 +68,9 @@ namespace ElreVia.Tests.LibraryManager
 		{
 			Host.PrimaryProject();
 			string dir = StandAlone.Tool.TempFolder();
-			string stPath = Path.Combine(dir, "Counters.lib");
-			using (FileStream stream = File.Create(stPath))
-			{
-				XmlArchiveWriter writer = new XmlArchiveWriter();
-				writer.Initialize(stream, Encoding.UTF8);
-				writer.Save(new Hashtable { { "FB_Counter", new POUObject("FUNCTION_BLOCK FB_Counter\nVAR_OUTPUT\n nCount : INT;\nEND_VAR", "nCount := nCount + 1;") },
-					{ "GVL_Counters", new GVLObject("VAR_GLOBAL CONSTANT\n c_nMax : INT := 100;\nEND_VAR") } });
-			}
+			string stPath = WriteLegacyLibrary(Path.Combine(dir, "Counters.lib"), new Hashtable {
+				{ "FB_Counter", new POUObject("FUNCTION_BLOCK FB_Counter\nVAR_OUTPUT\n nCount : INT;\nEND_VAR", "nCount := nCount + 1;") },
+				{ "GVL_Counters", new GVLObject("VAR_GLOBAL CONSTANT\n c_nMax : INT := 100;\nEND_VAR") } });
 			IManagedLibrary library = Install(stPath, "1.2.0.0");
 			try
 			{
@@ -77,6 +91,34 @@ namespace ElreVia.Tests.LibraryManager
 			finally
 			{
 				Host.Batch("library uninstall \"Counters, 1.2.0.0 (Acme)\"");
+			}
+		}
+
+		[Fact]
+		public void TheNoneTypesOfAConvertedVisualisationsInterfaceAreAskedForAndWritten()
+		{
+			Host.PrimaryProject();
+			Visu visu = new Visu();
+			visu.Interface.Text = "VAR_INPUT\n nValue : NONE; // None: to be given\nEND_VAR\nVAR_OUTPUT\n bDone : BOOL;\nEND_VAR";
+			string stPath = WriteLegacyLibrary(Path.Combine(StandAlone.Tool.TempFolder(), "Panels.lib"), new Hashtable { { "Panel", visu } });
+			IManagedLibrary library = Install(stPath, "1.0.0.0", form =>
+			{
+				// One row: the input nValue (the output is not asked for), VAR_IN_OUT until checked.
+				Assert.Equal("Panel.nValue", form.Controls[0].Controls[0].Text);
+				Assert.False(((CheckBox)form.Controls[0].Controls[2]).Checked);
+				form.Controls[0].Controls[1].Text = "INT";
+				((CheckBox)form.Controls[0].Controls[2]).Checked = true;
+			});
+			try
+			{
+				IProject project = SystemInstances.Engine.Projects.OpenProject(new ManagedLibraryManager().GetFilePath(library), new Guid[0]);
+				Guid panel = SystemInstances.ObjectMgr.GetAllObjects(project.Handle, "Panel").Single();
+				Assert.Equal("VAR_INPUT\nnValue:INT;\nEND_VAR\nVAR_IN_OUT\nEND_VAR\n", ((Visu)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, panel).Object).Interface.Text);
+				project.Close();
+			}
+			finally
+			{
+				Host.Batch("library uninstall \"Panels, 1.0.0.0 (Acme)\"");
 			}
 		}
 	}

@@ -56,8 +56,8 @@ namespace PELTELOR.ElreVia.LibManEditor
 
 		public static ProjectInfoObject.IProjectInfoObject CreateProjectInfoObject() => new ProjectInfoObject.ProjectInfoObject();
 
-		/// <summary>The visual profiles' system instance; no part of the tree provides one.</summary>
-		public static VisualObject.IVisualProfileManager VisualProfileMgr => (VisualObject.IVisualProfileManager)GetSystemInstance("PELTELOR.ElreVia.VisualObject.IVisualProfileManager");
+		public static VisualElemRepository.Profiles.IVisualizationProfileManager VisualProfileMgr =>
+			(VisualElemRepository.Profiles.IVisualizationProfileManager)GetSystemInstance("PELTELOR.ElreVia.VisualElemRepository.Profiles.IVisualizationProfileManager");
 
 		public static VisualObject.IVisualInterfaceService CreateVisualInterfaceService() =>
 			(VisualObject.IVisualInterfaceService)ComponentManager.Singleton.CreateInstance(new System.Guid("{45B724B3-D433-4D3D-BD0D-71042292ED0B}"));

@@ -99,8 +99,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         DeclarationKeyword = VAR, DeclarationInputKeyword = VAR_INPUT, DeclarationOutputKeyword = VAR_OUTPUT, DeclarationInOutKeyword = VAR_IN_OUT,
         // the parameters of a complex input's methods that the visualisation's inputs block passes on
         WriteMethodParameterRead = 610, WriteMethodParameterWrite,
-        // an output of a visualisation's interface (IVisualInterfaceVariable.VariableType)
-        OUTPUT = 620,
+        // the kind of a visualisation's interface variable (IVisualInterfaceVariable.VariableType)
+        OUTPUT = VAR_OUTPUT,
         // the plain assignment (:=) of an assignment expression
         Assignment = 700,
     }
