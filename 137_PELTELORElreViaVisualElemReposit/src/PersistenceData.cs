@@ -539,6 +539,11 @@ namespace PELTELOR.ElreVia.VisualElemRepository
         }
 
         /// <summary>
+        ///   The input's function block, by which the element configurations name it: its type name.
+        /// </summary>
+        public string ImplementationName => _stType;
+
+        /// <summary>
         ///   Gets generic tree of element's input. Returns "null" if "GetConfiguration" is not declared.
         /// </summary>
         public ITypeNodeTree GenericInputTree

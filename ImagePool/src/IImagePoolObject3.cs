@@ -6,6 +6,9 @@ namespace PELTELOR.ElreVia.ImagePool
     public interface IImagePoolObject3 : IImagePoolObject
     {
         /// <summary>Takes in the file as the image ID (embedded: its content is kept in the pool); returns the new item.</summary>
-        IImagePoolItem AddNewItem(string stId, string stFilePath, bool bEmbed, bool bUpdateSymbol, AutoUpdateMode autoUpdate);
+        IImagePoolItem2 AddNewItem(string stId, string stFilePath, bool bEmbed, bool bUpdateSymbol, AutoUpdateMode autoUpdate);
+
+        /// <summary>Moves the item to the index.</summary>
+        void Insert(int nIndex, IImagePoolItem item);
     }
 }

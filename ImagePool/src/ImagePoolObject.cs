@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.ImagePool
     {
         private readonly List<Item> _items = new List<Item>();
 
-        private class Item : IImagePoolItem
+        private class Item : IImagePoolItem2
         {
             public string Id { get; set; }
 
@@ -30,12 +30,19 @@ namespace PELTELOR.ElreVia.ImagePool
         public IEnumerable<IImagePoolItem> Items => _items;
 
         /// <summary>An image of the same ID is replaced.</summary>
-        public IImagePoolItem AddNewItem(string stId, string stFilePath, bool bEmbed, bool bUpdateSymbol, AutoUpdateMode autoUpdate)
+        public IImagePoolItem2 AddNewItem(string stId, string stFilePath, bool bEmbed, bool bUpdateSymbol, AutoUpdateMode autoUpdate)
         {
             _items.RemoveAll(i => string.Equals(i.Id, stId, StringComparison.OrdinalIgnoreCase));
             Item item = new Item { Id = stId, FileName = Path.GetFileName(stFilePath), Content = File.ReadAllBytes(stFilePath) };
             _items.Add(item);
             return item;
+        }
+
+        public void Insert(int nIndex, IImagePoolItem item)
+        {
+            Item found = _items.First(i => i == item);
+            _items.Remove(found);
+            _items.Insert(nIndex, found);
         }
 
         public byte[] GetFileContent(IImagePoolItem item) => _items.FirstOrDefault(i => i == item || string.Equals(i.Id, item.Id, StringComparison.OrdinalIgnoreCase))?.Content;

@@ -68,7 +68,10 @@ namespace PELTELOR.ElreVia.VisualElem
 
         public int Id { get; set; }
 
-        public string ElementName => _stInstanceName;
+        /// <summary>The name of the element's kind in the element repository; the instance name where the type is not installed.</summary>
+        public string ElementName =>
+            ((PELTELOR.ElreVia.Core.Components.ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(VisualElemRepository.IVisualElementRepository).FullName)
+                as VisualElemRepository.IVisualElementRepository)?.FindInstalledElement(_stTypeName) as VisualElemRepository.IVisualElementIdentification)?.Name ?? _stInstanceName;
 
         public string InstanceName
         {

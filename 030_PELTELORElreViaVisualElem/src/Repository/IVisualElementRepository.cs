@@ -23,11 +23,23 @@ namespace PELTELOR.ElreVia.VisualElemRepository
     public interface IVisualElementIdentification : IVisualElementInformation
     {
         string Name { get; }
+
+        /// <summary>The repository source that holds the element (null: the visualisation library's own).</summary>
+        IRepositorySource Source { get; }
+    }
+
+    /// <summary>A folder of the element repository.</summary>
+    public interface IRepositorySource
+    {
+        string RootFolder { get; }
     }
 
     /// <summary>An installed element that an HTML5 control presents.</summary>
     public interface IHtml5VisualElementIdentification : IVisualElementIdentification
     {
+        string Company { get; }
+
+        string Version { get; }
     }
 
     /// <summary>An installed input (complex input configuration).</summary>
@@ -39,6 +51,10 @@ namespace PELTELOR.ElreVia.VisualElemRepository
     public interface IVisualElementInputInformation5 : IVisualElementInputInformation
     {
         bool HasAttribute(string stName);
+    }
+
+    public interface IVisualElementInputInformation6 : IVisualElementInputInformation5
+    {
     }
 }
 

@@ -7,10 +7,10 @@ namespace PELTELOR.ElreVia.VisualElemRepository
 {
     /// <summary>
     /// The installed elements: the element kinds of the visualisation library that the visual
-    /// editor places. No complex input (input configuration) is installed.
+    /// editor places. No complex input (input configuration) is installed. The repository manager (137), the
+    /// system instance, adds the elements installed in its folder.
     /// </summary>
     [TypeGuid("{3C8E5A71-2F4B-4D96-B1A7-6E0D9C2F8B43}")]
-    [SystemInterface("PELTELOR.ElreVia.VisualElemRepository.IVisualElementRepository")]
     public class VisualElementRepository : IVisualElementRepository
     {
         private static readonly HashSet<string> s_elements = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.VisualElemRepository
             "AlarmTable", "Group"
         };
 
-        public IVisualElementInformation FindInstalledElement(string stTypeName)
+        public virtual IVisualElementInformation FindInstalledElement(string stTypeName)
         {
             return stTypeName != null && s_elements.Contains(stTypeName) ? new ElementInformation(stTypeName) : null;
         }
@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.VisualElemRepository
             return null;
         }
 
-        public IVisualElementIdentification[] AllInstalledElements => s_elements.Select(st => (IVisualElementIdentification)new ElementInformation(st)).ToArray();
+        public virtual IVisualElementIdentification[] AllInstalledElements => s_elements.Select(st => (IVisualElementIdentification)new ElementInformation(st)).ToArray();
 
         private class ElementInformation : IVisualElementIdentification
         {
@@ -43,6 +43,8 @@ namespace PELTELOR.ElreVia.VisualElemRepository
 
             /// <summary>The repository knows its elements by their type names only.</summary>
             public string Name => TypeName;
+
+            public IRepositorySource Source => null;
         }
     }
 }

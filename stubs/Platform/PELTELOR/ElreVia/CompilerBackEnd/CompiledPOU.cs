@@ -42,6 +42,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         Operator ISignature.POUType => Operator.PROGRAM;
         IVariable[] ISignature.All => new IVariable[0];
         string ISignature.LibraryPath => null;
+        string[] ISignature.Attributes => new string[0];
         bool ISignature.HasAttribute(string stAttribute) => false;
         string ISignature.GetAttributeValue(string stAttribute) => null;
         bool ISignature.GetFlag(SignatureFlag flag) => false;

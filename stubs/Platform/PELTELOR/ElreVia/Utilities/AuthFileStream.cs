@@ -10,6 +10,11 @@ namespace PELTELOR.ElreVia.Utilities
         {
         }
 
+        public AuthFileStream(string stPath, FileMode mode, FileAccess access)
+            : base(stPath, mode, access)
+        {
+        }
+
         public AuthFileStream(string stPath, FileMode mode, FileAccess access, FileShare share)
             : base(stPath, mode, access, share)
         {

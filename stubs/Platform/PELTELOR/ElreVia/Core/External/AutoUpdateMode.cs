@@ -5,6 +5,7 @@ namespace PELTELOR.ElreVia.Core.External
     {
         Never,
         Prompt,
-        Always
+        Always,
+        Ignore
     }
 }

@@ -29,6 +29,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The library that holds the signature; null in the project.</summary>
         string LibraryPath { get; }
 
+        /// <summary>The names of the attributes that the declaration gives.</summary>
+        string[] Attributes { get; }
+
         bool HasAttribute(string stAttribute);
 
         string GetAttributeValue(string stAttribute);

@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public string OrgName { get; }
 
-        public Guid ObjectGuid { get; }
+        public Guid ObjectGuid { get; set; }
 
         public Guid MessageGuid => ObjectGuid;
 
@@ -56,6 +56,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public ISourcePosition Position { get; set; }
 
         public string Comment { get; set; }
+
+        public string[] Attributes => AttributeValues.Keys.ToArray();
 
         public bool HasAttribute(string stAttribute) => AttributeValues.ContainsKey(stAttribute);
 
