@@ -32,6 +32,9 @@ namespace PELTELOR.ElreVia.VisualObject
             return null;
         }
 
+        internal static Core.LanguageModel.ILMServiceProvider LMServiceProvider =>
+            (Core.LanguageModel.ILMServiceProvider)Core.Components.ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(Core.LanguageModel.ILMServiceProvider).FullName);
+
         internal static VisualElemRepository.Profiles.IVisualizationProfileManager VisualizationProfileMgr =>
             (VisualElemRepository.Profiles.IVisualizationProfileManager)Core.Components.ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(VisualElemRepository.Profiles.IVisualizationProfileManager).FullName);
 

@@ -14,11 +14,11 @@ namespace PELTELOR.ElreVia.VisualObject
 
     public interface INativeElementDescription
     {
-        IEnumerable<INativeElementInitMethod> InitMethods { get; }
+        IEnumerable<INativeElementMethod> InitMethods { get; }
     }
 
     /// <summary>A method of the control called at its start, with the values of its parameters as script text.</summary>
-    public interface INativeElementInitMethod
+    public interface INativeElementMethod
     {
         string Name { get; }
 

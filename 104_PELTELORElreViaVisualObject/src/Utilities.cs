@@ -8,6 +8,21 @@ namespace PELTELOR.ElreVia.VisualObject
     /// <summary>Helpers of the visualisation objects.</summary>
     internal static class Utilities
     {
+        /// <summary>The node's value as a script literal: TRUE/FALSE as true/false, numbers as they are, texts quoted.</summary>
+        internal static string MapTypeToJavaScript(VisualElem.IBasicTypeNode node)
+        {
+            object value = node.Value;
+            if (value is bool)
+                return (bool)value ? "true" : "false";
+            string stText = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+            if (value is string && (stText.Equals("TRUE", StringComparison.OrdinalIgnoreCase) || stText.Equals("FALSE", StringComparison.OrdinalIgnoreCase)))
+                return stText.ToLowerInvariant();
+            double d;
+            if (double.TryParse(stText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
+                return stText;
+            return "\"" + stText.Replace("\\", "\\\\").Replace("\"", "\\\"").Trim('\'') + "\"";
+        }
+
         /// <summary>
         /// Enters a text in the project's global text list and gives its id there. A global text
         /// list keys its entries by their text, so the id is the text itself.

@@ -40,6 +40,9 @@ namespace PELTELOR.ElreVia.VisualElem
             return false;
         }
 
+        /// <summary>A member set on an element has no description, so no attributes.</summary>
+        public ITypeNodeAttributes Attributes { get; } = new TypeNodeAttributes();
+
         public void Accept(ITypeNodeVisitor visitor)
         {
             visitor.visit(this);

@@ -23,6 +23,9 @@ namespace PELTELOR.ElreVia.VisualElem
         /// <summary>Whether the element's description gives the node the attribute.</summary>
         bool HasAttribute(string stName);
 
+        /// <summary>The attributes with their values.</summary>
+        ITypeNodeAttributes Attributes { get; }
+
         /// <summary>The id of the property, as the element's member values name it.</summary>
         long CRCIdNumber { get; }
 

@@ -33,4 +33,11 @@ namespace PELTELOR.ElreVia.VisualElemRepository.Profiles
 
         int MinorVersion { get; }
     }
+
+    public static class VersionInfoExtensions
+    {
+        /// <summary>Whether the version is MAJOR.MINOR or later.</summary>
+        public static bool GE(this IVersionInfo version, int nMajor, int nMinor) =>
+            version.MajorVersion > nMajor || (version.MajorVersion == nMajor && version.MinorVersion >= nMinor);
+    }
 }

@@ -118,6 +118,9 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 
         /// <summary>Whether the visualisations use WSTRING (VISU_USEWSTRING); off unless set.</summary>
         internal bool UseUnicodeStrings { get; set; }
+
+        /// <summary>Whether generated code may read properties through variables (off unless set).</summary>
+        internal bool GeneralPropertySupport { get; set; }
     }
 
     internal static class ObsoleteUtilities

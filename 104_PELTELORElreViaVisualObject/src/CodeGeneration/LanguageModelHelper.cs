@@ -13,6 +13,9 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration
 
         public ILanguageModelBuilder3 Builder { get; }
 
+        /// <summary>A copy of the expression, to be placed in another statement.</summary>
+        internal T Duplicate<T>(T expr) where T : IExprement => (T)Builder.DuplicateExprement(expr);
+
         /// <summary>An empty statement that carries a compiler message.</summary>
         public IStatement CreateMessageStatement(string stMessage, Severity severity, IExprementPosition position, bool bShowInErrorList)
         {

@@ -8,6 +8,7 @@ using PELTELOR.ElreVia.VisualElem;
 using PELTELOR.ElreVia.VisualElemRepository.Profiles;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.VisualObject.CodeGeneration.TypeMaps;
+using PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils;
 
 namespace PELTELOR.ElreVia.VisualObject
 {

@@ -10,5 +10,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         ILMConfigurationService ConfigurationService { get; }
 
         ILMPreCompileService PreCompileService { get; }
+
+        ILMCreatorService CreatorService { get; }
     }
 }

@@ -48,7 +48,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         IExpression CreatePragmaOperatorExpression(IExprementPosition position, Operator op, IExpression left, IExpression right);
 
-        IExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression operand);
+        IOperatorExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression operand);
+
+        /// <summary>A binary operator (AND, ...).</summary>
+        IOperatorExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression left, IExpression right);
 
         IExpression CreateLiteralExpression(IExprementPosition position, object value);
 

@@ -12,7 +12,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>The messages of the statements that follow belong to this object.</summary>
         IStatement CreateMessageGuidPragmaStatement(Guid messageGuid);
 
-        IExpressionStatement CreateExpressionStatement(IExpression expression);
 
         IExpression CreateConversionExpression(IExprementPosition position, TypeClass from, TypeClass to, IExpression expression);
 

@@ -3,5 +3,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     public interface ISequenceStatement2 : ISequenceStatement
     {
+        /// <summary>Appends the statements of the sequence.</summary>
+        void AddSequenceStatement(ISequenceStatement statements);
     }
 }

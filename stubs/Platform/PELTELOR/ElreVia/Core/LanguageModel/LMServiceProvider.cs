@@ -9,8 +9,13 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 {
     [TypeGuid("{9E4B2C70-3F15-4D8A-A6E2-1B7C5D0F3E94}")]
     [SystemInterface("PELTELOR.ElreVia.Core.LanguageModel.ILMServiceProvider")]
-    public class LMServiceProvider : ILMServiceProvider, ILMCommandService2, ILMProviderService, ILMConfigurationService, ILMPreCompileService
+    public class LMServiceProvider : ILMServiceProvider, ILMCommandService2, ILMProviderService, ILMConfigurationService, ILMPreCompileService, ILMCreatorService
     {
+        public ILMCreatorService CreatorService => this;
+
+        /// <summary>A builder of language model pieces that belong to no object.</summary>
+        public ILanguageModelBuilder CreateLanguageModelBuilder() => new LanguageModelBuilder(-1, System.Guid.Empty);
+
         public ILMPreCompileService PreCompileService => this;
 
         /// <summary>The function block that the signature extends: in its library's context, else in the application's; null when none.</summary>

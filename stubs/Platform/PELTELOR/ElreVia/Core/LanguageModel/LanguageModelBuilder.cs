@@ -110,8 +110,32 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         public IExpression CreatePragmaOperatorExpression(IExprementPosition position, Operator op, IExpression left, IExpression right) =>
             new LanguageModelNode(op == Operator.NOT ? "NOT (" + left + ")" : op == Operator.OR ? "(" + left + " OR " + right + ")" : left + " AND " + right);
 
-        public IExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression operand) =>
-            new LanguageModelNode(op.ToString().ToUpperInvariant() + "(" + operand + ")");
+        public IOperatorExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression operand) =>
+            new OperatorNode(op, (op == Operator.Adr ? "ADR" : op.ToString().ToUpperInvariant()) + "(" + operand + ")", operand);
+
+        public IOperatorExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression left, IExpression right) =>
+            new OperatorNode(op, "(" + left + " " + (op == Operator.AND ? "AND" : op.ToString().ToUpperInvariant()) + " " + right + ")", left, right);
+
+        private class OperatorNode : LanguageModelNode, IOperatorExpression
+        {
+            public OperatorNode(Operator op, string stText, params IExpression[] operands) : base(stText)
+            {
+                Code = op;
+                Operands = operands;
+            }
+
+            public Operator Code { get; }
+
+            public IExpression[] Operands { get; }
+        }
+
+        public IAssignmentExpression CreateAssignmentExpression(IExprementPosition position, IExpression left, IExpression right) =>
+            new LanguageModelNode(left + " := " + right);
+
+        public IExpression CreateIndexAccessExpression(IExprementPosition position, IExpression array, IExpression index) =>
+            new LanguageModelNode(array + "[" + index + "]");
+
+        public IExpression ParseExpression(IExprementPosition position, string stExpression, bool bIgnoreErrors) => ParseExpression(stExpression);
 
         public IExpression CreateLiteralExpression(IExprementPosition position, object value)
         {

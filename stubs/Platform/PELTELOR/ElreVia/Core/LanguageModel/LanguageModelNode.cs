@@ -55,6 +55,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             Statements.Add(statement);
         }
 
+        public void AddSequenceStatement(ISequenceStatement statements)
+        {
+            Statements.AddRange(statements.Statements);
+        }
+
         /// <summary>The statements, one a line.</summary>
         public string StatementsText => string.Join("\n", Statements.Select(s => s.ToString()));
 

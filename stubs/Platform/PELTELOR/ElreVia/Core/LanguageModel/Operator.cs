@@ -84,6 +84,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Plus = MC_PLUS, Minus = MC_MINUS, Times = MC_MUL, Divide = MC_DIV,
         AndBit = BIT_AND, OrBit = BIT_OR, XorBit = BIT_XOR,
         EQ2 = Z_EQ, NE2 = Z_NE, LT2 = Z_LT, LE2 = Z_LE, GT2 = Z_GT, GE2 = Z_GE,
+        // the names of the visualisation code generator: addresses, type ids and sizes of variables, bitwise and
+        AddressOf = Adr, BitAnd = AND, TYPEOF = 840, TypeOf = TYPEOF, SIZEOF, SizeOf = SIZEOF,
         Sel = SEL, Limit = operLIMIT, Log10 = Log, Ln = LogN, Program = PROGRAM,
         KwPROGRAM = PROGRAM, FunctionBlock = FUNCTION_BLOCK,
         // The call kinds of a box under the names that the PLCopen XML export of networks uses

@@ -44,6 +44,18 @@ namespace PELTELOR.ElreVia.VisualObject.CodeGeneration.Utils
 
 		public Hashtable attributes = new CaseInsensitiveHashtable();
 
+		/// <summary>A VAR variable of the type.</summary>
+		public static VarInfo Create(string stName, string stType)
+		{
+			return new VarInfo { vartype = Operator.VAR, name = stName, type = stType };
+		}
+
+		/// <summary>The variable starts with its members set: "(a := 1, b := 2)".</summary>
+		public void SetInputAssignments(IAssignmentExpression[] assignments)
+		{
+			initvalue = "(" + string.Join(", ", System.Linq.Enumerable.Select(assignments, a => a.ToString())) + ")";
+		}
+
 		public string GetDeclaration()
 		{
 			return GetDeclaration(false);
