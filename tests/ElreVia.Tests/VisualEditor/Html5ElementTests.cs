@@ -18,17 +18,46 @@ namespace ElreVia.Tests.VisualEditor
     [Collection("TextEditing")]
     public class Html5ElementTests
     {
+        /// <summary>A folder with an element's description (of the name and type), its script and its image.</summary>
+        private static string ElementFolder(string stName, string stType)
+        {
+            string stFolder = Tool.TempFolder();
+            File.WriteAllText(Path.Combine(stFolder, "ElementDecription.json"), "{ \"name\": \"" + stName + "\", \"typename\": \"" + stType +
+                "\", \"company\": \"Acme\", \"version\": \"1.0.0.0\", \"files\": \"gauge.js\", \"imagefile\": \"gauge.png\" }");
+            File.WriteAllText(Path.Combine(stFolder, "gauge.js"), "function GaugeElementFactory() {}");
+            using (Bitmap bmp = new Bitmap(8, 8))
+                bmp.Save(Path.Combine(stFolder, "gauge.png"));
+            return stFolder;
+        }
+
+        [Fact]
+        public void AReinstallThatTheUserDeclinesKeepsTheInstalledFilesAndAnElementNeedsAnIdentifierAsItsName()
+        {
+            Ide.Start();
+            string stType = Ide.Unique("VisuFbElemGauge"), stFolder = ElementFolder("Gauge", stType);
+            Host.Batch("visuelements install " + stFolder);
+            try
+            {
+                File.WriteAllText(Path.Combine(stFolder, "gauge.js"), "changed");
+                Host.Batch("visuelements install " + stFolder);   // the prompt takes its default answer: No
+                IVisualElementRepository repository = (IVisualElementRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IVisualElementRepository).FullName);
+                IHtml5VisualElementIdentification ident = repository.AllInstalledElements.OfType<IHtml5VisualElementIdentification>().Single(e => e.TypeName == stType);
+                Assert.Equal("function GaugeElementFactory() {}", File.ReadAllText(Path.Combine(ident.Source.RootFolder, "html5controls", "Acme", stType, "1.0.0.0", "gauge.js")));
+            }
+            finally
+            {
+                Host.Batch("visuelements uninstall " + stType);
+            }
+            Assert.ThrowsAny<Exception>(() => Host.Batch("visuelements uninstall " + stType));
+            Assert.ThrowsAny<Exception>(() => Host.Batch("visuelements install " + ElementFolder("2 Gauges", Ide.Unique("VisuFbElemGauge"))));
+        }
+
         [Fact]
         public void AnInstalledHtml5ElementIsOfferedAndPaintedByItsPainterUntilItIsUninstalled()
         {
             Ide.Start();
             string stType = Ide.Unique("VisuFbElemGauge"), stApp = Ide.Unique("App");
-            string stFolder = Tool.TempFolder(), stBroken = Tool.TempFolder();
-            File.WriteAllText(Path.Combine(stFolder, "ElementDecription.json"), "{ \"name\": \"Gauge\", \"typename\": \"" + stType +
-                "\", \"company\": \"Acme\", \"version\": \"1.0.0.0\", \"files\": \"gauge.js\", \"imagefile\": \"gauge.png\" }");
-            File.WriteAllText(Path.Combine(stFolder, "gauge.js"), "function GaugeElementFactory() {}");
-            using (Bitmap bmp = new Bitmap(8, 8))
-                bmp.Save(Path.Combine(stFolder, "gauge.png"));
+            string stFolder = ElementFolder("Gauge", stType), stBroken = Tool.TempFolder();
             File.WriteAllText(Path.Combine(stBroken, "ElementDecription.json"), "{ \"name\": ");
             Assert.ThrowsAny<Exception>(() => Host.Batch("visuelements install " + stBroken));
 
