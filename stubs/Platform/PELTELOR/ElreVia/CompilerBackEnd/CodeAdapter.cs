@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.CompilerBackEnd
         public string GetOperatorText(Operator op)
         {
             string st;
-            return s_operatorTexts.TryGetValue(op, out st) ? st : op.ToString().ToUpperInvariant();
+            return s_operatorTexts.TryGetValue(op, out st) ? st : op.IecName().ToUpperInvariant();
         }
 
         public Operator NegateCondition(Operator op)

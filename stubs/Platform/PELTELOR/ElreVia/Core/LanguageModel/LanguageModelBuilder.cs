@@ -111,10 +111,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             new LanguageModelNode(op == Operator.NOT ? "NOT (" + left + ")" : op == Operator.OR ? "(" + left + " OR " + right + ")" : left + " AND " + right);
 
         public IOperatorExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression operand) =>
-            new OperatorNode(op, (op == Operator.Adr ? "ADR" : op.ToString().ToUpperInvariant()) + "(" + operand + ")", operand);
+            new OperatorNode(op, op.IecName().ToUpperInvariant() + "(" + operand + ")", operand);
 
         public IOperatorExpression CreateOperatorExpression(IExprementPosition position, Operator op, IExpression left, IExpression right) =>
-            new OperatorNode(op, "(" + left + " " + (op == Operator.AND ? "AND" : op.ToString().ToUpperInvariant()) + " " + right + ")", left, right);
+            new OperatorNode(op, "(" + left + " " + op.IecName().ToUpperInvariant() + " " + right + ")", left, right);
 
         private class OperatorNode : LanguageModelNode, IOperatorExpression
         {

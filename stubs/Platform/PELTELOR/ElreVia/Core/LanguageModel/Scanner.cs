@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
 
         public ITextDocument Document { get; }
 
-        public string GetOperatorText(Operator op) => op == Operator.FB_SEPARATOR ? "." : op.ToString();
+        public string GetOperatorText(Operator op) => op == Operator.FB_SEPARATOR ? "." : op.IecName();
 
         public string GetOperatorText(Operator op, bool bUpper) => bUpper ? GetOperatorText(op).ToUpperInvariant() : GetOperatorText(op);
 
