@@ -31,6 +31,11 @@
 //   changed over a channel to the gateway itself (OPEN 0001): service group 0x06, a component's settings
 //   as "Key=Value" lines (1), set a key (2), delete a key (3); tag 1 the component, tag 2 the key, tag 3
 //   the value. A change is written back to the file.
+// Safety logic terminals on the EtherCAT bus ("--el6900 SLAVE:SERIAL:USER:PASSWORD", SLAVE the slave's
+//   instance; "--coe SLAVE:INDEX:SUB:HEX" an object of it, index in hex): service group 0x2A, CoE (1),
+//   tag 1 the slave, tag 2 the SDO request; its objects read and written, 0xFA00:1 a login (command 1)
+//   or a login that deletes the project (2), checked against the user list 0x2008 and the serial
+//   number, its result at byte 44 of 0xFA00:3; other objects are written only after a login.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,6 +97,8 @@ namespace ElreViaController
             List<string> userManagement = new List<string>();
             List<string[]> licenses = new List<string[]>();
             string stGatewayConfig = null;
+            List<string> safetyTerminals = new List<string>();
+            List<string> coeObjects = new List<string>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
@@ -105,6 +112,8 @@ namespace ElreViaController
                 else if (args[i] == "--object") userManagement.Add("O\t" + args[i + 1]);
                 else if (args[i] == "--license") licenses.Add(args[i + 1].Split(new[] { ':' }, 7));
                 else if (args[i] == "--gateway-config") stGatewayConfig = args[i + 1];
+                else if (args[i] == "--el6900") safetyTerminals.Add(args[i + 1]);
+                else if (args[i] == "--coe") coeObjects.Add(args[i + 1]);
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
             controller._nodes.AddRange(nodes.Count == 0 ? new[] { "PLC1" } : nodes.ToArray());
@@ -116,6 +125,13 @@ namespace ElreViaController
             controller._dongles.AddRange(dongles);
             controller._userManagement.AddRange(userManagement);
             controller._licenses.AddRange(licenses);
+            foreach (string stTerminal in safetyTerminals)
+                controller.AddSafetyTerminal(stTerminal.Split(new[] { ':' }, 4));
+            foreach (string stObject in coeObjects)
+            {
+                string[] parts = stObject.Split(':');
+                controller._safetyTerminals[uint.Parse(parts[0])].Objects[Convert.ToInt32(parts[1], 16) << 8 | int.Parse(parts[2])] = FromHex(parts[3]);
+            }
             if (stGatewayConfig != null)
                 controller.ReadGatewayConfig(stGatewayConfig);
             foreach (string stLog in logs)
@@ -415,6 +431,8 @@ namespace ElreViaController
                 return LicenseService(nCommand, tags);
             if (lGroup == UserManagementGroup)
                 return UserManagementService(nCommand, tags);
+            if (lGroup == EtcGroup)
+                return EtcService(nCommand, tags);
             if (lGroup != (Vendor << 16) + ModeGroup)
                 return "49 unknown service group " + lGroup;
             switch (nCommand)
@@ -473,7 +491,112 @@ namespace ElreViaController
             }
         }
 
-        private const long LicenseGroup = 0x1C, UserManagementGroup = 0x0C;
+        private const long LicenseGroup = 0x1C, UserManagementGroup = 0x0C, EtcGroup = 0x2A;
+
+        private class SafetyTerminal
+        {
+            public uint Serial;
+            public bool LoggedIn;
+            /// <summary>The objects by index << 8 | sub-index.</summary>
+            public readonly Dictionary<int, byte[]> Objects = new Dictionary<int, byte[]>();
+            public readonly Dictionary<int, byte[]> Writing = new Dictionary<int, byte[]>();
+        }
+
+        private readonly Dictionary<uint, SafetyTerminal> _safetyTerminals = new Dictionary<uint, SafetyTerminal>();
+        private const int UserList = 0x2008, UserSlots = 8, ProjectHeader = 0x2000 << 8, Login = 0xFA00 << 8 | 1, LoginResult = 0xFA00 << 8 | 3;
+
+        /// <summary>A terminal with its user list (sub-index 1 the count at byte 32, then a slot a user: name, MD5 of the password), an empty project header.</summary>
+        private void AddSafetyTerminal(string[] parts)
+        {
+            SafetyTerminal terminal = new SafetyTerminal { Serial = uint.Parse(parts[1]) };
+            terminal.Objects[UserList << 8 | 1] = new byte[64];
+            terminal.Objects[UserList << 8 | 1][32] = 1;
+            for (int i = 0; i < UserSlots; i++)
+                terminal.Objects[UserList << 8 | 2 + i] = new byte[64];
+            Encoding.ASCII.GetBytes(parts[2]).CopyTo(terminal.Objects[UserList << 8 | 2], 0);
+            System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.Default.GetBytes(parts[3])).CopyTo(terminal.Objects[UserList << 8 | 2], 16);
+            terminal.Objects[ProjectHeader] = new byte[64];
+            _safetyTerminals[uint.Parse(parts[0])] = terminal;
+        }
+
+        /// <summary>An SDO request (command, 0, index, sub-index, 0, whole size, offset, part size, part) and its answer in that form.</summary>
+        private string EtcService(int nCommand, Dictionary<int, byte[]> tags)
+        {
+            SafetyTerminal terminal;
+            byte[] req;
+            if (nCommand != 1 || !tags.ContainsKey(1) || !_safetyTerminals.TryGetValue(BitConverter.ToUInt32(tags[1], 0), out terminal) || !tags.TryGetValue(2, out req) || req.Length < 11)
+                return Reply(EtcGroup, nCommand, Tag(1, ResultParameter));
+            ushort usIndex = BitConverter.ToUInt16(req, 2);
+            int nKey = usIndex << 8 | req[4];
+            int nComplete = BitConverter.ToUInt16(req, 6), nOffset = BitConverter.ToUInt16(req, 8), nPart = req[10];
+            byte[] data;
+            if (req[0] == 1)
+            {
+                // sub-index 0 of the terminal's objects (0x2000-0x2FFF) not written itself: the highest sub-index held
+                if (!terminal.Objects.TryGetValue(nKey, out data) && req[4] == 0 && usIndex >> 12 == 2)
+                    data = new[] { (byte)terminal.Objects.Keys.Where(k => k >> 8 == usIndex).Select(k => k & 0xFF).DefaultIfEmpty(0).Max() };
+                if (data == null || nOffset > data.Length)
+                    return Reply(EtcGroup, nCommand, Tag(1, ResultOk), Tag(2, SdoAnswer(5, req, 0, 0, new byte[0])));
+                byte[] part = data.Skip(nOffset).Take(255).ToArray();
+                return Reply(EtcGroup, nCommand, Tag(1, ResultOk), Tag(2, SdoAnswer(3, req, data.Length, nOffset, part)));
+            }
+            if (req[0] != 2)
+                return Reply(EtcGroup, nCommand, Tag(1, ResultOk), Tag(2, SdoAnswer(5, req, 0, 0, new byte[0])));
+            if (nOffset == 0)
+                terminal.Writing[nKey] = new byte[nComplete];
+            if (!terminal.Writing.TryGetValue(nKey, out data) || nOffset + nPart > data.Length || req.Length < 11 + nPart)
+                return Reply(EtcGroup, nCommand, Tag(1, ResultOk), Tag(2, SdoAnswer(5, req, 0, 0, new byte[0])));
+            Array.Copy(req, 11, data, nOffset, nPart);
+            if (nOffset + nPart >= data.Length)
+            {
+                terminal.Writing.Remove(nKey);
+                if (nKey == Login)
+                    terminal.Objects[LoginResult] = SafetyLogin(terminal, data);
+                else if (!terminal.LoggedIn)
+                    return Reply(EtcGroup, nCommand, Tag(1, ResultOk), Tag(2, SdoAnswer(5, req, 0, 0, new byte[0])));
+                else
+                    terminal.Objects[nKey] = data;
+            }
+            return Reply(EtcGroup, nCommand, Tag(1, ResultOk), Tag(2, SdoAnswer(4, req, nComplete, nOffset, new byte[0], (byte)nPart)));
+        }
+
+        private static byte[] SdoAnswer(byte byCommand, byte[] req, int nComplete, int nOffset, byte[] part, byte? byPart = null)
+        {
+            byte[] answer = new byte[11 + part.Length];
+            Array.Copy(req, 0, answer, 0, 6);
+            answer[0] = byCommand;
+            BitConverter.GetBytes((ushort)nComplete).CopyTo(answer, 6);
+            BitConverter.GetBytes((ushort)nOffset).CopyTo(answer, 8);
+            answer[10] = byPart ?? (byte)part.Length;
+            part.CopyTo(answer, 11);
+            return answer;
+        }
+
+        /// <summary>
+        /// The login (command at byte 0, user name at 4, MD5 of the password at 20, serial number at
+        /// 36); its result object with the status at byte 44: 0 logged in, 1 wrong password, 2 unknown
+        /// user, 5 wrong serial number. Command 2 deletes the project once logged in.
+        /// </summary>
+        private byte[] SafetyLogin(SafetyTerminal terminal, byte[] login)
+        {
+            string stUser = Encoding.ASCII.GetString(login, 4, 16).TrimEnd('\0');
+            int nUsers = terminal.Objects[UserList << 8 | 1][32];
+            byte[] user = Enumerable.Range(2, nUsers).Select(i => terminal.Objects.TryGetValue(UserList << 8 | i, out byte[] u) ? u : null)
+                .FirstOrDefault(u => u != null && Encoding.ASCII.GetString(u, 0, 16).TrimEnd('\0') == stUser);
+            byte byStatus = user == null ? (byte)2 : !user.Skip(16).Take(16).SequenceEqual(login.Skip(20).Take(16)) ? (byte)1 : BitConverter.ToUInt32(login, 36) != terminal.Serial ? (byte)5 : (byte)0;
+            terminal.LoggedIn = byStatus == 0;
+            Console.WriteLine("Safety terminal login of " + stUser + ": " + byStatus);
+            if (terminal.LoggedIn && login[0] == 2)
+            {
+                foreach (int nKey in terminal.Objects.Keys.Where(k => k >> 8 >= 0x2010 && k >> 8 <= 0x2040).ToList())
+                    terminal.Objects.Remove(nKey);
+                terminal.Objects[ProjectHeader] = new byte[64];
+                Console.WriteLine("Safety project deleted");
+            }
+            byte[] result = new byte[64];
+            result[44] = byStatus;
+            return result;
+        }
 
         private string UserManagementService(int nCommand, Dictionary<int, byte[]> tags)
         {

@@ -45,7 +45,17 @@ namespace ElreVia.OnlineStandIn
 
             public uint ReadUInt() => BitConverter.ToUInt32(_data, 0);
 
-            public byte[] ReadBytes() => _data;
+            private int _nRead;
+
+            public byte[] ReadBytes() => _data.Skip(_nRead).ToArray();
+
+            public byte ReadByte() => _data[_nRead++];
+
+            public ushort ReadUShort()
+            {
+                _nRead += 2;
+                return BitConverter.ToUInt16(_data, _nRead - 2);
+            }
         }
     }
 }

@@ -45,6 +45,10 @@ namespace ElreVia.OnlineStandIn
             {
                 Data = Data.Concat(data).ToArray();
             }
+
+            public void Write(byte data) => Write(new[] { data });
+
+            public void Write(ushort data) => Write(BitConverter.GetBytes(data));
         }
     }
 }

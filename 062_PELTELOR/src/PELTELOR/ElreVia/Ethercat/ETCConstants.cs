@@ -18,6 +18,12 @@ namespace PELTELOR.ElreVia.Ethercat
         /// <summary>Parameter of the master's bus connector: TRUE shows a log page on the master and its slaves.</summary>
         public const int ETC_MASTER_SHOWLOGGERPAGE = 1300;
 
+        /// <summary>Module type of a safety logic terminal's connector that its logical safety devices go below.</summary>
+        public const int SAFETY_MODULETYPE = 1067;
+
+        /// <summary>Parameter of that connector: the terminal's serial number, proposed at login.</summary>
+        public const int ETC_SERIALOFSLAVE = 1310;
+
         /// <summary>A slave's version is this text followed by its revision number in hex.</summary>
         public const string REVISIONSTART = "Revision=16#";
     }

@@ -4,5 +4,10 @@ namespace PELTELOR.ElreVia.Core.Online
     public interface IDataNodeWriter
     {
         void Write(byte[] data);
+
+        void Write(byte data);
+
+        /// <summary>Little endian.</summary>
+        void Write(ushort data);
     }
 }

@@ -7,6 +7,12 @@ namespace PELTELOR.ElreVia.Core.Online
 
         uint ReadUInt();
 
+        /// <summary>The data not read yet.</summary>
         byte[] ReadBytes();
+
+        byte ReadByte();
+
+        /// <summary>Little endian.</summary>
+        ushort ReadUShort();
     }
 }

@@ -1,0 +1,113 @@
+using System;
+using System.Linq;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.Core.Online;
+using PELTELOR.ElreVia.DeviceEditorEthercat;
+using PELTELOR.ElreVia.DeviceObject;
+
+namespace PELTELOR.ElreVia.Ethercat
+{
+    /// <summary>
+    /// Sends services to an EtherCAT slave as tagged services of the controller that the slave
+    /// stands below: service group ETC_SERVICE_GROUP, the command the service type, tag 1 the
+    /// slave's instance on the bus (the module address of its EtherCAT connector), tag 2 the request;
+    /// the reply's tag 1 is the result, tag 2 the slave's answer.
+    /// </summary>
+    public class ETCServices : IETCServices
+    {
+        internal const long ETC_SERVICE_GROUP = 0x2A;
+        private const int TAG_SLAVE = 1;
+        private const int TAG_DATA = 2;
+
+        private IOnlineDevice3 _onlineDevice;
+
+        public Guid SlaveGuid { get; set; }
+
+        public bool SendETCService(ETCOnlineServiceType type, object service, EtcWriterCallback writer, EtcReaderCallback reader, AsyncCallback finished)
+        {
+            try
+            {
+                SendAsyncService(new ETCOnlineService(type, service, writer, reader, finished));
+                return true;
+            }
+            catch (Exception e) when (e is InvalidOperationException || e is FormatException || e is NullReferenceException)
+            {
+                return false;
+            }
+        }
+
+        public void SendAsyncService(IETCOnlineService etcService)
+        {
+            ETCOnlineService service = (ETCOnlineService)etcService;
+            IMetaObjectStub slave = null;
+            int nProjectHandle = SystemInstances.Engine.Projects.PrimaryProject?.Handle ?? -1;
+            if (nProjectHandle >= 0)
+                slave = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, SlaveGuid);
+            if (slave == null)
+                throw new InvalidOperationException("The slave is in no open project");
+            IMetaObjectStub controller = slave;
+            while (controller.ParentObjectGuid != Guid.Empty)
+                controller = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, controller.ParentObjectGuid);
+            if (_onlineDevice == null)
+            {
+                _onlineDevice = SystemInstances.OnlineMgr.GetOnlineDevice(controller.ObjectGuid) as IOnlineDevice3;
+                if (_onlineDevice == null)
+                    throw new InvalidOperationException("No online device");
+                _onlineDevice.SharedConnect(this);
+            }
+            IDeviceObject device = (IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProjectHandle, SlaveGuid).Object;
+            IIoProvider slaveConnector = device.Connectors.Cast<IConnector>().FirstOrDefault(c => c.ModuleType == ETCConstants.ETCNODE_MODULETYPE) as IIoProvider;
+            uint uiModuleType, uiInstance = 0;
+            slaveConnector?.GetModuleAddress(out uiModuleType, out uiInstance);
+
+            ITaggedServiceWriter request = _onlineDevice.CreateService(ETC_SERVICE_GROUP, (int)service.Type);
+            request.AddDataTag(TAG_SLAVE, ContentAlignment.Align40).Write(BitConverter.GetBytes(uiInstance));
+            service.Writer(request.AddDataTag(TAG_DATA, ContentAlignment.Align40), service);
+            uint nResult = uint.MaxValue;
+            IServiceTagReader data = null;
+            foreach (IServiceTagReader tag in _onlineDevice.ExecuteService(request))
+            {
+                if (tag.TagId == TAG_SLAVE)
+                    nResult = tag.ReadUInt();
+                else if (tag.TagId == TAG_DATA)
+                    data = tag;
+            }
+            if (nResult != 0 || data == null)
+            {
+                service.Finished?.Invoke(new HistoryAsyncHandler(null));
+                return;
+            }
+            if (service.Reader(data, service))
+                service.Finished?.Invoke(new HistoryAsyncHandler(service));
+        }
+
+        public void CloseService()
+        {
+            _onlineDevice?.SharedDisconnect(this);
+            _onlineDevice = null;
+        }
+
+        private class ETCOnlineService : IETCOnlineService
+        {
+            internal ETCOnlineService(ETCOnlineServiceType type, object service, EtcWriterCallback writer, EtcReaderCallback reader, AsyncCallback finished)
+            {
+                Type = type;
+                Service = service;
+                Writer = writer;
+                Reader = reader;
+                Finished = finished;
+            }
+
+            public ETCOnlineServiceType Type { get; }
+
+            public object Service { get; }
+
+            internal EtcWriterCallback Writer { get; }
+
+            internal EtcReaderCallback Reader { get; }
+
+            internal AsyncCallback Finished { get; }
+        }
+    }
+}
