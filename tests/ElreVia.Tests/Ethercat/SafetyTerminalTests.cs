@@ -122,5 +122,19 @@ namespace ElreVia.Tests.Ethercat
             Click(page, "_btReadProject");
             Assert.Empty(project.Items);
         }
+
+        [Fact]
+        public void AControllerThatCannotBeReachedIsReportedAndThePageTakesInputAgain()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int nPort = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Host.Batch("online gateway GW-none localhost " + nPort);
+            Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(_terminal), "Safety Project").Control;
+            Click(page, "_btReadProject");
+            Assert.Single(_messages.Errors);
+            Assert.Empty(DeviceEditorPages.Find<ListView>(page, "_lvProject").Items);
+        }
     }
 }

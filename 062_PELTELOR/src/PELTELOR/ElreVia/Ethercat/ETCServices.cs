@@ -31,8 +31,9 @@ namespace PELTELOR.ElreVia.Ethercat
                 SendAsyncService(new ETCOnlineService(type, service, writer, reader, finished));
                 return true;
             }
-            catch (Exception e) when (e is InvalidOperationException || e is FormatException || e is NullReferenceException)
+            catch (Exception e) when (e is InvalidOperationException || e is FormatException || e is OnlineManagerException || e is System.Net.Sockets.SocketException || e is System.IO.IOException)
             {
+                SystemInstances.MessageService.Error(e.Message);
                 return false;
             }
         }
