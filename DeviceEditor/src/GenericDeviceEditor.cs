@@ -38,16 +38,6 @@ namespace PELTELOR.ElreVia.DeviceEditor
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
-            {
-                onlineMgr.AfterApplicationLogin -= OnApplicationLogin;
-                onlineMgr.AfterApplicationLogout -= OnApplicationLogout;
-            }
-            base.Dispose(disposing);
-        }
-
         public event ParameterChangedEventHandler ParameterChanged;
 
         public int ProjectHandle { get; private set; }
@@ -71,6 +61,11 @@ namespace PELTELOR.ElreVia.DeviceEditor
                 foreach (IDisposable editor in _editors.OfType<IDisposable>())
                     editor.Dispose();
                 _editors.Clear();
+            }
+            if (disposing && SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
+            {
+                onlineMgr.AfterApplicationLogin -= OnApplicationLogin;
+                onlineMgr.AfterApplicationLogout -= OnApplicationLogout;
             }
             base.Dispose(disposing);
         }
