@@ -11,6 +11,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelembase
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants Constants2;
+
+            /// <summary>
+            /// The configuration keys and type codes (VisuConfig) that the constructor creates; the
+            /// callers' old holder name Dri (the _3S copy reads Dri.PaintbufferSizeKey/PaintbufferLimit).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConfig VariableNames;
         }
     }
 }

@@ -91,9 +91,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 new SysTimeDate(GlobalContext);
             __piType = this.GetType(GlobalContext);
             if ((((__piType == 18) 
-                        || ((__piType == __GlobalContext.Visuelembase.Dri.dub) 
+                        || ((__piType == __GlobalContext.Visuelembase.VariableNames.ScalarCodeThirtyThree) 
                         || ((__piType == 20) 
-                        || (__piType == __GlobalContext.Visuelembase.Dri.dxx))))))
+                        || (__piType == __GlobalContext.Visuelembase.VariableNames.ScalarCodeThirtyFour))))))
             {
                 utcTime = this.ReadTimestamp(GlobalContext);
             }
@@ -108,8 +108,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 }
                 else
                 {
-                    if ((((__piType == __GlobalContext.Visuelembase.Dri.dxw) 
-                                || (__piType == __GlobalContext.Visuelembase.Dri.dxy))))
+                    if ((((__piType == __GlobalContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo) 
+                                || (__piType == __GlobalContext.Visuelembase.VariableNames.ScalarCodeThirtyFive))))
                     {
                         // These types carry two extra sub-millisecond digits groups. Example:
                         // 90061001002003 gives Nanosecond 3, Microsecond 2, then 90061001 ms is 1
@@ -142,9 +142,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 // Repeats the type test because elapsed is zero both for timestamps and for zero
                 // durations.
                 if ((((__piType == 18) 
-                            || ((__piType == __GlobalContext.Visuelembase.Dri.dub) 
+                            || ((__piType == __GlobalContext.Visuelembase.VariableNames.ScalarCodeThirtyThree) 
                             || ((__piType == 20) 
-                            || (__piType == __GlobalContext.Visuelembase.Dri.dxx))))))
+                            || (__piType == __GlobalContext.Visuelembase.VariableNames.ScalarCodeThirtyFour))))))
                 {
                     if ((((__piType == 20) 
                                 || (__piType == 18))))

@@ -96,25 +96,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             if ((this.TypeCode == ((short)(7)))) {
                 result = __ConversionFunctions.TIME_TO_LWORD(this.GetAsTime(GlobalContext));
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dxw)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyTwo)) {
                 result = __ConversionFunctions.LTIME_TO_LWORD(this.GetAsLTime(GlobalContext));
             }
             else if ((this.TypeCode == ((short)(18)))) {
                 result = __ConversionFunctions.DATE_TO_LWORD(this.GetAsDate(GlobalContext));
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dub)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyThree)) {
                 result = __ConversionFunctions.LDATE_TO_LWORD(this.GetAsLDate(GlobalContext));
             }
             else if ((this.TypeCode == ((short)(20)))) {
                 result = __ConversionFunctions.DATEANDTIME_TO_LWORD(this.GetAsDateTime(GlobalContext));
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dxx)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyFour)) {
                 result = __ConversionFunctions.LDATEANDTIME_TO_LWORD(this.GetAsLDateTime(GlobalContext));
             }
             else if ((this.TypeCode == ((short)(19)))) {
                 result = __ConversionFunctions.TIMEOFDAY_TO_LWORD(this.GetAsTimeOfDay(GlobalContext));
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dxy)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyFive)) {
                 result = __ConversionFunctions.LTIMEOFDAY_TO_LWORD(this.GetAsLTimeOfDay(GlobalContext));
             }
             else {
@@ -150,25 +150,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             if ((this.TypeCode == ((short)(7)))) {
                 result = (__ConversionFunctions.TIME_TO_DWORD(this.GetAsTime(GlobalContext)) & 4294967295);
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dxw)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyTwo)) {
                 result = (__ConversionFunctions.LTIME_TO_DWORD(this.GetAsLTime(GlobalContext)) & 4294967295);
             }
             else if ((this.TypeCode == ((short)(18)))) {
                 result = (__ConversionFunctions.DATE_TO_DWORD(this.GetAsDate(GlobalContext)) & 4294967295);
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dub)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyThree)) {
                 result = (__ConversionFunctions.LDATE_TO_DWORD(this.GetAsLDate(GlobalContext)) & 4294967295);
             }
             else if ((this.TypeCode == ((short)(20)))) {
                 result = (__ConversionFunctions.DATEANDTIME_TO_DWORD(this.GetAsDateTime(GlobalContext)) & 4294967295);
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dxx)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyFour)) {
                 result = (__ConversionFunctions.LDATEANDTIME_TO_DWORD(this.GetAsLDateTime(GlobalContext)) & 4294967295);
             }
             else if ((this.TypeCode == ((short)(19)))) {
                 result = (__ConversionFunctions.TIMEOFDAY_TO_DWORD(this.GetAsTimeOfDay(GlobalContext)) & 4294967295);
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dxy)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyFive)) {
                 result = (__ConversionFunctions.LTIMEOFDAY_TO_DWORD(this.GetAsLTimeOfDay(GlobalContext)) & 4294967295);
             }
             else {
@@ -192,13 +192,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             if ((this.TypeCode == ((short)(18)))) {
                 result = 19;
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dub)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyThree)) {
                 result = 46;
             }
             else if ((this.TypeCode == ((short)(20)))) {
                 result = 20;
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dxx)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyFour)) {
                 result = 47;
             }
             else if ((this.TypeCode == ((short)(7)))) {
@@ -207,10 +207,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             else if ((this.TypeCode == ((short)(19)))) {
                 result = 21;
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dxy)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyFive)) {
                 result = 48;
             }
-            else if ((this.TypeCode == context.Visuelembase.Dri.dxw)) {
+            else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyTwo)) {
                 result = 37;
             }
             else {
@@ -250,10 +250,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         | (this.TypeCode == ((short)(20))) 
                         | (this.TypeCode == ((short)(7))) 
                         | (this.TypeCode == ((short)(19))) 
-                        | (this.TypeCode == context.Visuelembase.Dri.dxw) 
-                        | (this.TypeCode == context.Visuelembase.Dri.dxx) 
-                        | (this.TypeCode == context.Visuelembase.Dri.dxy) 
-                        | (this.TypeCode == context.Visuelembase.Dri.dub))) {
+                        | (this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyTwo) 
+                        | (this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyFour) 
+                        | (this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyFive) 
+                        | (this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyThree))) {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues values = timeValues;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayout target = layout;
                 // Only one layout field is used per type, for example Rotation for code 18 and
@@ -263,13 +263,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 if ((this.TypeCode == ((short)(18)))) {
                     this.SetFromDate(layout.Rotation, GlobalContext);
                 }
-                else if ((this.TypeCode == context.Visuelembase.Dri.dub)) {
+                else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyThree)) {
                     this.SetFromLDate(layout.Shift, GlobalContext);
                 }
                 else if ((this.TypeCode == ((short)(20)))) {
                     this.SetFromDateTime(layout.Scale, GlobalContext);
                 }
-                else if ((this.TypeCode == context.Visuelembase.Dri.dxx)) {
+                else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyFour)) {
                     this.SetFromLDateTime(layout.Spacing, GlobalContext);
                 }
                 else if ((this.TypeCode == ((short)(7)))) {
@@ -278,10 +278,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 else if ((this.TypeCode == ((short)(19)))) {
                     this.SetFromTimeOfDay(layout.Delay, GlobalContext);
                 }
-                else if ((this.TypeCode == context.Visuelembase.Dri.dxy)) {
+                else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyFive)) {
                     this.SetFromLTimeOfDay(layout.Extent, GlobalContext);
                 }
-                else if ((this.TypeCode == context.Visuelembase.Dri.dxw)) {
+                else if ((this.TypeCode == context.Visuelembase.VariableNames.ScalarCodeThirtyTwo)) {
                     this.SetFromLTime(layout.Duration, GlobalContext);
                 }
                 else {

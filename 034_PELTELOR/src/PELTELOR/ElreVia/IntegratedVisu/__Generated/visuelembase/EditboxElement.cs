@@ -281,10 +281,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				|| GetType(GlobalContext) == TimeOfDayType
 				|| GetType(GlobalContext) == DateType
 				|| GetType(GlobalContext) == DateAndTimeType
-				|| GetType(GlobalContext) == f.Visuelembase.Dri.dxw    // LTIME
-				|| GetType(GlobalContext) == f.Visuelembase.Dri.dxy    // LTOD
-				|| GetType(GlobalContext) == f.Visuelembase.Dri.dub    // LDATE
-				|| GetType(GlobalContext) == f.Visuelembase.Dri.dxx )  { // LDT
+				|| GetType(GlobalContext) == f.Visuelembase.VariableNames.ScalarCodeThirtyTwo    // LTIME
+				|| GetType(GlobalContext) == f.Visuelembase.VariableNames.ScalarCodeThirtyFive    // LTOD
+				|| GetType(GlobalContext) == f.Visuelembase.VariableNames.ScalarCodeThirtyThree    // LDATE
+				|| GetType(GlobalContext) == f.Visuelembase.VariableNames.ScalarCodeThirtyFour )  { // LDT
 				// BuildTimeValue fills in the layout field for the current type and returns the
 				// format string that matches it.
 				format /*STRING*/.__MOVE(BuildTimeValue(layout, GlobalContext));
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				layout.Delay /*TOD*/ = __ConversionFunctions.LINT_TO_TIMEOFDAY(GetLongValue(GlobalContext));
 				_ret /*STRING*/.__MOVE(__GlobalContext.TimeOfDayFormat);
 			}
-			else if( GetType(GlobalContext) == f.Visuelembase.Dri.dxy ) {
+			else if( GetType(GlobalContext) == f.Visuelembase.VariableNames.ScalarCodeThirtyFive ) {
 				layout.Extent /*LTOD*/ = __ConversionFunctions.LINT_TO_LTIMEOFDAY(GetLongValue(GlobalContext));
 				_ret /*STRING*/.__MOVE(__GlobalContext.LongTimeOfDayFormat);
 			}
@@ -363,7 +363,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				layout.Rotation /*DATE*/ = __ConversionFunctions.LINT_TO_DATE(GetLongValue(GlobalContext));
 				_ret /*STRING*/.__MOVE(__GlobalContext.DateFormat);
 			}
-			else if( GetType(GlobalContext) == f.Visuelembase.Dri.dub ) {
+			else if( GetType(GlobalContext) == f.Visuelembase.VariableNames.ScalarCodeThirtyThree ) {
 				layout.Shift /*LDATE*/ = __ConversionFunctions.LINT_TO_LDATE(GetLongValue(GlobalContext));
 				_ret /*STRING*/.__MOVE(__GlobalContext.LongDateFormat);
 			}
@@ -371,11 +371,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				layout.Scale /*DT*/ = __ConversionFunctions.LINT_TO_DATEANDTIME(GetLongValue(GlobalContext));
 				_ret /*STRING*/.__MOVE(__GlobalContext.DateTimeFormat);
 			}
-			else if( GetType(GlobalContext) == f.Visuelembase.Dri.dxx ) {
+			else if( GetType(GlobalContext) == f.Visuelembase.VariableNames.ScalarCodeThirtyFour ) {
 				layout.Spacing /*LDT*/ = __ConversionFunctions.LINT_TO_LDATEANDTIME(GetLongValue(GlobalContext));
 				_ret /*STRING*/.__MOVE(__GlobalContext.LongDateTimeFormat);
 			}
-			else if( GetType(GlobalContext) == f.Visuelembase.Dri.dxw ) {
+			else if( GetType(GlobalContext) == f.Visuelembase.VariableNames.ScalarCodeThirtyTwo ) {
 				layout.Duration /*LTIME*/ = __ConversionFunctions.LINT_TO_LTIME(GetLongValue(GlobalContext));
 				_ret /*STRING*/.__MOVE(__GlobalContext.LongTimeFormat);
 			}

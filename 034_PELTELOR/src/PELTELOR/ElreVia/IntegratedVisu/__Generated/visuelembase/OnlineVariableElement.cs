@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       // Two allowed type codes; the count passed to AssertHasType must match this array length.
       short[] allowedTypes = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1(new[] {2}, GlobalContext);
       allowedTypes[((int)((long)0))] = ((short)18);
-      allowedTypes[((int)((long)1))] = ((short)__globalcontext.Visuelembase.Dri.dub);
+      allowedTypes[((int)((long)1))] = ((short)__globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyThree);
       this.EnsureVariableRegistered(GlobalContext);
       if (this.onlineVariable.IsGood(GlobalContext))
       {

@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   wType = GetType(GlobalContext);
   // The IVisuOnlineVariable2 path reads the value as an integer so large values keep full
   // precision instead of going through a double.
-  if( (((short)7) == wType) | (((short)19) == wType) | (context.Visuelembase.Dri.dxw == wType)) { 
+  if( (((short)7) == wType) | (((short)19) == wType) | (context.Visuelembase.VariableNames.ScalarCodeThirtyTwo == wType)) { 
   if( this.ValueVariable.IsGood(GlobalContext)) { 
   if((onlineVariable2 = this.ValueVariable as IVisuOnlineVariable2) != null) {
   retValue = onlineVariable2.GetValueAsLong(GlobalContext);
@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   short wType = (short)0;
   double doubleValue = 0;
   wType = GetType(GlobalContext);
-  if( (((short)18) == wType) | (((short)20) == wType) | (context.Visuelembase.Dri.dub == wType) | (context.Visuelembase.Dri.dxx == wType)) { 
+  if( (((short)18) == wType) | (((short)20) == wType) | (context.Visuelembase.VariableNames.ScalarCodeThirtyThree == wType) | (context.Visuelembase.VariableNames.ScalarCodeThirtyFour == wType)) { 
   if( this.ValueVariable.IsGood(GlobalContext)) { 
   doubleValue = this.ValueVariable.GetValueAsDouble(GlobalContext);
   retValue = __ConversionFunctions.LREAL_TO_LWORD(doubleValue);

@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 temp = ((SysTimeDate)(Time.__getDeepCopy(GlobalContext)));
                 // Whether and how layout.Duration is filled is decided by fwq. The duration is
                 // written only when it returns true.
-                if (__GlobalOperators.Visuelembase.fwq(__GlobalOperators.Visuelembase.Dri.dxw, temp, layout, GlobalContext)) {
+                if (__GlobalOperators.Visuelembase.fwq(__GlobalOperators.Visuelembase.VariableNames.ScalarCodeThirtyTwo, temp, layout, GlobalContext)) {
                     if (((i == 15) 
                                 || ((i == 16) 
                                 || ((i == 17) 

@@ -108,19 +108,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       {
         ReadTimestamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DATEANDTIME_TO_LWORD(this.values.Scale);
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dxw))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyTwo))
       {
         ReadTimestamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LTIME_TO_LWORD(this.values.Duration);
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dub))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyThree))
       {
         ReadTimestamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LDATE_TO_LWORD(this.values.Shift);
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dxx))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyFour))
       {
         ReadTimestamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LDATEANDTIME_TO_LWORD(this.values.Spacing);
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dxy))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
       {
         ReadTimestamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LTIMEOFDAY_TO_LWORD(this.values.Extent);
       }
@@ -154,19 +154,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       {
         ReadRawValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DATEANDTIME_TO_DWORD(this.values.Scale) & 4294967295;
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dxw))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyTwo))
       {
         ReadRawValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LTIME_TO_DWORD(this.values.Duration) & 4294967295;
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dub))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyThree))
       {
         ReadRawValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LDATE_TO_DWORD(this.values.Shift) & 4294967295;
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dxx))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyFour))
       {
         ReadRawValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LDATEANDTIME_TO_DWORD(this.values.Spacing) & 4294967295;
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dxy))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
       {
         ReadRawValue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LTIMEOFDAY_TO_DWORD(this.values.Extent) & 4294967295;
       }
@@ -209,19 +209,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       {
         ReadSeconds = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DATEANDTIME_TO_LINT(this.values.Scale);
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dxw))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyTwo))
       {
         ReadSeconds = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LTIME_TO_LINT(this.values.Duration);
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dxy))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
       {
         ReadSeconds = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LTIMEOFDAY_TO_LINT(this.values.Extent);
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dub))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyThree))
       {
         ReadSeconds = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LDATE_TO_LINT(this.values.Shift);
       }
-      else if ((this.DataType == __globalcontext.Visuelembase.Dri.dxx))
+      else if ((this.DataType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyFour))
       {
         ReadSeconds = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LDATEANDTIME_TO_LINT(this.values.Spacing);
       }

@@ -1410,7 +1410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         // division by 1,000,000 turns its nanosecond count into the millisecond
                         // count that TimeOfDayToDateTime expects. Example: 45,296,789,000,000 ns
                         // becomes 45,296,789 ms.
-                        if ((this.valueType == __globalcontext.Visuelembase.Dri.dxy))
+                        if ((this.valueType == __globalcontext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
                         {
                             rawValue = __ConversionFunctions.LTIMEOFDAY_TO_LWORD(this.timeSource.Reference.GetZeroValue(GlobalContext));
                             timeValue = __ConversionFunctions.LWORD_TO_TIMEOFDAY(((long)((rawValue / 1000000L))));

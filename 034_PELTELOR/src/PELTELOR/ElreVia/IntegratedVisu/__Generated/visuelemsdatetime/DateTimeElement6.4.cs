@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 						// For these styles a picked date is taken over only when its year is
 						// nonzero and it differs from the stored day, month or year.
-						if (State.Style == 18 || State.Style == __global.Visuelembase.Dri.dub || State.Style == 20 || State.Style == __global.Visuelembase.Dri.dxx) { 
+						if (State.Style == 18 || State.Style == __global.Visuelembase.VariableNames.ScalarCodeThirtyThree || State.Style == 20 || State.Style == __global.Visuelembase.VariableNames.ScalarCodeThirtyFour) { 
 							SystemTimeDateValues selected = Host.Footer.yxk(GlobalContext);
 							if (selected.Year != 0) { 
 								if (selected.Year != State.TimerState.Year || selected.Month != State.TimerState.Month || selected.Day != State.TimerState.Day) { 

@@ -162,9 +162,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Styles 19 and 7, together with their matching Dri values, reject weekday shifting.
             // The method returns false and changes nothing.
             if (((this.State.Style == 19)
-                 | (this.State.Style == __CONTEXT.Visuelembase.Dri.dxy)
+                 | (this.State.Style == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)
                  | (this.State.Style == 7)
-                 | (this.State.Style == __CONTEXT.Visuelembase.Dri.dxw)))
+                 | (this.State.Style == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)))
             {
                 RETVAL = (global::System.Boolean) false;
                 return RETVAL;
@@ -332,14 +332,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                  || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 43)))
             {
                 if ((((global::System.Int32)(style) == 19)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxy)))
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)))
                 {
                     RETVAL = (global::System.Boolean) true;
                     return RETVAL;
                     
                 }
                 if ((((global::System.Int32)(style) == 7)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxw)))
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)))
                 {
                     if (((global::System.Int32) this.State.TimerState.Day > 0))
                     {
@@ -400,9 +400,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 46)))
             {
                 if ((((global::System.Int32)(style) == 19)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxy)
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)
                      | ((global::System.Int32)(style) == 7)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxw)))
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)))
                 {
                     RETVAL = (global::System.Boolean) true;
                     return RETVAL;
@@ -417,9 +417,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 50)))
             {
                 if ((((global::System.Int32)(style) == 19)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxy)
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)
                      | ((global::System.Int32)(style) == 7)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxw)))
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)))
                 {
                     RETVAL = (global::System.Boolean) true;
                     return RETVAL;
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 60)))
             {
                 if ((((global::System.Int32)(style) == 18)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dub)))
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyThree)))
                 {
                     RETVAL = (global::System.Boolean) true;
                     return RETVAL;
@@ -450,7 +450,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 62)))
             {
                 if ((((global::System.Int32)(style) == 18)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dub)))
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyThree)))
                 {
                     RETVAL = (global::System.Boolean) true;
                     return RETVAL;
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 67)))
             {
                 if ((((global::System.Int32)(style) == 18)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dub)))
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyThree)))
                 {
                     RETVAL = (global::System.Boolean) true;
                     return RETVAL;
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 69)))
             {
                 if ((((global::System.Int32)(style) == 18)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dub)))
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyThree)))
                 {
                     RETVAL = (global::System.Boolean) true;
                     return RETVAL;
@@ -508,9 +508,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 this.State.TimerState.Milliseconds = (global::System.UInt16) ((global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Milliseconds) + 999) % 1000)) & 65535);
             } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 65)))
             {
-                if (((!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxw)))
-                     & (!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxx)))
-                     & (!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxy)))))
+                if (((!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)))
+                     & (!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFour)))
+                     & (!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)))))
                 {
                     RETVAL = (global::System.Boolean) true;
                     return RETVAL;
@@ -521,9 +521,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 this.State.Year = (global::System.UInt16) ((global::System.UInt16) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((global::System.Int16)((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.Year) + 999) % 1000)) & 65535);
             } else if ((((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 66)))
             {
-                if (((!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxw)))
-                     & (!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxx)))
-                     & (!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxy)))))
+                if (((!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)))
+                     & (!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFour)))
+                     & (!(((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)))))
                 {
                     RETVAL = (global::System.Boolean) true;
                     return RETVAL;
@@ -534,7 +534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         || ((global::System.Int32) this.DataSource.Segments[((System.Int32)(segment))].vrn == 72)))
             {
                 if ((((global::System.Int32)(style) == 18)
-                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dub)))
+                     | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyThree)))
                 {
                     RETVAL = (global::System.Boolean) true;
                     return RETVAL;
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             
             // ---------- Limit values if neccesary ----------
             if ((((global::System.Int32)(style) == 7)
-                 | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.Dri.dxw)))
+                 | ((global::System.Int32)(style) == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)))
             {
                 limitDay = (global::System.Boolean) false; // Keep settings when type is TIME, because values are unlimited.
             }
@@ -866,8 +866,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             global::System.Int64 RETVAL = (global::System.Int64) 0;
             
             RETVAL = (global::System.Int64) value;
-            if ((((global::System.Int32) unit == __CONTEXT.Visuelembase.Dri.dxw)
-                 | ((global::System.Int32) unit == __CONTEXT.Visuelembase.Dri.dxy)
+            if ((((global::System.Int32) unit == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
+                 | ((global::System.Int32) unit == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)
                  | ((global::System.Int32) unit == __CONTEXT.Visuelembase.Dri.dxt)
                  | ((global::System.Int32) unit == __CONTEXT.Visuelembase.Dri.dxv)))
             {

@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{				
 				// In styles 19 and dxy the day segment cannot be typed into, so the entry is
 				// rejected outright.
-				if(style == 19 | style == __defaultGlobContext.Visuelembase.Dri.dxy)
+				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive)
 				{
 					result = false;
 					return result;
@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						result = true;
 					}
 				}
-				else if(style == __defaultGlobContext.Visuelembase.Dri.dxw)
+				else if(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
 					// Style dxw accepts the full ushort range, so the cast below cannot overflow.
 					if(value >= 0 & value <= 65535)
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 40)
 			{
-				if(style == 19 | style == __defaultGlobContext.Visuelembase.Dri.dxy | style == 7 | style == __defaultGlobContext.Visuelembase.Dri.dxw)
+				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
 					result = false;
 					return result;
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 45)
 			{
-				if(style == 19 | style == __defaultGlobContext.Visuelembase.Dri.dxy | style == 7 | style == __defaultGlobContext.Visuelembase.Dri.dxw)
+				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
 					result = false;
 					return result;
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 49 || DataSource.Segments[segment].vrn == 48 || DataSource.Segments[segment].vrn == 47 || DataSource.Segments[segment].vrn == 46)
 			{
-				if(style == 19 | style == __defaultGlobContext.Visuelembase.Dri.dxy | style == 7 | style == __defaultGlobContext.Visuelembase.Dri.dxw)
+				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
 					result = false;
 					return result;
@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 52 || DataSource.Segments[segment].vrn == 51 || DataSource.Segments[segment].vrn == 50)
 			{
-				if(style == 19 | style == __defaultGlobContext.Visuelembase.Dri.dxy | style == 7 | style == __defaultGlobContext.Visuelembase.Dri.dxw)
+				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
 					result = false;
 					return result;
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 63 || DataSource.Segments[segment].vrn == 62)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = false;
 					return result;
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 61 || DataSource.Segments[segment].vrn == 60)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = false;
 					return result;
@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 68 || DataSource.Segments[segment].vrn == 67)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = false;
 					return result;
@@ -279,7 +279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 70 || DataSource.Segments[segment].vrn == 69)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = false;
 					return result;
@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 64)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = false;
 					return result;
@@ -305,7 +305,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 65)
 			{
-				if(!(style == __defaultGlobContext.Visuelembase.Dri.dxw) & !(style == __defaultGlobContext.Visuelembase.Dri.dxx) & !(style == __defaultGlobContext.Visuelembase.Dri.dxy))
+				if(!(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFour) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
 				{
 					result = false;
 					return result;
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 66)
 			{
-				if(!(style == __defaultGlobContext.Visuelembase.Dri.dxw) & !(style == __defaultGlobContext.Visuelembase.Dri.dxx) & !(style == __defaultGlobContext.Visuelembase.Dri.dxy))
+				if(!(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFour) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
 				{
 					result = false;
 					return result;
@@ -333,7 +333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 71 || DataSource.Segments[segment].vrn == 72)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = false;
 					return result;
@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
 			// Counter and duration styles have no month context, so the day is never clamped to a
 			// month length in them.
-			if(style == 7 | style == __defaultGlobContext.Visuelembase.Dri.dxw | style == 19 | style == __defaultGlobContext.Visuelembase.Dri.dxy)
+			if(style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo | style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive)
 			{
 				clampDay = false;
 			}
@@ -507,7 +507,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			style = this.State.Style;
 			if(DataSource.Segments[segment].vrn == 44 || DataSource.Segments[segment].vrn == 43)
 			{				
-				if(style == 19 | style == __defaultGlobContext.Visuelembase.Dri.dxy)
+				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive)
 				{
 					result = true;
 					return result;
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						this.State.TimerState.Day = (ushort)(this.State.TimerState.Day + 1);
 					}
 				}
-				else if(style == __defaultGlobContext.Visuelembase.Dri.dxw)
+				else if(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
 					if(this.State.TimerState.Day < 65535)
 					{
@@ -565,7 +565,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 49 || DataSource.Segments[segment].vrn == 48 || DataSource.Segments[segment].vrn == 47 || DataSource.Segments[segment].vrn == 46)
 			{
-				if(style == 19 | style == __defaultGlobContext.Visuelembase.Dri.dxy | style == 7 | style == __defaultGlobContext.Visuelembase.Dri.dxw)
+				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
 					result = true;
 					return result;
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 52 || DataSource.Segments[segment].vrn == 51 || DataSource.Segments[segment].vrn == 50)
 			{
-				if(style == 19 | style == __defaultGlobContext.Visuelembase.Dri.dxy | style == 7 | style == __defaultGlobContext.Visuelembase.Dri.dxw)
+				if(style == 19 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive | style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 				{
 					result = true;
 					return result;
@@ -589,7 +589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 63 || DataSource.Segments[segment].vrn == 62)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = true;
 					return result;
@@ -614,7 +614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 61 || DataSource.Segments[segment].vrn == 60)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = true;
 					return result;
@@ -623,7 +623,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 68 || DataSource.Segments[segment].vrn == 67)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = true;
 					return result;
@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 70 || DataSource.Segments[segment].vrn == 69)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = true;
 					return result;
@@ -652,7 +652,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 65)
 			{
-				if(!(style == __defaultGlobContext.Visuelembase.Dri.dxw) & !(style == __defaultGlobContext.Visuelembase.Dri.dxx) & !(style == __defaultGlobContext.Visuelembase.Dri.dxy))
+				if(!(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFour) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
 				{
 					result = true;
 					return result;
@@ -662,7 +662,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 66)
 			{
-				if(!(style == __defaultGlobContext.Visuelembase.Dri.dxw) & !(style == __defaultGlobContext.Visuelembase.Dri.dxx) & !(style == __defaultGlobContext.Visuelembase.Dri.dxy))
+				if(!(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFour) & !(style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFive))
 				{
 					result = true;
 					return result;
@@ -671,7 +671,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else if(DataSource.Segments[segment].vrn == 71 || DataSource.Segments[segment].vrn == 72)
 			{
-				if(style == 18 | style == __defaultGlobContext.Visuelembase.Dri.dub)
+				if(style == 18 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 				{
 					result = true;
 					return result;
@@ -681,7 +681,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.State.TimerState.Hour = (ushort)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_INT(this.State.TimerState.Hour) + 12) % 24));
             }
 			// Unlike TrySetTime, only styles 7 and dxw skip the clamp here.
-			if(style == 7 | style == __defaultGlobContext.Visuelembase.Dri.dxw)
+			if(style == 7 | style == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
 			{
 				clampDay = false;
 			}
@@ -742,7 +742,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// from the animator.
 						valueType = 20;
 					}
-					if(valueType == __defaultGlobContext.Visuelembase.Dri.dxx | valueType == __defaultGlobContext.Visuelembase.Dri.dub)
+					if(valueType == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyFour | valueType == __defaultGlobContext.Visuelembase.VariableNames.ScalarCodeThirtyThree)
 					{
 						this.CurrentValue = 2553;
 					}

@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             if ((object)this.State != globalContext.Visuelembase.Constants2.NullObject)
             {
                 // With the dxw style, d and dd take five characters instead of two.
-                if (this.State.Style == globalContext.Visuelembase.Dri.dxw)
+                if (this.State.Style == globalContext.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
                 {
                     if (format.Equals("d") | format.Equals("dd"))
                     {

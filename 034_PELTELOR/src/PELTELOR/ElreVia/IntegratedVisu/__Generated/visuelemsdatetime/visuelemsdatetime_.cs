@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             this.State.Delay = 19;
                         }
                         else {
-                            if ((this.State.Style == ctx.Visuelembase.Dri.dub)) {
+                            if ((this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyThree)) {
                                 this.State.Delay = 46;
                             }
                             else {
@@ -535,12 +535,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     this.State.Delay = 20;
                                 }
                                 else {
-                                    if ((this.State.Style == ctx.Visuelembase.Dri.dxx)) {
+                                    if ((this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyFour)) {
                                         this.State.Delay = 47;
                                     }
                                     else {
                                         if (((this.State.Style == 19) 
-                                                    || (this.State.Style == ctx.Visuelembase.Dri.dxy))) {
+                                                    || (this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyFive))) {
                                             if ((this.State.Style == 19)) {
                                                 this.State.Delay = 21;
                                             }
@@ -553,7 +553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                             }
                                         }
                                         else {
-                                            if ((this.State.Style == ctx.Visuelembase.Dri.dxw)) {
+                                            if ((this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyTwo)) {
                                                 this.State.Delay = 37;
                                                 if (this.Style.Dropdown.IsVisible) {
                                                     this.Style.Dropdown.IsVisible = false;
@@ -585,22 +585,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             // RefreshText does nothing.
                             if ((this.State.Format.getCharacter(0) == 0)) {
                                 if (((this.State.Style == 7) 
-                                            || (this.State.Style == ctx.Visuelembase.Dri.dxw))) {
+                                            || (this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyTwo))) {
                                     this.State.Format.__MOVE(new __IecString(49, "dd HH:mm:ss"));
                                 }
                                 else {
                                     if (((this.State.Style == 18) 
-                                                || (this.State.Style == ctx.Visuelembase.Dri.dub))) {
+                                                || (this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyThree))) {
                                         this.State.Format.__MOVE(new __IecString(49, "dd.MM.yyyy"));
                                     }
                                     else {
                                         if (((this.State.Style == 20) 
-                                                    || (this.State.Style == ctx.Visuelembase.Dri.dxx))) {
+                                                    || (this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyFour))) {
                                             this.State.Format.__MOVE(new __IecString(49, "dd.MM.yyyy HH:mm:ss"));
                                         }
                                         else {
                                             if (((this.State.Style == 19) 
-                                                        || (this.State.Style == ctx.Visuelembase.Dri.dxy))) {
+                                                        || (this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyFive))) {
                                                 this.State.Format.__MOVE(new __IecString(49, "HH:mm:ss"));
                                             }
                                         }
@@ -653,7 +653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // from timeValues. Durations of style 7 or dxw have no day of week.
                 if (((!(this.IsActive(GlobalContext)) 
                             && (this.State.Style != 7)) 
-                            && (this.State.Style != ctx.Visuelembase.Dri.dxw))) {
+                            && (this.State.Style != ctx.Visuelembase.VariableNames.ScalarCodeThirtyTwo))) {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues values = timeValues;
                     ShortWrapper dayRef = new ShortWrapper(dayOfWeek);
                     ctx.Visuelembase.jll(values, dayRef, GlobalContext);
@@ -733,10 +733,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         currentValue = this.GetScaledValue(GlobalContext);
                         // Duration and time-of-day styles are encoded with zmn and scaled by unit.
                         // Other styles are encoded with zdw using CurrentValue.
-                        if ((((this.State.Style == ctx.Visuelembase.Dri.dxw) 
+                        if ((((this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyTwo) 
                                     || (this.State.Style == 7)) 
                                     || ((this.State.Style == 19) 
-                                    || (this.State.Style == ctx.Visuelembase.Dri.dxy)))) {
+                                    || (this.State.Style == ctx.Visuelembase.VariableNames.ScalarCodeThirtyFive)))) {
                             newValue = ctx.Visuelemsdatetime.zmn(this.State.TimerState, this.State.Year, this.State.Month, this.State.Style, GlobalContext);
                             newValue = this.ScaleByUnit(newValue, this.State.Style, GlobalContext);
                         }
@@ -757,7 +757,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     if (((!(this.IsActive(GlobalContext)) 
                                 && (this.State.Style != 7)) 
-                                && (this.State.Style != ctx.Visuelembase.Dri.dxw))) {
+                                && (this.State.Style != ctx.Visuelembase.VariableNames.ScalarCodeThirtyTwo))) {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues values = timeValues;
                         ShortWrapper dayRef = new ShortWrapper(dayOfWeek);
                         ctx.Visuelembase.jll(values, dayRef, GlobalContext);

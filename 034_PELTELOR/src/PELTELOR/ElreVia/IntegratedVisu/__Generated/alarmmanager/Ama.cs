@@ -1,7 +1,7 @@
 using System;
-using _3S.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.ConvertedIECCode;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.alarmmanager
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 {
 	public class Ama
 	{
@@ -12,8 +12,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.alarmmanager
 	    public Int64 jjy;
 	    public int jjz;
 	    public int jka;
-	    public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString jkb;
-	    public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString jkc;
+	    public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString jkb;
+	    public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString jkc;
 	    public Int64 jkd;
 	    public short jke;
 	    public int jkf;
@@ -43,8 +43,8 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.alarmmanager
 			jjz = 500;
 			jka = 256;
 	        // One-character separators: a tab and a vertical bar.
-	        jkb = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "\t"); 
-	        jkc = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "|"); 
+	        jkb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "\t"); 
+	        jkc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "|"); 
 			jkd = (Int64)5L;
 			jke = (Int16)10;
 			jkf = 65535;

@@ -1,4 +1,4 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
 	/// <summary>
 	/// keep a little bit longer for upward compatibility
@@ -9,7 +9,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// <summary>
 		/// Alarm Class or '__All/__None'
 		/// </summary>
-		public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString pud;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString pud;
 		
 		/// <summary>
 		/// Priority from
@@ -24,32 +24,32 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// <summary>
 		/// Alarm group or '__All/__None'
 		/// </summary>
-		public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString pug;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString pug;
 		
 		/// <summary>
 		/// Construction runs the same reset as arm, so a new instance starts with both filters set
 		/// to "__All" and the priority range 0 to 255.
 		/// </summary>
-		public Puc(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
+		public Puc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
 			this.arm(false, false, GlobalContext);
 		}
 		
-		public virtual void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
 			// The filter strings hold at most 255 characters, and "__All" means no filtering by
 			// alarm class.
-			this.pud = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((int)(255)), "__All");
+			this.pud = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((int)(255)), "__All");
 			this.pue = ((short)(0));
 			// The range 0 to 255 spans every priority, so a fresh filter lets all priorities
 			// through.
 			this.puf = ((short)(255));
-			this.pug = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((int)(255)), "__All");
+			this.pug = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((int)(255)), "__All");
 		}
 		
-		public virtual object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc i = new _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc(GlobalContext);
 			i.__MOVE(this, GlobalContext);
 			return i;
 		}
@@ -58,9 +58,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// Strings are moved into this object's own string instances and are not shared by
 		/// reference, so later edits to the source leave this copy unchanged.
 		/// </summary>
-		public virtual void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
-			_3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc tmp = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc)(obj));
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc tmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Puc)(obj));
 			this.pud.__MOVE(tmp.pud);
 			this.pue = tmp.pue;
 			this.puf = tmp.puf;
@@ -71,7 +71,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// The flag arguments are ignored. The call always reinitialises the fields and always
 		/// returns false.
 		/// </summary>
-		public virtual bool arm(bool cqm, bool baj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
+		public virtual bool arm(bool cqm, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)         {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
 			this.__init(GlobalContext);
 			bool ret = false;

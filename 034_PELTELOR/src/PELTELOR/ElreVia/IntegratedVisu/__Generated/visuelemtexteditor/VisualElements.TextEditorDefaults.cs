@@ -1,7 +1,7 @@
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 {
     /// <summary>
     /// Default character codes and layout values for a text editor.

@@ -1,9 +1,9 @@
 using System;
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	/// <summary>
 	/// Description ofGVL_System.
@@ -126,7 +126,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Members of base-structs or blocks are enumerated at the beginning
 		/// </summary>
 		/// <param name="GlobalContext"> instance specific context </param>
-		public VisuConfig(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public VisuConfig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// This value is a default only. The instance fields are public and not read-only, so
 			// callers can overwrite them after construction.
@@ -257,7 +257,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			AnimationDurationKey = new __IecString("General.AnimationDuration");
 			PaintDeactiveElementsGrayedOutKey = new __IecString("General.PaintDeactiveElementsGrayedOut");
 		}
-		public void __Init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public void __Init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 		}

@@ -1,6 +1,6 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
-	using System; 	using _3S.ElreVia.ConvertedIECCode; 	using _3S.ElreVia.VisuGenerated;
+	using System; 	using PELTELOR.ElreVia.ConvertedIECCode; 	using PELTELOR.ElreVia.VisuGenerated;
 	public class ElementModes
 	{
 		
@@ -19,7 +19,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 	{
 		public IVisualisationDialogIEC DialogRef;
 		
-		public _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Handler;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Handler;
 		
 		public DialogHolder(IGlobalContext GlobalContext)
 		{
@@ -34,7 +34,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			DialogRef = null;
 			
-			Handler = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+			Handler = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		}
 		
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -58,7 +58,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			DialogRef = source.DialogRef;
 			
-			Handler = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)source.Handler.__getDeepCopy(GlobalContext);
+			Handler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)source.Handler.__getDeepCopy(GlobalContext);
 		}
 		
 		public virtual bool Initialize(bool retain, bool copy, IGlobalContext GlobalContext)
@@ -91,7 +91,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 	/// </summary>
 	public class VisibilityState
 	{
-		public _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle StateHandler;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle StateHandler;
 		
 		public bool IsVisible;
 		
@@ -112,7 +112,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			
-			StateHandler = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+			StateHandler = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			
 			IsVisible = false;
 			
@@ -138,7 +138,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			VisibilityState source = (VisibilityState)obj;
 			
-			StateHandler = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)source.StateHandler.__getDeepCopy(GlobalContext);
+			StateHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)source.StateHandler.__getDeepCopy(GlobalContext);
 			
 			IsVisible = source.IsVisible;
 			

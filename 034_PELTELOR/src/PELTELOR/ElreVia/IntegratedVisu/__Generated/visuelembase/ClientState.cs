@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using _3S.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.ConvertedIECCode;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	/// <summary>
 	/// This is a value record for one client's state. __init sets the defaults, and __MOVE copies
@@ -23,7 +23,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Members of base-structs or blocks are enumerated at the beginning
 		/// </summary>
 		/// <param name="GlobalContext"> instance specific context </param>
-		public ClientState(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public ClientState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			// Calling ResetState here, with both keep flags false, routes construction through
@@ -35,7 +35,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Members of base-structs or blocks are enumerated at the beginning
 		/// </summary>
 		/// <param name="GlobalContext"> instance specific context </param>
-		public virtual void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			// These defaults are 18, which matches the Time code in ScalarTypes, and 189 for the
@@ -56,7 +56,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <returns>
 		/// Returns	a deep copy of this instance. Every member is copied hard
 		/// </returns>
-		public virtual object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			ClientState __result = new ClientState(GlobalContext);
@@ -68,7 +68,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// </summary>
 		/// <param name="obj"> Original instance </param>
 		/// <param name="GlobalContext"> Instance specific context </param>
-		public virtual void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			ClientState __targetStruc = ((ClientState)(obj));
 			this.TypeCode = __targetStruc.TypeCode;
@@ -88,7 +88,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <param name="bKeepRetains">If true, members and its childs with RETAIN flag are not reset.</param>
 		/// <param name="bKeepConstants"> If true, members and its childs with CONSTANT flag are not reset. </param>
 		/// <param name="GlobalContext"> Instance specific context </param>
-		public virtual bool ResetState(bool bKeepRetains, bool bKeepConstants, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool ResetState(bool bKeepRetains, bool bKeepConstants, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			this.__init(GlobalContext);
 			bool result = false;

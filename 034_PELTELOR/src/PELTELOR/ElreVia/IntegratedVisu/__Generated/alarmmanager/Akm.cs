@@ -1,14 +1,14 @@
 using System;
-using _3S.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.ConvertedIECCode;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.alarmmanager
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 {
 	public class Akm
 	{
 	    public short jfd;
 	    public short jfe;
 	    public short jff;
-	    public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString jfg;
+	    public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString jfg;
 	
 	public Akm(IGlobalContext GlobalContext) 
 	        {
@@ -26,7 +26,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.alarmmanager
 			jfe = (Int16)0;
 			jff = (Int16)0;
 	        // Holds at most 5 characters; longer text moved in here is limited by __IecString.
-	        jfg = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(5); 
+	        jfg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(5); 
 		}
 	    
 	    public virtual object __getDeepCopy(IGlobalContext GlobalContext)
