@@ -17,6 +17,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// callers' old holder name Dri (the _3S copy reads Dri.PaintbufferSizeKey/PaintbufferLimit).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConfig VariableNames;
+
+            /// <summary>
+            /// The VisuConstants2 that the constructor creates; the callers' old holder name Gys
+            /// (ItemList4 reads its MaxItems, the bound that VisuConstants2 ties to ItemList4).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants2 VisuConstants2;
+
+            /// <summary>The VisuResultCodes that the constructor creates (old name Hvz).</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuResultCodes VisuResultCodes;
         }
     }
 }

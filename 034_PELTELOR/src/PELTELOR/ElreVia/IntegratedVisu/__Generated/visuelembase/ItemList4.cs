@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             index = 0;
             // The whole table is scanned, so if the item appears more than once, the last matching
             // index wins.
-            while (!(index > __global.Visuelembase.Gys.MaxItems - 1))
+            while (!(index > __global.Visuelembase.VisuConstants2.MaxItems - 1))
             {
                 if (Items[index] == item)
                 {
@@ -108,13 +108,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 index = foundIndex;
                 // The entries after the match shift left by one and the last slot is cleared. For
                 // example, removing index 3 moves 4..19 into 3..18 and sets slot 19 to null.
-                while (!(index > __global.Visuelembase.Gys.MaxItems - 2))
+                while (!(index > __global.Visuelembase.VisuConstants2.MaxItems - 2))
                 {
                     Items[index] = Items[index + 1];
                     index++;
                 }
                 
-                Items[__global.Visuelembase.Gys.MaxItems - 1] = null;
+                Items[__global.Visuelembase.VisuConstants2.MaxItems - 1] = null;
             }
             
             return found;
@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             __GlobalContext __global = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.IVisuLongValue __result = null;
             // An index outside 0..MaxItems-1 returns null instead of throwing.
-            if (index < 0 || index >= __global.Visuelembase.Gys.MaxItems)
+            if (index < 0 || index >= __global.Visuelembase.VisuConstants2.MaxItems)
             {
                 __result = null;
                 return __result;
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             bool __result = false;
             short index = 0;
             index = 0;
-            while (!(index > __global.Visuelembase.Gys.MaxItems - 1))
+            while (!(index > __global.Visuelembase.VisuConstants2.MaxItems - 1))
             {
                 // The item goes into the first slot equal to E.yd. If the table is full, the
                 // method returns false and nothing changes.
@@ -193,7 +193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             short count = 0;
             // ScanIndex is a field, so after this call it is left at MaxItems.
             ScanIndex = 0;
-            while (!(ScanIndex > __global.Visuelembase.Gys.MaxItems - 1))
+            while (!(ScanIndex > __global.Visuelembase.VisuConstants2.MaxItems - 1))
             {
                 // The method returns the count of occupied slots, not a position.
                 if (!(Items[ScanIndex] == __global.Visuelembase.Constants2.NullObject))

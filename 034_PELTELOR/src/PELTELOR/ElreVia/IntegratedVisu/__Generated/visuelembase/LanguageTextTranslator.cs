@@ -64,8 +64,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             translated = null;
             // Uses the fallback prefix only when the given prefix is empty and the fallback is
             // enabled. A non-empty prefix is never replaced.
-            if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) & (__globalcontext.Visuelembase.Ear.UseFallbackText == true))) {
-                textListPrefix = __globalcontext.Visuelembase.Ear.FallbackText.GetString();
+            if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) & (__globalcontext.Visuelembase.EventFlags.UseFallbackText == true))) {
+                textListPrefix = __globalcontext.Visuelembase.EventFlags.FallbackText.GetString();
             }
             if ((dynamicTexts != ((IVisuStructDynamicTexts)(__globalcontext.Visuelembase.Constants2.NullObject)))) {
                 if ((__globalcontext.Stringutils.eap(((DynamicTexts)(dynamicTexts)).Text.value, GlobalContext) == false)) {

@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             entry = ((FrameEntry)(this.FindElementByName(elementName, elementIndex, GlobalContext)));
             if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
-                result = ((short)(__globalContext.Visuelembase.Hvz.NotFound));
+                result = ((short)(__globalContext.Visuelembase.VisuResultCodes.NotFound));
                 return result;
             }
             else
@@ -126,12 +126,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 if (((visuIndex < 0) 
                             | (visuIndex >= visuCount)))
                 {
-                    result = ((short)(__globalContext.Visuelembase.Hvz.InvalidIndex));
+                    result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidIndex));
                     return result;
                 }
                 else
                 {
-                    result = ((short)(__globalContext.Visuelembase.Hvz.Success));
+                    result = ((short)(__globalContext.Visuelembase.VisuResultCodes.Success));
                     return result;
                 }
             }
@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             short tmp0 = this.CheckVisualizationIndex(elementName, visuIndex, elementIndexWrapper, GlobalContext);
             elementIndex = ((short)(elementIndexWrapper.value));
             result = ((short)(tmp0));
-            if ((result != __globalContext.Visuelembase.Hvz.Success))
+            if ((result != __globalContext.Visuelembase.VisuResultCodes.Success))
             {
                 return result;
             }
@@ -242,14 +242,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             // any element lookup.
             if ((((ClientData2)(client)) == __globalContext.Visuelembase.Constants2.NullObject))
             {
-                tmp1 = ((short)(__globalContext.Visuelembase.Hvz.InvalidClient));
+                tmp1 = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                 return tmp1;
             }
             else
             {
                 if ((__globalContext.Visuelembase.Ct.aad.getClientId(((ClientData2)(client)), GlobalContext) == -1))
                 {
-                    tmp1 = ((short)(__globalContext.Visuelembase.Hvz.InvalidClient));
+                    tmp1 = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                     return tmp1;
                 }
                 else
@@ -260,7 +260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     short tmp0 = this.CheckVisualizationIndex(new __IecString(255, elementName), visuIndex, elementIndexWrapper, GlobalContext);
                     elementIndex = ((short)(elementIndexWrapper.value));
                     tmp1 = ((short)(tmp0));
-                    if ((tmp1 != __globalContext.Visuelembase.Hvz.Success))
+                    if ((tmp1 != __globalContext.Visuelembase.VisuResultCodes.Success))
                     {
                         return tmp1;
                     }
@@ -319,7 +319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             entry = ((FrameEntry)(this.Elements.GetAt(elementIndex, GlobalContext)));
             if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
-                result = ((short)(__globalContext.Visuelembase.Hvz.InvalidIndex));
+                result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidIndex));
                 return result;
             }
             else
@@ -339,13 +339,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 }
                 if (applied)
                 {
-                    result = ((short)(__globalContext.Visuelembase.Hvz.Success));
+                    result = ((short)(__globalContext.Visuelembase.VisuResultCodes.Success));
                 }
                 else
                 {
                     // A refusal from the frame is reported as InvalidIndex, the same code as a
                     // missing entry.
-                    result = ((short)(__globalContext.Visuelembase.Hvz.InvalidIndex));
+                    result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidIndex));
                 }
                 return result;
             }
@@ -428,14 +428,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             short result = ((short)(0));
             if ((client == __globalContext.Visuelembase.Constants2.NullObject))
             {
-                result = ((short)(__globalContext.Visuelembase.Hvz.InvalidClient));
+                result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                 return result;
             }
             else
             {
                 if ((__globalContext.Visuelembase.Ct.aad.getClientId(client, GlobalContext) == -1))
                 {
-                    result = ((short)(__globalContext.Visuelembase.Hvz.InvalidClient));
+                    result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                     return result;
                 }
                 else
@@ -460,7 +460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             if ((__globalContext.Stringutils.eap(path.value, GlobalContext) 
                         | (frame == __globalContext.Visuelembase.Constants2.NullObject)))
             {
-                result = ((short)(__globalContext.Visuelembase.Hvz.InvalidArgument));
+                result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidArgument));
                 return result;
             }
             else
@@ -469,11 +469,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 // as NotAllowed.
                 if ((this.Elements.Add(path, frame, GlobalContext) == __globalContext.Cmperrors2interfaces.Hjm.hjn))
                 {
-                    result = ((short)(__globalContext.Visuelembase.Hvz.Success));
+                    result = ((short)(__globalContext.Visuelembase.VisuResultCodes.Success));
                 }
                 else
                 {
-                    result = ((short)(__globalContext.Visuelembase.Hvz.NotAllowed));
+                    result = ((short)(__globalContext.Visuelembase.VisuResultCodes.NotAllowed));
                 }
                 return result;
             }
@@ -491,7 +491,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             int index = 0;
             if (__globalContext.Stringutils.eap(path.value, GlobalContext))
             {
-                result = ((short)(__globalContext.Visuelembase.Hvz.InvalidArgument));
+                result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidArgument));
                 return result;
             }
             else
@@ -503,11 +503,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 if ((index >= -1))
                 {
                     _ = this.Elements.RemoveAt(index, GlobalContext);
-                    result = ((short)(__globalContext.Visuelembase.Hvz.Success));
+                    result = ((short)(__globalContext.Visuelembase.VisuResultCodes.Success));
                 }
                 else
                 {
-                    result = ((short)(__globalContext.Visuelembase.Hvz.NotFound));
+                    result = ((short)(__globalContext.Visuelembase.VisuResultCodes.NotFound));
                 }
                 return result;
             }
@@ -520,14 +520,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             short elementIndex = ((short)(0));
             if ((client == __globalContext.Visuelembase.Constants2.NullObject))
             {
-                result = ((short)(__globalContext.Visuelembase.Hvz.InvalidClient));
+                result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                 return result;
             }
             else
             {
                 if ((__globalContext.Visuelembase.Ct.aad.getClientId(client, GlobalContext) == -1))
                 {
-                    result = ((short)(__globalContext.Visuelembase.Hvz.InvalidClient));
+                    result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                     return result;
                 }
                 else
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     short tmp0 = this.CheckVisualizationIndex(new __IecString(255, elementName), visuIndex, elementIndexWrapper, GlobalContext);
                     elementIndex = ((short)(elementIndexWrapper.value));
                     result = ((short)(tmp0));
-                    if ((result != __globalContext.Visuelembase.Hvz.Success))
+                    if ((result != __globalContext.Visuelembase.VisuResultCodes.Success))
                     {
                         return result;
                     }

@@ -889,7 +889,7 @@ Activate(false, false, GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString TmpStr_1 = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString falseText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString styleName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			if (Settings.Style.Caption.Equals((__globalcontext.Visuelemmeter.Mdv.DefaultName )))
+			if (Settings.Style.Caption.Equals((__globalcontext.Visuelemmeter.MeterDefaults.DefaultName )))
 			{
 				falseText.__MOVE(__GlobalContext.FalseText);
 				TmpStr_1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__globalcontext.Visuelembase.Ct.aqf.GetString(__globalcontext.Visuelembase.Gcs.ghc.GetString(), falseText.GetString(), (LongWrapper) null, GlobalContext));
@@ -898,7 +898,7 @@ Activate(false, false, GlobalContext);
 				// reaches the caller.
 				if (TmpStr_1.Equals("TRUE"))
 				{
-					prop_link_1.__MOVE(__globalcontext.Visuelemmeter.Mdv.EmptyText);
+					prop_link_1.__MOVE(__globalcontext.Visuelemmeter.MeterDefaults.EmptyText);
 					return RETVAL;
 				}
 				styleName.__MOVE(__globalcontext.Visuelembase.mdz(Settings.Name, GlobalContext));
@@ -917,9 +917,9 @@ Activate(false, false, GlobalContext);
 			else {
 				// The caption is neither the default nor empty at this point, so the caption
 				// itself is returned as the style text.
-				if (Settings.Style.Caption.Equals((__globalcontext.Visuelemmeter.Mdv.EmptyText)))
+				if (Settings.Style.Caption.Equals((__globalcontext.Visuelemmeter.MeterDefaults.EmptyText)))
 				{
-					prop_link_1.__MOVE(__globalcontext.Visuelemmeter.Mdv.EmptyText);
+					prop_link_1.__MOVE(__globalcontext.Visuelemmeter.MeterDefaults.EmptyText);
 				}
 				else {
 					prop_link_1.__MOVE(Settings.Style.Caption);
@@ -940,7 +940,7 @@ Activate(false, false, GlobalContext);
 			bool RETVAL = false;
 			bool disabledResult = false;
 			bool isDefault = false;
-			if (Settings.Style.Caption.Equals((__globalcontext.Visuelemmeter.Mdv.DefaultName)))
+			if (Settings.Style.Caption.Equals((__globalcontext.Visuelemmeter.MeterDefaults.DefaultName)))
 			{
 				isDefault = true;
 			}

@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			flags = ApplyFlags(GetBaseFlags(GlobalContext), GlobalContext) & 4294967295L;
 			// By default the name comes from the shared empty string. When not in read-only mode,
 			// which is the default here, it is replaced by the visualisation namespace.
-			name = __FileScope.Visuelemsspecialcontrols.Mcy.EmptyName;
+			name = __FileScope.Visuelemsspecialcontrols.SpecialControlDefaults.EmptyName;
 			if (!IsReadOnlyMode(GlobalContext))
 			{
 				name = new __IecString(Visualisation.GetNamespace(GlobalContext));

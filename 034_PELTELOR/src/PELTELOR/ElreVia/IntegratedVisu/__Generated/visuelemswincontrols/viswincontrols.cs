@@ -209,8 +209,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         /// </summary>
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
-            this.CallType = __Context.Visuelemswincontrols.Njq.CallType1;
-            this.Method = __Context.Visuelemswincontrols.Njq.Method0;
+            this.CallType = __Context.Visuelemswincontrols.VisuConstants.CallType1;
+            this.Method = __Context.Visuelemswincontrols.VisuConstants.Method0;
             this.Column = 0;
             this.Row = 0;
             this.MouseCursor = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -917,9 +917,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         public virtual bool Initialize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool _Result = false;
-            this.FirstValue = __Context.Visuelemswincontrols.Njq.UnsetValueB;
-            this.SecondValue = __Context.Visuelemswincontrols.Njq.UnsetValueA;
-            this.Method = __Context.Visuelemswincontrols.Njq.Method0;
+            this.FirstValue = __Context.Visuelemswincontrols.VisuConstants.UnsetValueB;
+            this.SecondValue = __Context.Visuelemswincontrols.VisuConstants.UnsetValueA;
+            this.Method = __Context.Visuelemswincontrols.VisuConstants.Method0;
             return _Result;
         }
         
