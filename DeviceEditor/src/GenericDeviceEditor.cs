@@ -38,12 +38,19 @@ namespace PELTELOR.ElreVia.DeviceEditor
             }
         }
 
+        /// <summary>The connector editors that hold on to something (a DTM's events, ...) let go with the editor.</summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
+            if (disposing)
             {
-                onlineMgr.AfterApplicationLogin -= OnApplicationLogin;
-                onlineMgr.AfterApplicationLogout -= OnApplicationLogout;
+                if (SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
+                {
+                    onlineMgr.AfterApplicationLogin -= OnApplicationLogin;
+                    onlineMgr.AfterApplicationLogout -= OnApplicationLogout;
+                }
+                foreach (IDisposable editor in _editors.OfType<IDisposable>())
+                    editor.Dispose();
+                _editors.Clear();
             }
             base.Dispose(disposing);
         }
@@ -62,18 +69,6 @@ namespace PELTELOR.ElreVia.DeviceEditor
 
         /// <summary>The pages in the order of their tabs.</summary>
         public IEditorPage[] Pages => _pages.ToArray();
-
-        /// <summary>The connector editors that hold on to something (a DTM's events, ...) let go with the editor.</summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                foreach (IDisposable editor in _editors.OfType<IDisposable>())
-                    editor.Dispose();
-                _editors.Clear();
-            }
-            base.Dispose(disposing);
-        }
 
         public void SetObject(int nProjectHandle, Guid objectGuid)
         {
