@@ -1722,6 +1722,10 @@ namespace PELTELOR.ElreVia.LibManObject
 
             if (oldProject != null)
             {
+                // The library projects opened for the old project are closed with its references:
+                // left open, they would keep their names, and the next load of a library would clash.
+                foreach (int nHandle in _projectHandles.Values.ToList())
+                    APEnvironment.Engine.Projects.GetProjectByHandle(nHandle)?.Close();
                 foreach (IFileReference fr in _fileReferences.Values)
                 {
                     fr.DataChanged -= OnFileReferenceDataChanged;

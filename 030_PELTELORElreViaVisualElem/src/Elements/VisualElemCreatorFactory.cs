@@ -23,6 +23,7 @@ namespace PELTELOR.ElreVia.VisualElem
             public IVisualElem CreateVisualElement(string stInstanceName)
             {
                 GenericVisualElem elem = Create(stInstanceName);
+                elem.Identification = Guid.NewGuid();
                 foreach (IToggleCreator toggle in _inputs.OfType<IToggleCreator>())
                     elem.ToggleInputs[toggle.ImplementationName] = toggle.Variable;
                 return elem;

@@ -53,6 +53,8 @@ namespace ElreVia.Tests.VisualEditor
             Assert.Equal(new[] { "VisuFbElemButton 10,230 bAckSel", "VisuFbElemButton 120,230 bAckAll", "VisuFbElemButton 230,230 bHistory" },
                 elems.Skip(1).Select(b => b.TypeName + " " + b.Rect.X + "," + b.Rect.Y + " " + b.ToggleInputs["Visu_ToggleInput"]).ToArray());
             Assert.Equal(new[] { 2, 3, 4 }, elems.Skip(1).Select(b => b.Id));
+            // Each button is an element of its own: the code generation keys the elements by it.
+            Assert.Equal(4, elems.Select(e => e.Identification).Where(g => g != Guid.Empty).Distinct().Count());
         }
     }
 }
