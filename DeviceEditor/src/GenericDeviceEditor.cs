@@ -41,10 +41,16 @@ namespace PELTELOR.ElreVia.DeviceEditor
         /// <summary>The connector editors that hold on to something (a DTM's events, ...) let go with the editor.</summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
+            if (disposing)
             {
-                onlineMgr.AfterApplicationLogin -= OnApplicationLogin;
-                onlineMgr.AfterApplicationLogout -= OnApplicationLogout;
+                if (SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
+                {
+                    onlineMgr.AfterApplicationLogin -= OnApplicationLogin;
+                    onlineMgr.AfterApplicationLogout -= OnApplicationLogout;
+                }
+                foreach (IDisposable editor in _editors.OfType<IDisposable>())
+                    editor.Dispose();
+                _editors.Clear();
             }
             if (disposing)
             {
