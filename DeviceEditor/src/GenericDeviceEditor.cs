@@ -38,16 +38,6 @@ namespace PELTELOR.ElreVia.DeviceEditor
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
-            {
-                onlineMgr.AfterApplicationLogin -= OnApplicationLogin;
-                onlineMgr.AfterApplicationLogout -= OnApplicationLogout;
-            }
-            base.Dispose(disposing);
-        }
-
         public event ParameterChangedEventHandler ParameterChanged;
 
         public int ProjectHandle { get; private set; }
@@ -63,9 +53,14 @@ namespace PELTELOR.ElreVia.DeviceEditor
         /// <summary>The pages in the order of their tabs.</summary>
         public IEditorPage[] Pages => _pages.ToArray();
 
-        /// <summary>The connector editors that hold on to something (a DTM's events, ...) let go with the editor.</summary>
+        /// <summary>The online manager's events and the connector editors that hold on to something (a DTM's events, ...) let go with the editor.</summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
+            {
+                onlineMgr.AfterApplicationLogin -= OnApplicationLogin;
+                onlineMgr.AfterApplicationLogout -= OnApplicationLogout;
+            }
             if (disposing)
             {
                 foreach (IDisposable editor in _editors.OfType<IDisposable>())
