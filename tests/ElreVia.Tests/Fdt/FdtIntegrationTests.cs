@@ -103,6 +103,34 @@ namespace ElreVia.Tests.Fdt
         }
 
         [Fact]
+        public void TheDtmCommandsAreInTheContextMenuWhileTheProjectTreeIsTheActiveView()
+        {
+            Fdt();
+            using (PELTELOR.ElreVia.Core.Views.Frame frame = new PELTELOR.ElreVia.Core.Views.Frame())
+            {
+                SystemInstances.Engine.Frame = frame;
+                try
+                {
+                    Guid guid = AddDtmDevice("DtmMenu");
+                    Assert.False(new GoOnlineCommand().IsVisible(true));
+                    typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frame.ProjectTree, new object[] { EventArgs.Empty });
+                    Assert.Same(frame.Navigator, frame.ActiveView);
+                    Assert.True(new GoOnlineCommand().IsVisible(true));
+                    Assert.False(new GoOnlineCommand().IsVisible(false));
+
+                    // an editor opened in front is the active view from then on
+                    frame.OpenEditorView(SystemInstances.ObjectMgr.GetMetaObjectStub(SystemInstances.Engine.Projects.PrimaryProject.Handle, guid), Guid.Empty, null);
+                    Assert.False(new GoOnlineCommand().IsVisible(true));
+                }
+                finally
+                {
+                    SystemInstances.Engine.Frame = null;
+                    PELTELOR.ElreVia.Core.Views.EditorViews.ActiveView = null;
+                }
+            }
+        }
+
+        [Fact]
         public void TheDtmEditorPageShowsTheDeviceAndLetsGoOfItsDtmWhenClosed()
         {
             FdtIntegration fdt = Fdt();

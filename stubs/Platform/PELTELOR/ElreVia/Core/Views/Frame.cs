@@ -92,11 +92,14 @@ namespace PELTELOR.ElreVia.Core.Views
             // The navigator's context menu: the commands that offer themselves there for the node clicked.
             ProjectTree.MouseDown += (s, e) =>
             {
+                SetNavigatorActive(true);
                 if (e.Button != MouseButtons.Right)
                     return;
                 ProjectTree.Focus();
                 ProjectTree.SelectedNode = ProjectTree.GetNodeAt(e.Location) ?? ProjectTree.SelectedNode;
             };
+            ProjectTree.Enter += (s, e) => SetNavigatorActive(true);
+            EditorArea.Enter += (s, e) => SetNavigatorActive(false);
             ProjectTree.ContextMenuStrip = new ContextMenuStrip();
             ProjectTree.ContextMenuStrip.Opening += (s, e) => FillContextMenu(ProjectTree.ContextMenuStrip, e);
             // A view (cross references, ...) leaves the editor that the user worked in as it is.
@@ -180,7 +183,18 @@ namespace PELTELOR.ElreVia.Core.Views
 
         public IViewFactoryManager ViewFactoryManager { get; } = new ViewFactoryManager();
 
-        public IEditorView ActiveView => EditorViews.ActiveView;
+        /// <summary>The project tree's navigator from when the tree gets the focus until an editor does.</summary>
+        public IView ActiveView => _navigatorActive ? Navigator : (IView)EditorViews.ActiveView;
+
+        private bool _navigatorActive;
+
+        private void SetNavigatorActive(bool bActive)
+        {
+            if (_navigatorActive == bActive || Navigator == null)
+                return;
+            _navigatorActive = bActive;
+            ActiveViewChanged?.Invoke(this, EventArgs.Empty);
+        }
 
         private readonly SplitContainer outer, main, left;
 
@@ -234,6 +248,7 @@ namespace PELTELOR.ElreVia.Core.Views
             EditorArea.TabPages.Add(page);
             EditorArea.SelectedTab = page;
             EditorViews.ActiveView = view;
+            SetNavigatorActive(false);
             BuildMenus();
         }
 

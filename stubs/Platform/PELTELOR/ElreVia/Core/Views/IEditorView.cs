@@ -1,5 +1,4 @@
 // Stand-in for the IDE platform: an editor as the window shows it.
-using System.Windows.Forms;
 using PELTELOR.ElreVia.Core.Objects;
 
 namespace PELTELOR.ElreVia.Core.Views
@@ -7,9 +6,5 @@ namespace PELTELOR.ElreVia.Core.Views
     public interface IEditorView : IView
     {
         IEditor Editor { get; }
-
-        Control Control { get; }
-
-        string Caption { get; }
     }
 }

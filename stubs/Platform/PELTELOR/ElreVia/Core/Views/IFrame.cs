@@ -34,8 +34,8 @@ namespace PELTELOR.ElreVia.Core.Views
         /// <summary>Shows the context menu of the commands at the point of the control.</summary>
         void DisplayContextMenu(System.Guid contextMenuGuid, Commands.ICommand[] additionalCommands, object tag, Control control, System.Drawing.Point point);
 
-        /// <summary>The view that the user works in (the editor of the selected tab); null when none.</summary>
-        IEditorView ActiveView { get; }
+        /// <summary>The view that the user works in (the project tree's navigator while it has the focus, else the editor of the selected tab); null when none.</summary>
+        IView ActiveView { get; }
 
         /// <summary>The open editors of the object.</summary>
         IEditorView[] GetEditorViews(int nProjectHandle, System.Guid objectGuid);

@@ -5,5 +5,8 @@ namespace PELTELOR.ElreVia.Core.Views
     {
         /// <summary>The title of the view's window.</summary>
         string Caption { get; }
+
+        /// <summary>The control that shows the view.</summary>
+        System.Windows.Forms.Control Control { get; }
     }
 }

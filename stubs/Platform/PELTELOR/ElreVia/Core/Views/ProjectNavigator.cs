@@ -29,6 +29,9 @@ namespace PELTELOR.ElreVia.Core.Views
         /// <summary>The tree of the project's objects that the navigator shows.</summary>
         public abstract ITreeTableModel Model { get; }
 
+        /// <summary>The control of the view: the project tree.</summary>
+        public System.Windows.Forms.Control Control => Panes.FirstOrDefault();
+
         /// <summary>The navigator's window shows the devices of the project.</summary>
         public string Caption => "Devices";
 
