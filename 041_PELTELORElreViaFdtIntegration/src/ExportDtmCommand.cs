@@ -83,10 +83,13 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
 		public void ExecuteBatch(string[] arguments)
 		{
-            string xmlDataLatest;
+            string stError;
+            // The window gives no file (the export asks for it); a batch line names the zip file.
+            string stFile = arguments != null && arguments.Length > 0 ? System.IO.Path.GetFullPath(arguments[0]) : null;
 
-            // The returned XML is not used here; the call is made only for the export itself.
-            FdtIntegration.Singleton.DtmExport(_nProjectHandle, _objectGuid, false, string.Empty, string.Empty, out xmlDataLatest);
+            // The error text is not used here; the call is made only for the export itself.
+            FdtIntegration.Singleton.DtmExport(_nProjectHandle, _objectGuid, false, stFile != null ? System.IO.Path.GetDirectoryName(stFile) : string.Empty,
+                stFile != null ? System.IO.Path.GetFileName(stFile) : string.Empty, out stError);
 		}
 
         public bool IsVisible(bool bContextMenu)

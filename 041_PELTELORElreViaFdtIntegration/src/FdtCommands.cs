@@ -12,8 +12,8 @@ using System.Reflection;
 namespace PELTELOR.ElreVia.FdtIntegration
 {
     /// <summary>
-    /// Only offered in the context menu. IsVisible returns false for every other place, and
-    /// ExecuteBatch ignores its arguments.
+    /// Only offered in the context menu. IsVisible returns false for every other place; the
+    /// window gives ExecuteBatch no file (the import asks for it), a batch line names the zip file.
     /// </summary>
     [SuppressMessage("AP.Patterns", "Pat002", Justification = "No F1 help available")]
     [TypeGuid("{90105DD8-2E8F-410a-9774-AFC90030B8EC}")]
@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
             string stDevErrMessage;
             // Relies on _fdt having been set by an earlier Enabled or IsVisible call. The process
             // id and error message are discarded.
-            _fdt.DtmImport(_nProjectHandle, _objectGuid, false, String.Empty, out processID, out stDevErrMessage);
+            _fdt.DtmImport(_nProjectHandle, _objectGuid, false, arguments != null && arguments.Length > 0 ? arguments[0] : String.Empty, out processID, out stDevErrMessage);
         }
 
         public bool IsVisible(bool bContextMenu)

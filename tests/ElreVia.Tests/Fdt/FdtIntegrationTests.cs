@@ -163,12 +163,15 @@ namespace ElreVia.Tests.Fdt
             string stDir = Path.Combine(Path.GetTempPath(), "fdt-export-" + Guid.NewGuid().ToString("N"));
             try
             {
-                Assert.True(fdt.DtmExport(nProject, guid, true, stDir, "DtmExport.zip", out string stError), stError);
                 string stZip = Path.Combine(stDir, "DtmExport.zip");
+                Host.Batch("fdt exportdtm " + stZip);
                 using (ZipArchive zip = ZipFile.OpenRead(stZip))
                     Assert.Equal(2, zip.Entries.Count);
 
-                Assert.True(fdt.DtmImport(nProject, Guid.Empty, true, stZip, out Guid imported, out stError), stError);
+                Guid[] before = SystemInstances.ObjectMgr.GetAllObjects(nProject);
+                Host.Batch("object select");
+                Host.Batch("fdt importdtm " + stZip);
+                Guid imported = SystemInstances.ObjectMgr.GetAllObjects(nProject).Except(before).Single();
                 IMetaObjectStub stub = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, imported);
                 Assert.NotEqual(guid, imported);
                 Assert.StartsWith("DtmExport", stub.Name);
@@ -176,7 +179,7 @@ namespace ElreVia.Tests.Fdt
 
                 string stDamaged = Path.Combine(stDir, "Damaged.zip");
                 File.WriteAllBytes(stDamaged, File.ReadAllBytes(stZip).Take(40).ToArray());
-                Assert.False(fdt.DtmImport(nProject, Guid.Empty, true, stDamaged, out imported, out stError));
+                Assert.False(fdt.DtmImport(nProject, Guid.Empty, true, stDamaged, out imported, out string stError));
                 Assert.NotEmpty(stError);
             }
             finally
