@@ -155,6 +155,48 @@ namespace ElreVia.Tests.Fdt
         }
 
         [Fact]
+        public void WithTheInstanceCountRestrictedCheckDtmInstancesListsTheLockedDtms()
+        {
+            Fdt();
+            // as the FDT options set it on the start page (a project is open here); no reserve of free
+            // memory: Mono does not implement the MemoryFailPoint that checks it
+            Type controller = typeof(FdtIntegration).Assembly.GetType("PELTELOR.ElreVia.FdtIntegration.DtmInstanceController");
+            PropertyInfo restrict = controller.GetProperty("RestrictDtmInstanceCount", BindingFlags.Static | BindingFlags.NonPublic);
+            PropertyInfo memory = controller.GetProperty("MinimumFreeMemory", BindingFlags.Static | BindingFlags.NonPublic);
+            object oldMemory = memory.GetValue(null);
+            memory.SetValue(null, 0);
+            restrict.SetValue(null, true);
+            try
+            {
+                AddDtmDevice("DtmLockA");
+                AddDtmDevice("DtmLockB");
+                Assert.True(new CheckDtmInstancesCommand().Enabled);
+                string[] listed = null;
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.GetType().Name == "DtmInstanceControlForm");
+                        if (form == null)
+                            return;
+                        timer.Stop();
+                        listed = form.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text.Trim()).ToArray();
+                        form.DialogResult = DialogResult.OK;
+                    };
+                    timer.Start();
+                    Host.Batch("fdt checkdtminstances");
+                }
+                Assert.Contains("[DtmLockA]", listed);
+                Assert.Contains("[DtmLockB]", listed);
+            }
+            finally
+            {
+                restrict.SetValue(null, false);
+                memory.SetValue(null, oldMemory);
+            }
+        }
+
+        [Fact]
         public void AnExportedDtmIsAZipThatImportsAsANewDeviceAndADamagedZipIsRefused()
         {
             FdtIntegration fdt = Fdt();
