@@ -170,6 +170,7 @@ namespace ElreVia.Tests.Fdt
             {
                 AddDtmDevice("DtmLockA");
                 AddDtmDevice("DtmLockB");
+                Host.Batch("fdt goonline");
                 Assert.True(new CheckDtmInstancesCommand().Enabled);
                 string[] listed = null;
                 using (Timer timer = new Timer { Interval = 50 })
@@ -180,14 +181,15 @@ namespace ElreVia.Tests.Fdt
                         if (form == null)
                             return;
                         timer.Stop();
-                        listed = form.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text.Trim()).ToArray();
+                        listed = form.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text.Trim() + "|" + i.SubItems[1].Text).ToArray();
                         form.DialogResult = DialogResult.OK;
                     };
                     timer.Start();
                     Host.Batch("fdt checkdtminstances");
                 }
-                Assert.Contains("[DtmLockA]", listed);
-                Assert.Contains("[DtmLockB]", listed);
+                Assert.Contains("[DtmLockA]|", listed);
+                Assert.Contains("[DtmLockB]|x", listed);
+                Host.Batch("fdt gooffline");
             }
             finally
             {

@@ -170,7 +170,8 @@ namespace OEMFDTContainer.Runtime
         private void SetState(DTMStateEnum state)
         {
             DTMState = state;
-            _list.Events.DTMStateChanged?.Invoke(this, DTMID, state, null);
+            // The event names the DTM's own state (DTMOnline, DTMOffline), by which the frame keeps its instance.
+            _list.Events.DTMStateChanged?.Invoke(this, DTMID, state == DTMStateEnum.Online ? DTMStateEnum.DTMOnline : DTMStateEnum.DTMOffline, null);
         }
     }
 }
