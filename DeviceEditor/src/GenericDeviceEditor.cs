@@ -52,12 +52,6 @@ namespace PELTELOR.ElreVia.DeviceEditor
                     editor.Dispose();
                 _editors.Clear();
             }
-            if (disposing)
-            {
-                foreach (IDisposable editor in _editors.OfType<IDisposable>())
-                    editor.Dispose();
-                _editors.Clear();
-            }
             base.Dispose(disposing);
         }
 

@@ -103,6 +103,34 @@ namespace ElreVia.Tests.Fdt
         }
 
         [Fact]
+        public void TheDtmCommandsAreInTheContextMenuWhileTheProjectTreeIsTheActiveView()
+        {
+            Fdt();
+            using (PELTELOR.ElreVia.Core.Views.Frame frame = new PELTELOR.ElreVia.Core.Views.Frame())
+            {
+                SystemInstances.Engine.Frame = frame;
+                try
+                {
+                    Guid guid = AddDtmDevice("DtmMenu");
+                    Assert.False(new GoOnlineCommand().IsVisible(true));
+                    typeof(Control).GetMethod("OnEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frame.ProjectTree, new object[] { EventArgs.Empty });
+                    Assert.Same(frame.Navigator, frame.ActiveView);
+                    Assert.True(new GoOnlineCommand().IsVisible(true));
+                    Assert.False(new GoOnlineCommand().IsVisible(false));
+
+                    // an editor opened in front is the active view from then on
+                    frame.OpenEditorView(SystemInstances.ObjectMgr.GetMetaObjectStub(SystemInstances.Engine.Projects.PrimaryProject.Handle, guid), Guid.Empty, null);
+                    Assert.False(new GoOnlineCommand().IsVisible(true));
+                }
+                finally
+                {
+                    SystemInstances.Engine.Frame = null;
+                    PELTELOR.ElreVia.Core.Views.EditorViews.ActiveView = null;
+                }
+            }
+        }
+
+        [Fact]
         public void TheDtmEditorPageShowsTheDeviceAndLetsGoOfItsDtmWhenClosed()
         {
             FdtIntegration fdt = Fdt();
@@ -127,6 +155,50 @@ namespace ElreVia.Tests.Fdt
         }
 
         [Fact]
+        public void WithTheInstanceCountRestrictedCheckDtmInstancesListsTheLockedDtms()
+        {
+            Fdt();
+            // as the FDT options set it on the start page (a project is open here); no reserve of free
+            // memory: Mono does not implement the MemoryFailPoint that checks it
+            Type controller = typeof(FdtIntegration).Assembly.GetType("PELTELOR.ElreVia.FdtIntegration.DtmInstanceController");
+            PropertyInfo restrict = controller.GetProperty("RestrictDtmInstanceCount", BindingFlags.Static | BindingFlags.NonPublic);
+            PropertyInfo memory = controller.GetProperty("MinimumFreeMemory", BindingFlags.Static | BindingFlags.NonPublic);
+            object oldMemory = memory.GetValue(null);
+            memory.SetValue(null, 0);
+            restrict.SetValue(null, true);
+            try
+            {
+                AddDtmDevice("DtmLockA");
+                AddDtmDevice("DtmLockB");
+                Host.Batch("fdt goonline");
+                Assert.True(new CheckDtmInstancesCommand().Enabled);
+                string[] listed = null;
+                using (Timer timer = new Timer { Interval = 50 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible && f.GetType().Name == "DtmInstanceControlForm");
+                        if (form == null)
+                            return;
+                        timer.Stop();
+                        listed = form.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text.Trim() + "|" + i.SubItems[1].Text).ToArray();
+                        form.DialogResult = DialogResult.OK;
+                    };
+                    timer.Start();
+                    Host.Batch("fdt checkdtminstances");
+                }
+                Assert.Contains("[DtmLockA]|", listed);
+                Assert.Contains("[DtmLockB]|x", listed);
+                Host.Batch("fdt gooffline");
+            }
+            finally
+            {
+                restrict.SetValue(null, false);
+                memory.SetValue(null, oldMemory);
+            }
+        }
+
+        [Fact]
         public void AnExportedDtmIsAZipThatImportsAsANewDeviceAndADamagedZipIsRefused()
         {
             FdtIntegration fdt = Fdt();
@@ -135,12 +207,15 @@ namespace ElreVia.Tests.Fdt
             string stDir = Path.Combine(Path.GetTempPath(), "fdt-export-" + Guid.NewGuid().ToString("N"));
             try
             {
-                Assert.True(fdt.DtmExport(nProject, guid, true, stDir, "DtmExport.zip", out string stError), stError);
                 string stZip = Path.Combine(stDir, "DtmExport.zip");
+                Host.Batch("fdt exportdtm " + stZip);
                 using (ZipArchive zip = ZipFile.OpenRead(stZip))
                     Assert.Equal(2, zip.Entries.Count);
 
-                Assert.True(fdt.DtmImport(nProject, Guid.Empty, true, stZip, out Guid imported, out stError), stError);
+                Guid[] before = SystemInstances.ObjectMgr.GetAllObjects(nProject);
+                Host.Batch("object select");
+                Host.Batch("fdt importdtm " + stZip);
+                Guid imported = SystemInstances.ObjectMgr.GetAllObjects(nProject).Except(before).Single();
                 IMetaObjectStub stub = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, imported);
                 Assert.NotEqual(guid, imported);
                 Assert.StartsWith("DtmExport", stub.Name);
@@ -148,7 +223,7 @@ namespace ElreVia.Tests.Fdt
 
                 string stDamaged = Path.Combine(stDir, "Damaged.zip");
                 File.WriteAllBytes(stDamaged, File.ReadAllBytes(stZip).Take(40).ToArray());
-                Assert.False(fdt.DtmImport(nProject, Guid.Empty, true, stDamaged, out imported, out stError));
+                Assert.False(fdt.DtmImport(nProject, Guid.Empty, true, stDamaged, out imported, out string stError));
                 Assert.NotEmpty(stError);
             }
             finally
