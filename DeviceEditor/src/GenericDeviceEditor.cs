@@ -31,6 +31,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
         public GenericDeviceEditor()
         {
             Controls.Add(_tabs);
+            _tabs.SelectedIndexChanged += (s, e) => ShowSelectedPage();
             if (SystemInstances.OnlineMgr is IOnlineManager5 onlineMgr)
             {
                 onlineMgr.AfterApplicationLogin += OnApplicationLogin;
@@ -162,6 +163,14 @@ namespace PELTELOR.ElreVia.DeviceEditor
             while (top.ParentObjectGuid != Guid.Empty)
                 top = SystemInstances.ObjectMgr.GetMetaObjectStub(ProjectHandle, top.ParentObjectGuid);
             return top.ObjectGuid;
+        }
+
+        /// <summary>The page of the selected tab is shown, the others hidden (IVisibleEditor), each told when that changes.</summary>
+        private void ShowSelectedPage()
+        {
+            for (int i = 0; i < _pages.Count; i++)
+                if (_pages[i] is IVisibleEditor page && page.IsHidden != (i != _tabs.SelectedIndex))
+                    page.IsHidden = i != _tabs.SelectedIndex;
         }
 
         /// <summary>Pages with an online mode are online while an application of the device's controller is logged in.</summary>

@@ -8,5 +8,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
     [ReleasedInterface]
     public interface IVisibleEditor
     {
+        /// <summary>Set by the device editor: false while the page's tab is the selected one.</summary>
+        bool IsHidden { get; set; }
     }
 }
