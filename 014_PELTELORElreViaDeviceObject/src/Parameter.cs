@@ -272,7 +272,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             return _stType;
         }
 
-        public ICustomItemList CustomItems => null;
+        public ICustomItemList CustomItems { get; } = new CustomItemList();
 
         /// <summary>The mapping of a channel and of each of its elements; null for other parameters.</summary>
         public IIoMapping IoMapping { get; private set; }

@@ -46,17 +46,19 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>
         /// The components of a parameter of the type: the members of a structure of the device's
         /// types, or the elements of an array of such structures ("ARRAY [0..2] OF localTypes:S",
-        /// named by their index, as are those of an array of a library's ("external:") type; an array
+        /// named by their index, as are those of an array of a library's ("external:") type; in
+        /// "localTypes:ARRAY [0..2] OF S" the element type is the device's "localTypes:S"; an array
         /// of elementary values keeps its value whole).
         /// </summary>
         private void AddComponents(Parameter parameter, string stType)
         {
             System.Text.RegularExpressions.Match array = System.Text.RegularExpressions.Regex.Match(stType ?? string.Empty,
-                @"^(?:std:|(external:))?ARRAY\s*\[\s*(-?\d+)\s*\.\.\s*(-?\d+)\s*\]\s*OF\s+(.+)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            if (array.Success && (array.Groups[1].Success || Device.TypeDefinitions.Types.ContainsKey(array.Groups[4].Value.Trim())))
+                @"^(?:std:|(external:)|(localTypes:))?ARRAY\s*\[\s*(-?\d+)\s*\.\.\s*(-?\d+)\s*\]\s*OF\s+(.+)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            string stElementType = array.Groups[2].Value + array.Groups[5].Value.Trim();
+            if (array.Success && (array.Groups[1].Success || Device.TypeDefinitions.Types.ContainsKey(stElementType)))
             {
-                for (int i = int.Parse(array.Groups[2].Value); i <= int.Parse(array.Groups[3].Value); i++)
-                    AddComponents(parameter.AddComponent("[" + i + "]", array.Groups[4].Value.Trim()), array.Groups[4].Value.Trim());
+                for (int i = int.Parse(array.Groups[3].Value); i <= int.Parse(array.Groups[4].Value); i++)
+                    AddComponents(parameter.AddComponent("[" + i + "]", stElementType), stElementType);
                 return;
             }
             System.Xml.XmlElement type;

@@ -281,7 +281,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 {
                     _i++;
                     List<LexToken> initTokens = ReadUntil(false, ";", stEnd);
-                    init = initTokens.Count > 1 && initTokens[0].Is("[") && initTokens[initTokens.Count - 1].Is("]") ? new ArrayInitialization(initTokens) : new TextExpression(initTokens);
+                    init = initTokens.Count > 1 && initTokens[0].Is("[") && initTokens[initTokens.Count - 1].Is("]") ? new ArrayInitialization(initTokens)
+                        : initTokens.Count > 1 && initTokens[0].Is("(") && initTokens[initTokens.Count - 1].Is(")") && initTokens.Exists(t => t.Is(":=")) ? new StructureInitialization(initTokens)
+                        : new TextExpression(initTokens);
                 }
                 LexToken semicolon = At(";") ? Peek() : null;
                 if (semicolon != null)

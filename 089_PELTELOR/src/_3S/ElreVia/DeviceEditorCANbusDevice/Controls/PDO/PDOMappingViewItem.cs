@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
                 ((ILanguageModelManager21)APEnvironment.LanguageModelMgr).GetConverterToIEC(true, true, DisplayMode.LanguageModelLongDisplay);
             _pdo = pdo;
 
-            Text = "16#" + _pdo.uiIndex.ToString("X") + ": " + _pdo.ComObj.ParameterName;
+            Text = "16#" + _pdo.uiIndex.ToString("X") + ": " + _pdo.ComObjName;
 
             // COB-ID
             uint dwCOBID = _pdo.COBID.uiCOBID;
