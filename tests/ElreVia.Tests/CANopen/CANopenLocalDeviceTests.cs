@@ -41,6 +41,14 @@ namespace ElreVia.Tests.CANopen
                 Assert.Equal(new[] { "16#1400: Receive PDO Communication Parameter", "16#205 ($NODEID+16#200)" },
                     list.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Take(2).Select(x => x.Text));
 
+                // then maps the EDS file's Setpoint (16#2000, INT) into it
+                list.Items[0].Selected = true;
+                WhenShown<AddPDOMappingForm>(form => typeof(AddPDOMappingForm).GetMethod("SelectObjects", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { new System.Collections.Generic.List<PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary.IODObject> { rpdos.PDOInfo.OD.Single(o => o.Index == 0x2000) } }));
+                DeviceEditorPages.All<ToolStrip>(rpdos).Single().Items[1].PerformClick();
+                Assert.Equal(2, list.Items.Count);
+                Assert.Contains("16#2000", list.Items[1].Text + " " + string.Join(" ", list.Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text)));
+
                 editor.Save(true);
                 IConnector con = ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object).Connectors.Cast<IConnector>().Single();
                 Assert.Equal("6", con.HostParameterSet.GetParameter(0x100).Value);

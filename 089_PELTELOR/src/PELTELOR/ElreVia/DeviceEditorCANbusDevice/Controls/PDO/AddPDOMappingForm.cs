@@ -64,7 +64,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
                 return false;
             }
             ISimpleObject simple = obj as ISimpleObject;
-            if (simple == null || !simple.PDOMapping || !simple.DataType.IsPDOMappingCompatible())
+            // PDOMapping is not asked: the dictionary's update sets it only on the objects that are mapped (UpdatePDOObjects).
+            if (simple == null || !simple.DataType.IsPDOMappingCompatible())
                 return false;
             return type == PDOType.TPDO ? simple.AccessType.IsReadable() : simple.AccessType.IsWriteable();
         }
