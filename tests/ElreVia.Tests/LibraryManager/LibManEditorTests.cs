@@ -142,8 +142,9 @@ namespace ElreVia.Tests.LibraryManager
 			X509Certificate2 certificate = Security.TlsValidatorTests.MakeCertificate("EditorSigner", 30, "digitalSignature");
 			DefaultX509CertificateProvider.AddCertToStore(certificate, X509UseCase.CompiledLibrary);
 			string stSigned = Path.Combine(dir, "Mixer.compiled-library-v3");
-			LibraryManagerTests.Run("project open " + LibraryManagerTests.ProjectFile(dir, "Mixer", "Title", "Mixer", "Version", VersionValue.Parse("2.0.0.1"), "Company", "Acme"),
+			string stOut = LibraryManagerTests.Run("project open " + LibraryManagerTests.ProjectFile(dir, "Mixer", "Title", "Mixer", "Version", VersionValue.Parse("2.0.0.1"), "Company", "Acme"),
 				"project savecompiledlibrary " + stSigned + " " + certificate.Thumbprint);
+			Assert.True(File.Exists(stSigned), stOut);
 			Host.Batch("library install " + stSigned);
 			Host.Batch("object add Application IconApp");
 			Guid app = ObjectPaths.Find("IconApp");
