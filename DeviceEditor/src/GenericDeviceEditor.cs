@@ -130,6 +130,8 @@ namespace PELTELOR.ElreVia.DeviceEditor
                 tab.Controls.Add(page.Control);
                 _tabs.TabPages.Add(tab);
             }
+            // the tab control need not raise SelectedIndexChanged for the rebuilt tabs (no handle yet, same index)
+            ShowSelectedPage();
             SetPagesOnline(ControllerLoggedIn());
             // a page that builds its contents when it is first shown is told then, once
             foreach (IEditorPageAppearance3 page in _pages.OfType<IEditorPageAppearance3>().Where(p => !((IEditorPage)p).Control.IsHandleCreated))

@@ -62,10 +62,17 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls
                 }
                 bounds = new Rectangle(bounds.X + iIndent, bounds.Y, bounds.Width - iIndent, bounds.Height);
             }
-            using (Font font = new Font(Font, bCustom ? style : Font.Style))
+            if (!bCustom)
             {
-                e.Graphics.DrawString(e.SubItem.Text, font, brush, bounds, new StringFormat { Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap });
+                e.Graphics.DrawString(e.SubItem.Text, Font, brush, bounds, s_cellFormat);
+                return;
+            }
+            using (Font font = new Font(Font, style))
+            {
+                e.Graphics.DrawString(e.SubItem.Text, font, brush, bounds, s_cellFormat);
             }
         }
+
+        private static readonly StringFormat s_cellFormat = new StringFormat { Trimming = StringTrimming.EllipsisCharacter, FormatFlags = StringFormatFlags.NoWrap };
     }
 }
