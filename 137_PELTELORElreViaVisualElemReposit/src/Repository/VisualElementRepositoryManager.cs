@@ -21,9 +21,11 @@ namespace PELTELOR.ElreVia.VisualElemRepository
         internal static RepositorySource Source =>
             new RepositorySource(ConfigurationManager.AppSettings["VisualElementsFolder"] ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VisualElements"));
 
-        /// <summary>The HTML5 elements installed in the repository's folder.</summary>
+        private IVisualElementIdentification[] _html5Elements;
+
+        /// <summary>The HTML5 elements installed in the repository's folder, read once (again after an install or uninstall).</summary>
         public IVisualElementIdentification[] Html5Elements =>
-            Htlm5ControlsFileSystemRepositorySourceWrapper.ForReading(Source).LoadHtml5Controls()?.Elements ?? new IVisualElementIdentification[0];
+            _html5Elements ?? (_html5Elements = Htlm5ControlsFileSystemRepositorySourceWrapper.ForReading(Source).LoadHtml5Controls()?.Elements ?? new IVisualElementIdentification[0]);
 
         public override IVisualElementInformation FindInstalledElement(string stTypeName)
         {
@@ -35,7 +37,14 @@ namespace PELTELOR.ElreVia.VisualElemRepository
         /// <summary>Installs the HTML5 element of the folder (with its ElementDecription.json); null when an installed version is kept.</summary>
         public IVisualElementIdentification InstallHtml5Element(string stFolder)
         {
-            return new Htlm5ControlsFileSystemRepositorySourceWrapper(Source).InstallElement(stFolder);
+            try
+            {
+                return new Htlm5ControlsFileSystemRepositorySourceWrapper(Source).InstallElement(stFolder);
+            }
+            finally
+            {
+                _html5Elements = null;
+            }
         }
 
         public void UninstallHtml5Element(string stTypeName)
@@ -43,7 +52,14 @@ namespace PELTELOR.ElreVia.VisualElemRepository
             IVisualElementIdentification ident = Html5Elements.FirstOrDefault(e => string.Equals(e.TypeName, stTypeName, StringComparison.OrdinalIgnoreCase));
             if (ident == null)
                 throw new ArgumentException("No HTML5 element '" + stTypeName + "' is installed.");
-            new Htlm5ControlsFileSystemRepositorySourceWrapper(Source).UninstallElement(ident);
+            try
+            {
+                new Htlm5ControlsFileSystemRepositorySourceWrapper(Source).UninstallElement(ident);
+            }
+            finally
+            {
+                _html5Elements = null;
+            }
         }
 
         internal static VisualElementRepositoryManager Instance =>
