@@ -22,6 +22,8 @@ namespace PELTELOR.ElreVia.Ethercat
 
         private IOnlineDevice3 _onlineDevice;
 
+        private uint _uiInstance;
+
         public Guid SlaveGuid { get; set; }
 
         public bool SendETCService(ETCOnlineServiceType type, object service, EtcWriterCallback writer, EtcReaderCallback reader, AsyncCallback finished)
@@ -47,23 +49,25 @@ namespace PELTELOR.ElreVia.Ethercat
                 slave = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, SlaveGuid);
             if (slave == null)
                 throw new InvalidOperationException("The slave is in no open project");
-            IMetaObjectStub controller = slave;
-            while (controller.ParentObjectGuid != Guid.Empty)
-                controller = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, controller.ParentObjectGuid);
+            // the controller and the slave's address are looked up once a connection (each slice of an SDO transfer sends again)
             if (_onlineDevice == null)
             {
+                IMetaObjectStub controller = slave;
+                while (controller.ParentObjectGuid != Guid.Empty)
+                    controller = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, controller.ParentObjectGuid);
                 _onlineDevice = SystemInstances.OnlineMgr.GetOnlineDevice(controller.ObjectGuid) as IOnlineDevice3;
                 if (_onlineDevice == null)
                     throw new InvalidOperationException("No online device");
                 _onlineDevice.SharedConnect(this);
+                IDeviceObject device = (IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProjectHandle, SlaveGuid).Object;
+                IIoProvider slaveConnector = device.Connectors.Cast<IConnector>().FirstOrDefault(c => c.ModuleType == ETCConstants.ETCNODE_MODULETYPE) as IIoProvider;
+                uint uiModuleType;
+                _uiInstance = 0;
+                slaveConnector?.GetModuleAddress(out uiModuleType, out _uiInstance);
             }
-            IDeviceObject device = (IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProjectHandle, SlaveGuid).Object;
-            IIoProvider slaveConnector = device.Connectors.Cast<IConnector>().FirstOrDefault(c => c.ModuleType == ETCConstants.ETCNODE_MODULETYPE) as IIoProvider;
-            uint uiModuleType, uiInstance = 0;
-            slaveConnector?.GetModuleAddress(out uiModuleType, out uiInstance);
 
             ITaggedServiceWriter request = _onlineDevice.CreateService(ETC_SERVICE_GROUP, (int)service.Type);
-            request.AddDataTag(TAG_SLAVE, ContentAlignment.Align40).Write(BitConverter.GetBytes(uiInstance));
+            request.AddDataTag(TAG_SLAVE, ContentAlignment.Align40).Write(BitConverter.GetBytes(_uiInstance));
             service.Writer(request.AddDataTag(TAG_DATA, ContentAlignment.Align40), service);
             uint nResult = uint.MaxValue;
             IServiceTagReader data = null;

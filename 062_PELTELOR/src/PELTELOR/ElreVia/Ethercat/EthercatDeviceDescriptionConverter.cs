@@ -70,7 +70,9 @@ namespace PELTELOR.ElreVia.Ethercat
                 }
                 else if (stRoot == "EtherCATInfo")
                 {
-                    ReadInfoModules(ReadEthercatFile(new MemoryStream(data), fsName), fsName);
+                    // a file that ReadEthercatFile cannot take is read by the serializer once more, which says why
+                    ReadInfoModules(ReadEthercatFile(new MemoryStream(data), fsName)
+                        ?? (EtherCATInfoClass.EtherCATInfo)new System.Xml.Serialization.XmlSerializer(typeof(EtherCATInfoClass.EtherCATInfo)).Deserialize(new MemoryStream(data)), fsName);
                 }
             }
             catch (Exception e)
