@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.Ethercat
     }
 
     /// <summary>The pages of a safety logic terminal's connector: the safety page beside the parameters.</summary>
-    public class EtherCATSafetyEditor : IConnectorEditor
+    public class EtherCATSafetyEditor : IConnectorEditor, IDisposable
     {
         private readonly EtherCATSafetyParameterPage _page = new EtherCATSafetyParameterPage();
 
@@ -54,6 +54,9 @@ namespace PELTELOR.ElreVia.Ethercat
         public void Save(bool bCommit)
         {
         }
+
+        /// <summary>The device editor closes or reloads: a transfer still running ends with the page.</summary>
+        public void Dispose() => _page.Dispose();
     }
 
     /// <summary>
@@ -71,6 +74,14 @@ namespace PELTELOR.ElreVia.Ethercat
         private readonly ListView _lvProject = new ListView { Name = "_lvProject", View = View.Details, FullRowSelect = true };
         private readonly ListBox _lbUsers = new ListBox { Name = "_lbUsers" };
         private EL6900Project _project;
+
+        protected override void Dispose(bool disposing)
+        {
+            // stops the upload and download timers and lets go of the controller's connection
+            if (disposing)
+                _project?.CloseService();
+            base.Dispose(disposing);
+        }
 
         public EtherCATSafetyParameterPage()
         {
