@@ -336,10 +336,7 @@ namespace PELTELOR.ElreVia.VisualElemRepository
 
     internal static class ImageHelper
     {
-        internal static Icon IconFromBitmap(Bitmap bmp)
-        {
-            return Icon.FromHandle(bmp.GetHicon());
-        }
+        internal static Icon IconFromBitmap(Bitmap bmp) => PELTELOR.ElreVia.Utilities.GraphicsHelper.IconFromBitmap(bmp);
     }
 
     internal static class Strings
@@ -373,9 +370,9 @@ namespace PELTELOR.ElreVia.VisuElementToolkit.Common
     /// <summary>The icons of an element that brings none.</summary>
     public static class Icons
     {
-        public static Icon VisualElemSmall => Draw(16);
+        public static Icon VisualElemSmall { get; } = Draw(16);
 
-        public static Icon VisualElemLarge => Draw(32);
+        public static Icon VisualElemLarge { get; } = Draw(32);
 
         private static Icon Draw(int nSize)
         {
