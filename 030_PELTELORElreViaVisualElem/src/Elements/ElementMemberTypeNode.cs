@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.VisualElem
         }
 
         /// <summary>A member set on an element has no description, so no attributes.</summary>
-        public ITypeNodeAttributes Attributes { get; } = new TypeNodeAttributes();
+        public ITypeNodeAttributes Attributes => TypeNodeAttributes.Empty;
 
         public void Accept(ITypeNodeVisitor visitor)
         {

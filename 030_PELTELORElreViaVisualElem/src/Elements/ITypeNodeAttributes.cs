@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-
 namespace PELTELOR.ElreVia.VisualElem
 {
     /// <summary>The attributes that an element's description gives a node, with their values.</summary>
@@ -12,16 +9,13 @@ namespace PELTELOR.ElreVia.VisualElem
         string GetAttributeValue(string stName);
     }
 
+    /// <summary>The attributes of a node whose description gives none (no description names node attributes yet).</summary>
     public class TypeNodeAttributes : ITypeNodeAttributes
     {
-        private readonly Dictionary<string, string> _values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        public static readonly TypeNodeAttributes Empty = new TypeNodeAttributes();
 
-        public bool HasAttribute(string stName) => _values.ContainsKey(stName);
+        public bool HasAttribute(string stName) => false;
 
-        public string GetAttributeValue(string stName)
-        {
-            string stValue;
-            return _values.TryGetValue(stName, out stValue) ? stValue : null;
-        }
+        public string GetAttributeValue(string stName) => null;
     }
 }
