@@ -99,21 +99,21 @@ namespace ElreVia.Tests.LibraryManager
 		{
 			Host.PrimaryProject();
 			Visu visu = new Visu();
-			visu.Interface.Text = "VAR_INPUT\n nValue : NONE; // None: to be given\nEND_VAR\nVAR_OUTPUT\n bDone : BOOL;\nEND_VAR";
+			visu.Interface.Text = "VAR_INPUT\n nValue, nLimit : NONE := 0; // None: to be given\nEND_VAR\nVAR_OUTPUT\n bDone : BOOL;\nEND_VAR";
 			string stPath = WriteLegacyLibrary(Path.Combine(StandAlone.Tool.TempFolder(), "Panels.lib"), new Hashtable { { "Panel", visu } });
 			IManagedLibrary library = Install(stPath, "1.0.0.0", form =>
 			{
-				// One row: the input nValue (the output is not asked for), VAR_IN_OUT until checked.
-				Assert.Equal("Panel.nValue", form.Controls[0].Controls[0].Text);
-				Assert.False(((CheckBox)form.Controls[0].Controls[2]).Checked);
-				form.Controls[0].Controls[1].Text = "INT";
-				((CheckBox)form.Controls[0].Controls[2]).Checked = true;
+				// A row for each input of the declaration (the output is not asked for), VAR_IN_OUT until checked.
+				Assert.Equal(new[] { "Panel.nValue", "Panel.nLimit" }, new[] { form.Controls[0].Controls[0].Text, form.Controls[0].Controls[2].Text });
+				Assert.False(((CheckBox)form.Controls[0].Controls[4]).Checked);
+				form.Controls[0].Controls[1].Text = form.Controls[0].Controls[3].Text = "INT";
+				((CheckBox)form.Controls[0].Controls[4]).Checked = true;
 			});
 			try
 			{
 				IProject project = SystemInstances.Engine.Projects.OpenProject(new ManagedLibraryManager().GetFilePath(library), new Guid[0]);
 				Guid panel = SystemInstances.ObjectMgr.GetAllObjects(project.Handle, "Panel").Single();
-				Assert.Equal("VAR_INPUT\nnValue:INT;\nEND_VAR\nVAR_IN_OUT\nEND_VAR\n", ((Visu)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, panel).Object).Interface.Text);
+				Assert.Equal("VAR_INPUT\nnValue:INT;\nEND_VAR\nVAR_IN_OUT\nnLimit:INT;\nEND_VAR\n", ((Visu)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, panel).Object).Interface.Text);
 				project.Close();
 			}
 			finally
