@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.GVLObject;
 using Xunit;
 
@@ -21,14 +22,17 @@ namespace ElreVia.Tests.TextEditing
             return BuildIn(Ide.Unique("App"), stKind, lines);
         }
 
-        private static string BuildIn(string stApp, string stKind, params string[] lines)
+        private static string BuildIn(string stApp, string stKind, params string[] lines) => BuildIn(stApp, stApp, stKind, lines);
+
+        /// <summary>stAppPath: the application's path (another test may have added an application of the same name elsewhere).</summary>
+        private static string BuildIn(string stApp, string stAppPath, string stKind, params string[] lines)
         {
             Ide.Start();
             string stList = Ide.Unique("Pers");
             if (!SystemInstances.ObjectMgr.GetAllObjects(Ide.Project).Any(g => SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, g).Name == stApp))
                 Host.Batch("object add Application " + stApp);
-            Host.Batch("object addbelow " + stApp + " POU " + stApp + "_Types \"TYPE " + stApp + "_S : STRUCT\\n  a : INT;\\nEND_STRUCT\\nEND_TYPE\" \"\"");
-            Host.Batch("object addbelow " + stApp + " PersistentVars " + stList + " " + Declaration(lines) + " " + stKind);
+            Host.Batch("object addbelow \"" + stAppPath + "\" POU " + stApp + "_Types \"TYPE " + stApp + "_S : STRUCT\\n  a : INT;\\nEND_STRUCT\\nEND_TYPE\" \"\"");
+            Host.Batch("object addbelow \"" + stAppPath + "\" PersistentVars " + stList + " " + Declaration(lines) + " " + stKind);
             Host.Batch("object settext " + stList + " 0 " + Declaration(lines));
             return stList;
         }
@@ -58,9 +62,10 @@ namespace ElreVia.Tests.TextEditing
         {
             Ide.Start();
             Host.Batch("object add Application " + Ide.Unique("App"));
-            string stApp = SystemInstances.ObjectMgr.GetAllObjects(Ide.Project).Select(g => SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, g))
-                .First(m => m.ObjectType == typeof(PELTELOR.ElreVia.ApplicationObject.ApplicationObject)).Name;
-            string stList = BuildIn(stApp, "", "s : " + stApp + "_S;", "c : LREAL;");
+            IMetaObjectStub app = SystemInstances.ObjectMgr.GetAllObjects(Ide.Project).Select(g => SystemInstances.ObjectMgr.GetMetaObjectStub(Ide.Project, g))
+                .First(m => m.ObjectType == typeof(PELTELOR.ElreVia.ApplicationObject.ApplicationObject));
+            string stApp = app.Name;
+            string stList = BuildIn(stApp, ObjectPaths.PathOf(app.ObjectGuid), "", "s : " + stApp + "_S;", "c : LREAL;");
             Assert.Equal(new[] { "s:" + stApp + "_S:2", "c:LREAL:8" }, Order(stList));
             Host.Batch("object settext " + stApp + "_Types 0 \"TYPE " + stApp + "_S : STRUCT\\n  a : INT;\\n  b : DINT;\\nEND_STRUCT\\nEND_TYPE\"");
             Host.Batch("object settext " + stList + " 0 " + Declaration("s : " + stApp + "_S;", "c : LREAL;"));
