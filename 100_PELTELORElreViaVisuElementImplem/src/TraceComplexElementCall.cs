@@ -2,17 +2,14 @@ using System;
 using System.Drawing;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
-using PELTELOR.ElreVia.Core.Document;
 using PELTELOR.ElreVia.Core.Objects;
-using PELTELOR.ElreVia.Core.Compile;
 using PELTELOR.ElreVia.Core.Online;
-using PELTELOR.ElreVia.Core.Parser;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.VisuInterfaceExtensions.Trace;
 using PELTELOR.ElreVia.TraceObject;
 using PELTELOR.ElreVia.VisualElem;
-using PELTELOR.ElreVia.ObjectReference;
+using PELTELOR.ElreVia.VisualObject.CodeGeneration;
 using PELTELOR.ElreVia.OnlineExpressionInterpreter;
 
 namespace PELTELOR.ElreVia.VisuElementImplementationExtensions

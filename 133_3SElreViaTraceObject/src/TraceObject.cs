@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.TraceObject
     /// expression. A place in one of these expressions is one number (see EncodePosition).
     /// </summary>
     [TypeGuid("{4B9E1D06-7C52-4A38-8F1E-D0A3B6C92E57}")]
-    public class TraceObject : IObject
+    public class TraceObject : ITraceObject5
     {
         public IMetaObject MetaObject { get; set; }
 

@@ -8,8 +8,11 @@ namespace PELTELOR.ElreVia.TraceObject
     /// What a trace records: the variables, when it triggers, and under which condition; its
     /// diagrams; and, as the packet that the controller's trace manager runs, the samples it sent.
     /// </summary>
-    public class TraceRecord : ITraceRecord6
+    public class TraceRecord : ITraceRecord6, ITraceRecord
     {
+        /// <summary>The record's name, which a visualisation's trace element names after the trace's (TRACE.RECORD).</summary>
+        public string stRecordName { get; set; } = "Record";
+
         public string stTriggerVariable = string.Empty;
 
         public string stCondition = string.Empty;

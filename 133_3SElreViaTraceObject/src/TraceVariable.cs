@@ -3,7 +3,7 @@ using System;
 namespace PELTELOR.ElreVia.TraceObject
 {
     /// <summary>A recorded variable of a trace: its expression.</summary>
-    public class TraceVariable : ITraceVariable3
+    public class TraceVariable : ITraceVariable3, ITraceVariable2
     {
         public TraceVariable(string stVariableName)
         {
@@ -23,5 +23,11 @@ namespace PELTELOR.ElreVia.TraceObject
         public bool Enabled { get; set; } = true;
 
         public int GraphColor { get; set; }
+
+        public bool bVisible { get; set; } = true;
+
+        public bool bActivateMaxWarning { get; set; }
+
+        public bool bActivateMinWarning { get; set; }
     }
 }

@@ -9,6 +9,7 @@ namespace PELTELOR.ElreVia.ConvertedIECCode
     /// <summary>A converted structure whose fields can be read by their IEC names.</summary>
     public interface IGenericGetterProvider
     {
+        object GetValueGeneric(string key);
     }
 
     /// <summary>A converted block whose variables the host reads and writes by name.</summary>

@@ -102,8 +102,48 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     public interface IGeneratedTraceAssemblyObjectFactory3 { }
     public interface IGeneratedTraceAssemblyObjectFactory4 { }
     public interface ILintVector { }
-    public interface IRealVector { }
-    public interface IRealVector2Dim { }
+    public interface IRealVector
+    {
+        void Clear(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void AddReal(float fValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void SetReal(long lIndex, float fValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IRealVector2Dim
+    {
+        void AddRealVector(IRealVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void SetReal(long lVector, long lIndex, float fValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IStringVector
+    {
+        void Clear(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void AddString(string stValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface ISubDivisionConfigVector
+    {
+        void Clear(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void AddSubDivisionConfig(IVisu_FbSubDivisionConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IVisu_FbSubDivisionConfig
+    {
+        void SetLabelFontName(string stFontName, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    /// <summary>Creates the trace library's blocks and structures.</summary>
+    public interface IGeneratedTraceAssemblyObjectFactory
+    {
+        ISubDivisionConfigVector CreateISubDivisionConfigVector(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IStringVector CreateIStringVector(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IRealVector CreateIRealVector(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IVisuStructElementPen CreateIVisuStructElementPen(short sWidth, PELTELOR.ElreVia.VisuGenerated.IVisuStructColors colors, PELTELOR.ElreVia.VisuGenerated.IVisuStructElementLook look, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IVisu_FbSubDivisionConfig CreateIVisu_FbSubDivisionConfig(PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint direction, IVisuStructElementPen pen, short sSize, float fDivision, float fDistance, short sLabelAlignmentType, short sTypeOfLabel, PELTELOR.ElreVia.VisuGenerated.IVisuStructFont labelFont, PELTELOR.ElreVia.VisuGenerated.IVisuStructColors labelTextColor, PELTELOR.ElreVia.VisuGenerated.IVisuStructTextProperties labelFormat, bool bGrid, IVisuStructElementPen gridPen, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IVisu_FbAxisSystemConfig CreateIVisu_FbAxisSystemConfig(IRealVector frontiersX, IRealVector frontiersY, PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint positionDescription, PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint directionDescription, ISubDivisionConfigVector subDivisionsX, ISubDivisionConfigVector subDivisionsY, short sForceFrontiers, PELTELOR.ElreVia.VisuGenerated.IVisuStructElementLook look, short sPaintArrow, short sArrowSize, IStringVector descriptionsX, IStringVector descriptionsY, short sDescriptionXStyle, short sDescriptionYStyle, PELTELOR.ElreVia.VisuGenerated.IVisuStructFont styleX, PELTELOR.ElreVia.VisuGenerated.IVisuStructFont styleY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IVisu_FbAxisSystem CreateIVisu_FbAxisSystem(bool bX, IVisu_FbAxisSystemConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IVisu_FbGraphTypeConfig CreateIVisu_FbGraphTypeConfig(short sType, string stTypeName, IVisuStructElementPen pen, short sLabeled, bool bActivateMaxWarning, bool bActivateMinWarning, float fMaximumWarning, float fMinimumWarning, IVisuStructElementPen penMaxMin, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IVisu_FbLineGraph CreateIVisu_FbLineGraph(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IGeneratedTraceAssemblyObjectFactory2 : IGeneratedTraceAssemblyObjectFactory
+    {
+        IRealVector2Dim CreateIRealVector2Dim(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface ITraceMgrPacket { }
     public interface ITraceMgrVariable { }
     public interface ITraceMgrVariable3 { }
@@ -128,12 +168,35 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     public interface IVisuStructTraceGradientColor2 { }
     public interface IVisuTracePlotData { }
     public interface IVisuTracePlotData2 { }
-    public interface IVisu_FbAxisSystem { }
+    public interface IVisu_FbAxisSystem
+    {
+        void EditProperties(IVisu_FbAxisSystemConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IVisu_FbAxisSystemConfig { }
     public interface IVisu_FbGraphTypeConfig { }
-    public interface IVisu_FbLineGraph { }
-    public interface IVisu_FbPlotLib { }
-    public interface IVisu_FbPlotLib2 { }
+    public interface IVisu_FbLineGraph
+    {
+        void Initialize(IVisu_FbAxisSystem axisSystem, IVisu_FbGraphTypeConfig config, IVisu_FbPlotLib plotLib, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    /// <summary>The plot of a trace element: its look, axes and graphs.</summary>
+    public interface IVisu_FbPlotLib
+    {
+        void __setBindAllAxisX(bool bValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void __setSelected(bool bValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void __setBackColor(PELTELOR.ElreVia.VisuGenerated.IVisuStructColors colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void __setBackColorOnSelection(PELTELOR.ElreVia.VisuGenerated.IVisuStructColors colors, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void __setVisibleEx(bool bValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void __setAppearanceName(string stValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void __setInitialized(bool bValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void __setOnline(bool bValue, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void AddAxis(IVisu_FbAxisSystem axisSystem, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void AddGraph(IVisu_FbAxisSystem axisSystem, IVisu_FbGraphTypeConfig config, IVisu_FbLineGraph graph, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IVisu_FbPlotLib2 : IVisu_FbPlotLib
+    {
+        /// <summary>The values of graph nIndex: x (time stamps) and y, in vector 0 of each.</summary>
+        void FillData(int nIndex, IRealVector2Dim xData, IRealVector2Dim yData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
 }
 namespace PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart
 {

@@ -13,7 +13,49 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IClientManager5 { }
     public interface IClientManager6 { }
     public interface IClientManagerListener { }
-    public interface IComplexElementCall { }
+    /// <summary>The behaviour of a complex element (trace, table, ...) that its element calls.</summary>
+    public interface IComplexElementCall
+    {
+        /// <summary>The element's call with the runtime's flags (init, update); whether to paint afterwards.</summary>
+        bool ElementCall(IVisualElementIEC pVisElement, IVisualisationIEC parentVis, long dwFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+
+        /// <summary>A query of the element with its parameter structure, which the call answers into.</summary>
+        bool ElementCall(IVisualElementIEC pVisElement, IVisualisationIEC parentVis, object callParams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+
+        void PreprocessDynamicArray(ref object[] array);
+    }
+
+    /// <summary>A complex element call that the runtime hands its parameters before the first call.</summary>
+    public interface IComplexElementCallInitialized
+    {
+        void Initialize(IComplexElementCallInitializeParameters initParams);
+    }
+
+    /// <summary>What the runtime hands a complex element call: its visualisation, factories, online access, messages.</summary>
+    public interface IComplexElementCallInitializeParameters
+    {
+        IVisualizationData VisualizationData { get; }
+        IVisuMessageManager VisuMessageManager { get; }
+        /// <summary>Where the element stands, for the messages.</summary>
+        long SourcePosition { get; }
+        object AssemblyObjectFactory { get; }
+        PELTELOR.ElreVia.ConvertedIECCode.IEnumValueLookup EnumValueLookup { get; }
+        object VisuOnlineManager { get; }
+        /// <summary>The application object that runs the visualisation.</summary>
+        System.Guid OnlineApplication { get; }
+    }
+
+    /// <summary>The messages of the visualisation's run (the message view).</summary>
+    public interface IVisuMessageManager
+    {
+        void AddError(string stMessage, long lSourcePosition);
+    }
+
+    /// <summary>The error texts that elements show; an id is handed to the element.</summary>
+    public interface IElementErrorHandling
+    {
+        long RegisterErrorMessage(string stMessage);
+    }
     public interface IComplexInputGenericAccess { }
     public interface IComplexInputGenericAccess2 { }
     public interface IDialogInterface { }
@@ -47,13 +89,39 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IStringApproxMeasurer2 { }
     public interface ISysTimeDate4 { }
     public interface IVisu_EditboxInput2 { }
-    public interface IVisualizationData { }
+    /// <summary>The visualisation that runs: its elements as the editor holds them, its error texts.</summary>
+    public interface IVisualizationData
+    {
+        PELTELOR.ElreVia.VisualElem.IVisualElem GetVisualElem(IVisualElementIEC visualElementIEC);
+
+        IElementErrorHandling ErrorHandling { get; }
+    }
     public interface IVisuFbInputBase2 { }
-    public interface IVisuGeneratedAssemblyObjectFactory { }
+    /// <summary>Creates the generated assembly's structures.</summary>
+    public interface IVisuGeneratedAssemblyObjectFactory
+    {
+        IVisuStructColors CreateIVisuStructColors(long lColor, long lAlarmColor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IVisuStructElementLook CreateIVisuStructElementLook(short sLineWidth, long lFillFlags, long lFrameFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IVisuStructPoint CreateIVisuStructPoint(short sX, short sY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IVisuStructTextProperties CreateIVisuStructTextProperties(short sHorizontalAlignment, short sVerticalAlignment, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IVisuStructFont CreateIVisuStructFont(short sSize, long lFlags, long lColor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IVisuGlobalContextAccess7 { }
     public interface IVisuManagerBase { }
-    public interface IVisuOnlineManager { }
-    public interface IVisuOnlineVariable { }
+    /// <summary>Registers the variables that an element reads from the controller.</summary>
+    public interface IVisuOnlineManager
+    {
+        IVisuOnlineVariable RegisterVariable(IVisualElementIEC pVisElement, string stVariable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+
+    /// <summary>A registered variable: its last value read and the state of that read.</summary>
+    public interface IVisuOnlineVariable
+    {
+        bool IsGood(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        double GetValueAsDouble(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        string GetValueAsString(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        PELTELOR.ElreVia.Core.Online.VarRefState GetState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IVisuOnlineVariable2 { }
     public interface IVisuOnlineVariable3 { }
     public interface IVisuStructClientData { }
@@ -79,7 +147,11 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisualElementIEC { }
     public interface IVisualElementIEC2 { }
     public interface IVisualElementIEC3 { }
-    public interface IVisualElementIECGenericAccess { }
+    public interface IVisualElementIECGenericAccess
+    {
+        void SetErrorState(long dwError);
+        void SetErrorText(string stError);
+    }
     public interface IVisualElementInput { }
     public interface IVisualElementLineColor { }
     public interface IVisualElementOfflineScalingIEC { }

@@ -11,7 +11,12 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisuGlobalContextProxy7 : IVisuGlobalContextProxy6 { }
     public interface IVisuGlobalContextProxy8 : IVisuGlobalContextProxy7 { }
 
-    public interface IVisuGlobalContextAccess { }
+    public interface IVisuGlobalContextAccess
+    {
+        /// <summary>The flags of a complex element's update call and of its init call.</summary>
+        long GetVisuComplexUpdateValue();
+        long GetVisuComplexInitValue();
+    }
     public interface IVisuGlobalContextAccess2 : IVisuGlobalContextAccess { }
     public interface IVisuGlobalContextAccess3 : IVisuGlobalContextAccess2 { }
     public interface IVisuGlobalContextAccess4 : IVisuGlobalContextAccess3 { }

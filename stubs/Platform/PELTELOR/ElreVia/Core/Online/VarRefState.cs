@@ -12,5 +12,9 @@ namespace PELTELOR.ElreVia.Core.Online
         GOOD = OK,
         /// <summary>A value was read from the controller (OK under the name some callers use).</summary>
         IntialFetched = OK,
+        /// <summary>Reading the value failed.</summary>
+        Error,
+        /// <summary>The value's size varies, so it did not fit what was read.</summary>
+        Variant,
     }
 }

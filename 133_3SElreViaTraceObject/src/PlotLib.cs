@@ -1,0 +1,132 @@
+using System.Drawing;
+using System.Linq;
+using PELTELOR.ElreVia.TraceObject;
+
+namespace PELTELOR.ElreVia._PlotLib
+{
+    /// <summary>
+    /// The plot of a trace record as its first diagram shows it: the diagram's background and grid
+    /// colours, one axis system whose x range is the record's samples and whose y range is the
+    /// diagram's y axis (forced when fixed), ten subdivisions an axis, and one graph a variable in
+    /// the variable's colour, its warnings at the y range's ends.
+    /// </summary>
+    public class PlotLib : IPlotLib
+    {
+        private readonly TraceDiagramAppearance _appearance;
+        private readonly IAxisSystemInterface[] _axes;
+        private readonly IGraphInterface[] _graphs;
+
+        public PlotLib(TraceRecord record)
+        {
+            TraceDiagram diagram = record.Diagrams.FirstOrDefault();
+            _appearance = diagram != null ? diagram.Appearance : new TraceDiagramAppearance();
+            TraceAxisSettings y = _appearance.YAxisDefault;
+            Pen gridPen = new Pen(_appearance.DiagramSettings.GridColor);
+            _axes = new IAxisSystemInterface[] { new AxisSystem(new AxisConfig(
+                new SubDivision(record.uiBufferEntries / 10f, new Point(1, 0), gridPen),
+                new SubDivision((float)(y.Maximum - y.Minimum) / 10f, new Point(0, -1), gridPen),
+                0f, record.uiBufferEntries, (float)y.Minimum, (float)y.Maximum, y.FixedRange)) };
+            _graphs = record.VariableList.Select(v => (IGraphInterface)new Graph(new GraphConfig(
+                Color.FromArgb(255, Color.FromArgb(v.GraphColor)), (float)y.Minimum, (float)y.Maximum))).ToArray();
+        }
+
+        public bool GetBindAllXAxis() => true;
+        public Color GetBackColor() => _appearance.DiagramSettings.BackgroundColor;
+        public Color GetBackColorOnSelection() => _appearance.DiagramSettings.BackgroundColor;
+        public bool GetVisibleEx() => true;
+        public string GetAppearanceName() => string.Empty;
+        public IAxisSystemInterface[] GetAxis() => _axes;
+        public IGraphInterface[] GetGraph() => _graphs;
+
+        private class AxisSystem : IAxisSystemInterface
+        {
+            private readonly IAxisSystemConfigClass _config;
+            public AxisSystem(IAxisSystemConfigClass config) { _config = config; }
+            public IAxisSystemConfigClass GetProperties() => _config;
+        }
+
+        private class AxisConfig : IAxisSystemConfigClass
+        {
+            private readonly ISubDivisionConfigClass _x, _y;
+            private readonly object[] _xFrontiers, _yFrontiers;
+            private readonly bool _bForce;
+
+            public AxisConfig(ISubDivisionConfigClass x, ISubDivisionConfigClass y, float fXMin, float fXMax, float fYMin, float fYMax, bool bForce)
+            {
+                _x = x;
+                _y = y;
+                _xFrontiers = new object[] { fXMin, fXMax };
+                _yFrontiers = new object[] { fYMin, fYMax };
+                _bForce = bForce;
+            }
+
+            public object GetXFrontiers() => _xFrontiers;
+            public object GetYFrontiers() => _yFrontiers;
+            public int GetForceFrontiers() => _bForce ? 1 : 0;
+            public Point GetPosition() => Point.Empty;
+            public Point GetDirection() => new Point(1, -1);
+            public Pen GetPen() => Pens.Black;
+            public int GetPaintArrow() => 1;
+            public int GetArrowSize() => 5;
+            public string GetDescriptionXText() => string.Empty;
+            public int GetDescriptionXStyle() => 0;
+            public int GetDescriptionYStyle() => 0;
+            public ISubDivisionConfigClass[] GetPsubX() => new[] { _x };
+            public ISubDivisionConfigClass[] GetPsubY() => new[] { _y };
+        }
+
+        private class SubDivision : ISubDivisionConfigClass
+        {
+            private readonly float _fDivision;
+            private readonly Point _direction;
+            private readonly Pen _gridPen;
+
+            public SubDivision(float fDivision, Point direction, Pen gridPen)
+            {
+                _fDivision = fDivision;
+                _direction = direction;
+                _gridPen = gridPen;
+            }
+
+            public float GetDistance() => 0f;
+            public float GetDivision() => _fDivision;
+            public int GetSize() => 5;
+            public int GetLabelAlignmentType() => 0;
+            public int GetTypeOfLabel() => 0;
+            public bool GetGrid() => true;
+            public Point GetDirection() => _direction;
+            public Pen GetPen() => Pens.Black;
+            public Pen GetGridPen() => _gridPen;
+            public Font GetLabelFont() => SystemFonts.DefaultFont;
+            public Pen GetLabelColor() => Pens.Black;
+        }
+
+        private class Graph : IGraphInterface
+        {
+            private readonly IGraphTypeConfigClass _config;
+            public Graph(IGraphTypeConfigClass config) { _config = config; }
+            public IGraphTypeConfigClass GetProperties() => _config;
+        }
+
+        private class GraphConfig : IGraphTypeConfigClass
+        {
+            private readonly Pen _pen;
+            private readonly float _fMinimum, _fMaximum;
+
+            public GraphConfig(Color color, float fMinimum, float fMaximum)
+            {
+                _pen = new Pen(color);
+                _fMinimum = fMinimum;
+                _fMaximum = fMaximum;
+            }
+
+            public int GetNType() => 0;
+            public string GetTypeName() => "Line";
+            public int GetLabeled() => 0;
+            public Pen GetPen() => _pen;
+            public Pen GetMaximumWarningPen() => Pens.Red;
+            public object GetMaximumWarning() => _fMaximum;
+            public object GetMinimumWarning() => _fMinimum;
+        }
+    }
+}
