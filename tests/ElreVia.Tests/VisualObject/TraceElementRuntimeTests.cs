@@ -61,6 +61,17 @@ namespace ElreVia.Tests.VisualObject
         }
 
         [Fact]
+        public void AHiddenVariableGetsNoGraphButItsDataIsFilled()
+        {
+            TraceRecord record = ((PELTELOR.ElreVia.TraceObject.TraceObject)Ide.Object(_stApp + "/Trace1")).Record;
+            record.uiBufferEntries = 2;
+            record.VariableList[0].bVisible = false;
+            string[] astOutput = Run("0 0 10,20 1,2 3,4");
+            Assert.Equal("axis x 0..2 y 0..100, 1 graph(s)", astOutput[0]);
+            Assert.Equal("graph 0: 2 points, recorded (10;1) (20;2)", astOutput[1]);
+        }
+
+        [Fact]
         public void AnUnreadTimeStampOrCounterLeavesThePlotUnrefreshed()
         {
             Assert.Equal(new[] { "axis x 0..1000 y 0..100, 2 graph(s)", "not refreshed" }, Run("1 250 400,-,200,300 4.5,1.5,2.5,3.5 7,4,5,6"));
