@@ -46,10 +46,10 @@ namespace PELTELOR.ElreVia.ProfinetIO
             StringBuilder body = new StringBuilder();
             foreach (Config.CompileError error in compileErrors)
             {
-                string tmpMess = String.Format("{{messageguid '{0}'}}\n", error.objectGuid);
+                string tmpMess = String.Format("{{messageguid '{0}'}}\n", error.ObjectGuid);
                 // This line is concatenated, not formatted, so braces in the message cannot break
-                // a format string.
-                tmpMess += "{error '" + error.errorMessage + "' show_compile}\n\r";
+                // a format string; a quote in it is written as an IEC string writes it ($').
+                tmpMess += "{error '" + error.Text.Replace("'", "$'") + "' show_compile}\n\r";
                 body.Append(tmpMess);
             }
 

@@ -42,14 +42,14 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         }
 
         /// <summary>A POU that a plug-in put or added into the compile: its {error 'TEXT'} and
-        /// {warning 'TEXT'} pragmas are compile errors and warnings.</summary>
+        /// {warning 'TEXT'} pragmas are compile errors and warnings (a quote in TEXT written $').</summary>
         private void AddPut(string stText)
         {
             Match name = Regex.Match(stText, @"PROGRAM\s+(\w+)");
             using (MD5 md5 = MD5.Create())
                 _pous[Guid.NewGuid()] = new CompiledPOU(name.Groups[1].Value) { Checksum = BitConverter.ToUInt32(md5.ComputeHash(Encoding.UTF8.GetBytes(stText)), 0) };
-            foreach (Match message in Regex.Matches(stText, @"\{(error|warning) '([^']*)'"))
-                SystemInstances.MessageStorage.AddMessage(Messages.BuildMessageCategory.Instance, new Messages.Message(message.Groups[2].Value,
+            foreach (Match message in Regex.Matches(stText, @"\{(error|warning) '((?:\$'|[^'])*)'"))
+                SystemInstances.MessageStorage.AddMessage(Messages.BuildMessageCategory.Instance, new Messages.Message(message.Groups[2].Value.Replace("$'", "'"),
                     message.Groups[1].Value == "error" ? Messages.Severity.Error : Messages.Severity.Warning));
         }
 
