@@ -29,10 +29,22 @@ namespace PELTELOR.ElreVia.ProfinetIO.Config
 
         private readonly List<CompileError> _compileErrors = new List<CompileError>();
         private Guid _applicationGuid;
+        private uint _nRefreshCount;
+
+        /// <summary>Raised when an object of the project changed, so a configuration built before is old.</summary>
+        internal event EventHandler PNConfigReloaded;
+
+        /// <summary>The manager of the configurations: this controller.</summary>
+        internal ConfigController ConfigManager => this;
 
         protected override void RegisterObjectEvents()
         {
             SystemInstances.LanguageModelMgr.BeforeCompile += OnCompile;
+            SystemInstances.ObjectMgr.ObjectModified += (sender, e) =>
+            {
+                _nRefreshCount++;
+                PNConfigReloaded?.Invoke(this, EventArgs.Empty);
+            };
         }
 
         /// <summary>The configuration of the controller device; null when it is none.</summary>
@@ -42,7 +54,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.Config
             IConnector connector = FindConnector(controller, ControllerModuleType);
             if (connector == null)
                 return null;
-            PNIOConfig config = new PNIOConfig(controller, connector);
+            PNIOConfig config = new PNIOConfig(controller, connector) { refreshCount = _nRefreshCount };
             foreach (Guid child in controller.MetaObject.SubObjectGuids)
             {
                 IDeviceObject device = SystemInstances.ObjectMgr.GetObjectToRead(nProjectHandle, child).Object as IDeviceObject;

@@ -20,12 +20,14 @@ namespace PELTELOR.ElreVia.ProfinetIO.Data
         internal string deviceName;
         internal List<PDevConfig> pdevs = new List<PDevConfig>();
         internal ushort rtClass;
+        internal int connectorId;
         protected IParameterSet parameters;
 
         internal PNDevice(IDeviceObject device, IConnector connector)
         {
             guid = device.MetaObject.ObjectGuid;
             deviceName = device.MetaObject.Name;
+            connectorId = connector.ConnectorId;
             parameters = connector.HostParameterSet;
             string stationName = Text(StationNameID);
             StationName = string.IsNullOrEmpty(stationName) ? deviceName : stationName;
@@ -55,21 +57,37 @@ namespace PELTELOR.ElreVia.ProfinetIO.Data
     {
         internal PNDevice masterConfig;
         internal List<SlaveConfig> slaveDevices = new List<SlaveConfig>();
+        /// <summary>The reload of the project's configurations this one was built at.</summary>
+        internal uint refreshCount;
 
         internal PNIOConfig(IDeviceObject device, IConnector connector) : base(device, connector)
         {
             masterConfig = this;
+        }
+
+        /// <summary>The controller or the IO device of that station name; null when none has it.</summary>
+        internal PNDevice FindDevice(string stationName)
+        {
+            return new PNDevice[] { this }.Concat(slaveDevices).FirstOrDefault(x => string.Equals(x.StationName, stationName, StringComparison.InvariantCultureIgnoreCase));
         }
     }
 
     internal class SlaveConfig : PNDevice
     {
         internal SlaveParams slaveParams;
+        internal SlaveCom slaveCom;
 
         internal SlaveConfig(IDeviceObject device, IConnector connector) : base(device, connector)
         {
             slaveParams = new SlaveParams { ReductionRatio = Number(ReductionRatioID) };
+            slaveCom = new SlaveCom { StationName = StationName };
         }
+    }
+
+    /// <summary>How the controller reaches an IO device.</summary>
+    internal class SlaveCom
+    {
+        internal string StationName;
     }
 
     internal class SlaveParams

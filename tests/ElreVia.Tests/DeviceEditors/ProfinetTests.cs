@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.DeviceObject;
@@ -9,8 +11,10 @@ namespace ElreVia.Tests.DeviceEditors
     using Devices = ElreVia.Tests.Devices.Devices;
 
     /// <summary>PROFINET IO (043): the topology of a controller and its IO devices, checked at a compile.</summary>
-    public class ProfinetTests
+    public class ProfinetTests : System.IDisposable
     {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
         private static IParameterSet Set(DeviceObject device) => device.Connectors.OfType<IConnector>().Last().HostParameterSet;
 
         private static DeviceObject AddDevice(DeviceObject controller)
@@ -76,6 +80,49 @@ namespace ElreVia.Tests.DeviceEditors
                 controller.MetaObject.Name + ": IRT-Config: different Cable Delay defined for port-001",
                 linked.MetaObject.Name + ": IRT-Config: no Cable Delay defined for port-001",
             }.OrderBy(e => e), Compile(controller).OrderBy(e => e));
+        }
+
+        /// <summary>Per row of the topology page: port (or station), neighbour, neighbour port, and the finding shown as tool tip.</summary>
+        private static string[] Rows(TreeTableView view)
+        {
+            return view.Nodes.Cast<TreeTableViewNode>().SelectMany(station => new[] { station }.Concat(station.Nodes.Cast<TreeTableViewNode>()))
+                .Select(row => string.Join("|", row.CellValues[0], row.CellValues[1], row.CellValues[2], ((ITreeTableNode2)view.GetModelNode(row)).GetToolTipText(1))).ToArray();
+        }
+
+        [Fact]
+        public void TopologyPageWiresAPortToThePeerPickedAndShowsWrongWiring()
+        {
+            DeviceObject controller = Devices.Add("\"Demo PROFINET Controller\"");
+            DeviceObject first = AddDevice(controller);
+            DeviceObject second = AddDevice(controller);
+            Set(second).GetParameter(10).Value = "'io-b'";
+            string a = first.MetaObject.Name, c = controller.MetaObject.Name;
+            Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(controller), "Topology").Control;
+            TreeTableView view = DeviceEditorPages.Find<TreeTableView>(page, "_view");
+            string wrong = "Peer-Config of port-001 inconsistent: 'controller.port-001' references different peer";
+            Assert.Equal(new[]
+            {
+                c + " (controller)|||", "port-001|||", "port-002|||",
+                a + " (" + a + ")|||", "port-001|controller|port-001|" + wrong, "port-002|||",
+                second.MetaObject.Name + " (io-b)|||", "port-001|controller|port-001|" + wrong, "port-002|||",
+            }, Rows(view));
+
+            TreeTableViewNode port = view.Nodes[0].Nodes[0];
+            port.BeginEdit(1);
+            ListBox peers = DeviceEditorPages.Find<ListBox>(view, "_list");
+            Assert.Equal(new[] { a + ".port-001", a + ".port-002", "io-b.port-001", "io-b.port-002" }, peers.Items.Cast<string>());
+            peers.SelectedIndex = 0;
+            port.EndEdit(1, false);
+
+            IParameter wired = Set(controller).GetParameter(0x8001);
+            Assert.Equal(new[] { "'" + a + "'", "1" }, new[] { wired.SubElements["PeerStation"].Value, wired.SubElements["PeerPort"].Value });
+            Assert.Equal(new[]
+            {
+                c + " (controller)|||", "port-001|" + a + "|port-001|", "port-002|||",
+                a + " (" + a + ")|||", "port-001|controller|port-001|", "port-002|||",
+                second.MetaObject.Name + " (io-b)|||", "port-001|controller|port-001|" + wrong, "port-002|||",
+            }, Rows(view));
+            SystemInstances.ObjectMgr.RemoveObject(controller.MetaObject.ProjectHandle, controller.MetaObject.ObjectGuid);
         }
     }
 }

@@ -30,6 +30,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         {
             View = System.Windows.Forms.View.Details;
             FullRowSelect = true;
+            ShowItemToolTips = true;
             SmallImageList = new ImageList();
             _nLastWidth = ClientSize.Width;
             // The real view holds its rows in an inner control (Controls[0]), whose hit test its
@@ -413,10 +414,13 @@ namespace PELTELOR.ElreVia.Controls.Controls
             return stIndent + (_expanded.Contains(row.ModelNode) ? "- " : "+ ");
         }
 
-        /// <summary>Each cell takes the colour and font style that its column's renderer gives.</summary>
+        /// <summary>Each cell takes the colour and font style that its column's renderer gives; the row
+        /// shows the first tool tip that a cell of its node has.</summary>
         private void ApplyRendererStyle(TreeTableViewNode row, ListViewItem item)
         {
             item.UseItemStyleForSubItems = false;
+            if (row.ModelNode is ITreeTableNode2 node)
+                item.ToolTipText = Enumerable.Range(0, _model.Columns.Count).Select(node.GetToolTipText).FirstOrDefault(t => !string.IsNullOrEmpty(t)) ?? string.Empty;
             for (int i = 0; i < item.SubItems.Count && i < _model.Columns.Count; i++)
             {
                 if (_model.Columns[i].Renderer is LabelTreeTableViewRenderer renderer)

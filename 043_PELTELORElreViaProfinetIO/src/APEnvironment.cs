@@ -1,0 +1,19 @@
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.ProfinetIO.Config;
+
+namespace PELTELOR.ElreVia.ProfinetIO
+{
+    /// <summary>The services of the platform and of this plug-in that its classes reach.</summary>
+    internal static class APEnvironment
+    {
+        internal static ConfigController ConfigController => (ConfigController)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(ConfigController).FullName);
+
+        internal static IEngine Engine => SystemInstances.Engine;
+
+        internal static IObjectManager ObjectMgr => SystemInstances.ObjectMgr;
+
+        internal static IMessageService MessageService => SystemInstances.Engine.MessageService;
+    }
+}
