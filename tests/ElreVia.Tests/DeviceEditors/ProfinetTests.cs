@@ -122,6 +122,12 @@ namespace ElreVia.Tests.DeviceEditors
                 a + " (" + a + ")|||", "port-001|controller|port-001|", "port-002|||",
                 second.MetaObject.Name + " (io-b)|||", "port-001|controller|port-001|" + wrong, "port-002|||",
             }, Rows(view));
+
+            // Delete unwires the selected port.
+            view.Nodes[0].Nodes[0].Selected = true;
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { new KeyEventArgs(Keys.Delete) });
+            Assert.Equal("''", wired.SubElements["PeerStation"].Value);
+            Assert.Equal(new[] { "port-001|||", "port-001|controller|port-001|" + wrong }, Rows(view).Where((r, i) => i == 1 || i == 4));
             SystemInstances.ObjectMgr.RemoveObject(controller.MetaObject.ProjectHandle, controller.MetaObject.ObjectGuid);
         }
     }
