@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO;
@@ -18,14 +20,8 @@ namespace ElreVia.Tests.CANopen
         [Fact]
         public void ThePDOPageAddsAReceivePDOToTheObjectDictionaryImportedFromTheEdsFile()
         {
-            Host.Start();
             int nProject = Host.PrimaryProject().Handle;
-            var before = new System.Collections.Generic.HashSet<Guid>(SystemInstances.ObjectMgr.GetAllObjects(nProject));
-            Host.Batch("object add Device \"Demo CAN Controller\"");
-            string stBus = ObjectPaths.PathOf(SystemInstances.ObjectMgr.GetAllObjects(nProject).Single(g => !before.Contains(g))) + "/Device";
-            Host.Batch("object addbelow \"" + stBus.Substring(0, stBus.Length - 7) + "\" Device CANbus");
-            Host.Batch("object addbelow \"" + stBus + "\" Device \"Demo CANopen Device\"");
-            Guid guid = ObjectPaths.Find(stBus + "/Device");
+            Guid guid = ObjectPaths.Find(AddDevice());
             try
             {
                 GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object);
@@ -58,6 +54,62 @@ namespace ElreVia.Tests.CANopen
             {
                 DeviceEditorPages.CloseAll();
             }
+        }
+
+        [Fact]
+        public void AConfiguredDeviceIsExportedAsAnEdsFileThatTheCheckPassesWhereABrokenFileIsReported()
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            string stDevice = AddDevice();
+            string stFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".eds");
+            try
+            {
+                // the user adds a receive PDO on the PDO page and saves
+                GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, ObjectPaths.Find(stDevice)).Object);
+                PDOEditorControl rpdos = DeviceEditorPages.All<PDOEditorControl>(DeviceEditorPages.Page(editor, "PDOs").Control).Single(c => c.PDOType == PDOType.RPDO);
+                WhenShown<AddPDOForm>(form => DeviceEditorPages.All<ListView>(form).Single().Items[0].Selected = true);
+                DeviceEditorPages.All<ToolStrip>(rpdos).Single().Items[0].PerformClick();
+                editor.Save(true);
+
+                Host.Batch("canopen eds export \"" + stDevice + "\" \"" + stFile + "\"");
+                string stText = File.ReadAllText(stFile);
+                Assert.Contains("ProductName=Demo CANopen Device", stText);
+                Assert.Contains("[1400sub1]", stText);
+                Assert.Contains("DefaultValue=$NODEID+0x200", stText);
+
+                IMessage[] messages = Check(stFile);
+                Assert.Equal("No errors!", messages.Single().Text);
+
+                // the same file without its object lists and with a sub-object less
+                File.WriteAllText(stFile, stText.Replace("[MandatoryObjects]", "[Mandatory]").Replace("[1400sub1]", "[1400x]"));
+                messages = Check(stFile);
+                Assert.Contains(messages, m => m.Severity == Severity.Error && m.Text == "the section [MandatoryObjects] is missing");
+                Assert.Contains(messages, m => m.Severity == Severity.Error && m.Text.StartsWith("[1400] has SubNumber 3, but 2"));
+                Assert.Contains(messages, m => m.Severity == Severity.Warning && m.Text == "[1000] is in no object list");
+            }
+            finally
+            {
+                DeviceEditorPages.CloseAll();
+                File.Delete(stFile);
+            }
+        }
+
+        private static IMessage[] Check(string stFile)
+        {
+            Host.Batch("canopen eds check \"" + stFile + "\"");
+            return SystemInstances.MessageStorage.GetMessages(SystemInstances.MessageStorage.Categories.Single(c => c.Text == "EDS Check"));
+        }
+
+        /// <summary>Adds a CAN controller with a CANbus and the Demo CANopen Device below it; gives the device's path.</summary>
+        private static string AddDevice()
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            var before = new System.Collections.Generic.HashSet<Guid>(SystemInstances.ObjectMgr.GetAllObjects(nProject));
+            Host.Batch("object add Device \"Demo CAN Controller\"");
+            string stBus = ObjectPaths.PathOf(SystemInstances.ObjectMgr.GetAllObjects(nProject).Single(g => !before.Contains(g))) + "/Device";
+            Host.Batch("object addbelow \"" + stBus.Substring(0, stBus.Length - 7) + "\" Device CANbus");
+            Host.Batch("object addbelow \"" + stBus + "\" Device \"Demo CANopen Device\"");
+            return stBus + "/Device";
         }
 
         /// <summary>Runs the action when the dialog of that type shows, then closes it with OK.</summary>
