@@ -124,12 +124,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
             UnderlyingModel.ClearRootNodes();
         }
 
-        /// <summary>A row of the older form, whose node reads the SDO channel from the name.</summary>
-        public void AddDoubleNodeID(string stDeviceName, ushort usNodeId)
-        {
-            UnderlyingModel.AddRootNode(new DoubleNodeIdNode(stDeviceName, usNodeId, this));
-        }
-
         public void AddDoubleNodeID(string stIdentName, string stDeviceName, ushort usNodeId, byte bySDOChannel)
         {
             UnderlyingModel.AddRootNode(new DoubleSDOChannelID(this, stIdentName, stDeviceName, usNodeId, bySDOChannel));

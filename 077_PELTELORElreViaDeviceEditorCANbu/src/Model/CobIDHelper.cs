@@ -86,14 +86,19 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
 
         /// <summary>
         /// Suggests for the PDO the first valid COB-ID, from its own upwards and round, that no
-        /// other enabled PDO of the list uses (uiSuggestedCobID; 0 if none is free).
+        /// other enabled PDO of the list uses nor is suggested for (uiSuggestedCobID; 0 if none is
+        /// free), so that taking all suggestions makes no new clash.
         /// </summary>
         public static void FindSuggestedCobId(PDO pdo, List<PDO> pdos)
         {
             HashSet<uint> used = new HashSet<uint>();
             foreach (PDO other in pdos)
                 if (other != pdo && other.Enabled)
+                {
                     used.Add(other.pdodata.uiCobID & 0x1FFFFFFF);
+                    if (other.uiSuggestedCobID != 0)
+                        used.Add(other.uiSuggestedCobID);
+                }
             uint start = pdo.pdodata.uiCobID & 0x7FF;
             pdo.uiSuggestedCobID = 0;
             for (uint i = 0; i < 0x800; i++)

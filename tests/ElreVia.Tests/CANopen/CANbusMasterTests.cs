@@ -1,10 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceEditorCANbus;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditorCANbus.MathFunctions;
+using ElreVia.Tests.DeviceEditors;
 using Xunit;
 
 namespace ElreVia.Tests.CANopen
@@ -44,6 +47,47 @@ namespace ElreVia.Tests.CANopen
             Host.Batch((stParentPath == null ? "object add" : "object addbelow \"" + stParentPath + "\"") + " Device \"" + stDevice + "\"");
             return ObjectPaths.PathOf(SystemInstances.ObjectMgr.GetAllObjects(nProject).Single(g => !before.Contains(g)));
         }
+
+        [Fact]
+        public void TheFixDialogShowsTheClashesOfTheSelectedManagerAndFixesThem()
+        {
+            string stBus = AddDevice(AddDevice(null, "Demo CAN Controller"), "CANbus");
+            string stManager = AddDevice(stBus, "CANopen Manager");
+            string stFirst = AddDevice(stManager, "Demo CANopen IO"), stSecond = AddDevice(stManager, "Demo CANopen IO");
+            string stName1 = stFirst.Split('/').Last(), stName2 = stSecond.Split('/').Last();
+            string[] nodeIds = null, cobIds = null, nodeIdsAfter = null, cobIdsAfter = null;
+            CANopenLocalDeviceTests.WhenShown<COBIDConflictsForm>(form =>
+            {
+                TreeTableView nodes = DeviceEditorPages.Find<TreeTableView>(form, "_parametersTreeDoubleNodeId");
+                TreeTableView cobs = DeviceEditorPages.Find<TreeTableView>(form, "_parametersTreeWrongCobId");
+                nodeIds = Rows(nodes);
+                cobIds = Rows(cobs);
+                // the user gives the second device node 4, then takes the suggested COB-IDs
+                TreeTableViewNode row = nodes.Nodes.Cast<TreeTableViewNode>().Single(r => (string)r.CellValues[0] == stName2);
+                row.BeginEdit(1);
+                nodes.Controls.OfType<TextBox>().Single().Text = "4";
+                row.EndEdit(1, false);
+                nodeIdsAfter = Rows(nodes);
+                DeviceEditorPages.Find<Button>(form, "_btAllSuggested").PerformClick();
+                cobIdsAfter = Rows(cobs);
+            });
+            Host.Batch("object select \"" + stManager + "\"");
+            Host.Batch("canopen fix");
+
+            Assert.Equal(new[] { stName1 + " | 2", stName2 + " | 2" }, nodeIds);
+            // device, PDO index, COB-ID (as the stand-in's converter writes numbers: decimal)
+            Assert.Equal(new[] { stName1 + " 5120 514", stName1 + " 6144 386", stName2 + " 5120 514", stName2 + " 6144 386" },
+                cobIds.Select(r => r.Split('|').Select(c => c.Trim()).ToArray()).Select(c => c[0] + " " + c[2] + " " + c[3]).OrderBy(r => r));
+            Assert.Empty(nodeIdsAfter);
+            Assert.Empty(cobIdsAfter);
+            IConnector con = ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(Host.PrimaryProject().Handle, ObjectPaths.Find(stSecond)).Object).Connectors.Cast<IConnector>().Single();
+            Assert.Equal("4", con.HostParameterSet.GetParameter(1).Value);
+            string stSuggested = cobIds.Single(r => r.StartsWith(stName2 + " ") && r.Contains("| 6144 |")).Split('|').Last().Trim();
+            Assert.Equal(stSuggested, con.HostParameterSet.GetParameter(0x1800L * 0x1000).SubElements["COBID"].Value);
+        }
+
+        private static string[] Rows(TreeTableView view) =>
+            view.Nodes.Cast<TreeTableViewNode>().Select(r => string.Join(" | ", r.CellValues)).ToArray();
 
         [Fact]
         public void ABaudRateThatADeviceDoesNotSupportIsAnError()

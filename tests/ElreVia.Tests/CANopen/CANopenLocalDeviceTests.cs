@@ -113,7 +113,7 @@ namespace ElreVia.Tests.CANopen
         }
 
         /// <summary>Runs the action when the dialog of that type shows, then closes it with OK.</summary>
-        private static void WhenShown<T>(Action<T> action) where T : Form
+        internal static void WhenShown<T>(Action<T> action) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
