@@ -174,9 +174,21 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
             }
         }
 
-        /// <summary>The forms compute the COB-ID from the edited text before it is accepted.</summary>
+        /// <summary>
+        /// The COB-ID that the user typed (a number or a formula; without $NODEID the PDO's node id
+        /// is added), bits 30 and 31 kept; a COB-ID that no PDO may take is not taken.
+        /// </summary>
         public void SetValue(int nColumnIndex, object value)
         {
+            if (nColumnIndex != COLUMN_COBID)
+                return;
+            bool bCalcWithoutNode;
+            uint uiCobID = CobIDHelper.CalcCobID(Convert.ToString(value), out bCalcWithoutNode);
+            if (bCalcWithoutNode)
+                uiCobID += NodeData.usNodeId;
+            uiCobID = (uiCobID & 0x3FFFFFFF) | (NodeData.pdodata.uiCobID & 0xC0000000);
+            if (CobIDHelper.CheckPDOCobID(uiCobID))
+                NodeData.pdodata.uiCobID = uiCobID;
         }
 
         public bool IsEditable(int nColumnIndex)

@@ -55,7 +55,7 @@ namespace ElreVia.Tests.CANopen
             string stManager = AddDevice(stBus, "CANopen Manager");
             string stFirst = AddDevice(stManager, "Demo CANopen IO"), stSecond = AddDevice(stManager, "Demo CANopen IO");
             string stName1 = stFirst.Split('/').Last(), stName2 = stSecond.Split('/').Last();
-            string[] nodeIds = null, cobIds = null, nodeIdsAfter = null, cobIdsAfter = null;
+            string[] nodeIds = null, cobIds = null, nodeIdsAfter = null, cobIdsEdited = null, cobIdsAfter = null;
             CANopenLocalDeviceTests.WhenShown<COBIDConflictsForm>(form =>
             {
                 TreeTableView nodes = DeviceEditorPages.Find<TreeTableView>(form, "_parametersTreeDoubleNodeId");
@@ -68,6 +68,12 @@ namespace ElreVia.Tests.CANopen
                 nodes.Controls.OfType<TextBox>().Single().Text = "4";
                 row.EndEdit(1, false);
                 nodeIdsAfter = Rows(nodes);
+                // gives its transmit PDO 16#190 + node (16#194), then takes the suggestions for the rest
+                row = cobs.Nodes.Cast<TreeTableViewNode>().Single(r => (string)r.CellValues[0] == stName2 && (string)r.CellValues[2] == "6144");
+                row.BeginEdit(3);
+                cobs.Controls.OfType<TextBox>().Single().Text = "16#190";
+                row.EndEdit(3, false);
+                cobIdsEdited = Rows(cobs);
                 DeviceEditorPages.Find<Button>(form, "_btAllSuggested").PerformClick();
                 cobIdsAfter = Rows(cobs);
             });
@@ -79,11 +85,14 @@ namespace ElreVia.Tests.CANopen
             Assert.Equal(new[] { stName1 + " 5120 514", stName1 + " 6144 386", stName2 + " 5120 514", stName2 + " 6144 386" },
                 cobIds.Select(r => r.Split('|').Select(c => c.Trim()).ToArray()).Select(c => c[0] + " " + c[2] + " " + c[3]).OrderBy(r => r));
             Assert.Empty(nodeIdsAfter);
+            Assert.Equal(2, cobIdsEdited.Length);
+            Assert.All(cobIdsEdited, r => Assert.Contains("| 5120 | 514 |", r));
             Assert.Empty(cobIdsAfter);
             IConnector con = ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(Host.PrimaryProject().Handle, ObjectPaths.Find(stSecond)).Object).Connectors.Cast<IConnector>().Single();
             Assert.Equal("4", con.HostParameterSet.GetParameter(1).Value);
-            string stSuggested = cobIds.Single(r => r.StartsWith(stName2 + " ") && r.Contains("| 6144 |")).Split('|').Last().Trim();
-            Assert.Equal(stSuggested, con.HostParameterSet.GetParameter(0x1800L * 0x1000).SubElements["COBID"].Value);
+            Assert.Equal("404", con.HostParameterSet.GetParameter(0x1800L * 0x1000).SubElements["COBID"].Value);
+            string stSuggested = cobIdsEdited.Single(r => r.StartsWith(stName2 + " ")).Split('|').Last().Trim();
+            Assert.Equal(stSuggested, con.HostParameterSet.GetParameter(0x1400L * 0x1000).SubElements["COBID"].Value);
         }
 
         private static string[] Rows(TreeTableView view) =>

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceEditor;
@@ -70,6 +71,15 @@ namespace ElreVia.Tests.CANopen
                 WhenShown<AddPDOForm>(form => DeviceEditorPages.All<ListView>(form).Single().Items[0].Selected = true);
                 DeviceEditorPages.All<ToolStrip>(rpdos).Single().Items[0].PerformClick();
                 editor.Save(true);
+
+                // "Install to device repository" (General page) writes the dictionary to a file and installs it as a remote device
+                IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
+                int nDevices = repository.GetAllDevices().Length;
+                DeviceEditorPages.Find<Button>(DeviceEditorPages.Page(editor, "General").Control, "_btInstallToRepo").PerformClick();
+                IDeviceDescription installed = repository.GetAllDevices().Skip(nDevices).Single();
+                Assert.Equal(new object[] { "Demo CANopen Device", 18 }, new object[] { installed.DeviceInfo.Name, installed.DeviceIdentification.Type });
+                // The repository is shared by the tests: the installed description goes again.
+                ((System.Collections.IList)repository.GetType().GetField("_devices", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(repository)).Remove(installed);
 
                 Host.Batch("canopen eds export \"" + stDevice + "\" \"" + stFile + "\"");
                 string stText = File.ReadAllText(stFile);
