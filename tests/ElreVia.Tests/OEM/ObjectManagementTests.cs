@@ -100,7 +100,7 @@ namespace ElreVia.Tests.OEM
                     };
                     timer.Start();
                     Host.Batch("gm appenddevice");
-                    Assert.Equal(new[] { "Demo EtherCAT Master (ElreVia Demo)", "Demo EtherNet/IP Adapter (ElreVia Demo)", "Demo IO Module (ElreVia Demo)" }, offered);
+                    Assert.Equal(new[] { "Demo EtherCAT Master (ElreVia Demo)", "Demo EtherNet/IP Adapter (ElreVia Demo)", "Demo IO Module (ElreVia Demo)", "Demo PROFINET Controller (ElreVia Demo)" }, offered);
                     Assert.Equal("Demo EtherNet/IP Adapter", SystemInstances.ObjectMgr.GetMetaObjectStub(project.Handle, listed.MetaObject.SubObjectGuids.Single()).Name);
                 }
                 finally
