@@ -31,6 +31,11 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
         public static IDeviceRepository DeviceRepository => (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
 
+        /// <summary>A new device description builder (the platform's component).</summary>
+        public static DeviceDescriptionBuilder.IBuilder2 CreateDeviceDescriptionBuilder() => (DeviceDescriptionBuilder.IBuilder2)ComponentManager.Singleton.CreateInstance(GUID_DEVICEDESCRIPTIONBUILDER);
+
+        private static readonly Guid GUID_DEVICEDESCRIPTIONBUILDER = new Guid("{7BAC9D1C-3D8C-4ce4-B614-108CF39EEEF3}");
+
         /// <summary>The OEM's FDT frame manager; null where none is installed.</summary>
         public static object FdtOemFrameMgrOrNull => FdtHelper.GetFdtOemFrameManager();
     }

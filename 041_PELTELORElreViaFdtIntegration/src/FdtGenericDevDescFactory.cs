@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 						DeviceDescriptionBuilder.IBuilderVarAdapter adapter = bdevice.CreateVarAdapter();
 						DeviceDescriptionBuilder.IBuilderConnector3 connector = (DeviceDescriptionBuilder.IBuilderConnector3)bdevice.AddConnector(FdtConstants.DTM_PARENT_CONNECTOR_ID,
 							"Common.DTM." + protocolEntry.ProtocolId.ToString().ToUpperInvariant(), adapter);
-						connector.SetConnectorRole(ConnectorRole.Server);
+						connector.SetConnectorRole(ConnectorRole.Parent);
 						connector.SetExplicit(false);
 						// Ids start at 1 and increase per connector in declaration order.
 						connector.SetConnectorId(nConnectorId++);
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 						DeviceDescriptionBuilder.IBuilderVarAdapter adapter = bdevice.CreateVarAdapter();
 						DeviceDescriptionBuilder.IBuilderConnector3 connector = (DeviceDescriptionBuilder.IBuilderConnector3)bdevice.AddConnector(FdtConstants.DTM_PARENT_CONNECTOR_ID,
 							"Common.DTM." + protocolEntry.ProtocolId.ToString().ToUpperInvariant(), adapter);
-						connector.SetConnectorRole(ConnectorRole.Server);
+						connector.SetConnectorRole(ConnectorRole.Parent);
 						connector.SetExplicit(false);
 						connector.SetConnectorId(nConnectorId++);
 
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 						DeviceDescriptionBuilder.IBuilderSlotAdapter adapter = bdevice.CreateSlotAdapter(1, false);
 						DeviceDescriptionBuilder.IBuilderConnector3 connector = (DeviceDescriptionBuilder.IBuilderConnector3)bdevice.AddConnector(FdtConstants.DTM_CHILD_CONNECTOR_ID,
 							"Common.DTM." + protocolEntry.ProtocolId.ToString().ToUpperInvariant(), adapter);
-						connector.SetConnectorRole(ConnectorRole.Client);
+						connector.SetConnectorRole(ConnectorRole.Child);
 						connector.SetExplicit(false);
 						connector.SetHostPath(-1);
 						connector.SetConnectorId(nConnectorId++);
@@ -262,7 +262,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 						DeviceDescriptionBuilder.IBuilderSlotAdapter adapter = bdevice.CreateSlotAdapter(1, false);
 						DeviceDescriptionBuilder.IBuilderConnector3 connector = (DeviceDescriptionBuilder.IBuilderConnector3)bdevice.AddConnector(FdtConstants.DTM_CHILD_CONNECTOR_ID,
 							"Common.DTM." + protocolEntry.ProtocolId.ToString().ToUpperInvariant(), adapter);
-						connector.SetConnectorRole(ConnectorRole.Client);
+						connector.SetConnectorRole(ConnectorRole.Child);
 						connector.SetExplicit(false);
 						connector.SetHostPath(-1);
 						connector.SetConnectorId(nConnectorId++);

@@ -231,5 +231,31 @@ namespace ElreVia.Tests.Fdt
                 Directory.Delete(stDir, true);
             }
         }
+
+        [Fact]
+        public void TheDtmCatalogueInstallsItsDeviceTypesAsDescriptionsOnceAndTheirDevicesGetTheirDtm()
+        {
+            Fdt();
+            IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
+            Host.Batch("device installdtms");
+            DeviceDescription installed = repository.GetAllDevices().Cast<DeviceDescription>().Single(d => d.DeviceIdentification.Id == "Stand-in device_ElreVia.StandInDtm_0");
+            Assert.Equal(4057, installed.DeviceIdentification.Type);
+            Assert.Equal("ElreVia", installed.DeviceInfo.Vendor);
+            Assert.Equal("ElreVia.StandInDtm", installed.Attributes["dtmProgID"]);
+            Assert.Equal("device", installed.Attributes["dtmType"]);
+            Assert.Contains("<DtmDeviceType name=\"Stand-in device\"", installed.Attributes["dtmDeviceTypeInfo"]);
+
+            // a second update finds the description installed already and installs none
+            int nCount = repository.GetAllDevices().Length;
+            Host.Batch("device installdtms");
+            Assert.Equal(nCount, repository.GetAllDevices().Length);
+
+            int nProject = Host.PrimaryProject().Handle;
+            Guid[] before = SystemInstances.ObjectMgr.GetAllObjects(nProject);
+            Host.Batch("object add Device \"Stand-in device\"");
+            Guid guid = SystemInstances.ObjectMgr.GetAllObjects(nProject).Except(before).Single();
+            DTMObjectProperty dtm = (DTMObjectProperty)SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, guid).Properties.Single(p => p is DTMObjectProperty);
+            Assert.Equal("ElreVia.StandInDtm", dtm.ProgID);
+        }
     }
 }

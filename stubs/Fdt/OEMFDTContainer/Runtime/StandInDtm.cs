@@ -23,7 +23,8 @@ namespace OEMFDTContainer.Runtime
                 Version = "1.0.0.0",
                 Vendor = new VendorInfo { Name = "ElreVia" },
                 FdtVersion = FDTVersion.Parse("1.2.1.0"),
-                FdtXml = "<FDT/>",
+                // the DTM's information: its device types, as the catalogue reads them from the DTM
+                FdtXml = "<DtmDeviceTypes><DtmDeviceType name=\"Stand-in device\" version=\"1.0.0.0\"/></DtmDeviceTypes>",
             };
             info.DeviceTypes = new[]
             {

@@ -10,7 +10,18 @@ namespace OEMFDTContainer.Runtime.DTMCatalogData
         }
 
         public new DTMType DTMType { get; set; }
-        public new ProtocolInfo[] RequiredProtocols { get; set; }
+        private ProtocolInfo[] _requiredProtocols;
+
+        /// <summary>The protocols by their IDs; the entry's protocols follow them.</summary>
+        public new ProtocolInfo[] RequiredProtocols
+        {
+            get { return _requiredProtocols; }
+            set
+            {
+                _requiredProtocols = value;
+                base.RequiredProtocols = System.Array.ConvertAll(value ?? new ProtocolInfo[0], p => new ProtocolEntry { ProtocolId = new System.Guid(p.ProtocolID) });
+            }
+        }
         public DataSetFormat[] SupportedDataSetFormats { get; set; }
         public DataSetFormat CurrentDataSetFormat { get; set; }
         public DataSetFormat CurrentDataSetFormatInfo { get; set; }
