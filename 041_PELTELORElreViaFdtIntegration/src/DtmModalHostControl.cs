@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
         public object AddActiveXControl(string progID)
         {
             this.SuspendLayout();
-            Type axType = Type.GetTypeFromProgID(progID);
+            Type axType = FdtHelper.GetTypeFromProgID(progID);
             
             String guidString = axType.GUID.ToString();
             if (axType.IsSubclassOf(typeof(Control)))

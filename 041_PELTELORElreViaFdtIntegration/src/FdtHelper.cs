@@ -1098,6 +1098,28 @@ namespace PELTELOR.ElreVia.FdtIntegration
 
         #region Directories
         /// <summary>
+        /// The type that the ProgID of a DTM's control is registered for. Where the runtime does not
+        /// activate COM classes (Mono), the class and assembly that the registration of a .NET control
+        /// names (ProgID\CLSID, CLSID\{...}\InProcServer32) are read from the registry; null where
+        /// none is registered.
+        /// </summary>
+        static internal Type GetTypeFromProgID(string stProgID)
+        {
+            try
+            {
+                return Type.GetTypeFromProgID(stProgID);
+            }
+            catch (NotImplementedException)
+            {
+            }
+            using (Microsoft.Win32.RegistryKey progID = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(stProgID + "\\CLSID"))
+            using (Microsoft.Win32.RegistryKey server = progID == null ? null : Microsoft.Win32.Registry.ClassesRoot.OpenSubKey("CLSID\\" + progID.GetValue(null) + "\\InProcServer32"))
+            {
+                return server == null ? null : Type.GetType(server.GetValue("Class") + ", " + server.GetValue("Assembly"));
+            }
+        }
+
+        /// <summary>
         /// Prefers "&lt;temp&gt;\&lt;product&gt;\FdtTemporaryFiles". If anything fails there,
         /// "&lt;FdtDirectory&gt;\Temp" is used instead. A failure to create that fallback is
         /// ignored, so the returned path may not exist.

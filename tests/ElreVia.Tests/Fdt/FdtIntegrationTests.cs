@@ -257,5 +257,32 @@ namespace ElreVia.Tests.Fdt
             DTMObjectProperty dtm = (DTMObjectProperty)SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, guid).Properties.Single(p => p is DTMObjectProperty);
             Assert.Equal("ElreVia.StandInDtm", dtm.ProgID);
         }
+
+        [Fact]
+        public void TheDtmsSettingsFunctionShowsItsOwnControlInAModalDialogAndKeepsWhatOKTakes()
+        {
+            FdtIntegration fdt = Fdt();
+            Guid guid = AddDtmDevice("DtmDialog");
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            string stCaption = null;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible && f is DtmModalHostControl);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    stCaption = form.Text;
+                    Control control = form.Controls.OfType<StandInDtmControl>().Single();
+                    control.Controls.Find("Parameters", true).Single().Text = "<Parameters><Rate>250</Rate></Parameters>";
+                    ((Button)control.Controls.Find("OK", true).Single()).PerformClick();
+                };
+                timer.Start();
+                Host.Batch("fdt dtmfunctions 0");
+            }
+            Assert.Equal("[DtmDialog] Settings", stCaption);
+            Assert.Contains("<Rate>250</Rate>", fdt.ExecuteStandardDtmCommand(nProject, guid, StandardDtmCommands.GetDtmInstanceData, string.Empty));
+        }
     }
 }

@@ -13,6 +13,8 @@ namespace OEMFDTContainer.Runtime
         private static int s_nNextId = 1;
         private readonly FrameProject _project;
 
+        internal FrameProject Project => _project;
+
         internal DTMList(FrameProject project)
         {
             _project = project;

@@ -3,8 +3,9 @@ namespace OEMFDTContainer.Runtime
 {
     internal class FrameProject : IFrameProject
     {
-        internal FrameProject(string projectID, Callbacks.IDBAdapter dbAdapter)
+        internal FrameProject(string projectID, Callbacks.IDBAdapter dbAdapter, Callbacks.IEnvironment environment)
         {
+            Environment = environment;
             ProjectID = projectID;
             ProjectName = projectID;
             DTMs = new DTMList(this);
@@ -13,6 +14,9 @@ namespace OEMFDTContainer.Runtime
 
         /// <summary>Where the frame keeps its projects' data: the environment's database.</summary>
         internal Callbacks.IDBAdapter DBAdapter { get; }
+
+        /// <summary>What the environment offers the DTMs (its dialogs).</summary>
+        internal Callbacks.IEnvironment Environment { get; }
 
         public string ProjectID { get; }
 

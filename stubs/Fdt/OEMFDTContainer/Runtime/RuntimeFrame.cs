@@ -25,6 +25,7 @@ namespace OEMFDTContainer.Runtime
         {
             UserInfo = userInfo;
             Started = true;
+            StandInDtmControl.Register();
         }
 
         public IDTMCatalog GetDTMCatalog(DataAccessModeEnum dataAccessMode, UserInformation userInfo, ILogEventListener logEventListener)
@@ -39,7 +40,7 @@ namespace OEMFDTContainer.Runtime
 
         public IFrameProject CreateProject(string projectID, IEnvironment environment, IDBAdapter dbAdapter)
         {
-            FrameProject project = new FrameProject(projectID, dbAdapter);
+            FrameProject project = new FrameProject(projectID, dbAdapter, environment);
             _projects[projectID] = project;
             return project;
         }

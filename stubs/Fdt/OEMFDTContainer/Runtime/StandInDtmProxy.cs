@@ -1,9 +1,10 @@
 // Stand-in for the FDT container (outside code, no package serves it): an instance of the stand-in DTM.
 // It keeps its parameters in memory (the device's are kept beside them), goes online and offline, and
-// uploads the device's parameters or downloads its own, telling the DTM list's events.
+// uploads the device's parameters or downloads its own, telling the DTM list's events. Its one function,
+// "Settings", opens its own user interface (StandInDtmControl) in a modal dialog of the environment.
 namespace OEMFDTContainer.Runtime
 {
-    internal class StandInDtmProxy : IDTMListItem, IDTMProxy, Jigfdt.Fdt100.IDtmChannel, Jigfdt.Fdt100.IDtmParameter
+    internal class StandInDtmProxy : IDTMListItem, IDTMProxy, Jigfdt.Fdt100.IDtmChannel, Jigfdt.Fdt100.IDtmParameter, Callbacks.IEnvironmentWindowCallback
     {
         private readonly DTMList _list;
 
@@ -52,7 +53,7 @@ namespace OEMFDTContainer.Runtime
 
         public Xml.DTMFunctionXml DTMFunctions { get; } = new Xml.DTMFunctionXml
         {
-            Functions = new Xml.DTMFunction[0],
+            Functions = new[] { new Xml.DTMFunction { FunctionID = SETTINGS_FUNCTION, Name = "Settings", Label = "Settings", HasGUI = false, Status = new Xml.FunctionStatus { IsEnabled = true } } },
             StandardFunctions = new Xml.DTMStandardFunction[0],
             RootElements = new Xml.DTMFunctionBaseElement[0],
         };
@@ -124,9 +125,31 @@ namespace OEMFDTContainer.Runtime
             IsGUIOpened = false;
         }
 
+        private const int SETTINGS_FUNCTION = 1;
+
+        /// <summary>"Settings" shows the DTM's control in a modal dialog of the environment; a function that the DTM does not have fails.</summary>
         public void ExecuteFunction(string functionID)
         {
-            _list.Events.DTMFunctionFinished?.Invoke(this, DTMID, functionID, true);
+            bool bSuccess = functionID == SETTINGS_FUNCTION.ToString();
+            if (bSuccess)
+            {
+                Callbacks.IEnvironmentDialog dialog = _list.Project.Environment?.EnvironmentGui.OpenDialog(DTMID, "Settings", false, true, this);
+                bSuccess = dialog != null;
+                if (bSuccess)
+                {
+                    ((StandInDtmControl)dialog.AddActiveXControl(StandInDtmControl.ProgId)).Initialize(this, dialog);
+                    IsGUIOpened = true;
+                    dialog.ShowModal();
+                    IsGUIOpened = false;
+                }
+            }
+            _list.Events.DTMFunctionFinished?.Invoke(this, DTMID, functionID, bSuccess);
+        }
+
+        /// <summary>The environment closes the DTM's dialog.</summary>
+        public void CloseRequest(bool bForce)
+        {
+            IsGUIOpened = false;
         }
 
         public string GetDocumentation(string functionID)

@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.FdtIntegration
 			// delayed init, OnHandleCreated resumes it.
 			SuspendLayout();
 
-			Type type = Type.GetTypeFromProgID(progID);
+			Type type = FdtHelper.GetTypeFromProgID(progID);
 			Guid guid = type.GUID;
 
 			if (type.IsSubclassOf(typeof(Control)))

@@ -3,5 +3,6 @@ namespace OEMFDTContainer.Runtime.Callbacks
 {
     public interface IEnvironment
     {
+        IEnvironmentGui EnvironmentGui { get; }
     }
 }

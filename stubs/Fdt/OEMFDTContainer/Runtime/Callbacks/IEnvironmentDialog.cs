@@ -3,5 +3,10 @@ namespace OEMFDTContainer.Runtime.Callbacks
 {
     public interface IEnvironmentDialog
     {
+        object AddActiveXControl(string progID);
+
+        void ShowModal();
+
+        void CloseWindow();
     }
 }

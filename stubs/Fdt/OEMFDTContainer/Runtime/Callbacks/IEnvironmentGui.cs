@@ -3,5 +3,6 @@ namespace OEMFDTContainer.Runtime.Callbacks
 {
     public interface IEnvironmentGui
     {
+        IEnvironmentDialog OpenDialog(string dtmID, string caption, bool captionIsApplicationID, bool sizable, IEnvironmentWindowCallback callback);
     }
 }

@@ -106,11 +106,12 @@ namespace PELTELOR.ElreVia.Core.Commands
             }
             if (best == null)
                 throw new ArgumentException("Unknown batch command: " + stLine);
-            // Asked as a menu asks before a click: a command reads its context (the selected object, ...) there;
-            // one that cannot answer without the window runs as it did.
+            // Asked as a menu asks before a click: a command reads its context (the selected object, ...) there,
+            // a list command its items; one that cannot answer without the window runs as it did.
             try
             {
                 _ = best.Enabled;
+                _ = (best as IListCommand)?.Subcommands;
             }
             catch (Exception)
             {
