@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.DeviceObject
                 ReadParameters(c, (ParameterSet)connector.HostParameterSet);
                 device.AddConnector(connector);
             }
-            // <DriverInfo><RequiredLib client="..." libname=".." version=".." vendor=".." placeholderlib=".."><FbInstance variable="..." fbNameDiag="..."/></RequiredLib></DriverInfo>
+            // <DriverInfo deviceScanSupported="true"><RequiredLib client="..." libname=".." version=".." vendor=".." placeholderlib=".."><FbInstance variable="..." fbNameDiag="..."/></RequiredLib></DriverInfo>
             System.Collections.Generic.List<IRequiredLib> libs = new System.Collections.Generic.List<IRequiredLib>();
             foreach (XmlElement lib in _root.SelectNodes("DriverInfo/RequiredLib"))
             {
@@ -137,6 +137,7 @@ namespace PELTELOR.ElreVia.DeviceObject
                 });
             }
             ((DriverInfo)device.DriverInfo).RequiredLibs = new RequiredLibsList(libs);
+            ((DriverInfo)device.DriverInfo).DeviceScanSupported = (_root["DriverInfo"]?.GetAttribute("deviceScanSupported") ?? string.Empty) == "true";
             foreach (XmlElement s in _root.SelectNodes("Strings/String"))
                 ((StringTable)device.StringTable).Add(s.GetAttribute("namespace"), s.GetAttribute("id"), s.InnerText);
             return device;

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using PELTELOR.ElreVia.DeviceObject;
+
 namespace PELTELOR.ElreVia.DeviceScan
 {
     /// <summary>
@@ -5,5 +8,6 @@ namespace PELTELOR.ElreVia.DeviceScan
     /// </summary>
     public interface IScannerGateway
     {
+        List<ScannerDeviceItem> ScanForDevices(IDeviceObject rootdevice);
     }
 }

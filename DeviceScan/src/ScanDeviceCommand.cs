@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Commands;
 using PELTELOR.ElreVia.Core.Components;
+using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Views;
 using PELTELOR.ElreVia.DeviceObject;
@@ -13,7 +15,8 @@ namespace PELTELOR.ElreVia.DeviceScan
     /// <summary>
     /// "device scan DEVICE" (or Tools > Scan for devices on the device selected in the project tree)
     /// scans the bus below a device of the project with the scanner of the first bus plug-in
-    /// (ICustomDeviceScannerFactory) that knows it.
+    /// (ICustomDeviceScannerFactory) that knows it, else with the scanner factory that the device
+    /// names (a gateway that scans the bus itself), and adds the devices found below it.
     /// </summary>
     [TypeGuid("{9A4C1E73-5B2D-4E8F-A617-3C0D9E2B8F41}")]
     public class ScanDeviceCommand : IStandardCommand
@@ -63,9 +66,42 @@ namespace PELTELOR.ElreVia.DeviceScan
             ComponentManager cm = ComponentManager.Singleton;
             ICustomDeviceScanner scanner = cm.GetTypeGuids(typeof(ICustomDeviceScannerFactory))
                 .Select(g => cm.CreateInstance<ICustomDeviceScannerFactory>(g).CreateDeviceScanner(device)).FirstOrDefault(s => s != null);
-            if (scanner == null)
+            if (scanner != null)
+            {
+                scanner.ScanDevice(device);
+                return;
+            }
+            IScannerGateway gateway = ScannerGatewayOf(device);
+            if (gateway == null)
                 throw new ArgumentException("No plug-in scans the bus of '" + arguments[0] + "'.");
-            scanner.ScanDevice(device);
+            TakeIntoProject(device, gateway.ScanForDevices(device));
+        }
+
+        /// <summary>The scanner factory that the device names in its attribute "scan-factory-guid", where it scans the bus itself and matches the device's type.</summary>
+        private static IScannerGateway ScannerGatewayOf(IDeviceObject device)
+        {
+            Guid factoryGuid;
+            if (!Guid.TryParse(device.Attributes["scan-factory-guid"], out factoryGuid) || ComponentManager.Singleton.GetType(factoryGuid) == null)
+                return null;
+            IDeviceScannerFactory factory = ComponentManager.Singleton.CreateInstance(factoryGuid) as IDeviceScannerFactory;
+            return factory != null && factory.GetMatch(device.DeviceIdentification.Type) ? factory as IScannerGateway : null;
+        }
+
+        /// <summary>Adds a device of each found one's description (its latest version) below the scanned device, and tells what was found.</summary>
+        private static void TakeIntoProject(IDeviceObject rootDevice, List<ScannerDeviceItem> found)
+        {
+            IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
+            IObjectFactory factory = ComponentManager.Singleton.CreateInstance<IObjectFactory>(TypeGuidAttribute.FromType(typeof(DeviceObjectFactory)).Guid);
+            foreach (ScannerDeviceItem item in found ?? new List<ScannerDeviceItem>())
+            {
+                IDeviceDescription description = repository.GetAllDevices().Where(d => d.DeviceIdentification.Type == item.iDeviceType && d.DeviceIdentification.Id == item.DeviceType)
+                    .OrderByDescending(d => new Version(d.DeviceIdentification.Version)).First();
+                IMetaObject added = ObjectFactories.Add(factory, rootDevice.MetaObject.ObjectGuid, new[] { item.iDeviceType.ToString(), item.DeviceType, description.DeviceIdentification.Version });
+                string stColumns = string.Join(", ", item.AdditionalParams.Select(p => p.stColumnName + " " + p.stValue));
+                SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Found '" + description.DeviceInfo.Name + "'" + (stColumns.Length > 0 ? " (" + stColumns + ")" : string.Empty) + ", added as '" + added.Name + "'.", Severity.Text));
+            }
+            if (found == null || found.Count == 0)
+                SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("No device was found.", Severity.Warning));
         }
     }
 }

@@ -284,5 +284,41 @@ namespace ElreVia.Tests.Fdt
             Assert.Equal("[DtmDialog] Settings", stCaption);
             Assert.Contains("<Rate>250</Rate>", fdt.ExecuteStandardDtmCommand(nProject, guid, StandardDtmCommands.GetDtmInstanceData, string.Empty));
         }
+
+        [Fact]
+        public void AScanThroughTheDtmsChannelAddsTheStationsItsParametersConfigureInTheAddressRangeBelowTheDevice()
+        {
+            Fdt();
+            IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
+            if (!repository.GetAllDevices().Any(d => d.DeviceIdentification.Id == "Stand-in device_ElreVia.StandInDtm_0"))
+                Host.Batch("device installdtms");
+            Guid guid = AddDtmDevice("DtmScan");
+            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                    if (form is DtmModalHostControl)
+                    {
+                        Control control = form.Controls.OfType<StandInDtmControl>().Single();
+                        control.Controls.Find("Parameters", true).Single().Text = "<Parameters><Station address=\"3\" type=\"Stand-in device_ElreVia.StandInDtm\"/>"
+                            + "<Station address=\"7\" type=\"Stand-in device_ElreVia.StandInDtm\"/><Station address=\"4\" type=\"Unknown\"/></Parameters>";
+                        ((Button)control.Controls.Find("OK", true).Single()).PerformClick();
+                    }
+                    else if (form != null && form.Text == "Scan options")
+                    {
+                        form.Controls.OfType<TextBox>().ElementAt(1).Text = "5";
+                        ((Button)form.AcceptButton).PerformClick();
+                    }
+                };
+                timer.Start();
+                Host.Batch("fdt dtmfunctions 0");
+                Host.Batch("device scan DtmScan");
+            }
+            // station 7 is beyond the end address, station 4 of no installed device type
+            IMetaObjectStub found = SystemInstances.ObjectMgr.GetAllObjects(nProject).Select(g => SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, g)).Single(o => o.ParentObjectGuid == guid);
+            Assert.Contains(found.Properties, p => p is DTMObjectProperty);
+        }
     }
 }

@@ -41,11 +41,12 @@ namespace OEMFDTContainer.Runtime
 
         public Fdt.Dtm.SupportedTransfer SupportedOnlineTransfer => Fdt.Dtm.SupportedTransfer.UploadOnly;
 
-        public bool HasCommChannels => false;
+        public bool HasCommChannels => true;
 
         public bool HasProcessChannels => false;
 
-        public ICommChannelProxyList CommChannels => null;
+        /// <summary>One channel, to the bus of its device.</summary>
+        public ICommChannelProxyList CommChannels => new StandInDtmChannel(this);
 
         public IProcessChannelProxyList ProcessChannels => null;
 
