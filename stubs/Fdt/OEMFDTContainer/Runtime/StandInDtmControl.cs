@@ -44,17 +44,27 @@ namespace OEMFDTContainer.Runtime
             _parameters.Text = dtm.Parameters;
         }
 
-        /// <summary>Registers the control under its ProgID, as its installation does.</summary>
+        /// <summary>
+        /// Registers the control under its ProgID, as its installation does. Where the classes root
+        /// cannot be written (Mono keeps it for the machine, in /etc/mono/registry) the control stays
+        /// unregistered, and the DTM's dialog finds no control.
+        /// </summary>
         internal static void Register()
         {
             string stClsid = typeof(StandInDtmControl).GUID.ToString("B");
-            using (RegistryKey progId = Registry.ClassesRoot.CreateSubKey(ProgId + "\\CLSID"))
-                progId.SetValue(null, stClsid);
-            using (RegistryKey server = Registry.ClassesRoot.CreateSubKey("CLSID\\" + stClsid + "\\InProcServer32"))
+            try
             {
-                server.SetValue("Class", typeof(StandInDtmControl).FullName);
-                server.SetValue("Assembly", typeof(StandInDtmControl).Assembly.FullName);
-                server.SetValue("RuntimeVersion", typeof(object).Assembly.ImageRuntimeVersion);
+                using (RegistryKey progId = Registry.ClassesRoot.CreateSubKey(ProgId + "\\CLSID"))
+                    progId.SetValue(null, stClsid);
+                using (RegistryKey server = Registry.ClassesRoot.CreateSubKey("CLSID\\" + stClsid + "\\InProcServer32"))
+                {
+                    server.SetValue("Class", typeof(StandInDtmControl).FullName);
+                    server.SetValue("Assembly", typeof(StandInDtmControl).Assembly.FullName);
+                    server.SetValue("RuntimeVersion", typeof(object).Assembly.ImageRuntimeVersion);
+                }
+            }
+            catch (Exception e) when (e is UnauthorizedAccessException || e is System.Security.SecurityException || e is System.IO.IOException)
+            {
             }
         }
     }
