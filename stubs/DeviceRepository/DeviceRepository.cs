@@ -85,7 +85,11 @@ namespace PELTELOR.ElreVia.DeviceRepository
             if (GetDevice(description.DeviceIdentification) != null)
                 throw new InvalidOperationException("The device " + description.DeviceIdentification + " is installed already.");
             Devices.Add(description);
-            _imported.Add(Tuple.Create((RepositorySource)source, Path.GetFileName(stPath), data.ToArray()));
+            // a description made without a file (a DTM's, for one) is saved under its id
+            string stName = Path.GetFileName(stPath);
+            if (string.IsNullOrEmpty(stName))
+                stName = string.Concat(description.DeviceIdentification.Id.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c)) + ".xml";
+            _imported.Add(Tuple.Create((RepositorySource)source, stName, data.ToArray()));
             DescriptionInstalled?.Invoke(this, new DeviceRepositoryEventArgs(source, description.DeviceIdentification));
             return description.DeviceIdentification;
         }
