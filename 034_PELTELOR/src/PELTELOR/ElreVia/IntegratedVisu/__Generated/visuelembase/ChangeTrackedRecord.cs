@@ -85,17 +85,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
             // Only the parts whose flag bit is set are copied into Previous. Unflagged parts keep
             // their old committed value.
-            if ((this.ChangeFlags & GlobalContextImpl.Visuelembase.Dri.duy) != 0)
+            if ((this.ChangeFlags & GlobalContextImpl.Visuelembase.VariableNames.LevelOne) != 0)
             {
                 // Masking with 0xffffffff keeps the low 32 bits, e.g. 0x1_0000_0005 is stored as
                 // 5.
                 this.Previous.ValueB = this.Current.ValueB & 0xffffffff;
             }
-            if ((this.ChangeFlags & GlobalContextImpl.Visuelembase.Dri.dux) != 0)
+            if ((this.ChangeFlags & GlobalContextImpl.Visuelembase.VariableNames.SizeFour) != 0)
             {
                 this.Previous.ValueA = this.Current.ValueA & 0xffffffff;
             }
-            if ((this.ChangeFlags & GlobalContextImpl.Visuelembase.Dri.duw) != 0)
+            if ((this.ChangeFlags & GlobalContextImpl.Visuelembase.VariableNames.SizeTwo) != 0)
             {
                 this.Previous.Version = this.Current.Version;
             }

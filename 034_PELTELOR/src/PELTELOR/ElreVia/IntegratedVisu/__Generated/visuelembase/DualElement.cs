@@ -76,11 +76,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = 
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             // Each state is copied independently; a clear bit leaves the target's value untouched.
-            if ((((this.ChangeMask & __GlobalContext.Visuelembase.Dri.dvl)) != 0))
+            if ((((this.ChangeMask & __GlobalContext.Visuelembase.VariableNames.CodeTwo)) != 0))
             {
                 this.Target.IsEnabled = this.Source.IsEnabled;
             }
-            if ((((this.ChangeMask & __GlobalContext.Visuelembase.Dri.dvm)) != 0))
+            if ((((this.ChangeMask & __GlobalContext.Visuelembase.VariableNames.StepOne)) != 0))
             {
                 this.Target.IsFocused = this.Source.IsFocused;
             }

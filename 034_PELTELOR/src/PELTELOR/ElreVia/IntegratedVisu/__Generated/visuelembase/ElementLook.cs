@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.LineWidth = 0;
             this.LineStyle = 0;
             // Default flags come from the shared context at creation time, not from a constant.
-            this.DefaultFlags = thisContext.Visuelembase.Dri.dyf;
+            this.DefaultFlags = thisContext.Visuelembase.VariableNames.AnimationMode;
 
         }
 

@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __Global;
             __Global = (__GlobalContext)GlobalContext;
-            if (!((ChangeFlags & __Global.Visuelembase.Dri.duv) == 0) & IsDirty)
+            if (!((ChangeFlags & __Global.Visuelembase.VariableNames.SizeOne) == 0) & IsDirty)
             {
                 FilledColorScheme __LOCAL__buffer = Buffer;
                 __Global.Visuelembase.jgm(Source, Target, ChangeFlags, __LOCAL__buffer, GlobalContext);
@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             FilledColorScheme __loc = new FilledColorScheme(GlobalContext);
             __loc.SecondaryColor = (long)(scheme.agp & 4294967295);
             __loc.PrimaryColor = (long)(scheme.qv & 4294967295);
-            if (!((ChangeFlags & __Global.Visuelembase.Dri.duv) == 0) & IsDirty)
+            if (!((ChangeFlags & __Global.Visuelembase.VariableNames.SizeOne) == 0) & IsDirty)
             {
                 FilledColorScheme __LOCAL__colors = __loc;
                 __Global.Visuelembase.jgm(Source, target, ChangeFlags, __LOCAL__colors, GlobalContext);

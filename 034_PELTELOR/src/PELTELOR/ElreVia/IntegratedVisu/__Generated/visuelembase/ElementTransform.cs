@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   VisuPoint offset = new VisuPoint(GlobalContext);
   VisuPoint center = new VisuPoint(GlobalContext);
   short index = (short)0;
-   if( (! (Effect.ahs == context.Visuelembase.Dri.duj))) { 
+   if( (! (Effect.ahs == context.Visuelembase.VariableNames.ScaleFactor))) { 
   index = (short)0; 
   for(; ! (index > (short)((short)(count - ((short)1)))); index = (short) (index + ((short)1))) { 
   points[(int)index] = context.Visuelembase.Cp(points[(int)index], origin, Effect.ahs, GlobalContext);

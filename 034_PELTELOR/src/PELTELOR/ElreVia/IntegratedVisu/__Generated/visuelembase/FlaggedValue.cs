@@ -101,16 +101,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool retVal = false;
             // The active branch needs both the duv flag and IsActive; otherwise only the dus flag
             // decides anything.
-            if ((((this.Flags & __GlobalContext.Visuelembase.Dri.duv)) != 0) 
+            if ((((this.Flags & __GlobalContext.Visuelembase.VariableNames.SizeOne)) != 0) 
                         && this.IsActive)
             {
-                if ((((this.Flags & __GlobalContext.Visuelembase.Dri.duu)) != 0))
+                if ((((this.Flags & __GlobalContext.Visuelembase.VariableNames.ModeTwoFiftySix)) != 0))
                 {
                     result.value = this.Source.ColorMaskLow;
                 }
                 // When duu is clear the caller's fallback is used, not DefaultValue, unlike
                 // Commit.
-                if ((((this.Flags & __GlobalContext.Visuelembase.Dri.duu)) == 0))
+                if ((((this.Flags & __GlobalContext.Visuelembase.VariableNames.ModeTwoFiftySix)) == 0))
                 {
                     result.value = fallback;
                 }
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             else
             {
                 // If neither branch sets result, it keeps whatever value the caller passed in.
-                if ((((this.Flags & __GlobalContext.Visuelembase.Dri.dus)) != 0))
+                if ((((this.Flags & __GlobalContext.Visuelembase.VariableNames.ModeSixteen)) != 0))
                 {
                     result.value = this.Source.ColorMaskHigh;
                 }
@@ -137,21 +137,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = 
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            if ((((this.Flags & __GlobalContext.Visuelembase.Dri.duv)) != 0) 
+            if ((((this.Flags & __GlobalContext.Visuelembase.VariableNames.SizeOne)) != 0) 
                         && this.IsActive)
             {
-                if ((((this.Flags & __GlobalContext.Visuelembase.Dri.duu)) != 0))
+                if ((((this.Flags & __GlobalContext.Visuelembase.VariableNames.ModeTwoFiftySix)) != 0))
                 {
                     this.OutputValue = this.Source.ColorMaskLow;
                 }
-                if ((((this.Flags & __GlobalContext.Visuelembase.Dri.duu)) == 0))
+                if ((((this.Flags & __GlobalContext.Visuelembase.VariableNames.ModeTwoFiftySix)) == 0))
                 {
                     this.OutputValue = this.DefaultValue;
                 }
             }
             else
             {
-                if ((((this.Flags & __GlobalContext.Visuelembase.Dri.dus)) != 0))
+                if ((((this.Flags & __GlobalContext.Visuelembase.VariableNames.ModeSixteen)) != 0))
                 {
                     this.OutputValue = this.Source.ColorMaskHigh;
                 }

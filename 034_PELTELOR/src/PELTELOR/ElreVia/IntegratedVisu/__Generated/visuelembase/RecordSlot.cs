@@ -100,11 +100,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = 
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.Dri.duz)) != 0))
+            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.VariableNames.LevelTwo)) != 0))
             {
                 this.Target.Font.FaceName.__MOVE(this.Source.FaceName);
             }
-            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.Dri.dvd)) != 0))
+            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.VariableNames.LevelThirtyTwo)) != 0))
             {
                 // The text colour follows the font colour only while the two are equal, so a text
                 // colour set separately is kept. This test must come before the font colour is
@@ -116,22 +116,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 }
                 this.Target.Font.Color = ((((long)(this.Source.Color))) & 4294967295);
             }
-            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.Dri.dvb)) != 0))
+            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.VariableNames.LevelEight)) != 0))
             {
                 this.Target.Font.Style = ((((long)(this.Source.Style))) & 4294967295);
             }
-            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.Dri.dva)) != 0))
+            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.VariableNames.LevelFour)) != 0))
             {
                 this.Target.Font.Height = this.Source.Height;
             }
-            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.Dri.dve)) != 0))
+            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.VariableNames.LevelSixtyFour)) != 0))
             {
                 this.Target.Style = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT((this.RawBits & this.LowBitMask));
                 this.Target.Size = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT((this.RawBits & this.HighBitMask));
             }
             // Checked last, so an explicit ColorValue overrides a text colour just taken from the
             // font colour in the same commit.
-            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.Dri.dvf)) != 0))
+            if ((((this.ChangeFlags & __GlobalContext.Visuelembase.VariableNames.SwitchOne)) != 0))
             {
                 this.Target.Color = ((((long)(this.ColorValue))) & 4294967295);
             }

@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       __GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
       this.offset = new Point2D(GlobalContext);
       this.scaleX = ((float)0.0);
-      this.scaleY = ((float)__globalcontext.Visuelembase.Dri.duk);
+      this.scaleY = ((float)__globalcontext.Visuelembase.VariableNames.LongFlagA);
       this.scaleZ = ((float)0.0);
     }
     

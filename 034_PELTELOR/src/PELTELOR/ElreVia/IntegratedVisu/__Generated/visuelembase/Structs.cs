@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Stringutils.gup(__globalContext.Visuelembase.Ear.guo.value, GlobalContext);
 				__globalContext.Visuelembase.Ear.eaq = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dxi.GetString(), false, GlobalContext);
 				__globalContext.Visuelembase.Ear.gut.OnCycle(GlobalContext);
-				__globalContext.Visuelembase.Ear.gxo = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dyi.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gxo = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.VariableNames.PaintDeactiveElementsGrayedOutKey.GetString(), false, GlobalContext);
 				__globalContext.Visuelembase.Ear.gxp = __globalContext.Visuelembase.Ct.bz.GetDintValue(__globalContext.Visuelembase.Dri.dwt.GetString(), 0, GlobalContext);
 				__globalContext.Visuelembase.Ear.gxq = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwu.GetString(), false, GlobalContext);
 				__globalContext.Visuelembase.Ear.gwy = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwv.GetString(), false, GlobalContext);

@@ -872,7 +872,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			System.UInt16 value = (System.UInt16)((System.UInt16)0);
 			// Only the low 16 bits of duf are used. A value of 74565 becomes 9029, so the index
 			// always lies in 0 to 65535.
-			value = (System.UInt16)(((System.UInt16)((System.UInt32)(context.Visuelembase.Dri.duf & 4294967295L))));
+			value = (System.UInt16)(((System.UInt16)((System.UInt32)(context.Visuelembase.VariableNames.BufferLevel & 4294967295L))));
 			index = (System.Int32)((System.Int32)(value & 65535));
 			return index;
 		}
@@ -926,7 +926,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			System.UInt16 value = (System.UInt16)((System.UInt16)0);
 			// Only the low 16 bits of dui are kept, the same way as in DriveIndexGroup, giving an
 			// index from 0 to 65535.
-			value = (System.UInt16)(((System.UInt16)((System.UInt32)(context.Visuelembase.Dri.dui & 4294967295L))));
+			value = (System.UInt16)(((System.UInt16)((System.UInt32)(context.Visuelembase.VariableNames.UpdateRateMs & 4294967295L))));
 			index = (System.Int32)((System.Int32)(value & 65535));
 			return index;
 		}

@@ -804,7 +804,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		}
 		if (!(((Object) (InnerFrame.OwnerFrame)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
-			InnerFrame.OwnerFrame.ChangeMask = lg.Visuelembase.Dri.dvl & ((int) (0xFFFF));
+			InnerFrame.OwnerFrame.ChangeMask = lg.Visuelembase.VariableNames.CodeTwo & ((int) (0xFFFF));
 			InnerFrame.OwnerFrame.Target = InnerFrame.Toggle;
 			InnerFrame.OwnerFrame.Commit( GlobalContext );
 			InnerFrame.Toggle = (ElementFlags2) InnerFrame.OwnerFrame.Target.__getDeepCopy( GlobalContext ); 

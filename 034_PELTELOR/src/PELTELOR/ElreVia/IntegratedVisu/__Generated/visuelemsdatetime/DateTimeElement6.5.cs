@@ -868,8 +868,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             RETVAL = (global::System.Int64) value;
             if ((((global::System.Int32) unit == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyTwo)
                  | ((global::System.Int32) unit == __CONTEXT.Visuelembase.VariableNames.ScalarCodeThirtyFive)
-                 | ((global::System.Int32) unit == __CONTEXT.Visuelembase.Dri.dxt)
-                 | ((global::System.Int32) unit == __CONTEXT.Visuelembase.Dri.dxv)))
+                 | ((global::System.Int32) unit == __CONTEXT.Visuelembase.VariableNames.TimeScalarCode)
+                 | ((global::System.Int32) unit == __CONTEXT.Visuelembase.VariableNames.DateTimeScalarCode)))
             {
                 // These styles get the raw value multiplied by 1e9. Other units pass through
                 // unchanged.

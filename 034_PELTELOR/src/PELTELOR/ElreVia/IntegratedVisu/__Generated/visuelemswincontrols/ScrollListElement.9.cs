@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	
 	        // This is captured before the source is rewritten below, because afterwards akl can no
 	        // longer be recognised.
-	        specialRelease = (evt.Source == context.Cmpvisuhandler.EventKind.akl) & (evt.Flags == context.Visuelembase.Dri.dvn);
+	        specialRelease = (evt.Source == context.Cmpvisuhandler.EventKind.akl) & (evt.Flags == context.Visuelembase.VariableNames.StepTwo);
 	        if (evt.Source == context.Cmpvisuhandler.EventKind.akl)
 	        {
 	            point.X = LastState.nnk;

@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             {
                 ogReturn = false;
             }
-            else if(visuEvent.Source == ocGlobalContext.Cmpvisuhandler.EventKind.akl & visuEvent.Flags == ocGlobalContext.Visuelembase.Dri.dvn)
+            else if(visuEvent.Source == ocGlobalContext.Cmpvisuhandler.EventKind.akl & visuEvent.Flags == ocGlobalContext.Visuelembase.VariableNames.StepTwo)
             {
                 ogReturn = false;
             }

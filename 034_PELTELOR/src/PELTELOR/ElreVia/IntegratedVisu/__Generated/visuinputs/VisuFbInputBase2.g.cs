@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 {
                     this.ExecuteMouseEnter(clientData, element, elementId, GlobalContext);
                 }
-                else if (visuEvent.Flags == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_DWORD(globals.Visuelembase.Dri.dvn))
+                else if (visuEvent.Flags == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_DWORD(globals.Visuelembase.VariableNames.StepTwo))
                 {
                     this.ExecuteMouseLeave(clientData, element, elementId, GlobalContext);
                 }
