@@ -419,8 +419,8 @@ namespace PELTELOR.ElreVia
                                 return __vo;
                             }
                             k = pip(otd.owz(GlobalContext), GlobalContext);
-                            l = k.Items[(int)(f.Visuelembase.E.apr)].vg;
-                            m = k.Items[(int)(f.Visuelembase.E.apu)].vg;
+                            l = k.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
+                            m = k.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg;
                             // The click's y must lie between the header's top (apr) and bottom
                             // (apu) edges; the header rectangle is taken at the first scrolled
                             // column.
@@ -554,14 +554,14 @@ namespace PELTELOR.ElreVia
                         {
                             // Raise the bottom edge by the scrollbar thickness; apt is set equal
                             // so both bottom corners agree.
-                            h.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(h.Items[(int)(f.Visuelembase.E.apu)].vg - otu(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.E.apt)].vg = h.Items[(int)(f.Visuelembase.E.apu)].vg;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg;
                         }
                         if (iza(GlobalContext))
                         {
                             // Push the top edge down by one row height to leave out the header.
-                            h.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vg + ott(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.E.aps)].vg = h.Items[(int)(f.Visuelembase.E.apr)].vg;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + ott(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
                         }
                         i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
                         ami.GlobalData.bx.tf(i, GlobalContext);
@@ -822,8 +822,8 @@ namespace PELTELOR.ElreVia
                                         l = (short)(l - 1);
                                     }
                                     m = pkx(k, (short)(fzt.iqo + l), GlobalContext);
-                                    n.TopLeft = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
-                                    n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
+                                    n.TopLeft = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
+                                    n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
                                     f.Visuelembase.Bq(ami, uy, n, j, j, (short)(adc + 1), GlobalContext);
                                     q = (long)(uint)(f.Visuelembase.Cv.aay);
                                 }
@@ -1224,10 +1224,10 @@ namespace PELTELOR.ElreVia
                                                     if (((fzt.oud == k) & pbk(GlobalContext)))
                                                     {
                                                         n = (visuelembase.ChildSlots)m.__getDeepCopy(GlobalContext);
-                                                        n.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(n.Items[(int)(f.Visuelembase.E.apr)].vg + 1);
-                                                        n.Items[(int)(f.Visuelembase.E.aps)].vg = (short)(n.Items[(int)(f.Visuelembase.E.aps)].vg + 1);
-                                                        n.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(n.Items[(int)(f.Visuelembase.E.apu)].vg - 1);
-                                                        n.Items[(int)(f.Visuelembase.E.apt)].vg = (short)(n.Items[(int)(f.Visuelembase.E.apt)].vg - 1);
+                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + 1);
+                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg + 1);
+                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - 1);
+                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg - 1);
                                                         ami.GlobalData.ahg.rv(n, (short)0, gcj.owg(GlobalContext), s, ami, ami.PaintBuffer, GlobalContext);
                                                     }
                                                     i = pjr(k, j, o, q, GlobalContext);
@@ -1407,7 +1407,7 @@ namespace PELTELOR.ElreVia
                         short k = (short)0;
                         short l = (short)0;
                         short m = (short)0;
-                        k = (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - amh.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                        k = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
                         if (jal(GlobalContext))
                         {
                             k = (short)(k - izp(GlobalContext));
@@ -1591,14 +1591,14 @@ namespace PELTELOR.ElreVia
                         // right and bottom, used for the placeholder fill when the element is too
                         // small (iri).
                         iog = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
-                        iog.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(iog.Items[(int)(f.Visuelembase.E.apr)].vf + 1);
-                        iog.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(iog.Items[(int)(f.Visuelembase.E.apr)].vg + 1);
-                        iog.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(iog.Items[(int)(f.Visuelembase.E.aps)].vf - 2);
-                        iog.Items[(int)(f.Visuelembase.E.aps)].vg = (short)(iog.Items[(int)(f.Visuelembase.E.aps)].vg + 1);
-                        iog.Items[(int)(f.Visuelembase.E.apt)].vf = (short)(iog.Items[(int)(f.Visuelembase.E.apt)].vf - 2);
-                        iog.Items[(int)(f.Visuelembase.E.apt)].vg = (short)(iog.Items[(int)(f.Visuelembase.E.apt)].vg - 2);
-                        iog.Items[(int)(f.Visuelembase.E.apu)].vf = (short)(iog.Items[(int)(f.Visuelembase.E.apu)].vf + 1);
-                        iog.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(iog.Items[(int)(f.Visuelembase.E.apu)].vg - 2);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + 1);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + 1);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - 2);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg + 1);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf - 2);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg - 2);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf + 1);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - 2);
                         otd.ovq = gcj;
                         otd.Initialize(amm, GlobalContext);
                         otd.amm = amm;
@@ -1866,7 +1866,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.Ds pgk = new visuelembase.Ds(GlobalContext);
                         if (!f.Visuelembase.Ct.zl)
                         {
-                            k = (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - amh.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                            k = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
                             if (jal(GlobalContext))
                             {
                                 k = (short)(k - izp(GlobalContext));
@@ -2178,12 +2178,12 @@ namespace PELTELOR.ElreVia
                                     {
                                         j = pkx(l, (short)0, GlobalContext);
                                         i = (visuelembase.ChildSlots)j.__getDeepCopy(GlobalContext);
-                                        i.Items[(int)(f.Visuelembase.E.aps)].vf = amh.ahu[(int)(f.Visuelembase.E.aps)].vf;
-                                        i.Items[(int)(f.Visuelembase.E.apt)].vf = amh.ahu[(int)(f.Visuelembase.E.apt)].vf;
+                                        i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
+                                        i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf;
                                         if (otd.oxf(GlobalContext))
                                         {
-                                            i.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(i.Items[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
-                                            i.Items[(int)(f.Visuelembase.E.apt)].vf = i.Items[(int)(f.Visuelembase.E.aps)].vf;
+                                            i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - otu(GlobalContext));
+                                            i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
                                         }
                                         k = f.Visuelembase.Cg(ami.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
                                         ami.GlobalData.bx.tf(k, GlobalContext);
@@ -2255,11 +2255,11 @@ namespace PELTELOR.ElreVia
                                 return ;
                             }
                             wa = (long)((uint)(gcj.koc(GlobalContext)));
-                            qd.gdi(bg, ami, amh.ahu[(int)(f.Visuelembase.E.aps)].vf, amh.ahu[(int)(f.Visuelembase.E.aps)].vg, amh.ahu[(int)(f.Visuelembase.E.apt)].vg, wa, GlobalContext);
-                            qd.gdj(bg, ami, amh.ahu[(int)(f.Visuelembase.E.apu)].vg, amh.ahu[(int)(f.Visuelembase.E.apu)].vf, amh.ahu[(int)(f.Visuelembase.E.apt)].vf, wa, GlobalContext);
+                            qd.gdi(bg, ami, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg, amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg, wa, GlobalContext);
+                            qd.gdj(bg, ami, amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg, amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf, amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf, wa, GlobalContext);
                             wa = (long)((uint)(gcj.koa(GlobalContext)));
-                            qd.gdi(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - 1), (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.E.apt)].vg - 1), wa, GlobalContext);
-                            qd.gdj(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.E.apu)].vg - 1), (short)(amh.ahu[(int)(f.Visuelembase.E.apu)].vf + 1), amh.ahu[(int)(f.Visuelembase.E.apt)].vf, wa, GlobalContext);
+                            qd.gdi(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg - 1), wa, GlobalContext);
+                            qd.gdj(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf + 1), amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf, wa, GlobalContext);
                         }
                         else
                         {
@@ -2269,12 +2269,12 @@ namespace PELTELOR.ElreVia
                                 return ;
                             }
                             wa = (long)((uint)(gcj.knv(GlobalContext)));
-                            qd.gdj(bg, ami, amh.ahu[(int)(f.Visuelembase.E.apr)].vg, amh.ahu[(int)(f.Visuelembase.E.apr)].vf, amh.ahu[(int)(f.Visuelembase.E.aps)].vf, wa, GlobalContext);
-                            qd.gdi(bg, ami, amh.ahu[(int)(f.Visuelembase.E.apr)].vf, amh.ahu[(int)(f.Visuelembase.E.apr)].vg, amh.ahu[(int)(f.Visuelembase.E.apu)].vg, wa, GlobalContext);
+                            qd.gdj(bg, ami, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf, wa, GlobalContext);
+                            qd.gdi(bg, ami, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg, amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg, wa, GlobalContext);
                         }
                         wa = (long)((uint)(gcj.kof(GlobalContext)));
-                        qd.gdj(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vf + 1), (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - 1), wa, GlobalContext);
-                        qd.gdi(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vf + 1), (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.E.apu)].vg - 1), wa, GlobalContext);
+                        qd.gdj(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - 1), wa, GlobalContext);
+                        qd.gdi(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - 1), wa, GlobalContext);
                     }
                     
                     /// <summary>
@@ -2307,7 +2307,7 @@ namespace PELTELOR.ElreVia
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         int __vo = (int)0;
                         short wj = (short)0;
-                        wj = (short)(amh.ahu[(int)(f.Visuelembase.E.apu)].vg - amh.ahu[(int)(f.Visuelembase.E.apr)].vg);
+                        wj = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
                         ozz = (short)(wj / ott(GlobalContext));
                         if (wj % ott(GlobalContext) != 0)
                         {
@@ -2533,8 +2533,8 @@ namespace PELTELOR.ElreVia
                             {
                                 l = jaf(k, j, GlobalContext);
                                 m = pkx(j, (short)(fzt.iqo + k), GlobalContext);
-                                n.TopLeft = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
-                                n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
+                                n.TopLeft = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
+                                n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
                             }
                             uy.afq = this;
                             f.Visuelembase.Bq(ami, uy, n, l, l, (short)(adc + 1), GlobalContext);
@@ -2854,7 +2854,7 @@ namespace PELTELOR.ElreVia
                         short k = (short)0;
                         short l = (short)0;
                         short m = (short)0;
-                        k = (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - amh.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                        k = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
                         if (jal(GlobalContext))
                         {
                             k = (short)(k - izp(GlobalContext));
@@ -3024,8 +3024,8 @@ namespace PELTELOR.ElreVia
                         if (f.Visuelembase.Ct.zl)
                         {
                             wn = ami.GlobalData.ahg.re(iog, GlobalContext);
-                            r.BottomRight = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
-                            r.TopLeft = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
+                            r.BottomRight = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
+                            r.TopLeft = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
                             // These two assignments leave r unchanged.
                             r.BottomRight.X = r.BottomRight.X;
                             r.BottomRight.Y = r.BottomRight.Y;
@@ -3179,17 +3179,17 @@ namespace PELTELOR.ElreVia
                         }
                         if (pgl != 2)
                         {
-                            pjc = (short)(pgk.Items[(int)(f.Visuelembase.E.aps)].vf - pgk.Items[(int)(f.Visuelembase.E.apr)].vf - ott(GlobalContext));
+                            pjc = (short)(pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf - ott(GlobalContext));
                             xw[0].X = (short)(xw[0].X + pjc);
                             xw[1].X = (short)(xw[1].X + pjc);
                             xw[2].X = (short)(xw[2].X + pjc);
                         }
-                        xw[0].X = (short)(xw[0].X + pgk.Items[(int)(f.Visuelembase.E.apr)].vf);
-                        xw[1].X = (short)(xw[1].X + pgk.Items[(int)(f.Visuelembase.E.apr)].vf);
-                        xw[2].X = (short)(xw[2].X + pgk.Items[(int)(f.Visuelembase.E.apr)].vf);
-                        xw[0].Y = (short)(xw[0].Y + pgk.Items[(int)(f.Visuelembase.E.apr)].vg);
-                        xw[1].Y = (short)(xw[1].Y + pgk.Items[(int)(f.Visuelembase.E.apr)].vg);
-                        xw[2].Y = (short)(xw[2].Y + pgk.Items[(int)(f.Visuelembase.E.apr)].vg);
+                        xw[0].X = (short)(xw[0].X + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
+                        xw[1].X = (short)(xw[1].X + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
+                        xw[2].X = (short)(xw[2].X + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
+                        xw[0].Y = (short)(xw[0].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
+                        xw[1].Y = (short)(xw[1].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
+                        xw[2].Y = (short)(xw[2].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
                         ami.GlobalData.ahg.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
                     }
                     
@@ -3241,9 +3241,9 @@ namespace PELTELOR.ElreVia
                         {
                             nej.ahd = (long)((uint)(f.Visuelembase.E.aqa));
                             wn = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
-                            ky = (short)(wn.Items[(int)(f.Visuelembase.E.apu)].vg - wn.Items[(int)(f.Visuelembase.E.apr)].vg);
-                            wn.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(wn.Items[(int)(f.Visuelembase.E.apr)].vg + ky / 2);
-                            wn.Items[(int)(f.Visuelembase.E.aps)].vg = wn.Items[(int)(f.Visuelembase.E.apr)].vg;
+                            ky = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
+                            wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + ky / 2);
+                            wn.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
                             ami.GlobalData.ahg.DrawText(wn, nej, ((__IecString)nei).value, false, 1, ami, ami.PaintBuffer, GlobalContext);
                         }
                     }
@@ -3656,7 +3656,7 @@ namespace PELTELOR.ElreVia
                         short m = (short)0;
                         if ((fck == f.Cmpvisuhandler.EventKind.akg))
                         {
-                            j = (short)(jfj.Y - amh.ahu[(int)(f.Visuelembase.E.apr)].vg);
+                            j = (short)(jfj.Y - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
                             if (iza(GlobalContext))
                             {
                                 j = (short)(j - ott(GlobalContext));
@@ -3801,7 +3801,7 @@ namespace PELTELOR.ElreVia
                             {
                                 l = izp(GlobalContext);
                             }
-                            n = (short)(amh.ahu[(int)(f.Visuelembase.E.aps)].vf - amh.ahu[(int)(f.Visuelembase.E.apr)].vf);
+                            n = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
                             if (otd.oxf(GlobalContext))
                             {
                                 n = (short)(n - otu(GlobalContext));
@@ -3848,21 +3848,21 @@ namespace PELTELOR.ElreVia
                         h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
                         if (otd.oxb(GlobalContext))
                         {
-                            h.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(h.Items[(int)(f.Visuelembase.E.apu)].vg - otu(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.E.apt)].vg = h.Items[(int)(f.Visuelembase.E.apu)].vg;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg;
                         }
                         if (otd.oxf(GlobalContext))
                         {
-                            h.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(h.Items[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.E.apt)].vf = h.Items[(int)(f.Visuelembase.E.aps)].vf;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
                         }
                         if (jal(GlobalContext))
                         {
-                            h.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.E.apu)].vf = h.Items[(int)(f.Visuelembase.E.apr)].vf;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + izp(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
                         }
-                        h.Items[(int)(f.Visuelembase.E.apr)].vg = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vg + ott(GlobalContext));
-                        h.Items[(int)(f.Visuelembase.E.aps)].vg = h.Items[(int)(f.Visuelembase.E.apr)].vg;
+                        h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + ott(GlobalContext));
+                        h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
                         i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
                         ami.GlobalData.bx.tf(i, GlobalContext);
                         j = otd.owz(GlobalContext);
@@ -3881,8 +3881,8 @@ namespace PELTELOR.ElreVia
                         if (jal(GlobalContext))
                         {
                             h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
-                            h.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.E.apt)].vf = h.Items[(int)(f.Visuelembase.E.aps)].vf;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + izp(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
                             i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
                             ami.GlobalData.bx.tf(i, GlobalContext);
                         }
@@ -4027,7 +4027,7 @@ namespace PELTELOR.ElreVia
                     public virtual void pkz(short ixb, visuelembase.ChildSlots pdo, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        long di = f.Visuelembase.E.yb | f.Visuelembase.E.xx;
+                        long di = f.Visuelembase.Constants2.TwoLong | f.Visuelembase.Constants2.Mask4096;
                         visuelembase.Ej pdp = new visuelembase.Ej(GlobalContext);
                         visuelembase.ChildSlots gcq = new visuelembase.ChildSlots(GlobalContext);
                         short s = (short)0;
@@ -4042,21 +4042,21 @@ namespace PELTELOR.ElreVia
                                     f.Visuelembase.Bi(gcq, 1, 1, 0, 0, GlobalContext);
                                     if (jfo(ixb, GlobalContext) == 1)
                                     {
-                                        s = (short)(gcq.Items[(int)(f.Visuelembase.E.apr)].vf + (gcq.Items[(int)(f.Visuelembase.E.aps)].vf - gcq.Items[(int)(f.Visuelembase.E.apr)].vf) / 2);
-                                        t = System.Math.Max((short)(s - ott(GlobalContext) / 2), gcq.Items[(int)(f.Visuelembase.E.apr)].vf);
-                                        gcq.Items[(int)(f.Visuelembase.E.apr)].vf = t;
-                                        gcq.Items[(int)(f.Visuelembase.E.apu)].vf = t;
-                                        t = System.Math.Min((short)(s + ott(GlobalContext) / 2), gcq.Items[(int)(f.Visuelembase.E.aps)].vf);
-                                        gcq.Items[(int)(f.Visuelembase.E.aps)].vf = t;
-                                        gcq.Items[(int)(f.Visuelembase.E.apt)].vf = t;
+                                        s = (short)(gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + (gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf) / 2);
+                                        t = System.Math.Max((short)(s - ott(GlobalContext) / 2), gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = t;
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = t;
+                                        t = System.Math.Min((short)(s + ott(GlobalContext) / 2), gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf);
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = t;
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = t;
                                     }
                                     else if (jfo(ixb, GlobalContext) == 0)
                                     {
                                     }
                                     else if (jfo(ixb, GlobalContext) == 2)
                                     {
-                                        gcq.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(gcq.Items[(int)(f.Visuelembase.E.aps)].vf - ott(GlobalContext));
-                                        gcq.Items[(int)(f.Visuelembase.E.apu)].vf = gcq.Items[(int)(f.Visuelembase.E.apr)].vf;
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - ott(GlobalContext));
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
                                     }
                                     else
                                     {
@@ -4064,7 +4064,7 @@ namespace PELTELOR.ElreVia
                                     di = (long)((uint)(di | f.Visuelembase.E.bbd)) & (long)0xffffffff;
                                     if (bff.opz.oqg)
                                     {
-                                        di = (long)((uint)(di | f.Visuelembase.E.yc)) & (long)0xffffffff;
+                                        di = (long)((uint)(di | f.Visuelembase.Constants2.FourLong)) & (long)0xffffffff;
                                     }
                                     ami.GlobalData.ahg.rx(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.opz.oqf), gcq, di, pdp, (long)0, bff.opz.oqh, ami, ami.PaintBuffer, GlobalContext);
                                 }
@@ -4086,13 +4086,13 @@ namespace PELTELOR.ElreVia
                         h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
                         if (otd.oxf(GlobalContext))
                         {
-                            h.Items[(int)(f.Visuelembase.E.aps)].vf = (short)(h.Items[(int)(f.Visuelembase.E.aps)].vf - otu(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.E.apt)].vf = h.Items[(int)(f.Visuelembase.E.aps)].vf;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
                         }
                         if (jal(GlobalContext))
                         {
-                            h.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(h.Items[(int)(f.Visuelembase.E.apr)].vf + izp(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.E.apu)].vf = h.Items[(int)(f.Visuelembase.E.apr)].vf;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + izp(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
                         }
                         i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
                         ami.GlobalData.bx.tf(i, GlobalContext);
@@ -4147,12 +4147,12 @@ namespace PELTELOR.ElreVia
                                     {
                                         h = pkx(k, (short)0, GlobalContext);
                                         j = (visuelembase.ChildSlots)h.__getDeepCopy(GlobalContext);
-                                        j.Items[(int)(f.Visuelembase.E.aps)].vf = j.Items[(int)(f.Visuelembase.E.apr)].vf;
-                                        j.Items[(int)(f.Visuelembase.E.apt)].vf = j.Items[(int)(f.Visuelembase.E.apu)].vf;
-                                        j.Items[(int)(f.Visuelembase.E.apr)].vf = (short)(amh.ahu[(int)(f.Visuelembase.E.apr)].vf + 1);
-                                        j.Items[(int)(f.Visuelembase.E.apu)].vf = j.Items[(int)(f.Visuelembase.E.apr)].vf;
-                                        j.Items[(int)(f.Visuelembase.E.apu)].vg = (short)(j.Items[(int)(f.Visuelembase.E.apu)].vg + 1);
-                                        j.Items[(int)(f.Visuelembase.E.apt)].vg = (short)(j.Items[(int)(f.Visuelembase.E.apt)].vg + 1);
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = j.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf;
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + 1);
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = j.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg + 1);
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = (short)(j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg + 1);
                                         pgt = (visuelembase.Ds)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
                                         if ((isr == 8))
                                         {

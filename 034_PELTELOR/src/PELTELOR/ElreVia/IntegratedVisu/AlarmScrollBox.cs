@@ -257,7 +257,7 @@ namespace __Generated.visuelemsalarm
             int newoffset = 0;
             int newfirstrowpixel = 0;
             short step = 0;
-            ixtotal = (int) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.aps].X - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apr].X);
+            ixtotal = (int) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].X - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].X);
             if( this.Rows.IsSelectable( GlobalContext ) ) {
                 ixtotal = ixtotal - this.Rows.GetSortOrder( GlobalContext );
             }
@@ -409,7 +409,7 @@ namespace __Generated.visuelemsalarm
             if( this.Rows.IsFiltered( GlobalContext ) ) {
                 rowCount = (int) (rowCount + 1);
             }
-            ysize = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apu].Y - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apr].Y);
+            ysize = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].Y);
             // A visible column bar takes its thickness (GetAlarmCount) from the height available
             // for rows. For this reason UpdateColumnScrollBarVisibility must already have run.
             if( this.ColumnScrollBarVisible ) {
@@ -481,8 +481,8 @@ namespace __Generated.visuelemsalarm
                     // Separator lines are drawn only for line modes 0 and 8.
                     if( linemode == 0 | linemode == 8 ) {
                         colors.PrimaryColor = this.ValueSource.GetFinalValue( GlobalContext ) & 4294967295;
-                        p1 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.aps].__getDeepCopy( GlobalContext );
-                        p2 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.aps].__getDeepCopy( GlobalContext );
+                        p1 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].__getDeepCopy( GlobalContext );
+                        p2 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].__getDeepCopy( GlobalContext );
                         // The line runs along the top edge of the row bar, one pixel below the
                         // content corner. It reaches back from that corner by the width of the bar
                         // (GetAlarmCount).
@@ -496,8 +496,8 @@ namespace __Generated.visuelemsalarm
                     this.ColumnScrollBar.Paint( handle, GlobalContext );
                     if( linemode == 0 | linemode == 8 ) {
                         colors.PrimaryColor = this.ValueSource.GetFinalValue( GlobalContext ) & 4294967295;
-                        p1 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apu].__getDeepCopy( GlobalContext );
-                        p2 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apu].__getDeepCopy( GlobalContext );
+                        p1 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy( GlobalContext );
+                        p2 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy( GlobalContext );
                         // The line runs along the left edge of the column bar, one pixel right of
                         // the corner, and reaches up by the height of the bar.
                         p2.Y = (short) (p2.Y - this.Rows.GetAlarmCount( GlobalContext ));
@@ -785,7 +785,7 @@ namespace __Generated.visuelemsalarm
             if( this.Rows.IsSelectable( GlobalContext ) ) {
                 rowsum = (short) (rowsum + this.Rows.GetSortOrder( GlobalContext ));
             }
-            sizex = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.aps].X - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apr].X);
+            sizex = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].X - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].X);
             if( this.RowScrollBarVisible ) {
                 sizex = (short) (sizex - this.Rows.GetAlarmCount( GlobalContext ));
             }
@@ -837,20 +837,20 @@ namespace __Generated.visuelemsalarm
             __GlobalContext __ctxt = (__GlobalContext)GlobalContext;
             if( this.ColumnScrollBarVisible & this.RowScrollBarVisible ) {
                 this.FocusRectangle = (ChildSlots)this.ContentRectangle.__getDeepCopy( GlobalContext );
-                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apr].X = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.aps].X - this.Rows.GetAlarmCount( GlobalContext ) - 2);
-                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apr].Y = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apu].Y - this.Rows.GetAlarmCount( GlobalContext ) - 2);
-                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apu].X = this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apr].X;
-                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apu].Y = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apu].Y - 1);
-                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.aps].X = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.aps].X - 1);
-                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.aps].Y = this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apr].Y;
-                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apt].X = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apt].X - 1);
-                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apt].Y = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.E.apt].Y - 1);
+                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].X = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].X - this.Rows.GetAlarmCount( GlobalContext ) - 2);
+                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].Y = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.Rows.GetAlarmCount( GlobalContext ) - 2);
+                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X = this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].X;
+                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
+                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].X = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].X - 1);
+                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].Y = this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].Y;
+                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomRight].X = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomRight].X - 1);
+                this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomRight].Y = (short) (this.FocusRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomRight].Y - 1);
             } // if
             if( IsVisible( GlobalContext ) ) {
                 if( this.RowScrollBarVisible ) {
-                    this.RowScrollBar.amg.vf = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.aps].X - this.Rows.GetAlarmCount( GlobalContext ) - 1);
-                    this.RowScrollBar.amg.vg = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.aps].Y + 1);
-                    this.RowScrollBar.amg.ud = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apu].Y - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apr].Y - 3);
+                    this.RowScrollBar.amg.vf = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].X - this.Rows.GetAlarmCount( GlobalContext ) - 1);
+                    this.RowScrollBar.amg.vg = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].Y + 1);
+                    this.RowScrollBar.amg.ud = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].Y - 3);
                     if( this.ColumnScrollBarVisible ) {
                         this.RowScrollBar.amg.ud = (short) (this.RowScrollBar.amg.ud - this.Rows.GetAlarmCount( GlobalContext ));
                     } // if
@@ -860,10 +860,10 @@ namespace __Generated.visuelemsalarm
                     this.RowScrollBar.Initialize( this.Visualisation, GlobalContext );
                 } // if
                 if( this.ColumnScrollBarVisible ) {
-                    this.ColumnScrollBar.amg.vf = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apu].X + 1);
-                    this.ColumnScrollBar.amg.vg = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apu].Y - this.Rows.GetAlarmCount( GlobalContext ) - 1);
+                    this.ColumnScrollBar.amg.vf = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X + 1);
+                    this.ColumnScrollBar.amg.vg = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.Rows.GetAlarmCount( GlobalContext ) - 1);
                     this.ColumnScrollBar.amg.ud = this.Rows.GetAlarmCount( GlobalContext );
-                    this.ColumnScrollBar.amg.uc = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apt].X - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apu].X - 3);
+                    this.ColumnScrollBar.amg.uc = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomRight].X - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].X - 3);
                     if( this.RowScrollBarVisible ) {
                         this.ColumnScrollBar.amg.uc = (short) (this.ColumnScrollBar.amg.uc - this.Rows.GetAlarmCount( GlobalContext ));
                     } // if
@@ -951,7 +951,7 @@ namespace __Generated.visuelemsalarm
             if( this.Rows.GetFirstVisibleRow( GlobalContext ) == 0 ) {
                 this.Rows.TrySelectRow( 1, GlobalContext );
             }
-            cexpr = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apu].Y - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.E.apr].Y);
+            cexpr = (short) (this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].Y - this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopLeft].Y);
             if( this.Rows.IsFiltered( GlobalContext ) ) {
                 cexpr = (short) (cexpr - this.Rows.GetLastRow( GlobalContext ));
             }

@@ -141,11 +141,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 bool result=default(bool);
                 
                 // Returns false without writing handler when element equals Constants.yd.
-                if (((object)element == context.Visuelembase.Constants.yd)) {
+                if (((object)element == context.Visuelembase.Constants2.NullObject)) {
                     return result;
                 }
                 
-                if (((object)element.GetClientData(GlobalContext) == context.Visuelembase.Constants.yd)) {
+                if (((object)element.GetClientData(GlobalContext) == context.Visuelembase.Constants2.NullObject)) {
                     return result;
                 }
                 // The as cast yields null for elements that do not implement ILayoutHandler;
@@ -536,12 +536,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     return result;
                 }
                 // gje sees the event before yh is stripped, with the modifiers as delivered.
-                if (((object)context.Visuelembase.DebugFlags.gjd != context.Visuelembase.Constants.yd)) {
+                if (((object)context.Visuelembase.DebugFlags.gjd != context.Visuelembase.Constants2.NullObject)) {
                     context.Visuelembase.DebugFlags.gjd.gje(keyEvent, clientData, GlobalContext);
                 }
                 // Returns false when afe.afq differs from Constants.yd and afe.afw is set; no keys
                 // are processed then.
-                if ((((object)clientData.InputData.afe.afq != context.Visuelembase.Constants.yd) 
+                if ((((object)clientData.InputData.afe.afq != context.Visuelembase.Constants2.NullObject) 
                             & clientData.InputData.afe.afw)) {
                     return result;
                 }
@@ -557,10 +557,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // below see the event without yh; modifierRemoved then makes the code-9 calls pass
                 // cwf instead of aaw. No path below returns before the bits are put back at the
                 // end.
-                if ((((keyEvent.afg & context.Visuelembase.Constants.yh) != 0) 
+                if ((((keyEvent.afg & context.Visuelembase.Constants2.DefaultFour) != 0) 
                             & (keyEvent.Flags == 9))) {
                     modifierRemoved = true;
-                    keyEvent.afg = (keyEvent.afg & ~context.Visuelembase.Constants.yh);
+                    keyEvent.afg = (keyEvent.afg & ~context.Visuelembase.Constants2.DefaultFour);
                 }
                 // Only an akm event with code 9 and afg 0 (after yh was stripped) sets agk.cub;
                 // the akm branch below does not act on code 9 itself.
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // afg must equal yf exactly after yh was stripped, so yf together with yh
                         // matches but yf with any other bit does not. This path neither checks nor
                         // clears cub.
-                        if ((keyEvent.afg == context.Visuelembase.Constants.yf)
+                        if ((keyEvent.afg == context.Visuelembase.Constants2.DefaultOne)
                                     && ((keyEvent.Flags == 9)))  {
                             context.Visuelembase.Actions.aac.ads(clientData, context.Visuelembase.Codes.aan, (modifierRemoved ? context.Visuelembase.Codes.cwf : context.Visuelembase.Codes.aaw), GlobalContext);
                             handled = true;
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // Puts the yh bits back so the caller's keyEvent keeps its modifiers after the
                 // checks above saw them cleared.
                 if (modifierRemoved) {
-                    keyEvent.afg = (keyEvent.afg | context.Visuelembase.Constants.yh);
+                    keyEvent.afg = (keyEvent.afg | context.Visuelembase.Constants2.DefaultFour);
                 }
                 result = handled;
                 return result;

@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// When agc equals yd, the empty 255-character result is returned without reading
 				// the event.
-				if (elementEvent.agc == ctxt.Visuelembase.Constants.yd)
+				if (elementEvent.agc == ctxt.Visuelembase.Constants2.NullObject)
 				{
 					return Visu_ElementEditResult;
 				}
@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__Generated.visuelembase.LayoutState tWSTRING_InputResult = new __Generated.visuelembase.LayoutState(GlobalContext);
 				short i = (short) (0);
 				
-				if (elementEvent.agc == ctxt.Visuelembase.Constants.yd)
+				if (elementEvent.agc == ctxt.Visuelembase.Constants2.NullObject)
 				{
 					return Visu_ElementEditResult;
 				}
@@ -380,10 +380,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// A parent that is not a Ctt, or that has no cpy child, yields false.
 				visublas = (object) parent as __Generated.visuelembase.Ctt;
-				if (!((object) visublas == ctxt.Visuelembase.Constants.yd))
+				if (!((object) visublas == ctxt.Visuelembase.Constants2.NullObject))
 				{
 					rpVkVisuchild = ((__Generated.visuelembase.Cpq) visublas).cpy(GlobalContext);
-					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants.yd))
+					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants2.NullObject))
 					{
 						Visu_HandleEventFromChild = visublas.bbl(elementEvent, GlobalContext);
 					}
@@ -427,10 +427,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// A parent that is not a Ctt, or that has no cpy child, yields false.
 				visublas = (object) parent as __Generated.visuelembase.Ctt;
-				if (!((object) visublas == ctxt.Visuelembase.Constants.yd))
+				if (!((object) visublas == ctxt.Visuelembase.Constants2.NullObject))
 				{
 					rpVkVisuchild = ((__Generated.visuelembase.Cpq) visublas).cpy(GlobalContext);
-					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants.yd))
+					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants2.NullObject))
 					{
 						Visu_ExecuteUserActions = ((__Generated.visuelembase.Cpq) visublas).cpz(rpVkVisuchild, GlobalContext);
 					}
@@ -496,27 +496,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					ctxt.Visuelembase.HandleClientSizeEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chf)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code521)
 				{
 					ctxt.Visuelembase.HandleSetFocusEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chg)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code528)
 				{
 					ctxt.Visuelembase.HandleKillFocusEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chh)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code529)
 				{
 					ctxt.Visuelembase.HandleMouseEnterEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chi)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code530)
 				{
 					ctxt.Visuelembase.HandleMouseLeaveEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chj)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code531)
 				{
 					ctxt.Visuelembase.HandleMouseMoveEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;

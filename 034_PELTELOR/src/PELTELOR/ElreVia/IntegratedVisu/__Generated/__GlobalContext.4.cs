@@ -344,16 +344,16 @@ return Mpi_INT;
 					// example, vi 3 gives dd 2 and parity 0; vi 4 gives dd 2 and parity 1, so the
 					// edges that lose move by 3. Even vi 0, which xhj 5 also forces, still moves
 					// those edges by 1.
-					if ( ( ( ( (((object)og ) != (__globalContext.Visuelembase.Constants.yd)) )  ? 0x0001 : 0x0000 )   ) == 0x0001 )
+					if ( ( ( ( (((object)og ) != (__globalContext.Visuelembase.Constants2.NullObject)) )  ? 0x0001 : 0x0000 )   ) == 0x0001 )
 					{
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].X = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].X) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].Y = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apr)].Y) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].X = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].X) - dd )  - parity ) ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].Y = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.aps)].Y) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].X = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].X) - dd )  - parity ) ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].Y = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apt)].Y) - dd )  - parity ) ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].X = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].X) + dd ) );
-						(og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].Y = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants.apu)].Y) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].X = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].X) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].Y = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].Y) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].Y = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].Y) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].Y = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].Y) - dd )  - parity ) ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].X = ( (short) ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].X) + dd ) );
+						(og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].Y = ( (short) ( ( ( ((og).Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].Y) - dd )  - parity ) ) );
 					}
 									}
 									/// <summary>
@@ -454,7 +454,7 @@ return Mpi_INT;
 					// ane was cut to its low 32 bits and used for both agp and qv. pmg was stored
 					// as its 32-bit pattern, so -1 becomes 0xFFFFFFFF.
 					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
-					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants.yd )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
+					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
 						Mpi_BOOL = ( ( ( ( ( ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).qx((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueRow)(g), 1, (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams)(lineParams), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams)(fillParams), ((System.Boolean)(xhd)), false, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext) )  ? 0x0001 : 0x0000 )   ) == 0x0001) );
 					}
@@ -488,7 +488,7 @@ return Mpi_INT;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase paletteEntry = null;
 					global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable(GlobalContext);;
 					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
-					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants.yd )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
+					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
 						(__globalContext.Visuelembase).Cq(xhv.TopLeft, xhv.BottomRight, rect, GlobalContext);
 						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext);
@@ -530,10 +530,10 @@ return Mpi_INT;
 					}
 					else
 					{
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).X = ((System.Int16)(((rd.TopLeft).X))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).Y = ((System.Int16)(((rd.TopLeft).Y))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).X = ((System.Int16)(( ( ((rd.TopLeft).X))   + cyTriangle ) )) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).Y = ((System.Int16)(( ( ((rd.TopLeft).Y))   + cxTriangle ) )) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).X = ((System.Int16)(((rd.TopLeft).X))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).Y = ((System.Int16)(((rd.TopLeft).Y))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X = ((System.Int16)(( ( ((rd.TopLeft).X))   + cyTriangle ) )) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y = ((System.Int16)(( ( ((rd.TopLeft).Y))   + cxTriangle ) )) ;
 						// Here apt holds vn plus each span, which is one past vo when vo is the
 						// larger corner. For example, vn (10,20) and vo (19,29) give spans of 10
 						// and 10, so apt is (20,30). A solid fill (cbt 1) pulls apt back to
@@ -543,15 +543,15 @@ return Mpi_INT;
 						// remaining corners from apr and apt.
 						if ( ( ( ( ( ( cbt == 1 )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 						{
-							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).X = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).X)   -  1 ) )) ;
-							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).Y = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).Y)   -  1 ) )) ;
+							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X)   -  1 ) )) ;
+							(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y = ((System.Int16)(( ((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y)   -  1 ) )) ;
 						}
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.aps)]).X = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).X))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.aps)]).Y = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).Y))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apu)]).X = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apr)]).X))) ;
-						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apu)]).Y = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants.apt)]).Y))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)]).X = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).X))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)]).Y = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).Y))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)]).X = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)]).X))) ;
+						(pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)]).Y = ((System.Int16)(((pWindowRect.Slots[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)]).Y))) ;
 						paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
-						if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants.yd )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
+						if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 						{
 							// Only cbt 1, a solid fill with colours xsl and xsm, and cbt 2, a
 							// gradient taken from qas, draw anything. Any other cbt, or a host

@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				style.agx = 0;
 				element = host.xfe(GlobalContext);
 				// When xfe returns the yd constant, nothing is drawn and the method returns false.
-				if (!(element == ctx.Visuelembase.Constants.yd)) {
+				if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
 					drawn = element.qx(row, 0, style, colors, drawFlag, false, host.xfa(GlobalContext), host.xfc(GlobalContext), GlobalContext);
 				}
 				result = drawn;
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				// A size of zero or below draws nothing and returns false.
 				if (size > 0) {
 					element = host.xfe(GlobalContext);
-					if (!(element == ctx.Visuelembase.Constants.yd)) {
+					if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
 						var position = (cmpvisuhandler.VisuPoint)center;
 						element.azu(position, GlobalContext);
 						offset.X = size;
@@ -75,14 +75,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 						// is 2 * size. For example, center (100,50) and size 3 give (97,47),
 						// (103,47), (103,53), (97,53). The short casts wrap when a corner passes
 						// ±32767.
-						slots.Slots[ctx.Visuelembase.Constants.apr].X = (short)(center.X - size);
-						slots.Slots[ctx.Visuelembase.Constants.apr].Y = (short)(center.Y - size);
-						slots.Slots[ctx.Visuelembase.Constants.aps].X = (short)(center.X + size);
-						slots.Slots[ctx.Visuelembase.Constants.aps].Y = (short)(center.Y - size);
-						slots.Slots[ctx.Visuelembase.Constants.apt].X = (short)(center.X + size);
-						slots.Slots[ctx.Visuelembase.Constants.apt].Y = (short)(center.Y + size);
-						slots.Slots[ctx.Visuelembase.Constants.apu].X = (short)(center.X - size);
-						slots.Slots[ctx.Visuelembase.Constants.apu].Y = (short)(center.Y + size);
+						slots.Slots[ctx.Visuelembase.Constants2.CornerTopLeft].X = (short)(center.X - size);
+						slots.Slots[ctx.Visuelembase.Constants2.CornerTopLeft].Y = (short)(center.Y - size);
+						slots.Slots[ctx.Visuelembase.Constants2.CornerTopRight].X = (short)(center.X + size);
+						slots.Slots[ctx.Visuelembase.Constants2.CornerTopRight].Y = (short)(center.Y - size);
+						slots.Slots[ctx.Visuelembase.Constants2.CornerBottomRight].X = (short)(center.X + size);
+						slots.Slots[ctx.Visuelembase.Constants2.CornerBottomRight].Y = (short)(center.Y + size);
+						slots.Slots[ctx.Visuelembase.Constants2.CornerBottomLeft].X = (short)(center.X - size);
+						slots.Slots[ctx.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(center.Y + size);
 						colors.agp = color & 4294967295L;
 						colors.qv = colors.agp & 4294967295L;
 						style.agx = lineStyle & 4294967295L;
@@ -104,20 +104,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				var slots = new visuelembase.SlotTable(GlobalContext);
 				// Builds a square from the point to point + 1 on both axes. For example, (10,20)
 				// gives (10,20), (11,20), (11,21), (10,21).
-				slots.Slots[ctx.Visuelembase.Constants.apr] = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
-				slots.Slots[ctx.Visuelembase.Constants.aps].X = (short)(point.X + 1);
-				slots.Slots[ctx.Visuelembase.Constants.aps].Y = point.Y;
-				slots.Slots[ctx.Visuelembase.Constants.apt].X = (short)(point.X + 1);
-				slots.Slots[ctx.Visuelembase.Constants.apt].Y = (short)(point.Y + 1);
-				slots.Slots[ctx.Visuelembase.Constants.apu].X = point.X;
-				slots.Slots[ctx.Visuelembase.Constants.apu].Y = (short)(point.Y + 1);
+				slots.Slots[ctx.Visuelembase.Constants2.CornerTopLeft] = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+				slots.Slots[ctx.Visuelembase.Constants2.CornerTopRight].X = (short)(point.X + 1);
+				slots.Slots[ctx.Visuelembase.Constants2.CornerTopRight].Y = point.Y;
+				slots.Slots[ctx.Visuelembase.Constants2.CornerBottomRight].X = (short)(point.X + 1);
+				slots.Slots[ctx.Visuelembase.Constants2.CornerBottomRight].Y = (short)(point.Y + 1);
+				slots.Slots[ctx.Visuelembase.Constants2.CornerBottomLeft].X = point.X;
+				slots.Slots[ctx.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(point.Y + 1);
 				colors.agp = color & 4294967295L;
 				colors.qv = colors.agp & 4294967295L;
 				style.agx = 5;
 				style.vi = 1;
 				style.agw = 0;
 				element = host.xfe(GlobalContext);
-				if (!(element == ctx.Visuelembase.Constants.yd)) {
+				if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
 					result = element.qj(slots, 0, style, colors, drawFlag, host.xfa(GlobalContext), host.xfc(GlobalContext), GlobalContext);
 				} else {
 					result = false;
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				style.agw = 1;
 				style.agx = lineStyle & 4294967295L;
 				element = host.xfe(GlobalContext);
-				if (!(element == ctx.Visuelembase.Constants.yd)) {
+				if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
 					drawn = element.qx(row, 0, style, colors, drawFlag, false, host.xfa(GlobalContext), host.xfc(GlobalContext), GlobalContext);
 				}
 				result = drawn;
@@ -246,7 +246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 						if ((axisWithData = axis as VisuInterfaceExtensions.FPlot.IPlotAxisHasPlotData) != null) {
 							plots = axisWithData.GetPlotEnumerator(GlobalContext);
 							settings = scaler.FindAxisSettings(axis, GlobalContext);
-							if (!(settings == ctx.Visuelembase.Constants.yd)) {
+							if (!(settings == ctx.Visuelembase.Constants2.NullObject)) {
 								scaler.ComputeAxisRange(axis, settings, plots, range, true, GlobalContext);
 							}
 						}
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				// A plot that does not implement IPlot3 counts as having no Y axis.
 				if ((plot3 = plot as VisuInterfaceExtensions.FPlot.IPlot3) != null) {
 					yAxis = plot3.GetYAxis(GlobalContext);
-					result = !(yAxis == ctx.Visuelembase.Constants.yd);
+					result = !(yAxis == ctx.Visuelembase.Constants2.NullObject);
 				}
 				return result;
 			}
@@ -330,12 +330,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 			public void ApplyWarningSettings(VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, visufplot.WarningSettings maxWarning, visufplot.WarningSettings minWarning, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;
 				// Either warning argument may be the yd constant, and that one is left untouched.
-				if (!(maxWarning == ctx.Visuelembase.Constants.yd)) {
+				if (!(maxWarning == ctx.Visuelembase.Constants2.NullObject)) {
 					maxWarning.pju = variable.IsActivateMaxWarning(GlobalContext);
 					maxWarning.iqx = variable.GetMaxWarningArea(GlobalContext);
 					maxWarning.pjg = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMaxColor(GlobalContext)) & 4294967295L;
 				}
-				if (!(minWarning == ctx.Visuelembase.Constants.yd)) {
+				if (!(minWarning == ctx.Visuelembase.Constants2.NullObject)) {
 					minWarning.pju = variable.IsActivateMinWarning(GlobalContext);
 					minWarning.iqx = variable.GetMinWarningArea(GlobalContext);
 					minWarning.pjg = __Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMinColor(GlobalContext)) & 4294967295L;

@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				processed = GK.Visuelembase.HandleKeyInput(clientData, evt, GlobalContext);
-				if (!processed && clientData.InputData.afe.afq != GK.Visuelembase.Constants.yd && clientData.InputData.afe.afw)
+				if (!processed && clientData.InputData.afe.afq != GK.Visuelembase.Constants2.NullObject && clientData.InputData.afe.afw)
 				{
 					bool isKeyEvent = false;
 					if (evt.Source == GK.Cmpvisuhandler.EventKind.akm | evt.Source == GK.Cmpvisuhandler.EventKind.akn)
@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if (evt.Source == GK.Cmpvisuhandler.EventKind.akg | evt.Source == GK.Cmpvisuhandler.EventKind.akh)
 				{
 					handled = false;
-					if (clientData.InputData.bni.fdq != GK.Visuelembase.Constants.yd)
+					if (clientData.InputData.bni.fdq != GK.Visuelembase.Constants2.NullObject)
 					{
 						if ((layoutHandler = clientData.InputData.bni.fdq as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler) != null)
 						{
@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				short result = default(short);
 				short index = default(short);
 				result = -1;
-				if (values != GK.Visuelembase.Constants.yd && count > 0)
+				if (values != GK.Visuelembase.Constants2.NullObject && count > 0)
 				{
 					index = 0;
 					for (; index <= count - 1 ; index = (short) (index + 1))
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// A given order changes only the visiting order. Elements are still looked up by
 				// position in elementIds, so every id in order must also be in elementIds.
 				// Otherwise FindIndex returns -1 and elements[-1] throws IndexOutOfRangeException.
-				if (order != GK.Visuelembase.Constants.yd)
+				if (order != GK.Visuelembase.Constants2.NullObject)
 				{
 					ids = order;
 					count = orderCount;

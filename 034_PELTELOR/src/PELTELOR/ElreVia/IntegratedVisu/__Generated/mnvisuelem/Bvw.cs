@@ -896,7 +896,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak AnPropertyGroup = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg));
                                 AnPropertyGroup.ev = this.bwj;
                                 AnPropertyGroup.ew = __Cntxt0_1.Visuelembase.Ct.zt;
-                                AnPropertyGroup.ex = (__Cntxt0_1.Visuelembase.E.ye & 4294967295);
+                                AnPropertyGroup.ex = (__Cntxt0_1.Visuelembase.Constants2.DefaultTimeout & 4294967295);
                                 AnPropertyGroup.alb(GlobalContext);
                                 // The group result is copied back so later calls see the converted
                                 // text.
@@ -1172,15 +1172,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     this.ami.GlobalData.ahg.rk(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
                     // set paint mode by text orientation 
                     if ((this.afi == 0)) {
-                        PaintMode = (__Cntxt0_1.Visuelembase.E.xx & 4294967295);
+                        PaintMode = (__Cntxt0_1.Visuelembase.Constants2.Mask4096 & 4294967295);
                         // paint in 0 degree 
                     }
                     if ((this.afi == 1)) {
-                        PaintMode = (__Cntxt0_1.Visuelembase.E.xy & 4294967295);
+                        PaintMode = (__Cntxt0_1.Visuelembase.Constants2.Mask8192 & 4294967295);
                         // paint in 90 degree 
                     }
                     if ((this.afi == 2)) {
-                        PaintMode = ((__Cntxt0_1.Visuelembase.E.xz | __Cntxt0_1.Visuelembase.E.yb) 
+                        PaintMode = ((__Cntxt0_1.Visuelembase.Constants2.NoneLong | __Cntxt0_1.Visuelembase.Constants2.TwoLong) 
                                     & 4294967295);
                         // paint in 180 degree 
                         this.bwi = ((short)((0 
@@ -1188,7 +1188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         NotVisibleArea.Items[((int)(0))].vf = ((short)((CalcURect.Items[((int)(0))].vf + this.bwi)));
                     }
                     if ((this.bbw == true)) {
-                        PaintMode = ((PaintMode | __Cntxt0_1.Visuelembase.E.yc) 
+                        PaintMode = ((PaintMode | __Cntxt0_1.Visuelembase.Constants2.FourLong) 
                                     & 4294967295);
                         // paint balloon text 
                     }
@@ -1262,19 +1262,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             }
                             // set paint mode by text orientation 
                             if ((this.bwu.afi == 0)) {
-                                PaintMode = (__Cntxt0_1.Visuelembase.E.xx & 4294967295);
+                                PaintMode = (__Cntxt0_1.Visuelembase.Constants2.Mask4096 & 4294967295);
                                 // paint in 0 degree 
                             }
                             if ((this.bwu.afi == 1)) {
-                                PaintMode = (__Cntxt0_1.Visuelembase.E.xy & 4294967295);
+                                PaintMode = (__Cntxt0_1.Visuelembase.Constants2.Mask8192 & 4294967295);
                                 // paint in 90 degree 
                             }
                             if ((this.bwu.afi == 2)) {
-                                PaintMode = (__Cntxt0_1.Visuelembase.E.xz & 4294967295);
+                                PaintMode = (__Cntxt0_1.Visuelembase.Constants2.NoneLong & 4294967295);
                                 // paint in 180 degree 
                             }
                             if ((this.bwu.bbw == true)) {
-                                PaintMode = ((PaintMode | __Cntxt0_1.Visuelembase.E.yc) 
+                                PaintMode = ((PaintMode | __Cntxt0_1.Visuelembase.Constants2.FourLong) 
                                             & 4294967295);
                                 // paint balloon text 
                             }

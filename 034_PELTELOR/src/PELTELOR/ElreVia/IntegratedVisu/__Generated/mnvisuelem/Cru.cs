@@ -646,20 +646,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // afi selects the text alignment flag: 0, 1 and 2 each take a different flag from
                 // E. Any other value leaves txtColor at 0 apart from the bbw flag below.
                 if ((this.afi == 0)) {
-                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.E.xx | __dummyGlobalContext.Visuelembase.E.bba) 
+                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.Constants2.Mask4096 | __dummyGlobalContext.Visuelembase.E.bba) 
                                     | __dummyGlobalContext.Visuelembase.E.bbd))));
                 }
                 if ((this.afi == 1)) {
-                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.E.xy | __dummyGlobalContext.Visuelembase.E.bba) 
+                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.Constants2.Mask8192 | __dummyGlobalContext.Visuelembase.E.bba) 
                                     | __dummyGlobalContext.Visuelembase.E.bbd))));
                 }
                 if ((this.afi == 2)) {
-                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.E.xz | __dummyGlobalContext.Visuelembase.E.yb) 
+                    txtColor = ((long)((((__dummyGlobalContext.Visuelembase.Constants2.NoneLong | __dummyGlobalContext.Visuelembase.Constants2.TwoLong) 
                         | __dummyGlobalContext.Visuelembase.E.bba)
                                     | __dummyGlobalContext.Visuelembase.E.bbd)));
                 }
                 if (this.bbw) {
-                    txtColor = ((long)((txtColor | __dummyGlobalContext.Visuelembase.E.yc)));
+                    txtColor = ((long)((txtColor | __dummyGlobalContext.Visuelembase.Constants2.FourLong)));
                 }
                 this.byk(this.amg, tmpRect, GlobalContext);
                 this.ami.GlobalData.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), this.csd, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
@@ -740,16 +740,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 if ((__Predefined.__IecString.__LEN(smallArrowString) > 0)) {
                     if ((this.bwu.afi == 0)) {
-                        txtColor = ((long)(__dummyGlobalContext.Visuelembase.E.xx));
+                        txtColor = ((long)(__dummyGlobalContext.Visuelembase.Constants2.Mask4096));
                     }
                     if ((this.bwu.afi == 1)) {
-                        txtColor = ((long)(__dummyGlobalContext.Visuelembase.E.xy));
+                        txtColor = ((long)(__dummyGlobalContext.Visuelembase.Constants2.Mask8192));
                     }
                     if ((this.bwu.afi == 2)) {
-                        txtColor = ((long)((__dummyGlobalContext.Visuelembase.E.xz | __dummyGlobalContext.Visuelembase.E.yb)));
+                        txtColor = ((long)((__dummyGlobalContext.Visuelembase.Constants2.NoneLong | __dummyGlobalContext.Visuelembase.Constants2.TwoLong)));
                     }
                     if (this.bwu.bbw) {
-                        txtColor = ((long)((txtColor | __dummyGlobalContext.Visuelembase.E.yc)));
+                        txtColor = ((long)((txtColor | __dummyGlobalContext.Visuelembase.Constants2.FourLong)));
                     }
                     // csa is kept on the instance because HandleInput hit-tests against it.
                     // Drawing and input therefore share this box.
@@ -849,68 +849,68 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr rectCross = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg - 0)));
             tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ahg.re(qk, GlobalContext)));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apy));
             if (ctr) {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - ctq)));
-                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - ctq)));
-                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
             if (ctr) {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - ctq)));
-                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - ctq)));
-                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             // Moves each corner one pixel inward before the second, inner pair of lines.
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf + 1)));
             tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ahg.re(qk, GlobalContext)));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apx));
             if (ctr) {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - ctq)));
-                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - ctq)));
-                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apz));
             if (ctr) {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - ctq)));
-                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - ctq)));
-                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))], recTest, tmpBrush, apg, qo, GlobalContext);
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf - ctq)));
+                rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             return ctb;
         }
@@ -1136,36 +1136,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             else {
                 recTest.agp = ((long)(tmpBrush.li));
             }
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg - 0)));
             if (ctr) {
-                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg + 1))), __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg + 1))), __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apr))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf, __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
             }
             if (ctr) {
-                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
             }
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg + 1)));
             if (ctr) {
-                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.aps))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vg, recTest.agp, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg, recTest.agp, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apu))].vf, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.E.apt))].vf + 1))), recTest.agp, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf + 1))), recTest.agp, GlobalContext);
             }
             return cte;
         }

@@ -813,7 +813,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // drawn: 1 pixel right, 12 down, 1 narrower and 1 shorter.
                     ctc(rowRect, 1, 12, -1, -1, GlobalContext);
                     byk(rowRect, drawRect, GlobalContext);
-                    imageFlags = __GlobalContext.Visuelembase.E.xy&4294967295L;
+                    imageFlags = __GlobalContext.Visuelembase.Constants2.Mask8192&4294967295L;
                     ami.GlobalData.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),text,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.PaintBuffer, GlobalContext);
                 } else {
                     byk(rowRect, drawRect, GlobalContext);
@@ -835,7 +835,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // The background image is drawn after the rows, over the full element area, so it
             // overlays them. Drawing it first would let the rows cover it.
             byk(amg, drawRect, GlobalContext);
-            imageFlags = __GlobalContext.Visuelembase.E.xy&4294967295L;
+            imageFlags = __GlobalContext.Visuelembase.Constants2.Mask8192&4294967295L;
             ami.GlobalData.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),backgroundImage,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.PaintBuffer, GlobalContext);
             //Clear clipping region
             ami.GlobalData.ahg.sn(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.PaintBuffer,GlobalContext);

@@ -655,7 +655,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 // is then replaced by a deep copy of its result, so bwj does not stay shared with
                 // bxg.
                 TempString = ____global__context.Visuelembase.Ct.zt;
-                dwTempID = ____global__context.Visuelembase.E.ye & (4294967295);
+                dwTempID = ____global__context.Visuelembase.Constants2.DefaultTimeout & (4294967295);
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ev = bwj;
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew = TempString;
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex = dwTempID;

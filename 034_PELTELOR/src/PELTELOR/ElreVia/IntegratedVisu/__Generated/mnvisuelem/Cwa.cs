@@ -544,19 +544,19 @@ public void SetErrorText(string stError)
                     // the common flags are ORed in.
                     cond = (this.afi == 0);
                     if(cond) {
-                        vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.E.xx)) & 0xFFFFFFFF;
+                        vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.Constants2.Mask4096)) & 0xFFFFFFFF;
                     }
                     cond = (this.afi == 1);
                     if(cond) {
-                        vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.E.xy)) & 0xFFFFFFFF;
+                        vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.Constants2.Mask8192)) & 0xFFFFFFFF;
                     }
                     cond = (this.afi == 2);
                     if(cond) {
-                        vidFlags = ((System.Int64)((cGlobalContext.Visuelembase.E.xz | cGlobalContext.Visuelembase.E.yb))) & 0xFFFFFFFF;
+                        vidFlags = ((System.Int64)((cGlobalContext.Visuelembase.Constants2.NoneLong | cGlobalContext.Visuelembase.Constants2.TwoLong))) & 0xFFFFFFFF;
                     }
                     cond = this.bbw;
                     if(cond) {
-                        vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.E.yc))) & 0xFFFFFFFF;
+                        vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.Constants2.FourLong))) & 0xFFFFFFFF;
                     }
                     vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
                     handler = this.ami.GlobalData.ahg;
@@ -629,19 +629,19 @@ public void SetErrorText(string stError)
                         if(cond) {
                             cond = (this.bwu.afi == 0);
                             if(cond) {
-                                vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.E.xx)) & 0xFFFFFFFF;
+                                vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.Constants2.Mask4096)) & 0xFFFFFFFF;
                             }
                             cond = (this.bwu.afi == 1);
                             if(cond) {
-                                vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.E.xy)) & 0xFFFFFFFF;
+                                vidFlags = ((System.Int64)(cGlobalContext.Visuelembase.Constants2.Mask8192)) & 0xFFFFFFFF;
                             }
                             cond = (this.bwu.afi == 2);
                             if(cond) {
-                                vidFlags = ((System.Int64)((cGlobalContext.Visuelembase.E.xz | cGlobalContext.Visuelembase.E.yb))) & 0xFFFFFFFF;
+                                vidFlags = ((System.Int64)((cGlobalContext.Visuelembase.Constants2.NoneLong | cGlobalContext.Visuelembase.Constants2.TwoLong))) & 0xFFFFFFFF;
                             }
                             cond = this.bwu.bbw;
                             if(cond) {
-                                vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.E.yc))) & 0xFFFFFFFF;
+                                vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.Constants2.FourLong))) & 0xFFFFFFFF;
                             }
                             vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
                             this.cwo = this.byi.vf;

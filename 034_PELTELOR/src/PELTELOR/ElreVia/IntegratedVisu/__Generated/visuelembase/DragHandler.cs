@@ -159,11 +159,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// DragOffset 30.
 					if(IsHorizontal(GlobalContext))
 					{
-						State.DragOffset=((short)(State.Position.Y - area.Items[__globalContext.Visuelembase.E.apr].Y));
+						State.DragOffset=((short)(State.Position.Y - area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].Y));
 					}
 					else
 					{
-						State.DragOffset=((short)(State.Position.X - area.Items[__globalContext.Visuelembase.E.apr].X));
+						State.DragOffset=((short)(State.Position.X - area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].X));
 					}
 				}
 				else
@@ -232,11 +232,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						State.ReleasedAfterDrag=true;
 						if(IsHorizontal(GlobalContext))
 						{
-							State.DragOffset=((short)global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)( 0.5f * (area.Items[__globalContext.Visuelembase.E.apu].Y - area.Items[__globalContext.Visuelembase.E.apr].Y))));
+							State.DragOffset=((short)global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)( 0.5f * (area.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].Y - area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].Y))));
 						}
 						else
 						{
-							State.DragOffset=((short)global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)( 0.5f * (area.Items[__globalContext.Visuelembase.E.aps].X - area.Items[__globalContext.Visuelembase.E.apr].X))));
+							State.DragOffset=((short)global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)( 0.5f * (area.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].X - area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].X))));
 						}
 					}
 				}
@@ -423,32 +423,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						// Left of the apr corner, the aps and apt X values collapse onto apr.X.
 						// Right of aps, apr and apu collapse onto aps.X. A pointer between the two
 						// corners sets no flag.
-						if(State.Position.X < area.Items[__globalContext.Visuelembase.E.apr].X)
+						if(State.Position.X < area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].X)
 						{
 							State.MovedBackward=true;
-							State.Snapshot.Items[__globalContext.Visuelembase.E.aps].X=((short)area.Items[__globalContext.Visuelembase.E.apr].X);
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apt].X=((short)area.Items[__globalContext.Visuelembase.E.apr].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].X=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerBottomRight].X=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].X);
 						}
-						else if(area.Items[__globalContext.Visuelembase.E.aps].X < State.Position.X)
+						else if(area.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].X < State.Position.X)
 						{
 							State.MovedForward=true;
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apr].X=((short)area.Items[__globalContext.Visuelembase.E.aps].X);
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apu].X=((short)area.Items[__globalContext.Visuelembase.E.aps].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].X=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].X=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].X);
 						}
 					}
 					else
 					{
-						if(State.Position.X < area.Items[__globalContext.Visuelembase.E.apr].X)
+						if(State.Position.X < area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].X)
 						{
 							State.MovedForward=true;
-							State.Snapshot.Items[__globalContext.Visuelembase.E.aps].X=((short)area.Items[__globalContext.Visuelembase.E.apr].X);
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apt].X=((short)area.Items[__globalContext.Visuelembase.E.apr].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].X=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerBottomRight].X=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].X);
 						}
-						else if(area.Items[__globalContext.Visuelembase.E.aps].X < State.Position.X)
+						else if(area.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].X < State.Position.X)
 						{
 							State.MovedBackward=true;
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apr].X=((short)area.Items[__globalContext.Visuelembase.E.aps].X);
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apu].X=((short)area.Items[__globalContext.Visuelembase.E.aps].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].X=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].X);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].X=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].X);
 						}
 					}
 				}
@@ -458,32 +458,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					{
 						// On the Y axis, apu serves as the far corner. Above apr.Y, apu and apt
 						// collapse onto apr.Y. Below apu.Y, apr and aps collapse onto apu.Y.
-						if(State.Position.Y < area.Items[__globalContext.Visuelembase.E.apr].Y)
+						if(State.Position.Y < area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].Y)
 						{
 							State.MovedBackward=true;
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apu].Y=((short)area.Items[__globalContext.Visuelembase.E.apr].Y);
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apt].Y=((short)area.Items[__globalContext.Visuelembase.E.apr].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].Y=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerBottomRight].Y=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].Y);
 						}
-						else if(area.Items[__globalContext.Visuelembase.E.apu].Y < State.Position.Y)
+						else if(area.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].Y < State.Position.Y)
 						{
 							State.MovedForward=true;
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apr].Y=((short)area.Items[__globalContext.Visuelembase.E.apu].Y);
-							State.Snapshot.Items[__globalContext.Visuelembase.E.aps].Y=((short)area.Items[__globalContext.Visuelembase.E.apu].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].Y=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].Y=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].Y);
 						}
 					}
 					else
 					{
-						if(State.Position.Y < area.Items[__globalContext.Visuelembase.E.apr].Y)
+						if(State.Position.Y < area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].Y)
 						{
 							State.MovedForward=true;
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apu].Y=((short)area.Items[__globalContext.Visuelembase.E.apr].Y);
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apt].Y=((short)area.Items[__globalContext.Visuelembase.E.apr].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].Y=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerBottomRight].Y=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].Y);
 						}
-						else if(area.Items[__globalContext.Visuelembase.E.apu].Y < State.Position.Y)
+						else if(area.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].Y < State.Position.Y)
 						{
 							State.MovedBackward=true;
-							State.Snapshot.Items[__globalContext.Visuelembase.E.apr].Y=((short)area.Items[__globalContext.Visuelembase.E.apu].Y);
-							State.Snapshot.Items[__globalContext.Visuelembase.E.aps].Y=((short)area.Items[__globalContext.Visuelembase.E.apu].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].Y=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].Y);
+							State.Snapshot.Items[__globalContext.Visuelembase.Constants2.CornerTopRight].Y=((short)area.Items[__globalContext.Visuelembase.Constants2.CornerBottomLeft].Y);
 						}
 					}
 				}

@@ -176,8 +176,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			
 			corners=(ChildSlots) __globalContext.Visuelembase.Cgp(Region, GlobalContext);
 			corners=(ChildSlots) ClientData.GlobalData.ahg.re(corners, GlobalContext);
-			rectAbs.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-			rectAbs.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+			rectAbs.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+			rectAbs.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 			return rectAbs;
 		}
 		public virtual short GetSourceX(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

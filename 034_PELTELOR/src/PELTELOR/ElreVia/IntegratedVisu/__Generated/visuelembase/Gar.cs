@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else
             {
-                gax = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_INT( __CurrentContext.Visuelembase.E.ye));
+                gax = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_INT( __CurrentContext.Visuelembase.Constants2.DefaultTimeout));
             }
         }
         
@@ -876,7 +876,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 else
                 {
                     buffer = __CurrentContext.Visuelembase.Ct.zt;
-                    gax = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_INT( __CurrentContext.Visuelembase.E.ye));
+                    gax = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_INT( __CurrentContext.Visuelembase.Constants2.DefaultTimeout));
                 }
 
                 ch = (short)((eog(index, GlobalContext) & 255));

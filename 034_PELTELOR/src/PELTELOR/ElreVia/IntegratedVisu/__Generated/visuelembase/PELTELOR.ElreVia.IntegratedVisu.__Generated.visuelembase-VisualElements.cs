@@ -96,16 +96,16 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {6}, GlobalContext);
 for (int slot = 0; slot < 6; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= 6;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 // Steps are a fifth of the region size, truncated. Example: width 50 gives stepX 10, so the outer
 // points sit 10 px left and right of the centre and 5 px above or below it.
 stepX = (System.Int16) (width / 5);
 stepY = (System.Int16) (height / 5);
 // The centre is the midpoint of the two corners at E.apr and E.aps on X, and of E.apr and E.apu on
 // Y. The size is measured from E.apr to E.apt.
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 corner.X= (System.Int16)(center.X + stepX);
 corner.Y= (System.Int16)(center.Y - stepY / 2);
 vertices[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corner.__getDeepCopy(GlobalContext);
@@ -137,12 +137,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {6}, GlobalContext);
 for (int slot = 0; slot < 6; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= 6;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 6);
 stepY = (System.Int16) (height / 6);
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 corner.X= (System.Int16)(center.X + stepX / 2);
 corner.Y= (System.Int16)(center.Y - stepY);
 vertices[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corner.__getDeepCopy(GlobalContext);
@@ -174,12 +174,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 6);
 stepY = (System.Int16) (height / 6);
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 corner.X= (System.Int16)(center.X + stepX / 2);
 corner.Y= (System.Int16)(center.Y - stepY);
 vertices[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corner.__getDeepCopy(GlobalContext);
@@ -202,12 +202,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {6}, GlobalContext);
 for (int slot = 0; slot < 6; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int64 edgeColor= 0; System.Int16 halfWidth= 0; System.Int16 halfHeight= 0; System.Boolean widerByOne=false; polygon.Count= 6;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 // The centre sits 30 % in from the left edge, and the arms reach 35 % of the size on each side.
 // Example: width 40 gives the centre at X + 12 and a half-width of 14.
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(width * 0.3f)));
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + height / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(width * 0.3f)));
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + height / 2);
 halfWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(width * 0.35f));
 halfHeight = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(height * 0.35f));
 // When the half-width is exactly one more than the half-height, the inner notch point is moved 1
@@ -278,14 +278,14 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 // The float steps are a tenth of the size, so the corners sit at ±3 and ±4 tenths. Example: width
 // 50 and height 40 give X ± 15 and Y ± 16 after REAL_TO_INT.
 stepX = width / 10.0f;
 stepY = height / 10.0f;
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 corner.X= (System.Int16)(center.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(stepX * 3.0)));
 corner.Y= (System.Int16)(center.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(stepY * 4.0)));
 vertices[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corner.__getDeepCopy(GlobalContext);
@@ -353,13 +353,13 @@ fill.SecondaryColor = dark & 0xFFFFFFFFL; secondary = darkest & 0xFFFFFFFFL; __g
 if (!pressed) { look.ValueB= 0; sample.BaseValue= shade & 0xFFFFFFFFL; sample.Update(GlobalContext); element = client.GlobalData.ahg; clipped=(ChildSlots)region.__getDeepCopy(GlobalContext); client.GlobalData.ahg.EnumerateElements(clipped, GlobalContext);
 // The region corners are replaced by the clipped values from EnumerateElements, so the bevel lines
 // follow the clipped outline rather than the raw region.
-region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X= clipped.Items[(int)(__globalcontext.Visuelembase.E.aps)].X; region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X= clipped.Items[(int)(__globalcontext.Visuelembase.E.apt)].X; region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y= clipped.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y; region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y= clipped.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y; region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X= clipped.Items[(int)(__globalcontext.Visuelembase.E.apr)].X; region.Items[(int)(__globalcontext.Visuelembase.E.apu)].X= clipped.Items[(int)(__globalcontext.Visuelembase.E.apu)].X; region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y= clipped.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y; region.Items[(int)(__globalcontext.Visuelembase.E.aps)].Y= clipped.Items[(int)(__globalcontext.Visuelembase.E.aps)].Y;
-lineColors.PrimaryColor = sample.ResultHigh & 0xFFFFFFFFL; renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.E.apr)], region.Items[(int)(__globalcontext.Visuelembase.E.apu)], lineColors, look, element, client, GlobalContext); renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.E.apr)], region.Items[(int)(__globalcontext.Visuelembase.E.aps)], lineColors, look, element, client, GlobalContext);
-lineColors.PrimaryColor = __globalcontext.Visuelembase.E.apv & 0xFFFFFFFFL; renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.E.aps)], region.Items[(int)(__globalcontext.Visuelembase.E.apt)], lineColors, look, element, client, GlobalContext); renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.E.apu)], region.Items[(int)(__globalcontext.Visuelembase.E.apt)], lineColors, look, element, client, GlobalContext);
+region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X= clipped.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X; region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X= clipped.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X; region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y= clipped.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y; region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y= clipped.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y; region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X= clipped.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X; region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].X= clipped.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].X; region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y= clipped.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y; region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].Y= clipped.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].Y;
+lineColors.PrimaryColor = sample.ResultHigh & 0xFFFFFFFFL; renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)], region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)], lineColors, look, element, client, GlobalContext); renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)], region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)], lineColors, look, element, client, GlobalContext);
+lineColors.PrimaryColor = __globalcontext.Visuelembase.E.apv & 0xFFFFFFFFL; renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)], region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)], lineColors, look, element, client, GlobalContext); renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)], region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)], lineColors, look, element, client, GlobalContext);
 // The inner dark bevel is pulled in by 1 px on the right and bottom corners so that it sits inside
 // the outer E.apv line instead of overdrawing it.
-lineColors.PrimaryColor = sample.ResultLow & 0xFFFFFFFFL; region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - 1); region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - 1); region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - 1); region.Items[(int)(__globalcontext.Visuelembase.E.apu)].X= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.E.apu)].X + 1); region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - 1); region.Items[(int)(__globalcontext.Visuelembase.E.aps)].Y= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.E.aps)].Y + 1);
-renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.E.aps)], region.Items[(int)(__globalcontext.Visuelembase.E.apt)], lineColors, look, element, client, GlobalContext); renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.E.apu)], region.Items[(int)(__globalcontext.Visuelembase.E.apt)], lineColors, look, element, client, GlobalContext); } }
+lineColors.PrimaryColor = sample.ResultLow & 0xFFFFFFFFL; region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - 1); region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - 1); region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - 1); region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].X= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].X + 1); region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - 1); region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].Y= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].Y + 1);
+renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)], region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)], lineColors, look, element, client, GlobalContext); renderer.DrawLine(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)], region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)], lineColors, look, element, client, GlobalContext); } }
 else { shade = baseColor & 0xFFFFFFFFL; if (pressed) { shade = __globalcontext.Visuelembase.Fq(shade, 192, GlobalContext) & 0xFFFFFFFFL; }
 // In the inset look the size is inclusive (+1 on both axes), and the full rectangle is drawn first
 // with darkest as its secondary colour, which acts as the background of the two halves.
@@ -405,12 +405,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {6}, GlobalContext);
 for (int slot = 0; slot < 6; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= 6;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 6);
 stepY = (System.Int16) (height / 6);
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 corner.X= (System.Int16)(center.X - stepX / 2);
 corner.Y= (System.Int16)(center.Y - stepY);
 vertices[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corner.__getDeepCopy(GlobalContext);
@@ -514,20 +514,20 @@ look.ValueA = 0; look.ValueB = 0; look.Version = 1; client.GlobalData.ahg.DrawRe
 shrunk=(ChildSlots)region.__getDeepCopy(GlobalContext); element = client.GlobalData.ahg; __globalcontext.Visuelembase.Bi(shrunk, 0, 0, -1, -1, GlobalContext); client.GlobalData.ahg.DrawRegionEdges(shrunk,0,look,frameColors,true, client, client.PaintBuffer, GlobalContext); __globalcontext.Visuelembase.Bi(shrunk, 0, 0, 1, 1, GlobalContext);
 // The edges are the region moved 1 px right and down on their far sides, while the near sides keep
 // the region's values. GetRegionOffset then maps them before the lines are drawn.
-edges.Items[(int)(__globalcontext.Visuelembase.E.aps)].X= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X + 1); edges.Items[(int)(__globalcontext.Visuelembase.E.apt)].X= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X + 1); edges.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y + 1); edges.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y + 1); edges.Items[(int)(__globalcontext.Visuelembase.E.apr)].X= region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X; edges.Items[(int)(__globalcontext.Visuelembase.E.apu)].X= region.Items[(int)(__globalcontext.Visuelembase.E.apu)].X; edges.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y= region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y; edges.Items[(int)(__globalcontext.Visuelembase.E.aps)].Y= region.Items[(int)(__globalcontext.Visuelembase.E.aps)].Y;
+edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X + 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X + 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y + 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y= (System.Int16)(region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y + 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X= region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X; edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].X= region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].X; edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y= region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y; edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].Y= region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].Y;
 // With caller colours, the shadow and highlight come from sample.ResultLow and ResultHigh computed
 // from the caller's primary colour. With default colours, fixed E.apy, E.apx and E.apz values are
 // used instead.
 offsetEdges= client.GlobalData.ahg.GetRegionOffset(edges, GlobalContext); if (useDefaultColors) { frameColors.PrimaryColor = __globalcontext.Visuelembase.E.apy & 0xFFFFFFFFL; } else { sample.BaseValue= frameColors.PrimaryColor & 0xFFFFFFFFL; sample.Update(GlobalContext); shadowColor = sample.ResultLow & 0xFFFFFFFFL; highlightColor = sample.ResultHigh & 0xFFFFFFFFL; frameColors.PrimaryColor = shadowColor & 0xFFFFFFFFL; }
-renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apr)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apu)], frameColors, lineLook, element, client, GlobalContext); renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apr)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.aps)], frameColors, lineLook, element, client, GlobalContext); frameColors.PrimaryColor = __globalcontext.Visuelembase.E.apw & 0xFFFFFFFFL; renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.aps)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apt)], frameColors, lineLook, element, client, GlobalContext); renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apu)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apt)], frameColors, lineLook, element, client, GlobalContext);
+renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)], frameColors, lineLook, element, client, GlobalContext); renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)], frameColors, lineLook, element, client, GlobalContext); frameColors.PrimaryColor = __globalcontext.Visuelembase.E.apw & 0xFFFFFFFFL; renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)], frameColors, lineLook, element, client, GlobalContext); renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)], frameColors, lineLook, element, client, GlobalContext);
 // The second line set is pulled 1 px inward on every corner so that it sits inside the first set
 // as an inner bevel.
-edges.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - 1); edges.Items[(int)(__globalcontext.Visuelembase.E.apu)].X= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.E.apu)].X + 1); edges.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - 1); edges.Items[(int)(__globalcontext.Visuelembase.E.apt)].X= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - 1); edges.Items[(int)(__globalcontext.Visuelembase.E.aps)].Y= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.E.aps)].Y + 1); edges.Items[(int)(__globalcontext.Visuelembase.E.aps)].X= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - 1); edges.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + 1); edges.Items[(int)(__globalcontext.Visuelembase.E.apr)].X= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + 1);
+edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].X= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].X + 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].Y= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].Y + 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + 1); edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X= (System.Int16)(edges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + 1);
 offsetEdges= client.GlobalData.ahg.GetRegionOffset(edges, GlobalContext); if (useDefaultColors) { frameColors.PrimaryColor = __globalcontext.Visuelembase.E.apx & 0xFFFFFFFFL; } else { frameColors.PrimaryColor = highlightColor & 0xFFFFFFFFL; }
 // sample.BaseValue is set only on the caller-colour branch, where it holds the original primary
 // colour for the last two lines.
-renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.aps)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apt)], frameColors, lineLook, element, client, GlobalContext); renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apu)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apt)], frameColors, lineLook, element, client, GlobalContext); if (useDefaultColors) { frameColors.PrimaryColor = __globalcontext.Visuelembase.E.apz & 0xFFFFFFFFL; } else { frameColors.PrimaryColor = sample.BaseValue & 0xFFFFFFFFL; }
-renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apr)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.aps)], frameColors, lineLook, element, client, GlobalContext); renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apr)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.E.apu)], frameColors, lineLook, element, client, GlobalContext); } } } }
+renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)], frameColors, lineLook, element, client, GlobalContext); renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)], frameColors, lineLook, element, client, GlobalContext); if (useDefaultColors) { frameColors.PrimaryColor = __globalcontext.Visuelembase.E.apz & 0xFFFFFFFFL; } else { frameColors.PrimaryColor = sample.BaseValue & 0xFFFFFFFFL; }
+renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)], frameColors, lineLook, element, client, GlobalContext); renderer.DrawLine(offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)], offsetEdges.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)], frameColors, lineLook, element, client, GlobalContext); } } } }
 return __function_result;
 }
 
@@ -555,11 +555,11 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {6}, GlobalContext);
 for (int slot = 0; slot < 6; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int64 edgeColor= 0; System.Int16 halfWidth= 0; System.Int16 halfHeight= 0; System.Boolean tallerByOne=false; System.Boolean tallerByTwo=false; polygon.Count= 6;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + width / 2);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + width / 2);
 // The centre sits 30 % of the height up from the E.apu corner.
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(height * 0.3f)));
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(height * 0.3f)));
 halfWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(width * 0.35f));
 halfHeight = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(height * 0.35f));
 // The taller-by flags are set when the half-height exceeds the half-width by at least 1 or 2 px.
@@ -758,12 +758,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = width / 10.0f;
 stepY = height / 10.0f;
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 // The same tenth-based layout, flipped so the tip points up from a base 3 tenths below the centre.
 corner.X= (System.Int16)(center.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(stepX * 4.0)));
 corner.Y= (System.Int16)(center.Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(stepY * 3.0)));
@@ -784,12 +784,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {6}, GlobalContext);
 for (int slot = 0; slot < 6; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int64 edgeColor= 0; System.Int16 halfWidth= 0; System.Int16 halfHeight= 0; System.Boolean widerByOne=false; polygon.Count= 6;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 // The layout mirrors DrawHexagonOutline: the centre is 30 % in from the E.aps side, and the arms
 // point left.
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(width * 0.3f)));
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].Y + height / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(width * 0.3f)));
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].Y + height / 2);
 halfWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(width * 0.35f));
 halfHeight = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(height * 0.35f));
 if (halfWidth - halfHeight == 1) { widerByOne=true; }
@@ -824,12 +824,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {6}, GlobalContext);
 for (int slot = 0; slot < 6; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= 6;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 5);
 stepY = (System.Int16) (height / 5);
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 corner.X= (System.Int16)(center.X + stepX);
 corner.Y= (System.Int16)(center.Y + stepY / 2);
 vertices[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corner.__getDeepCopy(GlobalContext);
@@ -941,12 +941,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 6);
 stepY = (System.Int16) (height / 6);
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 corner.X= (System.Int16)(center.X - stepX / 2);
 corner.Y= (System.Int16)(center.Y - stepY);
 vertices[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corner.__getDeepCopy(GlobalContext);
@@ -970,12 +970,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {6}, GlobalContext);
 for (int slot = 0; slot < 6; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int64 edgeColor= 0; System.Int16 halfWidth= 0; System.Int16 halfHeight= 0; System.Boolean tallerByOne=false; System.Boolean tallerByTwo=false; polygon.Count= 6;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + width / 2);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + width / 2);
 // The centre sits 30 % of the height down from the top, and the arms point down. The taller-by
 // corrections from DrawTriangleSide are mirrored.
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(height * 0.3f)));
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(height * 0.3f)));
 halfWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(width * 0.35f));
 halfHeight = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(height * 0.35f));
 if (!(halfHeight - halfWidth < 1)) { tallerByOne=true; if (!(halfHeight - halfWidth < 2)) { tallerByTwo=true; } }
@@ -1025,12 +1025,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 6);
 stepY = (System.Int16) (height / 6);
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 corner.X= (System.Int16)(center.X + stepX);
 corner.Y= (System.Int16)(center.Y - stepY / 2);
 vertices[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corner.__getDeepCopy(GlobalContext);
@@ -1053,12 +1053,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = width / 10.0f;
 stepY = height / 10.0f;
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 // The tip is at the left, centre height, and the base is 3 tenths to the right. These symbols have
 // no pressed offset.
 corner.X= (System.Int16)(center.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(stepX * 3.0)));
@@ -1111,12 +1111,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Int16 stepY= 0; System.Int16 stepX= 0; System.Int16 index= 0; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = (System.Int16) (width / 6);
 stepY = (System.Int16) (height / 6);
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 corner.X= (System.Int16)(center.X + stepX);
 corner.Y= (System.Int16)(center.Y + stepY / 2);
 vertices[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corner.__getDeepCopy(GlobalContext);
@@ -1146,12 +1146,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint corner=new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] vertices=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_0(new System.Int32[] {3}, GlobalContext);
 for (int slot = 0; slot < 3; slot++) { vertices[slot] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); }
 PointList polygon=new PointList(GlobalContext); ElementLook look=new ElementLook(GlobalContext); System.Int16 height = 0; System.Int16 width= 0; System.Single stepY= 0.0f; System.Single stepX= 0.0f; polygon.Count= __globalcontext.Visuelembase.Izd.izc;
-height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y);
-width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apt)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X);
+height = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y);
+width = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X);
 stepX = width / 10.0f;
 stepY = height / 10.0f;
-center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X + (region.Items[(int)(__globalcontext.Visuelembase.E.aps)].X - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].X) / 2);
-center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y + (region.Items[(int)(__globalcontext.Visuelembase.E.apu)].Y - region.Items[(int)(__globalcontext.Visuelembase.E.apr)].Y) / 2);
+center.X = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopRight)].X - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+center.Y = (System.Int16) (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y + (region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerBottomLeft)].Y - region.Items[(int)(__globalcontext.Visuelembase.Constants2.CornerTopLeft)].Y) / 2);
 // The base is 3 tenths above the centre and the tip is 3 tenths below it.
 corner.X= (System.Int16)(center.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(stepX * 4.0)));
 corner.Y= (System.Int16)(center.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((System.Single)(stepY * 3.0)));

@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             else
             {
                 // Size of fixed buffer
-                MaxLength = (short)(__ConversionFunctions.WORD_TO_INT(__Global.Visuelembase.E.ye));
+                MaxLength = (short)(__ConversionFunctions.WORD_TO_INT(__Global.Visuelembase.Constants2.DefaultTimeout));
             }
         }
 

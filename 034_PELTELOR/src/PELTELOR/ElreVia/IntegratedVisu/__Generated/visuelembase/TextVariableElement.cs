@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
    this.Length = __ConversionFunctions.INT_TO_DWORD(context.Visuelembase.Ct.btq);
   } else {
    this.Characters = context.Visuelembase.Ct.zt;
-   this.Length = context.Visuelembase.E.ye;
+   this.Length = context.Visuelembase.Constants2.DefaultTimeout;
   }
  }
 

@@ -679,7 +679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             else {
                 this.Buffer = __GlobalOperators.Visuelembase.Ct.zt;
-                this.Capacity = __ConversionFunctions.WORD_TO_INT(__GlobalOperators.Visuelembase.E.ye);
+                this.Capacity = __ConversionFunctions.WORD_TO_INT(__GlobalOperators.Visuelembase.Constants2.DefaultTimeout);
             }
             Position = 0;
             // Slots must be emptied before ParseFormat, because OnCodeParsed decides Active from

@@ -248,6 +248,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         public short ShortOneDefault;
         
+        /// <summary>
+        /// The indexes of a rectangle's four corners in its point array (ChildSlots.Items), clockwise
+        /// from the top left, as the callers index them (old names apr, aps, apt, apu).
+        /// </summary>
+        public short CornerTopLeft;
+        
+        public short CornerTopRight;
+        
+        public short CornerBottomRight;
+        
+        public short CornerBottomLeft;
+        
         public VisuConstants(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             this.BitOne = 1;
             this.BitTwo = 2;
@@ -361,6 +373,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.Code539 = 539;
             this.Code540 = 540;
             this.ShortOneDefault = 1;
+            this.CornerTopLeft = 0;
+            this.CornerTopRight = 1;
+            this.CornerBottomRight = 2;
+            this.CornerBottomLeft = 3;
         }
         
         /// <summary>

@@ -842,7 +842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
             else
             {
-               this.uzu = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_INT(__globalContext.Visuelembase.E.ye);
+               this.uzu = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_INT(__globalContext.Visuelembase.Constants2.DefaultTimeout);
             }
          }
          /// <summary>

@@ -878,7 +878,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		__GlobalContext context = (__GlobalContext)GlobalContext;
 		long result = 0L;
 		long value = 0L;
-		value = context.Visuelembase.E.xy & 4294967295L;
+		value = context.Visuelembase.Constants2.Mask8192 & 4294967295L;
 		result = value & 4294967295L;
 		return result;
 	}

@@ -2488,7 +2488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                             {
                                 textNamespace = new __IecString(this.Visualisation.GetNamespace(GlobalContext));
                             }
-                            this.Data.GlobalData.ChartMath.DrawTextWithRange(textNamespace, this.ValueText, region, f.Visuelembase.E.xy, layer, (long)(0), (long)(0), (bool)(true), this.Data, target, GlobalContext);
+                            this.Data.GlobalData.ChartMath.DrawTextWithRange(textNamespace, this.ValueText, region, f.Visuelembase.Constants2.Mask8192, layer, (long)(0), (long)(0), (bool)(true), this.Data, target, GlobalContext);
                         }
                         this.SetFrameRects(target, frameRect, frameSize, GlobalContext);
                         // LeftMargin selects the orientation. 0 uses the horizontal-bar drawing

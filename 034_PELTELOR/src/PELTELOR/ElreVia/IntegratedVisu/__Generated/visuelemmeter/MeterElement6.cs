@@ -561,7 +561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             long __GetChecksumBase_result = 0;
             long value = 0;
-            value = globalContext.Visuelembase.E.xy & 0xFFFFFFFF;
+            value = globalContext.Visuelembase.Constants2.Mask8192 & 0xFFFFFFFF;
             __GetChecksumBase_result = value & 0xFFFFFFFF;
             return __GetChecksumBase_result;
         }
@@ -670,7 +670,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (visible) {
                     if (!(offscreen)) {
                         if (drawText & !(globalContext.Stringutils.eap(ValueText.value, GlobalContext))) {
-                            textFlags = ((textFlags | globalContext.Visuelembase.E.yc)) & 0xFFFFFFFF;
+                            textFlags = ((textFlags | globalContext.Visuelembase.Constants2.FourLong)) & 0xFFFFFFFF;
                             textNamespace = globalContext.Visuelemmeter.Mcy.mdb;
                             if (!(IsAutoScale(GlobalContext))) {
                                 textNamespace = new __Predefined.__IecString(Visualisation.GetNamespace((IGlobalContext) GlobalContext));

@@ -1259,7 +1259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		
 		// Same 32-bit mask, applied to the shared E.xy value; no setting of this element is
 		// involved.
-		__Mov5 = __globalContext.Visuelembase.E.xy & System.UInt32.MaxValue;
+		__Mov5 = __globalContext.Visuelembase.Constants2.Mask8192 & System.UInt32.MaxValue;
 		__Result = __Mov5 & System.UInt32.MaxValue;
 		return __Result;
 	}

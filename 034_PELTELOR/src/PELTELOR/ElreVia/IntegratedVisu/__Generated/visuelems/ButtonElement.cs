@@ -2569,23 +2569,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // back to E.xz.
                 if (TextFormat.Flags==0)
                 {
-                    textFlags= (long)((textFlags | Global.Visuelembase.E.xx)) & (long)(4294967295);
+                    textFlags= (long)((textFlags | Global.Visuelembase.Constants2.Mask4096)) & (long)(4294967295);
                 }
                 else
                 {
                     if (TextFormat.Flags==1)
                     {
-                        textFlags= (long)((textFlags | Global.Visuelembase.E.xy)) & (long)(4294967295);
+                        textFlags= (long)((textFlags | Global.Visuelembase.Constants2.Mask8192)) & (long)(4294967295);
                     }
                     else
                     {
-                        textFlags= (long)((textFlags | Global.Visuelembase.E.xz)) & (long)(4294967295);
+                        textFlags= (long)((textFlags | Global.Visuelembase.Constants2.NoneLong)) & (long)(4294967295);
                     }
                 }
-                textFlags= (long)((textFlags | Global.Visuelembase.E.yb)) & (long)(4294967295);
+                textFlags= (long)((textFlags | Global.Visuelembase.Constants2.TwoLong)) & (long)(4294967295);
                 if (TextFormat.IsActive)
                 {
-                    textFlags= (long)((textFlags | Global.Visuelembase.E.yc)) & (long)(4294967295);
+                    textFlags= (long)((textFlags | Global.Visuelembase.Constants2.FourLong)) & (long)(4294967295);
                 }
                 // Row and Column values that match no case (Row other than 0, 1 or 2, Column other
                 // than 0, 4 or 8) add no vertical or horizontal alignment bit.

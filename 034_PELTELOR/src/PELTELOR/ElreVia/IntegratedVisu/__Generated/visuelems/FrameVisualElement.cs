@@ -1254,7 +1254,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					/*	last invalidating overwrites OLD-data-storage!	!!!!!   */
 					SetCurrentIndex(GetCurrentElementIndex(GlobalContext), GlobalContext);
 					
-					ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].SetVisuFlagsInternal(__globalContext.Visuelembase.E.yl, 1L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+					ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].SetVisuFlagsInternal(__globalContext.Visuelembase.Constants2.DefaultOneAlt, 1L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 					SetElementVisibility(GetCurrentIndex(GlobalContext), true, false, GlobalContext);
 					if (! ((Object)__globalContext.Visuelems.Kvc.kvb == __globalContext.Visuelembase.Constants2.NullObject)) {
 						__globalContext.Visuelems.Kvc.kvb.kxa(GlobalContext);

@@ -2788,7 +2788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // Stores the shown index as the selected one, so that ghz equals fyk again and
                     // the next pass does not repeat the switch.
                     this.gjm(this.fyk, GlobalContext);
-                    this.ghf.ahx[(int) this.fyk].SetVisuFlagsInternal(__globalContext.Visuelembase.E.yl, (long) 1, GlobalContext);
+                    this.ghf.ahx[(int) this.fyk].SetVisuFlagsInternal(__globalContext.Visuelembase.Constants2.DefaultOneAlt, (long) 1, GlobalContext);
 
                     this.ghu(this.ghz(GlobalContext), true, false, GlobalContext);
                     this.gjq(null, GlobalContext);

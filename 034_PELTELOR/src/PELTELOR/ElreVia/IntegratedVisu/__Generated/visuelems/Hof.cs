@@ -1032,13 +1032,13 @@ else
 {
 if (((bool) this.hos))
 {
-points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 }
 else
 {
-points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.amh.Items[(int)context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
 }
 }
 }
@@ -1382,13 +1382,13 @@ else
 floatRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi) this.ghp.bvk(GlobalContext);
 if ((bool) this.hos)
 {
-points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 }
 else
 {
-points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+points.ahv[(int)(short)1] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdj) floatRect.ahu[(int)context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
 }
 }
 }

@@ -1616,24 +1616,24 @@ using PELTELOR.ElreVia.VisuGenerated;
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             long f__tmp1 = 0;
             if ((this.FillMode == 0)) {
-                f__tmp1 = (context.Visuelembase.E.xx & 4294967295);
+                f__tmp1 = (context.Visuelembase.Constants2.Mask4096 & 4294967295);
             }
             else {
                 if ((this.FillMode == 1)) {
-                    f__tmp1 = (context.Visuelembase.E.xy & 4294967295);
+                    f__tmp1 = (context.Visuelembase.Constants2.Mask8192 & 4294967295);
                 }
                 else {
-                    f__tmp1 = ((f__tmp1 | context.Visuelembase.E.xz) & 4294967295);
+                    f__tmp1 = ((f__tmp1 | context.Visuelembase.Constants2.NoneLong) & 4294967295);
                 }
             }
             if (this.IsActive) {
-                f__tmp1 = ((f__tmp1 | context.Visuelembase.E.ya) & 4294967295);
+                f__tmp1 = ((f__tmp1 | context.Visuelembase.Constants2.OneLong) & 4294967295);
             }
             if (this.IsInteractive) {
-                f__tmp1 = ((f__tmp1 | context.Visuelembase.E.yb) & 4294967295);
+                f__tmp1 = ((f__tmp1 | context.Visuelembase.Constants2.TwoLong) & 4294967295);
             }
             if (this.IsFocusable) {
-                f__tmp1 = ((f__tmp1 | context.Visuelembase.E.yc) & 4294967295);
+                f__tmp1 = ((f__tmp1 | context.Visuelembase.Constants2.FourLong) & 4294967295);
             }
             // Commits ValueAnimation as a side effect of computing flags. E.btf is added only when
             // the step differs from PreviousState.StepIndex, which is then updated. A second call

@@ -991,8 +991,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 						ViewBounds.Extra1 = System.Convert.ToInt16( ((int) (TabWidth)) + 2 );
 					}
 					FillRectangle( ViewBounds, selectedSlots, GlobalContext );
-					selectedSlots.Items[lg.Visuelembase.E.apu].Y = System.Convert.ToInt16( ((int) (selectedSlots.Items[lg.Visuelembase.E.apu].Y)) + 1 );
-					selectedSlots.Items[lg.Visuelembase.E.apt].Y = System.Convert.ToInt16( ((int) (selectedSlots.Items[lg.Visuelembase.E.apt].Y)) + 1 );
+					selectedSlots.Items[lg.Visuelembase.Constants2.CornerBottomLeft].Y = System.Convert.ToInt16( ((int) (selectedSlots.Items[lg.Visuelembase.Constants2.CornerBottomLeft].Y)) + 1 );
+					selectedSlots.Items[lg.Visuelembase.Constants2.CornerBottomRight].Y = System.Convert.ToInt16( ((int) (selectedSlots.Items[lg.Visuelembase.Constants2.CornerBottomRight].Y)) + 1 );
 					ViewBounds.Y = System.Convert.ToInt16( ((int) (ViewBounds.Y)) + 2 );
 					if( ((int) (selected)) - ((int) (GetScrollPosition( GlobalContext ))) != 0 )
 					{
@@ -1150,8 +1150,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 + ((int) (((int) (0)) * ((int) (1)))) ) );
 		slots.Items[2].X = System.Convert.ToInt16( ((int) (((int) (slots.Items[2].X)) + ((int) (((int) (0)) * ((int) (0)))) + ((int) (((int) (0)) * ((int) (0)))) + ((int) (((int) (1)) * ((int) (1)))))
 + ((int) (((int) (0)) * ((int) (1)))) ) );
-		slots.Items[lg.Visuelembase.E.apu].Y = System.Convert.ToInt16( ((int) (((int) (slots.Items[lg.Visuelembase.E.apu].Y)) + ((int) (((int) (0)) * ((int) (0)))))) + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (1)) * ((int) (1)))) );
-		slots.Items[lg.Visuelembase.E.apt].Y = System.Convert.ToInt16( ((int) (((int) (slots.Items[lg.Visuelembase.E.apt].Y)) + ((int) (((int) (0)) * ((int) (0)))))) + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (1)) * ((int) (1)))) );
+		slots.Items[lg.Visuelembase.Constants2.CornerBottomLeft].Y = System.Convert.ToInt16( ((int) (((int) (slots.Items[lg.Visuelembase.Constants2.CornerBottomLeft].Y)) + ((int) (((int) (0)) * ((int) (0)))))) + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (1)) * ((int) (1)))) );
+		slots.Items[lg.Visuelembase.Constants2.CornerBottomRight].Y = System.Convert.ToInt16( ((int) (((int) (slots.Items[lg.Visuelembase.Constants2.CornerBottomRight].Y)) + ((int) (((int) (0)) * ((int) (0)))))) + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (1)) * ((int) (1)))) );
 		if( ( leftHalf | rightHalf ) )
 		{
 			// The button square is split: leftHalf keeps the left half, rightHalf the right half.
@@ -1200,7 +1200,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		imageName = GetPageTitle( index, GlobalContext );
 		if (!(((Object) (imageName)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
-			imageFlags = lg.Visuelembase.E.xx & ((long) (4294967295));
+			imageFlags = lg.Visuelembase.Constants2.Mask4096 & ((long) (4294967295));
 			imageSlots = (ChildSlots) slots.__getDeepCopy( GlobalContext ); 
 			// The image takes a square the height of the tab. The text area then starts after it.
 			imageSlots.Items[1].X = System.Convert.ToInt16( ((int) (((int) (imageSlots.Items[0].X)) + ((int) (((int) (imageSlots.Items[3].Y)) * ((int) (1)))))) - ((int) (((int) (imageSlots.Items[0].Y)) * ((int) (1)))) );
@@ -1882,9 +1882,9 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			}
 			tabSlots.Items[1].X = tabSlots.Items[1].X;
 			tabSlots.Items[2].X = tabSlots.Items[2].X;
-			tabSlots.Items[lg.Visuelembase.E.apu].Y = System.Convert.ToInt16( ((int) (((int) (tabSlots.Items[lg.Visuelembase.E.apu].Y)) + ((int) (((int) (0)) * ((int) (0))))))
+			tabSlots.Items[lg.Visuelembase.Constants2.CornerBottomLeft].Y = System.Convert.ToInt16( ((int) (((int) (tabSlots.Items[lg.Visuelembase.Constants2.CornerBottomLeft].Y)) + ((int) (((int) (0)) * ((int) (0))))))
 + ((int) (((int) (((int) (0)) * ((int) (1)))) + ((int) (1)))) );
-			tabSlots.Items[lg.Visuelembase.E.apt].Y = System.Convert.ToInt16( ((int) (((int) (tabSlots.Items[lg.Visuelembase.E.apt].Y)) + ((int) (((int) (0)) * ((int) (0))))))
+			tabSlots.Items[lg.Visuelembase.Constants2.CornerBottomRight].Y = System.Convert.ToInt16( ((int) (((int) (tabSlots.Items[lg.Visuelembase.Constants2.CornerBottomRight].Y)) + ((int) (((int) (0)) * ((int) (0))))))
 + ((int) (((int) (((int) (0)) * ((int) (1)))) + ((int) (1)))) );
 			clipSlots = (ChildSlots) tabSlots.__getDeepCopy( GlobalContext ); 
 			ChildSlots tabClip = clipSlots;

@@ -2261,7 +2261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             if (!object.ReferenceEquals(TooltipElement, Context.Visuelembase.Constants2.NullObject))
                             {
                                 ways = Context.Visuelembase.Ct.zt;
-                                dwFlags = (Context.Visuelembase.E.ye & 4294967295L);
+                                dwFlags = (Context.Visuelembase.Constants2.DefaultTimeout & 4294967295L);
                                 // The tooltip fills the text buffer on Commit, and the result is
                                 // copied back into TextState so that the tooltip keeps no
                                 // reference to it.

@@ -114,13 +114,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext)));
             // The vf values set here are replaced below by the ones taken from the cell rectangle.
             // Only the vg edits from rvy reach the size unchanged.
-            rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.E.apt))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.E.apu))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg + rvy(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.E.apt))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + rvy(GlobalContext))));
             cellRect = suc(0, rvb.sbj(GlobalContext), 2, GlobalContext);
-            rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf = ((short)((cellRect.Items[((int)(globals.Visuelembase.E.apr))].vf + rwd(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.E.apt))].vf = ((short)((cellRect.Items[((int)(globals.Visuelembase.E.apr))].vf + rwd(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + rwd(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + rwd(GlobalContext))));
             if (tgd)
             {
                 // Em is a reference type, so clipRect names the same object. Whatever rc does to
@@ -195,11 +195,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 color = (hxq.nld(GlobalContext) & 4294967295L);
                 // hzo takes one vf value and a vg range, and hzp takes one vg value and a vf
                 // range. The second pair repeats them one pixel inside in nkz colour.
-                lineDrawer.hzo(painter, ami, amh.ahu[((int)(globals.Visuelembase.E.aps))].vf, amh.ahu[((int)(globals.Visuelembase.E.aps))].vg, amh.ahu[((int)(globals.Visuelembase.E.apt))].vg, color, GlobalContext);
-                lineDrawer.hzp(painter, ami, amh.ahu[((int)(globals.Visuelembase.E.apu))].vg, amh.ahu[((int)(globals.Visuelembase.E.apu))].vf, amh.ahu[((int)(globals.Visuelembase.E.apt))].vf, color, GlobalContext);
+                lineDrawer.hzo(painter, ami, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vg, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vg, color, GlobalContext);
+                lineDrawer.hzp(painter, ami, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vf, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf, color, GlobalContext);
                 color = (hxq.nkz(GlobalContext) & 4294967295L);
-                lineDrawer.hzo(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.E.aps))].vf - 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.E.aps))].vg + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.E.apt))].vg - 1))), color, GlobalContext);
-                lineDrawer.hzp(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.E.apu))].vg - 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.E.apu))].vf + 1))), amh.ahu[((int)(globals.Visuelembase.E.apt))].vf, color, GlobalContext);
+                lineDrawer.hzo(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf - 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vg + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vg - 1))), color, GlobalContext);
+                lineDrawer.hzp(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg - 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vf + 1))), amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf, color, GlobalContext);
             }
             else
             {
@@ -213,13 +213,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     return;
                 }
                 color = (hxq.nkv(GlobalContext) & 4294967295L);
-                lineDrawer.hzp(painter, ami, amh.ahu[((int)(globals.Visuelembase.E.apr))].vg, amh.ahu[((int)(globals.Visuelembase.E.apr))].vf, amh.ahu[((int)(globals.Visuelembase.E.aps))].vf, color, GlobalContext);
-                lineDrawer.hzo(painter, ami, amh.ahu[((int)(globals.Visuelembase.E.apr))].vf, amh.ahu[((int)(globals.Visuelembase.E.apr))].vg, amh.ahu[((int)(globals.Visuelembase.E.apu))].vg, color, GlobalContext);
+                lineDrawer.hzp(painter, ami, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf, color, GlobalContext);
+                lineDrawer.hzo(painter, ami, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg, color, GlobalContext);
             }
             // Drawn last on both paths, one pixel in from the apr edges.
             color = (hxq.nlf(GlobalContext) & 4294967295L);
-            lineDrawer.hzp(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.E.apr))].vg + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.E.apr))].vf + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.E.aps))].vf - 1))), color, GlobalContext);
-            lineDrawer.hzo(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.E.apr))].vf + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.E.apr))].vg + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.E.apu))].vg - 1))), color, GlobalContext);
+            lineDrawer.hzp(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf - 1))), color, GlobalContext);
+            lineDrawer.hzo(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg - 1))), color, GlobalContext);
         }
         
         
@@ -237,24 +237,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext)));
             if (rvb.saj(GlobalContext))
             {
-                rectangle.Items[((int)(globals.Visuelembase.E.apu))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apu))].vg - rwa(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg - rwa(GlobalContext))));
                 // Both corners that share this vg must move together. Moving only apu would leave
                 // apt at the old value.
-                rectangle.Items[((int)(globals.Visuelembase.E.apt))].vg = rectangle.Items[((int)(globals.Visuelembase.E.apu))].vg;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vg = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg;
             }
             if (rvb.sbd(GlobalContext))
             {
-                rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf - rwa(GlobalContext))));
-                rectangle.Items[((int)(globals.Visuelembase.E.apt))].vf = rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf - rwa(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf;
             }
             if (lkt(GlobalContext))
             {
-                rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
-                rectangle.Items[((int)(globals.Visuelembase.E.apu))].vf = rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vf = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf;
             }
             // Applied unconditionally, unlike the three adjustments above.
-            rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg + rvy(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.E.aps))].vg = rectangle.Items[((int)(globals.Visuelembase.E.apr))].vg;
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vg = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg;
             invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
             spd(GlobalContext).tf(invalidRect, GlobalContext);
             column = rvb.sbj(GlobalContext);
@@ -279,8 +279,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // Starts again from amh because rectangle now holds the last column's rectangle.
                 // The strip spans from the apr vf to ljh beyond it.
                 rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext)));
-                rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.E.apr))].vf + ljh(GlobalContext))));
-                rectangle.Items[((int)(globals.Visuelembase.E.apt))].vf = rectangle.Items[((int)(globals.Visuelembase.E.aps))].vf;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf;
                 invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
                 spd(GlobalContext).tf(invalidRect, GlobalContext);
             }
@@ -973,8 +973,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     // DINT_TO_INT narrows row to a 16-bit value for lko and suc.
                     elementId = lko(column, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(row), GlobalContext);
                     cellRect = suc(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(row), ((short)((rvb.sbj(GlobalContext) + column))), 0, GlobalContext);
-                    focusRect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cellRect.Items[((int)(globals.Visuelembase.E.apr))].__getDeepCopy(GlobalContext)));
-                    focusRect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cellRect.Items[((int)(globals.Visuelembase.E.apt))].__getDeepCopy(GlobalContext)));
+                    focusRect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].__getDeepCopy(GlobalContext)));
+                    focusRect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].__getDeepCopy(GlobalContext)));
                 }
                 // Set before the second Bq call so that uy refers to this element there.
                 uy.afq = this;

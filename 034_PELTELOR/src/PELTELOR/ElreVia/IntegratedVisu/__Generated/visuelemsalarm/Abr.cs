@@ -210,8 +210,8 @@ iEnd = this.epo(GlobalContext);
 rect = this.gfi(numRows,(short) (this.dzj.egv + iMaxRow),GlobalContext);
 // Only the top-left and bottom-right corners of the cell rectangle are passed on as the update
 // region.
-rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
-rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
+rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
+rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
 GLOBAL_ARM_unique_5.Visuelembase.Bq(this.ami,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
 __RESULT = GLOBAL_ARM_unique_5.Visuelembase.Cv.aay & 0xffffffff;}
 
@@ -251,7 +251,7 @@ short nEndRow = 0;
 short iY = 0;
 short iRow = 0;
 short iColCounter = 0;
-nY1 = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_7.Visuelembase.E.aps].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_7.Visuelembase.E.apr].vf);
+nY1 = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_7.Visuelembase.Constants2.CornerTopRight].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_7.Visuelembase.Constants2.CornerTopLeft].vf);
 if (this.fzl(GlobalContext))
 nY1 -= this.fzp(GlobalContext);
 
@@ -293,21 +293,21 @@ long nFillColor = 0;
 rendInf =  this.ami.GlobalData.ahg;
 if (cgo)
 {nFillColor = this.ebn.gbl(GlobalContext) & 0xffffffff;
-ctrl.edm(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.aps].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.aps].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apt].vg,nFillColor,GlobalContext);
-ctrl.edn(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apu].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apu].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apt].vf,nFillColor,GlobalContext);
+ctrl.edm(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].vg,nFillColor,GlobalContext);
+ctrl.edn(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].vf,nFillColor,GlobalContext);
 nFillColor = this.ebn.gbi(GlobalContext) & 0xffffffff;
-ctrl.edm(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.aps].vf - 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.aps].vg + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apt].vg - 1),nFillColor,GlobalContext);
-ctrl.edn(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apu].vg - 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apu].vf + 1),this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apt].vf,nFillColor,GlobalContext);}
+ctrl.edm(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vf - 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vg + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].vg - 1),nFillColor,GlobalContext);
+ctrl.edn(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vg - 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vf + 1),this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].vf,nFillColor,GlobalContext);}
 
 else
 {rendInf.qj((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,0,Dthem,this.ebn.gbp(GlobalContext),true,this.ami,this.ami.PaintBuffer,GlobalContext);
 nFillColor = this.ebn.gbm(GlobalContext) & 0xffffffff;
-ctrl.edn(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.aps].vf,nFillColor,GlobalContext);
-ctrl.edm(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apu].vg,nFillColor,GlobalContext);}
+ctrl.edn(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vf,nFillColor,GlobalContext);
+ctrl.edm(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vg,nFillColor,GlobalContext);}
 
 nFillColor = this.ebn.gbt(GlobalContext) & 0xffffffff;
-ctrl.edn(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vg + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vf + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.aps].vf - 1),nFillColor,GlobalContext);
-ctrl.edm(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vf + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apr].vg + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.E.apu].vg - 1),nFillColor,GlobalContext);
+ctrl.edn(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vg + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vf + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vf - 1),nFillColor,GlobalContext);
+ctrl.edm(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vf + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vg + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vg - 1),nFillColor,GlobalContext);
 }
 
 public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gfi(short ehl,short erl,IGlobalContext GlobalContext)
@@ -324,19 +324,19 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLoc
 short iCol = 0;
 rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
 if (this.fys.gcb(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vg - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apt].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vg - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vg;}
 
 if (this.fys.gce(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vf - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apt].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vf - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomRight].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vf;}
 
 if (this.fzl(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vf + this.fzp(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apu].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vf + this.fzp(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vf;}
 
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg + this.fzm(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.aps].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.E.apr].vg;
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg + this.fzm(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg;
 rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 iCol = this.fys.gcm(GlobalContext);
@@ -425,8 +425,8 @@ short nVal = 0;
 // individual-load mode. In that mode the function still reports true, so the click is swallowed.
 if (this.fzs(GlobalContext) && cfv == GLOBAL_ARM_unique_10.Cmpvisuhandler.EventKind.akg && !this.gmn(GlobalContext))
 {rcColTextHeader = this.gjm(this.fys.gcm(GlobalContext),GlobalContext);
-yMin = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.E.apr].vg;
-yMax = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.E.apu].vg;
+yMin = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerTopLeft].vg;
+yMax = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerBottomLeft].vg;
 if ((yMin <= eqb.Y && eqb.Y <= yMax))
 {iCell = this.fys.gcm(GlobalContext);
 while (!bCellFound && iCell < this.enm)
@@ -518,10 +518,10 @@ this.ami.GlobalData.ahg.rv( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gb
 // The inner frame of the selected row is drawn one pixel smaller at the top and bottom.
 if (this.dzj.fzz == iColCounter && this.gmr(GlobalContext))
 {rcTextRow = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextCell.__getDeepCopy(GlobalContext));
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apr].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apr].vg + 1);
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.aps].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.aps].vg + 1);
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apu].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apu].vg - 1);
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apt].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.E.apt].vg - 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft].vg + 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].vg + 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].vg - 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].vg - 1);
 this.ami.GlobalData.ahg.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 szLine = this.glv(iColCounter,iRow,sTmp,GlobalContext);
@@ -554,12 +554,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
 if (this.fys.gcb(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apu].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apu].vg - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apt].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apu].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].vg - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].vg;}
 
 if (this.fzs(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg + this.fzm(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.aps].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.E.apr].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg + this.fzm(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg;}
 
 rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
@@ -577,7 +577,7 @@ short iRow = 0;
 short iColCounter = 0;
 // Usable width is the element width minus the row-header strip (when fzl is set) and minus the
 // vertical scrollbar (when gce is set).
-nY1 = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_13.Visuelembase.E.aps].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_13.Visuelembase.E.apr].vf);
+nY1 = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_13.Visuelembase.Constants2.CornerTopRight].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_13.Visuelembase.Constants2.CornerTopLeft].vf);
 if (this.fzl(GlobalContext))
 nY1 -= this.fzp(GlobalContext);
 
@@ -679,12 +679,12 @@ nY = this.fys.__getFirstVisibleRow(GlobalContext);
 for (; nY <= this.dzj.evh; nY++)
 {rcRect = this.gfi(iColCounter,0,GlobalContext);
 rcRectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcRect.__getDeepCopy(GlobalContext));
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.aps].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf;
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apt].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vf;
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf + 1);
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apr].vf;
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vg = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apu].vg + 1);
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apt].vg = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.E.apt].vg + 1);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopRight].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vf;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf + 1);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vg + 1);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].vg = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].vg + 1);
 GLOBAL_ARM_unique_14.Visuelembase.Ct.aqe.amx(rcRectLocal,false,true,false,true,this.ami,this.ebn.gbj(GlobalContext),false,GlobalContext);
 szNum.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(nY));
 sTmp.FromString(szNum.GetString(),GlobalContext);
@@ -782,17 +782,17 @@ ptrRectangles[ (int) (1)].Y = (short) (n1 + delta);
 ptrRectangles[ (int) (2)].Y = (short) (n1 + delta);}
 
 if (gkp != 2)
-{delta = (short) ((gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.aps].vf - gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf) - this.fzm(GlobalContext));
+{delta = (short) ((gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopRight].vf - gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf) - this.fzm(GlobalContext));
 ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + delta);
 ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + delta);
 ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + delta);}
 
-ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf);
-ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf);
-ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vf);
-ptrRectangles[ (int) (0)].Y = (short) (ptrRectangles[ (int) (0)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
-ptrRectangles[ (int) (1)].Y = (short) (ptrRectangles[ (int) (1)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
-ptrRectangles[ (int) (2)].Y = (short) (ptrRectangles[ (int) (2)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.E.apr].vg);
+ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf);
+ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf);
+ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf);
+ptrRectangles[ (int) (0)].Y = (short) (ptrRectangles[ (int) (0)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
+ptrRectangles[ (int) (1)].Y = (short) (ptrRectangles[ (int) (1)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
+ptrRectangles[ (int) (2)].Y = (short) (ptrRectangles[ (int) (2)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
 this.ami.GlobalData.ahg.qr(rectStructSeparator,0, this.ebn.gbq(GlobalContext), this.ebn.gbo(GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);
 }
 
@@ -1039,8 +1039,8 @@ if ((nReturn == GLOBAL_ARM_unique_17.Visuelembase.Cv.aay || nReturn == GLOBAL_AR
 {GLOBAL_ARM_unique_17.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
 nTopBorderForUpdate = this.eru(erl,ehl,GlobalContext);
 rect = this.gfi(ehl,(short) (this.dzj.egv + erl),GlobalContext);
-rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
-rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
+rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
+rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
 uy.afq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df) this);
 GLOBAL_ARM_unique_17.Visuelembase.Bq(this.ami,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
 this.dzj.gac = erl;
@@ -1082,8 +1082,8 @@ return __RESULT;}
 this.eoz(false,GlobalContext);
 if (GLOBAL_ARM_unique_19.Visuelembase.Ct.zl)
 {rcTmp = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
-rect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
-rect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
+rect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
+rect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rect.BottomRight.X = (short) rect.BottomRight.X;
 rect.BottomRight.Y = (short) rect.BottomRight.Y;
 rendInf.of(rect,GlobalContext);}
@@ -1114,12 +1114,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
 if (this.fys.gce(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.aps].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.aps].vf - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apt].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.aps].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].vf - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomRight].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].vf;}
 
 if (this.fzl(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf + this.fzp(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apu].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.E.apr].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf + this.fzp(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomLeft].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf;}
 
 rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
@@ -1226,7 +1226,7 @@ short height = 0;
 // The number of checksum slots is the element height divided by fzm, plus one for a partial row,
 // minus one when a header row is shown. For example, height 200 with fzm 20 and a header gives 200
 // / 20 + 1 - 1 = 10. A zero fzm would divide by zero here.
-height = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_21.Visuelembase.E.apu].vg - this.amh.ahu[(int) GLOBAL_ARM_unique_21.Visuelembase.E.apr].vg);
+height = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_21.Visuelembase.Constants2.CornerBottomLeft].vg - this.amh.ahu[(int) GLOBAL_ARM_unique_21.Visuelembase.Constants2.CornerTopLeft].vg);
 this.gei = (short) ( (short) (height / this.fzm(GlobalContext)) + 1);
 if (this.fzs(GlobalContext))
 this.gei = (short) (this.gei - 1);
@@ -1250,7 +1250,7 @@ short rowHeight = 0;
 char[] szLine;
 int nLength = 0;
 if (!GLOBAL_ARM_unique_22.Visuelembase.Ct.zl)
-{delta = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_22.Visuelembase.E.aps].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_22.Visuelembase.E.apr].vf);
+{delta = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_22.Visuelembase.Constants2.CornerTopRight].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_22.Visuelembase.Constants2.CornerTopLeft].vf);
 if (this.fzl(GlobalContext))
 {delta -= this.fzp(GlobalContext);
 if (delta < 50)
@@ -1454,11 +1454,11 @@ szCheckID.__MOVE(pStub.GetID(GlobalContext));
 if ((this.dzj.fzx.Equals(szCheckGroup) && this.dzj.fzy.Equals(szCheckID) || this.dzj.gae.fzx.Equals(szCheckGroup) && this.dzj.gae.fzy.Equals(szCheckID)))
 {rcTextRow = this.gfi(iColCounter,0,GlobalContext);
 rcTextCell = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextRow.__getDeepCopy(GlobalContext));
-rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf;
-rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.apt].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.E.apt].vf;
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf;
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].vf;
 if (this.fys.gce(GlobalContext))
-{rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf - this.fzr(GlobalContext));
-rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.apt].vf = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.E.aps].vf;}
+{rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf - this.fzr(GlobalContext));
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].vf = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf;}
 
 rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
@@ -1534,7 +1534,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szGr = new 
 // checksum row count, which is the row count that also decides gei. The first column that contains
 // the x position selects the alarm.
 if (cfv == GLOBAL_ARM_unique_30.Cmpvisuhandler.EventKind.akg)
-{nVisu = (short) (eqb.Y - this.amh.ahu[(int) GLOBAL_ARM_unique_30.Visuelembase.E.apr].vg);
+{nVisu = (short) (eqb.Y - this.amh.ahu[(int) GLOBAL_ARM_unique_30.Visuelembase.Constants2.CornerTopLeft].vg);
 if (this.fzs(GlobalContext))
 {nVisu -= this.fzm(GlobalContext);}
 
@@ -1894,7 +1894,7 @@ for (; iPrevRow <= nMaxRow; iPrevRow++)
 if (this.fzl(GlobalContext))
 delta = this.fzp(GlobalContext);
 
-nHeight = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_38.Visuelembase.E.aps].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_38.Visuelembase.E.apr].vf);
+nHeight = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_38.Visuelembase.Constants2.CornerTopRight].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_38.Visuelembase.Constants2.CornerTopLeft].vf);
 if (this.fys.gce(GlobalContext))
 nHeight -= this.fzr(GlobalContext);
 
@@ -2123,7 +2123,7 @@ public virtual void glz(IGlobalContext GlobalContext)
 public virtual void gma(short erl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gft,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_45 = (__GlobalContext)GlobalContext;
-long rectInnerStatus = GLOBAL_ARM_unique_45.Visuelembase.E.yb | GLOBAL_ARM_unique_45.Visuelembase.E.xx;
+long rectInnerStatus = GLOBAL_ARM_unique_45.Visuelembase.Constants2.TwoLong | GLOBAL_ARM_unique_45.Visuelembase.Constants2.Mask4096;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej outputParameter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ej(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 short nMiddleWidth = 0;
@@ -2134,13 +2134,13 @@ if (this.gkg(erl,GlobalContext) == 0)
 {rectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) gft.__getDeepCopy(GlobalContext));
 GLOBAL_ARM_unique_45.Visuelembase.Bi(rectLocal,1,1,0,0,GlobalContext);
 if (this.gjn(erl,GlobalContext) == 1)
-{nMiddleWidth = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf + (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf - rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf) / 2);
-xr = ((short) System.Math.Max(nMiddleWidth - this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf));
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf = xr;
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apu].vf = xr;
-xr = ((short) System.Math.Min(nMiddleWidth + this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf));
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf = xr;
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apt].vf = xr;}
+{nMiddleWidth = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf + (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf - rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf) / 2);
+xr = ((short) System.Math.Max(nMiddleWidth - this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf = xr;
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomLeft].vf = xr;
+xr = ((short) System.Math.Min(nMiddleWidth + this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf = xr;
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomRight].vf = xr;}
 
 else
 {if (this.gjn(erl,GlobalContext) == 0)
@@ -2148,8 +2148,8 @@ else
 
 else
 {if (this.gjn(erl,GlobalContext) == 2)
-{rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.aps].vf - this.fzm(GlobalContext));
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apu].vf = rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.E.apr].vf;}
+{rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf - this.fzm(GlobalContext));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomLeft].vf = rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf;}
 
 else
 {}
@@ -2157,7 +2157,7 @@ else
 }
 
 if (this.ehh.fxq.fxx)
-{rectInnerStatus = (rectInnerStatus | GLOBAL_ARM_unique_45.Visuelembase.E.yc) & 0xffffffff;}
+{rectInnerStatus = (rectInnerStatus | GLOBAL_ARM_unique_45.Visuelembase.Constants2.FourLong) & 0xffffffff;}
 
 this.ami.GlobalData.ahg.rx( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.ehh.fxq.fxw),rectLocal,rectInnerStatus,outputParameter,0,this.ehh.fxq.fxy,this.ami,this.ami.PaintBuffer,GlobalContext);}
 
@@ -2342,14 +2342,14 @@ rectRight.X = ((short) (this.amg.vf + this.amg.uc));
 rectRight.Y = ((short) (this.amg.vg + this.amg.ud));
 GLOBAL_ARM_unique_48.Visuelembase.Cq(rectLeft,rectRight,this.amh,GlobalContext);
 this.ehg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vf + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apr].vg + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vf - 2);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.aps].vg + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vf - 2);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apt].vg - 2);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vf + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.E.apu].vg - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vf + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vg + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vf - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vg + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vf - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vg - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vf + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vg - 2);
 this.fys.gar = this.ebn;
 this.fys.Initialize(this.amm,GlobalContext);
 this.fys.amm = this.amm;

@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 value = new System.Int16();
 			System.Int16 temp = new System.Int16();
 			
-			temp = (System.Int16)(amh.ahu[(System.Int32)(_GlobalContext.Visuelembase.E.apu)].vg - amh.ahu[(System.Int32)(_GlobalContext.Visuelembase.E.apr)].vg);
+			temp = (System.Int16)(amh.ahu[(System.Int32)(_GlobalContext.Visuelembase.Constants2.CornerBottomLeft)].vg - amh.ahu[(System.Int32)(_GlobalContext.Visuelembase.Constants2.CornerTopLeft)].vg);
 			value = temp;
 			result = value;
 			

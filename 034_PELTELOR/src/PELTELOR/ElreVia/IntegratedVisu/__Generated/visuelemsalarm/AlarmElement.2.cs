@@ -29,14 +29,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // BaseBounds is a deep copy, so these insets leave Bounds unchanged. The first corner
             // moves in by 1 on each axis. The right side moves in by 2, and the bottom moves up by
             // 2.
-            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apr))].X = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apr))].X + 1)));
-            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apr))].Y = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apr))].Y + 1)));
-            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.aps))].X = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.aps))].X - 2)));
-            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.aps))].Y = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.aps))].Y + 1)));
-            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apt))].X = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apt))].X - 2)));
-            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apt))].Y = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apt))].Y - 2)));
-            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apu))].X = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apu))].X + 1)));
-            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apu))].Y = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.E.apu))].Y - 2)));
+            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopLeft))].X + 1)));
+            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + 1)));
+            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopRight))].X - 2)));
+            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + 1)));
+            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerBottomRight))].X - 2)));
+            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y - 2)));
+            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X + 1)));
+            BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((BaseBounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y - 2)));
             // The row container needs its value source and visualisation before it initialises.
             // Setting the back reference and the content rectangle afterwards relies on Initialize
             // not resetting them.
@@ -607,7 +607,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             System.Int16 count = default;
             // The available width is the inner width minus the sort-order width when the element
             // is selectable, and minus the alarm-count width when the row scroll bar is visible.
-            available = ((short)(((Bounds.Items[((int)(___GlobalContext.Visuelembase.E.aps))].X - Bounds.Items[((int)(___GlobalContext.Visuelembase.E.apr))].X))));
+            available = ((short)(((Bounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopRight))].X - Bounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopLeft))].X))));
             if (IsSelectable(GlobalContext)) {
                 available = ((short)((available - GetSortOrder(GlobalContext))));
             }
@@ -652,7 +652,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             System.Int16 count = default;
             System.Int16 selected = default;
             System.Int16 column = default;
-            available = ((short)(((Bounds.Items[((int)(___GlobalContext.Visuelembase.E.aps))].X - Bounds.Items[((int)(___GlobalContext.Visuelembase.E.apr))].X))));
+            available = ((short)(((Bounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopRight))].X - Bounds.Items[((int)(___GlobalContext.Visuelembase.Constants2.CornerTopLeft))].X))));
             if (IsSelectable(GlobalContext)) {
                 available = ((short)((available - GetSortOrder(GlobalContext))));
             }

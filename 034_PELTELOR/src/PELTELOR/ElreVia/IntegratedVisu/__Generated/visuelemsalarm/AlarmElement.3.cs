@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			if (this.IsPagingEnabled(GlobalContext))
 			{
-				visibleHeight = (Int16)(this.Bounds.Items[(Int32)Global.Visuelembase.E.apu].Y - this.Bounds.Items[(Int32)Global.Visuelembase.E.apr].Y);
+				visibleHeight = (Int16)(this.Bounds.Items[(Int32)Global.Visuelembase.Constants2.CornerBottomLeft].Y - this.Bounds.Items[(Int32)Global.Visuelembase.Constants2.CornerTopLeft].Y);
 				if (this.IsFiltered(GlobalContext))
 				{
 					// In filtered mode the value of GetLastRow is taken off the usable height

@@ -72,19 +72,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// the left.
 			if (!(state == 2))
 			{
-				halfWidth = (short)(area.Items[(int)instanceGlobalContext.Visuelembase.E.aps].X - area.Items[(int)instanceGlobalContext.Visuelembase.E.apr].X - GetFirstVisibleRow(GlobalContext));
+				halfWidth = (short)(area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].X - area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].X - GetFirstVisibleRow(GlobalContext));
 				points[0].X = (short)(points[0].X + halfWidth);
 				points[1].X = (short)(points[1].X + halfWidth);
 				points[2].X = (short)(points[2].X + halfWidth);
 			}
 			// Translate all three points by the cell's corner taken from area.Items. Before this
 			// they are relative to that corner.
-			points[0].X = (short)(points[0].X + area.Items[(int)instanceGlobalContext.Visuelembase.E.apr].X);
-			points[1].X = (short)(points[1].X + area.Items[(int)instanceGlobalContext.Visuelembase.E.apr].X);
-			points[2].X = (short)(points[2].X + area.Items[(int)instanceGlobalContext.Visuelembase.E.apr].X);
-			points[0].Y = (short)(points[0].Y + area.Items[(int)instanceGlobalContext.Visuelembase.E.apr].Y);
-			points[1].Y = (short)(points[1].Y + area.Items[(int)instanceGlobalContext.Visuelembase.E.apr].Y);
-			points[2].Y = (short)(points[2].Y + area.Items[(int)instanceGlobalContext.Visuelembase.E.apr].Y);
+			points[0].X = (short)(points[0].X + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].X);
+			points[1].X = (short)(points[1].X + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].X);
+			points[2].X = (short)(points[2].X + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].X);
+			points[0].Y = (short)(points[0].Y + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y);
+			points[1].Y = (short)(points[1].Y + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y);
+			points[2].Y = (short)(points[2].Y + area.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y);
 			ChartMath.qx(polygon, 0, BorderProvider.GetBlinkElementCopy(GlobalContext), BorderProvider.GetAckElementCopy(GlobalContext), filled, false, Data, Data.PaintBuffer, GlobalContext);
 		}
 
@@ -177,13 +177,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.E.apr].X = origin.X;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.E.apr].Y = origin.Y;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.E.aps].X = (short)(origin.X + size.X);
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.E.aps].Y = origin.Y;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.E.apt] = instanceGlobalContext.Visuelembase.Bsx(origin, size, GlobalContext);
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.E.apu].X = origin.X;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.E.apu].Y = (short)(origin.Y + size.Y);
+			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].X = origin.X;
+			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = origin.Y;
+			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].X = (short)(origin.X + size.X);
+			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = origin.Y;
+			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight] = instanceGlobalContext.Visuelembase.Bsx(origin, size, GlobalContext);
+			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = origin.X;
+			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(origin.Y + size.Y);
 			return result;
 		}
 
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				if (IsSelectable(GlobalContext)) {
 					sortOrder = GetSortOrder(GlobalContext);
 				}
-				width = (short)(Bounds.Items[(int)instanceGlobalContext.Visuelembase.E.aps].X - Bounds.Items[(int)instanceGlobalContext.Visuelembase.E.apr].X);
+				width = (short)(Bounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].X - Bounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].X);
 				// The usable width shrinks when a row scroll bar is shown and selection is
 				// enabled.
 				if (Rows.IsRowScrollBarVisible(GlobalContext) && IsSelectionEnabled(GlobalContext)) {
@@ -756,10 +756,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											// the top and bottom. It is drawn over the cell
 											// background.
 											focusBounds = (ChildSlots)cellBounds.__getDeepCopy(GlobalContext);
-											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.apr].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.apr].Y + 1);
-											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.aps].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.aps].Y + 1);
-											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.apu].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.apu].Y - 1);
-											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.apt].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.E.apt].Y - 1);
+											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + 1);
+											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y + 1);
+											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
+											focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(focusBounds.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight].Y - 1);
 											ChartMath.qj(focusBounds, 0, BorderProvider.GetLimitElementCopy(GlobalContext), colors, filled, Data, Data.PaintBuffer, GlobalContext);
 										}
 										text = GetDisplayText(rowOffset, column, textBuffer, font, GlobalContext);

@@ -70,14 +70,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if (Rows.IsRowScrollBarVisible(GlobalContext)) {
 				// When the row scrollbar shows, the right-hand corner slots are pulled left. The
 				// second slot copies the first so both right corners stay aligned.
-				bounds.Items[(int)(context.Visuelembase.E.aps)].X = (short)(bounds.Items[(int)(context.Visuelembase.E.aps)].X - GetAlarmCount(GlobalContext));
-				bounds.Items[(int)(context.Visuelembase.E.apt)].X = bounds.Items[(int)(context.Visuelembase.E.aps)].X;
+				bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopRight)].X = (short)(bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopRight)].X - GetAlarmCount(GlobalContext));
+				bounds.Items[(int)(context.Visuelembase.Constants2.CornerBottomRight)].X = bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopRight)].X;
 			}
 			if (IsSelectable(GlobalContext)) {
 				// The left-hand corner slots are pushed right by the same kind of offset, keeping
 				// both left corners aligned.
-				bounds.Items[(int)(context.Visuelembase.E.apr)].X = (short)(bounds.Items[(int)(context.Visuelembase.E.apr)].X + GetSortOrder(GlobalContext));
-				bounds.Items[(int)(context.Visuelembase.E.apu)].X = bounds.Items[(int)(context.Visuelembase.E.apr)].X;
+				bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X = (short)(bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X + GetSortOrder(GlobalContext));
+				bounds.Items[(int)(context.Visuelembase.Constants2.CornerBottomLeft)].X = bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X;
 			}
 			rect = context.Visuelembase.Cg(Data.GlobalData.ChartMath.re(bounds, GlobalContext), GlobalContext);
 			GetBaseElement(GlobalContext).tf(rect, GlobalContext);
@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if (!context.Visuelembase.Ct.zl) {
 				// The text area must be at least 50 units wide after the selection column is taken
 				// out; otherwise no row is painted.
-				availableWidth = (short)(Bounds.Items[(int)(context.Visuelembase.E.aps)].X - Bounds.Items[(int)(context.Visuelembase.E.apr)].X);
+				availableWidth = (short)(Bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X);
 				if (IsSelectable(GlobalContext)) {
 					availableWidth -= GetSortOrder(GlobalContext);
 					if (availableWidth < (short)(50)) {
@@ -328,8 +328,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							lineOffset--;
 						}
 						cellSlots = CreateRowBounds((short)(rowIndex), (short)(Rows.GetSelectedRow(GlobalContext) + lineOffset), (short)(0), GlobalContext);
-						rect.TopLeft = (VisuPoint)cellSlots.Items[(int)(context.Visuelembase.E.apr)].__getDeepCopy(GlobalContext);
-						rect.BottomRight = (VisuPoint)cellSlots.Items[(int)(context.Visuelembase.E.apt)].__getDeepCopy(GlobalContext);
+						rect.TopLeft = (VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
+						rect.BottomRight = (VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
 						context.Visuelembase.Bq(Data, uy, rect, (short)(column), (short)(column), (short)(adc + 1), GlobalContext);
 						result = context.Visuelembase.Cv.aay & 0xFFFFFFFFL;
 					}

@@ -1057,7 +1057,7 @@ public void SetErrorText(string stError)
 		short result = 0;
 		short value = 0;
 		short rowPartHeight = 0;
-		rowPartHeight = (short) (amh.Items[globals.Visuelembase.E.apu].Y - amh.Items[globals.Visuelembase.E.apr].Y);
+		rowPartHeight = (short) (amh.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y - amh.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y);
 		if ( IsFiltered(GlobalContext) ) { 
 			rowPartHeight = (short) (rowPartHeight - GetLastRow(GlobalContext));
 		}
@@ -1479,9 +1479,9 @@ public void SetErrorText(string stError)
 		
 		alarmBounds = ami.GlobalData.ChartMath.re( this.amh, GlobalContext);
 		
-		virtualBounds.X = (short) ((alarmBounds.Items[globals.Visuelembase.E.apt].X - alarmBounds.Items[globals.Visuelembase.E.apr].X) + 1);
+		virtualBounds.X = (short) ((alarmBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X) + 1);
 		
-		virtualBounds.Y = (short) ((alarmBounds.Items[globals.Visuelembase.E.apt].Y - alarmBounds.Items[globals.Visuelembase.E.apr].Y) + 1);
+		virtualBounds.Y = (short) ((alarmBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y) + 1);
 		
 		// The scaled bounds times Ct.cho, rounded to INT, give an extra margin around the point.
 		// In the branch without Ct.chq the vertical margin is doubled.
@@ -1538,7 +1538,7 @@ public void SetErrorText(string stError)
 			ConvertedIECCode.IntWrapper rowWrapper = new ConvertedIECCode.IntWrapper(0);
 			// The offset passed is the vertical scroll plus nlp.Y. The walk back starts from the
 			// row that was first before this call.
-			this.FitVisibleRows( virtualY, (int) (this.SelectionState.vdp.nlm + this.SelectionState.vfk.nlp.Y), firstVisibleRow, virtualTotalBounds.Items[globals.Visuelembase.E.apr].Y, rowWrapper, GlobalContext);
+			this.FitVisibleRows( virtualY, (int) (this.SelectionState.vdp.nlm + this.SelectionState.vfk.nlp.Y), firstVisibleRow, virtualTotalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y, rowWrapper, GlobalContext);
 			newFirstRow = rowWrapper.value;
 			this.Rows.__setFirstVisibleRow2( newFirstRow, GlobalContext);
 		}
@@ -1547,7 +1547,7 @@ public void SetErrorText(string stError)
 		
 		// Counts the rows that fit into the table height plus the newly uncovered height, starting
 		// at the old first row.
-		this.SetFirstRowOffset( this.CountVisibleRows( firstVisibleRow, (short) ((amh.Items[globals.Visuelembase.E.apt].Y - amh.Items[globals.Visuelembase.E.apr].Y) + __ConversionFunctions.DINT_TO_INT(newVirtualY - virtualY)), GlobalContext), GlobalContext);
+		this.SetFirstRowOffset( this.CountVisibleRows( firstVisibleRow, (short) ((amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y - amh.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y) + __ConversionFunctions.DINT_TO_INT(newVirtualY - virtualY)), GlobalContext), GlobalContext);
 		
 		// Columns that fit into frameSize.X, counted from Rows.GetSelectedRow, minus one.
 		this.SetRowValue( (short) (CountFittingRows(this.Rows.GetSelectedRow(GlobalContext), frameSize.X, GlobalContext) - 1), GlobalContext);
@@ -1690,9 +1690,9 @@ public void SetErrorText(string stError)
 						Bound = this.CreateRowBounds( cnt, rows, 0, GlobalContext);
 						// Clamps the band's bottom to amh's bottom, so the last band does not
 						// reach past the table.
-						if ( ! ( Bound.Items[globals.Visuelembase.E.apt].Y < this.amh.Items[globals.Visuelembase.E.apt].Y ) ) {
-							Bound.Items[globals.Visuelembase.E.apt].Y = this.amh.Items[globals.Visuelembase.E.apt].Y;
-							Bound.Items[globals.Visuelembase.E.apu].Y = this.amh.Items[globals.Visuelembase.E.apt].Y;
+						if ( ! ( Bound.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y < this.amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y ) ) {
+							Bound.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = this.amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
+							Bound.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = this.amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 						}
 						
 						this.ami.GlobalData.ChartMath.rv( Bound, 0, this.BorderProvider.GetLimitElementCopy(GlobalContext), this.BorderProvider.MakeBlinkElement( colors, st, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
@@ -1813,7 +1813,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData alarmTable = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData);
 		alarmTable = GetTableData(GlobalContext);
-		result = ItemCollection.Columns[index].xbh(part, ConfigSettings.MinWidth, true, alarmTable, Rows.__getFirstVisibleRow2(GlobalContext), BaseBounds.Items[globals.Visuelembase.E.apr].X, mode, GlobalContext);
+		result = ItemCollection.Columns[index].xbh(part, ConfigSettings.MinWidth, true, alarmTable, Rows.__getFirstVisibleRow2(GlobalContext), BaseBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X, mode, GlobalContext);
 		return result;
 		}
 		
@@ -1943,13 +1943,13 @@ public void SetErrorText(string stError)
 			contentBounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.BaseBounds.__getDeepCopy(GlobalContext);
 		}
 		
-		result.TopLeft.X = (short) (contentBounds.Items[globals.Visuelembase.E.apr].X - totalBounds.Items[globals.Visuelembase.E.apr].X);
+		result.TopLeft.X = (short) (contentBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X - totalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X);
 		
-		result.TopLeft.Y = (short) (contentBounds.Items[globals.Visuelembase.E.apr].Y - totalBounds.Items[globals.Visuelembase.E.apr].Y);
+		result.TopLeft.Y = (short) (contentBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y - totalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y);
 		
-		result.BottomRight.X = (short) (totalBounds.Items[globals.Visuelembase.E.apt].X - contentBounds.Items[globals.Visuelembase.E.apt].X);
+		result.BottomRight.X = (short) (totalBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X - contentBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X);
 		
-		result.BottomRight.Y = (short) (totalBounds.Items[globals.Visuelembase.E.apt].Y - contentBounds.Items[globals.Visuelembase.E.apt].Y);
+		result.BottomRight.Y = (short) (totalBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y - contentBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y);
 		
 		return result;
 		}
@@ -2811,7 +2811,7 @@ public void SetErrorText(string stError)
 		
 		totalBounds = ami.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
 		
-		result = (short) (totalBounds.Items[globals.Visuelembase.E.apr].X - alarmBounds.Items[globals.Visuelembase.E.apr].X);
+		result = (short) (totalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X);
 		return result;
 		}
 		
@@ -2970,24 +2970,24 @@ public void SetErrorText(string stError)
 			newInvalidBound = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.CloneCurrentState(GlobalContext).__getDeepCopy(GlobalContext);
 			
 			if ( part == 0 ) {
-				boundRight = newInvalidBound.Items[globals.Visuelembase.E.apr].X;
+				boundRight = newInvalidBound.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
 				
-				boundBottom = newInvalidBound.Items[globals.Visuelembase.E.apr].Y;
+				boundBottom = newInvalidBound.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
 			else if ( part == 1 ) {
-				boundRight = newInvalidBound.Items[globals.Visuelembase.E.apr].X;
+				boundRight = newInvalidBound.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
 				
-				boundBottom = this.BaseBounds.Items[globals.Visuelembase.E.apr].Y;
+				boundBottom = this.BaseBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
 			else if ( part == 2 ) {
-				boundRight = this.BaseBounds.Items[globals.Visuelembase.E.apr].X;
+				boundRight = this.BaseBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
 				
-				boundBottom = newInvalidBound.Items[globals.Visuelembase.E.apr].Y;
+				boundBottom = newInvalidBound.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
 			else if ( part == 3 ) {
-				boundRight = this.BaseBounds.Items[globals.Visuelembase.E.apr].X;
+				boundRight = this.BaseBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
 				
-				boundBottom = this.BaseBounds.Items[globals.Visuelembase.E.apr].Y;
+				boundBottom = this.BaseBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
 			
 			// The corner converted by nly is subtracted, then x and y are added. OnItemRendered
@@ -3088,7 +3088,7 @@ public void SetErrorText(string stError)
 		
 		totalBounds = ami.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
 		
-		result = (short) (totalBounds.Items[globals.Visuelembase.E.apr].Y - alarmBounds.Items[globals.Visuelembase.E.apr].Y);
+		result = (short) (totalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y);
 		return result;
 		}
 		
@@ -3099,8 +3099,8 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots help = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		help = ami.GlobalData.ChartMath.re( this.CloneCurrentState(GlobalContext), GlobalContext);
 		
-		result.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) help.Items[globals.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-		result.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) help.Items[globals.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+		result.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) help.Items[globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+		result.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) help.Items[globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 		return result;
 		}
 		
@@ -3513,22 +3513,22 @@ public void SetErrorText(string stError)
 			// Here apr and aps share the top Y, apu and apt the bottom Y, and apr and apu the left
 			// X. The right edges are taken from Bound's own left X before the left edge moves to
 			// amh, so reordering changes the width.
-			cellBounds.Items[globals.Visuelembase.E.aps].X = (short)( cellBounds.Items[globals.Visuelembase.E.apr].X + rowHeight);
+			cellBounds.Items[globals.Visuelembase.Constants2.CornerTopRight].X = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X + rowHeight);
 			
-			cellBounds.Items[globals.Visuelembase.E.apt].X = (short)( cellBounds.Items[globals.Visuelembase.E.apu].X + rowHeight);
+			cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X + rowHeight);
 			
-			cellBounds.Items[globals.Visuelembase.E.apr].X = (short)( amh.Items[globals.Visuelembase.E.apr].X + 1);
+			cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = (short)( amh.Items[globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
 			
-			cellBounds.Items[globals.Visuelembase.E.apr].Y = (short)( amh.Items[globals.Visuelembase.E.apr].Y + 1);
+			cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y = (short)( amh.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y + 1);
 			
-			cellBounds.Items[globals.Visuelembase.E.apu].X = (short)( cellBounds.Items[globals.Visuelembase.E.apr].X);
+			cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X);
 			
-			cellBounds.Items[globals.Visuelembase.E.aps].Y = (short)( cellBounds.Items[globals.Visuelembase.E.apr].Y);
+			cellBounds.Items[globals.Visuelembase.Constants2.CornerTopRight].Y = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y);
 			
 			// The cell is GetLastRow pixels tall, starting one pixel inside amh.
-			cellBounds.Items[globals.Visuelembase.E.apu].Y = (short)( cellBounds.Items[globals.Visuelembase.E.apr].Y + GetLastRow(GlobalContext));
+			cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y + GetLastRow(GlobalContext));
 			
-			cellBounds.Items[globals.Visuelembase.E.apt].Y = (short)( cellBounds.Items[globals.Visuelembase.E.apu].Y);
+			cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y);
 			
 			globals.Visuelembase.Ct.aqe.amx( cellBounds, false, true, false, true, ami, this.BorderProvider.GetTextStyleCopy(GlobalContext), false, GlobalContext);
 			
@@ -3548,24 +3548,24 @@ public void SetErrorText(string stError)
 				
 				// Each band is narrowed to the strip left of its row. The right edge takes the
 				// row's left X and the left edge is amh's left plus one.
-				cellBounds.Items[globals.Visuelembase.E.aps].X = cellBounds.Items[globals.Visuelembase.E.apr].X;
+				cellBounds.Items[globals.Visuelembase.Constants2.CornerTopRight].X = cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
 				
-				cellBounds.Items[globals.Visuelembase.E.apt].X = cellBounds.Items[globals.Visuelembase.E.apu].X;
+				cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X = cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X;
 				
-				cellBounds.Items[globals.Visuelembase.E.apr].X = (short)( amh.Items[globals.Visuelembase.E.apr].X + 1);
+				cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = (short)( amh.Items[globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
 				
-				cellBounds.Items[globals.Visuelembase.E.apu].X = cellBounds.Items[globals.Visuelembase.E.apr].X;
+				cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X = cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
 				
 				// The bottom moves down one pixel and is then clamped to amh's bottom, so the last
 				// band stays inside the table.
-				cellBounds.Items[globals.Visuelembase.E.apu].Y = (short)( cellBounds.Items[globals.Visuelembase.E.apu].Y + 1);
+				cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y + 1);
 				
-				cellBounds.Items[globals.Visuelembase.E.apt].Y = (short)( cellBounds.Items[globals.Visuelembase.E.apt].Y + 1);
+				cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y + 1);
 				
-				if ( ! ( cellBounds.Items[globals.Visuelembase.E.apt].Y < amh.Items[globals.Visuelembase.E.apt].Y ) ) {
-					cellBounds.Items[globals.Visuelembase.E.apt].Y = amh.Items[globals.Visuelembase.E.apt].Y;
+				if ( ! ( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y < amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y ) ) {
+					cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 					
-					cellBounds.Items[globals.Visuelembase.E.apu].Y = amh.Items[globals.Visuelembase.E.apt].Y;
+					cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 				}
 				
 				if ( this.TryPaintRow(cellBounds, drawFlags, GlobalContext) ) {

@@ -866,7 +866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       short result = 0;
       // The result is the difference in Y between two bounds slots, cast to short.
-      short height = (short)((int)this.Bounds.Items[(int)gc.Visuelembase.E.apu].Y - (int)this.Bounds.Items[(int)gc.Visuelembase.E.apr].Y);
+      short height = (short)((int)this.Bounds.Items[(int)gc.Visuelembase.Constants2.CornerBottomLeft].Y - (int)this.Bounds.Items[(int)gc.Visuelembase.Constants2.CornerTopLeft].Y);
       result = height;
       return result;
     }

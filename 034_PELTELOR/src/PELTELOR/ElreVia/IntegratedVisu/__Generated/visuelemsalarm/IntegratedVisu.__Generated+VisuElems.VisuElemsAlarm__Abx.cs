@@ -198,8 +198,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 paintColors.qv = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
                 // The separator line runs along the top edge, from the right corner leftwards by
                 // the bar thickness fzr, moved down one pixel.
-                lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-                lineEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+                lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+                lineEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
                 lineStart.X -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
                 lineStart.Y++;
                 lineEnd.Y++;
@@ -211,8 +211,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 paintColors.qv = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
                 // The separator line runs down the left edge, from that corner upwards by fzr,
                 // moved right one pixel.
-                lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-                lineEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+                lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+                lineEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
                 lineEnd.Y -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
                 lineStart.X++;
                 lineEnd.X++;
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
             // The available width is the table width, minus fzp when fzl holds, minus the bar
             // thickness when the vertical bar is shown.
-            availableWidth = (short) (fzt.Items[(int)__globctx.Visuelembase.E.aps].vf - fzt.Items[(int)__globctx.Visuelembase.E.apr].vf);
+            availableWidth = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vf - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vf);
             if(fzc.fzl(GlobalContext))
             {
                 availableWidth -= fzc.fzp(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 eqj++;
             }
-            availableHeight = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apu].vg - fzt.Items[(int)__globctx.Visuelembase.E.apr].vg);
+            availableHeight = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vg);
             if(egz)
             {
                 availableHeight -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 fzc.fzo(1, GlobalContext);
             }
-            availableHeight = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apu].vg - fzt.Items[(int)__globctx.Visuelembase.E.apr].vg);
+            availableHeight = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vg);
             // When fzs holds, one row height is taken off the space, as in gcg where one extra row
             // is counted.
             if(fzc.fzs(GlobalContext))
@@ -506,21 +506,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 ehy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)fzt.__getDeepCopy(GlobalContext);
                 // The corner square is a copy of the table rectangle cut down to the lower right
                 // block of about fzr + 2 pixels.
-                ehy.Items[(int)__globctx.Visuelembase.E.apr].vf = (short) (ehy.Items[(int)__globctx.Visuelembase.E.aps].vf - fzc.fzr(GlobalContext) - 2);
-                ehy.Items[(int)__globctx.Visuelembase.E.apr].vg = (short) (ehy.Items[(int)__globctx.Visuelembase.E.apu].vg - fzc.fzr(GlobalContext) - 2);
-                ehy.Items[(int)__globctx.Visuelembase.E.apu].vf = ehy.Items[(int)__globctx.Visuelembase.E.apr].vf;
-                ehy.Items[(int)__globctx.Visuelembase.E.apu].vg -= (short) 1; /*OP_MINUS_ASSIGN*/
-                ehy.Items[(int)__globctx.Visuelembase.E.aps].vf -= (short) 1; /*OP_MINUS_ASSIGN*/
-                ehy.Items[(int)__globctx.Visuelembase.E.aps].vg = ehy.Items[(int)__globctx.Visuelembase.E.apr].vg;
-                ehy.Items[(int)__globctx.Visuelembase.E.apt].vf -= (short) 1; /*OP_MINUS_ASSIGN*/
-                ehy.Items[(int)__globctx.Visuelembase.E.apt].vg -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vf = (short) (ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vf - fzc.fzr(GlobalContext) - 2);
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vg = (short) (ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg - fzc.fzr(GlobalContext) - 2);
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vf = ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vf;
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vf -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vg = ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vg;
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomRight].vf -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomRight].vg -= (short) 1; /*OP_MINUS_ASSIGN*/
             }
             if(eha)
             {
-                dyu.amg.vf = (short) (fzt.Items[(int)__globctx.Visuelembase.E.aps].vf - fzc.fzr(GlobalContext) - 1);
-                dyu.amg.vg = (short) (fzt.Items[(int)__globctx.Visuelembase.E.aps].vg + 1);
+                dyu.amg.vf = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vf - fzc.fzr(GlobalContext) - 1);
+                dyu.amg.vg = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vg + 1);
                 // The vertical bar spans the table height less 3 pixels for the border.
-                dyu.amg.ud = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apu].vg - fzt.Items[(int)__globctx.Visuelembase.E.apr].vg - 3);
+                dyu.amg.ud = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vg - 3);
                 if(egz)
                 {
                     dyu.amg.ud -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -530,11 +530,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             if(egz)
             {
-                egu.amg.vf = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apu].vf + 1);
-                egu.amg.vg = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apu].vg - fzc.fzr(GlobalContext) - 1);
+                egu.amg.vf = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vf + 1);
+                egu.amg.vg = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg - fzc.fzr(GlobalContext) - 1);
                 egu.amg.ud = fzc.fzr(GlobalContext);
                 // The horizontal bar spans the table width less 3 pixels for the border.
-                egu.amg.uc = (short) (fzt.Items[(int)__globctx.Visuelembase.E.apt].vf - fzt.Items[(int)__globctx.Visuelembase.E.apu].vf - 3);
+                egu.amg.uc = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomRight].vf - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vf - 3);
                 if(eha)
                 {
                     egu.amg.uc -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 totalWidth += fzc.fzp(GlobalContext); /*OP_PLUS_ASSIGN*/
             }
-            availableWidth = (short) (fzt.Items[(int)__globctx.Visuelembase.E.aps].vf - fzt.Items[(int)__globctx.Visuelembase.E.apr].vf);
+            availableWidth = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vf - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vf);
             if(eha)
             {
                 availableWidth -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/

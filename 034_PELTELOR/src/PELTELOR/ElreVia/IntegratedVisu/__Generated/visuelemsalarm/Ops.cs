@@ -790,7 +790,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short vVAR2_2230_5 = 0;
             // The result is truncated to short. A negative height, with apu above apr, gives a
             // negative index, and the draw loops then run no rows.
-            vVAR2_2230_5 = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apu].vg - this.amh.ahu[vInstance.Visuelembase.E.apr].vg)));
+            vVAR2_2230_5 = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg - this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vg)));
 
             if (this.iza(GlobalContext))
             {
@@ -1054,9 +1054,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             // A cell reaching past the element's bottom edge is clipped. Both its
                             // top and bottom are set to the bottom edge, so it draws with zero
                             // height instead of spilling out.
-                            if ((vVAR19_822_97.Items[vInstance.Visuelembase.E.apt].vg >= this.amh.ahu[vInstance.Visuelembase.E.apt].vg)) {
-                                vVAR19_822_97.Items[vInstance.Visuelembase.E.apt].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
-                                vVAR19_822_97.Items[vInstance.Visuelembase.E.apu].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
+                            if ((vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg >= this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg)) {
+                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
+                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
                             }
                             
                             // The opz flag tells owo whether that member is present. The row index
@@ -1923,16 +1923,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // where column 0 starts, and its left edge sits 1 unit inside the element's left
                 // edge. Its vertical span becomes the header band from the element top + 1 down to
                 // the row's top.
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.aps].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vg;
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg = vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg;
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vf + 1)));
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vf + 1)));
 
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vg = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vg + 1)));
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vg + 1)));
 
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.aps].vg = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vg;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg;
                 vInstance.Visuelembase.Ct.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, this.gcj.owk(GlobalContext), false, GlobalContext);
             }
 
@@ -1948,20 +1948,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 vVAR71_812_13 = ((short)((vVAR71_812_13 + 1)))) {
                     vVAR68_812_1 = this.pkx(vVAR70_812_9, 0, GlobalContext);
                     vVAR69_812_5 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(vVAR68_812_1.__getDeepCopy(GlobalContext)));
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.aps].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf;
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vf + 1)));
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vf + 1)));
 
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
                     // Each number cell is shifted down by 1 unit so it does not cover the grid
                     // line above it. A cell that then reaches the element bottom is clipped to
                     // zero height, as in pdx.
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg + 1)));
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg + 1)));
 
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg + 1)));
-                    if ((vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg >= this.amh.ahu[vInstance.Visuelembase.E.apt].vg)) {
-                        vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
-                        vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg + 1)));
+                    if ((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg >= this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg)) {
+                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
+                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
                     }
 
                     // A deep copy, so that changing tw for alternating rows does not alter the

@@ -771,7 +771,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     short height = 0;
 
     // Element height is the vertical distance from corner apr to corner apu of amh.
-    height = (short) (amh.ahu[(int) context.Visuelembase.E.apu].vg - amh.ahu[(int) context.Visuelembase.E.apr].vg);
+    height = (short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg - amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].vg);
     if (jlv(GlobalContext))
     {
       height = (short) (height - pli(GlobalContext));
@@ -972,7 +972,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
         gox.pnq.pnw = false;
         // Counts how many rows from firstRow fill the element height plus the extra kept range.
-        jmc (jta(firstRow, ((short) (amh.ahu[(int) context.Visuelembase.E.apt].vg - amh.ahu[(int) context.Visuelembase.E.apr].vg + __Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(lastY - firstY))), GlobalContext), GlobalContext);
+        jmc (jta(firstRow, ((short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg - amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].vg + __Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(lastY - firstY))), GlobalContext), GlobalContext);
         // Cell columns are counted until their width exceeds the area width, and one is
         // subtracted.
         qcp ((short) (jpn (pkm.ppr(GlobalContext), areaSize.X, GlobalContext) - 1), GlobalContext);
@@ -984,13 +984,13 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
         // The area rectangle starts at 0,0 and spans areaSize. Its corners are apr, aps, apt and
         // apu.
-        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apr].vf = 0;
-        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apr].vg = 0;
-        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.aps].vf = areaSize.X;
-        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.aps].vg = 0;
-        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apt] = (__Generated.cmpvisuhandler.VisuPoint) areaSize.__getDeepCopy(GlobalContext);
-        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apu].vf = 0;
-        gox.pnq.jdg.ahu[(int) context.Visuelembase.E.apu].vg = areaSize.Y;
+        gox.pnq.jdg.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].vf = 0;
+        gox.pnq.jdg.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].vg = 0;
+        gox.pnq.jdg.ahu[(int) context.Visuelembase.Constants2.CornerTopRight].vf = areaSize.X;
+        gox.pnq.jdg.ahu[(int) context.Visuelembase.Constants2.CornerTopRight].vg = 0;
+        gox.pnq.jdg.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight] = (__Generated.cmpvisuhandler.VisuPoint) areaSize.__getDeepCopy(GlobalContext);
+        gox.pnq.jdg.ahu[(int) context.Visuelembase.Constants2.CornerBottomLeft].vf = 0;
+        gox.pnq.jdg.ahu[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = areaSize.Y;
         qvz (firstRow, rowOffset, areaSize, firstX, firstY, gwg, visibleSize, GlobalContext);
         // The scroll offset is applied negated, so the content moves opposite to the offset.
         qxd (((short) (-scrollOffset.X)), ((short) (-scrollOffset.Y)), GlobalContext);
@@ -1328,10 +1328,10 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
           {
             cellRect = puq(rowIndex, column, GlobalContext);
             // Cells reaching past the element's bottom edge are clipped to it.
-            if (!(cellRect.Items[(int) context.Visuelembase.E.apt].vg < amh.ahu[(int) context.Visuelembase.E.apt].vg))
+            if (!(cellRect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg < amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg))
             {
-              cellRect.Items[(int) context.Visuelembase.E.apt].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
-              cellRect.Items[(int) context.Visuelembase.E.apu].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
+              cellRect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg;
+              cellRect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg;
             }
 
             ami.GlobalData.ahg.rv(cellRect, 0, grm.por(GlobalContext), grm.poy(color, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext), ami, ami.PaintBuffer, GlobalContext);
@@ -2587,8 +2587,8 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     __Generated.visuelembase.ChildSlots rect = new __Generated.visuelembase.ChildSlots(GlobalContext);
 
     rect = ami.GlobalData.ahg.re(qcr(GlobalContext), GlobalContext);
-    result.BottomRight = (__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-    result.TopLeft = (__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+    result.BottomRight = (__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+    result.TopLeft = (__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 
     return result;
   }
@@ -3010,14 +3010,14 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       headerWidth = plm(GlobalContext);
       cellRect = puq(0, 0, GlobalContext);
       rect = (__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-      rect.Items[(int) context.Visuelembase.E.aps].vf = ((short) (rect.Items[(int) context.Visuelembase.E.apr].vf + headerWidth));
-      rect.Items[(int) context.Visuelembase.E.apt].vf = ((short) (rect.Items[(int) context.Visuelembase.E.apu].vf + headerWidth));
-      rect.Items[(int) context.Visuelembase.E.apr].vf = ((short) (amh.ahu[(int) context.Visuelembase.E.apr].vf + 1));
-      rect.Items[(int) context.Visuelembase.E.apu].vf = rect.Items[(int) context.Visuelembase.E.apr].vf;
-      rect.Items[(int) context.Visuelembase.E.apr].vg = ((short) (amh.ahu[(int) context.Visuelembase.E.apr].vg + 1));
-      rect.Items[(int) context.Visuelembase.E.aps].vg = rect.Items[(int) context.Visuelembase.E.apr].vg;
-      rect.Items[(int) context.Visuelembase.E.apu].vg = ((short) (rect.Items[(int) context.Visuelembase.E.apr].vg + pli(GlobalContext)));
-      rect.Items[(int) context.Visuelembase.E.apt].vg = rect.Items[(int) context.Visuelembase.E.apu].vg;
+      rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].vf = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf + headerWidth));
+      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vf = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vf + headerWidth));
+      rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf = ((short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].vf + 1));
+      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vf = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf;
+      rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vg = ((short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].vg + 1));
+      rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vg;
+      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vg + pli(GlobalContext)));
+      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg = rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg;
       context.Visuelembase.Ct.aqe.amx(rect, false, true, false, true, ami, grm.gvc(GlobalContext), false, GlobalContext);
       qcq(device, 3, GlobalContext);
     }
@@ -3032,18 +3032,18 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         cellRect = puq(rowIndex, 0, GlobalContext);
         rect = (__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-        rect.Items[(int) context.Visuelembase.E.aps].vf = rect.Items[(int) context.Visuelembase.E.apr].vf;
-        rect.Items[(int) context.Visuelembase.E.apt].vf = rect.Items[(int) context.Visuelembase.E.apu].vf;
-        rect.Items[(int) context.Visuelembase.E.apr].vf = ((short) (amh.ahu[(int) context.Visuelembase.E.apr].vf + 1));
-        rect.Items[(int) context.Visuelembase.E.apu].vf = rect.Items[(int) context.Visuelembase.E.apr].vf;
+        rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].vf = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf;
+        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vf = rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vf;
+        rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf = ((short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].vf + 1));
+        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vf = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf;
         // The row-number cell is one pixel lower than the data cell, and clipped at the element's
         // bottom edge.
-        rect.Items[(int) context.Visuelembase.E.apu].vg = ((short) (rect.Items[(int) context.Visuelembase.E.apu].vg + 1));
-        rect.Items[(int) context.Visuelembase.E.apt].vg = ((short) (rect.Items[(int) context.Visuelembase.E.apt].vg + 1));
-        if (!(rect.Items[(int) context.Visuelembase.E.apt].vg < amh.ahu[(int) context.Visuelembase.E.apt].vg))
+        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg + 1));
+        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg + 1));
+        if (!(rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg < amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg))
         {
-          rect.Items[(int) context.Visuelembase.E.apt].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
-          rect.Items[(int) context.Visuelembase.E.apu].vg = amh.ahu[(int) context.Visuelembase.E.apt].vg;
+          rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg;
+          rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg;
         }
 
         style = (__Generated.visuelembase.Ds) grm.gvc(GlobalContext).__getDeepCopy(GlobalContext);

@@ -728,7 +728,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 short retValue = (short)0;
 short rowCount = (short)0;
 short height = (short)0;
-height = (short)((amh.ahu[(int)f.Visuelembase.E.apu]).vg - (amh.ahu[(int)f.Visuelembase.E.apr]).vg);
+height = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg - (amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
 if(liq(GlobalContext)) {
     height = (short)(height - rvy(GlobalContext));
 }
@@ -1021,10 +1021,10 @@ rowIndex = (short)(int)(0);
 for(line = (short)(int)(0); !(line > lineCount); line = (short)(line + (short)1))
 {
 cell = suc(rowIndex, index, (short)(int)(0), GlobalContext);
-if(!((cell.Items[(int)f.Visuelembase.E.apt]).vg < (amh.ahu[(int)f.Visuelembase.E.apt]).vg))
+if(!((cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg < (amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg))
 {
-(cell.Items[(int)f.Visuelembase.E.apt]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
-(cell.Items[(int)f.Visuelembase.E.apu]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
+(cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
+(cell.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
 }
 ami.GlobalData.ahg.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), ami, ami.PaintBuffer, GlobalContext);
 rowIndex = (short)(rowIndex + (short)1);
@@ -1117,7 +1117,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots retValue = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 dataBlock = sjr(GlobalContext);
-retValue = lxe.lxg[(int)ldy].tie(kwk, (short)thd.ldm, (bool)true, dataBlock, (short)rvb.__getFirstVisibleRow(GlobalContext), (short)((kwe.Items[(int)f.Visuelembase.E.apr]).vf), (short)tfw, GlobalContext);
+retValue = lxe.lxg[(int)ldy].tie(kwk, (short)thd.ldm, (bool)true, dataBlock, (short)rvb.__getFirstVisibleRow(GlobalContext), (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf), (short)tfw, GlobalContext);
 return retValue;
 }
 /// <summary>
@@ -1207,10 +1207,10 @@ inner = ami.GlobalData.ahg.re(kwe, GlobalContext);
     outer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext));
 inner = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext));
 }
-(retValue.TopLeft).X = (short)((inner.Items[(int)f.Visuelembase.E.apr]).vf - (outer.Items[(int)f.Visuelembase.E.apr]).vf);
-(retValue.TopLeft).Y = (short)((inner.Items[(int)f.Visuelembase.E.apr]).vg - (outer.Items[(int)f.Visuelembase.E.apr]).vg);
-(retValue.BottomRight).X = (short)((outer.Items[(int)f.Visuelembase.E.apt]).vf - (inner.Items[(int)f.Visuelembase.E.apt]).vf);
-(retValue.BottomRight).Y = (short)((outer.Items[(int)f.Visuelembase.E.apt]).vg - (inner.Items[(int)f.Visuelembase.E.apt]).vg);
+(retValue.TopLeft).X = (short)((inner.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf - (outer.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
+(retValue.TopLeft).Y = (short)((inner.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg - (outer.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
+(retValue.BottomRight).X = (short)((outer.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf - (inner.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf);
+(retValue.BottomRight).Y = (short)((outer.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg - (inner.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
 return retValue;
 }
 /// <summary>
@@ -1315,17 +1315,17 @@ if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
 hvc.ryl.kze = ami.GlobalData.ahg.rw(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
 if(tnr == 0) {
-originX = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf);
-originY = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vg);
+originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
+originY = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
 } else if(tnr == 1) {
-originX = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf);
-originY = (short)((kwe.Items[(int)f.Visuelembase.E.apr]).vg);
+originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
+originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
 } else if(tnr == 2) {
-originX = (short)((kwe.Items[(int)f.Visuelembase.E.apr]).vf);
-originY = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vg);
+originX = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
+originY = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
 } else if(tnr == 3) {
-originX = (short)((kwe.Items[(int)f.Visuelembase.E.apr]).vf);
-originY = (short)((kwe.Items[(int)f.Visuelembase.E.apr]).vg);
+originX = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
+originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
 }
 // The origin is converted with the saved transform kze and subtracted, then vf and vg are added.
 // shp passes the negated border, so content moves back by the border width.
@@ -1798,8 +1798,8 @@ clientSize.Y = (short)((ami.ago.vo).vg - (ami.ago.vn).vg + (short)1);
 spk((bool)(true), GlobalContext);
 contentSize = tnd(GlobalContext);
 scaledRect = ami.GlobalData.ahg.re(amh, GlobalContext);
-elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.E.apt]).vf - (scaledRect.Items[(int)f.Visuelembase.E.apr]).vf + (short)1);
-elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.E.apt]).vg - (scaledRect.Items[(int)f.Visuelembase.E.apr]).vg + (short)1);
+elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
+elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + (short)1);
 // The margin is a fraction, f.Visuelembase.Ct.cho, of the scaled element size. Example: a fraction
 // of 0.25 on a 400 pixel wide element gives a margin of 100. Without the chq setting, the frame
 // comes from the scaled rectangle and the vertical margin is doubled.
@@ -1834,13 +1834,13 @@ if(rwb(GlobalContext)) {
 hvc.ryl.ryr = (bool)true;
 svs(scrollLeft, scrollTop, GlobalContext);
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper firstRowWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-lhz(scrollTop, hvc.rws.kys + hvc.ryl.kyv.vg, firstRow, (firstCell.Items[(int)f.Visuelembase.E.apr]).vg, firstRowWrapper, GlobalContext);
+lhz(scrollTop, hvc.rws.kys + hvc.ryl.kyv.vg, firstRow, (firstCell.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg, firstRowWrapper, GlobalContext);
 newFirstRow = (short)(firstRowWrapper.value);
 rvb.__setFirstVisibleRow2(newFirstRow, GlobalContext);
 hvc.ryl.ryr = (bool)false;
 // The visible row count is measured from the old first row across the element height plus the
 // scroll window height.
-sny(lrd(firstRow, (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg - (amh.ahu[(int)f.Visuelembase.E.apr]).vg + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollBottom - scrollTop)), GlobalContext), GlobalContext);
+sny(lrd(firstRow, (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg - (amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollBottom - scrollTop)), GlobalContext), GlobalContext);
 sqn((short)(lni((short)(rvb.sbj(GlobalContext)), visibleSize.X, GlobalContext) - (short)1), GlobalContext);
 // rwv keeps the horizontal distance between the stored scroll position and the clamped left edge.
 // The kzf rectangle is shifted by it so the scroll layer lines up with the inner rectangle kwe.
@@ -1848,13 +1848,13 @@ hvc.rws.rwv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Convers
 origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((kwe.Items[(int)0]).__getDeepCopy(GlobalContext));
 origin.X = (short)(origin.X - hvc.rws.rwv);
 origin.Y = (short)(origin.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(hvc.rws.kys - scrollTop));
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apr]).vf = (short)(origin.X);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apr]).vg = (short)(origin.Y);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.aps]).vf = (short)(origin.X + visibleSize.X);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.aps]).vg = (short)(origin.Y);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apt]) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(f.Visuelembase.Bsx(origin, visibleSize, GlobalContext));
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apu]).vf = (short)(origin.X);
-(hvc.ryl.kzf.ahu[(int)f.Visuelembase.E.apu]).vg = (short)(origin.Y + visibleSize.Y);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf = (short)(origin.X);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg = (short)(origin.Y);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerTopRight]).vf = (short)(origin.X + visibleSize.X);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerTopRight]).vg = (short)(origin.Y);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(f.Visuelembase.Bsx(origin, visibleSize, GlobalContext));
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf = (short)(origin.X);
+(hvc.ryl.kzf.ahu[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)(origin.Y + visibleSize.Y);
 // tnh must run before tmc: tmc allocates each buffer with the sizes tnh has just written into kzg.
 tnh(visibleSize, GlobalContext);
 tmc(GlobalContext);
@@ -2166,8 +2166,8 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 rect = ami.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
-(retValue.BottomRight) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.E.apt]).__getDeepCopy(GlobalContext));
-(retValue.TopLeft) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.E.apr]).__getDeepCopy(GlobalContext));
+(retValue.BottomRight) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).__getDeepCopy(GlobalContext));
+(retValue.TopLeft) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).__getDeepCopy(GlobalContext));
 return retValue;
 }
 public override bool llc(short ldy, bool lwg, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
@@ -2238,8 +2238,8 @@ border = lqc((bool)(true), GlobalContext);
 outerSize = srp((bool)(true), GlobalContext);
 viewRect = ami.GlobalData.ahg.re(hvc.ryl.kzf, GlobalContext);
 innerRect = ami.GlobalData.ahg.re(kwe, GlobalContext);
-offsetX = (short)(((innerRect.Items[(int)f.Visuelembase.E.apr]).vf - (viewRect.Items[(int)f.Visuelembase.E.apr]).vf));
-offsetY = (short)(((innerRect.Items[(int)f.Visuelembase.E.apr]).vg - (viewRect.Items[(int)f.Visuelembase.E.apr]).vg));
+offsetX = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf));
+offsetY = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg));
 // The header depth is the outer size minus the border, plus one because both edge pixels are
 // included. Example: outer height 21, border 1 gives 21.
 headerWidth = (short)((outerSize.X - border.X) + (short)1);
@@ -2398,14 +2398,14 @@ shp(drawBuffer, (short)3, nb, GlobalContext);
 headerWidth = (short)(rwd(GlobalContext));
 cell = suc((short) 0, (short) 0, (short)2, GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cell.__getDeepCopy(GlobalContext));
-(rect.Items[(int)f.Visuelembase.E.aps]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf + headerWidth);
-(rect.Items[(int)f.Visuelembase.E.apt]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apu]).vf + headerWidth);
-(rect.Items[(int)f.Visuelembase.E.apr]).vf = (short)((amh.ahu[(int)f.Visuelembase.E.apr]).vf + (short)1);
-(rect.Items[(int)f.Visuelembase.E.apr]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apr]).vg + (short)1);
-(rect.Items[(int)f.Visuelembase.E.apu]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf);
-(rect.Items[(int)f.Visuelembase.E.aps]).vg = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vg);
-(rect.Items[(int)f.Visuelembase.E.apu]).vg = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vg + rvy(GlobalContext));
-(rect.Items[(int)f.Visuelembase.E.apt]).vg = (short)((rect.Items[(int)f.Visuelembase.E.apu]).vg);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + headerWidth);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf + headerWidth);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + rvy(GlobalContext));
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg);
 f.Visuelembase.Ct.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, ami, hxq.idd(GlobalContext), (bool)false, GlobalContext);
 spj(drawBuffer, (short)3, GlobalContext);
 }
@@ -2417,16 +2417,16 @@ for(line = (short)(int)(0); !(line > lineCount); line = (short)(line + (short)1)
 {
 cell = suc((short)(rowIndex), (short)0, (short)2, GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cell.__getDeepCopy(GlobalContext));
-(rect.Items[(int)f.Visuelembase.E.aps]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf);
-(rect.Items[(int)f.Visuelembase.E.apt]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apu]).vf);
-(rect.Items[(int)f.Visuelembase.E.apr]).vf = (short)((amh.ahu[(int)f.Visuelembase.E.apr]).vf + (short)1);
-(rect.Items[(int)f.Visuelembase.E.apu]).vf = (short)((rect.Items[(int)f.Visuelembase.E.apr]).vf);
-(rect.Items[(int)f.Visuelembase.E.apu]).vg = (short)((rect.Items[(int)f.Visuelembase.E.apu]).vg + (short)1);
-(rect.Items[(int)f.Visuelembase.E.apt]).vg = (short)((rect.Items[(int)f.Visuelembase.E.apt]).vg + (short)1);
-if(!(((rect.Items[(int)f.Visuelembase.E.apt]).vg) < (amh.ahu[(int)f.Visuelembase.E.apt]).vg))
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg + (short)1);
+if(!(((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg) < (amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg))
 {
-(rect.Items[(int)f.Visuelembase.E.apt]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
-(rect.Items[(int)f.Visuelembase.E.apu]).vg = (short)((amh.ahu[(int)f.Visuelembase.E.apt]).vg);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
 }
 if((rb(rect, nb, GlobalContext)))
 {

@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				// The visible height is the vg distance between amh's apu and apr points, less sho
 				// when liq is true.
-				tableHeight = (short) (this.amh.ahu[(int) (context.Visuelembase.E.apu)].vg - this.amh.ahu[(int) (context.Visuelembase.E.apr)].vg);
+				tableHeight = (short) (this.amh.ahu[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg - this.amh.ahu[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vg);
 				if (this.liq(GlobalContext))
 				{
 					tableHeight -= this.sho(GlobalContext);
@@ -617,12 +617,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// A deep copy, so rewriting its points leaves the Em returned by suc
 							// unchanged.
 							rect = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-							rect.Items[(int) (context.Visuelembase.E.aps)].vf = (short) (rect.Items[(int) (context.Visuelembase.E.apr)].vf + offset);
-							rect.Items[(int) (context.Visuelembase.E.apt)].vf = (short) (rect.Items[(int) (context.Visuelembase.E.apu)].vf + offset);
-							rect.Items[(int) (context.Visuelembase.E.apr)].vf = this.kwe.Items[(int) (context.Visuelembase.E.apr)].vf;
-							rect.Items[(int) (context.Visuelembase.E.apu)].vf = rect.Items[(int) (context.Visuelembase.E.apr)].vf;
-							rect.Items[(int) (context.Visuelembase.E.apu)].vg = (short) (rect.Items[(int) (context.Visuelembase.E.apu)].vg + 1);
-							rect.Items[(int) (context.Visuelembase.E.apt)].vg = (short) (rect.Items[(int) (context.Visuelembase.E.apt)].vg + 1);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopRight)].vf = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf + offset);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vf = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vf + offset);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf = this.kwe.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf;
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vf = rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf;
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg + 1);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vg = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vg + 1);
 							if (this.rb(rect, drawHandle, GlobalContext))
 							{
 								// Copied so the tw change below stays local to this row.

@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // The single & evaluates Cdz, msg and svl every time, even when svl is false.
             if ( f.Visuelembase.Cdz ( GlobalContext ) & msg ( GlobalContext ) & svl )
             {
-                m = (short) ( amh.ahu[f.Visuelembase.E.apu].vg - amh.ahu[f.Visuelembase.E.apr].vg );
+                m = (short) ( amh.ahu[f.Visuelembase.Constants2.CornerBottomLeft].vg - amh.ahu[f.Visuelembase.Constants2.CornerTopLeft].vg );
                 if ( liq ( GlobalContext ) )
                 {
                     m -= sho ( GlobalContext );
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ( gwc == f.Cmpvisuhandler.EventKind.akg )
             {
                 n = sjr ( GlobalContext );
-                j = (short) ( lnc.Y - amh.ahu[f.Visuelembase.E.apr].vg - rvv ( GlobalContext ) );
+                j = (short) ( lnc.Y - amh.ahu[f.Visuelembase.Constants2.CornerTopLeft].vg - rvv ( GlobalContext ) );
                 if ( liq ( GlobalContext ) )
                 {
                     j -= rvy ( GlobalContext );
@@ -156,8 +156,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ( ( liq ( GlobalContext ) & gwc == f.Cmpvisuhandler.EventKind.akg ) & smi ( GlobalContext ) )
             {
                 l = ssj ( rvb.sbj ( GlobalContext ) , GlobalContext );
-                m = l.Items[f.Visuelembase.E.apr].vg;
-                n = l.Items[f.Visuelembase.E.apu].vg;
+                m = l.Items[f.Visuelembase.Constants2.CornerTopLeft].vg;
+                n = l.Items[f.Visuelembase.Constants2.CornerBottomLeft].vg;
                 if ( ( m <= lnc.Y & lnc.Y <= n ) )
                 {
                     if ( sor ( GlobalContext ) )
@@ -324,19 +324,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // starting at apr.
             if ( sta != 2 )
             {
-                l = (short) ( ssz.Items[f.Visuelembase.E.aps].vf - ssz.Items[f.Visuelembase.E.apr].vf - rvy ( GlobalContext ) );
+                l = (short) ( ssz.Items[f.Visuelembase.Constants2.CornerTopRight].vf - ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf - rvy ( GlobalContext ) );
                 j[0].X = (short) ( j[0].X + l );
                 j[1].X = (short) ( j[1].X + l );
                 j[2].X = (short) ( j[2].X + l );
             }
             // The offset to the apr corner of ssz comes last, after the shape and the shift are
             // complete.
-            j[0].X = (short) ( j[0].X + ssz.Items[f.Visuelembase.E.apr].vf );
-            j[1].X = (short) ( j[1].X + ssz.Items[f.Visuelembase.E.apr].vf );
-            j[2].X = (short) ( j[2].X + ssz.Items[f.Visuelembase.E.apr].vf );
-            j[0].Y = (short) ( j[0].Y + ssz.Items[f.Visuelembase.E.apr].vg );
-            j[1].Y = (short) ( j[1].Y + ssz.Items[f.Visuelembase.E.apr].vg );
-            j[2].Y = (short) ( j[2].Y + ssz.Items[f.Visuelembase.E.apr].vg );
+            j[0].X = (short) ( j[0].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf );
+            j[1].X = (short) ( j[1].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf );
+            j[2].X = (short) ( j[2].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf );
+            j[0].Y = (short) ( j[0].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
+            j[1].Y = (short) ( j[1].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
+            j[2].Y = (short) ( j[2].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
             ami.GlobalData.ahg.qx ( i , 0 , hxq.sae ( GlobalContext ) , hxq.rzz ( GlobalContext ) , m , false , ami , ami.PaintBuffer , GlobalContext );
         }
         public virtual bool son ( short sft , IGlobalContext GlobalContext )
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     k = ljh ( GlobalContext );
                 }
-                m = (short) ( amh.ahu[f.Visuelembase.E.aps].vf - amh.ahu[f.Visuelembase.E.apr].vf );
+                m = (short) ( amh.ahu[f.Visuelembase.Constants2.CornerTopRight].vf - amh.ahu[f.Visuelembase.Constants2.CornerTopLeft].vf );
                 if ( rvb.sbd ( GlobalContext ) && lpu ( GlobalContext ) )
                 {
                     m -= rwa ( GlobalContext );
@@ -754,13 +754,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             i = (visuelembase.ChildSlots) amh.__getDeepCopy ( GlobalContext );
             if ( rvb.sbd ( GlobalContext ) )
             {
-                i.Items[f.Visuelembase.E.aps].vf = (short) ( i.Items[f.Visuelembase.E.aps].vf - rwa ( GlobalContext ) );
-                i.Items[f.Visuelembase.E.apt].vf = i.Items[f.Visuelembase.E.aps].vf;
+                i.Items[f.Visuelembase.Constants2.CornerTopRight].vf = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopRight].vf - rwa ( GlobalContext ) );
+                i.Items[f.Visuelembase.Constants2.CornerBottomRight].vf = i.Items[f.Visuelembase.Constants2.CornerTopRight].vf;
             }
             if ( lkt ( GlobalContext ) )
             {
-                i.Items[f.Visuelembase.E.apr].vf = (short) ( i.Items[f.Visuelembase.E.apr].vf + ljh ( GlobalContext ) );
-                i.Items[f.Visuelembase.E.apu].vf = i.Items[f.Visuelembase.E.apr].vf;
+                i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf + ljh ( GlobalContext ) );
+                i.Items[f.Visuelembase.Constants2.CornerBottomLeft].vf = i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf;
             }
             j = f.Visuelembase.Cg ( ami.GlobalData.ahg.re ( i , GlobalContext ) , GlobalContext );
             spd ( GlobalContext ).tf ( j , GlobalContext );

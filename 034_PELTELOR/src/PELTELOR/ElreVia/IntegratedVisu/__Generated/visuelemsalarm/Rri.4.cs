@@ -114,10 +114,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											// and button drawn next. The copy is inset by one unit
 											// at the top and bottom.
 											focusRect = (visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-											focusRect.Items[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.apr].vg + 1));
-											focusRect.Items[__gCtx.Visuelembase.E.aps].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.aps].vg + 1));
-											focusRect.Items[__gCtx.Visuelembase.E.apu].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.apu].vg - 1));
-											focusRect.Items[__gCtx.Visuelembase.E.apt].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.E.apt].vg - 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg + 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg - 1));
 											ami.GlobalData.ahg.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 										}
 										cellText = snk(row, column, textBuffer, textColor, GlobalContext);
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void sqc(System.Int16 ldy, visuelembase.ChildSlots spr, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
-			System.Int64 flags = __gCtx.Visuelembase.E.yb | __gCtx.Visuelembase.E.xx;
+			System.Int64 flags = __gCtx.Visuelembase.Constants2.TwoLong | __gCtx.Visuelembase.Constants2.Mask4096;
 			visuelembase.Ej inputConfig = new visuelembase.Ej(GlobalContext);
 			visuelembase.ChildSlots buttonRect = new visuelembase.ChildSlots(GlobalContext);
 			System.Int16 center = 0;
@@ -182,25 +182,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						{
 							// Alignment 1 centres a button of width rvy, clamped to the cell. For
 							// example, a cell from x 100 to 200 with rvy 40 gives 130 to 170.
-							center = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.E.apr].vf + (buttonRect.Items[__gCtx.Visuelembase.E.aps].vf - buttonRect.Items[__gCtx.Visuelembase.E.apr].vf) / 2));
-							edge = System.Math.Max((System.Int16) (center - rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.E.apr].vf);
-							buttonRect.Items[__gCtx.Visuelembase.E.apr].vf = edge;
-							buttonRect.Items[__gCtx.Visuelembase.E.apu].vf = edge;
-							edge = System.Math.Min((System.Int16) (center + rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.E.aps].vf);
-							buttonRect.Items[__gCtx.Visuelembase.E.aps].vf = edge;
-							buttonRect.Items[__gCtx.Visuelembase.E.apt].vf = edge;
+							center = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf + (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf - buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf) / 2));
+							edge = System.Math.Max((System.Int16) (center - rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf);
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf = edge;
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vf = edge;
+							edge = System.Math.Min((System.Int16) (center + rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf);
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf = edge;
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vf = edge;
 						}
 						else if (lse(ldy, GlobalContext) == 2)
 						{
 							// Alignment 2 aligns the button to the right edge, rvy wide. Any other
 							// alignment keeps the full inset cell width.
-							buttonRect.Items[__gCtx.Visuelembase.E.apr].vf = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.E.aps].vf - rvy(GlobalContext)));
-							buttonRect.Items[__gCtx.Visuelembase.E.apu].vf = buttonRect.Items[__gCtx.Visuelembase.E.apr].vf;
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf - rvy(GlobalContext)));
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vf = buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf;
 						}
 						flags = (flags | __gCtx.Visuelembase.E.bbd) & 0xFFFFFFFF;
 						if (bff.rrp.rrw)
 						{
-							flags = (flags | __gCtx.Visuelembase.E.yc) & 0xFFFFFFFF;
+							flags = (flags | __gCtx.Visuelembase.Constants2.FourLong) & 0xFFFFFFFF;
 						}
 						ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.rrp.rrv), buttonRect, flags, inputConfig, 0, bff.rrp.rrx, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 					}
@@ -271,8 +271,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// The update area runs from the top-left corner (vn) to the bottom-right
 					// corner (vo). of() is called before drawing and ps() with the same rectangle
 					// after it.
-					updateRect.BottomRight = (cmpvisuhandler.VisuPoint) elementRect.Items[__gCtx.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-					updateRect.TopLeft = (cmpvisuhandler.VisuPoint) elementRect.Items[__gCtx.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+					updateRect.BottomRight = (cmpvisuhandler.VisuPoint) elementRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+					updateRect.TopLeft = (cmpvisuhandler.VisuPoint) elementRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 					updateRect.BottomRight.X = updateRect.BottomRight.X;
 					updateRect.BottomRight.Y = updateRect.BottomRight.Y;
 					renderer.of(updateRect, GlobalContext);
@@ -382,14 +382,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if (rvb.saj(GlobalContext))
 			{
 				// When saj is set, the bottom edge is raised by rwa.
-				rect.Items[__gCtx.Visuelembase.E.apu].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.E.apu].vg - rwa(GlobalContext)));
-				rect.Items[__gCtx.Visuelembase.E.apt].vg = rect.Items[__gCtx.Visuelembase.E.apu].vg;
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - rwa(GlobalContext)));
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg;
 			}
 			if (liq(GlobalContext))
 			{
 				// When liq is set, the top edge is lowered by one row height (rvy).
-				rect.Items[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.E.apr].vg + rvy(GlobalContext)));
-				rect.Items[__gCtx.Visuelembase.E.aps].vg = rect.Items[__gCtx.Visuelembase.E.apr].vg;
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + rvy(GlobalContext)));
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg;
 			}
 			bounds = __gCtx.Visuelembase.Cg(ami.GlobalData.ahg.re(rect, GlobalContext), GlobalContext);
 			spd(GlobalContext).tf(bounds, GlobalContext);
@@ -433,11 +433,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				textColor.ahd = __gCtx.Visuelembase.E.aqa & 0xFFFFFFFF;
 				rect = (visuelembase.ChildSlots) amh.__getDeepCopy(GlobalContext);
-				height = ((System.Int16) (rect.Items[__gCtx.Visuelembase.E.apu].vg - rect.Items[__gCtx.Visuelembase.E.apr].vg));
+				height = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg));
 				// Moves the top edge down to the vertical middle. For example, top 20 and bottom
 				// 120 give a top of 70, so the notice sits in the lower half.
-				rect.Items[__gCtx.Visuelembase.E.apr].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.E.apr].vg + height / __ConversionFunctions.INT_TO_DINT(2)));
-				rect.Items[__gCtx.Visuelembase.E.aps].vg = rect.Items[__gCtx.Visuelembase.E.apr].vg;
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + height / __ConversionFunctions.INT_TO_DINT(2)));
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg;
 				ami.GlobalData.ahg.rz(rect, textColor, qdd.value, false, 1, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 			}
 		}
@@ -516,8 +516,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								visibleColumns = lhb(GlobalContext);
 							}
 							cellRect = suc(row, (System.Int16) (rvb.sbj(GlobalContext) + column), 0, GlobalContext);
-							cellBounds.TopLeft = (cmpvisuhandler.VisuPoint) cellRect.Items[__gCtx.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-							cellBounds.BottomRight = (cmpvisuhandler.VisuPoint) cellRect.Items[__gCtx.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+							cellBounds.TopLeft = (cmpvisuhandler.VisuPoint) cellRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+							cellBounds.BottomRight = (cmpvisuhandler.VisuPoint) cellRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 							__gCtx.Visuelembase.Bq(ami, uy, cellBounds, cellIndex, cellIndex, (System.Int16) (adc + 1), GlobalContext);
 							// This overwrites the reply from the first Bq call. If the row or
 							// column is out of range, retVal stays 0.
@@ -554,20 +554,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 ScrollingRange = 0;
 			if (tga != __gCtx.Visuelembase.Constants2.NullObject)
 			{
-				ScrollingRange = (short) (tga.Items[__gCtx.Visuelembase.E.apu].vg - tga.Items[__gCtx.Visuelembase.E.apr].vg);
+				ScrollingRange = (short) (tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg);
 				if (0 != ScrollingRange)
 				{
-					if (svj <= tga.Items[__gCtx.Visuelembase.E.apr].vg && tga.Items[__gCtx.Visuelembase.E.apu].vg <= svk)
+					if (svj <= tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg && tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg <= svk)
 					{
 						visiblePart = ScrollingRange;
 					}
-					else if (tga.Items[__gCtx.Visuelembase.E.apr].vg < svk && svk < tga.Items[__gCtx.Visuelembase.E.apu].vg)
+					else if (tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg < svk && svk < tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg)
 					{
-						visiblePart = (short) (svk - tga.Items[__gCtx.Visuelembase.E.apr].vg);
+						visiblePart = (short) (svk - tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg);
 					}
-					else if (tga.Items[__gCtx.Visuelembase.E.apr].vg < svj && tga.Items[__gCtx.Visuelembase.E.apu].vg <= svk)
+					else if (tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg < svj && tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg <= svk)
 					{
-						visiblePart = (short) (tga.Items[__gCtx.Visuelembase.E.apu].vg - svj);
+						visiblePart = (short) (tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - svj);
 					}
 					// Returns the share of tga's height that lies between svj and svk, as a
 					// percentage. For example, tga from 100 to 300 with svj 50 and svk 200 gives
@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Int32 retVal = new System.Int32();
 			System.Int16 ScrollingRange = 0;
-			ScrollingRange = (short) (amh.ahu[__gCtx.Visuelembase.E.apu].vg - amh.ahu[__gCtx.Visuelembase.E.apr].vg);
+			ScrollingRange = (short) (amh.ahu[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - amh.ahu[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg);
 			// The row count rounds up. For example, a height of 95 with rvy 20 gives 5, or 4 when
 			// liq is set. rvy must not be 0.
 			sek = (short) (ScrollingRange / rvy(GlobalContext));

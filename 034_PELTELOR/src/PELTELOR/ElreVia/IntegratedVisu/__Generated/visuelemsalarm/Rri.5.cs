@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// false.
 			if (! __globalContext.Visuelembase.Ct.zl)
 			{
-				width = (short)((amh.ahu[(int)(__globalContext.Visuelembase.E.aps)].vf - amh.ahu[(int)(__globalContext.Visuelembase.E.apr)].vf));
+				width = (short)((amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vf));
 				if (lkt(GlobalContext))
 				{
 					width = (short)(width - (ljh(GlobalContext)));
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// element is removed after creation so the background is drawn relative to the
 				// element itself.
 				rect = (ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
-				__globalContext.Visuelembase.Br(rect, (short)(-(rect.Items[(int)(__globalContext.Visuelembase.E.apr)].vf)), (short)(-(rect.Items[(int)(__globalContext.Visuelembase.E.apr)].vg)), GlobalContext);
+				__globalContext.Visuelembase.Br(rect, (short)(-(rect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vf)), (short)(-(rect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vg)), GlobalContext);
 			}
 			
 			else
@@ -530,14 +530,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							rowRect = (ChildSlots)(cellRect.__getDeepCopy(GlobalContext));
 							// The row rectangle is stretched to the right edge of the element so
 							// the highlight covers the full width.
-							rowRect.Items[(int)(__globalContext.Visuelembase.E.aps)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.E.aps)].vf);
-							rowRect.Items[(int)(__globalContext.Visuelembase.E.apt)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.E.apt)].vf);
+							rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf);
+							rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].vf);
 							// When the condition holds the highlight stops rwa short of the right
 							// edge, which keeps it clear of the area that width is reserved for.
 							if ((rvb.sbd(GlobalContext)) && (lpu(GlobalContext)))
 							{
-								rowRect.Items[(int)(__globalContext.Visuelembase.E.aps)].vf = (short)((rowRect.Items[(int)(__globalContext.Visuelembase.E.aps)].vf) - (rwa(GlobalContext)));
-								rowRect.Items[(int)(__globalContext.Visuelembase.E.apt)].vf = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.E.aps)].vf);
+								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf = (short)((rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf) - (rwa(GlobalContext)));
+								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].vf = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf);
 							}
 							
 							renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.GlobalData.ahg.re(rowRect, GlobalContext), GlobalContext));
@@ -912,8 +912,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					
 					if ((smb(GlobalContext)))
 					{
-						top = (short)(amh.ahu[(int)(__globalContext.Visuelembase.E.apr)].vg);
-						bottom = (short)(amh.ahu[(int)(__globalContext.Visuelembase.E.apu)].vg);
+						top = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vg);
+						bottom = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].vg);
 						if (liq(GlobalContext))
 						{
 							// The header height is added to top so that header space is not

@@ -24,7 +24,7 @@ public class Snm : Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Srw, Ix, 
         // The height span is divided into slots of ssg height, rounded up, so a partial slot still
         // gets one entry; for example a span of 100 with ssg 30 gives 3 then one more for the
         // remainder, 4.
-        x = (short)(amh.ahu[(int)context.Visuelembase.E.apu].vg - amh.ahu[(int)context.Visuelembase.E.apr].vg);
+        x = (short)(amh.ahu[(int)context.Visuelembase.Constants2.CornerBottomLeft].vg - amh.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].vg);
         // A zero result from ssg would throw a divide-by-zero exception here and in the remainder
         // test below.
         tco = (short)(x / ssg(GlobalContext));

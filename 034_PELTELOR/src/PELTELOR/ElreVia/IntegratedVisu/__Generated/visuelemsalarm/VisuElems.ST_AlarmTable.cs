@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual void RefreshBounds(short nColumn, ChildSlots stCellRect, IGlobalContext GlobalContext)
         {
             __GlobalContext stGlobalContext = (__GlobalContext)GlobalContext;
-            long dobi_udiPenLineStyle = (stGlobalContext.Visuelembase.E.yb | stGlobalContext.Visuelembase.E.xx);
+            long dobi_udiPenLineStyle = (stGlobalContext.Visuelembase.Constants2.TwoLong | stGlobalContext.Visuelembase.Constants2.Mask4096);
             ElementLayer dobi_stPenStyle = new ElementLayer(GlobalContext);
             ChildSlots stRect = new ChildSlots(GlobalContext);
             short nCenterX = 0;
@@ -87,13 +87,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             // never goes past the cell's left or right edge. For example, a cell
                             // running from X=0 to X=100 with a width of 40 gives an area from 30
                             // to 70.
-                            nCenterX = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].X + ((stRect.Items[(int)stGlobalContext.Visuelembase.E.aps].X - stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].X) / 2))));
-                            nEdgeX = Math.Max((short)(nCenterX - GetFirstVisibleRow(GlobalContext) / 2),                             stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].X);
-                            stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].X = nEdgeX;
-                            stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].X = nEdgeX;
-                            nEdgeX = Math.Min((short)(nCenterX + GetFirstVisibleRow(GlobalContext) / 2),                             stRect.Items[(int)stGlobalContext.Visuelembase.E.aps].X);
-                            stRect.Items[(int)stGlobalContext.Visuelembase.E.aps].X = nEdgeX;
-                            stRect.Items[(int)stGlobalContext.Visuelembase.E.apt].X = nEdgeX;
+                            nCenterX = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X + ((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].X - stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X) / 2))));
+                            nEdgeX = Math.Max((short)(nCenterX - GetFirstVisibleRow(GlobalContext) / 2),                             stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X);
+                            stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X = nEdgeX;
+                            stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = nEdgeX;
+                            nEdgeX = Math.Min((short)(nCenterX + GetFirstVisibleRow(GlobalContext) / 2),                             stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].X);
+                            stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].X = nEdgeX;
+                            stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = nEdgeX;
                         }
                         else if(GetFirstRow(nColumn, GlobalContext) == 0)
                         {
@@ -102,15 +102,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         {
                             // Right-aligned caption: the left edge is moved back from the right
                             // edge by the value from GetFirstVisibleRow.
-                            stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].X = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.E.aps].X - GetFirstVisibleRow(GlobalContext))));
-                            stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].X = stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].X;
+                            stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].X - GetFirstVisibleRow(GlobalContext))));
+                            stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X;
                         }
                         // The 32-bit masks keep the style flags within the UDINT range after they
                         // are combined.
                         dobi_udiPenLineStyle = ( dobi_udiPenLineStyle | stGlobalContext.Visuelembase.E.bbd ) & 4294967295L;
                         if(CallData.DisplayOptions.uyc == true)
                         {
-                            dobi_udiPenLineStyle = ( dobi_udiPenLineStyle | stGlobalContext.Visuelembase.E.yc ) & 4294967295L;
+                            dobi_udiPenLineStyle = ( dobi_udiPenLineStyle | stGlobalContext.Visuelembase.Constants2.FourLong ) & 4294967295L;
                         }
                         ami.GlobalData.ChartMath.ry( new __IecString( Visualisation.GetNamespace((IGlobalContext)GlobalContext) ), new __IecString( CallData.DisplayOptions.uyb ),                         stRect,                         dobi_udiPenLineStyle,                         dobi_stPenStyle, 0, CallData.DisplayOptions.uyd, bRet, Data, Data.PaintBuffer, GlobalContext);
                     }
@@ -177,8 +177,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 if(stGlobalContext.Visuelembase.Ct.zl)
                 {
                     stAbsRect = ami.GlobalData.ChartMath.re(CloneCurrentState( GlobalContext ), GlobalContext);
-                    stAreaTmp.BottomRight = ((VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.E.apt].__getDeepCopy(GlobalContext));
-                    stAreaTmp.TopLeft = ((VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.E.apr].__getDeepCopy(GlobalContext));
+                    stAreaTmp.BottomRight = ((VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
+                    stAreaTmp.TopLeft = ((VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
                     stAreaTmp.BottomRight.X = stAreaTmp.BottomRight.X;
                     stAreaTmp.BottomRight.Y = stAreaTmp.BottomRight.Y;
                     CtrlBuff.of( stAreaTmp, GlobalContext );
@@ -316,13 +316,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             stRect = ((ChildSlots)Bounds.__getDeepCopy( GlobalContext ));
             if(Rows.IsColumnScrollBarVisible( GlobalContext ))
             {
-                stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].Y = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].Y - GetAlarmCount( GlobalContext ))));
-                stRect.Items[(int)stGlobalContext.Visuelembase.E.apt].Y = stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].Y;
+                stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - GetAlarmCount( GlobalContext ))));
+                stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y;
             }
             if(IsFiltered( GlobalContext ))
             {
-                stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y + GetLastRow( GlobalContext ))));
-                stRect.Items[(int)stGlobalContext.Visuelembase.E.aps].Y = stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y;
+                stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + GetLastRow( GlobalContext ))));
+                stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
             }
             stArea = stGlobalContext.Visuelembase.Cg(ami.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
             GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
@@ -368,9 +368,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 stPresetButtonText.Color = stGlobalContext.Visuelembase.E.aqa & 4294967295L;
                 stEditAbsRect = ((ChildSlots)Bounds.__getDeepCopy( GlobalContext ));
-                nOldWidth = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.E.apu].Y - stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y)));
-                stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y + (nOldWidth / 2))));
-                stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.E.aps].Y = stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y;
+                nOldWidth = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y)));
+                stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + (nOldWidth / 2))));
+                stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
                 ami.GlobalData.ChartMath.rz(stEditAbsRect,                 stPresetButtonText,                 sMessage.value,                 false,                 1,                 bSelected,                 Data,                 Data.PaintBuffer, GlobalContext);
             }
         }
@@ -462,21 +462,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short iNewLength = 0;
             if(stRect != stGlobalContext.Visuelembase.Constants2.NullObject)
             {
-                iOldLength = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].Y - stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y)));
+                iOldLength = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y)));
                 // A rectangle with zero height returns 0 rather than dividing by zero.
                 if(0 != iOldLength)
                 {
-                    if(nTop <= stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y && stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].Y <= nBottom)
+                    if(nTop <= stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y && stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y <= nBottom)
                     {
                         iNewLength = iOldLength;
                     }
-                    else if(((stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y < nBottom) && (nBottom < stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].Y)))
+                    else if(((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y < nBottom) && (nBottom < stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y)))
                     {
-                        iNewLength = ((short)((nBottom - stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y)));
+                        iNewLength = ((short)((nBottom - stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y)));
                     }
-                    else if(((stRect.Items[(int)stGlobalContext.Visuelembase.E.apr].Y < nTop) && (stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].Y <= nBottom)))
+                    else if(((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y < nTop) && (stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y <= nBottom)))
                     {
-                        iNewLength = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.E.apu].Y - nTop)));
+                        iNewLength = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - nTop)));
                     }
                     // Percentage of the rectangle's height that lies inside nTop..nBottom, rounded
                     // by REAL_TO_INT. For example, with a rectangle from Y=10 to Y=30 and
@@ -564,7 +564,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext stGlobalContext = (__GlobalContext)GlobalContext;
             int iRetValue = 0;
             short nPageSize = 0;
-            nPageSize = ((short)((Bounds.Items[(int)stGlobalContext.Visuelembase.E.apu].Y - Bounds.Items[(int)stGlobalContext.Visuelembase.E.apr].Y)));
+            nPageSize = ((short)((Bounds.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y)));
             ClientDataCount = ((short)((nPageSize / GetFirstVisibleRow( GlobalContext ))));
             if(((nPageSize % GetFirstVisibleRow(GlobalContext))) != 0)
             {
@@ -630,15 +630,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             ChildSlots stEntireRow = new ChildSlots(GlobalContext);
             ChildSlots stDummyRect = null;
             stEntireRow = ((ChildSlots)BaseBounds.__getDeepCopy( GlobalContext ));
-            stEntireRow.Items[(int)stGlobalContext.Visuelembase.E.aps].X = ((short)((stEntireRow.Items[(int)stGlobalContext.Visuelembase.E.apr].X + GetSortOrder( GlobalContext ))));
-            stEntireRow.Items[(int)stGlobalContext.Visuelembase.E.apt].X = ((short)((stEntireRow.Items[(int)stGlobalContext.Visuelembase.E.apr].X + GetSortOrder( GlobalContext ))));
-            stEntireRow.Items[(int)stGlobalContext.Visuelembase.E.apu].Y = ((short)((stEntireRow.Items[(int)stGlobalContext.Visuelembase.E.apr].Y + GetFirstVisibleRow( GlobalContext ))));
-            stEntireRow.Items[(int)stGlobalContext.Visuelembase.E.apt].Y = ((short)((stEntireRow.Items[(int)stGlobalContext.Visuelembase.E.apr].Y + GetFirstVisibleRow( GlobalContext ))));
+            stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].X = ((short)((stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X + GetSortOrder( GlobalContext ))));
+            stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = ((short)((stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X + GetSortOrder( GlobalContext ))));
+            stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = ((short)((stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + GetFirstVisibleRow( GlobalContext ))));
+            stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = ((short)((stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + GetFirstVisibleRow( GlobalContext ))));
             // CreateRowBounds here returns null, so reading stDummyRect.Items depends on an
             // override that supplies a rectangle.
             stDummyRect = CreateRowBounds(0, Rows.GetSelectedRow( GlobalContext ), 2, GlobalContext);
-            stEntireRow.Items[(int)stGlobalContext.Visuelembase.E.aps].X = ((short)((stDummyRect.Items[(int)stGlobalContext.Visuelembase.E.apr].X + GetRowHeight( GlobalContext ))));
-            stEntireRow.Items[(int)stGlobalContext.Visuelembase.E.apt].X = ((short)((stDummyRect.Items[(int)stGlobalContext.Visuelembase.E.apr].X + GetRowHeight( GlobalContext ))));
+            stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].X = ((short)((stDummyRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X + GetRowHeight( GlobalContext ))));
+            stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = ((short)((stDummyRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X + GetRowHeight( GlobalContext ))));
             if(bAbsolute)
             {
                 ami.GlobalData.ChartMath.rc( stEntireRow, GlobalContext );

@@ -277,8 +277,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						
 						if (NeedsLayout(GlobalContext))
 						{
-							top = Bounds.Items[(int)OwnGlobalContext.Visuelembase.E.apr].Y;
-							bottom = Bounds.Items[(int)OwnGlobalContext.Visuelembase.E.apu].Y;
+							top = Bounds.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
+							bottom = Bounds.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y;
 							if (IsFiltered(GlobalContext))
 							{
 								// Filtering and the column scroll bar make the usable band between
@@ -536,14 +536,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// The highlight uses the full width of the element by copying the
 							// horizontal bounds from the element itself instead of using the
 							// cell's own bounds.
-							extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.E.aps].X = Bounds.Items[(int)OwnGlobalContext.Visuelembase.E.aps].X;
-							extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.E.apt].X = Bounds.Items[(int)OwnGlobalContext.Visuelembase.E.apt].X;
+							extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X = Bounds.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X;
+							extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = Bounds.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerBottomRight].X;
 							if (Rows.IsRowScrollBarVisible(GlobalContext) && IsSelectionEnabled(GlobalContext))
 							{
 								// When the row scroll bar is visible, the right edge is pulled in
 								// by GetAlarmCount, and the second edge is set to match the first.
-								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.E.aps].X = (short)(extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.E.aps].X - GetAlarmCount(GlobalContext));
-								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.E.apt].X = extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.E.aps].X;
+								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X = (short)(extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X - GetAlarmCount(GlobalContext));
+								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X;
 							}
 							pnt = OwnGlobalContext.Visuelembase.Cg(ChartMath.re(extraValueEm, GlobalContext), GlobalContext);
 							GetBaseElement(GlobalContext).tf(pnt, GlobalContext);

@@ -1924,7 +1924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (((__IecString.__LEN(this.imageId) > 0) 
                                     && (this.settings.Label.xzm.xzo == false)))
                         {
-                            renderer.DrawTextAt(new __IecString(this.Visualisation.GetNamespace(((IGlobalContext)(GlobalContext)))), this.imageId, clockArea, (this.imageFlags | __globalcontext.Visuelembase.E.yc), textLayer, 0L, this.settings.Label.xzm.mds, this.Data, target, GlobalContext);
+                            renderer.DrawTextAt(new __IecString(this.Visualisation.GetNamespace(((IGlobalContext)(GlobalContext)))), this.imageId, clockArea, (this.imageFlags | __globalcontext.Visuelembase.Constants2.FourLong), textLayer, 0L, this.settings.Label.xzm.mds, this.Data, target, GlobalContext);
                         }
                     }
                     // Scale mode 0 saves the current draw context before zooming. It must be
@@ -2306,13 +2306,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The image flags follow the scale mode. Other modes leave imageFlags unchanged.
             if ((this.scaleMode == 0))
             {
-                this.imageFlags = (__globalcontext.Visuelembase.E.xx & 4294967295L);
+                this.imageFlags = (__globalcontext.Visuelembase.Constants2.Mask4096 & 4294967295L);
             }
             else
             {
                 if ((this.scaleMode == 1))
                 {
-                    this.imageFlags = (__globalcontext.Visuelembase.E.xy & 4294967295L);
+                    this.imageFlags = (__globalcontext.Visuelembase.Constants2.Mask8192 & 4294967295L);
                 }
             }
             // The image id must be set before painting. Paint skips the image when it is empty.

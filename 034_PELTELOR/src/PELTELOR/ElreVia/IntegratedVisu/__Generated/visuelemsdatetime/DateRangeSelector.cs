@@ -638,8 +638,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // (yei).
                     pressed = state.ydu.yef.yeh | state.ydu.yef.yei;
                     DrawPointer(rangeModel.LowerBound.yey, pressed, true, true, noClip, Data, timeValues, true, false, GlobalContext);
-                    DrawDateLabel(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].X, state.ydu.yel, state.ydu.yeo, GlobalContext);
-                    DrawDateLabel(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.aps].X, state.ydu.yem, state.ydu.yep, GlobalContext);
+                    DrawDateLabel(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X, state.ydu.yel, state.ydu.yeo, GlobalContext);
+                    DrawDateLabel(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X, state.ydu.yem, state.ydu.yep, GlobalContext);
                     DrawRangeBars(pressed, GlobalContext);
                     // The highlighted span rectangle yen is drawn only while one of the two date
                     // pointers is being dragged.
@@ -689,8 +689,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             fillColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             noClip = false;
             polygon.Count = 4;
-            height = (short)(rect.Items[(int)globals.Visuelembase.E.apt].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y);
-            width = (short)(rect.Items[(int)globals.Visuelembase.E.apt].X - rect.Items[(int)globals.Visuelembase.E.apr].X);
+            height = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y);
+            width = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X);
             arrowWidth = (short)(width / 10);
             arrowHeight = (short)(height / 6);
             fillColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)colors.__getDeepCopy(GlobalContext);
@@ -701,8 +701,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 fillColors.SecondaryColor = colors.PrimaryColor & 4294967295L;
                 pressed = false;
             }
-            center.X = (short)(rect.Items[(int)globals.Visuelembase.E.apr].X + (rect.Items[(int)globals.Visuelembase.E.aps].X - rect.Items[(int)globals.Visuelembase.E.apr].X) / 2);
-            center.Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 2);
+            center.X = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + (rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X) / 2);
+            center.Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 2);
             if (2 == direction) {
                 center.X = (short)(center.X - arrowWidth);
             } else {
@@ -999,16 +999,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short endX = 0;
             short middle = 0;
             topLeft.X = ValueToPixel(rangeModel.LowerBound.yeu, GlobalContext);
-            topLeft.Y = plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.apr].Y;
+            topLeft.Y = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
             bottomRight.X = ValueToPixel(rangeModel.LowerBound.yev, GlobalContext);
-            bottomRight.Y = plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.apt].Y;
+            bottomRight.Y = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y;
             globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.yey, GlobalContext);
             if (visuMode == 10) {
                 globals.Visuelembase.Bi(rangeModel.LowerBound.yey, 2, 0, 1, 0, GlobalContext);
             }
             startX = topLeft.X;
             endX = bottomRight.X;
-            topLeft.X = plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.apr].X;
+            topLeft.X = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
             // The left area runs from the axis start to the selection start.
             bottomRight.X = startX;
             globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.yez, GlobalContext);
@@ -1017,24 +1017,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // The right area runs from the selection end to the axis end.
             topLeft.X = endX;
-            bottomRight.X = plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.apt].X;
+            bottomRight.X = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
             globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.yfa, GlobalContext);
             if (visuMode == 10) {
                 globals.Visuelembase.Bi(rangeModel.LowerBound.yfa, 2, 1, 2, 1, GlobalContext);
             }
-            middle = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y + (WorkingRect.Items[(int)globals.Visuelembase.E.apt].Y - WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y) / 2);
+            middle = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 2);
             // The handles are ShortValue1 tall and centred vertically in the element.
             topLeft.Y = (short)(middle - plotModel.ShortValue1 / 2);
             bottomRight.Y = (short)(middle + plotModel.ShortValue1 / 2);
             if (!((object)state == globals.Visuelembase.Constants2.NullObject)) {
                 if (showStart) {
-                    topLeft.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].X - plotModel.ShortValue2 / 2);
-                    bottomRight.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].X + plotModel.ShortValue2 / 2);
+                    topLeft.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X - plotModel.ShortValue2 / 2);
+                    bottomRight.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + plotModel.ShortValue2 / 2);
                     globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yeo, GlobalContext);
                 }
                 if (showEnd) {
-                    topLeft.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.aps].X - plotModel.ShortValue2 / 2);
-                    bottomRight.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.aps].X + plotModel.ShortValue2 / 2);
+                    topLeft.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - plotModel.ShortValue2 / 2);
+                    bottomRight.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X + plotModel.ShortValue2 / 2);
                     globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yep, GlobalContext);
                 }
             }
@@ -1168,21 +1168,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     right = (short)(System.Math.Min((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)position.X) + labelWidth / 2), (short)(bounds.X + bounds.Extra1)) + halfMargin);
                 } else {
                 }
-                rect.Items[(int)globals.Visuelembase.E.apr].X = left;
-                rect.Items[(int)globals.Visuelembase.E.apr].Y = bounds.Y;
-                rect.Items[(int)globals.Visuelembase.E.aps].X = right;
-                rect.Items[(int)globals.Visuelembase.E.aps].Y = bounds.Y;
-                rect.Items[(int)globals.Visuelembase.E.apu].X = left;
-                rect.Items[(int)globals.Visuelembase.E.apu].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)position.Y);
-                rect.Items[(int)globals.Visuelembase.E.apt].X = right;
-                rect.Items[(int)globals.Visuelembase.E.apt].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)position.Y);
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X = left;
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y = bounds.Y;
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X = right;
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].Y = bounds.Y;
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X = left;
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)position.Y);
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X = right;
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)position.Y);
                 Data.GlobalData.ChartMath.DrawCharText(rect, textStyle.Font, text, wrap, textStyle.Style | textStyle.Size, noClip, Data, Data.PaintBuffer, GlobalContext);
             }
         }
         public virtual float GetLength(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
             float length = 0f;
-            length = (float)(float)(plotModel.LeftElement.Items[(int)globals.Visuelembase.E.aps].X - plotModel.LeftElement.Items[(int)globals.Visuelembase.E.apr].X);
+            length = (float)(float)(plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X);
             return length;
         }
         public virtual void DrawTicks(int count, short kind, int level, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IPlotAxisScale scale, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector origin, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -1238,7 +1238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short offset = 0;
             span = rangeModel.LowerBound.thv - rangeModel.LowerBound.thu;
             offset = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(plotModel.ShortValue3 * ((double)(value - rangeModel.LowerBound.thu) / (double)span));
-            result = (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.apr].X + offset);
+            result = (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + offset);
             return result;
         }
         public override bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -1329,32 +1329,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             marginX = margin;
             marginY = (short)(2 * margin);
             // Items[0] here is the same corner that apr names.
-            if (hitRect.Items[(int)globals.Visuelembase.E.apr].X > marginX) {
-                hitRect.Items[(int)globals.Visuelembase.E.apr].X = (short)(hitRect.Items[0].X - marginX);
-                hitRect.Items[(int)globals.Visuelembase.E.apu].X = hitRect.Items[(int)globals.Visuelembase.E.apr].X;
+            if (hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X > marginX) {
+                hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X = (short)(hitRect.Items[0].X - marginX);
+                hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X = hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
             } else {
-                hitRect.Items[(int)globals.Visuelembase.E.apr].X = 0;
-                hitRect.Items[(int)globals.Visuelembase.E.apu].X = 0;
+                hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X = 0;
+                hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X = 0;
             }
-            if (hitRect.Items[(int)globals.Visuelembase.E.apr].Y > marginY) {
-                hitRect.Items[(int)globals.Visuelembase.E.apr].Y = (short)(hitRect.Items[(int)globals.Visuelembase.E.apr].Y - marginY);
-                hitRect.Items[(int)globals.Visuelembase.E.aps].Y = hitRect.Items[(int)globals.Visuelembase.E.apr].Y;
+            if (hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y > marginY) {
+                hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y = (short)(hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y - marginY);
+                hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].Y = hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
             } else {
-                hitRect.Items[(int)globals.Visuelembase.E.apr].Y = 0;
-                hitRect.Items[(int)globals.Visuelembase.E.aps].Y = 0;
+                hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y = 0;
+                hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].Y = 0;
             }
-            hitRect.Items[(int)globals.Visuelembase.E.apt].X = (short)(hitRect.Items[(int)globals.Visuelembase.E.apt].X + marginX);
-            hitRect.Items[(int)globals.Visuelembase.E.aps].X = hitRect.Items[(int)globals.Visuelembase.E.apt].X;
-            hitRect.Items[(int)globals.Visuelembase.E.apt].Y = (short)(hitRect.Items[(int)globals.Visuelembase.E.apt].Y + marginY);
-            hitRect.Items[(int)globals.Visuelembase.E.apu].Y = hitRect.Items[(int)globals.Visuelembase.E.apt].Y;
+            hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X = (short)(hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X + marginX);
+            hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X = hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
+            hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y = (short)(hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y + marginY);
+            hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y = hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y;
             drag.yei = globals.Visuelembase.Cl(state.kca, hitRect, GlobalContext);
             if (drag.yei) {
                 drag.yek = state.kca.X;
                 drag.yej = drag.yek;
-                topLeft.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apu].X;
-                topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y;
-                bottomRight.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apt].X;
-                bottomRight.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y + (WorkingRect.Items[(int)globals.Visuelembase.E.apt].Y - WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y));
+                topLeft.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X;
+                topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
+                bottomRight.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
+                bottomRight.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y));
                 globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yen, GlobalContext);
             } else {
                 // A miss also clears the dragging flag so a stale drag cannot continue.
@@ -1503,10 +1503,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             cellSize = (short)((bounds.Extra2 + 1) / 2);
             inset = (short)(cellSize / 6);
             if (sectionFlags.IsMonthVisible) {
-                topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].X + 1);
-                topLeft.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y + cellSize);
+                topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
+                topLeft.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + cellSize);
                 bottomRight.X = (short)(topLeft.X + cellSize);
-                bottomRight.Y = WorkingRect.Items[(int)globals.Visuelembase.E.apu].Y;
+                bottomRight.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y;
                 globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement01, GlobalContext);
                 if (visuMode == 10) {
                     globals.Visuelembase.Bi(plotModel.ValueElement01, 2, 2, 1, 0, GlobalContext);
@@ -1516,13 +1516,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 bottomRight.X = (short)(bottomRight.X + inset);
                 globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement02, GlobalContext);
             }
-            topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].X + 1);
-            topLeft.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y + cellSize);
+            topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
+            topLeft.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + cellSize);
             if (sectionFlags.IsMonthVisible) {
                 topLeft.X = (short)(topLeft.X + cellSize);
             }
             bottomRight.X = (short)(topLeft.X + cellSize);
-            bottomRight.Y = WorkingRect.Items[(int)globals.Visuelembase.E.apu].Y;
+            bottomRight.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y;
             globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement03, GlobalContext);
             if (visuMode == 10) {
                 if (sectionFlags.IsMonthVisible) {
@@ -1539,7 +1539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             topLeft.X = (short)(topLeft.X + 2 * inset);
             bottomRight.X = (short)(bottomRight.X + 2 * inset);
             globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement05, GlobalContext);
-            topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].X + 1 + cellSize);
+            topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + 1 + cellSize);
             if (sectionFlags.IsMonthVisible) {
                 topLeft.X = (short)(topLeft.X + cellSize);
             }
@@ -1549,7 +1549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 globals.Visuelembase.Bi(plotModel.ValueElement06, 2, 1, 1, 0, GlobalContext);
             }
             if (sectionFlags.IsYearVisible) {
-                bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.aps].X - 1);
+                bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1);
                 topLeft.X = (short)(bottomRight.X - cellSize);
                 globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement11, GlobalContext);
                 if (visuMode == 10) {
@@ -1559,7 +1559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 bottomRight.X = (short)(bottomRight.X - inset);
                 globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement12, GlobalContext);
             }
-            bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.aps].X - 1);
+            bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1);
             if (sectionFlags.IsYearVisible) {
                 bottomRight.X = (short)(bottomRight.X - cellSize);
             }
@@ -1578,7 +1578,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             topLeft.X = (short)(topLeft.X - 2 * inset);
             bottomRight.X = (short)(bottomRight.X - 2 * inset);
             globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement10, GlobalContext);
-            bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.aps].X - 1 - cellSize);
+            bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1 - cellSize);
             if (sectionFlags.IsYearVisible) {
                 bottomRight.X = (short)(bottomRight.X - cellSize);
             }
@@ -1589,11 +1589,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // The axis starts after two cells, plus one more when the month button is shown. It
             // ends the same way on the right, depending on the year button.
-            topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].X + 1 + 2 * cellSize);
+            topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + 1 + 2 * cellSize);
             if (sectionFlags.IsMonthVisible) {
                 topLeft.X = (short)(topLeft.X + cellSize);
             }
-            bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.aps].X - 1 - 2 * cellSize);
+            bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1 - 2 * cellSize);
             if (sectionFlags.IsYearVisible) {
                 bottomRight.X = (short)(bottomRight.X - cellSize);
             }
@@ -1603,21 +1603,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (visuMode == 10) {
                 savedRight = bottomRight.X;
                 savedLeft = topLeft.X;
-                topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].X + 1);
-                bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.aps].X - 1);
+                topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
+                bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1);
                 globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement18, GlobalContext);
                 bottomRight.X = savedRight;
                 topLeft.X = savedLeft;
             }
-            topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y;
-            bottomRight.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y + cellSize);
+            topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
+            bottomRight.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + cellSize);
             globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.LeftElement, GlobalContext);
-            topLeft.X = WorkingRect.Items[(int)globals.Visuelembase.E.apr].X;
-            bottomRight.X = WorkingRect.Items[(int)globals.Visuelembase.E.aps].X;
+            topLeft.X = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
+            bottomRight.X = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X;
             globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.RightElement, GlobalContext);
-            topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.aps].X - 1 - cellSize);
-            topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y;
-            bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.aps].X - 1);
+            topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1 - cellSize);
+            topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
+            bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1);
             bottomRight.Y = (short)(topLeft.Y + cellSize);
             globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement13, GlobalContext);
             if (visuMode == 10) {
@@ -1629,9 +1629,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             topLeft.X = (short)(topLeft.X - 2 * inset * 2);
             bottomRight.X = (short)(bottomRight.X - 2 * inset * 2);
             globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement15, GlobalContext);
-            topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.aps].X - 1 - cellSize);
-            topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y;
-            bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.aps].X - 1);
+            topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1 - cellSize);
+            topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
+            bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1);
             bottomRight.Y = (short)(topLeft.Y + cellSize);
             topLeft.X = (short)(topLeft.X + inset * 2);
             topLeft.Y = (short)(topLeft.Y + inset * 2);
@@ -1641,7 +1641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             plotModel.PlotData.rwo = 0;
             plotModel.PlotData.rwp.rhh.rhj = valueProvider.GetLeftColorValue(GlobalContext) & 4294967295L;
             plotModel.PlotData.rwp.rhh.rhk = 0;
-            plotModel.PlotData.rwp.rwr = plotModel.LeftElement.Items[(int)globals.Visuelembase.E.apu].Y - plotModel.LeftElement.Items[(int)globals.Visuelembase.E.apr].Y;
+            plotModel.PlotData.rwp.rwr = plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
             plotModel.PlotData.rwp.rws = false;
             plotModel.PlotData.rwu.rhh.rhj = valueProvider.GetRightColorValue(GlobalContext) & 4294967295L;
             plotModel.PlotData.rwu.rhh.rhk = 0;
@@ -1662,7 +1662,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // Example: height 40 gives handles 10 px tall and 5 px wide.
             plotModel.ShortValue1 = (short)((bounds.Extra2 + 1) / 4);
             plotModel.ShortValue2 = (short)(plotModel.ShortValue1 / 2);
-            plotModel.ShortValue3 = (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.aps].X - plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.apr].X);
+            plotModel.ShortValue3 = (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X);
             // Zoom thresholds: the view grows when the selection is at least 2/3 of the axis
             // width, and shrinks when it is at most 1/10. Example: 500 px gives 333 and 50.
             plotModel.ShortValue5 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(plotModel.ShortValue3 * 2 / 3f));
@@ -1670,8 +1670,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // Shrink factor, about 0.4. After shrinking, a selection at the 1/10 limit fills about
             // a quarter of the axis.
             plotModel.DoubleValue = (double)(4 * plotModel.ShortValue4) / (double)plotModel.ShortValue3;
-            plotModel.PlotOptions.X = (float)(float)plotModel.LeftElement.Items[(int)globals.Visuelembase.E.apu].X;
-            plotModel.PlotOptions.Y = (float)(float)plotModel.LeftElement.Items[(int)globals.Visuelembase.E.apu].Y;
+            plotModel.PlotOptions.X = (float)(float)plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X;
+            plotModel.PlotOptions.Y = (float)(float)plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y;
         }
         public virtual void DrawSelection(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
@@ -1683,14 +1683,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // overlay style.
             if (plotModel.IsVisible) {
                 if (plotModel.Layout.bkp) {
-                    start.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].X;
-                    end.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.aps].X;
+                    start.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
+                    end.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X;
                     if (plotModel.Layout.bkq == 1) {
-                        start.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y + (WorkingRect.Items[(int)globals.Visuelembase.E.apt].Y - WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y));
-                        end.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y + (WorkingRect.Items[(int)globals.Visuelembase.E.apt].Y - WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y));
+                        start.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y));
+                        end.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y));
                     } else if (plotModel.Layout.bkq == 4) {
-                        start.Y = WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y;
-                        end.Y = WorkingRect.Items[(int)globals.Visuelembase.E.apr].Y;
+                        start.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
+                        end.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
                     } else {
                     }
                     DrawRectangle(Data.PaintBuffer, plotModel.Dock, plotModel.Anchor, start, end, GlobalContext);
@@ -1719,16 +1719,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short inset = 0;
             renderer = Data.GlobalData.ChartMath;
             rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rangeModel.LowerBound.yey.__getDeepCopy(GlobalContext);
-            if (!(rect.Items[(int)globals.Visuelembase.E.aps].X - rect.Items[(int)globals.Visuelembase.E.apr].X < 15)) {
+            if (!(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X < 15)) {
                 if (visuMode == 8) {
-                    bar.Items[(int)globals.Visuelembase.E.apr].X = (short)(rect.Items[(int)globals.Visuelembase.E.apr].X + (rect.Items[(int)globals.Visuelembase.E.aps].X - rect.Items[(int)globals.Visuelembase.E.apr].X) / 2 - 3);
-                    bar.Items[(int)globals.Visuelembase.E.apr].Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3);
-                    bar.Items[(int)globals.Visuelembase.E.apu].X = bar.Items[(int)globals.Visuelembase.E.apr].X;
-                    bar.Items[(int)globals.Visuelembase.E.apu].Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3 * 2);
-                    bar.Items[(int)globals.Visuelembase.E.aps].X = (short)(rect.Items[(int)globals.Visuelembase.E.apr].X + (rect.Items[(int)globals.Visuelembase.E.aps].X - rect.Items[(int)globals.Visuelembase.E.apr].X) / 2 + 3);
-                    bar.Items[(int)globals.Visuelembase.E.aps].Y = bar.Items[(int)globals.Visuelembase.E.apr].Y;
-                    bar.Items[(int)globals.Visuelembase.E.apt].X = bar.Items[(int)globals.Visuelembase.E.aps].X;
-                    bar.Items[(int)globals.Visuelembase.E.apt].Y = bar.Items[(int)globals.Visuelembase.E.apu].Y;
+                    bar.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + (rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X) / 2 - 3);
+                    bar.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3);
+                    bar.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X = bar.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
+                    bar.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3 * 2);
+                    bar.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + (rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X) / 2 + 3);
+                    bar.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].Y = bar.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
+                    bar.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X = bar.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X;
+                    bar.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y = bar.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y;
                     if (pressed) {
                         colors.SecondaryColor = valueProvider.GetShadowColorValue(GlobalContext) & 4294967295L;
                         colors.PrimaryColor = valueProvider.GetShadowColorValue(GlobalContext) & 4294967295L;
@@ -1778,10 +1778,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     Data.GlobalData.ChartMath.EnumerateElements(gripSlots, GlobalContext);
                     colors.SecondaryColor = color & 4294967295L;
                     colors.PrimaryColor = color & 4294967295L;
-                    from.X = (short)(rect.Items[(int)globals.Visuelembase.E.apr].X + (rect.Items[(int)globals.Visuelembase.E.aps].X - rect.Items[(int)globals.Visuelembase.E.apr].X) / 2 - 3);
-                    from.Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3);
+                    from.X = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + (rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X) / 2 - 3);
+                    from.Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3);
                     to.X = from.X;
-                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3 * 2);
+                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3 * 2);
                     line.DrawLine(from, to, colors, look, renderer, Data, GlobalContext);
                     to.Y = from.Y;
                     to.X = (short)(to.X + 1);
@@ -1793,7 +1793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     colors.PrimaryColor = color & 4294967295L;
                     from.X = (short)(from.X + 1);
                     from.Y = (short)(from.Y + 1);
-                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3 * 2);
+                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3 * 2);
                     line.DrawLine(from, to, colors, look, renderer, Data, GlobalContext);
                     if (visuMode == 9) {
                         color = accent.SecondaryColor & 4294967295L;
@@ -1803,10 +1803,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     colors.SecondaryColor = color & 4294967295L;
                     colors.PrimaryColor = color & 4294967295L;
-                    from.X = (short)(rect.Items[(int)globals.Visuelembase.E.apr].X + (rect.Items[(int)globals.Visuelembase.E.aps].X - rect.Items[(int)globals.Visuelembase.E.apr].X) / 2);
-                    from.Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3);
+                    from.X = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + (rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X) / 2);
+                    from.Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3);
                     to.X = from.X;
-                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3 * 2);
+                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3 * 2);
                     line.DrawLine(from, to, colors, look, renderer, Data, GlobalContext);
                     to.Y = from.Y;
                     to.X = (short)(to.X + 1);
@@ -1816,7 +1816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     colors.PrimaryColor = color & 4294967295L;
                     from.X = (short)(from.X + 1);
                     from.Y = (short)(from.Y + 1);
-                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3 * 2);
+                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3 * 2);
                     line.DrawLine(from, to, colors, look, renderer, Data, GlobalContext);
                     if (visuMode == 9) {
                         color = accent.SecondaryColor & 4294967295L;
@@ -1826,10 +1826,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     colors.SecondaryColor = color & 4294967295L;
                     colors.PrimaryColor = color & 4294967295L;
-                    from.X = (short)(rect.Items[(int)globals.Visuelembase.E.apr].X + (rect.Items[(int)globals.Visuelembase.E.aps].X - rect.Items[(int)globals.Visuelembase.E.apr].X) / 2 + 3);
-                    from.Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3);
+                    from.X = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + (rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X) / 2 + 3);
+                    from.Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3);
                     to.X = from.X;
-                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3 * 2);
+                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3 * 2);
                     line.DrawLine(from, to, colors, look, renderer, Data, GlobalContext);
                     to.Y = from.Y;
                     to.X = (short)(to.X + 1);
@@ -1839,7 +1839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     colors.PrimaryColor = color & 4294967295L;
                     from.X = (short)(from.X + 1);
                     from.Y = (short)(from.Y + 1);
-                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.E.apr].Y + (rect.Items[(int)globals.Visuelembase.E.apu].Y - rect.Items[(int)globals.Visuelembase.E.apr].Y) / 3 * 2);
+                    to.Y = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 3 * 2);
                     line.DrawLine(from, to, colors, look, renderer, Data, GlobalContext);
                 }
             }
@@ -1996,10 +1996,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange GetScale(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.PointRange(GlobalContext);
-            range.StartPoint.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].X;
-            range.StartPoint.Y = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].Y;
-            range.EndPoint.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apt].X;
-            range.EndPoint.Y = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apt].Y;
+            range.StartPoint.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
+            range.StartPoint.Y = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
+            range.EndPoint.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
+            range.EndPoint.Y = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y;
             return range;
         }
         /// <summary>
@@ -2037,15 +2037,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             bool noClip = false;
-            rect.Items[(int)globals.Visuelembase.E.apr] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)from.__getDeepCopy(GlobalContext);
+            rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)from.__getDeepCopy(GlobalContext);
             if (from.X == to.X) {
-                rect.Items[(int)globals.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)from.__getDeepCopy(GlobalContext);
-                rect.Items[(int)globals.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
-                rect.Items[(int)globals.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)from.__getDeepCopy(GlobalContext);
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
             } else {
-                rect.Items[(int)globals.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)from.__getDeepCopy(GlobalContext);
-                rect.Items[(int)globals.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
-                rect.Items[(int)globals.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)from.__getDeepCopy(GlobalContext);
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
+                rect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
             }
             Data.GlobalData.ChartMath.DrawRegionEdges(rect, globals.Visuelemsdatetime.You.qhu, look, colors, noClip, Data, target, GlobalContext);
         }
@@ -2057,8 +2057,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector GetPos(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
             PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector position = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
-            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)(object)position).X = (float)(float)plotModel.LeftElement.Items[(int)globals.Visuelembase.E.apu].X;
-            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)(object)position).Y = (float)(float)plotModel.LeftElement.Items[(int)globals.Visuelembase.E.apu].Y;
+            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)(object)position).X = (float)(float)plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X;
+            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)(object)position).Y = (float)(float)plotModel.LeftElement.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y;
             return position;
         }
         /// <summary>
@@ -2193,7 +2193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 colors = gripColors;
                 if (!(plotModel.ShortValue2 < 6)) {
                     middle = (short)(bounds.Y + bounds.Extra2 / 2);
-                    x = (short)(rect.Items[(int)globals.Visuelembase.E.apr].X + plotModel.ShortValue2 / 2);
+                    x = (short)(rect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + plotModel.ShortValue2 / 2);
                     top.X = (short)(x - plotModel.ShortValue2 / 4);
                     top.Y = (short)(middle - plotModel.ShortValue1 / 3);
                     bottom.X = top.X;
@@ -2429,7 +2429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             state.ydu.yed = false;
                             state.ydu.yee = false;
                             span = rangeModel.LowerBound.thv - rangeModel.LowerBound.thu;
-                            selectionWidth = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.aps].X - rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].X);
+                            selectionWidth = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X);
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper startShift = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                             bool startDragged = TryDragPointer(state.kca, state.ydu.yel, startShift, GlobalContext);
                             delta = startShift.value;
@@ -2445,7 +2445,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     }
                                 } else {
                                     if (delta < 0) {
-                                        delta = (short)(-System.Math.Min((short)(-delta), (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].X - plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.apr].X)));
+                                        delta = (short)(-System.Math.Min((short)(-delta), (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X - plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X)));
                                     }
                                 }
                                 // Pixel to time: span × delta / axis width. Example: span 60 000,
@@ -2457,7 +2457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 delta = endShift.value;
                                 if (endDragged) {
                                     if (delta > 0) {
-                                        delta = System.Math.Min(delta, (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.aps].X - rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.aps].X));
+                                        delta = System.Math.Min(delta, (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X));
                                     } else {
                                         if (delta < 0) {
                                             delta = (short)(-System.Math.Min((short)(-delta), (short)(selectionWidth - plotModel.ShortValue4)));
@@ -2497,26 +2497,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 // The start handle stays between the axis start and ShortValue4 px
                                 // before the window end.
                                 if (globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext)) {
-                                    pointerX = System.Math.Max(plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.apu].X, state.kca.X);
-                                    pointerX = System.Math.Min(pointerX, (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apt].X - plotModel.ShortValue4));
+                                    pointerX = System.Math.Max(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X, state.kca.X);
+                                    pointerX = System.Math.Min(pointerX, (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X - plotModel.ShortValue4));
                                     topLeft.X = (short)(pointerX - plotModel.ShortValue2 / 2);
                                     bottomRight.X = (short)(pointerX + plotModel.ShortValue2 / 2);
                                     globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yeo, GlobalContext);
                                     topLeft.Y = (short)(bounds.Y + 1);
                                     bottomRight.Y = (short)(bounds.Y + bounds.Extra2 - 2);
                                     topLeft.X = pointerX;
-                                    bottomRight.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apt].X;
+                                    bottomRight.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
                                     globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yen, GlobalContext);
                                 } else {
                                     if (globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext)) {
-                                        pointerX = System.Math.Min(state.kca.X, plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.apt].X);
-                                        pointerX = System.Math.Max(pointerX, (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apu].X + plotModel.ShortValue4));
+                                        pointerX = System.Math.Min(state.kca.X, plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X);
+                                        pointerX = System.Math.Max(pointerX, (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X + plotModel.ShortValue4));
                                         topLeft.X = (short)(pointerX - plotModel.ShortValue2 / 2);
                                         bottomRight.X = (short)(pointerX + plotModel.ShortValue2 / 2);
                                         globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yep, GlobalContext);
                                         topLeft.Y = (short)(bounds.Y + 1);
                                         bottomRight.Y = (short)(bounds.Y + bounds.Extra2 - 2);
-                                        topLeft.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apu].X;
+                                        topLeft.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X;
                                         bottomRight.X = pointerX;
                                         globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yen, GlobalContext);
                                     } else {
@@ -2528,10 +2528,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 // Moving the whole window keeps both ends inside the
                                                 // axis. Both ends shift by the same time, so the
                                                 // width does not change.
-                                                delta = System.Math.Min(delta, (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.aps].X - rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.aps].X));
+                                                delta = System.Math.Min(delta, (short)(plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X));
                                             } else {
                                                 if (delta < 0) {
-                                                    delta = (short)(-System.Math.Min((short)(-delta), (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.E.apr].X - plotModel.ValueElement17.Items[(int)globals.Visuelembase.E.apr].X)));
+                                                    delta = (short)(-System.Math.Min((short)(-delta), (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X - plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X)));
                                                 }
                                             }
                                             startDelta = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_LINT((double)(span * PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_LINT(delta)) / (double)plotModel.ShortValue3);

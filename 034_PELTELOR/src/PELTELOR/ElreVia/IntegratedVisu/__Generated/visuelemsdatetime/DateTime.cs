@@ -1,5 +1,4 @@
 using System.Windows;
-using GEN_InputConfiguration = PELTELOR.ElreVia.VisuElements.DisplayControl.InputConfiguration;
 using PELTELOR.ElreVia.ConvertedIECCode;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;

@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext gtx = (__GlobalContext)GlobalContext;
 			bool __result = false;
-			__result = (first.Items[(int)gtx.Visuelembase.E.apr].vf != second.Items[(int)gtx.Visuelembase.E.apr].vf || first.Items[(int)gtx.Visuelembase.E.aps].vf != second.Items[(int)gtx.Visuelembase.E.aps].vf);
+			__result = (first.Items[(int)gtx.Visuelembase.Constants2.CornerTopLeft].vf != second.Items[(int)gtx.Visuelembase.Constants2.CornerTopLeft].vf || first.Items[(int)gtx.Visuelembase.Constants2.CornerTopRight].vf != second.Items[(int)gtx.Visuelembase.Constants2.CornerTopRight].vf);
 			return __result;
 		}
 		public virtual bool HasMinuteChanged(IGlobalContext GlobalContext)

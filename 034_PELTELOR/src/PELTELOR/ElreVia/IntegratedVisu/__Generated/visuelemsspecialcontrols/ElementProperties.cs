@@ -5,7 +5,6 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 {

@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             long __functionValue = (long)0;
             // Adds E.yc and keeps the result within 32 bits.
-            __functionValue = (long)((oa | __globalContext.Visuelembase.E.yc) & (long)4294967295L);
+            __functionValue = (long)((oa | __globalContext.Visuelembase.Constants2.FourLong) & (long)4294967295L);
             return __functionValue;
         }
         public virtual bool kcn(IGlobalContext GlobalContext) {
@@ -142,11 +142,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             long __functionValue = (long)0;
             if ((kcv.afi == 2)) {
-                __functionValue = (long)(__globalContext.Visuelembase.E.xz & (long)4294967295L);
+                __functionValue = (long)(__globalContext.Visuelembase.Constants2.NoneLong & (long)4294967295L);
             } else if ((kcv.afi == 1)) {
-                __functionValue = (long)(__globalContext.Visuelembase.E.xy & (long)4294967295L);
+                __functionValue = (long)(__globalContext.Visuelembase.Constants2.Mask8192 & (long)4294967295L);
             } else {
-                __functionValue = (long)(__globalContext.Visuelembase.E.xx & (long)4294967295L);
+                __functionValue = (long)(__globalContext.Visuelembase.Constants2.Mask4096 & (long)4294967295L);
             }
             if ((kcv.bby == 1)) {
                 __functionValue = (long)((__functionValue | __globalContext.Visuelembase.E.bba) & (long)4294967295L);

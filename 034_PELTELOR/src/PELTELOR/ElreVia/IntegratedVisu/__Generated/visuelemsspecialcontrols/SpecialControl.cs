@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			long __retVal = 0L;
 			if ((bool)this.settings.isFlagged)
 			{
-				__retVal = (oa | __globctx.Visuelembase.E.yc) & 0xFFFFFFFF;
+				__retVal = (oa | __globctx.Visuelembase.Constants2.FourLong) & 0xFFFFFFFF;
 			}
 			else
 			{

@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		public virtual long ApplyFlags(long baseFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __FileScope = (__GlobalContext)GlobalContext;
-			return (baseFlags | __FileScope.Visuelembase.E.yc) & 4294967295L;
+			return (baseFlags | __FileScope.Visuelembase.Constants2.FourLong) & 4294967295L;
 		} //ApplyFlags;
 		public virtual bool IsFocused(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -210,15 +210,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			long flags = 0;
 			if (properties.index == 2)
 			{
-				flags = __FileScope.Visuelembase.E.xz & 4294967295L;
+				flags = __FileScope.Visuelembase.Constants2.NoneLong & 4294967295L;
 			}
 			else if (properties.index == 1)
 			{
-				flags = __FileScope.Visuelembase.E.xy & 4294967295L;
+				flags = __FileScope.Visuelembase.Constants2.Mask8192 & 4294967295L;
 			}
 			else
 			{
-				flags = __FileScope.Visuelembase.E.xx & 4294967295L;
+				flags = __FileScope.Visuelembase.Constants2.Mask4096 & 4294967295L;
 			}
 			if (properties.offset == 1)
 			{

@@ -348,21 +348,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			if(gbh&&gbi ){
 				ehc=(ChildSlots)amh.__getDeepCopy(GlobalContext);
-				ehc.Items[h.Visuelembase.E.apr].vf=((short)(ehc.Items[h.Visuelembase.E.aps].vf-gfr-2));
-				ehc.Items[h.Visuelembase.E.apr].vg=((short)(ehc.Items[h.Visuelembase.E.apu].vg-gfr-2));
-				ehc.Items[h.Visuelembase.E.apu].vf=ehc.Items[h.Visuelembase.E.apr].vf;
-				ehc.Items[h.Visuelembase.E.apu].vg=((short)(ehc.Items[h.Visuelembase.E.apu].vg-1));
-				ehc.Items[h.Visuelembase.E.aps].vf=((short)(ehc.Items[h.Visuelembase.E.aps].vf-1));
-				ehc.Items[h.Visuelembase.E.aps].vg=ehc.Items[h.Visuelembase.E.apr].vg;
-				ehc.Items[h.Visuelembase.E.apt].vf=((short)(ehc.Items[h.Visuelembase.E.apt].vf-1));
-				ehc.Items[h.Visuelembase.E.apt].vg=((short)(ehc.Items[h.Visuelembase.E.apt].vg-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=((short)(ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vf-gfr-2));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vg=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-gfr-2));
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vf;
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vf=((short)(ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vf-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vg=ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vg;
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vf-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vg=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vg-1));
 			}
 			if(gbi ){
-				gbc.amg.vf=((short)(amh.Items[h.Visuelembase.E.aps].vf-gfr-1));
-				gbc.amg.vg=((short)(amh.Items[h.Visuelembase.E.aps].vg+1));
+				gbc.amg.vf=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-gfr-1));
+				gbc.amg.vg=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vg+1));
 				// Vertical scrollbar length is the inner frame height minus 3 pixels of border and
 				// gap.
-				gbc.amg.ud=((short)(amh.Items[h.Visuelembase.E.apu].vg-amh.Items[h.Visuelembase.E.apr].vg-3));
+				gbc.amg.ud=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg-3));
 				if(gbh){
 					gbc.amg.ud=((short)(gbc.amg.ud-gfr));
 				}
@@ -371,10 +371,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gbc.Initialize(amm,GlobalContext);
 			}
 			if(gbh ){
-				gbd.amg.vf=((short)(amh.Items[h.Visuelembase.E.apu].vf+1));
-				gbd.amg.vg=((short)(amh.Items[h.Visuelembase.E.apu].vg-gfr-1));
+				gbd.amg.vf=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf+1));
+				gbd.amg.vg=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-gfr-1));
 				gbd.amg.ud=gfr;
-				gbd.amg.uc=((short)(amh.Items[h.Visuelembase.E.apt].vf-amh.Items[h.Visuelembase.E.apu].vf-3));
+				gbd.amg.uc=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf-amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf-3));
 				if(gbi){
 					gbd.amg.uc=((short)(gbd.amg.uc-gfr));
 				}
@@ -415,8 +415,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						if((flp=flo as Df)!=null){
 							
 							flq=ami.GlobalData.ahg.re(gbo,GlobalContext);
-							fls.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-							fls.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+							fls.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+							fls.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 							fls.BottomRight.X=((short)(fls.BottomRight.X+1));
 							fls.BottomRight.Y=((short)(fls.BottomRight.Y+1));
 							ami.PaintBuffer.of(fls,GlobalContext);
@@ -638,8 +638,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fms=glb(GlobalContext);
 					}
 					fmt=(ChildSlots)fms.amh.__getDeepCopy(GlobalContext);
-					fmu=fmt.Items[h.Visuelembase.E.apr].vf;
-					fmv=fmt.Items[h.Visuelembase.E.aps].vf;
+					fmu=fmt.Items[h.Visuelembase.Constants2.CornerTopLeft].vf;
+					fmv=fmt.Items[h.Visuelembase.Constants2.CornerTopRight].vf;
 					if(fmu<=gke.X &&gke.X<=fmv){
 						
 						
@@ -821,17 +821,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fqq.Y=((short)(amg.vg+amg.ud));
 			h.Visuelembase.Cq(fqr,fqq,amh,GlobalContext);
 			gbo=(ChildSlots)amh.__getDeepCopy(GlobalContext);
-			gbo.Items[h.Visuelembase.E.apr].vf=((short)(gbo.Items[h.Visuelembase.E.apr].vf+1));
-			gbo.Items[h.Visuelembase.E.apr].vg=((short)(gbo.Items[h.Visuelembase.E.apr].vg+1));
-			gbo.Items[h.Visuelembase.E.aps].vf=((short)(gbo.Items[h.Visuelembase.E.aps].vf-2));
-			gbo.Items[h.Visuelembase.E.aps].vg=((short)(gbo.Items[h.Visuelembase.E.aps].vg+1));
-			gbo.Items[h.Visuelembase.E.apt].vf=((short)(gbo.Items[h.Visuelembase.E.apt].vf-2));
-			gbo.Items[h.Visuelembase.E.apt].vg=((short)(gbo.Items[h.Visuelembase.E.apt].vg-2));
-			gbo.Items[h.Visuelembase.E.apu].vf=((short)(gbo.Items[h.Visuelembase.E.apu].vf+1));
-			gbo.Items[h.Visuelembase.E.apu].vg=((short)(gbo.Items[h.Visuelembase.E.apu].vg-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vf+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vg+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vg+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vf-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vg-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-2));
 			gbp=(ChildSlots)amh.__getDeepCopy(GlobalContext);
-			gbp.Items[h.Visuelembase.E.apt].vg=((short)(gbp.Items[h.Visuelembase.E.apt].vg+1));
-			gbp.Items[h.Visuelembase.E.apu].vg=((short)(gbp.Items[h.Visuelembase.E.apu].vg+1));
+			gbp.Items[h.Visuelembase.Constants2.CornerBottomRight].vg=((short)(gbp.Items[h.Visuelembase.Constants2.CornerBottomRight].vg+1));
+			gbp.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg=((short)(gbp.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg+1));
 			glx(GlobalContext);
 			gji(GlobalContext);
 			gdg=((bool)(((gbh||gbi) && ((((2*gfr)>amg.ud) ||((2*gfr)>amg.uc))))));
@@ -990,7 +990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.Items[h.Visuelembase.E.aps].vf-amh.Items[h.Visuelembase.E.apr].vf));
+			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1038,7 +1038,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.Items[h.Visuelembase.E.aps].vf-amh.Items[h.Visuelembase.E.apr].vf));
+			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1081,7 +1081,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.Items[h.Visuelembase.E.aps].vf-amh.Items[h.Visuelembase.E.apr].vf));
+			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1538,7 +1538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 			}
 			if(fgb==fgc){
-				fgf=((short)(((amh.Items[h.Visuelembase.E.aps].vf-amh.Items[h.Visuelembase.E.apr].vf))));
+				fgf=((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf))));
 				if(gbi ){
 					fgf=((short)(fgf-gfr));
 				}
@@ -1600,8 +1600,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if((dqr)==h.Cmpvisuhandler.EventKind.akg){
 					fhm=glr(gbe,GlobalContext);
 					fhn=(ChildSlots)fhm.amh.__getDeepCopy(GlobalContext);
-					fho=fhn.Items[h.Visuelembase.E.apr].vg;
-					fhp=fhn.Items[h.Visuelembase.E.apu].vg;
+					fho=fhn.Items[h.Visuelembase.Constants2.CornerTopLeft].vg;
+					fhp=fhn.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg;
 					if(fho<=gke.Y &&gke.Y<=fhp){
 						
 						fhl=gbe;
@@ -1802,8 +1802,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 							
 							flu=(ChildSlots)ami.GlobalData.ahg.re(gbo,GlobalContext);
-							flq.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-							flq.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+							flq.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+							flq.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 							flq.BottomRight.X=((short)(flq.BottomRight.X+1));
 							flq.BottomRight.Y=((short)(flq.BottomRight.Y+1));
 							// The cell area is clipped to the inner frame for column drawing. The
@@ -1839,7 +1839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if(((dur))!=h.Visuelembase.Constants2.NullObject){
 								
 								fls=h.Visuelembase.Ct.zt;
-								flt=h.Visuelembase.E.ye&4294967295;
+								flt=h.Visuelembase.Constants2.DefaultTimeout&4294967295;
 								dur.ev=dtw;
 								dur.ew=fls;
 								dur.ex=flt;
@@ -2554,7 +2554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					fry=((short)(fry+gjx(GlobalContext)));
 				}
 			}
-			frz=((short)(((amh.Items[h.Visuelembase.E.aps].vf-amh.Items[h.Visuelembase.E.apr].vf))));
+			frz=((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf))));
 			if(gbi ){
 				frz=((short)(frz-gfr));
 			}
@@ -2633,17 +2633,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fxh=((short)(0));
 			FilledColorScheme 			fxi=new FilledColorScheme(GlobalContext);
 			fxd=(ChildSlots)gbo.__getDeepCopy(GlobalContext);
-			fxa=fxd.Items[h.Visuelembase.E.apr].vf;
-			fxb=gbo.Items[h.Visuelembase.E.apt].vf;
-			fxc=gbo.Items[h.Visuelembase.E.apt].vg;
+			fxa=fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].vf;
+			fxb=gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vf;
+			fxc=gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vg;
 			if(ghb(GlobalContext)){
-				fxd.Items[h.Visuelembase.E.apr].vf=fxa;
-				fxd.Items[h.Visuelembase.E.apu].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=fxa;
 				if(gfy(GlobalContext)){
 					fxa=((short)(fxa+gjx(GlobalContext)));
 				}
-				fxd.Items[h.Visuelembase.E.aps].vf=fxa;
-				fxd.Items[h.Visuelembase.E.apt].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopRight].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=fxa;
 				if(gfy(GlobalContext)){
 					gkr(fxd,GlobalContext);
 					ghc(gjb(GlobalContext),GlobalContext);
@@ -2665,14 +2665,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			while(!((fxe>=fxh))){
 				fxg=((bool)((fxa<fxb)));
 				gnx(fxe,fxg,GlobalContext);
-				fxd.Items[h.Visuelembase.E.apr].vf=fxa;
-				fxd.Items[h.Visuelembase.E.apu].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=fxa;
 				if(ghv(fxe,GlobalContext)){
 					fxf=glj(fxe,GlobalContext);
 					fxa=((short)(fxa+fxf));
-					if(fxa>gbo.Items[h.Visuelembase.E.aps].vf &&!(h.Visuelembase.Ct.zl)){
+					if(fxa>gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf &&!(h.Visuelembase.Ct.zl)){
 						
-						fxa=((short)(gbo.Items[h.Visuelembase.E.aps].vf));
+						fxa=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf));
 					}
 				}
 				else{
@@ -2684,8 +2684,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fxh=((short)(fxh+1));
 					}
 				}
-				fxd.Items[h.Visuelembase.E.aps].vf=fxa;
-				fxd.Items[h.Visuelembase.E.apt].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopRight].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=fxa;
 				if(fxg){
 					goa(fxe,fxd,GlobalContext);
 					gnr(fxe,gjb(GlobalContext),GlobalContext);
@@ -2823,18 +2823,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ftc=((Bg)ami.GlobalData.ahg);
 			if(dri){
 				
-				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.E.aps].vf,amh.Items[h.Visuelembase.E.aps].vg,amh.Items[h.Visuelembase.E.apt].vg,exv,GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.E.apu].vg,amh.Items[h.Visuelembase.E.apu].vf,amh.Items[h.Visuelembase.E.apt].vf,exv,GlobalContext);
-				fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.E.aps].vf-1)))),((short)(((amh.Items[h.Visuelembase.E.aps].vg+1)))),((short)(((amh.Items[h.Visuelembase.E.apt].vg-1)))),geo,GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.E.apu].vg-1)))),((short)(((amh.Items[h.Visuelembase.E.apu].vf+1)))),amh.Items[h.Visuelembase.E.apt].vf,geo,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf,amh.Items[h.Visuelembase.Constants2.CornerTopRight].vg,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg,exv,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf,exv,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vg+1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg-1)))),geo,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf+1)))),amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf,geo,GlobalContext);
 			}
 			else{
 				ftc.qj(amh,((short)(0)),dtg,dth,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.E.apr].vg,amh.Items[h.Visuelembase.E.apr].vf,amh.Items[h.Visuelembase.E.aps].vf,gep,GlobalContext);
-				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.E.apr].vf,amh.Items[h.Visuelembase.E.apr].vg,amh.Items[h.Visuelembase.E.apu].vg,gep,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf,amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf,gep,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg,gep,GlobalContext);
 			}
-			fte.eer(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.E.apr].vg+1)),((short)(amh.Items[h.Visuelembase.E.apr].vf+1)),((short)(amh.Items[h.Visuelembase.E.aps].vf-1)),geq,GlobalContext);
-			fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.E.apr].vf+1)),((short)(amh.Items[h.Visuelembase.E.apr].vg+1)),((short)(amh.Items[h.Visuelembase.E.apu].vg-1)),geq,GlobalContext);
+			fte.eer(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-1)),geq,GlobalContext);
+			fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-1)),geq,GlobalContext);
 			return Result;
 		}
 		public virtual bool gmp(long nb,IGlobalContext GlobalContext){
@@ -2861,8 +2861,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gbi ){
 				gbc.Paint(nb,GlobalContext);
 				fte.qv=geq&4294967295;
-				fth=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-				fti=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+				fth=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+				fti=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
 				fth.X=((short)(fth.X-gfr));
 				fth.Y=((short)(fth.Y+1));
 				fti.Y=((short)(fti.Y+1));
@@ -2871,8 +2871,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gbh ){
 				gbd.Paint(nb,GlobalContext);
 				fte.qv=geq&4294967295;
-				fth=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-				fti=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+				fth=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+				fti=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
 				fti.Y=((short)(fti.Y-gfr));
 				fth.X=((short)(fth.X+1));
 				fti.X=((short)(fti.X+1));
@@ -2909,7 +2909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gjb(GlobalContext)){
 				fuh=((short)(fuh+1));
 			}
-			fui=((short)(((amh.Items[h.Visuelembase.E.apu].vg-amh.Items[h.Visuelembase.E.apr].vg))));
+			fui=((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg))));
 			if(gbh ){
 				fui=((short)(fui-gfr));
 			}
@@ -3161,7 +3161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gfq==0){
 				gfq=((short)(1));
 			}
-			fvu=((short)(((amh.Items[h.Visuelembase.E.apu].vg-amh.Items[h.Visuelembase.E.apr].vg))));
+			fvu=((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg))));
 			if(gjb(GlobalContext)){
 				fvu=((short)(fvu-gfq));
 			}
@@ -3459,8 +3459,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					
 					flw=gju(((short)(0)),((short)((gft-1))),GlobalContext);
 					flw.TopLeft.Y=flw.BottomRight.Y;
-					flw.BottomRight.X=amh.Items[h.Visuelembase.E.apt].vf;
-					flw.BottomRight.Y=amh.Items[h.Visuelembase.E.apt].vg;
+					flw.BottomRight.X=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf;
+					flw.BottomRight.Y=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg;
 					flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
 					glg(flw,h.Visuelemswincontrols.Abv.gcv,GlobalContext);
 				}

@@ -1502,7 +1502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__Generated.__Predefined.__IecString columnText=new __Generated.__Predefined.__IecString("Column");
 			__Generated.__Predefined.__IecString noSelectionText=new __Generated.__Predefined.__IecString("No selection");
 			visuelembase.ElementTexts cellText=new visuelembase.ElementTexts(GlobalContext);
-			long drawFlags=(long)(global.Visuelembase.E.yb);
+			long drawFlags=(long)(global.Visuelembase.Constants2.TwoLong);
 			visuelembase.ElementLayer layer=new visuelembase.ElementLayer(GlobalContext);
 			visuelembase.ChildSlots markerRect=new visuelembase.ChildSlots(GlobalContext);
 			short center=(short)(0);
@@ -1535,7 +1535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 			}
 			global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
-			drawFlags=(long)((drawFlags|global.Visuelembase.E.xy)&0xFFFFFFFF);
+			drawFlags=(long)((drawFlags|global.Visuelembase.Constants2.Mask8192)&0xFFFFFFFF);
 			visuelembase.ShapePoint itemPosition=new visuelembase.ShapePoint(GlobalContext);
 			this.LayoutDropDownItem(rect,this.SelectedIndex,itemPosition,GlobalContext);
 			cell=(visuelembase.ShapePoint)(this.ItemRect.__getDeepCopy(GlobalContext));
@@ -1634,11 +1634,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										if(this.Core.elements.onk[(int)column].HasTextOverride&!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 										{
 											text=(char[])(global.Visuelembase.Ct.zt);
-											textLength=(long)(global.Visuelembase.E.ye&0xFFFFFFFF);
+											textLength=(long)(global.Visuelembase.Constants2.DefaultTimeout&0xFFFFFFFF);
 											layer.Offset=(long)(5);
 											if(this.Core.elements.onk[(int)column].opt.bbw)
 											{
-												drawFlags=(long)((drawFlags|global.Visuelembase.E.yc)&0xFFFFFFFF);
+												drawFlags=(long)((drawFlags|global.Visuelembase.Constants2.FourLong)&0xFFFFFFFF);
 											}
 											markerRect=(visuelembase.ChildSlots)(rect.__getDeepCopy(GlobalContext));
 											// For opt.olf 1 the marker is centred on the cell,
@@ -1647,18 +1647,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											// row height 20 gives a marker from 50 to 70.
 											if(this.Core.elements.onk[(int)column].opt.olf == 1)
 											{
-												center=(short)(markerRect.Items[(int)global.Visuelembase.E.apr].X+(markerRect.Items[(int)global.Visuelembase.E.aps].X-markerRect.Items[(int)global.Visuelembase.E.apr].X)/2);
-												edge=(short)(Math.Max((short)(center-this.ScrollIndex/2),markerRect.Items[(int)global.Visuelembase.E.apr].X));
-												markerRect.Items[(int)global.Visuelembase.E.apr].X=(short)(edge);
-												markerRect.Items[(int)global.Visuelembase.E.apu].X=(short)(edge);
-												edge=(short)(Math.Min((short)(center+this.ScrollIndex/2),markerRect.Items[(int)global.Visuelembase.E.aps].X));
-												markerRect.Items[(int)global.Visuelembase.E.aps].X=(short)(edge);
-												markerRect.Items[(int)global.Visuelembase.E.apt].X=(short)(edge);
-												drawFlags=(long)((drawFlags|global.Visuelembase.E.xx)&0xFFFFFFFF);
+												center=(short)(markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopLeft].X+(markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopRight].X-markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopLeft].X)/2);
+												edge=(short)(Math.Max((short)(center-this.ScrollIndex/2),markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopLeft].X));
+												markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopLeft].X=(short)(edge);
+												markerRect.Items[(int)global.Visuelembase.Constants2.CornerBottomLeft].X=(short)(edge);
+												edge=(short)(Math.Min((short)(center+this.ScrollIndex/2),markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopRight].X));
+												markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopRight].X=(short)(edge);
+												markerRect.Items[(int)global.Visuelembase.Constants2.CornerBottomRight].X=(short)(edge);
+												drawFlags=(long)((drawFlags|global.Visuelembase.Constants2.Mask4096)&0xFFFFFFFF);
 											}
 											else
 											{
-												drawFlags=(long)((drawFlags|global.Visuelembase.E.xy)&0xFFFFFFFF);
+												drawFlags=(long)((drawFlags|global.Visuelembase.Constants2.Mask8192)&0xFFFFFFFF);
 											}
 											variableText.Caption=(char[])(formatText.value);
 											this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Buffer=variableText;

@@ -2109,7 +2109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			
 			globals.Visuelembase.Hj(ItemRect, area, GlobalContext);
-			textFlags = (textFlags | globals.Visuelembase.E.xy) & 0xFFFFFFFF;
+			textFlags = (textFlags | globals.Visuelembase.Constants2.Mask8192) & 0xFFFFFFFF;
 			ShapePoint arrowLayout = new ShapePoint(GlobalContext);
 			
 			arrowLayout = arrowRect;
@@ -3427,7 +3427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool isSelected = false;
 			FilledColorScheme defaultFill = new FilledColorScheme(GlobalContext);
 			target = Data.PaintBuffer;
-			textFlags = (textFlags | globals.Visuelembase.E.xy) & 0xFFFFFFFF;
+			textFlags = (textFlags | globals.Visuelembase.Constants2.Mask8192) & 0xFFFFFFFF;
 			font = (FontSettings)(TextBox.Font.__getDeepCopy(GlobalContext));
 			fontColor = (long)(font.Color & 0xFFFFFFFF);
 			DrawOverlay(target, flags, GlobalContext);

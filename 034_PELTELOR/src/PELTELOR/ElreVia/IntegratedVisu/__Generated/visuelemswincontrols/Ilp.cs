@@ -1054,21 +1054,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 iyz(offset.X, offset.Y, GlobalContext);
                 // The visible row count is the element's own height plus the clamped scroll span,
                 // divided by the row height irz; a zero irz would make this division throw.
-                iwq((short)((amh.ahu[(int)context.Visuelembase.E.apt].vg - amh.ahu[(int)context.Visuelembase.E.apr].vg + limit.Y - offset.Y) / irz), GlobalContext);
+                iwq((short)((amh.ahu[(int)context.Visuelembase.Constants2.CornerBottomRight].vg - amh.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].vg + limit.Y - offset.Y) / irz), GlobalContext);
                 // The last visible column index is set before the column buffers are built,
                 // because izb stores it in fxr.ioo only while fwv is true.
                 izb((short)(izh(jac(GlobalContext), size.X, GlobalContext) - 1), GlobalContext);
                 // The draw origin moves back by the element's top-left corner and the offset, and
                 // forward by the scroll and the header sizes from ith and izu.
-                fxr.iop.vf = (short)(-amh.ahu[(int)context.Visuelembase.E.apr].vf + scrollX - offset.X + ith(GlobalContext));
-                fxr.iop.vg = (short)(-amh.ahu[(int)context.Visuelembase.E.apr].vg + scrollY - offset.Y + izu(GlobalContext));
-                fxr.ioq.ahu[(int)context.Visuelembase.E.apr].vf = 0;
-                fxr.ioq.ahu[(int)context.Visuelembase.E.apr].vg = 0;
-                fxr.ioq.ahu[(int)context.Visuelembase.E.aps].vf = size.X;
-                fxr.ioq.ahu[(int)context.Visuelembase.E.aps].vg = 0;
-                fxr.ioq.ahu[(int)context.Visuelembase.E.apt] = (__Generated.cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext);
-                fxr.ioq.ahu[(int)context.Visuelembase.E.apu].vf = 0;
-                fxr.ioq.ahu[(int)context.Visuelembase.E.apu].vg = size.Y;
+                fxr.iop.vf = (short)(-amh.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].vf + scrollX - offset.X + ith(GlobalContext));
+                fxr.iop.vg = (short)(-amh.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].vg + scrollY - offset.Y + izu(GlobalContext));
+                fxr.ioq.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].vf = 0;
+                fxr.ioq.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].vg = 0;
+                fxr.ioq.ahu[(int)context.Visuelembase.Constants2.CornerTopRight].vf = size.X;
+                fxr.ioq.ahu[(int)context.Visuelembase.Constants2.CornerTopRight].vg = 0;
+                fxr.ioq.ahu[(int)context.Visuelembase.Constants2.CornerBottomRight] = (__Generated.cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext);
+                fxr.ioq.ahu[(int)context.Visuelembase.Constants2.CornerBottomLeft].vf = 0;
+                fxr.ioq.ahu[(int)context.Visuelembase.Constants2.CornerBottomLeft].vg = size.Y;
                 // Buffer 0 holds the scrolled body, buffer 1 the column header strip, buffer 2 the
                 // row header strip and buffer 3 the fixed corner; bym and byn mark which axis each
                 // one stays fixed on.

@@ -2061,8 +2061,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      // Row count is the visible height divided by the row height, rounded up: (height + iui - 1) /
      // iui. For example, a height of 95 with iui = 20 gives (95 + 19) / 20 = 5 rows. A zero iui
      // would throw a divide-by-zero here.
-     izh(((short)((((((amh.ahu[__global.Visuelembase.E.apt].vg 
-                                    - amh.ahu[__global.Visuelembase.E.apr].vg) 
+     izh(((short)((((((amh.ahu[__global.Visuelembase.Constants2.CornerBottomRight].vg 
+                                    - amh.ahu[__global.Visuelembase.Constants2.CornerTopLeft].vg) 
                                     + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((___jar_iWindowSize_y - ___jar_iVirtualViewReduce_y))) 
                                     + iui) 
                                     - 1) 
@@ -2080,19 +2080,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      }
      // The content origin sits inside the top-left border, shifted by the remaining scroll margin
      // and by the offsets from iye and jcq.
-     fzt.iqy.vf = ((short)((((-amh.ahu[__global.Visuelembase.E.apr].vf) 
+     fzt.iqy.vf = ((short)((((-amh.ahu[__global.Visuelembase.Constants2.CornerTopLeft].vf) 
                                     + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((fzt.iqp - ___jar_iVirtualViewReduce_x))) 
                                     + iye(GlobalContext))));
-     fzt.iqy.vg = ((short)((((-amh.ahu[__global.Visuelembase.E.apr].vg) 
+     fzt.iqy.vg = ((short)((((-amh.ahu[__global.Visuelembase.Constants2.CornerTopLeft].vg) 
                                     + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((fzt.iqq - ___jar_iVirtualViewReduce_y))) 
                                     + jcq(GlobalContext))));
-     fzt.iqz.ahu[__global.Visuelembase.E.apr].vf = 0;
-     fzt.iqz.ahu[__global.Visuelembase.E.apr].vg = 0;
-     fzt.iqz.ahu[__global.Visuelembase.E.aps].vf = (___jar_VirtualView.X);
-     fzt.iqz.ahu[__global.Visuelembase.E.aps].vg = 0;
-     fzt.iqz.ahu[__global.Visuelembase.E.apt] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(___jar_VirtualView.__getDeepCopy(GlobalContext)));
-     fzt.iqz.ahu[__global.Visuelembase.E.apu].vf = 0;
-     fzt.iqz.ahu[__global.Visuelembase.E.apu].vg = (___jar_VirtualView.Y);
+     fzt.iqz.ahu[__global.Visuelembase.Constants2.CornerTopLeft].vf = 0;
+     fzt.iqz.ahu[__global.Visuelembase.Constants2.CornerTopLeft].vg = 0;
+     fzt.iqz.ahu[__global.Visuelembase.Constants2.CornerTopRight].vf = (___jar_VirtualView.X);
+     fzt.iqz.ahu[__global.Visuelembase.Constants2.CornerTopRight].vg = 0;
+     fzt.iqz.ahu[__global.Visuelembase.Constants2.CornerBottomRight] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(___jar_VirtualView.__getDeepCopy(GlobalContext)));
+     fzt.iqz.ahu[__global.Visuelembase.Constants2.CornerBottomLeft].vf = 0;
+     fzt.iqz.ahu[__global.Visuelembase.Constants2.CornerBottomLeft].vg = (___jar_VirtualView.Y);
      // jps fills in the region sizes that jpx then reads when it allocates each region, so jps
      // must run first.
      jps(___jar_VirtualView, ___jar_iVirtualViewReduce_x, ___jar_iVirtualViewReduce_y, GlobalContext);

@@ -1088,7 +1088,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 		}
 		g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
-		tRet = (IECDWORD)((IECLONGINT)(tRet | g.Visuelembase.E.xy) & 4294967295L);
+		tRet = (IECDWORD)((IECLONGINT)(tRet | g.Visuelembase.Constants2.Mask8192) & 4294967295L);
 		i_recArea = (Eo)mci.__getDeepCopy(GlobalContext);
 		// The button square is placed at the right edge: x moves by width - height and the width
 		// becomes the height.
@@ -1606,7 +1606,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECBOOL bOddRow = (IECBOOL)false;
 		IECBOOL bSelected = (IECBOOL)false;
 		qp = (RenderTarget)ami.PaintBuffer;
-		l_Save = (IECDWORD)((IECLONGINT)(l_Save | g.Visuelembase.E.xy) & 4294967295L);
+		l_Save = (IECDWORD)((IECLONGINT)(l_Save | g.Visuelembase.Constants2.Mask8192) & 4294967295L);
 		i_recordStringFont = (visuelembase.FontSettings)gxq.rg.__getDeepCopy(GlobalContext);
 		l_BackupBackgndColor = (IECDWORD)(i_recordStringFont.ahd & 4294967295L);
 		mkx(qp, GlobalContext);

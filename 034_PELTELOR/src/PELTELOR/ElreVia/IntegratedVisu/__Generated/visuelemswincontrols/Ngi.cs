@@ -995,7 +995,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __IecString noSelectionText = new __IecString("No selection");
    Eg elementTexts = new Eg(GlobalContext);
    Ak spareHandle = null;
-   long imageFlags = __GlobVarAccess.Visuelembase.E.yb;
+   long imageFlags = __GlobVarAccess.Visuelembase.Constants2.TwoLong;
    Ej imageTextProps = new Ej(GlobalContext);
    ChildSlots imageRect = new ChildSlots(GlobalContext);
    short centerX = 0;
@@ -1025,7 +1025,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
    }
    __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-   imageFlags = imageFlags|__GlobVarAccess.Visuelembase.E.xy;
+   imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask8192;
    buttonRect = (Eo)mng.__getDeepCopy(GlobalContext);
    // The button is a square of the field height at the right edge. For example, vf = 10, uc = 100
    // and ud = 20 give a button from x = 90 that is 20 wide.
@@ -1113,26 +1113,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           }
           if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
            text = __GlobVarAccess.Visuelembase.Ct.zt;
-           imageColor = __GlobVarAccess.Visuelembase.E.ye&  0xFFFFFFFF;
+           imageColor = __GlobVarAccess.Visuelembase.Constants2.DefaultTimeout&  0xFFFFFFFF;
            imageTextProps.agx = 5;
            if(ngl.lwe.lwg[column].lyq.bbw) {
-            imageFlags = imageFlags|__GlobVarAccess.Visuelembase.E.yc;
+            imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.FourLong;
            }
            imageRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
            if(ngl.lwe.lwg[column].lyq.lvk==1) {
             // An image with lvk == 1 is centred and limited to one row height (lwz) wide, within
             // the cell. For example, a cell from 0 to 100 with lwz = 20 gives 40 to 60.
-            centerX=(short)(imageRect.Items[__GlobVarAccess.Visuelembase.E.apr].vf + (imageRect.Items[__GlobVarAccess.Visuelembase.E.aps].vf - imageRect.Items[__GlobVarAccess.Visuelembase.E.apr].vf)/2);
-            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.E.apr].vf);
-            imageRect.Items[__GlobVarAccess.Visuelembase.E.apr].vf = edge;
-            imageRect.Items[__GlobVarAccess.Visuelembase.E.apu].vf = edge;
-            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.E.aps].vf);
-            imageRect.Items[__GlobVarAccess.Visuelembase.E.aps].vf = edge;
-            imageRect.Items[__GlobVarAccess.Visuelembase.E.apt].vf = edge;
-            imageFlags = imageFlags|__GlobVarAccess.Visuelembase.E.xx;
+            centerX=(short)(imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf + (imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf - imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf)/2);
+            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf);
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf = edge;
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomLeft].vf = edge;
+            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf);
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf = edge;
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomRight].vf = edge;
+            imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask4096;
            }
            else  {
-            imageFlags = imageFlags|__GlobVarAccess.Visuelembase.E.xy;
+            imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask8192;
            }
            imageTexts.np = format.value;
            ngl.lwe.lwg[column].lyw[0].het.ev = imageTexts;

@@ -487,8 +487,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				bounds = (ChildSlots)layout.Bounds.__getDeepCopy(GlobalContext);
 				// A pointer position only counts when its Y lies between the top and bottom of the
 				// first item's bounds, inclusive at both ends.
-				top = bounds.Items[(int)GlobContext.Visuelembase.E.apr].Y;
-				bottom = bounds.Items[(int)GlobContext.Visuelembase.E.apu].Y;
+				top = bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopLeft].Y;
+				bottom = bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].Y;
 				
 				if (top <= position.Y & position.Y <= bottom)
 				{
@@ -618,7 +618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				ColumnCount2 = 1;
 			}
 			
-			height = (short)(Bounds.Items[(int)GlobContext.Visuelembase.E.apu].Y - Bounds.Items[(int)GlobContext.Visuelembase.E.apr].Y);
+			height = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopLeft].Y);
 			
 			if (HasSelection(GlobalContext))
 			{
@@ -706,10 +706,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Both right-hand corners are placed the scroll offset away from the left edge, and
 			// both lower corners one row height below the top, so the result is the size of a
 			// single item.
-			bounds.Items[(int)GlobContext.Visuelembase.E.aps].X = (short)(bounds.Items[(int)GlobContext.Visuelembase.E.apr].X + GetScrollOffset(GlobalContext));
-			bounds.Items[(int)GlobContext.Visuelembase.E.apt].X = (short)(bounds.Items[(int)GlobContext.Visuelembase.E.apr].X + GetScrollOffset(GlobalContext));
-			bounds.Items[(int)GlobContext.Visuelembase.E.apu].Y = (short)(bounds.Items[(int)GlobContext.Visuelembase.E.apr].Y + ColumnCount2);
-			bounds.Items[(int)GlobContext.Visuelembase.E.apt].Y = (short)(bounds.Items[(int)GlobContext.Visuelembase.E.apr].Y + ColumnCount2);
+			bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopRight].X = (short)(bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopLeft].X + GetScrollOffset(GlobalContext));
+			bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].X = (short)(bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopLeft].X + GetScrollOffset(GlobalContext));
+			bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopLeft].Y + ColumnCount2);
+			bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopLeft].Y + ColumnCount2);
 			
 			if (transform)
 			{
@@ -871,15 +871,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				Backdrop = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 				// The backdrop fills the corner square where the two scrollbars meet,
 				// LastSelectedIndex wide, inset one from the lower right corner.
-				topLeft.X = (short)(Backdrop.Items[(int)GlobContext.Visuelembase.E.aps].X - LastSelectedIndex - 1);
-				topLeft.Y = (short)(Backdrop.Items[(int)GlobContext.Visuelembase.E.apu].Y - LastSelectedIndex - 1);
-				bottomRight.X = (short)(Backdrop.Items[(int)GlobContext.Visuelembase.E.apt].X - 1);
-				bottomRight.Y = (short)(Backdrop.Items[(int)GlobContext.Visuelembase.E.apt].Y - 1);
+				topLeft.X = (short)(Backdrop.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopRight].X - LastSelectedIndex - 1);
+				topLeft.Y = (short)(Backdrop.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].Y - LastSelectedIndex - 1);
+				bottomRight.X = (short)(Backdrop.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].X - 1);
+				bottomRight.Y = (short)(Backdrop.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].Y - 1);
 				
 				if (BorderStyle == 8)
 				{
-					bottomRight.X = (short)(Backdrop.Items[(int)GlobContext.Visuelembase.E.apt].X - frameInset);
-					bottomRight.Y = Backdrop.Items[(int)GlobContext.Visuelembase.E.apt].Y;
+					bottomRight.X = (short)(Backdrop.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].X - frameInset);
+					bottomRight.Y = Backdrop.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].Y;
 				}
 				
 				GlobContext.Visuelembase.Cq(topLeft, bottomRight, Backdrop, GlobalContext);
@@ -887,9 +887,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (HasChildUpdate | IsSorting)
 			{
-				ContentElement.amg.Y = (short)(Bounds.Items[(int)GlobContext.Visuelembase.E.aps].Y + 1 - borderAdjust);
-				ContentElement.amg.Extra2 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.E.apu].Y - Bounds.Items[(int)GlobContext.Visuelembase.E.apr].Y - 3 + borderAdjust);
-				ContentElement.amg.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.E.aps].X - LastSelectedIndex - 1);
+				ContentElement.amg.Y = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopRight].Y + 1 - borderAdjust);
+				ContentElement.amg.Extra2 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopLeft].Y - 3 + borderAdjust);
+				ContentElement.amg.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerTopRight].X - LastSelectedIndex - 1);
 				ContentElement.amg.Extra1 = (short)(LastSelectedIndex - sizeInset);
 				
 				if (HasScrollbar)
@@ -907,16 +907,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				if (BorderStyle == 8)
 				{
-					EndColumn.amg.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.E.apu].X + 2 - borderAdjust);
-					EndColumn.amg.Extra1 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.E.apt].X - Bounds.Items[(int)GlobContext.Visuelembase.E.apu].X - 3 + borderAdjust);
+					EndColumn.amg.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X + 2 - borderAdjust);
+					EndColumn.amg.Extra1 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].X - Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X - 3 + borderAdjust);
 				}
 				else
 				{
-					EndColumn.amg.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.E.apu].X + 1);
-					EndColumn.amg.Extra1 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.E.apt].X - Bounds.Items[(int)GlobContext.Visuelembase.E.apu].X - 2);
+					EndColumn.amg.X = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X + 1);
+					EndColumn.amg.Extra1 = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].X - Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].X - 2);
 				}
 				
-				EndColumn.amg.Y = (short)(Bounds.Items[(int)GlobContext.Visuelembase.E.apu].Y - LastSelectedIndex - 1);
+				EndColumn.amg.Y = (short)(Bounds.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomLeft].Y - LastSelectedIndex - 1);
 				EndColumn.amg.Extra2 = (short)(LastSelectedIndex - sizeInset);
 				
 				if (HasChildUpdate)

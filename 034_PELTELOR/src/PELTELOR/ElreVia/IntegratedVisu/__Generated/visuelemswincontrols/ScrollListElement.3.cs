@@ -425,8 +425,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// A negative row or column means no focus cell, and nothing is painted.
 				if (0 <= column && 0 <= row) {
 					bounds = this.Data.GlobalData.ahg.re(this.CloneDefaultBounds(GlobalContext), GlobalContext);
-					clip.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) bounds.Items[ctx.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-					clip.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) bounds.Items[ctx.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+					clip.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) bounds.Items[ctx.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+					clip.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) bounds.Items[ctx.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 					// The clip corner is widened by one pixel on each axis so the bottom and right
 					// edges stay inside the clip.
 					clip.BottomRight.X = (short) (clip.BottomRight.X + 1);

@@ -80,8 +80,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           // Collapse the rectangle to the bottom edge of the last page row so the separator is
           // drawn as a line from there to the stored corner point.
           t.Rectangle.TopLeft.Y = t.Rectangle.BottomRight.Y;
-          t.Rectangle.BottomRight.X = this.Bounds.Items[(int) temp.Visuelembase.E.apt].X;
-          t.Rectangle.BottomRight.Y = this.Bounds.Items[(int) temp.Visuelembase.E.apt].Y;
+          t.Rectangle.BottomRight.X = this.Bounds.Items[(int) temp.Visuelembase.Constants2.CornerBottomRight].X;
+          t.Rectangle.BottomRight.Y = this.Bounds.Items[(int) temp.Visuelembase.Constants2.CornerBottomRight].Y;
           t.Rectangle = this.Data.GlobalData.ahg.sw(t.Rectangle, GlobalContext);
           this.DrawElement(t, temp.Visuelemswincontrols.Njq.nks, GlobalContext);
         }

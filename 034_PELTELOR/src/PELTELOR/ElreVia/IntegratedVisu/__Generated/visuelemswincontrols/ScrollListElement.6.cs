@@ -510,8 +510,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 context.Visuelembase.Bi(ClipRect, inset, inset, inset, inset, GlobalContext);
                 ContentEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                 // ContentEnd extends the two chosen corner points 1 pixel down from the bounds.
-                ContentEnd.Items[(int)context.Visuelembase.E.apt].Y = (short)(ContentEnd.Items[(int)context.Visuelembase.E.apt].Y + 1);
-                ContentEnd.Items[(int)context.Visuelembase.E.apu].Y = (short)(ContentEnd.Items[(int)context.Visuelembase.E.apu].Y + 1);
+                ContentEnd.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(ContentEnd.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].Y + 1);
+                ContentEnd.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(ContentEnd.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].Y + 1);
                 if (!keepColumns && HasElements(GlobalContext)) {
                     column = 0;
                     for (; !(column > ColumnCount - 1); column++) {

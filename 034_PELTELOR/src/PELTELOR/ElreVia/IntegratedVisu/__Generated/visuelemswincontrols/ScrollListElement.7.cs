@@ -19,18 +19,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // This draws the outer right and bottom edges on the exact bounds with the
                 // LastStamp colour, then the inner edges one pixel inside with EndTicks. Together
                 // they give the two-tone lower-right bevel.
-                line.DrawVerticalLine(target, Data, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopRight))].X, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopRight))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomRight))].Y, LastStamp, GlobalContext);
-                line.DrawHorizontalLine(target, Data, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomLeft))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomLeft))].X, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomRight))].X, LastStamp, GlobalContext);
+                line.DrawVerticalLine(target, Data, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y, LastStamp, GlobalContext);
+                line.DrawHorizontalLine(target, Data, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].X, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X, LastStamp, GlobalContext);
                 // The inner right edge runs from Y+1 to Y-1 of the outer corners so it does not
                 // overwrite the outer edge's end pixels. For example, a box from Y=10 to Y=50 gets
                 // an inner line from 11 to 49.
-                line.DrawVerticalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopRight))].X - 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopRight))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomRight))].Y - 1))), EndTicks, GlobalContext);
-                line.DrawHorizontalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomLeft))].Y - 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomLeft))].X + 1))), Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomRight))].X, EndTicks, GlobalContext);
+                line.DrawVerticalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X - 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y - 1))), EndTicks, GlobalContext);
+                line.DrawHorizontalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y - 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].X + 1))), Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X, EndTicks, GlobalContext);
                 // The inner top and left edges use BytesWritten, the same colour DrawBackground
                 // uses for its inner top and left lines. Drawing them here as well repaints them
                 // after the lower-right pass.
-                line.DrawHorizontalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].X + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopRight))].X - 1))), BytesWritten, GlobalContext);
-                line.DrawVerticalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].X + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomLeft))].Y - 1))), BytesWritten, GlobalContext);
+                line.DrawHorizontalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X - 1))), BytesWritten, GlobalContext);
+                line.DrawVerticalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y - 1))), BytesWritten, GlobalContext);
             }
         }
         
@@ -217,7 +217,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     }
                     // The available extent is the horizontal width of the inner clip rectangle,
                     // which is compared with the summed item heights.
-                    available = ((short)((ClipRect.Items[((int)(globals.Visuelembase.Constants.CornerTopRight))].X - ClipRect.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].X)));
+                    available = ((short)((ClipRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X - ClipRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X)));
                     if (HasChildUpdate) {
                         // LastSelectedIndex is subtracted here as the scroll-bar width reserve.
                         // UpdateLayout loads it from the ScrollBarWidth setting, default 20, when
@@ -334,10 +334,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // The outer top and left edges use BytesRead, and the inner ones one pixel in use
                 // BytesWritten. Together they give the upper-left half of the bevel that
                 // DrawFrameLines completes.
-                line.DrawHorizontalLine(target, Data, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].X, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopRight))].X, BytesRead, GlobalContext);
-                line.DrawVerticalLine(target, Data, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].X, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomLeft))].Y, BytesRead, GlobalContext);
-                line.DrawHorizontalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].X + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopRight))].X - 1))), BytesWritten, GlobalContext);
-                line.DrawVerticalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].X + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerBottomLeft))].Y - 1))), BytesWritten, GlobalContext);
+                line.DrawHorizontalLine(target, Data, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X, BytesRead, GlobalContext);
+                line.DrawVerticalLine(target, Data, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y, BytesRead, GlobalContext);
+                line.DrawHorizontalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X - 1))), BytesWritten, GlobalContext);
+                line.DrawVerticalLine(target, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y - 1))), BytesWritten, GlobalContext);
                 return result;
             }
         }
@@ -397,8 +397,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             globals.Visuelembase.ShrinkRegion(ClipRect, inset, inset, inset, inset, GlobalContext);
             ContentEnd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             // ContentEnd is Bounds with both bottom corners moved down by one.
-            ContentEnd.Items[((int)(globals.Visuelembase.Constants.CornerBottomRight))].Y = ((short)((ContentEnd.Items[((int)(globals.Visuelembase.Constants.CornerBottomRight))].Y + 1)));
-            ContentEnd.Items[((int)(globals.Visuelembase.Constants.CornerBottomLeft))].Y = ((short)((ContentEnd.Items[((int)(globals.Visuelembase.Constants.CornerBottomLeft))].Y + 1)));
+            ContentEnd.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((ContentEnd.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y + 1)));
+            ContentEnd.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((ContentEnd.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y + 1)));
             // Scroll visibility is updated before the frames and counts. The IsSorted test below
             // reads HasScrollbar from this step.
             UpdateScrollVisibility(GlobalContext);
@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short visible = 0;
             // Here too the available extent is the bounds width, which is compared with summed
             // item heights.
-            available = ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopRight))].X - Bounds.Items[((int)(globals.Visuelembase.Constants.CornerTopLeft))].X)));
+            available = ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X - Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X)));
             if (HasScrollBar(GlobalContext)) {
                 if (IsSelectable(GlobalContext)) {
                     available = ((short)((available - GetScrollOffset(GlobalContext))));

@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			// Available width is the distance between the two bound corners, less the scrollbar
 			// and child-update widths below.
-			k=(System.Int16)(Bounds.Items[(int)f.Visuelembase.E.aps].X-Bounds.Items[(int)f.Visuelembase.E.apr].X);
+			k=(System.Int16)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopRight].X-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X);
 			
 			if (HasScrollBar(GlobalContext))
 			{
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				i++;
 			}
-			j=(System.Int16)(ClipRect.Items[(int)f.Visuelembase.E.apu].Y-ClipRect.Items[(int)f.Visuelembase.E.apr].Y);
+			j=(System.Int16)(ClipRect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].Y-ClipRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y);
 			UpdateScrollBarVisibility(GlobalContext);
 			if ((HasScrollbar))
 			{
@@ -380,7 +380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				m=CreateFrameBounds(false,GlobalContext);
 				// Visible height is the bounds height less the top and bottom frame deltas and the
 				// frame bounds height.
-				k=(System.Int16)(Bounds.Items[(int)f.Visuelembase.E.apu].Y-Bounds.Items[(int)f.Visuelembase.E.apr].Y-l.TopLeft.X-l.BottomRight.X-m.Y);
+				k=(System.Int16)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y-l.TopLeft.X-l.BottomRight.X-m.Y);
 				
 				if (HasSelection(GlobalContext))
 				{
@@ -634,7 +634,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (!((object)ClickBinding==f.Visuelembase.Constants2.NullObject))
 							{
 								m=f.Visuelembase.Ct.zt;
-								n=((System.Convert.ToInt64(f.Visuelembase.E.ye))) & 4294967295;
+								n=((System.Convert.ToInt64(f.Visuelembase.Constants2.DefaultTimeout))) & 4294967295;
 								// The caption text passes through ClickBinding, and Binding is
 								// replaced by a deep copy of the result.
 								ClickBinding.Buffer=Binding;

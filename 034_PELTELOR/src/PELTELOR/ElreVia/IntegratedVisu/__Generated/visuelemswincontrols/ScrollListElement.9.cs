@@ -30,23 +30,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        ChildSlots itemBounds = new ChildSlots(GlobalContext);
 	        frame = (ChildSlots)((ChildSlots)CloneDefaultBounds(GlobalContext).__getDeepCopy(GlobalContext));
 	        bounds = (ChildSlots)((ChildSlots)CloneDefaultBounds(GlobalContext).__getDeepCopy(GlobalContext));
-	        left = frame.Items[(int)context.Visuelembase.E.apr].X;
-	        right = bounds.Items[(int)context.Visuelembase.E.apt].X;
+	        left = frame.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X;
+	        right = bounds.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].X;
 	        // Content height is the frame top plus the page index times the row height
 	        // (ColumnCount2), minus the page origin. For example, top 10, page 2, row height 20
 	        // and origin 5 give 45.
-	        height = (short)(frame.Items[(int)context.Visuelembase.E.apr].Y + GetPageIndex(GlobalContext) * ColumnCount2 - GetPageOriginY(GlobalContext));
+	        height = (short)(frame.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y + GetPageIndex(GlobalContext) * ColumnCount2 - GetPageOriginY(GlobalContext));
 	        if (HasSelection(GlobalContext))
 	        {
 	            height += ColumnCount2;
 	        }
 	
 	        // The content is never shorter than the bottom edge of the default bounds.
-	        height = System.Math.Max(height, bounds.Items[(int)context.Visuelembase.E.apt].Y);
+	        height = System.Math.Max(height, bounds.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].Y);
 	        if (HasScrollBar(GlobalContext))
 	        {
-	            frame.Items[(int)context.Visuelembase.E.apr].X = left;
-	            frame.Items[(int)context.Visuelembase.E.apu].X = left;
+	            frame.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X = left;
+	            frame.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].X = left;
 	            if (IsSelectable(GlobalContext))
 	            {
 	                // The scroll offset shifts every column to the right, making room for the
@@ -54,21 +54,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                left += GetScrollOffset(GlobalContext);
 	            }
 	
-	            frame.Items[(int)context.Visuelembase.E.aps].X = left;
-	            frame.Items[(int)context.Visuelembase.E.apt].X = left;
+	            frame.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X = left;
+	            frame.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].X = left;
 	            if (IsSelectable(GlobalContext))
 	            {
 	                textBounds = (ChildSlots)((ChildSlots)bounds.__getDeepCopy(GlobalContext));
-	                textBounds.Items[(int)context.Visuelembase.E.apr].X = ClipRect.Items[(int)context.Visuelembase.E.apr].X;
-	                textBounds.Items[(int)context.Visuelembase.E.apu].X = ClipRect.Items[(int)context.Visuelembase.E.apu].X;
-	                textBounds.Items[(int)context.Visuelembase.E.aps].X = (short)(textBounds.Items[(int)context.Visuelembase.E.apr].X + GetScrollOffset(GlobalContext));
-	                textBounds.Items[(int)context.Visuelembase.E.apt].X = (short)(textBounds.Items[(int)context.Visuelembase.E.apu].X + GetScrollOffset(GlobalContext));
+	                textBounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X = ClipRect.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X;
+	                textBounds.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].X = ClipRect.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].X;
+	                textBounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X = (short)(textBounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X + GetScrollOffset(GlobalContext));
+	                textBounds.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].X = (short)(textBounds.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].X + GetScrollOffset(GlobalContext));
 	                itemBounds = (ChildSlots)((ChildSlots)ClipRect.__getDeepCopy(GlobalContext));
-	                itemBounds.Items[(int)context.Visuelembase.E.aps].X = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].X + GetScrollOffset(GlobalContext));
-	                itemBounds.Items[(int)context.Visuelembase.E.apt].X = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].X + GetScrollOffset(GlobalContext));
+	                itemBounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X = (short)(itemBounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X + GetScrollOffset(GlobalContext));
+	                itemBounds.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].X = (short)(itemBounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X + GetScrollOffset(GlobalContext));
 	                // The item strip is one row tall (ColumnCount2), measured from the clip top.
-	                itemBounds.Items[(int)context.Visuelembase.E.apu].Y = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].Y + ColumnCount2);
-	                itemBounds.Items[(int)context.Visuelembase.E.apt].Y = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].Y + ColumnCount2);
+	                itemBounds.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(itemBounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y + ColumnCount2);
+	                itemBounds.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(itemBounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y + ColumnCount2);
 	                SetTextBounds(textBounds, GlobalContext);
 	                CloneItem(itemBounds, GlobalContext);
 	                IsFocusable(GetPageOriginY(GlobalContext), GlobalContext);
@@ -115,8 +115,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            }
 	
 	            SetHighlight(index, visible, GlobalContext);
-	            frame.Items[(int)context.Visuelembase.E.apr].X = left;
-	            frame.Items[(int)context.Visuelembase.E.apu].X = left;
+	            frame.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X = left;
+	            frame.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].X = left;
 	            if (CanScrollTo(index, GlobalContext))
 	            {
 	                itemHeight = GetItemHeight(index, GlobalContext);
@@ -125,9 +125,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                left += itemHeight;
 	                // Unless Ct.zl is set, the running edge is clamped to the bounds' right X, so
 	                // later columns collapse to zero width at the edge.
-	                if (left > bounds.Items[(int)context.Visuelembase.E.aps].X & !context.Visuelembase.Ct.zl)
+	                if (left > bounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X & !context.Visuelembase.Ct.zl)
 	                {
-	                    left = bounds.Items[(int)context.Visuelembase.E.aps].X;
+	                    left = bounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X;
 	                }
 	
 	            }
@@ -142,15 +142,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	
 	            }
 	
-	            frame.Items[(int)context.Visuelembase.E.aps].X = left;
-	            frame.Items[(int)context.Visuelembase.E.apt].X = left;
+	            frame.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X = left;
+	            frame.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].X = left;
 	            // Each column gets a one-row strip at the clip top, copied from its frame so the
 	            // frame itself is left unchanged.
 	            itemBounds = (ChildSlots)((ChildSlots)frame.__getDeepCopy(GlobalContext));
-	            itemBounds.Items[(int)context.Visuelembase.E.apr].Y = ClipRect.Items[(int)context.Visuelembase.E.apr].Y;
-	            itemBounds.Items[(int)context.Visuelembase.E.aps].Y = ClipRect.Items[(int)context.Visuelembase.E.apr].Y;
-	            itemBounds.Items[(int)context.Visuelembase.E.apu].Y = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].Y + ColumnCount2);
-	            itemBounds.Items[(int)context.Visuelembase.E.apt].Y = (short)(itemBounds.Items[(int)context.Visuelembase.E.apr].Y + ColumnCount2);
+	            itemBounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y = ClipRect.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y;
+	            itemBounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].Y = ClipRect.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y;
+	            itemBounds.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(itemBounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y + ColumnCount2);
+	            itemBounds.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(itemBounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y + ColumnCount2);
 	            // Only visible columns receive snapshots, bounds and state. HasLabel below runs
 	            // for every column.
 	            if (visible)
@@ -450,7 +450,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        frame = CreateFrameBounds(false, GlobalContext);
 	        // Available width is the bounds width minus both deltas and the frame offset. For
 	        // example, a width of 200 with deltas 5 and 5 and a frame of 10 leaves 180.
-	        available = Bounds.Items[(int)context.Visuelembase.E.aps].X - Bounds.Items[(int)context.Visuelembase.E.apr].X - delta.TopLeft.X - delta.BottomRight.X - frame.X;
+	        available = Bounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X - Bounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].X - delta.TopLeft.X - delta.BottomRight.X - frame.X;
 	        if (HasScrollBar(GlobalContext))
 	        {
 	            if (IsSelectable(GlobalContext))

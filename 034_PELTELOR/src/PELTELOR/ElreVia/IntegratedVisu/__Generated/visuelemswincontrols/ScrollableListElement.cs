@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle style = null;
 			if (this.Visible)
 			{
-				rowY = this.DisplayRect.Items[(int)__globalContext.Visuelembase.E.apr].Y;
+				rowY = this.DisplayRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].Y;
 				rowRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)this.DisplayRect.__getDeepCopy( GlobalContext);
 				__globalContext.Visuelembase.Br( rowRect, (short)(-this.Offset.X), (short)(0), GlobalContext);
 				if (this.ScrollEnabled)
@@ -199,9 +199,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// the X span from slot apr to slot apt, and its height is one StepSize.
 					// Initialize sets the same geometry, and it is set again here so that later
 					// changes to OriginalRect or StepSize take effect.
-					this.ListPanel.Geometry.vf = this.OriginalRect.Items[(int)__globalContext.Visuelembase.E.apr].X;
-					this.ListPanel.Geometry.vg = this.OriginalRect.Items[(int)__globalContext.Visuelembase.E.apr].Y;
-					this.ListPanel.Geometry.uc = (short)(this.OriginalRect.Items[(int)__globalContext.Visuelembase.E.apt].X - this.OriginalRect.Items[(int)__globalContext.Visuelembase.E.apr].X);
+					this.ListPanel.Geometry.vf = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X;
+					this.ListPanel.Geometry.vg = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].Y;
+					this.ListPanel.Geometry.uc = (short)(this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerBottomRight].X - this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X);
 					this.ListPanel.Geometry.ud = this.StepSize;
 					if ( ! this.IsDirty( GlobalContext))
 					{
@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// IsDirty() always returns false.
 						if ( ! (this.ColumnIndex == 0 & ! this.ClipFlag))
 						{
-							this.ListPanel.Geometry.vf = (short)(rowRect.Items[(int)__globalContext.Visuelembase.E.apr].X + this.SecondOffset.X);
+							this.ListPanel.Geometry.vf = (short)(rowRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X + this.SecondOffset.X);
 						}
 					}
 					// ActionHandler is assigned by reference, so setting Style on the next line
@@ -251,11 +251,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// aps take the row top, and apu and apt take the row bottom, so every row is
 					// exactly StepSize tall. The X values keep the horizontal shift by Offset.X
 					// that was applied once before the loop.
-					rowRect.Items[(int)__globalContext.Visuelembase.E.apr].Y = rowY;
-					rowRect.Items[(int)__globalContext.Visuelembase.E.aps].Y = rowY;
+					rowRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].Y = rowY;
+					rowRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopRight].Y = rowY;
 					rowY = (short)(rowY + this.StepSize);
-					rowRect.Items[(int)__globalContext.Visuelembase.E.apu].Y = rowY;
-					rowRect.Items[(int)__globalContext.Visuelembase.E.apt].Y = rowY;
+					rowRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerBottomLeft].Y = rowY;
+					rowRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerBottomRight].Y = rowY;
 					// PaintRow deep-copies rowRect, so reusing the same rowRect across iterations
 					// does not leak changes from one row into the next.
 					this.PaintRow( rowRect, row, this.FirstRow, GlobalContext);
@@ -578,9 +578,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			this.ListPanel.SetEnabled( false, GlobalContext);
 			this.ListPanel.SetDisplayMode( (short)0, GlobalContext);
 			this.ListPanel.FillAnimation = this.Style;
-			this.ListPanel.Geometry.vf = this.OriginalRect.Items[(int)__globalContext.Visuelembase.E.apr].X;
-			this.ListPanel.Geometry.vg = this.OriginalRect.Items[(int)__globalContext.Visuelembase.E.apr].Y;
-			this.ListPanel.Geometry.uc = (short)(this.OriginalRect.Items[(int)__globalContext.Visuelembase.E.apt].X - this.OriginalRect.Items[(int)__globalContext.Visuelembase.E.apr].X);
+			this.ListPanel.Geometry.vf = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X;
+			this.ListPanel.Geometry.vg = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].Y;
+			this.ListPanel.Geometry.uc = (short)(this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerBottomRight].X - this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X);
 			this.ListPanel.Geometry.ud = this.StepSize;
 			// The extents are stored as unsigned 32-bit values widened back into long, so they are
 			// never negative. For example, -1 becomes 4294967295.
@@ -777,7 +777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// This returns true when x lies within the horizontal span of DisplayRect after
 			// scrolling, from slot apr to slot aps, with both ends included. For example, with the
 			// left at 10, the right at 110 and Offset.X at 30, x from -20 to 80 returns true.
-			TrySetOpacity = (this.DisplayRect.Items[(int)__globalContext.Visuelembase.E.apr].X - this.Offset.X <= x & x <= this.DisplayRect.Items[(int)__globalContext.Visuelembase.E.aps].X - this.Offset.X);
+			TrySetOpacity = (this.DisplayRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X - this.Offset.X <= x & x <= this.DisplayRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopRight].X - this.Offset.X);
 			
 			return TrySetOpacity;
 			#endregion

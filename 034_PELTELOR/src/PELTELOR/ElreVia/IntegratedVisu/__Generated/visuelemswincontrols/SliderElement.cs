@@ -746,17 +746,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (SliderConfigValue.bbs == 0) {
 				left = (short)(Geometry.psr + offset - Geometry.psw);
 				right = (short)(Geometry.psr + offset + System.Math.Max((short)1, Geometry.psw));
-				Geometry.psx.Items[context.Visuelembase.E.apr].X = left;
-				Geometry.psx.Items[context.Visuelembase.E.aps].X = right;
-				Geometry.psx.Items[context.Visuelembase.E.apu].X = left;
-				Geometry.psx.Items[context.Visuelembase.E.apt].X = right;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopLeft].X = left;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopRight].X = right;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = left;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomRight].X = right;
 			} else {
 				top = (short)(Geometry.pst + offset - Geometry.psw);
 				bottom = (short)(Geometry.pst + offset + System.Math.Max((short)1, Geometry.psw));
-				Geometry.psx.Items[context.Visuelembase.E.apr].Y = top;
-				Geometry.psx.Items[context.Visuelembase.E.aps].Y = top;
-				Geometry.psx.Items[context.Visuelembase.E.apu].Y = bottom;
-				Geometry.psx.Items[context.Visuelembase.E.apt].Y = bottom;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = top;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopRight].Y = top;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = bottom;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = bottom;
 			}
 		}
 		/// <summary>
@@ -876,10 +876,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			Geometry.psr = (short)(center - halfThumb);
 			Geometry.pss = (short)(center + halfThumb);
-			Geometry.psx.Items[context.Visuelembase.E.apr].X = start;
-			Geometry.psx.Items[context.Visuelembase.E.aps].X = end;
-			Geometry.psx.Items[context.Visuelembase.E.apu].X = start;
-			Geometry.psx.Items[context.Visuelembase.E.apt].X = end;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopLeft].X = start;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopRight].X = end;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = start;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomRight].X = end;
 			this.UpdateLayout(GlobalContext);
 		}
 		/// <summary>
@@ -924,18 +924,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				lineStart = Geometry.psn;
 				lineEnd = Geometry.psm;
 				alignment = (6 | context.Visuelembase.E.clv) & 4294967295;
-				labelRect.Items[context.Visuelembase.E.apr].X = 2;
-				labelRect.Items[context.Visuelembase.E.apt].X = (short)(Geometry.psm - 2);
-				labelRect.Items[context.Visuelembase.E.apu].X = 2;
-				labelRect.Items[context.Visuelembase.E.aps].X = (short)(Geometry.psm - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = 2;
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(Geometry.psm - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = 2;
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(Geometry.psm - 2);
 			} else {
 				lineStart = Geometry.pso;
 				lineEnd = Geometry.psp;
 				alignment = (4 | context.Visuelembase.E.clv) & 4294967295;
-				labelRect.Items[context.Visuelembase.E.apr].X = (short)(Geometry.psp + 2);
-				labelRect.Items[context.Visuelembase.E.apt].X = (short)(Position.Extra1 - 2);
-				labelRect.Items[context.Visuelembase.E.apu].X = (short)(Geometry.psp + 2);
-				labelRect.Items[context.Visuelembase.E.aps].X = (short)(Position.Extra1 - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(Geometry.psp + 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(Position.Extra1 - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(Geometry.psp + 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(Position.Extra1 - 2);
 			}
 			TickStyle.Count = 2;
 			// Both tick ends are written into the shared Pwk.mcx buffer that TickStyle points at,
@@ -1011,15 +1011,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 						text = ValueFormatter.PrintfText;
 						if (this.IsAbsoluteMode(GlobalContext)) {
-							labelRect.Items[context.Visuelembase.E.apr].Y = (short)(position - ((Geometry.psj.Y + 1) / 2));
-							labelRect.Items[context.Visuelembase.E.apt].Y = (short)(position + (Geometry.psj.Y / 2));
-							labelRect.Items[context.Visuelembase.E.apu].Y = (short)(position + (Geometry.psj.Y / 2));
-							labelRect.Items[context.Visuelembase.E.aps].Y = (short)(position - ((Geometry.psj.Y + 1) / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(position - ((Geometry.psj.Y + 1) / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(position + (Geometry.psj.Y / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(position + (Geometry.psj.Y / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(position - ((Geometry.psj.Y + 1) / 2));
 						} else {
-							labelRect.Items[context.Visuelembase.E.apr].Y = (short)(position - halfLabel);
-							labelRect.Items[context.Visuelembase.E.apt].Y = (short)(position + halfLabel);
-							labelRect.Items[context.Visuelembase.E.apu].Y = (short)(position + halfLabel);
-							labelRect.Items[context.Visuelembase.E.aps].Y = (short)(position - halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(position - halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(position + halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(position + halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(position - halfLabel);
 						}
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots checkRect = labelRect;
 						// A label whose rectangle Cgt reports as empty is skipped, for example
@@ -1303,88 +1303,88 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				SnapRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)this.GetTrackRect(GlobalContext).__getDeepCopy(GlobalContext);
 				if (SliderConfigValue.bbs == 0) {
 					if (SliderConfigValue.bbt == 0) {
-						if (PointerPosition.X < trackRect.Items[context.Visuelembase.E.apr].X) {
+						if (PointerPosition.X < trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X) {
 							DraggedBackward = true;
-							SnapRect.Items[context.Visuelembase.E.aps].X = trackRect.Items[context.Visuelembase.E.apr].X;
-							SnapRect.Items[context.Visuelembase.E.apt].X = trackRect.Items[context.Visuelembase.E.apr].X;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
 							// Styles 8 and 10 draw the track under the thumb, so the highlighted
 							// stretch is pushed psw further to reach the thumb centre.
 							if (SliderStyle == 8 || SliderStyle == 10) {
-								SnapRect.Items[context.Visuelembase.E.aps].X = (short)(SnapRect.Items[context.Visuelembase.E.aps].X + Geometry.psw);
-								SnapRect.Items[context.Visuelembase.E.apt].X = (short)(SnapRect.Items[context.Visuelembase.E.apt].X + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X + Geometry.psw);
 							}
 						} else {
 							// A pointer exactly on a thumb edge matches neither test and leaves
 							// both direction flags false, so ApplyValueChange then makes no step.
-							if (trackRect.Items[context.Visuelembase.E.aps].X < PointerPosition.X) {
+							if (trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X < PointerPosition.X) {
 								DraggedForward = true;
-								SnapRect.Items[context.Visuelembase.E.apr].X = trackRect.Items[context.Visuelembase.E.aps].X;
-								SnapRect.Items[context.Visuelembase.E.apu].X = trackRect.Items[context.Visuelembase.E.aps].X;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X;
 								if (SliderStyle == 8 || SliderStyle == 10) {
-									SnapRect.Items[context.Visuelembase.E.apr].X = (short)(SnapRect.Items[context.Visuelembase.E.apr].X - Geometry.psw);
-									SnapRect.Items[context.Visuelembase.E.apu].X = (short)(SnapRect.Items[context.Visuelembase.E.apu].X - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X - Geometry.psw);
 								}
 							}
 						}
 					} else {
-						if (PointerPosition.X < trackRect.Items[context.Visuelembase.E.apr].X) {
+						if (PointerPosition.X < trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X) {
 							DraggedForward = true;
-							SnapRect.Items[context.Visuelembase.E.aps].X = trackRect.Items[context.Visuelembase.E.apr].X;
-							SnapRect.Items[context.Visuelembase.E.apt].X = trackRect.Items[context.Visuelembase.E.apr].X;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
 							if (SliderStyle == 8 || SliderStyle == 10) {
-								SnapRect.Items[context.Visuelembase.E.aps].X = (short)(SnapRect.Items[context.Visuelembase.E.aps].X + Geometry.psw);
-								SnapRect.Items[context.Visuelembase.E.apt].X = (short)(SnapRect.Items[context.Visuelembase.E.apt].X + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X + Geometry.psw);
 							}
 						} else {
-							if (trackRect.Items[context.Visuelembase.E.aps].X < PointerPosition.X) {
+							if (trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X < PointerPosition.X) {
 								DraggedBackward = true;
-								SnapRect.Items[context.Visuelembase.E.apr].X = trackRect.Items[context.Visuelembase.E.aps].X;
-								SnapRect.Items[context.Visuelembase.E.apu].X = trackRect.Items[context.Visuelembase.E.aps].X;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X;
 								if (SliderStyle == 8 || SliderStyle == 10) {
-									SnapRect.Items[context.Visuelembase.E.apr].X = (short)(SnapRect.Items[context.Visuelembase.E.apr].X - Geometry.psw);
-									SnapRect.Items[context.Visuelembase.E.apu].X = (short)(SnapRect.Items[context.Visuelembase.E.apu].X - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X - Geometry.psw);
 								}
 							}
 						}
 					}
 				} else {
 					if (SliderConfigValue.bbu == 1) {
-						if (PointerPosition.Y < trackRect.Items[context.Visuelembase.E.apr].Y) {
+						if (PointerPosition.Y < trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y) {
 							DraggedBackward = true;
-							SnapRect.Items[context.Visuelembase.E.apu].Y = trackRect.Items[context.Visuelembase.E.apr].Y;
-							SnapRect.Items[context.Visuelembase.E.apt].Y = trackRect.Items[context.Visuelembase.E.apr].Y;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
 							if (SliderStyle == 8 || SliderStyle == 10) {
-								SnapRect.Items[context.Visuelembase.E.apu].Y = (short)(SnapRect.Items[context.Visuelembase.E.apu].Y + Geometry.psw);
-								SnapRect.Items[context.Visuelembase.E.apt].Y = (short)(SnapRect.Items[context.Visuelembase.E.apt].Y + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y + Geometry.psw);
 							}
 						} else {
-							if (trackRect.Items[context.Visuelembase.E.apu].Y < PointerPosition.Y) {
+							if (trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y < PointerPosition.Y) {
 								DraggedForward = true;
-								SnapRect.Items[context.Visuelembase.E.apr].Y = trackRect.Items[context.Visuelembase.E.apu].Y;
-								SnapRect.Items[context.Visuelembase.E.aps].Y = trackRect.Items[context.Visuelembase.E.apu].Y;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
 								if (SliderStyle == 8 || SliderStyle == 10) {
-									SnapRect.Items[context.Visuelembase.E.apr].Y = (short)(SnapRect.Items[context.Visuelembase.E.apr].Y - Geometry.psw);
-									SnapRect.Items[context.Visuelembase.E.aps].Y = (short)(SnapRect.Items[context.Visuelembase.E.aps].Y - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y - Geometry.psw);
 								}
 							}
 						}
 					} else {
-						if (PointerPosition.Y < trackRect.Items[context.Visuelembase.E.apr].Y) {
+						if (PointerPosition.Y < trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y) {
 							DraggedForward = true;
-							SnapRect.Items[context.Visuelembase.E.apu].Y = trackRect.Items[context.Visuelembase.E.apr].Y;
-							SnapRect.Items[context.Visuelembase.E.apt].Y = trackRect.Items[context.Visuelembase.E.apr].Y;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
 							if (SliderStyle == 8 || SliderStyle == 10) {
-								SnapRect.Items[context.Visuelembase.E.apu].Y = (short)(SnapRect.Items[context.Visuelembase.E.apu].Y + Geometry.psw);
-								SnapRect.Items[context.Visuelembase.E.apt].Y = (short)(SnapRect.Items[context.Visuelembase.E.apt].Y + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y + Geometry.psw);
 							}
 						} else {
-							if (trackRect.Items[context.Visuelembase.E.apu].Y < PointerPosition.Y) {
+							if (trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y < PointerPosition.Y) {
 								DraggedBackward = true;
-								SnapRect.Items[context.Visuelembase.E.apr].Y = trackRect.Items[context.Visuelembase.E.apu].Y;
-								SnapRect.Items[context.Visuelembase.E.aps].Y = trackRect.Items[context.Visuelembase.E.apu].Y;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
 								if (SliderStyle == 8 || SliderStyle == 10) {
-									SnapRect.Items[context.Visuelembase.E.apr].Y = (short)(SnapRect.Items[context.Visuelembase.E.apr].Y - Geometry.psw);
-									SnapRect.Items[context.Visuelembase.E.aps].Y = (short)(SnapRect.Items[context.Visuelembase.E.aps].Y - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y - Geometry.psw);
 								}
 							}
 						}
@@ -1482,15 +1482,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (side == 0) {
 				// The side 0 label strip runs from y = 2 to psm - 2. The side 1 strip runs from
 				// psp + 2 to one pixel above the element's bottom edge.
-				labelRect.Items[context.Visuelembase.E.apr].Y = 2;
-				labelRect.Items[context.Visuelembase.E.apt].Y = (short)(Geometry.psm - 2);
-				labelRect.Items[context.Visuelembase.E.apu].Y = (short)(Geometry.psm - 2);
-				labelRect.Items[context.Visuelembase.E.aps].Y = 2;
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = 2;
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(Geometry.psm - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(Geometry.psm - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = 2;
 			} else {
-				labelRect.Items[context.Visuelembase.E.apr].Y = (short)(Geometry.psp + 2);
-				labelRect.Items[context.Visuelembase.E.apt].Y = (short)(Position.Extra2 - 1);
-				labelRect.Items[context.Visuelembase.E.apu].Y = (short)(Position.Extra2 - 1);
-				labelRect.Items[context.Visuelembase.E.aps].Y = (short)(Geometry.psp + 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(Geometry.psp + 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(Position.Extra2 - 1);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(Position.Extra2 - 1);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(Geometry.psp + 2);
 			}
 			TickStyle.Count = 2;
 			TickStyle.Points = context.Visuelemswincontrols.Pwk.mcx;
@@ -1554,15 +1554,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 						text = ValueFormatter.PrintfText;
 						if (this.IsAbsoluteMode(GlobalContext)) {
-							labelRect.Items[context.Visuelembase.E.apr].X = (short)(position - ((Geometry.psj.X + 1) / 2));
-							labelRect.Items[context.Visuelembase.E.apt].X = (short)(position + (Geometry.psj.X / 2));
-							labelRect.Items[context.Visuelembase.E.apu].X = (short)(position - ((Geometry.psj.X + 1) / 2));
-							labelRect.Items[context.Visuelembase.E.aps].X = (short)(position + (Geometry.psj.X / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(position - ((Geometry.psj.X + 1) / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(position + (Geometry.psj.X / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(position - ((Geometry.psj.X + 1) / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(position + (Geometry.psj.X / 2));
 						} else {
-							labelRect.Items[context.Visuelembase.E.apr].X = (short)(position - halfLabel);
-							labelRect.Items[context.Visuelembase.E.apt].X = (short)(position + halfLabel);
-							labelRect.Items[context.Visuelembase.E.apu].X = (short)(position - halfLabel);
-							labelRect.Items[context.Visuelembase.E.aps].X = (short)(position + halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(position - halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(position + halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(position - halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(position + halfLabel);
 						}
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots checkRect = labelRect;
 						bool isEmpty = context.Visuelembase.Cgt(checkRect, GlobalContext);
@@ -1701,14 +1701,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			rect.Items[context.Visuelembase.E.apr].X = Geometry.psr;
-			rect.Items[context.Visuelembase.E.apr].Y = Geometry.pst;
-			rect.Items[context.Visuelembase.E.aps].X = Geometry.pss;
-			rect.Items[context.Visuelembase.E.aps].Y = Geometry.pst;
-			rect.Items[context.Visuelembase.E.apu].X = Geometry.psr;
-			rect.Items[context.Visuelembase.E.apu].Y = Geometry.psu;
-			rect.Items[context.Visuelembase.E.apt].X = Geometry.pss;
-			rect.Items[context.Visuelembase.E.apt].Y = Geometry.psu;
+			rect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = Geometry.psr;
+			rect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = Geometry.pst;
+			rect.Items[context.Visuelembase.Constants2.CornerTopRight].X = Geometry.pss;
+			rect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = Geometry.pst;
+			rect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = Geometry.psr;
+			rect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = Geometry.psu;
+			rect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = Geometry.pss;
+			rect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = Geometry.psu;
 			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rect.__getDeepCopy(GlobalContext);
 			return result;
 		}
@@ -1745,7 +1745,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						if (isEmpty) {
 							ratio = 0;
 						} else {
-							ratio = (Position.Extra1 / (Geometry.psx.Items[context.Visuelembase.E.apu].Y - Geometry.psx.Items[context.Visuelembase.E.apr].Y)) - 1;
+							ratio = (Position.Extra1 / (Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopLeft].Y)) - 1;
 						}
 					}
 					thumbWidth = (short)(2 * Geometry.psw);
@@ -1760,15 +1760,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// With tick labels present, the hit area spans the full cross-axis extent of
 					// the element, not just the thumb's own cross-axis band.
 					if (RangeSettingsValue.pte) {
-						Geometry.psy.Items[context.Visuelembase.E.apr].Y = 0;
-						Geometry.psy.Items[context.Visuelembase.E.apu].Y = Position.Extra2;
-						Geometry.psy.Items[context.Visuelembase.E.aps].Y = 0;
-						Geometry.psy.Items[context.Visuelembase.E.apt].Y = Position.Extra2;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = 0;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = Position.Extra2;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].Y = 0;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = Position.Extra2;
 					}
-					Geometry.psy.Items[context.Visuelembase.E.apr].X = (short)(System.Math.Max((int)0, (int)(Geometry.psy.Items[context.Visuelembase.E.apr].X - extension)));
-					Geometry.psy.Items[context.Visuelembase.E.apu].X = Geometry.psy.Items[context.Visuelembase.E.apr].X;
-					Geometry.psy.Items[context.Visuelembase.E.aps].X = (short)(System.Math.Min((int)Position.Extra1, (int)(Geometry.psy.Items[context.Visuelembase.E.aps].X + extension)));
-					Geometry.psy.Items[context.Visuelembase.E.apt].X = Geometry.psy.Items[context.Visuelembase.E.aps].X;
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(System.Math.Max((int)0, (int)(Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].X - extension)));
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(System.Math.Min((int)Position.Extra1, (int)(Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].X + extension)));
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomRight].X = Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].X;
 				} else {
 					if (!RangeSettingsValue.pte) {
 						ratio = (Position.Extra2 / Position.Extra1) - 1;
@@ -1778,7 +1778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						if (isEmpty) {
 							ratio = 0;
 						} else {
-							ratio = (Position.Extra2 / (Geometry.psx.Items[context.Visuelembase.E.apt].X - Geometry.psx.Items[context.Visuelembase.E.apu].X)) - 1;
+							ratio = (Position.Extra2 / (Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomRight].X - Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].X)) - 1;
 						}
 					}
 					thumbWidth = (short)(2 * Geometry.psw);
@@ -1788,15 +1788,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((context.Visuelemswincontrols.Njq.nkz - 2 * Geometry.psw) / 2));
 					}
 					if (RangeSettingsValue.pte) {
-						Geometry.psy.Items[context.Visuelembase.E.apr].X = 0;
-						Geometry.psy.Items[context.Visuelembase.E.apu].X = 0;
-						Geometry.psy.Items[context.Visuelembase.E.aps].X = Position.Extra1;
-						Geometry.psy.Items[context.Visuelembase.E.apt].X = Position.Extra1;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].X = 0;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = 0;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].X = Position.Extra1;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomRight].X = Position.Extra1;
 					}
-					Geometry.psy.Items[context.Visuelembase.E.apr].Y = (short)(System.Math.Max((int)0, (int)(Geometry.psy.Items[context.Visuelembase.E.apr].Y - extension)));
-					Geometry.psy.Items[context.Visuelembase.E.aps].Y = Geometry.psy.Items[context.Visuelembase.E.apr].Y;
-					Geometry.psy.Items[context.Visuelembase.E.apu].Y = (short)(System.Math.Min((int)Position.Extra2, (int)(Geometry.psy.Items[context.Visuelembase.E.apu].Y + extension)));
-					Geometry.psy.Items[context.Visuelembase.E.apt].Y = Geometry.psy.Items[context.Visuelembase.E.apu].Y;
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(System.Math.Max((int)0, (int)(Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].Y - extension)));
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].Y = Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(System.Math.Min((int)Position.Extra2, (int)(Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y + extension)));
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
 				}
 			}
 		}
@@ -2228,17 +2228,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 					// The stretch ends psw past the thumb's leading edge, that is, at its centre.
 					// The reversed direction mirrors this from the other end.
-					Geometry.psv.Items[context.Visuelembase.E.aps].X = (short)(trackRect.Items[context.Visuelembase.E.apr].X + Geometry.psw);
-					Geometry.psv.Items[context.Visuelembase.E.apt].X = (short)(trackRect.Items[context.Visuelembase.E.apr].X + Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X + Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X + Geometry.psw);
 				} else {
 					if (SliderStyle == 10) {
 						context.Visuelembase.Bi(Geometry.psv, 4, 0, 4, 4, GlobalContext);
 					}
-					Geometry.psv.Items[context.Visuelembase.E.apr].X = (short)(trackRect.Items[context.Visuelembase.E.aps].X - Geometry.psw);
-					Geometry.psv.Items[context.Visuelembase.E.apu].X = (short)(trackRect.Items[context.Visuelembase.E.aps].X - Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X - Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X - Geometry.psw);
 				}
 				if (SliderStyle == 10) {
-					if (Geometry.psv.Items[context.Visuelembase.E.apr].X > Geometry.psv.Items[context.Visuelembase.E.aps].X) {
+					if (Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].X > Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopRight].X) {
 						ShowMarker = false;
 					}
 				}
@@ -2247,17 +2247,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					if (SliderStyle == 10) {
 						context.Visuelembase.Bi(Geometry.psv, 4, 4, 0, 4, GlobalContext);
 					}
-					Geometry.psv.Items[context.Visuelembase.E.apu].Y = (short)(trackRect.Items[context.Visuelembase.E.apr].Y + Geometry.psw);
-					Geometry.psv.Items[context.Visuelembase.E.apt].Y = (short)(trackRect.Items[context.Visuelembase.E.apr].Y + Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + Geometry.psw);
 				} else {
 					if (SliderStyle == 10) {
 						context.Visuelembase.Bi(Geometry.psv, 0, 4, 4, 4, GlobalContext);
 					}
-					Geometry.psv.Items[context.Visuelembase.E.apr].Y = (short)(trackRect.Items[context.Visuelembase.E.apu].Y - Geometry.psw);
-					Geometry.psv.Items[context.Visuelembase.E.aps].Y = (short)(trackRect.Items[context.Visuelembase.E.apu].Y - Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - Geometry.psw);
 				}
 				if (SliderStyle == 10) {
-					if (Geometry.psv.Items[context.Visuelembase.E.apr].Y > Geometry.psv.Items[context.Visuelembase.E.apu].Y) {
+					if (Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].Y > Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y) {
 						ShowMarker = false;
 					}
 				}
@@ -2402,10 +2402,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// written to psx before UpdateLayout, which fills in the travel-axis extent.
 			Geometry.pst = (short)(center - halfThumb);
 			Geometry.psu = (short)(center + halfThumb);
-			Geometry.psx.Items[context.Visuelembase.E.apr].Y = start;
-			Geometry.psx.Items[context.Visuelembase.E.aps].Y = start;
-			Geometry.psx.Items[context.Visuelembase.E.apu].Y = end;
-			Geometry.psx.Items[context.Visuelembase.E.apt].Y = end;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = start;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopRight].Y = start;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = end;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = end;
 			this.UpdateLayout(GlobalContext);
 		}
 		/// <summary>

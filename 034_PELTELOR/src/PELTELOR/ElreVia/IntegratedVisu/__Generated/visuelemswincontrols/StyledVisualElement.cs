@@ -785,7 +785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots TRANS1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintBuffer = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer _set1to101 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
-            System.Int64 _le2 = pvSelf.Visuelembase.E.xy;
+            System.Int64 _le2 = pvSelf.Visuelembase.Constants2.Mask8192;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint imageArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint textArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             System.Int16 TRANS2 = 0;

@@ -1276,8 +1276,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (intersectpart)
                 {
                     regionRect = this.Data.GlobalData.ahg.GetRegionOffset(frameRect, GlobalContext);
-                    CursorRect.BottomRight = (VisuPoint)regionRect.Items[(int)_globalcontext.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-                    CursorRect.TopLeft = (VisuPoint)regionRect.Items[(int)_globalcontext.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+                    CursorRect.BottomRight = (VisuPoint)regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+                    CursorRect.TopLeft = (VisuPoint)regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
                     // The clip rectangle is shrunk by one pixel on the right and grown by one at
                     // the bottom, relative to the frame region.
                     CursorRect.BottomRight.X = (short)(CursorRect.BottomRight.X - 1);
@@ -1290,15 +1290,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // the space the frame would occupy.
                 if (this.NumericFields.agx == 5)
                 {
-                    textRect.Items[(int)_globalcontext.Visuelembase.E.apr].Y = (short)(textRect.Items[(int)_globalcontext.Visuelembase.E.apr].Y - 1);
-                    textRect.Items[(int)_globalcontext.Visuelembase.E.aps].Y = (short)(textRect.Items[(int)_globalcontext.Visuelembase.E.aps].Y - 1);
-                    textRect.Items[(int)_globalcontext.Visuelembase.E.apr].X = (short)(textRect.Items[(int)_globalcontext.Visuelembase.E.apr].X - 1);
-                    textRect.Items[(int)_globalcontext.Visuelembase.E.apu].X = (short)(textRect.Items[(int)_globalcontext.Visuelembase.E.apu].X - 1);
+                    textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 1);
+                    textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y = (short)(textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y - 1);
+                    textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X = (short)(textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X - 1);
+                    textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].X = (short)(textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].X - 1);
                 }
                 if (doivedraw)
                 {
-                    textRect.Items[(int)_globalcontext.Visuelembase.E.apr].X = ComputeCaretX(textRect, GlobalContext);
-                    textRect.Items[(int)_globalcontext.Visuelembase.E.apu].X = textRect.Items[(int)_globalcontext.Visuelembase.E.apr].X;
+                    textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X = ComputeCaretX(textRect, GlobalContext);
+                    textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].X = textRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X;
                     // The caret X already places the text for centre or right alignment, so the
                     // horizontal alignment bit is toggled off to keep the renderer from shifting
                     // the text a second time.
@@ -1639,7 +1639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             DrawHighlight(selectionFlags, 16, jja, GlobalContext);
             colors.SecondaryColor = this.BackgroundColor & 4294967295L;
             colors.PrimaryColor = this.BackgroundColor & 4294967295L;
-            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.E.apu].Y - jja.Items[(int)_globalcontext.Visuelembase.E.apr].Y - 2), this.Spacing, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, selection.value, true, jja, jim.Font, bzb | _globalcontext.Visuelembase.E.avp, this.Data, paintBuffer, GlobalContext);
+            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), this.Spacing, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, selection.value, true, jja, jim.Font, bzb | _globalcontext.Visuelembase.E.avp, this.Data, paintBuffer, GlobalContext);
             oldTextColor = jim.Font.Color & 4294967295L;
             jim.Font.Color = this.ForegroundColor & 4294967295L;
             painter.DrawCharText(jja, jim.Font, selection.value, true, bzb | _globalcontext.Visuelembase.E.avp | _globalcontext.Visuelembase.E.avo | _globalcontext.Visuelembase.E.cbl, true, this.Data, paintBuffer, GlobalContext);
@@ -1686,7 +1686,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             if (!((object)AnimationBinding == _globalcontext.Visuelembase.Constants2.NullObject))
                             {
                                 tmpText = _globalcontext.Visuelembase.Ct.zt;
-                                lTextLen = _globalcontext.Visuelembase.E.ye & 4294967295L;
+                                lTextLen = _globalcontext.Visuelembase.Constants2.DefaultTimeout & 4294967295L;
                                 AnimationBinding.Buffer = Text;
                                 AnimationBinding.Characters = tmpText;
                                 AnimationBinding.Length = lTextLen;
@@ -1782,10 +1782,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 colors.SecondaryColor = _globalcontext.Visuelembase.E.apv & 4294967295L;
                 colors.PrimaryColor = _globalcontext.Visuelembase.E.apv & 4294967295L;
                 // The caret box starts after the frame padding and is Spacing pixels wide.
-                jja.Items[(int)_globalcontext.Visuelembase.E.apr].X = (short)(jja.Items[(int)_globalcontext.Visuelembase.E.apr].X + GetCursorPadding(GlobalContext));
-                jja.Items[(int)_globalcontext.Visuelembase.E.apu].X = jja.Items[(int)_globalcontext.Visuelembase.E.apr].X;
-                jja.Items[(int)_globalcontext.Visuelembase.E.aps].X = (short)(jja.Items[(int)_globalcontext.Visuelembase.E.apr].X + Spacing);
-                jja.Items[(int)_globalcontext.Visuelembase.E.apt].X = jja.Items[(int)_globalcontext.Visuelembase.E.aps].X;
+                jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X = (short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X + GetCursorPadding(GlobalContext));
+                jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].X = jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X;
+                jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X = (short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X + Spacing);
+                jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X = jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X;
                 painter.DrawRegionEdges(jja, 0, look, colors, true, Data, paintBuffer, GlobalContext);
             }
             return drawn;
@@ -2042,7 +2042,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             painter = Data.GlobalData.ahg;
             colors.SecondaryColor = BackgroundColor & 4294967295L;
             colors.PrimaryColor = BackgroundColor & 4294967295L;
-            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.E.apu].Y - jja.Items[(int)_globalcontext.Visuelembase.E.apr].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, bxz, _globalcontext.Visuelembase.Ct.zm, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
+            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, bxz, _globalcontext.Visuelembase.Ct.zm, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
             oldTextColor = jim.Font.Color & 4294967295L;
             jim.Font.Color = ForegroundColor & 4294967295L;
             painter.DrawCharText(jja, jim.Font, bxz, _globalcontext.Visuelembase.Ct.zm, bzb | _globalcontext.Visuelembase.E.avo, true, Data, paintBuffer, GlobalContext);
@@ -2066,7 +2066,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             painter = Data.GlobalData.ahg;
             colors.SecondaryColor = BackgroundColor & 4294967295L;
             colors.PrimaryColor = BackgroundColor & 4294967295L;
-            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.E.apu].Y - jja.Items[(int)_globalcontext.Visuelembase.E.apr].Y - 2), Spacing, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, selection.value, true, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
+            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), Spacing, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, selection.value, true, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
             oldTextColor = jim.Font.Color & 4294967295L;
             jim.Font.Color = ForegroundColor & 4294967295L;
             painter.DrawCharText(jja, jim.Font, selection.value, true, bzb | _globalcontext.Visuelembase.E.avo, true, Data, paintBuffer, GlobalContext);
@@ -2103,7 +2103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     look.ValueA = 1L;
                     look.ValueB = 5L;
                 }
-                painter.RenderPolyBounds(Spacing, (short)(jja.Items[(int)_globalcontext.Visuelembase.E.apu].Y - jja.Items[(int)_globalcontext.Visuelembase.E.apr].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.E.avq, look, colors, Data, paintBuffer, GlobalContext);
+                painter.RenderPolyBounds(Spacing, (short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.E.avq, look, colors, Data, paintBuffer, GlobalContext);
             }
             return drawn;
         }
@@ -2118,32 +2118,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ChildSlots regionRect = new ChildSlots(GlobalContext);
             // The deepened frame draws its outer light and dark edges first, then moves the
             // rectangle in one pixel for the inner edges.
-            qk.Items[(int)_globalcontext.Visuelembase.E.aps].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.aps].X + 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apt].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apt].X + 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y + 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apt].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apt].Y + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y + 1);
             regionRect = qo.GlobalData.ahg.GetRegionOffset(qk, GlobalContext);
             colors.PrimaryColor = ColorTopLeft & 4294967295L;
-            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.E.apr], regionRect.Items[(int)_globalcontext.Visuelembase.E.apu], colors, look, apg, qo, GlobalContext);
-            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.E.apr], regionRect.Items[(int)_globalcontext.Visuelembase.E.aps], colors, look, apg, qo, GlobalContext);
+            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft], colors, look, apg, qo, GlobalContext);
+            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight], colors, look, apg, qo, GlobalContext);
             colors.PrimaryColor = _globalcontext.Visuelembase.E.apw & 4294967295L;
-            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.E.aps], regionRect.Items[(int)_globalcontext.Visuelembase.E.apt], colors, look, apg, qo, GlobalContext);
-            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.E.apu], regionRect.Items[(int)_globalcontext.Visuelembase.E.apt], colors, look, apg, qo, GlobalContext);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y - 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apu].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apu].X + 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apt].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apt].Y - 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apt].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apt].X - 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.aps].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.aps].Y + 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.aps].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.aps].X - 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apr].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apr].Y + 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apr].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apr].X + 1);
+            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight], colors, look, apg, qo, GlobalContext);
+            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight], colors, look, apg, qo, GlobalContext);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].X + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y - 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X - 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X - 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X + 1);
             regionRect = qo.GlobalData.ahg.GetRegionOffset(qk, GlobalContext);
             colors.PrimaryColor = ColorBottomRight & 4294967295L;
-            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.E.aps], regionRect.Items[(int)_globalcontext.Visuelembase.E.apt], colors, look, apg, qo, GlobalContext);
-            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.E.apu], regionRect.Items[(int)_globalcontext.Visuelembase.E.apt], colors, look, apg, qo, GlobalContext);
+            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight], colors, look, apg, qo, GlobalContext);
+            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight], colors, look, apg, qo, GlobalContext);
             colors.PrimaryColor = Animation.PrimaryColor & 4294967295L;
-            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.E.apr], regionRect.Items[(int)_globalcontext.Visuelembase.E.aps], colors, look, apg, qo, GlobalContext);
-            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.E.apr], regionRect.Items[(int)_globalcontext.Visuelembase.E.apu], colors, look, apg, qo, GlobalContext);
+            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight], colors, look, apg, qo, GlobalContext);
+            line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft], colors, look, apg, qo, GlobalContext);
             return drawn;
         }
         public override char[] GetText(IGlobalContext GlobalContext)
@@ -2178,7 +2178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short bytePos = 0;
             short charLen = 0;
             short charCount = 0;
-            shiftPressed = _globalcontext.Visuelembase.E.yf == vk.Sequence;
+            shiftPressed = _globalcontext.Visuelembase.Constants2.DefaultOne == vk.Sequence;
             previousPos = CursorState.Position.Left;
             index = __ConversionFunctions.DINT_TO_INT(CursorState.Index - 1);
             // The offset table is scanned from the last character back to the first offset that is
@@ -2525,7 +2525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short caretX = 0;
             short center = 0;
             TextStyle textStyle = new TextStyle(GlobalContext);
-            caretX = jja.Items[(int)_globalcontext.Visuelembase.E.apr].X;
+            caretX = jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X;
             _globalcontext.Visuelembase.jkw(LayoutBinding, BoundsBinding, textStyle, GlobalContext);
             // Opacity is the measured text width. Style 1 centres the caret start and style 2
             // right-aligns it with a 4-pixel margin.
@@ -2533,12 +2533,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 if (textStyle.Style == 1)
                 {
-                    center = (short)(jja.Items[(int)_globalcontext.Visuelembase.E.apr].X + (jja.Items[(int)_globalcontext.Visuelembase.E.aps].X - jja.Items[(int)_globalcontext.Visuelembase.E.apr].X) / 2);
+                    center = (short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X + (jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X) / 2);
                     caretX = (short)(center - CursorState.Opacity / 2);
                 }
                 else if (textStyle.Style == 2)
                 {
-                    caretX = (short)(jja.Items[(int)_globalcontext.Visuelembase.E.aps].X - CursorState.Opacity - 4);
+                    caretX = (short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X - CursorState.Opacity - 4);
                 }
             }
             return caretX;
@@ -2715,26 +2715,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool drawn = false;
             LineShape line = new LineShape(GlobalContext);
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
-            qk.Items[(int)_globalcontext.Visuelembase.E.aps].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.aps].X + 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apt].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apt].X + 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y + 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apt].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apt].Y + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y + 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y + 1);
             colors.PrimaryColor = ColorBottomRight & 4294967295L;
             // The raised frame swaps the colours, drawing the dark edge at the top left and the
             // light edge at the bottom right.
-            line.DrawVerticalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.E.apr].X, qk.Items[(int)_globalcontext.Visuelembase.E.apr].Y, (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y + 1), colors.PrimaryColor, GlobalContext);
-            line.DrawHorizontalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.E.apr].Y, qk.Items[(int)_globalcontext.Visuelembase.E.apr].X, qk.Items[(int)_globalcontext.Visuelembase.E.aps].X, colors.PrimaryColor, GlobalContext);
+            line.DrawVerticalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y, (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y + 1), colors.PrimaryColor, GlobalContext);
+            line.DrawHorizontalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X, colors.PrimaryColor, GlobalContext);
             colors.PrimaryColor = ColorTopLeft & 4294967295L;
-            line.DrawVerticalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.E.aps].X, qk.Items[(int)_globalcontext.Visuelembase.E.aps].Y, qk.Items[(int)_globalcontext.Visuelembase.E.apt].Y, colors.PrimaryColor, GlobalContext);
-            line.DrawHorizontalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y, qk.Items[(int)_globalcontext.Visuelembase.E.apu].X, qk.Items[(int)_globalcontext.Visuelembase.E.apt].X, colors.PrimaryColor, GlobalContext);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apt].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apt].X - 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.aps].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.aps].X - 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y - 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.apt].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apt].Y - 1);
-            qk.Items[(int)_globalcontext.Visuelembase.E.aps].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.E.aps].Y + 1);
+            line.DrawVerticalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y, colors.PrimaryColor, GlobalContext);
+            line.DrawHorizontalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].X, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X, colors.PrimaryColor, GlobalContext);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X - 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X - 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y - 1);
+            qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y + 1);
             colors.PrimaryColor = Animation.PrimaryColor & 4294967295L;
-            line.DrawVerticalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.E.aps].X, qk.Items[(int)_globalcontext.Visuelembase.E.aps].Y, qk.Items[(int)_globalcontext.Visuelembase.E.apt].Y, colors.PrimaryColor, GlobalContext);
-            line.DrawHorizontalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.E.apu].Y, qk.Items[(int)_globalcontext.Visuelembase.E.apu].X, (short)(qk.Items[(int)_globalcontext.Visuelembase.E.apt].X + 1), colors.PrimaryColor, GlobalContext);
+            line.DrawVerticalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].Y, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y, colors.PrimaryColor, GlobalContext);
+            line.DrawHorizontalLine(apg, qo, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y, qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].X, (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X + 1), colors.PrimaryColor, GlobalContext);
             return drawn;
         }
         public override bool HandleInput(VisuGenerated.IVisuStructEvent vk, IGlobalContext GlobalContext)
@@ -2817,7 +2817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         {
                             // The width passed in is the visible text width, measured from the
                             // caret X to the right edge.
-                            handled = HandleMouseClick(visuEvent, (short)(elementRect.Items[(int)_globalcontext.Visuelembase.E.aps].X - caretOffset), GlobalContext);
+                            handled = HandleMouseClick(visuEvent, (short)(elementRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X - caretOffset), GlobalContext);
                         }
                     }
                     if (!handled && _globalcontext.Cmpvisuhandler.EventKind.akn == visuEvent.Source && IsOwnerActive(GlobalContext))

@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // CurrentRect slot selected by apr and ends at the X of the slot selected by aps.
                 // Both indexes are cast to int, and each must fall inside CurrentRect.Items, or
                 // indexing the array throws.
-                lineShape.DrawHorizontalLine(this.Data.GlobalData.ChartMath, this.Data, this.GeometryData.Y, this.CurrentRect.Items[((int)(__Context.Visuelembase.E.apr))].X, this.CurrentRect.Items[((int)(__Context.Visuelembase.E.aps))].X, this.LineColor, GlobalContext);
+                lineShape.DrawHorizontalLine(this.Data.GlobalData.ChartMath, this.Data, this.GeometryData.Y, this.CurrentRect.Items[((int)(__Context.Visuelembase.Constants2.CornerTopLeft))].X, this.CurrentRect.Items[((int)(__Context.Visuelembase.Constants2.CornerTopRight))].X, this.LineColor, GlobalContext);
             }
             return _Result;
         }

@@ -1554,10 +1554,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             if (0 == this.eth.giz)
             {
                 this.eth.gjc = (ChildSlots)this.amh.__getDeepCopy(GlobalContext);
-                this.eth.gjc.Items[context.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((short)(this.eth.gjc.Items[context.Visuelembase.E.apr].vf + leftMargin));
-                this.eth.gjc.Items[context.Visuelembase.E.apu].vf = this.eth.gjc.Items[context.Visuelembase.E.apr].vf;
-                this.eth.gjc.Items[context.Visuelembase.E.aps].vf = (short)(this.eth.gjc.Items[context.Visuelembase.E.apr].vf + this.glj);
-                this.eth.gjc.Items[context.Visuelembase.E.apt].vf = this.eth.gjc.Items[context.Visuelembase.E.aps].vf;
+                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.REAL_TO_INT((short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + leftMargin));
+                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomLeft].vf = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vf;
+                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopRight].vf = (short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + this.glj);
+                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomRight].vf = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopRight].vf;
             }
             else
             {
@@ -1566,10 +1566,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // the scaled text.
                 cursorWidth = this.ami.GlobalData.ahg.auv(this.glj, GlobalContext);
                 scaled = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
-                scaled.Items[context.Visuelembase.E.apr].vf = __ConversionFunctions.REAL_TO_INT((float)(scaled.Items[context.Visuelembase.E.apr].vf + this.eth.giz * this.eth.gjs));
-                scaled.Items[context.Visuelembase.E.apu].vf = scaled.Items[context.Visuelembase.E.apr].vf;
-                scaled.Items[context.Visuelembase.E.aps].vf = (short)(scaled.Items[context.Visuelembase.E.apr].vf + cursorWidth);
-                scaled.Items[context.Visuelembase.E.apt].vf = scaled.Items[context.Visuelembase.E.aps].vf;
+                scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.REAL_TO_INT((float)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + this.eth.giz * this.eth.gjs));
+                scaled.Items[context.Visuelembase.Constants2.CornerBottomLeft].vf = scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf;
+                scaled.Items[context.Visuelembase.Constants2.CornerTopRight].vf = (short)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + cursorWidth);
+                scaled.Items[context.Visuelembase.Constants2.CornerBottomRight].vf = scaled.Items[context.Visuelembase.Constants2.CornerTopRight].vf;
                 corner = 0;
                 for (; !(corner > 3); corner++)
                 {
@@ -1582,11 +1582,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // The vertical position adds giy times the line height plus glk, and the next line
             // adds glk again. Example: giy=3, height 16 and glk=1 put the top 50 pixels down. The
             // bottom is the top plus the line height minus glk.
-            this.eth.gjc.Items[context.Visuelembase.E.apr].vg = (short)(this.eth.gjc.Items[context.Visuelembase.E.apr].vg + this.eth.giy * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glk);
-            this.eth.gjc.Items[context.Visuelembase.E.apr].vg = (short)(this.eth.gjc.Items[context.Visuelembase.E.apr].vg + this.glk);
-            this.eth.gjc.Items[context.Visuelembase.E.aps].vg = this.eth.gjc.Items[context.Visuelembase.E.apr].vg;
-            this.eth.gjc.Items[context.Visuelembase.E.apu].vg = __ConversionFunctions.REAL_TO_INT((float)(this.eth.gjc.Items[context.Visuelembase.E.apr].vg + this.eth.gjt - this.glk));
-            this.eth.gjc.Items[context.Visuelembase.E.apt].vg = this.eth.gjc.Items[context.Visuelembase.E.apu].vg;
+            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg = (short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg + this.eth.giy * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glk);
+            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg = (short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg + this.glk);
+            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopRight].vg = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg;
+            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg = __ConversionFunctions.REAL_TO_INT((float)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg + this.eth.gjt - this.glk));
+            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomRight].vg = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg;
         }
 
         /// <summary>
@@ -1655,7 +1655,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 area = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
                 scrollArea = this.ami.GlobalData.ahg.re(this.esu.amh, GlobalContext);
-                this.eth.gjv = __ConversionFunctions.REAL_TO_INT((float)((area.Items[context.Visuelembase.E.aps].vf - area.Items[context.Visuelembase.E.apr].vf - scrollArea.Items[context.Visuelembase.E.aps].vf + scrollArea.Items[context.Visuelembase.E.apr].vf) / this.eth.gjs));
+                this.eth.gjv = __ConversionFunctions.REAL_TO_INT((float)((area.Items[context.Visuelembase.Constants2.CornerTopRight].vf - area.Items[context.Visuelembase.Constants2.CornerTopLeft].vf - scrollArea.Items[context.Visuelembase.Constants2.CornerTopRight].vf + scrollArea.Items[context.Visuelembase.Constants2.CornerTopLeft].vf) / this.eth.gjs));
             }
 
             // Largest first visible column, which is also the horizontal scrollbar's maximum.
@@ -2262,8 +2262,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short charWidth;
             short halfWidth;
             rect = new VisuRectangle(GlobalContext);
-            topLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gwn.Items[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-            bottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gwn.Items[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+            topLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gwn.Items[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+            bottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gwn.Items[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
             if (topLeft.Y < bottomRight.Y)
             {
                 rect.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)topLeft.__getDeepCopy(GlobalContext);
@@ -2352,7 +2352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else
             {
-                this.ami.GlobalData.ahg.aud((short)(gph.Items[context.Visuelembase.E.aps].vf - gph.Items[context.Visuelembase.E.apr].vf), (short)(gph.Items[context.Visuelembase.E.apu].vg - gph.Items[context.Visuelembase.E.apr].vg), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ahg.aud((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].vf - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].vf), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].vg), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
         }
 
@@ -2472,29 +2472,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 context.Visuelembase.Cq(topLeft, bottomRight, this.amh, GlobalContext);
                 this.esu.bad.bbs = (short)1;
                 this.esu.bad.bbu = (short)0;
-                this.esu.amg.vf = (short)(this.amh.ahu[context.Visuelembase.E.aps].vf - this.glx - 2);
-                this.esu.amg.vg = (short)(this.amh.ahu[context.Visuelembase.E.aps].vg + 2);
-                this.esu.amg.ud = (short)(this.amh.ahu[context.Visuelembase.E.apu].vg - this.amh.ahu[context.Visuelembase.E.apr].vg - 4);
+                this.esu.amg.vf = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight].vf - this.glx - 2);
+                this.esu.amg.vg = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight].vg + 2);
+                this.esu.amg.ud = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].vg - this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].vg - 4);
                 this.esu.amg.ud = (short)(this.esu.amg.ud - this.glx);
                 this.esu.amg.uc = this.glx;
                 this.esu.Initialize(this.amm, GlobalContext);
                 this.exy.bad.bbs = (short)0;
                 this.exy.bad.bbt = (short)0;
-                this.exy.amg.vf = (short)(this.amh.ahu[context.Visuelembase.E.apu].vf + 2);
-                this.exy.amg.vg = (short)(this.amh.ahu[context.Visuelembase.E.apu].vg - this.glx - 2);
+                this.exy.amg.vf = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].vf + 2);
+                this.exy.amg.vg = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].vg - this.glx - 2);
                 this.exy.amg.ud = this.glx;
-                this.exy.amg.uc = (short)(this.amh.ahu[context.Visuelembase.E.apt].vf - this.amh.ahu[context.Visuelembase.E.apu].vf - 4);
+                this.exy.amg.uc = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight].vf - this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].vf - 4);
                 this.exy.amg.uc = (short)(this.exy.amg.uc - this.glx);
                 this.exy.Initialize(this.amm, GlobalContext);
                 this.fac = (ChildSlots)this.amh.__getDeepCopy(GlobalContext);
-                this.fac.Items[context.Visuelembase.E.apr].vf = (short)(this.fac.Items[context.Visuelembase.E.aps].vf - this.glx - 2);
-                this.fac.Items[context.Visuelembase.E.apr].vg = (short)(this.fac.Items[context.Visuelembase.E.apu].vg - this.glx - 2);
-                this.fac.Items[context.Visuelembase.E.apu].vf = this.fac.Items[context.Visuelembase.E.apr].vf;
-                this.fac.Items[context.Visuelembase.E.apu].vg = (short)(this.fac.Items[context.Visuelembase.E.apu].vg - 1);
-                this.fac.Items[context.Visuelembase.E.aps].vf = (short)(this.fac.Items[context.Visuelembase.E.aps].vf - 1);
-                this.fac.Items[context.Visuelembase.E.aps].vg = this.fac.Items[context.Visuelembase.E.apr].vg;
-                this.fac.Items[context.Visuelembase.E.apt].vf = (short)(this.fac.Items[context.Visuelembase.E.apt].vf - 1);
-                this.fac.Items[context.Visuelembase.E.apt].vg = (short)(this.fac.Items[context.Visuelembase.E.apt].vg - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vf = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vf - this.glx - 2);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vg = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - this.glx - 2);
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vf = this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vf;
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vf = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vf - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vg = this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vg;
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vf = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vf - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vg = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vg - 1);
             }
         }
 
@@ -2784,12 +2784,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (!(firstLine > lastLine))
                 {
                     lastLine++;
-                    rect.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-                    rect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+                    rect.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                    rect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
                     offset = (short)(firstLine * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt));
-                    rect.TopLeft.Y = (short)(this.amh.ahu[context.Visuelembase.E.apr].vg + offset);
+                    rect.TopLeft.Y = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].vg + offset);
                     offset = (short)(lastLine * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glh + this.gli);
-                    rect.BottomRight.Y = (short)(this.amh.ahu[context.Visuelembase.E.apr].vg + offset);
+                    rect.BottomRight.Y = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].vg + offset);
                     context.Visuelembase.Bu(rect, 2, GlobalContext);
                     rect = this.ami.GlobalData.ahg.sw(rect, GlobalContext);
                     this.ami.GlobalData.bx.tf(rect, GlobalContext);
@@ -2830,18 +2830,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             vo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
             ChildSlots shape;
             shape = new ChildSlots(GlobalContext);
-            shape.Items[context.Visuelembase.E.apr] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
+            shape.Items[context.Visuelembase.Constants2.CornerTopLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
             if (vn.X == vo.X)
             {
-                shape.Items[context.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
-                shape.Items[context.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
-                shape.Items[context.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
             }
             else
             {
-                shape.Items[context.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
-                shape.Items[context.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
-                shape.Items[context.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
+                shape.Items[context.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
             }
 
             this.ami.GlobalData.ahg.rv(shape, context.Visuelemtexteditor.Yn.gin, pm, gwt, this.ami, qp, GlobalContext);
@@ -3001,37 +3001,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             line.agx = 0L;
             fill.agp = this.evm.geq(GlobalContext) & 4294967295L;
             fill.qv = this.evm.geq(GlobalContext) & 4294967295L;
-            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.E.apr], this.amh.ahu[context.Visuelembase.E.apu], GlobalContext);
-            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.E.apr], this.amh.ahu[context.Visuelembase.E.aps], GlobalContext);
+            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft], this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft], GlobalContext);
+            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft], this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight], GlobalContext);
             fill.agp = this.evm.@get(GlobalContext) & 4294967295L;
             fill.qv = this.evm.@get(GlobalContext) & 4294967295L;
-            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X + 1);
             from.Y = (short)(from.Y + 1);
             to.X = (short)(to.X + 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
-            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X + 1);
             from.Y = (short)(from.Y + 1);
             to.Y = (short)(to.Y + 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
             fill.agp = this.evm.gev(GlobalContext) & 4294967295L;
             fill.qv = this.evm.gev(GlobalContext) & 4294967295L;
-            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.E.apu], this.amh.ahu[context.Visuelembase.E.apt], GlobalContext);
-            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.E.aps], this.amh.ahu[context.Visuelembase.E.apt], GlobalContext);
+            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft], this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
+            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight], this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
             fill.agp = this.evm.gel(GlobalContext) & 4294967295L;
             fill.qv = this.evm.gel(GlobalContext) & 4294967295L;
-            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X + 1);
             from.Y = (short)(from.Y - 1);
             to.X = (short)(to.X - 1);
             to.Y = (short)(to.Y - 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
-            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X - 1);
             from.Y = (short)(from.Y + 1);
             to.X = (short)(to.X - 1);

@@ -1472,31 +1472,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // Orientation flags: the vertical bar gets 1, the horizontal bar gets 0.
                 verticalScrollBar.bad.bbs = (1);
                 verticalScrollBar.bad.bbu = (0);
-                verticalScrollBar.Position.X = (short)(Bounds.Items[Temp.Visuelembase.E.aps].X - this.scrollBarWidth - 2);
-                verticalScrollBar.Position.Y = (short)(Bounds.Items[Temp.Visuelembase.E.aps].Y + 2);
-                verticalScrollBar.Position.Extra2 = (short)(Bounds.Items[Temp.Visuelembase.E.apu].Y - Bounds.Items[Temp.Visuelembase.E.apr].Y - 4);
+                verticalScrollBar.Position.X = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - this.scrollBarWidth - 2);
+                verticalScrollBar.Position.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].Y + 2);
+                verticalScrollBar.Position.Extra2 = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y - 4);
                 verticalScrollBar.Position.Extra2 = (short)(verticalScrollBar.Position.Extra2 - this.scrollBarWidth);
                 verticalScrollBar.Position.Extra1 = scrollBarWidth;
                 verticalScrollBar.Initialize(Visualisation, GlobalContext);
                 horizontalScrollBar.bad.bbs = (0);
                 horizontalScrollBar.bad.bbt = (0);
-                horizontalScrollBar.Position.X = (short)(Bounds.Items[Temp.Visuelembase.E.apu].X + 2);
-                horizontalScrollBar.Position.Y = (short)(Bounds.Items[Temp.Visuelembase.E.apu].Y - this.scrollBarWidth - 2);
+                horizontalScrollBar.Position.X = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].X + 2);
+                horizontalScrollBar.Position.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - this.scrollBarWidth - 2);
                 horizontalScrollBar.Position.Extra2 = scrollBarWidth;
-                horizontalScrollBar.Position.Extra1 = (short)(Bounds.Items[Temp.Visuelembase.E.apt].X - Bounds.Items[Temp.Visuelembase.E.apu].X - 4);
+                horizontalScrollBar.Position.Extra1 = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X - Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].X - 4);
                 horizontalScrollBar.Position.Extra1 = (short)(horizontalScrollBar.Position.Extra1 - this.scrollBarWidth);
                 horizontalScrollBar.Initialize(Visualisation, GlobalContext);
                 // The corner square is derived from a copy of Bounds, so Bounds itself is not
                 // changed. It is shrunk by 1 px on its right and bottom to stay inside the frame.
                 scrollCorner = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-                scrollCorner.Items[Temp.Visuelembase.E.apr].X = (short)(scrollCorner.Items[Temp.Visuelembase.E.aps].X - scrollBarWidth - 2);
-                scrollCorner.Items[Temp.Visuelembase.E.apr].Y = (short)(scrollCorner.Items[Temp.Visuelembase.E.apu].Y - scrollBarWidth - 2);
-                scrollCorner.Items[Temp.Visuelembase.E.apu].X = scrollCorner.Items[Temp.Visuelembase.E.apr].X;
-                scrollCorner.Items[Temp.Visuelembase.E.apu].Y = (short)(scrollCorner.Items[Temp.Visuelembase.E.apu].Y - 1);
-                scrollCorner.Items[Temp.Visuelembase.E.aps].X = (short)(scrollCorner.Items[Temp.Visuelembase.E.aps].X - 1);
-                scrollCorner.Items[Temp.Visuelembase.E.aps].Y = scrollCorner.Items[Temp.Visuelembase.E.apr].Y;
-                scrollCorner.Items[Temp.Visuelembase.E.apt].X = (short)(scrollCorner.Items[Temp.Visuelembase.E.apt].X - 1);
-                scrollCorner.Items[Temp.Visuelembase.E.apt].Y = (short)(scrollCorner.Items[Temp.Visuelembase.E.apt].Y - 1);
+                scrollCorner.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X = (short)(scrollCorner.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - scrollBarWidth - 2);
+                scrollCorner.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y = (short)(scrollCorner.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - scrollBarWidth - 2);
+                scrollCorner.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].X = scrollCorner.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X;
+                scrollCorner.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(scrollCorner.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
+                scrollCorner.Items[Temp.Visuelembase.Constants2.CornerTopRight].X = (short)(scrollCorner.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - 1);
+                scrollCorner.Items[Temp.Visuelembase.Constants2.CornerTopRight].Y = scrollCorner.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y;
+                scrollCorner.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X = (short)(scrollCorner.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X - 1);
+                scrollCorner.Items[Temp.Visuelembase.Constants2.CornerBottomRight].Y = (short)(scrollCorner.Items[Temp.Visuelembase.Constants2.CornerBottomRight].Y - 1);
             }
         }
 
@@ -1745,7 +1745,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 screenBounds = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
                 scrollBarBounds = Data.GlobalData.ChartMath.re(verticalScrollBar.Bounds, GlobalContext);
-                state.qjw = __ConversionFunctions.REAL_TO_INT((float)((screenBounds.Items[Temp.Visuelembase.E.aps].X - screenBounds.Items[Temp.Visuelembase.E.apr].X - scrollBarBounds.Items[Temp.Visuelembase.E.aps].X + scrollBarBounds.Items[Temp.Visuelembase.E.apr].X) / state.qjp));
+                state.qjw = __ConversionFunctions.REAL_TO_INT((float)((screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X - scrollBarBounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].X + scrollBarBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X) / state.qjp));
             }
             // qjx is the highest first visible column. Example: maxLineLength 200 and 40 visible
             // columns give 160, which is also the horizontal bar's maximum.
@@ -1837,9 +1837,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short charWidth;
             short halfWidth;
             caret = (ChildSlots)state.Caret.__getDeepCopy(GlobalContext);
-            topLeft = (VisuPoint)caret.Items[Temp.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-            bottomRight = (VisuPoint)caret.Items[Temp.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-            bottomRight.X = Bounds.Items[Temp.Visuelembase.E.apt].X;
+            topLeft = (VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+            bottomRight = (VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+            bottomRight.X = Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X;
             rect.TopLeft = (VisuPoint)topLeft.__getDeepCopy(GlobalContext);
             rect.BottomRight = (VisuPoint)bottomRight.__getDeepCopy(GlobalContext);
             charWidth = __ConversionFunctions.REAL_TO_INT((float)state.qjp);
@@ -1994,7 +1994,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
             bool result;
             result = false;
-            result = (((Temp.Visuelembase.E.yh == state.qjn) & (keyCut == state.qjm)) | ((Temp.Visuelembase.E.yf == state.qjn) & (46 == state.qjm)));
+            result = (((Temp.Visuelembase.Constants2.DefaultFour == state.qjn) & (keyCut == state.qjm)) | ((Temp.Visuelembase.Constants2.DefaultOne == state.qjn) & (46 == state.qjm)));
             return result;
         }
 
@@ -2057,7 +2057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             else
             {
-                Data.GlobalData.ChartMath.aud((short)(area.Items[Temp.Visuelembase.E.aps].X - area.Items[Temp.Visuelembase.E.apr].X), (short)(area.Items[Temp.Visuelembase.E.apu].Y - area.Items[Temp.Visuelembase.E.apr].Y), caretOffset, (0), (0), Temp.Visuelembase.E.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.aud((short)(area.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - area.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X), (short)(area.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y - area.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y), caretOffset, (0), (0), Temp.Visuelembase.E.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
             }
         }
 
@@ -2255,7 +2255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     // A press below the text rows but within its width places the caret half a
                     // line above the text bottom, which is on the last row.
-                    if ((screenArea.Items[Temp.Visuelembase.E.apr].X <= eventPoint.X) && (eventPoint.X <= screenArea.Items[Temp.Visuelembase.E.aps].X))
+                    if ((screenArea.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X <= eventPoint.X) && (eventPoint.X <= screenArea.Items[Temp.Visuelembase.Constants2.CornerTopRight].X))
                     {
                         if (eventPoint.Y > bottom)
                         {
@@ -2541,8 +2541,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bottomRight = new VisuPoint(GlobalContext);
             short charWidth;
             short halfWidth;
-            topLeft = (VisuPoint)caret.Items[Temp.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-            bottomRight = (VisuPoint)caret.Items[Temp.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+            topLeft = (VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+            bottomRight = (VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
             if ((topLeft.Y < bottomRight.Y))
             {
                 rect.TopLeft = (VisuPoint)(topLeft.__getDeepCopy(GlobalContext));
@@ -2565,7 +2565,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             result = false;
             // A copy command is Ctrl+C or Ctrl+X, or Shift+Delete, on a key event of the checked
             // type; cut is counted as a copy too.
-            result = ((((Temp.Cmpvisuhandler.EventKind.akm == eventType) && (((Temp.Visuelembase.E.yh == modifiers) && (((keyCopy == key) || (keyCut == key))) || (Temp.Visuelembase.E.yf == modifiers) && (46 == key))))));
+            result = ((((Temp.Cmpvisuhandler.EventKind.akm == eventType) && (((Temp.Visuelembase.Constants2.DefaultFour == modifiers) && (((keyCopy == key) || (keyCut == key))) || (Temp.Visuelembase.Constants2.DefaultOne == modifiers) && (46 == key))))));
             return result;
         }
 
@@ -3051,12 +3051,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (!(firstLine > lastLine))
                 {
                     lastLine = ((short)(lastLine + 1));
-                    rect.TopLeft = (VisuPoint)this.Bounds.Items[Temp.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-                    rect.BottomRight = (VisuPoint)this.Bounds.Items[Temp.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+                    rect.TopLeft = (VisuPoint)this.Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                    rect.BottomRight = (VisuPoint)this.Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
                     height = (short)(firstLine * __ConversionFunctions.REAL_TO_INT((float)state.qjq));
-                    rect.TopLeft.Y = (short)(Bounds.Items[Temp.Visuelembase.E.apr].Y + height);
+                    rect.TopLeft.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + height);
                     height = (short)((lastLine * __ConversionFunctions.REAL_TO_INT((float)state.qjq)) + topMargin + bottomMargin);
-                    rect.BottomRight.Y = (short)(Bounds.Items[Temp.Visuelembase.E.apr].Y + height);
+                    rect.BottomRight.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + height);
                     Temp.Visuelembase.Bu(rect, 4, GlobalContext);
                     rect = (VisuRectangle)(Data.GlobalData.ChartMath.sw(rect, GlobalContext));
                     Data.GlobalData.bx.tf(rect, GlobalContext);
@@ -3178,21 +3178,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             to = (VisuPoint)to.__getDeepCopy(GlobalContext);
             ChildSlots line;
             line = new ChildSlots(GlobalContext);
-            line.Items[Temp.Visuelembase.E.apr] = (VisuPoint)from.__getDeepCopy(GlobalContext);
+            line.Items[Temp.Visuelembase.Constants2.CornerTopLeft] = (VisuPoint)from.__getDeepCopy(GlobalContext);
             // Builds a degenerate four-corner shape so that the line can be drawn with the polygon
             // routine; vertical and horizontal lines use different corner orders.
             if (from.X 
 == to.X)
             {
-                line.Items[Temp.Visuelembase.E.aps] = (VisuPoint)from.__getDeepCopy(GlobalContext);
-                line.Items[Temp.Visuelembase.E.apu] = (VisuPoint)to.__getDeepCopy(GlobalContext);
-                line.Items[Temp.Visuelembase.E.apt] = (VisuPoint)to.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerTopRight] = (VisuPoint)from.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerBottomLeft] = (VisuPoint)to.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerBottomRight] = (VisuPoint)to.__getDeepCopy(GlobalContext);
             }
             else
             {
-                line.Items[Temp.Visuelembase.E.apu] = (VisuPoint)from.__getDeepCopy(GlobalContext);
-                line.Items[Temp.Visuelembase.E.aps] = (VisuPoint)to.__getDeepCopy(GlobalContext);
-                line.Items[Temp.Visuelembase.E.apt] = (VisuPoint)to.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerBottomLeft] = (VisuPoint)from.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerTopRight] = (VisuPoint)to.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerBottomRight] = (VisuPoint)to.__getDeepCopy(GlobalContext);
             }
             Data.GlobalData.ChartMath.rv(line, Temp.Visuelemtexteditor.Njq.qhu, look, colors, Data, target, GlobalContext);
         }
@@ -3216,8 +3216,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             eventPoint = Temp.Visuelembase.Bv(inputEvent, GlobalContext);
             screenBounds = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
             localPoint =  Data.GlobalData.ChartMath.sy(eventPoint, GlobalContext);
-            SetCaretColumn(__ConversionFunctions.DINT_TO_INT((int)((eventPoint.X - screenBounds.Items[Temp.Visuelembase.E.apr].X) / state.qjp)), GlobalContext);
-            state.SelectionStartRow =  __ConversionFunctions.DINT_TO_INT((int)((y - Bounds.Items[Temp.Visuelembase.E.apr].Y) / state.qjq));
+            SetCaretColumn(__ConversionFunctions.DINT_TO_INT((int)((eventPoint.X - screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X) / state.qjp)), GlobalContext);
+            state.SelectionStartRow =  __ConversionFunctions.DINT_TO_INT((int)((y - Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y) / state.qjq));
             state.EditMode = (0);
             if (!(__ConversionFunctions.INT_TO_UDINT(state.SelectionStartRow) < state.qip))
             {
@@ -3373,19 +3373,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             if ((0) == caretColumn)
             {
                 state.Caret = (ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
-                state.Caret.Items[Temp.Visuelembase.E.apr].X = __ConversionFunctions.REAL_TO_INT(state.Caret.Items[Temp.Visuelembase.E.apr].X + 2);
-                state.Caret.Items[Temp.Visuelembase.E.apu].X = (state.Caret.Items[Temp.Visuelembase.E.apr].X);
-                state.Caret.Items[Temp.Visuelembase.E.aps].X = (short)(state.Caret.Items[Temp.Visuelembase.E.apr].X + caretWidth);
-                state.Caret.Items[Temp.Visuelembase.E.apt].X = (state.Caret.Items[Temp.Visuelembase.E.aps].X);
+                state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT(state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X + 2);
+                state.Caret.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].X = (state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X);
+                state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopRight].X = (short)(state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X + caretWidth);
+                state.Caret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X = (state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopRight].X);
             }
             else
             {
                 scaledCaretWidth = Data.GlobalData.ChartMath.auv(caretWidth, GlobalContext);
                 screenCaret = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
-                screenCaret.Items[Temp.Visuelembase.E.apr].X = __ConversionFunctions.REAL_TO_INT((float)(screenCaret.Items[Temp.Visuelembase.E.apr].X + caretColumn * state.qjp));
-                screenCaret.Items[Temp.Visuelembase.E.apu].X = (screenCaret.Items[Temp.Visuelembase.E.apr].X);
-                screenCaret.Items[Temp.Visuelembase.E.aps].X = (short)(screenCaret.Items[Temp.Visuelembase.E.apr].X + scaledCaretWidth);
-                screenCaret.Items[Temp.Visuelembase.E.apt].X = (screenCaret.Items[Temp.Visuelembase.E.aps].X);
+                screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float)(screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X + caretColumn * state.qjp));
+                screenCaret.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].X = (screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X);
+                screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopRight].X = (short)(screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X + scaledCaretWidth);
+                screenCaret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X = (screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopRight].X);
                 index = 0;
                 for (; !(index > 3); index++)
                 {
@@ -3396,11 +3396,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // The top is moved down by the row's height and twice caretPadding, and the bottom by
             // one line height minus padding. Example: row 2, height 18, padding 1 gives top +38
             // and bottom +55.
-            state.Caret.Items[Temp.Visuelembase.E.apr].Y = (short)(state.Caret.Items[Temp.Visuelembase.E.apr].Y + state.SelectionStartRow * __ConversionFunctions.REAL_TO_INT((float)state.qjq) + caretPadding);
-            state.Caret.Items[Temp.Visuelembase.E.apr].Y = (short)(state.Caret.Items[Temp.Visuelembase.E.apr].Y + caretPadding);
-            state.Caret.Items[Temp.Visuelembase.E.aps].Y = (state.Caret.Items[Temp.Visuelembase.E.apr].Y);
-            state.Caret.Items[Temp.Visuelembase.E.apu].Y = (__ConversionFunctions.REAL_TO_INT((float)(state.Caret.Items[Temp.Visuelembase.E.apr].Y + state.qjq - caretPadding)));
-            state.Caret.Items[Temp.Visuelembase.E.apt].Y = (state.Caret.Items[Temp.Visuelembase.E.apu].Y);
+            state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y = (short)(state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + state.SelectionStartRow * __ConversionFunctions.REAL_TO_INT((float)state.qjq) + caretPadding);
+            state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y = (short)(state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + caretPadding);
+            state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopRight].Y = (state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y);
+            state.Caret.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y = (__ConversionFunctions.REAL_TO_INT((float)(state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + state.qjq - caretPadding)));
+            state.Caret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].Y = (state.Caret.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y);
         }
 
         public virtual void UpdateBindings(IGlobalContext GlobalContext)
@@ -3494,8 +3494,8 @@ linesRead;
             look.ValueB = (0);
             colors.SecondaryColor = (editorState.GetCursorColor(GlobalContext) & 4294967295);
             colors.PrimaryColor = (editorState.GetCursorColor(GlobalContext) & 4294967295);
-            this.DrawLine(target, look, colors, Bounds.Items[Temp.Visuelembase.E.apr], Bounds.Items[Temp.Visuelembase.E.apu], GlobalContext);
-            this.DrawLine(target, look, colors, Bounds.Items[Temp.Visuelembase.E.apr], Bounds.Items[Temp.Visuelembase.E.aps], GlobalContext);
+            this.DrawLine(target, look, colors, Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft], Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft], GlobalContext);
+            this.DrawLine(target, look, colors, Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft], Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight], GlobalContext);
             if (((visuStyle == 8) || (visuStyle == 9)) || (visuStyle == 10))
             {
             }
@@ -3503,33 +3503,33 @@ linesRead;
             {
                 colors.SecondaryColor = (editorState.GetScrollOffsetY(GlobalContext) & 4294967295);
                 colors.PrimaryColor = (editorState.GetScrollOffsetY(GlobalContext) & 4294967295);
-                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
+                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
                 from.X = (short)(from.X + 1);
                 from.Y = (short)(from.Y + 1);
                 to.X = (short)(to.X + 1);
                 this.DrawLine(target, look, colors, from, to, GlobalContext);
-                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
+                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
                 from.X = (short)(from.X + 1);
                 from.Y = (short)(from.Y + 1);
                 to.Y = (short)(to.Y + 1);
                 this.DrawLine(target, look, colors, from, to, GlobalContext);
                 colors.SecondaryColor = (editorState.GetMargin(GlobalContext) & 4294967295);
                 colors.PrimaryColor = (editorState.GetMargin(GlobalContext) & 4294967295);
-                DrawLine(target, look, colors, Bounds.Items[Temp.Visuelembase.E.apu], Bounds.Items[Temp.Visuelembase.E.apt], GlobalContext);
-                this.DrawLine(target, look, colors, Bounds.Items[Temp.Visuelembase.E.aps], Bounds.Items[Temp.Visuelembase.E.apt], GlobalContext);
+                DrawLine(target, look, colors, Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft], Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
+                this.DrawLine(target, look, colors, Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight], Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
                 colors.SecondaryColor = (editorState.GetScrollOffsetX(GlobalContext) & 4294967295);
                 colors.PrimaryColor = (editorState.GetScrollOffsetX(GlobalContext) & 4294967295);
-                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
                 from.X = (short)(from.X + 1);
                 from.Y = (short)(from.Y - 1);
                 to.X = (short)(to.X - 1);
                 to.Y = (short)(to.Y - 1);
                 this.DrawLine(target, look, colors, from, to, GlobalContext);
-                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
+                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
                 from.X = (short)(from.X - 1);
                 from.Y = (short)(from.Y + 1);
                 to.X = (short)(to.X - 1);
@@ -3675,13 +3675,13 @@ linesRead;
             result = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
             if (!verticalScrollBar.Toggle.IsEnabled)
             {
-                result.Items[Temp.Visuelembase.E.aps].X = (short)(result.Items[Temp.Visuelembase.E.aps].X - verticalScrollBar.Position.Extra1);
-                result.Items[Temp.Visuelembase.E.apt].X = (result.Items[Temp.Visuelembase.E.aps].X);
+                result.Items[Temp.Visuelembase.Constants2.CornerTopRight].X = (short)(result.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - verticalScrollBar.Position.Extra1);
+                result.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X = (result.Items[Temp.Visuelembase.Constants2.CornerTopRight].X);
             }
             textHeight = __ConversionFunctions.REAL_TO_INT((float)(state.qjq * state.qjr));
-            bottom.value = ((short)(result.Items[Temp.Visuelembase.E.apr].Y + textHeight));
-            result.Items[Temp.Visuelembase.E.apu].Y = bottom.value;
-            result.Items[Temp.Visuelembase.E.apt].Y = bottom.value;
+            bottom.value = ((short)(result.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + textHeight));
+            result.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y = bottom.value;
+            result.Items[Temp.Visuelembase.Constants2.CornerBottomRight].Y = bottom.value;
             return result;
         }
 

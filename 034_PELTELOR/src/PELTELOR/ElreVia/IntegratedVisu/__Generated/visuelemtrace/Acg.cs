@@ -340,7 +340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// Paint; without one, hnm stays true.
 			if(!(this.hnn == __ctxt.Visuelembase.Constants2.NullObject))
 			{
-				this.hnm = hnn.ElementCall(this, null, __ctxt.Visuelembase.E.yn,GlobalContext);   
+				this.hnm = hnn.ElementCall(this, null, __ctxt.Visuelembase.Constants2.StateOne,GlobalContext);   
 			}
 			
 			// The trace is reread only once a trigger time is set and the cursor X has moved since
@@ -617,7 +617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			/* Do init accorting to configuration: */ 
 			if(!(this.hnn == __ctxt.Visuelembase.Constants2.NullObject))
 			{
-				this.hnn.ElementCall(this, adv, __ctxt.Visuelembase.E.ym, GlobalContext); 
+				this.hnn.ElementCall(this, adv, __ctxt.Visuelembase.Constants2.DefaultFourAlt, GlobalContext); 
 				this.hll.guu = this.guu; 
 				this.hll.guv = this.guv; 
 				this.hll.guw = this.guw; 

@@ -828,12 +828,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       {
         locFText.ahd = (_.Visuelembase.E.aqa) & 4294967295;
         locTextGeom = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
-        locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.E.apu].vg - locTextGeom.Items[(int)_.Visuelembase.E.apr].vg));
-        locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.E.apr].vg + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
-        locTextGeom.Items[(int)_.Visuelembase.E.apr].vg = (short)(locYStart + (lineIndex * locGeomH));
+        locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerBottomLeft].vg - locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg));
+        locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
+        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg = (short)(locYStart + (lineIndex * locGeomH));
         // The rectangle is collapsed to a single y, so the text is placed by its line position and
         // not by the element's height.
-        locTextGeom.Items[(int)_.Visuelembase.E.aps].vg = locTextGeom.Items[(int)_.Visuelembase.E.apr].vg;
+        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopRight].vg = locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg;
         ami.GlobalData.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.PaintBuffer, GlobalContext);
       }
       return locRetVal;

@@ -338,15 +338,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         // Works on a copy so that the element's own WorkingRect is not shifted by the per-line
         // offsets.
         rect = ((ChildSlots)(this.WorkingRect.__getDeepCopy(GlobalContext)));
-        height = ((short)((rect.Items[((int)(context.Visuelembase.E.apu))].Y - rect.Items[((int)(context.Visuelembase.E.apr))].Y)));
+        height = ((short)((rect.Items[((int)(context.Visuelembase.Constants2.CornerBottomLeft))].Y - rect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y)));
         // Centres the block of lineCount lines vertically in the working rectangle. For example,
         // with a height of 200 and 3 lines, the offset is (200 - 2 * 20) / 2 = 80, and line 1
         // starts 20 below that. A lineCount of 0 gives (200 + 20) / 2 = 110.
-        top = ((short)((rect.Items[((int)(context.Visuelembase.E.apr))].Y + ((height - ((lineCount - 1) * lineHeight)) / 2))));
+        top = ((short)((rect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y + ((height - ((lineCount - 1) * lineHeight)) / 2))));
         // The top and the other corner are given the same Y, so the text is placed by its line
         // start and not by a box height.
-        rect.Items[((int)(context.Visuelembase.E.apr))].Y = ((short)((top + (lineIndex * lineHeight))));
-        rect.Items[((int)(context.Visuelembase.E.aps))].Y = rect.Items[((int)(context.Visuelembase.E.apr))].Y;
+        rect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((top + (lineIndex * lineHeight))));
+        rect.Items[((int)(context.Visuelembase.Constants2.CornerTopRight))].Y = rect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y;
         this.Data.GlobalData.ChartMath.DrawText(rect, font, text.value, false, 1, this.Data, this.Data.PaintBuffer, GlobalContext);
       }
       return result;

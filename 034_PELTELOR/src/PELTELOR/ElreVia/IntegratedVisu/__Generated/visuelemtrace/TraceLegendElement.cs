@@ -684,18 +684,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             end = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             bool forceClockwise = false;
-            region.Items[((int)(TargetGlobalContext.Visuelembase.E.apr))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(start.__getDeepCopy(GlobalContext)));
+            region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopLeft))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(start.__getDeepCopy(GlobalContext)));
             // A vertical segment, where start and end share X, is ordered differently so the
             // region corners keep a consistent winding.
             if ((start.X == end.X)) {
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.aps))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(start.__getDeepCopy(GlobalContext)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apu))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apt))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopRight))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(start.__getDeepCopy(GlobalContext)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomLeft))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomRight))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
             }
             else {
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apu))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(start.__getDeepCopy(GlobalContext)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.aps))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apt))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomLeft))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(start.__getDeepCopy(GlobalContext)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopRight))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomRight))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(end.__getDeepCopy(GlobalContext)));
             }
             Data.GlobalData.ChartMath.DrawRegionEdges(region, TargetGlobalContext.Visuelemtrace.Szh.qhu, look, colors, forceClockwise, Data, Data.PaintBuffer, GlobalContext);
         }
@@ -1146,14 +1146,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 Data.GlobalData.ChartMath.SetPoint(centerRef, GlobalContext);
                 extent.X = size;
                 extent.Y = 0;
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apr))].X = ((short)((center.X - size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apr))].Y = ((short)((center.Y - size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.aps))].X = ((short)((center.X + size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.aps))].Y = ((short)((center.Y - size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apt))].X = ((short)((center.X + size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apt))].Y = ((short)((center.Y + size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apu))].X = ((short)((center.X - size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apu))].Y = ((short)((center.Y + size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((center.X - size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((center.Y - size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((center.X + size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((center.Y - size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((center.X + size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((center.Y + size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = ((short)((center.X - size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((center.Y + size)));
                 look.ValueA = 1;
                 Data.GlobalData.ChartMath.RenderFlagged(region, 2, look, colors, true, Data, Data.PaintBuffer, false, GlobalContext);
             }
@@ -1230,7 +1230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 else {
                     fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.Gcs.ggn));
                 }
-                Data.GlobalData.ChartMath.DrawTextWithRange(TargetGlobalContext.Visuelembase.Ct.zs, fontSpec, region, TargetGlobalContext.Visuelembase.E.xy, layer, 0, 0, true, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawTextWithRange(TargetGlobalContext.Visuelembase.Ct.zs, fontSpec, region, TargetGlobalContext.Visuelembase.Constants2.Mask8192, layer, 0, 0, true, Data, Data.PaintBuffer, GlobalContext);
             }
         }
         
@@ -1343,14 +1343,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 Data.GlobalData.ChartMath.SetPoint(centerRef, GlobalContext);
                 extent.X = size;
                 extent.Y = 0;
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apr))].X = ((short)((center.X - size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apr))].Y = ((short)((center.Y - size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.aps))].X = ((short)((center.X + size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.aps))].Y = ((short)((center.Y - size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apt))].X = ((short)((center.X + size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apt))].Y = ((short)((center.Y + size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apu))].X = ((short)((center.X - size)));
-                region.Items[((int)(TargetGlobalContext.Visuelembase.E.apu))].Y = ((short)((center.Y + size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((center.X - size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((center.Y - size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((center.X + size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((center.Y - size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((center.X + size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((center.Y + size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = ((short)((center.X - size)));
+                region.Items[((int)(TargetGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((center.Y + size)));
                 look.Version = 1;
                 look.ValueA = 0;
                 look.ValueB = 5;

@@ -290,19 +290,19 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 							// keeps the order and is drawn at 0.
 							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 270 ) 
 							{
-								swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apu ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . Items[ globals.Visuelembase.E.apu ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apt ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . Items[ globals.Visuelembase.E.apt ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.aps ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . Items[ globals.Visuelembase.E.aps ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apr ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . Items[ globals.Visuelembase.E.apr ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint . __getDeepCopy ( GlobalContext );
+								swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomLeft ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomLeft ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomRight ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomRight ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopRight ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopRight ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopLeft ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopLeft ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint . __getDeepCopy ( GlobalContext );
 							}
 							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 90 ) 
 							{
-								swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apu ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . Items[ globals.Visuelembase.E.apu ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apr ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . Items[ globals.Visuelembase.E.apr ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.aps ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . Items[ globals.Visuelembase.E.aps ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.E.apt ] . __getDeepCopy ( GlobalContext );
-								labelPolygon . Items[ globals.Visuelembase.E.apt ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint . __getDeepCopy ( GlobalContext );
+								swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomLeft ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomLeft ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopLeft ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopLeft ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopRight ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopRight ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomRight ] . __getDeepCopy ( GlobalContext );
+								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomRight ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint . __getDeepCopy ( GlobalContext );
 							}
 							labelElement . nex ( labelPolygon , GlobalContext );
 							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 90 | axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 270 ) 

@@ -786,20 +786,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         if ((axisData.ufc.ufm == 270))
                         {
                             // Mirror bottom, left & right
-                            swapPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apu))].__getDeepCopy(GlobalContext)));
-                            structPolygon.Items[((int)(globals.Visuelembase.E.apu))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apt))].__getDeepCopy(GlobalContext)));
-                            structPolygon.Items[((int)(globals.Visuelembase.E.apt))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.aps))].__getDeepCopy(GlobalContext)));
-                            structPolygon.Items[((int)(globals.Visuelembase.E.aps))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apr))].__getDeepCopy(GlobalContext)));
-                            structPolygon.Items[((int)(globals.Visuelembase.E.apr))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(swapPoint.__getDeepCopy(GlobalContext)));
+                            swapPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(swapPoint.__getDeepCopy(GlobalContext)));
                         }
                         else
                         {
                             // Mirror bottom, left & right
-                            swapPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apu))].__getDeepCopy(GlobalContext)));
-                            structPolygon.Items[((int)(globals.Visuelembase.E.apu))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apr))].__getDeepCopy(GlobalContext)));
-                            structPolygon.Items[((int)(globals.Visuelembase.E.apr))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.aps))].__getDeepCopy(GlobalContext)));
-                            structPolygon.Items[((int)(globals.Visuelembase.E.aps))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.E.apt))].__getDeepCopy(GlobalContext)));
-                            structPolygon.Items[((int)(globals.Visuelembase.E.apt))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(swapPoint.__getDeepCopy(GlobalContext)));
+                            swapPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].__getDeepCopy(GlobalContext)));
+                            structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))] = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(swapPoint.__getDeepCopy(GlobalContext)));
                         }
                         // end if
                     }

@@ -185,12 +185,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
             }
             this.ubg.tzt(((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(this.tzh)), ((short)(workingIndex)), this.tyu.twh, this.gxj.tov, GlobalContext);
-            displayAreaRectangles.TopLeft.X = this.amh.ahu[_globalContext.Visuelembase.E.apr].vf;
-            displayAreaRectangles.TopLeft.Y = this.amh.ahu[_globalContext.Visuelembase.E.apr].vg;
+            displayAreaRectangles.TopLeft.X = this.amh.ahu[_globalContext.Visuelembase.Constants2.CornerTopLeft].vf;
+            displayAreaRectangles.TopLeft.Y = this.amh.ahu[_globalContext.Visuelembase.Constants2.CornerTopLeft].vg;
             // The display area is inclusive in ahu but exclusive in Fe, hence +1. For example,
             // corners 10..109 give an area that ends at 110.
-            displayAreaRectangles.BottomRight.X = ((short)((this.amh.ahu[_globalContext.Visuelembase.E.apt].vf + 1)));
-            displayAreaRectangles.BottomRight.Y = ((short)((this.amh.ahu[_globalContext.Visuelembase.E.apt].vg + 1)));
+            displayAreaRectangles.BottomRight.X = ((short)((this.amh.ahu[_globalContext.Visuelembase.Constants2.CornerBottomRight].vf + 1)));
+            displayAreaRectangles.BottomRight.Y = ((short)((this.amh.ahu[_globalContext.Visuelembase.Constants2.CornerBottomRight].vg + 1)));
             transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
             this.ubg.Paint(transformation, isChartOnly, GlobalContext);
             clippingRegion = transformation.ttl(GlobalContext);

@@ -159,13 +159,13 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	this.ywy.yxa = (short)(0);
 
 	// Gridlayout
-	gridRect.vf = this.amh.ahu[(int)(ctx.Visuelembase.E.apr)].vf;
-	gridRect.vg = this.amh.ahu[(int)(ctx.Visuelembase.E.apr)].vg;
+	gridRect.vf = this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].vf;
+	gridRect.vg = this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].vg;
 	// Width and height count both edge pixels, so they are the corner difference plus one.
 	// Example: corners at x 10 and x 109 give a width of 100.
-	gridRect.uc = (short)((((this.amh.ahu[(int)(ctx.Visuelembase.E.aps)].vf - this.amh.ahu[(int)(ctx.Visuelembase.E.apr)].vf) + 1)))
+	gridRect.uc = (short)((((this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerTopRight)].vf - this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].vf) + 1)))
 	;
-	gridRect.ud = (short)((((this.amh.ahu[(int)(ctx.Visuelembase.E.apu)].vg - this.amh.ahu[(int)(ctx.Visuelembase.E.apr)].vg) + 1)))
+	gridRect.ud = (short)((((this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerBottomLeft)].vg - this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].vg) + 1)))
 	;
 	// sww.nse receives a deep copy, so later changes to the local gridRect do not reach it.
 	this.sww.nse =

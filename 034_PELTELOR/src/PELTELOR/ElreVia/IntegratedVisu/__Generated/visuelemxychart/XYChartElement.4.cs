@@ -638,12 +638,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       }
 
       DefaultStyle.SetText( Footer, imageMode, AxisConfig.ImageTransparentColor, ChartState.ZoomHandle, GlobalContext );
-      area.TopLeft.X = WorkingRect.Items[ctx.Visuelembase.E.apr].X;
-      area.TopLeft.Y = WorkingRect.Items[ctx.Visuelembase.E.apr].Y;
+      area.TopLeft.X = WorkingRect.Items[ctx.Visuelembase.Constants2.CornerTopLeft].X;
+      area.TopLeft.Y = WorkingRect.Items[ctx.Visuelembase.Constants2.CornerTopLeft].Y;
       // Adds 1 to the bottom-right corner, because WorkingRect holds the last pixel inside the
       // rectangle and the paint area needs its exclusive end.
-      area.BottomRight.X = (short)(WorkingRect.Items[ctx.Visuelembase.E.apt].X+1);
-      area.BottomRight.Y = (short)(WorkingRect.Items[ctx.Visuelembase.E.apt].Y+1);
+      area.BottomRight.X = (short)(WorkingRect.Items[ctx.Visuelembase.Constants2.CornerBottomRight].X+1);
+      area.BottomRight.Y = (short)(WorkingRect.Items[ctx.Visuelembase.Constants2.CornerBottomRight].Y+1);
       paint = Plot.BeginDrawingFromHandler( area, GlobalContext );
       DefaultStyle.Paint( paint, recalculated, GlobalContext );
       target = paint.GetBrush( GlobalContext );

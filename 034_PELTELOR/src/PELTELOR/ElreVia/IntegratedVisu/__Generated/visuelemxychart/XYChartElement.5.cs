@@ -416,18 +416,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								// corner, and the rotation is locked so it is not changed again.
 								globals.Visuelembase.Cq(labelRect.TopLeft,labelRect.BottomRight,corners,GlobalContext);
 								if ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 270) {
-									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apr] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swap.__getDeepCopy(GlobalContext);
+									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swap.__getDeepCopy(GlobalContext);
 								}
 								if ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 90) {
-									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apr] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swap.__getDeepCopy(GlobalContext);
+									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swap.__getDeepCopy(GlobalContext);
 								}
 								labelText.SetBaseElement(corners,GlobalContext);
 								if (((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 90) | ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 270)) {

@@ -640,18 +640,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 labelRect.TopLeft.Y = (short)(labelRect.TopLeft.Y + 4);
                 globals.Visuelembase.Cq(labelRect.TopLeft, labelRect.BottomRight, labelSlots, GlobalContext);
                 if (axisData.VisuSettings.LabelRotation == 270) {
-                  swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-                  labelSlots.Items[(int)globals.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-                  labelSlots.Items[(int)globals.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-                  labelSlots.Items[(int)globals.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-                  labelSlots.Items[(int)globals.Visuelembase.E.apr] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint.__getDeepCopy(GlobalContext);
+                  swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+                  labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+                  labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+                  labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                  labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint.__getDeepCopy(GlobalContext);
                 }
                 else {
-                  swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-                  labelSlots.Items[(int)globals.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-                  labelSlots.Items[(int)globals.Visuelembase.E.apr] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-                  labelSlots.Items[(int)globals.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-                  labelSlots.Items[(int)globals.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint.__getDeepCopy(GlobalContext);
+                  swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+                  labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                  labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+                  labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+                  labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint.__getDeepCopy(GlobalContext);
                 }
               }
               else {

@@ -138,13 +138,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // passes do not last.
             Layout = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ColorValue)(DefaultLayout.__getDeepCopy(GlobalContext)));
             RenderState.aapo = ((short)(0));
-            plotArea.X = WorkingRect.Items[((int)(context.Visuelembase.E.apr))].X;
-            plotArea.Y = WorkingRect.Items[((int)(context.Visuelembase.E.apr))].Y;
+            plotArea.X = WorkingRect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].X;
+            plotArea.Y = WorkingRect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y;
             // The width and height are inclusive, hence + 1. Example: corners at X 10 and X 59
             // give a width of 50.
-            plotArea.Extra1 = ((short)(((WorkingRect.Items[((int)(context.Visuelembase.E.aps))].X - WorkingRect.Items[((int)(context.Visuelembase.E.apr))].X) 
+            plotArea.Extra1 = ((short)(((WorkingRect.Items[((int)(context.Visuelembase.Constants2.CornerTopRight))].X - WorkingRect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].X) 
                         + ((short)(1)))));
-            plotArea.Extra2 = ((short)(((WorkingRect.Items[((int)(context.Visuelembase.E.apu))].Y - WorkingRect.Items[((int)(context.Visuelembase.E.apr))].Y) 
+            plotArea.Extra2 = ((short)(((WorkingRect.Items[((int)(context.Visuelembase.Constants2.CornerBottomLeft))].Y - WorkingRect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y) 
                         + ((short)(1)))));
             Plot.Element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(plotArea.__getDeepCopy(GlobalContext)));
             Priority = Layout.Alpha;

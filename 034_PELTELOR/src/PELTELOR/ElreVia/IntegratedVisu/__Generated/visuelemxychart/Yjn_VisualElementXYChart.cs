@@ -444,12 +444,12 @@ public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf
     var rect = new ChildSlots(GlobalContext);
 
     if (!iwi.ue) {
-        bounds.vf = amh.ahu[((int)(ctx.Visuelembase.E.apr))].vf;
-        bounds.vg = amh.ahu[((int)(ctx.Visuelembase.E.apr))].vg;
+        bounds.vf = amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].vf;
+        bounds.vg = amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].vg;
         // The width and height include both edge pixels. For example, x values from 10 to 19 give
         // a width of 10.
-        bounds.uc = ((short)(amh.ahu[((int)(ctx.Visuelembase.E.aps))].vf - amh.ahu[((int)(ctx.Visuelembase.E.apr))].vf + 1));
-        bounds.ud = ((short)(amh.ahu[((int)(ctx.Visuelembase.E.apu))].vg - amh.ahu[((int)(ctx.Visuelembase.E.apr))].vg + 1));
+        bounds.uc = ((short)(amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerTopRight))].vf - amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].vf + 1));
+        bounds.ud = ((short)(amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerBottomLeft))].vg - amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].vg + 1));
         ctx.Visufplot.zzc(bounds, rect, GlobalContext);
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             jlf.yjz = ((ChildSlots)(rect.__getDeepCopy(GlobalContext)));

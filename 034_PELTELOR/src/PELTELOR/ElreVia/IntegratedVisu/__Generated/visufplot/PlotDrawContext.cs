@@ -198,14 +198,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            bounds.Items[_GlobalContext.Visuelembase.E.apr].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((DrawRect)(rect)).rwd.X)));
-            bounds.Items[_GlobalContext.Visuelembase.E.apr].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((DrawRect)(rect)).rwd.Y)));
-            bounds.Items[_GlobalContext.Visuelembase.E.apt].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((((DrawRect)(rect)).rwd.X + ((DrawRect)(rect)).rwe.X))));
-            bounds.Items[_GlobalContext.Visuelembase.E.apt].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((((DrawRect)(rect)).rwd.Y + ((DrawRect)(rect)).rwe.Y))));
-            bounds.Items[_GlobalContext.Visuelembase.E.aps].X = bounds.Items[_GlobalContext.Visuelembase.E.apt].X;
-            bounds.Items[_GlobalContext.Visuelembase.E.aps].Y = bounds.Items[_GlobalContext.Visuelembase.E.apr].Y;
-            bounds.Items[_GlobalContext.Visuelembase.E.apu].X = bounds.Items[_GlobalContext.Visuelembase.E.apr].X;
-            bounds.Items[_GlobalContext.Visuelembase.E.apu].Y = bounds.Items[_GlobalContext.Visuelembase.E.apt].Y;
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((DrawRect)(rect)).rwd.X)));
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((DrawRect)(rect)).rwd.Y)));
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((((DrawRect)(rect)).rwd.X + ((DrawRect)(rect)).rwe.X))));
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((((DrawRect)(rect)).rwd.Y + ((DrawRect)(rect)).rwe.Y))));
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopRight].X = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].X;
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X;
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y;
             colors.SecondaryColor = ((uint)(brush.GetColor(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             colors.PrimaryColor = colors.SecondaryColor;
             look.ValueA = ((uint)(0));
@@ -262,33 +262,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             else {
                 textLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_GlobalContext.Stringutils.etw(text, GlobalContext));
             }
-            bounds.Items[_GlobalContext.Visuelembase.E.apr].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((PlotVector)(position)).X)));
-            bounds.Items[_GlobalContext.Visuelembase.E.apr].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((PlotVector)(position)).Y)));
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((PlotVector)(position)).X)));
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((PlotVector)(position)).Y)));
             // Alignment 2 makes the position the right edge, with the box stretched left to the
             // draw rectangle's left edge.
             if ((2 == horizontalAlign)) {
-                bounds.Items[_GlobalContext.Visuelembase.E.apt].X = bounds.Items[_GlobalContext.Visuelembase.E.apr].X;
-                bounds.Items[_GlobalContext.Visuelembase.E.apr].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.RectLeft);
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].X = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X;
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.RectLeft);
             }
             else {
-                bounds.Items[_GlobalContext.Visuelembase.E.apt].X = ((short)((bounds.Items[_GlobalContext.Visuelembase.E.apr].X + (textLength * fontHeight))));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].X = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X + (textLength * fontHeight))));
             }
-            bounds.Items[_GlobalContext.Visuelembase.E.apt].Y = ((short)((bounds.Items[_GlobalContext.Visuelembase.E.apr].Y + ((2 * fontHeight) 
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + ((2 * fontHeight) 
                             * lineCount))));
             // Alignment 1 moves the box left by the estimated width, so the position becomes its
             // right edge.
             if ((1 == horizontalAlign)) {
-                bounds.Items[_GlobalContext.Visuelembase.E.apr].X = ((short)((bounds.Items[_GlobalContext.Visuelembase.E.apr].X - (textLength * fontHeight))));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X - (textLength * fontHeight))));
             }
             // Vertical alignment 4 lifts the box by one line height, so the position becomes its
             // bottom for single-line text.
             if ((4 == verticalAlign)) {
-                bounds.Items[_GlobalContext.Visuelembase.E.apr].Y = ((short)((bounds.Items[_GlobalContext.Visuelembase.E.apr].Y - (2 * fontHeight))));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y - (2 * fontHeight))));
             }
-            bounds.Items[_GlobalContext.Visuelembase.E.aps].X = bounds.Items[_GlobalContext.Visuelembase.E.apt].X;
-            bounds.Items[_GlobalContext.Visuelembase.E.aps].Y = bounds.Items[_GlobalContext.Visuelembase.E.apr].Y;
-            bounds.Items[_GlobalContext.Visuelembase.E.apu].X = bounds.Items[_GlobalContext.Visuelembase.E.apr].X;
-            bounds.Items[_GlobalContext.Visuelembase.E.apu].Y = bounds.Items[_GlobalContext.Visuelembase.E.apt].Y;
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopRight].X = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].X;
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X;
+            bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y;
             fontSettings.FaceName.__MOVE(font.GetName(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))));
             fontSettings.Height = fontHeight;
             // Color and style are masked to 32 bits before they reach the font settings.
@@ -297,9 +297,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // The box is rotated by 90 about a point half its height in from the top-left corner,
             // and vertical alignment is forced to 8 once the rotation flag is set.
             if (rotate) {
-                size = ((short)((bounds.Items[_GlobalContext.Visuelembase.E.apu].Y - bounds.Items[_GlobalContext.Visuelembase.E.apr].Y)));
-                center.X = ((short)((bounds.Items[_GlobalContext.Visuelembase.E.apr].X + (size / 2))));
-                center.Y = ((short)((bounds.Items[_GlobalContext.Visuelembase.E.apr].Y + (size / 2))));
+                size = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y)));
+                center.X = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X + (size / 2))));
+                center.Y = ((short)((bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + (size / 2))));
                 _GlobalContext.Visuelembase.Cn(bounds, 90, center, GlobalContext);
                 rotationFlag = (_GlobalContext.Visuelembase.E.biy & 4294967295L);
                 verticalAlign = ((short)(8));
@@ -371,14 +371,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 radius = radiusPoint.X;
                 // The four corners of the bounding square are offset by the radius in short
                 // arithmetic; a large center plus radius wraps around.
-                bounds.Items[_GlobalContext.Visuelembase.E.apr].X = ((short)((center.X - radius)));
-                bounds.Items[_GlobalContext.Visuelembase.E.apr].Y = ((short)((center.Y - radius)));
-                bounds.Items[_GlobalContext.Visuelembase.E.aps].X = ((short)((center.X + radius)));
-                bounds.Items[_GlobalContext.Visuelembase.E.aps].Y = ((short)((center.Y - radius)));
-                bounds.Items[_GlobalContext.Visuelembase.E.apt].X = ((short)((center.X + radius)));
-                bounds.Items[_GlobalContext.Visuelembase.E.apt].Y = ((short)((center.Y + radius)));
-                bounds.Items[_GlobalContext.Visuelembase.E.apu].X = ((short)((center.X - radius)));
-                bounds.Items[_GlobalContext.Visuelembase.E.apu].Y = ((short)((center.Y + radius)));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X = ((short)((center.X - radius)));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((center.Y - radius)));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopRight].X = ((short)((center.X + radius)));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y = ((short)((center.Y - radius)));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].X = ((short)((center.X + radius)));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = ((short)((center.Y + radius)));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = ((short)((center.X - radius)));
+                bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = ((short)((center.Y + radius)));
                 colors.SecondaryColor = ((uint)(color));
                 colors.PrimaryColor = colors.SecondaryColor;
                 look.ValueB = ((uint)(lineStyle));

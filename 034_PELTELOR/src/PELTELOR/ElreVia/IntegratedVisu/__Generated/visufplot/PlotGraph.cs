@@ -1150,21 +1150,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     captionFlags = (long)(long)((long)f.Visuelembase.E.btf & 4294967295L);
                     if ((int)CaptionAlignment == 0)
                     {
-                        captionFlags = (long)(captionFlags | (long)f.Visuelembase.E.xy) & (long)4294967295;
+                        captionFlags = (long)(captionFlags | (long)f.Visuelembase.Constants2.Mask8192) & (long)4294967295;
                     }
                     else if ((int)CaptionAlignment == 1)
                     {
-                        captionFlags = (long)(captionFlags | (long)f.Visuelembase.E.xx) & (long)4294967295;
+                        captionFlags = (long)(captionFlags | (long)f.Visuelembase.Constants2.Mask4096) & (long)4294967295;
                     }
                     else if ((int)CaptionAlignment == 2)
                     {
-                        captionFlags = (long)(captionFlags | (long)f.Visuelembase.E.xz | (long)f.Visuelembase.E.yb | (long)f.Visuelembase.E.baz | (long)f.Visuelembase.E.bbc) & (long)4294967295;
+                        captionFlags = (long)(captionFlags | (long)f.Visuelembase.Constants2.NoneLong | (long)f.Visuelembase.Constants2.TwoLong | (long)f.Visuelembase.E.baz | (long)f.Visuelembase.E.bbc) & (long)4294967295;
                     }
                     // A CaptionNumber of -1 means no caption id is passed.
                     if ((int)CaptionNumber != -1)
                     {
                         captionId = (long)(long)((long)__Predefined.__ConversionFunctions.DINT_TO_DWORD(CaptionNumber)) & (long)4294967295;
-                        captionFlags = (long)(captionFlags | (long)f.Visuelembase.E.yc) & (long)4294967295;
+                        captionFlags = (long)(captionFlags | (long)f.Visuelembase.Constants2.FourLong) & (long)4294967295;
                     }
                     captionRect = (cmpvisuhandler.VisuRectangle)ClipArea.__getDeepCopy(GlobalContext);
                     // The caption rectangle is one pixel larger than ClipArea on the right and

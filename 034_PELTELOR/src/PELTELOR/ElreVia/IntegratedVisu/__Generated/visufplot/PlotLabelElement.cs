@@ -171,10 +171,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     // Corner indices into Frame.Items are read once per paint; Frame is a deep
                     // copy of Element only when FillMode is not zero, otherwise it stays the empty
                     // ChildSlots created above, which the border branches below never reach.
-                    int TopLeft = (int)Context.Visuelembase.E.apr;
-                    int TopRight = (int)Context.Visuelembase.E.aps;
-                    int BottomRight = (int)Context.Visuelembase.E.apt;
-                    int BottomLeft = (int)Context.Visuelembase.E.apu;
+                    int TopLeft = (int)Context.Visuelembase.Constants2.CornerTopLeft;
+                    int TopRight = (int)Context.Visuelembase.Constants2.CornerTopRight;
+                    int BottomRight = (int)Context.Visuelembase.Constants2.CornerBottomRight;
+                    int BottomLeft = (int)Context.Visuelembase.Constants2.CornerBottomLeft;
 
                     // Mode 4 draws top and left edges in HighColor and bottom and right in
                     // LowColor; mode 3 swaps them. Each pass moves one pixel inward, so with
@@ -284,15 +284,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
                         if (this.Alignment == 0)
                         {
-                            TextFlags = (TextFlags | Context.Visuelembase.E.xy) & 0xffffffff;
+                            TextFlags = (TextFlags | Context.Visuelembase.Constants2.Mask8192) & 0xffffffff;
                         }
                         else if (this.Alignment == 1)
                         {
-                            TextFlags = (TextFlags | Context.Visuelembase.E.xx) & 0xffffffff;
+                            TextFlags = (TextFlags | Context.Visuelembase.Constants2.Mask4096) & 0xffffffff;
                         }
                         else if (this.Alignment == 2)
                         {
-                            TextFlags = (TextFlags | Context.Visuelembase.E.xz | Context.Visuelembase.E.yb | Context.Visuelembase.E.baz | Context.Visuelembase.E.bbc) & 0xffffffff;
+                            TextFlags = (TextFlags | Context.Visuelembase.Constants2.NoneLong | Context.Visuelembase.Constants2.TwoLong | Context.Visuelembase.E.baz | Context.Visuelembase.E.bbc) & 0xffffffff;
                         }
 
                         // A SecondaryIndex of -1 means no text colour override; any other value
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                         if (this.SecondaryIndex != -1)
                         {
                             HighColor = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(this.SecondaryIndex) & 0xffffffff;
-                            TextFlags = (TextFlags | Context.Visuelembase.E.yc) & 0xffffffff;
+                            TextFlags = (TextFlags | Context.Visuelembase.Constants2.FourLong) & 0xffffffff;
                         }
 
                         // The text rectangle is a copy so the one-pixel growth of the bottom-right

@@ -104,10 +104,10 @@ public class PlotController
 		element = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)element.__getDeepCopy(GlobalContext);
 		IVisuPaintContext result = (IVisuPaintContext)null;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-		rectangle.TopLeft.X = element.Items[(int)__context.Visuelembase.E.apr].X;
-		rectangle.TopLeft.Y = element.Items[(int)__context.Visuelembase.E.apr].Y;
-		rectangle.BottomRight.X = element.Items[(int)__context.Visuelembase.E.apt].X;
-		rectangle.BottomRight.Y = element.Items[(int)__context.Visuelembase.E.apt].Y;
+		rectangle.TopLeft.X = element.Items[(int)__context.Visuelembase.Constants2.CornerTopLeft].X;
+		rectangle.TopLeft.Y = element.Items[(int)__context.Visuelembase.Constants2.CornerTopLeft].Y;
+		rectangle.BottomRight.X = element.Items[(int)__context.Visuelembase.Constants2.CornerBottomRight].X;
+		rectangle.BottomRight.Y = element.Items[(int)__context.Visuelembase.Constants2.CornerBottomRight].Y;
 		// The rectangle's top-left coordinates go into the first two BeginDrawing arguments, and
 		// the last two come from tut and tuu applied to the whole rectangle.
 		result = this.BeginDrawing(rectangle.TopLeft.X, rectangle.TopLeft.Y, __context.Visufplot.tut(rectangle, GlobalContext), __context.Visufplot.tuu(rectangle, GlobalContext), GlobalContext);

@@ -600,13 +600,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           titleFlags = ((long)((globals.Visuelembase.E.btf & 4294967295)));
           // lnh chooses the title alignment: 0, 1 or 2. Other values keep only the base flag btf.
           if ((this.lnh == 0)) {
-            titleFlags = ((long)(((titleFlags | globals.Visuelembase.E.xy) & 4294967295)));
+            titleFlags = ((long)(((titleFlags | globals.Visuelembase.Constants2.Mask8192) & 4294967295)));
           }
           else if ((this.lnh == 1)) {
-            titleFlags = ((long)(((titleFlags | globals.Visuelembase.E.xx) & 4294967295)));
+            titleFlags = ((long)(((titleFlags | globals.Visuelembase.Constants2.Mask4096) & 4294967295)));
           }
           else if ((this.lnh == 2)) {
-            titleFlags = ((long)((((((titleFlags | globals.Visuelembase.E.xz) | globals.Visuelembase.E.yb) 
+            titleFlags = ((long)((((((titleFlags | globals.Visuelembase.Constants2.NoneLong) | globals.Visuelembase.Constants2.TwoLong) 
                           | globals.Visuelembase.E.baz) | globals.Visuelembase.E.bbc) & 4294967295)));
           }
           else {
@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           // given.
           if ((this.xvo != -1)) {
             titleColor = ((long)((__ConversionFunctions.DINT_TO_DWORD(this.xvo) & 4294967295)));
-            titleFlags = ((long)(((titleFlags | globals.Visuelembase.E.yc) & 4294967295)));
+            titleFlags = ((long)(((titleFlags | globals.Visuelembase.Constants2.FourLong) & 4294967295)));
           }
           titleRect = ((VisuRectangle)(this.ydx.__getDeepCopy(GlobalContext)));
           // The title rectangle grows by one pixel at the bottom right before drawing.

@@ -816,7 +816,7 @@ public override bool Activate(
 			globalContext.Visuelembase.Cq(enlarge.TopLeft, enlarge.BottomRight, rearea, GlobalContext);
 			
 			// compute area to repaint in window coordinates:
-			uiFlags = globalContext.Visuelembase.E.xx & 0xFFFFFFFF;
+			uiFlags = globalContext.Visuelembase.Constants2.Mask4096 & 0xFFFFFFFF;
 			uiFlags = (uiFlags |globalContext.Visuelembase.E.bba |globalContext.Visuelembase.E.bbd)& 0xFFFFFFFF;
 			
 			// This asks the host to draw the native window of class "BrowserControl" over the
