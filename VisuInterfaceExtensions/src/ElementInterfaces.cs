@@ -42,7 +42,11 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     public interface IDrawContext2 { }
     public interface IDrawContext3 { }
     public interface IDrawContext4 { }
-    public interface IDrawContext5 { }
+    public interface IDrawContext5
+    {
+        /// <summary>A circle around (centerX, centerY); the plot's markers are drawn with it.</summary>
+        void DrawCircle(short centerX, short centerY, short radius, long color, short lineWidth, short lineStyle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IFCursor { }
     public interface IFont { }
     public interface IPen { }

@@ -1,0 +1,593 @@
+using System;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.elementcollections;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.standard;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+
+
+	public class VisuController
+	{
+		public bool IsFirstRun;
+		public short StateIndex;
+		public short CycleCounter;
+		public long StartTick;
+		public bool IsStopped;
+		public TextValue InitGateState;
+		public short ClientId;
+		public ClientData2 ActiveClient;
+		public short VisuIndex;
+		public ElementCommand CurrentVisu;
+		public bool HasEvent;
+		public bool HasPendingEvent;
+		public VisuCycleContext CyclicState;
+		public __IecString ErrorText;
+		public bool IsBatchMode;
+		public bool WasVisuReady;
+		public long LastCallTick;
+		public bool PendingFlag;
+		public bool HasRun;
+		public bool FlagH;
+		public bool FlagI;
+		
+		public VisuController(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			IsFirstRun = true;
+			StateIndex = 0;
+			CycleCounter = 0;
+			StartTick = 0;
+			IsStopped = false;
+			InitGateState = new TextValue(GlobalContext);
+			ClientId = 0;
+			ActiveClient = null;
+			VisuIndex = 0;
+			CurrentVisu = null;
+			HasEvent = false;
+			HasPendingEvent = false;
+			CyclicState = new VisuCycleContext(GlobalContext);
+			ErrorText = new __IecString();
+			IsBatchMode = false;
+			WasVisuReady = false;
+			LastCallTick = 0;
+			PendingFlag = false;
+			HasRun = false;
+			FlagH = false;
+			FlagI = false;
+			
+		}
+		
+		public void Execute(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			// Must run before the IsFirstRun check. When the restart signal is seen it sets
+			// IsFirstRun again, and this same cycle then reloads the settings and restarts the
+			// visu.
+			UpdateFirstRun(GlobalContext);
+			if (IsFirstRun)
+			{
+				__globalContext.Visuelembase.Ear.gun.__MOVE(__globalContext.Visuelembase.Ct.bz.GetStringValue(__globalContext.Visuelembase.Dri.dwm.GetString(), __globalContext.Visuelembase.Dri.dxb.GetString(), GlobalContext));
+				__globalContext.Visuelembase.Ear.guo.__MOVE(__globalContext.Visuelembase.Ear.gun);
+				__globalContext.Stringutils.gup(__globalContext.Visuelembase.Ear.guo.value, GlobalContext);
+				__globalContext.Visuelembase.Ear.eaq = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dxi.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gut.OnCycle(GlobalContext);
+				__globalContext.Visuelembase.Ear.gxo = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.VariableNames.PaintDeactiveElementsGrayedOutKey.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gxp = __globalContext.Visuelembase.Ct.bz.GetDintValue(__globalContext.Visuelembase.Dri.dwt.GetString(), 0, GlobalContext);
+				__globalContext.Visuelembase.Ear.gxq = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwu.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gwy = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwv.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Ct.aqf.GetDINT(__globalContext.Visuelembase.Gcs.gha.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.Ear.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Ct.aqf.GetDINT(__globalContext.Visuelembase.Gcs.ghb.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.Gxw.gxv.alb(GlobalContext);
+				// Cleared before StartVisu, so the settings are read only once per start. This
+				// holds even when StartVisu sets IsStopped because no settings are available.
+				IsFirstRun = false;
+				StartVisu(GlobalContext);
+				// The first-run branch starts the gap measurement here, so the time spent on
+				// initialisation is not counted as a long gap.
+				LastCallTick = System.Environment.TickCount;
+				OnStartComplete(GlobalContext);
+			}
+			else
+			{
+				// The limit is half of Ear.grp, converted to TIME. This branch only logs a warning
+				// and never stops the cycle. LastCallTick is refreshed below on both branches, so
+				// each delta is measured from the previous call.
+				if (System.Environment.TickCount - LastCallTick > __ConversionFunctions.DWORD_TO_TIME(__globalContext.Visuelembase.Ear.grp / 2))
+				{
+					__globalContext.Visuelembase.Gd(new __IecString(57 , "VISU_PRG: Unexpected long time since last called. Delta: "), __ConversionFunctions.TIME_TO_STRING(System.Environment.TickCount - LastCallTick), new __IecString(30 , " Download or application stop?"), __globalContext.Cmplog.Evw.evy, GlobalContext);
+				}
+				LastCallTick = System.Environment.TickCount;
+			}
+			if (!IsStopped)
+			{
+				// Gets true while the ready flag still equals its value at start-up, WasVisuReady.
+				__globalContext.Visuelembase.ets(WasVisuReady == __globalContext.Visuelembase.Ct.zm, GlobalContext);
+				if (IsBatchMode)
+				{
+					CycleClients(GlobalContext);
+				}
+				else
+				{
+					__globalContext.Visuelembase.Ear.grs.alb(GlobalContext);
+					BoolWrapper __tempvar0 = new BoolWrapper(false);
+					InitGateState.gtd(__tempvar0, GlobalContext);
+					// InitGateState reports through the wrapper whether the visu must stop. Once
+					// set, IsStopped skips all later client work until something outside this
+					// method clears it.
+					IsStopped = (bool)__tempvar0.value;
+					ProcessHandlers(GlobalContext);
+					// Re-checked because ProcessHandlers can reach DrainEvents, which switches to
+					// batch mode part-way through this cycle. In that case the normal
+					// post-processing is skipped.
+					if (!IsBatchMode)
+					{
+						ApplyDownloadSettings(GlobalContext);
+						PostProcess(GlobalContext);
+						TickCycle(GlobalContext);
+						CyclicState.CyclicCall(GlobalContext);
+					}
+				}
+			}
+			// Set on every call, including stopped cycles. HasRunBefore reports it.
+			HasRun = true;
+		}
+		
+		/// <summary>
+		/// Returns true for any listed input source and false for everything else, including
+		/// unknown sources.
+		/// </summary>
+		public virtual bool IsInputEvent(VisuEvent message, IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			bool __retval = default(bool);
+			if (message.Source == __globalContext.Cmpvisuhandler.EventKind.akg || message.Source == __globalContext.Cmpvisuhandler.EventKind.akh)
+			{
+				__retval = true;
+				return __retval;
+			}
+			else
+				if (message.Source == __globalContext.Cmpvisuhandler.EventKind.akm || message.Source == __globalContext.Cmpvisuhandler.EventKind.akm)
+			{
+				__retval = true;
+				return __retval;
+			}
+			else
+				if (message.Source == __globalContext.Cmpvisuhandler.EventKind.bks || message.Source == __globalContext.Cmpvisuhandler.EventKind.bkt || message.Source == __globalContext.Cmpvisuhandler.EventKind.bku)
+			{
+				__retval = true;
+				return __retval;
+			}
+			else
+				if (message.Source == __globalContext.Cmpvisuhandler.EventKind.bno || message.Source == __globalContext.Cmpvisuhandler.EventKind.bkt || message.Source == __globalContext.Cmpvisuhandler.EventKind.bnp)
+			{
+				__retval = true;
+				return __retval;
+			}
+			return __retval;
+		}
+		public virtual void PostProcess(IGlobalContext GlobalContext)
+		{
+		}
+		public virtual void OnRestart(IGlobalContext GlobalContext)
+		{
+		}
+		public virtual bool SetPending(bool value, IGlobalContext GlobalContext)
+		{
+			bool __retval = default(bool);
+			PendingFlag = value;
+			return __retval;
+		}
+		
+		public virtual bool GetPending(IGlobalContext GlobalContext)
+		{
+			bool __retval = default(bool);
+			bool static_db = default(bool);
+			static_db = PendingFlag;
+			__retval = static_db;
+			return __retval;
+		}
+		
+		public virtual void OnSuspend(IGlobalContext GlobalContext)
+		{
+		}
+		public virtual void OnResume(IGlobalContext GlobalContext)
+		{
+		}
+		/// <summary>
+		/// Switches to batch mode first, then releases every queued event without dispatching it.
+		/// From the next cycle on, Execute uses CycleClients.
+		/// </summary>
+		public virtual void DrainEvents(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			ClientCursor cursor = new ClientCursor(GlobalContext);
+			IsBatchMode = true;
+			// The loop ends only when the cursor reports no pending event. ReleaseCurrent must
+			// advance the queue, or this never terminates.
+			while (cursor.ProcessPending(GlobalContext))
+			{
+				__globalContext.Visuelembase.Ear.gut.ReleaseCurrent(GlobalContext);
+			}
+		}
+		
+		public virtual void InitializeVisu(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			ElementBatchInitializer elementInitializer = new ElementBatchInitializer(GlobalContext);
+			DialogBatchInitializer dialogInitializer = new DialogBatchInitializer(GlobalContext);
+			ElementCommand dialogHost = null;
+			IDialogManager dialogManager = null;
+			__globalContext.Visuelembase.Ct.aab.buw(elementInitializer, GlobalContext);
+			dialogHost = ((IVisuManager)__globalContext.Visuelembase.Ct.aab).GetDialogHost(GlobalContext);
+			dialogHost.Initialize(GlobalContext);
+			// The dialog host must implement IDialogManager. If it does not, the cast gives null
+			// and the next call fails.
+			dialogManager = (object)dialogHost as IDialogManager;
+			dialogManager.RegisterDialogNotifier(dialogInitializer, GlobalContext);
+		}
+		
+		/// <summary>
+		/// Only events whose Source is aog count. The aoh flag marks the cyclic context, and aoi
+		/// calls OnSuspend. The return value is always false.
+		/// </summary>
+		public virtual bool HandleEvent(VisuEvent command, IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			bool __retval = default(bool);
+			if ((object)command != __globalContext.Visuelembase.Constants2.NullObject && command.Source == __globalContext.Cmpvisuhandler.EventKind.aog)
+			{
+				HasEvent = true;
+				if (command.Flags == __globalContext.Cmpvisuhandler.EventKind.aoh)
+				{
+					CyclicState.IsFlagged = true;
+				}
+				else
+					if (command.Flags == __globalContext.Cmpvisuhandler.EventKind.aoi)
+				{
+					OnSuspend(GlobalContext);
+				}
+			}
+			return __retval;
+		}
+		
+		/// <summary>
+		/// Draws the exception notice for one client. This happens only when its paint buffer
+		/// reports it needs a paint; otherwise the call does nothing.
+		/// </summary>
+		public virtual void RenderClient(ClientData2 client, IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			ChildSlots area = new ChildSlots(GlobalContext);
+			FilledColorScheme colors = new FilledColorScheme(GlobalContext);
+			FontSettings font = new FontSettings(GlobalContext);
+			ElementLook look = new ElementLook(GlobalContext);
+			char[] message;
+			char[] messageName;
+			ZoomableElement zoomable = new ZoomableElement(GlobalContext);
+			bool isReady = __globalContext.Visuelembase.Ct.zm;
+			if (client.PaintBuffer.p(GlobalContext))
+			{
+				client.PaintBuffer.Reset(GlobalContext);
+				client.GlobalData.bx.SetClientData(client, GlobalContext);
+				client.GlobalData.bx.Addinfinite(GlobalContext);
+				client.GlobalData.ahg.ss(zoomable, GlobalContext);
+				client.PaintBuffer.pi(client.GlobalData.bx, GlobalContext);
+				__globalContext.Visuelembase.Cq(client.PrimaryStore.TopLeft, client.PrimaryStore.BottomRight, area, GlobalContext);
+				colors.SecondaryColor = 4290822336;
+				colors.PrimaryColor = 4290822336;
+				font.Color = 4290777104;
+				font.FaceName.__MOVE(__GlobalContext.FontArial);
+				font.Height = 20;
+				font.Style = 2;
+				client.GlobalData.ahg.qj(area, 0, look, colors, true, client, client.PaintBuffer, GlobalContext);
+				messageName = __IecString.__toCharArray("VisuExceptionMsg");
+				message = __globalContext.Visuelembase.fsa(__globalContext.Visuelembase.Ct.zp.value, messageName, GlobalContext);
+				// If no localised text named VisuExceptionMsg is found, meaning a length of 0 or
+				// less, the built-in English text is used. The ready flag passed to rz is then
+				// false for this client.
+				if (!(__globalContext.Visuelembase.Bs(message, GlobalContext) > 0))
+				{
+					message = __IecString.__toCharArray("An exception happened while executing the visualization!\r\n\r\nIf you want to debug the reason of this crash, activate the online-command\r\n'Stop execution on handled exceptions' within your programming system.\r\n\r\nPlease press a key or touch/mouse to try to restart the visualization.");
+					isReady = false;
+				}
+				client.GlobalData.ahg.rz(area, font, message, isReady, 5, true, client, client.PaintBuffer, GlobalContext);
+				client.PaintBuffer.t(GlobalContext);
+				// The value of ahn picks which output path flushes the buffer. Any value other
+				// than 4 or 8 flushes nothing here.
+				if (client.GlobalData.ahn == 4)
+				{
+					client.GlobalData.exv.eyd(GlobalContext);
+				}
+				else
+					if (client.GlobalData.ahn == 8)
+				{
+					client.GlobalData.fiv.eyd(GlobalContext);
+				}
+				client.GlobalData.bx.Reset(GlobalContext);
+			}
+		}
+		
+		public virtual bool HasRunBefore(IGlobalContext GlobalContext)
+		{
+			bool __retval = default(bool);
+			bool static_db = default(bool);
+			static_db = HasRun;
+			__retval = static_db;
+			return __retval;
+		}
+		
+		/// <summary>
+		/// Handles at most one queued event per call. With no event pending, it runs the regular
+		/// update of the first client instead. The return value is always false.
+		/// </summary>
+		public virtual bool ProcessNextClient(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			bool __retval = default(bool);
+			ClientCursor cursor = new ClientCursor(GlobalContext);
+			VisuGenerated.IVisualisationIEC currentVisu = null;
+			VisuElement3 element = new VisuElement3(GlobalContext);
+			((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
+			ActiveClient = (ClientData2)(object)((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+			if (cursor.ProcessPending(GlobalContext))
+			{
+				if (__globalContext.Visuelembase.hae(cursor.ClientHandle, GlobalContext))
+				{
+					if (!((object)cursor.Client == __globalContext.Visuelembase.Constants2.NullObject))
+					{
+						DispatchEvent(cursor.ClientHandle, cursor.Current, cursor.Client, null, null, GlobalContext);
+					}
+				}
+				// The event is released even when hae rejects the handle or the client is missing.
+				// Otherwise a bad event would block the queue.
+				__globalContext.Visuelembase.Ear.gut.ReleaseCurrent(GlobalContext);
+			}
+			else
+			{
+				currentVisu = ((IVisuManager)__globalContext.Visuelembase.Ct.aab).GetCurrentVisu(ActiveClient, GlobalContext);
+				__globalContext.Visuelembase.hdo(currentVisu, ActiveClient, null, __globalContext.Visuelembase.hsj(ActiveClient, GlobalContext), false, element, GlobalContext);
+			}
+			return __retval;
+		}
+		
+		public virtual void ProcessHandlers(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			bool skipClients = false;
+			if (!skipClients)
+			{
+				ProcessNextClient(GlobalContext);
+			}
+			if (!((object)__globalContext.Visuelembase.Ct.chl == __globalContext.Visuelembase.Constants2.NullObject))
+			{
+				__globalContext.Visuelembase.Ct.chl.chw(GlobalContext);
+			}
+		}
+		
+		/// <summary>
+		/// Without settings (bz is the sentinel) the visu is marked stopped, and no later cycle
+		/// tries again unless a restart occurs. The steps in the else branch run in order: the
+		/// ready flags and the manager are set before InitializeVisu, which uses Ct.aab.
+		/// </summary>
+		public virtual void StartVisu(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			if ((object)__globalContext.Visuelembase.Ct.bz == __globalContext.Visuelembase.Constants2.NullObject)
+			{
+				IsStopped = true;
+				__globalContext.Visuelembase.Gb(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.Evw.ewa, GlobalContext);
+			}
+			else
+			{
+				__globalContext.Visuelembase.Ct.zn = 2;
+				__globalContext.Visuelembase.Ct.zm = true;
+				__globalContext.Visuelembase.Ct.zq = __globalContext.Visuelembase.Ct.zr.value;
+				__globalContext.Visuelembase.Huv.Initialize(GlobalContext);
+				__globalContext.Visuelembase.Ct.aab = __globalContext.Visuelembase.Ct.aaa;
+				__globalContext.Visuelembase.Ct.aqj.Initialize(__globalContext.Visuelembase.Ear.grq, GlobalContext);
+				// This holds the ready flag as it was at start-up. Execute compares the live flag
+				// against it every cycle.
+				WasVisuReady = __globalContext.Visuelembase.Ct.zm;
+				InitializeVisu(GlobalContext);
+				__globalContext.Visuelembase.Ear.ipp.ipn(GlobalContext);
+				__globalContext.Visuelembase.ipv(GlobalContext);
+				__globalContext.Visuelembase.Ct.aad.drl(GlobalContext);
+				__globalContext.Visuelembase.Ear.grs.Initialize(GlobalContext);
+				ErrorText.__MOVE(__globalContext.Visuelembase.Ct.bz.GetStringValue(__globalContext.Visuelembase.Dri.dwp.GetString(), __globalContext.Visuelembase.Dri.dxe.GetString(), GlobalContext));
+				// The configured text replaces Ct.ahj and Ct.dma only when it is not empty. An
+				// empty setting keeps the values already there.
+				if (!__globalContext.Stringutils.eap(ErrorText.value, GlobalContext))
+				{
+					__globalContext.Visuelembase.Ct.ahj.__MOVE(ErrorText);
+					__globalContext.Visuelembase.Ct.dma.__MOVE(__globalContext.Visuelembase.Ct.ahj);
+				}
+				OnResume(GlobalContext);
+			}
+			return;
+		}
+		
+		public virtual bool CheckVisuReady(IGlobalContext GlobalContext)
+		{
+			bool __retval = default(bool);
+			VisuElement3 element = new VisuElement3(GlobalContext);
+			return __retval;
+		}
+		
+		/// <summary>
+		/// Batch mode draws the restart notice on every connected client. The first input event,
+		/// such as a key, mouse or touch, leaves batch mode and returns at once. Clients not yet
+		/// visited are not redrawn this cycle.
+		/// </summary>
+		public virtual void CycleClients(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			ClientCursor cursor = new ClientCursor(GlobalContext);
+			((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
+			ActiveClient = (ClientData2)(object)((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+			// GetNextClient returns the sentinel E.yd when the iteration is done. BeginIteration
+			// must come first to restart from the first client.
+			while (!((object)ActiveClient == __globalContext.Visuelembase.Constants2.NullObject))
+			{
+				if (cursor.ProcessPending(GlobalContext))
+				{
+					VisuEvent pendingEvent = cursor.Current;
+					bool isInput = IsInputEvent(pendingEvent, GlobalContext);
+					if (isInput == true)
+					{
+						OnVisuExit(GlobalContext);
+						IsBatchMode = false;
+						// The input event is released before returning, so normal mode does not
+						// handle it a second time.
+						__globalContext.Visuelembase.Ear.gut.ReleaseCurrent(GlobalContext);
+						return;
+					}
+					ClientData2 eventClient = cursor.Client;
+					RenderClient(eventClient, GlobalContext);
+					// Any non-input pending event is consumed here. Its client is drawn, then the
+					// event is released so the queue advances.
+					__globalContext.Visuelembase.Ear.gut.ReleaseCurrent(GlobalContext);
+				}
+				ClientData2 currentClient = ActiveClient;
+				RenderClient(currentClient, GlobalContext);
+				ActiveClient = (ClientData2)(object)((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+			}
+			CyclicState.CyclicCall(GlobalContext);
+		}
+		
+		public virtual void UpdateFirstRun(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			if (IsFirstRun)
+			{
+				__globalContext.Visuelembase.Ear.grs.gsa(false, GlobalContext);
+			}
+			else
+			{
+				if (__globalContext.Visuelembase.Ear.grs.gsb(GlobalContext))
+				{
+					IsFirstRun = true;
+					OnRestart(GlobalContext);
+					__globalContext.Visuelembase.Ear.grs.gsa(false, GlobalContext);
+				}
+			}
+		}
+		
+		public virtual void OnVisuExit(IGlobalContext GlobalContext)
+		{
+		}
+		public virtual void OnStartComplete(IGlobalContext GlobalContext)
+		{
+		}
+		public virtual bool IsAlive(IGlobalContext GlobalContext)
+		{
+			bool __retval = default(bool);
+			return __retval;
+		}
+		
+		/// <summary>
+		/// The redraw flag returned by iqk is applied at the end. It is skipped only when hdo runs
+		/// while in batch mode, because that path returns early. Removing the watcher happens only
+		/// when both watcher and list are given.
+		/// </summary>
+		public virtual void DispatchEvent(short clientId, VisuEvent command, ClientData2 client, IElementCollectionProvider watcher, IElementStack watcherList, IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			bool redrawRequested = false;
+			VisuGenerated.IVisualisationIEC currentVisu = null;
+			VisuElement3 element = new VisuElement3(GlobalContext);
+			client.GlobalData.bx.SetClientData(client, GlobalContext);
+			VisuEvent commandArg = command;
+			BoolWrapper redrawRequestedArg = new BoolWrapper(redrawRequested);
+			ClientData2 clientArg = client;
+			__globalContext.Visuelembase.iqk(commandArg, redrawRequestedArg, clientArg, GlobalContext);
+			redrawRequested = (bool)redrawRequestedArg.value;
+			currentVisu = ((IVisuManager)__globalContext.Visuelembase.Ct.aab).GetCurrentVisu(client, GlobalContext);
+			if (!((object)currentVisu == __globalContext.Visuelembase.Constants2.NullObject))
+			{
+				if (__globalContext.Visuelembase.iqy(currentVisu, client, command, GlobalContext))
+				{
+					HasEvent = true;
+					if ((object)watcherList != __globalContext.Visuelembase.Constants2.NullObject && (object)watcher != __globalContext.Visuelembase.Constants2.NullObject)
+					{
+						watcherList.RemoveElement(watcher, GlobalContext);
+					}
+				}
+				else
+				{
+					if (__globalContext.Visuelembase.gwr(client.Flags, 4, GlobalContext))
+					{
+						if (command.Source == __globalContext.Cmpvisuhandler.EventKind.akr)
+						{
+							__globalContext.Visuelembase.hqw(client, command, GlobalContext);
+						}
+						if ((object)watcherList != __globalContext.Visuelembase.Constants2.NullObject && (object)watcher != __globalContext.Visuelembase.Constants2.NullObject)
+						{
+							watcherList.RemoveElement(watcher, GlobalContext);
+						}
+					}
+					else
+					{
+						element.Elements = watcherList;
+						element.State = watcher;
+						__globalContext.Visuelembase.hdo(currentVisu, client, command, __globalContext.Visuelembase.hsj(client, GlobalContext), redrawRequested, element, GlobalContext);
+						if (IsBatchMode)
+						{
+							return;
+						}
+					}
+				}
+			}
+			else
+			{
+				// The sentinel visu for this client is logged with the client id, and the event is
+				// then dropped.
+				__globalContext.Visuelembase.Gc(new __IecString(41 , "Try to access an invalid visu by client: "), __ConversionFunctions.INT_TO_STRING(clientId), __globalContext.Cmplog.Evw.evz, GlobalContext);
+			}
+			if (redrawRequested)
+			{
+				client.GlobalData.ahg.ru(GlobalContext);
+			}
+		}
+		
+		public virtual void TickCycle(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			// The counter runs from 1 up to Ear.gro. The pending state is reported once each time
+			// it reaches gro. For example, with gro 10 it is reported on cycles 10, 20 and so on.
+			// If gro is 0 or less it is never reached before the short counter wraps.
+			CycleCounter = (short)(CycleCounter + 1);
+			if (CycleCounter == __globalContext.Visuelembase.Ear.gro)
+			{
+				CycleCounter = 0;
+				__globalContext.Visuelembase.iqz(GetPending(GlobalContext), GlobalContext);
+			}
+		}
+		
+		public virtual void OnIdle(IGlobalContext GlobalContext)
+		{
+		}
+		public virtual void ApplyDownloadSettings(IGlobalContext GlobalContext)
+		{
+			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
+			// The default is taken from Dri.dxc. After handling, the request is always cleared
+			// through ipj(false), so it is applied once per request.
+			if (__globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwn.GetString(), __globalContext.Visuelembase.Dri.dxc, GlobalContext))
+			{
+				if (__globalContext.Visuelembase.Ct.aaa.ipf(GlobalContext))
+				{
+					__globalContext.Visuelembase.Ct.bdy = __globalContext.Visuelembase.Ct.aaa.ipk(GlobalContext).GetString();
+					__globalContext.Visuelembase.Ct.bdz.__MOVE(__globalContext.Visuelembase.Ct.aaa.iow(GlobalContext));
+				}
+				else
+				{
+					((IVisuManager)__globalContext.Visuelembase.Ct.aab).SetMainVisuByMask(31, new __IecString(__globalContext.Visuelembase.Ct.bdy), GlobalContext);
+				}
+				__globalContext.Visuelembase.Ct.aaa.ipj(false, GlobalContext);
+			}
+		}
+	}
+}
