@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         if (((DynamicTexts)(dynamicTexts)).Text.getCharacter(0).Equals(__globalcontext.Visuelembase.Fnl.fnp)) {
                             char[] dest = keyBuffer.value;
                             char[] src = ((DynamicTexts)(dynamicTexts)).Text.value;
-                            i1 = __globalcontext.Stringutils.etw(((DynamicTexts)(dynamicTexts)).Text.value, GlobalContext);
+                            i1 = __globalcontext.Stringutils.eba(((DynamicTexts)(dynamicTexts)).Text.value, GlobalContext);
                             i = 0;
                             // Runs i1 times, from i = 0 to i1 - 1, and then writes a terminator at
                             // index i1.

@@ -105,9 +105,9 @@ short result= 0;
  if (inRange) { 
 				 // Dri.dvq is used as the upper limit of the index, the same value used for
 				 // wraparound.
-				 inRange =(current <= (__parentContext.Visuelembase.Dri.dvq));
+				 inRange =(current <= (__parentContext.Visuelembase.VariableNames.ThumbnailCount));
  if (inRange) { 
-					if ((Current >= 1 && Current <= __parentContext.Visuelembase.Dri.dvq)) { // array range check of this.Items  
+					if ((Current >= 1 && Current <= __parentContext.Visuelembase.VariableNames.ThumbnailCount)) { // array range check of this.Items  
 						item=Items[(int)Current - 1];
 					}
 					
@@ -179,7 +179,7 @@ __GlobalContext __parentContext=(__GlobalContext)GlobalContext;
  
 bool result= false;
 			// Example with dvq 10: 9 becomes 0, and -1 becomes 0.
-			index.value=((short)((((index.value + ((short)((int)(1))))) % (__parentContext.Visuelembase.Dri.dvq))));			 result= false; 
+			index.value=((short)((((index.value + ((short)((int)(1))))) % (__parentContext.Visuelembase.VariableNames.ThumbnailCount))));			 result= false; 
 			return result;
 
 } 
@@ -221,7 +221,7 @@ short result= 0;
 			short lowerBound = (short)(((short)((int)(0))));
 			// Returns the item at StopPoint, or -1 while StopPoint is outside 0..dvq-1, as it is
 			// before the first push.
-			short upperBound = (__parentContext.Visuelembase.Dri.dvq);
+			short upperBound = (__parentContext.Visuelembase.VariableNames.ThumbnailCount);
 			
  inRange =(stopPoint >= lowerBound);
  if (inRange) { 
@@ -304,7 +304,7 @@ short result= 0;
 			short current = this.Current;
 			short lowerBound = (short)(((short)((int)(0))));
 			// Returns -1 while Current is -1 on an empty buffer.
-			short upperBound = (__parentContext.Visuelembase.Dri.dvq);
+			short upperBound = (__parentContext.Visuelembase.VariableNames.ThumbnailCount);
 			
  inRange =(current >= lowerBound);
  if (inRange) { 
@@ -328,7 +328,7 @@ __GlobalContext __parentContext=(__GlobalContext)GlobalContext;
 bool result= false;
  
 			// Example with dvq 10: (0 + 10 - 1) % 10 gives 9.
-			index.value=((short)((((index.value + ((__parentContext.Visuelembase.Dri.dvq)) + ((short)((int)((-1)))))) % (__parentContext.Visuelembase.Dri.dvq))));			result= false; 
+			index.value=((short)((((index.value + ((__parentContext.Visuelembase.VariableNames.ThumbnailCount)) + ((short)((int)((-1)))))) % (__parentContext.Visuelembase.VariableNames.ThumbnailCount))));			result= false; 
 			return result;
 
 } 

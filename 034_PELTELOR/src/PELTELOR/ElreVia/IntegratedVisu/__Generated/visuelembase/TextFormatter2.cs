@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             char[] __translated    = null;
             short __textLength    = 0;
             short __loc = 0;
-            __textLength = (short)(__ConversionFunctions.DINT_TO_INT(__Global.Stringutils.etw(text.value, GlobalContext)));
+            __textLength = (short)(__ConversionFunctions.DINT_TO_INT(__Global.Stringutils.eba(text.value, GlobalContext)));
             __translated = (char[])(__Global.Visuelembase.fsa(__Global.Visuelembase.Ct.zp.value, text.value, GlobalContext));
             __loc = (short)(__ConversionFunctions.DINT_TO_INT(__Global.Visuelembase.Bs(__translated, GlobalContext)));
             if (__loc > 0)

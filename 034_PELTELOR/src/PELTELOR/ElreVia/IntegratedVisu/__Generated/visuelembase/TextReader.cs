@@ -234,10 +234,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.delimiter.__MOVE(delim);
 			// Both lengths come from the same string-length helper and are narrowed from DINT to
 			// INT, so they must stay within the short/int ranges used by position and the loops.
-			this.delimiterLength =  __ConversionFunctions.DINT_TO_INT(globals.Stringutils.etw(delim.value, GlobalContext));
+			this.delimiterLength =  __ConversionFunctions.DINT_TO_INT(globals.Stringutils.eba(delim.value, GlobalContext));
 			// Loading new text always restarts reading at the first character.
 			this.position = 0;
-			this.length =  __ConversionFunctions.DINT_TO_INT(globals.Stringutils.etw(argv.value, GlobalContext));
+			this.length =  __ConversionFunctions.DINT_TO_INT(globals.Stringutils.eba(argv.value, GlobalContext));
 		} // LoadText
 		
 		/// <summary>

@@ -209,7 +209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             int c = 0;
             int length = 0;
             str.__MOVE(__ConversionFunctions.UINT_TO_STRING(value));
-            length = (__ConversionFunctions.DINT_TO_UINT(__GlobalOperators.Stringutils.etw(str.value, GlobalContext)) & 65535);
+            length = (__ConversionFunctions.DINT_TO_UINT(__GlobalOperators.Stringutils.eba(str.value, GlobalContext)) & 65535);
             c = 0;
             for (; (c <= (length - 1)); c = ((int)(((c + 1) & 65535)))) {
                 AppendChar(((int)(((ushort)(str.getCharacter(((short)(c))))))), GlobalContext);
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             int c = 0;
             int length = 0;
             str.__MOVE(__ConversionFunctions.UINT_TO_STRING(value));
-            length = (__ConversionFunctions.DINT_TO_UINT(__GlobalOperators.Stringutils.etw(str.value, GlobalContext)) & 65535);
+            length = (__ConversionFunctions.DINT_TO_UINT(__GlobalOperators.Stringutils.eba(str.value, GlobalContext)) & 65535);
             if ((length < width)) {
                 c = 0;
                 for (; ((c & 65535) 

@@ -589,7 +589,7 @@ this.LastIndex = lastIndex.value;
 					text = Global.Alarmmanager.wuu(stateByte,this.AlarmClassId,GlobalContext);
 					// When the class-specific state text is empty, the generic text for the state
 					// byte is used instead.
-					isEmpty = Global.Stringutils.etw(text,GlobalContext) <= 0;
+					isEmpty = Global.Stringutils.eba(text,GlobalContext) <= 0;
 					if (isEmpty)
 					{
 						stateText.__MOVE(Global.Alarmmanager.wuv(stateByte,GlobalContext));

@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								textLength = context.Stringutils.esg(text, GlobalContext);
 							}
 							else {
-								textLength = context.Stringutils.etw(text, GlobalContext);
+								textLength = context.Stringutils.eba(text, GlobalContext);
 							}
 							// Text of zero length falls back to a message built from the row
 							// state.

@@ -410,7 +410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// back to the bound caption.
 				if (this.GetLevel(GlobalContext) == (short) 0 & ((bool) this.IsFocused(GlobalContext)))
 				{
-					if (__globctx.Stringutils.etw(this.AltText.value,GlobalContext) > 0L)
+					if (__globctx.Stringutils.eba(this.AltText.value,GlobalContext) > 0L)
 					{
 						this.ActiveText.__MOVE(this.AltText);
 					}

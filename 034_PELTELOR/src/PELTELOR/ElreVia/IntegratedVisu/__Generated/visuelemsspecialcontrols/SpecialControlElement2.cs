@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// this branch never runs unless a subclass overrides it.
 				if (GetLevel(GlobalContext) == 0 && IsFocused(GlobalContext))
 				{
-					if (__FileScope.Stringutils.etw(AltText.value, GlobalContext) > 0)
+					if (__FileScope.Stringutils.eba(AltText.value, GlobalContext) > 0)
 					{
 						ActiveText.__MOVE(AltText);
 					}

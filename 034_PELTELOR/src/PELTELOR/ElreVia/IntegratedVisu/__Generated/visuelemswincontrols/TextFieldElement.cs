@@ -2987,7 +2987,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 if (_globalcontext.Visuelembase.Ct.dhn & !_globalcontext.Visuelembase.Ct.zm & !IsUnicodeText(GlobalContext))
                 {
-                    charIndex = (short)(__ConversionFunctions.DINT_TO_INT(_globalcontext.Stringutils.etw(textString.value, GlobalContext)) + 1);
+                    charIndex = (short)(__ConversionFunctions.DINT_TO_INT(_globalcontext.Stringutils.eba(textString.value, GlobalContext)) + 1);
                 }
                 else
                 {

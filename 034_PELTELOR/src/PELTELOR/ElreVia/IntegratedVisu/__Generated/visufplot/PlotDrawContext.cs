@@ -260,7 +260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 textLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_GlobalContext.Stringutils.esg(text, GlobalContext));
             }
             else {
-                textLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_GlobalContext.Stringutils.etw(text, GlobalContext));
+                textLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_GlobalContext.Stringutils.eba(text, GlobalContext));
             }
             bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((PlotVector)(position)).X)));
             bounds.Items[_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((PlotVector)(position)).Y)));

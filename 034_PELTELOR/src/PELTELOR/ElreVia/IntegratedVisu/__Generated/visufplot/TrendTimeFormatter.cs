@@ -730,7 +730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             __GlobalContext glob_context = (__GlobalContext)GlobalContext;
             dateTime = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.SystemTimeDateValues)(dateTime.__getDeepCopy(GlobalContext)));
             
-            if (glob_context.Stringutils.etw(this.dateFormat.value, GlobalContext) > 0)
+            if (glob_context.Stringutils.eba(this.dateFormat.value, GlobalContext) > 0)
             {
                 this.formattedText.__MOVE(this.FormatTimeText(this.dateFormat, dateTime, microseconds, dateInfo, GlobalContext));
             }
@@ -750,7 +750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 this.formattedText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(this.formattedText, " "));
             }
             
-            if (glob_context.Stringutils.etw(this.timeFormat.value, GlobalContext) > 0)
+            if (glob_context.Stringutils.eba(this.timeFormat.value, GlobalContext) > 0)
             {
                 this.formattedText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(this.formattedText, this.FormatTimeText(this.timeFormat, dateTime, microseconds, dateInfo, GlobalContext)));
             }
