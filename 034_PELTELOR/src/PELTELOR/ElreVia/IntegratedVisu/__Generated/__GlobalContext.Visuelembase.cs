@@ -24,6 +24,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants2 VisuConstants2;
 
+            /// <summary>
+            /// The CRC-32 seed and lookup table that the constructor fills (old names __Dyt__dyv and
+            /// __Dyt__dyw, in that order; Crc32State XORs with the seed and indexes the table).
+            /// </summary>
+            public long Crc32Seed;
+
+            public long[] Crc32Table;
+
             /// <summary>The VisuResultCodes that the constructor creates (old name Hvz).</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuResultCodes VisuResultCodes;
         }
