@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia
                         nja = new __IecString();
                         pat = new Pau(GlobalContext);
                         iuh = 0;
-                        fqd = f.Visuelembase.Ct.zj;
+                        fqd = f.Visuelembase.Commands.zj;
                     }
                        	
                     public override object __getDeepCopy(IGlobalContext GlobalContext)
@@ -1107,14 +1107,14 @@ namespace PELTELOR.ElreVia
                         {
                             if (gbj != -1)
                             {
-                                f.Visuelembase.Ct.aqj.bhu(gbj, (((0) < (f.Visuelembase.Czv.eyr))), GlobalContext);
+                                f.Visuelembase.Commands.aqj.bhu(gbj, (((0) < (f.Visuelembase.Czv.eyr))), GlobalContext);
                                 // Set to 0 rather than back to -1, so SetClientData still treats
                                 // the slot as registered.
                                 gbj = (int)0;
                             }
                             if (ncp != -1)
                             {
-                                f.Visuelembase.Ct.aqj.bhu(ncp, (((0) < (f.Visuelembase.Czv.eyr))), GlobalContext);
+                                f.Visuelembase.Commands.aqj.bhu(ncp, (((0) < (f.Visuelembase.Czv.eyr))), GlobalContext);
                                 ncp = (int)0;
                             }
                         }
@@ -1801,7 +1801,7 @@ namespace PELTELOR.ElreVia
                         // Must come after pel and before ly, so that header captions and the
                         // string builders use the wide width.
                         oxm = (long)17;
-                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
+                        if ((f.Visuelembase.Commands.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bff.ioj = f.Visuelemsalarm.Ngq.ioz;
                             pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
@@ -1811,7 +1811,7 @@ namespace PELTELOR.ElreVia
                             bff.ioj = f.Visuelemsalarm.Ngq.ors;
                             pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
                         }
-                        if (f.Visuelembase.Ct.zl)
+                        if (f.Visuelembase.Commands.zl)
                         {
                             irl.Initialize(GlobalContext);
                             piv((short)0, GlobalContext);
@@ -1864,7 +1864,7 @@ namespace PELTELOR.ElreVia
                         int sn;
                         visuelembase.Ey pgj = new visuelembase.Ey(GlobalContext);
                         visuelembase.Ds pgk = new visuelembase.Ds(GlobalContext);
-                        if (!f.Visuelembase.Ct.zl)
+                        if (!f.Visuelembase.Commands.zl)
                         {
                             k = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
                             if (jal(GlobalContext))
@@ -1887,14 +1887,14 @@ namespace PELTELOR.ElreVia
                                 {
                                     i = pip(h, GlobalContext);
                                     pgk = (visuelembase.Ds)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
-                                    if (f.Visuelembase.Ct.zl)
+                                    if (f.Visuelembase.Commands.zl)
                                     {
                                         if (pdh(h, GlobalContext))
                                         {
                                             pgk.tw = (long)((uint)(pkn(h, pgk.tw, GlobalContext)));
                                         }
                                     }
-                                    f.Visuelembase.Ct.aqe.amx(i, false, true, false, true, ami, pgk, false, GlobalContext);
+                                    f.Visuelembase.Commands.aqe.amx(i, false, true, false, true, ami, pgk, false, GlobalContext);
                                     if (jba(h, GlobalContext))
                                     {
                                         j = jfo(h, GlobalContext);
@@ -1919,7 +1919,7 @@ namespace PELTELOR.ElreVia
                                         sm = pdn(pku(h, GlobalContext), GlobalContext);
                                     }
                                     pgj = (visuelembase.Ey)gcj.owl(GlobalContext).__getDeepCopy(GlobalContext);
-                                    if (f.Visuelembase.Ct.zl)
+                                    if (f.Visuelembase.Commands.zl)
                                     {
                                         if (pit(h, GlobalContext))
                                         {
@@ -2049,9 +2049,9 @@ namespace PELTELOR.ElreVia
                     public virtual void pgy(short oor, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        if ((oor >= 0) | !f.Visuelembase.Ct.zl)
+                        if ((oor >= 0) | !f.Visuelembase.Commands.zl)
                         {
-                            if (f.Visuelembase.Ct.zl)
+                            if (f.Visuelembase.Commands.zl)
                             {
                                 pgd(GlobalContext);
                             }
@@ -2105,7 +2105,7 @@ namespace PELTELOR.ElreVia
                         Pha n = null;
                         bool o = false;
                         Opu p = new Opu(GlobalContext);
-                        if (f.Visuelembase.Ct.zl & ((object)pft(GlobalContext) != f.Visuelembase.Constants2.NullObject))
+                        if (f.Visuelembase.Commands.zl & ((object)pft(GlobalContext) != f.Visuelembase.Constants2.NullObject))
                         {
                             if (!pik(GlobalContext))
                             {
@@ -2691,7 +2691,7 @@ namespace PELTELOR.ElreVia
                         bool ddw = false;
                         visuelembase.S csj = null;
                         long e;
-                        if (f.Visuelembase.ald(acb, f.Visuelembase.Ct.bw, GlobalContext) == false)
+                        if (f.Visuelembase.ald(acb, f.Visuelembase.Commands.bw, GlobalContext) == false)
                         {
                             return __vo;
                         }
@@ -2699,7 +2699,7 @@ namespace PELTELOR.ElreVia
                         {
                             azh = true;
                         }
-                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
+                        if ((f.Visuelembase.Commands.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bn = pik(GlobalContext);
                             e = (long)((uint)(cs(GlobalContext)));
@@ -3021,7 +3021,7 @@ namespace PELTELOR.ElreVia
                             return __vo;
                         }
                         idz(false, GlobalContext);
-                        if (f.Visuelembase.Ct.zl)
+                        if (f.Visuelembase.Commands.zl)
                         {
                             wn = ami.GlobalData.ahg.re(iog, GlobalContext);
                             r.BottomRight = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
@@ -3055,7 +3055,7 @@ namespace PELTELOR.ElreVia
                             }
                             ami.GlobalData.ahg.bim(o, GlobalContext);
                         }
-                        if (f.Visuelembase.Ct.zl)
+                        if (f.Visuelembase.Commands.zl)
                         {
                             ml.ps(r, GlobalContext);
                         }
@@ -3453,7 +3453,7 @@ namespace PELTELOR.ElreVia
                         Oxy di = null;
                         visuelembase.Gt scrollbar = null;
                         int wvr = (int)0;
-                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
+                        if ((f.Visuelembase.Commands.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bff.ioj = f.Visuelemsalarm.Ngq.ori;
                             pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
@@ -3469,7 +3469,7 @@ namespace PELTELOR.ElreVia
                             fzt.ouj = true;
                         }
                         pjc(GlobalContext);
-                        if (f.Visuelembase.Ct.zl)
+                        if (f.Visuelembase.Commands.zl)
                         {
                             dc = pcz(GlobalContext);
                         }
@@ -3513,7 +3513,7 @@ namespace PELTELOR.ElreVia
                             piv((short)0, GlobalContext);
                             fzt.ovj = (short)0;
                         }
-                        if ((f.Visuelembase.Ct.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
+                        if ((f.Visuelembase.Commands.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             if (dc == 1)
                             {
@@ -4166,7 +4166,7 @@ namespace PELTELOR.ElreVia
                                         }
                                         else
                                         {
-                                            f.Visuelembase.Ct.aqe.amx(j, false, true, false, true, ami, pgt, false, GlobalContext);
+                                            f.Visuelembase.Commands.aqe.amx(j, false, true, false, true, ami, pgt, false, GlobalContext);
                                         }
                                         ph.__MOVE(__ConversionFunctions.INT_TO_STRING(l));
                                         pgr.FromString(ph.GetString(), GlobalContext);

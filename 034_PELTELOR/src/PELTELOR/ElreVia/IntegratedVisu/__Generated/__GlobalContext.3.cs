@@ -203,12 +203,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				if (clientData.GlobalData.ahn == 4)
 				{
-					clientData.agn = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhg.GetString(), false, GlobalContext);
-					clientData.cjk = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhh.GetString(), false, GlobalContext);
-					clientData.boy = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
+					clientData.agn = ctxt.Visuelembase.Commands.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhg.GetString(), false, GlobalContext);
+					clientData.cjk = ctxt.Visuelembase.Commands.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhh.GetString(), false, GlobalContext);
+					clientData.boy = ctxt.Visuelembase.Commands.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
 					
 					//check position and size
-					windowPosordered = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhi.GetString(), false, GlobalContext);
+					windowPosordered = ctxt.Visuelembase.Commands.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhi.GetString(), false, GlobalContext);
 					// If dhi is set, the current ago is delivered unchanged. Otherwise ago is
 					// reset from the dictionary sizes and fdr is not called.
 					if (windowPosordered)
@@ -222,9 +222,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						// If the dictionary lacks the entry, the width falls back to 1024, so
 						// vo.vf becomes 1023. Together with vn at (0,0), vo holds the far corner,
 						// one less than the size.
-						clientData.ago.vo.vf = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Actions.bz.GetDintValue(ctxt.Visuelembase.DictionaryAccess.dhj.GetString(), 1024, GlobalContext)) - 1);
+						clientData.ago.vo.vf = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.bz.GetDintValue(ctxt.Visuelembase.DictionaryAccess.dhj.GetString(), 1024, GlobalContext)) - 1);
 						// The height falls back to 768, so vo.vg becomes 767.
-						clientData.ago.vo.vg = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Actions.bz.GetDintValue(ctxt.Visuelembase.DictionaryAccess.dhk.GetString(), 768, GlobalContext)) - 1);
+						clientData.ago.vo.vg = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.bz.GetDintValue(ctxt.Visuelembase.DictionaryAccess.dhk.GetString(), 768, GlobalContext)) - 1);
 					}
 				}
 				else
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				clientData.GlobalData.bx.tf(clientData.ago, GlobalContext);
 				
 				//inform Measured size for window clients changed
-				IClientManager5 rmUpWin = ctxt.Visuelembase.Actions.aae;
+				IClientManager5 rmUpWin = ctxt.Visuelembase.Commands.ClientManager;
 				meUpWin = rmUpWin;
 				// ClientSizeChanged is reported only when a client manager is available from aae.
 				if (meUpWin != null)
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// event falls through to the standard branch.
 				if ((elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.aof) & !isHandleInput)
 				{
-					ctxt.Visuelembase.Actions.btr.gce(clientData, elementEvent, GlobalContext);
+					ctxt.Visuelembase.Commands.btr.gce(clientData, elementEvent, GlobalContext);
 					return Visu_HandleInput;
 				}
 				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.ako)
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (notDispatched)
 					{
-						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Actions.aab).GetDialogs(GlobalContext);
+						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Commands.aab).GetDialogs(GlobalContext);
 						if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akg))
 						{
 							// first try: send event for actual edited value with callback

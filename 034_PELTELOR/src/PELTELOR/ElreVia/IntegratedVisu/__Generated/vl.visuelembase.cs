@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// Evaluated again because evt may have been replaced above.
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent flagsEvt2 = evt;
 				bool hasFlags = GK.Visuelembase.HasAllFlags(flagsEvt2, GlobalContext);
-				if (GK.Visuelembase.Actions.aqh.bbl(evt, clientData, GlobalContext) && !hasFlags)
+				if (GK.Visuelembase.Commands.aqh.bbl(evt, clientData, GlobalContext) && !hasFlags)
 				{
 					return handled;
 				}
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 							if (layoutHandler.acy(GlobalContext))
 							{
 								handled = true;
-								GK.Visuelembase.Actions.aac.acz(clientData, clientData.InputData.bni.fdq, GlobalContext);
+								GK.Visuelembase.Commands.ItemHolder.acz(clientData, clientData.InputData.bni.fdq, GlobalContext);
 							}
 							
 						}
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (!handled)
 					{
-						GK.Visuelembase.Actions.aac.ado(clientData, GlobalContext);
+						GK.Visuelembase.Commands.ItemHolder.ado(clientData, GlobalContext);
 					}
 					
 				}

@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
             this.bxe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf(GlobalContext);
             this.bxg = null;
-            this.bxh = __Cntxt0_1.Visuelembase.Ct.zk;
+            this.bxh = __Cntxt0_1.Visuelembase.Commands.zk;
             this.bxi = null;
             this.bxj = 0;
             this.bxk = null;
@@ -895,14 +895,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if ((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak AnPropertyGroup = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg));
                                 AnPropertyGroup.ev = this.bwj;
-                                AnPropertyGroup.ew = __Cntxt0_1.Visuelembase.Ct.zt;
+                                AnPropertyGroup.ew = __Cntxt0_1.Visuelembase.Commands.zt;
                                 AnPropertyGroup.ex = (__Cntxt0_1.Visuelembase.Constants2.DefaultTimeout & 4294967295);
                                 AnPropertyGroup.alb(GlobalContext);
                                 // The group result is copied back so later calls see the converted
                                 // text.
                                 this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(AnPropertyGroup.ev.__getDeepCopy(GlobalContext)));
                             }
-                            this.ami.GlobalData.ahg.rz(NotVisibleArea, this.bwk.rg, this.bwj.np, __Cntxt0_1.Visuelembase.Ct.zm, ((long)((this.bwk.ahz | this.bwk.aia))), true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                            this.ami.GlobalData.ahg.rz(NotVisibleArea, this.bwk.rg, this.bwj.np, __Cntxt0_1.Visuelembase.Commands.zm, ((long)((this.bwk.ahz | this.bwk.aia))), true, this.ami, this.ami.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -974,7 +974,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // When amj is true the element has no dynamic parts and never requests a redraw here.
             if ((this.amj == false)) {
                 // Elements not drawn into buffer acb return early with no update area.
-                if ((__Cntxt0_1.Visuelembase.ald(((int)(acb)), __Cntxt0_1.Visuelembase.Ct.bw, GlobalContext) == false)) {
+                if ((__Cntxt0_1.Visuelembase.ald(((int)(acb)), __Cntxt0_1.Visuelembase.Commands.bw, GlobalContext) == false)) {
                     return result;
                 }
                 if ((((this.bws != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
@@ -1288,7 +1288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if ((this.bxm.agy == true)) {
                                 this.bwk.rg.ahd = (this.bxj & 4294967295);
                             }
-                            Idi.rz(NotVisibleArea, this.bwk.rg, ElementText, __Cntxt0_1.Visuelembase.Ct.zm, ((long)((this.bwk.ahz 
+                            Idi.rz(NotVisibleArea, this.bwk.rg, ElementText, __Cntxt0_1.Visuelembase.Commands.zm, ((long)((this.bwk.ahz 
                                                 | this.bwk.aia))), true, this.ami, VpiCurrent, GlobalContext);
                         }
                     }
@@ -1297,7 +1297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__Cntxt0_1.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Cby.cbx) {
                         this.bwk.rg.ahd = (__Cntxt0_1.Visuelembase.E.aqa & 4294967295);
                         OutputString.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.bwn));
-                        Idi.rz(NotVisibleArea, this.bwk.rg, OutputString.value, __Cntxt0_1.Visuelembase.Ct.zm, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
+                        Idi.rz(NotVisibleArea, this.bwk.rg, OutputString.value, __Cntxt0_1.Visuelembase.Commands.zm, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
                                             | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.ami, VpiCurrent, GlobalContext);
                     }
                     this.ami.GlobalData.ahg.sn(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);

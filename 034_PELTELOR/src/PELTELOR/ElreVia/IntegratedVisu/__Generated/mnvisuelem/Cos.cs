@@ -599,7 +599,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			 byk(amg, area, GlobalContext);
 			// Drawing is skipped entirely while this global flag is set; the area is still
 			// computed so byk always runs.
-			if (!(__globalcontext.Visuelembase.Ct.zl))
+			if (!(__globalcontext.Visuelembase.Commands.zl))
 			{
 				 ami.GlobalData.ahg.qj(area, (short)0, lineStyle, colors, (bool)true, ami, ami.PaintBuffer, GlobalContext);
 			}

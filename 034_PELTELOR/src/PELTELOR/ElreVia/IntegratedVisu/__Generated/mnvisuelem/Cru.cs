@@ -594,7 +594,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             // When Ct.zl is not set, the thumb is shown at the midpoint of the 0..100 range and
             // the real value is ignored.
-            if ((!__dummyGlobalContext.Visuelembase.Ct.zl)) {
+            if ((!__dummyGlobalContext.Visuelembase.Commands.zl)) {
                 this.crv = ((short)(50));
             }
             tmpBrush.agw = ((long)(1));
@@ -929,7 +929,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tR;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tempCacheRect;
             // Stops before touching the cache when ald rejects the slot index.
-            if(!__dummyGlobalContext.Visuelembase.ald(((short)(acb)), __dummyGlobalContext.Visuelembase.Ct.bw, GlobalContext)) {
+            if(!__dummyGlobalContext.Visuelembase.ald(((short)(acb)), __dummyGlobalContext.Visuelembase.Commands.bw, GlobalContext)) {
                 return GetUpdateRects;
             }
             newChecksum = ((this.cs(GlobalContext) & 4294967295));

@@ -583,7 +583,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         wRad = (short)(cdd * System.Math.Min((short)(amg.ud / 2), (short)(amg.uc / 2)) / 100);
         // When Ct.zl is false, the live angles are ignored and a fixed segment starting at 45 with
         // sweep 180 is drawn. When it is true, both cvs and cvt must exist or no ring is drawn.
-        if (____global__context.Visuelembase.Ct.zl == true)
+        if (____global__context.Visuelembase.Commands.zl == true)
         {
             // This uses the non-short-circuit &. Both comparisons are only reference checks, so
             // evaluating both has no side effects.
@@ -654,7 +654,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 // The substitution object receives bwj together with a scratch string and id. bwj
                 // is then replaced by a deep copy of its result, so bwj does not stay shared with
                 // bxg.
-                TempString = ____global__context.Visuelembase.Ct.zt;
+                TempString = ____global__context.Visuelembase.Commands.zt;
                 dwTempID = ____global__context.Visuelembase.Constants2.DefaultTimeout & (4294967295);
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ev = bwj;
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew = TempString;
@@ -667,7 +667,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
             }
             // Flags 1 and 4 are combined into one DWORD for the text call.
-            this.ami.GlobalData.ahg.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Ct.zm, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ahg.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Commands.zm, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
         }
         AnimBlink = false;
         return AnimBlink;
@@ -698,7 +698,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         bool TempOREqualVar18;
         
         // Screens that ald rejects report nothing and keep their stored checksum unchanged.
-        if (!____global__context.Visuelembase.ald((System.Int32)(acb), ____global__context.Visuelembase.Ct.bw, GlobalContext))
+        if (!____global__context.Visuelembase.ald((System.Int32)(acb), ____global__context.Visuelembase.Commands.bw, GlobalContext))
         {
             GetUpdateRects = false;
             return GetUpdateRects;

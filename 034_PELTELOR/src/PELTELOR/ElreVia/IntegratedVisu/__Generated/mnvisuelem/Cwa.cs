@@ -652,7 +652,7 @@ public void SetErrorText(string stError)
                             this.ami.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.ami, paintContext, GlobalContext);
                         }
                         else {
-                            cond = cGlobalContext.Visuelembase.Ct.zl;
+                            cond = cGlobalContext.Visuelembase.Commands.zl;
                             if(!cond) {
                                 lineStyle.agw = 1L;
                                 lineStyle.agx = 1L;
@@ -674,7 +674,7 @@ public void SetErrorText(string stError)
                     this.cwu.uc = ((short)((2 * this.cwv)));
                     this.cwu.ud = ((short)((2 * this.cwv)));
                     this.byk(this.cwu, elementGeometry, GlobalContext);
-                    cond = cGlobalContext.Visuelembase.Ct.zl;
+                    cond = cGlobalContext.Visuelembase.Commands.zl;
                     if(!cond) {
                         lineStyle.agw = 1L;
                         lineStyle.agx = 1L;
@@ -706,7 +706,7 @@ public void SetErrorText(string stError)
             System.Boolean same;
             System.Boolean cond = this.amj;
             if(!cond) {
-                cond = (cGlobalContext.Visuelembase.ald(acb, cGlobalContext.Visuelembase.Ct.bw, (GlobalContext)));
+                cond = (cGlobalContext.Visuelembase.ald(acb, cGlobalContext.Visuelembase.Commands.bw, (GlobalContext)));
                 if(!cond) {
                     return result;
                 }

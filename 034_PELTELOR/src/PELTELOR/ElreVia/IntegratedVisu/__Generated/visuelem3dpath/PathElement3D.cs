@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xqm DashState;
 		/// <summary>
 		/// Holds -1 until Initialize runs. Initialize sets it to 0 only while it is still -1 and
-		/// g.Visuelembase.Ct.zl is set. ReleaseDash skips the release call while it is -1.
+		/// g.Visuelembase.Commands.zl is set. ReleaseDash skips the release call while it is -1.
 		/// </summary>
 		public Int32 DashIndex;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Xqo Model3D;
@@ -508,7 +508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			{
 				if(this.DashIndex != (-1))
 				{
-					g.Visuelembase.Ct.aqj.ml(this.DashIndex, GlobalContext);
+					g.Visuelembase.Commands.aqj.ml(this.DashIndex, GlobalContext);
 					// After a release the index is 0, not -1, so a later call with retain false
 					// releases slot 0 again.
 					this.DashIndex = (Int32) 0;
@@ -767,7 +767,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					target.app((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), true, GlobalContext);
 					clipped = true;
 				}
-				if(g.Visuelembase.Ct.zl)
+				if(g.Visuelembase.Commands.zl)
 				{
 					// Model3D is fitted to the current bounds before any projection, so every
 					// point projected below uses the current element size.
@@ -1213,7 +1213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			
 			base.Initialize(visualisation, GlobalContext);
 			
-			if(this.DashIndex == (-1) && g.Visuelembase.Ct.zl)
+			if(this.DashIndex == (-1) && g.Visuelembase.Commands.zl)
 			{
 				this.DashIndex = (Int32) 0;
 			}
@@ -1221,7 +1221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			colorWrapper.value = colorFlags;
 			// The wrapper carries colorFlags by reference. The flags that come back are stored but
 			// not used afterwards.
-			Int64 color = g.Visuelembase.Ct.aqf.GetColor("Element-Frame-Color", g.Visuelembase.E.apy, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) colorWrapper, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
+			Int64 color = g.Visuelembase.Commands.aqf.GetColor("Element-Frame-Color", g.Visuelembase.E.apy, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) colorWrapper, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 			colorFlags = colorWrapper.value;
 			// Only the low 32 bits are kept, the same range as the other ARGB colours.
 			this.FrameColor = color & 0xFFFFFFFF;

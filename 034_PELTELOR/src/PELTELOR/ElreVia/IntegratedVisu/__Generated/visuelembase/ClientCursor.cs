@@ -99,7 +99,7 @@ public virtual void RefreshClient(PELTELOR.ElreVia.ConvertedIECCode.IGlobalConte
         // null, but the handle is kept.
         if (__global.Visuelembase.hae(ClientHandle, GlobalContext))
         {
-            Client = (ClientData2) ((PELTELOR.ElreVia.VisuGenerated.IClientManager) __global.Visuelembase.Ct.aae).GetClientData(ClientHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
+            Client = (ClientData2) ((PELTELOR.ElreVia.VisuGenerated.IClientManager) __global.Visuelembase.Commands.ClientManager).GetClientData(ClientHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
         }
         else
         {

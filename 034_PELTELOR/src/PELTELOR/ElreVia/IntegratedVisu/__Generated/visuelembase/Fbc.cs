@@ -114,7 +114,7 @@ public class Fbc
 		// Bitwise & evaluates dmf even when the setting ctl is 0; both must hold. A path that
 		// implements Iv and answers true to bmx handles bmw itself, so the client-level bmw is
 		// skipped.
-		if (!(__oevctx.Visuelembase.Ct.bz.GetDintValue(__oevctx.Visuelembase.Cog.ctl.GetString(), 0, GlobalContext) == 0) & evh.GlobalData.dli.dmf(GlobalContext)) {
+		if (!(__oevctx.Visuelembase.Commands.bz.GetDintValue(__oevctx.Visuelembase.Cog.ctl.GetString(), 0, GlobalContext) == 0) & evh.GlobalData.dli.dmf(GlobalContext)) {
 			if ((r = (Object)path as Iv) != null) {
 				if (r.bmx(GlobalContext)) {
 					r.bmw(GlobalContext);
@@ -154,7 +154,7 @@ public class Fbc
 			this.evh.agl = __vl_flags.value;
 			paintFlags = 0;
 			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czx) & 0xffffffff;
-			piLmType = __oevctx.Visuelembase.Ct.bz.GetDintValue(__oevctx.Visuelembase.Cog.ctm.GetString(), 0, GlobalContext);
+			piLmType = __oevctx.Visuelembase.Commands.bz.GetDintValue(__oevctx.Visuelembase.Cog.ctm.GetString(), 0, GlobalContext);
 			// Bit 0 of the DINT setting ctm adds czy to the paint flags; each OR is masked to 32
 			// bits.
 			if ((__Predefined.__ConversionFunctions.DINT_TO_UDINT(piLmType) & 1) != 0) {
@@ -164,9 +164,9 @@ public class Fbc
 			evh.PaintBuffer.bhz(paintFlags, GlobalContext);
 			// Values cho and chp are scaled by 100 before REAL_TO_DWORD. Example: 1.25 is sent as
 			// 125.
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dai, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Ct.cho * 100d)), GlobalContext);
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__daj, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Ct.chp * 100d)), GlobalContext);
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dak, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Ct.chq), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dai, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.cho * 100d)), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__daj, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.chp * 100d)), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dak, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Commands.chq), GlobalContext);
 			evh.GlobalData.dli.bkg(GlobalContext);
 		}
 	}
@@ -286,7 +286,7 @@ public class Fbc
 		evh.GlobalData.dqh.dqk = false;
 		__oevctx.Visuelembase.fdk(fbd, evh, eventCrit, path, param, GlobalContext);
 		// fdv runs only when adm reports abg or abi.
-		if (__oevctx.Visuelembase.Ct.aac.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abg | __oevctx.Visuelembase.Ct.aac.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abi) {
+		if (__oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abg | __oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abi) {
 			__oevctx.Visuelembase.fdv(evh, eventCrit, GlobalContext);
 		}
 		// A bpm event gets a second dispatch: a deep copy with position fdx(cState) and type akh,
@@ -358,7 +358,7 @@ public class Fbc
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Int64 currentTick = new Int64();
 		this.evh.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
-		PiPth = ((Dk)__oevctx.Visuelembase.Ct.aab).aeg(GlobalContext);
+		PiPth = ((Dk)__oevctx.Visuelembase.Commands.aab).aeg(GlobalContext);
 		// Flag bit 4 in agl blocks painting entirely; p must also report the element visible.
 		if (!__oevctx.Visuelembase.fau(this.evh.agl, 4, GlobalContext)) {
 			if (p(GlobalContext)) {
@@ -381,7 +381,7 @@ public class Fbc
 				// fbd differs from the visu stored in ahp; ahp is updated right after, so it runs
 				// once per change.
 				if (!((Object)fbd == (Object)evh.GlobalData.ahp)) {
-					__oevctx.Visuelembase.Ct.aqh.bbn(evh, GlobalContext);
+					__oevctx.Visuelembase.Commands.aqh.bbn(evh, GlobalContext);
 					__oevctx.Visuelembase.fea(evh, fbd, GlobalContext);
 					evh.GlobalData.bkc.Reset(GlobalContext);
 					evh.GlobalData.ahg.azs(new __Predefined.__IecString(fbd.GetName(true, GlobalContext)), evh.PaintBuffer, GlobalContext);
@@ -432,7 +432,7 @@ public class Fbc
 				// the paint steps.
 				sm(GlobalContext);
 				fby(evh.cjk, GlobalContext);
-				PiPth.GetUpdateRects(__Predefined.__ConversionFunctions.DINT_TO_INT(__oevctx.Visuelembase.Ct.zu), GlobalContext);
+				PiPth.GetUpdateRects(__Predefined.__ConversionFunctions.DINT_TO_INT(__oevctx.Visuelembase.Commands.zu), GlobalContext);
 				fcd(evh.cjk, GlobalContext);
 				evh.GlobalData.dqh.dql = false;
 				if (fbg) {
@@ -440,13 +440,13 @@ public class Fbc
 				}
 				so(GlobalContext);
 				if (evh.InputData.afe.afu) {
-					upperRect = (ElementLook)__oevctx.Visuelembase.Ct.aac.adk(GlobalContext).__getDeepCopy(GlobalContext);
+					upperRect = (ElementLook)__oevctx.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
 					// The inset is the frame value vi plus one, grown by the magnitude of a
 					// negative adi. Example: vi = 2 and adi = -3 give i = 6, and both rectangles
 					// are shrunk by -6 on every side.
 					i = (Int16)(upperRect.vi + 1);
-					if (__oevctx.Visuelembase.Ct.aac.adi(GlobalContext) < 0) {
-						i -= __oevctx.Visuelembase.Ct.aac.adi(GlobalContext);
+					if (__oevctx.Visuelembase.Commands.ItemHolder.adi(GlobalContext) < 0) {
+						i -= __oevctx.Visuelembase.Commands.ItemHolder.adi(GlobalContext);
 					}
 					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.afs.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
@@ -497,8 +497,8 @@ public class Fbc
 					// changed the cpa value sampled just before it; if that paint left cpa
 					// unchanged, no fill is drawn.
 					if (evh.boy & !(evh.PaintBuffer.r(GlobalContext).cpa == lastChecksum)) {
-						BckCol.qv = __oevctx.Visuelembase.Ct.aqf.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
-						BckCol.agp = __oevctx.Visuelembase.Ct.aqf.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
+						BckCol.qv = __oevctx.Visuelembase.Commands.aqf.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
+						BckCol.agp = __oevctx.Visuelembase.Commands.aqf.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						frameStyle.vi = 0;
 						frameStyle.agw = 0;
 						frameStyle.agx = 0;
@@ -526,7 +526,7 @@ public class Fbc
 						evh.GlobalData.ahg.bop(UpperRectArr, 0, frameStyle, BckCol, true, evh, evh.PaintBuffer, false, GlobalContext);
 						evh.GlobalData.ahg.sr(0, evh, GlobalContext);
 					}
-					__oevctx.Visuelembase.Ct.btr.ezv(evh, GlobalContext);
+					__oevctx.Visuelembase.Commands.btr.ezv(evh, GlobalContext);
 					if (!(evh.InputData.aez == evh.InputData.afa)) {
 						IntWrapper zoomValue = new IntWrapper();
 						zoomValue.value = evh.InputData.aez;
@@ -540,7 +540,7 @@ public class Fbc
 						((IVisualElementIEC)fbd).Paint(3, GlobalContext);
 					}
 					mustRepaintStatusLine = false;
-					if (__oevctx.Visuelembase.Ct.aqh.bbq(evh, GlobalContext)) {
+					if (__oevctx.Visuelembase.Commands.aqh.bbq(evh, GlobalContext)) {
 						mustRepaintStatusLine = true;
 					}
 					if (!((Object)evh.InputData.afe.afr == __oevctx.Visuelembase.Constants2.NullObject) & (Object)evh.InputData.afe.afr == (Object)fbd) {
@@ -560,7 +560,7 @@ public class Fbc
 					PiPth.acc(GlobalContext);
 					fcd(evh.cjk, GlobalContext);
 					__oevctx.Visuelembase.fcs(fbd, evh, mustRepaintStatusLine, GlobalContext);
-					__oevctx.Visuelembase.Ct.aqh.bbo(3, evh, GlobalContext);
+					__oevctx.Visuelembase.Commands.aqh.bbo(3, evh, GlobalContext);
 					__oevctx.Visuelembase.fdz(fbd, evh, mustRepaintStatusLine, GlobalContext);
 					if (fbg) {
 						evh.GlobalData.ahg.sc(__oevctx.Visuelembase.Cog.cre, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
@@ -595,7 +595,7 @@ public class Fbc
 				evh.GlobalData.ahh = System.Environment.TickCount;
 				evh.GlobalData.bx.Reset(GlobalContext);
 				if (!bSkipBackGround) {
-					vElem = ((Dk)__oevctx.Visuelembase.Ct.aab).GetCurrentVisu(evh, GlobalContext);
+					vElem = ((Dk)__oevctx.Visuelembase.Commands.aab).GetCurrentVisu(evh, GlobalContext);
 					if ((Object)fbd == (Object)vElem) {
 						// Flag bits 1 and 2 go through ezg only after a full paint, and only when
 						// this element is the current visu of the client.

@@ -146,19 +146,19 @@ return RESULT;
       
       // The iteration position is saved and restored just as in VisuManager.SetMainVisuForClients.
       // Keep the pair intact.
-      iteration = ((IClientManager)p.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
-      ((IClientManager)p.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
-      client = (ClientData2)((IClientManager)p.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+      iteration = ((IClientManager)p.Visuelembase.Commands.ClientManager).SaveIteration(GlobalContext);
+      ((IClientManager)p.Visuelembase.Commands.ClientManager).BeginIteration(GlobalContext);
+      client = (ClientData2)((IClientManager)p.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
       while (!(client == p.Visuelembase.Constants2.NullObject))
       {
         if ((__ConversionFunctions.INT_TO_DWORD(clientMask) & __ConversionFunctions.INT_TO_DWORD(client.GlobalData.ahn)) != 0)
         {
           ApplyVisuIndex(client, frameIndex, visuIndex, GlobalContext);
         }
-        client = (ClientData2)((IClientManager)p.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+        client = (ClientData2)((IClientManager)p.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
       }
 
-      ((IClientManager)p.Visuelembase.Ct.aae).RestoreIteration(iteration, GlobalContext);
+      ((IClientManager)p.Visuelembase.Commands.ClientManager).RestoreIteration(iteration, GlobalContext);
 return RESULT;
 }
 

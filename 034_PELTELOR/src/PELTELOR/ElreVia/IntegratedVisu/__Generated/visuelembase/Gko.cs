@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// Runs only when the configured option read through Ct.bz is non-zero and dwf reports
 			// work pending; otherwise nothing is forwarded.
-			if (!(global.Visuelembase.Ct.bz.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.GlobalData.dwf.dxc(GlobalContext))
+			if (!(global.Visuelembase.Commands.bz.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.GlobalData.dwf.dxc(GlobalContext))
 			{
 				if ((target = gmk as Cpq) != null)
 				{
@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			long extraFlags = 0;
 			short offset = 0;
 			euo.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Gko__fkm, GlobalContext);
-			element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Ct.aab).aeg( GlobalContext);
+			element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Commands.aab).aeg( GlobalContext);
 			
 			// Flag bit 4 in agl suppresses the whole cycle and the result stays false.
 			if (!global.Visuelembase.fje( euo.agl, 4, GlobalContext))
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// last cycle; ahp is updated right after.
 					if (!((object)gkp == (object)euo.GlobalData.ahp))
 					{
-						global.Visuelembase.Ct.aqh.bbn( euo, GlobalContext);
+						global.Visuelembase.Commands.aqh.bbn( euo, GlobalContext);
 						
 						global.Visuelembase.gmm( euo, gkp, GlobalContext);
 						
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					sm(GlobalContext);
 					
 					glw( euo.cjk, GlobalContext);
-					element.GetUpdateRects( __ConversionFunctions.DINT_TO_INT(global.Visuelembase.Ct.zu), GlobalContext);
+					element.GetUpdateRects( __ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.zu), GlobalContext);
 					gmd( euo.cjk, GlobalContext);
 					// Only a flag-2 transition from clear to set during this cycle, while bx.ckw
 					// holds, triggers the extra gku(true) and full glm update.
@@ -338,12 +338,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// on every side.
 					if (euo.InputData.afe.afu)
 					{
-						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)global.Visuelembase.Ct.aac.adk( GlobalContext).__getDeepCopy(GlobalContext);
+						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)global.Visuelembase.Commands.ItemHolder.adk( GlobalContext).__getDeepCopy(GlobalContext);
 						frameOffset = (short)(frameStyle.vi + 1);
 						
-						if (global.Visuelembase.Ct.aac.adi( GlobalContext) < 0)
+						if (global.Visuelembase.Commands.ItemHolder.adi( GlobalContext) < 0)
 						{
-							frameOffset -= global.Visuelembase.Ct.aac.adi( GlobalContext);
+							frameOffset -= global.Visuelembase.Commands.ItemHolder.adi( GlobalContext);
 						}
 						
 						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.afe.afs.__getDeepCopy(GlobalContext);
@@ -383,7 +383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						euo.GlobalData.ahg.aut( 0, GlobalContext);
 						gkv( gkp, null, 4, 0, GlobalContext);
-						gkv( null, element, 4, global.Visuelembase.Ct.zu, GlobalContext);
+						gkv( null, element, 4, global.Visuelembase.Commands.zu, GlobalContext);
 						
 						// A positive aus result after the trial paints means painting must be
 						// deferred; awg is set so later cycles wait as above.
@@ -429,8 +429,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// bx holds update rectangles.
 						if (euo.boy & !(__ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) == previousCounter) & euo.GlobalData.bx.GetCount(GlobalContext) > 0)
 						{
-							fillColors.qv = global.Visuelembase.Ct.aqf.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
-							fillColors.agp = global.Visuelembase.Ct.aqf.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
+							fillColors.qv = global.Visuelembase.Commands.aqf.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
+							fillColors.agp = global.Visuelembase.Commands.aqf.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
 							borderStyle.vi = 0;
 							borderStyle.agw = 0;
 							borderStyle.agx = 0;
@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							euo.GlobalData.ahg.sr( 0, euo, GlobalContext);
 						}
 						
-						global.Visuelembase.Ct.btr.gni( euo, GlobalContext);
+						global.Visuelembase.Commands.btr.gni( euo, GlobalContext);
 						
 						// The index is passed to nt only when it changed since the last cycle, and
 						// afa records the value sent.
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						refreshFlag = false;
 						
-						if (global.Visuelembase.Ct.aqh.bbq( euo, GlobalContext))
+						if (global.Visuelembase.Commands.aqh.bbq( euo, GlobalContext))
 						{
 							refreshFlag = true;
 						}
@@ -509,17 +509,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						paintFlags = 458760;
 						paintFlags = (paintFlags | extraFlags) & 4294967295;
 						
-						gkv( null, element, paintFlags, global.Visuelembase.Ct.zu, GlobalContext);
+						gkv( null, element, paintFlags, global.Visuelembase.Commands.zu, GlobalContext);
 						euo.GlobalData.ahg.ru(GlobalContext);
 						euo.GlobalData.edx.eeb = false;
 						
 						paintFlags = (11 | extraFlags) & 4294967295;
 						
-						gkv( null, element, paintFlags, global.Visuelembase.Ct.zu, GlobalContext);
+						gkv( null, element, paintFlags, global.Visuelembase.Commands.zu, GlobalContext);
 						element.acc(GlobalContext);
 						gmd( euo.cjk, GlobalContext);
 						global.Visuelembase.gnt( gkp, euo, refreshFlag, GlobalContext);
-						global.Visuelembase.Ct.aqh.bbo( 3 | extraFlags, euo, GlobalContext);
+						global.Visuelembase.Commands.aqh.bbo( 3 | extraFlags, euo, GlobalContext);
 						global.Visuelembase.goc( gkp, euo, refreshFlag, GlobalContext);
 						
 						if (gks)
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (!paintSkipped)
 					{
 						euo.GlobalData.by.dup(GlobalContext);
-						currentVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Ct.aab).GetCurrentVisu( euo, GlobalContext);
+						currentVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Commands.aab).GetCurrentVisu( euo, GlobalContext);
 						
 						// Flags 1 and 2 are cleared only when gkp is still the current
 						// visualisation, so a switch keeps them pending.
@@ -713,7 +713,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				global.Visuelembase.Visu_FctSetByteFlag( flags, 16, GlobalContext);
 			euo.agl = flags.value;
 
-				options = global.Visuelembase.Ct.bz.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
+				options = global.Visuelembase.Commands.bz.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 2) != 0)
 				{
@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			euo.GlobalData.edx.eea = false;
 			global.Visuelembase.gol( gkp, euo, bls, epk, gmn, GlobalContext);
 			
-			if (global.Visuelembase.Ct.aac.adm( GlobalContext) == global.Visuelembase.Cv.abg | global.Visuelembase.Ct.aac.adm( GlobalContext) == global.Visuelembase.Cv.abi)
+			if (global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abg | global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abi)
 			{
 				global.Visuelembase.gqh( euo, bls, GlobalContext);
 			}
@@ -871,7 +871,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 				capabilities = 0;
 				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dko) & 4294967295;
-				options = global.Visuelembase.Ct.bz.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
+				options = global.Visuelembase.Commands.bz.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 1) != 0)
 				{
@@ -881,9 +881,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkq | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkr) & 4294967295;
 				euo.PaintBuffer.bhz( capabilities, GlobalContext);
 				// The two values are sent scaled by 100 as DWORD; e.g. 1.5 is sent as 150.
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Ct.cho * 100d)), GlobalContext);
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Ct.chp * 100d)), GlobalContext);
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Ct.chq), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.cho * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.chp * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.chq), GlobalContext);
 				euo.GlobalData.dwf.bkg(GlobalContext);
 			}
 		}

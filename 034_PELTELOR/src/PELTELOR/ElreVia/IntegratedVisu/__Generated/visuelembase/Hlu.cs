@@ -120,9 +120,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			// The client manager's iteration position is saved before the loop and restored after
 			// it. A caller already walking the client list therefore resumes where it stopped.
-			hvr = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
-			((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
-			aap = (ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+			hvr = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Commands.ClientManager).SaveIteration(GlobalContext);
+			((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Commands.ClientManager).BeginIteration(GlobalContext);
+			aap = (ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
 			while ( aap != ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) {
 				// A client takes part only when it shares at least one flag bit with aef. For
 				// example, aef 5 matches a client whose flags are 4, but not one whose flags are
@@ -132,9 +132,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				// The next client is fetched after the check, whether or not the client matched,
 				// so the loop always ends once the manager returns the end marker.
-				aap = (ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+				aap = (ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
 			}
-			((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Ct.aae).RestoreIteration(hvr, GlobalContext);
+			((PELTELOR.ElreVia.VisuGenerated.IClientManager)ConvertedGlobalContext.Visuelembase.Commands.ClientManager).RestoreIteration(hvr, GlobalContext);
 			return __FC_RESULT;
 		}
 		public virtual short dbh(short byd, ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// the frame's own index for that client is returned.
 			__FC_RESULT = -1;
 			if ( !( qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) ) {
-				if ( !( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId(qo, GlobalContext) == -1 ) ) {
+				if ( !( ConvertedGlobalContext.Visuelembase.Commands.aad.getClientId(qo, GlobalContext) == -1 ) ) {
 					__FC_RESULT = fr.aqs.GetVisuIndex(qo, GlobalContext);
 				}
 			}
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
-			if ( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
+			if ( ConvertedGlobalContext.Visuelembase.Commands.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
-			if ( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
+			if ( ConvertedGlobalContext.Visuelembase.Commands.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
-			if ( ConvertedGlobalContext.Visuelembase.Ct.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
+			if ( ConvertedGlobalContext.Visuelembase.Commands.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}

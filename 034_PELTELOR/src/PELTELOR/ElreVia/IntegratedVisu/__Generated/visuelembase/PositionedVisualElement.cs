@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       this.RecalculatePosition(GlobalContext);
       // Non-short-circuit |: content is refreshed unless the static state is set and the Ct.zl
       // flag is also set.
-      if (!StaticStateSet | !__globalContext.Visuelembase.Ct.zl) {
+      if (!StaticStateSet | !__globalContext.Visuelembase.Commands.zl) {
         Update = this.RefreshContent(GlobalContext);
         
       }
@@ -229,7 +229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #endregion
       #region Implementation
       if (!(StaticStateSet)) {
-        if (!__globalContext.Visuelembase.ald(clientId, __globalContext.Visuelembase.Ct.bw, GlobalContext)) {
+        if (!__globalContext.Visuelembase.ald(clientId, __globalContext.Visuelembase.Commands.bw, GlobalContext)) {
           return GetUpdateRects;
           
         }

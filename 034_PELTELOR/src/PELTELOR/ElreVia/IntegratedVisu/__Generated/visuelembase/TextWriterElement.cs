@@ -673,12 +673,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             bool hasRange = false;
             // Uses the Ct buffer unless it equals E.yd. In that case it falls back to Ct.zt with
             // the capacity E.ye.
-            if ((__GlobalOperators.Visuelembase.Ct.btp != __GlobalOperators.Visuelembase.Constants2.NullObject)) {
-                this.Buffer = __GlobalOperators.Visuelembase.Ct.btp;
-                this.Capacity = __GlobalOperators.Visuelembase.Ct.btq;
+            if ((__GlobalOperators.Visuelembase.Commands.btp != __GlobalOperators.Visuelembase.Constants2.NullObject)) {
+                this.Buffer = __GlobalOperators.Visuelembase.Commands.btp;
+                this.Capacity = __GlobalOperators.Visuelembase.Commands.btq;
             }
             else {
-                this.Buffer = __GlobalOperators.Visuelembase.Ct.zt;
+                this.Buffer = __GlobalOperators.Visuelembase.Commands.zt;
                 this.Capacity = __ConversionFunctions.WORD_TO_INT(__GlobalOperators.Visuelembase.Constants2.DefaultTimeout);
             }
             Position = 0;

@@ -70,17 +70,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			UpdateFirstRun(GlobalContext);
 			if (IsFirstRun)
 			{
-				__globalContext.Visuelembase.Ear.gun.__MOVE(__globalContext.Visuelembase.Ct.bz.GetStringValue(__globalContext.Visuelembase.Dri.dwm.GetString(), __globalContext.Visuelembase.Dri.dxb.GetString(), GlobalContext));
+				__globalContext.Visuelembase.Ear.gun.__MOVE(__globalContext.Visuelembase.Commands.bz.GetStringValue(__globalContext.Visuelembase.Dri.dwm.GetString(), __globalContext.Visuelembase.Dri.dxb.GetString(), GlobalContext));
 				__globalContext.Visuelembase.Ear.guo.__MOVE(__globalContext.Visuelembase.Ear.gun);
 				__globalContext.Stringutils.gup(__globalContext.Visuelembase.Ear.guo.value, GlobalContext);
-				__globalContext.Visuelembase.Ear.eaq = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dxi.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.eaq = __globalContext.Visuelembase.Commands.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dxi.GetString(), false, GlobalContext);
 				__globalContext.Visuelembase.Ear.gut.OnCycle(GlobalContext);
-				__globalContext.Visuelembase.Ear.gxo = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.VariableNames.PaintDeactiveElementsGrayedOutKey.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.Ear.gxp = __globalContext.Visuelembase.Ct.bz.GetDintValue(__globalContext.Visuelembase.Dri.dwt.GetString(), 0, GlobalContext);
-				__globalContext.Visuelembase.Ear.gxq = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwu.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.Ear.gwy = __globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwv.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.Ear.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Ct.aqf.GetDINT(__globalContext.Visuelembase.Gcs.gha.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
-				__globalContext.Visuelembase.Ear.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Ct.aqf.GetDINT(__globalContext.Visuelembase.Gcs.ghb.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.Ear.gxo = __globalContext.Visuelembase.Commands.bz.GetBoolValue(__globalContext.Visuelembase.VariableNames.PaintDeactiveElementsGrayedOutKey.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gxp = __globalContext.Visuelembase.Commands.bz.GetDintValue(__globalContext.Visuelembase.Dri.dwt.GetString(), 0, GlobalContext);
+				__globalContext.Visuelembase.Ear.gxq = __globalContext.Visuelembase.Commands.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwu.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gwy = __globalContext.Visuelembase.Commands.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwv.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT(__globalContext.Visuelembase.Gcs.gha.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.Ear.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT(__globalContext.Visuelembase.Gcs.ghb.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
 				__globalContext.Visuelembase.Gxw.gxv.alb(GlobalContext);
 				// Cleared before StartVisu, so the settings are read only once per start. This
 				// holds even when StartVisu sets IsStopped because no settings are available.
@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (!IsStopped)
 			{
 				// Gets true while the ready flag still equals its value at start-up, WasVisuReady.
-				__globalContext.Visuelembase.ets(WasVisuReady == __globalContext.Visuelembase.Ct.zm, GlobalContext);
+				__globalContext.Visuelembase.ets(WasVisuReady == __globalContext.Visuelembase.Commands.zm, GlobalContext);
 				if (IsBatchMode)
 				{
 					CycleClients(GlobalContext);
@@ -221,8 +221,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			DialogBatchInitializer dialogInitializer = new DialogBatchInitializer(GlobalContext);
 			ElementCommand dialogHost = null;
 			IDialogManager dialogManager = null;
-			__globalContext.Visuelembase.Ct.aab.buw(elementInitializer, GlobalContext);
-			dialogHost = ((IVisuManager)__globalContext.Visuelembase.Ct.aab).GetDialogHost(GlobalContext);
+			__globalContext.Visuelembase.Commands.aab.buw(elementInitializer, GlobalContext);
+			dialogHost = ((IVisuManager)__globalContext.Visuelembase.Commands.aab).GetDialogHost(GlobalContext);
 			dialogHost.Initialize(GlobalContext);
 			// The dialog host must implement IDialogManager. If it does not, the cast gives null
 			// and the next call fails.
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			char[] message;
 			char[] messageName;
 			ZoomableElement zoomable = new ZoomableElement(GlobalContext);
-			bool isReady = __globalContext.Visuelembase.Ct.zm;
+			bool isReady = __globalContext.Visuelembase.Commands.zm;
 			if (client.PaintBuffer.p(GlobalContext))
 			{
 				client.PaintBuffer.Reset(GlobalContext);
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				font.Style = 2;
 				client.GlobalData.ahg.qj(area, 0, look, colors, true, client, client.PaintBuffer, GlobalContext);
 				messageName = __IecString.__toCharArray("VisuExceptionMsg");
-				message = __globalContext.Visuelembase.fsa(__globalContext.Visuelembase.Ct.zp.value, messageName, GlobalContext);
+				message = __globalContext.Visuelembase.fsa(__globalContext.Visuelembase.Commands.zp.value, messageName, GlobalContext);
 				// If no localised text named VisuExceptionMsg is found, meaning a length of 0 or
 				// less, the built-in English text is used. The ready flag passed to rz is then
 				// false for this client.
@@ -331,8 +331,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			ClientCursor cursor = new ClientCursor(GlobalContext);
 			VisuGenerated.IVisualisationIEC currentVisu = null;
 			VisuElement3 element = new VisuElement3(GlobalContext);
-			((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
-			ActiveClient = (ClientData2)(object)((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+			((VisuGenerated.IClientManager)__globalContext.Visuelembase.Commands.ClientManager).BeginIteration(GlobalContext);
+			ActiveClient = (ClientData2)(object)((VisuGenerated.IClientManager)__globalContext.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
 			if (cursor.ProcessPending(GlobalContext))
 			{
 				if (__globalContext.Visuelembase.hae(cursor.ClientHandle, GlobalContext))
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				currentVisu = ((IVisuManager)__globalContext.Visuelembase.Ct.aab).GetCurrentVisu(ActiveClient, GlobalContext);
+				currentVisu = ((IVisuManager)__globalContext.Visuelembase.Commands.aab).GetCurrentVisu(ActiveClient, GlobalContext);
 				__globalContext.Visuelembase.hdo(currentVisu, ActiveClient, null, __globalContext.Visuelembase.hsj(ActiveClient, GlobalContext), false, element, GlobalContext);
 			}
 			return __retval;
@@ -362,9 +362,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				ProcessNextClient(GlobalContext);
 			}
-			if (!((object)__globalContext.Visuelembase.Ct.chl == __globalContext.Visuelembase.Constants2.NullObject))
+			if (!((object)__globalContext.Visuelembase.Commands.chl == __globalContext.Visuelembase.Constants2.NullObject))
 			{
-				__globalContext.Visuelembase.Ct.chl.chw(GlobalContext);
+				__globalContext.Visuelembase.Commands.chl.chw(GlobalContext);
 			}
 		}
 		
@@ -376,34 +376,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void StartVisu(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			if ((object)__globalContext.Visuelembase.Ct.bz == __globalContext.Visuelembase.Constants2.NullObject)
+			if ((object)__globalContext.Visuelembase.Commands.bz == __globalContext.Visuelembase.Constants2.NullObject)
 			{
 				IsStopped = true;
 				__globalContext.Visuelembase.Gb(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.Evw.ewa, GlobalContext);
 			}
 			else
 			{
-				__globalContext.Visuelembase.Ct.zn = 2;
-				__globalContext.Visuelembase.Ct.zm = true;
-				__globalContext.Visuelembase.Ct.zq = __globalContext.Visuelembase.Ct.zr.value;
+				__globalContext.Visuelembase.Commands.zn = 2;
+				__globalContext.Visuelembase.Commands.zm = true;
+				__globalContext.Visuelembase.Commands.zq = __globalContext.Visuelembase.Commands.zr.value;
 				__globalContext.Visuelembase.Huv.Initialize(GlobalContext);
-				__globalContext.Visuelembase.Ct.aab = __globalContext.Visuelembase.Ct.aaa;
-				__globalContext.Visuelembase.Ct.aqj.Initialize(__globalContext.Visuelembase.Ear.grq, GlobalContext);
+				__globalContext.Visuelembase.Commands.aab = __globalContext.Visuelembase.Commands.aaa;
+				__globalContext.Visuelembase.Commands.aqj.Initialize(__globalContext.Visuelembase.Ear.grq, GlobalContext);
 				// This holds the ready flag as it was at start-up. Execute compares the live flag
 				// against it every cycle.
-				WasVisuReady = __globalContext.Visuelembase.Ct.zm;
+				WasVisuReady = __globalContext.Visuelembase.Commands.zm;
 				InitializeVisu(GlobalContext);
 				__globalContext.Visuelembase.Ear.ipp.ipn(GlobalContext);
 				__globalContext.Visuelembase.ipv(GlobalContext);
-				__globalContext.Visuelembase.Ct.aad.drl(GlobalContext);
+				__globalContext.Visuelembase.Commands.aad.drl(GlobalContext);
 				__globalContext.Visuelembase.Ear.grs.Initialize(GlobalContext);
-				ErrorText.__MOVE(__globalContext.Visuelembase.Ct.bz.GetStringValue(__globalContext.Visuelembase.Dri.dwp.GetString(), __globalContext.Visuelembase.Dri.dxe.GetString(), GlobalContext));
+				ErrorText.__MOVE(__globalContext.Visuelembase.Commands.bz.GetStringValue(__globalContext.Visuelembase.Dri.dwp.GetString(), __globalContext.Visuelembase.Dri.dxe.GetString(), GlobalContext));
 				// The configured text replaces Ct.ahj and Ct.dma only when it is not empty. An
 				// empty setting keeps the values already there.
 				if (!__globalContext.Stringutils.eap(ErrorText.value, GlobalContext))
 				{
-					__globalContext.Visuelembase.Ct.ahj.__MOVE(ErrorText);
-					__globalContext.Visuelembase.Ct.dma.__MOVE(__globalContext.Visuelembase.Ct.ahj);
+					__globalContext.Visuelembase.Commands.ahj.__MOVE(ErrorText);
+					__globalContext.Visuelembase.Commands.dma.__MOVE(__globalContext.Visuelembase.Commands.ahj);
 				}
 				OnResume(GlobalContext);
 			}
@@ -426,8 +426,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			ClientCursor cursor = new ClientCursor(GlobalContext);
-			((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
-			ActiveClient = (ClientData2)(object)((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+			((VisuGenerated.IClientManager)__globalContext.Visuelembase.Commands.ClientManager).BeginIteration(GlobalContext);
+			ActiveClient = (ClientData2)(object)((VisuGenerated.IClientManager)__globalContext.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
 			// GetNextClient returns the sentinel E.yd when the iteration is done. BeginIteration
 			// must come first to restart from the first client.
 			while (!((object)ActiveClient == __globalContext.Visuelembase.Constants2.NullObject))
@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				ClientData2 currentClient = ActiveClient;
 				RenderClient(currentClient, GlobalContext);
-				ActiveClient = (ClientData2)(object)((VisuGenerated.IClientManager)__globalContext.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+				ActiveClient = (ClientData2)(object)((VisuGenerated.IClientManager)__globalContext.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
 			}
 			CyclicState.CyclicCall(GlobalContext);
 		}
@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			ClientData2 clientArg = client;
 			__globalContext.Visuelembase.iqk(commandArg, redrawRequestedArg, clientArg, GlobalContext);
 			redrawRequested = (bool)redrawRequestedArg.value;
-			currentVisu = ((IVisuManager)__globalContext.Visuelembase.Ct.aab).GetCurrentVisu(client, GlobalContext);
+			currentVisu = ((IVisuManager)__globalContext.Visuelembase.Commands.aab).GetCurrentVisu(client, GlobalContext);
 			if (!((object)currentVisu == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				if (__globalContext.Visuelembase.iqy(currentVisu, client, command, GlobalContext))
@@ -575,18 +575,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			// The default is taken from Dri.dxc. After handling, the request is always cleared
 			// through ipj(false), so it is applied once per request.
-			if (__globalContext.Visuelembase.Ct.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwn.GetString(), __globalContext.Visuelembase.Dri.dxc, GlobalContext))
+			if (__globalContext.Visuelembase.Commands.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwn.GetString(), __globalContext.Visuelembase.Dri.dxc, GlobalContext))
 			{
-				if (__globalContext.Visuelembase.Ct.aaa.ipf(GlobalContext))
+				if (__globalContext.Visuelembase.Commands.aaa.ipf(GlobalContext))
 				{
-					__globalContext.Visuelembase.Ct.bdy = __globalContext.Visuelembase.Ct.aaa.ipk(GlobalContext).GetString();
-					__globalContext.Visuelembase.Ct.bdz.__MOVE(__globalContext.Visuelembase.Ct.aaa.iow(GlobalContext));
+					__globalContext.Visuelembase.Commands.bdy = __globalContext.Visuelembase.Commands.aaa.ipk(GlobalContext).GetString();
+					__globalContext.Visuelembase.Commands.bdz.__MOVE(__globalContext.Visuelembase.Commands.aaa.iow(GlobalContext));
 				}
 				else
 				{
-					((IVisuManager)__globalContext.Visuelembase.Ct.aab).SetMainVisuByMask(31, new __IecString(__globalContext.Visuelembase.Ct.bdy), GlobalContext);
+					((IVisuManager)__globalContext.Visuelembase.Commands.aab).SetMainVisuByMask(31, new __IecString(__globalContext.Visuelembase.Commands.bdy), GlobalContext);
 				}
-				__globalContext.Visuelembase.Ct.aaa.ipj(false, GlobalContext);
+				__globalContext.Visuelembase.Commands.aaa.ipj(false, GlobalContext);
 			}
 		}
 	}

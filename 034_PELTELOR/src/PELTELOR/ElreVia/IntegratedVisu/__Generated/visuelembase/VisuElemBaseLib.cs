@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             // When the owner index fails this check the method returns at once, leaving the stored
             // counter and rectangle untouched.
-            if (!__Global.Visuelembase.ald(OwnerIndex, __Global.Visuelembase.Ct.bw, GlobalContext))
+            if (!__Global.Visuelembase.ald(OwnerIndex, __Global.Visuelembase.Commands.bw, GlobalContext))
             {
                 return retVal;
             }
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             WorkingRect = (ChildSlots)SecondaryLink.Geometry.__getDeepCopy(GlobalContext);
         }
         // A static element still asks for a redraw while Ct.zl is false.
-        if ((!this.IsStaticState) || (!__Global.Visuelembase.Ct.zl))
+        if ((!this.IsStaticState) || (!__Global.Visuelembase.Commands.zl))
         {
             retVal = RequiresRedraw(GlobalContext);
         }
@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             if (!(this.ClientDataHandle == -1))
             {
-                __Global.Visuelembase.Ct.aqj.ml(ClientDataHandle, GlobalContext);
+                __Global.Visuelembase.Commands.aqj.ml(ClientDataHandle, GlobalContext);
                 ClientDataHandle = 0;
             }
         }

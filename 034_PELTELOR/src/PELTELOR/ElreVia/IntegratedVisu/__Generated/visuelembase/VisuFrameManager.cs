@@ -160,9 +160,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 // The client iteration cursor is saved before BeginIteration and put back after
                 // the loop, so a caller already walking the client list resumes where it was
                 // instead of at the end.
-                savedIteration = ((short)(__globalContext.Visuelembase.Ct.aae.SaveIteration(((IGlobalContext)(GlobalContext)))));
-                __globalContext.Visuelembase.Ct.aae.BeginIteration(((IGlobalContext)(GlobalContext)));
-                client = ((ClientData2)(__globalContext.Visuelembase.Ct.aae.GetNextClient(((IGlobalContext)(GlobalContext)))));
+                savedIteration = ((short)(__globalContext.Visuelembase.Commands.ClientManager.SaveIteration(((IGlobalContext)(GlobalContext)))));
+                __globalContext.Visuelembase.Commands.ClientManager.BeginIteration(((IGlobalContext)(GlobalContext)));
+                client = ((ClientData2)(__globalContext.Visuelembase.Commands.ClientManager.GetNextClient(((IGlobalContext)(GlobalContext)))));
                 for (; (client != __globalContext.Visuelembase.Constants2.NullObject); )
                 {
                     // A client is switched when its mask value shares at least one set bit with
@@ -177,9 +177,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         // leave the result at Success.
                         _ = this.SetClientVisuIndex(client, elementIndex, visuIndex, false, false, GlobalContext);
                     }
-                    client = ((ClientData2)(__globalContext.Visuelembase.Ct.aae.GetNextClient(((IGlobalContext)(GlobalContext)))));
+                    client = ((ClientData2)(__globalContext.Visuelembase.Commands.ClientManager.GetNextClient(((IGlobalContext)(GlobalContext)))));
                 }
-                __globalContext.Visuelembase.Ct.aae.RestoreIteration(savedIteration, ((IGlobalContext)(GlobalContext)));
+                __globalContext.Visuelembase.Commands.ClientManager.RestoreIteration(savedIteration, ((IGlobalContext)(GlobalContext)));
                 return result;
             }
         }
@@ -209,7 +209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     result = ((short)(-1));
                     if ((client != __globalContext.Visuelembase.Constants2.NullObject))
                     {
-                        if ((__globalContext.Visuelembase.Ct.aad.getClientId(client, GlobalContext) != -1))
+                        if ((__globalContext.Visuelembase.Commands.aad.getClientId(client, GlobalContext) != -1))
                         {
                             // Despite the method's name, this only reads the client's current
                             // screen index from the frame; nothing is removed.
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             else
             {
-                if ((__globalContext.Visuelembase.Ct.aad.getClientId(((ClientData2)(client)), GlobalContext) == -1))
+                if ((__globalContext.Visuelembase.Commands.aad.getClientId(((ClientData2)(client)), GlobalContext) == -1))
                 {
                     tmp1 = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                     return tmp1;
@@ -433,7 +433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             else
             {
-                if ((__globalContext.Visuelembase.Ct.aad.getClientId(client, GlobalContext) == -1))
+                if ((__globalContext.Visuelembase.Commands.aad.getClientId(client, GlobalContext) == -1))
                 {
                     result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                     return result;
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             else
             {
-                if ((__globalContext.Visuelembase.Ct.aad.getClientId(client, GlobalContext) == -1))
+                if ((__globalContext.Visuelembase.Commands.aad.getClientId(client, GlobalContext) == -1))
                 {
                     result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                     return result;

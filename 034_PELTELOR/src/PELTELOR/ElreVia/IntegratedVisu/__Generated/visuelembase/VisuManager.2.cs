@@ -147,10 +147,10 @@ public virtual Int16 SetMainVisuByMask(Int16 clientMask, __Predefined.__IecStrin
 
 	// The client iteration state is saved and restored around the loop, so an iteration already
 	// running in the caller resumes where it was.
-	iterationState = (Int16)((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Ct.aae).SaveIteration((IGlobalContext)GlobalContext);
-	((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Ct.aae).BeginIteration((IGlobalContext)GlobalContext);
+	iterationState = (Int16)((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Commands.ClientManager).SaveIteration((IGlobalContext)GlobalContext);
+	((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Commands.ClientManager).BeginIteration((IGlobalContext)GlobalContext);
 
-	client = (ClientData2)((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Ct.aae).GetNextClient((IGlobalContext)GlobalContext);
+	client = (ClientData2)((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Commands.ClientManager).GetNextClient((IGlobalContext)GlobalContext);
 	while (!(client == __GLOBALS.Visuelembase.Constants2.NullObject))
 	{
 		// A client is changed only when its bits share at least one bit with the mask; a mask of
@@ -159,10 +159,10 @@ public virtual Int16 SetMainVisuByMask(Int16 clientMask, __Predefined.__IecStrin
 		{
 			this.SetMainVisu(client, name.GetString(), GlobalContext);
 		}; // end_if
-		client = (ClientData2)((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Ct.aae).GetNextClient((IGlobalContext)GlobalContext);
+		client = (ClientData2)((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Commands.ClientManager).GetNextClient((IGlobalContext)GlobalContext);
 	}; // end_while
 
-	((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Ct.aae).RestoreIteration(iterationState, (IGlobalContext)GlobalContext);
+	((VisuGenerated.IClientManager)__GLOBALS.Visuelembase.Commands.ClientManager).RestoreIteration(iterationState, (IGlobalContext)GlobalContext);
 	return result;
 }
 
@@ -392,7 +392,7 @@ public virtual VisuGenerated.IVisualisationIEC GetCurrentVisu(ClientData2 client
 
 	if ((clientData != __GLOBALS.Visuelembase.Constants2.NullObject))
 	{
-		if ((__GLOBALS.Visuelembase.Ct.aad.getClientId(clientData, GlobalContext) != -1))
+		if ((__GLOBALS.Visuelembase.Commands.aad.getClientId(clientData, GlobalContext) != -1))
 		{
 			index = clientData.GlobalData.by.ewv(GlobalContext);
 			// The first view shown is stored only while none is stored yet and the client kind is
@@ -425,7 +425,7 @@ public virtual Int16 SetMainVisu(VisuGenerated.IVisuStructClientData clientData,
 	{
 		if ((((ClientData2)clientData) != __GLOBALS.Visuelembase.Constants2.NullObject))
 		{
-			if ((__GLOBALS.Visuelembase.Ct.aad.getClientId(((ClientData2)clientData), GlobalContext) != -1))
+			if ((__GLOBALS.Visuelembase.Commands.aad.getClientId(((ClientData2)clientData), GlobalContext) != -1))
 			{
 				index = this.FindVisuIndex(new __Predefined.__IecString(name), GlobalContext);
 				if ((index != -1))

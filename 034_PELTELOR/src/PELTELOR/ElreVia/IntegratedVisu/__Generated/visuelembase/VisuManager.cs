@@ -138,19 +138,19 @@ return RESULT;
 
       // The client manager's iteration position is saved before the loop and restored after it.
       // Keep this pair around any early return added inside the loop.
-      iteration = ((IClientManager)p.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
-      ((IClientManager)p.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
-      client = (ClientData2)((IClientManager)p.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+      iteration = ((IClientManager)p.Visuelembase.Commands.ClientManager).SaveIteration(GlobalContext);
+      ((IClientManager)p.Visuelembase.Commands.ClientManager).BeginIteration(GlobalContext);
+      client = (ClientData2)((IClientManager)p.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
       while (!(client == p.Visuelembase.Constants2.NullObject))
       {
         if ((__ConversionFunctions.INT_TO_DWORD(clientMask) & __ConversionFunctions.INT_TO_DWORD(client.GlobalData.ahn)) != 0)
         {
           SetMainVisu(client, visuName.GetString(), GlobalContext);
         }
-        client = (ClientData2)((IClientManager)p.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+        client = (ClientData2)((IClientManager)p.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
       }
 
-      ((IClientManager)p.Visuelembase.Ct.aae).RestoreIteration(iteration, GlobalContext);
+      ((IClientManager)p.Visuelembase.Commands.ClientManager).RestoreIteration(iteration, GlobalContext);
 return RESULT;
 }
 

@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// step resets it.
 			ClientData.GlobalData.fiq = true;
 			ClientData.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Hdt__hbl, GlobalContext);
-			dialog_host = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Ct.aab).GetDialogHost(GlobalContext);
+			dialog_host = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.aab).GetDialogHost(GlobalContext);
 			// When the global dey differs from the value this client last saw, flag 2 is set once
 			// and the value is stored, so the change is signalled one time only.
 			if (!(__globalContext.Visuelembase.Dex.dey == ClientData.GlobalData.fil))
@@ -237,7 +237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// when it differs from the one recorded in ahp, which is updated right after.
 					if (!((object)Visualisation == (object)ClientData.GlobalData.ahp))
 					{
-						__globalContext.Visuelembase.Ct.aqh.bbn(ClientData, GlobalContext);
+						__globalContext.Visuelembase.Commands.aqh.bbn(ClientData, GlobalContext);
 						__globalContext.Visuelembase.hhi(ClientData, Visualisation, GlobalContext);
 						ClientData.GlobalData.bkc.Reset(GlobalContext);
 						ClientData.GlobalData.ahg.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
@@ -257,13 +257,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (ClientData.GlobalData.fir)
 					{
 						fake_mouse_event.Source = 128;
-						__globalContext.Visuelembase.Ct.aac.adp(ClientData, fake_mouse_event, GlobalContext);
+						__globalContext.Visuelembase.Commands.ItemHolder.adp(ClientData, fake_mouse_event, GlobalContext);
 						ClientData.GlobalData.fir = false;
 					}
 					else if (ClientData.GlobalData.fis)
 					{
 						fake_mouse_event.Source = 256;
-						__globalContext.Visuelembase.Ct.aac.adp(ClientData, fake_mouse_event, GlobalContext);
+						__globalContext.Visuelembase.Commands.ItemHolder.adp(ClientData, fake_mouse_event, GlobalContext);
 						ClientData.GlobalData.fis = false;
 					}
 					if (ClientData.InputData.afc.fte(GlobalContext))
@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					HandleInput(dialog_host, GlobalContext);
 					UpdateVisu(GlobalContext);
 					SetBusy(ClientData.IsPending, GlobalContext);
-					dialog_host.GetUpdateRects(__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Ct.zu), GlobalContext);
+					dialog_host.GetUpdateRects(__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.zu), GlobalContext);
 					SetRedrawFlag(ClientData.IsPending, GlobalContext);
 					// The non-short-circuit & makes all three operands evaluate, so ckw is always
 					// called here.
@@ -309,14 +309,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					SyncVisuState(GlobalContext);
 					if (ClientData.InputData.afe.afu)
 					{
-						new_pos_info = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__globalContext.Visuelembase.Ct.aac.adk(GlobalContext).__getDeepCopy(GlobalContext);
+						new_pos_info = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__globalContext.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
 						// The grow margin is Version+1, plus the magnitude of adi when adi is
 						// negative. Example: Version 2 and adi -3 give 6, so each rectangle is
 						// passed to gnl with -6 on all four sides.
 						v_delta_max = (short)(new_pos_info.Version + 1);
-						if (__globalContext.Visuelembase.Ct.aac.adi(GlobalContext) < 0)
+						if (__globalContext.Visuelembase.Commands.ItemHolder.adi(GlobalContext) < 0)
 						{
-							v_delta_max -= (short)__globalContext.Visuelembase.Ct.aac.adi(GlobalContext);
+							v_delta_max -= (short)__globalContext.Visuelembase.Commands.ItemHolder.adi(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.dmq.__getDeepCopy(GlobalContext);
 						// The dmq and afs rectangles are handled and reset to null_rect only when
@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						ClientData.GlobalData.ahg.aut(0, GlobalContext);
 						ForwardToVisuElement(Visualisation, null, 4, 0, GlobalContext);
-						ForwardToVisuElement(null, dialog_host, 4, __globalContext.Visuelembase.Ct.zu, GlobalContext);
+						ForwardToVisuElement(null, dialog_host, 4, __globalContext.Visuelembase.Commands.zu, GlobalContext);
 						// When aus reports pending output, the runtime-click mode is entered and
 						// the rest of this cycle's painting is skipped.
 						if (ClientData.GlobalData.ahg.aus(ClientData.PaintBuffer, GlobalContext) > 0)
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							__globalContext.Visuelembase.hij(Visualisation, ClientData, GlobalContext);
 						}
-						__globalContext.Visuelembase.Ct.btr.hja(ClientData, GlobalContext);
+						__globalContext.Visuelembase.Commands.btr.hja(ClientData, GlobalContext);
 						// aez is re-sent through nt only when it differs from the last sent value
 						// in afa, and afa then tracks the result.
 						if (!(ClientData.InputData.aez == ClientData.InputData.afa))
@@ -423,7 +423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							ForwardToVisuElement(Visualisation, null, 3, 0, GlobalContext);
 						}
 						results_have_to_be_updated = false;
-						if (__globalContext.Visuelembase.Ct.aqh.bbq(ClientData, GlobalContext))
+						if (__globalContext.Visuelembase.Commands.aqh.bbq(ClientData, GlobalContext))
 						{
 							results_have_to_be_updated = true;
 						}
@@ -441,20 +441,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// to uint keeps the mask non-negative.
 						client_clicked_element = 458760;
 						client_clicked_element = (uint)client_clicked_element;
-						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Ct.zu, GlobalContext);
+						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.zu, GlobalContext);
 						ClientData.GlobalData.ahg.ru(GlobalContext);
 						ClientData.GlobalData.fhx.fib = false;
 						client_clicked_element = 11;
-						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Ct.zu, GlobalContext);
+						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.zu, GlobalContext);
 						dialog_host.acc(GlobalContext);
 						SetRedrawFlag(ClientData.IsPending, GlobalContext);
 						if (ClientData.InputData.cxp)
 						{
 							ClientData.InputData.cxp = false;
-							__globalContext.Visuelembase.Ct.aac.ads(ClientData, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
+							__globalContext.Visuelembase.Commands.ItemHolder.ads(ClientData, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
 						}
 						__globalContext.Visuelembase.how(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
-						__globalContext.Visuelembase.Ct.aqh.bbo(3, ClientData, GlobalContext);
+						__globalContext.Visuelembase.Commands.aqh.bbo(3, ClientData, GlobalContext);
 						__globalContext.Visuelembase.hpg(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
 						if (IsTraceEnabled)
 						{
@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.hpi(postProcessFlagWrapper, 32, GlobalContext);
 						ClientData.Flags = postProcessFlagWrapper.value;
 						ClientData.GlobalData.by.ewy(GlobalContext);
-						new_vis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Ct.aab).GetCurrentVisu(ClientData, GlobalContext);
+						new_vis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.aab).GetCurrentVisu(ClientData, GlobalContext);
 						// Flags 1 and 2 are cleared only when the current visualisation is still
 						// the one drawn. On a switch they stay set for the next cycle.
 						if ((object)Visualisation == (object)new_vis)
@@ -679,7 +679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				visuEvent.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
 			}
 			__globalContext.Visuelembase.hpm(Visualisation, ClientData, visuEvent, command, commandParam, GlobalContext);
-			if (__globalContext.Visuelembase.Ct.aac.adm(GlobalContext) == __globalContext.Visuelembase.Cv.abg | __globalContext.Visuelembase.Ct.aac.adm(GlobalContext) == __globalContext.Visuelembase.Cv.abi)
+			if (__globalContext.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __globalContext.Visuelembase.Cv.abg | __globalContext.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __globalContext.Visuelembase.Cv.abi)
 			{
 				__globalContext.Visuelembase.hrw(ClientData, visuEvent, GlobalContext);
 			} //end of if 
@@ -880,7 +880,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				ClientData.Flags = flagWrapper.value;
 				new_event_bitmask = 0;
 				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.__Bf__egz);
-				vis_prio = __globalContext.Visuelembase.Ct.bz.GetDintValue(__globalContext.Visuelembase.Dri.dww.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+				vis_prio = __globalContext.Visuelembase.Commands.bz.GetDintValue(__globalContext.Visuelembase.Dri.dww.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				// Bit 0 of the configured priority value adds the eha bit.
 				if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 1) != 0)
 				{
@@ -891,9 +891,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				ClientData.PaintBuffer.bhz(new_event_bitmask, GlobalContext);
 				// The values are scaled by 100 before conversion. Example: a cho of 1.25 is sent
 				// as 125.
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehk, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Ct.cho * 100d)), GlobalContext);
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehl, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Ct.chp * 100d)), GlobalContext);
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehm, __ConversionFunctions.BOOL_TO_DWORD(__globalContext.Visuelembase.Ct.chq), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehk, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.cho * 100d)), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehl, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.chp * 100d)), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehm, __ConversionFunctions.BOOL_TO_DWORD(__globalContext.Visuelembase.Commands.chq), GlobalContext);
 				// When ahn is 4, dif is skipped.
 				if (__ConversionFunctions.INT_TO_UINT(ClientData.GlobalData.ahn) != 4)
 				{
@@ -914,7 +914,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			int vis_prio = 0;
-			vis_prio = __globalContext.Visuelembase.Ct.bz.GetDintValue(__globalContext.Visuelembase.Dri.dww.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+			vis_prio = __globalContext.Visuelembase.Commands.bz.GetDintValue(__globalContext.Visuelembase.Dri.dww.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			// Bit 1 of the same priority value sets the ehn entry to 1.
 			if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 2) != 0)
 			{

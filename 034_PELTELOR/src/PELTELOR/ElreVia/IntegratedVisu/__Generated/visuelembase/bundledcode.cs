@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             bool __result = false;
-            if (((((int) this.mqe) == ((int) (-1))) & ((bool) __globalContext.Visuelembase.Ct.zl)))
+            if (((((int) this.mqe) == ((int) (-1))) & ((bool) __globalContext.Visuelembase.Commands.zl)))
             {
                this.mqe = ((int) (short) 0);
                if (((int) this.mqe) == ((int) (-1)))
@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             _prj_visuelembase_Mpq_2_mqu_mask_1 = mrh as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm;
             this.mpw = _prj_visuelembase_Mpq_2_mqu_mask_1;
             this.mpu[((int) (short) 0)] = _prj_visuelembase_Mpq_2_mqu_mask_1 as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC;
-            _prj_visuelembase_Mpq_2_mqu_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Ct.aab).aeg(GlobalContext);
+            _prj_visuelembase_Mpq_2_mqu_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.aab).aeg(GlobalContext);
             _prj_visuelembase_Mpq_2_mqu_paintview_0 = _prj_visuelembase_Mpq_2_mqu_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq;
             this.SetClientData(ana, GlobalContext);
             if (((bool) mrk))
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq _prj_visuelembase_Mpq_2_mqv_paintview_0 = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx _prj_visuelembase_Mpq_2_mqv_currentview_0 = null;
-            _prj_visuelembase_Mpq_2_mqv_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Ct.aab).aeg(GlobalContext);
+            _prj_visuelembase_Mpq_2_mqv_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.aab).aeg(GlobalContext);
             _prj_visuelembase_Mpq_2_mqv_paintview_0 = _prj_visuelembase_Mpq_2_mqv_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq;
             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iu) _prj_visuelembase_Mpq_2_mqv_paintview_0).bmv(this, ana, ((long) 0), GlobalContext);
             _prj_visuelembase_Mpq_2_mqv_paintview_0.cpr(null, GlobalContext);
@@ -329,7 +329,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                      // This clear runs only when the mask is not a Ctz.
                      __globalContext.Visuelembase.gbd(this.mpx.InputData.afe, 0, GlobalContext);
                   }
-                  __globalContext.Visuelembase.Ct.aac.ads(this.mpx, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
+                  __globalContext.Visuelembase.Commands.ItemHolder.ads(this.mpx, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
                   // Clearing mqd makes the background repaint happen once per request. It runs
                   // again only after mqu sets mqd, and mqu only does that when mrk is true.
                   this.mpy.mqd = ((bool) false);
@@ -836,9 +836,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual void uzw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            if (!((object) __globalContext.Visuelembase.Ct.btp == (object) __globalContext.Visuelembase.Constants2.NullObject))
+            if (!((object) __globalContext.Visuelembase.Commands.btp == (object) __globalContext.Visuelembase.Constants2.NullObject))
             {
-               this.uzu = __globalContext.Visuelembase.Ct.btq;
+               this.uzu = __globalContext.Visuelembase.Commands.btq;
             }
             else
             {
@@ -859,7 +859,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short _prj_visuelembase_Uzt_2_uzx_cnt_0 = 0;
             short _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = 0;
             _prj_visuelembase_Uzt_2_uzx_cnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Stringutils.dos(gvg.value, GlobalContext));
-            _prj_visuelembase_Uzt_2_uzx_src_0 = __globalContext.Visuelembase.emg(__globalContext.Visuelembase.Ct.zp.value, gvg.value, GlobalContext);
+            _prj_visuelembase_Uzt_2_uzx_src_0 = __globalContext.Visuelembase.emg(__globalContext.Visuelembase.Commands.zp.value, gvg.value, GlobalContext);
             _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Bs(_prj_visuelembase_Uzt_2_uzx_src_0, GlobalContext));
             if (_prj_visuelembase_Uzt_2_uzx_remainingcnt_0 > ((short) 0))
             {

@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fwd = ((wa & ((long)(65536))) != ((long)(0)));
 			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if ((this.csd.agn && this.csd.cjk)) {
-				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Ct.aab)).GetCurrentVisu(this.csd, GlobalContext);
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.aab)).GetCurrentVisu(this.csd, GlobalContext);
 				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fwc.TopLeft.X = ((short)(0));
 				fwc.TopLeft.Y = ((short)(0));
@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// bmv and fzo, so every request loop covers the same range.
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
 				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Ct.aad.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
+					if ((__global.Visuelembase.Commands.aad.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
 						this.fva[ls].bin = false;
 						ls = ((short)((ls + 1)));
 						continue;
@@ -840,7 +840,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool fxo = false;
 			bool fxp = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			if (__global.Visuelembase.Ct.bz.GetBoolValue(__global.Visuelembase.Cyv.ddy.GetString(), __global.Visuelembase.Cyv.dek, GlobalContext)) {
+			if (__global.Visuelembase.Commands.bz.GetBoolValue(__global.Visuelembase.Cyv.ddy.GetString(), __global.Visuelembase.Cyv.dek, GlobalContext)) {
 				fxm.TopLeft.X = ((short)(0));
 				fxm.TopLeft.Y = ((short)(0));
 				fxm.BottomRight.X = ((short)((bzg.X - 1)));
@@ -980,7 +980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fxo = true;
 			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if (agn) {
-				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Ct.aab)).GetCurrentVisu(this.csd, GlobalContext);
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.aab)).GetCurrentVisu(this.csd, GlobalContext);
 				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fwc.TopLeft.X = ((short)(0));
 				fwc.TopLeft.Y = ((short)(0));
@@ -1031,8 +1031,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short btl = ((short)(0));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString vqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fir = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).BeginIteration(GlobalContext);
-			abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
+			((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Commands.ClientManager)).BeginIteration(GlobalContext);
+			abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Commands.ClientManager)).GetNextClient(GlobalContext)));
 			while ((abs != __global.Visuelembase.Constants2.NullObject)) {
 				if ((ssx == ((long)(0)))) {
 					ssx = ((abs.GlobalData.eca.ecf & 4294967295));
@@ -1040,7 +1040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				else {
 					ssx = ((global::System.Math.Min(ssx, abs.GlobalData.eca.ecf) & 4294967295));
 				}
-				abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Ct.aae)).GetNextClient(GlobalContext)));
+				abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Commands.ClientManager)).GetNextClient(GlobalContext)));
 			}
 			return ux;
 		}
@@ -1130,7 +1130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].abv = bcx;
 					this.fva[ls].abs = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
-					long wyq = __global.Visuelembase.Ct.aad.cza(fut, GlobalContext);
+					long wyq = __global.Visuelembase.Commands.aad.cza(fut, GlobalContext);
 					fql = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((fql & 4294967295));
 					if ((og != __global.Visuelembase.Constants2.NullObject)) {
@@ -1155,7 +1155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// With no fvd set, the client is flagged through aac.ado so that it processes
 					// the queued request.
 					if ((this.fvd == __global.Visuelembase.Constants2.NullObject)) {
-						__global.Visuelembase.Ct.aac.ado(abs, GlobalContext);
+						__global.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
 					}
 					return ux;
 				}
@@ -1608,7 +1608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fxr = ((wa & ((long)(65536))) != ((long)(0)));
 			fxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if ((this.csd.agn && this.csd.cjk)) {
-				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Ct.aab)).GetCurrentVisu(this.csd, GlobalContext);
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.aab)).GetCurrentVisu(this.csd, GlobalContext);
 				fxc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fxd.TopLeft.X = ((short)(0));
 				fxd.TopLeft.Y = ((short)(0));
@@ -1710,7 +1710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].abv = abv;
 					this.fva[ls].abs = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
-					long wyq = __global.Visuelembase.Ct.aad.cza(fut, GlobalContext);
+					long wyq = __global.Visuelembase.Commands.aad.cza(fut, GlobalContext);
 					ssx = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((ssx & 4294967295));
 					this.fva[ls].fvi = false;
@@ -1721,7 +1721,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].agl = ((bjl & 4294967295));
 					this.fva[ls].ecf = ((this.fvc & 4294967295));
 					ux = true;
-					__global.Visuelembase.Ct.aac.ado(abs, GlobalContext);
+					__global.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
 					return ux;
 				}
 				ls = ((short)((ls + 1)));
@@ -1811,10 +1811,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
 					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
 					fzr = this.fxr(fzs, fvl.dxl.rd, fvl.dxl.agl, (this.csd.cjk && this.csd.agn), GlobalContext);
-					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Ct.bz.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
-					tef = __global.Visuelembase.Ct.bz.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
+					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Commands.bz.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
+					tef = __global.Visuelembase.Commands.bz.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
 					if (tef) {
-						oqx = ((__global.Visuelembase.Ct.aqf.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
+						oqx = ((__global.Visuelembase.Commands.aqf.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}
 					fzh = this.csd.GlobalData.ahg.bzf(fzs, GlobalContext);
 					this.csd.PaintBuffer.cnn(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
@@ -2047,7 +2047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
 				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Ct.aad.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
+					if ((__global.Visuelembase.Commands.aad.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
 						this.fva[ls].bin = false;
 						ls = ((short)((ls + 1)));
 						continue;

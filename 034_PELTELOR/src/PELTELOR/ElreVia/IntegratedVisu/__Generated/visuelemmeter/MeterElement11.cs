@@ -973,7 +973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 state = null;
 			long checksum = 0;
 			long dataChecksum = 0;
-			if(!globals.Visuelembase.ald(clientId, globals.Visuelembase.Ct.bw, GlobalContext))
+			if(!globals.Visuelembase.ald(clientId, globals.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return false;
 			}
@@ -1129,13 +1129,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				rect.BottomRight.X = this.InnerTop;
 				rect.BottomRight.Y = ((short) ((position + (this.LabelStyle.Height / 2))));
 				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
-				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Ct.zm, 6, true, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.zm, 6, true, this.Data, target, GlobalContext);
 				rect.TopLeft.X = this.InnerBottom;
 				rect.TopLeft.Y = ((short) ((position - (this.LabelStyle.Height / 2))));
 				rect.BottomRight.X = this.PlotWidth;
 				rect.BottomRight.Y = ((short) ((position + (this.LabelStyle.Height / 2))));
 				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
-				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Ct.zm, 4, true, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.zm, 4, true, this.Data, target, GlobalContext);
 			}
 			return result;
 		}
@@ -1282,7 +1282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				}
 				if(drawForeground)
 				{
-					if(globals.Visuelembase.Ct.zl)
+					if(globals.Visuelembase.Commands.zl)
 					{
 						this.DrawBars(target, GlobalContext);
 					}
@@ -1433,7 +1433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			// Runs only while no handle is set and the Ct.zl flag is true. The handle is then set
 			// to 0, which enables configuration checksum tracking in GetUpdateRects.
-			if(((this.ClientDataHandle == -1) & globals.Visuelembase.Ct.zl))
+			if(((this.ClientDataHandle == -1) & globals.Visuelembase.Commands.zl))
 			{
 				this.ClientDataHandle = 0;
 				if(this.ClientDataHandle == -1)
@@ -1514,11 +1514,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		{
 			__GlobalContext globals = (__GlobalContext) (GlobalContext);
 			bool result = false;
-			if(((!inCopyCode & globals.Visuelembase.Ct.zl)))
+			if(((!inCopyCode & globals.Visuelembase.Commands.zl)))
 			{
 				if(!(this.ClientDataHandle == -1))
 				{
-					globals.Visuelembase.Ct.aqj.ml(this.ClientDataHandle, GlobalContext);
+					globals.Visuelembase.Commands.aqj.ml(this.ClientDataHandle, GlobalContext);
 					this.ClientDataHandle = 0;
 				}
 			}
@@ -1636,7 +1636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					tickValue = ((float) (valueWrapper.value));
 					// The mode flag zm selects both the format string and the formatter call
 					// (Measure or Printf). The result is read back from PrintfText.
-					if(globals.Visuelembase.Ct.zm)
+					if(globals.Visuelembase.Commands.zm)
 					{
 						this.Formatter.PrintfText = this.AltFormatText.value;
 						this.Formatter.TextFlags = (globals.Visuelemmeter.Lxe.lxg & 0xFFFFFFFF);
@@ -1738,12 +1738,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.ThemeIndex = globals.Visuelembase.Gi(GlobalContext);
 			// Colours are masked to 32 bits because they are carried in a long. The literal is the
 			// fallback colour passed to GetColor.
-			this.ColorA = (globals.Visuelembase.Ct.aqf.GetColor(globals.Visuelembase.Gcs.ghj.GetString(), ((long) (4293322470)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
-			this.ColorB = (globals.Visuelembase.Ct.aqf.GetColor(globals.Visuelembase.Gcs.ghk.GetString(), ((long) (4290690750)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
+			this.ColorA = (globals.Visuelembase.Commands.aqf.GetColor(globals.Visuelembase.Gcs.ghj.GetString(), ((long) (4293322470)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
+			this.ColorB = (globals.Visuelembase.Commands.aqf.GetColor(globals.Visuelembase.Gcs.ghk.GetString(), ((long) (4290690750)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
 			defaultText.__MOVE(__GlobalContext.FalseText);
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper resultWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			resultWrapper.value = errorCode;
-			string settingText = globals.Visuelembase.Ct.aqf.GetString(globals.Visuelembase.Gcs.ghl.GetString(), defaultText.GetString(), resultWrapper, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext)));
+			string settingText = globals.Visuelembase.Commands.aqf.GetString(globals.Visuelembase.Gcs.ghl.GetString(), defaultText.GetString(), resultWrapper, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext)));
 			errorCode = resultWrapper.value;
 			settingValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(settingText);
 			// IsFlagged changes only when the string lookup returns the result code hjn. Otherwise
@@ -2137,7 +2137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				rect.BottomRight.X = ((short) ((this.InnerRight - 2)));
 				rect.BottomRight.Y = ((short) ((this.LabelOffset + this.LabelStyle.Height)));
 				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
-				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Ct.zm, 4, true, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.zm, 4, true, this.Data, target, GlobalContext);
 			}
 			return result;
 		}

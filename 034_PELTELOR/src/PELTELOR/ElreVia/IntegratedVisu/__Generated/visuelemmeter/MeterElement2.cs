@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             if(this.ElementKind == (short)(8))
             {
-                this.FaceColor = f.Visuelembase.Ct.aqf.GetColor(f.Visuelembase.Gcs.gcx.GetString(), 4293322470L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.FaceColor = f.Visuelembase.Commands.aqf.GetColor(f.Visuelembase.Gcs.gcx.GetString(), 4293322470L, (LongWrapper)(null), GlobalContext) & 4294967295L;
             }
             else 
             {
@@ -584,10 +584,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.BorderColor = this.FaceColor & 4294967295L;
             if(this.ElementKind == (short)(10))
             {
-                this.FaceColor = f.Visuelembase.Ct.aqf.GetColor(f.Visuelembase.Gcs.gfe.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.BorderColor = f.Visuelembase.Ct.aqf.GetColor(f.Visuelembase.Gcs.gff.GetString(), 4288256409L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.HighlightColor = f.Visuelembase.Ct.aqf.GetColor(f.Visuelembase.Gcs.gfg.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.ShadowColor = f.Visuelembase.Ct.aqf.GetColor(f.Visuelembase.Gcs.gfh.GetString(), 4289967027L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.FaceColor = f.Visuelembase.Commands.aqf.GetColor(f.Visuelembase.Gcs.gfe.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.BorderColor = f.Visuelembase.Commands.aqf.GetColor(f.Visuelembase.Gcs.gff.GetString(), 4288256409L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.HighlightColor = f.Visuelembase.Commands.aqf.GetColor(f.Visuelembase.Gcs.gfg.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.ShadowColor = f.Visuelembase.Commands.aqf.GetColor(f.Visuelembase.Gcs.gfh.GetString(), 4289967027L, (LongWrapper)(null), GlobalContext) & 4294967295L;
             }
             this.NeedleColor = this.ScaleRange.MaxValue & 4294967295L;
             // The shadow colour is derived from the needle colour with parameter 80. It is used as
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.IsReversed = (bool)(this.ScaleRange.IsLocked);
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper reversedStatus = new LongWrapper(){value=status};
-            string reversedSetting = (string)(f.Visuelembase.Ct.aqf.GetString(f.Visuelembase.Gcs.ghd.GetString(), defaultText.GetString(), reversedStatus, GlobalContext));
+            string reversedSetting = (string)(f.Visuelembase.Commands.aqf.GetString(f.Visuelembase.Gcs.ghd.GetString(), defaultText.GetString(), reversedStatus, GlobalContext));
             status=reversedStatus.value;
             setting = new __IecString(reversedSetting);
             // The look setting overrides the element property only when it reads exactly TRUE or
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.UseSpecialColor = (bool)(this.DataSet.Visible);
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper colorStatus = new LongWrapper(){value=status};
-            string colorSetting = (string)(f.Visuelembase.Ct.aqf.GetString(f.Visuelembase.Gcs.ghh.GetString(), defaultText.GetString(), colorStatus, GlobalContext));
+            string colorSetting = (string)(f.Visuelembase.Commands.aqf.GetString(f.Visuelembase.Gcs.ghh.GetString(), defaultText.GetString(), colorStatus, GlobalContext));
             status=colorStatus.value;
             setting = new __IecString(colorSetting);
             if(status == f.Cmperrors2interfaces.Hjm.hjn)
@@ -676,7 +676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             float  ret = default(float);  
             // A live value inside the range limits the fill to the current value. In every other
             // case the range is filled to its upper bound.
-            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Ct.zl & this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc)
+            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.zl & this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc)
             {
                 ret = (float)(this.CurrentValue);
             }
@@ -897,13 +897,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             __GlobalContext f = (__GlobalContext)GlobalContext;
             bool  ret = default(bool);  
-            if(!retain & f.Visuelembase.Ct.zl)
+            if(!retain & f.Visuelembase.Commands.zl)
             {
                 // After release the slot becomes 0 rather than -1, so HasSelectedClient still
                 // treats it as registered.
                 if(!(this.ClientDataSlot == -(int)(1)))
                 {
-                    f.Visuelembase.Ct.aqj.ml((int)(this.ClientDataSlot), GlobalContext);
+                    f.Visuelembase.Commands.aqj.ml((int)(this.ClientDataSlot), GlobalContext);
                     this.ClientDataSlot = (int)(0); 
                 }
             }
@@ -1173,7 +1173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             if(inRange)
             {
-                if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Ct.zl)
+                if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.zl)
                 {
                     inRange = (bool)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue);
                 }
@@ -1410,7 +1410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.ShowsLabels = this.DataSet.ShowBorder;
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper statusRef = new LongWrapper(){value=status};
-            string labelSetting = (string)(f.Visuelembase.Ct.aqf.GetString(f.Visuelembase.Gcs.ghg.GetString(), defaultText.GetString(), statusRef, GlobalContext));
+            string labelSetting = (string)(f.Visuelembase.Commands.aqf.GetString(f.Visuelembase.Gcs.ghg.GetString(), defaultText.GetString(), statusRef, GlobalContext));
             status=statusRef.value;
             setting = new __IecString(labelSetting);
             if(status == f.Cmperrors2interfaces.Hjm.hjn)
@@ -1434,7 +1434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // ValueText starts empty. Paint skips drawing the value text while it is empty.
             this.ValueText.__MOVE(this.CreateEmptyText(GlobalContext));
             // The slot is set to 0 directly, so the failure check below never fires.
-            if((this.ClientDataSlot == -(int)(1)) & f.Visuelembase.Ct.zl)
+            if((this.ClientDataSlot == -(int)(1)) & f.Visuelembase.Commands.zl)
             {
                 this.ClientDataSlot = (int)(0);
                 if(this.ClientDataSlot == -(int)(1))
@@ -1764,7 +1764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short oldWidth = (short)(0);
             short newWidth = (short)(0);
             VisuRectangle invalidRect = new VisuRectangle(GlobalContext);
-            if(!f.Visuelembase.ald(clientIndex, f.Visuelembase.Ct.bw, GlobalContext))
+            if(!f.Visuelembase.ald(clientIndex, f.Visuelembase.Commands.bw, GlobalContext))
             {
                 return ret;
             }
@@ -2308,7 +2308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     labelValue=labelValueRef.value;
                     // One global flag chooses between the alternate format with Measure and the
                     // normal format with Printf. Both leave the result in PrintfText.
-                    if(f.Visuelembase.Ct.zm)
+                    if(f.Visuelembase.Commands.zm)
                     {
                         this.TextRenderer.PrintfText = this.ValueFormatAlt.value;
                         this.TextRenderer.TextFlags = f.Visuelemmeter.Lxe.lxg & 4294967295L;
@@ -2331,7 +2331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = (short)(tickPos + labelHalfSize);
                         labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = this.ScaleEndX;
                         labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(tickPos - labelHalfSize);
-                        painter.DrawCharText(labelRect, this.StyleSettings.Element, labelText, f.Visuelembase.Ct.zm, 4L, (bool)(true), this.Data, target, GlobalContext);
+                        painter.DrawCharText(labelRect, this.StyleSettings.Element, labelText, f.Visuelembase.Commands.zm, 4L, (bool)(true), this.Data, target, GlobalContext);
                     }
                     // There are no minor ticks after the last major tick. With SubTickCount 0 or 1
                     // the inner loop does not run.
@@ -2394,7 +2394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = (short)(top + 10 + this.StyleSettings.Element.ahb);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = (short)(center + halfWidth);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(top + 1);
-            painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Ct.zm, 5L, (bool)(true), this.Data, target, GlobalContext);
+            painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Commands.zm, 5L, (bool)(true), this.Data, target, GlobalContext);
             return ret;
         }
         
@@ -2656,7 +2656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         FloatWrapper labelValueRef = new FloatWrapper(){value = labelValue};
                         this.TextRenderer.SetVariable(labelValueRef, GlobalContext);
                         labelValue=labelValueRef.value;
-                        if(f.Visuelembase.Ct.zm)
+                        if(f.Visuelembase.Commands.zm)
                         {
                             this.TextRenderer.PrintfText = this.ValueFormatAlt.value;
                             this.TextRenderer.TextFlags = f.Visuelemmeter.Lxe.lxg & 4294967295L;
@@ -2677,7 +2677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = this.ScaleEndY;
                         labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = (short)(tickPos + labelHalfSize);
                         labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(majorEnd + labelGap);
-                        painter.DrawCharText(labelRect, this.StyleSettings.Element, labelText, f.Visuelembase.Ct.zm, 1L, (bool)(true), this.Data, target, GlobalContext);
+                        painter.DrawCharText(labelRect, this.StyleSettings.Element, labelText, f.Visuelembase.Commands.zm, 1L, (bool)(true), this.Data, target, GlobalContext);
                     }
                     if(!(tickIndex == this.TickCount - (short)(1)))
                     {
@@ -2801,7 +2801,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             // Without a live value source (editor preview) a placeholder value is shown. It is the
             // scale maximum when static ranges are drawn, and the midpoint otherwise.
-            if(((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) | !f.Visuelembase.Ct.zl)
+            if(((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) | !f.Visuelembase.Commands.zl)
             {
                 if(this.DataSet.lwx.lxd > (short)(0) & !this.DataSet.Blink)
                 {
@@ -3070,7 +3070,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = (short)(top + height);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = (short)(center + halfWidth);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(top + this.StyleSettings.Element.ahb + 1);
-            painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Ct.zm, 1L, (bool)(true), this.Data, target, GlobalContext);
+            painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Commands.zm, 1L, (bool)(true), this.Data, target, GlobalContext);
             return ret;
         }
         

@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // The colour scheme is copied so the renderer cannot alter the caller's scheme.
             colors = (visuelembase.FilledColorScheme) colors.__getDeepCopy(GlobalContext);
             bool __DrawArcSegment_result = false;
-            globalContext.Visuelembase.Ct.aqe.bqn(PaintPath, renderer, target, Data, computeBounds, outerLength, innerLength, size, NeedleCenter, angle, hidden, startValue, endValue, ScaleArea, CenterArea, colors, colors, true, flags, StyleIndex, globalContext.Visuelemmeter.Mcy.mcx, 1F, GlobalContext);
+            globalContext.Visuelembase.Commands.aqe.bqn(PaintPath, renderer, target, Data, computeBounds, outerLength, innerLength, size, NeedleCenter, angle, hidden, startValue, endValue, ScaleArea, CenterArea, colors, colors, true, flags, StyleIndex, globalContext.Visuelemmeter.Mcy.mcx, 1F, GlobalContext);
             if (computeBounds) {
                 ComputeBoundingRect(bounds, previousBounds, GlobalContext);
             }
@@ -484,9 +484,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool __ReleaseClientData_result = false;
             // Client data is released only when not retained and when client-specific data is in
             // use. The index is then set to 0, not -1.
-            if ((!(retain) & globalContext.Visuelembase.Ct.zl)) {
+            if ((!(retain) & globalContext.Visuelembase.Commands.zl)) {
                 if (!(ClientDataIndex == -1)) {
-                    globalContext.Visuelembase.Ct.aqj.ml(ClientDataIndex, GlobalContext);
+                    globalContext.Visuelembase.Commands.aqj.ml(ClientDataIndex, GlobalContext);
                     ClientDataIndex = 0;
                 }
             }
@@ -756,7 +756,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             long checksum = 0;
             cmpvisuhandler.VisuRectangle rect = new cmpvisuhandler.VisuRectangle(GlobalContext);
             cmpvisuhandler.VisuRectangle updated = new cmpvisuhandler.VisuRectangle(GlobalContext);
-            if (!(globalContext.Visuelembase.ald(clientId, globalContext.Visuelembase.Ct.bw, GlobalContext))) {
+            if (!(globalContext.Visuelembase.ald(clientId, globalContext.Visuelembase.Commands.bw, GlobalContext))) {
                 return __GetUpdateRects_result;
             }
             if (!(ClientDataIndex == -1)) {
@@ -1289,7 +1289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             // Bit 2 of the runtime setting switches on floating-point (high precision) drawing.
             // Once set, it is never cleared here.
-            settings = globalContext.Visuelembase.Ct.bz.GetDintValue(globalContext.Visuelembase.Dri.dww.GetString(), 0, GlobalContext);
+            settings = globalContext.Visuelembase.Commands.bz.GetDintValue(globalContext.Visuelembase.Dri.dww.GetString(), 0, GlobalContext);
             if ((__Predefined.__ConversionFunctions.DINT_TO_UDINT(settings) & 4L) != 0L) {
                 IsHighPrecision = true;
             }
@@ -1299,7 +1299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             key.__MOVE(__GlobalContext.FalseText);
             LongWrapper statusWrapper = new LongWrapper();
             statusWrapper.value = status;
-            string value = globalContext.Visuelembase.Ct.aqf.GetString(GetCaptionText(GlobalContext).GetString(), key.GetString(), statusWrapper, GlobalContext);
+            string value = globalContext.Visuelembase.Commands.aqf.GetString(GetCaptionText(GlobalContext).GetString(), key.GetString(), statusWrapper, GlobalContext);
             status = statusWrapper.value;
             text = new __Predefined.__IecString(value);
             if (status == globalContext.Cmperrors2interfaces.Hjm.hjn) {
@@ -1345,7 +1345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             key.__MOVE(__GlobalContext.ClassicStyle);
             LongWrapper styleWrapper = new LongWrapper();
             styleWrapper.value = status;
-            value = globalContext.Visuelembase.Ct.aqf.GetString(globalContext.Visuelembase.Gcs.ghi.GetString(), key.GetString(), styleWrapper, GlobalContext);
+            value = globalContext.Visuelembase.Commands.aqf.GetString(globalContext.Visuelembase.Gcs.ghi.GetString(), key.GetString(), styleWrapper, GlobalContext);
             status = styleWrapper.value;
             text = new __Predefined.__IecString(value);
             // The style setting switches between index 0 and 1 only for the exact texts shown. If
@@ -1975,7 +1975,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             ScaleArea.Items[globalContext.Visuelemmeter.Mdc.mdg].Y = (short)(CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdg].Y - 1);
             // Registers client data only when client-specific data is in use (zl) and none is held
             // yet.
-            if ((ClientDataIndex == -1 & globalContext.Visuelembase.Ct.zl)) {
+            if ((ClientDataIndex == -1 & globalContext.Visuelembase.Commands.zl)) {
                 ClientDataIndex = 0;
                 if (ClientDataIndex == -1) {
                     globalContext.Visuelembase.Gb(new __Predefined.__IecString(75, "Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), globalContext.Cmplog.Evw.ewa, GlobalContext);
@@ -1992,7 +1992,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 }
             }
             // The configured count is truncated to 16 bits.
-            RangeCount = __Predefined.__ConversionFunctions.DINT_TO_UINT(globalContext.Visuelembase.Ct.bz.GetDintValue(globalContext.Visuelembase.Dri.dwe.GetString(), 0, GlobalContext)) & 0xFFFF;
+            RangeCount = __Predefined.__ConversionFunctions.DINT_TO_UINT(globalContext.Visuelembase.Commands.bz.GetDintValue(globalContext.Visuelembase.Dri.dwe.GetString(), 0, GlobalContext)) & 0xFFFF;
             return __Initialize_result;
         }
         public virtual short GetStartAngle(IGlobalContext GlobalContext)  {
@@ -2211,7 +2211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 area.Items[globalContext.Visuelemmeter.Mdc.mdg].Y = (short)(centerY + spanY);
                 area.Items[globalContext.Visuelemmeter.Mdc.mde].X = (short)(centerX + spanX);
                 area.Items[globalContext.Visuelemmeter.Mdc.mde].Y = (short)(centerY - spanY);
-                handler.DrawCharText(area, Layout.Element, ScaleLabelOne.Caption, globalContext.Visuelembase.Ct.zm, (long) 5, true, Data, target, GlobalContext);
+                handler.DrawCharText(area, Layout.Element, ScaleLabelOne.Caption, globalContext.Visuelembase.Commands.zm, (long) 5, true, Data, target, GlobalContext);
             }
             return __DrawCaptionLabel_result;
         }
@@ -2868,11 +2868,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         public virtual bool UpdateAngleLimits(IGlobalContext GlobalContext)  {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             bool __UpdateAngleLimits_result = false;
-            if (!(globalContext.Visuelembase.Ct.zl)) {
+            if (!(globalContext.Visuelembase.Commands.zl)) {
                 // Without client-specific data, the marker rests 15 degrees past the middle angle.
                 CurrentOffset = (short)((GetStartAngle(GlobalContext) + GetEndAngle(GlobalContext)) / 2 + 15);
             }
-            if ((IsAlarmEnabled(GlobalContext) & globalContext.Visuelembase.Ct.zl)) {
+            if ((IsAlarmEnabled(GlobalContext) & globalContext.Visuelembase.Commands.zl)) {
                 CurrentOffset = __Predefined.__ConversionFunctions.REAL_TO_INT((float) ScaleAngle((float) GetMarkerValue(GlobalContext), GlobalContext));
                 MarkerValue = (float) GetMarkerValue(GlobalContext);
                 if (!(ClientDataIndex == -1)) {
@@ -2919,7 +2919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             translator.GetLanguageText(ScaleLabelTwo, (IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), Layout.Caption.lml.value, languageText, GlobalContext);
             // Without an enabled scale or client-specific data, the needle rests at the middle
             // angle.
-            if (!(IsScaleEnabled(GlobalContext)) | !(globalContext.Visuelembase.Ct.zl)) {
+            if (!(IsScaleEnabled(GlobalContext)) | !(globalContext.Visuelembase.Commands.zl)) {
                 CurrentAngle = (short)((GetStartAngle(GlobalContext) + GetEndAngle(GlobalContext)) / 2);
             } else {
                 CurrentAngle = __Predefined.__ConversionFunctions.REAL_TO_INT((float) ScaleAngle((float) GetMinimumValue(GlobalContext), GlobalContext));
@@ -3210,7 +3210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     labelValue = (float) valueWrapper.value;
                     // When Ct.zm is set the label is measured with the MaxLabelText pattern,
                     // otherwise printf-formatted with the MinLabelText pattern.
-                    if (globalContext.Visuelembase.Ct.zm) {
+                    if (globalContext.Visuelembase.Commands.zm) {
                         TextBuilderInstance.PrintfText = MaxLabelText.value;
                         TextBuilderInstance.TextFlags = globalContext.Visuelemmeter.Lxe.lxg & 0xFFFFFFFF;
                         TextBuilderInstance.Measure(ScaleLabelTwo.Caption, GlobalContext);
@@ -3241,7 +3241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         nextRange = fontWrapper.value;
                         font.Color = fontColor & 0xFFFFFFFF;
                     }
-                    handler.DrawCharText(labelArea, font, labelText, globalContext.Visuelembase.Ct.zm, (long) 5, true, Data, target, GlobalContext);
+                    handler.DrawCharText(labelArea, font, labelText, globalContext.Visuelembase.Commands.zm, (long) 5, true, Data, target, GlobalContext);
                 }
             }
             return __DrawPointer_result;

@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     
             // This default style object is shared by every element until
             // CreateMultipleUsageInstances replaces it.
-            Layout= Global.Visuelembase.Ct.zj;
+            Layout= Global.Visuelembase.Commands.zj;
     
     
             FillAnimation=null;
@@ -1950,7 +1950,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // If ald rejects the index, no rectangles are reported and renderScene.agu stays as it
             // was.
             if (!(Global.Visuelembase.ald(index,
-            Global.Visuelembase.Ct.bw,GlobalContext)))
+            Global.Visuelembase.Commands.bw,GlobalContext)))
             {
                 GetUpdateRects=false;
                 return GetUpdateRects;
@@ -1964,7 +1964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Cn applies the static rotation Extra3 to Bounds. It runs when Ct.zl is false, or
                 // when there is no fill animation and Extra3 is not 0. When a fill animation is
                 // present, the rotation is applied in Update instead.
-                if (!Global.Visuelembase.Ct.zl | (FillAnimation== Global.Visuelembase.Constants2.NullObject & !(Geometry.Extra3 == 0)))
+                if (!Global.Visuelembase.Commands.zl | (FillAnimation== Global.Visuelembase.Constants2.NullObject & !(Geometry.Extra3 == 0)))
                 {
                     Global.Visuelembase.Cn(Bounds,
                     Geometry.Extra3,AnchorPoint,GlobalContext);
@@ -2182,7 +2182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     // When Ct.zl is false, the range colours are recalculated on every paint.
                     // Otherwise they are updated only when the value changes.
-                    if (!Global.Visuelembase.Ct.zl)
+                    if (!Global.Visuelembase.Commands.zl)
                     {
                         UpdateRangeValues(GlobalContext);
                     }
@@ -2244,16 +2244,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // given are the fallback values. Each result is masked to 32 bits.
             if (DisplayType==8)
             {
-                SourceValueB= Global.Visuelembase.Ct.aqf.GetColor(
+                SourceValueB= Global.Visuelembase.Commands.aqf.GetColor(
                     (string) ((Global.Visuelembase.Gcs.gdm.GetString())),
                     (long) (4288059030),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
-                PrimaryColor= Global.Visuelembase.Ct.aqf.GetColor(
+                PrimaryColor= Global.Visuelembase.Commands.aqf.GetColor(
                     (string) ((Global.Visuelembase.Gcs.geo.GetString())),
                     (long) (4278252543),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
             }
             if (DisplayType==9)
             {
-                PrimaryColor= Global.Visuelembase.Ct.aqf.GetColor(
+                PrimaryColor= Global.Visuelembase.Commands.aqf.GetColor(
                     (string) ((Global.Visuelembase.Gcs.geo.GetString())),
                     (long) (4288075264),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
             }
@@ -2262,11 +2262,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             DisplayMode=(short)(0);
             if (DisplayType==10)
             {
-                PrimaryColor= Global.Visuelembase.Ct.aqf.GetColor(
+                PrimaryColor= Global.Visuelembase.Commands.aqf.GetColor(
                     (string) ((Global.Visuelembase.Gcs.geo.GetString())),
                     (long) (4284703587),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
                 DisplayMode=(short)(1);
-                SecondaryColor= Global.Visuelembase.Ct.aqf.GetColor(
+                SecondaryColor= Global.Visuelembase.Commands.aqf.GetColor(
                     (string) ((Global.Visuelembase.Gcs.gew.GetString())),
                     (long) (4294967295),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
             }
@@ -2276,15 +2276,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             ResetRenderMode(GlobalContext);
             // Each label inset is read from the style as a DINT, using the current value as the
             // default, and then narrowed back to a 16-bit INT.
-            LabelOffsetX= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Ct.aqf.GetDINT((string) ((Global.Visuelembase.Gcs.gft.GetString())), 
+            LabelOffsetX= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.aqf.GetDINT((string) ((Global.Visuelembase.Gcs.gft.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelOffsetX)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelOffsetY= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Ct.aqf.GetDINT((string) ((Global.Visuelembase.Gcs.gfu.GetString())), 
+            LabelOffsetY= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.aqf.GetDINT((string) ((Global.Visuelembase.Gcs.gfu.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelOffsetY)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelWidth= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Ct.aqf.GetDINT((string) ((Global.Visuelembase.Gcs.gfv.GetString())), 
+            LabelWidth= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.aqf.GetDINT((string) ((Global.Visuelembase.Gcs.gfv.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelWidth)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelHeight= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Ct.aqf.GetDINT((string) ((Global.Visuelembase.Gcs.gfw.GetString())), 
+            LabelHeight= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.aqf.GetDINT((string) ((Global.Visuelembase.Gcs.gfw.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelHeight)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelSpacing= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Ct.aqf.GetDINT((string) ((Global.Visuelembase.Gcs.gfx.GetString())), 
+            LabelSpacing= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.aqf.GetDINT((string) ((Global.Visuelembase.Gcs.gfx.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelSpacing)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
             
             return LoadVisualisation;
@@ -2435,7 +2435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         vtarPara.CurrentTicks = DynamicValues.bep & (long)(4294967295);
                     }
                     vtarPara.DurationTicks = RangeValues.DurationTicks & (long)(4294967295);
-                    Global.Visuelembase.Ct.aqe.dks(Bounds,
+                    Global.Visuelembase.Commands.aqe.dks(Bounds,
                     IsPressed,horizontal,
                     IsEnabled,
                     true,
@@ -2451,14 +2451,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    Global.Visuelembase.Ct.aqe.aso(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.bem,DynamicValues.ben,DynamicValues.beo,
+                    Global.Visuelembase.Commands.aqe.aso(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.bem,DynamicValues.ben,DynamicValues.beo,
                     gradientColor ,
                     true,Data,Data.PaintBuffer,GlobalContext);
                 }
             }
             else
             {
-                Global.Visuelembase.Ct.aqe.dks(Bounds,
+                Global.Visuelembase.Commands.aqe.dks(Bounds,
                 IsPressed,horizontal,
                 IsEnabled,
                 true,
@@ -2493,7 +2493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     endColor= DynamicValues.bej & (long)(4294967295);
                     gradientColor = DynamicValues.bep & (long)(4294967295);
                 }
-                Global.Visuelembase.Ct.aqe.aso(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.bem,DynamicValues.ben,DynamicValues.beo,
+                Global.Visuelembase.Commands.aqe.aso(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.bem,DynamicValues.ben,DynamicValues.beo,
                 gradientColor ,
                 true,Data,Data.PaintBuffer,GlobalContext);
             }
@@ -2518,7 +2518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             // colour at 90. Type 4 uses gradient type 2 and swaps the start and
                             // end colours.
                             startColor= Global.Visuelembase.Fq(endColor,220,GlobalContext) & (long)(4294967295);
-                            Global.Visuelembase.Ct.aqe.aso(Bounds,
+                            Global.Visuelembase.Commands.aqe.aso(Bounds,
                             IsPressed,
                             horizontal,
                             IsEnabled,
@@ -2535,7 +2535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                     gradientType=(short)(2);
                                     endColor= CurrentValue & (long)(4294967295);
                                     startColor= Global.Visuelembase.Fq(endColor,220,GlobalContext) & (long)(4294967295);
-                                    Global.Visuelembase.Ct.aqe.aso(Bounds,
+                                    Global.Visuelembase.Commands.aqe.aso(Bounds,
                                     IsPressed,
                                     horizontal,
                                     IsEnabled,
@@ -2559,7 +2559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
             }
             }
-            useTextId= Global.Visuelembase.Ct.zl | Global.Visuelembase.Ct.bbh;
+            useTextId= Global.Visuelembase.Commands.zl | Global.Visuelembase.Commands.bbh;
             // The value text is skipped only when eap is true for CurrentText and text IDs are in
             // use. In every other case the value text is drawn.
             if (!(Global.Stringutils.eap(CurrentText.value,GlobalContext) & useTextId))
@@ -2766,7 +2766,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 textRect,
                 font,
                 (text),
-                Global.Visuelembase.Ct.zm,
+                Global.Visuelembase.Commands.zm,
                 (short)((textStyle.Style | textStyle.Size) |
                 textStyle.Alignment),
                 true,
@@ -2788,7 +2788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             visualisation,GlobalContext);
             // The handle is set to 0 right before it is tested against -1, so the failure branch
             // below can never run. Registration only takes place when Ct.zl is set.
-            if (ClientDataHandle==-1 & Global.Visuelembase.Ct.zl)
+            if (ClientDataHandle==-1 & Global.Visuelembase.Commands.zl)
             {
                 ClientDataHandle=(int)(0);
                 if (ClientDataHandle==-1)
@@ -2834,10 +2834,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     if (DisplayType==10)
                     {
-                        RangeValues.CurrentTicks= Global.Visuelembase.Ct.aqf.GetColor(
+                        RangeValues.CurrentTicks= Global.Visuelembase.Commands.aqf.GetColor(
                             (string) ((Global.Visuelembase.Gcs.@get.GetString())),
                             (long) (4294967295),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
-                        RangeValues.DurationTicks= Global.Visuelembase.Ct.aqf.GetColor(
+                        RangeValues.DurationTicks= Global.Visuelembase.Commands.aqf.GetColor(
                             (string) ((Global.Visuelembase.Gcs.gev.GetString())),
                             (long) (4288256409),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
                     }
@@ -2910,7 +2910,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
             if (!(ClientDataHandle==-1))
             {
-                Global.Visuelembase.Ct.aqj.ml(ClientDataHandle,GlobalContext);
+                Global.Visuelembase.Commands.aqj.ml(ClientDataHandle,GlobalContext);
                 ClientDataHandle=(int)(0);
             }
             }

@@ -670,7 +670,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				// IsRefreshing stays true during the manager call, so hit computation triggered by
 				// it treats this frame as the target.
 				IsRefreshing = true;
-				__globalContext.Visuelembase.Ct.aac.acz(Data, this, GlobalContext);
+				__globalContext.Visuelembase.Commands.ItemHolder.acz(Data, this, GlobalContext);
 				// Path compare
 				th = this;
 				if ((Object)Data.InputData.afe.Element == (Object)(th)) {
@@ -695,7 +695,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				Data.InputData.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)now.__getDeepCopy(GlobalContext));
 				
 				if (eq) {
-					__globalContext.Visuelembase.Ct.aac.ado(Data, GlobalContext);
+					__globalContext.Visuelembase.Commands.ItemHolder.ado(Data, GlobalContext);
 				} // if
 			} // if
 		}
@@ -870,7 +870,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				// Only a non-empty name is unregistered, and the name is then cleared so that a
 				// second call does nothing.
 				if (! __globalContext.Stringutils.eap(FrameName.value, GlobalContext)) {
-					reg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Ct.aab).GetFrameState(GlobalContext);
+					reg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.aab).GetFrameState(GlobalContext);
 					if (! ((Object)reg == __globalContext.Visuelembase.Constants2.NullObject)) {
 						erg = reg.RemoveElement(FrameName, GlobalContext);
 						if (erg != __globalContext.Visuelembase.Hvz.hwc) {
@@ -880,11 +880,11 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					FrameName.__MOVE(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255, ""));
 				} // if
 				if (RegistrationId != -1) {
-					__globalContext.Visuelembase.Ct.aqj.ml(RegistrationId, GlobalContext);
+					__globalContext.Visuelembase.Commands.aqj.ml(RegistrationId, GlobalContext);
 					RegistrationId = 0;
 				} // if
 				if (SecondRegistrationId != -1) {
-					__globalContext.Visuelembase.Ct.aqj.ml(SecondRegistrationId, GlobalContext);
+					__globalContext.Visuelembase.Commands.aqj.ml(SecondRegistrationId, GlobalContext);
 					SecondRegistrationId = 0;
 				} // if
 				
@@ -1067,7 +1067,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 		 // In display mode 4 the size is the bounding box of all elements on the current screen.
 		 // In other modes it is the screen's own size.
-		 if ((DisplayMode == 4) && (( __globalContext.Visuelembase.Ct.zl))) {
+		 if ((DisplayMode == 4) && (( __globalContext.Visuelembase.Commands.zl))) {
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper elemCnt_1_virt=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(elemCnt); 
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elems_virt=ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].GetElementArray(elemCnt_1_virt, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			elemCnt=elemCnt_1_virt.value;
@@ -1100,7 +1100,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			// The depth check guards the recursion into child screens at line 1173. Returning
 			// early stops the descent without an error.
-			if (__globalContext.Visuelembase.ald(depth, __globalContext.Visuelembase.Ct.bw, GlobalContext) == false) {
+			if (__globalContext.Visuelembase.ald(depth, __globalContext.Visuelembase.Commands.bw, GlobalContext) == false) {
 
 				return __result; // break off recursion descent
 				
@@ -1556,14 +1556,14 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					// Both -1 and -2 mean that no explicit size is given. A configured value with
 					// default 20 is then used.
 					if ((SizeSource.Index == -1) || (SizeSource.Index == -2)) {
-						SizeSource.Index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Ct.aqf.GetDINT(__globalContext.Visuelembase.Gcs.ggj.GetString(), 20, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+						SizeSource.Index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT(__globalContext.Visuelembase.Gcs.ggj.GetString(), 20, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					};
 
 					LayoutHandler.Initialize(visualisation, FrameBounds, ViewSize, Convert.ToInt16(2), Convert.ToInt16(1), ((short) SizeSource.Index), GlobalContext);
 					LayoutHandle = LayoutHandler.AddSegment(true, true, -1, -1, 0, 0, GlobalContext);
 				} // if
 			} // if
-			if ((RegistrationId == -1) && (__globalContext.Visuelembase.Ct.zl)) {
+			if ((RegistrationId == -1) && (__globalContext.Visuelembase.Commands.zl)) {
 				if (ChildElements.Level > 1) {
 					RegistrationId = 0;
 				} else {
@@ -1574,7 +1574,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 			} // if
 			if (IsOnlineMode(GlobalContext)) {
-			if ((SecondRegistrationId == -1) && (__globalContext.Visuelembase.Ct.zl)) {
+			if ((SecondRegistrationId == -1) && (__globalContext.Visuelembase.Commands.zl)) {
 				SecondRegistrationId = 0;
 				if (SecondRegistrationId == -1) {
 					__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(72, "Visu.VisuFbFrameBase.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.Evw.ewa, GlobalContext);
@@ -1932,7 +1932,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			return __result;
 		} // if
 
-		regist = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Ct.aab).GetFrameState(GlobalContext);
+		regist = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager) __globalContext.Visuelembase.Commands.aab).GetFrameState(GlobalContext);
 		if (((Object)regist == __globalContext.Visuelembase.Constants2.NullObject)) {
 			__result = __globalContext.Visuelembase.Cs.zg;
 			return __result;
@@ -2368,13 +2368,13 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 			} // if
 			
-			if ((DisplayMode == 4) && (IsEnabled) && (( __globalContext.Visuelembase.Ct.zl))) {
+			if ((DisplayMode == 4) && (IsEnabled) && (( __globalContext.Visuelembase.Commands.zl))) {
 				if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).Update((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				} // if
 			} // if
 
-			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) && (( __globalContext.Visuelembase.Ct.zl))) {
+			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) && (( __globalContext.Visuelembase.Commands.zl))) {
 				// The dirty state is saved here so that SyncFrameLayout can handle the change on
 				// the next GetUpdateRects even if the input state is cleared in between.
 				PendingRefresh = Data.InputData.afe.IsDirty;
@@ -2472,7 +2472,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 	if ((cyComp = (Object)LayoutHandler as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutCollection) != null) {
 		// The step size per cycle is configurable, and 17 is the default.
-		speed = Convert.ToInt32(__globalContext.Visuelembase.Ct.aqf.GetDINT(__globalContext.Visuelembase.Gcs.ggk.GetString(), speedLimit, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+		speed = Convert.ToInt32(__globalContext.Visuelembase.Commands.aqf.GetDINT(__globalContext.Visuelembase.Gcs.ggk.GetString(), speedLimit, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
    		// Vertical arrows are checked before horizontal ones, so only one axis moves per cycle.
    		// Values are clamped to the range 0 to the maximum.
    		if (cyComp.GetFirst(GlobalContext) == 2) { // scroll down

@@ -614,7 +614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (__globalContext.Stringutils.czt(this.fym.value, GlobalContext) == false)
                 {
-                    cidVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Ct.aab).aei(GlobalContext);
+                    cidVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.aab).aei(GlobalContext);
                     if (cidVisu != __globalContext.Visuelembase.Constants2.NullObject)
                     {
                         cidRet = (short) cidVisu.aqt(this.fym, GlobalContext);
@@ -628,19 +628,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
                 if (this.fyl != (int) -1)
                 {
-                    __globalContext.Visuelembase.Ct.aqj.ml(this.fyl, GlobalContext);
+                    __globalContext.Visuelembase.Commands.aqj.ml(this.fyl, GlobalContext);
                     this.fyl = 0;
                 }
 
                 if (this.fyp != (int) -1)
                 {
-                    __globalContext.Visuelembase.Ct.aqj.ml(this.fyp, GlobalContext);
+                    __globalContext.Visuelembase.Commands.aqj.ml(this.fyp, GlobalContext);
                     this.fyp = 0;
                 }
                 
                 if (this.fza != (int) -1)
                 {
-                    __globalContext.Visuelembase.Ct.aqj.ml(this.fza, GlobalContext);
+                    __globalContext.Visuelembase.Commands.aqj.ml(this.fza, GlobalContext);
                     this.fza = 0;
                 }
             }
@@ -1220,7 +1220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Client-specific slots are only created when ct.zl is set, and for fyl only when
             // there is more than one screen. A frame with one screen keeps fyl at -1, and ghz and
             // gjm then always treat the index as 0.
-            if ((this.fyl == (int) -1) && __globalContext.Visuelembase.Ct.zl)
+            if ((this.fyl == (int) -1) && __globalContext.Visuelembase.Commands.zl)
             {
                 if (this.ghf.wn > 1)
                 {
@@ -1233,7 +1233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             if (this.afi == (int) 3)
             {
-                if ((this.fyp == (int) -1) && __globalContext.Visuelembase.Ct.zl)
+                if ((this.fyp == (int) -1) && __globalContext.Visuelembase.Commands.zl)
                 {
                     this.fyp = 0;
                     if (this.fyp == (int) -1)
@@ -1241,7 +1241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(68, "Visu.VisuFbFrame.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.Cqx.crb, GlobalContext);
                     }
                 }
-                if ((this.fza == (int) -1) && __globalContext.Visuelembase.Ct.zl)
+                if ((this.fza == (int) -1) && __globalContext.Visuelembase.Commands.zl)
                 {
                     this.fza = 0;
                     if (this.fza == (int) -1)
@@ -1595,7 +1595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 retVal = __globalContext.Visuelembase.Cs.zh;
                 return retVal;
             }
-            clientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Ct.aab).aei(GlobalContext);
+            clientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.aab).aei(GlobalContext);
             if (clientData == __globalContext.Visuelembase.Constants2.NullObject)
             {
                 retVal = __globalContext.Visuelembase.Cs.zg;
@@ -1982,7 +1982,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper colorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             colorWrapper.value = colorIn;
             // 4292137160 is the fallback colour that GetColor uses when fgy has no entry.
-            Int64 colorRet = __globalContext.Visuelembase.Ct.aqf.GetColor(__globalContext.Visuelembase.Fgs.fgy.GetString(), 4292137160, colorWrapper, GlobalContext);
+            Int64 colorRet = __globalContext.Visuelembase.Commands.aqf.GetColor(__globalContext.Visuelembase.Fgs.fgy.GetString(), 4292137160, colorWrapper, GlobalContext);
             colorIn = colorWrapper.value;
             color = colorRet & 4294967295;
 
@@ -2018,7 +2018,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // ggh must be true during the acz call so that the frame answers with its own
             // rectangle. See acz.
             this.ggh = true;
-            __globalContext.Visuelembase.Ct.aac.acz(this.ami, this, GlobalContext);
+            __globalContext.Visuelembase.Commands.ItemHolder.acz(this.ami, this, GlobalContext);
             visualelement = this;
             if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ami.InputData.afe.afq == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
             {
@@ -2044,7 +2044,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.ami.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du) auxLm.__getDeepCopy ( GlobalContext );
             if (identical == true)
             {
-                __globalContext.Visuelembase.Ct.aac.ado(this.ami, GlobalContext);
+                __globalContext.Visuelembase.Commands.ItemHolder.ado(this.ami, GlobalContext);
             }
         }
 
@@ -2658,7 +2658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint translation = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots localAux = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 
-            if (!__globalContext.Visuelembase.ald(acb, __globalContext.Visuelembase.Ct.bw, GlobalContext))
+            if (!__globalContext.Visuelembase.ald(acb, __globalContext.Visuelembase.Commands.bw, GlobalContext))
             {
                 return retVal;
             }

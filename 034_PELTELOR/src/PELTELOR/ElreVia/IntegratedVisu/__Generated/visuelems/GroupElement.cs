@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// Metrics initially refers to an object taken from the globals rather than a private
 			// copy. CreateMultipleUsageInstances replaces it before any per-element value is
 			// written into it.
-			Metrics = globals.Visuelembase.Ct.zj;
+			Metrics = globals.Visuelembase.Commands.zj;
 			PositionAnimation = null;
 			ColorAnimation = null;
 			Tooltip = null;
@@ -1493,7 +1493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Int16 subResult = (short) 0;
 			// Returns without reporting anything when the index is rejected, so that Data.Info.cc
 			// is never read with an index it may not hold.
-			if (!globals.Visuelembase.ald(index, globals.Visuelembase.Ct.bw, GlobalContext))
+			if (!globals.Visuelembase.ald(index, globals.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return result;
 			}
@@ -1875,7 +1875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			globals.Visuelembase.jkw(Metrics, ValueBinding, styleRef, GlobalContext);
 			// Style, size and alignment are combined with bitwise OR into one flags value for the
 			// text call.
-			Data.GlobalData.ChartMath.rz(bounds, style.Font, text, globals.Visuelembase.Ct.zm, style.Style | style.Size | style.Alignment, true, Data, target, GlobalContext);
+			Data.GlobalData.ChartMath.rz(bounds, style.Font, text, globals.Visuelembase.Commands.zm, style.Style | style.Size | style.Alignment, true, Data, target, GlobalContext);
 			return result;
 		}
 		public virtual System.Boolean ApplyBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementBatch batch, IGlobalContext GlobalContext)
@@ -2295,7 +2295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 cacheEntry = null;
 			if (!Toggle.IsEnabled)
 			{
-				if (globals.Visuelembase.Ct.zl)
+				if (globals.Visuelembase.Commands.zl)
 				{
 					// PaintFirst decides whether the group's frame and caption go under the
 					// children or over them. Exactly one of the two calls runs.

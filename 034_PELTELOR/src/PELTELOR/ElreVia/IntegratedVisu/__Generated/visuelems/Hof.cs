@@ -77,7 +77,7 @@ this.ghw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPo
 this.bae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv(GlobalContext);
 this.ghz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw(GlobalContext);
 this.gic = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
-this.gid = context.Visuelembase.Ct.zj;
+this.gid = context.Visuelembase.Commands.zj;
 this.gie = null;
 this.gih = null;
 this.gii = null;
@@ -646,7 +646,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PEL
 bool computeRect = false;
 if (!this.amj)
 {
-if (!context.Visuelembase.ald(clientId, context.Visuelembase.Ct.bw, GlobalContext))
+if (!context.Visuelembase.ald(clientId, context.Visuelembase.Commands.bw, GlobalContext))
 {
 return result;
 }
@@ -1185,16 +1185,16 @@ this.ami.GlobalData.ahg.qj(rect, drawMode, lineStyle, colors, (bool) true, this.
 if ((long) context.Visuelembase.Bs(this.bwu.np, GlobalContext) > (long) 0)
 {
 textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
-if ((bool) context.Visuelembase.Ct.bbh)
+if ((bool) context.Visuelembase.Commands.bbh)
 {
-this.ami.GlobalData.ahg.bcm(textRect, this.gjq.rg, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Ct.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ahg.bcm(textRect, this.gjq.rg, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Commands.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, this.ami, renderer, GlobalContext);
 }
 else
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg texts = this.bwu;
 char[] convertedText = context.Visuelembase.Caa(this.gii, this.amm, texts, GlobalContext);
 text = convertedText;
-this.ami.GlobalData.ahg.rz(textRect, this.gjq.rg, text, context.Visuelembase.Ct.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, (bool) true, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ahg.rz(textRect, this.gjq.rg, text, context.Visuelembase.Commands.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, (bool) true, this.ami, renderer, GlobalContext);
 }
 }
 }

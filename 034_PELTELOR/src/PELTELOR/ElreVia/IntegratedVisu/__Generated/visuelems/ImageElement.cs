@@ -105,7 +105,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             this.TextSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
             // Shared default style, not a copy. CreateMultipleUsageInstances must replace it
             // before any field of it is written.
-            this.TextLayout = context.Visuelembase.Ct.zj;
+            this.TextLayout = context.Visuelembase.Commands.zj;
             this.TextAnimation = null;
             this.ValueAnimation = null;
             this.FillAnimation = null;
@@ -1180,7 +1180,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         /// <summary>
         /// Replaces the shared TextLayout picked up in __init with a private TextStyle whenever any
         /// text-layout key is present. Without this, the TextLayout writes in SetValuesGeneric
-        /// would change context.Visuelembase.Ct.zj itself, and so every element still holding that
+        /// would change context.Visuelembase.Commands.zj itself, and so every element still holding that
         /// reference. Call this before SetValuesGeneric.
         /// </summary>
         public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -1495,7 +1495,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             long checksum = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short Error_4Byte = 0;
-            if ((context.Visuelembase.ald(clientIndex, context.Visuelembase.Ct.bw, GlobalContext) == false)) {
+            if ((context.Visuelembase.ald(clientIndex, context.Visuelembase.Commands.bw, GlobalContext) == false)) {
                 return f__tmp1;
             }
             checksum = (this.GetUpdateCounter(GlobalContext) & 4294967295);
@@ -1508,7 +1508,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 // Rotation is reapplied here only when zl is false. Otherwise it is reapplied when
                 // no fill or move animation exists, Extra3 is non-zero and the geometry is still
                 // dirty.
-                if (((context.Visuelembase.Ct.zl == false) 
+                if (((context.Visuelembase.Commands.zl == false) 
                             | ((this.FillAnimation == context.Visuelembase.Constants2.NullObject) 
                             & (this.MoveAnimation == context.Visuelembase.Constants2.NullObject) 
                             & (this.Geometry.Extra3 != 0) 
@@ -1721,8 +1721,8 @@ using PELTELOR.ElreVia.VisuGenerated;
                     if ((this.IsOnScreen(paintFlags, GlobalContext) == true)) {
                         drawFlags = (this.GetPaintFlags(GlobalContext) & 4294967295);
                         displayName.__MOVE(this.BuildDisplayName(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))), this.DisplayText, GlobalContext));
-                        if (((context.Visuelembase.Ct.zl == true) 
-                                    | (context.Visuelembase.Ct.bbh == true))) {
+                        if (((context.Visuelembase.Commands.zl == true) 
+                                    | (context.Visuelembase.Commands.bbh == true))) {
                             // A scale factor of zero or less on either axis selects unscaled
                             // drawing. Both factors start at 0F, so scaling applies only after
                             // both are set to positive values.
@@ -1758,8 +1758,8 @@ using PELTELOR.ElreVia.VisuGenerated;
                                 rotation = context.Visuelems.jla(false, this.FillAnimation, null, this.Geometry.Extra3, GlobalContext);
                                 context.Visuelembase.jle(textRegion, textStyle, marginX, marginY, rotation, this.Origin, GlobalContext);
                             }
-                            if (context.Visuelembase.Ct.bbh) {
-                                this.Data.GlobalData.ChartMath.bcm(textRegion, textStyle.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))), this.Caption, this.ElementText.Caption, context.Visuelembase.Ct.zm, (((textStyle.Style | textStyle.Size) 
+                            if (context.Visuelembase.Commands.bbh) {
+                                this.Data.GlobalData.ChartMath.bcm(textRegion, textStyle.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))), this.Caption, this.ElementText.Caption, context.Visuelembase.Commands.zm, (((textStyle.Style | textStyle.Size) 
                                                 | context.Visuelembase.E.biy) 
                                                 | textStyle.Alignment), this.Data, renderTarget, GlobalContext);
                             }
@@ -1767,7 +1767,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts tmp1 = this.ElementText;
                                 char[] tmp2 = context.Visuelembase.Caa(this.Tooltip, this.Visualisation, tmp1, GlobalContext);
                                 captionText = tmp2;
-                                this.Data.GlobalData.ChartMath.rz(textRegion, textStyle.Font, captionText, context.Visuelembase.Ct.zm, (((textStyle.Style | textStyle.Size) 
+                                this.Data.GlobalData.ChartMath.rz(textRegion, textStyle.Font, captionText, context.Visuelembase.Commands.zm, (((textStyle.Style | textStyle.Size) 
                                                 | context.Visuelembase.E.biy) 
                                                 | textStyle.Alignment), true, this.Data, renderTarget, GlobalContext);
                             }
@@ -1844,7 +1844,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             bool f__tmp1 = false;
             this.Visualisation = visualisation;
             if (((this.ClientDataHandle == -1) 
-                        & (context.Visuelembase.Ct.zl == true))) {
+                        & (context.Visuelembase.Commands.zl == true))) {
                 this.ClientDataHandle = 0;
             }
             return f__tmp1;
@@ -1886,7 +1886,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             bool f__tmp1 = false;
             if ((this.ClientDataHandle != -1)) {
-                context.Visuelembase.Ct.aqj.ml(this.ClientDataHandle, GlobalContext);
+                context.Visuelembase.Commands.aqj.ml(this.ClientDataHandle, GlobalContext);
                 this.ClientDataHandle = 0;
             }
             return f__tmp1;

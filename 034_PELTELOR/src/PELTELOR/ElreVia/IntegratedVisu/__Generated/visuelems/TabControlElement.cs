@@ -653,7 +653,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		bool result = false;
 		if( StyleVariant == ((short) (0)) )
 		{
-			lg.Visuelembase.Ct.aqe.amx( slots, false, true, false, true, Data, ActiveStyle, false, GlobalContext );
+			lg.Visuelembase.Commands.aqe.amx( slots, false, true, false, true, Data, ActiveStyle, false, GlobalContext );
 		}
 		else if( StyleVariant == ((short) (8)) )
 		{
@@ -926,12 +926,12 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			if( ClientDataIndex != -( 1 ) )
 			{
-				lg.Visuelembase.Ct.aqj.ml( ClientDataIndex, GlobalContext );
+				lg.Visuelembase.Commands.aqj.ml( ClientDataIndex, GlobalContext );
 				ClientDataIndex = 0;
 			}
 			if( AnimationHandle != -( 1 ) )
 			{
-				lg.Visuelembase.Ct.aqj.ml( AnimationHandle, GlobalContext );
+				lg.Visuelembase.Commands.aqj.ml( AnimationHandle, GlobalContext );
 				AnimationHandle = 0;
 			}
 		}
@@ -1032,7 +1032,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		VisuRectangle clipRect = new VisuRectangle(GlobalContext);
 		long checksum = ((long) (0));
 		// No update is done unless ald accepts the index against bw.
-		if( !lg.Visuelembase.ald( index, lg.Visuelembase.Ct.bw, GlobalContext ) )
+		if( !lg.Visuelembase.ald( index, lg.Visuelembase.Commands.bw, GlobalContext ) )
 		{
 			return result;
 		}
@@ -1196,7 +1196,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			return result;
 		}
-		lg.Visuelembase.Ct.aqe.amx( slots, false, true, false, true, Data, style, false, GlobalContext );
+		lg.Visuelembase.Commands.aqe.amx( slots, false, true, false, true, Data, style, false, GlobalContext );
 		imageName = GetPageTitle( index, GlobalContext );
 		if (!(((Object) (imageName)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
@@ -1215,7 +1215,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		if (!(((Object) (text)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			lg.Visuelembase.Bi( slots, ((int) (2)), ((int) (2)), ((int) (2)), ((int) (2)), GlobalContext );
-			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Ct.zm, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.E.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
+			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Commands.zm, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.E.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
 		}
 		return result;
 	}
@@ -1250,12 +1250,12 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		Visualisation = visualisation;
 		StyleVariant = lg.Visuelembase.Gi( GlobalContext );
 		ItemText.Style = ((short) (0));
-		ItemText.Font = (FontSettings) lg.Visuelembase.Ct.aqf.GetFont( lg.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont) font, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ); 
+		ItemText.Font = (FontSettings) lg.Visuelembase.Commands.aqf.GetFont( lg.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont) font, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ); 
 		alignment = AlignmentName;
 		// AlignmentName is reset after its old value is read. The old value is only a fallback key
 		// for the style lookup.
 		AlignmentName.__MOVE( __GlobalContext.AlignLeft );
-		alignment = new __IecString( lg.Visuelembase.Ct.aqf.GetString( lg.Visuelembase.Gcs.gfm.GetString(), alignment.GetString(), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+		alignment = new __IecString( lg.Visuelembase.Commands.aqf.GetString( lg.Visuelembase.Gcs.gfm.GetString(), alignment.GetString(), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 		if( alignment.Equals( "HCENTER" ) )
 		{
 			ItemText.Style = ((short) (1));
@@ -1268,16 +1268,16 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			ItemText.Style = ((short) (0));
 		}
-		TextMargin = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Ct.aqf.GetDINT( lg.Visuelembase.Gcs.gfn.GetString(), __ConversionFunctions.INT_TO_DINT( TextMargin ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+		TextMargin = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.aqf.GetDINT( lg.Visuelembase.Gcs.gfn.GetString(), __ConversionFunctions.INT_TO_DINT( TextMargin ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 		HeaderText = (TextStyle) ItemText.__getDeepCopy( GlobalContext ); 
 		if( StyleVariant == ((short) (8)) )
 		{
-			BackColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gdj.GetString(), (long) 4290690750, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			BackColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gfr.GetString(), BackColor, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gdk.GetString(), (long) 4283453520, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gdj.GetString(), (long) 4290690750, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gfr.GetString(), BackColor, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gdk.GetString(), (long) 4283453520, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			LongWrapper resultWrapper = new LongWrapper();
 			resultWrapper.value = colorResult;
-			long color = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gdl.GetString(), (long) 4294967295, ((LongWrapper) (resultWrapper)), ((IGlobalContext) (GlobalContext)) );
+			long color = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gdl.GetString(), (long) 4294967295, ((LongWrapper) (resultWrapper)), ((IGlobalContext) (GlobalContext)) );
 			colorResult = resultWrapper.value;
 			FocusColor = color & ((long) (4294967295));
 			if( colorResult == lg.Cmperrors2interfaces.Hjm.hjn )
@@ -1287,20 +1287,20 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		}
 		else if( ( StyleVariant==((short) (9))) || (StyleVariant==((short) (10)) ))
 		{
-			BackColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gcy.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gfj.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			TextColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gda.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			HighlightColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gcz.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gcy.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gfj.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			TextColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gda.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			HighlightColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gcz.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 		}
 		else
 		{
-			BackColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gcy.GetString(), (long) 4292137160, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gcy.GetString(), (long) 4292137160, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			InactiveColor = BackColor & ((long) (4294967295));
 		}
 		InitializeColors( GlobalContext );
 		// Both branches below set the handle to 0, so the log call after each one is never reached
 		// as written.
-		if( ( ClientDataIndex == -( 1 ) & lg.Visuelembase.Ct.zl ) )
+		if( ( ClientDataIndex == -( 1 ) & lg.Visuelembase.Commands.zl ) )
 		{
 			ClientDataIndex = 0;
 			if( ClientDataIndex == -( 1 ) )
@@ -1316,13 +1316,13 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				lg.Visuelembase.Gb( new __IecString( ((int) (72)), "Visu.VisuFbTabControl.Initialize: Registering clientspecific data failed" ), lg.Cmplog.Evw.ewa, GlobalContext );
 			}
 		}
-		padding = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Ct.aqf.GetDINT( lg.Visuelembase.Gcs.gfo.GetString(), __ConversionFunctions.INT_TO_DINT( padding ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+		padding = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.aqf.GetDINT( lg.Visuelembase.Gcs.gfo.GetString(), __ConversionFunctions.INT_TO_DINT( padding ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 		// If InitialPageIndex is -1 the style value is used. If that is also -1, the header height
 		// comes from the font: text height plus padding on both sides. Otherwise the value is
 		// clamped to 0..element height.
 		if( InitialPageIndex == -( 1 ) )
 		{
-			InitialPageIndex = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Ct.aqf.GetDINT( lg.Visuelembase.Gcs.gfp.GetString(), -( 1 ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+			InitialPageIndex = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.aqf.GetDINT( lg.Visuelembase.Gcs.gfp.GetString(), -( 1 ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 			if( InitialPageIndex == -( 1 ) )
 			{
 				// Example: font height 13 with padding 5 gives a header of 23.
@@ -1488,7 +1488,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			((IVisualElementIEC) ChildElements.Elements[index]).SetStaticState( (IGlobalContext) GlobalContext );
 		index++; }
-		if( lg.Visuelembase.Ct.bbh )
+		if( lg.Visuelembase.Commands.bbh )
 		{
 			StaticStateSet = false;
 		}
@@ -1726,16 +1726,16 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
 		slots.Items[2].X = System.Convert.ToInt16( ((int) (slots.Items[0].X)) + ((int) (((int) (0)) * ((int) (0))))
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
-		lg.Visuelembase.Ct.aqe.amx( slots, GetLeftButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
+		lg.Visuelembase.Commands.aqe.amx( slots, GetLeftButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
 		if( GetLeftButtonEnabled( GlobalContext ) )
 		{
-			lg.Visuelembase.Ct.aqe.cmf( slots, GetLeftButtonEnabled( GlobalContext ), FocusFill, ((short) (2)), Data, pressed, GlobalContext );
+			lg.Visuelembase.Commands.aqe.cmf( slots, GetLeftButtonEnabled( GlobalContext ), FocusFill, ((short) (2)), Data, pressed, GlobalContext );
 		}
 		else
 		{
 			// When not pressed, FirstTabFill shows that no more scrolling is possible in that
 			// direction and OtherTabFill that it is.
-			lg.Visuelembase.Ct.aqe.cmf( slots, GetLeftButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) == ((int) (0)) ) ? ( FirstTabFill ) : ( OtherTabFill ), ((short) (2)), Data, pressed, GlobalContext );
+			lg.Visuelembase.Commands.aqe.cmf( slots, GetLeftButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) == ((int) (0)) ) ? ( FirstTabFill ) : ( OtherTabFill ), ((short) (2)), Data, pressed, GlobalContext );
 		}
 		slots.Items[0].X = System.Convert.ToInt16( ((int) (((int) (slots.Items[0].X)) + ((int) (((int) (0)) * ((int) (0)))))) + ((int) (((int) (0)) * ((int) (1))))
 + ((int) (((int) (halfWidth)) * ((int) (1)))) );
@@ -1745,14 +1745,14 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
 		slots.Items[3].X = System.Convert.ToInt16( ((int) (slots.Items[3].X)) + ((int) (((int) (0)) * ((int) (0))))
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
-		lg.Visuelembase.Ct.aqe.amx( slots, GetRightButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
+		lg.Visuelembase.Commands.aqe.amx( slots, GetRightButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
 		if( GetRightButtonEnabled( GlobalContext ) )
 		{
-			lg.Visuelembase.Ct.aqe.cmf( slots, GetRightButtonEnabled( GlobalContext ), FocusFill, ((short) (3)), Data, pressed, GlobalContext );
+			lg.Visuelembase.Commands.aqe.cmf( slots, GetRightButtonEnabled( GlobalContext ), FocusFill, ((short) (3)), Data, pressed, GlobalContext );
 		}
 		else
 		{
-			lg.Visuelembase.Ct.aqe.cmf( slots, GetRightButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) >= ( ((int) (((int) (((int) (ChildElements.Level)) - ((int) (((int) (0)) * ((int) (0)))))) - ((int) (((int) (0)) * ((int) (1)))))
+			lg.Visuelembase.Commands.aqe.cmf( slots, GetRightButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) >= ( ((int) (((int) (((int) (ChildElements.Level)) - ((int) (((int) (0)) * ((int) (0)))))) - ((int) (((int) (0)) * ((int) (1)))))
 - ((int) (((int) (((int) (((int) (0)) * ((int) (1)))) + ((int) (GetVisiblePageCount( true, GlobalContext ))))) * ((int) (1)))) )) ) ? ( FirstTabFill ) : ( OtherTabFill ), ((short) (3)), Data, pressed, GlobalContext );
 		}
 		return result;
@@ -1762,7 +1762,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 	}
 	/// <summary>
 	/// The scroll position lives in CurrentTabState, and the getter and setters do nothing while
-	/// ClientDataIndex is -1. Initialize sets it to 0 only when lg.Visuelembase.Ct.zl holds.
+	/// ClientDataIndex is -1. Initialize sets it to 0 only when lg.Visuelembase.Commands.zl holds.
 	/// </summary>
 	public virtual short GetScrollPosition( IGlobalContext GlobalContext )
 	{
@@ -1922,7 +1922,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		}
 		else if( ( flags & ((long) (0x000004)) ) == ((long) (0x000004)) )
 		{
-			if( lg.Visuelembase.Ct.zl )
+			if( lg.Visuelembase.Commands.zl )
 			{
 				PaintInnerFrame( flags, GlobalContext );
 				NeedsRepaint = true;
@@ -1936,7 +1936,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			if( __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext )) < Pages.ItemCount )
 			{
 				SetOffset( flags, GlobalContext );
-				if( lg.Visuelembase.Ct.zl )
+				if( lg.Visuelembase.Commands.zl )
 				{
 					NeedsRepaint = true;
 					PaintInnerFrame( flags, GlobalContext );
@@ -2122,7 +2122,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			self = this;
 			if (((Object) (Data.InputData.afe.afq)) == ((Object) (self))) 
 			{
-				lg.Visuelembase.Ct.zx.ige( Data, lg.Visuelembase.Cv.cwi, GlobalContext );
+				lg.Visuelembase.Commands.zx.ige( Data, lg.Visuelembase.Cv.cwi, GlobalContext );
 			}
 			index = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
 			if( Pages.ItemCount > ((short) (0)) )
@@ -2187,44 +2187,44 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			ActiveStyle.DurationTicks = BackColor & ((long) (4294967295));
 			InactiveStyle.StartTicks = InactiveColor & ((long) (4294967295));
 			InactiveStyle.CurrentTicks = FocusColor & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			OtherTabFill.SecondaryColor = InactiveStyle.StartTicks & ((long) (4294967295));
 			OtherTabFill.PrimaryColor = InactiveStyle.StartTicks & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = lg.Visuelembase.E.apy & ((long) (4294967295));
 			FirstTabFill.PrimaryColor = lg.Visuelembase.E.apy & ((long) (4294967295));
-			FocusFill.SecondaryColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.SecondaryColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			FocusFill.PrimaryColor = FocusFill.SecondaryColor & ((long) (4294967295));
 		}
 		else if( StyleVariant == ((short) (9)) )
 		{
 			ActiveStyle.StartTicks = BackColor & ((long) (4294967295));
-			ActiveStyle.CurrentTicks = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gep.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			ActiveStyle.CurrentTicks = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gep.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			InactiveStyle.StartTicks = InactiveColor & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gfk.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			OtherTabFill.SecondaryColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gfi.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gfk.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			OtherTabFill.SecondaryColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gfi.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			OtherTabFill.PrimaryColor = OtherTabFill.SecondaryColor & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = (long) 4291611852;
 			FirstTabFill.PrimaryColor = (long) 4291611852;
-			FocusFill.SecondaryColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4288075264, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.SecondaryColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4288075264, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			FocusFill.PrimaryColor = FocusFill.SecondaryColor & ((long) (4294967295));
 		}
 		else if( StyleVariant == ((short) (10)) )
 		{
 			InactiveStyle.StartTicks = BackColor & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gep.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveStyle.DurationTicks = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gev.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gep.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.DurationTicks = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gev.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			ActiveStyle.StartTicks = InactiveColor & ((long) (4294967295));
-			ActiveStyle.CurrentTicks = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gfk.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			ActiveStyle.CurrentTicks = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gfk.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			ActiveStyle.DurationTicks = InactiveStyle.DurationTicks & ((long) (4294967295));
-			OtherTabFill.SecondaryColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gfi.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			OtherTabFill.PrimaryColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.ges.GetString(), (long) 4286085240, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			OtherTabFill.SecondaryColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gfi.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			OtherTabFill.PrimaryColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.ges.GetString(), (long) 4286085240, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = (long) 4291611852;
 			FirstTabFill.PrimaryColor = (long) 4291611852;
-			FocusFill.SecondaryColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.ger.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			FocusFill.PrimaryColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.geq.GetString(), (long) 4278221311, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			SelectedTextColor = lg.Visuelembase.Ct.aqf.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.SecondaryColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.ger.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.PrimaryColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.geq.GetString(), (long) 4278221311, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			SelectedTextColor = lg.Visuelembase.Commands.aqf.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 		}
 		else
 		{

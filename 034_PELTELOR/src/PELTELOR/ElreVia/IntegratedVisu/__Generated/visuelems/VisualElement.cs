@@ -103,7 +103,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             DynamicData = new BarSettings(GlobalContext);
             LayoutMetrics = new ScaleState(GlobalContext);
             TextData = new TextBuffer(GlobalContext);
-            BoundsInfo = __globalcontext.Visuelembase.Ct.zj;
+            BoundsInfo = __globalcontext.Visuelembase.Commands.zj;
             SlideAnimation = null;
             FadeAnimation = null;
             EventHandler = null;
@@ -1446,7 +1446,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             short precision = 0;
             
             if (!IsStatic) {
-                if (!__globalcontext.Visuelembase.ald((short)(index), __globalcontext.Visuelembase.Ct.bw, GlobalContext)) {
+                if (!__globalcontext.Visuelembase.ald((short)(index), __globalcontext.Visuelembase.Commands.bw, GlobalContext)) {
                     return retVal__;
                 }
                 
@@ -2020,13 +2020,13 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     TextFlags = __globalcontext.Visuelems.jla(IsDisabled, SlideAnimation, ItemLayout, GeometryData.Extra3, GlobalContext);
                     __globalcontext.Visuelembase.jle(wR, DispValue, (short)(Offset), (short)(VerticalOffset), TextFlags, AnchorPoint, GlobalContext);
                 }
-                if (__globalcontext.Visuelembase.Ct.bbh) {
-                    Data.GlobalData.ahg.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, (short)(__globalcontext.Visuelembase.Ct.zm), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, Data, cb, GlobalContext);
+                if (__globalcontext.Visuelembase.Commands.bbh) {
+                    Data.GlobalData.ahg.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, (short)(__globalcontext.Visuelembase.Commands.zm), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, Data, cb, GlobalContext);
                 } else {
                     ElementTexts ON2 = ElementState;
                     char [] TmpArg_ = __globalcontext.Visuelembase.Caa(EventHandler, Visualisation, ON2, GlobalContext);
                     s = TmpArg_;
-                    Data.GlobalData.ahg.rz(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Ct.zm), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
+                    Data.GlobalData.ahg.rz(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Commands.zm), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
                 }
             }
             return retVal__;
@@ -2069,7 +2069,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     customGap = -1;
                 } else {
                     if (ValueSource.Lower == 0) {
-                        customGap = __ConversionFunctions.DINT_TO_INT(__globalcontext.Visuelembase.Ct.aqf.GetDINT(__globalcontext.Visuelembase.Gcs.ghw.GetString(), -1, null, GlobalContext));
+                        customGap = __ConversionFunctions.DINT_TO_INT(__globalcontext.Visuelembase.Commands.aqf.GetDINT(__globalcontext.Visuelembase.Gcs.ghw.GetString(), -1, null, GlobalContext));
                     }
                 }
             }
@@ -2100,7 +2100,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             FilledColorScheme dwSafeStyle__ = new FilledColorScheme(GlobalContext);
             bool bOpaque = false;
             if (DisplayMode == 0 & PlacementInfo.ValueA == __ConversionFunctions.DINT_TO_DWORD(0) & PlacementInfo.ValueB == __ConversionFunctions.DINT_TO_DWORD(0) & !Toggle.IsEnabled & GeometryData.Extra3 % 90 == 0 & PlacementInfo.Version <= 1 & SlideAnimation == __globalcontext.Visuelembase.Constants2.NullObject) {
-                bOpaque = !((__ConversionFunctions.DINT_TO_UDINT(__globalcontext.Visuelembase.Ct.bz.GetDintValue(__globalcontext.Visuelembase.Dri.dww.GetString(), 0, GlobalContext)) & 1) == 0);
+                bOpaque = !((__ConversionFunctions.DINT_TO_UDINT(__globalcontext.Visuelembase.Commands.bz.GetDintValue(__globalcontext.Visuelembase.Dri.dww.GetString(), 0, GlobalContext)) & 1) == 0);
                 if (bOpaque) {
                     if (UsesDynamicValues) {
                         if (ClientDataChanged | ValueChanged) {

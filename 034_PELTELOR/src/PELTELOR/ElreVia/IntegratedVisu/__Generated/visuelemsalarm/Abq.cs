@@ -489,10 +489,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf;
 				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg))+1));
 				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg;
-				myIecSfcGlobalContext.Visuelembase.Ct.aqe.amx(drawRect, false, true, false, true, this.ami, this.ebn.gbj(GlobalContext), false, GlobalContext);
+				myIecSfcGlobalContext.Visuelembase.Commands.aqe.amx(drawRect, false, true, false, true, this.ami, this.ebn.gbj(GlobalContext), false, GlobalContext);
 			}
 			// Line labels are skipped entirely while Ct.zl is set; gir uses the same guard.
-			if (!myIecSfcGlobalContext.Visuelembase.Ct.zl)
+			if (!myIecSfcGlobalContext.Visuelembase.Commands.zl)
 			{
 				lastLine = this.grn(GlobalContext);
 				index = 0;
@@ -523,7 +523,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
 						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
 					}
-					myIecSfcGlobalContext.Visuelembase.Ct.aqe.amx(drawRect, false, true, false, true, this.ami, this.ebn.gbj(GlobalContext), false, GlobalContext);
+					myIecSfcGlobalContext.Visuelembase.Commands.aqe.amx(drawRect, false, true, false, true, this.ami, this.ebn.gbj(GlobalContext), false, GlobalContext);
 					// Labels are the zero-based line index. lineText holds up to 10 characters,
 					// and an Int16 needs at most six ("-32768").
 					lineText.__MOVE(__Predefined.__ConversionFunctions.INT_TO_STRING(line));
@@ -672,7 +672,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int64 color = 0;
 			System.Int16 lastLine = 0;
 			base.gir(GlobalContext);
-			if (!myIecSfcGlobalContext.Visuelembase.Ct.zl)
+			if (!myIecSfcGlobalContext.Visuelembase.Commands.zl)
 			{
 				lastLine = this.grn(GlobalContext);
 				color = 16777215L;

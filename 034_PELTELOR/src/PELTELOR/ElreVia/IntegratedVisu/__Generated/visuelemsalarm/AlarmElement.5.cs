@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			RenderTarget buffer = null;
 			bool highlight = false;
 
-			if (!context.Visuelembase.Ct.zl) {
+			if (!context.Visuelembase.Commands.zl) {
 				// The text area must be at least 50 units wide after the selection column is taken
 				// out; otherwise no row is painted.
 				availableWidth = (short)(Bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X);
@@ -229,14 +229,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						rowSlots = CreateRowElement((short)(row), GlobalContext);
 						if (TryPaintRow(rowSlots, nb, GlobalContext)) {
 							timeValues = (TimeValues)BorderProvider.GetTextStyleCopy(GlobalContext).__getDeepCopy(GlobalContext);
-							if (context.Visuelembase.Ct.zl) {
+							if (context.Visuelembase.Commands.zl) {
 								if (IsColumnEnabled((short)(row), GlobalContext)) {
 									// The placeholder result is masked to its low 32 bits before
 									// it replaces the start ticks.
 									timeValues.StartTicks = (long)(GetPlaceholderValue((short)(row), timeValues.StartTicks, GlobalContext) & 0xFFFFFFFFL);
 								}
 							}
-							context.Visuelembase.Ct.aqe.amx(rowSlots, false, true, false, true, Data, timeValues, false, GlobalContext);
+							context.Visuelembase.Commands.aqe.amx(rowSlots, false, true, false, true, Data, timeValues, false, GlobalContext);
 							if (HasRowSelection((short)(row), GlobalContext)) {
 								textFlags = (short)(GetFirstRow((short)(row), GlobalContext));
 							}
@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								text = BuildAlarmMessage(GetRowState((short)(row), GlobalContext), GlobalContext);
 							}
 							textStyle = (TextStyle)BorderProvider.GetStateElementCopy(GlobalContext).__getDeepCopy(GlobalContext);
-							if (context.Visuelembase.Ct.zl) {
+							if (context.Visuelembase.Commands.zl) {
 								if (IsRowVisible3((short)(row), GlobalContext)) {
 									textStyle.Font.ahd = (long)(ComputeOffset((short)(row), textStyle.Font.ahd, GlobalContext) & 0xFFFFFFFFL);
 								}

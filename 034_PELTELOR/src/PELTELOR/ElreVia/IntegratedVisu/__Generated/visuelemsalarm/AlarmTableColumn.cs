@@ -95,7 +95,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				if(!((int) this.ClientDataHandle == (int) -1))
 				{
-					_GC.Visuelembase.Ct.aqj.bhu((int) this.ClientDataHandle, (bool) ((int) 0 < (int) _GC.Visuelembase.Ear.isi), (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
+					_GC.Visuelembase.Commands.aqj.bhu((int) this.ClientDataHandle, (bool) ((int) 0 < (int) _GC.Visuelembase.Ear.isi), (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 					this.ClientDataHandle = (int) 0;
 				}
 			}
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if((bool) ((int) this.Bounds.Level > (int) maxRight & !(bool) this.ClientData.ListControl.vfm))
 			{
 				clipped.value = (bool) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TRUE;
-				if(!(bool) _GC.Visuelembase.Ct.zl)
+				if(!(bool) _GC.Visuelembase.Commands.zl)
 				{
 					this.Bounds.Level = (short) maxRight;
 				}

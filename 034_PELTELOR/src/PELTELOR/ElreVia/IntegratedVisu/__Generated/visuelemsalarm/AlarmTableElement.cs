@@ -1232,7 +1232,7 @@ public void SetErrorText(string stError)
 		if ( this.ConfigSettings.SortIndex == -1 ) { 
 			ConvertedIECCode.LongWrapper groupWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			groupWrapper.value = hexAlarmGroup;
-			int groupValue = globals.Visuelembase.Ct.aqf.GetDINT( globals.Visuelembase.Gcs.ggj.GetString() , 20, (ConvertedIECCode.LongWrapper) groupWrapper, (ConvertedIECCode.IGlobalContext) GlobalContext );
+			int groupValue = globals.Visuelembase.Commands.aqf.GetDINT( globals.Visuelembase.Gcs.ggj.GetString() , 20, (ConvertedIECCode.LongWrapper) groupWrapper, (ConvertedIECCode.IGlobalContext) GlobalContext );
 			hexAlarmGroup = groupWrapper.value;
 			
 			this.ConfigSettings.SortIndex = __ConversionFunctions.DINT_TO_INT(groupValue);
@@ -1485,11 +1485,11 @@ public void SetErrorText(string stError)
 		
 		// The scaled bounds times Ct.cho, rounded to INT, give an extra margin around the point.
 		// In the branch without Ct.chq the vertical margin is doubled.
-		clippedFrame.X = __ConversionFunctions.REAL_TO_INT((float) (globals.Visuelembase.Ct.cho * virtualBounds.X));
+		clippedFrame.X = __ConversionFunctions.REAL_TO_INT((float) (globals.Visuelembase.Commands.cho * virtualBounds.X));
 		
-		clippedFrame.Y = __ConversionFunctions.REAL_TO_INT((float) (globals.Visuelembase.Ct.cho * virtualBounds.Y));
+		clippedFrame.Y = __ConversionFunctions.REAL_TO_INT((float) (globals.Visuelembase.Commands.cho * virtualBounds.Y));
 		
-		if ( globals.Visuelembase.Ct.chq ) {
+		if ( globals.Visuelembase.Commands.chq ) {
 			fixedCalcFrameAdd.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) tableFrame.__getDeepCopy(GlobalContext);
 		}
 		else {
@@ -1675,7 +1675,7 @@ public void SetErrorText(string stError)
 		short altCnt = 0;
 		base.PaintAlarmRows( drawFlags, GlobalContext);
 		
-		if ( ! globals.Visuelembase.Ct.zl ) {
+		if ( ! globals.Visuelembase.Commands.zl ) {
 			altCnt = GetScrollSteps(GlobalContext);
 			
 			// All 32 bits set.
@@ -2126,7 +2126,7 @@ public void SetErrorText(string stError)
 		alarmTable = GetTableData(GlobalContext);
 		alarmTable2phData = alarmTable as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmScroller;
 		// Row tracking and header translation run only with Ct.zl.
-		if ( globals.Visuelembase.Ct.zl ) {
+		if ( globals.Visuelembase.Commands.zl ) {
 			ccl = GetVisibleOffset(GlobalContext);
 			if ( this.IsEnabled3 ) {
 				this.SelectAlarmRow(GlobalContext);
@@ -2209,7 +2209,7 @@ public void SetErrorText(string stError)
 		
 		// Cleared on every pass and set again only when the timestamp changed below.
 		IsLocked = false;
-		if ( globals.Visuelembase.Ct.zl ) {
+		if ( globals.Visuelembase.Commands.zl ) {
 			// Two calls of the same type, with FlagShortA 1 and then 2. GetComplexCall returns
 			// ElementCaller, which must be assigned by then.
 			if ( IsEditable(GlobalContext) | IsActive2 ) {
@@ -2606,7 +2606,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result = false;
 		bool value = false;
-		if ( globals.Visuelembase.Ct.zl ) {
+		if ( globals.Visuelembase.Commands.zl ) {
 			// With &&, CheckAlarmState and its calls run only when uvw is true.
 			value = MessageBinding.uvw(GlobalContext) && CheckAlarmState(GlobalContext);
 		}
@@ -3303,7 +3303,7 @@ public void SetErrorText(string stError)
 		// Cleared each pass. It is set below only for an editable table whose target row lies
 		// outside the window, and then selection and bound values are left as they are.
 		this.SelectionState.vdn = false;
-		if ( globals.Visuelembase.Ct.zl ) {
+		if ( globals.Visuelembase.Commands.zl ) {
 			maxRow = this.GetItemCount(GlobalContext);
 			lastColumn = this.GetVisibleOffset(GlobalContext);
 			// Empty table: the selection becomes -1 and the bound values are cleared through
@@ -3530,12 +3530,12 @@ public void SetErrorText(string stError)
 			
 			cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y);
 			
-			globals.Visuelembase.Ct.aqe.amx( cellBounds, false, true, false, true, ami, this.BorderProvider.GetTextStyleCopy(GlobalContext), false, GlobalContext);
+			globals.Visuelembase.Commands.aqe.amx( cellBounds, false, true, false, true, ami, this.BorderProvider.GetTextStyleCopy(GlobalContext), false, GlobalContext);
 			
 			this.OnOwnerChanged( paintBuffer, 3, GlobalContext);
 		}
 		
-		if ( ! globals.Visuelembase.Ct.zl ) {
+		if ( ! globals.Visuelembase.Commands.zl ) {
 			groupString.SetBuffer( rtext, __ConversionFunctions.INT_TO_UINT((short)(locMaxMessageTextLength + 1)), this.AlarmClassId, GlobalContext);
 			
 			scrollSteps = this.GetScrollSteps(GlobalContext);
@@ -3585,7 +3585,7 @@ public void SetErrorText(string stError)
 						this.ami.GlobalData.ChartMath.qj( cellBounds, 0, look, colorScheme, clipped, ami, this.ami.PaintBuffer, GlobalContext);
 					}
 					else {
-						globals.Visuelembase.Ct.aqe.amx( cellBounds, false, true, false, true, ami, timeValues, false, GlobalContext);
+						globals.Visuelembase.Commands.aqe.amx( cellBounds, false, true, false, true, ami, timeValues, false, GlobalContext);
 					}
 					
 					// The band number mcnt is the text drawn: 0, 1, 2 and so on.

@@ -1035,7 +1035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             long vVAR20_822_101 = 0;
             short vVAR21_822_105 = 0;
             base.pdx(GlobalContext);
-            if ((vInstance.Visuelembase.Ct.zl == false)) {
+            if ((vInstance.Visuelembase.Commands.zl == false)) {
                 vVAR21_822_105 = this.pzw(GlobalContext);
                 // This is the all-ones 32-bit value passed to owo as the starting colour or state
                 // word for each cell.
@@ -1212,7 +1212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short vVAR32_845_29 = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString vVAR33_845_33 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg vVAR34_845_37 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
-            if (vInstance.Visuelembase.Ct.zl) {
+            if (vInstance.Visuelembase.Commands.zl) {
                 // pid is read once here and reused below. The same cycle then works from one
                 // consistent visible row count.
                 vVAR25_845_1 = this.pid(GlobalContext);
@@ -1404,7 +1404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             vInstance = ((__GlobalContext)(GlobalContext));
             bool vRETVAL_870_1 = false;
             bool vVAR38_870_5 = false;
-            if ((vInstance.Visuelembase.Ct.zl == false)) {
+            if ((vInstance.Visuelembase.Commands.zl == false)) {
                 return vRETVAL_870_1;
             }
             
@@ -1598,7 +1598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // Cleared before the zl check, so a call made while zl is false still leaves oug
             // false.
             this.fzt.oug = false;
-            if (vInstance.Visuelembase.Ct.zl) {
+            if (vInstance.Visuelembase.Commands.zl) {
                 vVAR48_823_59 = this.qab(GlobalContext);
                 vVAR47_823_55 = this.pid(GlobalContext);
                 // An empty alarm list clears both the selected row (pgh) and the selection
@@ -1933,10 +1933,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vg + 1)));
 
                 vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg;
-                vInstance.Visuelembase.Ct.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, this.gcj.owk(GlobalContext), false, GlobalContext);
+                vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, this.gcj.owk(GlobalContext), false, GlobalContext);
             }
 
-            if ((vInstance.Visuelembase.Ct.zl == false)) {
+            if ((vInstance.Visuelembase.Commands.zl == false)) {
                 // dry sets up the string conversion with buffer length 161 and the text format
                 // oxm.
                 vVAR73_812_21.dry(vVAR74_812_25, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((vVAR79_812_45 + 1)))), this.oxm, GlobalContext);
@@ -1982,7 +1982,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         this.ami.GlobalData.ahg.rv(vVAR69_812_5, 0, vVAR78_812_41, vVAR77_812_37, this.ami, this.ami.PaintBuffer, GlobalContext);
                     }
                     else {
-                        vInstance.Visuelembase.Ct.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, vVAR76_812_33, false, GlobalContext);
+                        vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, vVAR76_812_33, false, GlobalContext);
                     }
 
                     // The number shown is the 0-based row index within the visible window, not the

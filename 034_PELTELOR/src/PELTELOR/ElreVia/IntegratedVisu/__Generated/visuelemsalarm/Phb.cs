@@ -1312,7 +1312,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     // The base drawing runs first. Backgrounds are drawn only outside Ct.zl.
     base.qcj(GlobalContext);
-    if (!context.Visuelembase.Ct.zl)
+    if (!context.Visuelembase.Commands.zl)
     {
       lastLine = qvq(GlobalContext);
       // All 32 colour bits set, passed on as the base colour for grm.poy.
@@ -1811,7 +1811,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     Pui dataBlock = null;
 
     dataBlock = pwn(GlobalContext);
-    if (context.Visuelembase.Ct.zl)
+    if (context.Visuelembase.Commands.zl)
     {
       visibleRows = pzh(GlobalContext);
       // ptc means qwk saved an ID, and jsn finds the row that now holds it.
@@ -2186,7 +2186,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     bool value = false;
 
-    if (context.Visuelembase.Ct.zl)
+    if (context.Visuelembase.Commands.zl)
     {
       // Variable row heights apply only in Ct.zl mode and only when qtx.pfn and qxl both agree.
       value = qtx.pfn(GlobalContext) && qxl(GlobalContext);
@@ -2791,7 +2791,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     short sortColumn = 0;
 
     gox.plz = false;
-    if (context.Visuelembase.Ct.zl)
+    if (context.Visuelembase.Commands.zl)
     {
       rowCount = qwi(GlobalContext);
       visibleRows = pzh(GlobalContext);
@@ -3018,11 +3018,11 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vg;
       rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vg + pli(GlobalContext)));
       rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg = rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg;
-      context.Visuelembase.Ct.aqe.amx(rect, false, true, false, true, ami, grm.gvc(GlobalContext), false, GlobalContext);
+      context.Visuelembase.Commands.aqe.amx(rect, false, true, false, true, ami, grm.gvc(GlobalContext), false, GlobalContext);
       qcq(device, 3, GlobalContext);
     }
 
-    if (!context.Visuelembase.Ct.zl)
+    if (!context.Visuelembase.Commands.zl)
     {
       textConverter.dxu(textBuffer, __Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short) (bufferSize + 1)), pra, GlobalContext);
       lastLine = qvq(GlobalContext);
@@ -3062,7 +3062,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         }
         else
         {
-          context.Visuelembase.Ct.aqe.amx(rect, false, true, false, true, ami, style, false, GlobalContext);
+          context.Visuelembase.Commands.aqe.amx(rect, false, true, false, true, ami, style, false, GlobalContext);
         }
 
         lineText.__MOVE(__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));

@@ -998,7 +998,7 @@ return retValue;
 /// <summary>
 /// Draws the row-number background for each visible column. A row cell whose bottom reaches the
 /// element bottom is clipped to it. The rows alternate colours through hxq.saf by line number. This
-/// only happens when the f.Visuelembase.Ct.zl setting is off.
+/// only happens when the f.Visuelembase.Commands.zl setting is off.
 /// </summary>
 public override void spz(long nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
@@ -1009,7 +1009,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cell = null;
 long color = (long)0;
 short lineCount = (short)0;
 base.spz(nb, GlobalContext);
-if(!f.Visuelembase.Ct.zl) {
+if(!f.Visuelembase.Commands.zl) {
 lineCount = (short)(tld(GlobalContext));
 color = (long)((long)4294967295);
 index = (short)(int)(0);
@@ -1379,7 +1379,7 @@ retValue = (bool)(lxe.lxg[(int)ldy].lzs);
 return retValue;
 }
 /// <summary>
-/// In the mode set by f.Visuelembase.Ct.zl, it first restores a stored selection, then keeps the
+/// In the mode set by f.Visuelembase.Commands.zl, it first restores a stored selection, then keeps the
 /// selected row inside the visible range. The row only moves, through svt, when it had to be
 /// clamped and the clamped offset is still a valid index.
 /// </summary>
@@ -1397,7 +1397,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textId = ne
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg texts = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 dataBlock = sjr(GlobalContext);
-if(f.Visuelembase.Ct.zl) {
+if(f.Visuelembase.Commands.zl) {
 visibleRows = (short)(snw(GlobalContext));
 if(sen) {
     lqe(GlobalContext);
@@ -1451,7 +1451,7 @@ lxe.lxg[(int)column].mcr.mct = (char[])(texts.np);
 }
 column = (short)(column + (short)1);
 }}
-if(f.Visuelembase.Ct.zl) {
+if(f.Visuelembase.Commands.zl) {
 // Two calls with rsw 1 and 2 follow each other. A changed dov is kept masked to 32 bits, and sex
 // is then reset to -1.
 if((rwb(GlobalContext)) | (sev)) {
@@ -1800,12 +1800,12 @@ contentSize = tnd(GlobalContext);
 scaledRect = ami.GlobalData.ahg.re(amh, GlobalContext);
 elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
 elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + (short)1);
-// The margin is a fraction, f.Visuelembase.Ct.cho, of the scaled element size. Example: a fraction
+// The margin is a fraction, f.Visuelembase.Commands.cho, of the scaled element size. Example: a fraction
 // of 0.25 on a 400 pixel wide element gives a margin of 100. Without the chq setting, the frame
 // comes from the scaled rectangle and the vertical margin is doubled.
-margin.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Ct.cho * elementSize.X));
-margin.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Ct.cho * elementSize.Y));
-if(f.Visuelembase.Ct.chq) {
+margin.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Commands.cho * elementSize.X));
+margin.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Commands.cho * elementSize.Y));
+if(f.Visuelembase.Commands.chq) {
 frame.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(clientSize.__getDeepCopy(GlobalContext));
 } else {
 frame = f.Visuelembase.Cg(scaledRect, GlobalContext);
@@ -1940,7 +1940,7 @@ public override bool rwb(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContex
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 bool result = (bool)false;
-if(f.Visuelembase.Ct.zl) {
+if(f.Visuelembase.Commands.zl) {
 result = (bool)((tjc.rpt(GlobalContext)) && (tlt(GlobalContext)));
 }
 retValue = (bool)(result);
@@ -1959,7 +1959,7 @@ retValue = (bool)(result);
 return retValue;
 }
 /// <summary>
-/// Updates the selection and sorting once per cycle, but only when the f.Visuelembase.Ct.zl setting
+/// Updates the selection and sorting once per cycle, but only when the f.Visuelembase.Commands.zl setting
 /// is on. hvc.rwq is cleared first and is set again only when the chosen row lies outside the view
 /// in the mode rwb reports. That flag then stops the selection from being applied.
 /// </summary>
@@ -1978,7 +1978,7 @@ short clickedColumn = (short)0;
 bool sortChanged = (bool)false;
 bool outsideView = (bool)false;
 hvc.rwq = (bool)(false);
-if(f.Visuelembase.Ct.zl) {
+if(f.Visuelembase.Commands.zl) {
 alarmCount = (int)(tle(GlobalContext));
 visibleRows = (short)(snw(GlobalContext));
 // With no alarms, the selection is cleared with -1 and nothing else, including sorting, is done
@@ -2368,7 +2368,7 @@ retValue = (bool)(result);
 return retValue;
 }
 /// <summary>
-/// Draws the corner cell when both headers are shown. When the f.Visuelembase.Ct.zl setting is off,
+/// Draws the corner cell when both headers are shown. When the f.Visuelembase.Commands.zl setting is off,
 /// it also draws one numbered row header per line. Each header rectangle starts one pixel inside
 /// amh and is clipped to the element bottom.
 /// </summary>
@@ -2406,10 +2406,10 @@ rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cel
 (rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
 (rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + rvy(GlobalContext));
 (rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg);
-f.Visuelembase.Ct.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, ami, hxq.idd(GlobalContext), (bool)false, GlobalContext);
+f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, ami, hxq.idd(GlobalContext), (bool)false, GlobalContext);
 spj(drawBuffer, (short)3, GlobalContext);
 }
-if(!f.Visuelembase.Ct.zl) {
+if(!f.Visuelembase.Commands.zl) {
 formatter.fkz(buffer, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)(bufferSize + (short)1)), sbs, GlobalContext);
 lineCount = (short)(tld(GlobalContext));
 rowIndex = (short)0;
@@ -2445,7 +2445,7 @@ ami.GlobalData.ahg.qj(rect, 0, style, colors, noClip, ami, ami.PaintBuffer, Glob
 }
 else
 {
-f.Visuelembase.Ct.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, ami, textStyle, (bool)false, GlobalContext);
+f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, ami, textStyle, (bool)false, GlobalContext);
 }
 numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 formatter.FromString(numberText.GetString(), GlobalContext);

@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S part = null;
 			// Returns false without touching rect when ald rejects index for Ct.bw.
-			if (!context.Visuelembase.ald(index, context.Visuelembase.Ct.bw, GlobalContext))
+			if (!context.Visuelembase.ald(index, context.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return result;
 			}
@@ -201,9 +201,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void smc(int count, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			if (count >= 0 | !context.Visuelembase.Ct.zl)
+			if (count >= 0 | !context.Visuelembase.Commands.zl)
 			{
-				if (context.Visuelembase.Ct.zl)
+				if (context.Visuelembase.Commands.zl)
 				{
 					this.sul(GlobalContext);
 				}
@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								}
 								else
 								{
-									context.Visuelembase.Ct.aqe.amx(rect, false, true, false, true, this.ami, style, false, GlobalContext);
+									context.Visuelembase.Commands.aqe.amx(rect, false, true, false, true, this.ami, style, false, GlobalContext);
 								}
 								// rowNumber starts at the index getFirstVisibleRow2 returns, so
 								// the numbers follow the scroll position.

@@ -257,7 +257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// Headers are skipped when the element is narrower than 50 after the reserved width is
 			// subtracted, because they would not fit; this check runs only when the flag zl is
 			// false.
-			if (! __globalContext.Visuelembase.Ct.zl)
+			if (! __globalContext.Visuelembase.Commands.zl)
 			{
 				width = (short)((amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vf));
 				if (lkt(GlobalContext))
@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						if (rb(headerRect, renderContext, GlobalContext))
 						{
 							frameStyle = (Ds)(hxq.idd(GlobalContext).__getDeepCopy(GlobalContext));
-							if (__globalContext.Visuelembase.Ct.zl)
+							if (__globalContext.Visuelembase.Commands.zl)
 							{
 								if (spl(column, GlobalContext))
 								{
@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								
 							}
 							
-							__globalContext.Visuelembase.Ct.aqe.amx(headerRect, false, true, false, true, ami, frameStyle, false, GlobalContext);
+							__globalContext.Visuelembase.Commands.aqe.amx(headerRect, false, true, false, true, ami, frameStyle, false, GlobalContext);
 							if (llq(column, GlobalContext))
 							{
 								textFlags = (short)(lse(column, GlobalContext));
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							}
 							
 							fontStyle = (Ey)(hxq.sad(GlobalContext).__getDeepCopy(GlobalContext));
-							if (__globalContext.Visuelembase.Ct.zl)
+							if (__globalContext.Visuelembase.Commands.zl)
 							{
 								if (soq(column, GlobalContext))
 								{
@@ -680,7 +680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The wide string mode is set before the calls to shr so any text handled during those
 			// calls is already treated as wide.
 			sbs = (long)(17L);
-			if (__globalContext.Visuelembase.Ct.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
+			if (__globalContext.Visuelembase.Commands.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				bff.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.kwy);
 				shr(GlobalContext).ElementCall(this, amm, bff, GlobalContext);
@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				shr(GlobalContext).ElementCall(this, amm, bff, GlobalContext);
 			}
 			
-			if (__globalContext.Visuelembase.Ct.zl)
+			if (__globalContext.Visuelembase.Commands.zl)
 			{
 				// The state array and the scroll position are reset so the first update sees every
 				// row as changed.
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int firstAcknowledgedRow = (int)(0);
 			
 			dataBlock = (Sgs)(sjr(GlobalContext));
-			if (__globalContext.Visuelembase.Ct.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
+			if (__globalContext.Visuelembase.Commands.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				if (! (rwb(GlobalContext)))
 				{

@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 }
                 // The area saved here is the one passed to ps below. Both calls depend on the same
                 // Ct.zl flag, so the clip stays paired, provided zl does not change in between.
-                if(stGlobalContext.Visuelembase.Ct.zl)
+                if(stGlobalContext.Visuelembase.Commands.zl)
                 {
                     stAbsRect = ami.GlobalData.ChartMath.re(CloneCurrentState( GlobalContext ), GlobalContext);
                     stAreaTmp.BottomRight = ((VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     }
                     ami.GlobalData.ChartMath.bim( bEventsHovered, GlobalContext );
                 }
-                if(stGlobalContext.Visuelembase.Ct.zl )
+                if(stGlobalContext.Visuelembase.Commands.zl )
                 {
                     CtrlBuff.ps( stAreaTmp, GlobalContext );
                 }

@@ -842,7 +842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// <summary>
         /// True when the visible span equals the default bounds held in
         /// globals.Visuelemsdatetime.You. DrawText skips labels in that case when
-        /// globals.Visuelembase.Ct.zl is set.
+        /// globals.Visuelembase.Commands.zl is set.
         /// </summary>
         public virtual bool IsDefaultRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
@@ -962,12 +962,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool result = false;
             if (!inCopyCode) {
                 if (!(clientDataHandle == -1)) {
-                    globals.Visuelembase.Ct.aqj.ml(clientDataHandle, GlobalContext);
+                    globals.Visuelembase.Commands.aqj.ml(clientDataHandle, GlobalContext);
                     clientDataHandle = 0;
                 }
             }
             if (!(zoneHandle == -1)) {
-                globals.Visuelembase.Ct.aqj.ml(zoneHandle, GlobalContext);
+                globals.Visuelembase.Commands.aqj.ml(zoneHandle, GlobalContext);
                 zoneHandle = 0;
             }
             return result;
@@ -1152,7 +1152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             short margin = 50;
             short halfMargin = (short)(margin / 2);
-            if (globals.Visuelembase.Ct.zl && IsDefaultRange(GlobalContext)) {
+            if (globals.Visuelembase.Commands.zl && IsDefaultRange(GlobalContext)) {
             } else {
                 bounds = globals.Visuelembase.Cpi(WorkingRect, GlobalContext);
                 if (textStyle.Style == 0) {
@@ -1253,7 +1253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(70, "Registering clientspecific data of VisuFbElemDateRangeSelector failed "), globals.Cmplog.Evw.ewa, GlobalContext);
                 }
             }
-            if (zoneHandle == -1 & globals.Visuelembase.Ct.zl) {
+            if (zoneHandle == -1 & globals.Visuelembase.Commands.zl) {
                 zoneHandle = 0;
                 if (zoneHandle == -1) {
                     globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(83, "Visu.VisuFbElemDateRangeSelector.Initialize: Registering clientspecific data failed"), globals.Cmplog.Evw.ewa, GlobalContext);
@@ -1262,7 +1262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             visuMode = globals.Visuelembase.Gi(GlobalContext);
             valueProvider.Initialize(visuMode, GlobalContext);
             syncedSelector.Range = rangeModel;
-            if (!globals.Visuelembase.Ct.zl) {
+            if (!globals.Visuelembase.Commands.zl) {
                 // With timeScale 1 the visible span is scaled by 1000 once here, matching the
                 // finer unit that SetAbsolute selects.
                 if (timeScale == 1) {
@@ -1924,9 +1924,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     times.StartTicks = valueProvider.GetBackColorValue(GlobalContext) & 4294967295L;
                     filled = true;
                 }
-                globals.Visuelembase.Ct.aqe.amx(rect, false, drawFrame, filled, noClip, clientData, times, false, GlobalContext);
+                globals.Visuelembase.Commands.aqe.amx(rect, false, drawFrame, filled, noClip, clientData, times, false, GlobalContext);
             } else {
-                globals.Visuelembase.Ct.aqe.amx(rect, pressed, drawFrame, filled, noClip, clientData, times, highlight, GlobalContext);
+                globals.Visuelembase.Commands.aqe.amx(rect, pressed, drawFrame, filled, noClip, clientData, times, highlight, GlobalContext);
             }
             return result;
         }
@@ -2129,7 +2129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     fillColors.PrimaryColor = colors.SecondaryColor & 4294967295L;
                 }
             }
-            globals.Visuelembase.Ct.aqe.cme(rect, pressed, fillColors, direction, clientData, mode, noClip, GlobalContext);
+            globals.Visuelembase.Commands.aqe.cme(rect, pressed, fillColors, direction, clientData, mode, noClip, GlobalContext);
             return result;
         }
         public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -51,32 +51,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // errorCode is carried from one read to the next through the wrapper, so the last
                 // read's value stands.
                 currentDayResult.value = errorCode;
-                Int64 currentDayWidth = __GlobalContext.Visuelembase.Ct.aqf.GetUDINT("Element-DatePicker-MainArea-CurrentDay-LineWidth", 1, currentDayResult, GlobalContext);
+                Int64 currentDayWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-CurrentDay-LineWidth", 1, currentDayResult, GlobalContext);
                 errorCode = currentDayResult.value;
                 Style.Layout.ytg.Version = __ConversionFunctions.UDINT_TO_INT(currentDayWidth);
                 LongWrapper currentMonthResult = new LongWrapper();
                 currentMonthResult.value = errorCode;
-                Int64 currentMonthWidth = __GlobalContext.Visuelembase.Ct.aqf.GetUDINT("Element-DatePicker-MainArea-CurrentMonth-LineWidth", 1, currentMonthResult, GlobalContext);
+                Int64 currentMonthWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-CurrentMonth-LineWidth", 1, currentMonthResult, GlobalContext);
                 errorCode = currentMonthResult.value;
                 Style.Layout.ytp.Version = __ConversionFunctions.UDINT_TO_INT(currentMonthWidth);
                 LongWrapper otherMonthResult = new LongWrapper();
                 otherMonthResult.value = errorCode;
-                Int64 otherMonthWidth = __GlobalContext.Visuelembase.Ct.aqf.GetUDINT("Element-DatePicker-MainArea-OtherMonth-LineWidth", 1, otherMonthResult, GlobalContext);
+                Int64 otherMonthWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-OtherMonth-LineWidth", 1, otherMonthResult, GlobalContext);
                 errorCode = otherMonthResult.value;
                 Style.Layout.ytq.Version = __ConversionFunctions.UDINT_TO_INT(otherMonthWidth);
                 LongWrapper selectedDayResult = new LongWrapper();
                 selectedDayResult.value = errorCode;
-                Int64 selectedDayWidth = __GlobalContext.Visuelembase.Ct.aqf.GetUDINT("Element-DatePicker-MainArea-SelectedDay-LineWidth", 1, selectedDayResult, GlobalContext);
+                Int64 selectedDayWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-SelectedDay-LineWidth", 1, selectedDayResult, GlobalContext);
                 errorCode = selectedDayResult.value;
                 Style.Layout.yto.Version = __ConversionFunctions.UDINT_TO_INT(selectedDayWidth);
                 LongWrapper headerDayResult = new LongWrapper();
                 headerDayResult.value = errorCode;
-                Int64 headerDayWidth = __GlobalContext.Visuelembase.Ct.aqf.GetUDINT("Element-DatePicker-MainArea-HeaderDay-LineWidth", 1, headerDayResult, GlobalContext);
+                Int64 headerDayWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-HeaderDay-LineWidth", 1, headerDayResult, GlobalContext);
                 errorCode = headerDayResult.value;
                 Style.Layout.ytu.Version = __ConversionFunctions.UDINT_TO_INT(headerDayWidth);
                 LongWrapper headerLineResult = new LongWrapper();
                 headerLineResult.value = errorCode;
-                Int64 headerLineWidth = __GlobalContext.Visuelembase.Ct.aqf.GetUDINT("Element-DatePicker-MainArea-HeaderDay-HeaderLineWidth", 1, headerLineResult, GlobalContext);
+                Int64 headerLineWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-HeaderDay-HeaderLineWidth", 1, headerLineResult, GlobalContext);
                 errorCode = headerLineResult.value;
                 Style.Layout.ytu.ytz = __ConversionFunctions.UDINT_TO_INT(headerLineWidth);
             }
@@ -192,7 +192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 __GlobalContext.Visuelembase.Hj(cell, slots, GlobalContext);
                 dayName.__MOVE(GetDayName(day, GlobalContext));
-                ProcessCell(dayName.value, control, slots, __GlobalContext.Visuelembase.Ct.zm, GlobalContext);
+                ProcessCell(dayName.value, control, slots, __GlobalContext.Visuelembase.Commands.zm, GlobalContext);
                 cell.X += cell.Extra1;
                 // The width is switched after the sixth header cell is placed, so only the seventh
                 // cell uses lastWidth.
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The caption is built in the wide or narrow string form according to the zm flag. The
             // caption is month name, then DoubleSpaceText, then the year, appended with a 40
             // limit.
-            if (__GlobalContext.Visuelembase.Ct.zm)
+            if (__GlobalContext.Visuelembase.Commands.zm)
             {
                 buffer = wideMonthText.value;
                 WriteMonthName(entry.Month, true, wideMonthText.value, GlobalContext);
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext.Visuelembase.Hj(area, slots, GlobalContext);
             // buffer aliases whichever month string was filled, so the drawing call sees the
             // completed caption.
-            Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, buffer, __GlobalContext.Visuelembase.Ct.zm, 5, drawn, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, buffer, __GlobalContext.Visuelembase.Commands.zm, 5, drawn, Data, Data.PaintBuffer, GlobalContext);
             return result;
         }
         public override bool GetUpdateRects(Int16 clientId, IGlobalContext GlobalContext)
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             bool hasClip = false;
             Int64 counter = 0;
             // Returns early when the client check fails.
-            if (!__GlobalContext.Visuelembase.ald(clientId, __GlobalContext.Visuelembase.Ct.bw, GlobalContext))
+            if (!__GlobalContext.Visuelembase.ald(clientId, __GlobalContext.Visuelembase.Commands.bw, GlobalContext))
             {
                 return result;
             }

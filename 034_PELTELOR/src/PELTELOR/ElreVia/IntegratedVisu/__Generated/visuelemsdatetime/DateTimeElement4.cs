@@ -275,7 +275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool AttachVisualisation = default(bool);
 		
 		    Visualisation = visualisation;
-		    if ((ClientIndex == -1) & GlobalContextLocal.Visuelembase.Ct.zl)
+		    if ((ClientIndex == -1) & GlobalContextLocal.Visuelembase.Commands.zl)
 		    {
 		        ClientIndex = 0;
 		        if (ClientIndex == -1)
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		            GlobalContextLocal.Visuelembase.Gb(new __Predefined.__IecString(74, "Visu.VisuFbCalendarBase.Initialize: Registering clientspecific data failed"), GlobalContextLocal.Cmplog.Evw.ewa, GlobalContext);
 		        } 				
 		    } 
-		    if ((SecondClientRegistrationState == -1) & GlobalContextLocal.Visuelembase.Ct.zl)
+		    if ((SecondClientRegistrationState == -1) & GlobalContextLocal.Visuelembase.Commands.zl)
 		    {
 		        SecondClientRegistrationState = 0;
 		        if (SecondClientRegistrationState == -1)

@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             Int64 counter = 0;
             // Indices rejected by ald return false straight away, before element is read from
             // this.Data.ca.cc[index].
-            if ((__globalContext.Visuelembase.ald(index, __globalContext.Visuelembase.Ct.bw, GlobalContext) == false))
+            if ((__globalContext.Visuelembase.ald(index, __globalContext.Visuelembase.Commands.bw, GlobalContext) == false))
             {
                 return fcall_retVal;
             }
@@ -482,7 +482,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             LongWrapper wrapper = new LongWrapper();
             wrapper.value = defaultValue;
             Int64 result =
-                __globalContext.Visuelembase.Ct.aqf.GetUDINT(key.GetString(),
+                __globalContext.Visuelembase.Commands.aqf.GetUDINT(key.GetString(),
                     4286578943L,
                     /* VAR_IN_OUT */
                     wrapper,

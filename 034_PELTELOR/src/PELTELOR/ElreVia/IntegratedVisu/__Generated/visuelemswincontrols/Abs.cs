@@ -457,12 +457,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;Bd 			flc=new Bd(GlobalContext);
 			long 			fle=((long)(0));
 			long 			flf=((long)(0));
-			dth.agp=h.Visuelembase.Ct.aqf.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
-			gem=h.Visuelembase.Ct.aqf.GetColor(h.Visuelemswincontrols.Aby.emt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
+			dth.agp=h.Visuelembase.Commands.aqf.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
+			gem=h.Visuelembase.Commands.aqf.GetColor(h.Visuelemswincontrols.Aby.emt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
 			gbc.bae.afx=gem&4294967295;
 			gbd.bae.afx=gem&4294967295;
-			gen=h.Visuelembase.Ct.aqf.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),h.Visuelembase.E.apx,null,GlobalContext)&4294967295;
-			geo=h.Visuelembase.Ct.aqf.GetColor(h.Visuelemswincontrols.Aby.gom.GetString(),h.Visuelembase.E.apy,null,GlobalContext)&4294967295;
+			gen=h.Visuelembase.Commands.aqf.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),h.Visuelembase.E.apx,null,GlobalContext)&4294967295;
+			geo=h.Visuelembase.Commands.aqf.GetColor(h.Visuelemswincontrols.Aby.gom.GetString(),h.Visuelembase.E.apy,null,GlobalContext)&4294967295;
 			flc.lg=geo;
 			flc.alb(GlobalContext);
 			fle=flc.lh;
@@ -470,7 +470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			exv=flf&4294967295;
 			gep=fle&4294967295;
 			geq=h.Visuelembase.E.apw&4294967295;
-			ger=h.Visuelembase.Ct.aqf.GetColor(h.Visuelemswincontrols.Aby.gol.GetString(),h.Visuelembase.E.apw,null,GlobalContext)&4294967295;
+			ger=h.Visuelembase.Commands.aqf.GetColor(h.Visuelemswincontrols.Aby.gol.GetString(),h.Visuelembase.E.apw,null,GlobalContext)&4294967295;
 		}
 		public virtual bool beb(VisuEvent vk, IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
@@ -835,7 +835,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			glx(GlobalContext);
 			gji(GlobalContext);
 			gdg=((bool)(((gbh||gbi) && ((((2*gfr)>amg.ud) ||((2*gfr)>amg.uc))))));
-			if(h.Visuelembase.Ct.zl && goj(GlobalContext)){
+			if(h.Visuelembase.Commands.zl && goj(GlobalContext)){
 				bff.gbt=((short)(gfs+gje(((short)(0)),GlobalContext)-1));
 				bff.gbq=h.Visuelemswincontrols.Abv.gcf;
 				gfn.ElementCall(((IVisualElementIEC)(this)),amm,((object)(bff)),GlobalContext);
@@ -1219,13 +1219,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			long 			fvr=((long)(0));
 			long 			fvs=((long)(0));
 			if(!amj){
-				if(!h.Visuelembase.ald(acb,h.Visuelembase.Ct.bw,GlobalContext)){
+				if(!h.Visuelembase.ald(acb,h.Visuelembase.Commands.bw,GlobalContext)){
 					return Result;
 				}
 				if(ami.GlobalData.ahg.rt(fvp,GlobalContext)){
 					fvq=((bool)(true));
 				}
-				if(((gfn))!=h.Visuelembase.Constants2.NullObject && ((ggy(GlobalContext)>0)) &&h.Visuelembase.Ct.zl){
+				if(((gfn))!=h.Visuelembase.Constants2.NullObject && ((ggy(GlobalContext)>0)) &&h.Visuelembase.Commands.zl){
 					fvr=gbd.cs(GlobalContext)&4294967295;
 					fvs=gbc.cs(GlobalContext)&4294967295;
 					// A change in column scroll forces gdi to be found again on the next pass,
@@ -1838,7 +1838,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							
 							if(((dur))!=h.Visuelembase.Constants2.NullObject){
 								
-								fls=h.Visuelembase.Ct.zt;
+								fls=h.Visuelembase.Commands.zt;
 								flt=h.Visuelembase.Constants2.DefaultTimeout&4294967295;
 								dur.ev=dtw;
 								dur.ew=fls;
@@ -1850,7 +1850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								fls=dur.ew;
 								flt=dur.ex;
 							}
-							ami.GlobalData.ahg.rz(amh,gnh(GlobalContext).rg,dtw.np,h.Visuelembase.Ct.zm,((gnh(GlobalContext).ahz|((long)(gnh(GlobalContext).aia)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
+							ami.GlobalData.ahg.rz(amh,gnh(GlobalContext).rg,dtw.np,h.Visuelembase.Commands.zm,((gnh(GlobalContext).ahz|((long)(gnh(GlobalContext).aia)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 						}
 						gmp(nb,GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
@@ -2670,7 +2670,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(ghv(fxe,GlobalContext)){
 					fxf=glj(fxe,GlobalContext);
 					fxa=((short)(fxa+fxf));
-					if(fxa>gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf &&!(h.Visuelembase.Ct.zl)){
+					if(fxa>gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf &&!(h.Visuelembase.Commands.zl)){
 						
 						fxa=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf));
 					}
@@ -3286,7 +3286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					
 					gho(((bool)(true)),GlobalContext);
 				}
-				if(h.Visuelembase.Ct.zl){
+				if(h.Visuelembase.Commands.zl){
 					
 					gdk.Initialize(GlobalContext);
 					gdu=((short)(0));

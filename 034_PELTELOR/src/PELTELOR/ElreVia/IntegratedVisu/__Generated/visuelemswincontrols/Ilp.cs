@@ -40,8 +40,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             jjz = false;
             jka = 40;
             fnz = new Ex(GlobalContext);
-            foa = context.Visuelembase.Ct.zj;
-            fog = context.Visuelembase.Ct.zk;
+            foa = context.Visuelembase.Commands.zj;
+            fog = context.Visuelembase.Commands.zk;
             foh = null;
             jkb = new Ijh(GlobalContext);
             jkc = new Jkd(GlobalContext);
@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         /// <summary>
         /// These two groups are replaced with new objects even when they already exist, because by
-        /// default they refer to shared instances from context.Visuelembase.Ct.
+        /// default they refer to shared instances from context.Visuelembase.Commands.
         /// </summary>
         public virtual void CreateMultipleUsageInstances(Hashtable values, IGlobalContext GlobalContext)
         {

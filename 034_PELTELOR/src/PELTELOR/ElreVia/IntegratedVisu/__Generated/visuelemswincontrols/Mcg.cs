@@ -108,8 +108,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		mhi = (BOOL)false;
 		mhj = new Dna(GlobalContext);
 		jag = null;
-		gwa = g.Visuelembase.Ct.zk;
-		mhp = g.Visuelembase.Ct.bbg;
+		gwa = g.Visuelembase.Commands.zk;
+		mhp = g.Visuelembase.Commands.bbg;
 		mhq = (IECINT)20;
 		mhr = new Mhs(GlobalContext);
 		mhx = new Mhy(GlobalContext);
@@ -1118,7 +1118,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			i_rCaptBorder.uc = (IECINT)(i_rCaptBorder.uc - i_recArea.uc - mge - 4);
 		}
 		sTxtActual = bwu.np;
-		if (!(jag == g.Visuelembase.Constants2.NullObject) & g.Visuelembase.Ct.zl)
+		if (!(jag == g.Visuelembase.Constants2.NullObject) & g.Visuelembase.Commands.zl)
 		{
 			bCurrentValueValid = (IECBOOL)(!(sTxtActual == g.Visuelembase.Constants2.NullObject));
 			LongWrapper l_rdwTextKey = new LongWrapper(l_Save);
@@ -1136,7 +1136,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				if (bDraw)
 				{
 					bPainted = (IECBOOL)false;
-					if (!g.Visuelembase.Ct.zm)
+					if (!g.Visuelembase.Commands.zm)
 					{
 						i_pTxt.__MOVE(__GlobalContext.__lit64);
 						sTxtActual = i_pTxt.value;
@@ -1153,7 +1153,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				// If the translator returned no text, the raw integer value is shown in its place.
 				if (sTxtActual == g.Visuelembase.Constants2.NullObject)
 				{
-					if (!g.Visuelembase.Ct.zm)
+					if (!g.Visuelembase.Commands.zm)
 					{
 						i_pTxt.__MOVE(__ConversionFunctions.INT_TO_STRING(__ConversionFunctions.REAL_TO_INT((float)jag.GetValue(GlobalContext))));
 						sTxtActual = i_pTxt.value;
@@ -1166,7 +1166,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 			}
 			g.Visuelembase.Hj(i_rCaptBorder, i_rClipRegion, GlobalContext);
-			ami.GlobalData.ahg.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Ct.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+			ami.GlobalData.ahg.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 			if (bPainted && mgb)
 			{
 				if (__IecString.__LEN(izm) > 0)
@@ -1721,7 +1721,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			// skipped, and then the row rectangles do not advance.
 			if (nxt == g.Visuelembase.Constants2.NullObject & !mhx.mhz)
 			{
-				if (!g.Visuelembase.Ct.zm)
+				if (!g.Visuelembase.Commands.zm)
 				{
 					i_pTxt.__MOVE(__ConversionFunctions.DINT_TO_STRING(((IECINT)i)));
 					nxt = i_pTxt.value;
@@ -1762,7 +1762,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// back afterwards so later rows keep theirs.
 					i_recordStringFont.ahd = (IECDWORD)(mhe & 4294967295L);
 				}
-				ami.GlobalData.ahg.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Ct.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
+				ami.GlobalData.ahg.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
 				if (bDraw)
 				{
 					i_recordStringFont.ahd = (IECDWORD)(l_BackupBackgndColor & 4294967295L);
@@ -1896,15 +1896,15 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			targetCount = (IECINT)(ami.ago.vo.vg - ami.ago.vn.vg);
 			iRows = (IECINT)ami.GlobalData.ahg.auu(lmb, GlobalContext);
 			iMinValue = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.baa);
-			if (g.Visuelembase.Ct.chq)
+			if (g.Visuelembase.Commands.chq)
 			{
-				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Ct.cho) * mke(GlobalContext) * iRows + targetCount - ami.GlobalData.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
-				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Ct.cho) * mke(GlobalContext) * iRows + ami.GlobalData.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.cho) * mke(GlobalContext) * iRows + targetCount - ami.GlobalData.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.cho) * mke(GlobalContext) * iRows + ami.GlobalData.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
 			}
 			else
 			{
-				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)(1.0 + g.Visuelembase.Ct.cho)) * mke(GlobalContext) * iRows);
-				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)(1.0 + g.Visuelembase.Ct.cho)) * mke(GlobalContext) * iRows);
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)(1.0 + g.Visuelembase.Commands.cho)) * mke(GlobalContext) * iRows);
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)(1.0 + g.Visuelembase.Commands.cho)) * mke(GlobalContext) * iRows);
 			}
 			// This is the pixel distance that can still be scrolled above the first row: (mgn -
 			// iMinValue) rows of lmb pixels plus the partial offset mcw.
@@ -1974,7 +1974,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		base.SetClientData((ClientData2)qo, GlobalContext);
 		// Client data binds hll to mgl. mgp keeps the first-time reset flag hdo from being raised
 		// more than once.
-		if (!(mgr == -1) | !g.Visuelembase.Ct.zl)
+		if (!(mgr == -1) | !g.Visuelembase.Commands.zl)
 		{
 			hll = mgl;
 			if (!mgl.mgp)
@@ -2495,7 +2495,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!(mgr == -1))
 		{
 			// The registered client slot is released once and mgr is reset to 0.
-			g.Visuelembase.Ct.aqj.ml(mgr, GlobalContext);
+			g.Visuelembase.Commands.aqj.ml(mgr, GlobalContext);
 			mgr = (IECINT)0;
 		}
 		return res;
@@ -2747,7 +2747,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		else
 		{
-			mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
+			mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
 		}
 		if (!amj)
 		{
@@ -2757,7 +2757,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				gwe.alb(GlobalContext);
 				gxr = (Ef)gwe.ek.__getDeepCopy(GlobalContext);
 			}
-			if (g.Visuelembase.Ct.zl & !(jag == g.Visuelembase.Constants2.NullObject))
+			if (g.Visuelembase.Commands.zl & !(jag == g.Visuelembase.Constants2.NullObject))
 			{
 				if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 				{
@@ -3188,10 +3188,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			if (bUseStyleFont)
 			{
-				gxq.rg = (visuelembase.FontSettings)g.Visuelembase.Ct.aqf.GetFont(g.Visuelembase.Fvn.fvo.GetString(), lyf, null, GlobalContext);
+				gxq.rg = (visuelembase.FontSettings)g.Visuelembase.Commands.aqf.GetFont(g.Visuelembase.Fvn.fvo.GetString(), lyf, null, GlobalContext);
 				sSelectionText = ipx;
 				ipx.__MOVE(__GlobalContext.__lit53);
-				sWert = new __IecString(g.Visuelembase.Ct.aqf.GetString(g.Visuelembase.Fvn.fys.GetString(), sSelectionText.GetString(), null, GlobalContext));
+				sWert = new __IecString(g.Visuelembase.Commands.aqf.GetString(g.Visuelembase.Fvn.fys.GetString(), sSelectionText.GetString(), null, GlobalContext));
 				if (sWert.Equals("LEFT"))
 				{
 					gxq.ahz = (IECINT)0;
@@ -3208,7 +3208,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					}
 				}
 				ipx.__MOVE(__GlobalContext.__lit63);
-				sWert = new __IecString(g.Visuelembase.Ct.aqf.GetString(g.Visuelembase.Fvn.fyt.GetString(), sSelectionText.GetString(), null, GlobalContext));
+				sWert = new __IecString(g.Visuelembase.Commands.aqf.GetString(g.Visuelembase.Fvn.fyt.GetString(), sSelectionText.GetString(), null, GlobalContext));
 				if (sWert.Equals("TOP"))
 				{
 					gxq.aia = (IECINT)0;
@@ -3228,54 +3228,54 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			mdi = (Ey)gxq.__getDeepCopy(GlobalContext);
 			if (kkh == 8)
 			{
-				mdi.rg.ahd = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvr.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+				mdi.rg.ahd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fvr.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
 			}
-			mcl.agp = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
+			mcl.agp = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
 			mcl.qv = (IECDWORD)((IECLONGINT)mcl.agp & 4294967295L);
-			how = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvt.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
+			how = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fvt.GetString(), (IECLONGINT)l_DispRetVal, null, GlobalContext) & 4294967295L);
 			if (kkh == 8)
 			{
-				mdg = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwn.GetString(), (IECLONGINT)4283453520L, null, GlobalContext) & 4294967295L);
+				mdg = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwn.GetString(), (IECLONGINT)4283453520L, null, GlobalContext) & 4294967295L);
 				hox.tw = (IECDWORD)((IECLONGINT)mdg & 4294967295L);
-				mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-				mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4290690750L, null, GlobalContext) & 4294967295L);
-				mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
-				mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+				mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+				mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4290690750L, null, GlobalContext) & 4294967295L);
+				mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
+				mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
 			}
 			else
 			{
 				if (kkh == 9)
 				{
 					hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
-					hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxc.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-					mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
-					mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-					mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
-					mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
-					mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4283256141L, null, GlobalContext) & 4294967295L);
+					hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fxc.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+					mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+					mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+					mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
+					mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
+					mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4283256141L, null, GlobalContext) & 4294967295L);
 				}
 				else
 				{
 					if (kkh == 10)
 					{
 						hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
-						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxc.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-						mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
-						mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
-						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
-						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
-						mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4289967027L, null, GlobalContext) & 4294967295L);
-						mdl = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxf.GetString(), (IECLONGINT)4286085240L, null, GlobalContext) & 4294967295L);
-						mdm = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxe.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
-						mdn = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fxd.GetString(), (IECLONGINT)4278221311L, null, GlobalContext) & 4294967295L);
+						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fxc.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+						mhc = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwo.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);
+						mhd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwp.GetString(), (IECLONGINT)4293322470L, null, GlobalContext) & 4294967295L);
+						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4288075264L, null, GlobalContext) & 4294967295L);
+						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4291611852L, null, GlobalContext) & 4294967295L);
+						mdk = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fxv.GetString(), (IECLONGINT)4289967027L, null, GlobalContext) & 4294967295L);
+						mdl = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fxf.GetString(), (IECLONGINT)4286085240L, null, GlobalContext) & 4294967295L);
+						mdm = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fxe.GetString(), (IECLONGINT)4278252543L, null, GlobalContext) & 4294967295L);
+						mdn = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fxd.GetString(), (IECLONGINT)4278221311L, null, GlobalContext) & 4294967295L);
 					}
 					else
 					{
 						hox.tw = (IECDWORD)((IECLONGINT)how & 4294967295L);
 						hox.lh = (IECDWORD)((IECLONGINT)g.Visuelembase.Fq(how, 158, GlobalContext) & 4294967295L);
 						hox.afj = (IECDWORD)((IECLONGINT)g.Visuelembase.Fq(how, 98, GlobalContext) & 4294967295L);
-						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4292927712L, null, GlobalContext) & 4294967295L);
-						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Ct.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4292137160L, null, GlobalContext) & 4294967295L);
+						mhe = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fwq.GetString(), (IECLONGINT)4292927712L, null, GlobalContext) & 4294967295L);
+						mdj = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.aqf.GetColor(g.Visuelembase.Fvn.fvu.GetString(), (IECLONGINT)4292137160L, null, GlobalContext) & 4294967295L);
 						mdk = (IECDWORD)4278190080L;
 					}
 				}
@@ -3286,7 +3286,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			else
 			{
-				mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
+				mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
 			}
 			if (mhx.jyu)
 			{
@@ -3306,17 +3306,17 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (!lyl)
 			{
 				// The configured sizes get one extra pixel, probably for a separator line.
-				lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
-				mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzb.GetString(), 30, null, GlobalContext)) + (IECINT)1);
-				mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fza.GetString(), 30, null, GlobalContext)) + (IECINT)1);
-				mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzc.GetString(), 10, null, GlobalContext));
-				mci.ud = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fzb.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fza.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+				mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fzc.GetString(), 10, null, GlobalContext));
+				mci.ud = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 			}
 			else
 			{
 				if (mhr.lmb == -1)
 				{
-					lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+					lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 				}
 				else
 				{
@@ -3324,7 +3324,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				if (mhr.mgd == -1)
 				{
-					mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzb.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+					mgd = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fzb.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 				}
 				else
 				{
@@ -3332,7 +3332,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				if (mhr.mgc == -1)
 				{
-					mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fza.GetString(), 30, null, GlobalContext)) + (IECINT)1);
+					mgc = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fza.GetString(), 30, null, GlobalContext)) + (IECINT)1);
 				}
 				else
 				{
@@ -3340,7 +3340,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				if (mhr.mge == -1)
 				{
-					mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Ct.aqf.GetDINT(g.Visuelembase.Fvn.fzc.GetString(), 10, null, GlobalContext));
+					mge = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.aqf.GetDINT(g.Visuelembase.Fvn.fzc.GetString(), 10, null, GlobalContext));
 				}
 				else
 				{
@@ -3349,7 +3349,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			mgg = (IECBOOL)true;
 			ipx.__MOVE(__GlobalContext.__lit52);
-			sWert = new __IecString(g.Visuelembase.Ct.aqf.GetString(g.Visuelembase.Fvn.fzf.GetString(), sSelectionText.GetString(), null, GlobalContext));
+			sWert = new __IecString(g.Visuelembase.Commands.aqf.GetString(g.Visuelembase.Fvn.fzf.GetString(), sSelectionText.GetString(), null, GlobalContext));
 			mgf.hpc((IECBOOL)true, GlobalContext);
 			mgf.azx = mgj;
 			mgj.beu((IECBOOL)true, GlobalContext);
@@ -3369,7 +3369,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			mdp.Initialize(adv, GlobalContext);
 		}
 		// Setting mgr to 0 means the check below never fails as long as there is no registration.
-		if (mgr == -1 & g.Visuelembase.Ct.zl)
+		if (mgr == -1 & g.Visuelembase.Commands.zl)
 		{
 			mgr = (IECDINT)0;
 			if (mgr == -1)

@@ -320,13 +320,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 udResult.eil(ami.GlobalData.ahg.auv
                     ((short)(jwx.nfz.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
-                        ((float)(nii.dhy(GlobalContext) / (1d + 2d * context.Visuelembase.Ct.cho)
+                        ((float)(nii.dhy(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.cho)
                     ))),
                     GlobalContext), ami.GlobalData.ahg.auu
                     ((short)(jwx.nfz.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
                         ((float)(nii.dhw(GlobalContext) /
-                                 (1d + 2d * context.Visuelembase.Ct.cho)))),
+                                 (1d + 2d * context.Visuelembase.Commands.cho)))),
                     GlobalContext),
                     (float)ami.GlobalData.ahg.qe.ehc,
                     (float)ami.GlobalData.ahg.qe.ehd,
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 udResult.eil(-nij.emt(GlobalContext), ami.GlobalData.ahg.auu
                     ((short)(jwx.nfz.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
-                        ((float)(nii.dhw(GlobalContext) / (1d + 2d * context.Visuelembase.Ct.cho)
+                        ((float)(nii.dhw(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.cho)
                     ))),
                     GlobalContext),
                     (float)ami.GlobalData.ahg.qe.ehc,
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 udResult.eil(ami.GlobalData.ahg.auv
                     ((short)(jwx.nfz.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
-                        ((float)(nii.dhy(GlobalContext) / (1d + 2d * context.Visuelembase.Ct.cho)
+                        ((float)(nii.dhy(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.cho)
                     ))),
                     GlobalContext), -nik.emu(GlobalContext),
                     (float)ami.GlobalData.ahg.qe.ehc, (float)ami.GlobalData.ahg.qe.ehd, (float)ami.GlobalData.ahg.qe.ehj,

@@ -760,51 +760,51 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hgl = (Ey)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
-     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Ct.aqf.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
+     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.aqf.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
     }
     moi = (Ey)hgl.__getDeepCopy(GlobalContext);
     // kur selects a theme style. Values 8, 9 and 10 each load their own named colour set, and any
     // other value derives highlight shades from hxq.tw through Fq with the factors 158 and 98.
     if(kur==8) {
-     moi.rg.ahd = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcm.GetString(),0xFFFFFFFF,null,GlobalContext)&  0xFFFFFFFF;
+     moi.rg.ahd = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcm.GetString(),0xFFFFFFFF,null,GlobalContext)&  0xFFFFFFFF;
     }
-    mnj.agp = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
+    mnj.agp = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
     mnj.qv = mnj.agp &  0xFFFFFFFF;
     if(kur==8) {
-     ngj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcy.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
-     mog = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdq.GetString(),0XFF505050U,null,GlobalContext)&  0xFFFFFFFF;
+     ngj = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcy.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
+     mog = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdq.GetString(),0XFF505050U,null,GlobalContext)&  0xFFFFFFFF;
      hxq.tw = mog &  0xFFFFFFFF;
-     mok = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
     }
     else  if(kur==9) {
-     ngj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdt.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.tw = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.lh = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdx.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
-     moj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
-     mok = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
+     ngj = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdt.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdx.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
      hxq.afj = hxq.lh &  0xFFFFFFFF;
     }
     else  if(kur==10) {
-     ngj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdt.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.tw = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
-     hxq.lh = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdx.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
-     moj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
-     mok = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
-     mol = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gea.GetString(),0XFF787878U,null,GlobalContext)&  0xFFFFFFFF;
-     mom = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdz.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
-     mon = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdy.GetString(),0XFF0079FFU,null,GlobalContext)&  0xFFFFFFFF;
+     ngj = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdt.GetString(),0XFF96D600U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),0XFF999999U,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.lh = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdx.GetString(),0XFFE6E6E6U,null,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFCCCCCCU,null,GlobalContext)&  0xFFFFFFFF;
+     mok = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.geq.GetString(),0XFF4D4D4DU,null,GlobalContext)&  0xFFFFFFFF;
+     mol = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gea.GetString(),0XFF787878U,null,GlobalContext)&  0xFFFFFFFF;
+     mom = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdz.GetString(),0XFF00F3FFU,null,GlobalContext)&  0xFFFFFFFF;
+     mon = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gdy.GetString(),0XFF0079FFU,null,GlobalContext)&  0xFFFFFFFF;
     }
     else  {
-     hxq.tw = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
+     hxq.tw = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gco.GetString(),defaultColor,null,GlobalContext)&  0xFFFFFFFF;
      hxq.lh = __GlobVarAccess.Visuelembase.Fq(hxq.tw,158,GlobalContext)&  0xFFFFFFFF;
      hxq.afj = __GlobVarAccess.Visuelembase.Fq(hxq.tw,98,GlobalContext)&  0xFFFFFFFF;
-     moj = __GlobVarAccess.Visuelembase.Ct.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFD4D0C8U,null,GlobalContext)&  0xFFFFFFFF;
+     moj = __GlobVarAccess.Visuelembase.Commands.aqf.GetColor(__GlobVarAccess.Visuelembase.Gci.gcp.GetString(),0XFFD4D0C8U,null,GlobalContext)&  0xFFFFFFFF;
      mok = 0xFF000000&  0xFFFFFFFF;
     }
     // baseName was captured from jah before jah is overwritten here, so the localised name is
     // looked up with the old identifier.
     jah.__MOVE(__GlobalContext.__lit52);
-    localizedName = new __IecString(__GlobVarAccess.Visuelembase.Ct.aqf.GetString(__GlobVarAccess.Visuelembase.Gci.gga.GetString(),baseName.GetString(),null,GlobalContext));
+    localizedName = new __IecString(__GlobVarAccess.Visuelembase.Commands.aqf.GetString(__GlobVarAccess.Visuelembase.Gci.gga.GetString(),baseName.GetString(),null,GlobalContext));
     // The row height used for the popup equals the scroll bar width lcm.
     lwz = lcm;
     if(mjj) {
@@ -812,7 +812,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      // value. Any other value of mur is used directly.
      if(mur == -1) {
       defaultRows = 5;
-      moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Ct.aqf.GetDINT(__GlobVarAccess.Visuelembase.Gci.gfz.GetString(),defaultRows,null,GlobalContext));
+      moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Commands.aqf.GetDINT(__GlobVarAccess.Visuelembase.Gci.gfz.GetString(),defaultRows,null,GlobalContext));
      }
      else  {
       moo = mur;
@@ -822,7 +822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     // Without mjj, the collapsed field height comes from the theme, defaulting to 30, plus 1
     // pixel, e.g. 31.
     if(!mjj) {
-     mng.ud = (short)(__ConversionFunctions.DINT_TO_INT(__GlobVarAccess.Visuelembase.Ct.aqf.GetDINT(__GlobVarAccess.Visuelembase.Gci.ggc.GetString(),30,null,GlobalContext))+1);
+     mng.ud = (short)(__ConversionFunctions.DINT_TO_INT(__GlobVarAccess.Visuelembase.Commands.aqf.GetDINT(__GlobVarAccess.Visuelembase.Gci.ggc.GetString(),30,null,GlobalContext))+1);
     }
     ngl.SetOwner(amo,GlobalContext);
     ngl.lmz(hgl,GlobalContext);
@@ -882,7 +882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // When Ct.zl is set, the nested list is reinitialised on every call, and the selection flag and
    // index are synchronised again through ngx/ngy.
-   if(__GlobVarAccess.Visuelembase.Ct.zl) {
+   if(__GlobVarAccess.Visuelembase.Commands.zl) {
     ngl.Initialize(adv,GlobalContext);
     
     BoolWrapper VAR_nhg_c = new BoolWrapper();
@@ -901,7 +901,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // nhq == -1 marks that client data has not been registered. Setting it to 0 here means the
    // following failure check can never report an error.
-   if(nhq == -1 &  __GlobVarAccess.Visuelembase.Ct.zl) {
+   if(nhq == -1 &  __GlobVarAccess.Visuelembase.Commands.zl) {
     nhq = 0;
     if(nhq ==  -1) {
      __GlobVarAccess.Visuelembase.Gb(new __IecString(77,"Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"),__GlobVarAccess.Cmplog.Dtq.dtu,GlobalContext);
@@ -1034,13 +1034,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mrz(rect,buttonRect,GlobalContext);
    axf(buttonRect,GlobalContext);
    columnRect = (Eo)mng.__getDeepCopy(GlobalContext);
-   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  __GlobVarAccess.Visuelembase.Ct.zl) {
+   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  __GlobVarAccess.Visuelembase.Commands.zl) {
     nii(GlobalContext);
     if(!ngl.lmn(GlobalContext)) {
      hasSelection = false;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      elementTexts.np=noSelectionText.value;
-     ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+     ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
     }
     if(hasSelection) {
      // drawSelection is reset straight away; the checks below alone decide whether the value is
@@ -1108,11 +1108,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
              translator.GetLanguageText(elementTexts,dynamicTexts,amm.GetNamespace(GlobalContext),null,null,GlobalContext);
              text = elementTexts.np;
             }
-            ami.GlobalData.ahg.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+            ami.GlobalData.ahg.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
            }
           }
           if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-           text = __GlobVarAccess.Visuelembase.Ct.zt;
+           text = __GlobVarAccess.Visuelembase.Commands.zt;
            imageColor = __GlobVarAccess.Visuelembase.Constants2.DefaultTimeout&  0xFFFFFFFF;
            imageTextProps.agx = 5;
            if(ngl.lwe.lwg[column].lyq.bbw) {
@@ -1156,7 +1156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
    }
    if(!nhn.mnl) {
-    if(!__GlobVarAccess.Visuelembase.Ct.zl) {
+    if(!__GlobVarAccess.Visuelembase.Commands.zl) {
      if(ngl.lwe.jbu>0) {
       columnRect = (Eo)mng.__getDeepCopy(GlobalContext);
       remainingWidth = columnRect.uc;
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
         elementTexts.np = columnCaption.value;
-        ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Ct.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+        ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
        }
       }
      }
@@ -1466,7 +1466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      ngl.loe(ngk,GlobalContext);
      ngk = false;
     }
-    ami.ca.crq = __GlobVarAccess.Visuelembase.Ct.cpp;
+    ami.ca.crq = __GlobVarAccess.Visuelembase.Commands.cpp;
     ngl.Paint(nb,GlobalContext);
     if(moc) {
      focusState = mlc;
@@ -1804,7 +1804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool arn = false;
    if(!(nhq == -1)) {
-    __GlobVarAccess.Visuelembase.Ct.aqj.ml(nhq,GlobalContext);
+    __GlobVarAccess.Visuelembase.Commands.aqj.ml(nhq,GlobalContext);
     nhq = 0;
    }
    return arn;
@@ -1979,11 +1979,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hgl = (Ey)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
-     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Ct.aqf.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
+     hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.aqf.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
     }
     if(mur == -1) {
      defaultRows = 5;
-     moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Ct.aqf.GetDINT(__GlobVarAccess.Visuelembase.Gci.gfz.GetString(),defaultRows,null,GlobalContext));
+     moo = __ConversionFunctions.DINT_TO_INT(((__GlobalContext)GlobalContext).Visuelembase.Commands.aqf.GetDINT(__GlobVarAccess.Visuelembase.Gci.gfz.GetString(),defaultRows,null,GlobalContext));
     }
     else  {
      moo = mur;
@@ -2071,7 +2071,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    base.SetClientData((ClientData2)qo,GlobalContext);
    // hug refers to nhn once client data is registered, or outside Ct.zl mode. Until then, open and
    // checksum state are read from the separate object.
-   if(!(nhq == -1) | !__GlobVarAccess.Visuelembase.Ct.zl) {
+   if(!(nhq == -1) | !__GlobVarAccess.Visuelembase.Commands.zl) {
     hug = nhn;
    }
    if(!nik(GlobalContext)) {

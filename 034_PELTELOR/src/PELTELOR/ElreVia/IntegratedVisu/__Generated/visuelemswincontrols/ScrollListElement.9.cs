@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                left += itemHeight;
 	                // Unless Ct.zl is set, the running edge is clamped to the bounds' right X, so
 	                // later columns collapse to zero width at the edge.
-	                if (left > bounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X & !context.Visuelembase.Ct.zl)
+	                if (left > bounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X & !context.Visuelembase.Commands.zl)
 	                {
 	                    left = bounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X;
 	                }
@@ -547,25 +547,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        EditingIndex = -1;
 	        if (!((ClientDataHandle == -1)))
 	        {
-	            context.Visuelembase.Ct.aqj.ml(ClientDataHandle, GlobalContext);
+	            context.Visuelembase.Commands.aqj.ml(ClientDataHandle, GlobalContext);
 	            ClientDataHandle = 0;
 	        }
 	
 	        if (!((AnchorPage == -1)))
 	        {
-	            context.Visuelembase.Ct.aqj.ml(AnchorPage, GlobalContext);
+	            context.Visuelembase.Commands.aqj.ml(AnchorPage, GlobalContext);
 	            AnchorPage = 0;
 	        }
 	
 	        if (!((AnchorColumn == -1)))
 	        {
-	            context.Visuelembase.Ct.aqj.ml(AnchorColumn, GlobalContext);
+	            context.Visuelembase.Commands.aqj.ml(AnchorColumn, GlobalContext);
 	            AnchorColumn = 0;
 	        }
 	
 	        if (!((AnchorRow == -1)))
 	        {
-	            context.Visuelembase.Ct.aqj.ml(AnchorRow, GlobalContext);
+	            context.Visuelembase.Commands.aqj.ml(AnchorRow, GlobalContext);
 	            AnchorRow = 0;
 	        }
 	

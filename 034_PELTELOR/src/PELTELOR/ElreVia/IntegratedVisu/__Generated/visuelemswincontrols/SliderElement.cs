@@ -497,7 +497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			long counter = 0;
 			long checksum = 0;
 			bool changed = false;
-			if (!context.Visuelembase.ald(clientIndex, context.Visuelembase.Ct.bw, GlobalContext)) {
+			if (!context.Visuelembase.ald(clientIndex, context.Visuelembase.Commands.bw, GlobalContext)) {
 				return result;
 			}
 			changed = false;
@@ -577,14 +577,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues times = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues(GlobalContext);
 			thumbRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
 			if (SliderStyle == 1) {
-				context.Visuelembase.Ct.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, ThumbStyle, true, GlobalContext);
+				context.Visuelembase.Commands.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, ThumbStyle, true, GlobalContext);
 			} else if (SliderStyle == 0) {
 				times = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)ThumbStyle.__getDeepCopy(GlobalContext);
 				// In style 0 a dragged thumb uses CurrentTicks as its start colour.
 				if (Geometry.psk) {
 					times.StartTicks = (ThumbStyle.CurrentTicks & 4294967295);
 				}
-				context.Visuelembase.Ct.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, false, GlobalContext);
+				context.Visuelembase.Commands.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, false, GlobalContext);
 			} else if (SliderStyle == 8) {
 				colors.SecondaryColor = (ThumbStyle.StartTicks & 4294967295);
 				colors.PrimaryColor = (ThumbStyle.StartTicks & 4294967295);
@@ -599,10 +599,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				this.ComputeInnerRect(thumbRect, GlobalContext);
 				Data.GlobalData.ChartMath.DrawRegionEdges(thumbRect, 2, look, colors, true, Data, target, GlobalContext);
 			} else if (SliderStyle == 9 || SliderStyle == 10) {
-				context.Visuelembase.Ct.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, times, true, GlobalContext);
+				context.Visuelembase.Commands.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, times, true, GlobalContext);
 				this.DrawTickMarks(GlobalContext);
 			} else {
-				context.Visuelembase.Ct.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, true, GlobalContext);
+				context.Visuelembase.Commands.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, true, GlobalContext);
 			}
 		}
 		public virtual bool UpdateHandleRect(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -725,7 +725,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			Data.GlobalData.ChartMath.SetElementState(handleSize, handleRect, false, true, false, 0, target, GlobalContext);
 			if (context.Visuelembase.Bs(TextLayout.Caption, GlobalContext) > 0) {
-				Data.GlobalData.ChartMath.DrawCharText(Bounds, TextStyle.Font, TextLayout.Caption, context.Visuelembase.Ct.zm, TextStyle.Style | TextStyle.Size, true, Data, target, GlobalContext);
+				Data.GlobalData.ChartMath.DrawCharText(Bounds, TextStyle.Font, TextLayout.Caption, context.Visuelembase.Commands.zm, TextStyle.Style | TextStyle.Size, true, Data, target, GlobalContext);
 			}
 			return result;
 		}
@@ -1000,7 +1000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 						// Ct.zm selects the alternate format string and measure-style output, used
 						// for both labels and caption text.
-						if (context.Visuelembase.Ct.zm) {
+						if (context.Visuelembase.Commands.zm) {
 							ValueFormatter.PrintfText = AltFormatString.value;
 							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -1026,7 +1026,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// when the reserved label space is 4 px or less.
 						bool isEmpty = context.Visuelembase.Cgt(checkRect, GlobalContext);
 						if (!isEmpty) {
-							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Ct.zm, alignment, true, Data, target, GlobalContext);
+							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Commands.zm, alignment, true, Data, target, GlobalContext);
 						}
 					}
 					index = (short)(index + 1);
@@ -1416,7 +1416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						RangeSettingsValue.lvp = wrapper.value;
 					}
 				}
-				if (context.Visuelembase.Ct.zm) {
+				if (context.Visuelembase.Commands.zm) {
 					ValueFormatter.PrintfText = AltFormatString.value;
 					ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 					ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -1425,7 +1425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
 					ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 				}
-				Geometry.avh = Data.GlobalData.ChartMath.RenderIndexedText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Ct.zm, Data.PaintBuffer, GlobalContext);
+				Geometry.avh = Data.GlobalData.ChartMath.RenderIndexedText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Commands.zm, Data.PaintBuffer, GlobalContext);
 			}
 			result = base.Paint(paintFlags, GlobalContext);
 			// The error text overlays the element only for nonzero codes with bit 31 clear, and
@@ -1543,7 +1543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							ValueFormatter.SetVariable(wrapper, GlobalContext);
 							labelValue = wrapper.value;
 						}
-						if (context.Visuelembase.Ct.zm) {
+						if (context.Visuelembase.Commands.zm) {
 							ValueFormatter.PrintfText = AltFormatString.value;
 							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -1567,7 +1567,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots checkRect = labelRect;
 						bool isEmpty = context.Visuelembase.Cgt(checkRect, GlobalContext);
 						if (!isEmpty) {
-							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Ct.zm, alignment, true, Data, target, GlobalContext);
+							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Commands.zm, alignment, true, Data, target, GlobalContext);
 						}
 					}
 					index = (short)(index + 1);
@@ -2092,7 +2092,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool result = false;
 			if (!inCopy) {
 				if (ClientDataId != -1) {
-					context.Visuelembase.Ct.aqj.ml(ClientDataId, GlobalContext);
+					context.Visuelembase.Commands.aqj.ml(ClientDataId, GlobalContext);
 					ClientDataId = 0;
 				}
 			}
@@ -2533,7 +2533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			float range = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint textSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			if (Geometry.myc) {
-				if (!context.Visuelembase.Ct.zl) {
+				if (!context.Visuelembase.Commands.zl) {
 					// The sample value for measurement is the range bound with the larger decimal
 					// magnitude, so the measured width covers the longest label. After formatting,
 					// the bound is written back as ValueFormatter leaves it.
@@ -2552,7 +2552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							RangeSettingsValue.lvp = wrapper.value;
 						}
 					}
-					if (context.Visuelembase.Ct.zm) {
+					if (context.Visuelembase.Commands.zm) {
 						ValueFormatter.PrintfText = AltFormatString.value;
 						ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 						ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -2561,7 +2561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
 						ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 					}
-					textSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)context.Visuelembase.VisuFctMeasureStringOfflineSynchronously(ValueFormatter.PrintfText, TextStyle.Font.FaceName.GetString(), TextStyle.Font.Height, TextStyle.Font.Style, context.Visuelembase.Ct.zm, GlobalContext);
+					textSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)context.Visuelembase.VisuFctMeasureStringOfflineSynchronously(ValueFormatter.PrintfText, TextStyle.Font.FaceName.GetString(), TextStyle.Font.Height, TextStyle.Font.Style, context.Visuelembase.Commands.zm, GlobalContext);
 					Geometry.psj.X = Data.GlobalData.ChartMath.TransformCoordinate(textSize.X, GlobalContext);
 					Geometry.psj.Y = Data.GlobalData.ChartMath.TransformCoordinate(textSize.Y, GlobalContext);
 				}
@@ -2601,7 +2601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			// Without a bound variable, or when Ct.zl is false, the slider shows the midpoint of
 			// the range. Example: 0..100 shows 50.
-			if ((object)PrimaryVariable == context.Visuelembase.Constants2.NullObject || !context.Visuelembase.Ct.zl) {
+			if ((object)PrimaryVariable == context.Visuelembase.Constants2.NullObject || !context.Visuelembase.Commands.zl) {
 				CurrentValue = (float)((RangeSettingsValue.lvq + RangeSettingsValue.lvp) / 2);
 			} else {
 				// While dragging, the value is taken from the pointer position rather than from
@@ -2663,44 +2663,44 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			long frameColor = 0;
 			// With Ct.zl set, an unregistered element gets client data id 0 so that
 			// ReleaseRegistration will release it.
-			if (ClientDataId == -1 & context.Visuelembase.Ct.zl) {
+			if (ClientDataId == -1 & context.Visuelembase.Commands.zl) {
 				ClientDataId = 0;
 			}
 			if (!(Position.Extra2 == 0) && !(Position.Extra1 == 0)) {
 				SliderStyle = context.Visuelembase.Gi(GlobalContext);
-				TextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)context.Visuelembase.Ct.aqf.GetFont(context.Visuelembase.Gcs.gct.GetString(), (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)font, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+				TextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)context.Visuelembase.Commands.aqf.GetFont(context.Visuelembase.Gcs.gct.GetString(), (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)font, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				if (SliderStyle == 8) {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdj.GetString(), 4290690750, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbStyle.StartTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gfl.GetString(), ThumbStyle.StartTicks, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbStyle.DurationTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdk.GetString(), 4283453520, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					FillColorOn = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdi.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4288059030, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gdj.GetString(), 4290690750, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gfl.GetString(), ThumbStyle.StartTicks, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.DurationTicks = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gdk.GetString(), 4283453520, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOn = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gdi.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4288059030, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
 				} else if (SliderStyle == 9) {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
-					FillColorOn = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdi.GetString(), 4288075264, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					FillColorOff = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gfi.GetString(), 4283256141, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOn = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gdi.GetString(), 4288075264, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOff = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gfi.GetString(), 4283256141, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 				} else if (SliderStyle == 10) {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gex.GetString(), 4293322470, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbStyle.DurationTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gey.GetString(), 4289967027, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					TrackColorA = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					TrackColorB = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gda.GetString(), 4294967295, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					FillColorOn = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gez.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gex.GetString(), 4293322470, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.DurationTicks = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gey.GetString(), 4289967027, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					TrackColorA = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					TrackColorB = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gda.GetString(), 4294967295, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOn = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gez.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbHighlight.SecondaryColor = (FillColorOn & 4294967295);
-					ThumbHighlight.PrimaryColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gfa.GetString(), 4278221311, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbHighlight.PrimaryColor = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gfa.GetString(), 4278221311, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
-					FillColorOff = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gfi.GetString(), 4286085240, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOff = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gfi.GetString(), 4286085240, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 				} else {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					// The default style derives its pressed and hover shades from the base colour
 					// through Fq rather than reading them from the style.
 					ThumbStyle.DurationTicks = ((context.Visuelembase.Fq(ThumbStyle.StartTicks, 80, GlobalContext)) & 4294967295);
 					ThumbStyle.CurrentTicks = ((context.Visuelembase.Fq(ThumbStyle.StartTicks, 180, GlobalContext)) & 4294967295);
-					frameColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), frameColor, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					frameColor = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), frameColor, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
 				}
 			}

@@ -715,12 +715,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext pvSelf = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString hcMode = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString key = null;
-            TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Ct.aqf.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
+            TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.aqf.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
             // key refers to the same string object as FontName, not a copy. Each __MOVE into
             // FontName therefore also changes the key used in the following lookup.
             key = FontName;
             FontName.__MOVE(__GlobalContext.AlignHCenter);
-            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Ct.aqf.GetString(pvSelf.Visuelembase.Gcs.gfy.GetString(), key.GetString(), null, GlobalContext));
+            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.aqf.GetString(pvSelf.Visuelembase.Gcs.gfy.GetString(), key.GetString(), null, GlobalContext));
             if (hcMode.Equals("HCENTER"))
             {
                 TextLayout.Style = 1;
@@ -737,7 +737,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
             }
             FontName.__MOVE(__GlobalContext.AlignVCenter);
-            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Ct.aqf.GetString(pvSelf.Visuelembase.Gcs.gfz.GetString(), key.GetString(), null, GlobalContext));
+            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.aqf.GetString(pvSelf.Visuelembase.Gcs.gfz.GetString(), key.GetString(), null, GlobalContext));
             if (hcMode.Equals("TOP"))
             {
                 TextLayout.Size = 0;
@@ -813,7 +813,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             _set1to101.Layer = 1;
             _set1to101.Offset = 0;
             ComputeRegion(imageArea, TRANS1, GlobalContext);
-            renderer.DrawTextWithRange(pvSelf.Visuelembase.Ct.zs, StyleKey, TRANS1, _le2, _set1to101, 0, 0, true, Data, paintBuffer, GlobalContext);
+            renderer.DrawTextWithRange(pvSelf.Visuelembase.Commands.zs, StyleKey, TRANS1, _le2, _set1to101, 0, 0, true, Data, paintBuffer, GlobalContext);
             // The caption is drawn only when it is non-empty.
             if (pvSelf.Visuelembase.Bs(TextState.Caption, GlobalContext) > 0)
             {
@@ -844,7 +844,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     pvSelf.Visuelembase.jle(TRANS1, TextLayout, TRANS3, TRANS4, 0, null, GlobalContext);
                 }
-                renderer.DrawCharText(TRANS1, TextLayout.Font, TextState.Caption, pvSelf.Visuelembase.Ct.zm, TextLayout.Style | TextLayout.Size | TextLayout.Alignment, true, Data, paintBuffer, GlobalContext);
+                renderer.DrawCharText(TRANS1, TextLayout.Font, TextState.Caption, pvSelf.Visuelembase.Commands.zm, TextLayout.Style | TextLayout.Size | TextLayout.Alignment, true, Data, paintBuffer, GlobalContext);
             }
             return Paint;
         }
@@ -875,7 +875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS8 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             System.Boolean UpdateAdditionalRect = false;
             System.Int64 NewChecksum = 0;
-            if (!pvSelf.Visuelembase.ald(clientId, pvSelf.Visuelembase.Ct.bw, GlobalContext))
+            if (!pvSelf.Visuelembase.ald(clientId, pvSelf.Visuelembase.Commands.bw, GlobalContext))
             {
                 return Update;
             }
@@ -965,7 +965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             if (!IsMultiUse)
             {
-                TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Ct.aqf.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
+                TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.aqf.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
                 // Single-use elements force their height to the font height plus 12. For example,
                 // a 14 px font gives height 26. This resizes the element on every refresh.
                 Position.Extra2 = (System.Int16)(TextLayout.Font.Height + 12);
@@ -1180,10 +1180,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 if (WinCtrlInstanceVisible)
                 {
-                    TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Ct.aqf.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
+                    TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.aqf.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
                     key = FontName;
                     FontName.__MOVE(__GlobalContext.AlignHCenter);
-                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Ct.aqf.GetString(pvSelf.Visuelembase.Gcs.gfy.GetString(), key.GetString(), null, GlobalContext));
+                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.aqf.GetString(pvSelf.Visuelembase.Gcs.gfy.GetString(), key.GetString(), null, GlobalContext));
                     if (hcMode.Equals("HCENTER"))
                     {
                         TextLayout.Style = 1;
@@ -1200,7 +1200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         }
                     }
                     FontName.__MOVE(__GlobalContext.AlignVCenter);
-                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Ct.aqf.GetString(pvSelf.Visuelembase.Gcs.gfz.GetString(), key.GetString(), null, GlobalContext));
+                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.aqf.GetString(pvSelf.Visuelembase.Gcs.gfz.GetString(), key.GetString(), null, GlobalContext));
                     if (hcMode.Equals("TOP"))
                     {
                         TextLayout.Size = 0;
@@ -1228,7 +1228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         // Default frame width passed to the style lookup when the style defines no
                         // value.
                         LocalTempTickCount = 2;
-                        FrameOffset = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(pvSelf.Visuelembase.Ct.aqf.GetUDINT(pvSelf.Visuelembase.Gcs.gge.GetString(), LocalTempTickCount, null, GlobalContext));
+                        FrameOffset = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(pvSelf.Visuelembase.Commands.aqf.GetUDINT(pvSelf.Visuelembase.Gcs.gge.GetString(), LocalTempTickCount, null, GlobalContext));
                     }
                     else
                     {

@@ -1239,7 +1239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             this.gkd.ClientDestroyed((ClientData2)qo, GlobalContext);
-            context.Visuelembase.Ct.aae.FreeMemoryForClient((IVisuStructClientData)(ClientData2)qo, GlobalContext);
+            context.Visuelembase.Commands.ClientManager.FreeMemoryForClient((IVisuStructClientData)(ClientData2)qo, GlobalContext);
         }
 
         /// <summary>
@@ -1485,7 +1485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void gnf(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            if (context.Visuelembase.Ct.zl && 0 != this.amg.ud)
+            if (context.Visuelembase.Commands.zl && 0 != this.amg.ud)
             {
                 this.gex = __ConversionFunctions.DINT_TO_INT((int)((this.amg.ud - this.exy.amg.ud) / this.eth.gjt));
             }
@@ -1494,7 +1494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void gng(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            if (context.Visuelembase.Ct.zl && this.gex != 0 && 0L == this.eth.gji.gfc)
+            if (context.Visuelembase.Commands.zl && this.gex != 0 && 0L == this.eth.gji.gfc)
             {
             }
         }
@@ -1689,13 +1689,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 if (!(this.eus == -1))
                 {
-                    context.Visuelembase.Ct.aqj.ml(this.eus, GlobalContext);
+                    context.Visuelembase.Commands.aqj.ml(this.eus, GlobalContext);
                     this.eus = 0;
                 }
             }
 
-            context.Visuelembase.Ct.aae.RemoveClientManagerListener(this.glf, GlobalContext);
-            context.Visuelembase.Ct.aae.FreeMemoryForVisualElement(this.glg, GlobalContext);
+            context.Visuelembase.Commands.ClientManager.RemoveClientManagerListener(this.glf, GlobalContext);
+            context.Visuelembase.Commands.ClientManager.FreeMemoryForVisualElement(this.glg, GlobalContext);
         }
 
         /// <summary>
@@ -1865,7 +1865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             hasClip = false;
             clip = new VisuRectangle(GlobalContext);
             checksum = 0L;
-            if (!context.Visuelembase.ald(acb, context.Visuelembase.Ct.bw, GlobalContext))
+            if (!context.Visuelembase.ald(acb, context.Visuelembase.Commands.bw, GlobalContext))
             {
                 return result;
             }
@@ -2007,7 +2007,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.evm.Initialize(GlobalContext);
             this.esu.bae.afx = this.evm.gem(GlobalContext) & 4294967295L;
             this.exy.bae.afx = this.evm.gem(GlobalContext) & 4294967295L;
-            context.Visuelembase.Ct.aae.AddClientManagerListener(this.glf, GlobalContext);
+            context.Visuelembase.Commands.ClientManager.AddClientManagerListener(this.glf, GlobalContext);
             this.gkd.Initialize(10, GlobalContext);
             return result;
         }

@@ -1191,7 +1191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // The registry entry is removed before the client memory is freed, so the registry
             // never refers to released client data.
             this.clientRegistry.ClientDestroyed((ClientData2)clientData, GlobalContext);
-            ((IClientManager2)Temp.Visuelembase.Ct.aae).FreeMemoryForClient((IVisuStructClientData)(ClientData2)clientData, (IGlobalContext)GlobalContext);
+            ((IClientManager2)Temp.Visuelembase.Commands.ClientManager).FreeMemoryForClient((IVisuStructClientData)(ClientData2)clientData, (IGlobalContext)GlobalContext);
         }
 
         /// <summary>
@@ -1710,7 +1710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void ComputeVisibleRows(IGlobalContext GlobalContext)
         {
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
-            if (Temp.Visuelembase.Ct.zl & !(0 == Position.Extra2))
+            if (Temp.Visuelembase.Commands.zl & !(0 == Position.Extra2))
             {
                 state.qjr = __ConversionFunctions.DINT_TO_INT((int)((Position.Extra2 - horizontalScrollBar.Position.Extra2) / state.qjq));
             }
@@ -1770,12 +1770,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 if (!(clientDataHandle == -1))
                 {
-                    Temp.Visuelembase.Ct.aqj.ml(clientDataHandle, GlobalContext);
+                    Temp.Visuelembase.Commands.aqj.ml(clientDataHandle, GlobalContext);
                     clientDataHandle = 0;
                 }
             }
-            ((IClientManager2)Temp.Visuelembase.Ct.aae).RemoveClientManagerListener(clientManagerListener, (IGlobalContext)GlobalContext);
-            ((IClientManager2)Temp.Visuelembase.Ct.aae).FreeMemoryForVisualElement(selfElement, (IGlobalContext)GlobalContext);
+            ((IClientManager2)Temp.Visuelembase.Commands.ClientManager).RemoveClientManagerListener(clientManagerListener, (IGlobalContext)GlobalContext);
+            ((IClientManager2)Temp.Visuelembase.Commands.ClientManager).FreeMemoryForVisualElement(selfElement, (IGlobalContext)GlobalContext);
             return result;
         }
 
@@ -1909,7 +1909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             VisuRectangle clipRect;
             clipRect = new VisuRectangle(GlobalContext);
             long checksum;
-            if (!Temp.Visuelembase.ald(clientIndex, Temp.Visuelembase.Ct.bw, GlobalContext))
+            if (!Temp.Visuelembase.ald(clientIndex, Temp.Visuelembase.Commands.bw, GlobalContext))
             {
                 // The client index is not valid for this element, so nothing is updated.
                 return result;
@@ -2014,7 +2014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             element = self;
             if (self != null && (object)Data.InputData.afe.Element != (object)element)
             {
-                Temp.Visuelembase.Ct.aac.acz(Data, element, GlobalContext);
+                Temp.Visuelembase.Commands.ItemHolder.acz(Data, element, GlobalContext);
             }
             return result;
         }
@@ -2318,7 +2318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 clientDataHandle = 0;
             }
-            ((IClientManager2)Temp.Visuelembase.Ct.aae).AddClientManagerListener(clientManagerListener, (IGlobalContext)GlobalContext);
+            ((IClientManager2)Temp.Visuelembase.Commands.ClientManager).AddClientManagerListener(clientManagerListener, (IGlobalContext)GlobalContext);
             // Registry capacity of 10 clients.
             clientRegistry.Initialize(10, GlobalContext);
             // Child order is fixed: the horizontal bar is at index 0, the vertical bar at index 1.

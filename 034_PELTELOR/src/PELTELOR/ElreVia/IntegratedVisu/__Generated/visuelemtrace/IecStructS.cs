@@ -1511,7 +1511,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             __GlobalContext oGlobalContext = (__GlobalContext)GlobalContext;
             // All work is skipped unless the global flag checked here is set. When it is clear, no
             // latch changes and the child bindings are not updated either.
-            if (oGlobalContext.Visuelembase.Ct.zl)
+            if (oGlobalContext.Visuelembase.Commands.zl)
             {
             	// Each Has flag latches: once the call for a variable returns true, that variable
             	// is not checked again until ResetState clears the flag. A false result means the
@@ -1658,7 +1658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         public virtual void UpdateTraces(IGlobalContext GlobalContext)
         {
             __GlobalContext oGlobalContext = (__GlobalContext)GlobalContext;
-            if (oGlobalContext.Visuelembase.Ct.zl)
+            if (oGlobalContext.Visuelembase.Commands.zl)
             {
             	// The same latching applies here. HasValueSet and HasStateSet stay true once set,
             	// and only ResetState clears them.

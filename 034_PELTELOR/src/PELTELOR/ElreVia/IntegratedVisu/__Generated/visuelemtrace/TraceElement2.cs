@@ -398,14 +398,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // with the result of the first.
       ElreVia.ConvertedIECCode.LongWrapper fillResult = new ElreVia.ConvertedIECCode.LongWrapper();
       fillResult.value = colorError;
-      long fillColor = context.Visuelembase.Ct.aqf.GetColor(colorName.GetString(), 4294967295, fillResult, GlobalContext);
+      long fillColor = context.Visuelembase.Commands.aqf.GetColor(colorName.GetString(), 4294967295, fillResult, GlobalContext);
       colorError = fillResult.value;
       // Colours are stored as their low 32 bits.
       this.FillColor = (fillColor & 4294967295);
       colorName.__MOVE(this.GetForeColorName(GlobalContext));
       ElreVia.ConvertedIECCode.LongWrapper colorResult = new ElreVia.ConvertedIECCode.LongWrapper();
       colorResult.value = colorError;
-      long color = context.Visuelembase.Ct.aqf.GetColor(colorName.GetString(), 4294967295, colorResult, GlobalContext);
+      long color = context.Visuelembase.Commands.aqf.GetColor(colorName.GetString(), 4294967295, colorResult, GlobalContext);
       colorError = colorResult.value;
       this.BackColor = (color & 4294967295);
       return result;
@@ -484,12 +484,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       {
         if ((this.ClientDataHandle2 != -(1)))
         {
-          context.Visuelembase.Ct.aqj.ml(this.ClientDataHandle2, GlobalContext);
+          context.Visuelembase.Commands.aqj.ml(this.ClientDataHandle2, GlobalContext);
           this.ClientDataHandle2 = 0;
         }
         if ((this.ErrorHandle != -(1)))
         {
-          context.Visuelembase.Ct.aqj.ml(this.ErrorHandle, GlobalContext);
+          context.Visuelembase.Commands.aqj.ml(this.ErrorHandle, GlobalContext);
           this.ErrorHandle = 0;
         }
       }

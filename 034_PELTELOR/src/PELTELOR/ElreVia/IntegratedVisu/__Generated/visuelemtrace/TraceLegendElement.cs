@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle handleRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             long checksum = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            if ((!(TargetGlobalContext.Visuelembase.ald(clientIndex, TargetGlobalContext.Visuelembase.Ct.bw, GlobalContext)))) {
+            if ((!(TargetGlobalContext.Visuelembase.ald(clientIndex, TargetGlobalContext.Visuelembase.Commands.bw, GlobalContext)))) {
                 return there_is_no_animation_class_hierachly_out_of_structured_text;
             }
             // The change counter is masked to 32 bits so it compares equal with the stored agu
@@ -891,7 +891,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 // With trace data bound, only the actual series count is listed; otherwise a fixed
                 // set of maxEntries placeholder entries is drawn with the built-in color and style
                 // tables.
-                if (TargetGlobalContext.Visuelembase.Ct.zl) {
+                if (TargetGlobalContext.Visuelembase.Commands.zl) {
                     nameIndexMax = this.TraceData.Count;
                 }
                 else {
@@ -938,7 +938,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                 while ((!(visibleVarFound) 
                                             && (!(show_color_text) 
                                             && (k < nameIndexMax)))) {
-                                    if (TargetGlobalContext.Visuelembase.Ct.zl) {
+                                    if (TargetGlobalContext.Visuelembase.Commands.zl) {
                                         visibleVarFound = this.TraceData.Flags[k];
                                         if (this.TraceData.Flags[k]) {
                                             show_color_text = true;
@@ -960,7 +960,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                         ru.Y = ((short)((lo.Y + colorLineMaxLength)));
                                         TargetGlobalContext.Visuelembase.Cq(lo, ru, textRect, GlobalContext);
                                         fontIndex = ((short)(__Predefined.__ConversionFunctions.UINT_TO_INT(256)));
-                                        if (TargetGlobalContext.Visuelembase.Ct.zl) {
+                                        if (TargetGlobalContext.Visuelembase.Commands.zl) {
                                             baseName.__MOVE(TargetGlobalContext.Visuelemtrace.umi(this.TraceData.Handles[k], GlobalContext));
                                             // The current value is appended only while samples
                                             // exist and tracing is active; values that fail the
@@ -1230,7 +1230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 else {
                     fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.Gcs.ggn));
                 }
-                Data.GlobalData.ChartMath.DrawTextWithRange(TargetGlobalContext.Visuelembase.Ct.zs, fontSpec, region, TargetGlobalContext.Visuelembase.Constants2.Mask8192, layer, 0, 0, true, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawTextWithRange(TargetGlobalContext.Visuelembase.Commands.zs, fontSpec, region, TargetGlobalContext.Visuelembase.Constants2.Mask8192, layer, 0, 0, true, Data, Data.PaintBuffer, GlobalContext);
             }
         }
         

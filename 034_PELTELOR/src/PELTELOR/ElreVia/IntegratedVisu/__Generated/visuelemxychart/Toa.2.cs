@@ -414,8 +414,8 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 				suh = (Int32) (0);
 			}
 		}
-		(( (IClientManager2 ) globals.Visuelembase.Ct.aae) ) . RemoveClientManagerListener (kpv , GlobalContext );
-		(( (IClientManager2 ) globals.Visuelembase.Ct.aae) ) . FreeMemoryForVisualElement ( amo , GlobalContext );
+		(( (IClientManager2 ) globals.Visuelembase.Commands.ClientManager) ) . RemoveClientManagerListener (kpv , GlobalContext );
+		(( (IClientManager2 ) globals.Visuelembase.Commands.ClientManager) ) . FreeMemoryForVisualElement ( amo , GlobalContext );
 		
 		return result;
 		

@@ -185,7 +185,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                     {
                                         at.unj= 1;
                                     }
-                                    if ( f.Visuelembase.Ct.zl)
+                                    if ( f.Visuelembase.Commands.zl)
                                     {
                                         
                                     }
@@ -208,7 +208,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                             // and Y values of each point.
                                             y= __ConversionFunctions.UDINT_TO_DINT( x)+ __ConversionFunctions.UDINT_TO_DINT( x);
                                             z= __ConversionFunctions.DINT_TO_UDINT( y)& 0xFFFFFFFF;
-                                            an.azb= (Int16[])f.Visuelembase.Ct.aae.AllocateMemory2( this.amo, (PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.ami, z, (UInt32)2UL, GlobalContext);
+                                            an.azb= (Int16[])f.Visuelembase.Commands.ClientManager.AllocateMemory2( this.amo, (PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.ami, z, (UInt32)2UL, GlobalContext);
                                             if (an.azb== f.Visuelembase.Constants2.NullObject)
                                             {
                                                 // The curve number is passed as text for the error
@@ -260,7 +260,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                             ac= (Single)at.unh.GetDataXUnchecked( n, GlobalContext);
                                         }
                                         else
-                                        { if ( f.Visuelembase.Ct.zl)
+                                        { if ( f.Visuelembase.Commands.zl)
                                             {
                                                 
                                             }
@@ -691,7 +691,7 @@ this.ubi= -1000;
 this.ubj= -1000;
 this.ubk= -1000;
 this.ubl= -1000;
-((PELTELOR.ElreVia.VisuGenerated.IClientManager2)f.Visuelembase.Ct.aae).AddClientManagerListener( this.kpv, GlobalContext);
+((PELTELOR.ElreVia.VisuGenerated.IClientManager2)f.Visuelembase.Commands.ClientManager).AddClientManagerListener( this.kpv, GlobalContext);
 j= 0;
 while (!(j > this.uen - 1))
 {

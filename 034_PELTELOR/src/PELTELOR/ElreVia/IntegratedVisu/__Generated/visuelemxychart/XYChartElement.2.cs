@@ -161,9 +161,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			i = 0;
 			// The shared client iteration is saved and restored around this scan, so a caller that
 			// is already iterating over the clients keeps its position.
-			iteration = __GC.Visuelembase.Ct.aae.SaveIteration(GlobalContext);
-			__GC.Visuelembase.Ct.aae.BeginIteration(GlobalContext);
-			client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Ct.aae.GetNextClient(GlobalContext);
+			iteration = __GC.Visuelembase.Commands.ClientManager.SaveIteration(GlobalContext);
+			__GC.Visuelembase.Commands.ClientManager.BeginIteration(GlobalContext);
+			client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Commands.ClientManager.GetNextClient(GlobalContext);
 			while (!(client == __GC.Visuelembase.Constants2.NullObject))
 			{
 				// Clients are matched by reference. A client that is not registered leaves the
@@ -173,9 +173,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					i = (short)(1);
 					break;
 				}
-				client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Ct.aae.GetNextClient(GlobalContext);
+				client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Commands.ClientManager.GetNextClient(GlobalContext);
 			}
-			__GC.Visuelembase.Ct.aae.RestoreIteration(iteration, GlobalContext);
+			__GC.Visuelembase.Commands.ClientManager.RestoreIteration(iteration, GlobalContext);
 			if (i == 0)
 			{
 				return result;
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				}
 				i = (short)(i + 1);
 			}
-			if (!__GC.Visuelembase.Ct.zl)
+			if (!__GC.Visuelembase.Commands.zl)
 			{
 				// The chart data is reset from the stored defaults only after the first successful
 				// call, because aapa is set at the end of this method.
@@ -341,9 +341,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 				i = 0;
 				j = 0;
-				iteration = __GC.Visuelembase.Ct.aae.SaveIteration(GlobalContext);
-				__GC.Visuelembase.Ct.aae.BeginIteration(GlobalContext);
-				client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Ct.aae.GetNextClient(GlobalContext);
+				iteration = __GC.Visuelembase.Commands.ClientManager.SaveIteration(GlobalContext);
+				__GC.Visuelembase.Commands.ClientManager.BeginIteration(GlobalContext);
+				client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Commands.ClientManager.GetNextClient(GlobalContext);
 				while (!(client == __GC.Visuelembase.Constants2.NullObject))
 				{
 					if (ActiveClient == client)
@@ -354,9 +354,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					{
 						j = (short)(1);
 					}
-					client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Ct.aae.GetNextClient(GlobalContext);
+					client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Commands.ClientManager.GetNextClient(GlobalContext);
 				}
-				__GC.Visuelembase.Ct.aae.RestoreIteration(iteration, GlobalContext);
+				__GC.Visuelembase.Commands.ClientManager.RestoreIteration(iteration, GlobalContext);
 				if (i == 0)
 				{
 					ActiveClient = null;
@@ -426,9 +426,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					right = GetAxisValue(ActiveAxisIndex, ChartState.PaddingRight, GlobalContext);
 					top = GetAxisValue(axisIndex, ChartState.PaddingTop, GlobalContext);
 					bottom = GetAxisValue(axisIndex, ChartState.PaddingBottom, GlobalContext);
-					iteration = __GC.Visuelembase.Ct.aae.SaveIteration(GlobalContext);
-					__GC.Visuelembase.Ct.aae.BeginIteration(GlobalContext);
-					client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Ct.aae.GetNextClient(GlobalContext);
+					iteration = __GC.Visuelembase.Commands.ClientManager.SaveIteration(GlobalContext);
+					__GC.Visuelembase.Commands.ClientManager.BeginIteration(GlobalContext);
+					client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Commands.ClientManager.GetNextClient(GlobalContext);
 					while (!(client == __GC.Visuelembase.Constants2.NullObject))
 					{
 						if (!(state == __GC.Visuelembase.Constants2.NullObject) & !(state == ChartState))
@@ -454,9 +454,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								state.IsVisible = true;
 							}
 						}
-						client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Ct.aae.GetNextClient(GlobalContext);
+						client = (visuelembase.ClientData2)(object)__GC.Visuelembase.Commands.ClientManager.GetNextClient(GlobalContext);
 					}
-					__GC.Visuelembase.Ct.aae.RestoreIteration(iteration, GlobalContext);
+					__GC.Visuelembase.Commands.ClientManager.RestoreIteration(iteration, GlobalContext);
 					// The handlers of this chart's own state are applied last, so the shared plot
 					// objects are left set up for this chart and not for the last client visited.
 					if (!(activeAxis.CurrentPlotSettings == __GC.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[ActiveAxisIndex].zre)

@@ -52,9 +52,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
          if ( !(ListenerHandle==-1) ) {
             // The client iteration is shared, so its position is saved here and restored after the
             // loop. Otherwise a caller already iterating clients would lose its place.
-            iterationState = ctx.Visuelembase.Ct.aae.SaveIteration( GlobalContext );
-            ctx.Visuelembase.Ct.aae.BeginIteration( GlobalContext );
-            client = (ClientData2)ctx.Visuelembase.Ct.aae.GetNextClient( GlobalContext );
+            iterationState = ctx.Visuelembase.Commands.ClientManager.SaveIteration( GlobalContext );
+            ctx.Visuelembase.Commands.ClientManager.BeginIteration( GlobalContext );
+            client = (ClientData2)ctx.Visuelembase.Commands.ClientManager.GetNextClient( GlobalContext );
             while ( !ReferenceEquals(client,ctx.Visuelembase.Constants2.NullObject) ) {
                if ( !ReferenceEquals(clientState,ctx.Visuelembase.Constants2.NullObject) ) {
                   clientState.HasSelection = true;
@@ -65,10 +65,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                   }
                }
 
-               client = (ClientData2)ctx.Visuelembase.Ct.aae.GetNextClient( GlobalContext );
+               client = (ClientData2)ctx.Visuelembase.Commands.ClientManager.GetNextClient( GlobalContext );
             }
 
-            ctx.Visuelembase.Ct.aae.RestoreIteration( iterationState, GlobalContext );
+            ctx.Visuelembase.Commands.ClientManager.RestoreIteration( iterationState, GlobalContext );
          }
       }
 
@@ -221,9 +221,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                deltaX = (float)GetAxisValue( ActiveAxisIndex, ChartState.DeltaX, GlobalContext );
                offsetY = (float)GetAxisValue( otherIndex, ChartState.OffsetY, GlobalContext );
                deltaY = (float)GetAxisValue( otherIndex, ChartState.DeltaY, GlobalContext );
-               iterationState = ctx.Visuelembase.Ct.aae.SaveIteration( GlobalContext );
-               ctx.Visuelembase.Ct.aae.BeginIteration( GlobalContext );
-               client = (ClientData2)ctx.Visuelembase.Ct.aae.GetNextClient( GlobalContext );
+               iterationState = ctx.Visuelembase.Commands.ClientManager.SaveIteration( GlobalContext );
+               ctx.Visuelembase.Commands.ClientManager.BeginIteration( GlobalContext );
+               client = (ClientData2)ctx.Visuelembase.Commands.ClientManager.GetNextClient( GlobalContext );
                while ( !ReferenceEquals(client,ctx.Visuelembase.Constants2.NullObject) ) {
                   // The current client's own state is skipped, because its values are already the
                   // source.
@@ -253,10 +253,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                      }
                   }
 
-                  client = (ClientData2)ctx.Visuelembase.Ct.aae.GetNextClient( GlobalContext );
+                  client = (ClientData2)ctx.Visuelembase.Commands.ClientManager.GetNextClient( GlobalContext );
                }
 
-               ctx.Visuelembase.Ct.aae.RestoreIteration( iterationState, GlobalContext );
+               ctx.Visuelembase.Commands.ClientManager.RestoreIteration( iterationState, GlobalContext );
                // Puts this client's own range back on the shared axis objects, which the loop
                // above changed for other clients.
                if ( !ReferenceEquals(activeAxis.CurrentPlotSettings,ctx.Visuelembase.Constants2.NullObject) & ChartState.AxisSettings[ActiveAxisIndex].zre ) {
@@ -285,19 +285,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
    var result=false;
       if ( !keepHandles ) {
          if ( !(ListenerHandle==-1) ) {
-            ctx.Visuelembase.Ct.aqj.ml( ListenerHandle, GlobalContext );
+            ctx.Visuelembase.Commands.aqj.ml( ListenerHandle, GlobalContext );
             // Released handles are set to 0 here, not -1.
             ListenerHandle = 0;
          }
 
          if ( !(HoverIndex==-1) ) {
-            ctx.Visuelembase.Ct.aqj.ml( HoverIndex, GlobalContext );
+            ctx.Visuelembase.Commands.aqj.ml( HoverIndex, GlobalContext );
             HoverIndex = 0;
          }
       }
 
-      ctx.Visuelembase.Ct.aae.RemoveClientManagerListener( ClientListener, GlobalContext );
-      ctx.Visuelembase.Ct.aae.FreeMemoryForVisualElement( Owner, GlobalContext );
+      ctx.Visuelembase.Commands.ClientManager.RemoveClientManagerListener( ClientListener, GlobalContext );
+      ctx.Visuelembase.Commands.ClientManager.FreeMemoryForVisualElement( Owner, GlobalContext );
       return result;
     }
     public virtual long ComputeHitMask(ClientData2 clientData, VisualElementState oldState, VisualElementState newState, long eventType, long eventParam, short[] values, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC target, short posX, short posY, short extra, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -366,7 +366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                      color = curve.MinX&4294967295;
                      if ( curve.VisuData.aahb==0 ) {
                         if ( curve.VisuData.Rhn==0 ) {
-                           if ( !ctx.Visuelembase.Ct.zl ) {
+                           if ( !ctx.Visuelembase.Commands.zl ) {
                               valueIndex = 0;
                               pointIndex = 0;
                               while ( !(pointIndex>pointCount-1) ) {
@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // The step is drawn horizontal first: from (x0,y0) to (x1,y0), then to
                         // (x1,y1).
                         if ( curve.VisuData.Rhn==1 ) {
-                           if ( !ctx.Visuelembase.Ct.zl ) {
+                           if ( !ctx.Visuelembase.Commands.zl ) {
                               valueIndex = 0;
                               pointIndex = 0;
                               while ( !(pointIndex>pointCount-1) ) {
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // The step is drawn vertical first: from (x0,y0) to (x0,y1), then to
                         // (x1,y1).
                         if ( curve.VisuData.Rhn==2 ) {
-                           if ( !ctx.Visuelembase.Ct.zl ) {
+                           if ( !ctx.Visuelembase.Commands.zl ) {
                               valueIndex = 0;
                               pointIndex = 0;
                               while ( !(pointIndex>pointCount-1) ) {
@@ -613,7 +613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
    VisuRectangle clipRect=new VisuRectangle( GlobalContext );
    RenderTarget target=null;
       Plot.SetElements( Data.GlobalData.ChartMath, Data, Data.PaintBuffer, GlobalContext );
-      if ( !ctx.Visuelembase.Ct.zl ) {
+      if ( !ctx.Visuelembase.Commands.zl ) {
          ComputeLayout( Connection, false, GlobalContext );
          UpdateAxisSelection( GlobalContext );
          LayoutDataLabels( GlobalContext );
@@ -702,7 +702,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
          axisIndex++;
       }
 
-      if ( ctx.Visuelembase.Ct.zl ) {
+      if ( ctx.Visuelembase.Commands.zl ) {
          paint = Plot.BeginDrawingFromHandler( ChartState.TooltipHandle, GlobalContext );
          DrawCurves( paint, true, recalculated, GlobalContext );
       }

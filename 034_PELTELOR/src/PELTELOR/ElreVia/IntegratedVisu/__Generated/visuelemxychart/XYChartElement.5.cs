@@ -465,9 +465,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartState state = null;
 			result = null;
-			iteration = (short)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
-			((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
-			client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+			iteration = (short)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).SaveIteration(GlobalContext);
+			((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).BeginIteration(GlobalContext);
+			client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
 			while (!(client == globals.Visuelembase.Constants2.NullObject)) {
 				if (!(this.ListenerHandle == -1)) {
 					if (!(state == globals.Visuelembase.Constants2.NullObject)) {
@@ -477,9 +477,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}
 					}
 				}
-				client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+				client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
 			}
-			((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).RestoreIteration(iteration,GlobalContext);
+			((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).RestoreIteration(iteration,GlobalContext);
 			return result;
 		}
 		/// <summary>

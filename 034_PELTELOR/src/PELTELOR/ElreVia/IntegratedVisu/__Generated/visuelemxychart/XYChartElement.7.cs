@@ -206,7 +206,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         bool hasPrevious = false;
         bool changed = false;
         short rectIndex = 0;
-        if ( ! globals.Visuelembase.ald( clientId, globals.Visuelembase.Ct.bw, GlobalContext ) ) {
+        if ( ! globals.Visuelembase.ald( clientId, globals.Visuelembase.Commands.bw, GlobalContext ) ) {
             return result;
         }
         else if ( ChartState == globals.Visuelembase.Constants2.NullObject ) {
@@ -298,14 +298,14 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         short savedIteration = 0;
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client = null;
         count = 0;
-        savedIteration = ( ( IClientManager ) globals.Visuelembase.Ct.aae ).SaveIteration( GlobalContext );
-        ( ( IClientManager ) globals.Visuelembase.Ct.aae ).BeginIteration( GlobalContext );
-        client = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) ( ( IClientManager ) globals.Visuelembase.Ct.aae ).GetNextClient( GlobalContext );
+        savedIteration = ( ( IClientManager ) globals.Visuelembase.Commands.ClientManager ).SaveIteration( GlobalContext );
+        ( ( IClientManager ) globals.Visuelembase.Commands.ClientManager ).BeginIteration( GlobalContext );
+        client = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) ( ( IClientManager ) globals.Visuelembase.Commands.ClientManager ).GetNextClient( GlobalContext );
         while (!( client == globals.Visuelembase.Constants2.NullObject )) {
             count++;
-            client = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) ( ( IClientManager ) globals.Visuelembase.Ct.aae ).GetNextClient( GlobalContext );
+            client = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) ( ( IClientManager ) globals.Visuelembase.Commands.ClientManager ).GetNextClient( GlobalContext );
         }
-        ( ( IClientManager ) globals.Visuelembase.Ct.aae ).RestoreIteration( savedIteration, GlobalContext );
+        ( ( IClientManager ) globals.Visuelembase.Commands.ClientManager ).RestoreIteration( savedIteration, GlobalContext );
         return count;
     }
 

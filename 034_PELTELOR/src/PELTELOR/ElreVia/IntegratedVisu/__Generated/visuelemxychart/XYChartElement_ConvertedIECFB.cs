@@ -208,7 +208,7 @@ public override bool Initialize(IVisualisationIEC visualisation,PELTELOR.ElreVia
 	AxisStyles[AxisStyleIndex].Weight = ConfigBlock.Canvas.Weight & 4294967295L;
 	Plot.SetMeasurer(Measurer,GetRetainedValues(GlobalContext),GlobalContext);
 	Plot.SetNamespace(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetNamespace(GlobalContext)),GlobalContext);
-	((IClientManager2)__gctx.Visuelembase.Ct.aae).AddClientManagerListener(ClientListener,GlobalContext);
+	((IClientManager2)__gctx.Visuelembase.Commands.ClientManager).AddClientManagerListener(ClientListener,GlobalContext);
 	value = (short)0;
 	// All client slots start free: Index 0 with no client data.
 	for (; !(value > ClientSlotCount - 1);value++)

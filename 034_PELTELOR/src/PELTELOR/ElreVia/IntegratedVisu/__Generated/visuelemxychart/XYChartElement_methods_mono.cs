@@ -376,18 +376,18 @@ using System.Drawing;
             // around each pass, so a client iteration already in progress in a caller is left
             // where it was.
             clientCount = 0;
-            iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).SaveIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).BeginIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).SaveIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).BeginIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             while ((client != __applContext.Visuelembase.Constants2.NullObject))
             {
-                client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 clientCount = ((short)((clientCount + 1)));
             }
-            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).RestoreIteration(iteration, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).SaveIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).BeginIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).RestoreIteration(iteration, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).SaveIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).BeginIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             while ((client != __applContext.Visuelembase.Constants2.NullObject))
             {
                 if ((this.ListenerHandle != (-1)))
@@ -412,9 +412,9 @@ using System.Drawing;
                         state.NeedsRedraw = true;
                     }
                 }
-                client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             }
-            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).RestoreIteration(iteration, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).RestoreIteration(iteration, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
         }
         
         /// <summary>
@@ -669,7 +669,7 @@ using System.Drawing;
                 {
                     // The character count is stored in label.Style before the measurement.
                     label.Style = textLength;
-                    if (__applContext.Visuelembase.Ct.zl)
+                    if (__applContext.Visuelembase.Commands.zl)
                     {
                         label.Length = this.Data.GlobalData.ChartMath.bzd(font, label.Text, true, this.Data, GlobalContext);
                         // The cdd value decides the outcome here. A value of 1 accepts the
@@ -807,9 +807,9 @@ using System.Drawing;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartState state = null;
             // The iteration position is saved and restored so that an outer client iteration is
             // not disturbed.
-            iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).SaveIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).BeginIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).SaveIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).BeginIteration(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             while ((client != __applContext.Visuelembase.Constants2.NullObject))
             {
                 if ((state != __applContext.Visuelembase.Constants2.NullObject))
@@ -817,9 +817,9 @@ using System.Drawing;
                     state.ShowAxisLabels = false;
                     this.ResetLayout(state, GlobalContext);
                 }
-                client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).GetNextClient(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             }
-            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Ct.aae)).RestoreIteration(iteration, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            ((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__applContext.Visuelembase.Commands.ClientManager)).RestoreIteration(iteration, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
         }
         
         public virtual bool IsValidState(bool activate, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

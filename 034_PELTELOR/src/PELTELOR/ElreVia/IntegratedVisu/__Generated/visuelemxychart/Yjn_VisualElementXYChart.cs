@@ -598,9 +598,9 @@ public virtual Yjo zrf(IGlobalContext GlobalContext) {
     result = null;
     // The client manager's iteration position is saved and restored around the scan, so an
     // iteration already running elsewhere is not disturbed.
-    savedIteration = ((IClientManager)ctx.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
-    ((IClientManager)ctx.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
-    client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((IClientManager)ctx.Visuelembase.Ct.aae).GetNextClient(GlobalContext)));
+    savedIteration = ((IClientManager)ctx.Visuelembase.Commands.ClientManager).SaveIteration(GlobalContext);
+    ((IClientManager)ctx.Visuelembase.Commands.ClientManager).BeginIteration(GlobalContext);
+    client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((IClientManager)ctx.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext)));
     while (!(client == ctx.Visuelembase.Constants2.NullObject)) {
         if (!(jmy == -1)) {
             if (!(candidate == ctx.Visuelembase.Constants2.NullObject)) {
@@ -610,9 +610,9 @@ public virtual Yjo zrf(IGlobalContext GlobalContext) {
                 }
             }
         }
-        client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((IClientManager)ctx.Visuelembase.Ct.aae).GetNextClient(GlobalContext)));
+        client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((IClientManager)ctx.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext)));
     }
-    ((IClientManager)ctx.Visuelembase.Ct.aae).RestoreIteration(savedIteration, GlobalContext);
+    ((IClientManager)ctx.Visuelembase.Commands.ClientManager).RestoreIteration(savedIteration, GlobalContext);
     return result;
 }
 

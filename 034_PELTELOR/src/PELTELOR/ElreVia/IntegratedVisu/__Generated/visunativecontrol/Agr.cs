@@ -278,12 +278,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				// 0, not -1, so Initialize does not register them again.
 				if (hwx != - 1)
 				{
-					glctx.Visuelembase.Ct.aqj.ml(hwx,GlobalContext);
+					glctx.Visuelembase.Commands.aqj.ml(hwx,GlobalContext);
 					hwx = 0;
 				}
 				if (hwz != - 1)
 				{
-					glctx.Visuelembase.Ct.aqj.ml(hwz,GlobalContext);
+					glctx.Visuelembase.Commands.aqj.ml(hwz,GlobalContext);
 					hwz = 0;
 				}
 			}
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			}
 			device = ami.PaintBuffer;
 			painter = ami.GlobalData.ahg;
-			if (glctx.Visuelembase.Ct.zl == true)
+			if (glctx.Visuelembase.Commands.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
 			}
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			painter = ami.GlobalData.ahg;
 			clientRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext);
 			clientRect = ami.GlobalData.ahg.sw(clientRect,GlobalContext);
-			if (glctx.Visuelembase.Ct.zl == true)
+			if (glctx.Visuelembase.Commands.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
 				clipRectIsValid = true;
@@ -523,7 +523,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			long stateChecksum = 0;
 			if (amj == false)
 			{
-				if (glctx.Visuelembase.ald(acb,glctx.Visuelembase.Ct.bw,GlobalContext) == false)
+				if (glctx.Visuelembase.ald(acb,glctx.Visuelembase.Commands.bw,GlobalContext) == false)
 				{
 					return _GetUpdateRectsret;
 				}
@@ -599,7 +599,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			short Iix = 0;
 			base.Initialize(adv,GlobalContext);
 			//	/* Registering clientspecific data for excluded painting */ ;
-			if ((hwx == - 1) && (glctx.Visuelembase.Ct.zl == true))
+			if ((hwx == - 1) && (glctx.Visuelembase.Commands.zl == true))
 			{
 				hwx = 0;
 				// hwx was just set to 0, so this branch never runs.
@@ -609,7 +609,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 				}
 			}
 			//	/* Registering clientspecific data for force repainting */ ;
-			if ((hwz == - 1) && (glctx.Visuelembase.Ct.zl == true))
+			if ((hwz == - 1) && (glctx.Visuelembase.Commands.zl == true))
 			{
 				hwz = 0;
 				// hwz was just set to 0, so this branch never runs.

@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             RectsUpdated = false;
             // Static elements, and indices the handler rejects, skip all rectangle work, but the
             // method still returns true.
-            if (!StaticStateSet && LocalContext.Visuelembase.ald(__ConversionFunctions.INT_TO_DINT(index), LocalContext.Visuelembase.Ct.bw, GlobalContext))
+            if (!StaticStateSet && LocalContext.Visuelembase.ald(__ConversionFunctions.INT_TO_DINT(index), LocalContext.Visuelembase.Commands.bw, GlobalContext))
             {
                 // The rectangle is recomputed only when this checksum differs from the one stored
                 // on the element at the last update; equal checksums leave RectsUpdated false.
@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 // With the client flag set, values are sent to the remote client through the
                 // binder; otherwise only the frame is drawn locally.
-                if (LocalContext.Visuelembase.Ct.zl)
+                if (LocalContext.Visuelembase.Commands.zl)
                 {
                     binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.E.bto, (LocalContext))));
                     canWrite = true;
@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             }
             paintBuffer = Data.PaintBuffer;
             renderer = Data.GlobalData.ChartMath;
-            if (LocalContext.Visuelembase.Ct.zl)
+            if (LocalContext.Visuelembase.Commands.zl)
             {
                 binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.E.bto, (LocalContext))));
             }
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             returnValue_02 = base.Initialize(visualisation, (LocalContext));
             // When the client flag is set, the slot index is moved from the unset value -1 to 0.
             // The failure branch below can only run if that assignment changes.
-            if ((ClientDataIndex == (-1)) & (LocalContext.Visuelembase.Ct.zl))
+            if ((ClientDataIndex == (-1)) & (LocalContext.Visuelembase.Commands.zl))
             {
                 ClientDataIndex = 0;
                 if (ClientDataIndex == (-1))
@@ -712,11 +712,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     TextChanged = true;
                 }
-                ResourceId = LocalContext.Visuelembase.Ct.btr.bsa(Owner, ResourceId, true, (LocalContext)) & 4294967295L;
+                ResourceId = LocalContext.Visuelembase.Commands.btr.bsa(Owner, ResourceId, true, (LocalContext)) & 4294967295L;
             }
             else
             {
-                ResourceId = LocalContext.Visuelembase.Ct.btr.bsa(Owner, ResourceId, false, (LocalContext)) & 4294967295L;
+                ResourceId = LocalContext.Visuelembase.Commands.btr.bsa(Owner, ResourceId, false, (LocalContext)) & 4294967295L;
             }
             // The new text is stored only after the comparison, so the next Initialize compares
             // against this value.
@@ -818,7 +818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // treat the slot as set.
                 if (!(ClientDataIndex == (-1)))
                 {
-                    LocalContext.Visuelembase.Ct.aqj.ml(ClientDataIndex, GlobalContext);
+                    LocalContext.Visuelembase.Commands.aqj.ml(ClientDataIndex, GlobalContext);
                     ClientDataIndex = 0;
                 }
             }
@@ -986,7 +986,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     isOpened = ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 == 1 | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 == 3) ? 0 : 1) != 0;
                     if (isOpened)
                     {
-                        LocalContext.Visuelembase.Ct.btr.brz(ResourceId, (Data), GlobalContext);
+                        LocalContext.Visuelembase.Commands.btr.brz(ResourceId, (Data), GlobalContext);
                     }
                     else
                     {

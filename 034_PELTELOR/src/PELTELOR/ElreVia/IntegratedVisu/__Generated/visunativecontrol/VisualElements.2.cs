@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             }
             // This allocates only when the slot is still unregistered and zl is set. After arn has
             // set suo to 0, a later call keeps the existing array.
-            if (this.suo == -1 & lcontext.Visuelembase.Ct.zl)
+            if (this.suo == -1 & lcontext.Visuelembase.Commands.zl)
             {
                 this.suo = 0;
                 // Two flags per entry. For example, 4 entries need 8 flags.
@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     lcontext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
                 }
             }
-            if (this.suq == -1 & lcontext.Visuelembase.Ct.zl)
+            if (this.suq == -1 & lcontext.Visuelembase.Commands.zl)
             {
                 this.suq = 0;
                 // One timestamp per entry of the suw list.
@@ -566,12 +566,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 if (this.suo != -1)
                 {
-                    lcontext.Visuelembase.Ct.aqj.ml(this.suo, GlobalContext);
+                    lcontext.Visuelembase.Commands.aqj.ml(this.suo, GlobalContext);
                     this.suo = 0;
                 }
                 if (this.suq != -1)
                 {
-                    lcontext.Visuelembase.Ct.aqj.ml(this.suq, GlobalContext);
+                    lcontext.Visuelembase.Commands.aqj.ml(this.suq, GlobalContext);
                     this.suq = 0;
                 }
                 if (this.sul != lcontext.Visuelembase.Constants2.NullObject)

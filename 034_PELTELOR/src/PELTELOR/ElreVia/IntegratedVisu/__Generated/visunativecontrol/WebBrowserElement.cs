@@ -539,7 +539,7 @@ public override bool Activate(
 				// only when some other value is held.
 				if (ClientRegistrationId != -1)
 				{
-					globalContext.Visuelembase.Ct.aqj.ml(ClientRegistrationId, GlobalContext);
+					globalContext.Visuelembase.Commands.aqj.ml(ClientRegistrationId, GlobalContext);
 					
 					ClientRegistrationId = 0;
 				}
@@ -587,7 +587,7 @@ public override bool Activate(
 			__IecString URLNative = new __IecString(255);
 			short iLen = 0;
 			
-			if (globalContext.Visuelembase.Ct.zl)
+			if (globalContext.Visuelembase.Commands.zl)
 			{
 					// The secondary container exposes no entries, while the primary container
 					// exposes all three action items.
@@ -684,7 +684,7 @@ public override bool Activate(
 		
 		retVal = base.Initialize(visualisation, GlobalContext);
 			
-				if ((ClientRegistrationId == -1) & globalContext.Visuelembase.Ct.zl)
+				if ((ClientRegistrationId == -1) & globalContext.Visuelembase.Commands.zl)
 				{
 					ClientRegistrationId = 0;
 					if(ClientRegistrationId == -1)
