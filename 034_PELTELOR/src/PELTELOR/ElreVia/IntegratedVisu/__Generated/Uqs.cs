@@ -37,14 +37,14 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
             resultRef.value = result;
             // The key spellings here differ from the other keys in this method, which say Cell and
             // SelectedCell; changing them changes which skin entry is looked up.
-            long selectedFrameWidth = globals.Visuelembase.Commands.aqf.GetUDINT("Element-DateTimePicker-SelectedCel-FrameWidth", 1, resultRef, GlobalContext);
+            long selectedFrameWidth = globals.Visuelembase.Commands.Style.GetUDINT("Element-DateTimePicker-SelectedCel-FrameWidth", 1, resultRef, GlobalContext);
             result = resultRef.value;
             // The UDINT value from the skin is narrowed to INT, so frame widths above the INT
             // range do not survive the conversion.
             uqz.urd.vi = __ConversionFunctions.UDINT_TO_INT(selectedFrameWidth);
             resultRef = new LongWrapper();
             resultRef.value = result;
-            long frameWidth = globals.Visuelembase.Commands.aqf.GetUDINT("Element-DateTimePicker-Cel-FrameWidth", 1, resultRef, GlobalContext);
+            long frameWidth = globals.Visuelembase.Commands.Style.GetUDINT("Element-DateTimePicker-Cel-FrameWidth", 1, resultRef, GlobalContext);
             result = resultRef.value;
             uqz.urb.vi = __ConversionFunctions.UDINT_TO_INT(frameWidth);
         }

@@ -203,12 +203,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				if (clientData.GlobalData.ahn == 4)
 				{
-					clientData.agn = ctxt.Visuelembase.Commands.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhg.GetString(), false, GlobalContext);
-					clientData.cjk = ctxt.Visuelembase.Commands.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhh.GetString(), false, GlobalContext);
-					clientData.boy = ctxt.Visuelembase.Commands.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
+					clientData.agn = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitKey.GetString(), false, GlobalContext);
+					clientData.cjk = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitForDialogsKey.GetString(), false, GlobalContext);
+					clientData.boy = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
 					
 					//check position and size
-					windowPosordered = ctxt.Visuelembase.Commands.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhi.GetString(), false, GlobalContext);
+					windowPosordered = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.AutoDetectKey.GetString(), false, GlobalContext);
 					// If dhi is set, the current ago is delivered unchanged. Otherwise ago is
 					// reset from the dictionary sizes and fdr is not called.
 					if (windowPosordered)
@@ -222,9 +222,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						// If the dictionary lacks the entry, the width falls back to 1024, so
 						// vo.vf becomes 1023. Together with vn at (0,0), vo holds the far corner,
 						// one less than the size.
-						clientData.ago.vo.vf = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.bz.GetDintValue(ctxt.Visuelembase.DictionaryAccess.dhj.GetString(), 1024, GlobalContext)) - 1);
+						clientData.ago.vo.vf = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.SettingsManager.GetDintValue(ctxt.Visuelembase.VariableNames.ClientWidthKey.GetString(), 1024, GlobalContext)) - 1);
 						// The height falls back to 768, so vo.vg becomes 767.
-						clientData.ago.vo.vg = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.bz.GetDintValue(ctxt.Visuelembase.DictionaryAccess.dhk.GetString(), 768, GlobalContext)) - 1);
+						clientData.ago.vo.vg = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.SettingsManager.GetDintValue(ctxt.Visuelembase.VariableNames.ClientHeightKey.GetString(), 768, GlobalContext)) - 1);
 					}
 				}
 				else
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (notDispatched)
 					{
-						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Commands.aab).GetDialogs(GlobalContext);
+						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Commands.Port).GetDialogs(GlobalContext);
 						if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akg))
 						{
 							// first try: send event for actual edited value with callback

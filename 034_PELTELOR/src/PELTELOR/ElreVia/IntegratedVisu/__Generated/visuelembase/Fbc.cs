@@ -114,7 +114,7 @@ public class Fbc
 		// Bitwise & evaluates dmf even when the setting ctl is 0; both must hold. A path that
 		// implements Iv and answers true to bmx handles bmw itself, so the client-level bmw is
 		// skipped.
-		if (!(__oevctx.Visuelembase.Commands.bz.GetDintValue(__oevctx.Visuelembase.Cog.ctl.GetString(), 0, GlobalContext) == 0) & evh.GlobalData.dli.dmf(GlobalContext)) {
+		if (!(__oevctx.Visuelembase.Commands.SettingsManager.GetDintValue(__oevctx.Visuelembase.Cog.ctl.GetString(), 0, GlobalContext) == 0) & evh.GlobalData.dli.dmf(GlobalContext)) {
 			if ((r = (Object)path as Iv) != null) {
 				if (r.bmx(GlobalContext)) {
 					r.bmw(GlobalContext);
@@ -154,7 +154,7 @@ public class Fbc
 			this.evh.agl = __vl_flags.value;
 			paintFlags = 0;
 			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czx) & 0xffffffff;
-			piLmType = __oevctx.Visuelembase.Commands.bz.GetDintValue(__oevctx.Visuelembase.Cog.ctm.GetString(), 0, GlobalContext);
+			piLmType = __oevctx.Visuelembase.Commands.SettingsManager.GetDintValue(__oevctx.Visuelembase.Cog.ctm.GetString(), 0, GlobalContext);
 			// Bit 0 of the DINT setting ctm adds czy to the paint flags; each OR is masked to 32
 			// bits.
 			if ((__Predefined.__ConversionFunctions.DINT_TO_UDINT(piLmType) & 1) != 0) {
@@ -358,7 +358,7 @@ public class Fbc
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Int64 currentTick = new Int64();
 		this.evh.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
-		PiPth = ((Dk)__oevctx.Visuelembase.Commands.aab).aeg(GlobalContext);
+		PiPth = ((Dk)__oevctx.Visuelembase.Commands.Port).aeg(GlobalContext);
 		// Flag bit 4 in agl blocks painting entirely; p must also report the element visible.
 		if (!__oevctx.Visuelembase.fau(this.evh.agl, 4, GlobalContext)) {
 			if (p(GlobalContext)) {
@@ -497,8 +497,8 @@ public class Fbc
 					// changed the cpa value sampled just before it; if that paint left cpa
 					// unchanged, no fill is drawn.
 					if (evh.boy & !(evh.PaintBuffer.r(GlobalContext).cpa == lastChecksum)) {
-						BckCol.qv = __oevctx.Visuelembase.Commands.aqf.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
-						BckCol.agp = __oevctx.Visuelembase.Commands.aqf.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
+						BckCol.qv = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
+						BckCol.agp = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						frameStyle.vi = 0;
 						frameStyle.agw = 0;
 						frameStyle.agx = 0;
@@ -595,7 +595,7 @@ public class Fbc
 				evh.GlobalData.ahh = System.Environment.TickCount;
 				evh.GlobalData.bx.Reset(GlobalContext);
 				if (!bSkipBackGround) {
-					vElem = ((Dk)__oevctx.Visuelembase.Commands.aab).GetCurrentVisu(evh, GlobalContext);
+					vElem = ((Dk)__oevctx.Visuelembase.Commands.Port).GetCurrentVisu(evh, GlobalContext);
 					if ((Object)fbd == (Object)vElem) {
 						// Flag bits 1 and 2 go through ezg only after a full paint, and only when
 						// this element is the current visu of the client.

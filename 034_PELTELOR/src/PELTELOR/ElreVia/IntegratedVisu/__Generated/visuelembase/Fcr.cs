@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// When agn and cjk are both set, the area is the current visu's full size from the
 			// origin instead of the stored client area fdg.
 			if ((this.dio.agn & this.dio.cjk)) {
-				currentVisu = ((Dk)(__GC.Visuelembase.Commands.aab)).GetCurrentVisu(this.dio, GlobalContext);
+				currentVisu = ((Dk)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
 				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
 				areaRect.TopLeft.X = 0;
 				areaRect.TopLeft.Y = 0;
@@ -675,7 +675,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint available = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			// When the cuz setting is on, the dialog is placed at the origin at its natural size,
 			// and the area and flags are ignored.
-			if (__GC.Visuelembase.Commands.bz.GetBoolValue(__GC.Visuelembase.Cpm.cun.GetString(), __GC.Visuelembase.Cpm.cuz, GlobalContext)) {
+			if (__GC.Visuelembase.Commands.SettingsManager.GetBoolValue(__GC.Visuelembase.Cpm.cun.GetString(), __GC.Visuelembase.Cpm.cuz, GlobalContext)) {
 				placed.TopLeft.X = 0;
 				placed.TopLeft.Y = 0;
 				placed.BottomRight.X = ((short)((bzg.X - 1)));
@@ -764,7 +764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			keepRatio = true;
 			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fdg.__getDeepCopy(GlobalContext)));
 			if (agn) {
-				currentVisu = ((Dk)(__GC.Visuelembase.Commands.aab)).GetCurrentVisu(this.dio, GlobalContext);
+				currentVisu = ((Dk)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
 				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
 				areaRect.TopLeft.X = 0;
 				areaRect.TopLeft.Y = 0;
@@ -1175,7 +1175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			paintFlag = ((wa & 65536L) != 0L);
 			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fdg.__getDeepCopy(GlobalContext)));
 			if ((this.dio.agn & this.dio.cjk)) {
-				currentVisu = ((Dk)(__GC.Visuelembase.Commands.aab)).GetCurrentVisu(this.dio, GlobalContext);
+				currentVisu = ((Dk)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
 				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
 				areaRect.TopLeft.X = 0;
 				areaRect.TopLeft.Y = 0;

@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// Runs only when the configured option read through Ct.bz is non-zero and dwf reports
 			// work pending; otherwise nothing is forwarded.
-			if (!(global.Visuelembase.Commands.bz.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.GlobalData.dwf.dxc(GlobalContext))
+			if (!(global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.GlobalData.dwf.dxc(GlobalContext))
 			{
 				if ((target = gmk as Cpq) != null)
 				{
@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			long extraFlags = 0;
 			short offset = 0;
 			euo.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Gko__fkm, GlobalContext);
-			element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Commands.aab).aeg( GlobalContext);
+			element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Commands.Port).aeg( GlobalContext);
 			
 			// Flag bit 4 in agl suppresses the whole cycle and the result stays false.
 			if (!global.Visuelembase.fje( euo.agl, 4, GlobalContext))
@@ -429,8 +429,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// bx holds update rectangles.
 						if (euo.boy & !(__ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) == previousCounter) & euo.GlobalData.bx.GetCount(GlobalContext) > 0)
 						{
-							fillColors.qv = global.Visuelembase.Commands.aqf.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
-							fillColors.agp = global.Visuelembase.Commands.aqf.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
+							fillColors.qv = global.Visuelembase.Commands.Style.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
+							fillColors.agp = global.Visuelembase.Commands.Style.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
 							borderStyle.vi = 0;
 							borderStyle.agw = 0;
 							borderStyle.agx = 0;
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (!paintSkipped)
 					{
 						euo.GlobalData.by.dup(GlobalContext);
-						currentVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Commands.aab).GetCurrentVisu( euo, GlobalContext);
+						currentVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Commands.Port).GetCurrentVisu( euo, GlobalContext);
 						
 						// Flags 1 and 2 are cleared only when gkp is still the current
 						// visualisation, so a switch keeps them pending.
@@ -713,7 +713,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				global.Visuelembase.Visu_FctSetByteFlag( flags, 16, GlobalContext);
 			euo.agl = flags.value;
 
-				options = global.Visuelembase.Commands.bz.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
+				options = global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 2) != 0)
 				{
@@ -871,7 +871,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 				capabilities = 0;
 				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dko) & 4294967295;
-				options = global.Visuelembase.Commands.bz.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
+				options = global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 1) != 0)
 				{

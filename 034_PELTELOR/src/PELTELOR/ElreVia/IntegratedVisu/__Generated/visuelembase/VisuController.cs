@@ -70,17 +70,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			UpdateFirstRun(GlobalContext);
 			if (IsFirstRun)
 			{
-				__globalContext.Visuelembase.Ear.gun.__MOVE(__globalContext.Visuelembase.Commands.bz.GetStringValue(__globalContext.Visuelembase.Dri.dwm.GetString(), __globalContext.Visuelembase.Dri.dxb.GetString(), GlobalContext));
+				__globalContext.Visuelembase.Ear.gun.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.Dri.dwm.GetString(), __globalContext.Visuelembase.Dri.dxb.GetString(), GlobalContext));
 				__globalContext.Visuelembase.Ear.guo.__MOVE(__globalContext.Visuelembase.Ear.gun);
 				__globalContext.Stringutils.gup(__globalContext.Visuelembase.Ear.guo.value, GlobalContext);
-				__globalContext.Visuelembase.Ear.eaq = __globalContext.Visuelembase.Commands.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dxi.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.eaq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.Dri.dxi.GetString(), false, GlobalContext);
 				__globalContext.Visuelembase.Ear.gut.OnCycle(GlobalContext);
-				__globalContext.Visuelembase.Ear.gxo = __globalContext.Visuelembase.Commands.bz.GetBoolValue(__globalContext.Visuelembase.VariableNames.PaintDeactiveElementsGrayedOutKey.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.Ear.gxp = __globalContext.Visuelembase.Commands.bz.GetDintValue(__globalContext.Visuelembase.Dri.dwt.GetString(), 0, GlobalContext);
-				__globalContext.Visuelembase.Ear.gxq = __globalContext.Visuelembase.Commands.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwu.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.Ear.gwy = __globalContext.Visuelembase.Commands.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwv.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.Ear.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT(__globalContext.Visuelembase.Gcs.gha.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
-				__globalContext.Visuelembase.Ear.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT(__globalContext.Visuelembase.Gcs.ghb.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.Ear.gxo = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.PaintDeactiveElementsGrayedOutKey.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gxp = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.Dri.dwt.GetString(), 0, GlobalContext);
+				__globalContext.Visuelembase.Ear.gxq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.Dri.dwu.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gwy = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.Dri.dwv.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.Ear.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.gha.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.Ear.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.ghb.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
 				__globalContext.Visuelembase.Gxw.gxv.alb(GlobalContext);
 				// Cleared before StartVisu, so the settings are read only once per start. This
 				// holds even when StartVisu sets IsStopped because no settings are available.
@@ -221,8 +221,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			DialogBatchInitializer dialogInitializer = new DialogBatchInitializer(GlobalContext);
 			ElementCommand dialogHost = null;
 			IDialogManager dialogManager = null;
-			__globalContext.Visuelembase.Commands.aab.buw(elementInitializer, GlobalContext);
-			dialogHost = ((IVisuManager)__globalContext.Visuelembase.Commands.aab).GetDialogHost(GlobalContext);
+			__globalContext.Visuelembase.Commands.Port.buw(elementInitializer, GlobalContext);
+			dialogHost = ((IVisuManager)__globalContext.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
 			dialogHost.Initialize(GlobalContext);
 			// The dialog host must implement IDialogManager. If it does not, the cast gives null
 			// and the next call fails.
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				currentVisu = ((IVisuManager)__globalContext.Visuelembase.Commands.aab).GetCurrentVisu(ActiveClient, GlobalContext);
+				currentVisu = ((IVisuManager)__globalContext.Visuelembase.Commands.Port).GetCurrentVisu(ActiveClient, GlobalContext);
 				__globalContext.Visuelembase.hdo(currentVisu, ActiveClient, null, __globalContext.Visuelembase.hsj(ActiveClient, GlobalContext), false, element, GlobalContext);
 			}
 			return __retval;
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void StartVisu(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			if ((object)__globalContext.Visuelembase.Commands.bz == __globalContext.Visuelembase.Constants2.NullObject)
+			if ((object)__globalContext.Visuelembase.Commands.SettingsManager == __globalContext.Visuelembase.Constants2.NullObject)
 			{
 				IsStopped = true;
 				__globalContext.Visuelembase.Gb(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.Evw.ewa, GlobalContext);
@@ -387,7 +387,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.Commands.zm = true;
 				__globalContext.Visuelembase.Commands.zq = __globalContext.Visuelembase.Commands.zr.value;
 				__globalContext.Visuelembase.Huv.Initialize(GlobalContext);
-				__globalContext.Visuelembase.Commands.aab = __globalContext.Visuelembase.Commands.aaa;
+				__globalContext.Visuelembase.Commands.Port = __globalContext.Visuelembase.Commands.aaa;
 				__globalContext.Visuelembase.Commands.aqj.Initialize(__globalContext.Visuelembase.Ear.grq, GlobalContext);
 				// This holds the ready flag as it was at start-up. Execute compares the live flag
 				// against it every cycle.
@@ -397,7 +397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.ipv(GlobalContext);
 				__globalContext.Visuelembase.Commands.aad.drl(GlobalContext);
 				__globalContext.Visuelembase.Ear.grs.Initialize(GlobalContext);
-				ErrorText.__MOVE(__globalContext.Visuelembase.Commands.bz.GetStringValue(__globalContext.Visuelembase.Dri.dwp.GetString(), __globalContext.Visuelembase.Dri.dxe.GetString(), GlobalContext));
+				ErrorText.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.Dri.dwp.GetString(), __globalContext.Visuelembase.Dri.dxe.GetString(), GlobalContext));
 				// The configured text replaces Ct.ahj and Ct.dma only when it is not empty. An
 				// empty setting keeps the values already there.
 				if (!__globalContext.Stringutils.eap(ErrorText.value, GlobalContext))
@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			ClientData2 clientArg = client;
 			__globalContext.Visuelembase.iqk(commandArg, redrawRequestedArg, clientArg, GlobalContext);
 			redrawRequested = (bool)redrawRequestedArg.value;
-			currentVisu = ((IVisuManager)__globalContext.Visuelembase.Commands.aab).GetCurrentVisu(client, GlobalContext);
+			currentVisu = ((IVisuManager)__globalContext.Visuelembase.Commands.Port).GetCurrentVisu(client, GlobalContext);
 			if (!((object)currentVisu == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				if (__globalContext.Visuelembase.iqy(currentVisu, client, command, GlobalContext))
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			// The default is taken from Dri.dxc. After handling, the request is always cleared
 			// through ipj(false), so it is applied once per request.
-			if (__globalContext.Visuelembase.Commands.bz.GetBoolValue(__globalContext.Visuelembase.Dri.dwn.GetString(), __globalContext.Visuelembase.Dri.dxc, GlobalContext))
+			if (__globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.Dri.dwn.GetString(), __globalContext.Visuelembase.Dri.dxc, GlobalContext))
 			{
 				if (__globalContext.Visuelembase.Commands.aaa.ipf(GlobalContext))
 				{
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				else
 				{
-					((IVisuManager)__globalContext.Visuelembase.Commands.aab).SetMainVisuByMask(31, new __IecString(__globalContext.Visuelembase.Commands.bdy), GlobalContext);
+					((IVisuManager)__globalContext.Visuelembase.Commands.Port).SetMainVisuByMask(31, new __IecString(__globalContext.Visuelembase.Commands.bdy), GlobalContext);
 				}
 				__globalContext.Visuelembase.Commands.aaa.ipj(false, GlobalContext);
 			}

@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			state.Level = -1;
 			state.IsDirty = true;
 			state.Slot = -1;
-			this.Dispatch(clientData, previousElement, null, ((IVisuManager)globals.Visuelembase.Commands.aab).GetCurrentVisu(clientData, GlobalContext), pageFlags, GlobalContext);
+			this.Dispatch(clientData, previousElement, null, ((IVisuManager)globals.Visuelembase.Commands.Port).GetCurrentVisu(clientData, GlobalContext), pageFlags, GlobalContext);
 			return result;
 		} // ShowPage
 		
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					}
 					return result;
 				}
-				command = ((IVisuManager)globals.Visuelembase.Commands.aab).GetDialogHost(GlobalContext);
+				command = ((IVisuManager)globals.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
 				command.SetClientData(clientData, GlobalContext);
 				// The source is saved and restored before returning, so the caller's event comes
 				// back with its original source even though it is rewritten below; cxn is true
@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// Painting is skipped when the rewritten source already equals currentMode.
 				if ( ! (this.currentMode == paintEvent.Source) )
 				{
-					visualisation = ((IVisuManager)globals.Visuelembase.Commands.aab).GetCurrentVisu(clientData, GlobalContext);
+					visualisation = ((IVisuManager)globals.Visuelembase.Commands.Port).GetCurrentVisu(clientData, GlobalContext);
 					rect = ((VisuRectangle)(clientData.InputData.afe.TempStore.__getDeepCopy(GlobalContext)));
 					point = globals.Visuelembase.ijl(rect, GlobalContext);
 					VisuEvent eventRef = paintEvent;

@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// step resets it.
 			ClientData.GlobalData.fiq = true;
 			ClientData.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Hdt__hbl, GlobalContext);
-			dialog_host = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.aab).GetDialogHost(GlobalContext);
+			dialog_host = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
 			// When the global dey differs from the value this client last saw, flag 2 is set once
 			// and the value is stored, so the change is signalled one time only.
 			if (!(__globalContext.Visuelembase.Dex.dey == ClientData.GlobalData.fil))
@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.hpi(postProcessFlagWrapper, 32, GlobalContext);
 						ClientData.Flags = postProcessFlagWrapper.value;
 						ClientData.GlobalData.by.ewy(GlobalContext);
-						new_vis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.aab).GetCurrentVisu(ClientData, GlobalContext);
+						new_vis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.Port).GetCurrentVisu(ClientData, GlobalContext);
 						// Flags 1 and 2 are cleared only when the current visualisation is still
 						// the one drawn. On a switch they stay set for the next cycle.
 						if ((object)Visualisation == (object)new_vis)
@@ -880,7 +880,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				ClientData.Flags = flagWrapper.value;
 				new_event_bitmask = 0;
 				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.__Bf__egz);
-				vis_prio = __globalContext.Visuelembase.Commands.bz.GetDintValue(__globalContext.Visuelembase.Dri.dww.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+				vis_prio = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.Dri.dww.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				// Bit 0 of the configured priority value adds the eha bit.
 				if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 1) != 0)
 				{
@@ -914,7 +914,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			int vis_prio = 0;
-			vis_prio = __globalContext.Visuelembase.Commands.bz.GetDintValue(__globalContext.Visuelembase.Dri.dww.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+			vis_prio = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.Dri.dww.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			// Bit 1 of the same priority value sets the ehn entry to 1.
 			if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 2) != 0)
 			{

@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __GlobalContext __Global;
             __Global = (__GlobalContext)GlobalContext;
             __init(GlobalContext);
-            __Global.Visuelembase.Commands.aqf = this;
+            __Global.Visuelembase.Commands.Style = this;
         }
 
         /// <summary>

@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             _prj_visuelembase_Mpq_2_mqu_mask_1 = mrh as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm;
             this.mpw = _prj_visuelembase_Mpq_2_mqu_mask_1;
             this.mpu[((int) (short) 0)] = _prj_visuelembase_Mpq_2_mqu_mask_1 as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC;
-            _prj_visuelembase_Mpq_2_mqu_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.aab).aeg(GlobalContext);
+            _prj_visuelembase_Mpq_2_mqu_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aeg(GlobalContext);
             _prj_visuelembase_Mpq_2_mqu_paintview_0 = _prj_visuelembase_Mpq_2_mqu_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq;
             this.SetClientData(ana, GlobalContext);
             if (((bool) mrk))
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             bool __result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq _prj_visuelembase_Mpq_2_mqv_paintview_0 = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cx _prj_visuelembase_Mpq_2_mqv_currentview_0 = null;
-            _prj_visuelembase_Mpq_2_mqv_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.aab).aeg(GlobalContext);
+            _prj_visuelembase_Mpq_2_mqv_currentview_0 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aeg(GlobalContext);
             _prj_visuelembase_Mpq_2_mqv_paintview_0 = _prj_visuelembase_Mpq_2_mqv_currentview_0 as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cpq;
             ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iu) _prj_visuelembase_Mpq_2_mqv_paintview_0).bmv(this, ana, ((long) 0), GlobalContext);
             _prj_visuelembase_Mpq_2_mqv_paintview_0.cpr(null, GlobalContext);

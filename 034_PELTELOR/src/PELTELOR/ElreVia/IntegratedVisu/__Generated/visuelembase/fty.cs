@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fwd = ((wa & ((long)(65536))) != ((long)(0)));
 			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if ((this.csd.agn && this.csd.cjk)) {
-				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.aab)).GetCurrentVisu(this.csd, GlobalContext);
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
 				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fwc.TopLeft.X = ((short)(0));
 				fwc.TopLeft.Y = ((short)(0));
@@ -840,7 +840,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool fxo = false;
 			bool fxp = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			if (__global.Visuelembase.Commands.bz.GetBoolValue(__global.Visuelembase.Cyv.ddy.GetString(), __global.Visuelembase.Cyv.dek, GlobalContext)) {
+			if (__global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.Cyv.ddy.GetString(), __global.Visuelembase.Cyv.dek, GlobalContext)) {
 				fxm.TopLeft.X = ((short)(0));
 				fxm.TopLeft.Y = ((short)(0));
 				fxm.BottomRight.X = ((short)((bzg.X - 1)));
@@ -980,7 +980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fxo = true;
 			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if (agn) {
-				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.aab)).GetCurrentVisu(this.csd, GlobalContext);
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
 				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fwc.TopLeft.X = ((short)(0));
 				fwc.TopLeft.Y = ((short)(0));
@@ -1608,7 +1608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fxr = ((wa & ((long)(65536))) != ((long)(0)));
 			fxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
 			if ((this.csd.agn && this.csd.cjk)) {
-				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.aab)).GetCurrentVisu(this.csd, GlobalContext);
+				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
 				fxc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fxd.TopLeft.X = ((short)(0));
 				fxd.TopLeft.Y = ((short)(0));
@@ -1811,10 +1811,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
 					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
 					fzr = this.fxr(fzs, fvl.dxl.rd, fvl.dxl.agl, (this.csd.cjk && this.csd.agn), GlobalContext);
-					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Commands.bz.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
-					tef = __global.Visuelembase.Commands.bz.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
+					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Commands.SettingsManager.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
+					tef = __global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
 					if (tef) {
-						oqx = ((__global.Visuelembase.Commands.aqf.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
+						oqx = ((__global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}
 					fzh = this.csd.GlobalData.ahg.bzf(fzs, GlobalContext);
 					this.csd.PaintBuffer.cnn(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);

@@ -677,7 +677,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		else
 		{
 			value = __Predefined.__ConversionFunctions.DINT_TO_INT(
-				context.Visuelembase.Commands.aqf.GetDINT(
+				context.Visuelembase.Commands.Style.GetDINT(
 					"Element-Meter-Meter360-Common-UnitOffset",
 					50,
 					null, GlobalContext));
@@ -699,7 +699,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 			context.Visuelemmeter.Kog.koi))
 		{
 			value = __Predefined.__ConversionFunctions.DINT_TO_INT(
-				context.Visuelembase.Commands.aqf.GetDINT(
+				context.Visuelembase.Commands.Style.GetDINT(
 					"Element-Meter-Meter360-Common-ScaleMovement",
 					49,
 					null, GlobalContext));
@@ -713,7 +713,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 			else
 			{
 				value = __Predefined.__ConversionFunctions.DINT_TO_INT(
-					context.Visuelembase.Commands.aqf.GetDINT(
+					context.Visuelembase.Commands.Style.GetDINT(
 						"Element-Meter-Meter360-Common-ScaleMovement",
 						49,
 						null, GlobalContext));
@@ -739,7 +739,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		else
 		{
 			value = __Predefined.__ConversionFunctions.DINT_TO_INT(
-				context.Visuelembase.Commands.aqf.GetDINT(
+				context.Visuelembase.Commands.Style.GetDINT(
 					"Element-Meter-Meter360-Common-LabelOffset",
 					50,
 					null, GlobalContext));
@@ -761,7 +761,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		if (kns.kob.knu.Equals(
 			context.Visuelemmeter.Kog.koi))
 		{
-			value = context.Visuelembase.Commands.aqf.GetDINT(
+			value = context.Visuelembase.Commands.Style.GetDINT(
 				"Element-Meter-Meter360-Common-ScaleLength",
 				30,
 				null, GlobalContext);
@@ -775,7 +775,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 			else
 			{
 				value = __Predefined.__ConversionFunctions.DINT_TO_INT(
-					context.Visuelembase.Commands.aqf.GetDINT(
+					context.Visuelembase.Commands.Style.GetDINT(
 						"Element-Meter-Meter360-Common-ScaleLength",
 						30,
 						null, GlobalContext));
@@ -801,7 +801,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		else
 		{
 			value = __Predefined.__ConversionFunctions.DINT_TO_INT(
-				context.Visuelembase.Commands.aqf.GetDINT(
+				context.Visuelembase.Commands.Style.GetDINT(
 					"Element-Meter-Meter360-Common-NeedleMovement",
 					100,
 					null, GlobalContext));
@@ -908,7 +908,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 		else
 		{
 			value = __Predefined.__ConversionFunctions.DINT_TO_INT(
-				context.Visuelembase.Commands.aqf.GetDINT(
+				context.Visuelembase.Commands.Style.GetDINT(
 					"Element-Meter-Meter360-Common-OriginalOffset",
 					0,
 					null, GlobalContext));

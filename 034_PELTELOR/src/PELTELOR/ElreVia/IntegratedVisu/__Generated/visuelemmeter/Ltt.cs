@@ -758,7 +758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (this.ltm.ltv.lto.Equals(__GlobalContextTypedRef.Visuelemmeter.Lua.luc)) {
                 {
                     tmpStrIsTrueChecked.__MOVE(__GlobalContext.__lit55);
-                    tmpStrIsTrue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContextTypedRef.Visuelembase.Commands.aqf.GetString(__GlobalContextTypedRef.Visuelembase.Fya.gcg.GetString(), tmpStrIsTrueChecked.GetString(), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))));
+                    tmpStrIsTrue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContextTypedRef.Visuelembase.Commands.Style.GetString(__GlobalContextTypedRef.Visuelembase.Fya.gcg.GetString(), tmpStrIsTrueChecked.GetString(), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))));
                     if (tmpStrIsTrue.Equals("TRUE")) {
                         {
                             return Retval;

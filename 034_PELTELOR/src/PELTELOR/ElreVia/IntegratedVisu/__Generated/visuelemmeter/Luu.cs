@@ -1020,7 +1020,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			else
 			{
-				Temp20 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter90-Common-NeedleMovement", 100, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				Temp20 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-NeedleMovement", 100, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 			}
 			Temp21 = Temp20;
 			Temp21 = (short) (Temp21);
@@ -1047,7 +1047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			else
 			{
-				Temp22 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter90-Common-LabelOffset", 50, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				Temp22 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-LabelOffset", 50, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 			}
 			Temp23 = Temp22;
 			Temp23 = (short) (Temp23);
@@ -1070,7 +1070,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			
 			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.Lua.luc))
 			{
-				Temp25 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				Temp25 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 			}
 			else if (this.mfu.mfw == 1)
 			{
@@ -1078,7 +1078,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			else
 			{
-				Temp25 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				Temp25 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 			}
 			Temp26 = Temp25;
 			Temp26 = (int) (Temp26);
@@ -1135,7 +1135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			else
 			{
-				Temp30 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter90-Common-UnitOffset", 50, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				Temp30 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-UnitOffset", 50, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 			}
 			Temp31 = Temp30;
 			Temp31 = (short) (Temp31);
@@ -1214,7 +1214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			
 			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.Lua.luc))
 			{
-				Temp36 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				Temp36 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 			}
 			else if (this.mfu.mfw == 1)
 			{
@@ -1222,7 +1222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			else
 			{
-				Temp36 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				Temp36 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 			}
 			Temp37 = Temp36;
 			Temp37 = (short) (Temp37);
@@ -1290,7 +1290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			
 			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.Lua.luc))
 			{
-				Temp46 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				Temp46 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 				// For axi 8 or 10, the sides come from amg. For every other axi they come from
 				// amh.
 				if ((this.axi == 8) || (this.axi == 10))
@@ -1308,7 +1308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			else
 			{
-				Temp46 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				Temp46 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 				if ((this.axi == 8) || (this.axi == 10))
 				{
 					Temp47 = (short)(Math.Min(this.amg.uc, this.amg.ud) / Temp46);

@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				// The colour is read under the MeterTransparentColorKey name, and 0xFF8000FF is
 				// used when the key yields nothing. The out value goes through the LongWrapper,
 				// but only the return value is used.
-				long readValue = context.Visuelembase.Commands.aqf.GetUDINT(key.GetString(),0xFF8000FF,wrapper,GlobalContext);
+				long readValue = context.Visuelembase.Commands.Style.GetUDINT(key.GetString(),0xFF8000FF,wrapper,GlobalContext);
 				value = wrapper.value;
 				checksum = readValue & 0xFFFFFFFF;
 			}

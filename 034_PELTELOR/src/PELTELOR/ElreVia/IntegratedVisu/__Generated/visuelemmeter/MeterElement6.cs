@@ -1289,7 +1289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             // Bit 2 of the runtime setting switches on floating-point (high precision) drawing.
             // Once set, it is never cleared here.
-            settings = globalContext.Visuelembase.Commands.bz.GetDintValue(globalContext.Visuelembase.Dri.dww.GetString(), 0, GlobalContext);
+            settings = globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(globalContext.Visuelembase.Dri.dww.GetString(), 0, GlobalContext);
             if ((__Predefined.__ConversionFunctions.DINT_TO_UDINT(settings) & 4L) != 0L) {
                 IsHighPrecision = true;
             }
@@ -1299,7 +1299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             key.__MOVE(__GlobalContext.FalseText);
             LongWrapper statusWrapper = new LongWrapper();
             statusWrapper.value = status;
-            string value = globalContext.Visuelembase.Commands.aqf.GetString(GetCaptionText(GlobalContext).GetString(), key.GetString(), statusWrapper, GlobalContext);
+            string value = globalContext.Visuelembase.Commands.Style.GetString(GetCaptionText(GlobalContext).GetString(), key.GetString(), statusWrapper, GlobalContext);
             status = statusWrapper.value;
             text = new __Predefined.__IecString(value);
             if (status == globalContext.Cmperrors2interfaces.Hjm.hjn) {
@@ -1345,7 +1345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             key.__MOVE(__GlobalContext.ClassicStyle);
             LongWrapper styleWrapper = new LongWrapper();
             styleWrapper.value = status;
-            value = globalContext.Visuelembase.Commands.aqf.GetString(globalContext.Visuelembase.Gcs.ghi.GetString(), key.GetString(), styleWrapper, GlobalContext);
+            value = globalContext.Visuelembase.Commands.Style.GetString(globalContext.Visuelembase.Gcs.ghi.GetString(), key.GetString(), styleWrapper, GlobalContext);
             status = styleWrapper.value;
             text = new __Predefined.__IecString(value);
             // The style setting switches between index 0 and 1 only for the exact texts shown. If
@@ -1992,7 +1992,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 }
             }
             // The configured count is truncated to 16 bits.
-            RangeCount = __Predefined.__ConversionFunctions.DINT_TO_UINT(globalContext.Visuelembase.Commands.bz.GetDintValue(globalContext.Visuelembase.Dri.dwe.GetString(), 0, GlobalContext)) & 0xFFFF;
+            RangeCount = __Predefined.__ConversionFunctions.DINT_TO_UINT(globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(globalContext.Visuelembase.Dri.dwe.GetString(), 0, GlobalContext)) & 0xFFFF;
             return __Initialize_result;
         }
         public virtual short GetStartAngle(IGlobalContext GlobalContext)  {

@@ -1349,7 +1349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             else
             {
                 // Allgemeine Einstellung ist aktiv
-                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter180-Common-LabelOffset", 50, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-LabelOffset", 50, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
             }
             retVal = result;
             return retVal;
@@ -1373,7 +1373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 // division truncates toward zero, so with the fallback an Extra1 of 200 gives 15
                 // and an Extra1 of 12 gives 0. A configured factor of 0 would throw a
                 // DivideByZeroException that nothing here catches.
-                factor = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter180-Common-OriginOffsetFactor", 13, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+                factor = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-OriginOffsetFactor", 13, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
                 // ElementKind 8 reads the OriginalRect extras and every other kind reads BaseRect.
                 // SetValuesGeneric can write OriginalRect.Extra1 and Extra2 at runtime, so those
                 // values feed this path directly.
@@ -1419,7 +1419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 else
                 {
                     // Allgemeine Einstellung ist aktiv
-                    factor = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter180-Common-OriginOffsetFactor", 13, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+                    factor = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-OriginOffsetFactor", 13, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
                     if (ElementKind == (int)8)
                     {
                         if (Settings.mmi == (int)0 || Settings.mmi == (int)1)
@@ -1465,7 +1465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             int result = 0;
             if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.Mdv.mdx))
             {
-                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter180-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
             }
             else
             {
@@ -1476,7 +1476,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 else
                 {
                     // Allgemeine Einstellung ist aktiv
-                    result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter180-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+                    result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
                 }
             }
             retVal = result;
@@ -1520,7 +1520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             else
             {
                 // Allgemeine Einstellung ist aktiv
-                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter180-Common-UnitOffset", 50, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-UnitOffset", 50, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
             }
             retVal = result;
             return retVal;
@@ -1590,7 +1590,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short result = (short)0;
             if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.Mdv.mdx))
             {
-                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter180-Common-ScaleMovement", 40, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+                result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-ScaleMovement", 40, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
             }
             else
             {
@@ -1601,7 +1601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 else
                 {
                     // Allgemeine Einstellung ist aktiv
-                    result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter180-Common-ScaleMovement", 40, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+                    result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-ScaleMovement", 40, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
                 }
             }
             retVal = result;
@@ -1664,7 +1664,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext _global = (__GlobalContext)(object)GlobalContext;
             short retVal = (short)0;
             short result = (short)0;
-            result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter180-Common-NeedleMovement", 100, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+            result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-NeedleMovement", 100, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
             retVal = result;
             return retVal;
         }

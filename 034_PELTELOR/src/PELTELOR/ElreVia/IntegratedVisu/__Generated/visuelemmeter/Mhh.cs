@@ -733,7 +733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 // GetDINT returns 50 when the style lacks the key, and DINT_TO_INT narrows the
                 // result to a 16-bit short.
-                __returnvalue__1441256548 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-LabelOffset", 50, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
+                __returnvalue__1441256548 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-LabelOffset", 50, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
             }
             
             myself = __returnvalue__1441256548;
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             else
             {
                 // The style default here is 85 when no "NeedleMovement" entry exists.
-                __returnvalue__2133268866 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-NeedleMovement", 85, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
+                __returnvalue__2133268866 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-NeedleMovement", 85, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
             }
             
             myself = __returnvalue__2133268866;
@@ -780,7 +780,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 // The Lua.luc branch and the fallback branch read the same key with the same
                 // default of 15.
-                __returnvalue__2478432352 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
+                __returnvalue__2478432352 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
             }
             else
             {
@@ -790,7 +790,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else
                 {
-                    __returnvalue__2478432352 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
+                    __returnvalue__2478432352 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
                 }
             }
             
@@ -873,7 +873,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // "Element-Potentiometer-Common-ScaleMovement" (default 64) before mfu.mfw is checked.
             if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.Lua.luc))))
             {
-                __returnvalue__1077957304 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
+                __returnvalue__1077957304 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
             }
             else
             {
@@ -883,7 +883,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 }
                 else
                 {
-                    __returnvalue__1077957304 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
+                    __returnvalue__1077957304 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
                 }
             }
             
@@ -910,7 +910,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 // GetUDINT takes the key text from __lit61 and falls back to 4286578943 when the
                 // style has no entry; the wrapper carries an extra out value that is copied back
                 // but not used.
-                long __tmpResult__6 = myGlobalContext.Visuelembase.Commands.aqf.GetUDINT(__tmpVar__4.GetString(), 4286578943L, __tmpWrapper__5, GlobalContext);
+                long __tmpResult__6 = myGlobalContext.Visuelembase.Commands.Style.GetUDINT(__tmpVar__4.GetString(), 4286578943L, __tmpWrapper__5, GlobalContext);
                 __tmpVar__5 = __tmpWrapper__5.value;
                 // Masking keeps only the low 32 bits so the long holds an unsigned 32-bit value;
                 // for example 0x1FFFFFFFF becomes 0xFFFFFFFF.
@@ -947,7 +947,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             else
             {
                 // The style default is 0, so without an entry the offset is none.
-                __returnvalue__1510144432 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-OriginalOffset", 0, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
+                __returnvalue__1510144432 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-OriginalOffset", 0, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
             }
             
             myself = __returnvalue__1510144432;

@@ -896,7 +896,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             else {
                 // DINT_TO_INT narrows the theme's 32-bit value to 16 bits.
-                value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-LabelOffset", 50, null, GlobalContext));
+                value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-LabelOffset", 50, null, GlobalContext));
             }
             result = value;
             return result;
@@ -923,7 +923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 value =  (Int16) LocalOptions.mqy.mqo;
             }
             else {
-                value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-NeedleMovement", 85, null, GlobalContext));
+                value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-NeedleMovement", 85, null, GlobalContext));
             }
             result = value;
             return result;
@@ -937,14 +937,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             Int32 result = (Int32) 0;
             Int32 value = (Int32) 0;
             if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.Mdv.mdx)) {
-                value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, null, GlobalContext));
+                value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, null, GlobalContext));
             }
             else {
                 if ((Int16) LocalOptions.mqv == (Int16) 1) {
                     value =  (Int16) LocalOptions.mqy.mqq;
                 }
                 else {
-                    value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, null, GlobalContext));
+                    value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, null, GlobalContext));
                 }
             }
             result = value;
@@ -1020,14 +1020,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             Int16 result = (Int16) 0;
             Int16 value = (Int16) 0;
             if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.Mdv.mdx)) {
-                value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, null, GlobalContext));
+                value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, null, GlobalContext));
             }
             else {
                 if ((Int16) LocalOptions.mqv == (Int16) 1) {
                     value =  (Int16) LocalOptions.mqy.mqp;
                 }
                 else {
-                    value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, null, GlobalContext));
+                    value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, null, GlobalContext));
                 }
             }
             result = value;
@@ -1052,7 +1052,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 wrapper.value = (System.Int64) status;
                 // The wrapper receives the lookup status. That status is copied back into status
                 // but is not used afterwards.
-                Int64 color = (Int64) context.Visuelembase.Commands.aqf.GetUDINT(key.GetString(), 4286578943, wrapper, GlobalContext);
+                Int64 color = (Int64) context.Visuelembase.Commands.Style.GetUDINT(key.GetString(), 4286578943, wrapper, GlobalContext);
                 status = wrapper.value;
                 // Masking keeps the low 32 bits. For example, -1 becomes 4294967295.
                 value =  (Int64)    (color & 4294967295);
@@ -1082,7 +1082,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 value =  (Int16) LocalOptions.mqy.ua;
             }
             else {
-                value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.aqf.GetDINT("Element-Potentiometer-Common-OriginalOffset", 0, null, GlobalContext));
+                value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-OriginalOffset", 0, null, GlobalContext));
             }
             result = value;
             return result;

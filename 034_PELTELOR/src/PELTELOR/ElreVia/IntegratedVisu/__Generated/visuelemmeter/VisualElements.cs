@@ -1077,7 +1077,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		}
 		else
 		{
-			__Sel0 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter360-Common-NeedleMovement", 100, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
+			__Sel0 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-NeedleMovement", 100, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
 		}
 		__Result = __Sel0;
 		return __Result;
@@ -1094,7 +1094,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		// mfu.mfz.mfq has no effect in that case.
 		if (ltm.ltv.lto.Equals(__globalContext.Visuelemmeter.Lua.luc))
 		{
-			__Sel1 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
+			__Sel1 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
 		}
 		else
 		{
@@ -1104,7 +1104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			else
 			{
-				__Sel1 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
+				__Sel1 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
 			}
 		}
 		__Result = __Sel1;
@@ -1124,7 +1124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		}
 		else
 		{
-			__Sel2 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter360-Common-LabelOffset", 50, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
+			__Sel2 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-LabelOffset", 50, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
 		}
 		__Result = __Sel2;
 		return __Result;
@@ -1142,7 +1142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// Only this branch returns the style value at its full 32 bits. The other branches
 			// pass through a 16-bit cast, so a style value above 32767 gives different results
 			// depending on the branch taken.
-			__Sel3 = __globalContext.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter360-Common-ScaleLength", 30, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext);
+			__Sel3 = __globalContext.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleLength", 30, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext);
 		}
 		else
 		{
@@ -1152,7 +1152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			else
 			{
-				__Sel3 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter360-Common-ScaleLength", 30, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
+				__Sel3 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleLength", 30, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
 			}
 		}
 		__Result = __Sel3;
@@ -1190,7 +1190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		}
 		else
 		{
-			__Sel4 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter360-Common-UnitOffset", 50, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
+			__Sel4 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-UnitOffset", 50, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
 		}
 		__Result = __Sel4;
 		return __Result;
@@ -1290,7 +1290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		{
 			// When mfu.mfw is not 1 the offset comes from the style entry, whatever mfu.mfz.ua
 			// holds.
-			__Sel5 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.aqf.GetDINT("Element-Meter-Meter360-Common-OriginalOffset", 0, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
+			__Sel5 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-OriginalOffset", 0, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
 		}
 		__Result = __Sel5;
 		return __Result;

@@ -614,7 +614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (__globalContext.Stringutils.czt(this.fym.value, GlobalContext) == false)
                 {
-                    cidVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.aab).aei(GlobalContext);
+                    cidVisu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aei(GlobalContext);
                     if (cidVisu != __globalContext.Visuelembase.Constants2.NullObject)
                     {
                         cidRet = (short) cidVisu.aqt(this.fym, GlobalContext);
@@ -1595,7 +1595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 retVal = __globalContext.Visuelembase.Cs.zh;
                 return retVal;
             }
-            clientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.aab).aei(GlobalContext);
+            clientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk) __globalContext.Visuelembase.Commands.Port).aei(GlobalContext);
             if (clientData == __globalContext.Visuelembase.Constants2.NullObject)
             {
                 retVal = __globalContext.Visuelembase.Cs.zg;
@@ -1982,7 +1982,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper colorWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             colorWrapper.value = colorIn;
             // 4292137160 is the fallback colour that GetColor uses when fgy has no entry.
-            Int64 colorRet = __globalContext.Visuelembase.Commands.aqf.GetColor(__globalContext.Visuelembase.Fgs.fgy.GetString(), 4292137160, colorWrapper, GlobalContext);
+            Int64 colorRet = __globalContext.Visuelembase.Commands.Style.GetColor(__globalContext.Visuelembase.Fgs.fgy.GetString(), 4292137160, colorWrapper, GlobalContext);
             colorIn = colorWrapper.value;
             color = colorRet & 4294967295;
 

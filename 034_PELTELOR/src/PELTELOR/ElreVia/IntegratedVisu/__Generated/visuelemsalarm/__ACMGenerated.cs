@@ -206,12 +206,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				backgroundState.value = colorState;
 				// 13947080 is the fallback color passed to the lookup for the background. The
 				// result is cut to 32 bits like every stored color.
-				color = context.Visuelembase.Commands.aqf.GetColor("Element-Background-Color", (long)13947080, backgroundState, GlobalContext)&(long)4294967295;
+				color = context.Visuelembase.Commands.Style.GetColor("Element-Background-Color", (long)13947080, backgroundState, GlobalContext)&(long)4294967295;
 				colorState = backgroundState.value;
 				gas.agp = color &(long)4294967295;
 				LongWrapper fillState = new LongWrapper();
 				fillState.value = colorState;
-				color = context.Visuelembase.Commands.aqf.GetColor(context.Visuelemswincontrols.Wv.efq.GetString(), (long)13947080, fillState, GlobalContext)&(long)4294967295;
+				color = context.Visuelembase.Commands.Style.GetColor(context.Visuelemswincontrols.Wv.efq.GetString(), (long)13947080, fillState, GlobalContext)&(long)4294967295;
 				colorState = fillState.value;
 				// shade.alb derives lh and li from lg. Both values must be read before shade is
 				// reused, because the frame pass further down overwrites them.
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				exo.afj = secondShade &(long)4294967295;
 				LongWrapper gridState = new LongWrapper();
 				gridState.value = colorState;
-				color = context.Visuelembase.Commands.aqf.GetColor("Element-Table-Grid-Color", context.Visuelembase.E.apy, gridState, GlobalContext)&(long)4294967295;
+				color = context.Visuelembase.Commands.Style.GetColor("Element-Table-Grid-Color", context.Visuelembase.E.apy, gridState, GlobalContext)&(long)4294967295;
 				colorState = gridState.value;
 				// Only qv is set on gat. Its agp is supplied per call by gbr.
 				gat.qv = color &(long)4294967295;
@@ -242,14 +242,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				selectionState.value = colorState;
 				// The selection lookup uses the same key as the fill lookup but a different
 				// fallback, E.apx. It also starts from the state left by the grid lookup.
-				color = context.Visuelembase.Commands.aqf.GetColor(context.Visuelemswincontrols.Wv.efq.GetString(), context.Visuelembase.E.apx, selectionState, GlobalContext)&(long)4294967295;
+				color = context.Visuelembase.Commands.Style.GetColor(context.Visuelemswincontrols.Wv.efq.GetString(), context.Visuelembase.E.apx, selectionState, GlobalContext)&(long)4294967295;
 				colorState = selectionState.value;
 				// gay's qv is taken straight from E.apw and does not come from the theme lookup.
 				gay.qv = context.Visuelembase.E.apw &(long)4294967295;
 				gay.agp = color &(long)4294967295;
 				LongWrapper frameState = new LongWrapper();
 				frameState.value = colorState;
-				color = context.Visuelembase.Commands.aqf.GetColor("Element-Frame-Color", context.Visuelembase.E.apy, frameState, GlobalContext)&(long)4294967295;
+				color = context.Visuelembase.Commands.Style.GetColor("Element-Frame-Color", context.Visuelembase.E.apy, frameState, GlobalContext)&(long)4294967295;
 				colorState = frameState.value;
 				// The frame color is stored first, then fed to shade again. cxd and ejh therefore
 				// hold shades of the frame color, not of the fill color.

@@ -340,7 +340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Every lookup reads status into a LongWrapper and writes the result back, so one
             // status value is passed along the whole chain. Nothing in this method reads status
             // afterwards.
-            long tmpVar0 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gid.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar0 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gid.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar1)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar1.value;
             // Each colour is masked with 0xFFFFFFFF to keep it as a 32-bit unsigned value held in
             // a long. The OR with zero changes nothing. For example, if the lookup returned -1
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 tmpVar11.value = status;
                 // The result is derived from the highlight colour just set, not a fixed default,
                 // so ShadowColorValue follows HighlightColors.
-                long tmpVar10 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gih.GetString(), ((long)(this.HighlightColors.SecondaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar11)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar10 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gih.GetString(), ((long)(this.HighlightColors.SecondaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar11)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar11.value;
                 this.ShadowColorValue = ((long)((((tmpVar10) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 tmpVar17.value = status;
                 // AccentColors is derived from TopColors.PrimaryColor, so the TopColors block
                 // above has to run first.
-                long tmpVar16 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.ghz.GetString(), ((long)(this.TopColors.PrimaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar17)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar16 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.ghz.GetString(), ((long)(this.TopColors.PrimaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar17)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar17.value;
                 this.AccentColors.SecondaryColor = ((long)((((tmpVar16) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar19 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar19.value = status;
-                long tmpVar18 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gis.GetString(), ((long)(this.HighlightColors.SecondaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar19)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar18 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gis.GetString(), ((long)(this.HighlightColors.SecondaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar19)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar19.value;
                 this.CaptionColors.PrimaryColor = ((long)((((tmpVar18) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -584,14 +584,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         // Fq receives the accent colour and 190, and its result is passed to
                         // GetColor as the default for that key. The primary and secondary use the
                         // same 190 argument but different accent inputs.
-                        long tmpVar44 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gid.GetString(), __GlobalContext.Visuelembase.Fq(((long)(this.AccentColors.SecondaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar45)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar44 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gid.GetString(), __GlobalContext.Visuelembase.Fq(((long)(this.AccentColors.SecondaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar45)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar45.value;
                         this.TextColors.SecondaryColor = ((long)((((tmpVar44) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar47 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar47.value = status;
-                        long tmpVar46 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gie.GetString(), __GlobalContext.Visuelembase.Fq(((long)(this.AccentColors.PrimaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar47)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar46 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gie.GetString(), __GlobalContext.Visuelembase.Fq(((long)(this.AccentColors.PrimaryColor)), ((long)(190)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar47)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar47.value;
                         this.TextColors.PrimaryColor = ((long)((((tmpVar46) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -620,7 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         tmpVar51.value = status;
                         // Because highValue is the default, the secondary top colour depends on
                         // the primary one set just above.
-                        long tmpVar50 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gii.GetString(), highValue, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar51)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar50 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gii.GetString(), highValue, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar51)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar51.value;
                         this.TopColors.SecondaryColor = ((long)((((tmpVar50) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -629,21 +629,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         tmpVar53.value = status;
                         // BottomColors.PrimaryColor uses the top primary as its default, so the
                         // bottom colour follows the top colour whenever key gil is not found.
-                        long tmpVar52 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gil.GetString(), ((long)(this.TopColors.PrimaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar53)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar52 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gil.GetString(), ((long)(this.TopColors.PrimaryColor)), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar53)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar53.value;
                         this.BottomColors.PrimaryColor = ((long)((((tmpVar52) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar55 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar55.value = status;
-                        long tmpVar54 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gij.GetString(), lowValue, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar55)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar54 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gij.GetString(), lowValue, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar55)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar55.value;
                         this.BottomColors.SecondaryColor = ((long)((((tmpVar54) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
                             )));
                         PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar57 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                         tmpVar57.value = status;
-                        long tmpVar56 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.ghz.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar57)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        long tmpVar56 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.ghz.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar57)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                         status = tmpVar57.value;
                         this.AccentColors.SecondaryColor = ((long)((((tmpVar56) | ((long)(0x00000000))
                             ) & ((long)(0xFFFFFFFF))
@@ -658,42 +658,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // SeparatorColors.
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar59 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar59.value = status;
-                long tmpVar58 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gix.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar59)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar58 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gix.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar59)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar59.value;
                 this.WeekdayColors.PrimaryColor = ((long)((((tmpVar58) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar61 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar61.value = status;
-                long tmpVar60 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.giw.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar61)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar60 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giw.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar61)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar61.value;
                 this.DigitColors.PrimaryColor = ((long)((((tmpVar60) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar63 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar63.value = status;
-                long tmpVar62 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.giu.GetString(), __GlobalContext.Visuelembase.E.apw, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar63)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar62 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giu.GetString(), __GlobalContext.Visuelembase.E.apw, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar63)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar63.value;
                 this.DigitColors.SecondaryColor = ((long)((((tmpVar62) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar65 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar65.value = status;
-                long tmpVar64 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.git.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar65)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar64 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.git.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar65)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar65.value;
                 this.CaptionColors.PrimaryColor = ((long)((((tmpVar64) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar67 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar67.value = status;
-                long tmpVar66 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gis.GetString(), __GlobalContext.Visuelembase.E.apx, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar67)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar66 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gis.GetString(), __GlobalContext.Visuelembase.E.apx, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar67)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar67.value;
                 this.CaptionColors.SecondaryColor = ((long)((((tmpVar66) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
                     )));
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar69 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 tmpVar69.value = status;
-                long tmpVar68 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.giv.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar69)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                long tmpVar68 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giv.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar69)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                 status = tmpVar69.value;
                 this.SeparatorColors.PrimaryColor = ((long)((((tmpVar68) | ((long)(0x00000000))
                     ) & ((long)(0xFFFFFFFF))
@@ -709,21 +709,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar81 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar81.value = status;
-            long tmpVar80 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gin.GetString(), __GlobalContext.Visuelembase.E.apx, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar81)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar80 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gin.GetString(), __GlobalContext.Visuelembase.E.apx, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar81)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar81.value;
             this.ShadowColors.PrimaryColor = ((long)((((tmpVar80) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar83 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar83.value = status;
-            long tmpVar82 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gim.GetString(), __GlobalContext.Visuelembase.E.apw, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar83)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar82 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gim.GetString(), __GlobalContext.Visuelembase.E.apw, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar83)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar83.value;
             this.ShadowColors.SecondaryColor = ((long)((((tmpVar82) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar71 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar71.value = status;
-            long tmpVar70 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gip.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar71)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar70 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gip.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar71)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar71.value;
             // LeftColorValue is stored before LeftColors.PrimaryColor is copied from it, so the
             // getter and the scheme agree. RightColorValue and RightColors follow the same order
@@ -736,7 +736,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar73 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar73.value = status;
-            long tmpVar72 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.giq.GetString(), __GlobalContext.Visuelembase.E.apx, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar73)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar72 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giq.GetString(), __GlobalContext.Visuelembase.E.apx, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar73)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar73.value;
             this.RightColorValue = ((long)((((tmpVar72) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar75 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar75.value = status;
-            long tmpVar74 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gio.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar75)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar74 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gio.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar75)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar75.value;
             // FrameColorValue and FrameColors.PrimaryColor come from different keys, gio and gir,
             // so they can differ. FrameColors.SecondaryColor is fixed to E.apw.
@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 )));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar77 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar77.value = status;
-            long tmpVar76 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.giy.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar77)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar76 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.giy.GetString(), __GlobalContext.Visuelembase.E.apy, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar77)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar77.value;
             this.HeaderColors.PrimaryColor = ((long)((((tmpVar76) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))
@@ -784,7 +784,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.WeekStyle.ValueA = ((long)(0));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper tmpVar79 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             tmpVar79.value = status;
-            long tmpVar78 = __GlobalContext.Visuelembase.Commands.aqf.GetColor(__GlobalContext.Visuelembase.Gcs.gir.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar79)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            long tmpVar78 = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gir.GetString(), __GlobalContext.Visuelembase.E.apv, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(tmpVar79)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             status = tmpVar79.value;
             this.FrameColors.PrimaryColor = ((long)((((tmpVar78) | ((long)(0x00000000))
                 ) & ((long)(0xFFFFFFFF))

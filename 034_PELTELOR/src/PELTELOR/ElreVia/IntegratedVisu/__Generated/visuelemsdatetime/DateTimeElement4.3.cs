@@ -51,32 +51,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // errorCode is carried from one read to the next through the wrapper, so the last
                 // read's value stands.
                 currentDayResult.value = errorCode;
-                Int64 currentDayWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-CurrentDay-LineWidth", 1, currentDayResult, GlobalContext);
+                Int64 currentDayWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-CurrentDay-LineWidth", 1, currentDayResult, GlobalContext);
                 errorCode = currentDayResult.value;
                 Style.Layout.ytg.Version = __ConversionFunctions.UDINT_TO_INT(currentDayWidth);
                 LongWrapper currentMonthResult = new LongWrapper();
                 currentMonthResult.value = errorCode;
-                Int64 currentMonthWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-CurrentMonth-LineWidth", 1, currentMonthResult, GlobalContext);
+                Int64 currentMonthWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-CurrentMonth-LineWidth", 1, currentMonthResult, GlobalContext);
                 errorCode = currentMonthResult.value;
                 Style.Layout.ytp.Version = __ConversionFunctions.UDINT_TO_INT(currentMonthWidth);
                 LongWrapper otherMonthResult = new LongWrapper();
                 otherMonthResult.value = errorCode;
-                Int64 otherMonthWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-OtherMonth-LineWidth", 1, otherMonthResult, GlobalContext);
+                Int64 otherMonthWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-OtherMonth-LineWidth", 1, otherMonthResult, GlobalContext);
                 errorCode = otherMonthResult.value;
                 Style.Layout.ytq.Version = __ConversionFunctions.UDINT_TO_INT(otherMonthWidth);
                 LongWrapper selectedDayResult = new LongWrapper();
                 selectedDayResult.value = errorCode;
-                Int64 selectedDayWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-SelectedDay-LineWidth", 1, selectedDayResult, GlobalContext);
+                Int64 selectedDayWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-SelectedDay-LineWidth", 1, selectedDayResult, GlobalContext);
                 errorCode = selectedDayResult.value;
                 Style.Layout.yto.Version = __ConversionFunctions.UDINT_TO_INT(selectedDayWidth);
                 LongWrapper headerDayResult = new LongWrapper();
                 headerDayResult.value = errorCode;
-                Int64 headerDayWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-HeaderDay-LineWidth", 1, headerDayResult, GlobalContext);
+                Int64 headerDayWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-HeaderDay-LineWidth", 1, headerDayResult, GlobalContext);
                 errorCode = headerDayResult.value;
                 Style.Layout.ytu.Version = __ConversionFunctions.UDINT_TO_INT(headerDayWidth);
                 LongWrapper headerLineResult = new LongWrapper();
                 headerLineResult.value = errorCode;
-                Int64 headerLineWidth = __GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DatePicker-MainArea-HeaderDay-HeaderLineWidth", 1, headerLineResult, GlobalContext);
+                Int64 headerLineWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-HeaderDay-HeaderLineWidth", 1, headerLineResult, GlobalContext);
                 errorCode = headerLineResult.value;
                 Style.Layout.ytu.ytz = __ConversionFunctions.UDINT_TO_INT(headerLineWidth);
             }

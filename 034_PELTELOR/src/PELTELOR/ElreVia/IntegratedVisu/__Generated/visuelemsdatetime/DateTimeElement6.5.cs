@@ -772,12 +772,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper selectedWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 selectedWrapper.value = wrapperValue;
-                global::System.Int64 selectedFrameWidth = __CONTEXT.Visuelembase.Commands.aqf.GetUDINT("Element-DateTimePicker-SelectedCel-FrameWidth", 1L, selectedWrapper, GlobalContext);
+                global::System.Int64 selectedFrameWidth = __CONTEXT.Visuelembase.Commands.Style.GetUDINT("Element-DateTimePicker-SelectedCel-FrameWidth", 1L, selectedWrapper, GlobalContext);
                 wrapperValue = selectedWrapper.value;
                 this.Style.zek.vi = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(selectedFrameWidth);
                 global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cellWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 cellWrapper.value = wrapperValue;
-                global::System.Int64 cellFrameWidth = __CONTEXT.Visuelembase.Commands.aqf.GetUDINT("Element-DateTimePicker-Cel-FrameWidth", 1L, cellWrapper, GlobalContext);
+                global::System.Int64 cellFrameWidth = __CONTEXT.Visuelembase.Commands.Style.GetUDINT("Element-DateTimePicker-Cel-FrameWidth", 1L, cellWrapper, GlobalContext);
                 wrapperValue = cellWrapper.value;
                 this.Style.zei.vi = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(cellFrameWidth);
             }

@@ -672,47 +672,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 LongWrapper elemBackRef = new LongWrapper();
                 elemBackRef.value = styleResult;
-                long elemBackColor = __glob.Visuelembase.Commands.aqf.GetColor("Element-DateTimePicker-ElemRect-BackColor",4292137160L, elemBackRef, GlobalContext);
+                long elemBackColor = __glob.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-ElemRect-BackColor",4292137160L, elemBackRef, GlobalContext);
                 styleResult = elemBackRef.value;
                 this.rki.rkn.kjg = elemBackColor & 4294967295 ;
                 LongWrapper selectedBackRef = new LongWrapper();
                 selectedBackRef.value = styleResult;
-                long selectedBackColor = __glob.Visuelembase.Commands.aqf.GetColor("Element-DateTimePicker-SelectedCell-BackColor",4292137160L, selectedBackRef, GlobalContext);
+                long selectedBackColor = __glob.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-SelectedCell-BackColor",4292137160L, selectedBackRef, GlobalContext);
                 styleResult = selectedBackRef.value;
                 this.rki.rkm.kjg = selectedBackColor & 4294967295 ;
                 LongWrapper selectedFrameRef = new LongWrapper();
                 selectedFrameRef.value = styleResult;
-                long selectedFrameColor = __glob.Visuelembase.Commands.aqf.GetColor("Element-DateTimePicker-SelectedCell-FrameColor",4292137160L, selectedFrameRef, GlobalContext);
+                long selectedFrameColor = __glob.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-SelectedCell-FrameColor",4292137160L, selectedFrameRef, GlobalContext);
                 styleResult = selectedFrameRef.value;
                 this.rki.rkm.qv = selectedFrameColor & 4294967295 ;
                 LongWrapper selectedFontRef = new LongWrapper();
                 selectedFontRef.value = styleResult;
-                IVisuStructFont selectedFont = __glob.Visuelembase.Commands.aqf.GetFontWithColor(__glob.Visuelembase.Feq.fer.GetString(),(IVisuStructFont)defaultFont,"Element-DateTimePicker-SelectedCell-FontColor",4278190080L, selectedFontRef, GlobalContext);
+                IVisuStructFont selectedFont = __glob.Visuelembase.Commands.Style.GetFontWithColor(__glob.Visuelembase.Feq.fer.GetString(),(IVisuStructFont)defaultFont,"Element-DateTimePicker-SelectedCell-FontColor",4278190080L, selectedFontRef, GlobalContext);
                 styleResult = selectedFontRef.value;
                 this.rki.rkm.rg = (visuelembase.FontSettings)selectedFont;
                 LongWrapper cellBackRef = new LongWrapper();
                 cellBackRef.value = styleResult;
-                long cellBackColor = __glob.Visuelembase.Commands.aqf.GetColor("Element-DateTimePicker-Cell-BackColor",4294967295L, cellBackRef, GlobalContext);
+                long cellBackColor = __glob.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Cell-BackColor",4294967295L, cellBackRef, GlobalContext);
                 styleResult = cellBackRef.value;
                 this.rki.rkk.kjg = cellBackColor & 4294967295 ;
                 LongWrapper cellFrameRef = new LongWrapper();
                 cellFrameRef.value = styleResult;
-                long cellFrameColor = __glob.Visuelembase.Commands.aqf.GetColor("Element-DateTimePicker-Cell-FrameColor",4294967295L, cellFrameRef, GlobalContext);
+                long cellFrameColor = __glob.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Cell-FrameColor",4294967295L, cellFrameRef, GlobalContext);
                 styleResult = cellFrameRef.value;
                 this.rki.rkk.qv = cellFrameColor & 4294967295 ;
                 LongWrapper cellFontRef = new LongWrapper();
                 cellFontRef.value = styleResult;
-                IVisuStructFont cellFont = __glob.Visuelembase.Commands.aqf.GetFontWithColor(__glob.Visuelembase.Feq.fer.GetString(),(IVisuStructFont)defaultFont,"Element-DateTimePicker-Cell-FontColor",4278190080L, cellFontRef, GlobalContext);
+                IVisuStructFont cellFont = __glob.Visuelembase.Commands.Style.GetFontWithColor(__glob.Visuelembase.Feq.fer.GetString(),(IVisuStructFont)defaultFont,"Element-DateTimePicker-Cell-FontColor",4278190080L, cellFontRef, GlobalContext);
                 styleResult = cellFontRef.value;
                 this.rki.rkk.rg = (visuelembase.FontSettings)cellFont;
                 LongWrapper arrowRef = new LongWrapper();
                 arrowRef.value = styleResult;
-                long arrowColor = __glob.Visuelembase.Commands.aqf.GetColor("Element-DateTimePicker-Arrow-ArrowColor",4278190080L, arrowRef, GlobalContext);
+                long arrowColor = __glob.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Arrow-ArrowColor",4278190080L, arrowRef, GlobalContext);
                 styleResult = arrowRef.value;
                 this.rki.hwe.hwg = arrowColor & 4294967295 ;
                 LongWrapper arrowPressedRef = new LongWrapper();
                 arrowPressedRef.value = styleResult;
-                long arrowPressedColor = __glob.Visuelembase.Commands.aqf.GetColor("Element-DateTimePicker-Arrow-ArrowPressedColor",4278190080L, arrowPressedRef, GlobalContext);
+                long arrowPressedColor = __glob.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Arrow-ArrowPressedColor",4278190080L, arrowPressedRef, GlobalContext);
                 styleResult = arrowPressedRef.value;
                 this.rki.hwe.qzc = arrowPressedColor & 4294967295 ;
             }
@@ -733,7 +733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 LongWrapper keyColorRef = new LongWrapper();
                 keyColorRef.value = styleResult;
-                long keyColor = __glob.Visuelembase.Commands.aqf.GetColor(__glob.Visuelembase.Feq.fgl.GetString(),4288256409L, keyColorRef, GlobalContext);
+                long keyColor = __glob.Visuelembase.Commands.Style.GetColor(__glob.Visuelembase.Feq.fgl.GetString(),4288256409L, keyColorRef, GlobalContext);
                 styleResult = keyColorRef.value;
                 this.rlx = keyColor & 4294967295;
             }
@@ -757,7 +757,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         LongWrapper keyBackRef = new LongWrapper();
                         keyBackRef.value = styleResult;
-                        long keyBackColor = __glob.Visuelembase.Commands.aqf.GetColor(__glob.Visuelembase.Feq.fgj.GetString(),4294967295L, keyBackRef, GlobalContext);
+                        long keyBackColor = __glob.Visuelembase.Commands.Style.GetColor(__glob.Visuelembase.Feq.fgj.GetString(),4294967295L, keyBackRef, GlobalContext);
                         styleResult = keyBackRef.value;
                         this.kai.lh = keyBackColor & 4294967295 ;
                         this.kai.afj = this.rlx & 4294967295;

@@ -608,12 +608,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if ((0 == this.rnm)) {
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper selectedWidthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 selectedWidthWrapper.value = lastValue;
-                long selectedFrameWidth = lc_GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DateTimePicker-SelectedCel-FrameWidth", 1L, selectedWidthWrapper, GlobalContext);
+                long selectedFrameWidth = lc_GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DateTimePicker-SelectedCel-FrameWidth", 1L, selectedWidthWrapper, GlobalContext);
                 lastValue = selectedWidthWrapper.value;
                 this.rki.rkm.vi = __Predefined.__ConversionFunctions.UDINT_TO_INT(selectedFrameWidth);
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cellWidthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
                 cellWidthWrapper.value = lastValue;
-                long cellFrameWidth = lc_GlobalContext.Visuelembase.Commands.aqf.GetUDINT("Element-DateTimePicker-Cel-FrameWidth", 1L, cellWidthWrapper, GlobalContext);
+                long cellFrameWidth = lc_GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DateTimePicker-Cel-FrameWidth", 1L, cellWidthWrapper, GlobalContext);
                 lastValue = cellWidthWrapper.value;
                 this.rki.rkk.vi = __Predefined.__ConversionFunctions.UDINT_TO_INT(cellFrameWidth);
             }

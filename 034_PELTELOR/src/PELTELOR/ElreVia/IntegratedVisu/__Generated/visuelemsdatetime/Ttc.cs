@@ -378,31 +378,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// Every GetColor call threads lookupState in and out through a LongWrapper, so
 				// each lookup sees the state left by the previous one. Reordering the lookups
 				// changes the state each one receives.
-				System.Int64 colorMme = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Gpg.gpl.GetString(), (System.Int64) (4290690750L), wrapperMme, GlobalContext));
+				System.Int64 colorMme = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Gpg.gpl.GetString(), (System.Int64) (4290690750L), wrapperMme, GlobalContext));
 				// Copy the state back right away so the next lookup starts from it and not from
 				// the value before this call.
 				lookupState = wrapperMme.value;
 				this.mme = (System.Int64) ((colorMme) & (System.Int64) (4294967295L));
 				LongWrapper wrapperTub = new LongWrapper();
 				wrapperTub.value = lookupState;
-				System.Int64 colorTub = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Gpg.gpn.GetString(), (System.Int64) (4293322470L), wrapperTub, GlobalContext));
+				System.Int64 colorTub = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Gpg.gpn.GetString(), (System.Int64) (4293322470L), wrapperTub, GlobalContext));
 				lookupState = wrapperTub.value;
 				this.tub = (System.Int64) ((colorTub) & (System.Int64) (4294967295L));
 				LongWrapper wrapperHnq = new LongWrapper();
 				wrapperHnq.value = lookupState;
-				System.Int64 colorHnq = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Gpg.gpo.GetString(), (System.Int64) (4288059030L), wrapperHnq, GlobalContext));
+				System.Int64 colorHnq = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Gpg.gpo.GetString(), (System.Int64) (4288059030L), wrapperHnq, GlobalContext));
 				lookupState = wrapperHnq.value;
 				this.hnq = (System.Int64) ((colorHnq) & (System.Int64) (4294967295L));
 				LongWrapper wrapperTtg = new LongWrapper();
 				wrapperTtg.value = lookupState;
-				System.Int64 colorTtg = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fwd.GetString(), (System.Int64) (4278252543L), wrapperTtg, GlobalContext));
+				System.Int64 colorTtg = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fwd.GetString(), (System.Int64) (4278252543L), wrapperTtg, GlobalContext));
 				lookupState = wrapperTtg.value;
 				// ttg.qv copies agp, so both states of ttg show the single theme colour.
 				this.ttg.agp = (System.Int64) ((colorTtg) & (System.Int64) (4294967295L));
 				this.ttg.qv = (System.Int64) ((this.ttg.agp) & (System.Int64) (4294967295L));
 				LongWrapper wrapperTtd = new LongWrapper();
 				wrapperTtd.value = lookupState;
-				System.Int64 colorTtd = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Gpg.gpm.GetString(), (System.Int64) (4283453520L), wrapperTtd, GlobalContext));
+				System.Int64 colorTtd = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Gpg.gpm.GetString(), (System.Int64) (4283453520L), wrapperTtd, GlobalContext));
 				lookupState = wrapperTtd.value;
 				this.ttd.qv = (System.Int64) ((colorTtd) & (System.Int64) (4294967295L));
 				// Style 8 uses one looked-up colour for both ttd states.
@@ -427,33 +427,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					LongWrapper wrapperTtdQv = new LongWrapper();
 					wrapperTtdQv.value = lookupState;
-					System.Int64 colorTtdQv = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fvu.GetString(), (System.Int64) (4291611852L), wrapperTtdQv, GlobalContext));
+					System.Int64 colorTtdQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvu.GetString(), (System.Int64) (4291611852L), wrapperTtdQv, GlobalContext));
 					lookupState = wrapperTtdQv.value;
 					// Styles 9 and 10 resolve ttd.qv and ttd.agp from separate theme entries, so
 					// the two states can differ.
 					this.ttd.qv = (System.Int64) ((colorTtdQv) & (System.Int64) (4294967295L));
 					LongWrapper wrapperTtdAgp = new LongWrapper();
 					wrapperTtdAgp.value = lookupState;
-					System.Int64 colorTtdAgp = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4294967295L), wrapperTtdAgp, GlobalContext));
+					System.Int64 colorTtdAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4294967295L), wrapperTtdAgp, GlobalContext));
 					lookupState = wrapperTtdAgp.value;
 					this.ttd.agp = (System.Int64) ((colorTtdAgp) & (System.Int64) (4294967295L));
 					LongWrapper wrapperTte = new LongWrapper();
 					wrapperTte.value = lookupState;
-					System.Int64 colorTte = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Gpg.gpn.GetString(), (System.Int64) (4291611852L), wrapperTte, GlobalContext));
+					System.Int64 colorTte = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Gpg.gpn.GetString(), (System.Int64) (4291611852L), wrapperTte, GlobalContext));
 					lookupState = wrapperTte.value;
 					this.tte.qv = (System.Int64) ((colorTte) & (System.Int64) (4294967295L));
 					// tte uses one colour for both states.
 					this.tte.agp = (System.Int64) ((this.tte.qv) & (System.Int64) (4294967295L));
 					LongWrapper wrapperHnu = new LongWrapper();
 					wrapperHnu.value = lookupState;
-					System.Int64 colorHnu = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fxv.GetString(), (System.Int64) (4282795590L), wrapperHnu, GlobalContext));
+					System.Int64 colorHnu = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxv.GetString(), (System.Int64) (4282795590L), wrapperHnu, GlobalContext));
 					lookupState = wrapperHnu.value;
 					this.hnu.agp = (System.Int64) ((colorHnu) & (System.Int64) (4294967295L));
 					// hnu.qv mirrors agp in style 9. Style 10 looks it up separately instead.
 					this.hnu.qv = (System.Int64) ((this.hnu.agp) & (System.Int64) (4294967295L));
 					LongWrapper wrapperTtg = new LongWrapper();
 					wrapperTtg.value = lookupState;
-					System.Int64 colorTtg = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fwd.GetString(), (System.Int64) (4278252543L), wrapperTtg, GlobalContext));
+					System.Int64 colorTtg = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fwd.GetString(), (System.Int64) (4278252543L), wrapperTtg, GlobalContext));
 					lookupState = wrapperTtg.value;
 					this.ttg.agp = (System.Int64) ((colorTtg) & (System.Int64) (4294967295L));
 					this.ttg.qv = (System.Int64) ((this.ttg.agp) & (System.Int64) (4294967295L));
@@ -464,38 +464,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						LongWrapper wrapperTtdQv = new LongWrapper();
 						wrapperTtdQv.value = lookupState;
-						System.Int64 colorTtdQv = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fvu.GetString(), (System.Int64) (4291611852L), wrapperTtdQv, GlobalContext));
+						System.Int64 colorTtdQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvu.GetString(), (System.Int64) (4291611852L), wrapperTtdQv, GlobalContext));
 						lookupState = wrapperTtdQv.value;
 						this.ttd.qv = (System.Int64) ((colorTtdQv) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTtdAgp = new LongWrapper();
 						wrapperTtdAgp.value = lookupState;
-						System.Int64 colorTtdAgp = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4294967295L), wrapperTtdAgp, GlobalContext));
+						System.Int64 colorTtdAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4294967295L), wrapperTtdAgp, GlobalContext));
 						lookupState = wrapperTtdAgp.value;
 						this.ttd.agp = (System.Int64) ((colorTtdAgp) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTte = new LongWrapper();
 						wrapperTte.value = lookupState;
-						System.Int64 colorTte = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Gpg.gpn.GetString(), (System.Int64) (4291611852L), wrapperTte, GlobalContext));
+						System.Int64 colorTte = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Gpg.gpn.GetString(), (System.Int64) (4291611852L), wrapperTte, GlobalContext));
 						lookupState = wrapperTte.value;
 						this.tte.qv = (System.Int64) ((colorTte) & (System.Int64) (4294967295L));
 						this.tte.agp = (System.Int64) ((this.tte.qv) & (System.Int64) (4294967295L));
 						LongWrapper wrapperHnuAgp = new LongWrapper();
 						wrapperHnuAgp.value = lookupState;
-						System.Int64 colorHnuAgp = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fxv.GetString(), (System.Int64) (4289967027L), wrapperHnuAgp, GlobalContext));
+						System.Int64 colorHnuAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxv.GetString(), (System.Int64) (4289967027L), wrapperHnuAgp, GlobalContext));
 						lookupState = wrapperHnuAgp.value;
 						this.hnu.agp = (System.Int64) ((colorHnuAgp) & (System.Int64) (4294967295L));
 						LongWrapper wrapperHnuQv = new LongWrapper();
 						wrapperHnuQv.value = lookupState;
-						System.Int64 colorHnuQv = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fxf.GetString(), (System.Int64) (4286085240L), wrapperHnuQv, GlobalContext));
+						System.Int64 colorHnuQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxf.GetString(), (System.Int64) (4286085240L), wrapperHnuQv, GlobalContext));
 						lookupState = wrapperHnuQv.value;
 						this.hnu.qv = (System.Int64) ((colorHnuQv) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTtgAgp = new LongWrapper();
 						wrapperTtgAgp.value = lookupState;
-						System.Int64 colorTtgAgp = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fxe.GetString(), (System.Int64) (4278252543L), wrapperTtgAgp, GlobalContext));
+						System.Int64 colorTtgAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxe.GetString(), (System.Int64) (4278252543L), wrapperTtgAgp, GlobalContext));
 						lookupState = wrapperTtgAgp.value;
 						this.ttg.agp = (System.Int64) ((colorTtgAgp) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTtgQv = new LongWrapper();
 						wrapperTtgQv.value = lookupState;
-						System.Int64 colorTtgQv = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fxd.GetString(), (System.Int64) (4278221311L), wrapperTtgQv, GlobalContext));
+						System.Int64 colorTtgQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxd.GetString(), (System.Int64) (4278221311L), wrapperTtgQv, GlobalContext));
 						lookupState = wrapperTtgQv.value;
 						this.ttg.qv = (System.Int64) ((colorTtgQv) & (System.Int64) (4294967295L));
 						// ttf is derived from hnu after hnu is resolved, so these two lines must
@@ -508,7 +508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						LongWrapper wrapperTtd = new LongWrapper();
 						wrapperTtd.value = lookupState;
-						System.Int64 colorTtd = (System.Int64) (__getter.Visuelembase.Commands.aqf.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4292137160L), wrapperTtd, GlobalContext));
+						System.Int64 colorTtd = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4292137160L), wrapperTtd, GlobalContext));
 						// The wide-palette fallback colour feeds the helper, which derives two
 						// shades: the first becomes ttd.agp, the second tte.agp, while tte.qv
 						// reuses ttd.qv.

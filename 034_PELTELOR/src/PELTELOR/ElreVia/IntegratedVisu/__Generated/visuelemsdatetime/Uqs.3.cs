@@ -587,47 +587,47 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		{
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R1 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R1.value = i;
-			long S1 = GF.Visuelembase.Commands.aqf.GetColor( "Element-DateTimePicker-ElemRect-BackColor", 4292137160L, R1, GlobalContext );
+			long S1 = GF.Visuelembase.Commands.Style.GetColor( "Element-DateTimePicker-ElemRect-BackColor", 4292137160L, R1, GlobalContext );
 			i = R1.value;
 			uqz.ure.mwi = S1 & 4294967295L;
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R2 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R2.value = i;
-			long S2 = GF.Visuelembase.Commands.aqf.GetColor( "Element-DateTimePicker-SelectedCell-BackColor", 4292137160L, R2, GlobalContext );
+			long S2 = GF.Visuelembase.Commands.Style.GetColor( "Element-DateTimePicker-SelectedCell-BackColor", 4292137160L, R2, GlobalContext );
 			i = R2.value;
 			uqz.urd.mwi = S2 & 4294967295L;
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R3 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R3.value = i;
-			long S3 = GF.Visuelembase.Commands.aqf.GetColor( "Element-DateTimePicker-SelectedCell-FrameColor", 4292137160L, R3, GlobalContext );
+			long S3 = GF.Visuelembase.Commands.Style.GetColor( "Element-DateTimePicker-SelectedCell-FrameColor", 4292137160L, R3, GlobalContext );
 			i = R3.value;
 			uqz.urd.qv = S3 & 4294967295L;
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R4 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R4.value = i;
-			PELTELOR.ElreVia.VisuGenerated.IVisuStructFont S4 = GF.Visuelembase.Commands.aqf.GetFontWithColor( GF.Visuelembase.Fvn.fvo.GetString(), ( PELTELOR.ElreVia.VisuGenerated.IVisuStructFont ) j, "Element-DateTimePicker-SelectedCell-FontColor", 4278190080L, R4, GlobalContext );
+			PELTELOR.ElreVia.VisuGenerated.IVisuStructFont S4 = GF.Visuelembase.Commands.Style.GetFontWithColor( GF.Visuelembase.Fvn.fvo.GetString(), ( PELTELOR.ElreVia.VisuGenerated.IVisuStructFont ) j, "Element-DateTimePicker-SelectedCell-FontColor", 4278190080L, R4, GlobalContext );
 			i = R4.value;
 			uqz.urd.rg = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings ) S4;
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R5 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R5.value = i;
-			long S5 = GF.Visuelembase.Commands.aqf.GetColor( "Element-DateTimePicker-Cell-BackColor", 4294967295L, R5, GlobalContext );
+			long S5 = GF.Visuelembase.Commands.Style.GetColor( "Element-DateTimePicker-Cell-BackColor", 4294967295L, R5, GlobalContext );
 			i = R5.value;
 			uqz.urb.mwi = S5 & 4294967295L;
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R6 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R6.value = i;
-			long S6 = GF.Visuelembase.Commands.aqf.GetColor( "Element-DateTimePicker-Cell-FrameColor", 4294967295L, R6, GlobalContext );
+			long S6 = GF.Visuelembase.Commands.Style.GetColor( "Element-DateTimePicker-Cell-FrameColor", 4294967295L, R6, GlobalContext );
 			i = R6.value;
 			uqz.urb.qv = S6 & 4294967295L;
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R7 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R7.value = i;
-			PELTELOR.ElreVia.VisuGenerated.IVisuStructFont S7 = GF.Visuelembase.Commands.aqf.GetFontWithColor( GF.Visuelembase.Fvn.fvo.GetString(), ( PELTELOR.ElreVia.VisuGenerated.IVisuStructFont ) j, "Element-DateTimePicker-Cell-FontColor", 4278190080L, R7, GlobalContext );
+			PELTELOR.ElreVia.VisuGenerated.IVisuStructFont S7 = GF.Visuelembase.Commands.Style.GetFontWithColor( GF.Visuelembase.Fvn.fvo.GetString(), ( PELTELOR.ElreVia.VisuGenerated.IVisuStructFont ) j, "Element-DateTimePicker-Cell-FontColor", 4278190080L, R7, GlobalContext );
 			i = R7.value;
 			uqz.urb.rg = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings ) S7;
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R8 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R8.value = i;
-			long S8 = GF.Visuelembase.Commands.aqf.GetColor( "Element-DateTimePicker-Arrow-ArrowColor", 4278190080L, R8, GlobalContext );
+			long S8 = GF.Visuelembase.Commands.Style.GetColor( "Element-DateTimePicker-Arrow-ArrowColor", 4278190080L, R8, GlobalContext );
 			i = R8.value;
 			uqz.juf.juh = S8 & 4294967295L;
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R9 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R9.value = i;
-			long S9 = GF.Visuelembase.Commands.aqf.GetColor( "Element-DateTimePicker-Arrow-ArrowPressedColor", 4278190080L, R9, GlobalContext );
+			long S9 = GF.Visuelembase.Commands.Style.GetColor( "Element-DateTimePicker-Arrow-ArrowPressedColor", 4278190080L, R9, GlobalContext );
 			i = R9.value;
 			uqz.juf.ufr = S9 & 4294967295L;
 		}
@@ -648,7 +648,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		{
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R10 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			R10.value = i;
-			long S10 = GF.Visuelembase.Commands.aqf.GetColor( GF.Visuelembase.Fvn.fxi.GetString(), 4288256409L, R10, GlobalContext );
+			long S10 = GF.Visuelembase.Commands.Style.GetColor( GF.Visuelembase.Fvn.fxi.GetString(), 4288256409L, R10, GlobalContext );
 			i = R10.value;
 			uts = S10 & 4294967295L;
 		}
@@ -673,7 +673,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				{
 					PELTELOR.ElreVia.ConvertedIECCode.LongWrapper R11 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 					R11.value = i;
-					long S11 = GF.Visuelembase.Commands.aqf.GetColor( GF.Visuelembase.Fvn.fxg.GetString(), 4294967295L, R11, GlobalContext );
+					long S11 = GF.Visuelembase.Commands.Style.GetColor( GF.Visuelembase.Fvn.fxg.GetString(), 4294967295L, R11, GlobalContext );
 					i = R11.value;
 					mme.lh = S11 & 4294967295L;
 					mme.afj = uts & 4294967295L;

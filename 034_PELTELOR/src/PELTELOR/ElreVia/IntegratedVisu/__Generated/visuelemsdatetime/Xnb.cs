@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont headerFont ;
                 // The last number in each call is the fallback ARGB colour, used when the style
                 // does not define the key.
-                headerFont = context.Visuelembase.Commands.aqf.GetFontWithColor(context.Visuelembase.Fyj.fyl.GetString(), defaultFont, "Element-DatePicker-Header-FontColor", ((long)(4278190080u)), headerFontResult , GlobalContext) ;
+                headerFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyl.GetString(), defaultFont, "Element-DatePicker-Header-FontColor", ((long)(4278190080u)), headerFontResult , GlobalContext) ;
                 
                 result = headerFontResult.value ;
                 
@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 arrowColorResult.value = result ;
                 
                 long arrowColor ;
-                arrowColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-Header-ArrowColor", ((long)(4278190080u)), arrowColorResult , GlobalContext) ;
+                arrowColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-ArrowColor", ((long)(4278190080u)), arrowColorResult , GlobalContext) ;
                 
                 result = arrowColorResult.value ;
                 
@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 arrowPressedColorResult.value = result ;
                 
                 long arrowPressedColor ;
-                arrowPressedColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-Header-ArrowPressedColor", ((long)(4278190080u)), arrowPressedColorResult , GlobalContext) ;
+                arrowPressedColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-ArrowPressedColor", ((long)(4278190080u)), arrowPressedColorResult , GlobalContext) ;
                 
                 result = arrowPressedColorResult.value ;
                 
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 headerBackColorResult.value = result ;
                 
                 long headerBackColor ;
-                headerBackColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-Header-BackgroundColor", ((long)(4292137160u)), headerBackColorResult , GlobalContext) ;
+                headerBackColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-Header-BackgroundColor", ((long)(4292137160u)), headerBackColorResult , GlobalContext) ;
                 
                 result = headerBackColorResult.value ;
                 
@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 currentDayFontResult.value = result ;
                 
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont currentDayFont ;
-                currentDayFont = context.Visuelembase.Commands.aqf.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-CurrentDay-FontColor", ((long)(4278190080u)), currentDayFontResult , GlobalContext) ;
+                currentDayFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-CurrentDay-FontColor", ((long)(4278190080u)), currentDayFontResult , GlobalContext) ;
                 
                 result = currentDayFontResult.value ;
                 
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 currentDayFrameColorResult.value = result ;
                 
                 long currentDayFrameColor ;
-                currentDayFrameColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-CurrentDay-FrameColor", ((long)(4278190080u)), currentDayFrameColorResult , GlobalContext) ;
+                currentDayFrameColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrentDay-FrameColor", ((long)(4278190080u)), currentDayFrameColorResult , GlobalContext) ;
                 
                 result = currentDayFrameColorResult.value ;
                 
@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 currentDayBackColorResult.value = result ;
                 
                 long currentDayBackColor ;
-                currentDayBackColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-CurrentDay-BackColor", ((long)(4294967295u)), currentDayBackColorResult , GlobalContext) ;
+                currentDayBackColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrentDay-BackColor", ((long)(4294967295u)), currentDayBackColorResult , GlobalContext) ;
                 
                 result = currentDayBackColorResult.value ;
                 
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 selectedDayFontResult.value = result ;
                 
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont selectedDayFont ;
-                selectedDayFont = context.Visuelembase.Commands.aqf.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-SelectedDay-FontColor", ((long)(4278190080u)), selectedDayFontResult , GlobalContext) ;
+                selectedDayFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-SelectedDay-FontColor", ((long)(4278190080u)), selectedDayFontResult , GlobalContext) ;
                 
                 result = selectedDayFontResult.value ;
                 
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 selectedDayFrameColorResult.value = result ;
                 
                 long selectedDayFrameColor ;
-                selectedDayFrameColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-SelectedDay-FrameColor", ((long)(4292137160u)), selectedDayFrameColorResult , GlobalContext) ;
+                selectedDayFrameColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-SelectedDay-FrameColor", ((long)(4292137160u)), selectedDayFrameColorResult , GlobalContext) ;
                 
                 result = selectedDayFrameColorResult.value ;
                 
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 selectedDayBackColorResult.value = result ;
                 
                 long selectedDayBackColor ;
-                selectedDayBackColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-SelectedDay-BackColor", ((long)(4292137160u)), selectedDayBackColorResult , GlobalContext) ;
+                selectedDayBackColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-SelectedDay-BackColor", ((long)(4292137160u)), selectedDayBackColorResult , GlobalContext) ;
                 
                 result = selectedDayBackColorResult.value ;
                 
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 currMonthFontResult.value = result ;
                 
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont currMonthFont ;
-                currMonthFont = context.Visuelembase.Commands.aqf.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-CurrMonth-FontColor", ((long)(4278190080u)), currMonthFontResult , GlobalContext) ;
+                currMonthFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-CurrMonth-FontColor", ((long)(4278190080u)), currMonthFontResult , GlobalContext) ;
                 
                 result = currMonthFontResult.value ;
                 
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 currMonthFrameColorResult.value = result ;
                 
                 long currMonthFrameColor ;
-                currMonthFrameColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-CurrMonth-FrameColor", ((long)(4294967295u)), currMonthFrameColorResult , GlobalContext) ;
+                currMonthFrameColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrMonth-FrameColor", ((long)(4294967295u)), currMonthFrameColorResult , GlobalContext) ;
                 
                 result = currMonthFrameColorResult.value ;
                 
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 currMonthBackColorResult.value = result ;
                 
                 long currMonthBackColor ;
-                currMonthBackColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-CurrMonth-BackColor", ((long)(4294967295u)), currMonthBackColorResult , GlobalContext) ;
+                currMonthBackColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-CurrMonth-BackColor", ((long)(4294967295u)), currMonthBackColorResult , GlobalContext) ;
                 
                 result = currMonthBackColorResult.value ;
                 
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 otherMonthFontResult.value = result ;
                 
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont otherMonthFont ;
-                otherMonthFont = context.Visuelembase.Commands.aqf.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-OtherMonth-FontColor", ((long)(4291282887u)), otherMonthFontResult , GlobalContext) ;
+                otherMonthFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-OtherMonth-FontColor", ((long)(4291282887u)), otherMonthFontResult , GlobalContext) ;
                 
                 result = otherMonthFontResult.value ;
                 
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 otherMonthFrameColorResult.value = result ;
                 
                 long otherMonthFrameColor ;
-                otherMonthFrameColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-OtherMonth-FrameColor", ((long)(4294967295u)), otherMonthFrameColorResult , GlobalContext) ;
+                otherMonthFrameColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-OtherMonth-FrameColor", ((long)(4294967295u)), otherMonthFrameColorResult , GlobalContext) ;
                 
                 result = otherMonthFrameColorResult.value ;
                 
@@ -220,7 +220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 otherMonthBackColorResult.value = result ;
                 
                 long otherMonthBackColor ;
-                otherMonthBackColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-OtherMonth-BackColor", ((long)(4294967295u)), otherMonthBackColorResult , GlobalContext) ;
+                otherMonthBackColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-OtherMonth-BackColor", ((long)(4294967295u)), otherMonthBackColorResult , GlobalContext) ;
                 
                 result = otherMonthBackColorResult.value ;
                 
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 headerDayFontResult.value = result ;
                 
                 PELTELOR.ElreVia.VisuGenerated.IVisuStructFont headerDayFont ;
-                headerDayFont = context.Visuelembase.Commands.aqf.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-HeaderDay-FontColor", ((long)(4278190080u)), headerDayFontResult , GlobalContext) ;
+                headerDayFont = context.Visuelembase.Commands.Style.GetFontWithColor(context.Visuelembase.Fyj.fyk.GetString(), defaultFont, "Element-DatePicker-MainArea-HeaderDay-FontColor", ((long)(4278190080u)), headerDayFontResult , GlobalContext) ;
                 
                 result = headerDayFontResult.value ;
                 
@@ -244,7 +244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 headerDayFrameColorResult.value = result ;
                 
                 long headerDayFrameColor ;
-                headerDayFrameColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-HeaderDay-FrameColor", ((long)(4294967295u)), headerDayFrameColorResult , GlobalContext) ;
+                headerDayFrameColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-FrameColor", ((long)(4294967295u)), headerDayFrameColorResult , GlobalContext) ;
                 
                 result = headerDayFrameColorResult.value ;
                 
@@ -256,7 +256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 headerDayBackColorResult.value = result ;
                 
                 long headerDayBackColor ;
-                headerDayBackColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-HeaderDay-BackColor", ((long)(4294967295u)), headerDayBackColorResult , GlobalContext) ;
+                headerDayBackColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-BackColor", ((long)(4294967295u)), headerDayBackColorResult , GlobalContext) ;
                 
                 result = headerDayBackColorResult.value ;
                 
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 headerDayLineColorResult.value = result ;
                 
                 long headerDayLineColor ;
-                headerDayLineColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-HeaderDay-LineColor", ((long)(4294967295u)), headerDayLineColorResult , GlobalContext) ;
+                headerDayLineColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-HeaderDay-LineColor", ((long)(4294967295u)), headerDayLineColorResult , GlobalContext) ;
                 
                 result = headerDayLineColorResult.value ;
                 
@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 mainBackColorResult.value = result ;
                 
                 long mainBackColor ;
-                mainBackColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-Background-BackColor", ((long)(4294967295u)), mainBackColorResult , GlobalContext) ;
+                mainBackColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-Background-BackColor", ((long)(4294967295u)), mainBackColorResult , GlobalContext) ;
                 
                 result = mainBackColorResult.value ;
                 
@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 mainFrameColorResult.value = result ;
                 
                 long mainFrameColor ;
-                mainFrameColor = context.Visuelembase.Commands.aqf.GetColor("Element-DatePicker-MainArea-Background-FrameColor", ((long)(4292137160u)), mainFrameColorResult , GlobalContext) ;
+                mainFrameColor = context.Visuelembase.Commands.Style.GetColor("Element-DatePicker-MainArea-Background-FrameColor", ((long)(4292137160u)), mainFrameColorResult , GlobalContext) ;
                 
                 result = mainFrameColorResult.value ;
                 
@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 frameColorResult.value = result ;
                 
                 long frameColor ;
-                frameColor = context.Visuelembase.Commands.aqf.GetColor(context.Visuelembase.Fyj.gam.GetString(), ((long)(4288256409u)), frameColorResult , GlobalContext) ;
+                frameColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Fyj.gam.GetString(), ((long)(4288256409u)), frameColorResult , GlobalContext) ;
                 
                 result = frameColorResult.value ;
                 xnc .xne.xnj.qv = frameColor&0xffffffff ;

@@ -482,7 +482,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             LongWrapper wrapper = new LongWrapper();
             wrapper.value = defaultValue;
             Int64 result =
-                __globalContext.Visuelembase.Commands.aqf.GetUDINT(key.GetString(),
+                __globalContext.Visuelembase.Commands.Style.GetUDINT(key.GetString(),
                     4286578943L,
                     /* VAR_IN_OUT */
                     wrapper,

@@ -457,12 +457,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;Bd 			flc=new Bd(GlobalContext);
 			long 			fle=((long)(0));
 			long 			flf=((long)(0));
-			dth.agp=h.Visuelembase.Commands.aqf.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
-			gem=h.Visuelembase.Commands.aqf.GetColor(h.Visuelemswincontrols.Aby.emt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
+			dth.agp=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
+			gem=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.emt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
 			gbc.bae.afx=gem&4294967295;
 			gbd.bae.afx=gem&4294967295;
-			gen=h.Visuelembase.Commands.aqf.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),h.Visuelembase.E.apx,null,GlobalContext)&4294967295;
-			geo=h.Visuelembase.Commands.aqf.GetColor(h.Visuelemswincontrols.Aby.gom.GetString(),h.Visuelembase.E.apy,null,GlobalContext)&4294967295;
+			gen=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),h.Visuelembase.E.apx,null,GlobalContext)&4294967295;
+			geo=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gom.GetString(),h.Visuelembase.E.apy,null,GlobalContext)&4294967295;
 			flc.lg=geo;
 			flc.alb(GlobalContext);
 			fle=flc.lh;
@@ -470,7 +470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			exv=flf&4294967295;
 			gep=fle&4294967295;
 			geq=h.Visuelembase.E.apw&4294967295;
-			ger=h.Visuelembase.Commands.aqf.GetColor(h.Visuelemswincontrols.Aby.gol.GetString(),h.Visuelembase.E.apw,null,GlobalContext)&4294967295;
+			ger=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.gol.GetString(),h.Visuelembase.E.apw,null,GlobalContext)&4294967295;
 		}
 		public virtual bool beb(VisuEvent vk, IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));

@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       tempxref.value = tempxColorRef;
       // Each theme lookup passes a fallback colour that is used when the theme gives none; the
       // same reference value is carried through every lookup in turn.
-      fentempgetColor0x = __UseContext.Visuelembase.Commands.aqf.GetColor(
+      fentempgetColor0x = __UseContext.Visuelembase.Commands.Style.GetColor(
         __UseContext.Visuelems.Rb.dkt.GetString(), 13947080L, tempxref, GlobalContext);
       tempxColorRef = tempxref.value;
       tempxLONG1 = fentempgetColor0x & (long) 4294967295L;
@@ -187,7 +187,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       long tempxLONG2 = (long) 0;
       LongWrapper tempxref1 = new LongWrapper();
       tempxref1.value = tempxColorRef;
-      fentempgetColor0x1 = __UseContext.Visuelembase.Commands.aqf.GetColor("Element-Fill-Color",
+      fentempgetColor0x1 = __UseContext.Visuelembase.Commands.Style.GetColor("Element-Fill-Color",
         16777215L, tempxref1, GlobalContext);
       tempxColorRef = tempxref1.value;
       tempxLONG2 = fentempgetColor0x1 & (long) 4294967295L;
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       long tempxLONG3 = (long) 0;
       LongWrapper tempxref2 = new LongWrapper();
       tempxref2.value = tempxColorRef;
-      fentempgetColor0x2 = __UseContext.Visuelembase.Commands.aqf.GetColor(
+      fentempgetColor0x2 = __UseContext.Visuelembase.Commands.Style.GetColor(
         "Element-Background-Color", 13947080L, tempxref2, GlobalContext);
       tempxColorRef = tempxref2.value;
       tempxLONG3 = fentempgetColor0x2 & (long) 4294967295L;
@@ -206,7 +206,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       long tempxLONG4 = (long) 0;
       LongWrapper tempxref3 = new LongWrapper();
       tempxref3.value = tempxColorRef;
-      fentempgetColor0x3 = __UseContext.Visuelembase.Commands.aqf.GetColor(
+      fentempgetColor0x3 = __UseContext.Visuelembase.Commands.Style.GetColor(
         "Element-Selection-Background-Color", 664682L, tempxref3, GlobalContext);
       tempxColorRef = tempxref3.value;
       tempxLONG4 = fentempgetColor0x3 & (long) 4294967295L;
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       LongWrapper tempxref4 = new LongWrapper();
       tempxref4.value = tempxColorRef;
       // The fallback 4294967295 has all 32 bits set, so it survives the mask unchanged.
-      fentempgetColor0x4 = __UseContext.Visuelembase.Commands.aqf.GetColor(
+      fentempgetColor0x4 = __UseContext.Visuelembase.Commands.Style.GetColor(
         "Element-Selection-Font-Color", 4294967295L, tempxref4, GlobalContext);
       tempxColorRef = tempxref4.value;
       tempxLONG5 = fentempgetColor0x4 & (long) 4294967295L;
@@ -229,7 +229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       long tempxLONG6 = (long) 0;
       LongWrapper tempxref5 = new LongWrapper();
       tempxref5.value = tempxColorRef;
-      fentempgetColor0x5 = __UseContext.Visuelembase.Commands.aqf.GetColor("Element-Frame-Color",
+      fentempgetColor0x5 = __UseContext.Visuelembase.Commands.Style.GetColor("Element-Frame-Color",
         __UseContext.Visuelembase.E.apy, tempxref5, GlobalContext);
       tempxColorRef = tempxref5.value;
       tempxLONG6 = fentempgetColor0x5 & (long) 4294967295L;

@@ -398,14 +398,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // with the result of the first.
       ElreVia.ConvertedIECCode.LongWrapper fillResult = new ElreVia.ConvertedIECCode.LongWrapper();
       fillResult.value = colorError;
-      long fillColor = context.Visuelembase.Commands.aqf.GetColor(colorName.GetString(), 4294967295, fillResult, GlobalContext);
+      long fillColor = context.Visuelembase.Commands.Style.GetColor(colorName.GetString(), 4294967295, fillResult, GlobalContext);
       colorError = fillResult.value;
       // Colours are stored as their low 32 bits.
       this.FillColor = (fillColor & 4294967295);
       colorName.__MOVE(this.GetForeColorName(GlobalContext));
       ElreVia.ConvertedIECCode.LongWrapper colorResult = new ElreVia.ConvertedIECCode.LongWrapper();
       colorResult.value = colorError;
-      long color = context.Visuelembase.Commands.aqf.GetColor(colorName.GetString(), 4294967295, colorResult, GlobalContext);
+      long color = context.Visuelembase.Commands.Style.GetColor(colorName.GetString(), 4294967295, colorResult, GlobalContext);
       colorError = colorResult.value;
       this.BackColor = (color & 4294967295);
       return result;
