@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// When agc equals yd, the empty 255-character result is returned without reading
 				// the event.
-				if (elementEvent.agc == ctxt.Visuelembase.Constants.yd)
+				if (elementEvent.agc == ctxt.Visuelembase.Constants2.NullObject)
 				{
 					return Visu_ElementEditResult;
 				}
@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__Generated.visuelembase.LayoutState tWSTRING_InputResult = new __Generated.visuelembase.LayoutState(GlobalContext);
 				short i = (short) (0);
 				
-				if (elementEvent.agc == ctxt.Visuelembase.Constants.yd)
+				if (elementEvent.agc == ctxt.Visuelembase.Constants2.NullObject)
 				{
 					return Visu_ElementEditResult;
 				}
@@ -203,12 +203,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				if (clientData.GlobalData.ahn == 4)
 				{
-					clientData.agn = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhg.GetString(), false, GlobalContext);
-					clientData.cjk = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhh.GetString(), false, GlobalContext);
-					clientData.boy = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
+					clientData.agn = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitKey.GetString(), false, GlobalContext);
+					clientData.cjk = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitForDialogsKey.GetString(), false, GlobalContext);
+					clientData.boy = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
 					
 					//check position and size
-					windowPosordered = ctxt.Visuelembase.Actions.bz.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.dhi.GetString(), false, GlobalContext);
+					windowPosordered = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.AutoDetectKey.GetString(), false, GlobalContext);
 					// If dhi is set, the current ago is delivered unchanged. Otherwise ago is
 					// reset from the dictionary sizes and fdr is not called.
 					if (windowPosordered)
@@ -222,9 +222,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						// If the dictionary lacks the entry, the width falls back to 1024, so
 						// vo.vf becomes 1023. Together with vn at (0,0), vo holds the far corner,
 						// one less than the size.
-						clientData.ago.vo.vf = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Actions.bz.GetDintValue(ctxt.Visuelembase.DictionaryAccess.dhj.GetString(), 1024, GlobalContext)) - 1);
+						clientData.ago.vo.vf = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.SettingsManager.GetDintValue(ctxt.Visuelembase.VariableNames.ClientWidthKey.GetString(), 1024, GlobalContext)) - 1);
 						// The height falls back to 768, so vo.vg becomes 767.
-						clientData.ago.vo.vg = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Actions.bz.GetDintValue(ctxt.Visuelembase.DictionaryAccess.dhk.GetString(), 768, GlobalContext)) - 1);
+						clientData.ago.vo.vg = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.SettingsManager.GetDintValue(ctxt.Visuelembase.VariableNames.ClientHeightKey.GetString(), 768, GlobalContext)) - 1);
 					}
 				}
 				else
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				clientData.GlobalData.bx.tf(clientData.ago, GlobalContext);
 				
 				//inform Measured size for window clients changed
-				IClientManager5 rmUpWin = ctxt.Visuelembase.Actions.aae;
+				IClientManager5 rmUpWin = ctxt.Visuelembase.Commands.ClientManager;
 				meUpWin = rmUpWin;
 				// ClientSizeChanged is reported only when a client manager is available from aae.
 				if (meUpWin != null)
@@ -380,10 +380,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// A parent that is not a Ctt, or that has no cpy child, yields false.
 				visublas = (object) parent as __Generated.visuelembase.Ctt;
-				if (!((object) visublas == ctxt.Visuelembase.Constants.yd))
+				if (!((object) visublas == ctxt.Visuelembase.Constants2.NullObject))
 				{
 					rpVkVisuchild = ((__Generated.visuelembase.Cpq) visublas).cpy(GlobalContext);
-					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants.yd))
+					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants2.NullObject))
 					{
 						Visu_HandleEventFromChild = visublas.bbl(elementEvent, GlobalContext);
 					}
@@ -427,10 +427,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// A parent that is not a Ctt, or that has no cpy child, yields false.
 				visublas = (object) parent as __Generated.visuelembase.Ctt;
-				if (!((object) visublas == ctxt.Visuelembase.Constants.yd))
+				if (!((object) visublas == ctxt.Visuelembase.Constants2.NullObject))
 				{
 					rpVkVisuchild = ((__Generated.visuelembase.Cpq) visublas).cpy(GlobalContext);
-					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants.yd))
+					if (!((object) rpVkVisuchild == ctxt.Visuelembase.Constants2.NullObject))
 					{
 						Visu_ExecuteUserActions = ((__Generated.visuelembase.Cpq) visublas).cpz(rpVkVisuchild, GlobalContext);
 					}
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// event falls through to the standard branch.
 				if ((elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.aof) & !isHandleInput)
 				{
-					ctxt.Visuelembase.Actions.btr.gce(clientData, elementEvent, GlobalContext);
+					ctxt.Visuelembase.Commands.btr.gce(clientData, elementEvent, GlobalContext);
 					return Visu_HandleInput;
 				}
 				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.ako)
@@ -496,27 +496,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					ctxt.Visuelembase.HandleClientSizeEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chf)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code521)
 				{
 					ctxt.Visuelembase.HandleSetFocusEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chg)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code528)
 				{
 					ctxt.Visuelembase.HandleKillFocusEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chh)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code529)
 				{
 					ctxt.Visuelembase.HandleMouseEnterEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chi)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code530)
 				{
 					ctxt.Visuelembase.HandleMouseLeaveEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
 				}
-				else if (elementEvent.Source == ctxt.Visuelembase.Constants.chj)
+				else if (elementEvent.Source == ctxt.Visuelembase.Constants2.Code531)
 				{
 					ctxt.Visuelembase.HandleMouseMoveEvent(clientData, elementEvent, GlobalContext);
 					resultModified = true;
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (notDispatched)
 					{
-						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Actions.aab).GetDialogs(GlobalContext);
+						meVisuparent = ((__Generated.visuelembase.IVisualisationSelector) ctxt.Visuelembase.Commands.Port).GetDialogs(GlobalContext);
 						if (!resultModified & (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.akg))
 						{
 							// first try: send event for actual edited value with callback

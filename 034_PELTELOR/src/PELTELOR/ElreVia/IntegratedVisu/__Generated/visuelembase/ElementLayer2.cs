@@ -176,8 +176,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			
 			corners=(ChildSlots) __globalContext.Visuelembase.Cgp(Region, GlobalContext);
 			corners=(ChildSlots) ClientData.GlobalData.ahg.re(corners, GlobalContext);
-			rectAbs.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-			rectAbs.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
+			rectAbs.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+			rectAbs.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) corners.Items[__globalContext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 			return rectAbs;
 		}
 		public virtual short GetSourceX(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			/* END_VAR */
 			
 			bool Initialize=false;
-			if(__globalContext.Visuelembase.Ct.zl)
+			if(__globalContext.Visuelembase.Commands.zl)
 			{
 				// The handle is set to 0 directly, so the check on the next line never sees -1 and
 				// the log entry below is never written.

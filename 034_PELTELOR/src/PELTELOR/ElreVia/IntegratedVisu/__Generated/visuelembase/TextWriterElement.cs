@@ -209,7 +209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             int c = 0;
             int length = 0;
             str.__MOVE(__ConversionFunctions.UINT_TO_STRING(value));
-            length = (__ConversionFunctions.DINT_TO_UINT(__GlobalOperators.Stringutils.etw(str.value, GlobalContext)) & 65535);
+            length = (__ConversionFunctions.DINT_TO_UINT(__GlobalOperators.Stringutils.eba(str.value, GlobalContext)) & 65535);
             c = 0;
             for (; (c <= (length - 1)); c = ((int)(((c + 1) & 65535)))) {
                 AppendChar(((int)(((ushort)(str.getCharacter(((short)(c))))))), GlobalContext);
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             int c = 0;
             int length = 0;
             str.__MOVE(__ConversionFunctions.UINT_TO_STRING(value));
-            length = (__ConversionFunctions.DINT_TO_UINT(__GlobalOperators.Stringutils.etw(str.value, GlobalContext)) & 65535);
+            length = (__ConversionFunctions.DINT_TO_UINT(__GlobalOperators.Stringutils.eba(str.value, GlobalContext)) & 65535);
             if ((length < width)) {
                 c = 0;
                 for (; ((c & 65535) 
@@ -673,13 +673,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             bool hasRange = false;
             // Uses the Ct buffer unless it equals E.yd. In that case it falls back to Ct.zt with
             // the capacity E.ye.
-            if ((__GlobalOperators.Visuelembase.Ct.btp != __GlobalOperators.Visuelembase.Constants2.NullObject)) {
-                this.Buffer = __GlobalOperators.Visuelembase.Ct.btp;
-                this.Capacity = __GlobalOperators.Visuelembase.Ct.btq;
+            if ((__GlobalOperators.Visuelembase.Commands.btp != __GlobalOperators.Visuelembase.Constants2.NullObject)) {
+                this.Buffer = __GlobalOperators.Visuelembase.Commands.btp;
+                this.Capacity = __GlobalOperators.Visuelembase.Commands.btq;
             }
             else {
-                this.Buffer = __GlobalOperators.Visuelembase.Ct.zt;
-                this.Capacity = __ConversionFunctions.WORD_TO_INT(__GlobalOperators.Visuelembase.E.ye);
+                this.Buffer = __GlobalOperators.Visuelembase.Commands.zt;
+                this.Capacity = __ConversionFunctions.WORD_TO_INT(__GlobalOperators.Visuelembase.Constants2.DefaultTimeout);
             }
             Position = 0;
             // Slots must be emptied before ParseFormat, because OnCodeParsed decides Active from

@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean value = new System.Boolean();
 			System.Boolean temp = new System.Boolean();
 			
-			temp = !_GlobalContext.Visuelembase.Ct.zl;
+			temp = !_GlobalContext.Visuelembase.Commands.zl;
 			value = temp;
 			result = value;
 			
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 value = new System.Int16();
 			System.Int16 temp = new System.Int16();
 			
-			temp = (System.Int16)(amh.ahu[(System.Int32)(_GlobalContext.Visuelembase.E.apu)].vg - amh.ahu[(System.Int32)(_GlobalContext.Visuelembase.E.apr)].vg);
+			temp = (System.Int16)(amh.ahu[(System.Int32)(_GlobalContext.Visuelembase.Constants2.CornerBottomLeft)].vg - amh.ahu[(System.Int32)(_GlobalContext.Visuelembase.Constants2.CornerTopLeft)].vg);
 			value = temp;
 			result = value;
 			

@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			if (this.IsPagingEnabled(GlobalContext))
 			{
-				visibleHeight = (Int16)(this.Bounds.Items[(Int32)Global.Visuelembase.E.apu].Y - this.Bounds.Items[(Int32)Global.Visuelembase.E.apr].Y);
+				visibleHeight = (Int16)(this.Bounds.Items[(Int32)Global.Visuelembase.Constants2.CornerBottomLeft].Y - this.Bounds.Items[(Int32)Global.Visuelembase.Constants2.CornerTopLeft].Y);
 				if (this.IsFiltered(GlobalContext))
 				{
 					// In filtered mode the value of GetLastRow is taken off the usable height
@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ( GlobalContext );
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 element = null;
 			// Returns false at once when the client check fails, and no refresh runs.
-			if (!Global.Visuelembase.ald(clientIndex,Global.Visuelembase.Ct.bw,GlobalContext))
+			if (!Global.Visuelembase.ald(clientIndex,Global.Visuelembase.Commands.bw,GlobalContext))
 			{
 				return result;
 			}
@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int64 updateCounter = new System.Int64();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData tableData = null;
 			tableData = this.GetTableData(GlobalContext);
-			if (Global.Visuelembase.Ct.zl & ((object)this.GetComplexCall(GlobalContext) != Global.Visuelembase.Constants2.NullObject))
+			if (Global.Visuelembase.Commands.zl & ((object)this.GetComplexCall(GlobalContext) != Global.Visuelembase.Constants2.NullObject))
 			{
 				editable = this.IsEditable(GlobalContext);
 				updateCounter = this.GetUpdateCounter(GlobalContext) & 4294967295L;
@@ -340,9 +340,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext Global = (__GlobalContext)GlobalContext;
 			// A negative row count skips the layout pass only while the zl flag is set.
-			if (rowCount >= 0 | !Global.Visuelembase.Ct.zl)
+			if (rowCount >= 0 | !Global.Visuelembase.Commands.zl)
 			{
-				if ((object)this.SelectionState != Global.Visuelembase.Constants2.NullObject && Global.Visuelembase.Ct.zl)
+				if ((object)this.SelectionState != Global.Visuelembase.Constants2.NullObject && Global.Visuelembase.Commands.zl)
 				{
 					this.UpdateRowSpans(GlobalContext);
 				}
@@ -589,7 +589,7 @@ this.LastIndex = lastIndex.value;
 					text = Global.Alarmmanager.wuu(stateByte,this.AlarmClassId,GlobalContext);
 					// When the class-specific state text is empty, the generic text for the state
 					// byte is used instead.
-					isEmpty = Global.Stringutils.etw(text,GlobalContext) <= 0;
+					isEmpty = Global.Stringutils.eba(text,GlobalContext) <= 0;
 					if (isEmpty)
 					{
 						stateText.__MOVE(Global.Alarmmanager.wuv(stateByte,GlobalContext));

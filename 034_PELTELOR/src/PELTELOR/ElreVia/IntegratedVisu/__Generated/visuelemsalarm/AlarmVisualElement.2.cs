@@ -866,7 +866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       short result = 0;
       // The result is the difference in Y between two bounds slots, cast to short.
-      short height = (short)((int)this.Bounds.Items[(int)gc.Visuelembase.E.apu].Y - (int)this.Bounds.Items[(int)gc.Visuelembase.E.apr].Y);
+      short height = (short)((int)this.Bounds.Items[(int)gc.Visuelembase.Constants2.CornerBottomLeft].Y - (int)this.Bounds.Items[(int)gc.Visuelembase.Constants2.CornerTopLeft].Y);
       result = height;
       return result;
     }
@@ -937,7 +937,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc;
       gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       bool result = false;
-      result = !gc.Visuelembase.Ct.zl;
+      result = !gc.Visuelembase.Commands.zl;
       return result;
     }
 
@@ -1072,7 +1072,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       this.BannerInputs.SetSilenceOutput(1 < rowCount, this.Data, GlobalContext);
       this.IsLocked = false;
       // Without this global flag the runtime is not told of a change, and IsLocked stays false.
-      if (!gc.Visuelembase.Ct.zl)
+      if (!gc.Visuelembase.Commands.zl)
         return;
       // These call parameters are set before each ElementCall so the runtime receives them
       // together with this element.

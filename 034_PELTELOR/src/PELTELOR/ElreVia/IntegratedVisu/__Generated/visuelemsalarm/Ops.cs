@@ -790,7 +790,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short vVAR2_2230_5 = 0;
             // The result is truncated to short. A negative height, with apu above apr, gives a
             // negative index, and the draw loops then run no rows.
-            vVAR2_2230_5 = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apu].vg - this.amh.ahu[vInstance.Visuelembase.E.apr].vg)));
+            vVAR2_2230_5 = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg - this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vg)));
 
             if (this.iza(GlobalContext))
             {
@@ -1035,7 +1035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             long vVAR20_822_101 = 0;
             short vVAR21_822_105 = 0;
             base.pdx(GlobalContext);
-            if ((vInstance.Visuelembase.Ct.zl == false)) {
+            if ((vInstance.Visuelembase.Commands.zl == false)) {
                 vVAR21_822_105 = this.pzw(GlobalContext);
                 // This is the all-ones 32-bit value passed to owo as the starting colour or state
                 // word for each cell.
@@ -1054,9 +1054,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             // A cell reaching past the element's bottom edge is clipped. Both its
                             // top and bottom are set to the bottom edge, so it draws with zero
                             // height instead of spilling out.
-                            if ((vVAR19_822_97.Items[vInstance.Visuelembase.E.apt].vg >= this.amh.ahu[vInstance.Visuelembase.E.apt].vg)) {
-                                vVAR19_822_97.Items[vInstance.Visuelembase.E.apt].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
-                                vVAR19_822_97.Items[vInstance.Visuelembase.E.apu].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
+                            if ((vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg >= this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg)) {
+                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
+                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
                             }
                             
                             // The opz flag tells owo whether that member is present. The row index
@@ -1212,7 +1212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short vVAR32_845_29 = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString vVAR33_845_33 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg vVAR34_845_37 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
-            if (vInstance.Visuelembase.Ct.zl) {
+            if (vInstance.Visuelembase.Commands.zl) {
                 // pid is read once here and reused below. The same cycle then works from one
                 // consistent visible row count.
                 vVAR25_845_1 = this.pid(GlobalContext);
@@ -1404,7 +1404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             vInstance = ((__GlobalContext)(GlobalContext));
             bool vRETVAL_870_1 = false;
             bool vVAR38_870_5 = false;
-            if ((vInstance.Visuelembase.Ct.zl == false)) {
+            if ((vInstance.Visuelembase.Commands.zl == false)) {
                 return vRETVAL_870_1;
             }
             
@@ -1598,7 +1598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // Cleared before the zl check, so a call made while zl is false still leaves oug
             // false.
             this.fzt.oug = false;
-            if (vInstance.Visuelembase.Ct.zl) {
+            if (vInstance.Visuelembase.Commands.zl) {
                 vVAR48_823_59 = this.qab(GlobalContext);
                 vVAR47_823_55 = this.pid(GlobalContext);
                 // An empty alarm list clears both the selected row (pgh) and the selection
@@ -1923,20 +1923,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // where column 0 starts, and its left edge sits 1 unit inside the element's left
                 // edge. Its vertical span becomes the header band from the element top + 1 down to
                 // the row's top.
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.aps].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vg;
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg = vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg;
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vf + 1)));
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vf + 1)));
 
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vg = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vg + 1)));
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vg + 1)));
 
-                vVAR69_812_5.Items[vInstance.Visuelembase.E.aps].vg = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vg;
-                vInstance.Visuelembase.Ct.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, this.gcj.owk(GlobalContext), false, GlobalContext);
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg;
+                vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, this.gcj.owk(GlobalContext), false, GlobalContext);
             }
 
-            if ((vInstance.Visuelembase.Ct.zl == false)) {
+            if ((vInstance.Visuelembase.Commands.zl == false)) {
                 // dry sets up the string conversion with buffer length 161 and the text format
                 // oxm.
                 vVAR73_812_21.dry(vVAR74_812_25, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((vVAR79_812_45 + 1)))), this.oxm, GlobalContext);
@@ -1948,20 +1948,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 vVAR71_812_13 = ((short)((vVAR71_812_13 + 1)))) {
                     vVAR68_812_1 = this.pkx(vVAR70_812_9, 0, GlobalContext);
                     vVAR69_812_5 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(vVAR68_812_1.__getDeepCopy(GlobalContext)));
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.aps].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf;
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.E.apr].vf + 1)));
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vf + 1)));
 
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vf = vVAR69_812_5.Items[vInstance.Visuelembase.E.apr].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
                     // Each number cell is shifted down by 1 unit so it does not cover the grid
                     // line above it. A cell that then reaches the element bottom is clipped to
                     // zero height, as in pdx.
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg + 1)));
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg + 1)));
 
-                    vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg + 1)));
-                    if ((vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg >= this.amh.ahu[vInstance.Visuelembase.E.apt].vg)) {
-                        vVAR69_812_5.Items[vInstance.Visuelembase.E.apt].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
-                        vVAR69_812_5.Items[vInstance.Visuelembase.E.apu].vg = this.amh.ahu[vInstance.Visuelembase.E.apt].vg;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg + 1)));
+                    if ((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg >= this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg)) {
+                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
+                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
                     }
 
                     // A deep copy, so that changing tw for alternating rows does not alter the
@@ -1982,7 +1982,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         this.ami.GlobalData.ahg.rv(vVAR69_812_5, 0, vVAR78_812_41, vVAR77_812_37, this.ami, this.ami.PaintBuffer, GlobalContext);
                     }
                     else {
-                        vInstance.Visuelembase.Ct.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, vVAR76_812_33, false, GlobalContext);
+                        vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, vVAR76_812_33, false, GlobalContext);
                     }
 
                     // The number shown is the 0-based row index within the visible window, not the

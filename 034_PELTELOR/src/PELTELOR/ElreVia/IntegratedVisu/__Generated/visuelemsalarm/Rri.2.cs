@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				// The visible height is the vg distance between amh's apu and apr points, less sho
 				// when liq is true.
-				tableHeight = (short) (this.amh.ahu[(int) (context.Visuelembase.E.apu)].vg - this.amh.ahu[(int) (context.Visuelembase.E.apr)].vg);
+				tableHeight = (short) (this.amh.ahu[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg - this.amh.ahu[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vg);
 				if (this.liq(GlobalContext))
 				{
 					tableHeight -= this.sho(GlobalContext);
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S part = null;
 			// Returns false without touching rect when ald rejects index for Ct.bw.
-			if (!context.Visuelembase.ald(index, context.Visuelembase.Ct.bw, GlobalContext))
+			if (!context.Visuelembase.ald(index, context.Visuelembase.Commands.bw, GlobalContext))
 			{
 				return result;
 			}
@@ -201,9 +201,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void smc(int count, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			if (count >= 0 | !context.Visuelembase.Ct.zl)
+			if (count >= 0 | !context.Visuelembase.Commands.zl)
 			{
-				if (context.Visuelembase.Ct.zl)
+				if (context.Visuelembase.Commands.zl)
 				{
 					this.sul(GlobalContext);
 				}
@@ -617,12 +617,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// A deep copy, so rewriting its points leaves the Em returned by suc
 							// unchanged.
 							rect = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-							rect.Items[(int) (context.Visuelembase.E.aps)].vf = (short) (rect.Items[(int) (context.Visuelembase.E.apr)].vf + offset);
-							rect.Items[(int) (context.Visuelembase.E.apt)].vf = (short) (rect.Items[(int) (context.Visuelembase.E.apu)].vf + offset);
-							rect.Items[(int) (context.Visuelembase.E.apr)].vf = this.kwe.Items[(int) (context.Visuelembase.E.apr)].vf;
-							rect.Items[(int) (context.Visuelembase.E.apu)].vf = rect.Items[(int) (context.Visuelembase.E.apr)].vf;
-							rect.Items[(int) (context.Visuelembase.E.apu)].vg = (short) (rect.Items[(int) (context.Visuelembase.E.apu)].vg + 1);
-							rect.Items[(int) (context.Visuelembase.E.apt)].vg = (short) (rect.Items[(int) (context.Visuelembase.E.apt)].vg + 1);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopRight)].vf = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf + offset);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vf = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vf + offset);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf = this.kwe.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf;
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vf = rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf;
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg + 1);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vg = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vg + 1);
 							if (this.rb(rect, drawHandle, GlobalContext))
 							{
 								// Copied so the tw change below stays local to this row.
@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								}
 								else
 								{
-									context.Visuelembase.Ct.aqe.amx(rect, false, true, false, true, this.ami, style, false, GlobalContext);
+									context.Visuelembase.Commands.aqe.amx(rect, false, true, false, true, this.ami, style, false, GlobalContext);
 								}
 								// rowNumber starts at the index getFirstVisibleRow2 returns, so
 								// the numbers follow the scroll position.

@@ -497,7 +497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			long counter = 0;
 			long checksum = 0;
 			bool changed = false;
-			if (!context.Visuelembase.ald(clientIndex, context.Visuelembase.Ct.bw, GlobalContext)) {
+			if (!context.Visuelembase.ald(clientIndex, context.Visuelembase.Commands.bw, GlobalContext)) {
 				return result;
 			}
 			changed = false;
@@ -577,14 +577,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues times = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues(GlobalContext);
 			thumbRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
 			if (SliderStyle == 1) {
-				context.Visuelembase.Ct.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, ThumbStyle, true, GlobalContext);
+				context.Visuelembase.Commands.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, ThumbStyle, true, GlobalContext);
 			} else if (SliderStyle == 0) {
 				times = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)ThumbStyle.__getDeepCopy(GlobalContext);
 				// In style 0 a dragged thumb uses CurrentTicks as its start colour.
 				if (Geometry.psk) {
 					times.StartTicks = (ThumbStyle.CurrentTicks & 4294967295);
 				}
-				context.Visuelembase.Ct.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, false, GlobalContext);
+				context.Visuelembase.Commands.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, false, GlobalContext);
 			} else if (SliderStyle == 8) {
 				colors.SecondaryColor = (ThumbStyle.StartTicks & 4294967295);
 				colors.PrimaryColor = (ThumbStyle.StartTicks & 4294967295);
@@ -599,10 +599,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				this.ComputeInnerRect(thumbRect, GlobalContext);
 				Data.GlobalData.ChartMath.DrawRegionEdges(thumbRect, 2, look, colors, true, Data, target, GlobalContext);
 			} else if (SliderStyle == 9 || SliderStyle == 10) {
-				context.Visuelembase.Ct.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, times, true, GlobalContext);
+				context.Visuelembase.Commands.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, times, true, GlobalContext);
 				this.DrawTickMarks(GlobalContext);
 			} else {
-				context.Visuelembase.Ct.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, true, GlobalContext);
+				context.Visuelembase.Commands.aqe.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, true, GlobalContext);
 			}
 		}
 		public virtual bool UpdateHandleRect(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -725,7 +725,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			Data.GlobalData.ChartMath.SetElementState(handleSize, handleRect, false, true, false, 0, target, GlobalContext);
 			if (context.Visuelembase.Bs(TextLayout.Caption, GlobalContext) > 0) {
-				Data.GlobalData.ChartMath.DrawCharText(Bounds, TextStyle.Font, TextLayout.Caption, context.Visuelembase.Ct.zm, TextStyle.Style | TextStyle.Size, true, Data, target, GlobalContext);
+				Data.GlobalData.ChartMath.DrawCharText(Bounds, TextStyle.Font, TextLayout.Caption, context.Visuelembase.Commands.zm, TextStyle.Style | TextStyle.Size, true, Data, target, GlobalContext);
 			}
 			return result;
 		}
@@ -746,17 +746,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (SliderConfigValue.bbs == 0) {
 				left = (short)(Geometry.psr + offset - Geometry.psw);
 				right = (short)(Geometry.psr + offset + System.Math.Max((short)1, Geometry.psw));
-				Geometry.psx.Items[context.Visuelembase.E.apr].X = left;
-				Geometry.psx.Items[context.Visuelembase.E.aps].X = right;
-				Geometry.psx.Items[context.Visuelembase.E.apu].X = left;
-				Geometry.psx.Items[context.Visuelembase.E.apt].X = right;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopLeft].X = left;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopRight].X = right;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = left;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomRight].X = right;
 			} else {
 				top = (short)(Geometry.pst + offset - Geometry.psw);
 				bottom = (short)(Geometry.pst + offset + System.Math.Max((short)1, Geometry.psw));
-				Geometry.psx.Items[context.Visuelembase.E.apr].Y = top;
-				Geometry.psx.Items[context.Visuelembase.E.aps].Y = top;
-				Geometry.psx.Items[context.Visuelembase.E.apu].Y = bottom;
-				Geometry.psx.Items[context.Visuelembase.E.apt].Y = bottom;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = top;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopRight].Y = top;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = bottom;
+				Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = bottom;
 			}
 		}
 		/// <summary>
@@ -876,10 +876,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			Geometry.psr = (short)(center - halfThumb);
 			Geometry.pss = (short)(center + halfThumb);
-			Geometry.psx.Items[context.Visuelembase.E.apr].X = start;
-			Geometry.psx.Items[context.Visuelembase.E.aps].X = end;
-			Geometry.psx.Items[context.Visuelembase.E.apu].X = start;
-			Geometry.psx.Items[context.Visuelembase.E.apt].X = end;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopLeft].X = start;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopRight].X = end;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = start;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomRight].X = end;
 			this.UpdateLayout(GlobalContext);
 		}
 		/// <summary>
@@ -924,18 +924,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				lineStart = Geometry.psn;
 				lineEnd = Geometry.psm;
 				alignment = (6 | context.Visuelembase.E.clv) & 4294967295;
-				labelRect.Items[context.Visuelembase.E.apr].X = 2;
-				labelRect.Items[context.Visuelembase.E.apt].X = (short)(Geometry.psm - 2);
-				labelRect.Items[context.Visuelembase.E.apu].X = 2;
-				labelRect.Items[context.Visuelembase.E.aps].X = (short)(Geometry.psm - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = 2;
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(Geometry.psm - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = 2;
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(Geometry.psm - 2);
 			} else {
 				lineStart = Geometry.pso;
 				lineEnd = Geometry.psp;
 				alignment = (4 | context.Visuelembase.E.clv) & 4294967295;
-				labelRect.Items[context.Visuelembase.E.apr].X = (short)(Geometry.psp + 2);
-				labelRect.Items[context.Visuelembase.E.apt].X = (short)(Position.Extra1 - 2);
-				labelRect.Items[context.Visuelembase.E.apu].X = (short)(Geometry.psp + 2);
-				labelRect.Items[context.Visuelembase.E.aps].X = (short)(Position.Extra1 - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(Geometry.psp + 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(Position.Extra1 - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(Geometry.psp + 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(Position.Extra1 - 2);
 			}
 			TickStyle.Count = 2;
 			// Both tick ends are written into the shared Pwk.mcx buffer that TickStyle points at,
@@ -1000,7 +1000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 						// Ct.zm selects the alternate format string and measure-style output, used
 						// for both labels and caption text.
-						if (context.Visuelembase.Ct.zm) {
+						if (context.Visuelembase.Commands.zm) {
 							ValueFormatter.PrintfText = AltFormatString.value;
 							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -1011,22 +1011,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 						text = ValueFormatter.PrintfText;
 						if (this.IsAbsoluteMode(GlobalContext)) {
-							labelRect.Items[context.Visuelembase.E.apr].Y = (short)(position - ((Geometry.psj.Y + 1) / 2));
-							labelRect.Items[context.Visuelembase.E.apt].Y = (short)(position + (Geometry.psj.Y / 2));
-							labelRect.Items[context.Visuelembase.E.apu].Y = (short)(position + (Geometry.psj.Y / 2));
-							labelRect.Items[context.Visuelembase.E.aps].Y = (short)(position - ((Geometry.psj.Y + 1) / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(position - ((Geometry.psj.Y + 1) / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(position + (Geometry.psj.Y / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(position + (Geometry.psj.Y / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(position - ((Geometry.psj.Y + 1) / 2));
 						} else {
-							labelRect.Items[context.Visuelembase.E.apr].Y = (short)(position - halfLabel);
-							labelRect.Items[context.Visuelembase.E.apt].Y = (short)(position + halfLabel);
-							labelRect.Items[context.Visuelembase.E.apu].Y = (short)(position + halfLabel);
-							labelRect.Items[context.Visuelembase.E.aps].Y = (short)(position - halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(position - halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(position + halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(position + halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(position - halfLabel);
 						}
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots checkRect = labelRect;
 						// A label whose rectangle Cgt reports as empty is skipped, for example
 						// when the reserved label space is 4 px or less.
 						bool isEmpty = context.Visuelembase.Cgt(checkRect, GlobalContext);
 						if (!isEmpty) {
-							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Ct.zm, alignment, true, Data, target, GlobalContext);
+							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Commands.zm, alignment, true, Data, target, GlobalContext);
 						}
 					}
 					index = (short)(index + 1);
@@ -1303,88 +1303,88 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				SnapRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)this.GetTrackRect(GlobalContext).__getDeepCopy(GlobalContext);
 				if (SliderConfigValue.bbs == 0) {
 					if (SliderConfigValue.bbt == 0) {
-						if (PointerPosition.X < trackRect.Items[context.Visuelembase.E.apr].X) {
+						if (PointerPosition.X < trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X) {
 							DraggedBackward = true;
-							SnapRect.Items[context.Visuelembase.E.aps].X = trackRect.Items[context.Visuelembase.E.apr].X;
-							SnapRect.Items[context.Visuelembase.E.apt].X = trackRect.Items[context.Visuelembase.E.apr].X;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
 							// Styles 8 and 10 draw the track under the thumb, so the highlighted
 							// stretch is pushed psw further to reach the thumb centre.
 							if (SliderStyle == 8 || SliderStyle == 10) {
-								SnapRect.Items[context.Visuelembase.E.aps].X = (short)(SnapRect.Items[context.Visuelembase.E.aps].X + Geometry.psw);
-								SnapRect.Items[context.Visuelembase.E.apt].X = (short)(SnapRect.Items[context.Visuelembase.E.apt].X + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X + Geometry.psw);
 							}
 						} else {
 							// A pointer exactly on a thumb edge matches neither test and leaves
 							// both direction flags false, so ApplyValueChange then makes no step.
-							if (trackRect.Items[context.Visuelembase.E.aps].X < PointerPosition.X) {
+							if (trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X < PointerPosition.X) {
 								DraggedForward = true;
-								SnapRect.Items[context.Visuelembase.E.apr].X = trackRect.Items[context.Visuelembase.E.aps].X;
-								SnapRect.Items[context.Visuelembase.E.apu].X = trackRect.Items[context.Visuelembase.E.aps].X;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X;
 								if (SliderStyle == 8 || SliderStyle == 10) {
-									SnapRect.Items[context.Visuelembase.E.apr].X = (short)(SnapRect.Items[context.Visuelembase.E.apr].X - Geometry.psw);
-									SnapRect.Items[context.Visuelembase.E.apu].X = (short)(SnapRect.Items[context.Visuelembase.E.apu].X - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X - Geometry.psw);
 								}
 							}
 						}
 					} else {
-						if (PointerPosition.X < trackRect.Items[context.Visuelembase.E.apr].X) {
+						if (PointerPosition.X < trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X) {
 							DraggedForward = true;
-							SnapRect.Items[context.Visuelembase.E.aps].X = trackRect.Items[context.Visuelembase.E.apr].X;
-							SnapRect.Items[context.Visuelembase.E.apt].X = trackRect.Items[context.Visuelembase.E.apr].X;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
 							if (SliderStyle == 8 || SliderStyle == 10) {
-								SnapRect.Items[context.Visuelembase.E.aps].X = (short)(SnapRect.Items[context.Visuelembase.E.aps].X + Geometry.psw);
-								SnapRect.Items[context.Visuelembase.E.apt].X = (short)(SnapRect.Items[context.Visuelembase.E.apt].X + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].X + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X + Geometry.psw);
 							}
 						} else {
-							if (trackRect.Items[context.Visuelembase.E.aps].X < PointerPosition.X) {
+							if (trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X < PointerPosition.X) {
 								DraggedBackward = true;
-								SnapRect.Items[context.Visuelembase.E.apr].X = trackRect.Items[context.Visuelembase.E.aps].X;
-								SnapRect.Items[context.Visuelembase.E.apu].X = trackRect.Items[context.Visuelembase.E.aps].X;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X;
 								if (SliderStyle == 8 || SliderStyle == 10) {
-									SnapRect.Items[context.Visuelembase.E.apr].X = (short)(SnapRect.Items[context.Visuelembase.E.apr].X - Geometry.psw);
-									SnapRect.Items[context.Visuelembase.E.apu].X = (short)(SnapRect.Items[context.Visuelembase.E.apu].X - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X - Geometry.psw);
 								}
 							}
 						}
 					}
 				} else {
 					if (SliderConfigValue.bbu == 1) {
-						if (PointerPosition.Y < trackRect.Items[context.Visuelembase.E.apr].Y) {
+						if (PointerPosition.Y < trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y) {
 							DraggedBackward = true;
-							SnapRect.Items[context.Visuelembase.E.apu].Y = trackRect.Items[context.Visuelembase.E.apr].Y;
-							SnapRect.Items[context.Visuelembase.E.apt].Y = trackRect.Items[context.Visuelembase.E.apr].Y;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
 							if (SliderStyle == 8 || SliderStyle == 10) {
-								SnapRect.Items[context.Visuelembase.E.apu].Y = (short)(SnapRect.Items[context.Visuelembase.E.apu].Y + Geometry.psw);
-								SnapRect.Items[context.Visuelembase.E.apt].Y = (short)(SnapRect.Items[context.Visuelembase.E.apt].Y + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y + Geometry.psw);
 							}
 						} else {
-							if (trackRect.Items[context.Visuelembase.E.apu].Y < PointerPosition.Y) {
+							if (trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y < PointerPosition.Y) {
 								DraggedForward = true;
-								SnapRect.Items[context.Visuelembase.E.apr].Y = trackRect.Items[context.Visuelembase.E.apu].Y;
-								SnapRect.Items[context.Visuelembase.E.aps].Y = trackRect.Items[context.Visuelembase.E.apu].Y;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
 								if (SliderStyle == 8 || SliderStyle == 10) {
-									SnapRect.Items[context.Visuelembase.E.apr].Y = (short)(SnapRect.Items[context.Visuelembase.E.apr].Y - Geometry.psw);
-									SnapRect.Items[context.Visuelembase.E.aps].Y = (short)(SnapRect.Items[context.Visuelembase.E.aps].Y - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y - Geometry.psw);
 								}
 							}
 						}
 					} else {
-						if (PointerPosition.Y < trackRect.Items[context.Visuelembase.E.apr].Y) {
+						if (PointerPosition.Y < trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y) {
 							DraggedForward = true;
-							SnapRect.Items[context.Visuelembase.E.apu].Y = trackRect.Items[context.Visuelembase.E.apr].Y;
-							SnapRect.Items[context.Visuelembase.E.apt].Y = trackRect.Items[context.Visuelembase.E.apr].Y;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
+							SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
 							if (SliderStyle == 8 || SliderStyle == 10) {
-								SnapRect.Items[context.Visuelembase.E.apu].Y = (short)(SnapRect.Items[context.Visuelembase.E.apu].Y + Geometry.psw);
-								SnapRect.Items[context.Visuelembase.E.apt].Y = (short)(SnapRect.Items[context.Visuelembase.E.apt].Y + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y + Geometry.psw);
+								SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y + Geometry.psw);
 							}
 						} else {
-							if (trackRect.Items[context.Visuelembase.E.apu].Y < PointerPosition.Y) {
+							if (trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y < PointerPosition.Y) {
 								DraggedBackward = true;
-								SnapRect.Items[context.Visuelembase.E.apr].Y = trackRect.Items[context.Visuelembase.E.apu].Y;
-								SnapRect.Items[context.Visuelembase.E.aps].Y = trackRect.Items[context.Visuelembase.E.apu].Y;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
+								SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
 								if (SliderStyle == 8 || SliderStyle == 10) {
-									SnapRect.Items[context.Visuelembase.E.apr].Y = (short)(SnapRect.Items[context.Visuelembase.E.apr].Y - Geometry.psw);
-									SnapRect.Items[context.Visuelembase.E.aps].Y = (short)(SnapRect.Items[context.Visuelembase.E.aps].Y - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y - Geometry.psw);
+									SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(SnapRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y - Geometry.psw);
 								}
 							}
 						}
@@ -1416,7 +1416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						RangeSettingsValue.lvp = wrapper.value;
 					}
 				}
-				if (context.Visuelembase.Ct.zm) {
+				if (context.Visuelembase.Commands.zm) {
 					ValueFormatter.PrintfText = AltFormatString.value;
 					ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 					ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -1425,7 +1425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
 					ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 				}
-				Geometry.avh = Data.GlobalData.ChartMath.RenderIndexedText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Ct.zm, Data.PaintBuffer, GlobalContext);
+				Geometry.avh = Data.GlobalData.ChartMath.RenderIndexedText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Commands.zm, Data.PaintBuffer, GlobalContext);
 			}
 			result = base.Paint(paintFlags, GlobalContext);
 			// The error text overlays the element only for nonzero codes with bit 31 clear, and
@@ -1482,15 +1482,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (side == 0) {
 				// The side 0 label strip runs from y = 2 to psm - 2. The side 1 strip runs from
 				// psp + 2 to one pixel above the element's bottom edge.
-				labelRect.Items[context.Visuelembase.E.apr].Y = 2;
-				labelRect.Items[context.Visuelembase.E.apt].Y = (short)(Geometry.psm - 2);
-				labelRect.Items[context.Visuelembase.E.apu].Y = (short)(Geometry.psm - 2);
-				labelRect.Items[context.Visuelembase.E.aps].Y = 2;
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = 2;
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(Geometry.psm - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(Geometry.psm - 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = 2;
 			} else {
-				labelRect.Items[context.Visuelembase.E.apr].Y = (short)(Geometry.psp + 2);
-				labelRect.Items[context.Visuelembase.E.apt].Y = (short)(Position.Extra2 - 1);
-				labelRect.Items[context.Visuelembase.E.apu].Y = (short)(Position.Extra2 - 1);
-				labelRect.Items[context.Visuelembase.E.aps].Y = (short)(Geometry.psp + 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(Geometry.psp + 2);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(Position.Extra2 - 1);
+				labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(Position.Extra2 - 1);
+				labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(Geometry.psp + 2);
 			}
 			TickStyle.Count = 2;
 			TickStyle.Points = context.Visuelemswincontrols.Pwk.mcx;
@@ -1543,7 +1543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							ValueFormatter.SetVariable(wrapper, GlobalContext);
 							labelValue = wrapper.value;
 						}
-						if (context.Visuelembase.Ct.zm) {
+						if (context.Visuelembase.Commands.zm) {
 							ValueFormatter.PrintfText = AltFormatString.value;
 							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -1554,20 +1554,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 						text = ValueFormatter.PrintfText;
 						if (this.IsAbsoluteMode(GlobalContext)) {
-							labelRect.Items[context.Visuelembase.E.apr].X = (short)(position - ((Geometry.psj.X + 1) / 2));
-							labelRect.Items[context.Visuelembase.E.apt].X = (short)(position + (Geometry.psj.X / 2));
-							labelRect.Items[context.Visuelembase.E.apu].X = (short)(position - ((Geometry.psj.X + 1) / 2));
-							labelRect.Items[context.Visuelembase.E.aps].X = (short)(position + (Geometry.psj.X / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(position - ((Geometry.psj.X + 1) / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(position + (Geometry.psj.X / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(position - ((Geometry.psj.X + 1) / 2));
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(position + (Geometry.psj.X / 2));
 						} else {
-							labelRect.Items[context.Visuelembase.E.apr].X = (short)(position - halfLabel);
-							labelRect.Items[context.Visuelembase.E.apt].X = (short)(position + halfLabel);
-							labelRect.Items[context.Visuelembase.E.apu].X = (short)(position - halfLabel);
-							labelRect.Items[context.Visuelembase.E.aps].X = (short)(position + halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(position - halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(position + halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(position - halfLabel);
+							labelRect.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(position + halfLabel);
 						}
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots checkRect = labelRect;
 						bool isEmpty = context.Visuelembase.Cgt(checkRect, GlobalContext);
 						if (!isEmpty) {
-							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Ct.zm, alignment, true, Data, target, GlobalContext);
+							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Commands.zm, alignment, true, Data, target, GlobalContext);
 						}
 					}
 					index = (short)(index + 1);
@@ -1701,14 +1701,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			rect.Items[context.Visuelembase.E.apr].X = Geometry.psr;
-			rect.Items[context.Visuelembase.E.apr].Y = Geometry.pst;
-			rect.Items[context.Visuelembase.E.aps].X = Geometry.pss;
-			rect.Items[context.Visuelembase.E.aps].Y = Geometry.pst;
-			rect.Items[context.Visuelembase.E.apu].X = Geometry.psr;
-			rect.Items[context.Visuelembase.E.apu].Y = Geometry.psu;
-			rect.Items[context.Visuelembase.E.apt].X = Geometry.pss;
-			rect.Items[context.Visuelembase.E.apt].Y = Geometry.psu;
+			rect.Items[context.Visuelembase.Constants2.CornerTopLeft].X = Geometry.psr;
+			rect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = Geometry.pst;
+			rect.Items[context.Visuelembase.Constants2.CornerTopRight].X = Geometry.pss;
+			rect.Items[context.Visuelembase.Constants2.CornerTopRight].Y = Geometry.pst;
+			rect.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = Geometry.psr;
+			rect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = Geometry.psu;
+			rect.Items[context.Visuelembase.Constants2.CornerBottomRight].X = Geometry.pss;
+			rect.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = Geometry.psu;
 			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rect.__getDeepCopy(GlobalContext);
 			return result;
 		}
@@ -1745,7 +1745,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						if (isEmpty) {
 							ratio = 0;
 						} else {
-							ratio = (Position.Extra1 / (Geometry.psx.Items[context.Visuelembase.E.apu].Y - Geometry.psx.Items[context.Visuelembase.E.apr].Y)) - 1;
+							ratio = (Position.Extra1 / (Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopLeft].Y)) - 1;
 						}
 					}
 					thumbWidth = (short)(2 * Geometry.psw);
@@ -1760,15 +1760,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// With tick labels present, the hit area spans the full cross-axis extent of
 					// the element, not just the thumb's own cross-axis band.
 					if (RangeSettingsValue.pte) {
-						Geometry.psy.Items[context.Visuelembase.E.apr].Y = 0;
-						Geometry.psy.Items[context.Visuelembase.E.apu].Y = Position.Extra2;
-						Geometry.psy.Items[context.Visuelembase.E.aps].Y = 0;
-						Geometry.psy.Items[context.Visuelembase.E.apt].Y = Position.Extra2;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = 0;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = Position.Extra2;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].Y = 0;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = Position.Extra2;
 					}
-					Geometry.psy.Items[context.Visuelembase.E.apr].X = (short)(System.Math.Max((int)0, (int)(Geometry.psy.Items[context.Visuelembase.E.apr].X - extension)));
-					Geometry.psy.Items[context.Visuelembase.E.apu].X = Geometry.psy.Items[context.Visuelembase.E.apr].X;
-					Geometry.psy.Items[context.Visuelembase.E.aps].X = (short)(System.Math.Min((int)Position.Extra1, (int)(Geometry.psy.Items[context.Visuelembase.E.aps].X + extension)));
-					Geometry.psy.Items[context.Visuelembase.E.apt].X = Geometry.psy.Items[context.Visuelembase.E.aps].X;
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(System.Math.Max((int)0, (int)(Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].X - extension)));
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(System.Math.Min((int)Position.Extra1, (int)(Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].X + extension)));
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomRight].X = Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].X;
 				} else {
 					if (!RangeSettingsValue.pte) {
 						ratio = (Position.Extra2 / Position.Extra1) - 1;
@@ -1778,7 +1778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						if (isEmpty) {
 							ratio = 0;
 						} else {
-							ratio = (Position.Extra2 / (Geometry.psx.Items[context.Visuelembase.E.apt].X - Geometry.psx.Items[context.Visuelembase.E.apu].X)) - 1;
+							ratio = (Position.Extra2 / (Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomRight].X - Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].X)) - 1;
 						}
 					}
 					thumbWidth = (short)(2 * Geometry.psw);
@@ -1788,15 +1788,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						extension = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((context.Visuelemswincontrols.Njq.nkz - 2 * Geometry.psw) / 2));
 					}
 					if (RangeSettingsValue.pte) {
-						Geometry.psy.Items[context.Visuelembase.E.apr].X = 0;
-						Geometry.psy.Items[context.Visuelembase.E.apu].X = 0;
-						Geometry.psy.Items[context.Visuelembase.E.aps].X = Position.Extra1;
-						Geometry.psy.Items[context.Visuelembase.E.apt].X = Position.Extra1;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].X = 0;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = 0;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].X = Position.Extra1;
+						Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomRight].X = Position.Extra1;
 					}
-					Geometry.psy.Items[context.Visuelembase.E.apr].Y = (short)(System.Math.Max((int)0, (int)(Geometry.psy.Items[context.Visuelembase.E.apr].Y - extension)));
-					Geometry.psy.Items[context.Visuelembase.E.aps].Y = Geometry.psy.Items[context.Visuelembase.E.apr].Y;
-					Geometry.psy.Items[context.Visuelembase.E.apu].Y = (short)(System.Math.Min((int)Position.Extra2, (int)(Geometry.psy.Items[context.Visuelembase.E.apu].Y + extension)));
-					Geometry.psy.Items[context.Visuelembase.E.apt].Y = Geometry.psy.Items[context.Visuelembase.E.apu].Y;
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(System.Math.Max((int)0, (int)(Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].Y - extension)));
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopRight].Y = Geometry.psy.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(System.Math.Min((int)Position.Extra2, (int)(Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y + extension)));
+					Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = Geometry.psy.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
 				}
 			}
 		}
@@ -2092,7 +2092,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool result = false;
 			if (!inCopy) {
 				if (ClientDataId != -1) {
-					context.Visuelembase.Ct.aqj.ml(ClientDataId, GlobalContext);
+					context.Visuelembase.Commands.aqj.ml(ClientDataId, GlobalContext);
 					ClientDataId = 0;
 				}
 			}
@@ -2228,17 +2228,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 					// The stretch ends psw past the thumb's leading edge, that is, at its centre.
 					// The reversed direction mirrors this from the other end.
-					Geometry.psv.Items[context.Visuelembase.E.aps].X = (short)(trackRect.Items[context.Visuelembase.E.apr].X + Geometry.psw);
-					Geometry.psv.Items[context.Visuelembase.E.apt].X = (short)(trackRect.Items[context.Visuelembase.E.apr].X + Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X + Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X + Geometry.psw);
 				} else {
 					if (SliderStyle == 10) {
 						context.Visuelembase.Bi(Geometry.psv, 4, 0, 4, 4, GlobalContext);
 					}
-					Geometry.psv.Items[context.Visuelembase.E.apr].X = (short)(trackRect.Items[context.Visuelembase.E.aps].X - Geometry.psw);
-					Geometry.psv.Items[context.Visuelembase.E.apu].X = (short)(trackRect.Items[context.Visuelembase.E.aps].X - Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X - Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X - Geometry.psw);
 				}
 				if (SliderStyle == 10) {
-					if (Geometry.psv.Items[context.Visuelembase.E.apr].X > Geometry.psv.Items[context.Visuelembase.E.aps].X) {
+					if (Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].X > Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopRight].X) {
 						ShowMarker = false;
 					}
 				}
@@ -2247,17 +2247,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					if (SliderStyle == 10) {
 						context.Visuelembase.Bi(Geometry.psv, 4, 4, 0, 4, GlobalContext);
 					}
-					Geometry.psv.Items[context.Visuelembase.E.apu].Y = (short)(trackRect.Items[context.Visuelembase.E.apr].Y + Geometry.psw);
-					Geometry.psv.Items[context.Visuelembase.E.apt].Y = (short)(trackRect.Items[context.Visuelembase.E.apr].Y + Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + Geometry.psw);
 				} else {
 					if (SliderStyle == 10) {
 						context.Visuelembase.Bi(Geometry.psv, 0, 4, 4, 4, GlobalContext);
 					}
-					Geometry.psv.Items[context.Visuelembase.E.apr].Y = (short)(trackRect.Items[context.Visuelembase.E.apu].Y - Geometry.psw);
-					Geometry.psv.Items[context.Visuelembase.E.aps].Y = (short)(trackRect.Items[context.Visuelembase.E.apu].Y - Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - Geometry.psw);
+					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - Geometry.psw);
 				}
 				if (SliderStyle == 10) {
-					if (Geometry.psv.Items[context.Visuelembase.E.apr].Y > Geometry.psv.Items[context.Visuelembase.E.apu].Y) {
+					if (Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].Y > Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y) {
 						ShowMarker = false;
 					}
 				}
@@ -2402,10 +2402,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// written to psx before UpdateLayout, which fills in the travel-axis extent.
 			Geometry.pst = (short)(center - halfThumb);
 			Geometry.psu = (short)(center + halfThumb);
-			Geometry.psx.Items[context.Visuelembase.E.apr].Y = start;
-			Geometry.psx.Items[context.Visuelembase.E.aps].Y = start;
-			Geometry.psx.Items[context.Visuelembase.E.apu].Y = end;
-			Geometry.psx.Items[context.Visuelembase.E.apt].Y = end;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = start;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerTopRight].Y = start;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = end;
+			Geometry.psx.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = end;
 			this.UpdateLayout(GlobalContext);
 		}
 		/// <summary>
@@ -2533,7 +2533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			float range = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint textSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			if (Geometry.myc) {
-				if (!context.Visuelembase.Ct.zl) {
+				if (!context.Visuelembase.Commands.zl) {
 					// The sample value for measurement is the range bound with the larger decimal
 					// magnitude, so the measured width covers the longest label. After formatting,
 					// the bound is written back as ValueFormatter leaves it.
@@ -2552,7 +2552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							RangeSettingsValue.lvp = wrapper.value;
 						}
 					}
-					if (context.Visuelembase.Ct.zm) {
+					if (context.Visuelembase.Commands.zm) {
 						ValueFormatter.PrintfText = AltFormatString.value;
 						ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 						ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -2561,7 +2561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
 						ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 					}
-					textSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)context.Visuelembase.VisuFctMeasureStringOfflineSynchronously(ValueFormatter.PrintfText, TextStyle.Font.FaceName.GetString(), TextStyle.Font.Height, TextStyle.Font.Style, context.Visuelembase.Ct.zm, GlobalContext);
+					textSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)context.Visuelembase.VisuFctMeasureStringOfflineSynchronously(ValueFormatter.PrintfText, TextStyle.Font.FaceName.GetString(), TextStyle.Font.Height, TextStyle.Font.Style, context.Visuelembase.Commands.zm, GlobalContext);
 					Geometry.psj.X = Data.GlobalData.ChartMath.TransformCoordinate(textSize.X, GlobalContext);
 					Geometry.psj.Y = Data.GlobalData.ChartMath.TransformCoordinate(textSize.Y, GlobalContext);
 				}
@@ -2601,7 +2601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			// Without a bound variable, or when Ct.zl is false, the slider shows the midpoint of
 			// the range. Example: 0..100 shows 50.
-			if ((object)PrimaryVariable == context.Visuelembase.Constants2.NullObject || !context.Visuelembase.Ct.zl) {
+			if ((object)PrimaryVariable == context.Visuelembase.Constants2.NullObject || !context.Visuelembase.Commands.zl) {
 				CurrentValue = (float)((RangeSettingsValue.lvq + RangeSettingsValue.lvp) / 2);
 			} else {
 				// While dragging, the value is taken from the pointer position rather than from
@@ -2663,44 +2663,44 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			long frameColor = 0;
 			// With Ct.zl set, an unregistered element gets client data id 0 so that
 			// ReleaseRegistration will release it.
-			if (ClientDataId == -1 & context.Visuelembase.Ct.zl) {
+			if (ClientDataId == -1 & context.Visuelembase.Commands.zl) {
 				ClientDataId = 0;
 			}
 			if (!(Position.Extra2 == 0) && !(Position.Extra1 == 0)) {
 				SliderStyle = context.Visuelembase.Gi(GlobalContext);
-				TextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)context.Visuelembase.Ct.aqf.GetFont(context.Visuelembase.Gcs.gct.GetString(), (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)font, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+				TextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)context.Visuelembase.Commands.Style.GetFont(context.Visuelembase.Gcs.gct.GetString(), (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)font, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				if (SliderStyle == 8) {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdj.GetString(), 4290690750, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbStyle.StartTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gfl.GetString(), ThumbStyle.StartTicks, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbStyle.DurationTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdk.GetString(), 4283453520, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					FillColorOn = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdi.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4288059030, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdj.GetString(), 4290690750, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gfl.GetString(), ThumbStyle.StartTicks, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.DurationTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdk.GetString(), 4283453520, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOn = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdi.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4288059030, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
 				} else if (SliderStyle == 9) {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
-					FillColorOn = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdi.GetString(), 4288075264, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					FillColorOff = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gfi.GetString(), 4283256141, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOn = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdi.GetString(), 4288075264, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOff = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gfi.GetString(), 4283256141, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 				} else if (SliderStyle == 10) {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gex.GetString(), 4293322470, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbStyle.DurationTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gey.GetString(), 4289967027, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					TrackColorA = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					TrackColorB = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gda.GetString(), 4294967295, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					FillColorOn = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gez.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gex.GetString(), 4293322470, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.DurationTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gey.GetString(), 4289967027, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					TrackColorA = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					TrackColorB = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gda.GetString(), 4294967295, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOn = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gez.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbHighlight.SecondaryColor = (FillColorOn & 4294967295);
-					ThumbHighlight.PrimaryColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gfa.GetString(), 4278221311, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbHighlight.PrimaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gfa.GetString(), 4278221311, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
-					FillColorOff = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gfi.GetString(), 4286085240, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOff = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gfi.GetString(), 4286085240, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 				} else {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					// The default style derives its pressed and hover shades from the base colour
 					// through Fq rather than reading them from the style.
 					ThumbStyle.DurationTicks = ((context.Visuelembase.Fq(ThumbStyle.StartTicks, 80, GlobalContext)) & 4294967295);
 					ThumbStyle.CurrentTicks = ((context.Visuelembase.Fq(ThumbStyle.StartTicks, 180, GlobalContext)) & 4294967295);
-					frameColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Ct.aqf.GetColor(context.Visuelembase.Gcs.gdn.GetString(), frameColor, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					frameColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdn.GetString(), frameColor, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
 				}
 			}

@@ -338,15 +338,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         // Works on a copy so that the element's own WorkingRect is not shifted by the per-line
         // offsets.
         rect = ((ChildSlots)(this.WorkingRect.__getDeepCopy(GlobalContext)));
-        height = ((short)((rect.Items[((int)(context.Visuelembase.E.apu))].Y - rect.Items[((int)(context.Visuelembase.E.apr))].Y)));
+        height = ((short)((rect.Items[((int)(context.Visuelembase.Constants2.CornerBottomLeft))].Y - rect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y)));
         // Centres the block of lineCount lines vertically in the working rectangle. For example,
         // with a height of 200 and 3 lines, the offset is (200 - 2 * 20) / 2 = 80, and line 1
         // starts 20 below that. A lineCount of 0 gives (200 + 20) / 2 = 110.
-        top = ((short)((rect.Items[((int)(context.Visuelembase.E.apr))].Y + ((height - ((lineCount - 1) * lineHeight)) / 2))));
+        top = ((short)((rect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y + ((height - ((lineCount - 1) * lineHeight)) / 2))));
         // The top and the other corner are given the same Y, so the text is placed by its line
         // start and not by a box height.
-        rect.Items[((int)(context.Visuelembase.E.apr))].Y = ((short)((top + (lineIndex * lineHeight))));
-        rect.Items[((int)(context.Visuelembase.E.aps))].Y = rect.Items[((int)(context.Visuelembase.E.apr))].Y;
+        rect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((top + (lineIndex * lineHeight))));
+        rect.Items[((int)(context.Visuelembase.Constants2.CornerTopRight))].Y = rect.Items[((int)(context.Visuelembase.Constants2.CornerTopLeft))].Y;
         this.Data.GlobalData.ChartMath.DrawText(rect, font, text.value, false, 1, this.Data, this.Data.PaintBuffer, GlobalContext);
       }
       return result;
@@ -398,14 +398,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // with the result of the first.
       ElreVia.ConvertedIECCode.LongWrapper fillResult = new ElreVia.ConvertedIECCode.LongWrapper();
       fillResult.value = colorError;
-      long fillColor = context.Visuelembase.Ct.aqf.GetColor(colorName.GetString(), 4294967295, fillResult, GlobalContext);
+      long fillColor = context.Visuelembase.Commands.Style.GetColor(colorName.GetString(), 4294967295, fillResult, GlobalContext);
       colorError = fillResult.value;
       // Colours are stored as their low 32 bits.
       this.FillColor = (fillColor & 4294967295);
       colorName.__MOVE(this.GetForeColorName(GlobalContext));
       ElreVia.ConvertedIECCode.LongWrapper colorResult = new ElreVia.ConvertedIECCode.LongWrapper();
       colorResult.value = colorError;
-      long color = context.Visuelembase.Ct.aqf.GetColor(colorName.GetString(), 4294967295, colorResult, GlobalContext);
+      long color = context.Visuelembase.Commands.Style.GetColor(colorName.GetString(), 4294967295, colorResult, GlobalContext);
       colorError = colorResult.value;
       this.BackColor = (color & 4294967295);
       return result;
@@ -484,12 +484,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       {
         if ((this.ClientDataHandle2 != -(1)))
         {
-          context.Visuelembase.Ct.aqj.ml(this.ClientDataHandle2, GlobalContext);
+          context.Visuelembase.Commands.aqj.ml(this.ClientDataHandle2, GlobalContext);
           this.ClientDataHandle2 = 0;
         }
         if ((this.ErrorHandle != -(1)))
         {
-          context.Visuelembase.Ct.aqj.ml(this.ErrorHandle, GlobalContext);
+          context.Visuelembase.Commands.aqj.ml(this.ErrorHandle, GlobalContext);
           this.ErrorHandle = 0;
         }
       }

@@ -416,18 +416,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								// corner, and the rotation is locked so it is not changed again.
 								globals.Visuelembase.Cq(labelRect.TopLeft,labelRect.BottomRight,corners,GlobalContext);
 								if ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 270) {
-									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apr] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swap.__getDeepCopy(GlobalContext);
+									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swap.__getDeepCopy(GlobalContext);
 								}
 								if ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 90) {
-									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apu].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apu] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apr].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apr] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.aps].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.aps] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.E.apt].__getDeepCopy(GlobalContext);
-									corners.Items[(int)globals.Visuelembase.E.apt] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swap.__getDeepCopy(GlobalContext);
+									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerTopRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swap.__getDeepCopy(GlobalContext);
 								}
 								labelText.SetBaseElement(corners,GlobalContext);
 								if (((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 90) | ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 270)) {
@@ -465,9 +465,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartState state = null;
 			result = null;
-			iteration = (short)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).SaveIteration(GlobalContext);
-			((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
-			client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+			iteration = (short)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).SaveIteration(GlobalContext);
+			((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).BeginIteration(GlobalContext);
+			client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
 			while (!(client == globals.Visuelembase.Constants2.NullObject)) {
 				if (!(this.ListenerHandle == -1)) {
 					if (!(state == globals.Visuelembase.Constants2.NullObject)) {
@@ -477,9 +477,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}
 					}
 				}
-				client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).GetNextClient(GlobalContext);
+				client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext);
 			}
-			((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Ct.aae).RestoreIteration(iteration,GlobalContext);
+			((PELTELOR.ElreVia.VisuGenerated.IClientManager)globals.Visuelembase.Commands.ClientManager).RestoreIteration(iteration,GlobalContext);
 			return result;
 		}
 		/// <summary>
