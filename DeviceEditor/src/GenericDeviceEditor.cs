@@ -104,6 +104,8 @@ namespace PELTELOR.ElreVia.DeviceEditor
             IConnector first = device.Connectors.Cast<IConnector>().FirstOrDefault();
             foreach (IEditorPage page in _pages)
                 owners[page] = first;
+            // each connector's editor has the frame before any reloads: one may look for another of the device in its Reload (the CANopen slave for its safety editor)
+            List<KeyValuePair<IConnector, IConnectorEditor>> connectorEditors = new List<KeyValuePair<IConnector, IConnectorEditor>>();
             foreach (IConnector connector in device.Connectors)
             {
                 IConnectorEditor editor = CreateConnectorEditor(factories, connector);
@@ -111,6 +113,15 @@ namespace PELTELOR.ElreVia.DeviceEditor
                 {
                     editor.ConnectorId = connector.ConnectorId;
                     editor.ConnectorEditorFrame = this;
+                }
+                connectorEditors.Add(new KeyValuePair<IConnector, IConnectorEditor>(connector, editor));
+            }
+            foreach (KeyValuePair<IConnector, IConnectorEditor> pair in connectorEditors)
+            {
+                IConnector connector = pair.Key;
+                IConnectorEditor editor = pair.Value;
+                if (editor != null)
+                {
                     editor.Reload();
                     _editors.Add(editor);
                     _pages.AddRange(editor.Pages);

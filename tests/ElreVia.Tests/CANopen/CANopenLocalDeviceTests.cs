@@ -4,7 +4,13 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.ObjectDictionary;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.PDO;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.Controls;
+using PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.Forms;
 using PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages;
 using PELTELOR.ElreVia.DeviceObject;
 using ElreVia.Tests.DeviceEditors;
@@ -18,14 +24,8 @@ namespace ElreVia.Tests.CANopen
         [Fact]
         public void ThePDOPageAddsAReceivePDOToTheObjectDictionaryImportedFromTheEdsFile()
         {
-            Host.Start();
             int nProject = Host.PrimaryProject().Handle;
-            var before = new System.Collections.Generic.HashSet<Guid>(SystemInstances.ObjectMgr.GetAllObjects(nProject));
-            Host.Batch("object add Device \"Demo CAN Controller\"");
-            string stBus = ObjectPaths.PathOf(SystemInstances.ObjectMgr.GetAllObjects(nProject).Single(g => !before.Contains(g))) + "/Device";
-            Host.Batch("object addbelow \"" + stBus.Substring(0, stBus.Length - 7) + "\" Device CANbus");
-            Host.Batch("object addbelow \"" + stBus + "\" Device \"Demo CANopen Device\"");
-            Guid guid = ObjectPaths.Find(stBus + "/Device");
+            Guid guid = AddBelowACANbus("Demo CANopen Device");
             try
             {
                 GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object);
@@ -58,6 +58,182 @@ namespace ElreVia.Tests.CANopen
             {
                 DeviceEditorPages.CloseAll();
             }
+        }
+
+        [Fact]
+        public void TheGeneralAndObjectDictionaryPagesSetTheNodeIdRangesObjectsAndPDOPropertiesOfTheDevice()
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            Guid guid = AddBelowACANbus("Demo CANopen Device");
+            try
+            {
+                GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object);
+                Control general = DeviceEditorPages.Page(editor, "General").Control;
+                DeviceEditorPages.Find<NumericUpDown>(general, "_numNodeId").Value = 9;
+
+                // "Edit I/O area", "Add I/O range...": two UINT outputs
+                WhenShown<PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.FormAddIORange>(form =>
+                {
+                    DeviceEditorPages.Find<RadioButton>(form, "_rbOutput").Checked = true;
+                    DeviceEditorPages.Find<ComboBox>(form, "_cbDatatype").SelectedItem = "UINT";
+                    DeviceEditorPages.Find<NumericUpDown>(form, "_numCount").Value = 2;
+                    DeviceEditorPages.Find<Button>(form, "_btOK").PerformClick();
+                });
+                WhenShown<PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.FormEditIORange>(form => DeviceEditorPages.All<Button>(form).Single(b => b.Text == "Add I/O range...").PerformClick());
+                DeviceEditorPages.Find<Button>(general, "_btEditIO").PerformClick();
+
+                // "Edit SDO parameters", "Add SDO range...": three writeable INTs
+                WhenShown<PELTELOR.ElreVia.DeviceEditorCANbusDevice.Forms.FormAddSDORange>(form =>
+                {
+                    DeviceEditorPages.Find<RadioButton>(form, "_rbWriteable").Checked = true;
+                    DeviceEditorPages.Find<ComboBox>(form, "_cbDatatype").SelectedItem = "INT";
+                    DeviceEditorPages.Find<NumericUpDown>(form, "_numCount").Value = 3;
+                    DeviceEditorPages.Find<Button>(form, "_btOK").PerformClick();
+                });
+                WhenShown<PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.FormEditSDORange>(form => DeviceEditorPages.Find<Button>(form, "_btAddArea").PerformClick());
+                DeviceEditorPages.Find<Button>(general, "_btEditSDOParam").PerformClick();
+
+                // "Add object" twice (16#2100, 16#2101), then 16#2100 cloned to 16#2102..16#2103
+                Control od = DeviceEditorPages.Page(editor, "Object Dictionary").Control;
+                ToolStripItem[] tools = DeviceEditorPages.All<ToolStrip>(od).SelectMany(t => t.Items.Cast<ToolStripItem>()).ToArray();
+                tools.Single(i => i.Name == "_btAddObject").PerformClick();
+                FormAddODObject add = Application.OpenForms.OfType<FormAddODObject>().Single();
+                foreach (uint uiIndex in new uint[] { 0x2100, 0x2101 })
+                {
+                    DeviceEditorPages.Find<NumericUpDown>(add, "_numIndex").Value = uiIndex;
+                    DeviceEditorPages.Find<Button>(add, "_btAdd").PerformClick();
+                }
+                DeviceEditorPages.Find<Button>(add, "_btCancel").PerformClick();
+                Assert.False(add.Visible);
+                TreeTableView tree = DeviceEditorPages.Find<TreeTableView>(od, "_parametersTree");
+                tree.DeselectAll();
+                tree.Nodes.Cast<TreeTableViewNode>().Single(n => ((ODNode)tree.GetModelNode(n)).ItemData.Index == 0x2100).Selected = true;
+                WhenShown<FormCloneObject>(form => { form.StartIndex = 0x2102; form.EndIndex = 0x2103; });
+                tools.Single(i => i.Name == "_btClone").PerformClick();
+
+                // a transmit PDO, its properties: asynchronous (255), event time 100 ms
+                PDOEditorControl tpdos = DeviceEditorPages.All<PDOEditorControl>(DeviceEditorPages.Page(editor, "PDOs").Control).Single(c => c.PDOType == PDOType.TPDO);
+                WhenShown<AddPDOForm>(form => DeviceEditorPages.All<ListView>(form).Single().Items[0].Selected = true);
+                DeviceEditorPages.All<ToolStrip>(tpdos).Single().Items[0].PerformClick();
+                DeviceEditorPages.All<ListView>(tpdos).Single().Items[0].Selected = true;
+                WhenShown<PDOPropertiesForm>(form =>
+                {
+                    ComboBox type = DeviceEditorPages.Find<ComboBox>(form, "_cbbTransmissionType");
+                    type.SelectedIndex = type.Items.Count - 1;
+                    DeviceEditorPages.Find<CheckBox>(form, "_chkEventTimeSupported").Checked = true;
+                    DeviceEditorPages.Find<NumericUpDown>(form, "_numEventTime").Value = 100;
+                    DeviceEditorPages.Find<Button>(form, "_btOK").PerformClick();
+                });
+                DeviceEditorPages.All<ToolStrip>(tpdos).Single().Items[2].PerformClick();
+
+                editor.Save(true);
+                IConnector con = ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object).Connectors.Cast<IConnector>().Single();
+                Assert.Equal("9", con.HostParameterSet.GetParameter(0x1).Value);
+                Assert.Equal("2", con.HostParameterSet.GetParameter(0x30008000).SubElements["Count"].Value);
+                Assert.Equal("3", con.HostParameterSet.GetParameter(0x30018000).SubElements["Count"].Value);
+                CANObjectDictionary saved = new CANObjectDictionary();
+                saved.LoadFromConfig(con);
+                Assert.Subset(new System.Collections.Generic.HashSet<uint>(saved.Select(o => o.Index)), new System.Collections.Generic.HashSet<uint> { 0x1800, 0x1A00, 0x2100, 0x2101, 0x2102, 0x2103 });
+                Assert.Equal(255u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1800, 2), 0));
+                Assert.Equal(100u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1800, 5), 0));
+            }
+            finally
+            {
+                foreach (Form form in Application.OpenForms.OfType<FormAddODObject>().ToArray())
+                    form.Dispose();
+                DeviceEditorPages.CloseAll();
+            }
+        }
+
+        [Fact]
+        public void TheSafetyDevicesSRDOPageAddsATransmitSRDOMapsTwoObjectsAndSetsItsCOBIDsInTheConnectors()
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            Guid guid = AddBelowACANbus("Demo CANopen Safety Device");
+            try
+            {
+                GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object);
+                // the plain and the inverted data: two objects the user adds (UNSIGNED32, read only)
+                Control od = DeviceEditorPages.Page(editor, "Object Dictionary").Control;
+                DeviceEditorPages.All<ToolStrip>(od).SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "_btAddObject").PerformClick();
+                FormAddODObject add = Application.OpenForms.OfType<FormAddODObject>().Single();
+                foreach (uint uiIndex in new uint[] { 0x2100, 0x2101 })
+                {
+                    DeviceEditorPages.Find<NumericUpDown>(add, "_numIndex").Value = uiIndex;
+                    DeviceEditorPages.Find<Button>(add, "_btAdd").PerformClick();
+                }
+                DeviceEditorPages.Find<Button>(add, "_btCancel").PerformClick();
+
+                // "Add SRDO": the profile database's first SRDO, as a transmit SRDO
+                SRDOEditorControl tsrdos = DeviceEditorPages.All<SRDOEditorControl>(DeviceEditorPages.Page(editor, "SRDOs").Control).Single(c => c.SRDOType == InformationDirection.TX);
+                ToolStrip tools = DeviceEditorPages.All<ToolStrip>(tsrdos).Single();
+                ListView list = DeviceEditorPages.All<ListView>(tsrdos).Single();
+                WhenShown<AddSRDOForm>(form =>
+                {
+                    TreeTableView view = DeviceEditorPages.All<TreeTableView>(form).Single();
+                    view.Nodes[0].Selected = true;
+                    DeviceEditorPages.Find<Button>(form, "_btOK").PerformClick();
+                });
+                tools.Items[0].PerformClick();
+                Assert.Equal("16#1301", list.Items.Cast<ListViewItem>().Single().Text.Substring(0, 7));
+
+                // "Add mapping": 16#2100 plain, 16#2101 inverted, each picked in the mapping cell's dialog
+                list.Items[0].Selected = true;
+                WhenShown<SRDOMappingForm>(form =>
+                {
+                    TreeTableView view = DeviceEditorPages.Find<TreeTableView>(form, "_MappingView");
+                    foreach (uint uiIndex in new uint[] { 0x2100, 0x2101 })
+                    {
+                        WhenShown<AddPDOMappingForm>(pick => typeof(AddPDOMappingForm).GetMethod("SelectObjects", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Invoke(pick, new object[] { new System.Collections.Generic.List<IODObject> { tsrdos.SlaveParameter.OD.GetObject(uiIndex) } }));
+                        view.Nodes[uiIndex == 0x2100 ? 0 : 1].Nodes[0].BeginEdit(1);
+                    }
+                    DeviceEditorPages.Find<Button>(form, "_btOK").PerformClick();
+                });
+                tools.Items[1].PerformClick();
+                Assert.Equal(2, list.Items.Count);
+
+                // "Edit" of the SRDO: its COB-IDs
+                list.SelectedItems.Clear();
+                list.Items[0].Selected = true;
+                WhenShown<SRDOPropertiesForm>(form =>
+                {
+                    DeviceEditorPages.Find<NumericUpDown>(form, "_numCOBID1").Value = 0x111;
+                    DeviceEditorPages.Find<NumericUpDown>(form, "_numCOBID2").Value = 0x112;
+                    DeviceEditorPages.Find<Button>(form, "_btOK").PerformClick();
+                });
+                tools.Items[2].PerformClick();
+
+                editor.Save(true);
+                IConnector[] cons = ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object).Connectors.Cast<IConnector>().ToArray();
+                CANObjectDictionary saved = new CANObjectDictionary();
+                saved.LoadFromConfig(cons[0]);
+                Assert.Equal(0x111u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1301, 5), 0));
+                Assert.Equal(0x112u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1301, 6), 0));
+                Assert.Equal(0x21000020u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1381, 1), 0));
+                Assert.Equal(0x21010020u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1381, 2), 0));
+                // the safety connector: the SRDO's settings, its length (one 32 bit object) and checksum entry
+                IParameter srdo = cons[1].HostParameterSet.GetParameter(0x1301000);
+                Assert.Equal(new[] { "4", "1" }, new[] { srdo.SubElements["Length"].Value, srdo.SubElements["CRCSubIndex"].Value });
+            }
+            finally
+            {
+                foreach (Form form in Application.OpenForms.OfType<FormAddODObject>().ToArray())
+                    form.Dispose();
+                DeviceEditorPages.CloseAll();
+            }
+        }
+
+        /// <summary>Adds a CAN controller, a CANbus below it and the device below that, as a user adds them; the device's guid.</summary>
+        private static Guid AddBelowACANbus(string stDevice)
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            var before = new System.Collections.Generic.HashSet<Guid>(SystemInstances.ObjectMgr.GetAllObjects(nProject));
+            Host.Batch("object add Device \"Demo CAN Controller\"");
+            string stBus = ObjectPaths.PathOf(SystemInstances.ObjectMgr.GetAllObjects(nProject).Single(g => !before.Contains(g))) + "/Device";
+            Host.Batch("object addbelow \"" + stBus.Substring(0, stBus.Length - 7) + "\" Device CANbus");
+            Host.Batch("object addbelow \"" + stBus + "\" Device \"" + stDevice + "\"");
+            return ObjectPaths.Find(stBus + "/Device");
         }
 
         /// <summary>Runs the action when the dialog of that type shows, then closes it with OK.</summary>

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.EditorPages
 	/// Editor page showing the object dictionary of the local CAN device.
 	/// </summary>
 	[AssociatedOnlineHelpTopic("core_canbus_configuration_editor.chm::/_can_edt_canopen_local_device_object_directory.htm")]
-	public class ObjectDictionaryPage : EditorPageBase, IEditorPageAppearance3
+	public class ObjectDictionaryPage : EditorPageBase, IEditorPageAppearance3, IVisibleEditor
     {
         #region member
 		private CANBusLocalDeviceEditor _editor;

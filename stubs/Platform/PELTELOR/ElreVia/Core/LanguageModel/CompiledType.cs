@@ -94,6 +94,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             string stName = m.Success ? m.Groups[1].Value.ToUpperInvariant() : null;
             if (stName != null && Enum.IsDefined(typeof(TypeClass), stName) && stName != "NONE" && stName != "ANY")
                 return new CompiledType((TypeClass)Enum.Parse(typeof(TypeClass), stName)) { _stText = stName };
+            // the safety types (SAFEBOOL, SAFEINT, ...) are of their elementary type's class
+            if (stName != null && stName.StartsWith("SAFE") && Enum.IsDefined(typeof(TypeClass), stName.Substring(4)) && stName != "SAFENONE" && stName != "SAFEANY")
+                return new CompiledType((TypeClass)Enum.Parse(typeof(TypeClass), stName.Substring(4))) { _stText = stName };
             throw new FormatException("Not an IEC type known here: " + stType);
         }
 

@@ -24,9 +24,11 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         }
 
         /// <summary>The type that the whole text declares (CompiledType).</summary>
+        /// <summary>The type that the text declares; none for a text without one.</summary>
         public ICompiledType ParseTypeDeclaration()
         {
-            return CompiledType.Parse(_scanner.Document.Text);
+            string stText = _scanner.Document.Text;
+            return string.IsNullOrWhiteSpace(stText) ? null : CompiledType.Parse(stText);
         }
 
         public ISignature ParseGlobalVarlist(string stName)

@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Controls.PDO
                 PDOMappingEntry entry = new PDOMappingEntry();
                 entry.eOwner = ObjectOwner.User;
                 entry.uiMappedIndex = obj.Index;
-                entry.byMappedSubIdx = (byte)obj.SubIndex;
+                entry.byMappedSubIdx = (byte)(obj.SubIndex < 0 ? 0 : obj.SubIndex);
                 entry.byBitSize = (byte)(obj.DataType.GetDataTypeSize() * 8);
                 entry.MappedObj = obj;
                 lEntries.Add(entry);

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.EditorPages
     /// Implementes the Safety Editor Page. 
     /// </summary>
     [AssociatedOnlineHelpTopic("core_canbus_configuration_editor.chm::/_fenvavel_edt_canopen_local_device_srdo.htm")]
-    public class SRDOPage : SafetyEditorPageBase, IEditorPageAppearance3, IUpdateControls
+    public class SRDOPage : SafetyEditorPageBase, IEditorPageAppearance3, IVisibleEditor, IUpdateControls
     {
         /// <summary>
         /// The page starts hidden. Reload and Save do nothing until IsHidden is first set to false.
