@@ -224,6 +224,60 @@ namespace ElreVia.Tests.CANopen
             }
         }
 
+        [Fact]
+        public void AnIndexThatIsTakenOrOneObjectAsBothHalvesOfAnSRDOMappingIsRefused()
+        {
+            int nProject = Host.PrimaryProject().Handle;
+            Guid guid = AddBelowACANbus("Demo CANopen Safety Device");
+            try
+            {
+                GenericDeviceEditor editor = DeviceEditorPages.Open((DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object);
+                Control od = DeviceEditorPages.Page(editor, "Object Dictionary").Control;
+                DeviceEditorPages.All<ToolStrip>(od).SelectMany(t => t.Items.Cast<ToolStripItem>()).Single(i => i.Name == "_btAddObject").PerformClick();
+                FormAddODObject add = Application.OpenForms.OfType<FormAddODObject>().Single();
+                Button btAdd = DeviceEditorPages.Find<Button>(add, "_btAdd");
+                // 16#2000 stands (the EDS file's Setpoint): no adding it again
+                DeviceEditorPages.Find<NumericUpDown>(add, "_numIndex").Value = 0x2000;
+                Assert.False(btAdd.Enabled);
+                DeviceEditorPages.Find<NumericUpDown>(add, "_numIndex").Value = 0x2100;
+                Assert.True(btAdd.Enabled);
+                btAdd.PerformClick();
+                DeviceEditorPages.Find<Button>(add, "_btCancel").PerformClick();
+
+                SRDOEditorControl tsrdos = DeviceEditorPages.All<SRDOEditorControl>(DeviceEditorPages.Page(editor, "SRDOs").Control).Single(c => c.SRDOType == InformationDirection.TX);
+                ToolStrip tools = DeviceEditorPages.All<ToolStrip>(tsrdos).Single();
+                ListView list = DeviceEditorPages.All<ListView>(tsrdos).Single();
+                WhenShown<AddSRDOForm>(form => DeviceEditorPages.All<TreeTableView>(form).Single().Nodes[0].Selected = true);
+                tools.Items[0].PerformClick();
+                list.Items[0].Selected = true;
+                bool bOK = true;
+                string stError = null;
+                WhenShown<SRDOMappingForm>(form =>
+                {
+                    TreeTableView view = DeviceEditorPages.Find<TreeTableView>(form, "_MappingView");
+                    for (int i = 0; i < 2; i++)
+                    {
+                        WhenShown<AddPDOMappingForm>(pick => typeof(AddPDOMappingForm).GetMethod("SelectObjects", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Invoke(pick, new object[] { new System.Collections.Generic.List<IODObject> { tsrdos.SlaveParameter.OD.GetObject(0x2100) } }));
+                        view.Nodes[i].Nodes[0].BeginEdit(1);
+                    }
+                    bOK = DeviceEditorPages.Find<Button>(form, "_btOK").Enabled;
+                    stError = DeviceEditorPages.Find<Label>(form, "_lblError").Text;
+                    DeviceEditorPages.Find<Button>(form, "_btCancel").PerformClick();
+                });
+                tools.Items[1].PerformClick();
+                Assert.False(bOK);
+                Assert.Equal("The plain and the inverted object must be different objects.", stError);
+                Assert.Single(list.Items);
+            }
+            finally
+            {
+                foreach (Form form in Application.OpenForms.OfType<FormAddODObject>().ToArray())
+                    form.Dispose();
+                DeviceEditorPages.CloseAll();
+            }
+        }
+
         /// <summary>Adds a CAN controller, a CANbus below it and the device below that, as a user adds them; the device's guid.</summary>
         private static Guid AddBelowACANbus(string stDevice)
         {
@@ -236,7 +290,7 @@ namespace ElreVia.Tests.CANopen
             return ObjectPaths.Find(stBus + "/Device");
         }
 
-        /// <summary>Runs the action when the dialog of that type shows, then closes it with OK.</summary>
+        /// <summary>Runs the action when the dialog of that type shows, then closes it with OK unless the action closed it.</summary>
         private static void WhenShown<T>(Action<T> action) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
@@ -247,7 +301,8 @@ namespace ElreVia.Tests.CANopen
                     return;
                 timer.Dispose();
                 action(form);
-                form.DialogResult = DialogResult.OK;
+                if (form.DialogResult == DialogResult.None)
+                    form.DialogResult = DialogResult.OK;
             };
             timer.Start();
         }
