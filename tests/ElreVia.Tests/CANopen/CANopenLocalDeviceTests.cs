@@ -126,6 +126,17 @@ namespace ElreVia.Tests.CANopen
                 });
                 DeviceEditorPages.All<ToolStrip>(tpdos).Single().Items[2].PerformClick();
 
+                // "Add sub-object" to the PDO's communication parameter: its SYNC start value (sub-index 6)
+                DeviceEditorPages.Page(editor, "Object Dictionary");
+                tree.DeselectAll();
+                tree.Nodes.Cast<TreeTableViewNode>().Single(n => ((ODNode)tree.GetModelNode(n)).ItemData.Index == 0x1800).Selected = true;
+                WhenShown<FormAddSubObject>(form =>
+                {
+                    DeviceEditorPages.Find<NumericUpDown>(form, "_numSubindex").Value = 6;
+                    DeviceEditorPages.Find<Button>(form, "_btOK").PerformClick();
+                });
+                tools.Single(i => i.Name == "_btAddSubObject").PerformClick();
+
                 editor.Save(true);
                 IConnector con = ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object).Connectors.Cast<IConnector>().Single();
                 Assert.Equal("9", con.HostParameterSet.GetParameter(0x1).Value);
@@ -136,6 +147,7 @@ namespace ElreVia.Tests.CANopen
                 Assert.Subset(new System.Collections.Generic.HashSet<uint>(saved.Select(o => o.Index)), new System.Collections.Generic.HashSet<uint> { 0x1800, 0x1A00, 0x2100, 0x2101, 0x2102, 0x2103 });
                 Assert.Equal(255u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1800, 2), 0));
                 Assert.Equal(100u, ODValueConverter.GetUIntValue((ISimpleObject)saved.GetObject(0x1800, 5), 0));
+                Assert.NotNull(saved.GetObject(0x1800, 6));
             }
             finally
             {
@@ -146,7 +158,7 @@ namespace ElreVia.Tests.CANopen
         }
 
         [Fact]
-        public void TheSafetyDevicesSRDOPageAddsATransmitSRDOMapsTwoObjectsAndSetsItsCOBIDsInTheConnectors()
+        public void TheSafetyDevicesSRDOPageAddsATransmitSRDOMapsTwoObjectsAndSetsItsCOBIDsAndASafeIORangeInTheConnectors()
         {
             int nProject = Host.PrimaryProject().Handle;
             Guid guid = AddBelowACANbus("Demo CANopen Safety Device");
@@ -204,6 +216,11 @@ namespace ElreVia.Tests.CANopen
                 });
                 tools.Items[2].PerformClick();
 
+                // "Edit safety I/O area" (configuration version 3.5.11.0) on the general page: a safe I/O range as offered
+                WhenShown<FormAddSafetyIORange>(form => DeviceEditorPages.All<Button>(form).Single(b => b.Text == "OK").PerformClick());
+                WhenShown<FormEditSafetyIORange>(form => DeviceEditorPages.Find<Button>(form, "_btAddArea").PerformClick());
+                DeviceEditorPages.Find<Button>(DeviceEditorPages.Page(editor, "General").Control, "_btEditSafetyIo").PerformClick();
+
                 editor.Save(true);
                 IConnector[] cons = ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProject, guid).Object).Connectors.Cast<IConnector>().ToArray();
                 CANObjectDictionary saved = new CANObjectDictionary();
@@ -215,6 +232,9 @@ namespace ElreVia.Tests.CANopen
                 // the safety connector: the SRDO's settings, its length (one 32 bit object) and checksum entry
                 IParameter srdo = cons[1].HostParameterSet.GetParameter(0x1301000);
                 Assert.Equal(new[] { "4", "1" }, new[] { srdo.SubElements["Length"].Value, srdo.SubElements["CRCSubIndex"].Value });
+                // and the safe I/O range, sent in an SRDO of its own (the next free one)
+                Assert.Equal("'SafeIoRange1'", cons[1].HostParameterSet.GetParameter(0xB).SubElements.Cast<IDataElement>().Single().SubElements["RangeName"].Value);
+                Assert.NotNull(saved.GetObject(0x1382));
             }
             finally
             {

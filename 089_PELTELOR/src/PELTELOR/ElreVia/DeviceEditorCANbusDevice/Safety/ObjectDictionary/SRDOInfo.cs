@@ -99,13 +99,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.Safety.ObjectDictionary
         }
 
         /// <summary>
-        /// Returns the first index from 0x1201 not matched by the sorted list in sequence; the list
-        /// keys start at 0x1301, so a non-empty list whose first object's index differs from 0x1201
-        /// ends the walk at once.
+        /// Returns the first SRDO index from 0x1301 not matched by the sorted list in sequence.
         /// </summary>
         public uint GetNextFreeSRDOIdx()
         {
-            uint uiIdx = 0x1201;
+            uint uiIdx = 0x1301;
 
             foreach (KeyValuePair<uint, SRDOObject> entry in lSRDOList)
             {
