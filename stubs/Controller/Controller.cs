@@ -36,6 +36,10 @@
 //   tag 1 the slave, tag 2 the SDO request; its objects read and written, 0xFA00:1 a login (command 1)
 //   or a login that deletes the project (2), checked against the user list 0x2008 and the serial
 //   number, its result at byte 44 of 0xFA00:3; other objects are written only after a login.
+// PROFINET IO devices ("--pnrecord STATION:INDEX:HEX" a record of the device of that station name,
+//   index in hex): service group 0x2B, read (2) and write (3) of a record; tag 1 the station, tag 2 the
+//   index, tag 3 the data; answers tag 1 the result, tag 3 the record read, or tag 4 the PNIO status
+//   of a record that the device does not hold (0xB0, invalid index) or a write of another length (0xB1).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -99,6 +103,7 @@ namespace ElreViaController
             string stGatewayConfig = null;
             List<string> safetyTerminals = new List<string>();
             List<string> coeObjects = new List<string>();
+            List<string> pnRecords = new List<string>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
@@ -114,6 +119,7 @@ namespace ElreViaController
                 else if (args[i] == "--gateway-config") stGatewayConfig = args[i + 1];
                 else if (args[i] == "--el6900") safetyTerminals.Add(args[i + 1]);
                 else if (args[i] == "--coe") coeObjects.Add(args[i + 1]);
+                else if (args[i] == "--pnrecord") pnRecords.Add(args[i + 1]);
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
             controller._nodes.AddRange(nodes.Count == 0 ? new[] { "PLC1" } : nodes.ToArray());
@@ -132,6 +138,8 @@ namespace ElreViaController
                 string[] parts = stObject.Split(':');
                 controller._safetyTerminals[uint.Parse(parts[0])].Objects[Convert.ToInt32(parts[1], 16) << 8 | int.Parse(parts[2])] = FromHex(parts[3]);
             }
+            foreach (string[] parts in pnRecords.Select(r => r.Split(':')))
+                controller._pnRecords[parts[0] + ":" + Convert.ToUInt16(parts[1], 16)] = FromHex(parts[2]);
             if (stGatewayConfig != null)
                 controller.ReadGatewayConfig(stGatewayConfig);
             foreach (string stLog in logs)
@@ -431,6 +439,8 @@ namespace ElreViaController
                 return LicenseService(nCommand, tags);
             if (lGroup == UserManagementGroup)
                 return UserManagementService(nCommand, tags);
+            if (lGroup == PnioGroup)
+                return PnioRecordService(nCommand, tags);
             if (lGroup == EtcGroup)
                 return EtcService(nCommand, tags);
             if (lGroup != (Vendor << 16) + ModeGroup)
@@ -491,7 +501,30 @@ namespace ElreViaController
             }
         }
 
-        private const long LicenseGroup = 0x1C, UserManagementGroup = 0x0C, EtcGroup = 0x2A;
+        private const long LicenseGroup = 0x1C, UserManagementGroup = 0x0C, EtcGroup = 0x2A, PnioGroup = 0x2B;
+
+        /// <summary>The records of the PROFINET IO devices by "station:index".</summary>
+        private readonly Dictionary<string, byte[]> _pnRecords = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>A record read or written; a refusal as PNIO status: IODReadRes/IODWriteRes (0xDE/0xDF), PNIORW (0x80), code 1.</summary>
+        private string PnioRecordService(int nCommand, Dictionary<int, byte[]> tags)
+        {
+            if ((nCommand != 2 && nCommand != 3) || !tags.ContainsKey(1) || !tags.ContainsKey(2) || (nCommand == 3 && !tags.ContainsKey(3)))
+                return Reply(PnioGroup, nCommand, Tag(1, ResultParameter));
+            string stStation = Encoding.UTF8.GetString(tags[1]);
+            if (!_pnRecords.Keys.Any(k => k.StartsWith(stStation + ":", StringComparison.OrdinalIgnoreCase)))
+                return Reply(PnioGroup, nCommand, Tag(1, ResultFailed));
+            string stKey = stStation + ":" + BitConverter.ToUInt16(tags[2], 0);
+            byte[] record;
+            byte byError = !_pnRecords.TryGetValue(stKey, out record) ? (byte)0xB0 : nCommand == 3 && tags[3].Length != record.Length ? (byte)0xB1 : (byte)0;
+            if (byError != 0)
+                return Reply(PnioGroup, nCommand, Tag(1, ResultOk), Tag(4, new byte[] { (byte)(nCommand == 2 ? 0xDE : 0xDF), 0x80, byError, 0 }));
+            if (nCommand == 2)
+                return Reply(PnioGroup, nCommand, Tag(1, ResultOk), Tag(3, record));
+            _pnRecords[stKey] = tags[3];
+            Console.WriteLine("Record " + stKey + " written: " + ToHex(tags[3]));
+            return Reply(PnioGroup, nCommand, Tag(1, ResultOk));
+        }
 
         private class SafetyTerminal
         {

@@ -13,5 +13,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         EditorValueBounds,
         /// <summary>The cell's column in the row.</summary>
         Column,
+        /// <summary>The part of the cell that shows its text.</summary>
+        Text,
     }
 }

@@ -1,0 +1,101 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using ElreVia.OnlineStandIn;
+using PELTELOR.ElreVia.OnlineManager;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.DeviceObject;
+using Xunit;
+
+namespace ElreVia.Tests.DeviceEditors
+{
+    /// <summary>The I&amp;M page of a PROFINET IO device (043) against a device of the controller stand-in.</summary>
+    [Collection("Options")]
+    public class ProfinetIMTests : IDisposable
+    {
+        private readonly Process _controller;
+        private readonly GatewayNode _gatewayBefore;
+        private readonly IMessageService _messagesBefore;
+        private readonly Devices.Devices.Messages _messages;
+        private readonly int _nProject;
+        private readonly DeviceObject _plc;
+        private readonly DeviceObject _device;
+
+        /// <summary>An I&amp;M block: type, length, version 1.0, the fields padded with blanks.</summary>
+        private static string Block(int nType, params string[] fields)
+        {
+            string stFields = string.Concat(fields);
+            byte[] header = { 0, (byte)nType, 0, (byte)(2 + stFields.Length), 1, 0 };
+            return BitConverter.ToString(header.Concat(Encoding.ASCII.GetBytes(stFields)).ToArray()).Replace("-", "");
+        }
+
+        public ProfinetIMTests()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int nPort = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _nProject = Host.PrimaryProject().Handle;
+            _messagesBefore = SystemInstances.MessageService;
+            _gatewayBefore = OnlineSession.Gateway;
+            OnlineSession.Disconnect();
+            string stExe = Path.Combine(Launcher.Root, "stubs", "Controller", "bin", "Debug", "ElreViaController.exe");
+            // station io-a holds I&M1 and I&M2, no I&M3
+            string stRecords = " --pnrecord io-a:AFF1:" + Block(0x21, "Pump 1".PadRight(32), "Hall 2".PadRight(22)) + " --pnrecord io-a:AFF2:" + Block(0x22, "2026-12-01 08:00");
+            _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + nPort + stRecords) { UseShellExecute = false, RedirectStandardOutput = true });
+            _controller.StandardOutput.ReadLine();
+            Host.Batch("online gateway GW-pnio localhost " + nPort);
+            _messages = Devices.Devices.Messages.Install();
+            _plc = Add(Guid.Empty, "Demo Controller", "PnioPLC");
+            DeviceObject master = Add(_plc.MetaObject.ObjectGuid, "Demo PROFINET Controller", "PnioController");
+            _device = Add(master.MetaObject.ObjectGuid, "Demo PROFINET Device", "PnioDevice");
+            _device.Connectors.OfType<IConnector>().Last().HostParameterSet.GetParameter(10).Value = "'io-a'";
+        }
+
+        private DeviceObject Add(Guid parent, string stDescription, string stName)
+        {
+            DeviceObject device = ((PELTELOR.ElreVia.DeviceObject.DeviceDescription)DeviceObjectFactory.FindDescription(new[] { stDescription })).CreateDevice();
+            SystemInstances.ObjectMgr.AddObject(_nProject, parent, Guid.NewGuid(), device, stName, -1);
+            return device;
+        }
+
+        public void Dispose()
+        {
+            DeviceEditorPages.CloseAll();
+            ((IEngine2)SystemInstances.Engine).SetMessageService(_messagesBefore);
+            OnlineSession.Disconnect();
+            OnlineSession.SetGateway(_gatewayBefore.Name, (string)_gatewayBefore.DriverParams[OnlineSession.PARAM_ADDRESS], (int)Convert.ToInt64(_gatewayBefore.DriverParams[OnlineSession.PARAM_PORT]));
+            _controller.Kill();
+            SystemInstances.ObjectMgr.RemoveObject(_nProject, _plc.MetaObject.ObjectGuid);
+        }
+
+        private static string[] Rows(TreeTableView view) => view.Nodes.Cast<TreeTableViewNode>().Select(n => n.CellValues[0] + "|" + n.CellValues[1] + "|" + view.GetModelNode(n).IsEditable(1)).ToArray();
+
+        [Fact]
+        public void IMDataIsReadAndAChangedFieldIsWrittenToTheDevice()
+        {
+            Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(_device), "I&M").Control;
+            TreeTableView view = DeviceEditorPages.Find<TreeTableView>(page, "_view");
+            DeviceEditorPages.Find<Button>(page, "_read").PerformClick();
+            Assert.Equal(new[] { "Function|Pump 1|True", "Location|Hall 2|True", "Date|2026-12-01 08:00|True", "Description||False" }, Rows(view));
+            Assert.Equal(new[] { "io-a: 0xAFF3: PNIO status 0xDE80B000 (IODReadRes, PNIORW)" }, _messages.Errors);
+
+            TreeTableViewNode location = view.Nodes[1];
+            location.BeginEdit(1);
+            DeviceEditorPages.All<TextBox>(view).Single().Text = "Hall 3";
+            location.EndEdit(1, false);
+            DeviceEditorPages.Find<Button>(page, "_write").PerformClick();
+
+            // read again from the device
+            DeviceEditorPages.Find<Button>(page, "_read").PerformClick();
+            Assert.Equal("Location|Hall 3|True", Rows(view)[1]);
+            Assert.Single(_messages.Errors.Distinct());
+        }
+    }
+}
