@@ -40,6 +40,8 @@
 //   index in hex): service group 0x2B, read (2) and write (3) of a record; tag 1 the station, tag 2 the
 //   index, tag 3 the data; answers tag 1 the result, tag 3 the record read, or tag 4 the PNIO status
 //   of a record that the device does not hold (0xB0, invalid index) or a write of another length (0xB1).
+//   "--pnalarm STATION:HEX" an alarm that the device sent (its AlarmNotification block), taken with
+//   command 6: tag 3 per alarm the time it came (UTC ticks), the block's length and the block; once.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -104,6 +106,7 @@ namespace ElreViaController
             List<string> safetyTerminals = new List<string>();
             List<string> coeObjects = new List<string>();
             List<string> pnRecords = new List<string>();
+            List<string> pnAlarms = new List<string>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
@@ -120,6 +123,7 @@ namespace ElreViaController
                 else if (args[i] == "--el6900") safetyTerminals.Add(args[i + 1]);
                 else if (args[i] == "--coe") coeObjects.Add(args[i + 1]);
                 else if (args[i] == "--pnrecord") pnRecords.Add(args[i + 1]);
+                else if (args[i] == "--pnalarm") pnAlarms.Add(args[i + 1]);
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
             controller._nodes.AddRange(nodes.Count == 0 ? new[] { "PLC1" } : nodes.ToArray());
@@ -140,6 +144,8 @@ namespace ElreViaController
             }
             foreach (string[] parts in pnRecords.Select(r => r.Split(':')))
                 controller._pnRecords[parts[0] + ":" + Convert.ToUInt16(parts[1], 16)] = FromHex(parts[2]);
+            foreach (string[] parts in pnAlarms.Select(a => a.Split(':')))
+                controller._pnAlarms.Add(new KeyValuePair<string, byte[]>(parts[0], BitConverter.GetBytes(DateTime.UtcNow.Ticks).Concat(BitConverter.GetBytes((ushort)(parts[1].Length / 2))).Concat(FromHex(parts[1])).ToArray()));
             if (stGatewayConfig != null)
                 controller.ReadGatewayConfig(stGatewayConfig);
             foreach (string stLog in logs)
@@ -506,14 +512,23 @@ namespace ElreViaController
         /// <summary>The records of the PROFINET IO devices by "station:index".</summary>
         private readonly Dictionary<string, byte[]> _pnRecords = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>The alarms not taken yet, by station: time, length and block.</summary>
+        private readonly List<KeyValuePair<string, byte[]>> _pnAlarms = new List<KeyValuePair<string, byte[]>>();
+
         /// <summary>A record read or written; a refusal as PNIO status: IODReadRes/IODWriteRes (0xDE/0xDF), PNIORW (0x80), code 1.</summary>
         private string PnioRecordService(int nCommand, Dictionary<int, byte[]> tags)
         {
-            if ((nCommand != 2 && nCommand != 3) || !tags.ContainsKey(1) || !tags.ContainsKey(2) || (nCommand == 3 && !tags.ContainsKey(3)))
+            if ((nCommand != 2 && nCommand != 3 && nCommand != 6) || !tags.ContainsKey(1) || !tags.ContainsKey(2) || (nCommand == 3 && !tags.ContainsKey(3)))
                 return Reply(PnioGroup, nCommand, Tag(1, ResultParameter));
             string stStation = Encoding.UTF8.GetString(tags[1]);
-            if (!_pnRecords.Keys.Any(k => k.StartsWith(stStation + ":", StringComparison.OrdinalIgnoreCase)))
+            if (!_pnRecords.Keys.Any(k => k.StartsWith(stStation + ":", StringComparison.OrdinalIgnoreCase)) && !_pnAlarms.Any(a => string.Equals(a.Key, stStation, StringComparison.OrdinalIgnoreCase)))
                 return Reply(PnioGroup, nCommand, Tag(1, ResultFailed));
+            if (nCommand == 6)
+            {
+                byte[] alarms = _pnAlarms.Where(a => string.Equals(a.Key, stStation, StringComparison.OrdinalIgnoreCase)).SelectMany(a => a.Value).ToArray();
+                _pnAlarms.RemoveAll(a => string.Equals(a.Key, stStation, StringComparison.OrdinalIgnoreCase));
+                return Reply(PnioGroup, nCommand, Tag(1, ResultOk), Tag(3, alarms));
+            }
             string stKey = stStation + ":" + BitConverter.ToUInt16(tags[2], 0);
             byte[] record;
             byte byError = !_pnRecords.TryGetValue(stKey, out record) ? (byte)0xB0 : nCommand == 3 && tags[3].Length != record.Length ? (byte)0xB1 : (byte)0;

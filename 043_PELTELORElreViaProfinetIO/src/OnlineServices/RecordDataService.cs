@@ -1,5 +1,5 @@
 using System;
-using System.Linq;
+using System.Collections.Generic;
 using System.Text;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
@@ -21,12 +21,14 @@ namespace PELTELOR.ElreVia.ProfinetIO.OnlineServices
     /// PROFINET controller (the topmost device above it): service group 0x2B, command 2 read or 3
     /// write (as RecordDataOperation numbers them); tag 1 the device's station name (in the answer the
     /// result, 0 done), tag 2 the record index, tag 3 the data (in the answer the record read, or tag 4
-    /// the PNIO status of a refusal: error code, decode, code 1, code 2).
+    /// the PNIO status of a refusal: error code, decode, code 1, code 2). Command 6 takes the alarms
+    /// that the controller got from the device since the last call: in tag 3 per alarm the time (UTC
+    /// ticks, 8 bytes), the length of its block (2 bytes) and the AlarmNotification block.
     /// </summary>
     internal class RecordDataService
     {
         internal const long PNIO_SERVICE_GROUP = 0x2B;
-        private const int READ = 2, WRITE = 3;
+        private const int READ = 2, WRITE = 3, ALARMS = 6;
         private const int TAG_STATION = 1, TAG_INDEX = 2, TAG_DATA = 3, TAG_STATUS = 4;
 
         private readonly int _nProjectHandle;
@@ -41,6 +43,25 @@ namespace PELTELOR.ElreVia.ProfinetIO.OnlineServices
         internal RecordDataReadResult ReadRecordData(string stStation, ushort index) => Execute(READ, stStation, index, null);
 
         internal RecordDataReadResult WriteRecordData(string stStation, ushort index, byte[] data) => Execute(WRITE, stStation, index, data);
+
+        /// <summary>The alarms that the controller got from the station since the last call; null if it was not reached (reported).</summary>
+        internal List<AlarmNotification> ReadAlarms(string stStation)
+        {
+            RecordDataReadResult result = Execute(ALARMS, stStation, 0, null);
+            if (result.error || result.recordData == null)
+            {
+                APEnvironment.MessageService.Error(stStation + ": " + result.errorMessage);
+                return null;
+            }
+            List<AlarmNotification> alarms = new List<AlarmNotification>();
+            for (int i = 0; i + 10 <= result.recordData.Length; i += 10 + BitConverter.ToUInt16(result.recordData, i + 8))
+            {
+                byte[] block = new byte[BitConverter.ToUInt16(result.recordData, i + 8)];
+                Array.Copy(result.recordData, i + 10, block, 0, block.Length);
+                alarms.Add(AlarmNotification.Read(new DateTime(BitConverter.ToInt64(result.recordData, i), DateTimeKind.Utc).ToLocalTime(), block));
+            }
+            return alarms;
+        }
 
         private RecordDataReadResult Execute(int nCommand, string stStation, ushort index, byte[] data)
         {

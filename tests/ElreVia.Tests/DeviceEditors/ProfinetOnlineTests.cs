@@ -10,14 +10,15 @@ using ElreVia.OnlineStandIn;
 using PELTELOR.ElreVia.OnlineManager;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using Xunit;
 
 namespace ElreVia.Tests.DeviceEditors
 {
-    /// <summary>The I&amp;M page of a PROFINET IO device (043) against a device of the controller stand-in.</summary>
+    /// <summary>The I&amp;M page and the alarms on the status page of a PROFINET IO device (043), against a device of the controller stand-in.</summary>
     [Collection("Options")]
-    public class ProfinetIMTests : IDisposable
+    public class ProfinetOnlineTests : IDisposable
     {
         private readonly Process _controller;
         private readonly GatewayNode _gatewayBefore;
@@ -35,7 +36,14 @@ namespace ElreVia.Tests.DeviceEditors
             return BitConverter.ToString(header.Concat(Encoding.ASCII.GetBytes(stFields)).ToArray()).Replace("-", "");
         }
 
-        public ProfinetIMTests()
+        /// <summary>An AlarmNotification block (type 0x0002, version 1.0): alarm type, API 0, slot, subslot 1, ident numbers, specifier, user data.</summary>
+        private static string Alarm(int nType, int nSlot, int nSpecifier, string stUserData = "")
+        {
+            string stBody = nType.ToString("X4") + "00000000" + nSlot.ToString("X4") + "0001" + "00000010" + "00000020" + nSpecifier.ToString("X4") + stUserData;
+            return "0002" + (stBody.Length / 2 + 2).ToString("X4") + "0100" + stBody;
+        }
+
+        public ProfinetOnlineTests()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -47,7 +55,12 @@ namespace ElreVia.Tests.DeviceEditors
             OnlineSession.Disconnect();
             string stExe = Path.Combine(Launcher.Root, "stubs", "Controller", "bin", "Debug", "ElreViaController.exe");
             // station io-a holds I&M1 and I&M2, no I&M3
-            string stRecords = " --pnrecord io-a:AFF1:" + Block(0x21, "Pump 1".PadRight(32), "Hall 2".PadRight(22)) + " --pnrecord io-a:AFF2:" + Block(0x22, "2026-12-01 08:00");
+            // its alarms: channel diagnosis (channel 3, a fault, two errors), extended channel diagnosis
+            // of the submodule (maintenance required), a pull alarm, and a channel diagnosis cut short
+            string stAlarms = " --pnalarm io-a:" + Alarm(1, 1, 0x0805, "8000" + "00030000" + "0001" + "00030000" + "0006")
+                + " --pnalarm io-a:" + Alarm(1, 1, 0x0806, "8002" + "80000200" + "0005" + "8001" + "00000007")
+                + " --pnalarm io-a:" + Alarm(3, 2, 0x0007) + " --pnalarm io-a:" + Alarm(1, 1, 0x0808, "8000" + "0003");
+            string stRecords = stAlarms + " --pnrecord io-a:AFF1:" + Block(0x21, "Pump 1".PadRight(32), "Hall 2".PadRight(22)) + " --pnrecord io-a:AFF2:" + Block(0x22, "2026-12-01 08:00");
             _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + nPort + stRecords) { UseShellExecute = false, RedirectStandardOutput = true });
             _controller.StandardOutput.ReadLine();
             Host.Batch("online gateway GW-pnio localhost " + nPort);
@@ -96,6 +109,26 @@ namespace ElreVia.Tests.DeviceEditors
             DeviceEditorPages.Find<Button>(page, "_read").PerformClick();
             Assert.Equal("Location|Hall 3|True", Rows(view)[1]);
             Assert.Single(_messages.Errors.Distinct());
+        }
+
+        [Fact]
+        public void AlarmsAreReadWithTheirDiagnosisDecoded()
+        {
+            GenericDeviceEditor editor = DeviceEditorPages.Open(_device);
+            Control page = DeviceEditorPages.Page(editor, editor.Pages.Single(p => p.PageName.EndsWith(" status")).PageName).Control;
+            TreeTableView view = DeviceEditorPages.Find<TreeTableView>(page, "_view");
+            DeviceEditorPages.Find<Button>(page, "_read").PerformClick();
+            Assert.Equal(new[]
+            {
+                "5|DIAGNOSIS|Slot 1, subslot 0x0001, Fault: channel 3: Short circuit, Line break",
+                "6|DIAGNOSIS|Slot 1, subslot 0x0001, MaintenanceRequired: submodule: Overtemperature (0x8001, 0x00000007)",
+                "7|PULL|Slot 2, subslot 0x0001",
+                "8|DIAGNOSIS|Slot 1, subslot 0x0001: invalid diagnosis data",
+            }, view.Nodes.Cast<TreeTableViewNode>().Select(n => n.CellValues[0] + "|" + n.CellValues[2] + "|" + n.CellValues[3]));
+            // each alarm is taken once
+            DeviceEditorPages.Find<Button>(page, "_read").PerformClick();
+            Assert.Equal(4, view.Nodes.Count);
+            Assert.Empty(_messages.Errors);
         }
     }
 }
