@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.IM
 
         public IMDataEditor()
         {
-            _model.AddColumn("Field", HorizontalAlignment.Left, LabelTreeTableViewRenderer.NormalString, TextBoxTreeTableViewEditor.TextBox, false);
+            _model.AddColumn("Field", HorizontalAlignment.Left, IMDataTreeTableViewRenderer.NormalString, TextBoxTreeTableViewEditor.TextBox, false);
             _model.AddColumn("Value", HorizontalAlignment.Left, IMDataTreeTableViewRenderer.NormalString, new IMDataCellEditor(), false);
             _view.Model = _model;
             Panel buttons = new Panel { Dock = DockStyle.Top, Height = 28 };
@@ -79,6 +79,12 @@ namespace PELTELOR.ElreVia.ProfinetIO.IM
                 _model.AddRootNode(new PropertyNodeWriteable(property, data, _model, _model.Sentinel));
         }
 
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            _view.DistributeColumnWidths(new[] { 30, 70 });
+        }
+
         public int ConnectorId { get; set; }
 
         public IConnectorEditorFrame ConnectorEditorFrame { get; set; }
@@ -89,7 +95,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.IM
 
         public IEditorPage[] Pages => new IEditorPage[] { this };
 
-        public string PageName => "I&M";
+        public string PageName => "I&&M";
 
         public Icon Icon => null;
 

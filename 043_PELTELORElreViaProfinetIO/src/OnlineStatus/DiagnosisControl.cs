@@ -47,6 +47,12 @@ namespace PELTELOR.ElreVia.ProfinetIO.OnlineStatus
             Controls.Add(buttons);
         }
 
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            _view.DistributeColumnWidths(new[] { 6, 20, 14, 60 });
+        }
+
         public int ConnectorId { get; set; }
 
         public IConnectorEditorFrame ConnectorEditorFrame { get; set; }

@@ -93,7 +93,7 @@ namespace ElreVia.Tests.DeviceEditors
         [Fact]
         public void IMDataIsReadAndAChangedFieldIsWrittenToTheDevice()
         {
-            Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(_device), "I&M").Control;
+            Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(_device), "I&&M").Control;
             TreeTableView view = DeviceEditorPages.Find<TreeTableView>(page, "_view");
             DeviceEditorPages.Find<Button>(page, "_read").PerformClick();
             Assert.Equal(new[] { "Function|Pump 1|True", "Location|Hall 2|True", "Date|2026-12-01 08:00|True", "Description||False" }, Rows(view));
