@@ -60,7 +60,8 @@ namespace ElreVia.Tests.DeviceEditors
             string stAlarms = " --pnalarm io-a:" + Alarm(1, 1, 0x0805, "8000" + "00030000" + "0001" + "00030000" + "0006")
                 + " --pnalarm io-a:" + Alarm(1, 1, 0x0806, "8002" + "80000200" + "0005" + "8001" + "00000007")
                 + " --pnalarm io-a:" + Alarm(3, 2, 0x0007) + " --pnalarm io-a:" + Alarm(1, 1, 0x0808, "8000" + "0003");
-            string stRecords = stAlarms + " --pnrecord io-a:AFF1:" + Block(0x21, "Pump 1".PadRight(32), "Hall 2".PadRight(22)) + " --pnrecord io-a:AFF2:" + Block(0x22, "2026-12-01 08:00");
+            string stRecords = stAlarms + " --pnrecord io-a:AFF1:" + Block(0x21, "Pump 1".PadRight(32), "Hall 2".PadRight(22)) + " --pnrecord io-a:AFF2:" + Block(0x22, "2026-12-01 08:00")
+                + " --pnrecord io-b:AFF1:" + Block(0x22, "2026-12-01 08:00");
             _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + nPort + stRecords) { UseShellExecute = false, RedirectStandardOutput = true });
             _controller.StandardOutput.ReadLine();
             Host.Batch("online gateway GW-pnio localhost " + nPort);
@@ -109,6 +110,17 @@ namespace ElreVia.Tests.DeviceEditors
             DeviceEditorPages.Find<Button>(page, "_read").PerformClick();
             Assert.Equal("Location|Hall 3|True", Rows(view)[1]);
             Assert.Single(_messages.Errors.Distinct());
+        }
+
+        [Fact]
+        public void ARecordThatIsNoIMBlockOfItsIndexIsRefusedAndStaysUnwritable()
+        {
+            // station io-b answers 0xAFF1 with an I&M2 block
+            _device.Connectors.OfType<IConnector>().Last().HostParameterSet.GetParameter(10).Value = "'io-b'";
+            Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(_device), "I&&M").Control;
+            DeviceEditorPages.Find<Button>(page, "_read").PerformClick();
+            Assert.Equal(new[] { "Function||False", "Location||False", "Date||False", "Description||False" }, Rows(DeviceEditorPages.Find<TreeTableView>(page, "_view")));
+            Assert.StartsWith("io-b: 0xAFF1: Invalid Data\n0xAFF2: PNIO status 0xDE80B000", Assert.Single(_messages.Errors));
         }
 
         [Fact]
