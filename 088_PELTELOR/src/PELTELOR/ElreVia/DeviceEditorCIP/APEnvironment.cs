@@ -11,6 +11,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
     /// </summary>
     internal static class APEnvironment
     {
+        public static IEngine Engine => SystemInstances.Engine;
+
         public static IMessageService MessageService => SystemInstances.MessageService;
 
         public static IMessageStorage MessageStorage => SystemInstances.MessageStorage;

@@ -2,7 +2,6 @@ using System;
 using PELTELOR.ElreVia.DeviceEditorCIP.Controls;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.Core.Object;
 using PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP;
 
 namespace PELTELOR.ElreVia.DeviceEditorCIP
@@ -107,7 +106,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 return;
             }
 
-            if (_editorPage.Editor.device.DeviceType == CIPDeviceType.EtherNetIPScanner)
+            if (_editorPage.Editor.device.DeviceType == CIPEditorType.ETHERNETIP)
             {
                 EthernetIPDevice device = ((EthernetIPDevice)_editorPage.Editor.device);
                 // The channel is inserted first, then all connections are saved, then the
@@ -141,7 +140,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 return;
             }
 
-            if (_editorPage.Editor.device.DeviceType == CIPDeviceType.EtherNetIPScanner)
+            if (_editorPage.Editor.device.DeviceType == CIPEditorType.ETHERNETIP)
             {
                 EthernetIPDevice device = ((EthernetIPDevice)_editorPage.Editor.device);
                 // The channel is removed by offset only, using the same base-plus-index rule as
@@ -178,7 +177,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 return;
             }
 
-            if (_editorPage.Editor.device.DeviceType == CIPDeviceType.EtherNetIPScanner)
+            if (_editorPage.Editor.device.DeviceType == CIPEditorType.ETHERNETIP)
             {
                 EthernetIPDevice device = ((EthernetIPDevice)_editorPage.Editor.device);
                 device.SwapChannels(connector, offset1, offset2);
@@ -214,7 +213,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                     return;
                 }
 
-                if (_editorPage.Editor.device.DeviceType == CIPDeviceType.EtherNetIPScanner)
+                if (_editorPage.Editor.device.DeviceType == CIPEditorType.ETHERNETIP)
                 {
                     EthernetIPDevice device = ((EthernetIPDevice)_editorPage.Editor.device);
                     device.EditChannel(connector, param, offset);

@@ -5,7 +5,6 @@ using PELTELOR.ElreVia.Core.OnlineHelp;
 using PELTELOR.ElreVia.DeviceEditorCIP.Controls;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
-using PELTELOR.ElreVia.Core.Object;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP;
 
@@ -276,7 +275,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 }
 
                 // For other device types, _connections keeps its previous contents.
-                if (_editor.device.DeviceType == CIPDeviceType.EtherNetIPScanner)
+                if (_editor.device.DeviceType == CIPEditorType.ETHERNETIP)
                 {
                     _connections = ((EthernetIPDevice)_editor.device).ReadAllConnectionsFromConfig(connector);
                 }
@@ -322,7 +321,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                     return;
                 }
 
-                if (_editor.device.DeviceType == CIPDeviceType.EtherNetIPScanner)
+                if (_editor.device.DeviceType == CIPEditorType.ETHERNETIP)
                 {
                     // The fill-byte setting is written only if the connector already has that
                     // parameter. It is stored as "TRUE" or "FALSE".

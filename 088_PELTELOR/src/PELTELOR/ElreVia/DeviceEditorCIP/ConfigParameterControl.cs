@@ -117,10 +117,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 this._cfgAssembly = ConfigAssembly;
                 this._userParameterTree.BeginUpdate();
                 ConfigParameterUsrPrmTreeModel model = new ConfigParameterUsrPrmTreeModel(this._editor, this._cfgAssembly, this._chkShowRawValues.Checked, this._chkShowParamGroups.Checked);
-                if ((this._editor.device.DeviceType == CIPEditorType.DEVICENET) && (this._cfgAssembly.Size > 0) && (this._cfgAssembly.LinkPath != null) && (this._cfgAssembly.LinkPath.Length != 0))
-                {
-                    DeviceNetDevice device = (DeviceNetDevice)this._editor.device;
-                }
                 this._userParameterTree.Model = model;
                 bool hasRows = this._userParameterTree.VisibleRowCount != 0;
                 this._chkShowRawValues.Enabled = hasRows;

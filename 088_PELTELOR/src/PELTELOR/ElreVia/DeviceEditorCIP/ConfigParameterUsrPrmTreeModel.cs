@@ -24,6 +24,19 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         /// The indices follow the AddColumn order in Initialize. Only the value column passes true
         /// as the last argument.
         /// </summary>
+        /// <summary>The columns, in the order of the COLIDX_ constants.</summary>
+        public enum ColumnIndex
+        {
+            Name = COLIDX_PARAMETER,
+            Value = COLIDX_VALUE,
+            Units = COLIDX_UNITSTRING,
+            DataType = COLIDX_DATATYPE,
+            Min = COLIDX_MINVALUE,
+            Max = COLIDX_MAXVALUE,
+            DefaultValue = COLIDX_DEFAULTVALUE,
+            Description = COLIDX_HELPSTRING
+        }
+
         public const int COLIDX_PARAMETER = 0;
         public const int COLIDX_VALUE = 1;
         public const int COLIDX_UNITSTRING = 2;

@@ -60,7 +60,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 		/// </summary>
 		NULL,
 		MULTICAST,
-		POINT2POINT
+		POINT2POINT,
+		UNDEFINED
 	}
 
 	public enum ConnectionPriority

@@ -1,4 +1,5 @@
 using System.Linq;
+using PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP;
 using PELTELOR.ElreVia.DeviceObject;
 
 namespace PELTELOR.ElreVia.DeviceEditorCIP
@@ -10,6 +11,16 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
     public class GenericDeviceOptions
     {
         public bool _bOnlyByteChannels;
+
+        /// <summary>The connection that a generic connection of the connection dialog starts from.</summary>
+        public EthernetIPConnection _genericconnection = NewGenericConnection();
+
+        private static EthernetIPConnection NewGenericConnection()
+        {
+            EthernetIPConnection connection = new EthernetIPConnection();
+            connection.GenericConnection();
+            return connection;
+        }
 
         public void ReadGenericeDeviceOptions(IConnector connector)
         {

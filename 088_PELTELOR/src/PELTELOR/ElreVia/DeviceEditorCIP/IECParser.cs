@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using PELTELOR.ElreVia.Core.LanguageModel;
 
 namespace PELTELOR.ElreVia.DeviceEditorCIP
@@ -48,6 +49,72 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 }
             }
             return ulValue.ToString();
+        }
+        /// <summary>
+        /// Whether the literal lies within the bounds (literals too; an empty bound is none). A
+        /// text that is no literal is out of range; strings have no range.
+        /// </summary>
+        public static bool checkRange(string stMinimum, string stMaximum, string stValue, CIPDataType type)
+        {
+            if (type.IsString())
+                return true;
+            try
+            {
+                decimal value = Number(stValue);
+                return (string.IsNullOrEmpty(stMinimum) || value >= Number(stMinimum)) && (string.IsNullOrEmpty(stMaximum) || value <= Number(stMaximum));
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>The smallest value of the IEC type as text.</summary>
+        public static string GetMinValue(TypeClass typeClass, NumberFormatInfo nfi)
+        {
+            switch (typeClass)
+            {
+                case TypeClass.SINT: return sbyte.MinValue.ToString(nfi);
+                case TypeClass.INT: return short.MinValue.ToString(nfi);
+                case TypeClass.DINT: return int.MinValue.ToString(nfi);
+                case TypeClass.LINT: return long.MinValue.ToString(nfi);
+                case TypeClass.REAL: return float.MinValue.ToString("R", nfi);
+                case TypeClass.LREAL: return double.MinValue.ToString("R", nfi);
+                default: return "0";
+            }
+        }
+
+        /// <summary>The largest value of the IEC type as text.</summary>
+        public static string GetMaxValue(TypeClass typeClass, NumberFormatInfo nfi)
+        {
+            switch (typeClass)
+            {
+                case TypeClass.BOOL: return "1";
+                case TypeClass.SINT: return sbyte.MaxValue.ToString(nfi);
+                case TypeClass.USINT: case TypeClass.BYTE: return byte.MaxValue.ToString(nfi);
+                case TypeClass.INT: return short.MaxValue.ToString(nfi);
+                case TypeClass.UINT: case TypeClass.WORD: return ushort.MaxValue.ToString(nfi);
+                case TypeClass.DINT: return int.MaxValue.ToString(nfi);
+                case TypeClass.UDINT: case TypeClass.DWORD: return uint.MaxValue.ToString(nfi);
+                case TypeClass.LINT: return long.MaxValue.ToString(nfi);
+                case TypeClass.ULINT: case TypeClass.LWORD: return ulong.MaxValue.ToString(nfi);
+                case TypeClass.REAL: return float.MaxValue.ToString("R", nfi);
+                case TypeClass.LREAL: return double.MaxValue.ToString("R", nfi);
+                default: return "0";
+            }
+        }
+
+        /// <summary>The number of an IEC literal (TRUE is 1, a real rounded to the decimal's range); throws when it is none.</summary>
+        private static decimal Number(string stLiteral)
+        {
+            object value;
+            TypeClass literalType;
+            APEnvironment.LanguageModelMgr.GetConverterFromIEC().GetLiteralValue(stLiteral, out value, out literalType);
+            if (value is bool)
+                return (bool)value ? 1 : 0;
+            if (value is double)
+                return (decimal)Math.Max((double)decimal.MinValue, Math.Min((double)decimal.MaxValue, (double)value));
+            return Convert.ToDecimal(value, CultureInfo.InvariantCulture);
         }
     }
 }

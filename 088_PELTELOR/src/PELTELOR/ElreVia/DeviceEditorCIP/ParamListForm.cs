@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.Core.ObjectStorage;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditorCIP;
 using PELTELOR.ElreVia.DeviceEditorCIP.Extensions;
-using PELTELOR.ElreVia.UtilitiesForDeviceEditorCIP;
 using PELTELOR.ElreVia.DeviceEditorCIP.Controls;
 
 

@@ -6,10 +6,8 @@ using System.Collections;
 using System.ComponentModel.Design;
 using PELTELOR.ElreVia;
 using PELTELOR.ElreVia.Controls.Controls;
-using PELTELOR.ElreVia.Core.ObjectStorage;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditorCIP;
-using PELTELOR.ElreVia.UtilitiesForDeviceEditorCIP;
 using PELTELOR.ElreVia.DeviceEditorCIP.Controls;
 
 

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public uint uiConnectionParameters;
 
-        /// <summary>The RPI in microseconds: the mean of both directions' when the file gives both.</summary>
+        /// <summary>The RPI in milliseconds (the file gives microseconds): the mean of both directions' when the file gives both.</summary>
         public uint uiRPI;
 
         public uint uiOTRPI;
@@ -55,6 +55,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public CIPParameter targetConfigParameterSize;
 
+        /// <summary>The parameter that a configuration part's format item names instead of an assembly.</summary>
+        public CIPParameter proxyConfigParameter;
+
+        public CIPParameter targetConfigParameter;
+
         public CIPAssembly proxyConfigAssembly;
 
         public CIPAssembly targetConfigAssembly;
@@ -64,6 +69,17 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
         public string stHelpString = string.Empty;
 
         public string stConnectionTag = string.Empty;
+
+        /// <summary>The EDS file that describes the connection.</summary>
+        public CIPEDSFile EDS;
+
+        /// <summary>The multiple of the RPI after which a heartbeat of a target is missed.</summary>
+        public uint uiHeartbeatMultiplier = 1;
+
+        /// <summary>Set by the connection dialog for a redundant owner connection.</summary>
+        public bool OTRedundantOwner;
+
+        public bool TORedundantOwner;
 
         private CIPParameter _otRPIParameter;
 
@@ -77,6 +93,43 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         /// <summary>The connection path as the EDS file writes it (placeholders not resolved).</summary>
         public EPath DefaultEDSPath { get; set; } = new EPath();
+
+        /// <summary>The connection path as the EDS file writes it, with its parameter placeholders ("[Param1]").</summary>
+        public string stPathPlaceholder => _stEDSPath;
+
+        /// <summary>The smallest RPI (ms) that the file's RPI parameter of the direction allows; 0 without one.</summary>
+        public uint uiMinOTRPI => Bound(_otRPIParameter?.stMinimum, 0) / 1000;
+
+        public uint uiMinTORPI => Bound(_toRPIParameter?.stMinimum, 0) / 1000;
+
+        /// <summary>The RPI bounds (ms) of both directions; 1 to 4294967 where the file sets none.</summary>
+        public uint MinRPI => Math.Max(1, Math.Max(uiMinOTRPI, uiMinTORPI));
+
+        public uint MaxRPI => Math.Min(Bound(_otRPIParameter?.stMaximum, uint.MaxValue), Bound(_toRPIParameter?.stMaximum, uint.MaxValue)) / 1000;
+
+        /// <summary>The size bounds of the directions: those of the parameter that gives the size, else 0 to 65535.</summary>
+        public uint MinimumOTSize => Bound(OTParameter?.stMinimum, 0);
+
+        public uint MaximumOTSize => Bound(OTParameter?.stMaximum, ushort.MaxValue);
+
+        public uint MinimumTOSize => Bound(TOParameter?.stMinimum, 0);
+
+        public uint MaximumTOSize => Bound(TOParameter?.stMaximum, ushort.MaxValue);
+
+        /// <summary>A parameter's bound (an IEC literal), the default where there is none.</summary>
+        private static uint Bound(string stLiteral, uint uiDefault)
+        {
+            if (string.IsNullOrEmpty(stLiteral))
+                return uiDefault;
+            try
+            {
+                return (uint)Math.Max(0, Math.Min(uint.MaxValue, IECParser.GetRawValue(stLiteral, Core.LanguageModel.TypeClass.ULINT)));
+            }
+            catch (Exception)
+            {
+                return uiDefault;
+            }
+        }
 
         /// <summary>The path as the EDS file writes it (with its placeholders).</summary>
         private string _stEDSPath = string.Empty;
@@ -118,6 +171,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             stOTFormat = edsConnection.stOTFormat;
             stTOFormat = edsConnection.stTOFormat;
             proxyConfigParameterSize = edsConnection.proxyConfigParameterSize;
+            proxyConfigParameter = edsConnection.proxyConfigParameter;
+            targetConfigParameter = edsConnection.targetConfigParameter;
+            _otRPIParameter = edsConnection._otRPIParameter;
+            _toRPIParameter = edsConnection._toRPIParameter;
+            EDS = edsConnection.EDS;
             targetConfigParameterSize = edsConnection.targetConfigParameterSize;
             proxyConfigAssembly = edsConnection.proxyConfigAssembly;
             targetConfigAssembly = edsConnection.targetConfigAssembly;
@@ -130,9 +188,25 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             IsGenericConnection = edsConnection.IsGenericConnection;
         }
 
-        /// <summary>Takes the configuration of the other connection (name, timing, settings words, sizes).</summary>
+        /// <summary>
+        /// Takes the configuration of the other connection (name, timing, settings words, sizes,
+        /// the chosen transfer settings, the path) and, where it comes from an EDS file or is a
+        /// generic one, what describes it there.
+        /// </summary>
         public void Clone(EthernetIPConnection other)
         {
+            if (other.EDS != null || other.IsGenericConnection)
+                CloneOnlyEDSData(other);
+            ConnectionPath = new EPath();
+            ConnectionPath.Clone(other.ConnectionPath);
+            Direction = other.Direction;
+            OTRealTimeFormat = other.OTRealTimeFormat;
+            TORealTimeFormat = other.TORealTimeFormat;
+            OTTransmissionType = other.OTTransmissionType;
+            TOTransmissionType = other.TOTransmissionType;
+            OTRedundantOwner = other.OTRedundantOwner;
+            TORedundantOwner = other.TORedundantOwner;
+            CopySettingsFrom(other);
             stConnectionName = other.stConnectionName;
             stHelpString = other.stHelpString;
             usConnectionNumber = other.usConnectionNumber;
@@ -152,6 +226,23 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             uiOTSize = other.uiOTSize;
             uiTOSize = other.uiTOSize;
             DefaultEDSPath = other.DefaultEDSPath;
+        }
+
+        /// <summary>Takes the other connection's timing and transfer settings (a generic connection that replaces a chosen one keeps them).</summary>
+        public void CopySettingsFrom(EthernetIPConnection other)
+        {
+            uiRPI = other.uiRPI;
+            uiOTRPI = other.uiOTRPI;
+            uiTORPI = other.uiTORPI;
+            byTimeoutMultiplier = other.byTimeoutMultiplier;
+            uiHeartbeatMultiplier = other.uiHeartbeatMultiplier;
+            uiTransmissionInhibitScanner = other.uiTransmissionInhibitScanner;
+            uiTransmissionInhibitTarget = other.uiTransmissionInhibitTarget;
+            ProductionTriggerType = other.ProductionTriggerType;
+            OTConnectionType = other.OTConnectionType;
+            TOConnectionType = other.TOConnectionType;
+            OTPriority = other.OTPriority;
+            TOPriority = other.TOPriority;
         }
 
         /// <summary>
@@ -250,6 +341,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
                 return false;
             if (!DeviceNetIOEntry.TryParseNumber(items[0], out uiTriggerAndTransport) || !DeviceNetIOEntry.TryParseNumber(items[1], out uiConnectionParameters))
                 return false;
+            EDS = edsFile;
             bOTRPIValid = ReadNumber(edsFile, items[2], out uiOTRPI, out _otRPIParameter);
             bOTSizeValid = ReadNumber(edsFile, items[3], out uiOTSize, out OTParameter);
             stOTFormat = items[4];
@@ -260,8 +352,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             ProducingAssembly = edsFile.GetAssembly(stTOFormat);
             ReadNumber(edsFile, items[8], out uiProxyConfigSize, out proxyConfigParameterSize);
             proxyConfigAssembly = edsFile.GetAssembly(items[9]);
+            proxyConfigParameter = ConfigParameter(edsFile, items[9]);
             ReadNumber(edsFile, items[10], out uiTargetConfigSize, out targetConfigParameterSize);
             targetConfigAssembly = edsFile.GetAssembly(items[11]);
+            targetConfigParameter = ConfigParameter(edsFile, items[11]);
             stConnectionName = DeviceNetIOEntry.Unquote(items[12]);
             stHelpString = DeviceNetIOEntry.Unquote(items[13]);
             _stEDSPath = DeviceNetIOEntry.Unquote(string.Join(",", items, 14, items.Length - 14));
@@ -274,6 +368,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
                 uiProxyConfigSize = (uint)proxyConfigAssembly.Size;
             if (targetConfigAssembly != null && uiTargetConfigSize == 0)
                 uiTargetConfigSize = (uint)targetConfigAssembly.Size;
+            uiOTRPI /= 1000;
+            uiTORPI /= 1000;
             uiRPI = bOTRPIValid && bTORPIValid ? (uiOTRPI + uiTORPI) / 2 : bOTRPIValid ? uiOTRPI : uiTORPI;
 
             ConnectionPath = new EPath();
@@ -304,8 +400,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
         {
             sb.AppendFormat(CultureInfo.InvariantCulture, "Connection{0} =\r\n", uiNumber);
             sb.AppendFormat(CultureInfo.InvariantCulture, "\t0x{0:X8},\r\n\t0x{1:X8},\r\n", uiTriggerAndTransport, uiConnectionParameters);
-            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bOTRPIValid, uiOTRPI, _otRPIParameter), Item(bOTSizeValid, uiOTSize, OTParameter), stOTFormat);
-            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bTORPIValid, uiTORPI, _toRPIParameter), Item(bTOSizeValid, uiTOSize, TOParameter), stTOFormat);
+            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bOTRPIValid, uiOTRPI * 1000, _otRPIParameter), Item(bOTSizeValid, uiOTSize, OTParameter), stOTFormat);
+            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bTORPIValid, uiTORPI * 1000, _toRPIParameter), Item(bTOSizeValid, uiTOSize, TOParameter), stTOFormat);
             sb.AppendFormat("\t{0},{1},\r\n", Item(proxyConfigParameterSize != null, uiProxyConfigSize, proxyConfigParameterSize), proxyConfigAssembly?.AssemblyKey ?? string.Empty);
             sb.AppendFormat("\t{0},{1},\r\n", Item(targetConfigParameterSize != null, uiTargetConfigSize, targetConfigParameterSize), targetConfigAssembly?.AssemblyKey ?? string.Empty);
             sb.AppendFormat("\t\"{0}\",\r\n\t\"{1}\",\r\n\t\"{2}\";\r\n", stConnectionName, stHelpString, _stEDSPath);
@@ -317,6 +413,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             if (parameter != null)
                 return parameter.ParamKey;
             return bValid ? uiValue.ToString(CultureInfo.InvariantCulture) : string.Empty;
+        }
+
+        /// <summary>The parameter that a format item names ("ParamN"), null for an assembly or none.</summary>
+        private static CIPParameter ConfigParameter(CIPEDSFile edsFile, string stItem)
+        {
+            return stItem.Trim().StartsWith("Param", StringComparison.OrdinalIgnoreCase) ? edsFile.GetParam(stItem.Trim()) : null;
         }
 
         /// <summary>A number item: a number, or a parameter (its default) or an assembly (its size).</summary>

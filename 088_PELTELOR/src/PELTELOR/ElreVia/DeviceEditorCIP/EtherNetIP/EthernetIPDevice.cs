@@ -806,7 +806,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 		/// </summary>
 		/// <param name="con">connector object</param>
 		/// <param name="connectionconfiglist"> Connection List for which to create mappings</param>
-		public void CreateConnectionMapping(IConnector con, ArrayList connectionconfiglist)
+		/// <param name="bCreateFillBytes">whether the channels' bit sizes are filled up to whole bytes</param>
+		public void CreateConnectionMapping(IConnector con, ArrayList connectionconfiglist, bool bCreateFillBytes = false)
 		{
 			//Last Input Parameter  
 			long lLastInputParameter = 268500992L;
@@ -821,7 +822,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 				{
 					mappingCreator = this.GetChannelMappingCreator(con, lLastInputParameter, lLastOutputParameter);
 					if( null != mappingCreator )
-						mappingCreator.CreateMapping(con, connection, ref lLastInputParameter, ref lLastOutputParameter);
+						mappingCreator.CreateMapping(con, connection, ref lLastInputParameter, ref lLastOutputParameter, bCreateFillBytes);
 				}
 				catch
 				{

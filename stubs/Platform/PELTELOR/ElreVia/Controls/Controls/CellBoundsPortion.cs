@@ -11,5 +11,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         Cell,
         /// <summary>The part of the cell where its editor shows the value.</summary>
         EditorValueBounds,
+        /// <summary>Where an editor control of the cell goes.</summary>
+        Editor,
     }
 }

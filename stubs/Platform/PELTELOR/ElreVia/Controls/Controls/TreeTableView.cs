@@ -231,6 +231,19 @@ namespace PELTELOR.ElreVia.Controls.Controls
             set { if (value?.Item != null) TopItem = value.Item; }
         }
 
+        /// <summary>The count of the model's root nodes, with all their descendants where bIncludeSubTrees.</summary>
+        public int GetNodeCount(bool bIncludeSubTrees)
+        {
+            int Count(ITreeTableNode node) => Enumerable.Range(0, node.ChildCount).Sum(i => 1 + (bIncludeSubTrees ? Count(node.GetChild(i)) : 0));
+            return _model?.Sentinel == null ? 0 : Count(_model.Sentinel);
+        }
+
+        /// <summary>The count of the rows shown (root nodes and the children of expanded nodes).</summary>
+        public int VisibleRowCount
+        {
+            get { RefillIfChanged(); return _rows.Count; }
+        }
+
         /// <summary>Shows the children of every node.</summary>
         public void ExpandAll()
         {

@@ -10,6 +10,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         PrefixedWithClass,
         /// <summary>The value as it is, without a type prefix.</summary>
         RAW,
+        /// <summary>Types by their identifier alone.</summary>
+        OnlyIdentifier,
         /// <summary>As IEC 61131-3 writes it (the raw value).</summary>
         IEC = RAW,
         /// <summary>Numbers as the classic editors show them (the raw value).</summary>

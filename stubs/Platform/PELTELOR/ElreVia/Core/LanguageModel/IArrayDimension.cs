@@ -5,5 +5,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     {
         /// <summary>The count of elements (upper - lower + 1); bError is set when a bound is no integer literal.</summary>
         int Range(ref bool bError, IScope scope);
+
+        IExpression LowerBorder { get; }
+
+        IExpression UpperBorder { get; }
     }
 }

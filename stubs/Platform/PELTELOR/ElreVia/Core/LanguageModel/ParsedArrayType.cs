@@ -24,6 +24,17 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
                 _stRange = stRange.Trim();
             }
 
+            public IExpression LowerBorder => ExpressionParser.Parse(_stRange.Split(new[] { ".." }, System.StringSplitOptions.None)[0]);
+
+            public IExpression UpperBorder
+            {
+                get
+                {
+                    string[] bounds = _stRange.Split(new[] { ".." }, System.StringSplitOptions.None);
+                    return bounds.Length == 2 ? ExpressionParser.Parse(bounds[1]) : null;
+                }
+            }
+
             public int Range(ref bool bError, IScope scope)
             {
                 string[] bounds = _stRange.Split(new[] { ".." }, System.StringSplitOptions.None);

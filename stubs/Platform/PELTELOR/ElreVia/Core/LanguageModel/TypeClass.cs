@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public enum TypeClass
     {
         NONE = 0,
-        BOOL, Bool = BOOL,
+        BOOL, Bool = BOOL, T_BOOL = BOOL,
         BIT, Bit = BIT,
         VBIT,
         BYTE, Byte = BYTE,

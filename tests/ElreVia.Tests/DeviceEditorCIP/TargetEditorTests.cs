@@ -1,0 +1,69 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Controls.Controls;
+using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.DeviceEditor;
+using PELTELOR.ElreVia.DeviceEditorCIP;
+using PELTELOR.ElreVia.DeviceObject;
+using ElreVia.Tests.DeviceEditors;
+using Xunit;
+
+namespace ElreVia.Tests.DeviceEditorCIP
+{
+    /// <summary>The editor of a remote adapter below an EtherNet/IP scanner: its pages, a connection added through the connection dialog.</summary>
+    public class TargetEditorTests : IDisposable
+    {
+        public void Dispose() => DeviceEditorPages.CloseAll();
+
+        private static DeviceObject AdapterBelowScanner()
+        {
+            DeviceObject scanner = ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Scanner\"");
+            Host.Batch("object addbelow " + PELTELOR.ElreVia.Core.Objects.ObjectPaths.PathOf(scanner.MetaObject.ObjectGuid) + " Device \"Demo EtherNet/IP Remote IO\"");
+            Guid adapter = SystemInstances.ObjectMgr.GetObjectToRead(scanner.MetaObject.ProjectHandle, scanner.MetaObject.ObjectGuid).SubObjectGuids[0];
+            return (DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(scanner.MetaObject.ProjectHandle, adapter).Object;
+        }
+
+        /// <summary>Answers the connection dialog when it shows: the action on it, then OK.</summary>
+        private static void AnswerConnectionDialog(Action<Form> action)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is EthernetIPConnectionForm && f.Visible);
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                action(dialog);
+                DeviceEditorPages.Find<Button>(dialog, "_btOK").PerformClick();
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void AConnectionOfTheEdsIsAddedWithItsRpiAndStoredWithItsChannels()
+        {
+            DeviceObject adapter = AdapterBelowScanner();
+            GenericDeviceEditor editor = DeviceEditorPages.Open(adapter);
+            Assert.Equal(new[] { "Overview", "Assemblies", "Connections", "EtherNet/IP Remote Adapter" }, editor.Pages.Select(p => p.PageName));
+            ConnectionEditorPage page = (ConnectionEditorPage)DeviceEditorPages.Page(editor, "Connections");
+
+            AnswerConnectionDialog(dialog =>
+            {
+                TreeTableView connections = DeviceEditorPages.Find<TreeTableView>(dialog, "_parametersTree");
+                Assert.Equal(new[] { "Exclusive Owner", "Input Only" }, connections.Nodes.Cast<TreeTableViewNode>().Select(n => n.CellValues[0].ToString()));
+                DeviceEditorPages.Find<NumericUpDown>(dialog, "_numRPI").Value = 8;
+            });
+            DeviceEditorPages.Find<Button>(page.Control, "_btAdd").PerformClick();
+
+            PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP.EthernetIPConnection connection = Assert.Single(page.Connections);
+            Assert.Equal("Exclusive Owner", connection.stConnectionName);
+            IParameterSet set = adapter.Connectors[0].HostParameterSet;
+            Assert.Equal("1", set.GetParameter(268435456).Value);
+            Assert.Equal("8000", set.GetParameter(268435457).SubElements["RPI"].Value);
+            Assert.Equal("[16#20,16#04,16#24,16#66,16#2C,16#64,16#2C,16#65]", set.GetParameter(268443649).Value);
+            Assert.Equal(ChannelType.Input, set.GetParameter(0x10010000).ChannelType);
+            Assert.Equal(ChannelType.Output, set.GetParameter(0x10020000).ChannelType);
+        }
+    }
+}
