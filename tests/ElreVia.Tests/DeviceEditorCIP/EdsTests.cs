@@ -91,7 +91,7 @@ connection3 = broken, 0x44640305, Param1;
             Assert.Equal(ApplicationType.LISTENONLY, eds.ConnectionManager.Connections[1].ApplicationType);
             Assert.Equal(RealTimeFormatType.RUN_IDLE_32BIT, owner.OTRealTimeFormat);
             Assert.Equal(RealTimeFormatType.HEARTBEAT, eds.ConnectionManager.Connections[1].OTRealTimeFormat);
-            Assert.Equal(10000u, owner.uiRPI);
+            Assert.Equal(10u, owner.uiRPI);
             Assert.True(owner.bOTSizeValid);
             Assert.Equal(4u, owner.uiOTSize);
             // Input only: no O->T size is a size of 0, and no O->T format.

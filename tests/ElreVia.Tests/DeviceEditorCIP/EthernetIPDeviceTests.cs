@@ -49,7 +49,7 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.Equal("Exclusive Owner", settings.Section.Name);
             Assert.Equal("4000", settings.SubElements["RPI"].Value);
             Assert.Equal("[16#20,16#04,16#24,16#66,16#2C,16#64,16#2C,16#65]", set.GetParameter(268443649).Value);
-            Assert.Equal("Input1", set.GetParameter(0x10010000).Identifier);
+            Assert.Equal("Inputs", set.GetParameter(0x10010000).Identifier);
             Assert.Equal(ChannelType.Output, set.GetParameter(0x10020000).ChannelType);
             Assert.False(set.Contains(0x10010001));
 

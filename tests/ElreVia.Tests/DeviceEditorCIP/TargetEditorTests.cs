@@ -40,21 +40,30 @@ namespace ElreVia.Tests.DeviceEditorCIP
             timer.Start();
         }
 
+        /// <summary>Adds the first connection that the dialog offers, its RPI set, through the connections page.</summary>
+        private static ConnectionEditorPage AddConnection(GenericDeviceEditor editor, decimal rpi, Action<Form> check = null)
+        {
+            ConnectionEditorPage page = (ConnectionEditorPage)DeviceEditorPages.Page(editor, "Connections");
+            AnswerConnectionDialog(dialog =>
+            {
+                check?.Invoke(dialog);
+                DeviceEditorPages.Find<NumericUpDown>(dialog, "_numRPI").Value = rpi;
+            });
+            DeviceEditorPages.Find<Button>(page.Control, "_btAdd").PerformClick();
+            return page;
+        }
+
         [Fact]
         public void AConnectionOfTheEdsIsAddedWithItsRpiAndStoredWithItsChannels()
         {
             DeviceObject adapter = AdapterBelowScanner();
             GenericDeviceEditor editor = DeviceEditorPages.Open(adapter);
             Assert.Equal(new[] { "Overview", "Assemblies", "Connections", "EtherNet/IP Remote Adapter" }, editor.Pages.Select(p => p.PageName));
-            ConnectionEditorPage page = (ConnectionEditorPage)DeviceEditorPages.Page(editor, "Connections");
-
-            AnswerConnectionDialog(dialog =>
+            ConnectionEditorPage page = AddConnection(editor, 8, dialog =>
             {
                 TreeTableView connections = DeviceEditorPages.Find<TreeTableView>(dialog, "_parametersTree");
                 Assert.Equal(new[] { "Exclusive Owner", "Input Only" }, connections.Nodes.Cast<TreeTableViewNode>().Select(n => n.CellValues[0].ToString()));
-                DeviceEditorPages.Find<NumericUpDown>(dialog, "_numRPI").Value = 8;
             });
-            DeviceEditorPages.Find<Button>(page.Control, "_btAdd").PerformClick();
 
             PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP.EthernetIPConnection connection = Assert.Single(page.Connections);
             Assert.Equal("Exclusive Owner", connection.stConnectionName);
@@ -64,6 +73,39 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.Equal("[16#20,16#04,16#24,16#66,16#2C,16#64,16#2C,16#65]", set.GetParameter(268443649).Value);
             Assert.Equal(ChannelType.Input, set.GetParameter(0x10010000).ChannelType);
             Assert.Equal(ChannelType.Output, set.GetParameter(0x10020000).ChannelType);
+        }
+
+        [Fact]
+        public void AParameterAddedToTheInputAssemblyGetsAChannelWithItsDescription()
+        {
+            DeviceObject adapter = AdapterBelowScanner();
+            GenericDeviceEditor editor = DeviceEditorPages.Open(adapter);
+            AddConnection(editor, 10);
+            Control page = DeviceEditorPages.Page(editor, "Assemblies").Control;
+            PELTELOR.ElreVia.DeviceEditorCIP.Controls.AssemblyControl inputs = DeviceEditorPages.Find<PELTELOR.ElreVia.DeviceEditorCIP.Controls.AssemblyControl>(page, "_inputAssemblyControl");
+            Assert.True(inputs.Enabled);
+            Assert.Equal(1, DeviceEditorPages.Find<TreeTableView>(inputs, "_ttVParamNEntries").Nodes.Count);
+
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ParamSelect && f.Visible);
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                TreeTableView parameters = DeviceEditorPages.Find<TreeTableView>(dialog, "_parametersTree");
+                parameters.DeselectAll();
+                parameters.Nodes.Cast<TreeTableViewNode>().Single(n => n.CellValues[0].ToString() == "Input filter").Selected = true;
+                DeviceEditorPages.Find<Button>(dialog, "_btOK").PerformClick();
+            };
+            timer.Start();
+            ((ToolStrip)DeviceEditorPages.Find<ToolStrip>(inputs, "_toolStrip")).Items["_btnAdd"].PerformClick();
+
+            IParameterSet set = adapter.Connectors[0].HostParameterSet;
+            Assert.Equal(new[] { "Inputs", "Input filter" }, DeviceEditorPages.Find<TreeTableView>(inputs, "_ttVParamNEntries").Nodes.Cast<TreeTableViewNode>().Select(n => n.CellValues[0].ToString()));
+            Assert.Equal(ChannelType.Input, set.GetParameter(0x10010001).ChannelType);
+            Assert.Equal("'Input filter'", set.GetParameter(0x10070001).SubElements["Name"].Value);
+            Assert.Equal("'USINT'", set.GetParameter(0x10070001).SubElements["DataType"].Value);
         }
     }
 }

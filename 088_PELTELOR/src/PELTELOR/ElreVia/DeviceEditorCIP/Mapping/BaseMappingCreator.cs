@@ -40,14 +40,17 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Mapping
             IParameterSet2 set = (IParameterSet2)connector.HostParameterSet;
             IParameter existing = set.GetParameter(lParameterId);
             if (existing != null && existing.GetTypeString() == stType && existing.ChannelType == channelType)
-            {
                 (existing as IDataElement4)?.SetName(set.StringTable.CreateStringRef(string.Empty, string.Empty, stName));
-                return true;
+            else
+            {
+                if (existing != null)
+                    set.RemoveParameter(lParameterId);
+                existing = set.AddParameter(lParameterId, set.StringTable.CreateStringRef(string.Empty, string.Empty, stName), set.StringTable.CreateStringRef(string.Empty, string.Empty, string.Empty),
+                    AccessRight.Read, offlineRights, channelType, stType, null);
             }
-            if (existing != null)
-                set.RemoveParameter(lParameterId);
-            set.AddParameter(lParameterId, set.StringTable.CreateStringRef(string.Empty, string.Empty, stName), set.StringTable.CreateStringRef(string.Empty, string.Empty, string.Empty),
-                AccessRight.Read, offlineRights, channelType, stType, null);
+            // The connection that the channel belongs to (its assembly parameters are read back by it).
+            if (existing is IParameter13 parameter13)
+                parameter13.DriverSpecific = connection.usConnectionNumber.ToString();
             return true;
         }
     }

@@ -224,10 +224,10 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Raised when a row is dragged with the mouse.</summary>
         public event TreeTableViewDragEventHandler NodeDrag;
 
-        /// <summary>The first row in view.</summary>
+        /// <summary>The first row in view (the first row where the list is not shown yet).</summary>
         public TreeTableViewNode TopNode
         {
-            get { RefillIfChanged(); return _rows.FirstOrDefault(r => r.Item == TopItem); }
+            get { RefillIfChanged(); return TopItem == null ? _rows.FirstOrDefault() : _rows.FirstOrDefault(r => r.Item == TopItem); }
             set { if (value?.Item != null) TopItem = value.Item; }
         }
 
