@@ -76,6 +76,28 @@ namespace ElreVia.Tests.DeviceEditorCIP
         }
 
         [Fact]
+        public void AConfigurationParameterOfTheConnectionIsSetThroughItsNodeAndStoredInTheConfigurationData()
+        {
+            DeviceObject adapter = AdapterBelowScanner();
+            GenericDeviceEditor editor = DeviceEditorPages.Open(adapter);
+            ConnectionEditorPage page = AddConnection(editor, 10);
+            IParameterSet set = adapter.Connectors[0].HostParameterSet;
+            Assert.Equal("[1]", set.GetParameter(268439553).Value);
+
+            TreeTableView parameters = DeviceEditorPages.Find<TreeTableView>(page.Control, "_userParameterTree");
+            parameters.ExpandAll();
+            TreeTableViewNode filter = All(parameters.Nodes.Cast<TreeTableViewNode>()).Single(n => n.CellValues[0].ToString() == "Input filter");
+            FixedChoiceCellTreeTableViewCellData choice = (FixedChoiceCellTreeTableViewCellData)filter.CellValues[1];
+            Assert.Equal(new[] { "Off", "3 ms", "10 ms" }, choice.Items.Cast<string>());
+            parameters.GetModelNode(filter).SetValue(1, new FixedChoiceCellTreeTableViewCellData(2, choice.Items));
+
+            Assert.Equal("[2]", set.GetParameter(268439553).Value);
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeTableViewNode> All(System.Collections.Generic.IEnumerable<TreeTableViewNode> nodes) =>
+            nodes.SelectMany(n => new[] { n }.Concat(All(n.Nodes.Cast<TreeTableViewNode>())));
+
+        [Fact]
         public void AParameterAddedToTheInputAssemblyGetsAChannelWithItsDescription()
         {
             DeviceObject adapter = AdapterBelowScanner();
