@@ -34,8 +34,14 @@ namespace ElreVia.Tests.DeviceEditorCIP
                 if (dialog == null)
                     return;
                 timer.Dispose();
-                action(dialog);
-                DeviceEditorPages.Find<Button>(dialog, "_btOK").PerformClick();
+                try
+                {
+                    action(dialog);
+                }
+                finally
+                {
+                    DeviceEditorPages.Find<Button>(dialog, "_btOK").PerformClick();
+                }
             };
             timer.Start();
         }
@@ -92,6 +98,29 @@ namespace ElreVia.Tests.DeviceEditorCIP
             parameters.GetModelNode(filter).SetValue(1, new FixedChoiceCellTreeTableViewCellData(2, choice.Items));
 
             Assert.Equal("[2]", set.GetParameter(268439553).Value);
+        }
+
+        [Fact]
+        public void AnAdapterUpdatedToTheRevisionWithANewerEdsKeepsItsConnectionAndOffersTheNewSizes()
+        {
+            DeviceObject adapter = AdapterBelowScanner();
+            Assert.Equal(1u, AddConnection(DeviceEditorPages.Open(adapter), 10).Connections.Single().uiTOSize);
+            DeviceEditorPages.CloseAll();
+
+            Host.Batch("device update " + PELTELOR.ElreVia.Core.Objects.ObjectPaths.PathOf(adapter.MetaObject.ObjectGuid) + " 101 \"0EA1 2101\" 2.2.0.0");
+
+            DeviceObject updated = (DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(adapter.MetaObject.ProjectHandle, adapter.MetaObject.ObjectGuid).Object;
+            Assert.Equal("2.2.0.0", updated.DeviceIdentification.Version);
+            GenericDeviceEditor editor = DeviceEditorPages.Open(updated);
+            ConnectionEditorPage page = AddConnection(editor, 20, dialog =>
+            {
+                TreeTableView connections = DeviceEditorPages.Find<TreeTableView>(dialog, "_parametersTree");
+                connections.DeselectAll();
+                connections.Nodes.Cast<TreeTableViewNode>().Single(n => n.CellValues[0].ToString() == "Input Only").Selected = true;
+            });
+            Assert.Equal(new[] { "Exclusive Owner", "Input Only" }, page.Connections.Select(c => c.stConnectionName));
+            Assert.Equal(new uint[] { 10, 20 }, page.Connections.Select(c => c.uiRPI));
+            Assert.Equal(new uint[] { 2, 2 }, page.Connections.Select(c => c.uiTOSize));
         }
 
         private static System.Collections.Generic.IEnumerable<TreeTableViewNode> All(System.Collections.Generic.IEnumerable<TreeTableViewNode> nodes) =>
