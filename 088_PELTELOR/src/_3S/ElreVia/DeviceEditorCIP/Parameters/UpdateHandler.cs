@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Parameters
         public void OnParameterChanged(object sender, ParameterChangedEventArgs e)
         {
             // prevent from class is called even on modification of ParamId by class itself
-            uint paramId = e.Parameter.Id;                  
+            uint paramId = (uint)e.Parameter.Id;                  
             // The view model decides through CheckReload whether the change concerns it.
             if (!_bSaving && _model.CheckReload(sender, e))
             {

@@ -12,6 +12,8 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         RAW,
         /// <summary>Types by their identifier alone.</summary>
         OnlyIdentifier,
+        /// <summary>Text that reads back as it is written.</summary>
+        SafeText,
         /// <summary>As IEC 61131-3 writes it (the raw value).</summary>
         IEC = RAW,
         /// <summary>Numbers as the classic editors show them (the raw value).</summary>
