@@ -101,6 +101,25 @@ namespace ElreVia.Tests.DeviceEditorCIP
         }
 
         [Fact]
+        public void ASizeAboveItsLimitKeepsTheDialogFromClosingUntilItFits()
+        {
+            DeviceObject adapter = AdapterBelowScanner();
+            bool bRefused = false;
+            ConnectionEditorPage page = AddConnection(DeviceEditorPages.Open(adapter), 10, dialog =>
+            {
+                ComboBox size = DeviceEditorPages.Find<ComboBox>(dialog, "_comboOTSize");
+                size.Text = "70000";
+                bRefused = !DeviceEditorPages.Find<Button>(dialog, "_btOK").Enabled;
+                size.Text = "2";
+            });
+
+            Assert.True(bRefused);
+            Assert.Equal(2u, Assert.Single(page.Connections).uiOTSize);
+            IParameterSet set = adapter.Connectors[0].HostParameterSet;
+            Assert.Equal(new[] { "Outputs", "Outputs" }, new long[] { 0x10020000, 0x10020001 }.Select(id => set.GetParameter(id).Identifier));
+        }
+
+        [Fact]
         public void AnAdapterUpdatedToTheRevisionWithANewerEdsKeepsItsConnectionAndOffersTheNewSizes()
         {
             DeviceObject adapter = AdapterBelowScanner();
