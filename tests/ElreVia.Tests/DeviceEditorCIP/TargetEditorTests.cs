@@ -79,6 +79,16 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.Equal("[16#20,16#04,16#24,16#66,16#2C,16#64,16#2C,16#65]", set.GetParameter(268443649).Value);
             Assert.Equal(ChannelType.Input, set.GetParameter(0x10010000).ChannelType);
             Assert.Equal(ChannelType.Output, set.GetParameter(0x10020000).ChannelType);
+
+            AnswerConnectionDialog(dialog => DeviceEditorPages.Find<NumericUpDown>(dialog, "_numRPI").Value = 12);
+            page.EditConnection(page.Connections[0]);
+            Assert.Equal("12000", set.GetParameter(268435457).SubElements["RPI"].Value);
+            Assert.Equal("Exclusive Owner", Assert.Single(page.Connections).stConnectionName);
+
+            page.DeleteConnection(page.Connections[0]);
+            Assert.Equal("0", set.GetParameter(268435456).Value);
+            Assert.False(set.Contains(268435457));
+            Assert.False(set.Contains(0x10010000));
         }
 
         [Fact]

@@ -13,8 +13,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
     /// <summary>
     /// The page of a remote adapter's connections: the list (RPI, sizes, path), a new one and an
     /// edited one through the connection dialog, removal, and below the list the configuration
-    /// parameters of the connections. A change is stored in the connector at once, with the
-    /// connections' I/O channels.
+    /// parameters of the connections. Edit and delete act on the selected connection. A change is
+    /// stored in the connector at once, with the connections' I/O channels.
     /// </summary>
     public class ConnectionEditorPage : EditorPageBase, IEditorPageAppearance3
     {
@@ -37,9 +37,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             split.Panel2.Controls.Add(_configParameters);
             Controls.Add(split);
             _btAdd.Click += (s, e) => EditConnection(null);
-            _btEdit.Click += (s, e) => EditConnection(SelectedConnection);
+            _btEdit.Click += (s, e) => { if (SelectedConnection != null) EditConnection(SelectedConnection); };
             _btDelete.Click += (s, e) => DeleteConnection(SelectedConnection);
-            _connectionsTree.SelectionChanged += (s, e) => _btEdit.Enabled = _btDelete.Enabled = SelectedConnection != null;
         }
 
         public override string PageName => Strings.ConnectionPageName;
@@ -55,8 +54,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         {
             set
             {
-                _btAdd.Enabled = !value;
-                _btEdit.Enabled = _btDelete.Enabled = !value && SelectedConnection != null;
+                _btAdd.Enabled = _btEdit.Enabled = _btDelete.Enabled = !value;
                 _configParameters.Readonly = value;
             }
         }
@@ -84,7 +82,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             _connectionsTree.Model = model;
             foreach (EthernetIPConnection connection in _connections)
                 model.AddConnection(connection);
-            _btEdit.Enabled = _btDelete.Enabled = false;
             _configParameters.Reload(_connections);
         }
 
