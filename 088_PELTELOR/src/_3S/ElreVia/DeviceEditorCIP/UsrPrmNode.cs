@@ -377,7 +377,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 return parser.ParseTypeDeclaration().BaseType.Class;
                 
             }
-            return TypeClass.T_BOOL;
+            return TypeClass.BOOL;
         }
 
         /// <summary>
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
                 return parser.ParseTypeDeclaration().Class;
 
             }
-            return TypeClass.T_BOOL;
+            return TypeClass.BOOL;
         }
     }
 }

@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Parameters
             catch (Exception)
             {
             }
-            return TypeClass.T_VOID;
+            return TypeClass.NONE;
         }
 
         /// <summary>
@@ -208,9 +208,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.Parameters
         internal static string Format(object propertyValue, IParameter param)
         {
             TypeClass tc = GetTypeClass(param.BaseType);
-            if (tc == TypeClass.T_STRING)
+            if (tc == TypeClass.STRING)
                 return toIEC.GetSingleByteString(propertyValue.ToString());
-            else if (tc == TypeClass.T_BOOL)
+            else if (tc == TypeClass.BOOL)
                 return toIEC.GetBoolean((bool)propertyValue);
             else 
                return propertyValue.ToString();        

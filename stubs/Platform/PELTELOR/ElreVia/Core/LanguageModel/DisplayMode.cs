@@ -10,10 +10,6 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         PrefixedWithClass,
         /// <summary>The value as it is, without a type prefix.</summary>
         RAW,
-        /// <summary>Types by their identifier alone.</summary>
-        OnlyIdentifier,
-        /// <summary>Text that reads back as it is written.</summary>
-        SafeText,
         /// <summary>As IEC 61131-3 writes it (the raw value).</summary>
         IEC = RAW,
         /// <summary>Numbers as the classic editors show them (the raw value).</summary>
@@ -21,6 +17,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Default,
         Hex,
         HexWithPrefix,
-        LanguageModelLongDisplay
+        LanguageModelLongDisplay,
+        /// <summary>Types by their identifier alone.</summary>
+        OnlyIdentifier,
+        /// <summary>Text that reads back as it is written.</summary>
+        SafeText
     }
 }

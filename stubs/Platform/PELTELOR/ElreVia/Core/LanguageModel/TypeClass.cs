@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
     public enum TypeClass
     {
         NONE = 0,
-        BOOL, Bool = BOOL, T_BOOL = BOOL,
+        BOOL, Bool = BOOL,
         BIT, Bit = BIT,
         VBIT,
         BYTE, Byte = BYTE,
@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>Any type: what a type that is not known here is taken for.</summary>
         ANY, TYPE_ANY = ANY, Any = ANY,
         TYPE_ENUM = ENUM, TYPE_BOOL = BOOL, TYPE_DINT = DINT, TYPE_UINT = UINT, TYPE_STRING = STRING, TYPE_NONE = NONE,
-        T_INT = INT, T_UINT = UINT, T_REAL = REAL, T_TIME = TIME, T_STRING = STRING, T_VOID = NONE,
+        T_INT = INT, T_UINT = UINT, T_REAL = REAL, T_TIME = TIME,
         /// <summary>A subrange of an unsigned type.</summary>
         Unsubrange = ANY + 1,
         None = NONE, USERDEF = Userdef, TOD = TIME_OF_DAY,
