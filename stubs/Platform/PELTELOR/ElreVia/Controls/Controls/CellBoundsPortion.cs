@@ -15,5 +15,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
         Column,
         /// <summary>The part of the cell that shows its text.</summary>
         Text,
+        /// <summary>Where an editor control of the cell goes.</summary>
+        Editor,
     }
 }

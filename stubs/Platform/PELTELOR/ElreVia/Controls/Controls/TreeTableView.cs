@@ -225,11 +225,24 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>Raised when a row is dragged with the mouse.</summary>
         public event TreeTableViewDragEventHandler NodeDrag;
 
-        /// <summary>The first row in view.</summary>
+        /// <summary>The first row in view (the first row where the list is not shown yet).</summary>
         public TreeTableViewNode TopNode
         {
-            get { RefillIfChanged(); return _rows.FirstOrDefault(r => r.Item == TopItem); }
+            get { RefillIfChanged(); return TopItem == null ? _rows.FirstOrDefault() : _rows.FirstOrDefault(r => r.Item == TopItem); }
             set { if (value?.Item != null) TopItem = value.Item; }
+        }
+
+        /// <summary>The count of the model's root nodes, with all their descendants where bIncludeSubTrees.</summary>
+        public int GetNodeCount(bool bIncludeSubTrees)
+        {
+            int Count(ITreeTableNode node) => Enumerable.Range(0, node.ChildCount).Sum(i => 1 + (bIncludeSubTrees ? Count(node.GetChild(i)) : 0));
+            return _model?.Sentinel == null ? 0 : Count(_model.Sentinel);
+        }
+
+        /// <summary>The count of the rows shown (root nodes and the children of expanded nodes).</summary>
+        public int VisibleRowCount
+        {
+            get { RefillIfChanged(); return _rows.Count; }
         }
 
         /// <summary>Shows the children of every node.</summary>

@@ -17,6 +17,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         Default,
         Hex,
         HexWithPrefix,
-        LanguageModelLongDisplay
+        LanguageModelLongDisplay,
+        /// <summary>Types by their identifier alone.</summary>
+        OnlyIdentifier,
+        /// <summary>Text that reads back as it is written.</summary>
+        SafeText
     }
 }
