@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.DeviceObject
             {
                 System.Collections.Generic.List<IFbInstance> instances = new System.Collections.Generic.List<IFbInstance>();
                 foreach (XmlElement fb in lib.SelectNodes("FbInstance"))
-                    instances.Add(new FbInstance(fb.GetAttribute("variable"), fb.GetAttribute("fbNameDiag")));
+                    instances.Add(new FbInstance(fb.GetAttribute("variable"), fb.GetAttribute("fbNameDiag")) { FbName = fb.GetAttribute("fbname") });
                 libs.Add(new RequiredLib(lib.GetAttribute("client"), instances.ToArray())
                 {
                     LibName = lib.GetAttribute("libname"), Version = lib.GetAttribute("version"),

@@ -19,5 +19,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         public IVariableMapping Instance { get; }
 
         public string FbNameDiag { get; }
+
+        /// <summary>The function block's name (the description's attribute fbname).</summary>
+        public string FbName { get; set; } = string.Empty;
     }
 }

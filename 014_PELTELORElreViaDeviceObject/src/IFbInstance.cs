@@ -7,5 +7,8 @@ namespace PELTELOR.ElreVia.DeviceObject
     public interface IFbInstance
     {
         IVariableMapping Instance { get; }
+
+        /// <summary>The function block's name.</summary>
+        string FbName { get; }
     }
 }

@@ -18,5 +18,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         AccessRight GetAccessRight(bool bOnline);
         /// <summary>The section that holds the parameter; null when it stands in none.</summary>
         IParameterSection Section { get; }
+
+        /// <summary>Whether the parameter is written to the device at download.</summary>
+        bool Download { get; }
     }
 }

@@ -8,9 +8,6 @@ namespace PELTELOR.ElreVia.DeviceObject
     [ReleasedInterface]
     public interface IParameter4 : IParameter
     {
-        /// <summary>Whether the parameter is written to the device at download.</summary>
-        bool Download { get; }
-
         void SetDownload(bool bDownload);
     }
 }

@@ -331,7 +331,8 @@ namespace PELTELOR.ElreVia.DeviceObject
             }
             if (string.Equals(_stType, "BOOL", StringComparison.OrdinalIgnoreCase))
             {
-                if (!string.Equals(stValue, "TRUE", StringComparison.OrdinalIgnoreCase) && !string.Equals(stValue, "FALSE", StringComparison.OrdinalIgnoreCase))
+                // the IEC literals of BOOL: TRUE, FALSE, 1 and 0
+                if (!string.Equals(stValue, "TRUE", StringComparison.OrdinalIgnoreCase) && !string.Equals(stValue, "FALSE", StringComparison.OrdinalIgnoreCase) && stValue != "1" && stValue != "0")
                     throw new ArgumentException(string.Format("'{0}' is no BOOL value for the parameter '{1}'.", stValue, Identifier));
                 return;
             }

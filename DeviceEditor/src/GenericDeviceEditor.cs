@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
     /// pages with an online mode (IEditorPageAppearance3) are told while an application of the
     /// device's controller is logged in.
     /// </summary>
-    public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame, IEditorFrameBase, IDeviceEditorFrame
+    public class GenericDeviceEditor : UserControl, IEditor, IEditorView, IConnectorEditorFrame, IParameterSetEditorFrame2, IEditorFrameBase, IDeviceEditorFrame
     {
         private readonly TabControl _tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly List<IConnectorEditor> _editors = new List<IConnectorEditor>();
@@ -264,6 +264,12 @@ namespace PELTELOR.ElreVia.DeviceEditor
         {
             IObjectManager om = SystemInstances.ObjectMgr;
             return (IDeviceObject)(bToModify ? om.GetObjectToModify(ProjectHandle, ObjectGuid) : om.GetObjectToRead(ProjectHandle, ObjectGuid)).Object;
+        }
+
+        public void UpdatePages(IBaseDeviceEditor editor)
+        {
+            foreach (ParameterPage page in _pages.OfType<ParameterPage>())
+                page.Fill();
         }
 
         public IEditorPage GetActiveEditorPage() => _tabs.SelectedIndex < 0 ? null : _pages[_tabs.SelectedIndex];

@@ -14,6 +14,7 @@ namespace PELTELOR.ElreVia.DeviceEditor
     internal class ParameterPage : UserControl, IEditorPage, IEditorPageAppearance
     {
         private readonly IParameterSet _parameters;
+        private readonly HideParameterDelegate _filter;
         private bool _bFilling;
 
         internal ParameterPage(string stPageName, IParameterSet parameters, HideParameterDelegate filter)
@@ -23,10 +24,20 @@ namespace PELTELOR.ElreVia.DeviceEditor
             Grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false };
             foreach (string stColumn in new[] { "Id", "Name", "Type", "Value", "Default", "Min", "Max", "Unit", "Description" })
                 Grid.Columns[Grid.Columns.Add(stColumn, stColumn)].ReadOnly = stColumn != "Value";
+            _filter = filter;
+            Fill();
+            Grid.CellValueChanged += OnCellValueChanged;
+            Controls.Add(Grid);
+        }
+
+        /// <summary>A row for each parameter of the set as it is now.</summary>
+        internal void Fill()
+        {
             _bFilling = true;
-            foreach (IParameter parameter in parameters)
+            Grid.Rows.Clear();
+            foreach (IParameter parameter in _parameters)
             {
-                if (filter != null && filter(parameter.Id, new string[0]))
+                if (_filter != null && _filter(parameter.Id, new string[0]))
                     continue;
                 int nRow = Grid.Rows.Add(parameter.Id, parameter.VisibleName, parameter.GetTypeString(), parameter.Value, parameter.DefaultValue,
                     parameter.MinValue, parameter.MaxValue, parameter.Unit, parameter.Description);
@@ -34,8 +45,6 @@ namespace PELTELOR.ElreVia.DeviceEditor
                 Grid.Rows[nRow].Cells["Value"].ReadOnly = (parameter.GetAccessRight(false) & AccessRight.Write) == 0;
             }
             _bFilling = false;
-            Grid.CellValueChanged += OnCellValueChanged;
-            Controls.Add(Grid);
         }
 
         internal DataGridView Grid { get; }

@@ -46,17 +46,22 @@ namespace ElreVia.OnlineStandIn
             {
                 AfterDeviceLogout?.Invoke(this, new OnlineEventArgs(app));
                 AfterApplicationLogout?.Invoke(this, new OnlineEventArgs(app));
+                ApplicationStateChanged?.Invoke(this, new OnlineEventArgs(app));
             };
             OnlineSession.RequestSent += (s, e) =>
             {
                 foreach (Guid app in OnlineSession.LoggedInApplications)
+                {
                     OperatingStateChanged?.Invoke(this, new OnlineEventArgs(app));
+                    ApplicationStateChanged?.Invoke(this, new OnlineEventArgs(app));
+                }
             };
         }
 
         public event OnlineEventHandler AfterApplicationLogin;
         public event OnlineCancelEventHandler BeforeApplicationLogout;
         public event OnlineEventHandler OperatingStateChanged;
+        public event ApplicationStateChangedEventHandler ApplicationStateChanged;
         public event OnlineEventHandler AfterDeviceLogout;
         public event AfterApplicationLogoutEventHandler AfterApplicationLogout;
         public event AfterApplicationDownloadEventHandler AfterApplicationDownload;

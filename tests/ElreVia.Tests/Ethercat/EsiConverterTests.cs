@@ -76,13 +76,14 @@ namespace ElreVia.Tests.Ethercat
             Assert.Equal("EX2008", io.DeviceInfo.OrderNumber);
             IConnector ethercat = Assert.Single(io.Connectors.Cast<IConnector>());
             Assert.Equal("Common.EtherCAT", ethercat.Interface);
-            // the gap and the entry mapped twice are passed over, the 2-bit entry left out
-            Assert.Equal(new[] { 0x60000011L, 0x60000003L, 0x70000001L }, ethercat.HostParameterSet.Cast<IParameter>().Select(p => p.Id));
-            IParameter output = ethercat.HostParameterSet.GetParameter(0x70000001);
+            // the gap and the entry mapped twice are passed over, the 2-bit entry left out: two inputs, one output
+            Assert.Equal(new[] { 0x10001L, 0x10002L, 0x20001L }, ethercat.HostParameterSet.Cast<IParameter>().Where(p => p.ChannelType != ChannelType.None).Select(p => p.Id));
+            Assert.Equal(new[] { "2", "1" }, new[] { 40, 41 }.Select(id => ethercat.HostParameterSet.GetParameter(id).Value));
+            IParameter output = ethercat.HostParameterSet.GetParameter(0x20001);
             Assert.Equal(new object[] { "Ch1 Output", "BOOL", ChannelType.Output }, new object[] { output.Identifier, output.GetTypeString(), output.ChannelType });
-            IParameter value = ethercat.HostParameterSet.GetParameter(0x60000011);
-            Assert.Equal(new object[] { "INT", ChannelType.Input, AccessRight.Read }, new object[] { value.GetTypeString(), value.ChannelType, value.GetAccessRight(false) });
-            Assert.Equal("ARRAY [0..2] OF BYTE", ethercat.HostParameterSet.GetParameter(0x60000003).GetTypeString());
+            IParameter value = ethercat.HostParameterSet.GetParameter(0x10001);
+            Assert.Equal(new object[] { "AI Value", "INT", ChannelType.Input, AccessRight.Read }, new object[] { value.Identifier, value.GetTypeString(), value.ChannelType, value.GetAccessRight(false) });
+            Assert.Equal("ARRAY [0..2] OF BYTE", ethercat.HostParameterSet.GetParameter(0x10002).GetTypeString());
 
             // both couplers take module 16#101: their common identification is 16#5010 AND 16#5030
             string[] moduleInterfaces = devices.Skip(1).Select(d => d.Connectors.Cast<IConnector>().SingleOrDefault(c => c.ConnectorRole == ConnectorRole.Parent)?.Interface).ToArray();

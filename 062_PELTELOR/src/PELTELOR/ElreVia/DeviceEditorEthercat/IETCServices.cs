@@ -7,7 +7,8 @@ namespace PELTELOR.ElreVia.DeviceEditorEthercat
     public enum ETCOnlineServiceType
     {
         /// <summary>CANopen over EtherCAT: an SDO read or write.</summary>
-        CoE = 1
+        CoE = 1,
+        AliasAddress = 2,
     }
 
     /// <summary>Writes a service's request data.</summary>

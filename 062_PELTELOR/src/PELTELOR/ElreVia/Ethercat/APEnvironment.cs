@@ -13,6 +13,10 @@ namespace PELTELOR.ElreVia.Ethercat
         public static ILanguageModelManager LanguageModelMgr =>
             (ILanguageModelManager)ComponentManager.Singleton.GetSystemInstance("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager");
 
+        public static Core.Online.IOnlineManager5 OnlineMgr => (Core.Online.IOnlineManager5)SystemInstances.OnlineMgr;
+
+        public static Core.Objects.IObjectManager ObjectMgr => SystemInstances.ObjectMgr;
+
         public static IMessageService MessageService => SystemInstances.MessageService;
 
         public static IMessageStorage MessageStorage => SystemInstances.MessageStorage;

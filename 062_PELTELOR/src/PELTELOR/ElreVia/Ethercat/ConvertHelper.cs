@@ -28,5 +28,23 @@ namespace PELTELOR.ElreVia.Ethercat
                 return false;
             }
         }
+
+        /// <summary>The literal as a UINT; false and 0 when it is none or does not fit.</summary>
+        public static bool ConvertToUInt16(IConverterFromIEC converter, string stValue, out ushort usValue)
+        {
+            uint uiValue;
+            bool bOk = ConvertToUInt32(converter, stValue, out uiValue) && uiValue <= ushort.MaxValue;
+            usValue = bOk ? (ushort)uiValue : (ushort)0;
+            return bOk;
+        }
+
+        /// <summary>The literal as a USINT; false and 0 when it is none or does not fit.</summary>
+        public static bool ConvertToByte(IConverterFromIEC converter, string stValue, out byte byValue)
+        {
+            uint uiValue;
+            bool bOk = ConvertToUInt32(converter, stValue, out uiValue) && uiValue <= byte.MaxValue;
+            byValue = bOk ? (byte)uiValue : (byte)0;
+            return bOk;
+        }
     }
 }

@@ -90,56 +90,83 @@ namespace PELTELOR.ElreVia.Ethercat
             return connector;
         }
 
+        internal static void AddParameter(XmlElement connector, int nId, string stName, string stType, string stDefault)
+        {
+            XmlElement parameter = Add(connector, "Parameter");
+            parameter.SetAttribute("id", nId.ToString());
+            parameter.SetAttribute("name", stName);
+            parameter.SetAttribute("type", stType);
+            parameter.SetAttribute("default", stDefault);
+        }
+
         private static readonly string[] IecTypes = { "BOOL", "BYTE", "WORD", "DWORD", "LWORD", "SINT", "USINT", "INT", "UINT", "DINT", "UDINT", "LINT", "ULINT", "REAL", "LREAL" };
 
         /// <summary>
-        /// One parameter of the connector for each entry of the process data objects: inputs from
-        /// the TxPdos, outputs from the RxPdos, id = index * 0x10000 + sub-index, named by the PDO
-        /// and the entry. Gaps (index 0) and entries mapped already are passed over; the count of
-        /// entries of a bit length that no IEC type takes is returned.
+        /// The process data objects of one direction: a parameter for each (ETC_PDO + n, as
+        /// LoadSavePDOData reads it), and a parameter for each entry of the assigned ones: inputs
+        /// from the TxPdos (ETC_INP + 1 ...), outputs from the RxPdos (ETC_OUT + 1 ...), named by
+        /// the PDO and the entry, and their count. A PDO is assigned where it names its sync
+        /// manager; where none of the direction does, all are, to the sync manager nDefaultSm.
+        /// Gaps (index 0) and entries mapped already are passed over; the count of entries of a bit
+        /// length that no IEC type takes is returned.
         /// </summary>
-        internal static int AddPdoParameters(XmlElement connector, PdoType[] pdos, bool bInputs)
+        internal static int AddPdoParameters(XmlElement connector, PdoType[] pdos, bool bInputs, int nDefaultSm)
         {
             int nSkipped = 0;
+            int nChannels = 0;
             if (pdos == null)
-                return nSkipped;
+                pdos = new PdoType[0];
+            bool bAnyAssigned = Array.Exists(pdos, p => p.Sm != null);
+            HashSet<string> mapped = new HashSet<string>();
             foreach (PdoType pdo in pdos)
             {
-                if (pdo.Entry == null)
-                    continue;
-                foreach (PdoEntryType entry in pdo.Entry)
+                PDOITEM item = new PDOITEM { Type = bInputs ? PDOTYPE.TX : PDOTYPE.RX, uiIndex = Hex(pdo.Index), sName = GetName(pdo.Name), iSm = bAnyAssigned ? (pdo.Sm == null ? -1 : int.Parse(pdo.Sm)) : nDefaultSm };
+                item.iExpectedSm = item.iSm;
+                foreach (PdoEntryType entry in pdo.Entry ?? new PdoEntryType[0])
                 {
-                    uint uiIndex = uint.Parse(EthercatDeviceDescriptionConverter.GetStringValueHex(entry.Index ?? "0"), NumberStyles.HexNumber);
-                    if (uiIndex == 0)
+                    string stType = IecType(entry.DataType, entry.BitLen);
+                    item.Entry.Add(new PDOITEMENTRY { uiIndex = Hex(entry.Index), usSubIndex = (ushort)Hex(entry.SubIndex), uiSize = (uint)entry.BitLen, sDataType = stType ?? string.Empty, sName = GetName(entry.Name) });
+                    if (item.iSm < 0 || item.Entry[item.Entry.Count - 1].uiIndex == 0)
                         continue;
-                    uint uiSub = uint.Parse(EthercatDeviceDescriptionConverter.GetStringValueHex(entry.SubIndex ?? "0"), NumberStyles.HexNumber);
-                    string stId = ((long)uiIndex * 0x10000 + uiSub).ToString();
-                    if (connector.SelectSingleNode("Parameter[@id='" + stId + "']") != null)
+                    if (!mapped.Add(entry.Index + ":" + entry.SubIndex))
                         continue;
-                    string stType = IecType(entry);
                     if (stType == null)
                     {
                         nSkipped++;
                         continue;
                     }
                     XmlElement parameter = Add(connector, "Parameter");
-                    parameter.SetAttribute("id", stId);
-                    parameter.SetAttribute("name", (GetName(pdo.Name) + " " + GetName(entry.Name)).Trim());
+                    parameter.SetAttribute("id", ((bInputs ? ETCConstants.ETC_INP : ETCConstants.ETC_OUT) + ++nChannels).ToString());
+                    parameter.SetAttribute("name", (item.sName + " " + GetName(entry.Name)).Trim());
                     parameter.SetAttribute("type", stType);
                     parameter.SetAttribute("access", bInputs ? "Read" : "ReadWrite");
                     parameter.SetAttribute("channel", bInputs ? "Input" : "Output");
                 }
+                XmlElement pdoParameter = Add(connector, "Parameter");
+                pdoParameter.SetAttribute("id", (ETCConstants.ETC_PDO + connector.SelectNodes("Parameter[@pdo]").Count).ToString());
+                pdoParameter.SetAttribute("pdo", string.Empty);
+                pdoParameter.SetAttribute("name", "PDO " + item.sName);
+                pdoParameter.SetAttribute("type", "STRING");
+                pdoParameter.SetAttribute("default", LoadSavePDOData.Format(item));
             }
+            XmlElement count = Add(connector, "Parameter");
+            count.SetAttribute("id", (bInputs ? ETCConstants.ETC_MAPNUMBEROFINPUTS : ETCConstants.ETC_MAPNUMBEROFOUTPUTS).ToString());
+            count.SetAttribute("name", bInputs ? "Number of inputs" : "Number of outputs");
+            count.SetAttribute("type", "UDINT");
+            count.SetAttribute("access", "Read");
+            count.SetAttribute("default", nChannels.ToString());
             return nSkipped;
         }
 
+        private static uint Hex(string stValue) => uint.Parse(EthercatDeviceDescriptionConverter.GetStringValueHex(stValue ?? "0"), NumberStyles.HexNumber);
+
         /// <summary>The entry's data type where it is an IEC type, else a type of its bit length; null for none.</summary>
-        private static string IecType(PdoEntryType entry)
+        internal static string IecType(string stDataType, int nBitLen)
         {
-            string stType = (entry.DataType ?? string.Empty).Trim().ToUpperInvariant();
+            string stType = (stDataType ?? string.Empty).Trim().ToUpperInvariant();
             if (Array.IndexOf(IecTypes, stType) >= 0)
                 return stType;
-            switch (entry.BitLen)
+            switch (nBitLen)
             {
                 case 1: return "BOOL";
                 case 8: return "BYTE";
@@ -147,8 +174,8 @@ namespace PELTELOR.ElreVia.Ethercat
                 case 32: return "DWORD";
                 case 64: return "LWORD";
             }
-            if (entry.BitLen > 0 && entry.BitLen % 8 == 0)
-                return string.Format("ARRAY [0..{0}] OF BYTE", entry.BitLen / 8 - 1);
+            if (nBitLen > 0 && nBitLen % 8 == 0)
+                return string.Format("ARRAY [0..{0}] OF BYTE", nBitLen / 8 - 1);
             return null;
         }
     }

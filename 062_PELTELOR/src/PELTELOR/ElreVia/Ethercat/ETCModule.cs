@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.Ethercat
                 stName = Module.Type?.Value ?? string.Empty;
             ETCDevice.AddDevice(doc, ETCConstants.MODULE_TYPE, GetDeviceIdString(), string.Empty, stName, Vendor, Module.Type?.Value);
             XmlElement connector = ETCDevice.AddConnector(doc, 1, "Child", ETCDevice.ModuleInterface(uiCommonIdentification), ETCConstants.MODULE_TYPE, "Module");
-            nSkippedEntries = ETCDevice.AddPdoParameters(connector, Module.TxPdo, true) + ETCDevice.AddPdoParameters(connector, Module.RxPdo, false);
+            nSkippedEntries = ETCDevice.AddPdoParameters(connector, Module.TxPdo, true, 3) + ETCDevice.AddPdoParameters(connector, Module.RxPdo, false, 2);
             return stName;
         }
     }

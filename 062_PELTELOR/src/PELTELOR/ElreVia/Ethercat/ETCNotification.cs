@@ -29,5 +29,24 @@ namespace PELTELOR.ElreVia.Ethercat
             }
             return null;
         }
+
+        /// <summary>
+        /// After a change of a modular slave's configuration: with bPdos its I/O channels are made
+        /// again from its assigned PDOs.
+        /// </summary>
+        public static void UpdateModularDeviceData(IDeviceObject device, bool bModules, bool bPdos, bool bStartup)
+        {
+            if (!bPdos)
+                return;
+            foreach (IConnector con in device.Connectors)
+            {
+                if (con.ModuleType != ETCConstants.SLAVE_TYPE || !con.HostParameterSet.Contains(ETCConstants.ETC_PDO))
+                    continue;
+                System.Collections.ArrayList pdos = new System.Collections.ArrayList();
+                LoadSavePDOData data = new LoadSavePDOData();
+                data.LoadDataFromConfig(pdos, con);
+                data.SaveMappingToConfig(pdos, (PDOITEM)pdos[0], con);
+            }
+        }
     }
 }

@@ -26,6 +26,22 @@ namespace PELTELOR.ElreVia.Ethercat
 
         public Guid SlaveGuid { get; set; }
 
+        /// <summary>The master of the slave that a service names by its address (SlaveAddress), where no SlaveGuid is set.</summary>
+        public Guid MasterGuid { get; set; }
+
+        public ushort SlaveAddress { get; set; }
+
+        /// <summary>Writes the station alias of the slave at SlaveAddress into its EEPROM.</summary>
+        public bool SendAliasAddressService(ETCAliasAddressCommand command, AsyncCallback finished)
+        {
+            return SendETCService(ETCOnlineServiceType.AliasAddress, command, (writer, service) =>
+            {
+                writer.Write(SlaveAddress);
+                writer.Write(command.Alias);
+                writer.Write(command.ReadOnly ? (byte)1 : (byte)0);
+            }, (reader, service) => true, finished);
+        }
+
         public bool SendETCService(ETCOnlineServiceType type, object service, EtcWriterCallback writer, EtcReaderCallback reader, AsyncCallback finished)
         {
             try
@@ -46,7 +62,7 @@ namespace PELTELOR.ElreVia.Ethercat
             IMetaObjectStub slave = null;
             int nProjectHandle = SystemInstances.Engine.Projects.PrimaryProject?.Handle ?? -1;
             if (nProjectHandle >= 0)
-                slave = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, SlaveGuid);
+                slave = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, SlaveGuid != Guid.Empty ? SlaveGuid : MasterGuid);
             if (slave == null)
                 throw new InvalidOperationException("The slave is in no open project");
             // the controller and the slave's address are looked up once a connection (each slice of an SDO transfer sends again)
@@ -59,7 +75,7 @@ namespace PELTELOR.ElreVia.Ethercat
                 if (_onlineDevice == null)
                     throw new InvalidOperationException("No online device");
                 _onlineDevice.SharedConnect(this);
-                IDeviceObject device = (IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProjectHandle, SlaveGuid).Object;
+                IDeviceObject device = (IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(nProjectHandle, slave.ObjectGuid).Object;
                 IIoProvider slaveConnector = device.Connectors.Cast<IConnector>().FirstOrDefault(c => c.ModuleType == ETCConstants.ETCNODE_MODULETYPE) as IIoProvider;
                 uint uiModuleType;
                 _uiInstance = 0;
@@ -92,27 +108,41 @@ namespace PELTELOR.ElreVia.Ethercat
             _onlineDevice?.SharedDisconnect(this);
             _onlineDevice = null;
         }
+    }
 
-        private class ETCOnlineService : IETCOnlineService
+    internal class ETCOnlineService : IETCOnlineService
+    {
+        internal ETCOnlineService(ETCOnlineServiceType type, object service, EtcWriterCallback writer, EtcReaderCallback reader, AsyncCallback finished)
         {
-            internal ETCOnlineService(ETCOnlineServiceType type, object service, EtcWriterCallback writer, EtcReaderCallback reader, AsyncCallback finished)
-            {
-                Type = type;
-                Service = service;
-                Writer = writer;
-                Reader = reader;
-                Finished = finished;
-            }
-
-            public ETCOnlineServiceType Type { get; }
-
-            public object Service { get; }
-
-            internal EtcWriterCallback Writer { get; }
-
-            internal EtcReaderCallback Reader { get; }
-
-            internal AsyncCallback Finished { get; }
+            Type = type;
+            Service = service;
+            Writer = writer;
+            Reader = reader;
+            Finished = finished;
         }
+
+        public ETCOnlineServiceType Type { get; }
+
+        public object Service { get; }
+
+        internal EtcWriterCallback Writer { get; }
+
+        internal EtcReaderCallback Reader { get; }
+
+        internal AsyncCallback Finished { get; }
+    }
+
+    /// <summary>The station alias to write into a slave's EEPROM.</summary>
+    public class ETCAliasAddressCommand
+    {
+        public ETCAliasAddressCommand(ushort usAlias, bool bReadOnly)
+        {
+            Alias = usAlias;
+            ReadOnly = bReadOnly;
+        }
+
+        public ushort Alias { get; }
+
+        public bool ReadOnly { get; }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Xml;
 using PELTELOR.ElreVia.Ethercat.EtherCATInfoClass;
 
@@ -37,9 +38,29 @@ namespace PELTELOR.ElreVia.Ethercat
         public override string Write(XmlDocument doc, out int nSkippedEntries)
         {
             string stName = GetName(_device.Name);
-            AddDevice(doc, ETCConstants.SLAVE_TYPE, DeviceId, Version, stName, _vendor, _device.Type?.Value);
+            XmlElement device = AddDevice(doc, ETCConstants.SLAVE_TYPE, DeviceId, Version, stName, _vendor, _device.Type?.Value);
+            // the slave's sync managers, distributed clock, mailbox and info, as the slave editor reads them (XmlHelper)
+            XmlElement esi = Add(device, "Attribute");
+            esi.SetAttribute("name", XmlHelper.ATTRIBUTE);
+            esi.InnerText = string.Concat(Array.ConvertAll(_device.Other ?? new XmlElement[0], e => e.OuterXml));
             XmlElement connector = AddConnector(doc, 1, "Child", "Common.EtherCAT", ETCConstants.SLAVE_TYPE, "EtherCAT");
-            nSkippedEntries = AddPdoParameters(connector, _device.TxPdo, true) + AddPdoParameters(connector, _device.RxPdo, false);
+            AddParameter(connector, ETCConstants.ETC_PHYSADRPARAADR, "Physical address", "UINT", "1001");
+            AddParameter(connector, ETCConstants.ETC_AUTOINCPARAADR, "Auto-increment address", "UDINT", "0");
+            AddParameter(connector, ETCConstants.ETC_DC_ENABLE, "DC enable", "BOOL", "FALSE");
+            AddParameter(connector, ETCConstants.ETC_ENABLE_SYNC0, "Sync0 enable", "BOOL", "FALSE");
+            AddParameter(connector, ETCConstants.ETC_DC_SYNC0CYCLETIME, "Sync0 cycle time", "UDINT", "0");
+            // sync managers: the first of type Outputs takes the RxPdos, the first of type Inputs the TxPdos, where the PDOs name none
+            int nSm = 0, nOutputsSm = -1, nInputsSm = -1;
+            foreach (XmlElement sm in Array.FindAll(_device.Other ?? new XmlElement[0], e => e.LocalName == "Sm"))
+            {
+                if (sm.InnerText == "Outputs" && nOutputsSm < 0)
+                    nOutputsSm = nSm;
+                if (sm.InnerText == "Inputs" && nInputsSm < 0)
+                    nInputsSm = nSm;
+                AddParameter(connector, ETCConstants.ETC_SYNCMAN + nSm++, "Sync manager " + sm.InnerText, "STRING",
+                    string.Join(";", sm.InnerText, sm.GetAttribute("StartAddress"), sm.GetAttribute("DefaultSize"), sm.GetAttribute("ControlByte"), sm.GetAttribute("Enable")));
+            }
+            nSkippedEntries = AddPdoParameters(connector, _device.TxPdo, true, nSm == 0 ? 3 : nInputsSm) + AddPdoParameters(connector, _device.RxPdo, false, nSm == 0 ? 2 : nOutputsSm);
             if ((_device.Slots != null && _device.Slots.Length > 0) || uiCommonIdentification != 0)
                 AddConnector(doc, 2, "Parent", ModuleInterface(uiCommonIdentification), ETCConstants.MODULE_TYPE, "Modules");
             return stName;

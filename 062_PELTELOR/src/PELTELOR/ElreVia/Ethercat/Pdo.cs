@@ -2,21 +2,10 @@ using System;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.Utilities;
 using PELTELOR.ElreVia.DeviceEditorEthercat;
-using PELTELOR.ElreVia.LogicalObject;
-using PELTELOR.ElreVia.PouObject;
-using PELTELOR.ElreVia.PlcLogicObject;
-using PELTELOR.ElreVia.DeviceObject.LogicalView;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.TreeView;
 using PELTELOR.ElreVia.ApplicationObject;
 using System.Xml.XPath;
-using PELTELOR.ElreVia.Ethercat.UI.NodePropertyView;
-using PELTELOR.ElreVia.Ethercat.UI.SlavePropertyView;
-using PELTELOR.ElreVia.Ethercat.View;
-using PELTELOR.ElreVia.Core.Settings;
-using PELTELOR.ElreVia.ControlsDotNet;
-using PELTELOR.ElreVia.DeviceActiveXPlugIn;
 using System.Linq;
 
 namespace PELTELOR.ElreVia.Ethercat

@@ -8,11 +8,11 @@ using System.Xml.Serialization;
 using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.Controls;
+using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.Core.LanguageModel;
-using PELTELOR.ElreVia.EthercatModular;
 using PELTELOR.ElreVia.Ethercat.Controls;
 using PELTELOR.ElreVia.Core.OnlineHelp;
 

@@ -48,6 +48,10 @@ namespace PELTELOR.ElreVia.Ethercat.EtherCATInfoClass
 
         [XmlArrayItem("Slot")]
         public SlotType[] Slots;
+
+        /// <summary>The rest of the device (sync managers, distributed clock, mailbox, info), which the description keeps as it is.</summary>
+        [XmlAnyElement]
+        public System.Xml.XmlElement[] Other;
     }
 
     /// <summary>The device's order code (its text) and its identification.</summary>
@@ -75,6 +79,10 @@ namespace PELTELOR.ElreVia.Ethercat.EtherCATInfoClass
     /// <summary>A process data object: the device's inputs (TxPdo) or outputs (RxPdo).</summary>
     public class PdoType
     {
+        /// <summary>The sync manager that the PDO is assigned to by default; none: not assigned.</summary>
+        [XmlAttribute]
+        public string Sm;
+
         public string Index;
 
         [XmlElement("Name")]

@@ -9,6 +9,9 @@ namespace PELTELOR.ElreVia.Controls.Controls
         /// <summary>The height when unfolded.</summary>
         public int ExpandedHeight { get; set; }
 
+        /// <summary>Whether it is folded (the stand-in keeps showing its content).</summary>
+        public bool Collapsed { get; set; }
+
         /// <summary>The font of the header (the group box's text).</summary>
         public System.Drawing.Font HeaderFont { get; set; }
 

@@ -4,6 +4,7 @@ namespace PELTELOR.ElreVia.Core.Online
     public enum ApplicationState
     {
         None,
+        none = None,
         Run,
         Stop,
         Running = Run,

@@ -6,6 +6,7 @@ namespace PELTELOR.ElreVia.Core.Online
         event OnlineEventHandler AfterApplicationLogin;
         event OnlineCancelEventHandler BeforeApplicationLogout;
         event OnlineEventHandler OperatingStateChanged;
+        event ApplicationStateChangedEventHandler ApplicationStateChanged;
         event OnlineEventHandler AfterDeviceLogout;
     }
 }

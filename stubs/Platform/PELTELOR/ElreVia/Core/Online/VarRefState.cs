@@ -10,6 +10,7 @@ namespace PELTELOR.ElreVia.Core.Online
         /// <summary>The watch is made and no value was read yet.</summary>
         CREATED,
         GOOD = OK,
+        Ok = OK,
         /// <summary>A value was read from the controller (OK under the name some callers use).</summary>
         IntialFetched = OK,
     }
