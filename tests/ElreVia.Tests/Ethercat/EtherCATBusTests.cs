@@ -105,6 +105,18 @@ namespace ElreVia.Tests.Ethercat
             Assert.Equal("3", slave.GetParameter(0x28).Value);
             Assert.Equal(new[] { "Status Statusword", "Status Position", "Velocity Velocity" }, Enumerable.Range(1, 3).Select(i => slave.GetParameter(0x10000 + i).Identifier));
 
+            // Sync1 by hand: a cycle that is no multiple of Sync0's is refused, a multiple stored
+            DeviceEditorPages.Find<CheckBox>(page, "_ckbSync1").Checked = true;
+            DeviceEditorPages.Find<RadioButton>(page, "_rbSync1UserDefined").Checked = true;
+            NumericUpDown sync1 = DeviceEditorPages.Find<NumericUpDown>(page, "_numCycleTimeSync1");
+            ErrorProvider errors = (ErrorProvider)page.GetType().GetField("errorProvider", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+            sync1.Value = 6000;
+            Assert.Equal("The value is not allowed.", errors.GetError(sync1));
+            Assert.NotEqual("6000", slave.Contains(24) ? slave.GetParameter(24).Value : null);
+            sync1.Value = 8000;
+            Assert.Equal("", errors.GetError(sync1));
+            Assert.Equal("8000", slave.GetParameter(24).Value);
+
             // the clock switched off by hand: a mode of its own
             DeviceEditorPages.Find<CheckBox>(page, "_ckbDCEnable").Checked = false;
             editor.Save(true);
