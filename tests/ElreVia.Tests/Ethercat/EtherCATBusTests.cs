@@ -23,7 +23,7 @@ namespace ElreVia.Tests.Ethercat
 <RxPdo Sm=""2""><Index>#x1600</Index><Name>Control</Name><Entry><Index>#x7000</Index><SubIndex>1</SubIndex><BitLen>16</BitLen><Name>Controlword</Name><DataType>UINT</DataType></Entry><Entry><Index>#x7000</Index><SubIndex>2</SubIndex><BitLen>32</BitLen><Name>Target</Name><DataType>DINT</DataType></Entry></RxPdo>
 <TxPdo Sm=""3""><Index>#x1A00</Index><Name>Status</Name><Entry><Index>#x6000</Index><SubIndex>1</SubIndex><BitLen>16</BitLen><Name>Statusword</Name><DataType>UINT</DataType></Entry><Entry><Index>#x6000</Index><SubIndex>2</SubIndex><BitLen>32</BitLen><Name>Position</Name><DataType>DINT</DataType></Entry></TxPdo>
 <TxPdo><Index>#x1A01</Index><Name>Velocity</Name><Entry><Index>#x6010</Index><SubIndex>1</SubIndex><BitLen>32</BitLen><Name>Velocity</Name><DataType>DINT</DataType></Entry></TxPdo>
-<Mailbox><CoE/></Mailbox>
+<Mailbox><CoE><InitCmd><Transition>PS</Transition><Index>#x8000</Index><SubIndex>1</SubIndex><Data>0A00</Data><Comment>Mode</Comment></InitCmd><InitCmd><Transition>PS</Transition><Index>#x8000</Index><SubIndex>2</SubIndex><Data>E8030000</Data><Comment>Limit</Comment></InitCmd></CoE></Mailbox>
 <Dc><OpMode><Name>FreeRun</Name><Desc>FreeRun</Desc><AssignActivate>#x0</AssignActivate></OpMode>
 <OpMode><Name>DcSync</Name><Desc>DC synchron</Desc><AssignActivate>#x300</AssignActivate><CycleTimeSync0 Factor=""1"">0</CycleTimeSync0><ShiftTimeSync0>0</ShiftTimeSync0><Sm No=""3""><Pdo>#x1A00</Pdo><Pdo>#x1A01</Pdo></Sm></OpMode></Dc></Device>
 <Device><Type ProductCode=""#x00020010"" RevisionNo=""#x00010000"">EX2010</Type><Name>EX2010 Outputs</Name><Sm StartAddress=""#x0F00"" ControlByte=""#x44"" Enable=""1"">Outputs</Sm>
@@ -122,6 +122,22 @@ namespace ElreVia.Tests.Ethercat
             editor.Save(true);
             Assert.Equal("0", slave.GetParameter(20).Value);
             Assert.Equal("User defined", dc.SelectedItem);
+        }
+
+        [Fact]
+        public void StartupParametersOfTheEsiAreEditedInTheirTableAndAValueTheirTypeDoesNotTakeIsRefused()
+        {
+            Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(_drive), "Startup Parameters").Control;
+            var model = (PELTELOR.ElreVia.Controls.Controls.ITreeTableModel)DeviceEditorPages.Find<PELTELOR.ElreVia.Controls.Controls.TreeTableView>(page, "_view").Model;
+            var rows = Enumerable.Range(0, model.Sentinel.ChildCount).Select(i => model.Sentinel.GetChild(i)).ToArray();
+            Assert.Equal(new[] { "1 Mode 10 16", "2 Limit 1000 32" }, rows.Select(r => string.Join(" ", new[] { 0, 2, 3, 4 }.Select(c => r.GetValue(c).ToString()))));
+
+            rows[0].SetValue(3, "16#14");
+            rows[1].SetValue(8, "upper limit");
+            Assert.Throws<InvalidOperationException>(() => rows[0].SetValue(3, "70000"));
+            Assert.Equal(new[] { "8000;1;16;WORD;1400;Mode;PS;Mode", "8000;2;32;DWORD;E8030000;upper limit;PS;Limit" }, new[] { 0x3000, 0x3001 }.Select(id => Slave(_drive).GetParameter(id).Value));
+            // the master writes them as the slave starts
+            Assert.Equal(new[] { "1400", "E8030000" }, Texts(Export(), "/EtherCATConfig/Config/Slave/Mailbox/CoE/InitCmds/InitCmd/Data"));
         }
 
         private XmlDocument Export()

@@ -29,6 +29,14 @@ namespace PELTELOR.ElreVia.Ethercat
             }
         }
 
+        /// <summary>The integer literal's value and type, for callers that pass no value to start from.</summary>
+        public static void GetInteger(this IConverterFromIEC converter, string stLiteral, out object value, out TypeClass typeClass)
+        {
+            value = null;
+            typeClass = default(TypeClass);
+            converter.GetInteger(stLiteral, ref value, ref typeClass);
+        }
+
         /// <summary>The literal as a UINT; false and 0 when it is none or does not fit.</summary>
         public static bool ConvertToUInt16(IConverterFromIEC converter, string stValue, out ushort usValue)
         {

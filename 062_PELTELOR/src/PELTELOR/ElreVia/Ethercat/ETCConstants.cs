@@ -79,6 +79,9 @@ namespace PELTELOR.ElreVia.Ethercat
         public const int ETC_SYNCMAN = 0x800;
         public const int ETC_PDO = 0x1000;
 
+        /// <summary>The slave's startup parameters (ETC_STARTUP + line - 1, as SDOITEM keeps them).</summary>
+        public const int ETC_STARTUP = 0x3000;
+
         public const string ETC_DEFAULTSYNC0FACTOR = "'x 1'";
 
         public const string ETC_NAME_DC_SYNC0_FACTOR = "Sync0 cycle factor";

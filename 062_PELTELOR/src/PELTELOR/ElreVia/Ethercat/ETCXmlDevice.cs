@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml;
 using PELTELOR.ElreVia.Ethercat.EtherCATInfoClass;
 
@@ -59,6 +60,18 @@ namespace PELTELOR.ElreVia.Ethercat
                     nInputsSm = nSm;
                 AddParameter(connector, ETCConstants.ETC_SYNCMAN + nSm++, "Sync manager " + sm.InnerText, "STRING",
                     string.Join(";", sm.InnerText, sm.GetAttribute("StartAddress"), sm.GetAttribute("DefaultSize"), sm.GetAttribute("ControlByte"), sm.GetAttribute("Enable")));
+            }
+            // the startup parameters: the SDOs of the ESI's CoE InitCmds, of a length of their data
+            int nStartup = 0;
+            foreach (XmlElement cmd in Array.FindAll(_device.Other ?? new XmlElement[0], e => e.LocalName == "Mailbox").SelectMany(m => m.SelectNodes("CoE/InitCmd").Cast<XmlElement>()))
+            {
+                string stData = cmd["Data"]?.InnerText.Trim() ?? string.Empty;
+                SDOITEM item = new SDOITEM { uiIndex = SyncManager.EsiNumber(cmd["Index"]?.InnerText.Trim()), usSubIndex = (ushort)SyncManager.EsiNumber(cmd["SubIndex"]?.InnerText.Trim()), uiSize = (uint)stData.Length * 4,
+                    sComment = cmd["Comment"]?.InnerText.Trim() ?? string.Empty, sTransition = string.Join(",", cmd.SelectNodes("Transition").Cast<XmlElement>().Select(t => t.InnerText.Trim())) };
+                item.sDataType = item.uiSize == 8 ? "BYTE" : item.uiSize == 16 ? "WORD" : item.uiSize == 32 ? "DWORD" : "LWORD";
+                item.sName = item.sComment;
+                item.sValue = XMLFileHelper.ConvertSDOValueFromConfig(item, stData);
+                AddParameter(connector, ETCConstants.ETC_STARTUP + nStartup++, "Startup parameter " + item.sComment, "STRING", item.Format());
             }
             nSkippedEntries = AddPdoParameters(connector, _device.TxPdo, true, nSm == 0 ? 3 : nInputsSm) + AddPdoParameters(connector, _device.RxPdo, false, nSm == 0 ? 2 : nOutputsSm);
             if ((_device.Slots != null && _device.Slots.Length > 0) || uiCommonIdentification != 0)

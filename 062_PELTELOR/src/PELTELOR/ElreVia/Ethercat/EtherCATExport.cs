@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.Ethercat
 	/// <summary>
 	/// Exports the bus of an EtherCAT master as an EtherCAT configuration (XML): each slave in
 	/// the order of the bus with its identification, addresses, sync managers, process data
-	/// objects and FMMUs, and the process image: the slaves' inputs and outputs with their bit
+	/// objects, startup parameters and FMMUs, and the process image: the slaves' inputs and outputs with their bit
 	/// offsets. Each slave's data lies byte-aligned in the image after the previous slave's; with
 	/// auto-configuration (bit 0 of the master's ETC_AUTOCONFIG) the entries follow one another
 	/// (a channel given a manual IEC address moves its slave's start there), otherwise they are
@@ -187,6 +187,19 @@ namespace PELTELOR.ElreVia.Ethercat
 					Add(en, "Name", entry.sName);
 					Add(en, "DataType", entry.sDataType);
 				}
+			}
+			// the startup parameters, as the master writes them into the slave over CoE
+			XmlElement initCmds = null;
+			for (uint n = 0; con.HostParameterSet.Contains(ETCConstants.ETC_STARTUP + n); n++)
+			{
+				SDOITEM item = SDOITEM.Parse(con.HostParameterSet.GetParameter(ETCConstants.ETC_STARTUP + n).Value, n + 1);
+				XmlElement cmd = Add(initCmds ?? (initCmds = Add(Add(Add(e, "Mailbox"), "CoE"), "InitCmds")), "InitCmd");
+				foreach (string stTransition in item.sTransition.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+					Add(cmd, "Transition", stTransition);
+				Add(cmd, "Index", item.uiIndex.ToString(CultureInfo.InvariantCulture));
+				Add(cmd, "SubIndex", item.usSubIndex.ToString(CultureInfo.InvariantCulture));
+				Add(cmd, "Data", XMLFileHelper.ConvertSDOValueToConfig(item));
+				Add(cmd, "Comment", item.sComment);
 			}
 			foreach (ETCStructMMUChannel fmmu in slave.fmmus)
 			{

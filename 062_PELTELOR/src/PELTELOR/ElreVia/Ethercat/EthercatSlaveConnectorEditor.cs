@@ -33,6 +33,7 @@ namespace PELTELOR.ElreVia.Ethercat
     public class EthercatSlaveConnectorEditor : IConnectorEditor, IDisposable
     {
         private readonly EthercatSlaveEditorPage _page = new EthercatSlaveEditorPage();
+        private readonly StartupParametersPage _startup = new StartupParametersPage();
         private readonly IConnectorEditor _other;
 
         internal EthercatSlaveConnectorEditor(IConnectorEditor other)
@@ -48,7 +49,7 @@ namespace PELTELOR.ElreVia.Ethercat
 
         public HideParameterDelegate GetParameterFilter() => null;
 
-        public IEditorPage[] Pages => new IEditorPage[] { _page }.Concat(_other?.Pages ?? new IEditorPage[0]).ToArray();
+        public IEditorPage[] Pages => new IEditorPage[] { _page, _startup }.Concat(_other?.Pages ?? new IEditorPage[0]).ToArray();
 
         /// <summary>What the slave's description says beyond its parameters.</summary>
         internal XmlHelper XmlHelper { get; private set; }
@@ -64,6 +65,9 @@ namespace PELTELOR.ElreVia.Ethercat
             _page.ConnectorEditorFrame = ConnectorEditorFrame;
             _page.ConnectorId = ConnectorId;
             _page.ShowPage();
+            _startup.Frame = ConnectorEditorFrame;
+            _startup.ConnectorId = ConnectorId;
+            _startup.Reload();
             if (_other != null)
             {
                 _other.ConnectorId = ConnectorId;
@@ -110,6 +114,7 @@ namespace PELTELOR.ElreVia.Ethercat
         public void Dispose()
         {
             _page.Dispose();
+            _startup.Dispose();
             (_other as IDisposable)?.Dispose();
         }
     }

@@ -9,5 +9,10 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         bool IsNumber(TypeClass typeClass);
 
         bool IsBoolean(TypeClass typeClass);
+
+        /// <summary>The highest and the lowest value of an integer type.</summary>
+        ulong GetTypeRangeHigh(TypeClass typeClass);
+
+        long GetTypeRangeLow(TypeClass typeClass);
     }
 }

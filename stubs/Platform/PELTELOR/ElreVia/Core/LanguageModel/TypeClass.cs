@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
         /// <summary>Any type: what a type that is not known here is taken for.</summary>
         ANY, TYPE_ANY = ANY, Any = ANY,
         TYPE_ENUM = ENUM, TYPE_BOOL = BOOL, TYPE_DINT = DINT, TYPE_UINT = UINT, TYPE_STRING = STRING, TYPE_NONE = NONE,
-        T_INT = INT, T_UINT = UINT, T_REAL = REAL, T_TIME = TIME,
+        T_INT = INT, T_UINT = UINT, T_REAL = REAL, T_TIME = TIME, T_SINT = SINT,
         /// <summary>A subrange of an unsigned type.</summary>
         Unsubrange = ANY + 1,
         None = NONE, USERDEF = Userdef, TOD = TIME_OF_DAY,
