@@ -134,8 +134,9 @@ namespace ElreVia.Tests.Ethercat
 
             rows[0].SetValue(3, "16#14");
             rows[1].SetValue(8, "upper limit");
+            rows[1].SetValue(5, true);
             Assert.Throws<InvalidOperationException>(() => rows[0].SetValue(3, "70000"));
-            Assert.Equal(new[] { "8000;1;16;WORD;1400;Mode;PS;Mode", "8000;2;32;DWORD;E8030000;upper limit;PS;Limit" }, new[] { 0x3000, 0x3001 }.Select(id => Slave(_drive).GetParameter(id).Value));
+            Assert.Equal(new[] { "8000;1;16;WORD;1400;Mode;PS;False;False;0;Mode", "8000;2;32;DWORD;E8030000;upper limit;PS;True;False;0;Limit" }, new[] { 0x3000, 0x3001 }.Select(id => Slave(_drive).GetParameter(id).Value));
             // the master writes them as the slave starts
             Assert.Equal(new[] { "1400", "E8030000" }, Texts(Export(), "/EtherCATConfig/Config/Slave/Mailbox/CoE/InitCmds/InitCmd/Data"));
         }

@@ -13,8 +13,8 @@ namespace PELTELOR.ElreVia.Ethercat
 {
     /// <summary>
     /// A startup parameter of a slave: an SDO written at a transition of its state machine (an
-    /// InitCmd of its ESI). Kept in the parameter ETC_STARTUP + line as
-    /// "index;sub-index;bit length;data type;data;comment;transition;name", the data in hex bytes,
+    /// InitCmd of its ESI). Kept in the parameter ETC_STARTUP + line as "index;sub-index;bit
+    /// length;data type;data;comment;transitions;abort on error;jump on error;next line;name", the data in hex bytes,
     /// the lowest first, as the ESI gives it.
     /// </summary>
     public class SDOITEM
@@ -37,15 +37,16 @@ namespace PELTELOR.ElreVia.Ethercat
 
         internal static SDOITEM Parse(string stText, uint uiLine)
         {
-            string[] f = stText.Split(new[] { ';' }, 8);
-            SDOITEM item = new SDOITEM { uiLine = uiLine, uiIndex = uint.Parse(f[0], NumberStyles.HexNumber), usSubIndex = ushort.Parse(f[1], CultureInfo.InvariantCulture), uiSize = uint.Parse(f[2], CultureInfo.InvariantCulture), sDataType = f[3], sComment = f[5], sTransition = f[6], sName = f[7] };
+            string[] f = stText.Split(new[] { ';' }, 11);
+            SDOITEM item = new SDOITEM { uiLine = uiLine, uiIndex = uint.Parse(f[0], NumberStyles.HexNumber), usSubIndex = ushort.Parse(f[1], CultureInfo.InvariantCulture), uiSize = uint.Parse(f[2], CultureInfo.InvariantCulture), sDataType = f[3], sComment = f[5], sTransition = f[6],
+                bAbortWhenError = bool.Parse(f[7]), bJumpLineWhenError = bool.Parse(f[8]), uiJumpLine = uint.Parse(f[9], CultureInfo.InvariantCulture), sName = f[10] };
             item.sValue = XMLFileHelper.ConvertSDOValueFromConfig(item, f[4]);
             return item;
         }
 
         internal string Format()
         {
-            return string.Join(";", uiIndex.ToString("X4"), usSubIndex.ToString(CultureInfo.InvariantCulture), uiSize.ToString(CultureInfo.InvariantCulture), sDataType, XMLFileHelper.ConvertSDOValueToConfig(this), sComment, sTransition, sName);
+            return string.Join(";", uiIndex.ToString("X4"), usSubIndex.ToString(CultureInfo.InvariantCulture), uiSize.ToString(CultureInfo.InvariantCulture), sDataType, XMLFileHelper.ConvertSDOValueToConfig(this), sComment, sTransition, bAbortWhenError, bJumpLineWhenError, uiJumpLine.ToString(CultureInfo.InvariantCulture), sName);
         }
     }
 
@@ -162,6 +163,15 @@ namespace PELTELOR.ElreVia.Ethercat
                 Frame.GetConnector(ConnectorId, true).HostParameterSet.GetParameter(ETCConstants.ETC_STARTUP + item.uiLine - 1).Value = item.Format();
             };
             _view.Model = _model;
+        }
+
+        /// <summary>Shown, the columns fit their cells.</summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible && _model != null && _view.IsHandleCreated)
+                for (int i = 0; i < _model.Columns.Count; i++)
+                    _view.AdjustColumnWidth(i, true);
         }
     }
 }
