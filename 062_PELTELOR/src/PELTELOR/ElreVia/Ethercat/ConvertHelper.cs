@@ -28,5 +28,31 @@ namespace PELTELOR.ElreVia.Ethercat
                 return false;
             }
         }
+
+        /// <summary>The integer literal's value and type, for callers that pass no value to start from.</summary>
+        public static void GetInteger(this IConverterFromIEC converter, string stLiteral, out object value, out TypeClass typeClass)
+        {
+            value = null;
+            typeClass = default(TypeClass);
+            converter.GetInteger(stLiteral, ref value, ref typeClass);
+        }
+
+        /// <summary>The literal as a UINT; false and 0 when it is none or does not fit.</summary>
+        public static bool ConvertToUInt16(IConverterFromIEC converter, string stValue, out ushort usValue)
+        {
+            uint uiValue;
+            bool bOk = ConvertToUInt32(converter, stValue, out uiValue) && uiValue <= ushort.MaxValue;
+            usValue = bOk ? (ushort)uiValue : (ushort)0;
+            return bOk;
+        }
+
+        /// <summary>The literal as a USINT; false and 0 when it is none or does not fit.</summary>
+        public static bool ConvertToByte(IConverterFromIEC converter, string stValue, out byte byValue)
+        {
+            uint uiValue;
+            bool bOk = ConvertToUInt32(converter, stValue, out uiValue) && uiValue <= byte.MaxValue;
+            byValue = bOk ? (byte)uiValue : (byte)0;
+            return bOk;
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the IDE platform: a cell that shows one of fixed items (-1: none of them).
+// Stand-in for the IDE platform: a cell that offers a fixed choice of items, one of them selected (-1: none of them).
 using System.Collections;
 
 namespace PELTELOR.ElreVia.Controls.Controls
@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         public override GenericCellDataType Type => GenericCellDataType.Choice;
 
-        public int Selection { get; }
+        public int Selection { get; set; }
 
         public IList Items { get; }
 

@@ -1,18 +1,18 @@
-// Stand-in for the IDE platform: a cell that shows a number (as text) with its bounds.
+// Stand-in for the IDE platform: a cell that holds an integer value of a range (as text), read from its text by the converter.
+using System;
+
 namespace PELTELOR.ElreVia.Controls.Controls
 {
     public class Range32CellTreeTableViewCellData : GenericCellTreeTableViewCellData
     {
-        private readonly string _stValue;
-
         public Range32CellTreeTableViewCellData(string stValue, bool bSigned)
             : this(stValue, bSigned ? int.MinValue : 0, bSigned ? int.MaxValue : uint.MaxValue, bSigned, null)
         {
         }
 
-        public Range32CellTreeTableViewCellData(string stValue, long lMin, long lMax, bool bSigned, object converter)
+        public Range32CellTreeTableViewCellData(string stValue, long lMin, long lMax, bool bSigned, Func<string, bool, long> converter)
         {
-            _stValue = stValue;
+            Value = stValue;
             Min = lMin;
             Max = lMax;
             Signed = bSigned;
@@ -21,14 +21,16 @@ namespace PELTELOR.ElreVia.Controls.Controls
 
         public override GenericCellDataType Type => GenericCellDataType.Range32Value;
 
+        public string Value { get; }
+
         public long Min { get; }
 
         public long Max { get; }
 
         public bool Signed { get; }
 
-        public object Converter { get; }
+        public Func<string, bool, long> Converter { get; }
 
-        public override string ToString() => _stValue ?? string.Empty;
+        public override string ToString() => Value ?? string.Empty;
     }
 }
