@@ -13,8 +13,8 @@ namespace PELTELOR.ElreVia.Core.Online
         /// <summary>A value was read from the controller (OK under the name some callers use).</summary>
         IntialFetched = OK,
         /// <summary>Reading the value failed.</summary>
-        Error,
+        Error = CREATED + 1,
         /// <summary>The value's size varies, so it did not fit what was read.</summary>
-        Variant,
+        Variant = CREATED + 2,
     }
 }
