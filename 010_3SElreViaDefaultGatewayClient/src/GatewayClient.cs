@@ -145,6 +145,9 @@ namespace PELTELOR.ElreVia.DefaultGatewayClient
             return nodes;
         }
 
+        /// <summary>The bytes that one request over the channel last opened may carry, as the gateway gave it.</summary>
+        public uint CommBufferSize { get; private set; }
+
         /// <summary>Opens a channel to the node at the address; gives its handle.</summary>
         public uint OpenChannel(IDeviceAddress address)
         {
@@ -158,6 +161,7 @@ namespace PELTELOR.ElreVia.DefaultGatewayClient
                 if (nResult == (int)GwClient.ERROR.ERR_OK)
                     nResult = GatewayClientDll.EndOpenChannel(ref ar, out hChannel, out dwBufferSize, out byByteOrder);
                 Check(nResult);
+                CommBufferSize = dwBufferSize;
                 return hChannel;
             }
             finally

@@ -140,6 +140,9 @@ namespace ElreVia.OnlineStandIn
             s_device = null;
         }
 
+        /// <summary>The channel's communication buffer as the gateway gave it on connect; 0 when not connected.</summary>
+        public static int CommunicationBufferSize => s_device == null ? 0 : (int)s_client.CommBufferSize;
+
         public static OnlineDevice DeviceConnection
         {
             get

@@ -48,6 +48,8 @@ namespace ElreVia.OnlineStandIn
         /// <summary>Whether this device has users and the session's connection is open.</summary>
         public bool IsConnected => _users.Count > 0 && OnlineSession.IsConnected;
 
+        public int CommunicationBufferSize => IsConnected ? OnlineSession.CommunicationBufferSize : 0;
+
         public IOnlineVarRef[] PreparedVarRefs => ControllerWatch.Prepared;
 
         public void WriteVariables(IOnlineVarRef[] varRefs) => ControllerWatch.Write(varRefs);

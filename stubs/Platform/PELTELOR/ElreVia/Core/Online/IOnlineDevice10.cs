@@ -4,7 +4,7 @@ using System;
 
 namespace PELTELOR.ElreVia.Core.Online
 {
-    public interface IOnlineDevice10 : IOnlineDevice7
+    public interface IOnlineDevice10 : IOnlineDevice9
     {
         Guid DeviceObjectGuid { get; }
     }
