@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using PELTELOR.ElreVia.TraceObject;
@@ -6,9 +7,10 @@ namespace PELTELOR.ElreVia._PlotLib
 {
     /// <summary>
     /// The plot of a trace record as its first diagram shows it: the diagram's background and grid
-    /// colours, one axis system whose x range is the record's samples and whose y range is the
-    /// diagram's y axis (forced when fixed), ten subdivisions an axis, and one graph a variable in
-    /// the variable's colour, its warnings at the y range's ends.
+    /// colours, one axis system whose x range is left to the data (the time stamps) and whose y range
+    /// is the diagram's y axis (forced when fixed), ten subdivisions an axis, and one graph a visible
+    /// variable in the variable's colour, its warnings at the y range's ends. Its pens are cached a
+    /// colour, so that plots made for each element don't leave pens behind.
     /// </summary>
     public class PlotLib : IPlotLib
     {
@@ -21,13 +23,26 @@ namespace PELTELOR.ElreVia._PlotLib
             TraceDiagram diagram = record.Diagrams.FirstOrDefault();
             _appearance = diagram != null ? diagram.Appearance : new TraceDiagramAppearance();
             TraceAxisSettings y = _appearance.YAxisDefault;
-            Pen gridPen = new Pen(_appearance.DiagramSettings.GridColor);
+            Pen gridPen = CachedPen(_appearance.DiagramSettings.GridColor);
             _axes = new IAxisSystemInterface[] { new AxisSystem(new AxisConfig(
                 new SubDivision(record.uiBufferEntries / 10f, new Point(1, 0), gridPen),
                 new SubDivision((float)(y.Maximum - y.Minimum) / 10f, new Point(0, -1), gridPen),
-                0f, record.uiBufferEntries, (float)y.Minimum, (float)y.Maximum, y.FixedRange)) };
-            _graphs = record.VariableList.Select(v => (IGraphInterface)new Graph(new GraphConfig(
+                0f, 0f, (float)y.Minimum, (float)y.Maximum, y.FixedRange)) };
+            // The element hands the graphs to its visible variables in order, so hidden ones get none.
+            _graphs = record.VariableList.Where(v => v.bVisible).Select(v => (IGraphInterface)new Graph(new GraphConfig(
                 Color.FromArgb(255, Color.FromArgb(v.GraphColor)), (float)y.Minimum, (float)y.Maximum))).ToArray();
+        }
+
+        private static readonly Dictionary<Color, Pen> s_pens = new Dictionary<Color, Pen>();
+
+        private static Pen CachedPen(Color color)
+        {
+            lock (s_pens)
+            {
+                if (!s_pens.TryGetValue(color, out Pen pen))
+                    s_pens[color] = pen = new Pen(color);
+                return pen;
+            }
         }
 
         public bool GetBindAllXAxis() => true;
@@ -49,20 +64,21 @@ namespace PELTELOR.ElreVia._PlotLib
         {
             private readonly ISubDivisionConfigClass _x, _y;
             private readonly object[] _xFrontiers, _yFrontiers;
-            private readonly bool _bForce;
+            private readonly bool _bForceY;
 
-            public AxisConfig(ISubDivisionConfigClass x, ISubDivisionConfigClass y, float fXMin, float fXMax, float fYMin, float fYMax, bool bForce)
+            public AxisConfig(ISubDivisionConfigClass x, ISubDivisionConfigClass y, float fXMin, float fXMax, float fYMin, float fYMax, bool bForceY)
             {
                 _x = x;
                 _y = y;
                 _xFrontiers = new object[] { fXMin, fXMax };
                 _yFrontiers = new object[] { fYMin, fYMax };
-                _bForce = bForce;
+                _bForceY = bForceY;
             }
 
             public object GetXFrontiers() => _xFrontiers;
             public object GetYFrontiers() => _yFrontiers;
-            public int GetForceFrontiers() => _bForce ? 1 : 0;
+            // Bit 0 forces the x frontiers, bit 1 the y frontiers: this build's own codes, as no file gives them.
+            public int GetForceFrontiers() => _bForceY ? 2 : 0;
             public Point GetPosition() => Point.Empty;
             public Point GetDirection() => new Point(1, -1);
             public Pen GetPen() => Pens.Black;
@@ -115,7 +131,7 @@ namespace PELTELOR.ElreVia._PlotLib
 
             public GraphConfig(Color color, float fMinimum, float fMaximum)
             {
-                _pen = new Pen(color);
+                _pen = CachedPen(color);
                 _fMinimum = fMinimum;
                 _fMaximum = fMaximum;
             }

@@ -1,9 +1,11 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using ElreVia.Tests.TextEditing;
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.TraceObject;
+using PELTELOR.ElreVia._PlotLib;
 using Xunit;
 
 namespace ElreVia.Tests.VisualObject
@@ -51,7 +53,7 @@ namespace ElreVia.Tests.VisualObject
 
             Assert.Equal(new[]
             {
-                "axis x 0..4 y -10..50 (fixed), 2 graph(s)",
+                "axis x 0..0 y -10..50 (fixed), 2 graph(s)",
                 "graph 0: 4 points, recorded (100;1.5) (200;2.5) (300;3.5) (400;4.5)",
                 "graph 1: 4 points, recorded (100;4) (200;5) (300;6) (400;7)",
                 "trigger 250 at position 2",
@@ -66,16 +68,20 @@ namespace ElreVia.Tests.VisualObject
             TraceRecord record = ((PELTELOR.ElreVia.TraceObject.TraceObject)Ide.Object(_stApp + "/Trace1")).Record;
             record.uiBufferEntries = 2;
             record.VariableList[0].bVisible = false;
+            record.VariableList[0].GraphColor = 0xFF0000;
+            record.VariableList[1].GraphColor = 0x0000FF;
             string[] astOutput = Run("0 0 10,20 1,2 3,4");
-            Assert.Equal("axis x 0..2 y 0..100, 1 graph(s)", astOutput[0]);
+            Assert.Equal("axis x 0..0 y 0..100, 1 graph(s)", astOutput[0]);
             Assert.Equal("graph 0: 2 points, recorded (10;1) (20;2)", astOutput[1]);
+            // The one graph config, which the element hands to its first visible variable, is variable 1's.
+            Assert.Equal(Color.Blue.ToArgb(), Assert.Single(new PlotLib(record).GetGraph()).GetProperties().GetPen().Color.ToArgb());
         }
 
         [Fact]
         public void AnUnreadTimeStampOrCounterLeavesThePlotUnrefreshed()
         {
-            Assert.Equal(new[] { "axis x 0..1000 y 0..100, 2 graph(s)", "not refreshed" }, Run("1 250 400,-,200,300 4.5,1.5,2.5,3.5 7,4,5,6"));
-            Assert.Equal(new[] { "axis x 0..1000 y 0..100, 2 graph(s)", "not refreshed" }, Run("- 250 400,100,200,300 4.5,1.5,2.5,3.5 7,4,5,6"));
+            Assert.Equal(new[] { "axis x 0..0 y 0..100, 2 graph(s)", "not refreshed" }, Run("1 250 400,-,200,300 4.5,1.5,2.5,3.5 7,4,5,6"));
+            Assert.Equal(new[] { "axis x 0..0 y 0..100, 2 graph(s)", "not refreshed" }, Run("- 250 400,100,200,300 4.5,1.5,2.5,3.5 7,4,5,6"));
         }
     }
 }
