@@ -61,8 +61,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.EDS_Check
 				psInfo.UseShellExecute = false; // needed to be able to redirect standard output to a stream					
 				psInfo.RedirectStandardError = true;
 				psInfo.ErrorDialog = true;
-				// In batch mode (canopen eds check) there is no main window to own the error dialog.
-				psInfo.ErrorDialogParentHandle = APEnvironment.Engine.Frame == null ? IntPtr.Zero : APEnvironment.Engine.Frame.ActiveView.Control.Handle;
+				// In batch mode (canopen eds check) there is no main window, and with no view open no view, to own the error dialog.
+				psInfo.ErrorDialogParentHandle = APEnvironment.Engine.Frame?.ActiveView?.Control.Handle ?? IntPtr.Zero;
 
 				using( Process exp = new Process() )
 				{

@@ -49,8 +49,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbusDevice.EDS_Check
                     if (!File.Exists(arguments[1]))
                         throw new FileNotFoundException("There is no file '" + arguments[1] + "'.", arguments[1]);
                     EDSChecker checker = new EDSChecker();
-                    checker.CheckEDS(Path.GetFullPath(arguments[1]), Guid.Empty, null);
+                    bool bFailed = checker.CheckEDS(Path.GetFullPath(arguments[1]), Guid.Empty, null);
                     checker.ShowErrors();
+                    if (bFailed)
+                        APEnvironment.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("The check of '" + arguments[1] + "' failed: the file has errors or the check could not run.", Severity.Error));
                     break;
                 default:
                     throw new ArgumentException("Give export DEVICE FILE or check FILE.");
