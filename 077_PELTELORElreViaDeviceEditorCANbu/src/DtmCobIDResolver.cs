@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
 
 namespace PELTELOR.ElreVia.DeviceEditorCANbus
@@ -7,22 +8,33 @@ namespace PELTELOR.ElreVia.DeviceEditorCANbus
     /// Tells a CANopen device that a DTM describes (CANHelper.IsDTMDevice) the COB-IDs that the
     /// fix dialog gave its PDOs: the DTM manages the PDO sections of its connector itself (see
     /// PDOHelper), so the COB-ID and the COB-ID formula of each PDO are set there again after
-    /// the device was saved.
+    /// the device was saved: the callers have committed the device already, so the resolver
+    /// takes the device for modification itself and commits it again.
     /// </summary>
     public class DtmCobIDResolver
     {
         public void UpdateDtmCobIDs(IDeviceObject device, List<PDO> pdos)
         {
-            IConnector con = device == null ? null : device.GetRemoteDeviceConnector();
-            if (con == null || !CANHelper.IsDTMDevice(device))
+            if (device == null || device.MetaObject == null || device.GetRemoteDeviceConnector() == null || !CANHelper.IsDTMDevice(device))
                 return;
-            foreach (PDO pdo in pdos)
+            IMetaObject meta = APEnvironment.ObjectMgr.GetObjectToModify(device.MetaObject.ProjectHandle, device.MetaObject.ObjectGuid);
+            try
             {
-                long lId = pdo.uiPDOIndex * 0x1000L;
-                if (con.HostParameterSet.Contains(lId))
-                    con.HostParameterSet.GetParameter(lId).SubElements[CANConstants.CAN_PARAMETER_PDO_COBID].Value = "16#" + pdo.pdodata.uiCobID.ToString("X");
-                if (con.HostParameterSet.Contains(lId + 1))
-                    con.HostParameterSet.GetParameter(lId + 1).Value = "'" + pdo.stGenericCobID + "'";
+                IConnector con = CANHelper.GetDeviceObject(meta).GetRemoteDeviceConnector();
+                foreach (PDO pdo in pdos)
+                {
+                    long lId = pdo.uiPDOIndex * 0x1000L;
+                    if (con.HostParameterSet.Contains(lId))
+                        con.HostParameterSet.GetParameter(lId).SubElements[CANConstants.CAN_PARAMETER_PDO_COBID].Value = "16#" + pdo.pdodata.uiCobID.ToString("X");
+                    if (con.HostParameterSet.Contains(lId + 1))
+                        con.HostParameterSet.GetParameter(lId + 1).Value = "'" + pdo.stGenericCobID + "'";
+                }
+                APEnvironment.ObjectMgr.SetObject(meta, true);
+            }
+            finally
+            {
+                if (meta.IsToModify)
+                    APEnvironment.ObjectMgr.SetObject(meta, false);
             }
         }
     }
