@@ -138,10 +138,22 @@ namespace OEMFDTContainer.Runtime
                 bSuccess = dialog != null;
                 if (bSuccess)
                 {
-                    ((StandInDtmControl)dialog.AddActiveXControl(StandInDtmControl.ProgId)).Initialize(this, dialog);
-                    IsGUIOpened = true;
-                    dialog.ShowModal();
-                    IsGUIOpened = false;
+                    // Where the control is not registered the environment cannot add it: the function fails.
+                    try
+                    {
+                        ((StandInDtmControl)dialog.AddActiveXControl(StandInDtmControl.ProgId)).Initialize(this, dialog);
+                        IsGUIOpened = true;
+                        dialog.ShowModal();
+                    }
+                    catch (System.Exception)
+                    {
+                        bSuccess = false;
+                    }
+                    finally
+                    {
+                        IsGUIOpened = false;
+                        (dialog as System.IDisposable)?.Dispose();
+                    }
                 }
             }
             _list.Events.DTMFunctionFinished?.Invoke(this, DTMID, functionID, bSuccess);
