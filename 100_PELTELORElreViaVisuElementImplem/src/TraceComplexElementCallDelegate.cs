@@ -13,13 +13,13 @@ namespace PELTELOR.ElreVia.VisuElementImplementationExtensions
 {
     /// <summary>
     /// The trace element's access to the project. Its member "Trace" names the trace and its record
-    /// ("TRACE.RECORD"); the trace is the trace object of that name beside the element's visualisation.
+    /// ("TRACE.RECORD"); the trace is the trace object of that name beside the element's visualisation,
+    /// and the record is its one record.
     /// </summary>
     [TypeGuid("{6C0E5B1D-93A4-4F7E-B2D8-4E1A7C3F9B26}")]
     public class TraceComplexElementCallDelegate : ITraceComplexElementCallDelegate
     {
         private string _stTrace;
-        private string _stRecord;
 
         public object GetTraceObject(IVisualElem visualElem, IComplexElementCallInitializeParameters initParams)
         {
@@ -28,7 +28,6 @@ namespace PELTELOR.ElreVia.VisuElementImplementationExtensions
                 return null;
             int nDot = stName.LastIndexOf('.');
             _stTrace = nDot < 0 ? stName : stName.Substring(0, nDot);
-            _stRecord = stName.Substring(nDot + 1);
 
             int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
             Guid parent = SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, visualElem.OwningObjectGuid).ParentObjectGuid;
@@ -42,11 +41,8 @@ namespace PELTELOR.ElreVia.VisuElementImplementationExtensions
 
         public string GetTrace(IVisualElem visualElem, IComplexElementCallInitializeParameters initParams) => _stTrace;
 
-        public ITraceRecord GetTraceRecord(ITraceObject5 trace)
-        {
-            TraceRecord record = ((TraceObject.TraceObject)trace).Record;
-            return record.stRecordName == _stRecord ? record : null;
-        }
+        /// <summary>A trace of one record gives that record, whatever name the element gives it (as the element's code generation takes it).</summary>
+        public ITraceRecord GetTraceRecord(ITraceObject5 trace) => ((TraceObject.TraceObject)trace).Record;
 
         public IPlotLib GetPlotLib(ITraceObject5 trace, ITraceRecord record) => new PlotLib((TraceRecord)record);
 
