@@ -71,6 +71,8 @@ namespace PELTELOR.ElreVia.DeviceScan
                 scanner.ScanDevice(device);
                 return;
             }
+            // The gateway's factory answers for the device selected in the project: the named device is selected first.
+            SelectObjectsCommand.Select(new[] { device.MetaObject.ObjectGuid });
             IScannerGateway gateway = ScannerGatewayOf(device);
             if (gateway == null)
                 throw new ArgumentException("No plug-in scans the bus of '" + arguments[0] + "'.");
@@ -94,8 +96,13 @@ namespace PELTELOR.ElreVia.DeviceScan
             IObjectFactory factory = ComponentManager.Singleton.CreateInstance<IObjectFactory>(TypeGuidAttribute.FromType(typeof(DeviceObjectFactory)).Guid);
             foreach (ScannerDeviceItem item in found ?? new List<ScannerDeviceItem>())
             {
-                IDeviceDescription description = repository.GetAllDevices().Where(d => d.DeviceIdentification.Type == item.iDeviceType && d.DeviceIdentification.Id == item.DeviceType)
-                    .OrderByDescending(d => new Version(d.DeviceIdentification.Version)).First();
+                IDeviceDescription description = repository.GetAllDevices().Where(d => d.DeviceIdentification.Type == item.iDeviceType && d.DeviceIdentification.Id == item.DeviceType
+                    && Version.TryParse(d.DeviceIdentification.Version, out Version _)).OrderByDescending(d => new Version(d.DeviceIdentification.Version)).FirstOrDefault();
+                if (description == null)
+                {
+                    SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Found a device of type " + item.iDeviceType + ", id '" + item.DeviceType + "' that no installed description with a version gives: not added.", Severity.Warning));
+                    continue;
+                }
                 IMetaObject added = ObjectFactories.Add(factory, rootDevice.MetaObject.ObjectGuid, new[] { item.iDeviceType.ToString(), item.DeviceType, description.DeviceIdentification.Version });
                 string stColumns = string.Join(", ", item.AdditionalParams.Select(p => p.stColumnName + " " + p.stValue));
                 SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Found '" + description.DeviceInfo.Name + "'" + (stColumns.Length > 0 ? " (" + stColumns + ")" : string.Empty) + ", added as '" + added.Name + "'.", Severity.Text));

@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.Core.Commands
             Select(arguments.Select(ObjectPaths.Find).ToArray());
         }
 
-        internal static void Select(Guid[] objectGuids)
+        public static void Select(Guid[] objectGuids)
         {
             OpenProject project = SystemInstances.Engine.Projects.PrimaryProject as OpenProject;
             if (project == null)
