@@ -85,10 +85,10 @@ namespace PELTELOR.ElreVia.DeviceRepository
             if (GetDevice(description.DeviceIdentification) != null)
                 throw new InvalidOperationException("The device " + description.DeviceIdentification + " is installed already.");
             Devices.Add(description);
-            // a description made without a file (a DTM's, for one) is saved under its id
+            // a description made without a file (a DTM's, for one) is saved under its id and version
             string stName = Path.GetFileName(stPath);
             if (string.IsNullOrEmpty(stName))
-                stName = string.Concat(description.DeviceIdentification.Id.Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c)) + ".xml";
+                stName = string.Concat((description.DeviceIdentification.Id + "_" + description.DeviceIdentification.Version).Select(c => Path.GetInvalidFileNameChars().Contains(c) ? '_' : c)) + ".xml";
             _imported.Add(Tuple.Create((RepositorySource)source, stName, data.ToArray()));
             DescriptionInstalled?.Invoke(this, new DeviceRepositoryEventArgs(source, description.DeviceIdentification));
             return description.DeviceIdentification;
