@@ -7,6 +7,7 @@
 // of the objects, reported as errors, their {warning 'TEXT'} pragmas as warnings.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -48,10 +49,15 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             Match name = Regex.Match(stText, @"PROGRAM\s+(\w+)");
             using (MD5 md5 = MD5.Create())
                 _pous[Guid.NewGuid()] = new CompiledPOU(name.Groups[1].Value) { Checksum = BitConverter.ToUInt32(md5.ComputeHash(Encoding.UTF8.GetBytes(stText)), 0) };
-            foreach (Match message in Regex.Matches(stText, @"\{(error|warning) '((?:\$'|[^'])*)'"))
-                SystemInstances.MessageStorage.AddMessage(Messages.BuildMessageCategory.Instance, new Messages.Message(message.Groups[2].Value.Replace("$'", "'"),
+            foreach (Match message in s_pragma.Matches(stText))
+                SystemInstances.MessageStorage.AddMessage(Messages.BuildMessageCategory.Instance, new Messages.Message(PragmaText(message),
                     message.Groups[1].Value == "error" ? Messages.Severity.Error : Messages.Severity.Warning));
         }
+
+        /// <summary>An {error 'TEXT'} or {warning 'TEXT'} pragma; a quote in TEXT is written $'.</summary>
+        private static readonly Regex s_pragma = new Regex(@"\{(error|warning) '((?:\$'|[^'])*)'");
+
+        private static string PragmaText(Match pragma) => pragma.Groups[2].Value.Replace("$'", "'");
 
         public Guid ApplicationGuid { get; }
 
@@ -90,9 +96,9 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             if (provider != null)
                 foreach (var document in provider.GetSourceDocuments())
                     text.Append(document.Text).Append('\0');
-            foreach (Match error in Regex.Matches(text.ToString(), @"\{error '([^']*)'"))
+            foreach (Match error in s_pragma.Matches(text.ToString()).Cast<Match>().Where(m => m.Groups[1].Value == "error"))
                 SystemInstances.MessageStorage.AddMessage(Messages.BuildMessageCategory.Instance, new Messages.Message(
-                    SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, objectGuid).Name + ": " + error.Groups[1].Value, Messages.Severity.Error));
+                    SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, objectGuid).Name + ": " + PragmaText(error), Messages.Severity.Error));
             IStructuredLanguageModelProvider structured = obj as IStructuredLanguageModelProvider;
             if (structured != null)
                 text.Append(structured.GetStructuredLanguageModel(new LanguageModelBuilder(nProjectHandle, objectGuid)));
