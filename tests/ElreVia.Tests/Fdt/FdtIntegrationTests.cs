@@ -237,25 +237,41 @@ namespace ElreVia.Tests.Fdt
         {
             Fdt();
             IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
-            Host.Batch("device installdtms");
-            DeviceDescription installed = repository.GetAllDevices().Cast<DeviceDescription>().Single(d => d.DeviceIdentification.Id == "Stand-in device_ElreVia.StandInDtm_0");
-            Assert.Equal(4057, installed.DeviceIdentification.Type);
-            Assert.Equal("ElreVia", installed.DeviceInfo.Vendor);
-            Assert.Equal("ElreVia.StandInDtm", installed.Attributes["dtmProgID"]);
-            Assert.Equal("device", installed.Attributes["dtmType"]);
-            Assert.Contains("<DtmDeviceType name=\"Stand-in device\"", installed.Attributes["dtmDeviceTypeInfo"]);
+            IDeviceDescription[] descriptionsBefore = repository.GetAllDevices();
+            try
+            {
+                Host.Batch("device installdtms");
+                DeviceDescription installed = repository.GetAllDevices().Cast<DeviceDescription>().Single(d => d.DeviceIdentification.Id == "Stand-in device_ElreVia.StandInDtm_0");
+                Assert.Equal(4057, installed.DeviceIdentification.Type);
+                Assert.Equal("ElreVia", installed.DeviceInfo.Vendor);
+                Assert.Equal("ElreVia.StandInDtm", installed.Attributes["dtmProgID"]);
+                Assert.Equal("device", installed.Attributes["dtmType"]);
+                Assert.Contains("<DtmDeviceType name=\"Stand-in device\"", installed.Attributes["dtmDeviceTypeInfo"]);
 
-            // a second update finds the description installed already and installs none
-            int nCount = repository.GetAllDevices().Length;
-            Host.Batch("device installdtms");
-            Assert.Equal(nCount, repository.GetAllDevices().Length);
+                // a second update finds the description installed already and installs none
+                int nCount = repository.GetAllDevices().Length;
+                Host.Batch("device installdtms");
+                Assert.Equal(nCount, repository.GetAllDevices().Length);
 
-            int nProject = Host.PrimaryProject().Handle;
-            Guid[] before = SystemInstances.ObjectMgr.GetAllObjects(nProject);
-            Host.Batch("object add Device \"Stand-in device\"");
-            Guid guid = SystemInstances.ObjectMgr.GetAllObjects(nProject).Except(before).Single();
-            DTMObjectProperty dtm = (DTMObjectProperty)SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, guid).Properties.Single(p => p is DTMObjectProperty);
-            Assert.Equal("ElreVia.StandInDtm", dtm.ProgID);
+                int nProject = Host.PrimaryProject().Handle;
+                Guid[] before = SystemInstances.ObjectMgr.GetAllObjects(nProject);
+                Host.Batch("object add Device \"Stand-in device\"");
+                Guid guid = SystemInstances.ObjectMgr.GetAllObjects(nProject).Except(before).Single();
+                DTMObjectProperty dtm = (DTMObjectProperty)SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, guid).Properties.Single(p => p is DTMObjectProperty);
+                Assert.Equal("ElreVia.StandInDtm", dtm.ProgID);
+            }
+            finally
+            {
+                RemoveInstalled(repository, descriptionsBefore);
+            }
+        }
+
+        /// <summary>The repository is shared by the tests: the descriptions installed since 'before' go again.</summary>
+        private static void RemoveInstalled(IDeviceRepository repository, IDeviceDescription[] before)
+        {
+            System.Collections.IList devices = (System.Collections.IList)repository.GetType().GetField("_devices", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(repository);
+            foreach (IDeviceDescription installed in repository.GetAllDevices().Except(before))
+                devices.Remove(installed);
         }
 
         [Fact]
@@ -290,35 +306,43 @@ namespace ElreVia.Tests.Fdt
         {
             Fdt();
             IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
-            if (!repository.GetAllDevices().Any(d => d.DeviceIdentification.Id == "Stand-in device_ElreVia.StandInDtm_0"))
-                Host.Batch("device installdtms");
-            Guid guid = AddDtmDevice("DtmScan");
-            int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
-            using (Timer timer = new Timer { Interval = 50 })
+            IDeviceDescription[] descriptionsBefore = repository.GetAllDevices();
+            try
             {
-                timer.Tick += (s, e) =>
+                if (!repository.GetAllDevices().Any(d => d.DeviceIdentification.Id == "Stand-in device_ElreVia.StandInDtm_0"))
+                    Host.Batch("device installdtms");
+                Guid guid = AddDtmDevice("DtmScan");
+                int nProject = SystemInstances.Engine.Projects.PrimaryProject.Handle;
+                using (Timer timer = new Timer { Interval = 50 })
                 {
-                    Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                    if (form is DtmModalHostControl)
+                    timer.Tick += (s, e) =>
                     {
-                        Control control = form.Controls.OfType<StandInDtmControl>().Single();
-                        control.Controls.Find("Parameters", true).Single().Text = "<Parameters><Station address=\"3\" type=\"Stand-in device_ElreVia.StandInDtm\"/>"
-                            + "<Station address=\"7\" type=\"Stand-in device_ElreVia.StandInDtm\"/><Station address=\"4\" type=\"Unknown\"/></Parameters>";
-                        ((Button)control.Controls.Find("OK", true).Single()).PerformClick();
-                    }
-                    else if (form != null && form.Text == "Scan options")
-                    {
-                        form.Controls.OfType<TextBox>().ElementAt(1).Text = "5";
-                        ((Button)form.AcceptButton).PerformClick();
-                    }
-                };
-                timer.Start();
-                Host.Batch("fdt dtmfunctions 0");
-                Host.Batch("device scan DtmScan");
+                        Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                        if (form is DtmModalHostControl)
+                        {
+                            Control control = form.Controls.OfType<StandInDtmControl>().Single();
+                            control.Controls.Find("Parameters", true).Single().Text = "<Parameters><Station address=\"3\" type=\"Stand-in device_ElreVia.StandInDtm\"/>"
+                                + "<Station address=\"7\" type=\"Stand-in device_ElreVia.StandInDtm\"/><Station address=\"4\" type=\"Unknown\"/></Parameters>";
+                            ((Button)control.Controls.Find("OK", true).Single()).PerformClick();
+                        }
+                        else if (form != null && form.Text == "Scan options")
+                        {
+                            form.Controls.OfType<TextBox>().ElementAt(1).Text = "5";
+                            ((Button)form.AcceptButton).PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    Host.Batch("fdt dtmfunctions 0");
+                    Host.Batch("device scan DtmScan");
+                }
+                // station 7 is beyond the end address, station 4 of no installed device type
+                IMetaObjectStub found = SystemInstances.ObjectMgr.GetAllObjects(nProject).Select(g => SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, g)).Single(o => o.ParentObjectGuid == guid);
+                Assert.Contains(found.Properties, p => p is DTMObjectProperty);
             }
-            // station 7 is beyond the end address, station 4 of no installed device type
-            IMetaObjectStub found = SystemInstances.ObjectMgr.GetAllObjects(nProject).Select(g => SystemInstances.ObjectMgr.GetMetaObjectStub(nProject, g)).Single(o => o.ParentObjectGuid == guid);
-            Assert.Contains(found.Properties, p => p is DTMObjectProperty);
+            finally
+            {
+                RemoveInstalled(repository, descriptionsBefore);
+            }
         }
     }
 }
