@@ -17,7 +17,7 @@ namespace ElreVia.Tests.DeviceEditorCIP
     public class EthernetIPDeviceTests
     {
         /// <summary>A scanner with a remote adapter below it in the test's project, its bus driven by a new task of the interval (ms); gives the adapter's connector.</summary>
-        private static IConnector AdapterBelowScannerWithBusTask(string stInterval)
+        internal static IConnector AdapterBelowScannerWithBusTask(string stInterval)
         {
             IDeviceObject scanner = ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Scanner\"");
             int nProject = scanner.MetaObject.ProjectHandle;

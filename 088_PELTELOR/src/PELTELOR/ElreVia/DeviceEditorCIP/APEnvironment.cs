@@ -25,6 +25,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         public static IDeviceRepository DeviceRepository =>
             (IDeviceRepository)ComponentManager.Singleton.GetSystemInstance("PELTELOR.ElreVia.DeviceObject.IDeviceRepository");
 
+        public static System.Collections.Generic.IEnumerable<Core.Views.IHiddenObjectAdorner> HiddenObjectAdorners =>
+            System.Linq.Enumerable.OfType<Core.Views.IHiddenObjectAdorner>(ComponentManager.Singleton.SystemInstanceObjects);
+
         public static ILanguageModelManager LanguageModelMgr =>
             (ILanguageModelManager)ComponentManager.Singleton.GetSystemInstance("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager");
     }

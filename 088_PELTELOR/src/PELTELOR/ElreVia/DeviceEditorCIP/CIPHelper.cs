@@ -100,6 +100,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             return cycles.Length > 0 ? cycles.Min() : 0;
         }
 
+        /// <summary>The bus cycle time of the scanner in milliseconds (GetBusTaskCycleTime).</summary>
+        public static uint GetBusTaskCycleTimeInMs(IDeviceObject2 scanner)
+        {
+            return (uint)(GetBusTaskCycleTime(scanner) / 1000);
+        }
+
         /// <summary>A task's interval in microseconds: a number in its unit (us, ms, s) or a TIME literal (T#4ms); 0 when it is none.</summary>
         private static long CycleTime(string stInterval, string stUnit)
         {

@@ -16,5 +16,12 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             NumberFormatInfo nfi = NumberFormatInfo.InvariantInfo;
             return IECParser.checkRange(IECParser.GetMinValue(type.GetTypeClass(), nfi), IECParser.GetMaxValue(type.GetTypeClass(), nfi), stValue, type);
         }
+
+        /// <summary>Whether an RPI (ms) fits the scanner's bus cycle: a multiple of the cycle time; any RPI fits where the scanner has no bus task.</summary>
+        public static bool CheckRPI(uint uiRPI, DeviceObject.IDeviceObject2 scanner)
+        {
+            uint uiCycleTime = CIPHelper.GetBusTaskCycleTimeInMs(scanner);
+            return uiCycleTime == 0 || (uiRPI >= uiCycleTime && uiRPI % uiCycleTime == 0);
+        }
     }
 }

@@ -50,6 +50,21 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             enipScannerBuffer = APEnvironment.DeviceMgr.CreateDeviceBuffer(new Predicate<IDeviceManagerInfo>(this.IsScanner));
             APEnvironment.DeviceMgr.DeviceUpdated += OnDeviceUpdated;
             APEnvironment.DeviceMgr.DeviceUpdating += OnDeviceUpdating;
+            APEnvironment.LanguageModelMgr.BeforeCompile += OnBeforeCompile;
+        }
+
+        /// <summary>
+        /// Before an application compiles, the scanner and adapter settings of the project are
+        /// checked; the errors show in the message category ENIP.
+        /// </summary>
+        private void OnBeforeCompile(object sender, Core.LanguageModel.CompileEventArgs e)
+        {
+            Core.IProject project = APEnvironment.Engine.Projects.PrimaryProject;
+            if (project == null)
+                return;
+            CheckENIPSettings check = new CheckENIPSettings();
+            check.CheckAndShowErrors(APEnvironment.ObjectMgr.GetAllObjects(project.Handle));
+            check.Dispose();
         }
 
         internal static IDeviceManagerBuffer ScannerBuffer

@@ -48,6 +48,18 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             return device.Connectors.Cast<IConnector>().FirstOrDefault(c => c.ModuleType == DeviceCategoryIds.ETHERNETIP_SCANNER) as IConnector10;
         }
 
+        /// <summary>The device's local adapter connector (module type 120); null where it has none.</summary>
+        public static IConnector10 GetLocalAdapterConnector(IDeviceObject device)
+        {
+            return device.Connectors.Cast<IConnector>().FirstOrDefault(c => c.ModuleType == 120) as IConnector10;
+        }
+
+        /// <summary>Whether the child connector is plugged into a parent connector (a scanner's), so its settings take effect.</summary>
+        public static bool CheckChildConnectorUsed(IConnector connector)
+        {
+            return connector.ConnectorRole == ConnectorRole.Child && GetParentConnector(connector) != null;
+        }
+
         /// <summary>The library that runs the scanner (its connector's driver, else its device's); null where it names none.</summary>
         public static IRequiredLib GetRequiredLib(IConnector2 scanner)
         {
