@@ -35,5 +35,8 @@ namespace PELTELOR.ElreVia.DeviceObject
         event DescriptionEventHandler DescriptionUpdated;
 
         event DescriptionEventHandler DescriptionUninstalled;
+
+        /// <summary>An installed description is about to be overwritten by another of its identification; a handler may cancel.</summary>
+        event DescriptionCancelEventHandler DescriptionUpdating;
     }
 }

@@ -208,4 +208,6 @@ namespace PELTELOR.ElreVia.DeviceObject
     /// Handler for device repository description events.
     /// </summary>
     public delegate void DescriptionEventHandler(object sender, DeviceRepositoryEventArgs e);
+
+    public delegate void DescriptionCancelEventHandler(object sender, DeviceRepositoryCancelEventArgs e);
 }

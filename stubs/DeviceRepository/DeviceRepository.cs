@@ -113,6 +113,8 @@ namespace PELTELOR.ElreVia.DeviceRepository
         public event DescriptionEventHandler DescriptionUpdated;
 
         public event DescriptionEventHandler DescriptionUninstalled;
+
+        public event DescriptionCancelEventHandler DescriptionUpdating;
 #pragma warning restore CS0067
     }
 }

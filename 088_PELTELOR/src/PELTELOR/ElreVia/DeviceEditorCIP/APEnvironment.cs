@@ -28,6 +28,19 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         public static System.Collections.Generic.IEnumerable<Core.Views.IHiddenObjectAdorner> HiddenObjectAdorners =>
             System.Linq.Enumerable.OfType<Core.Views.IHiddenObjectAdorner>(ComponentManager.Singleton.SystemInstanceObjects);
 
+        public static System.Windows.Forms.Form FrameForm => SystemInstances.FrameForm;
+
+        /// <summary>The system instance that keeps the buffers of the EtherNet/IP devices (scanners, remote adapters).</summary>
+        public static EtherNetIP.ENIPScannerNotification ENIPAdapterNotification =>
+            (EtherNetIP.ENIPScannerNotification)ComponentManager.Singleton.GetSystemInstance(typeof(EtherNetIP.IENIPScannerNotification).FullName);
+
+        /// <summary>
+        /// The platform's command that replaces a device of a project by another description
+        /// (arguments: project handle, type, id, version, object guid); null where the platform has
+        /// none: the stand-in has none (its "device update" takes an object path).
+        /// </summary>
+        public static Core.Commands.IStandardCommand TryCreateReplaceDeviceCmd() => null;
+
         public static ILanguageModelManager LanguageModelMgr =>
             (ILanguageModelManager)ComponentManager.Singleton.GetSystemInstance("PELTELOR.ElreVia.Core.LanguageModel.ILanguageModelManager");
     }

@@ -51,7 +51,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             APEnvironment.DeviceMgr.DeviceUpdated += OnDeviceUpdated;
             APEnvironment.DeviceMgr.DeviceUpdating += OnDeviceUpdating;
             APEnvironment.LanguageModelMgr.BeforeCompile += OnBeforeCompile;
+            ENIPRemoteAdapterBuffer = APEnvironment.DeviceMgr.CreateDeviceBuffer(info => info.FindConnectors(ENIP_ADAPTER_TYPE, ConnectorRole.Child).Count > 0);
         }
+
+        /// <summary>The remote adapters of the projects (devices with a child connector of module type 101).</summary>
+        internal IDeviceManagerBuffer ENIPRemoteAdapterBuffer { get; private set; }
 
         /// <summary>
         /// Before an application compiles, the scanner and adapter settings of the project are

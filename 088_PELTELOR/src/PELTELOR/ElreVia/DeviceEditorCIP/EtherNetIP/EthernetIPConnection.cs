@@ -257,6 +257,36 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             targetConfigAssembly = targetConfigAssembly != null ? (CIPAssembly)targetConfigAssembly.Clone() : uiTargetConfigSize > 0 ? CIPAssembly.CreateGenericAssembly(0, (int)uiTargetConfigSize, Strings.GenericConnection) : null;
         }
 
+        /// <summary>
+        /// Takes the connection's assemblies again from its EDS file by their keys (one that the
+        /// file no longer holds is dropped) with the sizes that they now have.
+        /// </summary>
+        public void UpdateDataFromEds()
+        {
+            if (EDS == null)
+                return;
+            ConsumingAssembly = ConsumingAssembly == null ? null : EDS.GetAssembly(ConsumingAssembly.AssemblyKey);
+            ProducingAssembly = ProducingAssembly == null ? null : EDS.GetAssembly(ProducingAssembly.AssemblyKey);
+            proxyConfigAssembly = proxyConfigAssembly == null ? null : EDS.GetAssembly(proxyConfigAssembly.AssemblyKey);
+            targetConfigAssembly = targetConfigAssembly == null ? null : EDS.GetAssembly(targetConfigAssembly.AssemblyKey);
+            if (ConsumingAssembly != null)
+                uiOTSize = (uint)ConsumingAssembly.Size;
+            if (ProducingAssembly != null)
+                uiTOSize = (uint)ProducingAssembly.Size;
+            if (proxyConfigAssembly != null)
+                uiProxyConfigSize = (uint)proxyConfigAssembly.Size;
+            if (targetConfigAssembly != null)
+                uiTargetConfigSize = (uint)targetConfigAssembly.Size;
+        }
+
+        /// <summary>Whether the I/O data fit a class 1 connection: at most 509 bytes T->O and 505 bytes O->T.</summary>
+        public bool CheckConnectionSizes()
+        {
+            int otsize = ConsumingAssembly != null ? ConsumingAssembly.Size : (int)uiOTSize;
+            int tosize = ProducingAssembly != null ? ProducingAssembly.Size : (int)uiTOSize;
+            return tosize <= 509 && otsize <= 505;
+        }
+
         public bool IsGenericConnection { get; set; }
 
         public bool SupportsTriggerCyclic => (uiTriggerAndTransport & 0x10000) != 0;

@@ -224,7 +224,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.LocalAdapter
 
       //Remove unused assemblies
       _eds.Assemblies = _eds.Assemblies.Where(assem => 
-        assem.Value.Type == AssemblyType.ProxiedAssem && assem.Value.Size > 0).ToDictionary(item => item.Key, item => item.Value);
+        assem.Value.Type == AssemblyType.Assem && assem.Value.Size > 0).ToDictionary(item => item.Key, item => item.Value);
 
 
       //Update connections with new assembly data

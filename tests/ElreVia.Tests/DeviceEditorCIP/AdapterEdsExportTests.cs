@@ -1,0 +1,42 @@
+using System;
+using System.IO;
+using System.Linq;
+using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceEditorCIP;
+using PELTELOR.ElreVia.DeviceObject;
+using Xunit;
+
+namespace ElreVia.Tests.DeviceEditorCIP
+{
+    /// <summary>The EDS export of a local EtherNet/IP adapter ("enip eds export DEVICE FILE"), read back with the EDS reader.</summary>
+    public class AdapterEdsExportTests
+    {
+        [Fact]
+        public void TheExportedEdsHoldsTheAdaptersAssembliesFilledFromItsModuleAssembliesAndItsConnections()
+        {
+            DeviceObject adapter = ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Adapter\"");
+            string stAdapter = ObjectPaths.PathOf(adapter.MetaObject.ObjectGuid);
+            string stFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".eds");
+            try
+            {
+                Host.Batch("enip eds export " + stAdapter + " " + stFile);
+
+                CIPEDSFile eds = new CIPEDSFile(stFile);
+                Assert.Equal("Demo EtherNet/IP Adapter", eds.Device.ProductName);
+                Assert.Equal(new[] { "Assem100", "Assem150" }, eds.Assemblies.Values.Select(a => a.AssemblyKey).OrderBy(k => k));
+                CIPAssembly inputs = eds.GetAssembly("Assem100");
+                Assert.Equal(3, inputs.Size);
+                Assert.Equal(new[] { "Status", "Actual value" }, inputs.AssemblyParameters.Select(p => p.stParameterName));
+                Assert.Equal(new[] { "Exclusive Owner", "Input Only" }, eds.ConnectionManager.Connections.Select(c => c.stConnectionName));
+                Assert.Same(inputs, eds.ConnectionManager.Connections[0].ProducingAssembly);
+            }
+            finally
+            {
+                File.Delete(stFile);
+            }
+            string stController = ObjectPaths.PathOf(ElreVia.Tests.Devices.Devices.Add("\"Demo Controller\"").MetaObject.ObjectGuid);
+            Assert.Throws<ArgumentException>(() => Host.Batch("enip eds export " + stController + " " + stFile));
+            Assert.False(File.Exists(stFile));
+        }
+    }
+}
