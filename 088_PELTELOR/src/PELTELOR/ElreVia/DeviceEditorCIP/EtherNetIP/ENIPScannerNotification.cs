@@ -50,6 +50,25 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             enipScannerBuffer = APEnvironment.DeviceMgr.CreateDeviceBuffer(new Predicate<IDeviceManagerInfo>(this.IsScanner));
             APEnvironment.DeviceMgr.DeviceUpdated += OnDeviceUpdated;
             APEnvironment.DeviceMgr.DeviceUpdating += OnDeviceUpdating;
+            APEnvironment.LanguageModelMgr.BeforeCompile += OnBeforeCompile;
+            ENIPRemoteAdapterBuffer = APEnvironment.DeviceMgr.CreateDeviceBuffer(info => info.FindConnectors(ENIP_ADAPTER_TYPE, ConnectorRole.Child).Count > 0);
+        }
+
+        /// <summary>The remote adapters of the projects (devices with a child connector of module type 101).</summary>
+        internal IDeviceManagerBuffer ENIPRemoteAdapterBuffer { get; private set; }
+
+        /// <summary>
+        /// Before an application compiles, the scanner and adapter settings of the project are
+        /// checked; the errors show in the message category ENIP.
+        /// </summary>
+        private void OnBeforeCompile(object sender, Core.LanguageModel.CompileEventArgs e)
+        {
+            Core.IProject project = APEnvironment.Engine.Projects.PrimaryProject;
+            if (project == null)
+                return;
+            CheckENIPSettings check = new CheckENIPSettings();
+            check.CheckAndShowErrors(APEnvironment.ObjectMgr.GetAllObjects(project.Handle));
+            check.Dispose();
         }
 
         internal static IDeviceManagerBuffer ScannerBuffer
