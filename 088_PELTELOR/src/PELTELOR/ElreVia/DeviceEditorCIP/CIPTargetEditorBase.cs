@@ -56,6 +56,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
 
         public void Dispose()
         {
+            if (_assemblyPage.ConnectorEditorFrame != null)
+                _assemblyPage.ConnectorEditorFrame = null; // unsubscribes the page from the frame
             _assemblyPage.Dispose();
             _connectionPage.Dispose();
         }
