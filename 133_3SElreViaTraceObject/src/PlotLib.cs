@@ -8,7 +8,8 @@ namespace PELTELOR.ElreVia._PlotLib
     /// <summary>
     /// The plot of a trace record as its first diagram shows it: the diagram's background and grid
     /// colours, one axis system whose x range is left to the data (the time stamps) and whose y range
-    /// is the diagram's y axis (forced when fixed), ten subdivisions an axis, and one graph a visible
+    /// is the diagram's y axis (forced when fixed), ten subdivisions on y (on x, 0: left to the data as
+    /// its range), and one graph a visible
     /// variable in the variable's colour, its warnings at the y range's ends. Its pens are cached a
     /// colour, so that plots made for each element don't leave pens behind.
     /// </summary>
@@ -25,7 +26,7 @@ namespace PELTELOR.ElreVia._PlotLib
             TraceAxisSettings y = _appearance.YAxisDefault;
             Pen gridPen = CachedPen(_appearance.DiagramSettings.GridColor);
             _axes = new IAxisSystemInterface[] { new AxisSystem(new AxisConfig(
-                new SubDivision(record.uiBufferEntries / 10f, new Point(1, 0), gridPen),
+                new SubDivision(0f, new Point(1, 0), gridPen),
                 new SubDivision((float)(y.Maximum - y.Minimum) / 10f, new Point(0, -1), gridPen),
                 0f, 0f, (float)y.Minimum, (float)y.Maximum, y.FixedRange)) };
             // The element hands the graphs to its visible variables in order, so hidden ones get none.
