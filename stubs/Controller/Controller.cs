@@ -142,6 +142,7 @@ namespace ElreViaController
                 string[] parts = stObject.Split(':');
                 controller._safetyTerminals[uint.Parse(parts[0])].Objects[Convert.ToInt32(parts[1], 16) << 8 | int.Parse(parts[2])] = FromHex(parts[3]);
             }
+            controller._pnStations.UnionWith(pnRecords.Concat(pnAlarms).Select(a => a.Split(':')[0]));
             foreach (string[] parts in pnRecords.Select(r => r.Split(':')))
                 controller._pnRecords[parts[0] + ":" + Convert.ToUInt16(parts[1], 16)] = FromHex(parts[2]);
             foreach (string[] parts in pnAlarms.Select(a => a.Split(':')))
@@ -512,6 +513,9 @@ namespace ElreViaController
         /// <summary>The records of the PROFINET IO devices by "station:index".</summary>
         private readonly Dictionary<string, byte[]> _pnRecords = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>The station names of the devices that --pnrecord and --pnalarm name: those answer.</summary>
+        private readonly HashSet<string> _pnStations = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
         /// <summary>The alarms not taken yet, by station: time, length and block.</summary>
         private readonly List<KeyValuePair<string, byte[]>> _pnAlarms = new List<KeyValuePair<string, byte[]>>();
 
@@ -521,7 +525,7 @@ namespace ElreViaController
             if ((nCommand != 2 && nCommand != 3 && nCommand != 6) || !tags.ContainsKey(1) || !tags.ContainsKey(2) || (nCommand == 3 && !tags.ContainsKey(3)))
                 return Reply(PnioGroup, nCommand, Tag(1, ResultParameter));
             string stStation = Encoding.UTF8.GetString(tags[1]);
-            if (!_pnRecords.Keys.Any(k => k.StartsWith(stStation + ":", StringComparison.OrdinalIgnoreCase)) && !_pnAlarms.Any(a => string.Equals(a.Key, stStation, StringComparison.OrdinalIgnoreCase)))
+            if (!_pnStations.Contains(stStation))
                 return Reply(PnioGroup, nCommand, Tag(1, ResultFailed));
             if (nCommand == 6)
             {
