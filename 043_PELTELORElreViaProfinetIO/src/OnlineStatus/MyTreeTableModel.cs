@@ -4,8 +4,6 @@ using PELTELOR.ElreVia.Controls.Controls;
 using System.Collections.Generic;
 using PELTELOR.ElreVia.ProfinetIO.Config;
 using System.Windows.Forms;
-using PELTELOR.ElreVia.Core.Project;
-using PELTELOR.ElreVia.Core.Object;
 
 namespace PELTELOR.ElreVia.ProfinetIO.OnlineStatus
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PELTELOR.ElreVia.ProfinetIO.Scan;
 
 namespace PELTELOR.ElreVia.ProfinetIO.PNStructures
 {
