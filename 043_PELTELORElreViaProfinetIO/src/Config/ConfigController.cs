@@ -94,8 +94,18 @@ namespace PELTELOR.ElreVia.ProfinetIO.Config
                 SystemInstances.LanguageModelMgr.PutLanguageModel(this, true);
         }
 
+        /// <summary>The configuration of the IO device below its PROFINET controller; null, reported, when it stands below none.</summary>
+        internal SlaveConfig FindSlaveConfig(IDeviceObject device)
+        {
+            PNIOConfig config = FindPNConfigByDevice(device.MetaObject.ProjectHandle, device.MetaObject.ParentObjectGuid);
+            SlaveConfig slave = config?.slaveDevices.Find(s => s.guid == device.MetaObject.ObjectGuid);
+            if (slave == null)
+                APEnvironment.MessageService.Error(device.MetaObject.Name + " stands below no PROFINET controller");
+            return slave;
+        }
+
         /// <summary>The top device above the object.</summary>
-        private static Guid GetPLCGuid(int nProjectHandle, Guid objectGuid)
+        internal static Guid GetPLCGuid(int nProjectHandle, Guid objectGuid)
         {
             IMetaObjectStub stub = SystemInstances.ObjectMgr.GetMetaObjectStub(nProjectHandle, objectGuid);
             while (stub.ParentObjectGuid != Guid.Empty)

@@ -57,13 +57,9 @@ namespace PELTELOR.ElreVia.ProfinetIO.IM
             IDeviceObject device = ConnectorEditorFrame.GetAssociatedDeviceObject(false);
             int nProjectHandle = device.MetaObject.ProjectHandle;
             Guid masterGuid = device.MetaObject.ParentObjectGuid;
-            PNIOConfig config = APEnvironment.ConfigController.FindPNConfigByDevice(nProjectHandle, masterGuid);
-            SlaveConfig slave = config?.slaveDevices.Find(s => s.guid == device.MetaObject.ObjectGuid);
+            SlaveConfig slave = APEnvironment.ConfigController.FindSlaveConfig(device);
             if (slave == null)
-            {
-                APEnvironment.MessageService.Error(device.MetaObject.Name + " stands below no PROFINET controller");
                 return;
-            }
             _controller = new IMDataDialogController(nProjectHandle, masterGuid, this);
             _controller.GetIMData(slave.StationName);
         }

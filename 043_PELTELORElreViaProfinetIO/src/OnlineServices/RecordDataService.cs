@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using PELTELOR.ElreVia.Core;
-using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Online;
 using PELTELOR.ElreVia.ProfinetIO.PNStructures;
 
@@ -65,10 +64,7 @@ namespace PELTELOR.ElreVia.ProfinetIO.OnlineServices
 
         private RecordDataReadResult Execute(int nCommand, string stStation, ushort index, byte[] data)
         {
-            IMetaObjectStub controller = APEnvironment.ObjectMgr.GetMetaObjectStub(_nProjectHandle, _masterGuid);
-            while (controller.ParentObjectGuid != Guid.Empty)
-                controller = APEnvironment.ObjectMgr.GetMetaObjectStub(_nProjectHandle, controller.ParentObjectGuid);
-            IOnlineDevice3 onlineDevice = SystemInstances.OnlineMgr.GetOnlineDevice(controller.ObjectGuid) as IOnlineDevice3;
+            IOnlineDevice3 onlineDevice = SystemInstances.OnlineMgr.GetOnlineDevice(Config.ConfigController.GetPLCGuid(_nProjectHandle, _masterGuid)) as IOnlineDevice3;
             if (onlineDevice == null)
                 return new RecordDataReadResult { error = true, errorMessage = "No online device" };
             onlineDevice.SharedConnect(this);

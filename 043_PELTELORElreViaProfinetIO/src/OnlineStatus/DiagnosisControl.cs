@@ -63,13 +63,9 @@ namespace PELTELOR.ElreVia.ProfinetIO.OnlineStatus
         {
             IDeviceObject device = ConnectorEditorFrame.GetAssociatedDeviceObject(false);
             int nProjectHandle = device.MetaObject.ProjectHandle;
-            PNIOConfig config = APEnvironment.ConfigController.FindPNConfigByDevice(nProjectHandle, device.MetaObject.ParentObjectGuid);
-            SlaveConfig slave = config?.slaveDevices.Find(s => s.guid == device.MetaObject.ObjectGuid);
+            SlaveConfig slave = APEnvironment.ConfigController.FindSlaveConfig(device);
             if (slave == null)
-            {
-                APEnvironment.MessageService.Error(device.MetaObject.Name + " stands below no PROFINET controller");
                 return;
-            }
             List<AlarmNotification> alarms = new RecordDataService(nProjectHandle, device.MetaObject.ParentObjectGuid).ReadAlarms(slave.StationName);
             foreach (AlarmNotification alarm in alarms ?? new List<AlarmNotification>())
                 _model.AddRootNode(new DiagNode(alarm, _model, _model.Sentinel) { DiagFactory = _diagFactory });
