@@ -25,7 +25,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         private readonly ConfigParameterControl _configParameters = new ConfigParameterControl { Dock = DockStyle.Fill };
         private List<EthernetIPConnection> _connections = new List<EthernetIPConnection>();
         private bool _bChanged;
-        private bool _bReload;
 
         public ConnectionEditorPage()
         {
@@ -67,7 +66,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         private EthernetIPConnection SelectedConnection =>
             _connectionsTree.SelectedNodes.Count > 0 ? (_connectionsTree.GetModelNode(_connectionsTree.SelectedNodes[0]) as EthernetIPConnectionSelectNode)?.ItemData : null;
 
-        /// <summary>Reads the connections from the connector (anew when the device changed while the page was hidden).</summary>
+        /// <summary>Reads the connections from the connector.</summary>
         public void Reload()
         {
             IConnector connector = Editor.ConnectorEditorFrame.GetConnector(Editor.ConnectorId, false);
