@@ -20,10 +20,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
         private IUsrPrmContainer _usrPrm;
         private bool _showRawValue;
         private bool _showParamGroups;
-        /// <summary>
-        /// The indices follow the AddColumn order in Initialize. Only the value column passes true
-        /// as the last argument.
-        /// </summary>
         /// <summary>The columns, in the order of the COLIDX_ constants.</summary>
         public enum ColumnIndex
         {
@@ -37,6 +33,10 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             Description = COLIDX_HELPSTRING
         }
 
+        /// <summary>
+        /// The indices follow the AddColumn order in Initialize. Only the value column passes true
+        /// as the last argument.
+        /// </summary>
         public const int COLIDX_PARAMETER = 0;
         public const int COLIDX_VALUE = 1;
         public const int COLIDX_UNITSTRING = 2;

@@ -23,8 +23,7 @@ namespace PELTELOR.ElreVia.Core.LanguageModel
             _scanner = scanner;
         }
 
-        /// <summary>The type that the whole text declares (CompiledType).</summary>
-        /// <summary>The type that the text declares; none for a text without one.</summary>
+        /// <summary>The type that the whole text declares (CompiledType); none for a text without one.</summary>
         public ICompiledType ParseTypeDeclaration()
         {
             string stText = _scanner.Document.Text;
