@@ -69,18 +69,17 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             }
         }
 
+        /// <summary>The platform's ranges of the integer types.</summary>
+        private static ITypeInfo3 TypeInfo => (ITypeInfo3)APEnvironment.LanguageModelMgr.TypeInfo;
+
         /// <summary>The smallest value of the IEC type as text.</summary>
         public static string GetMinValue(TypeClass typeClass, NumberFormatInfo nfi)
         {
             switch (typeClass)
             {
-                case TypeClass.SINT: return sbyte.MinValue.ToString(nfi);
-                case TypeClass.INT: return short.MinValue.ToString(nfi);
-                case TypeClass.DINT: return int.MinValue.ToString(nfi);
-                case TypeClass.LINT: return long.MinValue.ToString(nfi);
                 case TypeClass.REAL: return float.MinValue.ToString("R", nfi);
                 case TypeClass.LREAL: return double.MinValue.ToString("R", nfi);
-                default: return "0";
+                default: return TypeInfo.IsInteger(typeClass) ? TypeInfo.GetTypeRangeLow(typeClass).ToString(nfi) : "0";
             }
         }
 
@@ -90,17 +89,9 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP
             switch (typeClass)
             {
                 case TypeClass.BOOL: return "1";
-                case TypeClass.SINT: return sbyte.MaxValue.ToString(nfi);
-                case TypeClass.USINT: case TypeClass.BYTE: return byte.MaxValue.ToString(nfi);
-                case TypeClass.INT: return short.MaxValue.ToString(nfi);
-                case TypeClass.UINT: case TypeClass.WORD: return ushort.MaxValue.ToString(nfi);
-                case TypeClass.DINT: return int.MaxValue.ToString(nfi);
-                case TypeClass.UDINT: case TypeClass.DWORD: return uint.MaxValue.ToString(nfi);
-                case TypeClass.LINT: return long.MaxValue.ToString(nfi);
-                case TypeClass.ULINT: case TypeClass.LWORD: return ulong.MaxValue.ToString(nfi);
                 case TypeClass.REAL: return float.MaxValue.ToString("R", nfi);
                 case TypeClass.LREAL: return double.MaxValue.ToString("R", nfi);
-                default: return "0";
+                default: return TypeInfo.IsInteger(typeClass) ? TypeInfo.GetTypeRangeHigh(typeClass).ToString(nfi) : "0";
             }
         }
 
