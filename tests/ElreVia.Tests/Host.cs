@@ -45,5 +45,22 @@ namespace ElreVia.Tests
             Start();
             SystemInstances.Engine.CommandManager.ExecuteBatchLine(stLine);
         }
+
+        /// <summary>The repository is shared by the tests: takes installed descriptions out again, from its list and from what its next SaveDeviceCache writes.</summary>
+        public static void Uninstall(PELTELOR.ElreVia.DeviceObject.IDeviceRepository repository, params PELTELOR.ElreVia.DeviceObject.IDeviceDescription[] installed)
+        {
+            System.Collections.IList devices = Field(repository, "_devices"), imported = Field(repository, "_imported");
+            foreach (PELTELOR.ElreVia.DeviceObject.IDeviceDescription description in installed)
+            {
+                // each install adds to both lists, in the same order
+                int nImported = devices.IndexOf(description) - (devices.Count - imported.Count);
+                if (nImported >= 0)
+                    imported.RemoveAt(nImported);
+                devices.Remove(description);
+            }
+        }
+
+        private static System.Collections.IList Field(object o, string stName) =>
+            (System.Collections.IList)o.GetType().GetField(stName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o);
     }
 }

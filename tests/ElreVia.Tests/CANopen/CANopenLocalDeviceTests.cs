@@ -85,7 +85,7 @@ namespace ElreVia.Tests.CANopen
                 IDeviceDescription installed = repository.GetAllDevices().Skip(nDevices).Single();
                 Assert.Equal(new object[] { "Demo CANopen Device", 18 }, new object[] { installed.DeviceInfo.Name, installed.DeviceIdentification.Type });
                 // The repository is shared by the tests: the installed description goes again.
-                ((System.Collections.IList)repository.GetType().GetField("_devices", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(repository)).Remove(installed);
+                Host.Uninstall(repository, installed);
 
                 Host.Batch("canopen eds export \"" + stDevice + "\" \"" + stFile + "\"");
                 string stText = File.ReadAllText(stFile);

@@ -267,12 +267,8 @@ namespace ElreVia.Tests.Fdt
         }
 
         /// <summary>The repository is shared by the tests: the descriptions installed since 'before' go again.</summary>
-        private static void RemoveInstalled(IDeviceRepository repository, IDeviceDescription[] before)
-        {
-            System.Collections.IList devices = (System.Collections.IList)repository.GetType().GetField("_devices", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(repository);
-            foreach (IDeviceDescription installed in repository.GetAllDevices().Except(before))
-                devices.Remove(installed);
-        }
+        private static void RemoveInstalled(IDeviceRepository repository, IDeviceDescription[] before) =>
+            Host.Uninstall(repository, repository.GetAllDevices().Except(before).ToArray());
 
         [Fact]
         public void TheDtmsSettingsFunctionShowsItsOwnControlInAModalDialogAndKeepsWhatOKTakes()

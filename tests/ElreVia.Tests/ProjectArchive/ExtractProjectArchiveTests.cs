@@ -153,8 +153,7 @@ namespace ElreVia.Tests.ProjectArchive
                 Assert.Contains(repository.GetAllDevices(), d => d.DeviceIdentification.Id.StartsWith("A_" + stProject));
                 Assert.DoesNotContain(repository.GetAllDevices(), d => d.DeviceIdentification.Id.StartsWith("B_" + stProject));
                 // The repository is shared by the tests: the installed description goes again.
-                var devices = (System.Collections.IList)repository.GetType().GetField("_devices", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(repository);
-                devices.Remove(repository.GetAllDevices().First(d => d.DeviceIdentification.Id == "A_" + stProject));
+                Host.Uninstall(repository, repository.GetAllDevices().First(d => d.DeviceIdentification.Id == "A_" + stProject));
                 string stLibrary = Path.Combine(ComponentManager.Singleton.RootFolder, "Libraries", stProject + ".library");
                 Assert.True(File.Exists(stLibrary));
                 File.Delete(stLibrary);
