@@ -14,26 +14,33 @@ namespace ElreVia.Tests.DeviceEditorCIP
     /// <summary>The editor of a remote adapter below an EtherNet/IP scanner: its pages, a connection added through the connection dialog.</summary>
     public class TargetEditorTests : IDisposable
     {
-        public void Dispose() => DeviceEditorPages.CloseAll();
+        private DeviceObject _scanner;
 
-        private static DeviceObject AdapterBelowScanner()
+        public void Dispose()
         {
-            DeviceObject scanner = ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Scanner\"");
+            DeviceEditorPages.CloseAll();
+            if (_scanner != null)
+                SystemInstances.ObjectMgr.RemoveObject(_scanner.MetaObject.ProjectHandle, _scanner.MetaObject.ObjectGuid);
+        }
+
+        private DeviceObject AdapterBelowScanner()
+        {
+            DeviceObject scanner = _scanner = ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Scanner\"");
             Host.Batch("object addbelow " + PELTELOR.ElreVia.Core.Objects.ObjectPaths.PathOf(scanner.MetaObject.ObjectGuid) + " Device \"Demo EtherNet/IP Remote IO\"");
             Guid adapter = SystemInstances.ObjectMgr.GetObjectToRead(scanner.MetaObject.ProjectHandle, scanner.MetaObject.ObjectGuid).SubObjectGuids[0];
             return (DeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(scanner.MetaObject.ProjectHandle, adapter).Object;
         }
 
-        /// <summary>Answers the connection dialog when it shows: the action on it, then OK.</summary>
-        private static void AnswerConnectionDialog(Action<Form> action)
+        /// <summary>Opens a dialog of type T and answers it when it shows: the action on it, then OK; the timer goes with the step.</summary>
+        private static void Answer<T>(Action<T> action, Action open) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is EthernetIPConnectionForm && f.Visible);
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                 if (dialog == null)
                     return;
-                timer.Dispose();
+                timer.Stop();
                 try
                 {
                     action(dialog);
@@ -44,18 +51,25 @@ namespace ElreVia.Tests.DeviceEditorCIP
                 }
             };
             timer.Start();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
         }
 
         /// <summary>Adds the first connection that the dialog offers, its RPI set, through the connections page.</summary>
         private static ConnectionEditorPage AddConnection(GenericDeviceEditor editor, decimal rpi, Action<Form> check = null)
         {
             ConnectionEditorPage page = (ConnectionEditorPage)DeviceEditorPages.Page(editor, "Connections");
-            AnswerConnectionDialog(dialog =>
+            Answer<EthernetIPConnectionForm>(dialog =>
             {
                 check?.Invoke(dialog);
                 DeviceEditorPages.Find<NumericUpDown>(dialog, "_numRPI").Value = rpi;
-            });
-            DeviceEditorPages.Find<Button>(page.Control, "_btAdd").PerformClick();
+            }, () => DeviceEditorPages.Find<Button>(page.Control, "_btAdd").PerformClick());
             return page;
         }
 
@@ -80,8 +94,7 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.Equal(ChannelType.Input, set.GetParameter(0x10010000).ChannelType);
             Assert.Equal(ChannelType.Output, set.GetParameter(0x10020000).ChannelType);
 
-            AnswerConnectionDialog(dialog => DeviceEditorPages.Find<NumericUpDown>(dialog, "_numRPI").Value = 12);
-            page.EditConnection(page.Connections[0]);
+            Answer<EthernetIPConnectionForm>(dialog => DeviceEditorPages.Find<NumericUpDown>(dialog, "_numRPI").Value = 12, () => page.EditConnection(page.Connections[0]));
             Assert.Equal("12000", set.GetParameter(268435457).SubElements["RPI"].Value);
             Assert.Equal("Exclusive Owner", Assert.Single(page.Connections).stConnectionName);
 
@@ -166,20 +179,12 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.True(inputs.Enabled);
             Assert.Equal(1, DeviceEditorPages.Find<TreeTableView>(inputs, "_ttVParamNEntries").Nodes.Count);
 
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
+            Answer<ParamSelect>(dialog =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ParamSelect && f.Visible);
-                if (dialog == null)
-                    return;
-                timer.Dispose();
                 TreeTableView parameters = DeviceEditorPages.Find<TreeTableView>(dialog, "_parametersTree");
                 parameters.DeselectAll();
                 parameters.Nodes.Cast<TreeTableViewNode>().Single(n => n.CellValues[0].ToString() == "Input filter").Selected = true;
-                DeviceEditorPages.Find<Button>(dialog, "_btOK").PerformClick();
-            };
-            timer.Start();
-            ((ToolStrip)DeviceEditorPages.Find<ToolStrip>(inputs, "_toolStrip")).Items["_btnAdd"].PerformClick();
+            }, () => ((ToolStrip)DeviceEditorPages.Find<ToolStrip>(inputs, "_toolStrip")).Items["_btnAdd"].PerformClick());
 
             IParameterSet set = adapter.Connectors[0].HostParameterSet;
             Assert.Equal(new[] { "Inputs", "Input filter" }, DeviceEditorPages.Find<TreeTableView>(inputs, "_ttVParamNEntries").Nodes.Cast<TreeTableViewNode>().Select(n => n.CellValues[0].ToString()));
