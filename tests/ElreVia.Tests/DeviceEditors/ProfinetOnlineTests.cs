@@ -55,11 +55,11 @@ namespace ElreVia.Tests.DeviceEditors
             OnlineSession.Disconnect();
             string stExe = Path.Combine(Launcher.Root, "stubs", "Controller", "bin", "Debug", "ElreViaController.exe");
             // station io-a holds I&M1 and I&M2, no I&M3
-            // its alarms: channel diagnosis (channel 3, a fault, two errors), extended channel diagnosis
+            // station io-c, named by its alarms alone: channel diagnosis (channel 3, a fault, two errors), extended channel diagnosis
             // of the submodule (maintenance required), a pull alarm, and a channel diagnosis cut short
-            string stAlarms = " --pnalarm io-a:" + Alarm(1, 1, 0x0805, "8000" + "00030000" + "0001" + "00030000" + "0006")
-                + " --pnalarm io-a:" + Alarm(1, 1, 0x0806, "8002" + "80000200" + "0005" + "8001" + "00000007")
-                + " --pnalarm io-a:" + Alarm(3, 2, 0x0007) + " --pnalarm io-a:" + Alarm(1, 1, 0x0808, "8000" + "0003");
+            string stAlarms = " --pnalarm io-c:" + Alarm(1, 1, 0x0805, "8000" + "00030000" + "0001" + "00030000" + "0006")
+                + " --pnalarm io-c:" + Alarm(1, 1, 0x0806, "8002" + "80000200" + "0005" + "8001" + "00000007")
+                + " --pnalarm io-c:" + Alarm(3, 2, 0x0007) + " --pnalarm io-c:" + Alarm(1, 1, 0x0808, "8000" + "0003");
             string stRecords = stAlarms + " --pnrecord io-a:AFF1:" + Block(0x21, "Pump 1".PadRight(32), "Hall 2".PadRight(22)) + " --pnrecord io-a:AFF2:" + Block(0x22, "2026-12-01 08:00")
                 + " --pnrecord io-b:AFF1:" + Block(0x22, "2026-12-01 08:00");
             _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + nPort + stRecords) { UseShellExecute = false, RedirectStandardOutput = true });
@@ -126,6 +126,7 @@ namespace ElreVia.Tests.DeviceEditors
         [Fact]
         public void AlarmsAreReadWithTheirDiagnosisDecoded()
         {
+            _device.Connectors.OfType<IConnector>().Last().HostParameterSet.GetParameter(10).Value = "'io-c'";
             GenericDeviceEditor editor = DeviceEditorPages.Open(_device);
             Control page = DeviceEditorPages.Page(editor, editor.Pages.Single(p => p.PageName.EndsWith(" status")).PageName).Control;
             TreeTableView view = DeviceEditorPages.Find<TreeTableView>(page, "_view");
@@ -137,7 +138,7 @@ namespace ElreVia.Tests.DeviceEditors
                 "7|PULL|Slot 2, subslot 0x0001",
                 "8|DIAGNOSIS|Slot 1, subslot 0x0001: invalid diagnosis data",
             }, view.Nodes.Cast<TreeTableViewNode>().Select(n => n.CellValues[0] + "|" + n.CellValues[2] + "|" + n.CellValues[3]));
-            // each alarm is taken once
+            // each alarm is taken once; the station, configured, still answers
             DeviceEditorPages.Find<Button>(page, "_read").PerformClick();
             Assert.Equal(4, view.Nodes.Count);
             Assert.Empty(_messages.Errors);
