@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex index=default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex);
                 
                 // Nothing is done while adm reports abf.
-                if ((context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Codes.abf)) {
+                if ((context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseZero)) {
                     {
                         // GetElementArray reports the element count through the wrapper; count is
                         // read back from it, not taken from the array length.
@@ -548,8 +548,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 
                 // For any adm result other than abh or abi the event goes to ado and is reported
                 // as not handled.
-                if (((context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Codes.abh) 
-                            & (context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Codes.abi))) {
+                if (((context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseTwo) 
+                            & (context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseThree))) {
                     context.Visuelembase.Commands.ItemHolder.ado(clientData, GlobalContext);
                     return result;
                 }
@@ -576,29 +576,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         handled = true;
                         if ((keyEvent.Flags == 9)) {
                             if (tabPressed) {
-                                context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Codes.aam, (modifierRemoved ? context.Visuelembase.Codes.cwf : context.Visuelembase.Codes.aaw), GlobalContext);
+                                context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusOne, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
                             }
                             // cub is cleared on every akn code-9 event with afg 0, whether or not
                             // ads ran, so each akn needs its own preceding akm.
                             clientData.InputData.cub = false;
                         }
                         else if ((keyEvent.Flags == 37)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Codes.aaq, context.Visuelembase.Codes.aaw, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusFive, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 38)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Codes.aar, context.Visuelembase.Codes.aaw, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusSix, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 39)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Codes.aas, context.Visuelembase.Codes.aaw, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusSeven, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 40)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Codes.aat, context.Visuelembase.Codes.aaw, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusEight, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 36)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Codes.aao, context.Visuelembase.Codes.aaw, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusThree, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 35)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Codes.aap, context.Visuelembase.Codes.aaw, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusFour, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 13)) {
                             context.Visuelembase.Commands.ItemHolder.adp(clientData, keyEvent, GlobalContext);
@@ -618,7 +618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // clears cub.
                         if ((keyEvent.afg == context.Visuelembase.Constants2.DefaultOne)
                                     && ((keyEvent.Flags == 9)))  {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Codes.aan, (modifierRemoved ? context.Visuelembase.Codes.cwf : context.Visuelembase.Codes.aaw), GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusTwo, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
                             handled = true;
                         }
                     }

@@ -256,14 +256,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString token = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 				if (GK.Stringutils.dki(text.value, GlobalContext))
 				{
-					result = GK.Visuelembase.Codes.aba & 0xFFFFFFFFL;
+					result = GK.Visuelembase.Constants.LevelTwo & 0xFFFFFFFFL;
 					return result;
 				}
 				
 				splitter.Initialize(text, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, ","), GlobalContext);
 				// The token from the call that sets finished is still stored, so the last field is
 				// kept.
-				while (count < GK.Visuelembase.Codes.abk && !finished)
+				while (count < GK.Visuelembase.Constants.MaxIndex && !finished)
 				{
 					BoolWrapper finishedWrapper = new BoolWrapper(false);IntWrapper lengthWrapper = new IntWrapper(0);IntWrapper positionWrapper = new IntWrapper(0);PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString part = splitter.gxs(finishedWrapper, lengthWrapper, positionWrapper, GlobalContext);
 					finished = finishedWrapper.value;
@@ -322,10 +322,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				bool result = default(bool);
 				short index = default(short);
 				index = start;
-				for (; index <= GK.Visuelembase.Codes.abk ; index = (short) (index + 1))
+				for (; index <= GK.Visuelembase.Constants.MaxIndex ; index = (short) (index + 1))
 				{
-					elementIndex.afo[index] = GK.Visuelembase.Codes.abj;
-					elementIndex.afp[index] = GK.Visuelembase.Codes.abj;
+					elementIndex.afo[index] = GK.Visuelembase.Constants.NoIndex;
+					elementIndex.afp[index] = GK.Visuelembase.Constants.NoIndex;
 				}
 				
 				return result;
@@ -351,11 +351,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			{ first = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) first.__getDeepCopy(GlobalContext);second = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) second.__getDeepCopy(GlobalContext);
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				bool result = default(bool);
-				if (direction == GK.Visuelembase.Codes.aaq | direction == GK.Visuelembase.Codes.aas)
+				if (direction == GK.Visuelembase.Constants.StatusFive | direction == GK.Visuelembase.Constants.StatusSeven)
 				{
 					result = first.BottomRight.Y >= second.TopLeft.Y & second.BottomRight.Y >= first.TopLeft.Y;
 				}
-				else if (direction == GK.Visuelembase.Codes.aar | direction == GK.Visuelembase.Codes.aat)
+				else if (direction == GK.Visuelembase.Constants.StatusSix | direction == GK.Visuelembase.Constants.StatusEight)
 				{
 					result = first.BottomRight.X >= second.TopLeft.X & second.BottomRight.X >= first.TopLeft.X;
 				}
@@ -372,19 +372,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			{ origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) origin.__getDeepCopy(GlobalContext);target = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) target.__getDeepCopy(GlobalContext);
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				short result = default(short);
-				if (direction == GK.Visuelembase.Codes.aaq)
+				if (direction == GK.Visuelembase.Constants.StatusFive)
 				{
 					result = (short) (origin.X - target.X);
 				}
-				else if (direction == GK.Visuelembase.Codes.aar)
+				else if (direction == GK.Visuelembase.Constants.StatusSix)
 				{
 					result = (short) (origin.Y - target.Y);
 				}
-				else if (direction == GK.Visuelembase.Codes.aas)
+				else if (direction == GK.Visuelembase.Constants.StatusSeven)
 				{
 					result = (short) (target.X - origin.X);
 				}
-				else if (direction == GK.Visuelembase.Codes.aat)
+				else if (direction == GK.Visuelembase.Constants.StatusEight)
 				{
 					result = (short) (target.Y - origin.Y);
 				}
@@ -393,11 +393,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// axis. The cast to short wraps differences outside -32768..32767.
 				if (perpendicular)
 				{
-					if (direction == GK.Visuelembase.Codes.aaq | direction == GK.Visuelembase.Codes.aas)
+					if (direction == GK.Visuelembase.Constants.StatusFive | direction == GK.Visuelembase.Constants.StatusSeven)
 					{
 						result = (short) System.Math.Abs(target.Y - origin.Y);
 					}
-					else if (direction == GK.Visuelembase.Codes.aar | direction == GK.Visuelembase.Codes.aat)
+					else if (direction == GK.Visuelembase.Constants.StatusSix | direction == GK.Visuelembase.Constants.StatusEight)
 					{
 						result = (short) System.Math.Abs(target.X - origin.X);
 					}
@@ -443,8 +443,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// Only aam and aan resume from the previously focused child. When parentId is set,
 				// they resume only if the parent at level - 1 matches, which then needs level >=
 				// 1.
-				continueFromParent = direction == GK.Visuelembase.Codes.aam | direction == GK.Visuelembase.Codes.aan;
-				if (continueFromParent && parentId != GK.Visuelembase.Codes.abj)
+				continueFromParent = direction == GK.Visuelembase.Constants.StatusOne | direction == GK.Visuelembase.Constants.StatusTwo;
+				if (continueFromParent && parentId != GK.Visuelembase.Constants.NoIndex)
 				{
 					continueFromParent = current.afp[level - 1] == parentId;
 				}
@@ -463,11 +463,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					count = elementCount;
 				}
 				
-				if (direction == GK.Visuelembase.Codes.aao | direction == GK.Visuelembase.Codes.aam)
+				if (direction == GK.Visuelembase.Constants.StatusThree | direction == GK.Visuelembase.Constants.StatusOne)
 				{
 					if (count > 0)
 					{
-						if (continueFromParent && current.afp[level] != GK.Visuelembase.Codes.abj)
+						if (continueFromParent && current.afp[level] != GK.Visuelembase.Constants.NoIndex)
 						{
 							startPosition = GK.Visuelembase.FindIndex(current.afp[level], ids, count, GlobalContext);
 						}
@@ -492,11 +492,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 									// The forward walk takes the first element whose handler
 									// returns aay or abd. With startIndex -1 both are reported as
 									// aay.
-									if (result == GK.Visuelembase.Codes.aay | result == GK.Visuelembase.Codes.abd)
+									if (result == GK.Visuelembase.Constants.LevelZero | result == GK.Visuelembase.Constants.LevelFive)
 									{
 										if (startIndex == -1)
 										{
-											result = GK.Visuelembase.Codes.aay & 0xFFFFFFFFL;
+											result = GK.Visuelembase.Constants.LevelZero & 0xFFFFFFFFL;
 										}
 										
 										return result;
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					// The backward walk starts at the last position. A resume id not found gives
 					// -1, so the loop does not run.
 					startPosition = (short) (count - 1);
-					if (continueFromParent && current.afp[level] != GK.Visuelembase.Codes.abj)
+					if (continueFromParent && current.afp[level] != GK.Visuelembase.Constants.NoIndex)
 					{
 						startPosition = GK.Visuelembase.FindIndex(current.afp[level], ids, count, GlobalContext);
 					}
@@ -533,25 +533,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						{
 							GK.Visuelembase.FillDefaults(candidate, level, GlobalContext);
 							result = handler.acz(clientData, current, candidate, direction, mode, path, source, elementIndex, elementId, level, GlobalContext) & 0xFFFFFFFFL;
-							if (result == GK.Visuelembase.Codes.aay | result == GK.Visuelembase.Codes.abd)
+							if (result == GK.Visuelembase.Constants.LevelZero | result == GK.Visuelembase.Constants.LevelFive)
 							{
 								// For aan and aap the backward walk takes the first accepted
 								// element, like the forward walk. For the other directions only
 								// abd returns at once, and aay results go on to scoring.
-								if (direction == GK.Visuelembase.Codes.aan | direction == GK.Visuelembase.Codes.aap)
+								if (direction == GK.Visuelembase.Constants.StatusTwo | direction == GK.Visuelembase.Constants.StatusFour)
 								{
 									if (startIndex == -1)
 									{
-										result = GK.Visuelembase.Codes.aay & 0xFFFFFFFFL;
+										result = GK.Visuelembase.Constants.LevelZero & 0xFFFFFFFFL;
 									}
 									
 									return result;
 								}
-								else if (result == GK.Visuelembase.Codes.abd)
+								else if (result == GK.Visuelembase.Constants.LevelFive)
 								{
 									if (startIndex == -1)
 									{
-										result = GK.Visuelembase.Codes.aay & 0xFFFFFFFFL;
+										result = GK.Visuelembase.Constants.LevelZero & 0xFFFFFFFFL;
 									}
 									
 									return result;
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 									// Only candidates strictly ahead of the origin in the
 									// direction are scored. A zero or negative distance is skipped
 									// unless the handler returned abd.
-									if (distance > 0 || result == GK.Visuelembase.Codes.abd)
+									if (distance > 0 || result == GK.Visuelembase.Constants.LevelFive)
 									{
 										if (overlaps)
 										{
@@ -621,9 +621,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					// result here is from the last handler call, not from the chosen candidate. A
 					// trailing aaz, or startIndex -1, is reported as aay.
-					if (startIndex == -1 | result == GK.Visuelembase.Codes.aaz)
+					if (startIndex == -1 | result == GK.Visuelembase.Constants.LevelOne)
 					{
-						result = GK.Visuelembase.Codes.aay & 0xFFFFFFFFL;
+						result = GK.Visuelembase.Constants.LevelZero & 0xFFFFFFFFL;
 					}
 					
 					// candidate must be overwritten here, because every handler call refilled it.
@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				else
 				{
-					result = GK.Visuelembase.Codes.aaz & 0xFFFFFFFFL;
+					result = GK.Visuelembase.Constants.LevelOne & 0xFFFFFFFFL;
 				}
 				
 				return result;

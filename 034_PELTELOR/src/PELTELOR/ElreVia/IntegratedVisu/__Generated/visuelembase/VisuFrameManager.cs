@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 {
                     // The first entry whose path compares equal wins; with duplicate paths later
                     // entries are never found by name.
-                    if ((__globalContext.Visuelembase.hwp(entry.Path, path, GlobalContext) == 0))
+                    if ((__globalContext.Visuelembase.CompareIecStrings(entry.Path, path, GlobalContext) == 0))
                     {
                         foundIndex.value = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(i)));
                         result = ((FrameEntry)(entry));

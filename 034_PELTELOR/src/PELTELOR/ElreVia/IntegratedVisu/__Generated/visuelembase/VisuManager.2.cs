@@ -523,7 +523,7 @@ public virtual Int16 FindVisuIndex(__Predefined.__IecString name, IGlobalContext
 	{
 		visu = this.VisuList.GetVisualization(index, GlobalContext);
 		fullName.__MOVE(visu.GetName(true, (IGlobalContext)GlobalContext));
-		if ((__GLOBALS.Visuelembase.hwp(fullName, name, GlobalContext) == 0))
+		if ((__GLOBALS.Visuelembase.CompareIecStrings(fullName, name, GlobalContext) == 0))
 		{
 			result = index;
 			return result;
@@ -534,7 +534,7 @@ public virtual Int16 FindVisuIndex(__Predefined.__IecString name, IGlobalContext
 		{
 			searchName.__MOVE(__GLOBALS.Visuelembase.inz(name, GlobalContext));
 			shortName.__MOVE(visu.GetName(false, (IGlobalContext)GlobalContext));
-			if ((__GLOBALS.Visuelembase.hwp(shortName, searchName, GlobalContext) == 0))
+			if ((__GLOBALS.Visuelembase.CompareIecStrings(shortName, searchName, GlobalContext) == 0))
 			{
 				partialMatch = index;
 			}; // end_if

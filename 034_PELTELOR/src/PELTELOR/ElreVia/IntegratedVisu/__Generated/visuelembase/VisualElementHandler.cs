@@ -880,7 +880,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				ClientData.Flags = flagWrapper.value;
 				new_event_bitmask = 0;
 				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.__Bf__egz);
-				vis_prio = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.Dri.dww.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+				vis_prio = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.VariableNames.FeatureFlagKey.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				// Bit 0 of the configured priority value adds the eha bit.
 				if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 1) != 0)
 				{
@@ -914,7 +914,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			int vis_prio = 0;
-			vis_prio = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.Dri.dww.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+			vis_prio = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.VariableNames.FeatureFlagKey.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			// Bit 1 of the same priority value sets the ehn entry to 1.
 			if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 2) != 0)
 			{

@@ -246,7 +246,7 @@ public class KeyedValueTable
 					return index;
 				}
 			}
-			else if ((__ctx.Visuelembase.hwp(Entries[position].Key, key, GlobalContext) == 0))
+			else if ((__ctx.Visuelembase.CompareIecStrings(Entries[position].Key, key, GlobalContext) == 0))
 			{
 				index = position;
 				return index;

@@ -13,7 +13,7 @@ public class Lay
 {
 	public short lac;
 
-	public Lax laf;
+	public Lan laf;
 
 	public Lay(IGlobalContext GlobalContext)
 	{
@@ -25,8 +25,8 @@ public class Lay
 	{
 		__GlobalContext context = (__GlobalContext)GlobalContext;
 		lac = 0;
-		// Each Lay gets its own Lax instance, so two Lay objects never share laf.
-		laf = new Lax(GlobalContext);
+		// Each Lay gets its own Lan instance, so two Lay objects never share laf.
+		laf = new Lan(GlobalContext);
 	}
 
 	public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -42,7 +42,7 @@ public class Lay
 		Lay source = (Lay)obj;
 		lac = source.lac;
 		// laf is deep-copied so that later changes to the copy's offsets do not reach the source.
-		laf = (Lax)source.laf.__getDeepCopy(GlobalContext);
+		laf = (Lan)source.laf.__getDeepCopy(GlobalContext);
 	}
 
 	public virtual bool arm(bool dfq, bool baj, IGlobalContext GlobalContext)

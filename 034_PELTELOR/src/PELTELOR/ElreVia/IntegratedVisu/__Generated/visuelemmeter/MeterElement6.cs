@@ -1289,7 +1289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             // Bit 2 of the runtime setting switches on floating-point (high precision) drawing.
             // Once set, it is never cleared here.
-            settings = globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(globalContext.Visuelembase.Dri.dww.GetString(), 0, GlobalContext);
+            settings = globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(globalContext.Visuelembase.VariableNames.FeatureFlagKey.GetString(), 0, GlobalContext);
             if ((__Predefined.__ConversionFunctions.DINT_TO_UDINT(settings) & 4L) != 0L) {
                 IsHighPrecision = true;
             }

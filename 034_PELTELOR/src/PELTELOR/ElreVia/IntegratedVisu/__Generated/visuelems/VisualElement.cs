@@ -2100,7 +2100,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             FilledColorScheme dwSafeStyle__ = new FilledColorScheme(GlobalContext);
             bool bOpaque = false;
             if (DisplayMode == 0 & PlacementInfo.ValueA == __ConversionFunctions.DINT_TO_DWORD(0) & PlacementInfo.ValueB == __ConversionFunctions.DINT_TO_DWORD(0) & !Toggle.IsEnabled & GeometryData.Extra3 % 90 == 0 & PlacementInfo.Version <= 1 & SlideAnimation == __globalcontext.Visuelembase.Constants2.NullObject) {
-                bOpaque = !((__ConversionFunctions.DINT_TO_UDINT(__globalcontext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalcontext.Visuelembase.Dri.dww.GetString(), 0, GlobalContext)) & 1) == 0);
+                bOpaque = !((__ConversionFunctions.DINT_TO_UDINT(__globalcontext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalcontext.Visuelembase.VariableNames.FeatureFlagKey.GetString(), 0, GlobalContext)) & 1) == 0);
                 if (bOpaque) {
                     if (UsesDynamicValues) {
                         if (ClientDataChanged | ValueChanged) {

@@ -2238,7 +2238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             centerColor = 0L;
             int drawingFlags;
             this.Visualisation = visualisation;
-            drawingFlags = __globalcontext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalcontext.Visuelembase.Dri.dww.GetString(), 0, GlobalContext);
+            drawingFlags = __globalcontext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalcontext.Visuelembase.VariableNames.FeatureFlagKey.GetString(), 0, GlobalContext);
             // Flag bit value 4 switches scale drawing to the floating-point variant. The switch is
             // only ever turned on here.
             if (((__ConversionFunctions.DINT_TO_UDINT(drawingFlags) & 4L) != 0L))

@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 textValue.__MOVE(this.OnlineVariable.GetValueAsString((IGlobalContext)GlobalContext));
                 // A comparison result of zero means the current text matches "true", so FalseText
                 // is written. Every other value, including an unreadable one, writes TrueText.
-                if (ocGlobalContext.Visuelembase.hwp(textValue, trueLiteral, GlobalContext) == (short) 0)
+                if (ocGlobalContext.Visuelembase.CompareIecStrings(textValue, trueLiteral, GlobalContext) == (short) 0)
                 {
                     textValue.__MOVE(__GlobalContext.FalseText);
                 }
