@@ -98,14 +98,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanagerinterfaces
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanagerinternalinterfaces
 {
     /// <summary>
-    /// This interface only shares its name with alarmmanagerinterfaces.IAlarmBase. The two are
-    /// unrelated types, so an object implementing one does not satisfy the other.
-    /// </summary>
-    public interface IAlarmBase
-    {
-        PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub3 GetAlarmAt(int groupId, int alarmId, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-    }
-    /// <summary>
     /// Every per-state query here takes the state as a short. The members inherited from
     /// IAlarmStateBase take no state argument.
     /// </summary>
