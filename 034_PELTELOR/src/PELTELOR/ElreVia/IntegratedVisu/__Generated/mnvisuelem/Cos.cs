@@ -457,12 +457,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__Generated.cmpvisuhandler.VisuPoint eventPoint = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			System.Int16 posX = (short)0;
 			System.Int16 posY = (short)0;
-			__Generated.visuelembase.Iz[] items = __Generated.__Predefined.__ArrayCopyMnVisuElements.__CREATE_4(new int[1]{5}, GlobalContext);
-			items[0] = new __Generated.visuelembase.Iz(GlobalContext);
-			items[1] = new __Generated.visuelembase.Iz(GlobalContext);
-			items[2] = new __Generated.visuelembase.Iz(GlobalContext);
-			items[3] = new __Generated.visuelembase.Iz(GlobalContext);
-			items[4] = new __Generated.visuelembase.Iz(GlobalContext);
+			__Generated.visuelembase.ElementState4[] items = __Generated.__Predefined.__ArrayCopyMnVisuElements.__CREATE_4(new int[1]{5}, GlobalContext);
+			items[0] = new __Generated.visuelembase.ElementState4(GlobalContext);
+			items[1] = new __Generated.visuelembase.ElementState4(GlobalContext);
+			items[2] = new __Generated.visuelembase.ElementState4(GlobalContext);
+			items[3] = new __Generated.visuelembase.ElementState4(GlobalContext);
+			items[4] = new __Generated.visuelembase.ElementState4(GlobalContext);
 			System.Int16 index = (short)0;
 			System.Boolean found = (bool)false;
 			// Refreshes the state record through the attached state object: it is handed the

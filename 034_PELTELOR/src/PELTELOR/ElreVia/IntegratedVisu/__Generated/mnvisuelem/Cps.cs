@@ -62,7 +62,7 @@ public class Cps : Cpe
 	{
 		Ced = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Ced.__getDeepCopy(GlobalContext);
 	}
-	public override void cpj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz bna, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override void cpj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4 bna, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint element;
 		// The new element is local and is dropped when the method returns.

@@ -49,7 +49,7 @@ public partial class Cpu
 	/// <summary>
 	/// Empty by default; overriding classes supply the behaviour.
 	/// </summary>
-	public virtual void Update(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz bna, int cqa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual void Update(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4 bna, int cqa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 	}
 }

@@ -601,7 +601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///             DynElem sets an ID which specifies which attribute has to be modified within the
 			///             system
 		///         </summary>
-		public virtual void cpj(short bmz, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz bna, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void cpj(short bmz, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4 bna, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 	}
@@ -683,7 +683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///             DynElem sets an ID which specifies which attribute has to be modified within the
 			///             system
 		///         </summary>
-		public virtual void cpj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz bna, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void cpj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4 bna, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 	}
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		///             DynElem sets an ID which specifies which attribute has to be modified within the
 			///             system
 		///         </summary>
-		public override void cpj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz bna, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override void cpj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4 bna, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 	}

@@ -198,7 +198,7 @@ public class Fbc
 			}
 			nIdxEvent = 0;
 			for (; !(nIdxEvent > touchInfo.dhk.dhw.bmz - 1); nIdxEvent++) {
-				Iz touchEvent = touchInfo.dhk.dhw.dhv[(int)(nIdxEvent)];
+				ElementState4 touchEvent = touchInfo.dhk.dhw.dhv[(int)(nIdxEvent)];
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent convertedCrit = fcc(touchEvent, GlobalContext);
 				mouseCrit = convertedCrit;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent currentCrit = mouseCrit;
@@ -304,7 +304,7 @@ public class Fbc
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		__oevctx.Visuelembase.fdy(fbd, evh, GlobalContext);
 	}
-	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent fcc(Iz touchEvent, IGlobalContext GlobalContext)
+	public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent fcc(ElementState4 touchEvent, IGlobalContext GlobalContext)
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent EvCrit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
@@ -322,12 +322,12 @@ public class Fbc
 			}
 		}
 		EvCrit.ajl = true;
-		EvCrit.Flags = __oevctx.Visuelembase.fdx(touchEvent.bnm, GlobalContext) & 0xffffffff;
+		EvCrit.Flags = __oevctx.Visuelembase.fdx(touchEvent.Origin, GlobalContext) & 0xffffffff;
 		EvCrit.afg = touchEvent.bid & 0xffffffff;
 		// The touch id goes into the upper 16 bits with bmq in the lower ones, and bmr is added
 		// when bnl is set; the result is masked to 32 bits.
 		EvCrit.afg = (EvCrit.afg << 16 | __oevctx.Visuelembase.E.bmq) & 0xffffffff;
-		if (touchEvent.bnl) {
+		if (touchEvent.IsActive) {
 			EvCrit.afg = (EvCrit.afg | __oevctx.Visuelembase.E.bmr) & 0xffffffff;
 		}
 		return EvCrit;

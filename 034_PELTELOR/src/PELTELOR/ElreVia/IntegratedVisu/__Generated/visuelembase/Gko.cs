@@ -676,7 +676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// Each touch point becomes its own mouse event and is handled in list order.
 				while (index <= touchExtractor.dxl.dyd.bmz - 1)
 				{
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz touchPoint = touchExtractor.dxl.dyd.dyc[index];
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4 touchPoint = touchExtractor.dxl.dyd.dyc[index];
 				LongWrapper extraData = new LongWrapper(0L);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent convertedEvent = gly( touchPoint, extraData, GlobalContext);
 
@@ -796,7 +796,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent gly(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz gof, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cud, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent gly(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4 gof, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper cud, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
@@ -823,13 +823,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			
 			result.ajl = true;
-			result.Flags = global.Visuelembase.gqj( gof.bnm, GlobalContext) & 4294967295;
+			result.Flags = global.Visuelembase.gqj( gof.Origin, GlobalContext) & 4294967295;
 			result.afg = gof.bid & 4294967295;
 			// The id is moved to the upper 16 bits with bmq in the lower part; e.g. id 3 gives
 			// 0x30000 | bmq, masked to 32 bits.
 			result.afg = (result.afg << 16 | global.Visuelembase.E.bmq) & 4294967295;
 			
-			if (gof.bnl)
+			if (gof.IsActive)
 			{
 				result.afg = (result.afg | global.Visuelembase.E.bmr) & 4294967295;
 			}

@@ -11,7 +11,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 	public class Dnd {
 		public short bmz;
-		public Iz[] dne;
+		public ElementState4[] dne;
 	
 		public Dnd(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
@@ -21,15 +21,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			this.bmz = (short)0;
-			// There are always six Iz entries, and each one is created here so that no slot is
+			// There are always six ElementState4 entries, and each one is created here so that no slot is
 			// null.
 			this.dne = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_6(new int[]{6}, GlobalContext);
-			this.dne[0] = new Iz(GlobalContext);
-			this.dne[1] = new Iz(GlobalContext);
-			this.dne[2] = new Iz(GlobalContext);
-			this.dne[3] = new Iz(GlobalContext);
-			this.dne[4] = new Iz(GlobalContext);
-			this.dne[5] = new Iz(GlobalContext);
+			this.dne[0] = new ElementState4(GlobalContext);
+			this.dne[1] = new ElementState4(GlobalContext);
+			this.dne[2] = new ElementState4(GlobalContext);
+			this.dne[3] = new ElementState4(GlobalContext);
+			this.dne[4] = new ElementState4(GlobalContext);
+			this.dne[5] = new ElementState4(GlobalContext);
 		}
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;

@@ -188,52 +188,52 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			if(((((object)(tak)==(__globalContext.Visuelembase.Constants2.NullObject)) | ((object)(tak)==(object)(qo))) & (tal!=0))){
 				// The box is normalised so the low corner comes first; when start and current
 				// disagree in direction, the values stay as on the previous call.
-				if((szw.szy.bnm.vf<=szw.szz.bnm.vf)){
-					if((taa.szy.bnm.vf<=taa.szz.bnm.vf)){
-						szo=(szw.szy.bnm.vf);
-						szp=(szw.szz.bnm.vf);
-						startX=(taa.szy.bnm.vf);
-						endX=(taa.szz.bnm.vf);
-						deltaX=((System.Int16)(taa.szz.bnm.vf - taa.szy.bnm.vf));
+				if((szw.szy.Origin.X<=szw.szz.Origin.X)){
+					if((taa.szy.Origin.X<=taa.szz.Origin.X)){
+						szo=(szw.szy.Origin.X);
+						szp=(szw.szz.Origin.X);
+						startX=(taa.szy.Origin.X);
+						endX=(taa.szz.Origin.X);
+						deltaX=((System.Int16)(taa.szz.Origin.X - taa.szy.Origin.X));
 					}
 				}
 				else{
-					if((szw.szy.bnm.vf>=szw.szz.bnm.vf)){
-						if((taa.szy.bnm.vf>=taa.szz.bnm.vf)){
-							szo=(szw.szz.bnm.vf);
-							szp=(szw.szy.bnm.vf);
-							startX=(taa.szz.bnm.vf);
-							endX=(taa.szy.bnm.vf);
-							deltaX=((System.Int16)(taa.szy.bnm.vf - taa.szz.bnm.vf));
+					if((szw.szy.Origin.X>=szw.szz.Origin.X)){
+						if((taa.szy.Origin.X>=taa.szz.Origin.X)){
+							szo=(szw.szz.Origin.X);
+							szp=(szw.szy.Origin.X);
+							startX=(taa.szz.Origin.X);
+							endX=(taa.szy.Origin.X);
+							deltaX=((System.Int16)(taa.szy.Origin.X - taa.szz.Origin.X));
 						}
 					}
 				}
-				if((szw.szy.bnm.vg<=szw.szz.bnm.vg)){
-					if((taa.szy.bnm.vg<=taa.szz.bnm.vg)){
-						szq=(szw.szy.bnm.vg);
-						szr=(szw.szz.bnm.vg);
-						startY=(taa.szy.bnm.vg);
-						endY=(taa.szz.bnm.vg);
-						deltaY=((System.Int16)(taa.szz.bnm.vg - taa.szy.bnm.vg));
+				if((szw.szy.Origin.Y<=szw.szz.Origin.Y)){
+					if((taa.szy.Origin.Y<=taa.szz.Origin.Y)){
+						szq=(szw.szy.Origin.Y);
+						szr=(szw.szz.Origin.Y);
+						startY=(taa.szy.Origin.Y);
+						endY=(taa.szz.Origin.Y);
+						deltaY=((System.Int16)(taa.szz.Origin.Y - taa.szy.Origin.Y));
 					}
 				}
 				else{
-					if((szw.szy.bnm.vg>=szw.szz.bnm.vg)){
-						if((taa.szy.bnm.vg>=taa.szz.bnm.vg)){
-							szq=(szw.szz.bnm.vg);
-							szr=(szw.szy.bnm.vg);
-							startY=(taa.szz.bnm.vg);
-							endY=(taa.szy.bnm.vg);
-							deltaY=((System.Int16)(taa.szy.bnm.vg - taa.szz.bnm.vg));
+					if((szw.szy.Origin.Y>=szw.szz.Origin.Y)){
+						if((taa.szy.Origin.Y>=taa.szz.Origin.Y)){
+							szq=(szw.szz.Origin.Y);
+							szr=(szw.szy.Origin.Y);
+							startY=(taa.szz.Origin.Y);
+							endY=(taa.szy.Origin.Y);
+							deltaY=((System.Int16)(taa.szy.Origin.Y - taa.szz.Origin.Y));
 						}
 					}
 				}
 				// Each edge is "falling" if it did not grow since the last call; zero movement
 				// counts as falling.
-				startXFalling=(taa.szy.bnm.vf - tab.szy.bnm.vf <= 0);
-				endXFalling=(taa.szz.bnm.vf - tab.szz.bnm.vf <= 0);
-				startYFalling=(taa.szy.bnm.vg - tab.szy.bnm.vg <= 0);
-				endYFalling=(taa.szz.bnm.vg - tab.szz.bnm.vg <= 0);
+				startXFalling=(taa.szy.Origin.X - tab.szy.Origin.X <= 0);
+				endXFalling=(taa.szz.Origin.X - tab.szz.Origin.X <= 0);
+				startYFalling=(taa.szy.Origin.Y - tab.szy.Origin.Y <= 0);
+				endYFalling=(taa.szz.Origin.Y - tab.szz.Origin.Y <= 0);
 				// The current corners become the reference for the next call, so direction is
 				// always judged against one step back.
 				tab=((Szx)(taa.__getDeepCopy(GlobalContext)));

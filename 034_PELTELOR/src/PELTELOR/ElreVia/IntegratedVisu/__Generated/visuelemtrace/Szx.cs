@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {
 	/// <summary>
-	/// Pair of Iz corners, start and end; copies are always deep.
+	/// Pair of ElementState4 corners, start and end; copies are always deep.
 	/// </summary>
 	public  class Szx
 	{
@@ -11,14 +11,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			arm(false, false, GlobalContext);
 		}
 
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz szy;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz szz;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4 szy;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4 szz;
 
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		    __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
-			szy=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz(GlobalContext));
-			szz=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz(GlobalContext));
+			szy=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4(GlobalContext));
+			szz=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4(GlobalContext));
 		}
 
 		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -33,8 +33,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		{
 			Szx localObj = (Szx)(obj);
 			// Each corner is deep-copied, so changing the copy never moves the source box.
-			szy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz)(localObj.szy.__getDeepCopy(GlobalContext));
-			szz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Iz)(localObj.szz.__getDeepCopy(GlobalContext));
+			szy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4)(localObj.szy.__getDeepCopy(GlobalContext));
+			szz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4)(localObj.szz.__getDeepCopy(GlobalContext));
 		}
 
 		public virtual bool arm(bool dod, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -196,55 +196,55 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 				// The X rectangle is normalized only when the start box (ttq) and the current box
 				// (ttu) are ordered the same way; if one runs forward and the other backward,
 				// tti/ttj and minX/maxX keep their old values and spanX stays 0.
-				if( ttq.tts.bnm.vf<= ttq.ttt.bnm.vf ) {
-					if( ttu.tts.bnm.vf<= ttu.ttt.bnm.vf ) {
-						tti=ttq.tts.bnm.vf;
-						ttj=ttq.ttt.bnm.vf;
-						minX=ttu.tts.bnm.vf;
-						maxX=ttu.ttt.bnm.vf;
+				if( ttq.tts.Origin.X<= ttq.ttt.Origin.X ) {
+					if( ttu.tts.Origin.X<= ttu.ttt.Origin.X ) {
+						tti=ttq.tts.Origin.X;
+						ttj=ttq.ttt.Origin.X;
+						minX=ttu.tts.Origin.X;
+						maxX=ttu.ttt.Origin.X;
 						// Example: current X from 40 to 95 gives spanX 55; the cast to short wraps
 						// when the difference exceeds 32767.
-						spanX=(short)(ttu.ttt.bnm.vf-ttu.tts.bnm.vf);
+						spanX=(short)(ttu.ttt.Origin.X-ttu.tts.Origin.X);
 					}
 				} else {
-					if( ttq.tts.bnm.vf>= ttq.ttt.bnm.vf ) {
-						if( ttu.tts.bnm.vf>= ttu.ttt.bnm.vf ) {
-							tti=ttq.ttt.bnm.vf;
-							ttj=ttq.tts.bnm.vf;
-							minX=ttu.ttt.bnm.vf;
-							maxX=ttu.tts.bnm.vf;
-							spanX=(short)(ttu.tts.bnm.vf-ttu.ttt.bnm.vf);
+					if( ttq.tts.Origin.X>= ttq.ttt.Origin.X ) {
+						if( ttu.tts.Origin.X>= ttu.ttt.Origin.X ) {
+							tti=ttq.ttt.Origin.X;
+							ttj=ttq.tts.Origin.X;
+							minX=ttu.ttt.Origin.X;
+							maxX=ttu.tts.Origin.X;
+							spanX=(short)(ttu.tts.Origin.X-ttu.ttt.Origin.X);
 						}
 					}
 				}
 				// Y follows the same rule as X: mixed ordering leaves ttk/ttl and minY/maxY
 				// unchanged and spanY at 0.
-				if( ttq.tts.bnm.vg<= ttq.ttt.bnm.vg ) {
-					if( ttu.tts.bnm.vg<= ttu.ttt.bnm.vg ) {
-						ttk=ttq.tts.bnm.vg;
-						ttl=ttq.ttt.bnm.vg;
-						minY=ttu.tts.bnm.vg;
-						maxY=ttu.ttt.bnm.vg;
-						spanY=(short)(ttu.ttt.bnm.vg-ttu.tts.bnm.vg);
+				if( ttq.tts.Origin.Y<= ttq.ttt.Origin.Y ) {
+					if( ttu.tts.Origin.Y<= ttu.ttt.Origin.Y ) {
+						ttk=ttq.tts.Origin.Y;
+						ttl=ttq.ttt.Origin.Y;
+						minY=ttu.tts.Origin.Y;
+						maxY=ttu.ttt.Origin.Y;
+						spanY=(short)(ttu.ttt.Origin.Y-ttu.tts.Origin.Y);
 					}
 				} else {
-					if( ttq.tts.bnm.vg>= ttq.ttt.bnm.vg ) {
-						if( ttu.tts.bnm.vg>= ttu.ttt.bnm.vg ) {
-							ttk=ttq.ttt.bnm.vg;
-							ttl=ttq.tts.bnm.vg;
-							minY=ttu.ttt.bnm.vg;
-							maxY=ttu.tts.bnm.vg;
-							spanY=(short)(ttu.tts.bnm.vg-ttu.ttt.bnm.vg);
+					if( ttq.tts.Origin.Y>= ttq.ttt.Origin.Y ) {
+						if( ttu.tts.Origin.Y>= ttu.ttt.Origin.Y ) {
+							ttk=ttq.ttt.Origin.Y;
+							ttl=ttq.tts.Origin.Y;
+							minY=ttu.ttt.Origin.Y;
+							maxY=ttu.tts.Origin.Y;
+							spanY=(short)(ttu.tts.Origin.Y-ttu.ttt.Origin.Y);
 						}
 					}
 				}
 				// Each edge counts as falling when it has not grown since the previous cycle; zero
 				// movement also counts as falling. Example: a start X of 50 against a previous 52
 				// gives -2, so the edge is falling.
-				startXFalling=ttu.tts.bnm.vf-ttv.tts.bnm.vf<=0;
-				endXFalling=ttu.ttt.bnm.vf-ttv.ttt.bnm.vf<=0;
-				startYFalling=ttu.tts.bnm.vg-ttv.tts.bnm.vg<=0;
-				endYFalling=ttu.ttt.bnm.vg-ttv.ttt.bnm.vg<=0;
+				startXFalling=ttu.tts.Origin.X-ttv.tts.Origin.X<=0;
+				endXFalling=ttu.ttt.Origin.X-ttv.ttt.Origin.X<=0;
+				startYFalling=ttu.tts.Origin.Y-ttv.tts.Origin.Y<=0;
+				endYFalling=ttu.ttt.Origin.Y-ttv.ttt.Origin.Y<=0;
 				// The previous-cycle snapshot has to be taken after the four comparisons above;
 				// taking it earlier would make every difference 0, and every edge would then read
 				// as falling.
@@ -442,17 +442,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 	/// </summary>
 	public class Ttr {
 // Orginal line VAR
-		public Iz tts;
+		public ElementState4 tts;
 // Orginal line VAR
-		public Iz ttt;
+		public ElementState4 ttt;
 		public Ttr(IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 			arm(false, false, GlobalContext);
 		}
 		public virtual void __init(IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
-			tts = new Iz(GlobalContext);
-			ttt = new Iz(GlobalContext);
+			tts = new ElementState4(GlobalContext);
+			ttt = new ElementState4(GlobalContext);
 		}
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
@@ -464,8 +464,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			Ttr __MOVE_TYPE = (Ttr)obj;
 			// The corners are deep-copied, so a Ttr copy never shares its corner objects with the
 			// source.
-			tts=(Iz)__MOVE_TYPE.tts.__getDeepCopy(GlobalContext);
-			ttt=(Iz)__MOVE_TYPE.ttt.__getDeepCopy(GlobalContext);
+			tts=(ElementState4)__MOVE_TYPE.tts.__getDeepCopy(GlobalContext);
+			ttt=(ElementState4)__MOVE_TYPE.ttt.__getDeepCopy(GlobalContext);
 		}
 		public virtual bool arm(bool dtl, bool baj, IGlobalContext GlobalContext) {
 			__init(GlobalContext);
