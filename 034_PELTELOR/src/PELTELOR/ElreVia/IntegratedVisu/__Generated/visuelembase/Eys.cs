@@ -1,0 +1,9 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    /// <summary>
+    /// What Hdw.hdx returns. It stood nowhere; its callers read no member of it.
+    /// </summary>
+    public interface Eys
+    {
+    }
+}

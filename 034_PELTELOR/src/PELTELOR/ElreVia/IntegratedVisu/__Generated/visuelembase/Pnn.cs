@@ -1,0 +1,9 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    /// <summary>
+    /// The element type of the array that visuelemsalarm.Pnm.jfa holds. It stood nowhere; its callers read no member of it.
+    /// </summary>
+    public interface Pnn
+    {
+    }
+}

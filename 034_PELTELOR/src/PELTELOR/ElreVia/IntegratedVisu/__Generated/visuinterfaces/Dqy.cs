@@ -1,0 +1,9 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces
+{
+    /// <summary>
+    /// The base of IArrayElementMetadata, IAssociativeArrayElement and IAssociativeArrayElementString. It stood nowhere; its callers read no member of it.
+    /// </summary>
+    public interface Dqy
+    {
+    }
+}
