@@ -1,0 +1,10 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
+{
+    /// <summary>
+    /// The alarm class that Sza.szw (GetEntryAlarmClass) returns. It stood nowhere; no caller reads a
+    /// member of it.
+    /// </summary>
+    public interface Szx
+    {
+    }
+}
