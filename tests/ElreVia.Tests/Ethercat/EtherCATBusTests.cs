@@ -125,6 +125,19 @@ namespace ElreVia.Tests.Ethercat
         }
 
         [Fact]
+        public void TheRepositorysDemoSlaveIsSavedWithItsChangedAddress()
+        {
+            DeviceObject demo = Add(_master.MetaObject.ObjectGuid, Create("Demo EtherCAT Slave"), "Demo");
+            GenericDeviceEditor editor = DeviceEditorPages.Open(demo);
+            Control page = DeviceEditorPages.Page(editor, "EtherCAT Slave").Control;
+            DeviceEditorPages.Find<NumericUpDown>(page, "_numETCAdr").Value = 1007;
+            DeviceEditorPages.Find<CheckBox>(page, "_ckbExpert").Checked = true;
+            DeviceEditorPages.Find<CheckBox>(page, "_ckbDCEnable").Checked = true;
+            editor.Save(true);
+            Assert.Equal(new[] { "1007", "1" }, new[] { 1, 20 }.Select(id => Slave(demo).GetParameter(id).Value));
+        }
+
+        [Fact]
         public void StartupParametersOfTheEsiAreEditedInTheirTableAndAValueTheirTypeDoesNotTakeIsRefused()
         {
             Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(_drive), "Startup Parameters").Control;

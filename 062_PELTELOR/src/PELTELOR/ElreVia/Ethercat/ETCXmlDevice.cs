@@ -50,6 +50,7 @@ namespace PELTELOR.ElreVia.Ethercat
             AddParameter(connector, ETCConstants.ETC_DC_ENABLE, "DC enable", "BOOL", "FALSE");
             AddParameter(connector, ETCConstants.ETC_ENABLE_SYNC0, "Sync0 enable", "BOOL", "FALSE");
             AddParameter(connector, ETCConstants.ETC_DC_SYNC0CYCLETIME, "Sync0 cycle time", "UDINT", "0");
+            AddParameter(connector, ETCConstants.ETC_DC_SETTING, "DCSetting", "INT", "-1");
             // sync managers: the first of type Outputs takes the RxPdos, the first of type Inputs the TxPdos, where the PDOs name none
             int nSm = 0, nOutputsSm = -1, nInputsSm = -1;
             foreach (XmlElement sm in Array.FindAll(_device.Other ?? new XmlElement[0], e => e.LocalName == "Sm"))
