@@ -23,12 +23,12 @@ namespace ElreVia.Tests.Ethercat
 <RxPdo Sm=""2""><Index>#x1600</Index><Name>Control</Name><Entry><Index>#x7000</Index><SubIndex>1</SubIndex><BitLen>16</BitLen><Name>Controlword</Name><DataType>UINT</DataType></Entry><Entry><Index>#x7000</Index><SubIndex>2</SubIndex><BitLen>32</BitLen><Name>Target</Name><DataType>DINT</DataType></Entry></RxPdo>
 <TxPdo Sm=""3""><Index>#x1A00</Index><Name>Status</Name><Entry><Index>#x6000</Index><SubIndex>1</SubIndex><BitLen>16</BitLen><Name>Statusword</Name><DataType>UINT</DataType></Entry><Entry><Index>#x6000</Index><SubIndex>2</SubIndex><BitLen>32</BitLen><Name>Position</Name><DataType>DINT</DataType></Entry></TxPdo>
 <TxPdo><Index>#x1A01</Index><Name>Velocity</Name><Entry><Index>#x6010</Index><SubIndex>1</SubIndex><BitLen>32</BitLen><Name>Velocity</Name><DataType>DINT</DataType></Entry></TxPdo>
-<Mailbox><CoE><InitCmd><Transition>PS</Transition><Index>#x8000</Index><SubIndex>1</SubIndex><Data>0A00</Data><Comment>Mode</Comment></InitCmd><InitCmd><Transition>PS</Transition><Index>#x8000</Index><SubIndex>2</SubIndex><Data>E8030000</Data><Comment>Limit</Comment></InitCmd></CoE></Mailbox>
+<Mailbox><CoE><InitCmd><Transition>PS</Transition><Index>#x8000</Index><SubIndex>1</SubIndex><Data>0A00</Data><Comment>Mode</Comment></InitCmd><InitCmd><Transition>PS</Transition><Index>#x8000</Index><SubIndex>2</SubIndex><Data>E8030000</Data><Comment>Limit</Comment></InitCmd><InitCmd><Transition>PS</Transition><Index>#x8001</Index><SubIndex>0</SubIndex><Data>FFFFFFFFFFFFFFFF</Data><Comment>Mask; all</Comment></InitCmd><InitCmd><Transition>PS</Transition><Index>#x8002</Index><SubIndex>0</SubIndex><Data>0102030405060708090A</Data><Comment>Key</Comment></InitCmd></CoE></Mailbox>
 <Dc><OpMode><Name>FreeRun</Name><Desc>FreeRun</Desc><AssignActivate>#x0</AssignActivate></OpMode>
 <OpMode><Name>DcSync</Name><Desc>DC synchron</Desc><AssignActivate>#x300</AssignActivate><CycleTimeSync0 Factor=""1"">0</CycleTimeSync0><ShiftTimeSync0>0</ShiftTimeSync0><Sm No=""3""><Pdo>#x1A00</Pdo><Pdo>#x1A01</Pdo></Sm></OpMode></Dc></Device>
 <Device><Type ProductCode=""#x00020010"" RevisionNo=""#x00010000"">EX2010</Type><Name>EX2010 Outputs</Name><Sm StartAddress=""#x0F00"" ControlByte=""#x44"" Enable=""1"">Outputs</Sm>
 <RxPdo Sm=""0""><Index>#x1600</Index><Name>Channel 1</Name><Entry><Index>#x7000</Index><SubIndex>1</SubIndex><BitLen>1</BitLen><Name>Output</Name><DataType>BOOL</DataType></Entry></RxPdo>
-<RxPdo Sm=""0""><Index>#x1601</Index><Name>Channel 2</Name><Entry><Index>#x7010</Index><SubIndex>1</SubIndex><BitLen>1</BitLen><Name>Output</Name><DataType>BOOL</DataType></Entry></RxPdo></Device>
+<RxPdo Sm=""0""><Index>#x1601</Index><Name>Channel|2</Name><Entry><Index>#x7010</Index><SubIndex>1</SubIndex><BitLen>1</BitLen><Name>Output</Name><DataType>BOOL</DataType></Entry></RxPdo></Device>
 </Devices></Descriptions></EtherCATInfo>";
 
         private readonly IMessageService _messagesBefore;
@@ -143,15 +143,18 @@ namespace ElreVia.Tests.Ethercat
             Control page = DeviceEditorPages.Page(DeviceEditorPages.Open(_drive), "Startup Parameters").Control;
             var model = (PELTELOR.ElreVia.Controls.Controls.ITreeTableModel)DeviceEditorPages.Find<PELTELOR.ElreVia.Controls.Controls.TreeTableView>(page, "_view").Model;
             var rows = Enumerable.Range(0, model.Sentinel.ChildCount).Select(i => model.Sentinel.GetChild(i)).ToArray();
-            Assert.Equal(new[] { "1 Mode 10 16", "2 Limit 1000 32" }, rows.Select(r => string.Join(" ", new[] { 0, 2, 3, 4 }.Select(c => r.GetValue(c).ToString()))));
+            // a value of 64 bits above the signed range, data longer than 64 bits as it is, a ';' in a comment
+            Assert.Equal(new[] { "1 Mode 10 16", "2 Limit 1000 32", "3 Mask; all 18446744073709551615 64", "4 Key 0102030405060708090A 80" }, rows.Select(r => string.Join(" ", new[] { 0, 2, 3, 4 }.Select(c => r.GetValue(c).ToString()))));
 
             rows[0].SetValue(3, "16#14");
-            rows[1].SetValue(8, "upper limit");
+            rows[1].SetValue(8, "upper; limit");
             rows[1].SetValue(5, true);
             Assert.Throws<InvalidOperationException>(() => rows[0].SetValue(3, "70000"));
-            Assert.Equal(new[] { "8000;1;16;WORD;1400;Mode;PS;False;False;0;Mode", "8000;2;32;DWORD;E8030000;upper limit;PS;True;False;0;Limit" }, new[] { 0x3000, 0x3001 }.Select(id => Slave(_drive).GetParameter(id).Value));
+            Assert.Equal(new[] { "8000;1;16;WORD;1400;Mode;PS;False;False;0;Mode", "8000;2;32;DWORD;E8030000;upper%3B limit;PS;True;False;0;Limit" }, new[] { 0x3000, 0x3001 }.Select(id => Slave(_drive).GetParameter(id).Value));
             // the master writes them as the slave starts
-            Assert.Equal(new[] { "1400", "E8030000" }, Texts(Export(), "/EtherCATConfig/Config/Slave/Mailbox/CoE/InitCmds/InitCmd/Data"));
+            XmlDocument doc = Export();
+            Assert.Equal(new[] { "1400", "E8030000", "FFFFFFFFFFFFFFFF", "0102030405060708090A" }, Texts(doc, "/EtherCATConfig/Config/Slave/Mailbox/CoE/InitCmds/InitCmd/Data"));
+            Assert.Equal(new[] { "Mode", "upper; limit", "Mask; all", "Key" }, Texts(doc, "/EtherCATConfig/Config/Slave/Mailbox/CoE/InitCmds/InitCmd/Comment"));
         }
 
         private XmlDocument Export()
@@ -178,6 +181,7 @@ namespace ElreVia.Tests.Ethercat
                 doc.SelectNodes("//ProcessImage/Inputs/Variable").Cast<XmlNode>().Select(v => string.Join(" ", v.ChildNodes.Cast<XmlNode>().Select(c => c.InnerText))));
             // the outputs slave's two bits follow the drive's six bytes
             Assert.Equal(new[] { "0", "16", "48", "49" }, Texts(doc, "//ProcessImage/Outputs/Variable/BitOffs"));
+            Assert.Equal("Outputs.Channel|2 Output", Texts(doc, "//ProcessImage/Outputs/Variable/Name")[3]);
             Assert.Equal(new[] { "6", "7" }, Texts(doc, "//ProcessImage/*/ByteSize"));
             Assert.Equal(new[] { "16777216", "16777222" }, Texts(doc, "/EtherCATConfig/Config/Slave/Fmmu[@Type='Outputs']/LogStartAddr"));
 

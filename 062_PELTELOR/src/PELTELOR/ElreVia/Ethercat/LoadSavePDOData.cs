@@ -17,7 +17,8 @@ namespace PELTELOR.ElreVia.Ethercat
     /// <summary>
     /// Loads the process data objects of a slave from its connector and saves their sync manager
     /// assignment and mapping. A PDO is kept in the parameter ETC_PDO + n as
-    /// "RX|TX;index;sync manager;name" and an entry "|index;sub-index;bit length;type;name" each;
+    /// "RX|TX;index;sync manager;name" and an entry "|index;sub-index;bit length;type;name" each
+    /// (a '|' in a name escaped as %7C);
     /// the entries of the assigned PDOs (sync manager 0 or more) are the slave's I/O channels
     /// (ETC_INP + 1 ..., ETC_OUT + 1 ..., counted in ETC_MAPNUMBEROFINPUTS/OUTPUTS).
     /// </summary>
@@ -27,11 +28,14 @@ namespace PELTELOR.ElreVia.Ethercat
 
         internal static string Format(PDOITEM pdo)
         {
-            string stText = string.Join(";", pdo.Type, Hex(pdo.uiIndex), pdo.iSm.ToString(CultureInfo.InvariantCulture), pdo.sName);
+            string stText = string.Join(";", pdo.Type, Hex(pdo.uiIndex), pdo.iSm.ToString(CultureInfo.InvariantCulture), Escape(pdo.sName, '|'));
             foreach (PDOITEMENTRY entry in pdo.Entry)
-                stText += "|" + string.Join(";", Hex(entry.uiIndex), Hex(entry.usSubIndex), entry.uiSize.ToString(CultureInfo.InvariantCulture), entry.sDataType, entry.sName);
+                stText += "|" + string.Join(";", Hex(entry.uiIndex), Hex(entry.usSubIndex), entry.uiSize.ToString(CultureInfo.InvariantCulture), entry.sDataType, Escape(entry.sName, '|'));
             return stText;
         }
+
+        /// <summary>The text with its '%' and the separator escaped as %XX, to be read back by Uri.UnescapeDataString.</summary>
+        internal static string Escape(string stText, char cSeparator) => stText.Replace("%", "%25").Replace(cSeparator.ToString(), "%" + ((int)cSeparator).ToString("X2"));
 
         private static string Hex(uint uiValue) => "16#" + uiValue.ToString("X");
 
@@ -46,7 +50,7 @@ namespace PELTELOR.ElreVia.Ethercat
                 Type = (PDOTYPE)Enum.Parse(typeof(PDOTYPE), head[0]),
                 uiIndex = ParseHex(head[1]),
                 iSm = int.Parse(head[2], CultureInfo.InvariantCulture),
-                sName = head[3],
+                sName = Uri.UnescapeDataString(head[3]),
                 iConfigIndex = nConfigIndex,
             };
             pdo.uiIndexWithoutSlot = pdo.uiIndex;
@@ -59,7 +63,7 @@ namespace PELTELOR.ElreVia.Ethercat
                     usSubIndex = (ushort)ParseHex(fields[1]),
                     uiSize = uint.Parse(fields[2], CultureInfo.InvariantCulture),
                     sDataType = fields[3],
-                    sName = fields[4],
+                    sName = Uri.UnescapeDataString(fields[4]),
                     bEntryFromDevDesc = true,
                 });
             }

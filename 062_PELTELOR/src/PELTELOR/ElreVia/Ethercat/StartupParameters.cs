@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.Ethercat
     /// A startup parameter of a slave: an SDO written at a transition of its state machine (an
     /// InitCmd of its ESI). Kept in the parameter ETC_STARTUP + line as "index;sub-index;bit
     /// length;data type;data;comment;transitions;abort on error;jump on error;next line;name", the data in hex bytes,
-    /// the lowest first, as the ESI gives it.
+    /// the lowest first, as the ESI gives it; a ';' in the comment or name escaped as %3B.
     /// </summary>
     public class SDOITEM
     {
@@ -38,15 +38,15 @@ namespace PELTELOR.ElreVia.Ethercat
         internal static SDOITEM Parse(string stText, uint uiLine)
         {
             string[] f = stText.Split(new[] { ';' }, 11);
-            SDOITEM item = new SDOITEM { uiLine = uiLine, uiIndex = uint.Parse(f[0], NumberStyles.HexNumber), usSubIndex = ushort.Parse(f[1], CultureInfo.InvariantCulture), uiSize = uint.Parse(f[2], CultureInfo.InvariantCulture), sDataType = f[3], sComment = f[5], sTransition = f[6],
-                bAbortWhenError = bool.Parse(f[7]), bJumpLineWhenError = bool.Parse(f[8]), uiJumpLine = uint.Parse(f[9], CultureInfo.InvariantCulture), sName = f[10] };
+            SDOITEM item = new SDOITEM { uiLine = uiLine, uiIndex = uint.Parse(f[0], NumberStyles.HexNumber), usSubIndex = ushort.Parse(f[1], CultureInfo.InvariantCulture), uiSize = uint.Parse(f[2], CultureInfo.InvariantCulture), sDataType = f[3], sComment = Uri.UnescapeDataString(f[5]), sTransition = f[6],
+                bAbortWhenError = bool.Parse(f[7]), bJumpLineWhenError = bool.Parse(f[8]), uiJumpLine = uint.Parse(f[9], CultureInfo.InvariantCulture), sName = Uri.UnescapeDataString(f[10]) };
             item.sValue = XMLFileHelper.ConvertSDOValueFromConfig(item, f[4]);
             return item;
         }
 
         internal string Format()
         {
-            return string.Join(";", uiIndex.ToString("X4"), usSubIndex.ToString(CultureInfo.InvariantCulture), uiSize.ToString(CultureInfo.InvariantCulture), sDataType, XMLFileHelper.ConvertSDOValueToConfig(this), sComment, sTransition, bAbortWhenError, bJumpLineWhenError, uiJumpLine.ToString(CultureInfo.InvariantCulture), sName);
+            return string.Join(";", uiIndex.ToString("X4"), usSubIndex.ToString(CultureInfo.InvariantCulture), uiSize.ToString(CultureInfo.InvariantCulture), sDataType, XMLFileHelper.ConvertSDOValueToConfig(this), LoadSavePDOData.Escape(sComment, ';'), sTransition, bAbortWhenError, bJumpLineWhenError, uiJumpLine.ToString(CultureInfo.InvariantCulture), LoadSavePDOData.Escape(sName, ';'));
         }
     }
 
@@ -77,16 +77,20 @@ namespace PELTELOR.ElreVia.Ethercat
         /// <summary>The item's value as the slave takes it: its bytes in hex, the lowest first ("0A00" for 10 in 16 bits).</summary>
         public static string ConvertSDOValueToConfig(SDOITEM item)
         {
+            if (item.uiSize > 64 && item.sValue.Length * 4 == item.uiSize)
+                return item.sValue;
             object value;
             TypeClass typeClass;
             APEnvironment.LanguageModelMgr.GetConverterFromIEC().GetInteger(item.sValue, out value, out typeClass);
-            ulong ulValue = unchecked((ulong)Convert.ToInt64(value));
-            return string.Concat(Enumerable.Range(0, (int)Math.Max(1, item.uiSize / 8)).Select(i => ((byte)(ulValue >> (8 * i))).ToString("X2")));
+            ulong ulValue = value is ulong u ? u : unchecked((ulong)Convert.ToInt64(value));
+            return string.Concat(Enumerable.Range(0, (int)Math.Max(1, item.uiSize / 8)).Select(i => (i < 8 ? (byte)(ulValue >> (8 * i)) : 0).ToString("X2")));
         }
 
-        /// <summary>The value of the hex data, as a number.</summary>
+        /// <summary>The value of the hex data, as a number; data longer than 64 bits as it is.</summary>
         public static string ConvertSDOValueFromConfig(SDOITEM item, string stData)
         {
+            if (stData.Length > 16)
+                return stData;
             ulong ulValue = 0;
             for (int i = stData.Length / 2 - 1; i >= 0; i--)
                 ulValue = (ulValue << 8) | byte.Parse(stData.Substring(2 * i, 2), NumberStyles.HexNumber);
