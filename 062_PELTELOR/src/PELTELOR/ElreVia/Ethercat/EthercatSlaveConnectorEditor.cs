@@ -16,7 +16,8 @@ namespace PELTELOR.ElreVia.Ethercat
     {
         public int GetMatch(IDeviceObject deviceObject, IConnector connector)
         {
-            return connector.ModuleType == ETCConstants.SLAVE_TYPE && connector.ConnectorRole == ConnectorRole.Child ? 100 : -1;
+            // above the communication editor (100) for the connector, whose pages the slave's editor embeds
+            return connector.ModuleType == ETCConstants.SLAVE_TYPE && connector.ConnectorRole == ConnectorRole.Child ? 101 : -1;
         }
 
         /// <summary>The slave's editor, with the pages of the editor that another factory makes for the connector (its log page).</summary>
