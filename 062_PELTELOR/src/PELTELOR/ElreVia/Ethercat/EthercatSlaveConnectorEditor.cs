@@ -114,6 +114,7 @@ namespace PELTELOR.ElreVia.Ethercat
 
         public void Dispose()
         {
+            _page.ConnectorEditorFrame = null;
             _page.Dispose();
             _startup.Dispose();
             (_other as IDisposable)?.Dispose();
