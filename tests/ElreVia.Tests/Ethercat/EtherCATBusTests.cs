@@ -173,7 +173,8 @@ namespace ElreVia.Tests.Ethercat
         [Fact]
         public void TheBusIsExportedWithItsSlavesAndTheirVariablesInTheProcessImage()
         {
-            Slave(_outputs).GetParameter(1).Value = "1002";
+            // by default (the master's auto-configuration) the addresses follow the place on the bus
+            Slave(_outputs).GetParameter(1).Value = "1010";
             XmlDocument doc = Export();
             Assert.Equal(new[] { "Drive", "Outputs" }, Texts(doc, "/EtherCATConfig/Config/Slave/Info/Name"));
             Assert.Equal(new[] { "1001", "1002" }, Texts(doc, "/EtherCATConfig/Config/Slave/Info/PhysAddr"));
@@ -185,11 +186,9 @@ namespace ElreVia.Tests.Ethercat
             Assert.Equal(new[] { "6", "7" }, Texts(doc, "//ProcessImage/*/ByteSize"));
             Assert.Equal(new[] { "16777216", "16777222" }, Texts(doc, "/EtherCATConfig/Config/Slave/Fmmu[@Type='Outputs']/LogStartAddr"));
 
-            // with auto-configuration the addresses follow the place on the bus
-            _master.Connectors.Cast<IConnector>().Single(c => c.ModuleType == 64).HostParameterSet.GetParameter(1002).Value = "1";
-            Assert.Equal(new[] { "1001", "1002" }, Texts(Export(), "/EtherCATConfig/Config/Slave/Info/PhysAddr"));
-            Slave(_outputs).GetParameter(1).Value = "1010";
-            Assert.Equal(new[] { "1001", "1002" }, Texts(Export(), "/EtherCATConfig/Config/Slave/Info/PhysAddr"));
+            // without it the slaves' own
+            _master.Connectors.Cast<IConnector>().Single(c => c.ModuleType == 64).HostParameterSet.GetParameter(1002).Value = "0";
+            Assert.Equal(new[] { "1001", "1010" }, Texts(Export(), "/EtherCATConfig/Config/Slave/Info/PhysAddr"));
 
             Assert.Equal("'BusPLC' is no EtherCAT master.", Assert.Throws<ArgumentException>(() => Host.Batch("ethercat export BusPLC bus.xml")).Message);
         }
