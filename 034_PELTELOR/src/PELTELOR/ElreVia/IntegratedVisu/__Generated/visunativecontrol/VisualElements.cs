@@ -426,12 +426,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	
 	
 	
-	public interface Adn 
-	{
-		void gzw(IDrawContext gyg, Acu gzx, long ane, IGlobalContext GlobalContext);
-		
-		void Initialize(Ada gzu, IDisplayDriver gzy, IGlobalContext GlobalContext);
-	}
 	
 	
 	
