@@ -68,10 +68,10 @@ namespace ElreVia.Tests.OEM
             SystemInstances.Engine.Frame = frame;
             try
             {
-                int nProjects = SystemInstances.Engine.Projects.Projects.Length;
                 ClickFileNew(null, "GMWizNone", stFolder, null);
                 ClickFileNew("ProjectWizard", "GMWizCancel", stFolder, null);
-                Assert.Equal(nProjects, SystemInstances.Engine.Projects.Projects.Length);
+                // (not a count of all projects: a library project that another test loaded may close meanwhile)
+                Assert.DoesNotContain(SystemInstances.Engine.Projects.Projects, p => p.Name == "GMWizNone" || p.Name == "GMWizCancel");
                 Assert.Same(tests, SystemInstances.Engine.Projects.PrimaryProject);
 
                 // The demo controller has no LAN ports: all the rest is built, then the wizard warns.
