@@ -23,8 +23,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public uint uiTORPI;
 
-        /// <summary>The microseconds below the whole milliseconds of the file's RPIs, written back with them.</summary>
-        private uint _uiOTRPIRestUs, _uiTORPIRestUs;
+        /// <summary>The file's RPIs in microseconds, written back while the RPI in milliseconds is still theirs.</summary>
+        private uint _uiOTRPIFileUs, _uiTORPIFileUs;
 
         public bool bOTRPIValid;
 
@@ -237,8 +237,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             uiRPI = other.uiRPI;
             uiOTRPI = other.uiOTRPI;
             uiTORPI = other.uiTORPI;
-            _uiOTRPIRestUs = other._uiOTRPIRestUs;
-            _uiTORPIRestUs = other._uiTORPIRestUs;
+            _uiOTRPIFileUs = other._uiOTRPIFileUs;
+            _uiTORPIFileUs = other._uiTORPIFileUs;
             byTimeoutMultiplier = other.byTimeoutMultiplier;
             uiHeartbeatMultiplier = other.uiHeartbeatMultiplier;
             uiTransmissionInhibitScanner = other.uiTransmissionInhibitScanner;
@@ -403,8 +403,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
                 uiProxyConfigSize = (uint)proxyConfigAssembly.Size;
             if (targetConfigAssembly != null && uiTargetConfigSize == 0)
                 uiTargetConfigSize = (uint)targetConfigAssembly.Size;
-            _uiOTRPIRestUs = uiOTRPI % 1000;
-            _uiTORPIRestUs = uiTORPI % 1000;
+            _uiOTRPIFileUs = uiOTRPI;
+            _uiTORPIFileUs = uiTORPI;
             uiOTRPI /= 1000;
             uiTORPI /= 1000;
             uiRPI = bOTRPIValid && bTORPIValid ? (uiOTRPI + uiTORPI) / 2 : bOTRPIValid ? uiOTRPI : uiTORPI;
@@ -437,8 +437,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
         {
             sb.AppendFormat(CultureInfo.InvariantCulture, "Connection{0} =\r\n", uiNumber);
             sb.AppendFormat(CultureInfo.InvariantCulture, "\t0x{0:X8},\r\n\t0x{1:X8},\r\n", uiTriggerAndTransport, uiConnectionParameters);
-            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bOTRPIValid, uiOTRPI * 1000 + _uiOTRPIRestUs, _otRPIParameter), Item(bOTSizeValid, uiOTSize, OTParameter), stOTFormat);
-            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bTORPIValid, uiTORPI * 1000 + _uiTORPIRestUs, _toRPIParameter), Item(bTOSizeValid, uiTOSize, TOParameter), stTOFormat);
+            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bOTRPIValid, (uiOTRPI == _uiOTRPIFileUs / 1000 ? _uiOTRPIFileUs : uiOTRPI * 1000), _otRPIParameter), Item(bOTSizeValid, uiOTSize, OTParameter), stOTFormat);
+            sb.AppendFormat("\t{0},{1},{2},\r\n", Item(bTORPIValid, (uiTORPI == _uiTORPIFileUs / 1000 ? _uiTORPIFileUs : uiTORPI * 1000), _toRPIParameter), Item(bTOSizeValid, uiTOSize, TOParameter), stTOFormat);
             sb.AppendFormat("\t{0},{1},\r\n", Item(proxyConfigParameterSize != null, uiProxyConfigSize, proxyConfigParameterSize), proxyConfigAssembly?.AssemblyKey ?? string.Empty);
             sb.AppendFormat("\t{0},{1},\r\n", Item(targetConfigParameterSize != null, uiTargetConfigSize, targetConfigParameterSize), targetConfigAssembly?.AssemblyKey ?? string.Empty);
             sb.AppendFormat("\t\"{0}\",\r\n\t\"{1}\",\r\n\t\"{2}\";\r\n", stConnectionName, stHelpString, _stEDSPath);
