@@ -1,6 +1,7 @@
 using PELTELOR.ElreVia.Core;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.Core.Objects;
+using PELTELOR.ElreVia.DeviceObject;
 using PELTELOR.ElreVia.ProfinetIO.Config;
 
 namespace PELTELOR.ElreVia.ProfinetIO
@@ -15,5 +16,8 @@ namespace PELTELOR.ElreVia.ProfinetIO
         internal static IObjectManager ObjectMgr => SystemInstances.ObjectMgr;
 
         internal static IMessageService MessageService => SystemInstances.Engine.MessageService;
+
+        /// <summary>The converter of GSDML files into device descriptions: none, as this build holds no GSDML schema classes (README, 043).</summary>
+        internal static IDeviceDescriptionConverterFactory CreateGsdmlDeviceDescriptionConverterFactory() => null;
     }
 }

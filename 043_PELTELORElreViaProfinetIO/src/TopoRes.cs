@@ -27,9 +27,16 @@ namespace PELTELOR.ElreVia.ProfinetIO
         }
     }
 
-    /// <summary>The icons of this plug-in's nodes.</summary>
+    /// <summary>The icons of this plug-in's nodes and the network scan's messages.</summary>
     internal static class Strings
     {
         internal static readonly Icon SubmoduleIcon = TopoRes.Circle(Color.SteelBlue);
+
+        internal const string MessageStationNameDefault = "The device has no station name. Use the default station name of its description?";
+        internal const string ErrorStationNameEmpty = "The description of the device names no default station name.";
+        internal const string ErrorScanIdentNr = "Not reachable: the device's IP address is outside the controller's subnet.";
+        internal const string ErrorDevdescNotFound = "No installed device description matches.";
+        internal const string ScanNoDevdescNoIdent = "No installed device description matches, and the device did not tell its modules.";
+        internal const string ShowUnnamedOnly = "Show unnamed devices only";
     }
 }

@@ -1,3 +1,6 @@
+using System.Windows.Forms;
+using PELTELOR.ElreVia.Controls.Controls;
+
 namespace PELTELOR.ElreVia.DeviceScan
 {
     /// <summary>
@@ -15,5 +18,20 @@ namespace PELTELOR.ElreVia.DeviceScan
         public string stValue;
 
         public IDeviceScannerFactory factory;
+
+        /// <summary>The device parameter (or the plug-in's own id) that the column shows.</summary>
+        public long lParameterID;
+
+        /// <summary>The column's place among the plug-in's parameters (its CheckInput tells them by it).</summary>
+        public int nIndex;
+
+        public bool bEditable;
+
+        public bool bHidden;
+
+        public HorizontalAlignment alignment;
+
+        /// <summary>The cell editor of an editable column; null: a text box.</summary>
+        public ITreeTableViewEditor editor;
     }
 }

@@ -73,24 +73,50 @@ namespace PELTELOR.ElreVia.DeviceScan
             }
             // The gateway's factory answers for the device selected in the project: the named device is selected first.
             SelectObjectsCommand.Select(new[] { device.MetaObject.ObjectGuid });
-            IScannerGateway gateway = ScannerGatewayOf(device);
-            if (gateway == null)
+            IDeviceScannerFactory factory = ScannerFactoryOf(device);
+            if (factory is IScannerGateway gateway)
+                TakeIntoProject(device, gateway.ScanForDevices(device), null);
+            else if (factory is IDeviceScannerFactory4 factory4)
+                ScanThroughService(device, factory4.GetInstance(device.MetaObject.ProjectHandle, device.MetaObject.ObjectGuid, null));
+            else
                 throw new ArgumentException("No plug-in scans the bus of '" + arguments[0] + "'.");
-            TakeIntoProject(device, gateway.ScanForDevices(device));
         }
 
-        /// <summary>The scanner factory that the device names in its attribute "scan-factory-guid", where it scans the bus itself and matches the device's type.</summary>
-        private static IScannerGateway ScannerGatewayOf(IDeviceObject device)
+        /// <summary>The scanner factory that the device names in its attribute "scan-factory-guid", where it matches the device's type.</summary>
+        private static IDeviceScannerFactory ScannerFactoryOf(IDeviceObject device)
         {
             Guid factoryGuid;
             if (!Guid.TryParse(device.Attributes["scan-factory-guid"], out factoryGuid) || ComponentManager.Singleton.GetType(factoryGuid) == null)
                 return null;
             IDeviceScannerFactory factory = ComponentManager.Singleton.CreateInstance(factoryGuid) as IDeviceScannerFactory;
-            return factory != null && factory.GetMatch(device.DeviceIdentification.Type) ? factory as IScannerGateway : null;
+            return factory != null && factory.GetMatch(device.DeviceIdentification.Type) ? factory : null;
         }
 
-        /// <summary>Adds a device of each found one's description (its latest version) below the scanned device, and tells what was found.</summary>
-        private static void TakeIntoProject(IDeviceObject rootDevice, List<ScannerDeviceItem> found)
+        /// <summary>Scans the bus of the device's parent connector through the scan service (ICustomScanService); the scanner makes the devices found from the reply
+        /// and names their descriptions, and those it lists are taken into the project.</summary>
+        private static void ScanThroughService(IDeviceObject device, IDeviceScannerFactory4 scanner)
+        {
+            IConnector bus = device.Connectors.Cast<IConnector>().FirstOrDefault(c => c.ConnectorRole == ConnectorRole.Parent);
+            ICustomScanService service = (ICustomScanService)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(ICustomScanService).FullName);
+            try
+            {
+                if (bus == null || !(scanner is IScanResultProvider) || !service.Connect(device))
+                    throw new ArgumentException("The bus of '" + device.MetaObject.Name + "' cannot be scanned.");
+                List<ScannerDeviceItem> found = ((IScanResultProvider)scanner).ReadResult(service.ParseScanResult(service.OpenScanService((ushort)bus.ModuleType)));
+                foreach (ScannerDeviceItem item in found)
+                    item.DeviceType = scanner.GetDeviceType(item.iDeviceType, item.iVendorId, item.iProductID, 0, item.AdditionalParams);
+                TakeIntoProject(device, found.Where(item => scanner.FilterData(item.AdditionalParams)).ToList(), scanner);
+            }
+            finally
+            {
+                service.Disconnect();
+                (scanner as IDisposable)?.Dispose();
+            }
+        }
+
+        /// <summary>Adds a device of each found one's description (its latest version) below the scanned device, hands it what was found (the scanner's SaveData),
+        /// and tells what was found.</summary>
+        private static void TakeIntoProject(IDeviceObject rootDevice, List<ScannerDeviceItem> found, IDeviceScannerFactory scanner)
         {
             IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
             IObjectFactory factory = ComponentManager.Singleton.CreateInstance<IObjectFactory>(TypeGuidAttribute.FromType(typeof(DeviceObjectFactory)).Guid);
@@ -104,7 +130,19 @@ namespace PELTELOR.ElreVia.DeviceScan
                     continue;
                 }
                 IMetaObject added = ObjectFactories.Add(factory, rootDevice.MetaObject.ObjectGuid, new[] { item.iDeviceType.ToString(), item.DeviceType, description.DeviceIdentification.Version });
-                string stColumns = string.Join(", ", item.AdditionalParams.Select(p => p.stColumnName + " " + p.stValue));
+                if (scanner != null)
+                {
+                    IMetaObject toModify = SystemInstances.ObjectMgr.GetObjectToModify(added.ProjectHandle, added.ObjectGuid);
+                    try
+                    {
+                        scanner.SaveData(item.AdditionalParams, (IDeviceObject)toModify.Object, rootDevice);
+                    }
+                    finally
+                    {
+                        SystemInstances.ObjectMgr.SetObject(toModify, true, null);
+                    }
+                }
+                string stColumns = string.Join(", ", item.AdditionalParams.Where(p => !p.bHidden).Select(p => p.stColumnName + " " + p.stValue));
                 SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Found '" + description.DeviceInfo.Name + "'" + (stColumns.Length > 0 ? " (" + stColumns + ")" : string.Empty) + ", added as '" + added.Name + "'.", Severity.Text));
             }
             if (found == null || found.Count == 0)

@@ -16,6 +16,9 @@ namespace PELTELOR.ElreVia.DeviceScan
 
         public int iProductID;
 
+        /// <summary>The slot of a module found, counted from 1.</summary>
+        public int iSlotnumber;
+
         public List<DeviceScanAdditionalParameters> AdditionalParams = new List<DeviceScanAdditionalParameters>();
     }
 }

@@ -42,6 +42,11 @@
 //   of a record that the device does not hold (0xB0, invalid index) or a write of another length (0xB1).
 //   "--pnalarm STATION:HEX" an alarm that the device sent (its AlarmNotification block), taken with
 //   command 6: tag 3 per alarm the time it came (UTC ticks), the block's length and the block; once.
+//   "--pnstation STATION:VENDORID:DEVICEID:IP:MAC" (ids in hex, the MAC's bytes between '-'; STATION
+//   may be empty: a device without a name) a device on the PROFINET network, which a bus scan finds.
+// Bus scan: service group 0x2D, command 1, tag 1 the module type of the bus (80: PROFINET); answers
+//   tag 1 the result, a tag 2 per device found: its parameters, each id (2 bytes), length (2 bytes),
+//   data: 1 vendor id, 2 device id, 10 station name, 11 MAC, 12 IP address, 13 subnet mask (255.255.255.0).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -107,6 +112,7 @@ namespace ElreViaController
             List<string> coeObjects = new List<string>();
             List<string> pnRecords = new List<string>();
             List<string> pnAlarms = new List<string>();
+            List<string> pnStations = new List<string>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--port") nPort = int.Parse(args[i + 1]);
@@ -124,6 +130,7 @@ namespace ElreViaController
                 else if (args[i] == "--coe") coeObjects.Add(args[i + 1]);
                 else if (args[i] == "--pnrecord") pnRecords.Add(args[i + 1]);
                 else if (args[i] == "--pnalarm") pnAlarms.Add(args[i + 1]);
+                else if (args[i] == "--pnstation") pnStations.Add(args[i + 1]);
             }
             Controller controller = new Controller(apps.Count == 0 ? new[] { "Application" } : apps.ToArray());
             controller._nodes.AddRange(nodes.Count == 0 ? new[] { "PLC1" } : nodes.ToArray());
@@ -142,7 +149,11 @@ namespace ElreViaController
                 string[] parts = stObject.Split(':');
                 controller._safetyTerminals[uint.Parse(parts[0])].Objects[Convert.ToInt32(parts[1], 16) << 8 | int.Parse(parts[2])] = FromHex(parts[3]);
             }
-            controller._pnStations.UnionWith(pnRecords.Concat(pnAlarms).Select(a => a.Split(':')[0]));
+            controller._pnStations.UnionWith(pnRecords.Concat(pnAlarms).Concat(pnStations).Select(a => a.Split(':')[0]));
+            foreach (string[] parts in pnStations.Select(a => a.Split(':')))
+                controller._pnNetwork.Add(ScanParameter(1, BitConverter.GetBytes(Convert.ToUInt16(parts[1], 16))).Concat(ScanParameter(2, BitConverter.GetBytes(Convert.ToUInt16(parts[2], 16))))
+                    .Concat(ScanParameter(10, Encoding.UTF8.GetBytes(parts[0]))).Concat(ScanParameter(11, FromHex(parts[4].Replace("-", string.Empty))))
+                    .Concat(ScanParameter(12, System.Net.IPAddress.Parse(parts[3]).GetAddressBytes())).Concat(ScanParameter(13, new byte[] { 255, 255, 255, 0 })).ToArray());
             foreach (string[] parts in pnRecords.Select(r => r.Split(':')))
                 controller._pnRecords[parts[0] + ":" + Convert.ToUInt16(parts[1], 16)] = FromHex(parts[2]);
             foreach (string[] parts in pnAlarms.Select(a => a.Split(':')))
@@ -450,6 +461,8 @@ namespace ElreViaController
                 return PnioRecordService(nCommand, tags);
             if (lGroup == EtcGroup)
                 return EtcService(nCommand, tags);
+            if (lGroup == BusScanGroup && nCommand == 1 && tags.ContainsKey(1))
+                return Reply(BusScanGroup, nCommand, new[] { Tag(1, ResultOk) }.Concat(BitConverter.ToUInt16(tags[1], 0) == 80 ? _pnNetwork.Select(d => Tag(2, d)) : new string[0]).ToArray());
             if (lGroup != (Vendor << 16) + ModeGroup)
                 return "49 unknown service group " + lGroup;
             switch (nCommand)
@@ -508,7 +521,12 @@ namespace ElreViaController
             }
         }
 
-        private const long LicenseGroup = 0x1C, UserManagementGroup = 0x0C, EtcGroup = 0x2A, PnioGroup = 0x2B;
+        private const long LicenseGroup = 0x1C, UserManagementGroup = 0x0C, EtcGroup = 0x2A, PnioGroup = 0x2B, BusScanGroup = 0x2D;
+
+        /// <summary>The devices on the PROFINET network (--pnstation), each its scan parameters.</summary>
+        private readonly List<byte[]> _pnNetwork = new List<byte[]>();
+
+        private static byte[] ScanParameter(ushort nId, byte[] data) => BitConverter.GetBytes(nId).Concat(BitConverter.GetBytes((ushort)data.Length)).Concat(data).ToArray();
 
         /// <summary>The records of the PROFINET IO devices by "station:index".</summary>
         private readonly Dictionary<string, byte[]> _pnRecords = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);

@@ -49,6 +49,13 @@ namespace ElreVia.OnlineStandIn
 
             public byte[] ReadBytes() => _data.Skip(_nRead).ToArray();
 
+            public byte[] ReadBytes(int nCount)
+            {
+                byte[] data = _data.Skip(_nRead).Take(nCount).ToArray();
+                _nRead += data.Length;
+                return data;
+            }
+
             public byte ReadByte() => _data[_nRead++];
 
             public ushort ReadUShort()

@@ -37,6 +37,8 @@ namespace PELTELOR.ElreVia.ProfinetIO.Config
         /// <summary>The manager of the configurations: this controller.</summary>
         internal ConfigController ConfigManager => this;
 
+        internal ManufacturerID ManufacturerID { get; } = new ManufacturerID();
+
         protected override void RegisterObjectEvents()
         {
             SystemInstances.LanguageModelMgr.BeforeCompile += OnCompile;

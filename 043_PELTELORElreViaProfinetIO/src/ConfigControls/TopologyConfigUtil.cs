@@ -1,6 +1,7 @@
 using System.Linq;
 using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.ProfinetIO.Config;
 using PELTELOR.ElreVia.ProfinetIO.Data;
 using PELTELOR.ElreVia.ProfinetIO.PNStructures;
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using PELTELOR.ElreVia.ProfinetIO.Config;
 using PELTELOR.ElreVia.ProfinetIO.Data;
 
 namespace PELTELOR.ElreVia.ProfinetIO.ConfigControls

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using PELTELOR.ElreVia.ProfinetIO.Online;
+using PELTELOR.ElreVia.ProfinetIO.GsdmlDB;
 using PELTELOR.ElreVia.ProfinetIO.PNStructures;
 
 namespace PELTELOR.ElreVia.ProfinetIO.Topology

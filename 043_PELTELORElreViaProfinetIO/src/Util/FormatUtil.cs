@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.Linq;
+using System.Text;
 
 namespace PELTELOR.ElreVia.ProfinetIO.Util
 {
@@ -19,6 +21,45 @@ namespace PELTELOR.ElreVia.ProfinetIO.Util
             {
                 return stStationName;
             }
+        }
+
+        /// <summary>The DNS-compatible (ASCII, lower case) form of a station name that the user wrote; null where it has none.</summary>
+        internal static string EncodeStationname(string stStationName)
+        {
+            try
+            {
+                return new IdnMapping().GetAscii(stStationName).ToLowerInvariant();
+            }
+            catch (ArgumentException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>The bytes of a station name as a device takes it; null where the name has no DNS-compatible form.</summary>
+        internal static byte[] EncodeStationnameBytes(string stStationName)
+        {
+            string stEncoded = EncodeStationname(stStationName);
+            return stEncoded == null ? null : Encoding.ASCII.GetBytes(stEncoded);
+        }
+
+        /// <summary>"00-0E-A1-00-00-01".</summary>
+        internal static string CreateMac(byte[] mac) => BitConverter.ToString(mac);
+
+        /// <summary>"192.168.0.10".</summary>
+        internal static string CreateIP(byte[] address) => string.Join(".", address.Select(b => b.ToString(CultureInfo.InvariantCulture)));
+
+        /// <summary>"0x00000100".</summary>
+        internal static string CreateIdentNr(uint identNr) => string.Format(CultureInfo.InvariantCulture, "0x{0:X8}", identNr);
+
+        /// <summary>The bytes of a MAC address written with '-' or ':' between them; null where it is no MAC address of that length.</summary>
+        internal static byte[] ConvertMACAddressToArray(string stMac, int nLength)
+        {
+            string[] parts = (stMac ?? string.Empty).Split('-', ':');
+            byte b = 0;
+            if (parts.Length != nLength || parts.Any(p => p.Length != 2 || !byte.TryParse(p, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out b)))
+                return null;
+            return parts.Select(p => byte.Parse(p, NumberStyles.HexNumber, CultureInfo.InvariantCulture)).ToArray();
         }
     }
 }

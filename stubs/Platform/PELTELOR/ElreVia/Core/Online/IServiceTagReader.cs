@@ -10,6 +10,9 @@ namespace PELTELOR.ElreVia.Core.Online
         /// <summary>The data not read yet.</summary>
         byte[] ReadBytes();
 
+        /// <summary>The next bytes, that many (fewer at the end of the data).</summary>
+        byte[] ReadBytes(int nCount);
+
         byte ReadByte();
 
         /// <summary>Little endian.</summary>

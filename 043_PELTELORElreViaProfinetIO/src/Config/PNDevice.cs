@@ -2,21 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PELTELOR.ElreVia.DeviceObject;
+using PELTELOR.ElreVia.ProfinetIO.Data;
 
-namespace PELTELOR.ElreVia.ProfinetIO.Data
+namespace PELTELOR.ElreVia.ProfinetIO.Config
 {
     /// <summary>
     /// A PROFINET station of the configuration (the controller or an IO device) as its device object
     /// holds it: the parameters of its PROFINET connector give the station name, the RT class and,
     /// per port (parameter id = port subslot 0x8IPP: interface I, port PP), the configured peer.
     /// </summary>
-    internal class PNDevice
+    internal class PNDevice : PNIODevice
     {
         internal const long StationNameID = 10;
+        internal const long IPAddressID = 12;
+        internal const long SubnetMaskID = 13;
         internal const long RTClassID = 30;
         internal const long ReductionRatioID = 31;
 
-        internal Guid guid;
         internal string deviceName;
         internal List<PDevConfig> pdevs = new List<PDevConfig>();
         internal ushort rtClass;
@@ -49,7 +51,22 @@ namespace PELTELOR.ElreVia.ProfinetIO.Data
 
         protected string Text(long lId) => parameters.GetParameter(lId)?.Value.Trim('\'');
 
+        /// <summary>An IP address or mask of a parameter ("192.168.0.1"); zeros where the parameter is missing or holds none.</summary>
+        protected byte[] Address(long lId)
+        {
+            System.Net.IPAddress address;
+            return System.Net.IPAddress.TryParse(Text(lId) ?? string.Empty, out address) && address.GetAddressBytes().Length == 4 ? address.GetAddressBytes() : new byte[4];
+        }
+
         protected ushort Number(long lId) => ushort.Parse(parameters.GetParameter(lId)?.Value ?? "0");
+    }
+
+    /// <summary>A station, module or submodule of a controller's configuration: its object in the project.</summary>
+    internal abstract class PNIODevice
+    {
+        internal Guid guid;
+
+        internal Guid Guid => guid;
     }
 
     /// <summary>The controller's configuration: its own station and the IO devices below it.</summary>
@@ -57,12 +74,19 @@ namespace PELTELOR.ElreVia.ProfinetIO.Data
     {
         internal PNDevice masterConfig;
         internal List<SlaveConfig> slaveDevices = new List<SlaveConfig>();
+        /// <summary>The stations, modules and submodules of the configuration by the guid of their object.</summary>
+        internal Dictionary<Guid, PNIODevice> index = new Dictionary<Guid, PNIODevice>();
+        /// <summary>The controller's own address and the subnet mask that its devices get (parameters 12 and 13).</summary>
+        internal byte[] IPAddress;
+        internal byte[] DefaultSlaveSubnetMask;
         /// <summary>The reload of the project's configurations this one was built at.</summary>
         internal uint refreshCount;
 
         internal PNIOConfig(IDeviceObject device, IConnector connector) : base(device, connector)
         {
             masterConfig = this;
+            IPAddress = Address(IPAddressID);
+            DefaultSlaveSubnetMask = Address(SubnetMaskID);
         }
 
         /// <summary>The controller or the IO device of that station name; null when none has it.</summary>
@@ -76,11 +100,17 @@ namespace PELTELOR.ElreVia.ProfinetIO.Data
     {
         internal SlaveParams slaveParams;
         internal SlaveCom slaveCom;
+        /// <summary>The device access point: slot 0, the ident number of the device's description.</summary>
+        internal ModuleIdent module;
+        internal List<ModuleConfig> moduleDevices = new List<ModuleConfig>();
+        /// <summary>The submodules of the device access point itself.</summary>
+        internal List<SubmoduleConfig> submoduleDevices = new List<SubmoduleConfig>();
 
         internal SlaveConfig(IDeviceObject device, IConnector connector) : base(device, connector)
         {
             slaveParams = new SlaveParams { ReductionRatio = Number(ReductionRatioID) };
-            slaveCom = new SlaveCom { StationName = StationName };
+            slaveCom = new SlaveCom { StationName = StationName, IPAddress = Address(IPAddressID), SubnetMask = Address(SubnetMaskID) };
+            module = new ModuleIdent { identNr = Util.DevdescUtil.GetIdentNr(Util.DevdescUtil.Repository.GetDevice(device.DeviceIdentification)) };
         }
     }
 
@@ -88,45 +118,37 @@ namespace PELTELOR.ElreVia.ProfinetIO.Data
     internal class SlaveCom
     {
         internal string StationName;
+        internal byte[] IPAddress;
+        internal byte[] SubnetMask;
+    }
+
+    /// <summary>A module of an IO device: its slot and ident number, its submodules.</summary>
+    internal class ModuleConfig : PNIODevice
+    {
+        internal ModuleIdent module;
+        internal List<SubmoduleConfig> submoduleDevices = new List<SubmoduleConfig>();
+    }
+
+    internal class ModuleIdent
+    {
+        internal ushort slotNumber;
+        internal uint identNr;
+    }
+
+    /// <summary>A submodule: its subslot and ident number.</summary>
+    internal class SubmoduleConfig : PNIODevice
+    {
+        internal SubmoduleIdent submodule;
+    }
+
+    internal class SubmoduleIdent
+    {
+        internal ushort subslotNumber;
+        internal uint identNr;
     }
 
     internal class SlaveParams
     {
         internal ushort ReductionRatio;
-    }
-
-    /// <summary>The ports of one interface of a station.</summary>
-    internal class PDevConfig
-    {
-        internal ushort interfaceNr;
-        internal List<PortData> ports = new List<PortData>();
-    }
-
-    /// <summary>A port (its subslot) and the peer configured for it (none where no peer station is set).</summary>
-    internal class PortData
-    {
-        internal ushort portSubmoduleNr;
-        internal PeerPortConfig peerPort;
-
-        internal PortData(IParameter port)
-        {
-            portSubmoduleNr = (ushort)port.Id;
-            string stationName = port.SubElements["PeerStation"].Value.Trim('\'');
-            if (stationName.Length > 0)
-                peerPort = new PeerPortConfig { StationName = stationName, portNr = ushort.Parse(port.SubElements["PeerPort"].Value), CableDelay = int.Parse(port.SubElements["CableDelay"].Value) };
-        }
-
-        internal ushort PortNr => (ushort)(portSubmoduleNr & 0xFF);
-
-        internal string PeerStationName => peerPort?.StationName;
-
-        internal ushort PeerPortNr => peerPort?.portNr ?? 0;
-    }
-
-    internal class PeerPortConfig
-    {
-        internal string StationName;
-        internal ushort portNr;
-        internal int CableDelay;
     }
 }
