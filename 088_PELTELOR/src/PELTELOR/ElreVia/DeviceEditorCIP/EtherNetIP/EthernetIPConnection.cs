@@ -71,7 +71,8 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
 
         public string stHelpString = string.Empty;
 
-        public string stConnectionTag = string.Empty;
+        /// <summary>The tag of a symbolic connection path (the connection dialog's "connection tag"); empty for a numeric path.</summary>
+        public string stConnectionTag => ConnectionPath != null && ConnectionPath.IsSymbolANSI ? ConnectionPath.ToString() : string.Empty;
 
         /// <summary>The EDS file that describes the connection.</summary>
         public CIPEDSFile EDS;
@@ -184,7 +185,6 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             targetConfigAssembly = edsConnection.targetConfigAssembly;
             ConsumingAssembly = edsConnection.ConsumingAssembly;
             ProducingAssembly = edsConnection.ProducingAssembly;
-            stConnectionTag = edsConnection.stConnectionTag;
             _stEDSPath = edsConnection._stEDSPath;
             DefaultEDSPath = new EPath();
             DefaultEDSPath.Clone(edsConnection.DefaultEDSPath);
