@@ -21,10 +21,14 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public Type ObjectType => typeof(DeviceObject);
 
-        /// <summary>A device goes at the top, or below a device that has a connector of role Parent (a bus it hosts).</summary>
+        /// <summary>The object that the device is to go below, as AcceptsParentObject was asked; the catalogue factories match against it.</summary>
+        private IObject _parent;
+
+        /// <summary>A device goes at the top, below a device that has a connector of role Parent (a bus it hosts), or below a logical device.</summary>
         public bool AcceptsParentObject(IObject parentObject)
         {
-            return parentObject == null || parentObject is DeviceObject device && device.GetConnectors(ConnectorRole.Parent).Length > 0;
+            _parent = parentObject;
+            return parentObject == null || parentObject is ILogicalObject || parentObject is DeviceObject device && device.GetConnectors(ConnectorRole.Parent).Length > 0;
         }
 
         private static IDeviceRepository Repository
@@ -43,7 +47,7 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// (IDeviceCatalogueFactory) is asked in turn; the first that matches a description decides
         /// whether it is hidden, and one that no factory matches is shown.
         /// </summary>
-        public static IDeviceDescription[] CatalogueDevices()
+        public static IDeviceDescription[] CatalogueDevices(IMetaObjectStub parent = null)
         {
             ComponentManager cm = ComponentManager.Singleton;
             IDeviceCatalogueFactory[] factories = cm.GetTypeGuids(typeof(IDeviceCatalogueFactory)).Select(g => cm.CreateInstance<IDeviceCatalogueFactory>(g)).ToArray();
@@ -52,7 +56,7 @@ namespace PELTELOR.ElreVia.DeviceObject
                 foreach (IDeviceCatalogueFactory factory in factories)
                 {
                     bool bDoNotShowDevice;
-                    if (factory.Match(null, d, null, out bDoNotShowDevice))
+                    if (factory.Match(parent, d, null, out bDoNotShowDevice))
                         return !bDoNotShowDevice;
                 }
                 return true;
@@ -62,7 +66,7 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>Lets the user pick a description of the catalogue; null when cancelled.</summary>
         public IObject Create()
         {
-            IDeviceDescription[] devices = CatalogueDevices();
+            IDeviceDescription[] devices = CatalogueDevices(_parent?.MetaObject);
             using (Form form = new Form { Text = "Add device", Width = 420, Height = 320, StartPosition = FormStartPosition.CenterParent })
             {
                 ListBox list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
@@ -83,17 +87,17 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>Arguments: the device name of a description, or its type, id and version.</summary>
         public IObject Create(string[] stBatchArguments)
         {
-            return Create(FindDescription(stBatchArguments));
+            return Create(FindDescription(stBatchArguments, _parent?.MetaObject));
         }
 
         /// <summary>The installed description that the arguments name: the catalogue's description of that device name, or its type, id and version.</summary>
-        public static IDeviceDescription FindDescription(string[] stBatchArguments)
+        public static IDeviceDescription FindDescription(string[] stBatchArguments, IMetaObjectStub parent = null)
         {
             IDeviceRepository repository = Repository;
             IDeviceDescription description;
             if (stBatchArguments.Length == 1)
             {
-                description = CatalogueDevices().FirstOrDefault(d => string.Equals(d.DeviceInfo.Name, stBatchArguments[0], StringComparison.OrdinalIgnoreCase));
+                description = CatalogueDevices(parent).FirstOrDefault(d => string.Equals(d.DeviceInfo.Name, stBatchArguments[0], StringComparison.OrdinalIgnoreCase));
             }
             else if (stBatchArguments.Length == 3)
             {

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using PELTELOR.ElreVia.Core.Objects;
 using PELTELOR.ElreVia.Core.Components;
 using PELTELOR.ElreVia.DeviceObject;
 using Xunit;
@@ -23,6 +25,23 @@ namespace ElreVia.Tests.Ethercat
             Assert.Equal("Revision=16#00010001", DeviceObjectFactory.FindDescription(new[] { "Demo EtherCAT Slave" }).DeviceIdentification.Version);
             // Named by its identification, the hidden description is still installed and can be added.
             Assert.NotNull(DeviceObjectFactory.FindDescription(new[] { "65", "0EA1 00040001", "Revision=16#10001" }));
+        }
+    
+        [Fact]
+        public void BelowALogicalDeviceOfASafetyTerminalTheCatalogueShowsOnlySafetyDevices()
+        {
+            foreach (string stDevice in new[] { "\"Demo Safety Logic Terminal\"", "\"Demo Controller\"" })
+            {
+                string stPath = ObjectPaths.PathOf(ElreVia.Tests.Devices.Devices.Add(stDevice).MetaObject.ObjectGuid);
+                Host.Batch("object addbelow " + stPath + " \"Logical device\"");
+                string stLogical = stPath + "/LogicalDevice";
+
+                Host.Batch("object addbelow " + stLogical + " Device \"Demo FSoE Safety Input\"");
+                if (stDevice.Contains("Terminal"))
+                    Assert.Equal("No device description 'Demo IO Module' is installed.", Assert.Throws<ArgumentException>(() => Host.Batch("object addbelow " + stLogical + " Device \"Demo IO Module\"")).Message);
+                else
+                    Host.Batch("object addbelow " + stLogical + " Device \"Demo IO Module\"");
+            }
         }
     }
 }
