@@ -851,17 +851,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
             }
             
-            public bool FormatText(char[] destination, int destinationSize, long stringType, char[] format, object arguments, long argumentCount, IGlobalContext GlobalContext)
-            {
-                return ((__GlobalContext)(GlobalContext)).__theglobalvisualizationinstance__.FormatPrintf(destination, destinationSize, stringType, format, arguments, argumentCount);
-            }
-            
-            public void Printf(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString destination, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString format, object arguments, long argumentCount, IGlobalContext GlobalContext)
-            {
-                __GlobalContext context = ((__GlobalContext)(GlobalContext));
-                context.Stringutils.FormatText(destination.GetChars(GlobalContext), destination.GetCapacity(GlobalContext), destination.__getStringType(GlobalContext), format.GetChars(GlobalContext), arguments, argumentCount, GlobalContext);
-            }
-            
             /// <summary>
             /// Equal characters always match. Otherwise first must be A–Z, a–z, ä, ö, ü, Ä, Ö or Ü,
             /// and second must be its partner 32 code points away. Any other first character gives

@@ -378,13 +378,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static char[] __CREATE_29(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			char[] target__tvs;
-			target__tvs = null;
-			target__tvs = new char[dim[0]];
-			return target__tvs;
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VariableElement[] __CREATE_30(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VariableElement[] target__tvt;
 			target__tvt = null;
@@ -707,27 +700,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 					target[i][i2] = source[i][i2];
 				}
 			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken[] __CREATE_53(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken[] target__tv_G;
-			target__tv_G = null;
-			target__tv_G = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken[dim[0]];
-			return target__tv_G;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatToken) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[] __CREATE_54(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[] target__tv_H;
-			target__tv_H = null;
-			target__tv_H = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[dim[0]];
-			return target__tv_H;
 		}
 
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString[] __CREATE_55(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
