@@ -434,7 +434,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 else
                 {
-                    context.Stringutils.InsertIecString(new __IecString(destination.GetChars(GlobalContext)), destination.GetCapacity(GlobalContext), new __IecString(insertion.GetChars(GlobalContext)), destinationLength, replaceCount, insertionLength, position, GlobalContext);
+                    // The STRING is inserted into the destination's own characters (new __IecString(char[]) would copy them).
+                    __IecString target = new __IecString(0);
+                    target.value = destination.GetChars(GlobalContext);
+                    context.Stringutils.InsertIecString(target, destination.GetCapacity(GlobalContext), new __IecString(insertion.GetChars(GlobalContext)), destinationLength, replaceCount, insertionLength, position, GlobalContext);
                 }
             }
             

@@ -1,0 +1,119 @@
+using System.Linq;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The IEC string and time library of the generated visualisation (__Stringutils and the
+    /// stringutils formatters), called as the generated elements call it: through the global context.
+    /// </summary>
+    public class StringUtilsTests
+    {
+        /// <summary>
+        /// The global context with the string utilities' holders, created and initialised in the
+        /// order of __GlobalContext's constructor (__GlobalContext.2.2.cs, which waits on the core).
+        /// </summary>
+        private static __GlobalContext Context()
+        {
+            __GlobalContext context = new __GlobalContext();
+            context.Stringutils = new __GlobalContext.__Stringutils();
+            context.Stringutils.ObjectContainer = new ObjectContainer(context);
+            context.Stringutils.FormatCodeRange = new FormatCodeRange(context);
+            context.Stringutils.ObjectContainer.__Init(context);
+            context.Stringutils.FormatCodeRange.__Init(context);
+            return context;
+        }
+
+        private static SystemTimeDateValues SaturdayEvening(__GlobalContext context)
+        {
+            SystemTimeDateValues value = new SystemTimeDateValues(context);
+            value.Year = 2026; value.Month = 3; value.Day = 7;
+            value.Hour = 21; value.Minute = 5; value.Second = 4; value.Milliseconds = 250;
+            return value;
+        }
+
+        private static string DateTimeText(__GlobalContext context, string stPattern)
+        {
+            DateTimeFormatter formatter = new DateTimeFormatter(context);
+            formatter.CompileFormat(new __IecString(stPattern), context);
+            return formatter.FormatDateTime(SaturdayEvening(context), 0, 0, 0, context).GetString();
+        }
+
+        private static CharBufferString Buffer(__GlobalContext context, long kind, string stText)
+        {
+            CharBufferString buffer = new CharBufferString(80, kind, context);
+            buffer.FromString(stText, context);
+            return buffer;
+        }
+
+        private static string Text(CharBufferString buffer, __GlobalContext context)
+        {
+            return new string(buffer.GetChars(context).TakeWhile(c => c != '\0').ToArray());
+        }
+
+        [Fact]
+        public void DateTimePatternFormatsTheDateAndTheTime()
+        {
+            __GlobalContext context = Context();
+            Assert.Equal("2026-03-07 21:05:04", DateTimeText(context, "yyyy-MM-dd HH:mm:ss"));
+            Assert.Equal("07/03/26 09:05:04 PM", DateTimeText(context, "dd/MM/yy hh:mm:ss tt"));
+        }
+
+        [Fact]
+        public void PatternWithTooManyPlaceholdersGivesTheErrorText()
+        {
+            __GlobalContext context = Context();
+            // 21 "ss" in a row: one more than the 20 segments a pattern holds
+            Assert.Equal("Too many placeholders", DateTimeText(context, new string('s', 42)));
+            Assert.Equal(string.Concat(Enumerable.Repeat("04", 20)), DateTimeText(context, new string('s', 40)));
+        }
+
+        [Fact]
+        public void AlarmManagerFormatsTheDateAndTheTimeOfDay()
+        {
+            __GlobalContext context = Context();
+            DateFormatter date = new DateFormatter(context);
+            date.ParsePattern(new __IecString("dd.MM.yyyy"), context);
+            Assert.Equal("07.03.2026", date.FormatDateTime(SaturdayEvening(context), context).GetString());
+            TimeFormatter time = new TimeFormatter(context);
+            time.SetFormat(new __IecString("HH:mm:ss.ms"), context);
+            Assert.Equal("21:05:04.250", time.FormatTime(SaturdayEvening(context), 0, context).GetString());
+        }
+
+        [Fact]
+        public void InsertDeleteAndMidEditTheStringBufferInPlace()
+        {
+            __GlobalContext context = Context();
+            __GlobalContext.__Stringutils strings = context.Stringutils;
+            foreach (long kind in new long[] { 16, 17 }) // STRING, WSTRING
+            {
+                CharBufferString text = Buffer(context, kind, "Motor 1 stop");
+                strings.InsertString(text, Buffer(context, kind, "run"), 4, 9, context);
+                Assert.Equal("Motor 1 run", Text(text, context));
+                strings.DeleteString(text, 2, 6, context);
+                Assert.Equal("Motor run", Text(text, context));
+                strings.AppendString(text, Buffer(context, kind, "!"), (short)(strings.GetLength(text, context) + 1), context);
+                Assert.Equal("Motor run!", Text(text, context));
+                CharBufferString part = new CharBufferString(80, kind, context);
+                strings.MidString(text, 3, 7, part, context);
+                Assert.Equal("run", Text(part, context));
+            }
+        }
+
+        [Fact]
+        public void FindGivesTheOneBasedPositionZeroForNoMatchAndMinusOneForNoString()
+        {
+            __GlobalContext context = Context();
+            __GlobalContext.__Stringutils strings = context.Stringutils;
+            Assert.Equal(3, strings.FindString(new __IecString("abcabc"), new __IecString("ca"), 0, context));
+            Assert.Equal(5, strings.FindString(new __IecString("abcabc"), new __IecString("bc"), 3, context));
+            Assert.Equal(0, strings.FindString(new __IecString("abcabc"), new __IecString("CA"), 0, context));
+            Assert.Equal(3, strings.FindIgnoreCase(new __IecString("abcabc"), new __IecString("CA"), 0, context));
+            Assert.Equal(-1, strings.FindString(new __IecString("abcabc"), null, 0, context));
+        }
+    }
+}
