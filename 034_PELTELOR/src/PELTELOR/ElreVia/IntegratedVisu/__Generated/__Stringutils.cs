@@ -434,7 +434,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 else
                 {
-                    context.Stringutils.InsertIecString(new __IecString(destination.GetChars(GlobalContext)), destination.GetCapacity(GlobalContext), new __IecString(insertion.GetChars(GlobalContext)), destinationLength, replaceCount, insertionLength, position, GlobalContext);
+                    // The STRING is inserted into the destination's own characters (new __IecString(char[]) would copy them).
+                    __IecString target = new __IecString(0);
+                    target.value = destination.GetChars(GlobalContext);
+                    context.Stringutils.InsertIecString(target, destination.GetCapacity(GlobalContext), new __IecString(insertion.GetChars(GlobalContext)), destinationLength, replaceCount, insertionLength, position, GlobalContext);
                 }
             }
             
@@ -849,17 +852,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 {
                     context.Stringutils.MidChars(source.GetChars(GlobalContext), source.GetCapacity(GlobalContext), count, position, destination.GetChars(GlobalContext), destination.GetCapacity(GlobalContext), GlobalContext);
                 }
-            }
-            
-            public bool FormatText(char[] destination, int destinationSize, long stringType, char[] format, object arguments, long argumentCount, IGlobalContext GlobalContext)
-            {
-                return ((__GlobalContext)(GlobalContext)).__theglobalvisualizationinstance__.FormatPrintf(destination, destinationSize, stringType, format, arguments, argumentCount);
-            }
-            
-            public void Printf(PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString destination, PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString format, object arguments, long argumentCount, IGlobalContext GlobalContext)
-            {
-                __GlobalContext context = ((__GlobalContext)(GlobalContext));
-                context.Stringutils.FormatText(destination.GetChars(GlobalContext), destination.GetCapacity(GlobalContext), destination.__getStringType(GlobalContext), format.GetChars(GlobalContext), arguments, argumentCount, GlobalContext);
             }
             
             /// <summary>
