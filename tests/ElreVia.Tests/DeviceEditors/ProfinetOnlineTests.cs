@@ -10,13 +10,14 @@ using ElreVia.OnlineStandIn;
 using PELTELOR.ElreVia.OnlineManager;
 using PELTELOR.ElreVia.Controls.Controls;
 using PELTELOR.ElreVia.Core;
+using PELTELOR.ElreVia.Core.Messages;
 using PELTELOR.ElreVia.DeviceEditor;
 using PELTELOR.ElreVia.DeviceObject;
 using Xunit;
 
 namespace ElreVia.Tests.DeviceEditors
 {
-    /// <summary>The I&amp;M page and the alarms on the status page of a PROFINET IO device (043), against a device of the controller stand-in.</summary>
+    /// <summary>The I&amp;M page and the alarms on the status page of a PROFINET IO device, and the scan of a PROFINET controller's network (043), against the controller stand-in.</summary>
     [Collection("Options")]
     public class ProfinetOnlineTests : IDisposable
     {
@@ -26,6 +27,7 @@ namespace ElreVia.Tests.DeviceEditors
         private readonly Devices.Devices.Messages _messages;
         private readonly int _nProject;
         private readonly DeviceObject _plc;
+        private readonly DeviceObject _master;
         private readonly DeviceObject _device;
 
         /// <summary>An I&amp;M block: type, length, version 1.0, the fields padded with blanks.</summary>
@@ -62,13 +64,16 @@ namespace ElreVia.Tests.DeviceEditors
                 + " --pnalarm io-c:" + Alarm(3, 2, 0x0007) + " --pnalarm io-c:" + Alarm(1, 1, 0x0808, "8000" + "0003");
             string stRecords = stAlarms + " --pnrecord io-a:AFF1:" + Block(0x21, "Pump 1".PadRight(32), "Hall 2".PadRight(22)) + " --pnrecord io-a:AFF2:" + Block(0x22, "2026-12-01 08:00")
                 + " --pnrecord io-b:AFF1:" + Block(0x22, "2026-12-01 08:00");
+            // on the network: two devices of the demo description (vendor 0x0EA1, device 0x0051), one that no description gives
+            stRecords += " --pnstation io-d:0EA1:0051:192.168.0.20:00-0E-A1-00-00-20 --pnstation io-e:0EA1:0051:192.168.0.21:00-0E-A1-00-00-21"
+                + " --pnstation drive:0123:0099:192.168.0.22:00-01-23-00-00-22";
             _controller = Process.Start(new ProcessStartInfo("mono", "\"" + stExe + "\" --port " + nPort + stRecords) { UseShellExecute = false, RedirectStandardOutput = true });
             _controller.StandardOutput.ReadLine();
             Host.Batch("online gateway GW-pnio localhost " + nPort);
             _messages = Devices.Devices.Messages.Install();
             _plc = Add(Guid.Empty, "Demo Controller", "PnioPLC");
-            DeviceObject master = Add(_plc.MetaObject.ObjectGuid, "Demo PROFINET Controller", "PnioController");
-            _device = Add(master.MetaObject.ObjectGuid, "Demo PROFINET Device", "PnioDevice");
+            _master = Add(_plc.MetaObject.ObjectGuid, "Demo PROFINET Controller", "PnioController");
+            _device = Add(_master.MetaObject.ObjectGuid, "Demo PROFINET Device", "PnioDevice");
             _device.Connectors.OfType<IConnector>().Last().HostParameterSet.GetParameter(10).Value = "'io-a'";
         }
 
@@ -142,6 +147,27 @@ namespace ElreVia.Tests.DeviceEditors
             DeviceEditorPages.Find<Button>(page, "_read").PerformClick();
             Assert.Equal(4, view.Nodes.Count);
             Assert.Empty(_messages.Errors);
+        }
+
+        [Fact]
+        public void AScanTakesTheDevicesThatADescriptionMatchesWithTheirStationNameAndAddress()
+        {
+            SystemInstances.MessageStorage.ClearMessages(ScriptMessageCategory.Instance);
+            Host.Batch("device scan PnioPLC/PnioController");
+            string[] found = _master.MetaObject.SubObjectGuids.Skip(1).Select(g => ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(_nProject, g).Object).Connectors.OfType<IConnector>().Last().HostParameterSet)
+                .Select(p => p.GetParameter(10).Value + " " + p.GetParameter(12).Value + " " + p.GetParameter(13).Value).ToArray();
+            Assert.Equal(new[] { "'io-d' '192.168.0.20' '255.255.255.0'", "'io-e' '192.168.0.21' '255.255.255.0'" }, found);
+            Assert.Contains(SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance), m => m.Text.Contains("id '0x0123_0x0099'") && m.Severity == Severity.Warning);
+        }
+
+        [Fact]
+        public void TheScanAcceptsOnlyValidStationNames()
+        {
+            PELTELOR.ElreVia.ProfinetIO.Scan.DevicePNIOScanFactory factory = new PELTELOR.ElreVia.ProfinetIO.Scan.DevicePNIOScanFactory();
+            var stationName = factory.CreateStationNameParam();
+            // CheckInput answers true for a name it refuses
+            Assert.Equal(new[] { false, false, false, false, true, true, true, true, true },
+                new[] { "", "io-1", "Line.IO-2", "port-01", "port-001", "port-001-00002", "192.168.0.1", "-io", "io_1" }.Select(n => factory.CheckInput(stationName, n)));
         }
     }
 }
