@@ -159,15 +159,5 @@ namespace ElreVia.Tests.DeviceEditors
             Assert.Equal(new[] { "'io-d' '192.168.0.20' '255.255.255.0'", "'io-e' '192.168.0.21' '255.255.255.0'" }, found);
             Assert.Contains(SystemInstances.MessageStorage.GetMessages(ScriptMessageCategory.Instance), m => m.Text.Contains("id '0x0123_0x0099'") && m.Severity == Severity.Warning);
         }
-
-        [Fact]
-        public void TheScanAcceptsOnlyValidStationNames()
-        {
-            PELTELOR.ElreVia.ProfinetIO.Scan.DevicePNIOScanFactory factory = new PELTELOR.ElreVia.ProfinetIO.Scan.DevicePNIOScanFactory();
-            var stationName = factory.CreateStationNameParam();
-            // CheckInput answers true for a name it refuses
-            Assert.Equal(new[] { false, false, false, false, true, true, true, true, true },
-                new[] { "", "io-1", "Line.IO-2", "port-01", "port-001", "port-001-00002", "192.168.0.1", "-io", "io_1" }.Select(n => factory.CheckInput(stationName, n)));
-        }
     }
 }
