@@ -42,11 +42,12 @@
 //   of a record that the device does not hold (0xB0, invalid index) or a write of another length (0xB1).
 //   "--pnalarm STATION:HEX" an alarm that the device sent (its AlarmNotification block), taken with
 //   command 6: tag 3 per alarm the time it came (UTC ticks), the block's length and the block; once.
-//   "--pnstation STATION:VENDORID:DEVICEID:IP:MAC" (ids in hex, the MAC's bytes between '-'; STATION
-//   may be empty: a device without a name) a device on the PROFINET network, which a bus scan finds.
+//   "--pnstation STATION:VENDORID:DEVICEID:IP:MAC[:MASK]" (ids in hex, the MAC's bytes between '-'; STATION
+//   may be empty: a device without a name; MASK 255.255.255.0 if left out) a device on the PROFINET
+//   network, which a bus scan finds.
 // Bus scan: service group 0x2D, command 1, tag 1 the module type of the bus (80: PROFINET); answers
 //   tag 1 the result, a tag 2 per device found: its parameters, each id (2 bytes), length (2 bytes),
-//   data: 1 vendor id, 2 device id, 10 station name, 11 MAC, 12 IP address, 13 subnet mask (255.255.255.0).
+//   data: 1 vendor id, 2 device id, 10 station name, 11 MAC, 12 IP address, 13 subnet mask.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -153,7 +154,7 @@ namespace ElreViaController
             foreach (string[] parts in pnStations.Select(a => a.Split(':')))
                 controller._pnNetwork.Add(ScanParameter(1, BitConverter.GetBytes(Convert.ToUInt16(parts[1], 16))).Concat(ScanParameter(2, BitConverter.GetBytes(Convert.ToUInt16(parts[2], 16))))
                     .Concat(ScanParameter(10, Encoding.UTF8.GetBytes(parts[0]))).Concat(ScanParameter(11, FromHex(parts[4].Replace("-", string.Empty))))
-                    .Concat(ScanParameter(12, System.Net.IPAddress.Parse(parts[3]).GetAddressBytes())).Concat(ScanParameter(13, new byte[] { 255, 255, 255, 0 })).ToArray());
+                    .Concat(ScanParameter(12, System.Net.IPAddress.Parse(parts[3]).GetAddressBytes())).Concat(ScanParameter(13, System.Net.IPAddress.Parse(parts.Length > 5 ? parts[5] : "255.255.255.0").GetAddressBytes())).ToArray());
             foreach (string[] parts in pnRecords.Select(r => r.Split(':')))
                 controller._pnRecords[parts[0] + ":" + Convert.ToUInt16(parts[1], 16)] = FromHex(parts[2]);
             foreach (string[] parts in pnAlarms.Select(a => a.Split(':')))
