@@ -38,5 +38,29 @@ namespace ElreVia.Tests.DeviceEditorCIP
             Assert.Throws<ArgumentException>(() => Host.Batch("enip eds export " + stController + " " + stFile));
             Assert.False(File.Exists(stFile));
         }
+    
+        [Fact]
+        public void TheInstalledExportIsARemoteAdapterThatAScannerReadsTheAdaptersConnectionsFrom()
+        {
+            DeviceObject adapter = ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Adapter\"");
+            IDeviceRepository repository = (IDeviceRepository)PELTELOR.ElreVia.Core.Components.ComponentManager.Singleton.GetSystemInstance(typeof(IDeviceRepository).FullName);
+            IDeviceDescription[] before = repository.GetAllDevices();
+            try
+            {
+                Host.Batch("enip eds install " + ObjectPaths.PathOf(adapter.MetaObject.ObjectGuid));
+
+                Assert.Equal("101 0EA1 3001 1.0.0.0", repository.GetAllDevices().Except(before).Single().DeviceIdentification.ToString());
+                string stScanner = ObjectPaths.PathOf(ElreVia.Tests.Devices.Devices.Add("\"Demo EtherNet/IP Scanner\"").MetaObject.ObjectGuid);
+                Host.Batch("object addbelow " + stScanner + " Device 101 \"0EA1 3001\" 1.0.0.0");
+                IDeviceObject remote = (IDeviceObject)PELTELOR.ElreVia.Core.SystemInstances.ObjectMgr.GetObjectToRead(adapter.MetaObject.ProjectHandle, ObjectPaths.Find(stScanner + "/Device")).Object;
+                CIPEDSFile eds = new PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP.EthernetIPDevice(remote.Connectors[0]).EDSFile;
+                Assert.Equal(new[] { "Exclusive Owner", "Input Only" }, eds.ConnectionManager.Connections.Select(c => c.stConnectionName));
+                Assert.Equal(new[] { "Status", "Actual value" }, eds.ConnectionManager.Connections[0].ProducingAssembly.AssemblyParameters.Select(p => p.stParameterName));
+            }
+            finally
+            {
+                Host.Uninstall(repository, repository.GetAllDevices().Except(before).ToArray());
+            }
+        }
     }
 }

@@ -57,7 +57,7 @@ namespace ElreVia.Tests.Ethercat
         {
             // Converted as the repository's install does, without installing it in the shared repository.
             Host.Start();
-            Guid guid = ComponentManager.Singleton.GetTypeGuids(typeof(IDeviceDescriptionConverter)).Single();
+            Guid guid = TypeGuidAttribute.FromType(typeof(PELTELOR.ElreVia.Ethercat.EthercatDeviceDescriptionConverter)).Guid;
             IDeviceDescriptionConverter converter = ComponentManager.Singleton.CreateInstance<IDeviceDescriptionConverter>(guid);
             string stFile = Save("slaves.xml", Slaves);
             using (FileStream stream = File.OpenRead(stFile))

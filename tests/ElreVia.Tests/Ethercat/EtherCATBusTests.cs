@@ -44,7 +44,7 @@ namespace ElreVia.Tests.Ethercat
             _messagesBefore = SystemInstances.MessageService;
             Devices.Devices.Messages.Install();
             // converted as the repository's install does, without installing them in the shared repository
-            IDeviceDescriptionConverter converter = ComponentManager.Singleton.CreateInstance<IDeviceDescriptionConverter>(ComponentManager.Singleton.GetTypeGuids(typeof(IDeviceDescriptionConverter)).Single());
+            IDeviceDescriptionConverter converter = ComponentManager.Singleton.CreateInstance<IDeviceDescriptionConverter>(TypeGuidAttribute.FromType(typeof(PELTELOR.ElreVia.Ethercat.EthercatDeviceDescriptionConverter)).Guid);
             Assert.True(converter.Import(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(Esi)), "slaves.xml"));
             DeviceObject[] slaves = Enumerable.Range(0, 2).Select(i =>
             {

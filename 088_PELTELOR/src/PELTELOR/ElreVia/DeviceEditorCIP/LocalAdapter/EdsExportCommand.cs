@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.LocalAdapter
     /// <summary>
     /// The EDS export of a local EtherNet/IP adapter where no page of its editor can be clicked
     /// (the tree holds no local adapter editor): "enip eds export DEVICE FILE" writes the adapter's
-    /// EDS file (EdsExport).
+    /// EDS file, "enip eds install DEVICE" installs it in the device repository (EdsExport).
     /// </summary>
     [TypeGuid("{7C2D9E41-5A3B-4F86-B1E0-2D8C6F4A9B57}")]
     public class EdsExportCommand : BatchOnlyCommand
@@ -20,12 +20,13 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.LocalAdapter
 
         public override string Name => "EtherNet/IP adapter EDS file";
 
-        public override string Description => "Exports the EDS file of a local EtherNet/IP adapter";
+        public override string Description => "Exports the EDS file of a local EtherNet/IP adapter, or installs it";
 
         public override void ExecuteBatch(string[] arguments)
         {
-            if (arguments.Length != 3 || !arguments[0].Equals("export", StringComparison.OrdinalIgnoreCase))
-                throw new ArgumentException("Give export DEVICE FILE.");
+            bool bInstall = arguments.Length == 2 && arguments[0].Equals("install", StringComparison.OrdinalIgnoreCase);
+            if (!bInstall && (arguments.Length != 3 || !arguments[0].Equals("export", StringComparison.OrdinalIgnoreCase)))
+                throw new ArgumentException("Give export DEVICE FILE, or install DEVICE.");
             if (APEnvironment.Engine.Projects.PrimaryProject == null)
                 throw new ArgumentException("No project is open.");
             int nProject = APEnvironment.Engine.Projects.PrimaryProject.Handle;
@@ -33,6 +34,11 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.LocalAdapter
             IConnector connector = device == null ? null : EtherNetIPHelper.GetLocalAdapterConnector(device);
             if (connector == null)
                 throw new ArgumentException("'" + arguments[1] + "' is no local EtherNet/IP adapter.");
+            if (bInstall)
+            {
+                new EdsExport(connector, device).InstallDevice();
+                return;
+            }
             if (!new EdsExport(connector, device).Export(arguments[2]))
                 throw new InvalidOperationException("The EDS file of '" + arguments[1] + "' could not be written.");
             APEnvironment.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Exported '" + arguments[2] + "'.", Severity.Text));
