@@ -8,19 +8,23 @@ using Xunit;
 namespace ElreVia.Tests.IntegratedVisu
 {
     /// <summary>
-    /// The IEC string and time library of the generated visualisation (__Stringutils and the
-    /// stringutils formatters), called as the generated elements call it: through the global context.
+    /// The IEC string, time and colour library of the generated visualisation (__Stringutils, the
+    /// stringutils formatters and the library functions of __GlobalContext), called as the generated
+    /// elements call it: through the global context.
     /// </summary>
     public class StringUtilsTests
     {
         /// <summary>
-        /// The global context with the string utilities' holders, created and initialised in the
-        /// order of __GlobalContext's constructor (__GlobalContext.2.2.cs, which waits on the core).
+        /// The global context with the libraries and the string utilities' holders, created and
+        /// initialised in the order of __GlobalContext's constructor (__GlobalContext.2.2.cs, which waits on the core).
         /// </summary>
         private static __GlobalContext Context()
         {
             __GlobalContext context = new __GlobalContext();
+            context.Visuelembase = new __GlobalContext.__Visuelembase();
             context.Stringutils = new __GlobalContext.__Stringutils();
+            context.Visufplot = new __GlobalContext.__Visufplot();
+            context.Visuelemtrace = new __GlobalContext.__Visuelemtrace();
             context.Stringutils.ObjectContainer = new ObjectContainer(context);
             context.Stringutils.FormatCodeRange = new FormatCodeRange(context);
             context.Stringutils.ObjectContainer.__Init(context);
@@ -114,6 +118,27 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(0, strings.FindString(new __IecString("abcabc"), new __IecString("CA"), 0, context));
             Assert.Equal(3, strings.FindIgnoreCase(new __IecString("abcabc"), new __IecString("CA"), 0, context));
             Assert.Equal(-1, strings.FindString(new __IecString("abcabc"), null, 0, context));
+        }
+
+        [Fact]
+        public void UpperCaseTimeUnitsAndPlaceholdersOfTheElementBaseLibrary()
+        {
+            __GlobalContext context = Context();
+            Assert.Equal("MOTOR 1 ä", context.Visuelembase.ToUpperCase(new __IecString("Motor 1 ä"), context).GetString());
+            Assert.True(context.Visuelembase.IsFormatPlaceholder(new __IecString("dddd"), context));
+            Assert.False(context.Visuelembase.IsFormatPlaceholder(new __IecString("dddddd"), context));
+            Assert.Equal(3000L, context.Visuelembase.SecondsToMilliseconds(3, context));
+            Assert.Equal(1L, context.Visuelembase.NanosecondsToSeconds(1999999999L, context));
+        }
+
+        [Fact]
+        public void ColoursGetTheirAlphaByteAndAreLightenedOrDarkenedPerChannel()
+        {
+            __GlobalContext context = Context();
+            Assert.Equal(0x80000000L, context.Visuelemtrace.TransparencyToAlpha(128, context));
+            Assert.Equal(0xFF000000L, context.Visuelemtrace.TransparencyToAlpha(0x1FF, context));
+            Assert.Equal(0x12FFC050L, context.Visufplot.AdjustColorBrightness(0x12C08010L, false, context));
+            Assert.Equal(0x00020240L, context.Visufplot.AdjustColorBrightness(0x00400480L, true, context));
         }
     }
 }

@@ -355,58 +355,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
             }
 
             /// <summary>
-            /// AdjustColorBrightness moves each channel by 0x40, clamps it, and keeps the top byte
-            /// unchanged. Each channel stays in its shifted position (red is color &amp; 0xFF0000),
-            /// so the step and the limits are shifted too: 4194304 is 0x40 &lt;&lt; 16 and 16384 is
-            /// 0x40 &lt;&lt; 8.
-            /// </summary>
-            public long AdjustColorBrightness(long color, bool darken, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                long result = 0L;
-                int red = 0;
-                int green = 0;
-                int blue = 0;
-                red = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(color & 16711680L);
-                green = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(color & 65280L);
-                blue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(color & 255L);
-                if (darken == false) {
-                    // Lightening example: 0x00C08010 gives red 0xC0 + 0x40 = 0x100, clamped to
-                    // 0xFF; green becomes 0xC0 and blue 0x50, so the result is 0x00FFC050.
-                    red = (int)(red + 4194304);
-                    green = (int)(green + 16384);
-                    blue = (int)(blue + 64);
-                    if (red > 16711680) {
-                        red = 16711680;
-                    }
-                    if (green > 65280) {
-                        green = 65280;
-                    }
-                    if (blue > 255) {
-                        blue = 255;
-                    }
-                } else {
-                    red = (int)(red - 4194304);
-                    green = (int)(green - 16384);
-                    blue = (int)(blue - 64);
-                    // Darkening never goes below 2 per channel (131072 is 2 << 16, 512 is 2 << 8),
-                    // so a channel at 0x40 ends at 2, not 0. Working in int lets the subtraction
-                    // go negative before the clamp.
-                    if (!(red > 131072)) {
-                        red = 131072;
-                    }
-                    if (!(green > 512)) {
-                        green = 512;
-                    }
-                    if (!(blue > 2)) {
-                        blue = 2;
-                    }
-                }
-                // The top byte is taken from the input unchanged. The result is masked back to 32
-                // bits.
-                result = (color & 4278190080L | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(red) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(green) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(blue)) & 4294967295L;
-                return result;
-            }
-
-            /// <summary>
             /// ComputeBoundingBox builds the corners from the shape's position and the extents
             /// Extra1 and Extra2, counting both edges. X 10 with Extra1 5 gives a right edge at 14.
             /// </summary>

@@ -248,18 +248,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     minBound.Stamp = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(variable.GetMinColor(l)) & 4294967295L;
                 }
             }
-            public long TransparencyToAlpha(short transparencyInput, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
-            {
-                long RETVAL = 0L;
-                long transparency = 0L;
-                transparency = (long)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(transparencyInput)) & 4294967295L));
-                // Shifts the 0..255 transparency into the top byte only: rotating left by 24 in 32
-                // bits moves bits 0..7 to 24..31, and the 0xFF000000 mask drops every other bit,
-                // so input 128 (0x80) gives 0x80000000 and input 0x1FF gives 0xFF000000.
-                transparency = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Rotate.rol(transparency, 24, 32) & 4278190080L & 4294967295L;
-                RETVAL = transparency & 4294967295L;
-                return RETVAL;
-            }
             public void ConvertGradient(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.GradientColor target, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuStructTraceGradientColor2 source, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 __GlobalContext l = (__GlobalContext)(GlobalContext);

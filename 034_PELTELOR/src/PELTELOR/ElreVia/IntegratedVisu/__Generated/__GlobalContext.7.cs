@@ -31,10 +31,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         
         public __Visuelemtexteditor Visuelemtexteditor;
         
-        public __Visufplot Visufplot;
-        
-        public __Visuelemtrace Visuelemtrace;
-        
         public __Cmptracemgr Cmptracemgr;
         
         public __Visuelemsalarm Visuelemsalarm;

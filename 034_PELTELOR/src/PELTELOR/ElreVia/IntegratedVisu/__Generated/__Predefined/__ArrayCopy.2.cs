@@ -128,13 +128,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static __IecString[] __CREATE_10(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			__IecString[] target__tu6;
-			target__tu6 = null;
-			target__tu6 = new __IecString[dim[0]];
-			return target__tu6;
-		}
-
 		/// <summary>
 		/// Unlike the other overloads, this one writes into the objects already held by target
 		/// rather than replacing them, so every target entry must exist before the call. An array

@@ -195,5 +195,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			target__tv_H = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.FormatNode[dim[0]];
 			return target__tv_H;
 		}
+
+		public static __IecString[] __CREATE_10(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			__IecString[] target__tu6;
+			target__tu6 = null;
+			target__tu6 = new __IecString[dim[0]];
+			return target__tu6;
+		}
 	}
 }

@@ -1,0 +1,212 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using System;
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using __Predefined;
+
+	/// <summary>
+	/// The string, time and checksum functions of the element base library, moved out of
+	/// __GlobalContext.4.2.cs, whose other members wait on the client data.
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>
+			/// Uppercase liefert den string in Grossbuchstaben
+			/// </summary>
+			/// <param name="text">string convert</param>
+			/// <returns>converted string</returns>
+			public __IecString ToUpperCase(__IecString text, IGlobalContext GlobalContext)
+			{
+				/* private class platform support begins */
+				__IecString upper;
+				// Output buffer holds 255 characters. The loop may write up to index 255 and then
+				// the terminator at the index it stopped on.
+				upper = new __IecString(255);
+				short index = 0;
+				short character = 0;
+				// Stops at the first NUL or after index 255, whichever comes first.
+				while (((index <= 255) 
+							&& ((( text.getCharacter(index) ) != '\0' )))) {
+					character = (short) text.getCharacter(index);
+					// Only ASCII 'a' to 'z' are shifted, by 32 to 'A' to 'Z'. All other
+					// characters, including accented letters, are copied as they are.
+					upper.setCharacter(index, ( ( ( character >= 'a' ) && ( character <= 'z' ) ) ? ( ( short ) ( character - 32 ) ) : character ));
+					index++;
+				}
+				// Explicit terminator so the result ends where the input text ended.
+				upper.setCharacter(index, 0);
+				return upper;
+				/* private class platform support ends */
+			}
+
+			/// <summary>
+			/// Returns -1 for a null array, so callers can tell a missing buffer apart from an
+			/// empty string (length 0).
+			/// </summary>
+			public int GetStringLength(char[] text, IGlobalContext GlobalContext)
+			{
+				__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
+				int length = 0;
+				if ((!(text==__globalcontext.Visuelembase.Constants2.NullObject))) {
+					length = __globalcontext.Stringutils.esg(text, GlobalContext);
+				}
+				else {
+					length = -1;
+				}
+				return length;
+			}
+
+			/// <summary>
+			/// Classifies by lead byte only: below 128 is one byte, below 224 two, below 240 three,
+			/// anything else four. Continuation bytes (128 to 191) are not told apart and count as
+			/// 2.
+			/// </summary>
+			public short GetUtf8SequenceLength(short leadByte, IGlobalContext GlobalContext)
+			{
+				short byteCount = 0;
+				if ((leadByte < 128)) {
+					byteCount = 1;
+				}
+				else {
+					if ((leadByte < 224)) {
+						byteCount = 2;
+					}
+					else {
+						if ((leadByte < 240)) {
+							byteCount = 3;
+						}
+						else {
+							byteCount = 4;
+						}
+					}
+				}
+				return byteCount;
+			}
+
+			public long ComputeCrc(long value, bool flag, IGlobalContext GlobalContext)
+			{
+				long crc = 0L;
+				visuelembase.Crc32State crcState = new visuelembase.Crc32State(GlobalContext);
+				// Result is masked to 32 bits, the unsigned range of a CRC-32 value.
+				crc = ((crcState.UpdateCrc(value, __ConversionFunctions.BOOL_TO_UDINT(flag), GlobalContext)) & 0x00000000ffffffff);
+				return crc;
+			}
+
+			/// <summary>
+			/// Copies source into target from start until either array ends, so longer text is cut
+			/// off without notice. It then returns the index of the first NUL in target, searched
+			/// from 0, not from start. If no NUL is found, it returns the last written index + 1.
+			/// maxSize is not used.
+			/// </summary>
+			public long CopyIntoBuffer(__IecString target, __IecString source, long start, long maxSize, IGlobalContext GlobalContext)
+			{
+				char[] targetChars = target.value;
+				char[] sourceChars = source.value;
+				long targetIndex = start;
+				long position = 0;
+				int sourceIndex = 0;
+				long length = 0;
+				while (( targetIndex < targetChars.Length ) && (sourceIndex < sourceChars.Length)) {
+					targetChars[targetIndex] = sourceChars[sourceIndex];
+					targetIndex++; sourceIndex++;}
+				char terminator = '\0';
+				position = 0;
+				bool temp_boolean = false;
+				while ((temp_boolean == false) && (position < targetIndex))
+
+				{
+					if ((terminator == targetChars[position])) {
+						temp_boolean = true;
+					}
+					else {
+						position++;
+					}
+				}
+				length = position;
+				return length;
+			}
+
+			public long SecondsToMilliseconds(long seconds, IGlobalContext GlobalContext)
+			{
+				long milliseconds = 0L;
+				// Multiplication is unchecked, so values beyond long range wrap.
+				milliseconds = seconds * 1000L;
+				return milliseconds;
+			}
+
+			public long NanosecondsToSeconds(long nanoseconds, IGlobalContext GlobalContext)
+			{
+				long seconds = 0L;
+				// Integer division truncates toward zero. For example, 1999999999 ns gives 1 s and
+				// -1 ns gives 0.
+				seconds = ((long) (nanoseconds / 1000000000));
+				return seconds;
+			}
+
+			/// <summary>
+			/// Returns true only for an exact match with one of 27 date and time tokens. Partial or
+			/// longer tokens, such as "dddddd", do not match.
+			/// </summary>
+			public bool IsFormatPlaceholder(__IecString token, IGlobalContext GlobalContext)
+			{
+				__GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
+				bool isPlaceholder = false;
+				short index = 0;
+				__IecString[] placeholders = null;
+				int slot = 0;
+				short lastIndex = 0;
+				// The count 27 here, the loop bound and lastIndex 26 must be changed together when
+				// tokens are added.
+				placeholders = __ArrayCopy.__CREATE_10(new int[] {((int) 27)}, GlobalContext);
+				slot = 0;
+				while ((slot < 27)) {
+					// Each slot holds at most 5 characters, which fits the longest token, "ddddd".
+					placeholders[slot] = new __IecString(5);
+					slot++;
+				}
+				placeholders[0].__MOVE(new __IecString(5, "ddddd"));
+				placeholders[1].__MOVE(new __IecString(5, "dddd"));
+				placeholders[2].__MOVE(new __IecString(5, "ddd"));
+				placeholders[3].__MOVE(new __IecString(5, "dd"));
+				placeholders[4].__MOVE(new __IecString(5, "d"));
+				placeholders[5].__MOVE(new __IecString(5, "jjj"));
+				placeholders[6].__MOVE(new __IecString(5, "MMMM"));
+				placeholders[7].__MOVE(new __IecString(5, "MMM"));
+				placeholders[8].__MOVE(new __IecString(5, "MM"));
+				placeholders[9].__MOVE(new __IecString(5, "M"));
+				placeholders[10].__MOVE(new __IecString(5, "YYYY"));
+				placeholders[11].__MOVE(new __IecString(5, "YY"));
+				placeholders[12].__MOVE(new __IecString(5, "Y"));
+				placeholders[13].__MOVE(new __IecString(5, "HH"));
+				placeholders[14].__MOVE(new __IecString(5, "H"));
+				placeholders[15].__MOVE(new __IecString(5, "hh"));
+				placeholders[16].__MOVE(new __IecString(5, "h"));
+				placeholders[17].__MOVE(new __IecString(5, "ms"));
+				placeholders[18].__MOVE(new __IecString(5, "us"));
+				placeholders[19].__MOVE(new __IecString(5, "ns"));
+				placeholders[20].__MOVE(new __IecString(5, "mm"));
+				placeholders[21].__MOVE(new __IecString(5, "m"));
+				placeholders[22].__MOVE(new __IecString(5, "ss"));
+				placeholders[23].__MOVE(new __IecString(5, "s"));
+				placeholders[24].__MOVE(new __IecString(5, "tt"));
+				placeholders[25].__MOVE(new __IecString(5, "t"));
+				placeholders[26].__MOVE(new __IecString(5, "Z"));
+				lastIndex = 26;
+				isPlaceholder = false;
+				index = 0;
+				while ((!((index>lastIndex)))) {
+					// Returns on the first entry for which the comparison gives 0. Since only
+					// equality matters, the order of the list does not change the result.
+					if ((__globalcontext.Stringutils.CompareChars(token.value, placeholders[index - 0].value, GlobalContext) == 0)) {
+						isPlaceholder = true;
+						return isPlaceholder;
+					}
+					index++;
+				}
+				return isPlaceholder;
+			}
+		}
+	}
+}
