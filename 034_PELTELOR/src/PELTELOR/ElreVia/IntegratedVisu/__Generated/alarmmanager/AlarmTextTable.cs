@@ -3,8 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager {
 public partial class AlarmTextTable {
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DateFormat;
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString TimeFormat;
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Rno DateFormatter;
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Rre TimeFormatter;
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.DateFormatter DateFormatter;
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.TimeFormatter TimeFormatter;
   public FormatSpecifiers FormatSet;
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString AlarmStatusTypeName;
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString AlarmManagerName;
@@ -69,8 +69,8 @@ __GlobalContext _globalContext = (__GlobalContext)GlobalContext;
   DateFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("dd.MM.yyyy");
   // HH is the 24-hour hour, so a time prints as 14:05:09, not 02:05:09.
   TimeFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("HH:mm:ss");
-  DateFormatter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Rno(GlobalContext);
-  TimeFormatter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Rre(GlobalContext);
+  DateFormatter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.DateFormatter(GlobalContext);
+  TimeFormatter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.TimeFormatter(GlobalContext);
   FormatSet = new FormatSpecifiers(GlobalContext);
   AlarmStatusTypeName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("AlarmManager.TL_AlarmStatus");
   AlarmManagerName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("AlarmManager");

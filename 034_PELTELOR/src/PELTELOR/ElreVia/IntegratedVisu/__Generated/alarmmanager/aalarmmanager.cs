@@ -11,12 +11,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 		public sbyte jng; /* SINT */
 		public short jnh; /* USINT */
 		public __IecString jfg;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jov;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jow;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jox;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu joy;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu joz;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jpa;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jov;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jow;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jox;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString joy;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString joz;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jpa;
 		public short jpb; /* USINT */
 		public sbyte jnn; /* SINT */
 		public sbyte jjv; /* SINT */
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
         public Anf(IGlobalContext GlobalContext) { __GlobalContext g = (__GlobalContext)GlobalContext; arm(false, false, GlobalContext); }
         public virtual void __init (IGlobalContext GlobalContext)
         {
-            __GlobalContext g = (__GlobalContext)GlobalContext; jnf = __ArrayCopy.__CREATE_32(new[]{6}, GlobalContext); this.jnf[0] = new Akm(GlobalContext);this.jnf[1] = new Akm(GlobalContext);this.jnf[2] = new Akm(GlobalContext);this.jnf[3] = new Akm(GlobalContext);this.jnf[4] = new Akm(GlobalContext);this.jnf[5] = new Akm(GlobalContext); jng = -1; jnh = (short)(0); jfg = new __IecString(jnn); jov = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(3, 16, GlobalContext); jow = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(3, 16, GlobalContext); jox = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(3, 16, GlobalContext); joy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(3, 16, GlobalContext); joz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(3, 16, GlobalContext); jpa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(3, 16, GlobalContext); jpb = (short)(6); jnn = (sbyte)(50); jjv = (sbyte)(3);
+            __GlobalContext g = (__GlobalContext)GlobalContext; jnf = __ArrayCopy.__CREATE_32(new[]{6}, GlobalContext); this.jnf[0] = new Akm(GlobalContext);this.jnf[1] = new Akm(GlobalContext);this.jnf[2] = new Akm(GlobalContext);this.jnf[3] = new Akm(GlobalContext);this.jnf[4] = new Akm(GlobalContext);this.jnf[5] = new Akm(GlobalContext); jng = -1; jnh = (short)(0); jfg = new __IecString(jnn); jov = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jow = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jox = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); joy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); joz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jpa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jpb = (short)(6); jnn = (sbyte)(50); jjv = (sbyte)(3);
         }
 
         public virtual bool arm (bool biy, bool baj, IGlobalContext GlobalContext)
@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 			Amz[] specs = __ArrayCopy.__CREATE_33(new[]{6}, GlobalContext);
 			specs[0] = new Amz(GlobalContext);specs[1] = new Amz(GlobalContext);specs[2] = new Amz(GlobalContext);specs[3] = new Amz(GlobalContext);specs[4] = new Amz(GlobalContext);specs[5] = new Amz(GlobalContext);
 			short column = (short)(0);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu formatString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(0, 16, GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString formatString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(0, 16, GlobalContext);
 			char[] buffer = __ArrayCopy.__CREATE_20(new[]{50}, GlobalContext);
 			SbyteWrapper specCount = new SbyteWrapper((sbyte)(0));
 			short status = (short)(0);
@@ -300,19 +300,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 
     public class Ang
     {
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jph;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jpi;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jpj;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jpk;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jpl;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu jpm;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu[] jpn;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu[] jpo;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jph;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jpi;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jpj;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jpk;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jpl;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString jpm;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString[] jpn;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString[] jpo;
 
         public Ang(IGlobalContext GlobalContext) { __GlobalContext g = (__GlobalContext)GlobalContext; arm(false, false, GlobalContext); }
         public virtual void __init (IGlobalContext GlobalContext)
         {
-            __GlobalContext g = (__GlobalContext)GlobalContext; jph = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(3, 16, GlobalContext); jpi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(4, 16, GlobalContext); jpj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(6, 16, GlobalContext); jpk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(6, 17, GlobalContext); jpl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(8, 17, GlobalContext); jpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu(12, 17, GlobalContext); jpn = __ArrayCopy.__CREATE_34(new[]{3}, GlobalContext); jpo = __ArrayCopy.__CREATE_34(new[]{3}, GlobalContext);
+            __GlobalContext g = (__GlobalContext)GlobalContext; jph = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(3, 16, GlobalContext); jpi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(4, 16, GlobalContext); jpj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(6, 16, GlobalContext); jpk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(6, 17, GlobalContext); jpl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(8, 17, GlobalContext); jpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString(12, 17, GlobalContext); jpn = __ArrayCopy.__CREATE_34(new[]{3}, GlobalContext); jpo = __ArrayCopy.__CREATE_34(new[]{3}, GlobalContext);
         }
 
         public virtual bool arm (bool biy, bool baj, IGlobalContext GlobalContext)
@@ -365,8 +365,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
 			char[] Result = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu[] formats = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu format = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString[] formats = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString format = null;
 			Result = null;
 			// An input equal to Ama.yd returns null and the target is left unchanged.
 			if (!((object)jpw == g.Alarmmanager.Ama.yd))
@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager
 						return Result;
 					}
 					// A type matching none of the branches reaches this call with a null format.
-					g.Stringutils.Printf((PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Ahu)iiz, format, jpw.GetValue(GlobalContext), jpw.GetType(GlobalContext), GlobalContext);
+					g.Stringutils.Printf((PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString)iiz, format, jpw.GetValue(GlobalContext), jpw.GetType(GlobalContext), GlobalContext);
 				}
 				Result = iiz.AsWString(GlobalContext);
 			};

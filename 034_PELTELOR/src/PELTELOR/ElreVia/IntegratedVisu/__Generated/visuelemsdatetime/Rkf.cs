@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fql rmf;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Rmh rmg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.DateTimeFormatter rmg;
         
         public bool rng;
         
@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.rme = false;
             this.rca = 0;
             this.rmf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fql(GlobalContext);
-            this.rmg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.Rmh(GlobalContext);
+            this.rmg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.DateTimeFormatter(GlobalContext);
             this.rng = false;
             this.rnh = -1;
             this.rni = -1;

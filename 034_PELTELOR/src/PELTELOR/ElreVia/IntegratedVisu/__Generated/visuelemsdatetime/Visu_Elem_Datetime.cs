@@ -224,7 +224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.rkh) == 0)) {
                 return;
             }
-            if ((this.rmg.nnp & 1) != 0) {
+            if ((this.rmg.status & 1) != 0) {
                 return;
             }
             if ((_Global.Visuelembase.Commands.zl && (this.rkx == 0))) {
@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// <summary>
         /// Splits the format rkh into rkt parts in format order: literal text before and between
         /// tokens, and one part per token. rkv ends as the part count, plus one when the button is
-        /// shown. No splitting happens while bit 0 of rmg.nnp is set.
+        /// shown. No splitting happens while bit 0 of rmg.status is set.
         /// </summary>
         public virtual void rrc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _Global = ((__GlobalContext)(GlobalContext));
@@ -357,18 +357,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short width46 = -1;
             short width47 = -1;
             short width42 = -1;
-            this.rmg.npz(this.rkh, GlobalContext);
+            this.rmg.CompileFormat(this.rkh, GlobalContext);
             // rkv is rebuilt from zero. Entries of rkt beyond the new count keep old content but
             // are no longer laid out.
             this.rkv = 0;
-            if ((this.rmg.nnp & 1) == 0) {
+            if ((this.rmg.status & 1) == 0) {
                 tokenIndex = 0;
-                for (; (tokenIndex <= (this.rmg.nno - 1)); tokenIndex = ((short)((tokenIndex + 1)))) {
+                for (; (tokenIndex <= (this.rmg.itemCount - 1)); tokenIndex = ((short)((tokenIndex + 1)))) {
                     length = 0;
                     start = 0;
                     if ((tokenIndex == 0)) {
-                        if (((this.rmg.rmi[((int)(tokenIndex))].npe - 1) > 0)) {
-                            length = ((short)((this.rmg.rmi[((int)(tokenIndex))].npf - 1)));
+                        if (((this.rmg.Segments[((int)(tokenIndex))].startIndex - 1) > 0)) {
+                            length = ((short)((this.rmg.Segments[((int)(tokenIndex))].length - 1)));
                             start = 0;
                             charIndex = 0;
                             for (; (charIndex <= (length - 1)); charIndex = ((short)((charIndex + 1)))) {
@@ -390,10 +390,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         // If the tokens were dd at npe 1 with npf 2 and MM at npe 4, the gap
                         // starts at 1 + 2 = 3 with length 1. The literal is copied from zero-based
                         // index 2.
-                        if ((this.rmg.rmi[((int)(tokenIndex))].npe 
-                                    != (this.rmg.rmi[((int)((tokenIndex - 1)))].npe + this.rmg.rmi[((int)((tokenIndex - 1)))].npf))) {
-                            start = ((short)((this.rmg.rmi[((int)((tokenIndex - 1)))].npe + this.rmg.rmi[((int)((tokenIndex - 1)))].npf)));
-                            length = ((short)((this.rmg.rmi[((int)(tokenIndex))].npe - start)));
+                        if ((this.rmg.Segments[((int)(tokenIndex))].startIndex 
+                                    != (this.rmg.Segments[((int)((tokenIndex - 1)))].startIndex + this.rmg.Segments[((int)((tokenIndex - 1)))].length))) {
+                            start = ((short)((this.rmg.Segments[((int)((tokenIndex - 1)))].startIndex + this.rmg.Segments[((int)((tokenIndex - 1)))].length)));
+                            length = ((short)((this.rmg.Segments[((int)(tokenIndex))].startIndex - start)));
                         }
                     }
                     if ((!(length == 0) && !(start == 0))) {
@@ -409,8 +409,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         componentIndex = ((short)((componentIndex + 1)));
                     }
                     // npe is one-based, hence the -1 for the zero-based getCharacter index.
-                    start = ((short)((this.rmg.rmi[((int)(tokenIndex))].npe - 1)));
-                    length = this.rmg.rmi[((int)(tokenIndex))].npf;
+                    start = ((short)((this.rmg.Segments[((int)(tokenIndex))].startIndex - 1)));
+                    length = this.rmg.Segments[((int)(tokenIndex))].length;
                     charIndex = 0;
                     for (; (charIndex <= (length - 1)); charIndex = ((short)((charIndex + 1)))) {
                         text.setCharacter(charIndex, this.rkh.getCharacter((charIndex + start)));

@@ -339,8 +339,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     start = 0;
                     if ((segment == 0)) {
                         // Text in front of the first field becomes a literal cell of its own.
-                        if ((this.DataSource.Segments[segment].vsd - 1) > 0) {
-                            count = ((short)((this.DataSource.Segments[segment].vse - 1)));
+                        if ((this.DataSource.Segments[segment].startIndex - 1) > 0) {
+                            count = ((short)((this.DataSource.Segments[segment].length - 1)));
                             start = 0;
                             pos = 0;
                             for (; (pos <= (count - 1)); pos = ((short)((pos + 1)))) {
@@ -359,12 +359,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         // previous segment and the start of this one is literal text. Example for
                         // "dd.MM.yyyy": the previous end is 1 + 2 = 3 and the next start is 4, so
                         // one character is copied from index 2, which is ".".
-                        if ((this.DataSource.Segments[segment].vsd 
-                                    != (this.DataSource.Segments[(segment - 1)].vsd 
-                                    + this.DataSource.Segments[(segment - 1)].vse))) {
-                            start = ((short)((this.DataSource.Segments[(segment - 1)].vsd 
-                                        + this.DataSource.Segments[(segment - 1)].vse)));
-                            count = ((short)((this.DataSource.Segments[segment].vsd 
+                        if ((this.DataSource.Segments[segment].startIndex 
+                                    != (this.DataSource.Segments[(segment - 1)].startIndex 
+                                    + this.DataSource.Segments[(segment - 1)].length))) {
+                            start = ((short)((this.DataSource.Segments[(segment - 1)].startIndex 
+                                        + this.DataSource.Segments[(segment - 1)].length)));
+                            count = ((short)((this.DataSource.Segments[segment].startIndex 
                                         - start)));
                         }
                     }
@@ -386,8 +386,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     // vsd is 1-based, so it is turned into a 0-based index before the field text
                     // is copied.
-                    start = ((short)((this.DataSource.Segments[segment].vsd - 1)));
-                    count = this.DataSource.Segments[segment].vse;
+                    start = ((short)((this.DataSource.Segments[segment].startIndex - 1)));
+                    count = this.DataSource.Segments[segment].length;
                     pos = 0;
                     for (; (pos <= (count - 1)); pos = ((short)((pos + 1)))) {
                         part.setCharacter(pos, format.getCharacter((pos + start)));
