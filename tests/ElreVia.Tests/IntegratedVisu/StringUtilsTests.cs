@@ -3,6 +3,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
 using Xunit;
 
 namespace ElreVia.Tests.IntegratedVisu
@@ -139,6 +140,26 @@ namespace ElreVia.Tests.IntegratedVisu
             Assert.Equal(0xFF000000L, context.Visuelemtrace.TransparencyToAlpha(0x1FF, context));
             Assert.Equal(0x12FFC050L, context.Visufplot.AdjustColorBrightness(0x12C08010L, false, context));
             Assert.Equal(0x00020240L, context.Visufplot.AdjustColorBrightness(0x00400480L, true, context));
+        }
+
+        private static LongInterval Range(__GlobalContext context, long min, long max)
+        {
+            LongInterval range = new LongInterval(context);
+            range.Min = min;
+            range.Max = max;
+            return range;
+        }
+
+        [Fact]
+        public void TimeRangesStartEmptyAndOverlapWhenTheirEndsTouch()
+        {
+            __GlobalContext context = Context();
+            LongInterval empty = context.Visufplot.CreateEmptyTimeRange(context);
+            Assert.True(context.Visufplot.IsEmptyTimeRange(empty, context));
+            Assert.False(context.Visufplot.IsEmptyTimeRange(Range(context, 5, 3), context));
+            Assert.True(context.Visufplot.TimeRangesOverlap(Range(context, 0, 10), Range(context, 10, 20), context));
+            Assert.False(context.Visufplot.TimeRangesOverlap(Range(context, 0, 10), Range(context, 11, 20), context));
+            Assert.False(context.Visufplot.TimeRangesOverlap(empty, Range(context, 0, 10), context));
         }
     }
 }

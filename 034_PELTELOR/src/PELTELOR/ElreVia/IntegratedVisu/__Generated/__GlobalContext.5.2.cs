@@ -40,53 +40,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                 block.MeasureLabels(measurer, charWidths, clientData, GlobalContext);
             }
 
-            /// <summary>
-            /// CreateEmptyTimeRange returns the empty range. It is inverted on purpose, with Min =
-            /// long.MaxValue and Max = long.MinValue, so the first min/max update with any real
-            /// value replaces both ends.
-            /// </summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval CreateEmptyTimeRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval(GlobalContext);
-                long minValue = long.MinValue;
-                long maxValue = long.MaxValue;
-                // Min gets the largest value and Max the smallest. IsEmptyTimeRange checks for
-                // exactly this pair, so the two must stay in step.
-                range.Min = maxValue;
-                range.Max = minValue;
-                return range;
-            }
-
-            public bool TimeRangesOverlap(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                // TimeRangesOverlap works on deep copies, so the caller's intervals are never
-                // changed.
-                first = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(first.__getDeepCopy(GlobalContext));
-                second = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(second.__getDeepCopy(GlobalContext));
-                bool result = false;
-                // Both ends are inclusive, so ranges that only touch overlap: [0,10] and [10,20]
-                // give true. An empty range from CreateEmptyTimeRange gives false unless the other
-                // range reaches the opposite long extreme.
-                result = (second.Max >= first.Min & second.Min <= first.Max);
-                return result;
-            }
-
             public long VisuFctConvertHighResToDate(long highResTime, PELTELOR.ElreVia.VisuGenerated.ISysTimeDate dateTime, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper status, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return ((__GlobalContext)((object)GlobalContext)).__theglobalvisualizationinstance__.VisuFctConvertHighResToDate(highResTime, dateTime);
             }
 
             public long VisuFctConvertDateToHighRes(PELTELOR.ElreVia.VisuGenerated.ISysTimeDate3 dateTime, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return ((__GlobalContext)((object)GlobalContext)).__theglobalvisualizationinstance__.VisuFctConvertDateToHighRes(dateTime);
-            }
-
-            public bool IsEmptyTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(range.__getDeepCopy(GlobalContext));
-                bool result = false;
-                long minValue = long.MinValue;
-                long maxValue = long.MaxValue;
-                // A range is empty only when it holds exactly the sentinel pair set by
-                // CreateEmptyTimeRange. Any other inverted range, such as Min 5 and Max 3, is not
-                // reported as empty.
-                result = (maxValue == range.Min & minValue == range.Max);
-                return result;
             }
 
             public long VisuFctConvertHighResToUtc(long highResTime, PELTELOR.ElreVia.VisuGenerated.ISysTimeDate dateTime, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

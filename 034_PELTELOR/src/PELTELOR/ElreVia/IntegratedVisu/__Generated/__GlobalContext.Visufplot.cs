@@ -7,8 +7,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public __Visufplot Visufplot;
 
         /// <summary>
-        /// The plot library's colour function, moved out of __GlobalContext.5.2.cs (whose other
-        /// members wait on the core); the field is moved here from __GlobalContext.7.cs.
+        /// The plot library's colour and time range functions, moved out of __GlobalContext.5.2.cs
+        /// (whose other members wait on the core); the field is moved here from __GlobalContext.7.cs.
         /// </summary>
         public partial class __Visufplot
         {
@@ -61,6 +61,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // The top byte is taken from the input unchanged. The result is masked back to 32
                 // bits.
                 result = (color & 4278190080L | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(red) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(green) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(blue)) & 4294967295L;
+                return result;
+            }
+
+            /// <summary>
+            /// CreateEmptyTimeRange returns the empty range. It is inverted on purpose, with Min =
+            /// long.MaxValue and Max = long.MinValue, so the first min/max update with any real
+            /// value replaces both ends.
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval CreateEmptyTimeRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval(GlobalContext);
+                long minValue = long.MinValue;
+                long maxValue = long.MaxValue;
+                // Min gets the largest value and Max the smallest. IsEmptyTimeRange checks for
+                // exactly this pair, so the two must stay in step.
+                range.Min = maxValue;
+                range.Max = minValue;
+                return range;
+            }
+
+            public bool TimeRangesOverlap(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                // TimeRangesOverlap works on deep copies, so the caller's intervals are never
+                // changed.
+                first = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(first.__getDeepCopy(GlobalContext));
+                second = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(second.__getDeepCopy(GlobalContext));
+                bool result = false;
+                // Both ends are inclusive, so ranges that only touch overlap: [0,10] and [10,20]
+                // give true. An empty range from CreateEmptyTimeRange gives false unless the other
+                // range reaches the opposite long extreme.
+                result = (second.Max >= first.Min & second.Min <= first.Max);
+                return result;
+            }
+
+            public bool IsEmptyTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(range.__getDeepCopy(GlobalContext));
+                bool result = false;
+                long minValue = long.MinValue;
+                long maxValue = long.MaxValue;
+                // A range is empty only when it holds exactly the sentinel pair set by
+                // CreateEmptyTimeRange. Any other inverted range, such as Min 5 and Max 3, is not
+                // reported as empty.
+                result = (maxValue == range.Min & minValue == range.Max);
                 return result;
             }
         }
