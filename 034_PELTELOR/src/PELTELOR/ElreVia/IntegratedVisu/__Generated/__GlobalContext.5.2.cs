@@ -40,53 +40,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                 block.MeasureLabels(measurer, charWidths, clientData, GlobalContext);
             }
 
-            /// <summary>
-            /// CreateEmptyTimeRange returns the empty range. It is inverted on purpose, with Min =
-            /// long.MaxValue and Max = long.MinValue, so the first min/max update with any real
-            /// value replaces both ends.
-            /// </summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval CreateEmptyTimeRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval(GlobalContext);
-                long minValue = long.MinValue;
-                long maxValue = long.MaxValue;
-                // Min gets the largest value and Max the smallest. IsEmptyTimeRange checks for
-                // exactly this pair, so the two must stay in step.
-                range.Min = maxValue;
-                range.Max = minValue;
-                return range;
-            }
-
-            public bool TimeRangesOverlap(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                // TimeRangesOverlap works on deep copies, so the caller's intervals are never
-                // changed.
-                first = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(first.__getDeepCopy(GlobalContext));
-                second = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(second.__getDeepCopy(GlobalContext));
-                bool result = false;
-                // Both ends are inclusive, so ranges that only touch overlap: [0,10] and [10,20]
-                // give true. An empty range from CreateEmptyTimeRange gives false unless the other
-                // range reaches the opposite long extreme.
-                result = (second.Max >= first.Min & second.Min <= first.Max);
-                return result;
-            }
-
             public long VisuFctConvertHighResToDate(long highResTime, PELTELOR.ElreVia.VisuGenerated.ISysTimeDate dateTime, PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper status, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return ((__GlobalContext)((object)GlobalContext)).__theglobalvisualizationinstance__.VisuFctConvertHighResToDate(highResTime, dateTime);
             }
 
             public long VisuFctConvertDateToHighRes(PELTELOR.ElreVia.VisuGenerated.ISysTimeDate3 dateTime, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return ((__GlobalContext)((object)GlobalContext)).__theglobalvisualizationinstance__.VisuFctConvertDateToHighRes(dateTime);
-            }
-
-            public bool IsEmptyTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(range.__getDeepCopy(GlobalContext));
-                bool result = false;
-                long minValue = long.MinValue;
-                long maxValue = long.MaxValue;
-                // A range is empty only when it holds exactly the sentinel pair set by
-                // CreateEmptyTimeRange. Any other inverted range, such as Min 5 and Max 3, is not
-                // reported as empty.
-                result = (maxValue == range.Min & minValue == range.Max);
-                return result;
             }
 
             public long VisuFctConvertHighResToUtc(long highResTime, PELTELOR.ElreVia.VisuGenerated.ISysTimeDate dateTime, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -352,58 +311,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
                     corners.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(corners.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].X + inset);
                     corners.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(corners.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].Y - inset - evenCorrection);
                 }
-            }
-
-            /// <summary>
-            /// AdjustColorBrightness moves each channel by 0x40, clamps it, and keeps the top byte
-            /// unchanged. Each channel stays in its shifted position (red is color &amp; 0xFF0000),
-            /// so the step and the limits are shifted too: 4194304 is 0x40 &lt;&lt; 16 and 16384 is
-            /// 0x40 &lt;&lt; 8.
-            /// </summary>
-            public long AdjustColorBrightness(long color, bool darken, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-                long result = 0L;
-                int red = 0;
-                int green = 0;
-                int blue = 0;
-                red = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(color & 16711680L);
-                green = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(color & 65280L);
-                blue = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(color & 255L);
-                if (darken == false) {
-                    // Lightening example: 0x00C08010 gives red 0xC0 + 0x40 = 0x100, clamped to
-                    // 0xFF; green becomes 0xC0 and blue 0x50, so the result is 0x00FFC050.
-                    red = (int)(red + 4194304);
-                    green = (int)(green + 16384);
-                    blue = (int)(blue + 64);
-                    if (red > 16711680) {
-                        red = 16711680;
-                    }
-                    if (green > 65280) {
-                        green = 65280;
-                    }
-                    if (blue > 255) {
-                        blue = 255;
-                    }
-                } else {
-                    red = (int)(red - 4194304);
-                    green = (int)(green - 16384);
-                    blue = (int)(blue - 64);
-                    // Darkening never goes below 2 per channel (131072 is 2 << 16, 512 is 2 << 8),
-                    // so a channel at 0x40 ends at 2, not 0. Working in int lets the subtraction
-                    // go negative before the clamp.
-                    if (!(red > 131072)) {
-                        red = 131072;
-                    }
-                    if (!(green > 512)) {
-                        green = 512;
-                    }
-                    if (!(blue > 2)) {
-                        blue = 2;
-                    }
-                }
-                // The top byte is taken from the input unchanged. The result is masked back to 32
-                // bits.
-                result = (color & 4278190080L | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(red) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(green) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(blue)) & 4294967295L;
-                return result;
             }
 
             /// <summary>
