@@ -13,46 +13,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess.__VisualizationInstanceClass __theglobalvisualizationinstance__;
         
-        public __Cmplog Cmplog;
-        
-        public __Visuinterfaces Visuinterfaces;
-        
-        public __Cmperrors2interfaces Cmperrors2interfaces;
-        
-        public __Visuinputs Visuinputs;
-        
-        public __Visuelems Visuelems;
-        
-        public __Visuelemmeter Visuelemmeter;
-        
-        public __Visuelemsspecialcontrols Visuelemsspecialcontrols;
-        
-        public __Visuelemswincontrols Visuelemswincontrols;
-        
-        public __Visuelemtexteditor Visuelemtexteditor;
-        
-        public __Visufplot Visufplot;
-        
-        public __Visuelemtrace Visuelemtrace;
-        
-        public __Cmptracemgr Cmptracemgr;
-        
-        public __Visuelemsalarm Visuelemsalarm;
-        
-        public __Alarmmanager Alarmmanager;
-        
-        public __Visuelemcamdisplayer Visuelemcamdisplayer;
-        
-        public __Visuelem3dpath Visuelem3dpath;
-        
-        public __Visuelemsdatetime Visuelemsdatetime;
-        
-        public __Visuelemxychart Visuelemxychart;
-
-        public __Cmpdynamictext Cmpdynamictext;
-        
-        public __Floatingpointutils Floatingpointutils;
-        
         /// <summary>
         /// The main control program shared by every screen through this context.
         /// </summary>

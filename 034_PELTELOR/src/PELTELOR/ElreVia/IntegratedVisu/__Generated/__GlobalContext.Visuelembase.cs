@@ -34,6 +34,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
             /// <summary>The VisuResultCodes that the constructor creates (old name Hvz).</summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuResultCodes VisuResultCodes;
+
+            /// <summary>
+            /// Holders that the constructor (__GlobalContext.2.2.cs) creates, typed by the class it creates
+            /// (Constants is the StatusValues of the callers' old name Codes).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StatusValues Constants;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TypeCodes2 InfoCodeSet;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CharCodes CharCodes;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ProcessFlags ProcessFlags;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StateValues StateValues;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StatusCodes StatusCodes;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogState DialogState;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutDefaults LayoutDefaults;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ConnectionStates ConnectionStates;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScrollbarStyleKeys ScrollbarStyleKeys;
+
+            /// <summary>The code and flag constants that the constructor sets (long literals) and its cleared flags.</summary>
+            public long BaseCode0, BaseCode1, BaseCode2, BaseCode3, BaseCode4, BaseCode5, BaseCode6, BaseCode7,
+                BaseCode8, BaseCode9, BaseCode10, BaseCode11, BaseCode12, BaseCode13, BaseCode14, BaseCode15,
+                BaseCode16, BaseCode17, BaseCode18, BaseCode19, BaseCode20, BaseCode21, BaseCode22, BaseCode23,
+                BaseCode24, BaseCode25, BaseCode26, BaseCode27, BaseCode28, BaseCode29, BaseCode30, BaseCode31,
+                BaseCode32, BaseCode33, BaseCode34, BaseCode35, BaseCode36, BaseCode37, BaseCode38, BaseCode39,
+                BaseCode40, BaseCode41, BaseCode42, BaseCode43, BaseCode44, BaseCode45, BaseCode46, BaseCode47,
+                BaseCode48, BaseCode49, BaseCode50, BaseCode51, BaseCode52, BaseCode53, BaseCode54, BaseCode55,
+                BaseCode56, BaseCode57, BaseCode58, BaseCode59, BaseCode60, BaseCode61, BaseCode62, BaseCode63,
+                BaseCode64, BaseCode65, BaseCode66, BaseCode67, BaseCode68, BaseCode69, BaseCode70, BaseCode71,
+                BaseCode72, BaseCode73, BaseCode74, BaseCode75, BaseCode76, BaseCode77, BaseCode78, BaseCode79,
+                BaseCode80, BaseCode81, BaseCode82, BaseCode83, BaseCode84, BaseCode85, BaseCode86, BaseCode87,
+                BaseCode88, BaseCode89, BaseCode90, BaseCode91, BaseCode92, BaseCode93, BaseCode94, BaseCode95,
+                BaseCode96, BaseCode97, BaseCode98, BaseCode99, BaseCode100, BaseCode101, BaseCode102, BaseCode103,
+                BaseCode104, BaseCode105, BaseCode106, BaseCode107, BaseCode108, BaseCode109, BaseCode110,
+                BaseCode111, BaseCode112, BaseCode113, BaseCode114, BaseCode115, BaseCode116, BaseCode117,
+                BaseCode118, BaseCode119, BaseCode120, BaseCode121, BaseCode122, BaseCode123, BaseCode124;
+            public long BaseFlag1, BaseFlag2, BaseFlag4, BaseFlag8;
+            public bool SharedFlag1, SharedFlag2, BackgroundFlag;
         }
     }
 }

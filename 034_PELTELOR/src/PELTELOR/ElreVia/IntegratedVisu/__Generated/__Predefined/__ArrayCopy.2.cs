@@ -58,34 +58,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] __CREATE_5(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] target__ttz;
-			target__ttz = null;
-			target__ttz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[dim[0]];
-			return target__ttz;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4[] __CREATE_6(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4[] target__tu0;
-			target__tu0 = null;
-			target__tu0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4[dim[0]];
-			return target__tu0;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementState4) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry[] __CREATE_7(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry[] target__tu2;
 			target__tu2 = null;
@@ -93,24 +65,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			return target__tu2;
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogHolder[] __CREATE_8(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogHolder[] target__tu1;
-			target__tu1 = null;
-			target__tu1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogHolder[dim[0]];
-			return target__tu1;
-		}
-
 		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			int count = source.Length;
 			for (int i = 0; i < count; i++) {
 				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ListEntry) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogHolder[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogHolder[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogHolder) source[i].__getDeepCopy(GlobalContext);
 			}
 		}
 
@@ -128,55 +86,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static __IecString[] __CREATE_10(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			__IecString[] target__tu6;
-			target__tu6 = null;
-			target__tu6 = new __IecString[dim[0]];
-			return target__tu6;
-		}
-
-		/// <summary>
-		/// Unlike the other overloads, this one writes into the objects already held by target
-		/// rather than replacing them, so every target entry must exist before the call. An array
-		/// straight from __CREATE_10 holds only default entries and has to be filled first.
-		/// </summary>
-		public static void __MOVE(__IecString[] source, __IecString[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				// The copy is done by the target item's own __MOVE, so target and source keep
-				// separate string objects.
-				target[i].__MOVE(source[i]);
-			}
-		}
-
-		public static int[] __CREATE_11(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int[] target__tu7;
-			target__tu7 = null;
-			target__tu7 = new int[dim[0]];
-			return target__tu7;
-		}
-
-		public static void __MOVE(int[] source, int[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
-		public static long[] __CREATE_13(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			long[] target__tu9;
-			target__tu9 = null;
-			target__tu9 = new long[dim[0]];
-			return target__tu9;
-		}
-
-		public static void __MOVE(long[] source, long[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ICommandHandler[] __CREATE_14(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ICommandHandler[] target__tvb;
 			target__tvb = null;
@@ -189,37 +98,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 		/// change made through either array is seen by both.
 		/// </summary>
 		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ICommandHandler[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ICommandHandler[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent[] __CREATE_15(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent[] target__tvu;
-			target__tvu = null;
-			target__tvu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent[dim[0]];
-			return target__tvu;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.IVisuLongValue[] __CREATE_16(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.IVisuLongValue[] target__tvd;
-			target__tvd = null;
-			target__tvd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.IVisuLongValue[dim[0]];
-			return target__tvd;
-		}
-
-		/// <summary>
-		/// Interface elements are copied by reference, so target and source share the same objects.
-		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.IVisuLongValue[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinterfaces.IVisuLongValue[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			int count = source.Length;
 			for (int i = 0; i < count; i++) {
 				target[i] = source[i];
@@ -285,27 +163,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			return target__tvi;
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameEntry[] __CREATE_22(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameEntry[] target__tvj;
-			target__tvj = null;
-			target__tvj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameEntry[dim[0]];
-			return target__tvj;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameEntry[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameEntry[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FrameEntry) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[] __CREATE_23(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[] target__tvk;
-			target__tvk = null;
-			target__tvk = new PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[dim[0]];
-			return target__tvk;
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerHost[] __CREATE_24(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerHost[] target__tvl;
 			target__tvl = null;
@@ -320,28 +177,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			return target__tvm;
 		}
 
-		/// <summary>
-		/// Reference copy: the visualisation objects are shared between the two arrays.
-		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[] source, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
 		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			int count = source.Length;
 			for (int i = 0; i < count; i++) {
 				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogVisualState) source[i].__getDeepCopy(GlobalContext);
 			}
-		}
-
-		public static PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC[] __CREATE_26(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC[] target__tvn;
-			target__tvn = null;
-			target__tvn = new PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC[dim[0]];
-			return target__tvn;
 		}
 
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IStateHandler[] __CREATE_27(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -359,30 +199,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			for (int i = 0; i < count; i++) {
 				target[i] = source[i];
 			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visushared.IVisuReadyCheck[] __CREATE_28(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visushared.IVisuReadyCheck[] target__tvr;
-			target__tvr = null;
-			target__tvr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visushared.IVisuReadyCheck[dim[0]];
-			return target__tvr;
-		}
-
-		/// <summary>
-		/// Reference copy; both arrays hold the same objects.
-		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visushared.IVisuReadyCheck[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visushared.IVisuReadyCheck[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
-		public static char[] __CREATE_29(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			char[] target__tvs;
-			target__tvs = null;
-			target__tvs = new char[dim[0]];
-			return target__tvs;
 		}
 
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VariableElement[] __CREATE_30(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -447,13 +263,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TableEntry[] __CREATE_35(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TableEntry[] target__tvy;
-			target__tvy = null;
-			target__tvy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TableEntry[dim[0]];
-			return target__tvy;
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint[] __CREATE_36(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint[] target__tvz;
 			target__tvz = null;
@@ -496,40 +305,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __CREATE_40(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] target__tv5;
-			target__tv5 = null;
-			target__tv5 = new PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[dim[0]];
-			return target__tv5;
-		}
-
-		/// <summary>
-		/// Reference copy; both arrays hold the same element objects.
-		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] source, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ITextEditorState[] __CREATE_41(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ITextEditorState[] target__tv6;
-			target__tv6 = null;
-			target__tv6 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ITextEditorState[dim[0]];
-			return target__tv6;
-		}
-
-		/// <summary>
-		/// Reference copy; both arrays hold the same editor state objects.
-		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ITextEditorState[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ITextEditorState[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ClientBinding[] __CREATE_42(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.ClientBinding[] target__tv7;
 			target__tv7 = null;
@@ -555,55 +330,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			int count = source.Length;
 			for (int i = 0; i < count; i++) {
 				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer2) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[] __CREATE_44(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[] target__tv9;
-			target__tv9 = null;
-			target__tv9 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[dim[0]];
-			return target__tv9;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static double[] __CREATE_45(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			double[] target__tv_;
-			target__tv_ = null;
-			target__tv_ = new double[dim[0]];
-			return target__tv_;
-		}
-
-		public static void __MOVE(double[] source, double[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
-		public static void __MOVE(char[] source, char[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleSet[] __CREATE_47(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleSet[] target__tv_A;
-			target__tv_A = null;
-			target__tv_A = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleSet[dim[0]];
-			return target__tv_A;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleSet[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleSet[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSampleSet) source[i].__getDeepCopy(GlobalContext);
 			}
 		}
 
@@ -646,13 +372,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmComparer[] __CREATE_50(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmComparer[] target__tv_D;
-			target__tv_D = null;
-			target__tv_D = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmComparer[dim[0]];
-			return target__tv_D;
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.TextAlarmComparer[] __CREATE_51(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.TextAlarmComparer[] target__tv_E;
 			target__tv_E = null;
@@ -660,52 +379,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			return target__tv_E;
 		}
 
-		/// <summary>
-		/// Reference copy for the interface type, while the TextAlarmComparer overload below makes
-		/// deep copies.
-		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmComparer[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmComparer[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
 		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.TextAlarmComparer[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.TextAlarmComparer[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			int count = source.Length;
 			for (int i = 0; i < count; i++) {
 				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.TextAlarmComparer) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		/// <summary>
-		/// Builds a rectangular jagged array: dim[0] rows, each a new int[dim[1]]. For example dim
-		/// = {3, 4} gives 3 rows of 4 zeros. dim must hold at least two entries.
-		/// </summary>
-		public static int[][] __CREATE_52(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int[][] target__tv_F;
-			target__tv_F = null;
-			target__tv_F = new int[dim[0]][];
-			// Each row is allocated separately, because new int[n][] alone leaves every row null.
-			for (int __indx__lsubArr52 = 0; __indx__lsubArr52 < dim[0]; __indx__lsubArr52++) {
-				target__tv_F[__indx__lsubArr52] = new int[dim[1]];
-			}
-			return target__tv_F;
-		}
-
-		/// <summary>
-		/// The inner length is taken from row 0 and used for every row, so all rows of source, and
-		/// the matching rows of target, must be at least that long. source must have at least one
-		/// row, since source[0] is read before the loop.
-		/// </summary>
-		public static void __MOVE(int[][] source, int[][] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count1 = source.Length;
-			// With source = int[2][5], count2 is 5, so 10 values are copied in total.
-			int count2 = source[0].Length;
-			for (int i = 0; i < count1; i++) {
-				for (int i2 = 0; i2 < count2; i2++) {
-					target[i][i2] = source[i][i2];
-				}
 			}
 		}
 
@@ -758,83 +435,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			return target__tv_K;
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings[] __CREATE_58(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings[] target__tv_L;
-			target__tv_L = null;
-			target__tv_L = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings[dim[0]];
-			return target__tv_L;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry[] __CREATE_59(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry[] target__tv_M;
-			target__tv_M = null;
-			target__tv_M = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry[dim[0]];
-			return target__tv_M;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		/// <summary>
-		/// Same shape rule as __CREATE_52: dim[0] rows of dim[1] slots, for example dim = {2, 3}
-		/// gives 2 rows of 3 null entries.
-		/// </summary>
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[][] __CREATE_60(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[][] target__tv_N;
-			target__tv_N = null;
-			target__tv_N = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[dim[0]][];
-			for (int __indx__lsubArr60 = 0; __indx__lsubArr60 < dim[0]; __indx__lsubArr60++) {
-				target__tv_N[__indx__lsubArr60] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[dim[1]];
-			}
-			return target__tv_N;
-		}
-
-		/// <summary>
-		/// Inner length comes from source[0] and is used for every row; source needs at least one
-		/// row, and each element is deep-copied as in the one-dimensional VisuPoint overload.
-		/// </summary>
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[][] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[][] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count1 = source.Length;
-			int count2 = source[0].Length;
-			for (int i = 0; i < count1; i++) {
-				for (int i2 = 0; i2 < count2; i2++) {
-					target[i][i2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) source[i][i2].__getDeepCopy(GlobalContext);
-				}
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeText[] __CREATE_61(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeText[] target__tv_O;
-			target__tv_O = null;
-			target__tv_O = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeText[dim[0]];
-			return target__tv_O;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeText[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeText[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeText) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel[] __CREATE_62(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel[] target__tv_P;
-			target__tv_P = null;
-			target__tv_P = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel[dim[0]];
-			return target__tv_P;
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] __CREATE_63(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] target__tv_Q;
 			target__tv_Q = null;
@@ -854,13 +454,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			target__tv_S = null;
 			target__tv_S = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[dim[0]];
 			return target__tv_S;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel) source[i].__getDeepCopy(GlobalContext);
-			}
 		}
 
 		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -951,20 +544,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			int count = source.Length;
 			for (int i = 0; i < count; i++) {
 				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.SamplePoint[] __CREATE_71(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.SamplePoint[] target__tv_Y;
-			target__tv_Y = null;
-			target__tv_Y = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.SamplePoint[dim[0]];
-			return target__tv_Y;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.SamplePoint[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.SamplePoint[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.SamplePoint) source[i].__getDeepCopy(GlobalContext);
 			}
 		}
 

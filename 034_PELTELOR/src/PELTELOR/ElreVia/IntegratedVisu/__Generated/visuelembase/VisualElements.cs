@@ -139,36 +139,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	}
 
 	/// <summary>
-	/// Status codes for a connection or dialog result. NoneCode and CancelCode are both -1, and
-	/// ErrorCode and TimeoutCode are both -2, so these pairs cannot be told apart by value.
-	/// </summary>
-	public class ConnectionStates
-	{
-		public short MaxItems;
-		public short PageSize;
-		public short NoneCode;
-		public short ErrorCode;
-		public short OkCode;
-		public short CancelCode;
-		public short TimeoutCode;
-		public short AbortCode;
-
-		public ConnectionStates(IGlobalContext GlobalContext) {
-			MaxItems = (short) 200;
-			PageSize = (short) 20;
-			NoneCode = (short) -1;
-			ErrorCode = (short) -2;
-			OkCode = (short) 0;
-			CancelCode = (short) -1;
-			TimeoutCode = (short) -2;
-			AbortCode = (short) -3;
-		}
-		public void __Init(IGlobalContext GlobalContext) {
-			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
-		}
-	}
-
-	/// <summary>
 	/// Integer value with a committed copy; the checksum covers both fields, so a change made after
 	/// the last Commit changes the checksum.
 	/// </summary>
@@ -366,84 +336,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		} // GetValue
 
 	} // CLASS: ValueBase2
-
-	/// <summary>
-	/// Numeric status, mode, level and phase constants. NoIndex -1 marks the absence of an index.
-	/// </summary>
-	public class StatusValues
-	{
-		public long StatusOne;
-		public long StatusTwo;
-		public long StatusThree;
-		public long StatusFour;
-		public long StatusFive;
-		public long StatusSix;
-		public long StatusSeven;
-		public long StatusEight;
-		public long StatusNine;
-		public long StatusSixteen;
-		public long ModeOne;
-		public long ModeTwo;
-		public long ModeThree;
-		public long LevelZero;
-		public long LevelOne;
-		public long LevelTwo;
-		public long LevelThree;
-		public long LevelFour;
-		public long LevelFive;
-		public long LevelSix;
-		public long PhaseZero;
-		public long PhaseOne;
-		public long PhaseTwo;
-		public long PhaseThree;
-		public short NoIndex;
-		public short MaxIndex;
-		public long StateZero;
-		public long StateOne;
-		public long StateTwo;
-		public long StateDefault;
-		public short MaxShort;
-
-		public StatusValues(IGlobalContext GlobalContext) {
-			StatusOne = (long) 1;
-			StatusTwo = (long) 2;
-			StatusThree = (long) 3;
-			StatusFour = (long) 4;
-			StatusFive = (long) 5;
-			StatusSix = (long) 6;
-			StatusSeven = (long) 7;
-			StatusEight = (long) 8;
-			StatusNine = (long) 9;
-			StatusSixteen = (long) 16;
-			ModeOne = (long) 1;
-			ModeTwo = (long) 2;
-			ModeThree = (long) 3;
-			LevelZero = (long) 0;
-			LevelOne = (long) 1;
-			LevelTwo = (long) 2;
-			LevelThree = (long) 3;
-			LevelFour = (long) 4;
-			LevelFive = (long) 5;
-			LevelSix = (long) 6;
-			PhaseZero = (long) 0;
-			PhaseOne = (long) 1;
-			PhaseTwo = (long) 2;
-			PhaseThree = (long) 3;
-			NoIndex = (short) -1;
-			// 19 as the highest index matches PageSize 20 in ConnectionStates when counting from
-			// 0.
-			MaxIndex = (short) 19;
-			StateZero = (long) 0;
-			StateOne = (long) 1;
-			StateTwo = (long) 2;
-			// The default state is 1, equal to StateOne.
-			StateDefault = (long) 1;
-			MaxShort = (short) 32767;
-		}
-		public void __Init(IGlobalContext GlobalContext) {
-			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
-		}
-	}
 	public class AlignmentModes
 	{
 		public const short AlignLeft = 0;
@@ -463,20 +355,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	{
 		public const short Off = 0;
 		public const short On = 1;
-	}
-
-	/// <summary>
-	/// IsOpen is never set here and stays false until a caller sets it.
-	/// </summary>
-	public class DialogState
-	{
-		public bool IsOpen;
-
-		public DialogState(IGlobalContext GlobalContext) {
-		}
-		public void __Init(IGlobalContext GlobalContext) {
-			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
-		}
 	}
 	/// <summary>
 	/// Float counterpart of VariableBase.

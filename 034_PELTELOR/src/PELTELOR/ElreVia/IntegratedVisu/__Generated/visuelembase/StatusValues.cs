@@ -1,0 +1,85 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+	using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+	using PELTELOR.ElreVia.VisuGenerated;
+
+	/// <summary>
+	/// Numeric status, mode, level and phase constants. NoIndex -1 marks the absence of an index.
+	/// </summary>
+	public class StatusValues
+	{
+		public long StatusOne;
+		public long StatusTwo;
+		public long StatusThree;
+		public long StatusFour;
+		public long StatusFive;
+		public long StatusSix;
+		public long StatusSeven;
+		public long StatusEight;
+		public long StatusNine;
+		public long StatusSixteen;
+		public long ModeOne;
+		public long ModeTwo;
+		public long ModeThree;
+		public long LevelZero;
+		public long LevelOne;
+		public long LevelTwo;
+		public long LevelThree;
+		public long LevelFour;
+		public long LevelFive;
+		public long LevelSix;
+		public long PhaseZero;
+		public long PhaseOne;
+		public long PhaseTwo;
+		public long PhaseThree;
+		public short NoIndex;
+		public short MaxIndex;
+		public long StateZero;
+		public long StateOne;
+		public long StateTwo;
+		public long StateDefault;
+		public short MaxShort;
+
+		public StatusValues(IGlobalContext GlobalContext) {
+			StatusOne = (long) 1;
+			StatusTwo = (long) 2;
+			StatusThree = (long) 3;
+			StatusFour = (long) 4;
+			StatusFive = (long) 5;
+			StatusSix = (long) 6;
+			StatusSeven = (long) 7;
+			StatusEight = (long) 8;
+			StatusNine = (long) 9;
+			StatusSixteen = (long) 16;
+			ModeOne = (long) 1;
+			ModeTwo = (long) 2;
+			ModeThree = (long) 3;
+			LevelZero = (long) 0;
+			LevelOne = (long) 1;
+			LevelTwo = (long) 2;
+			LevelThree = (long) 3;
+			LevelFour = (long) 4;
+			LevelFive = (long) 5;
+			LevelSix = (long) 6;
+			PhaseZero = (long) 0;
+			PhaseOne = (long) 1;
+			PhaseTwo = (long) 2;
+			PhaseThree = (long) 3;
+			NoIndex = (short) -1;
+			// 19 as the highest index matches PageSize 20 in ConnectionStates when counting from
+			// 0.
+			MaxIndex = (short) 19;
+			StateZero = (long) 0;
+			StateOne = (long) 1;
+			StateTwo = (long) 2;
+			// The default state is 1, equal to StateOne.
+			StateDefault = (long) 1;
+			MaxShort = (short) 32767;
+		}
+		public void __Init(IGlobalContext GlobalContext) {
+			__GlobalContext @__cGlobalContext = (__GlobalContext) GlobalContext;
+		}
+	}
+}
