@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// and reset to 0 so the next recovery is counted afresh.
 					if (euo.GlobalData.dvk.dvz(GlobalContext) != 0)
 					{
-						global.Visuelembase.Gd( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 35, "VisuFctExecuteVisu: Recovery after "), __ConversionFunctions.UINT_TO_STRING(euo.GlobalData.dvk.dvz(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 20, " additional retries."), global.Cmplog.Dto.dtq, GlobalContext);
+						global.Visuelembase.Gd( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 35, "VisuFctExecuteVisu: Recovery after "), __ConversionFunctions.UINT_TO_STRING(euo.GlobalData.dvk.dvz(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 20, " additional retries."), global.Cmplog.EventFlags.FlagA, GlobalContext);
 						euo.GlobalData.dvk.dvy( 0, GlobalContext);
 					}
 					
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				global.Visuelembase.Gb( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), global.Cmplog.Dto.dtr, GlobalContext);
+				global.Visuelembase.Gb( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), global.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 		}
 

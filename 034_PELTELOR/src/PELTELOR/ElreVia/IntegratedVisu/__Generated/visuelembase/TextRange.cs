@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 else {
                     tooLong.value = true;
                     // The message reports maxLength - 1, which is 80, as the usable length.
-                    __GlobalOperators.Visuelembase.Gd(new __IecString(43, /* Unexpectedly long format string used. Only  */ "Unexpectedly long format string used. Only "), __ConversionFunctions.UINT_TO_STRING((maxLength - 1)), new __IecString(26, /*  chars currently supported */ " chars currently supported"), __GlobalOperators.Cmplog.Evw.evz, GlobalContext);
+                    __GlobalOperators.Visuelembase.Gd(new __IecString(43, /* Unexpectedly long format string used. Only  */ "Unexpectedly long format string used. Only "), __ConversionFunctions.UINT_TO_STRING((maxLength - 1)), new __IecString(26, /*  chars currently supported */ " chars currently supported"), __GlobalOperators.Cmplog.EventFlags.FlagB, GlobalContext);
                 }
             }
             j = 0;

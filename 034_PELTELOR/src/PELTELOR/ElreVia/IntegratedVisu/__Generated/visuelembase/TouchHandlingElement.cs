@@ -997,7 +997,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     71,
                     "VisuFbTouchHandling.Initialize: Registering client specific data failed"
                   ),
-                  LocalContext.Cmplog.Evw.ewa,
+                  LocalContext.Cmplog.EventFlags.FlagC,
                   GlobalContext
                 );
             }

@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// each delta is measured from the previous call.
 				if (System.Environment.TickCount - LastCallTick > __ConversionFunctions.DWORD_TO_TIME(__globalContext.Visuelembase.Ear.grp / 2))
 				{
-					__globalContext.Visuelembase.Gd(new __IecString(57 , "VISU_PRG: Unexpected long time since last called. Delta: "), __ConversionFunctions.TIME_TO_STRING(System.Environment.TickCount - LastCallTick), new __IecString(30 , " Download or application stop?"), __globalContext.Cmplog.Evw.evy, GlobalContext);
+					__globalContext.Visuelembase.Gd(new __IecString(57 , "VISU_PRG: Unexpected long time since last called. Delta: "), __ConversionFunctions.TIME_TO_STRING(System.Environment.TickCount - LastCallTick), new __IecString(30 , " Download or application stop?"), __globalContext.Cmplog.EventFlags.FlagA, GlobalContext);
 				}
 				LastCallTick = System.Environment.TickCount;
 			}
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if ((object)__globalContext.Visuelembase.Commands.SettingsManager == __globalContext.Visuelembase.Constants2.NullObject)
 			{
 				IsStopped = true;
-				__globalContext.Visuelembase.Gb(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.Evw.ewa, GlobalContext);
+				__globalContext.Visuelembase.Gb(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 			else
 			{
@@ -545,7 +545,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// The sentinel visu for this client is logged with the client id, and the event is
 				// then dropped.
-				__globalContext.Visuelembase.Gc(new __IecString(41 , "Try to access an invalid visu by client: "), __ConversionFunctions.INT_TO_STRING(clientId), __globalContext.Cmplog.Evw.evz, GlobalContext);
+				__globalContext.Visuelembase.Gc(new __IecString(41 , "Try to access an invalid visu by client: "), __ConversionFunctions.INT_TO_STRING(clientId), __globalContext.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 			if (redrawRequested)
 			{

@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						// A nonzero retry count is logged once and then reset, so the recovery
 						// message is not repeated on the next cycle.
-						__globalContext.Visuelembase.Gd(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(35, "VisuFctExecuteVisu: Recovery after "), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(ClientData.GlobalData.exv.eyf(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(20, " additional retries."), __globalContext.Cmplog.Evw.evy, GlobalContext);
+						__globalContext.Visuelembase.Gd(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(35, "VisuFctExecuteVisu: Recovery after "), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(ClientData.GlobalData.exv.eyf(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(20, " additional retries."), __globalContext.Cmplog.EventFlags.FlagA, GlobalContext);
 						ClientData.GlobalData.exv.eyh(0, GlobalContext);
 					}
 					ClientData.GlobalData.bx.SetClientData(ClientData, GlobalContext);
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// once.
 					if (ClientData.GlobalData.exd > 5)
 					{
-						__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(51, "CurrentClientId has been invalid for several cycles"), __globalContext.Cmplog.Evw.ewc, GlobalContext);
+						__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(51, "CurrentClientId has been invalid for several cycles"), __globalContext.Cmplog.EventFlags.FlagE, GlobalContext);
 					}
 					ClientData.GlobalData.fiq = false;
 					result = false;
@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __globalContext.Cmplog.Evw.evz, GlobalContext);
+				__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __globalContext.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 		} //end of ExecuteTouchToMouse
 		public virtual bool RouteInputEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

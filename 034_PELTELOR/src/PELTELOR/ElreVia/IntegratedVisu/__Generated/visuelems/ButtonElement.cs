@@ -2795,7 +2795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     Global.Visuelembase.Gb(
                     (new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(72, "Visu.VisuFbElemButton.Initialize: Registering clientspecific data failed")),
-                    Global.Cmplog.Evw.ewa,GlobalContext);
+                    Global.Cmplog.EventFlags.FlagC,GlobalContext);
                 }
             }
             return Initialize;

@@ -1941,7 +1941,7 @@ this.fys.gbz(0,GlobalContext);}
 if (this.eas == -1)
 {this.eas = 0;
 if (this.eas == -1)
-{GLOBAL_ARM_unique_40.Visuelembase.axt( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(85,"Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"),GLOBAL_ARM_unique_40.Cmplog.Hh.aym,GlobalContext);}
+{GLOBAL_ARM_unique_40.Visuelembase.axt( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(85,"Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"),GLOBAL_ARM_unique_40.Cmplog.EventFlags.FlagC,GlobalContext);}
 
 }
 

@@ -709,7 +709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					__globalContext.Visuelembase.Gb(
 						new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"),
-						__globalContext.Cmplog.Dtr.dtv,
+						__globalContext.Cmplog.EventFlags.FlagC,
 						GlobalContext);
 				}
 				
@@ -724,7 +724,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					{
 						__globalContext.Visuelembase.Gb(
 							new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"),
-							__globalContext.Cmplog.Dtr.dtv,
+							__globalContext.Cmplog.EventFlags.FlagC,
 							GlobalContext);
 					}
 					

@@ -669,7 +669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // The element which is to be edited is not known
                 globalContext.Visuelembase.Gb(
                     new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(91, "VisuFbDateTimePicker.HanldeOpen: The element id for the input position cannot be determined")
-                    , globalContext.Cmplog.Evw.evy
+                    , globalContext.Cmplog.EventFlags.FlagA
                     , GlobalContext);
             }
             // The result is never set, so this method always returns false.

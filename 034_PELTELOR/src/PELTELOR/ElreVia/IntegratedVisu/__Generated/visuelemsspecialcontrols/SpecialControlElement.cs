@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				ClientDataIndex = 0;
 				if (ClientDataIndex == -1)
 				{
-					__globalcontext.Visuelembase.LogMessage(new __Predefined.__IecString(65, "VisuFbElemBase.Initialize: Registering clientspecific data failed"), __globalcontext.Cmplog.LogClass.Error, GlobalContext);
+					__globalcontext.Visuelembase.LogMessage(new __Predefined.__IecString(65, "VisuFbElemBase.Initialize: Registering clientspecific data failed"), __globalcontext.Cmplog.EventFlags.FlagC, GlobalContext);
 				}
 			}
 			AttachVisualisation(visu, GlobalContext);

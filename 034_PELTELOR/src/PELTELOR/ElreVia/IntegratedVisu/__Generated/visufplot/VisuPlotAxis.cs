@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// error is logged.
 			if (_context.Visufplot.IsInvalidInterval((visufplot.PlotInterval)range, GlobalContext))
 			{
-				_context.Visuelembase.LogMessage(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), _context.Cmplog.LogClass.Error, GlobalContext);
+				_context.Visuelembase.LogMessage(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), _context.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 			else
 			{
@@ -204,7 +204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// Same rule as SetRange: an invalid interval leaves the range unchanged.
 			if (_context.Visufplot.IsInvalidLongInterval((LongInterval)range, GlobalContext))
 			{
-				_context.Visuelembase.LogMessage(new __IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), _context.Cmplog.LogClass.Error, GlobalContext);
+				_context.Visuelembase.LogMessage(new __IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), _context.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 			else
 			{
@@ -739,7 +739,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			}
 			else
 			{
-				_context.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), _context.Cmplog.LogClass.Error, GlobalContext);
+				_context.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), _context.Cmplog.EventFlags.FlagC, GlobalContext);
 			}	
 		}
 		
