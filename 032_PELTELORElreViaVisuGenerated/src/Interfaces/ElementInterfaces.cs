@@ -76,15 +76,44 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IGenericAccess { }
     public interface IInputDelegate { }
     public interface IInternCommandManagerBase { }
-    public interface IRequiredExternalMethods { }
-    public interface IRequiredExternalMethods2 { }
-    public interface IRequiredExternalMethods3 { }
-    public interface IRequiredExternalMethods4 { }
-    public interface IRequiredExternalMethods5 { }
-    public interface IRequiredExternalMethods6 { }
-    public interface IRequiredExternalMethods7 { }
-    public interface IRequiredExternalMethods8 { }
-    public interface IRequiredExternalMethods9 { }
+    /// <summary>The host's functions that the generated instance class (__VisualizationInstanceClass) forwards to.</summary>
+    public interface IRequiredExternalMethods
+    {
+        string DynamicTextGetTextW(char[] textList, char[] textId);
+        string DynamicTextGetDefaultTextW(char[] textList, char[] textId);
+        bool DynamicTextChangeLanguage(string language);
+        char[] Visu_FctPrintfForVisuStringConverted(char[] format, IVisuOnlineVariable variable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short Visu_FctWriteValueIfValidConverted(string value, IVisuOnlineVariable variable, IVisu_InputChecks inputChecks, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string Visu_FctAnyToStringConverted(IVisuOnlineVariable variable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        char[] Visu_FctBufferPrintfRealConverted(char[] format, float value);
+        char[] Visu_FctGetErrorTextConverted(long errorCode);
+        IDialogInterface Visu_FctGetDialogInterfaceConverted(IVisualisationDialogIEC dialog);
+    }
+    public interface IRequiredExternalMethods2 { string DynamicTextGetCurrentLanguage(); }
+    public interface IRequiredExternalMethods3 { bool Printf(char[] buffer, char[] format, object argument, long argumentType); }
+    public interface IRequiredExternalMethods4 { long SysTimeRtcConvertHighResToDate(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper timestamp, ISysTimeDate date); }
+    public interface IRequiredExternalMethods5
+    {
+        long SysTimeRtcConvertHighResToDate(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper timestamp, ISysTimeDate date);
+        long VisuFctConvertHighResToDate(long timestamp, ISysTimeDate date);
+        long VisuFctConvertDateToHighRes(ISysTimeDate3 date);
+    }
+    public interface IRequiredExternalMethods6
+    {
+        short GetNumberOfEntriesOfTextlist(string textList);
+        int[] GetUsedTextids(string textList);
+    }
+    public interface IRequiredExternalMethods7
+    {
+        char[] Visu_FctBufferPrintf_LRealConverted(char[] format, double value);
+        long VisuFctSysTimeRtcConvertUtcToDate(long utcTime, ISysTimeDate date);
+    }
+    public interface IRequiredExternalMethods8 { long VisuFctConvertHighResToUtc(long timestamp, ISysTimeDate date); }
+    public interface IRequiredExternalMethods9
+    {
+        IVisuStructPoint VisuFctMeasureStringOfflineSynchronously(char[] text, string fontName, short fontSize, long fontFlags, bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long[] GetUsedLINTTextids(string textList);
+    }
     public interface IStringApproxMeasurer { }
     public interface IStringApproxMeasurer2 { }
     public interface ISysTimeDate4 { }
