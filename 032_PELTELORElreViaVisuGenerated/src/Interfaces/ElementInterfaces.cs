@@ -187,6 +187,15 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisualElementStaticIEC { }
     public interface IVisualElementText { }
     public interface IVisualElementTextColor { }
-    public interface IVisualisationDialogIEC { }
-    public interface IVisualisationIEC { }
+    public interface IVisualisationDialogIEC
+    {
+        bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IVisualisationIEC
+    {
+        IVisualElementIEC[] GetElementArray(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
 }
