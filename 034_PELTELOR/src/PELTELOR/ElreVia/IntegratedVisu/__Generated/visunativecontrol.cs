@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 		/// </summary>
 		public class Acj: PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider {
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString gfg;
-			public visuelembase.Fj gfh;
+			public visuelembase.BoolVariable gfh;
 			public Ack aco;
 			public visuelembase.Fm gfj;
 
@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 					if(__key.Equals("stmethod")) {
 						gfg = new __Predefined.__IecString((string) value);
 					} else if(__key.Equals("m_pcall")) {
-						gfh = (visuelembase.Fj) value;
+						gfh = (visuelembase.BoolVariable) value;
 					} else if(__key.Equals("parameters.methodparameters.parameters")) {
 						// This writes into the existing aco.gfi, so aco and gfi must be non-null.
 						// Both are created by __init.

@@ -496,7 +496,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff)(assValue));
+                    this.bxk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)(assValue));
                 }
                 assID = ((object)(2880254039L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff)(assValue));
+                    this.bxk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)(assValue));
                 }
             }
             catch (System.Exception e) {
@@ -917,14 +917,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff handlerInstance = this.bxk;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Ptin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             // Check, if implicit inputs available 
             if (((this.bxm.ue == false) 
                         || (this.bxm.agy == false))) {
                 if ((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                     if ((this.amn >= 0)) {
-                        result = handlerInstance.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), this.ami, this, this.amn, GlobalContext);
+                        result = handlerInstance.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), this.ami, this, this.amn, GlobalContext);
                     }
                 }
             }
@@ -1058,7 +1058,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             short result = ((short)(0));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff handlerInstance = this.bxk;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;
             bool visibleToChild = false;
             if (((handlerInstance != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
                         && (this.amn >= 0))) {
@@ -1116,7 +1116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public virtual bool acy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff handlerInstance = this.bxk;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;
             // The element is an input target only when both state flags are false and a handler
             // exists; with no valid index, result is true.
             if (((this.bxm.ue == false)

@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.bxk = (__Generated.visuinputs.Ff) value;
+                    this.bxk = (__Generated.visuinputs.VisuFbInputBase) value;
                 }
                 id = 1649127785L;
                 if (values.ContainsKey(id))
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.bxk = (__Generated.visuinputs.Ff) value;
+                    this.bxk = (__Generated.visuinputs.VisuFbInputBase) value;
                 }
             } catch (System.Exception ex) {
                 System.Console.WriteLine("Invalid assignment: id = " + id + ", value = " + value);
@@ -253,7 +253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.cqz == null)
                     {
-                        this.cqz = new __Generated.visuelembase.Af(GlobalContext);
+                        this.cqz = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 id = 1282985519L;
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.cqz == null)
                     {
-                        this.cqz = new __Generated.visuelembase.Af(GlobalContext);
+                        this.cqz = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 id = 3741097972L;
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crb.cre == null)
                     {
-                        this.crb.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                        this.crb.cre = new __Generated.visuelembase.BoolVariable(GlobalContext);
                     }
                 }
                 id = 3561732708L;
@@ -277,7 +277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crb.cre == null)
                     {
-                        this.crb.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                        this.crb.cre = new __Generated.visuelembase.BoolVariable(GlobalContext);
                     }
                 }
                 id = 1319216364L;
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crb.crf == null)
                     {
-                        this.crb.crf = new __Generated.visuelembase.Af(GlobalContext);
+                        this.crb.crf = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 id = 3911416684L;
@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crb.crf == null)
                     {
-                        this.crb.crf = new __Generated.visuelembase.Af(GlobalContext);
+                        this.crb.crf = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 id = 2717061645L;
@@ -301,7 +301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crb.crg == null)
                     {
-                        this.crb.crg = new __Generated.visuelembase.Af(GlobalContext);
+                        this.crb.crg = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 id = 1917882808L;
@@ -309,7 +309,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crb.crg == null)
                     {
-                        this.crb.crg = new __Generated.visuelembase.Af(GlobalContext);
+                        this.crb.crg = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 id = 468862362L;
@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crh.cre == null)
                     {
-                        this.crh.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                        this.crh.cre = new __Generated.visuelembase.BoolVariable(GlobalContext);
                     }
                 }
                 id = 289759242L;
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crh.cre == null)
                     {
-                        this.crh.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                        this.crh.cre = new __Generated.visuelembase.BoolVariable(GlobalContext);
                     }
                 }
                 id = 4089968616L;
@@ -333,7 +333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crh.crj == null)
                     {
-                        this.crh.crj = new __Generated.visuelembase.Af(GlobalContext);
+                        this.crh.crj = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 id = 3626637959L;
@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crh.crj == null)
                     {
-                        this.crh.crj = new __Generated.visuelembase.Af(GlobalContext);
+                        this.crh.crj = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 id = 837650621L;
@@ -349,7 +349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crh.crk == null)
                     {
-                        this.crh.crk = new __Generated.visuelembase.Af(GlobalContext);
+                        this.crh.crk = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 id = 3616775180L;
@@ -357,7 +357,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crh.crk == null)
                     {
-                        this.crh.crk = new __Generated.visuelembase.Af(GlobalContext);
+                        this.crh.crk = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 id = 3118825096L;
@@ -365,7 +365,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crl.cre == null)
                     {
-                        this.crl.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                        this.crl.cre = new __Generated.visuelembase.BoolVariable(GlobalContext);
                     }
                 }
                 id = 3008518936L;
@@ -373,7 +373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.crl.cre == null)
                     {
-                        this.crl.cre = new __Generated.visuelembase.Fj(GlobalContext);
+                        this.crl.cre = new __Generated.visuelembase.BoolVariable(GlobalContext);
                     }
                 }
                 id = 2880254039L;
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			
 			Boolean HandleInput_ret = (bool)false;
-			__Generated.visuinputs.Ff inputHandler = this.bxk;
+			__Generated.visuinputs.VisuFbInputBase inputHandler = this.bxk;
 			__Generated.cmpvisuhandler.VisuPoint screenPoint = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			__Generated.cmpvisuhandler.VisuPoint eventPoint = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			System.Int16 posX = (short)0;
@@ -506,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					// value skips the handler but still lets the pressed and position logic run.
 					if ((this.amn >= 0))
 					{
-						HandleInput_ret = (bool)inputHandler.alg(((__Generated.cmpvisuhandler.VisuEvent)vk), this.ami, this, ((long)this.amn), GlobalContext);
+						HandleInput_ret = (bool)inputHandler.DispatchMouseEvent(((__Generated.cmpvisuhandler.VisuEvent)vk), this.ami, this, ((long)this.amn), GlobalContext);
 					}
 				}
 				// Pressing sets the pressed flag only when the point lies inside the area, so a

@@ -465,13 +465,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(3612310745));
                 if (values.ContainsKey(selector)) {
                     if (null == this.csc) {
-                        this.csc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        this.csc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     }
                 }
                 selector = ((long)(1627197717));
                 if (values.ContainsKey(selector)) {
                     if (null == this.csc) {
-                        this.csc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        this.csc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     }
                 }
                 selector = ((long)(2880254039));

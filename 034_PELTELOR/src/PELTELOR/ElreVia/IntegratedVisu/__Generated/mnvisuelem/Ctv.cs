@@ -352,7 +352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)4214583724L;
             if (values.ContainsKey (currentId)) {
                     if (null == cdz) {
-                        cdz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af (GlobalContext);
+                        cdz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue (GlobalContext);
                     }
                 }
                 
@@ -361,7 +361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)3287425119L;
             if (values.ContainsKey (currentId)) {
                     if (null == cdz) {
-                        cdz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af (GlobalContext);
+                        cdz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue (GlobalContext);
                     }
                 }
                 

@@ -318,42 +318,42 @@ amg.ahw = Convert.ToInt16(value);
 id = 1302249441L;
 if(values.ContainsKey(id)) {
 if(null == cww)
-cww = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+cww = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 };
 id = 2461113901L;
 if(values.ContainsKey(id)) {
 if(null == cww)
-cww = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+cww = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 };
 id = 2731280640L;
 if(values.ContainsKey(id)) {
 if(null == cwx)
-cwx = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+cwx = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 };
 id = 163738873L;
 if(values.ContainsKey(id)) {
 if(null == cwx)
-cwx = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+cwx = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 };
 id = 1595636334L;
 if(values.ContainsKey(id)) {
 if(null == cwy)
-cwy = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+cwy = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 };
 id = 2141064930L;
 if(values.ContainsKey(id)) {
 if(null == cwy)
-cwy = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+cwy = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 };
 id = 2462588401L;
 if(values.ContainsKey(id)) {
 if(null == cwz)
-cwz = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+cwz = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 };
 id = 2074235891L;
 if(values.ContainsKey(id)) {
 if(null == cwz)
-cwz = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+cwz = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 };
 id = 2880254039L;
 if(values.ContainsKey(id)) {

@@ -257,7 +257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
     public class Anr
     {
         public short jjy;
-        public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af jjz;
+        public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue jjz;
         public long jka;
         public Anr(IGlobalContext GlobalContext)
         {

@@ -644,22 +644,22 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
         //! Include optional animations
         if (!(bindings.Footer==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
-            __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.Footer.GetChecksum(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
+            __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.Footer.ReadValue(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
         }
         //! Include optional animations
         if (!(bindings.Header==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
-            __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.Header.GetChecksum(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
+            __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.Header.ReadValue(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
         }
         //! Include optional animations
         if (!(bindings.LeftPart==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
-            __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.LeftPart.GetChecksum(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
+            __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.LeftPart.ReadValue(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
         }
         //! Include optional animations
         if (!(bindings.Body==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
         {
-            __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.Body.GetChecksum(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
+            __retVal=(long)(((long)( __GlobalContext.Visuelembase.VisuFctAddChecksum( bindings.Body.ReadValue(GlobalContext), __retVal, GlobalContext )))) & ((long)(4294967295L));
         }
         //! Include optional animations
         if (!(animator==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))

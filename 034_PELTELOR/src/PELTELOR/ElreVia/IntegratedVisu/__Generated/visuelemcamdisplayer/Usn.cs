@@ -10,17 +10,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer {
     public class Usn
     {
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af uso;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue uso;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj usp;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable usp;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj usq;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable usq;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj usr;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable usr;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj uss;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable uss;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj ust;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable ust;
         
         public Usn(IGlobalContext GlobalContext)
         {

@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer {
     public class Usv
     {
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj usw;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable usw;
         
         public Usv(IGlobalContext GlobalContext)
         {

@@ -338,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				if(values.ContainsKey(val)) {
 					try {
 							__val = values[val];
-							this.izj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff)(__val);
+							this.izj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)(__val);
 					} catch {}
 				}
 				val = (long)(3549563837);
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				if(values.ContainsKey(val)) {
 					try {
 							__val = values[val];
-							this.izj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff)(__val);
+							this.izj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)(__val);
 					} catch {}
 				}
             }
@@ -613,13 +613,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				val = (long)(397264524);
 				if (values.ContainsKey(val)) {
 					if (null == this.lle ) {
-						this.lle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+						this.lle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 					}
 				}
 				val = (long)(2203921616);
 				if (values.ContainsKey(val)) {
 					if (null == this.lle ) {
-						this.lle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+						this.lle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 					}
 				}
 				val = (long)(2880254039);

@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public Ghb gha;
         public Boolean ghe;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ep ghf;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af ghg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue ghg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai fqn;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef frp;
         public Int16 ghh;
@@ -431,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff input = this.fqo;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.fqo;
             Boolean inputManaged = false;
 
             retVal = __globalContext.Visuelembase.Cs.zi;
@@ -2483,7 +2483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff input = this.fqo;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.fqo;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC visuEl = null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC visuEl1 = null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC pasteEl = null;
@@ -2526,7 +2526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     if (!(this.amn < 0))
                     {
-                        retVal = input.alg((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, this.ami, this, this.amn, GlobalContext);
+                        retVal = input.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, this.ami, this, this.amn, GlobalContext);
                     }
                 }
                 if (this.ghx(GlobalContext))
@@ -2603,7 +2603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff input = this.fqo;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.fqo;
 
             // The frame only accepts input when it is enabled and has an input configuration.
             // Without a valid input slot (amn < 0) it accepts it at once. Otherwise the input

@@ -11,9 +11,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     /// </summary>
     public class Grg
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af grh;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue grh;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gri;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gri;
         
         public Grg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {

@@ -43,7 +43,7 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai gin;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac hom;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac hon;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa hoo;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff gio;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase gio;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey gjq;
 public long hop;
@@ -286,11 +286,11 @@ Id = (long) ((long)3969663700);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoo.cz = (bool) Obj; }
 Id = (long) ((long)2831247615);
 // The input handler can be set by two ids. When both are present, the later one wins.
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gio = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gio = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) Obj; }
 Id = (long) ((long)3093038170);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gho = (bool) Obj; }
 Id = (long) ((long)9223372036854775793);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gio = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gio = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) Obj; }
 } catch (Exception E){
 Console.WriteLine("Invalid assignment: id = "+Id+", value = "+Obj);
 Console.WriteLine(E.StackTrace);}
@@ -1330,7 +1330,7 @@ public  virtual bool acy (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Globa
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) this.gio;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) this.gio;
 // Input is available only when the element is neither hidden (ue) nor disabled (agy) and has an
 // input handler. When the index is negative, the result is true without asking the handler.
 if ((bool) (((bool) (((bool) !((bool) this.gjr.ue)) && ((bool) !((bool) this.gjr.agy)))) && ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))))
@@ -1353,7 +1353,7 @@ public  virtual bool HandleInput (PELTELOR.ElreVia.VisuGenerated.IVisuStructEven
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) this.gio;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) this.gio;
 if ((bool) !((bool) this.gjr.ue))
 {
 if ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))
@@ -1362,7 +1362,7 @@ if ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullOb
 // the return value.
 if (((bool) ((int) this.amn >= (int) (short) 0)))
 {
-result = (bool) inputHandler.alg((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) evt, this.ami, this, this.amn, GlobalContext);
+result = (bool) inputHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) evt, this.ami, this, this.amn, GlobalContext);
 }
 }
 }
@@ -1396,7 +1396,7 @@ public  virtual short ElementInfo (PELTELOR.ElreVia.VisuGenerated.IVisu_StructEl
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 short result = (short) 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) this.gio;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) this.gio;
 bool inputDisabled = (bool) false;
 if (((bool) ((bool) !((object) inputHandler == context.Visuelembase.Constants2.NullObject)) && ((int) this.amn) >= ((int) (short) 0)))
 {

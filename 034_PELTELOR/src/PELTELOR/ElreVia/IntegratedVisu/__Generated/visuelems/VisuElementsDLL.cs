@@ -9,8 +9,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		/// <summary>
 		/// Both links are null after construction or __init until set by __MOVE or by callers.
 		/// </summary>
-		public Af firstElement;
-		public Af secondElement;
+		public OnlineVariableValue firstElement;
+		public OnlineVariableValue secondElement;
 		#pragma warning restore 1591
 	}
 

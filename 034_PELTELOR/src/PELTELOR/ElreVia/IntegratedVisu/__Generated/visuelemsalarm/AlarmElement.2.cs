@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             System.Int32 alarmCount = 0;
             // The slot after the given one holds the packed position, which is split into column
             // and row.
-            if ((!Toggle.ue)) {
+            if ((!Toggle.IsEnabled)) {
                 position = state.SecondarySlots[(slot + 1)];
                 ShortWrapper columnResult = new ShortWrapper(((short)(0)));
                 ShortWrapper rowResult = new ShortWrapper(((short)(0)));

@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The counter is kept to 32 bits, as an unsigned value, both after the seed and after
 			// each checksum step.
 			counter = ComputeSeed(GlobalContext) & 4294967295L;
-			if (Toggle.ue) {
+			if (Toggle.IsEnabled) {
 				counter = instanceGlobalContext.Visuelembase.VisuFctAddChecksum(counter, 1L, GlobalContext) & 4294967295L;
 			}
 			return counter;

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	public class AlarmHandlerRefs 
 	{
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj Target;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable Target;
 		
 		public Smm PrimaryHandler;
 		

@@ -1315,7 +1315,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == AnimationBindings.@unx)
-						AnimationBindings.@unx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af( GlobalContext);
+						AnimationBindings.@unx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue( GlobalContext);
 				}
 				#endregion
 
@@ -1324,7 +1324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == AnimationBindings.@unx)
-						AnimationBindings.@unx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af( GlobalContext);
+						AnimationBindings.@unx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue( GlobalContext);
 				}
 				#endregion
 
@@ -1333,7 +1333,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == AnimationBindings.@uny)
-						AnimationBindings.@uny = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj( GlobalContext);
+						AnimationBindings.@uny = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable( GlobalContext);
 				}
 				#endregion
 
@@ -1342,7 +1342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == AnimationBindings.@uny)
-						AnimationBindings.@uny = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj( GlobalContext);
+						AnimationBindings.@uny = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable( GlobalContext);
 				}
 				#endregion
 
@@ -1351,7 +1351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == AnimationBindings.@unz)
-						AnimationBindings.@unz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj( GlobalContext);
+						AnimationBindings.@unz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable( GlobalContext);
 				}
 				#endregion
 
@@ -1360,7 +1360,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == AnimationBindings.@unz)
-						AnimationBindings.@unz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj( GlobalContext);
+						AnimationBindings.@unz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable( GlobalContext);
 				}
 				#endregion
 
@@ -1369,7 +1369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == AnimationBindings.@uoa)
-						AnimationBindings.@uoa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj( GlobalContext);
+						AnimationBindings.@uoa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable( GlobalContext);
 				}
 				#endregion
 
@@ -1378,7 +1378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == AnimationBindings.@uoa)
-						AnimationBindings.@uoa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj( GlobalContext);
+						AnimationBindings.@uoa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable( GlobalContext);
 				}
 				#endregion
 
@@ -1387,7 +1387,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == tdg.@tdm.@tdo)
-						tdg.@tdm.@tdo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu( GlobalContext);
+						tdg.@tdm.@tdo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding( GlobalContext);
 				}
 				#endregion
 
@@ -1396,7 +1396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == tdg.@tdm.@tdo)
-						tdg.@tdm.@tdo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu( GlobalContext);
+						tdg.@tdm.@tdo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding( GlobalContext);
 				}
 				#endregion
 
@@ -1405,7 +1405,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == tdg.@tdm.@tdo)
-						tdg.@tdm.@tdo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu( GlobalContext);
+						tdg.@tdm.@tdo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding( GlobalContext);
 				}
 				#endregion
 
@@ -1414,7 +1414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == tdg.@tdm.@tdp)
-						tdg.@tdm.@tdp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af( GlobalContext);
+						tdg.@tdm.@tdp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue( GlobalContext);
 				}
 				#endregion
 
@@ -1423,7 +1423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == tdg.@tdm.@tdp)
-						tdg.@tdm.@tdp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af( GlobalContext);
+						tdg.@tdm.@tdp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue( GlobalContext);
 				}
 				#endregion
 
@@ -1450,7 +1450,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == tdg.@tdq.@tdu)
-						tdg.@tdq.@tdu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af( GlobalContext);
+						tdg.@tdq.@tdu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue( GlobalContext);
 				}
 				#endregion
 
@@ -1459,7 +1459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == tdg.@tdq.@tdu)
-						tdg.@tdq.@tdu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af( GlobalContext);
+						tdg.@tdq.@tdu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue( GlobalContext);
 				}
 				#endregion
 

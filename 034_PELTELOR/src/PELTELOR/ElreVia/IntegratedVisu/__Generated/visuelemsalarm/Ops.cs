@@ -507,7 +507,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.jot.pxs))
                     {
-                        this.jot.pxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu(GlobalContext);
+                        this.jot.pxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                     }
                 }
                 
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.jot.pxs))
                     {
-                        this.jot.pxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu(GlobalContext);
+                        this.jot.pxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                     }
                 }
                 
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.jot.pxs))
                     {
-                        this.jot.pxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu(GlobalContext);
+                        this.jot.pxs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
                     }
                 }
                 
@@ -534,7 +534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.jot.pxt))
                     {
-                        this.jot.pxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.jot.pxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.jot.pxt))
                     {
-                        this.jot.pxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.jot.pxt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -552,7 +552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.jot.ilv))
                     {
-                        this.jot.ilv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.jot.ilv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -561,7 +561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.jot.ilv))
                     {
-                        this.jot.ilv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.jot.ilv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -570,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.jot.ilx))
                     {
-                        this.jot.ilx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj(GlobalContext);
+                        this.jot.ilx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                     }
                 }
                 
@@ -579,7 +579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.jot.ilx))
                     {
-                        this.jot.ilx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj(GlobalContext);
+                        this.jot.ilx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                     }
                 }
                 
@@ -588,7 +588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.pyd.ont))
                     {
-                        this.pyd.ont = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.pyd.ont = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -597,7 +597,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.pyd.ont))
                     {
-                        this.pyd.ont = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.pyd.ont = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.pyd.onu))
                     {
-                        this.pyd.onu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.pyd.onu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.pyd.onu))
                     {
-                        this.pyd.onu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.pyd.onu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -624,7 +624,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.pyd.onv))
                     {
-                        this.pyd.onv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.pyd.onv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -633,7 +633,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.pyd.onv))
                     {
-                        this.pyd.onv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.pyd.onv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -642,7 +642,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.pyd.onw))
                     {
-                        this.pyd.onw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.pyd.onw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -651,7 +651,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.pyd.onw))
                     {
-                        this.pyd.onw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+                        this.pyd.onw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
                     }
                 }
                 
@@ -660,7 +660,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.pyd.onx))
                     {
-                        this.pyd.onx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj(GlobalContext);
+                        this.pyd.onx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                     }
                 }
                 
@@ -669,7 +669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     if ((null == this.pyd.onx))
                     {
-                        this.pyd.onx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj(GlobalContext);
+                        this.pyd.onx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
                     }
                 }
                 

@@ -482,7 +482,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == kds.qtl)
         {
-          kds.qtl = new __Generated.visuelembase.Bpu(GlobalContext);
+          kds.qtl = new __Generated.visuelembase.OnlineVariableBinding(GlobalContext);
         }
       }
 
@@ -491,7 +491,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == kds.qtl)
         {
-          kds.qtl = new __Generated.visuelembase.Bpu(GlobalContext);
+          kds.qtl = new __Generated.visuelembase.OnlineVariableBinding(GlobalContext);
         }
       }
 
@@ -500,7 +500,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == kds.qtl)
         {
-          kds.qtl = new __Generated.visuelembase.Bpu(GlobalContext);
+          kds.qtl = new __Generated.visuelembase.OnlineVariableBinding(GlobalContext);
         }
       }
 
@@ -509,7 +509,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == kds.qtm)
         {
-          kds.qtm = new __Generated.visuelembase.Af(GlobalContext);
+          kds.qtm = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -518,7 +518,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == kds.qtm)
         {
-          kds.qtm = new __Generated.visuelembase.Af(GlobalContext);
+          kds.qtm = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -527,7 +527,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == kds.ixz)
         {
-          kds.ixz = new __Generated.visuelembase.Af(GlobalContext);
+          kds.ixz = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -536,7 +536,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == kds.ixz)
         {
-          kds.ixz = new __Generated.visuelembase.Af(GlobalContext);
+          kds.ixz = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -545,7 +545,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == kds.iyb)
         {
-          kds.iyb = new __Generated.visuelembase.Fj(GlobalContext);
+          kds.iyb = new __Generated.visuelembase.BoolVariable(GlobalContext);
         }
       }
 
@@ -554,7 +554,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == kds.iyb)
         {
-          kds.iyb = new __Generated.visuelembase.Fj(GlobalContext);
+          kds.iyb = new __Generated.visuelembase.BoolVariable(GlobalContext);
         }
       }
 
@@ -563,7 +563,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == qtx.pfc)
         {
-          qtx.pfc = new __Generated.visuelembase.Af(GlobalContext);
+          qtx.pfc = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -572,7 +572,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == qtx.pfc)
         {
-          qtx.pfc = new __Generated.visuelembase.Af(GlobalContext);
+          qtx.pfc = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -581,7 +581,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == qtx.pfd)
         {
-          qtx.pfd = new __Generated.visuelembase.Af(GlobalContext);
+          qtx.pfd = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -590,7 +590,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == qtx.pfd)
         {
-          qtx.pfd = new __Generated.visuelembase.Af(GlobalContext);
+          qtx.pfd = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -599,7 +599,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == qtx.pfe)
         {
-          qtx.pfe = new __Generated.visuelembase.Af(GlobalContext);
+          qtx.pfe = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -608,7 +608,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == qtx.pfe)
         {
-          qtx.pfe = new __Generated.visuelembase.Af(GlobalContext);
+          qtx.pfe = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -617,7 +617,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == qtx.pff)
         {
-          qtx.pff = new __Generated.visuelembase.Af(GlobalContext);
+          qtx.pff = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -626,7 +626,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == qtx.pff)
         {
-          qtx.pff = new __Generated.visuelembase.Af(GlobalContext);
+          qtx.pff = new __Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
       }
 
@@ -635,7 +635,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == qtx.pfg)
         {
-          qtx.pfg = new __Generated.visuelembase.Fj(GlobalContext);
+          qtx.pfg = new __Generated.visuelembase.BoolVariable(GlobalContext);
         }
       }
 
@@ -644,7 +644,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         if (null == qtx.pfg)
         {
-          qtx.pfg = new __Generated.visuelembase.Fj(GlobalContext);
+          qtx.pfg = new __Generated.visuelembase.BoolVariable(GlobalContext);
         }
       }
     }

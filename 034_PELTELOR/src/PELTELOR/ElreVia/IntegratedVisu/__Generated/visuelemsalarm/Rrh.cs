@@ -204,27 +204,27 @@ mdf.ktp = (bool) value;
 currentKey = (long)1793206500;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-mdf.tiq.dy = (string) value;
+mdf.tiq.VariableName = (string) value;
 // Each animation target is also given this element as its owner when it receives its expression.
-mdf.tiq.ea = this;
+mdf.tiq.OwningElement = this;
 }
 currentKey = (long)1516877715;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-mdf.tir.dy = (string) value;
-mdf.tir.ea = this;
+mdf.tir.VariableName = (string) value;
+mdf.tir.Element = this;
 }
 currentKey = (long)211415998;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-mdf.ktr.dy = (string) value;
-mdf.ktr.ea = this;
+mdf.ktr.VariableName = (string) value;
+mdf.ktr.Element = this;
 }
 currentKey = (long)1384044013;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-mdf.ktt.dy = (string) value;
-mdf.ktt.ea = this;
+mdf.ktt.VariableName = (string) value;
+mdf.ktt.Element = this;
 }
 currentKey = (long)428520879;
 if(values.ContainsKey(currentKey)){
@@ -458,145 +458,145 @@ try{
 currentKey = (long)1793206500;
 if(values.ContainsKey(currentKey)){
 if(null == mdf.tiq) {
-    mdf.tiq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu(GlobalContext);
+    mdf.tiq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 }
 }
 currentKey = (long)3665394870;
 if(values.ContainsKey(currentKey)){
 if(null == mdf.tiq) {
-    mdf.tiq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu(GlobalContext);
+    mdf.tiq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 }
 }
 currentKey = (long)2707886069;
 if(values.ContainsKey(currentKey)){
 if(null == mdf.tiq) {
-    mdf.tiq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu(GlobalContext);
+    mdf.tiq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 }
 }
 currentKey = (long)1516877715;
 if(values.ContainsKey(currentKey)){
 if(null == mdf.tir) {
-    mdf.tir = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    mdf.tir = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)3201033568;
 if(values.ContainsKey(currentKey)){
 if(null == mdf.tir) {
-    mdf.tir = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    mdf.tir = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)211415998;
 if(values.ContainsKey(currentKey)){
 if(null == mdf.ktr) {
-    mdf.ktr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    mdf.ktr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)354240883;
 if(values.ContainsKey(currentKey)){
 if(null == mdf.ktr) {
-    mdf.ktr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    mdf.ktr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)1384044013;
 if(values.ContainsKey(currentKey)){
 if(null == mdf.ktt) {
-    mdf.ktt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj(GlobalContext);
+    mdf.ktt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
 }
 }
 currentKey = (long)1489629309;
 if(values.ContainsKey(currentKey)){
 if(null == mdf.ktt) {
-    mdf.ktt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj(GlobalContext);
+    mdf.ktt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
 }
 }
 currentKey = (long)1347137028;
 if(values.ContainsKey(currentKey)){
 if(null == tjc.rpi) {
-    tjc.rpi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    tjc.rpi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)3993927103;
 if(values.ContainsKey(currentKey)){
 if(null == tjc.rpi) {
-    tjc.rpi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    tjc.rpi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)4021273930;
 if(values.ContainsKey(currentKey)){
 if(null == tjc.rpj) {
-    tjc.rpj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    tjc.rpj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)677126558;
 if(values.ContainsKey(currentKey)){
 if(null == tjc.rpj) {
-    tjc.rpj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    tjc.rpj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)3938067046;
 if(values.ContainsKey(currentKey)){
 if(null == tjc.rpk) {
-    tjc.rpk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    tjc.rpk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)6229956;
 if(values.ContainsKey(currentKey)){
 if(null == tjc.rpk) {
-    tjc.rpk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    tjc.rpk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)4280204719;
 if(values.ContainsKey(currentKey)){
 if(null == tjc.rpl) {
-    tjc.rpl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    tjc.rpl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)3904726836;
 if(values.ContainsKey(currentKey)){
 if(null == tjc.rpl) {
-    tjc.rpl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    tjc.rpl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)3852279139;
 if(values.ContainsKey(currentKey)){
 if(null == tjc.rpm) {
-    tjc.rpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj(GlobalContext);
+    tjc.rpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
 }
 }
 currentKey = (long)4012521715;
 if(values.ContainsKey(currentKey)){
 if(null == tjc.rpm) {
-    tjc.rpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj(GlobalContext);
+    tjc.rpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable(GlobalContext);
 }
 }
 currentKey = (long)1270697658;
 if(values.ContainsKey(currentKey)){
 if(null == sfw.sgc.sge) {
-    sfw.sgc.sge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu(GlobalContext);
+    sfw.sgc.sge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 }
 }
 currentKey = (long)1091201834;
 if(values.ContainsKey(currentKey)){
 if(null == sfw.sgc.sge) {
-    sfw.sgc.sge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu(GlobalContext);
+    sfw.sgc.sge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 }
 }
 currentKey = (long)974395497;
 if(values.ContainsKey(currentKey)){
 if(null == sfw.sgc.sge) {
-    sfw.sgc.sge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu(GlobalContext);
+    sfw.sgc.sge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding(GlobalContext);
 }
 }
 currentKey = (long)2836870055;
 if(values.ContainsKey(currentKey)){
 if(null == sfw.sgc.sgf) {
-    sfw.sgc.sgf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    sfw.sgc.sgf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)914042016;
 if(values.ContainsKey(currentKey)){
 if(null == sfw.sgc.sgf) {
-    sfw.sgc.sgf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+    sfw.sgc.sgf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 }
 }
 currentKey = (long)3560616238;

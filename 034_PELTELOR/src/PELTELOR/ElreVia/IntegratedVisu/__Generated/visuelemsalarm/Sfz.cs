@@ -5,8 +5,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
     /// </summary>
     public class Sfz
     {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu sga;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af sgb;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding sga;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue sgb;
         public Sfz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;

@@ -133,7 +133,7 @@ public  class VariableBinding  {
     __GlobalContext __gtemp = (__GlobalContext)GlobalContext;
     if (!(this.BoolValue == __gtemp.Visuelembase.Constants2.NullObject)) {
       // Bool writes pass 11 where the numeric and text writes pass 10.
-      this.BoolValue.bvl(value, this.ClientData, (int)11, GlobalContext);
+      this.BoolValue.ApplyValue(value, this.ClientData, (int)11, GlobalContext);
     }
   }
 

@@ -18,15 +18,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		
 		public bool IsBound;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu TextOutputLink;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding TextOutputLink;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af ValueLink;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue ValueLink;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu TextInputLink;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding TextInputLink;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af SecondaryValueLink;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue SecondaryValueLink;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj BoolLink;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable BoolLink;
 		
 		public VisuElementBinding(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				// Client is passed with every write, so SetClientData must come first for the
 				// write to carry it. Otherwise null is passed.
-				ValueLink.bvl(V:(float)value, ami:Client, BDe:10, GlobalContext:GlobalContext);
+				ValueLink.WriteValue(value:(float)value, clientData:Client, mode:10, GlobalContext:GlobalContext);
 			}
 		}
 		
@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if(BoolLink!=null)
 			{
 				// The boolean write passes 11 where the numeric and text writes pass 10.
-				BoolLink.bvl(V:value, ami:Client, BDe:11, GlobalContext:GlobalContext);
+				BoolLink.ApplyValue(value:value, clientData:Client, index:11, GlobalContext:GlobalContext);
 			}
 		}
 		
@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			if(SecondaryValueLink!=null)
 			{
-				SecondaryValueLink.bvl(V:(float)value, ami:Client, BDe:10, GlobalContext:GlobalContext);
+				SecondaryValueLink.WriteValue(value:(float)value, clientData:Client, mode:10, GlobalContext:GlobalContext);
 			}
 		}
 		
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			if(TextOutputLink!=null)
 			{
-				TextOutputLink.bvl(V:text, ami:Client, BDe:10, GlobalContext:GlobalContext);
+				TextOutputLink.WriteValue(value:text, clientData:Client, mode:10, GlobalContext:GlobalContext);
 			}
 		}
 		
@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			if(TextInputLink!=null)
 			{
-				TextInputLink.bvl(V:text, ami:Client, BDe:10, GlobalContext:GlobalContext);
+				TextInputLink.WriteValue(value:text, clientData:Client, mode:10, GlobalContext:GlobalContext);
 			}
 		}
 		

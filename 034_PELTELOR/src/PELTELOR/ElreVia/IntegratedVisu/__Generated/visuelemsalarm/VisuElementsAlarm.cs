@@ -4,10 +4,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public long ktg;
 		public long kth;
 		public bool ktp;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu tiq;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af tir;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af ktr;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj ktt;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding tiq;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue tir;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue ktr;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable ktt;
 		public Tip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			arm(false, false, GlobalContext);
@@ -85,14 +85,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			if (!(tir == context.Visuelembase.Constants2.NullObject)) {
 				// The int is widened to float before the write, so large magnitudes can lose low
 				// digits; a value of 16777217 is stored as 16777216.
-				tir.bvl((float) value, ami, 10, GlobalContext);
+				tir.WriteValue((float) value, ami, 10, GlobalContext);
 			}
 		}
 
 		public virtual void ktz(bool value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			if (!(ktt == context.Visuelembase.Constants2.NullObject)) {
-				ktt.bvl(value, ami, 11, GlobalContext);
+				ktt.ApplyValue(value, ami, 11, GlobalContext);
 			}
 		}
 
@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public virtual void ktx(int value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			if (!(ktr == context.Visuelembase.Constants2.NullObject)) {
-				ktr.bvl((float) value, ami, 10, GlobalContext);
+				ktr.WriteValue((float) value, ami, 10, GlobalContext);
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			// value never share one instance.
 			text = text.__getDeepCopy();
 			if (!(tiq == context.Visuelembase.Constants2.NullObject)) {
-				tiq.bvl(text, ami, 10, GlobalContext);
+				tiq.WriteValue(text, ami, 10, GlobalContext);
 			}
 		}
 

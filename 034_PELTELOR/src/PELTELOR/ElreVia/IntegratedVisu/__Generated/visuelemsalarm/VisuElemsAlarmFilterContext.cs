@@ -5,8 +5,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	/// </summary>
 	public class VisuElemsAlarmFilterContext
 	{
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu Element;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af Owner;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding Element;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue Owner;
 		
 		public VisuElemsAlarmFilterContext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{

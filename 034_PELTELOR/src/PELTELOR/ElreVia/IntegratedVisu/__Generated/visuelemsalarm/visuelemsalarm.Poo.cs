@@ -23,10 +23,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// <summary>
 		/// comment: IEC-string
 		/// </summary>
-		public visuelembase.Bpu commentVariable;
-		public visuelembase.Af positionVariable;
-		public visuelembase.Af numberVariable;
-		public visuelembase.Fj flagVariable;
+		public visuelembase.OnlineVariableBinding commentVariable;
+		public visuelembase.OnlineVariableValue positionVariable;
+		public visuelembase.OnlineVariableValue numberVariable;
+		public visuelembase.BoolVariable flagVariable;
 		/// <summary>
 		/// Initializes a new instance of this function block
 		/// </summary>
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				// The position goes out as float and passes the client data ami along with the
 				// code 10. The flag setter passes 11 instead.
-				this.positionVariable.bvl(((float) position), this.ami, ((short) (10)), GlobalContext);
+				this.positionVariable.WriteValue(((float) position), this.ami, ((short) (10)), GlobalContext);
 			}
 		}
 		
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			if (!System.Object.ReferenceEquals(this.flagVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
-				this.flagVariable.bvl(value, this.ami, ((short) (11)), GlobalContext);
+				this.flagVariable.ApplyValue(value, this.ami, ((short) (11)), GlobalContext);
 			}
 		}
 		
@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			if (!System.Object.ReferenceEquals(this.numberVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
-				this.numberVariable.bvl(((float) number), this.ami, ((short) (10)), GlobalContext);
+				this.numberVariable.WriteValue(((float) number), this.ami, ((short) (10)), GlobalContext);
 			}
 		}
 		
@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			if (!System.Object.ReferenceEquals(this.commentVariable, __gc__.Visuelembase.Constants2.NullObject))
 			{
-				this.commentVariable.bvl(comment, this.ami, ((short) (10)), GlobalContext);
+				this.commentVariable.WriteValue(comment, this.ami, ((short) (10)), GlobalContext);
 			}
 		}
 		

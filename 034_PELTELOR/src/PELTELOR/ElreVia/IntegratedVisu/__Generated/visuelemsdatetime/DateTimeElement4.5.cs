@@ -1007,7 +1007,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// default aqd.
 			if (Global.Visuelembase.Cs.bjf == nd.RequestedInfo)
 			{
-                nd.Param1 = __ConversionFunctions.BOOL_TO_DWORD(Toggle.agy) & 0xffffffff;
+                nd.Param1 = __ConversionFunctions.BOOL_TO_DWORD(Toggle.IsFocused) & 0xffffffff;
                 result = Global.Visuelembase.Cs.zf;
                 return result;
             }

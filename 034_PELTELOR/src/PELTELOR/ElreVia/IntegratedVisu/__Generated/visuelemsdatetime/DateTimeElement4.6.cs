@@ -53,8 +53,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (measured) {
                 Calendar.IsDirty = true;
             }
-            if ((( !Toggle.ue ) 
-                        & ( !Toggle.agy ))) {
+            if ((( !Toggle.IsEnabled ) 
+                        & ( !Toggle.IsFocused ))) {
                 globals.Visuelembase.mth(this.Data, GlobalContext);
                 // (* --- release variables ---- *)
                 HasHit = false;
@@ -481,8 +481,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             bool redraw = false;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = default(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase);
-            if ((( !Toggle.ue ) 
-                        & ( !Toggle.agy ))) {
+            if ((( !Toggle.IsEnabled ) 
+                        & ( !Toggle.IsFocused ))) {
                 if ((!((((object)(input)) == globals.Visuelembase.Constants2.NullObject)) 
                             && (this.LastIndex >= 0))) {
                     redraw = (!((input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == globals.Visuelembase.Fg.ali)));

@@ -1844,10 +1844,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							// The four Animation.ei flags accept only boxed bools. A missing or
+							// The four Animation.Source flags accept only boxed bools. A missing or
 							// non-bool entry leaves that flag as it was, independent of the other
 							// three.
-							Animation.ei.ue = (bool)_Value;
+							Animation.Source.IsEnabled = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1857,7 +1857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Animation.ei.agy = (bool)_Value;
+							Animation.Source.IsFocused = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1867,7 +1867,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Animation.ei.jek = (bool)_Value;
+							Animation.Source.IsVisible = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1877,7 +1877,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Animation.ei.jel = (bool)_Value;
+							Animation.Source.IsLocked = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1890,10 +1890,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// -2147483648..2147483647, and a long such as 3000000000 overflows
 						// Convert.ToInt32 and is dropped.
 						if ((_Value is string) && System.Int32.TryParse((string)_Value, out _Value2)) {
-							Animation.ej = _Value2;
+							Animation.ChangeMask = _Value2;
 						} else {
 							if (!(_Value is string)) {
-								Animation.ej = System.Convert.ToInt32(_Value);
+								Animation.ChangeMask = System.Convert.ToInt32(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {

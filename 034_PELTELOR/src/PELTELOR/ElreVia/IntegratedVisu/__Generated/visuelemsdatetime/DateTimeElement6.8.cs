@@ -840,7 +840,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             result = globalContext.Visuelembase.Cs.aqd;
             if (globalContext.Visuelembase.Cs.bjf == info.RequestedInfo)
             {
-                info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.Toggle.agy) & 0xffffffff;
+                info.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.Toggle.IsFocused) & 0xffffffff;
                 result = globalContext.Visuelembase.Cs.zf;
             }
             else

@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             Boolean isInputEnabled = false;
-            Ff inputHandler = null;
+            VisuFbInputBase inputHandler = null;
             if (!gxr.ue & !gxr.agy)
             {
                 // inputHandler starts as null here, so the result depends on how it compares with

@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual bool acy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _Global = ((__GlobalContext)(GlobalContext));
             bool RETVAL0 = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputConfig = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputConfig = null;
             // Returns false whenever fpn.ue or fpn.agy is set.
             if ((!this.fpn.ue && !this.fpn.agy)) {
                 if ((!((object)inputConfig == _Global.Visuelembase.Constants2.NullObject) && (this.amn >= 0))) {

@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				// clientData is handed over with every write, so SetClientData must already have
 				// run if the write depends on it.
-				binding.bvl(value, clientData, 14, GlobalContext);
+				binding.ApplyValue(value, clientData, 14, GlobalContext);
 			}
 		}
 

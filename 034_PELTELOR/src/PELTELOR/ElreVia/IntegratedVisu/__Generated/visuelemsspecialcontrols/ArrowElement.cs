@@ -140,8 +140,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 						// Needs Label to exist first, so CreateAnimationInstances has to run
 						// before this; while Label is null, the exception is swallowed and the
 						// value is lost.
-						Label.dy = (string)valueToSet;
-						Label.ea = this;
+						Label.VariableName = (string)valueToSet;
+						Label.Element = this;
 					}
 					catch {}
 				}

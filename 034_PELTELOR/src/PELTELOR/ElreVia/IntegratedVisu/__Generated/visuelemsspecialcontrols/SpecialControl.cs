@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// before this method for the same table. Otherwise the null access is swallowed
 				// and the binding is not set.
 				dwID = 743958181L;
-				if (values.ContainsKey(dwID)) {try { dwValue = values[dwID]; textBinding.dy = (System.String) dwValue;textBinding.ea = this;} catch {}}
+				if (values.ContainsKey(dwID)) {try { dwValue = values[dwID]; textBinding.VariableName = (System.String) dwValue;textBinding.Element = this;} catch {}}
 				dwID = 296037572L;
 				if (values.ContainsKey(dwID)) {try { dwValue = values[dwID]; settings.primaryText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) dwValue); } catch {}}
 				dwID = 427565733L;

@@ -121,8 +121,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                     try
                     {
                         myValue = values[myHashObject];
-                        FrameVariable.dy = (System.String)myValue;
-                        FrameVariable.ea = this;
+                        FrameVariable.VariableName = (System.String)myValue;
+                        FrameVariable.Element = this;
                     }
                     catch { }
                 }

@@ -111,11 +111,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 							// CreateAnimationInstances, so that must run first; otherwise this
 							// line throws, the inner catch swallows it, and the binding text is
 							// silently lost.
-							this.Animation.dy = (String)((String)(val));
+							this.Animation.VariableName = (String)((String)(val));
 							// The binding is pointed back at this element only after the text
 							// assignment succeeds, so a non-string value leaves the back reference
 							// unset.
-							this.Animation.ea = this;
+							this.Animation.Element = this;
 						}
 						catch {}
 					}
@@ -644,8 +644,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 					{
 						try { 
 							val = values[id];
-							this.Animation.dy = (String)((String)(val));
-							this.Animation.ea = this;
+							this.Animation.VariableName = (String)((String)(val));
+							this.Animation.Element = this;
 						}
 						catch {}
 					}

@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  IVisualElementIEC 			amo;
 		public  Df 				gev;
 		public  IComplexElementCall 			gfn;
-		public  Af 				gfo;
+		public  OnlineVariableValue 				gfo;
 		public  short 				gfp;
 		public  short 				gfq;
 		public  short 				gfr;
@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  Z 				duu;
 		public  Ad 				duv;
 		public  Ai 				duw;
-		public  Ff 				dux;
+		public  VisuFbInputBase 				dux;
 		public  short 				gfs;
 		public  short 				gdu;
 		public  short 				gft;
@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				amo=((IVisualElementIEC)this);
 				gev=((Df)(Df)this);
 				gfn=((IComplexElementCall)null);
-				gfo=((Af)null);
+				gfo=((OnlineVariableValue)null);
 				gfp=((short)(0));
 				gfq=((short)(20));
 				gfr=((short)(20));
@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				duu=((Z)null);
 				duv=((Ad)null);
 				duw=((Ai)null);
-				dux=((Ff)null);
+				dux=((VisuFbInputBase)null);
 				gfs=((short)(0));
 				gdu=((short)(0));
 				gft=((short)(0));
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				amo=((IVisualElementIEC)h1.amo);
 				gev=((Df)h1.gev);
 				gfn=((IComplexElementCall)h1.gfn);
-				gfo=((Af)h1.gfo);
+				gfo=((OnlineVariableValue)h1.gfo);
 				gfp=((short)(h1.gfp));
 				gfq=((short)(h1.gfq));
 				gfr=((short)(h1.gfr));
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				duu=((Z)h1.duu);
 				duv=((Ad)h1.duv);
 				duw=((Ai)h1.duw);
-				dux=((Ff)h1.dux);
+				dux=((VisuFbInputBase)h1.dux);
 				gfs=((short)(h1.gfs));
 				gdu=((short)(h1.gdu));
 				gft=((short)(h1.gft));
@@ -586,7 +586,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual bool acy(IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
-			Ff 			fnm=dux;
+			VisuFbInputBase 			fnm=dux;
 			if(!dvv.ue&&!dvv.agy){
 				Result=goj(GlobalContext);
 			}
@@ -1306,7 +1306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		/// </summary>
 		public virtual short ElementInfo(IVisu_StructElementInfo nd,IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;short 			Result=((short)(0));
-			Ff 			fzg=dux;
+			VisuFbInputBase 			fzg=dux;
 			bool 			fzh=((bool)(false));
 			if(((fzg))!=h.Visuelembase.Constants2.NullObject && amn>=0){
 				fzh=((fzg.GetElementInfo(ami,this,amn,GlobalContext))==h.Visuinputs.Fg.ali);
@@ -1319,7 +1319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			else{
 				IntWrapper fzi=new IntWrapper(amn);
 				Eo fzj=((Eo)(amg));
-				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)),dvv.ue,dvv.agy,((((((Ff)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
+				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)),dvv.ue,dvv.agy,((((((VisuFbInputBase)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
 				amn=fzi.value;
 				if(h.Visuelembase.Cs.zd==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)).afl){
 					ly(GlobalContext);
@@ -3356,8 +3356,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			return Result;
 		}
-		public virtual Ff gnz(IGlobalContext GlobalContext){
-			Ff 			Result=((Ff)null);
+		public virtual VisuFbInputBase gnz(IGlobalContext GlobalContext){
+			VisuFbInputBase 			Result=((VisuFbInputBase)null);
 			return Result;
 		}
 		public virtual bool goa(short ggd, ChildSlots gqh,IGlobalContext GlobalContext){

@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (TryRead(values, 1992176533L, ref key, ref value))
                     fok.ej = Convert.ToInt32(value);
                 if (TryRead(values, 2831247615L, ref key, ref value))
-                    fol = (__Generated.visuinputs.Ff)value;
+                    fol = (__Generated.visuinputs.VisuFbInputBase)value;
                 if (TryRead(values, 1636615684L, ref key, ref value))
                     isb = Convert.ToInt16(value);
                 if (TryRead(values, 953738271L, ref key, ref value))
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (ContainsAny(values, 3913753950L, 2073431371L, 1845689383L, 4141274772L, 55702900L, 3718999670L, 518523764L) && null == foh)
                     foh = new Aj(GlobalContext);
                 if (ContainsAny(values, 1128707560L, 3976549694L) && null == irx)
-                    irx = new Af(GlobalContext);
+                    irx = new OnlineVariableValue(GlobalContext);
                 if (ContainsAny(values, 2477733581L, 3079812980L, 4168582468L, 356777407L, 2029024410L, 1154294896L, 2589246937L, 2852968045L) && null == fof)
                     fof = new Al(GlobalContext);
                 if (ContainsAny(values, 1999528970L, 3450524324L, 401380312L, 3092690914L, 2167032090L, 2801311658L) && null == foi)

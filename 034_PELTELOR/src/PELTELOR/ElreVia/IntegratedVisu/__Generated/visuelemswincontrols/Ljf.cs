@@ -4,9 +4,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     
     public class Ljf {
         
-        public Af ljg;
+        public OnlineVariableValue ljg;
         
-        public Af ljh;
+        public OnlineVariableValue ljh;
         
         public Ljf(IGlobalContext GlobalContext) {
             // The cast throws InvalidCastException unless the context is a __GlobalContext; the
@@ -17,8 +17,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext f = (__GlobalContext)(object)GlobalContext;
-            ljg = default(Af);
-            ljh = default(Af);
+            ljg = default(OnlineVariableValue);
+            ljh = default(OnlineVariableValue);
         }
         
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) {

@@ -53,7 +53,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	public Dna knu;
 	public BOOL mhi;
 	public Dna mhj;
-	public Af jag;
+	public OnlineVariableValue jag;
 	public Eb gwa;
 	public Hc mhp;
 	public IECINT mhq;
@@ -229,8 +229,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				val = values[id];
 				// The animation object is created beforehand in CreateAnimationInstances. This
 				// only fills it in.
-				jag.dy = (string)val;
-				jag.ea = this;
+				jag.VariableName = (string)val;
+				jag.Element = this;
 			}
 			id = (IECDWORD)2114174855;
 			if (values.ContainsKey(id))
@@ -518,13 +518,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (values.ContainsKey(id))
 			{
 				if (null == jag)
-					jag = new Af(GlobalContext);
+					jag = new OnlineVariableValue(GlobalContext);
 			}
 			id = (IECDWORD)2203921616;
 			if (values.ContainsKey(id))
 			{
 				if (null == jag)
-					jag = new Af(GlobalContext);
+					jag = new OnlineVariableValue(GlobalContext);
 			}
 			id = (IECDWORD)2114174855;
 			if (values.ContainsKey(id))
@@ -1657,7 +1657,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					// In list mode the selection is found by comparing the list value with the
 					// variable. Without a list, the row index itself is the value.
-					if (toffset == jag.cen(GlobalContext))
+					if (toffset == jag.GetRawValue(GlobalContext))
 					{
 						bSelected = (IECBOOL)true;
 					}
@@ -1787,7 +1787,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				if (!(mgu == g.Visuelembase.Constants2.NullObject))
 				{
-					miv.value = (IECLONGINT)jag.cen(GlobalContext);
+					miv.value = (IECLONGINT)jag.GetRawValue(GlobalContext);
 					if ((miv.value < mhx.awj | miv.value > mhx.awk) | !mio.value)
 					{
 						miu.value = (IECBOOL)true;
@@ -2347,11 +2347,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 									// In list mode the written value is the list entry at the row
 									// index, not the row index itself.
 									l_offsetValue = mgu[selection];
-									jag.ceo(l_offsetValue, ami, 0, GlobalContext);
+									jag.WriteRawValue(l_offsetValue, ami, 0, GlobalContext);
 								}
 								else
 								{
-									jag.bvl((float)selection, ami, 0, GlobalContext);
+									jag.WriteValue((float)selection, ami, 0, GlobalContext);
 								}
 								bRet = (IECBOOL)true;
 								mae = (IECINT)0;
@@ -2653,7 +2653,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		VisuHandler.VisuPoint i_offsetTopLeftRelativeVisuRoot = new VisuHandler.VisuPoint(GlobalContext);
 		ChildSlots i_r2 = new ChildSlots(GlobalContext);
 		ChildSlots i_sizeSurrounding = new ChildSlots(GlobalContext);
-		Ff p_visuelem = gwf;
+		VisuFbInputBase p_visuelem = gwf;
 		VisuHandler.VisuRectangle rFrame = new VisuHandler.VisuRectangle(GlobalContext);
 		bRet = (IECBOOL)false;
 		if (!gxr.ue & !gxr.agy)
@@ -2703,7 +2703,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					{
 						if (!(amn < 0))
 						{
-							p_visuelem.alg((VisuHandler.VisuEvent)vk, ami, this, amn, GlobalContext);
+							p_visuelem.DispatchMouseEvent((VisuHandler.VisuEvent)vk, ami, this, amn, GlobalContext);
 						}
 					}
 				}
@@ -2761,7 +2761,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 				{
-					gwa.agr.__MOVE(__ConversionFunctions.LINT_TO_STRING(jag.cen(GlobalContext)));
+					gwa.agr.__MOVE(__ConversionFunctions.LINT_TO_STRING(jag.GetRawValue(GlobalContext)));
 				}
 				else
 				{

@@ -34,11 +34,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public long nhm;
   public Nho nhn;
   public int nhq;
-  public Af jko;
+  public OnlineVariableValue jko;
   public __IecString mde;
   public IComplexElementCall lcj;
   public Ngr lwe;
-  public Af lck;
+  public OnlineVariableValue lck;
   public short lcl;
   public short lcm;
   public short mur;
@@ -225,8 +225,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      value = values [key];
      // jko and lck stay null until CreateAnimationInstances has created them. Calling this method
      // first with these keys throws inside the try, and the remaining keys are not applied.
-     jko.dy = (String)value;
-     jko.ea = this;
+     jko.VariableName = (String)value;
+     jko.Element = this;
     }
     
     
@@ -267,8 +267,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     key = 1128707560L; // Create.inputviserror
     if (values.ContainsKey (key)) {
      value = values [key];
-     lck.dy = (String)value;
-     lck.ea = this;
+     lck.VariableName = (String)value;
+     lck.Element = this;
     }
     
     
@@ -486,28 +486,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey (key)) {
      
      if(null == jko) {
-      jko = new Af(GlobalContext);
+      jko = new OnlineVariableValue(GlobalContext);
      }
     }
     key = 2203921616L; // Update.error[0].message
     if (values.ContainsKey (key)) {
      
      if(null == jko) {
-      jko = new Af(GlobalContext);
+      jko = new OnlineVariableValue(GlobalContext);
      }
     }
     key = 1128707560L; // Create.inputviserror
     if (values.ContainsKey (key)) {
      
      if(null == lck) {
-      lck = new Af(GlobalContext);
+      lck = new OnlineVariableValue(GlobalContext);
      }
     }
     key = 3976549694L; // Render.inputviserror
     if (values.ContainsKey (key)) {
      
      if(null == lck) {
-      lck = new Af(GlobalContext);
+      lck = new OnlineVariableValue(GlobalContext);
      }
     }
     key = 3560616238L; // MouseEvent.point.x
@@ -652,7 +652,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short row = 0;
    cs = base.cs(GlobalContext)&  0xFFFFFFFF;
    if(!object.ReferenceEquals(lck,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-    cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,lck.cs(GlobalContext),GlobalContext)&  0xFFFFFFFF;
+    cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,lck.GetChecksum(GlobalContext),GlobalContext)&  0xFFFFFFFF;
    }
    if(hug.mnl) {
     cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,1,GlobalContext)&  0xFFFFFFFF;
@@ -663,7 +663,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     // (HandleInput and mry set it to 1); only then is the per-column text of row 0 folded into the
     // checksum.
     if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  nhi == 0) {
-     if(jko.bpq(GlobalContext)) {
+     if(jko.IsGood(GlobalContext)) {
       // column is still 0 here, so this check uses the first column's row 0 before the loop walks
       // every visible column.
       if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -683,7 +683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
      }
      else  {
-      cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,jko.cs(GlobalContext),GlobalContext)&  0xFFFFFFFF;
+      cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,jko.GetChecksum(GlobalContext),GlobalContext)&  0xFFFFFFFF;
      }
     }
    }
@@ -1048,7 +1048,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      drawSelection = true;
      drawSelection = false;
      if(nhi == 0) {
-      if(jko.bpq(GlobalContext)) {
+      if(jko.IsGood(GlobalContext)) {
        if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
         if(ngl.lwe.lwg[column].lyw[0].het.bpq(GlobalContext)) {
          drawSelection = true;
@@ -1644,7 +1644,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
    Eo bounds = new Eo(GlobalContext);
-   Ff inputHandler = hez;
+   VisuFbInputBase inputHandler = hez;
    short selected = 0;
    bool flag = false;
    IVisualElementIEC firstChild = null;
@@ -1676,7 +1676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         selected = ngl.lmk(GlobalContext);
         if(!(selected==__GlobVarAccess.Visuelemswincontrols.Kvw.kws)) {
          mrs(GlobalContext);
-         jko.bvl(selected,ami,0,GlobalContext);
+         jko.WriteValue(selected,ami,0,GlobalContext);
          nhn.mnl = false;
          nhn.nhp = false;
          nhh = selected;
@@ -1876,7 +1876,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ChildSlots rect = new ChildSlots(GlobalContext);
    ChildSlots innerRect = new ChildSlots(GlobalContext);
    Eo bounds = new Eo(GlobalContext);
-   Ff inputHandler = hez;
+   VisuFbInputBase inputHandler = hez;
    short selected = 0;
    bool flag = false;
    IVisualElementIEC firstChild = null;
@@ -1935,7 +1935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(!(amn < 0)) {
-        inputHandler.alg(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),ami,this,amn,GlobalContext);
+        inputHandler.DispatchMouseEvent(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),ami,this,amn,GlobalContext);
        }
       }
      }
@@ -2036,7 +2036,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    nhh = VAR_nhh_c.value;
    
    if(nhi == 0) {
-    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  jko.bpq(GlobalContext)) {
+    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  jko.IsGood(GlobalContext)) {
      if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
       if(ngl.lwe.lwg[column].lyw[0].het.bpq(GlobalContext)) {
        selected = __ConversionFunctions.REAL_TO_INT((float)jko.GetValue(GlobalContext));

@@ -6,8 +6,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
     public class Ort
     {
-        public Af oru;
-        public Af orv;
+        public OnlineVariableValue oru;
+        public OnlineVariableValue orv;
         public Ort (IGlobalContext GlobalContext)
         {
             // The cast throws unless the context is a __GlobalContext.

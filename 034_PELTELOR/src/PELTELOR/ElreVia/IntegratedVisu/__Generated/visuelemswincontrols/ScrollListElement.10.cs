@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool redraw;
 
 			redraw = false;
-			if (!Toggle.ue & !Toggle.agy)
+			if (!Toggle.IsEnabled & !Toggle.IsFocused)
 			{
 				redraw = HasElements(GlobalContext);
 			}

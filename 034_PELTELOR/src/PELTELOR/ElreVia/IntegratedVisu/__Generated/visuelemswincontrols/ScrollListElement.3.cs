@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement spareRegion2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint appPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint pointerPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			if (!this.Toggle.ue) {
+			if (!this.Toggle.IsEnabled) {
 				scrollHit = false;
 				if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
 					// Pointer-Status holen
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots highlight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clip = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			if (!this.Toggle.ue) {
+			if (!this.Toggle.IsEnabled) {
 				// The slot is read one position ahead, so slot must stay below the array end by
 				// one.
 				slotIndex = state.SecondarySlots[slot + 1];

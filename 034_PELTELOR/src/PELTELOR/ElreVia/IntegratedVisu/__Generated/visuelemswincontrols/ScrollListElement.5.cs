@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       this.UpdateItemsLayout(GlobalContext);
       if (!this.HasUnboundBindings)
       {
-        if (!this.Toggle.ue)
+        if (!this.Toggle.IsEnabled)
         {
           if (scrollIntoView)
           {

@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					i=true;
 				}
-				if (!((Toggle.ue)))
+				if (!((Toggle.IsEnabled)))
 				{
 					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nls)
 					{
@@ -683,7 +683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			j=(System.Convert.ToInt64(ComputeChecksum(GlobalContext))) & 4294967295;
 			// Data counts as changed when either toggle differs from the stored value or the first
 			// checksum differs.
-			f=!(Toggle.ue==LastState.nnx)||!(Toggle.agy==LastState.nny)||!((Int64)Cursor.nmh==(Int64)i);
+			f=!(Toggle.IsEnabled==LastState.nnx)||!(Toggle.IsFocused==LastState.nny)||!((Int64)Cursor.nmh==(Int64)i);
 			// A change in the second checksum resets scrolling to the top when no scrollbar is
 			// needed, then redoes the full layout.
 			if (!((Int64)Cursor.nmi==(Int64)j))
@@ -698,8 +698,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			
 			// Backup last values
-			LastState.nnx=Toggle.ue;
-			LastState.nny=Toggle.agy;
+			LastState.nnx=Toggle.IsEnabled;
+			LastState.nny=Toggle.IsFocused;
 			LastState.nnz=Cursor.nme;
 			Cursor.nmh=i&4294967295;
 			Cursor.nmi=j&4294967295;

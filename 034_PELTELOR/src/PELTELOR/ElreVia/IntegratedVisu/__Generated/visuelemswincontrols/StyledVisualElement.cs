@@ -158,8 +158,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         value = values[id];
                         // The element links itself into the highlight variable so that the
                         // variable refers back to its owner.
-                        HighlightAnimation.dy = (System.String)value;
-                        HighlightAnimation.ea = this;
+                        HighlightAnimation.VariableName = (System.String)value;
+                        HighlightAnimation.Element = this;
                     }
                     catch
                     {
@@ -1066,7 +1066,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                 // The click writes the negated current value back through the
                                 // variable, so the bound value flips on each click inside the
                                 // area.
-                                HighlightAnimation.bvl(!HighlightAnimation.GetValue(GlobalContext), Data, 0, GlobalContext);
+                                HighlightAnimation.ApplyValue(!HighlightAnimation.GetValue(GlobalContext), Data, 0, GlobalContext);
                                 retval = true;
                                 pvSelf.Visuelembase.kiy(retval, ((VisuEvent)visuEvent), Data, this, GlobalContext);
                             }

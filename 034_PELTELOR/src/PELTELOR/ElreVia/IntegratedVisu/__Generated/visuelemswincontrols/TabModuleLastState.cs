@@ -11,8 +11,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	public class TabModuleLastState
 	{
 		#region Public-Klassenvariablen
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lastElement;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lastActiveElement;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lastElement;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lastActiveElement;
 		#endregion
 
 		public TabModuleLastState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -789,8 +789,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     try
                     {
                         value = values[obj_key];
-                        OutputGroup.Layout.dy = (string)value;
-                        OutputGroup.Layout.ea = this;
+                        OutputGroup.Layout.VariableName = (string)value;
+                        OutputGroup.Layout.Element = this;
                     }
                     catch { }
                 }
@@ -1546,7 +1546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     if (this.CursorState.IsVisible)
                     {
-                        this.OutputGroup.Layout.bvl(this.CursorState.Position.IsBold, this.Data, 5, GlobalContext);
+                        this.OutputGroup.Layout.ApplyValue(this.CursorState.Position.IsBold, this.Data, 5, GlobalContext);
                     }
                     else
                     {

@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  bool nbe;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString nbf;
 		public  PELTELOR.ElreVia.VisuGenerated.IComplexElementCall nct;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af ncu;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue ncu;
 		public  short ncv;
 		public  short ncw;
 		public  short ncx;
@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z ixr;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad ixs;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai ixt;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff ixu;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase ixu;
 		public  short ncy;
 		public  short mxl;
 		public  short ncz;

@@ -74,8 +74,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lan lam;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lax law;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lbq ErrorHandling;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj lbs;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj lbt;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable lbs;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable lbt;
 
         /// <summary>
         /// As in the other types, construction runs arm and so __init, which creates the five child
@@ -90,8 +90,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.lam = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lan(GlobalContext);
             this.law = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lax(GlobalContext);
             this.ErrorHandling = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lbq(GlobalContext);
-            this.lbs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
-            this.lbt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
+            this.lbs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)null;
+            this.lbt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)null;
             }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
@@ -131,22 +131,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     public class Kzp
         {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu kzq;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj kzu;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj kzv;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj kzw;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj kzx;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding kzq;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable kzu;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable kzv;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable kzw;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable kzx;
 
         public Kzp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
             this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)null;
-            this.kzq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu)null;
-            this.kzu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
-            this.kzv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
-            this.kzw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
-            this.kzx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
+            this.kzq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding)null;
+            this.kzu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)null;
+            this.kzv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)null;
+            this.kzw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)null;
+            this.kzx = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)null;
             }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             if (this.kzw != l.Visuelembase.Constants2.NullObject)
                 { 
-                this.kzw.bvl(false, this.ami, (short)8, GlobalContext);
+                this.kzw.ApplyValue(false, this.ami, (short)8, GlobalContext);
                 }
             return l0;
             }
@@ -279,17 +279,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// </summary>
     public class Laf
         {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu lag;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj lah;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj lai;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding lag;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable lah;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable lai;
 
         public Laf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            this.lag = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bpu)null;
-            this.lah = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
-            this.lai = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
+            this.lag = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableBinding)null;
+            this.lah = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)null;
+            this.lai = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)null;
             }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
@@ -362,20 +362,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     public class Lan
         {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lao;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lap;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af laq;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj lar;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lao;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lap;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue laq;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable lar;
 
         public Lan(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
             this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)null;
-            this.lao = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
-            this.lap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
-            this.laq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
-            this.lar = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
+            this.lao = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
+            this.lap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
+            this.laq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
+            this.lar = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)null;
             }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
@@ -413,7 +413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             if (this.lao != l.Visuelembase.Constants2.NullObject)
                 { 
-                this.lao.bvl((float)kqa, this.ami, (short)5, GlobalContext);
+                this.lao.WriteValue((float)kqa, this.ami, (short)5, GlobalContext);
                 }
             }
         /// <summary>
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             if (this.lap != l.Visuelembase.Constants2.NullObject)
                 { 
-                this.lap.bvl(jhq, this.ami, (short)5, GlobalContext);
+                this.lap.WriteValue(jhq, this.ami, (short)5, GlobalContext);
                 }
             }
         /// <summary>
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             if (this.laq != l.Visuelembase.Constants2.NullObject)
                 { 
-                this.laq.bvl((float)kpo, this.ami, (short)5, GlobalContext);
+                this.laq.WriteValue((float)kpo, this.ami, (short)5, GlobalContext);
                 }
             }
         public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -503,28 +503,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     public class Lax
         {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lay;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af laz;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lba;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lbb;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lbc;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lbd;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lbe;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj lbf;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lay;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue laz;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lba;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lbb;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lbc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lbd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lbe;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable lbf;
 
         public Lax(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
             this.ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)null;
-            this.lay = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
-            this.laz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
-            this.lba = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
-            this.lbb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
-            this.lbc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
-            this.lbd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
-            this.lbe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
-            this.lbf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)null;
+            this.lay = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
+            this.laz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
+            this.lba = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
+            this.lbb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
+            this.lbc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
+            this.lbd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
+            this.lbe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
+            this.lbf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)null;
             }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
@@ -596,13 +596,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// </summary>
     public class Lbq
         {
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lbr;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue lbr;
 
         public Lbq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
             __GlobalContext l = (__GlobalContext)GlobalContext;
-            this.lbr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
+            this.lbr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue)null;
             }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
@@ -636,7 +636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             if (this.lbr != l.Visuelembase.Constants2.NullObject)
                 { 
-                this.lbr.bvl((float)kmt, qo, (short)5, GlobalContext);
+                this.lbr.WriteValue((float)kmt, qo, (short)5, GlobalContext);
                 }
             }
         }

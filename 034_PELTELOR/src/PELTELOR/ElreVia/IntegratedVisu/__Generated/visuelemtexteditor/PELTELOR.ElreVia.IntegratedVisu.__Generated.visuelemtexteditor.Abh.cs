@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.gln.gck)
                     {
-                        this.glm.gln.gck = new Fj(GlobalContext);
+                        this.glm.gln.gck = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.gln.gck)
                     {
-                        this.glm.gln.gck = new Fj(GlobalContext);
+                        this.glm.gln.gck = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.gln.gcl)
                     {
-                        this.glm.gln.gcl = new Fj(GlobalContext);
+                        this.glm.gln.gcl = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -557,7 +557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.gln.gcl)
                     {
-                        this.glm.gln.gcl = new Fj(GlobalContext);
+                        this.glm.gln.gcl = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -566,7 +566,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.gln.gcm)
                     {
-                        this.glm.gln.gcm = new Fj(GlobalContext);
+                        this.glm.gln.gcm = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.gln.gcm)
                     {
-                        this.glm.gln.gcm = new Fj(GlobalContext);
+                        this.glm.gln.gcm = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.gln.gcn)
                     {
-                        this.glm.gln.gcn = new Fj(GlobalContext);
+                        this.glm.gln.gcn = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -593,7 +593,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.gln.gcn)
                     {
-                        this.glm.gln.gcn = new Fj(GlobalContext);
+                        this.glm.gln.gcn = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -602,7 +602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glo.gda)
                     {
-                        this.glm.glo.gda = new Fj(GlobalContext);
+                        this.glm.glo.gda = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -611,7 +611,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glo.gda)
                     {
-                        this.glm.glo.gda = new Fj(GlobalContext);
+                        this.glm.glo.gda = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -620,7 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glo.gdb)
                     {
-                        this.glm.glo.gdb = new Fj(GlobalContext);
+                        this.glm.glo.gdb = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glo.gdb)
                     {
-                        this.glm.glo.gdb = new Fj(GlobalContext);
+                        this.glm.glo.gdb = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glp.gaz)
                     {
-                        this.glm.glp.gaz = new Af(GlobalContext);
+                        this.glm.glp.gaz = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glp.gaz)
                     {
-                        this.glm.glp.gaz = new Af(GlobalContext);
+                        this.glm.glp.gaz = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glp.gba)
                     {
-                        this.glm.glp.gba = new Af(GlobalContext);
+                        this.glm.glp.gba = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -665,7 +665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glp.gba)
                     {
-                        this.glm.glp.gba = new Af(GlobalContext);
+                        this.glm.glp.gba = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -674,7 +674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glp.gbb)
                     {
-                        this.glm.glp.gbb = new Af(GlobalContext);
+                        this.glm.glp.gbb = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -683,7 +683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glp.gbb)
                     {
-                        this.glm.glp.gbb = new Af(GlobalContext);
+                        this.glm.glp.gbb = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -692,7 +692,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glp.gbc)
                     {
-                        this.glm.glp.gbc = new Fj(GlobalContext);
+                        this.glm.glp.gbc = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -701,7 +701,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glp.gbc)
                     {
-                        this.glm.glp.gbc = new Fj(GlobalContext);
+                        this.glm.glp.gbc = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbm)
                     {
-                        this.glm.glq.gbm = new Af(GlobalContext);
+                        this.glm.glq.gbm = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -719,7 +719,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbm)
                     {
-                        this.glm.glq.gbm = new Af(GlobalContext);
+                        this.glm.glq.gbm = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -728,7 +728,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbn)
                     {
-                        this.glm.glq.gbn = new Af(GlobalContext);
+                        this.glm.glq.gbn = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -737,7 +737,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbn)
                     {
-                        this.glm.glq.gbn = new Af(GlobalContext);
+                        this.glm.glq.gbn = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbo)
                     {
-                        this.glm.glq.gbo = new Af(GlobalContext);
+                        this.glm.glq.gbo = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbo)
                     {
-                        this.glm.glq.gbo = new Af(GlobalContext);
+                        this.glm.glq.gbo = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -764,7 +764,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbp)
                     {
-                        this.glm.glq.gbp = new Af(GlobalContext);
+                        this.glm.glq.gbp = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -773,7 +773,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbp)
                     {
-                        this.glm.glq.gbp = new Af(GlobalContext);
+                        this.glm.glq.gbp = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -782,7 +782,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbq)
                     {
-                        this.glm.glq.gbq = new Af(GlobalContext);
+                        this.glm.glq.gbq = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -791,7 +791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbq)
                     {
-                        this.glm.glq.gbq = new Af(GlobalContext);
+                        this.glm.glq.gbq = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -800,7 +800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbr)
                     {
-                        this.glm.glq.gbr = new Af(GlobalContext);
+                        this.glm.glq.gbr = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbr)
                     {
-                        this.glm.glq.gbr = new Af(GlobalContext);
+                        this.glm.glq.gbr = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -818,7 +818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbs)
                     {
-                        this.glm.glq.gbs = new Af(GlobalContext);
+                        this.glm.glq.gbs = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -827,7 +827,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbs)
                     {
-                        this.glm.glq.gbs = new Af(GlobalContext);
+                        this.glm.glq.gbs = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -836,7 +836,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbt)
                     {
-                        this.glm.glq.gbt = new Fj(GlobalContext);
+                        this.glm.glq.gbt = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -845,7 +845,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glq.gbt)
                     {
-                        this.glm.glq.gbt = new Fj(GlobalContext);
+                        this.glm.glq.gbt = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -854,7 +854,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.ErrorHandling.gdk)
                     {
-                        this.glm.ErrorHandling.gdk = new Af(GlobalContext);
+                        this.glm.ErrorHandling.gdk = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -863,7 +863,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.ErrorHandling.gdk)
                     {
-                        this.glm.ErrorHandling.gdk = new Af(GlobalContext);
+                        this.glm.ErrorHandling.gdk = new OnlineVariableValue(GlobalContext);
                     }
                 }
 
@@ -872,7 +872,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glr)
                     {
-                        this.glm.glr = new Fj(GlobalContext);
+                        this.glm.glr = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -881,7 +881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.glr)
                     {
-                        this.glm.glr = new Fj(GlobalContext);
+                        this.glm.glr = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.gls)
                     {
-                        this.glm.gls = new Fj(GlobalContext);
+                        this.glm.gls = new BoolVariable(GlobalContext);
                     }
                 }
 
@@ -899,7 +899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if (null == this.glm.gls)
                     {
-                        this.glm.gls = new Fj(GlobalContext);
+                        this.glm.gls = new BoolVariable(GlobalContext);
                     }
                 }
             }

@@ -1000,8 +1000,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
 		public Osh osg;
 		public Osr osq;
 		public Otk ErrorHandling;
-		public Fj otm;
-		public Fj otn;
+		public BoolVariable otm;
+		public BoolVariable otn;
 		public Org (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    __GlobalContext context = (__GlobalContext) GlobalContext;
 			arm(false,false,GlobalContext);

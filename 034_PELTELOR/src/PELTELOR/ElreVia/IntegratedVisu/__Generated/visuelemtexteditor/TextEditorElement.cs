@@ -3625,7 +3625,7 @@ linesRead;
                     flagValue = (state.Content.qkc | 0 < state.Content.qkb);
                 }
                 // With no text loaded or the editor disabled, the flag is written as false.
-                bindings.PrimaryFlag.bvl(flagValue, Data, 8, GlobalContext);
+                bindings.PrimaryFlag.ApplyValue(flagValue, Data, 8, GlobalContext);
             }
         }
 

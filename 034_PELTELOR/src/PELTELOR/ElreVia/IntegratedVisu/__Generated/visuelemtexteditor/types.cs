@@ -42,13 +42,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     /// </summary>
     public class Adh {
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gxb;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gxb;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gxc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gxc;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gxd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gxd;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj gxe;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable gxe;
         public Adh(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             // This cast is unused, but it makes construction fail with InvalidCastException unless
             // the context is a __GlobalContext. The same holds in every constructor and method
@@ -202,21 +202,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     /// </summary>
     public class Adj {
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gxo;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gxo;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gxp;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gxp;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gxq;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gxq;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gxr;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gxr;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gxs;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gxs;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gxt;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gxt;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gxu;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gxu;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj gxv;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable gxv;
         public Adj(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             this.arm(false, false, GlobalContext);
@@ -361,13 +361,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     /// </summary>
     public class Adl {
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj gym;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable gym;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj gyn;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable gyn;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj gyo;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable gyo;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj gyp;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable gyp;
         public Adl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             // Leaves all four flags null. The guards below compare only against E.yd, so calling a
@@ -561,9 +561,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     /// </summary>
     public class Adn {
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj gzc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable gzc;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj gzd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable gzd;
         public Adn(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             this.arm(false, false, GlobalContext);
@@ -696,7 +696,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
     /// </summary>
     public class Adp {
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af gzm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue gzm;
         public Adp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContextHandle = ((__GlobalContext)(GlobalContext));
             this.arm(false, false, GlobalContext);

@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor {
       __GlobalContext __cp0 = ((__GlobalContext)(((object)(GlobalContext))));
       bool Result = false;
       if ((this.ActiveFlag != __cp0.Visuelembase.Constants2.NullObject)) {
-        ActiveFlag.bvl(false, this.ClientData, 8, GlobalContext);
+        ActiveFlag.ApplyValue(false, this.ClientData, 8, GlobalContext);
       }
       return Result;
     }

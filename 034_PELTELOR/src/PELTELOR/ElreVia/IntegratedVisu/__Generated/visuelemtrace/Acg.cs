@@ -499,7 +499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/* Initialization: */ 
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_updateRect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
-		Ff __VISU_pLib = this.cvh; 
+		VisuFbInputBase __VISU_pLib = this.cvh; 
 			if(!(this.cwg.ue))
 			{
 				if(!(this.cvh == __ctxt.Visuelembase.Constants2.NullObject))
@@ -508,7 +508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					// so generic input handling is skipped.
 					if(!(this.amn < 0))
 					{
-						ret = __VISU_pLib.alg((VisuEvent)((VisuEvent)(vk)), this.ami, this, this.amn, GlobalContext); 
+						ret = __VISU_pLib.DispatchMouseEvent((VisuEvent)((VisuEvent)(vk)), this.ami, this, this.amn, GlobalContext); 
 					}
 					
 					// The previous position is saved before the new one is taken, so Update sees a
@@ -823,7 +823,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public Ht hnf;
 		public Hs hng;
 		public __Generated.__Predefined.__IecString hnh;
-		public Ff cvh;
+		public VisuFbInputBase cvh;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hnj;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hnk;
 		public System.Int64 hnl;

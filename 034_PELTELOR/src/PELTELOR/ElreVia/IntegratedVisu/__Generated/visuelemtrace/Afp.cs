@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public Act hsw;    
     public Act hsx;    
     public __IecString hsy;    
-    public Ff cxc;    
+    public VisuFbInputBase cxc;    
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hta;    
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint htb;    
     public long htc;    
@@ -298,24 +298,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           rawValue = values[id];
           // Each binding also points back to this element through ea, so the bound handler can
           // reach it.
-          htj.htk.dy = (string)rawValue;
-          htj.htk.ea = this;
+          htj.htk.VariableName = (string)rawValue;
+          htj.htk.Element = this;
         }
         id = 866368322L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          htj.htl.dy = (string)rawValue;
-          htj.htl.ea = this;
+          htj.htl.VariableName = (string)rawValue;
+          htj.htl.Element = this;
         }
         id = 3851742229L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          htj.htm.dy = (string)rawValue;
-          htj.htm.ea = this;
+          htj.htm.VariableName = (string)rawValue;
+          htj.htm.Element = this;
         }
         id = 2132035699L;
         if (values.ContainsKey(id))
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htk)
           {
-            htj.htk = new Fj(GlobalContext);
+            htj.htk = new BoolVariable(GlobalContext);
           }
         }
         id = 4004636558L;
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htk)
           {
-            htj.htk = new Fj(GlobalContext);
+            htj.htk = new BoolVariable(GlobalContext);
           }
         }
         id = 866368322L;
@@ -387,7 +387,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htl)
           {
-            htj.htl = new Fj(GlobalContext);
+            htj.htl = new BoolVariable(GlobalContext);
           }
         }
         id = 957652690L;
@@ -395,7 +395,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htl)
           {
-            htj.htl = new Fj(GlobalContext);
+            htj.htl = new BoolVariable(GlobalContext);
           }
         }
         id = 3851742229L;
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htm)
           {
-            htj.htm = new Fj(GlobalContext);
+            htj.htm = new BoolVariable(GlobalContext);
           }
         }
         id = 4012099973L;
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htm)
           {
-            htj.htm = new Fj(GlobalContext);
+            htj.htm = new BoolVariable(GlobalContext);
           }
         }
         id = 2132035699L;
@@ -419,7 +419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htn.gwv)
           {
-            htj.htn.gwv = new Fj(GlobalContext);
+            htj.htn.gwv = new BoolVariable(GlobalContext);
           }
         }
         id = 1973644771L;
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htn.gwv)
           {
-            htj.htn.gwv = new Fj(GlobalContext);
+            htj.htn.gwv = new BoolVariable(GlobalContext);
           }
         }
         id = 2217859334L;
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.hto.gxd)
           {
-            htj.hto.gxd = new Fj(GlobalContext);
+            htj.hto.gxd = new BoolVariable(GlobalContext);
           }
         }
         id = 2391211158L;
@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.hto.gxd)
           {
-            htj.hto.gxd = new Fj(GlobalContext);
+            htj.hto.gxd = new BoolVariable(GlobalContext);
           }
         }
       }
@@ -1014,7 +1014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       bool ret = false;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locRefDiff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locDiff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-      Ff locInputsElm = cxc;
+      VisuFbInputBase locInputsElm = cxc;
       // Handle notifications
       if (cyb.ue == false)
       {
@@ -1023,7 +1023,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           // A negative amn, which __init sets to -1, means no input index has been assigned yet,
           // so the inputs element is not called.
           if (amn>=0) {
-            ret = locInputsElm.alg((VisuEvent)inputEvent, ami, this, amn, GlobalContext);
+            ret = locInputsElm.DispatchMouseEvent((VisuEvent)inputEvent, ami, this, amn, GlobalContext);
           }
           
           //  Offset

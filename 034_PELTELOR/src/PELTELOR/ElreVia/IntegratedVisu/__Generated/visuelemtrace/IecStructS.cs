@@ -1423,7 +1423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             	// The value written is always false, with the stored ClientElement and the
             	// constant 13 passed on unchanged. The method returns false whether or not a write
             	// took place.
-            	this.PrimaryValue.bvl(false, this.ClientElement /* VAR_INPUT */, 13 /* VAR_INPUT */, GlobalContext);
+            	this.PrimaryValue.ApplyValue(false, this.ClientElement /* VAR_INPUT */, 13 /* VAR_INPUT */, GlobalContext);
             }
             return result;
         }
@@ -1440,7 +1440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             {
             	// The value written is always false, and the return value is always false. Callers
             	// cannot tell from the result whether SecondaryValue was bound.
-            	this.SecondaryValue.bvl(false, this.ClientElement /* VAR_INPUT */, 13 /* VAR_INPUT */, GlobalContext);
+            	this.SecondaryValue.ApplyValue(false, this.ClientElement /* VAR_INPUT */, 13 /* VAR_INPUT */, GlobalContext);
             }
             return result;
         }
@@ -1457,7 +1457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             {
             	// The value written is always false, and the return value is always false. Callers
             	// cannot tell from the result whether TertiaryValue was bound.
-            	this.TertiaryValue.bvl(false, this.ClientElement /* VAR_INPUT */, 13 /* VAR_INPUT */, GlobalContext);
+            	this.TertiaryValue.ApplyValue(false, this.ClientElement /* VAR_INPUT */, 13 /* VAR_INPUT */, GlobalContext);
             }
             return result;
         }
@@ -1646,7 +1646,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             {
             	// The value written is always false, with this binding's own ClientElement. The
             	// result is false in every case.
-            	this.ValueElement.bvl(false, this.ClientElement /* VAR_INPUT */, 13 /* VAR_INPUT */, GlobalContext);
+            	this.ValueElement.ApplyValue(false, this.ClientElement /* VAR_INPUT */, 13 /* VAR_INPUT */, GlobalContext);
             }
             return result;
         }

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
 		public Tcr tcq;
 		public Tcx tcw;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj tdb;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable tdb;
 
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// The two holders are deep-copied while tdb is shared by reference.
 			tcq = (Tcr)(localObj.tcq.__getDeepCopy(GlobalContext));
 			tcw = (Tcx)(localObj.tcw.__getDeepCopy(GlobalContext));
-			tdb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)(localObj.tdb);
+			tdb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)(localObj.tdb);
 		}
 
 		public virtual bool arm(bool dod, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

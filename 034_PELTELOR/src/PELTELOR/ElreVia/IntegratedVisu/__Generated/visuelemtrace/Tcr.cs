@@ -11,10 +11,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			arm(false, false, GlobalContext);
 		}
 
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj tcs;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj tct;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj tcu;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj tcv;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable tcs;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable tct;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable tcu;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable tcv;
 
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -44,10 +44,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Tcr localObj = (Tcr)(obj);
-			tcs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)(localObj.tcs);
-			tct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)(localObj.tct);
-			tcu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)(localObj.tcu);
-			tcv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)(localObj.tcv);
+			tcs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)(localObj.tcs);
+			tct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)(localObj.tct);
+			tcu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)(localObj.tcu);
+			tcv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)(localObj.tcv);
 		}
 
 		public virtual bool arm(bool dod, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

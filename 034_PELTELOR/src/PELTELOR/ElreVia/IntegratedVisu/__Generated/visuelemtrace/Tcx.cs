@@ -11,9 +11,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			arm(false, false, GlobalContext);
 		}
 
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj tcy;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj tcz;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj tda;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable tcy;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable tcz;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable tda;
 
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -41,9 +41,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Tcx localObj = (Tcx)(obj);
-			tcy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)(localObj.tcy);
-			tcz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)(localObj.tcz);
-			tda = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)(localObj.tda);
+			tcy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)(localObj.tcy);
+			tcz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)(localObj.tcz);
+			tda = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)(localObj.tda);
 		}
 
 		public virtual bool arm(bool dod, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -118,7 +118,7 @@ public class TraceElement3
         // returns false.
         if ((object) Source != pou.Visuelembase.Constants.NullVariable)
         {
-            Source.WriteValue(false, ClientData, (short) 13, GlobalContext);
+            Source.ApplyValue(false, ClientData, (short) 13, GlobalContext);
         }
         return OUT;
     }

@@ -558,7 +558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 // Orginal line VAR
 		public Twu twt;
 // Orginal line VAR
-		public Fj twy;
+		public BoolVariable twy;
 // Orginal line VAR
 		public Bwm twz;
 // Orginal line VAR
@@ -601,13 +601,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 
 	public class Two {
 // Orginal line VAR
-		public Fj twp;
+		public BoolVariable twp;
 // Orginal line VAR
-		public Fj twq;
+		public BoolVariable twq;
 // Orginal line VAR
-		public Fj twr;
+		public BoolVariable twr;
 // Orginal line VAR
-		public Fj tws;
+		public BoolVariable tws;
 		public Two(IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 			arm(false, false, GlobalContext);
@@ -643,11 +643,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 
 	public class Twu {
 // Orginal line VAR
-		public Fj twv;
+		public BoolVariable twv;
 // Orginal line VAR
-		public Fj tww;
+		public BoolVariable tww;
 // Orginal line VAR
-		public Fj twx;
+		public BoolVariable twx;
 		public Twu(IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 			arm(false, false, GlobalContext);

@@ -809,9 +809,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	/// </summary>
 	public class Agp 
 	{
-		public  visuelembase.Fj htk;
-		public  visuelembase.Fj htl;
-		public  visuelembase.Fj htm;
+		public  visuelembase.BoolVariable htk;
+		public  visuelembase.BoolVariable htl;
+		public  visuelembase.BoolVariable htm;
 		public  Acp htn;
 		public  Acr hto;
 		
@@ -842,9 +842,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext) 
 		{
 			Agp local = (Agp)obj;
-			htk = (visuelembase.Fj)local.htk;
-			htl = (visuelembase.Fj)local.htl;
-			htm = (visuelembase.Fj)local.htm;
+			htk = (visuelembase.BoolVariable)local.htk;
+			htl = (visuelembase.BoolVariable)local.htl;
+			htm = (visuelembase.BoolVariable)local.htm;
 			this.htn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Acp)local.htn.__getDeepCopy(GlobalContext);
 			this.hto = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Acr)local.hto.__getDeepCopy(GlobalContext);
 		}

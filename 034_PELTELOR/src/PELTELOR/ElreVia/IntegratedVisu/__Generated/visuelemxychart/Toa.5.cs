@@ -701,7 +701,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             short i2 = 0;
             short zm = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff refBarGraph = this.gio;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase refBarGraph = this.gio;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz pntWDC = null;
             short z3 = 0;
@@ -927,7 +927,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if ((gio != _globalContext.Visuelembase.Constants2.NullObject)) {
                         if ((amn >= 0)) {
-                            Result = ((bool)(refBarGraph.alg(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), ami, ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amn, GlobalContext)));
+                            Result = ((bool)(refBarGraph.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), ami, ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amn, GlobalContext)));
                         }
                     }
                     else {

@@ -703,7 +703,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
         bool stop = false;
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font = null;
         visuelemxychart.XyChartAxisWorkingData axis = null;
-        if ( ! Toggle.ue ) {
+        if ( ! Toggle.IsEnabled ) {
             if ( ! ( ChartState == globals.Visuelembase.Constants2.NullObject ) ) {
                 if ( ! ChartState.str ) {
                     // When cdd is 0, the dirty and grid flags and the label are cleared, which

@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		{
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			if (!this.Toggle.ue)
+			if (!this.Toggle.IsEnabled)
 			{
 				size.X = ChartMath.auv(((short)((this.ChartState.TooltipHandle.BottomRight.X - this.ChartState.TooltipHandle.TopLeft.X))), GlobalContext);
 				size.Y = ChartMath.auu(((short)((this.ChartState.TooltipHandle.BottomRight.Y - this.ChartState.TooltipHandle.TopLeft.Y))), GlobalContext);
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			result = globals.Visuelembase.Cs.zi;
 			if ((globals.Visuelembase.Cs.bjf == info.RequestedInfo))
 			{
-				info.Param1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.Toggle.agy) & 4294967295)             ;
+				info.Param1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.Toggle.IsFocused) & 4294967295)             ;
 				result = globals.Visuelembase.Cs.zf;
 				return result;
 			}
@@ -570,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 				if ((globals.Visuelembase.Cs.za == info.RequestedInfo))
 				{
-					if ((!this.Toggle.ue && !this.Toggle.agy))
+					if ((!this.Toggle.IsEnabled && !this.Toggle.IsFocused))
 					{
 						result = 0;
 					}

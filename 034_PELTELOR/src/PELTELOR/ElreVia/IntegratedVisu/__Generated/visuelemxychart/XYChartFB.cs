@@ -893,10 +893,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     
     public class Xnx
     {
-        public Fj xny;
-        public Fj xnz;
-        public Fj xoa;
-        public Fj xob;
+        public BoolVariable xny;
+        public BoolVariable xnz;
+        public BoolVariable xoa;
+        public BoolVariable xob;
         public Xnx(IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;
@@ -945,9 +945,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     
     public class Xod
     {
-        public Fj xoe;
-        public Fj xof;
-        public Fj xog;
+        public BoolVariable xoe;
+        public BoolVariable xof;
+        public BoolVariable xog;
         public Xod(IGlobalContext GlobalContext)
         {
             __GlobalContext __globalcontext = (__GlobalContext) GlobalContext;

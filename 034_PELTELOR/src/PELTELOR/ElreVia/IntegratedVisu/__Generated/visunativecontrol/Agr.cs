@@ -675,7 +675,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 				}
 				if (hxp.hxh.hxi[(int)((I))].hxl != glctx.Visuelembase.Constants2.NullObject)
 				{
-					hxp.hxh.hxi[(int)((I))].hxl.alv(this,GlobalContext);
+					hxp.hxh.hxi[(int)((I))].hxl.TryBindElement(this,GlobalContext);
 				}
 				Iix = (short)(0);
 				while (! (Iix > (short)(hxp.hxh.hxi[(int)((I))].aco.hxm.ama - 1)))

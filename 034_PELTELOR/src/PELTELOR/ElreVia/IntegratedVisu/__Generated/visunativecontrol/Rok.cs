@@ -18,13 +18,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             arm(false, false, GlobalContext);
         }
         /// <summary>GETTER::FB::Rok::BaseTextid(00001:CMPVisuMgr#Native):INT</summary>
-        public Bpu rol;
+        public OnlineVariableBinding rol;
         /// <summary>GETTER::FB::Rok::BaseTextCount(00001:CMPVisuMgr#Native):INT</summary>
-        public Fj rom;
+        public BoolVariable rom;
         /// <summary>GETTER::FB::Rok::BaseBitmapids(00001:CMPVisuMgr#Native):INT</summary>
-        public Fj ron;
+        public BoolVariable ron;
         /// <summary>GETTER::FB::Rok::BaseBitmapCount(00001:CMPVisuMgr#Native):INT</summary>
-        public Fj roo;
+        public BoolVariable roo;
         /// <summary>METHOD:: FB::Rok::!init (00345:C)</summary>
         public virtual void __init(IGlobalContext GlobalContext)
         {

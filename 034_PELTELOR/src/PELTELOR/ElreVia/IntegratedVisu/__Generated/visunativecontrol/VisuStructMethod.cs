@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString txu;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj txv;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable txv;
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cul txw;
 		
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 					txu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
 				}
 				else if (lowerKey.Equals("m_pcall")) {
-					txv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)value;
+					txv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)value;
 				}
 				else if (lowerKey.Equals("m_ptime")) {
 					txw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cul)value;

@@ -902,7 +902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
     public class Stc : PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider
     {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString std;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj ste;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable ste;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cul stf;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Stg aco;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm sti;
@@ -959,7 +959,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 }
                 else if (loc.Equals("m_pcall"))
                 {
-                    ste = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)value;
+                    ste = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)value;
                 }
                 else if (loc.Equals("m_ptime"))
                 {

@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 	{
 		public __IecString hxk;
 		
-		public Fj hxl;
+		public BoolVariable hxl;
 		
 		public Agv aco;
 		
@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				}
 				else if(key_lower.Equals("m_pcall"))
 				{
-					hxl = (Fj)value;
+					hxl = (BoolVariable)value;
 				}
 				else if(key_lower.Equals("parameters.methodparameters.parameters"))
 				{

@@ -162,7 +162,7 @@ public override void __MOVE(object obj, IGlobalContext GlobalContext)
 					try {
 						__tempValue = values[id];
 						DataBinding.ChildA.VariableName = (string)(__tempValue);
-						DataBinding.ChildA.OwningElement = this;
+						DataBinding.ChildA.Element = this;
 					} catch {}
 				}
 				id = (long)2928617338;
@@ -170,7 +170,7 @@ public override void __MOVE(object obj, IGlobalContext GlobalContext)
 					try {
 						__tempValue = values[id];
 						DataBinding.ChildB.VariableName = (string)(__tempValue);
-						DataBinding.ChildB.OwningElement = this;
+						DataBinding.ChildB.Element = this;
 					} catch {}
 				}
 				id = (long)728663958;
@@ -178,7 +178,7 @@ public override void __MOVE(object obj, IGlobalContext GlobalContext)
 					try {
 						__tempValue = values[id];
 						DataBinding.ChildC.VariableName = (string)(__tempValue);
-						DataBinding.ChildC.OwningElement = this;
+						DataBinding.ChildC.Element = this;
 					} catch {}
 				}
 				id = (long)550940142;

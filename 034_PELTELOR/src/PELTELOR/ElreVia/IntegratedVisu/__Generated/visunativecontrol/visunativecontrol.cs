@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 
     public class Abk : PELTELOR.ElreVia.ConvertedIECCode.IGenericSetterProvider {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fuw;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj fux;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable fux;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Abl aco;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fm fuz;
         public Abk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 }
                 else {
                     if (lowerKey.Equals("m_pcall")) {
-                        fux = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fj)(value));
+                        fux = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable)(value));
                     }
                     else {
                         // Dotted keys go down through aco.fuy. They rely on aco and its fuy being
