@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia
                 /// current frame's state and fzt.ktw a snapshot from the previous GetUpdateRects,
                 /// which drives the choice of repaint region.
                 /// </summary>
-                public class Opt : visuelembase.Fo, VisuGenerated.IVisualElementIEC, VisuGenerated.IVisualElementIEC2, visuelembase.Df, Otq, visuelembase.Ix, VisuGenerated.IClientManagerListener
+                public class Opt : visuelembase.PositionedVisualElement, VisuGenerated.IVisualElementIEC, VisuGenerated.IVisualElementIEC2, visuelembase.IElementLayoutHandler, Otq, visuelembase.Ix, VisuGenerated.IClientManagerListener
                 {
                     /// <summary>
                     /// Parameter block for every ElementCall: callers set bff.ioj to the request
@@ -172,15 +172,15 @@ namespace PELTELOR.ElreVia
                     public override void __MOVE(object obj, IGlobalContext GlobalContext)
                     {
                         Opt f = (Opt)obj;
-                        ami = f.ami;
-                        amj = f.amj;
-                        amk = f.amk;
-                        aml = f.aml;
-                        amm = f.amm;
-                        amn = f.amn;
-                        amo = f.amo;
-                        amg = (visuelembase.Eo)f.amg.__getDeepCopy(GlobalContext);
-                        amh = (visuelembase.ChildSlots)f.amh.__getDeepCopy(GlobalContext);
+                        Data = f.Data;
+                        StaticStateSet = f.StaticStateSet;
+                        IsEnabled = f.IsEnabled;
+                        LineWidth = f.LineWidth;
+                        Visualisation = f.Visualisation;
+                        LastIndex = f.LastIndex;
+                        Owner = f.Owner;
+                        Position = (visuelembase.ShapePoint)f.Position.__getDeepCopy(GlobalContext);
+                        Bounds = (visuelembase.ChildSlots)f.Bounds.__getDeepCopy(GlobalContext);
                         bff = (Opu)f.bff.__getDeepCopy(GlobalContext);
                         otd = (Ote)f.otd.__getDeepCopy(GlobalContext);
                         gcj = (Ovr)f.gcj.__getDeepCopy(GlobalContext);
@@ -419,8 +419,8 @@ namespace PELTELOR.ElreVia
                                 return __vo;
                             }
                             k = pip(otd.owz(GlobalContext), GlobalContext);
-                            l = k.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
-                            m = k.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg;
+                            l = k.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
+                            m = k.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y;
                             // The click's y must lie between the header's top (apr) and bottom
                             // (apu) edges; the header rectangle is taken at the first scrolled
                             // column.
@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia
                         return __vo;
                     }
                     
-                    public override long cs(IGlobalContext GlobalContext)
+                    public override long GetUpdateCounter(IGlobalContext GlobalContext)
                     {
                         long __vo = (long)0;
                         // The element checksum is the uint-truncated result of pct.
@@ -525,11 +525,11 @@ namespace PELTELOR.ElreVia
                                 // back into i.
                                 i.X = (short)0;
                                 cmpvisuhandler.VisuPoint pcg = i;
-                                ami.GlobalData.ahg.azu(pcg, GlobalContext);
+                                Data.GlobalData.ahg.azu(pcg, GlobalContext);
                                 j = i.X;
                                 i.X = jbx(h, GlobalContext);
                                 cmpvisuhandler.VisuPoint pch = i;
-                                ami.GlobalData.ahg.azu(pch, GlobalContext);
+                                Data.GlobalData.ahg.azu(pch, GlobalContext);
                                 fzt.ovm[(int)(m)] = (short)(i.X - j);
                             }
                         }
@@ -549,22 +549,22 @@ namespace PELTELOR.ElreVia
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
-                        h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
+                        h = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                         if (otd.oxb(GlobalContext))
                         {
                             // Raise the bottom edge by the scrollbar thickness; apt is set equal
                             // so both bottom corners agree.
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - otu(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y;
                         }
                         if (iza(GlobalContext))
                         {
                             // Push the top edge down by one row height to leave out the header.
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + ott(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ott(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
                         }
-                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
-                        ami.GlobalData.bx.tf(i, GlobalContext);
+                        i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        Data.GlobalData.bx.tf(i, GlobalContext);
                         pie(GlobalContext);
                     }
                     
@@ -635,11 +635,11 @@ namespace PELTELOR.ElreVia
                         {
                             pcf = (short)(pmd + otd.owz(GlobalContext));
                             pby = pkx(pme, pcf, GlobalContext);
-                            h = f.Visuelembase.Cg(ami.GlobalData.ahg.re(pby, GlobalContext), GlobalContext);
+                            h = f.Visuelembase.Cg(Data.GlobalData.ahg.re(pby, GlobalContext), GlobalContext);
                             // Widens the invalidated rectangle by 4 so the focus frame drawn
                             // around the cell is repainted as well.
                             f.Visuelembase.Bu(h, 4, GlobalContext);
-                            ami.GlobalData.bx.tf(h, GlobalContext);
+                            Data.GlobalData.bx.tf(h, GlobalContext);
                         }
                     }
                     
@@ -661,13 +661,13 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         cmpvisuhandler.VisuRectangle h = new cmpvisuhandler.VisuRectangle(GlobalContext);
-                        h = f.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext);
+                        h = f.Visuelembase.Cg(Data.GlobalData.ahg.re(Bounds, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(h, 1, GlobalContext);
                         if (amu)
                         {
                             h = f.Visuelembase.Cd(h, jhd, GlobalContext);
                         }
-                        ami.GlobalData.bx.tf(h, GlobalContext);
+                        Data.GlobalData.bx.tf(h, GlobalContext);
                     }
                     
                     public virtual long pct(IGlobalContext GlobalContext)
@@ -685,7 +685,7 @@ namespace PELTELOR.ElreVia
                     {
                         bool __vo = false;
                         short j = (short)0;
-                        ami = (visuelembase.ClientData2)((visuelembase.ClientData2)qo);
+                        Data = (visuelembase.ClientData2)((visuelembase.ClientData2)qo);
                         otd.SetClientData((visuelembase.ClientData2)((visuelembase.ClientData2)qo), GlobalContext);
                         irl.SetClientData((visuelembase.ClientData2)((visuelembase.ClientData2)qo), GlobalContext);
                         if (gbj != -1)
@@ -727,11 +727,11 @@ namespace PELTELOR.ElreVia
                         short ElementInfo = (short)0;
                         visuelembase.Ef pcy = new visuelembase.Ef(GlobalContext);
                         bool pcw = false;
-                        IntWrapper l = new IntWrapper(amn);
-                        visuelembase.Eo m = amg;
+                        IntWrapper l = new IntWrapper(LastIndex);
+                        visuelembase.ShapePoint m = Position;
                         short n = f.Visuelembase.Bl((visuelembase.Dt)(Object)nd, pcy.ue, pcy.agy, false, l, m, GlobalContext);
                         // Bl may update amn through the wrapper, so it is copied back.
-                        amn = l.value;
+                        LastIndex = l.value;
                         ElementInfo = n;
                         if (f.Visuelembase.Cs.zd == ((visuelembase.Dt)(Object)nd).afl)
                         {
@@ -744,7 +744,7 @@ namespace PELTELOR.ElreVia
                                 pcw = (((visuelembase.Dt)(Object)nd).aff == 1) | (((visuelembase.Dt)(Object)nd).aff == 3);
                                 bff.ioj = f.Visuelemsalarm.Ngq.ipb;
                                 bff.iey = (!pcw);
-                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                             }
                         }
                         return ElementInfo;
@@ -801,7 +801,7 @@ namespace PELTELOR.ElreVia
                                 if ((k < p) && (l < o))
                                 {
                                     uy.afq = this;
-                                    q = (long)(uint)(f.Visuelembase.Bq(ami, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext));
+                                    q = (long)(uint)(f.Visuelembase.Bq(Data, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext));
                                     // Row beyond the visible range: scroll so that it becomes the
                                     // last visible row, then make k relative to the new first row.
                                     if (!(k < otd.__getCountVisibleRows(GlobalContext)))
@@ -824,7 +824,7 @@ namespace PELTELOR.ElreVia
                                     m = pkx(k, (short)(fzt.iqo + l), GlobalContext);
                                     n.TopLeft = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
                                     n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
-                                    f.Visuelembase.Bq(ami, uy, n, j, j, (short)(adc + 1), GlobalContext);
+                                    f.Visuelembase.Bq(Data, uy, n, j, j, (short)(adc + 1), GlobalContext);
                                     q = (long)(uint)(f.Visuelembase.Cv.aay);
                                 }
                             }
@@ -948,7 +948,7 @@ namespace PELTELOR.ElreVia
                                 bff.ioj = f.Visuelemsalarm.Ngq.orh;
                                 bff.opy = pfw;
                                 bff.vh = null;
-                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                                 mem = bff.vh;
                                 pf = (short)0;
                                 if (!((mem == f.Visuelembase.Constants2.NullObject)))
@@ -1215,25 +1215,25 @@ namespace PELTELOR.ElreVia
                                                     s.agp = (long)((uint)(pkn(j, s.agp, GlobalContext)));
                                                     q.ahd = (long)((uint)(pge(j, q.ahd, GlobalContext)));
                                                 }
-                                                if (ami.GlobalData.ahg.rb(m, ami, GlobalContext))
+                                                if (Data.GlobalData.ahg.rb(m, Data, GlobalContext))
                                                 {
-                                                    ami.GlobalData.ahg.rv(m, (short)0, gcj.owg(GlobalContext), s, ami, ami.PaintBuffer, GlobalContext);
+                                                    Data.GlobalData.ahg.rv(m, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
                                                     // Draws the selected row's cell a second time inset
                                                     // by one pixel on each side, giving a frame inside
                                                     // the cell.
                                                     if (((fzt.oud == k) & pbk(GlobalContext)))
                                                     {
                                                         n = (visuelembase.ChildSlots)m.__getDeepCopy(GlobalContext);
-                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + 1);
-                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg + 1);
-                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - 1);
-                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg - 1);
-                                                        ami.GlobalData.ahg.rv(n, (short)0, gcj.owg(GlobalContext), s, ami, ami.PaintBuffer, GlobalContext);
+                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + 1);
+                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y + 1);
+                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - 1);
+                                                        n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y - 1);
+                                                        Data.GlobalData.ahg.rv(n, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
                                                     }
                                                     i = pjr(k, j, o, q, GlobalContext);
                                                     if (!(i == f.Visuelembase.Constants2.NullObject))
                                                     {
-                                                        ami.GlobalData.ahg.DrawText(m, q, i, (oxm == 17), (4 | jfo(j, GlobalContext)), ami, ami.PaintBuffer, GlobalContext);
+                                                        Data.GlobalData.ahg.DrawText(m, q, i, (oxm == 17), (4 | jfo(j, GlobalContext)), Data, Data.PaintBuffer, GlobalContext);
                                                     }
                                                     pkz(j, m, GlobalContext);
                                                 }
@@ -1277,7 +1277,7 @@ namespace PELTELOR.ElreVia
                         bff.opy = opy;
                         bff.ioj = f.Visuelemsalarm.Ngq.orh;
                         bff.opx = f.Visuelemsalarm.Ngq.oru;
-                        pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                        pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                         fck = (long)((uint)(pir(bff.opz, GlobalContext)));
                         __vo = (long)((uint)(f.Visuelembase.VisuFctAddChecksum(opy.GetChecksum(GlobalContext), fck, GlobalContext)));
                         return __vo;
@@ -1378,7 +1378,7 @@ namespace PELTELOR.ElreVia
                         if ((k >= 0) & (l >= 0))
                         {
                             m = pkx(k, (short)(otd.owz(GlobalContext) + l), GlobalContext);
-                            ami.GlobalData.ahg.qj(m, (short)0, ade, add, true, ami, ami.PaintBuffer, GlobalContext);
+                            Data.GlobalData.ahg.qj(m, (short)0, ade, add, true, Data, Data.PaintBuffer, GlobalContext);
                         }
                         return __vo;
                     }
@@ -1407,7 +1407,7 @@ namespace PELTELOR.ElreVia
                         short k = (short)0;
                         short l = (short)0;
                         short m = (short)0;
-                        k = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
+                        k = (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X);
                         if (jal(GlobalContext))
                         {
                             k = (short)(k - izp(GlobalContext));
@@ -1582,35 +1582,35 @@ namespace PELTELOR.ElreVia
                         // isr is read first, because gcj.Initialize and later drawing depend on
                         // it.
                         gcj.Initialize(fqd, isr, GlobalContext);
-                        i.X = amg.vf;
-                        i.Y = amg.vg;
-                        h.X = (short)(amg.vf + amg.uc);
-                        h.Y = (short)(amg.vg + amg.ud);
-                        f.Visuelembase.Cq(i, h, amh, GlobalContext);
+                        i.X = Position.X;
+                        i.Y = Position.Y;
+                        h.X = (short)(Position.X + Position.Extra1);
+                        h.Y = (short)(Position.Y + Position.Extra2);
+                        f.Visuelembase.Cq(i, h, Bounds, GlobalContext);
                         // iog is amh shrunk by one pixel at the top and left and by two at the
                         // right and bottom, used for the placeholder fill when the element is too
                         // small (iri).
-                        iog = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
-                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + 1);
-                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + 1);
-                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - 2);
-                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg + 1);
-                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf - 2);
-                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg - 2);
-                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf + 1);
-                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - 2);
+                        iog = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + 1);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + 1);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - 2);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y + 1);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X - 2);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y - 2);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X + 1);
+                        iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(iog.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - 2);
                         otd.ovq = gcj;
-                        otd.Initialize(amm, GlobalContext);
-                        otd.amm = amm;
+                        otd.Initialize(Visualisation, GlobalContext);
+                        otd.amm = Visualisation;
                         otd.otp = this;
-                        otd.otw = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
+                        otd.otw = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                         oxo.oyv = f.Visuelemsalarm.Ngq.orv;
                         j = f.Visuelemsalarm.Ngq.ory;
                         // Handler oza[j - 102] gets id j, so id 102 sits at index 0.
                         for (; j <= f.Visuelemsalarm.Ngq.orz; j++)
                         {
                             oza[j - 102].oyv = j;
-                            oza[j - 102].Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                            oza[j - 102].Initialize(this, Visualisation, pft(GlobalContext), bff, GlobalContext);
                         }
                         // The handlers must be in oxn before pco or Update look up a column.
                         oxn[7] = oxo;
@@ -1621,14 +1621,14 @@ namespace PELTELOR.ElreVia
                         oxn[8] = ozk;
                         oxn[9] = ozo;
                         oxn[10] = ozq;
-                        oxo.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
-                        ozb.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
-                        oze.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
-                        ozg.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
-                        ozi.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
-                        ozk.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
-                        ozo.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
-                        ozq.Initialize(this, amm, pft(GlobalContext), bff, GlobalContext);
+                        oxo.Initialize(this, Visualisation, pft(GlobalContext), bff, GlobalContext);
+                        ozb.Initialize(this, Visualisation, pft(GlobalContext), bff, GlobalContext);
+                        oze.Initialize(this, Visualisation, pft(GlobalContext), bff, GlobalContext);
+                        ozg.Initialize(this, Visualisation, pft(GlobalContext), bff, GlobalContext);
+                        ozi.Initialize(this, Visualisation, pft(GlobalContext), bff, GlobalContext);
+                        ozk.Initialize(this, Visualisation, pft(GlobalContext), bff, GlobalContext);
+                        ozo.Initialize(this, Visualisation, pft(GlobalContext), bff, GlobalContext);
+                        ozq.Initialize(this, Visualisation, pft(GlobalContext), bff, GlobalContext);
                     }
                     
                     public virtual VisuGenerated.IVisualElementIEC[] bng(ShortWrapper Count, IGlobalContext GlobalContext)
@@ -1649,7 +1649,7 @@ namespace PELTELOR.ElreVia
                         bff.opy = pfw;
                         bff.ioj = f.Visuelemsalarm.Ngq.orh;
                         bff.opx = f.Visuelemsalarm.Ngq.oru;
-                        pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                        pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                         pdb.__MOVE(fqd.rg, GlobalContext);
                         pdc.value = (long)0xffffffff;
                         if (((object)bff.opz != f.Visuelembase.Constants2.NullObject))
@@ -1796,7 +1796,7 @@ namespace PELTELOR.ElreVia
                         bool __vo = false;
                         short j = (short)0;
                         short k = (short)0;
-                        amm = adv;
+                        Visualisation = adv;
                         pel(GlobalContext);
                         // Must come after pel and before ly, so that header captions and the
                         // string builders use the wide width.
@@ -1804,12 +1804,12 @@ namespace PELTELOR.ElreVia
                         if ((f.Visuelembase.Commands.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bff.ioj = f.Visuelemsalarm.Ngq.ioz;
-                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                             bff.ioj = f.Visuelemsalarm.Ngq.ngw;
-                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                             bff.orf = false;
                             bff.ioj = f.Visuelemsalarm.Ngq.ors;
-                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                         }
                         if (f.Visuelembase.Commands.zl)
                         {
@@ -1840,7 +1840,7 @@ namespace PELTELOR.ElreVia
                         }
                         // The layout is skipped while width or height is 0, because ly would build
                         // an empty rectangle.
-                        if (!(((amg.ud == 0) | (amg.uc == 0))))
+                        if (!(((Position.Extra2 == 0) | (Position.Extra1 == 0))))
                         {
                             ly(GlobalContext);
                         }
@@ -1866,7 +1866,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.Ds pgk = new visuelembase.Ds(GlobalContext);
                         if (!f.Visuelembase.Commands.zl)
                         {
-                            k = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
+                            k = (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X);
                             if (jal(GlobalContext))
                             {
                                 k = (short)(k - izp(GlobalContext));
@@ -1894,7 +1894,7 @@ namespace PELTELOR.ElreVia
                                             pgk.tw = (long)((uint)(pkn(h, pgk.tw, GlobalContext)));
                                         }
                                     }
-                                    f.Visuelembase.Commands.aqe.amx(i, false, true, false, true, ami, pgk, false, GlobalContext);
+                                    f.Visuelembase.Commands.aqe.amx(i, false, true, false, true, Data, pgk, false, GlobalContext);
                                     if (jba(h, GlobalContext))
                                     {
                                         j = jfo(h, GlobalContext);
@@ -1926,7 +1926,7 @@ namespace PELTELOR.ElreVia
                                             pgj.rg.ahd = (long)((uint)(pge(h, pgj.rg.ahd, GlobalContext)));
                                         }
                                     }
-                                    ami.GlobalData.ahg.DrawText(i, pgj.rg, sm, (oxm == 17), (j | 4), ami, ami.PaintBuffer, GlobalContext);
+                                    Data.GlobalData.ahg.DrawText(i, pgj.rg, sm, (oxm == 17), (j | 4), Data, Data.PaintBuffer, GlobalContext);
                                     if (pjs(GlobalContext) & pku(h, GlobalContext) == fzt.oty)
                                     {
                                         pjf(i, j, GlobalContext);
@@ -1992,8 +1992,8 @@ namespace PELTELOR.ElreVia
                                                 if ((jm | p) | (qj == 6))
                                                 {
                                                     i = pkx(l, m, GlobalContext);
-                                                    j = f.Visuelembase.Cg(ami.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
-                                                    ami.GlobalData.bx.tf(j, GlobalContext);
+                                                    j = f.Visuelembase.Cg(Data.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                                                    Data.GlobalData.bx.tf(j, GlobalContext);
                                                 }
                                             }
                                         }
@@ -2142,7 +2142,7 @@ namespace PELTELOR.ElreVia
                                 if (o)
                                 {
                                     p.ioj = f.Visuelemsalarm.Ngq.orp;
-                                    pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, p, GlobalContext);
+                                    pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, p, GlobalContext);
                                 }
                             }
                             pcp(GlobalContext);
@@ -2178,15 +2178,15 @@ namespace PELTELOR.ElreVia
                                     {
                                         j = pkx(l, (short)0, GlobalContext);
                                         i = (visuelembase.ChildSlots)j.__getDeepCopy(GlobalContext);
-                                        i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
-                                        i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf;
+                                        i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
+                                        i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X;
                                         if (otd.oxf(GlobalContext))
                                         {
-                                            i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - otu(GlobalContext));
-                                            i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
+                                            i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - otu(GlobalContext));
+                                            i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
                                         }
-                                        k = f.Visuelembase.Cg(ami.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
-                                        ami.GlobalData.bx.tf(k, GlobalContext);
+                                        k = f.Visuelembase.Cg(Data.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                                        Data.GlobalData.bx.tf(k, GlobalContext);
                                     }
                                     l++;
                                 }
@@ -2247,7 +2247,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.bnn qd = new visuelembase.bnn(GlobalContext);
                         visuelembase.ElementLook line = new visuelembase.ElementLook(GlobalContext);
                         long wa = (long)0;
-                        bg = ami.GlobalData.ahg;
+                        bg = Data.GlobalData.ahg;
                         if (fda)
                         {
                             if (((isr == 8) | (isr == 9)) | (isr == 10))
@@ -2255,26 +2255,26 @@ namespace PELTELOR.ElreVia
                                 return ;
                             }
                             wa = (long)((uint)(gcj.koc(GlobalContext)));
-                            qd.gdi(bg, ami, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg, amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg, wa, GlobalContext);
-                            qd.gdj(bg, ami, amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg, amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf, amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf, wa, GlobalContext);
+                            qd.gdi(bg, Data, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y, wa, GlobalContext);
+                            qd.gdj(bg, Data, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X, wa, GlobalContext);
                             wa = (long)((uint)(gcj.koa(GlobalContext)));
-                            qd.gdi(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg - 1), wa, GlobalContext);
-                            qd.gdj(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf + 1), amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf, wa, GlobalContext);
+                            qd.gdi(bg, Data, (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - 1), (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y + 1), (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y - 1), wa, GlobalContext);
+                            qd.gdj(bg, Data, (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - 1), (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X + 1), Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X, wa, GlobalContext);
                         }
                         else
                         {
-                            bg.qj(amh, (short)0, line, gcj.knu(GlobalContext), true, ami, ami.PaintBuffer, GlobalContext);
+                            bg.qj(Bounds, (short)0, line, gcj.knu(GlobalContext), true, Data, Data.PaintBuffer, GlobalContext);
                             if (((isr == 8) | (isr == 9)) | (isr == 10))
                             {
                                 return ;
                             }
                             wa = (long)((uint)(gcj.knv(GlobalContext)));
-                            qd.gdj(bg, ami, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf, wa, GlobalContext);
-                            qd.gdi(bg, ami, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf, amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg, amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg, wa, GlobalContext);
+                            qd.gdj(bg, Data, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X, wa, GlobalContext);
+                            qd.gdi(bg, Data, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y, Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y, wa, GlobalContext);
                         }
                         wa = (long)((uint)(gcj.kof(GlobalContext)));
-                        qd.gdj(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - 1), wa, GlobalContext);
-                        qd.gdi(bg, ami, (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + 1), (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - 1), wa, GlobalContext);
+                        qd.gdj(bg, Data, (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + 1), (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + 1), (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - 1), wa, GlobalContext);
+                        qd.gdi(bg, Data, (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + 1), (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + 1), (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - 1), wa, GlobalContext);
                     }
                     
                     /// <summary>
@@ -2307,7 +2307,7 @@ namespace PELTELOR.ElreVia
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         int __vo = (int)0;
                         short wj = (short)0;
-                        wj = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
+                        wj = (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
                         ozz = (short)(wj / ott(GlobalContext));
                         if (wj % ott(GlobalContext) != 0)
                         {
@@ -2526,7 +2526,7 @@ namespace PELTELOR.ElreVia
                         }
                         if ((q == f.Visuelembase.Cv.aay) | (q == f.Visuelembase.Cv.abd))
                         {
-                            f.Visuelembase.Bq(ami, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext);
+                            f.Visuelembase.Bq(Data, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext);
                             // A negative cell leaves n empty, so only the element rectangle is
                             // reported.
                             if ((j >= 0) & (k >= 0))
@@ -2537,7 +2537,7 @@ namespace PELTELOR.ElreVia
                                 n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
                             }
                             uy.afq = this;
-                            f.Visuelembase.Bq(ami, uy, n, l, l, (short)(adc + 1), GlobalContext);
+                            f.Visuelembase.Bq(Data, uy, n, l, l, (short)(adc + 1), GlobalContext);
                             fzt.ouk = k;
                             fzt.oul = j;
                             // oum marks that the focused row differs from the previous frame's,
@@ -2601,9 +2601,9 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots i = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle j = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         i = (visuelembase.ChildSlots)otd.owt(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        j = f.Visuelembase.Cg(ami.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                        j = f.Visuelembase.Cg(Data.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(j, 1, GlobalContext);
-                        ami.GlobalData.bx.tf(j, GlobalContext);
+                        Data.GlobalData.bx.tf(j, GlobalContext);
                     }
                     
                     public override char[] GetTooltip(IGlobalContext GlobalContext)
@@ -2695,7 +2695,7 @@ namespace PELTELOR.ElreVia
                         {
                             return __vo;
                         }
-                        if (ami.GlobalData.ahg.rt(r, GlobalContext))
+                        if (Data.GlobalData.ahg.rt(r, GlobalContext))
                         {
                             azh = true;
                         }
@@ -2703,7 +2703,7 @@ namespace PELTELOR.ElreVia
                         {
                             bn = pik(GlobalContext);
                             e = (long)((uint)(cs(GlobalContext)));
-                            csj = ami.ca.cc[(int)(acb)];
+                            csj = Data.ca.cc[(int)(acb)];
                             // These checks must all hold for any partial repaint; otherwise the
                             // stored checksum is refreshed and case 0 applies.
                             if ((fzt.ktw.ouz == bff.oqj) && (bn == fzt.ktw.ovb) && (fzt.ktw.ovc == fzt.ovc) && (fzt.ktw.ovd == fzt.ovd) && (e == csj.agu))
@@ -2854,7 +2854,7 @@ namespace PELTELOR.ElreVia
                         short k = (short)0;
                         short l = (short)0;
                         short m = (short)0;
-                        k = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
+                        k = (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X);
                         if (jal(GlobalContext))
                         {
                             k = (short)(k - izp(GlobalContext));
@@ -3013,17 +3013,17 @@ namespace PELTELOR.ElreVia
                         visuelembase.RenderTarget ml = null;
                         __IecString wo = new __IecString("Some kind of disk I/O error occurred. Check disk space.");
                         bool o = false;
-                        ml = ami.PaintBuffer;
+                        ml = Data.PaintBuffer;
                         if (iri)
                         {
-                            wn = ami.GlobalData.ahg.re(iog, GlobalContext);
-                            ami.GlobalData.ahg.qj(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, ami, ml, GlobalContext);
+                            wn = Data.GlobalData.ahg.re(iog, GlobalContext);
+                            Data.GlobalData.ahg.qj(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, Data, ml, GlobalContext);
                             return __vo;
                         }
                         idz(false, GlobalContext);
                         if (f.Visuelembase.Commands.zl)
                         {
-                            wn = ami.GlobalData.ahg.re(iog, GlobalContext);
+                            wn = Data.GlobalData.ahg.re(iog, GlobalContext);
                             r.BottomRight = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
                             r.TopLeft = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
                             // These two assignments leave r unchanged.
@@ -3035,17 +3035,17 @@ namespace PELTELOR.ElreVia
                         {
                             // The previous setting of bil is saved and restored after drawing,
                             // because peg may switch it for the table content.
-                            o = (bool)ami.GlobalData.ahg.bil(GlobalContext);
+                            o = (bool)Data.GlobalData.ahg.bil(GlobalContext);
                             if (peg(GlobalContext))
                             {
-                                ami.GlobalData.ahg.bim(true, GlobalContext);
+                                Data.GlobalData.ahg.bim(true, GlobalContext);
                             }
                             pgo(GlobalContext);
                             plh(GlobalContext);
                             pdx(GlobalContext);
                             if (piy(GlobalContext))
                             {
-                                otd.oxc(nb, ami, GlobalContext);
+                                otd.oxc(nb, Data, GlobalContext);
                             }
                             // Handler error code 30440 draws the fixed message centred in the
                             // element.
@@ -3053,7 +3053,7 @@ namespace PELTELOR.ElreVia
                             {
                                 ndi(wo, GlobalContext);
                             }
-                            ami.GlobalData.ahg.bim(o, GlobalContext);
+                            Data.GlobalData.ahg.bim(o, GlobalContext);
                         }
                         if (f.Visuelembase.Commands.zl)
                         {
@@ -3179,18 +3179,18 @@ namespace PELTELOR.ElreVia
                         }
                         if (pgl != 2)
                         {
-                            pjc = (short)(pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf - ott(GlobalContext));
+                            pjc = (short)(pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X - ott(GlobalContext));
                             xw[0].X = (short)(xw[0].X + pjc);
                             xw[1].X = (short)(xw[1].X + pjc);
                             xw[2].X = (short)(xw[2].X + pjc);
                         }
-                        xw[0].X = (short)(xw[0].X + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
-                        xw[1].X = (short)(xw[1].X + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
-                        xw[2].X = (short)(xw[2].X + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
-                        xw[0].Y = (short)(xw[0].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
-                        xw[1].Y = (short)(xw[1].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
-                        xw[2].Y = (short)(xw[2].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
-                        ami.GlobalData.ahg.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+                        xw[0].X = (short)(xw[0].X + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X);
+                        xw[1].X = (short)(xw[1].X + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X);
+                        xw[2].X = (short)(xw[2].X + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X);
+                        xw[0].Y = (short)(xw[0].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
+                        xw[1].Y = (short)(xw[1].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
+                        xw[2].Y = (short)(xw[2].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
+                        Data.GlobalData.ahg.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
                     }
                     
                     /// <summary>
@@ -3205,7 +3205,7 @@ namespace PELTELOR.ElreVia
                         {
                             if (!((fzt.ncm | fzt.ncn)))
                             {
-                                bff.mem.MeasureRepresentativeCharacters(ndj(GlobalContext), (VisuGenerated.IVisuStructClientData)((VisuGenerated.IVisuStructClientData)ami), GlobalContext);
+                                bff.mem.MeasureRepresentativeCharacters(ndj(GlobalContext), (VisuGenerated.IVisuStructClientData)((VisuGenerated.IVisuStructClientData)Data), GlobalContext);
                                 fzt.ncn = true;
                             }
                         }
@@ -3240,11 +3240,11 @@ namespace PELTELOR.ElreVia
                         if (!"".Equals(nei))
                         {
                             nej.ahd = (long)((uint)(f.Visuelembase.E.aqa));
-                            wn = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
-                            ky = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
-                            wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + ky / 2);
-                            wn.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
-                            ami.GlobalData.ahg.DrawText(wn, nej, ((__IecString)nei).value, false, 1, ami, ami.PaintBuffer, GlobalContext);
+                            wn = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
+                            ky = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
+                            wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ky / 2);
+                            wn.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
+                            Data.GlobalData.ahg.DrawText(wn, nej, ((__IecString)nei).value, false, 1, Data, Data.PaintBuffer, GlobalContext);
                         }
                     }
                     
@@ -3399,7 +3399,7 @@ namespace PELTELOR.ElreVia
                                     bff.opy = ra;
                                     bff.ioj = f.Visuelemsalarm.Ngq.orh;
                                     bff.vh = null;
-                                    pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                    pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                                     __vo = bff.vh;
                                     ShortWrapper df = new ShortWrapper((short)0);
                                     bool pd = pis(df, GlobalContext);
@@ -3456,7 +3456,7 @@ namespace PELTELOR.ElreVia
                         if ((f.Visuelembase.Commands.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bff.ioj = f.Visuelemsalarm.Ngq.ori;
-                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                            pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                         }
                         pkk(GlobalContext);
                         otd.oxg(GlobalContext);
@@ -3518,7 +3518,7 @@ namespace PELTELOR.ElreVia
                             if (dc == 1)
                             {
                                 bff.ioj = f.Visuelemsalarm.Ngq.orj;
-                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                                 // Number of new alarms since the last frame; only non-zero
                                 // matters.
                                 ev = (short)(__ConversionFunctions.DINT_TO_INT(bff.oqk - fzt.ktw.ova));
@@ -3545,7 +3545,7 @@ namespace PELTELOR.ElreVia
                                 bff.oqr = fzt.ovk;
                                 bff.ioj = f.Visuelemsalarm.Ngq.ork;
                                 wvr = (int)(bff.oql);
-                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                                 fzt.ovc = bff.oqs;
                                 if (!fzt.ovc)
                                 {
@@ -3580,7 +3580,7 @@ namespace PELTELOR.ElreVia
                                 bff.oqt = fzt.ovd;
                                 bff.oqr = fzt.ovl;
                                 bff.ioj = f.Visuelemsalarm.Ngq.iow;
-                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                                 fzt.ovf = bff.oqo;
                                 fzt.ove = bff.oqn;
                                 fzt.ovd = bff.oqt;
@@ -3588,7 +3588,7 @@ namespace PELTELOR.ElreVia
                             if (pik(GlobalContext))
                             {
                                 bff.ioj = f.Visuelemsalarm.Ngq.orm;
-                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, amm, bff, GlobalContext);
+                                pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                             }
                             if ((((object)bff.opw != f.Visuelembase.Constants2.NullObject) && (!(pik(GlobalContext)))))
                             {
@@ -3626,7 +3626,7 @@ namespace PELTELOR.ElreVia
                         // The element is too small when either side is less than twice a
                         // scrollbar's thickness while a scrollbar is shown; Paint then only fills
                         // a placeholder.
-                        iri = (((otd.oxb(GlobalContext)) | (otd.oxf(GlobalContext)))) & ((((2 * otu(GlobalContext)) > amg.ud) | ((2 * otu(GlobalContext)) > amg.uc)));
+                        iri = (((otd.oxb(GlobalContext)) | (otd.oxf(GlobalContext)))) & ((((2 * otu(GlobalContext)) > Position.Extra2) | ((2 * otu(GlobalContext)) > Position.Extra1)));
                         peh(GlobalContext);
                         if ((((object)bff.opw != f.Visuelembase.Constants2.NullObject) && (((Alarmtable.IAlarmDataBlockBase2)bff.opw).HasAlarms(GlobalContext))))
                         {
@@ -3656,7 +3656,7 @@ namespace PELTELOR.ElreVia
                         short m = (short)0;
                         if ((fck == f.Cmpvisuhandler.EventKind.akg))
                         {
-                            j = (short)(jfj.Y - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
+                            j = (short)(jfj.Y - Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
                             if (iza(GlobalContext))
                             {
                                 j = (short)(j - ott(GlobalContext));
@@ -3801,7 +3801,7 @@ namespace PELTELOR.ElreVia
                             {
                                 l = izp(GlobalContext);
                             }
-                            n = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
+                            n = (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X);
                             if (otd.oxf(GlobalContext))
                             {
                                 n = (short)(n - otu(GlobalContext));
@@ -3812,7 +3812,7 @@ namespace PELTELOR.ElreVia
                             {
                                 jcj(j, true, GlobalContext);
                                 BoolWrapper pkq = new BoolWrapper(m);
-                                short pko = iwn(j, amh, l, ott(GlobalContext), n, pkq, GlobalContext);
+                                short pko = iwn(j, Bounds, l, ott(GlobalContext), n, pkq, GlobalContext);
                                 m = pkq.value;
                                 l = pko;
                                 j++;
@@ -3845,26 +3845,26 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         short j = (short)0;
-                        h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
+                        h = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                         if (otd.oxb(GlobalContext))
                         {
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - otu(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y;
                         }
                         if (otd.oxf(GlobalContext))
                         {
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - otu(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
                         }
                         if (jal(GlobalContext))
                         {
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + izp(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + izp(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X;
                         }
-                        h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + ott(GlobalContext));
-                        h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
-                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
-                        ami.GlobalData.bx.tf(i, GlobalContext);
+                        h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ott(GlobalContext));
+                        h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
+                        i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        Data.GlobalData.bx.tf(i, GlobalContext);
                         j = otd.owz(GlobalContext);
                         for (; j <= iuh - 1; j++)
                         {
@@ -3873,18 +3873,18 @@ namespace PELTELOR.ElreVia
                                 if ((pku(j, GlobalContext) == fzt.oty) | (pku(j, GlobalContext) == fzt.ktw.oty))
                                 {
                                     h = pip(j, GlobalContext);
-                                    i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
-                                    ami.GlobalData.bx.tf(i, GlobalContext);
+                                    i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                                    Data.GlobalData.bx.tf(i, GlobalContext);
                                 }
                             }
                         }
                         if (jal(GlobalContext))
                         {
-                            h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + izp(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
-                            i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
-                            ami.GlobalData.bx.tf(i, GlobalContext);
+                            h = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + izp(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
+                            i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                            Data.GlobalData.bx.tf(i, GlobalContext);
                         }
                     }
                     
@@ -3957,8 +3957,8 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         h = (visuelembase.ChildSlots)otd.owu(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
-                        ami.GlobalData.bx.tf(i, GlobalContext);
+                        i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        Data.GlobalData.bx.tf(i, GlobalContext);
                     }
                     
                     /// <summary>
@@ -3987,13 +3987,13 @@ namespace PELTELOR.ElreVia
                         j = f.Visuelembase.Bv((cmpvisuhandler.VisuEvent)vk, GlobalContext);
                         if (((pkt(GlobalContext)) && (!(peg(GlobalContext)))))
                         {
-                            if ((!(otd.HandleInput((cmpvisuhandler.VisuEvent)vk, ami, h, j, GlobalContext))))
+                            if ((!(otd.HandleInput((cmpvisuhandler.VisuEvent)vk, Data, h, j, GlobalContext))))
                             {
-                                k = ami.GlobalData.ahg.sy(j, GlobalContext);
-                                h = ami.GlobalData.ahg.re(amh, GlobalContext);
+                                k = Data.GlobalData.ahg.sy(j, GlobalContext);
+                                h = Data.GlobalData.ahg.re(Bounds, GlobalContext);
                                 if ((f.Visuelembase.Cl(j, h, GlobalContext) & jfx(GlobalContext)))
                                 {
-                                    k = ami.GlobalData.ahg.sy(j, GlobalContext);
+                                    k = Data.GlobalData.ahg.sy(j, GlobalContext);
                                     if (izr(((cmpvisuhandler.VisuEvent)vk).Source, k, GlobalContext))
                                     {
                                         __vo = true;
@@ -4042,21 +4042,21 @@ namespace PELTELOR.ElreVia
                                     f.Visuelembase.Bi(gcq, 1, 1, 0, 0, GlobalContext);
                                     if (jfo(ixb, GlobalContext) == 1)
                                     {
-                                        s = (short)(gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + (gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf) / 2);
-                                        t = System.Math.Max((short)(s - ott(GlobalContext) / 2), gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf);
-                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = t;
-                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = t;
-                                        t = System.Math.Min((short)(s + ott(GlobalContext) / 2), gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf);
-                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = t;
-                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = t;
+                                        s = (short)(gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + (gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
+                                        t = System.Math.Max((short)(s - ott(GlobalContext) / 2), gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X);
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X = t;
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = t;
+                                        t = System.Math.Min((short)(s + ott(GlobalContext) / 2), gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X);
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = t;
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = t;
                                     }
                                     else if (jfo(ixb, GlobalContext) == 0)
                                     {
                                     }
                                     else if (jfo(ixb, GlobalContext) == 2)
                                     {
-                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - ott(GlobalContext));
-                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X = (short)(gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - ott(GlobalContext));
+                                        gcq.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X;
                                     }
                                     else
                                     {
@@ -4066,7 +4066,7 @@ namespace PELTELOR.ElreVia
                                     {
                                         di = (long)((uint)(di | f.Visuelembase.Constants2.FourLong)) & (long)0xffffffff;
                                     }
-                                    ami.GlobalData.ahg.rx(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.opz.oqf), gcq, di, pdp, (long)0, bff.opz.oqh, ami, ami.PaintBuffer, GlobalContext);
+                                    Data.GlobalData.ahg.rx(new __IecString(Visualisation.GetNamespace(GlobalContext)), new __IecString(bff.opz.oqf), gcq, di, pdp, (long)0, bff.opz.oqh, Data, Data.PaintBuffer, GlobalContext);
                                 }
                             }
                         }
@@ -4083,19 +4083,19 @@ namespace PELTELOR.ElreVia
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
-                        h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
+                        h = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                         if (otd.oxf(GlobalContext))
                         {
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - otu(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - otu(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
                         }
                         if (jal(GlobalContext))
                         {
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + izp(GlobalContext));
-                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + izp(GlobalContext));
+                            h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X;
                         }
-                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
-                        ami.GlobalData.bx.tf(i, GlobalContext);
+                        i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        Data.GlobalData.bx.tf(i, GlobalContext);
                         pky(GlobalContext);
                     }
                     
@@ -4147,12 +4147,12 @@ namespace PELTELOR.ElreVia
                                     {
                                         h = pkx(k, (short)0, GlobalContext);
                                         j = (visuelembase.ChildSlots)h.__getDeepCopy(GlobalContext);
-                                        j.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = j.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
-                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf;
-                                        j.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(amh.ahu[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + 1);
-                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = j.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
-                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg + 1);
-                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = (short)(j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg + 1);
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = j.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X;
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X;
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X = (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + 1);
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = j.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X;
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(j.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y + 1);
+                                        j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(j.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y + 1);
                                         pgt = (visuelembase.Ds)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
                                         if ((isr == 8))
                                         {
@@ -4162,15 +4162,15 @@ namespace PELTELOR.ElreVia
                                         if (((isr == 9) | (isr == 10)))
                                         {
                                             pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.Constants2.NullObject)), GlobalContext);
-                                            ami.GlobalData.ahg.rv(j, (short)0, pfj, pdb, ami, ami.PaintBuffer, GlobalContext);
+                                            Data.GlobalData.ahg.rv(j, (short)0, pfj, pdb, Data, Data.PaintBuffer, GlobalContext);
                                         }
                                         else
                                         {
-                                            f.Visuelembase.Commands.aqe.amx(j, false, true, false, true, ami, pgt, false, GlobalContext);
+                                            f.Visuelembase.Commands.aqe.amx(j, false, true, false, true, Data, pgt, false, GlobalContext);
                                         }
                                         ph.__MOVE(__ConversionFunctions.INT_TO_STRING(l));
                                         pgr.FromString(ph.GetString(), GlobalContext);
-                                        ami.GlobalData.ahg.DrawText(j, fqd.rg, pgr.kok, (oxm == 17), 5, ami, ami.PaintBuffer, GlobalContext);
+                                        Data.GlobalData.ahg.DrawText(j, fqd.rg, pgr.kok, (oxm == 17), 5, Data, Data.PaintBuffer, GlobalContext);
                                         k++;
                                     }
                                 }

@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 {
 namespace visuelemsdatetime
 {
-public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, visuelembase.Df, visuelembase.Bue, VisuGenerated.IVisualElementIECGenericAccess, VisuGenerated.IVisualElementIEC, VisuGenerated.IGenericAccess
+public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy, visuelembase.Fx, visuelembase.IElementLayoutHandler, visuelembase.Bue, VisuGenerated.IVisualElementIECGenericAccess, VisuGenerated.IVisualElementIEC, VisuGenerated.IGenericAccess
 {
     /* virtual PROG Symbolic.DateTimePicker.Instance.IntializeSkins */
     public virtual void uku( PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -60,7 +60,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
     {
         // Initialize always returns false after storing the visualisation and calling aov.
         var result = false;
-        amm = visualisation;
+        Visualisation = visualisation;
         aov(visualisation, GlobalContext);
         return result;
     } // Initialize
@@ -90,22 +90,22 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
         // With no visualisation reference nothing changes; with one, setting always claims the
         // active slot, while clearing only takes effect if this instance is the active one, so one
         // picker cannot clear another's registration.
-        if (object.ReferenceEquals(ami, globals.Visuelembase.Constants2.NullObject  /* Constant for a parameter reference */))
+        if (object.ReferenceEquals(Data, globals.Visuelembase.Constants2.NullObject  /* Constant for a parameter reference */))
         {
         }
         else if (isSet)
         {
             globals.Visuelemsdatetime.__Uqs__uul = nfo/* This */;
-            ami.InputData  /* Options */.afe  /* Concrete */.afw = isSet;
-            ami.InputData  /* Options */.afe  /* Concrete */.afq = this;
+            Data.InputData  /* Options */.afe  /* Concrete */.afw = isSet;
+            Data.InputData  /* Options */.afe  /* Concrete */.afq = this;
         }
         else
         {
             if (uwr(GlobalContext))
             {
                 globals.Visuelemsdatetime.__Uqs__uul = null;
-                ami.InputData  /* Options */.afe  /* Concrete */.afq = null;
-                ami.InputData  /* Options */.afe  /* Concrete */.afw = isSet;
+                Data.InputData  /* Options */.afe  /* Concrete */.afq = null;
+                Data.InputData  /* Options */.afe  /* Concrete */.afw = isSet;
             }
         }
     } // uwq
@@ -157,11 +157,11 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
             {
                 // previousState is only read when EnterInput reports true; otherwise the restore
                 // writes back the freshly constructed default state.
-                if (ami.GlobalData  /* Access */.ahg  /* Imp */.qe  /* EnterInput */.dpj(GlobalContext))
+                if (Data.GlobalData  /* Access */.ahg  /* Imp */.qe  /* EnterInput */.dpj(GlobalContext))
                 {
-                    previousState = ami.GlobalData  /* Access */.ahg  /* Imp */.rw(GlobalContext);
+                    previousState = Data.GlobalData  /* Access */.ahg  /* Imp */.rw(GlobalContext);
                 }
-                ami.GlobalData  /* Access */.ahg  /* Imp */.ss(ugv.mcq  /* Trigger */, GlobalContext);
+                Data.GlobalData  /* Access */.ahg  /* Imp */.ss(ugv.mcq  /* Trigger */, GlobalContext);
             }
             // Capture events are claimed as handled without any hit test or state change.
             if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.awh  /* E_VisuInput_Capture */)
@@ -169,7 +169,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
                 handled = true;
                 if (stateApplied)
                 {
-                    ami.GlobalData  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
+                    Data.GlobalData  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
                     stateApplied = false;
                 }
                 return handled;
@@ -180,7 +180,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
                 // hit testing, so uqd compares it in the same coordinate space as the VisuParent
                 // area.
                 position = globals.Visuelembase.Bv(input, GlobalContext);
-                position = ami.GlobalData  /* Access */.ahg  /* Imp */.sy(position, GlobalContext);
+                position = Data.GlobalData  /* Access */.ahg  /* Imp */.sy(position, GlobalContext);
                 if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                 {
                     // The calendar's parent area is only rebuilt on pointer down when uuj is 0;
@@ -281,7 +281,7 @@ public partial class Uqs : visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, vi
             }
             if (stateApplied)
             {
-                ami.GlobalData  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
+                Data.GlobalData  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
                 stateApplied = false;
             }
         }

@@ -20,7 +20,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey ffk; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fmi; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook frt; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo frs; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint frs; 
 			public float fry; 
 			public float frz; 
 			public float fsa; 
@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public Zf fse; 
 			public Gd fsf; 
 			public Aar fsg; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo fsh; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint fsh; 
 			public Abd(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 			{
 				__GlobalContext __ctx = (__GlobalContext) GlobalContext;
@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frq = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 				frr = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 				fmi = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-				frs = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+				frs = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 				frt = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 				fru = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 				frv = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gn(GlobalContext);
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__copysrc.frq.__getDeepCopy(GlobalContext);
 				frr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__copysrc.frr.__getDeepCopy(GlobalContext);
 				fmi = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__copysrc.fmi.__getDeepCopy(GlobalContext);
-				frs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)__copysrc.frs.__getDeepCopy(GlobalContext);
+				frs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)__copysrc.frs.__getDeepCopy(GlobalContext);
 				frt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__copysrc.frt.__getDeepCopy(GlobalContext);
 				fru = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__copysrc.fru.__getDeepCopy(GlobalContext);
 				frv = (Gn)__copysrc.frv.__getDeepCopy(GlobalContext);
@@ -166,11 +166,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// </summary>
 			public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 			{
-				fmi.X = fsh.vf;
-				fmi.Y = fsh.vg;
+				fmi.X = fsh.X;
+				fmi.Y = fsh.Y;
 				fkb.fpv(fmi, GlobalContext);
-				frs.uc = fsh.uc;
-				frs.ud = fsh.ud;
+				frs.Extra1 = fsh.Extra1;
+				frs.Extra2 = fsh.Extra2;
 				fkb.fqa(frs, GlobalContext);
 				fkb.__setBindAllAxisX( true , GlobalContext);
 				fkb.__setSelected( true , GlobalContext);

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     using System;
     
     
-    public partial class Bvw : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+    public partial class Bvw : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
         
         public Bvw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
                 base(GlobalContext) {
@@ -80,15 +80,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         
         public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bvw typed = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bvw)(obj));
-            this.ami = typed.ami;
-            this.amj = typed.amj;
-            this.amk = typed.amk;
-            this.aml = typed.aml;
-            this.amm = typed.amm;
-            this.amn = typed.amn;
-            this.amo = typed.amo;
-            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(typed.amg.__getDeepCopy(GlobalContext)));
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(typed.amh.__getDeepCopy(GlobalContext)));
+            this.Data = typed.Data;
+            this.StaticStateSet = typed.StaticStateSet;
+            this.IsEnabled = typed.IsEnabled;
+            this.LineWidth = typed.LineWidth;
+            this.Visualisation = typed.Visualisation;
+            this.LastIndex = typed.LastIndex;
+            this.Owner = typed.Owner;
+            this.Position = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(typed.Position.__getDeepCopy(GlobalContext)));
+            this.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(typed.Bounds.__getDeepCopy(GlobalContext)));
             this.bwa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(typed.bwa.__getDeepCopy(GlobalContext)));
             this.bwb = typed.bwb;
             this.bwc = typed.bwc;
@@ -524,35 +524,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.amg.vf = System.Convert.ToInt16(assValue);
+                    this.Position.X = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(357335551L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.amg.vg = System.Convert.ToInt16(assValue);
+                    this.Position.Y = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(2422045748L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.amg.uc = System.Convert.ToInt16(assValue);
+                    this.Position.Extra1 = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(2134141914L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.amg.ud = System.Convert.ToInt16(assValue);
+                    this.Position.Extra2 = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(3719097617L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.amg.ahw = System.Convert.ToInt16(assValue);
+                    this.Position.Extra3 = System.Convert.ToInt16(assValue);
                 }
                 // This later id also assigns bxk, so when both ids are present this value wins.
                 assID = ((object)(9223372036854775793L));
@@ -829,7 +829,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return Result;
         }
         
-        public override long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override long GetUpdateCounter(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             long result = 0;
             long Checksum1 = 0;
@@ -881,13 +881,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots CalcNotVisArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             // Nothing is drawn when bxm.ue is set.
             if ((this.bxm.ue == false)) {
-                this.byk(this.amg, NotVisibleArea, GlobalContext);
+                this.byk(this.Position, NotVisibleArea, GlobalContext);
                 CalcNotVisArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(NotVisibleArea.__getDeepCopy(GlobalContext)));
                 __Cntxt0_1.Visuelembase.Bt(NotVisibleArea, ade.vi, GlobalContext);
                 // The copy of the element area is grown by adf on every side.
                 __Cntxt0_1.Visuelembase.Bi(CalcNotVisArea, adf, adf, adf, adf, GlobalContext);
-                if ((this.ami.GlobalData.ahg.rb(NotVisibleArea, this.ami, GlobalContext) == true)) {
-                    this.ami.GlobalData.ahg.qj(CalcNotVisArea, this.bwl, ade, add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                if ((this.Data.GlobalData.ahg.rb(NotVisibleArea, this.Data, GlobalContext) == true)) {
+                    this.Data.GlobalData.ahg.qj(CalcNotVisArea, this.bwl, ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                     // Text is painted only when ade.agw is not 1 and the element text is
                     // non-empty.
                     if ((ade.agw != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))) {
@@ -902,7 +902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // text.
                                 this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(AnPropertyGroup.ev.__getDeepCopy(GlobalContext)));
                             }
-                            this.ami.GlobalData.ahg.rz(NotVisibleArea, this.bwk.rg, this.bwj.np, __Cntxt0_1.Visuelembase.Commands.zm, ((long)((this.bwk.ahz | this.bwk.aia))), true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ahg.rz(NotVisibleArea, this.bwk.rg, this.bwj.np, __Cntxt0_1.Visuelembase.Commands.zm, ((long)((this.bwk.ahz | this.bwk.aia))), true, this.Data, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -923,23 +923,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if (((this.bxm.ue == false) 
                         || (this.bxm.agy == false))) {
                 if ((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
-                    if ((this.amn >= 0)) {
-                        result = handlerInstance.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), this.ami, this, this.amn, GlobalContext);
+                    if ((this.LastIndex >= 0)) {
+                        result = handlerInstance.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), this.Data, this, this.LastIndex, GlobalContext);
                     }
                 }
             }
             this.bwd = __Cntxt0_1.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-            Ptin = this.ami.GlobalData.ahg.sy(this.bwd, GlobalContext);
+            Ptin = this.Data.GlobalData.ahg.sy(this.bwd, GlobalContext);
             // Convert absolute position into relative position within the 
             // element 
-            Ptin.X = ((short)((Ptin.X - this.amg.vf)));
-            Ptin.Y = ((short)((Ptin.Y - this.amg.vg)));
+            Ptin.X = ((short)((Ptin.X - this.Position.X)));
+            Ptin.Y = ((short)((Ptin.Y - this.Position.Y)));
             this.bwd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Ptin.__getDeepCopy(GlobalContext)));
             // Check, if Point (PtIn) is within the visualisation element 
             if (((this.bwd.vf >= 0) 
-                        && ((this.bwd.vf <= this.amg.uc) 
+                        && ((this.bwd.vf <= this.Position.Extra1) 
                         && ((this.bwd.vg >= 0) 
-                        && (this.bwd.vg <= this.amg.ud))))) {
+                        && (this.bwd.vg <= this.Position.Extra2))))) {
                 if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.akg)) {
                     this.bwc = true;
                 }
@@ -972,7 +972,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectTemp;
             bool rectret;
             // When amj is true the element has no dynamic parts and never requests a redraw here.
-            if ((this.amj == false)) {
+            if ((this.StaticStateSet == false)) {
                 // Elements not drawn into buffer acb return early with no update area.
                 if ((__Cntxt0_1.Visuelembase.ald(((int)(acb)), __Cntxt0_1.Visuelembase.Commands.bw, GlobalContext) == false)) {
                     return result;
@@ -1020,22 +1020,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // offscreen buffer; only a change causes an invalidation, so every field that
                 // affects painting must feed into cs.
                 wStaticState = (this.cs(GlobalContext) & 4294967295);
-                Offscreen = this.ami.ca.cc[((int)(acb))];
+                Offscreen = this.Data.ca.cc[((int)(acb))];
                 // The stored checksum is updated only after the new rectangle has been
                 // invalidated, so a failure in between leaves the old value and the area is
                 // redrawn on the next call.
                 if ((wStaticState != Offscreen.agu)) {
-                    if ((this.ami.GlobalData.ahg.rt(RectWithHandScroll, GlobalContext) == true)) {
+                    if ((this.Data.GlobalData.ahg.rt(RectWithHandScroll, GlobalContext) == true)) {
                         scrHandEvent = true;
                     }
-                    this.byk(this.amg, CalcURect, GlobalContext);
-                    MoveRect = __Cntxt0_1.Visuelembase.Cg(this.ami.GlobalData.ahg.re(CalcURect, GlobalContext), GlobalContext);
+                    this.byk(this.Position, CalcURect, GlobalContext);
+                    MoveRect = __Cntxt0_1.Visuelembase.Cg(this.Data.GlobalData.ahg.re(CalcURect, GlobalContext), GlobalContext);
                     __Cntxt0_1.Visuelembase.Bu(MoveRect, this.bwa.vi, GlobalContext);
                     if ((scrHandEvent == true)) {
                         // Check, if Hand or scroll action occurred 
                         MoveRect = __Cntxt0_1.Visuelembase.Cd(MoveRect, RectWithHandScroll, GlobalContext);
                     }
-                    this.ami.GlobalData.bx.tf(MoveRect, GlobalContext);
+                    this.Data.GlobalData.bx.tf(MoveRect, GlobalContext);
                     Offscreen.agu = (wStaticState & 4294967295);
                     if ((Offscreen.ce != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                         // Area of element, which was visible at last call 
@@ -1044,7 +1044,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // too, so that pixels the element left behind are repainted.
                         rectret = __Cntxt0_1.Visuelembase.Ca(rectTemp, MoveRect, GlobalContext);
                         if ((rectret == false)) {
-                            this.ami.GlobalData.bx.tf(Offscreen.ce, GlobalContext);
+                            this.Data.GlobalData.bx.tf(Offscreen.ce, GlobalContext);
                         }
                         // The rectangle is copied rather than referenced, because MoveRect is a
                         // local that is reused on the next call.
@@ -1061,15 +1061,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;
             bool visibleToChild = false;
             if (((handlerInstance != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
-                        && (this.amn >= 0))) {
-                visibleToChild = (handlerInstance.GetElementInfo(this.ami, this, this.amn, GlobalContext) == __Cntxt0_1.Visuinputs.Fg.ali);
+                        && (this.LastIndex >= 0))) {
+                visibleToChild = (handlerInstance.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == __Cntxt0_1.Visuinputs.Fg.ali);
             }
             // The wrapper lets Bl update amn, which is written back after the call.
-            PELTELOR.ElreVia.ConvertedIECCode.IntWrapper currentInstance = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo Hull1 = this.amg;
+            PELTELOR.ElreVia.ConvertedIECCode.IntWrapper currentInstance = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint Hull1 = this.Position;
             result = __Cntxt0_1.Visuelembase.Bl(nd, this.bxm.ue, this.bxm.agy, (((this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
                             && (visibleToChild == false)) == true), currentInstance, Hull1, GlobalContext);
-            this.amn = currentInstance.value;
+            this.LastIndex = currentInstance.value;
             return result;
         }
         
@@ -1084,7 +1084,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwk.aia = this.bxe.aia;
             this.bwj.np = this.bxd.np;
             this.bwj.agz = this.bxd.agz;
-            if ((this.amj == false)) {
+            if ((this.StaticStateSet == false)) {
                 if ((this.bxl != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                     this.bxl.ek = this.bxm;
                     this.bxl.alb(GlobalContext);
@@ -1094,9 +1094,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 if ((this.bxm.ue == false)) {
                     // Get translator, equivalent to visuelement namespace or structure namespace 
-                    _MnElement = this.amm.GetTranslator(GlobalContext);
+                    _MnElement = this.Visualisation.GetTranslator(GlobalContext);
                     // Language texts are fetched only while bxm.ue is false.
-                    _MnElement.GetLanguageText(this.bwj, this.bxh, this.amm.GetNamespace(GlobalContext), this.bxb, this.bxc, GlobalContext);
+                    _MnElement.GetLanguageText(this.bwj, this.bxh, this.Visualisation.GetNamespace(GlobalContext), this.bxb, this.bxc, GlobalContext);
                     if ((this.bxi != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                         this.bxi.en = this.bwk;
                         this.bxi.alb(GlobalContext);
@@ -1123,8 +1123,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         && ((this.bxm.agy == false)
                         && (this.bxk != __Cntxt0_1.Visuelembase.Constants2.NullObject)))) {
                 if (((handlerInstance != __Cntxt0_1.Visuelembase.Constants2.NullObject) 
-                            && (this.amn >= 0))) {
-                    result = (handlerInstance.GetElementInfo(this.ami, this, this.amn, GlobalContext) 
+                            && (this.LastIndex >= 0))) {
+                    result = (handlerInstance.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) 
                                 != __Cntxt0_1.Visuinputs.Fg.ali);
                 }
                 else {
@@ -1150,26 +1150,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short lbI = ((short)(0));
             // ShowText holds the text that is painted 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots AnyUpdateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo lArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint lArea = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString OutputString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg TxtPG;
             char[] ElementText;
             // Nothing is drawn while bxm.ue is set.
             if ((this.bxm.ue == false)) {
-                VpiCurrent = this.ami.PaintBuffer;
-                this.byk(this.amg, CalcURect, GlobalContext);
-                if ((__Cntxt0_1.Visuelembase.Cf(nb, this.amj, GlobalContext) == true)) {
-                    if ((this.ami.GlobalData.ahg.rb(CalcURect, this.ami, GlobalContext) == false)) {
+                VpiCurrent = this.Data.PaintBuffer;
+                this.byk(this.Position, CalcURect, GlobalContext);
+                if ((__Cntxt0_1.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext) == true)) {
+                    if ((this.Data.GlobalData.ahg.rb(CalcURect, this.Data, GlobalContext) == false)) {
                         return result;
                     }
                     // Visible 
                     NotVisibleArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(CalcURect.__getDeepCopy(GlobalContext)));
                     balloonRect = __Cntxt0_1.Visuelembase.Cg(NotVisibleArea, GlobalContext);
-                    Size.X = ((short)((CalcURect.Items[((int)(1))].vf - CalcURect.Items[((int)(0))].vf)));
-                    Size.Y = ((short)((CalcURect.Items[((int)(1))].vg - CalcURect.Items[((int)(0))].vg)));
+                    Size.X = ((short)((CalcURect.Items[((int)(1))].X - CalcURect.Items[((int)(0))].X)));
+                    Size.Y = ((short)((CalcURect.Items[((int)(1))].Y - CalcURect.Items[((int)(0))].Y)));
                     // Every path past this call reaches sn at the end, except the early return
                     // just above it, which comes before rk.
-                    this.ami.GlobalData.ahg.rk(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
+                    this.Data.GlobalData.ahg.rk(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
                     // set paint mode by text orientation 
                     if ((this.afi == 0)) {
                         PaintMode = (__Cntxt0_1.Visuelembase.Constants2.Mask4096 & 4294967295);
@@ -1184,8 +1184,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     & 4294967295);
                         // paint in 180 degree 
                         this.bwi = ((short)((0 
-                                        - (this.bwf * this.amg.uc))));
-                        NotVisibleArea.Items[((int)(0))].vf = ((short)((CalcURect.Items[((int)(0))].vf + this.bwi)));
+                                        - (this.bwf * this.Position.Extra1))));
+                        NotVisibleArea.Items[((int)(0))].X = ((short)((CalcURect.Items[((int)(0))].X + this.bwi)));
                     }
                     if ((this.bbw == true)) {
                         PaintMode = ((PaintMode | __Cntxt0_1.Visuelembase.Constants2.FourLong) 
@@ -1193,8 +1193,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // paint balloon text 
                     }
                     ShowText.__MOVE(this.bwp);
-                    Idi = this.ami.GlobalData.ahg;
-                    if ((Idi.rb(CalcURect, this.ami, GlobalContext) == true)) {
+                    Idi = this.Data.GlobalData.ahg;
+                    if ((Idi.rb(CalcURect, this.Data, GlobalContext) == true)) {
                         // choose the text for the current state 
                         if ((this.bwc == true)) {
                             if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwq) > 0)) {
@@ -1228,7 +1228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 ShowText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit2);
                             }
                         }
-                        this.ami.GlobalData.ahg.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), ShowText, NotVisibleArea, PaintMode, SurrVisElOf, 0L, this.bbx, true, this.ami, VpiCurrent, GlobalContext);
+                        this.Data.GlobalData.ahg.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), ShowText, NotVisibleArea, PaintMode, SurrVisElOf, 0L, this.bbx, true, this.Data, VpiCurrent, GlobalContext);
                         // text of the inset item 
                         ShowText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
                         if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwp) > 0)) {
@@ -1250,15 +1250,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         }
                         if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(ShowText) > 0)) {
                             // set the inset data on the element area 
-                            lArea.vf = ((short)((this.amg.vf + this.bwu.bww.vf)));
-                            lArea.vg = ((short)((this.amg.vg + this.bwu.bww.vg)));
-                            lArea.ud = this.bwu.bww.ud;
-                            lArea.uc = this.bwu.bww.uc;
+                            lArea.X = ((short)((this.Position.X + this.bwu.bww.vf)));
+                            lArea.Y = ((short)((this.Position.Y + this.bwu.bww.vg)));
+                            lArea.Extra2 = this.bwu.bww.ud;
+                            lArea.Extra1 = this.bwu.bww.uc;
                             // The inset is moved one pixel right and down when the shown text
                             // equals the pressed text.
                             if ((ShowText.Equals(this.bwq) == true)) {
-                                lArea.vf = ((short)((lArea.vf + 1)));
-                                lArea.vg = ((short)((lArea.vg + 1)));
+                                lArea.X = ((short)((lArea.X + 1)));
+                                lArea.Y = ((short)((lArea.Y + 1)));
                             }
                             // set paint mode by text orientation 
                             if ((this.bwu.afi == 0)) {
@@ -1279,7 +1279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // paint balloon text 
                             }
                             this.byk(lArea, AnyUpdateRect, GlobalContext);
-                            this.ami.GlobalData.ahg.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), ShowText, AnyUpdateRect, PaintMode, SurrVisElOf, 0L, this.bwu.bbx, true, this.ami, VpiCurrent, GlobalContext);
+                            this.Data.GlobalData.ahg.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), ShowText, AnyUpdateRect, PaintMode, SurrVisElOf, 0L, this.bwu.bbx, true, this.Data, VpiCurrent, GlobalContext);
                         }
                         if ((__Cntxt0_1.Visuelembase.Bs(this.bwj.np, GlobalContext) > 0)) {
                             TxtPG = this.bwj;
@@ -1289,7 +1289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 this.bwk.rg.ahd = (this.bxj & 4294967295);
                             }
                             Idi.rz(NotVisibleArea, this.bwk.rg, ElementText, __Cntxt0_1.Visuelembase.Commands.zm, ((long)((this.bwk.ahz 
-                                                | this.bwk.aia))), true, this.ami, VpiCurrent, GlobalContext);
+                                                | this.bwk.aia))), true, this.Data, VpiCurrent, GlobalContext);
                         }
                     }
                     this.bwn = ((short)((this.bwn + 1)));
@@ -1298,9 +1298,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         this.bwk.rg.ahd = (__Cntxt0_1.Visuelembase.E.aqa & 4294967295);
                         OutputString.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.bwn));
                         Idi.rz(NotVisibleArea, this.bwk.rg, OutputString.value, __Cntxt0_1.Visuelembase.Commands.zm, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
-                                            | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.ami, VpiCurrent, GlobalContext);
+                                            | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, VpiCurrent, GlobalContext);
                     }
-                    this.ami.GlobalData.ahg.sn(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
+                    this.Data.GlobalData.ahg.sn(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
                 }
             }
             return result;
@@ -1316,10 +1316,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             || (this.bxl != __Cntxt0_1.Visuelembase.Constants2.NullObject)) 
                             || (this.bxh != __Cntxt0_1.Visuelembase.Constants2.NullObject)) 
                             == true)) {
-                this.amj = false;
+                this.StaticStateSet = false;
             }
             else {
-                this.amj = true;
+                this.StaticStateSet = true;
             }
             return result;
         }
@@ -1346,19 +1346,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return result;
         }
         
-        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(GlobalContext)));
+            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(qk.__getDeepCopy(GlobalContext)));
             // structure passed by value, inout assignment 
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint p1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint p2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            p2.X = qk.vf;
-            p2.Y = qk.vg;
+            p2.X = qk.X;
+            p2.Y = qk.Y;
             // The corner is inclusive: x = 10 and width 20 give a right edge of 29.
-            p1.X = ((short)(((qk.vf + qk.uc) 
+            p1.X = ((short)(((qk.X + qk.Extra1) 
                             - 1)));
-            p1.Y = ((short)(((qk.vg + qk.ud) 
+            p1.Y = ((short)(((qk.Y + qk.Extra2) 
                             - 1)));
             __Cntxt0_1.Visuelembase.Cq(p2, p1, bdu, GlobalContext);
             return result;
@@ -1376,7 +1376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             else {
                 if ((acf == __Cntxt0_1.Visuelembase.Cv.aav)) {
-                    if ((aci == this.amo)) {
+                    if ((aci == this.Owner)) {
                         if ((this.acy(GlobalContext) == true)) {
                             NotVisibleTest = true;
                         }
@@ -1394,7 +1394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // passed.
             if ((this.acy(GlobalContext) && NotVisibleTest)) {
                 uy.afq = this;
-                result = (__Cntxt0_1.Visuelembase.Bq(this.ami, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext) & 4294967295);
+                result = (__Cntxt0_1.Visuelembase.Bq(this.Data, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext) & 4294967295);
             }
             return result;
         }

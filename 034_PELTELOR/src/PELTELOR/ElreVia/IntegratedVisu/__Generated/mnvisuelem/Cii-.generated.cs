@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     ///  VisuElements.Cii
     ///  
     /// </summary>
-    public partial class Cii : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+    public partial class Cii : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
 
         /// <summary>
         /// Automatically generated from ElreVia.
@@ -35,26 +35,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             ChecksumOld = ((cs(GlobalContext)) & (4294967295L));
             
             // VisuElem := BaseElem[hdVisElemInstance];
-            VisuElem = ami.ca.cc[acb];
+            VisuElem = Data.ca.cc[acb];
             
             // IF ChecksumOld <> VisuElem.ChecksumBase THEN
             if((ChecksumOld != VisuElem.agu)) {
                 
                 // Bounds.TopLeft := cii.Position;
-                ccr.vn.vg = amg.vg;
-                ccr.vn.vf = amg.vf;
+                ccr.vn.vg = Position.Y;
+                ccr.vn.vf = Position.X;
                 
                 // Bounds.BottomRight := cii.Position + cii.Size;
-                ccr.vo.vg = ((short)((int)(amg.vg) + (int)(amg.ud)));
+                ccr.vo.vg = ((short)((int)(Position.Y) + (int)(Position.Extra2)));
                 // The right and bottom edges are summed as int and then cast back to short, so a
                 // position plus size above 32767 wraps to a negative coordinate.
-                ccr.vo.vf = ((short)((int)(amg.vf) + (int)(amg.uc)));
+                ccr.vo.vf = ((short)((int)(Position.X) + (int)(Position.Extra1)));
                 
                 // Bounds := DefaultBounds2Pixel(Bounds);
-                ccr = ami.GlobalData.ahg.sw(ccr, GlobalContext);
+                ccr = Data.GlobalData.ahg.sw(ccr, GlobalContext);
                 
                 // VisuHandler.AddToUpdateRangeMax(Bounds);
-                ami.GlobalData.bx.tf(ccr, GlobalContext);
+                Data.GlobalData.bx.tf(ccr, GlobalContext);
                 
                 // VisuElem.ChecksumBase := ChecksumOld;
                 VisuElem.agu = ((ChecksumOld) & (4294967295L));
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // too; otherwise its old pixels would stay on screen. The stored old
                         // bounds are then replaced by a deep copy, so later writes to ccr do not
                         // alter the remembered rectangle.
-                        ami.GlobalData.bx.tf(VisuElem.ce, GlobalContext);
+                        Data.GlobalData.bx.tf(VisuElem.ce, GlobalContext);
                     }
                     
                     // VisuElem.OldBounds := Bounds;
@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         ///  VisualElemBase.VisualElement.CheckSumEx
         ///  
         /// </summary>
-        public override long cs(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override long GetUpdateCounter(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __global = (__GlobalContext) GlobalContext;
             // The checksum folds in every style that is not NULL and masks to 32 bits after each
             // step, so it stays within 0..4294967295. A style that is NULL simply contributes
@@ -573,7 +573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if((ckw.cky.cel[byr].cld == 0x00)) {
                                 
                                 // VisuHandler.WedgeToVerticies(eRot, RenderOptions, Borders, PivotProperties.RenderingRect, PivotOffset, PivotProperties.RenderingOffset, 0, TRUE, TRUE, PivotProperties.StartingAngle, PivotProperties.EndingAngle, PivotProperties.GroundingOffset);
-                                ami.GlobalData.ahg.atz(Bounds1, 0, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
+                                Data.GlobalData.ahg.atz(Bounds1, 0, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
                                 
                             }
                             else
@@ -590,14 +590,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     // pass, and because the i > 0 and i < iArcSegments checks skip
                                     // the first and last segments, nothing draws beyond the ends
                                     // of the arc.
-                                    ami.GlobalData.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
+                                    Data.GlobalData.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
                                     
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
                                 __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
-                                ami.GlobalData.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
+                                Data.GlobalData.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
                                 
                                 // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Segmented) THEN
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
@@ -605,7 +605,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
                                     __global.Visuelembase.Cq(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
-                                    ami.GlobalData.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
+                                    Data.GlobalData.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
                                     
                                 }
                                 
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if((ckw.cky.cel[byr].cld == 0x01)) {
                                 
                                 // A limited folding arc draws only the band, with no connectors.
-                                ami.GlobalData.ahg.qj(Bounds1, 1, RenderOptions, Borders, true, ami, qp, GlobalContext);
+                                Data.GlobalData.ahg.qj(Bounds1, 1, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                 
                             }
                             else
@@ -633,14 +633,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     
                                     // Here a full folding arc draws only the band, while a
                                     // segmented arc also draws the two connectors around it.
-                                    ami.GlobalData.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
+                                    Data.GlobalData.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                     
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
                                 __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
-                                ami.GlobalData.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
+                                Data.GlobalData.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                 
                                 // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Segmented) THEN
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
@@ -648,7 +648,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
                                     __global.Visuelembase.Cq(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
-                                    ami.GlobalData.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
+                                    Data.GlobalData.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                     
                                 }
                                 
@@ -677,7 +677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         RenderArray.ahv = cir;
                         
                         // VisuHandler.WedgeToArray(eLine, RenderOptions, Borders, TRUE, FALSE, TRUE);
-                        ami.GlobalData.ahg.qx(RenderArray, 1, RenderOptions, Borders, true, false, ami, qp, GlobalContext);
+                        Data.GlobalData.ahg.qx(RenderArray, 1, RenderOptions, Borders, true, false, Data, qp, GlobalContext);
                         
                     }
                     else
@@ -737,14 +737,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // With a custom outline, the appended array is drawn through the
                                 // pivot properties copied from cep. Without one, it is drawn by
                                 // the plain array call.
-                                ami.GlobalData.ahg.aur(RenderArray, 0, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, true, false, ami, qp, GlobalContext);
+                                Data.GlobalData.ahg.aur(RenderArray, 0, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, true, false, Data, qp, GlobalContext);
                                 
                             }
                             else
                             {
                                 
                                 // VisuHandler.WedgeToArray(eLine, RenderOptions, Borders, TRUE, FALSE, TRUE);
-                                ami.GlobalData.ahg.qx(RenderArray, 0, RenderOptions, Borders, true, false, ami, qp, GlobalContext);
+                                Data.GlobalData.ahg.qx(RenderArray, 0, RenderOptions, Borders, true, false, Data, qp, GlobalContext);
                                 
                             }
                             
@@ -811,7 +811,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 
                                 // A bar with a custom outline is drawn through the pivot
                                 // properties; otherwise the plain rectangle call below is used.
-                                ami.GlobalData.ahg.atz(Bounds1, 2, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
+                                Data.GlobalData.ahg.atz(Bounds1, 2, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
                                 
                             }
                             else
@@ -819,7 +819,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 
                                 // Line width here is 5 unless auto outline is on, as set just
                                 // above.
-                                ami.GlobalData.ahg.qj(Bounds1, 2, RenderOptions, Borders, true, ami, qp, GlobalContext);
+                                Data.GlobalData.ahg.qj(Bounds1, 2, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                 
                             }
                             
@@ -874,7 +874,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             bool Res = false;
             
             // bStateSet := TRUE;
-            amj = true;
+            StaticStateSet = true;
             
             // RETURN;
             return Res;
@@ -894,7 +894,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             cck.np = ckb.cdr.cdt;
             
             // IF NOT bStateSet THEN
-            if((!amj)) {
+            if((!StaticStateSet)) {
                 
                 // IF cii.TextConfig <> NULL THEN
                 if(((object)bxl != (object)__global.Visuelembase.Constants2.NullObject)) {

@@ -2,7 +2,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 {
-    public partial class Cii : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, global::PELTELOR.ElreVia.VisuGenerated.IGenericAccess
+    public partial class Cii : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, global::PELTELOR.ElreVia.VisuGenerated.IGenericAccess
     {
         public virtual bool coa(short byr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                         __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                         if (ckw.cky.cel[((int)(byr))].cld == 1)
                         {
-                            ami.GlobalData.ahg.qj(rect, 1, lineStyle, colors, true, ami, qp, GlobalContext);
+                            Data.GlobalData.ahg.qj(rect, 1, lineStyle, colors, true, Data, qp, GlobalContext);
                         }
                         else
                         {
@@ -146,14 +146,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                                 // it. The same rect object is reused, so each Cq call must come
                                 // before its draw call.
                                 __GlobalContext.Visuelembase.Cq(leftLink.TopLeft, leftLink.BottomRight, rect, GlobalContext);
-                                ami.GlobalData.ahg.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, ami, qp, GlobalContext);
+                                Data.GlobalData.ahg.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, Data, qp, GlobalContext);
                             }
                             __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
-                            ami.GlobalData.ahg.qj(rect, 0, lineStyle, colors, true, ami, qp, GlobalContext);
+                            Data.GlobalData.ahg.qj(rect, 0, lineStyle, colors, true, Data, qp, GlobalContext);
                             if (ckw.cky.cel[((int)(byr))].cld == 3)
                             {
                                 __GlobalContext.Visuelembase.Cq(rightLink.TopLeft, rightLink.BottomRight, rect, GlobalContext);
-                                ami.GlobalData.ahg.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, ami, qp, GlobalContext);
+                                Data.GlobalData.ahg.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, Data, qp, GlobalContext);
                             }
                         }
                     }
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // points.
                     polyline.fl = cnt(byr, GlobalContext);
                     polyline.ahv = cir;
-                    ami.GlobalData.ahg.qx(polyline, 1, lineStyle, colors, true, false, ami, qp, GlobalContext);
+                    Data.GlobalData.ahg.qx(polyline, 1, lineStyle, colors, true, false, Data, qp, GlobalContext);
                 }
                 else
                 {
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             bar.TopLeft.Y = (short)(cir[(int)(index)].vg - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             bar.BottomRight.Y = (short)(cir[(int)(index)].vg + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
-                            ami.GlobalData.ahg.qj(rect, 2, lineStyle, colors, true, ami, qp, GlobalContext);
+                            Data.GlobalData.ahg.qj(rect, 2, lineStyle, colors, true, Data, qp, GlobalContext);
                         }
                     }
                 }
@@ -203,38 +203,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint upperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             if ((object)ckb.ckd != (object)__GlobalContext.Visuelembase.Constants2.NullObject) ciu = ckb.ckd.de;
             if ((object)ckb.cke != (object)__GlobalContext.Visuelembase.Constants2.NullObject) civ = ckb.cke.de;
-            upperLeft.X = amg.vf;
-            upperLeft.Y = amg.vg;
-            lowerRight.X = (short)(amg.vf + amg.uc);
-            lowerRight.Y = (short)(amg.vg + amg.ud);
-            __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, amh, GlobalContext);
+            upperLeft.X = Position.X;
+            upperLeft.Y = Position.Y;
+            lowerRight.X = (short)(Position.X + Position.Extra1);
+            lowerRight.Y = (short)(Position.Y + Position.Extra2);
+            __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, Bounds, GlobalContext);
             // Mode 0 uses the full height. Mode 2 reserves cjb at one edge, mode 1 offsets by cjb,
             // and mode 3 reserves cjb at both edges. Any other value leaves cis and ciq unchanged.
             if (cjn.cjx == 0)
             {
-                cis = amg.vg;
-                ciq = amg.ud;
+                cis = Position.Y;
+                ciq = Position.Extra2;
             }
             else
             {
                 if (cjn.cjx == 2)
                 {
-                    cis = amg.vg;
-                    ciq = (short)(amg.ud - cjb);
+                    cis = Position.Y;
+                    ciq = (short)(Position.Extra2 - cjb);
                 }
                 else
                 {
                     if (cjn.cjx == 1)
                     {
-                        cis = (short)(amg.vg + cjb);
-                        ciq = (short)(amg.ud - cjb);
+                        cis = (short)(Position.Y + cjb);
+                        ciq = (short)(Position.Extra2 - cjb);
                     }
                     else
                     {
                         if (cjn.cjx == 3)
                         {
-                            cis = (short)(amg.vg + cjb);
-                            ciq = (short)(amg.ud - (2 * cjb));
+                            cis = (short)(Position.Y + cjb);
+                            ciq = (short)(Position.Extra2 - (2 * cjb));
                         }
                     }
                 }
@@ -242,29 +242,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // Same layout rule for the horizontal extent, using cja for the reserved width.
             if (ckb.cjx == 0)
             {
-                cit = amg.vf;
-                cip = amg.uc;
+                cit = Position.X;
+                cip = Position.Extra1;
             }
             else
             {
                 if (ckb.cjx == 1)
                 {
-                    cit = (short)(amg.vf + cja);
-                    cip = (short)(amg.uc - cja);
+                    cit = (short)(Position.X + cja);
+                    cip = (short)(Position.Extra1 - cja);
                 }
                 else
                 {
                     if (ckb.cjx == 2)
                     {
-                        cit = amg.vf;
-                        cip = (short)(amg.uc - cja);
+                        cit = Position.X;
+                        cip = (short)(Position.Extra1 - cja);
                     }
                     else
                     {
                         if (ckb.cjx == 3)
                         {
-                            cit = (short)(amg.vf + cja);
-                            cip = (short)(amg.uc - (2 * cja));
+                            cit = (short)(Position.X + cja);
+                            cip = (short)(Position.Extra1 - (2 * cja));
                         }
                     }
                 }
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // them on the bottom edge.
                     if (cjn.cjx == 1 | cjn.cjx == 3)
                     {
-                        ami.GlobalData.ahg.qx(line, 0, lineStyle, colors, true, false, ami, qp, GlobalContext);
+                        Data.GlobalData.ahg.qx(line, 0, lineStyle, colors, true, false, Data, qp, GlobalContext);
                     }
                     // line still refers to cir, so rewriting the points moves the same two-point
                     // line to the bottom edge.
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     cir[1].vg = (short)((cis + ciq + tickLength));
                     if (cjn.cjx == 2 | cjn.cjx == 3)
                     {
-                        ami.GlobalData.ahg.qx(line, 0, lineStyle, colors, true, false, ami, qp, GlobalContext);
+                        Data.GlobalData.ahg.qx(line, 0, lineStyle, colors, true, false, Data, qp, GlobalContext);
                     }
                 }
             }
@@ -414,25 +414,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bool result = default(bool);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetSurroundingRect(GlobalContext)));
-            result = ami.GlobalData.bx.ant(rect, ccr, ccr, GlobalContext);
+            result = Data.GlobalData.bx.ant(rect, ccr, ccr, GlobalContext);
             return result;
         }
         /// <summary>
         /// Works on a deep copy, so the caller's qk is not changed. The lower-right corner is
         /// inclusive, hence the minus one; e.g. x 10 with width 5 ends at 14.
         /// </summary>
-        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             // Reassigning the parameter replaces only the local reference with the copy.
-            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(GlobalContext)));
+            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(qk.__getDeepCopy(GlobalContext)));
             bool result = default(bool);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint lowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint upperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            upperLeft.X = qk.vf;
-            upperLeft.Y = qk.vg;
-            lowerRight.X = (short)((qk.vf + qk.uc) - 1);
-            lowerRight.Y = (short)((qk.vg + qk.ud) - 1);
+            upperLeft.X = qk.X;
+            upperLeft.Y = qk.Y;
+            lowerRight.X = (short)((qk.X + qk.Extra1) - 1);
+            lowerRight.Y = (short)((qk.Y + qk.Extra2) - 1);
             __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, bdu, GlobalContext);
             return result;
         }

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
     /// its configuration. It also records an error code and text, and reinitialises on each arm
     /// call.
     /// </summary>
-    public partial class Cii : Fo, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
+    public partial class Cii : PositionedVisualElement, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
     {
         /// <summary>
         /// Creates helper objects only for the property keys present in values. Each field is

@@ -3,7 +3,7 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 {
-	public class Cos : __Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
+	public class Cos : __Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
 	{
 		/// <summary>
 		/// Calling arm runs __init, so every field gets its default value as soon as the object is
@@ -69,15 +69,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__Generated.mnvisuelem.Cos __obj = (__Generated.mnvisuelem.Cos)obj;
-			this.ami = __obj.ami;
-			this.amj = __obj.amj;
-			this.amk = __obj.amk;
-			this.aml = __obj.aml;
-			this.amm = __obj.amm;
-			this.amn = __obj.amn;
-			this.amo = __obj.amo;
-			this.amg = (__Generated.visuelembase.Eo)__obj.amg.__getDeepCopy(GlobalContext);
-			this.amh = (__Generated.visuelembase.ChildSlots)__obj.amh.__getDeepCopy(GlobalContext);
+			this.Data = __obj.Data;
+			this.StaticStateSet = __obj.StaticStateSet;
+			this.IsEnabled = __obj.IsEnabled;
+			this.LineWidth = __obj.LineWidth;
+			this.Visualisation = __obj.Visualisation;
+			this.LastIndex = __obj.LastIndex;
+			this.Owner = __obj.Owner;
+			this.Position = (__Generated.visuelembase.ShapePoint)__obj.Position.__getDeepCopy(GlobalContext);
+			this.Bounds = (__Generated.visuelembase.ChildSlots)__obj.Bounds.__getDeepCopy(GlobalContext);
 			this.cou = __obj.cou;
 			this.cov = __obj.cov;
 			this.bwc = __obj.bwc;
@@ -200,31 +200,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.amg.vf = System.Convert.ToInt16(value);
+                    this.Position.X = System.Convert.ToInt16(value);
                 }
                 id = 357335551L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.amg.vg = System.Convert.ToInt16(value);
+                    this.Position.Y = System.Convert.ToInt16(value);
                 }
                 id = 2422045748L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.amg.uc = System.Convert.ToInt16(value);
+                    this.Position.Extra1 = System.Convert.ToInt16(value);
                 }
                 id = 2134141914L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.amg.ud = System.Convert.ToInt16(value);
+                    this.Position.Extra2 = System.Convert.ToInt16(value);
                 }
                 id = 3719097617L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.amg.ahw = System.Convert.ToInt16(value);
+                    this.Position.Extra3 = System.Convert.ToInt16(value);
                 }
                 // This id assigns the same field as the earlier handler id; being later, its value
                 // wins when both are present.
@@ -492,21 +492,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// From here the event counts as handled even when the point lies outside the area,
 			// unless the input handler returns otherwise.
 			HandleInput_ret = (bool)true;
-			screenPoint = this.ami.GlobalData.ahg.sy(eventPoint, GlobalContext);
-			eventPoint.X = ((System.Int16)(screenPoint.X - ((System.Int16)amg.vf)));
-			eventPoint.Y = ((System.Int16)(screenPoint.Y - ((System.Int16)amg.vg)));
+			screenPoint = this.Data.GlobalData.ahg.sy(eventPoint, GlobalContext);
+			eventPoint.X = ((System.Int16)(screenPoint.X - ((System.Int16)Position.X)));
+			eventPoint.Y = ((System.Int16)(screenPoint.Y - ((System.Int16)Position.Y)));
 			// The area check runs on coordinates relative to the element's top-left corner,
 			// inclusive at both ends, so a width of 100 accepts relative x from 0 to 100. The &
 			// operators evaluate every operand, which here only costs extra comparisons.
-			if (((eventPoint.X >= 0) & eventPoint.X <= amg.uc) & ((int)eventPoint.Y >= 0) & eventPoint.Y <= amg.ud)
+			if (((eventPoint.X >= 0) & eventPoint.X <= Position.Extra1) & ((int)eventPoint.Y >= 0) & eventPoint.Y <= Position.Extra2)
 			{
 				if (!((object) this.bxk == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 				{
 					// Input is only forwarded when the element has a non-negative id; a negative
 					// value skips the handler but still lets the pressed and position logic run.
-					if ((this.amn >= 0))
+					if ((this.LastIndex >= 0))
 					{
-						HandleInput_ret = (bool)inputHandler.DispatchMouseEvent(((__Generated.cmpvisuhandler.VisuEvent)vk), this.ami, this, ((long)this.amn), GlobalContext);
+						HandleInput_ret = (bool)inputHandler.DispatchMouseEvent(((__Generated.cmpvisuhandler.VisuEvent)vk), this.Data, this, ((long)this.LastIndex), GlobalContext);
 					}
 				}
 				// Pressing sets the pressed flag only when the point lies inside the area, so a
@@ -526,32 +526,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				{
 					if (!((object) this.cra[0].cro == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{
-						((__Generated.visuelembase.Ae)this.cra[0].cro).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.X / (float)this.amg.uc * 100.0f)), GlobalContext);
+						((__Generated.visuelembase.Ae)this.cra[0].cro).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.X / (float)this.Position.Extra1 * 100.0f)), GlobalContext);
 					}
 					if (!((object) this.cra[0].crp == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 					{
-						((__Generated.visuelembase.Ae)this.cra[0].crp).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.Y / (float)this.amg.ud * 100.0f)), GlobalContext);
+						((__Generated.visuelembase.Ae)this.cra[0].crp).SetValue((float)__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)((float)eventPoint.Y / (float)this.Position.Extra2 * 100.0f)), GlobalContext);
 					}
 				}
 			}
 			return HandleInput_ret;
 		}
-		public virtual Boolean byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual Boolean byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			
 			// The rectangle is deep-copied first so the caller's object is never changed through
 			// this method.
-			qk = (__Generated.visuelembase.Eo)qk.__getDeepCopy(GlobalContext);
+			qk = (__Generated.visuelembase.ShapePoint)qk.__getDeepCopy(GlobalContext);
 			Boolean byk_ret = (bool)false;
 			__Generated.cmpvisuhandler.VisuPoint topLeft = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			__Generated.cmpvisuhandler.VisuPoint bottomRight = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			topLeft.X = ((System.Int16)qk.vf);
-			topLeft.Y = ((System.Int16)qk.vg);
+			topLeft.X = ((System.Int16)qk.X);
+			topLeft.Y = ((System.Int16)qk.Y);
 			// The bottom-right corner is inclusive, so one is subtracted: x 10 with width 50 gives
 			// a right edge of 59. Sums beyond the Int16 range wrap.
-			bottomRight.X = ((System.Int16)((System.Int16)(qk.vf + qk.uc) - 1));
-			bottomRight.Y = ((System.Int16)((System.Int16)(qk.vg + qk.ud) - 1));
+			bottomRight.X = ((System.Int16)((System.Int16)(qk.X + qk.Extra1) - 1));
+			bottomRight.Y = ((System.Int16)((System.Int16)(qk.Y + qk.Extra2) - 1));
 			 __globalcontext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
 			return byk_ret;
 		}
@@ -559,12 +559,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 		{
 			Boolean bkh_ret = (bool)false;
 			__Generated.cmpvisuhandler.VisuRectangle bounds = new __Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			bounds.TopLeft.X = (short)amg.vf;
-			bounds.TopLeft.Y = (short)amg.vg;
+			bounds.TopLeft.X = (short)Position.X;
+			bounds.TopLeft.Y = (short)Position.Y;
 			// Unlike byk, these bounds use position plus size without subtracting one, so x 10
 			// with width 50 ends at 60.
-			bounds.BottomRight.X = (short)(amg.vf + amg.uc);
-			bounds.BottomRight.Y = (short)(amg.vg + amg.ud);
+			bounds.BottomRight.X = (short)(Position.X + Position.Extra1);
+			bounds.BottomRight.Y = (short)(Position.Y + Position.Extra2);
 			// Reports the element bounds to bki with the fixed value 16 as the first argument.
 			bki.bjy(16, bounds, GlobalContext);
 			return bkh_ret;
@@ -596,12 +596,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// The colour values are masked to their low 32 bits.
 			colors.agp = __globalcontext.Visuelembase.E.apw & 4294967295L;
 			colors.qv = __globalcontext.Visuelembase.E.apv & 4294967295L;
-			 byk(amg, area, GlobalContext);
+			 byk(Position, area, GlobalContext);
 			// Drawing is skipped entirely while this global flag is set; the area is still
 			// computed so byk always runs.
 			if (!(__globalcontext.Visuelembase.Commands.zl))
 			{
-				 ami.GlobalData.ahg.qj(area, (short)0, lineStyle, colors, (bool)true, ami, ami.PaintBuffer, GlobalContext);
+				 Data.GlobalData.ahg.qj(area, (short)0, lineStyle, colors, (bool)true, Data, Data.PaintBuffer, GlobalContext);
 			}
 			return amv_ret;
 		}

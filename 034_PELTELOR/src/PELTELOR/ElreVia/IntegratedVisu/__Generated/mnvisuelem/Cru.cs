@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     /// their place. Mouse drags become a 0..100 value written to the linked value object, and
     /// changed state is reported as areas to redraw.
     /// </summary>
-    public class Cru : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
+    public class Cru : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
 
         /// <summary>
         /// arm runs __init, so a new instance is fully set up before the copy or property loading
@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.crx = 100;
             this.cry = false;
             this.crz = 0;
-            this.csa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.csa = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.csb = false;
             this.csc = null;
             this.csd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
@@ -60,22 +60,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// </summary>
         public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cru left = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cru)(obj));
-            this.ami = left.ami;
-            this.amj = left.amj;
-            this.amk = left.amk;
-            this.aml = left.aml;
-            this.amm = left.amm;
-            this.amn = left.amn;
-            this.amo = left.amo;
-            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(left.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(left.amh.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.Data = left.Data;
+            this.StaticStateSet = left.StaticStateSet;
+            this.IsEnabled = left.IsEnabled;
+            this.LineWidth = left.LineWidth;
+            this.Visualisation = left.Visualisation;
+            this.LastIndex = left.LastIndex;
+            this.Owner = left.Owner;
+            this.Position = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(left.Position.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(left.Bounds.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.bwc = left.bwc;
             this.crv = left.crv;
             this.crw = left.crw;
             this.crx = left.crx;
             this.cry = left.cry;
             this.crz = left.crz;
-            this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(left.csa.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(left.csa.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.csb = left.csb;
             this.csc = left.csc;
             // csd is filled in place rather than replaced, so this instance keeps its own string
@@ -426,27 +426,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(1649127785));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.amg.vf = ((short)(System.Convert.ToInt16(temp)));
+                    this.Position.X = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(357335551));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.amg.vg = ((short)(System.Convert.ToInt16(temp)));
+                    this.Position.Y = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(2422045748));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.amg.uc = ((short)(System.Convert.ToInt16(temp)));
+                    this.Position.Extra1 = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(2134141914));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.amg.ud = ((short)(System.Convert.ToInt16(temp)));
+                    this.Position.Extra2 = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(3719097617));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.amg.ahw = ((short)(System.Convert.ToInt16(temp)));
+                    this.Position.Extra3 = ((short)(System.Convert.ToInt16(temp)));
                 }
             }
             catch (System.Exception e) {
@@ -527,7 +527,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// copies the linked value into crv when they differ, so a value changed from outside moves
         /// the thumb.
         /// </summary>
-        public override long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override long GetUpdateCounter(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             long cs = 0;
             long crcValue = 0;
@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             long brushColor = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings paint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo recThumb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint recThumb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm thumbProps = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             short thumbPos = 0;
@@ -602,39 +602,39 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             tmpBrush.vi = ((short)(1));
             recTest.agp = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apv));
-            this.byk(this.amg, tmpRect, GlobalContext);
-            alignRect = __dummyGlobalContext.Visuelembase.Cg(this.amh, GlobalContext);
+            this.byk(this.Position, tmpRect, GlobalContext);
+            alignRect = __dummyGlobalContext.Visuelembase.Cg(this.Bounds, GlobalContext);
             // The two corner points of tmpRect give the element's pixel size, which is passed to
             // rk here and to sn at the end. These two calls bracket all drawing in between, so
             // every early return has to come before rk.
-            pStructSize.X = ((short)((tmpRect.Items[((short)(1))].vf - tmpRect.Items[((short)(0))].vf)));
-            pStructSize.Y = ((short)((tmpRect.Items[((short)(1))].vg - tmpRect.Items[((short)(0))].vg)));
-            this.ami.GlobalData.ahg.rk(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.PaintBuffer, GlobalContext);
+            pStructSize.X = ((short)((tmpRect.Items[((short)(1))].X - tmpRect.Items[((short)(0))].X)));
+            pStructSize.Y = ((short)((tmpRect.Items[((short)(1))].Y - tmpRect.Items[((short)(0))].Y)));
+            this.Data.GlobalData.ahg.rk(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.Data.PaintBuffer, GlobalContext);
             // uc <= ud means the element is at least as tall as it is wide, so it runs vertically.
             // The short side is then the thumb size, and the long side minus the thumb is the
             // travel. Example: uc = 20, ud = 200, crv = 50 gives cmh(180, 0, 100, 50) = 90, plus
             // 10, so thumbPos = 100.
-            if ((this.amg.uc <= this.amg.ud)) {
-                thumbSide = this.amg.uc;
-                thumbPos = ((short)((this.cmh(((short)((this.amg.ud - thumbSide))), this.crw, this.crx, this.crv, GlobalContext) 
+            if ((this.Position.Extra1 <= this.Position.Extra2)) {
+                thumbSide = this.Position.Extra1;
+                thumbPos = ((short)((this.cmh(((short)((this.Position.Extra2 - thumbSide))), this.crw, this.crx, this.crv, GlobalContext) 
                                 + (thumbSide / 2))));
             }
             else {
-                thumbSide = this.amg.ud;
-                thumbPos = ((short)((this.cmh(((short)((this.amg.uc - thumbSide))), this.crw, this.crx, this.crv, GlobalContext) 
+                thumbSide = this.Position.Extra2;
+                thumbPos = ((short)((this.cmh(((short)((this.Position.Extra1 - thumbSide))), this.crw, this.crx, this.crv, GlobalContext) 
                                 + (thumbSide / 2))));
             }
             // Keeps the thumb centre at least half a thumb from each end, so the thumb never
             // sticks out of the element. With ud = 200 and thumbSide = 20, thumbPos always stays
             // within 10..190.
-            if ((this.amg.uc <= this.amg.ud)) {
-                if ((thumbPos > (this.amg.ud - (thumbSide / 2)))) {
-                    thumbPos = ((short)((this.amg.ud - (thumbSide / 2))));
+            if ((this.Position.Extra1 <= this.Position.Extra2)) {
+                if ((thumbPos > (this.Position.Extra2 - (thumbSide / 2)))) {
+                    thumbPos = ((short)((this.Position.Extra2 - (thumbSide / 2))));
                 }
             }
             else {
-                if ((thumbPos > (this.amg.uc - (thumbSide / 2)))) {
-                    thumbPos = ((short)((this.amg.uc - (thumbSide / 2))));
+                if ((thumbPos > (this.Position.Extra1 - (thumbSide / 2)))) {
+                    thumbPos = ((short)((this.Position.Extra1 - (thumbSide / 2))));
                 }
             }
             if ((thumbPos < (thumbSide / 2))) {
@@ -661,28 +661,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if (this.bbw) {
                     txtColor = ((long)((txtColor | __dummyGlobalContext.Visuelembase.Constants2.FourLong)));
                 }
-                this.byk(this.amg, tmpRect, GlobalContext);
-                this.ami.GlobalData.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), this.csd, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.byk(this.Position, tmpRect, GlobalContext);
+                this.Data.GlobalData.ahg.ry((new __Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext))), this.csd, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
             else {
                 // The track is half the short side wide and centred across it. Its length is
                 // shortened by the same amount, so a quarter of the short side stays free at each
                 // end. Example: uc = 20 gives a 10-pixel track starting 5 pixels in.
-                recThumb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                if ((this.amg.uc <= this.amg.ud)) {
-                    recThumb.uc = ((short)((this.amg.uc / 2)));
-                    recThumb.vf = ((short)((recThumb.vf + (recThumb.uc / 2))));
-                    recThumb.ud = ((short)((recThumb.ud - recThumb.uc)));
-                    recThumb.vg = ((short)((recThumb.vg + (recThumb.uc / 2))));
+                recThumb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(this.Position.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                if ((this.Position.Extra1 <= this.Position.Extra2)) {
+                    recThumb.Extra1 = ((short)((this.Position.Extra1 / 2)));
+                    recThumb.X = ((short)((recThumb.X + (recThumb.Extra1 / 2))));
+                    recThumb.Extra2 = ((short)((recThumb.Extra2 - recThumb.Extra1)));
+                    recThumb.Y = ((short)((recThumb.Y + (recThumb.Extra1 / 2))));
                     // Corner size for ctf. With a 10-pixel track this is (10 - 2) / 2 = 4.
-                    thumbSize = ((short)(((recThumb.uc - 2) / 2)));
+                    thumbSize = ((short)(((recThumb.Extra1 - 2) / 2)));
                 }
                 else {
-                    recThumb.ud = ((short)((this.amg.ud / 2)));
-                    recThumb.vg = ((short)((recThumb.vg + (recThumb.ud / 2))));
-                    recThumb.uc = ((short)((recThumb.uc - recThumb.ud)));
-                    recThumb.vf = ((short)((recThumb.vf + (recThumb.ud / 2))));
-                    thumbSize = ((short)(((recThumb.ud - 2) / 2)));
+                    recThumb.Extra2 = ((short)((this.Position.Extra2 / 2)));
+                    recThumb.Y = ((short)((recThumb.Y + (recThumb.Extra2 / 2))));
+                    recThumb.Extra1 = ((short)((recThumb.Extra1 - recThumb.Extra2)));
+                    recThumb.X = ((short)((recThumb.X + (recThumb.Extra2 / 2))));
+                    thumbSize = ((short)(((recThumb.Extra2 - 2) / 2)));
                 }
                 this.byk(recThumb, tmpRect, GlobalContext);
                 tmpBrush.agw = ((long)(this.cse.cjk));
@@ -694,23 +694,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 tPoint.X = thumbProps.bek;
                 tPoint.Y = thumbProps.bel;
                 this.byk(recThumb, tmpRect, GlobalContext);
-                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__dummyGlobalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.ctf(recThumb, thumbSize, thumbSize, thumbSize, thumbSize, recTest, tmpBrush, this.cse.ceo, thumbProps, tPoint, this.ami, GlobalContext);
+                ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__dummyGlobalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.ctf(recThumb, thumbSize, thumbSize, thumbSize, thumbSize, recTest, tmpBrush, this.cse.ceo, thumbProps, tPoint, this.Data, GlobalContext);
                 // The filled part runs from the track start to a quarter thumb past the thumb
                 // centre. It is left out when the thumb sits within a quarter thumb of the start,
                 // so no zero or negative length is drawn.
                 if ((thumbPos > (thumbSide / 4))) {
-                    recThumb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                    if ((this.amg.uc <= this.amg.ud)) {
-                        recThumb.uc = ((short)((this.amg.uc / 2)));
-                        recThumb.vf = ((short)((recThumb.vf + (recThumb.uc / 2))));
-                        recThumb.ud = ((short)((thumbPos + (thumbSide / 4))));
-                        recThumb.vg = ((short)((recThumb.vg + (recThumb.uc / 2))));
+                    recThumb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(this.Position.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    if ((this.Position.Extra1 <= this.Position.Extra2)) {
+                        recThumb.Extra1 = ((short)((this.Position.Extra1 / 2)));
+                        recThumb.X = ((short)((recThumb.X + (recThumb.Extra1 / 2))));
+                        recThumb.Extra2 = ((short)((thumbPos + (thumbSide / 4))));
+                        recThumb.Y = ((short)((recThumb.Y + (recThumb.Extra1 / 2))));
                     }
                     else {
-                        recThumb.ud = ((short)((this.amg.ud / 2)));
-                        recThumb.vg = ((short)((recThumb.vg + (recThumb.ud / 2))));
-                        recThumb.uc = ((short)((thumbPos + (thumbSide / 4))));
-                        recThumb.vf = ((short)((recThumb.vf + (recThumb.ud / 2))));
+                        recThumb.Extra2 = ((short)((this.Position.Extra2 / 2)));
+                        recThumb.Y = ((short)((recThumb.Y + (recThumb.Extra2 / 2))));
+                        recThumb.Extra1 = ((short)((thumbPos + (thumbSide / 4))));
+                        recThumb.X = ((short)((recThumb.X + (recThumb.Extra2 / 2))));
                     }
                     this.byk(recThumb, tmpRect, GlobalContext);
                     tmpBrush.agw = ((long)(this.csg.cjk));
@@ -721,7 +721,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.csg.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     tPoint.X = thumbProps.bek;
                     tPoint.Y = thumbProps.bel;
-                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__dummyGlobalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.ctf(recThumb, thumbSize, thumbSize, thumbSize, thumbSize, recTest, tmpBrush, this.csg.ceo, thumbProps, tPoint, this.ami, GlobalContext);
+                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__dummyGlobalContext.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.ctf(recThumb, thumbSize, thumbSize, thumbSize, thumbSize, recTest, tmpBrush, this.csg.ceo, thumbProps, tPoint, this.Data, GlobalContext);
                 }
             }
             // With an arrow text set, a text is drawn at the thumb instead of a box. The later
@@ -753,8 +753,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                     // csa is kept on the instance because HandleInput hit-tests against it.
                     // Drawing and input therefore share this box.
-                    this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                    if ((this.amg.uc <= this.amg.ud)) {
+                    this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(this.Position.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    if ((this.Position.Extra1 <= this.Position.Extra2)) {
                         this.csa.ud = ((short)(this.bwu.bww.ud));
                         this.csa.uc = ((short)(this.bwu.bww.uc));
                         // The arrow box sits at the thumb centre minus its own length, plus the
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         this.csa.vg = ((short)((((this.csa.vg + thumbPos) 
                                        - this.csa.ud) 
                                        + this.bwu.bww.vg)));
-                        this.csa.vf = ((short)((this.amg.vf + (this.amg.uc / 2))));
+                        this.csa.vf = ((short)((this.Position.X + (this.Position.Extra1 / 2))));
                         this.csa.vf = ((short)((this.csa.vf + this.bwu.bww.vf)));
                     }
                     else {
@@ -771,17 +771,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         this.csa.vf = ((short)((((this.csa.vf + thumbPos) 
                                        - this.csa.uc) 
                                        + this.bwu.bww.vf)));
-                        this.csa.vg = ((short)((this.amg.vg + (this.amg.ud / 2))));
+                        this.csa.vg = ((short)((this.Position.Y + (this.Position.Extra2 / 2))));
                         this.csa.vg = ((short)((this.csa.vg + this.bwu.bww.vg)));
                     }
                     this.byk(this.csa, tmpRect, GlobalContext);
-                    this.ami.GlobalData.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), smallArrowString, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ahg.ry((new __Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext))), smallArrowString, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
             else {
                 // Without arrow text, the thumb is a square of the short side centred on thumbPos.
-                this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.amg.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                if ((this.amg.uc <= this.amg.ud)) {
+                this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(this.Position.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                if ((this.Position.Extra1 <= this.Position.Extra2)) {
                     this.csa.ud = thumbSide;
                     this.csa.uc = thumbSide;
                     this.csa.vg = ((short)((((this.csa.vg + thumbPos) - (thumbSide / 2)))));
@@ -810,13 +810,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         thumbProps.bei = ((long)(brushColor));
                         recTest.agp = ((long)(brushColor));
                     }
-                    this.ami.GlobalData.ahg.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.bej, thumbProps.ahw, tPoint, thumbProps.bem, true, true, thumbProps.ben, thumbProps.beo, thumbProps.bep, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ahg.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.bej, thumbProps.ahw, tPoint, thumbProps.bem, true, true, thumbProps.ben, thumbProps.beo, thumbProps.bep, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
                 else {
-                    this.ami.GlobalData.ahg.qj(tmpRect, 2, tmpBrush, recTest, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ahg.qj(tmpRect, 2, tmpBrush, recTest, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
-            this.ami.GlobalData.ahg.sn(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.sn(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.Data.PaintBuffer, GlobalContext);
             return amv;
         }
 
@@ -849,67 +849,67 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr rectCross = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csr(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme recTest = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmpRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y - 0)));
             tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ahg.re(qk, GlobalContext)));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apy));
             if (ctr) {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg - ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf - ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
             if (ctr) {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg - ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf - ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             // Moves each corner one pixel inward before the second, inner pair of lines.
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X + 1)));
             tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ahg.re(qk, GlobalContext)));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apx));
             if (ctr) {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg - ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf - ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apz));
             if (ctr) {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg - ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             else {
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf + ctq)));
-                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf - ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X + ctq)));
+                tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
             return ctb;
@@ -935,16 +935,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             newChecksum = ((this.cs(GlobalContext) & 4294967295));
             // This cache slot belongs to this element. It holds the last checksum in agu and the
             // last drawn area in ce.
-            tmpCache = this.ami.ca.cc[((short)(acb))];
+            tmpCache = this.Data.ca.cc[((short)(acb))];
             if ((newChecksum != tmpCache.agu)) {
-                uRect.TopLeft.Y = this.amg.vg;
-                uRect.TopLeft.X = this.amg.vf;
+                uRect.TopLeft.Y = this.Position.Y;
+                uRect.TopLeft.X = this.Position.X;
                 // The corners are built from position and size, then converted by sw into the
                 // coordinates that the tf call on bx expects.
-                uRect.BottomRight.Y = ((short)((this.amg.vg + this.amg.ud)));
-                uRect.BottomRight.X = ((short)((this.amg.vf + this.amg.uc)));
-                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ami.GlobalData.ahg.sw(uRect, GlobalContext)));
-                this.ami.GlobalData.bx.tf(uRect, GlobalContext);
+                uRect.BottomRight.Y = ((short)((this.Position.Y + this.Position.Extra2)));
+                uRect.BottomRight.X = ((short)((this.Position.X + this.Position.Extra1)));
+                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.Data.GlobalData.ahg.sw(uRect, GlobalContext)));
+                this.Data.GlobalData.bx.tf(uRect, GlobalContext);
                 // The checksum is stored only after the area is queued, so a changed state is
                 // reported once per change.
                 tmpCache.agu = ((long)(newChecksum));
@@ -955,7 +955,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // and new areas. This covers the case where the element moved away from where
                     // it was last drawn.
                     if (!__dummyGlobalContext.Visuelembase.Ca(tR, tempCacheRect, GlobalContext)) {
-                        this.ami.GlobalData.bx.tf(tmpCache.ce, GlobalContext);
+                        this.Data.GlobalData.bx.tf(tmpCache.ce, GlobalContext);
                     }
                     tmpCache.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(uRect.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 }
@@ -987,16 +987,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // lets input through.
             if (this.bxm.ue == false || this.bxm.agy == false) {
                 tPoint = __dummyGlobalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-                MousePoint = this.ami.GlobalData.ahg.sy(tPoint, GlobalContext);
+                MousePoint = this.Data.GlobalData.ahg.sy(tPoint, GlobalContext);
                 // The mouse position is made relative to the element's top-left corner. Everything
                 // below compares it with the element size, not with screen coordinates.
-                tPoint.X = ((short)(MousePoint.X - this.amg.vf));
-                tPoint.Y = ((short)(MousePoint.Y - this.amg.vg));
-                if ((this.amg.uc <= this.amg.ud)) {
+                tPoint.X = ((short)(MousePoint.X - this.Position.X));
+                tPoint.Y = ((short)(MousePoint.Y - this.Position.Y));
+                if ((this.Position.Extra1 <= this.Position.Extra2)) {
                     // Vertical case. The horizontal bounds of the element gate the event unless a
                     // drag is already running, and the vertical offset sets the value.
                     if ((((tPoint.X >= 0) 
-                                && (tPoint.X <= this.amg.uc)) 
+                                && (tPoint.X <= this.Position.Extra1)) 
                                 || (this.bwc == true))) {
                         if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.akg) {
                             if (this.csb) {
@@ -1011,10 +1011,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 }
                             }
                             else {
-                                if (((MousePoint.X >= this.amg.vf) 
-                                            && (MousePoint.X <= (this.amg.vf + this.amg.uc)) 
-                                            && (MousePoint.Y >= this.amg.vg) 
-                                            && (MousePoint.Y <= (this.amg.vg + this.amg.ud)))) {
+                                if (((MousePoint.X >= this.Position.X) 
+                                            && (MousePoint.X <= (this.Position.X + this.Position.Extra1)) 
+                                            && (MousePoint.Y >= this.Position.Y) 
+                                            && (MousePoint.Y <= (this.Position.Y + this.Position.Extra2)))) {
                                     this.bwc = true;
                                 }
                             }
@@ -1025,18 +1025,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // Example: ud = 200 and vg = 50 gives 25. Offsets beyond either
                                 // end are written as 0 or 100.
                                 if ((tPoint.Y >= 0) 
-                                            && (tPoint.Y <= this.amg.ud)) {
-                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.Y) / (float)(this.amg.ud)) 
+                                            && (tPoint.Y <= this.Position.Extra2)) {
+                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.Y) / (float)(this.Position.Extra2)) 
                                                     * (float)(100))))), GlobalContext);
                                 }
                                 else {
                                     if ((tPoint.Y <= 0)) {
-                                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.amg.ud)) 
+                                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.Position.Extra2)) 
                                                     * (float)(100))))), GlobalContext);
                                     }
                                     else {
-                                        if ((tPoint.Y >= this.amg.ud)) {
-                                            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.amg.ud) / (float)(this.amg.ud)) 
+                                        if ((tPoint.Y >= this.Position.Extra2)) {
+                                            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.Position.Extra2) / (float)(this.Position.Extra2)) 
                                                     * (float)(100))))), GlobalContext);
                                         }
                                     }
@@ -1045,7 +1045,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             // crv is updated right away, so the thumb follows the mouse even when
                             // no value object is linked. The next cs call then changes the
                             // checksum and triggers a redraw.
-                            this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.Y) / (float)(this.amg.ud)) 
+                            this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.Y) / (float)(this.Position.Extra2)) 
                                     * (float)(100)))));
                         }
                     }
@@ -1054,7 +1054,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // Horizontal case. This mirrors the vertical branch with the axes swapped, and
                     // the value comes from the x offset over the width uc.
                     if ((((tPoint.Y >= 0) 
-                                && (tPoint.Y <= this.amg.ud)) 
+                                && (tPoint.Y <= this.Position.Extra2)) 
                                 || (this.bwc == true))) {
                         if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.akg) {
                             if (this.csb) {
@@ -1066,10 +1066,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 }
                             }
                             else {
-                                if (((MousePoint.X >= this.amg.vf) 
-                                            && (MousePoint.X <= (this.amg.vf + this.amg.uc)) 
-                                            && (MousePoint.Y >= this.amg.vg) 
-                                            && (MousePoint.Y <= (this.amg.vg + this.amg.ud)))) {
+                                if (((MousePoint.X >= this.Position.X) 
+                                            && (MousePoint.X <= (this.Position.X + this.Position.Extra1)) 
+                                            && (MousePoint.Y >= this.Position.Y) 
+                                            && (MousePoint.Y <= (this.Position.Y + this.Position.Extra2)))) {
                                     this.bwc = true;
                                 }
                             }
@@ -1077,24 +1077,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         if ((this.bwc == true)) {
                             if ((this.csc != __dummyGlobalContext.Visuelembase.Constants2.NullObject)) {
                                 if ((tPoint.X >= 0) 
-                                            && (tPoint.X <= this.amg.uc)) {
-                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.X) / (float)(this.amg.uc)) 
+                                            && (tPoint.X <= this.Position.Extra1)) {
+                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.X) / (float)(this.Position.Extra1)) 
                                                     * (float)(100))))), GlobalContext);
                                 }
                                 else {
                                     if ((tPoint.X <= 0)) {
-                                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.amg.uc)) 
+                                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(0) / (float)(this.Position.Extra1)) 
                                                     * (float)(100))))), GlobalContext);
                                     }
                                     else {
-                                        if ((tPoint.X >= this.amg.uc)) {
-                                            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.amg.uc) / (float)(this.amg.uc)) 
+                                        if ((tPoint.X >= this.Position.Extra1)) {
+                                            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.csc)).SetValue(((float)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(this.Position.Extra1) / (float)(this.Position.Extra1)) 
                                                     * (float)(100))))), GlobalContext);
                                         }
                                     }
                                 }
                             }
-                            this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.X) / (float)(this.amg.uc)) 
+                            this.crv = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((((float)(tPoint.X) / (float)(this.Position.Extra1)) 
                                     * (float)(100)))));
                         }
                     }
@@ -1107,12 +1107,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// Moves og by cts and chd and grows width and height by the same amount ctt. It changes
         /// the object it is given.
         /// </summary>
-        public virtual bool ctc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo og, short cts, short chd, short ctt, short ahb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool ctc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint og, short cts, short chd, short ctt, short ahb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool ctc = false;
-            og.vf = ((short)((og.vf + cts)));
-            og.vg = ((short)((og.vg + chd)));
-            og.uc = ((short)((og.uc + ctt)));
-            og.ud = ((short)((og.ud + ctt)));
+            og.X = ((short)((og.X + cts)));
+            og.Y = ((short)((og.Y + chd)));
+            og.Extra1 = ((short)((og.Extra1 + ctt)));
+            og.Extra2 = ((short)((og.Extra2 + ctt)));
             return ctc;
         }
 
@@ -1136,36 +1136,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             else {
                 recTest.agp = ((long)(tmpBrush.li));
             }
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg + 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg - 0)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y - 0)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y - 0)));
             if (ctr) {
-                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg + 1))), __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y + 1))), __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf, __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X, __dummyGlobalContext.Visuelembase.E.apw, GlobalContext);
             }
             if (ctr) {
-                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X, __dummyGlobalContext.Visuelembase.E.apv, GlobalContext);
             }
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg - 1)));
-            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg + 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y - 1)));
+            qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + 1)));
             if (ctr) {
-                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg, recTest.agp, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y, recTest.agp, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf + 1))), recTest.agp, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X + 1))), recTest.agp, GlobalContext);
             }
             return cte;
         }
@@ -1174,17 +1174,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// Turns position and size into inclusive corner points. Example: vf = 10 and uc = 20 give
         /// x from 10 to 29. A size of 0 gives a second corner one pixel before the first.
         /// </summary>
-        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            qk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(qk.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool byk = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint diff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint orgin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            orgin.X = qk.vf;
-            orgin.Y = qk.vg;
-            diff.X = ((short)(((qk.vf + qk.uc) 
+            orgin.X = qk.X;
+            orgin.Y = qk.Y;
+            diff.X = ((short)(((qk.X + qk.Extra1) 
                             - 1)));
-            diff.Y = ((short)(((qk.vg + qk.ud) 
+            diff.Y = ((short)(((qk.Y + qk.Extra2) 
                             - 1)));
             __dummyGlobalContext.Visuelembase.Cq(orgin, diff, bdu, GlobalContext);
             return byk;

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
     /// default texts when Ct.zl is false. cuc holds the vertical scroll offset in pixels and cty
     /// the selected index. bwc is true while a drag is in progress.
     /// </summary>
-    public class Ctv : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
+    public class Ctv : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
     {
         /// <summary>
         /// The constructor sets the error fields, then calls arm, which runs __init. Every element
@@ -89,15 +89,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Ctv source = (PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Ctv)obj;
             
-            ami = source.ami;
-            amj = source.amj;
-            amk = source.amk;
-            aml = source.aml;
-            amm = source.amm;
-            amn = source.amn;
-            amo = source.amo;
-            amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)source.amg.__getDeepCopy(GlobalContext);
-            amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)source.amh.__getDeepCopy(GlobalContext);
+            Data = source.Data;
+            StaticStateSet = source.StaticStateSet;
+            IsEnabled = source.IsEnabled;
+            LineWidth = source.LineWidth;
+            Visualisation = source.Visualisation;
+            LastIndex = source.LastIndex;
+            Owner = source.Owner;
+            Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)source.Position.__getDeepCopy(GlobalContext);
+            Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)source.Bounds.__getDeepCopy(GlobalContext);
             ctw = source.ctw;
             ctx = source.ctx;
             cty = source.cty;
@@ -249,31 +249,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 currentId = (long)1649127785L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    amg.vf = Convert.ToInt16 (currentObject);
+                    Position.X = Convert.ToInt16 (currentObject);
                 }
             
                 currentId = (long)357335551L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    amg.vg = Convert.ToInt16 (currentObject);
+                    Position.Y = Convert.ToInt16 (currentObject);
                 }
             
                 currentId = (long)2422045748L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    amg.uc = Convert.ToInt16 (currentObject);
+                    Position.Extra1 = Convert.ToInt16 (currentObject);
                 }
             
                 currentId = (long)2134141914L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    amg.ud = Convert.ToInt16 (currentObject);
+                    Position.Extra2 = Convert.ToInt16 (currentObject);
                 }
             
                 currentId = (long)3719097617L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    amg.ahw = Convert.ToInt16 (currentObject);
+                    Position.Extra3 = Convert.ToInt16 (currentObject);
                 }
             
             } catch (Exception e) {
@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// the drag flag, the bound objects and the error state. GetUpdateRects redraws only when
         /// this value differs from the stored one.
         /// </summary>
-        public override long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override long GetUpdateCounter(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString wideText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             bool useWideText = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo rowRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint rowRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint clipSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             short clipOffset = (short)0;
@@ -546,19 +546,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             }
             
             //Build clipping region
-            byk(amg, drawRect, GlobalContext);
+            byk(Position, drawRect, GlobalContext);
             // amh keeps a copy of the element's corner rectangle as last drawn.
-            amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)drawRect.__getDeepCopy(GlobalContext);
-            clipRegion = __GlobalContext.Visuelembase.Cg(amh,GlobalContext);
-            clipSize.X = (short)(drawRect.Items[1].vf-drawRect.Items[0].vf);
-            clipSize.Y = (short)(drawRect.Items[1].vg-drawRect.Items[0].vg);
+            Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)drawRect.__getDeepCopy(GlobalContext);
+            clipRegion = __GlobalContext.Visuelembase.Cg(Bounds,GlobalContext);
+            clipSize.X = (short)(drawRect.Items[1].X-drawRect.Items[0].X);
+            clipSize.Y = (short)(drawRect.Items[1].Y-drawRect.Items[0].Y);
             // The clip region must be cleared with the same parameters by sn at the end of the
             // method. Every drawing call in between is confined to the element area.
-            ami.GlobalData.ahg.rk(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.PaintBuffer,GlobalContext);
+            Data.GlobalData.ahg.rk(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,Data.PaintBuffer,GlobalContext);
             
             // Integer division, so ctz must not be zero. Example: height 100 and ctz 5 give
             // 20-pixel rows, and any leftover pixels are dropped.
-            rowHeight = (short)(amg.ud/ctz);
+            rowHeight = (short)(Position.Extra2/ctz);
             // cub remembers the bound value last applied. The scroll position is recomputed only
             // when the variable was changed from outside. Example: with 20-pixel rows, a value of
             // 3 sets cuc to -60.
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 }
                 cud = (short)(valueCount+1);
                 cue = (short)(cud*rowHeight);
-                cuf = amg.ud;
+                cuf = Position.Extra2;
                 
                 // Snapping runs only after the drag has ended. While dragging, the offset follows
                 // the pointer freely.
@@ -802,19 +802,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     }
                 }
                 
-                rowRect.vf = amg.vf;
-                rowRect.ud = rowHeight;
-                rowRect.uc = amg.uc;
+                rowRect.X = Position.X;
+                rowRect.Extra2 = rowHeight;
+                rowRect.Extra1 = Position.Extra1;
                 // Each row is placed one row height below the previous one, shifted by the partial
                 // scroll in cua.
-                rowRect.vg = (short)(amg.vg+rowIndex*rowHeight+cua);
+                rowRect.Y = (short)(Position.Y+rowIndex*rowHeight+cua);
                 if (cui == true) {
                     // In image mode the row rectangle is adjusted in place before the image is
                     // drawn: 1 pixel right, 12 down, 1 narrower and 1 shorter.
                     ctc(rowRect, 1, 12, -1, -1, GlobalContext);
                     byk(rowRect, drawRect, GlobalContext);
                     imageFlags = __GlobalContext.Visuelembase.Constants2.Mask8192&4294967295L;
-                    ami.GlobalData.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),text,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.PaintBuffer, GlobalContext);
+                    Data.GlobalData.ahg.ry(new __Predefined.__IecString(Visualisation.GetNamespace(GlobalContext)),text,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),Data, Data.PaintBuffer, GlobalContext);
                 } else {
                     byk(rowRect, drawRect, GlobalContext);
                     useWideText = false;
@@ -825,20 +825,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     }
                     // Ct.zm forces wide-text drawing for all rows.
                     if (__GlobalContext.Visuelembase.Commands.zm || useWideText) {
-                        ami.GlobalData.ahg.rz(drawRect,cuj,wideText.value,true,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),ami, ami.PaintBuffer, GlobalContext);
+                        Data.GlobalData.ahg.rz(drawRect,cuj,wideText.value,true,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),Data, Data.PaintBuffer, GlobalContext);
                     } else {
-                        ami.GlobalData.ahg.rz(drawRect,cuj,text.value,false,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),ami, ami.PaintBuffer, GlobalContext);
+                        Data.GlobalData.ahg.rz(drawRect,cuj,text.value,false,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),Data, Data.PaintBuffer, GlobalContext);
                     }
                 }
             }
             
             // The background image is drawn after the rows, over the full element area, so it
             // overlays them. Drawing it first would let the rows cover it.
-            byk(amg, drawRect, GlobalContext);
+            byk(Position, drawRect, GlobalContext);
             imageFlags = __GlobalContext.Visuelembase.Constants2.Mask8192&4294967295L;
-            ami.GlobalData.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),backgroundImage,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.PaintBuffer, GlobalContext);
+            Data.GlobalData.ahg.ry(new __Predefined.__IecString(Visualisation.GetNamespace(GlobalContext)),backgroundImage,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),Data, Data.PaintBuffer, GlobalContext);
             //Clear clipping region
-            ami.GlobalData.ahg.sn(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.PaintBuffer,GlobalContext);
+            Data.GlobalData.ahg.sn(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,Data.PaintBuffer,GlobalContext);
             return ReturnValue;
         }
 
@@ -866,24 +866,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 return ReturnValue;
             }
             checksum = (cs(GlobalContext))&4294967295L;
-            updateEntry = ami.ca.cc[acb];
+            updateEntry = Data.ca.cc[acb];
             if (checksum != updateEntry.agu) {
                 //Update the element area
-                updateRect.TopLeft.Y = amg.vg;
-                updateRect.TopLeft.X = amg.vf;
-                updateRect.BottomRight.Y = (short)(amg.vg+amg.ud);
-                updateRect.BottomRight.X = (short)(amg.vf+amg.uc);
+                updateRect.TopLeft.Y = Position.Y;
+                updateRect.TopLeft.X = Position.X;
+                updateRect.BottomRight.Y = (short)(Position.Y+Position.Extra2);
+                updateRect.BottomRight.X = (short)(Position.X+Position.Extra1);
                 // The area is converted by sw before being invalidated, in the same way input
                 // points are converted by sy.
-                updateRect = ami.GlobalData.ahg.sw(updateRect,GlobalContext);
-                ami.GlobalData.bx.tf(updateRect,GlobalContext);
+                updateRect = Data.GlobalData.ahg.sw(updateRect,GlobalContext);
+                Data.GlobalData.bx.tf(updateRect,GlobalContext);
                 updateEntry.agu = checksum&4294967295L;
                 if (updateEntry.ce != __GlobalContext.Visuelembase.Constants2.NullObject) {
                     previousRect = updateEntry.ce;
                     newRect = updateRect;
                     isCovered = __GlobalContext.Visuelembase.Ca(previousRect, newRect, GlobalContext);
                     if (!isCovered) {
-                        ami.GlobalData.bx.tf(updateEntry.ce,GlobalContext);
+                        Data.GlobalData.bx.tf(updateEntry.ce,GlobalContext);
                     }
                     // The stored area is replaced only when one was already present.
                     updateEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
@@ -917,18 +917,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 return ReturnValue;
             }
             relativePoint = __GlobalContext.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
-            transformedPoint = ami.GlobalData.ahg.sy(relativePoint,GlobalContext);
+            transformedPoint = Data.GlobalData.ahg.sy(relativePoint,GlobalContext);
             // Points are made relative to the element origin for the hit test. The stored drag
             // points stay in transformed coordinates.
-            relativePoint.X = (short)(transformedPoint.X-amg.vf);
-            relativePoint.Y = (short)(transformedPoint.Y-amg.vg);
+            relativePoint.X = (short)(transformedPoint.X-Position.X);
+            relativePoint.Y = (short)(transformedPoint.Y-Position.Y);
             // The release event ends the drag before the hit test. A release outside the element
             // therefore still stops dragging and lets the next draw snap.
             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.akh) {
                 bwc = false;
             }
             if (!bxm.ue || !bxm.agy) {
-                if (relativePoint.X >= 0 & relativePoint.X <= amg.uc & relativePoint.Y >= 0 & relativePoint.Y <= amg.ud) {
+                if (relativePoint.X >= 0 & relativePoint.X <= Position.Extra1 & relativePoint.Y >= 0 & relativePoint.Y <= Position.Extra2) {
                     if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobalContext.Cmpvisuhandler.EventKind.akg) {
                         // Both drag points start at the press position, so the first move measures
                         // its delta from there.
@@ -971,14 +971,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// Adds the four deltas to the rectangle in place, so the caller's rectangle object itself
         /// changes.
         /// </summary>
-        public virtual bool ctc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo og, short cts, short chd, short ctt, short ahb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool ctc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint og, short cts, short chd, short ctt, short ahb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool ReturnValue = false;
             
-            og.vf = (short)(og.vf+cts);
-            og.vg = (short)(og.vg+chd);
-            og.uc = (short)(og.uc+ctt);
-            og.ud = (short)(og.ud+ahb);
+            og.X = (short)(og.X+cts);
+            og.Y = (short)(og.Y+chd);
+            og.Extra1 = (short)(og.Extra1+ctt);
+            og.Extra2 = (short)(og.Extra2+ahb);
             return ReturnValue;
         }
 
@@ -987,19 +987,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         /// give corners 10 and 29. The input is deep-copied first, so the caller's rectangle is
         /// left untouched.
         /// </summary>
-        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             
-            qk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)qk.__getDeepCopy(GlobalContext);
+            qk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)qk.__getDeepCopy(GlobalContext);
             bool ReturnValue = false;
             
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            topLeft.X = qk.vf;
-            topLeft.Y = qk.vg;
-            bottomRight.X = (short)(qk.vf+qk.uc-1);
-            bottomRight.Y = (short)(qk.vg+qk.ud-1);
+            topLeft.X = qk.X;
+            topLeft.Y = qk.Y;
+            bottomRight.X = (short)(qk.X+qk.Extra1-1);
+            bottomRight.Y = (short)(qk.Y+qk.Extra2-1);
             __GlobalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
             return ReturnValue;
         }

@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
 /// <summary>
 /// Maschinen-Instrument mit Zusatzdraufblendungen
 /// </summary>
-public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
+public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
 {
     
 
@@ -69,15 +69,15 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cvr other__instance = (PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cvr)obj;
-        this.ami = other__instance.ami;
-        this.amj = other__instance.amj;
-        this.amk = other__instance.amk;
-        this.aml = other__instance.aml;
-        this.amm = other__instance.amm;
-        this.amn = other__instance.amn;
-        this.amo = other__instance.amo;
-        this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)other__instance.amg.__getDeepCopy(GlobalContext);
-        this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)other__instance.amh.__getDeepCopy(GlobalContext);
+        this.Data = other__instance.Data;
+        this.StaticStateSet = other__instance.StaticStateSet;
+        this.IsEnabled = other__instance.IsEnabled;
+        this.LineWidth = other__instance.LineWidth;
+        this.Visualisation = other__instance.Visualisation;
+        this.LastIndex = other__instance.LastIndex;
+        this.Owner = other__instance.Owner;
+        this.Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)other__instance.Position.__getDeepCopy(GlobalContext);
+        this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)other__instance.Bounds.__getDeepCopy(GlobalContext);
         this.bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)other__instance.bwj.__getDeepCopy(GlobalContext);
         this.bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)other__instance.bxm.__getDeepCopy(GlobalContext);
         this.bwk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)other__instance.bwk.__getDeepCopy(GlobalContext);
@@ -332,31 +332,31 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.amg.vf = System.Convert.ToInt16(val);
+                this.Position.X = System.Convert.ToInt16(val);
             }
             id = 357335551L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.amg.vg = System.Convert.ToInt16(val);
+                this.Position.Y = System.Convert.ToInt16(val);
             }
             id = 2422045748L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.amg.uc = System.Convert.ToInt16(val);
+                this.Position.Extra1 = System.Convert.ToInt16(val);
             }
             id = 2134141914L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.amg.ud = System.Convert.ToInt16(val);
+                this.Position.Extra2 = System.Convert.ToInt16(val);
             }
             id = 3719097617L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.amg.ahw = System.Convert.ToInt16(val);
+                this.Position.Extra3 = System.Convert.ToInt16(val);
             }
         }
         catch (System.Exception ex)
@@ -520,7 +520,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     /// The checksum covers only the angle sources, bxl, the substitution object and the error code.
     /// A change to any other field alone does not trigger a redraw through GetUpdateRects.
     /// </summary>
-    public override long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public override long GetUpdateCounter(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
         long AnimCs;
@@ -561,7 +561,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         short wRad;
         char[] TempString;
         long dwTempID;
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo stTempRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint stTempRect =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
         // While bxm.ue is set, nothing is drawn. Otherwise the method still returns false at the
         // end, so this element never asks to blink.
         if ( bxm.ue == true )
@@ -576,11 +576,11 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         stGradientInfo.vi = cvu;
         stFadingColor.agp = (cvy & (4294967295));
         stFadingColor.qv = (cvw & (4294967295));
-        this.byk(amg, stFillColorInfo, GlobalContext);
+        this.byk(Position, stFillColorInfo, GlobalContext);
         // The radius is cdd percent of half the shorter side. For example, uc=200, ud=100 and
         // cdd=50 give min(50,100)=50, and 50*50/100=25. The product is worked out in int before
         // the cast to short, so it is truncated only at the end.
-        wRad = (short)(cdd * System.Math.Min((short)(amg.ud / 2), (short)(amg.uc / 2)) / 100);
+        wRad = (short)(cdd * System.Math.Min((short)(Position.Extra2 / 2), (short)(Position.Extra1 / 2)) / 100);
         // When Ct.zl is false, the live angles are ignored and a fixed segment starting at 45 with
         // sweep 180 is drawn. When it is true, both cvs and cvt must exist or no ring is drawn.
         if (____global__context.Visuelembase.Commands.zl == true)
@@ -595,52 +595,52 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                     // 360 or more takes the full-ring path below.
                     if (cvt.de < 360)
                     {
-                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(amg, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))), (System.Int16)cvs.de, (System.Int16)cvt.de, stFadingColor, stGradientInfo, ceo, cep, stRect, ami, GlobalContext);
+                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(Position, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(Position.Extra2 / 2), (System.Int16)(Position.Extra1 / 2))), (System.Int16)cvs.de, (System.Int16)cvt.de, stFadingColor, stGradientInfo, ceo, cep, stRect, Data, GlobalContext);
                     }
                     else
                     {
                         //nur Ausschnitt-Bogen
                         stGradientInfo.agx = 5;
-                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(amg, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))), (System.Int16)cvs.de, (System.Int16)cvt.de, stFadingColor, stGradientInfo, ceo, cep, stRect, ami, GlobalContext);
+                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(Position, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(Position.Extra2 / 2), (System.Int16)(Position.Extra1 / 2))), (System.Int16)cvs.de, (System.Int16)cvt.de, stFadingColor, stGradientInfo, ceo, cep, stRect, Data, GlobalContext);
                         // agx is set back to cvv, and agw is forced to 1, so the two filled
                         // circles below get their own gradient settings rather than the value 5
                         // used for the arc call above.
                         stGradientInfo.agx = (cvv & (4294967295));
                         stGradientInfo.agw = 1;
-                        stTempRect.ahw = 0;
+                        stTempRect.Extra3 = 0;
                         // This builds a square as wide as the shorter side, centred in the
                         // element. For example, vf=10, vg=20, uc=200, ud=100 give side 100,
                         // vf=10+100-50=60 and vg=20+50-50=20.
-                        stTempRect.ud = (System.Int16)((System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))) * 2);
-                        stTempRect.uc = stTempRect.ud;
-                        stTempRect.vf = (System.Int16)(amg.vf + amg.uc / 2 - (System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))));
-                        stTempRect.vg = (System.Int16)(amg.vg + amg.ud / 2 - (System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))));
+                        stTempRect.Extra2 = (System.Int16)((System.Int16)(System.Math.Min((System.Int16)(Position.Extra2 / 2), (System.Int16)(Position.Extra1 / 2))) * 2);
+                        stTempRect.Extra1 = stTempRect.Extra2;
+                        stTempRect.X = (System.Int16)(Position.X + Position.Extra1 / 2 - (System.Int16)(System.Math.Min((System.Int16)(Position.Extra2 / 2), (System.Int16)(Position.Extra1 / 2))));
+                        stTempRect.Y = (System.Int16)(Position.Y + Position.Extra2 / 2 - (System.Int16)(System.Math.Min((System.Int16)(Position.Extra2 / 2), (System.Int16)(Position.Extra1 / 2))));
                         // This overwrites stFillColorInfo with the square's corners. The later byk
                         // call on amg restores the element bounds for the text.
                         this.byk(stTempRect, stFillColorInfo, GlobalContext);
-                        this.ami.GlobalData.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
-                        stTempRect.ahw = 0;
+                        this.Data.GlobalData.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
+                        stTempRect.Extra3 = 0;
                         // The second circle uses the square of side 2*wRad around the same centre,
                         // for example 50 for wRad=25. It is drawn after the outer one, so it
                         // paints over the middle of it.
-                        stTempRect.ud = (System.Int16)(wRad * 2);
-                        stTempRect.uc = stTempRect.ud;
-                        stTempRect.vf = (System.Int16)(amg.vf + amg.uc / 2 - wRad);
-                        stTempRect.vg = (System.Int16)(amg.vg + amg.ud / 2 - wRad);
+                        stTempRect.Extra2 = (System.Int16)(wRad * 2);
+                        stTempRect.Extra1 = stTempRect.Extra2;
+                        stTempRect.X = (System.Int16)(Position.X + Position.Extra1 / 2 - wRad);
+                        stTempRect.Y = (System.Int16)(Position.Y + Position.Extra2 / 2 - wRad);
                         this.byk(stTempRect, stFillColorInfo, GlobalContext);
-                        this.ami.GlobalData.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                 }
             }
         }
         else
         {
-            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(amg, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(amg.ud / 2), (System.Int16)(amg.uc / 2))), (System.Int16)45, (System.Int16)180, stFadingColor, stGradientInfo, ceo, cep, stRect, ami, GlobalContext);
+            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(Position, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(Position.Extra2 / 2), (System.Int16)(Position.Extra1 / 2))), (System.Int16)45, (System.Int16)180, stFadingColor, stGradientInfo, ceo, cep, stRect, Data, GlobalContext);
         }
             
         // This must run again before the text is drawn. The full-ring path leaves stFillColorInfo
         // holding the inner circle's square, and the text needs the whole element rectangle.
-        this.byk(amg, stFillColorInfo, GlobalContext);
+        this.byk(Position, stFillColorInfo, GlobalContext);
         // The text and tooltip fields are copied from bxd on every draw, so any substitution below
         // starts from the unsubstituted source text.
         bwj.np = bxd.np;
@@ -667,7 +667,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
             }
             // Flags 1 and 4 are combined into one DWORD for the text call.
-            this.ami.GlobalData.ahg.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Commands.zm, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Commands.zm, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
         }
         AnimBlink = false;
         return AnimBlink;
@@ -706,19 +706,19 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         // The checksum is cut to 32 bits so it can be compared with the stored agu, which is also
         // kept masked.
         nb = this.cs(GlobalContext) & (4294967295);
-        abUpdateRects = this.ami.ca.cc[(System.Int32)(acb)];
+        abUpdateRects = this.Data.ca.cc[(System.Int32)(acb)];
         // A changed checksum invalidates the full element bounds. An unchanged checksum
         // invalidates nothing, even if the geometry moved.
         if (nb != abUpdateRects.agu)
         {
-            stUpdateRect.TopLeft.Y = amg.vg;
-            stUpdateRect.TopLeft.X = amg.vf;
+            stUpdateRect.TopLeft.Y = Position.Y;
+            stUpdateRect.TopLeft.X = Position.X;
             // The bottom-right corner is vf+uc, vg+ud. For example, vf=10, uc=200 gives 210, one
             // past the last pixel that byk would use.
-            stUpdateRect.BottomRight.Y = (System.Int16)(amg.vg + amg.ud);
-            stUpdateRect.BottomRight.X = (System.Int16)(amg.vf + amg.uc);
-            stUpdateRect = this.ami.GlobalData.ahg.sw(stUpdateRect, GlobalContext);
-            this.ami.GlobalData.bx.tf(stUpdateRect, GlobalContext);
+            stUpdateRect.BottomRight.Y = (System.Int16)(Position.Y + Position.Extra2);
+            stUpdateRect.BottomRight.X = (System.Int16)(Position.X + Position.Extra1);
+            stUpdateRect = this.Data.GlobalData.ahg.sw(stUpdateRect, GlobalContext);
+            this.Data.GlobalData.bx.tf(stUpdateRect, GlobalContext);
             abUpdateRects.agu = nb & (4294967295);
             // The last reported rectangle is only replaced when one is already stored. If Ca
             // reports that the old rectangle differs from the new one, the old area is invalidated
@@ -730,7 +730,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 TempOREqualVar18 = ____global__context.Visuelembase.Ca(TempOREqualVar16, TempOREqualVar17, GlobalContext);
                 if (!(TempOREqualVar18 == true))
                 {
-                    this.ami.GlobalData.bx.tf(abUpdateRects.ce, GlobalContext);
+                    this.Data.GlobalData.bx.tf(abUpdateRects.ce, GlobalContext);
                 }
                 // A deep copy is stored, so later changes to stUpdateRect do not alter what is
                 // kept for the next comparison.
@@ -787,17 +787,17 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
     /// gives the far x 10+199=209. qk is deep-copied first, so the caller's rectangle is never
     /// modified. The result is always false.
     /// </summary>
-    public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public virtual bool byk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint qk, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
-        qk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)qk.__getDeepCopy(GlobalContext);
+        qk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)qk.__getDeepCopy(GlobalContext);
         bool VisuAlgRectInfoToVEFillColorInfo = false;
         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint stRect1 =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint stRect2 =  new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-        stRect1.X = qk.vf;
-        stRect1.Y = qk.vg;
-        stRect2.X = (System.Int16)(qk.vf + (qk.uc - 1));
-        stRect2.Y = (System.Int16)(qk.vg + (qk.ud - 1));
+        stRect1.X = qk.X;
+        stRect1.Y = qk.Y;
+        stRect2.X = (System.Int16)(qk.X + (qk.Extra1 - 1));
+        stRect2.Y = (System.Int16)(qk.Y + (qk.Extra2 - 1));
         ____global__context.Visuelembase.Cq(stRect1, stRect2, bdu, GlobalContext);
         return VisuAlgRectInfoToVEFillColorInfo;
     }

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
     
     public partial class Cwa : 
-        global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, 
+        global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, 
         global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
     {
         
@@ -42,8 +42,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.bwi = 0;
             this.bwl = 0;
             this.ccr = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            this.byi = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            this.cwe = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.byi = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwe = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.cwf = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.cwg = 0;
             this.cwh = 0;
@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.cwr = 0;
             this.cws = 0;
             this.cwt = 0;
-            this.cwu = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.cwu = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             this.cwv = 0;
             this.csd = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             this.bbw = false;
@@ -89,15 +89,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         public override void __MOVE(object obj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cwa from = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cwa)(obj));
-            this.ami = from.ami;
-            this.amj = from.amj;
-            this.amk = from.amk;
-            this.aml = from.aml;
-            this.amm = from.amm;
-            this.amn = from.amn;
-            this.amo = from.amo;
-            this.amg = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.amg.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.amh = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(from.amh.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.Data = from.Data;
+            this.StaticStateSet = from.StaticStateSet;
+            this.IsEnabled = from.IsEnabled;
+            this.LineWidth = from.LineWidth;
+            this.Visualisation = from.Visualisation;
+            this.LastIndex = from.LastIndex;
+            this.Owner = from.Owner;
+            this.Position = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(from.Position.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.Bounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(from.Bounds.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.bwa = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(from.bwa.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.bwb = from.bwb;
             this.bwc = from.bwc;
@@ -109,8 +109,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.bwi = from.bwi;
             this.bwl = from.bwl;
             this.ccr = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(from.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.byi = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.byi.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-            this.cwe = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.cwe.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.byi = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(from.byi.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwe = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(from.cwe.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.cwf = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(from.cwf.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.cwg = from.cwg;
             this.cwh = from.cwh;
@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.cwr = from.cwr;
             this.cws = from.cws;
             this.cwt = from.cwt;
-            this.cwu = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(from.cwu.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.cwu = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(from.cwu.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             this.cwv = from.cwv;
             this.csd.__MOVE(from.csd);
             this.bbw = from.bbw;
@@ -280,27 +280,27 @@ bxl.ej = Convert.ToInt32(value);
 id = 1649127785L;
 if(values.ContainsKey(id)) {
 value = values[id];
-amg.vf = Convert.ToInt16(value);
+Position.X = Convert.ToInt16(value);
 } 
 id = 357335551L;
 if(values.ContainsKey(id)) {
 value = values[id];
-amg.vg = Convert.ToInt16(value);
+Position.Y = Convert.ToInt16(value);
 } 
 id = 2422045748L;
 if(values.ContainsKey(id)) {
 value = values[id];
-amg.uc = Convert.ToInt16(value);
+Position.Extra1 = Convert.ToInt16(value);
 } 
 id = 2134141914L;
 if(values.ContainsKey(id)) {
 value = values[id];
-amg.ud = Convert.ToInt16(value);
+Position.Extra2 = Convert.ToInt16(value);
 } 
 id = 3719097617L;
 if(values.ContainsKey(id)) {
 value = values[id];
-amg.ahw = Convert.ToInt16(value);
+Position.Extra3 = Convert.ToInt16(value);
 } 
             } catch(Exception e) {
                 Console.WriteLine("Invalid assignment: id = " + id + ", value = " + value);
@@ -399,7 +399,7 @@ public void SetErrorText(string stError)
             return arm;
         }
 
-        public override System.Int64 cs(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override System.Int64 GetUpdateCounter(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             System.Int64 cs = 0;
@@ -451,19 +451,19 @@ public void SetErrorText(string stError)
         /// counts as inside. The arguments are deep copies, so the caller's objects are never
         /// changed.
         /// </summary>
-        public virtual bool cxe(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo rd, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint crq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool cxe(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint rd, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint crq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            rd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(rd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            rd = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(rd.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             crq = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(crq.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
             bool cxe = false;
             System.Int16 vf0 = 0;
             System.Int16 vf01 = 0;
             System.Int16 vf10 = 0;
             System.Int16 vf11 = 0;
-            if(((((crq.X >= rd.vf) 
-                        && (crq.X <= (rd.vf + rd.uc))) 
-                        && (crq.Y >= rd.vg)) 
-                        && (crq.Y <= (rd.vg + rd.ud)))) {
+            if(((((crq.X >= rd.X) 
+                        && (crq.X <= (rd.X + rd.Extra1))) 
+                        && (crq.Y >= rd.Y)) 
+                        && (crq.Y <= (rd.Y + rd.Extra2)))) {
                 cxe = true;
             }
             else {
@@ -492,17 +492,17 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots textGeometry = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo handleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint handleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             System.Int16 x = 0;
             System.Int16 y = 0;
             System.Int32 count = 0;
             bool cond = this.bxm.ue;
             if(!cond) {
-                paintContext = this.ami.PaintBuffer;
-                this.byk(this.amg, elementGeometry, GlobalContext);
-                cond = !(cGlobalContext.Visuelembase.Cf(nb, this.amj, (GlobalContext)));
+                paintContext = this.Data.PaintBuffer;
+                this.byk(this.Position, elementGeometry, GlobalContext);
+                cond = !(cGlobalContext.Visuelembase.Cf(nb, this.StaticStateSet, (GlobalContext)));
                 if(!cond) {
-                    cond = (this.ami.GlobalData.ahg.rb(elementGeometry, this.ami, (GlobalContext)));
+                    cond = (this.Data.GlobalData.ahg.rb(elementGeometry, this.Data, (GlobalContext)));
                     if(!cond) {
                         return amv;
                     }
@@ -510,13 +510,13 @@ public void SetErrorText(string stError)
                     // scaled by cxa/2 percent. cxa/2 is integer division, so an odd cxa loses its
                     // half. Example: a frame of 200 x 120 with cxa = 60 gives 120 / 100 * 30 = 36
                     // px.
-                    cond = (this.amg.uc <= this.amg.ud);
+                    cond = (this.Position.Extra1 <= this.Position.Extra2);
                     if(!cond) {
-                        this.cwv = __ConversionFunctions.REAL_TO_INT(((float)(this.amg.ud / 100f 
+                        this.cwv = __ConversionFunctions.REAL_TO_INT(((float)(this.Position.Extra2 / 100f 
                                         * (this.cxa / 2))));
                     }
                     else {
-                        this.cwv = __ConversionFunctions.REAL_TO_INT(((float)(this.amg.uc / 100f 
+                        this.cwv = __ConversionFunctions.REAL_TO_INT(((float)(this.Position.Extra1 / 100f 
                                         * (this.cxa / 2))));
                     }
                     // cwm collects the milliseconds added in GetUpdateRects. Once it reaches 1000,
@@ -537,8 +537,8 @@ public void SetErrorText(string stError)
                     // later overwritten with the handle circle.
                     drawGeometry = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(elementGeometry.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     rect = cGlobalContext.Visuelembase.Cg(drawGeometry, ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-                    size.X = ((short)((elementGeometry.Items[1].vf - elementGeometry.Items[0].vf)));
-                    size.Y = ((short)((elementGeometry.Items[1].vg - elementGeometry.Items[0].vg)));
+                    size.X = ((short)((elementGeometry.Items[1].X - elementGeometry.Items[0].X)));
+                    size.Y = ((short)((elementGeometry.Items[1].Y - elementGeometry.Items[0].Y)));
                     // afi chooses the alignment flags for the frame caption. The values 0, 1 and 2
                     // map to the three E flag sets. Any other value leaves vidFlags at 0 before
                     // the common flags are ORed in.
@@ -559,8 +559,8 @@ public void SetErrorText(string stError)
                         vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.Constants2.FourLong))) & 0xFFFFFFFF;
                     }
                     vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
-                    handler = this.ami.GlobalData.ahg;
-                    cond = (handler.rb(elementGeometry, this.ami, (GlobalContext)));
+                    handler = this.Data.GlobalData.ahg;
+                    cond = (handler.rb(elementGeometry, this.Data, (GlobalContext)));
                     if(cond) {
                         // The caption falls back to a literal when csd is empty. A zero-length csd
                         // therefore still draws text.
@@ -571,7 +571,7 @@ public void SetErrorText(string stError)
                         else {
                             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit25);
                         }
-                        this.ami.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, drawGeometry, vidFlags, textInfo, 0, this.bbx, true, this.ami, paintContext, GlobalContext);
+                        this.Data.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), text, drawGeometry, vidFlags, textInfo, 0, this.bbx, true, this.Data, paintContext, GlobalContext);
                         text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
                         // Handle text is chosen in order of priority: the normal text, then the
                         // pressed text when dragging (bwc), then the text from bxm.agy. A later
@@ -608,8 +608,8 @@ public void SetErrorText(string stError)
                         // drag offset cwd is added to it instead.
                         cond = this.bwc;
                         if(!cond) {
-                            this.cwe.vf = ((short)((this.amg.vf + ((this.amg.uc - this.bwu.bww.uc) / 2))));
-                            this.cwe.vg = ((short)((this.amg.vg + ((this.amg.ud - this.bwu.bww.ud) / 2))));
+                            this.cwe.vf = ((short)((this.Position.X + ((this.Position.Extra1 - this.bwu.bww.uc) / 2))));
+                            this.cwe.vg = ((short)((this.Position.Y + ((this.Position.Extra2 - this.bwu.bww.ud) / 2))));
                         }
                         this.cwg = this.cwe.vf;
                         this.cwh = this.cwe.vg;
@@ -649,7 +649,7 @@ public void SetErrorText(string stError)
                             this.cwr = this.byi.uc;
                             this.cwq = this.byi.ud;
                             this.byk(this.byi, textGeometry, GlobalContext);
-                            this.ami.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.ami, paintContext, GlobalContext);
+                            this.Data.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.Data, paintContext, GlobalContext);
                         }
                         else {
                             cond = cGlobalContext.Visuelembase.Commands.zl;
@@ -660,7 +660,7 @@ public void SetErrorText(string stError)
                                 colors.agp = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
                                 colors.qv = cGlobalContext.Visuelembase.E.apy & 0xFFFFFFFF;
                                 this.byk(this.byi, textGeometry, GlobalContext);
-                                this.ami.GlobalData.ahg.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
+                                this.Data.GlobalData.ahg.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
                             }
                         }
                     }
@@ -683,7 +683,7 @@ public void SetErrorText(string stError)
                         colors.qv = cGlobalContext.Visuelembase.E.aqa & 0xFFFFFFFF;
                         // Shape argument 2 draws the travel limit, while the handle frame above
                         // uses shape 0. Both draws use the same one-pixel line style.
-                        this.ami.GlobalData.ahg.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
+                        this.Data.GlobalData.ahg.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
                     }
                 }
             }
@@ -704,7 +704,7 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect;
             System.Boolean same;
-            System.Boolean cond = this.amj;
+            System.Boolean cond = this.StaticStateSet;
             if(!cond) {
                 cond = (cGlobalContext.Visuelembase.ald(acb, cGlobalContext.Visuelembase.Commands.bw, (GlobalContext)));
                 if(!cond) {
@@ -717,21 +717,21 @@ public void SetErrorText(string stError)
                 this.cwm = (this.cwm + (time - this.cwn));
                 this.cwn = time;
                 flags = ((System.Int64)(this.cs((GlobalContext)))) & 0xFFFFFFFF;
-                state = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S)(this.ami.ca.cc[((System.Int32)(acb))]));
+                state = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S)(this.Data.ca.cc[((System.Int32)(acb))]));
                 // Invalidation happens only when the checksum differs from the one stored for this
                 // client slot. That comparison is what limits redraws to real state changes.
                 cond = (flags == state.agu);
                 if(!cond) {
-                    this.ccr.vn.vg = this.amg.vg;
-                    this.ccr.vn.vf = this.amg.vf;
-                    this.ccr.vo.vg = ((short)((this.amg.vg + this.amg.ud)));
-                    this.ccr.vo.vf = ((short)((this.amg.vf + this.amg.uc)));
+                    this.ccr.vn.vg = this.Position.Y;
+                    this.ccr.vn.vf = this.Position.X;
+                    this.ccr.vo.vg = ((short)((this.Position.Y + this.Position.Extra2)));
+                    this.ccr.vo.vf = ((short)((this.Position.X + this.Position.Extra1)));
                     // The whole element rectangle is invalidated. If the previous rectangle stored
                     // for the slot is a different one, it is invalidated as well, so that no stale
                     // pixels remain after a move. The stored rectangle is then replaced by a deep
                     // copy, which keeps later changes to ccr from altering it.
-                    this.ccr = this.ami.GlobalData.ahg.sw(this.ccr, GlobalContext);
-                    this.ami.GlobalData.bx.tf(this.ccr, GlobalContext);
+                    this.ccr = this.Data.GlobalData.ahg.sw(this.ccr, GlobalContext);
+                    this.Data.GlobalData.bx.tf(this.ccr, GlobalContext);
                     state.agu = flags & 0xFFFFFFFF;
                     cond = ((object)state.ce == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                     if(!cond) {
@@ -741,7 +741,7 @@ public void SetErrorText(string stError)
                         cond = same;
                         // Unequal rectangles: the old area must also be repainted.
                         if(!cond) {
-                            this.ami.GlobalData.bx.tf(state.ce, GlobalContext);
+                            this.Data.GlobalData.bx.tf(state.ce, GlobalContext);
                         }
                         state.ce = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     }
@@ -754,7 +754,7 @@ public void SetErrorText(string stError)
         {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool amw = false;
-            bool cond = this.amj;
+            bool cond = this.StaticStateSet;
             if(!cond) {
                 // bxl is the optional state binding. The E.yd sentinel means none is configured.
                 // When one exists, it updates bxm, which is copied back, so that input gating
@@ -780,7 +780,7 @@ public void SetErrorText(string stError)
             System.Int16 magnitude = 0;
             System.Single xPercent = 0;
             System.Single yPercent = 0;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo handleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint handleRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             // A control that is invisible (ue) or locked (agy) ignores all input and keeps its
             // outputs unchanged.
             System.Boolean check = !((this.bxm.ue || this.bxm.agy));
@@ -788,11 +788,11 @@ public void SetErrorText(string stError)
                 return HandleInput;
             }
             this.bwd = cGlobalContext.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-            position = this.ami.GlobalData.ahg.sy(this.bwd, GlobalContext);
+            position = this.Data.GlobalData.ahg.sy(this.bwd, GlobalContext);
             // The pointer is converted into coordinates relative to the top-left corner of the
             // element before any of the tests below.
-            this.bwd.vf = ((short)((position.X - this.amg.vf)));
-            this.bwd.vg = ((short)((position.Y - this.amg.vg)));
+            this.bwd.vf = ((short)((position.X - this.Position.X)));
+            this.bwd.vg = ((short)((position.Y - this.Position.Y)));
             // Release (akh) always springs back: the drag ends and x, y and distance are reported
             // as 0. The angle is written from cwi, which has just been reset to 0.
             check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akh);
@@ -840,13 +840,13 @@ public void SetErrorText(string stError)
                         // The travel square cwu is shifted by the grab offset relative to the
                         // element centre. The pointer is then tested against that square, which is
                         // the same as testing the handle position against the original limit.
-                        handleRect.vf = ((short)((this.cwu.vf - (this.cwc.vf - (this.amg.uc / 2)))));
-                        handleRect.vg = ((short)((this.cwu.vg - (this.cwc.vg - (this.amg.ud / 2)))));
-                        handleRect.uc = ((short)(this.cwu.uc));
-                        handleRect.ud = ((short)(this.cwu.ud));
+                        handleRect.X = ((short)((this.cwu.vf - (this.cwc.vf - (this.Position.Extra1 / 2)))));
+                        handleRect.Y = ((short)((this.cwu.vg - (this.cwc.vg - (this.Position.Extra2 / 2)))));
+                        handleRect.Extra1 = ((short)(this.cwu.uc));
+                        handleRect.Extra2 = ((short)(this.cwu.ud));
                         this.byk(handleRect, enmGeometry, GlobalContext);
-                        this.cwb.vf = ((short)((position.X - (this.cwc.vf - (this.amg.uc / 2)))));
-                        this.cwb.vg = ((short)((position.Y - (this.cwc.vg - (this.amg.ud / 2)))));
+                        this.cwb.vf = ((short)((position.X - (this.cwc.vf - (this.Position.Extra1 / 2)))));
+                        this.cwb.vg = ((short)((position.Y - (this.cwc.vg - (this.Position.Extra2 / 2)))));
                         check = (cGlobalContext.Visuelembase.Gw(this.cwb, enmGeometry, GlobalContext));
                         if(check) {
                             this.cws++;
@@ -880,8 +880,8 @@ public void SetErrorText(string stError)
                                                 + this.cwv)));
                                 reference.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
                                 this.cwd = cGlobalContext.Visuelembase.Co(reference, center, this.cwi, GlobalContext);
-                                this.cwd.vf = ((short)((this.cwd.vf - this.amg.vf - (this.amg.uc / 2))));
-                                this.cwd.vg = ((short)((this.cwd.vg - this.amg.vg - (this.amg.ud / 2))));
+                                this.cwd.vf = ((short)((this.cwd.vf - this.Position.X - (this.Position.Extra1 / 2))));
+                                this.cwd.vg = ((short)((this.cwd.vg - this.Position.Y - (this.Position.Extra2 / 2))));
                             }
                         }
                         // The percentages are scaled by the travel radius, so a deflection of cwv
@@ -998,7 +998,7 @@ public void SetErrorText(string stError)
         public override bool SetStaticState(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool SetStaticState = false;
-            this.amj = false;
+            this.StaticStateSet = false;
             return SetStaticState;
         }
 
@@ -1011,10 +1011,10 @@ public void SetErrorText(string stError)
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             System.Int16 ElementInfo = 0;
             bool ff = false;
-            global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper wrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(amn);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo geometry = this.amg;
+            global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper wrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint geometry = this.Position;
             System.Int16 info = cGlobalContext.Visuelembase.Bl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)), this.bxm.ue, this.bxm.agy, false, wrapper, geometry, GlobalContext);
-            this.amn = wrapper.value;
+            this.LastIndex = wrapper.value;
             ElementInfo = info;
             return ElementInfo;
         }
@@ -1024,18 +1024,18 @@ public void SetErrorText(string stError)
         /// x + w - 1. Example: x = 10 with w = 20 gives a right edge of 29. The argument is deep
         /// copied first, so the caller's rectangle stays unchanged.
         /// </summary>
-        public virtual bool byk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo qk, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool byk(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint qk, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bdu, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext cGlobalContext = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
-            qk = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(qk.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));;
+            qk = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(qk.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));;
             bool byk = false;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
-            topLeft.X = ((short)(qk.vf));
-            topLeft.Y = ((short)(qk.vg));
-            bottomRight.X = ((short)(((qk.vf + qk.uc) 
+            topLeft.X = ((short)(qk.X));
+            topLeft.Y = ((short)(qk.Y));
+            bottomRight.X = ((short)(((qk.X + qk.Extra1) 
                             - 1)));
-            bottomRight.Y = ((short)(((qk.vg + qk.ud) 
+            bottomRight.Y = ((short)(((qk.Y + qk.Extra2) 
                             - 1)));
             cGlobalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
             return byk;

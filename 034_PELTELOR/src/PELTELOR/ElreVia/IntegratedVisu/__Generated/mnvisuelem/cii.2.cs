@@ -1,5 +1,5 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
-    public partial class Cii : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, global::PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+    public partial class Cii : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, global::PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
         public override bool amv(long timestamp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext context = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
             bool result = false;
@@ -13,23 +13,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldArea = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             short option = 0;
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             short redrawMode = 2;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
             if (bxm.ue) {
                 return result;
             }
-            if (context.Visuelembase.Cf(timestamp, amj, GlobalContext)) {
+            if (context.Visuelembase.Cf(timestamp, StaticStateSet, GlobalContext)) {
                 // Nothing is drawn when cnv reports no points for index 0, the value index still
                 // holds at this point.
                 if (!(cnv(index, GlobalContext) > 0)) {
                     return result;
                 }
-                canvas = ami.PaintBuffer;
-                byk(amg, rectangle, GlobalContext);
+                canvas = Data.PaintBuffer;
+                byk(Position, rectangle, GlobalContext);
                 // A redraw happens either when cgw requests one or when rb reports that the
                 // current rectangle needs painting.
-                if (cgw(GlobalContext) | ami.GlobalData.ahg.rb(rectangle, ami, GlobalContext)) {
+                if (cgw(GlobalContext) | Data.GlobalData.ahg.rb(rectangle, Data, GlobalContext)) {
                     offset = 0;
                     for (index = 0; index <= ckw.cky.cem - 1; index++) {
                         if (ckw.cky.cel[index].cld == 0 | ckw.cky.cel[index].cld == 1 | ckw.cky.cel[index].cld == 2) {
@@ -46,9 +46,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     cob(GlobalContext);
                     // The area from the previous frame is taken before amh is replaced below, so
                     // both the old and new regions are known.
-                    oldArea = context.Visuelembase.Cg(amh, GlobalContext);
-                    size.X = (short)(rectangle.Items[1].vf - rectangle.Items[0].vf);
-                    size.Y = (short)(rectangle.Items[1].vg - rectangle.Items[0].vg);
+                    oldArea = context.Visuelembase.Cg(Bounds, GlobalContext);
+                    size.X = (short)(rectangle.Items[1].X - rectangle.Items[0].X);
+                    size.Y = (short)(rectangle.Items[1].Y - rectangle.Items[0].Y);
                     cnz(canvas, GlobalContext);
                     // When cjm is false, the scale is drawn before the curves so the curves paint
                     // over it. When cjm is true, it is drawn after them at the end.
@@ -56,21 +56,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         cof(canvas, GlobalContext);
                         cnk(canvas, offset, GlobalContext);
                     }
-                    bounds.vf = cit;
-                    bounds.vg = cis;
-                    bounds.uc = cip;
-                    bounds.ud = ciq;
+                    bounds.X = cit;
+                    bounds.Y = cis;
+                    bounds.Extra1 = cip;
+                    bounds.Extra2 = ciq;
                     byk(bounds, rectangle, GlobalContext);
                     // The rectangle is deep-copied into amh so that the next pass compares against
                     // this frame's plot area; sharing the instance would let later changes to
                     // rectangle alter the stored area.
-                    amh = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rectangle.__getDeepCopy(GlobalContext);
-                    newArea = context.Visuelembase.Cg(amh, GlobalContext);
-                    size.X = (short)(rectangle.Items[1].vf - rectangle.Items[0].vf);
-                    size.Y = (short)(rectangle.Items[1].vg - rectangle.Items[0].vg);
+                    Bounds = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rectangle.__getDeepCopy(GlobalContext);
+                    newArea = context.Visuelembase.Cg(Bounds, GlobalContext);
+                    size.X = (short)(rectangle.Items[1].X - rectangle.Items[0].X);
+                    size.Y = (short)(rectangle.Items[1].Y - rectangle.Items[0].Y);
                     // rk and sn bracket all curve drawing with the same size, area and flags, so
                     // they must stay paired around both channel loops.
-                    ami.GlobalData.ahg.rk(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
+                    Data.GlobalData.ahg.rk(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
                     // The first pass calls cmg for every channel, and the second pass calls coa
                     // and cnu. Every channel finishes its first-pass drawing before any channel
                     // starts the second pass.
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         coa(index, canvas, GlobalContext);
                         cnu(index, canvas, GlobalContext);
                     }
-                    ami.GlobalData.ahg.sn(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
+                    Data.GlobalData.ahg.sn(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
                     if (cjm) {
                         cof(canvas, GlobalContext);
                         cnk(canvas, offset, GlobalContext);
@@ -140,14 +140,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // cjx picks the sides that get ticks: 1 means the left side, 2 the right side, and
                 // 3 both sides.
                 if (ckb.cjx == 1 | ckb.cjx == 3) {
-                    ami.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                    Data.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                 }
                 cir[0].vf = (short)(cit + cip);
                 cir[0].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
                 cir[1].vf = (short)(cit + cip + tickLength);
                 cir[1].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
-                    ami.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                    Data.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                 }
             }
             return result;
@@ -209,14 +209,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     polyline.fl = 2;
                     polyline.ahv = cir;
                     if (cjn.cjx == 1 | cjn.cjx == 3) {
-                        ami.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                        Data.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
                     cir[0].vf = x;
                     cir[0].vg = (short)(cis + ciq);
                     cir[1].vf = x;
                     cir[1].vg = (short)(cis + ciq + tickLength);
                     if (cjn.cjx == 2 | cjn.cjx == 3) {
-                        ami.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                        Data.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
                     // A full-height grid line is drawn at each tick unless the line style cjk
                     // equals 5.
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         cir[0].vg = cis;
                         cir[1].vf = x;
                         cir[1].vg = (short)(cis + ciq);
-                        ami.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                        Data.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, Data, canvas, GlobalContext);
                     }
                     if (cja > 0) {
                         dataSource = cod(0, true, GlobalContext);
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     area.BottomRight.X = (short)(cit - gap);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
                     context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
-                    ami.GlobalData.ahg.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, ami, canvas, GlobalContext);
+                    Data.GlobalData.ahg.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
                 }
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
                     area.TopLeft.X = (short)(cit + cip + gap);
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     area.BottomRight.X = (short)(cit + cip + cja);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
                     context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
-                    ami.GlobalData.ahg.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, ami, canvas, GlobalContext);
+                    Data.GlobalData.ahg.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
                 }
             }
             return result;

@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bbx = @__GlobalContext.Visuelembase.E.apw;
             this.afi = ((short)(0));
             // Creates a new nested object per instance, so instances never share it.
-            this.bww = new Eo(GlobalContext);
+            this.bww = new ShapePoint(GlobalContext);
             this.bww.vf = 0;
             this.bww.vg = 0;
             this.bww.ud = ((short)(76));
@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.afi = @__source.afi;
             // Deep-copies the nested object so that later edits to the copy do not reach the
             // source.
-            this.bww = ((Eo)(@__source.bww.__getDeepCopy(GlobalContext)));
+            this.bww = ((ShapePoint)(@__source.bww.__getDeepCopy(GlobalContext)));
             this.bwx = @__source.bwx;
         }
         

@@ -497,14 +497,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             And vC = new And(GlobalContext);
             And vD = new And(GlobalContext);
             Anw pLineAB = new Anw(GlobalContext);
-            vB.jfz = (double)og.Items[0].vf;
-            vB.jga = (double)og.Items[0].vg;
-            vA.jfz = (double)og.Items[1].vf;
-            vA.jga = (double)og.Items[1].vg;
-            vD.jfz = (double)og.Items[2].vf;
-            vD.jga = (double)og.Items[2].vg;
-            vC.jfz = (double)og.Items[3].vf;
-            vC.jga = (double)og.Items[3].vg;
+            vB.jfz = (double)og.Items[0].X;
+            vB.jga = (double)og.Items[0].Y;
+            vA.jfz = (double)og.Items[1].X;
+            vA.jga = (double)og.Items[1].Y;
+            vD.jfz = (double)og.Items[2].X;
+            vD.jga = (double)og.Items[2].Y;
+            vC.jfz = (double)og.Items[3].X;
+            vC.jga = (double)og.Items[3].Y;
             // Each edge reuses the same Anw instance. jld rebuilds it completely, so no state
             // carries over from the previous edge.
             pLineAB.jld(vA, vB, true, true, GlobalContext);

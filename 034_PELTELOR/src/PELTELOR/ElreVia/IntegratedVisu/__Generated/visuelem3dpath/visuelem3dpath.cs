@@ -671,14 +671,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf corner3 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf corner2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rtf(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv edge = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath.Rwv(GlobalContext);
-            corner0.rrn = ((double)(og.Items[0].vf));
-            corner0.rro = ((double)(og.Items[0].vg));
-            corner1.rrn = ((double)(og.Items[1].vf));
-            corner1.rro = ((double)(og.Items[1].vg));
-            corner2.rrn = ((double)(og.Items[2].vf));
-            corner2.rro = ((double)(og.Items[2].vg));
-            corner3.rrn = ((double)(og.Items[3].vf));
-            corner3.rro = ((double)(og.Items[3].vg));
+            corner0.rrn = ((double)(og.Items[0].X));
+            corner0.rro = ((double)(og.Items[0].Y));
+            corner1.rrn = ((double)(og.Items[1].X));
+            corner1.rro = ((double)(og.Items[1].Y));
+            corner2.rrn = ((double)(og.Items[2].X));
+            corner2.rro = ((double)(og.Items[2].Y));
+            corner3.rrn = ((double)(og.Items[3].X));
+            corner3.rro = ((double)(og.Items[3].Y));
             // One edge object is rebuilt for each side. rwz fully resets rrk, rww and the range,
             // so nothing carries over from the previous side.
             edge.rwz(corner1, corner0, true, true, GlobalContext);

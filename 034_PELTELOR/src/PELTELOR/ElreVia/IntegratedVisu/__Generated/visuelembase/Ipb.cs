@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 	public interface Ipb
 	{
 		/// <summary>METHOD::FB::Ipb::Element</summary>
-		Eo ipc(IGlobalContext GlobalContext);
+		ShapePoint ipc(IGlobalContext GlobalContext);
 		/// <summary>METHOD::FB::Ipb::SetValues</summary>
 		void ipd(short cnb, short cnc, short ipe, IGlobalContext GlobalContext);
 	}

@@ -56,7 +56,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 	{
 		Lat source = (Lat)obj;
 		axi = source.axi;
-		amh = (_visuelembase.Eo)source.amh.__getDeepCopy(GlobalContext);
+		amh = (_visuelembase.ShapePoint)source.amh.__getDeepCopy(GlobalContext);
 		kpe = (_visuelembase.FilledColorScheme)source.kpe.__getDeepCopy(GlobalContext);
 		kpf = (_visuelembase.ElementLook)source.kpf.__getDeepCopy(GlobalContext);
 		kpg = (_visuelembase.ElementLook)source.kpg.__getDeepCopy(GlobalContext);
@@ -125,7 +125,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 			source.kbd,
 			kbd, GlobalContext);
 		afi = source.afi;
-		amg = (_visuelembase.Eo)source.amg.__getDeepCopy(GlobalContext);
+		amg = (_visuelembase.ShapePoint)source.amg.__getDeepCopy(GlobalContext);
 		kga = (Ktd)source.kga.__getDeepCopy(GlobalContext);
 		kgi = (Kgj)source.kgi.__getDeepCopy(GlobalContext);
 		jsk = (Ktm)source.jsk.__getDeepCopy(GlobalContext);

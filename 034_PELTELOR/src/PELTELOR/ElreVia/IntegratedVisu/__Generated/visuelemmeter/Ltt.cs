@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // in the other.
             this.lle = ___sourceTypedRef.lle;
             this.afi = ___sourceTypedRef.afi;
-            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(___sourceTypedRef.amg.__getDeepCopy(GlobalContext)));
+            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(___sourceTypedRef.amg.__getDeepCopy(GlobalContext)));
             this.iym = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(___sourceTypedRef.iym.__getDeepCopy(GlobalContext)));
             this.bad = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lli)(___sourceTypedRef.bad.__getDeepCopy(GlobalContext)));
             this.llt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Llu)(___sourceTypedRef.llt.__getDeepCopy(GlobalContext)));

@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 
 			this.jaw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) reference.jaw.__getDeepCopy(GlobalContext);
 			this.axi = reference.axi;
-			this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) reference.amh.__getDeepCopy(GlobalContext);
+			this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) reference.amh.__getDeepCopy(GlobalContext);
 			this.luy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) reference.luy.__getDeepCopy(GlobalContext);
 			this.luz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) reference.luz.__getDeepCopy(GlobalContext);
 			this.lva = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) reference.lva.__getDeepCopy(GlobalContext);
@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.kfb = reference.kfb;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(reference.lgv, this.lgv, GlobalContext);
 			this.afi = reference.afi;
-			this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) reference.amg.__getDeepCopy(GlobalContext);
+			this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) reference.amg.__getDeepCopy(GlobalContext);
 			this.llt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lyx) reference.llt.__getDeepCopy(GlobalContext);
 			this.lmb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lmc) reference.lmb.__getDeepCopy(GlobalContext);
 			this.kxh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lzg) reference.kxh.__getDeepCopy(GlobalContext);

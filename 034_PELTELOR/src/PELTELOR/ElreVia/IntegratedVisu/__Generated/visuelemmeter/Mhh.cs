@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             Mhh other = ((Mhh)(obj));
             this.jaw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(other.jaw.__getDeepCopy(GlobalContext)));
             this.axi = ((bool)(other.axi));
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(other.amh.__getDeepCopy(GlobalContext)));
+            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(other.amh.__getDeepCopy(GlobalContext)));
             this.luy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(other.luy.__getDeepCopy(GlobalContext)));
             this.luz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(other.luz.__getDeepCopy(GlobalContext)));
             this.lva = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(other.lva.__getDeepCopy(GlobalContext)));
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // reference.
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(other.lgv, this.lgv, GlobalContext);
             this.afi = other.afi;
-            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(other.amg.__getDeepCopy(GlobalContext)));
+            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(other.amg.__getDeepCopy(GlobalContext)));
             this.llt = ((Lyx)(other.llt.__getDeepCopy(GlobalContext)));
             this.lmb = ((Lmc)(other.lmb.__getDeepCopy(GlobalContext)));
             this.kxh = ((Lzg)(other.kxh.__getDeepCopy(GlobalContext)));

@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		
 		this.jaw= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) __instanceToBeCopied.jaw.__getDeepCopy(GlobalContext);
 		this.axi= __instanceToBeCopied.axi;
-		this.amh= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) __instanceToBeCopied.amh.__getDeepCopy(GlobalContext);
+		this.amh= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) __instanceToBeCopied.amh.__getDeepCopy(GlobalContext);
 		this.luy= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) __instanceToBeCopied.luy.__getDeepCopy(GlobalContext);
 		this.luz= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __instanceToBeCopied.luz.__getDeepCopy(GlobalContext);
 		this.lva= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __instanceToBeCopied.lva.__getDeepCopy(GlobalContext);
@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		// array.
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__instanceToBeCopied.lgv, this.lgv, GlobalContext);
 		this.afi= __instanceToBeCopied.afi;
-		this.amg= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) __instanceToBeCopied.amg.__getDeepCopy(GlobalContext);
+		this.amg= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) __instanceToBeCopied.amg.__getDeepCopy(GlobalContext);
 		this.llt= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lyx) __instanceToBeCopied.llt.__getDeepCopy(GlobalContext);
 		this.lmb= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lmc) __instanceToBeCopied.lmb.__getDeepCopy(GlobalContext);
 		this.kxh= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lzg) __instanceToBeCopied.kxh.__getDeepCopy(GlobalContext);

@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.amm = __movethis.amm;
             this.amn = __movethis.amn;
             this.amo = __movethis.amo;
-            this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) __movethis.amg.__getDeepCopy ( GlobalContext );
+            this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) __movethis.amg.__getDeepCopy ( GlobalContext );
             this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __movethis.amh.__getDeepCopy ( GlobalContext );
             this.ggq = __movethis.ggq;
             this.fqo = __movethis.fqo;
@@ -493,7 +493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                         if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.za)
                                         {
                                             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper __inputSelfPtr_tmp = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
-                                            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo pointer = this.amg;
+                                            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.amg;
                                             Int16 __retVal_tmp = __globalContext.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), this.frp.ue, this.frp.agy, (((input != __globalContext.Visuelembase.Constants2.NullObject) && (inputManaged == false))), __inputSelfPtr_tmp, pointer, GlobalContext);
                                             this.amn = __inputSelfPtr_tmp.value;
                                             retVal = __retVal_tmp;
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                         {
                                             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.zd)
                                             {
-                                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo pointer = this.amg;
+                                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.amg;
                                                 Int16 __retVal_tmp = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), pointer, GlobalContext);
                                                 retVal = __retVal_tmp;
                                             }
@@ -1042,8 +1042,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Scrollbar range: the screen size minus the visible size, plus the margin j. When
                 // both bars are shown, 20 is added for the space the other bar takes up. For
                 // example, a screen 800 wide in a frame 600 wide gives 800 + 2 - 600 + 20 = 222.
-                this.fzb.gfw.bab = ghv.X + j - (aqs.Items[1].vf - aqs.Items[0].vf - 2 * this.gip(GlobalContext)) + 20;
-                this.fzb.fzd.bab = ghv.Y + j - (aqs.Items[2].vg - aqs.Items[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext)) + 20;
+                this.fzb.gfw.bab = ghv.X + j - (aqs.Items[1].X - aqs.Items[0].X - 2 * this.gip(GlobalContext)) + 20;
+                this.fzb.fzd.bab = ghv.Y + j - (aqs.Items[2].Y - aqs.Items[1].Y - 2 * this.gip(GlobalContext) - this.gme(GlobalContext)) + 20;
             }
             else
             {
@@ -1055,7 +1055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         j = 1;
                     }
-                    this.fzb.gfx.bab = ghv.Y + j - (aqs.Items[2].vg - aqs.Items[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
+                    this.fzb.gfx.bab = ghv.Y + j - (aqs.Items[2].Y - aqs.Items[1].Y - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
                 }
                 else
                 {
@@ -1065,7 +1065,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             j = 1;
                         }
-                        this.fzb.gfy.bab = ghv.X + j - (aqs.Items[1].vf - aqs.Items[0].vf - 2 * this.gip(GlobalContext));
+                        this.fzb.gfy.bab = ghv.X + j - (aqs.Items[1].X - aqs.Items[0].X - 2 * this.gip(GlobalContext));
                     }
                 }
             }
@@ -1903,14 +1903,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // ggg becomes the 20 x 20 square in the bottom-right corner where the two bars meet,
             // moved in by gip.
-            this.ggg.Items[0].vf = (short)(this.ggg.Items[1].vf - 20 - this.gip(GlobalContext));
-            this.ggg.Items[1].vf = (short)(this.ggg.Items[1].vf - this.gip(GlobalContext));
-            this.ggg.Items[2].vf = this.ggg.Items[1].vf;
-            this.ggg.Items[3].vf = this.ggg.Items[0].vf;
-            this.ggg.Items[0].vg = (short)(this.ggg.Items[2].vg - 20 - this.gip(GlobalContext));
-            this.ggg.Items[1].vg = this.ggg.Items[0].vg;
-            this.ggg.Items[2].vg = (short)(this.ggg.Items[2].vg - this.gip(GlobalContext));
-            this.ggg.Items[3].vg = this.ggg.Items[2].vg;
+            this.ggg.Items[0].X = (short)(this.ggg.Items[1].X - 20 - this.gip(GlobalContext));
+            this.ggg.Items[1].X = (short)(this.ggg.Items[1].X - this.gip(GlobalContext));
+            this.ggg.Items[2].X = this.ggg.Items[1].X;
+            this.ggg.Items[3].X = this.ggg.Items[0].X;
+            this.ggg.Items[0].Y = (short)(this.ggg.Items[2].Y - 20 - this.gip(GlobalContext));
+            this.ggg.Items[1].Y = this.ggg.Items[0].Y;
+            this.ggg.Items[2].Y = (short)(this.ggg.Items[2].Y - this.gip(GlobalContext));
+            this.ggg.Items[3].Y = this.ggg.Items[2].Y;
         }
 
         public virtual Int16 drd(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -2242,34 +2242,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual Boolean gmd(Boolean gnn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo po = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext); // 局部变量初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo me = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint po = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint me = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 
             // The inner area is the frame rectangle reduced by gip on every side and by gme at the
             // top. Each bar is a 20-wide strip along the right or bottom edge. The combined bars
             // are shortened by 20 so that they do not overlap in the corner, while the single bars
             // get the full length.
-            me.vf = (short)(this.amh.ahu[0].vf + this.gip(GlobalContext));
-            me.vg = (short)(this.amh.ahu[0].vg + this.gip(GlobalContext) + this.gme(GlobalContext));
-            me.ud = (short)(this.amh.ahu[2].vg - this.amh.ahu[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
-            me.uc = (short)(this.amh.ahu[1].vf - this.amh.ahu[0].vf - 2 * this.gip(GlobalContext));
+            me.X = (short)(this.amh.ahu[0].vf + this.gip(GlobalContext));
+            me.Y = (short)(this.amh.ahu[0].vg + this.gip(GlobalContext) + this.gme(GlobalContext));
+            me.Extra2 = (short)(this.amh.ahu[2].vg - this.amh.ahu[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
+            me.Extra1 = (short)(this.amh.ahu[1].vf - this.amh.ahu[0].vf - 2 * this.gip(GlobalContext));
 
-            po = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) me.__getDeepCopy ( GlobalContext );
-            me.vf = (short)(me.vf + me.uc - 20);
-            me.uc = 20;
-            me.ud = (short)(me.ud - 20);
-            this.fzb.fzd.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) me.__getDeepCopy ( GlobalContext );
+            po = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) me.__getDeepCopy ( GlobalContext );
+            me.X = (short)(me.X + me.Extra1 - 20);
+            me.Extra1 = 20;
+            me.Extra2 = (short)(me.Extra2 - 20);
+            this.fzb.fzd.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) me.__getDeepCopy ( GlobalContext );
 
-            me.ud = (short)(me.ud + 20);
-            this.fzb.gfx.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) me.__getDeepCopy ( GlobalContext );
+            me.Extra2 = (short)(me.Extra2 + 20);
+            this.fzb.gfx.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) me.__getDeepCopy ( GlobalContext );
 
-            po.vg = (short)(po.vg + po.ud - 20);
-            po.ud = 20;
-            po.uc = (short)(po.uc - 20);
-            this.fzb.gfw.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) po.__getDeepCopy ( GlobalContext );
+            po.Y = (short)(po.Y + po.Extra2 - 20);
+            po.Extra2 = 20;
+            po.Extra1 = (short)(po.Extra1 - 20);
+            this.fzb.gfw.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) po.__getDeepCopy ( GlobalContext );
 
-            po.uc = (short)(po.uc + 20);
-            this.fzb.gfy.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) po.__getDeepCopy ( GlobalContext );
+            po.Extra1 = (short)(po.Extra1 + 20);
+            this.fzb.gfy.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) po.__getDeepCopy ( GlobalContext );
 
             if (gnn)
             {
@@ -2305,7 +2305,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // size, which is the corner distance minus 2 * gip and, for height, minus gme. An axis
             // that does not need one has its offset reset to 0, so a screen that shrinks does not
             // stay scrolled.
-            if (ghv.X > aqs.Items[1].vf - aqs.Items[0].vf - 2 * this.gip(GlobalContext))
+            if (ghv.X > aqs.Items[1].X - aqs.Items[0].X - 2 * this.gip(GlobalContext))
             {
                 retVal = true;
                 this.fyo.fxn(this.fyk, true, GlobalContext);
@@ -2316,7 +2316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fyo.fxu(this.fyk, 0.0f, GlobalContext);
             }
 
-            if (ghv.Y > aqs.Items[2].vg - aqs.Items[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext))
+            if (ghv.Y > aqs.Items[2].Y - aqs.Items[1].Y - 2 * this.gip(GlobalContext) - this.gme(GlobalContext))
             {
                 retVal = true;
                 this.fyo.fxq(this.fyk, true, GlobalContext);
@@ -2415,7 +2415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elemArray = null;
             Int16 elemCnt = (short) 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget gd = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df subVisu = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler subVisu = null;
 
             if (this.frp.ue == false)
             {
@@ -2447,11 +2447,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         // around the call.
                         if ((ux.afo[adc + 1] >= 0) && (ux.afo[adc + 1] < elemCnt))
                         {
-                            if (elemArray[ux.afo[adc + 1]] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df != null)
+                            if (elemArray[ux.afo[adc + 1]] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler != null)
                             {
-                                subVisu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df) elemArray[ux.afo[adc + 1]];
+                                subVisu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) elemArray[ux.afo[adc + 1]];
                                 this.gjq(gd, GlobalContext);
-                                subVisu.acc(ux, add, ade, adf, (short)(adc + 1), (long) 0, GlobalContext);
+                                subVisu.ProcessText(ux, add, ade, adf, (short)(adc + 1), (long) 0, GlobalContext);
                                 this.gmi(gd, GlobalContext);
                             }
                         }

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 /// (gie, gih, gii, gij, gik, gil, gin, hom, hon, hoo) are null until CreateAnimationInstances sees
 /// a matching id, and every null test in this class keys off that.
 /// </summary>
-public class Hof:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.VisuGenerated.IVisualElementStaticIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+public class Hof:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.VisuGenerated.IVisualElementStaticIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef ghm;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
@@ -23,7 +23,7 @@ public PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC amm;
 public int amn;
 public bool gho;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bwy ghp;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo amg;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint amg;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En hoh;
 public short ahw;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ghw;
@@ -70,7 +70,7 @@ this.amm = null;
 this.amn = (int) -1;
 this.gho = false;
 this.ghp = null;
-this.amg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+this.amg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 this.hoh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
 this.ahw = (short) 0;
 this.ghw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -120,7 +120,7 @@ this.amm = source.amm;
 this.amn = source.amn;
 this.gho = source.gho;
 this.ghp = source.ghp;
-this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) source.amg.__getDeepCopy(GlobalContext);
+this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) source.amg.__getDeepCopy(GlobalContext);
 this.hoh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En) source.hoh.__getDeepCopy(GlobalContext);
 this.ahw = source.ahw;
 this.ghw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) source.ghw.__getDeepCopy(GlobalContext);
@@ -158,15 +158,15 @@ Id = (long) ((long)1649127785);
 // Each id either sets one field or is skipped. A cast that fails stops the remaining assignments
 // and logs the id and the value. Fields under gie, gih and the other optional instances need
 // CreateAnimationInstances to have run first, or the assignment throws and is logged.
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.vf = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.X = Convert.ToInt16(Obj); }
 Id = (long) ((long)357335551);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.vg = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.Y = Convert.ToInt16(Obj); }
 Id = (long) ((long)2422045748);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.uc = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.Extra1 = Convert.ToInt16(Obj); }
 Id = (long) ((long)2134141914);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.ud = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.Extra2 = Convert.ToInt16(Obj); }
 Id = (long) ((long)3719097617);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.ahw = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.Extra3 = Convert.ToInt16(Obj); }
 Id = (long) ((long)1976098288);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoh.ahv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[]) Obj; }
 Id = (long) ((long)3905702663);
@@ -881,12 +881,12 @@ this.hop = (long) ((int) this.bae.afx) & 0xFFFFFFFF;
 this.hos = (bool) this.ghz.agb;
 this.hoq = (short) ((int) this.ghz.afz);
 this.hor = (long) ((int) this.ghz.aga) & 0xFFFFFFFF;
-topLeft.X = (short) ((int) this.amg.vf);
-topLeft.Y = (short) ((int) this.amg.vg);
+topLeft.X = (short) ((int) this.amg.X);
+topLeft.Y = (short) ((int) this.amg.Y);
 // The bottom-right corner is the origin plus the size, in 16-bit arithmetic. A large position plus
 // a large size wraps around, because of the short cast.
-bottomRight.X = (short) ((int) (short) (((int) this.amg.vf)+((int) this.amg.uc)));
-bottomRight.Y = (short) ((int) (short) (((int) this.amg.vg)+((int) this.amg.ud)));
+bottomRight.X = (short) ((int) (short) (((int) this.amg.X)+((int) this.amg.Extra1)));
+bottomRight.Y = (short) ((int) (short) (((int) this.amg.Y)+((int) this.amg.Extra2)));
 context.Visuelembase.Cq(topLeft, bottomRight, this.amh, GlobalContext);
 // A non-zero ahw means a line shape. how fixes the diagonal direction before Cn applies the points
 // in hoh.
@@ -1008,7 +1008,7 @@ bool result = (bool) false;
 // hos is false when corner 2 lies strictly down-right or strictly up-left of corner 0, and true
 // otherwise, including when they match on one axis. This flag picks which diagonal is used as the
 // line.
-if (((bool) ((bool) (((int) this.amh.Items[(int)(short)2].vf) < ((int) this.amh.Items[(int)(short)0].vf)) && ((bool) (((int) this.amh.Items[(int)(short)2].vg) < ((int) this.amh.Items[(int)(short)0].vg)))) || ((bool) ((bool) (((int) this.amh.Items[(int)(short)2].vf) > ((int) this.amh.Items[(int)(short)0].vf)) && ((bool) (((int) this.amh.Items[(int)(short)2].vg) > ((int) this.amh.Items[(int)(short)0].vg)))))))
+if (((bool) ((bool) (((int) this.amh.Items[(int)(short)2].X) < ((int) this.amh.Items[(int)(short)0].X)) && ((bool) (((int) this.amh.Items[(int)(short)2].Y) < ((int) this.amh.Items[(int)(short)0].Y)))) || ((bool) ((bool) (((int) this.amh.Items[(int)(short)2].X) > ((int) this.amh.Items[(int)(short)0].X)) && ((bool) (((int) this.amh.Items[(int)(short)2].Y) > ((int) this.amh.Items[(int)(short)0].Y)))))))
 {
 this.hos = (bool) false;
 }
@@ -1412,7 +1412,7 @@ return result;
 }
 // Bl can change the index through the wrapper, and the new value is written back to amn.
 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo position = this.amg;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = this.amg;
 short status = (short) ((int) context.Visuelembase.Bl((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info, (bool) this.gjr.ue, (bool) this.gjr.agy, (bool) (((bool) !((object) this.gio == context.Visuelembase.Constants2.NullObject)) && ((bool) !((bool) inputDisabled))), indexWrapper, position, GlobalContext));
 this.amn = (int) indexWrapper.value;
 result = (short) status;

@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
     using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
     using PELTELOR.ElreVia.ConvertedIECCode;
     
-    public partial class Rri : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, Rvp, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ix, PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hqh
+    public partial class Rri : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, Rvp, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ix, PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hqh
     {
         
         /// <summary>
@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            globals.Visuelembase.Cll(amg, rectangle, GlobalContext);
+            globals.Visuelembase.Cll(Position, rectangle, GlobalContext);
             globals.Visuelembase.Bi(rectangle, 0, 0, (0 - 1), (0 - 1), GlobalContext);
             result = globals.Visuelembase.Cg(rectangle, GlobalContext);
             return result;
@@ -114,27 +114,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext)));
             // The vf values set here are replaced below by the ones taken from the cell rectangle.
             // Only the vg edits from rvy reach the size unchanged.
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + rvy(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + rvy(GlobalContext))));
             cellRect = suc(0, rvb.sbj(GlobalContext), 2, GlobalContext);
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + rwd(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + rwd(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + rwd(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + rwd(GlobalContext))));
             if (tgd)
             {
                 // Em is a reference type, so clipRect names the same object. Whatever rc does to
                 // it shows in the size computed below.
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots clipRect = rectangle;
-                ami.GlobalData.ahg.rc(clipRect, GlobalContext);
+                Data.GlobalData.ahg.rc(clipRect, GlobalContext);
             }
             // An inclusive count: corners at 10 and 49 give 40.
-            size.X = ((short)(((rectangle.Items[2].vf - rectangle.Items[0].vf) + 1)));
-            size.Y = ((short)(((rectangle.Items[2].vg - rectangle.Items[0].vg) + 1)));
+            size.X = ((short)(((rectangle.Items[2].X - rectangle.Items[0].X) + 1)));
+            size.Y = ((short)(((rectangle.Items[2].Y - rectangle.Items[0].Y) + 1)));
             // For kvr 10 the height drops by auu(3) - 2. For example, 40 with auu(3) = 6 gives 36.
             if ((kvr == 10))
             {
-                size.Y = ((short)((size.Y - (ami.GlobalData.ahg.auu(3, GlobalContext) - 2))));
+                size.Y = ((short)((size.Y - (Data.GlobalData.ahg.auu(3, GlobalContext) - 2))));
             }
             return size;
         }
@@ -158,7 +158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // both are true.
             if ((globals.Visuelembase.Cdz(GlobalContext) & msg(GlobalContext)))
             {
-                ami.GlobalData.dwi.bkg(GlobalContext);
+                Data.GlobalData.dwi.bkg(GlobalContext);
             }
         }
         
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.bnn lineDrawer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.bnn(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook fillInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             long color = 0;
-            painter = ami.GlobalData.ahg;
+            painter = Data.GlobalData.ahg;
             if (gwu)
             {
                 // For kvr 8, 9 and 10 nothing is drawn on this path, not even the closing inset
@@ -195,17 +195,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 color = (hxq.nld(GlobalContext) & 4294967295L);
                 // hzo takes one vf value and a vg range, and hzp takes one vg value and a vf
                 // range. The second pair repeats them one pixel inside in nkz colour.
-                lineDrawer.hzo(painter, ami, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vg, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vg, color, GlobalContext);
-                lineDrawer.hzp(painter, ami, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vf, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf, color, GlobalContext);
+                lineDrawer.hzo(painter, Data, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y, color, GlobalContext);
+                lineDrawer.hzp(painter, Data, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].X, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X, color, GlobalContext);
                 color = (hxq.nkz(GlobalContext) & 4294967295L);
-                lineDrawer.hzo(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf - 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vg + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vg - 1))), color, GlobalContext);
-                lineDrawer.hzp(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg - 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vf + 1))), amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf, color, GlobalContext);
+                lineDrawer.hzo(painter, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X - 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y - 1))), color, GlobalContext);
+                lineDrawer.hzp(painter, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y - 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].X + 1))), Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X, color, GlobalContext);
             }
             else
             {
                 // The qj call runs before the kvr check, so kvr 8, 9 and 10 still get it but no
                 // lines.
-                painter.qj(amh, 0, fillInfo, hxq.nku(GlobalContext), true, ami, ami.PaintBuffer, GlobalContext);
+                painter.qj(Bounds, 0, fillInfo, hxq.nku(GlobalContext), true, Data, Data.PaintBuffer, GlobalContext);
                 if (((kvr == 8) 
                             | ((kvr == 9) 
                             | (kvr == 10))))
@@ -213,13 +213,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     return;
                 }
                 color = (hxq.nkv(GlobalContext) & 4294967295L);
-                lineDrawer.hzp(painter, ami, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf, color, GlobalContext);
-                lineDrawer.hzo(painter, ami, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg, amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg, color, GlobalContext);
+                lineDrawer.hzp(painter, Data, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X, color, GlobalContext);
+                lineDrawer.hzo(painter, Data, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y, Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y, color, GlobalContext);
             }
             // Drawn last on both paths, one pixel in from the apr edges.
             color = (hxq.nlf(GlobalContext) & 4294967295L);
-            lineDrawer.hzp(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf - 1))), color, GlobalContext);
-            lineDrawer.hzo(painter, ami, ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + 1))), ((short)((amh.ahu[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg - 1))), color, GlobalContext);
+            lineDrawer.hzp(painter, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X - 1))), color, GlobalContext);
+            lineDrawer.hzo(painter, Data, ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + 1))), ((short)((Bounds.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y - 1))), color, GlobalContext);
         }
         
         
@@ -234,28 +234,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle invalidRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             short column = 0;
-            rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext)));
+            rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             if (rvb.saj(GlobalContext))
             {
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg - rwa(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y - rwa(GlobalContext))));
                 // Both corners that share this vg must move together. Moving only apu would leave
                 // apt at the old value.
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vg = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y;
             }
             if (rvb.sbd(GlobalContext))
             {
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf - rwa(GlobalContext))));
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X - rwa(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X;
             }
             if (lkt(GlobalContext))
             {
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vf = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].X = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X;
             }
             // Applied unconditionally, unlike the three adjustments above.
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + rvy(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vg = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg;
-            invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].Y = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y;
+            invalidRect = globals.Visuelembase.Cg(Data.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
             spd(GlobalContext).tf(invalidRect, GlobalContext);
             column = rvb.sbj(GlobalContext);
             // Starts at the scroll column rvb.sbj rather than 0. With ldl 0 nothing is added.
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                 | (ssn(column, GlobalContext) == hvc.nqw.rwi)))
                     {
                         rectangle = ssj(column, GlobalContext);
-                        invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
+                        invalidRect = globals.Visuelembase.Cg(Data.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
                         spd(GlobalContext).tf(invalidRect, GlobalContext);
                     }
                 }
@@ -278,10 +278,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 // Starts again from amh because rectangle now holds the last column's rectangle.
                 // The strip spans from the apr vf to ljh beyond it.
-                rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext)));
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf;
-                invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
+                rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X;
+                invalidRect = globals.Visuelembase.Cg(Data.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
                 spd(GlobalContext).tf(invalidRect, GlobalContext);
             }
         }
@@ -964,7 +964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         | (status == globals.Visuelembase.Cv.abd)))
             {
                 // The whole element area goes to Bq first, then the focused cell below.
-                globals.Visuelembase.Bq(ami, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext);
+                globals.Visuelembase.Bq(Data, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext);
                 // With a negative row or column, focusRect stays as constructed and elementId
                 // keeps the value read earlier.
                 if (((row >= 0) 
@@ -978,7 +978,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 }
                 // Set before the second Bq call so that uy refers to this element there.
                 uy.afq = this;
-                globals.Visuelembase.Bq(ami, uy, focusRect, elementId, elementId, ((short)((adc + 1))), GlobalContext);
+                globals.Visuelembase.Bq(Data, uy, focusRect, elementId, elementId, ((short)((adc + 1))), GlobalContext);
                 hvc.rwy = column;
                 hvc.rwz = row;
                 // True when the absolute focused row differs from the stored row plus rvb.sbb.

@@ -70,15 +70,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Abq myINSTANCE = ((Abq) (obj));
-			this.ami = myINSTANCE.ami;
-			this.amj = myINSTANCE.amj;
-			this.amk = myINSTANCE.amk;
-			this.aml = myINSTANCE.aml;
-			this.amm = myINSTANCE.amm;
-			this.amn = myINSTANCE.amn;
-			this.amo = myINSTANCE.amo;
-			this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) (myINSTANCE.amg.__getDeepCopy(GlobalContext)));
-			this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (myINSTANCE.amh.__getDeepCopy(GlobalContext)));
+			this.Data = myINSTANCE.Data;
+			this.StaticStateSet = myINSTANCE.StaticStateSet;
+			this.IsEnabled = myINSTANCE.IsEnabled;
+			this.LineWidth = myINSTANCE.LineWidth;
+			this.Visualisation = myINSTANCE.Visualisation;
+			this.LastIndex = myINSTANCE.LastIndex;
+			this.Owner = myINSTANCE.Owner;
+			this.Position = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) (myINSTANCE.Position.__getDeepCopy(GlobalContext)));
+			this.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (myINSTANCE.Bounds.__getDeepCopy(GlobalContext)));
 			this.ehh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abs) (myINSTANCE.ehh.__getDeepCopy(GlobalContext)));
 			this.fys = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abx) (myINSTANCE.fys.__getDeepCopy(GlobalContext)));
 			this.ebn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Acu) (myINSTANCE.ebn.__getDeepCopy(GlobalContext)));
@@ -311,31 +311,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.amg.vf = ((System.Int16) (Convert.ToInt16(value)));
+					this.Position.X = ((System.Int16) (Convert.ToInt16(value)));
 				}
 				key = 357335551L;
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.amg.vg = ((System.Int16) (Convert.ToInt16(value)));
+					this.Position.Y = ((System.Int16) (Convert.ToInt16(value)));
 				}
 				key = 2422045748L;
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.amg.uc = ((System.Int16) (Convert.ToInt16(value)));
+					this.Position.Extra1 = ((System.Int16) (Convert.ToInt16(value)));
 				}
 				key = 2134141914L;
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.amg.ud = ((System.Int16) (Convert.ToInt16(value)));
+					this.Position.Extra2 = ((System.Int16) (Convert.ToInt16(value)));
 				}
 				key = 3719097617L;
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.amg.ahw = ((System.Int16) (Convert.ToInt16(value)));
+					this.Position.Extra3 = ((System.Int16) (Convert.ToInt16(value)));
 				}
 			}
 			catch (System.Exception XcptVar)
@@ -481,15 +481,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// take the cell's own values before apr is overwritten with amh's apr plus one;
 				// moving the apr lines up would make those corners copy the new values. apt.vg
 				// reads apu.vg after apu.vg was set, so both end at the cell's original apr.vg.
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf;
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf;
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg;
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg;
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf))+1));
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf;
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg))+1));
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg;
-				myIecSfcGlobalContext.Visuelembase.Commands.aqe.amx(drawRect, false, true, false, true, this.ami, this.ebn.gbj(GlobalContext), false, GlobalContext);
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((System.Int16) (((System.Int32) (this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X))+1));
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((System.Int16) (((System.Int32) (this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y))+1));
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y;
+				myIecSfcGlobalContext.Visuelembase.Commands.aqe.amx(drawRect, false, true, false, true, this.Data, this.ebn.gbj(GlobalContext), false, GlobalContext);
 			}
 			// Line labels are skipped entirely while Ct.zl is set; gir uses the same guard.
 			if (!myIecSfcGlobalContext.Visuelembase.Commands.zl)
@@ -506,29 +506,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					cell = this.gfi(index, 0, GlobalContext);
 					drawRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (cell.__getDeepCopy(GlobalContext)));
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf;
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf;
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X;
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X;
 					// The label column starts one unit right of amh's apr.vf. With amh apr.vf at
 					// 10, both apr.vf and apu.vf become 11.
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf))+1));
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf;
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((System.Int16) (((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg))+1));
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((System.Int16) (((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg))+1));
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((System.Int16) (((System.Int32) (this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X))+1));
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X;
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((System.Int16) (((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y))+1));
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((System.Int16) (((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y))+1));
 					// Once apt.vg reaches or passes amh's apt.vg, both apt.vg and apu.vg are
 					// clamped to it. Example: with amh apt.vg at 200, a cell apt.vg of 199 becomes
 					// 200 after the increment and stays 200; a value of 205 would also be set to
 					// 200.
-					if (!(((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg)) < ((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg))))
+					if (!(((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y)) < ((System.Int32) (this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y))))
 					{
-						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
-						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
+						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
+						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
 					}
-					myIecSfcGlobalContext.Visuelembase.Commands.aqe.amx(drawRect, false, true, false, true, this.ami, this.ebn.gbj(GlobalContext), false, GlobalContext);
+					myIecSfcGlobalContext.Visuelembase.Commands.aqe.amx(drawRect, false, true, false, true, this.Data, this.ebn.gbj(GlobalContext), false, GlobalContext);
 					// Labels are the zero-based line index. lineText holds up to 10 characters,
 					// and an Int16 needs at most six ("-32768").
 					lineText.__MOVE(__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 					text.FromString(lineText.GetString(), GlobalContext);
-					this.ami.GlobalData.ahg.rf(drawRect, this.cim.rg, text.gfz, false, ((System.Int64) (1)), this.ami, this.ami.PaintBuffer, GlobalContext);
+					this.Data.GlobalData.ahg.rf(drawRect, this.cim.rg, text.gfz, false, ((System.Int64) (1)), this.Data, this.Data.PaintBuffer, GlobalContext);
 					index++;
 				}
 			}
@@ -693,12 +693,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// line up to lastLine. The clamp below writes into the object gfi
 							// returned, not into a copy as in gjk.
 							cell = this.gfi(column, row, GlobalContext);
-							if (!(((System.Int32) (cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg)) < ((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg))))
+							if (!(((System.Int32) (cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y)) < ((System.Int32) (this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y))))
 							{
-								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
-								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
+								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
+								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
 							}
-							this.ami.GlobalData.ahg.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
+							this.Data.GlobalData.ahg.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
 							column++;
 						}
 					}
@@ -778,7 +778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext myIecSfcGlobalContext = ((__GlobalContext) (GlobalContext));
 			System.Int16 result = 0;
 			System.Int16 height = 0;
-			height = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg))-((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg))));
+			height = ((System.Int16) (((System.Int32) (this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y))-((System.Int32) (this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y))));
 			if (this.fzs(GlobalContext))
 			{
 				height -= this.fzm(GlobalContext);

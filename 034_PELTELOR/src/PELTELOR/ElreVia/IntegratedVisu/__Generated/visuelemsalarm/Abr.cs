@@ -11,7 +11,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
-	public class Abr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, Aby
+	public class Abr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, Aby
 {
     public Abs ehh;
     public Abx fys;
@@ -86,15 +86,15 @@ return __GDest;
 public override void __MOVE(Object obj,IGlobalContext GlobalContext)
 {
 Abr f = (Abr) obj;
-this.ami = f.ami;
-this.amj = f.amj;
-this.amk = f.amk;
-this.aml = f.aml;
-this.amm = f.amm;
-this.amn = f.amn;
-this.amo = f.amo;
-this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) f.amg.__getDeepCopy(GlobalContext);
-this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) f.amh.__getDeepCopy(GlobalContext);
+this.Data = f.Data;
+this.StaticStateSet = f.StaticStateSet;
+this.IsEnabled = f.IsEnabled;
+this.LineWidth = f.LineWidth;
+this.Visualisation = f.Visualisation;
+this.LastIndex = f.LastIndex;
+this.Owner = f.Owner;
+this.Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) f.Position.__getDeepCopy(GlobalContext);
+this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) f.Bounds.__getDeepCopy(GlobalContext);
 this.ehh = (Abs) f.ehh.__getDeepCopy(GlobalContext);
 this.fys = (Abx) f.fys.__getDeepCopy(GlobalContext);
 this.ebn = (Acu) f.ebn.__getDeepCopy(GlobalContext);
@@ -189,8 +189,8 @@ if (this.ehh.fxn != GLOBAL_ARM_unique_5.Visuelembase.Constants2.NullObject)
 // The click is accepted only when the row index is below the data block's row count and the column
 // index is below the column count fzn.
 if (numRows < lastVisibleRow && iMaxRow < __GDrowHeight)
-{uy.afq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df) this);
-__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext) & 0xffffffff;
+{uy.afq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) this);
+__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext) & 0xffffffff;
 // When the clicked row lies beyond the visible window, the first visible row eio is moved so that
 // the row becomes the last visible one. The row index is then made relative to it. For example,
 // with row 12 and 5 visible rows, eio = 8 and numRows = 4.
@@ -212,7 +212,7 @@ rect = this.gfi(numRows,(short) (this.dzj.egv + iMaxRow),GlobalContext);
 // region.
 rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
-GLOBAL_ARM_unique_5.Visuelembase.Bq(this.ami,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
+GLOBAL_ARM_unique_5.Visuelembase.Bq(this.Data,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
 __RESULT = GLOBAL_ARM_unique_5.Visuelembase.Cv.aay & 0xffffffff;}
 
 }
@@ -251,7 +251,7 @@ short nEndRow = 0;
 short iY = 0;
 short iRow = 0;
 short iColCounter = 0;
-nY1 = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_7.Visuelembase.Constants2.CornerTopRight].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_7.Visuelembase.Constants2.CornerTopLeft].vf);
+nY1 = (short) (this.Bounds.Items[(int) GLOBAL_ARM_unique_7.Visuelembase.Constants2.CornerTopRight].X - this.Bounds.Items[(int) GLOBAL_ARM_unique_7.Visuelembase.Constants2.CornerTopLeft].X);
 if (this.fzl(GlobalContext))
 nY1 -= this.fzp(GlobalContext);
 
@@ -290,24 +290,24 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg rendInf = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt ctrl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook Dthem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 long nFillColor = 0;
-rendInf =  this.ami.GlobalData.ahg;
+rendInf =  this.Data.GlobalData.ahg;
 if (cgo)
 {nFillColor = this.ebn.gbl(GlobalContext) & 0xffffffff;
-ctrl.edm(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].vg,nFillColor,GlobalContext);
-ctrl.edn(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].vf,nFillColor,GlobalContext);
+ctrl.edm(rendInf,this.Data,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].X,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].Y,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].Y,nFillColor,GlobalContext);
+ctrl.edn(rendInf,this.Data,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].Y,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].X,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].X,nFillColor,GlobalContext);
 nFillColor = this.ebn.gbi(GlobalContext) & 0xffffffff;
-ctrl.edm(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vf - 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vg + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].vg - 1),nFillColor,GlobalContext);
-ctrl.edn(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vg - 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vf + 1),this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].vf,nFillColor,GlobalContext);}
+ctrl.edm(rendInf,this.Data,(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].X - 1),(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].Y + 1),(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].Y - 1),nFillColor,GlobalContext);
+ctrl.edn(rendInf,this.Data,(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].Y - 1),(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].X + 1),this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].X,nFillColor,GlobalContext);}
 
 else
-{rendInf.qj((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,0,Dthem,this.ebn.gbp(GlobalContext),true,this.ami,this.ami.PaintBuffer,GlobalContext);
+{rendInf.qj((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,0,Dthem,this.ebn.gbp(GlobalContext),true,this.Data,this.Data.PaintBuffer,GlobalContext);
 nFillColor = this.ebn.gbm(GlobalContext) & 0xffffffff;
-ctrl.edn(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vf,nFillColor,GlobalContext);
-ctrl.edm(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vg,nFillColor,GlobalContext);}
+ctrl.edn(rendInf,this.Data,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].Y,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].X,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].X,nFillColor,GlobalContext);
+ctrl.edm(rendInf,this.Data,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].X,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].Y,this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].Y,nFillColor,GlobalContext);}
 
 nFillColor = this.ebn.gbt(GlobalContext) & 0xffffffff;
-ctrl.edn(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vg + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vf + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vf - 1),nFillColor,GlobalContext);
-ctrl.edm(rendInf,this.ami,(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vf + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].vg + 1),(short) (this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].vg - 1),nFillColor,GlobalContext);
+ctrl.edn(rendInf,this.Data,(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].Y + 1),(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].X + 1),(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].X - 1),nFillColor,GlobalContext);
+ctrl.edm(rendInf,this.Data,(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].X + 1),(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopLeft].Y + 1),(short) (this.Bounds.Items[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomLeft].Y - 1),nFillColor,GlobalContext);
 }
 
 public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots gfi(short ehl,short erl,IGlobalContext GlobalContext)
@@ -322,30 +322,30 @@ __GlobalContext GLOBAL_ARM_unique_9 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 short iCol = 0;
-rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
+rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext));
 if (this.fys.gcb(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vg - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].Y - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].Y;}
 
 if (this.fys.gce(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vf - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomRight].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].X - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomRight].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].X;}
 
 if (this.fzl(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vf + this.fzp(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].X + this.fzp(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].X;}
 
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg + this.fzm(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg;
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y;
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 iCol = this.fys.gcm(GlobalContext);
 for (; iCol <= this.enm - 1; iCol++)
 {if (this.gkk(iCol,GlobalContext))
 {if (this.gkg(iCol,GlobalContext) == this.dzj.fzu || this.gkg(iCol,GlobalContext) == this.dzj.gae.fzu)
 {rcTextHeader = this.gjm(iCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
 
@@ -425,8 +425,8 @@ short nVal = 0;
 // individual-load mode. In that mode the function still reports true, so the click is swallowed.
 if (this.fzs(GlobalContext) && cfv == GLOBAL_ARM_unique_10.Cmpvisuhandler.EventKind.akg && !this.gmn(GlobalContext))
 {rcColTextHeader = this.gjm(this.fys.gcm(GlobalContext),GlobalContext);
-yMin = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerTopLeft].vg;
-yMax = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerBottomLeft].vg;
+yMin = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerTopLeft].Y;
+yMax = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerBottomLeft].Y;
 if ((yMin <= eqb.Y && eqb.Y <= yMax))
 {iCell = this.fys.gcm(GlobalContext);
 while (!bCellFound && iCell < this.enm)
@@ -493,7 +493,7 @@ for (; iCol <= this.dzj.evh; iCol++)
 {this.ehh.fxp = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(iColCounter,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
 this.ehh.ehi = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyh;
 this.ehh.fxo = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyn;
-this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);
+this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 StructTextProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) this.cim.rg.__getDeepCopy(GlobalContext));
 // The default background is 0xffffff unless the element call supplies colours.
 nBkCol = 0xffffff;
@@ -514,19 +514,19 @@ this.dzj.fzz = iColCounter;}
 }
 
 rcTextCell = this.gfi(iColCounter,iRow,GlobalContext);
-this.ami.GlobalData.ahg.rv( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);
+this.Data.GlobalData.ahg.rv( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.Data,this.Data.PaintBuffer,GlobalContext);
 // The inner frame of the selected row is drawn one pixel smaller at the top and bottom.
 if (this.dzj.fzz == iColCounter && this.gmr(GlobalContext))
 {rcTextRow = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextCell.__getDeepCopy(GlobalContext));
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft].vg + 1);
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].vg + 1);
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].vg - 1);
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].vg - 1);
-this.ami.GlobalData.ahg.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);}
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft].Y + 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].Y + 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].Y - 1);
+this.Data.GlobalData.ahg.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.Data,this.Data.PaintBuffer,GlobalContext);}
 
 szLine = this.glv(iColCounter,iRow,sTmp,GlobalContext);
 if (szLine != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
-{this.ami.GlobalData.ahg.rf( rcTextCell,StructTextProps,szLine,false,this.gjn(iRow,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);}
+{this.Data.GlobalData.ahg.rf( rcTextCell,StructTextProps,szLine,false,this.gjn(iRow,GlobalContext),this.Data,this.Data.PaintBuffer,GlobalContext);}
 
 this.gma(iRow,rcTextCell,GlobalContext);
 iColCounter++;}
@@ -552,17 +552,17 @@ public virtual void git(IGlobalContext GlobalContext)
 __GlobalContext GLOBAL_ARM_unique_12 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
+rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext));
 if (this.fys.gcb(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].vg - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].Y - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].Y;}
 
 if (this.fzs(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg + this.fzm(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y;}
 
-rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 this.gle(GlobalContext);
 }
 
@@ -577,7 +577,7 @@ short iRow = 0;
 short iColCounter = 0;
 // Usable width is the element width minus the row-header strip (when fzl is set) and minus the
 // vertical scrollbar (when gce is set).
-nY1 = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_13.Visuelembase.Constants2.CornerTopRight].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_13.Visuelembase.Constants2.CornerTopLeft].vf);
+nY1 = (short) (this.Bounds.Items[(int) GLOBAL_ARM_unique_13.Visuelembase.Constants2.CornerTopRight].X - this.Bounds.Items[(int) GLOBAL_ARM_unique_13.Visuelembase.Constants2.CornerTopLeft].X);
 if (this.fzl(GlobalContext))
 nY1 -= this.fzp(GlobalContext);
 
@@ -679,16 +679,16 @@ nY = this.fys.__getFirstVisibleRow(GlobalContext);
 for (; nY <= this.dzj.evh; nY++)
 {rcRect = this.gfi(iColCounter,0,GlobalContext);
 rcRectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcRect.__getDeepCopy(GlobalContext));
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopRight].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf;
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vf;
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf + 1);
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf;
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vg + 1);
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].vg = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].vg + 1);
-GLOBAL_ARM_unique_14.Visuelembase.Commands.aqe.amx(rcRectLocal,false,true,false,true,this.ami,this.ebn.gbj(GlobalContext),false,GlobalContext);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopRight].X = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].X;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].X = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].X;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].X = (short) (this.Bounds.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].X + 1);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].X = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].X;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].Y + 1);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].Y = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].Y + 1);
+GLOBAL_ARM_unique_14.Visuelembase.Commands.aqe.amx(rcRectLocal,false,true,false,true,this.Data,this.ebn.gbj(GlobalContext),false,GlobalContext);
 szNum.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(nY));
 sTmp.FromString(szNum.GetString(),GlobalContext);
-this.ami.GlobalData.ahg.rf( rcRectLocal,this.cim.rg,sTmp.gfz,false,1,this.ami,this.ami.PaintBuffer,GlobalContext);
+this.Data.GlobalData.ahg.rf( rcRectLocal,this.cim.rg,sTmp.gfz,false,1,this.Data,this.Data.PaintBuffer,GlobalContext);
 iColCounter++;}
 
 }
@@ -782,30 +782,30 @@ ptrRectangles[ (int) (1)].Y = (short) (n1 + delta);
 ptrRectangles[ (int) (2)].Y = (short) (n1 + delta);}
 
 if (gkp != 2)
-{delta = (short) ((gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopRight].vf - gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf) - this.fzm(GlobalContext));
+{delta = (short) ((gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopRight].X - gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].X) - this.fzm(GlobalContext));
 ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + delta);
 ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + delta);
 ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + delta);}
 
-ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf);
-ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf);
-ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf);
-ptrRectangles[ (int) (0)].Y = (short) (ptrRectangles[ (int) (0)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
-ptrRectangles[ (int) (1)].Y = (short) (ptrRectangles[ (int) (1)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
-ptrRectangles[ (int) (2)].Y = (short) (ptrRectangles[ (int) (2)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
-this.ami.GlobalData.ahg.qr(rectStructSeparator,0, this.ebn.gbq(GlobalContext), this.ebn.gbo(GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);
+ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].X);
+ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].X);
+ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].X);
+ptrRectangles[ (int) (0)].Y = (short) (ptrRectangles[ (int) (0)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].Y);
+ptrRectangles[ (int) (1)].Y = (short) (ptrRectangles[ (int) (1)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].Y);
+ptrRectangles[ (int) (2)].Y = (short) (ptrRectangles[ (int) (2)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].Y);
+this.Data.GlobalData.ahg.qr(rectStructSeparator,0, this.ebn.gbq(GlobalContext), this.ebn.gbo(GlobalContext),this.Data,this.Data.PaintBuffer,GlobalContext);
 }
 
 public virtual void eqs(bool amu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle esb,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_16 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-rect = GLOBAL_ARM_unique_16.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext),GlobalContext);
+rect = GLOBAL_ARM_unique_16.Visuelembase.Cg(this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext),GlobalContext);
 GLOBAL_ARM_unique_16.Visuelembase.Bu(rect,1,GlobalContext);
 if (amu)
 {rect = GLOBAL_ARM_unique_16.Visuelembase.Cd(rect,esb,GlobalContext);}
 
-this.ami.GlobalData.bx.tf(rect,GlobalContext);
+this.Data.GlobalData.bx.tf(rect,GlobalContext);
 }
 
 public virtual void gjr(short erl,bool efm,IGlobalContext GlobalContext)
@@ -1036,13 +1036,13 @@ else
 // The stored selection (gac, gad) is committed only when the event was handled. After an edge hit
 // (aaz) the previous selection stays unchanged.
 if ((nReturn == GLOBAL_ARM_unique_17.Visuelembase.Cv.aay || nReturn == GLOBAL_ARM_unique_17.Visuelembase.Cv.abd))
-{GLOBAL_ARM_unique_17.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
+{GLOBAL_ARM_unique_17.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
 nTopBorderForUpdate = this.eru(erl,ehl,GlobalContext);
 rect = this.gfi(ehl,(short) (this.dzj.egv + erl),GlobalContext);
 rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
-uy.afq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df) this);
-GLOBAL_ARM_unique_17.Visuelembase.Bq(this.ami,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
+uy.afq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) this);
+GLOBAL_ARM_unique_17.Visuelembase.Bq(this.Data,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
 this.dzj.gac = erl;
 this.dzj.gad = ehl;}
 
@@ -1073,15 +1073,15 @@ bool __RESULT = false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget rendInf = null;
-rendInf =  this.ami.PaintBuffer;
+rendInf =  this.Data.PaintBuffer;
 if (this.ehz)
-{rcTmp = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
-this.ami.GlobalData.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTmp,0,this.ebn.gbn(GlobalContext),this.ebn.gbk(GlobalContext),true,this.ami,rendInf,GlobalContext);
+{rcTmp = this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
+this.Data.GlobalData.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTmp,0,this.ebn.gbn(GlobalContext),this.ebn.gbk(GlobalContext),true,this.Data,rendInf,GlobalContext);
 return __RESULT;}
 
 this.eoz(false,GlobalContext);
 if (GLOBAL_ARM_unique_19.Visuelembase.Commands.zl)
-{rcTmp = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
+{rcTmp = this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
 rect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
 rect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rect.BottomRight.X = (short) rect.BottomRight.X;
@@ -1092,7 +1092,7 @@ if (this.fzq(GlobalContext))
 {this.gkr(GlobalContext);
 this.gjk(GlobalContext);
 this.gir(GlobalContext);
-this.fys.gbw(nb,this.ami,GlobalContext);}
+this.fys.gbw(nb,this.Data,GlobalContext);}
 
 if (GLOBAL_ARM_unique_19.Visuelembase.Commands.zl)
 {rendInf.ps(rect,GlobalContext);}
@@ -1112,17 +1112,17 @@ public virtual void gkh(IGlobalContext GlobalContext)
 __GlobalContext GLOBAL_ARM_unique_20 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
+rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext));
 if (this.fys.gce(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].vf - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomRight].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].X - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomRight].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].X;}
 
 if (this.fzl(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf + this.fzp(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomLeft].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X + this.fzp(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomLeft].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X;}
 
-rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 this.glx(GlobalContext);
 }
 
@@ -1226,7 +1226,7 @@ short height = 0;
 // The number of checksum slots is the element height divided by fzm, plus one for a partial row,
 // minus one when a header row is shown. For example, height 200 with fzm 20 and a header gives 200
 // / 20 + 1 - 1 = 10. A zero fzm would divide by zero here.
-height = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_21.Visuelembase.Constants2.CornerBottomLeft].vg - this.amh.ahu[(int) GLOBAL_ARM_unique_21.Visuelembase.Constants2.CornerTopLeft].vg);
+height = (short) (this.Bounds.Items[(int) GLOBAL_ARM_unique_21.Visuelembase.Constants2.CornerBottomLeft].Y - this.Bounds.Items[(int) GLOBAL_ARM_unique_21.Visuelembase.Constants2.CornerTopLeft].Y);
 this.gei = (short) ( (short) (height / this.fzm(GlobalContext)) + 1);
 if (this.fzs(GlobalContext))
 this.gei = (short) (this.gei - 1);
@@ -1250,7 +1250,7 @@ short rowHeight = 0;
 char[] szLine;
 int nLength = 0;
 if (!GLOBAL_ARM_unique_22.Visuelembase.Commands.zl)
-{delta = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_22.Visuelembase.Constants2.CornerTopRight].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_22.Visuelembase.Constants2.CornerTopLeft].vf);
+{delta = (short) (this.Bounds.Items[(int) GLOBAL_ARM_unique_22.Visuelembase.Constants2.CornerTopRight].X - this.Bounds.Items[(int) GLOBAL_ARM_unique_22.Visuelembase.Constants2.CornerTopLeft].X);
 if (this.fzl(GlobalContext))
 {delta -= this.fzp(GlobalContext);
 if (delta < 50)
@@ -1263,7 +1263,7 @@ if (this.fzs(GlobalContext))
 for (; iRow <= this.enm - 1; iRow++)
 {if (this.gkk(iRow,GlobalContext))
 {rcTextHeader =  this.gjm(( short) iRow,GlobalContext);
-GLOBAL_ARM_unique_22.Visuelembase.Commands.aqe.amx(rcTextHeader,false,true,false,true,this.ami,this.ebn.gbj(GlobalContext),false,GlobalContext);
+GLOBAL_ARM_unique_22.Visuelembase.Commands.aqe.amx(rcTextHeader,false,true,false,true,this.Data,this.ebn.gbj(GlobalContext),false,GlobalContext);
 if (this.giv(iRow,GlobalContext))
 {delta = this.gjn(iRow,GlobalContext);}
 
@@ -1282,7 +1282,7 @@ else
 if (!(nLength > 0))
 {szLine = this.gkm(( short) this.gkg(iRow,GlobalContext),GlobalContext);}
 
-this.ami.GlobalData.ahg.rf( rcTextHeader,this.cim.rg,szLine,false,delta | 4,this.ami,this.ami.PaintBuffer,GlobalContext);
+this.Data.GlobalData.ahg.rf( rcTextHeader,this.cim.rg,szLine,false,delta | 4,this.Data,this.Data.PaintBuffer,GlobalContext);
 if (this.gmu(GlobalContext) && this.gkg(iRow,GlobalContext) == this.dzj.fzu)
 {this.gjq(rcTextHeader,delta,GlobalContext);}
 
@@ -1426,9 +1426,9 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLoc
 if ((gpy >= 0 && gpz >= 0))
 {iRow = (short) (gpy + this.fys.gcm(GlobalContext));
 rcTextRow = this.gfi(gpz,iRow,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_26.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_26.Visuelembase.Cg(this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
 GLOBAL_ARM_unique_26.Visuelembase.Bu(rectLocal,4,GlobalContext);
-this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
+this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
 
@@ -1454,14 +1454,14 @@ szCheckID.__MOVE(pStub.GetID(GlobalContext));
 if ((this.dzj.fzx.Equals(szCheckGroup) && this.dzj.fzy.Equals(szCheckID) || this.dzj.gae.fzx.Equals(szCheckGroup) && this.dzj.gae.fzy.Equals(szCheckID)))
 {rcTextRow = this.gfi(iColCounter,0,GlobalContext);
 rcTextCell = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextRow.__getDeepCopy(GlobalContext));
-rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf;
-rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].vf;
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X = this.Bounds.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X;
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].X = this.Bounds.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].X;
 if (this.fys.gce(GlobalContext))
-{rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf - this.fzr(GlobalContext));
-rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].vf = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf;}
+{rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X - this.fzr(GlobalContext));
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].X = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X;}
 
-rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
-this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
+rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
+this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 iColCounter++;}
 
@@ -1515,8 +1515,8 @@ __GlobalContext GLOBAL_ARM_unique_29 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcc(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_29.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
-this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_29.Visuelembase.Cg(this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 }
 
 public virtual bool glg(long cfv,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint eqb,IGlobalContext GlobalContext)
@@ -1534,7 +1534,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString szGr = new 
 // checksum row count, which is the row count that also decides gei. The first column that contains
 // the x position selects the alarm.
 if (cfv == GLOBAL_ARM_unique_30.Cmpvisuhandler.EventKind.akg)
-{nVisu = (short) (eqb.Y - this.amh.ahu[(int) GLOBAL_ARM_unique_30.Visuelembase.Constants2.CornerTopLeft].vg);
+{nVisu = (short) (eqb.Y - this.Bounds.Items[(int) GLOBAL_ARM_unique_30.Visuelembase.Constants2.CornerTopLeft].Y);
 if (this.fzs(GlobalContext))
 {nVisu -= this.fzm(GlobalContext);}
 
@@ -1570,7 +1570,7 @@ public override bool SetClientData(PELTELOR.ElreVia.VisuGenerated.IVisuStructCli
 {
 bool __RESULT = false;
 short iRow = 0;
-this.ami = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo);
+this.Data = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo);
 this.fys.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo,GlobalContext);
 this.eid.SetClientData((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo,GlobalContext);
 if (this.eas != -1)
@@ -1598,11 +1598,11 @@ rectLocal = GLOBAL_ARM_unique_32.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVis
 if (!this.gmo(GlobalContext))
 {return __RESULT;}
 
-if (!this.fys.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,this.ami,rect,rectLocal,GlobalContext))
-{rectLocalAbs = this.ami.GlobalData.ahg.sy(rectLocal,GlobalContext);
-rect = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext);
+if (!this.fys.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,this.Data,rect,rectLocal,GlobalContext))
+{rectLocalAbs = this.Data.GlobalData.ahg.sy(rectLocal,GlobalContext);
+rect = this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext);
 if (GLOBAL_ARM_unique_32.Visuelembase.Cl(rectLocal,rect,GlobalContext) && this.fzq(GlobalContext))
-{rectLocalAbs = this.ami.GlobalData.ahg.sy(rectLocal,GlobalContext);
+{rectLocalAbs = this.Data.GlobalData.ahg.sy(rectLocal,GlobalContext);
 if (this.erf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk).Source,rectLocalAbs,GlobalContext))
 {__RESULT = true;}
 
@@ -1661,7 +1661,7 @@ iMaxRow = this.dzj.evh;}
 // The cell is drawn only when both coordinates are non-negative; -1 marks "no selection".
 if (iMaxRow >= 0 && iTmpRow >= 0)
 {rect = this.gfi(iMaxRow,(short) (this.fys.gcm(GlobalContext) + iTmpRow),GlobalContext);
-this.ami.GlobalData.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,0, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) ade, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add,true,this.ami,this.ami.PaintBuffer,GlobalContext);}
+this.Data.GlobalData.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,0, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) ade, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add,true,this.Data,this.Data.PaintBuffer,GlobalContext);}
 
 return __RESULT;
 }
@@ -1685,7 +1685,7 @@ else
 
 }
 
-public override long cs(IGlobalContext GlobalContext)
+public override long GetUpdateCounter(IGlobalContext GlobalContext)
 {
 long __RESULT = 0;
 return __RESULT;
@@ -1734,7 +1734,7 @@ this.dzj.gaq = 0;}
 if (GLOBAL_ARM_unique_35.Visuelembase.Commands.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_35.Visuelembase.Constants2.NullObject)
 {if (resetPos == 1)
 {this.ehh.ehi = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.fyj;
-this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);
+this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 preferredSortColumnChanged =  !(this.dzj.gae.gaj == this.ehh.fya);
 this.dzj.gae.gaj = this.ehh.fya;
 if (preferredSortColumnChanged)
@@ -1751,7 +1751,7 @@ this.dzj.gam = false;}
 // the preferred sort column changed.
 if (!(resetPos != 2 && (resetPos != 1 || !preferredSortColumnChanged)))
 {this.ehh.ehi = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.fyk;
-this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);
+this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 iAlarmInfoRow = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.ehh.fyb);
 this.fys.gci(iAlarmInfoRow,GlobalContext);
 }
@@ -1766,7 +1766,7 @@ this.ehh.fye = this.dzj.gam;
 this.ehh.fyf = this.dzj.gap;
 this.ehh.fyg = this.fys.__getCountVisibleRowsForChecksum(GlobalContext);
 this.ehh.ehi = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.eeo;
-this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);
+this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 this.dzj.gam = this.ehh.fye;
 this.dzj.gal = this.ehh.fyd;}
 
@@ -1801,7 +1801,7 @@ if (!(this.dzj.gae.egv == this.fys.gcm(GlobalContext)))
 
 // Drawing falls back to a placeholder frame when a scrollbar is shown and twice its width exceeds
 // the element's width or height; amv then draws only ehg.
-this.ehz = (this.fys.gcb(GlobalContext) || this.fys.gce(GlobalContext)) && ((2 * this.fzr(GlobalContext) > this.amg.ud) || (2 * this.fzr(GlobalContext) > this.amg.uc));
+this.ehz = (this.fys.gcb(GlobalContext) || this.fys.gce(GlobalContext)) && ((2 * this.fzr(GlobalContext) > this.Position.Extra2) || (2 * this.fzr(GlobalContext) > this.Position.Extra1));
 this.gfd(GlobalContext);
 this.gld(bOutputChanged,GlobalContext);
 this.glz(GlobalContext);
@@ -1894,7 +1894,7 @@ for (; iPrevRow <= nMaxRow; iPrevRow++)
 if (this.fzl(GlobalContext))
 delta = this.fzp(GlobalContext);
 
-nHeight = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_38.Visuelembase.Constants2.CornerTopRight].vf - this.amh.ahu[(int) GLOBAL_ARM_unique_38.Visuelembase.Constants2.CornerTopLeft].vf);
+nHeight = (short) (this.Bounds.Items[(int) GLOBAL_ARM_unique_38.Visuelembase.Constants2.CornerTopRight].X - this.Bounds.Items[(int) GLOBAL_ARM_unique_38.Visuelembase.Constants2.CornerTopLeft].X);
 if (this.fys.gce(GlobalContext))
 nHeight -= this.fzr(GlobalContext);
 
@@ -1903,7 +1903,7 @@ bHiddenFound = false;
 while (iPrevRow < this.enm && !bHiddenFound)
 {this.gjr(iPrevRow,true,GlobalContext);
 PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper wHiddenFound = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(bHiddenFound);
-short returnwHiddenFoundgfl = this.gfl(iPrevRow,this.amh,delta,this.fzm(GlobalContext),nHeight,wHiddenFound,GlobalContext);
+short returnwHiddenFoundgfl = this.gfl(iPrevRow,this.Bounds,delta,this.fzm(GlobalContext),nHeight,wHiddenFound,GlobalContext);
 bHiddenFound = wHiddenFound.value;
 delta = returnwHiddenFoundgfl;
 iPrevRow++;}
@@ -1926,12 +1926,12 @@ public override bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC
 {
 __GlobalContext GLOBAL_ARM_unique_40 = (__GlobalContext)GlobalContext;
 bool __RESULT = false;
-this.amm = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) adv);
+this.Visualisation = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) adv);
 this.gfp(GlobalContext);
 this.gco = 0x11;
 if (GLOBAL_ARM_unique_40.Visuelembase.Commands.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_40.Visuelembase.Constants2.NullObject)
 {this.ehh.ehi = GLOBAL_ARM_unique_40.Visuelemsalarm.Abw.een;
-this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);}
+this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);}
 
 if (GLOBAL_ARM_unique_40.Visuelembase.Commands.zl)
 {this.eid.Initialize(GlobalContext);
@@ -1945,7 +1945,7 @@ if (this.eas == -1)
 
 }
 
-if ((this.amg.ud != 0 && this.amg.uc != 0))
+if ((this.Position.Extra2 != 0 && this.Position.Extra1 != 0))
 {this.ly(GlobalContext);}
 
 this.gfc(GlobalContext);
@@ -2039,7 +2039,7 @@ if (this.ehh.fxo != GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fym)
 {this.ehh.fxp = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmStub) pStub2);
 this.ehh.ehi = GLOBAL_ARM_unique_41.Visuelemsalarm.Abw.fyh;
 this.ehh.vh = null;
-this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);
+this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 __RESULT = this.ehh.vh;}
 
 }
@@ -2069,8 +2069,8 @@ __GlobalContext GLOBAL_ARM_unique_42 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcf(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_42.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
-this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_42.Visuelembase.Cg(this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 }
 
 public override short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo nd,IGlobalContext GlobalContext)
@@ -2078,10 +2078,10 @@ public override short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructEle
 __GlobalContext GLOBAL_ARM_unique_43 = (__GlobalContext)GlobalContext;
 short __RESULT = 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
-PELTELOR.ElreVia.ConvertedIECCode.IntWrapper nNewChildID = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo amgTmp = this.amg;
+PELTELOR.ElreVia.ConvertedIECCode.IntWrapper nNewChildID = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint amgTmp = this.Position;
 short returnnNewChildIDGLOBAL_ARM_unique_43visuelembaseBldndamhectnNewChildIDamgTmpGlobalContext = GLOBAL_ARM_unique_43.Visuelembase.Bl( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd, rect.ue, rect.agy,false,nNewChildID,amgTmp,GlobalContext);
-this.amn = nNewChildID.value;
+this.LastIndex = nNewChildID.value;
 __RESULT = returnnNewChildIDGLOBAL_ARM_unique_43visuelembaseBldndamhectnNewChildIDamgTmpGlobalContext;
 if (GLOBAL_ARM_unique_43.Visuelembase.Cs.zd == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl)
 {this.ly(GlobalContext);}
@@ -2134,13 +2134,13 @@ if (this.gkg(erl,GlobalContext) == 0)
 {rectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) gft.__getDeepCopy(GlobalContext));
 GLOBAL_ARM_unique_45.Visuelembase.Bi(rectLocal,1,1,0,0,GlobalContext);
 if (this.gjn(erl,GlobalContext) == 1)
-{nMiddleWidth = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf + (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf - rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf) / 2);
-xr = ((short) System.Math.Max(nMiddleWidth - this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf));
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf = xr;
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomLeft].vf = xr;
-xr = ((short) System.Math.Min(nMiddleWidth + this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf));
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf = xr;
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomRight].vf = xr;}
+{nMiddleWidth = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X + (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].X - rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X) / 2);
+xr = ((short) System.Math.Max(nMiddleWidth - this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X = xr;
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomLeft].X = xr;
+xr = ((short) System.Math.Min(nMiddleWidth + this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].X));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].X = xr;
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomRight].X = xr;}
 
 else
 {if (this.gjn(erl,GlobalContext) == 0)
@@ -2148,8 +2148,8 @@ else
 
 else
 {if (this.gjn(erl,GlobalContext) == 2)
-{rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf - this.fzm(GlobalContext));
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomLeft].vf = rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf;}
+{rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].X - this.fzm(GlobalContext));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomLeft].X = rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X;}
 
 else
 {}
@@ -2159,7 +2159,7 @@ else
 if (this.ehh.fxq.fxx)
 {rectInnerStatus = (rectInnerStatus | GLOBAL_ARM_unique_45.Visuelembase.Constants2.FourLong) & 0xffffffff;}
 
-this.ami.GlobalData.ahg.rx( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.ehh.fxq.fxw),rectLocal,rectInnerStatus,outputParameter,0,this.ehh.fxq.fxy,this.ami,this.ami.PaintBuffer,GlobalContext);}
+this.Data.GlobalData.ahg.rx( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.ehh.fxq.fxw),rectLocal,rectInnerStatus,outputParameter,0,this.ehh.fxq.fxy,this.Data,this.Data.PaintBuffer,GlobalContext);}
 
 }
 
@@ -2295,8 +2295,8 @@ for (; iUpdateCol <= this.enm - 1; iUpdateCol++)
 {colType = this.gkg(iUpdateCol,GlobalContext);
 if (colType == 7 || colType == 6)
 {rcTextRow = this.gfi(iColCounter,iUpdateCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_47.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
-this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
+rectLocal = GLOBAL_ARM_unique_47.Visuelembase.Cg(this.Data.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
 
@@ -2336,25 +2336,25 @@ __GlobalContext GLOBAL_ARM_unique_48 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 this.ebn.Initialize(GlobalContext);
-rectLeft.X = ((short) this.amg.vf);
-rectLeft.Y = ((short) this.amg.vg);
-rectRight.X = ((short) (this.amg.vf + this.amg.uc));
-rectRight.Y = ((short) (this.amg.vg + this.amg.ud));
-GLOBAL_ARM_unique_48.Visuelembase.Cq(rectLeft,rectRight,this.amh,GlobalContext);
-this.ehg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vf + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vg + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vf - 2);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vg + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vf - 2);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vg - 2);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vf + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vg - 2);
+rectLeft.X = ((short) this.Position.X);
+rectLeft.Y = ((short) this.Position.Y);
+rectRight.X = ((short) (this.Position.X + this.Position.Extra1));
+rectRight.Y = ((short) (this.Position.Y + this.Position.Extra2));
+GLOBAL_ARM_unique_48.Visuelembase.Cq(rectLeft,rectRight,this.Bounds,GlobalContext);
+this.ehg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext));
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].X = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].X + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].Y = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].Y + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].X = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].X - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].Y = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].Y + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].X = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].X - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].Y = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].Y - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].X = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].X + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].Y - 2);
 this.fys.gar = this.ebn;
-this.fys.Initialize(this.amm,GlobalContext);
-this.fys.amm = this.amm;
+this.fys.Initialize(this.Visualisation,GlobalContext);
+this.fys.amm = this.Visualisation;
 this.fys.fzc = this;
-this.fys.fzt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
+this.fys.fzt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext));
 this.gcp[ (int) (7)] = this.gcq;
 this.gcp[ (int) (1)] = this.gdv;
 this.gcp[ (int) (2)] = this.gdw;
@@ -2364,15 +2364,15 @@ this.gcp[ (int) (8)] = this.gdz;
 this.gcp[ (int) (9)] = this.gec;
 this.gcp[ (int) (5)] = this.ged;
 this.gcp[ (int) (10)] = this.gee;
-this.gcq.Initialize(this,this.amm,this.glo(GlobalContext),this.ehh,GlobalContext);
-this.gdv.Initialize(this,this.amm,this.glo(GlobalContext),this.ehh,GlobalContext);
-this.gdw.Initialize(this,this.amm,this.glo(GlobalContext),this.ehh,GlobalContext);
-this.gdx.Initialize(this,this.amm,this.glo(GlobalContext),this.ehh,GlobalContext);
-this.gdy.Initialize(this,this.amm,this.glo(GlobalContext),this.ehh,GlobalContext);
-this.gdz.Initialize(this,this.amm,this.glo(GlobalContext),this.ehh,GlobalContext);
-this.gec.Initialize(this,this.amm,this.glo(GlobalContext),this.ehh,GlobalContext);
-this.ged.Initialize(this,this.amm,this.glo(GlobalContext),this.ehh,GlobalContext);
-this.gee.Initialize(this,this.amm,this.glo(GlobalContext),this.ehh,GlobalContext);
+this.gcq.Initialize(this,this.Visualisation,this.glo(GlobalContext),this.ehh,GlobalContext);
+this.gdv.Initialize(this,this.Visualisation,this.glo(GlobalContext),this.ehh,GlobalContext);
+this.gdw.Initialize(this,this.Visualisation,this.glo(GlobalContext),this.ehh,GlobalContext);
+this.gdx.Initialize(this,this.Visualisation,this.glo(GlobalContext),this.ehh,GlobalContext);
+this.gdy.Initialize(this,this.Visualisation,this.glo(GlobalContext),this.ehh,GlobalContext);
+this.gdz.Initialize(this,this.Visualisation,this.glo(GlobalContext),this.ehh,GlobalContext);
+this.gec.Initialize(this,this.Visualisation,this.glo(GlobalContext),this.ehh,GlobalContext);
+this.ged.Initialize(this,this.Visualisation,this.glo(GlobalContext),this.ehh,GlobalContext);
+this.gee.Initialize(this,this.Visualisation,this.glo(GlobalContext),this.ehh,GlobalContext);
 }
 
 public virtual short fzn(IGlobalContext GlobalContext)
@@ -2454,12 +2454,12 @@ bool bIndLoadMode = false;
 if (!GLOBAL_ARM_unique_50.Visuelembase.ald(acb,GLOBAL_ARM_unique_50.Visuelembase.Commands.bw,GlobalContext))
 {return __RESULT;}
 
-if (this.ami.GlobalData.ahg.rt(newRect,GlobalContext))
+if (this.Data.GlobalData.ahg.rt(newRect,GlobalContext))
 {thisChanged = true;}
 
 if (GLOBAL_ARM_unique_50.Visuelembase.Commands.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_50.Visuelembase.Constants2.NullObject)
 {this.ehh.ehi = GLOBAL_ARM_unique_50.Visuelemsalarm.Abw.fyi;
-this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.amm,(object) this.ehh,GlobalContext);
+this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 bIndLoadMode = this.gmn(GlobalContext);
 // A differing data identity fxz or load mode forces change 0, a full repaint.
 if (this.dzj.gae.gai == this.ehh.fxz && bIndLoadMode == this.dzj.gae.gak)

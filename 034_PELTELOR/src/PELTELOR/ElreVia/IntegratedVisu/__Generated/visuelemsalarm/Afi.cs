@@ -44,15 +44,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		/// </summary>
 		public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Afi _o = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Afi)obj;
-			ami = _o.ami;
-			amj = _o.amj;
-			amk = _o.amk;
-			aml = _o.aml;
-			amm = _o.amm;
-			amn = _o.amn;
-			amo = _o.amo;
-			amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)_o.amg.__getDeepCopy(GlobalContext);
-			amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_o.amh.__getDeepCopy(GlobalContext);
+			Data = _o.Data;
+			StaticStateSet = _o.StaticStateSet;
+			IsEnabled = _o.IsEnabled;
+			LineWidth = _o.LineWidth;
+			Visualisation = _o.Visualisation;
+			LastIndex = _o.LastIndex;
+			Owner = _o.Owner;
+			Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)_o.Position.__getDeepCopy(GlobalContext);
+			Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_o.Bounds.__getDeepCopy(GlobalContext);
 			ehh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abs)_o.ehh.__getDeepCopy(GlobalContext);
 			fys = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Abx)_o.fys.__getDeepCopy(GlobalContext);
 			ebn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Acu)_o.ebn.__getDeepCopy(GlobalContext);
@@ -189,27 +189,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				key = (System.Int64)1649127785;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					amg.vf = System.Convert.ToInt16(value);
+					Position.X = System.Convert.ToInt16(value);
 				}
 				key = (System.Int64)357335551;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					amg.vg = System.Convert.ToInt16(value);
+					Position.Y = System.Convert.ToInt16(value);
 				}
 				key = (System.Int64)2422045748;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					amg.uc = System.Convert.ToInt16(value);
+					Position.Extra1 = System.Convert.ToInt16(value);
 				}
 				key = (System.Int64)2134141914;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					amg.ud = System.Convert.ToInt16(value);
+					Position.Extra2 = System.Convert.ToInt16(value);
 				}
 				key = (System.Int64)3719097617;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					amg.ahw = System.Convert.ToInt16(value);
+					Position.Extra3 = System.Convert.ToInt16(value);
 				}
 			}
 			catch (System.Exception ex)
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 value = new System.Int16();
 			System.Int16 temp = new System.Int16();
 			
-			temp = (System.Int16)(amh.ahu[(System.Int32)(_GlobalContext.Visuelembase.Constants2.CornerBottomLeft)].vg - amh.ahu[(System.Int32)(_GlobalContext.Visuelembase.Constants2.CornerTopLeft)].vg);
+			temp = (System.Int16)(Bounds.Items[(System.Int32)(_GlobalContext.Visuelembase.Constants2.CornerBottomLeft)].Y - Bounds.Items[(System.Int32)(_GlobalContext.Visuelembase.Constants2.CornerTopLeft)].Y);
 			value = temp;
 			result = value;
 			

@@ -20,10 +20,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // The active index has to be set before the border provider is initialised with it.
             ActiveIndex = ___GlobalContext.Visuelembase.Gi(GlobalContext);
             BorderProvider.Initialize(DefaultState, ActiveIndex, GlobalContext);
-            startPoint.X = Position.vf;
-            startPoint.Y = Position.vg;
-            endPoint.X = ((short)((Position.vf + Position.uc)));
-            endPoint.Y = ((short)((Position.vg + Position.ud)));
+            startPoint.X = Position.X;
+            startPoint.Y = Position.Y;
+            endPoint.X = ((short)((Position.X + Position.Extra1)));
+            endPoint.Y = ((short)((Position.Y + Position.Extra2)));
             ___GlobalContext.Visuelembase.Cq(startPoint, endPoint, Bounds, GlobalContext);
             BaseBounds = (ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
             // BaseBounds is a deep copy, so these insets leave Bounds unchanged. The first corner
@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             System.Boolean offsetChanged = false;
             System.Int32 offset = 0;
             // When both conditions hold, the whole update is skipped and nothing is refreshed.
-            if ((IsEditable(GlobalContext) & ami.agi.ddl)) {
+            if ((IsEditable(GlobalContext) & Data.agi.ddl)) {
                 return result;
             } 
             tableData = GetTableData(GlobalContext);
@@ -452,8 +452,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // count exceeds the element's height or width. For example, 60 alarms give 120, which
             // exceeds a height of 100.
             IsActive = ((Rows.IsColumnScrollBarVisible(GlobalContext) | Rows.IsRowScrollBarVisible(GlobalContext)) 
-                        & (((2 * GetAlarmCount(GlobalContext)) > Position.ud) 
-                        | ((2 * GetAlarmCount(GlobalContext)) > Position.uc)));
+                        & (((2 * GetAlarmCount(GlobalContext)) > Position.Extra2) 
+                        | ((2 * GetAlarmCount(GlobalContext)) > Position.Extra1)));
             EnsureSelectionVisible(GlobalContext);
             tableData = GetTableData(GlobalContext);
             // The visibility is applied a second time with the live data count, but only when the
@@ -582,7 +582,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 if (((row >= 0) 
                             & (column >= 0))) {
                     rowBounds = CreateRowBounds(row, ((short)((Rows.GetSelectedRow(GlobalContext) + column))), 0, GlobalContext);
-                    ami.GlobalData.ChartMath.qj(rowBounds, 0, look, colorScheme, true, Data, Data.PaintBuffer, GlobalContext);
+                    Data.GlobalData.ChartMath.qj(rowBounds, 0, look, colorScheme, true, Data, Data.PaintBuffer, GlobalContext);
                 }
             }
             return handled;

@@ -132,10 +132,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The return value is taken here, before the parent x offset is added below.
 			__0ACT18 = (short) this.Bounds.Level;
 			return_value = (short) __0ACT18;
-			this.Bounds.Priority = (short) ((int) this.Bounds.Priority + (int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf);
-			this.Bounds.Level = (short) ((int) this.Bounds.Level + (int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf);
+			this.Bounds.Priority = (short) ((int) this.Bounds.Priority + (int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X);
+			this.Bounds.Level = (short) ((int) this.Bounds.Level + (int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X);
 			// Starts one pixel below the parent's top.
-			top = (short) ((int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg + (int) (short) 1);
+			top = (short) ((int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y + (int) (short) 1);
 			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf = (short) this.Bounds.Priority;
 			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf = (short) this.Bounds.Priority;
 			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf = (short) this.Bounds.Level;
@@ -211,10 +211,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short offsetX = (short) 0;
 			rect = (ChildSlots) ((ChildSlots) this.Bounds.Header.__getDeepCopy(GlobalContext));
 			offsetX = (short) this.ClientData.ListControl.nlp.vf;
-			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf - (int) offsetX);
-			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf - (int) offsetX);
-			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf - (int) offsetX);
-			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vf = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vf - (int) offsetX);
+			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X - (int) offsetX);
+			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X - (int) offsetX);
+			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X - (int) offsetX);
+			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X - (int) offsetX);
 			if((bool) this.ClientData.ListControl.vfm)
 			{
 				_GC.Visuelembase.Br(rect, (short) (-((int) (short) this.ClientData.Layout.vdt)), (short) (short) 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
@@ -330,14 +330,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// header and scroll values are ignored.
 					top = (short) ((int) this.ClientData.ListControl.vfs + (int) offset);
 				}
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf - (int) shift);
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf - (int) shift);
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf - (int) shift);
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vf = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vf - (int) shift);
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg = (short) top;
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vg = (short) top;
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vg = (short) ((int) top + (int) height);
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vg = (short) ((int) top + (int) height);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X - (int) shift);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X - (int) shift);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X - (int) shift);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X - (int) shift);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y = (short) top;
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].Y = (short) top;
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y = (short) ((int) top + (int) height);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].Y = (short) ((int) top + (int) height);
 				return_value = (ChildSlots) this.CellElement;
 			}
 			else
@@ -354,10 +354,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// scroll offset.
 					top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg + (rowIndex + (short) 1) * (int) rowHeight);
 					top = (short) ((int) top - (int) (short) this.ClientData.ListControl.nlp.vg);
-					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg = (short) top;
-					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vg = (short) top;
-					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vg = (short) ((int) top + (int) rowHeight);
-					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vg = (short) ((int) top + (int) rowHeight);
+					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y = (short) top;
+					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].Y = (short) top;
+					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y = (short) ((int) top + (int) rowHeight);
+					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].Y = (short) ((int) top + (int) rowHeight);
 					return_value = (ChildSlots) this.CellElement;
 				}
 			}
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				else if((int) alignment == (int) (short) 3)
 				{
-					shift = (short) ((int) originX - (int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf);
+					shift = (short) ((int) originX - (int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X);
 				}
 				else if((int) alignment == (int) (short) 0)
 				{

@@ -81,16 +81,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public override void __MOVE(object obj, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			AlarmTableElement source = (AlarmTableElement) obj;
-			this.ami  = source.ami;
-			this.amm  = source.amm;
-			this.amo  = source.amo;
+			this.Data  = source.Data;
+			this.Visualisation  = source.Visualisation;
+			this.Owner  = source.Owner;
 			this.dka  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) source.dka.__getDeepCopy(GlobalContext);
-			this.amj = source.amj;
-			this.amk = source.amk;
-			this.aml = source.aml;
-			this.amn = source.amn;
-			this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) source.amg.__getDeepCopy(GlobalContext);
-			this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.amh.__getDeepCopy(GlobalContext);
+			this.StaticStateSet = source.StaticStateSet;
+			this.IsEnabled = source.IsEnabled;
+			this.LineWidth = source.LineWidth;
+			this.LastIndex = source.LastIndex;
+			this.Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) source.Position.__getDeepCopy(GlobalContext);
+			this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.Bounds.__getDeepCopy(GlobalContext);
 			this.CallData  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableElementCallParam) source.CallData.__getDeepCopy(GlobalContext);
 			this.Rows  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmScrollBox) source.Rows.__getDeepCopy(GlobalContext);
 			this.BorderProvider  = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmElement2) source.BorderProvider.__getDeepCopy(GlobalContext);
@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 short parsed;
 	 try {
 	 value = values[key];
-	 if(value is string && short.TryParse((string)value,out parsed)) this.amg.X = parsed; else if (!(value is string)) this.amg.X = System.Convert.ToInt16(value);
+	 if(value is string && short.TryParse((string)value,out parsed)) this.Position.X = parsed; else if (!(value is string)) this.Position.X = System.Convert.ToInt16(value);
 	 }catch{}
 	}
 	 key = 357335551L;
@@ -720,7 +720,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 short parsed;
 	 try {
 	 value = values[key];
-	 if(value is string && short.TryParse((string)value,out parsed)) this.amg.Y = parsed; else if (!(value is string)) this.amg.Y = System.Convert.ToInt16(value);
+	 if(value is string && short.TryParse((string)value,out parsed)) this.Position.Y = parsed; else if (!(value is string)) this.Position.Y = System.Convert.ToInt16(value);
 	 }catch{}
 	}
 	 key = 2422045748L;
@@ -729,7 +729,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 short parsed;
 	 try {
 	 value = values[key];
-	 if(value is string && short.TryParse((string)value,out parsed)) this.amg.Extra1 = parsed; else if (!(value is string)) this.amg.Extra1 = System.Convert.ToInt16(value);
+	 if(value is string && short.TryParse((string)value,out parsed)) this.Position.Extra1 = parsed; else if (!(value is string)) this.Position.Extra1 = System.Convert.ToInt16(value);
 	 }catch{}
 	}
 	 key = 2134141914L;
@@ -738,7 +738,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 short parsed;
 	 try {
 	 value = values[key];
-	 if(value is string && short.TryParse((string)value,out parsed)) this.amg.Extra2 = parsed; else if (!(value is string)) this.amg.Extra2 = System.Convert.ToInt16(value);
+	 if(value is string && short.TryParse((string)value,out parsed)) this.Position.Extra2 = parsed; else if (!(value is string)) this.Position.Extra2 = System.Convert.ToInt16(value);
 	 }catch{}
 	}
 	 key = 3719097617L;
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 short parsed;
 	 try {
 	 value = values[key];
-	 if(value is string && short.TryParse((string)value,out parsed)) this.amg.Extra3 = parsed; else if (!(value is string)) this.amg.Extra3 = System.Convert.ToInt16(value);
+	 if(value is string && short.TryParse((string)value,out parsed)) this.Position.Extra3 = parsed; else if (!(value is string)) this.Position.Extra3 = System.Convert.ToInt16(value);
 	 }catch{}
 	}
 	}catch(System.Exception ex)
@@ -1057,7 +1057,7 @@ public void SetErrorText(string stError)
 		short result = 0;
 		short value = 0;
 		short rowPartHeight = 0;
-		rowPartHeight = (short) (amh.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y - amh.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y);
+		rowPartHeight = (short) (Bounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y);
 		if ( IsFiltered(GlobalContext) ) { 
 			rowPartHeight = (short) (rowPartHeight - GetLastRow(GlobalContext));
 		}
@@ -1133,9 +1133,9 @@ public void SetErrorText(string stError)
 		
 		// size.Y goes through auu into the slots' size.Y, and size.X through auv into size.X; the
 		// local names are crossed.
-		alarmViewX = ami.GlobalData.ChartMath.auu( size.Y, GlobalContext);
+		alarmViewX = Data.GlobalData.ChartMath.auu( size.Y, GlobalContext);
 		
-		alarmViewY = ami.GlobalData.ChartMath.auv( size.X, GlobalContext);
+		alarmViewY = Data.GlobalData.ChartMath.auv( size.X, GlobalContext);
 		
 		this.SelectionState.vfk.nma[0].size.X = alarmViewY;
 		
@@ -1399,7 +1399,7 @@ public void SetErrorText(string stError)
 			
 		}
 		
-		this.AlarmTableState.SetClientData(this.ami, GlobalContext);
+		this.AlarmTableState.SetClientData(this.Data, GlobalContext);
 		
 		this.AlarmTableState.SetTextValue(alarmGroup, GlobalContext);
 		
@@ -1415,7 +1415,7 @@ public void SetErrorText(string stError)
 		
 		public override void OnBeforeUpdate(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.ClientLink.SetClientData(this.ami, GlobalContext);
+		this.ClientLink.SetClientData(this.Data, GlobalContext);
 		
 		this.ClientLink.ClearFourth(GlobalContext);
 		
@@ -1469,15 +1469,15 @@ public void SetErrorText(string stError)
 		
 		// The corners are inclusive, so size is the difference plus one. TopLeft.X 10 and
 		// BottomRight.X 109 give a width of 100.
-		tableFrame.X = (short) ((this.ami.PrimaryStore.BottomRight.X - this.ami.PrimaryStore.TopLeft.X) + 1);
+		tableFrame.X = (short) ((this.Data.PrimaryStore.BottomRight.X - this.Data.PrimaryStore.TopLeft.X) + 1);
 		
-		tableFrame.Y = (short) ((this.ami.PrimaryStore.BottomRight.Y - this.ami.PrimaryStore.TopLeft.Y) + 1);
+		tableFrame.Y = (short) ((this.Data.PrimaryStore.BottomRight.Y - this.Data.PrimaryStore.TopLeft.Y) + 1);
 		
 		this.CanApplyFilter( true, GlobalContext);
 		
 		virtualFrame = GetTotalSize(GlobalContext);
 		
-		alarmBounds = ami.GlobalData.ChartMath.re( this.amh, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.re( this.Bounds, GlobalContext);
 		
 		virtualBounds.X = (short) ((alarmBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X) + 1);
 		
@@ -1547,7 +1547,7 @@ public void SetErrorText(string stError)
 		
 		// Counts the rows that fit into the table height plus the newly uncovered height, starting
 		// at the old first row.
-		this.SetFirstRowOffset( this.CountVisibleRows( firstVisibleRow, (short) ((amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y - amh.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y) + __ConversionFunctions.DINT_TO_INT(newVirtualY - virtualY)), GlobalContext), GlobalContext);
+		this.SetFirstRowOffset( this.CountVisibleRows( firstVisibleRow, (short) ((Bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y - Bounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y) + __ConversionFunctions.DINT_TO_INT(newVirtualY - virtualY)), GlobalContext), GlobalContext);
 		
 		// Columns that fit into frameSize.X, counted from Rows.GetSelectedRow, minus one.
 		this.SetRowValue( (short) (CountFittingRows(this.Rows.GetSelectedRow(GlobalContext), frameSize.X, GlobalContext) - 1), GlobalContext);
@@ -1581,7 +1581,7 @@ public void SetErrorText(string stError)
 		
 		public override void OnRefresh2(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.ClientLink.SetClientData(this.ami, GlobalContext);
+		this.ClientLink.SetClientData(this.Data, GlobalContext);
 		
 		this.ClientLink.ClearFirst(GlobalContext);
 		
@@ -1595,7 +1595,7 @@ public void SetErrorText(string stError)
 			
 			target.byh(this.SelectionState.vfk.nma[index].byd, GlobalContext);
 			
-			ami.GlobalData.ChartMath.ru(GlobalContext);
+			Data.GlobalData.ChartMath.ru(GlobalContext);
 			
 			if ( this.SelectionState.vfk.vfn ) {
 				target.byi(this.SelectionState.vfk.twf, index, this.SelectionState.vfk.nma[index].byd, this.SelectionState.vfk.nma[index].bym, this.SelectionState.vfk.nma[index].byn, this.SelectionState.vfk.nma[index].bjq.X, this.SelectionState.vfk.nma[index].bjq.Y, GlobalContext);
@@ -1655,7 +1655,7 @@ public void SetErrorText(string stError)
 		
 		public override void OnAfterScroll(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.ClientLink.SetClientData(this.ami, GlobalContext);
+		this.ClientLink.SetClientData(this.Data, GlobalContext);
 		
 		this.ClientLink.ClearSecond(GlobalContext);
 		
@@ -1690,12 +1690,12 @@ public void SetErrorText(string stError)
 						Bound = this.CreateRowBounds( cnt, rows, 0, GlobalContext);
 						// Clamps the band's bottom to amh's bottom, so the last band does not
 						// reach past the table.
-						if ( ! ( Bound.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y < this.amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y ) ) {
-							Bound.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = this.amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
-							Bound.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = this.amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
+						if ( ! ( Bound.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y < this.Bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y ) ) {
+							Bound.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = this.Bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
+							Bound.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = this.Bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 						}
 						
-						this.ami.GlobalData.ChartMath.rv( Bound, 0, this.BorderProvider.GetLimitElementCopy(GlobalContext), this.BorderProvider.MakeBlinkElement( colors, st, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
+						this.Data.GlobalData.ChartMath.rv( Bound, 0, this.BorderProvider.GetLimitElementCopy(GlobalContext), this.BorderProvider.MakeBlinkElement( colors, st, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
 						cnt++;
 					}
 					
@@ -1935,11 +1935,11 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots contentBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		if ( scaled ) {
-			totalBounds = ami.GlobalData.ChartMath.re( this.amh, GlobalContext);
-			contentBounds = ami.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
+			totalBounds = Data.GlobalData.ChartMath.re( this.Bounds, GlobalContext);
+			contentBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
 		}
 		else {
-			totalBounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
+			totalBounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext);
 			contentBounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.BaseBounds.__getDeepCopy(GlobalContext);
 		}
 		
@@ -1975,11 +1975,11 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintBuffer = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle itemRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		if ( (this.SelectionState != globals.Visuelembase.Constants2.NullObject) && this.SelectionState.vfk.vfm ) {
-			paintBuffer = this.ami.PaintBuffer;
+			paintBuffer = this.Data.PaintBuffer;
 			selected = 0;
 			for (; ! ( selected > 3 ); selected ++ ) {
 				paintBuffer.byf(this.SelectionState.vfk.nma[selected].byd, GlobalContext);
-				this.ami.Timer.evf( this.SelectionState.vfk.nma[selected].byd, GlobalContext);
+				this.Data.Timer.evf( this.SelectionState.vfk.nma[selected].byd, GlobalContext);
 			}
 			
 			itemRect = GetItemRectPair( true, GlobalContext);
@@ -2008,7 +2008,7 @@ public void SetErrorText(string stError)
 		unitSize = CreateUnitSize(GlobalContext);
 		if ( this.IsSelectable(GlobalContext) ) { 
 			if ( scaled ) {
-				result.TopLeft.X = (short) (result.TopLeft.X + ami.GlobalData.ChartMath.auv( GetSortOrder(GlobalContext), GlobalContext));
+				result.TopLeft.X = (short) (result.TopLeft.X + Data.GlobalData.ChartMath.auv( GetSortOrder(GlobalContext), GlobalContext));
 			}
 			else {
 				result.TopLeft.X = (short) (result.TopLeft.X + GetSortOrder(GlobalContext));
@@ -2020,7 +2020,7 @@ public void SetErrorText(string stError)
 		
 		if ( this.IsFiltered(GlobalContext) ) { 
 			if ( scaled ) {
-				result.TopLeft.Y = (short) (result.TopLeft.Y + ami.GlobalData.ChartMath.auu( GetLastRow(GlobalContext), GlobalContext));
+				result.TopLeft.Y = (short) (result.TopLeft.Y + Data.GlobalData.ChartMath.auu( GetLastRow(GlobalContext), GlobalContext));
 			}
 			else { 
 				result.TopLeft.Y = (short) (result.TopLeft.Y + GetLastRow(GlobalContext));
@@ -2182,7 +2182,7 @@ public void SetErrorText(string stError)
 			
 			this.MessageBinding.nrv( ccl, GlobalContext);
 			
-			visuTextTranslator = this.amm.GetTranslator((ConvertedIECCode.IGlobalContext) GlobalContext);
+			visuTextTranslator = this.Visualisation.GetTranslator((ConvertedIECCode.IGlobalContext) GlobalContext);
 			
 			// Header texts cover columns from Rows.GetSelectedRow to RowCount - 1 that are visible
 			// and have a text id in lml. osx changes only when the translator returns a caption;
@@ -2193,7 +2193,7 @@ public void SetErrorText(string stError)
 					mltextIdDef.__MOVE(this.ItemCollection.Columns[(int) hashTableIndex].HeaderControl.lml);
 					
 					if ( 0 < PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(mltextIdDef) ) {
-						visuTextTranslator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts) visuStructElementTexts, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) null, this.amm.GetNamespace((ConvertedIECCode.IGlobalContext) GlobalContext), mltextIdDef.value, (char[]) null, (ConvertedIECCode.IGlobalContext) GlobalContext);
+						visuTextTranslator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts) visuStructElementTexts, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) null, this.Visualisation.GetNamespace((ConvertedIECCode.IGlobalContext) GlobalContext), mltextIdDef.value, (char[]) null, (ConvertedIECCode.IGlobalContext) GlobalContext);
 						
 						if ( ! ( visuStructElementTexts.Caption == globals.Visuelembase.Constants2.NullObject ) ) {
 							this.ItemCollection.Columns[(int) hashTableIndex].HeaderControl.osx = visuStructElementTexts.Caption;
@@ -2215,10 +2215,10 @@ public void SetErrorText(string stError)
 			if ( IsEditable(GlobalContext) | IsActive2 ) {
 				CallData.FlagShortA = 1;
 				CallData.CallType = globals.Visuelemsalarm.Sxq.uzx;
-				this.GetComplexCall(GlobalContext).ElementCall(this, amm, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
+				this.GetComplexCall(GlobalContext).ElementCall(this, Visualisation, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
 				CallData.FlagShortA = 2;
 				CallData.CallType = globals.Visuelemsalarm.Sxq.uzx;
-				this.GetComplexCall(GlobalContext).ElementCall(this, amm, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
+				this.GetComplexCall(GlobalContext).ElementCall(this, Visualisation, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
 				// A new timestamp is stored as its low 32 bits, and it sets InputPhase to -1 and
 				// IsLocked to true.
 				if ( this.Offset != CallData.Timestamp ) {
@@ -2357,26 +2357,26 @@ public void SetErrorText(string stError)
 		/// </summary>
 		public virtual void RefreshItemBackground(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.SelectionState.vfk.nma[0].byd = ami.Timer.eve( GlobalContext);
+		this.SelectionState.vfk.nma[0].byd = Data.Timer.eve( GlobalContext);
 		
-		ami.PaintBuffer.byc( this.SelectionState.vfk.nma[0].byd, this.SelectionState.vfk.nma[0].size.X, this.SelectionState.vfk.nma[0].size.Y, 1L, GlobalContext);
+		Data.PaintBuffer.byc( this.SelectionState.vfk.nma[0].byd, this.SelectionState.vfk.nma[0].size.X, this.SelectionState.vfk.nma[0].size.Y, 1L, GlobalContext);
 		
 		if ( this.IsFiltered(GlobalContext) ) {
-			this.SelectionState.vfk.nma[1].byd = ami.Timer.eve( GlobalContext);
+			this.SelectionState.vfk.nma[1].byd = Data.Timer.eve( GlobalContext);
 			
-			ami.PaintBuffer.byc( this.SelectionState.vfk.nma[1].byd, this.SelectionState.vfk.nma[1].size.X, this.SelectionState.vfk.nma[1].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.vfk.nma[1].byd, this.SelectionState.vfk.nma[1].size.X, this.SelectionState.vfk.nma[1].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.vfk.nma[2].byd = ami.Timer.eve( GlobalContext);
+			this.SelectionState.vfk.nma[2].byd = Data.Timer.eve( GlobalContext);
 			
-			ami.PaintBuffer.byc( this.SelectionState.vfk.nma[2].byd, this.SelectionState.vfk.nma[2].size.X, this.SelectionState.vfk.nma[2].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.vfk.nma[2].byd, this.SelectionState.vfk.nma[2].size.X, this.SelectionState.vfk.nma[2].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsFiltered(GlobalContext) & this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.vfk.nma[3].byd = ami.Timer.eve( GlobalContext);
+			this.SelectionState.vfk.nma[3].byd = Data.Timer.eve( GlobalContext);
 			
-			ami.PaintBuffer.byc( this.SelectionState.vfk.nma[3].byd, this.SelectionState.vfk.nma[3].size.X, this.SelectionState.vfk.nma[3].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.vfk.nma[3].byd, this.SelectionState.vfk.nma[3].size.X, this.SelectionState.vfk.nma[3].size.Y, 1L, GlobalContext);
 		}
 		
 		}
@@ -2499,18 +2499,18 @@ public void SetErrorText(string stError)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && this.SelectionState.vfk.vfm ) {
-			ami.GlobalData.ChartMath.ss( this.SelectionState.vfk.nly, GlobalContext);
+			Data.GlobalData.ChartMath.ss( this.SelectionState.vfk.nly, GlobalContext);
 		}
 		
 		if ( IsPagingEnabled(GlobalContext) ) {
-			ami.GlobalData.ChartMath.cgb( false, GlobalContext);
+			Data.GlobalData.ChartMath.cgb( false, GlobalContext);
 		}
 		
 		}
 		
 		public override void ResetScroll(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.ClientLink.SetClientData(this.ami, GlobalContext);
+		this.ClientLink.SetClientData(this.Data, GlobalContext);
 		
 		this.ClientLink.ClearSixth(GlobalContext);
 		
@@ -2623,7 +2623,7 @@ public void SetErrorText(string stError)
 		
 		public override void OnDispose(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.MessageBinding.SetClientData(this.ami, GlobalContext);
+		this.MessageBinding.SetClientData(this.Data, GlobalContext);
 		
 		this.MessageBinding.uwd(GlobalContext);
 		
@@ -2694,7 +2694,7 @@ public void SetErrorText(string stError)
 		
 		public override void OnDetached(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.MessageBinding.SetClientData(this.ami, GlobalContext);
+		this.MessageBinding.SetClientData(this.Data, GlobalContext);
 		
 		this.MessageBinding.uwf(GlobalContext);
 		
@@ -2783,14 +2783,14 @@ public void SetErrorText(string stError)
 		bool result = false;
 		if ( ! this.AlarmQueried ) {
 			CallData.CallType = globals.Visuelemsalarm.Sxq.uzp;
-			this.ElementCaller.ElementCall(this, amm, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
+			this.ElementCaller.ElementCall(this, Visualisation, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
 			if ( this.CallData.StorageOnPlcDetermination == 0 ) { 
 				this.AlarmActive = true;
 				this.AlarmQueried = true;
 			}
 			else if ( this.CallData.StorageOnPlcDetermination == 1 ) {
 				CallData.CallType = globals.Visuelemsalarm.Sxq.uzq;
-				this.ElementCaller.ElementCall(this, amm, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
+				this.ElementCaller.ElementCall(this, Visualisation, (object) (CallData), (ConvertedIECCode.IGlobalContext) GlobalContext);
 				this.AlarmActive = this.CallData.ExistsAlarmStorageOnPlc;
 				this.AlarmQueried = true;
 			}
@@ -2807,9 +2807,9 @@ public void SetErrorText(string stError)
 		short result = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots alarmBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		alarmBounds = ami.GlobalData.ChartMath.re( this.SelectionState.vfk.nlz, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.re( this.SelectionState.vfk.nlz, GlobalContext);
 		
-		totalBounds = ami.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
+		totalBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
 		
 		result = (short) (totalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X);
 		return result;
@@ -2826,7 +2826,7 @@ public void SetErrorText(string stError)
 		
 		public override void OnRowsUpdated(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.ClientLink.SetClientData(this.ami, GlobalContext);
+		this.ClientLink.SetClientData(this.Data, GlobalContext);
 		
 		this.ClientLink.ClearThird(GlobalContext);
 		
@@ -2849,7 +2849,7 @@ public void SetErrorText(string stError)
 		public override bool CanDrag(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		bool result = false;
-		this.MessageBinding.SetClientData(this.ami, GlobalContext);
+		this.MessageBinding.SetClientData(this.Data, GlobalContext);
 		
 		this.MessageBinding.uvx(GlobalContext);
 		
@@ -2868,7 +2868,7 @@ public void SetErrorText(string stError)
 		
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StepCommand stepCommand = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StepCommand(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint movement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-		stepCommand.Index = this.ami.GlobalData.ahn;
+		stepCommand.Index = this.Data.GlobalData.ahn;
 		
 		stepCommand.Info = visuEvent;
 		
@@ -2877,7 +2877,7 @@ public void SetErrorText(string stError)
 		visuEvent = stepCommand.Info;
 		
 		if ( stepCommand.HasMove ) {
-			movement = globals.Visuelembase.Cal( stepCommand, this.ami.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
+			movement = globals.Visuelembase.Cal( stepCommand, this.Data.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
 			
 			movement.X = (short) (0 - movement.X);
 			
@@ -2887,7 +2887,7 @@ public void SetErrorText(string stError)
 			
 			this.ScrollBy( movement, GlobalContext);
 			
-			this.ami.GlobalData.eys.MarkDirty( GlobalContext);
+			this.Data.GlobalData.eys.MarkDirty( GlobalContext);
 			result = true;
 		}
 		
@@ -2946,7 +2946,7 @@ public void SetErrorText(string stError)
 		
 		public override void OnRefresh(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.ClientLink.SetClientData(this.ami, GlobalContext);
+		this.ClientLink.SetClientData(this.Data, GlobalContext);
 		
 		this.ClientLink.ClearFifth(GlobalContext);
 		
@@ -2965,7 +2965,7 @@ public void SetErrorText(string stError)
 		short boundRight = 0;
 		short boundBottom = 0;
 		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.vfk.vfm ) {
-			this.SelectionState.vfk.nly = ami.GlobalData.ChartMath.rw(GlobalContext);
+			this.SelectionState.vfk.nly = Data.GlobalData.ChartMath.rw(GlobalContext);
 			
 			newInvalidBound = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.CloneCurrentState(GlobalContext).__getDeepCopy(GlobalContext);
 			
@@ -2994,12 +2994,12 @@ public void SetErrorText(string stError)
 			// passes the negated margin for x and y.
 			newInvalidateBounds.elz( -SelectionState.vfk.nly.auv(boundRight, GlobalContext) + x, -SelectionState.vfk.nly.auu(boundBottom, GlobalContext) + y, (float) ( SelectionState.vfk.nly.ekq ), (float) ( SelectionState.vfk.nly.ekr ), (float) ( SelectionState.vfk.nly.ekx ), (float) ( SelectionState.vfk.nly.eky ), GlobalContext);
 			
-			ami.GlobalData.ChartMath.ss( newInvalidateBounds, GlobalContext);
+			Data.GlobalData.ChartMath.ss( newInvalidateBounds, GlobalContext);
 		}
 		
 		// PrepareDraw passes false here and this method passes true.
 		if ( IsPagingEnabled(GlobalContext) ) {
-			ami.GlobalData.ChartMath.cgb( true, GlobalContext);
+			Data.GlobalData.ChartMath.cgb( true, GlobalContext);
 		}
 		
 		}
@@ -3024,11 +3024,11 @@ public void SetErrorText(string stError)
 				return result;
 			}
 			else if ( ! result & (visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvf | visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvg) ) {
-				oldVirtualFrame = globals.Visuelembase.Cg( this.amh, GlobalContext);
+				oldVirtualFrame = globals.Visuelembase.Cg( this.Bounds, GlobalContext);
 				
 				movement = globals.Visuelembase.ext( visuEvent.Flags, GlobalContext);
 				
-				movement = ami.GlobalData.ChartMath.sy(movement, GlobalContext);
+				movement = Data.GlobalData.ChartMath.sy(movement, GlobalContext);
 				
 				// bvf inside the frame starts a copy, and bvg while vfm is set ends it through
 				// ResetSelection.
@@ -3084,9 +3084,9 @@ public void SetErrorText(string stError)
 		short result = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots alarmBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		alarmBounds = ami.GlobalData.ChartMath.re( this.SelectionState.vfk.nlz, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.re( this.SelectionState.vfk.nlz, GlobalContext);
 		
-		totalBounds = ami.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
+		totalBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
 		
 		result = (short) (totalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y - alarmBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y);
 		return result;
@@ -3097,7 +3097,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots help = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		help = ami.GlobalData.ChartMath.re( this.CloneCurrentState(GlobalContext), GlobalContext);
+		help = Data.GlobalData.ChartMath.re( this.CloneCurrentState(GlobalContext), GlobalContext);
 		
 		result.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) help.Items[globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 		result.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) help.Items[globals.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
@@ -3109,7 +3109,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint virtualFrame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.vfk.vfm ) {
-			this.ami.GlobalData.ChartMath.ru(GlobalContext);
+			this.Data.GlobalData.ChartMath.ru(GlobalContext);
 			
 			target.byg(this.SelectionState.vfk.nma[index].byd, GlobalContext);
 			
@@ -3193,11 +3193,11 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle virtualLayer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint margins = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-		totalBounds = globals.Visuelembase.Cg( this.amh, GlobalContext);
+		totalBounds = globals.Visuelembase.Cg( this.Bounds, GlobalContext);
 		
 		if ( scaled ) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = totalBounds;
-			ami.GlobalData.ChartMath.sx(bounds, GlobalContext);
+			Data.GlobalData.ChartMath.sx(bounds, GlobalContext);
 			totalBounds = bounds;
 		}
 		
@@ -3501,7 +3501,7 @@ public void SetErrorText(string stError)
 		
 		// The corner cell is drawn between OnItemRendered and OnOwnerChanged for slot 3.
 		if ( this.IsFiltered(GlobalContext) & this.IsSelectable(GlobalContext) ) { 
-			paintBuffer = this.ami.PaintBuffer;
+			paintBuffer = this.Data.PaintBuffer;
 			this.OnItemRendered( paintBuffer, 3, drawFlags, GlobalContext);
 			
 			rowHeight = (short) (this.GetRowHeight(GlobalContext));
@@ -3517,9 +3517,9 @@ public void SetErrorText(string stError)
 			
 			cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X + rowHeight);
 			
-			cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = (short)( amh.Items[globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
+			cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = (short)( Bounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
 			
-			cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y = (short)( amh.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y + 1);
+			cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y = (short)( Bounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y + 1);
 			
 			cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X);
 			
@@ -3530,7 +3530,7 @@ public void SetErrorText(string stError)
 			
 			cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y);
 			
-			globals.Visuelembase.Commands.aqe.amx( cellBounds, false, true, false, true, ami, this.BorderProvider.GetTextStyleCopy(GlobalContext), false, GlobalContext);
+			globals.Visuelembase.Commands.aqe.amx( cellBounds, false, true, false, true, Data, this.BorderProvider.GetTextStyleCopy(GlobalContext), false, GlobalContext);
 			
 			this.OnOwnerChanged( paintBuffer, 3, GlobalContext);
 		}
@@ -3552,7 +3552,7 @@ public void SetErrorText(string stError)
 				
 				cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X = cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X;
 				
-				cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = (short)( amh.Items[globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
+				cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = (short)( Bounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
 				
 				cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X = cellBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
 				
@@ -3562,10 +3562,10 @@ public void SetErrorText(string stError)
 				
 				cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y + 1);
 				
-				if ( ! ( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y < amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y ) ) {
-					cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
+				if ( ! ( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y < Bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y ) ) {
+					cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = Bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 					
-					cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = amh.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
+					cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = Bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 				}
 				
 				if ( this.TryPaintRow(cellBounds, drawFlags, GlobalContext) ) {
@@ -3582,10 +3582,10 @@ public void SetErrorText(string stError)
 					if ( this.ActiveIndex == 9 | this.ActiveIndex == 10 ) {
 						colorScheme = this.BorderProvider.MakeBlinkElement( timeValues.StartTicks, mcnt, ! ( this.CallData.DisplayOptions == globals.Visuelembase.Constants2.NullObject ), GlobalContext);
 						
-						this.ami.GlobalData.ChartMath.qj( cellBounds, 0, look, colorScheme, clipped, ami, this.ami.PaintBuffer, GlobalContext);
+						this.Data.GlobalData.ChartMath.qj( cellBounds, 0, look, colorScheme, clipped, Data, this.Data.PaintBuffer, GlobalContext);
 					}
 					else {
-						globals.Visuelembase.Commands.aqe.amx( cellBounds, false, true, false, true, ami, timeValues, false, GlobalContext);
+						globals.Visuelembase.Commands.aqe.amx( cellBounds, false, true, false, true, Data, timeValues, false, GlobalContext);
 					}
 					
 					// The band number mcnt is the text drawn: 0, 1, 2 and so on.
@@ -3593,7 +3593,7 @@ public void SetErrorText(string stError)
 					
 					groupString.FromString( messString.GetString(), GlobalContext);
 					
-					this.ami.GlobalData.ChartMath.rz( cellBounds, this.DefaultState.Font, groupString.chars, this.AlarmClassId == 17L, 5L, clipped, ami, this.ami.PaintBuffer, GlobalContext);
+					this.Data.GlobalData.ChartMath.rz( cellBounds, this.DefaultState.Font, groupString.chars, this.AlarmClassId == 17L, 5L, clipped, Data, this.Data.PaintBuffer, GlobalContext);
 				}
 				
 			}

@@ -75,21 +75,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 		public override void __MOVE( System.Object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		    AlarmVisualElement __Source_int = (AlarmVisualElement)obj;
 
-			ami = __Source_int.ami;
+			Data = __Source_int.Data;
 			
-			amj = __Source_int.amj;
+			StaticStateSet = __Source_int.StaticStateSet;
 			
-			amk = __Source_int.amk;
+			IsEnabled = __Source_int.IsEnabled;
 			
-			aml = __Source_int.aml;
+			LineWidth = __Source_int.LineWidth;
 			
-			amm = __Source_int.amm;
+			Visualisation = __Source_int.Visualisation;
 			
-			amn = __Source_int.amn;
+			LastIndex = __Source_int.LastIndex;
 			
-			amo = __Source_int.amo;
-			amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Rect) __Source_int.amg.@__getDeepCopy( GlobalContext);
-			amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable) __Source_int.amh.@__getDeepCopy( GlobalContext);
+			Owner = __Source_int.Owner;
+			Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Rect) __Source_int.Position.@__getDeepCopy( GlobalContext);
+			Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable) __Source_int.Bounds.@__getDeepCopy( GlobalContext);
 			bff = (Smu) __Source_int.bff.@__getDeepCopy( GlobalContext);
 			sqp = (Sqq) __Source_int.sqp.@__getDeepCopy( GlobalContext);
 			isl = (Sve) __Source_int.isl.@__getDeepCopy( GlobalContext);
@@ -326,7 +326,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 
 		public override void SendClientData( 
 			PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			ClientBinding.@SetClientData( ami, GlobalContext);
+			ClientBinding.@SetClientData( Data, GlobalContext);
 			ClientBinding.@ResetValue( GlobalContext);
 		}
 
@@ -428,13 +428,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 					// Scroll by the buttons
 					if( AnimationBindings.@uof( GlobalContext))
 					{
-						AnimationBindings.@uoc( ami, GlobalContext);
+						AnimationBindings.@uoc( Data, GlobalContext);
 						ScrollForward_int = true;
 					}
 					
 					if( AnimationBindings.@uob( GlobalContext))
 					{
-						AnimationBindings.@uoe( ami, GlobalContext);
+						AnimationBindings.@uoe( Data, GlobalContext);
 						ScrollBack_int = true;
 					}
 				}
@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			sqp.@sxd( ipx.@sus.@suu, GlobalContext);
 			
 			// Buttons only when there is more than one alarm
-			AnimationBindings.@uod( (1 < Count_int), ami, GlobalContext);
+			AnimationBindings.@uod( (1 < Count_int), Data, GlobalContext);
 			
 			// Runs when Ct.zl is set, which is exactly when IsOnline returns false. soi and lpj
 			// are set on bff before bff is handed to the call.
@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				// GetComplexCall returns ElementCallTarget. __init sets it to null and only
 				// SetValuesGeneric fills it, so that key has to be applied before this branch
 				// runs, or the call throws NullReferenceException.
-				GetComplexCall( GlobalContext).@ElementCall( (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, amm, (object)bff, GlobalContext);
+				GetComplexCall( GlobalContext).@ElementCall( (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)bff, GlobalContext);
 				
 				// tcj changes only when bff.ebg differs from it. The new value is kept as its low
 				// 32 bits, and tch is set to 1 to mark the change. Nothing in this method clears
@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			
 			// Difference of the vg values in the slots at indexes E.apu and E.apr, cast to short,
 			// e.g. 120 and 20 give 100. Both indexes have to lie within amh.Slots.
-			__Value_int = (short)(amh.@Slots[(int)__Global.Visuelembase.E.@apu].@vg - amh.@Slots[(int)__Global.Visuelembase.E.@apr].@vg);
+			__Value_int = (short)(Bounds.@Slots[(int)__Global.Visuelembase.E.@apu].@vg - Bounds.@Slots[(int)__Global.Visuelembase.E.@apr].@vg);
 			__Result_int = __Value_int;
 			__Return_int = __Result_int;
 			return __Return_int;
@@ -1248,7 +1248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					__Value_int = values[__Key_int];
-					amg.@Left = System.Convert.ToInt16(__Value_int);
+					Position.@Left = System.Convert.ToInt16(__Value_int);
 				}
 				#endregion
 				
@@ -1257,7 +1257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					__Value_int = values[__Key_int];
-					amg.@Top = System.Convert.ToInt16(__Value_int);
+					Position.@Top = System.Convert.ToInt16(__Value_int);
 				}
 				#endregion
 				
@@ -1266,7 +1266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					__Value_int = values[__Key_int];
-					amg.@Width = System.Convert.ToInt16(__Value_int);
+					Position.@Width = System.Convert.ToInt16(__Value_int);
 				}
 				#endregion
 				
@@ -1275,7 +1275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					__Value_int = values[__Key_int];
-					amg.@Height = System.Convert.ToInt16(__Value_int);
+					Position.@Height = System.Convert.ToInt16(__Value_int);
 				}
 				#endregion
 				
@@ -1284,7 +1284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					__Value_int = values[__Key_int];
-					amg.@Rotation = System.Convert.ToInt16(__Value_int);
+					Position.@Rotation = System.Convert.ToInt16(__Value_int);
 				}
 				#endregion
 				

@@ -77,15 +77,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             Ops vCopy_2410_1;
             vCopy_2410_1 = ((Ops)(obj));
-            this.ami = vCopy_2410_1.ami;
-            this.amj = vCopy_2410_1.amj;
-            this.amk = vCopy_2410_1.amk;
-            this.aml = vCopy_2410_1.aml;
-            this.amm = vCopy_2410_1.amm;
-            this.amn = vCopy_2410_1.amn;
-            this.amo = vCopy_2410_1.amo;
-            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(vCopy_2410_1.amg.__getDeepCopy(GlobalContext)));
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(vCopy_2410_1.amh.__getDeepCopy(GlobalContext)));
+            this.Data = vCopy_2410_1.Data;
+            this.StaticStateSet = vCopy_2410_1.StaticStateSet;
+            this.IsEnabled = vCopy_2410_1.IsEnabled;
+            this.LineWidth = vCopy_2410_1.LineWidth;
+            this.Visualisation = vCopy_2410_1.Visualisation;
+            this.LastIndex = vCopy_2410_1.LastIndex;
+            this.Owner = vCopy_2410_1.Owner;
+            this.Position = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(vCopy_2410_1.Position.__getDeepCopy(GlobalContext)));
+            this.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(vCopy_2410_1.Bounds.__getDeepCopy(GlobalContext)));
             this.bff = ((Opu)(vCopy_2410_1.bff.__getDeepCopy(GlobalContext)));
             this.otd = ((Ote)(vCopy_2410_1.otd.__getDeepCopy(GlobalContext)));
             this.gcj = ((Ovr)(vCopy_2410_1.gcj.__getDeepCopy(GlobalContext)));
@@ -452,35 +452,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.amg.vf = Convert.ToInt16(vValue);
+                    this.Position.X = Convert.ToInt16(vValue);
                 }
                 
                 vID = 357335551L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.amg.vg = Convert.ToInt16(vValue);
+                    this.Position.Y = Convert.ToInt16(vValue);
                 }
                 
                 vID = 2422045748L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.amg.uc = Convert.ToInt16(vValue);
+                    this.Position.Extra1 = Convert.ToInt16(vValue);
                 }
                 
                 vID = 2134141914L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.amg.ud = Convert.ToInt16(vValue);
+                    this.Position.Extra2 = Convert.ToInt16(vValue);
                 }
                 
                 vID = 3719097617L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.amg.ahw = Convert.ToInt16(vValue);
+                    this.Position.Extra3 = Convert.ToInt16(vValue);
                 }
             }
             catch (System.Exception e)
@@ -790,7 +790,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short vVAR2_2230_5 = 0;
             // The result is truncated to short. A negative height, with apu above apr, gives a
             // negative index, and the draw loops then run no rows.
-            vVAR2_2230_5 = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg - this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vg)));
+            vVAR2_2230_5 = ((short)((this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y - this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y)));
 
             if (this.iza(GlobalContext))
             {
@@ -901,7 +901,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             
             // Client data must be set before the setters below, which use it.
-            this.jot.SetClientData(this.ami, GlobalContext);
+            this.jot.SetClientData(this.Data, GlobalContext);
             this.jot.pxx(vVAR6_863_1, GlobalContext);
             this.jot.pxw(vVAR7_863_5, GlobalContext);
             this.jot.imb(pki, GlobalContext);
@@ -1054,14 +1054,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             // A cell reaching past the element's bottom edge is clipped. Both its
                             // top and bottom are set to the bottom edge, so it draws with zero
                             // height instead of spilling out.
-                            if ((vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg >= this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg)) {
-                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
-                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
+                            if ((vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y >= this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y)) {
+                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y = this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y;
+                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y = this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y;
                             }
                             
                             // The opz flag tells owo whether that member is present. The row index
                             // lets owo vary the cell per row.
-                            this.ami.GlobalData.ahg.rv(vVAR19_822_97, 0, this.gcj.owg(GlobalContext), this.gcj.owo(vVAR20_822_101, vVAR18_822_93, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ahg.rv(vVAR19_822_97, 0, this.gcj.owg(GlobalContext), this.gcj.owo(vVAR20_822_101, vVAR18_822_93, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
                             vVAR17_822_89 = ((short)((vVAR17_822_89 + 1)));
                         }
                     }
@@ -1071,7 +1071,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         
         public override void pcs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            this.pyd.SetClientData(this.ami, GlobalContext);
+            this.pyd.SetClientData(this.Data, GlobalContext);
             this.pyd.oom(GlobalContext);
         }
         
@@ -1148,7 +1148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 this.bff.ioj = vInstance.Visuelemsalarm.Ngq.orn;
                 // oxw must already have been set through the key table. Nothing here checks it for
                 // null.
-                this.oxw.ElementCall(this  as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, this.amm, this.bff, GlobalContext);
+                this.oxw.ElementCall(this  as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, this.Visualisation, this.bff, GlobalContext);
                 // A status of 0 ends the check with true. A status of 1 needs a second call with
                 // the oro request, whose orc result is cached. Any other status leaves pwg false,
                 // so the check is repeated next time and returns the old pwf.
@@ -1159,7 +1159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 else {
                     if ((this.bff.oqz == 1)) {
                         this.bff.ioj = vInstance.Visuelemsalarm.Ngq.oro;
-                        this.oxw.ElementCall(this  as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, this.amm, this.bff, GlobalContext);
+                        this.oxw.ElementCall(this  as PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, this.Visualisation, this.bff, GlobalContext);
                         this.pwf = this.bff.orc;
                         this.pwg = true;
                     }
@@ -1268,7 +1268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 vVAR26_845_5 = this.qab(GlobalContext);
                 this.pyd.oof(vVAR26_845_5, GlobalContext);
                 this.pyd.jjl(vVAR25_845_1, GlobalContext);
-                vVAR31_845_25 = this.amm.GetTranslator(GlobalContext);
+                vVAR31_845_25 = this.Visualisation.GetTranslator(GlobalContext);
                 // Header translation starts at the column index from otd.owz rather than 0. The
                 // same start is used by the redraw checksum in pct.
                 vVAR32_845_29 = this.otd.owz(GlobalContext);
@@ -1280,7 +1280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         // Columns with an empty header text key are skipped and keep their current
                         // text.
                         if ((0 < PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(vVAR33_845_33))) {
-                            vVAR31_845_25.GetLanguageText(vVAR34_845_37, null, this.amm.GetNamespace(GlobalContext), vVAR33_845_33.value, null, GlobalContext);
+                            vVAR31_845_25.GetLanguageText(vVAR34_845_37, null, this.Visualisation.GetNamespace(GlobalContext), vVAR33_845_33.value, null, GlobalContext);
                             if ((vVAR34_845_37.np != vInstance.Visuelembase.Constants2.NullObject)) {
                                 // The text is replaced only when a translation object came back. A
                                 // failed lookup leaves the previous header in place.
@@ -1416,7 +1416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         
         public override void pcp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            this.pyd.SetClientData(this.ami, GlobalContext);
+            this.pyd.SetClientData(this.Data, GlobalContext);
             this.pyd.ook(GlobalContext);
         }
         
@@ -1923,17 +1923,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // where column 0 starts, and its left edge sits 1 unit inside the element's left
                 // edge. Its vertical span becomes the header band from the element top + 1 down to
                 // the row's top.
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg;
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg;
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vf + 1)));
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].X;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X = ((short)((this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X + 1)));
 
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vg + 1)));
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y + 1)));
 
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg;
-                vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, this.gcj.owk(GlobalContext), false, GlobalContext);
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].Y = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y;
+                vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.Data, this.gcj.owk(GlobalContext), false, GlobalContext);
             }
 
             if ((vInstance.Visuelembase.Commands.zl == false)) {
@@ -1948,20 +1948,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 vVAR71_812_13 = ((short)((vVAR71_812_13 + 1)))) {
                     vVAR68_812_1 = this.pkx(vVAR70_812_9, 0, GlobalContext);
                     vVAR69_812_5 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(vVAR68_812_1.__getDeepCopy(GlobalContext)));
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf;
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vf + 1)));
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].X;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X = ((short)((this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X + 1)));
 
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X;
                     // Each number cell is shifted down by 1 unit so it does not cover the grid
                     // line above it. A cell that then reaches the element bottom is clipped to
                     // zero height, as in pdx.
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg + 1)));
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y + 1)));
 
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg + 1)));
-                    if ((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg >= this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg)) {
-                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
-                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y + 1)));
+                    if ((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y >= this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y)) {
+                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y = this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y;
+                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y = this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y;
                     }
 
                     // A deep copy, so that changing tw for alternating rows does not alter the
@@ -1979,10 +1979,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     if ((this.isr == 9 
                                 | this.isr == 10)) {
                         vVAR77_812_37 = this.gcj.owo(vVAR76_812_33.tw, vVAR71_812_13, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext);
-                        this.ami.GlobalData.ahg.rv(vVAR69_812_5, 0, vVAR78_812_41, vVAR77_812_37, this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ahg.rv(vVAR69_812_5, 0, vVAR78_812_41, vVAR77_812_37, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                     else {
-                        vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, vVAR76_812_33, false, GlobalContext);
+                        vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.Data, vVAR76_812_33, false, GlobalContext);
                     }
 
                     // The number shown is the 0-based row index within the visible window, not the
@@ -1991,7 +1991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     vVAR73_812_21.FromString(vVAR72_812_17.GetString(), GlobalContext);
                     // The last arguments tell DrawText whether format 17 is in use, and pass 5 as
                     // its fixed alignment or format value.
-                    this.ami.GlobalData.ahg.DrawText(vVAR69_812_5, this.fqd.rg, vVAR73_812_21.kok, this.oxm == 17, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ahg.DrawText(vVAR69_812_5, this.fqd.rg, vVAR73_812_21.kok, this.oxm == 17, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
                     vVAR70_812_9 = ((short)((vVAR70_812_9 + 1)));
                 }
             }

@@ -45,15 +45,15 @@ return t;
 /// </summary>
 public override void __MOVE(object obj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rrh object_contents = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rrh) obj;
-this.ami = object_contents.ami;
-this.amj = object_contents.amj;
-this.amk = object_contents.amk;
-this.aml = object_contents.aml;
-this.amm = object_contents.amm;
-this.amn = object_contents.amn;
-this.amo = object_contents.amo;
-this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) object_contents.amg.__getDeepCopy(GlobalContext);
-this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) object_contents.amh.__getDeepCopy(GlobalContext);
+this.Data = object_contents.Data;
+this.StaticStateSet = object_contents.StaticStateSet;
+this.IsEnabled = object_contents.IsEnabled;
+this.LineWidth = object_contents.LineWidth;
+this.Visualisation = object_contents.Visualisation;
+this.LastIndex = object_contents.LastIndex;
+this.Owner = object_contents.Owner;
+this.Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) object_contents.Position.__getDeepCopy(GlobalContext);
+this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) object_contents.Bounds.__getDeepCopy(GlobalContext);
 this.bff = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rrj) object_contents.bff.__getDeepCopy(GlobalContext);
 this.rvb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rvc) object_contents.rvb.__getDeepCopy(GlobalContext);
 this.hxq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rzj) object_contents.hxq.__getDeepCopy(GlobalContext);
@@ -420,27 +420,27 @@ hfv.ej = Convert.ToInt32(value);
 currentKey = (long)1649127785;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-amg.vf = Convert.ToInt16(value);
+Position.X = Convert.ToInt16(value);
 }
 currentKey = (long)357335551;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-amg.vg = Convert.ToInt16(value);
+Position.Y = Convert.ToInt16(value);
 }
 currentKey = (long)2422045748;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-amg.uc = Convert.ToInt16(value);
+Position.Extra1 = Convert.ToInt16(value);
 }
 currentKey = (long)2134141914;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-amg.ud = Convert.ToInt16(value);
+Position.Extra2 = Convert.ToInt16(value);
 }
 currentKey = (long)3719097617;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-amg.ahw = Convert.ToInt16(value);
+Position.Extra3 = Convert.ToInt16(value);
 }
 } catch(Exception e) {
     Console.WriteLine("Invalid assignment: id = " + currentKey + ", value = " + value);
@@ -728,7 +728,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 short retValue = (short)0;
 short rowCount = (short)0;
 short height = (short)0;
-height = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg - (amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
+height = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y - (Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 if(liq(GlobalContext)) {
     height = (short)(height - rvy(GlobalContext));
 }
@@ -882,7 +882,7 @@ public override bool lpu(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContex
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 bool result = (bool)false;
-result = (bool)(!(((ami) != (f.Visuelembase.Constants2.NullObject)) && (ami.GlobalData.dwe)) || (!f.Visuelembase.Cdz(GlobalContext)));
+result = (bool)(!(((Data) != (f.Visuelembase.Constants2.NullObject)) && (Data.GlobalData.dwe)) || (!f.Visuelembase.Cdz(GlobalContext)));
 retValue = (bool)(result);
 return retValue;
 }
@@ -971,12 +971,12 @@ short index = (short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget buffer = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
-buffer = ami.PaintBuffer;
+buffer = Data.PaintBuffer;
 index = (short)(int)(0);
 // All four slots are released even when a header is hidden and its slot was never allocated.
 while(!(index > (short)((short)3))){
 buffer.byf(hvc.ryl.kzg[(int)index].byd, GlobalContext);
-ami.cdc.dta(hvc.ryl.kzg[(int)index].byd, GlobalContext);
+Data.cdc.dta(hvc.ryl.kzg[(int)index].byd, GlobalContext);
 index++;
 }
 bounds = tni((bool)(true), GlobalContext);
@@ -1021,12 +1021,12 @@ rowIndex = (short)(int)(0);
 for(line = (short)(int)(0); !(line > lineCount); line = (short)(line + (short)1))
 {
 cell = suc(rowIndex, index, (short)(int)(0), GlobalContext);
-if(!((cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg < (amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg))
+if(!((cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y < (Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y))
 {
-(cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
-(cell.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
+(cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
+(cell.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 }
-ami.GlobalData.ahg.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+Data.GlobalData.ahg.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), Data, Data.PaintBuffer, GlobalContext);
 rowIndex = (short)(rowIndex + (short)1);
 }
 }
@@ -1117,7 +1117,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots retValue = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 dataBlock = sjr(GlobalContext);
-retValue = lxe.lxg[(int)ldy].tie(kwk, (short)thd.ldm, (bool)true, dataBlock, (short)rvb.__getFirstVisibleRow(GlobalContext), (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf), (short)tfw, GlobalContext);
+retValue = lxe.lxg[(int)ldy].tie(kwk, (short)thd.ldm, (bool)true, dataBlock, (short)rvb.__getFirstVisibleRow(GlobalContext), (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X), (short)tfw, GlobalContext);
 return retValue;
 }
 /// <summary>
@@ -1151,7 +1151,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd))) {
 fzb(qp, GlobalContext);
 qp.byh(hvc.ryl.kzg[(int)swh].byd, GlobalContext);
-ami.GlobalData.ahg.ru(GlobalContext);
+Data.GlobalData.ahg.ru(GlobalContext);
 if(hvc.ryl.ryo) {
     qp.byi(hvc.ryl.ryn, (short)(swh), hvc.ryl.kzg[(int)swh].byd, hvc.ryl.kzg[(int)swh].bym, hvc.ryl.kzg[(int)swh].byn, hvc.ryl.kzg[(int)swh].bjq.vf, hvc.ryl.kzg[(int)swh].bjq.vg, GlobalContext);
 }}
@@ -1201,16 +1201,16 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValu
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots outer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots inner = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 if(tgd) {
-    outer = ami.GlobalData.ahg.re(amh, GlobalContext);
-inner = ami.GlobalData.ahg.re(kwe, GlobalContext);
+    outer = Data.GlobalData.ahg.re(Bounds, GlobalContext);
+inner = Data.GlobalData.ahg.re(kwe, GlobalContext);
 } else {
-    outer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext));
+    outer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
 inner = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext));
 }
-(retValue.TopLeft).X = (short)((inner.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf - (outer.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-(retValue.TopLeft).Y = (short)((inner.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg - (outer.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
-(retValue.BottomRight).X = (short)((outer.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf - (inner.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf);
-(retValue.BottomRight).Y = (short)((outer.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg - (inner.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
+(retValue.TopLeft).X = (short)((inner.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X - (outer.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+(retValue.TopLeft).Y = (short)((inner.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y - (outer.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
+(retValue.BottomRight).X = (short)((outer.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X - (inner.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X);
+(retValue.BottomRight).Y = (short)((outer.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y - (inner.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 return retValue;
 }
 /// <summary>
@@ -1238,7 +1238,7 @@ retValue.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V
 spacing = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(lms(GlobalContext));
 if(lkt(GlobalContext)) {
 if(tgd) {
-    retValue.TopLeft.X = (short)(retValue.TopLeft.X + ami.GlobalData.ahg.auv(ljh(GlobalContext), GlobalContext));
+    retValue.TopLeft.X = (short)(retValue.TopLeft.X + Data.GlobalData.ahg.auv(ljh(GlobalContext), GlobalContext));
 } else {
     retValue.TopLeft.X = (short)(retValue.TopLeft.X + ljh(GlobalContext));
 }
@@ -1246,7 +1246,7 @@ retValue.TopLeft.X = (short)(retValue.TopLeft.X + spacing.X);
 }
 if(liq(GlobalContext)) {
 if(tgd) {
-    retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + ami.GlobalData.ahg.auu(rvy(GlobalContext), GlobalContext));
+    retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + Data.GlobalData.ahg.auu(rvy(GlobalContext), GlobalContext));
 } else {
     retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + rvy(GlobalContext));
 }
@@ -1294,7 +1294,7 @@ alarmId = (int)(0);
 alarmGroup.__MOVE(__GlobalContext.__lit0);
 }
 // The client data must be set before the group, id, row and validity are passed on.
-mdf.SetClientData(ami, GlobalContext);
+mdf.SetClientData(Data, GlobalContext);
 mdf.tiv(alarmGroup, GlobalContext);
 mdf.tit((int)(alarmId), GlobalContext);
 mdf.ktx(sod, GlobalContext);
@@ -1312,29 +1312,29 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz transform = new PEL
 short originX = (short)0;
 short originY = (short)0;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
-hvc.ryl.kze = ami.GlobalData.ahg.rw(GlobalContext);
+hvc.ryl.kze = Data.GlobalData.ahg.rw(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
 if(tnr == 0) {
-originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-originY = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
+originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+originY = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 } else if(tnr == 1) {
-originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
+originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 } else if(tnr == 2) {
-originX = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-originY = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
+originX = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+originY = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 } else if(tnr == 3) {
-originX = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
+originX = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 }
 // The origin is converted with the saved transform kze and subtracted, then vf and vg are added.
 // shp passes the negated border, so content moves back by the border width.
 transform.dqi(-hvc.ryl.kze.auv(originX, GlobalContext) + vf, -hvc.ryl.kze.auu(originY, GlobalContext) + vg, (float)hvc.ryl.kze.dpd, (float)hvc.ryl.kze.dpe, (float)hvc.ryl.kze.dpk, (float)hvc.ryl.kze.dpl, GlobalContext);
-ami.GlobalData.ahg.ss(transform, GlobalContext);
+Data.GlobalData.ahg.ss(transform, GlobalContext);
 }
-if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(ami, GlobalContext)))
+if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext)))
 {
-ami.GlobalData.ahg.cgb((bool)true, GlobalContext);
+Data.GlobalData.ahg.cgb((bool)true, GlobalContext);
 }}
 /// <summary>
 /// The result is cached: once thc is set, later calls return thb without calling scd again. A first
@@ -1348,13 +1348,13 @@ bool retValue = (bool)false;
 if(!thc) {
 bff.kwh = f.Visuelemsalarm.Qfk.rti;
 // scd must have been set through SetValuesGeneric before this runs; __init leaves it null.
-scd.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), amm, (object) bff, GlobalContext);
+scd.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), Visualisation, (object) bff, GlobalContext);
 if(bff.rsp == 0) {
     thb = (bool)true;
 thc = (bool)true;
 } else if(bff.rsp == 1) {
 bff.kwh = f.Visuelemsalarm.Qfk.rtj;
-scd.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), amm, (object) bff, GlobalContext);
+scd.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), Visualisation, (object) bff, GlobalContext);
 thb = (bool)(bff.rss);
 thc = (bool)true;
 }}
@@ -1432,7 +1432,7 @@ tjc.rpq(rvb.__getFirstVisibleRow2(GlobalContext), GlobalContext);
 alarmCount = (int)(tle(GlobalContext));
 tjc.rpu(alarmCount, GlobalContext);
 tjc.lud(visibleRows, GlobalContext);
-translator = amm.GetTranslator(GlobalContext);
+translator = Visualisation.GetTranslator(GlobalContext);
 column = (short)(rvb.sbj(GlobalContext));
 // Column header texts are translated only for visible columns that have a text id. A missing
 // translation leaves the previous text in place.
@@ -1443,7 +1443,7 @@ if((lmp(column, GlobalContext)))
 textId.__MOVE(lxe.lxg[(int)column].mcr.jcx);
 if(0 < PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(textId))
 {
-translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts)texts, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) null, amm.GetNamespace(GlobalContext), textId.value, (char[]) null, GlobalContext);
+translator.GetLanguageText((PELTELOR.ElreVia.VisuGenerated.IVisuStructElementTexts)texts, (PELTELOR.ElreVia.VisuGenerated.IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), textId.value, (char[]) null, GlobalContext);
 if(!((texts.np) == (f.Visuelembase.Constants2.NullObject))) {
 lxe.lxg[(int)column].mcr.mct = (char[])(texts.np);
 }
@@ -1457,10 +1457,10 @@ if(f.Visuelembase.Commands.zl) {
 if((rwb(GlobalContext)) | (sev)) {
 bff.rsw = (short)(1);
 bff.kwh = f.Visuelemsalarm.Qfk.rtq;
-shr(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), amm, (object) bff, GlobalContext);
+shr(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), Visualisation, (object) bff, GlobalContext);
 bff.rsw = (short)(2);
 bff.kwh = f.Visuelemsalarm.Qfk.rtq;
-shr(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), amm, (object) bff, GlobalContext);
+shr(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this), Visualisation, (object) bff, GlobalContext);
 if(!(sey == bff.dov)) {
     sey = (long)(bff.dov & 4294967295L);
 sex = (int)(-1);
@@ -1552,19 +1552,19 @@ return retValue;
 /// matches the layout tnh produces.
 /// </summary>
 public virtual void tmc(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-hvc.ryl.kzg[(int)0].byd = ami.cdc.dsz(GlobalContext);
-ami.PaintBuffer.byc(hvc.ryl.kzg[(int)0].byd, (hvc.ryl.kzg[(int)0].size.vf), (hvc.ryl.kzg[(int)0].size.vg), (long)1, GlobalContext);
+hvc.ryl.kzg[(int)0].byd = Data.cdc.dsz(GlobalContext);
+Data.PaintBuffer.byc(hvc.ryl.kzg[(int)0].byd, (hvc.ryl.kzg[(int)0].size.vf), (hvc.ryl.kzg[(int)0].size.vg), (long)1, GlobalContext);
 if(liq(GlobalContext)) {
-hvc.ryl.kzg[(int)1].byd = ami.cdc.dsz(GlobalContext);
-ami.PaintBuffer.byc(hvc.ryl.kzg[(int)1].byd, (hvc.ryl.kzg[(int)1].size.vf), (hvc.ryl.kzg[(int)1].size.vg), (long)1, GlobalContext);
+hvc.ryl.kzg[(int)1].byd = Data.cdc.dsz(GlobalContext);
+Data.PaintBuffer.byc(hvc.ryl.kzg[(int)1].byd, (hvc.ryl.kzg[(int)1].size.vf), (hvc.ryl.kzg[(int)1].size.vg), (long)1, GlobalContext);
 }
 if(lkt(GlobalContext)) {
-hvc.ryl.kzg[(int)2].byd = ami.cdc.dsz(GlobalContext);
-ami.PaintBuffer.byc(hvc.ryl.kzg[(int)2].byd, (hvc.ryl.kzg[(int)2].size.vf), (hvc.ryl.kzg[(int)2].size.vg), (long)1, GlobalContext);
+hvc.ryl.kzg[(int)2].byd = Data.cdc.dsz(GlobalContext);
+Data.PaintBuffer.byc(hvc.ryl.kzg[(int)2].byd, (hvc.ryl.kzg[(int)2].size.vf), (hvc.ryl.kzg[(int)2].size.vg), (long)1, GlobalContext);
 }
 if((liq(GlobalContext)) && (lkt(GlobalContext))) {
-hvc.ryl.kzg[(int)3].byd = ami.cdc.dsz(GlobalContext);
-ami.PaintBuffer.byc(hvc.ryl.kzg[(int)3].byd, (hvc.ryl.kzg[(int)3].size.vf), (hvc.ryl.kzg[(int)3].size.vg), (long)1, GlobalContext);
+hvc.ryl.kzg[(int)3].byd = Data.cdc.dsz(GlobalContext);
+Data.PaintBuffer.byc(hvc.ryl.kzg[(int)3].byd, (hvc.ryl.kzg[(int)3].size.vf), (hvc.ryl.kzg[(int)3].size.vg), (long)1, GlobalContext);
 }}
 public override short lsd(short ldy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tfy, short tfz, short sat, short lej, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper sow, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 short retValue = (short)0;
@@ -1655,10 +1655,10 @@ return retValue;
 public virtual void fzb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
-ami.GlobalData.ahg.ss(hvc.ryl.kze, GlobalContext);
+Data.GlobalData.ahg.ss(hvc.ryl.kze, GlobalContext);
 }
-if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(ami, GlobalContext))) {
-ami.GlobalData.ahg.cgb((bool)false, GlobalContext);
+if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext))) {
+Data.GlobalData.ahg.cgb((bool)false, GlobalContext);
 }}
 /// <summary>
 /// Visible unless a first animation value exists whose bpq check is true and whose value is false.
@@ -1680,7 +1680,7 @@ return retValue;
 public override void alb(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 }
 public override void sjp(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-tjc.SetClientData(ami, GlobalContext);
+tjc.SetClientData(Data, GlobalContext);
 tjc.rpz(GlobalContext);
 }
 public virtual void lgo(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ceg tma, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
@@ -1717,7 +1717,7 @@ offset = (short)(rowOffset.value);
 rwe(offset, GlobalContext);
 }
 public override void ssd(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
-tjc.SetClientData(ami, GlobalContext);
+tjc.SetClientData(Data, GlobalContext);
 tjc.rqa(GlobalContext);
 }
 public override bool soq(short ldy, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
@@ -1793,13 +1793,13 @@ firstRow = (int)(rvb.__getFirstVisibleRow2(GlobalContext));
 firstCell = suc((short)0, (short) (rvb.sbj(GlobalContext)), (short)0, GlobalContext);
 hvc.ryl.ryo = (bool)true;
 hvc.ryl.rxd = (bool)true;
-clientSize.X = (short)((ami.ago.vo).vf - (ami.ago.vn).vf + (short)1);
-clientSize.Y = (short)((ami.ago.vo).vg - (ami.ago.vn).vg + (short)1);
+clientSize.X = (short)((Data.ago.vo).vf - (Data.ago.vn).vf + (short)1);
+clientSize.Y = (short)((Data.ago.vo).vg - (Data.ago.vn).vg + (short)1);
 spk((bool)(true), GlobalContext);
 contentSize = tnd(GlobalContext);
-scaledRect = ami.GlobalData.ahg.re(amh, GlobalContext);
-elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
-elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + (short)1);
+scaledRect = Data.GlobalData.ahg.re(Bounds, GlobalContext);
+elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X + (short)1);
+elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + (short)1);
 // The margin is a fraction, f.Visuelembase.Commands.cho, of the scaled element size. Example: a fraction
 // of 0.25 on a 400 pixel wide element gives a margin of 100. Without the chq setting, the frame
 // comes from the scaled rectangle and the vertical margin is doubled.
@@ -1834,13 +1834,13 @@ if(rwb(GlobalContext)) {
 hvc.ryl.ryr = (bool)true;
 svs(scrollLeft, scrollTop, GlobalContext);
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper firstRowWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-lhz(scrollTop, hvc.rws.kys + hvc.ryl.kyv.vg, firstRow, (firstCell.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg, firstRowWrapper, GlobalContext);
+lhz(scrollTop, hvc.rws.kys + hvc.ryl.kyv.vg, firstRow, (firstCell.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y, firstRowWrapper, GlobalContext);
 newFirstRow = (short)(firstRowWrapper.value);
 rvb.__setFirstVisibleRow2(newFirstRow, GlobalContext);
 hvc.ryl.ryr = (bool)false;
 // The visible row count is measured from the old first row across the element height plus the
 // scroll window height.
-sny(lrd(firstRow, (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg - (amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollBottom - scrollTop)), GlobalContext), GlobalContext);
+sny(lrd(firstRow, (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y - (Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollBottom - scrollTop)), GlobalContext), GlobalContext);
 sqn((short)(lni((short)(rvb.sbj(GlobalContext)), visibleSize.X, GlobalContext) - (short)1), GlobalContext);
 // rwv keeps the horizontal distance between the stored scroll position and the clamped left edge.
 // The kzf rectangle is shifted by it so the scroll layer lines up with the inner rectangle kwe.
@@ -1901,17 +1901,17 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxw dragInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dxw(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint delta = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-dragInfo.ahn = ami.GlobalData.ahn;
+dragInfo.ahn = Data.GlobalData.ahn;
 dragInfo.dyo = bls;
 dragInfo.alb(GlobalContext);
 bls = dragInfo.dyo;
 if(dragInfo.dyh) {
-delta = f.Visuelembase.Cal(dragInfo, ami.GlobalData.ahg.bio(GlobalContext), GlobalContext);
+delta = f.Visuelembase.Cal(dragInfo, Data.GlobalData.ahg.bio(GlobalContext), GlobalContext);
 delta.X = (short)(-delta.X);
 delta.Y = (short)(-delta.Y);
 tlh(GlobalContext);
 tmd(delta, GlobalContext);
-ami.GlobalData.dwi.bkg(GlobalContext);
+Data.GlobalData.dwi.bkg(GlobalContext);
 }
 return retValue;
 }
@@ -2113,7 +2113,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(ami, GlobalContext))) {
+if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext))) {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent input = vk;
 bool isScrollInput = (bool)(f.Visuelembase.gov(hvc.ryl.ryn, input, GlobalContext));
 if(isScrollInput) {
@@ -2122,10 +2122,10 @@ retValue = (bool)(true);
 return retValue;
 }
 if((!retValue) & ((vk.Source == f.Cmpvisuhandler.EventKind.bvf) | (vk.Source == f.Cmpvisuhandler.EventKind.bvg))) {
-frame = f.Visuelembase.Cg(amh, GlobalContext);
+frame = f.Visuelembase.Cg(Bounds, GlobalContext);
 point = f.Visuelembase.dvl(vk.Flags, GlobalContext);
 // The point is converted into element coordinates before the hit test against the unscaled frame.
-point = ami.GlobalData.ahg.sy(point, GlobalContext);
+point = Data.GlobalData.ahg.sy(point, GlobalContext);
 if((f.Visuelembase.Cj(point, frame, GlobalContext)) & (vk.Source == f.Cmpvisuhandler.EventKind.bvf))
 {
 retValue = (bool)(this.tmm(point, GlobalContext));
@@ -2165,7 +2165,7 @@ public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRe
 __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-rect = ami.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
+rect = Data.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
 (retValue.BottomRight) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).__getDeepCopy(GlobalContext));
 (retValue.TopLeft) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).__getDeepCopy(GlobalContext));
 return retValue;
@@ -2184,7 +2184,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd)))
 {
-ami.GlobalData.ahg.ru(GlobalContext);
+Data.GlobalData.ahg.ru(GlobalContext);
 qp.byg(hvc.ryl.kzg[(int)(swh)].byd, GlobalContext);
 border = lqc((bool)(true), GlobalContext);
 fzj(qp, (short)(-border.X), (short)(-border.Y), swh, GlobalContext);
@@ -2236,18 +2236,18 @@ short height = (short)0;
 short width = (short)0;
 border = lqc((bool)(true), GlobalContext);
 outerSize = srp((bool)(true), GlobalContext);
-viewRect = ami.GlobalData.ahg.re(hvc.ryl.kzf, GlobalContext);
-innerRect = ami.GlobalData.ahg.re(kwe, GlobalContext);
-offsetX = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf));
-offsetY = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg));
+viewRect = Data.GlobalData.ahg.re(hvc.ryl.kzf, GlobalContext);
+innerRect = Data.GlobalData.ahg.re(kwe, GlobalContext);
+offsetX = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X));
+offsetY = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y));
 // The header depth is the outer size minus the border, plus one because both edge pixels are
 // included. Example: outer height 21, border 1 gives 21.
 headerWidth = (short)((outerSize.X - border.X) + (short)1);
 headerHeight = (short)((outerSize.Y - border.Y) + (short)1);
 // The sizes are converted through the scaling of ami.GlobalData.ahg, so buffer sizes are in device pixels
 // while lqu is in element units.
-height = ami.GlobalData.ahg.auu(lqu.Y, GlobalContext);
-width = ami.GlobalData.ahg.auv(lqu.X, GlobalContext);
+height = Data.GlobalData.ahg.auu(lqu.Y, GlobalContext);
+width = Data.GlobalData.ahg.auv(lqu.X, GlobalContext);
 hvc.ryl.kzg[(int)0].size.vf = (short)(width);
 hvc.ryl.kzg[(int)0].size.vg = (short)(height);
 hvc.ryl.kzg[(int)0].bjq.vf = (short)(offsetX);
@@ -2296,9 +2296,9 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValu
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-bounds = f.Visuelembase.Cg(amh, GlobalContext);
+bounds = f.Visuelembase.Cg(Bounds, GlobalContext);
 if(tgd) {
-    ami.GlobalData.ahg.sx(bounds, GlobalContext);
+    Data.GlobalData.ahg.sx(bounds, GlobalContext);
 }
 frame = lpa(tgd, GlobalContext);
 border = lqc(tgd, GlobalContext);
@@ -2393,20 +2393,20 @@ bool noClip = (bool)false;
 short bufferSize = (short)(160);
 base.sns(nb, GlobalContext);
 if(((liq(GlobalContext)) && (lkt(GlobalContext)))) {
-drawBuffer = ami.PaintBuffer;
+drawBuffer = Data.PaintBuffer;
 shp(drawBuffer, (short)3, nb, GlobalContext);
 headerWidth = (short)(rwd(GlobalContext));
 cell = suc((short) 0, (short) 0, (short)2, GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cell.__getDeepCopy(GlobalContext));
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + headerWidth);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf + headerWidth);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + (short)1);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + rvy(GlobalContext));
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg);
-f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, ami, hxq.idd(GlobalContext), (bool)false, GlobalContext);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X + headerWidth);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).X + headerWidth);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + rvy(GlobalContext));
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y);
+f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, hxq.idd(GlobalContext), (bool)false, GlobalContext);
 spj(drawBuffer, (short)3, GlobalContext);
 }
 if(!f.Visuelembase.Commands.zl) {
@@ -2417,16 +2417,16 @@ for(line = (short)(int)(0); !(line > lineCount); line = (short)(line + (short)1)
 {
 cell = suc((short)(rowIndex), (short)0, (short)2, GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cell.__getDeepCopy(GlobalContext));
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg + (short)1);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg + (short)1);
-if(!(((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg) < (amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg))
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).X);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y + (short)1);
+if(!(((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y) < (Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y))
 {
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 }
 if((rb(rect, nb, GlobalContext)))
 {
@@ -2441,16 +2441,16 @@ textStyle.tw = (long)(colors.agp & 4294967295L);
 if((kvr == 9) | (kvr == 10))
 {
 colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
-ami.GlobalData.ahg.qj(rect, 0, style, colors, noClip, ami, ami.PaintBuffer, GlobalContext);
+Data.GlobalData.ahg.qj(rect, 0, style, colors, noClip, Data, Data.PaintBuffer, GlobalContext);
 }
 else
 {
-f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, ami, textStyle, (bool)false, GlobalContext);
+f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, textStyle, (bool)false, GlobalContext);
 }
 numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 formatter.FromString(numberText.GetString(), GlobalContext);
 // The number text goes into formatter.nlk. The flag passed to rz is true only when sbs equals 17.
-ami.GlobalData.ahg.rz(rect, hfl.rg, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, ami, ami.PaintBuffer, GlobalContext);
+Data.GlobalData.ahg.rz(rect, hfl.rg, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, Data, Data.PaintBuffer, GlobalContext);
 }
 rowIndex = (short)(rowIndex + (short)1);
 }}

@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
-	public partial class Rri : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rvp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ix, global::PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hqh
+	public partial class Rri : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Rvp, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ix, global::PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hqh
 	{
 		/// <summary>
 		/// Scrolls so the row sqb returns is fully visible. The scroll part runs only when Cdz and
@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				// The visible height is the vg distance between amh's apu and apr points, less sho
 				// when liq is true.
-				tableHeight = (short) (this.amh.ahu[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg - this.amh.ahu[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vg);
+				tableHeight = (short) (this.Bounds.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].Y - this.Bounds.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].Y);
 				if (this.liq(GlobalContext))
 				{
 					tableHeight -= this.sho(GlobalContext);
@@ -154,9 +154,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			else
 			{
-				part = this.ami.ca.cc[(int) (index)];
+				part = this.Data.ca.cc[(int) (index)];
 				// When rt does not fill rect, shl gets null instead.
-				if (this.ami.GlobalData.ahg.rt(rect, GlobalContext))
+				if (this.Data.GlobalData.ahg.rt(rect, GlobalContext))
 				{
 					result = this.shl(part, rect, GlobalContext);
 				}
@@ -270,12 +270,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short index = 0;
 			// The casts throw InvalidCastException when clientData is not a ClientData2. ami is stored
 			// before rvb and lac receive the same object.
-			this.ami = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData;
+			this.Data = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData;
 			this.rvb.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData, GlobalContext);
 			this.lac.SetClientData((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) clientData, GlobalContext);
 			if (!(this.hwv == -1))
 			{
-				this.hvc.rws.rwu = context.Visuelembase.Cdz(GlobalContext) & context.Visuelembase.Cgl(this.ami, GlobalContext);
+				this.hvc.rws.rwu = context.Visuelembase.Cdz(GlobalContext) & context.Visuelembase.Cgl(this.Data, GlobalContext);
 				this.rvb.nuq(this.hvc, GlobalContext);
 				// The rwo flag makes son(-1) and the -1 assignments run only once for this hvc.
 				if (!this.hvc.rwo)
@@ -309,10 +309,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool pressed = false;
 			// Flags pass through a wrapper so Bl can change them, and the new value is written
 			// back to amn.
-			global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper flagsWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo elementData = this.amg;
+			global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper flagsWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint elementData = this.Position;
 			short infoResult = context.Visuelembase.Bl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info, elementState.ue, elementState.agy, false, flagsWrapper, elementData, GlobalContext);
-			this.amn = flagsWrapper.value;
+			this.LastIndex = flagsWrapper.value;
 			// The result is Bl's result, whatever afl is.
 			result = infoResult;
 			if (context.Visuelembase.Cs.zd == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).afl)
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				pressed = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).aff == 1 | ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).aff == 3;
 				this.bff.kwh = context.Visuelemsalarm.Qfk.kxa;
 				this.bff.kmm = !pressed;
-				this.shr(GlobalContext).ElementCall(this, this.amm, this.bff, GlobalContext);
+				this.shr(GlobalContext).ElementCall(this, this.Visualisation, this.bff, GlobalContext);
 			}
 			return result;
 		}
@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// Cleared first, so a handler that sets no text yields null rather
 							// than text from an earlier call.
 							this.bff.vh = null;
-							this.shr(GlobalContext).ElementCall(this, this.amm, this.bff, GlobalContext);
+							this.shr(GlobalContext).ElementCall(this, this.Visualisation, this.bff, GlobalContext);
 							text = this.bff.vh;
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper columnWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) (0));
 							bool hasColumn = this.sre(columnWrapper, GlobalContext);
@@ -545,14 +545,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// this class.
 			if (this.sru(GlobalContext) && !this.ssm(GlobalContext))
 			{
-				handled = this.rvb.HandleInput((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, this.ami, bounds, position, GlobalContext);
+				handled = this.rvb.HandleInput((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, this.Data, bounds, position, GlobalContext);
 				if (!handled)
 				{
-					localPosition = this.ami.GlobalData.ahg.sy(position, GlobalContext);
-					bounds = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
+					localPosition = this.Data.GlobalData.ahg.sy(position, GlobalContext);
+					bounds = this.Data.GlobalData.ahg.re(this.Bounds, GlobalContext);
 					if (context.Visuelembase.Cl(position, bounds, GlobalContext) & this.ltb(GlobalContext))
 					{
-						localPosition = this.ami.GlobalData.ahg.sy(position, GlobalContext);
+						localPosition = this.Data.GlobalData.ahg.sy(position, GlobalContext);
 						if (this.ljj(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source, localPosition, GlobalContext))
 						{
 							handled = true;
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				if (((global::PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext))
 				{
-					clip = this.ami.PaintBuffer;
+					clip = this.Data.PaintBuffer;
 					this.shp(clip, 2, drawHandle, GlobalContext);
 					buffer.fkz(chars, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short) (maxLength + 1)), this.sbs, GlobalContext);
 					offset = this.rwd(GlobalContext);
@@ -617,12 +617,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// A deep copy, so rewriting its points leaves the Em returned by suc
 							// unchanged.
 							rect = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopRight)].vf = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf + offset);
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vf = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vf + offset);
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf = this.kwe.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf;
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vf = rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf;
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg + 1);
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vg = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vg + 1);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopRight)].X = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].X + offset);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].X = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].X + offset);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].X = this.kwe.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].X;
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].X = rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].X;
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].Y = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].Y + 1);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].Y = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].Y + 1);
 							if (this.rb(rect, drawHandle, GlobalContext))
 							{
 								// Copied so the tw change below stays local to this row.
@@ -637,17 +637,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								if (this.kvr == 9 | this.kvr == 10)
 								{
 									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
-									this.ami.GlobalData.ahg.qj(rect, 0, imageInfo, colors, transparent, this.ami, this.ami.PaintBuffer, GlobalContext);
+									this.Data.GlobalData.ahg.qj(rect, 0, imageInfo, colors, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
 								}
 								else
 								{
-									context.Visuelembase.Commands.aqe.amx(rect, false, true, false, true, this.ami, style, false, GlobalContext);
+									context.Visuelembase.Commands.aqe.amx(rect, false, true, false, true, this.Data, style, false, GlobalContext);
 								}
 								// rowNumber starts at the index getFirstVisibleRow2 returns, so
 								// the numbers follow the scroll position.
 								numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_STRING(rowNumber));
 								buffer.FromString(numberText.GetString(), GlobalContext);
-								this.ami.GlobalData.ahg.rz(rect, this.hfl.rg, buffer.nlk, this.sbs == 17, 5, transparent, this.ami, this.ami.PaintBuffer, GlobalContext);
+								this.Data.GlobalData.ahg.rz(rect, this.hfl.rg, buffer.nlk, this.sbs == 17, 5, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
 							}
 							rowIndex++;
 							rowNumber++;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
-    public partial class Rri : Fo , IVisualElementIEC , IVisualElementIEC2 , Cqb , Df , Rvp , Ix , IClientManagerListener , Hoi , Hqh
+    public partial class Rri : PositionedVisualElement , IVisualElementIEC , IVisualElementIEC2 , Cqb , IElementLayoutHandler , Rvp , Ix , IClientManagerListener , Hoi , Hqh
     {
         /// <summary>
         /// Scrolls so rows fit the area height m. Example: m=100, kyv.vg 0, rows of 30 from the
@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // The single & evaluates Cdz, msg and svl every time, even when svl is false.
             if ( f.Visuelembase.Cdz ( GlobalContext ) & msg ( GlobalContext ) & svl )
             {
-                m = (short) ( amh.ahu[f.Visuelembase.Constants2.CornerBottomLeft].vg - amh.ahu[f.Visuelembase.Constants2.CornerTopLeft].vg );
+                m = (short) ( Bounds.Items[f.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
                 if ( liq ( GlobalContext ) )
                 {
                     m -= sho ( GlobalContext );
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ( gwc == f.Cmpvisuhandler.EventKind.akg )
             {
                 n = sjr ( GlobalContext );
-                j = (short) ( lnc.Y - amh.ahu[f.Visuelembase.Constants2.CornerTopLeft].vg - rvv ( GlobalContext ) );
+                j = (short) ( lnc.Y - Bounds.Items[f.Visuelembase.Constants2.CornerTopLeft].Y - rvv ( GlobalContext ) );
                 if ( liq ( GlobalContext ) )
                 {
                     j -= rvy ( GlobalContext );
@@ -156,8 +156,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ( ( liq ( GlobalContext ) & gwc == f.Cmpvisuhandler.EventKind.akg ) & smi ( GlobalContext ) )
             {
                 l = ssj ( rvb.sbj ( GlobalContext ) , GlobalContext );
-                m = l.Items[f.Visuelembase.Constants2.CornerTopLeft].vg;
-                n = l.Items[f.Visuelembase.Constants2.CornerBottomLeft].vg;
+                m = l.Items[f.Visuelembase.Constants2.CornerTopLeft].Y;
+                n = l.Items[f.Visuelembase.Constants2.CornerBottomLeft].Y;
                 if ( ( m <= lnc.Y & lnc.Y <= n ) )
                 {
                     if ( sor ( GlobalContext ) )
@@ -324,20 +324,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // starting at apr.
             if ( sta != 2 )
             {
-                l = (short) ( ssz.Items[f.Visuelembase.Constants2.CornerTopRight].vf - ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf - rvy ( GlobalContext ) );
+                l = (short) ( ssz.Items[f.Visuelembase.Constants2.CornerTopRight].X - ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].X - rvy ( GlobalContext ) );
                 j[0].X = (short) ( j[0].X + l );
                 j[1].X = (short) ( j[1].X + l );
                 j[2].X = (short) ( j[2].X + l );
             }
             // The offset to the apr corner of ssz comes last, after the shape and the shift are
             // complete.
-            j[0].X = (short) ( j[0].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf );
-            j[1].X = (short) ( j[1].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf );
-            j[2].X = (short) ( j[2].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf );
-            j[0].Y = (short) ( j[0].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
-            j[1].Y = (short) ( j[1].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
-            j[2].Y = (short) ( j[2].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
-            ami.GlobalData.ahg.qx ( i , 0 , hxq.sae ( GlobalContext ) , hxq.rzz ( GlobalContext ) , m , false , ami , ami.PaintBuffer , GlobalContext );
+            j[0].X = (short) ( j[0].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].X );
+            j[1].X = (short) ( j[1].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].X );
+            j[2].X = (short) ( j[2].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].X );
+            j[0].Y = (short) ( j[0].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
+            j[1].Y = (short) ( j[1].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
+            j[2].Y = (short) ( j[2].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
+            Data.GlobalData.ahg.qx ( i , 0 , hxq.sae ( GlobalContext ) , hxq.rzz ( GlobalContext ) , m , false , Data , Data.PaintBuffer , GlobalContext );
         }
         public virtual bool son ( short sft , IGlobalContext GlobalContext )
         {
@@ -385,7 +385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ( j >= 0 & k >= 0 )
             {
                 l = suc ( j , (short) ( rvb.sbj ( GlobalContext ) + k ) , 0 , GlobalContext );
-                ami.GlobalData.ahg.qj ( l , 0 , ade , @add , true , ami , ami.PaintBuffer , GlobalContext );
+                Data.GlobalData.ahg.qj ( l , 0 , ade , @add , true , Data , Data.PaintBuffer , GlobalContext );
             }
             return f;
         }
@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bool i = false;
             visuelembase.ChildSlots j = new visuelembase.ChildSlots ( GlobalContext );
             f.Visuelembase.Bt ( rd , 1 , GlobalContext );
-            i = ami.GlobalData.ahg.rb ( rd , ami , GlobalContext );
+            i = Data.GlobalData.ahg.rb ( rd , Data , GlobalContext );
             return i;
         }
         public virtual void lks ( short lwe , short lwf , IGlobalContext GlobalContext )
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     k = ljh ( GlobalContext );
                 }
-                m = (short) ( amh.ahu[f.Visuelembase.Constants2.CornerTopRight].vf - amh.ahu[f.Visuelembase.Constants2.CornerTopLeft].vf );
+                m = (short) ( Bounds.Items[f.Visuelembase.Constants2.CornerTopRight].X - Bounds.Items[f.Visuelembase.Constants2.CornerTopLeft].X );
                 if ( rvb.sbd ( GlobalContext ) && lpu ( GlobalContext ) )
                 {
                     m -= rwa ( GlobalContext );
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     llt ( i , true , GlobalContext );
                     sqn ( i , GlobalContext );
                     BoolWrapper n = new BoolWrapper ( l );
-                    short o = lsd ( i , amh , k , rvy ( GlobalContext ) , m , n , GlobalContext );
+                    short o = lsd ( i , Bounds , k , rvy ( GlobalContext ) , m , n , GlobalContext );
                     l = n.value;
                     k = o;
                     i ++;
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             return i;
         }
-        public override long cs ( IGlobalContext GlobalContext )
+        public override long GetUpdateCounter ( IGlobalContext GlobalContext )
         {
             long f = 0;
             // The mask keeps only the low 32 bits.
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 if ( ! hvc.rye.qbf & ! hvc.rye.qbg )
                 {
-                    bff.pcz.MeasureRepresentativeCharacters ( qcf ( GlobalContext ) , (IVisuStructClientData) ami , GlobalContext );
+                    bff.pcz.MeasureRepresentativeCharacters ( qcf ( GlobalContext ) , (IVisuStructClientData) Data , GlobalContext );
                     hvc.rye.qbg = true;
                 }
             }
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 i = (short) ( swf + rvb.sbj ( GlobalContext ) );
                 j = suc ( __ConversionFunctions.DINT_TO_INT ( swg ) , i , 0 , GlobalContext );
-                k = f.Visuelembase.Cg ( ami.GlobalData.ahg.re ( j , GlobalContext ) , GlobalContext );
+                k = f.Visuelembase.Cg ( Data.GlobalData.ahg.re ( j , GlobalContext ) , GlobalContext );
                 f.Visuelembase.Bu ( k , 4 , GlobalContext );
                 spd ( GlobalContext ).tf ( k , GlobalContext );
             }
@@ -649,10 +649,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 if ( o )
                 {
                     i.X = 0;
-                    ami.GlobalData.ahg.azu ( i , GlobalContext );
+                    Data.GlobalData.ahg.azu ( i , GlobalContext );
                     j = i.X;
                     i.X = lmw ( f , GlobalContext );
-                    ami.GlobalData.ahg.azu ( i , GlobalContext );
+                    Data.GlobalData.ahg.azu ( i , GlobalContext );
                     hvc.rye.ryg[m] = (short) ( i.X - j );
                 }
                 f ++;
@@ -670,7 +670,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bool i = false;
             bool j = false;
             // && keeps ami.GlobalData from being read when ami is E.yd.
-            j = ( (object) ami != f.Visuelembase.Constants2.NullObject && ami.GlobalData.dwe );
+            j = ( (object) Data != f.Visuelembase.Constants2.NullObject && Data.GlobalData.dwe );
             i = j;
             return i;
         }
@@ -678,7 +678,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             visuelembase.Bh f = null;
             visuelembase.Bh i = null;
-            i = ami.GlobalData.bx;
+            i = Data.GlobalData.bx;
             f = i;
             return f;
         }
@@ -751,18 +751,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             __GlobalContext f = (__GlobalContext) GlobalContext;
             visuelembase.ChildSlots i = new visuelembase.ChildSlots ( GlobalContext );
             cmpvisuhandler.VisuRectangle j = new cmpvisuhandler.VisuRectangle ( GlobalContext );
-            i = (visuelembase.ChildSlots) amh.__getDeepCopy ( GlobalContext );
+            i = (visuelembase.ChildSlots) Bounds.__getDeepCopy ( GlobalContext );
             if ( rvb.sbd ( GlobalContext ) )
             {
-                i.Items[f.Visuelembase.Constants2.CornerTopRight].vf = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopRight].vf - rwa ( GlobalContext ) );
-                i.Items[f.Visuelembase.Constants2.CornerBottomRight].vf = i.Items[f.Visuelembase.Constants2.CornerTopRight].vf;
+                i.Items[f.Visuelembase.Constants2.CornerTopRight].X = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopRight].X - rwa ( GlobalContext ) );
+                i.Items[f.Visuelembase.Constants2.CornerBottomRight].X = i.Items[f.Visuelembase.Constants2.CornerTopRight].X;
             }
             if ( lkt ( GlobalContext ) )
             {
-                i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf + ljh ( GlobalContext ) );
-                i.Items[f.Visuelembase.Constants2.CornerBottomLeft].vf = i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf;
+                i.Items[f.Visuelembase.Constants2.CornerTopLeft].X = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopLeft].X + ljh ( GlobalContext ) );
+                i.Items[f.Visuelembase.Constants2.CornerBottomLeft].X = i.Items[f.Visuelembase.Constants2.CornerTopLeft].X;
             }
-            j = f.Visuelembase.Cg ( ami.GlobalData.ahg.re ( i , GlobalContext ) , GlobalContext );
+            j = f.Visuelembase.Cg ( Data.GlobalData.ahg.re ( i , GlobalContext ) , GlobalContext );
             spd ( GlobalContext ).tf ( j , GlobalContext );
             skk ( GlobalContext );
         }

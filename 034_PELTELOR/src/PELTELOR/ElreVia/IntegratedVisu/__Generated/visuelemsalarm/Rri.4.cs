@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
-	public partial class Rri : visuelembase.Fo, IVisualElementIEC, IVisualElementIEC2, visuelembase.Cqb, visuelembase.Df, Rvp, visuelembase.Ix, IClientManagerListener, visuelembase.Hoi, visuelembase.Hqh
+	public partial class Rri : visuelembase.PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, visuelembase.Cqb, visuelembase.IElementLayoutHandler, Rvp, visuelembase.Ix, IClientManagerListener, visuelembase.Hoi, visuelembase.Hqh
 	{
 		public virtual bool spq(System.Int16 slk, ShortWrapper sll, IGlobalContext GlobalContext)
 		{
@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				anyRowVisible = false;
 				if (((IAlarmDataBlockBase2) dataBlock).HasAlarms(GlobalContext))
 				{
-					renderer = ami.PaintBuffer;
+					renderer = Data.PaintBuffer;
 					shp(renderer, 0, nb, GlobalContext);
 					// 161 is bufferLength + 1 and matches the length of the emptyText array.
 					textBuffer.fkz(emptyText, __ConversionFunctions.INT_TO_UINT((System.Int16) (bufferLength + 1)), sbs, GlobalContext);
@@ -107,23 +107,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									}
 									if (rb(cellRect, nb, GlobalContext))
 									{
-										ami.GlobalData.ahg.qj(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.PaintBuffer, GlobalContext);
+										Data.GlobalData.ahg.qj(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 										if ((sqb(GlobalContext) == row) && soh(GlobalContext))
 										{
 											// A deep copy keeps cellRect unchanged for the text
 											// and button drawn next. The copy is inset by one unit
 											// at the top and bottom.
 											focusRect = (visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + 1));
-											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg + 1));
-											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - 1));
-											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg - 1));
-											ami.GlobalData.ahg.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.PaintBuffer, GlobalContext);
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y + 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].Y - 1));
+											Data.GlobalData.ahg.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 										}
 										cellText = snk(row, column, textBuffer, textColor, GlobalContext);
 										if (cellText != __gCtx.Visuelembase.Constants2.NullObject)
 										{
-											ami.GlobalData.ahg.rz(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, ami, ami.PaintBuffer, GlobalContext);
+											Data.GlobalData.ahg.rz(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 										}
 										sqc(column, cellRect, GlobalContext);
 									}
@@ -182,27 +182,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						{
 							// Alignment 1 centres a button of width rvy, clamped to the cell. For
 							// example, a cell from x 100 to 200 with rvy 40 gives 130 to 170.
-							center = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf + (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf - buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf) / 2));
-							edge = System.Math.Max((System.Int16) (center - rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf);
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf = edge;
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vf = edge;
-							edge = System.Math.Min((System.Int16) (center + rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf);
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf = edge;
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vf = edge;
+							center = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X + (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].X - buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X) / 2));
+							edge = System.Math.Max((System.Int16) (center - rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X);
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X = edge;
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].X = edge;
+							edge = System.Math.Min((System.Int16) (center + rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].X);
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].X = edge;
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].X = edge;
 						}
 						else if (lse(ldy, GlobalContext) == 2)
 						{
 							// Alignment 2 aligns the button to the right edge, rvy wide. Any other
 							// alignment keeps the full inset cell width.
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf - rvy(GlobalContext)));
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vf = buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf;
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].X - rvy(GlobalContext)));
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].X = buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X;
 						}
 						flags = (flags | __gCtx.Visuelembase.E.bbd) & 0xFFFFFFFF;
 						if (bff.rrp.rrw)
 						{
 							flags = (flags | __gCtx.Visuelembase.Constants2.FourLong) & 0xFFFFFFFF;
 						}
-						ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.rrp.rrv), buttonRect, flags, inputConfig, 0, bff.rrp.rrx, isBlocking, ami, ami.PaintBuffer, GlobalContext);
+						Data.GlobalData.ahg.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), new __IecString(bff.rrp.rrv), buttonRect, flags, inputConfig, 0, bff.rrp.rrx, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 					}
 				}
 			}
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bff.rro = rro;
 			bff.kwh = __gCtx.Visuelemsalarm.Qfk.rtc;
 			bff.rrn = __gCtx.Visuelemsalarm.Qfk.rts;
-			shr(GlobalContext).ElementCall((IVisualElementIEC) this, amm, bff, GlobalContext);
+			shr(GlobalContext).ElementCall((IVisualElementIEC) this, Visualisation, bff, GlobalContext);
 			elementChecksum = ski(bff.rrp, GlobalContext) & 0xFFFFFFFF;
 			// Combines the stub's checksum with the element's own checksum, masked to 32 bits.
 			retVal = __gCtx.Visuelembase.VisuFctAddChecksum(rro.GetChecksum(GlobalContext), elementChecksum, GlobalContext) & 0xFFFFFFFF;
@@ -249,14 +249,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			redrawCells = redrawCellsWrapper.value;
 			redrawOther = redrawOtherWrapper.value;
 			/*Alarm-Eintrag in der Alarmliste stanzen*/
-			if ((amk && __gCtx.Visuelembase.Cf(nb, amj, GlobalContext)) && isVisible)
+			if ((IsEnabled && __gCtx.Visuelembase.Cf(nb, StaticStateSet, GlobalContext)) && isVisible)
 			{
-				renderer = ami.PaintBuffer;
+				renderer = Data.PaintBuffer;
 				/*Hintergrund stanzen*/
 				if ((kzz && redrawAll))
 				{
-					elementRect = ami.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
-					ami.GlobalData.ahg.qj(elementRect, (short)0, hxq.sab(GlobalContext), hxq.sac(GlobalContext), true, ami, renderer, GlobalContext);
+					elementRect = Data.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
+					Data.GlobalData.ahg.qj(elementRect, (short)0, hxq.sab(GlobalContext), hxq.sac(GlobalContext), true, Data, renderer, GlobalContext);
 					return retVal;
 				}
 				else if (redrawAll)
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				if (__gCtx.Visuelembase.Commands.zl)
 				{
-					elementRect = ami.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
+					elementRect = Data.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
 					// The update area runs from the top-left corner (vn) to the bottom-right
 					// corner (vo). of() is called before drawing and ps() with the same rectangle
 					// after it.
@@ -281,10 +281,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					// The modified state is saved before drawing, since ssm may force it to true
 					// while drawing, and it is restored afterwards.
-					System.Boolean isModified = ami.GlobalData.ahg.bil(GlobalContext);
+					System.Boolean isModified = Data.GlobalData.ahg.bil(GlobalContext);
 					if (ssm(GlobalContext))
 					{
-					    ami.GlobalData.ahg.bim(true, GlobalContext);
+					    Data.GlobalData.ahg.bim(true, GlobalContext);
 					}
 					
 					if (redrawAll || redrawRows || redrawCells)
@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					}
 					if (sra(GlobalContext) && lpu(GlobalContext))
 					{
-						rvb.saz(nb | scrollbarFlags, ami, GlobalContext);
+						rvb.saz(nb | scrollbarFlags, Data, GlobalContext);
 					}
 					
 					// The disk notice is drawn only when the status code equals this value.
@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					{
 						qce(diskErrorText, GlobalContext);
 					}
-					ami.GlobalData.ahg.bim(isModified, GlobalContext);
+					Data.GlobalData.ahg.bim(isModified, GlobalContext);
 				}
 				/*zuletzt muss der Bereich aktuallisiert werden*/
 				if (__gCtx.Visuelembase.Commands.zl)
@@ -378,20 +378,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			cmpvisuhandler.VisuRectangle bounds = new cmpvisuhandler.VisuRectangle(GlobalContext);
-			rect = (visuelembase.ChildSlots) amh.__getDeepCopy(GlobalContext);
+			rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
 			if (rvb.saj(GlobalContext))
 			{
 				// When saj is set, the bottom edge is raised by rwa.
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - rwa(GlobalContext)));
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg;
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - rwa(GlobalContext)));
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y;
 			}
 			if (liq(GlobalContext))
 			{
 				// When liq is set, the top edge is lowered by one row height (rvy).
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + rvy(GlobalContext)));
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg;
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + rvy(GlobalContext)));
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
-			bounds = __gCtx.Visuelembase.Cg(ami.GlobalData.ahg.re(rect, GlobalContext), GlobalContext);
+			bounds = __gCtx.Visuelembase.Cg(Data.GlobalData.ahg.re(rect, GlobalContext), GlobalContext);
 			spd(GlobalContext).tf(bounds, GlobalContext);
 			ssw(GlobalContext);
 		}
@@ -413,9 +413,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Boolean retVal = new System.Boolean();
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
-			rect = (visuelembase.ChildSlots) amh.__getDeepCopy(GlobalContext);
-			__gCtx.Visuelembase.Bt(rect, aml, GlobalContext);
-			retVal = ami.GlobalData.ahg.rb(rect, ami, GlobalContext);
+			rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
+			__gCtx.Visuelembase.Bt(rect, LineWidth, GlobalContext);
+			retVal = Data.GlobalData.ahg.rb(rect, Data, GlobalContext);
 			// hjf, sqi and sqj are always set to true. sqk keeps the value it came in with.
 			hjf.value = true;
 			sqj.value = true;
@@ -432,13 +432,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if (!"".Equals(qdd))
 			{
 				textColor.ahd = __gCtx.Visuelembase.E.aqa & 0xFFFFFFFF;
-				rect = (visuelembase.ChildSlots) amh.__getDeepCopy(GlobalContext);
-				height = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg));
+				rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
+				height = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y));
 				// Moves the top edge down to the vertical middle. For example, top 20 and bottom
 				// 120 give a top of 70, so the notice sits in the lower half.
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + height / __ConversionFunctions.INT_TO_DINT(2)));
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg;
-				ami.GlobalData.ahg.rz(rect, textColor, qdd.value, false, 1, isBlocking, ami, ami.PaintBuffer, GlobalContext);
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + height / __ConversionFunctions.INT_TO_DINT(2)));
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
+				Data.GlobalData.ahg.rz(rect, textColor, qdd.value, false, 1, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 			}
 		}
 		public virtual void sqy(IGlobalContext GlobalContext)
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						if ((row < rowCount) && (column < columnCount))
 						{
 							uy.afq = this;
-							retVal = __gCtx.Visuelembase.Bq(ami, uy, (cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 0xFFFFFFFF;
+							retVal = __gCtx.Visuelembase.Bq(Data, uy, (cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 0xFFFFFFFF;
 							// Scrolls so the clicked row becomes the last visible one. For
 							// example, row 12 with 10 visible rows sets the first visible row to
 							// 3, and row becomes 9 relative to it.
@@ -518,7 +518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							cellRect = suc(row, (System.Int16) (rvb.sbj(GlobalContext) + column), 0, GlobalContext);
 							cellBounds.TopLeft = (cmpvisuhandler.VisuPoint) cellRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 							cellBounds.BottomRight = (cmpvisuhandler.VisuPoint) cellRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
-							__gCtx.Visuelembase.Bq(ami, uy, cellBounds, cellIndex, cellIndex, (System.Int16) (adc + 1), GlobalContext);
+							__gCtx.Visuelembase.Bq(Data, uy, cellBounds, cellIndex, cellIndex, (System.Int16) (adc + 1), GlobalContext);
 							// This overwrites the reply from the first Bq call. If the row or
 							// column is out of range, retVal stays 0.
 							retVal = __gCtx.Visuelembase.Cv.aay & 0xFFFFFFFF;
@@ -554,20 +554,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 ScrollingRange = 0;
 			if (tga != __gCtx.Visuelembase.Constants2.NullObject)
 			{
-				ScrollingRange = (short) (tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg);
+				ScrollingRange = (short) (tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y);
 				if (0 != ScrollingRange)
 				{
-					if (svj <= tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg && tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg <= svk)
+					if (svj <= tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y && tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y <= svk)
 					{
 						visiblePart = ScrollingRange;
 					}
-					else if (tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg < svk && svk < tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg)
+					else if (tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y < svk && svk < tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y)
 					{
-						visiblePart = (short) (svk - tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg);
+						visiblePart = (short) (svk - tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y);
 					}
-					else if (tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg < svj && tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg <= svk)
+					else if (tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y < svj && tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y <= svk)
 					{
-						visiblePart = (short) (tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - svj);
+						visiblePart = (short) (tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - svj);
 					}
 					// Returns the share of tga's height that lies between svj and svk, as a
 					// percentage. For example, tga from 100 to 300 with svj 50 and svk 200 gives
@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Int32 retVal = new System.Int32();
 			System.Int16 ScrollingRange = 0;
-			ScrollingRange = (short) (amh.ahu[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - amh.ahu[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg);
+			ScrollingRange = (short) (Bounds.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y);
 			// The row count rounds up. For example, a height of 95 with rvy 20 gives 5, or 4 when
 			// liq is set. rvy must not be 0.
 			sek = (short) (ScrollingRange / rvy(GlobalContext));

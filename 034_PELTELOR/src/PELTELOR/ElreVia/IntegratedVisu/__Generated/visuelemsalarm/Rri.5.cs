@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils;
 	
 	
-	public partial class Rri: Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Rvp, Ix, IClientManagerListener, Hoi, Hqh
+	public partial class Rri: PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, Cqb, IElementLayoutHandler, Rvp, Ix, IClientManagerListener, Hoi, Hqh
 	{
 		/// <summary>
 		/// Updates the visualization element.
@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									if ((alarmChanged || columnChanged) || (columnId == 6))
 									{
 										cellRect = (ChildSlots)(suc((short)(row), (short)(column), (short)(0), GlobalContext));
-										renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.GlobalData.ahg.re(cellRect, GlobalContext), GlobalContext));
+										renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ahg.re(cellRect, GlobalContext), GlobalContext));
 										spd(GlobalContext).tf(renderElement, GlobalContext);
 									}
 									
@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// A deep copy is used so the rectangle of rvb is not changed by building the render
 			// element from it.
 			rect = (ChildSlots)(rvb.sak(GlobalContext).amh.__getDeepCopy(GlobalContext));
-			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.GlobalData.ahg.re(rect, GlobalContext), GlobalContext));
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ahg.re(rect, GlobalContext), GlobalContext));
 			__globalContext.Visuelembase.Bu(renderElement, (short)(1), GlobalContext);
 			spd(GlobalContext).tf(renderElement, GlobalContext);
 		}
@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// false.
 			if (! __globalContext.Visuelembase.Commands.zl)
 			{
-				width = (short)((amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf - amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vf));
+				width = (short)((Bounds.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].X));
 				if (lkt(GlobalContext))
 				{
 					width = (short)(width - (ljh(GlobalContext)));
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			if (liq(GlobalContext))
 			{
-				renderer = (RenderTarget)(ami.PaintBuffer);
+				renderer = (RenderTarget)(Data.PaintBuffer);
 				// shp and spj bracket the header drawing with the same renderer and the same
 				// argument 1, so every path that calls shp must reach spj.
 				shp(renderer, (short)(1), renderContext, GlobalContext);
@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								
 							}
 							
-							__globalContext.Visuelembase.Commands.aqe.amx(headerRect, false, true, false, true, ami, frameStyle, false, GlobalContext);
+							__globalContext.Visuelembase.Commands.aqe.amx(headerRect, false, true, false, true, Data, frameStyle, false, GlobalContext);
 							if (llq(column, GlobalContext))
 							{
 								textFlags = (short)(lse(column, GlobalContext));
@@ -342,7 +342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							
 							// Flag 4 is always added to the alignment flags of the column when the
 							// header text is drawn.
-							ami.GlobalData.ahg.rz(headerRect, fontStyle.rg, headerText, sbs == 17, (short)(textFlags | 4), drawOption, ami, ami.PaintBuffer, GlobalContext);
+							Data.GlobalData.ahg.rz(headerRect, fontStyle.rg, headerText, sbs == 17, (short)(textFlags | 4), drawOption, Data, Data.PaintBuffer, GlobalContext);
 							// The extra header mark is drawn only on the column whose id matches
 							// hvc.rwi, and only when snu returns true.
 							if ((snu(GlobalContext)) & (ssn(column, GlobalContext) == hvc.rwi))
@@ -454,15 +454,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// element is removed after creation so the background is drawn relative to the
 				// element itself.
 				rect = (ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
-				__globalContext.Visuelembase.Br(rect, (short)(-(rect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vf)), (short)(-(rect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vg)), GlobalContext);
+				__globalContext.Visuelembase.Br(rect, (short)(-(rect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].X)), (short)(-(rect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].Y)), GlobalContext);
 			}
 			
 			else
 			{
-				rect = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
+				rect = (ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
 			}
 			
-			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.GlobalData.ahg.re(rect, GlobalContext), GlobalContext));
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ahg.re(rect, GlobalContext), GlobalContext));
 			__globalContext.Visuelembase.Bu(renderElement, (short)(1), GlobalContext);
 			if (hvc.ryl.rxd)
 			{
@@ -530,17 +530,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							rowRect = (ChildSlots)(cellRect.__getDeepCopy(GlobalContext));
 							// The row rectangle is stretched to the right edge of the element so
 							// the highlight covers the full width.
-							rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf);
-							rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].vf);
+							rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X = (short)(Bounds.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X);
+							rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X = (short)(Bounds.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X);
 							// When the condition holds the highlight stops rwa short of the right
 							// edge, which keeps it clear of the area that width is reserved for.
 							if ((rvb.sbd(GlobalContext)) && (lpu(GlobalContext)))
 							{
-								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf = (short)((rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf) - (rwa(GlobalContext)));
-								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].vf = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf);
+								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X = (short)((rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X) - (rwa(GlobalContext)));
+								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X);
 							}
 							
-							renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.GlobalData.ahg.re(rowRect, GlobalContext), GlobalContext));
+							renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ahg.re(rowRect, GlobalContext), GlobalContext));
 							spd(GlobalContext).tf(renderElement, GlobalContext);
 						}
 						
@@ -675,7 +675,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool result = (bool)(false);
 			short registrationResult = (short)(0);
 			
-			amm = (IVisualisationIEC)(visualisation);
+			Visualisation = (IVisualisationIEC)(visualisation);
 			soj(GlobalContext);
 			// The wide string mode is set before the calls to shr so any text handled during those
 			// calls is already treated as wide.
@@ -683,14 +683,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if (__globalContext.Visuelembase.Commands.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				bff.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.kwy);
-				shr(GlobalContext).ElementCall(this, amm, bff, GlobalContext);
+				shr(GlobalContext).ElementCall(this, Visualisation, bff, GlobalContext);
 				bff.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.qfq);
-				shr(GlobalContext).ElementCall(this, amm, bff, GlobalContext);
+				shr(GlobalContext).ElementCall(this, Visualisation, bff, GlobalContext);
 				// rsv is cleared before the third call, and the same call object bff is reused for
 				// all three calls.
 				bff.rsv = (bool)(false);
 				bff.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.rtn);
-				shr(GlobalContext).ElementCall(this, amm, bff, GlobalContext);
+				shr(GlobalContext).ElementCall(this, Visualisation, bff, GlobalContext);
 			}
 			
 			if (__globalContext.Visuelembase.Commands.zl)
@@ -733,7 +733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			}
 			
 			// Setup runs only when both fields of amg are non-zero.
-			if (! (amg.ud == 0) & ! (amg.uc == 0))
+			if (! (Position.Extra2 == 0) & ! (Position.Extra1 == 0))
 			{
 				ly(GlobalContext);
 			}
@@ -912,8 +912,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					
 					if ((smb(GlobalContext)))
 					{
-						top = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vg);
-						bottom = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].vg);
+						top = (short)(Bounds.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].Y);
+						bottom = (short)(Bounds.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomLeft)].Y);
 						if (liq(GlobalContext))
 						{
 							// The header height is added to top so that header space is not
@@ -966,7 +966,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					if (notify)
 					{
 						callEvent.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.rtk);
-						shr(GlobalContext).ElementCall(this, amm, callEvent, GlobalContext);
+						shr(GlobalContext).ElementCall(this, Visualisation, callEvent, GlobalContext);
 					}
 					
 				}

@@ -9,11 +9,11 @@ using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
     public class Rri : 
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, 
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, 
       PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, 
       PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,
          PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb,
-         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, 
+         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, 
          Rvp,
          PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ix, 
          PELTELOR.ElreVia.VisuGenerated.IClientManagerListener,
@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         }
         public virtual void cpb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
            // Repaints only this element's full surrounding rectangle.
-           ami.GlobalData.ahg.com((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetCompleteSurroundingRect(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+           Data.GlobalData.ahg.com((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetCompleteSurroundingRect(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
         }
         public virtual void svs(System.Int32 lvo, System.Int32 lwa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         }

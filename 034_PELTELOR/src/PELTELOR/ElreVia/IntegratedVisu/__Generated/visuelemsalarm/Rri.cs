@@ -10,7 +10,7 @@ using V = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
 	public partial class Rri
-		: Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Rvp, Ix, IClientManagerListener, Hoi, Hqh
+		: PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, Cqb, IElementLayoutHandler, Rvp, Ix, IClientManagerListener, Hoi, Hqh
 	{
 		/// <summary>
 		/// Per-instance state of the alarm table element. __init sets every field, and __MOVE
@@ -260,15 +260,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public override void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			Rri source = (Rri)obj;
-			ami = source.ami;
-			amj = source.amj;
-			amk = source.amk;
-			aml = source.aml;
-			amm = source.amm;
-			amn = source.amn;
-			amo = source.amo;
-			amg = (Eo)source.amg.__getDeepCopy(GlobalContext);
-			amh = (ChildSlots)source.amh.__getDeepCopy(GlobalContext);
+			Data = source.Data;
+			StaticStateSet = source.StaticStateSet;
+			IsEnabled = source.IsEnabled;
+			LineWidth = source.LineWidth;
+			Visualisation = source.Visualisation;
+			LastIndex = source.LastIndex;
+			Owner = source.Owner;
+			Position = (ShapePoint)source.Position.__getDeepCopy(GlobalContext);
+			Bounds = (ChildSlots)source.Bounds.__getDeepCopy(GlobalContext);
 			bff = (Rrj)source.bff.__getDeepCopy(GlobalContext);
 			rvb = (Rvc)source.rvb.__getDeepCopy(GlobalContext);
 			hxq = (Rzj)source.hxq.__getDeepCopy(GlobalContext);
@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if(___globalContext.Visuelembase.Commands.zl & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
 			{
 				(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.rtd;
-				(shr(GlobalContext)).ElementCall(this, amm, bff, GlobalContext);
+				(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
 			}
 			
 			snx(GlobalContext);
@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				if(nProcessedUserInput == 1)
 				{
 					(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.rte;
-					(shr(GlobalContext)).ElementCall(this, amm, bff, GlobalContext);
+					(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
 					// relativeIndex is the row difference between the new bff.rsa and the last one
 					// stored. For example, rsa 12 after 9 gives 3. It is stored before the branch,
 					// so the next cycle compares against the new value.
@@ -544,7 +544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// difference between the two moves the selection and the scroll state by the
 					// same number of rows.
 					fromRow = bff.rsb;
-					(shr(GlobalContext)).ElementCall(this, amm, bff, GlobalContext);
+					(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
 					hvc.rxq = (bool)(bff.rsi);
 					if(!(hvc.rxq))
 					{
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					if(!(hvc.ryl.rxd & bff.rsc))
 					{
 						(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.kwv;
-						(shr(GlobalContext)).ElementCall(this, amm, bff, GlobalContext);
+						(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
 						(sez) = (short)(bff.gpq);
 						(sfa) = (bool)(bff.rta);
 					}
@@ -662,7 +662,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				if(rwb(GlobalContext))
 				{
 					(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.rth;
-					(shr(GlobalContext)).ElementCall(this, amm, bff, GlobalContext);
+					(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
 				}
 				
 				alarmDataBlock = sjr(GlobalContext);
@@ -715,7 +715,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			// kzz is set only if a scroll bar exists and the doubled rwa value is larger than
 			// amg.ud or amg.uc.
-			kzz = (rvb.saj(GlobalContext) | rvb.sbd(GlobalContext)) & ((2 * rwa(GlobalContext) > amg.ud) | (2 * rwa(GlobalContext) > amg.uc));
+			kzz = (rvb.saj(GlobalContext) | rvb.sbd(GlobalContext)) & ((2 * rwa(GlobalContext) > Position.Extra2) | (2 * rwa(GlobalContext) > Position.Extra1));
 			
 			spo(GlobalContext);
 			

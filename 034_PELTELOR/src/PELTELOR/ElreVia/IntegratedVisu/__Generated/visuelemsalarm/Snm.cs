@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
 /// <summary>visuelemsalarm.Snm: FUNCTION_BLOCK</summary>
-public class Snm : Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Srw, Ix, IClientManagerListener, Iln {
+public class Snm : PositionedVisualElement, IVisualElementIEC, IVisualElementIEC2, Cqb, IElementLayoutHandler, Srw, Ix, IClientManagerListener, Iln {
     public Snn bff;
     public Srj sri;
     public Ssr iqn;
@@ -24,7 +24,7 @@ public class Snm : Fo, IVisualElementIEC, IVisualElementIEC2, Cqb, Df, Srw, Ix, 
         // The height span is divided into slots of ssg height, rounded up, so a partial slot still
         // gets one entry; for example a span of 100 with ssg 30 gives 3 then one more for the
         // remainder, 4.
-        x = (short)(amh.ahu[(int)context.Visuelembase.Constants2.CornerBottomLeft].vg - amh.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].vg);
+        x = (short)(Bounds.Items[(int)context.Visuelembase.Constants2.CornerBottomLeft].Y - Bounds.Items[(int)context.Visuelembase.Constants2.CornerTopLeft].Y);
         // A zero result from ssg would throw a divide-by-zero exception here and in the remainder
         // test below.
         tco = (short)(x / ssg(GlobalContext));

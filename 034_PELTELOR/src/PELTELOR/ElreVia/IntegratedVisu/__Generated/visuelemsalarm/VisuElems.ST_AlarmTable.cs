@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         {
                             dobi_udiPenLineStyle = ( dobi_udiPenLineStyle | stGlobalContext.Visuelembase.Constants2.FourLong ) & 4294967295L;
                         }
-                        ami.GlobalData.ChartMath.ry( new __IecString( Visualisation.GetNamespace((IGlobalContext)GlobalContext) ), new __IecString( CallData.DisplayOptions.uyb ),                         stRect,                         dobi_udiPenLineStyle,                         dobi_stPenStyle, 0, CallData.DisplayOptions.uyd, bRet, Data, Data.PaintBuffer, GlobalContext);
+                        Data.GlobalData.ChartMath.ry( new __IecString( Visualisation.GetNamespace((IGlobalContext)GlobalContext) ), new __IecString( CallData.DisplayOptions.uyb ),                         stRect,                         dobi_udiPenLineStyle,                         dobi_stPenStyle, 0, CallData.DisplayOptions.uyd, bRet, Data, Data.PaintBuffer, GlobalContext);
                     }
                 }
             }
@@ -164,8 +164,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // and the method returns before any clip or hover state has been changed.
                 if(IsActive & bMode)
                 {
-                    stAbsRect = ami.GlobalData.ChartMath.re(CloneCurrentState( GlobalContext ), GlobalContext);
-                    ami.GlobalData.ChartMath.qj(stAbsRect, 0, BorderProvider.GetShadowElementCopy( GlobalContext ), BorderProvider.GetDescriptionElementCopy( GlobalContext ), true, Data, CtrlBuff, GlobalContext);
+                    stAbsRect = Data.GlobalData.ChartMath.re(CloneCurrentState( GlobalContext ), GlobalContext);
+                    Data.GlobalData.ChartMath.qj(stAbsRect, 0, BorderProvider.GetShadowElementCopy( GlobalContext ), BorderProvider.GetDescriptionElementCopy( GlobalContext ), true, Data, CtrlBuff, GlobalContext);
                     return TC_AlarmTable;
                 }
                 if(bMode == true)
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // Ct.zl flag, so the clip stays paired, provided zl does not change in between.
                 if(stGlobalContext.Visuelembase.Commands.zl)
                 {
-                    stAbsRect = ami.GlobalData.ChartMath.re(CloneCurrentState( GlobalContext ), GlobalContext);
+                    stAbsRect = Data.GlobalData.ChartMath.re(CloneCurrentState( GlobalContext ), GlobalContext);
                     stAreaTmp.BottomRight = ((VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
                     stAreaTmp.TopLeft = ((VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
                     stAreaTmp.BottomRight.X = stAreaTmp.BottomRight.X;
@@ -187,10 +187,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 {
                     // The hover state is saved before navigation may force it on, and it is put
                     // back after painting.
-                    bEventsHovered = ami.GlobalData.ChartMath.bil( GlobalContext );
+                    bEventsHovered = Data.GlobalData.ChartMath.bil( GlobalContext );
                     if(CanNavigate( GlobalContext ))
                     {
-                        ami.GlobalData.ChartMath.bim( true, GlobalContext );
+                        Data.GlobalData.ChartMath.bim( true, GlobalContext );
                     }
                     if((bMode == true || bDrawState == true || bScrollBy1 == true))
                     {
@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     {
                         ShowMessage(sDiskErrorText, GlobalContext);
                     }
-                    ami.GlobalData.ChartMath.bim( bEventsHovered, GlobalContext );
+                    Data.GlobalData.ChartMath.bim( bEventsHovered, GlobalContext );
                 }
                 if(stGlobalContext.Visuelembase.Commands.zl )
                 {
@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + GetLastRow( GlobalContext ))));
                 stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
             }
-            stArea = stGlobalContext.Visuelembase.Cg(ami.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
+            stArea = stGlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
             GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
             NotifyRowChanged( GlobalContext );
         }
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             ChildSlots stRect = new ChildSlots(GlobalContext);
             VisuRectangle stArea = new VisuRectangle(GlobalContext);
             stRect = ((ChildSlots)Rows.GetColumnScrollBar( GlobalContext ).Bounds.__getDeepCopy( GlobalContext ));
-            stArea = stGlobalContext.Visuelembase.Cg(ami.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
+            stArea = stGlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
             GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
         }
         
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 nOldWidth = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y)));
                 stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + (nOldWidth / 2))));
                 stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = stEditAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
-                ami.GlobalData.ChartMath.rz(stEditAbsRect,                 stPresetButtonText,                 sMessage.value,                 false,                 1,                 bSelected,                 Data,                 Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.rz(stEditAbsRect,                 stPresetButtonText,                 sMessage.value,                 false,                 1,                 bSelected,                 Data,                 Data.PaintBuffer, GlobalContext);
             }
         }
         
@@ -641,13 +641,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             stEntireRow.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = ((short)((stDummyRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].X + GetRowHeight( GlobalContext ))));
             if(bAbsolute)
             {
-                ami.GlobalData.ChartMath.rc( stEntireRow, GlobalContext );
+                Data.GlobalData.ChartMath.rc( stEntireRow, GlobalContext );
             }
             TC_AlarmTable.X = ((short)((stEntireRow.Items[2].X - stEntireRow.Items[0].X + 1)));
             TC_AlarmTable.Y = ((short)((stEntireRow.Items[2].Y - stEntireRow.Items[0].Y + 1)));
             if(ActiveIndex == 10)
             {
-                TC_AlarmTable.Y = ((short)((TC_AlarmTable.Y - (ami.GlobalData.ChartMath.auu(3, GlobalContext) - 2))));
+                TC_AlarmTable.Y = ((short)((TC_AlarmTable.Y - (Data.GlobalData.ChartMath.auu(3, GlobalContext) - 2))));
             }
             return TC_AlarmTable;
         }
@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             if(IsPagingEnabled( GlobalContext ))
             {
-                ami.GlobalData.eys.bkg( GlobalContext );
+                Data.GlobalData.eys.bkg( GlobalContext );
             }
         }
         

@@ -690,7 +690,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				ActiveRow = 0;
 			}
 			// Child elements are built only when Position.ud and Position.uc are both non-zero.
-			if (!((Position.ud == (short)(0))) & !((Position.uc == (short)(0))))
+			if (!((Position.Extra2 == (short)(0))) & !((Position.Extra1 == (short)(0))))
 			{
 				InitializeElements(GlobalContext);
 			}

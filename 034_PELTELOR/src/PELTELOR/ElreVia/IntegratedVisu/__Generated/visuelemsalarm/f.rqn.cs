@@ -2,7 +2,7 @@
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
-    public partial class Rqn : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Ruu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ix, PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hnz, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hpq
+    public partial class Rqn : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Ruu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ix, PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hnz, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hpq
     {
         public virtual void sut(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             // The redraw request covers the element's complete surrounding rectangle, not only the
             // table area.
-            ami.GlobalData.ahg.com(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetCompleteSurroundingRect(GlobalContext))),ami,ami.PaintBuffer,GlobalContext);
+            Data.GlobalData.ahg.com(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetCompleteSurroundingRect(GlobalContext))),Data,Data.PaintBuffer,GlobalContext);
         }
 
         /// <summary>

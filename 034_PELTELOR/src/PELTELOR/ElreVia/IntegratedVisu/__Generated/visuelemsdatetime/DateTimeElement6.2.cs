@@ -1918,10 +1918,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							// The five Position members all follow the Int16 rule. Since each is
 							// written independently, a table that sets only some of them leaves
 							// the rest at their old values.
-							Position.vf = _Value0;
+							Position.X = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Position.vf = System.Convert.ToInt16(_Value);
+								Position.X = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1932,10 +1932,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Position.vg = _Value0;
+							Position.Y = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Position.vg = System.Convert.ToInt16(_Value);
+								Position.Y = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1946,10 +1946,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Position.uc = _Value0;
+							Position.Extra1 = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Position.uc = System.Convert.ToInt16(_Value);
+								Position.Extra1 = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1960,10 +1960,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Position.ud = _Value0;
+							Position.Extra2 = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Position.ud = System.Convert.ToInt16(_Value);
+								Position.Extra2 = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1974,10 +1974,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Position.ahw = _Value0;
+							Position.Extra3 = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Position.ahw = System.Convert.ToInt16(_Value);
+								Position.Extra3 = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {

@@ -451,8 +451,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point;
 			point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			point.X = this.Host.Footer.Position.uc;
-			point.Y = this.Host.Footer.Position.ud;
+			point.X = this.Host.Footer.Position.Extra1;
+			point.Y = this.Host.Footer.Position.Extra2;
 			return point;
 		}
 

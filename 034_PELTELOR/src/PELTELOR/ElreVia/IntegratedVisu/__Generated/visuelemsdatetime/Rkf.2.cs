@@ -9,7 +9,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
-	public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
+	public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
 		/// <summary>
 		/// Applies the values that are present in the table, one field per key. A missing key
 		/// leaves its field unchanged. The keys are boxed Int64 values, and a Hashtable matches
@@ -727,27 +727,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				id = 1649127785L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					amg.vf = Convert.ToInt16(value);
+					Position.X = Convert.ToInt16(value);
 				}
 				id = 357335551L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					amg.vg = Convert.ToInt16(value);
+					Position.Y = Convert.ToInt16(value);
 				}
 				id = 2422045748L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					amg.uc = Convert.ToInt16(value);
+					Position.Extra1 = Convert.ToInt16(value);
 				}
 				id = 2134141914L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					amg.ud = Convert.ToInt16(value);
+					Position.Extra2 = Convert.ToInt16(value);
 				}
 				id = 3719097617L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					amg.ahw = Convert.ToInt16(value);
+					Position.Extra3 = Convert.ToInt16(value);
 				}
 			} catch(Exception ex) {
 				// The failing id and value are written to the console, and the method returns
@@ -916,7 +916,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// One-time setup, held back until amg.ud and amg.uc are both non-zero. idu is cleared
 			// before the steps run, so if one of them throws, the setup is not tried again on the
 			// next draw.
-			if((idu == true) && (!(amg.ud == 0)) && (!(amg.uc == 0)) ) {
+			if((idu == true) && (!(Position.Extra2 == 0)) && (!(Position.Extra1 == 0)) ) {
 				idu = false;
 				// rlk takes rnp and rno only here. Values for them that arrive after the setup do
 				// not reach rlk through this path.

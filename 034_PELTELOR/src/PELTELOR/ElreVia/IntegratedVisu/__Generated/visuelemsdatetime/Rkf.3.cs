@@ -7,13 +7,13 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
-    public partial class Rkf : Fo , Gy,Fx, Df, Bue
+    public partial class Rkf : PositionedVisualElement , Gy,Fx, IElementLayoutHandler, Bue
     {
         /// <summary>
         /// Change checksum of the element. It folds in the base checksum, flag bits, the rag.rld
         /// fields, rle, rlf and the focus slot rlg, and adds rlk.rlv only while baq is set.
         /// </summary>
-        public override long cs(IGlobalContext GlobalContext)
+        public override long GetUpdateCounter(IGlobalContext GlobalContext)
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             long checksum = 0;
@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Every step masks with 4294967295 to keep the running checksum in the unsigned 32-bit
             // range, so 4294967301 becomes 5. This first term adds 1 while Rrf.rrg is set in
             // rag.rlc and 0 otherwise, so toggling that bit alone changes the sum.
-            checksum = __glob.Visuelembase.VisuFctAddChecksum(base.cs(GlobalContext),__ConversionFunctions.BOOL_TO_UDINT(((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0) ), GlobalContext) & 4294967295L;
+            checksum = __glob.Visuelembase.VisuFctAddChecksum(base.GetUpdateCounter(GlobalContext),__ConversionFunctions.BOOL_TO_UDINT(((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0) ), GlobalContext) & 4294967295L;
             checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,this.rag.rld.bpb, GlobalContext) & 4294967295L;
             checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,this.rag.rld.bpc, GlobalContext) & 4294967295L;
             checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,this.rag.rld.bpd, GlobalContext) & 4294967295L;
@@ -413,7 +413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // Bp failed, so the element takes focus and is framed by its surrounding rect
                     // at level adc. The inner frame goes to the first cell with rnu == 1, at level
                     // adc+1.
-                    __glob.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
+                    __glob.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
                     uy.afq = this;
                     cellIndex = 0;
                     for (; !(cellIndex > rkv - 1); cellIndex++)
@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         }
                     }
                     focusRect = __glob.Visuelembase.Cg(this.rku[cellIndex], GlobalContext);
-                    __glob.Visuelembase.Bq(this.ami,uy,focusRect,0,0,(short)(adc + 1), GlobalContext);
+                    __glob.Visuelembase.Bq(this.Data,uy,focusRect,0,0,(short)(adc + 1), GlobalContext);
                     result = __glob.Visuelembase.Cv.aay & 4294967295L;
                     return result;
                 }
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // is indexed in range. The arrow slot uses rlw instead of rku.
             if (status == __glob.Visuelembase.Cv.aay  | status == __glob.Visuelembase.Cv.abd )
             {
-                __glob.Visuelembase.Bq(this.ami,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
+                __glob.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
                 uy.afq = this;
                 if (!arrowSelected)
                 {
@@ -447,7 +447,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     focusRect = __glob.Visuelembase.Cg(this.rlw, GlobalContext);
                 }
-                __glob.Visuelembase.Bq(this.ami,uy,focusRect,1,1,(short)(adc + 1), GlobalContext);
+                __glob.Visuelembase.Bq(this.Data,uy,focusRect,1,1,(short)(adc + 1), GlobalContext);
             }
             result = status & 4294967295L;
             return result;
@@ -466,8 +466,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn now = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn(GlobalContext);
             result = false;
             point = __glob.Visuelembase.Bv(vk, GlobalContext);
-            point = ami.GlobalData.ahg.sy(point, GlobalContext);
-            if (__glob.Visuelemsdatetime.rjq(point,this.amg, GlobalContext))
+            point = Data.GlobalData.ahg.sy(point, GlobalContext);
+            if (__glob.Visuelemsdatetime.rjq(point,this.Position, GlobalContext))
             {
                 if (this.rki.hwe.baq)
                 {
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 if (__glob.Visuelembase.Commands.zl)
                                 {
-                                    __glob.Visuelembase.Commands.aqh.bbp(this,ami, GlobalContext);
+                                    __glob.Visuelembase.Commands.aqh.bbp(this,Data, GlobalContext);
                                 }
                             }
                         }
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString sampleText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("0");
             char[] sampleChars = sampleText.value;
-            this.rkw = this.ami.GlobalData.ahg.aui(this.rki.rkk.rg,sampleChars, __glob.Visuelembase.Commands.zm,this.ami.PaintBuffer, GlobalContext);
+            this.rkw = this.Data.GlobalData.ahg.aui(this.rki.rkk.rg,sampleChars, __glob.Visuelembase.Commands.zm,this.Data.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Draws the arrow triangle inside rlw. While Rrf.rrg is set, rlw is first filled with the
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual  void ror(short rgf,IGlobalContext GlobalContext)
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
-            Eo bounds = new Eo(GlobalContext);
+            ShapePoint bounds = new ShapePoint(GlobalContext);
             En triangle = new En(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
             short size,left;
@@ -610,21 +610,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             left = 0;
             lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
-            bounds.vf = this.rlw.Items[0].vf;
-            bounds.vg = this.rlw.Items[0].vg;
+            bounds.X = this.rlw.Items[0].X;
+            bounds.Y = this.rlw.Items[0].Y;
             // Height comes from corners 1 and 2, width from corners 0 and 1, so rlw.ahu must hold
             // its corners in that order.
-            bounds.ud = (short)(this.rlw.Items[2].vg - this.rlw.Items[1].vg);
-            bounds.uc = (short)(this.rlw.Items[1].vf - this.rlw.Items[0].vf);
+            bounds.Extra2 = (short)(this.rlw.Items[2].Y - this.rlw.Items[1].Y);
+            bounds.Extra1 = (short)(this.rlw.Items[1].X - this.rlw.Items[0].X);
             if (rgf == 1)
             {
                 // size is a fifth of the height less one, and left centres a base 2*size wide.
                 // With vf 200, vg 100, ud 25 and uc 20: size is 4 and left is 206. The base then
                 // lies at vg 110 and the apex at (210, 114).
-                size = (short)(bounds.ud / 5 - 1);
-                left = (short)(bounds.vf + (bounds.uc - size * 2) / 2);
+                size = (short)(bounds.Extra2 / 5 - 1);
+                left = (short)(bounds.X + (bounds.Extra1 - size * 2) / 2);
                 points[0].X = left;
-                points[0].Y = (short)(bounds.vg + bounds.ud / 2 - size / 2);
+                points[0].Y = (short)(bounds.Y + bounds.Extra2 / 2 - size / 2);
                 points[1].X = (short)(left + size);
                 points[1].Y = (short)(points[0].Y + size);
                 points[2].X = (short)(left + 2 * size);
@@ -634,10 +634,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Same base width, mirrored: the apex lies size above the base in vg instead of
                 // below it. With the numbers above, the base is at vg 114 and the apex at 110.
-                size = (short)(bounds.ud / 5 - 1);
-                left = (short)(bounds.vf + (bounds.uc - size * 2) / 2);
+                size = (short)(bounds.Extra2 / 5 - 1);
+                left = (short)(bounds.X + (bounds.Extra1 - size * 2) / 2);
                 points[0].X = left;
-                points[0].Y = (short)(bounds.vg + bounds.ud / 2 + size / 2);
+                points[0].Y = (short)(bounds.Y + bounds.Extra2 / 2 + size / 2);
                 points[1].X = (short)(left + size);
                 points[1].Y = (short)(points[0].Y - size);
                 points[2].X = (short)(left + 2 * size);
@@ -645,18 +645,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             triangle.fl = 3;
             triangle.ahv = points;
-            this.ami.GlobalData.ahg.su(triangle, GlobalContext);
+            this.Data.GlobalData.ahg.su(triangle, GlobalContext);
             if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
             {
                 colors.agp = this.rki.hwe.qzc & 4294967295L;
                 colors.qv = this.rki.hwe.qzc & 4294967295L;
-                this.ami.GlobalData.ahg.rv(this.rlw,0,lineStyle,colors,this.ami,this.ami.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ahg.rv(this.rlw,0,lineStyle,colors,this.Data,this.Data.PaintBuffer, GlobalContext);
             }
             colors.agp= this.rki.hwe.hwg & 4294967295L;
             colors.qv= this.rki.hwe.hwg & 4294967295L;
             // The triangle is drawn with colour hwg, and lineStyle.vi is set to 2.
             lineStyle.vi = 2;
-            this.ami.GlobalData.ahg.qx(triangle,1,lineStyle,colors,true,true,this.ami,this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.qx(triangle,1,lineStyle,colors,true,true,this.Data,this.Data.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Takes colours and fonts from the style when rnm is 0, otherwise from rnn. styleResult is
@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             bool result = false;
-            this.ami = (ClientData2)qo;
+            this.Data = (ClientData2)qo;
             base.SetClientData((ClientData2)qo, GlobalContext);
             this.rlk.rlv.SetClientData((ClientData2)qo, GlobalContext);
             // With rbd not -1, Rrf.rrh is set once and focus is cleared. Later calls find the bit

@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
-    public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy,
-        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df,
+    public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy,
+        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler,
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess,
         PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
         /// <summary>
@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// </summary>
         public override bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool lw_Result = default(bool);
-            this.amm = adv;
+            this.Visualisation = adv;
             this.aov(adv, GlobalContext);
             return lw_Result;
         }
@@ -39,12 +39,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // The deep copy lets Bt change lsTmp without touching amh. The clip test rb then
             // decides whether amv paints.
-            if (this.amk) {
-                if (lc_GlobalContext.Visuelembase.Cf(nb, this.amj, GlobalContext)) {
-                    lsTmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.amh.__getDeepCopy(GlobalContext)));
-                    lc_GlobalContext.Visuelembase.Bt(lsTmp, this.aml, GlobalContext);
+            if (this.IsEnabled) {
+                if (lc_GlobalContext.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext)) {
+                    lsTmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext)));
+                    lc_GlobalContext.Visuelembase.Bt(lsTmp, this.LineWidth, GlobalContext);
                     
-                    if (this.ami.GlobalData.ahg.rb(lsTmp, this.ami, GlobalContext)) {
+                    if (this.Data.GlobalData.ahg.rb(lsTmp, this.Data, GlobalContext)) {
                         lOutput = this.amv(nb, GlobalContext);
                     }
                 }
@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (((!(0 == this.fpo) 
                         && (0 == (this.fpo & 2147483648L))) 
                         && (2 == (nb & 2)))) {
-                lc_GlobalContext.Visuelembase.ale(this.ami, this.amh, this.fpp, GlobalContext);
+                lc_GlobalContext.Visuelembase.ale(this.Data, this.Bounds, this.fpp, GlobalContext);
             }
             return lOutput;
         }
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// </summary>
         public virtual void rpt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             if (this.rpw(GlobalContext)) {
-                this.ami.InputData.afe.afw = false;
+                this.Data.InputData.afe.afw = false;
             }
         }
         
@@ -631,23 +631,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         /// </summary>
         public virtual void rpv(bool lis, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext lc_GlobalContext = ((__GlobalContext)(GlobalContext));
-            if ((((object)(this.ami)) == lc_GlobalContext.Visuelembase.Constants2.NullObject)) {
+            if ((((object)(this.Data)) == lc_GlobalContext.Visuelembase.Constants2.NullObject)) {
             }
             else {
                 if (lis) {
                     ((__GlobalContext)(GlobalContext)).Visuelemsdatetime.__Rkf__rnq = this.ksh;
-                    this.ami.InputData.afe.afw = lis;
+                    this.Data.InputData.afe.afw = lis;
                     // The focus entries in the shared context and in ami are set together, so rpw
                     // and afq stay in step.
-                    this.ami.InputData.afe.afq = this;
+                    this.Data.InputData.afe.afq = this;
                 }
                 else {
                     if (this.rpw(GlobalContext)) {
                         ((__GlobalContext)(GlobalContext)).Visuelemsdatetime.__Rkf__rnq = null;
                         // afq and afw are cleared in the same step as __Rkf__rnq, so afq never
                         // points at an element that has given up the focus.
-                        this.ami.InputData.afe.afq = null;
-                        this.ami.InputData.afe.afw = lis;
+                        this.Data.InputData.afe.afq = null;
+                        this.Data.InputData.afe.afw = lis;
                     }
                 }
             }

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	using PELTELOR.ElreVia.VisuGenerated;
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	
-	public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
+	public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
 	{
 		/// <summary>
 		/// Handles one input event for the element while the rrg flag is set. Any clip pushed at
@@ -26,11 +26,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// The existing clip is saved only when one is active. Otherwise
 						// previousClip keeps its freshly built default, and that default is what
 						// gets restored.
-						if (ami.GlobalData.ahg.qe.cyh(GlobalContext)) 
+						if (Data.GlobalData.ahg.qe.cyh(GlobalContext)) 
 						{
-							previousClip = ami.GlobalData.ahg.rw(GlobalContext);
+							previousClip = Data.GlobalData.ahg.rw(GlobalContext);
 						}
-						ami.GlobalData.ahg.ss(rag.jvx, GlobalContext);
+						Data.GlobalData.ahg.ss(rag.jvx, GlobalContext);
 					}
 				}
 				if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.awh)
@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						if (clipPushed)
 						{
 							{
-								ami.GlobalData.ahg.ss(previousClip, GlobalContext);
+								Data.GlobalData.ahg.ss(previousClip, GlobalContext);
 								clipPushed = false;
 							}
 						}
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					{
 						point = PELTELOR_OPER.Visuelembase.Bv(vk, GlobalContext);
-						point = ami.GlobalData.ahg.sy(point, GlobalContext);
+						point = Data.GlobalData.ahg.sy(point, GlobalContext);
 						if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 						{
 							{
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (clipPushed)
 				{
 					{
-						ami.GlobalData.ahg.ss(previousClip, GlobalContext);
+						Data.GlobalData.ahg.ss(previousClip, GlobalContext);
 						clipPushed = false;
 					}
 				}

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     /// Date-and-time display element. __init sets every field to its start value, and __MOVE copies
     /// one element's full state into another, including the fields it inherits.
     /// </summary>
-    public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, IVisualElementIECGenericAccess
+    public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, IVisualElementIECGenericAccess
     {
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef fpn;
@@ -221,15 +221,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public override void __MOVE(object obj, IGlobalContext GlobalContext)
         {
             Rkf __ref = ((Rkf)(obj));
-            this.ami = ((int)(__ref.ami));
-            this.amj = ((int)(__ref.amj));
-            this.amk = ((int)(__ref.amk));
-            this.aml = ((int)(__ref.aml));
-            this.amm = ((int)(__ref.amm));
-            this.amn = ((int)(__ref.amn));
-            this.amo = ((int)(__ref.amo));
-            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(__ref.amg.__getDeepCopy(GlobalContext)));
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__ref.amh.__getDeepCopy(GlobalContext)));
+            this.Data = ((int)(__ref.Data));
+            this.StaticStateSet = ((int)(__ref.StaticStateSet));
+            this.IsEnabled = ((int)(__ref.IsEnabled));
+            this.LineWidth = ((int)(__ref.LineWidth));
+            this.Visualisation = ((int)(__ref.Visualisation));
+            this.LastIndex = ((int)(__ref.LastIndex));
+            this.Owner = ((int)(__ref.Owner));
+            this.Position = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(__ref.Position.__getDeepCopy(GlobalContext)));
+            this.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__ref.Bounds.__getDeepCopy(GlobalContext)));
             this.fpn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(__ref.fpn.__getDeepCopy(GlobalContext)));
             // String fields are moved into the string objects this element already holds, so those
             // objects keep their identity.

@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The deep copies require every nested source object to be non-null. A null one throws
             // NullReferenceException partway through, and the fields assigned before it are
             // already overwritten.
-            this.amg = ((Eo)(source.amg.__getDeepCopy(GlobalContext)));
+            this.amg = ((ShapePoint)(source.amg.__getDeepCopy(GlobalContext)));
             this.amh = ((ChildSlots)(source.amh.__getDeepCopy(GlobalContext)));
             this.gje = ((Ef)(source.gje.__getDeepCopy(GlobalContext)));
             this.srd = ((Sre)(source.srd.__getDeepCopy(GlobalContext)));

@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
     #endregion
 
-    public partial class Uqs: Fo, Gy, Fx, Df,Bue, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
+    public partial class Uqs: PositionedVisualElement, Gy, Fx, IElementLayoutHandler,Bue, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
     {
 		
 		#region IVisualElementIECGenericAccess Members
@@ -1072,35 +1072,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        amg.vf = System.Convert.ToInt16(value);
+			        Position.X = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 357335551L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        amg.vg = System.Convert.ToInt16(value);
+			        Position.Y = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2422045748L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        amg.uc = System.Convert.ToInt16(value);
+			        Position.Extra1 = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2134141914L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        amg.ud = System.Convert.ToInt16(value);
+			        Position.Extra2 = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3719097617L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        amg.ahw = System.Convert.ToInt16(value);
+			        Position.Extra3 = System.Convert.ToInt16(value);
 			    }
 			
 			}

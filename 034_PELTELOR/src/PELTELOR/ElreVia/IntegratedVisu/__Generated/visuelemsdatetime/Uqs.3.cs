@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	
 //Code For Class PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Uqs
 //Declaration Code For Class PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Uqs
-public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
+public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
 {	
 	public override bool aov( PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
@@ -47,7 +47,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		uua.uiu( GlobalContext );
 		// This block runs only once amg has non-zero ud and uc. kca is cleared at once, so it does
 		// not run again.
-		if ( kca &  !(amg.ud == 0) &  !(amg.uc == 0) )
+		if ( kca &  !(Position.Extra2 == 0) &  !(Position.Extra1 == 0) )
 		{
 			kca = false;
 			utf.lmc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Uth) uuk.__getDeepCopy( GlobalContext );
@@ -72,7 +72,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	/// Redraw checksum. It combines the base checksum, the style values in ugv, the nested utq
 	/// checksum when baq is set, and the field texts.
 	/// </summary>
-	public override long cs( PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
+	public override long GetUpdateCounter( PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		long i = 0;
@@ -87,7 +87,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		// Every sum is masked with 4294967295L (0xFFFFFFFF) to stay in UDINT range; for example,
 		// 4294967301 becomes 5. The uyd bit adds 1 when set and 0 when clear, so its state takes
 		// part in the checksum.
-		i = GF.Visuelembase.VisuFctAddChecksum( base.cs( GlobalContext ), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT( ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) ), GlobalContext ) & 4294967295L;
+		i = GF.Visuelembase.VisuFctAddChecksum( base.GetUpdateCounter( GlobalContext ), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT( ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) ), GlobalContext ) & 4294967295L;
 		i = GF.Visuelembase.VisuFctAddChecksum( i, ugv.uta.bpb, GlobalContext ) & 4294967295L;
 		i = GF.Visuelembase.VisuFctAddChecksum( i, ugv.uta.bpc, GlobalContext ) & 4294967295L;
 		i = GF.Visuelembase.VisuFctAddChecksum( i, ugv.uta.bpd, GlobalContext ) & 4294967295L;
@@ -282,15 +282,15 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	public virtual void uve( PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo( GlobalContext );
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint( GlobalContext );
 		if ( uqz.juf.baq )
 		{
-			i.vg = amg.vg;
-			i.ud = amg.ud;
-			i.uc = i.ud;
-			i.vf = ( short ) ( amg.vf + amg.uc - i.uc );
-			i.ud = ( short ) ( amg.ud + 1 );
-			i.uc = i.ud;
+			i.Y = Position.Y;
+			i.Extra2 = Position.Extra2;
+			i.Extra1 = i.Extra2;
+			i.X = ( short ) ( Position.X + Position.Extra1 - i.Extra1 );
+			i.Extra2 = ( short ) ( Position.Extra2 + 1 );
+			i.Extra1 = i.Extra2;
 		}
 		GF.Visuelembase.Hj( i, utr, GlobalContext );
 	}
@@ -492,7 +492,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			{
 				// When Bp fails, focus goes to the first visible field. The whole element is
 				// registered at depth adc and the field at adc+1, and the result is always aay.
-				GF.Visuelembase.Bq( ami, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
+				GF.Visuelembase.Bq( Data, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
 				uy.afq = this;
 				p = 0;
 				for( ; !( p > uss- 1 ); p ++ )
@@ -503,7 +503,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 					}
 				}
 				k = GF.Visuelembase.Cg( url[p], GlobalContext );
-				GF.Visuelembase.Bq( ami, uy, k, 0, 0, ( short ) ( adc + 1 ), GlobalContext );
+				GF.Visuelembase.Bq( Data, uy, k, 0, 0, ( short ) ( adc + 1 ), GlobalContext );
 				i = GF.Visuelembase.Cv.aay & 4294967295L;
 				return i;
 			}
@@ -516,7 +516,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		// then the focused field, or utr when o is set, at adc+1.
 		if ( m == GF.Visuelembase.Cv.aay | m == GF.Visuelembase.Cv.abd )
 		{
-			GF.Visuelembase.Bq( ami, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
+			GF.Visuelembase.Bq( Data, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
 			uy.afq = this;
 			if (  !( o ) )
 			{
@@ -526,7 +526,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			{
 				k = GF.Visuelembase.Cg( utr, GlobalContext );
 			}
-			GF.Visuelembase.Bq( ami, uy, k, 1, 1, ( short ) ( adc + 1 ), GlobalContext );
+			GF.Visuelembase.Bq( Data, uy, k, 1, 1, ( short ) ( adc + 1 ), GlobalContext );
 		}
 		i = m & 4294967295L;
 		return i;
@@ -538,7 +538,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle( GlobalContext );
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext );
-		GF.Visuelembase.Cll( amg, j, GlobalContext );
+		GF.Visuelembase.Cll( Position, j, GlobalContext );
 		if ( kkh == 10 )
 		{
 			GF.Visuelembase.Bi( j, 0, 0, 0, -1, GlobalContext );
@@ -559,7 +559,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( "0" );
 		char[] k = j.value;
 		// Uses the cell font urb.rg and the text "0" as the sample for ust.
-		ust = ami.GlobalData.ahg.aui( uqz.urb.rg, k, GF.Visuelembase.Commands.zm, ami.PaintBuffer, GlobalContext );
+		ust = Data.GlobalData.ahg.aui( uqz.urb.rg, k, GF.Visuelembase.Commands.zm, Data.PaintBuffer, GlobalContext );
 	}
 	
 	
@@ -569,8 +569,8 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots( GlobalContext );
 		long k = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S l = null;
-		j = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ) amh.__getDeepCopy( GlobalContext );
-		i = ami.GlobalData.ahg.rb( j, ami, GlobalContext );
+		j = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ) Bounds.__getDeepCopy( GlobalContext );
+		i = Data.GlobalData.ahg.rb( j, Data, GlobalContext );
 		return i;
 	}
 	
@@ -695,7 +695,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		bool i = false;
 		// ami is stored before the base class and utq receive the client data.
-		ami = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) qo;
+		Data = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) qo;
 		base.SetClientData( ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) qo, GlobalContext );
 		utf.utq.SetClientData( ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ) qo, GlobalContext );
 		// XOR sets uye here only because the bit is checked to be clear first. The same guard in
@@ -790,13 +790,13 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		i = utf.utq;
 		// Only when utq holds focus: its entry at the current depth afv is cleared, focus returns
 		// to this element, and utr is registered one level deeper.
-		if ( ami.InputData.afe.afq == (object) i )
+		if ( Data.InputData.afe.afq == (object) i )
 		{
-			ami.InputData.afe.afo[ami.InputData.afe.afv] = 0;
-			ami.InputData.afe.afq = this;
+			Data.InputData.afe.afo[Data.InputData.afe.afv] = 0;
+			Data.InputData.afe.afq = this;
 			k = GF.Visuelembase.Cg( utr, GlobalContext );
-			j = ami.InputData.afe.afv;
-			GF.Visuelembase.Bq( ami, ami.InputData.afe, k, 0, 0, ( short ) ( j + 1 ), GlobalContext );
+			j = Data.InputData.afe.afv;
+			GF.Visuelembase.Bq( Data, Data.InputData.afe, k, 0, 0, ( short ) ( j + 1 ), GlobalContext );
 		}
 	}
 }

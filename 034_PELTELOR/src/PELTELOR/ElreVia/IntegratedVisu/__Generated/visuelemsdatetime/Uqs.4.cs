@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     #pragma warning disable 162
     #pragma warning disable 108
 
-    public partial class Uqs : Fo, Fx, Bue, IVisualElementIECGenericAccess
+    public partial class Uqs : PositionedVisualElement, Fx, Bue, IVisualElementIECGenericAccess
     {
         public override bool Paint(long nb, IGlobalContext GlobalContext)
         {
@@ -36,17 +36,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
             }
 
-            if (this.amk)
+            if (this.IsEnabled)
             {
-                if (g.Visuelembase.Cf(nb, this.amj, GlobalContext))
+                if (g.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext))
                 {
                     // bounds is a deep copy, so Bt can change it without touching amh.
-                    bounds = (ChildSlots)(this).amh.__getDeepCopy(GlobalContext);
-                    g.Visuelembase.Bt(bounds, this.aml, GlobalContext);
+                    bounds = (ChildSlots)(this).Bounds.__getDeepCopy(GlobalContext);
+                    g.Visuelembase.Bt(bounds, this.LineWidth, GlobalContext);
 
                     // amv runs only when the adjusted bounds pass rb; otherwise Paint returns
                     // false.
-                    if (this.ami.GlobalData.ahg.rb(bounds, this.ami, GlobalContext))
+                    if (this.Data.GlobalData.ahg.rb(bounds, this.Data, GlobalContext))
                     {
                         ret = this.amv(nb, GlobalContext);
                     }
@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // set.
             if (((this.gxs != 0) && ((this.gxs & 2147483648) == 0)) && ((2 & nb) == 2))
             {
-                g.Visuelembase.ale(this.ami, this.amh, this.gxt, GlobalContext);
+                g.Visuelembase.ale(this.Data, this.Bounds, this.gxt, GlobalContext);
             }
             return ret;
         }
@@ -123,9 +123,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             short lastField = default(short);
             bool showMessage = default(bool);
             {
-                clip = g.Visuelembase.Cg(this.amh, GlobalContext);
+                clip = g.Visuelembase.Cg(this.Bounds, GlobalContext);
                 // The clip pushed here is released by auw at the end, so both calls stay paired.
-                this.ami.GlobalData.ahg.auk(clip, this.ami.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ahg.auk(clip, this.Data.PaintBuffer, GlobalContext);
                 showMessage = false;
                 if (this.uqz.juf.baq == true) {
                     // Here lastField is a count of drawable fields, and 0 means none can be drawn.
@@ -188,13 +188,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             // only urd has it.
                             if (this.uqz.urb.ugc) {
                                 if (!style.ugc) {
-                                    fieldRect.Items[2].vg = (short)((fieldRect.Items[2].vg + 1));
-                                    fieldRect.Items[3].vg = fieldRect.Items[2].vg;
+                                    fieldRect.Items[2].Y = (short)((fieldRect.Items[2].Y + 1));
+                                    fieldRect.Items[3].Y = fieldRect.Items[2].Y;
                                 }
                             }
                             else if (style.ugc) {
-                                fieldRect.Items[2].vg = (short)((fieldRect.Items[2].vg - 1));
-                                fieldRect.Items[3].vg = fieldRect.Items[2].vg;
+                                fieldRect.Items[2].Y = (short)((fieldRect.Items[2].Y - 1));
+                                fieldRect.Items[3].Y = fieldRect.Items[2].Y;
                             }
                         }
                         else {
@@ -215,17 +215,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         textFormat.vi = style.vi;
                         textColors.agp = (long)(((uint)(style.mwi)));
                         textColors.qv = (long)(((uint)(style.qv)));
-                        this.ami.GlobalData.ahg.rv(fieldRect, style.uge, textFormat, textColors, this.ami, this.ami.PaintBuffer, GlobalContext);
-                        this.ami.GlobalData.ahg.DrawText(fieldRect, style.rg, this.urk[field].uuo.value, true, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ahg.rv(fieldRect, style.uge, textFormat, textColors, this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ahg.DrawText(fieldRect, style.rg, this.urk[field].uuo.value, true, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                 }
                 else {
-                    messageRect = (ChildSlots)(this.amh).__getDeepCopy(GlobalContext);
+                    messageRect = (ChildSlots)(this.Bounds).__getDeepCopy(GlobalContext);
                     if (this.uqz.juf.baq == true) {
                         // With baq set the message area ends at left + amg.uc - amg.ud. Left 10,
                         // uc 100 and ud 20 give a right edge of 90.
-                        messageRect.Items[1].vf = (short)((messageRect.Items[0].vf + this.amg.uc) - this.amg.ud);
-                        messageRect.Items[2].vf = messageRect.Items[1].vf;
+                        messageRect.Items[1].X = (short)((messageRect.Items[0].X + this.Position.Extra1) - this.Position.Extra2);
+                        messageRect.Items[2].X = messageRect.Items[1].X;
                     }
                     style = (Urc)this.uqz.urb.__getDeepCopy(GlobalContext);
                     if (style.ufu) {
@@ -238,30 +238,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // is set.
                     if (style.ugc) {
                         textFormat.agx = (long)(0);
-                        messageRect.Items[0].vg = (short)((messageRect.Items[0].vg + 1));
-                        messageRect.Items[1].vg = messageRect.Items[0].vg;
-                        messageRect.Items[2].vg = (short)((messageRect.Items[2].vg - 1));
-                        messageRect.Items[3].vg = messageRect.Items[2].vg;
+                        messageRect.Items[0].Y = (short)((messageRect.Items[0].Y + 1));
+                        messageRect.Items[1].Y = messageRect.Items[0].Y;
+                        messageRect.Items[2].Y = (short)((messageRect.Items[2].Y - 1));
+                        messageRect.Items[3].Y = messageRect.Items[2].Y;
                     }
                     else {
                         textFormat.agx = (long)(5);
-                        messageRect.Items[0].vg = (short)((messageRect.Items[0].vg + 1));
-                        messageRect.Items[1].vg = messageRect.Items[0].vg;
+                        messageRect.Items[0].Y = (short)((messageRect.Items[0].Y + 1));
+                        messageRect.Items[1].Y = messageRect.Items[0].Y;
                     }
-                    messageRect.Items[0].vf = (short)((messageRect.Items[0].vf + 1));
-                    messageRect.Items[3].vf = messageRect.Items[0].vf;
+                    messageRect.Items[0].X = (short)((messageRect.Items[0].X + 1));
+                    messageRect.Items[3].X = messageRect.Items[0].X;
                     // kkh 10 takes one more pixel off the bottom.
                     if (this.kkh == 10) {
-                        messageRect.Items[2].vg = (short)((messageRect.Items[2].vg - 1));
-                        messageRect.Items[3].vg = messageRect.Items[2].vg;
+                        messageRect.Items[2].Y = (short)((messageRect.Items[2].Y - 1));
+                        messageRect.Items[3].Y = messageRect.Items[2].Y;
                     }
                     textFormat.vi = style.vi;
                     textColors.agp = (long)(((uint)(style.mwi)));
                     textColors.qv = (long)(((uint)(style.qv)));
-                    this.ami.GlobalData.ahg.rv(messageRect, style.uge, textFormat, textColors, this.ami, this.ami.PaintBuffer, GlobalContext);
-                    this.ami.GlobalData.ahg.DrawText(messageRect, style.rg, this.uqy.value, false, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ahg.rv(messageRect, style.uge, textFormat, textColors, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ahg.DrawText(messageRect, style.rg, this.uqy.value, false, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
-                this.ami.GlobalData.ahg.auw(clip, this.ami.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ahg.auw(clip, this.Data.PaintBuffer, GlobalContext);
             }
         }
         
@@ -289,13 +289,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // both.
                 hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
                 hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-                hitRect.Items[0] = this.ami.GlobalData.ahg.sy(hitRect.Items[0], GlobalContext);
-                hitRect.Items[2] = this.ami.GlobalData.ahg.sy(hitRect.Items[2], GlobalContext);
+                hitRect.Items[0] = this.Data.GlobalData.ahg.sy(hitRect.Items[0], GlobalContext);
+                hitRect.Items[2] = this.Data.GlobalData.ahg.sy(hitRect.Items[2], GlobalContext);
                 origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hitRect.Items[0]).__getDeepCopy(GlobalContext);
-                hitRect.Items[1].vf = hitRect.Items[2].vf;
-                hitRect.Items[1].vg = hitRect.Items[0].vg;
-                hitRect.Items[3].vf = hitRect.Items[0].vf;
-                hitRect.Items[3].vg = hitRect.Items[2].vg;
+                hitRect.Items[1].X = hitRect.Items[2].X;
+                hitRect.Items[1].Y = hitRect.Items[0].Y;
+                hitRect.Items[3].X = hitRect.Items[0].X;
+                hitRect.Items[3].Y = hitRect.Items[2].Y;
                 drawRect = (ChildSlots)(hitRect).__getDeepCopy(GlobalContext);
                 // hitRect is adjusted by ade.vi for the visibility test, and drawRect by adf on
                 // all four sides for drawing.
@@ -324,9 +324,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         this.ugv.utd = 0;
                     }
                 }
-                if (this.ami.GlobalData.ahg.rb(hitRect, this.ami, GlobalContext))
+                if (this.Data.GlobalData.ahg.rb(hitRect, this.Data, GlobalContext))
                 {
-                    this.ami.GlobalData.ahg.qj(drawRect, 0, ade, @add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ahg.qj(drawRect, 0, ade, @add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
 
                 // ret is never assigned, so this method always returns false.
@@ -561,8 +561,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 ret = false;
                 point = g.Visuelembase.Bv(vk, GlobalContext);
                 // The point goes through the same sy conversion as the corners in acc.
-                point = this.ami.GlobalData.ahg.sy(point, GlobalContext);
-                if (g.Visuelemsdatetime.uqd(point, this.amg, GlobalContext))
+                point = this.Data.GlobalData.ahg.sy(point, GlobalContext);
+                if (g.Visuelemsdatetime.uqd(point, this.Position, GlobalContext))
                 {
                     if (this.uqz.juf.baq == true) {
                         lastField = (short)((this.uss - 2));
@@ -633,7 +633,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 if ((object)this.ugv != g.Visuelembase.Constants2.NullObject) {
                                     if (g.Visuelembase.Commands.zl) 
                                     {
-                                        g.Visuelembase.Commands.aqh.bbp(this, this.ami, GlobalContext);
+                                        g.Visuelembase.Commands.aqh.bbp(this, this.Data, GlobalContext);
                                     }
                                 }
                             }
@@ -679,24 +679,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // restored.
                     hasClip = this.ugv.mcq.dpj(GlobalContext);
                     if ((hasClip)) {
-                        if (this.ami.GlobalData.ahg.qe.dpj(GlobalContext)) {
-                            savedClip = this.ami.GlobalData.ahg.rw(GlobalContext);
+                        if (this.Data.GlobalData.ahg.qe.dpj(GlobalContext)) {
+                            savedClip = this.Data.GlobalData.ahg.rw(GlobalContext);
                         }
-                        this.ami.GlobalData.ahg.ss(this.ugv.mcq, GlobalContext);
+                        this.Data.GlobalData.ahg.ss(this.ugv.mcq, GlobalContext);
                     }
                     this.utf.utq.Paint(nb, GlobalContext);
                     // Draws the element deferred by acc after the popup, clipped to the popup's
                     // bounds, so it lies on top.
                     if ((this.utt)) {
-                        if (this.ami.GlobalData.ahg.rb(this.utu, this.ami, GlobalContext)) {
+                        if (this.Data.GlobalData.ahg.rb(this.utu, this.Data, GlobalContext)) {
                             clip = g.Visuelembase.Cg(this.utf.utq.amh, GlobalContext);
-                            this.ami.GlobalData.ahg.auk(clip, this.ami.PaintBuffer, GlobalContext);
-                            this.ami.GlobalData.ahg.qj(this.utu, 0, this.utw, this.utv, true, this.ami, this.ami.PaintBuffer, GlobalContext);
-                            this.ami.GlobalData.ahg.auw(clip, this.ami.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ahg.auk(clip, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ahg.qj(this.utu, 0, this.utw, this.utv, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ahg.auw(clip, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                     if ((hasClip)) {
-                        this.ami.GlobalData.ahg.ss(savedClip, GlobalContext);
+                        this.Data.GlobalData.ahg.ss(savedClip, GlobalContext);
                     }
                 }
             }

@@ -15,14 +15,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     using PELTELOR.ElreVia.ConvertedIECCode;
 
 
-    public partial class Uqs : Fo, Gy, Fx, Df, Bue, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
+    public partial class Uqs : PositionedVisualElement, Gy, Fx, IElementLayoutHandler, Bue, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
     {
         public virtual Boolean uxf(IGlobalContext GlobalContext)
         {
             Boolean isFocused = false;
-            if (!ami.InputData.afe.afw)
+            if (!Data.InputData.afe.afw)
             {
-                isFocused = ami.InputData.afe.afq == nfo;
+                isFocused = Data.InputData.afe.afq == nfo;
             }
             else
             {
@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                context.Visuelembase.Commands.aqe.axf(utr, false, colors, drawState, ami, GlobalContext);
+                context.Visuelembase.Commands.aqe.axf(utr, false, colors, drawState, Data, GlobalContext);
             }
         } // jtg
         public override Int16 aou(Dt request, IGlobalContext GlobalContext)
@@ -234,9 +234,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) != 0)
                         {
                             ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyd) & 255);
-                            if (ami.GlobalData.bcb == self)
+                            if (Data.GlobalData.bcb == self)
                             {
-                                context.Visuelembase.Commands.aqh.bbn(ami, GlobalContext);
+                                context.Visuelembase.Commands.aqh.bbn(Data, GlobalContext);
                             }
                             if (uqz.juf.baq)
                             {
@@ -247,21 +247,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 // clipped to this element.
                                 if (hasClipRegion)
                                 {
-                                    if (ami.GlobalData.ahg.qe.dpj(GlobalContext))
+                                    if (Data.GlobalData.ahg.qe.dpj(GlobalContext))
                                     {
-                                        savedClipRegion = ami.GlobalData.ahg.rw(GlobalContext);
+                                        savedClipRegion = Data.GlobalData.ahg.rw(GlobalContext);
                                     }
-                                    ami.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
+                                    Data.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
                                 }
                                 VisuRectangle rectToTransform = surroundingRect;
-                                ami.GlobalData.ahg.sx(rectToTransform, GlobalContext);
+                                Data.GlobalData.ahg.sx(rectToTransform, GlobalContext);
                                 // The rectangle is widened by one unit before it is invalidated,
                                 // so its edge is repainted too.
                                 surroundingRect.BottomRight.Y = (Int16)(surroundingRect.BottomRight.Y + 1);
-                                ami.GlobalData.bx.tf(surroundingRect, GlobalContext);
+                                Data.GlobalData.bx.tf(surroundingRect, GlobalContext);
                                 if (hasClipRegion)
                                 {
-                                    ami.GlobalData.ahg.ss(savedClipRegion, GlobalContext);
+                                    Data.GlobalData.ahg.ss(savedClipRegion, GlobalContext);
                                 }
                             }
                         }
@@ -332,10 +332,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // again.
                     ust = -1;
                     usv = false;
-                    origin = ami.GlobalData.ahg.sy(origin, GlobalContext);
+                    origin = Data.GlobalData.ahg.sy(origin, GlobalContext);
                     position.X = resizePoint.uc;
                     position.Y = resizePoint.ud;
-                    position = ami.GlobalData.ahg.sy(position, GlobalContext);
+                    position = Data.GlobalData.ahg.sy(position, GlobalContext);
                     usu = (Int16)(position.X - origin.X);
                     uxu(GlobalContext);
                 }
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Input is ignored while ue or agy is set.
             if (!(gxr.ue | gxr.agy))
             {
-                isActive = ami.GlobalData.dsz;
+                isActive = Data.GlobalData.dsz;
                 if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akm)
                 {
                     // Up and Down keys change the value only while a part is selected, that is,
@@ -414,9 +414,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) == 0)
                                 {
-                                    if (ami.GlobalData.bcb == self)
+                                    if (Data.GlobalData.bcb == self)
                                     {
-                                        context.Visuelembase.Commands.aqh.bbn(ami, GlobalContext);
+                                        context.Visuelembase.Commands.aqh.bbn(Data, GlobalContext);
                                     }
                                 }
                             }
@@ -435,9 +435,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // inputHandler starts as null here, so the result depends on how it compares with
                 // yd.
-                if (!(inputHandler == context.Visuelembase.Constants2.NullObject) & amn >= (Int16)0)
+                if (!(inputHandler == context.Visuelembase.Constants2.NullObject) & LastIndex >= (Int16)0)
                 {
-                    isInputEnabled = !(inputHandler.GetElementInfo(ami, this, amn, GlobalContext) == context.Visuinputs.Fg.ali);
+                    isInputEnabled = !(inputHandler.GetElementInfo(Data, this, LastIndex, GlobalContext) == context.Visuinputs.Fg.ali);
                 }
                 else
                 {
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Int16 totalUnits = (Int16)0;
             Int16 extraPerUnit = (Int16)0;
             Int16 buttonWidth = (Int16)0;
-            Eo partRect = new Eo(GlobalContext);
+            ShapePoint partRect = new ShapePoint(GlobalContext);
             Int16 unitCount = (Int16)0;
             Int16 lastIndex = (Int16)0;
             // Layout is skipped for an empty pattern, a failed parse, or when zl is set but no
@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             else
             {
                 // The button width is the distance between points 0 and 2 of the frame.
-                buttonWidth = (Int16)Math.Abs(utr.Items[(Int16)2].vg - utr.Items[(Int16)0].vg);
+                buttonWidth = (Int16)Math.Abs(utr.Items[(Int16)2].Y - utr.Items[(Int16)0].Y);
             }
             if (uqz.juf.baq)
             {
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // Each unit is an equal share of the width not used by the button; for width 100,
                 // button 20 and 8 units, that is 10 per unit. A unit count of zero here would
                 // divide by zero.
-                unitWidth = (Int16)((amg.uc - buttonWidth) / unitCount);
+                unitWidth = (Int16)((Position.Extra1 - buttonWidth) / unitCount);
             }
             else
             {
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 usedWidth = (Int16)(usedWidth + partWidth);
                 index = (Int16)(index + 1);
             }
-            remainingWidth = (Int16)(amg.uc - usedWidth - buttonWidth);
+            remainingWidth = (Int16)(Position.Extra1 - usedWidth - buttonWidth);
             if (totalUnits == (Int16)0)
             {
                 totalUnits = (Int16)1;
@@ -527,37 +527,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // and 8 units each unit gets 0 more.
                 extraPerUnit = __ConversionFunctions.DINT_TO_INT(remainingWidth / totalUnits);
             }
-            partRect = (Eo)amg.__getDeepCopy(GlobalContext);
+            partRect = (ShapePoint)Position.__getDeepCopy(GlobalContext);
             // Parts start one unit inside the frame, and rows are reduced by one for ugc and for
             // style 10.
-            partRect.vg = (Int16)(partRect.vg + 1);
-            partRect.vf = (Int16)(partRect.vf + 1);
+            partRect.Y = (Int16)(partRect.Y + 1);
+            partRect.X = (Int16)(partRect.X + 1);
             if (uqz.urb.ugc)
             {
-                partRect.ud = (Int16)(partRect.ud - 1);
+                partRect.Extra2 = (Int16)(partRect.Extra2 - 1);
             }
             if (kkh == (Int16)10)
             {
-                partRect.ud = (Int16)(partRect.ud - 1);
+                partRect.Extra2 = (Int16)(partRect.Extra2 - 1);
             }
             index = (Int16)0;
             while (!(index > lastIndex))
             {
-                partRect.uc = (Int16)((unitWidth + extraPerUnit) * urk[(Int16)index].qft);
+                partRect.Extra1 = (Int16)((unitWidth + extraPerUnit) * urk[(Int16)index].qft);
                 // A part is cut so that it never reaches the button area.
-                if (partRect.vf + partRect.uc > amg.vf + amg.uc - buttonWidth)
+                if (partRect.X + partRect.Extra1 > Position.X + Position.Extra1 - buttonWidth)
                 {
-                    partRect.uc = (Int16)(amg.vf + amg.uc - buttonWidth - partRect.vf);
+                    partRect.Extra1 = (Int16)(Position.X + Position.Extra1 - buttonWidth - partRect.X);
                 }
                 // The last part always stretches to the button area, so the rounding remainder
                 // goes to it.
                 if (index == lastIndex)
                 {
-                    partRect.uc = (Int16)(amg.vf + amg.uc - buttonWidth - partRect.vf);
+                    partRect.Extra1 = (Int16)(Position.X + Position.Extra1 - buttonWidth - partRect.X);
                 }
                 context.Visuelembase.Hj(partRect, url[(Int16)index], GlobalContext);
                 // Neighbouring parts overlap by one unit so they share a border line.
-                partRect.vf = (Int16)(partRect.vf + partRect.uc - 1);
+                partRect.X = (Int16)(partRect.X + partRect.Extra1 - 1);
                 index = (Int16)(index + 1);
             }
         } // uxu

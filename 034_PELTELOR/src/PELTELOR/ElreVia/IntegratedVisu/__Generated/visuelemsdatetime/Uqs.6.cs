@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
     using PELTELOR.ElreVia.ConvertedIECCode;
     using System;
 
-    public partial class Uqs: visuelembase.Fo, visuelembase.Gy, visuelembase.Fx, visuelembase.Df, visuelembase.Bue, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+    public partial class Uqs: visuelembase.PositionedVisualElement, visuelembase.Gy, visuelembase.Fx, visuelembase.IElementLayoutHandler, visuelembase.Bue, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
         /// <summary>
         /// Runs once per cycle and always returns false. The steps run in a fixed order: take over
         /// the element type, set the format and bounds, read the value, handle edits and changes,
@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     // Runs once after either width or height becomes nonzero, because usx is
                     // cleared at the end. The child's bounds are updated even when Ct.zl is false.
-                    if (((amg.uc != 0)  | (amg.ud != 0) )  & usx) {
+                    if (((Position.Extra1 != 0)  | (Position.Extra2 != 0) )  & usx) {
                         if (__globalContext.Visuelembase.Commands.zl) {
                             if (((object)jag != __globalContext.Visuelembase.Constants2.NullObject)) {
                                 // A default format is filled in only when uqy is empty, so a
@@ -148,14 +148,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             if (uuj == 0) {
                                 selectorActive = ugv.mcq.dpj(GlobalContext);
                                 if (selectorActive) {
-                                    if (ami.GlobalData.ahg.qe.dpj(GlobalContext)) {
-                                        savedSelector = ami.GlobalData.ahg.rw(GlobalContext);
+                                    if (Data.GlobalData.ahg.qe.dpj(GlobalContext)) {
+                                        savedSelector = Data.GlobalData.ahg.rw(GlobalContext);
                                     }
-                                    ami.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
+                                    Data.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
                                 }
                                 utf.utq.amg = uwh(GlobalContext);
                                 if (selectorActive) {
-                                    ami.GlobalData.ahg.ss(savedSelector, GlobalContext);
+                                    Data.GlobalData.ahg.ss(savedSelector, GlobalContext);
                                 }
                                 utf.utq.ulw(GlobalContext);
                             }
@@ -212,7 +212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         gwe.ek = gxr;
                         gwe.alb(GlobalContext);
                         gxr =  (visuelembase.Ef)gwe.ek.__getDeepCopy(GlobalContext);
-                        amk = !gxr.ue;
+                        IsEnabled = !gxr.ue;
                     }
                     if (uub  & __globalContext.Visuelembase.Commands.zl) {
                         if ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyb) == 0) {

@@ -3,8 +3,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
 	using System;
 
-	public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, 
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, 
+	public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, 
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, 
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, 
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, 
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, 
@@ -47,13 +47,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			rly = false;
 			focusedElement = rlk.rlv;
-			if (object.ReferenceEquals(ami.InputData.afe.afq, focusedElement))
+			if (object.ReferenceEquals(Data.InputData.afe.afq, focusedElement))
 			{
-				ami.InputData.afe.afo[(int)ami.InputData.afe.afv] = 0;
-				ami.InputData.afe.afq = this;
+				Data.InputData.afe.afo[(int)Data.InputData.afe.afv] = 0;
+				Data.InputData.afe.afq = this;
 				frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
-				focusIndex = ami.InputData.afe.afv;
-				__globalcontext.Visuelembase.Bq(ami,ami.InputData.afe,frame,0,0,(short)(focusIndex + 1),GlobalContext);
+				focusIndex = Data.InputData.afe.afv;
+				__globalcontext.Visuelembase.Bq(Data,Data.InputData.afe,frame,0,0,(short)(focusIndex + 1),GlobalContext);
 			}//END_IF
 		}
 
@@ -132,14 +132,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext __globalcontext	 =(__GlobalContext)GlobalContext;
 			bool	 handled = default(bool);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
+			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 			// Work happens only when the element's bounds pass the rb check. If jvx has no value
 			// yet, the value from rw is taken first, so that aqv can restore it later.
-			if (ami.GlobalData.ahg.rb(bounds,ami,GlobalContext))
+			if (Data.GlobalData.ahg.rb(bounds,Data,GlobalContext))
 			{
 				if (rag.jvx.cyh(GlobalContext) == false)
 				{
-					rag.jvx =  ami.GlobalData.ahg.rw(GlobalContext);
+					rag.jvx =  Data.GlobalData.ahg.rw(GlobalContext);
 				}//END_IF
 				rqh(GlobalContext);
 				if (rki.hwe.baq)
@@ -170,8 +170,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cellRect= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			short lastIndex = default(short);
 			bool showMessage = false;
-			clip = __globalcontext.Visuelembase.Cg(amh,  GlobalContext);
-			ami.GlobalData.ahg.auk(clip,ami.PaintBuffer,GlobalContext);
+			clip = __globalcontext.Visuelembase.Cg(Bounds,  GlobalContext);
+			Data.GlobalData.ahg.auk(clip,Data.PaintBuffer,GlobalContext);
 			showMessage  = false;
 			// With baq set, the last entry of the table is reserved, so one fewer cell counts.
 			if (rki.hwe.baq)
@@ -218,13 +218,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}//END_IF
 			if (showMessage == true)
 			{
-					messageRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
+					messageRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 					// With baq set, the message rectangle's right edge is pulled in by amg.uc -
 					// amg.ud, which keeps it clear of the square region at the right.
 					if (rki.hwe.baq)
 					{
-						messageRect.Items[1].vf = (short)(messageRect.Items[0].vf + amg.uc - amg.ud);
-						messageRect.Items[2].vf = messageRect.Items[1].vf;
+						messageRect.Items[1].X = (short)(messageRect.Items[0].X + Position.Extra1 - Position.Extra2);
+						messageRect.Items[2].X = messageRect.Items[1].X;
 					}//END_IF
 					style = (Rkl)rki.rkk.__getDeepCopy(GlobalContext);
 					if (style.qzf)
@@ -240,30 +240,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					if (style.qzn)
 					{
 						lineStyle.agx = 0;
-						messageRect.Items[0].vg = (short)(messageRect.Items[0].vg + 1);
-						messageRect.Items[1].vg = messageRect.Items[0].vg;
-						messageRect.Items[2].vg = (short)(messageRect.Items[2].vg - 1);
-						messageRect.Items[3].vg = messageRect.Items[2].vg;
+						messageRect.Items[0].Y = (short)(messageRect.Items[0].Y + 1);
+						messageRect.Items[1].Y = messageRect.Items[0].Y;
+						messageRect.Items[2].Y = (short)(messageRect.Items[2].Y - 1);
+						messageRect.Items[3].Y = messageRect.Items[2].Y;
 					}//END_IF
 					else 
 					{
 						lineStyle.agx = 5;
-						messageRect.Items[0].vg = (short)(messageRect.Items[0].vg + 1);
-						messageRect.Items[1].vg = messageRect.Items[0].vg;
+						messageRect.Items[0].Y = (short)(messageRect.Items[0].Y + 1);
+						messageRect.Items[1].Y = messageRect.Items[0].Y;
 					}//END_IF
-					messageRect.Items[0].vf = (short)(messageRect.Items[0].vf + 1);
-					messageRect.Items[3].vf = messageRect.Items[0].vf;
+					messageRect.Items[0].X = (short)(messageRect.Items[0].X + 1);
+					messageRect.Items[3].X = messageRect.Items[0].X;
 					// For iqj 10, the bottom edge is raised one more pixel.
 					if (iqj == (short)(10))
 					{
-						messageRect.Items[2].vg = (short)(messageRect.Items[2].vg - 1);
-						messageRect.Items[3].vg = messageRect.Items[2].vg;
+						messageRect.Items[2].Y = (short)(messageRect.Items[2].Y - 1);
+						messageRect.Items[3].Y = messageRect.Items[2].Y;
 					}//END_IF
 					lineStyle.vi = style.vi;
 					fillStyle.agp = style.kjg & 4294967295L;
 					fillStyle.qv = style.qv & 4294967295L;
-					ami.GlobalData.ahg.rv(messageRect,style.qzp,lineStyle,fillStyle,ami,ami.PaintBuffer,GlobalContext);
-					ami.GlobalData.ahg.DrawText(messageRect,style.rg,rkh.value,false,5L,ami,ami.PaintBuffer,GlobalContext);
+					Data.GlobalData.ahg.rv(messageRect,style.qzp,lineStyle,fillStyle,Data,Data.PaintBuffer,GlobalContext);
+					Data.GlobalData.ahg.DrawText(messageRect,style.rg,rkh.value,false,5L,Data,Data.PaintBuffer,GlobalContext);
 			}//END_IF
 			else 
 			{
@@ -296,22 +296,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							{
 								if (!style.qzn)
 								{
-									cellRect.Items[2].vg = (short)(cellRect.Items[2].vg + 1);
-									cellRect.Items[3].vg = cellRect.Items[2].vg;
+									cellRect.Items[2].Y = (short)(cellRect.Items[2].Y + 1);
+									cellRect.Items[3].Y = cellRect.Items[2].Y;
 								}//END_IF
 							}//END_IF
 							else 
 							{
 								if (style.qzn)
 								{
-									cellRect.Items[2].vg = (short)(cellRect.Items[2].vg - 1);
-									cellRect.Items[3].vg = cellRect.Items[2].vg;
+									cellRect.Items[2].Y = (short)(cellRect.Items[2].Y - 1);
+									cellRect.Items[3].Y = cellRect.Items[2].Y;
 								}//END_IF
 							}//END_IF
 							if (iqj == (short)(10))
 							{
-								cellRect.Items[2].vg = (short)(cellRect.Items[2].vg - 1);
-								cellRect.Items[3].vg = cellRect.Items[2].vg;
+								cellRect.Items[2].Y = (short)(cellRect.Items[2].Y - 1);
+								cellRect.Items[3].Y = cellRect.Items[2].Y;
 							}//END_IF
 						}//END_IF
 						else 
@@ -338,20 +338,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					lineStyle.vi = style.vi;
 					fillStyle.agp = style.kjg & 4294967295L;
 					fillStyle.qv = style.qv & 4294967295L;
-					ami.GlobalData.ahg.rv(cellRect,style.qzp,lineStyle,fillStyle,ami,ami.PaintBuffer,GlobalContext);
+					Data.GlobalData.ahg.rv(cellRect,style.qzp,lineStyle,fillStyle,Data,Data.PaintBuffer,GlobalContext);
 					if (!(__globalcontext.Visuelembase.Commands.zl))
 					{
-						ami.GlobalData.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,ami,ami.PaintBuffer,GlobalContext);
+						Data.GlobalData.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,Data,Data.PaintBuffer,GlobalContext);
 					}//END_IF
 					else 
 					{
-						ami.GlobalData.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,ami,ami.PaintBuffer,GlobalContext);
+						Data.GlobalData.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,Data,Data.PaintBuffer,GlobalContext);
 					}//END_IF
 				}//END_FOR
 			}//END_IF
 			// This ends the clip region opened by auk at the start of the method and must pair
 			// with it.
-			ami.GlobalData.ahg.auw(clip,ami.PaintBuffer,GlobalContext);
+			Data.GlobalData.ahg.auw(clip,Data.PaintBuffer,GlobalContext);
 		}
 
 		public virtual bool acc(
@@ -375,15 +375,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			area.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
 			area.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-			area.Items[0] = ami.GlobalData.ahg.sy(area.Items[0], GlobalContext);
-			area.Items[2] = ami.GlobalData.ahg.sy(area.Items[2], GlobalContext);
+			area.Items[0] = Data.GlobalData.ahg.sy(area.Items[0], GlobalContext);
+			area.Items[2] = Data.GlobalData.ahg.sy(area.Items[2], GlobalContext);
 			origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)area.Items[0].__getDeepCopy(GlobalContext);
 			// Rebuilds all four corners from the two opposite points. Corners are ordered 0
 			// top-left, 1 top-right, 2 bottom-right, 3 bottom-left.
-			area.Items[1].vf = area.Items[2].vf;
-			area.Items[1].vg = area.Items[0].vg;
-			area.Items[3].vf = area.Items[0].vf;
-			area.Items[3].vg = area.Items[2].vg;
+			area.Items[1].X = area.Items[2].X;
+			area.Items[1].Y = area.Items[0].Y;
+			area.Items[3].X = area.Items[0].X;
+			area.Items[3].Y = area.Items[2].Y;
 			frameArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)area.__getDeepCopy(GlobalContext);
 			__globalcontext.Visuelembase.Bt(area,ade.vi,GlobalContext);
 			__globalcontext.Visuelembase.Bi(frameArea,adf,adf,adf,adf,GlobalContext);
@@ -408,9 +408,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						rag.rlg = 0;
 					}//END_IF
 				}//END_IF
-				if (ami.GlobalData.ahg.rb(area,ami,GlobalContext))
+				if (Data.GlobalData.ahg.rb(area,Data,GlobalContext))
 				{
-					ami.GlobalData.ahg.qj(frameArea,0,ade,add,true,ami,ami.PaintBuffer,GlobalContext);
+					Data.GlobalData.ahg.qj(frameArea,0,ade,add,true,Data,Data.PaintBuffer,GlobalContext);
 				}//END_IF
 			}//END_IF
 			return handled;
@@ -420,17 +420,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalcontext	 =(__GlobalContext)GlobalContext;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo size= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint size= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 			// Without baq, size stays default. With baq it becomes a square of side amg.ud + 1 at
 			// the right end of amg.
 			if (rki.hwe.baq)
 			{
-				size.vg = amg.vg;
-				size.ud = amg.ud;
-				size.uc = size.ud;
-				size.vf = (short)(amg.vf + amg.uc - size.uc);
-				size.ud = (short)(amg.ud + 1);
-				size.uc = size.ud;
+				size.Y = Position.Y;
+				size.Extra2 = Position.Extra2;
+				size.Extra1 = size.Extra2;
+				size.X = (short)(Position.X + Position.Extra1 - size.Extra1);
+				size.Extra2 = (short)(Position.Extra2 + 1);
+				size.Extra1 = size.Extra2;
 			}//END_IF
 			__globalcontext.Visuelembase.Hj(size,rlw,GlobalContext);
 		}
@@ -450,36 +450,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					clipChanged = rag.jvx.cyh(GlobalContext);
 					if (clipChanged)
 					{
-						if (ami.GlobalData.ahg.qe.cyh(GlobalContext))
+						if (Data.GlobalData.ahg.qe.cyh(GlobalContext))
 						{
-							previousClip = ami.GlobalData.ahg.rw(GlobalContext);
+							previousClip = Data.GlobalData.ahg.rw(GlobalContext);
 						}//END_IF
-						ami.GlobalData.ahg.ss(rag.jvx,GlobalContext);
+						Data.GlobalData.ahg.ss(rag.jvx,GlobalContext);
 					}//END_IF
 					rlk.rlv.Paint(nb,GlobalContext);
 					// This draws the frame stored by acc, clipped to the popup element's frame.
 					if (rly == true)
 					{
-						if (ami.GlobalData.ahg.rb(rlz,ami,GlobalContext))
+						if (Data.GlobalData.ahg.rb(rlz,Data,GlobalContext))
 						{
 							frame = __globalcontext.Visuelembase.Cg(rlk.rlv.amh,  GlobalContext);
-							ami.GlobalData.ahg.auk(frame,ami.PaintBuffer,GlobalContext);
-							ami.GlobalData.ahg.qj(rlz,0,rmb,rma,true,ami,ami.PaintBuffer,GlobalContext);
-							ami.GlobalData.ahg.auw(frame,ami.PaintBuffer,GlobalContext);
+							Data.GlobalData.ahg.auk(frame,Data.PaintBuffer,GlobalContext);
+							Data.GlobalData.ahg.qj(rlz,0,rmb,rma,true,Data,Data.PaintBuffer,GlobalContext);
+							Data.GlobalData.ahg.auw(frame,Data.PaintBuffer,GlobalContext);
 						}//END_IF
 					}//END_IF
 					if (clipChanged)
 					{
-						ami.GlobalData.ahg.ss(previousClip,GlobalContext);
+						Data.GlobalData.ahg.ss(previousClip,GlobalContext);
 					}//END_IF
 			}//END_IF
 		}
 
-		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo rpj(
+		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint rpj(
 					PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalcontext	 =(__GlobalContext)GlobalContext;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo	 tableFrame= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint	 tableFrame= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 			short size = default(short);
 			short columns = default(short);
 			short rows = default(short);
@@ -493,14 +493,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// of 200, in a square.
 			if (rno == (short)(0))
 			{
-				screenEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ami.ago.vo.__getDeepCopy(GlobalContext);
-				__globalcontext.Visuelembase.Cbg(amg,bounds,GlobalContext);
-				ami.GlobalData.ahg.sx(bounds,GlobalContext);
+				screenEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.ago.vo.__getDeepCopy(GlobalContext);
+				__globalcontext.Visuelembase.Cbg(Position,bounds,GlobalContext);
+				Data.GlobalData.ahg.sx(bounds,GlobalContext);
 				boundsWidth = (short)(bounds.BottomRight.X - bounds.TopLeft.X);
 				boundsHeight = (short)(bounds.BottomRight.Y - bounds.TopLeft.Y);
 				size = Math.Max((short)200, __Predefined.__ConversionFunctions.REAL_TO_INT((float)(boundsWidth * 0.75f)));
-				tableFrame.uc = size;
-				tableFrame.ud = size;
+				tableFrame.Extra1 = size;
+				tableFrame.Extra2 = size;
 				// A grid unit is size/8 reduced by one. Example: size 200 gives 25, less 1, so 24.
 				columns = (short)(size / 8);
 				if (columns * 8 > size)
@@ -512,62 +512,62 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					columns--;
 				}//END_IF
 				rows = columns;
-				tableFrame.vf = Math.Max((short)0, (short)(bounds.TopLeft.X + boundsWidth - columns * 8 + columns / 2));
+				tableFrame.X = Math.Max((short)0, (short)(bounds.TopLeft.X + boundsWidth - columns * 8 + columns / 2));
 				// The popup is placed below the field if it fits on screen, otherwise above it. If
 				// neither fits, it goes on the larger side, with its height trimmed to leave a
 				// 5-pixel margin.
-				if (screenEnd.Y > bounds.TopLeft.Y + boundsHeight + tableFrame.ud)
+				if (screenEnd.Y > bounds.TopLeft.Y + boundsHeight + tableFrame.Extra2)
 				{
-					tableFrame.vg = (short)(bounds.TopLeft.Y + boundsHeight);
+					tableFrame.Y = (short)(bounds.TopLeft.Y + boundsHeight);
 				}//END_IF
 				else 
 				{
-					if (bounds.TopLeft.Y - tableFrame.ud > 0)
+					if (bounds.TopLeft.Y - tableFrame.Extra2 > 0)
 					{
-						tableFrame.vg = (short)(bounds.TopLeft.Y - tableFrame.ud);
+						tableFrame.Y = (short)(bounds.TopLeft.Y - tableFrame.Extra2);
 					}//END_IF
 					else 
 					{
 						if (screenEnd.Y / 2 > bounds.TopLeft.Y)
 						{
-							tableFrame.vg = (short)(bounds.TopLeft.Y + boundsHeight);
-							tableFrame.ud = (short)(screenEnd.Y - tableFrame.vg - 5);
+							tableFrame.Y = (short)(bounds.TopLeft.Y + boundsHeight);
+							tableFrame.Extra2 = (short)(screenEnd.Y - tableFrame.Y - 5);
 						}//END_IF
 						else 
 						{
-							tableFrame.vg = 5;
-							tableFrame.ud = (short)(bounds.TopLeft.Y - 5);
+							tableFrame.Y = 5;
+							tableFrame.Extra2 = (short)(bounds.TopLeft.Y - 5);
 						}//END_IF
 					}//END_IF
 				}//END_IF
-				right = (short)(tableFrame.vf + tableFrame.uc + 5);
+				right = (short)(tableFrame.X + tableFrame.Extra1 + 5);
 				// The popup is shifted left to keep a 5-pixel right margin. If it still overflows,
 				// the width is clamped.
 				if (screenEnd.X < right)
 				{
-					if (tableFrame.vf > 5)
+					if (tableFrame.X > 5)
 					{
-						tableFrame.vf = (short)(tableFrame.vf - (right - screenEnd.X));
+						tableFrame.X = (short)(tableFrame.X - (right - screenEnd.X));
 					}//END_IF
-					if (tableFrame.vf + tableFrame.uc + 5 > screenEnd.X)
+					if (tableFrame.X + tableFrame.Extra1 + 5 > screenEnd.X)
 					{
-						tableFrame.uc = (short)(screenEnd.X - 5);
+						tableFrame.Extra1 = (short)(screenEnd.X - 5);
 					}//END_IF
 				}//END_IF
-				topLeft.X = tableFrame.vf;
-				topLeft.Y = tableFrame.vg;
-				screenEnd.X = (short)(tableFrame.vf + tableFrame.uc);
-				screenEnd.Y = (short)(tableFrame.vg + tableFrame.ud);
+				topLeft.X = tableFrame.X;
+				topLeft.Y = tableFrame.Y;
+				screenEnd.X = (short)(tableFrame.X + tableFrame.Extra1);
+				screenEnd.Y = (short)(tableFrame.Y + tableFrame.Extra2);
 				// Both corners are converted by sy before the final size is taken from them.
-				topLeft = ami.GlobalData.ahg.sy(topLeft,GlobalContext);
-				screenEnd = ami.GlobalData.ahg.sy(screenEnd,GlobalContext);
-				tableFrame.vf = topLeft.X;
-				tableFrame.vg = topLeft.Y;
-				tableFrame.uc = (short)(screenEnd.X - topLeft.X);
-				tableFrame.ud = (short)(screenEnd.Y - topLeft.Y);
+				topLeft = Data.GlobalData.ahg.sy(topLeft,GlobalContext);
+				screenEnd = Data.GlobalData.ahg.sy(screenEnd,GlobalContext);
+				tableFrame.X = topLeft.X;
+				tableFrame.Y = topLeft.Y;
+				tableFrame.Extra1 = (short)(screenEnd.X - topLeft.X);
+				tableFrame.Extra2 = (short)(screenEnd.Y - topLeft.Y);
 				// The rrk bit is toggled when the popup opens above the field. The rrj bit is
 				// toggled on every automatic placement. Both are kept to 8 bits.
-				if (tableFrame.vg < amg.vg)
+				if (tableFrame.Y < Position.Y)
 				{
 					rag.rlc = (short)((short)(rag.rlc  ^ __globalcontext.Visuelemsdatetime.Rrf.rrk) & 255);
 				}//END_IF
@@ -596,32 +596,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					rows--;
 				}//END_IF
-				tableFrame.uc = rnp.uc;
-				tableFrame.ud = rnp.ud;
+				tableFrame.Extra1 = rnp.uc;
+				tableFrame.Extra2 = rnp.ud;
 				if (rnp.rlp == 0)
 				{
-					tableFrame.vf = (short)(amg.vf - columns / 2);
+					tableFrame.X = (short)(Position.X - columns / 2);
 				}//END_IF
 				else 
 				{
 					if (rnp.rlp == 2)
 					{
-						tableFrame.vf = (short)(amg.vf + amg.uc - columns * 8 + columns / 2);
+						tableFrame.X = (short)(Position.X + Position.Extra1 - columns * 8 + columns / 2);
 					}//END_IF
 					else 
 					{
 						// (amg.vf + amg.uc) / 2 is integer division before the conversion, so any
 						// half pixel is dropped.
-						tableFrame.vf = __Predefined.__ConversionFunctions.REAL_TO_INT((amg.vf + amg.uc) / 2);
+						tableFrame.X = __Predefined.__ConversionFunctions.REAL_TO_INT((Position.X + Position.Extra1) / 2);
 					}//END_IF
 				}//END_IF
 				if (rnp.rln == 0)
 				{
-					tableFrame.vg = (short)(amg.vg - 8 * rows);
+					tableFrame.Y = (short)(Position.Y - 8 * rows);
 				}//END_IF
 				else 
 				{
-					tableFrame.vg = (short)(amg.vg + amg.ud);
+					tableFrame.Y = (short)(Position.Y + Position.Extra2);
 				}//END_IF
 			}//END_IF
 			return tableFrame;

@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
     using PELTELOR.ElreVia.ConvertedIECCode;
     
     
-    public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+    public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
         /// <summary>
         /// Draws the element. iqj 8 goes through ror; other kinds go through axf with the colours
         /// from rqz. state is 0 when rlk.rlr is 1 and rlk.jfe.rln is 0, else 1.
@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 this.ror(state, GlobalContext);
             }
             else {
-                _Global.Visuelembase.Commands.aqe.axf(this.rlw, false, colors, state, this.ami, GlobalContext);
+                _Global.Visuelembase.Commands.aqe.axf(this.rlw, false, colors, state, this.Data, GlobalContext);
             }
         }
 
@@ -108,10 +108,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (_Global.Visuelembase.Gh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)), this.rkw, position, GlobalContext)) {
                     this.rkw = -1;
                     this.rky = false;
-                    origin = this.ami.GlobalData.ahg.sy(origin, GlobalContext);
+                    origin = this.Data.GlobalData.ahg.sy(origin, GlobalContext);
                     point.X = position.uc;
                     point.Y = position.ud;
-                    point = this.ami.GlobalData.ahg.sy(point, GlobalContext);
+                    point = this.Data.GlobalData.ahg.sy(point, GlobalContext);
                     // rkx is the distance along vf from the transformed origin to the transformed
                     // position. rqy uses it as the height per unit of weight under zl.
                     this.rkx = ((short)((point.X - origin.X)));
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // All other events are ignored while fpn.ue or fpn.agy is set.
             if ((!this.fpn.ue && !this.fpn.agy)) {
-                clientFlag = this.ami.GlobalData.deg;
+                clientFlag = this.Data.GlobalData.deg;
                 if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Source == _Global.Cmpvisuhandler.EventKind.akm)) {
                     // Codes 38 and 40 reach rqf and rpq only while a part is selected, meaning rlg
                     // is not -1. Codes 37, 39 and 9 reach rob only while the rre bit is set.
@@ -180,8 +180,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rrg) == 0)) {
                                     // bbn runs only when rrg is clear and this element is the one
                                     // held in agg.bcb.
-                                    if (((object)this.ami.GlobalData.bcb == (object)self)) {
-                                        _Global.Visuelembase.Commands.aqh.bbn(this.ami, GlobalContext);
+                                    if (((object)this.Data.GlobalData.bcb == (object)self)) {
+                                        _Global.Visuelembase.Commands.aqh.bbn(this.Data, GlobalContext);
                                     }
                                 }
                             }
@@ -198,8 +198,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputConfig = null;
             // Returns false whenever fpn.ue or fpn.agy is set.
             if ((!this.fpn.ue && !this.fpn.agy)) {
-                if ((!((object)inputConfig == _Global.Visuelembase.Constants2.NullObject) && (this.amn >= 0))) {
-                    RETVAL0 = !(inputConfig.GetElementInfo(this.ami, this, this.amn, GlobalContext) == _Global.Visuinputs.Fg.ali);
+                if ((!((object)inputConfig == _Global.Visuelembase.Constants2.NullObject) && (this.LastIndex >= 0))) {
+                    RETVAL0 = !(inputConfig.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == _Global.Visuinputs.Fg.ali);
                 }
                 else {
                     RETVAL0 = true;
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short extraPerUnit = 0;
             short totalWeight = 0;
             short buttonHeight = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             short weightSum = 0;
             short lastIndex = 0;
             if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.rkh) == 0)) {
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 buttonHeight = 0;
             }
             else {
-                buttonHeight = ((short)(System.Math.Abs(((int)((this.rlw.Items[2].vg - this.rlw.Items[0].vg))))));
+                buttonHeight = ((short)(System.Math.Abs(((int)((this.rlw.Items[2].Y - this.rlw.Items[0].Y))))));
             }
             // rrc counts one extra entry for the button when hwe.baq is set, so the last text part
             // is then rkv - 2.
@@ -252,7 +252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // Each unit of weight gets an equal share of the height left after the button
                 // strip. The rest of the integer division is handed out by extraPerUnit and the
                 // last part below.
-                l_heightofcomponent = ((short)(((this.amg.uc - buttonHeight) 
+                l_heightofcomponent = ((short)(((this.Position.Extra1 - buttonHeight) 
                             / weightSum)));
             }
             else {
@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 totalWeight = ((short)((totalWeight + this.rkt[((int)(index))].npf)));
                 totalHeight = ((short)((totalHeight + componentHeight)));
             }
-            remainder = ((short)((((this.amg.uc - totalHeight) 
+            remainder = ((short)((((this.Position.Extra1 - totalHeight) 
                         - buttonHeight) 
                         / 1)));
             // Guards the division below. totalWeight is 0 when there are no parts or all weights
@@ -279,39 +279,39 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if ((remainder > 0)) {
                 extraPerUnit = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((remainder / totalWeight));
             }
-            rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.amg.__getDeepCopy(GlobalContext)));
-            rect.vg = ((short)((rect.vg + 1)));
-            rect.vf = ((short)((rect.vf + 1)));
+            rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(this.Position.__getDeepCopy(GlobalContext)));
+            rect.Y = ((short)((rect.Y + 1)));
+            rect.X = ((short)((rect.X + 1)));
             if (this.rki.rkk.qzn) {
-                rect.ud = ((short)((rect.ud - 1)));
+                rect.Extra2 = ((short)((rect.Extra2 - 1)));
             }
             if ((this.iqj == 10)) {
-                rect.ud = ((short)((rect.ud - 1)));
+                rect.Extra2 = ((short)((rect.Extra2 - 1)));
             }
             index = 0;
             for (; (index <= lastIndex); index = ((short)((index + 1)))) {
                 // Worked example in the zl branch: rkx = 8, weights 2, 1, 2, amg.uc = 103 and
                 // buttonHeight 10 give totalHeight 40, remainder 53 and extraPerUnit 53 / 5 = 10.
                 // The parts get 36, 18 and, as the last, 40.
-                rect.uc = ((short)(((l_heightofcomponent + extraPerUnit) 
+                rect.Extra1 = ((short)(((l_heightofcomponent + extraPerUnit) 
                                 * this.rkt[((int)(index))].npf)));
                 // Keeps a part from reaching past the end of amg minus the button strip.
-                if (((rect.vf + rect.uc) 
-                            > ((this.amg.vf + this.amg.uc) 
+                if (((rect.X + rect.Extra1) 
+                            > ((this.Position.X + this.Position.Extra1) 
                             - buttonHeight))) {
-                    rect.uc = ((short)(((this.amg.vf + this.amg.uc) 
-                                    - (buttonHeight + rect.vf))));
+                    rect.Extra1 = ((short)(((this.Position.X + this.Position.Extra1) 
+                                    - (buttonHeight + rect.X))));
                 }
                 // The last part always ends exactly where the button strip begins. Whatever the
                 // integer divisions dropped lands here, with no gap.
                 if ((index == lastIndex)) {
-                    rect.uc = ((short)(((this.amg.vf + this.amg.uc) 
-                                    - (buttonHeight + rect.vf))));
+                    rect.Extra1 = ((short)(((this.Position.X + this.Position.Extra1) 
+                                    - (buttonHeight + rect.X))));
                 }
                 _Global.Visuelembase.Hj(rect, this.rku[((int)(index))], GlobalContext);
                 // Each next part starts one unit before the previous one ends, so neighbours share
                 // their border line.
-                rect.vf = ((short)(((rect.vf + rect.uc) 
+                rect.X = ((short)(((rect.X + rect.Extra1) 
                                 - 1)));
             }
         }
@@ -546,8 +546,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                 }
             }
-            if ((((this.amg.uc != 0) 
-                        || (this.amg.ud != 0)) 
+            if ((((this.Position.Extra1 != 0) 
+                        || (this.Position.Extra2 != 0)) 
                         && this.rla)) {
                 if (_Global.Visuelembase.Commands.zl) {
                     if (!((object)this.hds == _Global.Visuelembase.Constants2.NullObject)) {
@@ -639,14 +639,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         // region put back is a freshly constructed Cwp.
                         hasRegion = this.rag.jvx.cyh(GlobalContext);
                         if (hasRegion) {
-                            if (this.ami.GlobalData.ahg.qe.cyh(GlobalContext)) {
-                                savedRegion = this.ami.GlobalData.ahg.rw(GlobalContext);
+                            if (this.Data.GlobalData.ahg.qe.cyh(GlobalContext)) {
+                                savedRegion = this.Data.GlobalData.ahg.rw(GlobalContext);
                             }
-                            this.ami.GlobalData.ahg.ss(this.rag.jvx, GlobalContext);
+                            this.Data.GlobalData.ahg.ss(this.rag.jvx, GlobalContext);
                         }
                         this.rlk.rlv.amg = this.rpj(GlobalContext);
                         if (hasRegion) {
-                            this.ami.GlobalData.ahg.ss(savedRegion, GlobalContext);
+                            this.Data.GlobalData.ahg.ss(savedRegion, GlobalContext);
                         }
                         this.rlk.rlv.rev(GlobalContext);
                     }
@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 this.fok.ek = this.fpn;
                 this.fok.alb(GlobalContext);
                 this.fpn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.fok.ek.__getDeepCopy(GlobalContext)));
-                this.amk = !this.fpn.ue;
+                this.IsEnabled = !this.fpn.ue;
             }
             // The fixed sample date is formatted with the first part found in the order rnj, rnh,
             // rnk, rni.

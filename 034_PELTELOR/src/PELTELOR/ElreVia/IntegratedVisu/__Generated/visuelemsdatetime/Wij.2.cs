@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 	
 	#region __editor tags
 
-	public partial class Wij : Fo, Cqm, Df, Bue, Hyt, Hpg, Cxb, IVisualElementIECGenericAccess
+	public partial class Wij : PositionedVisualElement, Cqm, IElementLayoutHandler, Bue, Hyt, Hpg, Cxb, IVisualElementIECGenericAccess
 	{
 	    
 		#region __public instance methods
@@ -62,8 +62,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// The redraw area is moved down by one on vg before it is passed on.
 				rect.BottomRight.Y = (short)(rect.BottomRight.Y + (short)1);
 				VisuRectangle __0tmpVar0 = rect;
-				this.ami.GlobalData.ahg.sx(__0tmpVar0,GlobalContext);
-				this.ami.GlobalData.bx.tf(rect,GlobalContext);
+				this.Data.GlobalData.ahg.sx(__0tmpVar0,GlobalContext);
+				this.Data.GlobalData.bx.tf(rect,GlobalContext);
 				// Update rects are requested only when the value has changed.
 				this.wkz.wlf.GetUpdateRects(
 					acb,GlobalContext);
@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 		    __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo sub;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint sub;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En subArr;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] subPoints;
 			short arrowSize;
@@ -86,8 +86,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineAttributes;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots focusPolygon;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo focusRect;
-			sub = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint focusRect;
+			sub = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 			subArr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
 			subPoints = __Predefined.__ArrayCopy.__CREATE_0(new[]{3},GlobalContext);
 			subPoints[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -98,26 +98,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			lineAttributes = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			focusPolygon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
-			sub.vf = this.wlg.ahu[(int)0].vf;
-			sub.vg = this.wlg.ahu[(int)0].vg;
+			focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
+			sub.X = this.wlg.ahu[(int)0].vf;
+			sub.Y = this.wlg.ahu[(int)0].vg;
 			// The height comes from points 1 and 2 and the width from points 0 and 1, so wlg.ahu
 			// must hold at least three corners in that order.
-			sub.ud = (short)(this.wlg.ahu[(int)2].vg - this.wlg.ahu[(int)1].vg);
-			sub.uc = (short)(this.wlg.ahu[(int)1].vf - this.wlg.ahu[(int)0].vf);
+			sub.Extra2 = (short)(this.wlg.ahu[(int)2].vg - this.wlg.ahu[(int)1].vg);
+			sub.Extra1 = (short)(this.wlg.ahu[(int)1].vf - this.wlg.ahu[(int)0].vf);
 			if ((cfe == 1))
 			{
 				// Integer division truncates: with sub.ud = 30 the arrow is 30/5 - 1 = 5 pixels
 				// per half.
-				arrowSize = (short)(((System.Int16)(sub.ud / 5)) - (short)1);
+				arrowSize = (short)(((System.Int16)(sub.Extra2 / 5)) - (short)1);
 				// Centres the arrow horizontally: with sub.vf = 100 and sub.uc = 40, arrowLeft =
 				// 100 + (40 - 10)/2 = 115.
-				arrowLeft = (short)(sub.vf + ((System.Int16)((sub.uc - (arrowSize * 2)) / 2)));
+				arrowLeft = (short)(sub.X + ((System.Int16)((sub.Extra1 - (arrowSize * 2)) / 2)));
 				subPoints[0].X = arrowLeft;
 				// cfe == 1 puts the two outer points above the middle point, so the apex points
 				// down. With sub.vg = 50 and sub.ud = 30 the points are (115,63), (120,68) and
 				// (125,63).
-				subPoints[0].Y = (short)(sub.vg + ((System.Int16)(sub.ud / 2)) - (arrowSize / (short)2));
+				subPoints[0].Y = (short)(sub.Y + ((System.Int16)(sub.Extra2 / 2)) - (arrowSize / (short)2));
 				subPoints[1].X = (short)(arrowLeft + arrowSize);
 				subPoints[1].Y = (short)(subPoints[0].Y + arrowSize);
 				subPoints[2].X = (short)(arrowLeft + (arrowSize * 2));
@@ -125,13 +125,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			else
 			{
-				arrowSize = (short)(((System.Int16)(sub.ud / 5)) - (short)1);
-				arrowLeft = (short)(sub.vf + ((System.Int16)((sub.uc - (arrowSize * 2)) / 2)));
+				arrowSize = (short)(((System.Int16)(sub.Extra2 / 5)) - (short)1);
+				arrowLeft = (short)(sub.X + ((System.Int16)((sub.Extra1 - (arrowSize * 2)) / 2)));
 				subPoints[0].X = arrowLeft;
 				// Mirror of the cfe == 1 branch: the outer points sit below the middle, so the
 				// apex points up. With the same numbers the points are (115,67), (120,62) and
 				// (125,67).
-				subPoints[0].Y = (short)(sub.vg + ((System.Int16)(sub.ud / 2)) + (arrowSize / (short)2));
+				subPoints[0].Y = (short)(sub.Y + ((System.Int16)(sub.Extra2 / 2)) + (arrowSize / (short)2));
 				subPoints[1].X = (short)(arrowLeft + arrowSize);
 				subPoints[1].Y = (short)(subPoints[0].Y - arrowSize);
 				subPoints[2].X = (short)(arrowLeft + (arrowSize * 2));
@@ -140,29 +140,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The count must match the three points filled above.
 			subArr.fl = 3;
 			subArr.ahv = subPoints;
-			this.ami.GlobalData.ahg.su(subArr,GlobalContext);
+			this.Data.GlobalData.ahg.su(subArr,GlobalContext);
 			if (this.wnd(GlobalContext))
 			{
 				colors.agp = (this.win.kzl.vxi & 4294967295);
 				colors.qv = (this.win.kzl.vxi & 4294967295);
 				// A deep copy is needed here because the adjustments below would otherwise change
 				// wlw itself.
-				focusRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)this.wlw.__getDeepCopy(GlobalContext);
+				focusRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)this.wlw.__getDeepCopy(GlobalContext);
 				// Shrinks the focus frame by one pixel on each side so it stays inside wlw. A
 				// 40x20 frame at (10,10) becomes 38x18 at (11,11).
-				focusRect.ud = (short)(focusRect.ud - (short)2);
-				focusRect.uc = (short)(focusRect.uc - (short)2);
-				focusRect.vf = (short)(focusRect.vf + (short)1);
-				focusRect.vg = (short)(focusRect.vg + (short)1);
+				focusRect.Extra2 = (short)(focusRect.Extra2 - (short)2);
+				focusRect.Extra1 = (short)(focusRect.Extra1 - (short)2);
+				focusRect.X = (short)(focusRect.X + (short)1);
+				focusRect.Y = (short)(focusRect.Y + (short)1);
 				__globalContext.Visuelembase.Hj(focusRect,focusPolygon,GlobalContext);
-				this.ami.GlobalData.ahg.rv(focusPolygon,0,lineAttributes,colors,this.ami,this.ami.PaintBuffer,GlobalContext);
+				this.Data.GlobalData.ahg.rv(focusPolygon,0,lineAttributes,colors,this.Data,this.Data.PaintBuffer,GlobalContext);
 			}
 			// The arrow colours are set after the focus frame so the focus colour from win.kzl.vxi
 			// does not carry over to the arrow.
 			colors.agp = (this.win.kzl.kzn & 4294967295);
 			colors.qv = (this.win.kzl.kzn & 4294967295);
 			lineAttributes.vi = (short)2;
-			this.ami.GlobalData.ahg.qx(subArr,(short)1,lineAttributes,colors,true,true,this.ami,this.ami.PaintBuffer,GlobalContext);
+			this.Data.GlobalData.ahg.qx(subArr,(short)1,lineAttributes,colors,true,true,this.Data,this.Data.PaintBuffer,GlobalContext);
 		}
 
 		
@@ -570,18 +570,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			VisuRectangle bounds = new VisuRectangle(GlobalContext);
 			this.wli = false;
 			linkedElement = this.wkz.wlf;
-			if ((this.ami.InputData.afe.afq == linkedElement))
+			if ((this.Data.InputData.afe.afq == linkedElement))
 			{
 				// Causes the activation of the corresponding field! 
-				this.ami.InputData.afe.afo[(int)this.ami.InputData.afe.afv] = (short)0;
+				this.Data.InputData.afe.afo[(int)this.Data.InputData.afe.afv] = (short)0;
 				// The slot at afv is cleared before ownership changes. Bq then receives afv + 1,
 				// so the index moves on by one.
-				this.ami.InputData.afe.afq = this;
+				this.Data.InputData.afe.afq = this;
 				bounds = __globalContext.Visuelembase.Cg(this.wlg,GlobalContext);
-				focusIndex = this.ami.InputData.afe.afv;
+				focusIndex = this.Data.InputData.afe.afv;
 				__globalContext.Visuelembase.Bq(
-					this.ami,	
-					this.ami.InputData.afe,
+					this.Data,	
+					this.Data.InputData.afe,
 					bounds,
 					(short) 0,
 					(short) 0,

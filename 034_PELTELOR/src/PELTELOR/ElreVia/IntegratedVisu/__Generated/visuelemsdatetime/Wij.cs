@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime{
 using PELTELOR.ElreVia.ConvertedIECCode;
-public partial class Wij:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hyt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hpg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxb, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess{
+public partial class Wij:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hyt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hpg, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxb, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess{
 /// <summary>
 /// Handles a key or mouse event while the flag tested by wnd is set. The awh key is always
 /// swallowed. A click inside the calendar is forwarded to it, and a date picked there is copied
@@ -19,10 +19,10 @@ if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg
    | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akh
    | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akj){
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
-position=ami.GlobalData.ahg.sy(position, GlobalContext);
+position=Data.GlobalData.ahg.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, wkz.wlf.amg, GlobalContext)){
 handled=wkz.wlf.HandleInput(vk, GlobalContext);
-ami.InputData.cuf=true;
+Data.InputData.cuf=true;
 if (wiw==18 | wiw==20){
 selectedDate=wkz.wlf.wby(GlobalContext);
 // A picked date is taken only when its year is non-zero and it differs from the current year,
@@ -54,7 +54,7 @@ vym.wkx=(short)(wkm-1);
 }}}}
 else{if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg){
 cqs(GlobalContext);
-__globalContext__.Visuelembase.ixd(true, vk, ami, this, GlobalContext);
+__globalContext__.Visuelembase.ixd(true, vk, Data, this, GlobalContext);
 if (wli){
 woh(GlobalContext);}
 vym.wkx=(short)(wkm-1);
@@ -138,29 +138,29 @@ bool hasCalendarClip=false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dsi savedClip=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dsi(GlobalContext);
 if (!__globalContext__.Visuelembase.ald(acb, __globalContext__.Visuelembase.Commands.bw, GlobalContext)){
 return result;}
-changeCounter=cs(GlobalContext) & 0xFFFFFFFF;
+changeCounter=GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 if (!(changeCounter==vym.njn)){
-if (ami.GlobalData.ahg.rt(clipRect, GlobalContext)){hasClip=true;}
-__globalContext__.Visuelembase.Hj(amg, bounds, GlobalContext);
+if (Data.GlobalData.ahg.rt(clipRect, GlobalContext)){hasClip=true;}
+__globalContext__.Visuelembase.Hj(Position, bounds, GlobalContext);
 updateRect=__globalContext__.Visuelembase.Cg(bounds, GlobalContext);
 __globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedRect = updateRect;
-ami.GlobalData.ahg.sx(transformedRect, GlobalContext);
+Data.GlobalData.ahg.sx(transformedRect, GlobalContext);
 if (hasClip){
 updateRect=__globalContext__.Visuelembase.Cd(updateRect, clipRect, GlobalContext);}
-ami.GlobalData.bx.tf(updateRect, GlobalContext);
+Data.GlobalData.bx.tf(updateRect, GlobalContext);
 if (win.kzl.baq){
 calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)wkz.wlf.GetSurroundingRect(GlobalContext);
 hasCalendarClip=vym.nje.dvt(GlobalContext);
 // The current clip is saved only if one is active, and it is restored after the calendar rectangle
 // is queued. This keeps the calendar clip from leaking into later drawing.
-if (hasCalendarClip){if (ami.GlobalData.ahg.qe.dvt(GlobalContext)){savedClip=ami.GlobalData.ahg.rw(GlobalContext);}
-ami.GlobalData.ahg.ss(vym.nje, GlobalContext);}
+if (hasCalendarClip){if (Data.GlobalData.ahg.qe.dvt(GlobalContext)){savedClip=Data.GlobalData.ahg.rw(GlobalContext);}
+Data.GlobalData.ahg.ss(vym.nje, GlobalContext);}
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedCalendarRect = calendarRect;
-ami.GlobalData.ahg.sx(transformedCalendarRect, GlobalContext);
-ami.GlobalData.bx.tf(calendarRect, GlobalContext);
+Data.GlobalData.ahg.sx(transformedCalendarRect, GlobalContext);
+Data.GlobalData.bx.tf(calendarRect, GlobalContext);
 if (hasCalendarClip){
-ami.GlobalData.ahg.ss(savedClip, GlobalContext);}}
+Data.GlobalData.ahg.ss(savedClip, GlobalContext);}}
 // The counter is stored only after every rectangle is queued. This is what stops the same change
 // from being invalidated twice.
 vym.njn=(((changeCounter)&0xFFFFFFFFL))&0xFFFFFFFFL;
@@ -170,7 +170,7 @@ bool sameRect = __globalContext__.Visuelembase.Ca(previousRect, currentRect, Glo
 // When the element moved, its previous rectangle is invalidated too so the old area gets
 // repainted. A deep copy is kept so later edits to updateRect do not change njp.
 if (!sameRect){
-ami.GlobalData.bx.tf(vym.njp, GlobalContext);}
+Data.GlobalData.bx.tf(vym.njp, GlobalContext);}
 vym.njp=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);}
 ((__GlobalContext)GlobalContext).Visuelemsdatetime.__Wij__wmd=((__GlobalContext)(object)GlobalContext).Visuelemsdatetime.__Wij__wmc;
 return result;} 
@@ -189,13 +189,13 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calenda
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 frame.Items[0]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
 frame.Items[2]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-frame.Items[0]=ami.GlobalData.ahg.sy(frame.Items[0], GlobalContext);
-frame.Items[2]=ami.GlobalData.ahg.sy(frame.Items[2], GlobalContext);
+frame.Items[0]=Data.GlobalData.ahg.sy(frame.Items[0], GlobalContext);
+frame.Items[2]=Data.GlobalData.ahg.sy(frame.Items[2], GlobalContext);
 topLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)frame.Items[0].__getDeepCopy(GlobalContext);
-frame.Items[1].vf=frame.Items[2].vf;
-frame.Items[1].vg=frame.Items[0].vg;
-frame.Items[3].vf=frame.Items[0].vf;
-frame.Items[3].vg=frame.Items[2].vg;
+frame.Items[1].X=frame.Items[2].X;
+frame.Items[1].Y=frame.Items[0].Y;
+frame.Items[3].X=frame.Items[0].X;
+frame.Items[3].Y=frame.Items[2].Y;
 frameCopy=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frame.__getDeepCopy(GlobalContext);
 __globalContext__.Visuelembase.Bt(frame, ade.vi, GlobalContext);
 __globalContext__.Visuelembase.Bi(frameCopy, adf, adf, adf, adf, GlobalContext);
@@ -215,8 +215,8 @@ if (!(topLeft.X==calendarRect.TopLeft.X)
    | !(topLeft.Y==calendarRect.TopLeft.Y)){
 vym.wkx=(short)0;}
 }
-if (__globalContext__.Visuelembase.iwz(ami, frame, GlobalContext)
-   ){ami.GlobalData.ahg.qj(frameCopy, 0, ade, @add, true, ami, ami.PaintBuffer, GlobalContext);}
+if (__globalContext__.Visuelembase.iwz(Data, frame, GlobalContext)
+   ){Data.GlobalData.ahg.qj(frameCopy, 0, ade, @add, true, Data, Data.PaintBuffer, GlobalContext);}
 return result;} 
 /// <summary>
 /// Steps the selected field up by one. Day and month wrap within their range, and hour, minute and
@@ -376,8 +376,8 @@ short fieldNumber=(short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle popupRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 result=false;
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
-position=ami.GlobalData.ahg.sy(position, GlobalContext);
-if (__globalContext__.Visuelemsdatetime.whu(position, amg, GlobalContext)){
+position=Data.GlobalData.ahg.sy(position, GlobalContext);
+if (__globalContext__.Visuelemsdatetime.whu(position, Position, GlobalContext)){
 if (win.kzl.baq){
 // With the calendar button present, the last slot belongs to the button and is left out of the
 // field scan.
@@ -431,7 +431,7 @@ wmb.ud=wkz.wlf.amg.ud;
 // 0.
 wmb.uc=(short)(wkz.wlf.amg.uc-1);}
 popupRect=cqq(GlobalContext);
-nkd.nlg(popupRect, ami, this, vym.nje, wmb, false, wkz.wlf, !((vk.afg & __globalContext__.Visuelembase.E.ctq)==0), GlobalContext);
+nkd.nlg(popupRect, Data, this, vym.nje, wmb, false, wkz.wlf, !((vk.afg & __globalContext__.Visuelembase.E.ctq)==0), GlobalContext);
 wmz(true, GlobalContext);
 vym.lhd=true;
 }
@@ -463,11 +463,11 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calenda
 if (wnd(GlobalContext)){
 wkz.wlf.Paint(nb, GlobalContext);
 if (wli) {
-if (__globalContext__.Visuelembase.iwz(ami, wlj, GlobalContext)){
+if (__globalContext__.Visuelembase.iwz(Data, wlj, GlobalContext)){
 calendarRect=__globalContext__.Visuelembase.Cg(wkz.wlf.amh, GlobalContext);
-ami.GlobalData.ahg.auk(calendarRect, ami.PaintBuffer, GlobalContext);
-ami.GlobalData.ahg.qj(wlj, 0, wll, wlk, true, ami, ami.PaintBuffer, GlobalContext);
-ami.GlobalData.ahg.auw(calendarRect, ami.PaintBuffer, GlobalContext);
+Data.GlobalData.ahg.auk(calendarRect, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ahg.qj(wlj, 0, wll, wlk, true, Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ahg.auw(calendarRect, Data.PaintBuffer, GlobalContext);
 }}
 }
 return result;} 

@@ -38,7 +38,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     using __WSTRING = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__WSTRING;
     using __AnyStringWithMitsubishiSpecialFunctions = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__AnyStringWithMitsubishiSpecialFunctions;
 
-	public partial class Wvw : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ihq, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hzv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dbn, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
+	public partial class Wvw : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqm, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ihq, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hzv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dbn, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
 	{
 		/// <summary>
 		/// Lays the parsed format parts out left to right across the element width and draws each
@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			short remainingWidth = default(short);
 			short extraWidth = default(short);
 			short spinWidth = default(short);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo segmentRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint segmentRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 			short unitSum = default(short);
 			short lastIndex = default(short);
 
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					unitSum += wwj[index].rzv;
 					index++;
 				}
-				unitWidth = (short)((amg.uc-spinWidth)/unitSum);
+				unitWidth = (short)((Position.Extra1-spinWidth)/unitSum);
 			}
 			else
 			{
@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			// Continuing the example: width 107, no spin and units 2 and 3 give unitWidth 21,
 			// usedWidth 105 and remainingWidth 2.
-			remainingWidth = (short)(amg.uc-usedWidth-spinWidth);
+			remainingWidth = (short)(Position.Extra1-usedWidth-spinWidth);
 			// A total of zero is raised to one so that the division below cannot divide by zero.
 			if (totalUnits==0)
 			{
@@ -142,39 +142,39 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			// The segment rectangle is a deep copy, so moving and resizing it never changes the
 			// element's own rectangle amg.
-			segmentRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) amg.__getDeepCopy(GlobalContext);
+			segmentRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) Position.__getDeepCopy(GlobalContext);
 			// The 1-pixel inset keeps the text parts inside the element border. The height gives
 			// up one more pixel when wkx is set and again when lze is 10.
-			segmentRect.vg = (short)(segmentRect.vg+((short) 1));
-			segmentRect.vf = (short)(segmentRect.vf+((short) 1));
+			segmentRect.Y = (short)(segmentRect.Y+((short) 1));
+			segmentRect.X = (short)(segmentRect.X+((short) 1));
 			if (wvz.wwb.wkx)
 			{
-				segmentRect.ud = (short)(segmentRect.ud-((short) 1));
+				segmentRect.Extra2 = (short)(segmentRect.Extra2-((short) 1));
 			}
 			if (lze==10)
 			{
-				segmentRect.ud = (short)(segmentRect.ud-((short) 1));
+				segmentRect.Extra2 = (short)(segmentRect.Extra2-((short) 1));
 			}
 			index = 0;
 			while (!(index>lastIndex))
 			{
 				// Each segment is as wide as its share of units. The clamp below keeps the extra
 				// pixels from pushing it into the spin area or past the right edge.
-				segmentRect.uc = (short)((unitWidth+extraWidth)*wwj[index].rzv);
-				if (segmentRect.vf+segmentRect.uc>amg.vf+amg.uc-spinWidth)
+				segmentRect.Extra1 = (short)((unitWidth+extraWidth)*wwj[index].rzv);
+				if (segmentRect.X+segmentRect.Extra1>Position.X+Position.Extra1-spinWidth)
 				{
-					segmentRect.uc = (short)(amg.vf+amg.uc-spinWidth-segmentRect.vf);
+					segmentRect.Extra1 = (short)(Position.X+Position.Extra1-spinWidth-segmentRect.X);
 				}
 				// The last part always runs to the right edge, minus the spin area, so rounding
 				// never leaves a gap at the end.
 				if (index==lastIndex)
 				{
-					segmentRect.uc = (short)(amg.vf+amg.uc-spinWidth-segmentRect.vf);
+					segmentRect.Extra1 = (short)(Position.X+Position.Extra1-spinWidth-segmentRect.X);
 				}
 				f_IecContext.Visuelembase.Hj(segmentRect, wwr[index], GlobalContext);
 				// The next segment starts one pixel left of this one's right edge, so neighbouring
 				// segments share a border column instead of doubling it.
-				segmentRect.vf = (short)(segmentRect.vf+segmentRect.uc-((short) 1));
+				segmentRect.X = (short)(segmentRect.X+segmentRect.Extra1-((short) 1));
 				index++;
 			}
 		}
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			// This runs once, as soon as the element has a non-zero size, and wyc being cleared at
 			// the end keeps it from running again.
-			if (((!(amg.uc==0))|(!(amg.ud==0)))&wyc)
+			if (((!(Position.Extra1==0))|(!(Position.Extra2==0)))&wyc)
 			{
 				if (f_IecContext.Visuelembase.Commands.zl)
 				{
@@ -598,16 +598,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						hasStyle = wlq.ntm.ecc(GlobalContext);
 						if (hasStyle)
 						{
-							if (ami.GlobalData.ahg.qe.ecc(GlobalContext))
+							if (Data.GlobalData.ahg.qe.ecc(GlobalContext))
 							{
-								savedStyle = ami.GlobalData.ahg.rw(GlobalContext);
+								savedStyle = Data.GlobalData.ahg.rw(GlobalContext);
 							}
-							ami.GlobalData.ahg.ss(wlq.ntm, GlobalContext);
+							Data.GlobalData.ahg.ss(wlq.ntm, GlobalContext);
 						}
 						xcl(GlobalContext);
 						if (hasStyle)
 						{
-							ami.GlobalData.ahg.ss(savedStyle, GlobalContext);
+							Data.GlobalData.ahg.ss(savedStyle, GlobalContext);
 						}
 						wyk.wyq.wqm(GlobalContext);
 					}
@@ -683,8 +683,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				ijs.ek = ilf;
 				ijs.alb(GlobalContext);
 				ilf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) ijs.ek.__getDeepCopy(GlobalContext);
-				amk = !ilf.ue;
-				if (!amk&xak(GlobalContext))
+				IsEnabled = !ilf.ue;
+				if (!IsEnabled&xak(GlobalContext))
 				{
 					cqs(GlobalContext);
 				}

@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 {
-    public class Xnb : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo , PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC , PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df , PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxb , PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ikz
+    public class Xnb : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement , PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC , PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler , PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxb , PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ikz
     {
         public Xnd xnc ;
         public Xon xom ;
@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             bool result ;
             result = false ;
             
-            ami = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo;
+            Data = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo;
             base.SetClientData( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2) qo, GlobalContext );
             return result;
         }

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
     /// A switch control whose caption depends on the state of kco. The caption is drawn inside the
     /// bounds given by amg.
     /// </summary>
-    public class Kcg: visuelembase.Fo {
+    public class Kcg: visuelembase.PositionedVisualElement {
         public __Predefined.__IecString izm;
         public __Predefined.__IecString kch;
         public __Predefined.__IecString kci;
@@ -34,15 +34,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
         /// </summary>
         public override void __MOVE(object obj, IGlobalContext GlobalContext) {
             Kcg orig = (Kcg)obj;
-            ami = orig.ami;
-            amj = orig.amj;
-            amk = orig.amk;
-            aml = orig.aml;
-            amm = orig.amm;
-            amn = orig.amn;
-            amo = orig.amo;
-            amg = (visuelembase.Eo)(orig.amg.__getDeepCopy(GlobalContext));
-            amh = (visuelembase.ChildSlots)(orig.amh.__getDeepCopy(GlobalContext));
+            Data = orig.Data;
+            StaticStateSet = orig.StaticStateSet;
+            IsEnabled = orig.IsEnabled;
+            LineWidth = orig.LineWidth;
+            Visualisation = orig.Visualisation;
+            LastIndex = orig.LastIndex;
+            Owner = orig.Owner;
+            Position = (visuelembase.ShapePoint)(orig.Position.__getDeepCopy(GlobalContext));
+            Bounds = (visuelembase.ChildSlots)(orig.Bounds.__getDeepCopy(GlobalContext));
             izm.__MOVE((__Predefined.__IecString)(orig.izm));
             kch.__MOVE((__Predefined.__IecString)(orig.kch));
             kci.__MOVE((__Predefined.__IecString)(orig.kci));
@@ -72,10 +72,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             visuelembase.Ej textFormat = new visuelembase.Ej(GlobalContext);
             long textFlags = (long)0;
             __Predefined.__IecString textNamespace = default(__Predefined.__IecString);
-            client = ami.PaintBuffer;
+            client = Data.PaintBuffer;
             // Converts amg into inclusive corner points before drawing.
-            jfb(amg, bounds, GlobalContext);
-            renderer = ami.GlobalData.ahg;
+            jfb(Position, bounds, GlobalContext);
+            renderer = Data.GlobalData.ahg;
             textFormat.vi = (short)1;
             textFormat.agx = (long)0;
             // kco returns default here, so the caption is set only where an override supplies kco.
@@ -99,9 +99,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             textNamespace = __globalContext.Visuelemsspecialcontrols.Jic.jif;
             // jgc returns false here, so by default the namespace comes from amm, not Jic.jif.
             if (!(jgc(GlobalContext))) {
-                textNamespace = new __Predefined.__IecString(amm.GetNamespace(GlobalContext));
+                textNamespace = new __Predefined.__IecString(Visualisation.GetNamespace(GlobalContext));
             }
-            renderer.ry(textNamespace, izm, bounds, textFlags, textFormat, (long)0, jtr(GlobalContext), (bool)true, ami, client, GlobalContext);
+            renderer.ry(textNamespace, izm, bounds, textFlags, textFormat, (long)0, jtr(GlobalContext), (bool)true, Data, client, GlobalContext);
             return __functionValue;
         }
         public virtual long kcm(long oa, IGlobalContext GlobalContext) {
@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             bool __functionValue;
             __functionValue = false;
             // qo must be a ClientData2, or the cast throws.
-            ami = (visuelembase.ClientData2)qo;
+            Data = (visuelembase.ClientData2)qo;
             return __functionValue;
         }
         public override void alb(IGlobalContext GlobalContext) {
@@ -190,18 +190,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
         /// The bottom-right corner is inclusive, e.g. vf 10 and uc 200 give 209. With a width of 0
         /// it falls one left of topLeft. The sum is done in int and then narrowed to short.
         /// </summary>
-        public virtual bool jfb(visuelembase.Eo qk, visuelembase.ChildSlots bdu, IGlobalContext GlobalContext) {
+        public virtual bool jfb(visuelembase.ShapePoint qk, visuelembase.ChildSlots bdu, IGlobalContext GlobalContext) {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool __functionValue;
             __functionValue = false;
             cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
             cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
             // The copy means the caller's bounds object is never altered here.
-            qk = (visuelembase.Eo)(qk.__getDeepCopy(GlobalContext));
-            topLeft.X = qk.vf;
-            topLeft.Y = qk.vg;
-            bottomRight.X = (short)(((int)(qk.vf) + (int)(qk.uc)) - (int)1);
-            bottomRight.Y = (short)(((int)(qk.vg) + (int)(qk.ud)) - (int)1);
+            qk = (visuelembase.ShapePoint)(qk.__getDeepCopy(GlobalContext));
+            topLeft.X = qk.X;
+            topLeft.Y = qk.Y;
+            bottomRight.X = (short)(((int)(qk.X) + (int)(qk.Extra1)) - (int)1);
+            bottomRight.Y = (short)(((int)(qk.Y) + (int)(qk.Extra2)) - (int)1);
             __globalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
             return __functionValue;
         }

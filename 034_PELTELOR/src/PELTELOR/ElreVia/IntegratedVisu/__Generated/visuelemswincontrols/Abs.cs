@@ -6,7 +6,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
-	public  class Abs : IVisualElementIEC,IVisualElementIEC2,Df,Hl,IVariableOwner{
+	public  class Abs : IVisualElementIEC,IVisualElementIEC2,IElementLayoutHandler,Hl,IVariableOwner{
 		
 		public Abs(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
@@ -62,13 +62,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  IVisualisationIEC 			amm;
 		public  int 				amn;
 		public  IVisualElementIEC 			amo;
-		public  Df 				gev;
+		public  IElementLayoutHandler 				gev;
 		public  IComplexElementCall 			gfn;
 		public  OnlineVariableValue 				gfo;
 		public  short 				gfp;
 		public  short 				gfq;
 		public  short 				gfr;
-		public  Eo 				amg;
+		public  ShapePoint 				amg;
 		public  Et 				bae;
 		public  Eu 				duh;
 		public  Al 				dur;
@@ -139,13 +139,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				// amo and gev point to this instance. They are not changed by a copy in __MOVE,
 				// which takes the source's references.
 				amo=((IVisualElementIEC)this);
-				gev=((Df)(Df)this);
+				gev=((IElementLayoutHandler)(IElementLayoutHandler)this);
 				gfn=((IComplexElementCall)null);
 				gfo=((OnlineVariableValue)null);
 				gfp=((short)(0));
 				gfq=((short)(20));
 				gfr=((short)(20));
-				amg=new Eo(GlobalContext);
+				amg=new ShapePoint(GlobalContext);
 				bae=new Et(GlobalContext);
 				duh=new Eu(GlobalContext);
 				dur=((Al)null);
@@ -228,13 +228,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				amm=((IVisualisationIEC)h1.amm);
 				amn=((int)(h1.amn));
 				amo=((IVisualElementIEC)h1.amo);
-				gev=((Df)h1.gev);
+				gev=((IElementLayoutHandler)h1.gev);
 				gfn=((IComplexElementCall)h1.gfn);
 				gfo=((OnlineVariableValue)h1.gfo);
 				gfp=((short)(h1.gfp));
 				gfq=((short)(h1.gfq));
 				gfr=((short)(h1.gfr));
-				amg=(Eo)h1.amg.__getDeepCopy(GlobalContext);
+				amg=(ShapePoint)h1.amg.__getDeepCopy(GlobalContext);
 				bae=(Et)h1.bae.__getDeepCopy(GlobalContext);
 				duh=(Eu)h1.duh.__getDeepCopy(GlobalContext);
 				dur=((Al)h1.dur);
@@ -348,21 +348,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			if(gbh&&gbi ){
 				ehc=(ChildSlots)amh.__getDeepCopy(GlobalContext);
-				ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=((short)(ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vf-gfr-2));
-				ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vg=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-gfr-2));
-				ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vf;
-				ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-1));
-				ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vf=((short)(ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vf-1));
-				ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vg=ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vg;
-				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vf-1));
-				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vg=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vg-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].X=((short)(ehc.Items[h.Visuelembase.Constants2.CornerTopRight].X-gfr-2));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].Y=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-gfr-2));
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].X=ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].X;
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopRight].X=((short)(ehc.Items[h.Visuelembase.Constants2.CornerTopRight].X-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopRight].Y=ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].Y;
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].X=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].X-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].Y=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].Y-1));
 			}
 			if(gbi ){
-				gbc.amg.vf=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-gfr-1));
-				gbc.amg.vg=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vg+1));
+				gbc.amg.vf=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-gfr-1));
+				gbc.amg.vg=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y+1));
 				// Vertical scrollbar length is the inner frame height minus 3 pixels of border and
 				// gap.
-				gbc.amg.ud=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg-3));
+				gbc.amg.ud=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y-3));
 				if(gbh){
 					gbc.amg.ud=((short)(gbc.amg.ud-gfr));
 				}
@@ -371,10 +371,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gbc.Initialize(amm,GlobalContext);
 			}
 			if(gbh ){
-				gbd.amg.vf=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf+1));
-				gbd.amg.vg=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-gfr-1));
+				gbd.amg.vf=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X+1));
+				gbd.amg.vg=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-gfr-1));
 				gbd.amg.ud=gfr;
-				gbd.amg.uc=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf-amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf-3));
+				gbd.amg.uc=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X-amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X-3));
 				if(gbi){
 					gbd.amg.uc=((short)(gbd.amg.uc-gfr));
 				}
@@ -397,7 +397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			flk=((short)(0));
 			short 			fll=((short)(0));
 			IVisualElementIEC 			flo=((IVisualElementIEC)null);
-			Df 			flp=((Df)null);
+			IElementLayoutHandler 			flp=((IElementLayoutHandler)null);
 			ChildSlots 			flq=new ChildSlots(GlobalContext);
 			ChildSlots 			flr=new ChildSlots(GlobalContext);
 			VisuRectangle 			fls=new VisuRectangle(GlobalContext);
@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					flo=gmw(((short)(gbe+fll)),flk,GlobalContext);
 					if(((flo))!=h.Visuelembase.Constants2.NullObject){
 						
-						if((flp=flo as Df)!=null){
+						if((flp=flo as IElementLayoutHandler)!=null){
 							
 							flq=ami.GlobalData.ahg.re(gbo,GlobalContext);
 							fls.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							fls.BottomRight.X=((short)(fls.BottomRight.X+1));
 							fls.BottomRight.Y=((short)(fls.BottomRight.Y+1));
 							ami.PaintBuffer.of(fls,GlobalContext);
-							flp.acc(ux,add,ade,adf,((short)(adc+1)),wa,GlobalContext);
+							flp.ProcessText(ux,add,ade,adf,((short)(adc+1)),wa,GlobalContext);
 							ami.PaintBuffer.ps(fls,GlobalContext);
 						}
 					}
@@ -638,8 +638,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fms=glb(GlobalContext);
 					}
 					fmt=(ChildSlots)fms.amh.__getDeepCopy(GlobalContext);
-					fmu=fmt.Items[h.Visuelembase.Constants2.CornerTopLeft].vf;
-					fmv=fmt.Items[h.Visuelembase.Constants2.CornerTopRight].vf;
+					fmu=fmt.Items[h.Visuelembase.Constants2.CornerTopLeft].X;
+					fmv=fmt.Items[h.Visuelembase.Constants2.CornerTopRight].X;
 					if(fmu<=gke.X &&gke.X<=fmv){
 						
 						
@@ -686,7 +686,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gfq==0){
 				gfq=((short)(1));
 			}
-			ghn.value=((short)(((amg.ud)/(gfq))));
+			ghn.value=((short)(((amg.Extra2)/(gfq))));
 			if(gjb(GlobalContext)){
 				ghn.value=((short)(ghn.value-1));
 			}
@@ -815,26 +815,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public virtual void ly(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fqq=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fqr=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			fqr.X=amg.vf;
-			fqr.Y=amg.vg;
-			fqq.X=((short)(amg.vf+amg.uc));
-			fqq.Y=((short)(amg.vg+amg.ud));
+			fqr.X=amg.X;
+			fqr.Y=amg.Y;
+			fqq.X=((short)(amg.X+amg.Extra1));
+			fqq.Y=((short)(amg.Y+amg.Extra2));
 			h.Visuelembase.Cq(fqr,fqq,amh,GlobalContext);
 			gbo=(ChildSlots)amh.__getDeepCopy(GlobalContext);
-			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vf+1));
-			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vg+1));
-			gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf-2));
-			gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vg+1));
-			gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vf-2));
-			gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vg-2));
-			gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf+1));
-			gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopRight].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].Y+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].X-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].Y-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].X+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-2));
 			gbp=(ChildSlots)amh.__getDeepCopy(GlobalContext);
-			gbp.Items[h.Visuelembase.Constants2.CornerBottomRight].vg=((short)(gbp.Items[h.Visuelembase.Constants2.CornerBottomRight].vg+1));
-			gbp.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg=((short)(gbp.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg+1));
+			gbp.Items[h.Visuelembase.Constants2.CornerBottomRight].Y=((short)(gbp.Items[h.Visuelembase.Constants2.CornerBottomRight].Y+1));
+			gbp.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y=((short)(gbp.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y+1));
 			glx(GlobalContext);
 			gji(GlobalContext);
-			gdg=((bool)(((gbh||gbi) && ((((2*gfr)>amg.ud) ||((2*gfr)>amg.uc))))));
+			gdg=((bool)(((gbh||gbi) && ((((2*gfr)>amg.Extra2) ||((2*gfr)>amg.Extra1))))));
 			if(h.Visuelembase.Commands.zl && goj(GlobalContext)){
 				bff.gbt=((short)(gfs+gje(((short)(0)),GlobalContext)-1));
 				bff.gbq=h.Visuelemswincontrols.Abv.gcf;
@@ -990,7 +990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf));
+			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1038,7 +1038,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf));
+			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1081,7 +1081,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf));
+			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1147,7 +1147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 									ftn=((short)(ftn+glj(ftp,GlobalContext)));
 									ftp=((short)(ftp+1));
 								}
-								fto=amg.uc;
+								fto=amg.Extra1;
 								if(gjs(GlobalContext)){
 									fto=((short)(((fto-gfr))));
 								}
@@ -1318,7 +1318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			else{
 				IntWrapper fzi=new IntWrapper(amn);
-				Eo fzj=((Eo)(amg));
+				ShapePoint fzj=((ShapePoint)(amg));
 				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)),dvv.ue,dvv.agy,((((((VisuFbInputBase)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
 				amn=fzi.value;
 				if(h.Visuelembase.Cs.zd==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)).afl){
@@ -1538,7 +1538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 			}
 			if(fgb==fgc){
-				fgf=((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf))));
+				fgf=((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X))));
 				if(gbi ){
 					fgf=((short)(fgf-gfr));
 				}
@@ -1600,8 +1600,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if((dqr)==h.Cmpvisuhandler.EventKind.akg){
 					fhm=glr(gbe,GlobalContext);
 					fhn=(ChildSlots)fhm.amh.__getDeepCopy(GlobalContext);
-					fho=fhn.Items[h.Visuelembase.Constants2.CornerTopLeft].vg;
-					fhp=fhn.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg;
+					fho=fhn.Items[h.Visuelembase.Constants2.CornerTopLeft].Y;
+					fhp=fhn.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y;
 					if(fho<=gke.Y &&gke.Y<=fhp){
 						
 						fhl=gbe;
@@ -2554,7 +2554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					fry=((short)(fry+gjx(GlobalContext)));
 				}
 			}
-			frz=((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf))));
+			frz=((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X))));
 			if(gbi ){
 				frz=((short)(frz-gfr));
 			}
@@ -2633,17 +2633,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fxh=((short)(0));
 			FilledColorScheme 			fxi=new FilledColorScheme(GlobalContext);
 			fxd=(ChildSlots)gbo.__getDeepCopy(GlobalContext);
-			fxa=fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].vf;
-			fxb=gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vf;
-			fxc=gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vg;
+			fxa=fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].X;
+			fxb=gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].X;
+			fxc=gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].Y;
 			if(ghb(GlobalContext)){
-				fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=fxa;
-				fxd.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].X=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomLeft].X=fxa;
 				if(gfy(GlobalContext)){
 					fxa=((short)(fxa+gjx(GlobalContext)));
 				}
-				fxd.Items[h.Visuelembase.Constants2.CornerTopRight].vf=fxa;
-				fxd.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopRight].X=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomRight].X=fxa;
 				if(gfy(GlobalContext)){
 					gkr(fxd,GlobalContext);
 					ghc(gjb(GlobalContext),GlobalContext);
@@ -2665,14 +2665,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			while(!((fxe>=fxh))){
 				fxg=((bool)((fxa<fxb)));
 				gnx(fxe,fxg,GlobalContext);
-				fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=fxa;
-				fxd.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].X=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomLeft].X=fxa;
 				if(ghv(fxe,GlobalContext)){
 					fxf=glj(fxe,GlobalContext);
 					fxa=((short)(fxa+fxf));
-					if(fxa>gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf &&!(h.Visuelembase.Commands.zl)){
+					if(fxa>gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X &&!(h.Visuelembase.Commands.zl)){
 						
-						fxa=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf));
+						fxa=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X));
 					}
 				}
 				else{
@@ -2684,8 +2684,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fxh=((short)(fxh+1));
 					}
 				}
-				fxd.Items[h.Visuelembase.Constants2.CornerTopRight].vf=fxa;
-				fxd.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopRight].X=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomRight].X=fxa;
 				if(fxg){
 					goa(fxe,fxd,GlobalContext);
 					gnr(fxe,gjb(GlobalContext),GlobalContext);
@@ -2823,18 +2823,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ftc=((Bg)ami.GlobalData.ahg);
 			if(dri){
 				
-				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf,amh.Items[h.Visuelembase.Constants2.CornerTopRight].vg,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg,exv,GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf,exv,GlobalContext);
-				fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vg+1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg-1)))),geo,GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf+1)))),amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf,geo,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopRight].X,amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y,exv,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X,exv,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y+1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y-1)))),geo,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X+1)))),amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X,geo,GlobalContext);
 			}
 			else{
 				ftc.qj(amh,((short)(0)),dtg,dth,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf,amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf,gep,GlobalContext);
-				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg,gep,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X,amh.Items[h.Visuelembase.Constants2.CornerTopRight].X,gep,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y,gep,GlobalContext);
 			}
-			fte.eer(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-1)),geq,GlobalContext);
-			fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-1)),geq,GlobalContext);
+			fte.eer(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-1)),geq,GlobalContext);
+			fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-1)),geq,GlobalContext);
 			return Result;
 		}
 		public virtual bool gmp(long nb,IGlobalContext GlobalContext){
@@ -2909,7 +2909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gjb(GlobalContext)){
 				fuh=((short)(fuh+1));
 			}
-			fui=((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg))));
+			fui=((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y))));
 			if(gbh ){
 				fui=((short)(fui-gfr));
 			}
@@ -3161,7 +3161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gfq==0){
 				gfq=((short)(1));
 			}
-			fvu=((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg))));
+			fvu=((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y))));
 			if(gjb(GlobalContext)){
 				fvu=((short)(fvu-gfq));
 			}
@@ -3351,7 +3351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			gdb.fze=gkk(GlobalContext);
 			gdb.fzd=gnf(GlobalContext);
 			gdb.fzc=gni(GlobalContext)&4294967295;
-			if(amg.ud!=0 && amg.uc!=0){
+			if(amg.Extra2!=0 && amg.Extra1!=0){
 				ly(GlobalContext);
 			}
 			return Result;
@@ -3459,8 +3459,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					
 					flw=gju(((short)(0)),((short)((gft-1))),GlobalContext);
 					flw.TopLeft.Y=flw.BottomRight.Y;
-					flw.BottomRight.X=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf;
-					flw.BottomRight.Y=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg;
+					flw.BottomRight.X=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X;
+					flw.BottomRight.Y=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y;
 					flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
 					glg(flw,h.Visuelemswincontrols.Abv.gcv,GlobalContext);
 				}

@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public class Mau : IGenericSetterProvider, IGenericGetterProvider
   {
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
-    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo gyn;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint gyn;
     public Mav ut;
     public Maw aey;
     public Int16 may;
@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     public virtual void __init(IGlobalContext GlobalContext)   {
       __GlobalContext context = (__GlobalContext)GlobalContext;
       bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg (GlobalContext);
-      gyn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo (GlobalContext);
+      gyn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint (GlobalContext);
       ut = new Mav (GlobalContext);
       aey = new Maw (GlobalContext);
       may = (Int16)0;
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // Each nested member is copied deeply, so a copied Mau can be changed without touching the
       // source's nested objects; char arrays inside them stay shared.
       bwu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)source.bwu.__getDeepCopy(GlobalContext);
-      gyn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)source.gyn.__getDeepCopy(GlobalContext);
+      gyn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)source.gyn.__getDeepCopy(GlobalContext);
       ut = (Mav)source.ut.__getDeepCopy(GlobalContext);
       aey = (Maw)source.aey.__getDeepCopy(GlobalContext);
       may = (Int16)source.may;
@@ -149,23 +149,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           // Convert.ToInt16 throws OverflowException for values outside -32768..32767 (e.g. 40000)
           // and rounds fractional values (2.5 gives 2); the catch below turns either into a
           // console message and the field keeps its old value.
-          gyn.vf = (Int16)Convert.ToInt16(value);
+          gyn.X = (Int16)Convert.ToInt16(value);
         }
         else if (tempKey.Equals("position.iy"))
         {
-          gyn.vg = (Int16)Convert.ToInt16(value);
+          gyn.Y = (Int16)Convert.ToInt16(value);
         }
         else if (tempKey.Equals("position.iwidth"))
         {
-          gyn.uc = (Int16)Convert.ToInt16(value);
+          gyn.Extra1 = (Int16)Convert.ToInt16(value);
         }
         else if (tempKey.Equals("position.iheight"))
         {
-          gyn.ud = (Int16)Convert.ToInt16(value);
+          gyn.Extra2 = (Int16)Convert.ToInt16(value);
         }
         else if (tempKey.Equals("position.m_iangle"))
         {
-          gyn.ahw = (Int16)Convert.ToInt16(value);
+          gyn.Extra3 = (Int16)Convert.ToInt16(value);
         }
         else if (tempKey.Equals("texts.psttext"))
         {
@@ -207,23 +207,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       string tempKey = key.ToLowerInvariant();
       if (tempKey.Equals("position.ix"))
       {
-        ret = gyn.vf;
+        ret = gyn.X;
       }
       else if (tempKey.Equals("position.iy"))
       {
-        ret = gyn.vg;
+        ret = gyn.Y;
       }
       else if (tempKey.Equals("position.iwidth"))
       {
-        ret = gyn.uc;
+        ret = gyn.Extra1;
       }
       else if (tempKey.Equals("position.iheight"))
       {
-        ret = gyn.ud;
+        ret = gyn.Extra2;
       }
       else if (tempKey.Equals("position.m_iangle"))
       {
-        ret = gyn.ahw;
+        ret = gyn.Extra3;
       }
       else if (tempKey.Equals("texts.psttext"))
       {

@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             iry = source.iry;
             irz = source.irz;
             isa = source.isa;
-            amg = (Eo)source.amg.__getDeepCopy(GlobalContext);
+            amg = (ShapePoint)source.amg.__getDeepCopy(GlobalContext);
             bae = (Et)source.bae.__getDeepCopy(GlobalContext);
             fnw = (Eu)source.fnw.__getDeepCopy(GlobalContext);
             fof = source.fof;

@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.iuh = __typed.iuh;
    this.iui = __typed.iui;
    this.iuj = __typed.iuj;
-   this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(__typed.amg.__getDeepCopy(GlobalContext)));
+   this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(__typed.amg.__getDeepCopy(GlobalContext)));
    this.bae = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et)(__typed.bae.__getDeepCopy(GlobalContext)));
    this.fpz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu)(__typed.fpz.__getDeepCopy(GlobalContext)));
    this.fqi = __typed.fqi;

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo gyn;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint gyn;
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Map ut;
         
@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // Every reset builds new child objects, so references taken from bwu, gyn, ut or aey
             // before a reset no longer see this element's values.
             this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
-            this.gyn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            this.gyn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             this.ut = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Map(GlobalContext);
             this.aey = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Maq(GlobalContext);
             this.mas = 0;
@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // Each child is deep-copied so that the copy and the source can be changed
             // independently; mas is a value type and is copied directly.
             this.bwu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(temp.bwu.__getDeepCopy(GlobalContext)));
-            this.gyn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(temp.gyn.__getDeepCopy(GlobalContext)));
+            this.gyn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(temp.gyn.__getDeepCopy(GlobalContext)));
             this.ut = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Map)(temp.ut.__getDeepCopy(GlobalContext)));
             this.aey = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Maq)(temp.aey.__getDeepCopy(GlobalContext)));
             this.mas = temp.mas;
@@ -73,31 +73,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 string lowerKey = key.ToLowerInvariant();
                 if (lowerKey.Equals("position.ix"))
                 {
-                    this.gyn.vf = System.Convert.ToInt16(value);
+                    this.gyn.X = System.Convert.ToInt16(value);
                 }
                 else
                 {
                     if (lowerKey.Equals("position.iy"))
                     {
-                        this.gyn.vg = System.Convert.ToInt16(value);
+                        this.gyn.Y = System.Convert.ToInt16(value);
                     }
                     else
                     {
                         if (lowerKey.Equals("position.iwidth"))
                         {
-                            this.gyn.uc = System.Convert.ToInt16(value);
+                            this.gyn.Extra1 = System.Convert.ToInt16(value);
                         }
                         else
                         {
                             if (lowerKey.Equals("position.iheight"))
                             {
-                                this.gyn.ud = System.Convert.ToInt16(value);
+                                this.gyn.Extra2 = System.Convert.ToInt16(value);
                             }
                             else
                             {
                                 if (lowerKey.Equals("position.m_iangle"))
                                 {
-                                    this.gyn.ahw = System.Convert.ToInt16(value);
+                                    this.gyn.Extra3 = System.Convert.ToInt16(value);
                                 }
                                 else
                                 {
@@ -160,31 +160,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             string lowerKey = key.ToLowerInvariant();
             if (lowerKey.Equals("position.ix"))
             {
-                VALUE = this.gyn.vf;
+                VALUE = this.gyn.X;
             }
             else
             {
                 if (lowerKey.Equals("position.iy"))
                 {
-                    VALUE = this.gyn.vg;
+                    VALUE = this.gyn.Y;
                 }
                 else
                 {
                     if (lowerKey.Equals("position.iwidth"))
                     {
-                        VALUE = this.gyn.uc;
+                        VALUE = this.gyn.Extra1;
                     }
                     else
                     {
                         if (lowerKey.Equals("position.iheight"))
                         {
-                            VALUE = this.gyn.ud;
+                            VALUE = this.gyn.Extra2;
                         }
                         else
                         {
                             if (lowerKey.Equals("position.m_iangle"))
                             {
-                                VALUE = this.gyn.ahw;
+                                VALUE = this.gyn.Extra3;
                             }
                             else
                             {

@@ -20,7 +20,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 {
 	public Eg bwu;
 	public IECLONGINT how;
-	public Df kqi;
+	public IElementLayoutHandler kqi;
 	public BOOL mgb;
 	public IECINT mgc;
 	public IECINT mgd;
@@ -132,10 +132,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		amm = vn.amm;
 		amn = vn.amn;
 		amo = vn.amo;
-		amg = (Eo)vn.amg.__getDeepCopy(GlobalContext);
+		amg = (ShapePoint)vn.amg.__getDeepCopy(GlobalContext);
 		amh = (ChildSlots)vn.amh.__getDeepCopy(GlobalContext);
-		mci = (Eo)vn.mci.__getDeepCopy(GlobalContext);
-		mcj = (Eo)vn.mcj.__getDeepCopy(GlobalContext);
+		mci = (ShapePoint)vn.mci.__getDeepCopy(GlobalContext);
+		mcj = (ShapePoint)vn.mcj.__getDeepCopy(GlobalContext);
 		mck = (BOOL)vn.mck;
 		izm.__MOVE(vn.izm);
 		hox = (Ds)vn.hox.__getDeepCopy(GlobalContext);
@@ -1041,11 +1041,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT l_Save = 0;
 		ChildSlots i_rClipRegion = new ChildSlots(GlobalContext);
 		RenderTarget i_hmDrawDC = null;
-		Eo i_recArea = new Eo(GlobalContext);
+		ShapePoint i_recArea = new ShapePoint(GlobalContext);
 		IECINT i_xCurrent = (IECINT)0;
-		Eo i_rCaptRect = new Eo(GlobalContext);
+		ShapePoint i_rCaptRect = new ShapePoint(GlobalContext);
 		Ej i_localBrushBackground = new Ej(GlobalContext);
-		Eo i_rCaptBorder = new Eo(GlobalContext);
+		ShapePoint i_rCaptBorder = new ShapePoint(GlobalContext);
 		__IecString i_pTxt = new __IecString();
 		__IecString i_sTxtContent = new __IecString();
 		__IecString i_sTxtDefault = new __IecString("- - -");
@@ -1089,33 +1089,33 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
 		tRet = (IECDWORD)((IECLONGINT)(tRet | g.Visuelembase.Constants2.Mask8192) & 4294967295L);
-		i_recArea = (Eo)mci.__getDeepCopy(GlobalContext);
+		i_recArea = (ShapePoint)mci.__getDeepCopy(GlobalContext);
 		// The button square is placed at the right edge: x moves by width - height and the width
 		// becomes the height.
-		i_recArea.vf = (IECINT)(i_recArea.vf + i_recArea.uc - i_recArea.ud);
-		i_recArea.uc = (IECINT)i_recArea.ud;
+		i_recArea.X = (IECINT)(i_recArea.X + i_recArea.Extra1 - i_recArea.Extra2);
+		i_recArea.Extra1 = (IECINT)i_recArea.Extra2;
 		mft(i_rClipRegion, i_recArea, GlobalContext);
 		axf(i_recArea, GlobalContext);
-		i_rCaptRect = (Eo)mci.__getDeepCopy(GlobalContext);
-		i_rCaptRect.ud = (IECINT)mgc;
-		i_rCaptRect.uc = (IECINT)mgd;
-		i_rCaptRect.vf = (IECINT)(i_rCaptRect.vf + mge);
+		i_rCaptRect = (ShapePoint)mci.__getDeepCopy(GlobalContext);
+		i_rCaptRect.Extra2 = (IECINT)mgc;
+		i_rCaptRect.Extra1 = (IECINT)mgd;
+		i_rCaptRect.X = (IECINT)(i_rCaptRect.X + mge);
 		// The caption is centred vertically in the box: the y offset is (box height / 2) -
 		// (caption height / 2).
-		i_rCaptRect.vg = (IECINT)(i_rCaptRect.vg + ((IECINT)((IECINT)mci.ud / (IECINT)2) - (IECINT)((IECINT)i_rCaptRect.ud / (IECINT)2)));
+		i_rCaptRect.Y = (IECINT)(i_rCaptRect.Y + ((IECINT)((IECINT)mci.ud / (IECINT)2) - (IECINT)((IECINT)i_rCaptRect.Extra2 / (IECINT)2)));
 		bPainted = (IECBOOL)true;
-		i_rCaptBorder = (Eo)mci.__getDeepCopy(GlobalContext);
+		i_rCaptBorder = (ShapePoint)mci.__getDeepCopy(GlobalContext);
 		if (mgb)
 		{
 			// With a caption, the text starts after the caption width, mge and 4 pixels of
 			// padding. The 8 pixels taken from the width cover padding on both sides.
-			i_rCaptBorder.vf = (IECINT)((i_rCaptBorder.vf + i_rCaptRect.uc) + mge + 4);
-			i_rCaptBorder.uc = (IECINT)((i_rCaptBorder.uc - i_rCaptRect.uc - mge - i_recArea.uc) - 8);
+			i_rCaptBorder.X = (IECINT)((i_rCaptBorder.X + i_rCaptRect.Extra1) + mge + 4);
+			i_rCaptBorder.Extra1 = (IECINT)((i_rCaptBorder.Extra1 - i_rCaptRect.Extra1 - mge - i_recArea.Extra1) - 8);
 		}
 		else
 		{
-			i_rCaptBorder.vf = (IECINT)(i_rCaptBorder.vf + mge);
-			i_rCaptBorder.uc = (IECINT)(i_rCaptBorder.uc - i_recArea.uc - mge - 4);
+			i_rCaptBorder.X = (IECINT)(i_rCaptBorder.X + mge);
+			i_rCaptBorder.Extra1 = (IECINT)(i_rCaptBorder.Extra1 - i_recArea.Extra1 - mge - 4);
 		}
 		sTxtActual = bwu.np;
 		if (!(jag == g.Visuelembase.Constants2.NullObject) & g.Visuelembase.Commands.zl)
@@ -1419,7 +1419,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		ChildSlots i_recArea = new ChildSlots(GlobalContext);
 		VisuHandler.VisuRectangle i_rcFr = new VisuHandler.VisuRectangle(GlobalContext);
 		IECLONGINT tRet = g.Visuelembase.Cv.aay;
-		Eo i_Surround = new Eo(GlobalContext);
+		ShapePoint i_Surround = new ShapePoint(GlobalContext);
 		IECBOOL dummy = (IECBOOL)false;
 		if (acy(GlobalContext))
 		{
@@ -1580,18 +1580,18 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 		}
 	}
-	public virtual void mjj(RenderTarget qp, ChildSlots amq, Eo mko, Eo lyn, Eo joq, ElementLook anc, FilledColorScheme and, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual void mjj(RenderTarget qp, ChildSlots amq, ShapePoint mko, ShapePoint lyn, ShapePoint joq, ElementLook anc, FilledColorScheme and, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
-		mko = (Eo)mko.__getDeepCopy(GlobalContext);
-		lyn = (Eo)lyn.__getDeepCopy(GlobalContext);
-		joq = (Eo)joq.__getDeepCopy(GlobalContext);
+		mko = (ShapePoint)mko.__getDeepCopy(GlobalContext);
+		lyn = (ShapePoint)lyn.__getDeepCopy(GlobalContext);
+		joq = (ShapePoint)joq.__getDeepCopy(GlobalContext);
 		anc = (ElementLook)anc.__getDeepCopy(GlobalContext);
 		IECINT i = (IECINT)0;
 		IECLONGINT toffset = 0;
 		float i_iActVal = 0f;
-		Eo i_rcFr = new Eo(GlobalContext);
+		ShapePoint i_rcFr = new ShapePoint(GlobalContext);
 		IECBOOL bDraw = (IECBOOL)false;
 		Eg l_txt = new Eg(GlobalContext);
 		IVisuTextTranslator iTt = null;
@@ -1614,9 +1614,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			// All row rectangles move up by mcx, so a capped scroll offset still keeps rows
 			// aligned.
-			mko.vg = (IECINT)((IECINT)mko.vg - (IECINT)hll.mcr.mcx);
-			lyn.vg = (IECINT)((IECINT)lyn.vg - (IECINT)hll.mcr.mcx);
-			joq.vg = (IECINT)((IECINT)joq.vg - (IECINT)hll.mcr.mcx);
+			mko.Y = (IECINT)((IECINT)mko.Y - (IECINT)hll.mcr.mcx);
+			lyn.Y = (IECINT)((IECINT)lyn.Y - (IECINT)hll.mcr.mcx);
+			joq.Y = (IECINT)((IECINT)joq.Y - (IECINT)hll.mcr.mcx);
 		}
 		i = (IECINT)__getFirstVisibleRow(GlobalContext);
 		while (!(i > mks(GlobalContext)))
@@ -1674,10 +1674,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					if (kkh == 8)
 					{
-						i_rcFr = (Eo)lyn.__getDeepCopy(GlobalContext);
-						i_rcFr.vf = (IECINT)0;
-						i_rcFr.uc = (IECINT)5;
-						i_rcFr.ud = (IECINT)((IECINT)i_rcFr.ud + (IECINT)1);
+						i_rcFr = (ShapePoint)lyn.__getDeepCopy(GlobalContext);
+						i_rcFr.X = (IECINT)0;
+						i_rcFr.Extra1 = (IECINT)5;
+						i_rcFr.Extra2 = (IECINT)((IECINT)i_rcFr.Extra2 + (IECINT)1);
 						and.agp = (IECDWORD)(mhe & 4294967295L);
 						and.qv = (IECDWORD)(mhe & 4294967295L);
 						bDraw = (IECBOOL)true;
@@ -1686,16 +1686,16 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					}
 					else
 					{
-						i_rcFr = (Eo)mko.__getDeepCopy(GlobalContext);
+						i_rcFr = (ShapePoint)mko.__getDeepCopy(GlobalContext);
 						if (!(kkh == 9 | kkh == 10))
 						{
-							i_rcFr = (Eo)lyn.__getDeepCopy(GlobalContext);
-							i_rcFr.vg = (IECINT)((IECINT)i_rcFr.vg - (IECINT)1);
-							i_rcFr.vf = (IECINT)((IECINT)joq.vf - (IECINT)2);
-							i_rcFr.ud = (IECINT)((IECINT)i_rcFr.ud + (IECINT)1);
+							i_rcFr = (ShapePoint)lyn.__getDeepCopy(GlobalContext);
+							i_rcFr.Y = (IECINT)((IECINT)i_rcFr.Y - (IECINT)1);
+							i_rcFr.X = (IECINT)((IECINT)joq.X - (IECINT)2);
+							i_rcFr.Extra2 = (IECINT)((IECINT)i_rcFr.Extra2 + (IECINT)1);
 							if (mgb)
 							{
-								i_rcFr.uc = (IECINT)((IECINT)i_rcFr.uc + (IECINT)((IECINT)joq.uc + 4));
+								i_rcFr.Extra1 = (IECINT)((IECINT)i_rcFr.Extra1 + (IECINT)((IECINT)joq.Extra1 + 4));
 							}
 						}
 						and.agp = (IECDWORD)(mhe & 4294967295L);
@@ -1769,9 +1769,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					bDraw = (IECBOOL)false;
 				}
 				// The rows advance only after a row is drawn, so skipped entries leave no gaps.
-				joq.vg = (IECINT)((IECINT)joq.vg + (IECINT)lmb);
-				lyn.vg = (IECINT)joq.vg;
-				mko.vg = (IECINT)joq.vg;
+				joq.Y = (IECINT)((IECINT)joq.Y + (IECINT)lmb);
+				lyn.Y = (IECINT)joq.Y;
+				mko.Y = (IECINT)joq.Y;
 			}
 			i = (IECINT)(i + (IECINT)1);
 		}
@@ -1845,28 +1845,28 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		retVal = (IECBOOL)miu.value;
 		return retVal;
 	}
-	public virtual IECBOOL mjl(Eo mlb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual IECBOOL mjl(ShapePoint mlb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		IECBOOL bRet = (IECBOOL)false;
-		mlb.vf = (IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)((IECINT)heq - (IECINT)4)) - (IECINT)2));
-		mlb.uc = (IECINT)((IECINT)((IECINT)heq - (IECINT)4));
+		mlb.X = (IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)((IECINT)heq - (IECINT)4)) - (IECINT)2));
+		mlb.Extra1 = (IECINT)((IECINT)((IECINT)heq - (IECINT)4));
 		if (!(kkh == 8))
 		{
-			mlb.ud = (IECINT)((IECINT)((IECINT)((IECINT)mcj.ud - (IECINT)mci.ud) - (IECINT)3));
-			mlb.vg = (IECINT)((IECINT)1);
+			mlb.Extra2 = (IECINT)((IECINT)((IECINT)((IECINT)mcj.ud - (IECINT)mci.ud) - (IECINT)3));
+			mlb.Y = (IECINT)((IECINT)1);
 		}
 		else
 		{
-			mlb.vf = (IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)((IECINT)heq - (IECINT)4)) - (IECINT)1));
-			mlb.ud = (IECINT)((IECINT)((IECINT)((IECINT)mcj.ud - (IECINT)mci.ud) - (IECINT)3));
-			mlb.vg = (IECINT)((IECINT)1);
+			mlb.X = (IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)((IECINT)heq - (IECINT)4)) - (IECINT)1));
+			mlb.Extra2 = (IECINT)((IECINT)((IECINT)((IECINT)mcj.ud - (IECINT)mci.ud) - (IECINT)3));
+			mlb.Y = (IECINT)((IECINT)1);
 			// When the list opens downward, the scroll bar sits one pixel higher.
 			if (!hll.mco)
 			{
-				mlb.vg = (IECINT)((IECINT)mlb.vg - (IECINT)1);
+				mlb.Y = (IECINT)((IECINT)mlb.Y - (IECINT)1);
 			}
 		}
-		mgf.amg = (Eo)mlb.__getDeepCopy(GlobalContext);
+		mgf.amg = (ShapePoint)mlb.__getDeepCopy(GlobalContext);
 		mgf.bae.afx = (IECDWORD)((IECLONGINT)how & 4294967295L);
 		return bRet;
 	}
@@ -2268,7 +2268,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		VisuHandler.VisuPoint i_offsetTopLeftRelativeVisuRoot = new VisuHandler.VisuPoint(GlobalContext);
 		ChildSlots rcTemp = new ChildSlots(GlobalContext);
 		IECINT i_iIndex = (IECINT)0;
-		Eo i_msRect = new Eo(GlobalContext);
+		ShapePoint i_msRect = new ShapePoint(GlobalContext);
 		IVisualElementIEC q_visuelem = null;
 		IECINT selection = (IECINT)0;
 		IECLONGINT l_offsetValue = 0;
@@ -2310,17 +2310,17 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// A click on the scroll bar is excluded from row selection.
 					if (!(jag == g.Visuelembase.Constants2.NullObject) & !(mkf(GlobalContext) & g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
 					{
-						i_msRect = (Eo)mci.__getDeepCopy(GlobalContext);
-						i_msRect.vf = (IECINT)0;
-						i_msRect.vg = (IECINT)0;
-						i_msRect.ud = (IECINT)lmb;
+						i_msRect = (ShapePoint)mci.__getDeepCopy(GlobalContext);
+						i_msRect.X = (IECINT)0;
+						i_msRect.Y = (IECINT)0;
+						i_msRect.Extra2 = (IECINT)lmb;
 						if (mkf(GlobalContext))
 						{
-							i_msRect.uc = (IECINT)((IECINT)i_msRect.uc - (IECINT)((IECINT)mci.ud - (IECINT)4));
+							i_msRect.Extra1 = (IECINT)((IECINT)i_msRect.Extra1 - (IECINT)((IECINT)mci.ud - (IECINT)4));
 						}
 						if (!(hll == g.Visuelembase.Constants2.NullObject))
 						{
-							i_msRect.vg = (IECINT)((IECINT)i_msRect.vg - (IECINT)hll.mcr.mcw);
+							i_msRect.Y = (IECINT)((IECINT)i_msRect.Y - (IECINT)hll.mcr.mcw);
 							if (hll.mcr.mcw != 0)
 							{
 								// A partly scrolled first row (mcw != 0) makes one extra row
@@ -2363,7 +2363,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							}
 							else
 							{
-								i_msRect.vg = (IECINT)((IECINT)i_msRect.vg + (IECINT)i_msRect.ud);
+								i_msRect.Y = (IECINT)((IECINT)i_msRect.Y + (IECINT)i_msRect.Extra2);
 							}
 							i_iIndex = (IECINT)((IECINT)i_iIndex + (IECINT)1);
 						}
@@ -2427,7 +2427,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECINT i_iIndex = (IECINT)0;
 		VisuHandler.VisuRectangle i_rcFr = new VisuHandler.VisuRectangle(GlobalContext);
 		ChildSlots i_recArea = new ChildSlots(GlobalContext);
-		Eo i_Surround = new Eo(GlobalContext);
+		ShapePoint i_Surround = new ShapePoint(GlobalContext);
 		if (w_pDData[w_WdgIndex] == w_WDG)
 		{
 			if (acy(GlobalContext))
@@ -2598,52 +2598,52 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		return res;
 	}
-	public virtual Eo mkz(IECINT mm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public virtual ShapePoint mkz(IECINT mm, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
-		Eo rslt = new Eo(GlobalContext);
-		Eo targetRect = new Eo(GlobalContext);
+		ShapePoint rslt = new ShapePoint(GlobalContext);
+		ShapePoint targetRect = new ShapePoint(GlobalContext);
 		RenderTarget i_hmDrawDC = null;
-		Eo i_recArea = new Eo(GlobalContext);
+		ShapePoint i_recArea = new ShapePoint(GlobalContext);
 		ChildSlots i_rClipRegion = new ChildSlots(GlobalContext);
-		Eo rcTemp = new Eo(GlobalContext);
+		ShapePoint rcTemp = new ShapePoint(GlobalContext);
 		IECINT i_iIndex = (IECINT)0;
-		Eo r_actualClipRect = new Eo(GlobalContext);
+		ShapePoint r_actualClipRect = new ShapePoint(GlobalContext);
 		if (!hll.mco)
 		{
 			if (mm > mdo)
 			{
-				targetRect = (Eo)mci.__getDeepCopy(GlobalContext);
+				targetRect = (ShapePoint)mci.__getDeepCopy(GlobalContext);
 			}
 			else
 			{
-				r_actualClipRect = (Eo)mci.__getDeepCopy(GlobalContext);
+				r_actualClipRect = (ShapePoint)mci.__getDeepCopy(GlobalContext);
 				// The rows begin 2 pixels under the box. Row mm lies mm row heights further down,
 				// so with vg 10, ud 21, row height 21 and mm 3, vg is 10 + 21 + 2 + 63 = 96.
-				r_actualClipRect.vg = (IECINT)((IECINT)((IECINT)r_actualClipRect.vg + (IECINT)mci.ud) + (IECINT)2);
-				r_actualClipRect.vf = (IECINT)((IECINT)r_actualClipRect.vf + (IECINT)mge);
-				r_actualClipRect.uc = (IECINT)((IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)mgd) - (IECINT)mge) - (IECINT)2));
-				targetRect = (Eo)r_actualClipRect.__getDeepCopy(GlobalContext);
-				targetRect.vg = (IECINT)(targetRect.vg + (IECINT)((IECINT)mm * (IECINT)targetRect.ud));
+				r_actualClipRect.Y = (IECINT)((IECINT)((IECINT)r_actualClipRect.Y + (IECINT)mci.ud) + (IECINT)2);
+				r_actualClipRect.X = (IECINT)((IECINT)r_actualClipRect.X + (IECINT)mge);
+				r_actualClipRect.Extra1 = (IECINT)((IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)mgd) - (IECINT)mge) - (IECINT)2));
+				targetRect = (ShapePoint)r_actualClipRect.__getDeepCopy(GlobalContext);
+				targetRect.Y = (IECINT)(targetRect.Y + (IECINT)((IECINT)mm * (IECINT)targetRect.Extra2));
 			}
 		}
 		else
 		{
 			if (mm > mdo)
 			{
-				targetRect = (Eo)mci.__getDeepCopy(GlobalContext);
+				targetRect = (ShapePoint)mci.__getDeepCopy(GlobalContext);
 			}
 			else
 			{
-				r_actualClipRect = (Eo)mci.__getDeepCopy(GlobalContext);
+				r_actualClipRect = (ShapePoint)mci.__getDeepCopy(GlobalContext);
 				// In an upward list, the rows begin mdo row heights above the box.
-				r_actualClipRect.vg = (IECINT)((IECINT)r_actualClipRect.vg - (IECINT)((IECINT)mdo * (IECINT)lmb));
-				r_actualClipRect.vf = (IECINT)((IECINT)r_actualClipRect.vf + (IECINT)mge);
-				r_actualClipRect.uc = (IECINT)((IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)mgd) - (IECINT)mge) - (IECINT)2));
-				targetRect = (Eo)r_actualClipRect.__getDeepCopy(GlobalContext);
-				targetRect.vg = (IECINT)(targetRect.vg + (IECINT)((IECINT)mm * (IECINT)targetRect.ud));
+				r_actualClipRect.Y = (IECINT)((IECINT)r_actualClipRect.Y - (IECINT)((IECINT)mdo * (IECINT)lmb));
+				r_actualClipRect.X = (IECINT)((IECINT)r_actualClipRect.X + (IECINT)mge);
+				r_actualClipRect.Extra1 = (IECINT)((IECINT)((IECINT)((IECINT)((IECINT)mci.uc - (IECINT)mgd) - (IECINT)mge) - (IECINT)2));
+				targetRect = (ShapePoint)r_actualClipRect.__getDeepCopy(GlobalContext);
+				targetRect.Y = (IECINT)(targetRect.Y + (IECINT)((IECINT)mm * (IECINT)targetRect.Extra2));
 			}
 		}
-		rslt = (Eo)(targetRect.__getDeepCopy(GlobalContext));
+		rslt = (ShapePoint)(targetRect.__getDeepCopy(GlobalContext));
 		return rslt;
 	}
 	public override BOOL HandleInput(IVisuStructEvent vk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -2730,7 +2730,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL rslt = false;
 		IVisuTextTranslator iTt = null;
-		Eo r_actualClipRect = new Eo(GlobalContext);
+		ShapePoint r_actualClipRect = new ShapePoint(GlobalContext);
 		__IecString sLel = null;
 		__IecString l_pText = null;
 		IECLONGINT l_CBackground = 4292137160L;
@@ -2844,7 +2844,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mgg = (IECBOOL)true;
 		}
-		mcj = (Eo)amg.__getDeepCopy(GlobalContext);
+		mcj = (ShapePoint)amg.__getDeepCopy(GlobalContext);
 		// The full height is the box height plus mdo rows of lmb pixels plus 2 for the border.
 		// With ud 21, mdo 5 and lmb 21, that is 128.
 		mcj.ud = (IECINT)((IECINT)((IECINT)mci.ud + (IECINT)((IECINT)mdo * (IECINT)lmb)) + (IECINT)2);
@@ -2951,22 +2951,22 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL res = false;
 		RenderTarget i_hmDrawDC = null;
-		Eo i_recArea = new Eo(GlobalContext);
+		ShapePoint i_recArea = new ShapePoint(GlobalContext);
 		ChildSlots i_rClipRegion = new ChildSlots(GlobalContext);
 		ChildSlots i_rDisabledClipRegion = new ChildSlots(GlobalContext);
 		ElementLook fmm_arcid = new ElementLook(GlobalContext);
 		FilledColorScheme fmm_andelmapid = new FilledColorScheme(GlobalContext);
-		Eo i_rCaptRect = new Eo(GlobalContext);
-		Eo i_rRowRect = new Eo(GlobalContext);
+		ShapePoint i_rCaptRect = new ShapePoint(GlobalContext);
+		ShapePoint i_rRowRect = new ShapePoint(GlobalContext);
 		__IecString sSelectionText = null;
 		__IecString wert = null;
-		Eo i_rTextRect = new Eo(GlobalContext);
+		ShapePoint i_rTextRect = new ShapePoint(GlobalContext);
 		En localParameterArea = new En(GlobalContext);
 		VisuHandler.VisuPoint[] argt_rect;
 		ChildSlots argt_rc;
 		ElementLook argt_arcid;
 		IECINT argt_dwindex;
-		Eo argt_recArea;
+		ShapePoint argt_recArea;
 		IECBOOL argt_bFill;
 		IECINT argt_w_HiIndex;
 		FilledColorScheme argt_andid;
@@ -2977,7 +2977,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		argt_rc = new ChildSlots(GlobalContext);
 		argt_arcid = new ElementLook(GlobalContext);
 		argt_dwindex = 0;
-		argt_recArea = new Eo(GlobalContext);
+		argt_recArea = new ShapePoint(GlobalContext);
 		argt_bFill = (IECBOOL)false;
 		argt_w_HiIndex = 0;
 		argt_andid = new FilledColorScheme(GlobalContext);
@@ -2991,46 +2991,46 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				i_recArea = g.Visuelembase.Cpi(i_rClipRegion, GlobalContext);
 				i_hmDrawDC = ami.PaintBuffer;
-				i_rCaptRect = (Eo)(mci.__getDeepCopy(GlobalContext));
+				i_rCaptRect = (ShapePoint)(mci.__getDeepCopy(GlobalContext));
 				fmm_arcid.agx = 5;
 				if (!(kkh == 8))
 				{
 					ami.GlobalData.ahg.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, ami, i_hmDrawDC, GlobalContext);
 				}
 				fmm_arcid.agx = 0;
-				i_rCaptRect.vg = (IECINT)1;
-				i_rCaptRect.vf = mge;
-				i_rCaptRect.uc = mgd;
-				i_rCaptRect.ud = mgc;
-				i_rTextRect = (Eo)(i_rCaptRect.__getDeepCopy(GlobalContext));
-				i_rTextRect.ud = lmb;
-				i_rRowRect = (Eo)(mci.__getDeepCopy(GlobalContext));
-				i_rRowRect.uc = (IECINT)((IECINT)i_rRowRect.uc - (IECINT)1);
-				i_rRowRect.vg = (IECINT)1;
-				i_rRowRect.vf = (IECINT)0;
-				i_rRowRect.ud = lmb;
+				i_rCaptRect.Y = (IECINT)1;
+				i_rCaptRect.X = mge;
+				i_rCaptRect.Extra1 = mgd;
+				i_rCaptRect.Extra2 = mgc;
+				i_rTextRect = (ShapePoint)(i_rCaptRect.__getDeepCopy(GlobalContext));
+				i_rTextRect.Extra2 = lmb;
+				i_rRowRect = (ShapePoint)(mci.__getDeepCopy(GlobalContext));
+				i_rRowRect.Extra1 = (IECINT)((IECINT)i_rRowRect.Extra1 - (IECINT)1);
+				i_rRowRect.Y = (IECINT)1;
+				i_rRowRect.X = (IECINT)0;
+				i_rRowRect.Extra2 = lmb;
 				if (mgb)
 				{
-					i_rTextRect.vf = (IECINT)((IECINT)i_rCaptRect.vf + (IECINT)4 + (IECINT)i_rCaptRect.uc);
+					i_rTextRect.X = (IECINT)((IECINT)i_rCaptRect.X + (IECINT)4 + (IECINT)i_rCaptRect.Extra1);
 					if (mgg)
 					{
-						i_rTextRect.uc = (IECINT)((IECINT)mci.uc - (IECINT)i_rCaptRect.uc - (IECINT)mgf.amg.uc - (IECINT)mge - (IECINT)8);
+						i_rTextRect.Extra1 = (IECINT)((IECINT)mci.uc - (IECINT)i_rCaptRect.Extra1 - (IECINT)mgf.amg.uc - (IECINT)mge - (IECINT)8);
 					}
 					else
 					{
-						i_rTextRect.uc = (IECINT)((IECINT)mci.uc - (IECINT)i_rCaptRect.uc - (IECINT)mge - (IECINT)8);
+						i_rTextRect.Extra1 = (IECINT)((IECINT)mci.uc - (IECINT)i_rCaptRect.Extra1 - (IECINT)mge - (IECINT)8);
 					}
 				}
 				else
 				{
-					i_rTextRect.vf = (IECINT)i_rCaptRect.vf;
+					i_rTextRect.X = (IECINT)i_rCaptRect.X;
 					if (mkf(GlobalContext))
 					{
-						i_rTextRect.uc = (IECINT)((IECINT)mci.uc - (IECINT)mgf.amg.uc - (IECINT)mge - (IECINT)8);
+						i_rTextRect.Extra1 = (IECINT)((IECINT)mci.uc - (IECINT)mgf.amg.uc - (IECINT)mge - (IECINT)8);
 					}
 					else
 					{
-						i_rTextRect.uc = (IECINT)((IECINT)mci.uc - (IECINT)mge - (IECINT)8);
+						i_rTextRect.Extra1 = (IECINT)((IECINT)mci.uc - (IECINT)mge - (IECINT)8);
 					}
 				}
 				if (!(kkh == 8))
@@ -3053,19 +3053,19 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					argt_andid = (FilledColorScheme)fmm_andelmapid.__getDeepCopy(GlobalContext);
 					if (!(kkh == 10) & !(kkh == 9))
 					{
-						argt_rect[0].X = (IECINT)(i_recArea.vf + i_recArea.uc);
-						argt_rect[0].Y = (IECINT)(i_recArea.vg + 8);
-						argt_rect[1].X = (IECINT)(i_recArea.vf + i_recArea.uc);
-						argt_rect[1].Y = (IECINT)(i_recArea.vg + i_recArea.ud - 1);
+						argt_rect[0].X = (IECINT)(i_recArea.X + i_recArea.Extra1);
+						argt_rect[0].Y = (IECINT)(i_recArea.Y + 8);
+						argt_rect[1].X = (IECINT)(i_recArea.X + i_recArea.Extra1);
+						argt_rect[1].Y = (IECINT)(i_recArea.Y + i_recArea.Extra2 - 1);
 						fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)4287662983L);
 						localParameterArea.fl = 2;
 						localParameterArea.ahv = argt_rect;
 						ami.GlobalData.ahg.su(localParameterArea, GlobalContext);
 						ami.GlobalData.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
-						argt_rect[0].X = (IECINT)(i_recArea.vf + 8);
-						argt_rect[0].Y = (IECINT)(i_recArea.vg + i_recArea.ud);
-						argt_rect[1].X = (IECINT)(i_recArea.vf + i_recArea.uc - 1);
-						argt_rect[1].Y = (IECINT)(i_recArea.vg + i_recArea.ud);
+						argt_rect[0].X = (IECINT)(i_recArea.X + 8);
+						argt_rect[0].Y = (IECINT)(i_recArea.Y + i_recArea.Extra2);
+						argt_rect[1].X = (IECINT)(i_recArea.X + i_recArea.Extra1 - 1);
+						argt_rect[1].Y = (IECINT)(i_recArea.Y + i_recArea.Extra2);
 						ami.GlobalData.ahg.su(localParameterArea, GlobalContext);
 						ami.GlobalData.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 					}
@@ -3073,8 +3073,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				else
 				{
-					i_rRowRect.ud = (IECINT)((IECINT)i_rRowRect.ud + (IECINT)1);
-					i_rRowRect.uc = (IECINT)((IECINT)i_rRowRect.uc + (IECINT)1);
+					i_rRowRect.Extra2 = (IECINT)((IECINT)i_rRowRect.Extra2 + (IECINT)1);
+					i_rRowRect.Extra1 = (IECINT)((IECINT)i_rRowRect.Extra1 + (IECINT)1);
 				}
 				argt_and = fmm_andelmapid;
 				mjj(i_hmDrawDC, i_rClipRegion, i_rRowRect, i_rTextRect, i_rCaptRect, fmm_arcid, argt_and, GlobalContext);
@@ -3358,7 +3358,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			mgk.beu((IECBOOL)true, GlobalContext);
 			mgk.dg = (IECDWORD)((IECLONGINT)__ConversionFunctions.INT_TO_DWORD(1) & 4294967295L);
 			mgf.bac = mgk;
-			mci = (Eo)amg.__getDeepCopy(GlobalContext);
+			mci = (ShapePoint)amg.__getDeepCopy(GlobalContext);
 			heq = (IECINT)mhr.mhw;
 			mgf.bad.bbs = 1;
 			mgf.bad.bbu = 0;

@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
     public partial class Nby : visuelembase.Iyn,
         VisuGenerated.IVisualElementIEC2,
-        visuelembase.Df,
+        visuelembase.IElementLayoutHandler,
         visuelembase.Hl,
         visuelembase.Ie,
         visuelembase.Jlb,

@@ -109,10 +109,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    amm = __s.amm;
    amn = __s.amn;
    amo = __s.amo;
-   amg = (Eo)__s.amg.__getDeepCopy(GlobalContext);
+   amg = (ShapePoint)__s.amg.__getDeepCopy(GlobalContext);
    amh = (ChildSlots)__s.amh.__getDeepCopy(GlobalContext);
-   mng = (Eo)__s.mng.__getDeepCopy(GlobalContext);
-   mnh = (Eo)__s.mnh.__getDeepCopy(GlobalContext);
+   mng = (ShapePoint)__s.mng.__getDeepCopy(GlobalContext);
+   mnh = (ShapePoint)__s.mnh.__getDeepCopy(GlobalContext);
    mni = __s.mni;
    jju.__MOVE(__s.jju);
    hxq = (Ds)__s.hxq.__getDeepCopy(GlobalContext);
@@ -818,7 +818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       moo = mur;
      }
     }
-    mng = (Eo)amg.__getDeepCopy(GlobalContext);
+    mng = (ShapePoint)amg.__getDeepCopy(GlobalContext);
     // Without mjj, the collapsed field height comes from the theme, defaulting to 30, plus 1
     // pixel, e.g. 31.
     if(!mjj) {
@@ -826,7 +826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     ngl.SetOwner(amo,GlobalContext);
     ngl.lmz(hgl,GlobalContext);
-    ngl.amg = (Eo)amg.__getDeepCopy(GlobalContext);
+    ngl.amg = (ShapePoint)amg.__getDeepCopy(GlobalContext);
     ngl.amg.vg=(short)(0);
     ngl.amg.vf=(short)(0);
     // The list's rectangle is the control's rectangle moved to the origin and made 1 pixel
@@ -841,7 +841,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      // With mjj, the list height is rows times row height plus 2. For example, 5 rows of 20 pixels
      // give 102, and mnh becomes the control's rectangle grown by 103 to hold the popup.
      ngl.amg.ud=(short)(lwz*moo + 2);
-     mnh = (Eo)amg.__getDeepCopy(GlobalContext);
+     mnh = (ShapePoint)amg.__getDeepCopy(GlobalContext);
      mnh.ud=(short)(mnh.ud + ngl.amg.ud + 1);
     }
     ngl.lcj = lcj;
@@ -977,10 +977,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    long imageColor = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
    RenderTarget clip = null;
-   Eo buttonRect = new Eo(GlobalContext);
+   ShapePoint buttonRect = new ShapePoint(GlobalContext);
    short spareIndex = 0;
    Ej textProps = new Ej(GlobalContext);
-   Eo columnRect = new Eo(GlobalContext);
+   ShapePoint columnRect = new ShapePoint(GlobalContext);
    __IecString spareText1 = null;
    __IecString spareText2 = null;
    Ey fontStyle = new Ey(GlobalContext);
@@ -1026,14 +1026,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
    imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask8192;
-   buttonRect = (Eo)mng.__getDeepCopy(GlobalContext);
+   buttonRect = (ShapePoint)mng.__getDeepCopy(GlobalContext);
    // The button is a square of the field height at the right edge. For example, vf = 10, uc = 100
    // and ud = 20 give a button from x = 90 that is 20 wide.
-   buttonRect.vf=(short)(buttonRect.vf + buttonRect.uc - buttonRect.ud);
-   buttonRect.uc=buttonRect.ud;
+   buttonRect.X=(short)(buttonRect.X + buttonRect.Extra1 - buttonRect.Extra2);
+   buttonRect.Extra1=buttonRect.Extra2;
    mrz(rect,buttonRect,GlobalContext);
    axf(buttonRect,GlobalContext);
-   columnRect = (Eo)mng.__getDeepCopy(GlobalContext);
+   columnRect = (ShapePoint)mng.__getDeepCopy(GlobalContext);
    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  __GlobVarAccess.Visuelembase.Commands.zl) {
     nii(GlobalContext);
     if(!ngl.lmn(GlobalContext)) {
@@ -1066,13 +1066,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(!(selectedIndex==__GlobVarAccess.Visuelemswincontrols.Kvw.kws)) {
        relativeIndex = nin(relativeIndex,GlobalContext);
        // The text area excludes the button: the field width minus the field height.
-       remainingWidth = (short)(columnRect.uc - mng.ud);
+       remainingWidth = (short)(columnRect.Extra1 - mng.ud);
        column = 0;
        for (; !(column>ngl.lwe.jbu-1); column++) {
         if(ngl.lwe.lwg[column].lys) {
          // The column's left edge advances by the previous column's width before the new width is
          // read, so the first column starts at vf.
-         columnRect.vf=(short)(columnRect.vf + columnWidth);
+         columnRect.X=(short)(columnRect.X + columnWidth);
          columnWidth = ngl.lwe.lwg[column].ltz(GlobalContext);
          // Once the width is used up, the loop ends by setting column to jbu.
          if(remainingWidth<0) {
@@ -1081,11 +1081,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          else  {
           remainingWidth = (short)(remainingWidth - columnWidth);
           fontStyle.ahz = ngl.lwe.lwg[column].mbu;
-          columnRect.uc = columnWidth;
+          columnRect.Extra1 = columnWidth;
           // The last column is clipped to the width that remains. For example, a remaining width
           // of 30 and a column of 50 give a remainder of -20, so the column is drawn 30 wide.
           if(remainingWidth<0) {
-           columnRect.uc=(short)(columnRect.uc + remainingWidth);
+           columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
           }
           __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
           elementTexts.np = format.value;
@@ -1122,13 +1122,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
            if(ngl.lwe.lwg[column].lyq.lvk==1) {
             // An image with lvk == 1 is centred and limited to one row height (lwz) wide, within
             // the cell. For example, a cell from 0 to 100 with lwz = 20 gives 40 to 60.
-            centerX=(short)(imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf + (imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf - imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf)/2);
-            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf);
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf = edge;
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomLeft].vf = edge;
-            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf);
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf = edge;
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomRight].vf = edge;
+            centerX=(short)(imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X + (imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].X - imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X)/2);
+            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X);
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X = edge;
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomLeft].X = edge;
+            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].X);
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].X = edge;
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomRight].X = edge;
             imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask4096;
            }
            else  {
@@ -1158,11 +1158,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if(!nhn.mnl) {
     if(!__GlobVarAccess.Visuelembase.Commands.zl) {
      if(ngl.lwe.jbu>0) {
-      columnRect = (Eo)mng.__getDeepCopy(GlobalContext);
-      remainingWidth = columnRect.uc;
+      columnRect = (ShapePoint)mng.__getDeepCopy(GlobalContext);
+      remainingWidth = columnRect.Extra1;
       column = 0;
       for (; !(column>ngl.lwe.jbu-1); column++) {
-       columnRect.vf=(short)(columnRect.vf + columnWidth);
+       columnRect.X=(short)(columnRect.X + columnWidth);
        columnWidth = ngl.lwe.lwg[column].ltz(GlobalContext);
        if(remainingWidth<0) {
         column = ngl.lwe.jbu;
@@ -1170,9 +1170,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        else  {
         remainingWidth = (short)(remainingWidth - columnWidth);
         fontStyle.ahz = ngl.lwe.lwg[column].mbu;
-        columnRect.uc = columnWidth;
+        columnRect.Extra1 = columnWidth;
         if(remainingWidth<0) {
-         columnRect.uc=(short)(columnRect.uc + remainingWidth);
+         columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
         elementTexts.np = columnCaption.value;
@@ -1266,7 +1266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ChildSlots rect = new ChildSlots(GlobalContext);
    VisuRectangle focusRect = new VisuRectangle(GlobalContext);
    long result = __GlobVarAccess.Visuelembase.Cv.aay;
-   Eo bounds = new Eo(GlobalContext);
+   ShapePoint bounds = new ShapePoint(GlobalContext);
    short spare = 0;
    short row = 0;
    short scrolled = 0;
@@ -1405,16 +1405,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool cqn = false;
    RenderTarget clip = null;
-   Eo bounds = new Eo(GlobalContext);
+   ShapePoint bounds = new ShapePoint(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
    ElementLook fill = new ElementLook(GlobalContext);
    FilledColorScheme colors = new FilledColorScheme(GlobalContext);
    __IecString text1 = null;
    __IecString text2 = null;
-   Eo innerRect = new Eo(GlobalContext);
+   ShapePoint innerRect = new ShapePoint(GlobalContext);
    char[] chars;
    short index = 0;
-   Eo outerRect = new Eo(GlobalContext);
+   ShapePoint outerRect = new ShapePoint(GlobalContext);
    En line = new En(GlobalContext);
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
    __IecString text3;
@@ -1426,7 +1426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ChildSlots focusRect = new ChildSlots(GlobalContext);
    ElementLook focusFill = new ElementLook(GlobalContext);
    short focusState = 0;
-   Eo focusBounds = new Eo(GlobalContext);
+   ShapePoint focusBounds = new ShapePoint(GlobalContext);
    short row;
    short extraHeight;
    bool drawFocus;
@@ -1448,7 +1448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    focusRect = new ChildSlots(GlobalContext);
    focusFill = new ElementLook(GlobalContext);
    focusState = 0;
-   focusBounds = new Eo(GlobalContext);
+   focusBounds = new ShapePoint(GlobalContext);
    row = 0;
    extraHeight = 0;
    drawFocus = false;
@@ -1592,8 +1592,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    Hcy[] cells = null;
    cells = ngl.lwe.lwg[0].lza(GlobalContext);
    rect = (ChildSlots)cells[kvk].amh.__getDeepCopy(GlobalContext);
-   rect.Items[1].vf = ngl.amh.ahu[1].vf;
-   rect.Items[2].vf = rect.Items[1].vf;
+   rect.Items[1].X = ngl.amh.ahu[1].vf;
+   rect.Items[2].X = rect.Items[1].X;
    nij = (ChildSlots)rect.__getDeepCopy(GlobalContext);
    return nij;
   }
@@ -1643,7 +1643,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool mry = false;
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
-   Eo bounds = new Eo(GlobalContext);
+   ShapePoint bounds = new ShapePoint(GlobalContext);
    VisuFbInputBase inputHandler = hez;
    short selected = 0;
    bool flag = false;
@@ -1751,7 +1751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short focusState = 0;
    VisuRectangle focusRect = new VisuRectangle(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
-   Eo bounds = new Eo(GlobalContext);
+   ShapePoint bounds = new ShapePoint(GlobalContext);
    short spare = 0;
    short selected = 0;
    if(ach[adc]==adb) {
@@ -1875,7 +1875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
    ChildSlots innerRect = new ChildSlots(GlobalContext);
-   Eo bounds = new Eo(GlobalContext);
+   ShapePoint bounds = new ShapePoint(GlobalContext);
    VisuFbInputBase inputHandler = hez;
    short selected = 0;
    bool flag = false;
@@ -1963,7 +1963,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __IecString baseName = null;
    __IecString localizedName = null;
    IVisuTextTranslator translator = null;
-   Eo bounds = new Eo(GlobalContext);
+   ShapePoint bounds = new ShapePoint(GlobalContext);
    long defaultColor = 0XFFD4D0C8U;
    short spare1 = 0;
    short spare2 = 0;
@@ -2067,7 +2067,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool SetClientData = false;
-   Eo popupPos = new Eo(GlobalContext);
+   ShapePoint popupPos = new ShapePoint(GlobalContext);
    base.SetClientData((ClientData2)qo,GlobalContext);
    // hug refers to nhn once client data is registered, or outside Ct.zl mode. Until then, open and
    // checksum state are read from the separate object.
@@ -2078,12 +2078,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if(nhn.mnm) {
      // When the popup opens upward it is placed directly above the field; otherwise it is placed
      // directly below, at mng.vg + mng.ud.
-     popupPos.vg=(short)(mng.vg - ngl.amg.ud);
+     popupPos.Y=(short)(mng.vg - ngl.amg.ud);
     }
     else  {
-     popupPos.vg=(short)(mng.vg + mng.ud);
+     popupPos.Y=(short)(mng.vg + mng.ud);
     }
-    ngl.lra(popupPos.vg,GlobalContext);
+    ngl.lra(popupPos.Y,GlobalContext);
    }
    ngl.llv(mrg(GlobalContext),GlobalContext);
    

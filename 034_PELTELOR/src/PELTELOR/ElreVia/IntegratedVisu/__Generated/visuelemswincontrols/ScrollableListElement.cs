@@ -199,10 +199,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// the X span from slot apr to slot apt, and its height is one StepSize.
 					// Initialize sets the same geometry, and it is set again here so that later
 					// changes to OriginalRect or StepSize take effect.
-					this.ListPanel.Geometry.vf = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X;
-					this.ListPanel.Geometry.vg = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].Y;
-					this.ListPanel.Geometry.uc = (short)(this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerBottomRight].X - this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X);
-					this.ListPanel.Geometry.ud = this.StepSize;
+					this.ListPanel.Geometry.X = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X;
+					this.ListPanel.Geometry.Y = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].Y;
+					this.ListPanel.Geometry.Extra1 = (short)(this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerBottomRight].X - this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X);
+					this.ListPanel.Geometry.Extra2 = this.StepSize;
 					if ( ! this.IsDirty( GlobalContext))
 					{
 						// The header X follows the scrolled row X plus SecondOffset.X unless
@@ -211,7 +211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// IsDirty() always returns false.
 						if ( ! (this.ColumnIndex == 0 & ! this.ClipFlag))
 						{
-							this.ListPanel.Geometry.vf = (short)(rowRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X + this.SecondOffset.X);
+							this.ListPanel.Geometry.X = (short)(rowRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X + this.SecondOffset.X);
 						}
 					}
 					// ActionHandler is assigned by reference, so setting Style on the next line
@@ -578,10 +578,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			this.ListPanel.SetEnabled( false, GlobalContext);
 			this.ListPanel.SetDisplayMode( (short)0, GlobalContext);
 			this.ListPanel.FillAnimation = this.Style;
-			this.ListPanel.Geometry.vf = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X;
-			this.ListPanel.Geometry.vg = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].Y;
-			this.ListPanel.Geometry.uc = (short)(this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerBottomRight].X - this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X);
-			this.ListPanel.Geometry.ud = this.StepSize;
+			this.ListPanel.Geometry.X = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X;
+			this.ListPanel.Geometry.Y = this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].Y;
+			this.ListPanel.Geometry.Extra1 = (short)(this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerBottomRight].X - this.OriginalRect.Items[(int)__globalContext.Visuelembase.Constants2.CornerTopLeft].X);
+			this.ListPanel.Geometry.Extra2 = this.StepSize;
 			// The extents are stored as unsigned 32-bit values widened back into long, so they are
 			// never negative. For example, -1 becomes 4294967295.
 			this.ExtentX = (uint)(extentX & 4294967295);

@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 	using PELTELOR.ElreVia.VisuGenerated;
 	using PELTELOR.ElreVia.ConvertedIECCode;
-	public partial class Mui: PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC3,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jhg,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jme,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ncq,PELTELOR.ElreVia.ConvertedIECCode.IVariableOwner {
+	public partial class Mui: PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC3,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jhg,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jme,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ncq,PELTELOR.ElreVia.ConvertedIECCode.IVariableOwner {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef jrd;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC amm;
 		public  int amn;
 		public  PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC amo;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df nap;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler nap;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Kbl kbk;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jlr jlq;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jgl naq;
@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqe nba;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu imx;
 		public  long nbb;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo nbc;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint nbc;
 		public  bool nbd;
 		public  bool nbe;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString nbf;
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  short ncv;
 		public  short ncw;
 		public  short ncx;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo amg;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint amg;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et bae;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu ixf;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al ixo;
@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(nba)=(null);
 			(imx)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu(GlobalContext));
 			(nbb)=((long)0L);
-			(nbc)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext));
+			(nbc)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext));
 			(nbd)=(false);
 			(nbe)=(true);
 			(nbf)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("Table-Selection-SelectWholeRow"));
@@ -206,7 +206,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(ncv)=((short)0);
 			(ncw)=((short)20);
 			(ncx)=((short)20);
-			(amg)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext));
+			(amg)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext));
 			(bae)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et(GlobalContext));
 			(ixf)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu(GlobalContext));
 			(ixo)=(null);
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.nba)=(source.nba);
 			(this.imx)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu)((source.imx.__getDeepCopy(GlobalContext))));
 			(this.nbb)=(source.nbb);
-			(this.nbc)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)((source.nbc.__getDeepCopy(GlobalContext))));
+			(this.nbc)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)((source.nbc.__getDeepCopy(GlobalContext))));
 			(this.nbd)=(source.nbd);
 			(this.nbe)=(source.nbe);
 			((this.nbf).__MOVE((source.nbf)));
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.ncv)=(source.ncv);
 			(this.ncw)=(source.ncw);
 			(this.ncx)=(source.ncx);
-			(this.amg)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)((source.amg.__getDeepCopy(GlobalContext))));
+			(this.amg)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)((source.amg.__getDeepCopy(GlobalContext))));
 			(this.bae)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et)((source.bae.__getDeepCopy(GlobalContext))));
 			(this.ixf)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu)((source.ixf.__getDeepCopy(GlobalContext))));
 			(this.ixo)=(source.ixo);

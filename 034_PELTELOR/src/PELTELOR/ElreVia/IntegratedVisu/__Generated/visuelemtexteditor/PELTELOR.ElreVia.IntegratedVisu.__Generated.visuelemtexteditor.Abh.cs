@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
     /// Each frame, GetUpdateRects compares the live view state in eth with the snapshot in eth.gjj
     /// and invalidates only what changed.
     /// </summary>
-    public class Abh : Fo, Df, IClientManagerListener, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
+    public class Abh : PositionedVisualElement, IElementLayoutHandler, IClientManagerListener, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
     {
         public Abi evm ;
 
@@ -177,15 +177,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public override void __MOVE(object obj, IGlobalContext GlobalContext)
         {
             Abh abh = (Abh)obj;
-            this.ami = abh.ami;
-            this.amj = abh.amj;
-            this.amk = abh.amk;
-            this.aml = abh.aml;
-            this.amm = abh.amm;
-            this.amn = abh.amn;
-            this.amo = abh.amo;
-            this.amg = (Eo)abh.amg.__getDeepCopy(GlobalContext);
-            this.amh = (ChildSlots)abh.amh.__getDeepCopy(GlobalContext);
+            this.Data = abh.Data;
+            this.StaticStateSet = abh.StaticStateSet;
+            this.IsEnabled = abh.IsEnabled;
+            this.LineWidth = abh.LineWidth;
+            this.Visualisation = abh.Visualisation;
+            this.LastIndex = abh.LastIndex;
+            this.Owner = abh.Owner;
+            this.Position = (ShapePoint)abh.Position.__getDeepCopy(GlobalContext);
+            this.Bounds = (ChildSlots)abh.Bounds.__getDeepCopy(GlobalContext);
             this.evm = (Abi)abh.evm.__getDeepCopy(GlobalContext);
             this.esu = (Gt)abh.esu.__getDeepCopy(GlobalContext);
             this.exy = (Gt)abh.exy.__getDeepCopy(GlobalContext);
@@ -477,35 +477,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.amg.vf = System.Convert.ToInt16(value);
+                    this.Position.X = System.Convert.ToInt16(value);
                 }
 
                 key = 357335551L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.amg.vg = System.Convert.ToInt16(value);
+                    this.Position.Y = System.Convert.ToInt16(value);
                 }
 
                 key = 2422045748L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.amg.uc = System.Convert.ToInt16(value);
+                    this.Position.Extra1 = System.Convert.ToInt16(value);
                 }
 
                 key = 2134141914L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.amg.ud = System.Convert.ToInt16(value);
+                    this.Position.Extra2 = System.Convert.ToInt16(value);
                 }
 
                 key = 3719097617L;
                 if (values.ContainsKey((object)key))
                 {
                     value = values[key];
-                    this.amg.ahw = System.Convert.ToInt16(value);
+                    this.Position.Extra3 = System.Convert.ToInt16(value);
                 }
             }
             catch (System.Exception ex)
@@ -1173,22 +1173,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // before the second draw.
                 savedChar = this.ggy.gic(gpg, this.eth.giz, GlobalContext) & 65535;
                 this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(this.eth.giz), GlobalContext);
-                this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
                 this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(this.eth.giz), GlobalContext);
                 this.gpr(GlobalContext);
                 // The right part starts at the cursor column and is drawn with the second text
                 // flag so it continues after the left part.
                 gpg = this.gup(gpg, this.eth.giz, GlobalContext);
-                this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
             else
             {
-                this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
 
             if (drawCursorBox)
             {
-                this.ami.GlobalData.ahg.rv(this.eth.gjc, 0, qm, on, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ahg.rv(this.eth.gjc, 0, qm, on, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
         }
 
@@ -1203,13 +1203,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// element whenever this differs from the cached value. Every partial sum is masked to 32
         /// bits.
         /// </summary>
-        public override long cs(IGlobalContext GlobalContext)
+        public override long GetUpdateCounter(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             long result = 0L;
             long part;
             long nameChecksum;
-            part = base.cs(GlobalContext) & 4294967295L;
+            part = base.GetUpdateCounter(GlobalContext) & 4294967295L;
             result = context.Visuelembase.VisuFctAddChecksum(result, part, GlobalContext) & 4294967295L;
             part = this.esu.cs(GlobalContext) & 4294967295L;
             result = context.Visuelembase.VisuFctAddChecksum(result, part, GlobalContext) & 4294967295L;
@@ -1485,9 +1485,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void gnf(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            if (context.Visuelembase.Commands.zl && 0 != this.amg.ud)
+            if (context.Visuelembase.Commands.zl && 0 != this.Position.Extra2)
             {
-                this.gex = __ConversionFunctions.DINT_TO_INT((int)((this.amg.ud - this.exy.amg.ud) / this.eth.gjt));
+                this.gex = __ConversionFunctions.DINT_TO_INT((int)((this.Position.Extra2 - this.exy.amg.ud) / this.eth.gjt));
             }
         }
 
@@ -1506,7 +1506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public override bool SetClientData(IVisuStructClientData qo, IGlobalContext GlobalContext)
         {
             bool result = false;
-            this.ami = (ClientData2)qo;
+            this.Data = (ClientData2)qo;
             this.exy.SetClientData((ClientData2)qo, GlobalContext);
             this.esu.SetClientData((ClientData2)qo, GlobalContext);
             if (!(this.eus == -1))
@@ -1553,27 +1553,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // and made glj wide.
             if (0 == this.eth.giz)
             {
-                this.eth.gjc = (ChildSlots)this.amh.__getDeepCopy(GlobalContext);
-                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.REAL_TO_INT((short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + leftMargin));
-                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomLeft].vf = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vf;
-                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopRight].vf = (short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + this.glj);
-                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomRight].vf = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopRight].vf;
+                this.eth.gjc = (ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
+                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].X + leftMargin));
+                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].X + this.glj);
+                this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomRight].X = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopRight].X;
             }
             else
             {
                 // Otherwise the position is computed in device coordinates (column times character
                 // width) and every corner is converted back. This keeps the cursor aligned with
                 // the scaled text.
-                cursorWidth = this.ami.GlobalData.ahg.auv(this.glj, GlobalContext);
-                scaled = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
-                scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.REAL_TO_INT((float)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + this.eth.giz * this.eth.gjs));
-                scaled.Items[context.Visuelembase.Constants2.CornerBottomLeft].vf = scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf;
-                scaled.Items[context.Visuelembase.Constants2.CornerTopRight].vf = (short)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + cursorWidth);
-                scaled.Items[context.Visuelembase.Constants2.CornerBottomRight].vf = scaled.Items[context.Visuelembase.Constants2.CornerTopRight].vf;
+                cursorWidth = this.Data.GlobalData.ahg.auv(this.glj, GlobalContext);
+                scaled = this.Data.GlobalData.ahg.re(this.Bounds, GlobalContext);
+                scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X + this.eth.giz * this.eth.gjs));
+                scaled.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+                scaled.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X + cursorWidth);
+                scaled.Items[context.Visuelembase.Constants2.CornerBottomRight].X = scaled.Items[context.Visuelembase.Constants2.CornerTopRight].X;
                 corner = 0;
                 for (; !(corner > 3); corner++)
                 {
-                    unscaled.Items[corner] = this.ami.GlobalData.ahg.sy(scaled.Items[corner], GlobalContext);
+                    unscaled.Items[corner] = this.Data.GlobalData.ahg.sy(scaled.Items[corner], GlobalContext);
                 }
 
                 this.eth.gjc = (ChildSlots)unscaled.__getDeepCopy(GlobalContext);
@@ -1582,11 +1582,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // The vertical position adds giy times the line height plus glk, and the next line
             // adds glk again. Example: giy=3, height 16 and glk=1 put the top 50 pixels down. The
             // bottom is the top plus the line height minus glk.
-            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg = (short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg + this.eth.giy * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glk);
-            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg = (short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg + this.glk);
-            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopRight].vg = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg;
-            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg = __ConversionFunctions.REAL_TO_INT((float)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].vg + this.eth.gjt - this.glk));
-            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomRight].vg = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg;
+            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + this.eth.giy * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glk);
+            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + this.glk);
+            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopRight].Y = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
+            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = __ConversionFunctions.REAL_TO_INT((float)(this.eth.gjc.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + this.eth.gjt - this.glk));
+            this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = this.eth.gjc.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y;
         }
 
         /// <summary>
@@ -1600,19 +1600,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             Ef defaults;
             defaults = new Ef(GlobalContext);
             result = context.Visuelembase.Cs.zi;
-            IntWrapper idWrapper = new IntWrapper(this.amn);
-            Eo position = this.amg;
+            IntWrapper idWrapper = new IntWrapper(this.LastIndex);
+            ShapePoint position = this.Position;
             short status = context.Visuelembase.Bl((Dt)nd, defaults.ue, defaults.agy, false, idWrapper, position, GlobalContext);
-            this.amn = idWrapper.value;
+            this.LastIndex = idWrapper.value;
             result = status;
             if (((Dt)nd).afl == context.Visuelembase.Cs.zb)
             {
-                this.amn = __ConversionFunctions.DWORD_TO_DINT(((Dt)nd).aff);
+                this.LastIndex = __ConversionFunctions.DWORD_TO_DINT(((Dt)nd).aff);
                 result = context.Visuelembase.Cs.zf;
             }
             else if (((Dt)nd).afl == context.Visuelembase.Cs.zd)
             {
-                Eo bounds = this.amg;
+                ShapePoint bounds = this.Position;
                 short state = context.Visuelembase.Gf((Dt)nd, bounds, GlobalContext);
                 result = state;
                 this.gsr(GlobalContext);
@@ -1653,9 +1653,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ChildSlots scrollArea;
             if (this.eth.gjs > 0.001)
             {
-                area = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
-                scrollArea = this.ami.GlobalData.ahg.re(this.esu.amh, GlobalContext);
-                this.eth.gjv = __ConversionFunctions.REAL_TO_INT((float)((area.Items[context.Visuelembase.Constants2.CornerTopRight].vf - area.Items[context.Visuelembase.Constants2.CornerTopLeft].vf - scrollArea.Items[context.Visuelembase.Constants2.CornerTopRight].vf + scrollArea.Items[context.Visuelembase.Constants2.CornerTopLeft].vf) / this.eth.gjs));
+                area = this.Data.GlobalData.ahg.re(this.Bounds, GlobalContext);
+                scrollArea = this.Data.GlobalData.ahg.re(this.esu.amh, GlobalContext);
+                this.eth.gjv = __ConversionFunctions.REAL_TO_INT((float)((area.Items[context.Visuelembase.Constants2.CornerTopRight].X - area.Items[context.Visuelembase.Constants2.CornerTopLeft].X - scrollArea.Items[context.Visuelembase.Constants2.CornerTopRight].X + scrollArea.Items[context.Visuelembase.Constants2.CornerTopLeft].X) / this.eth.gjs));
             }
 
             // Largest first visible column, which is also the horizontal scrollbar's maximum.
@@ -1716,7 +1716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 }
                 else if (acf == context.Visuelembase.Cv.aav)
                 {
-                    hit = (object)aci == (object)this.amo;
+                    hit = (object)aci == (object)this.Owner;
                 }
                 else if (acf == context.Visuelembase.Cv.aam || acf == context.Visuelembase.Cv.aan)
                 {
@@ -1733,7 +1733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     uy.afw = true;
                     this.gkz = true;
                     this.gri(true, GlobalContext);
-                    result = context.Visuelembase.Bq(this.ami, uy, (VisuRectangle)(object)this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295L;
+                    result = context.Visuelembase.Bq(this.Data, uy, (VisuRectangle)(object)this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295L;
                 }
             }
 
@@ -1774,13 +1774,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool result = false;
             ChildSlots frame;
             ChildSlots clipArea;
-            clipArea = (ChildSlots)this.amh.__getDeepCopy(GlobalContext);
+            clipArea = (ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
             frame = (ChildSlots)clipArea.__getDeepCopy(GlobalContext);
             context.Visuelembase.Bt(clipArea, ade.vi, GlobalContext);
             context.Visuelembase.Bi(frame, adf, adf, adf, adf, GlobalContext);
-            if (this.ami.GlobalData.ahg.rb(clipArea, this.ami, GlobalContext))
+            if (this.Data.GlobalData.ahg.rb(clipArea, this.Data, GlobalContext))
             {
-                this.ami.GlobalData.ahg.rv(frame, 0, ade, add, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ahg.rv(frame, 0, ade, add, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
 
             return result;
@@ -1821,13 +1821,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             background = (FilledColorScheme)this.evm.gek(GlobalContext).__getDeepCopy(GlobalContext);
             fill.agp = background.agp & 4294967295L;
             fill.qv = background.agp & 4294967295L;
-            this.ami.GlobalData.ahg.rv(this.fac, 0, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
-            if (this.ami.GlobalData.ahg.rb(this.esu.amh, this.ami, GlobalContext))
+            this.Data.GlobalData.ahg.rv(this.fac, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
+            if (this.Data.GlobalData.ahg.rb(this.esu.amh, this.Data, GlobalContext))
             {
                 this.esu.Paint(nb, GlobalContext);
             }
 
-            if (this.ami.GlobalData.ahg.rb(this.exy.amh, this.ami, GlobalContext))
+            if (this.Data.GlobalData.ahg.rb(this.exy.amh, this.Data, GlobalContext))
             {
                 this.exy.Paint(nb, GlobalContext);
             }
@@ -1873,26 +1873,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.gub(GlobalContext);
             this.gtg(GlobalContext);
             checksum = this.cs(GlobalContext) & 4294967295L;
-            cache = this.ami.ca.cc[acb];
+            cache = this.Data.ca.cc[acb];
             // The whole element is repainted when the checksum changed or when focus was lost
             // since the last frame. The second case erases a leftover cursor.
             if (checksum != cache.agu || this.gqu(GlobalContext) && this.gmf(GlobalContext))
             {
-                if (this.ami.GlobalData.ahg.rt(clip, GlobalContext))
+                if (this.Data.GlobalData.ahg.rt(clip, GlobalContext))
                 {
                     hasClip = true;
                 }
 
                 // The rectangle is cut to the active clip when there is one, then grown by aml.
-                rect = context.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext);
+                rect = context.Visuelembase.Cg(this.Data.GlobalData.ahg.re(this.Bounds, GlobalContext), GlobalContext);
                 context.Visuelembase.Bu(rect, 0, GlobalContext);
                 if (hasClip)
                 {
                     rect = context.Visuelembase.Cd(rect, clip, GlobalContext);
                 }
 
-                context.Visuelembase.Bu(rect, this.aml, GlobalContext);
-                this.ami.GlobalData.bx.tf(rect, GlobalContext);
+                context.Visuelembase.Bu(rect, this.LineWidth, GlobalContext);
+                this.Data.GlobalData.bx.tf(rect, GlobalContext);
                 cache.agu = checksum & 4294967295L;
             }
 
@@ -1942,7 +1942,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             fill = new FilledColorScheme(GlobalContext);
             fill.agp = context.Visuelembase.E.apv & 4294967295L;
             fill.qv = context.Visuelembase.E.apv & 4294967295L;
-            this.ami.GlobalData.ahg.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.E.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
         }
 
         /// <summary>
@@ -1990,7 +1990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             bool result = false;
-            this.amm = adv;
+            this.Visualisation = adv;
             this.gsr(GlobalContext);
             this.giw.aha.__MOVE(this.gll.aha);
             // Example: size 12 becomes 16. Integer division truncates, so 10 becomes 13.
@@ -2204,7 +2204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.giw.ahd = gpl & 4294967295L;
             savedChar = this.ggy.gic(gpg, gpo, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
             marker = 0;
             // A cursor bar is drawn at a part boundary when the cursor sits there. marker 2 then
@@ -2220,7 +2220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             savedChar = this.ggy.gic(gpg, (short)(gpp - gpo), GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT((short)(gpp - gpo)), GlobalContext);
             this.giw.ahd = this.evm.geu(GlobalContext) & 4294967295L;
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp | context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp | context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT((short)(gpp - gpo)), GlobalContext);
             marker = 0;
             if (this.gpq(GlobalContext) && gpp == this.eth.giz)
@@ -2232,7 +2232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.grf(gph, false, false, marker, GlobalContext);
             gpg = this.gup(gpg, (short)(gpp - gpo), GlobalContext);
             this.giw.ahd = gpl & 4294967295L;
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
             return result;
         }
 
@@ -2274,8 +2274,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 rect.BottomRight.X = (short)(rect.BottomRight.X + charWidth + halfWidth);
                 rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 2);
-                rect = this.ami.GlobalData.ahg.sw(rect, GlobalContext);
-                this.ami.GlobalData.bx.tf(rect, GlobalContext);
+                rect = this.Data.GlobalData.ahg.sw(rect, GlobalContext);
+                this.Data.GlobalData.bx.tf(rect, GlobalContext);
             }
         }
 
@@ -2348,11 +2348,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             fill.qv = fill.agp & 4294967295L;
             if (gvw)
             {
-                this.ami.GlobalData.ahg.rv(gph, 0, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ahg.rv(gph, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
             else
             {
-                this.ami.GlobalData.ahg.aud((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].vf - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].vf), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].vg), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ahg.aud((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].X - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].X), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].Y), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
         }
 
@@ -2379,22 +2379,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void gri(bool gwm, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            if ((object)this.ami == context.Visuelembase.Constants2.NullObject)
+            if ((object)this.Data == context.Visuelembase.Constants2.NullObject)
             {
             }
             else if (gwm)
             {
                 ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Abh__gly = this.glg;
-                this.ami.InputData.afe.afw = gwm;
-                this.ami.InputData.afe.afq = this;
+                this.Data.InputData.afe.afw = gwm;
+                this.Data.InputData.afe.afq = this;
             }
             else
             {
                 if (this.gol(GlobalContext))
                 {
                     ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Abh__gly = null;
-                    this.ami.InputData.afe.afq = null;
-                    this.ami.InputData.afe.afw = gwm;
+                    this.Data.InputData.afe.afq = null;
+                    this.Data.InputData.afe.afw = gwm;
                 }
             }
         }
@@ -2463,38 +2463,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft;
             bottomRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             topLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-            if (!(0 == this.amg.ud))
+            if (!(0 == this.Position.Extra2))
             {
-                topLeft.X = this.amg.vf;
-                topLeft.Y = this.amg.vg;
-                bottomRight.X = (short)(this.amg.vf + this.amg.uc);
-                bottomRight.Y = (short)(this.amg.vg + this.amg.ud);
-                context.Visuelembase.Cq(topLeft, bottomRight, this.amh, GlobalContext);
+                topLeft.X = this.Position.X;
+                topLeft.Y = this.Position.Y;
+                bottomRight.X = (short)(this.Position.X + this.Position.Extra1);
+                bottomRight.Y = (short)(this.Position.Y + this.Position.Extra2);
+                context.Visuelembase.Cq(topLeft, bottomRight, this.Bounds, GlobalContext);
                 this.esu.bad.bbs = (short)1;
                 this.esu.bad.bbu = (short)0;
-                this.esu.amg.vf = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight].vf - this.glx - 2);
-                this.esu.amg.vg = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight].vg + 2);
-                this.esu.amg.ud = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].vg - this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].vg - 4);
+                this.esu.amg.vf = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopRight].X - this.glx - 2);
+                this.esu.amg.vg = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopRight].Y + 2);
+                this.esu.amg.ud = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].Y - 4);
                 this.esu.amg.ud = (short)(this.esu.amg.ud - this.glx);
                 this.esu.amg.uc = this.glx;
-                this.esu.Initialize(this.amm, GlobalContext);
+                this.esu.Initialize(this.Visualisation, GlobalContext);
                 this.exy.bad.bbs = (short)0;
                 this.exy.bad.bbt = (short)0;
-                this.exy.amg.vf = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].vf + 2);
-                this.exy.amg.vg = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].vg - this.glx - 2);
+                this.exy.amg.vf = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft].X + 2);
+                this.exy.amg.vg = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - this.glx - 2);
                 this.exy.amg.ud = this.glx;
-                this.exy.amg.uc = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight].vf - this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].vf - 4);
+                this.exy.amg.uc = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomRight].X - this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft].X - 4);
                 this.exy.amg.uc = (short)(this.exy.amg.uc - this.glx);
-                this.exy.Initialize(this.amm, GlobalContext);
-                this.fac = (ChildSlots)this.amh.__getDeepCopy(GlobalContext);
-                this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vf = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vf - this.glx - 2);
-                this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vg = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - this.glx - 2);
-                this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vf = this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vf;
-                this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - 1);
-                this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vf = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vf - 1);
-                this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vg = this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vg;
-                this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vf = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vf - 1);
-                this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vg = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vg - 1);
+                this.exy.Initialize(this.Visualisation, GlobalContext);
+                this.fac = (ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].X - this.glx - 2);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - this.glx - 2);
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].X - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].Y = this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].X - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].Y - 1);
             }
         }
 
@@ -2784,15 +2784,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (!(firstLine > lastLine))
                 {
                     lastLine++;
-                    rect.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
-                    rect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+                    rect.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                    rect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
                     offset = (short)(firstLine * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt));
-                    rect.TopLeft.Y = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].vg + offset);
+                    rect.TopLeft.Y = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + offset);
                     offset = (short)(lastLine * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glh + this.gli);
-                    rect.BottomRight.Y = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].vg + offset);
+                    rect.BottomRight.Y = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + offset);
                     context.Visuelembase.Bu(rect, 2, GlobalContext);
-                    rect = this.ami.GlobalData.ahg.sw(rect, GlobalContext);
-                    this.ami.GlobalData.bx.tf(rect, GlobalContext);
+                    rect = this.Data.GlobalData.ahg.sw(rect, GlobalContext);
+                    this.Data.GlobalData.bx.tf(rect, GlobalContext);
                 }
             }
         }
@@ -2813,7 +2813,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             base.Paint(nb, GlobalContext);
             if (this.cyc != 0L && (this.cyc & 2147483648L) == 0L)
             {
-                context.Visuelembase.ale(this.ami, this.amh, this.cyd, GlobalContext);
+                context.Visuelembase.ale(this.Data, this.Bounds, this.cyd, GlobalContext);
             }
 
             return result;
@@ -2844,7 +2844,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 shape.Items[context.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
             }
 
-            this.ami.GlobalData.ahg.rv(shape, context.Visuelemtexteditor.Yn.gin, pm, gwt, this.ami, qp, GlobalContext);
+            this.Data.GlobalData.ahg.rv(shape, context.Visuelemtexteditor.Yn.gin, pm, gwt, this.Data, qp, GlobalContext);
         }
 
         public virtual object gtr(LongWrapper ur, IGlobalContext GlobalContext)
@@ -2912,7 +2912,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             savedChar = this.ggy.gic(gpg, gpp, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpp), GlobalContext);
             this.giw.ahd = this.evm.geu(GlobalContext) & 4294967295L;
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(gpp), GlobalContext);
             marker = 0;
             if (this.gpq(GlobalContext) && fdg == this.eth.giy)
@@ -2924,7 +2924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.grf(gph, false, false, marker, GlobalContext);
             gpg = this.gup(gpg, gpp, GlobalContext);
             this.giw.ahd = gpl & 4294967295L;
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
             return result;
         }
 
@@ -2983,7 +2983,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint to;
             line = new ElementLook(GlobalContext);
             fill = new FilledColorScheme(GlobalContext);
-            clip = this.ami.PaintBuffer;
+            clip = this.Data.PaintBuffer;
             line.agw = 0L;
             line.agx = 1L;
             line.vi = (short)1;
@@ -2996,42 +2996,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 fill.agp = this.evm.gew(GlobalContext) & 4294967295L;
             }
 
-            this.ami.GlobalData.ahg.rv(this.amh, 0, line, fill, this.ami, clip, GlobalContext);
+            this.Data.GlobalData.ahg.rv(this.Bounds, 0, line, fill, this.Data, clip, GlobalContext);
             line.agw = 0L;
             line.agx = 0L;
             fill.agp = this.evm.geq(GlobalContext) & 4294967295L;
             fill.qv = this.evm.geq(GlobalContext) & 4294967295L;
-            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft], this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft], GlobalContext);
-            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft], this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight], GlobalContext);
+            this.gtq(clip, line, fill, this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft], this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft], GlobalContext);
+            this.gtq(clip, line, fill, this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft], this.Bounds.Items[context.Visuelembase.Constants2.CornerTopRight], GlobalContext);
             fill.agp = this.evm.@get(GlobalContext) & 4294967295L;
             fill.qv = this.evm.@get(GlobalContext) & 4294967295L;
-            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
-            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X + 1);
             from.Y = (short)(from.Y + 1);
             to.X = (short)(to.X + 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
-            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
-            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X + 1);
             from.Y = (short)(from.Y + 1);
             to.Y = (short)(to.Y + 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
             fill.agp = this.evm.gev(GlobalContext) & 4294967295L;
             fill.qv = this.evm.gev(GlobalContext) & 4294967295L;
-            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft], this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
-            this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight], this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
+            this.gtq(clip, line, fill, this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft], this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
+            this.gtq(clip, line, fill, this.Bounds.Items[context.Visuelembase.Constants2.CornerTopRight], this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
             fill.agp = this.evm.gel(GlobalContext) & 4294967295L;
             fill.qv = this.evm.gel(GlobalContext) & 4294967295L;
-            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
-            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X + 1);
             from.Y = (short)(from.Y - 1);
             to.X = (short)(to.X - 1);
             to.Y = (short)(to.Y - 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
-            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
-            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+            from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+            to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X - 1);
             from.Y = (short)(from.Y + 1);
             to.X = (short)(to.X - 1);
@@ -3201,7 +3201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.giw.ahd = gpl & 4294967295L;
             savedChar = this.ggy.gic(gpg, gpo, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
             marker = 0;
             if (this.gpq(GlobalContext) && fdg == this.eth.giy)
@@ -3213,7 +3213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.grf(gph, true, false, marker, GlobalContext);
             gpg = this.gup(gpg, gpo, GlobalContext);
             this.giw.ahd = this.evm.geu(GlobalContext) & 4294967295L;
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
         }
 
         public virtual char[] gup(char[] gpg, short gvx, IGlobalContext GlobalContext)

@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			hnl = 0; 
 			hnm = false; 
 			hnn = null; 
-			amg = new Eo(GlobalContext); 
+			amg = new ShapePoint(GlobalContext); 
 			hno = false; 
 			amh = new ChildSlots(GlobalContext); 
 			cwd = new Ey(GlobalContext); 
@@ -114,7 +114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.hnl = source.hnl; 
 			this.hnm = source.hnm; 
 			this.hnn = source.hnn; 
-			this.amg = ((Eo)(source.amg.__getDeepCopy(GlobalContext))); 
+			this.amg = ((ShapePoint)(source.amg.__getDeepCopy(GlobalContext))); 
 			this.hno = source.hno; 
 			this.amh = ((ChildSlots)(source.amh.__getDeepCopy(GlobalContext))); 
 			this.cwd = ((Ey)(source.cwd.__getDeepCopy(GlobalContext))); 
@@ -203,35 +203,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			if(values.ContainsKey(key))
 			{
 				val = values[key];
-				this.amg.vf = System.Convert.ToInt16(val);
+				this.amg.X = System.Convert.ToInt16(val);
 			}
 			
 			key = ((System.Int64)(357335551));
 			if(values.ContainsKey(key))
 			{
 				val = values[key];
-				this.amg.vg = System.Convert.ToInt16(val);
+				this.amg.Y = System.Convert.ToInt16(val);
 			}
 			
 			key = ((System.Int64)(2422045748));
 			if(values.ContainsKey(key))
 			{
 				val = values[key];
-				this.amg.uc = System.Convert.ToInt16(val);
+				this.amg.Extra1 = System.Convert.ToInt16(val);
 			}
 			
 			key = ((System.Int64)(2134141914));
 			if(values.ContainsKey(key))
 			{
 				val = values[key];
-				this.amg.ud = System.Convert.ToInt16(val);
+				this.amg.Extra2 = System.Convert.ToInt16(val);
 			}
 			
 			key = ((System.Int64)(3719097617));
 			if(values.ContainsKey(key))
 			{
 				val = values[key];
-				this.amg.ahw = System.Convert.ToInt16(val);
+				this.amg.Extra3 = System.Convert.ToInt16(val);
 			}
 			
 			key = ((System.Int64)(84403240));
@@ -328,12 +328,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.cwg = ((Ef)(this.cuj.__getDeepCopy(GlobalContext))); 
 			
 			/* Assignments: */
-			__VISU_updateRect1.X = this.amg.vf; 
-			__VISU_updateRect1.Y = this.amg.vg; 
+			__VISU_updateRect1.X = this.amg.X; 
+			__VISU_updateRect1.Y = this.amg.Y; 
 			// The rectangle's far corner is inclusive, hence the -1: a box at x=10 with width 100
 			// ends at x=109.
-			__VISU_outRect.X = ((System.Int16) (this.amg.vf + this.amg.uc - 1));   
-			__VISU_outRect.Y = ((System.Int16) (this.amg.vg + this.amg.ud - 1));   
+			__VISU_outRect.X = ((System.Int16) (this.amg.X + this.amg.Extra1 - 1));   
+			__VISU_outRect.Y = ((System.Int16) (this.amg.Y + this.amg.Extra2 - 1));   
 			__ctxt.Visuelembase.Cq(__VISU_updateRect1, __VISU_outRect, this.amh,GlobalContext); 
 			this.hnm = true; 
 			// When a complex element call is set, its answer decides whether the plot is drawn in
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		/* Initialization: */ 
 		Acg __VISU_pSelf = null; 
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_structPOSITION = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
-		Eo __VISU_structSIZE = new Eo(GlobalContext); 
+		ShapePoint __VISU_structSIZE = new ShapePoint(GlobalContext); 
 		FilledColorScheme __VISU_defTextProps = new FilledColorScheme(GlobalContext); 
 			__VISU_defTextProps.qv = 12632256; 
 			__VISU_defTextProps.agp = 12632256; 
@@ -605,13 +605,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.guz.Initialize(__VISU_structSIZE, GlobalContext); 
 			// The plot sits 60 units right of and 10 below the element origin and is 80 narrower
 			// and 25 shorter: a 400x300 element yields a 320x275 plot.
-			__VISU_structPOSITION.X = ((System.Int16) (this.amg.vf + 60));   
-			__VISU_structPOSITION.Y = ((System.Int16) (this.amg.vg + 10));   
+			__VISU_structPOSITION.X = ((System.Int16) (this.amg.X + 60));   
+			__VISU_structPOSITION.Y = ((System.Int16) (this.amg.Y + 10));   
 			this.guz.hkr(__VISU_structPOSITION, GlobalContext); 
-			__VISU_structSIZE.vf = __VISU_structPOSITION.X; 
-			__VISU_structSIZE.vg = __VISU_structPOSITION.Y; 
-			__VISU_structSIZE.uc = ((System.Int16) (this.amg.uc - 80));   
-			__VISU_structSIZE.ud = ((System.Int16) (this.amg.ud - 25));   
+			__VISU_structSIZE.X = __VISU_structPOSITION.X; 
+			__VISU_structSIZE.Y = __VISU_structPOSITION.Y; 
+			__VISU_structSIZE.Extra1 = ((System.Int16) (this.amg.Extra1 - 80));   
+			__VISU_structSIZE.Extra2 = ((System.Int16) (this.amg.Extra2 - 25));   
 			this.guz.gwb(__VISU_structSIZE, GlobalContext); 
 			
 			/* Do init accorting to configuration: */ 
@@ -766,9 +766,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		System.Int16 ret = 0;
 		
 		/* Initialization: */ 
-		Eo __VISU_structClientSize = new Eo(GlobalContext); 
+		ShapePoint __VISU_structClientSize = new ShapePoint(GlobalContext); 
 			IntWrapper __VAR_TEMP1 = new IntWrapper(this.amn);
-			Eo __VAR_TEMP2 = __VISU_structClientSize;
+			ShapePoint __VAR_TEMP2 = __VISU_structClientSize;
 			ret = __ctxt.Visuelembase.Bl(((Dt) nd), this.cwg.ue, this.cwg.agy, false, __VAR_TEMP1, __VAR_TEMP2, GlobalContext); this.amn = __VAR_TEMP1.value;
 		
 		return ret;
@@ -829,7 +829,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public System.Int64 hnl;
 		public System.Boolean hnm;
 		public IComplexElementCall hnn;
-		public Eo amg;
+		public ShapePoint amg;
 		public System.Boolean hno;
 		public ChildSlots amh;
 		public Ey cwd;

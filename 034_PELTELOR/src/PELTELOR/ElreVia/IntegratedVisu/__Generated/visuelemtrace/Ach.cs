@@ -1,12 +1,12 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
     public class Ach : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbPlotLib2, PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbPlotLib {
         public Hs gva;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo gvb;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint gvb;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gvc;
         public bool gvd;
         public Hp gve;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint dwg;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo gvf;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint gvf;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gvg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gvh;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gvi;
@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook gvn;
         public bool flg;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo amg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint amg;
         public bool gdg;
         public Hd gvx;
         /// <summary>
@@ -33,14 +33,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             __GlobalContext h;
             h = ((__GlobalContext)(GlobalContext));
             this.gva = new Hs(GlobalContext);
-            this.gvb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            this.gvb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             this.gvc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             this.gvd = false;
             this.gve = new Hp(GlobalContext);
             this.dwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             this.dwg.X = 0;
             this.dwg.Y = 0;
-            this.gvf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            this.gvf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             this.gvg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             this.gvh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             this.gvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             this.qo = null;
             this.gvn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             this.flg = false;
-            this.amg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            this.amg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             this.gdg = false;
             this.gvx = new Hd(GlobalContext);
         }
@@ -73,12 +73,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ach h;
             h = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ach)(obj));
             this.gva = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hs)(h.gva.__getDeepCopy(GlobalContext)));
-            this.gvb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(h.gvb.__getDeepCopy(GlobalContext)));
+            this.gvb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(h.gvb.__getDeepCopy(GlobalContext)));
             this.gvc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(h.gvc.__getDeepCopy(GlobalContext)));
             this.gvd = h.gvd;
             this.gve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hp)(h.gve.__getDeepCopy(GlobalContext)));
             this.dwg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(h.dwg.__getDeepCopy(GlobalContext)));
-            this.gvf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(h.gvf.__getDeepCopy(GlobalContext)));
+            this.gvf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(h.gvf.__getDeepCopy(GlobalContext)));
             this.gvg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(h.gvg.__getDeepCopy(GlobalContext)));
             this.gvh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(h.gvh.__getDeepCopy(GlobalContext)));
             this.gvi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(h.gvi.__getDeepCopy(GlobalContext)));
@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             this.qo = h.qo;
             this.gvn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(h.gvn.__getDeepCopy(GlobalContext)));
             this.flg = h.flg;
-            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(h.amg.__getDeepCopy(GlobalContext)));
+            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(h.amg.__getDeepCopy(GlobalContext)));
             this.gdg = h.gdg;
             this.gvx = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Hd)(h.gvx.__getDeepCopy(GlobalContext)));
         }
@@ -145,8 +145,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             hkw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hkw.__getDeepCopy(GlobalContext)));
             bool h;
             h = false;
-            this.amg.vf = hkx;
-            this.amg.vg = hky;
+            this.amg.X = hkx;
+            this.amg.Y = hky;
             this.dwg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hkw.__getDeepCopy(GlobalContext)));
             return h;
         }
@@ -155,11 +155,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// Stores a copy of the new size in gvf without rescaling anything; hjt is the method that
         /// rescales.
         /// </summary>
-        public virtual bool gwb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo gvv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            gvv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(gvv.__getDeepCopy(GlobalContext)));
+        public virtual bool gwb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint gvv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            gvv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(gvv.__getDeepCopy(GlobalContext)));
             bool h;
             h = false;
-            this.gvf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(gvv.__getDeepCopy(GlobalContext)));
+            this.gvf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(gvv.__getDeepCopy(GlobalContext)));
             return h;
         }
         
@@ -226,8 +226,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             return h;
         }
         
-        public virtual bool hjt(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo hla, short fyj, short hlb, bool hlc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            hla = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(hla.__getDeepCopy(GlobalContext)));
+        public virtual bool hjt(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint hla, short fyj, short hlb, bool hlc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            hla = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(hla.__getDeepCopy(GlobalContext)));
             bool h;
             h = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Ho i;
@@ -241,19 +241,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // A zero width or height in the stored size would make the scale factors below divide
             // by zero, so in that case the resize is ignored and the stored size is left
             // unchanged.
-            if ((this.gvf.vf == 0)) {
+            if ((this.gvf.X == 0)) {
                 return h;
             }
-            if ((this.gvf.vg == 0)) {
+            if ((this.gvf.Y == 0)) {
                 return h;
             }
-            this.amg.uc = fyj;
-            this.amg.ud = hlb;
+            this.amg.Extra1 = fyj;
+            this.amg.Extra2 = hlb;
             // The scale factors are new size over old size, computed before gvf is overwritten
             // with the new size. For an old width of 200 and a new width of 300, gxm is 1.5.
-            i.gxm = (hla.vf / this.gvf.vf);
-            i.gxn = (hla.vg / this.gvf.vg);
-            this.gvf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(hla.__getDeepCopy(GlobalContext)));
+            i.gxm = (hla.X / this.gvf.X);
+            i.gxn = (hla.Y / this.gvf.Y);
+            this.gvf = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(hla.__getDeepCopy(GlobalContext)));
             // When hlc is set, axis systems and graphs are not rescaled; only the stored size and
             // position change.
             if (!hlc) {
@@ -419,27 +419,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // taller than the size in gvf. For dwg at (100,100) and gvf sized 100x100 this gives a
             // frame at (40,90) sized 179x124. The sums are cast to short, so values near the short
             // range wrap.
-            this.gvb.vf = ((short)((this.dwg.X - 60)));
-            this.gvb.vg = ((short)((this.dwg.Y - 10)));
-            this.gvb.uc = ((short)((this.gvf.uc + 79)));
-            this.gvb.ud = ((short)((this.gvf.ud + 24)));
-            r.TopLeft.X = this.gvb.vf;
-            r.TopLeft.Y = this.gvb.vg;
+            this.gvb.X = ((short)((this.dwg.X - 60)));
+            this.gvb.Y = ((short)((this.dwg.Y - 10)));
+            this.gvb.Extra1 = ((short)((this.gvf.Extra1 + 79)));
+            this.gvb.Extra2 = ((short)((this.gvf.Extra2 + 24)));
+            r.TopLeft.X = this.gvb.X;
+            r.TopLeft.Y = this.gvb.Y;
             // The clip rectangle reaches 2 pixels past the frame's far edges so the frame line
             // itself is not cut off. For gvb at (40,90) sized 179x124 the clip runs from (40,90)
             // to (221,216).
-            r.BottomRight.X = ((short)((((this.gvb.vf + this.gvb.uc) 
+            r.BottomRight.X = ((short)((((this.gvb.X + this.gvb.Extra1) 
                         + 2))));
-            r.BottomRight.Y = ((short)((((this.gvb.vg + this.gvb.ud) 
+            r.BottomRight.Y = ((short)((((this.gvb.Y + this.gvb.Extra2) 
                         + 2))));
-            o.Items[0].vf = this.gvb.vf;
-            o.Items[0].vg = this.gvb.vg;
-            o.Items[1].vf = ((short)((this.gvb.vf + this.gvb.uc)));
-            o.Items[1].vg = this.gvb.vg;
-            o.Items[2].vf = ((short)((this.gvb.vf + this.gvb.uc)));
-            o.Items[2].vg = ((short)((this.gvb.vg + this.gvb.ud)));
-            o.Items[3].vf = this.gvb.vf;
-            o.Items[3].vg = ((short)((this.gvb.ud + this.gvb.vg)));
+            o.Items[0].X = this.gvb.X;
+            o.Items[0].Y = this.gvb.Y;
+            o.Items[1].X = ((short)((this.gvb.X + this.gvb.Extra1)));
+            o.Items[1].Y = this.gvb.Y;
+            o.Items[2].X = ((short)((this.gvb.X + this.gvb.Extra1)));
+            o.Items[2].Y = ((short)((this.gvb.Y + this.gvb.Extra2)));
+            o.Items[3].X = this.gvb.X;
+            o.Items[3].Y = ((short)((this.gvb.Extra2 + this.gvb.Y)));
             // The four corners run clockwise from top-left: (x,y), (x+w,y), (x+w,y+h), (x,y+h).
             // For gvb at (40,90) sized 179x124 they are (40,90), (219,90), (219,214), (40,214).
             qo.GlobalData.ahg.rv(o, 0, this.gvn, this.gvc, qo, qp, GlobalContext);
@@ -573,17 +573,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// What remains is that the axis list (gva) and graph list (gve) are emptied and gdg is
         /// marked initialized.
         /// </summary>
-        public virtual bool Initialize(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo mr, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            mr = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(mr.__getDeepCopy(GlobalContext)));
+        public virtual bool Initialize(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint mr, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            mr = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(mr.__getDeepCopy(GlobalContext)));
             bool h;
             h = false;
             this.gva.Clear(GlobalContext);
             this.gve.Clear(GlobalContext);
             // REAL_TO_INT is applied to values that are already integers.
-            mr.ud = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(this.gvf.ud);
-            mr.uc = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(this.gvf.uc);
-            mr.vf = this.dwg.X;
-            mr.vg = this.dwg.Y;
+            mr.Extra2 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(this.gvf.Extra2);
+            mr.Extra1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(this.gvf.Extra1);
+            mr.X = this.dwg.X;
+            mr.Y = this.dwg.Y;
             this.gdg = true;
             return h;
         }
@@ -710,21 +710,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// <summary>
         /// Returns a copy of the frame rectangle computed in the last paint.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo hkp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo h;
-            h = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo i;
-            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
-            i = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.gvb.__getDeepCopy(GlobalContext)));
-            h = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(i.__getDeepCopy(GlobalContext)));
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint hkp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint h;
+            h = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint i;
+            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
+            i = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(this.gvb.__getDeepCopy(GlobalContext)));
+            h = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(i.__getDeepCopy(GlobalContext)));
             return h;
         }
         
-        public virtual bool hkq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo vd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            vd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(vd.__getDeepCopy(GlobalContext)));
+        public virtual bool hkq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint vd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            vd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(vd.__getDeepCopy(GlobalContext)));
             bool h;
             h = false;
-            this.gvb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(vd.__getDeepCopy(GlobalContext)));
+            this.gvb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(vd.__getDeepCopy(GlobalContext)));
             return h;
         }
         
@@ -803,13 +803,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
         /// <summary>
         /// Returns a copy of the stored size.
         /// </summary>
-        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo hdt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo h;
-            h = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo i;
-            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
-            i = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(this.gvf.__getDeepCopy(GlobalContext)));
-            h = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(i.__getDeepCopy(GlobalContext)));
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint hdt(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint h;
+            h = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint i;
+            i = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
+            i = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(this.gvf.__getDeepCopy(GlobalContext)));
+            h = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(i.__getDeepCopy(GlobalContext)));
             return h;
         }
     }

@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public IErrorContainer hte;    
     public __IecString htf;    
     public IComplexElementCall htg;    
-    public Eo amg;    
+    public ShapePoint amg;    
     public bool hth;    
     public bool hti;    
     public Agp htj;    
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       hte = null;
       htf = new __IecString();
       htg = null;
-      amg = new Eo(GlobalContext);
+      amg = new ShapePoint(GlobalContext);
       hth = false;
       hti = true;
       htj = new Agp(GlobalContext);
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.hte = _.hte;
       this.htf.__MOVE(_.htf);
       this.htg = _.htg;
-      this.amg = (Eo)_.amg.__getDeepCopy(GlobalContext);
+      this.amg = (ShapePoint)_.amg.__getDeepCopy(GlobalContext);
       this.hth = _.hth;
       this.hti = _.hti;
       this.htj = (Agp)_.htj.__getDeepCopy(GlobalContext);
@@ -247,35 +247,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           
           rawValue = values[id];
-          amg.vf = System.Convert.ToInt16(rawValue);
+          amg.X = System.Convert.ToInt16(rawValue);
         }
         id = 357335551L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          amg.vg = System.Convert.ToInt16(rawValue);
+          amg.Y = System.Convert.ToInt16(rawValue);
         }
         id = 2422045748L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          amg.uc = System.Convert.ToInt16(rawValue);
+          amg.Extra1 = System.Convert.ToInt16(rawValue);
         }
         id = 2134141914L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          amg.ud = System.Convert.ToInt16(rawValue);
+          amg.Extra2 = System.Convert.ToInt16(rawValue);
         }
         id = 3719097617L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          amg.ahw = System.Convert.ToInt16(rawValue);
+          amg.Extra3 = System.Convert.ToInt16(rawValue);
         }
         id = 84403240L;
         if (values.ContainsKey(id))
@@ -828,12 +828,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       {
         locFText.ahd = (_.Visuelembase.E.aqa) & 4294967295;
         locTextGeom = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
-        locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerBottomLeft].vg - locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg));
-        locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
-        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg = (short)(locYStart + (lineIndex * locGeomH));
+        locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerBottomLeft].Y - locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y));
+        locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
+        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y = (short)(locYStart + (lineIndex * locGeomH));
         // The rectangle is collapsed to a single y, so the text is placed by its line position and
         // not by the element's height.
-        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopRight].vg = locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg;
+        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopRight].Y = locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y;
         ami.GlobalData.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.PaintBuffer, GlobalContext);
       }
       return locRetVal;
@@ -855,7 +855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locUpperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
     
       amm = visualisation;
-      hsr.fna = (Eo)(amg.__getDeepCopy(GlobalContext));
+      hsr.fna = (ShapePoint)(amg.__getDeepCopy(GlobalContext));
       hsr.Initialize(GlobalContext);
       if (htg != _.Visuelembase.Constants2.NullObject)
       {
@@ -867,11 +867,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       cvs.agz = null;
       cyb = (Ef)(cwe.__getDeepCopy(GlobalContext));
       
-      locUpperLeft.X = amg.vf;
-      locUpperLeft.Y = amg.vg;
+      locUpperLeft.X = amg.X;
+      locUpperLeft.Y = amg.Y;
       // The rectangle is inclusive: x 10 with width 100 gives a right edge of 109.
-      locLowerRight.X = (short)((amg.vf + amg.uc) - 1);
-      locLowerRight.Y = (short)((amg.vg + amg.ud) - 1);
+      locLowerRight.X = (short)((amg.X + amg.Extra1) - 1);
+      locLowerRight.Y = (short)((amg.Y + amg.Extra2) - 1);
       _.Visuelembase.Cq(locUpperLeft, locLowerRight, amh, GlobalContext);
       return ret;
     }
@@ -1052,11 +1052,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       short retval = 0;
-      Eo locDummyEo = new Eo(GlobalContext);
+      ShapePoint locDummyEo = new ShapePoint(GlobalContext);
     
       // Bl can reassign amn. The value is passed through the wrapper and then written back.
       IntWrapper __amn = new IntWrapper(amn);
-      Eo __locDummyEo = locDummyEo;
+      ShapePoint __locDummyEo = locDummyEo;
       retval = _.Visuelembase.Bl((Dt)elementInfo, cyb.ue, cyb.agy, false, __amn, __locDummyEo, GlobalContext);
       amn = __amn.value;
       return retval;

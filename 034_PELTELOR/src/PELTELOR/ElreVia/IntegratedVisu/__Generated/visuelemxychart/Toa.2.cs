@@ -10,7 +10,7 @@ using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 {
-public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
+public partial class Toa : PositionedVisualElement, IClientManagerListener, IElementLayoutHandler, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
 {
 	/// <summary>
 	/// Lays out the tick lines and label boxes of every axis 0..tuh and passes them to each label
@@ -86,10 +86,10 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 								rotated = true ;
 								// For labels at 90 or 270 degrees, the measured sizes go through
 								// these ahg calls before the sides are swapped below.
-								textHeight = ami . agg . ahg . auv ( textHeight , GlobalContext );
-								textWidth = ami . agg . ahg . auu ( textWidth , GlobalContext );
-								textHeight = ami . agg . ahg . cgf ( textHeight , GlobalContext );
-								textWidth = ami . agg . ahg . bzj ( textWidth , GlobalContext );
+								textHeight = Data . agg . ahg . auv ( textHeight , GlobalContext );
+								textWidth = Data . agg . ahg . auu ( textWidth , GlobalContext );
+								textHeight = Data . agg . ahg . cgf ( textHeight , GlobalContext );
+								textWidth = Data . agg . ahg . bzj ( textWidth , GlobalContext );
 							}
 						}
 						// tog scales the box beyond the measured text: textWidth 40 with tog 1
@@ -358,7 +358,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		if ( ! ( uer == globals.Visuelembase.Constants2.NullObject ) ) 
 		{
 			bff . jjl = jjl ;
-			handled = uer . ElementCall ( this , amm , bff , GlobalContext );
+			handled = uer . ElementCall ( this , Visualisation , bff , GlobalContext );
 			if ( ! ( handled ) ) 
 			{
 				textId = globals.Visuelemxychart.Trg.tri;
@@ -415,7 +415,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 			}
 		}
 		(( (IClientManager2 ) globals.Visuelembase.Commands.ClientManager) ) . RemoveClientManagerListener (kpv , GlobalContext );
-		(( (IClientManager2 ) globals.Visuelembase.Commands.ClientManager) ) . FreeMemoryForVisualElement ( amo , GlobalContext );
+		(( (IClientManager2 ) globals.Visuelembase.Commands.ClientManager) ) . FreeMemoryForVisualElement ( Owner , GlobalContext );
 		
 		return result;
 		
@@ -452,7 +452,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 			{
 				if ( acf == globals.Visuelembase.Cv . aav ) 
 				{
-					if ( aci == amo ) 
+					if ( aci == Owner ) 
 					{
 						handled = true ;
 					}
@@ -496,7 +496,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 				uy . afw = true ;
 				lxp = true ;
 				ksq ( true , GlobalContext );
-				result = (Int64)( (UInt32)( globals.Visuelembase.Bq ( ami , uy , (VisuRectangle)GetSurroundingRect ( GlobalContext ) , ada , adb , adc , GlobalContext ) ) & 4294967295 );
+				result = (Int64)( (UInt32)( globals.Visuelembase.Bq ( Data , uy , (VisuRectangle)GetSurroundingRect ( GlobalContext ) , ada , adb , adc , GlobalContext ) ) & 4294967295 );
 			}
 		}
 		
@@ -564,8 +564,8 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 			return result;
 		}
 		invalidate = false ;
-		checksum = (Int64)( (UInt32)( cs ( GlobalContext ) ) & 4294967295 );
-		state = ami . ca . cc[ acb ];
+		checksum = (Int64)( (UInt32)( GetUpdateCounter ( GlobalContext ) ) & 4294967295 );
+		state = Data . ca . cc[ acb ];
 		// A changed checksum, or tol or tox being set, starts a layout check. tol and tox are
 		// cleared only when an area is invalidated below.
 		if ( ! ( checksum == state . agu ) | gxj . tol | gxj . tox ) 
@@ -573,7 +573,7 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 			state . agu = (Int64)( (UInt32)( checksum ) & 4294967295 );
 			invalidate = true ;
 			recalculate = true ;
-			polygon = (ChildSlots)amh . __getDeepCopy ( GlobalContext );
+			polygon = (ChildSlots)Bounds . __getDeepCopy ( GlobalContext );
 			// The value is read from tyr only when tyn is 0 and tyr exists. Otherwise the stored
 			// tow is reused, so it cannot count as a change.
 			if ( tyn == 0 ) 
@@ -652,17 +652,17 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 		if ( invalidate ) 
 		{
 			// The update area is clipped only when rt reports a clip rectangle.
-			if ( ami . agg . ahg . rt ( clipRect , GlobalContext ) ) 
+			if ( Data . agg . ahg . rt ( clipRect , GlobalContext ) ) 
 			{
 				clipped = true ;
 			}
-			updateRect = globals . Visuelembase.Cg ( ami . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
-			globals . Visuelembase.Bu ( updateRect , aml , GlobalContext );
+			updateRect = globals . Visuelembase.Cg ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
+			globals . Visuelembase.Bu ( updateRect , LineWidth , GlobalContext );
 			if ( clipped ) 
 			{
 				updateRect = globals . Visuelembase.Cd ( updateRect , clipRect , GlobalContext );
 			}
-			ami . agg . bx . tf ( updateRect , GlobalContext );
+			Data . agg . bx . tf ( updateRect , GlobalContext );
 			gxj . tox = false ;
 			gxj . tol = false ;
 		}
@@ -672,8 +672,8 @@ public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGene
 			gxj . toy = false ;
 			polygon = (ChildSlots)gxj . tpg . __getDeepCopy ( GlobalContext );
 			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
-			updateRect = globals . Visuelembase.Cg ( ami . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
-			ami . agg . bx . tf ( updateRect , GlobalContext );
+			updateRect = globals . Visuelembase.Cg ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
+			Data . agg . bx . tf ( updateRect , GlobalContext );
 		}
 		
 		return result;

@@ -24,7 +24,7 @@ using PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 {
-public partial class Toa:Fo,PELTELOR.ElreVia.VisuGenerated.IClientManagerListener,Df,PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IGenericAccess
+public partial class Toa:PositionedVisualElement,PELTELOR.ElreVia.VisuGenerated.IClientManagerListener,IElementLayoutHandler,PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IGenericAccess
 {
 /// <summary>
 /// Rebuilds the point buffer of every curve. Without ozi, a curve is only rebuilt when its
@@ -208,7 +208,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                             // and Y values of each point.
                                             y= __ConversionFunctions.UDINT_TO_DINT( x)+ __ConversionFunctions.UDINT_TO_DINT( x);
                                             z= __ConversionFunctions.DINT_TO_UDINT( y)& 0xFFFFFFFF;
-                                            an.azb= (Int16[])f.Visuelembase.Commands.ClientManager.AllocateMemory2( this.amo, (PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.ami, z, (UInt32)2UL, GlobalContext);
+                                            an.azb= (Int16[])f.Visuelembase.Commands.ClientManager.AllocateMemory2( this.Owner, (PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.Data, z, (UInt32)2UL, GlobalContext);
                                             if (an.azb== f.Visuelembase.Constants2.NullObject)
                                             {
                                                 // The curve number is passed as text for the error
@@ -683,7 +683,7 @@ if (this.mad.rg.ahb> 0)
 this.tud[this.uek].agl= this.mad.rg.agl& 0xFFFFFFFF;
 this.tud[this.uek].ahc= this.mad.rg.ahc& 0xFFFFFFFF;
 this.ttf.ttu( this.rha, this.oed(GlobalContext), GlobalContext);
-this.ttf.tty( new __IecString(this.amm.GetNamespace(GlobalContext)), GlobalContext);
+this.ttf.tty( new __IecString(this.Visualisation.GetNamespace(GlobalContext)), GlobalContext);
 
 // -1000 is used as a value that no real coordinate equals, so the next layout or draw sees a
 // change.

@@ -1,8 +1,8 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
 	public partial class Toa : 
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, 
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, 
 		PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, 
-		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, 
+		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, 
 		PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, 
 		PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, 
 		PELTELOR.ElreVia.VisuGenerated.IGenericAccess
@@ -327,10 +327,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     structHeight = gxj.toz[((int)(vf))].tqb.ifj;
                     if ((rotated == true))
                     {
-                        structWidth = ami.GlobalData.ahg.auv(structWidth, GlobalContext);
-                        structHeight = ami.GlobalData.ahg.auu(structHeight, GlobalContext);
-                        structWidth = ami.GlobalData.ahg.cgf(structWidth, GlobalContext);
-                        structHeight = ami.GlobalData.ahg.bzj(structHeight, GlobalContext);
+                        structWidth = Data.GlobalData.ahg.auv(structWidth, GlobalContext);
+                        structHeight = Data.GlobalData.ahg.auu(structHeight, GlobalContext);
+                        structWidth = Data.GlobalData.ahg.cgf(structWidth, GlobalContext);
+                        structHeight = Data.GlobalData.ahg.bzj(structHeight, GlobalContext);
                         // This is padding for the structure height: a quarter of the height,
                         // clamped to 2..4 when rotated and to 1..2 otherwise. A height of 12 gives
                         // 3 rotated and 2 upright.
@@ -977,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curve = null;
             painter = tzr.ttl(GlobalContext);
-            clipRect = ami.GlobalData.ahg.sw(gxj.tou, GlobalContext);
+            clipRect = Data.GlobalData.ahg.sw(gxj.tou, GlobalContext);
             if ((ueh == true))
             {
                 clipRect.BottomRight.Y = ((global::System.Int16)((clipRect.BottomRight.Y + 1)));

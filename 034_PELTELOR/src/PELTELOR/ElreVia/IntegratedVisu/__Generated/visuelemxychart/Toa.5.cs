@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
     using System;
     using System.Windows.Forms;
     
-    public partial class Toa : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+    public partial class Toa : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
         
         public virtual bool uso(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool Result = default(bool);
@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         
         public override bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool Result = default(bool);
-            this.amj = false;
+            this.StaticStateSet = false;
             return Result;
         }
 
@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb currentAxis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle prevDisplayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget clippingRegion = null;
-            this.ttf.obw(this.ami.GlobalData.ahg, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ttf.obw(this.Data.GlobalData.ahg, this.Data, this.Data.PaintBuffer, GlobalContext);
             isChartOnly = ((bool)(false));
             // When Ct.zl is false, the layout is recomputed with ure, ulo, upb and urq before
             // painting, and the elements below are told to draw the chart only.
@@ -185,12 +185,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
             }
             this.ubg.tzt(((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(this.tzh)), ((short)(workingIndex)), this.tyu.twh, this.gxj.tov, GlobalContext);
-            displayAreaRectangles.TopLeft.X = this.amh.ahu[_globalContext.Visuelembase.Constants2.CornerTopLeft].vf;
-            displayAreaRectangles.TopLeft.Y = this.amh.ahu[_globalContext.Visuelembase.Constants2.CornerTopLeft].vg;
+            displayAreaRectangles.TopLeft.X = this.Bounds.Items[_globalContext.Visuelembase.Constants2.CornerTopLeft].X;
+            displayAreaRectangles.TopLeft.Y = this.Bounds.Items[_globalContext.Visuelembase.Constants2.CornerTopLeft].Y;
             // The display area is inclusive in ahu but exclusive in Fe, hence +1. For example,
             // corners 10..109 give an area that ends at 110.
-            displayAreaRectangles.BottomRight.X = ((short)((this.amh.ahu[_globalContext.Visuelembase.Constants2.CornerBottomRight].vf + 1)));
-            displayAreaRectangles.BottomRight.Y = ((short)((this.amh.ahu[_globalContext.Visuelembase.Constants2.CornerBottomRight].vg + 1)));
+            displayAreaRectangles.BottomRight.X = ((short)((this.Bounds.Items[_globalContext.Visuelembase.Constants2.CornerBottomRight].X + 1)));
+            displayAreaRectangles.BottomRight.Y = ((short)((this.Bounds.Items[_globalContext.Visuelembase.Constants2.CornerBottomRight].Y + 1)));
             transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
             this.ubg.Paint(transformation, isChartOnly, GlobalContext);
             clippingRegion = transformation.ttl(GlobalContext);
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // change between these two points must keep both ends, or the clip area will leak into
             // the next element.
             if ((clippingRegion != _globalContext.Visuelembase.Constants2.NullObject)) {
-                prevDisplayAreaRectangles = this.ami.GlobalData.ahg.sw(displayAreaRectangles, GlobalContext);
+                prevDisplayAreaRectangles = this.Data.GlobalData.ahg.sw(displayAreaRectangles, GlobalContext);
                 clippingRegion.of(prevDisplayAreaRectangles, GlobalContext);
             }
             itemIndex = ((short)(0));
@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     if ((gxj.odh != true)) {
                         // When cdd is 0 while kpl is set, the pending kpl state is cleared and
                         // gxj.tod is dropped before anything is buffered.
-                        if (((ami.GlobalData.cdd == 0) 
+                        if (((Data.GlobalData.cdd == 0) 
                                     && (bool)(gxj.kpl))) {
                             gxj.kpl = ((bool)(false));
                             gxj.tod = null;
@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if (((this.gjs != 0) 
                         && ((this.gjs & 2147483648L) == 0))) {
                 if (((nb & 2) == 2)) {
-                    _globalContext.Visuelembase.ale(ami, amh, gjt, GlobalContext);
+                    _globalContext.Visuelembase.ale(Data, Bounds, gjt, GlobalContext);
                 }
             }
             return Result;
@@ -659,14 +659,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             char[] trcs = null;
             long state = 0L;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots elmInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo occupDinmics = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint occupDinmics = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             if ((gjr.ue != true)) {
-                occupDinmics.vf = this.amh.ahu[0].vf;
-                occupDinmics.vg = this.amh.ahu[0].vg;
+                occupDinmics.X = this.Bounds.Items[0].X;
+                occupDinmics.Y = this.Bounds.Items[0].Y;
                 // The size is computed from inclusive corners. For example, x from 10 to 19 gives
                 // a width of 10.
-                occupDinmics.uc = (short)(((this.amh.ahu[3].vf - this.amh.ahu[0].vf) + 1));
-                occupDinmics.ud = (short)(((this.amh.ahu[3].vg - this.amh.ahu[0].vg) + 1));
+                occupDinmics.Extra1 = (short)(((this.Bounds.Items[3].X - this.Bounds.Items[0].X) + 1));
+                occupDinmics.Extra2 = (short)(((this.Bounds.Items[3].Y - this.Bounds.Items[0].Y) + 1));
                 _globalContext.Visufplot.uyg(occupDinmics, elmInfo, GlobalContext);
                 // gxj.tom holds a copy of the area that is independent of elmInfo, because Bt
                 // changes elmInfo afterwards.
@@ -674,8 +674,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 _globalContext.Visuelembase.Bt(elmInfo, ade.vi, GlobalContext);
                 _globalContext.Visuelembase.Bi(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
                 // qj only draws when rb accepts the shifted area for this element.
-                if (this.ami.GlobalData.ahg.rb(elmInfo, this.ami, GlobalContext)) {
-                    this.ami.GlobalData.ahg.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                if (this.Data.GlobalData.ahg.rb(elmInfo, this.Data, GlobalContext)) {
+                    this.Data.GlobalData.ahg.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
             return Result;
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // back to -1 and kpl is cleared whether or not Cao succeeded.
                 if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.bve) 
                             && (bool)(gxj.kpl))) {
-                    b = ((bool)(_globalContext.Visuelembase.Cao(ami, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
+                    b = ((bool)(_globalContext.Visuelembase.Cao(Data, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), gxj.kpm, gxj.toi, gxj.kpp, GlobalContext)));
                     gxj.kpm = ((short)(-1));
                     gxj.kpl = ((bool)(false));
                     if ((gxj.tod != _globalContext.Visuelembase.Constants2.NullObject)) {
@@ -764,8 +764,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         }
                         // Both values are passed through bzj and cgf before use, even when they
                         // were reset to 0 after a failed Cao.
-                        entry.toh = ((short)(ami.GlobalData.ahg.bzj(entry.toh, GlobalContext)));
-                        entry.ifj = ((short)(ami.GlobalData.ahg.cgf(entry.ifj, GlobalContext)));
+                        entry.toh = ((short)(Data.GlobalData.ahg.bzj(entry.toh, GlobalContext)));
+                        entry.ifj = ((short)(Data.GlobalData.ahg.cgf(entry.ifj, GlobalContext)));
                         gxj.tox = ((bool)(true));
                     }
                 }
@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                         placed = ((bool)(false));
                         cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-                        cpb = ami.GlobalData.ahg.sy(cpb, GlobalContext);
+                        cpb = Data.GlobalData.ahg.sy(cpb, GlobalContext);
                         _globalContext.Visuelembase.Cq(gxj.tou.vn, gxj.tou.vo, el, GlobalContext);
                         // Only a press, release or move inside the chart area gtu is handled as a
                         // cursor or zoom action. Presses outside this area go to axis and curve
@@ -788,7 +788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             // While ubu is set and this element is udx, the point is stored as
                             // both start and end of the drag, and the event goes to upk.
                             if (((ubu != 0) 
-                                        && (udx == ami))) {
+                                        && (udx == Data))) {
                                 ubi = ((short)(cpb.X));
                                 ubj = ((short)(cpb.Y));
                                 ubm = ((short)(ubi));
@@ -893,18 +893,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         if (((placed != true) 
                                     && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg))) {
                             if ((ubs == _globalContext.Visuelembase.Constants2.NullObject)) {
-                                ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
+                                ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(Data));
                             }
                             else {
-                                if ((ubs != ami)) {
-                                    ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
+                                if ((ubs != Data)) {
+                                    ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(Data));
                                     gxj.tox = ((bool)(true));
                                 }
                             }
                         }
                         if (((placed == true) 
                                     && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == _globalContext.Cmpvisuhandler.EventKind.akg))) {
-                            ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(ami));
+                            ubs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(Data));
                         }
                     }
                 }
@@ -926,12 +926,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if ((((bool)(Result)) != true)) {
                 if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if ((gio != _globalContext.Visuelembase.Constants2.NullObject)) {
-                        if ((amn >= 0)) {
-                            Result = ((bool)(refBarGraph.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), ami, ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amn, GlobalContext)));
+                        if ((LastIndex >= 0)) {
+                            Result = ((bool)(refBarGraph.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), Data, ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), LastIndex, GlobalContext)));
                         }
                     }
                     else {
-                        Result = ((bool)(_globalContext.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), ami, amo, GlobalContext)));
+                        Result = ((bool)(_globalContext.Visuelembase.Gv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), Data, Owner, GlobalContext)));
                     }
                 }
             }

@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 	using PELTELOR.ElreVia.VisuGenerated;
 	using PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart;
 
-	public partial class Toa : Fo, IClientManagerListener, Df, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
+	public partial class Toa : PositionedVisualElement, IClientManagerListener, IElementLayoutHandler, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
 	{
 		/// <summary>
 		/// Recomputes the chart's derived colours, label fonts, images and limits from its
@@ -35,9 +35,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			sourceChanged = (bool)false;
 			// When ami.GlobalData.ahj differs from the stored copy, sourceChanged forces every axis and
 			// marker label source below to be parsed again, even if its own text is unchanged.
-			if(globals.Stringutils.ezg(this.gxj.tph.value, __IecString.__toCharArray(ami.GlobalData.ahj), GlobalContext) != 0)
+			if(globals.Stringutils.ezg(this.gxj.tph.value, __IecString.__toCharArray(Data.GlobalData.ahj), GlobalContext) != 0)
 			{
-			this.gxj.tph.__MOVE(ami.GlobalData.ahj);
+			this.gxj.tph.__MOVE(Data.GlobalData.ahj);
 			sourceChanged = true;
 			}
 			// This keeps the low 24 bits of the configured value and ORs in urm's result, and the

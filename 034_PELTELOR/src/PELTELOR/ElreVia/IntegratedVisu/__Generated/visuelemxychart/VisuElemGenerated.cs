@@ -1,6 +1,6 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart{
 
-public partial class Yjn : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC3,PELTELOR.ElreVia.VisuGenerated.IClientManagerListener,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jeh,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jgb,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxb,PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IGenericAccess{
+public partial class Yjn : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC3,PELTELOR.ElreVia.VisuGenerated.IClientManagerListener,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jeh,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jgb,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxb,PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IGenericAccess{
 
 public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 
@@ -14,7 +14,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Zdb workingAxis = null;
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ysh curve = null;
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Zla workingCurve = null;
-	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo gridRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint gridRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 	short offsetX;
 	short offsetY;
 	PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Zcd font = null;
@@ -97,22 +97,22 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	{
 	// Center of the element rectangle: origin plus half the size, using integer division. Example:
 	// vf 10, uc 41 gives 10 + 20 = 30; an odd width rounds the center toward the origin.
-	centerPoint.X = (short)((this.amg.vf + (this.amg.uc / 2)));
-	centerPoint.Y = (short)((this.amg.vg + (this.amg.ud / 2)));
+	centerPoint.X = (short)((this.Position.X + (this.Position.Extra1 / 2)));
+	centerPoint.Y = (short)((this.Position.Y + (this.Position.Extra2 / 2)));
 	if((this.iul.fj.ahs <= 0))
 	{
 	// A non-positive value here is replaced with 1000 before fk runs, so fk never receives zero or
 	// a negative value in this field.
 	this.iul.fj.ahs = 1000;
 	}
-	this.iul.fk(4,this.amh.ahu,centerPoint,GlobalContext);
+	this.iul.fk(4,this.Bounds.Items,centerPoint,GlobalContext);
 	}
 
 	if( !
 	Equals(this.jlf,ctx.Visuelembase.Constants2.NullObject) )
 	{
 	if( !
-	ctx.Visufplot.aaae(this.jlf.ynj, this.amh,GlobalContext))
+	ctx.Visufplot.aaae(this.jlf.ynj, this.Bounds,GlobalContext))
 	{
 	// When aaaf holds for the stored outline, it is simply replaced by the current one: no offset
 	// is computed, no previous copy is kept and the change flags stay unset.
@@ -120,7 +120,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	{
 	this.jlf.ynj =
 	(__Generated.visuelembase.ChildSlots)
-	this.amh.__getDeepCopy(GlobalContext);
+	this.Bounds.__getDeepCopy(GlobalContext);
 	}else{
 	// The hotspot is shifted only when ywu.yql is non-zero; otherwise only the stored outlines are
 	// refreshed.
@@ -128,8 +128,8 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	{
 	// The offset is how far corner 0 of the outline has moved since the last stored copy. Example:
 	// old corner 100,50 and new corner 130,45 give offsetX 30 and offsetY -5.
-	offsetX = (short)((this.amh.ahu[0].vf - this.jlf.ynj.ahu[0].vf));
-	offsetY = (short)((this.amh.ahu[0].vg - this.jlf.ynj.ahu[0].vg));
+	offsetX = (short)((this.Bounds.Items[0].X - this.jlf.ynj.ahu[0].vf));
+	offsetY = (short)((this.Bounds.Items[0].Y - this.jlf.ynj.ahu[0].vg));
 
 	// Den Hotspot ebenfalls noch verschieben
 	this.jlf.ymr = (short)((this.jlf.ymr + offsetX));
@@ -142,7 +142,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	this.jlf.ynk =
 	(__Generated.visuelembase.ChildSlots)this.jlf.ynj.__getDeepCopy(GlobalContext);
 	this.jlf.ynj =
-	(__Generated.visuelembase.ChildSlots)this.amh.__getDeepCopy(GlobalContext);
+	(__Generated.visuelembase.ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
 	// Both flags are raised only on the path that moved the outline, which tells later processing
 	// that a change happened.
 	this.jlf.rwx = true;
@@ -159,19 +159,19 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	this.ywy.yxa = (short)(0);
 
 	// Gridlayout
-	gridRect.vf = this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].vf;
-	gridRect.vg = this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].vg;
+	gridRect.X = this.Bounds.Items[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].X;
+	gridRect.Y = this.Bounds.Items[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].Y;
 	// Width and height count both edge pixels, so they are the corner difference plus one.
 	// Example: corners at x 10 and x 109 give a width of 100.
-	gridRect.uc = (short)((((this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerTopRight)].vf - this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].vf) + 1)))
+	gridRect.Extra1 = (short)((((this.Bounds.Items[(int)(ctx.Visuelembase.Constants2.CornerTopRight)].X - this.Bounds.Items[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].X) + 1)))
 	;
-	gridRect.ud = (short)((((this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerBottomLeft)].vg - this.amh.ahu[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].vg) + 1)))
+	gridRect.Extra2 = (short)((((this.Bounds.Items[(int)(ctx.Visuelembase.Constants2.CornerBottomLeft)].Y - this.Bounds.Items[(int)(ctx.Visuelembase.Constants2.CornerTopLeft)].Y) + 1)))
 	;
 	// sww.nse receives a deep copy, so later changes to the local gridRect do not reach it.
 	this.sww.nse =
-	(__Generated.visuelembase.Eo)gridRect.__getDeepCopy(GlobalContext);
+	(__Generated.visuelembase.ShapePoint)gridRect.__getDeepCopy(GlobalContext);
 
-	this.aml = this.yww.vi;
+	this.LineWidth = this.yww.vi;
 
 	if( !
 	Equals(this.iuu,ctx.Visuelembase.Constants2.NullObject) )

@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				// outer half of the frame line.
 				__GC.Visuelembase.Bi(area, (short)(-inner), (short)(-inner), (short)(-outer), (short)(-outer), GlobalContext);
 			}
-			surroundingRect = __GC.Visuelembase.Clm(area, Bounds.ahw, null, PrimaryLink, SecondaryLink, GlobalContext);
+			surroundingRect = __GC.Visuelembase.Clm(area, Bounds.Extra3, null, PrimaryLink, SecondaryLink, GlobalContext);
 			return surroundingRect;
 		}
 		public virtual __Generated.visufplot.IVisuElement GetPlotByIndex(short axisIndex, ConvertedIECCode.IGlobalContext GlobalContext)
@@ -499,8 +499,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				// Indices 0 to 3 are reset, so CurrentBounds must hold at least four items.
 				while (i <= 3)
 				{
-					state.CurrentBounds.Items[i].vf = 0;
-					state.CurrentBounds.Items[i].vg = 0;
+					state.CurrentBounds.Items[i].X = 0;
+					state.CurrentBounds.Items[i].Y = 0;
 					i = (short)(i + 1);
 				}
 				state.OffsetX = MinValue;

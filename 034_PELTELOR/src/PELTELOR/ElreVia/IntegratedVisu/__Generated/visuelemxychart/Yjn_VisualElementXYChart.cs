@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart;
 using PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
-public partial class Yjn: Fo, IVisualElementIEC3, IClientManagerListener, Df, Ie, Jeh, Jgb, Cxb, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
+public partial class Yjn: PositionedVisualElement, IVisualElementIEC3, IClientManagerListener, IElementLayoutHandler, Ie, Jeh, Jgb, Cxb, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
 public virtual void zqo(IGlobalContext GlobalContext) {
     var ctx = ((__GlobalContext)GlobalContext);
     short index = 0;
@@ -440,16 +440,16 @@ public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf
     ade = ((ElementLook)(ade.__getDeepCopy(GlobalContext)));
     var result = false;
 
-    Eo bounds = new Eo(GlobalContext);
+    ShapePoint bounds = new ShapePoint(GlobalContext);
     var rect = new ChildSlots(GlobalContext);
 
     if (!iwi.ue) {
-        bounds.vf = amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].vf;
-        bounds.vg = amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].vg;
+        bounds.X = Bounds.Items[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].X;
+        bounds.Y = Bounds.Items[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].Y;
         // The width and height include both edge pixels. For example, x values from 10 to 19 give
         // a width of 10.
-        bounds.uc = ((short)(amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerTopRight))].vf - amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].vf + 1));
-        bounds.ud = ((short)(amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerBottomLeft))].vg - amh.ahu[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].vg + 1));
+        bounds.Extra1 = ((short)(Bounds.Items[((int)(ctx.Visuelembase.Constants2.CornerTopRight))].X - Bounds.Items[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].X + 1));
+        bounds.Extra2 = ((short)(Bounds.Items[((int)(ctx.Visuelembase.Constants2.CornerBottomLeft))].Y - Bounds.Items[((int)(ctx.Visuelembase.Constants2.CornerTopLeft))].Y + 1));
         ctx.Visufplot.zzc(bounds, rect, GlobalContext);
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             jlf.yjz = ((ChildSlots)(rect.__getDeepCopy(GlobalContext)));
@@ -458,8 +458,8 @@ public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf
         // jlf is read here before the null check that follows it.
         ctx.Visuelembase.Bi(jlf.yjz, adf, adf, adf, adf, GlobalContext);
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
-            if (ctx.Visuelembase.jrr(ami, rect, GlobalContext)) {
-                ami.GlobalData.ahg.qj(jlf.yjz, 0, ade, add, true, ami, ami.PaintBuffer, GlobalContext);
+            if (ctx.Visuelembase.jrr(Data, rect, GlobalContext)) {
+                Data.GlobalData.ahg.qj(jlf.yjz, 0, ade, add, true, Data, Data.PaintBuffer, GlobalContext);
             }
         }
     }

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		public Too ton;
 		public IDisplayDriver rdi;
 		public Top toz;
-		public Eo ojf;
+		public ShapePoint ojf;
 
 		public Tom(IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
@@ -27,7 +27,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			// later change made through ton or rsn.
 			rdi = rsn;
 			toz = ton;
-			ojf = new Eo(GlobalContext);
+			ojf = new ShapePoint(GlobalContext);
 		}
 
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			this.ton = (Too) from.ton.__getDeepCopy(GlobalContext);
 			this.rdi = from.rdi;
 			this.toz = from.toz;
-			this.ojf = (Eo) from.ojf.__getDeepCopy(GlobalContext);
+			this.ojf = (ShapePoint) from.ojf.__getDeepCopy(GlobalContext);
 		}
 
 		/// <summary>
@@ -76,10 +76,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			VisuRectangle area = new VisuRectangle(GlobalContext);
 			// Corner apr gives the top-left point of the area and corner apt the second point;
 			// only these two entries of ahu are read.
-			area.TopLeft.X = rd.Items[(int) f.Visuelembase.Constants2.CornerTopLeft].vf;
-			area.TopLeft.Y = rd.Items[(int) f.Visuelembase.Constants2.CornerTopLeft].vg;
-			area.BottomRight.X = rd.Items[(int) f.Visuelembase.Constants2.CornerBottomRight].vf;
-			area.BottomRight.Y = rd.Items[(int) f.Visuelembase.Constants2.CornerBottomRight].vg;
+			area.TopLeft.X = rd.Items[(int) f.Visuelembase.Constants2.CornerTopLeft].X;
+			area.TopLeft.Y = rd.Items[(int) f.Visuelembase.Constants2.CornerTopLeft].Y;
+			area.BottomRight.X = rd.Items[(int) f.Visuelembase.Constants2.CornerBottomRight].X;
+			area.BottomRight.Y = rd.Items[(int) f.Visuelembase.Constants2.CornerBottomRight].Y;
 			// Drawing starts at the first corner, and the two sizes come from tpf and tpg applied
 			// to the area built above.
 			result = this.BeginDrawing(area.TopLeft.X, area.TopLeft.Y, f.Visufplot.tpf(area, GlobalContext), f.Visufplot.tpg(area, GlobalContext), GlobalContext);

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 	/// Native-control element: redraws by state checksum and passes the method string and three
 	/// colour token groups to a native renderer, or draws placeholder text without one.
 	/// </summary>
-	public  class Agr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
+	public  class Agr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
 	{
 		#region c-tor (init not instance initialization!)
 		public Agr(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext):
@@ -69,15 +69,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		public override  void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Agr tmp = (Agr)obj;
-			ami = tmp.ami;
-			amj = tmp.amj;
-			amk = tmp.amk;
-			aml = tmp.aml;
-			amm = tmp.amm;
-			amn = tmp.amn;
-			amo = tmp.amo;
-			amg = (__Generated.visuelembase.Eo)tmp.amg.__getDeepCopy(GlobalContext);
-			amh = (__Generated.visuelembase.ChildSlots)tmp.amh.__getDeepCopy(GlobalContext);
+			Data = tmp.Data;
+			StaticStateSet = tmp.StaticStateSet;
+			IsEnabled = tmp.IsEnabled;
+			LineWidth = tmp.LineWidth;
+			Visualisation = tmp.Visualisation;
+			LastIndex = tmp.LastIndex;
+			Owner = tmp.Owner;
+			Position = (__Generated.visuelembase.ShapePoint)tmp.Position.__getDeepCopy(GlobalContext);
+			Bounds = (__Generated.visuelembase.ChildSlots)tmp.Bounds.__getDeepCopy(GlobalContext);
 			hwq = tmp.hwq;
 			hwr = tmp.hwr;
 			hws = tmp.hws;
@@ -128,11 +128,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				id = 3918252684L; if (values.ContainsKey(id)) { value = values[id]; hxo.hxh.hxj=Convert.ToInt16(value); } 
 				id = 3818281949L; if (values.ContainsKey(id)) { value = values[id]; hxp.hxh.hxi=(__Generated.visunativecontrol.Agu[])value; } 
 				id = 943825123L; if (values.ContainsKey(id)) { value = values[id]; hxp.hxh.hxj=Convert.ToInt16(value); } 
-				id = 1649127785L; if (values.ContainsKey(id)) { value = values[id]; amg.vf=Convert.ToInt16(value); } 
-				id = 357335551L; if (values.ContainsKey(id)) { value = values[id]; amg.vg=Convert.ToInt16(value); } 
-				id = 2422045748L; if (values.ContainsKey(id)) { value = values[id]; amg.uc=Convert.ToInt16(value); } 
-				id = 2134141914L; if (values.ContainsKey(id)) { value = values[id]; amg.ud=Convert.ToInt16(value); } 
-				id = 3719097617L; if (values.ContainsKey(id)) { value = values[id]; amg.ahw=Convert.ToInt16(value); } 
+				id = 1649127785L; if (values.ContainsKey(id)) { value = values[id]; Position.X=Convert.ToInt16(value); } 
+				id = 357335551L; if (values.ContainsKey(id)) { value = values[id]; Position.Y=Convert.ToInt16(value); } 
+				id = 2422045748L; if (values.ContainsKey(id)) { value = values[id]; Position.Extra1=Convert.ToInt16(value); } 
+				id = 2134141914L; if (values.ContainsKey(id)) { value = values[id]; Position.Extra2=Convert.ToInt16(value); } 
+				id = 3719097617L; if (values.ContainsKey(id)) { value = values[id]; Position.Extra3=Convert.ToInt16(value); } 
 			}
 			catch (Exception exc)
 			{
@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			return _armret;
 		} // arm
 		
-		public override  long cs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public override  long GetUpdateCounter(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext glctx = (__GlobalContext)GlobalContext;
 			long _csret = 0;
@@ -244,7 +244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			}
 			_csret = glctx.Visuelembase.VisuFctAddChecksum(_csret,IntFct.BOOL_TO_UDINT(hwq),GlobalContext) & 4294967295L;
 			_csret = glctx.Visuelembase.VisuFctAddChecksum(_csret,IntFct.BOOL_TO_UDINT(hwr),GlobalContext) & 4294967295L;
-			__ret = base.cs(GlobalContext) & 4294967295L;
+			__ret = base.GetUpdateCounter(GlobalContext) & 4294967295L;
 			_csret = glctx.Visuelembase.VisuFctAddChecksum(_csret,__ret,GlobalContext) & 4294967295L;
 			clientDepsAreRelevantForCheckSum = true;
 			if (clientDepsAreRelevantForCheckSum)
@@ -300,20 +300,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			// amk holds visibility as set by amw, and amj the static flag; a dirty static element
 			// only draws when it is visible and inside the clip rect.
-			if (amk == true)
+			if (IsEnabled == true)
 			{
-				if (glctx.Visuelembase.Cf(nb, amj,GlobalContext) == true)
+				if (glctx.Visuelembase.Cf(nb, StaticStateSet,GlobalContext) == true)
 				{
-					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
-					glctx.Visuelembase.Bt(refRect,aml,GlobalContext);
-					if (ami.GlobalData.ahg.rb(refRect, ami, GlobalContext))
+					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
+					glctx.Visuelembase.Bt(refRect,LineWidth,GlobalContext);
+					if (Data.GlobalData.ahg.rb(refRect, Data, GlobalContext))
 					{
 						_Paintret = amv( nb,GlobalContext);
 					}
 				}
 			}
-			device = ami.PaintBuffer;
-			painter = ami.GlobalData.ahg;
+			device = Data.PaintBuffer;
+			painter = Data.GlobalData.ahg;
 			if (glctx.Visuelembase.Commands.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
@@ -328,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			// Only errors with the top bit of cyc clear are shown.
 			if ((cyc != 0L) && ((cyc & 2147483648L) == 0))		// Print error information if function block internal error
 			{
-				glctx.Visuelembase.ale(ami,amh,cyd,GlobalContext);
+				glctx.Visuelembase.ale(Data,Bounds,cyd,GlobalContext);
 			}
 			return _Paintret;
 		} // Paint
@@ -349,10 +349,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			bool clipRectIsValid = false;
 			long color = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp textFormat  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp(GlobalContext);
-			device = ami.PaintBuffer;
-			painter = ami.GlobalData.ahg;
+			device = Data.PaintBuffer;
+			painter = Data.GlobalData.ahg;
 			clientRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext);
-			clientRect = ami.GlobalData.ahg.sw(clientRect,GlobalContext);
+			clientRect = Data.GlobalData.ahg.sw(clientRect,GlobalContext);
 			if (glctx.Visuelembase.Commands.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
@@ -420,8 +420,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				// Placeholder without a native client: draw the element rect, then the method
 				// string as text.
 				fontInfo.rg.ahb =  12 ;
-				painter.rv(amh,0,lineAttributes,fillAttributes,ami,device,GlobalContext);
-				painter.DrawText(amh,fontInfo.rg,hxf.value,false,5L,ami,device,GlobalContext);
+				painter.rv(Bounds,0,lineAttributes,fillAttributes,Data,device,GlobalContext);
+				painter.DrawText(Bounds,fontInfo.rg,hxf.value,false,5L,Data,device,GlobalContext);
 			}
 			return _amvret;
 		} // amv
@@ -485,18 +485,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			// Visibility is the inverse of the hidden flag produced by the visibility animation. A
 			// change from visible to hidden sets hwq and the reverse sets hwr; hwy keeps the last
 			// value so each transition fires once.
-			amk = !cyb.ue;
+			IsEnabled = !cyb.ue;
 			if (checkVisibility)
 			{
-				if ((hwy == true) && (amk == false))
+				if ((hwy == true) && (IsEnabled == false))
 				{
 					hwq = true;
 				}
-				if ((hwy == false) && (amk == true))
+				if ((hwy == false) && (IsEnabled == true))
 				{
 					hwr = true;
 				}
-				hwy = amk;
+				hwy = IsEnabled;
 			}
 			// A hidden element skips the colour animation.
 			if (cyb.ue)
@@ -507,9 +507,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			{
 				// The offset amg.ahw is added only while the colour animation runs and is
 				// subtracted afterwards, so aht keeps its stored value between calls.
-				cwp.fj.aht = (short)((cwp.fj.aht + amg.ahw));
-				cwp.fk( 4,amh.ahu,colorizeRect,GlobalContext);
-				cwp.fj.aht = (short)((cwp.fj.aht - amg.ahw));
+				cwp.fj.aht = (short)((cwp.fj.aht + Position.Extra3));
+				cwp.fk( 4,Bounds.Items,colorizeRect,GlobalContext);
+				cwp.fj.aht = (short)((cwp.fj.aht - Position.Extra3));
 			}
 			return _amwret;
 		} // amw
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S clientSlot = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long stateChecksum = 0;
-			if (amj == false)
+			if (StaticStateSet == false)
 			{
 				if (glctx.Visuelembase.ald(acb,glctx.Visuelembase.Commands.bw,GlobalContext) == false)
 				{
@@ -529,13 +529,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				}
 				// The checksum is masked to 32 bits so it compares equal to the stored slot value.
 				stateChecksum = cs(GlobalContext) & 4294967295L;
-				clientSlot = ami.ca.cc[(int)((acb))];
+				clientSlot = Data.ca.cc[(int)((acb))];
 				// Only a changed checksum invalidates; the new rect is queued and, if the cached
 				// rect differs, the old area is queued too so stale pixels are cleared.
 				if (stateChecksum != clientSlot.agu)
 				{
 					updateRect = hxy(acb,GlobalContext);
-					ami.GlobalData.bx.tf(updateRect,GlobalContext);
+					Data.GlobalData.bx.tf(updateRect,GlobalContext);
 					clientSlot.agu = stateChecksum & 4294967295L;
 					if (clientSlot.ce != glctx.Visuelembase.Constants2.NullObject)
 					{
@@ -544,7 +544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 						bool rectsEqual = glctx.Visuelembase.Ca(oldRect,newRect,GlobalContext);
 						if (rectsEqual == false)
 						{
-							ami.GlobalData.bx.tf(clientSlot.ce,GlobalContext);
+							Data.GlobalData.bx.tf(clientSlot.ce,GlobalContext);
 						}
 						clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 					}
@@ -564,12 +564,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			bool rectReadLoaded = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
-			clientSlot = ami.ca.cc[(int)((acb))];
-			if (ami.GlobalData.ahg.rt(readRect,GlobalContext))
+			clientSlot = Data.ca.cc[(int)((acb))];
+			if (Data.GlobalData.ahg.rt(readRect,GlobalContext))
 			{
 				rectReadLoaded = true;
 			}
-			rect =  glctx.Visuelembase.Cg(ami.GlobalData.ahg.re(amh,GlobalContext),GlobalContext);
+			rect =  glctx.Visuelembase.Cg(Data.GlobalData.ahg.re(Bounds,GlobalContext),GlobalContext);
 			// When a read rect is available it is combined with the computed rect.
 			if (rectReadLoaded)
 			{
@@ -625,11 +625,11 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 				{
 					hwt = true;
 				}
-				hwv = glctx.Visuelembase.Ln.ceo.cey(amo,hwv,true,GlobalContext) & 4294967295L;
+				hwv = glctx.Visuelembase.Ln.ceo.cey(Owner,hwv,true,GlobalContext) & 4294967295L;
 			}
 			else
 			{
-				hwv = glctx.Visuelembase.Ln.ceo.cey(amo,hwv,false,GlobalContext) & 4294967295L;
+				hwv = glctx.Visuelembase.Ln.ceo.cey(Owner,hwv,false,GlobalContext) & 4294967295L;
 			}
 			// The current method string is kept for the comparison on the next Initialize.
 			hwu.__MOVE(hxf);
@@ -696,15 +696,15 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			// base class decide it is static.
 			if ((cwp != glctx.Visuelembase.Constants2.NullObject) || ((cxb != glctx.Visuelembase.Constants2.NullObject)))
 			{
-				amj = false;
+				StaticStateSet = false;
 			}
 			else
 			{
-				amj = true;
+				StaticStateSet = true;
 			}
-			if (amj)
+			if (StaticStateSet)
 			{
-				amj = base.SetStaticState(GlobalContext);
+				StaticStateSet = base.SetStaticState(GlobalContext);
 			}
 			return _SetStaticStateret;
 		} // SetStaticState
@@ -763,10 +763,10 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			long clientVariableIndex = 0;
 			int telegramIndex = 0;
 			base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd,GlobalContext);
-			PELTELOR.ElreVia.ConvertedIECCode.IntWrapper cacheIndex = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(amn);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo position = amg;
+			PELTELOR.ElreVia.ConvertedIECCode.IntWrapper cacheIndex = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = Position;
 			short infoResult = glctx.Visuelembase.Bl( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd,cyb.ue,cyb.agy,false,cacheIndex,position,GlobalContext);
-amn = cacheIndex.value;
+LastIndex = cacheIndex.value;
 			ElementInforet2 = infoResult;
 			_ElementInforet = ElementInforet2;
 			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).afl == glctx.Visuelembase.Cs.anz)
@@ -809,7 +809,7 @@ amn = cacheIndex.value;
 				notifyNative = !((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).aff == 1) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).aff == 3));
 				if (notifyNative)
 				{
-					glctx.Visuelembase.Ln.ceo.cev(hwv,ami,GlobalContext);
+					glctx.Visuelembase.Ln.ceo.cev(hwv,Data,GlobalContext);
 				}
 				else
 				{

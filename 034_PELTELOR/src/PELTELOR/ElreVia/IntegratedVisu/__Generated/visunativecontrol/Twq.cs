@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			this.amm = source.amm;
 			this.amn = source.amn;
 			this.amo = source.amo;
-			this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(source.amg.__getDeepCopy(GlobalContext)));
+			this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(source.amg.__getDeepCopy(GlobalContext)));
 			this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(source.amh.__getDeepCopy(GlobalContext)));
 			this.tws = source.tws;
 			this.twt = source.twt;

@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             this.amm = lvar.amm;
             this.amn = lvar.amn;
             this.amo = lvar.amo;
-            this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)lvar.amg.__getDeepCopy(GlobalContext);
+            this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)lvar.amg.__getDeepCopy(GlobalContext);
             this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)lvar.amh.__getDeepCopy(GlobalContext);
             this.ssd = lvar.ssd;
             this.sse = lvar.sse;
