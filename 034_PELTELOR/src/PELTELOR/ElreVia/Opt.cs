@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia
                     /// run from otd.owz to iuh - 1.
                     /// </summary>
                     public short iuh;
-                    public visuelembase.Ey fqd;
+                    public visuelembase.TextStyle fqd;
                        	
                     public Opt(IGlobalContext GlobalContext) : base(GlobalContext)
                     {
@@ -1862,7 +1862,7 @@ namespace PELTELOR.ElreVia
                         short k = (short)0;
                         char[] sm;
                         int sn;
-                        visuelembase.Ey pgj = new visuelembase.Ey(GlobalContext);
+                        visuelembase.TextStyle pgj = new visuelembase.TextStyle(GlobalContext);
                         visuelembase.Ds pgk = new visuelembase.Ds(GlobalContext);
                         if (!f.Visuelembase.Commands.zl)
                         {
@@ -1918,7 +1918,7 @@ namespace PELTELOR.ElreVia
                                     {
                                         sm = pdn(pku(h, GlobalContext), GlobalContext);
                                     }
-                                    pgj = (visuelembase.Ey)gcj.owl(GlobalContext).__getDeepCopy(GlobalContext);
+                                    pgj = (visuelembase.TextStyle)gcj.owl(GlobalContext).__getDeepCopy(GlobalContext);
                                     if (f.Visuelembase.Commands.zl)
                                     {
                                         if (pit(h, GlobalContext))

@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu
                 oxy = (System.Int16)(__source.oxy);
                 // oxz is assigned as a reference, unlike the nested objects above, so source and
                 // copy share it.
-                oxz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(__source.oxz);
+                oxz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__source.oxz);
                 // oya, oyb and oyl are copied through __getDeepCopy, so the copy owns separate
                 // nested objects; a null in any of these source fields throws here.
                 oya = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egy)__source.oya.__getDeepCopy(GlobalContext);
@@ -131,10 +131,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu
         public class Pst
         {
             public System.Int16 ots;
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey jfn;
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj jfo;
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey pff;
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj pfg;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle jfn;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot jfo;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle pff;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot pfg;
             public Pst(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 __GlobalContext __gc__ = (__GlobalContext)GlobalContext;
@@ -167,11 +167,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu
             {
                 Pst __source = (Pst)obj;
                 ots = __source.ots;
-                jfn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(__source.jfn);
+                jfn = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__source.jfn);
                 // Only references are copied; source and copy share the same Aj objects.
-                jfo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj)(__source.jfo);
-                pff = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(__source.pff);
-                pfg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj)(__source.pfg);
+                jfo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot)(__source.jfo);
+                pff = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__source.pff);
+                pfg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot)(__source.pfg);
             }
             public virtual bool arm(bool ____X, bool ____CALLMETHOD, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {

@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget frx; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp; 
-			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey ffk; 
+			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle ffk; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fmi; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook frt; 
 			public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint frs; 
@@ -66,7 +66,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frt = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 				fru = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 				frv = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Gn(GlobalContext);
-				ffk = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+				ffk = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				ffg = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 				frw = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2(GlobalContext);
 				// qo and frw refer to the same ClientData2 object here, so a write through either one is
@@ -127,7 +127,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				frt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__copysrc.frt.__getDeepCopy(GlobalContext);
 				fru = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__copysrc.fru.__getDeepCopy(GlobalContext);
 				frv = (Gn)__copysrc.frv.__getDeepCopy(GlobalContext);
-				ffk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)__copysrc.ffk.__getDeepCopy(GlobalContext);
+				ffk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)__copysrc.ffk.__getDeepCopy(GlobalContext);
 				ffg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)__copysrc.ffg.__getDeepCopy(GlobalContext);
 				frw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)__copysrc.frw.__getDeepCopy(GlobalContext);
 				qo = __copysrc.qo;

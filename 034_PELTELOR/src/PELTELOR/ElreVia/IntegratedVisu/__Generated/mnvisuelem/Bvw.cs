@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwh = ((short)(0));
             this.bwi = ((short)(0));
             this.bwj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
-            this.bwk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+            this.bwk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             this.bwl = 0;
             // bwm refers to this element itself and __MOVE copies that reference, so a copy points
             // back at the source element.
@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bwh = typed.bwh;
             this.bwi = typed.bwi;
             this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(typed.bwj.__getDeepCopy(GlobalContext)));
-            this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(typed.bwk.__getDeepCopy(GlobalContext)));
+            this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(typed.bwk.__getDeepCopy(GlobalContext)));
             this.bwl = typed.bwl;
             this.bwm = typed.bwm;
             this.bwn = typed.bwn;
@@ -582,7 +582,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bws == null)) {
-                        this.bws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext);
+                        this.bws = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState(GlobalContext);
                     }
                 }
                 assID = ((object)(1069974600L));
@@ -590,7 +590,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bwt == null)) {
-                        this.bwt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext);
+                        this.bwt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState(GlobalContext);
                     }
                 }
                 assID = ((object)(1647042231L));
@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxg == null)) {
-                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                     }
                 }
                 assID = ((object)(3079812980L));
@@ -614,7 +614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxg == null)) {
-                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                     }
                 }
                 assID = ((object)(4168582468L));
@@ -622,7 +622,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxg == null)) {
-                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                     }
                 }
                 assID = ((object)(356777407L));
@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxg == null)) {
-                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                     }
                 }
                 assID = ((object)(2029024410L));
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxg == null)) {
-                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                     }
                 }
                 assID = ((object)(1154294896L));
@@ -646,7 +646,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxg == null)) {
-                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                     }
                 }
                 assID = ((object)(2589246937L));
@@ -654,7 +654,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxg == null)) {
-                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                        this.bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                     }
                 }
                 assID = ((object)(2114174855L));
@@ -662,7 +662,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxh == null)) {
-                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
                     }
                 }
                 assID = ((object)(3774423699L));
@@ -670,7 +670,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxh == null)) {
-                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
                     }
                 }
                 assID = ((object)(1759708742L));
@@ -678,7 +678,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxh == null)) {
-                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
                     }
                 }
                 assID = ((object)(1965383614L));
@@ -686,7 +686,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxh == null)) {
-                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                        this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
                     }
                 }
                 assID = ((object)(3913753950L));
@@ -694,7 +694,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxi == null)) {
-                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
                     }
                 }
                 assID = ((object)(2073431371L));
@@ -702,7 +702,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxi == null)) {
-                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
                     }
                 }
                 assID = ((object)(1845689383L));
@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxi == null)) {
-                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
                     }
                 }
                 assID = ((object)(4141274772L));
@@ -718,7 +718,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxi == null)) {
-                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
                     }
                 }
                 assID = ((object)(55702900L));
@@ -726,7 +726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxi == null)) {
-                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
                     }
                 }
                 assID = ((object)(3718999670L));
@@ -734,7 +734,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxi == null)) {
-                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
                     }
                 }
                 assID = ((object)(518523764L));
@@ -742,7 +742,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxi == null)) {
-                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+                        this.bxi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
                     }
                 }
                 assID = ((object)(2880254039L));
@@ -750,7 +750,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxl == null)) {
-                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 assID = ((object)(2496894244L));
@@ -758,7 +758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxl == null)) {
-                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 assID = ((object)(1992176533L));
@@ -766,7 +766,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     if ((this.bxl == null)) {
-                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
             }
@@ -786,25 +786,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
-                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
                 }
                 assID = ((object)(3774423699L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
-                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
                 }
                 assID = ((object)(1759708742L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
-                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
                 }
                 assID = ((object)(1965383614L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
-                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+                    this.bxh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
                 }
             }
             catch (System.Exception e) {
@@ -1100,7 +1100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if ((this.bxi != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                         this.bxi.en = this.bwk;
                         this.bxi.alb(GlobalContext);
-                        this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(this.bxi.en.__getDeepCopy(GlobalContext)));
+                        this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(this.bxi.en.__getDeepCopy(GlobalContext)));
                     }
                 }
             }

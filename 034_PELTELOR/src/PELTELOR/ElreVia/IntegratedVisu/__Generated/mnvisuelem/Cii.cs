@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                         // The instance is built with the GlobalContext passed in on the first call
                         // that finds a matching key. Later calls with a different context do not
                         // rebuild it.
-                        cjn.cjp = new Ac(GlobalContext);
+                        cjn.cjp = new ShortPairState(GlobalContext);
                     }
                 }
                 // The keys in this method are independent checks, and more than one may be present
@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == cjn.cjq)
                     {
-                        cjn.cjq = new Ac(GlobalContext);
+                        cjn.cjq = new ShortPairState(GlobalContext);
                     }
                 }
                 num = 4029982224L;
@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // Removing that key means the field is never created here.
                     if (null == ckb.ckd)
                     {
-                        ckb.ckd = new Ac(GlobalContext);
+                        ckb.ckd = new ShortPairState(GlobalContext);
                     }
                 }
                 num = 1468051769L;
@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == ckb.cke)
                     {
-                        ckb.cke = new Ac(GlobalContext);
+                        ckb.cke = new ShortPairState(GlobalContext);
                     }
                 }
                 // From here on, several distinct keys lead to the same field. For example, any of
@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // unset even when its keys are present.
                     if (null == bxl)
                     {
-                        bxl = new Ai(GlobalContext);
+                        bxl = new DualElement(GlobalContext);
                     }
                 }
                 num = 2496894244L;
@@ -675,7 +675,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == bxl)
                     {
-                        bxl = new Ai(GlobalContext);
+                        bxl = new DualElement(GlobalContext);
                     }
                 }
                 num = 1992176533L;
@@ -683,7 +683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (null == bxl)
                     {
-                        bxl = new Ai(GlobalContext);
+                        bxl = new DualElement(GlobalContext);
                     }
                 }
             }

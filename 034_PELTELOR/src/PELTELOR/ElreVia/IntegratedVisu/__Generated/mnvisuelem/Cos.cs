@@ -381,7 +381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.bxl == null)
                     {
-                        this.bxl = new __Generated.visuelembase.Ai(GlobalContext);
+                        this.bxl = new __Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 id = 2496894244L;
@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.bxl == null)
                     {
-                        this.bxl = new __Generated.visuelembase.Ai(GlobalContext);
+                        this.bxl = new __Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 id = 1992176533L;
@@ -397,7 +397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 {
                     if (this.bxl == null)
                     {
-                        this.bxl = new __Generated.visuelembase.Ai(GlobalContext);
+                        this.bxl = new __Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
             } catch (System.Exception ex) {

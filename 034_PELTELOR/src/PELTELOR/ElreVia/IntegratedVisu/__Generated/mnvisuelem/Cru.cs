@@ -477,19 +477,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(2880254039));
                 if (values.ContainsKey(selector)) {
                     if (null == this.bxl) {
-                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     }
                 }
                 selector = ((long)(2496894244));
                 if (values.ContainsKey(selector)) {
                     if (null == this.bxl) {
-                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     }
                 }
                 selector = ((long)(1992176533));
                 if (values.ContainsKey(selector)) {
                     if (null == this.bxl) {
-                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                        this.bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     }
                 }
             }

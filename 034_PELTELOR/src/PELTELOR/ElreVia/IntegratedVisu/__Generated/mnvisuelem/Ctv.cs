@@ -370,7 +370,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)1230003520L;
             if (values.ContainsKey (currentId)) {
                     if (null == cjq) {
-                        cjq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac (GlobalContext);
+                        cjq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState (GlobalContext);
                     }
                 }
                 
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)2880254039L;
             if (values.ContainsKey (currentId)) {
                     if (null == bxl) {
-                        bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai (GlobalContext);
+                        bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement (GlobalContext);
                     }
                 }
                 
@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)2496894244L;
             if (values.ContainsKey (currentId)) {
                     if (null == bxl) {
-                        bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai (GlobalContext);
+                        bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement (GlobalContext);
                     }
                 }
                 
@@ -397,7 +397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             currentId = (long)1992176533L;
             if (values.ContainsKey (currentId)) {
                     if (null == bxl) {
-                        bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai (GlobalContext);
+                        bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement (GlobalContext);
                     }
                 }
                 

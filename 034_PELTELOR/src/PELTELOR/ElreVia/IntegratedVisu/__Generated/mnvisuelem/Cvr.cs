@@ -31,7 +31,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
         bwj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
         bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
-        bwk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+        bwk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
         cvs = null;
         cvt = null;
         cdd = 0;
@@ -80,7 +80,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)other__instance.Bounds.__getDeepCopy(GlobalContext);
         this.bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)other__instance.bwj.__getDeepCopy(GlobalContext);
         this.bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)other__instance.bxm.__getDeepCopy(GlobalContext);
-        this.bwk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)other__instance.bwk.__getDeepCopy(GlobalContext);
+        this.bwk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)other__instance.bwk.__getDeepCopy(GlobalContext);
         this.cvs = other__instance.cvs;
         this.cvt = other__instance.cvt;
         this.cdd = other__instance.cdd;
@@ -385,7 +385,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.cvs)
                 {
-                    cvs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext);
+                    cvs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState(GlobalContext);
                 }
             }
             id = 633827310L;
@@ -393,7 +393,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.cvt)
                 {
-                    cvt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext);
+                    cvt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState(GlobalContext);
                 }
             }
             id = 2477733581L;
@@ -401,7 +401,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.bxg)
                 {
-                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                 }
             }
             // Several keys here create bxg even though SetValuesGeneric does not assign them. Any
@@ -411,7 +411,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.bxg)
                 {
-                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                 }
             }
             id = 4168582468L;
@@ -419,7 +419,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.bxg)
                 {
-                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                 }
             }
             id = 356777407L;
@@ -427,7 +427,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.bxg)
                 {
-                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                 }
             }
             id = 2029024410L;
@@ -435,7 +435,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.bxg)
                 {
-                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                 }
             }
             id = 1154294896L;
@@ -443,7 +443,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.bxg)
                 {
-                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                 }
             }
             id = 2589246937L;
@@ -451,7 +451,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.bxg)
                 {
-                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+                    bxg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
                 }
             }
             id = 2880254039L;
@@ -459,7 +459,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.bxl)
                 {
-                    bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                    bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                 }
             }
             id = 2496894244L;
@@ -467,7 +467,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.bxl)
                 {
-                    bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                    bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                 }
             }
             id = 1992176533L;
@@ -475,7 +475,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 if (null == this.bxl)
                 {
-                    bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                    bxl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                 }
             }
         }

@@ -358,17 +358,17 @@ cwz = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Onlin
 id = 2880254039L;
 if(values.ContainsKey(id)) {
 if(null == bxl)
-bxl = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+bxl = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 };
 id = 2496894244L;
 if(values.ContainsKey(id)) {
 if(null == bxl)
-bxl = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+bxl = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 };
 id = 1992176533L;
 if(values.ContainsKey(id)) {
 if(null == bxl)
-bxl = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+bxl = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 };
             } catch(Exception e) {                
                 Console.WriteLine(e.StackTrace);

@@ -555,7 +555,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 			{
 				if (null == iat)
 				{
-					iat = new _visuelembase.Ai(GlobalContext);
+					iat = new _visuelembase.DualElement(GlobalContext);
 				}
 			}
 			key = (long)2496894244;
@@ -563,7 +563,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 			{
 				if (null == iat)
 				{
-					iat = new _visuelembase.Ai(GlobalContext);
+					iat = new _visuelembase.DualElement(GlobalContext);
 				}
 			}
 			key = (long)1992176533;
@@ -571,7 +571,7 @@ public class Lat : Kpb, IVisualElementIECGenericAccess
 			{
 				if (null == iat)
 				{
-					iat = new _visuelembase.Ai(GlobalContext);
+					iat = new _visuelembase.DualElement(GlobalContext);
 				}
 			}
 		}

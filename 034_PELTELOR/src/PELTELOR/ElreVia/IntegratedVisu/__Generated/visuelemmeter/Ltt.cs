@@ -662,19 +662,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 id = 2880254039L; /* izi.ei.ue */;
                 if (values.ContainsKey(id)) {
                     if ((null == this.izi)) {
-                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 id = 2496894244L; /* izi.ei.agy */;
                 if (values.ContainsKey(id)) {
                     if ((null == this.izi)) {
-                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 id = 1992176533L; /* izi.ej */;
                 if (values.ContainsKey(id)) {
                     if ((null == this.izi)) {
-                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
             }

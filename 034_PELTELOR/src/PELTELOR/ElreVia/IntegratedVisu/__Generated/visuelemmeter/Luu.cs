@@ -809,19 +809,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					// Three different keys lead to the same izi instance, so it is created at most
 					// once however many of them are present.
 					if (null == this.izi)
-						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 				}
 				id = (Int64) 2496894244;
 				if (values.ContainsKey(id))
 				{
 					if (null == this.izi)
-						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 				}
 				id = (Int64) 1992176533;
 				if (values.ContainsKey(id))
 				{
 					if (null == this.izi)
-						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 				}
 			}
 			catch (Exception ex)

@@ -625,19 +625,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				val = (long)(2880254039);
 				if (values.ContainsKey(val)) {
 					if (null == this.izi ) {
-						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
 				val = (long)(2496894244);
 				if (values.ContainsKey(val)) {
 					if (null == this.izi ) {
-						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
 				val = (long)(1992176533);
 				if (values.ContainsKey(val)) {
 					if (null == this.izi ) {
-						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
             }

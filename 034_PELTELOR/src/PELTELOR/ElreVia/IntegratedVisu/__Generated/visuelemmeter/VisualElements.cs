@@ -928,7 +928,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 	    		// once.
 	    		if (null == izi)
 	    		{
-	    			   izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+	    			   izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 	    		}
 	    	}
 	    	key = 2496894244L;
@@ -936,7 +936,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 	    	{
 	    		if (null == izi)
 	    		{
-	    			   izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+	    			   izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 	    		}
 	    	}
 	    	key = 1992176533L;
@@ -944,7 +944,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 	    	{
 	    		if (null == izi)
 	    		{
-	    			   izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+	    			   izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 	    		}
 	    	}
 	    }

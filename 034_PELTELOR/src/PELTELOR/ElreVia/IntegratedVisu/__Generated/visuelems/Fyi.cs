@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public Boolean ghe;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ep ghf;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue ghg;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai fqn;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement fqn;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef frp;
         public Int16 ghh;
         
@@ -1364,7 +1364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (this.fqn != __globalContext.Visuelembase.Constants2.NullObject)
             {
                 // Berechnen des Inputchecksummen
-                retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, this.fqn.cs(GlobalContext), GlobalContext) & 4294967295;
+                retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, this.fqn.GetChecksum(GlobalContext), GlobalContext) & 4294967295;
             }
 
             result = base.cs(GlobalContext) & 4294967295;
@@ -2824,9 +2824,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (((__globalContext.Visuinputs.fuu(this, this.fqo, this.amn, this.ami, GlobalContext))))
                 {
-                    this.fqn.ek = this.frp;
-                    this.fqn.alb(GlobalContext);
-                    this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.fqn.ek.__getDeepCopy ( GlobalContext );
+                    this.fqn.Target = this.frp;
+                    this.fqn.Commit(GlobalContext);
+                    this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.fqn.Target.__getDeepCopy ( GlobalContext );
                 }
             }
             this.amk = (this.frp.ue == false);

@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts LabelData;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot ValueBinding;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue TimedAnimation;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher EventDispatch;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord EventDispatch;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement StateHandler;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase InputHandler;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots Bounds;
@@ -1350,17 +1350,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				key = 1271844420L;
 				if (values.ContainsKey(key))
 				{
-					this.EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+					this.EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
 				}
 				key = 4110469609L;
 				if (values.ContainsKey(key))
 				{
-					this.EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+					this.EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
 				}
 				key = 3812933378L;
 				if (values.ContainsKey(key))
 				{
-					this.EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+					this.EventDispatch = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
 				}
 				key = 2880254039L;
 				if (values.ContainsKey(key))
@@ -1598,7 +1598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			}
 			if (!((object)this.EventDispatch == (object)globals.Visuelembase.Constants2.NullObject))
 			{
-				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, this.EventDispatch.cs(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
+				checksum = globals.Visuelembase.VisuFctAddChecksum(checksum, this.EventDispatch.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFFL;
 			}
 			if (!((object)this.StateHandler == (object)globals.Visuelembase.Constants2.NullObject))
 			{
@@ -1747,7 +1747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				if (!((object)this.EventDispatch == (object)globals.Visuelembase.Constants2.NullObject))
 				{
 					EventDispatch.dd = LayoutState;
-					EventDispatch.alb(GlobalContext);
+					EventDispatch.Commit(GlobalContext);
 					// LayoutState is replaced by a deep copy of the dispatcher's result, so the
 					// dispatcher keeps no reference into this element's layout.
 					LayoutState = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer) EventDispatch.dd.__getDeepCopy(GlobalContext);

@@ -32,20 +32,20 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw ghz;
 public char[] gia;
 public char[] gib;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex gic;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey gid;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am gie;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle gid;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform gie;
 public Hoi gih;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al gii;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb gij;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj gik;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ah gil;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai gin;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac hom;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac hon;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement gii;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts gij;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot gik;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue gil;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement gin;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState hom;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState hon;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa hoo;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase gio;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey gjq;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle gjq;
 public long hop;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef gjr;
 public short hoq;
@@ -90,7 +90,7 @@ this.hon = null;
 this.hoo = null;
 this.gio = null;
 this.amh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-this.gjq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gjq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 this.hop = (long) 0;
 this.gjr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
 this.hoq = (short) 0;
@@ -142,7 +142,7 @@ this.hon = source.hon;
 this.hoo = source.hoo;
 this.gio = source.gio;
 this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.amh.__getDeepCopy(GlobalContext);
-this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey) source.gjq.__getDeepCopy(GlobalContext);
+this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) source.gjq.__getDeepCopy(GlobalContext);
 this.hop = source.hop;
 this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) source.gjr.__getDeepCopy(GlobalContext);
 this.hoq = source.hoq;
@@ -273,11 +273,11 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cu.afy = Convert.ToInt6
 Id = (long) ((long)2801311658);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cw = Convert.ToInt32(Obj); }
 Id = (long) ((long)2880254039);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.ei.ue = (bool) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.Source.IsEnabled = (bool) Obj; }
 Id = (long) ((long)2496894244);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.ei.agy = (bool) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.Source.IsFocused = (bool) Obj; }
 Id = (long) ((long)1992176533);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.ej = Convert.ToInt32(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.ChangeMask = Convert.ToInt32(Obj); }
 Id = (long) ((long)1710891705);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.hom.de = Convert.ToInt16(Obj); }
 Id = (long) ((long)2086823670);
@@ -307,35 +307,35 @@ Id = (long) ((long)3560616238);
 if (values.ContainsKey(Id)) {
 if (null == this.gie)
 {
-this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext) ;
+this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext) ;
 }
 }
 Id = (long) ((long)2738717112);
 if (values.ContainsKey(Id)) {
 if (null == this.gie)
 {
-this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext) ;
+this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext) ;
 }
 }
 Id = (long) ((long)2277200375);
 if (values.ContainsKey(Id)) {
 if (null == this.gie)
 {
-this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext) ;
+this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext) ;
 }
 }
 Id = (long) ((long)1097714728);
 if (values.ContainsKey(Id)) {
 if (null == this.gie)
 {
-this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext) ;
+this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext) ;
 }
 }
 Id = (long) ((long)2858320360);
 if (values.ContainsKey(Id)) {
 if (null == this.gie)
 {
-this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext) ;
+this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext) ;
 }
 }
 Id = (long) ((long)3528305787);
@@ -370,196 +370,196 @@ Id = (long) ((long)2477733581);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)3079812980);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)4168582468);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)356777407);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)2029024410);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)1154294896);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)2589246937);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)2852968045);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)2114174855);
 if (values.ContainsKey(Id)) {
 if (null == this.gij)
 {
-this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext) ;
+this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext) ;
 }
 }
 Id = (long) ((long)3774423699);
 if (values.ContainsKey(Id)) {
 if (null == this.gij)
 {
-this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext) ;
+this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext) ;
 }
 }
 Id = (long) ((long)1759708742);
 if (values.ContainsKey(Id)) {
 if (null == this.gij)
 {
-this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext) ;
+this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext) ;
 }
 }
 Id = (long) ((long)1965383614);
 if (values.ContainsKey(Id)) {
 if (null == this.gij)
 {
-this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext) ;
+this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext) ;
 }
 }
 Id = (long) ((long)3913753950);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)2073431371);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)1845689383);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)4141274772);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)55702900);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)3718999670);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)518523764);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)1999528970);
 if (values.ContainsKey(Id)) {
 if (null == this.gil)
 {
-this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ah(GlobalContext) ;
+this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue(GlobalContext) ;
 }
 }
 Id = (long) ((long)2175578022);
 if (values.ContainsKey(Id)) {
 if (null == this.gil)
 {
-this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ah(GlobalContext) ;
+this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue(GlobalContext) ;
 }
 }
 Id = (long) ((long)573394764);
 if (values.ContainsKey(Id)) {
 if (null == this.gil)
 {
-this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ah(GlobalContext) ;
+this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue(GlobalContext) ;
 }
 }
 Id = (long) ((long)2801311658);
 if (values.ContainsKey(Id)) {
 if (null == this.gil)
 {
-this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ah(GlobalContext) ;
+this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue(GlobalContext) ;
 }
 }
 Id = (long) ((long)2880254039);
 if (values.ContainsKey(Id)) {
 if (null == this.gin)
 {
-this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext) ;
+this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)2496894244);
 if (values.ContainsKey(Id)) {
 if (null == this.gin)
 {
-this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext) ;
+this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)1992176533);
 if (values.ContainsKey(Id)) {
 if (null == this.gin)
 {
-this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext) ;
+this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)1710891705);
 if (values.ContainsKey(Id)) {
 if (null == this.hom)
 {
-this.hom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext) ;
+this.hom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState(GlobalContext) ;
 }
 }
 Id = (long) ((long)2086823670);
 if (values.ContainsKey(Id)) {
 if (null == this.hon)
 {
-this.hon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext) ;
+this.hon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState(GlobalContext) ;
 }
 }
 Id = (long) ((long)3969663700);
@@ -582,35 +582,35 @@ Object Id = null;
 try {
 Id = (long) ((long)2340015797);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)2565699834);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)4134387352);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)1603690730);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)4253639993);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)2729990903);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)1213979116);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)3488306084);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 } catch (Exception E){
 Console.WriteLine(E.StackTrace);}
@@ -725,7 +725,7 @@ checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gil.cs(GlobalC
 }
 if (!((bool) ((object) this.gin == context.Visuelembase.Constants2.NullObject)))
 {
-checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gin.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
+checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gin.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
 if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
@@ -874,7 +874,7 @@ this.bwu.agz = this.gic.agz;
 // when it is set, and any animation that runs sets it again for the next cycle.
 if (((bool) this.ghl))
 {
-this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey) this.gid.__getDeepCopy(GlobalContext);
+this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) this.gid.__getDeepCopy(GlobalContext);
 // The colour and line style are widened to DWORD and masked to 32 bits. This keeps a negative INT
 // from turning into a large negative long.
 this.hop = (long) ((int) this.bae.afx) & 0xFFFFFFFF;
@@ -907,9 +907,9 @@ if (!((bool) ((object) this.gin == context.Visuelembase.Constants2.NullObject)))
 // cycle's gjr.
 if (((bool) context.Visuinputs.glg(this, this.gio, this.amn, this.ami, GlobalContext)))
 {
-this.gin.ek = this.gjr;
-this.gin.alb(GlobalContext);
-this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.gin.ek.__getDeepCopy(GlobalContext);
+this.gin.Target = this.gjr;
+this.gin.Commit(GlobalContext);
+this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.gin.Target.__getDeepCopy(GlobalContext);
 }
 }
 // When gjr.ue is set, all movement, colour and visibility animations are skipped for this cycle.
@@ -919,7 +919,7 @@ if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
 this.gik.en = this.gjq;
 this.gik.alb(GlobalContext);
-this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey) this.gik.en.__getDeepCopy(GlobalContext);
+this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) this.gik.en.__getDeepCopy(GlobalContext);
 this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.gil == context.Visuelembase.Constants2.NullObject)))

@@ -44,7 +44,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts Descriptions;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot Binding;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue Condition;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher ValueSource;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord ValueSource;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement StatusFlags;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase InputHandler;
         public float OfflineScaleX;
@@ -1141,15 +1141,15 @@ using PELTELOR.ElreVia.VisuGenerated;
                 }
                 key = 1271844420L;
                 if (values.ContainsKey(key)) {
-                    this.ValueSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+                    this.ValueSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
                 }
                 key = 4110469609L;
                 if (values.ContainsKey(key)) {
-                    this.ValueSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+                    this.ValueSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
                 }
                 key = 3812933378L;
                 if (values.ContainsKey(key)) {
-                    this.ValueSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+                    this.ValueSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
                 }
                 key = 2880254039L;
                 if (values.ContainsKey(key)) {
@@ -1284,7 +1284,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.Condition.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             if ((this.ValueSource != context.Visuelembase.Constants2.NullObject)) {
-                f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.ValueSource.cs(GlobalContext), GlobalContext) & 4294967295);
+                f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.ValueSource.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             if ((this.StatusFlags != context.Visuelembase.Constants2.NullObject)) {
                 f__tmp1 = (context.Visuelembase.VisuFctAddChecksum(f__tmp1, this.StatusFlags.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
@@ -1432,7 +1432,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                         // ValueSource works on Location in place, then a deep copy is taken. Later
                         // changes to ValueSource.dd then cannot alter this element's Location.
                         this.ValueSource.dd = this.Location;
-                        this.ValueSource.alb(GlobalContext);
+                        this.ValueSource.Commit(GlobalContext);
                         this.Location = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer)(this.ValueSource.dd.__getDeepCopy(GlobalContext)));
                         this.IsDirty = true;
                     }

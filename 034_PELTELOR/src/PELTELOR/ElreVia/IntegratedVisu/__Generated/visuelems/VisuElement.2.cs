@@ -30,7 +30,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
   public DynamicTexts DynamicText;
   public RecordSlot DynamicFont;
   public FlaggedValue ColorAnimation;
-  public EventDispatcher LayerDispatcher;
+  public ChangeTrackedRecord LayerDispatcher;
   public System.Int64 FillColor;
   public ElementLayer ActiveLayer;
   /// <summary>
@@ -1310,15 +1310,15 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       }
       f_key = (System.Int64)1271844420;
       if (values.ContainsKey(f_key) == true) {
-        LayerDispatcher = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+        LayerDispatcher = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
       }
       f_key = (System.Int64)4110469609;
       if (values.ContainsKey(f_key) == true) {
-        LayerDispatcher = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+        LayerDispatcher = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
       }
       f_key = (System.Int64)3812933378;
       if (values.ContainsKey(f_key) == true) {
-        LayerDispatcher = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.EventDispatcher(GlobalContext);
+        LayerDispatcher = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChangeTrackedRecord(GlobalContext);
       }
       // SizeSource and ValueBinding come from the base class. Only their variable holders are
       // replaced here.

@@ -371,37 +371,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				key = 2340015797L;
 				if (values.ContainsKey(key))
 				{
-					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = 2565699834L;
 				if (values.ContainsKey(key))
 				{
-					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = 1603690730L;
 				if (values.ContainsKey(key))
 				{
-					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = 4253639993L;
 				if (values.ContainsKey(key))
 				{
-					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = 2729990903L;
 				if (values.ContainsKey(key))
 				{
-					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = 1213979116L;
 				if (values.ContainsKey(key))
 				{
-					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = 3488306084L;
 				if (values.ContainsKey(key))
 				{
-					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+					this.cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 			}
 			catch(System.Exception XcptVar)

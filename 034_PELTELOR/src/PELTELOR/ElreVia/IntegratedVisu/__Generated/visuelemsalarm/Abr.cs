@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
     public int gek;
     public Adk gex;
     public short enm;
-    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey cim;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle cim;
     public Abr(IGlobalContext GlobalContext) : base(GlobalContext)
     {
 __GlobalContext GLOBAL_ARM_unique_0 = (__GlobalContext)GlobalContext;
@@ -119,7 +119,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(f.ge
 this.gek = ((int) f.gek);
 this.gex = (Adk) f.gex.__getDeepCopy(GlobalContext);
 this.enm = ((short) f.enm);
-this.cim = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey) f.cim;
+this.cim = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) f.cim;
 }
 
 public override bool arm(bool aum,bool aun,IGlobalContext GlobalContext)

@@ -236,31 +236,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			try
 			{   key = (System.Int64)2340015797;
 				if ( values.ContainsKey(key) )
-				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = (System.Int64)2565699834;
 				if ( values.ContainsKey(key) )
-				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = (System.Int64)1603690730;
 				if ( values.ContainsKey(key) )
-				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = (System.Int64)4253639993;
 				if ( values.ContainsKey(key) )
-				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = (System.Int64)2729990903;
 				if ( values.ContainsKey(key) )
-				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = (System.Int64)1213979116;
 				if ( values.ContainsKey(key) )
-				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 				key = (System.Int64)3488306084;
 				if ( values.ContainsKey(key) )
-				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+				{   cim = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 				}
 			}
 			catch (System.Exception ex)

@@ -1513,7 +1513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == iad)
-						iad = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai( GlobalContext);
+						iad = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement( GlobalContext);
 				}
 				#endregion
 
@@ -1522,7 +1522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == iad)
-						iad = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai( GlobalContext);
+						iad = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement( GlobalContext);
 				}
 				#endregion
 
@@ -1531,7 +1531,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				if( values.ContainsKey( __Key_int))
 				{
 					if( null == iad)
-						iad = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai( GlobalContext);
+						iad = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement( GlobalContext);
 				}
 				#endregion
 

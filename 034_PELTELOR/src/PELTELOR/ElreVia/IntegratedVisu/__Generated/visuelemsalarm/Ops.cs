@@ -694,49 +694,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 vID = 2340015797L;
                 if (values.ContainsKey(vID))
                 {
-                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
                 }
                 
                 vID = 2565699834L;
                 if (values.ContainsKey(vID))
                 {
-                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
                 }
                 
                 vID = 4134387352L;
                 if (values.ContainsKey(vID))
                 {
-                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
                 }
                 
                 vID = 1603690730L;
                 if (values.ContainsKey(vID))
                 {
-                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
                 }
                 
                 vID = 4253639993L;
                 if (values.ContainsKey(vID))
                 {
-                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
                 }
                 
                 vID = 2729990903L;
                 if (values.ContainsKey(vID))
                 {
-                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
                 }
                 
                 vID = 1213979116L;
                 if (values.ContainsKey(vID))
                 {
-                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
                 }
                 
                 vID = 3488306084L;
                 if (values.ContainsKey(vID))
                 {
-                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+                    this.fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
                 }
                 
             }

@@ -667,49 +667,49 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       key = 2340015797L;
       if (values.ContainsKey (key))
       {
-        fyg = new __Generated.visuelembase.Ey(GlobalContext);
+        fyg = new __Generated.visuelembase.TextStyle(GlobalContext);
       }
 
       key = 2565699834L;
       if (values.ContainsKey (key))
       {
-        fyg = new __Generated.visuelembase.Ey(GlobalContext);
+        fyg = new __Generated.visuelembase.TextStyle(GlobalContext);
       }
 
       key = 4134387352L;
       if (values.ContainsKey (key))
       {
-        fyg = new __Generated.visuelembase.Ey(GlobalContext);
+        fyg = new __Generated.visuelembase.TextStyle(GlobalContext);
       }
 
       key = 1603690730L;
       if (values.ContainsKey (key))
       {
-        fyg = new __Generated.visuelembase.Ey(GlobalContext);
+        fyg = new __Generated.visuelembase.TextStyle(GlobalContext);
       }
 
       key = 4253639993L;
       if (values.ContainsKey (key))
       {
-        fyg = new __Generated.visuelembase.Ey(GlobalContext);
+        fyg = new __Generated.visuelembase.TextStyle(GlobalContext);
       }
 
       key = 2729990903L;
       if (values.ContainsKey (key))
       {
-        fyg = new __Generated.visuelembase.Ey(GlobalContext);
+        fyg = new __Generated.visuelembase.TextStyle(GlobalContext);
       }
 
       key = 1213979116L;
       if (values.ContainsKey (key))
       {
-        fyg = new __Generated.visuelembase.Ey(GlobalContext);
+        fyg = new __Generated.visuelembase.TextStyle(GlobalContext);
       }
 
       key = 3488306084L;
       if (values.ContainsKey (key))
       {
-        fyg = new __Generated.visuelembase.Ey(GlobalContext);
+        fyg = new __Generated.visuelembase.TextStyle(GlobalContext);
       }
     }
     catch (System.Exception e)

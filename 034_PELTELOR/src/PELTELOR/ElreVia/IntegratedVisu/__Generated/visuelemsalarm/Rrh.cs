@@ -405,17 +405,17 @@ hfm.fj.aht = Convert.ToInt16(value);
 currentKey = (long)2880254039;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfv.ei.ue = (bool) value;
+hfv.Source.IsEnabled = (bool) value;
 }
 currentKey = (long)2496894244;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfv.ei.agy = (bool) value;
+hfv.Source.IsFocused = (bool) value;
 }
 currentKey = (long)1992176533;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfv.ej = Convert.ToInt32(value);
+hfv.ChangeMask = Convert.ToInt32(value);
 }
 currentKey = (long)1649127785;
 if(values.ContainsKey(currentKey)){
@@ -602,49 +602,49 @@ if(null == sfw.sgc.sgf) {
 currentKey = (long)3560616238;
 if(values.ContainsKey(currentKey)){
 if(null == hfm) {
-    hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+    hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
 }
 }
 currentKey = (long)2738717112;
 if(values.ContainsKey(currentKey)){
 if(null == hfm) {
-    hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+    hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
 }
 }
 currentKey = (long)2277200375;
 if(values.ContainsKey(currentKey)){
 if(null == hfm) {
-    hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+    hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
 }
 }
 currentKey = (long)1097714728;
 if(values.ContainsKey(currentKey)){
 if(null == hfm) {
-    hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+    hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
 }
 }
 currentKey = (long)2858320360;
 if(values.ContainsKey(currentKey)){
 if(null == hfm) {
-    hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+    hfm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
 }
 }
 currentKey = (long)2880254039;
 if(values.ContainsKey(currentKey)){
 if(null == hfv) {
-    hfv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+    hfv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 }
 }
 currentKey = (long)2496894244;
 if(values.ContainsKey(currentKey)){
 if(null == hfv) {
-    hfv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+    hfv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 }
 }
 currentKey = (long)1992176533;
 if(values.ContainsKey(currentKey)){
 if(null == hfv) {
-    hfv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+    hfv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 }
 }
 } catch(Exception e) {
@@ -661,35 +661,35 @@ object currentKey = null;
 try{
 currentKey = (long)2340015797;
 if(values.ContainsKey(currentKey)){
-hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 currentKey = (long)2565699834;
 if(values.ContainsKey(currentKey)){
-hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 currentKey = (long)4134387352;
 if(values.ContainsKey(currentKey)){
-hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 currentKey = (long)1603690730;
 if(values.ContainsKey(currentKey)){
-hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 currentKey = (long)4253639993;
 if(values.ContainsKey(currentKey)){
-hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 currentKey = (long)2729990903;
 if(values.ContainsKey(currentKey)){
-hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 currentKey = (long)1213979116;
 if(values.ContainsKey(currentKey)){
-hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 currentKey = (long)3488306084;
 if(values.ContainsKey(currentKey)){
-hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+hfl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 } catch(Exception e) {
     Console.WriteLine(e.StackTrace);

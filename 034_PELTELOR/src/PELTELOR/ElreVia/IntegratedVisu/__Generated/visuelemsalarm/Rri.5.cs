@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short width = (short)(0);
 			char[] headerText;
 			int textLength = (int)(0);
-			Ey fontStyle = new Ey(GlobalContext);
+			TextStyle fontStyle = new TextStyle(GlobalContext);
 			Ds frameStyle = new Ds(GlobalContext);
 			RenderTarget renderer = null;
 			bool drawOption = (bool)(false);
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								headerText = ssi(ssn(column, GlobalContext), GlobalContext);
 							}
 							
-							fontStyle = (Ey)(hxq.sad(GlobalContext).__getDeepCopy(GlobalContext));
+							fontStyle = (TextStyle)(hxq.sad(GlobalContext).__getDeepCopy(GlobalContext));
 							if (__globalContext.Visuelembase.Commands.zl)
 							{
 								if (soq(column, GlobalContext))

@@ -71,9 +71,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public Sfx sfw;
 		public short ldl;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hfe;
-		public Ey hfl;
-		public Am hfm;
-		public Ai hfv;
+		public TextStyle hfl;
+		public ElementTransform hfm;
+		public DualElement hfv;
 		
 		public Rri (IGlobalContext GlobalContext)
 			: base(GlobalContext)

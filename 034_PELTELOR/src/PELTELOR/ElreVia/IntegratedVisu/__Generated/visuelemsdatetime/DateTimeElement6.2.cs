@@ -45,10 +45,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// dy is assigned before ea. If the value is not a string, the cast throws
 						// first and both are left as they were. A null value passes the cast and
 						// is stored as null.
-						Animator.dy = (string)_Value;
+						Animator.VariableName = (string)_Value;
 						// ea is pointed back at this element only when this entry is present and
 						// its cast succeeded. Without the entry, ea keeps whatever it held before.
-						Animator.ea = this;
+						Animator.VisualElement = this;
 					} catch (System.Exception _Ex) {
 					}
 				}

@@ -31,8 +31,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// pointed back at this element.
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					hds.dy = (System.String) value;
-					hds.ea = this;
+					hds.VariableName = (System.String) value;
+					hds.VisualElement = this;
 				}
 				// nnu is copied into rkh on every aov call, so a new value shows up on the next
 				// draw.
@@ -712,17 +712,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				id = 2880254039L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					fok.ei.ue = (System.Boolean) value;
+					fok.Source.IsEnabled = (System.Boolean) value;
 				}
 				id = 2496894244L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					fok.ei.agy = (System.Boolean) value;
+					fok.Source.IsFocused = (System.Boolean) value;
 				}
 				id = 1992176533L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					fok.ej = Convert.ToInt32(value);
+					fok.ChangeMask = Convert.ToInt32(value);
 				}
 				id = 1649127785L;
 				if(values.ContainsKey(id)) {
@@ -769,31 +769,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				id = 2234502574L;
 				if(values.ContainsKey(id)) {
 					if(null == hds) {
-						hds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bwm(GlobalContext);
+						hds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineValue(GlobalContext);
 					}
 				}
 				id = 1001101808L;
 				if(values.ContainsKey(id)) {
 					if(null == hds) {
-						hds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bwm(GlobalContext);
+						hds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineValue(GlobalContext);
 					}
 				}
 				id = 2880254039L;
 				if(values.ContainsKey(id)) {
 					if(null == fok) {
-						fok = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						fok = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
 				id = 2496894244L;
 				if(values.ContainsKey(id)) {
 					if(null == fok) {
-						fok = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						fok = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
 				id = 1992176533L;
 				if(values.ContainsKey(id)) {
 					if(null == fok) {
-						fok = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						fok = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
 			} catch(Exception ex) {

@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // fok and hds contribute only when they are not E.yd.
             if (!(this.fok == __glob.Visuelembase.Constants2.NullObject))
             {
-                checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,fok.cs(GlobalContext), GlobalContext) & 4294967295L;
+                checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,fok.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
             if (!(this.hds == __glob.Visuelembase.Constants2.NullObject))
             {

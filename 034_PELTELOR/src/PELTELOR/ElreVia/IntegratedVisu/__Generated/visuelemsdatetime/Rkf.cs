@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         public sbyte nny;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bwm hds;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineValue hds;
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString nnu;
         
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         public Rlm rnp;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai fok;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement fok;
         
         /// <summary>
         /// fpo and fpp are never set by __init or copied by __MOVE, so a copy keeps its own values.
@@ -278,7 +278,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.ksh = ((IVisualElementIEC)(__ref.ksh));
             this.rcc = ((long)(__ref.rcc));
             this.nny = ((sbyte)(__ref.nny));
-            this.hds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bwm)(__ref.hds));
+            this.hds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineValue)(__ref.hds));
             this.nnu.__MOVE(__ref.nnu);
             this.rnm = ((short)(__ref.rnm));
             this.rnn = ((Rkj)(__ref.rnn.__getDeepCopy(GlobalContext)));
@@ -286,7 +286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.rck = ((Qyx)(__ref.rck.__getDeepCopy(GlobalContext)));
             this.rno = ((short)(__ref.rno));
             this.rnp = ((Rlm)(__ref.rnp.__getDeepCopy(GlobalContext)));
-            this.fok = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai)(__ref.fok));
+            this.fok = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement)(__ref.fok));
         }
     }
 }

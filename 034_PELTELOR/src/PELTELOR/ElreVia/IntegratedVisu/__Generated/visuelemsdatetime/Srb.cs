@@ -821,7 +821,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     if ((null == this.suv))
                     {
-                        this.suv = new Bwo(GlobalContext);
+                        this.suv = new OnlineVariableElement(GlobalContext);
                     }
                 }
                 // Id 1601422546 also creates suv even though SetValuesGeneric writes nothing for
@@ -831,7 +831,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     if ((null == this.suv))
                     {
-                        this.suv = new Bwo(GlobalContext);
+                        this.suv = new OnlineVariableElement(GlobalContext);
                     }
                 }
                 _curObjId = 2880254039L;
@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     if ((null == this.gia))
                     {
-                        this.gia = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.gia = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 _curObjId = 2496894244L;
@@ -847,7 +847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     if ((null == this.gia))
                     {
-                        this.gia = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.gia = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 _curObjId = 1992176533L;
@@ -855,7 +855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     if ((null == this.gia))
                     {
-                        this.gia = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.gia = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
             }

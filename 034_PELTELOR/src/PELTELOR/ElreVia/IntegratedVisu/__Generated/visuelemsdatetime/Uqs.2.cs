@@ -61,9 +61,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        // id is present, so it has to run first; otherwise this throws and every
 			        // remaining id is skipped. A null value is stored as null, and a value that is
 			        // not a string throws InvalidCastException.
-			        jag.dy = (string)value;
+			        jag.VariableName = (string)value;
 			        // The back-reference to this element is refreshed every time dy is assigned.
-			        jag.ea = this;
+			        jag.VisualElement = this;
 			    }
 			    key = 1880513200L;
 			    if (values.ContainsKey(key))
@@ -1049,14 +1049,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        value = values[key];
 			        // gwe is created by CreateAnimationInstances for ids 2880254039, 2496894244
 			        // and 1992176533, with the same ordering requirement as gvv.
-			        gwe.ei.ue = (bool)value;
+			        gwe.Source.IsEnabled = (bool)value;
 			    }
 			
 			    key = 2496894244L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gwe.ei.agy = (bool)value;
+			        gwe.Source.IsFocused = (bool)value;
 			    }
 			
 			    key = 1992176533L;
@@ -1065,7 +1065,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        value = values[key];
 			        // This is the only field here converted to Int32; values outside the Int32
 			        // range throw OverflowException.
-			        gwe.ej = System.Convert.ToInt32(value);
+			        gwe.ChangeMask = System.Convert.ToInt32(value);
 			    }
 			
 			    key = 1649127785L;
@@ -1131,7 +1131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        // already assigned to it.
 			        if (null == jag)
 			        {
-			            jag = new Bwm(GlobalContext);
+			            jag = new OnlineValue(GlobalContext);
 			        }
 			    }
 			    // Either this id or 2234502574 is enough to create jag.
@@ -1140,7 +1140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == jag)
 			        {
-			            jag = new Bwm(GlobalContext);
+			            jag = new OnlineValue(GlobalContext);
 			        }
 			    }
 			    // Any one of the next five ids creates gvv. Only the first one found builds the
@@ -1150,7 +1150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gvv)
 			        {
-			            gvv = new Am(GlobalContext);
+			            gvv = new ElementTransform(GlobalContext);
 			        }
 			    }
 			    key = 2738717112L;
@@ -1158,7 +1158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gvv)
 			        {
-			            gvv = new Am(GlobalContext);
+			            gvv = new ElementTransform(GlobalContext);
 			        }
 			    }
 			    key = 2277200375L;
@@ -1166,7 +1166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gvv)
 			        {
-			            gvv = new Am(GlobalContext);
+			            gvv = new ElementTransform(GlobalContext);
 			        }
 			    }
 			    key = 1097714728L;
@@ -1174,7 +1174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gvv)
 			        {
-			            gvv = new Am(GlobalContext);
+			            gvv = new ElementTransform(GlobalContext);
 			        }
 			    }
 			    key = 2858320360L;
@@ -1182,7 +1182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gvv)
 			        {
-			            gvv = new Am(GlobalContext);
+			            gvv = new ElementTransform(GlobalContext);
 			        }
 			    }
 			    // Any one of the next three ids creates gwe.
@@ -1191,7 +1191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gwe)
 			        {
-			            gwe = new Ai(GlobalContext);
+			            gwe = new DualElement(GlobalContext);
 			        }
 			    }
 			    key = 2496894244L;
@@ -1199,7 +1199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gwe)
 			        {
-			            gwe = new Ai(GlobalContext);
+			            gwe = new DualElement(GlobalContext);
 			        }
 			    }
 			    key = 1992176533L;
@@ -1207,7 +1207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gwe)
 			        {
-			            gwe = new Ai(GlobalContext);
+			            gwe = new DualElement(GlobalContext);
 			        }
 			    }
 			

@@ -105,7 +105,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		}
 		if (  !( gwe == GF.Visuelembase.Constants2.NullObject ) )
 		{
-			i = GF.Visuelembase.VisuFctAddChecksum( i, gwe.cs( GlobalContext ), GlobalContext ) & 4294967295L;
+			i = GF.Visuelembase.VisuFctAddChecksum( i, gwe.GetChecksum( GlobalContext ), GlobalContext ) & 4294967295L;
 		}
 		if (  !( jag == GF.Visuelembase.Constants2.NullObject ) )
 		{

@@ -209,9 +209,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // gxr is handed to gwe, which updates it, and a deep copy is kept. amk is the
                     // inverse of gxr.ue.
                     if (((object)gwe != __globalContext.Visuelembase.Constants2.NullObject)) {
-                        gwe.ek = gxr;
-                        gwe.alb(GlobalContext);
-                        gxr =  (visuelembase.Ef)gwe.ek.__getDeepCopy(GlobalContext);
+                        gwe.Target = gxr;
+                        gwe.Commit(GlobalContext);
+                        gxr =  (visuelembase.Ef)gwe.Target.__getDeepCopy(GlobalContext);
                         IsEnabled = !gxr.ue;
                     }
                     if (uub  & __globalContext.Visuelembase.Commands.zl) {

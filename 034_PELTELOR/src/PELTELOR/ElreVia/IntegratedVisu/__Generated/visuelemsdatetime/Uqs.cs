@@ -41,7 +41,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		public long uja;
 		public sbyte qem;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gvn;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bwm jag;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineValue jag;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString qei;
 		public short uuh;
 		public Ura uui;
@@ -49,8 +49,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
 		public Ufm uji;
 		public short uuj;
 		public Uth uuk;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am gvv;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai gwe;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform gvv;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement gwe;
 		protected long gxs = 0L;
 		protected string gxt = "???";
 		public Uqs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext) {

@@ -707,9 +707,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // fpn goes out through fok.ek and comes back as a deep copy after fok.alb, so later
             // changes to fok.ek do not reach fpn.
             if (!((object)this.fok == _Global.Visuelembase.Constants2.NullObject)) {
-                this.fok.ek = this.fpn;
-                this.fok.alb(GlobalContext);
-                this.fpn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.fok.ek.__getDeepCopy(GlobalContext)));
+                this.fok.Target = this.fpn;
+                this.fok.Commit(GlobalContext);
+                this.fpn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.fok.Target.__getDeepCopy(GlobalContext)));
                 this.IsEnabled = !this.fpn.ue;
             }
             // The fixed sample date is formatted with the first part found in the order rnj, rnh,

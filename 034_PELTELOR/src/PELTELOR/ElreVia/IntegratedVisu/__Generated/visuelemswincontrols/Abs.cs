@@ -71,16 +71,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  ShapePoint 				amg;
 		public  Et 				bae;
 		public  Eu 				duh;
-		public  Al 				dur;
+		public  TextVariableElement 				dur;
 		public  Z 				duu;
 		public  Ad 				duv;
-		public  Ai 				duw;
+		public  DualElement 				duw;
 		public  VisuFbInputBase 				dux;
 		public  short 				gfs;
 		public  short 				gdu;
 		public  short 				gft;
 		public  ChildSlots 				amh;
-		public  Ey 				dvu;
+		public  TextStyle 				dvu;
 		public  FilledColorScheme 				dth;
 		public  ElementLook 				dtg;
 		public  Ef 				dvv;
@@ -148,16 +148,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				amg=new ShapePoint(GlobalContext);
 				bae=new Et(GlobalContext);
 				duh=new Eu(GlobalContext);
-				dur=((Al)null);
+				dur=((TextVariableElement)null);
 				duu=((Z)null);
 				duv=((Ad)null);
-				duw=((Ai)null);
+				duw=((DualElement)null);
 				dux=((VisuFbInputBase)null);
 				gfs=((short)(0));
 				gdu=((short)(0));
 				gft=((short)(0));
 				amh=new ChildSlots(GlobalContext);
-				dvu=new Ey(GlobalContext);
+				dvu=new TextStyle(GlobalContext);
 				dth=new FilledColorScheme(GlobalContext);
 				dtg=new ElementLook(GlobalContext);
 				dvv=new Ef(GlobalContext);
@@ -237,16 +237,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				amg=(ShapePoint)h1.amg.__getDeepCopy(GlobalContext);
 				bae=(Et)h1.bae.__getDeepCopy(GlobalContext);
 				duh=(Eu)h1.duh.__getDeepCopy(GlobalContext);
-				dur=((Al)h1.dur);
+				dur=((TextVariableElement)h1.dur);
 				duu=((Z)h1.duu);
 				duv=((Ad)h1.duv);
-				duw=((Ai)h1.duw);
+				duw=((DualElement)h1.duw);
 				dux=((VisuFbInputBase)h1.dux);
 				gfs=((short)(h1.gfs));
 				gdu=((short)(h1.gdu));
 				gft=((short)(h1.gft));
 				amh=(ChildSlots)h1.amh.__getDeepCopy(GlobalContext);
-				dvu=(Ey)h1.dvu.__getDeepCopy(GlobalContext);
+				dvu=(TextStyle)h1.dvu.__getDeepCopy(GlobalContext);
 				dth=(FilledColorScheme)h1.dth.__getDeepCopy(GlobalContext);
 				dtg=(ElementLook)h1.dtg.__getDeepCopy(GlobalContext);
 				dvv=(Ef)h1.dvv.__getDeepCopy(GlobalContext);
@@ -883,7 +883,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// dvv is rebuilt from dub every cycle, and the handler duw may then change it. So
 			// state such as ue and agy holds for one cycle only.
 			dvv=(Ef)dub.__getDeepCopy(GlobalContext);
-			dvu=(Ey)gnh(GlobalContext).__getDeepCopy(GlobalContext);
+			dvu=(TextStyle)gnh(GlobalContext).__getDeepCopy(GlobalContext);
 			dtg.vi=duh.vi;
 			dtg.agw=duh.agw&4294967295;
 			dtg.agx=duh.agx&4294967295;
@@ -891,9 +891,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// updates below are skipped completely.
 			if(!amj){
 				if(((duw))!=h.Visuelembase.Constants2.NullObject){
-					duw.ek=dvv;
-					duw.alb(GlobalContext);
-					dvv=(Ef)duw.ek.__getDeepCopy(GlobalContext);
+					duw.Target=dvv;
+					duw.Commit(GlobalContext);
+					dvv=(Ef)duw.Target.__getDeepCopy(GlobalContext);
 				}
 				if(!dvv.ue){
 					if(((gfn))!=h.Visuelembase.Constants2.NullObject){
@@ -944,8 +944,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			return 			Result;
 		}
-		public virtual bool ght(short ggd,Ey gpy,IGlobalContext GlobalContext){
-			gpy=(Ey)gpy.__getDeepCopy(GlobalContext);
+		public virtual bool ght(short ggd,TextStyle gpy,IGlobalContext GlobalContext){
+			gpy=(TextStyle)gpy.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			return 			Result;
@@ -1751,8 +1751,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			Result=((bool)(false));
 			return Result;
 		}
-		public virtual bool gki(Ey gpy,IGlobalContext GlobalContext){
-			gpy=(Ey)gpy.__getDeepCopy(GlobalContext);
+		public virtual bool gki(TextStyle gpy,IGlobalContext GlobalContext){
+			gpy=(TextStyle)gpy.__getDeepCopy(GlobalContext);
 			
 			bool 			Result=((bool)(false));
 			return Result;
@@ -2514,7 +2514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			Result=((long)(fqs))&4294967295;
 			return Result;
 		}
-		public virtual bool gls(Ey gfl,IGlobalContext GlobalContext){
+		public virtual bool gls(TextStyle gfl,IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
 			return Result;
 		}
@@ -2975,7 +2975,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,duv.cs(GlobalContext),GlobalContext)))))&4294967295;
 			}
 			if(((duw))!=h.Visuelembase.Constants2.NullObject){
-				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,duw.cs(GlobalContext),GlobalContext)))))&4294967295;
+				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,duw.GetChecksum(GlobalContext),GlobalContext)))))&4294967295;
 			}
 			if(((dur))!=h.Visuelembase.Constants2.NullObject){
 				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,dur.cs(GlobalContext),GlobalContext)))))&4294967295;
@@ -3078,10 +3078,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			return Result;
 		}
-		public virtual Ey gnh(IGlobalContext GlobalContext){
-			Ey 			Result=((Ey)null);
-			Ey 			fvi=((Ey)null);
-			Result=((Ey)(fvi));
+		public virtual TextStyle gnh(IGlobalContext GlobalContext){
+			TextStyle 			Result=((TextStyle)null);
+			TextStyle 			fvi=((TextStyle)null);
+			Result=((TextStyle)(fvi));
 			return Result;
 		}
 		/// <summary>

@@ -17,9 +17,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public char[] fnx;
         public char[] fny;
         public Ex fnz;
-        public Ey foa;
-        public Eb fog;
-        public Aj foh;
+        public TextStyle foa;
+        public DynamicTexts fog;
+        public RecordSlot foh;
         public Ijh jkb;
         public Jkd jkc;
         protected long fpo = 0L;
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             iqf = source.iqf;
             iqg = source.iqg;
             iqh = source.iqh;
-            iqi = (Ey)source.iqi.__getDeepCopy(GlobalContext);
+            iqi = (TextStyle)source.iqi.__getDeepCopy(GlobalContext);
             iqj = source.iqj;
             iqk = source.iqk;
             iql = source.iql;
@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             iog = source.iog;
             isc = source.isc;
             amh = (ChildSlots)source.amh.__getDeepCopy(GlobalContext);
-            fpm = (Ey)source.fpm.__getDeepCopy(GlobalContext);
+            fpm = (TextStyle)source.fpm.__getDeepCopy(GlobalContext);
             flo = (FilledColorScheme)source.flo.__getDeepCopy(GlobalContext);
             fln = (ElementLook)source.fln.__getDeepCopy(GlobalContext);
             fpn = (Ef)source.fpn.__getDeepCopy(GlobalContext);
@@ -424,19 +424,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             try
             {
                 if (ContainsAny(values, 2114174855L, 3774423699L, 1759708742L, 1965383614L) && null == fog)
-                    fog = new Eb(GlobalContext);
+                    fog = new DynamicTexts(GlobalContext);
                 if (ContainsAny(values, 3913753950L, 2073431371L, 1845689383L, 4141274772L, 55702900L, 3718999670L, 518523764L) && null == foh)
-                    foh = new Aj(GlobalContext);
+                    foh = new RecordSlot(GlobalContext);
                 if (ContainsAny(values, 1128707560L, 3976549694L) && null == irx)
                     irx = new OnlineVariableValue(GlobalContext);
                 if (ContainsAny(values, 2477733581L, 3079812980L, 4168582468L, 356777407L, 2029024410L, 1154294896L, 2589246937L, 2852968045L) && null == fof)
-                    fof = new Al(GlobalContext);
+                    fof = new TextVariableElement(GlobalContext);
                 if (ContainsAny(values, 1999528970L, 3450524324L, 401380312L, 3092690914L, 2167032090L, 2801311658L) && null == foi)
                     foi = new Z(GlobalContext);
                 if (ContainsAny(values, 1271844420L, 2257300284L, 4110469609L, 1417691004L, 1395034673L, 1357845152L, 3812933378L) && null == foj)
                     foj = new Ad(GlobalContext);
                 if (ContainsAny(values, 2880254039L, 2496894244L, 1992176533L) && null == fok)
-                    fok = new Ai(GlobalContext);
+                    fok = new DualElement(GlobalContext);
             }
             catch (Exception exception)
             {
@@ -455,12 +455,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 foreach (long id in new long[] { 2340015797L, 2565699834L, 4134387352L, 1603690730L, 4253639993L, 2729990903L, 1213979116L, 3488306084L })
                 {
                     if (values.ContainsKey(id))
-                        foa = new Ey(GlobalContext);
+                        foa = new TextStyle(GlobalContext);
                 }
                 foreach (long id in new long[] { 2114174855L, 3774423699L, 1759708742L, 1965383614L })
                 {
                     if (values.ContainsKey(id))
-                        fog = new Eb(GlobalContext);
+                        fog = new DynamicTexts(GlobalContext);
                 }
             }
             catch (Exception exception)
@@ -636,7 +636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return jkc.jgk(GlobalContext);
         }
 
-        public virtual Aj jla(IGlobalContext GlobalContext)
+        public virtual RecordSlot jla(IGlobalContext GlobalContext)
         {
             return foh;
         }
@@ -960,7 +960,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
         }
 
-        public virtual Eb jld(IGlobalContext GlobalContext)
+        public virtual DynamicTexts jld(IGlobalContext GlobalContext)
         {
             return fog;
         }
@@ -1217,9 +1217,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return jey.jfa[iuo].jhg(imk, GlobalContext);
         }
 
-        public override bool ixu(Ey gyy, IGlobalContext GlobalContext)
+        public override bool ixu(TextStyle gyy, IGlobalContext GlobalContext)
         {
-            gyy = (Ey)gyy.__getDeepCopy(GlobalContext);
+            gyy = (TextStyle)gyy.__getDeepCopy(GlobalContext);
             jkc.jfw(gyy, GlobalContext);
             return true;
         }
@@ -1314,10 +1314,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return jey.jfa[iuo].jiy;
         }
 
-        public override bool iue(short iuo, Ey gyy, Ey iqi, IGlobalContext GlobalContext)
+        public override bool iue(short iuo, TextStyle gyy, TextStyle iqi, IGlobalContext GlobalContext)
         {
-            gyy = (Ey)gyy.__getDeepCopy(GlobalContext);
-            iqi = (Ey)iqi.__getDeepCopy(GlobalContext);
+            gyy = (TextStyle)gyy.__getDeepCopy(GlobalContext);
+            iqi = (TextStyle)iqi.__getDeepCopy(GlobalContext);
             jey.jfa[iuo].jfw(gyy, GlobalContext);
             jey.jfa[iuo].jhb(iqi, GlobalContext);
             return true;
@@ -1445,7 +1445,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return jkc.jku(jel, GlobalContext);
         }
 
-        public override Ey iyv(IGlobalContext GlobalContext)
+        public override TextStyle iyv(IGlobalContext GlobalContext)
         {
             return foa;
         }

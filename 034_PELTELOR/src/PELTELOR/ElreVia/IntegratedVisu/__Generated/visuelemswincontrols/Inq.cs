@@ -45,11 +45,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex fqc;
   
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey fqd;
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle fqd;
   
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb fqj;
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts fqj;
   
-  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj fqk;
+  public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot fqk;
   
   public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Ili jot;
   
@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.isn = __typed.isn;
    this.iso = __typed.iso;
    this.isp = __typed.isp;
-   this.isq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(__typed.isq.__getDeepCopy(GlobalContext)));
+   this.isq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__typed.isq.__getDeepCopy(GlobalContext)));
    this.isr = __typed.isr;
    this.iss = __typed.iss;
    this.ist = __typed.ist;
@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.iqn = __typed.iqn;
    this.iul = __typed.iul;
    this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__typed.amh.__getDeepCopy(GlobalContext)));
-   this.fro = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(__typed.fro.__getDeepCopy(GlobalContext)));
+   this.fro = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__typed.fro.__getDeepCopy(GlobalContext)));
    this.fnq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__typed.fnq.__getDeepCopy(GlobalContext)));
    this.fnp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(__typed.fnp.__getDeepCopy(GlobalContext)));
    this.frp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(__typed.frp.__getDeepCopy(GlobalContext)));
@@ -775,7 +775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqj))
      {
-      fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+      fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
      }
     }
     id = 3774423699L;
@@ -783,7 +783,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqj))
      {
-      fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+      fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
      }
     }
     id = 1759708742L;
@@ -791,7 +791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqj))
      {
-      fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+      fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
      }
     }
     id = 1965383614L;
@@ -799,7 +799,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqj))
      {
-      fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+      fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
      }
     }
     id = 3913753950L;
@@ -807,7 +807,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqk))
      {
-      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
      }
     }
     id = 2073431371L;
@@ -815,7 +815,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqk))
      {
-      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
      }
     }
     id = 1845689383L;
@@ -823,7 +823,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqk))
      {
-      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
      }
     }
     id = 4141274772L;
@@ -831,7 +831,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqk))
      {
-      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
      }
     }
     id = 55702900L;
@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqk))
      {
-      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
      }
     }
     id = 3718999670L;
@@ -847,7 +847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqk))
      {
-      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
      }
     }
     id = 518523764L;
@@ -855,7 +855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqk))
      {
-      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext);
+      fqk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext);
      }
     }
     id = 1128707560L;
@@ -879,7 +879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqi))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 3079812980L;
@@ -887,7 +887,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqi))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 4168582468L;
@@ -895,7 +895,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqi))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 356777407L;
@@ -903,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqi))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 2029024410L;
@@ -911,7 +911,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqi))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 1154294896L;
@@ -919,7 +919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqi))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 2589246937L;
@@ -927,7 +927,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqi))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 2852968045L;
@@ -935,7 +935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqi))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext);
+      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 1999528970L;
@@ -1047,7 +1047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqn))
      {
-      fqn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+      fqn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
      }
     }
     id = 2496894244L;
@@ -1055,7 +1055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqn))
      {
-      fqn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+      fqn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
      }
     }
     id = 1992176533L;
@@ -1063,7 +1063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
      if ((null == fqn))
      {
-      fqn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+      fqn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
      }
     }
    }
@@ -1086,62 +1086,62 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     id = 2340015797L;
     if (values.ContainsKey(id))
     {
-     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
     }
     id = 2565699834L;
     if (values.ContainsKey(id))
     {
-     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
     }
     id = 4134387352L;
     if (values.ContainsKey(id))
     {
-     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
     }
     id = 1603690730L;
     if (values.ContainsKey(id))
     {
-     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
     }
     id = 4253639993L;
     if (values.ContainsKey(id))
     {
-     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
     }
     id = 2729990903L;
     if (values.ContainsKey(id))
     {
-     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
     }
     id = 1213979116L;
     if (values.ContainsKey(id))
     {
-     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
     }
     id = 3488306084L;
     if (values.ContainsKey(id))
     {
-     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+     fqd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
     }
     id = 2114174855L;
     if (values.ContainsKey(id))
     {
-     fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+     fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
     }
     id = 3774423699L;
     if (values.ContainsKey(id))
     {
-     fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+     fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
     }
     id = 1759708742L;
     if (values.ContainsKey(id))
     {
-     fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+     fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
     }
     id = 1965383614L;
     if (values.ContainsKey(id))
     {
-     fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext);
+     fqj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext);
     }
    }
    catch (System.Exception e)
@@ -1464,10 +1464,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj jpv(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot jpv(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj result = null;
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj jpv = null;
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot result = null;
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot jpv = null;
    jpv = fqk;
    result = jpv;
    return result;
@@ -1937,10 +1937,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb jpz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts jpz(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb result = null;
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb json = null;
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts result = null;
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts json = null;
    json = fqj;
    result = json;
    return result;
@@ -2239,9 +2239,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool jam(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey haz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool jam(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle haz, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   haz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(haz.__getDeepCopy(GlobalContext)));
+   haz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(haz.__getDeepCopy(GlobalContext)));
    bool result = false;
    jou.jjg(haz, GlobalContext);
    result = true;
@@ -2357,10 +2357,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override bool iws(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey haz, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey isq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override bool iws(short ixb, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle haz, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle isq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   haz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(haz.__getDeepCopy(GlobalContext)));
-   isq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(isq.__getDeepCopy(GlobalContext)));
+   haz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(haz.__getDeepCopy(GlobalContext)));
+   isq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(isq.__getDeepCopy(GlobalContext)));
    bool result = false;
    jig.jii[ixb].jjg(haz, GlobalContext);
    jig.jii[ixb].jkn(isq, GlobalContext);
@@ -2533,10 +2533,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    return result;
   }
   
-  public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey jbp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+  public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle jbp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey result = null;
-   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey ___jbp_ret = null;
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle result = null;
+   PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle ___jbp_ret = null;
    ___jbp_ret = fqd;
    result = ___jbp_ret;
    return result;

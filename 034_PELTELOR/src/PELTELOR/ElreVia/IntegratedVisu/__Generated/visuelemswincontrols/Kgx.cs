@@ -8,7 +8,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     public class Kgx
     {
         public short jrh;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey jri;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle jri;
 
         /// <summary>
         /// Construction goes through arm, so every new instance starts with the defaults set in

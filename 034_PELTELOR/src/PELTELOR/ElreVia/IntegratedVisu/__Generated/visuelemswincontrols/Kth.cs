@@ -5,7 +5,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         
         public short kti;
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey ktj;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle ktj;
         
         public Kth(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));

@@ -54,7 +54,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	public BOOL mhi;
 	public Dna mhj;
 	public OnlineVariableValue jag;
-	public Eb gwa;
+	public DynamicTexts gwa;
 	public Hc mhp;
 	public IECINT mhq;
 	public Mhs mhr;
@@ -155,7 +155,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		mdf = (FilledColorScheme)vn.mdf.__getDeepCopy(GlobalContext);
 		mdg = vn.mdg;
 		mdh = vn.mdh;
-		mdi = (Ey)vn.mdi.__getDeepCopy(GlobalContext);
+		mdi = (TextStyle)vn.mdi.__getDeepCopy(GlobalContext);
 		mdj = vn.mdj;
 		mdk = vn.mdk;
 		mdl = vn.mdl;
@@ -169,7 +169,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		gvv = vn.gvv;
 		gwe = vn.gwe;
 		lyl = (BOOL)vn.lyl;
-		gxq = (Ey)vn.gxq.__getDeepCopy(GlobalContext);
+		gxq = (TextStyle)vn.gxq.__getDeepCopy(GlobalContext);
 		gxr = (Ef)vn.gxr.__getDeepCopy(GlobalContext);
 		bwu = (Eg)vn.bwu.__getDeepCopy(GlobalContext);
 		how = (IECLONGINT)vn.how;
@@ -530,25 +530,25 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (values.ContainsKey(id))
 			{
 				if (null == gwa)
-					gwa = new Eb(GlobalContext);
+					gwa = new DynamicTexts(GlobalContext);
 			}
 			id = (IECDWORD)3774423699;
 			if (values.ContainsKey(id))
 			{
 				if (null == gwa)
-					gwa = new Eb(GlobalContext);
+					gwa = new DynamicTexts(GlobalContext);
 			}
 			id = (IECDWORD)1759708742;
 			if (values.ContainsKey(id))
 			{
 				if (null == gwa)
-					gwa = new Eb(GlobalContext);
+					gwa = new DynamicTexts(GlobalContext);
 			}
 			id = (IECDWORD)1965383614;
 			if (values.ContainsKey(id))
 			{
 				if (null == gwa)
-					gwa = new Eb(GlobalContext);
+					gwa = new DynamicTexts(GlobalContext);
 			}
 			id = (IECDWORD)1601986498;
 			if (values.ContainsKey(id))
@@ -560,49 +560,49 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (values.ContainsKey(id))
 			{
 				if (null == gvv)
-					gvv = new Am(GlobalContext);
+					gvv = new ElementTransform(GlobalContext);
 			}
 			id = (IECDWORD)2738717112;
 			if (values.ContainsKey(id))
 			{
 				if (null == gvv)
-					gvv = new Am(GlobalContext);
+					gvv = new ElementTransform(GlobalContext);
 			}
 			id = (IECDWORD)2277200375;
 			if (values.ContainsKey(id))
 			{
 				if (null == gvv)
-					gvv = new Am(GlobalContext);
+					gvv = new ElementTransform(GlobalContext);
 			}
 			id = (IECDWORD)1097714728;
 			if (values.ContainsKey(id))
 			{
 				if (null == gvv)
-					gvv = new Am(GlobalContext);
+					gvv = new ElementTransform(GlobalContext);
 			}
 			id = (IECDWORD)2858320360;
 			if (values.ContainsKey(id))
 			{
 				if (null == gvv)
-					gvv = new Am(GlobalContext);
+					gvv = new ElementTransform(GlobalContext);
 			}
 			id = (IECDWORD)2880254039;
 			if (values.ContainsKey(id))
 			{
 				if (null == gwe)
-					gwe = new Ai(GlobalContext);
+					gwe = new DualElement(GlobalContext);
 			}
 			id = (IECDWORD)2496894244;
 			if (values.ContainsKey(id))
 			{
 				if (null == gwe)
-					gwe = new Ai(GlobalContext);
+					gwe = new DualElement(GlobalContext);
 			}
 			id = (IECDWORD)1992176533;
 			if (values.ContainsKey(id))
 			{
 				if (null == gwe)
-					gwe = new Ai(GlobalContext);
+					gwe = new DualElement(GlobalContext);
 			}
 		}
 		catch (Exception exc)
@@ -620,22 +620,22 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				// Shared objects are replaced with new instances on purpose, so copies do not
 				// share these settings.
-				gwa = new Eb(GlobalContext);
+				gwa = new DynamicTexts(GlobalContext);
 			}
 			id = (IECDWORD)3774423699;
 			if (values.ContainsKey(id))
 			{
-				gwa = new Eb(GlobalContext);
+				gwa = new DynamicTexts(GlobalContext);
 			}
 			id = (IECDWORD)1759708742;
 			if (values.ContainsKey(id))
 			{
-				gwa = new Eb(GlobalContext);
+				gwa = new DynamicTexts(GlobalContext);
 			}
 			id = (IECDWORD)1965383614;
 			if (values.ContainsKey(id))
 			{
-				gwa = new Eb(GlobalContext);
+				gwa = new DynamicTexts(GlobalContext);
 			}
 			id = (IECDWORD)1601986498;
 			if (values.ContainsKey(id))
@@ -3182,7 +3182,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				if (lmi.lyj == (IECINT)1)
 				{
-					gxq = (Ey)lmi.lyk.__getDeepCopy(GlobalContext);
+					gxq = (TextStyle)lmi.lyk.__getDeepCopy(GlobalContext);
 					bUseStyleFont = (IECBOOL)false;
 				}
 			}
@@ -3225,7 +3225,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					}
 				}
 			}
-			mdi = (Ey)gxq.__getDeepCopy(GlobalContext);
+			mdi = (TextStyle)gxq.__getDeepCopy(GlobalContext);
 			if (kkh == 8)
 			{
 				mdi.rg.ahd = (IECDWORD)((IECLONGINT)g.Visuelembase.Commands.Style.GetColor(g.Visuelembase.Fvn.fvr.GetString(), (IECLONGINT)4294967295L, null, GlobalContext) & 4294967295L);

@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // Deep copies are taken so the modifiers below can work on izd and jdn without
             // changing the sources jwi and nnm.
             izd = (visuelembase.Ef)jwi.__getDeepCopy(GlobalContext);
-            jdn = (visuelembase.Ey)nnm(GlobalContext).__getDeepCopy(GlobalContext);
+            jdn = (visuelembase.TextStyle)nnm(GlobalContext).__getDeepCopy(GlobalContext);
             grg.vi = jat.vi;
             grg.agw = jat.agw & 4294967295L;
             grg.agx = jat.agx & 4294967295L;

@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mof = (FilledColorScheme)__s.mof.__getDeepCopy(GlobalContext);
    mog = __s.mog;
    moh = __s.moh;
-   moi = (Ey)__s.moi.__getDeepCopy(GlobalContext);
+   moi = (TextStyle)__s.moi.__getDeepCopy(GlobalContext);
    moj = __s.moj;
    mok = __s.mok;
    mol = __s.mol;
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    hep = __s.hep;
    hey = __s.hey;
    mjj = __s.mjj;
-   hgl = (Ey)__s.hgl.__getDeepCopy(GlobalContext);
+   hgl = (TextStyle)__s.hgl.__getDeepCopy(GlobalContext);
    hgm = (Ef)__s.hgm.__getDeepCopy(GlobalContext);
    ngj = __s.ngj;
    ngk = __s.ngk;
@@ -514,35 +514,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey (key)) {
      
      if(null == hep) {
-      hep = new Am(GlobalContext);
+      hep = new ElementTransform(GlobalContext);
      }
     }
     key = 2738717112L; // MouseEvent.point.y
     if (values.ContainsKey (key)) {
      
      if(null == hep) {
-      hep = new Am(GlobalContext);
+      hep = new ElementTransform(GlobalContext);
      }
     }
     key = 2277200375L; // MouseEvent.message
     if (values.ContainsKey (key)) {
      
      if(null == hep) {
-      hep = new Am(GlobalContext);
+      hep = new ElementTransform(GlobalContext);
      }
     }
     key = 1097714728L; // MouseEvent.button
     if (values.ContainsKey (key)) {
      
      if(null == hep) {
-      hep = new Am(GlobalContext);
+      hep = new ElementTransform(GlobalContext);
      }
     }
     key = 2858320360L; // MouseEvent.flags
     if (values.ContainsKey (key)) {
      
      if(null == hep) {
-      hep = new Am(GlobalContext);
+      hep = new ElementTransform(GlobalContext);
      }
     }
     
@@ -550,21 +550,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey (key)) {
      
      if(null == hey) {
-      hey = new Ai(GlobalContext);
+      hey = new DualElement(GlobalContext);
      }
     }
     key = 2496894244L; // KeyEvent.modifier.control
     if (values.ContainsKey (key)) {
      
      if(null == hey) {
-      hey = new Ai(GlobalContext);
+      hey = new DualElement(GlobalContext);
      }
     }
     key = 1992176533L; // KeyEvent.keycode
     if (values.ContainsKey (key)) {
      
      if(null == hey) {
-      hey = new Ai(GlobalContext);
+      hey = new DualElement(GlobalContext);
      }
     }
    } catch (System.Exception e){
@@ -757,12 +757,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     baseName = jah;
     kur = __GlobVarAccess.Visuelembase.Gi(GlobalContext);
     if(lxg.mjh==1) {
-     hgl = (Ey)lxg.mji.__getDeepCopy(GlobalContext);
+     hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
      hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
     }
-    moi = (Ey)hgl.__getDeepCopy(GlobalContext);
+    moi = (TextStyle)hgl.__getDeepCopy(GlobalContext);
     // kur selects a theme style. Values 8, 9 and 10 each load their own named colour set, and any
     // other value derives highlight shades from hxq.tw through Fq with the factors 158 and 98.
     if(kur==8) {
@@ -983,7 +983,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ShapePoint columnRect = new ShapePoint(GlobalContext);
    __IecString spareText1 = null;
    __IecString spareText2 = null;
-   Ey fontStyle = new Ey(GlobalContext);
+   TextStyle fontStyle = new TextStyle(GlobalContext);
    short selectedIndex = 0;
    short relativeIndex = 0;
    short columnWidth = 0;
@@ -1005,7 +1005,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __IecString format = new __IecString(2,"%s");
    bool hasSelection = true;
    bool drawSelection = false;
-   Eb dynamicTexts = new Eb(GlobalContext);
+   DynamicTexts dynamicTexts = new DynamicTexts(GlobalContext);
    IVisuTextTranslator translator = null;
    clip = ami.PaintBuffer;
    rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
@@ -1976,7 +1976,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    hgm = (Ef)htr.__getDeepCopy(GlobalContext);
    if(mjj) {
     if(lxg.mjh==1) {
-     hgl = (Ey)lxg.mji.__getDeepCopy(GlobalContext);
+     hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
      hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);

@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString njp;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString njq;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am njr;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform njr;
         public int njs;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString njt;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString nju;
@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // than replacing them.
             njp = new __IecString(2, "");
             njq = new __IecString(2, "");
-            njr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+            njr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
             // The starting value is -1, and bye starts at 20; nhj reports bye.
             njs = -1;
             njt = new __IecString(1, "");
@@ -100,12 +100,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             lil = CSI_Source.lil;
             mgf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)CSI_Source.mgf.__getDeepCopy(GlobalContext);
             nkh = (Kif)CSI_Source.nkh.__getDeepCopy(GlobalContext);
-            nki = (Am)CSI_Source.nki.__getDeepCopy(GlobalContext);
+            nki = (ElementTransform)CSI_Source.nki.__getDeepCopy(GlobalContext);
             amm = CSI_Source.amm;
             ami = CSI_Source.ami;
             amk = CSI_Source.amk;
             nkj = (ElementLook)CSI_Source.nkj.__getDeepCopy(GlobalContext);
-            nkk = (Ey)CSI_Source.nkk.__getDeepCopy(GlobalContext);
+            nkk = (TextStyle)CSI_Source.nkk.__getDeepCopy(GlobalContext);
             kil = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)CSI_Source.kil.__getDeepCopy(GlobalContext);
             mjg = CSI_Source.mjg;
             moo = CSI_Source.moo;
@@ -117,14 +117,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             nkq = CSI_Source.nkq;
             nkr = CSI_Source.nkr;
             nks = CSI_Source.nks;
-            nkt = (Ey)CSI_Source.nkt.__getDeepCopy(GlobalContext);
+            nkt = (TextStyle)CSI_Source.nkt.__getDeepCopy(GlobalContext);
             mjm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)CSI_Source.mjm.__getDeepCopy(GlobalContext);
             nku = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)CSI_Source.nku.__getDeepCopy(GlobalContext);
             nkv = (ChildSlots)CSI_Source.nkv.__getDeepCopy(GlobalContext);
             nla = CSI_Source.nla;
             njp.__MOVE(CSI_Source.njp);
             njq.__MOVE(CSI_Source.njq);
-            njr = (Am)CSI_Source.njr.__getDeepCopy(GlobalContext);
+            njr = (ElementTransform)CSI_Source.njr.__getDeepCopy(GlobalContext);
             njs = CSI_Source.njs;
             njt.__MOVE(CSI_Source.njt);
             nju.__MOVE(CSI_Source.nju);
@@ -871,7 +871,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             jsv = (ChildSlots)jsv.__getDeepCopy(GlobalContext);
             bool output = false;
             short index;
-            Ai savedValue;
+            DualElement savedValue;
             bool preventButtonClick;
             Inv[] visualelements;
             Ak[] cellData;

@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad ott;
     public Mtp @not;
-    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey otp;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle otp;
     public Nov nou;
     public short nox;
     public bool noy;
@@ -66,12 +66,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       this.lil = source.lil;
       this.mgf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(source.mgf.__getDeepCopy(GlobalContext));
       this.nkh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.Kif)(source.nkh.__getDeepCopy(GlobalContext));
-      this.nki = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am)(source.nki.__getDeepCopy(GlobalContext));
+      this.nki = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform)(source.nki.__getDeepCopy(GlobalContext));
       this.amm = source.amm;
       this.ami = source.ami;
       this.amk = source.amk;
       this.nkj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(source.nkj.__getDeepCopy(GlobalContext));
-      this.nkk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(source.nkk.__getDeepCopy(GlobalContext));
+      this.nkk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(source.nkk.__getDeepCopy(GlobalContext));
       this.kil = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(source.kil.__getDeepCopy(GlobalContext));
       this.mjg = source.mjg;
       this.moo = source.moo;
@@ -83,14 +83,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       this.nkq = source.nkq;
       this.nkr = source.nkr;
       this.nks = source.nks;
-      this.nkt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)(source.nkt.__getDeepCopy(GlobalContext));
+      this.nkt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(source.nkt.__getDeepCopy(GlobalContext));
       this.mjm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.mjm.__getDeepCopy(GlobalContext));
       this.nku = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.nku.__getDeepCopy(GlobalContext));
       this.nkv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(source.nkv.__getDeepCopy(GlobalContext));
       this.nla = source.nla;
       this.njp.__MOVE(source.njp);
       this.njq.__MOVE(source.njq);
-      this.njr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am)(source.njr.__getDeepCopy(GlobalContext));
+      this.njr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform)(source.njr.__getDeepCopy(GlobalContext));
       this.njs = source.njs;
       this.njt.__MOVE(source.njt);
       this.nju.__MOVE(source.nju);
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // by reference is changed too.
       mwh.ipo.ahz = this.nox;
       // nom must actually be an Al at runtime, or this cast throws.
-      mwh.ipt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al)(object)(nom);
+      mwh.ipt = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement)(object)(nom);
       mwh.ipt.es = __ConversionFunctions.INT_TO_DWORD(context.Visuelembase.Visu_FctGetVisuType(__ConversionFunctions.INT_TO_UINT(this.nlz), GlobalContext)) & 4294967295;
       mwh.ipt.eu = 1;
       mwh.ipt.ckz(this.otu, GlobalContext);
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       return result;
     } // End Function
 
-    public virtual bool otv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey otw, IGlobalContext GlobalContext)
+    public virtual bool otv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle otw, IGlobalContext GlobalContext)
     {
       bool result = false;
       this.otp = otw;
@@ -380,10 +380,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       return result;
     } // End Function
 
-    public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey nht(IGlobalContext GlobalContext)
+    public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle nht(IGlobalContext GlobalContext)
     {
       __GlobalContext context = (__GlobalContext)(GlobalContext);
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey result = null;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle result = null;
       result = null;
       return result;
     } // End Function

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
   public class WinControlState {
     public short Value;
-    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey BaseElement;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle BaseElement;
     public WinControlState(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base() {
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __typedGlobalContext = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       FbInit(false, false, GlobalContext);

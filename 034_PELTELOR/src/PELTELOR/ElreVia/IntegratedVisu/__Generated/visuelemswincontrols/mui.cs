@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  long nac;
 		public  long nad;
 		public  long muo;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey nae;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle nae;
 		public  short mun;
 		public  long naf;
 		public  long nag;
@@ -87,16 +87,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint amg;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et bae;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu ixf;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al ixo;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement ixo;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z ixr;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad ixs;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai ixt;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement ixt;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase ixu;
 		public  short ncy;
 		public  short mxl;
 		public  short ncz;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey izu;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle izu;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gqg;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook gqf;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef izh;
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(nac)=((long)0L);
 			(nad)=((long)0L);
 			(muo)=((long)0L);
-			(nae)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext));
+			(nae)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext));
 			(mun)=((short)0);
 			(naf)=((long)0L);
 			(nag)=((long)0L);
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(mxl)=((short)0);
 			(ncz)=((short)0);
 			(amh)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext));
-			(izu)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext));
+			(izu)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext));
 			(gqg)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext));
 			(gqf)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext));
 			(izh)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext));
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.nac)=(source.nac);
 			(this.nad)=(source.nad);
 			(this.muo)=(source.muo);
-			(this.nae)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)((source.nae.__getDeepCopy(GlobalContext))));
+			(this.nae)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)((source.nae.__getDeepCopy(GlobalContext))));
 			(this.mun)=(source.mun);
 			(this.naf)=(source.naf);
 			(this.nag)=(source.nag);
@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.mxl)=(source.mxl);
 			(this.ncz)=(source.ncz);
 			(this.amh)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)((source.amh.__getDeepCopy(GlobalContext))));
-			(this.izu)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)((source.izu.__getDeepCopy(GlobalContext))));
+			(this.izu)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)((source.izu.__getDeepCopy(GlobalContext))));
 			(this.gqg)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)((source.gqg.__getDeepCopy(GlobalContext))));
 			(this.gqf)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)((source.gqf.__getDeepCopy(GlobalContext))));
 			(this.izh)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)((source.izh.__getDeepCopy(GlobalContext))));

@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			amg = new ShapePoint(GlobalContext); 
 			hno = false; 
 			amh = new ChildSlots(GlobalContext); 
-			cwd = new Ey(GlobalContext); 
+			cwd = new TextStyle(GlobalContext); 
 			cwg = new Ef(GlobalContext); 
 			dgs = 0; 
 			dgt = 0; 
@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.amg = ((ShapePoint)(source.amg.__getDeepCopy(GlobalContext))); 
 			this.hno = source.hno; 
 			this.amh = ((ChildSlots)(source.amh.__getDeepCopy(GlobalContext))); 
-			this.cwd = ((Ey)(source.cwd.__getDeepCopy(GlobalContext))); 
+			this.cwd = ((TextStyle)(source.cwd.__getDeepCopy(GlobalContext))); 
 			this.cwg = ((Ef)(source.cwg.__getDeepCopy(GlobalContext))); 
 			this.dgs = source.dgs; 
 			this.dgt = source.dgt; 
@@ -832,7 +832,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public ShapePoint amg;
 		public System.Boolean hno;
 		public ChildSlots amh;
-		public Ey cwd;
+		public TextStyle cwd;
 		public Ef cwg;
 		public System.Int64 dgs;
 		public System.Int16 dgt;

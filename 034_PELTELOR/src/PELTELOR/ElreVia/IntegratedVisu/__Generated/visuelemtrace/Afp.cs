@@ -48,7 +48,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public bool hti;    
     public Agp htj;    
     public ChildSlots amh;    
-    public Ey cxy;    
+    public TextStyle cxy;    
     public Ef cyb;    
     
     public long dir;    
@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       hti = true;
       htj = new Agp(GlobalContext);
       amh = new ChildSlots(GlobalContext);
-      cxy = new Ey(GlobalContext);
+      cxy = new TextStyle(GlobalContext);
       cyb = new Ef(GlobalContext);
       
       dir = 0;
@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.hti = _.hti;
       this.htj = (Agp)_.htj.__getDeepCopy(GlobalContext);
       this.amh = (ChildSlots)_.amh.__getDeepCopy(GlobalContext);
-      this.cxy = (Ey)_.cxy.__getDeepCopy(GlobalContext);
+      this.cxy = (TextStyle)_.cxy.__getDeepCopy(GlobalContext);
       this.cyb = (Ef)_.cyb.__getDeepCopy(GlobalContext);
       
       this.dir = _.dir;

@@ -560,9 +560,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 // Orginal line VAR
 		public BoolVariable twy;
 // Orginal line VAR
-		public Bwm twz;
+		public OnlineValue twz;
 // Orginal line VAR
-		public Bwm txc;
+		public OnlineValue txc;
 		public Twm(IGlobalContext GlobalContext) {
 			__GlobalContext __IECGlobalContext = (__GlobalContext)GlobalContext;
 			arm(false, false, GlobalContext);

@@ -119,9 +119,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				id = 2277200375L; if (values.ContainsKey(id)) { value = values[id]; cwp.fj.ahr=Convert.ToInt16(value); } 
 				id = 1097714728L; if (values.ContainsKey(id)) { value = values[id]; cwp.fj.ahs=Convert.ToInt16(value); } 
 				id = 2858320360L; if (values.ContainsKey(id)) { value = values[id]; cwp.fj.aht=Convert.ToInt16(value); } 
-				id = 2880254039L; if (values.ContainsKey(id)) { value = values[id]; cxb.ei.ue=(bool)value; } 
-				id = 2496894244L; if (values.ContainsKey(id)) { value = values[id]; cxb.ei.agy=(bool)value; } 
-				id = 1992176533L; if (values.ContainsKey(id)) { value = values[id]; cxb.ej=Convert.ToInt32(value); } 
+				id = 2880254039L; if (values.ContainsKey(id)) { value = values[id]; cxb.Source.IsEnabled=(bool)value; } 
+				id = 2496894244L; if (values.ContainsKey(id)) { value = values[id]; cxb.Source.IsFocused=(bool)value; } 
+				id = 1992176533L; if (values.ContainsKey(id)) { value = values[id]; cxb.ChangeMask=Convert.ToInt32(value); } 
 				id = 1893444466L; if (values.ContainsKey(id)) { value = values[id]; hxg.hxh.hxi=(__Generated.visunativecontrol.Agu[])value; } 
 				id = 1853782345L; if (values.ContainsKey(id)) { value = values[id]; hxg.hxh.hxj=Convert.ToInt16(value); } 
 				id = 2671281969L; if (values.ContainsKey(id)) { value = values[id]; hxo.hxh.hxi=(__Generated.visunativecontrol.Agu[])value; } 
@@ -149,15 +149,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				// One colour instance serves all five colour ids and is made only on the first one
 				// present; cwp stays null when none is, and SetValuesGeneric then fails on such an
 				// id.
-				id = 3560616238L; if (values.ContainsKey(id) && cwp == null) { cwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);}
-				id = 2738717112L; if (values.ContainsKey(id) && cwp == null) { cwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);}
-				id = 2277200375L; if (values.ContainsKey(id) && cwp == null) { cwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);}
-				id = 1097714728L; if (values.ContainsKey(id) && cwp == null) { cwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);}
-				id = 2858320360L; if (values.ContainsKey(id) && cwp == null) { cwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);}
+				id = 3560616238L; if (values.ContainsKey(id) && cwp == null) { cwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);}
+				id = 2738717112L; if (values.ContainsKey(id) && cwp == null) { cwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);}
+				id = 2277200375L; if (values.ContainsKey(id) && cwp == null) { cwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);}
+				id = 1097714728L; if (values.ContainsKey(id) && cwp == null) { cwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);}
+				id = 2858320360L; if (values.ContainsKey(id) && cwp == null) { cwp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);}
 				// One visibility instance serves the three visibility ids.
-				id = 2880254039L; if (values.ContainsKey(id) && cxb == null) { cxb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);}
-				id = 2496894244L; if (values.ContainsKey(id) && cxb == null) { cxb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);}
-				id = 1992176533L; if (values.ContainsKey(id) && cxb == null) { cxb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);}
+				id = 2880254039L; if (values.ContainsKey(id) && cxb == null) { cxb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);}
+				id = 2496894244L; if (values.ContainsKey(id) && cxb == null) { cxb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);}
+				id = 1992176533L; if (values.ContainsKey(id) && cxb == null) { cxb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);}
 			}
 			catch (Exception exc)
 			{
@@ -197,8 +197,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		public short hxd;
 		public short hxe;
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString hxf;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am cwp;		//  Referenz auf Animationstypinstanz colorize
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai cxb;		//  Referenz auf Animationstypinstanz visibility
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform cwp;		//  Referenz auf Animationstypinstanz colorize
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement cxb;		//  Referenz auf Animationstypinstanz visibility
 		public Ags hxg;
 		public Ags hxo;
 		public Ags hxp;
@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			}
 			if (cxb != glctx.Visuelembase.Constants2.NullObject)		// normal ActVar
 			{
-				_csret = glctx.Visuelembase.VisuFctAddChecksum(_csret,cxb.cs(GlobalContext),GlobalContext) & 4294967295L;
+				_csret = glctx.Visuelembase.VisuFctAddChecksum(_csret,cxb.GetChecksum(GlobalContext),GlobalContext) & 4294967295L;
 			}
 			_csret = glctx.Visuelembase.VisuFctAddChecksum(_csret,IntFct.BOOL_TO_UDINT(hwq),GlobalContext) & 4294967295L;
 			_csret = glctx.Visuelembase.VisuFctAddChecksum(_csret,IntFct.BOOL_TO_UDINT(hwr),GlobalContext) & 4294967295L;
@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillAttributes  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey fontInfo  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle fontInfo  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clientRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots refRect  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			bool clipRectIsValid = false;
@@ -477,9 +477,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)cwe.__getDeepCopy(GlobalContext);
 			if (cxb != glctx.Visuelembase.Constants2.NullObject)
 			{
-				cxb.ek = cyb;
-				cxb.alb(GlobalContext);
-				cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)cxb.ek.__getDeepCopy(GlobalContext);
+				cxb.Target = cyb;
+				cxb.Commit(GlobalContext);
+				cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)cxb.Target.__getDeepCopy(GlobalContext);
 			}
 			checkVisibility = true;
 			// Visibility is the inverse of the hidden flag produced by the visibility animation. A

@@ -364,49 +364,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				id = 3560616238L;
 				if (values.ContainsKey(id)) {
 					if ((null == this.ixk)) {
-						this.ixk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+						this.ixk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
 					}
 				}
 				id = 2738717112L;
 				if (values.ContainsKey(id)) {
 					if ((null == this.ixk)) {
-						this.ixk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+						this.ixk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
 					}
 				}
 				id = 2277200375L;
 				if (values.ContainsKey(id)) {
 					if ((null == this.ixk)) {
-						this.ixk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+						this.ixk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
 					}
 				}
 				id = 1097714728L;
 				if (values.ContainsKey(id)) {
 					if ((null == this.ixk)) {
-						this.ixk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+						this.ixk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
 					}
 				}
 				id = 2858320360L;
 				if (values.ContainsKey(id)) {
 					if ((null == this.ixk)) {
-						this.ixk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+						this.ixk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
 					}
 				}
 				id = 2880254039L;
 				if (values.ContainsKey(id)) {
 					if ((null == this.ixt)) {
-						this.ixt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.ixt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
 				id = 2496894244L;
 				if (values.ContainsKey(id)) {
 					if ((null == this.ixt)) {
-						this.ixt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.ixt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
 				id = 1992176533L;
 				if (values.ContainsKey(id)) {
 					if ((null == this.ixt)) {
-						this.ixt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.ixt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
 			}
@@ -589,7 +589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		}
 		
 		public override void tym(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintContext, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey fontInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle fontInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			fontInfo.rg.aha.__MOVE(__GlobalContext.__lit3);
 			fontInfo.rg.ahb = 12;

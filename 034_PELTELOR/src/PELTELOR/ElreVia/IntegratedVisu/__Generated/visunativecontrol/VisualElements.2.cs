@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     if (null == this.ijj)
                     {
-                        this.ijj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+                        this.ijj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
                     }
                 }
                 id = 2738717112L;
@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     if (null == this.ijj)
                     {
-                        this.ijj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+                        this.ijj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
                     }
                 }
                 id = 2277200375L;
@@ -315,7 +315,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     if (null == this.ijj)
                     {
-                        this.ijj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+                        this.ijj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
                     }
                 }
                 id = 1097714728L;
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     if (null == this.ijj)
                     {
-                        this.ijj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+                        this.ijj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
                     }
                 }
                 id = 2858320360L;
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     if (null == this.ijj)
                     {
-                        this.ijj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext);
+                        this.ijj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
                     }
                 }
                 id = 2880254039L;
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     if (null == this.ijs)
                     {
-                        this.ijs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.ijs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 id = 2496894244L;
@@ -347,7 +347,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     if (null == this.ijs)
                     {
-                        this.ijs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.ijs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 id = 1992176533L;
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     if (null == this.ijs)
                     {
-                        this.ijs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.ijs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
             }
@@ -615,7 +615,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         /// </summary>
         public override void stv(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg oks, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ayv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey lvarTfFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle lvarTfFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lvarText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             lvarTfFormat.rg.aha.__MOVE(__GlobalContext.__lit3);
             lvarTfFormat.rg.ahb = 12;
