@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // in the other.
             this.lle = ___sourceTypedRef.lle;
             this.afi = ___sourceTypedRef.afi;
-            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(___sourceTypedRef.amg.__getDeepCopy(GlobalContext)));
+            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(___sourceTypedRef.amg.__getDeepCopy(GlobalContext)));
             this.iym = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(___sourceTypedRef.iym.__getDeepCopy(GlobalContext)));
             this.bad = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lli)(___sourceTypedRef.bad.__getDeepCopy(GlobalContext)));
             this.llt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Llu)(___sourceTypedRef.llt.__getDeepCopy(GlobalContext)));
@@ -662,19 +662,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 id = 2880254039L; /* izi.ei.ue */;
                 if (values.ContainsKey(id)) {
                     if ((null == this.izi)) {
-                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 id = 2496894244L; /* izi.ei.agy */;
                 if (values.ContainsKey(id)) {
                     if ((null == this.izi)) {
-                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
                 id = 1992176533L; /* izi.ej */;
                 if (values.ContainsKey(id)) {
                     if ((null == this.izi)) {
-                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+                        this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
                     }
                 }
             }

@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             Mhh other = ((Mhh)(obj));
             this.jaw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(other.jaw.__getDeepCopy(GlobalContext)));
             this.axi = ((bool)(other.axi));
-            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(other.amh.__getDeepCopy(GlobalContext)));
+            this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(other.amh.__getDeepCopy(GlobalContext)));
             this.luy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(other.luy.__getDeepCopy(GlobalContext)));
             this.luz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(other.luz.__getDeepCopy(GlobalContext)));
             this.lva = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(other.lva.__getDeepCopy(GlobalContext)));
@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // reference.
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(other.lgv, this.lgv, GlobalContext);
             this.afi = other.afi;
-            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)(other.amg.__getDeepCopy(GlobalContext)));
+            this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(other.amg.__getDeepCopy(GlobalContext)));
             this.llt = ((Lyx)(other.llt.__getDeepCopy(GlobalContext)));
             this.lmb = ((Lmc)(other.lmb.__getDeepCopy(GlobalContext)));
             this.kxh = ((Lzg)(other.kxh.__getDeepCopy(GlobalContext)));
@@ -338,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				if(values.ContainsKey(val)) {
 					try {
 							__val = values[val];
-							this.izj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff)(__val);
+							this.izj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)(__val);
 					} catch {}
 				}
 				val = (long)(3549563837);
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				if(values.ContainsKey(val)) {
 					try {
 							__val = values[val];
-							this.izj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff)(__val);
+							this.izj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)(__val);
 					} catch {}
 				}
             }
@@ -613,31 +613,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				val = (long)(397264524);
 				if (values.ContainsKey(val)) {
 					if (null == this.lle ) {
-						this.lle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+						this.lle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 					}
 				}
 				val = (long)(2203921616);
 				if (values.ContainsKey(val)) {
 					if (null == this.lle ) {
-						this.lle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af(GlobalContext);
+						this.lle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
 					}
 				}
 				val = (long)(2880254039);
 				if (values.ContainsKey(val)) {
 					if (null == this.izi ) {
-						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
 				val = (long)(2496894244);
 				if (values.ContainsKey(val)) {
 					if (null == this.izi ) {
-						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
 				val = (long)(1992176533);
 				if (values.ContainsKey(val)) {
 					if (null == this.izi ) {
-						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext);
+						this.izi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
 					}
 				}
             }

@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 /// (gie, gih, gii, gij, gik, gil, gin, hom, hon, hoo) are null until CreateAnimationInstances sees
 /// a matching id, and every null test in this class keys off that.
 /// </summary>
-public class Hof:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, PELTELOR.ElreVia.VisuGenerated.IVisualElementStaticIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+public class Hof:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.VisuGenerated.IVisualElementStaticIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef ghm;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
@@ -23,7 +23,7 @@ public PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC amm;
 public int amn;
 public bool gho;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bwy ghp;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo amg;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint amg;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En hoh;
 public short ahw;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ghw;
@@ -32,20 +32,20 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw ghz;
 public char[] gia;
 public char[] gib;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex gic;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey gid;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am gie;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle gid;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform gie;
 public Hoi gih;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al gii;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb gij;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj gik;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ah gil;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai gin;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac hom;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac hon;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement gii;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts gij;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot gik;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue gil;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement gin;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState hom;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState hon;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa hoo;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff gio;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase gio;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey gjq;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle gjq;
 public long hop;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef gjr;
 public short hoq;
@@ -70,7 +70,7 @@ this.amm = null;
 this.amn = (int) -1;
 this.gho = false;
 this.ghp = null;
-this.amg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext);
+this.amg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
 this.hoh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
 this.ahw = (short) 0;
 this.ghw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
@@ -90,7 +90,7 @@ this.hon = null;
 this.hoo = null;
 this.gio = null;
 this.amh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-this.gjq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gjq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 this.hop = (long) 0;
 this.gjr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
 this.hoq = (short) 0;
@@ -120,7 +120,7 @@ this.amm = source.amm;
 this.amn = source.amn;
 this.gho = source.gho;
 this.ghp = source.ghp;
-this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo) source.amg.__getDeepCopy(GlobalContext);
+this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) source.amg.__getDeepCopy(GlobalContext);
 this.hoh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En) source.hoh.__getDeepCopy(GlobalContext);
 this.ahw = source.ahw;
 this.ghw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) source.ghw.__getDeepCopy(GlobalContext);
@@ -142,7 +142,7 @@ this.hon = source.hon;
 this.hoo = source.hoo;
 this.gio = source.gio;
 this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.amh.__getDeepCopy(GlobalContext);
-this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey) source.gjq.__getDeepCopy(GlobalContext);
+this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) source.gjq.__getDeepCopy(GlobalContext);
 this.hop = source.hop;
 this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) source.gjr.__getDeepCopy(GlobalContext);
 this.hoq = source.hoq;
@@ -158,15 +158,15 @@ Id = (long) ((long)1649127785);
 // Each id either sets one field or is skipped. A cast that fails stops the remaining assignments
 // and logs the id and the value. Fields under gie, gih and the other optional instances need
 // CreateAnimationInstances to have run first, or the assignment throws and is logged.
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.vf = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.X = Convert.ToInt16(Obj); }
 Id = (long) ((long)357335551);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.vg = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.Y = Convert.ToInt16(Obj); }
 Id = (long) ((long)2422045748);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.uc = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.Extra1 = Convert.ToInt16(Obj); }
 Id = (long) ((long)2134141914);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.ud = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.Extra2 = Convert.ToInt16(Obj); }
 Id = (long) ((long)3719097617);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.ahw = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.amg.Extra3 = Convert.ToInt16(Obj); }
 Id = (long) ((long)1976098288);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoh.ahv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[]) Obj; }
 Id = (long) ((long)3905702663);
@@ -273,11 +273,11 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cu.afy = Convert.ToInt6
 Id = (long) ((long)2801311658);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cw = Convert.ToInt32(Obj); }
 Id = (long) ((long)2880254039);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.ei.ue = (bool) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.Source.IsEnabled = (bool) Obj; }
 Id = (long) ((long)2496894244);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.ei.agy = (bool) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.Source.IsFocused = (bool) Obj; }
 Id = (long) ((long)1992176533);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.ej = Convert.ToInt32(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.ChangeMask = Convert.ToInt32(Obj); }
 Id = (long) ((long)1710891705);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.hom.de = Convert.ToInt16(Obj); }
 Id = (long) ((long)2086823670);
@@ -286,11 +286,11 @@ Id = (long) ((long)3969663700);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoo.cz = (bool) Obj; }
 Id = (long) ((long)2831247615);
 // The input handler can be set by two ids. When both are present, the later one wins.
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gio = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gio = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) Obj; }
 Id = (long) ((long)3093038170);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gho = (bool) Obj; }
 Id = (long) ((long)9223372036854775793);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gio = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gio = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) Obj; }
 } catch (Exception E){
 Console.WriteLine("Invalid assignment: id = "+Id+", value = "+Obj);
 Console.WriteLine(E.StackTrace);}
@@ -307,35 +307,35 @@ Id = (long) ((long)3560616238);
 if (values.ContainsKey(Id)) {
 if (null == this.gie)
 {
-this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext) ;
+this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext) ;
 }
 }
 Id = (long) ((long)2738717112);
 if (values.ContainsKey(Id)) {
 if (null == this.gie)
 {
-this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext) ;
+this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext) ;
 }
 }
 Id = (long) ((long)2277200375);
 if (values.ContainsKey(Id)) {
 if (null == this.gie)
 {
-this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext) ;
+this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext) ;
 }
 }
 Id = (long) ((long)1097714728);
 if (values.ContainsKey(Id)) {
 if (null == this.gie)
 {
-this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext) ;
+this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext) ;
 }
 }
 Id = (long) ((long)2858320360);
 if (values.ContainsKey(Id)) {
 if (null == this.gie)
 {
-this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext) ;
+this.gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext) ;
 }
 }
 Id = (long) ((long)3528305787);
@@ -370,196 +370,196 @@ Id = (long) ((long)2477733581);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)3079812980);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)4168582468);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)356777407);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)2029024410);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)1154294896);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)2589246937);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)2852968045);
 if (values.ContainsKey(Id)) {
 if (null == this.gii)
 {
-this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al(GlobalContext) ;
+this.gii = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)2114174855);
 if (values.ContainsKey(Id)) {
 if (null == this.gij)
 {
-this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext) ;
+this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext) ;
 }
 }
 Id = (long) ((long)3774423699);
 if (values.ContainsKey(Id)) {
 if (null == this.gij)
 {
-this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext) ;
+this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext) ;
 }
 }
 Id = (long) ((long)1759708742);
 if (values.ContainsKey(Id)) {
 if (null == this.gij)
 {
-this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext) ;
+this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext) ;
 }
 }
 Id = (long) ((long)1965383614);
 if (values.ContainsKey(Id)) {
 if (null == this.gij)
 {
-this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eb(GlobalContext) ;
+this.gij = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts(GlobalContext) ;
 }
 }
 Id = (long) ((long)3913753950);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)2073431371);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)1845689383);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)4141274772);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)55702900);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)3718999670);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)518523764);
 if (values.ContainsKey(Id)) {
 if (null == this.gik)
 {
-this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aj(GlobalContext) ;
+this.gik = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot(GlobalContext) ;
 }
 }
 Id = (long) ((long)1999528970);
 if (values.ContainsKey(Id)) {
 if (null == this.gil)
 {
-this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ah(GlobalContext) ;
+this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue(GlobalContext) ;
 }
 }
 Id = (long) ((long)2175578022);
 if (values.ContainsKey(Id)) {
 if (null == this.gil)
 {
-this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ah(GlobalContext) ;
+this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue(GlobalContext) ;
 }
 }
 Id = (long) ((long)573394764);
 if (values.ContainsKey(Id)) {
 if (null == this.gil)
 {
-this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ah(GlobalContext) ;
+this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue(GlobalContext) ;
 }
 }
 Id = (long) ((long)2801311658);
 if (values.ContainsKey(Id)) {
 if (null == this.gil)
 {
-this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ah(GlobalContext) ;
+this.gil = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FlaggedValue(GlobalContext) ;
 }
 }
 Id = (long) ((long)2880254039);
 if (values.ContainsKey(Id)) {
 if (null == this.gin)
 {
-this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext) ;
+this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)2496894244);
 if (values.ContainsKey(Id)) {
 if (null == this.gin)
 {
-this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext) ;
+this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)1992176533);
 if (values.ContainsKey(Id)) {
 if (null == this.gin)
 {
-this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext) ;
+this.gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext) ;
 }
 }
 Id = (long) ((long)1710891705);
 if (values.ContainsKey(Id)) {
 if (null == this.hom)
 {
-this.hom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext) ;
+this.hom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState(GlobalContext) ;
 }
 }
 Id = (long) ((long)2086823670);
 if (values.ContainsKey(Id)) {
 if (null == this.hon)
 {
-this.hon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ac(GlobalContext) ;
+this.hon = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState(GlobalContext) ;
 }
 }
 Id = (long) ((long)3969663700);
@@ -582,35 +582,35 @@ Object Id = null;
 try {
 Id = (long) ((long)2340015797);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)2565699834);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)4134387352);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)1603690730);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)4253639993);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)2729990903);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)1213979116);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 Id = (long) ((long)3488306084);
 if (values.ContainsKey(Id)) {
-this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext);
+this.gid = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 }
 } catch (Exception E){
 Console.WriteLine(E.StackTrace);}
@@ -725,7 +725,7 @@ checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gil.cs(GlobalC
 }
 if (!((bool) ((object) this.gin == context.Visuelembase.Constants2.NullObject)))
 {
-checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gin.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
+checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gin.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
 if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
@@ -874,19 +874,19 @@ this.bwu.agz = this.gic.agz;
 // when it is set, and any animation that runs sets it again for the next cycle.
 if (((bool) this.ghl))
 {
-this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey) this.gid.__getDeepCopy(GlobalContext);
+this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) this.gid.__getDeepCopy(GlobalContext);
 // The colour and line style are widened to DWORD and masked to 32 bits. This keeps a negative INT
 // from turning into a large negative long.
 this.hop = (long) ((int) this.bae.afx) & 0xFFFFFFFF;
 this.hos = (bool) this.ghz.agb;
 this.hoq = (short) ((int) this.ghz.afz);
 this.hor = (long) ((int) this.ghz.aga) & 0xFFFFFFFF;
-topLeft.X = (short) ((int) this.amg.vf);
-topLeft.Y = (short) ((int) this.amg.vg);
+topLeft.X = (short) ((int) this.amg.X);
+topLeft.Y = (short) ((int) this.amg.Y);
 // The bottom-right corner is the origin plus the size, in 16-bit arithmetic. A large position plus
 // a large size wraps around, because of the short cast.
-bottomRight.X = (short) ((int) (short) (((int) this.amg.vf)+((int) this.amg.uc)));
-bottomRight.Y = (short) ((int) (short) (((int) this.amg.vg)+((int) this.amg.ud)));
+bottomRight.X = (short) ((int) (short) (((int) this.amg.X)+((int) this.amg.Extra1)));
+bottomRight.Y = (short) ((int) (short) (((int) this.amg.Y)+((int) this.amg.Extra2)));
 context.Visuelembase.Cq(topLeft, bottomRight, this.amh, GlobalContext);
 // A non-zero ahw means a line shape. how fixes the diagonal direction before Cn applies the points
 // in hoh.
@@ -907,9 +907,9 @@ if (!((bool) ((object) this.gin == context.Visuelembase.Constants2.NullObject)))
 // cycle's gjr.
 if (((bool) context.Visuinputs.glg(this, this.gio, this.amn, this.ami, GlobalContext)))
 {
-this.gin.ek = this.gjr;
-this.gin.alb(GlobalContext);
-this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.gin.ek.__getDeepCopy(GlobalContext);
+this.gin.Target = this.gjr;
+this.gin.Commit(GlobalContext);
+this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.gin.Target.__getDeepCopy(GlobalContext);
 }
 }
 // When gjr.ue is set, all movement, colour and visibility animations are skipped for this cycle.
@@ -919,7 +919,7 @@ if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
 this.gik.en = this.gjq;
 this.gik.alb(GlobalContext);
-this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey) this.gik.en.__getDeepCopy(GlobalContext);
+this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) this.gik.en.__getDeepCopy(GlobalContext);
 this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.gil == context.Visuelembase.Constants2.NullObject)))
@@ -1008,7 +1008,7 @@ bool result = (bool) false;
 // hos is false when corner 2 lies strictly down-right or strictly up-left of corner 0, and true
 // otherwise, including when they match on one axis. This flag picks which diagonal is used as the
 // line.
-if (((bool) ((bool) (((int) this.amh.Items[(int)(short)2].vf) < ((int) this.amh.Items[(int)(short)0].vf)) && ((bool) (((int) this.amh.Items[(int)(short)2].vg) < ((int) this.amh.Items[(int)(short)0].vg)))) || ((bool) ((bool) (((int) this.amh.Items[(int)(short)2].vf) > ((int) this.amh.Items[(int)(short)0].vf)) && ((bool) (((int) this.amh.Items[(int)(short)2].vg) > ((int) this.amh.Items[(int)(short)0].vg)))))))
+if (((bool) ((bool) (((int) this.amh.Items[(int)(short)2].X) < ((int) this.amh.Items[(int)(short)0].X)) && ((bool) (((int) this.amh.Items[(int)(short)2].Y) < ((int) this.amh.Items[(int)(short)0].Y)))) || ((bool) ((bool) (((int) this.amh.Items[(int)(short)2].X) > ((int) this.amh.Items[(int)(short)0].X)) && ((bool) (((int) this.amh.Items[(int)(short)2].Y) > ((int) this.amh.Items[(int)(short)0].Y)))))))
 {
 this.hos = (bool) false;
 }
@@ -1330,7 +1330,7 @@ public  virtual bool acy (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Globa
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) this.gio;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) this.gio;
 // Input is available only when the element is neither hidden (ue) nor disabled (agy) and has an
 // input handler. When the index is negative, the result is true without asking the handler.
 if ((bool) (((bool) (((bool) !((bool) this.gjr.ue)) && ((bool) !((bool) this.gjr.agy)))) && ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))))
@@ -1353,7 +1353,7 @@ public  virtual bool HandleInput (PELTELOR.ElreVia.VisuGenerated.IVisuStructEven
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) this.gio;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) this.gio;
 if ((bool) !((bool) this.gjr.ue))
 {
 if ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))
@@ -1362,7 +1362,7 @@ if ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullOb
 // the return value.
 if (((bool) ((int) this.amn >= (int) (short) 0)))
 {
-result = (bool) inputHandler.alg((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) evt, this.ami, this, this.amn, GlobalContext);
+result = (bool) inputHandler.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) evt, this.ami, this, this.amn, GlobalContext);
 }
 }
 }
@@ -1396,7 +1396,7 @@ public  virtual short ElementInfo (PELTELOR.ElreVia.VisuGenerated.IVisu_StructEl
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 short result = (short) 0;
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff) this.gio;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) this.gio;
 bool inputDisabled = (bool) false;
 if (((bool) ((bool) !((object) inputHandler == context.Visuelembase.Constants2.NullObject)) && ((int) this.amn) >= ((int) (short) 0)))
 {
@@ -1412,7 +1412,7 @@ return result;
 }
 // Bl can change the index through the wrapper, and the new value is written back to amn.
 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
-PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo position = this.amg;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = this.amg;
 short status = (short) ((int) context.Visuelembase.Bl((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info, (bool) this.gjr.ue, (bool) this.gjr.agy, (bool) (((bool) !((object) this.gio == context.Visuelembase.Constants2.NullObject)) && ((bool) !((bool) inputDisabled))), indexWrapper, position, GlobalContext));
 this.amn = (int) indexWrapper.value;
 result = (short) status;

@@ -45,10 +45,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// dy is assigned before ea. If the value is not a string, the cast throws
 						// first and both are left as they were. A null value passes the cast and
 						// is stored as null.
-						Animator.dy = (string)_Value;
+						Animator.VariableName = (string)_Value;
 						// ea is pointed back at this element only when this entry is present and
 						// its cast succeeded. Without the entry, ea keeps whatever it held before.
-						Animator.ea = this;
+						Animator.VisualElement = this;
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -1844,10 +1844,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							// The four Animation.ei flags accept only boxed bools. A missing or
+							// The four Animation.Source flags accept only boxed bools. A missing or
 							// non-bool entry leaves that flag as it was, independent of the other
 							// three.
-							Animation.ei.ue = (bool)_Value;
+							Animation.Source.IsEnabled = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1857,7 +1857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Animation.ei.agy = (bool)_Value;
+							Animation.Source.IsFocused = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1867,7 +1867,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Animation.ei.jek = (bool)_Value;
+							Animation.Source.IsVisible = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1877,7 +1877,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Animation.ei.jel = (bool)_Value;
+							Animation.Source.IsLocked = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1890,10 +1890,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// -2147483648..2147483647, and a long such as 3000000000 overflows
 						// Convert.ToInt32 and is dropped.
 						if ((_Value is string) && System.Int32.TryParse((string)_Value, out _Value2)) {
-							Animation.ej = _Value2;
+							Animation.ChangeMask = _Value2;
 						} else {
 							if (!(_Value is string)) {
-								Animation.ej = System.Convert.ToInt32(_Value);
+								Animation.ChangeMask = System.Convert.ToInt32(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1918,10 +1918,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							// The five Position members all follow the Int16 rule. Since each is
 							// written independently, a table that sets only some of them leaves
 							// the rest at their old values.
-							Position.vf = _Value0;
+							Position.X = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Position.vf = System.Convert.ToInt16(_Value);
+								Position.X = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1932,10 +1932,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Position.vg = _Value0;
+							Position.Y = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Position.vg = System.Convert.ToInt16(_Value);
+								Position.Y = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1946,10 +1946,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Position.uc = _Value0;
+							Position.Extra1 = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Position.uc = System.Convert.ToInt16(_Value);
+								Position.Extra1 = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1960,10 +1960,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Position.ud = _Value0;
+							Position.Extra2 = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Position.ud = System.Convert.ToInt16(_Value);
+								Position.Extra2 = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1974,10 +1974,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Position.ahw = _Value0;
+							Position.Extra3 = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Position.ahw = System.Convert.ToInt16(_Value);
+								Position.Extra3 = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {

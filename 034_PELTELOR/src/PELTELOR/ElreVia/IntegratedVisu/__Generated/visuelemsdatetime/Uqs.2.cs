@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
     #endregion
 
-    public partial class Uqs: Fo, Gy, Fx, Df,Bue, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
+    public partial class Uqs: PositionedVisualElement, Gy, Fx, IElementLayoutHandler,Bue, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess
     {
 		
 		#region IVisualElementIECGenericAccess Members
@@ -61,9 +61,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        // id is present, so it has to run first; otherwise this throws and every
 			        // remaining id is skipped. A null value is stored as null, and a value that is
 			        // not a string throws InvalidCastException.
-			        jag.dy = (string)value;
+			        jag.VariableName = (string)value;
 			        // The back-reference to this element is refreshed every time dy is assigned.
-			        jag.ea = this;
+			        jag.VisualElement = this;
 			    }
 			    key = 1880513200L;
 			    if (values.ContainsKey(key))
@@ -1049,14 +1049,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        value = values[key];
 			        // gwe is created by CreateAnimationInstances for ids 2880254039, 2496894244
 			        // and 1992176533, with the same ordering requirement as gvv.
-			        gwe.ei.ue = (bool)value;
+			        gwe.Source.IsEnabled = (bool)value;
 			    }
 			
 			    key = 2496894244L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gwe.ei.agy = (bool)value;
+			        gwe.Source.IsFocused = (bool)value;
 			    }
 			
 			    key = 1992176533L;
@@ -1065,42 +1065,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        value = values[key];
 			        // This is the only field here converted to Int32; values outside the Int32
 			        // range throw OverflowException.
-			        gwe.ej = System.Convert.ToInt32(value);
+			        gwe.ChangeMask = System.Convert.ToInt32(value);
 			    }
 			
 			    key = 1649127785L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        amg.vf = System.Convert.ToInt16(value);
+			        Position.X = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 357335551L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        amg.vg = System.Convert.ToInt16(value);
+			        Position.Y = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2422045748L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        amg.uc = System.Convert.ToInt16(value);
+			        Position.Extra1 = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2134141914L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        amg.ud = System.Convert.ToInt16(value);
+			        Position.Extra2 = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3719097617L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        amg.ahw = System.Convert.ToInt16(value);
+			        Position.Extra3 = System.Convert.ToInt16(value);
 			    }
 			
 			}
@@ -1131,7 +1131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        // already assigned to it.
 			        if (null == jag)
 			        {
-			            jag = new Bwm(GlobalContext);
+			            jag = new OnlineValue(GlobalContext);
 			        }
 			    }
 			    // Either this id or 2234502574 is enough to create jag.
@@ -1140,7 +1140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == jag)
 			        {
-			            jag = new Bwm(GlobalContext);
+			            jag = new OnlineValue(GlobalContext);
 			        }
 			    }
 			    // Any one of the next five ids creates gvv. Only the first one found builds the
@@ -1150,7 +1150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gvv)
 			        {
-			            gvv = new Am(GlobalContext);
+			            gvv = new ElementTransform(GlobalContext);
 			        }
 			    }
 			    key = 2738717112L;
@@ -1158,7 +1158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gvv)
 			        {
-			            gvv = new Am(GlobalContext);
+			            gvv = new ElementTransform(GlobalContext);
 			        }
 			    }
 			    key = 2277200375L;
@@ -1166,7 +1166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gvv)
 			        {
-			            gvv = new Am(GlobalContext);
+			            gvv = new ElementTransform(GlobalContext);
 			        }
 			    }
 			    key = 1097714728L;
@@ -1174,7 +1174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gvv)
 			        {
-			            gvv = new Am(GlobalContext);
+			            gvv = new ElementTransform(GlobalContext);
 			        }
 			    }
 			    key = 2858320360L;
@@ -1182,7 +1182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gvv)
 			        {
-			            gvv = new Am(GlobalContext);
+			            gvv = new ElementTransform(GlobalContext);
 			        }
 			    }
 			    // Any one of the next three ids creates gwe.
@@ -1191,7 +1191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gwe)
 			        {
-			            gwe = new Ai(GlobalContext);
+			            gwe = new DualElement(GlobalContext);
 			        }
 			    }
 			    key = 2496894244L;
@@ -1199,7 +1199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gwe)
 			        {
-			            gwe = new Ai(GlobalContext);
+			            gwe = new DualElement(GlobalContext);
 			        }
 			    }
 			    key = 1992176533L;
@@ -1207,7 +1207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    {
 			        if (null == gwe)
 			        {
-			            gwe = new Ai(GlobalContext);
+			            gwe = new DualElement(GlobalContext);
 			        }
 			    }
 			

@@ -34,11 +34,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public long nhm;
   public Nho nhn;
   public int nhq;
-  public Af jko;
+  public OnlineVariableValue jko;
   public __IecString mde;
   public IComplexElementCall lcj;
   public Ngr lwe;
-  public Af lck;
+  public OnlineVariableValue lck;
   public short lcl;
   public short lcm;
   public short mur;
@@ -109,10 +109,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    amm = __s.amm;
    amn = __s.amn;
    amo = __s.amo;
-   amg = (Eo)__s.amg.__getDeepCopy(GlobalContext);
+   amg = (ShapePoint)__s.amg.__getDeepCopy(GlobalContext);
    amh = (ChildSlots)__s.amh.__getDeepCopy(GlobalContext);
-   mng = (Eo)__s.mng.__getDeepCopy(GlobalContext);
-   mnh = (Eo)__s.mnh.__getDeepCopy(GlobalContext);
+   mng = (ShapePoint)__s.mng.__getDeepCopy(GlobalContext);
+   mnh = (ShapePoint)__s.mnh.__getDeepCopy(GlobalContext);
    mni = __s.mni;
    jju.__MOVE(__s.jju);
    hxq = (Ds)__s.hxq.__getDeepCopy(GlobalContext);
@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mof = (FilledColorScheme)__s.mof.__getDeepCopy(GlobalContext);
    mog = __s.mog;
    moh = __s.moh;
-   moi = (Ey)__s.moi.__getDeepCopy(GlobalContext);
+   moi = (TextStyle)__s.moi.__getDeepCopy(GlobalContext);
    moj = __s.moj;
    mok = __s.mok;
    mol = __s.mol;
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    hep = __s.hep;
    hey = __s.hey;
    mjj = __s.mjj;
-   hgl = (Ey)__s.hgl.__getDeepCopy(GlobalContext);
+   hgl = (TextStyle)__s.hgl.__getDeepCopy(GlobalContext);
    hgm = (Ef)__s.hgm.__getDeepCopy(GlobalContext);
    ngj = __s.ngj;
    ngk = __s.ngk;
@@ -225,8 +225,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      value = values [key];
      // jko and lck stay null until CreateAnimationInstances has created them. Calling this method
      // first with these keys throws inside the try, and the remaining keys are not applied.
-     jko.dy = (String)value;
-     jko.ea = this;
+     jko.VariableName = (String)value;
+     jko.Element = this;
     }
     
     
@@ -267,8 +267,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     key = 1128707560L; // Create.inputviserror
     if (values.ContainsKey (key)) {
      value = values [key];
-     lck.dy = (String)value;
-     lck.ea = this;
+     lck.VariableName = (String)value;
+     lck.Element = this;
     }
     
     
@@ -486,63 +486,63 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey (key)) {
      
      if(null == jko) {
-      jko = new Af(GlobalContext);
+      jko = new OnlineVariableValue(GlobalContext);
      }
     }
     key = 2203921616L; // Update.error[0].message
     if (values.ContainsKey (key)) {
      
      if(null == jko) {
-      jko = new Af(GlobalContext);
+      jko = new OnlineVariableValue(GlobalContext);
      }
     }
     key = 1128707560L; // Create.inputviserror
     if (values.ContainsKey (key)) {
      
      if(null == lck) {
-      lck = new Af(GlobalContext);
+      lck = new OnlineVariableValue(GlobalContext);
      }
     }
     key = 3976549694L; // Render.inputviserror
     if (values.ContainsKey (key)) {
      
      if(null == lck) {
-      lck = new Af(GlobalContext);
+      lck = new OnlineVariableValue(GlobalContext);
      }
     }
     key = 3560616238L; // MouseEvent.point.x
     if (values.ContainsKey (key)) {
      
      if(null == hep) {
-      hep = new Am(GlobalContext);
+      hep = new ElementTransform(GlobalContext);
      }
     }
     key = 2738717112L; // MouseEvent.point.y
     if (values.ContainsKey (key)) {
      
      if(null == hep) {
-      hep = new Am(GlobalContext);
+      hep = new ElementTransform(GlobalContext);
      }
     }
     key = 2277200375L; // MouseEvent.message
     if (values.ContainsKey (key)) {
      
      if(null == hep) {
-      hep = new Am(GlobalContext);
+      hep = new ElementTransform(GlobalContext);
      }
     }
     key = 1097714728L; // MouseEvent.button
     if (values.ContainsKey (key)) {
      
      if(null == hep) {
-      hep = new Am(GlobalContext);
+      hep = new ElementTransform(GlobalContext);
      }
     }
     key = 2858320360L; // MouseEvent.flags
     if (values.ContainsKey (key)) {
      
      if(null == hep) {
-      hep = new Am(GlobalContext);
+      hep = new ElementTransform(GlobalContext);
      }
     }
     
@@ -550,21 +550,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey (key)) {
      
      if(null == hey) {
-      hey = new Ai(GlobalContext);
+      hey = new DualElement(GlobalContext);
      }
     }
     key = 2496894244L; // KeyEvent.modifier.control
     if (values.ContainsKey (key)) {
      
      if(null == hey) {
-      hey = new Ai(GlobalContext);
+      hey = new DualElement(GlobalContext);
      }
     }
     key = 1992176533L; // KeyEvent.keycode
     if (values.ContainsKey (key)) {
      
      if(null == hey) {
-      hey = new Ai(GlobalContext);
+      hey = new DualElement(GlobalContext);
      }
     }
    } catch (System.Exception e){
@@ -652,7 +652,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short row = 0;
    cs = base.cs(GlobalContext)&  0xFFFFFFFF;
    if(!object.ReferenceEquals(lck,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-    cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,lck.cs(GlobalContext),GlobalContext)&  0xFFFFFFFF;
+    cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,lck.GetChecksum(GlobalContext),GlobalContext)&  0xFFFFFFFF;
    }
    if(hug.mnl) {
     cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,1,GlobalContext)&  0xFFFFFFFF;
@@ -663,7 +663,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     // (HandleInput and mry set it to 1); only then is the per-column text of row 0 folded into the
     // checksum.
     if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  nhi == 0) {
-     if(jko.bpq(GlobalContext)) {
+     if(jko.IsGood(GlobalContext)) {
       // column is still 0 here, so this check uses the first column's row 0 before the loop walks
       // every visible column.
       if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -683,7 +683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
      }
      else  {
-      cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,jko.cs(GlobalContext),GlobalContext)&  0xFFFFFFFF;
+      cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,jko.GetChecksum(GlobalContext),GlobalContext)&  0xFFFFFFFF;
      }
     }
    }
@@ -757,12 +757,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     baseName = jah;
     kur = __GlobVarAccess.Visuelembase.Gi(GlobalContext);
     if(lxg.mjh==1) {
-     hgl = (Ey)lxg.mji.__getDeepCopy(GlobalContext);
+     hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
      hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
     }
-    moi = (Ey)hgl.__getDeepCopy(GlobalContext);
+    moi = (TextStyle)hgl.__getDeepCopy(GlobalContext);
     // kur selects a theme style. Values 8, 9 and 10 each load their own named colour set, and any
     // other value derives highlight shades from hxq.tw through Fq with the factors 158 and 98.
     if(kur==8) {
@@ -818,7 +818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       moo = mur;
      }
     }
-    mng = (Eo)amg.__getDeepCopy(GlobalContext);
+    mng = (ShapePoint)amg.__getDeepCopy(GlobalContext);
     // Without mjj, the collapsed field height comes from the theme, defaulting to 30, plus 1
     // pixel, e.g. 31.
     if(!mjj) {
@@ -826,7 +826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     ngl.SetOwner(amo,GlobalContext);
     ngl.lmz(hgl,GlobalContext);
-    ngl.amg = (Eo)amg.__getDeepCopy(GlobalContext);
+    ngl.amg = (ShapePoint)amg.__getDeepCopy(GlobalContext);
     ngl.amg.vg=(short)(0);
     ngl.amg.vf=(short)(0);
     // The list's rectangle is the control's rectangle moved to the origin and made 1 pixel
@@ -841,7 +841,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      // With mjj, the list height is rows times row height plus 2. For example, 5 rows of 20 pixels
      // give 102, and mnh becomes the control's rectangle grown by 103 to hold the popup.
      ngl.amg.ud=(short)(lwz*moo + 2);
-     mnh = (Eo)amg.__getDeepCopy(GlobalContext);
+     mnh = (ShapePoint)amg.__getDeepCopy(GlobalContext);
      mnh.ud=(short)(mnh.ud + ngl.amg.ud + 1);
     }
     ngl.lcj = lcj;
@@ -977,13 +977,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    long imageColor = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
    RenderTarget clip = null;
-   Eo buttonRect = new Eo(GlobalContext);
+   ShapePoint buttonRect = new ShapePoint(GlobalContext);
    short spareIndex = 0;
    Ej textProps = new Ej(GlobalContext);
-   Eo columnRect = new Eo(GlobalContext);
+   ShapePoint columnRect = new ShapePoint(GlobalContext);
    __IecString spareText1 = null;
    __IecString spareText2 = null;
-   Ey fontStyle = new Ey(GlobalContext);
+   TextStyle fontStyle = new TextStyle(GlobalContext);
    short selectedIndex = 0;
    short relativeIndex = 0;
    short columnWidth = 0;
@@ -1005,7 +1005,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __IecString format = new __IecString(2,"%s");
    bool hasSelection = true;
    bool drawSelection = false;
-   Eb dynamicTexts = new Eb(GlobalContext);
+   DynamicTexts dynamicTexts = new DynamicTexts(GlobalContext);
    IVisuTextTranslator translator = null;
    clip = ami.PaintBuffer;
    rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
@@ -1026,14 +1026,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
    imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask8192;
-   buttonRect = (Eo)mng.__getDeepCopy(GlobalContext);
+   buttonRect = (ShapePoint)mng.__getDeepCopy(GlobalContext);
    // The button is a square of the field height at the right edge. For example, vf = 10, uc = 100
    // and ud = 20 give a button from x = 90 that is 20 wide.
-   buttonRect.vf=(short)(buttonRect.vf + buttonRect.uc - buttonRect.ud);
-   buttonRect.uc=buttonRect.ud;
+   buttonRect.X=(short)(buttonRect.X + buttonRect.Extra1 - buttonRect.Extra2);
+   buttonRect.Extra1=buttonRect.Extra2;
    mrz(rect,buttonRect,GlobalContext);
    axf(buttonRect,GlobalContext);
-   columnRect = (Eo)mng.__getDeepCopy(GlobalContext);
+   columnRect = (ShapePoint)mng.__getDeepCopy(GlobalContext);
    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  __GlobVarAccess.Visuelembase.Commands.zl) {
     nii(GlobalContext);
     if(!ngl.lmn(GlobalContext)) {
@@ -1048,7 +1048,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      drawSelection = true;
      drawSelection = false;
      if(nhi == 0) {
-      if(jko.bpq(GlobalContext)) {
+      if(jko.IsGood(GlobalContext)) {
        if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
         if(ngl.lwe.lwg[column].lyw[0].het.bpq(GlobalContext)) {
          drawSelection = true;
@@ -1066,13 +1066,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(!(selectedIndex==__GlobVarAccess.Visuelemswincontrols.Kvw.kws)) {
        relativeIndex = nin(relativeIndex,GlobalContext);
        // The text area excludes the button: the field width minus the field height.
-       remainingWidth = (short)(columnRect.uc - mng.ud);
+       remainingWidth = (short)(columnRect.Extra1 - mng.ud);
        column = 0;
        for (; !(column>ngl.lwe.jbu-1); column++) {
         if(ngl.lwe.lwg[column].lys) {
          // The column's left edge advances by the previous column's width before the new width is
          // read, so the first column starts at vf.
-         columnRect.vf=(short)(columnRect.vf + columnWidth);
+         columnRect.X=(short)(columnRect.X + columnWidth);
          columnWidth = ngl.lwe.lwg[column].ltz(GlobalContext);
          // Once the width is used up, the loop ends by setting column to jbu.
          if(remainingWidth<0) {
@@ -1081,11 +1081,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          else  {
           remainingWidth = (short)(remainingWidth - columnWidth);
           fontStyle.ahz = ngl.lwe.lwg[column].mbu;
-          columnRect.uc = columnWidth;
+          columnRect.Extra1 = columnWidth;
           // The last column is clipped to the width that remains. For example, a remaining width
           // of 30 and a column of 50 give a remainder of -20, so the column is drawn 30 wide.
           if(remainingWidth<0) {
-           columnRect.uc=(short)(columnRect.uc + remainingWidth);
+           columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
           }
           __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
           elementTexts.np = format.value;
@@ -1122,13 +1122,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
            if(ngl.lwe.lwg[column].lyq.lvk==1) {
             // An image with lvk == 1 is centred and limited to one row height (lwz) wide, within
             // the cell. For example, a cell from 0 to 100 with lwz = 20 gives 40 to 60.
-            centerX=(short)(imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf + (imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf - imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf)/2);
-            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf);
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf = edge;
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomLeft].vf = edge;
-            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf);
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf = edge;
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomRight].vf = edge;
+            centerX=(short)(imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X + (imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].X - imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X)/2);
+            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X);
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X = edge;
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomLeft].X = edge;
+            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].X);
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].X = edge;
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomRight].X = edge;
             imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask4096;
            }
            else  {
@@ -1158,11 +1158,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if(!nhn.mnl) {
     if(!__GlobVarAccess.Visuelembase.Commands.zl) {
      if(ngl.lwe.jbu>0) {
-      columnRect = (Eo)mng.__getDeepCopy(GlobalContext);
-      remainingWidth = columnRect.uc;
+      columnRect = (ShapePoint)mng.__getDeepCopy(GlobalContext);
+      remainingWidth = columnRect.Extra1;
       column = 0;
       for (; !(column>ngl.lwe.jbu-1); column++) {
-       columnRect.vf=(short)(columnRect.vf + columnWidth);
+       columnRect.X=(short)(columnRect.X + columnWidth);
        columnWidth = ngl.lwe.lwg[column].ltz(GlobalContext);
        if(remainingWidth<0) {
         column = ngl.lwe.jbu;
@@ -1170,9 +1170,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        else  {
         remainingWidth = (short)(remainingWidth - columnWidth);
         fontStyle.ahz = ngl.lwe.lwg[column].mbu;
-        columnRect.uc = columnWidth;
+        columnRect.Extra1 = columnWidth;
         if(remainingWidth<0) {
-         columnRect.uc=(short)(columnRect.uc + remainingWidth);
+         columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
         elementTexts.np = columnCaption.value;
@@ -1266,7 +1266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ChildSlots rect = new ChildSlots(GlobalContext);
    VisuRectangle focusRect = new VisuRectangle(GlobalContext);
    long result = __GlobVarAccess.Visuelembase.Cv.aay;
-   Eo bounds = new Eo(GlobalContext);
+   ShapePoint bounds = new ShapePoint(GlobalContext);
    short spare = 0;
    short row = 0;
    short scrolled = 0;
@@ -1405,16 +1405,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool cqn = false;
    RenderTarget clip = null;
-   Eo bounds = new Eo(GlobalContext);
+   ShapePoint bounds = new ShapePoint(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
    ElementLook fill = new ElementLook(GlobalContext);
    FilledColorScheme colors = new FilledColorScheme(GlobalContext);
    __IecString text1 = null;
    __IecString text2 = null;
-   Eo innerRect = new Eo(GlobalContext);
+   ShapePoint innerRect = new ShapePoint(GlobalContext);
    char[] chars;
    short index = 0;
-   Eo outerRect = new Eo(GlobalContext);
+   ShapePoint outerRect = new ShapePoint(GlobalContext);
    En line = new En(GlobalContext);
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] points;
    __IecString text3;
@@ -1426,7 +1426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ChildSlots focusRect = new ChildSlots(GlobalContext);
    ElementLook focusFill = new ElementLook(GlobalContext);
    short focusState = 0;
-   Eo focusBounds = new Eo(GlobalContext);
+   ShapePoint focusBounds = new ShapePoint(GlobalContext);
    short row;
    short extraHeight;
    bool drawFocus;
@@ -1448,7 +1448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    focusRect = new ChildSlots(GlobalContext);
    focusFill = new ElementLook(GlobalContext);
    focusState = 0;
-   focusBounds = new Eo(GlobalContext);
+   focusBounds = new ShapePoint(GlobalContext);
    row = 0;
    extraHeight = 0;
    drawFocus = false;
@@ -1592,8 +1592,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    Hcy[] cells = null;
    cells = ngl.lwe.lwg[0].lza(GlobalContext);
    rect = (ChildSlots)cells[kvk].amh.__getDeepCopy(GlobalContext);
-   rect.Items[1].vf = ngl.amh.ahu[1].vf;
-   rect.Items[2].vf = rect.Items[1].vf;
+   rect.Items[1].X = ngl.amh.ahu[1].vf;
+   rect.Items[2].X = rect.Items[1].X;
    nij = (ChildSlots)rect.__getDeepCopy(GlobalContext);
    return nij;
   }
@@ -1643,8 +1643,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool mry = false;
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
-   Eo bounds = new Eo(GlobalContext);
-   Ff inputHandler = hez;
+   ShapePoint bounds = new ShapePoint(GlobalContext);
+   VisuFbInputBase inputHandler = hez;
    short selected = 0;
    bool flag = false;
    IVisualElementIEC firstChild = null;
@@ -1676,7 +1676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         selected = ngl.lmk(GlobalContext);
         if(!(selected==__GlobVarAccess.Visuelemswincontrols.Kvw.kws)) {
          mrs(GlobalContext);
-         jko.bvl(selected,ami,0,GlobalContext);
+         jko.WriteValue(selected,ami,0,GlobalContext);
          nhn.mnl = false;
          nhn.nhp = false;
          nhh = selected;
@@ -1751,7 +1751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short focusState = 0;
    VisuRectangle focusRect = new VisuRectangle(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
-   Eo bounds = new Eo(GlobalContext);
+   ShapePoint bounds = new ShapePoint(GlobalContext);
    short spare = 0;
    short selected = 0;
    if(ach[adc]==adb) {
@@ -1875,8 +1875,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    ChildSlots rect = new ChildSlots(GlobalContext);
    ChildSlots innerRect = new ChildSlots(GlobalContext);
-   Eo bounds = new Eo(GlobalContext);
-   Ff inputHandler = hez;
+   ShapePoint bounds = new ShapePoint(GlobalContext);
+   VisuFbInputBase inputHandler = hez;
    short selected = 0;
    bool flag = false;
    IVisualElementIEC firstChild = null;
@@ -1935,7 +1935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(!(amn < 0)) {
-        inputHandler.alg(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),ami,this,amn,GlobalContext);
+        inputHandler.DispatchMouseEvent(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),ami,this,amn,GlobalContext);
        }
       }
      }
@@ -1963,7 +1963,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __IecString baseName = null;
    __IecString localizedName = null;
    IVisuTextTranslator translator = null;
-   Eo bounds = new Eo(GlobalContext);
+   ShapePoint bounds = new ShapePoint(GlobalContext);
    long defaultColor = 0XFFD4D0C8U;
    short spare1 = 0;
    short spare2 = 0;
@@ -1976,7 +1976,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    hgm = (Ef)htr.__getDeepCopy(GlobalContext);
    if(mjj) {
     if(lxg.mjh==1) {
-     hgl = (Ey)lxg.mji.__getDeepCopy(GlobalContext);
+     hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
     }
     else  {
      hgl.rg = (visuelembase.FontSettings)__GlobVarAccess.Visuelembase.Commands.Style.GetFont(__GlobVarAccess.Visuelembase.Gci.gcj.GetString(),mjd,null,GlobalContext);
@@ -2036,7 +2036,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    nhh = VAR_nhh_c.value;
    
    if(nhi == 0) {
-    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  jko.bpq(GlobalContext)) {
+    if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  jko.IsGood(GlobalContext)) {
      if(!object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
       if(ngl.lwe.lwg[column].lyw[0].het.bpq(GlobalContext)) {
        selected = __ConversionFunctions.REAL_TO_INT((float)jko.GetValue(GlobalContext));
@@ -2067,7 +2067,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool SetClientData = false;
-   Eo popupPos = new Eo(GlobalContext);
+   ShapePoint popupPos = new ShapePoint(GlobalContext);
    base.SetClientData((ClientData2)qo,GlobalContext);
    // hug refers to nhn once client data is registered, or outside Ct.zl mode. Until then, open and
    // checksum state are read from the separate object.
@@ -2078,12 +2078,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if(nhn.mnm) {
      // When the popup opens upward it is placed directly above the field; otherwise it is placed
      // directly below, at mng.vg + mng.ud.
-     popupPos.vg=(short)(mng.vg - ngl.amg.ud);
+     popupPos.Y=(short)(mng.vg - ngl.amg.ud);
     }
     else  {
-     popupPos.vg=(short)(mng.vg + mng.ud);
+     popupPos.Y=(short)(mng.vg + mng.ud);
     }
-    ngl.lra(popupPos.vg,GlobalContext);
+    ngl.lra(popupPos.Y,GlobalContext);
    }
    ngl.llv(mrg(GlobalContext),GlobalContext);
    

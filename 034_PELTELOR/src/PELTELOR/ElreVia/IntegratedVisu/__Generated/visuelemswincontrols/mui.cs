@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 	using PELTELOR.ElreVia.VisuGenerated;
 	using PELTELOR.ElreVia.ConvertedIECCode;
-	public partial class Mui: PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC3,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jhg,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jme,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ncq,PELTELOR.ElreVia.ConvertedIECCode.IVariableOwner {
+	public partial class Mui: PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC3,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jhg,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jme,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ncq,PELTELOR.ElreVia.ConvertedIECCode.IVariableOwner {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef jrd;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  long nac;
 		public  long nad;
 		public  long muo;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey nae;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle nae;
 		public  short mun;
 		public  long naf;
 		public  long nag;
@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC amm;
 		public  int amn;
 		public  PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC amo;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Df nap;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler nap;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Kbl kbk;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jlr jlq;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jgl naq;
@@ -75,28 +75,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqe nba;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu imx;
 		public  long nbb;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo nbc;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint nbc;
 		public  bool nbd;
 		public  bool nbe;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString nbf;
 		public  PELTELOR.ElreVia.VisuGenerated.IComplexElementCall nct;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af ncu;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue ncu;
 		public  short ncv;
 		public  short ncw;
 		public  short ncx;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo amg;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint amg;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et bae;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu ixf;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Al ixo;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement ixo;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z ixr;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad ixs;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai ixt;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff ixu;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement ixt;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase ixu;
 		public  short ncy;
 		public  short mxl;
 		public  short ncz;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey izu;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle izu;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gqg;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook gqf;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef izh;
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(nac)=((long)0L);
 			(nad)=((long)0L);
 			(muo)=((long)0L);
-			(nae)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext));
+			(nae)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext));
 			(mun)=((short)0);
 			(naf)=((long)0L);
 			(nag)=((long)0L);
@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(nba)=(null);
 			(imx)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu(GlobalContext));
 			(nbb)=((long)0L);
-			(nbc)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext));
+			(nbc)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext));
 			(nbd)=(false);
 			(nbe)=(true);
 			(nbf)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("Table-Selection-SelectWholeRow"));
@@ -206,7 +206,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(ncv)=((short)0);
 			(ncw)=((short)20);
 			(ncx)=((short)20);
-			(amg)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo(GlobalContext));
+			(amg)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext));
 			(bae)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et(GlobalContext));
 			(ixf)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu(GlobalContext));
 			(ixo)=(null);
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(mxl)=((short)0);
 			(ncz)=((short)0);
 			(amh)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext));
-			(izu)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey(GlobalContext));
+			(izu)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext));
 			(gqg)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext));
 			(gqf)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext));
 			(izh)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext));
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.nac)=(source.nac);
 			(this.nad)=(source.nad);
 			(this.muo)=(source.muo);
-			(this.nae)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)((source.nae.__getDeepCopy(GlobalContext))));
+			(this.nae)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)((source.nae.__getDeepCopy(GlobalContext))));
 			(this.mun)=(source.mun);
 			(this.naf)=(source.naf);
 			(this.nag)=(source.nag);
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.nba)=(source.nba);
 			(this.imx)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu)((source.imx.__getDeepCopy(GlobalContext))));
 			(this.nbb)=(source.nbb);
-			(this.nbc)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)((source.nbc.__getDeepCopy(GlobalContext))));
+			(this.nbc)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)((source.nbc.__getDeepCopy(GlobalContext))));
 			(this.nbd)=(source.nbd);
 			(this.nbe)=(source.nbe);
 			((this.nbf).__MOVE((source.nbf)));
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.ncv)=(source.ncv);
 			(this.ncw)=(source.ncw);
 			(this.ncx)=(source.ncx);
-			(this.amg)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)((source.amg.__getDeepCopy(GlobalContext))));
+			(this.amg)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)((source.amg.__getDeepCopy(GlobalContext))));
 			(this.bae)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et)((source.bae.__getDeepCopy(GlobalContext))));
 			(this.ixf)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu)((source.ixf.__getDeepCopy(GlobalContext))));
 			(this.ixo)=(source.ixo);
@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.mxl)=(source.mxl);
 			(this.ncz)=(source.ncz);
 			(this.amh)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)((source.amh.__getDeepCopy(GlobalContext))));
-			(this.izu)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ey)((source.izu.__getDeepCopy(GlobalContext))));
+			(this.izu)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)((source.izu.__getDeepCopy(GlobalContext))));
 			(this.gqg)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)((source.gqg.__getDeepCopy(GlobalContext))));
 			(this.gqf)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)((source.gqf.__getDeepCopy(GlobalContext))));
 			(this.izh)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)((source.izh.__getDeepCopy(GlobalContext))));

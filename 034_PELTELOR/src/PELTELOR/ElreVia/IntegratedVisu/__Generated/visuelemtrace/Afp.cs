@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public Act hsw;    
     public Act hsx;    
     public __IecString hsy;    
-    public Ff cxc;    
+    public VisuFbInputBase cxc;    
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint hta;    
     public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint htb;    
     public long htc;    
@@ -43,12 +43,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public IErrorContainer hte;    
     public __IecString htf;    
     public IComplexElementCall htg;    
-    public Eo amg;    
+    public ShapePoint amg;    
     public bool hth;    
     public bool hti;    
     public Agp htj;    
     public ChildSlots amh;    
-    public Ey cxy;    
+    public TextStyle cxy;    
     public Ef cyb;    
     
     public long dir;    
@@ -94,12 +94,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       hte = null;
       htf = new __IecString();
       htg = null;
-      amg = new Eo(GlobalContext);
+      amg = new ShapePoint(GlobalContext);
       hth = false;
       hti = true;
       htj = new Agp(GlobalContext);
       amh = new ChildSlots(GlobalContext);
-      cxy = new Ey(GlobalContext);
+      cxy = new TextStyle(GlobalContext);
       cyb = new Ef(GlobalContext);
       
       dir = 0;
@@ -154,12 +154,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.hte = _.hte;
       this.htf.__MOVE(_.htf);
       this.htg = _.htg;
-      this.amg = (Eo)_.amg.__getDeepCopy(GlobalContext);
+      this.amg = (ShapePoint)_.amg.__getDeepCopy(GlobalContext);
       this.hth = _.hth;
       this.hti = _.hti;
       this.htj = (Agp)_.htj.__getDeepCopy(GlobalContext);
       this.amh = (ChildSlots)_.amh.__getDeepCopy(GlobalContext);
-      this.cxy = (Ey)_.cxy.__getDeepCopy(GlobalContext);
+      this.cxy = (TextStyle)_.cxy.__getDeepCopy(GlobalContext);
       this.cyb = (Ef)_.cyb.__getDeepCopy(GlobalContext);
       
       this.dir = _.dir;
@@ -247,35 +247,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           
           rawValue = values[id];
-          amg.vf = System.Convert.ToInt16(rawValue);
+          amg.X = System.Convert.ToInt16(rawValue);
         }
         id = 357335551L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          amg.vg = System.Convert.ToInt16(rawValue);
+          amg.Y = System.Convert.ToInt16(rawValue);
         }
         id = 2422045748L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          amg.uc = System.Convert.ToInt16(rawValue);
+          amg.Extra1 = System.Convert.ToInt16(rawValue);
         }
         id = 2134141914L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          amg.ud = System.Convert.ToInt16(rawValue);
+          amg.Extra2 = System.Convert.ToInt16(rawValue);
         }
         id = 3719097617L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          amg.ahw = System.Convert.ToInt16(rawValue);
+          amg.Extra3 = System.Convert.ToInt16(rawValue);
         }
         id = 84403240L;
         if (values.ContainsKey(id))
@@ -298,24 +298,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           rawValue = values[id];
           // Each binding also points back to this element through ea, so the bound handler can
           // reach it.
-          htj.htk.dy = (string)rawValue;
-          htj.htk.ea = this;
+          htj.htk.VariableName = (string)rawValue;
+          htj.htk.Element = this;
         }
         id = 866368322L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          htj.htl.dy = (string)rawValue;
-          htj.htl.ea = this;
+          htj.htl.VariableName = (string)rawValue;
+          htj.htl.Element = this;
         }
         id = 3851742229L;
         if (values.ContainsKey(id))
         {
           
           rawValue = values[id];
-          htj.htm.dy = (string)rawValue;
-          htj.htm.ea = this;
+          htj.htm.VariableName = (string)rawValue;
+          htj.htm.Element = this;
         }
         id = 2132035699L;
         if (values.ContainsKey(id))
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htk)
           {
-            htj.htk = new Fj(GlobalContext);
+            htj.htk = new BoolVariable(GlobalContext);
           }
         }
         id = 4004636558L;
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htk)
           {
-            htj.htk = new Fj(GlobalContext);
+            htj.htk = new BoolVariable(GlobalContext);
           }
         }
         id = 866368322L;
@@ -387,7 +387,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htl)
           {
-            htj.htl = new Fj(GlobalContext);
+            htj.htl = new BoolVariable(GlobalContext);
           }
         }
         id = 957652690L;
@@ -395,7 +395,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htl)
           {
-            htj.htl = new Fj(GlobalContext);
+            htj.htl = new BoolVariable(GlobalContext);
           }
         }
         id = 3851742229L;
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htm)
           {
-            htj.htm = new Fj(GlobalContext);
+            htj.htm = new BoolVariable(GlobalContext);
           }
         }
         id = 4012099973L;
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htm)
           {
-            htj.htm = new Fj(GlobalContext);
+            htj.htm = new BoolVariable(GlobalContext);
           }
         }
         id = 2132035699L;
@@ -419,7 +419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htn.gwv)
           {
-            htj.htn.gwv = new Fj(GlobalContext);
+            htj.htn.gwv = new BoolVariable(GlobalContext);
           }
         }
         id = 1973644771L;
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.htn.gwv)
           {
-            htj.htn.gwv = new Fj(GlobalContext);
+            htj.htn.gwv = new BoolVariable(GlobalContext);
           }
         }
         id = 2217859334L;
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.hto.gxd)
           {
-            htj.hto.gxd = new Fj(GlobalContext);
+            htj.hto.gxd = new BoolVariable(GlobalContext);
           }
         }
         id = 2391211158L;
@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           if (null == htj.hto.gxd)
           {
-            htj.hto.gxd = new Fj(GlobalContext);
+            htj.hto.gxd = new BoolVariable(GlobalContext);
           }
         }
       }
@@ -828,12 +828,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       {
         locFText.ahd = (_.Visuelembase.E.aqa) & 4294967295;
         locTextGeom = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
-        locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerBottomLeft].vg - locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg));
-        locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
-        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg = (short)(locYStart + (lineIndex * locGeomH));
+        locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerBottomLeft].Y - locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y));
+        locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
+        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y = (short)(locYStart + (lineIndex * locGeomH));
         // The rectangle is collapsed to a single y, so the text is placed by its line position and
         // not by the element's height.
-        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopRight].vg = locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg;
+        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopRight].Y = locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y;
         ami.GlobalData.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.PaintBuffer, GlobalContext);
       }
       return locRetVal;
@@ -855,7 +855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locUpperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
     
       amm = visualisation;
-      hsr.fna = (Eo)(amg.__getDeepCopy(GlobalContext));
+      hsr.fna = (ShapePoint)(amg.__getDeepCopy(GlobalContext));
       hsr.Initialize(GlobalContext);
       if (htg != _.Visuelembase.Constants2.NullObject)
       {
@@ -867,11 +867,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       cvs.agz = null;
       cyb = (Ef)(cwe.__getDeepCopy(GlobalContext));
       
-      locUpperLeft.X = amg.vf;
-      locUpperLeft.Y = amg.vg;
+      locUpperLeft.X = amg.X;
+      locUpperLeft.Y = amg.Y;
       // The rectangle is inclusive: x 10 with width 100 gives a right edge of 109.
-      locLowerRight.X = (short)((amg.vf + amg.uc) - 1);
-      locLowerRight.Y = (short)((amg.vg + amg.ud) - 1);
+      locLowerRight.X = (short)((amg.X + amg.Extra1) - 1);
+      locLowerRight.Y = (short)((amg.Y + amg.Extra2) - 1);
       _.Visuelembase.Cq(locUpperLeft, locLowerRight, amh, GlobalContext);
       return ret;
     }
@@ -1014,7 +1014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       bool ret = false;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locRefDiff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locDiff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-      Ff locInputsElm = cxc;
+      VisuFbInputBase locInputsElm = cxc;
       // Handle notifications
       if (cyb.ue == false)
       {
@@ -1023,7 +1023,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           // A negative amn, which __init sets to -1, means no input index has been assigned yet,
           // so the inputs element is not called.
           if (amn>=0) {
-            ret = locInputsElm.alg((VisuEvent)inputEvent, ami, this, amn, GlobalContext);
+            ret = locInputsElm.DispatchMouseEvent((VisuEvent)inputEvent, ami, this, amn, GlobalContext);
           }
           
           //  Offset
@@ -1052,11 +1052,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       short retval = 0;
-      Eo locDummyEo = new Eo(GlobalContext);
+      ShapePoint locDummyEo = new ShapePoint(GlobalContext);
     
       // Bl can reassign amn. The value is passed through the wrapper and then written back.
       IntWrapper __amn = new IntWrapper(amn);
-      Eo __locDummyEo = locDummyEo;
+      ShapePoint __locDummyEo = locDummyEo;
       retval = _.Visuelembase.Bl((Dt)elementInfo, cyb.ue, cyb.agy, false, __amn, __locDummyEo, GlobalContext);
       amn = __amn.value;
       return retval;
