@@ -23,8 +23,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         
         public __Visuelems Visuelems;
         
-        public __Visuelemmeter Visuelemmeter;
-        
         public __Visuelemsspecialcontrols Visuelemsspecialcontrols;
         
         public __Visuelemswincontrols Visuelemswincontrols;

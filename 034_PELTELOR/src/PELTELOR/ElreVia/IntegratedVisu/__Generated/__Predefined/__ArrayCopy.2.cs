@@ -572,20 +572,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static double[] __CREATE_45(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			double[] target__tv_;
-			target__tv_ = null;
-			target__tv_ = new double[dim[0]];
-			return target__tv_;
-		}
-
-		public static void __MOVE(double[] source, double[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = source[i];
-			}
-		}
-
 		public static void __MOVE(char[] source, char[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			int count = source.Length;
 			for (int i = 0; i < count; i++) {
@@ -769,20 +755,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			int count = source.Length;
 			for (int i = 0; i < count; i++) {
 				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry[] __CREATE_59(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry[] target__tv_M;
-			target__tv_M = null;
-			target__tv_M = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry[dim[0]];
-			return target__tv_M;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateEntry) source[i].__getDeepCopy(GlobalContext);
 			}
 		}
 

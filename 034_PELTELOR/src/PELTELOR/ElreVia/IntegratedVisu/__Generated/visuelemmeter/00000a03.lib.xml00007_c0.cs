@@ -133,14 +133,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			
 			// The tolerance is a quarter of the value erj, the angle compared against in the
 			// checks that follow.
-			tolerance = ((float)(_context.Visuelemmeter.Mdv.erj * 45d / 180d));
+			tolerance = ((float)(_context.Visuelemmeter.MeterDefaults.Ratio * 45d / 180d));
 			sinAngle = ((float)((float)((System.Single)System.Math.Sin(angle))));
 			cosAngle = ((float)((float)((System.Single)System.Math.Cos(angle))));
 			exactX = ((float)(((float)(Radius2) * cosAngle)));
 			exactY = ((float)(((float)(Radius2) * sinAngle)));
 			
 			// Marks angles within the tolerance of 0, +erj or -erj.
-			if (((System.Math.Abs(angle) < tolerance) || (((angle > 0) && (((float)(System.Math.Abs(angle - _context.Visuelemmeter.Mdv.erj))) < tolerance)) || ((angle < 0) && (((float)(System.Math.Abs(angle + _context.Visuelemmeter.Mdv.erj))) < tolerance))))) {
+			if (((System.Math.Abs(angle) < tolerance) || (((angle > 0) && (((float)(System.Math.Abs(angle - _context.Visuelemmeter.MeterDefaults.Ratio))) < tolerance)) || ((angle < 0) && (((float)(System.Math.Abs(angle + _context.Visuelemmeter.MeterDefaults.Ratio))) < tolerance))))) {
 				nearAxis = true;
 			}
 			
@@ -167,10 +167,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				
 				// negateY and negateX set the sign of the table values by which range of erj
 				// multiples the angle falls in.
-				negateY = (((angle > _context.Visuelemmeter.Mdv.erj) && (angle < ((float)(2 * _context.Visuelemmeter.Mdv.erj))))
-					|| ((angle < 0) && (angle > ((float)(0 - _context.Visuelemmeter.Mdv.erj)))));
-				negateX = (((angle > ((float)(_context.Visuelemmeter.Mdv.erj / 2))) && (angle < ((float)(((float)(3 * _context.Visuelemmeter.Mdv.erj))) / 2)))
-					|| ((angle < ((float)(((float)(0 - _context.Visuelemmeter.Mdv.erj))) / 2)) && (angle > ((float)(((float)(-3 * _context.Visuelemmeter.Mdv.erj))) / 2))));
+				negateY = (((angle > _context.Visuelemmeter.MeterDefaults.Ratio) && (angle < ((float)(2 * _context.Visuelemmeter.MeterDefaults.Ratio))))
+					|| ((angle < 0) && (angle > ((float)(0 - _context.Visuelemmeter.MeterDefaults.Ratio)))));
+				negateX = (((angle > ((float)(_context.Visuelemmeter.MeterDefaults.Ratio / 2))) && (angle < ((float)(((float)(3 * _context.Visuelemmeter.MeterDefaults.Ratio))) / 2)))
+					|| ((angle < ((float)(((float)(0 - _context.Visuelemmeter.MeterDefaults.Ratio))) / 2)) && (angle > ((float)(((float)(-3 * _context.Visuelemmeter.MeterDefaults.Ratio))) / 2))));
 				
 				if (negateX) {
 					candidateX = ((short)((-1 * Table[System.Convert.ToInt32(absY)])));
@@ -266,11 +266,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				if ((absX <= _context.Visuelemmeter.Lxe.lxh)) {
 					point.Y = ((short)(((short)((sign * Table[System.Convert.ToInt32(System.Math.Abs(x))])))));
 				} else {
-					point.Y = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(_context.Visuelemmeter.Mdv.mdw)));
+					point.Y = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(_context.Visuelemmeter.MeterDefaults.MaxValue)));
 				}
 			} else {
-				point.X = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(_context.Visuelemmeter.Mdv.mdw)));
-				point.Y = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(_context.Visuelemmeter.Mdv.mdw)));
+				point.X = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(_context.Visuelemmeter.MeterDefaults.MaxValue)));
+				point.Y = ((short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(_context.Visuelemmeter.MeterDefaults.MaxValue)));
 			}
 		}
 		

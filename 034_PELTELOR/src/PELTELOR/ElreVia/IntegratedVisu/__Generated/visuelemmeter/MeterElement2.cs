@@ -579,7 +579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             else 
             {
-                this.FaceColor = f.Visuelemmeter.Mck.mcl & 4294967295L;
+                this.FaceColor = f.Visuelemmeter.MeterPalette.Black & 4294967295L;
             }
             this.BorderColor = this.FaceColor & 4294967295L;
             if(this.ElementKind == (short)(10))
@@ -2177,7 +2177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.TickLine.Count = 2;
             // TickLine points at a shared point buffer that is overwritten before every draw. The
             // tick drawing is therefore not reentrant.
-            this.TickLine.Points = f.Visuelemmeter.Mcy.mcx;
+            this.TickLine.Points = f.Visuelemmeter.MeterBuffers.Handlers;
             // With IsReversed set, every tick is drawn twice. First a line two pixels wider in the
             // shadow colour, then a normal-width line in the needle colour on top.
             if(this.IsReversed)
@@ -2212,17 +2212,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     point.X = (short)(majorEnd);
                     point.Y = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin - 0.5));
-                    f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                     point.Y = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin - (this.TickCount - 1) * majorStep + 0.5f));
-                    f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                     painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                     if(this.IsReversed)
                     {
                         point.X = (short)(majorEnd);
                         point.Y = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin - 0.5));
-                        f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                         point.Y = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin - (this.TickCount - 1) * majorStep + 0.5f));
-                        f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                         look.Version = (short)(this.LineWidth);
                         colors.SecondaryColor = this.NeedleColor & 4294967295L;
                         colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2271,7 +2271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     firstVisible = (bool)(false);
                     point.X = (short)(majorStart);
                     point.Y = (short)(tickPos);
-                    f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                     point.X = (short)(majorEnd);
                     // In kinds 9 and 10 the tick is shortened by one pixel. With IsReversed it is
                     // shortened only in the second pass, so the shadow line stays full length.
@@ -2279,19 +2279,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         point.X = (short)((point.X - (short)(1)));
                     }
-                    f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                     painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                     if(this.IsReversed)
                     {
                         point.X = (short)(majorStart);
                         point.Y = (short)(tickPos);
-                        f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                         point.X = (short)(majorEnd);
                         if(shortenTicks)
                         {
                             point.X = (short)((point.X - (short)(1)));
                         }
-                        f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                         look.Version = (short)(this.LineWidth);
                         colors.SecondaryColor = this.NeedleColor & 4294967295L;
                         colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2323,14 +2323,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     labelText = this.TextRenderer.PrintfText;
                     if(redrawAll)
                     {
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].X = (short)(majorEnd + labelGap);
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].Y = (short)(tickPos - labelHalfSize);
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].X = this.ScaleEndX;
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].Y = (short)(tickPos + labelHalfSize);
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].X = (short)(majorEnd + labelGap);
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = (short)(tickPos + labelHalfSize);
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = this.ScaleEndX;
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(tickPos - labelHalfSize);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.First)].X = (short)(majorEnd + labelGap);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.First)].Y = (short)(tickPos - labelHalfSize);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Third)].X = this.ScaleEndX;
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Third)].Y = (short)(tickPos + labelHalfSize);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].X = (short)(majorEnd + labelGap);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].Y = (short)(tickPos + labelHalfSize);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].X = this.ScaleEndX;
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].Y = (short)(tickPos - labelHalfSize);
                         painter.DrawCharText(labelRect, this.StyleSettings.Element, labelText, f.Visuelembase.Commands.zm, 4L, (bool)(true), this.Data, target, GlobalContext);
                     }
                     // There are no minor ticks after the last major tick. With SubTickCount 0 or 1
@@ -2342,25 +2342,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         {
                             point.X = (short)(minorStart);
                             point.Y = __ConversionFunctions.DINT_TO_INT((int)(exactPos - subIndex * minorStep));
-                            f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                            f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                             point.X = (short)(minorEnd);
                             if(shortenTicks & !this.IsReversed)
                             {
                                 point.X = (short)((point.X - (short)(1)));
                             }
-                            f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                            f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                             painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                             if(this.IsReversed)
                             {
                                 point.X = (short)(minorStart);
                                 point.Y = __ConversionFunctions.DINT_TO_INT((int)(exactPos - subIndex * minorStep));
-                                f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                                f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                                 point.X = (short)(minorEnd);
                                 if(shortenTicks)
                                 {
                                     point.X = (short)((point.X - (short)(1)));
                                 }
-                                f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                                f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                                 look.Version = (short)(this.LineWidth);
                                 colors.SecondaryColor = this.NeedleColor & 4294967295L;
                                 colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2386,14 +2386,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // The caption is centred on the scale in a fixed band 200 pixels wide, below the top
             // position.
             center = (short)((this.ScaleEndX + this.ScaleStartX) / 2);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].X = (short)(center - halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].Y = (short)(top + 1);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].X = (short)(center + halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].Y = (short)(top + 10 + this.StyleSettings.Element.ahb);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].X = (short)(center - halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = (short)(top + 10 + this.StyleSettings.Element.ahb);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = (short)(center + halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(top + 1);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.First)].X = (short)(center - halfWidth);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.First)].Y = (short)(top + 1);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Third)].X = (short)(center + halfWidth);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Third)].Y = (short)(top + 10 + this.StyleSettings.Element.ahb);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].X = (short)(center - halfWidth);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].Y = (short)(top + 10 + this.StyleSettings.Element.ahb);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].X = (short)(center + halfWidth);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].Y = (short)(top + 1);
             painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Commands.zm, 5L, (bool)(true), this.Data, target, GlobalContext);
             return ret;
         }
@@ -2483,7 +2483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         if(showValueText & !f.Stringutils.eap(this.ValueText.value, GlobalContext))
                         {
-                            textNamespace = f.Visuelemmeter.Mcy.mdb;
+                            textNamespace = f.Visuelemmeter.MeterBuffers.Text;
                             if(!this.IsDefaultTextDisabled(GlobalContext))
                             {
                                 textNamespace = new __IecString(this.Visualisation.GetNamespace(GlobalContext));
@@ -2534,7 +2534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             float exactPos = (float)(0.0);
             bool redrawAll = default(bool);
             this.TickLine.Count = 2;
-            this.TickLine.Points = f.Visuelemmeter.Mcy.mcx;
+            this.TickLine.Points = f.Visuelemmeter.MeterBuffers.Handlers;
             if(this.IsReversed)
             {
                 look.Version = (short)(this.LineWidth + (short)(2));
@@ -2566,17 +2566,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     point.X = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin + 0.5));
                     point.Y = (short)(majorEnd);
-                    f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                     point.X = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin + (this.TickCount - 1) * majorStep + 0.5f));
-                    f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                     painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                     if(this.IsReversed)
                     {
                         point.X = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin + 0.5));
                         point.Y = (short)(majorEnd);
-                        f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                         point.X = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin + (this.TickCount - 1) * majorStep + 0.5f));
-                        f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                         look.Version = (short)(this.LineWidth);
                         colors.SecondaryColor = this.NeedleColor & 4294967295L;
                         colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2621,25 +2621,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     firstVisible = (bool)(false);
                     point.X = (short)(tickPos);
                     point.Y = (short)(majorStart);
-                    f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                     point.Y = (short)(majorEnd);
                     if(shortenTicks & !this.IsReversed)
                     {
                         point.Y = (short)((point.Y - (short)(1)));
                     }
-                    f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                     painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                     if(this.IsReversed)
                     {
                         point.X = (short)(tickPos);
                         point.Y = (short)(majorStart);
-                        f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                         point.Y = (short)(majorEnd);
                         if(shortenTicks)
                         {
                             point.Y = (short)((point.Y - (short)(1)));
                         }
-                        f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                         look.Version = (short)(this.LineWidth);
                         colors.SecondaryColor = this.NeedleColor & 4294967295L;
                         colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2669,14 +2669,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                             this.TextRenderer.Printf(this.MaxLabel.Caption, GlobalContext);
                         }
                         labelText = this.TextRenderer.PrintfText;
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].X = (short)(tickPos - labelHalfSize);
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].Y = (short)(majorEnd + labelGap);
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].X = (short)(tickPos + labelHalfSize);
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].Y = this.ScaleEndY;
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].X = (short)(tickPos - labelHalfSize);
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = this.ScaleEndY;
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = (short)(tickPos + labelHalfSize);
-                        labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(majorEnd + labelGap);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.First)].X = (short)(tickPos - labelHalfSize);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.First)].Y = (short)(majorEnd + labelGap);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Third)].X = (short)(tickPos + labelHalfSize);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Third)].Y = this.ScaleEndY;
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].X = (short)(tickPos - labelHalfSize);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].Y = this.ScaleEndY;
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].X = (short)(tickPos + labelHalfSize);
+                        labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].Y = (short)(majorEnd + labelGap);
                         painter.DrawCharText(labelRect, this.StyleSettings.Element, labelText, f.Visuelembase.Commands.zm, 1L, (bool)(true), this.Data, target, GlobalContext);
                     }
                     if(!(tickIndex == this.TickCount - (short)(1)))
@@ -2686,25 +2686,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         {
                             point.X = __ConversionFunctions.DINT_TO_INT((int)(exactPos + subIndex * minorStep));
                             point.Y = (short)(minorStart);
-                            f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                            f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                             point.Y = (short)(minorEnd);
                             if(shortenTicks & !this.IsReversed)
                             {
                                 point.Y = (short)((point.Y - (short)(1)));
                             }
-                            f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                            f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                             painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                             if(this.IsReversed)
                             {
                                 point.X = __ConversionFunctions.DINT_TO_INT((int)(exactPos + subIndex * minorStep));
                                 point.Y = (short)(minorStart);
-                                f.Visuelemmeter.Mcy.mcx[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                                f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                                 point.Y = (short)(minorEnd);
                                 if(shortenTicks)
                                 {
                                     point.Y = (short)((point.Y - (short)(1)));
                                 }
-                                f.Visuelemmeter.Mcy.mcx[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                                f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
                                 look.Version = (short)(this.LineWidth);
                                 colors.SecondaryColor = this.NeedleColor & 4294967295L;
                                 colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -3062,14 +3062,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots labelRect = new ChildSlots(GlobalContext);
             // Here the caption sits below the font height, in a band 100 pixels tall.
             center = (short)((this.ScaleEndX + this.ScaleStartX) / 2);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].X = (short)(center - halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].Y = (short)(top + this.StyleSettings.Element.ahb + 1);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].X = (short)(center + halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].Y = (short)(top + height);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].X = (short)(center - halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = (short)(top + height);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = (short)(center + halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(top + this.StyleSettings.Element.ahb + 1);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.First)].X = (short)(center - halfWidth);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.First)].Y = (short)(top + this.StyleSettings.Element.ahb + 1);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Third)].X = (short)(center + halfWidth);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Third)].Y = (short)(top + height);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].X = (short)(center - halfWidth);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].Y = (short)(top + height);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].X = (short)(center + halfWidth);
+            labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].Y = (short)(top + this.StyleSettings.Element.ahb + 1);
             painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Commands.zm, 1L, (bool)(true), this.Data, target, GlobalContext);
             return ret;
         }
@@ -3123,14 +3123,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     right = (short)(right + (short)(1));
                 }
             }
-            region.Items[(int)(f.Visuelemmeter.Mdc.mdd)].X = (short)(left);
-            region.Items[(int)(f.Visuelemmeter.Mdc.mdd)].Y = (short)(top);
-            region.Items[(int)(f.Visuelemmeter.Mdc.mdf)].X = (short)(right);
-            region.Items[(int)(f.Visuelemmeter.Mdc.mdf)].Y = (short)(bottom);
-            region.Items[(int)(f.Visuelemmeter.Mdc.mdg)].X = (short)(left);
-            region.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = (short)(bottom);
-            region.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = (short)(right);
-            region.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(top);
+            region.Items[(int)(f.Visuelemmeter.MeterIndexes.First)].X = (short)(left);
+            region.Items[(int)(f.Visuelemmeter.MeterIndexes.First)].Y = (short)(top);
+            region.Items[(int)(f.Visuelemmeter.MeterIndexes.Third)].X = (short)(right);
+            region.Items[(int)(f.Visuelemmeter.MeterIndexes.Third)].Y = (short)(bottom);
+            region.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].X = (short)(left);
+            region.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].Y = (short)(bottom);
+            region.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].X = (short)(right);
+            region.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].Y = (short)(top);
             colors.SecondaryColor = lineColor & 4294967295L;
             look.ValueB = (long)(5);
             if(this.ElementKind == (short)(10))

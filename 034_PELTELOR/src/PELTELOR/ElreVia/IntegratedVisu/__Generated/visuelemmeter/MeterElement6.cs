@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // The colour scheme is copied so the renderer cannot alter the caller's scheme.
             colors = (visuelembase.FilledColorScheme) colors.__getDeepCopy(GlobalContext);
             bool __DrawArcSegment_result = false;
-            globalContext.Visuelembase.Commands.aqe.bqn(PaintPath, renderer, target, Data, computeBounds, outerLength, innerLength, size, NeedleCenter, angle, hidden, startValue, endValue, ScaleArea, CenterArea, colors, colors, true, flags, StyleIndex, globalContext.Visuelemmeter.Mcy.mcx, 1F, GlobalContext);
+            globalContext.Visuelembase.Commands.aqe.bqn(PaintPath, renderer, target, Data, computeBounds, outerLength, innerLength, size, NeedleCenter, angle, hidden, startValue, endValue, ScaleArea, CenterArea, colors, colors, true, flags, StyleIndex, globalContext.Visuelemmeter.MeterBuffers.Handlers, 1F, GlobalContext);
             if (computeBounds) {
                 ComputeBoundingRect(bounds, previousBounds, GlobalContext);
             }
@@ -671,7 +671,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     if (!(offscreen)) {
                         if (drawText & !(globalContext.Stringutils.eap(ValueText.value, GlobalContext))) {
                             textFlags = ((textFlags | globalContext.Visuelembase.Constants2.FourLong)) & 0xFFFFFFFF;
-                            textNamespace = globalContext.Visuelemmeter.Mcy.mdb;
+                            textNamespace = globalContext.Visuelemmeter.MeterBuffers.Text;
                             if (!(IsAutoScale(GlobalContext))) {
                                 textNamespace = new __Predefined.__IecString(Visualisation.GetNamespace((IGlobalContext) GlobalContext));
                             }
@@ -883,7 +883,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool passed = false;
             bool leftQuadrant = false;
             bool firstPass = false;
-            PaintData.vertices = globalContext.Visuelemmeter.Mcy.mcz;
+            PaintData.vertices = globalContext.Visuelemmeter.MeterBuffers.Elements;
             pointer.SetRadius2(radius, GlobalContext);
             PaintData.kind = 0;
             // High-precision counterpart of DrawSegmentSweep. It builds PaintData in float
@@ -909,7 +909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             current.X = (float)(current.X + NeedleCenter.GetX(GlobalContext));
             current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
             if (reversed) {
-                globalContext.Visuelemmeter.Mcy.mcz[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
+                globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                 PaintData.kind = (short)(PaintData.kind + 1);
             }
             pointer.PolarToPointMirrored((float) startAngle, true, startPoint, GlobalContext);
@@ -939,7 +939,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 while (!(done)) {
                     current.X = (float)(current.X + NeedleCenter.GetX(GlobalContext));
                     current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
-                    globalContext.Visuelemmeter.Mcy.mcz[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
+                    globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                     PaintData.kind = (short)(PaintData.kind + 1);
                     if ((short) System.Math.Abs(position + step) > pointer.GetRadius(GlobalContext)) {
                         step *= -1;
@@ -997,7 +997,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     }
                     current.X = (float)(current.X + NeedleCenter.GetX(GlobalContext));
                     current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
-                    globalContext.Visuelemmeter.Mcy.mcz[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
+                    globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                     PaintData.kind = (short)(PaintData.kind + 1);
                     if (!(sameQuadrant)) {
                         if ((short) System.Math.Abs(position + step) > pointer.GetRadius(GlobalContext)) {
@@ -1042,7 +1042,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             pointer.PolarToPoint((float) endAngle, current, GlobalContext);
             current.X = (float)(current.X + NeedleCenter.GetX(GlobalContext));
             current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
-            globalContext.Visuelemmeter.Mcy.mcz[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
+            globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
             PaintData.kind = (short)(PaintData.kind + 1);
             return __DrawFullCircle_result;
         }
@@ -1114,7 +1114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // detect overlap. step*index keeps the slot index non-negative when the count is
             // negative. The table must hold |MajorTickCount|+1 entries, up to 2001.
             for (;step >= 0 & index <= MajorTickCount | step < 0 & index >= MajorTickCount;index += step) {
-                globalContext.Visuelemmeter.Mcy.mda[step * index] = (float)(GetStartAngle(GlobalContext) + index * MajorTickStep);
+                globalContext.Visuelemmeter.MeterBuffers.Values[step * index] = (float)(GetStartAngle(GlobalContext) + index * MajorTickStep);
             }
             if (!(MinorTickCount < 0)) {
                 step = 1;
@@ -1130,7 +1130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // A minor tick within 0.5 degrees of a major tick is skipped, so the major tick is
                 // not overdrawn.
                 while (!(found) & searchIndex <= System.Math.Abs(MajorTickCount)) {
-                    if (System.Math.Abs(degrees - globalContext.Visuelemmeter.Mcy.mda[searchIndex]) < 0.5F) {
+                    if (System.Math.Abs(degrees - globalContext.Visuelemmeter.MeterBuffers.Values[searchIndex]) < 0.5F) {
                         found = true;
                     } else {
                         searchIndex++;
@@ -1141,13 +1141,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         innerPointer.PolarToPoint((float) radians, innerPrecise, GlobalContext);
                         innerPrecise.X = (float)(innerPrecise.X + NeedleCenter.GetX(GlobalContext));
                         innerPrecise.Y = (float)(NeedleCenter.GetY(GlobalContext) - innerPrecise.Y);
-                        globalContext.Visuelemmeter.Mcy.mcz[0] = (visuelembase.Point2D) innerPrecise.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Elements[0] = (visuelembase.Point2D) innerPrecise.__getDeepCopy(GlobalContext);
                         outerPointer.PolarToPoint((float) radians, outerPrecise, GlobalContext);
                         outerPrecise.X = (float)(outerPrecise.X + NeedleCenter.GetX(GlobalContext));
                         outerPrecise.Y = (float)(NeedleCenter.GetY(GlobalContext) - outerPrecise.Y);
-                        globalContext.Visuelemmeter.Mcy.mcz[1] = (visuelembase.Point2D) outerPrecise.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Elements[1] = (visuelembase.Point2D) outerPrecise.__getDeepCopy(GlobalContext);
                         PaintData.kind = 2;
-                        PaintData.vertices = globalContext.Visuelemmeter.Mcy.mcz;
+                        PaintData.vertices = globalContext.Visuelemmeter.MeterBuffers.Elements;
                     } else {
                         innerScale.SetPointFromAngle((float) radians, innerPoint, GlobalContext);
                         innerPoint.X = (short)(innerPoint.X + __Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetX(GlobalContext)));
@@ -1155,10 +1155,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         outerScale.SetPointFromAngle((float) radians, outerPoint, GlobalContext);
                         outerPoint.X = (short)(outerPoint.X + __Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetX(GlobalContext)));
                         outerPoint.Y = (short)(__Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetY(GlobalContext)) - outerPoint.Y);
-                        globalContext.Visuelemmeter.Mcy.mcx[0] = (cmpvisuhandler.VisuPoint) innerPoint.__getDeepCopy(GlobalContext);
-                        globalContext.Visuelemmeter.Mcy.mcx[1] = (cmpvisuhandler.VisuPoint) outerPoint.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint) innerPoint.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint) outerPoint.__getDeepCopy(GlobalContext);
                         PaintPath.Count = 2;
-                        PaintPath.Points = globalContext.Visuelemmeter.Mcy.mcx;
+                        PaintPath.Points = globalContext.Visuelemmeter.MeterBuffers.Handlers;
                     }
                     colors = (visuelembase.FilledColorScheme) ValueLine.__getDeepCopy(GlobalContext);
                     baseColor = Range.ColorArgb & 0xFFFFFFFF;
@@ -1241,12 +1241,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                             MinorTickDimension.Version = (short)(MinorTickDimension.Version - 2);
                             colors.PrimaryColor = baseColor & 0xFFFFFFFF;
                             if ((IsHighPrecision)) {
-                                globalContext.Visuelemmeter.Mcy.mcz[0] = (visuelembase.Point2D) innerPrecise.__getDeepCopy(GlobalContext);
-                                globalContext.Visuelemmeter.Mcy.mcz[1] = (visuelembase.Point2D) outerPrecise.__getDeepCopy(GlobalContext);
+                                globalContext.Visuelemmeter.MeterBuffers.Elements[0] = (visuelembase.Point2D) innerPrecise.__getDeepCopy(GlobalContext);
+                                globalContext.Visuelemmeter.MeterBuffers.Elements[1] = (visuelembase.Point2D) outerPrecise.__getDeepCopy(GlobalContext);
                                 Data.GlobalData.ChartMath.RenderPolygonPath(PaintData, 1, MinorTickDimension, colors, true, false, Data, target, GlobalContext);
                             } else {
-                                globalContext.Visuelemmeter.Mcy.mcx[0] = (cmpvisuhandler.VisuPoint) innerPoint.__getDeepCopy(GlobalContext);
-                                globalContext.Visuelemmeter.Mcy.mcx[1] = (cmpvisuhandler.VisuPoint) outerPoint.__getDeepCopy(GlobalContext);
+                                globalContext.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint) innerPoint.__getDeepCopy(GlobalContext);
+                                globalContext.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint) outerPoint.__getDeepCopy(GlobalContext);
                                 handler.DrawPolygonEdges(PaintPath, 1, MinorTickDimension, colors, true, false, Data, target, GlobalContext);
                             }
                             MinorTickDimension.Version = (short)(MinorTickDimension.Version + 2);
@@ -1568,7 +1568,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (Data2.Data.lwx.lxd > 0) {
                 innerScale.BuildTable(InnerRadius, GlobalContext);
                 outerScale.BuildTable(OuterRadius, GlobalContext);
-                PaintPath.Points = globalContext.Visuelemmeter.Mcy.mcx;
+                PaintPath.Points = globalContext.Visuelemmeter.MeterBuffers.Handlers;
                 index = 0;
                 for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
                     if (IsRangeVisible(index, GlobalContext)) {
@@ -1616,7 +1616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         radians = (float) ToRadians((float) startDegrees, GlobalContext);
                         innerScale.SelectVisiblePoint((float) radians, upperHalf, current, GlobalContext);
                         AdvancePoint(current, GlobalContext);
-                        globalContext.Visuelemmeter.Mcy.mcx[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                         PaintPath.Count = (short)(PaintPath.Count + 1);
                         radians = (float) ToRadians((float) startDegrees, GlobalContext);
                         innerScale.SelectVisiblePoint((float) radians, upperHalf, startPoint, GlobalContext);
@@ -1644,7 +1644,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         leftQuadrant = false;
                         while (!(done)) {
                             AdvancePoint(current, GlobalContext);
-                            globalContext.Visuelemmeter.Mcy.mcx[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
+                            globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                             PaintPath.Count = (short)(PaintPath.Count + 1);
                             if (reversed) {
                                 if ((short) System.Math.Abs(position + step) > innerScale.GetRadius(GlobalContext)) {
@@ -1723,11 +1723,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         radians = (float) ToRadians((float) endDegrees, GlobalContext);
                         innerScale.SelectVisiblePoint((float) radians, lowerHalf, current, GlobalContext);
                         AdvancePoint(current, GlobalContext);
-                        globalContext.Visuelemmeter.Mcy.mcx[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                         PaintPath.Count = (short)(PaintPath.Count + 1);
                         outerScale.SelectVisiblePoint((float) radians, lowerHalf, current, GlobalContext);
                         AdvancePoint(current, GlobalContext);
-                        globalContext.Visuelemmeter.Mcy.mcx[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                         PaintPath.Count = (short)(PaintPath.Count + 1);
                         radians = (float) ToRadians((float) endDegrees, GlobalContext);
                         outerScale.SelectVisiblePoint((float) radians, lowerHalf, startPoint, GlobalContext);
@@ -1761,7 +1761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         leftQuadrant = false;
                         while (!(done)) {
                             AdvancePoint(current, GlobalContext);
-                            globalContext.Visuelemmeter.Mcy.mcx[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
+                            globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                             PaintPath.Count = (short)(PaintPath.Count + 1);
                             if (reversed) {
                                 if ((short) System.Math.Abs(position + step) > outerScale.GetRadius(GlobalContext)) {
@@ -1839,15 +1839,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         radians = (float) ToRadians((float) startDegrees, GlobalContext);
                         outerScale.SelectVisiblePoint((float) radians, upperHalf, current, GlobalContext);
                         AdvancePoint(current, GlobalContext);
-                        globalContext.Visuelemmeter.Mcy.mcx[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                         PaintPath.Count = (short)(PaintPath.Count + 1);
                         colors.SecondaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
                         colors.PrimaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
                         handler.DrawPolygonEdges(PaintPath, 0, ScaleTick, colors, true, false, Data, target, GlobalContext);
                     }
                 }
-                colors.SecondaryColor = globalContext.Visuelemmeter.Mck.mcm & 0xFFFFFFFF;
-                colors.PrimaryColor = globalContext.Visuelemmeter.Mck.mcl & 0xFFFFFFFF;
+                colors.SecondaryColor = globalContext.Visuelemmeter.MeterPalette.White & 0xFFFFFFFF;
+                colors.PrimaryColor = globalContext.Visuelemmeter.MeterPalette.Black & 0xFFFFFFFF;
             }
             return __DrawRanges_result;
         }
@@ -1956,23 +1956,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             globalContext.Visuelembase.Cq(topLeft, bottomRight, ClipRect, GlobalContext);
             // CenterArea is a square of half-size centerSize around the needle pivot, with corners
             // in the slot order given by the Mdc indices. The top-left corner is rounded by +0.5.
-            CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdd].X = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (NeedleCenter.GetX(GlobalContext) - centerSize + 0.5F));
-            CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdd].Y = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (NeedleCenter.GetY(GlobalContext) - centerSize + 0.5F));
-            CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdf].X = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (NeedleCenter.GetX(GlobalContext) + centerSize));
-            CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdf].Y = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (NeedleCenter.GetY(GlobalContext) + centerSize));
-            CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdg].X = CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdd].X;
-            CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdg].Y = CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdf].Y;
-            CenterArea.Items[globalContext.Visuelemmeter.Mdc.mde].X = CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdf].X;
-            CenterArea.Items[globalContext.Visuelemmeter.Mdc.mde].Y = CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdd].Y;
+            CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].X = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (NeedleCenter.GetX(GlobalContext) - centerSize + 0.5F));
+            CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].Y = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (NeedleCenter.GetY(GlobalContext) - centerSize + 0.5F));
+            CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].X = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (NeedleCenter.GetX(GlobalContext) + centerSize));
+            CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].Y = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (NeedleCenter.GetY(GlobalContext) + centerSize));
+            CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].X = CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].X;
+            CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].Y = CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].Y;
+            CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].X = CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].X;
+            CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].Y = CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].Y;
             // ScaleArea is CenterArea inset by one pixel on every side.
-            ScaleArea.Items[globalContext.Visuelemmeter.Mdc.mdd].X = (short)(CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdd].X + 1);
-            ScaleArea.Items[globalContext.Visuelemmeter.Mdc.mdd].Y = (short)(CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdd].Y + 1);
-            ScaleArea.Items[globalContext.Visuelemmeter.Mdc.mde].X = (short)(CenterArea.Items[globalContext.Visuelemmeter.Mdc.mde].X - 1);
-            ScaleArea.Items[globalContext.Visuelemmeter.Mdc.mde].Y = (short)(CenterArea.Items[globalContext.Visuelemmeter.Mdc.mde].Y + 1);
-            ScaleArea.Items[globalContext.Visuelemmeter.Mdc.mdf].X = (short)(CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdf].X - 1);
-            ScaleArea.Items[globalContext.Visuelemmeter.Mdc.mdf].Y = (short)(CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdf].Y - 1);
-            ScaleArea.Items[globalContext.Visuelemmeter.Mdc.mdg].X = (short)(CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdg].X + 1);
-            ScaleArea.Items[globalContext.Visuelemmeter.Mdc.mdg].Y = (short)(CenterArea.Items[globalContext.Visuelemmeter.Mdc.mdg].Y - 1);
+            ScaleArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].X = (short)(CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].X + 1);
+            ScaleArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].Y = (short)(CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].Y + 1);
+            ScaleArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].X = (short)(CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].X - 1);
+            ScaleArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].Y = (short)(CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].Y + 1);
+            ScaleArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].X = (short)(CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].X - 1);
+            ScaleArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].Y = (short)(CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].Y - 1);
+            ScaleArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].X = (short)(CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].X + 1);
+            ScaleArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].Y = (short)(CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].Y - 1);
             // Registers client data only when client-specific data is in use (zl) and none is held
             // yet.
             if ((ClientDataIndex == -1 & globalContext.Visuelembase.Commands.zl)) {
@@ -2171,7 +2171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             float __ToRadians_result = 0F;
             // Converts degrees to radians by multiplying degrees/180 by the erj constant.
-            __ToRadians_result = (float) (globalContext.Visuelemmeter.Mdv.erj * (degrees / 180.0));
+            __ToRadians_result = (float) (globalContext.Visuelemmeter.MeterDefaults.Ratio * (degrees / 180.0));
             return __ToRadians_result;
         }
         public virtual short GetBorderWidth(IGlobalContext GlobalContext)  {
@@ -2203,14 +2203,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // by 1 label height. It sits below the hub by the hub half-size, half a label
                 // height and the mid-percent offset.
                 centerY = (short)(__Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetY(GlobalContext)) + __Predefined.__ConversionFunctions.DINT_TO_INT((int) (size * globalContext.Visuelemmeter.Mcs.iyz)) + __Predefined.__ConversionFunctions.DINT_TO_INT(Layout.Height / 2) + offset);
-                area.Items[globalContext.Visuelemmeter.Mdc.mdd].X = (short)(centerX - spanX);
-                area.Items[globalContext.Visuelemmeter.Mdc.mdd].Y = (short)(centerY - spanY);
-                area.Items[globalContext.Visuelemmeter.Mdc.mdf].X = (short)(centerX + spanX);
-                area.Items[globalContext.Visuelemmeter.Mdc.mdf].Y = (short)(centerY + spanY);
-                area.Items[globalContext.Visuelemmeter.Mdc.mdg].X = (short)(centerX - spanX);
-                area.Items[globalContext.Visuelemmeter.Mdc.mdg].Y = (short)(centerY + spanY);
-                area.Items[globalContext.Visuelemmeter.Mdc.mde].X = (short)(centerX + spanX);
-                area.Items[globalContext.Visuelemmeter.Mdc.mde].Y = (short)(centerY - spanY);
+                area.Items[globalContext.Visuelemmeter.MeterIndexes.First].X = (short)(centerX - spanX);
+                area.Items[globalContext.Visuelemmeter.MeterIndexes.First].Y = (short)(centerY - spanY);
+                area.Items[globalContext.Visuelemmeter.MeterIndexes.Third].X = (short)(centerX + spanX);
+                area.Items[globalContext.Visuelemmeter.MeterIndexes.Third].Y = (short)(centerY + spanY);
+                area.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].X = (short)(centerX - spanX);
+                area.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].Y = (short)(centerY + spanY);
+                area.Items[globalContext.Visuelemmeter.MeterIndexes.Second].X = (short)(centerX + spanX);
+                area.Items[globalContext.Visuelemmeter.MeterIndexes.Second].Y = (short)(centerY - spanY);
                 handler.DrawCharText(area, Layout.Element, ScaleLabelOne.Caption, globalContext.Visuelembase.Commands.zm, (long) 5, true, Data, target, GlobalContext);
             }
             return __DrawCaptionLabel_result;
@@ -2265,7 +2265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool passed = false;
             bool leftQuadrant = false;
             bool firstPass = false;
-            PaintPath.Points = globalContext.Visuelemmeter.Mcy.mcx;
+            PaintPath.Points = globalContext.Visuelemmeter.MeterBuffers.Handlers;
             scale.BuildTable(radius, GlobalContext);
             PaintPath.Count = 0;
             // A zero-length arc produces an empty path (Count 0).
@@ -2291,7 +2291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             scale.SelectVisiblePoint((float) startAngle, true, current, GlobalContext);
             AdvancePoint(current, GlobalContext);
             if (reversed) {
-                globalContext.Visuelemmeter.Mcy.mcx[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
+                globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                 PaintPath.Count = (short)(PaintPath.Count + 1);
             }
             scale.SelectVisiblePoint((float) startAngle, true, startPoint, GlobalContext);
@@ -2328,7 +2328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 leftQuadrant = false;
                 while (!(done)) {
                     AdvancePoint(current, GlobalContext);
-                    globalContext.Visuelemmeter.Mcy.mcx[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
+                    globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                     PaintPath.Count = (short)(PaintPath.Count + 1);
                     // Passing beyond the radius in x means the arc turned over the left or right
                     // extreme. The direction flips and the tracked quadrant moves to the other
@@ -2393,7 +2393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         }
                     }
                     AdvancePoint(current, GlobalContext);
-                    globalContext.Visuelemmeter.Mcy.mcx[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
+                    globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
                     PaintPath.Count = (short)(PaintPath.Count + 1);
                     if (!(sameQuadrant)) {
                         if ((short) System.Math.Abs(position + step) > scale.GetRadius(GlobalContext)) {
@@ -2435,7 +2435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             }
             scale.SelectVisiblePoint((float) endAngle, true, current, GlobalContext);
             AdvancePoint(current, GlobalContext);
-            globalContext.Visuelemmeter.Mcy.mcx[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
+            globalContext.Visuelemmeter.MeterBuffers.Handlers[(int) PaintPath.Count] = (cmpvisuhandler.VisuPoint) current.__getDeepCopy(GlobalContext);
             PaintPath.Count = (short)(PaintPath.Count + 1);
             return __DrawSegmentSweep_result;
         }
@@ -2475,7 +2475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if (Data2.Data.lwx.lxd > 0) {
                 innerPointer.SetRadius2(InnerRadius, GlobalContext);
                 outerPointer.SetRadius2(OuterRadius, GlobalContext);
-                PaintData.vertices = globalContext.Visuelemmeter.Mcy.mcz;
+                PaintData.vertices = globalContext.Visuelemmeter.MeterBuffers.Elements;
                 index = 0;
                 for (;!(index > Data2.Data.lwx.lxd - 1);index++) {
                     if (IsRangeVisible(index, GlobalContext)) {
@@ -2517,7 +2517,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         innerPointer.PolarToPoint((float) radians, current, GlobalContext);
                         current.X = (float)(current.X + NeedleCenter.GetX(GlobalContext));
                         current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
-                        globalContext.Visuelemmeter.Mcy.mcz[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                         PaintData.kind = (short)(PaintData.kind + 1);
                         radians = (float) ToRadians((float) startDegrees, GlobalContext);
                         angle = (float) radians;
@@ -2547,7 +2547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         while (!(done)) {
                             current.X = (float)(current.X + NeedleCenter.GetX(GlobalContext));
                             current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
-                            globalContext.Visuelemmeter.Mcy.mcz[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
+                            globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                             PaintData.kind = (short)(PaintData.kind + 1);
                             if (reversed) {
                                 if ((short) System.Math.Abs(position + step) > innerPointer.GetRadius(GlobalContext)) {
@@ -2629,12 +2629,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         innerPointer.PolarToPoint((float) radians, current, GlobalContext);
                         current.X = (float)(current.X + NeedleCenter.GetX(GlobalContext));
                         current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
-                        globalContext.Visuelemmeter.Mcy.mcz[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                         PaintData.kind = (short)(PaintData.kind + 1);
                         outerPointer.PolarToPoint((float) radians, current, GlobalContext);
                         current.X = (float)(current.X + NeedleCenter.GetX(GlobalContext));
                         current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
-                        globalContext.Visuelemmeter.Mcy.mcz[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                         PaintData.kind = (short)(PaintData.kind + 1);
                         radians = (float) ToRadians((float) endDegrees, GlobalContext);
                         outerPointer.PolarToPoint((float) radians, startPoint, GlobalContext);
@@ -2667,7 +2667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         while (!(done)) {
                             current.X = (float)(current.X + NeedleCenter.GetX(GlobalContext));
                             current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
-                            globalContext.Visuelemmeter.Mcy.mcz[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
+                            globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                             PaintData.kind = (short)(PaintData.kind + 1);
                             if (reversed) {
                                 if ((short) System.Math.Abs(position + step) > outerPointer.GetRadius(GlobalContext)) {
@@ -2747,15 +2747,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         outerPointer.PolarToPoint((float) radians, current, GlobalContext);
                         current.X = (float)(current.X + NeedleCenter.GetX(GlobalContext));
                         current.Y = (float)(NeedleCenter.GetY(GlobalContext) - current.Y);
-                        globalContext.Visuelemmeter.Mcy.mcz[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Elements[(int) PaintData.kind] = (visuelembase.Point2D) current.__getDeepCopy(GlobalContext);
                         PaintData.kind = (short)(PaintData.kind + 1);
                         colors.SecondaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
                         colors.PrimaryColor = Data2.Data.lwx.lwz[index].ane & 0xFFFFFFFF;
                         Data.GlobalData.ChartMath.RenderPolygonPath(PaintData, 0, ScaleTick, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
                     }
                 }
-                colors.SecondaryColor = globalContext.Visuelemmeter.Mck.mcm & 0xFFFFFFFF;
-                colors.PrimaryColor = globalContext.Visuelemmeter.Mck.mcl & 0xFFFFFFFF;
+                colors.SecondaryColor = globalContext.Visuelemmeter.MeterPalette.White & 0xFFFFFFFF;
+                colors.PrimaryColor = globalContext.Visuelemmeter.MeterPalette.Black & 0xFFFFFFFF;
             }
             return __DrawArcRanges_result;
         }
@@ -2939,7 +2939,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 CurrentAngle = GetEndAngle(GlobalContext);
             }
             UpdateAngleLimits(GlobalContext);
-            PaintPath.Points = globalContext.Visuelemmeter.Mcy.mcx;
+            PaintPath.Points = globalContext.Visuelemmeter.MeterBuffers.Handlers;
             target = Data.PaintBuffer;
             renderer = Data.GlobalData.ChartMath;
             // The background is drawn with bounds computation so RangeRectA and RangeRectC hold
@@ -2957,14 +2957,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 labelPoint.SetFromPolar(NeedleArm, GlobalContext);
                 labelX = (short)(__Predefined.__ConversionFunctions.REAL_TO_INT((float) labelPoint.GetX(GlobalContext)) + __Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetX(GlobalContext)));
                 labelY = (short)(__Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetY(GlobalContext)) - __Predefined.__ConversionFunctions.REAL_TO_INT((float) labelPoint.GetY(GlobalContext)));
-                labelArea.Items[globalContext.Visuelemmeter.Mdc.mdd].X = (short)(labelX - halfWidth);
-                labelArea.Items[globalContext.Visuelemmeter.Mdc.mdd].Y = (short)(labelY - halfHeight);
-                labelArea.Items[globalContext.Visuelemmeter.Mdc.mdf].X = (short)(labelX + halfWidth);
-                labelArea.Items[globalContext.Visuelemmeter.Mdc.mdf].Y = (short)(labelY + halfHeight);
-                labelArea.Items[globalContext.Visuelemmeter.Mdc.mdg].X = (short)(labelX - halfWidth);
-                labelArea.Items[globalContext.Visuelemmeter.Mdc.mdg].Y = (short)(labelY + halfHeight);
-                labelArea.Items[globalContext.Visuelemmeter.Mdc.mde].X = (short)(labelX + halfWidth);
-                labelArea.Items[globalContext.Visuelemmeter.Mdc.mde].Y = (short)(labelY - halfHeight);
+                labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].X = (short)(labelX - halfWidth);
+                labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].Y = (short)(labelY - halfHeight);
+                labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].X = (short)(labelX + halfWidth);
+                labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].Y = (short)(labelY + halfHeight);
+                labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].X = (short)(labelX - halfWidth);
+                labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].Y = (short)(labelY + halfHeight);
+                labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].X = (short)(labelX + halfWidth);
+                labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].Y = (short)(labelY - halfHeight);
                 // A label box overlapping the needle region marks the labels for repainting.
                 if (CheckRedraw(labelArea, GlobalContext)) {
                     NeedsRepaint = true;
@@ -3124,24 +3124,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         innerPointer.PolarToPoint((float) radians, innerPrecise, GlobalContext);
                         innerPrecise.X = (float)(innerPrecise.X + NeedleCenter.GetX(GlobalContext));
                         innerPrecise.Y = (float)(NeedleCenter.GetY(GlobalContext) - innerPrecise.Y);
-                        globalContext.Visuelemmeter.Mcy.mcz[0] = (visuelembase.Point2D) innerPrecise.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Elements[0] = (visuelembase.Point2D) innerPrecise.__getDeepCopy(GlobalContext);
                         outerPointer.PolarToPoint((float) radians, outerPrecise, GlobalContext);
                         outerPrecise.X = (float)(outerPrecise.X + NeedleCenter.GetX(GlobalContext));
                         outerPrecise.Y = (float)(NeedleCenter.GetY(GlobalContext) - outerPrecise.Y);
-                        globalContext.Visuelemmeter.Mcy.mcz[1] = (visuelembase.Point2D) outerPrecise.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Elements[1] = (visuelembase.Point2D) outerPrecise.__getDeepCopy(GlobalContext);
                         PaintData.kind = 2;
-                        PaintData.vertices = globalContext.Visuelemmeter.Mcy.mcz;
+                        PaintData.vertices = globalContext.Visuelemmeter.MeterBuffers.Elements;
                     } else {
                         MajorTickPoints.SelectVisiblePoint((float) radians, isEdge, innerPoint, GlobalContext);
                         innerPoint.X = (short)(innerPoint.X + __Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetX(GlobalContext)));
                         innerPoint.Y = (short)(__Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetY(GlobalContext)) - innerPoint.Y);
-                        globalContext.Visuelemmeter.Mcy.mcx[0] = (cmpvisuhandler.VisuPoint) innerPoint.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint) innerPoint.__getDeepCopy(GlobalContext);
                         MinorTickPoints.SelectVisiblePoint((float) radians, isEdge, outerPoint, GlobalContext);
                         outerPoint.X = (short)(outerPoint.X + __Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetX(GlobalContext)));
                         outerPoint.Y = (short)(__Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetY(GlobalContext)) - outerPoint.Y);
-                        globalContext.Visuelemmeter.Mcy.mcx[1] = (cmpvisuhandler.VisuPoint) outerPoint.__getDeepCopy(GlobalContext);
+                        globalContext.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint) outerPoint.__getDeepCopy(GlobalContext);
                         PaintPath.Count = 2;
-                        PaintPath.Points = globalContext.Visuelemmeter.Mcy.mcx;
+                        PaintPath.Points = globalContext.Visuelemmeter.MeterBuffers.Handlers;
                     }
                     if ((Range.ShowScale)) {
                         if (Range.StartValue == 1 | Range.StartValue == 2) {
@@ -3185,12 +3185,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                                 MajorTickDimension.Version = (short)(MajorTickDimension.Version - 2);
                                 colors.PrimaryColor = baseColor & 0xFFFFFFFF;
                                 if ((IsHighPrecision)) {
-                                    globalContext.Visuelemmeter.Mcy.mcz[0] = (visuelembase.Point2D) innerPrecise.__getDeepCopy(GlobalContext);
-                                    globalContext.Visuelemmeter.Mcy.mcz[1] = (visuelembase.Point2D) outerPrecise.__getDeepCopy(GlobalContext);
+                                    globalContext.Visuelemmeter.MeterBuffers.Elements[0] = (visuelembase.Point2D) innerPrecise.__getDeepCopy(GlobalContext);
+                                    globalContext.Visuelemmeter.MeterBuffers.Elements[1] = (visuelembase.Point2D) outerPrecise.__getDeepCopy(GlobalContext);
                                     Data.GlobalData.ChartMath.RenderPolygonPath(PaintData, 1, MajorTickDimension, colors, true, false, Data, target, GlobalContext);
                                 } else {
-                                    globalContext.Visuelemmeter.Mcy.mcx[0] = (cmpvisuhandler.VisuPoint) innerPoint.__getDeepCopy(GlobalContext);
-                                    globalContext.Visuelemmeter.Mcy.mcx[1] = (cmpvisuhandler.VisuPoint) outerPoint.__getDeepCopy(GlobalContext);
+                                    globalContext.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint) innerPoint.__getDeepCopy(GlobalContext);
+                                    globalContext.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint) outerPoint.__getDeepCopy(GlobalContext);
                                     handler.DrawPolygonEdges(PaintPath, 1, MajorTickDimension, colors, true, false, Data, target, GlobalContext);
                                 }
                                 MajorTickDimension.Version = (short)(MajorTickDimension.Version + 2);
@@ -3224,14 +3224,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     labelPoint.SetFromPolar(NeedleArm, GlobalContext);
                     labelX = (short)(__Predefined.__ConversionFunctions.REAL_TO_INT((float) labelPoint.GetX(GlobalContext)) + __Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetX(GlobalContext)));
                     labelY = (short)(__Predefined.__ConversionFunctions.REAL_TO_INT((float) NeedleCenter.GetY(GlobalContext)) - __Predefined.__ConversionFunctions.REAL_TO_INT((float) labelPoint.GetY(GlobalContext)));
-                    labelArea.Items[globalContext.Visuelemmeter.Mdc.mdd].X = (short)(labelX - halfWidth);
-                    labelArea.Items[globalContext.Visuelemmeter.Mdc.mdd].Y = (short)(labelY - halfHeight);
-                    labelArea.Items[globalContext.Visuelemmeter.Mdc.mdf].X = (short)(labelX + halfWidth);
-                    labelArea.Items[globalContext.Visuelemmeter.Mdc.mdf].Y = (short)(labelY + halfHeight);
-                    labelArea.Items[globalContext.Visuelemmeter.Mdc.mdg].X = (short)(labelX - halfWidth);
-                    labelArea.Items[globalContext.Visuelemmeter.Mdc.mdg].Y = (short)(labelY + halfHeight);
-                    labelArea.Items[globalContext.Visuelemmeter.Mdc.mde].X = (short)(labelX + halfWidth);
-                    labelArea.Items[globalContext.Visuelemmeter.Mdc.mde].Y = (short)(labelY - halfHeight);
+                    labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].X = (short)(labelX - halfWidth);
+                    labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].Y = (short)(labelY - halfHeight);
+                    labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].X = (short)(labelX + halfWidth);
+                    labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Third].Y = (short)(labelY + halfHeight);
+                    labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].X = (short)(labelX - halfWidth);
+                    labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].Y = (short)(labelY + halfHeight);
+                    labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].X = (short)(labelX + halfWidth);
+                    labelArea.Items[globalContext.Visuelemmeter.MeterIndexes.Second].Y = (short)(labelY - halfHeight);
                     // In colour-scale mode each label takes the colour of the range containing its
                     // value.
                     if (Data2.Data.mjs) {

@@ -1367,7 +1367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short retVal = (short)0;
             short result = (short)0;
             short factor = (short)0;
-            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.Mdv.mdx))
+            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 // The divisor comes from the general setting with a fallback of 13. Integer
                 // division truncates toward zero, so with the fallback an Extra1 of 200 gives 15
@@ -1463,7 +1463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext _global = (__GlobalContext)(object)GlobalContext;
             int retVal = 0;
             int result = 0;
-            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.Mdv.mdx))
+            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
             }
@@ -1534,16 +1534,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString label = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             // The mdy case takes priority. When Config.Brush.mdj equals Mdv.mdy, the label is that
             // value itself, and the base label is never consulted.
-            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.Mdv.mdy))
+            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.MeterDefaults.EmptyText))
             {
-                result.__MOVE(_global.Visuelemmeter.Mdv.mdy);
+                result.__MOVE(_global.Visuelemmeter.MeterDefaults.EmptyText);
             }
             else
             {
                 // For mdx, the base label gets "-" plus an orientation suffix: 0 gives Top, 1
                 // Bottom, 2 Left and 3 Right. An unknown mmi leaves a trailing "-", for example
                 // "X-" instead of "X-Top".
-                if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.Mdv.mdx))
+                if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
                 {
                     label.__MOVE(base.GetEmptyLabel(GlobalContext));
                     // __MOVE copies the concatenation back into label, so each step builds on the
@@ -1588,7 +1588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext _global = (__GlobalContext)(object)GlobalContext;
             short retVal = (short)0;
             short result = (short)0;
-            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.Mdv.mdx))
+            if (Config.Brush.mdj.Equals((object)_global.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(_global.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter180-Common-ScaleMovement", 40, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
             }

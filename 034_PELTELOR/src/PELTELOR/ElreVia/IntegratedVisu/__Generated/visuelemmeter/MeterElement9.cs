@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             short halfWidth = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] scratchPoints = context.Visuelemmeter.Mcy.mcx;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint[] scratchPoints = context.Visuelemmeter.MeterBuffers.Handlers;
             short index = 0;
             short minX = 0;
             short minY = 0;
@@ -498,7 +498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // from the sign of the offsets.
                 slope = (float)((NeedleCenter.GetY(GlobalContext) - position.Y) / (NeedleCenter.GetX(GlobalContext) - position.X));
                 radians = (float)(float)System.Math.Atan((double)slope);
-                degrees = (float)(radians / context.Visuelemmeter.Mdv.erj * 180f);
+                degrees = (float)(radians / context.Visuelemmeter.MeterDefaults.Ratio * 180f);
                 // Right side, on or above the centre: the raw slope sign is inverted by the
                 // downward Y axis, so it is negated. A raw -30 becomes 30.
                 if (position.X > NeedleCenter.GetX(GlobalContext) & position.Y <= NeedleCenter.GetY(GlobalContext)) {

@@ -676,7 +676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			System.Int16 result = default(System.Int16);
 			System.Int16 value = default(System.Int16);
             // DINT_TO_INT narrows the 32-bit style value to 16 bits for this Int16 result.
-            if (Config.Brush.Name.Equals(globals.Visuelemmeter.MeterDefaults.Name)) { value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)); } else
+            if (Config.Brush.Name.Equals(globals.Visuelemmeter.MeterDefaults.DefaultName)) { value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)); } else
             {
                 if (Source2.Mode == 1) { value = Source2.Settings.ScaleMovement; } else
                 {
@@ -715,7 +715,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			System.Int32 result = default(System.Int32);
 			System.Int32 value = default(System.Int32);
-            if (Config.Brush.Name.Equals(globals.Visuelemmeter.MeterDefaults.Name)) 
+            if (Config.Brush.Name.Equals(globals.Visuelemmeter.MeterDefaults.DefaultName)) 
             {
                 value = globals.Visuelembase.Styles.Current.GetDINT("Element-Meter-Meter360-Common-ScaleLength", 30, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext); 
             } else

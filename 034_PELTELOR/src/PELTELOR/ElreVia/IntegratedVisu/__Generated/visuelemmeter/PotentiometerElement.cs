@@ -936,7 +936,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             Int32 result = (Int32) 0;
             Int32 value = (Int32) 0;
-            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.Mdv.mdx)) {
+            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
                 value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleLength", 15, null, GlobalContext));
             }
             else {
@@ -965,7 +965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             bool result = false;
             bool value = false;
-            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.Mdv.mdx)) {
+            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
                 value = true;
             }
             else {
@@ -994,13 +994,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString label = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString styleName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.Mdv.mdx)) {
+            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
                 styleName.__MOVE(context.Visuelembase.mdz(Parameters.Caption, GlobalContext));
                 label.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", styleName));
             }
             else {
-                if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.Mdv.mdy)) {
-                    label.__MOVE(context.Visuelemmeter.Mdv.mdy);
+                if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.EmptyText)) {
+                    label.__MOVE(context.Visuelemmeter.MeterDefaults.EmptyText);
                 }
                 else {
                     label.__MOVE(Parameters.Brush.mdj);
@@ -1019,7 +1019,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             Int16 result = (Int16) 0;
             Int16 value = (Int16) 0;
-            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.Mdv.mdx)) {
+            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
                 value = __ConversionFunctions.DINT_TO_INT((System.Int32) context.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, null, GlobalContext));
             }
             else {
@@ -1046,7 +1046,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             Int64 value = (Int64) 0;
             __IecString key = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             Int64 status = (Int64) 0;
-            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.Mdv.mdx)) {
+            if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
                 key.__MOVE(__GlobalContext.PotentiometerTransparentColorKey);
                 LongWrapper wrapper = new LongWrapper();
                 wrapper.value = (System.Int64) status;
