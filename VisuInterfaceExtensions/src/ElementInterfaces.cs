@@ -49,7 +49,11 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     }
     public interface IFCursor { }
     public interface IFont { }
-    public interface IPen { }
+    public interface IPen
+    {
+        /// <summary>Takes the colour, width and dashing of a pen configuration.</summary>
+        void ApplyConfig(IVisuStructPenConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlot { }
     public interface IPlot2 { }
     public interface IPlot3 { }
@@ -62,8 +66,16 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     public interface IPlotAxisEnumerator { }
     public interface IPlotAxisHasBackground { }
     public interface IPlotAxisHasPlotData { }
-    public interface IPlotData { }
-    public interface IPlotData2 { }
+    public interface IPlotData
+    {
+        /// <summary>The data point at index (x and y as REAL).</summary>
+        IVisuStructVector GetDataPoint(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotData2
+    {
+        /// <summary>The data point at index with a LINT x value.</summary>
+        IVisuStructLINT_REAL_Vector GetDataPoint2(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlotDiagram { }
     public interface IPlotDiagram2 { }
     public interface IPlotDiagram3 { }
