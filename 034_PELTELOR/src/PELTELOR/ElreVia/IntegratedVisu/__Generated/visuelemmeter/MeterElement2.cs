@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.ValueSource = (MeterReading)null;
             this.SpareSelector = (short)(0); 
             this.ElementBounds = new ShapePoint(GlobalContext);
-            this.AnchorPoint = new VisuPoint(GlobalContext);
+            this.AnchorPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             this.MeterConfig = new MeterMargins(GlobalContext);
             this.ScaleRange = new MeterScale(GlobalContext);
             this.StyleSettings = new MeterElement3(GlobalContext);
@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.ValueSource = source.ValueSource;
             this.SpareSelector = source.SpareSelector;
             this.ElementBounds = (ShapePoint)source.ElementBounds.__getDeepCopy(GlobalContext);
-            this.AnchorPoint = (VisuPoint)source.AnchorPoint.__getDeepCopy(GlobalContext);
+            this.AnchorPoint = (cmpvisuhandler.VisuPoint)source.AnchorPoint.__getDeepCopy(GlobalContext);
             this.MeterConfig = (MeterMargins)source.MeterConfig.__getDeepCopy(GlobalContext);
             this.ScaleRange = (MeterScale)source.ScaleRange.__getDeepCopy(GlobalContext);
             this.StyleSettings = (MeterElement3)source.StyleSettings.__getDeepCopy(GlobalContext);
@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             bool  ret = default(bool);  
             short markerIndex = (short)(0);
             short offset = (short)(0);
-            VisuPoint[] points;
+            cmpvisuhandler.VisuPoint[] points;
             PointList polyline;
             ElementLook look;
             FilledColorScheme colors;
@@ -342,9 +342,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short arrowSize = (short)(0);
             bool drawMarker = false;
             points = __ArrayCopy.__CREATE_0(new int[]{3}, GlobalContext);
-            points[0] = new VisuPoint(GlobalContext);
-            points[1] = new VisuPoint(GlobalContext);
-            points[2] = new VisuPoint(GlobalContext);
+            points[0] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            points[1] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            points[2] = new cmpvisuhandler.VisuPoint(GlobalContext);
             polyline = new PointList(GlobalContext);
             look = new ElementLook(GlobalContext);
             colors = new FilledColorScheme(GlobalContext);
@@ -1676,8 +1676,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // bounds is copied, so the caller's shape stays unchanged.
             bounds = (ShapePoint)(bounds.__getDeepCopy(GlobalContext));
             bool  ret = default(bool);  
-            VisuPoint bottomRight = new VisuPoint(GlobalContext);
-            VisuPoint topLeft = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
             topLeft.X = (short)(bounds.X);
             topLeft.Y = (short)(bounds.Y);
             // The bottom-right corner is inclusive, hence the -1.
@@ -1755,7 +1755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             VisuElement2 clientElement = default(VisuElement2);
             VisuRectangle handleBounds = new VisuRectangle(GlobalContext);
             VisuRectangle frameRect = new VisuRectangle(GlobalContext);
-            VisuPoint frameSize = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint frameSize = new cmpvisuhandler.VisuPoint(GlobalContext);
             RenderTarget target = (RenderTarget)null;
             long checksum = (long)(0);
             long layoutChecksum = (long)(0);
@@ -1871,8 +1871,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             __GlobalContext f = (__GlobalContext)GlobalContext;
             bool  ret = default(bool);  
-            VisuPoint bottomRight = new VisuPoint(GlobalContext);
-            VisuPoint topLeft = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
             // The major tick interval is limited to the scale span, so at least two ticks result.
             // A MajorTick of zero is left alone and makes the next division non-finite.
             this.ScaleRange.MajorTick = (float)(System.Math.Min((float)(this.ScaleRange.ScaleMax - this.ScaleRange.Value), (float)(this.ScaleRange.MajorTick)));
@@ -2160,7 +2160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short subIndex = (short)(0);
             short valueIndex = (short)(0);
             short tickPos = (short)(0);
-            VisuPoint point = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
             ChildSlots labelRect = new ChildSlots(GlobalContext);
             float labelValue = (float)(0.0);
             char[] labelText;
@@ -2212,17 +2212,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     point.X = (short)(majorEnd);
                     point.Y = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin - 0.5));
-                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                     point.Y = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin - (this.TickCount - 1) * majorStep + 0.5f));
-                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                     painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                     if(this.IsReversed)
                     {
                         point.X = (short)(majorEnd);
                         point.Y = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin - 0.5));
-                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                         point.Y = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin - (this.TickCount - 1) * majorStep + 0.5f));
-                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                         look.Version = (short)(this.LineWidth);
                         colors.SecondaryColor = this.NeedleColor & 4294967295L;
                         colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2271,7 +2271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     firstVisible = (bool)(false);
                     point.X = (short)(majorStart);
                     point.Y = (short)(tickPos);
-                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                     point.X = (short)(majorEnd);
                     // In kinds 9 and 10 the tick is shortened by one pixel. With IsReversed it is
                     // shortened only in the second pass, so the shadow line stays full length.
@@ -2279,19 +2279,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         point.X = (short)((point.X - (short)(1)));
                     }
-                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                     painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                     if(this.IsReversed)
                     {
                         point.X = (short)(majorStart);
                         point.Y = (short)(tickPos);
-                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                         point.X = (short)(majorEnd);
                         if(shortenTicks)
                         {
                             point.X = (short)((point.X - (short)(1)));
                         }
-                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                         look.Version = (short)(this.LineWidth);
                         colors.SecondaryColor = this.NeedleColor & 4294967295L;
                         colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2342,25 +2342,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         {
                             point.X = (short)(minorStart);
                             point.Y = __ConversionFunctions.DINT_TO_INT((int)(exactPos - subIndex * minorStep));
-                            f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                            f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                             point.X = (short)(minorEnd);
                             if(shortenTicks & !this.IsReversed)
                             {
                                 point.X = (short)((point.X - (short)(1)));
                             }
-                            f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                            f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                             painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                             if(this.IsReversed)
                             {
                                 point.X = (short)(minorStart);
                                 point.Y = __ConversionFunctions.DINT_TO_INT((int)(exactPos - subIndex * minorStep));
-                                f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                                f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                                 point.X = (short)(minorEnd);
                                 if(shortenTicks)
                                 {
                                     point.X = (short)((point.X - (short)(1)));
                                 }
-                                f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                                f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                                 look.Version = (short)(this.LineWidth);
                                 colors.SecondaryColor = this.NeedleColor & 4294967295L;
                                 colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2407,13 +2407,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         public  override    bool  ContainsPoint(IVisuStructPoint point, IGlobalContext GlobalContext)
         {
             __GlobalContext f = (__GlobalContext)GlobalContext;
-            point = (VisuPoint)((VisuPoint)(object)(point)).__getDeepCopy(GlobalContext);
+            point = (cmpvisuhandler.VisuPoint)((cmpvisuhandler.VisuPoint)(object)(point)).__getDeepCopy(GlobalContext);
             bool  ret = default(bool);  
             ChildSlots offsetRegion = new ChildSlots(GlobalContext);
             ChildSlots region = new ChildSlots(GlobalContext);
             this.GetElementRect(this.ElementBounds, region, GlobalContext);
             offsetRegion = this.Data.GlobalData.ChartMath.GetRegionOffset(region, GlobalContext);
-            ret = (bool)(f.Visuelembase.Cl((VisuPoint)(object)(point), offsetRegion, GlobalContext));
+            ret = (bool)(f.Visuelembase.Cl((cmpvisuhandler.VisuPoint)(object)(point), offsetRegion, GlobalContext));
             return ret;
         }
         
@@ -2452,7 +2452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots region = new ChildSlots(GlobalContext);
             ElementLook look = new ElementLook(GlobalContext);
             VisuRectangle frameRect = new VisuRectangle(GlobalContext);
-            VisuPoint frameSize = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint frameSize = new cmpvisuhandler.VisuPoint(GlobalContext);
             RenderTarget target = null;
             ElementLayer layer = new ElementLayer(GlobalContext);
             __IecString textNamespace = null;
@@ -2519,7 +2519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short subIndex = (short)(0);
             short valueIndex = (short)(0);
             short tickPos = (short)(0);
-            VisuPoint point = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
             ChildSlots labelRect = new ChildSlots(GlobalContext);
             float labelValue = (float)(0.0);
             char[] labelText;
@@ -2566,17 +2566,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     point.X = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin + 0.5));
                     point.Y = (short)(majorEnd);
-                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                     point.X = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin + (this.TickCount - 1) * majorStep + 0.5f));
-                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                     painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                     if(this.IsReversed)
                     {
                         point.X = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin + 0.5));
                         point.Y = (short)(majorEnd);
-                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                         point.X = __ConversionFunctions.DINT_TO_INT((int)(scaleOrigin + (this.TickCount - 1) * majorStep + 0.5f));
-                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                         look.Version = (short)(this.LineWidth);
                         colors.SecondaryColor = this.NeedleColor & 4294967295L;
                         colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2621,25 +2621,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     firstVisible = (bool)(false);
                     point.X = (short)(tickPos);
                     point.Y = (short)(majorStart);
-                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                     point.Y = (short)(majorEnd);
                     if(shortenTicks & !this.IsReversed)
                     {
                         point.Y = (short)((point.Y - (short)(1)));
                     }
-                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                    f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                     painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                     if(this.IsReversed)
                     {
                         point.X = (short)(tickPos);
                         point.Y = (short)(majorStart);
-                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                         point.Y = (short)(majorEnd);
                         if(shortenTicks)
                         {
                             point.Y = (short)((point.Y - (short)(1)));
                         }
-                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                        f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                         look.Version = (short)(this.LineWidth);
                         colors.SecondaryColor = this.NeedleColor & 4294967295L;
                         colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2686,25 +2686,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         {
                             point.X = __ConversionFunctions.DINT_TO_INT((int)(exactPos + subIndex * minorStep));
                             point.Y = (short)(minorStart);
-                            f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                            f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                             point.Y = (short)(minorEnd);
                             if(shortenTicks & !this.IsReversed)
                             {
                                 point.Y = (short)((point.Y - (short)(1)));
                             }
-                            f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                            f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                             painter.DrawPolygonEdges(this.TickLine, 1, look, colors, (bool)(true), (bool)(false), this.Data, target, GlobalContext);
                             if(this.IsReversed)
                             {
                                 point.X = __ConversionFunctions.DINT_TO_INT((int)(exactPos + subIndex * minorStep));
                                 point.Y = (short)(minorStart);
-                                f.Visuelemmeter.MeterBuffers.Handlers[0] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                                f.Visuelemmeter.MeterBuffers.Handlers[0] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                                 point.Y = (short)(minorEnd);
                                 if(shortenTicks)
                                 {
                                     point.Y = (short)((point.Y - (short)(1)));
                                 }
-                                f.Visuelemmeter.MeterBuffers.Handlers[1] = (VisuPoint)(point.__getDeepCopy(GlobalContext));
+                                f.Visuelemmeter.MeterBuffers.Handlers[1] = (cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext));
                                 look.Version = (short)(this.LineWidth);
                                 colors.SecondaryColor = this.NeedleColor & 4294967295L;
                                 colors.PrimaryColor = this.NeedleColor & 4294967295L;
@@ -2917,7 +2917,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             bool  ret = default(bool);  
             short markerIndex = (short)(0);
             short offset = (short)(0);
-            VisuPoint[] points;
+            cmpvisuhandler.VisuPoint[] points;
             PointList polyline;
             ElementLook look;
             FilledColorScheme colors;
@@ -2925,9 +2925,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short arrowSize = (short)(0);
             bool drawMarker = false;
             points = __ArrayCopy.__CREATE_0(new int[]{3}, GlobalContext);
-            points[0] = new VisuPoint(GlobalContext);
-            points[1] = new VisuPoint(GlobalContext);
-            points[2] = new VisuPoint(GlobalContext);
+            points[0] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            points[1] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            points[2] = new cmpvisuhandler.VisuPoint(GlobalContext);
             polyline = new PointList(GlobalContext);
             look = new ElementLook(GlobalContext);
             colors = new FilledColorScheme(GlobalContext);
@@ -3106,7 +3106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
             ElementLook look = new ElementLook(GlobalContext);
             long gradientColor = (long)(0);
-            VisuPoint center = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint center = new cmpvisuhandler.VisuPoint(GlobalContext);
             short angle = (short)(0);
             short style = (short)(2);
             

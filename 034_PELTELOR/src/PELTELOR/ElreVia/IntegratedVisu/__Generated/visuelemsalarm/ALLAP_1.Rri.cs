@@ -114,13 +114,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext)));
             // The vf values set here are replaced below by the ones taken from the cell rectangle.
             // Only the vg edits from rvy reach the size unchanged.
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + rvy(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + rvy(GlobalContext))));
             cellRect = suc(0, rvb.sbj(GlobalContext), 2, GlobalContext);
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + rwd(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = ((short)((cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + rwd(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + rwd(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + rwd(GlobalContext))));
             if (tgd)
             {
                 // Em is a reference type, so clipRect names the same object. Whatever rc does to
@@ -129,8 +129,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 ami.GlobalData.ahg.rc(clipRect, GlobalContext);
             }
             // An inclusive count: corners at 10 and 49 give 40.
-            size.X = ((short)(((rectangle.Items[2].vf - rectangle.Items[0].vf) + 1)));
-            size.Y = ((short)(((rectangle.Items[2].vg - rectangle.Items[0].vg) + 1)));
+            size.X = ((short)(((rectangle.Items[2].X - rectangle.Items[0].X) + 1)));
+            size.Y = ((short)(((rectangle.Items[2].Y - rectangle.Items[0].Y) + 1)));
             // For kvr 10 the height drops by auu(3) - 2. For example, 40 with auu(3) = 6 gives 36.
             if ((kvr == 10))
             {
@@ -237,24 +237,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext)));
             if (rvb.saj(GlobalContext))
             {
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg - rwa(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y - rwa(GlobalContext))));
                 // Both corners that share this vg must move together. Moving only apu would leave
                 // apt at the old value.
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vg = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vg;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].Y;
             }
             if (rvb.sbd(GlobalContext))
             {
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf - rwa(GlobalContext))));
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X - rwa(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X;
             }
             if (lkt(GlobalContext))
             {
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].vf = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].X = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X;
             }
             // Applied unconditionally, unlike the three adjustments above.
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + rvy(GlobalContext))));
-            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vg = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg;
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + rvy(GlobalContext))));
+            rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].Y = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y;
             invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
             spd(GlobalContext).tf(invalidRect, GlobalContext);
             column = rvb.sbj(GlobalContext);
@@ -279,8 +279,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // Starts again from amh because rectangle now holds the last column's rectangle.
                 // The strip spans from the apr vf to ljh beyond it.
                 rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext)));
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
-                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf;
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
+                rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X;
                 invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
                 spd(GlobalContext).tf(invalidRect, GlobalContext);
             }

@@ -481,14 +481,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// take the cell's own values before apr is overwritten with amh's apr plus one;
 				// moving the apr lines up would make those corners copy the new values. apt.vg
 				// reads apu.vg after apu.vg was set, so both end at the cell's original apr.vg.
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf;
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf;
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg;
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg;
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf))+1));
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf;
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg))+1));
-				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X))+1));
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X;
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y))+1));
+				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y;
 				myIecSfcGlobalContext.Visuelembase.Commands.aqe.amx(drawRect, false, true, false, true, this.ami, this.ebn.gbj(GlobalContext), false, GlobalContext);
 			}
 			// Line labels are skipped entirely while Ct.zl is set; gir uses the same guard.
@@ -506,22 +506,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					cell = this.gfi(index, 0, GlobalContext);
 					drawRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) (cell.__getDeepCopy(GlobalContext)));
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf;
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf;
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X;
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X;
 					// The label column starts one unit right of amh's apr.vf. With amh apr.vf at
 					// 10, both apr.vf and apu.vf become 11.
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf))+1));
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf;
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = ((System.Int16) (((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg))+1));
-					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = ((System.Int16) (((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg))+1));
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((System.Int16) (((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X))+1));
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X;
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((System.Int16) (((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y))+1));
+					drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((System.Int16) (((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y))+1));
 					// Once apt.vg reaches or passes amh's apt.vg, both apt.vg and apu.vg are
 					// clamped to it. Example: with amh apt.vg at 200, a cell apt.vg of 199 becomes
 					// 200 after the increment and stays 200; a value of 205 would also be set to
 					// 200.
-					if (!(((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg)) < ((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg))))
+					if (!(((System.Int32) (drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y)) < ((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y))))
 					{
-						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
-						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
+						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
+						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
 					}
 					myIecSfcGlobalContext.Visuelembase.Commands.aqe.amx(drawRect, false, true, false, true, this.ami, this.ebn.gbj(GlobalContext), false, GlobalContext);
 					// Labels are the zero-based line index. lineText holds up to 10 characters,
@@ -693,10 +693,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// line up to lastLine. The clamp below writes into the object gfi
 							// returned, not into a copy as in gjk.
 							cell = this.gfi(column, row, GlobalContext);
-							if (!(((System.Int32) (cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg)) < ((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg))))
+							if (!(((System.Int32) (cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y)) < ((System.Int32) (this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y))))
 							{
-								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
-								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
+								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
+								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
 							}
 							this.ami.GlobalData.ahg.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
 							column++;

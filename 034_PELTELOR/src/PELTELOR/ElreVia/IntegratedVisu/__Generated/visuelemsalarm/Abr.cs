@@ -324,19 +324,19 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLoc
 short iCol = 0;
 rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
 if (this.fys.gcb(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vg - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].Y - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].Y;}
 
 if (this.fys.gce(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vf - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomRight].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].X - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomRight].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].X;}
 
 if (this.fzl(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vf + this.fzp(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].X + this.fzp(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBottomLeft].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].X;}
 
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg + this.fzm(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg;
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y;
 rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 iCol = this.fys.gcm(GlobalContext);
@@ -425,8 +425,8 @@ short nVal = 0;
 // individual-load mode. In that mode the function still reports true, so the click is swallowed.
 if (this.fzs(GlobalContext) && cfv == GLOBAL_ARM_unique_10.Cmpvisuhandler.EventKind.akg && !this.gmn(GlobalContext))
 {rcColTextHeader = this.gjm(this.fys.gcm(GlobalContext),GlobalContext);
-yMin = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerTopLeft].vg;
-yMax = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerBottomLeft].vg;
+yMin = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerTopLeft].Y;
+yMax = rcColTextHeader.Items[(int) GLOBAL_ARM_unique_10.Visuelembase.Constants2.CornerBottomLeft].Y;
 if ((yMin <= eqb.Y && eqb.Y <= yMax))
 {iCell = this.fys.gcm(GlobalContext);
 while (!bCellFound && iCell < this.enm)
@@ -518,10 +518,10 @@ this.ami.GlobalData.ahg.rv( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gb
 // The inner frame of the selected row is drawn one pixel smaller at the top and bottom.
 if (this.dzj.fzz == iColCounter && this.gmr(GlobalContext))
 {rcTextRow = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextCell.__getDeepCopy(GlobalContext));
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft].vg + 1);
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].vg + 1);
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].vg - 1);
-rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].vg - 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft].Y + 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].Y + 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
+rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].Y = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].Y - 1);
 this.ami.GlobalData.ahg.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 szLine = this.glv(iColCounter,iRow,sTmp,GlobalContext);
@@ -554,12 +554,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
 if (this.fys.gcb(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].vg - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].Y - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerBottomLeft].Y;}
 
 if (this.fzs(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg + this.fzm(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y;}
 
 rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
@@ -679,12 +679,12 @@ nY = this.fys.__getFirstVisibleRow(GlobalContext);
 for (; nY <= this.dzj.evh; nY++)
 {rcRect = this.gfi(iColCounter,0,GlobalContext);
 rcRectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcRect.__getDeepCopy(GlobalContext));
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopRight].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf;
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vf;
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf + 1);
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vf = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].vf;
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].vg + 1);
-rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].vg = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].vg + 1);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopRight].X = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].X;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].X = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].X;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].X = (short) (this.amh.ahu[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].X + 1);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].X = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].X;
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].Y + 1);
+rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].Y = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].Y + 1);
 GLOBAL_ARM_unique_14.Visuelembase.Commands.aqe.amx(rcRectLocal,false,true,false,true,this.ami,this.ebn.gbj(GlobalContext),false,GlobalContext);
 szNum.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(nY));
 sTmp.FromString(szNum.GetString(),GlobalContext);
@@ -782,17 +782,17 @@ ptrRectangles[ (int) (1)].Y = (short) (n1 + delta);
 ptrRectangles[ (int) (2)].Y = (short) (n1 + delta);}
 
 if (gkp != 2)
-{delta = (short) ((gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopRight].vf - gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf) - this.fzm(GlobalContext));
+{delta = (short) ((gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopRight].X - gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].X) - this.fzm(GlobalContext));
 ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + delta);
 ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + delta);
 ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + delta);}
 
-ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf);
-ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf);
-ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vf);
-ptrRectangles[ (int) (0)].Y = (short) (ptrRectangles[ (int) (0)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
-ptrRectangles[ (int) (1)].Y = (short) (ptrRectangles[ (int) (1)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
-ptrRectangles[ (int) (2)].Y = (short) (ptrRectangles[ (int) (2)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
+ptrRectangles[ (int) (0)].X = (short) (ptrRectangles[ (int) (0)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].X);
+ptrRectangles[ (int) (1)].X = (short) (ptrRectangles[ (int) (1)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].X);
+ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].X);
+ptrRectangles[ (int) (0)].Y = (short) (ptrRectangles[ (int) (0)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].Y);
+ptrRectangles[ (int) (1)].Y = (short) (ptrRectangles[ (int) (1)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].Y);
+ptrRectangles[ (int) (2)].Y = (short) (ptrRectangles[ (int) (2)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].Y);
 this.ami.GlobalData.ahg.qr(rectStructSeparator,0, this.ebn.gbq(GlobalContext), this.ebn.gbo(GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);
 }
 
@@ -1114,12 +1114,12 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTextHeader
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rcTextHeader = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
 if (this.fys.gce(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].vf - this.fzr(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomRight].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].X - this.fzr(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomRight].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopRight].X;}
 
 if (this.fzl(GlobalContext))
-{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf + this.fzp(GlobalContext));
-rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomLeft].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf;}
+{rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X + this.fzp(GlobalContext));
+rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomLeft].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X;}
 
 rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
@@ -1454,11 +1454,11 @@ szCheckID.__MOVE(pStub.GetID(GlobalContext));
 if ((this.dzj.fzx.Equals(szCheckGroup) && this.dzj.fzy.Equals(szCheckID) || this.dzj.gae.fzx.Equals(szCheckGroup) && this.dzj.gae.fzy.Equals(szCheckID)))
 {rcTextRow = this.gfi(iColCounter,0,GlobalContext);
 rcTextCell = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextRow.__getDeepCopy(GlobalContext));
-rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf;
-rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].vf = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].vf;
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X;
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].X = this.amh.ahu[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].X;
 if (this.fys.gce(GlobalContext))
-{rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf - this.fzr(GlobalContext));
-rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].vf = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf;}
+{rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X - this.fzr(GlobalContext));
+rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].X = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X;}
 
 rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
@@ -2134,13 +2134,13 @@ if (this.gkg(erl,GlobalContext) == 0)
 {rectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) gft.__getDeepCopy(GlobalContext));
 GLOBAL_ARM_unique_45.Visuelembase.Bi(rectLocal,1,1,0,0,GlobalContext);
 if (this.gjn(erl,GlobalContext) == 1)
-{nMiddleWidth = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf + (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf - rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf) / 2);
-xr = ((short) System.Math.Max(nMiddleWidth - this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf));
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf = xr;
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomLeft].vf = xr;
-xr = ((short) System.Math.Min(nMiddleWidth + this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf));
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf = xr;
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomRight].vf = xr;}
+{nMiddleWidth = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X + (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].X - rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X) / 2);
+xr = ((short) System.Math.Max(nMiddleWidth - this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X = xr;
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomLeft].X = xr;
+xr = ((short) System.Math.Min(nMiddleWidth + this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].X));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].X = xr;
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomRight].X = xr;}
 
 else
 {if (this.gjn(erl,GlobalContext) == 0)
@@ -2148,8 +2148,8 @@ else
 
 else
 {if (this.gjn(erl,GlobalContext) == 2)
-{rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].vf - this.fzm(GlobalContext));
-rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomLeft].vf = rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].vf;}
+{rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].X - this.fzm(GlobalContext));
+rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerBottomLeft].X = rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X;}
 
 else
 {}
@@ -2342,14 +2342,14 @@ rectRight.X = ((short) (this.amg.vf + this.amg.uc));
 rectRight.Y = ((short) (this.amg.vg + this.amg.ud));
 GLOBAL_ARM_unique_48.Visuelembase.Cq(rectLeft,rectRight,this.amh,GlobalContext);
 this.ehg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext));
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vf + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].vg + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vf - 2);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].vg + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vf - 2);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].vg - 2);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vf = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vf + 1);
-this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].vg - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].X = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].X + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].Y = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].Y + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].X = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].X - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].Y = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopRight].Y + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].X = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].X - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].Y = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomRight].Y - 2);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].X = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].X + 1);
+this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerBottomLeft].Y - 2);
 this.fys.gar = this.ebn;
 this.fys.Initialize(this.amm,GlobalContext);
 this.fys.amm = this.amm;

@@ -14,8 +14,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 
         public virtual void InitializeElements(IGlobalContext GlobalContext) {
             __GlobalContext ___GlobalContext = ((__GlobalContext)(GlobalContext));
-            VisuPoint endPoint = new VisuPoint(GlobalContext);
-            VisuPoint startPoint = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint endPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint startPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             short columnIndex = 0;
             // The active index has to be set before the border provider is initialised with it.
             ActiveIndex = ___GlobalContext.Visuelembase.Gi(GlobalContext);

@@ -26,14 +26,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			PointList polygon = new PointList(GlobalContext);
-			VisuPoint[] points = null;
+			cmpvisuhandler.VisuPoint[] points = null;
 			short third;
 			short halfWidth;
 			bool filled = false;
 			points = __ArrayCopy.__CREATE_0(new int[] { 3 }, GlobalContext);
-			points[0] = new VisuPoint(GlobalContext);
-			points[1] = new VisuPoint(GlobalContext);
-			points[2] = new VisuPoint(GlobalContext);
+			points[0] = new cmpvisuhandler.VisuPoint(GlobalContext);
+			points[1] = new cmpvisuhandler.VisuPoint(GlobalContext);
+			points[2] = new cmpvisuhandler.VisuPoint(GlobalContext);
 			third = 0;
 			halfWidth = 0;
 			filled = false;

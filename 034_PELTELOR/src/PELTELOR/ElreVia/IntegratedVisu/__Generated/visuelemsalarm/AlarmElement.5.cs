@@ -328,8 +328,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							lineOffset--;
 						}
 						cellSlots = CreateRowBounds((short)(rowIndex), (short)(Rows.GetSelectedRow(GlobalContext) + lineOffset), (short)(0), GlobalContext);
-						rect.TopLeft = (VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
-						rect.BottomRight = (VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
+						rect.TopLeft = (cmpvisuhandler.VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
+						rect.BottomRight = (cmpvisuhandler.VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
 						context.Visuelembase.Bq(Data, uy, rect, (short)(column), (short)(column), (short)(adc + 1), GlobalContext);
 						result = context.Visuelembase.Cv.aay & 0xFFFFFFFFL;
 					}

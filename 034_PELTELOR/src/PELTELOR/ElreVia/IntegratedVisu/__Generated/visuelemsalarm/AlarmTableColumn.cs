@@ -132,23 +132,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The return value is taken here, before the parent x offset is added below.
 			__0ACT18 = (short) this.Bounds.Level;
 			return_value = (short) __0ACT18;
-			this.Bounds.Priority = (short) ((int) this.Bounds.Priority + (int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf);
-			this.Bounds.Level = (short) ((int) this.Bounds.Level + (int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf);
+			this.Bounds.Priority = (short) ((int) this.Bounds.Priority + (int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X);
+			this.Bounds.Level = (short) ((int) this.Bounds.Level + (int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X);
 			// Starts one pixel below the parent's top.
-			top = (short) ((int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg + (int) (short) 1);
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf = (short) this.Bounds.Priority;
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf = (short) this.Bounds.Priority;
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf = (short) this.Bounds.Level;
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vf = (short) this.Bounds.Level;
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg = (short) top;
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vg = (short) top;
+			top = (short) ((int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y + (int) (short) 1);
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X = (short) this.Bounds.Priority;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X = (short) this.Bounds.Priority;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X = (short) this.Bounds.Level;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X = (short) this.Bounds.Level;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y = (short) top;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].Y = (short) top;
 			// Without a header, the header rectangle has zero height and the rows start at top.
 			if((bool) showHeader)
 			{
 				headerHeight = (short) rowHeight;
 			}
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vg = (short) ((int) top + (int) headerHeight);
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vg = (short) ((int) top + (int) headerHeight);
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y = (short) ((int) top + (int) headerHeight);
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].Y = (short) ((int) top + (int) headerHeight);
 			if((bool) showHeader)
 			{
 				headerRows = (short) (short) 1;
@@ -161,10 +161,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// For example, with top 11, a header and row height 20, row 0 spans 31 to 51 and
 				// row 1 spans 51 to 71.
 				rowTop = (short) ((int) top + ((int) row + (int) headerRows) * (int) rowHeight);
-				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg = (short) rowTop;
-				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vg = (short) rowTop;
-				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vg = (short) ((int) rowTop + (int) rowHeight);
-				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vg = (short) ((int) rowTop + (int) rowHeight);
+				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y = (short) rowTop;
+				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].Y = (short) rowTop;
+				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y = (short) ((int) rowTop + (int) rowHeight);
+				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].Y = (short) ((int) rowTop + (int) rowHeight);
 				row++;
 			}
 			return return_value;
@@ -211,10 +211,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			short offsetX = (short) 0;
 			rect = (ChildSlots) ((ChildSlots) this.Bounds.Header.__getDeepCopy(GlobalContext));
 			offsetX = (short) this.ClientData.ListControl.nlp.vf;
-			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf - (int) offsetX);
-			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf - (int) offsetX);
-			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf - (int) offsetX);
-			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vf = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vf - (int) offsetX);
+			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X - (int) offsetX);
+			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X - (int) offsetX);
+			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X - (int) offsetX);
+			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X - (int) offsetX);
 			if((bool) this.ClientData.ListControl.vfm)
 			{
 				_GC.Visuelembase.Br(rect, (short) (-((int) (short) this.ClientData.Layout.vdt)), (short) (short) 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				lineCount = (short) ((int) _GC.Visuelemsalarm.wvm((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmReader3) tableData, (int) (short) rowIndex, (int) firstRow, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext) & 255);
 				height = (short) (rowHeight * (short) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT((int) (byte) lineCount));
-				top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vg + (int) offset);
+				top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y + (int) offset);
 				// This guard only protects the shift. The next line reads ClientData without any
 				// check.
 				if(!((object) this.ClientData == _GC.Visuelembase.Constants2.NullObject))
@@ -330,14 +330,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// header and scroll values are ignored.
 					top = (short) ((int) this.ClientData.ListControl.vfs + (int) offset);
 				}
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf - (int) shift);
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf - (int) shift);
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf - (int) shift);
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vf = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vf - (int) shift);
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg = (short) top;
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vg = (short) top;
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vg = (short) ((int) top + (int) height);
-				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vg = (short) ((int) top + (int) height);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X - (int) shift);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X - (int) shift);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X - (int) shift);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X = (short) ((int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X - (int) shift);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y = (short) top;
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].Y = (short) top;
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y = (short) ((int) top + (int) height);
+				this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].Y = (short) ((int) top + (int) height);
 				return_value = (ChildSlots) this.CellElement;
 			}
 			else
@@ -352,12 +352,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					this.CellElement = (ChildSlots) ((ChildSlots) this.Bounds.Header.__getDeepCopy(GlobalContext));
 					// The row position counts the header as one row, then subtracts the vertical
 					// scroll offset.
-					top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg + (rowIndex + (short) 1) * (int) rowHeight);
+					top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y + (rowIndex + (short) 1) * (int) rowHeight);
 					top = (short) ((int) top - (int) (short) this.ClientData.ListControl.nlp.vg);
-					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg = (short) top;
-					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vg = (short) top;
-					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vg = (short) ((int) top + (int) rowHeight);
-					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vg = (short) ((int) top + (int) rowHeight);
+					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y = (short) top;
+					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].Y = (short) top;
+					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y = (short) ((int) top + (int) rowHeight);
+					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].Y = (short) ((int) top + (int) rowHeight);
 					return_value = (ChildSlots) this.CellElement;
 				}
 			}
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				else if((int) alignment == (int) (short) 3)
 				{
-					shift = (short) ((int) originX - (int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf);
+					shift = (short) ((int) originX - (int) this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X);
 				}
 				else if((int) alignment == (int) (short) 0)
 				{

@@ -188,14 +188,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if(egz && eha)
             {
                 cornerColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)gar.gbp(GlobalContext).__getDeepCopy(GlobalContext);
-                paintColors.agp = cornerColors.agp & 0xFFFFFFFFL;
-                paintColors.qv = cornerColors.agp & 0xFFFFFFFFL;
+                paintColors.SecondaryColor = cornerColors.SecondaryColor & 0xFFFFFFFFL;
+                paintColors.PrimaryColor = cornerColors.SecondaryColor & 0xFFFFFFFFL;
                 ana.GlobalData.ahg.qj(ehy, (short) 0, paintStyle, paintColors, true, ana, ana.PaintBuffer, GlobalContext);
             }
             if(eha)
             {
                 dyu.Paint(nb, GlobalContext);
-                paintColors.qv = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
+                paintColors.PrimaryColor = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
                 // The separator line runs along the top edge, from the right corner leftwards by
                 // the bar thickness fzr, moved down one pixel.
                 lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if(egz)
             {
                 egu.Paint(nb, GlobalContext);
-                paintColors.qv = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
+                paintColors.PrimaryColor = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
                 // The separator line runs down the left edge, from that corner upwards by fzr,
                 // moved right one pixel.
                 lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 
             // The available width is the table width, minus fzp when fzl holds, minus the bar
             // thickness when the vertical bar is shown.
-            availableWidth = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vf - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vf);
+            availableWidth = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].X - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].X);
             if(fzc.fzl(GlobalContext))
             {
                 availableWidth -= fzc.fzp(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 eqj++;
             }
-            availableHeight = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vg);
+            availableHeight = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].Y - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].Y);
             if(egz)
             {
                 availableHeight -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 fzc.fzo(1, GlobalContext);
             }
-            availableHeight = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vg);
+            availableHeight = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].Y - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].Y);
             // When fzs holds, one row height is taken off the space, as in gcg where one extra row
             // is counted.
             if(fzc.fzs(GlobalContext))
@@ -506,21 +506,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 ehy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)fzt.__getDeepCopy(GlobalContext);
                 // The corner square is a copy of the table rectangle cut down to the lower right
                 // block of about fzr + 2 pixels.
-                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vf = (short) (ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vf - fzc.fzr(GlobalContext) - 2);
-                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vg = (short) (ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg - fzc.fzr(GlobalContext) - 2);
-                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vf = ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vf;
-                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg -= (short) 1; /*OP_MINUS_ASSIGN*/
-                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vf -= (short) 1; /*OP_MINUS_ASSIGN*/
-                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vg = ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vg;
-                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomRight].vf -= (short) 1; /*OP_MINUS_ASSIGN*/
-                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomRight].vg -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].X = (short) (ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].X - fzc.fzr(GlobalContext) - 2);
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].Y = (short) (ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].Y - fzc.fzr(GlobalContext) - 2);
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].X = ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].X;
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].Y -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].X -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].Y = ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].Y;
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomRight].X -= (short) 1; /*OP_MINUS_ASSIGN*/
+                ehy.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomRight].Y -= (short) 1; /*OP_MINUS_ASSIGN*/
             }
             if(eha)
             {
-                dyu.amg.vf = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vf - fzc.fzr(GlobalContext) - 1);
-                dyu.amg.vg = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vg + 1);
+                dyu.amg.X = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].X - fzc.fzr(GlobalContext) - 1);
+                dyu.amg.Y = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].Y + 1);
                 // The vertical bar spans the table height less 3 pixels for the border.
-                dyu.amg.ud = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vg - 3);
+                dyu.amg.ud = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].Y - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].Y - 3);
                 if(egz)
                 {
                     dyu.amg.ud -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -530,11 +530,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             if(egz)
             {
-                egu.amg.vf = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vf + 1);
-                egu.amg.vg = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vg - fzc.fzr(GlobalContext) - 1);
+                egu.amg.X = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].X + 1);
+                egu.amg.Y = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].Y - fzc.fzr(GlobalContext) - 1);
                 egu.amg.ud = fzc.fzr(GlobalContext);
                 // The horizontal bar spans the table width less 3 pixels for the border.
-                egu.amg.uc = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomRight].vf - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].vf - 3);
+                egu.amg.uc = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomRight].X - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].X - 3);
                 if(eha)
                 {
                     egu.amg.uc -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 totalWidth += fzc.fzp(GlobalContext); /*OP_PLUS_ASSIGN*/
             }
-            availableWidth = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].vf - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].vf);
+            availableWidth = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].X - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].X);
             if(eha)
             {
                 availableWidth -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/

@@ -1054,9 +1054,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             // A cell reaching past the element's bottom edge is clipped. Both its
                             // top and bottom are set to the bottom edge, so it draws with zero
                             // height instead of spilling out.
-                            if ((vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg >= this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg)) {
-                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
-                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
+                            if ((vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y >= this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].Y)) {
+                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].Y;
+                                vVAR19_822_97.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].Y;
                             }
                             
                             // The opz flag tells owo whether that member is present. The row index
@@ -1923,16 +1923,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // where column 0 starts, and its left edge sits 1 unit inside the element's left
                 // edge. Its vertical span becomes the header band from the element top + 1 down to
                 // the row's top.
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg;
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg;
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vf + 1)));
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].X;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].X + 1)));
 
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vg + 1)));
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].Y + 1)));
 
-                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vg = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vg;
+                vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].Y = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y;
                 vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, this.gcj.owk(GlobalContext), false, GlobalContext);
             }
 
@@ -1948,20 +1948,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 vVAR71_812_13 = ((short)((vVAR71_812_13 + 1)))) {
                     vVAR68_812_1 = this.pkx(vVAR70_812_9, 0, GlobalContext);
                     vVAR69_812_5 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(vVAR68_812_1.__getDeepCopy(GlobalContext)));
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf;
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].vf + 1)));
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].X;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X = ((short)((this.amh.ahu[vInstance.Visuelembase.Constants2.CornerTopLeft].X + 1)));
 
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vf = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].vf;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].X = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].X;
                     // Each number cell is shifted down by 1 unit so it does not cover the grid
                     // line above it. A cell that then reaches the element bottom is clipped to
                     // zero height, as in pdx.
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg + 1)));
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y + 1)));
 
-                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg + 1)));
-                    if ((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg >= this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg)) {
-                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
-                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].vg = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].vg;
+                    vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y = ((short)((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y + 1)));
+                    if ((vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y >= this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].Y)) {
+                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomRight].Y = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].Y;
+                        vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerBottomLeft].Y = this.amh.ahu[vInstance.Visuelembase.Constants2.CornerBottomRight].Y;
                     }
 
                     // A deep copy, so that changing tw for alternating rows does not alter the
@@ -1973,7 +1973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     if ((this.isr == 8)) {
                         vVAR77_812_37 = this.gcj.owo(vVAR76_812_33.tw, vVAR71_812_13, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext);
                         // tw is kept to 32 bits.
-                        vVAR76_812_33.tw = vVAR77_812_37.agp & 4294967295;
+                        vVAR76_812_33.tw = vVAR77_812_37.SecondaryColor & 4294967295;
                     }
 
                     if ((this.isr == 9 

@@ -1328,10 +1328,10 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
           {
             cellRect = puq(rowIndex, column, GlobalContext);
             // Cells reaching past the element's bottom edge are clipped to it.
-            if (!(cellRect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg < amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg))
+            if (!(cellRect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].Y < amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].Y))
             {
-              cellRect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg;
-              cellRect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg;
+              cellRect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].Y = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].Y;
+              cellRect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].Y;
             }
 
             ami.GlobalData.ahg.rv(cellRect, 0, grm.por(GlobalContext), grm.poy(color, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext), ami, ami.PaintBuffer, GlobalContext);
@@ -3010,14 +3010,14 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       headerWidth = plm(GlobalContext);
       cellRect = puq(0, 0, GlobalContext);
       rect = (__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-      rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].vf = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf + headerWidth));
-      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vf = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vf + headerWidth));
-      rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf = ((short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].vf + 1));
-      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vf = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf;
-      rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vg = ((short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].vg + 1));
-      rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vg;
-      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vg + pli(GlobalContext)));
-      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg = rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg;
+      rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].X = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].X + headerWidth));
+      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].X = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].X + headerWidth));
+      rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].X = ((short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].X + 1));
+      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].X = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].X;
+      rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].Y = ((short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].Y + 1));
+      rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].Y;
+      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].Y + pli(GlobalContext)));
+      rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].Y = rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y;
       context.Visuelembase.Commands.aqe.amx(rect, false, true, false, true, ami, grm.gvc(GlobalContext), false, GlobalContext);
       qcq(device, 3, GlobalContext);
     }
@@ -3032,18 +3032,18 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       {
         cellRect = puq(rowIndex, 0, GlobalContext);
         rect = (__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-        rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].vf = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf;
-        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vf = rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vf;
-        rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf = ((short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].vf + 1));
-        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vf = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].vf;
+        rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].X = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].X;
+        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].X = rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].X;
+        rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].X = ((short) (amh.ahu[(int) context.Visuelembase.Constants2.CornerTopLeft].X + 1));
+        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].X = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].X;
         // The row-number cell is one pixel lower than the data cell, and clipped at the element's
         // bottom edge.
-        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg + 1));
-        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg + 1));
-        if (!(rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg < amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg))
+        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y + 1));
+        rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].Y = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].Y + 1));
+        if (!(rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].Y < amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].Y))
         {
-          rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].vg = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg;
-          rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg;
+          rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].Y = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].Y;
+          rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].Y;
         }
 
         style = (__Generated.visuelembase.Ds) grm.gvc(GlobalContext).__getDeepCopy(GlobalContext);
@@ -3052,7 +3052,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         if (jfa == 8)
         {
           fill = grm.poy(style.tw, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext);
-          style.tw = fill.agp & 0xFFFFFFFF;
+          style.tw = fill.SecondaryColor & 0xFFFFFFFF;
         }
 
         if (jfa == 9 | jfa == 10)

@@ -1021,10 +1021,10 @@ rowIndex = (short)(int)(0);
 for(line = (short)(int)(0); !(line > lineCount); line = (short)(line + (short)1))
 {
 cell = suc(rowIndex, index, (short)(int)(0), GlobalContext);
-if(!((cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg < (amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg))
+if(!((cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y < (amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y))
 {
-(cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
-(cell.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
+(cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
+(cell.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 }
 ami.GlobalData.ahg.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), ami, ami.PaintBuffer, GlobalContext);
 rowIndex = (short)(rowIndex + (short)1);
@@ -1207,10 +1207,10 @@ inner = ami.GlobalData.ahg.re(kwe, GlobalContext);
     outer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext));
 inner = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext));
 }
-(retValue.TopLeft).X = (short)((inner.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf - (outer.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-(retValue.TopLeft).Y = (short)((inner.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg - (outer.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
-(retValue.BottomRight).X = (short)((outer.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf - (inner.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf);
-(retValue.BottomRight).Y = (short)((outer.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg - (inner.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
+(retValue.TopLeft).X = (short)((inner.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X - (outer.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+(retValue.TopLeft).Y = (short)((inner.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y - (outer.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
+(retValue.BottomRight).X = (short)((outer.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X - (inner.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X);
+(retValue.BottomRight).Y = (short)((outer.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y - (inner.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 return retValue;
 }
 /// <summary>
@@ -1315,14 +1315,14 @@ if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
 hvc.ryl.kze = ami.GlobalData.ahg.rw(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
 if(tnr == 0) {
-originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-originY = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
+originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+originY = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 } else if(tnr == 1) {
-originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
+originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
 originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
 } else if(tnr == 2) {
 originX = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-originY = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
+originY = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 } else if(tnr == 3) {
 originX = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
 originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
@@ -1798,8 +1798,8 @@ clientSize.Y = (short)((ami.ago.vo).vg - (ami.ago.vn).vg + (short)1);
 spk((bool)(true), GlobalContext);
 contentSize = tnd(GlobalContext);
 scaledRect = ami.GlobalData.ahg.re(amh, GlobalContext);
-elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
-elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + (short)1);
+elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X + (short)1);
+elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + (short)1);
 // The margin is a fraction, f.Visuelembase.Commands.cho, of the scaled element size. Example: a fraction
 // of 0.25 on a 400 pixel wide element gives a margin of 100. Without the chq setting, the frame
 // comes from the scaled rectangle and the vertical margin is doubled.
@@ -1834,7 +1834,7 @@ if(rwb(GlobalContext)) {
 hvc.ryl.ryr = (bool)true;
 svs(scrollLeft, scrollTop, GlobalContext);
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper firstRowWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-lhz(scrollTop, hvc.rws.kys + hvc.ryl.kyv.vg, firstRow, (firstCell.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg, firstRowWrapper, GlobalContext);
+lhz(scrollTop, hvc.rws.kys + hvc.ryl.kyv.Y, firstRow, (firstCell.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y, firstRowWrapper, GlobalContext);
 newFirstRow = (short)(firstRowWrapper.value);
 rvb.__setFirstVisibleRow2(newFirstRow, GlobalContext);
 hvc.ryl.ryr = (bool)false;
@@ -2238,8 +2238,8 @@ border = lqc((bool)(true), GlobalContext);
 outerSize = srp((bool)(true), GlobalContext);
 viewRect = ami.GlobalData.ahg.re(hvc.ryl.kzf, GlobalContext);
 innerRect = ami.GlobalData.ahg.re(kwe, GlobalContext);
-offsetX = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf));
-offsetY = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg));
+offsetX = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X));
+offsetY = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y));
 // The header depth is the outer size minus the border, plus one because both edge pixels are
 // included. Example: outer height 21, border 1 gives 21.
 headerWidth = (short)((outerSize.X - border.X) + (short)1);
@@ -2398,14 +2398,14 @@ shp(drawBuffer, (short)3, nb, GlobalContext);
 headerWidth = (short)(rwd(GlobalContext));
 cell = suc((short) 0, (short) 0, (short)2, GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cell.__getDeepCopy(GlobalContext));
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + headerWidth);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf + headerWidth);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + (short)1);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + rvy(GlobalContext));
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X + headerWidth);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).X + headerWidth);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).X + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + rvy(GlobalContext));
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y);
 f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, ami, hxq.idd(GlobalContext), (bool)false, GlobalContext);
 spj(drawBuffer, (short)3, GlobalContext);
 }
@@ -2417,16 +2417,16 @@ for(line = (short)(int)(0); !(line > lineCount); line = (short)(line + (short)1)
 {
 cell = suc((short)(rowIndex), (short)0, (short)2, GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cell.__getDeepCopy(GlobalContext));
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vf = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg + (short)1);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg + (short)1);
-if(!(((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg) < (amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg))
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).X);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerTopLeft]).X + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).X = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y + (short)1);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y + (short)1);
+if(!(((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y) < (amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y))
 {
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
-(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
+(rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 }
 if((rb(rect, nb, GlobalContext)))
 {
@@ -2436,7 +2436,7 @@ textStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)(hxq.id
 if(kvr == 8)
 {
 colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
-textStyle.tw = (long)(colors.agp & 4294967295L);
+textStyle.tw = (long)(colors.SecondaryColor & 4294967295L);
 }
 if((kvr == 9) | (kvr == 10))
 {

@@ -617,12 +617,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							// A deep copy, so rewriting its points leaves the Em returned by suc
 							// unchanged.
 							rect = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopRight)].vf = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf + offset);
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vf = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vf + offset);
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf = this.kwe.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf;
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vf = rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].vf;
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].vg + 1);
-							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vg = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].vg + 1);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopRight)].X = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].X + offset);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].X = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].X + offset);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].X = this.kwe.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].X;
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].X = rect.Items[(int) (context.Visuelembase.Constants2.CornerTopLeft)].X;
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].Y = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomLeft)].Y + 1);
+							rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].Y = (short) (rect.Items[(int) (context.Visuelembase.Constants2.CornerBottomRight)].Y + 1);
 							if (this.rb(rect, drawHandle, GlobalContext))
 							{
 								// Copied so the tw change below stays local to this row.
@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								if (this.kvr == 8)
 								{
 									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
-									style.tw = colors.agp & 4294967295L;
+									style.tw = colors.SecondaryColor & 4294967295L;
 								}
 								if (this.kvr == 9 | this.kvr == 10)
 								{

@@ -156,8 +156,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ( ( liq ( GlobalContext ) & gwc == f.Cmpvisuhandler.EventKind.akg ) & smi ( GlobalContext ) )
             {
                 l = ssj ( rvb.sbj ( GlobalContext ) , GlobalContext );
-                m = l.Items[f.Visuelembase.Constants2.CornerTopLeft].vg;
-                n = l.Items[f.Visuelembase.Constants2.CornerBottomLeft].vg;
+                m = l.Items[f.Visuelembase.Constants2.CornerTopLeft].Y;
+                n = l.Items[f.Visuelembase.Constants2.CornerBottomLeft].Y;
                 if ( ( m <= lnc.Y & lnc.Y <= n ) )
                 {
                     if ( sor ( GlobalContext ) )
@@ -324,19 +324,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // starting at apr.
             if ( sta != 2 )
             {
-                l = (short) ( ssz.Items[f.Visuelembase.Constants2.CornerTopRight].vf - ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf - rvy ( GlobalContext ) );
+                l = (short) ( ssz.Items[f.Visuelembase.Constants2.CornerTopRight].X - ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].X - rvy ( GlobalContext ) );
                 j[0].X = (short) ( j[0].X + l );
                 j[1].X = (short) ( j[1].X + l );
                 j[2].X = (short) ( j[2].X + l );
             }
             // The offset to the apr corner of ssz comes last, after the shape and the shift are
             // complete.
-            j[0].X = (short) ( j[0].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf );
-            j[1].X = (short) ( j[1].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf );
-            j[2].X = (short) ( j[2].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vf );
-            j[0].Y = (short) ( j[0].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
-            j[1].Y = (short) ( j[1].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
-            j[2].Y = (short) ( j[2].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
+            j[0].X = (short) ( j[0].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].X );
+            j[1].X = (short) ( j[1].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].X );
+            j[2].X = (short) ( j[2].X + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].X );
+            j[0].Y = (short) ( j[0].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
+            j[1].Y = (short) ( j[1].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
+            j[2].Y = (short) ( j[2].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].Y );
             ami.GlobalData.ahg.qx ( i , 0 , hxq.sae ( GlobalContext ) , hxq.rzz ( GlobalContext ) , m , false , ami , ami.PaintBuffer , GlobalContext );
         }
         public virtual bool son ( short sft , IGlobalContext GlobalContext )
@@ -754,13 +754,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             i = (visuelembase.ChildSlots) amh.__getDeepCopy ( GlobalContext );
             if ( rvb.sbd ( GlobalContext ) )
             {
-                i.Items[f.Visuelembase.Constants2.CornerTopRight].vf = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopRight].vf - rwa ( GlobalContext ) );
-                i.Items[f.Visuelembase.Constants2.CornerBottomRight].vf = i.Items[f.Visuelembase.Constants2.CornerTopRight].vf;
+                i.Items[f.Visuelembase.Constants2.CornerTopRight].X = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopRight].X - rwa ( GlobalContext ) );
+                i.Items[f.Visuelembase.Constants2.CornerBottomRight].X = i.Items[f.Visuelembase.Constants2.CornerTopRight].X;
             }
             if ( lkt ( GlobalContext ) )
             {
-                i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf + ljh ( GlobalContext ) );
-                i.Items[f.Visuelembase.Constants2.CornerBottomLeft].vf = i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf;
+                i.Items[f.Visuelembase.Constants2.CornerTopLeft].X = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopLeft].X + ljh ( GlobalContext ) );
+                i.Items[f.Visuelembase.Constants2.CornerBottomLeft].X = i.Items[f.Visuelembase.Constants2.CornerTopLeft].X;
             }
             j = f.Visuelembase.Cg ( ami.GlobalData.ahg.re ( i , GlobalContext ) , GlobalContext );
             spd ( GlobalContext ).tf ( j , GlobalContext );

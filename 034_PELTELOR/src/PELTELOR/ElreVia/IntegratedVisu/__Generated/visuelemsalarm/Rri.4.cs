@@ -84,11 +84,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							{
 								// Colours are stored in Int64 fields, and the mask keeps them
 								// within 32 bits.
-								fillColor.agp = lqg(GlobalContext) & 0xFFFFFFFF;
+								fillColor.SecondaryColor = lqg(GlobalContext) & 0xFFFFFFFF;
 								textColor.ahd = lhq(GlobalContext) & 0xFFFFFFFF;
 								useColumnColors = false;
 							}
-							rowFillColor = fillColor.agp & 0xFFFFFFFF;
+							rowFillColor = fillColor.SecondaryColor & 0xFFFFFFFF;
 							rowTextColor = textColor.ahd & 0xFFFFFFFF;
 							for (column = rvb.sbj(GlobalContext); column <= ldl - 1; column++)
 							{
@@ -98,11 +98,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									// Colours are reset from the row values for each cell, so a
 									// column tint from smd/sou does not carry into the next
 									// column.
-									fillColor.agp = rowFillColor & 0xFFFFFFFF;
+									fillColor.SecondaryColor = rowFillColor & 0xFFFFFFFF;
 									textColor.ahd = rowTextColor & 0xFFFFFFFF;
 									if (useColumnColors)
 									{
-										fillColor.agp = smd(column, fillColor.agp, GlobalContext) & 0xFFFFFFFF;
+										fillColor.SecondaryColor = smd(column, fillColor.SecondaryColor, GlobalContext) & 0xFFFFFFFF;
 										textColor.ahd = sou(column, textColor.ahd, GlobalContext) & 0xFFFFFFFF;
 									}
 									if (rb(cellRect, nb, GlobalContext))
@@ -114,10 +114,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											// and button drawn next. The copy is inset by one unit
 											// at the top and bottom.
 											focusRect = (visuelembase.ChildSlots) cellRect.__getDeepCopy(GlobalContext);
-											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + 1));
-											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg + 1));
-											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - 1));
-											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg - 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y + 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - 1));
+											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].Y - 1));
 											ami.GlobalData.ahg.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 										}
 										cellText = snk(row, column, textBuffer, textColor, GlobalContext);
@@ -182,20 +182,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						{
 							// Alignment 1 centres a button of width rvy, clamped to the cell. For
 							// example, a cell from x 100 to 200 with rvy 40 gives 130 to 170.
-							center = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf + (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf - buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf) / 2));
-							edge = System.Math.Max((System.Int16) (center - rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf);
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf = edge;
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vf = edge;
-							edge = System.Math.Min((System.Int16) (center + rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf);
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf = edge;
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vf = edge;
+							center = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X + (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].X - buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X) / 2));
+							edge = System.Math.Max((System.Int16) (center - rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X);
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X = edge;
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].X = edge;
+							edge = System.Math.Min((System.Int16) (center + rvy(GlobalContext) / 2), buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].X);
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].X = edge;
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].X = edge;
 						}
 						else if (lse(ldy, GlobalContext) == 2)
 						{
 							// Alignment 2 aligns the button to the right edge, rvy wide. Any other
 							// alignment keeps the full inset cell width.
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vf - rvy(GlobalContext)));
-							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vf = buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vf;
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X = ((System.Int16) (buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].X - rvy(GlobalContext)));
+							buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].X = buttonRect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].X;
 						}
 						flags = (flags | __gCtx.Visuelembase.E.bbd) & 0xFFFFFFFF;
 						if (bff.rrp.rrw)
@@ -382,14 +382,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if (rvb.saj(GlobalContext))
 			{
 				// When saj is set, the bottom edge is raised by rwa.
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - rwa(GlobalContext)));
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg;
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - rwa(GlobalContext)));
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y;
 			}
 			if (liq(GlobalContext))
 			{
 				// When liq is set, the top edge is lowered by one row height (rvy).
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + rvy(GlobalContext)));
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg;
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + rvy(GlobalContext)));
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
 			bounds = __gCtx.Visuelembase.Cg(ami.GlobalData.ahg.re(rect, GlobalContext), GlobalContext);
 			spd(GlobalContext).tf(bounds, GlobalContext);
@@ -433,11 +433,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				textColor.ahd = __gCtx.Visuelembase.E.aqa & 0xFFFFFFFF;
 				rect = (visuelembase.ChildSlots) amh.__getDeepCopy(GlobalContext);
-				height = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg));
+				height = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y));
 				// Moves the top edge down to the vertical middle. For example, top 20 and bottom
 				// 120 give a top of 70, so the notice sits in the lower half.
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + height / __ConversionFunctions.INT_TO_DINT(2)));
-				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg;
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + height / __ConversionFunctions.INT_TO_DINT(2)));
+				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
 				ami.GlobalData.ahg.rz(rect, textColor, qdd.value, false, 1, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 			}
 		}
@@ -554,20 +554,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int16 ScrollingRange = 0;
 			if (tga != __gCtx.Visuelembase.Constants2.NullObject)
 			{
-				ScrollingRange = (short) (tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg);
+				ScrollingRange = (short) (tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y);
 				if (0 != ScrollingRange)
 				{
-					if (svj <= tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg && tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg <= svk)
+					if (svj <= tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y && tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y <= svk)
 					{
 						visiblePart = ScrollingRange;
 					}
-					else if (tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg < svk && svk < tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg)
+					else if (tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y < svk && svk < tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y)
 					{
-						visiblePart = (short) (svk - tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg);
+						visiblePart = (short) (svk - tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y);
 					}
-					else if (tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg < svj && tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg <= svk)
+					else if (tga.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y < svj && tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y <= svk)
 					{
-						visiblePart = (short) (tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - svj);
+						visiblePart = (short) (tga.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - svj);
 					}
 					// Returns the share of tga's height that lies between svj and svk, as a
 					// percentage. For example, tga from 100 to 300 with svj 50 and svk 200 gives

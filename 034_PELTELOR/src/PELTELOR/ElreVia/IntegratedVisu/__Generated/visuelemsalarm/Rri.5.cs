@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// element is removed after creation so the background is drawn relative to the
 				// element itself.
 				rect = (ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
-				__globalContext.Visuelembase.Br(rect, (short)(-(rect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vf)), (short)(-(rect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].vg)), GlobalContext);
+				__globalContext.Visuelembase.Br(rect, (short)(-(rect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].X)), (short)(-(rect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].Y)), GlobalContext);
 			}
 			
 			else
@@ -530,14 +530,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							rowRect = (ChildSlots)(cellRect.__getDeepCopy(GlobalContext));
 							// The row rectangle is stretched to the right edge of the element so
 							// the highlight covers the full width.
-							rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf);
-							rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].vf = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].vf);
+							rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X);
+							rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X = (short)(amh.ahu[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X);
 							// When the condition holds the highlight stops rwa short of the right
 							// edge, which keeps it clear of the area that width is reserved for.
 							if ((rvb.sbd(GlobalContext)) && (lpu(GlobalContext)))
 							{
-								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf = (short)((rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf) - (rwa(GlobalContext)));
-								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].vf = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].vf);
+								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X = (short)((rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X) - (rwa(GlobalContext)));
+								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X);
 							}
 							
 							renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(ami.GlobalData.ahg.re(rowRect, GlobalContext), GlobalContext));

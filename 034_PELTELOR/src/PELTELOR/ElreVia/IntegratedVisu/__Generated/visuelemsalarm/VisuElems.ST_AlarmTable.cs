@@ -177,8 +177,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 if(stGlobalContext.Visuelembase.Commands.zl)
                 {
                     stAbsRect = ami.GlobalData.ChartMath.re(CloneCurrentState( GlobalContext ), GlobalContext);
-                    stAreaTmp.BottomRight = ((VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
-                    stAreaTmp.TopLeft = ((VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
+                    stAreaTmp.BottomRight = ((cmpvisuhandler.VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
+                    stAreaTmp.TopLeft = ((cmpvisuhandler.VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
                     stAreaTmp.BottomRight.X = stAreaTmp.BottomRight.X;
                     stAreaTmp.BottomRight.Y = stAreaTmp.BottomRight.Y;
                     CtrlBuff.of( stAreaTmp, GlobalContext );
@@ -586,7 +586,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         
         public virtual bool TryCopyElement(cmpvisuhandler.VisuPoint stPoint, IGlobalContext GlobalContext)
         {
-            stPoint = ((VisuPoint)stPoint.__getDeepCopy( GlobalContext ));
+            stPoint = ((cmpvisuhandler.VisuPoint)stPoint.__getDeepCopy( GlobalContext ));
             bool TC_AlarmTable = false;
             return TC_AlarmTable;
         }
@@ -626,7 +626,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public virtual cmpvisuhandler.VisuPoint ComputeAlarmBounds(bool bAbsolute, IGlobalContext GlobalContext)
         {
             __GlobalContext stGlobalContext = (__GlobalContext)GlobalContext;
-            VisuPoint TC_AlarmTable = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint TC_AlarmTable = new cmpvisuhandler.VisuPoint(GlobalContext);
             ChildSlots stEntireRow = new ChildSlots(GlobalContext);
             ChildSlots stDummyRect = null;
             stEntireRow = ((ChildSlots)BaseBounds.__getDeepCopy( GlobalContext ));

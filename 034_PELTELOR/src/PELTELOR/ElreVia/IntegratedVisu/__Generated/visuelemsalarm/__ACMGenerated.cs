@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			public virtual FilledColorScheme gbr(long agp, IGlobalContext GlobalContext) {
 				FilledColorScheme result = new FilledColorScheme(GlobalContext);
 				result = (FilledColorScheme)gat.__getDeepCopy(GlobalContext);
-				result.agp = agp &(long)4294967295;
+				result.SecondaryColor = agp &(long)4294967295;
 				return result;
 			}
 			public virtual ElementLook gbs(IGlobalContext GlobalContext) {
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// result is cut to 32 bits like every stored color.
 				color = context.Visuelembase.Commands.Style.GetColor("Element-Background-Color", (long)13947080, backgroundState, GlobalContext)&(long)4294967295;
 				colorState = backgroundState.value;
-				gas.agp = color &(long)4294967295;
+				gas.SecondaryColor = color &(long)4294967295;
 				LongWrapper fillState = new LongWrapper();
 				fillState.value = colorState;
 				color = context.Visuelembase.Commands.Style.GetColor(context.Visuelemswincontrols.Wv.efq.GetString(), (long)13947080, fillState, GlobalContext)&(long)4294967295;
@@ -229,15 +229,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				color = context.Visuelembase.Commands.Style.GetColor("Element-Table-Grid-Color", context.Visuelembase.E.apy, gridState, GlobalContext)&(long)4294967295;
 				colorState = gridState.value;
 				// Only qv is set on gat. Its agp is supplied per call by gbr.
-				gat.qv = color &(long)4294967295;
-				gav.agw = (long)0;
-				gav.agx = (long)0;
+				gat.PrimaryColor = color &(long)4294967295;
+				gav.ValueA = (long)0;
+				gav.ValueB = (long)0;
 				// gav gets zero for agw and agx, and 1 for vi.
-				gav.vi = (short)1;
+				gav.Version = (short)1;
 				// Both fields of gaw take the second shade derived from the fill color, not from
 				// the frame color.
-				gaw.agp = secondShade &(long)4294967295;
-				gaw.qv = secondShade &(long)4294967295;
+				gaw.SecondaryColor = secondShade &(long)4294967295;
+				gaw.PrimaryColor = secondShade &(long)4294967295;
 				LongWrapper selectionState = new LongWrapper();
 				selectionState.value = colorState;
 				// The selection lookup uses the same key as the fill lookup but a different
@@ -245,8 +245,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				color = context.Visuelembase.Commands.Style.GetColor(context.Visuelemswincontrols.Wv.efq.GetString(), context.Visuelembase.E.apx, selectionState, GlobalContext)&(long)4294967295;
 				colorState = selectionState.value;
 				// gay's qv is taken straight from E.apw and does not come from the theme lookup.
-				gay.qv = context.Visuelembase.E.apw &(long)4294967295;
-				gay.agp = color &(long)4294967295;
+				gay.PrimaryColor = context.Visuelembase.E.apw &(long)4294967295;
+				gay.SecondaryColor = color &(long)4294967295;
 				LongWrapper frameState = new LongWrapper();
 				frameState.value = colorState;
 				color = context.Visuelembase.Commands.Style.GetColor("Element-Frame-Color", context.Visuelembase.E.apy, frameState, GlobalContext)&(long)4294967295;

@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext gtx = (__GlobalContext)GlobalContext;
 			bool __result = false;
-			__result = (first.Items[(int)gtx.Visuelembase.Constants2.CornerTopLeft].vf != second.Items[(int)gtx.Visuelembase.Constants2.CornerTopLeft].vf || first.Items[(int)gtx.Visuelembase.Constants2.CornerTopRight].vf != second.Items[(int)gtx.Visuelembase.Constants2.CornerTopRight].vf);
+			__result = (first.Items[(int)gtx.Visuelembase.Constants2.CornerTopLeft].X != second.Items[(int)gtx.Visuelembase.Constants2.CornerTopLeft].X || first.Items[(int)gtx.Visuelembase.Constants2.CornerTopRight].X != second.Items[(int)gtx.Visuelembase.Constants2.CornerTopRight].X);
 			return __result;
 		}
 		public virtual bool HasMinuteChanged(IGlobalContext GlobalContext)

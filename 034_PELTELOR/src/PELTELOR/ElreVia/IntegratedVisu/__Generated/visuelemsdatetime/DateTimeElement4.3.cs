@@ -159,7 +159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Int16 day;
             DateTimeControl control = new DateTimeControl(GlobalContext);
             PointList line = new PointList(GlobalContext);
-            VisuPoint[] linePoints;
+            cmpvisuhandler.VisuPoint[] linePoints;
             int[] dimensions = new int[1];
             dimensions[0] = 256;
             linePoints = __Predefined.__ArrayCopy.__CREATE_0(dimensions, GlobalContext);
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 int pointIndex = 0;
                 for (; pointIndex < 256; pointIndex++)
                 {
-                    linePoints[pointIndex] = new VisuPoint(GlobalContext);
+                    linePoints[pointIndex] = new cmpvisuhandler.VisuPoint(GlobalContext);
                 }
             }
             Int16 lastWidth;
@@ -505,8 +505,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             bool result = false;
             ChildSlots corners = new ChildSlots(GlobalContext);
             VisuRectangle clipRect = new VisuRectangle(GlobalContext);
-            corners.Items[0] = (VisuPoint)state.TempStore.TopLeft.__getDeepCopy(GlobalContext);
-            corners.Items[2] = (VisuPoint)state.TempStore.BottomRight.__getDeepCopy(GlobalContext);
+            corners.Items[0] = (cmpvisuhandler.VisuPoint)state.TempStore.TopLeft.__getDeepCopy(GlobalContext);
+            corners.Items[2] = (cmpvisuhandler.VisuPoint)state.TempStore.BottomRight.__getDeepCopy(GlobalContext);
             corners.Items[0] = Data.GlobalData.ChartMath.sy(corners.Items[0], GlobalContext);
             corners.Items[2] = Data.GlobalData.ChartMath.sy(corners.Items[2], GlobalContext);
             // The remaining two corners are derived from the transformed top-left and

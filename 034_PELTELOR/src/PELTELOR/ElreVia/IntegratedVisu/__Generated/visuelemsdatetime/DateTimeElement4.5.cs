@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             ChildSlots cellSlots = new ChildSlots(GlobalContext);
             bool lastColumn = false;
             bool lastRow = false;
-            VisuPoint position = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint position = new cmpvisuhandler.VisuPoint(GlobalContext);
             __IecString text = new __IecString("dummy");
             bool selectedVisible = false;
             ChildSlots selectedSlots = new ChildSlots(GlobalContext);
@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             normalState = BuildCellState(0, GlobalContext);
             outerState = BuildCellState(1, GlobalContext);
             // The position is deep-copied so moving it through the grid leaves Bounds unchanged.
-            position = Bounds.Items[0].__getDeepCopy(GlobalContext) as VisuPoint;
+            position = Bounds.Items[0].__getDeepCopy(GlobalContext) as cmpvisuhandler.VisuPoint;
             position.X += (Int16) 1;
             position.Y += (Int16) (HeaderOffset + 1);
             firstYear = GetDateCode(GlobalContext);
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             ShapePoint box = new ShapePoint(GlobalContext);
             bool lastColumn = false;
             bool lastRow = false;
-            VisuPoint position = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint position = new cmpvisuhandler.VisuPoint(GlobalContext);
 			#endregion
 
 			#region Statements
@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // index 11 gives row 2, column 3.
             row = (Int16)(index / 4);
             column = (Int16)(index % 4);
-            position = Bounds.Items[0].__getDeepCopy(GlobalContext) as VisuPoint;
+            position = Bounds.Items[0].__getDeepCopy(GlobalContext) as cmpvisuhandler.VisuPoint;
             position.X += 1;
             // Unlike BuildCalendarGrid, this adds HeaderOffset without the extra +1 on Y.
             position.Y += HeaderOffset;
@@ -492,15 +492,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
             ElementLook look = new ElementLook(GlobalContext);
             PointList arrow = new PointList(GlobalContext);
-            VisuPoint[] points = new VisuPoint[3];
+            cmpvisuhandler.VisuPoint[] points = new cmpvisuhandler.VisuPoint[3];
             for (int __i = points.GetLowerBound(0), __ui = points.GetUpperBound(0); __i <= __ui; ++__i)
             {
-                points[__i] = new VisuPoint(GlobalContext);
+                points[__i] = new cmpvisuhandler.VisuPoint(GlobalContext);
             }
             Int16 size = 0;
             Int16 start = 0;
             Int16 pointIndex = 0;
-            VisuPoint center = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint center = new cmpvisuhandler.VisuPoint(GlobalContext);
             #endregion
 
 			#region Statements

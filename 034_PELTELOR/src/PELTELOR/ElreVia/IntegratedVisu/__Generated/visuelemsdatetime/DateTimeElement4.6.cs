@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             bool handled = false;
             short index = 0;
-            VisuPoint point = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
             short row = 0;
             short column = 0;
             ShapePoint shape = new ShapePoint(GlobalContext);
@@ -39,7 +39,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool lastRow = false;
             SystemTimeDateValues date = new SystemTimeDateValues(GlobalContext);
             long newValue = 0;
-            VisuPoint buttonOrigin = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint buttonOrigin = new cmpvisuhandler.VisuPoint(GlobalContext);
             short buttonIndex = 0;
             short dateCode = 0;
             bool measured = false;
@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     return handled;
                                 }
                                 //	 bottom "plain button" for year
-                                buttonOrigin = ((VisuPoint)(this.Bounds.Items[0].__getDeepCopy(GlobalContext)));
+                                buttonOrigin = ((cmpvisuhandler.VisuPoint)(this.Bounds.Items[0].__getDeepCopy(GlobalContext)));
                                 buttonOrigin.X = ((short)((buttonOrigin.X + 1)));
                                 buttonOrigin.Y = ((short)((buttonOrigin.Y + HeaderOffset)));
                                 column = 0;
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             else {
                                 if ((Calendar.Row == 2)) {
                                     //	 bottom "plain button" for month
-                                    buttonOrigin = ((VisuPoint)(this.Bounds.Items[0].__getDeepCopy(GlobalContext)));
+                                    buttonOrigin = ((cmpvisuhandler.VisuPoint)(this.Bounds.Items[0].__getDeepCopy(GlobalContext)));
                                     buttonOrigin.X = ((short)((buttonOrigin.X + 1)));
                                     buttonOrigin.Y = ((short)((buttonOrigin.Y + HeaderOffset)));
                                     column = 0;
@@ -505,7 +505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             ChildSlots slots = new ChildSlots(GlobalContext);
             bool lastColumn = false;
             bool lastRow = false;
-            VisuPoint origin = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint origin = new cmpvisuhandler.VisuPoint(GlobalContext);
             char[] text;
             __IecString narrowText = new __IecString();
             __IecString wideText = new __IecString();
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             ChildSlots currentSlots = new ChildSlots(GlobalContext);
             short currentMonth = 0;
             control = this.BuildCellState(( 0 ), GlobalContext);
-            origin = ((VisuPoint)(this.Bounds.Items[0].__getDeepCopy(GlobalContext)));
+            origin = ((cmpvisuhandler.VisuPoint)(this.Bounds.Items[0].__getDeepCopy(GlobalContext)));
             origin.X = ((short)((origin.X + 1)));
             origin.Y = ((short)(((origin.Y + HeaderOffset) 
                             + 1)));

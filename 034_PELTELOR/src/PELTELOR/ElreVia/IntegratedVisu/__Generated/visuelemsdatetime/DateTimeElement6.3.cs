@@ -551,7 +551,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public virtual bool HitTest(VisuEvent visuEvent, bool activateOnly, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext __globalContext = ((__GlobalContext)(GlobalContext));
             bool rvo = false;
-            VisuPoint transVk = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint transVk = new cmpvisuhandler.VisuPoint(GlobalContext);
             short cell = 0;
             short lastCell = 0;
             systimertc.SystemTimeDateValues currentTime = new systimertc.SystemTimeDateValues(GlobalContext);

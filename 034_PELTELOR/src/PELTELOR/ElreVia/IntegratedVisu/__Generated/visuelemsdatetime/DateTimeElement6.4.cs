@@ -266,7 +266,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext __global = (__GlobalContext) GlobalContext;
 			bool result = false;
-			VisuPoint point;
+			cmpvisuhandler.VisuPoint point;
 
 			if (IsDropdownOpen(GlobalContext)) { 
 				if (visuEvent.Source == __global.Cmpvisuhandler.EventKind.awh) { 

@@ -319,7 +319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext context  =  (__GlobalContext)GlobalContext;
             ShapePoint bounds = new ShapePoint(GlobalContext);
             PointList arrow = new PointList(GlobalContext);
-            VisuPoint[] points;
+            cmpvisuhandler.VisuPoint[] points;
             short size;
             short left;
             ElementLook look;
@@ -330,9 +330,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             int[] dimensions = new int[1];
             dimensions[0] = 3;
             points =  __ArrayCopy.__CREATE_0(dimensions, GlobalContext);
-            points[0] = new VisuPoint(GlobalContext);
-            points[1] = new VisuPoint(GlobalContext);
-            points[2] = new VisuPoint(GlobalContext);
+            points[0] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            points[1] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            points[2] = new cmpvisuhandler.VisuPoint(GlobalContext);
             size = (short)0;
             left = (short)0;
             look = new ElementLook(GlobalContext);

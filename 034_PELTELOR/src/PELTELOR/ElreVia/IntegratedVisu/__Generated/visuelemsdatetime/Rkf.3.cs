@@ -648,14 +648,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.ami.GlobalData.ahg.su(triangle, GlobalContext);
             if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
             {
-                colors.agp = this.rki.hwe.qzc & 4294967295L;
-                colors.qv = this.rki.hwe.qzc & 4294967295L;
+                colors.SecondaryColor = this.rki.hwe.qzc & 4294967295L;
+                colors.PrimaryColor = this.rki.hwe.qzc & 4294967295L;
                 this.ami.GlobalData.ahg.rv(this.rlw,0,lineStyle,colors,this.ami,this.ami.PaintBuffer, GlobalContext);
             }
-            colors.agp= this.rki.hwe.hwg & 4294967295L;
-            colors.qv= this.rki.hwe.hwg & 4294967295L;
+            colors.SecondaryColor= this.rki.hwe.hwg & 4294967295L;
+            colors.PrimaryColor= this.rki.hwe.hwg & 4294967295L;
             // The triangle is drawn with colour hwg, and lineStyle.vi is set to 2.
-            lineStyle.vi = 2;
+            lineStyle.Version = 2;
             this.ami.GlobalData.ahg.qx(triangle,1,lineStyle,colors,true,true,this.ami,this.ami.PaintBuffer, GlobalContext);
         }
         /// <summary>

@@ -369,8 +369,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.axi = (System.Int16) (twe);
 			// ttf gets a default here. Style 10 overwrites it later, while the other styles keep
 			// this value.
-			this.ttf.agp = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
-			this.ttf.qv = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
+			this.ttf.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
+			this.ttf.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
 			if ((this.axi == 8))
 			{
 				LongWrapper wrapperMme = new LongWrapper();
@@ -398,28 +398,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				System.Int64 colorTtg = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fwd.GetString(), (System.Int64) (4278252543L), wrapperTtg, GlobalContext));
 				lookupState = wrapperTtg.value;
 				// ttg.qv copies agp, so both states of ttg show the single theme colour.
-				this.ttg.agp = (System.Int64) ((colorTtg) & (System.Int64) (4294967295L));
-				this.ttg.qv = (System.Int64) ((this.ttg.agp) & (System.Int64) (4294967295L));
+				this.ttg.SecondaryColor = (System.Int64) ((colorTtg) & (System.Int64) (4294967295L));
+				this.ttg.PrimaryColor = (System.Int64) ((this.ttg.SecondaryColor) & (System.Int64) (4294967295L));
 				LongWrapper wrapperTtd = new LongWrapper();
 				wrapperTtd.value = lookupState;
 				System.Int64 colorTtd = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Gpg.gpm.GetString(), (System.Int64) (4283453520L), wrapperTtd, GlobalContext));
 				lookupState = wrapperTtd.value;
-				this.ttd.qv = (System.Int64) ((colorTtd) & (System.Int64) (4294967295L));
+				this.ttd.PrimaryColor = (System.Int64) ((colorTtd) & (System.Int64) (4294967295L));
 				// Style 8 uses one looked-up colour for both ttd states.
-				this.ttd.agp = (System.Int64) ((this.ttd.qv) & (System.Int64) (4294967295L));
+				this.ttd.SecondaryColor = (System.Int64) ((this.ttd.PrimaryColor) & (System.Int64) (4294967295L));
 				// tte and the later fields reuse colours already stored in mme, tub and ttd. Those
 				// lookups must stay above these lines or the copies read zero.
-				this.tte.qv = (System.Int64) ((this.tub) & (System.Int64) (4294967295L));
-				this.tte.agp = (System.Int64) ((this.tub) & (System.Int64) (4294967295L));
-				this.hnu.agp = (System.Int64) ((this.ttd.qv) & (System.Int64) (4294967295L));
-				this.hnu.qv = (System.Int64) ((this.ttd.qv) & (System.Int64) (4294967295L));
+				this.tte.PrimaryColor = (System.Int64) ((this.tub) & (System.Int64) (4294967295L));
+				this.tte.SecondaryColor = (System.Int64) ((this.tub) & (System.Int64) (4294967295L));
+				this.hnu.SecondaryColor = (System.Int64) ((this.ttd.PrimaryColor) & (System.Int64) (4294967295L));
+				this.hnu.PrimaryColor = (System.Int64) ((this.ttd.PrimaryColor) & (System.Int64) (4294967295L));
 				// ttr.qv takes hnu.qv, so it follows whichever colour hnu got above.
-				this.ttr.qv = (System.Int64) ((this.hnu.qv) & (System.Int64) (4294967295L));
-				this.ttp.qv = (System.Int64) ((this.mme) & (System.Int64) (4294967295L));
-				this.ttp.agp = (System.Int64) ((this.mme) & (System.Int64) (4294967295L));
+				this.ttr.PrimaryColor = (System.Int64) ((this.hnu.PrimaryColor) & (System.Int64) (4294967295L));
+				this.ttp.PrimaryColor = (System.Int64) ((this.mme) & (System.Int64) (4294967295L));
+				this.ttp.SecondaryColor = (System.Int64) ((this.mme) & (System.Int64) (4294967295L));
 				// tto copies ttg.agp, so ttg must be assigned first.
-				this.tto.qv = (System.Int64) ((this.ttg.agp) & (System.Int64) (4294967295L));
-				this.tto.agp = (System.Int64) ((this.ttg.agp) & (System.Int64) (4294967295L));
+				this.tto.PrimaryColor = (System.Int64) ((this.ttg.SecondaryColor) & (System.Int64) (4294967295L));
+				this.tto.SecondaryColor = (System.Int64) ((this.ttg.SecondaryColor) & (System.Int64) (4294967295L));
 			}
 			else
 			{
@@ -431,32 +431,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					lookupState = wrapperTtdQv.value;
 					// Styles 9 and 10 resolve ttd.qv and ttd.agp from separate theme entries, so
 					// the two states can differ.
-					this.ttd.qv = (System.Int64) ((colorTtdQv) & (System.Int64) (4294967295L));
+					this.ttd.PrimaryColor = (System.Int64) ((colorTtdQv) & (System.Int64) (4294967295L));
 					LongWrapper wrapperTtdAgp = new LongWrapper();
 					wrapperTtdAgp.value = lookupState;
 					System.Int64 colorTtdAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4294967295L), wrapperTtdAgp, GlobalContext));
 					lookupState = wrapperTtdAgp.value;
-					this.ttd.agp = (System.Int64) ((colorTtdAgp) & (System.Int64) (4294967295L));
+					this.ttd.SecondaryColor = (System.Int64) ((colorTtdAgp) & (System.Int64) (4294967295L));
 					LongWrapper wrapperTte = new LongWrapper();
 					wrapperTte.value = lookupState;
 					System.Int64 colorTte = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Gpg.gpn.GetString(), (System.Int64) (4291611852L), wrapperTte, GlobalContext));
 					lookupState = wrapperTte.value;
-					this.tte.qv = (System.Int64) ((colorTte) & (System.Int64) (4294967295L));
+					this.tte.PrimaryColor = (System.Int64) ((colorTte) & (System.Int64) (4294967295L));
 					// tte uses one colour for both states.
-					this.tte.agp = (System.Int64) ((this.tte.qv) & (System.Int64) (4294967295L));
+					this.tte.SecondaryColor = (System.Int64) ((this.tte.PrimaryColor) & (System.Int64) (4294967295L));
 					LongWrapper wrapperHnu = new LongWrapper();
 					wrapperHnu.value = lookupState;
 					System.Int64 colorHnu = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxv.GetString(), (System.Int64) (4282795590L), wrapperHnu, GlobalContext));
 					lookupState = wrapperHnu.value;
-					this.hnu.agp = (System.Int64) ((colorHnu) & (System.Int64) (4294967295L));
+					this.hnu.SecondaryColor = (System.Int64) ((colorHnu) & (System.Int64) (4294967295L));
 					// hnu.qv mirrors agp in style 9. Style 10 looks it up separately instead.
-					this.hnu.qv = (System.Int64) ((this.hnu.agp) & (System.Int64) (4294967295L));
+					this.hnu.PrimaryColor = (System.Int64) ((this.hnu.SecondaryColor) & (System.Int64) (4294967295L));
 					LongWrapper wrapperTtg = new LongWrapper();
 					wrapperTtg.value = lookupState;
 					System.Int64 colorTtg = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fwd.GetString(), (System.Int64) (4278252543L), wrapperTtg, GlobalContext));
 					lookupState = wrapperTtg.value;
-					this.ttg.agp = (System.Int64) ((colorTtg) & (System.Int64) (4294967295L));
-					this.ttg.qv = (System.Int64) ((this.ttg.agp) & (System.Int64) (4294967295L));
+					this.ttg.SecondaryColor = (System.Int64) ((colorTtg) & (System.Int64) (4294967295L));
+					this.ttg.PrimaryColor = (System.Int64) ((this.ttg.SecondaryColor) & (System.Int64) (4294967295L));
 				}
 				else
 				{
@@ -466,43 +466,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						wrapperTtdQv.value = lookupState;
 						System.Int64 colorTtdQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvu.GetString(), (System.Int64) (4291611852L), wrapperTtdQv, GlobalContext));
 						lookupState = wrapperTtdQv.value;
-						this.ttd.qv = (System.Int64) ((colorTtdQv) & (System.Int64) (4294967295L));
+						this.ttd.PrimaryColor = (System.Int64) ((colorTtdQv) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTtdAgp = new LongWrapper();
 						wrapperTtdAgp.value = lookupState;
 						System.Int64 colorTtdAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fvs.GetString(), (System.Int64) (4294967295L), wrapperTtdAgp, GlobalContext));
 						lookupState = wrapperTtdAgp.value;
-						this.ttd.agp = (System.Int64) ((colorTtdAgp) & (System.Int64) (4294967295L));
+						this.ttd.SecondaryColor = (System.Int64) ((colorTtdAgp) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTte = new LongWrapper();
 						wrapperTte.value = lookupState;
 						System.Int64 colorTte = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Gpg.gpn.GetString(), (System.Int64) (4291611852L), wrapperTte, GlobalContext));
 						lookupState = wrapperTte.value;
-						this.tte.qv = (System.Int64) ((colorTte) & (System.Int64) (4294967295L));
-						this.tte.agp = (System.Int64) ((this.tte.qv) & (System.Int64) (4294967295L));
+						this.tte.PrimaryColor = (System.Int64) ((colorTte) & (System.Int64) (4294967295L));
+						this.tte.SecondaryColor = (System.Int64) ((this.tte.PrimaryColor) & (System.Int64) (4294967295L));
 						LongWrapper wrapperHnuAgp = new LongWrapper();
 						wrapperHnuAgp.value = lookupState;
 						System.Int64 colorHnuAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxv.GetString(), (System.Int64) (4289967027L), wrapperHnuAgp, GlobalContext));
 						lookupState = wrapperHnuAgp.value;
-						this.hnu.agp = (System.Int64) ((colorHnuAgp) & (System.Int64) (4294967295L));
+						this.hnu.SecondaryColor = (System.Int64) ((colorHnuAgp) & (System.Int64) (4294967295L));
 						LongWrapper wrapperHnuQv = new LongWrapper();
 						wrapperHnuQv.value = lookupState;
 						System.Int64 colorHnuQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxf.GetString(), (System.Int64) (4286085240L), wrapperHnuQv, GlobalContext));
 						lookupState = wrapperHnuQv.value;
-						this.hnu.qv = (System.Int64) ((colorHnuQv) & (System.Int64) (4294967295L));
+						this.hnu.PrimaryColor = (System.Int64) ((colorHnuQv) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTtgAgp = new LongWrapper();
 						wrapperTtgAgp.value = lookupState;
 						System.Int64 colorTtgAgp = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxe.GetString(), (System.Int64) (4278252543L), wrapperTtgAgp, GlobalContext));
 						lookupState = wrapperTtgAgp.value;
-						this.ttg.agp = (System.Int64) ((colorTtgAgp) & (System.Int64) (4294967295L));
+						this.ttg.SecondaryColor = (System.Int64) ((colorTtgAgp) & (System.Int64) (4294967295L));
 						LongWrapper wrapperTtgQv = new LongWrapper();
 						wrapperTtgQv.value = lookupState;
 						System.Int64 colorTtgQv = (System.Int64) (__getter.Visuelembase.Commands.Style.GetColor(__getter.Visuelembase.Fvn.fxd.GetString(), (System.Int64) (4278221311L), wrapperTtgQv, GlobalContext));
 						lookupState = wrapperTtgQv.value;
-						this.ttg.qv = (System.Int64) ((colorTtgQv) & (System.Int64) (4294967295L));
+						this.ttg.PrimaryColor = (System.Int64) ((colorTtgQv) & (System.Int64) (4294967295L));
 						// ttf is derived from hnu after hnu is resolved, so these two lines must
 						// stay below the hnu lookups. Fq receives 190 as its second argument and
 						// the result is masked to 32 bits.
-						this.ttf.agp = (System.Int64) ((__getter.Visuelembase.Fq(this.hnu.agp, (System.Int32) (190), GlobalContext)) & (System.Int64) (4294967295L));
-						this.ttf.qv = (System.Int64) ((__getter.Visuelembase.Fq(this.hnu.qv, (System.Int32) (190), GlobalContext)) & (System.Int64) (4294967295L));
+						this.ttf.SecondaryColor = (System.Int64) ((__getter.Visuelembase.Fq(this.hnu.SecondaryColor, (System.Int32) (190), GlobalContext)) & (System.Int64) (4294967295L));
+						this.ttf.PrimaryColor = (System.Int64) ((__getter.Visuelembase.Fq(this.hnu.PrimaryColor, (System.Int32) (190), GlobalContext)) & (System.Int64) (4294967295L));
 					}
 					else
 					{
@@ -513,71 +513,71 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// shades: the first becomes ttd.agp, the second tte.agp, while tte.qv
 						// reuses ttd.qv.
 						lookupState = wrapperTtd.value;
-						this.ttd.qv = (System.Int64) ((colorTtd) & (System.Int64) (4294967295L));
+						this.ttd.PrimaryColor = (System.Int64) ((colorTtd) & (System.Int64) (4294967295L));
 						// The helper reads lg and fills lh and li during alb. lh and li are read
 						// only after the alb call.
-						bd.lg = (System.Int64) (this.ttd.qv);
+						bd.lg = (System.Int64) (this.ttd.PrimaryColor);
 						bd.alb(GlobalContext);
 						firstDerived = (System.Int64) (bd.lh);
 						secondDerived = (System.Int64) (bd.li);
-						this.ttd.agp = (System.Int64) ((firstDerived) & (System.Int64) (4294967295L));
-						this.tte.qv = (System.Int64) ((this.ttd.qv) & (System.Int64) (4294967295L));
-						this.tte.agp = (System.Int64) ((secondDerived) & (System.Int64) (4294967295L));
-						this.hnu.agp = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-						this.hnu.qv = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
+						this.ttd.SecondaryColor = (System.Int64) ((firstDerived) & (System.Int64) (4294967295L));
+						this.tte.PrimaryColor = (System.Int64) ((this.ttd.PrimaryColor) & (System.Int64) (4294967295L));
+						this.tte.SecondaryColor = (System.Int64) ((secondDerived) & (System.Int64) (4294967295L));
+						this.hnu.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
+						this.hnu.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
 					}
 				}
 				// These defaults apply to every style except 8. Style 8 sets ttr, ttp and tto from
 				// its theme colours and leaves ttq at its initial value.
-				this.ttr.qv = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
-				this.ttp.qv = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-				this.ttp.agp = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
-				this.tto.qv = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-				this.tto.agp = (System.Int64) ((__getter.Visuelembase.E.apx) & (System.Int64) (4294967295L));
-				this.ttq.qv = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
+				this.ttr.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
+				this.ttp.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
+				this.ttp.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
+				this.tto.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
+				this.tto.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apx) & (System.Int64) (4294967295L));
+				this.ttq.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
 			}
 			// Everything from here runs for every style and uses fixed base colours, so these
 			// fields do not depend on the theme.
-			this.qlk.agp = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
-			this.qlk.qv = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-			this.tth.qv = (System.Int64) ((__getter.Visuelembase.E.apx) & (System.Int64) (4294967295L));
-			this.tth.agp = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
+			this.qlk.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
+			this.qlk.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
+			this.tth.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apx) & (System.Int64) (4294967295L));
+			this.tth.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
 			// tti, ttk and ttm are plain 32-bit colour values. ttj and ttl take the same values as
 			// tti and ttk, so the paired FilledColorScheme fields stay in step.
 			this.tti = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
-			this.ttj.qv = (System.Int64) ((this.tti) & (System.Int64) (4294967295L));
+			this.ttj.PrimaryColor = (System.Int64) ((this.tti) & (System.Int64) (4294967295L));
 			this.ttk = (System.Int64) ((__getter.Visuelembase.E.apx) & (System.Int64) (4294967295L));
-			this.ttl.qv = (System.Int64) ((this.ttk) & (System.Int64) (4294967295L));
+			this.ttl.PrimaryColor = (System.Int64) ((this.ttk) & (System.Int64) (4294967295L));
 			this.ttm = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-			this.tts.qv = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
+			this.tts.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apy) & (System.Int64) (4294967295L));
 			// The ElementLook settings below are fixed values for each slot. Only ttt has agx set to 2. ttv
 			// is not assigned here and keeps its values from __init.
-			this.ttt.vi = (System.Int32) (1);
-			this.ttt.agw = (System.Int64) (1L);
-			this.ttt.agx = (System.Int64) (2L);
-			this.ttu.vi = (System.Int32) (1);
-			this.ttu.agw = (System.Int64) (1L);
-			this.ttu.agx = (System.Int64) (0L);
-			this.qll.vi = (System.Int32) (1);
-			this.qll.agw = (System.Int64) (1L);
-			this.qll.agx = (System.Int64) (0L);
-			this.ttw.vi = (System.Int32) (1);
-			this.ttw.agw = (System.Int64) (0L);
-			this.ttw.agx = (System.Int64) (0L);
-			this.ttx.vi = (System.Int32) (1);
-			this.ttx.agx = (System.Int64) (0L);
-			this.ttx.agw = (System.Int64) (0L);
-			this.tty.vi = (System.Int32) (1);
-			this.tty.agx = (System.Int64) (0L);
-			this.tty.agw = (System.Int64) (0L);
-			this.ttn.qv = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
-			this.ttn.agp = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
-			this.ttz.vi = (System.Int32) (1);
-			this.ttz.agx = (System.Int64) (0L);
-			this.ttz.agw = (System.Int64) (1L);
-			this.tua.vi = (System.Int32) (1);
-			this.tua.agx = (System.Int64) (0L);
-			this.tua.agw = (System.Int64) (1L);
+			this.ttt.Version = (System.Int32) (1);
+			this.ttt.ValueA = (System.Int64) (1L);
+			this.ttt.ValueB = (System.Int64) (2L);
+			this.ttu.Version = (System.Int32) (1);
+			this.ttu.ValueA = (System.Int64) (1L);
+			this.ttu.ValueB = (System.Int64) (0L);
+			this.qll.Version = (System.Int32) (1);
+			this.qll.ValueA = (System.Int64) (1L);
+			this.qll.ValueB = (System.Int64) (0L);
+			this.ttw.Version = (System.Int32) (1);
+			this.ttw.ValueA = (System.Int64) (0L);
+			this.ttw.ValueB = (System.Int64) (0L);
+			this.ttx.Version = (System.Int32) (1);
+			this.ttx.ValueB = (System.Int64) (0L);
+			this.ttx.ValueA = (System.Int64) (0L);
+			this.tty.Version = (System.Int32) (1);
+			this.tty.ValueB = (System.Int64) (0L);
+			this.tty.ValueA = (System.Int64) (0L);
+			this.ttn.PrimaryColor = (System.Int64) ((__getter.Visuelembase.E.apv) & (System.Int64) (4294967295L));
+			this.ttn.SecondaryColor = (System.Int64) ((__getter.Visuelembase.E.apw) & (System.Int64) (4294967295L));
+			this.ttz.Version = (System.Int32) (1);
+			this.ttz.ValueB = (System.Int64) (0L);
+			this.ttz.ValueA = (System.Int64) (1L);
+			this.tua.Version = (System.Int32) (1);
+			this.tua.ValueB = (System.Int64) (0L);
+			this.tua.ValueA = (System.Int64) (1L);
 		}
 		
 		/// <summary>

@@ -188,33 +188,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             // only urd has it.
                             if (this.uqz.urb.ugc) {
                                 if (!style.ugc) {
-                                    fieldRect.Items[2].vg = (short)((fieldRect.Items[2].vg + 1));
-                                    fieldRect.Items[3].vg = fieldRect.Items[2].vg;
+                                    fieldRect.Items[2].Y = (short)((fieldRect.Items[2].Y + 1));
+                                    fieldRect.Items[3].Y = fieldRect.Items[2].Y;
                                 }
                             }
                             else if (style.ugc) {
-                                fieldRect.Items[2].vg = (short)((fieldRect.Items[2].vg - 1));
-                                fieldRect.Items[3].vg = fieldRect.Items[2].vg;
+                                fieldRect.Items[2].Y = (short)((fieldRect.Items[2].Y - 1));
+                                fieldRect.Items[3].Y = fieldRect.Items[2].Y;
                             }
                         }
                         else {
                             style = (Urc)this.uqz.urb.__getDeepCopy(GlobalContext);
                         }
                         if (style.ufu) {
-                            textFormat.agw = (long)(0);
+                            textFormat.ValueA = (long)(0);
                         }
                         else {
-                            textFormat.agw = (long)(1);
+                            textFormat.ValueA = (long)(1);
                         }
                         if (style.ugc) {
-                            textFormat.agx = (long)(0);
+                            textFormat.ValueB = (long)(0);
                         }
                         else {
-                            textFormat.agx = (long)(5);
+                            textFormat.ValueB = (long)(5);
                         }
-                        textFormat.vi = style.vi;
-                        textColors.agp = (long)(((uint)(style.mwi)));
-                        textColors.qv = (long)(((uint)(style.qv)));
+                        textFormat.Version = style.Version;
+                        textColors.SecondaryColor = (long)(((uint)(style.mwi)));
+                        textColors.PrimaryColor = (long)(((uint)(style.PrimaryColor)));
                         this.ami.GlobalData.ahg.rv(fieldRect, style.uge, textFormat, textColors, this.ami, this.ami.PaintBuffer, GlobalContext);
                         this.ami.GlobalData.ahg.DrawText(fieldRect, style.rg, this.urk[field].uuo.value, true, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
                     }
@@ -224,40 +224,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     if (this.uqz.juf.baq == true) {
                         // With baq set the message area ends at left + amg.uc - amg.ud. Left 10,
                         // uc 100 and ud 20 give a right edge of 90.
-                        messageRect.Items[1].vf = (short)((messageRect.Items[0].vf + this.amg.uc) - this.amg.ud);
-                        messageRect.Items[2].vf = messageRect.Items[1].vf;
+                        messageRect.Items[1].X = (short)((messageRect.Items[0].X + this.amg.uc) - this.amg.ud);
+                        messageRect.Items[2].X = messageRect.Items[1].X;
                     }
                     style = (Urc)this.uqz.urb.__getDeepCopy(GlobalContext);
                     if (style.ufu) {
-                        textFormat.agw = (long)(0);
+                        textFormat.ValueA = (long)(0);
                     }
                     else {
-                        textFormat.agw = (long)(1);
+                        textFormat.ValueA = (long)(1);
                     }
                     // Insets the message one pixel at the top, and also one at the bottom when ugc
                     // is set.
                     if (style.ugc) {
-                        textFormat.agx = (long)(0);
-                        messageRect.Items[0].vg = (short)((messageRect.Items[0].vg + 1));
-                        messageRect.Items[1].vg = messageRect.Items[0].vg;
-                        messageRect.Items[2].vg = (short)((messageRect.Items[2].vg - 1));
-                        messageRect.Items[3].vg = messageRect.Items[2].vg;
+                        textFormat.ValueB = (long)(0);
+                        messageRect.Items[0].Y = (short)((messageRect.Items[0].Y + 1));
+                        messageRect.Items[1].Y = messageRect.Items[0].Y;
+                        messageRect.Items[2].Y = (short)((messageRect.Items[2].Y - 1));
+                        messageRect.Items[3].Y = messageRect.Items[2].Y;
                     }
                     else {
-                        textFormat.agx = (long)(5);
-                        messageRect.Items[0].vg = (short)((messageRect.Items[0].vg + 1));
-                        messageRect.Items[1].vg = messageRect.Items[0].vg;
+                        textFormat.ValueB = (long)(5);
+                        messageRect.Items[0].Y = (short)((messageRect.Items[0].Y + 1));
+                        messageRect.Items[1].Y = messageRect.Items[0].Y;
                     }
-                    messageRect.Items[0].vf = (short)((messageRect.Items[0].vf + 1));
-                    messageRect.Items[3].vf = messageRect.Items[0].vf;
+                    messageRect.Items[0].X = (short)((messageRect.Items[0].X + 1));
+                    messageRect.Items[3].X = messageRect.Items[0].X;
                     // kkh 10 takes one more pixel off the bottom.
                     if (this.kkh == 10) {
-                        messageRect.Items[2].vg = (short)((messageRect.Items[2].vg - 1));
-                        messageRect.Items[3].vg = messageRect.Items[2].vg;
+                        messageRect.Items[2].Y = (short)((messageRect.Items[2].Y - 1));
+                        messageRect.Items[3].Y = messageRect.Items[2].Y;
                     }
-                    textFormat.vi = style.vi;
-                    textColors.agp = (long)(((uint)(style.mwi)));
-                    textColors.qv = (long)(((uint)(style.qv)));
+                    textFormat.Version = style.Version;
+                    textColors.SecondaryColor = (long)(((uint)(style.mwi)));
+                    textColors.PrimaryColor = (long)(((uint)(style.PrimaryColor)));
                     this.ami.GlobalData.ahg.rv(messageRect, style.uge, textFormat, textColors, this.ami, this.ami.PaintBuffer, GlobalContext);
                     this.ami.GlobalData.ahg.DrawText(messageRect, style.rg, this.uqy.value, false, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
@@ -292,14 +292,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 hitRect.Items[0] = this.ami.GlobalData.ahg.sy(hitRect.Items[0], GlobalContext);
                 hitRect.Items[2] = this.ami.GlobalData.ahg.sy(hitRect.Items[2], GlobalContext);
                 origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hitRect.Items[0]).__getDeepCopy(GlobalContext);
-                hitRect.Items[1].vf = hitRect.Items[2].vf;
-                hitRect.Items[1].vg = hitRect.Items[0].vg;
-                hitRect.Items[3].vf = hitRect.Items[0].vf;
-                hitRect.Items[3].vg = hitRect.Items[2].vg;
+                hitRect.Items[1].X = hitRect.Items[2].X;
+                hitRect.Items[1].Y = hitRect.Items[0].Y;
+                hitRect.Items[3].X = hitRect.Items[0].X;
+                hitRect.Items[3].Y = hitRect.Items[2].Y;
                 drawRect = (ChildSlots)(hitRect).__getDeepCopy(GlobalContext);
                 // hitRect is adjusted by ade.vi for the visibility test, and drawRect by adf on
                 // all four sides for drawing.
-                g.Visuelembase.Bt(hitRect, ade.vi, GlobalContext);
+                g.Visuelembase.Bt(hitRect, ade.Version, GlobalContext);
                 g.Visuelembase.Bi(drawRect, adf, adf, adf, adf, GlobalContext);
 
                 // While the popup flag uyd is set and no field is selected, the element is not

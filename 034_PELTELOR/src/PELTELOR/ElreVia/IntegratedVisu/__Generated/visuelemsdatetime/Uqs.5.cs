@@ -569,19 +569,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             if (highlighted)
             {
                 color = uqz.juf.ufr & 0xFFFFFFFFL;
-                colors.agp = color & 0xFFFFFFFFL;
-                colors.qv = uqz.juf.ufr & 0xFFFFFFFFL;
+                colors.SecondaryColor = color & 0xFFFFFFFFL;
+                colors.PrimaryColor = uqz.juf.ufr & 0xFFFFFFFFL;
             }
             else
             {
                 color = uqz.juf.juh & 0xFFFFFFFFL;
-                colors.agp = color & 0xFFFFFFFFL;
-                colors.qv = uqz.juf.juh & 0xFFFFFFFFL;
+                colors.SecondaryColor = color & 0xFFFFFFFFL;
+                colors.PrimaryColor = uqz.juf.juh & 0xFFFFFFFFL;
             }
             // Style 10 uses the fill colour changed by 50 through Fq for the second colour.
             if (kkh == (Int16)10)
             {
-                colors.qv = context.Visuelembase.Fq(color, 50, GlobalContext) & 0xFFFFFFFFL;
+                colors.PrimaryColor = context.Visuelembase.Fq(color, 50, GlobalContext) & 0xFFFFFFFFL;
             }
             return colors;
         } // uxv

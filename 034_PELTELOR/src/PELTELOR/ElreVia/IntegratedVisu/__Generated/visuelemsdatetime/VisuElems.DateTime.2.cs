@@ -223,45 +223,45 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					// amg.ud, which keeps it clear of the square region at the right.
 					if (rki.hwe.baq)
 					{
-						messageRect.Items[1].vf = (short)(messageRect.Items[0].vf + amg.uc - amg.ud);
-						messageRect.Items[2].vf = messageRect.Items[1].vf;
+						messageRect.Items[1].X = (short)(messageRect.Items[0].X + amg.uc - amg.ud);
+						messageRect.Items[2].X = messageRect.Items[1].X;
 					}//END_IF
 					style = (Rkl)rki.rkk.__getDeepCopy(GlobalContext);
 					if (style.qzf)
 					{
-						lineStyle.agw = 0;
+						lineStyle.ValueA = 0;
 					}//END_IF
 					else 
 					{
-						lineStyle.agw = 1;
+						lineStyle.ValueA = 1;
 					}//END_IF
 					// Without qzn the line style is 5 and only the top edge is inset. With qzn the
 					// line style is 0 and both the top and bottom edges are inset by a pixel.
 					if (style.qzn)
 					{
-						lineStyle.agx = 0;
-						messageRect.Items[0].vg = (short)(messageRect.Items[0].vg + 1);
-						messageRect.Items[1].vg = messageRect.Items[0].vg;
-						messageRect.Items[2].vg = (short)(messageRect.Items[2].vg - 1);
-						messageRect.Items[3].vg = messageRect.Items[2].vg;
+						lineStyle.ValueB = 0;
+						messageRect.Items[0].Y = (short)(messageRect.Items[0].Y + 1);
+						messageRect.Items[1].Y = messageRect.Items[0].Y;
+						messageRect.Items[2].Y = (short)(messageRect.Items[2].Y - 1);
+						messageRect.Items[3].Y = messageRect.Items[2].Y;
 					}//END_IF
 					else 
 					{
-						lineStyle.agx = 5;
-						messageRect.Items[0].vg = (short)(messageRect.Items[0].vg + 1);
-						messageRect.Items[1].vg = messageRect.Items[0].vg;
+						lineStyle.ValueB = 5;
+						messageRect.Items[0].Y = (short)(messageRect.Items[0].Y + 1);
+						messageRect.Items[1].Y = messageRect.Items[0].Y;
 					}//END_IF
-					messageRect.Items[0].vf = (short)(messageRect.Items[0].vf + 1);
-					messageRect.Items[3].vf = messageRect.Items[0].vf;
+					messageRect.Items[0].X = (short)(messageRect.Items[0].X + 1);
+					messageRect.Items[3].X = messageRect.Items[0].X;
 					// For iqj 10, the bottom edge is raised one more pixel.
 					if (iqj == (short)(10))
 					{
-						messageRect.Items[2].vg = (short)(messageRect.Items[2].vg - 1);
-						messageRect.Items[3].vg = messageRect.Items[2].vg;
+						messageRect.Items[2].Y = (short)(messageRect.Items[2].Y - 1);
+						messageRect.Items[3].Y = messageRect.Items[2].Y;
 					}//END_IF
-					lineStyle.vi = style.vi;
-					fillStyle.agp = style.kjg & 4294967295L;
-					fillStyle.qv = style.qv & 4294967295L;
+					lineStyle.Version = style.Version;
+					fillStyle.SecondaryColor = style.kjg & 4294967295L;
+					fillStyle.PrimaryColor = style.PrimaryColor & 4294967295L;
 					ami.GlobalData.ahg.rv(messageRect,style.qzp,lineStyle,fillStyle,ami,ami.PaintBuffer,GlobalContext);
 					ami.GlobalData.ahg.DrawText(messageRect,style.rg,rkh.value,false,5L,ami,ami.PaintBuffer,GlobalContext);
 			}//END_IF
@@ -296,22 +296,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							{
 								if (!style.qzn)
 								{
-									cellRect.Items[2].vg = (short)(cellRect.Items[2].vg + 1);
-									cellRect.Items[3].vg = cellRect.Items[2].vg;
+									cellRect.Items[2].Y = (short)(cellRect.Items[2].Y + 1);
+									cellRect.Items[3].Y = cellRect.Items[2].Y;
 								}//END_IF
 							}//END_IF
 							else 
 							{
 								if (style.qzn)
 								{
-									cellRect.Items[2].vg = (short)(cellRect.Items[2].vg - 1);
-									cellRect.Items[3].vg = cellRect.Items[2].vg;
+									cellRect.Items[2].Y = (short)(cellRect.Items[2].Y - 1);
+									cellRect.Items[3].Y = cellRect.Items[2].Y;
 								}//END_IF
 							}//END_IF
 							if (iqj == (short)(10))
 							{
-								cellRect.Items[2].vg = (short)(cellRect.Items[2].vg - 1);
-								cellRect.Items[3].vg = cellRect.Items[2].vg;
+								cellRect.Items[2].Y = (short)(cellRect.Items[2].Y - 1);
+								cellRect.Items[3].Y = cellRect.Items[2].Y;
 							}//END_IF
 						}//END_IF
 						else 
@@ -321,23 +321,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}//END_IF
 					if (style.qzf)
 					{
-						lineStyle.agw = 0;
+						lineStyle.ValueA = 0;
 					}//END_IF
 					else 
 					{
-						lineStyle.agw = 1;
+						lineStyle.ValueA = 1;
 					}//END_IF
 					if (style.qzn)
 					{
-						lineStyle.agx = 0;
+						lineStyle.ValueB = 0;
 					}//END_IF
 					else 
 					{
-						lineStyle.agx = 5;
+						lineStyle.ValueB = 5;
 					}//END_IF
-					lineStyle.vi = style.vi;
-					fillStyle.agp = style.kjg & 4294967295L;
-					fillStyle.qv = style.qv & 4294967295L;
+					lineStyle.Version = style.Version;
+					fillStyle.SecondaryColor = style.kjg & 4294967295L;
+					fillStyle.PrimaryColor = style.PrimaryColor & 4294967295L;
 					ami.GlobalData.ahg.rv(cellRect,style.qzp,lineStyle,fillStyle,ami,ami.PaintBuffer,GlobalContext);
 					if (!(__globalcontext.Visuelembase.Commands.zl))
 					{
@@ -380,12 +380,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)area.Items[0].__getDeepCopy(GlobalContext);
 			// Rebuilds all four corners from the two opposite points. Corners are ordered 0
 			// top-left, 1 top-right, 2 bottom-right, 3 bottom-left.
-			area.Items[1].vf = area.Items[2].vf;
-			area.Items[1].vg = area.Items[0].vg;
-			area.Items[3].vf = area.Items[0].vf;
-			area.Items[3].vg = area.Items[2].vg;
+			area.Items[1].X = area.Items[2].X;
+			area.Items[1].Y = area.Items[0].Y;
+			area.Items[3].X = area.Items[0].X;
+			area.Items[3].Y = area.Items[2].Y;
 			frameArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)area.__getDeepCopy(GlobalContext);
-			__globalcontext.Visuelembase.Bt(area,ade.vi,GlobalContext);
+			__globalcontext.Visuelembase.Bt(area,ade.Version,GlobalContext);
 			__globalcontext.Visuelembase.Bi(frameArea,adf,adf,adf,adf,GlobalContext);
 			// Under these conditions the frame is not drawn here. It is stored in rlz, rma and rmb
 			// for aqv to draw after the popup.

@@ -326,16 +326,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             long color = 0;
             if (active) {
                 color = (this.rki.hwe.qzc & 4294967295);
-                RETVAL0.agp = (color & 4294967295);
-                RETVAL0.qv = (this.rki.hwe.qzc & 4294967295);
+                RETVAL0.SecondaryColor = (color & 4294967295);
+                RETVAL0.PrimaryColor = (this.rki.hwe.qzc & 4294967295);
             }
             else {
                 color = (this.rki.hwe.hwg & 4294967295);
-                RETVAL0.agp = (color & 4294967295);
-                RETVAL0.qv = (this.rki.hwe.hwg & 4294967295);
+                RETVAL0.SecondaryColor = (color & 4294967295);
+                RETVAL0.PrimaryColor = (this.rki.hwe.hwg & 4294967295);
             }
             if ((this.iqj == 10)) {
-                RETVAL0.qv = (_Global.Visuelembase.Fq(color, 50, GlobalContext) & 4294967295);
+                RETVAL0.PrimaryColor = (_Global.Visuelembase.Fq(color, 50, GlobalContext) & 4294967295);
             }
             return RETVAL0;
         }

@@ -143,8 +143,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			this.ami.GlobalData.ahg.su(subArr,GlobalContext);
 			if (this.wnd(GlobalContext))
 			{
-				colors.agp = (this.win.kzl.vxi & 4294967295);
-				colors.qv = (this.win.kzl.vxi & 4294967295);
+				colors.SecondaryColor = (this.win.kzl.vxi & 4294967295);
+				colors.PrimaryColor = (this.win.kzl.vxi & 4294967295);
 				// A deep copy is needed here because the adjustments below would otherwise change
 				// wlw itself.
 				focusRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)this.wlw.__getDeepCopy(GlobalContext);
@@ -159,9 +159,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			// The arrow colours are set after the focus frame so the focus colour from win.kzl.vxi
 			// does not carry over to the arrow.
-			colors.agp = (this.win.kzl.kzn & 4294967295);
-			colors.qv = (this.win.kzl.kzn & 4294967295);
-			lineAttributes.vi = (short)2;
+			colors.SecondaryColor = (this.win.kzl.kzn & 4294967295);
+			colors.PrimaryColor = (this.win.kzl.kzn & 4294967295);
+			lineAttributes.Version = (short)2;
 			this.ami.GlobalData.ahg.qx(subArr,(short)1,lineAttributes,colors,true,true,this.ami,this.ami.PaintBuffer,GlobalContext);
 		}
 

@@ -192,12 +192,12 @@ frame.Items[2]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuP
 frame.Items[0]=ami.GlobalData.ahg.sy(frame.Items[0], GlobalContext);
 frame.Items[2]=ami.GlobalData.ahg.sy(frame.Items[2], GlobalContext);
 topLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)frame.Items[0].__getDeepCopy(GlobalContext);
-frame.Items[1].vf=frame.Items[2].vf;
-frame.Items[1].vg=frame.Items[0].vg;
-frame.Items[3].vf=frame.Items[0].vf;
-frame.Items[3].vg=frame.Items[2].vg;
+frame.Items[1].X=frame.Items[2].X;
+frame.Items[1].Y=frame.Items[0].Y;
+frame.Items[3].X=frame.Items[0].X;
+frame.Items[3].Y=frame.Items[2].Y;
 frameCopy=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frame.__getDeepCopy(GlobalContext);
-__globalContext__.Visuelembase.Bt(frame, ade.vi, GlobalContext);
+__globalContext__.Visuelembase.Bt(frame, ade.Version, GlobalContext);
 __globalContext__.Visuelembase.Bi(frameCopy, adf, adf, adf, adf, GlobalContext);
 // While the calendar is open and no field is selected, the frame is not drawn here. Deep copies go
 // into wlj, wlk and wll, and cqn draws them after the calendar so the frame stays on top.

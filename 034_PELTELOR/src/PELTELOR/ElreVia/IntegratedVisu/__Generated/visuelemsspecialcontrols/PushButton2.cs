@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.AltText.__MOVE(pushButton.AltText);
             this.OffsetX = pushButton.OffsetX;
             this.OffsetY = pushButton.OffsetY;
-            this.ViewState = (VisuPoint)pushButton.ViewState.__getDeepCopy(GlobalContext);
+            this.ViewState = (cmpvisuhandler.VisuPoint)pushButton.ViewState.__getDeepCopy(GlobalContext);
             this.TooltipElement = (ElementTexts)pushButton.TooltipElement.__getDeepCopy(GlobalContext);
             this.ElementInfo2 = (ElementLook)pushButton.ElementInfo2.__getDeepCopy(GlobalContext);
             this.ToggleState = pushButton.ToggleState;

@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			AltText.__MOVE(src.AltText);
 			OffsetX = src.OffsetX;
 			OffsetY = src.OffsetY;
-			ViewState = ((VisuPoint)(src.ViewState.__getDeepCopy(GlobalContext)));
+			ViewState = ((cmpvisuhandler.VisuPoint)(src.ViewState.__getDeepCopy(GlobalContext)));
 			TooltipElement = ((ElementTexts)(src.TooltipElement.__getDeepCopy(GlobalContext)));
 			ElementInfo2 = ((ElementLook)(src.ElementInfo2.__getDeepCopy(GlobalContext)));
 			ToggleState = src.ToggleState;
@@ -179,13 +179,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		{
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			// The point is copied so the caller's instance is never modified here.
-			pnt = ((VisuPoint)(((VisuPoint)(pnt)).__getDeepCopy(GlobalContext)));
+			pnt = ((cmpvisuhandler.VisuPoint)(((cmpvisuhandler.VisuPoint)(pnt)).__getDeepCopy(GlobalContext)));
 			bool CONTAINSPOINT = false;
 			ChildSlots rt = new ChildSlots(GlobalContext);
 			ChildSlots check = new ChildSlots(GlobalContext);
 			ComputeBounds(Position, check, GlobalContext);
 			rt = Data.GlobalData.ChartMath.TransformBounds(check, GlobalContext);
-			CONTAINSPOINT = __globalcontext.Visuelembase.BoundsContainPoint(((VisuPoint)(pnt)), rt, GlobalContext);
+			CONTAINSPOINT = __globalcontext.Visuelembase.BoundsContainPoint(((cmpvisuhandler.VisuPoint)(pnt)), rt, GlobalContext);
 			return CONTAINSPOINT;
 		}
 		
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		{
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			bounds = ((ChildSlots)(bounds.__getDeepCopy(GlobalContext)));
-			point = ((VisuPoint)(point.__getDeepCopy(GlobalContext)));
+			point = ((cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext)));
 			bool CHECKTOGGLEINPUT = false;
 			bool inside = false;
 			bool sameTouch = false;
@@ -497,7 +497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			bool HANDLEINPUT = false;
 			ChildSlots bounds = new ChildSlots(GlobalContext);
-			VisuPoint point = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
 			VisuFbInputBase input = GetInputElement(GlobalContext);
 			// Direct input events go straight to the input element and skip the toggle logic
 			// entirely.
@@ -592,8 +592,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		{
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			bool REFRESHCONTENT = false;
-			VisuPoint bottomRight = new VisuPoint(GlobalContext);
-			VisuPoint topLeft = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
 			topLeft.X = Position.X;
 			topLeft.Y = Position.Y;
 			// Older protocol versions use inclusive corners, for example X=10 and width 20 give

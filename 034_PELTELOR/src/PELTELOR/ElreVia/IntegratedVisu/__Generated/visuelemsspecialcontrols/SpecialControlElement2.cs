@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			AltText = new __IecString();
 			OffsetX = 0;
 			OffsetY = 0;
-			ViewState = new VisuPoint(GlobalContext);
+			ViewState = new cmpvisuhandler.VisuPoint(GlobalContext);
 		} //__init;
 		public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			AltText.__MOVE(__local.AltText);
 			OffsetX = __local.OffsetX;
 			OffsetY = __local.OffsetY;
-			ViewState = (VisuPoint)__local.ViewState.__getDeepCopy(GlobalContext);
+			ViewState = (cmpvisuhandler.VisuPoint)__local.ViewState.__getDeepCopy(GlobalContext);
 		} //__MOVE;
 		public override bool Activate(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -155,8 +155,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		public virtual void UpdateBounds(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __FileScope = (__GlobalContext)GlobalContext;
-			VisuPoint topLeft = new VisuPoint(GlobalContext);
-			VisuPoint bottomRight = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
 			topLeft.X = Position.X;
 			topLeft.Y = Position.Y;
 			// Below the ala threshold, the right and bottom edges are inclusive and the offsets
@@ -276,8 +276,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __FileScope = (__GlobalContext)GlobalContext;
 			shape = (ShapePoint)shape.__getDeepCopy(GlobalContext);
 			bool result = false;
-			VisuPoint bottomRight = new VisuPoint(GlobalContext);
-			VisuPoint topLeft = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
 			topLeft.X = shape.X;
 			topLeft.Y = shape.Y;
 			// The edges are inclusive: X=10, Extra1=50 gives a right edge of 59. A width of 0 puts

@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.AltText.__MOVE(_fs0.AltText);
             this.OffsetX = _fs0.OffsetX;
             this.OffsetY = _fs0.OffsetY;
-            this.ViewState = (VisuPoint)_fs0.ViewState.__getDeepCopy(GlobalContext);
+            this.ViewState = (cmpvisuhandler.VisuPoint)_fs0.ViewState.__getDeepCopy(GlobalContext);
             this.TooltipElementRef = (ElementTexts)_fs0.TooltipElementRef.__getDeepCopy(GlobalContext);
             this.frame = (ElementLook)_fs0.frame.__getDeepCopy(GlobalContext);
             this.IsLatched = _fs0.IsLatched;
@@ -144,8 +144,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         {
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             bool fcall_retVal = new bool();
-            VisuPoint bottomRight = new VisuPoint(GlobalContext);
-            VisuPoint topLeft = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
             topLeft.X = this.Position.X;
             topLeft.Y = this.Position.Y;
             // Below the threshold ala the bottom-right corner is inclusive (X + Extra1 - 1); from
@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             __GlobalContext __globalContext = (__GlobalContext)GlobalContext;
             // The point is deep-copied first so that the caller's point is never changed by the
             // hit test.
-            point = (VisuPoint)((VisuPoint)point).__getDeepCopy(GlobalContext);
+            point = (cmpvisuhandler.VisuPoint)((cmpvisuhandler.VisuPoint)point).__getDeepCopy(GlobalContext);
             bool fcall_retVal = new bool();
             ChildSlots transformed = new ChildSlots(GlobalContext);
             ChildSlots slots = new ChildSlots(GlobalContext);
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // The bounds are mapped through the same transform re that GetUpdateRects uses, so hit
             // testing matches the drawn area.
             transformed = this.Data.GlobalData.ahg.re(slots, GlobalContext);
-            fcall_retVal = __globalContext.Visuelembase.Cl((VisuPoint)point, transformed, GlobalContext);
+            fcall_retVal = __globalContext.Visuelembase.Cl((cmpvisuhandler.VisuPoint)point, transformed, GlobalContext);
             return fcall_retVal;
         }
 
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             this.AltText.__MOVE(_fs0.AltText);
             this.OffsetX = _fs0.OffsetX;
             this.OffsetY = _fs0.OffsetY;
-            this.ViewState = (VisuPoint)_fs0.ViewState.__getDeepCopy(GlobalContext);
+            this.ViewState = (cmpvisuhandler.VisuPoint)_fs0.ViewState.__getDeepCopy(GlobalContext);
             this.TooltipElementRef = (ElementTexts)_fs0.TooltipElementRef.__getDeepCopy(GlobalContext);
             this.frame = (ElementLook)_fs0.frame.__getDeepCopy(GlobalContext);
             this.IsLatched = _fs0.IsLatched;

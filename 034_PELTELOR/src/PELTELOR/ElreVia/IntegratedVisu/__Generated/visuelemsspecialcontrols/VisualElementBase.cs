@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			this.AltText.__MOVE(MOVETemp.AltText);
 			OffsetX = MOVETemp.OffsetX;
 			OffsetY = MOVETemp.OffsetY;
-			this.ViewState = (VisuPoint)(MOVETemp.ViewState.__getDeepCopy(GlobalContext));
+			this.ViewState = (cmpvisuhandler.VisuPoint)(MOVETemp.ViewState.__getDeepCopy(GlobalContext));
 			this.TooltipElement = (ElementTexts)(MOVETemp.TooltipElement.__getDeepCopy(GlobalContext));
 			this.ElementInfo2 = (ElementLook)(MOVETemp.ElementInfo2.__getDeepCopy(GlobalContext));
 			ToggleState = MOVETemp.ToggleState;

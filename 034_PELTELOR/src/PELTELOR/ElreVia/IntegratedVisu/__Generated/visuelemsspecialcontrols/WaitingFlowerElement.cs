@@ -86,12 +86,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       StartPoints = Iec.__ArrayCopy.__CREATE_0(new int[]{12}, GlobalContext);
       for(int __idx = 0; __idx < 12; __idx++)
       {
-        StartPoints[__idx] = new VisuPoint(GlobalContext);
+        StartPoints[__idx] = new cmpvisuhandler.VisuPoint(GlobalContext);
       }
       EndPoints = Iec.__ArrayCopy.__CREATE_0(new int[]{12}, GlobalContext);
       for(int __idx = 0; __idx < 12; __idx++)
       {
-        EndPoints[__idx] = new VisuPoint(GlobalContext);
+        EndPoints[__idx] = new cmpvisuhandler.VisuPoint(GlobalContext);
       }
       SegmentStyles = Iec.__ArrayCopy.__CREATE_38(new int[] {12}, GlobalContext);
       for(int __idx = 0; __idx < 12; __idx++)
@@ -655,15 +655,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
     /// </summary>
     public virtual bool FillSegmentVertices(cmpvisuhandler.VisuPoint ndu,cmpvisuhandler.VisuPoint ndv,ChildSlots mr,IGlobalContext GlobalContext)
     {
-      ndu = (VisuPoint)ndu.__getDeepCopy(GlobalContext);
-      ndv = (VisuPoint)ndv.__getDeepCopy(GlobalContext);
+      ndu = (cmpvisuhandler.VisuPoint)ndu.__getDeepCopy(GlobalContext);
+      ndv = (cmpvisuhandler.VisuPoint)ndv.__getDeepCopy(GlobalContext);
       bool vc = false;
       mr.Items[0].X = ndv.X;
       mr.Items[0].Y = ndu.Y;
-      mr.Items[1] = (VisuPoint)ndu.__getDeepCopy(GlobalContext);
+      mr.Items[1] = (cmpvisuhandler.VisuPoint)ndu.__getDeepCopy(GlobalContext);
       mr.Items[2].X = ndu.X;
       mr.Items[2].Y = ndv.Y;
-      mr.Items[3] = (VisuPoint)ndv.__getDeepCopy(GlobalContext);
+      mr.Items[3] = (cmpvisuhandler.VisuPoint)ndv.__getDeepCopy(GlobalContext);
       return vc;
     }
 
@@ -1037,13 +1037,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
     /// </summary>
     public virtual bool FillSegmentVerticesReversed(cmpvisuhandler.VisuPoint vn,cmpvisuhandler.VisuPoint vo,ChildSlots mr,IGlobalContext GlobalContext)
     {
-      vn = (VisuPoint)vn.__getDeepCopy(GlobalContext);
-      vo = (VisuPoint)vo.__getDeepCopy(GlobalContext);
+      vn = (cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
+      vo = (cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
       bool vc = false;
-      mr.Items[0] = (VisuPoint)vn.__getDeepCopy(GlobalContext);
+      mr.Items[0] = (cmpvisuhandler.VisuPoint)vn.__getDeepCopy(GlobalContext);
       mr.Items[1].X = vo.X;
       mr.Items[1].Y = vn.Y;
-      mr.Items[2] = (VisuPoint)vo.__getDeepCopy(GlobalContext);
+      mr.Items[2] = (cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
       mr.Items[3].X = vn.X;
       mr.Items[3].Y = vo.Y;
       return vc;
@@ -1175,8 +1175,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       __GlobalContext __Global = (__GlobalContext)GlobalContext;
       qk = (ShapePoint)qk.__getDeepCopy(GlobalContext);
       bool vc = false;
-      VisuPoint __loc_cn = new VisuPoint(GlobalContext);
-      VisuPoint __loc_co = new VisuPoint(GlobalContext);
+      cmpvisuhandler.VisuPoint __loc_cn = new cmpvisuhandler.VisuPoint(GlobalContext);
+      cmpvisuhandler.VisuPoint __loc_co = new cmpvisuhandler.VisuPoint(GlobalContext);
       __loc_co.X = qk.X;
       __loc_co.Y = qk.Y;
       __loc_cn.X = ((short)((qk.X + qk.Extra1 - 1)));

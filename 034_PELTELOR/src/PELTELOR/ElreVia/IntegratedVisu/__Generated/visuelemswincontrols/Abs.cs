@@ -348,21 +348,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			if(gbh&&gbi ){
 				ehc=(ChildSlots)amh.__getDeepCopy(GlobalContext);
-				ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=((short)(ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vf-gfr-2));
-				ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vg=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-gfr-2));
-				ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vf;
-				ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-1));
-				ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vf=((short)(ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vf-1));
-				ehc.Items[h.Visuelembase.Constants2.CornerTopRight].vg=ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].vg;
-				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vf-1));
-				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vg=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].vg-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].X=((short)(ehc.Items[h.Visuelembase.Constants2.CornerTopRight].X-gfr-2));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].Y=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-gfr-2));
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].X=ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].X;
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopRight].X=((short)(ehc.Items[h.Visuelembase.Constants2.CornerTopRight].X-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerTopRight].Y=ehc.Items[h.Visuelembase.Constants2.CornerTopLeft].Y;
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].X=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].X-1));
+				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].Y=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].Y-1));
 			}
 			if(gbi ){
-				gbc.amg.vf=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-gfr-1));
-				gbc.amg.vg=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vg+1));
+				gbc.amg.X=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-gfr-1));
+				gbc.amg.Y=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y+1));
 				// Vertical scrollbar length is the inner frame height minus 3 pixels of border and
 				// gap.
-				gbc.amg.ud=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg-3));
+				gbc.amg.ud=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y-3));
 				if(gbh){
 					gbc.amg.ud=((short)(gbc.amg.ud-gfr));
 				}
@@ -371,10 +371,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gbc.Initialize(amm,GlobalContext);
 			}
 			if(gbh ){
-				gbd.amg.vf=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf+1));
-				gbd.amg.vg=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-gfr-1));
+				gbd.amg.X=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X+1));
+				gbd.amg.Y=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-gfr-1));
 				gbd.amg.ud=gfr;
-				gbd.amg.uc=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf-amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf-3));
+				gbd.amg.uc=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X-amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X-3));
 				if(gbi){
 					gbd.amg.uc=((short)(gbd.amg.uc-gfr));
 				}
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;Bd 			flc=new Bd(GlobalContext);
 			long 			fle=((long)(0));
 			long 			flf=((long)(0));
-			dth.agp=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
+			dth.SecondaryColor=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
 			gem=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.emt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
 			gbc.bae.afx=gem&4294967295;
 			gbd.bae.afx=gem&4294967295;
@@ -638,8 +638,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fms=glb(GlobalContext);
 					}
 					fmt=(ChildSlots)fms.amh.__getDeepCopy(GlobalContext);
-					fmu=fmt.Items[h.Visuelembase.Constants2.CornerTopLeft].vf;
-					fmv=fmt.Items[h.Visuelembase.Constants2.CornerTopRight].vf;
+					fmu=fmt.Items[h.Visuelembase.Constants2.CornerTopLeft].X;
+					fmv=fmt.Items[h.Visuelembase.Constants2.CornerTopRight].X;
 					if(fmu<=gke.X &&gke.X<=fmv){
 						
 						
@@ -821,17 +821,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fqq.Y=((short)(amg.vg+amg.ud));
 			h.Visuelembase.Cq(fqr,fqq,amh,GlobalContext);
 			gbo=(ChildSlots)amh.__getDeepCopy(GlobalContext);
-			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vf+1));
-			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].vg+1));
-			gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf-2));
-			gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vg+1));
-			gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vf-2));
-			gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vg-2));
-			gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf+1));
-			gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerTopRight].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].Y+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].X-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].Y-2));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].X+1));
+			gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-2));
 			gbp=(ChildSlots)amh.__getDeepCopy(GlobalContext);
-			gbp.Items[h.Visuelembase.Constants2.CornerBottomRight].vg=((short)(gbp.Items[h.Visuelembase.Constants2.CornerBottomRight].vg+1));
-			gbp.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg=((short)(gbp.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg+1));
+			gbp.Items[h.Visuelembase.Constants2.CornerBottomRight].Y=((short)(gbp.Items[h.Visuelembase.Constants2.CornerBottomRight].Y+1));
+			gbp.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y=((short)(gbp.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y+1));
 			glx(GlobalContext);
 			gji(GlobalContext);
 			gdg=((bool)(((gbh||gbi) && ((((2*gfr)>amg.ud) ||((2*gfr)>amg.uc))))));
@@ -884,9 +884,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// state such as ue and agy holds for one cycle only.
 			dvv=(Ef)dub.__getDeepCopy(GlobalContext);
 			dvu=(Ey)gnh(GlobalContext).__getDeepCopy(GlobalContext);
-			dtg.vi=duh.vi;
-			dtg.agw=duh.agw&4294967295;
-			dtg.agx=duh.agx&4294967295;
+			dtg.Version=duh.Version;
+			dtg.ValueA=duh.ValueA&4294967295;
+			dtg.ValueB=duh.ValueB&4294967295;
 			// When amj is set (no handlers bound, see SetStaticState), the handlers and scroll
 			// updates below are skipped completely.
 			if(!amj){
@@ -990,7 +990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf));
+			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1038,7 +1038,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf));
+			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1081,7 +1081,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fti=((short)(0));
 			short 			ftj=((short)(0));
 			short 			ftk=((short)(0));
-			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf));
+			fth=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X));
 			if(ghb(GlobalContext)){
 				if(gfy(GlobalContext)){
 					fth=((short)(fth-gjx(GlobalContext)));
@@ -1538,7 +1538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 			}
 			if(fgb==fgc){
-				fgf=((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf))));
+				fgf=((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X))));
 				if(gbi ){
 					fgf=((short)(fgf-gfr));
 				}
@@ -1600,8 +1600,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if((dqr)==h.Cmpvisuhandler.EventKind.akg){
 					fhm=glr(gbe,GlobalContext);
 					fhn=(ChildSlots)fhm.amh.__getDeepCopy(GlobalContext);
-					fho=fhn.Items[h.Visuelembase.Constants2.CornerTopLeft].vg;
-					fhp=fhn.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg;
+					fho=fhn.Items[h.Visuelembase.Constants2.CornerTopLeft].Y;
+					fhp=fhn.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y;
 					if(fho<=gke.Y &&gke.Y<=fhp){
 						
 						fhl=gbe;
@@ -1793,8 +1793,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						if(gdg){
 							
 							flu=(ChildSlots)ami.GlobalData.ahg.re(gbo,GlobalContext);
-							flv.agp=h.Visuelembase.E.apx&4294967295;
-							flv.qv=h.Visuelembase.E.apw&4294967295;
+							flv.SecondaryColor=h.Visuelembase.E.apx&4294967295;
+							flv.PrimaryColor=h.Visuelembase.E.apw&4294967295;
 							ami.GlobalData.ahg.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 							return Result;
 						}
@@ -2554,7 +2554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					fry=((short)(fry+gjx(GlobalContext)));
 				}
 			}
-			frz=((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf))));
+			frz=((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X))));
 			if(gbi ){
 				frz=((short)(frz-gfr));
 			}
@@ -2633,17 +2633,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			short 			fxh=((short)(0));
 			FilledColorScheme 			fxi=new FilledColorScheme(GlobalContext);
 			fxd=(ChildSlots)gbo.__getDeepCopy(GlobalContext);
-			fxa=fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].vf;
-			fxb=gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vf;
-			fxc=gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].vg;
+			fxa=fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].X;
+			fxb=gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].X;
+			fxc=gbo.Items[h.Visuelembase.Constants2.CornerBottomRight].Y;
 			if(ghb(GlobalContext)){
-				fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=fxa;
-				fxd.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].X=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomLeft].X=fxa;
 				if(gfy(GlobalContext)){
 					fxa=((short)(fxa+gjx(GlobalContext)));
 				}
-				fxd.Items[h.Visuelembase.Constants2.CornerTopRight].vf=fxa;
-				fxd.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopRight].X=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomRight].X=fxa;
 				if(gfy(GlobalContext)){
 					gkr(fxd,GlobalContext);
 					ghc(gjb(GlobalContext),GlobalContext);
@@ -2659,20 +2659,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 			}
 			fxi=(FilledColorScheme)dth.__getDeepCopy(GlobalContext);
-			fxi.agp=ger&4294967295;
+			fxi.SecondaryColor=ger&4294967295;
 			fxh=gkt(GlobalContext);
 			fxe=gbe;
 			while(!((fxe>=fxh))){
 				fxg=((bool)((fxa<fxb)));
 				gnx(fxe,fxg,GlobalContext);
-				fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].vf=fxa;
-				fxd.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopLeft].X=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomLeft].X=fxa;
 				if(ghv(fxe,GlobalContext)){
 					fxf=glj(fxe,GlobalContext);
 					fxa=((short)(fxa+fxf));
-					if(fxa>gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf &&!(h.Visuelembase.Commands.zl)){
+					if(fxa>gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X &&!(h.Visuelembase.Commands.zl)){
 						
-						fxa=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].vf));
+						fxa=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X));
 					}
 				}
 				else{
@@ -2684,8 +2684,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fxh=((short)(fxh+1));
 					}
 				}
-				fxd.Items[h.Visuelembase.Constants2.CornerTopRight].vf=fxa;
-				fxd.Items[h.Visuelembase.Constants2.CornerBottomRight].vf=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerTopRight].X=fxa;
+				fxd.Items[h.Visuelembase.Constants2.CornerBottomRight].X=fxa;
 				if(fxg){
 					goa(fxe,fxd,GlobalContext);
 					gnr(fxe,gjb(GlobalContext),GlobalContext);
@@ -2823,18 +2823,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ftc=((Bg)ami.GlobalData.ahg);
 			if(dri){
 				
-				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf,amh.Items[h.Visuelembase.Constants2.CornerTopRight].vg,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg,exv,GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf,exv,GlobalContext);
-				fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].vg+1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg-1)))),geo,GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vf+1)))),amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf,geo,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopRight].X,amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y,exv,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X,exv,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y+1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y-1)))),geo,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-1)))),((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X+1)))),amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X,geo,GlobalContext);
 			}
 			else{
 				ftc.qj(amh,((short)(0)),dtg,dth,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
-				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf,amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf,gep,GlobalContext);
-				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg,gep,GlobalContext);
+				fte.eer(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X,amh.Items[h.Visuelembase.Constants2.CornerTopRight].X,gep,GlobalContext);
+				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X,amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y,amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y,gep,GlobalContext);
 			}
-			fte.eer(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf-1)),geq,GlobalContext);
-			fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vf+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-1)),geq,GlobalContext);
+			fte.eer(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-1)),geq,GlobalContext);
+			fte.eeq(((Bg)ftc),((ClientData2)ami),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1)),((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-1)),geq,GlobalContext);
 			return Result;
 		}
 		public virtual bool gmp(long nb,IGlobalContext GlobalContext){
@@ -2848,8 +2848,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fti=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			bool 			ftj=((bool)(false));
 			if(gbh&&gbi ){
-				fte.agp=gen&4294967295;
-				fte.qv=gen&4294967295;
+				fte.SecondaryColor=gen&4294967295;
+				fte.PrimaryColor=gen&4294967295;
 				ami.GlobalData.ahg.qj(ehc,((short)(0)),ftf,fte,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
 			}
 			// Saves the drawing flag from bil, turns it off while the scrollbars and separators
@@ -2860,7 +2860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			if(gbi ){
 				gbc.Paint(nb,GlobalContext);
-				fte.qv=geq&4294967295;
+				fte.PrimaryColor=geq&4294967295;
 				fth=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
 				fti=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
 				fth.X=((short)(fth.X-gfr));
@@ -2870,7 +2870,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			if(gbh ){
 				gbd.Paint(nb,GlobalContext);
-				fte.qv=geq&4294967295;
+				fte.PrimaryColor=geq&4294967295;
 				fth=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
 				fti=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
 				fti.Y=((short)(fti.Y-gfr));
@@ -2909,7 +2909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gjb(GlobalContext)){
 				fuh=((short)(fuh+1));
 			}
-			fui=((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg))));
+			fui=((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y))));
 			if(gbh ){
 				fui=((short)(fui-gfr));
 			}
@@ -3111,7 +3111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if((fvk)!=fvl.agu){
 				
 				fvm=h.Visuelembase.Cg(ami.GlobalData.ahg.re(amh,GlobalContext),GlobalContext);
-				h.Visuelembase.Bu(fvm,dtg.vi,GlobalContext);
+				h.Visuelembase.Bu(fvm,dtg.Version,GlobalContext);
 				// With a clip region (amu), the invalidated rectangle is combined with gqc.
 				if(amu){
 					fvm=h.Visuelembase.Cd(fvm,gqc,GlobalContext);
@@ -3161,7 +3161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gfq==0){
 				gfq=((short)(1));
 			}
-			fvu=((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].vg-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].vg))));
+			fvu=((short)(((amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y))));
 			if(gjb(GlobalContext)){
 				fvu=((short)(fvu-gfq));
 			}
@@ -3270,7 +3270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gfp=gbf;
 			}
 			gib(gfp,GlobalContext);
-			gbb.agp=gem&4294967295;
+			gbb.SecondaryColor=gem&4294967295;
 			if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 				bff.gbq=h.Visuelemswincontrols.Abv.gcb;
 				gfn.ElementCall(((IVisualElementIEC)(this)),amm,((object)(bff)),GlobalContext);
@@ -3459,8 +3459,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					
 					flw=gju(((short)(0)),((short)((gft-1))),GlobalContext);
 					flw.TopLeft.Y=flw.BottomRight.Y;
-					flw.BottomRight.X=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf;
-					flw.BottomRight.Y=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg;
+					flw.BottomRight.X=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X;
+					flw.BottomRight.Y=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].Y;
 					flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
 					glg(flw,h.Visuelemswincontrols.Abv.gcv,GlobalContext);
 				}

@@ -2070,7 +2070,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool showPrefix = false;
 			bool outOfRange = false;
 			ZoomableElement zoom = new ZoomableElement(GlobalContext);
-			VisuPoint size = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint size = new cmpvisuhandler.VisuPoint(GlobalContext);
 			short padding = ((short) (0));
 			short indentX = ((short) (0));
 			short indentY = ((short) (0));
@@ -2083,7 +2083,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			size.Y = (short)ItemRect.Extra2;
 			
-			VisuPoint visualSize = (VisuPoint)(size);
+			cmpvisuhandler.VisuPoint visualSize = (cmpvisuhandler.VisuPoint)(size);
 			
 			Data.GlobalData.ChartMath.OnVisualChanged(visualSize, GlobalContext);
 		
@@ -2092,7 +2092,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// A size change of more than one step in any direction closes the open list.
 					if (!IsNeighbourCell(size, GlobalContext))
 					{
-							ComboState.pkz = (VisuPoint)(size.__getDeepCopy(GlobalContext));
+							ComboState.pkz = (cmpvisuhandler.VisuPoint)(size.__getDeepCopy(GlobalContext));
 							ItemData.pfk = (ZoomableElement)(zoom.__getDeepCopy(GlobalContext));
 							CommitEdit(GlobalContext);
 					}
@@ -2103,7 +2103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					ListBox2.Position.Y = (short)((short) (1));
 					ListBox2.khi(GlobalContext);
 					IsExpanded = ItemData.pfg;
-					ComboState.pkz = (VisuPoint)(size.__getDeepCopy(GlobalContext));
+					ComboState.pkz = (cmpvisuhandler.VisuPoint)(size.__getDeepCopy(GlobalContext));
 					ItemData.pfk = (ZoomableElement)(zoom.__getDeepCopy(GlobalContext));
 					ItemData.pfi = true;
 			}
@@ -2405,7 +2405,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			ShapePoint rowRect = new ShapePoint(GlobalContext);
 			ShapePoint textRect = new ShapePoint(GlobalContext);
 			PointList line = new PointList(GlobalContext);
-			VisuPoint[] linePoints = new VisuPoint[]{(VisuPoint)new VisuPoint(GlobalContext), (VisuPoint)new VisuPoint(GlobalContext)};
+			cmpvisuhandler.VisuPoint[] linePoints = new cmpvisuhandler.VisuPoint[]{(cmpvisuhandler.VisuPoint)new cmpvisuhandler.VisuPoint(GlobalContext), (cmpvisuhandler.VisuPoint)new cmpvisuhandler.VisuPoint(GlobalContext)};
 			ChildSlots highlightArea = new ChildSlots(GlobalContext);
 			short selectedRow = ((short) (0));
 			ShapePoint selectedRect = new ShapePoint(GlobalContext);
@@ -2499,7 +2499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											linePoints[(int)((short) (1))].Y = (short)((short)(frame.Y + frame.Extra2 - ((short) (1))));
 											fill.PrimaryColor = ((long) (0xFF908B87));
 											line.Count = (short)((short) (2));
-											line.Points = (VisuPoint[])(linePoints);
+											line.Points = (cmpvisuhandler.VisuPoint[])(linePoints);
 											Data.GlobalData.ChartMath.HandleEvent(line, GlobalContext);
 											Data.GlobalData.ChartMath.qx(line, (short)((short) (0)), look, fill, true, true, Data, target, GlobalContext);
 											linePoints[(int)((short) (0))].X = (short)((short)(frame.X + ((short) (8))));
@@ -2549,8 +2549,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override cmpvisuhandler.VisuPoint GetContentPoint(IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
-			VisuPoint result = new VisuPoint(GlobalContext);
-			VisuPoint point = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint result = new cmpvisuhandler.VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
 			
 			point = GetVisuHandle(GlobalContext);
 			
@@ -2558,7 +2558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					point.Y = (short)(ItemData.pfl.pfp.Extra2);
 			}
-			result = (VisuPoint)(point);
+			result = (cmpvisuhandler.VisuPoint)(point);
 			return result;
 		}
 		/// <summary>
@@ -2982,7 +2982,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool result = false;
-			VisuPoint point = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
 			ChildSlots rowArea = new ChildSlots(GlobalContext);
 			short row = 0;
 			ShapePoint rowRect = new ShapePoint(GlobalContext);
@@ -3132,7 +3132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = false;
 			IRenderHandler renderHandler = null;
 			ValueState valueState = new ValueState(GlobalContext);
-			VisuPoint size = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint size = new cmpvisuhandler.VisuPoint(GlobalContext);
 			VisuRectangle bounds = new VisuRectangle(GlobalContext);
 			ZoomableElement savedZoom = new ZoomableElement(GlobalContext);
 
@@ -3688,7 +3688,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool result = false;
 			StepCommand step = new StepCommand(GlobalContext);
-			VisuPoint movement = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint movement = new cmpvisuhandler.VisuPoint(GlobalContext);
 			
 			step.Index = Data.GlobalData.ahn;
 			
@@ -4113,7 +4113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool result = false;
-			VisuPoint point = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
 			ChildSlots itemArea = new ChildSlots(GlobalContext);
 			ChildSlots dropDownArea = new ChildSlots(GlobalContext);
 			VisuFbInputBase input = InputBinding;
@@ -4350,8 +4350,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__IecString namespaceText = new __IecString(255);
 			__IecString prefixText = null;
 			short dotPosition = 0;
-			VisuPoint topLeft = new VisuPoint(GlobalContext);
-			VisuPoint bottomRight = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
 			Toggle = (ElementFlags2)(LinkState.__getDeepCopy(GlobalContext));
 			if (ItemData.pfj)
 			{

@@ -39,8 +39,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       targetRect = this.ami.GlobalData.ahg.re(this.kwe, GlobalContext);
       // The offsets are the top-left corner of kwe's rectangle minus that of hvc.kzf's. For
       // example, 130 - 100 gives 30.
-      offsetX  = (short) (targetRect.Items[(int) 0].vf - baseRect.Items[(int) 0].vf);
-      offsetY  = (short) (targetRect.Items[(int) 0].vg - baseRect.Items[(int) 0].vg);
+      offsetX  = (short) (targetRect.Items[(int) 0].X - baseRect.Items[(int) 0].X);
+      offsetY  = (short) (targetRect.Items[(int) 0].Y - baseRect.Items[(int) 0].Y);
       // Sizes count both end points. For example, an origin of 10 and an end of 49 give 49 - 10 +
       // 1 = 40. The cast to short wraps silently if the difference is out of range.
       this.hvc.kzg[(int) 0].size.vf = (short) (this.ami.GlobalData.ahg.auv(lqu.X, GlobalContext) - origin.X + 1);

@@ -1639,13 +1639,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				if (bOddRow)
 				{
-					and.agp = (IECDWORD)(mhc & 4294967295L);
-					and.qv = (IECDWORD)(mhc & 4294967295L);
+					and.SecondaryColor = (IECDWORD)(mhc & 4294967295L);
+					and.PrimaryColor = (IECDWORD)(mhc & 4294967295L);
 				}
 				else
 				{
-					and.agp = (IECDWORD)(mhd & 4294967295L);
-					and.qv = (IECDWORD)(mhd & 4294967295L);
+					and.SecondaryColor = (IECDWORD)(mhd & 4294967295L);
+					and.PrimaryColor = (IECDWORD)(mhd & 4294967295L);
 				}
 				g.Visuelembase.Hj(mko, amq, GlobalContext);
 				ami.GlobalData.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
@@ -1678,8 +1678,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						i_rcFr.vf = (IECINT)0;
 						i_rcFr.uc = (IECINT)5;
 						i_rcFr.ud = (IECINT)((IECINT)i_rcFr.ud + (IECINT)1);
-						and.agp = (IECDWORD)(mhe & 4294967295L);
-						and.qv = (IECDWORD)(mhe & 4294967295L);
+						and.SecondaryColor = (IECDWORD)(mhe & 4294967295L);
+						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
 						bDraw = (IECBOOL)true;
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
 						ami.GlobalData.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
@@ -1698,8 +1698,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								i_rcFr.uc = (IECINT)((IECINT)i_rcFr.uc + (IECINT)((IECINT)joq.uc + 4));
 							}
 						}
-						and.agp = (IECDWORD)(mhe & 4294967295L);
-						and.qv = (IECDWORD)(mhe & 4294967295L);
+						and.SecondaryColor = (IECDWORD)(mhe & 4294967295L);
+						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
 						ami.GlobalData.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
 					}
@@ -2992,12 +2992,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				i_recArea = g.Visuelembase.Cpi(i_rClipRegion, GlobalContext);
 				i_hmDrawDC = ami.PaintBuffer;
 				i_rCaptRect = (Eo)(mci.__getDeepCopy(GlobalContext));
-				fmm_arcid.agx = 5;
+				fmm_arcid.ValueB = 5;
 				if (!(kkh == 8))
 				{
 					ami.GlobalData.ahg.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, ami, i_hmDrawDC, GlobalContext);
 				}
-				fmm_arcid.agx = 0;
+				fmm_arcid.ValueB = 0;
 				i_rCaptRect.vg = (IECINT)1;
 				i_rCaptRect.vf = mge;
 				i_rCaptRect.uc = mgd;
@@ -3037,17 +3037,17 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					if (kkh == 1)
 					{
-						fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)mcl.qv & 4294967295L);
+						fmm_andelmapid.PrimaryColor = (IECDWORD)((IECLONGINT)mcl.PrimaryColor & 4294967295L);
 					}
 					else
 					{
 						if (kkh == 10)
 						{
-							fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)mdj & 4294967295L);
+							fmm_andelmapid.PrimaryColor = (IECDWORD)((IECLONGINT)mdj & 4294967295L);
 						}
 						else
 						{
-							fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)4291019979L);
+							fmm_andelmapid.PrimaryColor = (IECDWORD)((IECLONGINT)4291019979L);
 						}
 					}
 					argt_andid = (FilledColorScheme)fmm_andelmapid.__getDeepCopy(GlobalContext);
@@ -3057,7 +3057,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						argt_rect[0].Y = (IECINT)(i_recArea.vg + 8);
 						argt_rect[1].X = (IECINT)(i_recArea.vf + i_recArea.uc);
 						argt_rect[1].Y = (IECINT)(i_recArea.vg + i_recArea.ud - 1);
-						fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)4287662983L);
+						fmm_andelmapid.PrimaryColor = (IECDWORD)((IECLONGINT)4287662983L);
 						localParameterArea.fl = 2;
 						localParameterArea.ahv = argt_rect;
 						ami.GlobalData.ahg.su(localParameterArea, GlobalContext);
@@ -3069,7 +3069,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						ami.GlobalData.ahg.su(localParameterArea, GlobalContext);
 						ami.GlobalData.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 					}
-					fmm_arcid.agw = 0;
+					fmm_arcid.ValueA = 0;
 				}
 				else
 				{
@@ -3078,7 +3078,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				argt_and = fmm_andelmapid;
 				mjj(i_hmDrawDC, i_rClipRegion, i_rRowRect, i_rTextRect, i_rCaptRect, fmm_arcid, argt_and, GlobalContext);
-				fmm_arcid.agw = 1;
+				fmm_arcid.ValueA = 1;
 				g.Visuelembase.Bi(i_rClipRegion, -1, 0, 0, 0, GlobalContext);
 				if (!(kkh == 8))
 				{

@@ -1122,13 +1122,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
            if(ngl.lwe.lwg[column].lyq.lvk==1) {
             // An image with lvk == 1 is centred and limited to one row height (lwz) wide, within
             // the cell. For example, a cell from 0 to 100 with lwz = 20 gives 40 to 60.
-            centerX=(short)(imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf + (imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf - imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf)/2);
-            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf);
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].vf = edge;
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomLeft].vf = edge;
-            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf);
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].vf = edge;
-            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomRight].vf = edge;
+            centerX=(short)(imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X + (imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].X - imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X)/2);
+            edge = System.Math.Max((short)(centerX - lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X);
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopLeft].X = edge;
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomLeft].X = edge;
+            edge = System.Math.Min((short)(centerX + lwz/2),imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].X);
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerTopRight].X = edge;
+            imageRect.Items[__GlobVarAccess.Visuelembase.Constants2.CornerBottomRight].X = edge;
             imageFlags = imageFlags|__GlobVarAccess.Visuelembase.Constants2.Mask4096;
            }
            else  {
@@ -1592,8 +1592,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    Hcy[] cells = null;
    cells = ngl.lwe.lwg[0].lza(GlobalContext);
    rect = (ChildSlots)cells[kvk].amh.__getDeepCopy(GlobalContext);
-   rect.Items[1].vf = ngl.amh.ahu[1].vf;
-   rect.Items[2].vf = rect.Items[1].vf;
+   rect.Items[1].X = ngl.amh.ahu[1].X;
+   rect.Items[2].X = rect.Items[1].X;
    nij = (ChildSlots)rect.__getDeepCopy(GlobalContext);
    return nij;
   }

@@ -500,8 +500,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // for the row drawn from nkh in Paint.
                     if (nkf)
                     {
-                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg + nkd);
-                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y + nkd);
                     }
                     // Rows are counted from 1 so that odd rows take nkp and even rows take nkq.
                     row = 1;
@@ -509,14 +509,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         // The far corners are placed one nkd below the current near corners. For
                         // example, with a top of 120 and nkd = 20, this stripe spans 120 to 140.
-                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg + nkd);
-                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y + nkd);
                         // The last stripe is cut off at the outer rectangle's bottom edge, so no
                         // stripe is drawn past the control.
-                        if (rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg > nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg)
+                        if (rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y > nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y)
                         {
-                            rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg;
-                            rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].vg = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg;
+                            rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y;
+                            rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y;
                         }
                         // Fill colours are set only when nks is on. Otherwise fillAttributes keeps
                         // its default values for every stripe.
@@ -524,19 +524,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         {
                             if (row % 2 == 0)
                             {
-                                fillAttributes.agp = nkq & 4294967295;
+                                fillAttributes.SecondaryColor = nkq & 4294967295;
                             }
                             else
                             {
-                                fillAttributes.agp = nkp & 4294967295;
+                                fillAttributes.SecondaryColor = nkp & 4294967295;
                             }
-                            fillAttributes.qv = nkr & 4294967295;
+                            fillAttributes.PrimaryColor = nkr & 4294967295;
                         }
                         // The stripe is drawn before the corners advance, so the next pass starts
                         // where this stripe ended.
                         this.ami.GlobalData.ahg.qj(rowArea, 0, lineAttributes, fillAttributes, true, this.ami, this.ami.PaintBuffer, GlobalContext);
-                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg + nkd);
-                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + nkd);
+                        rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y + nkd);
                         row = (short)(row + 1);
                     }
                 }
@@ -657,15 +657,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             // kept inside it. For example, left 10, right 110 and nkd 20 give a
                             // centre of 60 and a cell from 50 to 70. Otherwise the cell keeps the
                             // full width and uses the xy flag.
-                            center = (short)(textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vf + (textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vf - textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vf) / 2);
+                            center = (short)(textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X + (textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].X - textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X) / 2);
                             // Max and min keep a band wider than the row from going past the row's
                             // own edges.
-                            edge = (short)System.Math.Max((System.Int32)(center - nkd / 2), (System.Int32)textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vf);
-                            textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vf = edge;
-                            textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vf = edge;
-                            edge = (short)System.Math.Min((System.Int32)(center + nkd / 2), (System.Int32)textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vf);
-                            textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vf = edge;
-                            textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].vf = edge;
+                            edge = (short)System.Math.Max((System.Int32)(center - nkd / 2), (System.Int32)textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X);
+                            textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X = edge;
+                            textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = edge;
+                            edge = (short)System.Math.Min((System.Int32)(center + nkd / 2), (System.Int32)textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].X);
+                            textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].X = edge;
+                            textArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].X = edge;
                             flags = (flags | CSI_GlobalContext.Visuelembase.Constants2.Mask4096) & 4294967295;
                         }
                         else
@@ -811,34 +811,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     localArea = (ChildSlots)nke.__getDeepCopy(GlobalContext);
                     if (nkf)
                     {
-                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg + nkd);
-                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg + nkd);
+                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + nkd);
+                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y + nkd);
                     }
                     row = 1;
                     while (!(row > nmb))
                     {
-                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg + nkd);
-                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg + nkd);
-                        if (localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg > nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg)
+                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + nkd);
+                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y + nkd);
+                        if (localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y > nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y)
                         {
-                            localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg;
-                            localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].vg = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg;
+                            localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y;
+                            localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y;
                         }
                         if (nks)
                         {
                             if (row % 2 == 0)
                             {
-                                fillAttributes.agp = nkq & 4294967295;
+                                fillAttributes.SecondaryColor = nkq & 4294967295;
                             }
                             else
                             {
-                                fillAttributes.agp = nkp & 4294967295;
+                                fillAttributes.SecondaryColor = nkp & 4294967295;
                             }
-                            fillAttributes.qv = nkr & 4294967295;
+                            fillAttributes.PrimaryColor = nkr & 4294967295;
                         }
                         this.ami.GlobalData.ahg.qj(localArea, 0, lineAttributes, fillAttributes, true, this.ami, this.ami.PaintBuffer, GlobalContext);
-                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg + nkd);
-                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg + nkd);
+                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + nkd);
+                        localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y + nkd);
                         row = (short)(row + 1);
                     }
                     if (nkf)
@@ -882,13 +882,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 index = (short)(nin - ngj);
                 if (index < nog(GlobalContext))
                 {
-                    visualelements[index].amg.vf = jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vf;
-                    visualelements[index].amg.vg = jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg;
+                    visualelements[index].amg.X = jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X;
+                    visualelements[index].amg.Y = jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
                     // Width is the difference between the two horizontal corners, and height the
                     // difference between the two vertical ones. For example, corners at x 10 and
                     // 110 and y 40 and 60 give a width of 100 and a height of 20.
-                    visualelements[index].amg.uc = (short)(jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vf - jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vf);
-                    visualelements[index].amg.ud = (short)(jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg - jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg);
+                    visualelements[index].amg.uc = (short)(jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].X - jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X);
+                    visualelements[index].amg.ud = (short)(jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y - jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y);
                     // njr is attached only for the duration of this update and detached again at
                     // the end.
                     visualelements[index].ipp = njr;

@@ -13,9 +13,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	{
 		public virtual cmpvisuhandler.VisuPoint CreateRenderInfo (IGlobalContext GlobalContext) 
 		{
-			VisuPoint offset;
+			cmpvisuhandler.VisuPoint offset;
 
-			offset = new VisuPoint(GlobalContext);
+			offset = new cmpvisuhandler.VisuPoint(GlobalContext);
 			
 			if (HasScrollbar)
 			{
@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			top = 0;
 			bottom = 0;
 			
-			position = (VisuPoint)position.__getDeepCopy(GlobalContext);
+			position = (cmpvisuhandler.VisuPoint)position.__getDeepCopy(GlobalContext);
 			
 			if (HasSelection(GlobalContext) & eventId == GlobContext.Cmpvisuhandler.EventKind.akg)
 			{
@@ -660,9 +660,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 		public virtual cmpvisuhandler.VisuPoint CreateFrameBounds (bool includeBorder, IGlobalContext GlobalContext) 
 		{
-			VisuPoint frame;
+			cmpvisuhandler.VisuPoint frame;
 			
-			frame = new VisuPoint(GlobalContext);
+			frame = new cmpvisuhandler.VisuPoint(GlobalContext);
 
 			// Border styles 8, 9 and 10 get no one-unit inset on the frame.
 			if (!(BorderStyle == 8 | BorderStyle == 9 | BorderStyle == 10))
@@ -697,10 +697,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public virtual cmpvisuhandler.VisuPoint ComputeItemBounds (bool transform, IGlobalContext GlobalContext) 
 		{
 			__GlobalContext GlobContext = (__GlobalContext)GlobalContext;
-			VisuPoint size;
+			cmpvisuhandler.VisuPoint size;
 			ChildSlots bounds;
 
-			size = new VisuPoint(GlobalContext);
+			size = new cmpvisuhandler.VisuPoint(GlobalContext);
 			bounds = new ChildSlots(GlobalContext);
 			bounds = (ChildSlots)ClipRect.__getDeepCopy(GlobalContext);
 			// Both right-hand corners are placed the scroll offset away from the left edge, and
@@ -850,14 +850,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public virtual void UpdateBorderFrames (IGlobalContext GlobalContext) 
 		{
 			__GlobalContext GlobContext = (__GlobalContext)GlobalContext;
-			VisuPoint topLeft;
-			VisuPoint bottomRight;
+			cmpvisuhandler.VisuPoint topLeft;
+			cmpvisuhandler.VisuPoint bottomRight;
 			short frameInset;
 			short sizeInset;
 			short borderAdjust;
 
-			topLeft = new VisuPoint(GlobalContext);
-			bottomRight = new VisuPoint(GlobalContext);
+			topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
+			bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
 			frameInset = 0;
 			sizeInset = 0;
 			borderAdjust = 0;

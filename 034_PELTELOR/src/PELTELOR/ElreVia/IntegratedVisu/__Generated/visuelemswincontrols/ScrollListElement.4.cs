@@ -15,19 +15,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 
 public virtual bool LayoutPages(cmpvisuhandler.VisuPoint position, IGlobalContext GlobalContext){
 __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
-position=(VisuPoint)position.__getDeepCopy(GlobalContext);
+position=(cmpvisuhandler.VisuPoint)position.__getDeepCopy(GlobalContext);
 bool result=false;
-VisuPoint contentSize = new VisuPoint(GlobalContext);
-VisuPoint clientSize = new VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint contentSize = new cmpvisuhandler.VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint clientSize = new cmpvisuhandler.VisuPoint(GlobalContext);
 int scrollX=0;
 int scrollY=0;
 int visibleWidth=0;
 int visibleHeight=0;
-VisuPoint pageSize = new VisuPoint(GlobalContext);
-VisuPoint regionOrigin = new VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint pageSize = new cmpvisuhandler.VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint regionOrigin = new cmpvisuhandler.VisuPoint(GlobalContext);
 VisuRectangle frame = new VisuRectangle(GlobalContext);
-VisuPoint boundsSize = new VisuPoint(GlobalContext);
-VisuPoint margin = new VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint boundsSize = new cmpvisuhandler.VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint margin = new cmpvisuhandler.VisuPoint(GlobalContext);
 
 if(HasScrollbar | IsSorting | HasChildUpdate){
 if(Cursor!=f.Visuelembase.Consts.Null && !Cursor.IsActive){
@@ -49,7 +49,7 @@ margin.Y=REAL_TO_INT((float)(f.Visuelembase.ScrollMargin.Factor*boundsSize.Y));
 // With UseContentSize, only BottomRight comes from the content size; TopLeft keeps the freshly
 // constructed rectangle's value.
 if(f.Visuelembase.ScrollMargin.UseContentSize){
-frame.BottomRight=(VisuPoint)contentSize.__getDeepCopy(GlobalContext);
+frame.BottomRight=(cmpvisuhandler.VisuPoint)contentSize.__getDeepCopy(GlobalContext);
 }
 else {
 frame=f.Visuelembase.GetBoundingRect(Bounds, GlobalContext);
@@ -100,7 +100,7 @@ Cursor.Origin.Y=(short)(-Bounds.Items[(int)f.Visuelembase.Consts.TopLeft].Y+DINT
 
 // The region starts at the clip rectangle's first corner, shifted by the same leftover scroll, so
 // the region and Origin stay in step.
-regionOrigin=(VisuPoint)ClipRect.Items[0].__getDeepCopy(GlobalContext);
+regionOrigin=(cmpvisuhandler.VisuPoint)ClipRect.Items[0].__getDeepCopy(GlobalContext);
 regionOrigin.X=(short)(regionOrigin.X-DINT_TO_INT(Cursor.ScrollX-scrollX));
 regionOrigin.Y=(short)(regionOrigin.Y-DINT_TO_INT(Cursor.ScrollY-scrollY));
 
@@ -181,8 +181,8 @@ GetItemAt(itemIndex, GlobalContext).ReleaseState(GlobalContext);
 }
 
 public virtual cmpvisuhandler.VisuPoint MapRectangle( cmpvisuhandler.VisuPoint point, short index, IGlobalContext GlobalContext){
-point=(VisuPoint)point.__getDeepCopy(GlobalContext);
-VisuPoint result = new VisuPoint(GlobalContext);
+point=(cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+cmpvisuhandler.VisuPoint result = new cmpvisuhandler.VisuPoint(GlobalContext);
 
 result=ChartMath.CloneVisual(point, GlobalContext);
 return result;
@@ -283,8 +283,8 @@ return result;
 
 public virtual void UpdateClientBounds(IGlobalContext GlobalContext){
 __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
-VisuPoint bottomRight = new VisuPoint(GlobalContext);
-VisuPoint topLeft = new VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
 VisuRectangle delta = new VisuRectangle(GlobalContext);
 
 delta=GetDelta(false, GlobalContext);
@@ -316,8 +316,8 @@ ContentElement.UpdateLayout(GlobalContext);
 
 public virtual bool TryHitPage( long eventType, cmpvisuhandler.VisuPoint hitPoint, cmpvisuhandler.VisuPoint scrollPoint, IGlobalContext GlobalContext){
 __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
-hitPoint=(VisuPoint)hitPoint.__getDeepCopy(GlobalContext);
-scrollPoint=(VisuPoint)scrollPoint.__getDeepCopy(GlobalContext);
+hitPoint=(cmpvisuhandler.VisuPoint)hitPoint.__getDeepCopy(GlobalContext);
+scrollPoint=(cmpvisuhandler.VisuPoint)scrollPoint.__getDeepCopy(GlobalContext);
 bool found=false;
 short rowCount=0;
 short row=0;
@@ -369,10 +369,10 @@ bool result=false;
 VisuRectangle drawRect = new VisuRectangle(GlobalContext);
 ValueState state = new ValueState(GlobalContext);
 IRenderHandler renderer = null;
-VisuPoint size = new VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint size = new cmpvisuhandler.VisuPoint(GlobalContext);
 VisuRectangle contentRect = new VisuRectangle(GlobalContext);
 VisuRectangle delta = new VisuRectangle(GlobalContext);
-VisuPoint frame = new VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint frame = new cmpvisuhandler.VisuPoint(GlobalContext);
 
 if(Cursor!=f.Visuelembase.Consts.Null){
 drawRect=GetDrawRect(true, GlobalContext);
@@ -531,9 +531,9 @@ return result;
 /// the corner, is fixed in both with no offset.
 /// </summary>
 public virtual void UpdatePageRegions( cmpvisuhandler.VisuPoint pageSize, IGlobalContext GlobalContext){
-pageSize=(VisuPoint)pageSize.__getDeepCopy(GlobalContext);
-VisuPoint frame = new VisuPoint(GlobalContext);
-VisuPoint itemBounds = new VisuPoint(GlobalContext);
+pageSize=(cmpvisuhandler.VisuPoint)pageSize.__getDeepCopy(GlobalContext);
+cmpvisuhandler.VisuPoint frame = new cmpvisuhandler.VisuPoint(GlobalContext);
+cmpvisuhandler.VisuPoint itemBounds = new cmpvisuhandler.VisuPoint(GlobalContext);
 ChildSlots region = new ChildSlots(GlobalContext);
 ChildSlots clip = new ChildSlots(GlobalContext);
 short offsetX=0;

@@ -445,7 +445,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        int maxScroll = 0;
 	        short count = 0;
 	        VisuRectangle delta = new VisuRectangle(GlobalContext);
-	        VisuPoint frame = new VisuPoint(GlobalContext);
+	        cmpvisuhandler.VisuPoint frame = new cmpvisuhandler.VisuPoint(GlobalContext);
 	        delta = GetDelta(false, GlobalContext);
 	        frame = CreateFrameBounds(false, GlobalContext);
 	        // Available width is the bounds width minus both deltas and the frame offset. For
@@ -582,7 +582,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        VisuRectangle result = new VisuRectangle(GlobalContext);
 	        VisuRectangle rect = new VisuRectangle(GlobalContext), delta = new VisuRectangle(GlobalContext);
-	        VisuPoint offset = new VisuPoint(GlobalContext);
+	        cmpvisuhandler.VisuPoint offset = new cmpvisuhandler.VisuPoint(GlobalContext);
 	        rect = context.Visuelembase.Cg(Bounds, GlobalContext);
 	        if (scaled)
 	        {
@@ -671,7 +671,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    public virtual bool ItemContainsPoint(short index, short column, cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
 	    {
 	        // The point is copied first, so the caller's point is never changed by ContainsPoint.
-	        point = (VisuPoint)((VisuPoint)point.__getDeepCopy(GlobalContext));
+	        point = (cmpvisuhandler.VisuPoint)((cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext));
 	        bool result = false;
 	        result = GetItemAt(index, GlobalContext).ContainsPoint(column, point, GlobalContext);
 	        return result;
@@ -754,7 +754,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    /// </summary>
 	    public virtual cmpvisuhandler.VisuPoint GetContentSize(IGlobalContext GlobalContext)
 	    {
-	        VisuPoint size = new VisuPoint(GlobalContext);
+	        cmpvisuhandler.VisuPoint size = new cmpvisuhandler.VisuPoint(GlobalContext);
 	        short index = 0;
 	        index = 0;
 	        while ((!(index > GetItemCount2(GlobalContext) - 1)))
@@ -773,7 +773,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    {
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        VisuRectangle result = new VisuRectangle(GlobalContext);
-	        VisuPoint margin = new VisuPoint(GlobalContext);
+	        cmpvisuhandler.VisuPoint margin = new cmpvisuhandler.VisuPoint(GlobalContext);
 	        result = GetContentBounds(scaled, GlobalContext);
 	        // The frame offset is applied again on top of GetContentBounds.
 	        result.TopLeft = context.Visuelembase.Cbj(result.TopLeft, CreateFrameBounds(scaled, GlobalContext), GlobalContext);

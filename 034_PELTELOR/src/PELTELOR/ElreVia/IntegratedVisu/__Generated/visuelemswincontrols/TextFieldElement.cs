@@ -1276,8 +1276,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (intersectpart)
                 {
                     regionRect = this.Data.GlobalData.ahg.GetRegionOffset(frameRect, GlobalContext);
-                    CursorRect.BottomRight = (VisuPoint)regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
-                    CursorRect.TopLeft = (VisuPoint)regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                    CursorRect.BottomRight = (cmpvisuhandler.VisuPoint)regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+                    CursorRect.TopLeft = (cmpvisuhandler.VisuPoint)regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
                     // The clip rectangle is shrunk by one pixel on the right and grown by one at
                     // the bottom, relative to the frame region.
                     CursorRect.BottomRight.X = (short)(CursorRect.BottomRight.X - 1);
@@ -1366,13 +1366,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool ContainsPoint(VisuGenerated.IVisuStructPoint sz, IGlobalContext GlobalContext)
         {
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
-            sz = (VisuPoint)((VisuPoint)(object)sz).__getDeepCopy(GlobalContext);
+            sz = (cmpvisuhandler.VisuPoint)((cmpvisuhandler.VisuPoint)(object)sz).__getDeepCopy(GlobalContext);
             bool containspoint = false;
             ChildSlots regionRect = new ChildSlots(GlobalContext);
             ChildSlots appltemp = new ChildSlots(GlobalContext);
             CalculateRectangle(Geometry, appltemp, false, GlobalContext);
             regionRect = this.Data.GlobalData.ahg.GetRegionOffset(appltemp, GlobalContext);
-            containspoint = _globalcontext.Visuelembase.Cl((VisuPoint)(object)sz, regionRect, GlobalContext);
+            containspoint = _globalcontext.Visuelembase.Cl((cmpvisuhandler.VisuPoint)(object)sz, regionRect, GlobalContext);
             return containspoint;
         }
         public override bool SetStaticState(IGlobalContext GlobalContext)
@@ -1383,7 +1383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
         public virtual bool ProcessCursorInput(cmpvisuhandler.VisuPoint njf, short ozk, short pac, IGlobalContext GlobalContext)
         {
-            njf = (VisuPoint)njf.__getDeepCopy(GlobalContext);
+            njf = (cmpvisuhandler.VisuPoint)njf.__getDeepCopy(GlobalContext);
             bool processed = false;
             short ldex = (short)0;
             if (pac == (short)1)
@@ -2357,8 +2357,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             bool initialized = false;
-            VisuPoint bottomRight = new VisuPoint(GlobalContext);
-            VisuPoint topLeft = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
             __IecString styleSetting = null;
             __IecString styleName = new __IecString();
             CounterSample colorSample = new CounterSample(GlobalContext);
@@ -2420,8 +2420,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             qk = (ShapePoint)qk.__getDeepCopy(GlobalContext);
             bool result = false;
-            VisuPoint bottomRight = new VisuPoint(GlobalContext);
-            VisuPoint topLeft = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
             topLeft.X = qk.X;
             topLeft.Y = qk.Y;
             if (includeBorder)
@@ -2479,9 +2479,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
             bool inside = false;
-            VisuPoint topLeft = new VisuPoint(GlobalContext);
-            VisuPoint bottomRight = new VisuPoint(GlobalContext);
-            VisuPoint eventPoint = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint eventPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             ChildSlots regionRect = new ChildSlots(GlobalContext);
             topLeft.X = Geometry.X;
             topLeft.Y = Geometry.Y;
@@ -2743,7 +2743,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool handled = false;
             VisuFbInputBase inputElement = InputElement;
             VisuEvent visuEvent = (VisuEvent)(object)vk;
-            VisuPoint eventPoint = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint eventPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             bool insideElement = false;
             short caretOffset = 0;
@@ -2802,7 +2802,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                 // The release point is tested again with scratch buffers, so that
                                 // eventPoint and elementRect, already used for the caret offset,
                                 // stay untouched.
-                                bool releasedInside = TryGetEventPoint(visuEvent, new VisuPoint(GlobalContext), new ChildSlots(GlobalContext), GlobalContext);
+                                bool releasedInside = TryGetEventPoint(visuEvent, new cmpvisuhandler.VisuPoint(GlobalContext), new ChildSlots(GlobalContext), GlobalContext);
                                 if (releasedInside)
                                 {
                                     handled = ProcessCursorInput(eventPoint, caretOffset, 3, GlobalContext);
@@ -2903,7 +2903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public virtual short FindCharIndexAt(cmpvisuhandler.VisuPoint njf, short ozk, IGlobalContext GlobalContext)
         {
             __GlobalContext _globalcontext = (__GlobalContext)GlobalContext;
-            njf = (VisuPoint)njf.__getDeepCopy(GlobalContext);
+            njf = (cmpvisuhandler.VisuPoint)njf.__getDeepCopy(GlobalContext);
             short charIndex = 0;
             __IecString textString = null;
             short lastSegment = 0;

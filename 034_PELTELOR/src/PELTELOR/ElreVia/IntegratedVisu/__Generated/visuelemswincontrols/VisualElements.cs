@@ -915,8 +915,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			bool Update = (bool)(false);
-			VisuPoint bottomRight = new VisuPoint(GlobalContext);
-			VisuPoint topLeft = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
 			Toggle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)DefaultState.__getDeepCopy(GlobalContext);
 			Text.Caption = Content.np;
 			topLeft.X = Bounds.X;
@@ -990,11 +990,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			// The point is copied so the hit test cannot change the caller's point.
-			point = (VisuPoint)(((VisuPoint)point).__getDeepCopy(GlobalContext));
+			point = (cmpvisuhandler.VisuPoint)(((cmpvisuhandler.VisuPoint)point).__getDeepCopy(GlobalContext));
 			bool ContainsPoint = (bool)(false);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			area = Data.GlobalData.ahg.re(Extent, GlobalContext);
-			ContainsPoint = globalContext.Visuelembase.Cl((VisuPoint)point, area, GlobalContext);
+			ContainsPoint = globalContext.Visuelembase.Cl((cmpvisuhandler.VisuPoint)point, area, GlobalContext);
 			return ContainsPoint;
 		}
 		

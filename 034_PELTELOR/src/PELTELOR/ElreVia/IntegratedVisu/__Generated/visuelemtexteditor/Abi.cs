@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
       tempxColorRef = tempxref2.value;
       tempxLONG3 = fentempgetColor0x2 & (long) 4294967295L;
       tempxLONG = tempxLONG3 & (long) 4294967295L;
-      this.gdr.agp = tempxLONG & (long) 4294967295L;
+      this.gdr.SecondaryColor = tempxLONG & (long) 4294967295L;
       long fentempgetColor0x3 = (long) 0;
       long tempxLONG4 = (long) 0;
       LongWrapper tempxref3 = new LongWrapper();

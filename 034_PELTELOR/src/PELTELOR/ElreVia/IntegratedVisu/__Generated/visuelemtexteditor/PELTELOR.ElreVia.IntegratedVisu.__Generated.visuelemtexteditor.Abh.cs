@@ -1566,10 +1566,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // the scaled text.
                 cursorWidth = this.ami.GlobalData.ahg.auv(this.glj, GlobalContext);
                 scaled = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
-                scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.REAL_TO_INT((float)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + this.eth.giz * this.eth.gjs));
-                scaled.Items[context.Visuelembase.Constants2.CornerBottomLeft].vf = scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf;
-                scaled.Items[context.Visuelembase.Constants2.CornerTopRight].vf = (short)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + cursorWidth);
-                scaled.Items[context.Visuelembase.Constants2.CornerBottomRight].vf = scaled.Items[context.Visuelembase.Constants2.CornerTopRight].vf;
+                scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X + this.eth.giz * this.eth.gjs));
+                scaled.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+                scaled.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].X + cursorWidth);
+                scaled.Items[context.Visuelembase.Constants2.CornerBottomRight].X = scaled.Items[context.Visuelembase.Constants2.CornerTopRight].X;
                 corner = 0;
                 for (; !(corner > 3); corner++)
                 {
@@ -1655,7 +1655,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 area = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
                 scrollArea = this.ami.GlobalData.ahg.re(this.esu.amh, GlobalContext);
-                this.eth.gjv = __ConversionFunctions.REAL_TO_INT((float)((area.Items[context.Visuelembase.Constants2.CornerTopRight].vf - area.Items[context.Visuelembase.Constants2.CornerTopLeft].vf - scrollArea.Items[context.Visuelembase.Constants2.CornerTopRight].vf + scrollArea.Items[context.Visuelembase.Constants2.CornerTopLeft].vf) / this.eth.gjs));
+                this.eth.gjv = __ConversionFunctions.REAL_TO_INT((float)((area.Items[context.Visuelembase.Constants2.CornerTopRight].X - area.Items[context.Visuelembase.Constants2.CornerTopLeft].X - scrollArea.Items[context.Visuelembase.Constants2.CornerTopRight].X + scrollArea.Items[context.Visuelembase.Constants2.CornerTopLeft].X) / this.eth.gjs));
             }
 
             // Largest first visible column, which is also the horizontal scrollbar's maximum.
@@ -1776,7 +1776,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ChildSlots clipArea;
             clipArea = (ChildSlots)this.amh.__getDeepCopy(GlobalContext);
             frame = (ChildSlots)clipArea.__getDeepCopy(GlobalContext);
-            context.Visuelembase.Bt(clipArea, ade.vi, GlobalContext);
+            context.Visuelembase.Bt(clipArea, ade.Version, GlobalContext);
             context.Visuelembase.Bi(frame, adf, adf, adf, adf, GlobalContext);
             if (this.ami.GlobalData.ahg.rb(clipArea, this.ami, GlobalContext))
             {
@@ -1819,8 +1819,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
 
             background = (FilledColorScheme)this.evm.gek(GlobalContext).__getDeepCopy(GlobalContext);
-            fill.agp = background.agp & 4294967295L;
-            fill.qv = background.agp & 4294967295L;
+            fill.SecondaryColor = background.SecondaryColor & 4294967295L;
+            fill.PrimaryColor = background.SecondaryColor & 4294967295L;
             this.ami.GlobalData.ahg.rv(this.fac, 0, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
             if (this.ami.GlobalData.ahg.rb(this.esu.amh, this.ami, GlobalContext))
             {
@@ -1940,8 +1940,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             FilledColorScheme fill;
             line = new ElementLook(GlobalContext);
             fill = new FilledColorScheme(GlobalContext);
-            fill.agp = context.Visuelembase.E.apv & 4294967295L;
-            fill.qv = context.Visuelembase.E.apv & 4294967295L;
+            fill.SecondaryColor = context.Visuelembase.E.apv & 4294967295L;
+            fill.PrimaryColor = context.Visuelembase.E.apv & 4294967295L;
             this.ami.GlobalData.ahg.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
         }
 
@@ -2331,28 +2331,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             line = new ElementLook(GlobalContext);
             if (gmm)
             {
-                fill.agp = this.evm.gep(GlobalContext) & 4294967295L;
+                fill.SecondaryColor = this.evm.gep(GlobalContext) & 4294967295L;
             }
             else
             {
                 if (this.gtp(GlobalContext))
                 {
-                    fill.agp = this.evm.geo(GlobalContext) & 4294967295L;
+                    fill.SecondaryColor = this.evm.geo(GlobalContext) & 4294967295L;
                 }
                 else
                 {
-                    fill.agp = this.evm.gew(GlobalContext) & 4294967295L;
+                    fill.SecondaryColor = this.evm.gew(GlobalContext) & 4294967295L;
                 }
             }
 
-            fill.qv = fill.agp & 4294967295L;
+            fill.PrimaryColor = fill.SecondaryColor & 4294967295L;
             if (gvw)
             {
                 this.ami.GlobalData.ahg.rv(gph, 0, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
             else
             {
-                this.ami.GlobalData.ahg.aud((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].vf - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].vf), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].vg), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ahg.aud((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].X - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].X), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].Y), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
         }
 
@@ -2487,14 +2487,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 this.exy.amg.uc = (short)(this.exy.amg.uc - this.glx);
                 this.exy.Initialize(this.amm, GlobalContext);
                 this.fac = (ChildSlots)this.amh.__getDeepCopy(GlobalContext);
-                this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vf = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vf - this.glx - 2);
-                this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vg = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - this.glx - 2);
-                this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vf = this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vf;
-                this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - 1);
-                this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vf = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vf - 1);
-                this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].vg = this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].vg;
-                this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vf = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vf - 1);
-                this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vg = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].vg - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].X - this.glx - 2);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - this.glx - 2);
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].X;
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].X = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].X - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerTopRight].Y = this.fac.Items[context.Visuelembase.Constants2.CornerTopLeft].Y;
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].X - 1);
+                this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(this.fac.Items[context.Visuelembase.Constants2.CornerBottomRight].Y - 1);
             }
         }
 
@@ -2984,27 +2984,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             line = new ElementLook(GlobalContext);
             fill = new FilledColorScheme(GlobalContext);
             clip = this.ami.PaintBuffer;
-            line.agw = 0L;
-            line.agx = 1L;
-            line.vi = (short)1;
+            line.ValueA = 0L;
+            line.ValueB = 1L;
+            line.Version = (short)1;
             if (this.gtp(GlobalContext) && this.gmf(GlobalContext) && 0L < this.gez.gfd)
             {
-                fill.agp = this.evm.geo(GlobalContext) & 4294967295L;
+                fill.SecondaryColor = this.evm.geo(GlobalContext) & 4294967295L;
             }
             else
             {
-                fill.agp = this.evm.gew(GlobalContext) & 4294967295L;
+                fill.SecondaryColor = this.evm.gew(GlobalContext) & 4294967295L;
             }
 
             this.ami.GlobalData.ahg.rv(this.amh, 0, line, fill, this.ami, clip, GlobalContext);
-            line.agw = 0L;
-            line.agx = 0L;
-            fill.agp = this.evm.geq(GlobalContext) & 4294967295L;
-            fill.qv = this.evm.geq(GlobalContext) & 4294967295L;
+            line.ValueA = 0L;
+            line.ValueB = 0L;
+            fill.SecondaryColor = this.evm.geq(GlobalContext) & 4294967295L;
+            fill.PrimaryColor = this.evm.geq(GlobalContext) & 4294967295L;
             this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft], this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft], GlobalContext);
             this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft], this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight], GlobalContext);
-            fill.agp = this.evm.@get(GlobalContext) & 4294967295L;
-            fill.qv = this.evm.@get(GlobalContext) & 4294967295L;
+            fill.SecondaryColor = this.evm.@get(GlobalContext) & 4294967295L;
+            fill.PrimaryColor = this.evm.@get(GlobalContext) & 4294967295L;
             from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
             to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X + 1);
@@ -3017,12 +3017,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             from.Y = (short)(from.Y + 1);
             to.Y = (short)(to.Y + 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
-            fill.agp = this.evm.gev(GlobalContext) & 4294967295L;
-            fill.qv = this.evm.gev(GlobalContext) & 4294967295L;
+            fill.SecondaryColor = this.evm.gev(GlobalContext) & 4294967295L;
+            fill.PrimaryColor = this.evm.gev(GlobalContext) & 4294967295L;
             this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft], this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
             this.gtq(clip, line, fill, this.amh.ahu[context.Visuelembase.Constants2.CornerTopRight], this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
-            fill.agp = this.evm.gel(GlobalContext) & 4294967295L;
-            fill.qv = this.evm.gel(GlobalContext) & 4294967295L;
+            fill.SecondaryColor = this.evm.gel(GlobalContext) & 4294967295L;
+            fill.PrimaryColor = this.evm.gel(GlobalContext) & 4294967295L;
             from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
             to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.amh.ahu[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X + 1);

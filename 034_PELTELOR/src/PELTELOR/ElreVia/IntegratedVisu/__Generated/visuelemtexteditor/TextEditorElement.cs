@@ -1064,8 +1064,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
             bool result;
             result = false;
-            VisuPoint eventPoint;
-            eventPoint = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint eventPoint;
+            eventPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             ChildSlots screenArea;
             screenArea = new ChildSlots(GlobalContext);
             ChildSlots area;
@@ -1453,10 +1453,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void LayoutScrollBars(IGlobalContext GlobalContext)
         {
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
-            VisuPoint bottomRight;
-            bottomRight = new VisuPoint(GlobalContext);
-            VisuPoint topLeft;
-            topLeft = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint bottomRight;
+            bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint topLeft;
+            topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
             // A height of 0 means no layout yet; the bars keep their previous geometry.
             if (!(0 == Position.Extra2))
             {
@@ -1830,18 +1830,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             caret = new ChildSlots(GlobalContext);
             VisuRectangle rect;
             rect = new VisuRectangle(GlobalContext);
-            VisuPoint topLeft;
-            topLeft = new VisuPoint(GlobalContext);
-            VisuPoint bottomRight;
-            bottomRight = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint topLeft;
+            topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint bottomRight;
+            bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
             short charWidth;
             short halfWidth;
             caret = (ChildSlots)state.Caret.__getDeepCopy(GlobalContext);
-            topLeft = (VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
-            bottomRight = (VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+            topLeft = (cmpvisuhandler.VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+            bottomRight = (cmpvisuhandler.VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
             bottomRight.X = Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X;
-            rect.TopLeft = (VisuPoint)topLeft.__getDeepCopy(GlobalContext);
-            rect.BottomRight = (VisuPoint)bottomRight.__getDeepCopy(GlobalContext);
+            rect.TopLeft = (cmpvisuhandler.VisuPoint)topLeft.__getDeepCopy(GlobalContext);
+            rect.BottomRight = (cmpvisuhandler.VisuPoint)bottomRight.__getDeepCopy(GlobalContext);
             charWidth = __ConversionFunctions.REAL_TO_INT((float)state.qjp);
             halfWidth = (short)(charWidth / 2);
             rect.TopLeft.X = (short)(rect.TopLeft.X - charWidth + halfWidth);
@@ -2221,10 +2221,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
             bool result;
             result = false;
-            VisuPoint eventPoint;
-            eventPoint = new VisuPoint(GlobalContext);
-            VisuPoint localPoint;
-            localPoint = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint eventPoint;
+            eventPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint localPoint;
+            localPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             ChildSlots screenArea;
             screenArea = new ChildSlots(GlobalContext);
             short targetY;
@@ -2535,18 +2535,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             caret = (ChildSlots)caret.__getDeepCopy(GlobalContext);
             VisuRectangle rect;
             rect = new VisuRectangle(GlobalContext);
-            VisuPoint topLeft;
-            topLeft = new VisuPoint(GlobalContext);
-            VisuPoint bottomRight;
-            bottomRight = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint topLeft;
+            topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint bottomRight;
+            bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
             short charWidth;
             short halfWidth;
-            topLeft = (VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
-            bottomRight = (VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+            topLeft = (cmpvisuhandler.VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+            bottomRight = (cmpvisuhandler.VisuPoint)caret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
             if ((topLeft.Y < bottomRight.Y))
             {
-                rect.TopLeft = (VisuPoint)(topLeft.__getDeepCopy(GlobalContext));
-                rect.BottomRight = (VisuPoint)(bottomRight.__getDeepCopy(GlobalContext));
+                rect.TopLeft = (cmpvisuhandler.VisuPoint)(topLeft.__getDeepCopy(GlobalContext));
+                rect.BottomRight = (cmpvisuhandler.VisuPoint)(bottomRight.__getDeepCopy(GlobalContext));
                 charWidth = (__ConversionFunctions.REAL_TO_INT((float)state.qjp));
                 halfWidth = ((short)(charWidth / 2));
                 rect.TopLeft.X = (short)((rect.TopLeft.X - charWidth) + halfWidth);
@@ -3051,8 +3051,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 if (!(firstLine > lastLine))
                 {
                     lastLine = ((short)(lastLine + 1));
-                    rect.TopLeft = (VisuPoint)this.Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
-                    rect.BottomRight = (VisuPoint)this.Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+                    rect.TopLeft = (cmpvisuhandler.VisuPoint)this.Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                    rect.BottomRight = (cmpvisuhandler.VisuPoint)this.Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
                     height = (short)(firstLine * __ConversionFunctions.REAL_TO_INT((float)state.qjq));
                     rect.TopLeft.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + height);
                     height = (short)((lastLine * __ConversionFunctions.REAL_TO_INT((float)state.qjq)) + topMargin + bottomMargin);
@@ -3174,25 +3174,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void DrawLine(RenderTarget target, ElementLook look, FilledColorScheme colors, cmpvisuhandler.VisuPoint from, cmpvisuhandler.VisuPoint to, IGlobalContext GlobalContext)
         {
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
-            from = (VisuPoint)from.__getDeepCopy(GlobalContext);
-            to = (VisuPoint)to.__getDeepCopy(GlobalContext);
+            from = (cmpvisuhandler.VisuPoint)from.__getDeepCopy(GlobalContext);
+            to = (cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
             ChildSlots line;
             line = new ChildSlots(GlobalContext);
-            line.Items[Temp.Visuelembase.Constants2.CornerTopLeft] = (VisuPoint)from.__getDeepCopy(GlobalContext);
+            line.Items[Temp.Visuelembase.Constants2.CornerTopLeft] = (cmpvisuhandler.VisuPoint)from.__getDeepCopy(GlobalContext);
             // Builds a degenerate four-corner shape so that the line can be drawn with the polygon
             // routine; vertical and horizontal lines use different corner orders.
             if (from.X 
 == to.X)
             {
-                line.Items[Temp.Visuelembase.Constants2.CornerTopRight] = (VisuPoint)from.__getDeepCopy(GlobalContext);
-                line.Items[Temp.Visuelembase.Constants2.CornerBottomLeft] = (VisuPoint)to.__getDeepCopy(GlobalContext);
-                line.Items[Temp.Visuelembase.Constants2.CornerBottomRight] = (VisuPoint)to.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerTopRight] = (cmpvisuhandler.VisuPoint)from.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerBottomLeft] = (cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerBottomRight] = (cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
             }
             else
             {
-                line.Items[Temp.Visuelembase.Constants2.CornerBottomLeft] = (VisuPoint)from.__getDeepCopy(GlobalContext);
-                line.Items[Temp.Visuelembase.Constants2.CornerTopRight] = (VisuPoint)to.__getDeepCopy(GlobalContext);
-                line.Items[Temp.Visuelembase.Constants2.CornerBottomRight] = (VisuPoint)to.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerBottomLeft] = (cmpvisuhandler.VisuPoint)from.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerTopRight] = (cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
+                line.Items[Temp.Visuelembase.Constants2.CornerBottomRight] = (cmpvisuhandler.VisuPoint)to.__getDeepCopy(GlobalContext);
             }
             Data.GlobalData.ChartMath.rv(line, Temp.Visuelemtexteditor.Njq.qhu, look, colors, Data, target, GlobalContext);
         }
@@ -3205,10 +3205,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void PlaceCaretAt(VisuEvent inputEvent, short y, IGlobalContext GlobalContext)
         {
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
-            VisuPoint eventPoint;
-            eventPoint = new VisuPoint(GlobalContext);
-            VisuPoint localPoint;
-            localPoint = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint eventPoint;
+            eventPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint localPoint;
+            localPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             ChildSlots screenBounds;
             screenBounds = new ChildSlots(GlobalContext);
             short lineLength;
@@ -3468,10 +3468,10 @@ linesRead;
             look = new ElementLook(GlobalContext);
             FilledColorScheme colors;
             colors = new FilledColorScheme(GlobalContext);
-            VisuPoint from;
-            from = new VisuPoint(GlobalContext);
-            VisuPoint to;
-            to = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint from;
+            from = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint to;
+            to = new cmpvisuhandler.VisuPoint(GlobalContext);
             target = Data.PaintBuffer;
             look.ValueA = (0);
             look.ValueB = (1);
@@ -3503,14 +3503,14 @@ linesRead;
             {
                 colors.SecondaryColor = (editorState.GetScrollOffsetY(GlobalContext) & 4294967295);
                 colors.PrimaryColor = (editorState.GetScrollOffsetY(GlobalContext) & 4294967295);
-                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
-                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+                from = (cmpvisuhandler.VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                to = (cmpvisuhandler.VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
                 from.X = (short)(from.X + 1);
                 from.Y = (short)(from.Y + 1);
                 to.X = (short)(to.X + 1);
                 this.DrawLine(target, look, colors, from, to, GlobalContext);
-                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
-                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+                from = (cmpvisuhandler.VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
+                to = (cmpvisuhandler.VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
                 from.X = (short)(from.X + 1);
                 from.Y = (short)(from.Y + 1);
                 to.Y = (short)(to.Y + 1);
@@ -3521,15 +3521,15 @@ linesRead;
                 this.DrawLine(target, look, colors, Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight], Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
                 colors.SecondaryColor = (editorState.GetScrollOffsetX(GlobalContext) & 4294967295);
                 colors.PrimaryColor = (editorState.GetScrollOffsetX(GlobalContext) & 4294967295);
-                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
-                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+                from = (cmpvisuhandler.VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
+                to = (cmpvisuhandler.VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
                 from.X = (short)(from.X + 1);
                 from.Y = (short)(from.Y - 1);
                 to.X = (short)(to.X - 1);
                 to.Y = (short)(to.Y - 1);
                 this.DrawLine(target, look, colors, from, to, GlobalContext);
-                from = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
-                to = (VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
+                from = (cmpvisuhandler.VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
+                to = (cmpvisuhandler.VisuPoint)Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
                 from.X = (short)(from.X - 1);
                 from.Y = (short)(from.Y + 1);
                 to.X = (short)(to.X - 1);

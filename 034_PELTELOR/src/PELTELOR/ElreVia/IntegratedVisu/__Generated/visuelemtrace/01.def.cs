@@ -336,10 +336,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			// Masking with 0xFFFFFFFF keeps the lower 32 bits of apv, so the uint value stays
 			// unchanged.
-			this.ral.qv = (context.Visuelembase.E.apv & unchecked((uint)(4294967295L)));
-			this.ram.vi = 1;
-			this.ram.agw = 1L;
-			this.ram.agx = 0L;
+			this.ral.PrimaryColor = (context.Visuelembase.E.apv & unchecked((uint)(4294967295L)));
+			this.ram.Version = 1;
+			this.ram.ValueA = 1L;
+			this.ram.ValueB = 0L;
 		}
 
 		/// <summary>

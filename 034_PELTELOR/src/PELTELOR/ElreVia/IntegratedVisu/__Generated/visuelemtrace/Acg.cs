@@ -598,8 +598,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_structPOSITION = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		Eo __VISU_structSIZE = new Eo(GlobalContext); 
 		FilledColorScheme __VISU_defTextProps = new FilledColorScheme(GlobalContext); 
-			__VISU_defTextProps.qv = 12632256; 
-			__VISU_defTextProps.agp = 12632256; 
+			__VISU_defTextProps.PrimaryColor = 12632256; 
+			__VISU_defTextProps.SecondaryColor = 12632256; 
 			this.amm = adv; 
 			// The size passed here is still all zeros; the real size is set by gwb further down.
 			this.guz.Initialize(__VISU_structSIZE, GlobalContext); 

@@ -432,14 +432,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                         + 2))));
             r.BottomRight.Y = ((short)((((this.gvb.vg + this.gvb.ud) 
                         + 2))));
-            o.Items[0].vf = this.gvb.vf;
-            o.Items[0].vg = this.gvb.vg;
-            o.Items[1].vf = ((short)((this.gvb.vf + this.gvb.uc)));
-            o.Items[1].vg = this.gvb.vg;
-            o.Items[2].vf = ((short)((this.gvb.vf + this.gvb.uc)));
-            o.Items[2].vg = ((short)((this.gvb.vg + this.gvb.ud)));
-            o.Items[3].vf = this.gvb.vf;
-            o.Items[3].vg = ((short)((this.gvb.ud + this.gvb.vg)));
+            o.Items[0].X = this.gvb.X;
+            o.Items[0].Y = this.gvb.Y;
+            o.Items[1].X = ((short)((this.gvb.X + this.gvb.uc)));
+            o.Items[1].Y = this.gvb.Y;
+            o.Items[2].X = ((short)((this.gvb.X + this.gvb.uc)));
+            o.Items[2].Y = ((short)((this.gvb.Y + this.gvb.ud)));
+            o.Items[3].X = this.gvb.X;
+            o.Items[3].Y = ((short)((this.gvb.ud + this.gvb.Y)));
             // The four corners run clockwise from top-left: (x,y), (x+w,y), (x+w,y+h), (x,y+h).
             // For gvb at (40,90) sized 179x124 they are (40,90), (219,90), (219,214), (40,214).
             qo.GlobalData.ahg.rv(o, 0, this.gvn, this.gvc, qo, qp, GlobalContext);

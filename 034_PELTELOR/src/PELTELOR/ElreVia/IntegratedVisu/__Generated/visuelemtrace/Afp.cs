@@ -828,12 +828,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       {
         locFText.ahd = (_.Visuelembase.E.aqa) & 4294967295;
         locTextGeom = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
-        locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerBottomLeft].vg - locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg));
-        locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
-        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg = (short)(locYStart + (lineIndex * locGeomH));
+        locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerBottomLeft].Y - locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y));
+        locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
+        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y = (short)(locYStart + (lineIndex * locGeomH));
         // The rectangle is collapsed to a single y, so the text is placed by its line position and
         // not by the element's height.
-        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopRight].vg = locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg;
+        locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopRight].Y = locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y;
         ami.GlobalData.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.PaintBuffer, GlobalContext);
       }
       return locRetVal;
@@ -848,8 +848,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool ret = false;
       FilledColorScheme locBackground = new FilledColorScheme(GlobalContext);
-      locBackground.qv = 12632256;
-      locBackground.agp = 12632256;
+      locBackground.PrimaryColor = 12632256;
+      locBackground.SecondaryColor = 12632256;
       short locDatalistIndex = _.Visuelemtrace.Agq.hwk;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locLowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locUpperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);

@@ -202,58 +202,58 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				// Outputs and spans are updated only when the current and previous spans have the
 				// same direction on this axis; otherwise the values from the last call stay in the
 				// outputs and the span stays 0.
-				if (CurrentSpan.Start.Origin.vf <= CurrentSpan.End.Origin.vf)
+				if (CurrentSpan.Start.Origin.X <= CurrentSpan.End.Origin.X)
 				{
-					if (PreviousSpan.Start.Origin.vf <= PreviousSpan.End.Origin.vf)
+					if (PreviousSpan.Start.Origin.X <= PreviousSpan.End.Origin.X)
 					{
-						OutX1 = CurrentSpan.Start.Origin.vf;
-						OutX2 = CurrentSpan.End.Origin.vf;
-						posX1 = PreviousSpan.Start.Origin.vf;
-						posX2 = PreviousSpan.End.Origin.vf;
+						OutX1 = CurrentSpan.Start.Origin.X;
+						OutX2 = CurrentSpan.End.Origin.X;
+						posX1 = PreviousSpan.Start.Origin.X;
+						posX2 = PreviousSpan.End.Origin.X;
 						// Example: previous start 20 and end 50 give a span of 30.
-						spanX = (short)(PreviousSpan.End.Origin.vf - PreviousSpan.Start.Origin.vf);
+						spanX = (short)(PreviousSpan.End.Origin.X - PreviousSpan.Start.Origin.X);
 					}
 
 				}
 				else
 				{
-					if (CurrentSpan.Start.Origin.vf >= CurrentSpan.End.Origin.vf)
+					if (CurrentSpan.Start.Origin.X >= CurrentSpan.End.Origin.X)
 					{
-						if (PreviousSpan.Start.Origin.vf >= PreviousSpan.End.Origin.vf)
+						if (PreviousSpan.Start.Origin.X >= PreviousSpan.End.Origin.X)
 						{
-							OutX1 = CurrentSpan.End.Origin.vf;
-							OutX2 = CurrentSpan.Start.Origin.vf;
-							posX1 = PreviousSpan.End.Origin.vf;
-							posX2 = PreviousSpan.Start.Origin.vf;
-							spanX = (short)(PreviousSpan.Start.Origin.vf - PreviousSpan.End.Origin.vf);
+							OutX1 = CurrentSpan.End.Origin.X;
+							OutX2 = CurrentSpan.Start.Origin.X;
+							posX1 = PreviousSpan.End.Origin.X;
+							posX2 = PreviousSpan.Start.Origin.X;
+							spanX = (short)(PreviousSpan.Start.Origin.X - PreviousSpan.End.Origin.X);
 						}
 
 					}
 				}
 
-				if (CurrentSpan.Start.Origin.vg <= CurrentSpan.End.Origin.vg)
+				if (CurrentSpan.Start.Origin.Y <= CurrentSpan.End.Origin.Y)
 				{
-					if (PreviousSpan.Start.Origin.vg <= PreviousSpan.End.Origin.vg)
+					if (PreviousSpan.Start.Origin.Y <= PreviousSpan.End.Origin.Y)
 					{
-						OutY1 = CurrentSpan.Start.Origin.vg;
-						OutY2 = CurrentSpan.End.Origin.vg;
-						posY1 = PreviousSpan.Start.Origin.vg;
-						posY2 = PreviousSpan.End.Origin.vg;
-						spanY = (short)(PreviousSpan.End.Origin.vg - PreviousSpan.Start.Origin.vg);
+						OutY1 = CurrentSpan.Start.Origin.Y;
+						OutY2 = CurrentSpan.End.Origin.Y;
+						posY1 = PreviousSpan.Start.Origin.Y;
+						posY2 = PreviousSpan.End.Origin.Y;
+						spanY = (short)(PreviousSpan.End.Origin.Y - PreviousSpan.Start.Origin.Y);
 					}
 
 				}
 				else
 				{
-					if (CurrentSpan.Start.Origin.vg >= CurrentSpan.End.Origin.vg)
+					if (CurrentSpan.Start.Origin.Y >= CurrentSpan.End.Origin.Y)
 					{
-						if (PreviousSpan.Start.Origin.vg >= PreviousSpan.End.Origin.vg)
+						if (PreviousSpan.Start.Origin.Y >= PreviousSpan.End.Origin.Y)
 						{
-							OutY1 = CurrentSpan.End.Origin.vg;
-							OutY2 = CurrentSpan.Start.Origin.vg;
-							posY1 = PreviousSpan.End.Origin.vg;
-							posY2 = PreviousSpan.Start.Origin.vg;
-							spanY = (short)(PreviousSpan.Start.Origin.vg - PreviousSpan.End.Origin.vg);
+							OutY1 = CurrentSpan.End.Origin.Y;
+							OutY2 = CurrentSpan.Start.Origin.Y;
+							posY1 = PreviousSpan.End.Origin.Y;
+							posY2 = PreviousSpan.Start.Origin.Y;
+							spanY = (short)(PreviousSpan.Start.Origin.Y - PreviousSpan.End.Origin.Y);
 						}
 
 					}
@@ -262,10 +262,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 
 				// A side counts as moved when its coordinate did not increase since the last call;
 				// standing still also counts as true.
-				movedX1 = PreviousSpan.Start.Origin.vf - LastSpan.Start.Origin.vf <= 0;
-				movedX2 = PreviousSpan.End.Origin.vf - LastSpan.End.Origin.vf <= 0;
-				movedY1 = PreviousSpan.Start.Origin.vg - LastSpan.Start.Origin.vg <= 0;
-				movedY2 = PreviousSpan.End.Origin.vg - LastSpan.End.Origin.vg <= 0;
+				movedX1 = PreviousSpan.Start.Origin.X - LastSpan.Start.Origin.X <= 0;
+				movedX2 = PreviousSpan.End.Origin.X - LastSpan.End.Origin.X <= 0;
+				movedY1 = PreviousSpan.Start.Origin.Y - LastSpan.Start.Origin.Y <= 0;
+				movedY2 = PreviousSpan.End.Origin.Y - LastSpan.End.Origin.Y <= 0;
 				// LastSpan must be refreshed after the comparisons above, or the next call would
 				// compare against the current values and always see no increase.
 				LastSpan = (Segment) PreviousSpan.__getDeepCopy(GlobalContext);

@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.graphType = 1;
 			this.graphTypeName = "LineType";
 			this.lineStyle.vi = 1;
-			this.lineStyle.on.agp = 16711680;
+			this.lineStyle.on.SecondaryColor = 16711680;
 			this.lowerLimitStyle.on = (FilledColorScheme)this.lineStyle.on.__getDeepCopy(GlobalContext);
 			this.upperLimitStyle.on = (FilledColorScheme)this.lineStyle.on.__getDeepCopy(GlobalContext);
 			this.lowerLimitStyle.qm = (ElementLook)this.lineStyle.qm.__getDeepCopy(GlobalContext);
@@ -381,18 +381,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public virtual void DrawRectangle(FloatWrapper left,FloatWrapper top,FloatWrapper right,FloatWrapper bottom,Aae style,IGlobalContext GlobalContext){
 			ChildSlots polygon = new ChildSlots(GlobalContext);
 			short pointCount=0;
-			polygon.Items[0].vf=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)left.value);
-			polygon.Items[0].vg=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)top.value);
-			polygon.Items[2].vf=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)right.value);
-			polygon.Items[2].vg=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)bottom.value);
-			polygon.Items[1].vf=polygon.Items[2].vf;
-			polygon.Items[1].vg=polygon.Items[0].vg;
-			polygon.Items[3].vf=polygon.Items[0].vf;
-			polygon.Items[3].vg=polygon.Items[2].vg;
+			polygon.Items[0].X=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)left.value);
+			polygon.Items[0].Y=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)top.value);
+			polygon.Items[2].X=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)right.value);
+			polygon.Items[2].Y=(short)__Predefined.__ConversionFunctions.REAL_TO_INT((float)bottom.value);
+			polygon.Items[1].X=polygon.Items[2].X;
+			polygon.Items[1].Y=polygon.Items[0].Y;
+			polygon.Items[3].X=polygon.Items[0].X;
+			polygon.Items[3].Y=polygon.Items[2].Y;
 			// When the rectangle has no extent in either direction, or is given reversed on both
 			// axes, only three points are sent. Example: left=right=10 and top=bottom=5 gives
 			// three points.
-			if(polygon.Items[0].vg < polygon.Items[2].vg||polygon.Items[0].vf < polygon.Items[2].vf)
+			if(polygon.Items[0].Y < polygon.Items[2].Y||polygon.Items[0].X < polygon.Items[2].X)
 			{
 				pointCount=4;
 			}

@@ -58,24 +58,24 @@ iov = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) __o
 
 			// The mask keeps only the low 32 bits of the global default. For example,
 			// 0x1_0000_0005 becomes 5.
-			pkv.agp=g.Visuelembase.E.apw & 4294967295L;
+			pkv.SecondaryColor=g.Visuelembase.E.apw & 4294967295L;
 
 
-			pkv.qv=g.Visuelembase.E.apv & 4294967295L;
+			pkv.PrimaryColor=g.Visuelembase.E.apv & 4294967295L;
 
 
 			// Both rectangles get the same start state: vi is 1, agw is 0 and agx is 0.
-			pkw.vi= 1;
+			pkw.Version= 1;
 
-			pkw.agw=(long)0;
+			pkw.ValueA=(long)0;
 
-			pkw.agx=(long)0;
+			pkw.ValueB=(long)0;
 
-			iov.vi=  1;
+			iov.Version=  1;
 
-			iov.agw=(long)0;
+			iov.ValueA=(long)0;
 
-			iov.agx=(long)0;
+			iov.ValueB=(long)0;
 
 		}
 		/// <summary>

@@ -65,15 +65,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             __GlobalContext __GCRef = (__GlobalContext)GlobalContext;
             // The 0xFFFFFFFF mask keeps only the low 32 bits of each value read from
             // Visuelembase.E.
-            qkx.agp = __GCRef.Visuelembase.E.apw & 0xFFFFFFFF;
-            qkx.qv = __GCRef.Visuelembase.E.apv & 0xFFFFFFFF;
+            qkx.SecondaryColor = __GCRef.Visuelembase.E.apw & 0xFFFFFFFF;
+            qkx.PrimaryColor = __GCRef.Visuelembase.E.apv & 0xFFFFFFFF;
             // qky and jjt receive identical starting values here.
-            qky.vi = 1;
-            qky.agw = 0;
-            qky.agx = 0;
-            jjt.vi = 1;
-            jjt.agw = 0;
-            jjt.agx = 0;
+            qky.Version = 1;
+            qky.ValueA = 0;
+            qky.ValueB = 0;
+            jjt.Version = 1;
+            jjt.ValueA = 0;
+            jjt.ValueB = 0;
         }
 
         public virtual ElementLook qtl(IGlobalContext GlobalContext)

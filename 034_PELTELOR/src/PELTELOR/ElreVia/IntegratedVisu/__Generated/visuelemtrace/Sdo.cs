@@ -59,15 +59,15 @@ public class Sdo {
 		__GlobalContext __INSTANCE = (__GlobalContext) GlobalContext;
 		// The mask keeps only the low 32 bits as a non-negative value. A source with all 32 bits
 		// set, such as -1, becomes 4294967295.
-		rvb.agp = (__INSTANCE.Visuelembase.E.apw & 4294967295);
-		rvb.qv = (__INSTANCE.Visuelembase.E.apv & 4294967295);
+		rvb.SecondaryColor = (__INSTANCE.Visuelembase.E.apw & 4294967295);
+		rvb.PrimaryColor = (__INSTANCE.Visuelembase.E.apv & 4294967295);
 		// rvc and kom get the same defaults: vi 1, agw 0, agx 0.
-		rvc.vi = 1;
-		rvc.agw = 0;
-		rvc.agx = 0;
-		kom.vi = 1;
-		kom.agw = 0;
-		kom.agx = 0;
+		rvc.Version = 1;
+		rvc.ValueA = 0;
+		rvc.ValueB = 0;
+		kom.Version = 1;
+		kom.ValueA = 0;
+		kom.ValueB = 0;
 		return;
 	}
 	/// <summary>

@@ -47,8 +47,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.tooltip = new ElementTexts(GlobalContext);
       this.marker = new PlotCursor(GlobalContext);
       this.inputHandler = context.Visuinputs.Jmz.jnb;
-      this.hoverPoint = new VisuPoint(GlobalContext);
-      this.defaultPoint = new VisuPoint(GlobalContext);
+      this.hoverPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
+      this.defaultPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
       this.ShowGraph = false;
       this.errorSource = null;
       this.measureState = new TraceElementState(GlobalContext);
@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.Offset = source.Offset;
       this.ClientDataHandle = source.ClientDataHandle;
       this.Bounds = ((ShapePoint)(source.Bounds.__getDeepCopy(GlobalContext)));
-      this.ReferencePoint = ((VisuPoint)(source.ReferencePoint.__getDeepCopy(GlobalContext)));
+      this.ReferencePoint = ((cmpvisuhandler.VisuPoint)(source.ReferencePoint.__getDeepCopy(GlobalContext)));
       this.PrimaryLink = source.PrimaryLink;
       this.SecondaryLink = source.SecondaryLink;
       this.WorkingRect = ((ChildSlots)(source.WorkingRect.__getDeepCopy(GlobalContext)));
@@ -95,8 +95,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.tooltip = ((ElementTexts)(source.tooltip.__getDeepCopy(GlobalContext)));
       this.marker = ((PlotCursor)(source.marker.__getDeepCopy(GlobalContext)));
       this.inputHandler = source.inputHandler;
-      this.hoverPoint = ((VisuPoint)(source.hoverPoint.__getDeepCopy(GlobalContext)));
-      this.defaultPoint = ((VisuPoint)(source.defaultPoint.__getDeepCopy(GlobalContext)));
+      this.hoverPoint = ((cmpvisuhandler.VisuPoint)(source.hoverPoint.__getDeepCopy(GlobalContext)));
+      this.defaultPoint = ((cmpvisuhandler.VisuPoint)(source.defaultPoint.__getDeepCopy(GlobalContext)));
       this.ShowGraph = source.ShowGraph;
       this.errorSource = source.errorSource;
       this.measureState = source.measureState;
@@ -131,11 +131,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext context = ((__GlobalContext)(GlobalContext));
       // The point is copied first so that the caller's point is never changed here.
-      point = ((VisuPoint)(((VisuPoint)(point)).__getDeepCopy(GlobalContext)));
+      point = ((cmpvisuhandler.VisuPoint)(((cmpvisuhandler.VisuPoint)(point)).__getDeepCopy(GlobalContext)));
       bool result = false;
       ChildSlots rect = new ChildSlots(GlobalContext);
       rect = this.Data.GlobalData.ChartMath.re(this.WorkingRect, GlobalContext);
-      result = context.Visuelembase.Cl(((VisuPoint)(point)), rect, GlobalContext);
+      result = context.Visuelembase.Cl(((cmpvisuhandler.VisuPoint)(point)), rect, GlobalContext);
       return result;
     }
     public override bool SetStaticState(IGlobalContext GlobalContext)
@@ -521,11 +521,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext context = ((__GlobalContext)(GlobalContext));
       bool result = false;
-      VisuPoint point = new VisuPoint(GlobalContext);
+      cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
       IStringApproxMeasurer measurer = null;
       IVisualElementIEC element = null;
-      VisuPoint eventPoint = new VisuPoint(GlobalContext);
-      VisuPoint chartPoint = new VisuPoint(GlobalContext);
+      cmpvisuhandler.VisuPoint eventPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
+      cmpvisuhandler.VisuPoint chartPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
       ZoomableElement zoom = new ZoomableElement(GlobalContext);
       if ((!this.Toggle.IsEnabled))
       {

@@ -150,9 +150,9 @@ public class Aco  : PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisu_FbAxisS
 		gxb = (Int16)(0);
 		gxa.AddString(__GlobalContext.__lit0,GlobalContext);
 		gxc = (Int16)(0);
-		gwx.agw = 0L;
-		gwx.agx = 0L;
-		gwx.vi = 1;
+		gwx.ValueA = 0L;
+		gwx.ValueB = 0L;
+		gwx.Version = 1;
 		gww = (Int16)(1);
 		// gwt and fkj get mirrored unit offsets: gwt is (1, -1) and fkj is (-1, 1).
 		gwt.X = 1;

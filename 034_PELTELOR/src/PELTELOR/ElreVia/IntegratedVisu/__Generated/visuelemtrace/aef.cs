@@ -64,19 +64,19 @@ public class Aef {
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots _lLine = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		System.Int16 _lLineType = 0;
 		// REAL_TO_INT converts the float coordinates to integers before drawing.
-		_lLine.Items[(System.Int32)0].vf = __ConversionFunctions.REAL_TO_INT((float)(hiz.value));
-		_lLine.Items[(System.Int32)0].vg = __ConversionFunctions.REAL_TO_INT((float)(hja.value));
-		_lLine.Items[(System.Int32)2].vf = __ConversionFunctions.REAL_TO_INT((float)(hjb.value));
-		_lLine.Items[(System.Int32)2].vg = __ConversionFunctions.REAL_TO_INT((float)(hjc.value));
+		_lLine.Items[(System.Int32)0].X = __ConversionFunctions.REAL_TO_INT((float)(hiz.value));
+		_lLine.Items[(System.Int32)0].Y = __ConversionFunctions.REAL_TO_INT((float)(hja.value));
+		_lLine.Items[(System.Int32)2].X = __ConversionFunctions.REAL_TO_INT((float)(hjb.value));
+		_lLine.Items[(System.Int32)2].Y = __ConversionFunctions.REAL_TO_INT((float)(hjc.value));
 		// Corner 1 takes x from corner 2 and y from corner 0, and corner 3 takes the opposite,
 		// which walks the rectangle. For example, (0,0) and (10,5) give (10,0) and (0,5).
-		_lLine.Items[(System.Int32)1].vf = _lLine.Items[(System.Int32)2].vf;
-		_lLine.Items[(System.Int32)1].vg = _lLine.Items[(System.Int32)0].vg;
-		_lLine.Items[(System.Int32)3].vf = _lLine.Items[(System.Int32)0].vf;
-		_lLine.Items[(System.Int32)3].vg = _lLine.Items[(System.Int32)2].vg;
+		_lLine.Items[(System.Int32)1].X = _lLine.Items[(System.Int32)2].X;
+		_lLine.Items[(System.Int32)1].Y = _lLine.Items[(System.Int32)0].Y;
+		_lLine.Items[(System.Int32)3].X = _lLine.Items[(System.Int32)0].X;
+		_lLine.Items[(System.Int32)3].Y = _lLine.Items[(System.Int32)2].Y;
 		// The value passed as line type depends on whether corner 0 is below or left of corner 2
 		// in either coordinate.
-		if (_lLine.Items[(System.Int32)0].vg < _lLine.Items[(System.Int32)2].vg || _lLine.Items[(System.Int32)0].vf < _lLine.Items[(System.Int32)2].vf) {
+		if (_lLine.Items[(System.Int32)0].Y < _lLine.Items[(System.Int32)2].Y || _lLine.Items[(System.Int32)0].X < _lLine.Items[(System.Int32)2].X) {
 			_lLineType = (System.Int16)(4);
 		} 
 		else {

@@ -53,13 +53,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			__GlobalContext __globalVar = (__GlobalContext)GlobalContext;
 			// Masking with 4294967295 keeps only the low 32 bits of apv. For example 0x1_0000_0005
 			// becomes 5.
-			pkv.qv = __globalVar.Visuelembase.E.apv & 4294967295L;
+			pkv.PrimaryColor = __globalVar.Visuelembase.E.apv & 4294967295L;
 			
 			// Initialize must run after construction because __init only creates empty FilledColorScheme and ElementLook
 			// objects.
-			pkw.vi = 1 ;
-			pkw.agw = 1L ;
-			pkw.agx = 0L ;
+			pkw.Version = 1 ;
+			pkw.ValueA = 1L ;
+			pkw.ValueB = 0L ;
 		}
 		/// <summary>
 		/// Returns an independent copy of pkv, so callers cannot change the stored value. It

@@ -671,7 +671,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // gxj.tom holds a copy of the area that is independent of elmInfo, because Bt
                 // changes elmInfo afterwards.
                 this.gxj.tom = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)elmInfo.__getDeepCopy(GlobalContext);
-                _globalContext.Visuelembase.Bt(elmInfo, ade.vi, GlobalContext);
+                _globalContext.Visuelembase.Bt(elmInfo, ade.Version, GlobalContext);
                 _globalContext.Visuelembase.Bi(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
                 // qj only draws when rb accepts the shifted area for this element.
                 if (this.ami.GlobalData.ahg.rb(elmInfo, this.ami, GlobalContext)) {

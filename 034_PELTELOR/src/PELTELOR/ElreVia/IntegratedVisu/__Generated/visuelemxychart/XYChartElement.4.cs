@@ -326,10 +326,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
    var pointIndex=(int)0;
    var valueIndex=(int)0;
    short[] values=null;
-   VisuPoint current=new VisuPoint( GlobalContext );
-   VisuPoint previous=new VisuPoint( GlobalContext );
-   VisuPoint lineStart=new VisuPoint( GlobalContext );
-   VisuPoint lineEnd=new VisuPoint( GlobalContext );
+   cmpvisuhandler.VisuPoint current=new cmpvisuhandler.VisuPoint( GlobalContext );
+   cmpvisuhandler.VisuPoint previous=new cmpvisuhandler.VisuPoint( GlobalContext );
+   cmpvisuhandler.VisuPoint lineStart=new cmpvisuhandler.VisuPoint( GlobalContext );
+   cmpvisuhandler.VisuPoint lineEnd=new cmpvisuhandler.VisuPoint( GlobalContext );
    var lineStyle=(short)0;
    VisuRectangle bar=new VisuRectangle( GlobalContext );
    var lineWidth=(short)0;
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     ctx.Visufplot.aafd( paint, previous, current, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                  }
 
-                                 previous = (VisuPoint)current.__getDeepCopy( GlobalContext );
+                                 previous = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
                                  valueIndex = valueIndex+2;
                                  pointIndex++;
                               }
@@ -396,17 +396,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                  current.X = values[valueIndex];
                                  current.Y = values[valueIndex+1];
                                  if ( pointIndex!=0 ) {
-                                    lineStart = (VisuPoint)previous.__getDeepCopy( GlobalContext );
+                                    lineStart = (cmpvisuhandler.VisuPoint)previous.__getDeepCopy( GlobalContext );
                                     lineEnd.X = current.X;
                                     lineEnd.Y = previous.Y;
                                     ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                     lineStart.X = current.X;
                                     lineStart.Y = previous.Y;
-                                    lineEnd = (VisuPoint)current.__getDeepCopy( GlobalContext );
+                                    lineEnd = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
                                     ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                  }
 
-                                 previous = (VisuPoint)current.__getDeepCopy( GlobalContext );
+                                 previous = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
                                  valueIndex = valueIndex+2;
                                  pointIndex++;
                               }
@@ -423,17 +423,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                  current.X = values[valueIndex];
                                  current.Y = values[valueIndex+1];
                                  if ( pointIndex!=0 ) {
-                                    lineStart = (VisuPoint)previous.__getDeepCopy( GlobalContext );
+                                    lineStart = (cmpvisuhandler.VisuPoint)previous.__getDeepCopy( GlobalContext );
                                     lineEnd.X = previous.X;
                                     lineEnd.Y = current.Y;
                                     ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                     lineStart.X = previous.X;
                                     lineStart.Y = current.Y;
-                                    lineEnd = (VisuPoint)current.__getDeepCopy( GlobalContext );
+                                    lineEnd = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
                                     ctx.Visufplot.aafd( paint, lineStart, lineEnd, color, lineWidth, lineStyle, (short)2, (short)2, fullRedraw, GlobalContext );
                                  }
 
-                                 previous = (VisuPoint)current.__getDeepCopy( GlobalContext );
+                                 previous = (cmpvisuhandler.VisuPoint)current.__getDeepCopy( GlobalContext );
                                  valueIndex = valueIndex+2;
                                  pointIndex++;
                               }

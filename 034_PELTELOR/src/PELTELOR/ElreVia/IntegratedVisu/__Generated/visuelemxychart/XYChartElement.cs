@@ -887,7 +887,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			Offset = __source.Offset;
 			ClientDataHandle = __source.ClientDataHandle;
 			Bounds = (ShapePoint)__source.Bounds.__getDeepCopy(GlobalContext);
-			ReferencePoint = (VisuPoint)__source.ReferencePoint.__getDeepCopy(GlobalContext);
+			ReferencePoint = (cmpvisuhandler.VisuPoint)__source.ReferencePoint.__getDeepCopy(GlobalContext);
 			PrimaryLink = __source.PrimaryLink;
 			SecondaryLink = __source.SecondaryLink;
 			WorkingRect = (ChildSlots)__source.WorkingRect.__getDeepCopy(GlobalContext);

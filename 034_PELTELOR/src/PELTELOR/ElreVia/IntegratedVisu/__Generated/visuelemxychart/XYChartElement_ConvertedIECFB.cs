@@ -629,10 +629,10 @@ public virtual void FillPlotDescriptor(PELTELOR.ElreVia.IntegratedVisu.__Generat
 	// source colour never mixes with the transparency. For example, Color1 0x00FF8040 with
 	// transparency 0x80 gives 0x80FF8040.
 	color = __ConversionFunctions.DINT_TO_DWORD(gradient.Color1) & 16777215L & 4294967295L;
-	target.Source.agp = (color | ExpandByteToDword(gradient.TransparencyColor1,GlobalContext)) & 4294967295L;
+	target.Source.SecondaryColor = (color | ExpandByteToDword(gradient.TransparencyColor1,GlobalContext)) & 4294967295L;
 	// The second source field gets the same combined value as agp, so both hold the first colour
 	// with its alpha.
-	target.Source.qv = target.Source.agp & 4294967295L;
+	target.Source.PrimaryColor = target.Source.SecondaryColor & 4294967295L;
 	color = __ConversionFunctions.DINT_TO_DWORD(gradient.Color2) & 16777215L & 4294967295L;
 	target.StartColor = (color | ExpandByteToDword(gradient.TransparencyColor2,GlobalContext)) & 4294967295L;
 	target.Steps = gradient.Angle;

@@ -454,7 +454,7 @@ public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             jlf.yjz = ((ChildSlots)(rect.__getDeepCopy(GlobalContext)));
         }
-        ctx.Visuelembase.Bt(rect, ade.vi, GlobalContext);
+        ctx.Visuelembase.Bt(rect, ade.Version, GlobalContext);
         // jlf is read here before the null check that follows it.
         ctx.Visuelembase.Bi(jlf.yjz, adf, adf, adf, adf, GlobalContext);
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {

@@ -185,8 +185,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			MinPoint = new VisuPoint(GlobalContext);
-			MaxPoint = new VisuPoint(GlobalContext);
+			MinPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
+			MaxPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
 			Width = 0;
 			Ordinal = 0;
 			Timestamp = 0;
@@ -205,8 +205,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
 		{
 			ChartSeriesPoint source = (ChartSeriesPoint)obj;
-			MinPoint = (VisuPoint)source.MinPoint.__getDeepCopy(GlobalContext);
-			MaxPoint = (VisuPoint)source.MaxPoint.__getDeepCopy(GlobalContext);
+			MinPoint = (cmpvisuhandler.VisuPoint)source.MinPoint.__getDeepCopy(GlobalContext);
+			MaxPoint = (cmpvisuhandler.VisuPoint)source.MaxPoint.__getDeepCopy(GlobalContext);
 			Width = source.Width;
 			Ordinal = source.Ordinal;
 			Timestamp = source.Timestamp;

@@ -106,19 +106,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			ElementLook lineAttributes = new ElementLook( GlobalContext);
 			// The corners are filled from the rectangle origin (pyq) and origin plus extent (pyr);
 			// the other two corners are taken from these.
-			corners.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pif);
-			corners.Items[globals.Visuelembase.Constants2.CornerTopLeft].vg = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pig);
-			corners.Items[globals.Visuelembase.Constants2.CornerBottomRight].vf = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pif+((Pyp) rect).pyr.pif);
-			corners.Items[globals.Visuelembase.Constants2.CornerBottomRight].vg = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pig+((Pyp) rect).pyr.pig);
-			corners.Items[globals.Visuelembase.Constants2.CornerTopRight].vf = corners.Items[globals.Visuelembase.Constants2.CornerBottomRight].vf;
-			corners.Items[globals.Visuelembase.Constants2.CornerTopRight].vg = corners.Items[globals.Visuelembase.Constants2.CornerTopLeft].vg;
-			corners.Items[globals.Visuelembase.Constants2.CornerBottomLeft].vf = corners.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf;
-			corners.Items[globals.Visuelembase.Constants2.CornerBottomLeft].vg = corners.Items[globals.Visuelembase.Constants2.CornerBottomRight].vg;
+			corners.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pif);
+			corners.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pig);
+			corners.Items[globals.Visuelembase.Constants2.CornerBottomRight].X = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pif+((Pyp) rect).pyr.pif);
+			corners.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = __ConversionFunctions.REAL_TO_INT(((Pyp) rect).pyq.pig+((Pyp) rect).pyr.pig);
+			corners.Items[globals.Visuelembase.Constants2.CornerTopRight].X = corners.Items[globals.Visuelembase.Constants2.CornerBottomRight].X;
+			corners.Items[globals.Visuelembase.Constants2.CornerTopRight].Y = corners.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y;
+			corners.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X = corners.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
+			corners.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = corners.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 			// Colours and style values are masked to their low 32 bits before they are stored.
-			fillAttributes.agp = brush.GetColor( GlobalContext)&4294967295L;
-			fillAttributes.qv = fillAttributes.agp&4294967295L;
-			lineAttributes.agw = 0L;
-			lineAttributes.agx = 0L;
+			fillAttributes.SecondaryColor = brush.GetColor( GlobalContext)&4294967295L;
+			fillAttributes.PrimaryColor = fillAttributes.SecondaryColor&4294967295L;
+			lineAttributes.ValueA = 0L;
+			lineAttributes.ValueB = 0L;
 			qax.qj(corners,0,lineAttributes,fillAttributes,true,qay,qaz,GlobalContext);
 		}
 		/// <summary>
@@ -205,11 +205,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				AddClipRect(clipRect,GlobalContext);
 				clipped = true;
 			}
-			lineAttributes.agw = lineType&4294967295L;
-			lineAttributes.agx = lineStyle&4294967295L;
-			lineAttributes.vi = __ConversionFunctions.REAL_TO_INT(lineWidth);
-			fillAttributes.agp = color&4294967295L;
-			fillAttributes.qv = fillAttributes.agp&4294967295L;
+			lineAttributes.ValueA = lineType&4294967295L;
+			lineAttributes.ValueB = lineStyle&4294967295L;
+			lineAttributes.Version = __ConversionFunctions.REAL_TO_INT(lineWidth);
+			fillAttributes.SecondaryColor = color&4294967295L;
+			fillAttributes.PrimaryColor = fillAttributes.SecondaryColor&4294967295L;
 			// The polygon refers to the shared buffer itself, not a copy, so it is only valid
 			// until the next call overwrites qaw.
 			polygon.ahv = qaw;
@@ -219,8 +219,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// own line attributes override those set above.
 			if(fillType==2&!((gradient==globals.Visuelembase.Constants2.NullObject)))
 			{
-				lineAttributes.agw = 0L;
-				lineAttributes.agx = 5L;
+				lineAttributes.ValueA = 0L;
+				lineAttributes.ValueB = 5L;
 				qax.aur(polygon,0,lineAttributes,gradient.asp,gradient.ean,gradient.wr,gradient.ws,gradient.pky,true,gradient.asc,gradient.asd,gradient.pkz,true,true,qay,qaz,GlobalContext);
 			}
 			else
@@ -282,37 +282,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			{
 				textLength = __ConversionFunctions.DINT_TO_INT(globals.Stringutils.ebm(text,GlobalContext));
 			}
-			textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.REAL_TO_INT((float) ((Pie) position).pif );
-			textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vg = __ConversionFunctions.REAL_TO_INT((float) ((Pie) position).pig );
+			textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float) ((Pie) position).pif );
+			textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y = __ConversionFunctions.REAL_TO_INT((float) ((Pie) position).pig );
 			// Horizontal flag 2 makes the right edge the given x and the left edge qba, so the
 			// text box runs from that stored left edge to the point.
 			if(2==horizontalFlags)
 			{
-				textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].vf = textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf;
-				textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.DINT_TO_INT(qba);
+				textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].X = textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
+				textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.DINT_TO_INT(qba);
 			}
 			else
 			{
 				// Text width is estimated as characters times font size, and the height as two
 				// times font size per line. Example: 5 characters at size 12 over 2 lines gives a
 				// 60 by 48 box.
-				textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].vf = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf+textLength*fontSize));
+				textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].X = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X+textLength*fontSize));
 			}
-			textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].vg = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vg+2*fontSize*lineCount));
+			textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y+2*fontSize*lineCount));
 			// Flag 1 moves the box so that it ends at the given x instead of starting there.
 			if(1==horizontalFlags)
 			{
-				textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf-textLength*fontSize));
+				textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X-textLength*fontSize));
 			}
 			// Flag 4 lifts the box by one line height (2 times font size) above the given y.
 			if(4==verticalFlags)
 			{
-				textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vg = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vg-2*fontSize));
+				textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y-2*fontSize));
 			}
-			textRect.Items[globals.Visuelembase.Constants2.CornerTopRight].vf = textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].vf;
-			textRect.Items[globals.Visuelembase.Constants2.CornerTopRight].vg = textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vg;
-			textRect.Items[globals.Visuelembase.Constants2.CornerBottomLeft].vf = textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf;
-			textRect.Items[globals.Visuelembase.Constants2.CornerBottomLeft].vg = textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].vg;
+			textRect.Items[globals.Visuelembase.Constants2.CornerTopRight].X = textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].X;
+			textRect.Items[globals.Visuelembase.Constants2.CornerTopRight].Y = textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y;
+			textRect.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X = textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
+			textRect.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 			
 			fontInfo.aha.__MOVE(font.GetName( GlobalContext));
 			fontInfo.ahb = fontSize;
@@ -323,9 +323,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// replaced.
 			if((rotated))
 			{
-				height = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerBottomLeft].vg-textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vg));
-				center.X = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf+height/2));
-				center.Y = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].vg+height/2));
+				height = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y-textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y));
+				center.X = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X+height/2));
+				center.Y = __ConversionFunctions.REAL_TO_INT((__I) (textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y+height/2));
 				globals.Visuelembase.Cn(textRect,90,center,GlobalContext);
 				rotationFlag = globals.Visuelembase.E.biy&4294967295L;
 				verticalFlags = 8;
@@ -377,19 +377,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				radiusVector.X = __ConversionFunctions.DINT_TO_INT(radius);
 				radiusVector.Y = __ConversionFunctions.DINT_TO_INT(0);
 				radius = radiusVector.X;
-				bounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.X-radius));
-				bounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.Y-radius));
-				bounds.Items[globals.Visuelembase.Constants2.CornerTopRight].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.X+radius));
-				bounds.Items[globals.Visuelembase.Constants2.CornerTopRight].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.Y-radius));
-				bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.X+radius));
-				bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.Y+radius));
-				bounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].vf = __ConversionFunctions.REAL_TO_INT((__I) (center.X-radius));
-				bounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].vg = __ConversionFunctions.REAL_TO_INT((__I) (center.Y+radius));
-				fillAttributes.agp = color&4294967295L;
-				fillAttributes.qv = fillAttributes.agp&4294967295L;
-				lineAttributes.agx = lineStyle&4294967295L;
-				lineAttributes.vi = __ConversionFunctions.REAL_TO_INT(lineWidth);
-				lineAttributes.agw = 1L;
+				bounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((__I) (center.X-radius));
+				bounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y = __ConversionFunctions.REAL_TO_INT((__I) (center.Y-radius));
+				bounds.Items[globals.Visuelembase.Constants2.CornerTopRight].X = __ConversionFunctions.REAL_TO_INT((__I) (center.X+radius));
+				bounds.Items[globals.Visuelembase.Constants2.CornerTopRight].Y = __ConversionFunctions.REAL_TO_INT((__I) (center.Y-radius));
+				bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].X = __ConversionFunctions.REAL_TO_INT((__I) (center.X+radius));
+				bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = __ConversionFunctions.REAL_TO_INT((__I) (center.Y+radius));
+				bounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X = __ConversionFunctions.REAL_TO_INT((__I) (center.X-radius));
+				bounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = __ConversionFunctions.REAL_TO_INT((__I) (center.Y+radius));
+				fillAttributes.SecondaryColor = color&4294967295L;
+				fillAttributes.PrimaryColor = fillAttributes.SecondaryColor&4294967295L;
+				lineAttributes.ValueB = lineStyle&4294967295L;
+				lineAttributes.Version = __ConversionFunctions.REAL_TO_INT(lineWidth);
+				lineAttributes.ValueA = 1L;
 				qax.bop(bounds,2,lineAttributes,fillAttributes,true,qay,qaz,false,GlobalContext);
 			}
 		}

@@ -76,10 +76,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			VisuRectangle area = new VisuRectangle(GlobalContext);
 			// Corner apr gives the top-left point of the area and corner apt the second point;
 			// only these two entries of ahu are read.
-			area.TopLeft.X = rd.Items[(int) f.Visuelembase.Constants2.CornerTopLeft].vf;
-			area.TopLeft.Y = rd.Items[(int) f.Visuelembase.Constants2.CornerTopLeft].vg;
-			area.BottomRight.X = rd.Items[(int) f.Visuelembase.Constants2.CornerBottomRight].vf;
-			area.BottomRight.Y = rd.Items[(int) f.Visuelembase.Constants2.CornerBottomRight].vg;
+			area.TopLeft.X = rd.Items[(int) f.Visuelembase.Constants2.CornerTopLeft].X;
+			area.TopLeft.Y = rd.Items[(int) f.Visuelembase.Constants2.CornerTopLeft].Y;
+			area.BottomRight.X = rd.Items[(int) f.Visuelembase.Constants2.CornerBottomRight].X;
+			area.BottomRight.Y = rd.Items[(int) f.Visuelembase.Constants2.CornerBottomRight].Y;
 			// Drawing starts at the first corner, and the two sizes come from tpf and tpg applied
 			// to the area built above.
 			result = this.BeginDrawing(area.TopLeft.X, area.TopLeft.Y, f.Visufplot.tpf(area, GlobalContext), f.Visufplot.tpg(area, GlobalContext), GlobalContext);

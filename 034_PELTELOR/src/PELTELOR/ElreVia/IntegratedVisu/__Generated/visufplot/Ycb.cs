@@ -427,42 +427,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       ElementLook line = new ElementLook(GlobalContext);
       ChildSlots polygon = new ChildSlots(GlobalContext);
       Bg renderer = null;
-      line.agw = ((long)(0));
-      line.agx = ((long)(0));
-      line.vi = ((short)(1));
-      fill.qv = ((long)((globals.Visuelembase.E.apv & 4294967295)));
+      line.ValueA = ((long)(0));
+      line.ValueB = ((long)(0));
+      line.Version = ((short)(1));
+      fill.PrimaryColor = ((long)((globals.Visuelembase.E.apv & 4294967295)));
       if ((ygf == 0)) {
-        fill.agp = ((long)(4290773184));
-        polygon.Items[0].vf = ((short)(10));
-        polygon.Items[0].vg = ((short)(10));
-        polygon.Items[1].vf = ((short)(100));
-        polygon.Items[1].vg = ((short)(10));
-        polygon.Items[2].vf = ((short)(100));
-        polygon.Items[2].vg = ((short)(100));
-        polygon.Items[3].vf = ((short)(10));
-        polygon.Items[3].vg = ((short)(100));
+        fill.SecondaryColor = ((long)(4290773184));
+        polygon.Items[0].X = ((short)(10));
+        polygon.Items[0].Y = ((short)(10));
+        polygon.Items[1].X = ((short)(100));
+        polygon.Items[1].Y = ((short)(10));
+        polygon.Items[2].X = ((short)(100));
+        polygon.Items[2].Y = ((short)(100));
+        polygon.Items[3].X = ((short)(10));
+        polygon.Items[3].Y = ((short)(100));
       }
       if ((ygf == 1)) {
-        fill.agp = ((long)(4290822144));
-        polygon.Items[0].vf = ((short)(20));
-        polygon.Items[0].vg = ((short)(20));
-        polygon.Items[1].vf = ((short)(120));
-        polygon.Items[1].vg = ((short)(20));
-        polygon.Items[2].vf = ((short)(120));
-        polygon.Items[2].vg = ((short)(120));
-        polygon.Items[3].vf = ((short)(20));
-        polygon.Items[3].vg = ((short)(120));
+        fill.SecondaryColor = ((long)(4290822144));
+        polygon.Items[0].X = ((short)(20));
+        polygon.Items[0].Y = ((short)(20));
+        polygon.Items[1].X = ((short)(120));
+        polygon.Items[1].Y = ((short)(20));
+        polygon.Items[2].X = ((short)(120));
+        polygon.Items[2].Y = ((short)(120));
+        polygon.Items[3].X = ((short)(20));
+        polygon.Items[3].Y = ((short)(120));
       }
       if ((ygf == 2)) {
-        fill.agp = ((long)(4290772992));
-        polygon.Items[0].vf = ((short)(30));
-        polygon.Items[0].vg = ((short)(30));
-        polygon.Items[1].vf = ((short)(130));
-        polygon.Items[1].vg = ((short)(30));
-        polygon.Items[2].vf = ((short)(130));
-        polygon.Items[2].vg = ((short)(130));
-        polygon.Items[3].vf = ((short)(30));
-        polygon.Items[3].vg = ((short)(130));
+        fill.SecondaryColor = ((long)(4290772992));
+        polygon.Items[0].X = ((short)(30));
+        polygon.Items[0].Y = ((short)(30));
+        polygon.Items[1].X = ((short)(130));
+        polygon.Items[1].Y = ((short)(30));
+        polygon.Items[2].X = ((short)(130));
+        polygon.Items[2].Y = ((short)(130));
+        polygon.Items[3].X = ((short)(30));
+        polygon.Items[3].Y = ((short)(130));
       }
       renderer = xvc.xte(GlobalContext);
       renderer.qj(polygon, 0, line, fill, true, xvc.xsz(GlobalContext), xvc.xta(GlobalContext), GlobalContext);
