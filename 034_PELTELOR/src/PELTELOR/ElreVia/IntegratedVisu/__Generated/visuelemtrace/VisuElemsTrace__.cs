@@ -12,18 +12,6 @@ public interface ITracePlot : IVisuTracePlotData {
 	/// </summary>
 	void AddSample(float value, float dx, IGlobalContext GlobalContext);
 }
-public interface IAxisView : IAxisSettings3, IAxisSettings {
-	/// <summary>
-	/// With automatic set, the given interval may be overridden by auto scaling; IsAutoScale
-	/// reports which holds.
-	/// </summary>
-	void SetAxisRange(bool automatic, PlotInterval interval, IGlobalContext GlobalContext);
-	bool IsAutoScale(IGlobalContext GlobalContext);
-	PlotInterval GetAxisConfig(IGlobalContext GlobalContext);
-}
-public interface ITraceView : ITraceBase, IVisuDataProvider {
-	void SetTraceSource(short index, ClientData2 clientData, IGlobalContext GlobalContext);
-}
 public interface ITraceSettings {
 	void Reset(IGlobalContext GlobalContext);
 	bool TrySetVisible(bool visible, IGlobalContext GlobalContext);
@@ -56,12 +44,5 @@ public interface ITraceTextData : ITraceData, IVisuDataProvider {
 }
 public interface IRefreshTrace {
 	void Repaint(IGlobalContext GlobalContext);
-}
-public interface ITraceCheck : ITraceTextData, ITraceData, IVisuDataProvider {
-	/// <summary>
-	/// The check outcome goes into the BoolWrapper; the returned bool only tells whether the check
-	/// could run.
-	/// </summary>
-	bool TryCheck(short index, ClientData2 clientData, BoolWrapper result, IGlobalContext GlobalContext);
 }
 }
