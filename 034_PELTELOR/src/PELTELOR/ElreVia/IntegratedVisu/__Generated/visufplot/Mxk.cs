@@ -1,0 +1,316 @@
+using System;
+using System.Windows.Forms;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
+{
+  ///<summary>
+  /// class Mxk
+  ///FUNCTION_BLOCK Mxk
+  ///EXTENDS Muu
+  ///IMPLEMENTS Msw <br />
+  ///NoDoc: RuntimeSystet internal use only 
+  ///</summary>
+  public class Mxk : Muu, Msw
+  {
+    ///<summary>
+    /// public FUNCTION_BLOCK Mxk()
+    ///NoDoc: RuntimeSystet internal use only 
+    ///</summary>
+    public Mxk(IGlobalContext GlobalContext) : base(GlobalContext)
+    {
+      __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
+      this.arm(false, false, (IGlobalContext)GlobalContext);
+    } //public FUNCTION_BLOCK Mxk()
+
+    ///<summary>
+    /// public override void __init(IGlobalContext GlobalContext)
+    ///NoDoc: RuntimeSystet internal use only 
+    ///</summary>
+    public override void __init(IGlobalContext GlobalContext)
+    {
+      base.__init(GlobalContext);
+      __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
+    } //public override void __init(IGlobalContext GlobalContext)
+
+    ///<summary>
+    /// public override object __getDeepCopy(IGlobalContext GlobalContext)
+    ///NoDoc: RuntimeSystet internal use only 
+    ///</summary>
+    public override object __getDeepCopy(IGlobalContext GlobalContext)
+    {
+      __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
+      Mxk __copyObject = new Mxk(GlobalContext);
+      __copyObject.__MOVE(this, (IGlobalContext)GlobalContext);
+      return __copyObject;
+    }//public override object __getDeepCopy(IGlobalContext GlobalContext)
+
+    ///<summary>
+    /// public override void __MOVE(object obj, IGlobalContext GlobalContext)
+    ///NoDoc: RuntimeSystet internal use only 
+    ///</summary>
+    public override void __MOVE(object obj, IGlobalContext GlobalContext)
+    {
+      Mxk __MOVECTX = (Mxk)obj;
+      this.mte = __MOVECTX.mte;
+      this.mui = (Muj)__MOVECTX.mui.__getDeepCopy((IGlobalContext)GlobalContext);
+      this.mun = __MOVECTX.mun;
+      this.muv = __MOVECTX.muv;
+      this.muw = __MOVECTX.muw;
+      this.mux = __MOVECTX.mux;
+    }// public override void __MOVE(object obj, IGlobalContext GlobalContext)
+
+    ///<summary>
+    /// public override bool arm(bool crs, bool baj, IGlobalContext GlobalContext)
+    ///NoDoc: RuntimeSystet internal use only 
+    ///</summary>
+    public override bool arm(bool crs, bool baj, IGlobalContext GlobalContext)
+    { 
+      this.__init((IGlobalContext)GlobalContext);
+      
+      bool retVal = default(bool);
+      return retVal;
+    }// public override bool arm(bool crs, bool baj, IGlobalContext GlobalContext)
+
+    ///<summary>
+    /// public virtual void mly(IDrawContext mrc, Mql mxp, Mql mxq, Mvc mxr, Mvc mxs, short vi, IGlobalContext GlobalContext)
+    ///NoDoc: RuntimeSystet internal use only 
+    ///</summary>
+    public virtual void mly(IDrawContext mrc, Mql mxp, Mql mxq, Mvc mxr, Mvc mxs, short vi, IGlobalContext GlobalContext)
+    { 
+      __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
+      mxp = (Mql)mxp.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxq = (Mql)mxq.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxr = (Mvc)mxr.__getDeepCopy((IGlobalContext)GlobalContext);
+      mxs = (Mvc)mxs.__getDeepCopy((IGlobalContext)GlobalContext);
+      IDrawContext4 drawContext4 = default(IDrawContext4);
+      
+      // The step piece is drawn only if neither end's value is the null marker, so the curve has
+      // gaps where data is missing.
+      if ((((!__globCtx.Visufplot.Mtl.mwk.mwg( (float)(mxr.mqn), (IGlobalContext)GlobalContext)) & (!__globCtx.Visufplot.Mtl.mwk.mwg( (float)(mxs.mqn), (IGlobalContext)GlobalContext)))))
+      { 
+        // IDrawContext4 accepts the line style. A plain IDrawContext draws without it.
+        if ( (drawContext4 = mrc as IDrawContext4) != null )
+          drawContext4.DrawLine2(mun, mxp, mxq, vi, (IGlobalContext)GlobalContext);
+        else
+          mrc.DrawLine(mun, mxp, mxq, (IGlobalContext)GlobalContext);
+      }
+    }// public virtual void mly(IDrawContext mrc, Mql mxp, Mql mxq, Mvc mxr, Mvc mxs, short vi, IGlobalContext GlobalContext)
+
+    ///<summary>
+    /// public override void alb(IGlobalContext GlobalContext)
+    ///NoDoc: RuntimeSystet internal use only 
+    ///</summary>
+    public override void alb(IGlobalContext GlobalContext)
+    { 
+    }// public override void alb(IGlobalContext GlobalContext)
+
+    ///<summary>
+    /// public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
+    ///NoDoc: RuntimeSystet internal use only 
+    ///</summary>
+    public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
+    { 
+      __GlobalContext __globCtx = (__GlobalContext)GlobalContext;
+      msy = (Msc)msy.__getDeepCopy((IGlobalContext)GlobalContext);
+      IVisuStructCSTransform2D2 transform = default(IVisuStructCSTransform2D2);
+      int count = default(int);
+      int index = default(int);
+      Mvc curValue = new Mvc(GlobalContext);
+      Mql curPoint = new Mql(GlobalContext);
+      Mvc prevValue = new Mvc(GlobalContext);
+      Mql prevPoint = new Mql(GlobalContext);
+      Mvc cornerValue = new Mvc(GlobalContext);
+      Mql cornerPoint = new Mql(GlobalContext);
+      Mvc segmentStartValue = new Mvc(GlobalContext);
+      Mql segmentStartPoint = new Mql(GlobalContext);
+      Mvc lowerCrossValue = new Mvc(GlobalContext);
+      Mql lowerCrossPoint = new Mql(GlobalContext);
+      Mvc upperCrossValue = new Mvc(GlobalContext);
+      Mql upperCrossPoint = new Mql(GlobalContext);
+      short prevRange = default(short);
+      short curRange = default(short);
+      IPlotData plotData = default(IPlotData);
+      int startIndex = default(int);
+      IDrawContext4 drawContext4 = default(IDrawContext4);
+      bool hasDrawContext4 = default(bool);
+      short lineStyle = default(short);
+      
+      plotData = msy.msd;
+      if ( (transform = msx as IVisuStructCSTransform2D2) != null )
+      { 
+        muy( msy.msd, (IGlobalContext)GlobalContext);
+        // Checked once per draw, not once per line.
+        hasDrawContext4 = !( ( (drawContext4 = mrc as IDrawContext4)) == null);
+        lineStyle = __ConversionFunctions.USINT_TO_INT( msy.msm );
+        count = msy.msd.GetCount( (IGlobalContext)GlobalContext);
+        
+        if ( ((0) != (count)) )
+        {
+          mun.ApplyConfig(msy.mse, (IGlobalContext)GlobalContext);
+          
+          startIndex = 0;
+          prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
+          // Skips leading null samples, as in Mvw.Draw.
+          while ((__globCtx.Visufplot.Mtl.mwk.mwg( (float)(prevValue.mqn), (IGlobalContext)GlobalContext) & ((startIndex) < (count))))
+          { 
+            startIndex++;
+            prevValue = this.mva(startIndex, (IGlobalContext)GlobalContext);
+          } //while
+          startIndex++;
+          prevPoint = (Mql)transform.ApplyToPoint2(prevValue, (IGlobalContext)GlobalContext);
+          prevRange = __globCtx.Visufplot.mvu( (float)(prevValue.mqn), msy, (IGlobalContext)GlobalContext);
+          
+          mun.SetColor(__globCtx.Visufplot.mvq( prevRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+          mte.mtb(mrc, prevPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+          
+          index = startIndex;
+          while ( ((index) <= ((count) - (1))) )
+          { 
+            curValue = this.mva(index, (IGlobalContext)GlobalContext);
+            curPoint = (Mql)transform.ApplyToPoint2(curValue, (IGlobalContext)GlobalContext);
+            if ( !((__globCtx.Visufplot.mvj( __globCtx.Visufplot.muo(curPoint, prevPoint, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext) < __globCtx.Visufplot.Mvm.mvn) & ((index + 1) < count)) )
+            {
+              if ( __globCtx.Visufplot.Mtl.mwk.mwg( (float)(curValue.mqn), (IGlobalContext)GlobalContext) )
+              {
+                // A null sample keeps the previous band, so it adds no crossing.
+                curRange = prevRange;
+              }
+              else
+              { 
+                curRange = __globCtx.Visufplot.mvu( (float)(curValue.mqn), msy, (IGlobalContext)GlobalContext);
+              }
+              
+              // The step corner takes the x of the current point and the y of the previous point.
+              // Each step is a horizontal run at the old value, then a vertical rise at the new
+              // sample.
+              cornerPoint.mqm = (float)( (curPoint.mqm) );
+              cornerPoint.mqn = (float)( (prevPoint.mqn) );
+              // The corner carries the previous value, so mly's null test on the horizontal run
+              // depends on prevValue.
+              cornerValue.mqn = (float)( (prevValue.mqn) );
+              
+              if ( (hasDrawContext4) )
+              { 
+                // The horizontal run always uses the previous band's colour and is drawn without a
+                // null check. Only the vertical part is split at band limits.
+                drawContext4.DrawLine2(mun, prevPoint, cornerPoint, lineStyle, (IGlobalContext)GlobalContext);
+              }
+              else
+              {
+                mrc.DrawLine(mun, prevPoint, cornerPoint, (IGlobalContext)GlobalContext);
+              }
+              
+              if ( ((prevRange) == (curRange)) )
+              { 
+                this.mly(mrc, cornerPoint, curPoint, cornerValue, curValue, lineStyle, (IGlobalContext)GlobalContext);
+              }
+              else
+              {
+                segmentStartValue.mqn = 0f;
+                segmentStartPoint.mqm = 0f;
+                segmentStartPoint.mqn = 0f;
+                
+                if ( ((0) == (prevRange)) )
+                { 
+                  // On a vertical step, a crossing lies at the current sample's mvd with the limit
+                  // as value. No interpolation is needed, unlike Mvw.mwo.
+                  lowerCrossValue.mvd = curValue.mvd;
+                  lowerCrossValue.mqn = (float)( (msy.msq.gyp) );
+                  lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                  
+                  this.mly(mrc, cornerPoint, lowerCrossPoint, cornerValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
+                  segmentStartPoint = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                  segmentStartValue = (Mvc)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                  
+                  // A jump from 0 to 2 adds a band 1 piece between the msq and mst crossings.
+                  if ( ((2) == (curRange)) )
+                  { 
+                    upperCrossValue.mvd = curValue.mvd;
+                    upperCrossValue.mqn = (float)( (msy.mst.gyp) );
+                    upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                    
+                    mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                    this.mly(mrc, lowerCrossPoint, upperCrossPoint, lowerCrossValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
+                    segmentStartPoint = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                    segmentStartValue = (Mvc)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                  } //if ( ((2) == (curRange)) )
+                } //if ( ((0) == (prevRange)) )
+                else
+                {
+                  if ( ((1) == (prevRange)) )
+                  { 
+                    if ( ((0) == (curRange)) )
+                    { 
+                      lowerCrossValue.mvd = curValue.mvd;
+                      lowerCrossValue.mqn = (float)( (msy.msq.gyp) );
+                      lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                      
+                      this.mly(mrc, cornerPoint, lowerCrossPoint, cornerValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
+                      segmentStartPoint = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStartValue = (Mvc)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                    } //if ( ((0) == (curRange)) )
+                    else
+                    {
+                      if ( ((2) == (curRange)) )
+                      { 
+                        upperCrossValue.mvd = curValue.mvd;
+                        upperCrossValue.mqn = (float)( (msy.mst.gyp) );
+                        upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                        
+                        this.mly(mrc, cornerPoint, upperCrossPoint, cornerValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
+                        segmentStartPoint = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStartValue = (Mvc)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                      } //if ( ((2) == (curRange)) )
+                    } //else
+                  } //if ( ((1) == (prevRange)) )
+                  else
+                  {
+                    if ( ((2) == (prevRange)) )
+                    { 
+                      upperCrossValue.mvd = curValue.mvd;
+                      upperCrossValue.mqn = (float)( (msy.mst.gyp) );
+                      upperCrossPoint = (Mql)transform.ApplyToPoint2(upperCrossValue, (IGlobalContext)GlobalContext);
+                      
+                      this.mly(mrc, cornerPoint, upperCrossPoint, cornerValue, upperCrossValue, lineStyle, (IGlobalContext)GlobalContext);
+                      segmentStartPoint = (Mql)upperCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                      segmentStartValue = (Mvc)upperCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                      
+                      // A jump from 2 to 0 adds a band 1 piece between the mst and msq crossings.
+                      if ( ((0) == (curRange)) )
+                      { 
+                        lowerCrossValue.mvd = curValue.mvd;
+                        lowerCrossValue.mqn = (float)( (msy.msq.gyp) );
+                        lowerCrossPoint = (Mql)transform.ApplyToPoint2(lowerCrossValue, (IGlobalContext)GlobalContext);
+                        
+                        mun.SetColor(__globCtx.Visufplot.mvq( 1, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                        this.mly(mrc, upperCrossPoint, lowerCrossPoint, upperCrossValue, lowerCrossValue, lineStyle, (IGlobalContext)GlobalContext);
+                        segmentStartPoint = (Mql)lowerCrossPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+                        segmentStartValue = (Mvc)lowerCrossValue.__getDeepCopy((IGlobalContext)GlobalContext);
+                      } //if ( ((0) == (curRange)) )
+                    } //if ( ((2) == (prevRange)) )
+                  } //else
+                } //else
+                
+                // The piece from the last crossing up to curPoint is drawn in the new band's
+                // colour. This colour stays set for the marker.
+                mun.SetColor(__globCtx.Visufplot.mvq( curRange, msy, (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+                this.mly(mrc, segmentStartPoint, curPoint, segmentStartValue, curValue, lineStyle, (IGlobalContext)GlobalContext);
+              } //else
+              
+              // The marker is coloured by the band the sample ended in.
+              mte.mtb(mrc, curPoint, mun.GetColor( (IGlobalContext)GlobalContext), (IGlobalContext)GlobalContext);
+              
+              prevValue = (Mvc)curValue.__getDeepCopy((IGlobalContext)GlobalContext);
+              prevPoint = (Mql)curPoint.__getDeepCopy((IGlobalContext)GlobalContext);
+              prevRange = curRange;
+            }
+            index++;
+          } //while ( ((index) <= ((count) - (1))) )
+        } //if ( ((0) != (count)) )
+      } //if ( (transform = msx as IVisuStructCSTransform2D2) != null )
+    }// public virtual void Draw(IDrawContext mrc, IVisuStructCSTransform2D msx, Msc msy, IGlobalContext GlobalContext)
+    }// public class Mxk : Muu, Msw
+}
