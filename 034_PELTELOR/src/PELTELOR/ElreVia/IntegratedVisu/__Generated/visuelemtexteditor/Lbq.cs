@@ -1,0 +1,53 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
+{
+
+    /// <summary>
+    /// Holds the error reporting link lbr.
+    /// </summary>
+    public class Lbq
+        {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af lbr;
+
+        public Lbq(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { __GlobalContext l = (__GlobalContext)GlobalContext; this.arm(false, false, GlobalContext); }
+        public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+            __GlobalContext l = (__GlobalContext)GlobalContext;
+            this.lbr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Af)null;
+            }
+        public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+            __GlobalContext l = (__GlobalContext)GlobalContext;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lbq l0 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lbq(GlobalContext);
+            l0.__MOVE(this, GlobalContext);
+            return l0;
+            }
+        public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lbq l = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.Lbq)obj;
+            this.lbr = l.lbr;
+            }
+        public virtual bool arm(bool clb, bool baj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            { 
+            this.__init(GlobalContext);
+            bool l = false;
+            return l;
+            }
+        public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+            }
+        /// <summary>
+        /// kmt is written as float with the given qo and code 5, not with any stored client data;
+        /// nothing is written when lbr equals E.yd.
+        /// </summary>
+        public virtual void kms(short kmt, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+            __GlobalContext l = (__GlobalContext)GlobalContext;
+            // IF
+
+            if (this.lbr != l.Visuelembase.Constants2.NullObject)
+                { 
+                this.lbr.bvl((float)kmt, qo, (short)5, GlobalContext);
+                }
+            }
+        }
+}
