@@ -112,6 +112,7 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     public interface IAdditionalYAxisObserver { }
     public interface IAxisScalerSupportsMultipleYAxes { }
     public interface IAxisSettings { }
+    public interface IAxisSettings3 { }
     public interface IErrorChecker { }
     public interface IErrorContainer { }
     public interface IErrorContainer2 { }

@@ -4,8 +4,6 @@ using PELTELOR.ElreVia.ConvertedIECCode;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {
-using __GlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.visuelemtrace_GlobalContext;
-using __IGlobalContext = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.visuelemtrace_IGlobalContext;
 
 /// <summary>
 /// Holds one FilledColorScheme and two ElementLook objects. Each instance owns its own children, and the copy methods below
