@@ -60,6 +60,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelems
         {
         }
+        /// <summary>
+        /// The meter library's globals that the constructor creates. The callers' old holder names
+        /// are Mdv (MeterDefaults), Mck (MeterPalette), Mcy (MeterBuffers) and Mdc (MeterIndexes).
+        /// </summary>
         public partial class __Visuelemmeter
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterThresholds MeterThresholds;

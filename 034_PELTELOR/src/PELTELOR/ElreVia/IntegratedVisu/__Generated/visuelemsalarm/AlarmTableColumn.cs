@@ -136,19 +136,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			this.Bounds.Level = (short) ((int) this.Bounds.Level + (int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X);
 			// Starts one pixel below the parent's top.
 			top = (short) ((int) parentRect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y + (int) (short) 1);
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vf = (short) this.Bounds.Priority;
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vf = (short) this.Bounds.Priority;
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vf = (short) this.Bounds.Level;
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vf = (short) this.Bounds.Level;
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg = (short) top;
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vg = (short) top;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X = (short) this.Bounds.Priority;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X = (short) this.Bounds.Priority;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X = (short) this.Bounds.Level;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].X = (short) this.Bounds.Level;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y = (short) top;
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].Y = (short) top;
 			// Without a header, the header rectangle has zero height and the rows start at top.
 			if((bool) showHeader)
 			{
 				headerHeight = (short) rowHeight;
 			}
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vg = (short) ((int) top + (int) headerHeight);
-			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vg = (short) ((int) top + (int) headerHeight);
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y = (short) ((int) top + (int) headerHeight);
+			this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].Y = (short) ((int) top + (int) headerHeight);
 			if((bool) showHeader)
 			{
 				headerRows = (short) (short) 1;
@@ -161,10 +161,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// For example, with top 11, a header and row height 20, row 0 spans 31 to 51 and
 				// row 1 spans 51 to 71.
 				rowTop = (short) ((int) top + ((int) row + (int) headerRows) * (int) rowHeight);
-				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg = (short) rowTop;
-				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].vg = (short) rowTop;
-				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vg = (short) ((int) rowTop + (int) rowHeight);
-				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].vg = (short) ((int) rowTop + (int) rowHeight);
+				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y = (short) rowTop;
+				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].Y = (short) rowTop;
+				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y = (short) ((int) rowTop + (int) rowHeight);
+				this.Bounds.Elements[(int) row].Items[(int) _GC.Visuelembase.Constants2.CornerBottomRight].Y = (short) ((int) rowTop + (int) rowHeight);
 				row++;
 			}
 			return return_value;
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				lineCount = (short) ((int) _GC.Visuelemsalarm.wvm((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmReader3) tableData, (int) (short) rowIndex, (int) firstRow, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext) & 255);
 				height = (short) (rowHeight * (short) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.USINT_TO_INT((int) (byte) lineCount));
-				top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].vg + (int) offset);
+				top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y + (int) offset);
 				// This guard only protects the shift. The next line reads ClientData without any
 				// check.
 				if(!((object) this.ClientData == _GC.Visuelembase.Constants2.NullObject))
@@ -352,7 +352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					this.CellElement = (ChildSlots) ((ChildSlots) this.Bounds.Header.__getDeepCopy(GlobalContext));
 					// The row position counts the header as one row, then subtracts the vertical
 					// scroll offset.
-					top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].vg + (rowIndex + (short) 1) * (int) rowHeight);
+					top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y + (rowIndex + (short) 1) * (int) rowHeight);
 					top = (short) ((int) top - (int) (short) this.ClientData.ListControl.nlp.vg);
 					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y = (short) top;
 					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].Y = (short) top;

@@ -188,14 +188,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if(egz && eha)
             {
                 cornerColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)gar.gbp(GlobalContext).__getDeepCopy(GlobalContext);
-                paintColors.agp = cornerColors.agp & 0xFFFFFFFFL;
-                paintColors.qv = cornerColors.agp & 0xFFFFFFFFL;
+                paintColors.SecondaryColor = cornerColors.SecondaryColor & 0xFFFFFFFFL;
+                paintColors.PrimaryColor = cornerColors.SecondaryColor & 0xFFFFFFFFL;
                 ana.GlobalData.ahg.qj(ehy, (short) 0, paintStyle, paintColors, true, ana, ana.PaintBuffer, GlobalContext);
             }
             if(eha)
             {
                 dyu.Paint(nb, GlobalContext);
-                paintColors.qv = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
+                paintColors.PrimaryColor = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
                 // The separator line runs along the top edge, from the right corner leftwards by
                 // the bar thickness fzr, moved down one pixel.
                 lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if(egz)
             {
                 egu.Paint(nb, GlobalContext);
-                paintColors.qv = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
+                paintColors.PrimaryColor = gar.gbt(GlobalContext) & 0xFFFFFFFFL;
                 // The separator line runs down the left edge, from that corner upwards by fzr,
                 // moved right one pixel.
                 lineStart = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
@@ -517,8 +517,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             if(eha)
             {
-                dyu.amg.vf = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].X - fzc.fzr(GlobalContext) - 1);
-                dyu.amg.vg = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].Y + 1);
+                dyu.amg.X = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].X - fzc.fzr(GlobalContext) - 1);
+                dyu.amg.Y = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopRight].Y + 1);
                 // The vertical bar spans the table height less 3 pixels for the border.
                 dyu.amg.ud = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].Y - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerTopLeft].Y - 3);
                 if(egz)
@@ -530,8 +530,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             if(egz)
             {
-                egu.amg.vf = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].X + 1);
-                egu.amg.vg = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].Y - fzc.fzr(GlobalContext) - 1);
+                egu.amg.X = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].X + 1);
+                egu.amg.Y = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].Y - fzc.fzr(GlobalContext) - 1);
                 egu.amg.ud = fzc.fzr(GlobalContext);
                 // The horizontal bar spans the table width less 3 pixels for the border.
                 egu.amg.uc = (short) (fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomRight].X - fzt.Items[(int)__globctx.Visuelembase.Constants2.CornerBottomLeft].X - 3);

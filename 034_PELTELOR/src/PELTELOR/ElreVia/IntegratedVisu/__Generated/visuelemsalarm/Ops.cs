@@ -1973,7 +1973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     if ((this.isr == 8)) {
                         vVAR77_812_37 = this.gcj.owo(vVAR76_812_33.tw, vVAR71_812_13, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext);
                         // tw is kept to 32 bits.
-                        vVAR76_812_33.tw = vVAR77_812_37.agp & 4294967295;
+                        vVAR76_812_33.tw = vVAR77_812_37.SecondaryColor & 4294967295;
                     }
 
                     if ((this.isr == 9 

@@ -1834,7 +1834,7 @@ if(rwb(GlobalContext)) {
 hvc.ryl.ryr = (bool)true;
 svs(scrollLeft, scrollTop, GlobalContext);
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper firstRowWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-lhz(scrollTop, hvc.rws.kys + hvc.ryl.kyv.vg, firstRow, (firstCell.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y, firstRowWrapper, GlobalContext);
+lhz(scrollTop, hvc.rws.kys + hvc.ryl.kyv.Y, firstRow, (firstCell.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y, firstRowWrapper, GlobalContext);
 newFirstRow = (short)(firstRowWrapper.value);
 rvb.__setFirstVisibleRow2(newFirstRow, GlobalContext);
 hvc.ryl.ryr = (bool)false;
@@ -2436,7 +2436,7 @@ textStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ds)(hxq.id
 if(kvr == 8)
 {
 colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
-textStyle.tw = (long)(colors.agp & 4294967295L);
+textStyle.tw = (long)(colors.SecondaryColor & 4294967295L);
 }
 if((kvr == 9) | (kvr == 10))
 {

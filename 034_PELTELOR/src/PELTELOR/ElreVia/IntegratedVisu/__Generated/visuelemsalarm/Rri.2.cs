@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								if (this.kvr == 8)
 								{
 									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
-									style.tw = colors.agp & 4294967295L;
+									style.tw = colors.SecondaryColor & 4294967295L;
 								}
 								if (this.kvr == 9 | this.kvr == 10)
 								{

@@ -84,11 +84,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							{
 								// Colours are stored in Int64 fields, and the mask keeps them
 								// within 32 bits.
-								fillColor.agp = lqg(GlobalContext) & 0xFFFFFFFF;
+								fillColor.SecondaryColor = lqg(GlobalContext) & 0xFFFFFFFF;
 								textColor.ahd = lhq(GlobalContext) & 0xFFFFFFFF;
 								useColumnColors = false;
 							}
-							rowFillColor = fillColor.agp & 0xFFFFFFFF;
+							rowFillColor = fillColor.SecondaryColor & 0xFFFFFFFF;
 							rowTextColor = textColor.ahd & 0xFFFFFFFF;
 							for (column = rvb.sbj(GlobalContext); column <= ldl - 1; column++)
 							{
@@ -98,11 +98,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									// Colours are reset from the row values for each cell, so a
 									// column tint from smd/sou does not carry into the next
 									// column.
-									fillColor.agp = rowFillColor & 0xFFFFFFFF;
+									fillColor.SecondaryColor = rowFillColor & 0xFFFFFFFF;
 									textColor.ahd = rowTextColor & 0xFFFFFFFF;
 									if (useColumnColors)
 									{
-										fillColor.agp = smd(column, fillColor.agp, GlobalContext) & 0xFFFFFFFF;
+										fillColor.SecondaryColor = smd(column, fillColor.SecondaryColor, GlobalContext) & 0xFFFFFFFF;
 										textColor.ahd = sou(column, textColor.ahd, GlobalContext) & 0xFFFFFFFF;
 									}
 									if (rb(cellRect, nb, GlobalContext))

@@ -201,20 +201,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             style = (Urc)this.uqz.urb.__getDeepCopy(GlobalContext);
                         }
                         if (style.ufu) {
-                            textFormat.agw = (long)(0);
+                            textFormat.ValueA = (long)(0);
                         }
                         else {
-                            textFormat.agw = (long)(1);
+                            textFormat.ValueA = (long)(1);
                         }
                         if (style.ugc) {
-                            textFormat.agx = (long)(0);
+                            textFormat.ValueB = (long)(0);
                         }
                         else {
-                            textFormat.agx = (long)(5);
+                            textFormat.ValueB = (long)(5);
                         }
-                        textFormat.vi = style.vi;
-                        textColors.agp = (long)(((uint)(style.mwi)));
-                        textColors.qv = (long)(((uint)(style.qv)));
+                        textFormat.Version = style.Version;
+                        textColors.SecondaryColor = (long)(((uint)(style.mwi)));
+                        textColors.PrimaryColor = (long)(((uint)(style.PrimaryColor)));
                         this.Data.GlobalData.ahg.rv(fieldRect, style.uge, textFormat, textColors, this.Data, this.Data.PaintBuffer, GlobalContext);
                         this.Data.GlobalData.ahg.DrawText(fieldRect, style.rg, this.urk[field].uuo.value, true, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
@@ -229,22 +229,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     style = (Urc)this.uqz.urb.__getDeepCopy(GlobalContext);
                     if (style.ufu) {
-                        textFormat.agw = (long)(0);
+                        textFormat.ValueA = (long)(0);
                     }
                     else {
-                        textFormat.agw = (long)(1);
+                        textFormat.ValueA = (long)(1);
                     }
                     // Insets the message one pixel at the top, and also one at the bottom when ugc
                     // is set.
                     if (style.ugc) {
-                        textFormat.agx = (long)(0);
+                        textFormat.ValueB = (long)(0);
                         messageRect.Items[0].Y = (short)((messageRect.Items[0].Y + 1));
                         messageRect.Items[1].Y = messageRect.Items[0].Y;
                         messageRect.Items[2].Y = (short)((messageRect.Items[2].Y - 1));
                         messageRect.Items[3].Y = messageRect.Items[2].Y;
                     }
                     else {
-                        textFormat.agx = (long)(5);
+                        textFormat.ValueB = (long)(5);
                         messageRect.Items[0].Y = (short)((messageRect.Items[0].Y + 1));
                         messageRect.Items[1].Y = messageRect.Items[0].Y;
                     }
@@ -255,9 +255,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         messageRect.Items[2].Y = (short)((messageRect.Items[2].Y - 1));
                         messageRect.Items[3].Y = messageRect.Items[2].Y;
                     }
-                    textFormat.vi = style.vi;
-                    textColors.agp = (long)(((uint)(style.mwi)));
-                    textColors.qv = (long)(((uint)(style.qv)));
+                    textFormat.Version = style.Version;
+                    textColors.SecondaryColor = (long)(((uint)(style.mwi)));
+                    textColors.PrimaryColor = (long)(((uint)(style.PrimaryColor)));
                     this.Data.GlobalData.ahg.rv(messageRect, style.uge, textFormat, textColors, this.Data, this.Data.PaintBuffer, GlobalContext);
                     this.Data.GlobalData.ahg.DrawText(messageRect, style.rg, this.uqy.value, false, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 drawRect = (ChildSlots)(hitRect).__getDeepCopy(GlobalContext);
                 // hitRect is adjusted by ade.vi for the visibility test, and drawRect by adf on
                 // all four sides for drawing.
-                g.Visuelembase.Bt(hitRect, ade.vi, GlobalContext);
+                g.Visuelembase.Bt(hitRect, ade.Version, GlobalContext);
                 g.Visuelembase.Bi(drawRect, adf, adf, adf, adf, GlobalContext);
 
                 // While the popup flag uyd is set and no field is selected, the element is not

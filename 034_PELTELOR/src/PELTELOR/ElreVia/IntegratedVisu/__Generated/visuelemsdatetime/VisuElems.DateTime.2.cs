@@ -229,17 +229,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					style = (Rkl)rki.rkk.__getDeepCopy(GlobalContext);
 					if (style.qzf)
 					{
-						lineStyle.agw = 0;
+						lineStyle.ValueA = 0;
 					}//END_IF
 					else 
 					{
-						lineStyle.agw = 1;
+						lineStyle.ValueA = 1;
 					}//END_IF
 					// Without qzn the line style is 5 and only the top edge is inset. With qzn the
 					// line style is 0 and both the top and bottom edges are inset by a pixel.
 					if (style.qzn)
 					{
-						lineStyle.agx = 0;
+						lineStyle.ValueB = 0;
 						messageRect.Items[0].Y = (short)(messageRect.Items[0].Y + 1);
 						messageRect.Items[1].Y = messageRect.Items[0].Y;
 						messageRect.Items[2].Y = (short)(messageRect.Items[2].Y - 1);
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}//END_IF
 					else 
 					{
-						lineStyle.agx = 5;
+						lineStyle.ValueB = 5;
 						messageRect.Items[0].Y = (short)(messageRect.Items[0].Y + 1);
 						messageRect.Items[1].Y = messageRect.Items[0].Y;
 					}//END_IF
@@ -259,9 +259,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						messageRect.Items[2].Y = (short)(messageRect.Items[2].Y - 1);
 						messageRect.Items[3].Y = messageRect.Items[2].Y;
 					}//END_IF
-					lineStyle.vi = style.vi;
-					fillStyle.agp = style.kjg & 4294967295L;
-					fillStyle.qv = style.qv & 4294967295L;
+					lineStyle.Version = style.Version;
+					fillStyle.SecondaryColor = style.kjg & 4294967295L;
+					fillStyle.PrimaryColor = style.PrimaryColor & 4294967295L;
 					Data.GlobalData.ahg.rv(messageRect,style.qzp,lineStyle,fillStyle,Data,Data.PaintBuffer,GlobalContext);
 					Data.GlobalData.ahg.DrawText(messageRect,style.rg,rkh.value,false,5L,Data,Data.PaintBuffer,GlobalContext);
 			}//END_IF
@@ -321,23 +321,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}//END_IF
 					if (style.qzf)
 					{
-						lineStyle.agw = 0;
+						lineStyle.ValueA = 0;
 					}//END_IF
 					else 
 					{
-						lineStyle.agw = 1;
+						lineStyle.ValueA = 1;
 					}//END_IF
 					if (style.qzn)
 					{
-						lineStyle.agx = 0;
+						lineStyle.ValueB = 0;
 					}//END_IF
 					else 
 					{
-						lineStyle.agx = 5;
+						lineStyle.ValueB = 5;
 					}//END_IF
-					lineStyle.vi = style.vi;
-					fillStyle.agp = style.kjg & 4294967295L;
-					fillStyle.qv = style.qv & 4294967295L;
+					lineStyle.Version = style.Version;
+					fillStyle.SecondaryColor = style.kjg & 4294967295L;
+					fillStyle.PrimaryColor = style.PrimaryColor & 4294967295L;
 					Data.GlobalData.ahg.rv(cellRect,style.qzp,lineStyle,fillStyle,Data,Data.PaintBuffer,GlobalContext);
 					if (!(__globalcontext.Visuelembase.Commands.zl))
 					{
@@ -385,7 +385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			area.Items[3].X = area.Items[0].X;
 			area.Items[3].Y = area.Items[2].Y;
 			frameArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)area.__getDeepCopy(GlobalContext);
-			__globalcontext.Visuelembase.Bt(area,ade.vi,GlobalContext);
+			__globalcontext.Visuelembase.Bt(area,ade.Version,GlobalContext);
 			__globalcontext.Visuelembase.Bi(frameArea,adf,adf,adf,adf,GlobalContext);
 			// Under these conditions the frame is not drawn here. It is stored in rlz, rma and rmb
 			// for aqv to draw after the popup.

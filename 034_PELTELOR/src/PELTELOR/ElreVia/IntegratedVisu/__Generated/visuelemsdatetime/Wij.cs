@@ -197,7 +197,7 @@ frame.Items[1].Y=frame.Items[0].Y;
 frame.Items[3].X=frame.Items[0].X;
 frame.Items[3].Y=frame.Items[2].Y;
 frameCopy=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frame.__getDeepCopy(GlobalContext);
-__globalContext__.Visuelembase.Bt(frame, ade.vi, GlobalContext);
+__globalContext__.Visuelembase.Bt(frame, ade.Version, GlobalContext);
 __globalContext__.Visuelembase.Bi(frameCopy, adf, adf, adf, adf, GlobalContext);
 // While the calendar is open and no field is selected, the frame is not drawn here. Deep copies go
 // into wlj, wlk and wll, and cqn draws them after the calendar so the frame stays on top.

@@ -358,8 +358,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].Y=((short)(ehc.Items[h.Visuelembase.Constants2.CornerBottomRight].Y-1));
 			}
 			if(gbi ){
-				gbc.amg.vf=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-gfr-1));
-				gbc.amg.vg=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y+1));
+				gbc.amg.X=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].X-gfr-1));
+				gbc.amg.Y=((short)(amh.Items[h.Visuelembase.Constants2.CornerTopRight].Y+1));
 				// Vertical scrollbar length is the inner frame height minus 3 pixels of border and
 				// gap.
 				gbc.amg.ud=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-amh.Items[h.Visuelembase.Constants2.CornerTopLeft].Y-3));
@@ -371,8 +371,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gbc.Initialize(amm,GlobalContext);
 			}
 			if(gbh ){
-				gbd.amg.vf=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X+1));
-				gbd.amg.vg=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-gfr-1));
+				gbd.amg.X=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X+1));
+				gbd.amg.Y=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].Y-gfr-1));
 				gbd.amg.ud=gfr;
 				gbd.amg.uc=((short)(amh.Items[h.Visuelembase.Constants2.CornerBottomRight].X-amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].X-3));
 				if(gbi){
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;Bd 			flc=new Bd(GlobalContext);
 			long 			fle=((long)(0));
 			long 			flf=((long)(0));
-			dth.agp=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
+			dth.SecondaryColor=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.drt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
 			gem=h.Visuelembase.Commands.Style.GetColor(h.Visuelemswincontrols.Aby.emt.GetString(),((long)(13947080)),null,GlobalContext)&4294967295;
 			gbc.bae.afx=gem&4294967295;
 			gbd.bae.afx=gem&4294967295;
@@ -884,9 +884,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// state such as ue and agy holds for one cycle only.
 			dvv=(Ef)dub.__getDeepCopy(GlobalContext);
 			dvu=(TextStyle)gnh(GlobalContext).__getDeepCopy(GlobalContext);
-			dtg.vi=duh.vi;
-			dtg.agw=duh.agw&4294967295;
-			dtg.agx=duh.agx&4294967295;
+			dtg.Version=duh.Version;
+			dtg.ValueA=duh.ValueA&4294967295;
+			dtg.ValueB=duh.ValueB&4294967295;
 			// When amj is set (no handlers bound, see SetStaticState), the handlers and scroll
 			// updates below are skipped completely.
 			if(!amj){
@@ -1793,8 +1793,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						if(gdg){
 							
 							flu=(ChildSlots)ami.GlobalData.ahg.re(gbo,GlobalContext);
-							flv.agp=h.Visuelembase.E.apx&4294967295;
-							flv.qv=h.Visuelembase.E.apw&4294967295;
+							flv.SecondaryColor=h.Visuelembase.E.apx&4294967295;
+							flv.PrimaryColor=h.Visuelembase.E.apw&4294967295;
 							ami.GlobalData.ahg.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 							return Result;
 						}
@@ -2659,7 +2659,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 			}
 			fxi=(FilledColorScheme)dth.__getDeepCopy(GlobalContext);
-			fxi.agp=ger&4294967295;
+			fxi.SecondaryColor=ger&4294967295;
 			fxh=gkt(GlobalContext);
 			fxe=gbe;
 			while(!((fxe>=fxh))){
@@ -2848,8 +2848,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint 			fti=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			bool 			ftj=((bool)(false));
 			if(gbh&&gbi ){
-				fte.agp=gen&4294967295;
-				fte.qv=gen&4294967295;
+				fte.SecondaryColor=gen&4294967295;
+				fte.PrimaryColor=gen&4294967295;
 				ami.GlobalData.ahg.qj(ehc,((short)(0)),ftf,fte,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
 			}
 			// Saves the drawing flag from bil, turns it off while the scrollbars and separators
@@ -2860,7 +2860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			if(gbi ){
 				gbc.Paint(nb,GlobalContext);
-				fte.qv=geq&4294967295;
+				fte.PrimaryColor=geq&4294967295;
 				fth=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
 				fti=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerTopRight].__getDeepCopy(GlobalContext);
 				fth.X=((short)(fth.X-gfr));
@@ -2870,7 +2870,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			if(gbh ){
 				gbd.Paint(nb,GlobalContext);
-				fte.qv=geq&4294967295;
+				fte.PrimaryColor=geq&4294967295;
 				fth=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
 				fti=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)amh.Items[h.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
 				fti.Y=((short)(fti.Y-gfr));
@@ -3111,7 +3111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if((fvk)!=fvl.agu){
 				
 				fvm=h.Visuelembase.Cg(ami.GlobalData.ahg.re(amh,GlobalContext),GlobalContext);
-				h.Visuelembase.Bu(fvm,dtg.vi,GlobalContext);
+				h.Visuelembase.Bu(fvm,dtg.Version,GlobalContext);
 				// With a clip region (amu), the invalidated rectangle is combined with gqc.
 				if(amu){
 					fvm=h.Visuelembase.Cd(fvm,gqc,GlobalContext);
@@ -3270,7 +3270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				gfp=gbf;
 			}
 			gib(gfp,GlobalContext);
-			gbb.agp=gem&4294967295;
+			gbb.SecondaryColor=gem&4294967295;
 			if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 				bff.gbq=h.Visuelemswincontrols.Abv.gcb;
 				gfn.ElementCall(((IVisualElementIEC)(this)),amm,((object)(bff)),GlobalContext);

@@ -1592,7 +1592,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    Hcy[] cells = null;
    cells = ngl.lwe.lwg[0].lza(GlobalContext);
    rect = (ChildSlots)cells[kvk].amh.__getDeepCopy(GlobalContext);
-   rect.Items[1].X = ngl.amh.ahu[1].vf;
+   rect.Items[1].X = ngl.amh.ahu[1].X;
    rect.Items[2].X = rect.Items[1].X;
    nij = (ChildSlots)rect.__getDeepCopy(GlobalContext);
    return nij;

@@ -513,10 +513,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y + nkd);
                         // The last stripe is cut off at the outer rectangle's bottom edge, so no
                         // stripe is drawn past the control.
-                        if (rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y > nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg)
+                        if (rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y > nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y)
                         {
-                            rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg;
-                            rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg;
+                            rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y;
+                            rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y;
                         }
                         // Fill colours are set only when nks is on. Otherwise fillAttributes keeps
                         // its default values for every stripe.
@@ -524,13 +524,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         {
                             if (row % 2 == 0)
                             {
-                                fillAttributes.agp = nkq & 4294967295;
+                                fillAttributes.SecondaryColor = nkq & 4294967295;
                             }
                             else
                             {
-                                fillAttributes.agp = nkp & 4294967295;
+                                fillAttributes.SecondaryColor = nkp & 4294967295;
                             }
-                            fillAttributes.qv = nkr & 4294967295;
+                            fillAttributes.PrimaryColor = nkr & 4294967295;
                         }
                         // The stripe is drawn before the corners advance, so the next pass starts
                         // where this stripe ended.
@@ -819,22 +819,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + nkd);
                         localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].Y + nkd);
-                        if (localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y > nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg)
+                        if (localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y > nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y)
                         {
-                            localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg;
-                            localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].vg;
+                            localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y;
+                            localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomRight].Y = nke.ahu[CSI_GlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y;
                         }
                         if (nks)
                         {
                             if (row % 2 == 0)
                             {
-                                fillAttributes.agp = nkq & 4294967295;
+                                fillAttributes.SecondaryColor = nkq & 4294967295;
                             }
                             else
                             {
-                                fillAttributes.agp = nkp & 4294967295;
+                                fillAttributes.SecondaryColor = nkp & 4294967295;
                             }
-                            fillAttributes.qv = nkr & 4294967295;
+                            fillAttributes.PrimaryColor = nkr & 4294967295;
                         }
                         this.ami.GlobalData.ahg.qj(localArea, 0, lineAttributes, fillAttributes, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                         localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + nkd);
@@ -882,8 +882,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 index = (short)(nin - ngj);
                 if (index < nog(GlobalContext))
                 {
-                    visualelements[index].amg.vf = jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X;
-                    visualelements[index].amg.vg = jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
+                    visualelements[index].amg.X = jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].X;
+                    visualelements[index].amg.Y = jsv.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
                     // Width is the difference between the two horizontal corners, and height the
                     // difference between the two vertical ones. For example, corners at x 10 and
                     // 110 and y 40 and 60 give a width of 100 and a height of 20.

@@ -1776,7 +1776,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ChildSlots clipArea;
             clipArea = (ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
             frame = (ChildSlots)clipArea.__getDeepCopy(GlobalContext);
-            context.Visuelembase.Bt(clipArea, ade.vi, GlobalContext);
+            context.Visuelembase.Bt(clipArea, ade.Version, GlobalContext);
             context.Visuelembase.Bi(frame, adf, adf, adf, adf, GlobalContext);
             if (this.Data.GlobalData.ahg.rb(clipArea, this.Data, GlobalContext))
             {
@@ -1819,8 +1819,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
 
             background = (FilledColorScheme)this.evm.gek(GlobalContext).__getDeepCopy(GlobalContext);
-            fill.agp = background.agp & 4294967295L;
-            fill.qv = background.agp & 4294967295L;
+            fill.SecondaryColor = background.SecondaryColor & 4294967295L;
+            fill.PrimaryColor = background.SecondaryColor & 4294967295L;
             this.Data.GlobalData.ahg.rv(this.fac, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
             if (this.Data.GlobalData.ahg.rb(this.esu.amh, this.Data, GlobalContext))
             {
@@ -1940,8 +1940,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             FilledColorScheme fill;
             line = new ElementLook(GlobalContext);
             fill = new FilledColorScheme(GlobalContext);
-            fill.agp = context.Visuelembase.E.apv & 4294967295L;
-            fill.qv = context.Visuelembase.E.apv & 4294967295L;
+            fill.SecondaryColor = context.Visuelembase.E.apv & 4294967295L;
+            fill.PrimaryColor = context.Visuelembase.E.apv & 4294967295L;
             this.Data.GlobalData.ahg.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.E.avq, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
         }
 
@@ -2331,21 +2331,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             line = new ElementLook(GlobalContext);
             if (gmm)
             {
-                fill.agp = this.evm.gep(GlobalContext) & 4294967295L;
+                fill.SecondaryColor = this.evm.gep(GlobalContext) & 4294967295L;
             }
             else
             {
                 if (this.gtp(GlobalContext))
                 {
-                    fill.agp = this.evm.geo(GlobalContext) & 4294967295L;
+                    fill.SecondaryColor = this.evm.geo(GlobalContext) & 4294967295L;
                 }
                 else
                 {
-                    fill.agp = this.evm.gew(GlobalContext) & 4294967295L;
+                    fill.SecondaryColor = this.evm.gew(GlobalContext) & 4294967295L;
                 }
             }
 
-            fill.qv = fill.agp & 4294967295L;
+            fill.PrimaryColor = fill.SecondaryColor & 4294967295L;
             if (gvw)
             {
                 this.Data.GlobalData.ahg.rv(gph, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
@@ -2984,27 +2984,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             line = new ElementLook(GlobalContext);
             fill = new FilledColorScheme(GlobalContext);
             clip = this.Data.PaintBuffer;
-            line.agw = 0L;
-            line.agx = 1L;
-            line.vi = (short)1;
+            line.ValueA = 0L;
+            line.ValueB = 1L;
+            line.Version = (short)1;
             if (this.gtp(GlobalContext) && this.gmf(GlobalContext) && 0L < this.gez.gfd)
             {
-                fill.agp = this.evm.geo(GlobalContext) & 4294967295L;
+                fill.SecondaryColor = this.evm.geo(GlobalContext) & 4294967295L;
             }
             else
             {
-                fill.agp = this.evm.gew(GlobalContext) & 4294967295L;
+                fill.SecondaryColor = this.evm.gew(GlobalContext) & 4294967295L;
             }
 
             this.Data.GlobalData.ahg.rv(this.Bounds, 0, line, fill, this.Data, clip, GlobalContext);
-            line.agw = 0L;
-            line.agx = 0L;
-            fill.agp = this.evm.geq(GlobalContext) & 4294967295L;
-            fill.qv = this.evm.geq(GlobalContext) & 4294967295L;
+            line.ValueA = 0L;
+            line.ValueB = 0L;
+            fill.SecondaryColor = this.evm.geq(GlobalContext) & 4294967295L;
+            fill.PrimaryColor = this.evm.geq(GlobalContext) & 4294967295L;
             this.gtq(clip, line, fill, this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft], this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft], GlobalContext);
             this.gtq(clip, line, fill, this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft], this.Bounds.Items[context.Visuelembase.Constants2.CornerTopRight], GlobalContext);
-            fill.agp = this.evm.@get(GlobalContext) & 4294967295L;
-            fill.qv = this.evm.@get(GlobalContext) & 4294967295L;
+            fill.SecondaryColor = this.evm.@get(GlobalContext) & 4294967295L;
+            fill.PrimaryColor = this.evm.@get(GlobalContext) & 4294967295L;
             from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
             to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X + 1);
@@ -3017,12 +3017,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             from.Y = (short)(from.Y + 1);
             to.Y = (short)(to.Y + 1);
             this.gtq(clip, line, fill, from, to, GlobalContext);
-            fill.agp = this.evm.gev(GlobalContext) & 4294967295L;
-            fill.qv = this.evm.gev(GlobalContext) & 4294967295L;
+            fill.SecondaryColor = this.evm.gev(GlobalContext) & 4294967295L;
+            fill.PrimaryColor = this.evm.gev(GlobalContext) & 4294967295L;
             this.gtq(clip, line, fill, this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft], this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
             this.gtq(clip, line, fill, this.Bounds.Items[context.Visuelembase.Constants2.CornerTopRight], this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomRight], GlobalContext);
-            fill.agp = this.evm.gel(GlobalContext) & 4294967295L;
-            fill.qv = this.evm.gel(GlobalContext) & 4294967295L;
+            fill.SecondaryColor = this.evm.gel(GlobalContext) & 4294967295L;
+            fill.PrimaryColor = this.evm.gel(GlobalContext) & 4294967295L;
             from = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
             to = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)this.Bounds.Items[context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
             from.X = (short)(from.X + 1);

@@ -848,8 +848,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool ret = false;
       FilledColorScheme locBackground = new FilledColorScheme(GlobalContext);
-      locBackground.qv = 12632256;
-      locBackground.agp = 12632256;
+      locBackground.PrimaryColor = 12632256;
+      locBackground.SecondaryColor = 12632256;
       short locDatalistIndex = _.Visuelemtrace.Agq.hwk;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locLowerRight = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locUpperLeft = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);

@@ -115,10 +115,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			corners.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X = corners.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
 			corners.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = corners.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 			// Colours and style values are masked to their low 32 bits before they are stored.
-			fillAttributes.agp = brush.GetColor( GlobalContext)&4294967295L;
-			fillAttributes.qv = fillAttributes.agp&4294967295L;
-			lineAttributes.agw = 0L;
-			lineAttributes.agx = 0L;
+			fillAttributes.SecondaryColor = brush.GetColor( GlobalContext)&4294967295L;
+			fillAttributes.PrimaryColor = fillAttributes.SecondaryColor&4294967295L;
+			lineAttributes.ValueA = 0L;
+			lineAttributes.ValueB = 0L;
 			qax.qj(corners,0,lineAttributes,fillAttributes,true,qay,qaz,GlobalContext);
 		}
 		/// <summary>
@@ -205,11 +205,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				AddClipRect(clipRect,GlobalContext);
 				clipped = true;
 			}
-			lineAttributes.agw = lineType&4294967295L;
-			lineAttributes.agx = lineStyle&4294967295L;
-			lineAttributes.vi = __ConversionFunctions.REAL_TO_INT(lineWidth);
-			fillAttributes.agp = color&4294967295L;
-			fillAttributes.qv = fillAttributes.agp&4294967295L;
+			lineAttributes.ValueA = lineType&4294967295L;
+			lineAttributes.ValueB = lineStyle&4294967295L;
+			lineAttributes.Version = __ConversionFunctions.REAL_TO_INT(lineWidth);
+			fillAttributes.SecondaryColor = color&4294967295L;
+			fillAttributes.PrimaryColor = fillAttributes.SecondaryColor&4294967295L;
 			// The polygon refers to the shared buffer itself, not a copy, so it is only valid
 			// until the next call overwrites qaw.
 			polygon.ahv = qaw;
@@ -219,8 +219,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// own line attributes override those set above.
 			if(fillType==2&!((gradient==globals.Visuelembase.Constants2.NullObject)))
 			{
-				lineAttributes.agw = 0L;
-				lineAttributes.agx = 5L;
+				lineAttributes.ValueA = 0L;
+				lineAttributes.ValueB = 5L;
 				qax.aur(polygon,0,lineAttributes,gradient.asp,gradient.ean,gradient.wr,gradient.ws,gradient.pky,true,gradient.asc,gradient.asd,gradient.pkz,true,true,qay,qaz,GlobalContext);
 			}
 			else
@@ -385,11 +385,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				bounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = __ConversionFunctions.REAL_TO_INT((__I) (center.Y+radius));
 				bounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X = __ConversionFunctions.REAL_TO_INT((__I) (center.X-radius));
 				bounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = __ConversionFunctions.REAL_TO_INT((__I) (center.Y+radius));
-				fillAttributes.agp = color&4294967295L;
-				fillAttributes.qv = fillAttributes.agp&4294967295L;
-				lineAttributes.agx = lineStyle&4294967295L;
-				lineAttributes.vi = __ConversionFunctions.REAL_TO_INT(lineWidth);
-				lineAttributes.agw = 1L;
+				fillAttributes.SecondaryColor = color&4294967295L;
+				fillAttributes.PrimaryColor = fillAttributes.SecondaryColor&4294967295L;
+				lineAttributes.ValueB = lineStyle&4294967295L;
+				lineAttributes.Version = __ConversionFunctions.REAL_TO_INT(lineWidth);
+				lineAttributes.ValueA = 1L;
 				qax.bop(bounds,2,lineAttributes,fillAttributes,true,qay,qaz,false,GlobalContext);
 			}
 		}

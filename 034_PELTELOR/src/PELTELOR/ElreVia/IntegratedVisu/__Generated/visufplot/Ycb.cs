@@ -427,12 +427,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       ElementLook line = new ElementLook(GlobalContext);
       ChildSlots polygon = new ChildSlots(GlobalContext);
       Bg renderer = null;
-      line.agw = ((long)(0));
-      line.agx = ((long)(0));
-      line.vi = ((short)(1));
-      fill.qv = ((long)((globals.Visuelembase.E.apv & 4294967295)));
+      line.ValueA = ((long)(0));
+      line.ValueB = ((long)(0));
+      line.Version = ((short)(1));
+      fill.PrimaryColor = ((long)((globals.Visuelembase.E.apv & 4294967295)));
       if ((ygf == 0)) {
-        fill.agp = ((long)(4290773184));
+        fill.SecondaryColor = ((long)(4290773184));
         polygon.Items[0].X = ((short)(10));
         polygon.Items[0].Y = ((short)(10));
         polygon.Items[1].X = ((short)(100));
@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         polygon.Items[3].Y = ((short)(100));
       }
       if ((ygf == 1)) {
-        fill.agp = ((long)(4290822144));
+        fill.SecondaryColor = ((long)(4290822144));
         polygon.Items[0].X = ((short)(20));
         polygon.Items[0].Y = ((short)(20));
         polygon.Items[1].X = ((short)(120));
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         polygon.Items[3].Y = ((short)(120));
       }
       if ((ygf == 2)) {
-        fill.agp = ((long)(4290772992));
+        fill.SecondaryColor = ((long)(4290772992));
         polygon.Items[0].X = ((short)(30));
         polygon.Items[0].Y = ((short)(30));
         polygon.Items[1].X = ((short)(130));
