@@ -29,24 +29,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         
         public __Visuelemtexteditor Visuelemtexteditor;
         
-        public __Visufplot Visufplot;
-        
-        public __Visuelemtrace Visuelemtrace;
-        
         public __Cmptracemgr Cmptracemgr;
-        
-        public __Visuelemsalarm Visuelemsalarm;
-        
-        public __Alarmmanager Alarmmanager;
         
         public __Visuelemcamdisplayer Visuelemcamdisplayer;
         
         public __Visuelem3dpath Visuelem3dpath;
         
-        public __Visuelemsdatetime Visuelemsdatetime;
-        
-        public __Visuelemxychart Visuelemxychart;
-
         public __Cmpdynamictext Cmpdynamictext;
         
         public __Floatingpointutils Floatingpointutils;

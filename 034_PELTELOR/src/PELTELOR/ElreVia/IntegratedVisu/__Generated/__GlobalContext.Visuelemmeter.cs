@@ -17,6 +17,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterIndexes MeterIndexes;
 
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterDefaults MeterDefaults;
+
+            /// <summary>Named after its class (old name), as the other holder fields are.</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lua Lua;
         }
     }
 }

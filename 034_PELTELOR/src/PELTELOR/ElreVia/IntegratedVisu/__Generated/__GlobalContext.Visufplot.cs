@@ -1,0 +1,16 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+    public partial class __GlobalContext
+    {
+        public __Visufplot Visufplot;
+
+        /// <summary>
+        /// The FPlot library's globals. A holder field is named after its class, as those that the
+        /// constructor creates are; the callers read these under the classes' old names.
+        /// </summary>
+        public partial class __Visufplot
+        {
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Poe Poe;
+        }
+    }
+}
