@@ -12,6 +12,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Visuelemtrace
         {
+            /// <summary>Named after its class (old name), as the holder fields that the constructor creates are.</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Abg Abg;
+
             public long TransparencyToAlpha(short transparencyInput, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 long RETVAL = 0L;

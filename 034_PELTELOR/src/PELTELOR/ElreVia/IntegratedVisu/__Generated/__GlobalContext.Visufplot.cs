@@ -12,6 +12,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         /// </summary>
         public partial class __Visufplot
         {
+            /// <summary>Named after its class (old name), as the holder fields that the constructor creates are.</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Poe Poe;
+
             /// <summary>
             /// AdjustColorBrightness moves each channel by 0x40, clamps it, and keeps the top byte
             /// unchanged. Each channel stays in its shifted position (red is color &amp; 0xFF0000),
