@@ -966,7 +966,7 @@ namespace PELTELOR.ElreVia
                                             pdb = px.value;
                                             ShortWrapper py = new ShortWrapper((short)0);
                                             ShortWrapper pz = new ShortWrapper((short)0);
-                                            bff.mem.MeasureStringApproximately(ndj(GlobalContext), mem, (short)0, rg.aha.GetString(), rg.ahb, rg.agl, fzt.ovm[(int)(pdg)], py, pz, GlobalContext);
+                                            bff.mem.MeasureStringApproximately(ndj(GlobalContext), mem, (short)0, rg.FaceName.GetString(), rg.Height, rg.Style, fzt.ovm[(int)(pdg)], py, pz, GlobalContext);
                                             pdc = py.value;
                                             pf = pz.value;
                                             // The measurer returns a line count, which is reduced
@@ -1195,13 +1195,13 @@ namespace PELTELOR.ElreVia
                                         if ((k == u) & pgw(GlobalContext))
                                         {
                                             s.agp = (long)((uint)(jem(GlobalContext)));
-                                            q.ahd = (long)((uint)(iyj(GlobalContext)));
+                                            q.Color = (long)((uint)(iyj(GlobalContext)));
                                             v = false;
                                         }
                                         // Row colours are saved, because each column may change
                                         // s.agp and q.ahd and must start from the row's values.
                                         w = (long)((uint)(s.agp));
-                                        tj = (long)((uint)(q.ahd));
+                                        tj = (long)((uint)(q.Color));
                                         j = otd.owz(GlobalContext);
                                         for (; j <= iuh - 1; j++)
                                         {
@@ -1209,11 +1209,11 @@ namespace PELTELOR.ElreVia
                                             {
                                                 m = pkx(k, j, GlobalContext);
                                                 s.agp = (long)((uint)(w));
-                                                q.ahd = (long)((uint)(tj));
+                                                q.Color = (long)((uint)(tj));
                                                 if (v)
                                                 {
                                                     s.agp = (long)((uint)(pkn(j, s.agp, GlobalContext)));
-                                                    q.ahd = (long)((uint)(pge(j, q.ahd, GlobalContext)));
+                                                    q.Color = (long)((uint)(pge(j, q.Color, GlobalContext)));
                                                 }
                                                 if (Data.GlobalData.ahg.rb(m, Data, GlobalContext))
                                                 {
@@ -1650,14 +1650,14 @@ namespace PELTELOR.ElreVia
                         bff.ioj = f.Visuelemsalarm.Ngq.orh;
                         bff.opx = f.Visuelemsalarm.Ngq.oru;
                         pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
-                        pdb.__MOVE(fqd.rg, GlobalContext);
+                        pdb.__MOVE(fqd.Font, GlobalContext);
                         pdc.value = (long)0xffffffff;
                         if (((object)bff.opz != f.Visuelembase.Constants2.NullObject))
                         {
-                            pdb.aha.__MOVE(bff.opz.oqb);
-                            pdb.ahb = bff.opz.oqc;
-                            pdb.agl = (long)((uint)(bff.opz.oqd));
-                            pdb.ahd = (long)((uint)(bff.opz.oqe));
+                            pdb.FaceName.__MOVE(bff.opz.oqb);
+                            pdb.Height = bff.opz.oqc;
+                            pdb.Style = (long)((uint)(bff.opz.oqd));
+                            pdb.Color = (long)((uint)(bff.opz.oqe));
                             pdc.value = (long)((uint)(bff.opz.kni));
                         }
                     }
@@ -1923,10 +1923,10 @@ namespace PELTELOR.ElreVia
                                     {
                                         if (pit(h, GlobalContext))
                                         {
-                                            pgj.rg.ahd = (long)((uint)(pge(h, pgj.rg.ahd, GlobalContext)));
+                                            pgj.Font.Color = (long)((uint)(pge(h, pgj.Font.Color, GlobalContext)));
                                         }
                                     }
-                                    Data.GlobalData.ahg.DrawText(i, pgj.rg, sm, (oxm == 17), (j | 4), Data, Data.PaintBuffer, GlobalContext);
+                                    Data.GlobalData.ahg.DrawText(i, pgj.Font, sm, (oxm == 17), (j | 4), Data, Data.PaintBuffer, GlobalContext);
                                     if (pjs(GlobalContext) & pku(h, GlobalContext) == fzt.oty)
                                     {
                                         pjf(i, j, GlobalContext);
@@ -3239,7 +3239,7 @@ namespace PELTELOR.ElreVia
                         short ky = (short)0;
                         if (!"".Equals(nei))
                         {
-                            nej.ahd = (long)((uint)(f.Visuelembase.E.aqa));
+                            nej.Color = (long)((uint)(f.Visuelembase.E.aqa));
                             wn = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                             ky = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
                             wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ky / 2);
@@ -3410,7 +3410,7 @@ namespace PELTELOR.ElreVia
                                         {
                                             ShortWrapper pe = new ShortWrapper((short)0);
                                             ShortWrapper ph = new ShortWrapper((short)0);
-                                            char[] cu = bff.mem.MeasureStringApproximately(ndj(GlobalContext), bff.vh, f.Visuelemsalarm.Oyh.oyj, ((__IecString)pdb.aha).GetString(), pdb.ahb, pdb.agl, fzt.ovm[(int)(v)], pe, ph, GlobalContext);
+                                            char[] cu = bff.mem.MeasureStringApproximately(ndj(GlobalContext), bff.vh, f.Visuelemsalarm.Oyh.oyj, ((__IecString)pdb.FaceName).GetString(), pdb.Height, pdb.Style, fzt.ovm[(int)(v)], pe, ph, GlobalContext);
                                             __vo = cu;
                                         }
                                     }
@@ -3899,8 +3899,8 @@ namespace PELTELOR.ElreVia
                     public override bool GetTextProperties(VisuGenerated.IVisuStructFont rg, LongWrapper adw, LongWrapper nb, IGlobalContext GlobalContext)
                     {
                         bool __vo = false;
-                        ((visuelembase.FontSettings)((VisuGenerated.IVisuStructFont)rg)).__MOVE((visuelembase.FontSettings)fqd.rg, GlobalContext);
-                        adw.value = (long)((uint)((long)((uint)(fqd.ahz)) | (long)((uint)(fqd.aia)))) & (long)0xffffffff;
+                        ((visuelembase.FontSettings)((VisuGenerated.IVisuStructFont)rg)).__MOVE((visuelembase.FontSettings)fqd.Font, GlobalContext);
+                        adw.value = (long)((uint)((long)((uint)(fqd.Style)) | (long)((uint)(fqd.Size)))) & (long)0xffffffff;
                         return __vo;
                     }
                     
@@ -4170,7 +4170,7 @@ namespace PELTELOR.ElreVia
                                         }
                                         ph.__MOVE(__ConversionFunctions.INT_TO_STRING(l));
                                         pgr.FromString(ph.GetString(), GlobalContext);
-                                        Data.GlobalData.ahg.DrawText(j, fqd.rg, pgr.kok, (oxm == 17), 5, Data, Data.PaintBuffer, GlobalContext);
+                                        Data.GlobalData.ahg.DrawText(j, fqd.Font, pgr.kok, (oxm == 17), 5, Data, Data.PaintBuffer, GlobalContext);
                                         k++;
                                     }
                                 }

@@ -432,7 +432,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         if (values.ContainsKey(key)) {
           try {
             value = values[key];
-            this.StyleSettings.Element.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) value);
+            this.StyleSettings.Element.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String) value);
           }
           catch {
           }
@@ -441,7 +441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         if (values.ContainsKey(key)) {
           try {
             value = values[key];
-            if (value is System.String && System.Int16.TryParse((value as System.String), out typed_value_4)) this.StyleSettings.Element.ahb = typed_value_4; else if (!(value is System.String)) this.StyleSettings.Element.ahb = System.Convert.ToInt16(value);
+            if (value is System.String && System.Int16.TryParse((value as System.String), out typed_value_4)) this.StyleSettings.Element.Height = typed_value_4; else if (!(value is System.String)) this.StyleSettings.Element.Height = System.Convert.ToInt16(value);
           }
           catch {
           }
@@ -450,7 +450,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         if (values.ContainsKey(key)) {
           try {
             value = values[key];
-            if (value is System.String && System.Int64.TryParse((value as System.String), out typed_value_50)) this.StyleSettings.Element.agl = typed_value_50; else if (!(value is System.String)) this.StyleSettings.Element.agl = System.Convert.ToInt64(value);
+            if (value is System.String && System.Int64.TryParse((value as System.String), out typed_value_50)) this.StyleSettings.Element.Style = typed_value_50; else if (!(value is System.String)) this.StyleSettings.Element.Style = System.Convert.ToInt64(value);
           }
           catch {
           }
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         if (values.ContainsKey(key)) {
           try {
             value = values[key];
-            if (value is System.String && System.Int64.TryParse((value as System.String), out typed_value_50)) this.StyleSettings.Element.ahc = typed_value_50; else if (!(value is System.String)) this.StyleSettings.Element.ahc = System.Convert.ToInt64(value);
+            if (value is System.String && System.Int64.TryParse((value as System.String), out typed_value_50)) this.StyleSettings.Element.Weight = typed_value_50; else if (!(value is System.String)) this.StyleSettings.Element.Weight = System.Convert.ToInt64(value);
           }
           catch {
           }
@@ -468,7 +468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         if (values.ContainsKey(key)) {
           try {
             value = values[key];
-            if (value is System.String && System.Int64.TryParse((value as System.String), out typed_value_50)) this.StyleSettings.Element.ahd = typed_value_50; else if (!(value is System.String)) this.StyleSettings.Element.ahd = System.Convert.ToInt64(value);
+            if (value is System.String && System.Int64.TryParse((value as System.String), out typed_value_50)) this.StyleSettings.Element.Color = typed_value_50; else if (!(value is System.String)) this.StyleSettings.Element.Color = System.Convert.ToInt64(value);
           }
           catch {
           }

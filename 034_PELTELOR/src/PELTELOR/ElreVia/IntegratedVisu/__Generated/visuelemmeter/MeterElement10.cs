@@ -675,7 +675,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        Layout.Element.aha = new __Generated.__Predefined.__IecString((System.String)value);
+                        Layout.Element.FaceName = new __Generated.__Predefined.__IecString((System.String)value);
                     }
                     catch
                     {
@@ -687,7 +687,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Layout.Element.ahb = shortValue; else if (!(value is System.String)) Layout.Element.ahb = Convert.ToInt16(value);
+                        if (value is System.String && System.Int16.TryParse((System.String)value, out shortValue)) Layout.Element.Height = shortValue; else if (!(value is System.String)) Layout.Element.Height = Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -699,7 +699,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int64.TryParse((System.String)value, out longValue)) Layout.Element.agl = longValue; else if (!(value is System.String)) Layout.Element.agl = Convert.ToInt64(value);
+                        if (value is System.String && System.Int64.TryParse((System.String)value, out longValue)) Layout.Element.Style = longValue; else if (!(value is System.String)) Layout.Element.Style = Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int64.TryParse((System.String)value, out longValue)) Layout.Element.ahc = longValue; else if (!(value is System.String)) Layout.Element.ahc = Convert.ToInt64(value);
+                        if (value is System.String && System.Int64.TryParse((System.String)value, out longValue)) Layout.Element.Weight = longValue; else if (!(value is System.String)) Layout.Element.Weight = Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -723,7 +723,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     try
                     {
                         value = values[id];
-                        if (value is System.String && System.Int64.TryParse((System.String)value, out longValue)) Layout.Element.ahd = longValue; else if (!(value is System.String)) Layout.Element.ahd = Convert.ToInt64(value);
+                        if (value is System.String && System.Int64.TryParse((System.String)value, out longValue)) Layout.Element.Color = longValue; else if (!(value is System.String)) Layout.Element.Color = Convert.ToInt64(value);
                     }
                     catch
                     {

@@ -677,7 +677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					try
 					{
 						val = values[hashval];
-						LabelStyle.Element.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)val));
+						LabelStyle.Element.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)val));
 					}
 					catch(Exception ex)
 					{
@@ -691,9 +691,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						val = values[hashval];
 						short parsedShort;
 						if(val is string && short.TryParse(((string)val), out parsedShort))
-							LabelStyle.Element.ahb = parsedShort;
+							LabelStyle.Element.Height = parsedShort;
 						else if(!(val is string))
-							LabelStyle.Element.ahb = System.Convert.ToInt16(val);
+							LabelStyle.Element.Height = System.Convert.ToInt16(val);
 					}
 					catch(Exception ex)
 					{
@@ -707,9 +707,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						val = values[hashval];
 						long parsedLong;
 						if(val is string && long.TryParse(((string)val), out parsedLong))
-							LabelStyle.Element.agl = parsedLong;
+							LabelStyle.Element.Style = parsedLong;
 						else if(!(val is string))
-							LabelStyle.Element.agl = System.Convert.ToInt64(val);
+							LabelStyle.Element.Style = System.Convert.ToInt64(val);
 					}
 					catch(Exception ex)
 					{
@@ -723,9 +723,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						val = values[hashval];
 						long parsedLong;
 						if(val is string && long.TryParse(((string)val), out parsedLong))
-							LabelStyle.Element.ahc = parsedLong;
+							LabelStyle.Element.Weight = parsedLong;
 						else if(!(val is string))
-							LabelStyle.Element.ahc = System.Convert.ToInt64(val);
+							LabelStyle.Element.Weight = System.Convert.ToInt64(val);
 					}
 					catch(Exception ex)
 					{
@@ -739,9 +739,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						val = values[hashval];
 						long parsedLong;
 						if(val is string && long.TryParse(((string)val), out parsedLong))
-							LabelStyle.Element.ahd = parsedLong;
+							LabelStyle.Element.Color = parsedLong;
 						else if(!(val is string))
-							LabelStyle.Element.ahd = System.Convert.ToInt64(val);
+							LabelStyle.Element.Color = System.Convert.ToInt64(val);
 					}
 					catch(Exception ex)
 					{

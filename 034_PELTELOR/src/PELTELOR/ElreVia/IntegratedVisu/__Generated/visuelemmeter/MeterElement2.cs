@@ -1980,7 +1980,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 // Reserves room at the bottom for the frame and the label font height (ahb), less
                 // a fixed 10 pixels.
-                this.ScaleEndY = (short)(this.ScaleEndY - (this.FrameThickness + (this.StyleSettings.Element.ahb - 10)));
+                this.ScaleEndY = (short)(this.ScaleEndY - (this.FrameThickness + (this.StyleSettings.Element.Height - 10)));
             }
             // Insets and margins are applied after all orientation-specific starts and ends are
             // settled. The layout calls below read the final Scale* values.
@@ -2389,9 +2389,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].X = (short)(center - halfWidth);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].Y = (short)(top + 1);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].X = (short)(center + halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].Y = (short)(top + 10 + this.StyleSettings.Element.ahb);
+            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].Y = (short)(top + 10 + this.StyleSettings.Element.Height);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].X = (short)(center - halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = (short)(top + 10 + this.StyleSettings.Element.ahb);
+            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = (short)(top + 10 + this.StyleSettings.Element.Height);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = (short)(center + halfWidth);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(top + 1);
             painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Commands.zm, 5L, (bool)(true), this.Data, target, GlobalContext);
@@ -3063,13 +3063,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // Here the caption sits below the font height, in a band 100 pixels tall.
             center = (short)((this.ScaleEndX + this.ScaleStartX) / 2);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].X = (short)(center - halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].Y = (short)(top + this.StyleSettings.Element.ahb + 1);
+            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdd)].Y = (short)(top + this.StyleSettings.Element.Height + 1);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].X = (short)(center + halfWidth);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdf)].Y = (short)(top + height);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].X = (short)(center - halfWidth);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mdg)].Y = (short)(top + height);
             labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].X = (short)(center + halfWidth);
-            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(top + this.StyleSettings.Element.ahb + 1);
+            labelRect.Items[(int)(f.Visuelemmeter.Mdc.mde)].Y = (short)(top + this.StyleSettings.Element.Height + 1);
             painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Commands.zm, 1L, (bool)(true), this.Data, target, GlobalContext);
             return ret;
         }

@@ -904,7 +904,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     try
                     {
                         value = values[id];
-                        Layout.Element.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+                        Layout.Element.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
                     }
                     catch
                     {
@@ -918,7 +918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         short number;
-                        if (value is string && short.TryParse((string)value, out number)) Layout.Element.ahb = number; else if (!(value is string)) Layout.Element.ahb = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out number)) Layout.Element.Height = number; else if (!(value is string)) Layout.Element.Height = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -932,7 +932,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         long number;
-                        if (value is string && long.TryParse((string)value, out number)) Layout.Element.agl = number; else if (!(value is string)) Layout.Element.agl = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out number)) Layout.Element.Style = number; else if (!(value is string)) Layout.Element.Style = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -946,7 +946,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         long number;
-                        if (value is string && long.TryParse((string)value, out number)) Layout.Element.ahc = number; else if (!(value is string)) Layout.Element.ahc = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out number)) Layout.Element.Weight = number; else if (!(value is string)) Layout.Element.Weight = System.Convert.ToInt64(value);
                     }
                     catch
                     {
@@ -960,7 +960,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     {
                         value = values[id];
                         long number;
-                        if (value is string && long.TryParse((string)value, out number)) Layout.Element.ahd = number; else if (!(value is string)) Layout.Element.ahd = System.Convert.ToInt64(value);
+                        if (value is string && long.TryParse((string)value, out number)) Layout.Element.Color = number; else if (!(value is string)) Layout.Element.Color = System.Convert.ToInt64(value);
                     }
                     catch
                     {

@@ -649,7 +649,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        Layout.Element.aha = new __IecString((string) value);
+                        Layout.Element.FaceName = new __IecString((string) value);
                     }
                     catch {
                     }
@@ -658,7 +658,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) Layout.Element.ahb = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Layout.Element.ahb = shortValue;
+                        if (!(value is string)) Layout.Element.Height = System.Convert.ToInt16(value); else if (short.TryParse((string) value, out shortValue)) Layout.Element.Height = shortValue;
                     }
                     catch {
                     }
@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) Layout.Element.agl = System.Convert.ToInt64(value); else if (long.TryParse((string) value, out longValue)) Layout.Element.agl = longValue;
+                        if (!(value is string)) Layout.Element.Style = System.Convert.ToInt64(value); else if (long.TryParse((string) value, out longValue)) Layout.Element.Style = longValue;
                     }
                     catch {
                     }
@@ -676,7 +676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) Layout.Element.ahc = System.Convert.ToInt64(value); else if (long.TryParse((string) value, out longValue)) Layout.Element.ahc = longValue;
+                        if (!(value is string)) Layout.Element.Weight = System.Convert.ToInt64(value); else if (long.TryParse((string) value, out longValue)) Layout.Element.Weight = longValue;
                     }
                     catch {
                     }
@@ -685,7 +685,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (!(value is string)) Layout.Element.ahd = System.Convert.ToInt64(value); else if (long.TryParse((string) value, out longValue)) Layout.Element.ahd = longValue;
+                        if (!(value is string)) Layout.Element.Color = System.Convert.ToInt64(value); else if (long.TryParse((string) value, out longValue)) Layout.Element.Color = longValue;
                     }
                     catch {
                     }

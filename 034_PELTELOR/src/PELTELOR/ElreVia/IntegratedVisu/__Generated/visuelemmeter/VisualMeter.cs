@@ -475,7 +475,7 @@ Activate(false, false, GlobalContext);
 	{
     	try {
 			value = values[key];
-			StyleSettings.Element.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+			StyleSettings.Element.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
 			}
     	catch {}
     } 
@@ -485,9 +485,9 @@ Activate(false, false, GlobalContext);
     	try {
 			value = values[key];
 			if (value is string && Int16.TryParse((string) value, out Int16 __globalkey))
-				StyleSettings.Element.ahb = __globalkey;
+				StyleSettings.Element.Height = __globalkey;
 			else if (!(value is string))
-				StyleSettings.Element.ahb = Convert.ToInt16(value);
+				StyleSettings.Element.Height = Convert.ToInt16(value);
 		}
    		catch {}
 	} 
@@ -497,9 +497,9 @@ Activate(false, false, GlobalContext);
     	try {
 			value = values[key];
 			if (value is string && Int64.TryParse((string) value, out Int64 __globalkey))
-				StyleSettings.Element.agl = __globalkey;
+				StyleSettings.Element.Style = __globalkey;
 			else if (!(value is string))
-				StyleSettings.Element.agl = Convert.ToInt64(value);
+				StyleSettings.Element.Style = Convert.ToInt64(value);
 		}
    		catch {}
 	} 
@@ -509,9 +509,9 @@ Activate(false, false, GlobalContext);
     	try {
 			value = values[key];
 			if (value is string && Int64.TryParse((string) value, out Int64 __globalkey))
-				StyleSettings.Element.ahc = __globalkey;
+				StyleSettings.Element.Weight = __globalkey;
 			else if (!(value is string))
-				StyleSettings.Element.ahc = Convert.ToInt64(value);
+				StyleSettings.Element.Weight = Convert.ToInt64(value);
 		}
    		catch {}
 	} 
@@ -521,9 +521,9 @@ Activate(false, false, GlobalContext);
     	try {
 			value = values[key];
 			if (value is string && Int64.TryParse((string) value, out Int64 __globalkey))
-				StyleSettings.Element.ahd = __globalkey;
+				StyleSettings.Element.Color = __globalkey;
 			else if (!(value is string))
-				StyleSettings.Element.ahd = Convert.ToInt64(value);
+				StyleSettings.Element.Color = Convert.ToInt64(value);
 		}
    		catch {}
 	} 

@@ -941,7 +941,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int32.TryParse((string) value, out intValue)) this.EventDispatch.dc = intValue; else if (!(value is System.String)) this.EventDispatch.dc = System.Convert.ToInt32(value);
+						if (value is System.String && System.Int32.TryParse((string) value, out intValue)) this.EventDispatch.ChangeFlags = intValue; else if (!(value is System.String)) this.EventDispatch.ChangeFlags = System.Convert.ToInt32(value);
 					}
 					catch
 					{

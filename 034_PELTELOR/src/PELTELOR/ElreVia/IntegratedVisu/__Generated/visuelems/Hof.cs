@@ -196,21 +196,21 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gic.np = __IecString.__toCh
 Id = (long) ((long)571893170);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gic.agz = __IecString.__toCharArray((string) Obj); }
 Id = (long) ((long)2340015797);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.ahz = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Style = Convert.ToInt16(Obj); }
 Id = (long) ((long)2565699834);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.aia = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Size = Convert.ToInt16(Obj); }
 Id = (long) ((long)4134387352);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.bvc = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Alignment = Convert.ToInt16(Obj); }
 Id = (long) ((long)1603690730);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.rg.aha = new __IecString((string)Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.FaceName = new __IecString((string)Obj); }
 Id = (long) ((long)4253639993);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.rg.ahb = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.Height = Convert.ToInt16(Obj); }
 Id = (long) ((long)2729990903);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.rg.agl = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.Style = Convert.ToInt64(Obj); }
 Id = (long) ((long)1213979116);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.rg.ahc = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.Weight = Convert.ToInt64(Obj); }
 Id = (long) ((long)3488306084);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.rg.ahd = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.Color = Convert.ToInt64(Obj); }
 Id = (long) ((long)3560616238);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.fj.ahq.vf = Convert.ToInt16(Obj); }
 Id = (long) ((long)2738717112);
@@ -231,47 +231,47 @@ Id = (long) ((long)1126004900);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gih.fs.vg = Convert.ToInt16(Obj); }
 Id = (long) ((long)2477733581);
 // Setting any of these three texts also links gii back to this element and clears ff.
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.ez = (string) Obj; this.gii.ea = this; this.gii.ff = false; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.VarText = (string) Obj; this.gii.OwningElement = this; this.gii.ff = false; }
 Id = (long) ((long)2477733598);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.blk = (string) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.TextConversion = (string) Obj; }
 Id = (long) ((long)4168582468);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.fa = (string) Obj; this.gii.ea = this; this.gii.ff = false; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.VarTooltip = (string) Obj; this.gii.OwningElement = this; this.gii.ff = false; }
 Id = (long) ((long)4168582485);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.bll = (string) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.TooltipConversion = (string) Obj; }
 Id = (long) ((long)2589246937);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.eu = Convert.ToInt32(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.TypeCode = Convert.ToInt32(Obj); }
 Id = (long) ((long)2852968045);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.bwv = (string) Obj; this.gii.ea = this; this.gii.ff = false; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gii.TextListName = (string) Obj; this.gii.OwningElement = this; this.gii.ff = false; }
 Id = (long) ((long)2114174855);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gij.agq = new __IecString((string)Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gij.Text = new __IecString((string)Obj); }
 Id = (long) ((long)3774423699);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gij.agr = new __IecString((string)Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gij.BoolTextFalse = new __IecString((string)Obj); }
 Id = (long) ((long)1759708742);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gij.ags = new __IecString((string)Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gij.AltText = new __IecString((string)Obj); }
 Id = (long) ((long)1965383614);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gij.agt = Convert.ToInt32(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gij.TextIndex = Convert.ToInt32(Obj); }
 Id = (long) ((long)3913753950);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.el.aha = new __IecString((string)Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.Source.FaceName = new __IecString((string)Obj); }
 Id = (long) ((long)2073431371);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.el.ahb = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.Source.Height = Convert.ToInt16(Obj); }
 Id = (long) ((long)1845689383);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.el.agl = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.Source.Style = Convert.ToInt64(Obj); }
 Id = (long) ((long)4141274772);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.el.ahc = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.Source.Weight = Convert.ToInt64(Obj); }
 Id = (long) ((long)55702900);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.el.ahd = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.Source.Color = Convert.ToInt64(Obj); }
 Id = (long) ((long)3718999670);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.nb = Convert.ToInt64(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.RawBits = Convert.ToInt64(Obj); }
 Id = (long) ((long)518523764);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.em = Convert.ToInt32(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gik.ChangeFlags = Convert.ToInt32(Obj); }
 Id = (long) ((long)1999528970);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.ct = (bool) Obj; }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.IsActive = (bool) Obj; }
 Id = (long) ((long)2175578022);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cu.afx = Convert.ToInt64(Obj); }
 Id = (long) ((long)573394764);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cu.afy = Convert.ToInt64(Obj); }
 Id = (long) ((long)2801311658);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.cw = Convert.ToInt32(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gil.Flags = Convert.ToInt32(Obj); }
 Id = (long) ((long)2880254039);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.Source.IsEnabled = (bool) Obj; }
 Id = (long) ((long)2496894244);
@@ -279,9 +279,9 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.Source.IsFocused = (boo
 Id = (long) ((long)1992176533);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gin.ChangeMask = Convert.ToInt32(Obj); }
 Id = (long) ((long)1710891705);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.hom.de = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.hom.CurrentValue = Convert.ToInt16(Obj); }
 Id = (long) ((long)2086823670);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.hon.de = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.hon.CurrentValue = Convert.ToInt16(Obj); }
 Id = (long) ((long)3969663700);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.hoo.cz = (bool) Obj; }
 Id = (long) ((long)2831247615);
@@ -712,7 +712,7 @@ long checksum = (long) 0;
 long partial = (long) 0;
 if (!((bool) ((object) this.gie == context.Visuelembase.Constants2.NullObject)))
 {
-partial = this.gie.cs(GlobalContext) & 0xFFFFFFFF;
+partial = this.gie.GetChecksum(GlobalContext) & 0xFFFFFFFF;
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, partial, GlobalContext) & 0xFFFFFFFF;
 }
 if (!((bool) ((object) this.gih == context.Visuelembase.Constants2.NullObject)))
@@ -721,7 +721,7 @@ checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gih.cs(GlobalC
 }
 if (!((bool) ((object) this.gil == context.Visuelembase.Constants2.NullObject)))
 {
-checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gil.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
+checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gil.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
 if (!((bool) ((object) this.gin == context.Visuelembase.Constants2.NullObject)))
 {
@@ -729,11 +729,11 @@ checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gin.GetChecksu
 }
 if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
-checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gik.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
+checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gik.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
 if (!((bool) ((object) this.gii == context.Visuelembase.Constants2.NullObject)))
 {
-checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gii.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
+checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.gii.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
 if (!((bool) ((object) this.hoo == context.Visuelembase.Constants2.NullObject)))
 {
@@ -741,11 +741,11 @@ checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.hoo.cs(GlobalC
 }
 if (!((bool) ((object) this.hom == context.Visuelembase.Constants2.NullObject)))
 {
-checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.hom.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
+checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.hom.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
 if (!((bool) ((object) this.hon == context.Visuelembase.Constants2.NullObject)))
 {
-checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.hon.cs(GlobalContext), GlobalContext) & 0xFFFFFFFF;
+checksum = context.Visuelembase.VisuFctAddChecksum(checksum, this.hon.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
 }
 partial = context.Visuelembase.Bn(this.gij, this.bwu, GlobalContext) & 0xFFFFFFFF;
 checksum = context.Visuelembase.VisuFctAddChecksum(checksum, partial, GlobalContext) & 0xFFFFFFFF;
@@ -918,7 +918,7 @@ if (!((bool) this.gjr.ue))
 if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
 this.gik.en = this.gjq;
-this.gik.alb(GlobalContext);
+this.gik.Commit(GlobalContext);
 this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) this.gik.en.__getDeepCopy(GlobalContext);
 this.ghl = (bool) true;
 }
@@ -926,7 +926,7 @@ if (!((bool) ((object) this.gil == context.Visuelembase.Constants2.NullObject)))
 {
 this.gil.eg = this.bae.afy;
 this.gil.eh = this.hop;
-this.gil.alb(GlobalContext);
+this.gil.Commit(GlobalContext);
 // The result is assigned twice. The second assignment has no further effect.
 this.hop = this.gil.eh;
 this.hop = this.gil.eh;
@@ -942,18 +942,18 @@ this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.hom == context.Visuelembase.Constants2.NullObject)))
 {
-this.hom.da = (short) ((int) this.hoq);
-this.hom.alb(GlobalContext);
-this.hoq = (short) ((int) this.hom.da);
-this.hoq = (short) ((int) this.hom.da);
+this.hom.SavedValue = (short) ((int) this.hoq);
+this.hom.Commit(GlobalContext);
+this.hoq = (short) ((int) this.hom.SavedValue);
+this.hoq = (short) ((int) this.hom.SavedValue);
 this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.hon == context.Visuelembase.Constants2.NullObject)))
 {
-this.hon.da = (short) ((int) lineStyleValue);
-this.hon.alb(GlobalContext);
-lineStyleValue = (short) ((int) this.hon.da);
-lineStyleValue = (short) ((int) this.hon.da);
+this.hon.SavedValue = (short) ((int) lineStyleValue);
+this.hon.Commit(GlobalContext);
+lineStyleValue = (short) ((int) this.hon.SavedValue);
+lineStyleValue = (short) ((int) this.hon.SavedValue);
 // The line style that comes out of hon is converted from INT to DWORD before it is stored in hor.
 this.hor = (long) ((int) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(lineStyleValue)) & 0xFFFFFFFF;
 this.ghl = (bool) true;
@@ -1187,14 +1187,14 @@ if ((long) context.Visuelembase.Bs(this.bwu.np, GlobalContext) > (long) 0)
 textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 if ((bool) context.Visuelembase.Commands.bbh)
 {
-this.ami.GlobalData.ahg.bcm(textRect, this.gjq.rg, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Commands.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ahg.bcm(textRect, this.gjq.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Commands.zm, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, this.ami, renderer, GlobalContext);
 }
 else
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg texts = this.bwu;
 char[] convertedText = context.Visuelembase.Caa(this.gii, this.amm, texts, GlobalContext);
 text = convertedText;
-this.ami.GlobalData.ahg.rz(textRect, this.gjq.rg, text, context.Visuelembase.Commands.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, (bool) true, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ahg.rz(textRect, this.gjq.Font, text, context.Visuelembase.Commands.zm, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, (bool) true, this.ami, renderer, GlobalContext);
 }
 }
 }
@@ -1250,8 +1250,8 @@ return text;
 public  virtual bool GetTextProperties (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont font, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper extraFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 bool result = (bool) false;
-((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) font).__MOVE(this.gjq.rg, GlobalContext);
-flags.value = (long) ((int) this.gjq.ahz | ((int) this.gjq.aia)) & 0xFFFFFFFF;
+((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) font).__MOVE(this.gjq.Font, GlobalContext);
+flags.value = (long) ((int) this.gjq.Style | ((int) this.gjq.Size)) & 0xFFFFFFFF;
 return result;
 }
 public  virtual bool hpd (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

@@ -688,7 +688,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && int.TryParse(((string)(entry_value)), out intValue))) this.Tooltip.eu = ((int)(intValue)); else if ((!(entry_value is string))) this.Tooltip.eu = System.Convert.ToInt32(entry_value);
+                                    && int.TryParse(((string)(entry_value)), out intValue))) this.Tooltip.TypeCode = ((int)(intValue)); else if ((!(entry_value is string))) this.Tooltip.TypeCode = System.Convert.ToInt32(entry_value);
                     }
                     catch {
                     }
@@ -884,7 +884,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && int.TryParse(((string)(entry_value)), out intValue))) this.ValueSource.dc = ((int)(intValue)); else if ((!(entry_value is string))) this.ValueSource.dc = System.Convert.ToInt32(entry_value);
+                                    && int.TryParse(((string)(entry_value)), out intValue))) this.ValueSource.ChangeFlags = ((int)(intValue)); else if ((!(entry_value is string))) this.ValueSource.ChangeFlags = System.Convert.ToInt32(entry_value);
                     }
                     catch {
                     }

@@ -824,9 +824,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int32 tmp_Value;
           if (f_value is System.String && System.Int32.TryParse((System.String)f_value, out tmp_Value) == true)
-            LayerDispatcher.dc = (System.Int32)(tmp_Value);
+            LayerDispatcher.ChangeFlags = (System.Int32)(tmp_Value);
           else if (f_value is System.String == false)
-            LayerDispatcher.dc = System.Convert.ToInt32(f_value);
+            LayerDispatcher.ChangeFlags = System.Convert.ToInt32(f_value);
         }
         catch {
         }

@@ -907,9 +907,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         int __value0;
                         if ((__getvalue is string) && int.TryParse((string)__getvalue, out __value0))
-                            this.TextVariable.eu = __value0;
+                            this.TextVariable.TypeCode = __value0;
                         else if (!(__getvalue is string))
-                            this.TextVariable.eu = System.Convert.ToInt32(__getvalue);
+                            this.TextVariable.TypeCode = System.Convert.ToInt32(__getvalue);
                     }
                     catch
                     {

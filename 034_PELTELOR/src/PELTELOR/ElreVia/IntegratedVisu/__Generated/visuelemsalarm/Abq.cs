@@ -269,43 +269,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.cim.ahz = ((System.Int16) (Convert.ToInt16(value)));
+					this.cim.Style = ((System.Int16) (Convert.ToInt16(value)));
 				}
 				key = 2565699834L;
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.cim.aia = ((System.Int16) (Convert.ToInt16(value)));
+					this.cim.Size = ((System.Int16) (Convert.ToInt16(value)));
 				}
 				key = 1603690730L;
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.cim.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String)(value));
+					this.cim.Font.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String)(value));
 				}
 				key = 4253639993L;
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.cim.rg.ahb = ((System.Int16) (Convert.ToInt16(value)));
+					this.cim.Font.Height = ((System.Int16) (Convert.ToInt16(value)));
 				}
 				key = 2729990903L;
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.cim.rg.agl = ((System.Int64) (Convert.ToInt64(value)));
+					this.cim.Font.Style = ((System.Int64) (Convert.ToInt64(value)));
 				}
 				key = 1213979116L;
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.cim.rg.ahc = ((System.Int64) (Convert.ToInt64(value)));
+					this.cim.Font.Weight = ((System.Int64) (Convert.ToInt64(value)));
 				}
 				key = 3488306084L;
 				if (values.ContainsKey(key))
 				{
 					value = values[key];
-					this.cim.rg.ahd = ((System.Int64) (Convert.ToInt64(value)));
+					this.cim.Font.Color = ((System.Int64) (Convert.ToInt64(value)));
 				}
 				key = 1649127785L;
 				if (values.ContainsKey(key))
@@ -528,7 +528,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// and an Int16 needs at most six ("-32768").
 					lineText.__MOVE(__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 					text.FromString(lineText.GetString(), GlobalContext);
-					this.Data.GlobalData.ahg.rf(drawRect, this.cim.rg, text.gfz, false, ((System.Int64) (1)), this.Data, this.Data.PaintBuffer, GlobalContext);
+					this.Data.GlobalData.ahg.rf(drawRect, this.cim.Font, text.gfz, false, ((System.Int64) (1)), this.Data, this.Data.PaintBuffer, GlobalContext);
 					index++;
 				}
 			}

@@ -494,14 +494,14 @@ for (; iCol <= this.dzj.evh; iCol++)
 this.ehh.ehi = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyh;
 this.ehh.fxo = GLOBAL_ARM_unique_11.Visuelemsalarm.Abw.fyn;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
-StructTextProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) this.cim.rg.__getDeepCopy(GlobalContext));
+StructTextProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) this.cim.Font.__getDeepCopy(GlobalContext));
 // The default background is 0xffffff unless the element call supplies colours.
 nBkCol = 0xffffff;
 if (this.ehh.fxq != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
-{StructTextProps.aha.__MOVE(this.ehh.fxq.fxr);
-StructTextProps.ahb = this.ehh.fxq.fxs;
-StructTextProps.agl = (long) this.ehh.fxq.fxt & 0xffffffff;
-StructTextProps.ahd = (long) this.ehh.fxq.fxu & 0xffffffff;
+{StructTextProps.FaceName.__MOVE(this.ehh.fxq.fxr);
+StructTextProps.Height = this.ehh.fxq.fxs;
+StructTextProps.Style = (long) this.ehh.fxq.fxt & 0xffffffff;
+StructTextProps.Color = (long) this.ehh.fxq.fxu & 0xffffffff;
 nBkCol = (long) this.ehh.fxq.fxv & 0xffffffff;}
 
 if (this.dzj.fzx.Equals((object) this.ehh.fxp.GetAlarmGroup(GlobalContext)))
@@ -688,7 +688,7 @@ rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBotto
 GLOBAL_ARM_unique_14.Visuelembase.Commands.aqe.amx(rcRectLocal,false,true,false,true,this.Data,this.ebn.gbj(GlobalContext),false,GlobalContext);
 szNum.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(nY));
 sTmp.FromString(szNum.GetString(),GlobalContext);
-this.Data.GlobalData.ahg.rf( rcRectLocal,this.cim.rg,sTmp.gfz,false,1,this.Data,this.Data.PaintBuffer,GlobalContext);
+this.Data.GlobalData.ahg.rf( rcRectLocal,this.cim.Font,sTmp.gfz,false,1,this.Data,this.Data.PaintBuffer,GlobalContext);
 iColCounter++;}
 
 }
@@ -710,8 +710,8 @@ return __RESULT;
 public override bool GetTextProperties(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont rg,PELTELOR.ElreVia.ConvertedIECCode.LongWrapper adw,PELTELOR.ElreVia.ConvertedIECCode.LongWrapper nb,IGlobalContext GlobalContext)
 {
 bool __RESULT = false;
-(( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) (object) rg).__MOVE(this.cim.rg,GlobalContext);
-adw.value = (this.cim.ahz | this.cim.aia) & 0xffff;
+(( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) (object) rg).__MOVE(this.cim.Font,GlobalContext);
+adw.value = (this.cim.Style | this.cim.Size) & 0xffff;
 return __RESULT;
 }
 
@@ -1282,7 +1282,7 @@ else
 if (!(nLength > 0))
 {szLine = this.gkm(( short) this.gkg(iRow,GlobalContext),GlobalContext);}
 
-this.Data.GlobalData.ahg.rf( rcTextHeader,this.cim.rg,szLine,false,delta | 4,this.Data,this.Data.PaintBuffer,GlobalContext);
+this.Data.GlobalData.ahg.rf( rcTextHeader,this.cim.Font,szLine,false,delta | 4,this.Data,this.Data.PaintBuffer,GlobalContext);
 if (this.gmu(GlobalContext) && this.gkg(iRow,GlobalContext) == this.dzj.fzu)
 {this.gjq(rcTextHeader,delta,GlobalContext);}
 

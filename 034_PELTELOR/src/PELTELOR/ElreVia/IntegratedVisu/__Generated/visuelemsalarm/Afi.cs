@@ -154,37 +154,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				key = (System.Int64)2340015797;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					cim.ahz = System.Convert.ToInt16(value);
+					cim.Style = System.Convert.ToInt16(value);
 				}
 				key = (System.Int64)2565699834;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					cim.aia = System.Convert.ToInt16(value);
+					cim.Size = System.Convert.ToInt16(value);
 				}
 				key = (System.Int64)1603690730;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					cim.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String)value);
+					cim.Font.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((System.String)value);
 				}
 				key = (System.Int64)4253639993;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					cim.rg.ahb = System.Convert.ToInt16(value);
+					cim.Font.Height = System.Convert.ToInt16(value);
 				}
 				key = (System.Int64)2729990903;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					cim.rg.agl = System.Convert.ToInt64(value);
+					cim.Font.Style = System.Convert.ToInt64(value);
 				}
 				key = (System.Int64)1213979116;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					cim.rg.ahc = System.Convert.ToInt64(value);
+					cim.Font.Weight = System.Convert.ToInt64(value);
 				}
 				key = (System.Int64)3488306084;
 				if ( values.ContainsKey(key) )
 				{   value = values[key];
-					cim.rg.ahd = System.Convert.ToInt64(value);
+					cim.Font.Color = System.Convert.ToInt64(value);
 				}
 				key = (System.Int64)1649127785;
 				if ( values.ContainsKey(key) )

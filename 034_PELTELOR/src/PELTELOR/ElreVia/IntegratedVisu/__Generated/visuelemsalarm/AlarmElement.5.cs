@@ -260,7 +260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							textStyle = (TextStyle)BorderProvider.GetStateElementCopy(GlobalContext).__getDeepCopy(GlobalContext);
 							if (context.Visuelembase.Commands.zl) {
 								if (IsRowVisible3((short)(row), GlobalContext)) {
-									textStyle.Font.ahd = (long)(ComputeOffset((short)(row), textStyle.Font.ahd, GlobalContext) & 0xFFFFFFFFL);
+									textStyle.Font.Color = (long)(ComputeOffset((short)(row), textStyle.Font.Color, GlobalContext) & 0xFFFFFFFFL);
 								}
 							}
 							Data.GlobalData.ChartMath.dfz(rowSlots, textStyle.Font, text, (AlarmClassId == 17), textFlags | 4, highlight, Data, Data.PaintBuffer, true, GlobalContext);

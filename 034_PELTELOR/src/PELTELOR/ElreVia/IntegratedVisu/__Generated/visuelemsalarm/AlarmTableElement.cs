@@ -657,7 +657,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 {
 	 try {
 	 value = values[key];
-	 this.DefaultState.Font.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string) value);
+	 this.DefaultState.Font.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string) value);
 	 }catch{}
 	}
 	 key = 4253639993L;
@@ -666,7 +666,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 short parsed;
 	 try {
 	 value = values[key];
-	 if(value is string && short.TryParse((string)value,out parsed)) this.DefaultState.Font.ahb = parsed; else if (!(value is string)) this.DefaultState.Font.ahb = System.Convert.ToInt16(value);
+	 if(value is string && short.TryParse((string)value,out parsed)) this.DefaultState.Font.Height = parsed; else if (!(value is string)) this.DefaultState.Font.Height = System.Convert.ToInt16(value);
 	 }catch{}
 	}
 	 key = 2729990903L;
@@ -675,7 +675,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 long parsed;
 	 try {
 	 value = values[key];
-	 if(value is string && long.TryParse((string)value,out parsed)) this.DefaultState.Font.agl = parsed; else if (!(value is string)) this.DefaultState.Font.agl = System.Convert.ToInt64(value);
+	 if(value is string && long.TryParse((string)value,out parsed)) this.DefaultState.Font.Style = parsed; else if (!(value is string)) this.DefaultState.Font.Style = System.Convert.ToInt64(value);
 	 }catch{}
 	}
 	 key = 1213979116L;
@@ -684,7 +684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 long parsed;
 	 try {
 	 value = values[key];
-	 if(value is string && long.TryParse((string)value,out parsed)) this.DefaultState.Font.ahc = parsed; else if (!(value is string)) this.DefaultState.Font.ahc = System.Convert.ToInt64(value);
+	 if(value is string && long.TryParse((string)value,out parsed)) this.DefaultState.Font.Weight = parsed; else if (!(value is string)) this.DefaultState.Font.Weight = System.Convert.ToInt64(value);
 	 }catch{}
 	}
 	 key = 3488306084L;
@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	 long parsed;
 	 try {
 	 value = values[key];
-	 if(value is string && long.TryParse((string)value,out parsed)) this.DefaultState.Font.ahd = parsed; else if (!(value is string)) this.DefaultState.Font.ahd = System.Convert.ToInt64(value);
+	 if(value is string && long.TryParse((string)value,out parsed)) this.DefaultState.Font.Color = parsed; else if (!(value is string)) this.DefaultState.Font.Color = System.Convert.ToInt64(value);
 	 }catch{}
 	}
 	 key = 663104332L;

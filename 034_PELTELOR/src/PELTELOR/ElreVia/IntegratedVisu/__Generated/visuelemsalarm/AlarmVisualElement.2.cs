@@ -544,7 +544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           try
           {
             value = values[key];
-            this.DefaultState.Font.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+            this.DefaultState.Font.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
           }
           catch
           {
@@ -557,9 +557,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           {
             value = values[key];
             if (value is string && short.TryParse((string)value, out shortValue))
-              this.DefaultState.Font.ahb = shortValue;
+              this.DefaultState.Font.Height = shortValue;
             else if (!(value is string))
-              this.DefaultState.Font.ahb = System.Convert.ToInt16(value);
+              this.DefaultState.Font.Height = System.Convert.ToInt16(value);
           }
           catch
           {
@@ -573,9 +573,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           {
             value = values[key];
             if (value is string && long.TryParse((string)value, out longValue))
-              this.DefaultState.Font.agl = longValue;
+              this.DefaultState.Font.Style = longValue;
             else if (!(value is string))
-              this.DefaultState.Font.agl = System.Convert.ToInt64(value);
+              this.DefaultState.Font.Style = System.Convert.ToInt64(value);
           }
           catch
           {
@@ -588,9 +588,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           {
             value = values[key];
             if (value is string && long.TryParse((string)value, out longValue))
-              this.DefaultState.Font.ahc = longValue;
+              this.DefaultState.Font.Weight = longValue;
             else if (!(value is string))
-              this.DefaultState.Font.ahc = System.Convert.ToInt64(value);
+              this.DefaultState.Font.Weight = System.Convert.ToInt64(value);
           }
           catch
           {
@@ -603,9 +603,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
           {
             value = values[key];
             if (value is string && long.TryParse((string)value, out longValue))
-              this.DefaultState.Font.ahd = longValue;
+              this.DefaultState.Font.Color = longValue;
             else if (!(value is string))
-              this.DefaultState.Font.ahd = System.Convert.ToInt64(value);
+              this.DefaultState.Font.Color = System.Convert.ToInt64(value);
           }
           catch
           {

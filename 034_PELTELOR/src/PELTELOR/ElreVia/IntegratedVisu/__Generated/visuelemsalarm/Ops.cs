@@ -396,56 +396,56 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     vValue = values[vID];
                     // fqd is written through its members, so CreateMultipleUsageInstances must run
                     // first. Run afterwards, it would replace fqd and drop these values.
-                    this.fqd.ahz = Convert.ToInt16(vValue);
+                    this.fqd.Style = Convert.ToInt16(vValue);
                 }
                 
                 vID = 2565699834L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.fqd.aia = Convert.ToInt16(vValue);
+                    this.fqd.Size = Convert.ToInt16(vValue);
                 }
                 
                 vID = 4134387352L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.fqd.bvc = Convert.ToInt16(vValue);
+                    this.fqd.Alignment = Convert.ToInt16(vValue);
                 }
                 
                 vID = 1603690730L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.fqd.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(vValue)));
+                    this.fqd.Font.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(vValue)));
                 }
                 
                 vID = 4253639993L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.fqd.rg.ahb = Convert.ToInt16(vValue);
+                    this.fqd.Font.Height = Convert.ToInt16(vValue);
                 }
                 
                 vID = 2729990903L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.fqd.rg.agl = Convert.ToInt64(vValue);
+                    this.fqd.Font.Style = Convert.ToInt64(vValue);
                 }
                 
                 vID = 1213979116L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.fqd.rg.ahc = Convert.ToInt64(vValue);
+                    this.fqd.Font.Weight = Convert.ToInt64(vValue);
                 }
                 
                 vID = 3488306084L;
                 if (values.ContainsKey(vID))
                 {
                     vValue = values[vID];
-                    this.fqd.rg.ahd = Convert.ToInt64(vValue);
+                    this.fqd.Font.Color = Convert.ToInt64(vValue);
                 }
                 
                 vID = 1649127785L;
@@ -1991,7 +1991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     vVAR73_812_21.FromString(vVAR72_812_17.GetString(), GlobalContext);
                     // The last arguments tell DrawText whether format 17 is in use, and pass 5 as
                     // its fixed alignment or format value.
-                    this.Data.GlobalData.ahg.DrawText(vVAR69_812_5, this.fqd.rg, vVAR73_812_21.kok, this.oxm == 17, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ahg.DrawText(vVAR69_812_5, this.fqd.Font, vVAR73_812_21.kok, this.oxm == 17, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
                     vVAR70_812_9 = ((short)((vVAR70_812_9 + 1)));
                 }
             }

@@ -340,42 +340,42 @@ hfe.Y = Convert.ToInt16(value);
 currentKey = (long)2340015797;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfl.ahz = Convert.ToInt16(value);
+hfl.Style = Convert.ToInt16(value);
 }
 currentKey = (long)2565699834;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfl.aia = Convert.ToInt16(value);
+hfl.Size = Convert.ToInt16(value);
 }
 currentKey = (long)4134387352;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfl.bvc = Convert.ToInt16(value);
+hfl.Alignment = Convert.ToInt16(value);
 }
 currentKey = (long)1603690730;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfl.rg.aha = new __IecString((string)value);
+hfl.Font.FaceName = new __IecString((string)value);
 }
 currentKey = (long)4253639993;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfl.rg.ahb = Convert.ToInt16(value);
+hfl.Font.Height = Convert.ToInt16(value);
 }
 currentKey = (long)2729990903;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfl.rg.agl = Convert.ToInt64(value);
+hfl.Font.Style = Convert.ToInt64(value);
 }
 currentKey = (long)1213979116;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfl.rg.ahc = Convert.ToInt64(value);
+hfl.Font.Weight = Convert.ToInt64(value);
 }
 currentKey = (long)3488306084;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfl.rg.ahd = Convert.ToInt64(value);
+hfl.Font.Color = Convert.ToInt64(value);
 }
 currentKey = (long)3560616238;
 if(values.ContainsKey(currentKey)){
@@ -2450,7 +2450,7 @@ f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (boo
 numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 formatter.FromString(numberText.GetString(), GlobalContext);
 // The number text goes into formatter.nlk. The flag passed to rz is true only when sbs equals 17.
-Data.GlobalData.ahg.rz(rect, hfl.rg, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ahg.rz(rect, hfl.Font, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, Data, Data.PaintBuffer, GlobalContext);
 }
 rowIndex = (short)(rowIndex + (short)1);
 }}

@@ -509,7 +509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								{
 									PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper widthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) (0));
 									PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper heightWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) (0));
-									char[] measured = this.bff.pcz.MeasureStringApproximately(this.qcf(GlobalContext), this.bff.vh, context.Visuelemsalarm.Sct.scv, font.aha.GetString(), font.ahb, font.agl, this.hvc.rye.ryg[(int) (columnIndex)], widthWrapper, heightWrapper, GlobalContext);
+									char[] measured = this.bff.pcz.MeasureStringApproximately(this.qcf(GlobalContext), this.bff.vh, context.Visuelemsalarm.Sct.scv, font.FaceName.GetString(), font.Height, font.Style, this.hvc.rye.ryg[(int) (columnIndex)], widthWrapper, heightWrapper, GlobalContext);
 									text = measured;
 								}
 							}
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// the numbers follow the scroll position.
 								numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_STRING(rowNumber));
 								buffer.FromString(numberText.GetString(), GlobalContext);
-								this.Data.GlobalData.ahg.rz(rect, this.hfl.rg, buffer.nlk, this.sbs == 17, 5, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
+								this.Data.GlobalData.ahg.rz(rect, this.hfl.Font, buffer.nlk, this.sbs == 17, 5, transparent, this.Data, this.Data.PaintBuffer, GlobalContext);
 							}
 							rowIndex++;
 							rowNumber++;

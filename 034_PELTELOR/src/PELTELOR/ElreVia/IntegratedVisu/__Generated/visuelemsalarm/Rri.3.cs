@@ -273,8 +273,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         public override bool GetTextProperties ( IVisuStructFont rg , LongWrapper adw , LongWrapper nb , IGlobalContext GlobalContext )
         {
             bool f = false;
-            ( (visuelembase.FontSettings) rg ).__MOVE ( hfl.rg , GlobalContext );
-            adw.value = (long) ( ( hfl.ahz | hfl.aia ) & 4294967295 );
+            ( (visuelembase.FontSettings) rg ).__MOVE ( hfl.Font , GlobalContext );
+            adw.value = (long) ( ( hfl.Style | hfl.Size ) & 4294967295 );
             return f;
         }
         /// <summary>

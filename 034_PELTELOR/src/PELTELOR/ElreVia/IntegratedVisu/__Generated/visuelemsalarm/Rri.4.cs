@@ -85,11 +85,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// Colours are stored in Int64 fields, and the mask keeps them
 								// within 32 bits.
 								fillColor.agp = lqg(GlobalContext) & 0xFFFFFFFF;
-								textColor.ahd = lhq(GlobalContext) & 0xFFFFFFFF;
+								textColor.Color = lhq(GlobalContext) & 0xFFFFFFFF;
 								useColumnColors = false;
 							}
 							rowFillColor = fillColor.agp & 0xFFFFFFFF;
-							rowTextColor = textColor.ahd & 0xFFFFFFFF;
+							rowTextColor = textColor.Color & 0xFFFFFFFF;
 							for (column = rvb.sbj(GlobalContext); column <= ldl - 1; column++)
 							{
 								if (lmp(column, GlobalContext))
@@ -99,11 +99,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									// column tint from smd/sou does not carry into the next
 									// column.
 									fillColor.agp = rowFillColor & 0xFFFFFFFF;
-									textColor.ahd = rowTextColor & 0xFFFFFFFF;
+									textColor.Color = rowTextColor & 0xFFFFFFFF;
 									if (useColumnColors)
 									{
 										fillColor.agp = smd(column, fillColor.agp, GlobalContext) & 0xFFFFFFFF;
-										textColor.ahd = sou(column, textColor.ahd, GlobalContext) & 0xFFFFFFFF;
+										textColor.Color = sou(column, textColor.Color, GlobalContext) & 0xFFFFFFFF;
 									}
 									if (rb(cellRect, nb, GlobalContext))
 									{
@@ -431,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean isBlocking = false;
 			if (!"".Equals(qdd))
 			{
-				textColor.ahd = __gCtx.Visuelembase.E.aqa & 0xFFFFFFFF;
+				textColor.Color = __gCtx.Visuelembase.E.aqa & 0xFFFFFFFF;
 				rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
 				height = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y));
 				// Moves the top edge down to the vertical middle. For example, top 20 and bottom

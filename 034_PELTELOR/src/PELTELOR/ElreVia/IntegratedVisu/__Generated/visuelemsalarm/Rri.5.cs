@@ -335,14 +335,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							{
 								if (soq(column, GlobalContext))
 								{
-									fontStyle.rg.ahd = (long)(((sou(column, fontStyle.rg.ahd, GlobalContext))) & 4294967295L);
+									fontStyle.Font.Color = (long)(((sou(column, fontStyle.Font.Color, GlobalContext))) & 4294967295L);
 								}
 								
 							}
 							
 							// Flag 4 is always added to the alignment flags of the column when the
 							// header text is drawn.
-							Data.GlobalData.ahg.rz(headerRect, fontStyle.rg, headerText, sbs == 17, (short)(textFlags | 4), drawOption, Data, Data.PaintBuffer, GlobalContext);
+							Data.GlobalData.ahg.rz(headerRect, fontStyle.Font, headerText, sbs == 17, (short)(textFlags | 4), drawOption, Data, Data.PaintBuffer, GlobalContext);
 							// The extra header mark is drawn only on the column whose id matches
 							// hvc.rwi, and only when snu returns true.
 							if ((snu(GlobalContext)) & (ssn(column, GlobalContext) == hvc.rwi))

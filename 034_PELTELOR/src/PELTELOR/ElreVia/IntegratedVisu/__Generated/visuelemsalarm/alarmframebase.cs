@@ -318,8 +318,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 lookupState = __x11.value;
                 // AckElement is copied from this value on the next two lines, so this assignment
                 // must come first.
-                this.StateElement.Font.ahd = ((long)((__x12 & 4294967295)));
-                this.AckElement.SecondaryColor = ((long)((this.StateElement.Font.ahd & 4294967295)));
+                this.StateElement.Font.Color = ((long)((__x12 & 4294967295)));
+                this.AckElement.SecondaryColor = ((long)((this.StateElement.Font.Color & 4294967295)));
                 // Copies from SecondaryColor, so both ack colours end up equal.
                 this.AckElement.PrimaryColor = ((long)((this.AckElement.SecondaryColor & 4294967295)));
             }
@@ -366,7 +366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 this.PrimaryElement.PrimaryColor = ((long)((__x26 & 4294967295)));
                 // Unlike variant 8, no lookup sets StateElement.Font.ahd here. It comes from the
                 // textStyle copy made at the start.
-                this.AckElement.SecondaryColor = ((long)((this.StateElement.Font.ahd & 4294967295)));
+                this.AckElement.SecondaryColor = ((long)((this.StateElement.Font.Color & 4294967295)));
                 this.AckElement.PrimaryColor = ((long)((this.AckElement.SecondaryColor & 4294967295)));
             }
             else {

@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             if (!(this.hds == __glob.Visuelembase.Constants2.NullObject))
             {
-                checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,hds.cs(GlobalContext), GlobalContext) & 4294967295L;
+                checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,hds.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
             if (this.rng)
             {

@@ -83,35 +83,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uui.urb.rg.aha = new __IecString((string)value);
+			        uui.urb.rg.FaceName = new __IecString((string)value);
 			    }
 			
 			    key = 177722925L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uui.urb.rg.ahb = System.Convert.ToInt16(value);
+			        uui.urb.rg.Height = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3730576227L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uui.urb.rg.agl = System.Convert.ToInt64(value);
+			        uui.urb.rg.Style = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1383469858L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uui.urb.rg.ahc = System.Convert.ToInt64(value);
+			        uui.urb.rg.Weight = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3004111408L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uui.urb.rg.ahd = System.Convert.ToInt64(value);
+			        uui.urb.rg.Color = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 2611851742L;
@@ -183,35 +183,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uui.urd.rg.aha = new __IecString((string)value);
+			        uui.urd.rg.FaceName = new __IecString((string)value);
 			    }
 			
 			    key = 3312680557L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uui.urd.rg.ahb = System.Convert.ToInt16(value);
+			        uui.urd.rg.Height = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2153892437L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uui.urd.rg.agl = System.Convert.ToInt64(value);
+			        uui.urd.rg.Style = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 610645530L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uui.urd.rg.ahc = System.Convert.ToInt64(value);
+			        uui.urd.rg.Weight = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3979526918L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uui.urd.rg.ahd = System.Convert.ToInt64(value);
+			        uui.urd.rg.Color = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3860532466L;

@@ -109,7 +109,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		}
 		if (  !( jag == GF.Visuelembase.Constants2.NullObject ) )
 		{
-			i = GF.Visuelembase.VisuFctAddChecksum( i, jag.cs( GlobalContext ), GlobalContext ) & 4294967295L;
+			i = GF.Visuelembase.VisuFctAddChecksum( i, jag.GetChecksum( GlobalContext ), GlobalContext ) & 4294967295L;
 		}
 		if ( uub )
 		{

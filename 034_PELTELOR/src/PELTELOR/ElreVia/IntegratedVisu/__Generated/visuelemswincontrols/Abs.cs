@@ -1635,8 +1635,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual bool GetTextProperties(IVisuStructFont rg,LongWrapper adw,LongWrapper nb,IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
-			((visuelembase.FontSettings)rg).__MOVE(dvu.rg,GlobalContext);
-			adw.value=((dvu.ahz|((long)(dvu.aia))))&4294967295;
+			((visuelembase.FontSettings)rg).__MOVE(dvu.Font,GlobalContext);
+			adw.value=((dvu.Style|((long)(dvu.Size))))&4294967295;
 			return Result;
 		}
 		/// <summary>
@@ -1843,14 +1843,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								dur.ev=dtw;
 								dur.ew=fls;
 								dur.ex=flt;
-								dur.alb(GlobalContext);
+								dur.Commit(GlobalContext);
 								fls=dur.ew;
 								flt=dur.ex;
 								dtw=(Eg)dur.ev.__getDeepCopy(GlobalContext);
 								fls=dur.ew;
 								flt=dur.ex;
 							}
-							ami.GlobalData.ahg.rz(amh,gnh(GlobalContext).rg,dtw.np,h.Visuelembase.Commands.zm,((gnh(GlobalContext).ahz|((long)(gnh(GlobalContext).aia)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
+							ami.GlobalData.ahg.rz(amh,gnh(GlobalContext).Font,dtw.np,h.Visuelembase.Commands.zm,((gnh(GlobalContext).Style|((long)(gnh(GlobalContext).Size)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 						}
 						gmp(nb,GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
@@ -2978,7 +2978,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,duw.GetChecksum(GlobalContext),GlobalContext)))))&4294967295;
 			}
 			if(((dur))!=h.Visuelembase.Constants2.NullObject){
-				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,dur.cs(GlobalContext),GlobalContext)))))&4294967295;
+				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,dur.GetChecksum(GlobalContext),GlobalContext)))))&4294967295;
 			}
 			if(!((gbc.dvv.ue))){
 				Result=((long)(((long)(h.Visuelembase.VisuFctAddChecksum(Result,gbc.cs(GlobalContext),GlobalContext)))))&4294967295;

@@ -227,43 +227,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (TryRead(values, 571893170L, ref key, ref value))
                     fnz.agz = __IecString.__toCharArray((string)value);
                 if (TryRead(values, 2340015797L, ref key, ref value))
-                    foa.ahz = Convert.ToInt16(value);
+                    foa.Style = Convert.ToInt16(value);
                 if (TryRead(values, 2565699834L, ref key, ref value))
-                    foa.aia = Convert.ToInt16(value);
+                    foa.Size = Convert.ToInt16(value);
                 if (TryRead(values, 4134387352L, ref key, ref value))
-                    foa.bvc = Convert.ToInt16(value);
+                    foa.Alignment = Convert.ToInt16(value);
                 if (TryRead(values, 1603690730L, ref key, ref value))
-                    foa.rg.aha = new __IecString((string)value);
+                    foa.Font.FaceName = new __IecString((string)value);
                 if (TryRead(values, 4253639993L, ref key, ref value))
-                    foa.rg.ahb = Convert.ToInt16(value);
+                    foa.Font.Height = Convert.ToInt16(value);
                 if (TryRead(values, 2729990903L, ref key, ref value))
-                    foa.rg.agl = Convert.ToInt64(value);
+                    foa.Font.Style = Convert.ToInt64(value);
                 if (TryRead(values, 1213979116L, ref key, ref value))
-                    foa.rg.ahc = Convert.ToInt64(value);
+                    foa.Font.Weight = Convert.ToInt64(value);
                 if (TryRead(values, 3488306084L, ref key, ref value))
-                    foa.rg.ahd = Convert.ToInt64(value);
+                    foa.Font.Color = Convert.ToInt64(value);
                 if (TryRead(values, 2114174855L, ref key, ref value))
-                    fog.agq = new __IecString((string)value);
+                    fog.Text = new __IecString((string)value);
                 if (TryRead(values, 3774423699L, ref key, ref value))
-                    fog.agr = new __IecString((string)value);
+                    fog.BoolTextFalse = new __IecString((string)value);
                 if (TryRead(values, 1759708742L, ref key, ref value))
-                    fog.ags = new __IecString((string)value);
+                    fog.AltText = new __IecString((string)value);
                 if (TryRead(values, 1965383614L, ref key, ref value))
-                    fog.agt = Convert.ToInt32(value);
+                    fog.TextIndex = Convert.ToInt32(value);
                 if (TryRead(values, 3913753950L, ref key, ref value))
-                    foh.el.aha = new __IecString((string)value);
+                    foh.Source.FaceName = new __IecString((string)value);
                 if (TryRead(values, 2073431371L, ref key, ref value))
-                    foh.el.ahb = Convert.ToInt16(value);
+                    foh.Source.Height = Convert.ToInt16(value);
                 if (TryRead(values, 1845689383L, ref key, ref value))
-                    foh.el.agl = Convert.ToInt64(value);
+                    foh.Source.Style = Convert.ToInt64(value);
                 if (TryRead(values, 4141274772L, ref key, ref value))
-                    foh.el.ahc = Convert.ToInt64(value);
+                    foh.Source.Weight = Convert.ToInt64(value);
                 if (TryRead(values, 55702900L, ref key, ref value))
-                    foh.el.ahd = Convert.ToInt64(value);
+                    foh.Source.Color = Convert.ToInt64(value);
                 if (TryRead(values, 3718999670L, ref key, ref value))
-                    foh.nb = Convert.ToInt64(value);
+                    foh.RawBits = Convert.ToInt64(value);
                 if (TryRead(values, 518523764L, ref key, ref value))
-                    foh.em = Convert.ToInt32(value);
+                    foh.ChangeFlags = Convert.ToInt32(value);
                 if (TryRead(values, 1176519758L, ref key, ref value))
                     jkb.ijj = Convert.ToInt64(value);
                 if (TryRead(values, 1905889384L, ref key, ref value))

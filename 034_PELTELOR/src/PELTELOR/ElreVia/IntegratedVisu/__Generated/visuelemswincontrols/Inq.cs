@@ -287,116 +287,116 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqd.ahz = System.Convert.ToInt16(value);
+     fqd.Style = System.Convert.ToInt16(value);
     }
     id = 2565699834L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqd.aia = System.Convert.ToInt16(value);
+     fqd.Size = System.Convert.ToInt16(value);
     }
     id = 4134387352L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqd.bvc = System.Convert.ToInt16(value);
+     fqd.Alignment = System.Convert.ToInt16(value);
     }
     id = 1603690730L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqd.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(value)));
+     fqd.Font.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(value)));
     }
     id = 4253639993L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqd.rg.ahb = System.Convert.ToInt16(value);
+     fqd.Font.Height = System.Convert.ToInt16(value);
     }
     id = 2729990903L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqd.rg.agl = System.Convert.ToInt64(value);
+     fqd.Font.Style = System.Convert.ToInt64(value);
     }
     id = 1213979116L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqd.rg.ahc = System.Convert.ToInt64(value);
+     fqd.Font.Weight = System.Convert.ToInt64(value);
     }
     id = 3488306084L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqd.rg.ahd = System.Convert.ToInt64(value);
+     fqd.Font.Color = System.Convert.ToInt64(value);
     }
     id = 2114174855L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqj.agq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(value)));
+     fqj.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(value)));
     }
     id = 3774423699L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqj.agr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(value)));
+     fqj.BoolTextFalse = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(value)));
     }
     id = 1759708742L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqj.ags = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(value)));
+     fqj.AltText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(value)));
     }
     id = 1965383614L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqj.agt = System.Convert.ToInt32(value);
+     fqj.TextIndex = System.Convert.ToInt32(value);
     }
     id = 3913753950L;
     if (values.ContainsKey(id))
     {
      value = values[id];
      // fqk starts as null, so CreateAnimationInstances must run first, or setting this key throws.
-     fqk.el.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(value)));
+     fqk.Source.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(value)));
     }
     id = 2073431371L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqk.el.ahb = System.Convert.ToInt16(value);
+     fqk.Source.Height = System.Convert.ToInt16(value);
     }
     id = 1845689383L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqk.el.agl = System.Convert.ToInt64(value);
+     fqk.Source.Style = System.Convert.ToInt64(value);
     }
     id = 4141274772L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqk.el.ahc = System.Convert.ToInt64(value);
+     fqk.Source.Weight = System.Convert.ToInt64(value);
     }
     id = 55702900L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqk.el.ahd = System.Convert.ToInt64(value);
+     fqk.Source.Color = System.Convert.ToInt64(value);
     }
     id = 3718999670L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqk.nb = System.Convert.ToInt64(value);
+     fqk.RawBits = System.Convert.ToInt64(value);
     }
     id = 518523764L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqk.em = System.Convert.ToInt32(value);
+     fqk.ChangeFlags = System.Convert.ToInt32(value);
     }
     id = 1176519758L;
     if (values.ContainsKey(id))

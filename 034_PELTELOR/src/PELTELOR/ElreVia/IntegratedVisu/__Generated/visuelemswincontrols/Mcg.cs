@@ -236,25 +236,25 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				gwa.agq = new __IecString((string)val);
+				gwa.Text = new __IecString((string)val);
 			}
 			id = (IECDWORD)3774423699;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				gwa.agr = new __IecString((string)val);
+				gwa.BoolTextFalse = new __IecString((string)val);
 			}
 			id = (IECDWORD)1759708742;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				gwa.ags = new __IecString((string)val);
+				gwa.AltText = new __IecString((string)val);
 			}
 			id = (IECDWORD)1965383614;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				gwa.agt = Convert.ToInt32(val);
+				gwa.TextIndex = Convert.ToInt32(val);
 			}
 			id = (IECDWORD)1601986498;
 			if (values.ContainsKey(id))
@@ -1608,7 +1608,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		qp = (RenderTarget)ami.PaintBuffer;
 		l_Save = (IECDWORD)((IECLONGINT)(l_Save | g.Visuelembase.Constants2.Mask8192) & 4294967295L);
 		i_recordStringFont = (visuelembase.FontSettings)gxq.rg.__getDeepCopy(GlobalContext);
-		l_BackupBackgndColor = (IECDWORD)(i_recordStringFont.ahd & 4294967295L);
+		l_BackupBackgndColor = (IECDWORD)(i_recordStringFont.Color & 4294967295L);
 		mkx(qp, GlobalContext);
 		if (!(hll == g.Visuelembase.Constants2.NullObject))
 		{
@@ -1707,11 +1707,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 			{
-				gwa.agr.__MOVE(__ConversionFunctions.LINT_TO_STRING(toffset));
+				gwa.BoolTextFalse.__MOVE(__ConversionFunctions.LINT_TO_STRING(toffset));
 			}
 			else
 			{
-				gwa.agr.__MOVE(__ConversionFunctions.INT_TO_STRING(((IECINT)i)));
+				gwa.BoolTextFalse.__MOVE(__ConversionFunctions.INT_TO_STRING(((IECINT)i)));
 			}
 			l_txt.np = null;
 			iTt = amm.GetTranslator(GlobalContext);
@@ -1760,12 +1760,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					// The selected row gets the selection colour, and the stored colour is put
 					// back afterwards so later rows keep theirs.
-					i_recordStringFont.ahd = (IECDWORD)(mhe & 4294967295L);
+					i_recordStringFont.Color = (IECDWORD)(mhe & 4294967295L);
 				}
 				ami.GlobalData.ahg.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
 				if (bDraw)
 				{
-					i_recordStringFont.ahd = (IECDWORD)(l_BackupBackgndColor & 4294967295L);
+					i_recordStringFont.Color = (IECDWORD)(l_BackupBackgndColor & 4294967295L);
 					bDraw = (IECBOOL)false;
 				}
 				// The rows advance only after a row is drawn, so skipped entries leave no gaps.
@@ -1781,7 +1781,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECBOOL retVal = (IECBOOL)false;
-		if (!gwa.agq.Equals(g.Visuelemswincontrols.Klm.kln))
+		if (!gwa.Text.Equals(g.Visuelemswincontrols.Klm.kln))
 		{
 			if (mhf == 1)
 			{
@@ -2211,7 +2211,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	public virtual void mkl(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
-		if (!gwa.agq.Equals(g.Visuelemswincontrols.Klm.kln))
+		if (!gwa.Text.Equals(g.Visuelemswincontrols.Klm.kln))
 		{
 			if (mhf == 1)
 			{
@@ -2761,11 +2761,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 				{
-					gwa.agr.__MOVE(__ConversionFunctions.LINT_TO_STRING(jag.GetRawValue(GlobalContext)));
+					gwa.BoolTextFalse.__MOVE(__ConversionFunctions.LINT_TO_STRING(jag.GetRawValue(GlobalContext)));
 				}
 				else
 				{
-					gwa.agr.__MOVE(__ConversionFunctions.INT_TO_STRING(__ConversionFunctions.REAL_TO_INT((float)jag.GetValue(GlobalContext))));
+					gwa.BoolTextFalse.__MOVE(__ConversionFunctions.INT_TO_STRING(__ConversionFunctions.REAL_TO_INT((float)jag.GetValue(GlobalContext))));
 				}
 				if (__IecString.__LEN(mhp.bca) > 0)
 				{
@@ -2784,9 +2784,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				// The text list identifier is rebuilt only when it changes, and it gets the
 				// namespace prefix, for example "ns." + id. This also sets hdo so the first row
 				// and the scroll bar are reset.
-				if (!mgx.Equals(gwa.agq))
+				if (!mgx.Equals(gwa.Text))
 				{
-					mgx.__MOVE(gwa.agq);
+					mgx.__MOVE(gwa.Text);
 					mgl.hdo = (IECBOOL)true;
 					if (!(amm.GetNamespace(GlobalContext) == g.Visuelembase.Constants2.NullObject))
 					{
@@ -2811,7 +2811,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			amk = (IECBOOL)(!gxr.ue);
 		}
-		if (!gwa.agq.Equals(g.Visuelemswincontrols.Klm.kln))
+		if (!gwa.Text.Equals(g.Visuelemswincontrols.Klm.kln))
 		{
 			mkh(GlobalContext);
 			mjb(GlobalContext);
@@ -2879,7 +2879,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				mgf.Initialize(amm, GlobalContext);
 			}
 			mha = (IECINT)mdo;
-			if (!gwa.agq.Equals(g.Visuelemswincontrols.Klm.kln))
+			if (!gwa.Text.Equals(g.Visuelemswincontrols.Klm.kln))
 			{
 				if (mhf == 1)
 				{

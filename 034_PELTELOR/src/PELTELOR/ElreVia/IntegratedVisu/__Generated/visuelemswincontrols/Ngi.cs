@@ -1040,7 +1040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hasSelection = false;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      elementTexts.np=noSelectionText.value;
-     ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+     ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
     }
     if(hasSelection) {
      // drawSelection is reset straight away; the checks below alone decide whether the value is
@@ -1080,7 +1080,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          }
          else  {
           remainingWidth = (short)(remainingWidth - columnWidth);
-          fontStyle.ahz = ngl.lwe.lwg[column].mbu;
+          fontStyle.Style = ngl.lwe.lwg[column].mbu;
           columnRect.Extra1 = columnWidth;
           // The last column is clipped to the width that remains. For example, a remaining width
           // of 30 and a column of 50 give a remainder of -20, so the column is drawn 30 wide.
@@ -1102,13 +1102,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // When contentpresentation is set, the cell text is translated again with that text
             // list and the selected index as its keys.
             if(!mde.Equals("")) {
-             dynamicTexts.agq.__MOVE(mde);
-             dynamicTexts.agr.__MOVE(__ConversionFunctions.INT_TO_STRING(selectedIndex));
+             dynamicTexts.Text.__MOVE(mde);
+             dynamicTexts.BoolTextFalse.__MOVE(__ConversionFunctions.INT_TO_STRING(selectedIndex));
              translator = amm.GetTranslator(GlobalContext);
              translator.GetLanguageText(elementTexts,dynamicTexts,amm.GetNamespace(GlobalContext),null,null,GlobalContext);
              text = elementTexts.np;
             }
-            ami.GlobalData.ahg.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+            ami.GlobalData.ahg.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
            }
           }
           if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -1169,14 +1169,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        }
        else  {
         remainingWidth = (short)(remainingWidth - columnWidth);
-        fontStyle.ahz = ngl.lwe.lwg[column].mbu;
+        fontStyle.Style = ngl.lwe.lwg[column].mbu;
         columnRect.Extra1 = columnWidth;
         if(remainingWidth<0) {
          columnRect.Extra1=(short)(columnRect.Extra1 + remainingWidth);
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
         elementTexts.np = columnCaption.value;
-        ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+        ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
        }
       }
      }

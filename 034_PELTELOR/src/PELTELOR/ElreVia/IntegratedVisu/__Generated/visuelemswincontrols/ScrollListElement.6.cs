@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     BackgroundRect.PrimaryColor = nil & 4294967295L;
                 }
                 if (BorderStyle == 8) {
-                    ElementData.Font.ahd = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcw.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    ElementData.Font.Color = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcw.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                 }
             } else {
                 BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4292137160L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;

@@ -1146,11 +1146,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 // A highlighted row uses the highlight text colour. Otherwise the caller's colour
                 // is used.
-                this.giw.ahd = this.evm.geu(GlobalContext) & 4294967295L;
+                this.giw.Color = this.evm.geu(GlobalContext) & 4294967295L;
             }
             else
             {
-                this.giw.ahd = gpl & 4294967295L;
+                this.giw.Color = gpl & 4294967295L;
             }
 
             splitAtCursor = false;
@@ -1992,9 +1992,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool result = false;
             this.Visualisation = adv;
             this.gsr(GlobalContext);
-            this.giw.aha.__MOVE(this.gll.aha);
+            this.giw.FaceName.__MOVE(this.gll.aha);
             // Example: size 12 becomes 16. Integer division truncates, so 10 becomes 13.
-            this.giw.ahb = (short)(this.gll.ahb * 4 / 3);
+            this.giw.Height = (short)(this.gll.ahb * 4 / 3);
             if (this.eus == -1)
             {
                 this.eus = 0;
@@ -2201,7 +2201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool result = false;
             int savedChar;
             short marker;
-            this.giw.ahd = gpl & 4294967295L;
+            this.giw.Color = gpl & 4294967295L;
             savedChar = this.ggy.gic(gpg, gpo, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
             this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
@@ -2219,7 +2219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             gpg = this.gup(gpg, gpo, GlobalContext);
             savedChar = this.ggy.gic(gpg, (short)(gpp - gpo), GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT((short)(gpp - gpo)), GlobalContext);
-            this.giw.ahd = this.evm.geu(GlobalContext) & 4294967295L;
+            this.giw.Color = this.evm.geu(GlobalContext) & 4294967295L;
             this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp | context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT((short)(gpp - gpo)), GlobalContext);
             marker = 0;
@@ -2231,7 +2231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             this.grf(gph, false, false, marker, GlobalContext);
             gpg = this.gup(gpg, (short)(gpp - gpo), GlobalContext);
-            this.giw.ahd = gpl & 4294967295L;
+            this.giw.Color = gpl & 4294967295L;
             this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
             return result;
         }
@@ -2911,7 +2911,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.grf(gph, true, true, (short)0, GlobalContext);
             savedChar = this.ggy.gic(gpg, gpp, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpp), GlobalContext);
-            this.giw.ahd = this.evm.geu(GlobalContext) & 4294967295L;
+            this.giw.Color = this.evm.geu(GlobalContext) & 4294967295L;
             this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(gpp), GlobalContext);
             marker = 0;
@@ -2923,7 +2923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             this.grf(gph, false, false, marker, GlobalContext);
             gpg = this.gup(gpg, gpp, GlobalContext);
-            this.giw.ahd = gpl & 4294967295L;
+            this.giw.Color = gpl & 4294967295L;
             this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
             return result;
         }
@@ -3198,7 +3198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext context = (__GlobalContext)GlobalContext;
             int savedChar;
             short marker;
-            this.giw.ahd = gpl & 4294967295L;
+            this.giw.Color = gpl & 4294967295L;
             savedChar = this.ggy.gic(gpg, gpo, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
             this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.Data, this.Data.PaintBuffer, GlobalContext);
@@ -3212,7 +3212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
             this.grf(gph, true, false, marker, GlobalContext);
             gpg = this.gup(gpg, gpo, GlobalContext);
-            this.giw.ahd = this.evm.geu(GlobalContext) & 4294967295L;
+            this.giw.Color = this.evm.geu(GlobalContext) & 4294967295L;
             this.Data.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.Data, this.Data.PaintBuffer, GlobalContext);
         }
 

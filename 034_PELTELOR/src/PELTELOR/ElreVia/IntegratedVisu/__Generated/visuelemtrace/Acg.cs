@@ -727,9 +727,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	{
 		System.Boolean ret = false;
 		
-			((visuelembase.FontSettings) rg).__MOVE(this.cwd.rg, GlobalContext); 
+			((visuelembase.FontSettings) rg).__MOVE(this.cwd.Font, GlobalContext); 
 			// The two flags are combined and cut to 16 bits for the text-properties value.
-			adw.value = (this.cwd.ahz | this.cwd.aia) & (unchecked((UInt32)(0xFFFF))); 
+			adw.value = (this.cwd.Style | this.cwd.Size) & (unchecked((UInt32)(0xFFFF))); 
 		
 		return ret;
 	}

@@ -826,7 +826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     
       if (!"".Equals(errorText))
       {
-        locFText.ahd = (_.Visuelembase.E.aqa) & 4294967295;
+        locFText.Color = (_.Visuelembase.E.aqa) & 4294967295;
         locTextGeom = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
         locOffsetH = (short)((int)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerBottomLeft].Y - locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y));
         locYStart = (short)(locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].Y + (int)((locOffsetH - (lineCount - 1) * locGeomH) / 2));
@@ -879,9 +879,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public virtual bool GetTextProperties(IVisuStructFont font, LongWrapper flags, LongWrapper textParam, IGlobalContext GlobalContext)
     {
       bool ret = false;
-      ((visuelembase.FontSettings)font).__MOVE(cxy.rg, GlobalContext);
+      ((visuelembase.FontSettings)font).__MOVE(cxy.Font, GlobalContext);
       // The two flag sets are combined and masked to 16 bits.
-      flags.value = (((cxy.ahz) | (cxy.aia)) & 65535);
+      flags.value = (((cxy.Style) | (cxy.Size)) & 65535);
       return ret;
     }
     

@@ -265,7 +265,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 						// If the label font has an empty aha, a copy of tud[uek] is used instead.
 						// The deep copies give the label element its own font object, separate
 						// from gxj and tud.
-						if ( labelFont . aha . Equals ( "" ) ) 
+						if ( labelFont . FaceName . Equals ( "" ) ) 
 						{
 							labelFont = (visuelembase.FontSettings)tud[ uek ] . __getDeepCopy ( GlobalContext );
 						}

@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(tud[((global::System.Int32)(uek))].__getDeepCopy(GlobalContext)));
             }
             // end if
-            textHeight = axis.uco(font.ahb, GlobalContext);
+            textHeight = axis.uco(font.Height, GlobalContext);
             // Check for overflow faults
             if (((globals.Visufplot.ukg(rangeStart, GlobalContext) == false) || (globals.Visufplot.ukg(rangeEnd, GlobalContext) == false)))
             {
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             {
                 // Y-axis captions get height 14 for fonts under 20 and 20 otherwise. X-axis
                 // captions always get 20.
-                if ((font.ahb < 20))
+                if ((font.Height < 20))
                 {
                     axis.udj(14, GlobalContext);
                 }

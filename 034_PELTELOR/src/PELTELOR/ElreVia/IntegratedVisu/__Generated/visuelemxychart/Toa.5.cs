@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     // is used instead.
                                     if ((gxj.toz[jndx].tqb.toh == -1)) {
                                         visuel = axis.ufc.rg;
-                                        if (visuel.aha.Equals((object)"")) {
+                                        if (visuel.FaceName.Equals((object)"")) {
                                             visuel = tud[uek];
                                         }
                                         rt = ulx(gxj.toz[jndx].tqb, visuel, GlobalContext);
@@ -422,7 +422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                         if (axis.ufc.ufn[(indxCurve - 1)].bgs) {
                                             if ((gxj.toz[jndx].tqc[indxCurve-1].toh == -1)) {
                                                 visuel = axis.ufc.ufn[(indxCurve - 1)].rg;
-                                                if (visuel.aha.Equals((object)"")) {
+                                                if (visuel.FaceName.Equals((object)"")) {
                                                     visuel = tud[uek];
                                                 }
                                                 rt = ulx(gxj.toz[jndx].tqc[indxCurve-1], visuel, GlobalContext);

@@ -186,11 +186,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			}
 			current = gxj.toz[(int)i].tqb.rg;
-			if ((globals.Stringutils.ezg(current.aha.value, axis.ufc.rg.aha.value, GlobalContext) != 0) || (current.ahc != axis.ufc.rg.ahc) || (current.agl != axis.ufc.rg.agl) || (current.ahd != axis.ufc.rg.ahd) || (current.ahb != axis.ufc.rg.ahb))
+			if ((globals.Stringutils.ezg(current.FaceName.value, axis.ufc.rg.aha.value, GlobalContext) != 0) || (current.Weight != axis.ufc.rg.ahc) || (current.Style != axis.ufc.rg.agl) || (current.Color != axis.ufc.rg.ahd) || (current.Height != axis.ufc.rg.ahb))
 			{
 			// A font change sets toh to -1 only if the old or new name is non-empty. A change in
 			// the other fields while both names stay empty is copied but not flagged.
-			if ((!axis.ufc.rg.aha.Equals("") || !current.aha.Equals("")))
+			if ((!axis.ufc.rg.aha.Equals("") || !current.FaceName.Equals("")))
 			{
 			gxj.toz[(int)i].tqb.toh = (short)-1;
 			}
@@ -274,9 +274,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			current = gxj.toz[(int)i].tqc[j-1].rg;
 			configured = axis.ufc.ufn[j-1].rg;
-			if ((globals.Stringutils.ezg(current.aha.value, configured.aha.value, GlobalContext) != 0) || (current.ahc != configured.ahc) || (current.agl != configured.agl) || (current.ahd != configured.ahd) || (current.ahb != configured.ahb))
+			if ((globals.Stringutils.ezg(current.FaceName.value, configured.FaceName.value, GlobalContext) != 0) || (current.Weight != configured.Weight) || (current.Style != configured.Style) || (current.Color != configured.Color) || (current.Height != configured.Height))
 			{
-			if ((!configured.aha.Equals("") || !current.aha.Equals("")))
+			if ((!configured.FaceName.Equals("") || !current.FaceName.Equals("")))
 			{
 			gxj.toz[(int)i].tqc[j-1].toh = (short)-1;
 			}

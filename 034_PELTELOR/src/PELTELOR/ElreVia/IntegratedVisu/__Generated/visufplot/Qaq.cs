@@ -314,10 +314,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			textRect.Items[globals.Visuelembase.Constants2.CornerBottomLeft].X = textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X;
 			textRect.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y = textRect.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y;
 			
-			fontInfo.aha.__MOVE(font.GetName( GlobalContext));
-			fontInfo.ahb = fontSize;
-			fontInfo.ahd = brush.GetColor( GlobalContext)&4294967295L;
-			fontInfo.agl = font.GetFlags( GlobalContext)&4294967295L;
+			fontInfo.FaceName.__MOVE(font.GetName( GlobalContext));
+			fontInfo.Height = fontSize;
+			fontInfo.Color = brush.GetColor( GlobalContext)&4294967295L;
+			fontInfo.Style = font.GetFlags( GlobalContext)&4294967295L;
 			// Rotated text turns the box by 90 around a point half the box height in from its
 			// top-left, then forces the vertical flag to 8. Any vertical flag the caller passed is
 			// replaced.

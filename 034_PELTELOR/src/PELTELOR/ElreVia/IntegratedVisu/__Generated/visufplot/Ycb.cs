@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
       Pwe brush = new Pwe(GlobalContext);
       short textHeight = ((short)(0));
       if ((((object)(ow)) != globals.Visuelembase.Constants2.NullObject)) {
-        textHeight = this.xym(this.pbj.ahb, GlobalContext);
+        textHeight = this.xym(this.pbj.Height, GlobalContext);
         topLeft.X = __ConversionFunctions.REAL_TO_INT(((float)(yfo.psk)));
         topLeft.Y = __ConversionFunctions.REAL_TO_INT(((float)(yfo.psl)));
         bottomRight.X = ((short)((topLeft.X + qlk)));
@@ -257,10 +257,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
           backgroundRect.qiu.psl = ((float)(textHeight));
           drawContext = xvc.xtd(GlobalContext);
           drawContext.FillRect(((IBrush)(brush)), ((IVisuStructRect)(backgroundRect)), GlobalContext);
-          font.ahd = ((long)((yfq.GetColor(GlobalContext) & 4294967295)));
+          font.Color = ((long)((yfq.GetColor(GlobalContext) & 4294967295)));
         }
         else {
-          font.ahd = ((long)((yfp.GetColor(GlobalContext) & 4294967295)));
+          font.Color = ((long)((yfp.GetColor(GlobalContext) & 4294967295)));
         }
         renderer = xvc.xte(GlobalContext);
         if ((((object)(renderer)) != globals.Visuelembase.Constants2.NullObject)) {
@@ -309,8 +309,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         if (measure) {
           ShortWrapper widthOut = new ShortWrapper(((short)(0)));
           ShortWrapper heightOut = new ShortWrapper(((short)(0)));
-          measurer.MeasureStringApproximately2(fontData, nmg.value, false, ((short)(0)), this.pbj.aha.GetString(), this.pbj.ahb, 
-            this.pbj.agl, ((short)(0)), widthOut, heightOut, GlobalContext);
+          measurer.MeasureStringApproximately2(fontData, nmg.value, false, ((short)(0)), this.pbj.FaceName.GetString(), this.pbj.Height, 
+            this.pbj.Style, ((short)(0)), widthOut, heightOut, GlobalContext);
           width = widthOut.value;
         }
       }
@@ -925,7 +925,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         majorTickEnd = ((float)(tickEnd));
         // Half the label height in pixels, used to centre labels vertically on ticks.
-        halfHeight = this.xym(((short)((this.pbj.ahb / 2))), GlobalContext);
+        halfHeight = this.xym(((short)((this.pbj.Height / 2))), GlobalContext);
         work = this.ydd;
         if ((Math.Abs(work) < epsilon)) {
           work = ((double)(0));

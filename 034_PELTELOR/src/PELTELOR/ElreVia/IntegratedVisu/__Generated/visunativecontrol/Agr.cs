@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			bool clientDepsAreRelevantForCheckSum = false;
 			if (cwp != glctx.Visuelembase.Constants2.NullObject)		// normal ActVar
 			{
-				_csret = cwp.cs(GlobalContext) & 4294967295L;
+				_csret = cwp.GetChecksum(GlobalContext) & 4294967295L;
 			}
 			if (cxb != glctx.Visuelembase.Constants2.NullObject)		// normal ActVar
 			{
@@ -416,12 +416,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			}
 			else
 			{
-				fontInfo.rg.aha.__MOVE(__GlobalContext.__lit56);
+				fontInfo.Font.FaceName.__MOVE(__GlobalContext.__lit56);
 				// Placeholder without a native client: draw the element rect, then the method
 				// string as text.
-				fontInfo.rg.ahb =  12 ;
+				fontInfo.Font.Height =  12 ;
 				painter.rv(Bounds,0,lineAttributes,fillAttributes,Data,device,GlobalContext);
-				painter.DrawText(Bounds,fontInfo.rg,hxf.value,false,5L,Data,device,GlobalContext);
+				painter.DrawText(Bounds,fontInfo.Font,hxf.value,false,5L,Data,device,GlobalContext);
 			}
 			return _amvret;
 		} // amv

@@ -591,10 +591,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 		public override void tym(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintContext, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle fontInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-			fontInfo.rg.aha.__MOVE(__GlobalContext.__lit3);
-			fontInfo.rg.ahb = 12;
+			fontInfo.Font.FaceName.__MOVE(__GlobalContext.__lit3);
+			fontInfo.Font.Height = 12;
 			text.__MOVE(this.tyv(GlobalContext));
-			painter.DrawText(this.amh, fontInfo.rg, text.value, false, 5L, this.ami, paintContext, GlobalContext);
+			painter.DrawText(this.amh, fontInfo.Font, text.value, false, 5L, this.ami, paintContext, GlobalContext);
 		}
 		
 		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Txp tyk(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

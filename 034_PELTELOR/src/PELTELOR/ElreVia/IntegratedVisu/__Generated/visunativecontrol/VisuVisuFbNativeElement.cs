@@ -635,8 +635,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
         public override void OnHandlerRendered(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElement element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectangle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle style = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            style.Font.aha.__MOVE((object)__GlobalContext.FontArial);
-            style.Font.ahb = 12L;
+            style.Font.FaceName.__MOVE((object)__GlobalContext.FontArial);
+            style.Font.Height = 12L;
             text.__MOVE(this.GetTextValue(GlobalContext));
             element.DrawText(this.Bounds, style.Font, text.value, false, 5L, this.Data, target, GlobalContext);
             return ;

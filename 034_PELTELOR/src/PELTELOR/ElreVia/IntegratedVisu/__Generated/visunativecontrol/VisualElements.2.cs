@@ -617,10 +617,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
         {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle lvarTfFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString lvarText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            lvarTfFormat.rg.aha.__MOVE(__GlobalContext.__lit3);
-            lvarTfFormat.rg.ahb = 12;
+            lvarTfFormat.Font.FaceName.__MOVE(__GlobalContext.__lit3);
+            lvarTfFormat.Font.Height = 12;
             lvarText.__MOVE(this.sue(GlobalContext));
-            oks.DrawText(this.amh, lvarTfFormat.rg, lvarText.value, false, 5L, this.ami, qp, GlobalContext);
+            oks.DrawText(this.amh, lvarTfFormat.Font, lvarText.value, false, 5L, this.ami, qp, GlobalContext);
         }
 
 
