@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             if ((currentStamp != (long)0)) {
                                 IntWrapper rcWrapper = new IntWrapper(rc);
                                 IntWrapper gsWrapper = new IntWrapper(gs);
-                                jag.bvx(timeValue, rcWrapper, gsWrapper, GlobalContext);
+                                jag.ReadVariable(timeValue, rcWrapper, gsWrapper, GlobalContext);
                                 rc = (int)rcWrapper.value;
                                 gs = (int)gsWrapper.value;
                                 // uja holds the last stamp read, so the change check below rereads
@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     if ((currentStamp != shownStamp)) {
                                         IntWrapper rcWrapper = new IntWrapper(rc);
                                         IntWrapper gsWrapper = new IntWrapper(gs);
-                                        jag.bvx(timeValue, rcWrapper, gsWrapper, GlobalContext);
+                                        jag.ReadVariable(timeValue, rcWrapper, gsWrapper, GlobalContext);
                                         rc = (int)rcWrapper.value;
                                         gs = (int)gsWrapper.value;
                                         ugv.uta = (systimertc.Gth)timeValue.__getDeepCopy(GlobalContext);

@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn _tmpVar0 = dateTime;
                         PELTELOR.ElreVia.ConvertedIECCode.IntWrapper _tmpVar1 = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(auxFirst);
                         PELTELOR.ElreVia.ConvertedIECCode.IntWrapper _tmpVar2 = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(auxSecond);
-                        this.hds.bvx(_tmpVar0, _tmpVar1, _tmpVar2, GlobalContext);
+                        this.hds.ReadVariable(_tmpVar0, _tmpVar1, _tmpVar2, GlobalContext);
                         auxFirst = ((int)(_tmpVar1.value));
                         auxSecond = ((int)(_tmpVar2.value));
                         this.rcc = (currentValue & 4294967295);
@@ -692,7 +692,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn _tmpVar4 = dateTime;
                                 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper _tmpVar5 = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(auxFirst);
                                 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper _tmpVar6 = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(auxSecond);
-                                this.hds.bvx(_tmpVar4, _tmpVar5, _tmpVar6, GlobalContext);
+                                this.hds.ReadVariable(_tmpVar4, _tmpVar5, _tmpVar6, GlobalContext);
                                 auxFirst = ((int)(_tmpVar5.value));
                                 auxSecond = ((int)(_tmpVar6.value));
                                 this.rag.rld = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn)(dateTime.__getDeepCopy(GlobalContext)));

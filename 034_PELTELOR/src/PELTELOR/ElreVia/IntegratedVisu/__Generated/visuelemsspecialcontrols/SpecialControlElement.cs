@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			}
 			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
 			{
-				res = __globalcontext.Visuelembase.VisuFctAddChecksum(res, GetCurrentFrame(GlobalContext).GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
+				res = __globalcontext.Visuelembase.VisuFctAddChecksum(res, GetCurrentFrame(GlobalContext).ReadValue(GlobalContext), GlobalContext) & 4294967295L;
 			}
 			if (GetLevel(GlobalContext) == 0)
 			{

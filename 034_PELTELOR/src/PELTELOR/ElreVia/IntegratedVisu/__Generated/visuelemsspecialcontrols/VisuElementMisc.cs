@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             }
             if ((this.GetCurrentFrame(GlobalContext) != __globalContext.Visuelembase.Constants2.NullObject))
             {
-                fcall_retVal = (__globalContext.Visuelembase.VisuFctAddChecksum(fcall_retVal, this.GetCurrentFrame(GlobalContext).cs(GlobalContext), GlobalContext) & 4294967295L);
+                fcall_retVal = (__globalContext.Visuelembase.VisuFctAddChecksum(fcall_retVal, this.GetCurrentFrame(GlobalContext).ReadValue(GlobalContext), GlobalContext) & 4294967295L);
             }
             return fcall_retVal;
         }
