@@ -428,22 +428,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 id = 2798229494L;
                 if (values.ContainsKey(id))
                 {
-                    try { value = values[id]; Layout.Element.Name = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value); } catch { }
+                    try { value = values[id]; Layout.Element.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value); } catch { }
                 }
                 id = 942122628L;
                 if (values.ContainsKey(id))
                 {
-                    try { value = values[id]; short temp; if (value is string && System.Int16.TryParse((string)value, out temp))  Layout.Element.Size = temp; else if(!(value is string)) Layout.Element.Size = System.Convert.ToInt16(value); } catch { }
+                    try { value = values[id]; short temp; if (value is string && System.Int16.TryParse((string)value, out temp))  Layout.Element.Height = temp; else if(!(value is string)) Layout.Element.Height = System.Convert.ToInt16(value); } catch { }
                 }
                 id = 3057670479L;
                 if (values.ContainsKey(id))
                 {
-                    try { value = values[id]; System.Int64 temp; if (value is string && System.Int64.TryParse((string)value, out temp))  Layout.Element.Flags = temp; else if(!(value is string)) Layout.Element.Flags = System.Convert.ToInt64(value); } catch { }
+                    try { value = values[id]; System.Int64 temp; if (value is string && System.Int64.TryParse((string)value, out temp))  Layout.Element.Style = temp; else if(!(value is string)) Layout.Element.Style = System.Convert.ToInt64(value); } catch { }
                 }
                 id = 4249794590L;
                 if (values.ContainsKey(id))
                 {
-                    try { value = values[id]; System.Int64 temp; if (value is string && System.Int64.TryParse((string)value, out temp))  Layout.Element.Charset = temp; else if(!(value is string)) Layout.Element.Charset = System.Convert.ToInt64(value); } catch { }
+                    try { value = values[id]; System.Int64 temp; if (value is string && System.Int64.TryParse((string)value, out temp))  Layout.Element.Weight = temp; else if(!(value is string)) Layout.Element.Weight = System.Convert.ToInt64(value); } catch { }
                 }
                 id = 3675475996L;
                 if (values.ContainsKey(id))

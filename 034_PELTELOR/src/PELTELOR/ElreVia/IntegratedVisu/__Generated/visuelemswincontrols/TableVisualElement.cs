@@ -433,7 +433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		                val = values[property];
 		                // Writes into Geometry, which must be the element's own TextStyle from
 		                // CreateMultipleUsageInstances, not the shared default.
-		                Geometry.Font.Name =  new __Generated.__Predefined.__IecString((string)val);
+		                Geometry.Font.FaceName =  new __Generated.__Predefined.__IecString((string)val);
 	                }
 	                catch
 	                {
@@ -446,8 +446,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int16 i;
-		                if (val is string && Int16.TryParse((string)val, out i)) Geometry.Font.Size = i;
-                        else if(!(val is string)) Geometry.Font.Size = System.Convert.ToInt16(val);
+		                if (val is string && Int16.TryParse((string)val, out i)) Geometry.Font.Height = i;
+                        else if(!(val is string)) Geometry.Font.Height = System.Convert.ToInt16(val);
 	                }
 	                catch
 	                {
@@ -462,8 +462,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		                Int64 i;
 		                // Flags, charset and colours are Int64 so 32-bit unsigned values such as
 		                // 4278190080 fit without sign trouble.
-		                if (val is string && Int64.TryParse((string)val, out i)) Geometry.Font.Flags = i;
-                        else if(!(val is string)) Geometry.Font.Flags = System.Convert.ToInt64(val);
+		                if (val is string && Int64.TryParse((string)val, out i)) Geometry.Font.Style = i;
+                        else if(!(val is string)) Geometry.Font.Style = System.Convert.ToInt64(val);
 	                }
 	                catch
 	                {
@@ -570,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                // Throws while ItemElement is null; the catch drops the value.
-		                ItemElement.Source.Name =  new __Generated.__Predefined.__IecString((string)val);
+		                ItemElement.Source.FaceName =  new __Generated.__Predefined.__IecString((string)val);
 	                }
 	                catch
 	                {
@@ -583,8 +583,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int16 i;
-		                if (val is string && Int16.TryParse((string)val, out i)) ItemElement.Source.Size = i;
-                        else if(!(val is string)) ItemElement.Source.Size = System.Convert.ToInt16(val);
+		                if (val is string && Int16.TryParse((string)val, out i)) ItemElement.Source.Height = i;
+                        else if(!(val is string)) ItemElement.Source.Height = System.Convert.ToInt16(val);
 	                }
 	                catch
 	                {
@@ -597,8 +597,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                {
 		                val = values[property];
 		                Int64 i;
-		                if (val is string && Int64.TryParse((string)val, out i)) ItemElement.Source.Flags = i;
-                        else if(!(val is string)) ItemElement.Source.Flags = System.Convert.ToInt64(val);
+		                if (val is string && Int64.TryParse((string)val, out i)) ItemElement.Source.Style = i;
+                        else if(!(val is string)) ItemElement.Source.Style = System.Convert.ToInt64(val);
 	                }
 	                catch
 	                {
