@@ -1012,35 +1012,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        // gvv is created by CreateAnimationInstances when any of the ids 3560616238,
 			        // 2738717112, 2277200375, 1097714728 or 2858320360 is present. If that has not
 			        // run, this first gvv write throws and the rest of the table is not applied.
-			        gvv.fj.ahq.vf = System.Convert.ToInt16(value);
+			        gvv.Effect.ahq.vf = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2738717112L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gvv.fj.ahq.vg = System.Convert.ToInt16(value);
+			        gvv.Effect.ahq.vg = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2277200375L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gvv.fj.ahr = System.Convert.ToInt16(value);
+			        gvv.Effect.ahr = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1097714728L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gvv.fj.ahs = System.Convert.ToInt16(value);
+			        gvv.Effect.ahs = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2858320360L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gvv.fj.aht = System.Convert.ToInt16(value);
+			        gvv.Effect.aht = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2880254039L;
