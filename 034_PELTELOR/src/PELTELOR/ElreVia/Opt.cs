@@ -525,11 +525,11 @@ namespace PELTELOR.ElreVia
                                 // back into i.
                                 i.X = (short)0;
                                 cmpvisuhandler.VisuPoint pcg = i;
-                                ami.GlobalData.ahg.azu(pcg, GlobalContext);
+                                ami.GlobalData.ChartMath.azu(pcg, GlobalContext);
                                 j = i.X;
                                 i.X = jbx(h, GlobalContext);
                                 cmpvisuhandler.VisuPoint pch = i;
-                                ami.GlobalData.ahg.azu(pch, GlobalContext);
+                                ami.GlobalData.ChartMath.azu(pch, GlobalContext);
                                 fzt.ovm[(int)(m)] = (short)(i.X - j);
                             }
                         }
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + ott(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
                         }
-                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         ami.GlobalData.bx.tf(i, GlobalContext);
                         pie(GlobalContext);
                     }
@@ -635,7 +635,7 @@ namespace PELTELOR.ElreVia
                         {
                             pcf = (short)(pmd + otd.owz(GlobalContext));
                             pby = pkx(pme, pcf, GlobalContext);
-                            h = f.Visuelembase.Cg(ami.GlobalData.ahg.re(pby, GlobalContext), GlobalContext);
+                            h = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(pby, GlobalContext), GlobalContext);
                             // Widens the invalidated rectangle by 4 so the focus frame drawn
                             // around the cell is repainted as well.
                             f.Visuelembase.Bu(h, 4, GlobalContext);
@@ -661,7 +661,7 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         cmpvisuhandler.VisuRectangle h = new cmpvisuhandler.VisuRectangle(GlobalContext);
-                        h = f.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext);
+                        h = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(h, 1, GlobalContext);
                         if (amu)
                         {
@@ -1215,9 +1215,9 @@ namespace PELTELOR.ElreVia
                                                     s.agp = (long)((uint)(pkn(j, s.agp, GlobalContext)));
                                                     q.ahd = (long)((uint)(pge(j, q.ahd, GlobalContext)));
                                                 }
-                                                if (ami.GlobalData.ahg.rb(m, ami, GlobalContext))
+                                                if (ami.GlobalData.ChartMath.rb(m, ami, GlobalContext))
                                                 {
-                                                    ami.GlobalData.ahg.rv(m, (short)0, gcj.owg(GlobalContext), s, ami, ami.PaintBuffer, GlobalContext);
+                                                    ami.GlobalData.ChartMath.rv(m, (short)0, gcj.owg(GlobalContext), s, ami, ami.PaintBuffer, GlobalContext);
                                                     // Draws the selected row's cell a second time inset
                                                     // by one pixel on each side, giving a frame inside
                                                     // the cell.
@@ -1228,12 +1228,12 @@ namespace PELTELOR.ElreVia
                                                         n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg + 1);
                                                         n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - 1);
                                                         n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vg - 1);
-                                                        ami.GlobalData.ahg.rv(n, (short)0, gcj.owg(GlobalContext), s, ami, ami.PaintBuffer, GlobalContext);
+                                                        ami.GlobalData.ChartMath.rv(n, (short)0, gcj.owg(GlobalContext), s, ami, ami.PaintBuffer, GlobalContext);
                                                     }
                                                     i = pjr(k, j, o, q, GlobalContext);
                                                     if (!(i == f.Visuelembase.Constants2.NullObject))
                                                     {
-                                                        ami.GlobalData.ahg.DrawText(m, q, i, (oxm == 17), (4 | jfo(j, GlobalContext)), ami, ami.PaintBuffer, GlobalContext);
+                                                        ami.GlobalData.ChartMath.DrawText(m, q, i, (oxm == 17), (4 | jfo(j, GlobalContext)), ami, ami.PaintBuffer, GlobalContext);
                                                     }
                                                     pkz(j, m, GlobalContext);
                                                 }
@@ -1378,7 +1378,7 @@ namespace PELTELOR.ElreVia
                         if ((k >= 0) & (l >= 0))
                         {
                             m = pkx(k, (short)(otd.owz(GlobalContext) + l), GlobalContext);
-                            ami.GlobalData.ahg.qj(m, (short)0, ade, add, true, ami, ami.PaintBuffer, GlobalContext);
+                            ami.GlobalData.ChartMath.qj(m, (short)0, ade, add, true, ami, ami.PaintBuffer, GlobalContext);
                         }
                         return __vo;
                     }
@@ -1926,7 +1926,7 @@ namespace PELTELOR.ElreVia
                                             pgj.rg.ahd = (long)((uint)(pge(h, pgj.rg.ahd, GlobalContext)));
                                         }
                                     }
-                                    ami.GlobalData.ahg.DrawText(i, pgj.rg, sm, (oxm == 17), (j | 4), ami, ami.PaintBuffer, GlobalContext);
+                                    ami.GlobalData.ChartMath.DrawText(i, pgj.rg, sm, (oxm == 17), (j | 4), ami, ami.PaintBuffer, GlobalContext);
                                     if (pjs(GlobalContext) & pku(h, GlobalContext) == fzt.oty)
                                     {
                                         pjf(i, j, GlobalContext);
@@ -1992,7 +1992,7 @@ namespace PELTELOR.ElreVia
                                                 if ((jm | p) | (qj == 6))
                                                 {
                                                     i = pkx(l, m, GlobalContext);
-                                                    j = f.Visuelembase.Cg(ami.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                                                    j = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
                                                     ami.GlobalData.bx.tf(j, GlobalContext);
                                                 }
                                             }
@@ -2185,7 +2185,7 @@ namespace PELTELOR.ElreVia
                                             i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf - otu(GlobalContext));
                                             i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
                                         }
-                                        k = f.Visuelembase.Cg(ami.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                                        k = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
                                         ami.GlobalData.bx.tf(k, GlobalContext);
                                     }
                                     l++;
@@ -2247,7 +2247,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.bnn qd = new visuelembase.bnn(GlobalContext);
                         visuelembase.ElementLook line = new visuelembase.ElementLook(GlobalContext);
                         long wa = (long)0;
-                        bg = ami.GlobalData.ahg;
+                        bg = ami.GlobalData.ChartMath;
                         if (fda)
                         {
                             if (((isr == 8) | (isr == 9)) | (isr == 10))
@@ -2601,7 +2601,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots i = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle j = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         i = (visuelembase.ChildSlots)otd.owt(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        j = f.Visuelembase.Cg(ami.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                        j = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(j, 1, GlobalContext);
                         ami.GlobalData.bx.tf(j, GlobalContext);
                     }
@@ -2695,7 +2695,7 @@ namespace PELTELOR.ElreVia
                         {
                             return __vo;
                         }
-                        if (ami.GlobalData.ahg.rt(r, GlobalContext))
+                        if (ami.GlobalData.ChartMath.rt(r, GlobalContext))
                         {
                             azh = true;
                         }
@@ -3016,14 +3016,14 @@ namespace PELTELOR.ElreVia
                         ml = ami.PaintBuffer;
                         if (iri)
                         {
-                            wn = ami.GlobalData.ahg.re(iog, GlobalContext);
-                            ami.GlobalData.ahg.qj(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, ami, ml, GlobalContext);
+                            wn = ami.GlobalData.ChartMath.re(iog, GlobalContext);
+                            ami.GlobalData.ChartMath.qj(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, ami, ml, GlobalContext);
                             return __vo;
                         }
                         idz(false, GlobalContext);
                         if (f.Visuelembase.Commands.zl)
                         {
-                            wn = ami.GlobalData.ahg.re(iog, GlobalContext);
+                            wn = ami.GlobalData.ChartMath.re(iog, GlobalContext);
                             r.BottomRight = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
                             r.TopLeft = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
                             // These two assignments leave r unchanged.
@@ -3035,10 +3035,10 @@ namespace PELTELOR.ElreVia
                         {
                             // The previous setting of bil is saved and restored after drawing,
                             // because peg may switch it for the table content.
-                            o = (bool)ami.GlobalData.ahg.bil(GlobalContext);
+                            o = (bool)ami.GlobalData.ChartMath.bil(GlobalContext);
                             if (peg(GlobalContext))
                             {
-                                ami.GlobalData.ahg.bim(true, GlobalContext);
+                                ami.GlobalData.ChartMath.bim(true, GlobalContext);
                             }
                             pgo(GlobalContext);
                             plh(GlobalContext);
@@ -3053,7 +3053,7 @@ namespace PELTELOR.ElreVia
                             {
                                 ndi(wo, GlobalContext);
                             }
-                            ami.GlobalData.ahg.bim(o, GlobalContext);
+                            ami.GlobalData.ChartMath.bim(o, GlobalContext);
                         }
                         if (f.Visuelembase.Commands.zl)
                         {
@@ -3190,7 +3190,7 @@ namespace PELTELOR.ElreVia
                         xw[0].Y = (short)(xw[0].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
                         xw[1].Y = (short)(xw[1].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
                         xw[2].Y = (short)(xw[2].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
-                        ami.GlobalData.ahg.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+                        ami.GlobalData.ChartMath.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
                     }
                     
                     /// <summary>
@@ -3244,7 +3244,7 @@ namespace PELTELOR.ElreVia
                             ky = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vg - wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg);
                             wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + ky / 2);
                             wn.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
-                            ami.GlobalData.ahg.DrawText(wn, nej, ((__IecString)nei).value, false, 1, ami, ami.PaintBuffer, GlobalContext);
+                            ami.GlobalData.ChartMath.DrawText(wn, nej, ((__IecString)nei).value, false, 1, ami, ami.PaintBuffer, GlobalContext);
                         }
                     }
                     
@@ -3863,7 +3863,7 @@ namespace PELTELOR.ElreVia
                         }
                         h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg + ott(GlobalContext));
                         h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vg = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vg;
-                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         ami.GlobalData.bx.tf(i, GlobalContext);
                         j = otd.owz(GlobalContext);
                         for (; j <= iuh - 1; j++)
@@ -3873,7 +3873,7 @@ namespace PELTELOR.ElreVia
                                 if ((pku(j, GlobalContext) == fzt.oty) | (pku(j, GlobalContext) == fzt.ktw.oty))
                                 {
                                     h = pip(j, GlobalContext);
-                                    i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                                    i = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                                     ami.GlobalData.bx.tf(i, GlobalContext);
                                 }
                             }
@@ -3883,7 +3883,7 @@ namespace PELTELOR.ElreVia
                             h = (visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].vf;
-                            i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                            i = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                             ami.GlobalData.bx.tf(i, GlobalContext);
                         }
                     }
@@ -3957,7 +3957,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         h = (visuelembase.ChildSlots)otd.owu(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         ami.GlobalData.bx.tf(i, GlobalContext);
                     }
                     
@@ -3989,11 +3989,11 @@ namespace PELTELOR.ElreVia
                         {
                             if ((!(otd.HandleInput((cmpvisuhandler.VisuEvent)vk, ami, h, j, GlobalContext))))
                             {
-                                k = ami.GlobalData.ahg.sy(j, GlobalContext);
-                                h = ami.GlobalData.ahg.re(amh, GlobalContext);
+                                k = ami.GlobalData.ChartMath.sy(j, GlobalContext);
+                                h = ami.GlobalData.ChartMath.re(amh, GlobalContext);
                                 if ((f.Visuelembase.Cl(j, h, GlobalContext) & jfx(GlobalContext)))
                                 {
-                                    k = ami.GlobalData.ahg.sy(j, GlobalContext);
+                                    k = ami.GlobalData.ChartMath.sy(j, GlobalContext);
                                     if (izr(((cmpvisuhandler.VisuEvent)vk).Source, k, GlobalContext))
                                     {
                                         __vo = true;
@@ -4066,7 +4066,7 @@ namespace PELTELOR.ElreVia
                                     {
                                         di = (long)((uint)(di | f.Visuelembase.Constants2.FourLong)) & (long)0xffffffff;
                                     }
-                                    ami.GlobalData.ahg.rx(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.opz.oqf), gcq, di, pdp, (long)0, bff.opz.oqh, ami, ami.PaintBuffer, GlobalContext);
+                                    ami.GlobalData.ChartMath.rx(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.opz.oqf), gcq, di, pdp, (long)0, bff.opz.oqh, ami, ami.PaintBuffer, GlobalContext);
                                 }
                             }
                         }
@@ -4094,7 +4094,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].vf = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].vf;
                         }
-                        i = f.Visuelembase.Cg(ami.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         ami.GlobalData.bx.tf(i, GlobalContext);
                         pky(GlobalContext);
                     }
@@ -4162,7 +4162,7 @@ namespace PELTELOR.ElreVia
                                         if (((isr == 9) | (isr == 10)))
                                         {
                                             pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.Constants2.NullObject)), GlobalContext);
-                                            ami.GlobalData.ahg.rv(j, (short)0, pfj, pdb, ami, ami.PaintBuffer, GlobalContext);
+                                            ami.GlobalData.ChartMath.rv(j, (short)0, pfj, pdb, ami, ami.PaintBuffer, GlobalContext);
                                         }
                                         else
                                         {
@@ -4170,7 +4170,7 @@ namespace PELTELOR.ElreVia
                                         }
                                         ph.__MOVE(__ConversionFunctions.INT_TO_STRING(l));
                                         pgr.FromString(ph.GetString(), GlobalContext);
-                                        ami.GlobalData.ahg.DrawText(j, fqd.rg, pgr.kok, (oxm == 17), 5, ami, ami.PaintBuffer, GlobalContext);
+                                        ami.GlobalData.ChartMath.DrawText(j, fqd.rg, pgr.kok, (oxm == 17), 5, ami, ami.PaintBuffer, GlobalContext);
                                         k++;
                                     }
                                 }

@@ -480,7 +480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				if ((0 == clientData.GlobalData.exe)) {
 					visuelembase.ClientData2 releasedClient = clientData;
-					clientData.GlobalData.ahg.dhh(releasedClient, GlobalContext);
+					clientData.GlobalData.ChartMath.dhh(releasedClient, GlobalContext);
 				}
 				return success;
 			}

@@ -886,8 +886,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 __Cntxt0_1.Visuelembase.Bt(NotVisibleArea, ade.vi, GlobalContext);
                 // The copy of the element area is grown by adf on every side.
                 __Cntxt0_1.Visuelembase.Bi(CalcNotVisArea, adf, adf, adf, adf, GlobalContext);
-                if ((this.ami.GlobalData.ahg.rb(NotVisibleArea, this.ami, GlobalContext) == true)) {
-                    this.ami.GlobalData.ahg.qj(CalcNotVisArea, this.bwl, ade, add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                if ((this.ami.GlobalData.ChartMath.rb(NotVisibleArea, this.ami, GlobalContext) == true)) {
+                    this.ami.GlobalData.ChartMath.qj(CalcNotVisArea, this.bwl, ade, add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                     // Text is painted only when ade.agw is not 1 and the element text is
                     // non-empty.
                     if ((ade.agw != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))) {
@@ -902,7 +902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // text.
                                 this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(AnPropertyGroup.ev.__getDeepCopy(GlobalContext)));
                             }
-                            this.ami.GlobalData.ahg.rz(NotVisibleArea, this.bwk.rg, this.bwj.np, __Cntxt0_1.Visuelembase.Commands.zm, ((long)((this.bwk.ahz | this.bwk.aia))), true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                            this.ami.GlobalData.ChartMath.rz(NotVisibleArea, this.bwk.rg, this.bwj.np, __Cntxt0_1.Visuelembase.Commands.zm, ((long)((this.bwk.ahz | this.bwk.aia))), true, this.ami, this.ami.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -929,7 +929,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
             }
             this.bwd = __Cntxt0_1.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-            Ptin = this.ami.GlobalData.ahg.sy(this.bwd, GlobalContext);
+            Ptin = this.ami.GlobalData.ChartMath.sy(this.bwd, GlobalContext);
             // Convert absolute position into relative position within the 
             // element 
             Ptin.X = ((short)((Ptin.X - this.amg.vf)));
@@ -1025,11 +1025,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // invalidated, so a failure in between leaves the old value and the area is
                 // redrawn on the next call.
                 if ((wStaticState != Offscreen.agu)) {
-                    if ((this.ami.GlobalData.ahg.rt(RectWithHandScroll, GlobalContext) == true)) {
+                    if ((this.ami.GlobalData.ChartMath.rt(RectWithHandScroll, GlobalContext) == true)) {
                         scrHandEvent = true;
                     }
                     this.byk(this.amg, CalcURect, GlobalContext);
-                    MoveRect = __Cntxt0_1.Visuelembase.Cg(this.ami.GlobalData.ahg.re(CalcURect, GlobalContext), GlobalContext);
+                    MoveRect = __Cntxt0_1.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(CalcURect, GlobalContext), GlobalContext);
                     __Cntxt0_1.Visuelembase.Bu(MoveRect, this.bwa.vi, GlobalContext);
                     if ((scrHandEvent == true)) {
                         // Check, if Hand or scroll action occurred 
@@ -1159,7 +1159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 VpiCurrent = this.ami.PaintBuffer;
                 this.byk(this.amg, CalcURect, GlobalContext);
                 if ((__Cntxt0_1.Visuelembase.Cf(nb, this.amj, GlobalContext) == true)) {
-                    if ((this.ami.GlobalData.ahg.rb(CalcURect, this.ami, GlobalContext) == false)) {
+                    if ((this.ami.GlobalData.ChartMath.rb(CalcURect, this.ami, GlobalContext) == false)) {
                         return result;
                     }
                     // Visible 
@@ -1169,7 +1169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     Size.Y = ((short)((CalcURect.Items[((int)(1))].vg - CalcURect.Items[((int)(0))].vg)));
                     // Every path past this call reaches sn at the end, except the early return
                     // just above it, which comes before rk.
-                    this.ami.GlobalData.ahg.rk(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
+                    this.ami.GlobalData.ChartMath.rk(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
                     // set paint mode by text orientation 
                     if ((this.afi == 0)) {
                         PaintMode = (__Cntxt0_1.Visuelembase.Constants2.Mask4096 & 4294967295);
@@ -1193,7 +1193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // paint balloon text 
                     }
                     ShowText.__MOVE(this.bwp);
-                    Idi = this.ami.GlobalData.ahg;
+                    Idi = this.ami.GlobalData.ChartMath;
                     if ((Idi.rb(CalcURect, this.ami, GlobalContext) == true)) {
                         // choose the text for the current state 
                         if ((this.bwc == true)) {
@@ -1228,7 +1228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 ShowText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit2);
                             }
                         }
-                        this.ami.GlobalData.ahg.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), ShowText, NotVisibleArea, PaintMode, SurrVisElOf, 0L, this.bbx, true, this.ami, VpiCurrent, GlobalContext);
+                        this.ami.GlobalData.ChartMath.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), ShowText, NotVisibleArea, PaintMode, SurrVisElOf, 0L, this.bbx, true, this.ami, VpiCurrent, GlobalContext);
                         // text of the inset item 
                         ShowText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
                         if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(this.bwu.bwp) > 0)) {
@@ -1279,7 +1279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // paint balloon text 
                             }
                             this.byk(lArea, AnyUpdateRect, GlobalContext);
-                            this.ami.GlobalData.ahg.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), ShowText, AnyUpdateRect, PaintMode, SurrVisElOf, 0L, this.bwu.bbx, true, this.ami, VpiCurrent, GlobalContext);
+                            this.ami.GlobalData.ChartMath.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), ShowText, AnyUpdateRect, PaintMode, SurrVisElOf, 0L, this.bwu.bbx, true, this.ami, VpiCurrent, GlobalContext);
                         }
                         if ((__Cntxt0_1.Visuelembase.Bs(this.bwj.np, GlobalContext) > 0)) {
                             TxtPG = this.bwj;
@@ -1300,7 +1300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         Idi.rz(NotVisibleArea, this.bwk.rg, OutputString.value, __Cntxt0_1.Visuelembase.Commands.zm, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
                                             | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.ami, VpiCurrent, GlobalContext);
                     }
-                    this.ami.GlobalData.ahg.sn(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
+                    this.ami.GlobalData.ChartMath.sn(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
                 }
             }
             return result;

@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 ccr.vo.vf = ((short)((int)(amg.vf) + (int)(amg.uc)));
                 
                 // Bounds := DefaultBounds2Pixel(Bounds);
-                ccr = ami.GlobalData.ahg.sw(ccr, GlobalContext);
+                ccr = ami.GlobalData.ChartMath.sw(ccr, GlobalContext);
                 
                 // VisuHandler.AddToUpdateRangeMax(Bounds);
                 ami.GlobalData.bx.tf(ccr, GlobalContext);
@@ -573,7 +573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if((ckw.cky.cel[byr].cld == 0x00)) {
                                 
                                 // VisuHandler.WedgeToVerticies(eRot, RenderOptions, Borders, PivotProperties.RenderingRect, PivotOffset, PivotProperties.RenderingOffset, 0, TRUE, TRUE, PivotProperties.StartingAngle, PivotProperties.EndingAngle, PivotProperties.GroundingOffset);
-                                ami.GlobalData.ahg.atz(Bounds1, 0, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
+                                ami.GlobalData.ChartMath.atz(Bounds1, 0, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
                                 
                             }
                             else
@@ -590,14 +590,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     // pass, and because the i > 0 and i < iArcSegments checks skip
                                     // the first and last segments, nothing draws beyond the ends
                                     // of the arc.
-                                    ami.GlobalData.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
+                                    ami.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
                                     
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
                                 __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
-                                ami.GlobalData.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
+                                ami.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
                                 
                                 // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Segmented) THEN
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
@@ -605,7 +605,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
                                     __global.Visuelembase.Cq(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
-                                    ami.GlobalData.ahg.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
+                                    ami.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
                                     
                                 }
                                 
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if((ckw.cky.cel[byr].cld == 0x01)) {
                                 
                                 // A limited folding arc draws only the band, with no connectors.
-                                ami.GlobalData.ahg.qj(Bounds1, 1, RenderOptions, Borders, true, ami, qp, GlobalContext);
+                                ami.GlobalData.ChartMath.qj(Bounds1, 1, RenderOptions, Borders, true, ami, qp, GlobalContext);
                                 
                             }
                             else
@@ -633,14 +633,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     
                                     // Here a full folding arc draws only the band, while a
                                     // segmented arc also draws the two connectors around it.
-                                    ami.GlobalData.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
+                                    ami.GlobalData.ChartMath.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
                                     
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
                                 __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
-                                ami.GlobalData.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
+                                ami.GlobalData.ChartMath.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
                                 
                                 // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Segmented) THEN
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
@@ -648,7 +648,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
                                     __global.Visuelembase.Cq(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
-                                    ami.GlobalData.ahg.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
+                                    ami.GlobalData.ChartMath.qj(Bounds1, 0, RenderOptions, Borders, true, ami, qp, GlobalContext);
                                     
                                 }
                                 
@@ -677,7 +677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         RenderArray.ahv = cir;
                         
                         // VisuHandler.WedgeToArray(eLine, RenderOptions, Borders, TRUE, FALSE, TRUE);
-                        ami.GlobalData.ahg.qx(RenderArray, 1, RenderOptions, Borders, true, false, ami, qp, GlobalContext);
+                        ami.GlobalData.ChartMath.qx(RenderArray, 1, RenderOptions, Borders, true, false, ami, qp, GlobalContext);
                         
                     }
                     else
@@ -737,14 +737,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // With a custom outline, the appended array is drawn through the
                                 // pivot properties copied from cep. Without one, it is drawn by
                                 // the plain array call.
-                                ami.GlobalData.ahg.aur(RenderArray, 0, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, true, false, ami, qp, GlobalContext);
+                                ami.GlobalData.ChartMath.aur(RenderArray, 0, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, true, false, ami, qp, GlobalContext);
                                 
                             }
                             else
                             {
                                 
                                 // VisuHandler.WedgeToArray(eLine, RenderOptions, Borders, TRUE, FALSE, TRUE);
-                                ami.GlobalData.ahg.qx(RenderArray, 0, RenderOptions, Borders, true, false, ami, qp, GlobalContext);
+                                ami.GlobalData.ChartMath.qx(RenderArray, 0, RenderOptions, Borders, true, false, ami, qp, GlobalContext);
                                 
                             }
                             
@@ -811,7 +811,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 
                                 // A bar with a custom outline is drawn through the pivot
                                 // properties; otherwise the plain rectangle call below is used.
-                                ami.GlobalData.ahg.atz(Bounds1, 2, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
+                                ami.GlobalData.ChartMath.atz(Bounds1, 2, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, ami, qp, GlobalContext);
                                 
                             }
                             else
@@ -819,7 +819,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 
                                 // Line width here is 5 unless auto outline is on, as set just
                                 // above.
-                                ami.GlobalData.ahg.qj(Bounds1, 2, RenderOptions, Borders, true, ami, qp, GlobalContext);
+                                ami.GlobalData.ChartMath.qj(Bounds1, 2, RenderOptions, Borders, true, ami, qp, GlobalContext);
                                 
                             }
                             

@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                         __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                         if (ckw.cky.cel[((int)(byr))].cld == 1)
                         {
-                            ami.GlobalData.ahg.qj(rect, 1, lineStyle, colors, true, ami, qp, GlobalContext);
+                            ami.GlobalData.ChartMath.qj(rect, 1, lineStyle, colors, true, ami, qp, GlobalContext);
                         }
                         else
                         {
@@ -146,14 +146,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                                 // it. The same rect object is reused, so each Cq call must come
                                 // before its draw call.
                                 __GlobalContext.Visuelembase.Cq(leftLink.TopLeft, leftLink.BottomRight, rect, GlobalContext);
-                                ami.GlobalData.ahg.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, ami, qp, GlobalContext);
+                                ami.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, ami, qp, GlobalContext);
                             }
                             __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
-                            ami.GlobalData.ahg.qj(rect, 0, lineStyle, colors, true, ami, qp, GlobalContext);
+                            ami.GlobalData.ChartMath.qj(rect, 0, lineStyle, colors, true, ami, qp, GlobalContext);
                             if (ckw.cky.cel[((int)(byr))].cld == 3)
                             {
                                 __GlobalContext.Visuelembase.Cq(rightLink.TopLeft, rightLink.BottomRight, rect, GlobalContext);
-                                ami.GlobalData.ahg.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, ami, qp, GlobalContext);
+                                ami.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, ami, qp, GlobalContext);
                             }
                         }
                     }
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // points.
                     polyline.fl = cnt(byr, GlobalContext);
                     polyline.ahv = cir;
-                    ami.GlobalData.ahg.qx(polyline, 1, lineStyle, colors, true, false, ami, qp, GlobalContext);
+                    ami.GlobalData.ChartMath.qx(polyline, 1, lineStyle, colors, true, false, ami, qp, GlobalContext);
                 }
                 else
                 {
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             bar.TopLeft.Y = (short)(cir[(int)(index)].vg - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             bar.BottomRight.Y = (short)(cir[(int)(index)].vg + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
-                            ami.GlobalData.ahg.qj(rect, 2, lineStyle, colors, true, ami, qp, GlobalContext);
+                            ami.GlobalData.ChartMath.qj(rect, 2, lineStyle, colors, true, ami, qp, GlobalContext);
                         }
                     }
                 }
@@ -393,7 +393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // them on the bottom edge.
                     if (cjn.cjx == 1 | cjn.cjx == 3)
                     {
-                        ami.GlobalData.ahg.qx(line, 0, lineStyle, colors, true, false, ami, qp, GlobalContext);
+                        ami.GlobalData.ChartMath.qx(line, 0, lineStyle, colors, true, false, ami, qp, GlobalContext);
                     }
                     // line still refers to cir, so rewriting the points moves the same two-point
                     // line to the bottom edge.
@@ -403,7 +403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     cir[1].vg = (short)((cis + ciq + tickLength));
                     if (cjn.cjx == 2 | cjn.cjx == 3)
                     {
-                        ami.GlobalData.ahg.qx(line, 0, lineStyle, colors, true, false, ami, qp, GlobalContext);
+                        ami.GlobalData.ChartMath.qx(line, 0, lineStyle, colors, true, false, ami, qp, GlobalContext);
                     }
                 }
             }

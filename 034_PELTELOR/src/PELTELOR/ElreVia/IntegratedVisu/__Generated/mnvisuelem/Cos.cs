@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// From here the event counts as handled even when the point lies outside the area,
 			// unless the input handler returns otherwise.
 			HandleInput_ret = (bool)true;
-			screenPoint = this.ami.GlobalData.ahg.sy(eventPoint, GlobalContext);
+			screenPoint = this.ami.GlobalData.ChartMath.sy(eventPoint, GlobalContext);
 			eventPoint.X = ((System.Int16)(screenPoint.X - ((System.Int16)amg.vf)));
 			eventPoint.Y = ((System.Int16)(screenPoint.Y - ((System.Int16)amg.vg)));
 			// The area check runs on coordinates relative to the element's top-left corner,
@@ -601,7 +601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// computed so byk always runs.
 			if (!(__globalcontext.Visuelembase.Commands.zl))
 			{
-				 ami.GlobalData.ahg.qj(area, (short)0, lineStyle, colors, (bool)true, ami, ami.PaintBuffer, GlobalContext);
+				 ami.GlobalData.ChartMath.qj(area, (short)0, lineStyle, colors, (bool)true, ami, ami.PaintBuffer, GlobalContext);
 			}
 			return amv_ret;
 		}

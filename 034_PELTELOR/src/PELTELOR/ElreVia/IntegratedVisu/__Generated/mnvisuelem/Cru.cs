@@ -609,7 +609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // every early return has to come before rk.
             pStructSize.X = ((short)((tmpRect.Items[((short)(1))].vf - tmpRect.Items[((short)(0))].vf)));
             pStructSize.Y = ((short)((tmpRect.Items[((short)(1))].vg - tmpRect.Items[((short)(0))].vg)));
-            this.ami.GlobalData.ahg.rk(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.rk(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.PaintBuffer, GlobalContext);
             // uc <= ud means the element is at least as tall as it is wide, so it runs vertically.
             // The short side is then the thumb size, and the long side minus the thumb is the
             // travel. Example: uc = 20, ud = 200, crv = 50 gives cmh(180, 0, 100, 50) = 90, plus
@@ -662,7 +662,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     txtColor = ((long)((txtColor | __dummyGlobalContext.Visuelembase.Constants2.FourLong)));
                 }
                 this.byk(this.amg, tmpRect, GlobalContext);
-                this.ami.GlobalData.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), this.csd, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), this.csd, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
             else {
                 // The track is half the short side wide and centred across it. Its length is
@@ -775,7 +775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         this.csa.vg = ((short)((this.csa.vg + this.bwu.bww.vg)));
                     }
                     this.byk(this.csa, tmpRect, GlobalContext);
-                    this.ami.GlobalData.ahg.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), smallArrowString, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.ami.GlobalData.ChartMath.ry((new __Predefined.__IecString(this.amm.GetNamespace(GlobalContext))), smallArrowString, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
             }
             else {
@@ -810,13 +810,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         thumbProps.bei = ((long)(brushColor));
                         recTest.agp = ((long)(brushColor));
                     }
-                    this.ami.GlobalData.ahg.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.bej, thumbProps.ahw, tPoint, thumbProps.bem, true, true, thumbProps.ben, thumbProps.beo, thumbProps.bep, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.ami.GlobalData.ChartMath.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.bej, thumbProps.ahw, tPoint, thumbProps.bem, true, true, thumbProps.ben, thumbProps.beo, thumbProps.bep, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
                 else {
-                    this.ami.GlobalData.ahg.qj(tmpRect, 2, tmpBrush, recTest, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.ami.GlobalData.ChartMath.qj(tmpRect, 2, tmpBrush, recTest, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
             }
-            this.ami.GlobalData.ahg.sn(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.sn(pStructSize, alignRect, (this.afi == 0), (this.afi == 2), DrawLine, TransparentColor, this.ami.PaintBuffer, GlobalContext);
             return amv;
         }
 
@@ -857,7 +857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vf - 0)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg - 0)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg - 0)));
-            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ahg.re(qk, GlobalContext)));
+            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ChartMath.re(qk, GlobalContext)));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apy));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg + ctq)));
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vf - 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vg + 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].vf + 1)));
-            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ahg.re(qk, GlobalContext)));
+            tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ChartMath.re(qk, GlobalContext)));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apx));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].vg + ctq)));
@@ -943,7 +943,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // coordinates that the tf call on bx expects.
                 uRect.BottomRight.Y = ((short)((this.amg.vg + this.amg.ud)));
                 uRect.BottomRight.X = ((short)((this.amg.vf + this.amg.uc)));
-                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ami.GlobalData.ahg.sw(uRect, GlobalContext)));
+                uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ami.GlobalData.ChartMath.sw(uRect, GlobalContext)));
                 this.ami.GlobalData.bx.tf(uRect, GlobalContext);
                 // The checksum is stored only after the area is queued, so a changed state is
                 // reported once per change.
@@ -987,7 +987,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // lets input through.
             if (this.bxm.ue == false || this.bxm.agy == false) {
                 tPoint = __dummyGlobalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-                MousePoint = this.ami.GlobalData.ahg.sy(tPoint, GlobalContext);
+                MousePoint = this.ami.GlobalData.ChartMath.sy(tPoint, GlobalContext);
                 // The mouse position is made relative to the element's top-left corner. Everything
                 // below compares it with the element size, not with screen coordinates.
                 tPoint.X = ((short)(MousePoint.X - this.amg.vf));

@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             clipSize.Y = (short)(drawRect.Items[1].vg-drawRect.Items[0].vg);
             // The clip region must be cleared with the same parameters by sn at the end of the
             // method. Every drawing call in between is confined to the element area.
-            ami.GlobalData.ahg.rk(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.PaintBuffer,GlobalContext);
+            ami.GlobalData.ChartMath.rk(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.PaintBuffer,GlobalContext);
             
             // Integer division, so ctz must not be zero. Example: height 100 and ctz 5 give
             // 20-pixel rows, and any leftover pixels are dropped.
@@ -814,7 +814,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     ctc(rowRect, 1, 12, -1, -1, GlobalContext);
                     byk(rowRect, drawRect, GlobalContext);
                     imageFlags = __GlobalContext.Visuelembase.Constants2.Mask8192&4294967295L;
-                    ami.GlobalData.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),text,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.PaintBuffer, GlobalContext);
+                    ami.GlobalData.ChartMath.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),text,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.PaintBuffer, GlobalContext);
                 } else {
                     byk(rowRect, drawRect, GlobalContext);
                     useWideText = false;
@@ -825,9 +825,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     }
                     // Ct.zm forces wide-text drawing for all rows.
                     if (__GlobalContext.Visuelembase.Commands.zm || useWideText) {
-                        ami.GlobalData.ahg.rz(drawRect,cuj,wideText.value,true,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),ami, ami.PaintBuffer, GlobalContext);
+                        ami.GlobalData.ChartMath.rz(drawRect,cuj,wideText.value,true,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),ami, ami.PaintBuffer, GlobalContext);
                     } else {
-                        ami.GlobalData.ahg.rz(drawRect,cuj,text.value,false,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),ami, ami.PaintBuffer, GlobalContext);
+                        ami.GlobalData.ChartMath.rz(drawRect,cuj,text.value,false,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),ami, ami.PaintBuffer, GlobalContext);
                     }
                 }
             }
@@ -836,9 +836,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // overlays them. Drawing it first would let the rows cover it.
             byk(amg, drawRect, GlobalContext);
             imageFlags = __GlobalContext.Visuelembase.Constants2.Mask8192&4294967295L;
-            ami.GlobalData.ahg.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),backgroundImage,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.PaintBuffer, GlobalContext);
+            ami.GlobalData.ChartMath.ry(new __Predefined.__IecString(amm.GetNamespace(GlobalContext)),backgroundImage,drawRect,imageFlags,imageInfo,0,imageParameter,(bool)(true),ami, ami.PaintBuffer, GlobalContext);
             //Clear clipping region
-            ami.GlobalData.ahg.sn(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.PaintBuffer,GlobalContext);
+            ami.GlobalData.ChartMath.sn(clipSize,clipRegion,clipMode==0,clipMode==2,clipEnabled,clipOffset,ami.PaintBuffer,GlobalContext);
             return ReturnValue;
         }
 
@@ -875,7 +875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 updateRect.BottomRight.X = (short)(amg.vf+amg.uc);
                 // The area is converted by sw before being invalidated, in the same way input
                 // points are converted by sy.
-                updateRect = ami.GlobalData.ahg.sw(updateRect,GlobalContext);
+                updateRect = ami.GlobalData.ChartMath.sw(updateRect,GlobalContext);
                 ami.GlobalData.bx.tf(updateRect,GlobalContext);
                 updateEntry.agu = checksum&4294967295L;
                 if (updateEntry.ce != __GlobalContext.Visuelembase.Constants2.NullObject) {
@@ -917,7 +917,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 return ReturnValue;
             }
             relativePoint = __GlobalContext.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
-            transformedPoint = ami.GlobalData.ahg.sy(relativePoint,GlobalContext);
+            transformedPoint = ami.GlobalData.ChartMath.sy(relativePoint,GlobalContext);
             // Points are made relative to the element origin for the hit test. The stored drag
             // points stay in transformed coordinates.
             relativePoint.X = (short)(transformedPoint.X-amg.vf);

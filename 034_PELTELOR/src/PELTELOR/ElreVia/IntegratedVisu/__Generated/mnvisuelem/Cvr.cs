@@ -618,7 +618,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                         // This overwrites stFillColorInfo with the square's corners. The later byk
                         // call on amg restores the element bounds for the text.
                         this.byk(stTempRect, stFillColorInfo, GlobalContext);
-                        this.ami.GlobalData.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.ami.GlobalData.ChartMath.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
                         stTempRect.ahw = 0;
                         // The second circle uses the square of side 2*wRad around the same centre,
                         // for example 50 for wRad=25. It is drawn after the outer one, so it
@@ -628,7 +628,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                         stTempRect.vf = (System.Int16)(amg.vf + amg.uc / 2 - wRad);
                         stTempRect.vg = (System.Int16)(amg.vg + amg.ud / 2 - wRad);
                         this.byk(stTempRect, stFillColorInfo, GlobalContext);
-                        this.ami.GlobalData.ahg.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.ami.GlobalData.ChartMath.qj(stFillColorInfo, (System.Int16)(2), stGradientInfo, stFadingColor, (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
                     }
                 }
             }
@@ -667,7 +667,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
             }
             // Flags 1 and 4 are combined into one DWORD for the text call.
-            this.ami.GlobalData.ahg.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Commands.zm, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Commands.zm, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.ami, this.ami.PaintBuffer, GlobalContext);
         }
         AnimBlink = false;
         return AnimBlink;
@@ -717,7 +717,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             // past the last pixel that byk would use.
             stUpdateRect.BottomRight.Y = (System.Int16)(amg.vg + amg.ud);
             stUpdateRect.BottomRight.X = (System.Int16)(amg.vf + amg.uc);
-            stUpdateRect = this.ami.GlobalData.ahg.sw(stUpdateRect, GlobalContext);
+            stUpdateRect = this.ami.GlobalData.ChartMath.sw(stUpdateRect, GlobalContext);
             this.ami.GlobalData.bx.tf(stUpdateRect, GlobalContext);
             abUpdateRects.agu = nb & (4294967295);
             // The last reported rectangle is only replaced when one is already stored. If Ca

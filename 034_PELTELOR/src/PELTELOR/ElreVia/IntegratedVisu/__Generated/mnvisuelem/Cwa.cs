@@ -502,7 +502,7 @@ public void SetErrorText(string stError)
                 this.byk(this.amg, elementGeometry, GlobalContext);
                 cond = !(cGlobalContext.Visuelembase.Cf(nb, this.amj, (GlobalContext)));
                 if(!cond) {
-                    cond = (this.ami.GlobalData.ahg.rb(elementGeometry, this.ami, (GlobalContext)));
+                    cond = (this.ami.GlobalData.ChartMath.rb(elementGeometry, this.ami, (GlobalContext)));
                     if(!cond) {
                         return amv;
                     }
@@ -559,7 +559,7 @@ public void SetErrorText(string stError)
                         vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.Constants2.FourLong))) & 0xFFFFFFFF;
                     }
                     vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
-                    handler = this.ami.GlobalData.ahg;
+                    handler = this.ami.GlobalData.ChartMath;
                     cond = (handler.rb(elementGeometry, this.ami, (GlobalContext)));
                     if(cond) {
                         // The caption falls back to a literal when csd is empty. A zero-length csd
@@ -571,7 +571,7 @@ public void SetErrorText(string stError)
                         else {
                             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit25);
                         }
-                        this.ami.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, drawGeometry, vidFlags, textInfo, 0, this.bbx, true, this.ami, paintContext, GlobalContext);
+                        this.ami.GlobalData.ChartMath.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, drawGeometry, vidFlags, textInfo, 0, this.bbx, true, this.ami, paintContext, GlobalContext);
                         text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
                         // Handle text is chosen in order of priority: the normal text, then the
                         // pressed text when dragging (bwc), then the text from bxm.agy. A later
@@ -649,7 +649,7 @@ public void SetErrorText(string stError)
                             this.cwr = this.byi.uc;
                             this.cwq = this.byi.ud;
                             this.byk(this.byi, textGeometry, GlobalContext);
-                            this.ami.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.ami, paintContext, GlobalContext);
+                            this.ami.GlobalData.ChartMath.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.ami, paintContext, GlobalContext);
                         }
                         else {
                             cond = cGlobalContext.Visuelembase.Commands.zl;
@@ -660,7 +660,7 @@ public void SetErrorText(string stError)
                                 colors.agp = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
                                 colors.qv = cGlobalContext.Visuelembase.E.apy & 0xFFFFFFFF;
                                 this.byk(this.byi, textGeometry, GlobalContext);
-                                this.ami.GlobalData.ahg.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
+                                this.ami.GlobalData.ChartMath.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
                             }
                         }
                     }
@@ -683,7 +683,7 @@ public void SetErrorText(string stError)
                         colors.qv = cGlobalContext.Visuelembase.E.aqa & 0xFFFFFFFF;
                         // Shape argument 2 draws the travel limit, while the handle frame above
                         // uses shape 0. Both draws use the same one-pixel line style.
-                        this.ami.GlobalData.ahg.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
+                        this.ami.GlobalData.ChartMath.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.ami, paintContext, GlobalContext);
                     }
                 }
             }
@@ -730,7 +730,7 @@ public void SetErrorText(string stError)
                     // for the slot is a different one, it is invalidated as well, so that no stale
                     // pixels remain after a move. The stored rectangle is then replaced by a deep
                     // copy, which keeps later changes to ccr from altering it.
-                    this.ccr = this.ami.GlobalData.ahg.sw(this.ccr, GlobalContext);
+                    this.ccr = this.ami.GlobalData.ChartMath.sw(this.ccr, GlobalContext);
                     this.ami.GlobalData.bx.tf(this.ccr, GlobalContext);
                     state.agu = flags & 0xFFFFFFFF;
                     cond = ((object)state.ce == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
@@ -788,7 +788,7 @@ public void SetErrorText(string stError)
                 return HandleInput;
             }
             this.bwd = cGlobalContext.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-            position = this.ami.GlobalData.ahg.sy(this.bwd, GlobalContext);
+            position = this.ami.GlobalData.ChartMath.sy(this.bwd, GlobalContext);
             // The pointer is converted into coordinates relative to the top-left corner of the
             // element before any of the tests below.
             this.bwd.vf = ((short)((position.X - this.amg.vf)));

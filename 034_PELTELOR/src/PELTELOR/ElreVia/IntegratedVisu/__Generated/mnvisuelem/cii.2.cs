@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 byk(amg, rectangle, GlobalContext);
                 // A redraw happens either when cgw requests one or when rb reports that the
                 // current rectangle needs painting.
-                if (cgw(GlobalContext) | ami.GlobalData.ahg.rb(rectangle, ami, GlobalContext)) {
+                if (cgw(GlobalContext) | ami.GlobalData.ChartMath.rb(rectangle, ami, GlobalContext)) {
                     offset = 0;
                     for (index = 0; index <= ckw.cky.cem - 1; index++) {
                         if (ckw.cky.cel[index].cld == 0 | ckw.cky.cel[index].cld == 1 | ckw.cky.cel[index].cld == 2) {
@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     size.Y = (short)(rectangle.Items[1].vg - rectangle.Items[0].vg);
                     // rk and sn bracket all curve drawing with the same size, area and flags, so
                     // they must stay paired around both channel loops.
-                    ami.GlobalData.ahg.rk(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
+                    ami.GlobalData.ChartMath.rk(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
                     // The first pass calls cmg for every channel, and the second pass calls coa
                     // and cnu. Every channel finishes its first-pass drawing before any channel
                     // starts the second pass.
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         coa(index, canvas, GlobalContext);
                         cnu(index, canvas, GlobalContext);
                     }
-                    ami.GlobalData.ahg.sn(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
+                    ami.GlobalData.ChartMath.sn(size, newArea, redrawMode == 0, redrawMode == 2, active, option, canvas, GlobalContext);
                     if (cjm) {
                         cof(canvas, GlobalContext);
                         cnk(canvas, offset, GlobalContext);
@@ -140,14 +140,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // cjx picks the sides that get ticks: 1 means the left side, 2 the right side, and
                 // 3 both sides.
                 if (ckb.cjx == 1 | ckb.cjx == 3) {
-                    ami.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                    ami.GlobalData.ChartMath.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
                 }
                 cir[0].vf = (short)(cit + cip);
                 cir[0].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
                 cir[1].vf = (short)(cit + cip + tickLength);
                 cir[1].vg = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(centerY - tick * tickSpacing + 0.5f);
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
-                    ami.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                    ami.GlobalData.ChartMath.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
                 }
             }
             return result;
@@ -209,14 +209,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     polyline.fl = 2;
                     polyline.ahv = cir;
                     if (cjn.cjx == 1 | cjn.cjx == 3) {
-                        ami.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                        ami.GlobalData.ChartMath.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
                     }
                     cir[0].vf = x;
                     cir[0].vg = (short)(cis + ciq);
                     cir[1].vf = x;
                     cir[1].vg = (short)(cis + ciq + tickLength);
                     if (cjn.cjx == 2 | cjn.cjx == 3) {
-                        ami.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                        ami.GlobalData.ChartMath.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
                     }
                     // A full-height grid line is drawn at each tick unless the line style cjk
                     // equals 5.
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         cir[0].vg = cis;
                         cir[1].vf = x;
                         cir[1].vg = (short)(cis + ciq);
-                        ami.GlobalData.ahg.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
+                        ami.GlobalData.ChartMath.qx(polyline, (short)0, lineStyle, colors, true, false, ami, canvas, GlobalContext);
                     }
                     if (cja > 0) {
                         dataSource = cod(0, true, GlobalContext);
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     area.BottomRight.X = (short)(cit - gap);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
                     context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
-                    ami.GlobalData.ahg.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, ami, canvas, GlobalContext);
+                    ami.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, ami, canvas, GlobalContext);
                 }
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
                     area.TopLeft.X = (short)(cit + cip + gap);
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     area.BottomRight.X = (short)(cit + cip + cja);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
                     context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
-                    ami.GlobalData.ahg.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, ami, canvas, GlobalContext);
+                    ami.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, ami, canvas, GlobalContext);
                 }
             }
             return result;

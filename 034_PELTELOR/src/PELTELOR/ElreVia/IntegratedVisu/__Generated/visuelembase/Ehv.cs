@@ -903,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result=(Boolean)false;
 			if(!((object)this.qo == gctx.Visuelembase.Constants2.NullObject))
 			{
-				this.qo.GlobalData.ahg.ctc(this.csh, this.csi, this.csj, this.qo.PaintBuffer, GlobalContext);
+				this.qo.GlobalData.ChartMath.ctc(this.csh, this.csi, this.csj, this.qo.PaintBuffer, GlobalContext);
 				this.qo = null;
 			}
 			return (Boolean)result;

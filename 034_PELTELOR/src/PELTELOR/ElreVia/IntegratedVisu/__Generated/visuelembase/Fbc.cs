@@ -357,7 +357,7 @@ public class Fbc
 		ChildSlots UpperRectArr = new ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle visuRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		Int64 currentTick = new Int64();
-		this.evh.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
+		this.evh.GlobalData.ChartMath.ss(((__GlobalContext)GlobalContext).Visuelembase.__Fbc__dxf, GlobalContext);
 		PiPth = ((Dk)__oevctx.Visuelembase.Commands.Port).aeg(GlobalContext);
 		// Flag bit 4 in agl blocks painting entirely; p must also report the element visible.
 		if (!__oevctx.Visuelembase.fau(this.evh.agl, 4, GlobalContext)) {
@@ -384,7 +384,7 @@ public class Fbc
 					__oevctx.Visuelembase.Commands.aqh.bbn(evh, GlobalContext);
 					__oevctx.Visuelembase.fea(evh, fbd, GlobalContext);
 					evh.GlobalData.bkc.Reset(GlobalContext);
-					evh.GlobalData.ahg.azs(new __Predefined.__IecString(fbd.GetName(true, GlobalContext)), evh.PaintBuffer, GlobalContext);
+					evh.GlobalData.ChartMath.azs(new __Predefined.__IecString(fbd.GetName(true, GlobalContext)), evh.PaintBuffer, GlobalContext);
 					evh.GlobalData.dli.bkg(GlobalContext);
 				}
 				evh.GlobalData.ahp = fbd;
@@ -436,7 +436,7 @@ public class Fbc
 				fcd(evh.cjk, GlobalContext);
 				evh.GlobalData.dqh.dql = false;
 				if (fbg) {
-					evh.GlobalData.ahg.sc(__oevctx.Visuelembase.Cog.crd, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
+					evh.GlobalData.ChartMath.sc(__oevctx.Visuelembase.Cog.crd, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
 				}
 				so(GlobalContext);
 				if (evh.InputData.afe.afu) {
@@ -473,7 +473,7 @@ public class Fbc
 						}
 					}
 				}
-				evh.GlobalData.ahg.aut(0, GlobalContext);
+				evh.GlobalData.ChartMath.aut(0, GlobalContext);
 				if (!fbh) {
 					((IVisualElementIEC)fbd).Paint(4, GlobalContext);
 				}
@@ -482,7 +482,7 @@ public class Fbc
 				PiPth.Paint(4, GlobalContext);
 				// A positive aus result sets awg, which skips the background steps in this call
 				// and keeps them skipped on later calls until the awi event above arrives.
-				if (evh.GlobalData.ahg.aus(evh.PaintBuffer, GlobalContext) > 0) {
+				if (evh.GlobalData.ChartMath.aus(evh.PaintBuffer, GlobalContext) > 0) {
 					evh.GlobalData.awg = true;
 					bSkipBackGround = true;
 				}
@@ -522,9 +522,9 @@ public class Fbc
 						__oevctx.Visuelembase.Bi(UpperRectArr, 0, 0, -10, -10, GlobalContext);
 						// sr(1) before the fill and sr(0) after it bracket the background draw;
 						// both calls must stay paired around bop.
-						evh.GlobalData.ahg.sr(1, evh, GlobalContext);
-						evh.GlobalData.ahg.bop(UpperRectArr, 0, frameStyle, BckCol, true, evh, evh.PaintBuffer, false, GlobalContext);
-						evh.GlobalData.ahg.sr(0, evh, GlobalContext);
+						evh.GlobalData.ChartMath.sr(1, evh, GlobalContext);
+						evh.GlobalData.ChartMath.bop(UpperRectArr, 0, frameStyle, BckCol, true, evh, evh.PaintBuffer, false, GlobalContext);
+						evh.GlobalData.ChartMath.sr(0, evh, GlobalContext);
 					}
 					__oevctx.Visuelembase.Commands.btr.ezv(evh, GlobalContext);
 					if (!(evh.InputData.aez == evh.InputData.afa)) {
@@ -554,7 +554,7 @@ public class Fbc
 					// The child path is painted in two passes (458760, then 11) with dql cleared
 					// before each; ru runs between them.
 					PiPth.Paint(458760, GlobalContext);
-					evh.GlobalData.ahg.ru(GlobalContext);
+					evh.GlobalData.ChartMath.ru(GlobalContext);
 					evh.GlobalData.dqh.dql = false;
 					PiPth.Paint(11, GlobalContext);
 					PiPth.acc(GlobalContext);
@@ -563,7 +563,7 @@ public class Fbc
 					__oevctx.Visuelembase.Commands.aqh.bbo(3, evh, GlobalContext);
 					__oevctx.Visuelembase.fdz(fbd, evh, mustRepaintStatusLine, GlobalContext);
 					if (fbg) {
-						evh.GlobalData.ahg.sc(__oevctx.Visuelembase.Cog.cre, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
+						evh.GlobalData.ChartMath.sc(__oevctx.Visuelembase.Cog.cre, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
 					}
 					evh.InputData.aey.els(evh.InputData, evh.GlobalData.bx, evh.PaintBuffer, GlobalContext);
 				}
@@ -571,7 +571,7 @@ public class Fbc
 				// waits until more than 10000 ms have passed, then clears cdd, dkc and dkd and
 				// calls bze(0). Any other value leaves the sequence idle.
 				if (evh.GlobalData.cdd == 1) {
-					evh.GlobalData.ahg.bzc(evh.PaintBuffer, GlobalContext);
+					evh.GlobalData.ChartMath.bzc(evh.PaintBuffer, GlobalContext);
 					evh.GlobalData.cdd = 2;
 					evh.GlobalData.dkd = System.Environment.TickCount;
 				} else {
@@ -584,7 +584,7 @@ public class Fbc
 							evh.GlobalData.cdd = 0;
 							evh.GlobalData.dkc = 0;
 							evh.GlobalData.dkd = 0;
-							evh.GlobalData.ahg.bze(0, GlobalContext);
+							evh.GlobalData.ChartMath.bze(0, GlobalContext);
 						}
 					}
 				}

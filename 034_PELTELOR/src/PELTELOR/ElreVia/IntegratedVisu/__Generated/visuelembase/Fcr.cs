@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.ffp(targetRect, og, dialogSize, GlobalContext);
 				}
 			}
-			this.dio.GlobalData.ahg.rk(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
+			this.dio.GlobalData.ChartMath.rk(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
 			return result;
 		}
 		
@@ -791,7 +791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 			}
 			if (agn) {
-				this.dio.GlobalData.ahg.sx(dialogRect, GlobalContext);
+				this.dio.GlobalData.ChartMath.sx(dialogRect, GlobalContext);
 			}
 			result = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(dialogRect.__getDeepCopy(GlobalContext)));
 			return result;
@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			int slot = 0;
 			surroundingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
 			this.fdw(this.dio.PaintBuffer, abv, rj, nb, 0L, GlobalContext);
-			this.dio.GlobalData.ahg.sx(surroundingRect, GlobalContext);
+			this.dio.GlobalData.ChartMath.sx(surroundingRect, GlobalContext);
 			this.ffq(this.dio.PaintBuffer, abv, rj, nb, 0L, GlobalContext);
 			surroundingRect.BottomRight.X = ((short)((surroundingRect.BottomRight.X - 1)));
 			surroundingRect.BottomRight.Y = ((short)((surroundingRect.BottomRight.Y - 1)));
@@ -1201,7 +1201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.ffp(targetRect, og, dialogSize, GlobalContext);
 				}
 			}
-			this.dio.GlobalData.ahg.sn(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
+			this.dio.GlobalData.ChartMath.sn(dialogSize, targetRect, true, keepRatio, paintFlag, 0, qp, GlobalContext);
 			return result;
 		}
 		
@@ -1253,7 +1253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight.X = ((short)((modelessEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modelessEntry.dld.rd.vn.vg + lowerRight.Y)));
 						__GC.Visuelembase.Cq(modelessEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
-						if (this.dio.GlobalData.ahg.rb(dialogArea, this.dio, GlobalContext)) {
+						if (this.dio.GlobalData.ChartMath.rb(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}
 					}
@@ -1273,7 +1273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight.X = ((short)((modalEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modalEntry.dld.rd.vn.vg + lowerRight.Y)));
 						__GC.Visuelembase.Cq(modalEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
-						if (this.dio.GlobalData.ahg.rb(dialogArea, this.dio, GlobalContext)) {
+						if (this.dio.GlobalData.ChartMath.rb(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}
 					}
@@ -1296,17 +1296,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_15 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementArray(__CALLARG_14, GlobalContext);
 								count = __CALLARG_14.value;
 								elements = __result_15;
-								savedClip = this.dio.GlobalData.ahg.rw(GlobalContext);
+								savedClip = this.dio.GlobalData.ChartMath.rw(GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
 											&& (false == (this.dio.agn & this.dio.cjk)))) {
-									this.dio.GlobalData.ahg.ss(emptyClip, GlobalContext);
+									this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 								}
 								this.fdw(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 								this.dio.InputData.afc.dzx(elements[info.aff], this.dio, modalEntry.dld.abv, GlobalContext);
 								this.ffq(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
 											&& (false == (this.dio.agn & this.dio.cjk)))) {
-									this.dio.GlobalData.ahg.ss(savedClip, GlobalContext);
+									this.dio.GlobalData.ChartMath.ss(savedClip, GlobalContext);
 								}
 							}
 						}
@@ -1576,11 +1576,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					return result;
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
-				savedClip = this.dio.GlobalData.ahg.rw(GlobalContext);
+				savedClip = this.dio.GlobalData.ChartMath.rw(GlobalContext);
 				hasClip = savedClip.dgd(GlobalContext);
 				if ((hasClip 
 							&& (false == this.dio.cjk))) {
-					this.dio.GlobalData.ahg.ss(emptyClip, GlobalContext);
+					this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 				}
 				this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				__GC.Visuelembase.fji(this.dio.InputData.bxw, GlobalContext);
@@ -1590,7 +1590,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				if ((hasClip 
 							&& (false == this.dio.cjk))) {
-					this.dio.GlobalData.ahg.ss(savedClip, GlobalContext);
+					this.dio.GlobalData.ChartMath.ss(savedClip, GlobalContext);
 				}
 				result = true;
 				// An awi event is reported as not consumed, even though the modal dialog has
@@ -1606,11 +1606,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						dialog = modelessEntry.dld.abv;
 						if ((__GC.Visuelembase.Constants2.NullObject != (object)dialog)) {
 							((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);
-							savedClip = this.dio.GlobalData.ahg.rw(GlobalContext);
+							savedClip = this.dio.GlobalData.ChartMath.rw(GlobalContext);
 							hasClip = savedClip.dgd(GlobalContext);
 							if ((hasClip 
 										&& (false == this.dio.cjk))) {
-								this.dio.GlobalData.ahg.ss(emptyClip, GlobalContext);
+								this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 							}
 							this.fdw(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 							__GC.Visuelembase.fji(this.dio.InputData.bxw, GlobalContext);
@@ -1620,7 +1620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							this.ffq(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 							if ((hasClip 
 										&& (false == this.dio.cjk))) {
-								this.dio.GlobalData.ahg.ss(savedClip, GlobalContext);
+								this.dio.GlobalData.ChartMath.ss(savedClip, GlobalContext);
 							}
 							if (result) {
 								break;

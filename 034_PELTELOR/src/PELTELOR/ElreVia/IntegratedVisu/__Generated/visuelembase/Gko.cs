@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool flagSetBefore = false;
 			long extraFlags = 0;
 			short offset = 0;
-			euo.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Gko__fkm, GlobalContext);
+			euo.GlobalData.ChartMath.ss(((__GlobalContext)GlobalContext).Visuelembase.__Gko__fkm, GlobalContext);
 			element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)global.Visuelembase.Commands.Port).aeg( GlobalContext);
 			
 			// Flag bit 4 in agl suppresses the whole cycle and the result stays false.
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						euo.GlobalData.bkc.Reset(GlobalContext);
 						
-						euo.GlobalData.ahg.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gkp.GetName( true, GlobalContext)), euo.PaintBuffer, GlobalContext);
+						euo.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gkp.GetName( true, GlobalContext)), euo.PaintBuffer, GlobalContext);
 						euo.GlobalData.dwf.bkg(GlobalContext);
 					}
 					
@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// cycle can be detected later.
 					bool flagState = glz(GlobalContext);
 					flagSetBefore = flagState;
-					euo.GlobalData.ahg.qe.Clear(GlobalContext);
+					euo.GlobalData.ChartMath.qe.Clear(GlobalContext);
 					so(GlobalContext);
 					
 					if ((infoReceiver = element as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cia) != null)
@@ -328,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					if (gks)
 					{
-						euo.GlobalData.ahg.sc( global.Visuelembase.Cyv.dbt, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.PaintBuffer, GlobalContext);
+						euo.GlobalData.ChartMath.sc( global.Visuelembase.Cyv.dbt, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.PaintBuffer, GlobalContext);
 					}
 					
 					so(GlobalContext);
@@ -381,13 +381,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 					else
 					{
-						euo.GlobalData.ahg.aut( 0, GlobalContext);
+						euo.GlobalData.ChartMath.aut( 0, GlobalContext);
 						gkv( gkp, null, 4, 0, GlobalContext);
 						gkv( null, element, 4, global.Visuelembase.Commands.zu, GlobalContext);
 						
 						// A positive aus result after the trial paints means painting must be
 						// deferred; awg is set so later cycles wait as above.
-						if (euo.GlobalData.ahg.aus( euo.PaintBuffer, GlobalContext) > 0)
+						if (euo.GlobalData.ChartMath.aus( euo.PaintBuffer, GlobalContext) > 0)
 						{
 							euo.GlobalData.awg = true;
 							paintSkipped = true;
@@ -458,9 +458,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							global.Visuelembase.Bi( clearArea, 0, 0, -10, -10, GlobalContext);
 							// sr(1) and sr(0) bracket the fill so the clear is drawn in that mode
 							// only.
-							euo.GlobalData.ahg.sr( 1, euo, GlobalContext);
-							euo.GlobalData.ahg.bop( clearArea, 0, borderStyle, fillColors, true, euo, euo.PaintBuffer, false, GlobalContext);
-							euo.GlobalData.ahg.sr( 0, euo, GlobalContext);
+							euo.GlobalData.ChartMath.sr( 1, euo, GlobalContext);
+							euo.GlobalData.ChartMath.bop( clearArea, 0, borderStyle, fillColors, true, euo, euo.PaintBuffer, false, GlobalContext);
+							euo.GlobalData.ChartMath.sr( 0, euo, GlobalContext);
 						}
 						
 						global.Visuelembase.Commands.btr.gni( euo, GlobalContext);
@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						paintFlags = (paintFlags | extraFlags) & 4294967295;
 						
 						gkv( null, element, paintFlags, global.Visuelembase.Commands.zu, GlobalContext);
-						euo.GlobalData.ahg.ru(GlobalContext);
+						euo.GlobalData.ChartMath.ru(GlobalContext);
 						euo.GlobalData.edx.eeb = false;
 						
 						paintFlags = (11 | extraFlags) & 4294967295;
@@ -524,7 +524,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						if (gks)
 						{
-							euo.GlobalData.ahg.sc( global.Visuelembase.Cyv.dbu, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.PaintBuffer, GlobalContext);
+							euo.GlobalData.ChartMath.sc( global.Visuelembase.Cyv.dbu, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 0, ""), euo.PaintBuffer, GlobalContext);
 						}
 						
 						if (global.Visuelembase.Dgi.fcb)
@@ -538,7 +538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// to negative.
 					if (euo.GlobalData.cdd == 1)
 					{
-						euo.GlobalData.ahg.bzc( euo.PaintBuffer, GlobalContext);
+						euo.GlobalData.ChartMath.bzc( euo.PaintBuffer, GlobalContext);
 						euo.GlobalData.cdd = 2;
 						euo.GlobalData.dut = System.Environment.TickCount;
 					}
@@ -553,7 +553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								euo.GlobalData.cdd = 0;
 								euo.GlobalData.dus = 0;
 								euo.GlobalData.dut = 0;
-								euo.GlobalData.ahg.bze( 0, GlobalContext);
+								euo.GlobalData.ChartMath.bze( 0, GlobalContext);
 							}
 						}
 					}

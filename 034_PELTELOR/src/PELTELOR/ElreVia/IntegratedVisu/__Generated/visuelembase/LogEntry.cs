@@ -106,7 +106,7 @@ __GlobalContext __parentContext=(__GlobalContext)GlobalContext;
  			// Passes the entry on only if Client is not the E.yd value, then clears Client, so a
  			// second Send does nothing until Log runs again.
  			if (!( (object)Client == __parentContext.Visuelembase.Constants2.NullObject)) { 
-				 Client.GlobalData.ahg.ctc((Component), (Severity), (Message), (Client.PaintBuffer), GlobalContext);				Client=null;
+				 Client.GlobalData.ChartMath.ctc((Component), (Severity), (Message), (Client.PaintBuffer), GlobalContext);				Client=null;
 			}
 
 			return result;

@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     }
     public virtual void ApplyDrawing(
              ZoomableElement drawing, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-        Client.GlobalData.ahg.ss(drawing, GlobalContext);
+        Client.GlobalData.ChartMath.ss(drawing, GlobalContext);
     }
     public virtual void Accept(
              IElementVisitor visitor, 
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         if (useOffset) {
             PositionElement(
               index,
-              Client.GlobalData.ahg.bzf(rect.TopLeft, GlobalContext),
+              Client.GlobalData.ChartMath.bzf(rect.TopLeft, GlobalContext),
               true, GlobalContext
             );
         }
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
           GlobalContext
         );
         VAR_OUTPUT = 
-          Client.GlobalData.ahg.ss(drawing, GlobalContext);
+          Client.GlobalData.ChartMath.ss(drawing, GlobalContext);
         return VAR_OUTPUT;
     }
     public virtual short AddSegment(
@@ -625,7 +625,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                        View.PrimaryScroll.kap(GlobalContext)) & 
                       View.SecondaryScroll.kap(GlobalContext)) {
                     clientRect = 
-                      Client.GlobalData.ahg.sw(
+                      Client.GlobalData.ChartMath.sw(
                         ScratchRect,
                         GlobalContext
                       );
@@ -645,7 +645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 if (! VAR_OUTPUT) {
                     VAR_OUTPUT = VerticalBar.HandleInput(evt, GlobalContext);
                 }
-                Client.GlobalData.ahg.ss(saved, GlobalContext);
+                Client.GlobalData.ChartMath.ss(saved, GlobalContext);
             }
         }
         bounds = 
@@ -657,18 +657,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              bool skipFlush, 
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         ZoomableElement drawing = new ZoomableElement(GlobalContext);
-        drawing = Client.GlobalData.ahg.rw(GlobalContext);
+        drawing = Client.GlobalData.ChartMath.rw(GlobalContext);
         // This restores the origin recorded by PositionElement, keeping the current scale and
         // using divisors of 1.
         drawing.SetWithDivisors(
           OriginX, OriginY, drawing.ScaleX, drawing.ScaleY, (float) 1,
           (float) 1, GlobalContext
         );
-        Client.GlobalData.ahg.ss(drawing, GlobalContext);
-        Client.GlobalData.ahg.cgb(HasContent, GlobalContext);
+        Client.GlobalData.ChartMath.ss(drawing, GlobalContext);
+        Client.GlobalData.ChartMath.cgb(HasContent, GlobalContext);
         // skipFlush true leaves out the final bzh call.
         if (! skipFlush) {
-            Client.GlobalData.ahg.bzh(GlobalContext);
+            Client.GlobalData.ChartMath.bzh(GlobalContext);
         }
     }
     public virtual int GetMode(
@@ -955,19 +955,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
              PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         ZoomableElement drawing = new ZoomableElement(GlobalContext);
         drawing.SetWithDivisors(
-          -Client.GlobalData.ahg.auv(
+          -Client.GlobalData.ChartMath.auv(
              ElementOffsetData.GetPositionX(GlobalContext),
              GlobalContext
            ),
-          -Client.GlobalData.ahg.auu(
+          -Client.GlobalData.ChartMath.auu(
              ElementOffsetData.GetPositionY(GlobalContext),
              GlobalContext
-           ), (float) Client.GlobalData.ahg.qe.ScaleX,
-          (float) Client.GlobalData.ahg.qe.ScaleY, (float) 1,
+           ), (float) Client.GlobalData.ChartMath.qe.ScaleX,
+          (float) Client.GlobalData.ChartMath.qe.ScaleY, (float) 1,
           (float) 1, GlobalContext
         );
         result.__MOVE(
-          Client.GlobalData.ahg.ss(drawing, GlobalContext),
+          Client.GlobalData.ChartMath.ss(drawing, GlobalContext),
           GlobalContext
         );
     }
@@ -1063,7 +1063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                        showCorner)) {
                     colors.SecondaryColor = (uint)HorizontalBar.GetTotalWidth(GlobalContext);
                     colors.PrimaryColor = (uint)HorizontalBar.GetTotalWidth(GlobalContext);
-                    Client.GlobalData.ahg.qj(
+                    Client.GlobalData.ChartMath.qj(
                       LocalContext.Visuelembase.Cgp(
                         ScratchRect,
                         GlobalContext
@@ -1099,7 +1099,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                   View.SecondaryScroll.kap(GlobalContext),
                   GlobalContext
                 );
-                Client.GlobalData.ahg.ss(saved, GlobalContext);
+                Client.GlobalData.ChartMath.ss(saved, GlobalContext);
             }
         }
         return VAR_OUTPUT;
@@ -1132,7 +1132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         float y = (float)0;
         cmpvisuhandler.VisuRectangle bounds = 
           new cmpvisuhandler.VisuRectangle(GlobalContext);
-        drawing = Client.GlobalData.ahg.rw(GlobalContext);
+        drawing = Client.GlobalData.ChartMath.rw(GlobalContext);
         // The drawing offset is saved before the translation is replaced. Redraw uses OriginX and
         // OriginY to restore it, so PositionElement and Redraw must be called as a pair.
         OriginX = drawing.OffsetX;
@@ -1193,7 +1193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 ComputeBounds(
                   GlobalContext
                 );
-            Client.GlobalData.ahg.bzi(bounds, GlobalContext);
+            Client.GlobalData.ChartMath.bzi(bounds, GlobalContext);
         }
         drawing.SetWithDivisors(
           (float)
@@ -1203,10 +1203,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
           drawing.ScaleX, drawing.ScaleY, (float) 1, (float) 1,
           GlobalContext
         );
-        Client.GlobalData.ahg.ss(drawing, GlobalContext);
+        Client.GlobalData.ChartMath.ss(drawing, GlobalContext);
         // HasContent stores what cgb returned. Redraw passes that value back to cgb.
         HasContent = 
-          Client.GlobalData.ahg.cgb(true, GlobalContext);
+          Client.GlobalData.ChartMath.cgb(true, GlobalContext);
     }
     public virtual void OnDetach(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {}
     public virtual bool TryRead(
@@ -1283,7 +1283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                   GlobalContext
                 );
                 cmpvisuhandler.VisuRectangle clip2 = rect;
-                Client.GlobalData.ahg.sx(clip2, GlobalContext);
+                Client.GlobalData.ChartMath.sx(clip2, GlobalContext);
                 LocalContext.Visuelembase.gnl(
                   frame,
                   inner,
@@ -1293,11 +1293,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                   GlobalContext
                 );
                 cmpvisuhandler.VisuRectangle clip3 = frame;
-                Client.GlobalData.ahg.sx(clip3, GlobalContext);
+                Client.GlobalData.ChartMath.sx(clip3, GlobalContext);
             }
             else {
                 cmpvisuhandler.VisuRectangle clip4 = rect;
-                Client.GlobalData.ahg.sx(clip4, GlobalContext);
+                Client.GlobalData.ChartMath.sx(clip4, GlobalContext);
                 cmpvisuhandler.VisuRectangle clip5 = rect;
                 LocalContext.Visuelembase.kpq(
                   inner,
@@ -1306,7 +1306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                   GlobalContext
                 );
                 cmpvisuhandler.VisuRectangle clip6 = frame;
-                Client.GlobalData.ahg.sx(clip6, GlobalContext);
+                Client.GlobalData.ChartMath.sx(clip6, GlobalContext);
                 LocalContext.Visuelembase.gnl(
                   frame,
                   inner,
@@ -1331,7 +1331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         else {
             cmpvisuhandler.VisuRectangle clip7 = rect;
-            Client.GlobalData.ahg.sx(clip7, GlobalContext);
+            Client.GlobalData.ChartMath.sx(clip7, GlobalContext);
         }
         // The caller gets its own copy of the rectangle, so changing it leaves no trace in this
         // element.
@@ -1414,7 +1414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             if (useOffset) {
                 PositionElement(
                   index,
-                  Client.GlobalData.ahg.bzf(rect.TopLeft, GlobalContext),
+                  Client.GlobalData.ChartMath.bzf(rect.TopLeft, GlobalContext),
                   true, GlobalContext
                 );
             }

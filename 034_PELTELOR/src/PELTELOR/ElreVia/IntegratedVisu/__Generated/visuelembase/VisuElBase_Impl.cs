@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.ClientData.PaintBuffer.cvi((short)(-border), (short)(-border), (short)(((int)(this.Width) + border * 2)), (short)(((int)(this.Height) + border * 2)), false, false, 0, 0, 0, -1, -1, GlobalContext);
 			state = this.ClientData.InputData.afe;
 			this.Renderer.SetOffset(offset, offset, GlobalContext);
-			VisualElement target = this.ClientData.GlobalData.ahg;
+			VisualElement target = this.ClientData.GlobalData.ChartMath;
 			// @part is always null at this point, so DrawHighlighted always takes its
 			// non-highlight branch from Paint.
 			__GenericWrapper wrapper = new __GenericWrapper(@part);
@@ -141,12 +141,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// The shared target's extra offsets are cleared after the highlight transform is
 			// installed and before the text is processed. The text is therefore laid out from an
 			// origin at zero.
-			VisualElement originTarget = this.ClientData.GlobalData.ahg;
+			VisualElement originTarget = this.ClientData.GlobalData.ChartMath;
 			ResetOrigin(originTarget, GlobalContext);
 			this.Host.ProcessText(state, __globalContext.Visuelembase.Commands.ItemHolder.adt(GlobalContext), __globalContext.Visuelembase.Commands.ItemHolder.adk(GlobalContext), __globalContext.Visuelembase.Commands.ItemHolder.adi(GlobalContext), 0, 0, GlobalContext);
 			// PaintTo hands the renderer's saved buffer back to the target, which restores the
 			// renderer state that DrawHighlighted captured.
-			VisualElement paintTarget = this.ClientData.GlobalData.ahg;
+			VisualElement paintTarget = this.ClientData.GlobalData.ChartMath;
 			this.Renderer.PaintTo(paintTarget, GlobalContext);
 		}
 		public virtual bool IsPaintPending(IGlobalContext GlobalContext)

@@ -270,7 +270,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			}
 			// The comparison result maps to exactly two codes: gyu when se returns true and gyx
 			// otherwise.
-			if (parameters.Target.GlobalData.ahg.se(new __IecString(first), new __IecString(second), parameters.Target.PaintBuffer, GlobalContext))
+			if (parameters.Target.GlobalData.ChartMath.se(new __IecString(first), new __IecString(second), parameters.Target.PaintBuffer, GlobalContext))
 			{
 				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyu & 4294967295L));
 			}
@@ -800,7 +800,7 @@ __GlobalContext context = (__GlobalContext)GlobalContext;
 			}
 			// The index comes from the virtual GetIndex, so subclasses change which index is
 			// passed without overriding ComputeResult.
-			if (parameters.Target.GlobalData.ahg.dld(GetIndex(GlobalContext), new __IecString(first), new __IecString(second), parameters.Target.PaintBuffer, GlobalContext))
+			if (parameters.Target.GlobalData.ChartMath.dld(GetIndex(GlobalContext), new __IecString(first), new __IecString(second), parameters.Target.PaintBuffer, GlobalContext))
 			{
 				result = (System.Int64)((System.UInt32)(context.Visuelembase.Gys.gyu & 4294967295L));
 			}

@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// fiq stays true while this cycle runs. Every exit path that follows the validation
 			// step resets it.
 			ClientData.GlobalData.fiq = true;
-			ClientData.GlobalData.ahg.ss(((__GlobalContext)GlobalContext).Visuelembase.__Hdt__hbl, GlobalContext);
+			ClientData.GlobalData.ChartMath.ss(((__GlobalContext)GlobalContext).Visuelembase.__Hdt__hbl, GlobalContext);
 			dialog_host = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)__globalContext.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
 			// When the global dey differs from the value this client last saw, flag 2 is set once
 			// and the value is stored, so the change is signalled one time only.
@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.Commands.aqh.bbn(ClientData, GlobalContext);
 						__globalContext.Visuelembase.hhi(ClientData, Visualisation, GlobalContext);
 						ClientData.GlobalData.bkc.Reset(GlobalContext);
-						ClientData.GlobalData.ahg.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
+						ClientData.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
 						ClientData.GlobalData.eys.bkg(GlobalContext);
 					}
 					ClientData.GlobalData.ahp = Visualisation;
@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// Captures flag 2 before the update. The refresh below then runs only when the
 					// flag was newly set during this cycle and ckw is true.
 					LayoutForkTriggered = IsFlagTwoSet(GlobalContext);
-					ClientData.GlobalData.ahg.qe.Clear(GlobalContext);
+					ClientData.GlobalData.ChartMath.qe.Clear(GlobalContext);
 					SyncVisuState(GlobalContext);
 					if ((dialog_binder = dialog_host as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IDialogBinder)!= null)
 					{
@@ -304,7 +304,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					ClientData.GlobalData.fhx.fib = false;
 					if (IsTraceEnabled)
 					{
-						ClientData.GlobalData.ahg.sc(__globalContext.Visuelembase.VariableNames.ThreadPriority, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
+						ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThreadPriority, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
 					}
 					SyncVisuState(GlobalContext);
 					if (ClientData.InputData.afe.afu)
@@ -360,12 +360,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 					else
 					{
-						ClientData.GlobalData.ahg.aut(0, GlobalContext);
+						ClientData.GlobalData.ChartMath.aut(0, GlobalContext);
 						ForwardToVisuElement(Visualisation, null, 4, 0, GlobalContext);
 						ForwardToVisuElement(null, dialog_host, 4, __globalContext.Visuelembase.Commands.zu, GlobalContext);
 						// When aus reports pending output, the runtime-click mode is entered and
 						// the rest of this cycle's painting is skipped.
-						if (ClientData.GlobalData.ahg.aus(ClientData.PaintBuffer, GlobalContext) > 0)
+						if (ClientData.GlobalData.ChartMath.aus(ClientData.PaintBuffer, GlobalContext) > 0)
 						{
 							ClientData.GlobalData.awg = true;
 							opt_click_from_runtime = true;
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						client_clicked_element = 458760;
 						client_clicked_element = (uint)client_clicked_element;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.zu, GlobalContext);
-						ClientData.GlobalData.ahg.ru(GlobalContext);
+						ClientData.GlobalData.ChartMath.ru(GlobalContext);
 						ClientData.GlobalData.fhx.fib = false;
 						client_clicked_element = 11;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.zu, GlobalContext);
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.hpg(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
 						if (IsTraceEnabled)
 						{
-							ClientData.GlobalData.ahg.sc(__globalContext.Visuelembase.VariableNames.ThrottleLevel, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
+							ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThrottleLevel, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
 						}
 						if (__globalContext.Visuelembase.Ear.grk)
 						{
@@ -472,7 +472,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// cdd moves from 1 to 2 only here, so bzc runs once per transition.
 					if (ClientData.GlobalData.cdd == 1)
 					{
-						ClientData.GlobalData.ahg.bzc(ClientData.PaintBuffer, GlobalContext);
+						ClientData.GlobalData.ChartMath.bzc(ClientData.PaintBuffer, GlobalContext);
 						ClientData.GlobalData.cdd = 2;
 					}
 					ClientData.PaintBuffer.t(GlobalContext);

@@ -338,10 +338,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             LayoutState layout = new LayoutState(GlobalContext);
             long offset = 0;
             short index = 0;
-            // The event position comes from Bv and is then mapped through clientData.GlobalData.ahg.sy. A
+            // The event position comes from Bv and is then mapped through clientData.GlobalData.ChartMath.sy. A
             // null clientData, or a null agg or ahg, throws a NullReferenceException here.
             position = __globalContext.Visuelembase.Bv(elementEvent, GlobalContext);
-            rtrn = clientData.GlobalData.ahg.sy(position, GlobalContext);
+            rtrn = clientData.GlobalData.ChartMath.sy(position, GlobalContext);
             return rtrn;
         }
 

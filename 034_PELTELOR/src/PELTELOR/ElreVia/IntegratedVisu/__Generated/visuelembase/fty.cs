@@ -141,15 +141,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.dxl.abv)).GetElementArray(tmp1, GlobalContext);
 								xc = tmp1.value;
 								xb = tmp2;
-								fvm = this.csd.GlobalData.ahg.rw(GlobalContext);
+								fvm = this.csd.GlobalData.ChartMath.rw(GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
-									this.csd.GlobalData.ahg.ss(fvi, GlobalContext);
+									this.csd.GlobalData.ChartMath.ss(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
 								this.csd.InputData.afc.enw(xb[lt.aff], this.csd, xa.dxl.abv, GlobalContext);
 								this.fzd(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
-									this.csd.GlobalData.ahg.ss(fvm, GlobalContext);
+									this.csd.GlobalData.ChartMath.ss(fvm, GlobalContext);
 								}
 							}
 						}
@@ -237,10 +237,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			oo.afl = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
 						&& (oo.aff >= ((long)(1))))) {
-				this.csd.GlobalData.ahg.cli(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.cli(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
 			else {
-				this.csd.GlobalData.ahg.rk(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.rk(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
 			return ux;
 		}
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if (((xob = (seo.dxl.abv as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null)) {
 					xof = xob.ctv(qo, GlobalContext);
 					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Cv.abj, __global.Visuelembase.Cv.abj, ((int)((0))), GlobalContext) & 4294967295);
-					qo.GlobalData.ahg.ss(xof, GlobalContext);
+					qo.GlobalData.ChartMath.ss(xof, GlobalContext);
 					xom = true;
 				}
 				else {
@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				else {
 					xof.Clear(GlobalContext);
-					qo.GlobalData.ahg.ss(xof, GlobalContext);
+					qo.GlobalData.ChartMath.ss(xof, GlobalContext);
 				}
 				if (seo.dxl.abw) {
 					if ((nnm == false)) {
@@ -931,7 +931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fxt.X = ((short)((fvl.dxl.rd.vn.vf + fxt.X)));
 				fxt.Y = ((short)((fvl.dxl.rd.vn.vg + fxt.Y)));
 				__global.Visuelembase.Cq(fvl.dxl.rd.vn, fxt, fxs, GlobalContext);
-				if (this.csd.GlobalData.ahg.rb(fxs, this.csd, GlobalContext)) {
+				if (this.csd.GlobalData.ChartMath.rb(fxs, this.csd, GlobalContext)) {
 					fxr = true;
 				}
 			}
@@ -1008,7 +1008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			if (agn) {
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp4 = ux;
-				this.csd.GlobalData.ahg.sx(tmp4, GlobalContext);
+				this.csd.GlobalData.ChartMath.sx(tmp4, GlobalContext);
 			}
 			fxu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(ux.__getDeepCopy(GlobalContext)));
 			return fxu;
@@ -1067,10 +1067,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					return ux;
 				}
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
-				fyc = this.csd.GlobalData.ahg.rw(GlobalContext);
+				fyc = this.csd.GlobalData.ChartMath.rw(GlobalContext);
 				tef = fyc.dry(GlobalContext);
 				if ((tef && (this.csd.cjk == false))) {
-					this.csd.GlobalData.ahg.ss(beq, GlobalContext);
+					this.csd.GlobalData.ChartMath.ss(beq, GlobalContext);
 				}
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 				__global.Visuelembase.gcp(this.csd.InputData.bxw, GlobalContext);
@@ -1079,7 +1079,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 				if ((tef && (this.csd.cjk == false))) {
-					this.csd.GlobalData.ahg.ss(fyc, GlobalContext);
+					this.csd.GlobalData.ChartMath.ss(fyc, GlobalContext);
 				}
 				if (seo.dxl.abw) {
 					ux = true;
@@ -1167,7 +1167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			fyn.dqf(((float)(0)), ((float)(0)), GlobalContext);
-			fvn.__MOVE(this.csd.GlobalData.ahg.rw(GlobalContext), GlobalContext);
+			fvn.__MOVE(this.csd.GlobalData.ChartMath.rw(GlobalContext), GlobalContext);
 			if (this.csd.cjk) {
 				fyn.dqd(((float)(fvn.dpa)), ((float)(fvn.dpb)), GlobalContext);
 			}
@@ -1191,7 +1191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			at = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).GetSurroundingRect(GlobalContext)));
 			this.fvu(this.csd.PaintBuffer, abv, rj, nb, ((long)(0)), GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp12 = at;
-			this.csd.GlobalData.ahg.sx(tmp12, GlobalContext);
+			this.csd.GlobalData.ChartMath.sx(tmp12, GlobalContext);
 			this.fzd(this.csd.PaintBuffer, abv, rj, nb, ((long)(0)), GlobalContext);
 			at.BottomRight.X = ((short)((at.BottomRight.X - ((short)(1)))));
 			at.BottomRight.Y = ((short)((at.BottomRight.Y - ((short)(1)))));
@@ -1246,13 +1246,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 					__global.Visuelembase.gcp(this.csd.InputData.bxw, GlobalContext);
 					this.fvw(true, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
-					fom = this.csd.GlobalData.ahg.rw(GlobalContext);
+					fom = this.csd.GlobalData.ChartMath.rw(GlobalContext);
 					fsn.dqe(((float)(0)), ((float)(0)), ((float)(fom.dpa)), ((float)(fom.dpb)), ((float)(1)), ((float)(1)), GlobalContext);
-					this.csd.GlobalData.ahg.ss(fsn, GlobalContext);
+					this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
 					this.csd.PaintBuffer.cnm(seo.dxl.ecj, GlobalContext);
 					ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 					this.csd.PaintBuffer.cny(seo.dxl.ecj, GlobalContext);
-					this.csd.GlobalData.ahg.ss(fom, GlobalContext);
+					this.csd.GlobalData.ChartMath.ss(fom, GlobalContext);
 					this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 					if (seo.dxl.abw) {
 						ux = true;
@@ -1638,10 +1638,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			oo.afl = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
 						&& (oo.aff >= ((long)(1))))) {
-				this.csd.GlobalData.ahg.clh(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.clh(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
 			else {
-				this.csd.GlobalData.ahg.sn(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
+				this.csd.GlobalData.ChartMath.sn(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
 			return ux;
 		}
@@ -1804,7 +1804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow tuo = fsn;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow afr = fya;
 			this.fyj(tuo, afr, GlobalContext);
-			this.csd.GlobalData.ahg.ss(fsn, GlobalContext);
+			this.csd.GlobalData.ChartMath.ss(fsn, GlobalContext);
 			this.csd.PaintBuffer.cnm(fvl.dxl.ecj, GlobalContext);
 			if (((nb & ((long)(4))) == ((long)(0))) & !fvl.dxl.crg) {
 				if (((nb & ((long)(65536))) != ((long)(0)))) {
@@ -1816,7 +1816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (tef) {
 						oqx = ((__global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}
-					fzh = this.csd.GlobalData.ahg.bzf(fzs, GlobalContext);
+					fzh = this.csd.GlobalData.ChartMath.bzf(fzs, GlobalContext);
 					this.csd.PaintBuffer.cnn(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
 				}
 				if (((nb & ((long)(2))) != ((long)(0)))) {
@@ -1826,7 +1826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fvl.dxl.abv)).Paint(nb, GlobalContext);
 			this.csd.PaintBuffer.cny(fvl.dxl.ecj, GlobalContext);
-			this.csd.GlobalData.ahg.ss(fya, GlobalContext);
+			this.csd.GlobalData.ChartMath.ss(fya, GlobalContext);
 		}
 		
 		/// <summary>

@@ -701,10 +701,10 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
         {
             //! instance and body
             renderTarget=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget)  ((Data.PaintBuffer));
-            renderer=Data.GlobalData.ahg;
+            renderer=Data.GlobalData.ChartMath;
             //! calculate body frame (including frame clip) rectangle
             ComputeClipRect(Position, clipSlots, GlobalContext);
-            clipRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)  ((__GlobalContext.Visuelembase.Cg(Data.GlobalData.ahg.GetRegionOffset(clipSlots, GlobalContext), GlobalContext)));
+            clipRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)  ((__GlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(clipSlots, GlobalContext), GlobalContext)));
             bounds=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
             //! 
             //! Draw
@@ -821,7 +821,7 @@ else
                     DrawCurves(GlobalContext);
                     // Bounds are saved only after painting with data. When there is no data, the
                     // previous bounds stay.
-                    Data.GlobalData.ahg.SaveElementBounds(frameRect, renderTarget, GlobalContext);
+                    Data.GlobalData.ChartMath.SaveElementBounds(frameRect, renderTarget, GlobalContext);
                 }
             }
         }
@@ -873,7 +873,7 @@ else
 		//! 
 		//! instances and body
 		renderTarget=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget)  ((Data.PaintBuffer));
-		renderer=Data.GlobalData.ahg;
+		renderer=Data.GlobalData.ChartMath;
 		//! Draw lines
 		look.Version=((short)(2));
 		lineColors.PrimaryColor = ((long)(labelColor)) & ((long)(4294967295L));
@@ -1013,7 +1013,7 @@ else
                         point = __GlobalContext.Visuelembase.Bv(inputEvent, GlobalContext);
                         if (activeCurveIndex == 0)
                         {
-                            point = Data.GlobalData.ahg.ResolveVisuHandle(point, GlobalContext);
+                            point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                             leftArea = !mainCurve.ContainsPoint(point.X, point.Y, GlobalContext);
                             // On the main curve, an inner point's X is clamped between its
                             // neighbours so the points stay sorted by X, which the segment search
@@ -1029,7 +1029,7 @@ else
                         }
                         else if (activeCurveIndex == 1)
                         {
-                            point = Data.GlobalData.ahg.ResolveVisuHandle(point, GlobalContext);
+                            point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                             // The return value is not used. The call is made for its side effect
                             // of mapping the pixel into ValueX and ValueY, which are read below.
                             secondCurve.ContainsPoint(point.X, point.Y, GlobalContext);
@@ -1045,7 +1045,7 @@ else
                         }
                         else if (activeCurveIndex == 2)
                         {
-                            point = Data.GlobalData.ahg.ResolveVisuHandle(point, GlobalContext);
+                            point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                             thirdCurve.ContainsPoint(point.X, point.Y, GlobalContext);
                             tolerance = System.Math.Max(1d, thirdCurve.GetEndY(GlobalContext) - thirdCurve.GetStartY(GlobalContext)) / 20d;
                             leftArea = thirdCurve.ValueX < thirdCurve.GetStartX(GlobalContext) | thirdCurve.ValueX > thirdCurve.GetEndX(GlobalContext) | thirdCurve.ValueY < thirdCurve.GetStartY(GlobalContext) - tolerance | thirdCurve.ValueY > thirdCurve.GetEndY(GlobalContext) + tolerance;
@@ -1066,7 +1066,7 @@ else
                     if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.EventKind.akg)
                     {
                         point = __GlobalContext.Visuelembase.Bv(inputEvent, GlobalContext);
-                        point = Data.GlobalData.ahg.ResolveVisuHandle(point, GlobalContext);
+                        point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                         slots = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                         __GlobalContext.Visuelembase.Cl(point, slots, GlobalContext);
                         __GlobalContext.Visuelembase.kiy(handled & !notified, inputEvent, Data, this, GlobalContext);
@@ -1279,7 +1279,7 @@ else
         curve2.Count = __GlobalContext.Visuelemcamdisplayer.aco.xpz;
         curve3.Count = __GlobalContext.Visuelemcamdisplayer.aco.xpz;
         renderTarget = Data.PaintBuffer;
-        renderer = Data.GlobalData.ahg;
+        renderer = Data.GlobalData.ChartMath;
         // All three curves use the palette line width.
         look.Version = scale.LineWidth;
         colors.PrimaryColor = scale.GridColor & 4294967295L;
@@ -1326,12 +1326,12 @@ else
         __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
         // text is still empty here, so the top and bottom label slots are drawn with no content;
         // only the zero label receives a value.
-        Data.GlobalData.ahg.DrawCharText(slots, labelFont, text.value, false, 4L, true, Data, renderTarget, GlobalContext);
+        Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 4L, true, Data, renderTarget, GlobalContext);
         //! bottom label
         labelRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
         labelRect.TopLeft.Y = (short)(labelRect.BottomRight.Y - tickHeight);
         __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
-        Data.GlobalData.ahg.DrawCharText(slots, labelFont, text.value, false, 4L, true, Data, renderTarget, GlobalContext);
+        Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 4L, true, Data, renderTarget, GlobalContext);
         //! zero label when the range crosses zero
         if (startValue * endValue < 0d)
         {
@@ -1349,7 +1349,7 @@ else
             {
                 text.__MOVE(__GlobalContext.ZeroDecimalText);
                 __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
-                Data.GlobalData.ahg.DrawCharText(slots, labelFont, text.value, false, 4L, true, Data, renderTarget, GlobalContext);
+                Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 4L, true, Data, renderTarget, GlobalContext);
             }
         }
     }
@@ -1379,11 +1379,11 @@ else
         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle handleRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
         bool hasHandle = false;
-        if (Data.GlobalData.ahg.DrawElementHandle(handleRect, GlobalContext))
+        if (Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext))
         {
             hasHandle = true;
         }
-        region = __GlobalContext.Visuelembase.Cg(Data.GlobalData.ahg.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
+        region = __GlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
         if (hasHandle)
         {
             // When the renderer reports a handle area, the redraw area is widened by it so the
@@ -1437,7 +1437,7 @@ else
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer.Bounds left = null;
         PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer.Bounds right = null;
         renderTarget = Data.PaintBuffer;
-        renderer = Data.GlobalData.ahg;
+        renderer = Data.GlobalData.ChartMath;
         look.Version = 1;
         colors.PrimaryColor = scale.TextColor & 4294967295L;
         colors.SecondaryColor = scale.TextColor & 4294967295L;
@@ -1627,7 +1627,7 @@ else
         gridColors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
         value = 0d;
         renderTarget = Data.PaintBuffer;
-        renderer = Data.GlobalData.ahg;
+        renderer = Data.GlobalData.ChartMath;
         // Grid and axis colours are derived from the label and palette colours through shared
         // helpers with fixed amounts, rather than set on their own.
         gridColors.PrimaryColor = __GlobalContext.Visuelemcamdisplayer.xqe(labelColor, 10, GlobalContext) & 4294967295L;
@@ -1866,7 +1866,7 @@ else
             labelRect.BottomRight.X = (short)(labelRect.TopLeft.X + tickWidth);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(value) * mainCurve.GetStepX(GlobalContext)));
             __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
-            Data.GlobalData.ahg.DrawCharText(slots, labelFont, text.value, false, 5L, true, Data, renderTarget, GlobalContext);
+            Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 5L, true, Data, renderTarget, GlobalContext);
             firstRight = labelRect.BottomRight.X;
         }
         else
@@ -1882,7 +1882,7 @@ else
             labelRect.BottomRight.X = (short)(labelRect.TopLeft.X + tickWidth);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(value) * mainCurve.GetStepX(GlobalContext)));
             __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
-            Data.GlobalData.ahg.DrawCharText(slots, labelFont, text.value, false, 5L, true, Data, renderTarget, GlobalContext);
+            Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 5L, true, Data, renderTarget, GlobalContext);
             lastLeft = labelRect.TopLeft.X;
         }
         else
@@ -1919,7 +1919,7 @@ else
                     labelRect.BottomRight.X = (short)(mainCurve.PixelX + tickWidth / 2);
                     text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(value));
                     __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
-                    Data.GlobalData.ahg.DrawCharText(slots, labelFont, text.value, false, 5L, true, Data, renderTarget, GlobalContext);
+                    Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 5L, true, Data, renderTarget, GlobalContext);
                 }
             }
         }
@@ -1947,7 +1947,7 @@ else
             labelRect.TopLeft.Y = (short)(labelRect.BottomRight.Y - tickHeight);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(value) * mainCurve.GetStepY(GlobalContext)));
             __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
-            Data.GlobalData.ahg.DrawCharText(slots, labelFont, text.value, false, 6L, true, Data, renderTarget, GlobalContext);
+            Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 6L, true, Data, renderTarget, GlobalContext);
             bottomLimit = labelRect.TopLeft.Y;
         }
         else
@@ -1962,7 +1962,7 @@ else
             labelRect.BottomRight.Y = (short)(labelRect.TopLeft.Y + tickHeight);
             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_INT(value) * mainCurve.GetStepY(GlobalContext)));
             __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
-            Data.GlobalData.ahg.DrawCharText(slots, labelFont, text.value, false, 6L, true, Data, renderTarget, GlobalContext);
+            Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 6L, true, Data, renderTarget, GlobalContext);
             topLimit = labelRect.BottomRight.Y;
         }
         else
@@ -1991,7 +1991,7 @@ else
                 labelRect.TopLeft.Y = (short)(mainCurve.PixelY - tickHeight / 2);
                 __GlobalContext.Visuelemcamdisplayer.xqa(slots, labelRect, GlobalContext);
                 text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.LREAL_TO_STRING(value));
-                Data.GlobalData.ahg.DrawCharText(slots, labelFont, text.value, false, 6L, true, Data, renderTarget, GlobalContext);
+                Data.GlobalData.ChartMath.DrawCharText(slots, labelFont, text.value, false, 6L, true, Data, renderTarget, GlobalContext);
             }
         }
     }

@@ -311,7 +311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     position = context.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext);
                     // The raw event position is mapped through the handle resolver so it is in the
                     // same coordinates as NeedleCenter and OriginalRect.
-                    position = Data.GlobalData.ahg.ResolveVisuHandle(position, GlobalContext);
+                    position = Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
                     // The hit area starts as a copy so that shrinking it below never changes
                     // OriginalRect, which drawing and ElementInfo still use.
                     area = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)OriginalRect.__getDeepCopy(GlobalContext);

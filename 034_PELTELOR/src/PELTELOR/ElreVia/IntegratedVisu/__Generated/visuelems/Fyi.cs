@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
-                this.ami.GlobalData.ahg.ru(GlobalContext);
+                this.ami.GlobalData.ChartMath.ru(GlobalContext);
                 qp.byg(this.fyq.fyy, GlobalContext);
                 this.ami.GlobalData.bx.bzv(GlobalContext);
             }
@@ -397,12 +397,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The drag size is the current offset in device units minus the drag origin. When rt
             // has reduced the clip, the difference at the top left is added so that the size is
             // measured from the visible corner.
-            size.X = (short)(this.ami.GlobalData.ahg.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
-            size.Y = (short)(this.ami.GlobalData.ahg.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
-            this.ami.GlobalData.ahg.rt(rect, GlobalContext);
+            size.X = (short)(this.ami.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
+            size.Y = (short)(this.ami.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
+            this.ami.GlobalData.ChartMath.rt(rect, GlobalContext);
             rect1 = this.gid(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Rect = rect1;
-            this.ami.GlobalData.ahg.sx(Rect, GlobalContext);
+            this.ami.GlobalData.ChartMath.sx(Rect, GlobalContext);
             if (rect1.TopLeft.X < rect.TopLeft.X)
             {
                 size.X = (short)(size.X + (rect.TopLeft.X - rect1.TopLeft.X));
@@ -873,7 +873,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.ami.cdc.ddx(this.fyq.fyy, GlobalContext);
                 rect = this.gjs(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Scrollablerectangle = rect;
-                this.ami.GlobalData.ahg.sx(Scrollablerectangle, GlobalContext);
+                this.ami.GlobalData.ChartMath.sx(Scrollablerectangle, GlobalContext);
                 this.ami.GlobalData.bx.tf(rect, GlobalContext);
                 this.fyq.fyx = false;
             }
@@ -906,10 +906,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.fyq.fyy = this.ami.cdc.ddw(GlobalContext);
                 this.gjq(null, GlobalContext);
-                frameSize = this.ami.GlobalData.ahg.sy(gnf, GlobalContext);
-                frameSize = this.ami.GlobalData.ahg.bzf(frameSize, GlobalContext);
+                frameSize = this.ami.GlobalData.ChartMath.sy(gnf, GlobalContext);
+                frameSize = this.ami.GlobalData.ChartMath.bzf(frameSize, GlobalContext);
                 scrollableSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
-                scrollableSize = this.ami.GlobalData.ahg.bzf(scrollableSize, GlobalContext);
+                scrollableSize = this.ami.GlobalData.ChartMath.bzf(scrollableSize, GlobalContext);
                 // The + 1 turns the inclusive corner coordinates of ago into a size. Corners 10
                 // and 19 give 10.
                 pDragOverhang.X = (short)(this.ami.ago.vo.vf - this.ami.ago.vn.vf + 1);
@@ -970,7 +970,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.ggi = false;
             }
 
-            if (this.ghe & this.ami.GlobalData.ahg.rb(this.amh, this.ami, GlobalContext))
+            if (this.ghe & this.ami.GlobalData.ChartMath.rb(this.amh, this.ami, GlobalContext))
             {
                 this.ggi = true;
             }
@@ -987,28 +987,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // The active index of ahg is saved here and restored at the end, so the sr calls below
             // do not leak into the caller's drawing state.
-            activeIndex = this.ami.GlobalData.ahg.bst(GlobalContext);
+            activeIndex = this.ami.GlobalData.ChartMath.bst(GlobalContext);
             if (forceRefresh && (this.ggi == false))
             {
-                this.ami.GlobalData.ahg.sr(1, this.ami, GlobalContext);
+                this.ami.GlobalData.ChartMath.sr(1, this.ami, GlobalContext);
             }
             else
             {
-                this.ami.GlobalData.ahg.sr(0, this.ami, GlobalContext);
+                this.ami.GlobalData.ChartMath.sr(0, this.ami, GlobalContext);
             }
 
             this.gla(qp, GlobalContext);
             if (forceRefresh && (this.ggi == false))
             {
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(65536L, GlobalContext);
-                this.ami.GlobalData.ahg.ru(GlobalContext);
+                this.ami.GlobalData.ChartMath.ru(GlobalContext);
             }
             // With a pending redraw, the screen is painted once with the fixed mask 458760 before
             // the regular pass. The regular pass then gets bit 8 added to nb.
             if ((refresh && this.ggi))
             {
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(458760L, GlobalContext);
-                this.ami.GlobalData.ahg.ru(GlobalContext);
+                this.ami.GlobalData.ChartMath.ru(GlobalContext);
             }
             if (refresh)
             {
@@ -1025,7 +1025,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(vf, GlobalContext);
             }
             this.gmj(qp, GlobalContext);
-            this.ami.GlobalData.ahg.sr(activeIndex, this.ami, GlobalContext);
+            this.ami.GlobalData.ChartMath.sr(activeIndex, this.ami, GlobalContext);
             return retVal;
         }
 
@@ -1189,10 +1189,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    surroundingrect = this.ami.GlobalData.ahg.sw(rect, GlobalContext);
+                    surroundingrect = this.ami.GlobalData.ChartMath.sw(rect, GlobalContext);
                 }
                 qp.of(surroundingrect, GlobalContext);
-                this.ami.GlobalData.ahg.bzi(surroundingrect, GlobalContext);
+                this.ami.GlobalData.ChartMath.bzi(surroundingrect, GlobalContext);
             }
 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
@@ -1205,7 +1205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             fixedframe = __fixedFrame_tmp.value;
             if (isScrollable)
             {
-                this.ami.GlobalData.ahg.rk(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
+                this.ami.GlobalData.ChartMath.rk(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
             }
             return retVal;
         }
@@ -1675,12 +1675,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.of(rect, GlobalContext);
-                    this.ami.GlobalData.ahg.bzi(rect, GlobalContext);
+                    this.ami.GlobalData.ChartMath.bzi(rect, GlobalContext);
                 }
-                this.fzb.gge = this.ami.GlobalData.ahg.rw(GlobalContext);
+                this.fzb.gge = this.ami.GlobalData.ChartMath.rw(GlobalContext);
 
                 translation.czh(0 - this.fyq.fyz.vf, 0 - this.fyq.fyz.vg, (float) this.fzb.gge.cyk, (float) this.fzb.gge.cyl, (float) this.fzb.gge.cym, (float) this.fzb.gge.cyn, GlobalContext);
-                this.ami.GlobalData.ahg.ss(translation, GlobalContext);
+                this.ami.GlobalData.ChartMath.ss(translation, GlobalContext);
             }
             else
             {
@@ -2058,7 +2058,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             retVal = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
             if (boq)
             {
-                retVal = this.ami.GlobalData.ahg.sw(retVal, GlobalContext);
+                retVal = this.ami.GlobalData.ChartMath.sw(retVal, GlobalContext);
             }
 
             // Border adjustment by ggw: with 1 the rectangle is reduced by half the line width,
@@ -2099,7 +2099,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.ami.GlobalData.bx.bzw(GlobalContext);
                 qp.byh(this.fyq.fyy, GlobalContext);
-                this.ami.GlobalData.ahg.ru(GlobalContext);
+                this.ami.GlobalData.ChartMath.ru(GlobalContext);
                 if (this.fzb.ggd)
                 {
                     this.ami.GlobalData.bx.bzw(GlobalContext);
@@ -2147,7 +2147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             bls = dragRecognize.cqh;
             if (dragRecognize.dck)
             {
-                rotHandlerPtr = this.ami.GlobalData.ahg.bio(GlobalContext);
+                rotHandlerPtr = this.ami.GlobalData.ChartMath.bio(GlobalContext);
                 // Drag deltas come in device units. Scaling 1000 through the current transform
                 // gives the implicit factor per axis. For example, auv(1000) = 2000 gives a factor
                 // of 2, and a raw delta of 40 becomes 20.
@@ -2166,7 +2166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
 
                     this.gjq(null, GlobalContext);
-                    dragRecognize.ddl(this.ami.GlobalData.ahg.bio(GlobalContext), GlobalContext);
+                    dragRecognize.ddl(this.ami.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
                     this.gmi(null, GlobalContext);
                     size.X = (short)(dragRecognize.dbx.dcb.ws.vf - dragRecognize.dbx.dcb.bju.vf);
                     size.Y = (short)(dragRecognize.dbx.dcb.ws.vg - dragRecognize.dbx.dcb.bju.vg);
@@ -2354,9 +2354,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             rect = this.gjs(GlobalContext);
             if (((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.afi == (int) 3)))
             {
-                surroundingrect = this.ami.GlobalData.ahg.sw(rect, GlobalContext);
+                surroundingrect = this.ami.GlobalData.ChartMath.sw(rect, GlobalContext);
                 qp.ps(surroundingrect, GlobalContext);
-                this.ami.GlobalData.ahg.bzh(GlobalContext);
+                this.ami.GlobalData.ChartMath.bzh(GlobalContext);
             }
 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
@@ -2369,7 +2369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             fixedframe = __fixedFrame_tmp.value;
             if (isScrollable)
             {
-                this.ami.GlobalData.ahg.sn(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
+                this.ami.GlobalData.ChartMath.sn(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
             }
             return retVal;
         }
@@ -2391,9 +2391,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.ps(rect, GlobalContext);
-                    this.ami.GlobalData.ahg.bzh(GlobalContext);
+                    this.ami.GlobalData.ChartMath.bzh(GlobalContext);
                 }
-                this.ami.GlobalData.ahg.ss(this.fzb.gge, GlobalContext);
+                this.ami.GlobalData.ChartMath.ss(this.fzb.gge, GlobalContext);
            }
             else
             {
@@ -2428,9 +2428,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                       __globalContext.Visuelembase.Bt(localAux, ade.vi, GlobalContext);
                       __globalContext.Visuelembase.Bi(transAux, adf, adf, adf, adf, GlobalContext);
-                      if (this.ami.GlobalData.ahg.rb(localAux, this.ami, GlobalContext))
+                      if (this.ami.GlobalData.ChartMath.rb(localAux, this.ami, GlobalContext))
                       {
-                        this.ami.GlobalData.ahg.qj(transAux, 0, ade, add, true, this.ami, gd, GlobalContext);
+                        this.ami.GlobalData.ChartMath.qj(transAux, 0, ade, add, true, this.ami, gd, GlobalContext);
                       }
                     }
                 else
@@ -2506,7 +2506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
-                    p2 = this.ami.GlobalData.ahg.sy(p1, GlobalContext);
+                    p2 = this.ami.GlobalData.ChartMath.sy(p1, GlobalContext);
                     if (!__globalContext.Visuelembase.Cj(p2, rect, GlobalContext))
                     {
                         return retVal;
@@ -2580,7 +2580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
-                    p2 = this.ami.GlobalData.ahg.sy(p1, GlobalContext);
+                    p2 = this.ami.GlobalData.ChartMath.sy(p1, GlobalContext);
                     // A drag starts only on pointer-down inside the frame rectangle. A pointer-up
                     // ends an active drag.
                     if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf)))
@@ -2668,7 +2668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (csum != gurect.agu)
             {
                 __globalContext.Visuelembase.gnr(GlobalContext);
-                if (this.ami.GlobalData.ahg.rt(rect1, GlobalContext))
+                if (this.ami.GlobalData.ChartMath.rt(rect1, GlobalContext))
                 {
                     reduce = true;
                 }
@@ -2696,17 +2696,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
                             __globalContext.Visuelembase.Bi(localAux, 0, 0, (short)(0 - translation.Y), (short)(0 - translation.X), GlobalContext);
-                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ahg.re(localAux, GlobalContext), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(localAux, GlobalContext), GlobalContext);
                         }
                         else
                         {
-                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
                         }
                     }
                 }
                 else
                 {
-                    derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext);
+                    derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
                 }
                 // The rectangle is first normalised with 0, optionally clipped to the active clip
                 // rect1, and only then widened by the line width aml.
@@ -2747,7 +2747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // screen gets the value 2 in aff. The second ghu call further down passes
                     // true, which gives the value 1.
                     this.ghu(this.ghz(GlobalContext), false, false, GlobalContext);
-                    rect1 = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext);
+                    rect1 = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
                     
                     rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).GetSurroundingRect(GlobalContext);
                     // The rectangle is widened by 2 on every side, presumably so that a border
@@ -2761,7 +2761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fyk = this.ghz(GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in1 = rect;
-                    this.ami.GlobalData.ahg.sx(__Insure_in1, GlobalContext);
+                    this.ami.GlobalData.ChartMath.sx(__Insure_in1, GlobalContext);
                     this.gmi(null, GlobalContext);
                     this.fyk = activeIdx;
                     
@@ -2778,7 +2778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     __globalContext.Visuelembase.exk(derivedRect, -2, -2, -2, -2, GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in2 = derivedRect;
-                    this.ami.GlobalData.ahg.sx(__Insure_in2, GlobalContext);
+                    this.ami.GlobalData.ChartMath.sx(__Insure_in2, GlobalContext);
                     this.gmi(null, GlobalContext);
                     if (!this.glf(rect1, derivedRect, GlobalContext))
                     {

@@ -660,13 +660,13 @@ clientEntry = this.ami.ca.cc[(int) clientId];
 // this client last saw it.
 if (!((bool) (checksum == clientEntry.agu)))
 {
-if (this.ami.GlobalData.ahg.rt(clipRect, GlobalContext)) {
+if (this.ami.GlobalData.ChartMath.rt(clipRect, GlobalContext)) {
 hasClip = true; 
 }
 computeRect = true;
 if (computeRect)
 {
-updateRect = context.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext);
+updateRect = context.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
 }
 lineWidth = (short) ((int) this.hoq);
 // When djw is set, two pixels are added to the inflation on top of the line width, for example hoq
@@ -831,7 +831,7 @@ polygon.ahv[(int)(short)3].vg = (short) ((int) (short) (((int) endPoint.Y)-((int
 }
 // The polygon goes through su before the point test, so that the test runs in the same coordinate
 // space that is used for drawing.
-this.ami.GlobalData.ahg.su(polygon, GlobalContext);
+this.ami.GlobalData.ChartMath.su(polygon, GlobalContext);
 result = (bool) context.Visuelembase.Cm((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, polygon, GlobalContext);
 return result;
 }
@@ -1056,7 +1056,7 @@ if (!((bool) this.gjr.ue))
 {
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 context.Visuelembase.Bt(rect, lineStyle.vi, GlobalContext);
-if (((bool) this.ami.GlobalData.ahg.rb(rect, this.ami, GlobalContext)))
+if (((bool) this.ami.GlobalData.ChartMath.rb(rect, this.ami, GlobalContext)))
 {
 if ((bool) this.hpa(GlobalContext))
 {
@@ -1076,7 +1076,7 @@ else
 {
 drawMode = (short) ((int) (short) 3);
 }
-this.ami.GlobalData.ahg.qj(this.amh, drawMode, lineStyle,  colors, (bool) true, this.ami, this.ami.PaintBuffer, GlobalContext);
+this.ami.GlobalData.ChartMath.qj(this.amh, drawMode, lineStyle,  colors, (bool) true, this.ami, this.ami.PaintBuffer, GlobalContext);
 }
 }
 }
@@ -1116,7 +1116,7 @@ polygon.ahv = points;
 polygon.fl = (short) 2;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polygonRef = polygon;
 this.hox(polygonRef, GlobalContext);
-this.ami.GlobalData.ahg.qx(polygon, (short) 1, lineStyle, colors, (bool) true, (bool) false, this.ami, this.ami.PaintBuffer, GlobalContext);
+this.ami.GlobalData.ChartMath.qx(polygon, (short) 1, lineStyle, colors, (bool) true, (bool) false, this.ami, this.ami.PaintBuffer, GlobalContext);
 }
 }
 public  virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData GetClientData (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1145,7 +1145,7 @@ if (((bool) context.Visuelembase.Cf(paintFlags, this.amj, GlobalContext)))
 renderer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) this.ami.PaintBuffer;
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 context.Visuelembase.Bt(rect, (short) ((int) this.hoq), GlobalContext);
-if (((bool) this.ami.GlobalData.ahg.rb(rect, this.ami, GlobalContext)))
+if (((bool) this.ami.GlobalData.ChartMath.rb(rect, this.ami, GlobalContext)))
 {
 // A line width of zero or less is drawn as 1, but hoq itself keeps its value for checksums and hit
 // tests.
@@ -1177,7 +1177,7 @@ rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) thi
 // hpd normalises the copy into top-left and bottom-right order, so that a rectangle dragged in the
 // negative direction still draws.
 this.hpd(rect, GlobalContext);
-this.ami.GlobalData.ahg.qj(rect, drawMode, lineStyle, colors, (bool) true, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ChartMath.qj(rect, drawMode, lineStyle, colors, (bool) true, this.ami, renderer, GlobalContext);
 }
 }
 // Text is drawn only when its length is greater than zero. bbh chooses whether the text goes
@@ -1187,14 +1187,14 @@ if ((long) context.Visuelembase.Bs(this.bwu.np, GlobalContext) > (long) 0)
 textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 if ((bool) context.Visuelembase.Commands.bbh)
 {
-this.ami.GlobalData.ahg.bcm(textRect, this.gjq.rg, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Commands.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ChartMath.bcm(textRect, this.gjq.rg, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Commands.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, this.ami, renderer, GlobalContext);
 }
 else
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg texts = this.bwu;
 char[] convertedText = context.Visuelembase.Caa(this.gii, this.amm, texts, GlobalContext);
 text = convertedText;
-this.ami.GlobalData.ahg.rz(textRect, this.gjq.rg, text, context.Visuelembase.Commands.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, (bool) true, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ChartMath.rz(textRect, this.gjq.rg, text, context.Visuelembase.Commands.zm, this.gjq.ahz | this.gjq.aia | context.Visuelembase.E.biy | this.gjq.bvc, (bool) true, this.ami, renderer, GlobalContext);
 }
 }
 }

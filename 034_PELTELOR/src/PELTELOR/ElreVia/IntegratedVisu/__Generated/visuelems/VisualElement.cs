@@ -1459,14 +1459,14 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     
                     // When the handler yields an intersect rectangle, the reported area is cut to
                     // it further down.
-                    if (Data.GlobalData.ahg.rt(IntersectRect, GlobalContext)) {
+                    if (Data.GlobalData.ChartMath.rt(IntersectRect, GlobalContext)) {
                         dirtyRectNeeded = true;
                     }
 
                     bDoubleBuffered = true;
                     //SYS: Double buffer rendering --> create virtual rectangle
                     if (bDoubleBuffered) {
-                        cpVisuElem = Data.GlobalData.ahg.re(CurrentRect, GlobalContext);
+                        cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
                         RectElement = __globalcontext.Visuelembase.Cg(cpVisuElem, GlobalContext);
                     }
                     
@@ -1571,10 +1571,10 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             ChildSlots cpVisuElem = new ChildSlots(GlobalContext);
                 
             if ((DisplayMode == 0 | DisplayMode == 1)) {
-                cpVisuElem = Data.GlobalData.ahg.re(CurrentRect, GlobalContext);
+                cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
                 retVal__ = __globalcontext.Visuelembase.Cl(((VisuPoint)point), cpVisuElem, GlobalContext);
             } else if (DisplayMode == 2) {
-                cpVisuElem = Data.GlobalData.ahg.re(CurrentRect, GlobalContext);
+                cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
                 retVal__ = __globalcontext.Visuelembase.Gw(((VisuPoint)point), cpVisuElem, GlobalContext);
             }
             
@@ -1999,9 +1999,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     return retVal__;
                 }
                 if (!UsesDynamicValues) {
-                    Data.GlobalData.ahg.coj(CurrentRect, (short)(DisplayMode), PlacementInfo, LastValue, true, Data, cb, true, (short)(gap), (short)(gap), GlobalContext);
+                    Data.GlobalData.ChartMath.coj(CurrentRect, (short)(DisplayMode), PlacementInfo, LastValue, true, Data, cb, true, (short)(gap), (short)(gap), GlobalContext);
                 } else {
-            		Data.GlobalData.ahg.coo(CurrentRect, (short)(DisplayMode), PlacementInfo, dwSafeStyle__, temp__, (short)(DynamicData.ahw), dwColor, (short)(DynamicData.bem), true, true, (short)(DynamicData.ben), (short)(DynamicData.beo), temp__8, Data, Data.PaintBuffer, (short)(gap), (short)(gap), GlobalContext);
+            		Data.GlobalData.ChartMath.coo(CurrentRect, (short)(DisplayMode), PlacementInfo, dwSafeStyle__, temp__, (short)(DynamicData.ahw), dwColor, (short)(DynamicData.bem), true, true, (short)(DynamicData.ben), (short)(DynamicData.beo), temp__8, Data, Data.PaintBuffer, (short)(gap), (short)(gap), GlobalContext);
                 }
                 wR = ((ChildSlots)(CurrentRect.__getDeepCopy(GlobalContext)));
             }
@@ -2021,12 +2021,12 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     __globalcontext.Visuelembase.jle(wR, DispValue, (short)(Offset), (short)(VerticalOffset), TextFlags, AnchorPoint, GlobalContext);
                 }
                 if (__globalcontext.Visuelembase.Commands.bbh) {
-                    Data.GlobalData.ahg.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, (short)(__globalcontext.Visuelembase.Commands.zm), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, Data, cb, GlobalContext);
+                    Data.GlobalData.ChartMath.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, (short)(__globalcontext.Visuelembase.Commands.zm), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, Data, cb, GlobalContext);
                 } else {
                     ElementTexts ON2 = ElementState;
                     char [] TmpArg_ = __globalcontext.Visuelembase.Caa(EventHandler, Visualisation, ON2, GlobalContext);
                     s = TmpArg_;
-                    Data.GlobalData.ahg.rz(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Commands.zm), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
+                    Data.GlobalData.ChartMath.rz(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Commands.zm), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
                 }
             }
             return retVal__;
@@ -2168,7 +2168,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             dummyXCoordList[1] = ((Point2D)(dummyBBox.points[2].__getDeepCopy(GlobalContext)));
             dummyROP.kind = (short)2;
             dummyROP.vertices = dummyXCoordList;
-            Data.GlobalData.ahg.bzk(dummyROP, ((short)(1)), PlacementInfo, LastValue, true, false, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.bzk(dummyROP, ((short)(1)), PlacementInfo, LastValue, true, false, Data, Data.PaintBuffer, GlobalContext);
             return retVal__;
         }
         public virtual bool PushPositions(IGlobalContext GlobalContext)
@@ -2188,7 +2188,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             dummyPoints[1] = ((VisuPoint)(CurrentRect.Items[2].__getDeepCopy(GlobalContext)));
             dummyPolygon.Count = (short)2;
             dummyPolygon.Points = dummyPoints;
-            Data.GlobalData.ahg.qx(dummyPolygon, ((short)(1)), PlacementInfo, LastValue, true, false, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.qx(dummyPolygon, ((short)(1)), PlacementInfo, LastValue, true, false, Data, Data.PaintBuffer, GlobalContext);
             return retVal__;
         }
         public override bool Destruct(IGlobalContext GlobalContext)
@@ -2296,7 +2296,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             retVal__ = false;
             if (!(DataSelector.Reference == __globalcontext.Visuelembase.Constants2.NullObject)) {
                 minIndex = __ConversionFunctions.INT_TO_UDINT(System.Math.Max((short)0, (short)(DataSelector.Reference.CurrentValue))) & 0xFFFFFFFF;
-                Data.GlobalData.ahg.dle((long)(minIndex), Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.dle((long)(minIndex), Data.PaintBuffer, GlobalContext);
             }
             if ((minIndex > 0)) {
                 FilledColorScheme ON = LS;
@@ -2305,10 +2305,10 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             	tempVisuSafeStyle = ((OutlinedColorScheme)(LastValue.__getDeepCopy(GlobalContext)));
                 tempShowHover = ClientDataChanged;
                 tempSetToDown = ValueChanged;
-                Data.GlobalData.ahg.dlf(0, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.dlf(0, Data.PaintBuffer, GlobalContext);
                 ApplyPosition(LS, false, GlobalContext);
                 DrawElement(GlobalContext);
-            	Data.GlobalData.ahg.dlf(1, Data.PaintBuffer, GlobalContext);
+            	Data.GlobalData.ChartMath.dlf(1, Data.PaintBuffer, GlobalContext);
                 ApplyPosition(tempStyle, true, GlobalContext);
                 DrawElement(GlobalContext);
             	LastValue = ((OutlinedColorScheme)(tempVisuSafeStyle.__getDeepCopy(GlobalContext)));
@@ -2385,7 +2385,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             RenderTarget cb = null;
             LBorderRect = ((ChildSlots)(CurrentRect.__getDeepCopy(GlobalContext)));
             __globalcontext.Visuelembase.Bt(LBorderRect, PlacementInfo.Version, GlobalContext);
-            retVal__ = Data.GlobalData.ahg.rb(LBorderRect, Data, GlobalContext);
+            retVal__ = Data.GlobalData.ChartMath.rb(LBorderRect, Data, GlobalContext);
             return retVal__;
         }
         /// <summary>

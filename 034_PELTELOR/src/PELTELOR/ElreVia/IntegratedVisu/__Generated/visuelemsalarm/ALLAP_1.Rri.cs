@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // Em is a reference type, so clipRect names the same object. Whatever rc does to
                 // it shows in the size computed below.
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots clipRect = rectangle;
-                ami.GlobalData.ahg.rc(clipRect, GlobalContext);
+                ami.GlobalData.ChartMath.rc(clipRect, GlobalContext);
             }
             // An inclusive count: corners at 10 and 49 give 40.
             size.X = ((short)(((rectangle.Items[2].vf - rectangle.Items[0].vf) + 1)));
@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // For kvr 10 the height drops by auu(3) - 2. For example, 40 with auu(3) = 6 gives 36.
             if ((kvr == 10))
             {
-                size.Y = ((short)((size.Y - (ami.GlobalData.ahg.auu(3, GlobalContext) - 2))));
+                size.Y = ((short)((size.Y - (ami.GlobalData.ChartMath.auu(3, GlobalContext) - 2))));
             }
             return size;
         }
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.bnn lineDrawer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.bnn(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook fillInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
             long color = 0;
-            painter = ami.GlobalData.ahg;
+            painter = ami.GlobalData.ChartMath;
             if (gwu)
             {
                 // For kvr 8, 9 and 10 nothing is drawn on this path, not even the closing inset
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // Applied unconditionally, unlike the three adjustments above.
             rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg + rvy(GlobalContext))));
             rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vg = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vg;
-            invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
+            invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
             spd(GlobalContext).tf(invalidRect, GlobalContext);
             column = rvb.sbj(GlobalContext);
             // Starts at the scroll column rvb.sbj rather than 0. With ldl 0 nothing is added.
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                 | (ssn(column, GlobalContext) == hvc.nqw.rwi)))
                     {
                         rectangle = ssj(column, GlobalContext);
-                        invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
+                        invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
                         spd(GlobalContext).tf(invalidRect, GlobalContext);
                     }
                 }
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext)));
                 rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].vf + ljh(GlobalContext))));
                 rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].vf = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].vf;
-                invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ahg.re(rectangle, GlobalContext), GlobalContext);
+                invalidRect = globals.Visuelembase.Cg(ami.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
                 spd(GlobalContext).tf(invalidRect, GlobalContext);
             }
         }

@@ -528,7 +528,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// and an Int16 needs at most six ("-32768").
 					lineText.__MOVE(__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 					text.FromString(lineText.GetString(), GlobalContext);
-					this.ami.GlobalData.ahg.rf(drawRect, this.cim.rg, text.gfz, false, ((System.Int64) (1)), this.ami, this.ami.PaintBuffer, GlobalContext);
+					this.ami.GlobalData.ChartMath.rf(drawRect, this.cim.rg, text.gfz, false, ((System.Int64) (1)), this.ami, this.ami.PaintBuffer, GlobalContext);
 					index++;
 				}
 			}
@@ -698,7 +698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
 								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].vg = this.amh.ahu[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].vg;
 							}
-							this.ami.GlobalData.ahg.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
+							this.ami.GlobalData.ChartMath.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
 							column++;
 						}
 					}

@@ -290,7 +290,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg rendInf = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt ctrl = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Wt(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook Dthem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
 long nFillColor = 0;
-rendInf =  this.ami.GlobalData.ahg;
+rendInf =  this.ami.GlobalData.ChartMath;
 if (cgo)
 {nFillColor = this.ebn.gbl(GlobalContext) & 0xffffffff;
 ctrl.edm(rendInf,this.ami,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vf,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerTopRight].vg,this.amh.ahu[ (int) GLOBAL_ARM_unique_8.Visuelembase.Constants2.CornerBottomRight].vg,nFillColor,GlobalContext);
@@ -337,14 +337,14 @@ rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBotto
 
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].vg;
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 iCol = this.fys.gcm(GlobalContext);
 for (; iCol <= this.enm - 1; iCol++)
 {if (this.gkk(iCol,GlobalContext))
 {if (this.gkg(iCol,GlobalContext) == this.dzj.fzu || this.gkg(iCol,GlobalContext) == this.dzj.gae.fzu)
 {rcTextHeader = this.gjm(iCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
@@ -514,7 +514,7 @@ this.dzj.fzz = iColCounter;}
 }
 
 rcTextCell = this.gfi(iColCounter,iRow,GlobalContext);
-this.ami.GlobalData.ahg.rv( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);
+this.ami.GlobalData.ChartMath.rv( rcTextCell,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);
 // The inner frame of the selected row is drawn one pixel smaller at the top and bottom.
 if (this.dzj.fzz == iColCounter && this.gmr(GlobalContext))
 {rcTextRow = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) rcTextCell.__getDeepCopy(GlobalContext));
@@ -522,11 +522,11 @@ rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopLeft
 rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerTopRight].vg + 1);
 rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomLeft].vg - 1);
 rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].vg = (short) (rcTextRow.Items[(int) GLOBAL_ARM_unique_11.Visuelembase.Constants2.CornerBottomRight].vg - 1);
-this.ami.GlobalData.ahg.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);}
+this.ami.GlobalData.ChartMath.rv( rcTextRow,0,this.ebn.gbs(GlobalContext),this.ebn.gbr(nBkCol,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 szLine = this.glv(iColCounter,iRow,sTmp,GlobalContext);
 if (szLine != GLOBAL_ARM_unique_11.Visuelembase.Constants2.NullObject)
-{this.ami.GlobalData.ahg.rf( rcTextCell,StructTextProps,szLine,false,this.gjn(iRow,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);}
+{this.ami.GlobalData.ChartMath.rf( rcTextCell,StructTextProps,szLine,false,this.gjn(iRow,GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 this.gma(iRow,rcTextCell,GlobalContext);
 iColCounter++;}
@@ -561,7 +561,7 @@ if (this.fzs(GlobalContext))
 {rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopRight].vg = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].vg;}
 
-rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 this.gle(GlobalContext);
 }
@@ -688,7 +688,7 @@ rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBotto
 GLOBAL_ARM_unique_14.Visuelembase.Commands.aqe.amx(rcRectLocal,false,true,false,true,this.ami,this.ebn.gbj(GlobalContext),false,GlobalContext);
 szNum.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(nY));
 sTmp.FromString(szNum.GetString(),GlobalContext);
-this.ami.GlobalData.ahg.rf( rcRectLocal,this.cim.rg,sTmp.gfz,false,1,this.ami,this.ami.PaintBuffer,GlobalContext);
+this.ami.GlobalData.ChartMath.rf( rcRectLocal,this.cim.rg,sTmp.gfz,false,1,this.ami,this.ami.PaintBuffer,GlobalContext);
 iColCounter++;}
 
 }
@@ -793,14 +793,14 @@ ptrRectangles[ (int) (2)].X = (short) (ptrRectangles[ (int) (2)].X + gko.Items[(
 ptrRectangles[ (int) (0)].Y = (short) (ptrRectangles[ (int) (0)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
 ptrRectangles[ (int) (1)].Y = (short) (ptrRectangles[ (int) (1)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
 ptrRectangles[ (int) (2)].Y = (short) (ptrRectangles[ (int) (2)].Y + gko.Items[(int) GLOBAL_ARM_unique_15.Visuelembase.Constants2.CornerTopLeft].vg);
-this.ami.GlobalData.ahg.qr(rectStructSeparator,0, this.ebn.gbq(GlobalContext), this.ebn.gbo(GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);
+this.ami.GlobalData.ChartMath.qr(rectStructSeparator,0, this.ebn.gbq(GlobalContext), this.ebn.gbo(GlobalContext),this.ami,this.ami.PaintBuffer,GlobalContext);
 }
 
 public virtual void eqs(bool amu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle esb,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_16 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-rect = GLOBAL_ARM_unique_16.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext),GlobalContext);
+rect = GLOBAL_ARM_unique_16.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext),GlobalContext);
 GLOBAL_ARM_unique_16.Visuelembase.Bu(rect,1,GlobalContext);
 if (amu)
 {rect = GLOBAL_ARM_unique_16.Visuelembase.Cd(rect,esb,GlobalContext);}
@@ -1075,13 +1075,13 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rcTmp = new 
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget rendInf = null;
 rendInf =  this.ami.PaintBuffer;
 if (this.ehz)
-{rcTmp = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
-this.ami.GlobalData.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTmp,0,this.ebn.gbn(GlobalContext),this.ebn.gbk(GlobalContext),true,this.ami,rendInf,GlobalContext);
+{rcTmp = this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
+this.ami.GlobalData.ChartMath.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTmp,0,this.ebn.gbn(GlobalContext),this.ebn.gbk(GlobalContext),true,this.ami,rendInf,GlobalContext);
 return __RESULT;}
 
 this.eoz(false,GlobalContext);
 if (GLOBAL_ARM_unique_19.Visuelembase.Commands.zl)
-{rcTmp = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
+{rcTmp = this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
 rect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
 rect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rect.BottomRight.X = (short) rect.BottomRight.X;
@@ -1121,7 +1121,7 @@ if (this.fzl(GlobalContext))
 {rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf + this.fzp(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomLeft].vf = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].vf;}
 
-rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 this.glx(GlobalContext);
 }
@@ -1282,7 +1282,7 @@ else
 if (!(nLength > 0))
 {szLine = this.gkm(( short) this.gkg(iRow,GlobalContext),GlobalContext);}
 
-this.ami.GlobalData.ahg.rf( rcTextHeader,this.cim.rg,szLine,false,delta | 4,this.ami,this.ami.PaintBuffer,GlobalContext);
+this.ami.GlobalData.ChartMath.rf( rcTextHeader,this.cim.rg,szLine,false,delta | 4,this.ami,this.ami.PaintBuffer,GlobalContext);
 if (this.gmu(GlobalContext) && this.gkg(iRow,GlobalContext) == this.dzj.fzu)
 {this.gjq(rcTextHeader,delta,GlobalContext);}
 
@@ -1426,7 +1426,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLoc
 if ((gpy >= 0 && gpz >= 0))
 {iRow = (short) (gpy + this.fys.gcm(GlobalContext));
 rcTextRow = this.gfi(gpz,iRow,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_26.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_26.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
 GLOBAL_ARM_unique_26.Visuelembase.Bu(rectLocal,4,GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
@@ -1460,7 +1460,7 @@ if (this.fys.gce(GlobalContext))
 {rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf - this.fzr(GlobalContext));
 rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].vf = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].vf;}
 
-rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 iColCounter++;}
@@ -1515,7 +1515,7 @@ __GlobalContext GLOBAL_ARM_unique_29 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcc(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_29.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_29.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 }
 
@@ -1599,10 +1599,10 @@ if (!this.gmo(GlobalContext))
 {return __RESULT;}
 
 if (!this.fys.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,this.ami,rect,rectLocal,GlobalContext))
-{rectLocalAbs = this.ami.GlobalData.ahg.sy(rectLocal,GlobalContext);
-rect = this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext);
+{rectLocalAbs = this.ami.GlobalData.ChartMath.sy(rectLocal,GlobalContext);
+rect = this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.amh,GlobalContext);
 if (GLOBAL_ARM_unique_32.Visuelembase.Cl(rectLocal,rect,GlobalContext) && this.fzq(GlobalContext))
-{rectLocalAbs = this.ami.GlobalData.ahg.sy(rectLocal,GlobalContext);
+{rectLocalAbs = this.ami.GlobalData.ChartMath.sy(rectLocal,GlobalContext);
 if (this.erf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk).Source,rectLocalAbs,GlobalContext))
 {__RESULT = true;}
 
@@ -1661,7 +1661,7 @@ iMaxRow = this.dzj.evh;}
 // The cell is drawn only when both coordinates are non-negative; -1 marks "no selection".
 if (iMaxRow >= 0 && iTmpRow >= 0)
 {rect = this.gfi(iMaxRow,(short) (this.fys.gcm(GlobalContext) + iTmpRow),GlobalContext);
-this.ami.GlobalData.ahg.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,0, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) ade, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add,true,this.ami,this.ami.PaintBuffer,GlobalContext);}
+this.ami.GlobalData.ChartMath.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,0, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook) ade, (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add,true,this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 return __RESULT;
 }
@@ -2069,7 +2069,7 @@ __GlobalContext GLOBAL_ARM_unique_42 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcf(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_42.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_42.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);
 }
 
@@ -2159,7 +2159,7 @@ else
 if (this.ehh.fxq.fxx)
 {rectInnerStatus = (rectInnerStatus | GLOBAL_ARM_unique_45.Visuelembase.Constants2.FourLong) & 0xffffffff;}
 
-this.ami.GlobalData.ahg.rx( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.ehh.fxq.fxw),rectLocal,rectInnerStatus,outputParameter,0,this.ehh.fxq.fxy,this.ami,this.ami.PaintBuffer,GlobalContext);}
+this.ami.GlobalData.ChartMath.rx( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.ehh.fxq.fxw),rectLocal,rectInnerStatus,outputParameter,0,this.ehh.fxq.fxy,this.ami,this.ami.PaintBuffer,GlobalContext);}
 
 }
 
@@ -2295,7 +2295,7 @@ for (; iUpdateCol <= this.enm - 1; iUpdateCol++)
 {colType = this.gkg(iUpdateCol,GlobalContext);
 if (colType == 7 || colType == 6)
 {rcTextRow = this.gfi(iColCounter,iUpdateCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_47.Visuelembase.Cg(this.ami.GlobalData.ahg.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_47.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
 this.ami.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
@@ -2454,7 +2454,7 @@ bool bIndLoadMode = false;
 if (!GLOBAL_ARM_unique_50.Visuelembase.ald(acb,GLOBAL_ARM_unique_50.Visuelembase.Commands.bw,GlobalContext))
 {return __RESULT;}
 
-if (this.ami.GlobalData.ahg.rt(newRect,GlobalContext))
+if (this.ami.GlobalData.ChartMath.rt(newRect,GlobalContext))
 {thisChanged = true;}
 
 if (GLOBAL_ARM_unique_50.Visuelembase.Commands.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_50.Visuelembase.Constants2.NullObject)

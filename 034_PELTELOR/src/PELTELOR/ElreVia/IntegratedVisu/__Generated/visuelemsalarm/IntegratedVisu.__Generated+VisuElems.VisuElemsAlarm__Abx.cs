@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 cornerColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)gar.gbp(GlobalContext).__getDeepCopy(GlobalContext);
                 paintColors.agp = cornerColors.agp & 0xFFFFFFFFL;
                 paintColors.qv = cornerColors.agp & 0xFFFFFFFFL;
-                ana.GlobalData.ahg.qj(ehy, (short) 0, paintStyle, paintColors, true, ana, ana.PaintBuffer, GlobalContext);
+                ana.GlobalData.ChartMath.qj(ehy, (short) 0, paintStyle, paintColors, true, ana, ana.PaintBuffer, GlobalContext);
             }
             if(eha)
             {
@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 lineStart.X -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
                 lineStart.Y++;
                 lineEnd.Y++;
-                lineDrawer.apd(lineStart, lineEnd, paintColors, paintStyle, ana.GlobalData.ahg, ana, GlobalContext);
+                lineDrawer.apd(lineStart, lineEnd, paintColors, paintStyle, ana.GlobalData.ChartMath, ana, GlobalContext);
             }
             if(egz)
             {
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 lineEnd.Y -= fzc.fzr(GlobalContext); /*OP_MINUS_ASSIGN*/
                 lineStart.X++;
                 lineEnd.X++;
-                lineDrawer.apd(lineStart, lineEnd, paintColors, paintStyle, ana.GlobalData.ahg, ana, GlobalContext);
+                lineDrawer.apd(lineStart, lineEnd, paintColors, paintStyle, ana.GlobalData.ChartMath, ana, GlobalContext);
             }
         }
 
@@ -620,7 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // reused as scratch space for each rectangle.
             if(!dyu.cjy.ue)
             {
-                rs.__MOVE(ana.GlobalData.ahg.re(dyu.amh, GlobalContext), GlobalContext);
+                rs.__MOVE(ana.GlobalData.ChartMath.re(dyu.amh, GlobalContext), GlobalContext);
                 if(__globctx.Visuelembase.Cl(ehm, rs, GlobalContext))
                 {
                     dyu.HandleInput(vk, GlobalContext);
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             if(!egu.cjy.ue)
             {
-                rs.__MOVE(ana.GlobalData.ahg.re(egu.amh, GlobalContext), GlobalContext);
+                rs.__MOVE(ana.GlobalData.ChartMath.re(egu.amh, GlobalContext), GlobalContext);
                 if(__globctx.Visuelembase.Cl(ehm, rs, GlobalContext))
                 {
                     egu.HandleInput(vk, GlobalContext);
@@ -639,7 +639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // A click on the corner square counts as handled without being passed on.
             if(egz && eha)
             {
-                rs.__MOVE(ana.GlobalData.ahg.re(ehy, GlobalContext), GlobalContext);
+                rs.__MOVE(ana.GlobalData.ChartMath.re(ehy, GlobalContext), GlobalContext);
                 if(__globctx.Visuelembase.Cl(ehm, rs, GlobalContext))
                 {
                     __result = true;

@@ -1061,7 +1061,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             
                             // The opz flag tells owo whether that member is present. The row index
                             // lets owo vary the cell per row.
-                            this.ami.GlobalData.ahg.rv(vVAR19_822_97, 0, this.gcj.owg(GlobalContext), this.gcj.owo(vVAR20_822_101, vVAR18_822_93, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
+                            this.ami.GlobalData.ChartMath.rv(vVAR19_822_97, 0, this.gcj.owg(GlobalContext), this.gcj.owo(vVAR20_822_101, vVAR18_822_93, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext), this.ami, this.ami.PaintBuffer, GlobalContext);
                             vVAR17_822_89 = ((short)((vVAR17_822_89 + 1)));
                         }
                     }
@@ -1979,7 +1979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     if ((this.isr == 9 
                                 | this.isr == 10)) {
                         vVAR77_812_37 = this.gcj.owo(vVAR76_812_33.tw, vVAR71_812_13, (this.bff.opz != vInstance.Visuelembase.Constants2.NullObject), GlobalContext);
-                        this.ami.GlobalData.ahg.rv(vVAR69_812_5, 0, vVAR78_812_41, vVAR77_812_37, this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.ami.GlobalData.ChartMath.rv(vVAR69_812_5, 0, vVAR78_812_41, vVAR77_812_37, this.ami, this.ami.PaintBuffer, GlobalContext);
                     }
                     else {
                         vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.ami, vVAR76_812_33, false, GlobalContext);
@@ -1991,7 +1991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     vVAR73_812_21.FromString(vVAR72_812_17.GetString(), GlobalContext);
                     // The last arguments tell DrawText whether format 17 is in use, and pass 5 as
                     // its fixed alignment or format value.
-                    this.ami.GlobalData.ahg.DrawText(vVAR69_812_5, this.fqd.rg, vVAR73_812_21.kok, this.oxm == 17, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.ami.GlobalData.ChartMath.DrawText(vVAR69_812_5, this.fqd.rg, vVAR73_812_21.kok, this.oxm == 17, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
                     vVAR70_812_9 = ((short)((vVAR70_812_9 + 1)));
                 }
             }

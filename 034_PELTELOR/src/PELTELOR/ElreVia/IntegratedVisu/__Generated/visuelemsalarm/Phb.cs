@@ -823,19 +823,19 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     }
 
     // Corner width is the scaled fixed-column width minus the offset, plus 2 pixels.
-    cornerWidth = (short) (ami.GlobalData.ahg.auv(jmk(GlobalContext), GlobalContext) - offset.X + 2);
+    cornerWidth = (short) (ami.GlobalData.ChartMath.auv(jmk(GlobalContext), GlobalContext) - offset.X + 2);
     // Style 10 uses no extra pixel line below the header.
     if (!(jfa == 10))
     {
       extraLine = 1;
     }
 
-    cornerHeight = (short) (ami.GlobalData.ahg.auu(pun(GlobalContext), GlobalContext) + 2 + extraLine - offset.Y);
-    areaHeight = ami.GlobalData.ahg.auu(jjo.Y, GlobalContext);
-    areaWidth = ami.GlobalData.ahg.auv(jjo.X, GlobalContext);
+    cornerHeight = (short) (ami.GlobalData.ChartMath.auu(pun(GlobalContext), GlobalContext) + 2 + extraLine - offset.Y);
+    areaHeight = ami.GlobalData.ChartMath.auu(jjo.Y, GlobalContext);
+    areaWidth = ami.GlobalData.ChartMath.auv(jjo.X, GlobalContext);
     // Horizontal position follows the scroll position relative to qwa, scaled, plus a 1-pixel
     // margin.
-    areaX = (short) (margin + ami.GlobalData.ahg.auv (__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(gox.pmb.jcs - qwa), GlobalContext));
+    areaX = (short) (margin + ami.GlobalData.ChartMath.auv (__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(gox.pmb.jcs - qwa), GlobalContext));
     // With variable row heights the vertical position comes from summed row heights (qwo).
     // Otherwise it is the plain pixel scroll jct.
     if (pzw(GlobalContext))
@@ -847,7 +847,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       scrollY = gox.pmb.jct;
     }
 
-    areaY = (short) (margin + headerOffset + ami.GlobalData.ahg.auu (__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollY - qwb), GlobalContext));
+    areaY = (short) (margin + headerOffset + ami.GlobalData.ChartMath.auu (__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(scrollY - qwb), GlobalContext));
     gox.pnq.jdh[0].size.vf = areaWidth;
     gox.pnq.jdh[0].size.vg = areaHeight;
     gox.pnq.jdh[0].bjq.vf = areaX;
@@ -1222,7 +1222,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     {
       eiw(qp, GlobalContext);
       qp.byh(gox.pnq.jdh[qhp].byd, GlobalContext);
-      ami.GlobalData.ahg.ru(GlobalContext);
+      ami.GlobalData.ChartMath.ru(GlobalContext);
       // pnt, which qwh sets, makes the device area be reported again using the client ID pns.
       if (gox.pnq.pnt)
       {
@@ -1334,7 +1334,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
               cellRect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].vg = amh.ahu[(int) context.Visuelembase.Constants2.CornerBottomRight].vg;
             }
 
-            ami.GlobalData.ahg.rv(cellRect, 0, grm.por(GlobalContext), grm.poy(color, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+            ami.GlobalData.ChartMath.rv(cellRect, 0, grm.por(GlobalContext), grm.poy(color, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext), ami, ami.PaintBuffer, GlobalContext);
             rowIndex++;
           }
         }
@@ -1564,8 +1564,8 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       topLeft = (__Generated.cmpvisuhandler.VisuPoint) bounds.TopLeft.__getDeepCopy(GlobalContext);
       nextPoint.X = ((short) (bounds.TopLeft.X + 1));
       nextPoint.Y = ((short) (bounds.TopLeft.Y + 1));
-      ami.GlobalData.ahg.azu (topLeft, GlobalContext);
-      ami.GlobalData.ahg.azu (nextPoint, GlobalContext);
+      ami.GlobalData.ChartMath.azu (topLeft, GlobalContext);
+      ami.GlobalData.ChartMath.azu (nextPoint, GlobalContext);
       result = context.Visuelembase.Cbj(nextPoint, topLeft, GlobalContext);
     }
     else
@@ -1622,7 +1622,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     {
       if (qyb)
       {
-        result.TopLeft.X = ((short) (result.TopLeft.X + ami.GlobalData.ahg.auv(jmk(GlobalContext), GlobalContext)));
+        result.TopLeft.X = ((short) (result.TopLeft.X + ami.GlobalData.ChartMath.auv(jmk(GlobalContext), GlobalContext)));
       }
       else
       {
@@ -1636,7 +1636,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     {
       if (qyb)
       {
-        result.TopLeft.Y = ((short) (result.TopLeft.Y + ami.GlobalData.ahg.auu(pli(GlobalContext), GlobalContext)));
+        result.TopLeft.Y = ((short) (result.TopLeft.Y + ami.GlobalData.ChartMath.auu(pli(GlobalContext), GlobalContext)));
       }
       else
       {
@@ -2001,8 +2001,8 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     short scaledY = 0;
 
-    scaledX = ami.GlobalData.ahg.auv (qym, GlobalContext);
-    scaledY = ami.GlobalData.ahg.auu (qyn, GlobalContext);
+    scaledX = ami.GlobalData.ChartMath.auv (qym, GlobalContext);
+    scaledY = ami.GlobalData.ChartMath.auu (qyn, GlobalContext);
     // Each shown area gets a new device ID from djj before it is created with its stored size and
     // the scaled offset.
     gox.pnq.jdh[0].byd = ami.cdc.djj(GlobalContext);
@@ -2145,10 +2145,10 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
-      ami.GlobalData.ahg.ss(gox.pnq.jdf, GlobalContext);
+      ami.GlobalData.ChartMath.ss(gox.pnq.jdf, GlobalContext);
       rect = jnn(GlobalContext);
       qp.ps(rect, GlobalContext);
-      ami.GlobalData.ahg.bzh(GlobalContext);
+      ami.GlobalData.ChartMath.bzh(GlobalContext);
     }
   }
 
@@ -2421,7 +2421,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     bls = gesture.cvz;
     if (gesture.dhx)
     {
-      delta = context.Visuelembase.Cal(gesture, ami.GlobalData.ahg.bio (GlobalContext), GlobalContext);
+      delta = context.Visuelembase.Cal(gesture, ami.GlobalData.ChartMath.bio (GlobalContext), GlobalContext);
       // The gesture delta is negated to scroll the content. qwp first releases any fixed-area
       // layout.
       delta.X = ((short) (-delta.X));
@@ -2494,16 +2494,16 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
-      gox.pnq.jdf = ami.GlobalData.ahg.rw(GlobalContext);
+      gox.pnq.jdf = ami.GlobalData.ChartMath.rw(GlobalContext);
       // First draws at zero translation inside the clip rectangle, then applies the translation
       // vf, vg with the same scale values.
       transform.deq(0.0f, 0.0f, (float) gox.pnq.jdf.ddz, (float) gox.pnq.jdf.dea, (float) gox.pnq.jdf.deb, (float) gox.pnq.jdf.dec, GlobalContext);
-      ami.GlobalData.ahg.ss(transform, GlobalContext);
+      ami.GlobalData.ChartMath.ss(transform, GlobalContext);
       rect = jnn(GlobalContext);
       qp.of(rect, GlobalContext);
-      ami.GlobalData.ahg.bzi(rect, GlobalContext);
+      ami.GlobalData.ChartMath.bzi(rect, GlobalContext);
       transform.deq(vf, vg, (float) gox.pnq.jdf.ddz, (float) gox.pnq.jdf.dea, (float) gox.pnq.jdf.deb, (float) gox.pnq.jdf.dec, GlobalContext);
-      ami.GlobalData.ahg.ss(transform, GlobalContext);
+      ami.GlobalData.ChartMath.ss(transform, GlobalContext);
     }
   }
 
@@ -2535,7 +2535,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         {
           bounds = context.Visuelembase.Cg(amh, GlobalContext);
           position = context.Visuelembase.diz(vk.Flags, GlobalContext);
-          position = ami.GlobalData.ahg.sy(position, GlobalContext);
+          position = ami.GlobalData.ChartMath.sy(position, GlobalContext);
           // A press (bvf) inside the element builds the fixed-area layout. A bvg event outside it
           // releases the layout when pml is set.
           if (context.Visuelembase.Cj(position, bounds, GlobalContext) & vk.Source == context.Cmpvisuhandler.EventKind.bvf)
@@ -2586,7 +2586,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     __Generated.visuelembase.ChildSlots rect = new __Generated.visuelembase.ChildSlots(GlobalContext);
 
-    rect = ami.GlobalData.ahg.re(qcr(GlobalContext), GlobalContext);
+    rect = ami.GlobalData.ChartMath.re(qcr(GlobalContext), GlobalContext);
     result.BottomRight = (__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
     result.TopLeft = (__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 
@@ -2600,11 +2600,11 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!(qp == context.Visuelembase.Constants2.NullObject) & !(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
-      ami.GlobalData.ahg.ru(GlobalContext);
+      ami.GlobalData.ChartMath.ru(GlobalContext);
       qp.byg(gox.pnq.jdh[qhp].byd, GlobalContext);
       offset = jli(true, GlobalContext);
       // The area is drawn shifted back by the offset plus the scaled position from amg.
-      eha(qp, ((short) (-(offset.X + ami.GlobalData.ahg.auv(amg.vf, GlobalContext)))), ((short) (-(offset.Y + ami.GlobalData.ahg.auu(amg.vg, GlobalContext)))), GlobalContext);
+      eha(qp, ((short) (-(offset.X + ami.GlobalData.ChartMath.auv(amg.vf, GlobalContext)))), ((short) (-(offset.Y + ami.GlobalData.ChartMath.auu(amg.vg, GlobalContext)))), GlobalContext);
     }
   }
 
@@ -2688,7 +2688,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     rect = context.Visuelembase.Cg(amh, GlobalContext);
     if (qyb)
     {
-      ami.GlobalData.ahg.sx (rect, GlobalContext);
+      ami.GlobalData.ChartMath.sx (rect, GlobalContext);
     }
 
     border = jrm(qyb, GlobalContext);
@@ -3058,7 +3058,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         if (jfa == 9 | jfa == 10)
         {
           fill = grm.poy(style.tw, line, !(bff.phi == context.Visuelembase.Constants2.NullObject), GlobalContext);
-          ami.GlobalData.ahg.rv(rect, 0, fillStyle, fill, ami, ami.PaintBuffer, GlobalContext);
+          ami.GlobalData.ChartMath.rv(rect, 0, fillStyle, fill, ami, ami.PaintBuffer, GlobalContext);
         }
         else
         {
@@ -3067,7 +3067,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
         lineText.__MOVE(__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
         textConverter.FromString (lineText.GetString(), GlobalContext);
-        ami.GlobalData.ahg.DrawText(rect, fyg.rg, textConverter.lfr, pra == 17, 5, ami, ami.PaintBuffer, GlobalContext);
+        ami.GlobalData.ChartMath.DrawText(rect, fyg.rg, textConverter.lfr, pra == 17, 5, ami, ami.PaintBuffer, GlobalContext);
         rowIndex++;
       }
     }

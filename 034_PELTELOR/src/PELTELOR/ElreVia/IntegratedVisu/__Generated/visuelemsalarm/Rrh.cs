@@ -1026,7 +1026,7 @@ if(!((cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg < (amh.ah
 (cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
 (cell.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).vg = (short)((amh.ahu[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg);
 }
-ami.GlobalData.ahg.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+ami.GlobalData.ChartMath.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), ami, ami.PaintBuffer, GlobalContext);
 rowIndex = (short)(rowIndex + (short)1);
 }
 }
@@ -1151,7 +1151,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd))) {
 fzb(qp, GlobalContext);
 qp.byh(hvc.ryl.kzg[(int)swh].byd, GlobalContext);
-ami.GlobalData.ahg.ru(GlobalContext);
+ami.GlobalData.ChartMath.ru(GlobalContext);
 if(hvc.ryl.ryo) {
     qp.byi(hvc.ryl.ryn, (short)(swh), hvc.ryl.kzg[(int)swh].byd, hvc.ryl.kzg[(int)swh].bym, hvc.ryl.kzg[(int)swh].byn, hvc.ryl.kzg[(int)swh].bjq.vf, hvc.ryl.kzg[(int)swh].bjq.vg, GlobalContext);
 }}
@@ -1201,8 +1201,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValu
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots outer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots inner = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 if(tgd) {
-    outer = ami.GlobalData.ahg.re(amh, GlobalContext);
-inner = ami.GlobalData.ahg.re(kwe, GlobalContext);
+    outer = ami.GlobalData.ChartMath.re(amh, GlobalContext);
+inner = ami.GlobalData.ChartMath.re(kwe, GlobalContext);
 } else {
     outer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(amh.__getDeepCopy(GlobalContext));
 inner = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext));
@@ -1238,7 +1238,7 @@ retValue.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V
 spacing = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(lms(GlobalContext));
 if(lkt(GlobalContext)) {
 if(tgd) {
-    retValue.TopLeft.X = (short)(retValue.TopLeft.X + ami.GlobalData.ahg.auv(ljh(GlobalContext), GlobalContext));
+    retValue.TopLeft.X = (short)(retValue.TopLeft.X + ami.GlobalData.ChartMath.auv(ljh(GlobalContext), GlobalContext));
 } else {
     retValue.TopLeft.X = (short)(retValue.TopLeft.X + ljh(GlobalContext));
 }
@@ -1246,7 +1246,7 @@ retValue.TopLeft.X = (short)(retValue.TopLeft.X + spacing.X);
 }
 if(liq(GlobalContext)) {
 if(tgd) {
-    retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + ami.GlobalData.ahg.auu(rvy(GlobalContext), GlobalContext));
+    retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + ami.GlobalData.ChartMath.auu(rvy(GlobalContext), GlobalContext));
 } else {
     retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + rvy(GlobalContext));
 }
@@ -1312,7 +1312,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz transform = new PEL
 short originX = (short)0;
 short originY = (short)0;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
-hvc.ryl.kze = ami.GlobalData.ahg.rw(GlobalContext);
+hvc.ryl.kze = ami.GlobalData.ChartMath.rw(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
 if(tnr == 0) {
 originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf);
@@ -1330,11 +1330,11 @@ originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg);
 // The origin is converted with the saved transform kze and subtracted, then vf and vg are added.
 // shp passes the negated border, so content moves back by the border width.
 transform.dqi(-hvc.ryl.kze.auv(originX, GlobalContext) + vf, -hvc.ryl.kze.auu(originY, GlobalContext) + vg, (float)hvc.ryl.kze.dpd, (float)hvc.ryl.kze.dpe, (float)hvc.ryl.kze.dpk, (float)hvc.ryl.kze.dpl, GlobalContext);
-ami.GlobalData.ahg.ss(transform, GlobalContext);
+ami.GlobalData.ChartMath.ss(transform, GlobalContext);
 }
 if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(ami, GlobalContext)))
 {
-ami.GlobalData.ahg.cgb((bool)true, GlobalContext);
+ami.GlobalData.ChartMath.cgb((bool)true, GlobalContext);
 }}
 /// <summary>
 /// The result is cached: once thc is set, later calls return thb without calling scd again. A first
@@ -1655,10 +1655,10 @@ return retValue;
 public virtual void fzb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
-ami.GlobalData.ahg.ss(hvc.ryl.kze, GlobalContext);
+ami.GlobalData.ChartMath.ss(hvc.ryl.kze, GlobalContext);
 }
 if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(ami, GlobalContext))) {
-ami.GlobalData.ahg.cgb((bool)false, GlobalContext);
+ami.GlobalData.ChartMath.cgb((bool)false, GlobalContext);
 }}
 /// <summary>
 /// Visible unless a first animation value exists whose bpq check is true and whose value is false.
@@ -1797,7 +1797,7 @@ clientSize.X = (short)((ami.ago.vo).vf - (ami.ago.vn).vf + (short)1);
 clientSize.Y = (short)((ami.ago.vo).vg - (ami.ago.vn).vg + (short)1);
 spk((bool)(true), GlobalContext);
 contentSize = tnd(GlobalContext);
-scaledRect = ami.GlobalData.ahg.re(amh, GlobalContext);
+scaledRect = ami.GlobalData.ChartMath.re(amh, GlobalContext);
 elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vf - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf + (short)1);
 elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).vg - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg + (short)1);
 // The margin is a fraction, f.Visuelembase.Commands.cho, of the scaled element size. Example: a fraction
@@ -1906,7 +1906,7 @@ dragInfo.dyo = bls;
 dragInfo.alb(GlobalContext);
 bls = dragInfo.dyo;
 if(dragInfo.dyh) {
-delta = f.Visuelembase.Cal(dragInfo, ami.GlobalData.ahg.bio(GlobalContext), GlobalContext);
+delta = f.Visuelembase.Cal(dragInfo, ami.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
 delta.X = (short)(-delta.X);
 delta.Y = (short)(-delta.Y);
 tlh(GlobalContext);
@@ -2125,7 +2125,7 @@ if((!retValue) & ((vk.Source == f.Cmpvisuhandler.EventKind.bvf) | (vk.Source == 
 frame = f.Visuelembase.Cg(amh, GlobalContext);
 point = f.Visuelembase.dvl(vk.Flags, GlobalContext);
 // The point is converted into element coordinates before the hit test against the unscaled frame.
-point = ami.GlobalData.ahg.sy(point, GlobalContext);
+point = ami.GlobalData.ChartMath.sy(point, GlobalContext);
 if((f.Visuelembase.Cj(point, frame, GlobalContext)) & (vk.Source == f.Cmpvisuhandler.EventKind.bvf))
 {
 retValue = (bool)(this.tmm(point, GlobalContext));
@@ -2165,7 +2165,7 @@ public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRe
 __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-rect = ami.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
+rect = ami.GlobalData.ChartMath.re(sqo(GlobalContext), GlobalContext);
 (retValue.BottomRight) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).__getDeepCopy(GlobalContext));
 (retValue.TopLeft) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).__getDeepCopy(GlobalContext));
 return retValue;
@@ -2184,7 +2184,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd)))
 {
-ami.GlobalData.ahg.ru(GlobalContext);
+ami.GlobalData.ChartMath.ru(GlobalContext);
 qp.byg(hvc.ryl.kzg[(int)(swh)].byd, GlobalContext);
 border = lqc((bool)(true), GlobalContext);
 fzj(qp, (short)(-border.X), (short)(-border.Y), swh, GlobalContext);
@@ -2236,18 +2236,18 @@ short height = (short)0;
 short width = (short)0;
 border = lqc((bool)(true), GlobalContext);
 outerSize = srp((bool)(true), GlobalContext);
-viewRect = ami.GlobalData.ahg.re(hvc.ryl.kzf, GlobalContext);
-innerRect = ami.GlobalData.ahg.re(kwe, GlobalContext);
+viewRect = ami.GlobalData.ChartMath.re(hvc.ryl.kzf, GlobalContext);
+innerRect = ami.GlobalData.ChartMath.re(kwe, GlobalContext);
 offsetX = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vf));
 offsetY = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).vg));
 // The header depth is the outer size minus the border, plus one because both edge pixels are
 // included. Example: outer height 21, border 1 gives 21.
 headerWidth = (short)((outerSize.X - border.X) + (short)1);
 headerHeight = (short)((outerSize.Y - border.Y) + (short)1);
-// The sizes are converted through the scaling of ami.GlobalData.ahg, so buffer sizes are in device pixels
+// The sizes are converted through the scaling of ami.GlobalData.ChartMath, so buffer sizes are in device pixels
 // while lqu is in element units.
-height = ami.GlobalData.ahg.auu(lqu.Y, GlobalContext);
-width = ami.GlobalData.ahg.auv(lqu.X, GlobalContext);
+height = ami.GlobalData.ChartMath.auu(lqu.Y, GlobalContext);
+width = ami.GlobalData.ChartMath.auv(lqu.X, GlobalContext);
 hvc.ryl.kzg[(int)0].size.vf = (short)(width);
 hvc.ryl.kzg[(int)0].size.vg = (short)(height);
 hvc.ryl.kzg[(int)0].bjq.vf = (short)(offsetX);
@@ -2298,7 +2298,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame =
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 bounds = f.Visuelembase.Cg(amh, GlobalContext);
 if(tgd) {
-    ami.GlobalData.ahg.sx(bounds, GlobalContext);
+    ami.GlobalData.ChartMath.sx(bounds, GlobalContext);
 }
 frame = lpa(tgd, GlobalContext);
 border = lqc(tgd, GlobalContext);
@@ -2441,7 +2441,7 @@ textStyle.tw = (long)(colors.agp & 4294967295L);
 if((kvr == 9) | (kvr == 10))
 {
 colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
-ami.GlobalData.ahg.qj(rect, 0, style, colors, noClip, ami, ami.PaintBuffer, GlobalContext);
+ami.GlobalData.ChartMath.qj(rect, 0, style, colors, noClip, ami, ami.PaintBuffer, GlobalContext);
 }
 else
 {
@@ -2450,7 +2450,7 @@ f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (boo
 numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 formatter.FromString(numberText.GetString(), GlobalContext);
 // The number text goes into formatter.nlk. The flag passed to rz is true only when sbs equals 17.
-ami.GlobalData.ahg.rz(rect, hfl.rg, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, ami, ami.PaintBuffer, GlobalContext);
+ami.GlobalData.ChartMath.rz(rect, hfl.rg, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, ami, ami.PaintBuffer, GlobalContext);
 }
 rowIndex = (short)(rowIndex + (short)1);
 }}

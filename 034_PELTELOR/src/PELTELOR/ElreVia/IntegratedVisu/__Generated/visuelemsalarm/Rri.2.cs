@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				part = this.ami.ca.cc[(int) (index)];
 				// When rt does not fill rect, shl gets null instead.
-				if (this.ami.GlobalData.ahg.rt(rect, GlobalContext))
+				if (this.ami.GlobalData.ChartMath.rt(rect, GlobalContext))
 				{
 					result = this.shl(part, rect, GlobalContext);
 				}
@@ -548,11 +548,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				handled = this.rvb.HandleInput((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, this.ami, bounds, position, GlobalContext);
 				if (!handled)
 				{
-					localPosition = this.ami.GlobalData.ahg.sy(position, GlobalContext);
-					bounds = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
+					localPosition = this.ami.GlobalData.ChartMath.sy(position, GlobalContext);
+					bounds = this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext);
 					if (context.Visuelembase.Cl(position, bounds, GlobalContext) & this.ltb(GlobalContext))
 					{
-						localPosition = this.ami.GlobalData.ahg.sy(position, GlobalContext);
+						localPosition = this.ami.GlobalData.ChartMath.sy(position, GlobalContext);
 						if (this.ljj(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source, localPosition, GlobalContext))
 						{
 							handled = true;
@@ -637,7 +637,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								if (this.kvr == 9 | this.kvr == 10)
 								{
 									colors = this.hxq.saf(style.tw, row, !object.ReferenceEquals(this.bff.rrp, context.Visuelembase.Constants2.NullObject), GlobalContext);
-									this.ami.GlobalData.ahg.qj(rect, 0, imageInfo, colors, transparent, this.ami, this.ami.PaintBuffer, GlobalContext);
+									this.ami.GlobalData.ChartMath.qj(rect, 0, imageInfo, colors, transparent, this.ami, this.ami.PaintBuffer, GlobalContext);
 								}
 								else
 								{
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								// the numbers follow the scroll position.
 								numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_STRING(rowNumber));
 								buffer.FromString(numberText.GetString(), GlobalContext);
-								this.ami.GlobalData.ahg.rz(rect, this.hfl.rg, buffer.nlk, this.sbs == 17, 5, transparent, this.ami, this.ami.PaintBuffer, GlobalContext);
+								this.ami.GlobalData.ChartMath.rz(rect, this.hfl.rg, buffer.nlk, this.sbs == 17, 5, transparent, this.ami, this.ami.PaintBuffer, GlobalContext);
 							}
 							rowIndex++;
 							rowNumber++;

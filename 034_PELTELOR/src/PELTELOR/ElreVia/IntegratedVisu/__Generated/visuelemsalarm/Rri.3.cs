@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             j[0].Y = (short) ( j[0].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
             j[1].Y = (short) ( j[1].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
             j[2].Y = (short) ( j[2].Y + ssz.Items[f.Visuelembase.Constants2.CornerTopLeft].vg );
-            ami.GlobalData.ahg.qx ( i , 0 , hxq.sae ( GlobalContext ) , hxq.rzz ( GlobalContext ) , m , false , ami , ami.PaintBuffer , GlobalContext );
+            ami.GlobalData.ChartMath.qx ( i , 0 , hxq.sae ( GlobalContext ) , hxq.rzz ( GlobalContext ) , m , false , ami , ami.PaintBuffer , GlobalContext );
         }
         public virtual bool son ( short sft , IGlobalContext GlobalContext )
         {
@@ -385,7 +385,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if ( j >= 0 & k >= 0 )
             {
                 l = suc ( j , (short) ( rvb.sbj ( GlobalContext ) + k ) , 0 , GlobalContext );
-                ami.GlobalData.ahg.qj ( l , 0 , ade , @add , true , ami , ami.PaintBuffer , GlobalContext );
+                ami.GlobalData.ChartMath.qj ( l , 0 , ade , @add , true , ami , ami.PaintBuffer , GlobalContext );
             }
             return f;
         }
@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bool i = false;
             visuelembase.ChildSlots j = new visuelembase.ChildSlots ( GlobalContext );
             f.Visuelembase.Bt ( rd , 1 , GlobalContext );
-            i = ami.GlobalData.ahg.rb ( rd , ami , GlobalContext );
+            i = ami.GlobalData.ChartMath.rb ( rd , ami , GlobalContext );
             return i;
         }
         public virtual void lks ( short lwe , short lwf , IGlobalContext GlobalContext )
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 i = (short) ( swf + rvb.sbj ( GlobalContext ) );
                 j = suc ( __ConversionFunctions.DINT_TO_INT ( swg ) , i , 0 , GlobalContext );
-                k = f.Visuelembase.Cg ( ami.GlobalData.ahg.re ( j , GlobalContext ) , GlobalContext );
+                k = f.Visuelembase.Cg ( ami.GlobalData.ChartMath.re ( j , GlobalContext ) , GlobalContext );
                 f.Visuelembase.Bu ( k , 4 , GlobalContext );
                 spd ( GlobalContext ).tf ( k , GlobalContext );
             }
@@ -649,10 +649,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 if ( o )
                 {
                     i.X = 0;
-                    ami.GlobalData.ahg.azu ( i , GlobalContext );
+                    ami.GlobalData.ChartMath.azu ( i , GlobalContext );
                     j = i.X;
                     i.X = lmw ( f , GlobalContext );
-                    ami.GlobalData.ahg.azu ( i , GlobalContext );
+                    ami.GlobalData.ChartMath.azu ( i , GlobalContext );
                     hvc.rye.ryg[m] = (short) ( i.X - j );
                 }
                 f ++;
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf + ljh ( GlobalContext ) );
                 i.Items[f.Visuelembase.Constants2.CornerBottomLeft].vf = i.Items[f.Visuelembase.Constants2.CornerTopLeft].vf;
             }
-            j = f.Visuelembase.Cg ( ami.GlobalData.ahg.re ( i , GlobalContext ) , GlobalContext );
+            j = f.Visuelembase.Cg ( ami.GlobalData.ChartMath.re ( i , GlobalContext ) , GlobalContext );
             spd ( GlobalContext ).tf ( j , GlobalContext );
             skk ( GlobalContext );
         }

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									}
 									if (rb(cellRect, nb, GlobalContext))
 									{
-										ami.GlobalData.ahg.qj(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.PaintBuffer, GlobalContext);
+										ami.GlobalData.ChartMath.qj(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 										if ((sqb(GlobalContext) == row) && soh(GlobalContext))
 										{
 											// A deep copy keeps cellRect unchanged for the text
@@ -118,12 +118,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg + 1));
 											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].vg - 1));
 											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].vg - 1));
-											ami.GlobalData.ahg.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.PaintBuffer, GlobalContext);
+											ami.GlobalData.ChartMath.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 										}
 										cellText = snk(row, column, textBuffer, textColor, GlobalContext);
 										if (cellText != __gCtx.Visuelembase.Constants2.NullObject)
 										{
-											ami.GlobalData.ahg.rz(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, ami, ami.PaintBuffer, GlobalContext);
+											ami.GlobalData.ChartMath.rz(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 										}
 										sqc(column, cellRect, GlobalContext);
 									}
@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						{
 							flags = (flags | __gCtx.Visuelembase.Constants2.FourLong) & 0xFFFFFFFF;
 						}
-						ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.rrp.rrv), buttonRect, flags, inputConfig, 0, bff.rrp.rrx, isBlocking, ami, ami.PaintBuffer, GlobalContext);
+						ami.GlobalData.ChartMath.ry(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(bff.rrp.rrv), buttonRect, flags, inputConfig, 0, bff.rrp.rrx, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 					}
 				}
 			}
@@ -255,8 +255,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				/*Hintergrund stanzen*/
 				if ((kzz && redrawAll))
 				{
-					elementRect = ami.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
-					ami.GlobalData.ahg.qj(elementRect, (short)0, hxq.sab(GlobalContext), hxq.sac(GlobalContext), true, ami, renderer, GlobalContext);
+					elementRect = ami.GlobalData.ChartMath.re(sqo(GlobalContext), GlobalContext);
+					ami.GlobalData.ChartMath.qj(elementRect, (short)0, hxq.sab(GlobalContext), hxq.sac(GlobalContext), true, ami, renderer, GlobalContext);
 					return retVal;
 				}
 				else if (redrawAll)
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				if (__gCtx.Visuelembase.Commands.zl)
 				{
-					elementRect = ami.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
+					elementRect = ami.GlobalData.ChartMath.re(sqo(GlobalContext), GlobalContext);
 					// The update area runs from the top-left corner (vn) to the bottom-right
 					// corner (vo). of() is called before drawing and ps() with the same rectangle
 					// after it.
@@ -281,10 +281,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					// The modified state is saved before drawing, since ssm may force it to true
 					// while drawing, and it is restored afterwards.
-					System.Boolean isModified = ami.GlobalData.ahg.bil(GlobalContext);
+					System.Boolean isModified = ami.GlobalData.ChartMath.bil(GlobalContext);
 					if (ssm(GlobalContext))
 					{
-					    ami.GlobalData.ahg.bim(true, GlobalContext);
+					    ami.GlobalData.ChartMath.bim(true, GlobalContext);
 					}
 					
 					if (redrawAll || redrawRows || redrawCells)
@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					{
 						qce(diskErrorText, GlobalContext);
 					}
-					ami.GlobalData.ahg.bim(isModified, GlobalContext);
+					ami.GlobalData.ChartMath.bim(isModified, GlobalContext);
 				}
 				/*zuletzt muss der Bereich aktuallisiert werden*/
 				if (__gCtx.Visuelembase.Commands.zl)
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + rvy(GlobalContext)));
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg;
 			}
-			bounds = __gCtx.Visuelembase.Cg(ami.GlobalData.ahg.re(rect, GlobalContext), GlobalContext);
+			bounds = __gCtx.Visuelembase.Cg(ami.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
 			spd(GlobalContext).tf(bounds, GlobalContext);
 			ssw(GlobalContext);
 		}
@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			rect = (visuelembase.ChildSlots) amh.__getDeepCopy(GlobalContext);
 			__gCtx.Visuelembase.Bt(rect, aml, GlobalContext);
-			retVal = ami.GlobalData.ahg.rb(rect, ami, GlobalContext);
+			retVal = ami.GlobalData.ChartMath.rb(rect, ami, GlobalContext);
 			// hjf, sqi and sqj are always set to true. sqk keeps the value it came in with.
 			hjf.value = true;
 			sqj.value = true;
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// 120 give a top of 70, so the notice sits in the lower half.
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg + height / __ConversionFunctions.INT_TO_DINT(2)));
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].vg = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].vg;
-				ami.GlobalData.ahg.rz(rect, textColor, qdd.value, false, 1, isBlocking, ami, ami.PaintBuffer, GlobalContext);
+				ami.GlobalData.ChartMath.rz(rect, textColor, qdd.value, false, 1, isBlocking, ami, ami.PaintBuffer, GlobalContext);
 			}
 		}
 		public virtual void sqy(IGlobalContext GlobalContext)

@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         }
         public virtual void cpb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
            // Repaints only this element's full surrounding rectangle.
-           ami.GlobalData.ahg.com((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetCompleteSurroundingRect(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+           ami.GlobalData.ChartMath.com((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetCompleteSurroundingRect(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
         }
         public virtual void svs(System.Int32 lvo, System.Int32 lwa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         }

@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             // The redraw request covers the element's complete surrounding rectangle, not only the
             // table area.
-            ami.GlobalData.ahg.com(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetCompleteSurroundingRect(GlobalContext))),ami,ami.PaintBuffer,GlobalContext);
+            ami.GlobalData.ChartMath.com(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetCompleteSurroundingRect(GlobalContext))),ami,ami.PaintBuffer,GlobalContext);
         }
 
         /// <summary>

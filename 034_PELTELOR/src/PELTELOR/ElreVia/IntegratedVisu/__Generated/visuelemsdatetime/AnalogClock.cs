@@ -1084,9 +1084,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 hasHandle = false;
                 // The handle rectangle is joined into the update area only when the handle call
                 // reports that a handle exists.
-                hasHandle = (this.Data.GlobalData.ahg.DrawElementHandle(handleRect, GlobalContext) | hasHandle);
+                hasHandle = (this.Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext) | hasHandle);
                 this.GetClockRect(this.Position, clockArea, this.scaleMode, GlobalContext);
-                updateRect = __globalcontext.Visuelembase.Cg(this.Data.GlobalData.ahg.GetRegionOffset(clockArea, GlobalContext), GlobalContext);
+                updateRect = __globalcontext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.GetRegionOffset(clockArea, GlobalContext), GlobalContext);
                 if (hasHandle)
                 {
                     updateRect = __globalcontext.Visuelembase.Cd(updateRect, handleRect, GlobalContext);
@@ -1169,7 +1169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             handWidth = __ConversionFunctions.DINT_TO_INT(((int)((handLength * 0.75))));
             // The angle is converted by Cc before the call. The pivot squares, centre colours, the
             // style value and the scale factor all go to the shared hand painter.
-            __globalcontext.Visuelembase.Commands.aqe.bqn(hand, this.Data.GlobalData.ahg, this.Data.PaintBuffer, this.Data, false, handLength, handWidth, this.GetClockSize(0, GlobalContext), this.centerPoint, ((float)(__globalcontext.Visuelembase.Cc(angle, GlobalContext))), false, ((float)(0)), ((float)(0)), this.pivotInner, this.pivotOuter, colors, this.centerColors, isSecondHand, this.settings.Position.xzr, this.drawStyle, handPoints, scale, GlobalContext);
+            __globalcontext.Visuelembase.Commands.aqe.bqn(hand, this.Data.GlobalData.ChartMath, this.Data.PaintBuffer, this.Data, false, handLength, handWidth, this.GetClockSize(0, GlobalContext), this.centerPoint, ((float)(__globalcontext.Visuelembase.Cc(angle, GlobalContext))), false, ((float)(0)), ((float)(0)), this.pivotInner, this.pivotOuter, colors, this.centerColors, isSecondHand, this.settings.Position.xzr, this.drawStyle, handPoints, scale, GlobalContext);
             return msg;
         }
         
@@ -1361,7 +1361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     numberText.__MOVE(__ConversionFunctions.INT_TO_STRING(hour));
                     // Each hour sits 30 degrees further round. Example: hour 3 is at 90 degrees.
                     this.GetNumberRect(bounds, middle, ((short)((hour * 30))), this.numberFont.Height, numberRect, GlobalContext);
-                    this.Data.GlobalData.ahg.DrawCharText(numberRect, this.numberFont, numberText.value, false, 5L, drawDisabled, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawCharText(numberRect, this.numberFont, numberText.value, false, 5L, drawDisabled, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
             else
@@ -1372,7 +1372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         numberText.__MOVE(__ConversionFunctions.INT_TO_STRING(hour));
                         this.GetNumberRect(bounds, middle, ((short)((hour * 30))), this.numberFont.Height, numberRect, GlobalContext);
-                        this.Data.GlobalData.ahg.DrawCharText(numberRect, this.numberFont, numberText.value, false, 5L, drawDisabled, this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ChartMath.DrawCharText(numberRect, this.numberFont, numberText.value, false, 5L, drawDisabled, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                 }
             }
@@ -1547,11 +1547,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         look.Version = ((short)((look.Version + 2)));
                         colors.PrimaryColor = (shadowColor & 4294967295L);
-                        this.Data.GlobalData.ahg.DrawPolygon(tick, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ChartMath.DrawPolygon(tick, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                         look.Version = ((short)((look.Version - 2)));
                         colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
                     }
-                    this.Data.GlobalData.ahg.DrawPolygon(tickLine, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawPolygon(tickLine, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
             else
@@ -1587,11 +1587,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         {
                             look.Version = ((short)((look.Version + 2)));
                             colors.PrimaryColor = (shadowColor & 4294967295L);
-                            this.Data.GlobalData.ahg.DrawPolygon(tick, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.DrawPolygon(tick, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                             look.Version = ((short)((look.Version - 2)));
                             colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
                         }
-                        this.Data.GlobalData.ahg.DrawPolygon(tickLine, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ChartMath.DrawPolygon(tickLine, 1, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                 }
                 else
@@ -1640,11 +1640,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 look.Version = ((short)((look.Version + 2)));
                                 colors.PrimaryColor = (shadowColor & 4294967295L);
-                                this.Data.GlobalData.ahg.DrawElementFrame(square, 2, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
+                                this.Data.GlobalData.ChartMath.DrawElementFrame(square, 2, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                                 look.Version = ((short)((look.Version - 2)));
                                 colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
                             }
-                            this.Data.GlobalData.ahg.DrawElementFrame(square, 2, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.DrawElementFrame(square, 2, look, colors, this.Data, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -1883,10 +1883,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 target = this.Data.PaintBuffer;
                 this.GetClockRect(this.Position, clockArea, this.scaleMode, GlobalContext);
-                renderer = this.Data.GlobalData.ahg;
+                renderer = this.Data.GlobalData.ChartMath;
                 // Nothing is painted when the clock area is not in the region being drawn. The
                 // error overlay below can still be drawn.
-                isVisible = this.Data.GlobalData.ahg.DrawRegion(clockArea, this.Data, GlobalContext);
+                isVisible = this.Data.GlobalData.ChartMath.DrawRegion(clockArea, this.Data, GlobalContext);
                 if (isVisible)
                 {
                     textLayer.Layer = 0;
@@ -1906,7 +1906,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     else
                     {
-                        handler = this.Data.GlobalData.ahg;
+                        handler = this.Data.GlobalData.ChartMath;
                         visibleAreaChanged = handler.DrawRegion(clockArea, this.Data, GlobalContext);
                         rescaled = this.HandsAreaChanged(GlobalContext);
                         // With buffer handling, the static parts are only redrawn when the visible
@@ -1931,7 +1931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // restored with CloneSummary after the hands, further down.
                     if ((this.scaleMode == 0))
                     {
-                        savedContext = this.Data.GlobalData.ahg.GetDrawContext(GlobalContext);
+                        savedContext = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                         // The square side is the shorter side of Bounds, so the clock is never
                         // stretched.
                         squareSize = System.Math.Min(((short)((this.Bounds.Items[1].X - this.Bounds.Items[0].X))), ((short)((this.Bounds.Items[3].Y - this.Bounds.Items[0].Y))));
@@ -1947,7 +1947,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         // EnumerateElements works on squareArea through regionArea, so squareArea
                         // may come back changed to the visible part. visibleSize is measured after
                         // that call.
-                        this.Data.GlobalData.ahg.EnumerateElements(regionArea, GlobalContext);
+                        this.Data.GlobalData.ChartMath.EnumerateElements(regionArea, GlobalContext);
                         visibleSize = System.Math.Min(((short)((squareArea.Items[1].X - squareArea.Items[0].X))), ((short)((squareArea.Items[3].Y - squareArea.Items[0].Y))));
                         // The scale is the visible side over the full side. Example: 100 visible
                         // of 150 gives about 0.667.
@@ -1955,7 +1955,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         offsetX = squareArea.Items[0].X;
                         offsetY = squareArea.Items[0].Y;
                         zoom.SetWithDivisors(offsetX, offsetY, ((float)(scale)), ((float)(scale)), 1f, 1f, GlobalContext);
-                        this.Data.GlobalData.ahg.CloneSummary(zoom, GlobalContext);
+                        this.Data.GlobalData.ChartMath.CloneSummary(zoom, GlobalContext);
                     }
                     else
                     {
@@ -2025,7 +2025,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // zoom active for elements painted later.
                     if ((this.scaleMode == 0))
                     {
-                        this.Data.GlobalData.ahg.CloneSummary(savedContext, GlobalContext);
+                        this.Data.GlobalData.ChartMath.CloneSummary(savedContext, GlobalContext);
                     }
                     if ((this.scaleMode == 1))
                     {
@@ -2399,7 +2399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             surroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             surroundingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)(GetSurroundingRect(GlobalContext))));
             // The surrounding rectangle is passed through CloneBounds before the checks.
-            surroundingRect = this.Data.GlobalData.ahg.CloneBounds(surroundingRect, GlobalContext);
+            surroundingRect = this.Data.GlobalData.ChartMath.CloneBounds(surroundingRect, GlobalContext);
             msg = this.Data.GlobalData.bx.ant(surroundingRect, this.hourHandRect, this.hourHandOldRect, GlobalContext);
             if ((!(msg)))
             {
@@ -2794,11 +2794,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         look.Version = ((short)((look.Version + 2)));
                         colors.PrimaryColor = (shadowColor & 4294967295L);
-                        this.Data.GlobalData.ahg.RenderPolygonPath(tick, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ChartMath.RenderPolygonPath(tick, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
                         look.Version = ((short)((look.Version - 2)));
                         colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
                     }
-                    this.Data.GlobalData.ahg.RenderPolygonPath(tickLine, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.RenderPolygonPath(tickLine, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
             else
@@ -2832,11 +2832,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         {
                             look.Version = ((short)((look.Version + 2)));
                             colors.PrimaryColor = (shadowColor & 4294967295L);
-                            this.Data.GlobalData.ahg.RenderPolygonPath(tick, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.RenderPolygonPath(tick, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
                             look.Version = ((short)((look.Version - 2)));
                             colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
                         }
-                        this.Data.GlobalData.ahg.RenderPolygonPath(tickLine, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ChartMath.RenderPolygonPath(tickLine, 1, look, colors, false, false, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                 }
                 else
@@ -2880,11 +2880,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 look.Version = ((short)((look.Version + 2)));
                                 colors.PrimaryColor = (shadowColor & 4294967295L);
-                                this.Data.GlobalData.ahg.RenderDisplayed(square, 2, look, colors, false, this.Data, this.Data.PaintBuffer, true, GlobalContext);
+                                this.Data.GlobalData.ChartMath.RenderDisplayed(square, 2, look, colors, false, this.Data, this.Data.PaintBuffer, true, GlobalContext);
                                 look.Version = ((short)((look.Version - 2)));
                                 colors.PrimaryColor = (this.settings.Border.ane & 4294967295L);
                             }
-                            this.Data.GlobalData.ahg.RenderDisplayed(square, 2, look, colors, false, this.Data, this.Data.PaintBuffer, true, GlobalContext);
+                            this.Data.GlobalData.ChartMath.RenderDisplayed(square, 2, look, colors, false, this.Data, this.Data.PaintBuffer, true, GlobalContext);
                         }
                     }
                 }

@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The clip rectangle set here is removed again by auw at the end; both calls must stay
             // paired on every path, so no early return may be placed between them.
             clipRect = globalContext.Visuelembase.Cg(this.Bounds, globalContext);
-            this.Data.GlobalData.ahg.auk(clipRect, this.Data.PaintBuffer, globalContext);
+            this.Data.GlobalData.ChartMath.auk(clipRect, this.Data.PaintBuffer, globalContext);
             useSingleText = false;
 
             // When baq is set, the last column is not a text cell and is left out of the cell
@@ -135,9 +135,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     colors.PrimaryColor = (long)(entryStyle.Offset & 0xFFFFFFFF);
                 }
                 // The background is drawn before the text so the text stays on top.
-                this.Data.GlobalData.ahg.qj(bounds, entryStyle.Kind, look, colors, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
+                this.Data.GlobalData.ChartMath.qj(bounds, entryStyle.Kind, look, colors, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
 
-                this.Data.GlobalData.ahg.rz(bounds, entryStyle.Element, this.State.Format.value, false, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
+                this.Data.GlobalData.ChartMath.rz(bounds, entryStyle.Element, this.State.Format.value, false, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
             }
             else
             {
@@ -230,20 +230,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         colors.PrimaryColor = (long)(entryStyle.Offset & 0xFFFFFFFF);
                     }
-                    this.Data.GlobalData.ahg.qj(cellBounds, entryStyle.Kind, look, colors, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
+                    this.Data.GlobalData.ChartMath.qj(cellBounds, entryStyle.Kind, look, colors, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
                     if (!globalContext.Visuelembase.Commands.zl)
                     {
-                        this.Data.GlobalData.ahg.rz(cellBounds, entryStyle.Element, this.Cells[index].Text.value, true, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
+                        this.Data.GlobalData.ChartMath.rz(cellBounds, entryStyle.Element, this.Cells[index].Text.value, true, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
                     }
                     else
                     {
-                        this.Data.GlobalData.ahg.rz(cellBounds, entryStyle.Element, this.Cells[index].Text.value, true, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
+                        this.Data.GlobalData.ChartMath.rz(cellBounds, entryStyle.Element, this.Cells[index].Text.value, true, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
                     }
                     index++;
                 }
             }
 
-            this.Data.GlobalData.ahg.auw(clipRect, this.Data.PaintBuffer, globalContext);
+            this.Data.GlobalData.ChartMath.auw(clipRect, this.Data.PaintBuffer, globalContext);
             return;
         }
 
@@ -817,7 +817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             // The current transform is stored before drawing so later status handling can restore
             // it.
-            this.State.Element = this.Data.GlobalData.ahg.rw(GlobalContext);
+            this.State.Element = this.Data.GlobalData.ChartMath.rw(GlobalContext);
             this.OpenEditor(GlobalContext);
             this.RefreshEntries(GlobalContext);
             if (this.Style.mqf.baq)
@@ -871,21 +871,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     // must stay paired.
                                     if (hasTransform)
                                     {
-                                        if (this.Data.GlobalData.ahg.qe.HasTransform(GlobalContext))
+                                        if (this.Data.GlobalData.ChartMath.qe.HasTransform(GlobalContext))
                                         {
-                                            previousTransform = this.Data.GlobalData.ahg.rw(GlobalContext);
+                                            previousTransform = this.Data.GlobalData.ChartMath.rw(GlobalContext);
                                         }
-                                        this.Data.GlobalData.ahg.ss(this.State.Element, GlobalContext);
+                                        this.Data.GlobalData.ChartMath.ss(this.State.Element, GlobalContext);
                                     }
                                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = rect;
-                                    this.Data.GlobalData.ahg.sx(area, GlobalContext);
+                                    this.Data.GlobalData.ChartMath.sx(area, GlobalContext);
                                     // The bottom edge is moved down by one so the last pixel row
                                     // is included in the redraw.
                                     rect.BottomRight.Y = (System.Int16)(rect.BottomRight.Y + 1);
                                     this.Data.GlobalData.bx.tf(rect, GlobalContext);
                                     if (hasTransform)
                                     {
-                                        this.Data.GlobalData.ahg.ss(previousTransform, GlobalContext);
+                                        this.Data.GlobalData.ChartMath.ss(previousTransform, GlobalContext);
                                     }
                                 }
                             }

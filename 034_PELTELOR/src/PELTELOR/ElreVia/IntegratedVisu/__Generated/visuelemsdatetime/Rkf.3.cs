@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             return result;
         }
         /// <summary>
-        /// Handles a pointer at vk after mapping it through ami.GlobalData.ahg.sy. Returns true only when
+        /// Handles a pointer at vk after mapping it through ami.GlobalData.ChartMath.sy. Returns true only when
         /// an active cell was hit; a hit on the arrow or outside the element returns false.
         /// </summary>
         public virtual  bool ron(VisuEvent vk,bool rqt,IGlobalContext GlobalContext)
@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn now = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn(GlobalContext);
             result = false;
             point = __glob.Visuelembase.Bv(vk, GlobalContext);
-            point = ami.GlobalData.ahg.sy(point, GlobalContext);
+            point = ami.GlobalData.ChartMath.sy(point, GlobalContext);
             if (__glob.Visuelemsdatetime.rjq(point,this.amg, GlobalContext))
             {
                 if (this.rki.hwe.baq)
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString sampleText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("0");
             char[] sampleChars = sampleText.value;
-            this.rkw = this.ami.GlobalData.ahg.aui(this.rki.rkk.rg,sampleChars, __glob.Visuelembase.Commands.zm,this.ami.PaintBuffer, GlobalContext);
+            this.rkw = this.ami.GlobalData.ChartMath.aui(this.rki.rkk.rg,sampleChars, __glob.Visuelembase.Commands.zm,this.ami.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Draws the arrow triangle inside rlw. While Rrf.rrg is set, rlw is first filled with the
@@ -645,18 +645,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             triangle.fl = 3;
             triangle.ahv = points;
-            this.ami.GlobalData.ahg.su(triangle, GlobalContext);
+            this.ami.GlobalData.ChartMath.su(triangle, GlobalContext);
             if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
             {
                 colors.agp = this.rki.hwe.qzc & 4294967295L;
                 colors.qv = this.rki.hwe.qzc & 4294967295L;
-                this.ami.GlobalData.ahg.rv(this.rlw,0,lineStyle,colors,this.ami,this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.rv(this.rlw,0,lineStyle,colors,this.ami,this.ami.PaintBuffer, GlobalContext);
             }
             colors.agp= this.rki.hwe.hwg & 4294967295L;
             colors.qv= this.rki.hwe.hwg & 4294967295L;
             // The triangle is drawn with colour hwg, and lineStyle.vi is set to 2.
             lineStyle.vi = 2;
-            this.ami.GlobalData.ahg.qx(triangle,1,lineStyle,colors,true,true,this.ami,this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.qx(triangle,1,lineStyle,colors,true,true,this.ami,this.ami.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Takes colours and fonts from the style when rnm is 0, otherwise from rnn. styleResult is

@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     lsTmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.amh.__getDeepCopy(GlobalContext)));
                     lc_GlobalContext.Visuelembase.Bt(lsTmp, this.aml, GlobalContext);
                     
-                    if (this.ami.GlobalData.ahg.rb(lsTmp, this.ami, GlobalContext)) {
+                    if (this.ami.GlobalData.ChartMath.rb(lsTmp, this.ami, GlobalContext)) {
                         lOutput = this.amv(nb, GlobalContext);
                     }
                 }

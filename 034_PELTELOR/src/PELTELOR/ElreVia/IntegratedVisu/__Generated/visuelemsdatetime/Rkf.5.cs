@@ -26,11 +26,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// The existing clip is saved only when one is active. Otherwise
 						// previousClip keeps its freshly built default, and that default is what
 						// gets restored.
-						if (ami.GlobalData.ahg.qe.cyh(GlobalContext)) 
+						if (ami.GlobalData.ChartMath.qe.cyh(GlobalContext)) 
 						{
-							previousClip = ami.GlobalData.ahg.rw(GlobalContext);
+							previousClip = ami.GlobalData.ChartMath.rw(GlobalContext);
 						}
-						ami.GlobalData.ahg.ss(rag.jvx, GlobalContext);
+						ami.GlobalData.ChartMath.ss(rag.jvx, GlobalContext);
 					}
 				}
 				if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.awh)
@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						if (clipPushed)
 						{
 							{
-								ami.GlobalData.ahg.ss(previousClip, GlobalContext);
+								ami.GlobalData.ChartMath.ss(previousClip, GlobalContext);
 								clipPushed = false;
 							}
 						}
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					{
 						point = PELTELOR_OPER.Visuelembase.Bv(vk, GlobalContext);
-						point = ami.GlobalData.ahg.sy(point, GlobalContext);
+						point = ami.GlobalData.ChartMath.sy(point, GlobalContext);
 						if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 						{
 							{
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (clipPushed)
 				{
 					{
-						ami.GlobalData.ahg.ss(previousClip, GlobalContext);
+						ami.GlobalData.ChartMath.ss(previousClip, GlobalContext);
 						clipPushed = false;
 					}
 				}

@@ -559,7 +559,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( "0" );
 		char[] k = j.value;
 		// Uses the cell font urb.rg and the text "0" as the sample for ust.
-		ust = ami.GlobalData.ahg.aui( uqz.urb.rg, k, GF.Visuelembase.Commands.zm, ami.PaintBuffer, GlobalContext );
+		ust = ami.GlobalData.ChartMath.aui( uqz.urb.rg, k, GF.Visuelembase.Commands.zm, ami.PaintBuffer, GlobalContext );
 	}
 	
 	
@@ -570,7 +570,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		long k = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S l = null;
 		j = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ) amh.__getDeepCopy( GlobalContext );
-		i = ami.GlobalData.ahg.rb( j, ami, GlobalContext );
+		i = ami.GlobalData.ChartMath.rb( j, ami, GlobalContext );
 		return i;
 	}
 	

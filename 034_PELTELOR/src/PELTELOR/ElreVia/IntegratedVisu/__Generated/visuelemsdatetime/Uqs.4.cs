@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
                     // amv runs only when the adjusted bounds pass rb; otherwise Paint returns
                     // false.
-                    if (this.ami.GlobalData.ahg.rb(bounds, this.ami, GlobalContext))
+                    if (this.ami.GlobalData.ChartMath.rb(bounds, this.ami, GlobalContext))
                     {
                         ret = this.amv(nb, GlobalContext);
                     }
@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 clip = g.Visuelembase.Cg(this.amh, GlobalContext);
                 // The clip pushed here is released by auw at the end, so both calls stay paired.
-                this.ami.GlobalData.ahg.auk(clip, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.auk(clip, this.ami.PaintBuffer, GlobalContext);
                 showMessage = false;
                 if (this.uqz.juf.baq == true) {
                     // Here lastField is a count of drawable fields, and 0 means none can be drawn.
@@ -215,8 +215,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         textFormat.vi = style.vi;
                         textColors.agp = (long)(((uint)(style.mwi)));
                         textColors.qv = (long)(((uint)(style.qv)));
-                        this.ami.GlobalData.ahg.rv(fieldRect, style.uge, textFormat, textColors, this.ami, this.ami.PaintBuffer, GlobalContext);
-                        this.ami.GlobalData.ahg.DrawText(fieldRect, style.rg, this.urk[field].uuo.value, true, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.ami.GlobalData.ChartMath.rv(fieldRect, style.uge, textFormat, textColors, this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.ami.GlobalData.ChartMath.DrawText(fieldRect, style.rg, this.urk[field].uuo.value, true, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
                     }
                 }
                 else {
@@ -258,10 +258,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     textFormat.vi = style.vi;
                     textColors.agp = (long)(((uint)(style.mwi)));
                     textColors.qv = (long)(((uint)(style.qv)));
-                    this.ami.GlobalData.ahg.rv(messageRect, style.uge, textFormat, textColors, this.ami, this.ami.PaintBuffer, GlobalContext);
-                    this.ami.GlobalData.ahg.DrawText(messageRect, style.rg, this.uqy.value, false, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.ami.GlobalData.ChartMath.rv(messageRect, style.uge, textFormat, textColors, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.ami.GlobalData.ChartMath.DrawText(messageRect, style.rg, this.uqy.value, false, 5, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
-                this.ami.GlobalData.ahg.auw(clip, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.auw(clip, this.ami.PaintBuffer, GlobalContext);
             }
         }
         
@@ -289,8 +289,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // both.
                 hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
                 hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-                hitRect.Items[0] = this.ami.GlobalData.ahg.sy(hitRect.Items[0], GlobalContext);
-                hitRect.Items[2] = this.ami.GlobalData.ahg.sy(hitRect.Items[2], GlobalContext);
+                hitRect.Items[0] = this.ami.GlobalData.ChartMath.sy(hitRect.Items[0], GlobalContext);
+                hitRect.Items[2] = this.ami.GlobalData.ChartMath.sy(hitRect.Items[2], GlobalContext);
                 origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hitRect.Items[0]).__getDeepCopy(GlobalContext);
                 hitRect.Items[1].vf = hitRect.Items[2].vf;
                 hitRect.Items[1].vg = hitRect.Items[0].vg;
@@ -324,9 +324,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         this.ugv.utd = 0;
                     }
                 }
-                if (this.ami.GlobalData.ahg.rb(hitRect, this.ami, GlobalContext))
+                if (this.ami.GlobalData.ChartMath.rb(hitRect, this.ami, GlobalContext))
                 {
-                    this.ami.GlobalData.ahg.qj(drawRect, 0, ade, @add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                    this.ami.GlobalData.ChartMath.qj(drawRect, 0, ade, @add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
 
                 // ret is never assigned, so this method always returns false.
@@ -561,7 +561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 ret = false;
                 point = g.Visuelembase.Bv(vk, GlobalContext);
                 // The point goes through the same sy conversion as the corners in acc.
-                point = this.ami.GlobalData.ahg.sy(point, GlobalContext);
+                point = this.ami.GlobalData.ChartMath.sy(point, GlobalContext);
                 if (g.Visuelemsdatetime.uqd(point, this.amg, GlobalContext))
                 {
                     if (this.uqz.juf.baq == true) {
@@ -679,24 +679,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // restored.
                     hasClip = this.ugv.mcq.dpj(GlobalContext);
                     if ((hasClip)) {
-                        if (this.ami.GlobalData.ahg.qe.dpj(GlobalContext)) {
-                            savedClip = this.ami.GlobalData.ahg.rw(GlobalContext);
+                        if (this.ami.GlobalData.ChartMath.qe.dpj(GlobalContext)) {
+                            savedClip = this.ami.GlobalData.ChartMath.rw(GlobalContext);
                         }
-                        this.ami.GlobalData.ahg.ss(this.ugv.mcq, GlobalContext);
+                        this.ami.GlobalData.ChartMath.ss(this.ugv.mcq, GlobalContext);
                     }
                     this.utf.utq.Paint(nb, GlobalContext);
                     // Draws the element deferred by acc after the popup, clipped to the popup's
                     // bounds, so it lies on top.
                     if ((this.utt)) {
-                        if (this.ami.GlobalData.ahg.rb(this.utu, this.ami, GlobalContext)) {
+                        if (this.ami.GlobalData.ChartMath.rb(this.utu, this.ami, GlobalContext)) {
                             clip = g.Visuelembase.Cg(this.utf.utq.amh, GlobalContext);
-                            this.ami.GlobalData.ahg.auk(clip, this.ami.PaintBuffer, GlobalContext);
-                            this.ami.GlobalData.ahg.qj(this.utu, 0, this.utw, this.utv, true, this.ami, this.ami.PaintBuffer, GlobalContext);
-                            this.ami.GlobalData.ahg.auw(clip, this.ami.PaintBuffer, GlobalContext);
+                            this.ami.GlobalData.ChartMath.auk(clip, this.ami.PaintBuffer, GlobalContext);
+                            this.ami.GlobalData.ChartMath.qj(this.utu, 0, this.utw, this.utv, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                            this.ami.GlobalData.ChartMath.auw(clip, this.ami.PaintBuffer, GlobalContext);
                         }
                     }
                     if ((hasClip)) {
-                        this.ami.GlobalData.ahg.ss(savedClip, GlobalContext);
+                        this.ami.GlobalData.ChartMath.ss(savedClip, GlobalContext);
                     }
                 }
             }

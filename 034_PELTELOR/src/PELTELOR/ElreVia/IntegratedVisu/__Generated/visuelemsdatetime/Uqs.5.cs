@@ -247,21 +247,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 // clipped to this element.
                                 if (hasClipRegion)
                                 {
-                                    if (ami.GlobalData.ahg.qe.dpj(GlobalContext))
+                                    if (ami.GlobalData.ChartMath.qe.dpj(GlobalContext))
                                     {
-                                        savedClipRegion = ami.GlobalData.ahg.rw(GlobalContext);
+                                        savedClipRegion = ami.GlobalData.ChartMath.rw(GlobalContext);
                                     }
-                                    ami.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
+                                    ami.GlobalData.ChartMath.ss(ugv.mcq, GlobalContext);
                                 }
                                 VisuRectangle rectToTransform = surroundingRect;
-                                ami.GlobalData.ahg.sx(rectToTransform, GlobalContext);
+                                ami.GlobalData.ChartMath.sx(rectToTransform, GlobalContext);
                                 // The rectangle is widened by one unit before it is invalidated,
                                 // so its edge is repainted too.
                                 surroundingRect.BottomRight.Y = (Int16)(surroundingRect.BottomRight.Y + 1);
                                 ami.GlobalData.bx.tf(surroundingRect, GlobalContext);
                                 if (hasClipRegion)
                                 {
-                                    ami.GlobalData.ahg.ss(savedClipRegion, GlobalContext);
+                                    ami.GlobalData.ChartMath.ss(savedClipRegion, GlobalContext);
                                 }
                             }
                         }
@@ -332,10 +332,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // again.
                     ust = -1;
                     usv = false;
-                    origin = ami.GlobalData.ahg.sy(origin, GlobalContext);
+                    origin = ami.GlobalData.ChartMath.sy(origin, GlobalContext);
                     position.X = resizePoint.uc;
                     position.Y = resizePoint.ud;
-                    position = ami.GlobalData.ahg.sy(position, GlobalContext);
+                    position = ami.GlobalData.ChartMath.sy(position, GlobalContext);
                     usu = (Int16)(position.X - origin.X);
                     uxu(GlobalContext);
                 }

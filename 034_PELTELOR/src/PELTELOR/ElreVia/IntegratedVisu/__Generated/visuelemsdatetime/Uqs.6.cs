@@ -148,14 +148,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             if (uuj == 0) {
                                 selectorActive = ugv.mcq.dpj(GlobalContext);
                                 if (selectorActive) {
-                                    if (ami.GlobalData.ahg.qe.dpj(GlobalContext)) {
-                                        savedSelector = ami.GlobalData.ahg.rw(GlobalContext);
+                                    if (ami.GlobalData.ChartMath.qe.dpj(GlobalContext)) {
+                                        savedSelector = ami.GlobalData.ChartMath.rw(GlobalContext);
                                     }
-                                    ami.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
+                                    ami.GlobalData.ChartMath.ss(ugv.mcq, GlobalContext);
                                 }
                                 utf.utq.amg = uwh(GlobalContext);
                                 if (selectorActive) {
-                                    ami.GlobalData.ahg.ss(savedSelector, GlobalContext);
+                                    ami.GlobalData.ChartMath.ss(savedSelector, GlobalContext);
                                 }
                                 utf.utq.ulw(GlobalContext);
                             }

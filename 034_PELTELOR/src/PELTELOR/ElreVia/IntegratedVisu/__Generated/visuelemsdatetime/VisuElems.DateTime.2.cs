@@ -135,11 +135,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
 			// Work happens only when the element's bounds pass the rb check. If jvx has no value
 			// yet, the value from rw is taken first, so that aqv can restore it later.
-			if (ami.GlobalData.ahg.rb(bounds,ami,GlobalContext))
+			if (ami.GlobalData.ChartMath.rb(bounds,ami,GlobalContext))
 			{
 				if (rag.jvx.cyh(GlobalContext) == false)
 				{
-					rag.jvx =  ami.GlobalData.ahg.rw(GlobalContext);
+					rag.jvx =  ami.GlobalData.ChartMath.rw(GlobalContext);
 				}//END_IF
 				rqh(GlobalContext);
 				if (rki.hwe.baq)
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			short lastIndex = default(short);
 			bool showMessage = false;
 			clip = __globalcontext.Visuelembase.Cg(amh,  GlobalContext);
-			ami.GlobalData.ahg.auk(clip,ami.PaintBuffer,GlobalContext);
+			ami.GlobalData.ChartMath.auk(clip,ami.PaintBuffer,GlobalContext);
 			showMessage  = false;
 			// With baq set, the last entry of the table is reserved, so one fewer cell counts.
 			if (rki.hwe.baq)
@@ -262,8 +262,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					lineStyle.vi = style.vi;
 					fillStyle.agp = style.kjg & 4294967295L;
 					fillStyle.qv = style.qv & 4294967295L;
-					ami.GlobalData.ahg.rv(messageRect,style.qzp,lineStyle,fillStyle,ami,ami.PaintBuffer,GlobalContext);
-					ami.GlobalData.ahg.DrawText(messageRect,style.rg,rkh.value,false,5L,ami,ami.PaintBuffer,GlobalContext);
+					ami.GlobalData.ChartMath.rv(messageRect,style.qzp,lineStyle,fillStyle,ami,ami.PaintBuffer,GlobalContext);
+					ami.GlobalData.ChartMath.DrawText(messageRect,style.rg,rkh.value,false,5L,ami,ami.PaintBuffer,GlobalContext);
 			}//END_IF
 			else 
 			{
@@ -338,20 +338,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					lineStyle.vi = style.vi;
 					fillStyle.agp = style.kjg & 4294967295L;
 					fillStyle.qv = style.qv & 4294967295L;
-					ami.GlobalData.ahg.rv(cellRect,style.qzp,lineStyle,fillStyle,ami,ami.PaintBuffer,GlobalContext);
+					ami.GlobalData.ChartMath.rv(cellRect,style.qzp,lineStyle,fillStyle,ami,ami.PaintBuffer,GlobalContext);
 					if (!(__globalcontext.Visuelembase.Commands.zl))
 					{
-						ami.GlobalData.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,ami,ami.PaintBuffer,GlobalContext);
+						ami.GlobalData.ChartMath.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,ami,ami.PaintBuffer,GlobalContext);
 					}//END_IF
 					else 
 					{
-						ami.GlobalData.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,ami,ami.PaintBuffer,GlobalContext);
+						ami.GlobalData.ChartMath.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,ami,ami.PaintBuffer,GlobalContext);
 					}//END_IF
 				}//END_FOR
 			}//END_IF
 			// This ends the clip region opened by auk at the start of the method and must pair
 			// with it.
-			ami.GlobalData.ahg.auw(clip,ami.PaintBuffer,GlobalContext);
+			ami.GlobalData.ChartMath.auw(clip,ami.PaintBuffer,GlobalContext);
 		}
 
 		public virtual bool acc(
@@ -375,8 +375,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			area.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
 			area.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-			area.Items[0] = ami.GlobalData.ahg.sy(area.Items[0], GlobalContext);
-			area.Items[2] = ami.GlobalData.ahg.sy(area.Items[2], GlobalContext);
+			area.Items[0] = ami.GlobalData.ChartMath.sy(area.Items[0], GlobalContext);
+			area.Items[2] = ami.GlobalData.ChartMath.sy(area.Items[2], GlobalContext);
 			origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)area.Items[0].__getDeepCopy(GlobalContext);
 			// Rebuilds all four corners from the two opposite points. Corners are ordered 0
 			// top-left, 1 top-right, 2 bottom-right, 3 bottom-left.
@@ -408,9 +408,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						rag.rlg = 0;
 					}//END_IF
 				}//END_IF
-				if (ami.GlobalData.ahg.rb(area,ami,GlobalContext))
+				if (ami.GlobalData.ChartMath.rb(area,ami,GlobalContext))
 				{
-					ami.GlobalData.ahg.qj(frameArea,0,ade,add,true,ami,ami.PaintBuffer,GlobalContext);
+					ami.GlobalData.ChartMath.qj(frameArea,0,ade,add,true,ami,ami.PaintBuffer,GlobalContext);
 				}//END_IF
 			}//END_IF
 			return handled;
@@ -450,27 +450,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					clipChanged = rag.jvx.cyh(GlobalContext);
 					if (clipChanged)
 					{
-						if (ami.GlobalData.ahg.qe.cyh(GlobalContext))
+						if (ami.GlobalData.ChartMath.qe.cyh(GlobalContext))
 						{
-							previousClip = ami.GlobalData.ahg.rw(GlobalContext);
+							previousClip = ami.GlobalData.ChartMath.rw(GlobalContext);
 						}//END_IF
-						ami.GlobalData.ahg.ss(rag.jvx,GlobalContext);
+						ami.GlobalData.ChartMath.ss(rag.jvx,GlobalContext);
 					}//END_IF
 					rlk.rlv.Paint(nb,GlobalContext);
 					// This draws the frame stored by acc, clipped to the popup element's frame.
 					if (rly == true)
 					{
-						if (ami.GlobalData.ahg.rb(rlz,ami,GlobalContext))
+						if (ami.GlobalData.ChartMath.rb(rlz,ami,GlobalContext))
 						{
 							frame = __globalcontext.Visuelembase.Cg(rlk.rlv.amh,  GlobalContext);
-							ami.GlobalData.ahg.auk(frame,ami.PaintBuffer,GlobalContext);
-							ami.GlobalData.ahg.qj(rlz,0,rmb,rma,true,ami,ami.PaintBuffer,GlobalContext);
-							ami.GlobalData.ahg.auw(frame,ami.PaintBuffer,GlobalContext);
+							ami.GlobalData.ChartMath.auk(frame,ami.PaintBuffer,GlobalContext);
+							ami.GlobalData.ChartMath.qj(rlz,0,rmb,rma,true,ami,ami.PaintBuffer,GlobalContext);
+							ami.GlobalData.ChartMath.auw(frame,ami.PaintBuffer,GlobalContext);
 						}//END_IF
 					}//END_IF
 					if (clipChanged)
 					{
-						ami.GlobalData.ahg.ss(previousClip,GlobalContext);
+						ami.GlobalData.ChartMath.ss(previousClip,GlobalContext);
 					}//END_IF
 			}//END_IF
 		}
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				screenEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ami.ago.vo.__getDeepCopy(GlobalContext);
 				__globalcontext.Visuelembase.Cbg(amg,bounds,GlobalContext);
-				ami.GlobalData.ahg.sx(bounds,GlobalContext);
+				ami.GlobalData.ChartMath.sx(bounds,GlobalContext);
 				boundsWidth = (short)(bounds.BottomRight.X - bounds.TopLeft.X);
 				boundsHeight = (short)(bounds.BottomRight.Y - bounds.TopLeft.Y);
 				size = Math.Max((short)200, __Predefined.__ConversionFunctions.REAL_TO_INT((float)(boundsWidth * 0.75f)));
@@ -559,8 +559,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				screenEnd.X = (short)(tableFrame.vf + tableFrame.uc);
 				screenEnd.Y = (short)(tableFrame.vg + tableFrame.ud);
 				// Both corners are converted by sy before the final size is taken from them.
-				topLeft = ami.GlobalData.ahg.sy(topLeft,GlobalContext);
-				screenEnd = ami.GlobalData.ahg.sy(screenEnd,GlobalContext);
+				topLeft = ami.GlobalData.ChartMath.sy(topLeft,GlobalContext);
+				screenEnd = ami.GlobalData.ChartMath.sy(screenEnd,GlobalContext);
 				tableFrame.vf = topLeft.X;
 				tableFrame.vg = topLeft.Y;
 				tableFrame.uc = (short)(screenEnd.X - topLeft.X);

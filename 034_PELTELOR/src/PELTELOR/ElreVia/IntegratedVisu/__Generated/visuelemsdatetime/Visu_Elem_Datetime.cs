@@ -108,10 +108,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (_Global.Visuelembase.Gh(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)), this.rkw, position, GlobalContext)) {
                     this.rkw = -1;
                     this.rky = false;
-                    origin = this.ami.GlobalData.ahg.sy(origin, GlobalContext);
+                    origin = this.ami.GlobalData.ChartMath.sy(origin, GlobalContext);
                     point.X = position.uc;
                     point.Y = position.ud;
-                    point = this.ami.GlobalData.ahg.sy(point, GlobalContext);
+                    point = this.ami.GlobalData.ChartMath.sy(point, GlobalContext);
                     // rkx is the distance along vf from the transformed origin to the transformed
                     // position. rqy uses it as the height per unit of weight under zl.
                     this.rkx = ((short)((point.X - origin.X)));
@@ -639,14 +639,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         // region put back is a freshly constructed Cwp.
                         hasRegion = this.rag.jvx.cyh(GlobalContext);
                         if (hasRegion) {
-                            if (this.ami.GlobalData.ahg.qe.cyh(GlobalContext)) {
-                                savedRegion = this.ami.GlobalData.ahg.rw(GlobalContext);
+                            if (this.ami.GlobalData.ChartMath.qe.cyh(GlobalContext)) {
+                                savedRegion = this.ami.GlobalData.ChartMath.rw(GlobalContext);
                             }
-                            this.ami.GlobalData.ahg.ss(this.rag.jvx, GlobalContext);
+                            this.ami.GlobalData.ChartMath.ss(this.rag.jvx, GlobalContext);
                         }
                         this.rlk.rlv.amg = this.rpj(GlobalContext);
                         if (hasRegion) {
-                            this.ami.GlobalData.ahg.ss(savedRegion, GlobalContext);
+                            this.ami.GlobalData.ChartMath.ss(savedRegion, GlobalContext);
                         }
                         this.rlk.rlv.rev(GlobalContext);
                     }

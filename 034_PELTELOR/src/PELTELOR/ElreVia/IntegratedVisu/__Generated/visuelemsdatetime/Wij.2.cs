@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// The redraw area is moved down by one on vg before it is passed on.
 				rect.BottomRight.Y = (short)(rect.BottomRight.Y + (short)1);
 				VisuRectangle __0tmpVar0 = rect;
-				this.ami.GlobalData.ahg.sx(__0tmpVar0,GlobalContext);
+				this.ami.GlobalData.ChartMath.sx(__0tmpVar0,GlobalContext);
 				this.ami.GlobalData.bx.tf(rect,GlobalContext);
 				// Update rects are requested only when the value has changed.
 				this.wkz.wlf.GetUpdateRects(
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The count must match the three points filled above.
 			subArr.fl = 3;
 			subArr.ahv = subPoints;
-			this.ami.GlobalData.ahg.su(subArr,GlobalContext);
+			this.ami.GlobalData.ChartMath.su(subArr,GlobalContext);
 			if (this.wnd(GlobalContext))
 			{
 				colors.agp = (this.win.kzl.vxi & 4294967295);
@@ -155,14 +155,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				focusRect.vf = (short)(focusRect.vf + (short)1);
 				focusRect.vg = (short)(focusRect.vg + (short)1);
 				__globalContext.Visuelembase.Hj(focusRect,focusPolygon,GlobalContext);
-				this.ami.GlobalData.ahg.rv(focusPolygon,0,lineAttributes,colors,this.ami,this.ami.PaintBuffer,GlobalContext);
+				this.ami.GlobalData.ChartMath.rv(focusPolygon,0,lineAttributes,colors,this.ami,this.ami.PaintBuffer,GlobalContext);
 			}
 			// The arrow colours are set after the focus frame so the focus colour from win.kzl.vxi
 			// does not carry over to the arrow.
 			colors.agp = (this.win.kzl.kzn & 4294967295);
 			colors.qv = (this.win.kzl.kzn & 4294967295);
 			lineAttributes.vi = (short)2;
-			this.ami.GlobalData.ahg.qx(subArr,(short)1,lineAttributes,colors,true,true,this.ami,this.ami.PaintBuffer,GlobalContext);
+			this.ami.GlobalData.ChartMath.qx(subArr,(short)1,lineAttributes,colors,true,true,this.ami,this.ami.PaintBuffer,GlobalContext);
 		}
 
 		

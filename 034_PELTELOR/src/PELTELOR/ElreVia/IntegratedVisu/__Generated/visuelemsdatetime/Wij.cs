@@ -19,7 +19,7 @@ if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg
    | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akh
    | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akj){
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
-position=ami.GlobalData.ahg.sy(position, GlobalContext);
+position=ami.GlobalData.ChartMath.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, wkz.wlf.amg, GlobalContext)){
 handled=wkz.wlf.HandleInput(vk, GlobalContext);
 ami.InputData.cuf=true;
@@ -140,12 +140,12 @@ if (!__globalContext__.Visuelembase.ald(acb, __globalContext__.Visuelembase.Comm
 return result;}
 changeCounter=cs(GlobalContext) & 0xFFFFFFFF;
 if (!(changeCounter==vym.njn)){
-if (ami.GlobalData.ahg.rt(clipRect, GlobalContext)){hasClip=true;}
+if (ami.GlobalData.ChartMath.rt(clipRect, GlobalContext)){hasClip=true;}
 __globalContext__.Visuelembase.Hj(amg, bounds, GlobalContext);
 updateRect=__globalContext__.Visuelembase.Cg(bounds, GlobalContext);
 __globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedRect = updateRect;
-ami.GlobalData.ahg.sx(transformedRect, GlobalContext);
+ami.GlobalData.ChartMath.sx(transformedRect, GlobalContext);
 if (hasClip){
 updateRect=__globalContext__.Visuelembase.Cd(updateRect, clipRect, GlobalContext);}
 ami.GlobalData.bx.tf(updateRect, GlobalContext);
@@ -154,13 +154,13 @@ calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRec
 hasCalendarClip=vym.nje.dvt(GlobalContext);
 // The current clip is saved only if one is active, and it is restored after the calendar rectangle
 // is queued. This keeps the calendar clip from leaking into later drawing.
-if (hasCalendarClip){if (ami.GlobalData.ahg.qe.dvt(GlobalContext)){savedClip=ami.GlobalData.ahg.rw(GlobalContext);}
-ami.GlobalData.ahg.ss(vym.nje, GlobalContext);}
+if (hasCalendarClip){if (ami.GlobalData.ChartMath.qe.dvt(GlobalContext)){savedClip=ami.GlobalData.ChartMath.rw(GlobalContext);}
+ami.GlobalData.ChartMath.ss(vym.nje, GlobalContext);}
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedCalendarRect = calendarRect;
-ami.GlobalData.ahg.sx(transformedCalendarRect, GlobalContext);
+ami.GlobalData.ChartMath.sx(transformedCalendarRect, GlobalContext);
 ami.GlobalData.bx.tf(calendarRect, GlobalContext);
 if (hasCalendarClip){
-ami.GlobalData.ahg.ss(savedClip, GlobalContext);}}
+ami.GlobalData.ChartMath.ss(savedClip, GlobalContext);}}
 // The counter is stored only after every rectangle is queued. This is what stops the same change
 // from being invalidated twice.
 vym.njn=(((changeCounter)&0xFFFFFFFFL))&0xFFFFFFFFL;
@@ -189,8 +189,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle calenda
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 frame.Items[0]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
 frame.Items[2]=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-frame.Items[0]=ami.GlobalData.ahg.sy(frame.Items[0], GlobalContext);
-frame.Items[2]=ami.GlobalData.ahg.sy(frame.Items[2], GlobalContext);
+frame.Items[0]=ami.GlobalData.ChartMath.sy(frame.Items[0], GlobalContext);
+frame.Items[2]=ami.GlobalData.ChartMath.sy(frame.Items[2], GlobalContext);
 topLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)frame.Items[0].__getDeepCopy(GlobalContext);
 frame.Items[1].vf=frame.Items[2].vf;
 frame.Items[1].vg=frame.Items[0].vg;
@@ -216,7 +216,7 @@ if (!(topLeft.X==calendarRect.TopLeft.X)
 vym.wkx=(short)0;}
 }
 if (__globalContext__.Visuelembase.iwz(ami, frame, GlobalContext)
-   ){ami.GlobalData.ahg.qj(frameCopy, 0, ade, @add, true, ami, ami.PaintBuffer, GlobalContext);}
+   ){ami.GlobalData.ChartMath.qj(frameCopy, 0, ade, @add, true, ami, ami.PaintBuffer, GlobalContext);}
 return result;} 
 /// <summary>
 /// Steps the selected field up by one. Day and month wrap within their range, and hour, minute and
@@ -376,7 +376,7 @@ short fieldNumber=(short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle popupRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 result=false;
 position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
-position=ami.GlobalData.ahg.sy(position, GlobalContext);
+position=ami.GlobalData.ChartMath.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, amg, GlobalContext)){
 if (win.kzl.baq){
 // With the calendar button present, the last slot belongs to the button and is left out of the
@@ -465,9 +465,9 @@ wkz.wlf.Paint(nb, GlobalContext);
 if (wli) {
 if (__globalContext__.Visuelembase.iwz(ami, wlj, GlobalContext)){
 calendarRect=__globalContext__.Visuelembase.Cg(wkz.wlf.amh, GlobalContext);
-ami.GlobalData.ahg.auk(calendarRect, ami.PaintBuffer, GlobalContext);
-ami.GlobalData.ahg.qj(wlj, 0, wll, wlk, true, ami, ami.PaintBuffer, GlobalContext);
-ami.GlobalData.ahg.auw(calendarRect, ami.PaintBuffer, GlobalContext);
+ami.GlobalData.ChartMath.auk(calendarRect, ami.PaintBuffer, GlobalContext);
+ami.GlobalData.ChartMath.qj(wlj, 0, wll, wlk, true, ami, ami.PaintBuffer, GlobalContext);
+ami.GlobalData.ChartMath.auw(calendarRect, ami.PaintBuffer, GlobalContext);
 }}
 }
 return result;} 

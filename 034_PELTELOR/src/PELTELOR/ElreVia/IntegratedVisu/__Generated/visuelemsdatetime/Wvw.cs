@@ -598,16 +598,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						hasStyle = wlq.ntm.ecc(GlobalContext);
 						if (hasStyle)
 						{
-							if (ami.GlobalData.ahg.qe.ecc(GlobalContext))
+							if (ami.GlobalData.ChartMath.qe.ecc(GlobalContext))
 							{
-								savedStyle = ami.GlobalData.ahg.rw(GlobalContext);
+								savedStyle = ami.GlobalData.ChartMath.rw(GlobalContext);
 							}
-							ami.GlobalData.ahg.ss(wlq.ntm, GlobalContext);
+							ami.GlobalData.ChartMath.ss(wlq.ntm, GlobalContext);
 						}
 						xcl(GlobalContext);
 						if (hasStyle)
 						{
-							ami.GlobalData.ahg.ss(savedStyle, GlobalContext);
+							ami.GlobalData.ChartMath.ss(savedStyle, GlobalContext);
 						}
 						wyk.wyq.wqm(GlobalContext);
 					}

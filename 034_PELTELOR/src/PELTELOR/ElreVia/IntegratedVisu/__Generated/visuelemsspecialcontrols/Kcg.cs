@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             client = ami.PaintBuffer;
             // Converts amg into inclusive corner points before drawing.
             jfb(amg, bounds, GlobalContext);
-            renderer = ami.GlobalData.ahg;
+            renderer = ami.GlobalData.ChartMath;
             textFormat.vi = (short)1;
             textFormat.agx = (long)0;
             // kco returns default here, so the caption is set only where an override supplies kco.

@@ -372,7 +372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			{
 				this.ComputeBounds(this.Position,__lokReplaceFault,GlobalContext);
 			}
-			__lokVisualization = this.Data.GlobalData.ahg;
+			__lokVisualization = this.Data.GlobalData.ChartMath;
 			__lokVisuElemCreate.Layer = 1;
 			__lokVisuElemCreate.Offset = 0L;
 			// The toggle state is refreshed from the child only while StaticStateSet is false. At

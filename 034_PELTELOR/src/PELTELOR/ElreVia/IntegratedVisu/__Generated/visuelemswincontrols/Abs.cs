@@ -414,7 +414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						
 						if((flp=flo as Df)!=null){
 							
-							flq=ami.GlobalData.ahg.re(gbo,GlobalContext);
+							flq=ami.GlobalData.ChartMath.re(gbo,GlobalContext);
 							fls.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 							fls.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flq.Items[h.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 							fls.BottomRight.X=((short)(fls.BottomRight.X+1));
@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if((fma==0)&&!(fml)){
 								fmc.TopLeft.Y=((short)(fmc.TopLeft.Y+1));
 							}
-							fmc=ami.GlobalData.ahg.sw(fmc,GlobalContext);
+							fmc=ami.GlobalData.ChartMath.sw(fmc,GlobalContext);
 							if(fmg<0){
 								fme=(VisuRectangle)fmc.__getDeepCopy(GlobalContext);
 								fmg=((short)(fma));
@@ -1222,7 +1222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(!h.Visuelembase.ald(acb,h.Visuelembase.Commands.bw,GlobalContext)){
 					return Result;
 				}
-				if(ami.GlobalData.ahg.rt(fvp,GlobalContext)){
+				if(ami.GlobalData.ChartMath.rt(fvp,GlobalContext)){
 					fvq=((bool)(true));
 				}
 				if(((gfn))!=h.Visuelembase.Constants2.NullObject && ((ggy(GlobalContext)>0)) &&h.Visuelembase.Commands.zl){
@@ -1444,14 +1444,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(((vk.Source))==h.Cmpvisuhandler.EventKind.akl){
 				gbu.X=gdk.gdv;
 				gbu.Y=gdk.gdw;
-				gke.__MOVE(ami.GlobalData.ahg.sy(gbu,GlobalContext),GlobalContext);
+				gke.__MOVE(ami.GlobalData.ChartMath.sy(gbu,GlobalContext),GlobalContext);
 				vk.Source=((h.Cmpvisuhandler.EventKind.akh)&4294967295);
 			}
 			if(((vk.Source))==h.Cmpvisuhandler.EventKind.akj){
 				gdk.gdx=gbu.X;
 				gdk.gdy=gbu.Y;
 			}
-			fzc=(ChildSlots)ami.GlobalData.ahg.re(amh,GlobalContext);
+			fzc=(ChildSlots)ami.GlobalData.ChartMath.re(amh,GlobalContext);
 			fzd=gbc;
 			fze=gbd;
 			if(ami.InputData.bnh.blx(fzd,GlobalContext) || ami.InputData.bnh.blx(fze,GlobalContext)){
@@ -1724,9 +1724,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			Lp 			fli=new Lp(GlobalContext);
 			flc.X=gdk.gdx;
 			flc.Y=gdk.gdy;
-			fli=ami.GlobalData.ahg.rw(GlobalContext);
-			ami.GlobalData.ahg.ss(gdd,GlobalContext);
-			fld=ami.GlobalData.ahg.sy(flc,GlobalContext);
+			fli=ami.GlobalData.ChartMath.rw(GlobalContext);
+			ami.GlobalData.ChartMath.ss(gdd,GlobalContext);
+			fld=ami.GlobalData.ChartMath.sy(flc,GlobalContext);
 			ShortWrapper flj=new ShortWrapper((short)0);
 			ShortWrapper flk=new ShortWrapper((short)0);
 			__Predefined.__GenericWrapper fll=new __Predefined.__GenericWrapper();
@@ -1735,7 +1735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flf=flk.value;
 			flg=((IVisualElementIEC)(fll.value));
 			flh=flm;
-			ami.GlobalData.ahg.ss(fli,GlobalContext);
+			ami.GlobalData.ChartMath.ss(fli,GlobalContext);
 			if(flh){
 				Result=gja(fle,flf,GlobalContext);
 				flh=!(((Result)==h.Visuelembase.Constants2.NullObject));
@@ -1788,20 +1788,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(h.Visuelembase.Cf(nb,amj,GlobalContext)){
 					
 					flx=((RenderTarget)ami.PaintBuffer);
-					if(ami.GlobalData.ahg.rb(gbp,ami,GlobalContext)){
+					if(ami.GlobalData.ChartMath.rb(gbp,ami,GlobalContext)){
 						
 						if(gdg){
 							
-							flu=(ChildSlots)ami.GlobalData.ahg.re(gbo,GlobalContext);
+							flu=(ChildSlots)ami.GlobalData.ChartMath.re(gbo,GlobalContext);
 							flv.agp=h.Visuelembase.E.apx&4294967295;
 							flv.qv=h.Visuelembase.E.apw&4294967295;
-							ami.GlobalData.ahg.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
+							ami.GlobalData.ChartMath.qj(flu,((short)(0)),flw,flv,((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 							return Result;
 						}
 						gmo(((bool)(false)),GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 							
-							flu=(ChildSlots)ami.GlobalData.ahg.re(gbo,GlobalContext);
+							flu=(ChildSlots)ami.GlobalData.ChartMath.re(gbo,GlobalContext);
 							flq.BottomRight=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
 							flq.TopLeft=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)flu.Items[h.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
 							flq.BottomRight.X=((short)(flq.BottomRight.X+1));
@@ -1850,7 +1850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								fls=dur.ew;
 								flt=dur.ex;
 							}
-							ami.GlobalData.ahg.rz(amh,gnh(GlobalContext).rg,dtw.np,h.Visuelembase.Commands.zm,((gnh(GlobalContext).ahz|((long)(gnh(GlobalContext).aia)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
+							ami.GlobalData.ChartMath.rz(amh,gnh(GlobalContext).rg,dtw.np,h.Visuelembase.Commands.zm,((gnh(GlobalContext).ahz|((long)(gnh(GlobalContext).aia)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 						}
 						gmp(nb,GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
@@ -1908,11 +1908,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gdk.gde!=gde || gdk.gdf!=gdf){
 				flq=gju(((short)((gdk.gde+gdk.ged))),gdk.gdf,GlobalContext);
 				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-				flq=ami.GlobalData.ahg.sw(flq,GlobalContext);
+				flq=ami.GlobalData.ChartMath.sw(flq,GlobalContext);
 				glq(flq,((short)((gdk.gde+gbe))),gdk.gdf,GlobalContext);
 				flq=gju(((short)((gde+gbe))),gdf,GlobalContext);
 				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-				flq=ami.GlobalData.ahg.sw(flq,GlobalContext);
+				flq=ami.GlobalData.ChartMath.sw(flq,GlobalContext);
 				glq(flq,((short)((gde+gbe))),gdf,GlobalContext);
 			}
 		}
@@ -1964,7 +1964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				
 				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
-			flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,gbs,gbt,GlobalContext);
 		}
 		public virtual bool gky(bool gfb,IGlobalContext GlobalContext){
@@ -2009,7 +2009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			sz=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz).__getDeepCopy(GlobalContext);
 			bool 			Result=((bool)(false));
 			ChildSlots 			fmi=new ChildSlots(GlobalContext);
-			fmi=ami.GlobalData.ahg.re(amh,GlobalContext);
+			fmi=ami.GlobalData.ChartMath.re(amh,GlobalContext);
 			Result=h.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz),fmi,GlobalContext);
 			return Result;
 		}
@@ -2063,7 +2063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				get=((bool)(false));
 				fml=h.Visuelembase.Bv(vk,GlobalContext);
 				if(!((gbc.dvv.ue))){
-					fmn=ami.GlobalData.ahg.re(gbc.amh,GlobalContext);
+					fmn=ami.GlobalData.ChartMath.re(gbc.amh,GlobalContext);
 					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 						gbc.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
@@ -2072,7 +2072,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					}
 				}
 				if(!((gbd.dvv.ue))){
-					fmn=ami.GlobalData.ahg.re(gbd.amh,GlobalContext);
+					fmn=ami.GlobalData.ChartMath.re(gbd.amh,GlobalContext);
 					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 						gbd.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
@@ -2081,20 +2081,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					}
 				}
 				if(gbh&&gbi ){
-					fmn=ami.GlobalData.ahg.re(ehc,GlobalContext);
+					fmn=ami.GlobalData.ChartMath.re(ehc,GlobalContext);
 					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 						return Result;
 					}
 				}
-				fmm=ami.GlobalData.ahg.sy(fml,GlobalContext);
-				gdd=ami.GlobalData.ahg.rw(GlobalContext);
+				fmm=ami.GlobalData.ChartMath.sy(fml,GlobalContext);
+				gdd=ami.GlobalData.ChartMath.rw(GlobalContext);
 				if(!(gpq)){
 					
 					giz(vk,fml,fmm,GlobalContext);
 				}
-				fmn=ami.GlobalData.ahg.re(amh,GlobalContext);
+				fmn=ami.GlobalData.ChartMath.re(amh,GlobalContext);
 				if(h.Visuelembase.Cl(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
-					fmm=ami.GlobalData.ahg.sy(fml,GlobalContext);
+					fmm=ami.GlobalData.ChartMath.sy(fml,GlobalContext);
 					get=((bool)(true));
 					if(((vk.Source))==h.Cmpvisuhandler.EventKind.akg){
 						
@@ -2150,13 +2150,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if((gdk.gdt)==h.Visuelemswincontrols.Abv.gck &&(vk.Source)==h.Cmpvisuhandler.EventKind.akh){
 								
 								if(!(fmo)&&!((gbc.dvv.ue))){
-									fmn=ami.GlobalData.ahg.re(gbc.amh,GlobalContext);
+									fmn=ami.GlobalData.ChartMath.re(gbc.amh,GlobalContext);
 									if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
 								}
 								if(!(fmo)&&!((gbd.dvv.ue))){
-									fmn=ami.GlobalData.ahg.re(gbd.amh,GlobalContext);
+									fmn=ami.GlobalData.ChartMath.re(gbd.amh,GlobalContext);
 									if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
@@ -2214,7 +2214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						
 						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
 							
-							fmn=ami.GlobalData.ahg.re(amh,GlobalContext);
+							fmn=ami.GlobalData.ChartMath.re(amh,GlobalContext);
 							if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
 								
 								gmb(((bool)(false)),h.Visuelemswincontrols.Abv.gcq,GlobalContext);
@@ -2820,7 +2820,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			Result=((bool)(false));
 			Bg 			ftc=((Bg)null);
 			bnn 			fte=new bnn(GlobalContext);
-			ftc=((Bg)ami.GlobalData.ahg);
+			ftc=((Bg)ami.GlobalData.ChartMath);
 			if(dri){
 				
 				fte.eeq(((Bg)ftc),((ClientData2)ami),amh.Items[h.Visuelembase.Constants2.CornerTopRight].vf,amh.Items[h.Visuelembase.Constants2.CornerTopRight].vg,amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg,exv,GlobalContext);
@@ -2850,13 +2850,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(gbh&&gbi ){
 				fte.agp=gen&4294967295;
 				fte.qv=gen&4294967295;
-				ami.GlobalData.ahg.qj(ehc,((short)(0)),ftf,fte,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
+				ami.GlobalData.ChartMath.qj(ehc,((short)(0)),ftf,fte,((bool)(true)),ami,((RenderTarget)ami.PaintBuffer),GlobalContext);
 			}
 			// Saves the drawing flag from bil, turns it off while the scrollbars and separators
 			// are drawn, and turns it back on only if it was set before.
-			ftj=((bool)(ami.GlobalData.ahg.bil(GlobalContext)));
+			ftj=((bool)(ami.GlobalData.ChartMath.bil(GlobalContext)));
 			if(ftj){
-				ami.GlobalData.ahg.bim(((bool)(false)),GlobalContext);
+				ami.GlobalData.ChartMath.bim(((bool)(false)),GlobalContext);
 			}
 			if(gbi ){
 				gbc.Paint(nb,GlobalContext);
@@ -2866,7 +2866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				fth.X=((short)(fth.X-gfr));
 				fth.Y=((short)(fth.Y+1));
 				fti.Y=((short)(fti.Y+1));
-				ftg.DrawLine(fth,fti,fte,ftf,ami.GlobalData.ahg,ami,GlobalContext);
+				ftg.DrawLine(fth,fti,fte,ftf,ami.GlobalData.ChartMath,ami,GlobalContext);
 			}
 			if(gbh ){
 				gbd.Paint(nb,GlobalContext);
@@ -2876,10 +2876,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				fti.Y=((short)(fti.Y-gfr));
 				fth.X=((short)(fth.X+1));
 				fti.X=((short)(fti.X+1));
-				ftg.DrawLine(fth,fti,fte,ftf,ami.GlobalData.ahg,ami,GlobalContext);
+				ftg.DrawLine(fth,fti,fte,ftf,ami.GlobalData.ChartMath,ami,GlobalContext);
 			}
 			if(ftj){
-				ami.GlobalData.ahg.bim(((bool)(true)),GlobalContext);
+				ami.GlobalData.ChartMath.bim(((bool)(true)),GlobalContext);
 			}
 			return Result;
 		}
@@ -3010,7 +3010,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				
 				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
-			flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			gmh(flw,gbt,GlobalContext);
 		}
 		public virtual bool gmy(short uc,IGlobalContext GlobalContext){
@@ -3110,7 +3110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fvl=ami.ca.cc[acb];
 			if((fvk)!=fvl.agu){
 				
-				fvm=h.Visuelembase.Cg(ami.GlobalData.ahg.re(amh,GlobalContext),GlobalContext);
+				fvm=h.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh,GlobalContext),GlobalContext);
 				h.Visuelembase.Bu(fvm,dtg.vi,GlobalContext);
 				// With a clip region (amu), the invalidated rectangle is combined with gqc.
 				if(amu){
@@ -3436,14 +3436,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
 			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-			flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
 			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
-			flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
 			flw=((VisuRectangle)gbc.GetSurroundingRect(GlobalContext));
-			flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
+			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glg(flw,h.Visuelemswincontrols.Abv.gct,GlobalContext);
 			if(gfy(GlobalContext)){
 				flw=goc(GlobalContext);
@@ -3461,7 +3461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					flw.TopLeft.Y=flw.BottomRight.Y;
 					flw.BottomRight.X=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vf;
 					flw.BottomRight.Y=amh.Items[h.Visuelembase.Constants2.CornerBottomRight].vg;
-					flw=ami.GlobalData.ahg.sw(flw,GlobalContext);
+					flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 					glg(flw,h.Visuelemswincontrols.Abv.gcv,GlobalContext);
 				}
 			}

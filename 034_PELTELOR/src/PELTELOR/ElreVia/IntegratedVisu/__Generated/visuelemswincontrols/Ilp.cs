@@ -588,10 +588,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     buffers.byf(fxr.ior[index].byd, GlobalContext);
                     ami.cdc.dcq(fxr.ior[index].byd, GlobalContext);
                 }
-                // The element's area is invalidated through both ami.GlobalData.ahg and ami.GlobalData.bx so the
+                // The element's area is invalidated through both ami.GlobalData.ChartMath and ami.GlobalData.bx so the
                 // next paint draws without the buffers.
                 __Generated.cmpvisuhandler.VisuRectangle area = ixg(GlobalContext);
-                ami.GlobalData.ahg.sx(area, GlobalContext);
+                ami.GlobalData.ChartMath.sx(area, GlobalContext);
                 ami.GlobalData.bx.tf(area, GlobalContext);
                 jlc(GlobalContext);
                 // Clearing fwv sends izb and jci back to ipb and lets ixz build the buffers again.
@@ -1018,8 +1018,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 available.X = (short)(ami.ago.vo.vf - ami.ago.vn.vf + 1);
                 available.Y = (short)(ami.ago.vo.vg - ami.ago.vn.vg + 1);
                 __Generated.cmpvisuhandler.VisuPoint extent = itn(GlobalContext);
-                ChildSlots frame = ami.GlobalData.ahg.re(amh, GlobalContext);
-                __Generated.cmpvisuhandler.VisuPoint origin = ami.GlobalData.ahg.sy(context.Visuelembase.Cbj(glc, frame.Items[0], GlobalContext), GlobalContext);
+                ChildSlots frame = ami.GlobalData.ChartMath.re(amh, GlobalContext);
+                __Generated.cmpvisuhandler.VisuPoint origin = ami.GlobalData.ChartMath.sy(context.Visuelembase.Cbj(glc, frame.Items[0], GlobalContext), GlobalContext);
                 short scrollX = __ConversionFunctions.DINT_TO_INT(fxr.ioi);
                 short scrollY = __ConversionFunctions.DINT_TO_INT(fxr.ioj);
                 short totalWidth = __ConversionFunctions.REAL_TO_INT((float)ilt.bab);

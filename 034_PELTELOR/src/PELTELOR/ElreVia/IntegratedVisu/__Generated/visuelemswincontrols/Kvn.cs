@@ -35,23 +35,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       short offsetY = 0;
       origin = this.lqc(true, GlobalContext);
       extent = this.lre(true, GlobalContext);
-      baseRect = this.ami.GlobalData.ahg.re(this.hvc.kzf, GlobalContext);
-      targetRect = this.ami.GlobalData.ahg.re(this.kwe, GlobalContext);
+      baseRect = this.ami.GlobalData.ChartMath.re(this.hvc.kzf, GlobalContext);
+      targetRect = this.ami.GlobalData.ChartMath.re(this.kwe, GlobalContext);
       // The offsets are the top-left corner of kwe's rectangle minus that of hvc.kzf's. For
       // example, 130 - 100 gives 30.
       offsetX  = (short) (targetRect.Items[(int) 0].vf - baseRect.Items[(int) 0].vf);
       offsetY  = (short) (targetRect.Items[(int) 0].vg - baseRect.Items[(int) 0].vg);
       // Sizes count both end points. For example, an origin of 10 and an end of 49 give 49 - 10 +
       // 1 = 40. The cast to short wraps silently if the difference is out of range.
-      this.hvc.kzg[(int) 0].size.vf = (short) (this.ami.GlobalData.ahg.auv(lqu.X, GlobalContext) - origin.X + 1);
-      this.hvc.kzg[(int) 0].size.vg = (short) (this.ami.GlobalData.ahg.auu(lqu.Y, GlobalContext) - origin.Y + 1);
+      this.hvc.kzg[(int) 0].size.vf = (short) (this.ami.GlobalData.ChartMath.auv(lqu.X, GlobalContext) - origin.X + 1);
+      this.hvc.kzg[(int) 0].size.vg = (short) (this.ami.GlobalData.ChartMath.auu(lqu.Y, GlobalContext) - origin.Y + 1);
       this.hvc.kzg[(int) 0].bjq.vf = offsetX;
       this.hvc.kzg[(int) 0].bjq.vg = offsetY;
       this.hvc.kzg[(int) 0].bym = false;
       this.hvc.kzg[(int) 0].byn = false;
       if (this.liq(GlobalContext))
       {
-        this.hvc.kzg[(int) 1].size.vf = (short) (this.ami.GlobalData.ahg.auv(lqu.X, GlobalContext) - origin.X + 1);
+        this.hvc.kzg[(int) 1].size.vf = (short) (this.ami.GlobalData.ChartMath.auv(lqu.X, GlobalContext) - origin.X + 1);
         this.hvc.kzg[(int) 1].size.vg = (short) (extent.Y - origin.Y + 1);
         this.hvc.kzg[(int) 1].bjq.vf = offsetX;
         // Region 1 takes the horizontal offset only. Its vertical offset is pinned at 0.
@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if (this.lkt(GlobalContext))
       {
         this.hvc.kzg[(int) 2].size.vf = (short) (extent.X - origin.X + 1);
-        this.hvc.kzg[(int) 2].size.vg = (short) (this.ami.GlobalData.ahg.auu(lqu.Y, GlobalContext) - origin.Y + 1);
+        this.hvc.kzg[(int) 2].size.vg = (short) (this.ami.GlobalData.ChartMath.auu(lqu.Y, GlobalContext) - origin.Y + 1);
         // Region 2 mirrors region 1. Its horizontal offset is pinned at 0 and it keeps the
         // vertical offset.
         this.hvc.kzg[(int) 2].bjq.vf = 0;

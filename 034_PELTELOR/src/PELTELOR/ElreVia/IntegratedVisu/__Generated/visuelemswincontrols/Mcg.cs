@@ -788,7 +788,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
-			ami.GlobalData.ahg.ss(mhj, GlobalContext);
+			ami.GlobalData.ChartMath.ss(mhj, GlobalContext);
 			qp.byh(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
@@ -829,7 +829,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		// built only when the scroll bar is shown.
 		hll.mcn = (IECBOOL)true;
 		hll.kby = (IECBOOL)true;
-		hll.mcq = ami.GlobalData.ahg.rw(GlobalContext);
+		hll.mcq = ami.GlobalData.ChartMath.rw(GlobalContext);
 		mdp.mef(og, ami, this, hll.mcq, GlobalContext);
 		mfw(GlobalContext);
 		if (mfv(GlobalContext))
@@ -1059,10 +1059,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECBOOL vb = (IECBOOL)true;
 		i_hmDrawDC = ami.PaintBuffer;
 		i_rClipRegion = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-		local_fmm_elmid = ami.GlobalData.ahg.rw(GlobalContext);
+		local_fmm_elmid = ami.GlobalData.ChartMath.rw(GlobalContext);
 		fOffsetLocal.X = (IECINT)mci.uc;
 		fOffsetLocal.Y = (IECINT)mci.ud;
-		ami.GlobalData.ahg.azu(fOffsetLocal, GlobalContext);
+		ami.GlobalData.ChartMath.azu(fOffsetLocal, GlobalContext);
 		if (hll.mcp)
 		{
 			// The popup state is reset only when the element origin has moved by more than one
@@ -1166,13 +1166,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 			}
 			g.Visuelembase.Hj(i_rCaptBorder, i_rClipRegion, GlobalContext);
-			ami.GlobalData.ahg.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+			ami.GlobalData.ChartMath.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 			if (bPainted && mgb)
 			{
 				if (__IecString.__LEN(izm) > 0)
 				{
 					g.Visuelembase.Hj(i_rCaptRect, i_rClipRegion, GlobalContext);
-					ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, ami, i_hmDrawDC, GlobalContext);
+					ami.GlobalData.ChartMath.ry(new __IecString(amm.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, ami, i_hmDrawDC, GlobalContext);
 				}
 			}
 		}
@@ -1184,7 +1184,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT tRet = 0;
 		ChildSlots local_fmm_elmid = new ChildSlots(GlobalContext);
 		local_fmm_elmid = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-		rslt = (IECBOOL)ami.GlobalData.ahg.rb(local_fmm_elmid, ami, GlobalContext);
+		rslt = (IECBOOL)ami.GlobalData.ChartMath.rb(local_fmm_elmid, ami, GlobalContext);
 		return rslt;
 	}
 	public virtual IECLONGINT miy(ShortWrapper hpt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frc, BoolWrapper mja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1648,7 +1648,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					and.qv = (IECDWORD)(mhd & 4294967295L);
 				}
 				g.Visuelembase.Hj(mko, amq, GlobalContext);
-				ami.GlobalData.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+				ami.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
 			}
 			if (!(jag == g.Visuelembase.Constants2.NullObject))
 			{
@@ -1682,7 +1682,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						and.qv = (IECDWORD)(mhe & 4294967295L);
 						bDraw = (IECBOOL)true;
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
-						ami.GlobalData.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+						ami.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
 					}
 					else
 					{
@@ -1701,7 +1701,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						and.agp = (IECDWORD)(mhe & 4294967295L);
 						and.qv = (IECDWORD)(mhe & 4294967295L);
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
-						ami.GlobalData.ahg.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+						ami.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
 					}
 				}
 			}
@@ -1753,7 +1753,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						tl.__MOVE(__IecString.__CONCAT(tl, __ConversionFunctions.INT_TO_STRING(((IECINT)i))));
 					}
 					g.Visuelembase.Hj(joq, amq, GlobalContext);
-					ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, ami, qp, GlobalContext);
+					ami.GlobalData.ChartMath.ry(new __IecString(amm.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, ami, qp, GlobalContext);
 				}
 				g.Visuelembase.Hj(lyn, amq, GlobalContext);
 				if (bDraw)
@@ -1762,7 +1762,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// back afterwards so later rows keep theirs.
 					i_recordStringFont.ahd = (IECDWORD)(mhe & 4294967295L);
 				}
-				ami.GlobalData.ahg.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
+				ami.GlobalData.ChartMath.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
 				if (bDraw)
 				{
 					i_recordStringFont.ahd = (IECDWORD)(l_BackupBackgndColor & 4294967295L);
@@ -1894,12 +1894,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			iLastVisibleRow = (IECINT)mks(GlobalContext);
 			targetCount = (IECINT)(ami.ago.vo.vg - ami.ago.vn.vg);
-			iRows = (IECINT)ami.GlobalData.ahg.auu(lmb, GlobalContext);
+			iRows = (IECINT)ami.GlobalData.ChartMath.auu(lmb, GlobalContext);
 			iMinValue = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.baa);
 			if (g.Visuelembase.Commands.chq)
 			{
-				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.cho) * mke(GlobalContext) * iRows + targetCount - ami.GlobalData.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
-				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.cho) * mke(GlobalContext) * iRows + ami.GlobalData.ahg.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.cho) * mke(GlobalContext) * iRows + targetCount - ami.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.cho) * mke(GlobalContext) * iRows + ami.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
 			}
 			else
 			{
@@ -1908,10 +1908,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			// This is the pixel distance that can still be scrolled above the first row: (mgn -
 			// iMinValue) rows of lmb pixels plus the partial offset mcw.
-			iScrollAbove = (IECINT)ami.GlobalData.ahg.auu((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
+			iScrollAbove = (IECINT)ami.GlobalData.ChartMath.auu((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
 			// This is the pixel distance that can still be scrolled below the last visible row. It
 			// falls by the partial-row offset mcw.
-			iScrollBelow = (IECINT)ami.GlobalData.ahg.auu((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
+			iScrollBelow = (IECINT)ami.GlobalData.ChartMath.auu((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
 			if (iScrollAbove < iMaxAbove)
 			{
 				iOffsetTop = (IECINT)iScrollAbove;
@@ -1923,7 +1923,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				// Once the scroll offset is capped at iMaxAbove, mcx holds the pixel remainder
 				// that keeps rows aligned. With lmb 21, a converted offset of 50 and mcw 0, it is
 				// (21 - 50 % 21) % 21 = 13.
-				hll.mcr.mcx = (IECINT)((lmb - (ami.GlobalData.ahg.cgf(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
+				hll.mcr.mcx = (IECINT)((lmb - (ami.GlobalData.ChartMath.cgf(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
 			}
 			iOffsetBottom = Math.Min(iScrollBelow, iMaxBelow);
 			hll.mcr.mcv.vf = 0;
@@ -1931,10 +1931,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			// The first visible row is clamped so it never falls below the range start: with mgn
 			// 10, iOffsetTop 60, mcw 0 and iRows 20, it is max(iMinValue, 10 - (60 + 20) / 20) =
 			// 6.
-			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - ami.GlobalData.ahg.auu(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
+			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - ami.GlobalData.ChartMath.auu(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
 			// The last visible row never passes the last row of the range, iMinValue + mke - 1.
 			hll.mcr.mcy = Math.Min((IECINT)(iMinValue + mke(GlobalContext) - 1), (IECINT)(iLastVisibleRow + (iOffsetBottom + iRows) / iRows));
-			hll.mcr.mcv.uc = (IECINT)ami.GlobalData.ahg.auv(mci.uc, GlobalContext);
+			hll.mcr.mcv.uc = (IECINT)ami.GlobalData.ChartMath.auv(mci.uc, GlobalContext);
 			hll.mcr.mcv.ud = (IECINT)(iOffsetBottom + iOffsetTop + (iLastVisibleRow - mgl.mgn + 1) * iRows);
 			ami.PaintBuffer.byc(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
 			// The list counts as open only when the layer call has left a valid handle.
@@ -2033,12 +2033,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mhi = (IECBOOL)false;
 			hll.mda = (IECDWORD)(checksum & 4294967295L);
-			if (ami.GlobalData.ahg.rt(i_rcActual, GlobalContext))
+			if (ami.GlobalData.ChartMath.rt(i_rcActual, GlobalContext))
 			{
 				callUpdateScreen = (IECBOOL)true;
 			}
 			i_rcFromWindowRoot = cqq(GlobalContext);
-			ami.GlobalData.ahg.sx(i_rcFromWindowRoot, GlobalContext);
+			ami.GlobalData.ChartMath.sx(i_rcFromWindowRoot, GlobalContext);
 			if (callUpdateScreen & !hll.mcn)
 			{
 				i_rcFromWindowRoot = g.Visuelembase.Cd(i_rcFromWindowRoot, i_rcActual, GlobalContext);
@@ -2088,7 +2088,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
 		BOOL res = false;
 		IECLONGINT tRet = 0;
-		res = (IECBOOL)ami.GlobalData.ahg.rb(amq, ami, GlobalContext);
+		res = (IECBOOL)ami.GlobalData.ChartMath.rb(amq, ami, GlobalContext);
 		// Clipping is skipped while a layer rebuild is pending (mcu), so that the full list gets
 		// painted.
 		res |= hll.mcr.mcu;
@@ -2148,7 +2148,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
-		rslt = ami.GlobalData.ahg.sw(mkw(GlobalContext), GlobalContext);
+		rslt = ami.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
 		if (!(kkh == 8))
 		{
 			g.Visuelembase.evb(rslt, 1, 1, 0, 1, GlobalContext);
@@ -2195,7 +2195,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		bls = (VisuHandler.VisuEvent)i_param.dvk;
 		if (i_param.dvd)
 		{
-			i_extendedOffset = g.Visuelembase.Cal(i_param, ami.GlobalData.ahg.bio(GlobalContext), GlobalContext);
+			i_extendedOffset = g.Visuelembase.Cal(i_param, ami.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
 			// The vertical offset is negated before it is applied, so the list content moves
 			// against the direction of the gesture.
 			i_extendedOffset.Y = (IECINT)(-i_extendedOffset.Y);
@@ -2277,7 +2277,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!gxr.ue & !gxr.agy & hll.mcn)
 		{
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv(vk, GlobalContext);
-			i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+			i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 			if (mkf(GlobalContext))
 			{
 				q_visuelem = mgf;
@@ -2357,7 +2357,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mae = (IECINT)0;
 								mhg = (IECINT)(-1);
 								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
-								ami.GlobalData.ahg.rc(rcTemp, GlobalContext);
+								ami.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
 								ami.InputData.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
 								break;
 							}
@@ -2571,7 +2571,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
 			fmm_elmid.dnt((float)0, (float)0, (float)hll.mcq.dne, (float)hll.mcq.dnf, (float)hll.mcq.dng, (float)hll.mcq.dnh, GlobalContext);
-			mhj = ami.GlobalData.ahg.ss(fmm_elmid, GlobalContext);
+			mhj = ami.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
 			qp.byi(hll.mcr.byj, 0, hll.mcr.huv, (IECBOOL)true, (IECBOOL)false, hll.mcr.mcv.vf, hll.mcr.mcv.vg, GlobalContext);
 			qp.byg(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
@@ -2661,7 +2661,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv((VisuHandler.VisuEvent)vk, GlobalContext);
 			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akg)
 			{
-				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
 				g.Visuelembase.Hj(mcj, i_sizeSurrounding, GlobalContext);
 				rFrame = cqq(GlobalContext);
@@ -2696,7 +2696,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (!bRet)
 			{
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
-				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ahg.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 				{
 					if (!(gwf == g.Visuelembase.Constants2.NullObject))
@@ -2995,7 +2995,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				fmm_arcid.agx = 5;
 				if (!(kkh == 8))
 				{
-					ami.GlobalData.ahg.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, ami, i_hmDrawDC, GlobalContext);
+					ami.GlobalData.ChartMath.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, ami, i_hmDrawDC, GlobalContext);
 				}
 				fmm_arcid.agx = 0;
 				i_rCaptRect.vg = (IECINT)1;
@@ -3060,14 +3060,14 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						fmm_andelmapid.qv = (IECDWORD)((IECLONGINT)4287662983L);
 						localParameterArea.fl = 2;
 						localParameterArea.ahv = argt_rect;
-						ami.GlobalData.ahg.su(localParameterArea, GlobalContext);
-						ami.GlobalData.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+						ami.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
+						ami.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 						argt_rect[0].X = (IECINT)(i_recArea.vf + 8);
 						argt_rect[0].Y = (IECINT)(i_recArea.vg + i_recArea.ud);
 						argt_rect[1].X = (IECINT)(i_recArea.vf + i_recArea.uc - 1);
 						argt_rect[1].Y = (IECINT)(i_recArea.vg + i_recArea.ud);
-						ami.GlobalData.ahg.su(localParameterArea, GlobalContext);
-						ami.GlobalData.ahg.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+						ami.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
+						ami.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 					}
 					fmm_arcid.agw = 0;
 				}
@@ -3082,7 +3082,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				g.Visuelembase.Bi(i_rClipRegion, -1, 0, 0, 0, GlobalContext);
 				if (!(kkh == 8))
 				{
-					ami.GlobalData.ahg.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, ami, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
+					ami.GlobalData.ChartMath.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, ami, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
 				}
 				if (mkf(GlobalContext))
 				{
@@ -3105,9 +3105,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// The focus frame is inset by mdd on all sides before it is drawn, and it is
 					// drawn only once per request, because mdc is cleared.
 					g.Visuelembase.Bi(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
-					if (ami.GlobalData.ahg.rb(i_rClipRegion, ami, GlobalContext))
+					if (ami.GlobalData.ChartMath.rb(i_rClipRegion, ami, GlobalContext))
 					{
-						ami.GlobalData.ahg.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, ami, ami.PaintBuffer, GlobalContext);
+						ami.GlobalData.ChartMath.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, ami, ami.PaintBuffer, GlobalContext);
 					}
 					mdc = (IECBOOL)false;
 				}
@@ -3134,9 +3134,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			if (fbInputDrawhandle != null)
 			{
-				fmm_elmid = ami.GlobalData.ahg.ss(hll.mcq, GlobalContext);
-				i_rcFr = ami.GlobalData.ahg.sw(mkw(GlobalContext), GlobalContext);
-				ami.GlobalData.ahg.ss(fmm_elmid, GlobalContext);
+				fmm_elmid = ami.GlobalData.ChartMath.ss(hll.mcq, GlobalContext);
+				i_rcFr = ami.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
+				ami.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
 				if (!(kkh == 8))
 				{
 					g.Visuelembase.evb(i_rcFr, 1, 1, 0, 1, GlobalContext);
@@ -3148,10 +3148,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				fbInputDrawhandle.ceh(i_rcFr, (IECBOOL)false, GlobalContext);
 				// The layer content is shifted up by the scroll offset, converted to device units.
-				i_prop.bjq.vg = (IECINT)(-ami.GlobalData.ahg.cgf(hll.mcr.mcv.vg, GlobalContext));
+				i_prop.bjq.vg = (IECINT)(-ami.GlobalData.ChartMath.cgf(hll.mcr.mcv.vg, GlobalContext));
 				i_prop.bjv = 1f;
-				i_offset.X = (IECINT)ami.GlobalData.ahg.bzj(hll.mcr.mcv.uc, GlobalContext);
-				i_offset.Y = (IECINT)ami.GlobalData.ahg.cgf(hll.mcr.mcv.ud, GlobalContext);
+				i_offset.X = (IECINT)ami.GlobalData.ChartMath.bzj(hll.mcr.mcv.uc, GlobalContext);
+				i_offset.Y = (IECINT)ami.GlobalData.ChartMath.cgf(hll.mcr.mcv.ud, GlobalContext);
 				bki.bjz(mkw(GlobalContext), i_offset, i_prop, GlobalContext);
 				if (hll.mcr.mct)
 				{

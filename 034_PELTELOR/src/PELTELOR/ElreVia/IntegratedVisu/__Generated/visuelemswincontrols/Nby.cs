@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 context.Visuelembase.Bu(cell.rd, context.Visuelemswincontrols.Ndi.neg, GlobalContext);
             }
-            cell.rd = ami.GlobalData.ahg.sw(cell.rd, GlobalContext);
+            cell.rd = ami.GlobalData.ChartMath.sw(cell.rd, GlobalContext);
             nwa(cell, ncv, ncw, GlobalContext);
         }
         public virtual bool obm(ConvertedIECCode.IGlobalContext GlobalContext)
@@ -317,47 +317,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 // The scaled size is divided by 1 + 2·cho before it is subtracted. With cho 0.5
                 // and a size of 40, 20 is subtracted from the position.
-                udResult.eil(ami.GlobalData.ahg.auv
+                udResult.eil(ami.GlobalData.ChartMath.auv
                     ((short)(jwx.nfz.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
                         ((float)(nii.dhy(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.cho)
                     ))),
-                    GlobalContext), ami.GlobalData.ahg.auu
+                    GlobalContext), ami.GlobalData.ChartMath.auu
                     ((short)(jwx.nfz.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
                         ((float)(nii.dhw(GlobalContext) /
                                  (1d + 2d * context.Visuelembase.Commands.cho)))),
                     GlobalContext),
-                    (float)ami.GlobalData.ahg.qe.ehc,
-                    (float)ami.GlobalData.ahg.qe.ehd,
-                    (float)ami.GlobalData.ahg.qe.ehj,
-                    (float)ami.GlobalData.ahg.qe.ehk,
+                    (float)ami.GlobalData.ChartMath.qe.ehc,
+                    (float)ami.GlobalData.ChartMath.qe.ehd,
+                    (float)ami.GlobalData.ChartMath.qe.ehj,
+                    (float)ami.GlobalData.ChartMath.qe.ehk,
                     GlobalContext);
             }
             else if (oet == 2)
             {
-                udResult.eil(-nij.emt(GlobalContext), ami.GlobalData.ahg.auu
+                udResult.eil(-nij.emt(GlobalContext), ami.GlobalData.ChartMath.auu
                     ((short)(jwx.nfz.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
                         ((float)(nii.dhw(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.cho)
                     ))),
                     GlobalContext),
-                    (float)ami.GlobalData.ahg.qe.ehc,
-                    (float)ami.GlobalData.ahg.qe.ehd,
-                    (float)ami.GlobalData.ahg.qe.ehj,
-                    (float)ami.GlobalData.ahg.qe.ehk,
+                    (float)ami.GlobalData.ChartMath.qe.ehc,
+                    (float)ami.GlobalData.ChartMath.qe.ehd,
+                    (float)ami.GlobalData.ChartMath.qe.ehj,
+                    (float)ami.GlobalData.ChartMath.qe.ehk,
                     GlobalContext);
             }
             else if (oet == 1)
             {
-                udResult.eil(ami.GlobalData.ahg.auv
+                udResult.eil(ami.GlobalData.ChartMath.auv
                     ((short)(jwx.nfz.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
                         ((float)(nii.dhy(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.cho)
                     ))),
                     GlobalContext), -nik.emu(GlobalContext),
-                    (float)ami.GlobalData.ahg.qe.ehc, (float)ami.GlobalData.ahg.qe.ehd, (float)ami.GlobalData.ahg.qe.ehj,
-                    (float)ami.GlobalData.ahg.qe.ehk, GlobalContext);
+                    (float)ami.GlobalData.ChartMath.qe.ehc, (float)ami.GlobalData.ChartMath.qe.ehd, (float)ami.GlobalData.ChartMath.qe.ehj,
+                    (float)ami.GlobalData.ChartMath.qe.ehk, GlobalContext);
             }
             return udResult;
         }

@@ -694,7 +694,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   }
   /// <summary>
   /// ContainsPoint tests the whole rectangle amh while the list is open, and only the collapsed
-  /// field mng otherwise. Both are transformed by ami.GlobalData.ahg.re before the test.
+  /// field mng otherwise. Both are transformed by ami.GlobalData.ChartMath.re before the test.
   /// </summary>
   public override bool ContainsPoint (IVisuStructPoint sz, IGlobalContext GlobalContext)
   {
@@ -705,11 +705,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ChildSlots visibleRect = new ChildSlots(GlobalContext);
    ChildSlots bounds = new ChildSlots(GlobalContext);
    if(nhn.mnl) {
-    visibleRect = ami.GlobalData.ahg.re(amh,GlobalContext);
+    visibleRect = ami.GlobalData.ChartMath.re(amh,GlobalContext);
    }
    else  {
     __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
-    visibleRect = ami.GlobalData.ahg.re(bounds,GlobalContext);
+    visibleRect = ami.GlobalData.ChartMath.re(bounds,GlobalContext);
    }
    ContainsPoint = __GlobVarAccess.Visuelembase.Cl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
    return ContainsPoint;
@@ -1009,7 +1009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    IVisuTextTranslator translator = null;
    clip = ami.PaintBuffer;
    rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-   nhn.mnq = ami.GlobalData.ahg.rw(GlobalContext);
+   nhn.mnq = ami.GlobalData.ChartMath.rw(GlobalContext);
    // Whether the popup opens upward is decided only once, through nhn.mno, on the first paint that
    // has an ami.
    if(!nhn.mno) {
@@ -1040,7 +1040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hasSelection = false;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      elementTexts.np=noSelectionText.value;
-     ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+     ami.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
     }
     if(hasSelection) {
      // drawSelection is reset straight away; the checks below alone decide whether the value is
@@ -1108,7 +1108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
              translator.GetLanguageText(elementTexts,dynamicTexts,amm.GetNamespace(GlobalContext),null,null,GlobalContext);
              text = elementTexts.np;
             }
-            ami.GlobalData.ahg.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+            ami.GlobalData.ChartMath.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
            }
           }
           if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -1146,7 +1146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
            imageColor = ngl.lwe.lwg[column].lyw[0].het.ex;
            text = imageTexts.np;
            text = ngl.lpo(selectedIndex,column,text,GlobalContext);
-           ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)),new __IecString(text),imageRect,imageFlags,imageTextProps,0,ngl.lwe.lwg[column].lyq.bbx,true,ami,ami.PaintBuffer,GlobalContext);
+           ami.GlobalData.ChartMath.ry(new __IecString(amm.GetNamespace(GlobalContext)),new __IecString(text),imageRect,imageFlags,imageTextProps,0,ngl.lwe.lwg[column].lyq.bbx,true,ami,ami.PaintBuffer,GlobalContext);
           }
          }
         }
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
         elementTexts.np = columnCaption.value;
-        ami.GlobalData.ahg.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
+        ami.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.ahz|hgl.aia,true,ami,clip,GlobalContext);
        }
       }
      }
@@ -1487,8 +1487,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       focusRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
       __GlobVarAccess.Visuelembase.Bt(rect,moe.vi,GlobalContext);
       __GlobVarAccess.Visuelembase.Bi(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
-      if(ami.GlobalData.ahg.rb(rect,ami,GlobalContext)) {
-       ami.GlobalData.ahg.qj(focusRect,0,moe,mof,true,ami,ami.PaintBuffer,GlobalContext);
+      if(ami.GlobalData.ChartMath.rb(rect,ami,GlobalContext)) {
+       ami.GlobalData.ChartMath.qj(focusRect,0,moe,mof,true,ami,ami.PaintBuffer,GlobalContext);
       }
      }
      moc = false;
@@ -1516,7 +1516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    long flags = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
    rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-   cmc = ami.GlobalData.ahg.rb(rect,ami,GlobalContext);
+   cmc = ami.GlobalData.ChartMath.rb(rect,ami,GlobalContext);
    return cmc;
   }
   /// <summary>
@@ -1533,7 +1533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     hug.moa = checksum&  0xFFFFFFFF;
     rect = cqq(GlobalContext);
     VisuRectangle VAR_tmp_77 = rect;
-    ami.GlobalData.ahg.sx(VAR_tmp_77,GlobalContext);
+    ami.GlobalData.ChartMath.sx(VAR_tmp_77,GlobalContext);
     ami.GlobalData.bx.tf(rect,GlobalContext);
    }
    if(nhn.mnl) {
@@ -1665,7 +1665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     if(!mry) {
      if(vk.Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
-      point = ami.GlobalData.ahg.sy(point,GlobalContext);
+      point = ami.GlobalData.ChartMath.sy(point,GlobalContext);
       if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        ngl.HandleInput(vk,GlobalContext);
        if(ami.InputData.bnh.blx(firstChild,GlobalContext) |ami.InputData.bnh.blx(secondChild,GlobalContext)) {
@@ -1683,7 +1683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          nhn.kmj = true;
          __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
-         ami.GlobalData.ahg.rc(VAR_tmp_78,GlobalContext);
+         ami.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
          ami.InputData.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
         }
        }
@@ -1888,7 +1888,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    HandleInput = false;
    if(!hgm.ue &  !hgm.agy) {
     point=__GlobVarAccess.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
-    point = ami.GlobalData.ahg.sy(point,GlobalContext);
+    point = ami.GlobalData.ChartMath.sy(point,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
@@ -1931,7 +1931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     if(!HandleInput) {
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-     point = ami.GlobalData.ahg.sy(point,GlobalContext);
+     point = ami.GlobalData.ChartMath.sy(point,GlobalContext);
      if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(!(amn < 0)) {

@@ -534,7 +534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         }
                         // The stripe is drawn before the corners advance, so the next pass starts
                         // where this stripe ended.
-                        this.ami.GlobalData.ahg.qj(rowArea, 0, lineAttributes, fillAttributes, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.ami.GlobalData.ChartMath.qj(rowArea, 0, lineAttributes, fillAttributes, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                         rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg + nkd);
                         rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg = (short)(rowArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg + nkd);
                         row = (short)(row + 1);
@@ -690,7 +690,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         // drawing, so anything longer is cut to that limit.
                         converted.__MOVE(__ConversionFunctions.WSTRING_TO_STRING(wideText));
                         text.np = converted.value;
-                        this.ami.GlobalData.ahg.ry(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(text.np), textArea, flags, textStyle, 0, nlu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.ami.GlobalData.ChartMath.ry(new __IecString(amm.GetNamespace(GlobalContext)), new __IecString(text.np), textArea, flags, textStyle, 0, nlu.bbx, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                     }
                 }
             }
@@ -727,13 +727,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             VisuRectangle clipRect = new VisuRectangle(GlobalContext);
             bool hasClip = false;
             // Clipping is applied only when the renderer reports a clip rectangle.
-            if (this.ami.GlobalData.ahg.rt(clipRect, GlobalContext))
+            if (this.ami.GlobalData.ChartMath.rt(clipRect, GlobalContext))
             {
                 hasClip = true;
             }
             localArea = (ChildSlots)nke.__getDeepCopy(GlobalContext);
             CSI_GlobalContext.Visuelembase.Br(localArea, (short)(-mjm.vf), 0, GlobalContext);
-            rect = CSI_GlobalContext.Visuelembase.Cg(this.ami.GlobalData.ahg.re(localArea, GlobalContext), GlobalContext);
+            rect = CSI_GlobalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(localArea, GlobalContext), GlobalContext);
             if (mhh != CSI_GlobalContext.Visuelembase.Constants2.NullObject & mhi > 0)
             {
                 CSI_GlobalContext.Visuelembase.Bu(rect, mhh[0].geg.vi, GlobalContext);
@@ -836,7 +836,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             }
                             fillAttributes.qv = nkr & 4294967295;
                         }
-                        this.ami.GlobalData.ahg.qj(localArea, 0, lineAttributes, fillAttributes, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                        this.ami.GlobalData.ChartMath.qj(localArea, 0, lineAttributes, fillAttributes, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                         localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopLeft].vg + nkd);
                         localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg = (short)(localArea.Items[CSI_GlobalContext.Visuelembase.Constants2.CornerTopRight].vg + nkd);
                         row = (short)(row + 1);

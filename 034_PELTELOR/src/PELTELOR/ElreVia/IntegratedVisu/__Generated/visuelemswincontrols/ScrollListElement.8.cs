@@ -317,7 +317,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (j.HasMove)
 			{
-				k=f.Visuelembase.Cal(j,Data.GlobalData.ahg.bio(GlobalContext),GlobalContext);
+				k=f.Visuelembase.Cal(j,Data.GlobalData.ChartMath.bio(GlobalContext),GlobalContext);
 				// The drag vector is negated, so content moves opposite to the gesture before the
 				// delta is applied.
 				k.X=(System.Int16)(-k.X);
@@ -499,9 +499,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// start by recalculating the positions for this element
 			j.X=LastState.nnm;
 			j.Y=LastState.nnn;
-			p=Data.GlobalData.ahg.rw(GlobalContext);
-			Data.GlobalData.ahg.ss(CurrentRegion,GlobalContext);
-			k=Data.GlobalData.ahg.sy(j,GlobalContext);
+			p=Data.GlobalData.ChartMath.rw(GlobalContext);
+			Data.GlobalData.ChartMath.ss(CurrentRegion,GlobalContext);
+			k=Data.GlobalData.ChartMath.sy(j,GlobalContext);
 			
 			// work out which sub-element (if any) the mouse is currently over
 			ShortWrapper q=new ShortWrapper((System.Int16)0);
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			m=r.value;
 			n=(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)s.value;
 			o=u;
-			Data.GlobalData.ahg.ss(p,GlobalContext);
+			Data.GlobalData.ChartMath.ss(p,GlobalContext);
 			
 			// did we get a valid element?
 			if (o)
@@ -549,7 +549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (f.Visuelembase.Cf(nb,HasUnboundBindings,GlobalContext))
 			{
-				s=Data.GlobalData.ahg.rb(ContentEnd,Data,GlobalContext)||HasDirtyItems(GlobalContext);
+				s=Data.GlobalData.ChartMath.rb(ContentEnd,Data,GlobalContext)||HasDirtyItems(GlobalContext);
 				t=true;
 				
 				if (s)
@@ -570,10 +570,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if (IsSorted)
 						{
-							o=Data.GlobalData.ahg.re(CloneDefaultBounds(GlobalContext),GlobalContext);
+							o=Data.GlobalData.ChartMath.re(CloneDefaultBounds(GlobalContext),GlobalContext);
 							p.SecondaryColor=f.Visuelembase.E.apx & 4294967295L;
 							p.PrimaryColor=f.Visuelembase.E.apw & 4294967295L;
-							Data.GlobalData.ahg.qj(o,0,q,p,true,Data,r,GlobalContext);
+							Data.GlobalData.ChartMath.qj(o,0,q,p,true,Data,r,GlobalContext);
 							// A sorted element paints only a filled default frame and skips the
 							// whole normal paint pass.
 							return i;
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								m=ClickBinding.Characters;
 								n=ClickBinding.Length;
 							}
-							Data.GlobalData.ahg.rz(Bounds,GetOwnerLink(GlobalContext).Font,Binding.Caption,f.Visuelembase.Commands.zm,GetOwnerLink(GlobalContext).Style|GetOwnerLink(GlobalContext).Size,true,Data,r,GlobalContext);
+							Data.GlobalData.ChartMath.rz(Bounds,GetOwnerLink(GlobalContext).Font,Binding.Caption,f.Visuelembase.Commands.zm,GetOwnerLink(GlobalContext).Style|GetOwnerLink(GlobalContext).Size,true,Data,r,GlobalContext);
 						}
 						
 						if (IsEvenRow(GlobalContext)&&t)

@@ -1128,9 +1128,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 updateEntry = this.Data.Info.cc[(int)acb];
                 if (!(loAdapt == updateEntry.agu))
                 {
-                    if (this.Data.GlobalData.ahg.DrawElementHandle(clipRect, GlobalContext)) intersecting = true;
+                    if (this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) intersecting = true;
                     CalculateRectangle(Geometry, elementRect, true, GlobalContext);
-                    updateRect = _globalcontext.Visuelembase.Cg(this.Data.GlobalData.ahg.GetRegionOffset(elementRect, GlobalContext), GlobalContext);
+                    updateRect = _globalcontext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.GetRegionOffset(elementRect, GlobalContext), GlobalContext);
                     _globalcontext.Visuelembase.Bu(updateRect, this.NumericFields.vi, GlobalContext);
                     if (intersecting) updateRect = _globalcontext.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
                     this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
@@ -1188,7 +1188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             look.ValueA = this.NumericFields.agw & 4294967295L;
             look.ValueB = this.NumericFields.agx & 4294967295L;
             _globalcontext.Visuelembase.Bt(elementRect, look.Version, GlobalContext);
-            painter = this.Data.GlobalData.ahg;
+            painter = this.Data.GlobalData.ChartMath;
             CalculateRectangle(Geometry, elementRect, false, GlobalContext);
             frameRect = (ChildSlots)elementRect.__getDeepCopy(GlobalContext);
             _globalcontext.Visuelembase.Bi(frameRect, 0, 0, -1, -1, GlobalContext);
@@ -1198,7 +1198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 charBuff = _globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext);
                 _globalcontext.Visuelembase.jkt(LayoutBinding, BoundsBinding, Animation.IsFilled, textStyle, GlobalContext);
                 if (this.Data.GlobalData.cdd == 0 && this.CursorState.IsPressed) this.CursorState.IsPressed = false;
-                okd = this.Data.GlobalData.ahg.GetDrawContext(GlobalContext);
+                okd = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                 this.CursorState.Position.Weight = (float)okd.GetScaleX(GlobalContext);
                 if (_globalcontext.Visuelembase.Commands.zl)
                 {
@@ -1249,7 +1249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             if (_globalcontext.Visuelembase.Constants2.NullObject == this.CursorState.Values) this.CursorState.Scale = 0;
                         }
                         this.CursorState.Rotation = actPos;
-                        this.CursorState.Flags = this.Data.GlobalData.ahg.AppendTextRecord(textStyle.Font, charBuff, _globalcontext.Visuelembase.Commands.zm, this.Data, GlobalContext);
+                        this.CursorState.Flags = this.Data.GlobalData.ChartMath.AppendTextRecord(textStyle.Font, charBuff, _globalcontext.Visuelembase.Commands.zm, this.Data, GlobalContext);
                         // Opacity holds the text width taken from the last offset entry. It is
                         // cleared here and filled in again by Paint after the offsets are
                         // transformed.
@@ -1275,7 +1275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 intersectpart = ((1 & applItemPos) != 0) || !(0 == (8 & applItemPos));
                 if (intersectpart)
                 {
-                    regionRect = this.Data.GlobalData.ahg.GetRegionOffset(frameRect, GlobalContext);
+                    regionRect = this.Data.GlobalData.ChartMath.GetRegionOffset(frameRect, GlobalContext);
                     CursorRect.BottomRight = (VisuPoint)regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
                     CursorRect.TopLeft = (VisuPoint)regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
                     // The clip rectangle is shrunk by one pixel on the right and grown by one at
@@ -1371,7 +1371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ChildSlots regionRect = new ChildSlots(GlobalContext);
             ChildSlots appltemp = new ChildSlots(GlobalContext);
             CalculateRectangle(Geometry, appltemp, false, GlobalContext);
-            regionRect = this.Data.GlobalData.ahg.GetRegionOffset(appltemp, GlobalContext);
+            regionRect = this.Data.GlobalData.ChartMath.GetRegionOffset(appltemp, GlobalContext);
             containspoint = _globalcontext.Visuelembase.Cl((VisuPoint)(object)sz, regionRect, GlobalContext);
             return containspoint;
         }
@@ -1634,7 +1634,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
             long oldTextColor = (long)0;
             paintBuffer = this.Data.PaintBuffer;
-            painter = this.Data.GlobalData.ahg;
+            painter = this.Data.GlobalData.ChartMath;
             painter.DrawCharText(jja, jim.Font, beforeSelection.value, true, bzb | _globalcontext.Visuelembase.E.avo, true, this.Data, paintBuffer, GlobalContext);
             DrawHighlight(selectionFlags, 16, jja, GlobalContext);
             colors.SecondaryColor = this.BackgroundColor & 4294967295L;
@@ -1677,7 +1677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 _globalcontext.Visuelembase.Bi(frameRect, inset, inset, inset, inset, GlobalContext);
                 if (_globalcontext.Visuelembase.kiu(this.Data, elementRect, GlobalContext))
                 {
-                    this.Data.GlobalData.ahg.DrawRegionEdges(frameRect, TextAlignment, look, fillColors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawRegionEdges(frameRect, TextAlignment, look, fillColors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                     if (!(look.ValueA == __ConversionFunctions.DINT_TO_DWORD(1)))
                     {
                         if (_globalcontext.Visuelembase.Bs(Text.Caption, GlobalContext) > 0)
@@ -1695,7 +1695,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                 lTextLen = AnimationBinding.Length;
                                 Text = (ElementTexts)AnimationBinding.Buffer.__getDeepCopy(GlobalContext);
                             }
-                            this.Data.GlobalData.ahg.DrawCharText(elementRect, textStyle.Font, Text.Caption, _globalcontext.Visuelembase.Commands.zm, textStyle.Style | textStyle.Size | textStyle.Alignment, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.DrawCharText(elementRect, textStyle.Font, Text.Caption, _globalcontext.Visuelembase.Commands.zm, textStyle.Style | textStyle.Size | textStyle.Alignment, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -1778,7 +1778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 drawn = true;
                 paintBuffer = Data.PaintBuffer;
-                painter = Data.GlobalData.ahg;
+                painter = Data.GlobalData.ChartMath;
                 colors.SecondaryColor = _globalcontext.Visuelembase.E.apv & 4294967295L;
                 colors.PrimaryColor = _globalcontext.Visuelembase.E.apv & 4294967295L;
                 // The caret box starts after the frame padding and is Spacing pixels wide.
@@ -2009,7 +2009,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             index = 0;
                             for (; !(index > CursorState.Rotation - 2); index++)
                             {
-                                CursorState.Values[(int)index] = Data.GlobalData.ahg.TransformCoordinate(CursorState.Values[(int)index], GlobalContext);
+                                CursorState.Values[(int)index] = Data.GlobalData.ChartMath.TransformCoordinate(CursorState.Values[(int)index], GlobalContext);
                             }
                             CursorState.Opacity = CursorState.Values[CursorState.Rotation - 2];
                         }
@@ -2039,7 +2039,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
             long oldTextColor = 0L;
             paintBuffer = Data.PaintBuffer;
-            painter = Data.GlobalData.ahg;
+            painter = Data.GlobalData.ChartMath;
             colors.SecondaryColor = BackgroundColor & 4294967295L;
             colors.PrimaryColor = BackgroundColor & 4294967295L;
             painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, bxz, _globalcontext.Visuelembase.Commands.zm, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
@@ -2063,7 +2063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
             long oldTextColor = 0L;
             paintBuffer = Data.PaintBuffer;
-            painter = Data.GlobalData.ahg;
+            painter = Data.GlobalData.ChartMath;
             colors.SecondaryColor = BackgroundColor & 4294967295L;
             colors.PrimaryColor = BackgroundColor & 4294967295L;
             painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), Spacing, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, selection.value, true, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
@@ -2088,7 +2088,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 drawn = true;
                 paintBuffer = Data.PaintBuffer;
-                painter = Data.GlobalData.ahg;
+                painter = Data.GlobalData.ChartMath;
                 if (ShouldShowCursor(GlobalContext))
                 {
                     colors.SecondaryColor = _globalcontext.Visuelembase.E.apv & 4294967295L;
@@ -2122,7 +2122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].X + 1);
             qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y + 1);
             qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight].Y + 1);
-            regionRect = qo.GlobalData.ahg.GetRegionOffset(qk, GlobalContext);
+            regionRect = qo.GlobalData.ChartMath.GetRegionOffset(qk, GlobalContext);
             colors.PrimaryColor = ColorTopLeft & 4294967295L;
             line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft], colors, look, apg, qo, GlobalContext);
             line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight], colors, look, apg, qo, GlobalContext);
@@ -2137,7 +2137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight].X - 1);
             qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y + 1);
             qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X = (short)(qk.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].X + 1);
-            regionRect = qo.GlobalData.ahg.GetRegionOffset(qk, GlobalContext);
+            regionRect = qo.GlobalData.ChartMath.GetRegionOffset(qk, GlobalContext);
             colors.PrimaryColor = ColorBottomRight & 4294967295L;
             line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopRight], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight], colors, look, apg, qo, GlobalContext);
             line.DrawLine(regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft], regionRect.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomRight], colors, look, apg, qo, GlobalContext);
@@ -2491,9 +2491,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (_globalcontext.Visuelembase.exs(vk, GlobalContext))
             {
                 eventPoint = _globalcontext.Visuelembase.Bv(vk, GlobalContext);
-                regionRect = Data.GlobalData.ahg.GetRegionOffset(esh, GlobalContext);
+                regionRect = Data.GlobalData.ChartMath.GetRegionOffset(esh, GlobalContext);
                 inside = _globalcontext.Visuelembase.Cl(eventPoint, regionRect, GlobalContext);
-                njf.__MOVE(Data.GlobalData.ahg.ResolveVisuHandle(eventPoint, GlobalContext), GlobalContext);
+                njf.__MOVE(Data.GlobalData.ChartMath.ResolveVisuHandle(eventPoint, GlobalContext), GlobalContext);
             }
             return inside;
         }
@@ -2553,7 +2553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             RenderTarget paintBuffer = null;
             TextStyle textStyle = new TextStyle(GlobalContext);
             paintBuffer = Data.PaintBuffer;
-            painter = Data.GlobalData.ahg;
+            painter = Data.GlobalData.ChartMath;
             _globalcontext.Visuelembase.jkt(LayoutBinding, BoundsBinding, Animation.IsFilled, textStyle, GlobalContext);
             painter.DrawCharText(jja, textStyle.Font, beforeCursor.value, true, bzb | _globalcontext.Visuelembase.E.avo, true, Data, paintBuffer, GlobalContext);
             DrawHighlight(8, 8, jja, GlobalContext);
@@ -2684,7 +2684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 // Negative slot values clamp to 0, which skips the variant rendering.
                 slotCount = __ConversionFunctions.INT_TO_UDINT(System.Math.Max((short)0, StyleBinding.Reference.CurrentValue)) & 4294967295L;
-                Data.GlobalData.ahg.ClearNamedSlot(slotCount, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.ClearNamedSlot(slotCount, Data.PaintBuffer, GlobalContext);
             }
             // When the slot count is positive, the text is rendered twice, first in outline
             // colours into slot 0 and then in fill colours into slot 1. Animation is restored
@@ -2693,12 +2693,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 _globalcontext.Visuelembase.jlt(Values, ValueBinding, normalColors, filledColors, GlobalContext);
                 savedAnimation = (OutlinedColorScheme)Animation.__getDeepCopy(GlobalContext);
-                Data.GlobalData.ahg.ClearIndexedSlot(0, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.ClearIndexedSlot(0, Data.PaintBuffer, GlobalContext);
                 Animation.PrimaryColor = normalColors.PrimaryColor & 4294967295L;
                 Animation.SecondaryColor = normalColors.SecondaryColor & 4294967295L;
                 Animation.IsFilled = false;
                 RenderText(GlobalContext);
-                Data.GlobalData.ahg.ClearIndexedSlot(1, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.ClearIndexedSlot(1, Data.PaintBuffer, GlobalContext);
                 Animation.PrimaryColor = filledColors.PrimaryColor & 4294967295L;
                 Animation.SecondaryColor = filledColors.SecondaryColor & 4294967295L;
                 Animation.IsFilled = true;
@@ -2862,7 +2862,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             CalculateRectangle(Geometry, elementRect, true, GlobalContext);
             _globalcontext.Visuelembase.Bt(elementRect, NumericFields.vi, GlobalContext);
-            visible = Data.GlobalData.ahg.DrawRegion(elementRect, Data, GlobalContext);
+            visible = Data.GlobalData.ChartMath.DrawRegion(elementRect, Data, GlobalContext);
             return visible;
         }
         public override short ElementInfo(VisuGenerated.IVisu_StructElementInfo nd, IGlobalContext GlobalContext)

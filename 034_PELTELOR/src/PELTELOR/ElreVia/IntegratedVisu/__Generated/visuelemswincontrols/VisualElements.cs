@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if (globalContext.Visuelembase.Cf(paintFlags, IsStatic, GlobalContext))
 				{
 					paintBuffer = Data.PaintBuffer;
-					visible = Data.GlobalData.ahg.rb(Extent, Data, GlobalContext);
+					visible = Data.GlobalData.ChartMath.rb(Extent, Data, GlobalContext);
 					if (visible)
 					{
 						if (globalContext.Visuelembase.Bs(Text.Caption, GlobalContext) > 0)
@@ -759,14 +759,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// converted characters.
 							if (globalContext.Visuelembase.Commands.bbh)
 							{
-								Data.GlobalData.ahg.dgb(Extent, paramStruct.Font, new __IecString(this.Visualisation.GetNamespace((IGlobalContext)GlobalContext)), TextValue, Text.Caption, globalContext.Visuelembase.Commands.zm, paramStruct.Style | paramStruct.Size | paramStruct.Alignment, Data, paintBuffer, (bool)(true), GlobalContext);
+								Data.GlobalData.ChartMath.dgb(Extent, paramStruct.Font, new __IecString(this.Visualisation.GetNamespace((IGlobalContext)GlobalContext)), TextValue, Text.Caption, globalContext.Visuelembase.Commands.zm, paramStruct.Style | paramStruct.Size | paramStruct.Alignment, Data, paintBuffer, (bool)(true), GlobalContext);
 							}
 							else
 							{
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = Text;
 								Char[] convertedCaption = globalContext.Visuelembase.Bo(null, texts, GlobalContext);
 								caption = convertedCaption;
-								Data.GlobalData.ahg.dfz(Extent, paramStruct.Font, caption, globalContext.Visuelembase.Commands.zm, paramStruct.Style | paramStruct.Size | paramStruct.Alignment, (bool)(true), Data, paintBuffer, (bool)(true), GlobalContext);
+								Data.GlobalData.ChartMath.dfz(Extent, paramStruct.Font, caption, globalContext.Visuelembase.Commands.zm, paramStruct.Style | paramStruct.Size | paramStruct.Alignment, (bool)(true), Data, paintBuffer, (bool)(true), GlobalContext);
 							}
 						}
 					}
@@ -818,11 +818,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if (updateCounter != clientSlot.agu)
 				{
 					// When this returns true, absR1 is merged into the update region.
-					if (Data.GlobalData.ahg.rt(absR1, GlobalContext))
+					if (Data.GlobalData.ChartMath.rt(absR1, GlobalContext))
 					{
 						drawCursor = true;
 					}
-					updateRect = globalContext.Visuelembase.Cg(Data.GlobalData.ahg.re(Extent, GlobalContext), GlobalContext);
+					updateRect = globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(Extent, GlobalContext), GlobalContext);
 					if (drawCursor)
 					{
 						updateRect = globalContext.Visuelembase.Cd(updateRect, absR1, GlobalContext);
@@ -993,7 +993,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			point = (VisuPoint)(((VisuPoint)point).__getDeepCopy(GlobalContext));
 			bool ContainsPoint = (bool)(false);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-			area = Data.GlobalData.ahg.re(Extent, GlobalContext);
+			area = Data.GlobalData.ChartMath.re(Extent, GlobalContext);
 			ContainsPoint = globalContext.Visuelembase.Cl((VisuPoint)point, area, GlobalContext);
 			return ContainsPoint;
 		}

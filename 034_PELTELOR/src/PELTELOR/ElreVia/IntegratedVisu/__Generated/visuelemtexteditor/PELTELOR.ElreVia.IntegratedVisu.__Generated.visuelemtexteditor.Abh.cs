@@ -1173,22 +1173,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // before the second draw.
                 savedChar = this.ggy.gic(gpg, this.eth.giz, GlobalContext) & 65535;
                 this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(this.eth.giz), GlobalContext);
-                this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
                 this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(this.eth.giz), GlobalContext);
                 this.gpr(GlobalContext);
                 // The right part starts at the cursor column and is drawn with the second text
                 // flag so it continues after the left part.
                 gpg = this.gup(gpg, this.eth.giz, GlobalContext);
-                this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
             else
             {
-                this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
 
             if (drawCursorBox)
             {
-                this.ami.GlobalData.ahg.rv(this.eth.gjc, 0, qm, on, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.rv(this.eth.gjc, 0, qm, on, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
         }
 
@@ -1564,8 +1564,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // Otherwise the position is computed in device coordinates (column times character
                 // width) and every corner is converted back. This keeps the cursor aligned with
                 // the scaled text.
-                cursorWidth = this.ami.GlobalData.ahg.auv(this.glj, GlobalContext);
-                scaled = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
+                cursorWidth = this.ami.GlobalData.ChartMath.auv(this.glj, GlobalContext);
+                scaled = this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext);
                 scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf = __ConversionFunctions.REAL_TO_INT((float)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + this.eth.giz * this.eth.gjs));
                 scaled.Items[context.Visuelembase.Constants2.CornerBottomLeft].vf = scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf;
                 scaled.Items[context.Visuelembase.Constants2.CornerTopRight].vf = (short)(scaled.Items[context.Visuelembase.Constants2.CornerTopLeft].vf + cursorWidth);
@@ -1573,7 +1573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 corner = 0;
                 for (; !(corner > 3); corner++)
                 {
-                    unscaled.Items[corner] = this.ami.GlobalData.ahg.sy(scaled.Items[corner], GlobalContext);
+                    unscaled.Items[corner] = this.ami.GlobalData.ChartMath.sy(scaled.Items[corner], GlobalContext);
                 }
 
                 this.eth.gjc = (ChildSlots)unscaled.__getDeepCopy(GlobalContext);
@@ -1653,8 +1653,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ChildSlots scrollArea;
             if (this.eth.gjs > 0.001)
             {
-                area = this.ami.GlobalData.ahg.re(this.amh, GlobalContext);
-                scrollArea = this.ami.GlobalData.ahg.re(this.esu.amh, GlobalContext);
+                area = this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext);
+                scrollArea = this.ami.GlobalData.ChartMath.re(this.esu.amh, GlobalContext);
                 this.eth.gjv = __ConversionFunctions.REAL_TO_INT((float)((area.Items[context.Visuelembase.Constants2.CornerTopRight].vf - area.Items[context.Visuelembase.Constants2.CornerTopLeft].vf - scrollArea.Items[context.Visuelembase.Constants2.CornerTopRight].vf + scrollArea.Items[context.Visuelembase.Constants2.CornerTopLeft].vf) / this.eth.gjs));
             }
 
@@ -1778,9 +1778,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             frame = (ChildSlots)clipArea.__getDeepCopy(GlobalContext);
             context.Visuelembase.Bt(clipArea, ade.vi, GlobalContext);
             context.Visuelembase.Bi(frame, adf, adf, adf, adf, GlobalContext);
-            if (this.ami.GlobalData.ahg.rb(clipArea, this.ami, GlobalContext))
+            if (this.ami.GlobalData.ChartMath.rb(clipArea, this.ami, GlobalContext))
             {
-                this.ami.GlobalData.ahg.rv(frame, 0, ade, add, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.rv(frame, 0, ade, add, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
 
             return result;
@@ -1821,13 +1821,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             background = (FilledColorScheme)this.evm.gek(GlobalContext).__getDeepCopy(GlobalContext);
             fill.agp = background.agp & 4294967295L;
             fill.qv = background.agp & 4294967295L;
-            this.ami.GlobalData.ahg.rv(this.fac, 0, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
-            if (this.ami.GlobalData.ahg.rb(this.esu.amh, this.ami, GlobalContext))
+            this.ami.GlobalData.ChartMath.rv(this.fac, 0, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
+            if (this.ami.GlobalData.ChartMath.rb(this.esu.amh, this.ami, GlobalContext))
             {
                 this.esu.Paint(nb, GlobalContext);
             }
 
-            if (this.ami.GlobalData.ahg.rb(this.exy.amh, this.ami, GlobalContext))
+            if (this.ami.GlobalData.ChartMath.rb(this.exy.amh, this.ami, GlobalContext))
             {
                 this.exy.Paint(nb, GlobalContext);
             }
@@ -1878,13 +1878,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // since the last frame. The second case erases a leftover cursor.
             if (checksum != cache.agu || this.gqu(GlobalContext) && this.gmf(GlobalContext))
             {
-                if (this.ami.GlobalData.ahg.rt(clip, GlobalContext))
+                if (this.ami.GlobalData.ChartMath.rt(clip, GlobalContext))
                 {
                     hasClip = true;
                 }
 
                 // The rectangle is cut to the active clip when there is one, then grown by aml.
-                rect = context.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext);
+                rect = context.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
                 context.Visuelembase.Bu(rect, 0, GlobalContext);
                 if (hasClip)
                 {
@@ -1942,7 +1942,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             fill = new FilledColorScheme(GlobalContext);
             fill.agp = context.Visuelembase.E.apv & 4294967295L;
             fill.qv = context.Visuelembase.E.apv & 4294967295L;
-            this.ami.GlobalData.ahg.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.aud(this.glj, __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt), 0, this.glk, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
         }
 
         /// <summary>
@@ -2204,7 +2204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.giw.ahd = gpl & 4294967295L;
             savedChar = this.ggy.gic(gpg, gpo, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
             marker = 0;
             // A cursor bar is drawn at a part boundary when the cursor sits there. marker 2 then
@@ -2220,7 +2220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             savedChar = this.ggy.gic(gpg, (short)(gpp - gpo), GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT((short)(gpp - gpo)), GlobalContext);
             this.giw.ahd = this.evm.geu(GlobalContext) & 4294967295L;
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp | context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp | context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT((short)(gpp - gpo)), GlobalContext);
             marker = 0;
             if (this.gpq(GlobalContext) && gpp == this.eth.giz)
@@ -2232,7 +2232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.grf(gph, false, false, marker, GlobalContext);
             gpg = this.gup(gpg, (short)(gpp - gpo), GlobalContext);
             this.giw.ahd = gpl & 4294967295L;
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
             return result;
         }
 
@@ -2274,7 +2274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 rect.BottomRight.X = (short)(rect.BottomRight.X + charWidth + halfWidth);
                 rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 2);
-                rect = this.ami.GlobalData.ahg.sw(rect, GlobalContext);
+                rect = this.ami.GlobalData.ChartMath.sw(rect, GlobalContext);
                 this.ami.GlobalData.bx.tf(rect, GlobalContext);
             }
         }
@@ -2348,11 +2348,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             fill.qv = fill.agp & 4294967295L;
             if (gvw)
             {
-                this.ami.GlobalData.ahg.rv(gph, 0, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.rv(gph, 0, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
             else
             {
-                this.ami.GlobalData.ahg.aud((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].vf - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].vf), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].vg), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
+                this.ami.GlobalData.ChartMath.aud((short)(gph.Items[context.Visuelembase.Constants2.CornerTopRight].vf - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].vf), (short)(gph.Items[context.Visuelembase.Constants2.CornerBottomLeft].vg - gph.Items[context.Visuelembase.Constants2.CornerTopLeft].vg), gqs, 0, 0, context.Visuelembase.E.avq, line, fill, this.ami, this.ami.PaintBuffer, GlobalContext);
             }
         }
 
@@ -2791,7 +2791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     offset = (short)(lastLine * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glh + this.gli);
                     rect.BottomRight.Y = (short)(this.amh.ahu[context.Visuelembase.Constants2.CornerTopLeft].vg + offset);
                     context.Visuelembase.Bu(rect, 2, GlobalContext);
-                    rect = this.ami.GlobalData.ahg.sw(rect, GlobalContext);
+                    rect = this.ami.GlobalData.ChartMath.sw(rect, GlobalContext);
                     this.ami.GlobalData.bx.tf(rect, GlobalContext);
                 }
             }
@@ -2844,7 +2844,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 shape.Items[context.Visuelembase.Constants2.CornerBottomRight] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)vo.__getDeepCopy(GlobalContext);
             }
 
-            this.ami.GlobalData.ahg.rv(shape, context.Visuelemtexteditor.Yn.gin, pm, gwt, this.ami, qp, GlobalContext);
+            this.ami.GlobalData.ChartMath.rv(shape, context.Visuelemtexteditor.Yn.gin, pm, gwt, this.ami, qp, GlobalContext);
         }
 
         public virtual object gtr(LongWrapper ur, IGlobalContext GlobalContext)
@@ -2912,7 +2912,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             savedChar = this.ggy.gic(gpg, gpp, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpp), GlobalContext);
             this.giw.ahd = this.evm.geu(GlobalContext) & 4294967295L;
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(gpp), GlobalContext);
             marker = 0;
             if (this.gpq(GlobalContext) && fdg == this.eth.giy)
@@ -2924,7 +2924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.grf(gph, false, false, marker, GlobalContext);
             gpg = this.gup(gpg, gpp, GlobalContext);
             this.giw.ahd = gpl & 4294967295L;
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
             return result;
         }
 
@@ -2996,7 +2996,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 fill.agp = this.evm.gew(GlobalContext) & 4294967295L;
             }
 
-            this.ami.GlobalData.ahg.rv(this.amh, 0, line, fill, this.ami, clip, GlobalContext);
+            this.ami.GlobalData.ChartMath.rv(this.amh, 0, line, fill, this.ami, clip, GlobalContext);
             line.agw = 0L;
             line.agx = 0L;
             fill.agp = this.evm.geq(GlobalContext) & 4294967295L;
@@ -3201,7 +3201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.giw.ahd = gpl & 4294967295L;
             savedChar = this.ggy.gic(gpg, gpo, GlobalContext) & 65535;
             this.ggy.ghn(gpg, 0, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avo, this.ami, this.ami.PaintBuffer, GlobalContext);
             this.ggy.gid(gpg, savedChar, __ConversionFunctions.INT_TO_UDINT(gpo), GlobalContext);
             marker = 0;
             if (this.gpq(GlobalContext) && fdg == this.eth.giy)
@@ -3213,7 +3213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.grf(gph, true, false, marker, GlobalContext);
             gpg = this.gup(gpg, gpo, GlobalContext);
             this.giw.ahd = this.evm.geu(GlobalContext) & 4294967295L;
-            this.ami.GlobalData.ahg.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ami.GlobalData.ChartMath.DrawText(gph, this.giw, gpg, rh, context.Visuelembase.E.avp, this.ami, this.ami.PaintBuffer, GlobalContext);
         }
 
         public virtual char[] gup(char[] gpg, short gvx, IGlobalContext GlobalContext)

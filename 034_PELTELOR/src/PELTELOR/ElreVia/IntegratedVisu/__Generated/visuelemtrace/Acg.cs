@@ -450,9 +450,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				// The update rectangle is grown by dgt before the visibility test, so a border
 				// reaching past the frame still gets its repaint.
 				__ctxt.Visuelembase.Bt(__VISU_updateRect, this.dgt, GlobalContext); 
-				if(this.ami.GlobalData.ahg.rb(__VISU_updateRect, this.ami, GlobalContext))
+				if(this.ami.GlobalData.ChartMath.rb(__VISU_updateRect, this.ami, GlobalContext))
 				{
-					__VISU_viewTransformedTarget = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext); 
+					__VISU_viewTransformedTarget = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
 					// When a complex element call is set, the plot drawing between of and ps is
 					// bracketed by these two calls on the transformed client rectangle; the two
 					// tests must stay matched.
@@ -549,12 +549,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// with the same value from adding the rectangle twice.
 			if(!(__VISU_dwChecksum == __VISU_pState.agu))
 			{
-				if(this.ami.GlobalData.ahg.rt(__VISU_updateRect, GlobalContext))
+				if(this.ami.GlobalData.ChartMath.rt(__VISU_updateRect, GlobalContext))
 				{
 					__VISU_bAdd = true; 
 				}
 				
-				__VISU_clientUpdateRect = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ahg.re(this.amh, GlobalContext), GlobalContext); 
+				__VISU_clientUpdateRect = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
 				if(__VISU_bAdd)
 				{
 					// When rt fills __VISU_updateRect, the redraw area is widened with it through
@@ -781,7 +781,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		System.Boolean ret = false;
 		
 		ChildSlots clientRect = new ChildSlots(GlobalContext); 
-			clientRect = this.ami.GlobalData.ahg.re(this.amh, GlobalContext); 
+			clientRect = this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext); 
 			ret = __ctxt.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (sz)), clientRect, GlobalContext);
 		
 		return ret;

@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             o.Items[3].vg = ((short)((this.gvb.ud + this.gvb.vg)));
             // The four corners run clockwise from top-left: (x,y), (x+w,y), (x+w,y+h), (x,y+h).
             // For gvb at (40,90) sized 179x124 they are (40,90), (219,90), (219,214), (40,214).
-            qo.GlobalData.ahg.rv(o, 0, this.gvn, this.gvc, qo, qp, GlobalContext);
+            qo.GlobalData.ChartMath.rv(o, 0, this.gvn, this.gvc, qo, qp, GlobalContext);
             if ((this.gvx.bcf(GlobalContext) > 0)) {
                 p = this.gvx.bcc(0, GlobalContext);
                 p.Paint(qo, qp, this, GlobalContext);
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 if ((p != h.Visuelembase.Constants2.NullObject)) {
                     r = p.hcx(GlobalContext);
                 }
-                qo.GlobalData.ahg.auk(r, qp, GlobalContext);
+                qo.GlobalData.ChartMath.auk(r, qp, GlobalContext);
             }
             if ((this.gve.bcf(GlobalContext) > 0)) {
                 n = 0;
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                 }
             }
             if (this.flg) {
-                qo.GlobalData.ahg.auw(r, qp, GlobalContext);
+                qo.GlobalData.ChartMath.auw(r, qp, GlobalContext);
             }
             return i;
         }

@@ -795,7 +795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       bool ret = false;
       ChildSlots locGeom = new ChildSlots(GlobalContext);
     
-      locGeom = (ChildSlots)(ami.GlobalData.ahg.re(amh, GlobalContext));
+      locGeom = (ChildSlots)(ami.GlobalData.ChartMath.re(amh, GlobalContext));
 
       ret = _.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, locGeom, GlobalContext);
       return ret;
@@ -834,7 +834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         // The rectangle is collapsed to a single y, so the text is placed by its line position and
         // not by the element's height.
         locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopRight].vg = locTextGeom.Items[(int)_.Visuelembase.Constants2.CornerTopLeft].vg;
-        ami.GlobalData.ahg.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.PaintBuffer, GlobalContext);
+        ami.GlobalData.ChartMath.DrawText(locTextGeom, locFText, errorText.value, false, 1, ami, ami.PaintBuffer, GlobalContext);
       }
       return locRetVal;
     }
@@ -979,9 +979,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         gs = ami.PaintBuffer;
         geometry = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
         _.Visuelembase.Bt(geometry, dis, GlobalContext);
-        if (ami.GlobalData.ahg.rb(geometry, ami, GlobalContext))
+        if (ami.GlobalData.ChartMath.rb(geometry, ami, GlobalContext))
         {
-          rect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext));
+          rect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext));
           if (htg != _.Visuelembase.Constants2.NullObject)
           {
             // The plot drawing is wrapped in gs.of/gs.ps over the element rectangle, but only when
@@ -990,7 +990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           }
           if (htd == true)
           {
-            hsr.hpb(ami.GlobalData.ahg, ami, ami.PaintBuffer, GlobalContext);
+            hsr.hpb(ami.GlobalData.ChartMath, ami, ami.PaintBuffer, GlobalContext);
             hsr.Paint(GlobalContext);
           }
           if (htg != _.Visuelembase.Constants2.NullObject)
@@ -1078,11 +1078,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // element. When a clip region exists, the invalidated area is limited to that region.
       if (locChecksum != locRec.agu)
       {
-        if (ami.GlobalData.ahg.rt(locUpdateRegion, GlobalContext))
+        if (ami.GlobalData.ChartMath.rt(locUpdateRegion, GlobalContext))
         {
           bClipType = true;
         }
-        locRect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext));
+        locRect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext));
         if (bClipType)
         {
           locRect = (VisuRectangle)(_.Visuelembase.Cd(locRect, locUpdateRegion, GlobalContext));

@@ -414,13 +414,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			lorg = ComputeChecksum( GlobalContext) & (0xFFFFFFFF);
 			ce = ami.ca.cc[acb];if ((this.HasStateChanged(lorg, ce.agu, GlobalContext)))
 			{
-				if (ami.GlobalData.ahg.rt(nd2, GlobalContext))
+				if (ami.GlobalData.ChartMath.rt(nd2, GlobalContext))
 				{
 					xRectChanged = true;
 				}
 				// The far corner vo is pushed out by one in x and y. If rt reported a rectangle
 				// change, nd2 is merged in through Cd.
-				nd1 = f.Visuelembase.Cg(ami.GlobalData.ahg.re(amh, GlobalContext), GlobalContext);
+				nd1 = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext);
 				nd1.BottomRight.X = (short)(nd1.BottomRight.X + 1);
 				nd1.BottomRight.Y = (short)(nd1.BottomRight.Y + 1);
 				if (xRectChanged)
@@ -1405,11 +1405,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                     verts[5].X = posRect.BottomRight.X;
                     verts[5].Y = verts[0].Y;
                 }
-                ami.GlobalData.ahg.DrawPolygon(mce, 1, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+                ami.GlobalData.ChartMath.DrawPolygon(mce, 1, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
             }
             else
             {
-                ami.GlobalData.ahg.rv(amh, 0, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
+                ami.GlobalData.ChartMath.rv(amh, 0, AxisGeometry.rvl(GlobalContext), AxisGeometry.rvk(GlobalContext), ami, ami.PaintBuffer, GlobalContext);
             }
         }
         public override __IecString GetTraceText(long qxu, IGlobalContext GlobalContext)

@@ -327,10 +327,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     structHeight = gxj.toz[((int)(vf))].tqb.ifj;
                     if ((rotated == true))
                     {
-                        structWidth = ami.GlobalData.ahg.auv(structWidth, GlobalContext);
-                        structHeight = ami.GlobalData.ahg.auu(structHeight, GlobalContext);
-                        structWidth = ami.GlobalData.ahg.cgf(structWidth, GlobalContext);
-                        structHeight = ami.GlobalData.ahg.bzj(structHeight, GlobalContext);
+                        structWidth = ami.GlobalData.ChartMath.auv(structWidth, GlobalContext);
+                        structHeight = ami.GlobalData.ChartMath.auu(structHeight, GlobalContext);
+                        structWidth = ami.GlobalData.ChartMath.cgf(structWidth, GlobalContext);
+                        structHeight = ami.GlobalData.ChartMath.bzj(structHeight, GlobalContext);
                         // This is padding for the structure height: a quarter of the height,
                         // clamped to 2..4 when rotated and to 1..2 otherwise. A height of 12 gives
                         // 3 rotated and 2 upright.
@@ -977,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curve = null;
             painter = tzr.ttl(GlobalContext);
-            clipRect = ami.GlobalData.ahg.sw(gxj.tou, GlobalContext);
+            clipRect = ami.GlobalData.ChartMath.sw(gxj.tou, GlobalContext);
             if ((ueh == true))
             {
                 clipRect.BottomRight.Y = ((global::System.Int16)((clipRect.BottomRight.Y + 1)));

@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb currentAxis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle prevDisplayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget clippingRegion = null;
-            this.ttf.obw(this.ami.GlobalData.ahg, this.ami, this.ami.PaintBuffer, GlobalContext);
+            this.ttf.obw(this.ami.GlobalData.ChartMath, this.ami, this.ami.PaintBuffer, GlobalContext);
             isChartOnly = ((bool)(false));
             // When Ct.zl is false, the layout is recomputed with ure, ulo, upb and urq before
             // painting, and the elements below are told to draw the chart only.
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // change between these two points must keep both ends, or the clip area will leak into
             // the next element.
             if ((clippingRegion != _globalContext.Visuelembase.Constants2.NullObject)) {
-                prevDisplayAreaRectangles = this.ami.GlobalData.ahg.sw(displayAreaRectangles, GlobalContext);
+                prevDisplayAreaRectangles = this.ami.GlobalData.ChartMath.sw(displayAreaRectangles, GlobalContext);
                 clippingRegion.of(prevDisplayAreaRectangles, GlobalContext);
             }
             itemIndex = ((short)(0));
@@ -674,8 +674,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 _globalContext.Visuelembase.Bt(elmInfo, ade.vi, GlobalContext);
                 _globalContext.Visuelembase.Bi(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
                 // qj only draws when rb accepts the shifted area for this element.
-                if (this.ami.GlobalData.ahg.rb(elmInfo, this.ami, GlobalContext)) {
-                    this.ami.GlobalData.ahg.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
+                if (this.ami.GlobalData.ChartMath.rb(elmInfo, this.ami, GlobalContext)) {
+                    this.ami.GlobalData.ChartMath.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.ami, this.ami.PaintBuffer, GlobalContext);
                 }
             }
             return Result;
@@ -764,8 +764,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         }
                         // Both values are passed through bzj and cgf before use, even when they
                         // were reset to 0 after a failed Cao.
-                        entry.toh = ((short)(ami.GlobalData.ahg.bzj(entry.toh, GlobalContext)));
-                        entry.ifj = ((short)(ami.GlobalData.ahg.cgf(entry.ifj, GlobalContext)));
+                        entry.toh = ((short)(ami.GlobalData.ChartMath.bzj(entry.toh, GlobalContext)));
+                        entry.ifj = ((short)(ami.GlobalData.ChartMath.cgf(entry.ifj, GlobalContext)));
                         gxj.tox = ((bool)(true));
                     }
                 }
@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                         placed = ((bool)(false));
                         cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-                        cpb = ami.GlobalData.ahg.sy(cpb, GlobalContext);
+                        cpb = ami.GlobalData.ChartMath.sy(cpb, GlobalContext);
                         _globalContext.Visuelembase.Cq(gxj.tou.vn, gxj.tou.vo, el, GlobalContext);
                         // Only a press, release or move inside the chart area gtu is handled as a
                         // cursor or zoom action. Presses outside this area go to axis and curve

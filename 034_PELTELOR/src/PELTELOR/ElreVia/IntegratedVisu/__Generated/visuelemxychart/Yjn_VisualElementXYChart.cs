@@ -459,7 +459,7 @@ public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf
         ctx.Visuelembase.Bi(jlf.yjz, adf, adf, adf, adf, GlobalContext);
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             if (ctx.Visuelembase.jrr(ami, rect, GlobalContext)) {
-                ami.GlobalData.ahg.qj(jlf.yjz, 0, ade, add, true, ami, ami.PaintBuffer, GlobalContext);
+                ami.GlobalData.ChartMath.qj(jlf.yjz, 0, ade, add, true, ami, ami.PaintBuffer, GlobalContext);
             }
         }
     }

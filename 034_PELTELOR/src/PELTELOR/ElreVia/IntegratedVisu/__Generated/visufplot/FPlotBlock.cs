@@ -357,7 +357,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             
             // The draw context supplies the horizontal zoom factor that is passed to every text
             // measurement.
-            LOC_area_size = ana.GlobalData.ahg.GetDrawContext(GlobalContext);
+            LOC_area_size = ana.GlobalData.ChartMath.GetDrawContext(GlobalContext);
             LOC_posadditionyaxis = ((short ) 0);
             // The richer measurer is tried first. It also fills in up to 20 widths for the extra Y
             // axes, which is why the buffer and the count passed on both use 20.

@@ -306,14 +306,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				{
 					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)amh.__getDeepCopy(GlobalContext);
 					glctx.Visuelembase.Bt(refRect,aml,GlobalContext);
-					if (ami.GlobalData.ahg.rb(refRect, ami, GlobalContext))
+					if (ami.GlobalData.ChartMath.rb(refRect, ami, GlobalContext))
 					{
 						_Paintret = amv( nb,GlobalContext);
 					}
 				}
 			}
 			device = ami.PaintBuffer;
-			painter = ami.GlobalData.ahg;
+			painter = ami.GlobalData.ChartMath;
 			if (glctx.Visuelembase.Commands.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
@@ -350,9 +350,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			long color = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp textFormat  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp(GlobalContext);
 			device = ami.PaintBuffer;
-			painter = ami.GlobalData.ahg;
+			painter = ami.GlobalData.ChartMath;
 			clientRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext);
-			clientRect = ami.GlobalData.ahg.sw(clientRect,GlobalContext);
+			clientRect = ami.GlobalData.ChartMath.sw(clientRect,GlobalContext);
 			if (glctx.Visuelembase.Commands.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
@@ -565,11 +565,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			clientSlot = ami.ca.cc[(int)((acb))];
-			if (ami.GlobalData.ahg.rt(readRect,GlobalContext))
+			if (ami.GlobalData.ChartMath.rt(readRect,GlobalContext))
 			{
 				rectReadLoaded = true;
 			}
-			rect =  glctx.Visuelembase.Cg(ami.GlobalData.ahg.re(amh,GlobalContext),GlobalContext);
+			rect =  glctx.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh,GlobalContext),GlobalContext);
 			// When a read rect is available it is combined with the computed rect.
 			if (rectReadLoaded)
 			{
