@@ -240,6 +240,15 @@ public sealed class __ConversionFunctions
 	public static long LTIME_TO_ULINT(long value) { return (long)value;}
 	public static short LTIME_TO_USINT(long value) { return (short)((short)value & 0xFF);}
 	public static int LTIME_TO_WORD(long value) { return (int)value & 0xFFFF;}
+	public static long LDATE_TO_DWORD(long value) { return (long)value & 0xFFFFFFFF; }
+	public static long LDATE_TO_LINT(long value) { return (long)value;}
+	public static long LDATE_TO_LWORD(long value) { return (long)value;}
+	public static long LDATEANDTIME_TO_DWORD(long value) { return (long)value & 0xFFFFFFFF; }
+	public static long LDATEANDTIME_TO_LINT(long value) { return (long)value;}
+	public static long LDATEANDTIME_TO_LWORD(long value) { return (long)value;}
+	public static long LTIMEOFDAY_TO_DWORD(long value) { return (long)value & 0xFFFFFFFF; }
+	public static long LTIMEOFDAY_TO_LINT(long value) { return (long)value;}
+	public static long LTIMEOFDAY_TO_LWORD(long value) { return (long)value;}
 	public static long BYTE_TO_LTIME(short value) { return (long)value;}
 	public static long DINT_TO_LTIME(int value) { return (long)value;}
 	public static long DWORD_TO_LTIME(long value) { return (long)value;}

@@ -69,6 +69,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 BaseCode118, BaseCode119, BaseCode120, BaseCode121, BaseCode122, BaseCode123, BaseCode124;
             public long BaseFlag1, BaseFlag2, BaseFlag4, BaseFlag8;
             public bool SharedFlag1, SharedFlag2, BackgroundFlag;
+
+            /// <summary>
+            /// Font equality as ChangeTracker.TrySetHeader asks it (old name gml): the fields that the tracker
+            /// copies when the fonts differ, colour and style as 32-bit values, height and face name.
+            /// </summary>
+            public bool gml(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return (first.Color & 4294967295L) == (second.Color & 4294967295L)
+                    && (first.Style & 4294967295L) == (second.Style & 4294967295L)
+                    && first.Height == second.Height
+                    && first.FaceName.GetString() == second.FaceName.GetString();
+            }
         }
     }
 }

@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // when the values already match.
             if ((!KeyEquals(start, end, GlobalContext)) || (!IsKeySet))
             {
-                Key.cos = start;
+                Key.Start = start;
                 Key.End = end;
                 IsKeySet = true;
                 ret = true;
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
 
             bool ret = false;
-            if (Key.cos != start || Key.End != end)
+            if (Key.Start != start || Key.End != end)
             {
                 ret = false;
             }
