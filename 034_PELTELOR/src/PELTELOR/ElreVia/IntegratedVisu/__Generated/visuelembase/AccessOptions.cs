@@ -1,0 +1,10 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    /// <summary>
+    /// The access argument of ValueElement.TrySetValue. It stood nowhere; no caller creates it or reads a
+    /// member of it.
+    /// </summary>
+    public interface AccessOptions
+    {
+    }
+}
