@@ -1,12 +1,8 @@
 using System;
 using System.Runtime.CompilerServices; 
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__Functions;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecLibFunctions;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__StringFunctions;
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+using static PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions;
+using static PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 /// <summary>
 /// Tracks which element is bound to each input slot, which element has focus (CurrentElement) and
@@ -17,29 +13,29 @@ public class VisualElementGroup : InputSlotTable
 {
     public	System.Boolean[]	ElementFlags;
     public	ClientData2	ClientData2;
-    public	_3S.ElreVia.VisuGenerated.IVisualElementIEC	CurrentElement;
-    public	_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint	Handler;
+    public	PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC	CurrentElement;
+    public	PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint	Handler;
     public	System.Int64	LastTickCount;
 
-    public VisualElementGroup(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
+    public VisualElementGroup(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 
 		Reset2(false,false,GlobalContext);
 	}
 
-public override void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
+public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
 	base.__init(GlobalContext);
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 		// Six flags, one per slot index; the loops below run from 0 to E.bms inclusive, so E.bms
 		// must stay below six or they index past the end.
 		ElementFlags = __CREATE_4(new System.Int32[]{6},GlobalContext);
 		ClientData2 = default(ClientData2);
-		CurrentElement = default(_3S.ElreVia.VisuGenerated.IVisualElementIEC);
-		Handler = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+		CurrentElement = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
+		Handler = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		LastTickCount = (System.Int64)0;
 	}
-	public override object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
+	public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 		VisualElementGroup temp = new VisualElementGroup(GlobalContext);
 		// The copy is built through the constructor and then overwritten, so every field not
@@ -48,21 +44,21 @@ __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 		return temp;
 	}
 
-	public override void __MOVE(System.Object obj,_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
+	public override void __MOVE(System.Object obj,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
 		VisualElementGroup __tmp=(VisualElementGroup)obj;
-_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__tmp.Slots,Slots,GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__tmp.Slots,Slots,GlobalContext);
 		ClientData=__tmp.ClientData;
 		RenderContext=__tmp.RenderContext;
 		NestingDepth=__tmp.NestingDepth;
-_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__tmp.ElementFlags,ElementFlags,GlobalContext);
+PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__tmp.ElementFlags,ElementFlags,GlobalContext);
 		ClientData2=__tmp.ClientData2;
 		CurrentElement=__tmp.CurrentElement;
 		// Handler is deep-copied so the copy and the source never share one point object;
 		// CurrentElement and ClientData2 are shared by reference.
-		Handler=(_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__tmp.Handler.__getDeepCopy(GlobalContext);
+		Handler=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__tmp.Handler.__getDeepCopy(GlobalContext);
 		LastTickCount=__tmp.LastTickCount;
 	}
-public override System.Boolean Reset2(System.Boolean initRetains, System.Boolean inCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public override System.Boolean Reset2(System.Boolean initRetains, System.Boolean inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __init(GlobalContext);
 System.Boolean __unnamed;
@@ -73,7 +69,7 @@ return __unnamed;
 /// <summary>
 /// Clears the pointer position, all slot flags and focus, and stamps the time of the change.
 /// </summary>
-public virtual void Reset(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 System.Int16 index = 0;
@@ -81,18 +77,18 @@ TouchTimestamp(GlobalContext);
 Handler.X = (System.Int16)0;
 Handler.Y = (System.Int16)0;
 ClearSlotFlags(GlobalContext);
-CurrentElement = default(_3S.ElreVia.VisuGenerated.IVisualElementIEC);
+CurrentElement = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
 }
 /// <summary>
 /// Before the slot is cleared, an element still bound to it is handed ClientData2 and the binding
 /// is passed to gba. ClearSlot then leaves the slot alone if its ElementFlags entry is set.
 /// </summary>
-public virtual void DetachSlot(System.Int16 slotIndex, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void DetachSlot(System.Int16 slotIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 if (! (Object.ReferenceEquals(Slots[slotIndex].Binding.blu,__InternalContext.Visuelembase.E.yd))) {
 Slots[slotIndex].Binding.blu.SetClientData(ClientData2,GlobalContext);
-_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBinding value;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBinding value;
 value = Slots[slotIndex].Binding;
 __InternalContext.Visuelembase.gba(ClientData2,value,GlobalContext);
 }
@@ -102,16 +98,16 @@ ClearSlot(slotIndex,GlobalContext);
 /// The pointer position is taken from the event only when NeedsRefresh says so; otherwise Handler
 /// keeps its last value.
 /// </summary>
-public virtual void UpdateHandler(_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void UpdateHandler(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
 value1 = visuEvent;
 System.Boolean value;
 value = NeedsRefresh(value1,GlobalContext);
 if (value) {
 {
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint value2;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint value2;
 value2 = __InternalContext.Visuelembase.Bv(visuEvent,GlobalContext);
 Handler = value2;
 }
@@ -121,13 +117,13 @@ Handler = value2;
 /// Returns true only when the event maps to a slot with a bound element, whether or not that slot
 /// was detached.
 /// </summary>
-public virtual System.Boolean HandleHit(_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual System.Boolean HandleHit(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 System.Boolean value = default(System.Boolean);
 System.Int16 index = 0;
 ZoomableElement previous = new ZoomableElement(GlobalContext);
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
 value1 = visuEvent;
 System.Int16 value3;
 System.Int16 value2;
@@ -141,7 +137,7 @@ if (! (Object.ReferenceEquals(Slots[index].Binding.blu,__InternalContext.Visuele
 previous = RenderContext.ss(Slots[index].Binding.ccf,GlobalContext);
 System.Boolean value4;
 System.Boolean value5;
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint value6;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint value6;
 value6 = __InternalContext.Visuelembase.Bv(visuEvent,GlobalContext);
 value5 = Slots[index].Binding.blu.ContainsPoint(value6,GlobalContext);
 value4 = value5;
@@ -157,11 +153,11 @@ value = true;
 return value;
 }
 ///** Returns true if the given element lies under the mouse */
-public virtual System.Boolean IsAttached(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual System.Boolean IsAttached(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 System.Boolean value = default(System.Boolean);
 System.Int16 index = 0;
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
 value1 = visuEvent;
 System.Int16 value3;
 System.Int16 value2;
@@ -176,7 +172,7 @@ return value;
 /// <summary>
 /// Detaches every slot whose InUse is set; flagged slots survive because ClearSlot skips them.
 /// </summary>
-public virtual void DetachFlagged(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void DetachFlagged(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 System.Int16 index = 0;
@@ -186,7 +182,7 @@ DetachSlot(index,GlobalContext);
 }
 }
 }
-public virtual void ClearFlags(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void ClearFlags(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 System.Int16 index = (System.Int16)0;
@@ -194,10 +190,10 @@ for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.E.bms); i
 ElementFlags[index] = false;
 }
 }
-public virtual void DetachElement(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void DetachElement(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 System.Int16 index = 0;
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
 value1 = visuEvent;
 System.Int16 value3;
 System.Int16 value2;
@@ -214,7 +210,7 @@ DetachSlot(index,GlobalContext);
 /// ClientData2 is stored before the base call so DetachSlot later hands the same data back to
 /// elements.
 /// </summary>
-public override void Initialize(ClientData2 ClientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
+public override void Initialize(ClientData2 ClientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
 ClientData2 = ClientData;
 ClientData2 value;
 value = ClientData;
@@ -223,18 +219,18 @@ base.Initialize(value,GlobalContext);
 /// <summary>
 /// Like Reset but leaves slot flags and bindings untouched.
 /// </summary>
-public virtual System.Boolean ResetState(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual System.Boolean ResetState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 System.Boolean value = default(System.Boolean);
 TouchTimestamp(GlobalContext);
 Handler.X = (System.Int16)0;
 Handler.Y = (System.Int16)0;
-CurrentElement = default(_3S.ElreVia.VisuGenerated.IVisualElementIEC);
+CurrentElement = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
 return value;
 }
 ///** Returns true if the given element or any submitted element is the focused element */
-public virtual System.Boolean ContainsElement(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual System.Boolean ContainsElement(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 System.Boolean value = default(System.Boolean);
@@ -259,10 +255,10 @@ return value;
 return value;
 }
 ///** Registers the given element at the register */
-public virtual void AttachElement(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void AttachElement(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 System.Int16 index = 0;
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
 value1 = visuEvent;
 System.Int16 value3;
 System.Int16 value2;
@@ -270,7 +266,7 @@ value2 = FindSlotIndex(value1,GlobalContext);
 value3 = value2;
 index = value3;
 if (NestingDepth > (System.Int16)0 & index >= (System.Int16)0) {
-_3S.ElreVia.VisuGenerated.IVisualElementIEC value;
+PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC value;
 value = element;
 Slots[index].Binding.eud = value;
 }
@@ -279,7 +275,7 @@ System.Int16 value5;
 // No existing slot, so one is allocated; a negative result means none was free and nothing is
 // registered.
 if (index < 0) {
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value4;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value4;
 value4 = visuEvent;
 System.Int16 value6;
 System.Int16 value7;
@@ -299,7 +295,7 @@ if (ElementFlags[index]) {
 return;
 }
 ElementFlags[index] = true;
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value8;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value8;
 value8 = visuEvent;
 System.Boolean value;
 System.Boolean value9;
@@ -310,7 +306,7 @@ if (value) {
 if (! (Object.ReferenceEquals(CurrentElement,element))) {
 TouchTimestamp(GlobalContext);
 }
-_3S.ElreVia.VisuGenerated.IVisualElementIEC value10;
+PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC value10;
 value10 = element;
 CurrentElement = value10;
 }
@@ -320,10 +316,10 @@ CurrentElement = value10;
 /// Detaches the slot only when the element is neither its primary nor nested element and no nesting
 /// is active.
 /// </summary>
-public virtual void ReleaseElement(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void ReleaseElement(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 System.Int16 index = 0;
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
 value1 = visuEvent;
 System.Int16 value3;
 System.Int16 value2;
@@ -342,27 +338,27 @@ DetachSlot(index,GlobalContext);
 /// fjh is called twice with fresh wrappers; only the second call's flag output and result count.
 /// Returns true when that flag is set or fjh returned false.
 /// </summary>
-public virtual System.Boolean NeedsRefresh(_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual System.Boolean NeedsRefresh(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 System.Boolean value = default(System.Boolean);
 System.Boolean value1 = default(System.Boolean);
 System.Boolean value2 = default(System.Boolean);
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value3;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value3;
 value3 = visuEvent;
-_3S.ElreVia.ConvertedIECCode.IntWrapper value4;
-value4 = new _3S.ElreVia.ConvertedIECCode.IntWrapper(0);
-_3S.ElreVia.ConvertedIECCode.BoolWrapper value5;
-value5 = new _3S.ElreVia.ConvertedIECCode.BoolWrapper(false);
+PELTELOR.ElreVia.ConvertedIECCode.IntWrapper value4;
+value4 = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(0);
+PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper value5;
+value5 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
 System.Boolean value7;
 value7 = __InternalContext.Visuelembase.fjh(value3,value4,value5,GlobalContext);
 value2 = value5.value;
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value12;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value12;
 value12 = visuEvent;
-_3S.ElreVia.ConvertedIECCode.IntWrapper value13;
-value13 = new _3S.ElreVia.ConvertedIECCode.IntWrapper(0);
-_3S.ElreVia.ConvertedIECCode.BoolWrapper value14;
-value14 = new _3S.ElreVia.ConvertedIECCode.BoolWrapper(false);
+PELTELOR.ElreVia.ConvertedIECCode.IntWrapper value13;
+value13 = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(0);
+PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper value14;
+value14 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
 System.Boolean value16;
 value16 = __InternalContext.Visuelembase.fjh(value12,value13,value14,GlobalContext);
 value2 = value14.value;
@@ -370,7 +366,7 @@ value1 = ! (value16);
 value = value2 | value1;
 return value;
 }
-public virtual void ClearSlot(System.Int16 slotIndex, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void ClearSlot(System.Int16 slotIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 // Slots flagged in ElementFlags are never cleared here, which also stops DetachSlot from freeing
@@ -380,16 +376,16 @@ return;
 }
 // Losing the focused element clears focus and stamps the time of the change.
 if (Object.ReferenceEquals(Slots[slotIndex].Binding.blu,CurrentElement)) {
-CurrentElement = default(_3S.ElreVia.VisuGenerated.IVisualElementIEC);
+CurrentElement = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
 TouchTimestamp(GlobalContext);
 }
-Slots[slotIndex].Binding.blu = default(_3S.ElreVia.VisuGenerated.IVisualElementIEC);
-Slots[slotIndex].Binding.eud = default(_3S.ElreVia.VisuGenerated.IVisualElementIEC);
+Slots[slotIndex].Binding.blu = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
+Slots[slotIndex].Binding.eud = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
 Slots[slotIndex].Binding.eue = false;
 Slots[slotIndex].InUse = false;
 }
 ///** Gets the tool tip for the focus element */
-public virtual System.Char[] GetTooltip(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual System.Char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 System.Char[] value = default(System.Char[]);
@@ -411,11 +407,11 @@ value = Slots[index].Binding.eud.GetTooltip(GlobalContext);
 return value;
 }
 ///** Gets the focus element */
-public virtual _3S.ElreVia.VisuGenerated.IVisualElementIEC GetTopElement(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC GetTopElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
-_3S.ElreVia.VisuGenerated.IVisualElementIEC value;
-value = default(_3S.ElreVia.VisuGenerated.IVisualElementIEC);
+PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC value;
+value = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
 System.Int16 index = 0;
 // Nested element takes precedence over the primary one; with no focus the result stays at its
 // default.
@@ -424,7 +420,7 @@ for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.E.bms); i
 if (Slots[index].InUse) {
 if (Object.ReferenceEquals(Slots[index].Binding.blu,CurrentElement)) {
 if (! (Object.ReferenceEquals(Slots[index].Binding.eud,__InternalContext.Visuelembase.E.yd))) {
-_3S.ElreVia.VisuGenerated.IVisualElementIEC value1;
+PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC value1;
 value1 = Slots[index].Binding.eud;
 value = value1;
 return value;
@@ -432,7 +428,7 @@ return value;
 }
 }
 }
-_3S.ElreVia.VisuGenerated.IVisualElementIEC value2;
+PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC value2;
 value2 = CurrentElement;
 value = value2;
 }
@@ -443,11 +439,11 @@ return value;
 /// Returns true when the event maps to no slot, or when nesting is active and the nested element is
 /// being confirmed for the first time; eue makes a second confirmation return false.
 /// </summary>
-public virtual System.Boolean ConfirmPending(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual System.Boolean ConfirmPending(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 System.Boolean value = default(System.Boolean);
 System.Int16 index = 0;
-_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
+PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent value1;
 value1 = visuEvent;
 System.Int16 value3;
 System.Int16 value2;
@@ -464,9 +460,9 @@ value = true;
 /* return value */
 return value;
 }
-public override void OnShutdown(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
+public override void OnShutdown(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
 }
-public virtual void TouchTimestamp(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void TouchTimestamp(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 // Environment.TickCount is milliseconds since system start and wraps after about 24.9 days, so
 // only differences of recent values are meaningful.

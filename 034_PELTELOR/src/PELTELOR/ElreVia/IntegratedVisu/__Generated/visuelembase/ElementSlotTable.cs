@@ -1,6 +1,6 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
-	using System; 	using _3S.ElreVia.ConvertedIECCode; 	using _3S.ElreVia.VisuGenerated;
+	using System; 	using PELTELOR.ElreVia.ConvertedIECCode; 	using PELTELOR.ElreVia.VisuGenerated;
 	/// <summary>
 	/// Base binding whose operations are empty or return fixed results. Behaviour comes from
 	/// overrides.
@@ -190,7 +190,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			bool result = false;
 			
-			result = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TIME_TO_DINT(System.Environment.TickCount - Source.GlobalData.ahh) > Threshold;
+			result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TIME_TO_DINT(System.Environment.TickCount - Source.GlobalData.ahh) > Threshold;
 			
 			return result;
 		}
@@ -293,7 +293,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// &amp; evaluates both comparisons. A slot matches only when both Flags and Sequence are
 		/// equal.
 		/// </summary>
-		public virtual bool MatchesSlot(_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, SlotEntry slot, IGlobalContext GlobalContext)
+		public virtual bool MatchesSlot(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, SlotEntry slot, IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			
@@ -309,7 +309,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 		
-		public virtual void UpdateSlot(_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+		public virtual void UpdateSlot(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			

@@ -1,29 +1,29 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase {
-    using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-    using _3S.ElreVia.VisuGenerated;
-    using _3S.ElreVia.ConvertedIECCode;
-    public class EditBoxInput : _3S.ElreVia.VisuGenerated.IVisu_EditboxInput {
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+    using PELTELOR.ElreVia.VisuGenerated;
+    using PELTELOR.ElreVia.ConvertedIECCode;
+    public class EditBoxInput : PELTELOR.ElreVia.VisuGenerated.IVisu_EditboxInput {
         
         public short TypeCode;
         
         public long Handle;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle SurroundingRect;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle SurroundingRect;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle DialogRect;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle DialogRect;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings TextFont;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings TextFont;
         
         public bool IsPending;
         
         public long TextFlags;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ValueText;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ValueText;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DisplayText;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString DisplayText;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ResultText;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ResultText;
         
         public short ChoiceIndex;
         
@@ -43,7 +43,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         public int DialogIndex;
         
-        public _3S.ElreVia.VisuGenerated.IVisualisationDialogIEC ActiveDialog;
+        public PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC ActiveDialog;
         
         public bool ShowPending;
         
@@ -57,15 +57,15 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         public ClientData2 ClientData;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable InputBuffer;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable InputBuffer;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable ShadowBuffer;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable ShadowBuffer;
         
         public short[] RowStates;
         
         public short[] ColumnStates;
         
-        public _3S.ElreVia.VisuGenerated.IVisualisationDialogIEC OwnerDialog;
+        public PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC OwnerDialog;
         
         public long ClientFlags;
         
@@ -73,7 +73,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase {
         
         public short[] ExtraData;
         
-        public _3S.ElreVia.VisuGenerated.IVisualElementIEC Element;
+        public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC Element;
         
         #region Methods
         #region inline
@@ -90,14 +90,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             this.TypeCode = ((short)(29));
 this.Handle = ((long)(0));
-            this.SurroundingRect = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            this.DialogRect = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            this.TextFont = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
+            this.SurroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            this.DialogRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            this.TextFont = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
             this.IsPending = ((bool)(false));
 this.TextFlags = ((long)(0));
-            this.ValueText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255));
-            this.DisplayText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255));
-            this.ResultText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            this.ValueText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255));
+            this.DisplayText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255));
+            this.ResultText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             // ChoiceIndex -1 means no maximum length. See WriteInputString.
             this.ChoiceIndex = ((short)(-1));
 this.DialogRequested = ((bool)(false));
@@ -108,18 +108,18 @@ this.DialogOpen = ((bool)(false));
 this.DialogDismissed = ((bool)(false));
 this.ElementFlags = ((short)(0));
 this.DialogIndex = ((int)(0));
-this.ActiveDialog = ((_3S.ElreVia.VisuGenerated.IVisualisationDialogIEC)(null));
+this.ActiveDialog = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)(null));
 this.ShowPending = ((bool)(false));
 this.FontScale = ((float)(0F));
 this.ScaleFactor = ((float)(0F));
 this.HasFontScale = ((bool)(false));
 this.HasScaleFactor = ((bool)(false));
-this.ClientData = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(null));
-this.InputBuffer = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable(GlobalContext);
-            this.ShadowBuffer = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable(GlobalContext);
+this.ClientData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(null));
+this.InputBuffer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable(GlobalContext);
+            this.ShadowBuffer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable(GlobalContext);
             // 20 entries each. Every entry starts at -1, and CopyToClientData copies them out as
             // they are.
-            this.RowStates = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1(new int[] {
+            this.RowStates = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1(new int[] {
                         20}, GlobalContext);
             this.RowStates[0] = ((short)(-1));
 this.RowStates[1] = ((short)(-1));
@@ -141,7 +141,7 @@ this.RowStates[16] = ((short)(-1));
 this.RowStates[17] = ((short)(-1));
 this.RowStates[18] = ((short)(-1));
 this.RowStates[19] = ((short)(-1));
-this.ColumnStates = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1(new int[] {
+this.ColumnStates = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_1(new int[] {
                         20}, GlobalContext);
             this.ColumnStates[0] = ((short)(-1));
 this.ColumnStates[1] = ((short)(-1));
@@ -163,11 +163,11 @@ this.ColumnStates[16] = ((short)(-1));
 this.ColumnStates[17] = ((short)(-1));
 this.ColumnStates[18] = ((short)(-1));
 this.ColumnStates[19] = ((short)(-1));
-this.OwnerDialog = ((_3S.ElreVia.VisuGenerated.IVisualisationDialogIEC)(null));
+this.OwnerDialog = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)(null));
 this.ClientFlags = ((long)(0));
 this.Layer = ((short)(0));
 this.ExtraData = ((short[])(null));
-this.Element = ((_3S.ElreVia.VisuGenerated.IVisualElementIEC)(null));
+this.Element = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(null));
         }
         #region inline
         #endregion inline
@@ -188,9 +188,9 @@ this.Element = ((_3S.ElreVia.VisuGenerated.IVisualElementIEC)(null));
             EditBoxInput source = ((EditBoxInput) (obj));
             this.TypeCode = source.TypeCode;
             this.Handle = source.Handle;
-            this.SurroundingRect = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (source.SurroundingRect.__getDeepCopy(GlobalContext)));
-            this.DialogRect = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (source.DialogRect.__getDeepCopy(GlobalContext)));
-            this.TextFont = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) (source.TextFont.__getDeepCopy(GlobalContext)));
+            this.SurroundingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (source.SurroundingRect.__getDeepCopy(GlobalContext)));
+            this.DialogRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (source.DialogRect.__getDeepCopy(GlobalContext)));
+            this.TextFont = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) (source.TextFont.__getDeepCopy(GlobalContext)));
             this.IsPending = source.IsPending;
             this.TextFlags = source.TextFlags;
             this.ValueText.__MOVE(source.ValueText);
@@ -212,10 +212,10 @@ this.Element = ((_3S.ElreVia.VisuGenerated.IVisualElementIEC)(null));
             this.HasFontScale = source.HasFontScale;
             this.HasScaleFactor = source.HasScaleFactor;
             this.ClientData = source.ClientData;
-            this.InputBuffer = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable) (source.InputBuffer.__getDeepCopy(GlobalContext)));
-            this.ShadowBuffer = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable) (source.ShadowBuffer.__getDeepCopy(GlobalContext)));
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.RowStates, this.RowStates, GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.ColumnStates, this.ColumnStates, GlobalContext);
+            this.InputBuffer = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable) (source.InputBuffer.__getDeepCopy(GlobalContext)));
+            this.ShadowBuffer = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineStringVariable) (source.ShadowBuffer.__getDeepCopy(GlobalContext)));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.RowStates, this.RowStates, GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.ColumnStates, this.ColumnStates, GlobalContext);
             this.OwnerDialog = source.OwnerDialog;
             this.ClientFlags = source.ClientFlags;
             this.Layer = source.Layer;
@@ -231,37 +231,37 @@ this.Element = ((_3S.ElreVia.VisuGenerated.IVisualElementIEC)(null));
         }
         #region inline
         #endregion inline
-        public virtual bool BindElement(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, long flags, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString inputText, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString dialogName, IGlobalContext GlobalContext) {
+        public virtual bool BindElement(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, long flags, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString inputText, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString dialogName, IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             // The dialog name is copied so that searching it cannot change the caller's string.
             dialogName = dialogName.__getDeepCopy();
             bool result = ((bool)(false));
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement matrix = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(null));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement matrix = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(null));
             char[] inputString;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.StringCursor ip = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.StringCursor(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextRange ifp = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextRange(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString formattedInput = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString curInput = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StringCursor ip = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StringCursor(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextRange ifp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextRange(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString formattedInput = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString curInput = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             short inputRadix = ((short)(0));
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint visu_dummy = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint visu_dummy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             bool isHex = ((bool)(false));
             bool enclose = ((bool)(false));
             bool formatOk = ((bool)(false));
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString message = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             this.Element = element;
-            client = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(element.GetClientData(GlobalContext)));
+            client = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(element.GetClientData(GlobalContext)));
             matrix = client.GlobalData.ahg.rw(GlobalContext);
-            rect = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(element.GetSurroundingRect(GlobalContext)));
+            rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(element.GetSurroundingRect(GlobalContext)));
             this.SurroundingRect.TopLeft = matrix.CopyVisual(rect.TopLeft, GlobalContext);
             this.SurroundingRect.BottomRight = matrix.CopyVisual(rect.BottomRight, GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings curFont = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings curFont = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
             // curFont refers to TextFont itself, not a copy. GetTextProperties therefore fills
             // TextFont directly before the height is scaled.
             curFont = this.TextFont;
-            _3S.ElreVia.ConvertedIECCode.LongWrapper GlobalContext0TColFormat = new _3S.ElreVia.ConvertedIECCode.LongWrapper(0);
-            _3S.ElreVia.ConvertedIECCode.LongWrapper GlobalContext0TPos = new _3S.ElreVia.ConvertedIECCode.LongWrapper(0);
+            PELTELOR.ElreVia.ConvertedIECCode.LongWrapper GlobalContext0TColFormat = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0);
+            PELTELOR.ElreVia.ConvertedIECCode.LongWrapper GlobalContext0TPos = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0);
             element.GetTextProperties(curFont, GlobalContext0TColFormat, GlobalContext0TPos, GlobalContext);
             this.TextFlags = GlobalContext0TColFormat.value;
             this.TextFont.Height = matrix.ForwardValue(this.TextFont.Height, GlobalContext);
@@ -281,7 +281,7 @@ if ((!((object)(inputText) == (object)(context.Visuelembase.E.yd)))) {
                 // contains "VisuDialogs.NumpadExtended" after position 0. In that case no radix
                 // prefix is added below. __FIND returns 0 when the name is not found, so the check
                 // is "> 0".
-                if ((((int)(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__FIND(dialogName, "VisuDialogs.NumpadExtended"))) > 0)) {
+                if ((((int)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__FIND(dialogName, "VisuDialogs.NumpadExtended"))) > 0)) {
                     enclose = ((bool)(false));
 }
             }
@@ -296,8 +296,8 @@ if ((!((object)(inputText) == (object)(context.Visuelembase.E.yd)))) {
                     if (context.Visuelembase.Hk(inputString, GlobalContext)) {
                         if (this.CanEdit(GlobalContext)) {
                             ifp.Initialize(inputString, GlobalContext);
-                            _3S.ElreVia.ConvertedIECCode.BoolWrapper ABoolTransfer= new _3S.ElreVia.ConvertedIECCode.BoolWrapper(formatOk);
-                            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString formatResult= ifp.BuildFormatted(ABoolTransfer, GlobalContext);
+                            PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper ABoolTransfer= new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(formatOk);
+                            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString formatResult= ifp.BuildFormatted(ABoolTransfer, GlobalContext);
                             formatOk = ABoolTransfer.value;
                             formattedInput.__MOVE(formatResult);
                             // formatOk set by BuildFormatted means the format overflowed. In that
@@ -305,7 +305,7 @@ if ((!((object)(inputText) == (object)(context.Visuelembase.E.yd)))) {
                             // is shown instead of a value.
                             if (formatOk) {
                                 this.ResultText.__MOVE(__GlobalContext.EmptyText);
-                                this.ValueText.__MOVE(new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255), "Format too long"));
+                                this.ValueText.__MOVE(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255), "Format too long"));
                             }
                             else {
                                 this.ResultText.__MOVE(formattedInput);
@@ -316,8 +316,8 @@ if ((!((object)(inputText) == (object)(context.Visuelembase.E.yd)))) {
                     else {
                         this.ResultText.__MOVE(__GlobalContext.EmptyText);
                         ip.Initialize(inputString, GlobalContext);
-                        _3S.ElreVia.ConvertedIECCode.ShortWrapper AShortTransfer= new _3S.ElreVia.ConvertedIECCode.ShortWrapper(inputRadix);
-                        _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tokenResult= ip.ReadToken(AShortTransfer, GlobalContext);
+                        PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper AShortTransfer= new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(inputRadix);
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tokenResult= ip.ReadToken(AShortTransfer, GlobalContext);
                         inputRadix = AShortTransfer.value;
                         formattedInput.__MOVE(tokenResult);
                         // Format strings "", "%s" and "%S" are plain text, so they get no radix
@@ -330,11 +330,11 @@ if ((!((object)(inputText) == (object)(context.Visuelembase.E.yd)))) {
                                 // octal or hex conversion. For example, token "%o" becomes "8#%o"
                                 // and "%x" becomes "16#%x". Decimal tokens stay as they are.
                                 if ((inputRadix == ip.OctalKind)) {
-                                    formattedInput.__MOVE(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("8#", formattedInput));
+                                    formattedInput.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("8#", formattedInput));
                                 }
                                 else {
                                     if ((inputRadix == ip.HexKind)) {
-                                        formattedInput.__MOVE(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("16#", formattedInput));
+                                        formattedInput.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("16#", formattedInput));
                                     }
                                 }
                             }
@@ -359,20 +359,20 @@ IsPending2 = IsPending;
         }
         #region inline
         #endregion inline
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetInputValue(IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetInputValue = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetInputValue(IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetInputValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 GetInputValue.__MOVE(this.ShadowBuffer.Text);
             return GetInputValue;
         }
         #region inline
         #endregion inline
-        public virtual bool CopyToClientData(_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext) {
+        public virtual bool CopyToClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             bool CopyToClientData = ((bool)(false));
             // RowStates and ColumnStates are copied element by element into the client arrays.
             // OwnerDialog and ExtraData are shared references, not copies.
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.RowStates, clientData.InputData.bxw.eui, GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.ColumnStates, clientData.InputData.bxw.euj, GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.RowStates, clientData.InputData.bxw.eui, GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.ColumnStates, clientData.InputData.bxw.euj, GlobalContext);
             clientData.InputData.bxw.eum = this.OwnerDialog;
             // ClientFlags is masked to its low 32 bits. For example, 0x1_0000_0005 is stored as 5.
             clientData.InputData.bxw.cct = ((long)(this.ClientFlags) & ((long)(4294967295)));
@@ -382,16 +382,16 @@ clientData.InputData.bxw.eul = this.Layer;
         }
         #region inline
         #endregion inline
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetShadowValue(IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetShadowValue = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetShadowValue(IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetShadowValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 GetShadowValue.__MOVE(this.InputBuffer.Text);
             return GetShadowValue;
         }
         #region inline
         #endregion inline
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BaseElement GetDialogInfo(IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BaseElement GetDialogInfo = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BaseElement)(null));
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BaseElement element = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.BaseElement)(null));
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BaseElement GetDialogInfo(IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BaseElement GetDialogInfo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BaseElement)(null));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BaseElement element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BaseElement)(null));
 GetDialogInfo = element;
             return GetDialogInfo;
         }
@@ -412,7 +412,7 @@ IsDialogDismissed = this.DialogDismissed;
         }
         #region inline
         #endregion inline
-        public virtual void SetVariables(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, string variable, string argument1, string argument2, IGlobalContext GlobalContext) {
+        public virtual void SetVariables(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, string variable, string argument1, string argument2, IGlobalContext GlobalContext) {
         }
         #region inline
         #endregion inline
@@ -430,26 +430,26 @@ CanEdit = noSemanticFormatting;
         }
         #region inline
         #endregion inline
-        public virtual bool SetClientData(_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext) {
+        public virtual bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext) {
             bool SetClientData = ((bool)(false));
 ClientData = clientData;
             return SetClientData;
         }
         #region inline
         #endregion inline
-        public virtual short ValidateInput(_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString input, short maxLength, _3S.ElreVia.VisuGenerated.IVisu_InputChecks checks, IGlobalContext GlobalContext) {
+        public virtual short ValidateInput(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString input, short maxLength, PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks checks, IGlobalContext GlobalContext) {
             short ValidateInput = ((short)(0));
             long write_result = ((long)(0));
             return ValidateInput;
         }
         #region inline
         #endregion inline
-        public virtual bool OpenDialog(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, _3S.ElreVia.VisuGenerated.IVisualisationDialogIEC dialog, short elementFlags, int dialogIndex, IGlobalContext GlobalContext) {
+        public virtual bool OpenDialog(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dialog, short elementFlags, int dialogIndex, IGlobalContext GlobalContext) {
             bool OpenDialog = ((bool)(false));
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement matrix = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement matrix = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             matrix = clientData.GlobalData.ahg.rw(GlobalContext);
-            rect = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(element.GetSurroundingRect(GlobalContext)));
+            rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(element.GetSurroundingRect(GlobalContext)));
             this.DialogRect.TopLeft = matrix.CopyVisual(rect.TopLeft, GlobalContext);
             this.DialogRect.BottomRight = matrix.CopyVisual(rect.BottomRight, GlobalContext);
             // The dialog frame is pulled 2 units up and left, and its bottom is moved up 2. The
@@ -458,10 +458,10 @@ ClientData = clientData;
             this.DialogRect.TopLeft.X = ((short)(((short)(this.DialogRect.TopLeft.X) - ((short)(2)))));
 this.DialogRect.TopLeft.Y = ((short)(((short)(this.DialogRect.TopLeft.Y) - ((short)(2)))));
 this.DialogRect.BottomRight.Y = ((short)(((short)(this.DialogRect.BottomRight.Y) - ((short)(2)))));
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings curFont = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings curFont = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
             curFont = this.TextFont;
-            _3S.ElreVia.ConvertedIECCode.LongWrapper GlobalContext0TColFormat = new _3S.ElreVia.ConvertedIECCode.LongWrapper(0);
-            _3S.ElreVia.ConvertedIECCode.LongWrapper GlobalContext0TPos = new _3S.ElreVia.ConvertedIECCode.LongWrapper(0);
+            PELTELOR.ElreVia.ConvertedIECCode.LongWrapper GlobalContext0TColFormat = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0);
+            PELTELOR.ElreVia.ConvertedIECCode.LongWrapper GlobalContext0TPos = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(0);
             element.GetTextProperties(curFont, GlobalContext0TColFormat, GlobalContext0TPos, GlobalContext);
             this.TextFlags = GlobalContext0TColFormat.value;
             // The font height is passed through the zoom matrix, so the stored font matches the
@@ -474,37 +474,37 @@ this.ElementFlags = elementFlags;
             // Only the low 16 bits of dialogIndex are kept. For example, 0x12345 is stored as
             // 0x2345. GetElementId masks the same way.
             this.DialogIndex = ((int)(dialogIndex & 65535));
-this.ActiveDialog = ((_3S.ElreVia.VisuGenerated.IVisualisationDialogIEC)(dialog));
+this.ActiveDialog = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)(dialog));
             return OpenDialog;
         }
         #region inline
         #endregion inline
         public virtual void UpdateDialogInfo(short state, IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext) GlobalContext;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo info = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo info = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
             info.RequestedInfo = context.Visuelembase.Cs.bjd;
             // Each ElementInfo call first sends Param1 = -1 (as DWORD 0xFFFFFFFF). Then it sends
             // 1, 2 or both, depending on state. Any other state, such as the -1 used by
             // ResetInput, sends only the -1 call.
             if ((!((object)(this.ActiveDialog) == (object)(context.Visuelembase.E.yd)))) {
                 info.Param1 = ((long)(__ConversionFunctions.SINT_TO_DWORD(-1)) & ((long)(4294967295)));
-((_3S.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
+((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
                 if ((state == context.Visuelembase.E.biz)) {
                     info.Param1 = 1;
-                    ((_3S.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
+                    ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
                 }
                 else {
                     if ((state == context.Visuelembase.E.bja)) {
                         info.Param1 = 2;
-                        ((_3S.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
+                        ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
                     }
                     else {
                         // State E.yp sends both notifications, 1 then 2, in that order.
                         if ((state == context.Visuelembase.E.yp)) {
                             info.Param1 = 1;
-                            ((_3S.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
+                            ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
                             info.Param1 = 2;
-                            ((_3S.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
+                            ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
                         }
                     }
                 }
@@ -512,12 +512,12 @@ this.ActiveDialog = ((_3S.ElreVia.VisuGenerated.IVisualisationDialogIEC)(dialog)
         }
         #region inline
         #endregion inline
-        public virtual short WriteInputString(string input, _3S.ElreVia.VisuGenerated.IVisuStructClientData clientData, IGlobalContext GlobalContext) {
+        public virtual short WriteInputString(string input, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData clientData, IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             short WriteInput_Exception = ((short)(0));
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheck visuInp = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheck(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheckWithLength newInputCheck = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheckWithLength(GlobalContext);
-            _3S.ElreVia.VisuGenerated.IVisu_InputChecks actInpCheck = ((_3S.ElreVia.VisuGenerated.IVisu_InputChecks)(null));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheck visuInp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheck(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheckWithLength newInputCheck = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheckWithLength(GlobalContext);
+            PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks actInpCheck = ((PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks)(null));
             short result = ((short)(0));
             float base_0 = ((float)(0F));
             bool flag = ((bool)(false));
@@ -544,10 +544,10 @@ this.ActiveDialog = ((_3S.ElreVia.VisuGenerated.IVisualisationDialogIEC)(dialog)
                 // length-checked variant. -1 (the reset value) means no length limit.
                 if ((this.ChoiceIndex >= 0)) {
                     newInputCheck.MaxLength = this.ChoiceIndex;
-                    actInpCheck = ((_3S.ElreVia.VisuGenerated.IVisu_InputChecks)(newInputCheck));
+                    actInpCheck = ((PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks)(newInputCheck));
                 }
                 else {
-                    actInpCheck = ((_3S.ElreVia.VisuGenerated.IVisu_InputChecks)(visuInp));
+                    actInpCheck = ((PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks)(visuInp));
                 }
                 // Type 31 is passed on as a wide string. All other types go through WriteValue as
                 // a 255-character string. WriteWideString sends non-31 types back here, so the
@@ -556,24 +556,24 @@ this.ActiveDialog = ((_3S.ElreVia.VisuGenerated.IVisualisationDialogIEC)(dialog)
                     WriteInput_Exception = this.WriteWideString(__ConversionFunctions.STRING_TO_WSTRING(input).GetString(), clientData, GlobalContext);
                 }
                 else {
-                    WriteInput_Exception = this.WriteValue(((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(clientData)), new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255), input), actInpCheck, GlobalContext);
+                    WriteInput_Exception = this.WriteValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(clientData)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255), input), actInpCheck, GlobalContext);
                 }
             }
             return WriteInput_Exception;
         }
         #region inline
         #endregion inline
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString FormatValue(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString input, bool isFormatString, IGlobalContext GlobalContext) {
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString FormatValue(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString input, bool isFormatString, IGlobalContext GlobalContext) {
             input = input.__getDeepCopy();
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString FormatValue = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString inputString = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString FormatValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString inputString = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             float factor = ((float)(0F));
             short nextFactor = ((short)(0));
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.PrintfFormatElement visu_dummy = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.PrintfFormatElement(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable dateTimeValue = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString checkedInput = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString inputWithoutPostfix = ((_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(null));
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString numberString = ((_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(null));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PrintfFormatElement visu_dummy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PrintfFormatElement(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable dateTimeValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString checkedInput = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString inputWithoutPostfix = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(null));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString numberString = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(null));
             short floatIndex = ((short)(0));
             short i = ((short)(0));
             FormatValue.__MOVE(inputString);
@@ -581,15 +581,15 @@ this.ActiveDialog = ((_3S.ElreVia.VisuGenerated.IVisualisationDialogIEC)(dialog)
         }
         #region inline
         #endregion inline
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetDialogRect(IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetDialogRect = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetDialogRect(IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetDialogRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             // While a dialog is open the dialog frame is returned. Otherwise the element frame is
             // returned. Both are returned as copies.
             if (this.DialogOpen) {
-                GetDialogRect = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.DialogRect.__getDeepCopy(GlobalContext)));
+                GetDialogRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.DialogRect.__getDeepCopy(GlobalContext)));
             }
             else {
-                GetDialogRect = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.SurroundingRect.__getDeepCopy(GlobalContext)));
+                GetDialogRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.SurroundingRect.__getDeepCopy(GlobalContext)));
             }
             return GetDialogRect;
         }
@@ -602,16 +602,16 @@ GetType = this.TypeCode;
         }
         #region inline
         #endregion inline
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString FormatFloat(float number, IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString FormatFloat = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString FormatFloat(float number, IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString FormatFloat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             float value = ((float)(0F));
             return FormatFloat;
         }
         #region inline
         #endregion inline
-        public virtual bool SetDialogHandle(_3S.ElreVia.VisuGenerated.IVisualisationDialogIEC dialog, long flags, IGlobalContext GlobalContext) {
+        public virtual bool SetDialogHandle(PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC dialog, long flags, IGlobalContext GlobalContext) {
             bool SetDialogHandle = ((bool)(false));
-this.ActiveDialog = ((_3S.ElreVia.VisuGenerated.IVisualisationDialogIEC)(dialog));
+this.ActiveDialog = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)(dialog));
             // Bit 32 of flags asks for a deferred show. ResetInput later clears ShowPending and
             // sends a close notification.
             if ((((int)(((int)(__ConversionFunctions.UDINT_TO_DINT(flags & 32))))) == 32)) {
@@ -630,12 +630,12 @@ GetElementId = GetElementId_temp;
         }
         #region inline
         #endregion inline
-        public virtual short WriteWideString(string input, _3S.ElreVia.VisuGenerated.IVisuStructClientData clientData, IGlobalContext GlobalContext) {
+        public virtual short WriteWideString(string input, PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData clientData, IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             short WriteInput_Exception = ((short)(0));
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheck visuInp = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheck(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheckWithLength newInputCheck = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheckWithLength(GlobalContext);
-            _3S.ElreVia.VisuGenerated.IVisu_InputChecks actInpCheck = ((_3S.ElreVia.VisuGenerated.IVisu_InputChecks)(null));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheck visuInp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheck(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheckWithLength newInputCheck = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.InputCheckWithLength(GlobalContext);
+            PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks actInpCheck = ((PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks)(null));
             short result = ((short)(0));
             if ((!(this.IsInputActive(GlobalContext)) & !(this.DialogRequested))) {
                 WriteInput_Exception = context.Visuelembase.E.ys;
@@ -651,12 +651,12 @@ GetElementId = GetElementId_temp;
                 if ((31 == this.GetType(GlobalContext))) {
                     if ((this.ChoiceIndex >= 0)) {
                         newInputCheck.MaxLength = this.ChoiceIndex;
-                        actInpCheck = ((_3S.ElreVia.VisuGenerated.IVisu_InputChecks)(newInputCheck));
+                        actInpCheck = ((PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks)(newInputCheck));
                     }
                     else {
-                        actInpCheck = ((_3S.ElreVia.VisuGenerated.IVisu_InputChecks)(visuInp));
+                        actInpCheck = ((PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks)(visuInp));
                     }
-                    WriteInput_Exception = this.ValidateInput(((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(clientData)), new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255), input), this.ChoiceIndex, actInpCheck, GlobalContext);
+                    WriteInput_Exception = this.ValidateInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(clientData)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255), input), this.ChoiceIndex, actInpCheck, GlobalContext);
                 }
                 else {
                     WriteInput_Exception = this.WriteInputString(__ConversionFunctions.WSTRING_TO_STRING(input).GetString(), clientData, GlobalContext);
@@ -666,7 +666,7 @@ GetElementId = GetElementId_temp;
         }
         #region inline
         #endregion inline
-        public virtual short WriteValue(_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString input, _3S.ElreVia.VisuGenerated.IVisu_InputChecks checks, IGlobalContext GlobalContext) {
+        public virtual short WriteValue(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString input, PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks checks, IGlobalContext GlobalContext) {
             short WriteValue = ((short)(0));
             return WriteValue;
         }
@@ -680,18 +680,18 @@ this.HasScaleFactor = ((bool)(true));
         }
         #region inline
         #endregion inline
-        public virtual bool SetSurroundingRect(_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, IGlobalContext GlobalContext) {
+        public virtual bool SetSurroundingRect(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, IGlobalContext GlobalContext) {
             // The rectangle is copied on entry and copied again on store, so the caller's
             // rectangle is never shared.
-            rect = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (rect.__getDeepCopy(GlobalContext)));
+            rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (rect.__getDeepCopy(GlobalContext)));
             bool SetSurroundingRect = ((bool)(false));
-this.SurroundingRect = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (rect.__getDeepCopy(GlobalContext)));
+this.SurroundingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (rect.__getDeepCopy(GlobalContext)));
             return SetSurroundingRect;
         }
         #region inline
         #endregion inline
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetValueText(IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetValueText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255));
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetValueText(IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetValueText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255));
 GetValueText.__MOVE(this.ValueText);
             return GetValueText;
         }
@@ -723,8 +723,8 @@ this.IsPending = ((bool)(false));
         }
         #region inline
         #endregion inline
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetDisplayText(IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetDisplayText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255));
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetDisplayText(IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString GetDisplayText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(255));
             // Type 31 returns the wide DisplayText. Other types return ValueText converted to
             // WSTRING.
             if ((31 == this.GetType(GlobalContext))) {
@@ -740,7 +740,7 @@ this.IsPending = ((bool)(false));
         public virtual bool ResetInput(IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             bool ResetInput = ((bool)(false));
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand ico = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand)(null));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand ico = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand)(null));
 // OnDialogReset runs before any field is cleared, so an override still sees the old state.
 this.OnDialogReset(GlobalContext);
             // Type 29 is the idle type. IsInputActive is false while TypeCode is 29, so further
@@ -764,8 +764,8 @@ this.DialogRect.BottomRight.Y = ((short)(-1));
 this.DialogRect.TopLeft.X = ((short)(-1));
 this.DialogRect.TopLeft.Y = ((short)(-1));
 this.UpdateDialogInfo(((short)(-1)), GlobalContext);
-                ico = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand)(((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)(context.Visuelembase.Ct.aab)).GetDialogHost(GlobalContext)));
-                ico.CloseDialog(this.ActiveDialog, ((_3S.ElreVia.VisuGenerated.IVisuStructClientData)(this.ClientData)), GlobalContext);
+                ico = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)(context.Visuelembase.Ct.aab)).GetDialogHost(GlobalContext)));
+                ico.CloseDialog(this.ActiveDialog, ((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.ClientData)), GlobalContext);
             }
             // A pending show from SetDialogHandle (flag bit 32) also sends the close notification,
             // even if no dialog was opened.
@@ -835,9 +835,9 @@ if ((!((object)(this.Element) == (object)(context.Visuelembase.E.yd)))) {
         }
         #region inline
         #endregion inline
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetSurroundingRectCopy(IGlobalContext GlobalContext) {
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetSurroundingRectCopy = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            GetSurroundingRectCopy = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.SurroundingRect.__getDeepCopy(GlobalContext)));
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetSurroundingRectCopy(IGlobalContext GlobalContext) {
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetSurroundingRectCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            GetSurroundingRectCopy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.SurroundingRect.__getDeepCopy(GlobalContext)));
             return GetSurroundingRectCopy;
         }
         #region inline
@@ -864,7 +864,7 @@ __getInputFlags = __getInputFlags_temp;
         }
         #region inline
         #endregion inline
-        public virtual bool GetTextProperties(_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font, _3S.ElreVia.ConvertedIECCode.IntWrapper format, IGlobalContext GlobalContext) {
+        public virtual bool GetTextProperties(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper format, IGlobalContext GlobalContext) {
             __GlobalContext context = (__GlobalContext) GlobalContext;
             bool result = ((bool)(false));
             // font and format are each optional. Passing E.yd for either skips that output.
@@ -885,11 +885,11 @@ return IsEnabled;
         }
         #region inline
         #endregion inline
-        public virtual bool SetCallingElement(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext) {
+        public virtual bool SetCallingElement(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, IGlobalContext GlobalContext) {
             bool SetCallingElement = ((bool)(false));
 // Binds with no flags, no explicit input text and an empty dialog name. The format is then read
 // from the element text, and radix prefixes stay enabled.
-SetCallingElement = this.BindElement(element, ((long)(0)), ((_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(null)), new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(0), ""), GlobalContext);
+SetCallingElement = this.BindElement(element, ((long)(0)), ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)(null)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((short)(0), ""), GlobalContext);
             return SetCallingElement;
         }
         #endregion Methods
