@@ -49,6 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutDefaults LayoutDefaults;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ConnectionStates ConnectionStates;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScrollbarStyleKeys ScrollbarStyleKeys;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ItemListHolder ItemListHolder;
 
             /// <summary>The code and flag constants that the constructor sets (long literals) and its cleared flags.</summary>
             public long BaseCode0, BaseCode1, BaseCode2, BaseCode3, BaseCode4, BaseCode5, BaseCode6, BaseCode7,

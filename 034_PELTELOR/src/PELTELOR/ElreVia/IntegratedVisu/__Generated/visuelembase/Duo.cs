@@ -94,14 +94,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// Jumping to 13 makes the first plug-in land in slot 14, which leaves slots 6 to 13
 			// untouched.
 			dun = 13;
-			dul = context.Visuinterfaces.Doj.don.doa(GlobalContext);
+			dul = context.Visuinterfaces.ElementReferences.SecondaryReference.doa(GlobalContext);
 			dum = 0;
 			fq = 0;
 			// When dul is 0 or less, the loop does not run and only the built-in handlers are
 			// registered.
 			for (; fq <= dul - 1; fq++)
 			{
-				doc = context.Visuinterfaces.Doj.don.doe(fq, GlobalContext);
+				doc = context.Visuinterfaces.ElementReferences.SecondaryReference.doe(fq, GlobalContext);
 				// Entries equal to E.yd are skipped, so dum counts only accepted plug-ins and each
 				// fills the next Dup slot.
 				if ((object)doc != context.Visuelembase.Constants2.NullObject)

@@ -90,10 +90,10 @@ public class Fbc
 		((IVisualElementIEC)fbd).SetClientData((IVisuStructClientData)this.evh, GlobalContext);
 		// A dum other than yd is called with the current awf and ahn, then receives the result
 		// through dus, before the path gets the client data.
-		if (!((Object)__oevctx.Visuinterfaces.Duh.dum == __oevctx.Visuelembase.Constants2.NullObject)) {
+		if (!((Object)__oevctx.Visuinterfaces.ElementReferences.TertiaryReference == __oevctx.Visuelembase.Constants2.NullObject)) {
 			i = this.evh.GlobalData.ahn;
-			this.evh.GlobalData.awf = __oevctx.Visuinterfaces.Duh.dum.duo(this.evh.GlobalData.awf, i, GlobalContext);
-			__oevctx.Visuinterfaces.Duh.dum.dus(this.evh.GlobalData.awf, GlobalContext);
+			this.evh.GlobalData.awf = __oevctx.Visuinterfaces.ElementReferences.TertiaryReference.GetMappedValue(this.evh.GlobalData.awf, i, GlobalContext);
+			__oevctx.Visuinterfaces.ElementReferences.TertiaryReference.IsMapped(this.evh.GlobalData.awf, GlobalContext);
 		}
 		path.SetClientData(this.evh, GlobalContext);
 		return VisuElement_SetClientData;

@@ -120,11 +120,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// The client kind is merged into awf only when an Ffc.ffh handler is installed;
 			// without one awf stays unchanged.
-			if (!(global.Visuinterfaces.Ffc.ffh == global.Visuelembase.Constants2.NullObject))
+			if (!(global.Visuinterfaces.ElementReferences.TertiaryReference == global.Visuelembase.Constants2.NullObject))
 			{
 				clientKind = euo.GlobalData.ahn;
-				euo.GlobalData.awf = global.Visuinterfaces.Ffc.ffh.ffj( euo.GlobalData.awf, clientKind, GlobalContext);
-				global.Visuinterfaces.Ffc.ffh.ffn( euo.GlobalData.awf, GlobalContext);
+				euo.GlobalData.awf = global.Visuinterfaces.ElementReferences.TertiaryReference.GetMappedValue( euo.GlobalData.awf, clientKind, GlobalContext);
+				global.Visuinterfaces.ElementReferences.TertiaryReference.IsMapped( euo.GlobalData.awf, GlobalContext);
 			}
 			
 			epk.SetClientData( euo, GlobalContext);

@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             bool __result = false;
             // Every reset overwrites the global registration, so the instance reset most recently
             // becomes Gyf.gyj.
-            __global.Visuinterfaces.Gyf.gyj = this;
+            __global.Visuinterfaces.ElementReferences.SecondaryReference = this;
             return __result;
         }
         
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             __GlobalContext __global = (__GlobalContext)GlobalContext;
             bool __result = false;
             // This method only performs the global registration and always returns false.
-            __global.Visuinterfaces.Gyf.gyj = this;
+            __global.Visuinterfaces.ElementReferences.SecondaryReference = this;
             return __result;
         }
         

@@ -525,13 +525,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool result = false;
 			short old_id = 0;
 			result = true;
-			if (!(__globalContext.Visuinterfaces.Gyf.gyk == __globalContext.Visuelembase.Constants2.NullObject))
+			if (!(__globalContext.Visuinterfaces.ElementReferences.TertiaryReference == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				old_id = ClientData.GlobalData.ahn;
 				// gym maps the stored client id against ahn. A result equal to gok counts as an
 				// invalid cycle.
-				ClientData.GlobalData.awf = __globalContext.Visuinterfaces.Gyf.gyk.gym(ClientData.GlobalData.awf, old_id, GlobalContext);
-				__globalContext.Visuinterfaces.Gyf.gyk.gyq(ClientData.GlobalData.awf, GlobalContext);
+				ClientData.GlobalData.awf = __globalContext.Visuinterfaces.ElementReferences.TertiaryReference.GetMappedValue(ClientData.GlobalData.awf, old_id, GlobalContext);
+				__globalContext.Visuinterfaces.ElementReferences.TertiaryReference.IsMapped(ClientData.GlobalData.awf, GlobalContext);
 				if (ClientData.GlobalData.awf == __globalContext.Visuinterfaces.Gol.gok)
 				{
 					ClientData.GlobalData.exd = (short)(ClientData.GlobalData.exd + 1);
