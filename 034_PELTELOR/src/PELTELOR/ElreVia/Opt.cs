@@ -525,11 +525,11 @@ namespace PELTELOR.ElreVia
                                 // back into i.
                                 i.X = (short)0;
                                 cmpvisuhandler.VisuPoint pcg = i;
-                                Data.GlobalData.ahg.azu(pcg, GlobalContext);
+                                Data.GlobalData.ChartMath.azu(pcg, GlobalContext);
                                 j = i.X;
                                 i.X = jbx(h, GlobalContext);
                                 cmpvisuhandler.VisuPoint pch = i;
-                                Data.GlobalData.ahg.azu(pch, GlobalContext);
+                                Data.GlobalData.ChartMath.azu(pch, GlobalContext);
                                 fzt.ovm[(int)(m)] = (short)(i.X - j);
                             }
                         }
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ott(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
                         }
-                        i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         Data.GlobalData.bx.tf(i, GlobalContext);
                         pie(GlobalContext);
                     }
@@ -635,7 +635,7 @@ namespace PELTELOR.ElreVia
                         {
                             pcf = (short)(pmd + otd.owz(GlobalContext));
                             pby = pkx(pme, pcf, GlobalContext);
-                            h = f.Visuelembase.Cg(Data.GlobalData.ahg.re(pby, GlobalContext), GlobalContext);
+                            h = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(pby, GlobalContext), GlobalContext);
                             // Widens the invalidated rectangle by 4 so the focus frame drawn
                             // around the cell is repainted as well.
                             f.Visuelembase.Bu(h, 4, GlobalContext);
@@ -661,7 +661,7 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         cmpvisuhandler.VisuRectangle h = new cmpvisuhandler.VisuRectangle(GlobalContext);
-                        h = f.Visuelembase.Cg(Data.GlobalData.ahg.re(Bounds, GlobalContext), GlobalContext);
+                        h = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(h, 1, GlobalContext);
                         if (amu)
                         {
@@ -1215,9 +1215,9 @@ namespace PELTELOR.ElreVia
                                                     s.agp = (long)((uint)(pkn(j, s.agp, GlobalContext)));
                                                     q.Color = (long)((uint)(pge(j, q.Color, GlobalContext)));
                                                 }
-                                                if (Data.GlobalData.ahg.rb(m, Data, GlobalContext))
+                                                if (Data.GlobalData.ChartMath.rb(m, Data, GlobalContext))
                                                 {
-                                                    Data.GlobalData.ahg.rv(m, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
+                                                    Data.GlobalData.ChartMath.rv(m, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
                                                     // Draws the selected row's cell a second time inset
                                                     // by one pixel on each side, giving a frame inside
                                                     // the cell.
@@ -1228,12 +1228,12 @@ namespace PELTELOR.ElreVia
                                                         n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y + 1);
                                                         n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - 1);
                                                         n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(n.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].Y - 1);
-                                                        Data.GlobalData.ahg.rv(n, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
+                                                        Data.GlobalData.ChartMath.rv(n, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
                                                     }
                                                     i = pjr(k, j, o, q, GlobalContext);
                                                     if (!(i == f.Visuelembase.Constants2.NullObject))
                                                     {
-                                                        Data.GlobalData.ahg.DrawText(m, q, i, (oxm == 17), (4 | jfo(j, GlobalContext)), Data, Data.PaintBuffer, GlobalContext);
+                                                        Data.GlobalData.ChartMath.DrawText(m, q, i, (oxm == 17), (4 | jfo(j, GlobalContext)), Data, Data.PaintBuffer, GlobalContext);
                                                     }
                                                     pkz(j, m, GlobalContext);
                                                 }
@@ -1378,7 +1378,7 @@ namespace PELTELOR.ElreVia
                         if ((k >= 0) & (l >= 0))
                         {
                             m = pkx(k, (short)(otd.owz(GlobalContext) + l), GlobalContext);
-                            Data.GlobalData.ahg.qj(m, (short)0, ade, add, true, Data, Data.PaintBuffer, GlobalContext);
+                            Data.GlobalData.ChartMath.qj(m, (short)0, ade, add, true, Data, Data.PaintBuffer, GlobalContext);
                         }
                         return __vo;
                     }
@@ -1926,7 +1926,7 @@ namespace PELTELOR.ElreVia
                                             pgj.Font.Color = (long)((uint)(pge(h, pgj.Font.Color, GlobalContext)));
                                         }
                                     }
-                                    Data.GlobalData.ahg.DrawText(i, pgj.Font, sm, (oxm == 17), (j | 4), Data, Data.PaintBuffer, GlobalContext);
+                                    Data.GlobalData.ChartMath.DrawText(i, pgj.Font, sm, (oxm == 17), (j | 4), Data, Data.PaintBuffer, GlobalContext);
                                     if (pjs(GlobalContext) & pku(h, GlobalContext) == fzt.oty)
                                     {
                                         pjf(i, j, GlobalContext);
@@ -1992,7 +1992,7 @@ namespace PELTELOR.ElreVia
                                                 if ((jm | p) | (qj == 6))
                                                 {
                                                     i = pkx(l, m, GlobalContext);
-                                                    j = f.Visuelembase.Cg(Data.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                                                    j = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
                                                     Data.GlobalData.bx.tf(j, GlobalContext);
                                                 }
                                             }
@@ -2185,7 +2185,7 @@ namespace PELTELOR.ElreVia
                                             i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - otu(GlobalContext));
                                             i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
                                         }
-                                        k = f.Visuelembase.Cg(Data.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                                        k = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
                                         Data.GlobalData.bx.tf(k, GlobalContext);
                                     }
                                     l++;
@@ -2247,7 +2247,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.bnn qd = new visuelembase.bnn(GlobalContext);
                         visuelembase.ElementLook line = new visuelembase.ElementLook(GlobalContext);
                         long wa = (long)0;
-                        bg = Data.GlobalData.ahg;
+                        bg = Data.GlobalData.ChartMath;
                         if (fda)
                         {
                             if (((isr == 8) | (isr == 9)) | (isr == 10))
@@ -2601,7 +2601,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots i = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle j = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         i = (visuelembase.ChildSlots)otd.owt(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        j = f.Visuelembase.Cg(Data.GlobalData.ahg.re(i, GlobalContext), GlobalContext);
+                        j = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(j, 1, GlobalContext);
                         Data.GlobalData.bx.tf(j, GlobalContext);
                     }
@@ -2695,7 +2695,7 @@ namespace PELTELOR.ElreVia
                         {
                             return __vo;
                         }
-                        if (Data.GlobalData.ahg.rt(r, GlobalContext))
+                        if (Data.GlobalData.ChartMath.rt(r, GlobalContext))
                         {
                             azh = true;
                         }
@@ -3016,14 +3016,14 @@ namespace PELTELOR.ElreVia
                         ml = Data.PaintBuffer;
                         if (iri)
                         {
-                            wn = Data.GlobalData.ahg.re(iog, GlobalContext);
-                            Data.GlobalData.ahg.qj(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, Data, ml, GlobalContext);
+                            wn = Data.GlobalData.ChartMath.re(iog, GlobalContext);
+                            Data.GlobalData.ChartMath.qj(wn, (short)0, gcj.owj(GlobalContext), gcj.own(GlobalContext), true, Data, ml, GlobalContext);
                             return __vo;
                         }
                         idz(false, GlobalContext);
                         if (f.Visuelembase.Commands.zl)
                         {
-                            wn = Data.GlobalData.ahg.re(iog, GlobalContext);
+                            wn = Data.GlobalData.ChartMath.re(iog, GlobalContext);
                             r.BottomRight = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
                             r.TopLeft = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
                             // These two assignments leave r unchanged.
@@ -3035,10 +3035,10 @@ namespace PELTELOR.ElreVia
                         {
                             // The previous setting of bil is saved and restored after drawing,
                             // because peg may switch it for the table content.
-                            o = (bool)Data.GlobalData.ahg.bil(GlobalContext);
+                            o = (bool)Data.GlobalData.ChartMath.bil(GlobalContext);
                             if (peg(GlobalContext))
                             {
-                                Data.GlobalData.ahg.bim(true, GlobalContext);
+                                Data.GlobalData.ChartMath.bim(true, GlobalContext);
                             }
                             pgo(GlobalContext);
                             plh(GlobalContext);
@@ -3053,7 +3053,7 @@ namespace PELTELOR.ElreVia
                             {
                                 ndi(wo, GlobalContext);
                             }
-                            Data.GlobalData.ahg.bim(o, GlobalContext);
+                            Data.GlobalData.ChartMath.bim(o, GlobalContext);
                         }
                         if (f.Visuelembase.Commands.zl)
                         {
@@ -3190,7 +3190,7 @@ namespace PELTELOR.ElreVia
                         xw[0].Y = (short)(xw[0].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
                         xw[1].Y = (short)(xw[1].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
                         xw[2].Y = (short)(xw[2].Y + pgk.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
-                        Data.GlobalData.ahg.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
+                        Data.GlobalData.ChartMath.DrawPolygon(ba, (short)0, gcj.owm(GlobalContext), gcj.owh(GlobalContext), Data, Data.PaintBuffer, GlobalContext);
                     }
                     
                     /// <summary>
@@ -3244,7 +3244,7 @@ namespace PELTELOR.ElreVia
                             ky = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].Y - wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y);
                             wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ky / 2);
                             wn.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = wn.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
-                            Data.GlobalData.ahg.DrawText(wn, nej, ((__IecString)nei).value, false, 1, Data, Data.PaintBuffer, GlobalContext);
+                            Data.GlobalData.ChartMath.DrawText(wn, nej, ((__IecString)nei).value, false, 1, Data, Data.PaintBuffer, GlobalContext);
                         }
                     }
                     
@@ -3863,7 +3863,7 @@ namespace PELTELOR.ElreVia
                         }
                         h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ott(GlobalContext));
                         h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
-                        i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         Data.GlobalData.bx.tf(i, GlobalContext);
                         j = otd.owz(GlobalContext);
                         for (; j <= iuh - 1; j++)
@@ -3873,7 +3873,7 @@ namespace PELTELOR.ElreVia
                                 if ((pku(j, GlobalContext) == fzt.oty) | (pku(j, GlobalContext) == fzt.ktw.oty))
                                 {
                                     h = pip(j, GlobalContext);
-                                    i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                                    i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                                     Data.GlobalData.bx.tf(i, GlobalContext);
                                 }
                             }
@@ -3883,7 +3883,7 @@ namespace PELTELOR.ElreVia
                             h = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
-                            i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                            i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                             Data.GlobalData.bx.tf(i, GlobalContext);
                         }
                     }
@@ -3957,7 +3957,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         h = (visuelembase.ChildSlots)otd.owu(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         Data.GlobalData.bx.tf(i, GlobalContext);
                     }
                     
@@ -3989,11 +3989,11 @@ namespace PELTELOR.ElreVia
                         {
                             if ((!(otd.HandleInput((cmpvisuhandler.VisuEvent)vk, Data, h, j, GlobalContext))))
                             {
-                                k = Data.GlobalData.ahg.sy(j, GlobalContext);
-                                h = Data.GlobalData.ahg.re(Bounds, GlobalContext);
+                                k = Data.GlobalData.ChartMath.sy(j, GlobalContext);
+                                h = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
                                 if ((f.Visuelembase.Cl(j, h, GlobalContext) & jfx(GlobalContext)))
                                 {
-                                    k = Data.GlobalData.ahg.sy(j, GlobalContext);
+                                    k = Data.GlobalData.ChartMath.sy(j, GlobalContext);
                                     if (izr(((cmpvisuhandler.VisuEvent)vk).Source, k, GlobalContext))
                                     {
                                         __vo = true;
@@ -4066,7 +4066,7 @@ namespace PELTELOR.ElreVia
                                     {
                                         di = (long)((uint)(di | f.Visuelembase.Constants2.FourLong)) & (long)0xffffffff;
                                     }
-                                    Data.GlobalData.ahg.rx(new __IecString(Visualisation.GetNamespace(GlobalContext)), new __IecString(bff.opz.oqf), gcq, di, pdp, (long)0, bff.opz.oqh, Data, Data.PaintBuffer, GlobalContext);
+                                    Data.GlobalData.ChartMath.rx(new __IecString(Visualisation.GetNamespace(GlobalContext)), new __IecString(bff.opz.oqf), gcq, di, pdp, (long)0, bff.opz.oqh, Data, Data.PaintBuffer, GlobalContext);
                                 }
                             }
                         }
@@ -4094,7 +4094,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X;
                         }
-                        i = f.Visuelembase.Cg(Data.GlobalData.ahg.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         Data.GlobalData.bx.tf(i, GlobalContext);
                         pky(GlobalContext);
                     }
@@ -4162,7 +4162,7 @@ namespace PELTELOR.ElreVia
                                         if (((isr == 9) | (isr == 10)))
                                         {
                                             pdb = gcj.owo(pgt.tw, l, (((object)bff.opz != f.Visuelembase.Constants2.NullObject)), GlobalContext);
-                                            Data.GlobalData.ahg.rv(j, (short)0, pfj, pdb, Data, Data.PaintBuffer, GlobalContext);
+                                            Data.GlobalData.ChartMath.rv(j, (short)0, pfj, pdb, Data, Data.PaintBuffer, GlobalContext);
                                         }
                                         else
                                         {
@@ -4170,7 +4170,7 @@ namespace PELTELOR.ElreVia
                                         }
                                         ph.__MOVE(__ConversionFunctions.INT_TO_STRING(l));
                                         pgr.FromString(ph.GetString(), GlobalContext);
-                                        Data.GlobalData.ahg.DrawText(j, fqd.Font, pgr.kok, (oxm == 17), 5, Data, Data.PaintBuffer, GlobalContext);
+                                        Data.GlobalData.ChartMath.DrawText(j, fqd.Font, pgr.kok, (oxm == 17), 5, Data, Data.PaintBuffer, GlobalContext);
                                         k++;
                                     }
                                 }

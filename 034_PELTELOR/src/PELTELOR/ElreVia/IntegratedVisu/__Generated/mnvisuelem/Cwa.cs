@@ -502,7 +502,7 @@ public void SetErrorText(string stError)
                 this.byk(this.Position, elementGeometry, GlobalContext);
                 cond = !(cGlobalContext.Visuelembase.Cf(nb, this.StaticStateSet, (GlobalContext)));
                 if(!cond) {
-                    cond = (this.Data.GlobalData.ahg.rb(elementGeometry, this.Data, (GlobalContext)));
+                    cond = (this.Data.GlobalData.ChartMath.rb(elementGeometry, this.Data, (GlobalContext)));
                     if(!cond) {
                         return amv;
                     }
@@ -559,7 +559,7 @@ public void SetErrorText(string stError)
                         vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.Constants2.FourLong))) & 0xFFFFFFFF;
                     }
                     vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
-                    handler = this.Data.GlobalData.ahg;
+                    handler = this.Data.GlobalData.ChartMath;
                     cond = (handler.rb(elementGeometry, this.Data, (GlobalContext)));
                     if(cond) {
                         // The caption falls back to a literal when csd is empty. A zero-length csd
@@ -571,7 +571,7 @@ public void SetErrorText(string stError)
                         else {
                             text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit25);
                         }
-                        this.Data.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), text, drawGeometry, vidFlags, textInfo, 0, this.bbx, true, this.Data, paintContext, GlobalContext);
+                        this.Data.GlobalData.ChartMath.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), text, drawGeometry, vidFlags, textInfo, 0, this.bbx, true, this.Data, paintContext, GlobalContext);
                         text.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements.__lit3);
                         // Handle text is chosen in order of priority: the normal text, then the
                         // pressed text when dragging (bwc), then the text from bxm.agy. A later
@@ -649,7 +649,7 @@ public void SetErrorText(string stError)
                             this.cwr = this.byi.uc;
                             this.cwq = this.byi.ud;
                             this.byk(this.byi, textGeometry, GlobalContext);
-                            this.Data.GlobalData.ahg.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.Data, paintContext, GlobalContext);
+                            this.Data.GlobalData.ChartMath.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.Data, paintContext, GlobalContext);
                         }
                         else {
                             cond = cGlobalContext.Visuelembase.Commands.zl;
@@ -660,7 +660,7 @@ public void SetErrorText(string stError)
                                 colors.agp = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
                                 colors.qv = cGlobalContext.Visuelembase.E.apy & 0xFFFFFFFF;
                                 this.byk(this.byi, textGeometry, GlobalContext);
-                                this.Data.GlobalData.ahg.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
+                                this.Data.GlobalData.ChartMath.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
                             }
                         }
                     }
@@ -683,7 +683,7 @@ public void SetErrorText(string stError)
                         colors.qv = cGlobalContext.Visuelembase.E.aqa & 0xFFFFFFFF;
                         // Shape argument 2 draws the travel limit, while the handle frame above
                         // uses shape 0. Both draws use the same one-pixel line style.
-                        this.Data.GlobalData.ahg.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
+                        this.Data.GlobalData.ChartMath.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
                     }
                 }
             }
@@ -730,7 +730,7 @@ public void SetErrorText(string stError)
                     // for the slot is a different one, it is invalidated as well, so that no stale
                     // pixels remain after a move. The stored rectangle is then replaced by a deep
                     // copy, which keeps later changes to ccr from altering it.
-                    this.ccr = this.Data.GlobalData.ahg.sw(this.ccr, GlobalContext);
+                    this.ccr = this.Data.GlobalData.ChartMath.sw(this.ccr, GlobalContext);
                     this.Data.GlobalData.bx.tf(this.ccr, GlobalContext);
                     state.agu = flags & 0xFFFFFFFF;
                     cond = ((object)state.ce == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
@@ -788,7 +788,7 @@ public void SetErrorText(string stError)
                 return HandleInput;
             }
             this.bwd = cGlobalContext.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
-            position = this.Data.GlobalData.ahg.sy(this.bwd, GlobalContext);
+            position = this.Data.GlobalData.ChartMath.sy(this.bwd, GlobalContext);
             // The pointer is converted into coordinates relative to the top-left corner of the
             // element before any of the tests below.
             this.bwd.vf = ((short)((position.X - this.Position.X)));

@@ -528,7 +528,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// and an Int16 needs at most six ("-32768").
 					lineText.__MOVE(__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 					text.FromString(lineText.GetString(), GlobalContext);
-					this.Data.GlobalData.ahg.rf(drawRect, this.cim.Font, text.gfz, false, ((System.Int64) (1)), this.Data, this.Data.PaintBuffer, GlobalContext);
+					this.Data.GlobalData.ChartMath.rf(drawRect, this.cim.Font, text.gfz, false, ((System.Int64) (1)), this.Data, this.Data.PaintBuffer, GlobalContext);
 					index++;
 				}
 			}
@@ -698,7 +698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
 								cell.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
 							}
-							this.Data.GlobalData.ahg.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
+							this.Data.GlobalData.ChartMath.rv(cell, 0, this.ebn.gbs(GlobalContext), this.ebn.gbr(color, GlobalContext), this.Data, this.Data.PaintBuffer, GlobalContext);
 							column++;
 						}
 					}

@@ -1026,7 +1026,7 @@ if(!((cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y < (Bounds.
 (cell.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 (cell.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y);
 }
-Data.GlobalData.ahg.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.rv(cell, 0, hxq.rzy(GlobalContext), hxq.saf(color, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext), Data, Data.PaintBuffer, GlobalContext);
 rowIndex = (short)(rowIndex + (short)1);
 }
 }
@@ -1151,7 +1151,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd))) {
 fzb(qp, GlobalContext);
 qp.byh(hvc.ryl.kzg[(int)swh].byd, GlobalContext);
-Data.GlobalData.ahg.ru(GlobalContext);
+Data.GlobalData.ChartMath.ru(GlobalContext);
 if(hvc.ryl.ryo) {
     qp.byi(hvc.ryl.ryn, (short)(swh), hvc.ryl.kzg[(int)swh].byd, hvc.ryl.kzg[(int)swh].bym, hvc.ryl.kzg[(int)swh].byn, hvc.ryl.kzg[(int)swh].bjq.vf, hvc.ryl.kzg[(int)swh].bjq.vg, GlobalContext);
 }}
@@ -1201,8 +1201,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValu
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots outer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots inner = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 if(tgd) {
-    outer = Data.GlobalData.ahg.re(Bounds, GlobalContext);
-inner = Data.GlobalData.ahg.re(kwe, GlobalContext);
+    outer = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
+inner = Data.GlobalData.ChartMath.re(kwe, GlobalContext);
 } else {
     outer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
 inner = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(kwe.__getDeepCopy(GlobalContext));
@@ -1238,7 +1238,7 @@ retValue.TopLeft = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V
 spacing = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(lms(GlobalContext));
 if(lkt(GlobalContext)) {
 if(tgd) {
-    retValue.TopLeft.X = (short)(retValue.TopLeft.X + Data.GlobalData.ahg.auv(ljh(GlobalContext), GlobalContext));
+    retValue.TopLeft.X = (short)(retValue.TopLeft.X + Data.GlobalData.ChartMath.auv(ljh(GlobalContext), GlobalContext));
 } else {
     retValue.TopLeft.X = (short)(retValue.TopLeft.X + ljh(GlobalContext));
 }
@@ -1246,7 +1246,7 @@ retValue.TopLeft.X = (short)(retValue.TopLeft.X + spacing.X);
 }
 if(liq(GlobalContext)) {
 if(tgd) {
-    retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + Data.GlobalData.ahg.auu(rvy(GlobalContext), GlobalContext));
+    retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + Data.GlobalData.ChartMath.auu(rvy(GlobalContext), GlobalContext));
 } else {
     retValue.TopLeft.Y = (short)(retValue.TopLeft.Y + rvy(GlobalContext));
 }
@@ -1312,7 +1312,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Doz transform = new PEL
 short originX = (short)0;
 short originY = (short)0;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
-hvc.ryl.kze = Data.GlobalData.ahg.rw(GlobalContext);
+hvc.ryl.kze = Data.GlobalData.ChartMath.rw(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(sqo(GlobalContext).__getDeepCopy(GlobalContext));
 if(tnr == 0) {
 originX = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X);
@@ -1330,11 +1330,11 @@ originY = (short)((kwe.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 // The origin is converted with the saved transform kze and subtracted, then vf and vg are added.
 // shp passes the negated border, so content moves back by the border width.
 transform.dqi(-hvc.ryl.kze.auv(originX, GlobalContext) + vf, -hvc.ryl.kze.auu(originY, GlobalContext) + vg, (float)hvc.ryl.kze.dpd, (float)hvc.ryl.kze.dpe, (float)hvc.ryl.kze.dpk, (float)hvc.ryl.kze.dpl, GlobalContext);
-Data.GlobalData.ahg.ss(transform, GlobalContext);
+Data.GlobalData.ChartMath.ss(transform, GlobalContext);
 }
 if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext)))
 {
-Data.GlobalData.ahg.cgb((bool)true, GlobalContext);
+Data.GlobalData.ChartMath.cgb((bool)true, GlobalContext);
 }}
 /// <summary>
 /// The result is cached: once thc is set, later calls return thb without calling scd again. A first
@@ -1655,10 +1655,10 @@ return retValue;
 public virtual void fzb(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget qp, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
 __GlobalContext f = (__GlobalContext) GlobalContext;
 if((((hvc) != (f.Visuelembase.Constants2.NullObject)) && (hvc.ryl.rxd))) {
-Data.GlobalData.ahg.ss(hvc.ryl.kze, GlobalContext);
+Data.GlobalData.ChartMath.ss(hvc.ryl.kze, GlobalContext);
 }
 if((f.Visuelembase.Cdz(GlobalContext)) & (f.Visuelembase.Cgl(Data, GlobalContext))) {
-Data.GlobalData.ahg.cgb((bool)false, GlobalContext);
+Data.GlobalData.ChartMath.cgb((bool)false, GlobalContext);
 }}
 /// <summary>
 /// Visible unless a first animation value exists whose bpq check is true and whose value is false.
@@ -1797,7 +1797,7 @@ clientSize.X = (short)((Data.ago.vo).vf - (Data.ago.vn).vf + (short)1);
 clientSize.Y = (short)((Data.ago.vo).vg - (Data.ago.vn).vg + (short)1);
 spk((bool)(true), GlobalContext);
 contentSize = tnd(GlobalContext);
-scaledRect = Data.GlobalData.ahg.re(Bounds, GlobalContext);
+scaledRect = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
 elementSize.X = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).X - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X + (short)1);
 elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y - (scaledRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + (short)1);
 // The margin is a fraction, f.Visuelembase.Commands.cho, of the scaled element size. Example: a fraction
@@ -1906,7 +1906,7 @@ dragInfo.dyo = bls;
 dragInfo.alb(GlobalContext);
 bls = dragInfo.dyo;
 if(dragInfo.dyh) {
-delta = f.Visuelembase.Cal(dragInfo, Data.GlobalData.ahg.bio(GlobalContext), GlobalContext);
+delta = f.Visuelembase.Cal(dragInfo, Data.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
 delta.X = (short)(-delta.X);
 delta.Y = (short)(-delta.Y);
 tlh(GlobalContext);
@@ -2125,7 +2125,7 @@ if((!retValue) & ((vk.Source == f.Cmpvisuhandler.EventKind.bvf) | (vk.Source == 
 frame = f.Visuelembase.Cg(Bounds, GlobalContext);
 point = f.Visuelembase.dvl(vk.Flags, GlobalContext);
 // The point is converted into element coordinates before the hit test against the unscaled frame.
-point = Data.GlobalData.ahg.sy(point, GlobalContext);
+point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
 if((f.Visuelembase.Cj(point, frame, GlobalContext)) & (vk.Source == f.Cmpvisuhandler.EventKind.bvf))
 {
 retValue = (bool)(this.tmm(point, GlobalContext));
@@ -2165,7 +2165,7 @@ public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRe
 __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-rect = Data.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
+rect = Data.GlobalData.ChartMath.re(sqo(GlobalContext), GlobalContext);
 (retValue.BottomRight) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).__getDeepCopy(GlobalContext));
 (retValue.TopLeft) = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).__getDeepCopy(GlobalContext));
 return retValue;
@@ -2184,7 +2184,7 @@ __GlobalContext f = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 if((((!((qp) == (f.Visuelembase.Constants2.NullObject))) && (!((hvc) == (f.Visuelembase.Constants2.NullObject)))) && (hvc.ryl.rxd)))
 {
-Data.GlobalData.ahg.ru(GlobalContext);
+Data.GlobalData.ChartMath.ru(GlobalContext);
 qp.byg(hvc.ryl.kzg[(int)(swh)].byd, GlobalContext);
 border = lqc((bool)(true), GlobalContext);
 fzj(qp, (short)(-border.X), (short)(-border.Y), swh, GlobalContext);
@@ -2236,18 +2236,18 @@ short height = (short)0;
 short width = (short)0;
 border = lqc((bool)(true), GlobalContext);
 outerSize = srp((bool)(true), GlobalContext);
-viewRect = Data.GlobalData.ahg.re(hvc.ryl.kzf, GlobalContext);
-innerRect = Data.GlobalData.ahg.re(kwe, GlobalContext);
+viewRect = Data.GlobalData.ChartMath.re(hvc.ryl.kzf, GlobalContext);
+innerRect = Data.GlobalData.ChartMath.re(kwe, GlobalContext);
 offsetX = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).X));
 offsetY = (short)(((innerRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y - (viewRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y));
 // The header depth is the outer size minus the border, plus one because both edge pixels are
 // included. Example: outer height 21, border 1 gives 21.
 headerWidth = (short)((outerSize.X - border.X) + (short)1);
 headerHeight = (short)((outerSize.Y - border.Y) + (short)1);
-// The sizes are converted through the scaling of ami.GlobalData.ahg, so buffer sizes are in device pixels
+// The sizes are converted through the scaling of ami.GlobalData.ChartMath, so buffer sizes are in device pixels
 // while lqu is in element units.
-height = Data.GlobalData.ahg.auu(lqu.Y, GlobalContext);
-width = Data.GlobalData.ahg.auv(lqu.X, GlobalContext);
+height = Data.GlobalData.ChartMath.auu(lqu.Y, GlobalContext);
+width = Data.GlobalData.ChartMath.auv(lqu.X, GlobalContext);
 hvc.ryl.kzg[(int)0].size.vf = (short)(width);
 hvc.ryl.kzg[(int)0].size.vg = (short)(height);
 hvc.ryl.kzg[(int)0].bjq.vf = (short)(offsetX);
@@ -2298,7 +2298,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame =
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 bounds = f.Visuelembase.Cg(Bounds, GlobalContext);
 if(tgd) {
-    Data.GlobalData.ahg.sx(bounds, GlobalContext);
+    Data.GlobalData.ChartMath.sx(bounds, GlobalContext);
 }
 frame = lpa(tgd, GlobalContext);
 border = lqc(tgd, GlobalContext);
@@ -2441,7 +2441,7 @@ textStyle.tw = (long)(colors.SecondaryColor & 4294967295L);
 if((kvr == 9) | (kvr == 10))
 {
 colors = hxq.saf(textStyle.tw, line, (!((bff.rrp) == (f.Visuelembase.Constants2.NullObject))), GlobalContext);
-Data.GlobalData.ahg.qj(rect, 0, style, colors, noClip, Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.qj(rect, 0, style, colors, noClip, Data, Data.PaintBuffer, GlobalContext);
 }
 else
 {
@@ -2450,7 +2450,7 @@ f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (boo
 numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 formatter.FromString(numberText.GetString(), GlobalContext);
 // The number text goes into formatter.nlk. The flag passed to rz is true only when sbs equals 17.
-Data.GlobalData.ahg.rz(rect, hfl.Font, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, Data, Data.PaintBuffer, GlobalContext);
+Data.GlobalData.ChartMath.rz(rect, hfl.Font, formatter.nlk, (bool)(sbs == 17L), 5L, noClip, Data, Data.PaintBuffer, GlobalContext);
 }
 rowIndex = (short)(rowIndex + (short)1);
 }}

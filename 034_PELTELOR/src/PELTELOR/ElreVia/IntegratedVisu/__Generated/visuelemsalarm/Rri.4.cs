@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									}
 									if (rb(cellRect, nb, GlobalContext))
 									{
-										Data.GlobalData.ahg.qj(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
+										Data.GlobalData.ChartMath.qj(cellRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 										if ((sqb(GlobalContext) == row) && soh(GlobalContext))
 										{
 											// A deep copy keeps cellRect unchanged for the text
@@ -118,12 +118,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y + 1));
 											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomLeft].Y - 1));
 											focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].Y = ((System.Int16) (focusRect.Items[__gCtx.Visuelembase.Constants2.CornerBottomRight].Y - 1));
-											Data.GlobalData.ahg.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
+											Data.GlobalData.ChartMath.qj(focusRect, (short)0, hxq.rzy(GlobalContext), fillColor, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 										}
 										cellText = snk(row, column, textBuffer, textColor, GlobalContext);
 										if (cellText != __gCtx.Visuelembase.Constants2.NullObject)
 										{
-											Data.GlobalData.ahg.rz(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, Data, Data.PaintBuffer, GlobalContext);
+											Data.GlobalData.ChartMath.rz(cellRect, textColor, cellText, sbs == 17, lse(column, GlobalContext) | 4, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 										}
 										sqc(column, cellRect, GlobalContext);
 									}
@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						{
 							flags = (flags | __gCtx.Visuelembase.Constants2.FourLong) & 0xFFFFFFFF;
 						}
-						Data.GlobalData.ahg.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), new __IecString(bff.rrp.rrv), buttonRect, flags, inputConfig, 0, bff.rrp.rrx, isBlocking, Data, Data.PaintBuffer, GlobalContext);
+						Data.GlobalData.ChartMath.ry(new __IecString(Visualisation.GetNamespace(GlobalContext)), new __IecString(bff.rrp.rrv), buttonRect, flags, inputConfig, 0, bff.rrp.rrx, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 					}
 				}
 			}
@@ -255,8 +255,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				/*Hintergrund stanzen*/
 				if ((kzz && redrawAll))
 				{
-					elementRect = Data.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
-					Data.GlobalData.ahg.qj(elementRect, (short)0, hxq.sab(GlobalContext), hxq.sac(GlobalContext), true, Data, renderer, GlobalContext);
+					elementRect = Data.GlobalData.ChartMath.re(sqo(GlobalContext), GlobalContext);
+					Data.GlobalData.ChartMath.qj(elementRect, (short)0, hxq.sab(GlobalContext), hxq.sac(GlobalContext), true, Data, renderer, GlobalContext);
 					return retVal;
 				}
 				else if (redrawAll)
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				}
 				if (__gCtx.Visuelembase.Commands.zl)
 				{
-					elementRect = Data.GlobalData.ahg.re(sqo(GlobalContext), GlobalContext);
+					elementRect = Data.GlobalData.ChartMath.re(sqo(GlobalContext), GlobalContext);
 					// The update area runs from the top-left corner (vn) to the bottom-right
 					// corner (vo). of() is called before drawing and ps() with the same rectangle
 					// after it.
@@ -281,10 +281,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					// The modified state is saved before drawing, since ssm may force it to true
 					// while drawing, and it is restored afterwards.
-					System.Boolean isModified = Data.GlobalData.ahg.bil(GlobalContext);
+					System.Boolean isModified = Data.GlobalData.ChartMath.bil(GlobalContext);
 					if (ssm(GlobalContext))
 					{
-					    Data.GlobalData.ahg.bim(true, GlobalContext);
+					    Data.GlobalData.ChartMath.bim(true, GlobalContext);
 					}
 					
 					if (redrawAll || redrawRows || redrawCells)
@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					{
 						qce(diskErrorText, GlobalContext);
 					}
-					Data.GlobalData.ahg.bim(isModified, GlobalContext);
+					Data.GlobalData.ChartMath.bim(isModified, GlobalContext);
 				}
 				/*zuletzt muss der Bereich aktuallisiert werden*/
 				if (__gCtx.Visuelembase.Commands.zl)
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + rvy(GlobalContext)));
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
-			bounds = __gCtx.Visuelembase.Cg(Data.GlobalData.ahg.re(rect, GlobalContext), GlobalContext);
+			bounds = __gCtx.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
 			spd(GlobalContext).tf(bounds, GlobalContext);
 			ssw(GlobalContext);
 		}
@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
 			__gCtx.Visuelembase.Bt(rect, LineWidth, GlobalContext);
-			retVal = Data.GlobalData.ahg.rb(rect, Data, GlobalContext);
+			retVal = Data.GlobalData.ChartMath.rb(rect, Data, GlobalContext);
 			// hjf, sqi and sqj are always set to true. sqk keeps the value it came in with.
 			hjf.value = true;
 			sqj.value = true;
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// 120 give a top of 70, so the notice sits in the lower half.
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + height / __ConversionFunctions.INT_TO_DINT(2)));
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
-				Data.GlobalData.ahg.rz(rect, textColor, qdd.value, false, 1, isBlocking, Data, Data.PaintBuffer, GlobalContext);
+				Data.GlobalData.ChartMath.rz(rect, textColor, qdd.value, false, 1, isBlocking, Data, Data.PaintBuffer, GlobalContext);
 			}
 		}
 		public virtual void sqy(IGlobalContext GlobalContext)

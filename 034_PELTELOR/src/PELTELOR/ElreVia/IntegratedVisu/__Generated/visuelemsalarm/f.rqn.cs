@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             // The redraw request covers the element's complete surrounding rectangle, not only the
             // table area.
-            Data.GlobalData.ahg.com(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetCompleteSurroundingRect(GlobalContext))),Data,Data.PaintBuffer,GlobalContext);
+            Data.GlobalData.ChartMath.com(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetCompleteSurroundingRect(GlobalContext))),Data,Data.PaintBuffer,GlobalContext);
         }
 
         /// <summary>

@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             return result;
         }
         /// <summary>
-        /// Handles a pointer at vk after mapping it through ami.GlobalData.ahg.sy. Returns true only when
+        /// Handles a pointer at vk after mapping it through ami.GlobalData.ChartMath.sy. Returns true only when
         /// an active cell was hit; a hit on the arrow or outside the element returns false.
         /// </summary>
         public virtual  bool ron(VisuEvent vk,bool rqt,IGlobalContext GlobalContext)
@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn now = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn(GlobalContext);
             result = false;
             point = __glob.Visuelembase.Bv(vk, GlobalContext);
-            point = Data.GlobalData.ahg.sy(point, GlobalContext);
+            point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
             if (__glob.Visuelemsdatetime.rjq(point,this.Position, GlobalContext))
             {
                 if (this.rki.hwe.baq)
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString sampleText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("0");
             char[] sampleChars = sampleText.value;
-            this.rkw = this.Data.GlobalData.ahg.aui(this.rki.rkk.rg,sampleChars, __glob.Visuelembase.Commands.zm,this.Data.PaintBuffer, GlobalContext);
+            this.rkw = this.Data.GlobalData.ChartMath.aui(this.rki.rkk.rg,sampleChars, __glob.Visuelembase.Commands.zm,this.Data.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Draws the arrow triangle inside rlw. While Rrf.rrg is set, rlw is first filled with the
@@ -645,18 +645,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             triangle.fl = 3;
             triangle.ahv = points;
-            this.Data.GlobalData.ahg.su(triangle, GlobalContext);
+            this.Data.GlobalData.ChartMath.su(triangle, GlobalContext);
             if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
             {
                 colors.SecondaryColor = this.rki.hwe.qzc & 4294967295L;
                 colors.PrimaryColor = this.rki.hwe.qzc & 4294967295L;
-                this.Data.GlobalData.ahg.rv(this.rlw,0,lineStyle,colors,this.Data,this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.rv(this.rlw,0,lineStyle,colors,this.Data,this.Data.PaintBuffer, GlobalContext);
             }
             colors.SecondaryColor= this.rki.hwe.hwg & 4294967295L;
             colors.PrimaryColor= this.rki.hwe.hwg & 4294967295L;
             // The triangle is drawn with colour hwg, and lineStyle.vi is set to 2.
             lineStyle.Version = 2;
-            this.Data.GlobalData.ahg.qx(triangle,1,lineStyle,colors,true,true,this.Data,this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.qx(triangle,1,lineStyle,colors,true,true,this.Data,this.Data.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Takes colours and fonts from the style when rnm is 0, otherwise from rnn. styleResult is

@@ -26,11 +26,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// The existing clip is saved only when one is active. Otherwise
 						// previousClip keeps its freshly built default, and that default is what
 						// gets restored.
-						if (Data.GlobalData.ahg.qe.cyh(GlobalContext)) 
+						if (Data.GlobalData.ChartMath.qe.cyh(GlobalContext)) 
 						{
-							previousClip = Data.GlobalData.ahg.rw(GlobalContext);
+							previousClip = Data.GlobalData.ChartMath.rw(GlobalContext);
 						}
-						Data.GlobalData.ahg.ss(rag.jvx, GlobalContext);
+						Data.GlobalData.ChartMath.ss(rag.jvx, GlobalContext);
 					}
 				}
 				if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.awh)
@@ -40,7 +40,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						if (clipPushed)
 						{
 							{
-								Data.GlobalData.ahg.ss(previousClip, GlobalContext);
+								Data.GlobalData.ChartMath.ss(previousClip, GlobalContext);
 								clipPushed = false;
 							}
 						}
@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					{
 						point = PELTELOR_OPER.Visuelembase.Bv(vk, GlobalContext);
-						point = Data.GlobalData.ahg.sy(point, GlobalContext);
+						point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
 						if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 						{
 							{
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (clipPushed)
 				{
 					{
-						Data.GlobalData.ahg.ss(previousClip, GlobalContext);
+						Data.GlobalData.ChartMath.ss(previousClip, GlobalContext);
 						clipPushed = false;
 					}
 				}

@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
                     // amv runs only when the adjusted bounds pass rb; otherwise Paint returns
                     // false.
-                    if (this.Data.GlobalData.ahg.rb(bounds, this.Data, GlobalContext))
+                    if (this.Data.GlobalData.ChartMath.rb(bounds, this.Data, GlobalContext))
                     {
                         ret = this.amv(nb, GlobalContext);
                     }
@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 clip = g.Visuelembase.Cg(this.Bounds, GlobalContext);
                 // The clip pushed here is released by auw at the end, so both calls stay paired.
-                this.Data.GlobalData.ahg.auk(clip, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.auk(clip, this.Data.PaintBuffer, GlobalContext);
                 showMessage = false;
                 if (this.uqz.juf.baq == true) {
                     // Here lastField is a count of drawable fields, and 0 means none can be drawn.
@@ -215,8 +215,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         textFormat.Version = style.Version;
                         textColors.SecondaryColor = (long)(((uint)(style.mwi)));
                         textColors.PrimaryColor = (long)(((uint)(style.PrimaryColor)));
-                        this.Data.GlobalData.ahg.rv(fieldRect, style.uge, textFormat, textColors, this.Data, this.Data.PaintBuffer, GlobalContext);
-                        this.Data.GlobalData.ahg.DrawText(fieldRect, style.rg, this.urk[field].uuo.value, true, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ChartMath.rv(fieldRect, style.uge, textFormat, textColors, this.Data, this.Data.PaintBuffer, GlobalContext);
+                        this.Data.GlobalData.ChartMath.DrawText(fieldRect, style.rg, this.urk[field].uuo.value, true, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                 }
                 else {
@@ -258,10 +258,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     textFormat.Version = style.Version;
                     textColors.SecondaryColor = (long)(((uint)(style.mwi)));
                     textColors.PrimaryColor = (long)(((uint)(style.PrimaryColor)));
-                    this.Data.GlobalData.ahg.rv(messageRect, style.uge, textFormat, textColors, this.Data, this.Data.PaintBuffer, GlobalContext);
-                    this.Data.GlobalData.ahg.DrawText(messageRect, style.rg, this.uqy.value, false, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.rv(messageRect, style.uge, textFormat, textColors, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.DrawText(messageRect, style.rg, this.uqy.value, false, 5, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
-                this.Data.GlobalData.ahg.auw(clip, this.Data.PaintBuffer, GlobalContext);
+                this.Data.GlobalData.ChartMath.auw(clip, this.Data.PaintBuffer, GlobalContext);
             }
         }
         
@@ -289,8 +289,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // both.
                 hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
                 hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-                hitRect.Items[0] = this.Data.GlobalData.ahg.sy(hitRect.Items[0], GlobalContext);
-                hitRect.Items[2] = this.Data.GlobalData.ahg.sy(hitRect.Items[2], GlobalContext);
+                hitRect.Items[0] = this.Data.GlobalData.ChartMath.sy(hitRect.Items[0], GlobalContext);
+                hitRect.Items[2] = this.Data.GlobalData.ChartMath.sy(hitRect.Items[2], GlobalContext);
                 origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hitRect.Items[0]).__getDeepCopy(GlobalContext);
                 hitRect.Items[1].X = hitRect.Items[2].X;
                 hitRect.Items[1].Y = hitRect.Items[0].Y;
@@ -324,9 +324,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         this.ugv.utd = 0;
                     }
                 }
-                if (this.Data.GlobalData.ahg.rb(hitRect, this.Data, GlobalContext))
+                if (this.Data.GlobalData.ChartMath.rb(hitRect, this.Data, GlobalContext))
                 {
-                    this.Data.GlobalData.ahg.qj(drawRect, 0, ade, @add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                    this.Data.GlobalData.ChartMath.qj(drawRect, 0, ade, @add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
 
                 // ret is never assigned, so this method always returns false.
@@ -561,7 +561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 ret = false;
                 point = g.Visuelembase.Bv(vk, GlobalContext);
                 // The point goes through the same sy conversion as the corners in acc.
-                point = this.Data.GlobalData.ahg.sy(point, GlobalContext);
+                point = this.Data.GlobalData.ChartMath.sy(point, GlobalContext);
                 if (g.Visuelemsdatetime.uqd(point, this.Position, GlobalContext))
                 {
                     if (this.uqz.juf.baq == true) {
@@ -679,24 +679,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // restored.
                     hasClip = this.ugv.mcq.dpj(GlobalContext);
                     if ((hasClip)) {
-                        if (this.Data.GlobalData.ahg.qe.dpj(GlobalContext)) {
-                            savedClip = this.Data.GlobalData.ahg.rw(GlobalContext);
+                        if (this.Data.GlobalData.ChartMath.qe.dpj(GlobalContext)) {
+                            savedClip = this.Data.GlobalData.ChartMath.rw(GlobalContext);
                         }
-                        this.Data.GlobalData.ahg.ss(this.ugv.mcq, GlobalContext);
+                        this.Data.GlobalData.ChartMath.ss(this.ugv.mcq, GlobalContext);
                     }
                     this.utf.utq.Paint(nb, GlobalContext);
                     // Draws the element deferred by acc after the popup, clipped to the popup's
                     // bounds, so it lies on top.
                     if ((this.utt)) {
-                        if (this.Data.GlobalData.ahg.rb(this.utu, this.Data, GlobalContext)) {
+                        if (this.Data.GlobalData.ChartMath.rb(this.utu, this.Data, GlobalContext)) {
                             clip = g.Visuelembase.Cg(this.utf.utq.amh, GlobalContext);
-                            this.Data.GlobalData.ahg.auk(clip, this.Data.PaintBuffer, GlobalContext);
-                            this.Data.GlobalData.ahg.qj(this.utu, 0, this.utw, this.utv, true, this.Data, this.Data.PaintBuffer, GlobalContext);
-                            this.Data.GlobalData.ahg.auw(clip, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.auk(clip, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.qj(this.utu, 0, this.utw, this.utv, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.auw(clip, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                     if ((hasClip)) {
-                        this.Data.GlobalData.ahg.ss(savedClip, GlobalContext);
+                        this.Data.GlobalData.ChartMath.ss(savedClip, GlobalContext);
                     }
                 }
             }

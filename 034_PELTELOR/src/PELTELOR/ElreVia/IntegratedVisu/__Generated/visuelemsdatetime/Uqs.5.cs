@@ -247,21 +247,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 // clipped to this element.
                                 if (hasClipRegion)
                                 {
-                                    if (Data.GlobalData.ahg.qe.dpj(GlobalContext))
+                                    if (Data.GlobalData.ChartMath.qe.dpj(GlobalContext))
                                     {
-                                        savedClipRegion = Data.GlobalData.ahg.rw(GlobalContext);
+                                        savedClipRegion = Data.GlobalData.ChartMath.rw(GlobalContext);
                                     }
-                                    Data.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
+                                    Data.GlobalData.ChartMath.ss(ugv.mcq, GlobalContext);
                                 }
                                 VisuRectangle rectToTransform = surroundingRect;
-                                Data.GlobalData.ahg.sx(rectToTransform, GlobalContext);
+                                Data.GlobalData.ChartMath.sx(rectToTransform, GlobalContext);
                                 // The rectangle is widened by one unit before it is invalidated,
                                 // so its edge is repainted too.
                                 surroundingRect.BottomRight.Y = (Int16)(surroundingRect.BottomRight.Y + 1);
                                 Data.GlobalData.bx.tf(surroundingRect, GlobalContext);
                                 if (hasClipRegion)
                                 {
-                                    Data.GlobalData.ahg.ss(savedClipRegion, GlobalContext);
+                                    Data.GlobalData.ChartMath.ss(savedClipRegion, GlobalContext);
                                 }
                             }
                         }
@@ -332,10 +332,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // again.
                     ust = -1;
                     usv = false;
-                    origin = Data.GlobalData.ahg.sy(origin, GlobalContext);
+                    origin = Data.GlobalData.ChartMath.sy(origin, GlobalContext);
                     position.X = resizePoint.uc;
                     position.Y = resizePoint.ud;
-                    position = Data.GlobalData.ahg.sy(position, GlobalContext);
+                    position = Data.GlobalData.ChartMath.sy(position, GlobalContext);
                     usu = (Int16)(position.X - origin.X);
                     uxu(GlobalContext);
                 }

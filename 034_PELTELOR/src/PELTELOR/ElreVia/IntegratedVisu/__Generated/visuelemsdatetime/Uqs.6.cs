@@ -148,14 +148,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             if (uuj == 0) {
                                 selectorActive = ugv.mcq.dpj(GlobalContext);
                                 if (selectorActive) {
-                                    if (Data.GlobalData.ahg.qe.dpj(GlobalContext)) {
-                                        savedSelector = Data.GlobalData.ahg.rw(GlobalContext);
+                                    if (Data.GlobalData.ChartMath.qe.dpj(GlobalContext)) {
+                                        savedSelector = Data.GlobalData.ChartMath.rw(GlobalContext);
                                     }
-                                    Data.GlobalData.ahg.ss(ugv.mcq, GlobalContext);
+                                    Data.GlobalData.ChartMath.ss(ugv.mcq, GlobalContext);
                                 }
                                 utf.utq.amg = uwh(GlobalContext);
                                 if (selectorActive) {
-                                    Data.GlobalData.ahg.ss(savedSelector, GlobalContext);
+                                    Data.GlobalData.ChartMath.ss(savedSelector, GlobalContext);
                                 }
                                 utf.utq.ulw(GlobalContext);
                             }

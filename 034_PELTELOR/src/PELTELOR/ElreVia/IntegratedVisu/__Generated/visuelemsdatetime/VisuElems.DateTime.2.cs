@@ -135,11 +135,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 			// Work happens only when the element's bounds pass the rb check. If jvx has no value
 			// yet, the value from rw is taken first, so that aqv can restore it later.
-			if (Data.GlobalData.ahg.rb(bounds,Data,GlobalContext))
+			if (Data.GlobalData.ChartMath.rb(bounds,Data,GlobalContext))
 			{
 				if (rag.jvx.cyh(GlobalContext) == false)
 				{
-					rag.jvx =  Data.GlobalData.ahg.rw(GlobalContext);
+					rag.jvx =  Data.GlobalData.ChartMath.rw(GlobalContext);
 				}//END_IF
 				rqh(GlobalContext);
 				if (rki.hwe.baq)
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			short lastIndex = default(short);
 			bool showMessage = false;
 			clip = __globalcontext.Visuelembase.Cg(Bounds,  GlobalContext);
-			Data.GlobalData.ahg.auk(clip,Data.PaintBuffer,GlobalContext);
+			Data.GlobalData.ChartMath.auk(clip,Data.PaintBuffer,GlobalContext);
 			showMessage  = false;
 			// With baq set, the last entry of the table is reserved, so one fewer cell counts.
 			if (rki.hwe.baq)
@@ -262,8 +262,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					lineStyle.Version = style.Version;
 					fillStyle.SecondaryColor = style.kjg & 4294967295L;
 					fillStyle.PrimaryColor = style.PrimaryColor & 4294967295L;
-					Data.GlobalData.ahg.rv(messageRect,style.qzp,lineStyle,fillStyle,Data,Data.PaintBuffer,GlobalContext);
-					Data.GlobalData.ahg.DrawText(messageRect,style.rg,rkh.value,false,5L,Data,Data.PaintBuffer,GlobalContext);
+					Data.GlobalData.ChartMath.rv(messageRect,style.qzp,lineStyle,fillStyle,Data,Data.PaintBuffer,GlobalContext);
+					Data.GlobalData.ChartMath.DrawText(messageRect,style.rg,rkh.value,false,5L,Data,Data.PaintBuffer,GlobalContext);
 			}//END_IF
 			else 
 			{
@@ -338,20 +338,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					lineStyle.Version = style.Version;
 					fillStyle.SecondaryColor = style.kjg & 4294967295L;
 					fillStyle.PrimaryColor = style.PrimaryColor & 4294967295L;
-					Data.GlobalData.ahg.rv(cellRect,style.qzp,lineStyle,fillStyle,Data,Data.PaintBuffer,GlobalContext);
+					Data.GlobalData.ChartMath.rv(cellRect,style.qzp,lineStyle,fillStyle,Data,Data.PaintBuffer,GlobalContext);
 					if (!(__globalcontext.Visuelembase.Commands.zl))
 					{
-						Data.GlobalData.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,Data,Data.PaintBuffer,GlobalContext);
+						Data.GlobalData.ChartMath.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,Data,Data.PaintBuffer,GlobalContext);
 					}//END_IF
 					else 
 					{
-						Data.GlobalData.ahg.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,Data,Data.PaintBuffer,GlobalContext);
+						Data.GlobalData.ChartMath.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,Data,Data.PaintBuffer,GlobalContext);
 					}//END_IF
 				}//END_FOR
 			}//END_IF
 			// This ends the clip region opened by auk at the start of the method and must pair
 			// with it.
-			Data.GlobalData.ahg.auw(clip,Data.PaintBuffer,GlobalContext);
+			Data.GlobalData.ChartMath.auw(clip,Data.PaintBuffer,GlobalContext);
 		}
 
 		public virtual bool acc(
@@ -375,8 +375,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			area.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
 			area.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
-			area.Items[0] = Data.GlobalData.ahg.sy(area.Items[0], GlobalContext);
-			area.Items[2] = Data.GlobalData.ahg.sy(area.Items[2], GlobalContext);
+			area.Items[0] = Data.GlobalData.ChartMath.sy(area.Items[0], GlobalContext);
+			area.Items[2] = Data.GlobalData.ChartMath.sy(area.Items[2], GlobalContext);
 			origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)area.Items[0].__getDeepCopy(GlobalContext);
 			// Rebuilds all four corners from the two opposite points. Corners are ordered 0
 			// top-left, 1 top-right, 2 bottom-right, 3 bottom-left.
@@ -408,9 +408,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						rag.rlg = 0;
 					}//END_IF
 				}//END_IF
-				if (Data.GlobalData.ahg.rb(area,Data,GlobalContext))
+				if (Data.GlobalData.ChartMath.rb(area,Data,GlobalContext))
 				{
-					Data.GlobalData.ahg.qj(frameArea,0,ade,add,true,Data,Data.PaintBuffer,GlobalContext);
+					Data.GlobalData.ChartMath.qj(frameArea,0,ade,add,true,Data,Data.PaintBuffer,GlobalContext);
 				}//END_IF
 			}//END_IF
 			return handled;
@@ -450,27 +450,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					clipChanged = rag.jvx.cyh(GlobalContext);
 					if (clipChanged)
 					{
-						if (Data.GlobalData.ahg.qe.cyh(GlobalContext))
+						if (Data.GlobalData.ChartMath.qe.cyh(GlobalContext))
 						{
-							previousClip = Data.GlobalData.ahg.rw(GlobalContext);
+							previousClip = Data.GlobalData.ChartMath.rw(GlobalContext);
 						}//END_IF
-						Data.GlobalData.ahg.ss(rag.jvx,GlobalContext);
+						Data.GlobalData.ChartMath.ss(rag.jvx,GlobalContext);
 					}//END_IF
 					rlk.rlv.Paint(nb,GlobalContext);
 					// This draws the frame stored by acc, clipped to the popup element's frame.
 					if (rly == true)
 					{
-						if (Data.GlobalData.ahg.rb(rlz,Data,GlobalContext))
+						if (Data.GlobalData.ChartMath.rb(rlz,Data,GlobalContext))
 						{
 							frame = __globalcontext.Visuelembase.Cg(rlk.rlv.amh,  GlobalContext);
-							Data.GlobalData.ahg.auk(frame,Data.PaintBuffer,GlobalContext);
-							Data.GlobalData.ahg.qj(rlz,0,rmb,rma,true,Data,Data.PaintBuffer,GlobalContext);
-							Data.GlobalData.ahg.auw(frame,Data.PaintBuffer,GlobalContext);
+							Data.GlobalData.ChartMath.auk(frame,Data.PaintBuffer,GlobalContext);
+							Data.GlobalData.ChartMath.qj(rlz,0,rmb,rma,true,Data,Data.PaintBuffer,GlobalContext);
+							Data.GlobalData.ChartMath.auw(frame,Data.PaintBuffer,GlobalContext);
 						}//END_IF
 					}//END_IF
 					if (clipChanged)
 					{
-						Data.GlobalData.ahg.ss(previousClip,GlobalContext);
+						Data.GlobalData.ChartMath.ss(previousClip,GlobalContext);
 					}//END_IF
 			}//END_IF
 		}
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				screenEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.ago.vo.__getDeepCopy(GlobalContext);
 				__globalcontext.Visuelembase.Cbg(Position,bounds,GlobalContext);
-				Data.GlobalData.ahg.sx(bounds,GlobalContext);
+				Data.GlobalData.ChartMath.sx(bounds,GlobalContext);
 				boundsWidth = (short)(bounds.BottomRight.X - bounds.TopLeft.X);
 				boundsHeight = (short)(bounds.BottomRight.Y - bounds.TopLeft.Y);
 				size = Math.Max((short)200, __Predefined.__ConversionFunctions.REAL_TO_INT((float)(boundsWidth * 0.75f)));
@@ -559,8 +559,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				screenEnd.X = (short)(tableFrame.X + tableFrame.Extra1);
 				screenEnd.Y = (short)(tableFrame.Y + tableFrame.Extra2);
 				// Both corners are converted by sy before the final size is taken from them.
-				topLeft = Data.GlobalData.ahg.sy(topLeft,GlobalContext);
-				screenEnd = Data.GlobalData.ahg.sy(screenEnd,GlobalContext);
+				topLeft = Data.GlobalData.ChartMath.sy(topLeft,GlobalContext);
+				screenEnd = Data.GlobalData.ChartMath.sy(screenEnd,GlobalContext);
 				tableFrame.X = topLeft.X;
 				tableFrame.Y = topLeft.Y;
 				tableFrame.Extra1 = (short)(screenEnd.X - topLeft.X);

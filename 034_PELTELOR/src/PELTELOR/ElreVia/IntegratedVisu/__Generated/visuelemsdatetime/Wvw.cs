@@ -598,16 +598,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						hasStyle = wlq.ntm.ecc(GlobalContext);
 						if (hasStyle)
 						{
-							if (Data.GlobalData.ahg.qe.ecc(GlobalContext))
+							if (Data.GlobalData.ChartMath.qe.ecc(GlobalContext))
 							{
-								savedStyle = Data.GlobalData.ahg.rw(GlobalContext);
+								savedStyle = Data.GlobalData.ChartMath.rw(GlobalContext);
 							}
-							Data.GlobalData.ahg.ss(wlq.ntm, GlobalContext);
+							Data.GlobalData.ChartMath.ss(wlq.ntm, GlobalContext);
 						}
 						xcl(GlobalContext);
 						if (hasStyle)
 						{
-							Data.GlobalData.ahg.ss(savedStyle, GlobalContext);
+							Data.GlobalData.ChartMath.ss(savedStyle, GlobalContext);
 						}
 						wyk.wyq.wqm(GlobalContext);
 					}

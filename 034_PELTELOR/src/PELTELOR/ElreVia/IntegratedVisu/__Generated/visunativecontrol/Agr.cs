@@ -306,14 +306,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				{
 					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 					glctx.Visuelembase.Bt(refRect,LineWidth,GlobalContext);
-					if (Data.GlobalData.ahg.rb(refRect, Data, GlobalContext))
+					if (Data.GlobalData.ChartMath.rb(refRect, Data, GlobalContext))
 					{
 						_Paintret = amv( nb,GlobalContext);
 					}
 				}
 			}
 			device = Data.PaintBuffer;
-			painter = Data.GlobalData.ahg;
+			painter = Data.GlobalData.ChartMath;
 			if (glctx.Visuelembase.Commands.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
@@ -350,9 +350,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			long color = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp textFormat  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fp(GlobalContext);
 			device = Data.PaintBuffer;
-			painter = Data.GlobalData.ahg;
+			painter = Data.GlobalData.ChartMath;
 			clientRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext);
-			clientRect = Data.GlobalData.ahg.sw(clientRect,GlobalContext);
+			clientRect = Data.GlobalData.ChartMath.sw(clientRect,GlobalContext);
 			if (glctx.Visuelembase.Commands.zl == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
@@ -565,11 +565,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget device = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bg painter = null;
 			clientSlot = Data.ca.cc[(int)((acb))];
-			if (Data.GlobalData.ahg.rt(readRect,GlobalContext))
+			if (Data.GlobalData.ChartMath.rt(readRect,GlobalContext))
 			{
 				rectReadLoaded = true;
 			}
-			rect =  glctx.Visuelembase.Cg(Data.GlobalData.ahg.re(Bounds,GlobalContext),GlobalContext);
+			rect =  glctx.Visuelembase.Cg(Data.GlobalData.ChartMath.re(Bounds,GlobalContext),GlobalContext);
 			// When a read rect is available it is combined with the computed rect.
 			if (rectReadLoaded)
 			{

@@ -1,6 +1,6 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
-	using System; 	using _3S.ElreVia.ConvertedIECCode; 	using _3S.ElreVia.VisuGenerated;
+	using System; 	using PELTELOR.ElreVia.ConvertedIECCode; 	using PELTELOR.ElreVia.VisuGenerated;
 	/// <summary>
 	/// Compares the time elapsed since Source.GlobalData.ahh with Threshold. Configure must run
 	/// first, because Source is null after init.
@@ -78,7 +78,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			bool result = false;
 			
-			result = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TIME_TO_DINT(System.Environment.TickCount - Source.GlobalData.ahh) > Threshold;
+			result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TIME_TO_DINT(System.Environment.TickCount - Source.GlobalData.ahh) > Threshold;
 			
 			return result;
 		}
@@ -181,7 +181,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// &amp; evaluates both comparisons. A slot matches only when both Flags and Sequence are
 		/// equal.
 		/// </summary>
-		public virtual bool MatchesSlot(_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, SlotEntry slot, IGlobalContext GlobalContext)
+		public virtual bool MatchesSlot(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, SlotEntry slot, IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			
@@ -197,7 +197,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 		
-		public virtual void UpdateSlot(_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
+		public virtual void UpdateSlot(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			
