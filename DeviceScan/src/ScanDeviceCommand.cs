@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.DeviceScan
                 if (bus == null || !(scanner is IScanResultProvider) || !service.Connect(device))
                     throw new ArgumentException("The bus of '" + device.MetaObject.Name + "' cannot be scanned.");
                 List<ScannerDeviceItem> found = ((IScanResultProvider)scanner).ReadResult(service.ParseScanResult(service.OpenScanService((ushort)bus.ModuleType)));
-                foreach (ScannerDeviceItem item in found)
+                foreach (ScannerDeviceItem item in found.Where(i => string.IsNullOrEmpty(i.DeviceType)))
                     item.DeviceType = scanner.GetDeviceType(item.iDeviceType, item.iVendorId, item.iProductID, 0, item.AdditionalParams);
                 TakeIntoProject(device, found.Where(item => scanner.FilterData(item.AdditionalParams)).ToList(), scanner);
             }
