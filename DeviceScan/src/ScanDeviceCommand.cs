@@ -115,13 +115,19 @@ namespace PELTELOR.ElreVia.DeviceScan
         }
 
         /// <summary>Adds a device of each found one's description (its latest version) below the scanned device, hands it what was found (the scanner's SaveData),
-        /// and tells what was found.</summary>
+        /// and tells what was found; one that the scanner finds configured below it already (IScannerBusPositionIndependent) is not added again.</summary>
         private static void TakeIntoProject(IDeviceObject rootDevice, List<ScannerDeviceItem> found, IDeviceScannerFactory scanner)
         {
             IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
             IObjectFactory factory = ComponentManager.Singleton.CreateInstance<IObjectFactory>(TypeGuidAttribute.FromType(typeof(DeviceObjectFactory)).Guid);
             foreach (ScannerDeviceItem item in found ?? new List<ScannerDeviceItem>())
             {
+                Guid existing = (scanner as IScannerBusPositionIndependent)?.FindMatchingDevice(item, rootDevice.MetaObject.ProjectHandle, rootDevice.MetaObject.SubObjectGuids) ?? Guid.Empty;
+                if (rootDevice.MetaObject.SubObjectGuids.Contains(existing))
+                {
+                    SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Found '" + item.DeviceType + "', configured already as '" + SystemInstances.ObjectMgr.GetMetaObjectStub(rootDevice.MetaObject.ProjectHandle, existing).Name + "': not added.", Severity.Text));
+                    continue;
+                }
                 IDeviceDescription description = repository.GetAllDevices().Where(d => d.DeviceIdentification.Type == item.iDeviceType && d.DeviceIdentification.Id == item.DeviceType
                     && Version.TryParse(d.DeviceIdentification.Version, out Version _)).OrderByDescending(d => new Version(d.DeviceIdentification.Version)).FirstOrDefault();
                 if (description == null)

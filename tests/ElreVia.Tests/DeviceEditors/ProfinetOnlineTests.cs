@@ -150,9 +150,11 @@ namespace ElreVia.Tests.DeviceEditors
         }
 
         [Fact]
-        public void AScanTakesTheDevicesThatADescriptionMatchesWithTheirStationNameAndAddress()
+        public void AScanTakesTheDevicesThatADescriptionMatchesWithTheirStationNameAndAddressOnce()
         {
             SystemInstances.MessageStorage.ClearMessages(ScriptMessageCategory.Instance);
+            Host.Batch("device scan PnioPLC/PnioController");
+            // scanned again, the devices configured already by their station names are not added twice
             Host.Batch("device scan PnioPLC/PnioController");
             string[] found = _master.MetaObject.SubObjectGuids.Skip(1).Select(g => ((IDeviceObject)SystemInstances.ObjectMgr.GetObjectToRead(_nProject, g).Object).Connectors.OfType<IConnector>().Last().HostParameterSet)
                 .Select(p => p.GetParameter(10).Value + " " + p.GetParameter(12).Value + " " + p.GetParameter(13).Value).ToArray();
