@@ -50,13 +50,14 @@ namespace PELTELOR.ElreVia.ProfinetIO.Scan
             return connector?.HostParameterSet.GetParameter(PNDevice.StationNameID)?.Value.Trim('\'') ?? string.Empty;
         }
 
-        /// <summary>Writes the values found (station name, IP address, subnet mask, ...) into the parameters of the same id of the device's PROFINET connector; false where it has none.</summary>
+        /// <summary>Writes the values found in the columns that the user may edit, the device's settings (station name 10, IP address 12, subnet mask 13; not the MAC address, ident number
+        /// or ModuleRef that the device reports), into the parameters of the same id of the device's PROFINET connector; false where it has none.</summary>
         internal bool SaveData(List<DeviceScanAdditionalParameters> paramslist, IDeviceObject device, IDeviceObject rootdevice)
         {
             IConnector connector = device.Connectors.Cast<IConnector>().FirstOrDefault(c => c.ModuleType == ConfigController.DeviceModuleType);
             if (connector == null)
                 return false;
-            foreach (DeviceScanAdditionalParameters param in paramslist.Where(p => !string.IsNullOrEmpty(p.stValue)))
+            foreach (DeviceScanAdditionalParameters param in paramslist.Where(p => p.bEditable && !string.IsNullOrEmpty(p.stValue)))
             {
                 IParameter parameter = connector.HostParameterSet.GetParameter(param.lParameterID);
                 if (parameter != null)
