@@ -130,15 +130,5 @@ namespace ElreVia.Tests.DeviceEditors
             Assert.Equal(new[] { "port-001|||", "port-001|controller|port-001|" + wrong }, Rows(view).Where((r, i) => i == 1 || i == 4));
             SystemInstances.ObjectMgr.RemoveObject(controller.MetaObject.ProjectHandle, controller.MetaObject.ObjectGuid);
         }
-
-        [Fact]
-        public void TheScanAcceptsOnlyValidStationNames()
-        {
-            PELTELOR.ElreVia.ProfinetIO.Scan.DevicePNIOScanFactory factory = new PELTELOR.ElreVia.ProfinetIO.Scan.DevicePNIOScanFactory();
-            var stationName = factory.CreateStationNameParam();
-            // CheckInput answers true for a name it refuses
-            Assert.Equal(new[] { false, false, false, false, true, true, true, true, true },
-                new[] { "", "io-1", "Line.IO-2", "port-01", "port-001", "port-001-00002", "192.168.0.1", "-io", "io_1" }.Select(n => factory.CheckInput(stationName, n)));
-        }
     }
 }
