@@ -16,7 +16,9 @@ namespace PELTELOR.ElreVia.DeviceScan
     /// "device scan DEVICE" (or Tools > Scan for devices on the device selected in the project tree)
     /// scans the bus below a device of the project with the scanner of the first bus plug-in
     /// (ICustomDeviceScannerFactory) that knows it, else with the scanner factory that the device
-    /// names (a gateway that scans the bus itself), and adds the devices found below it.
+    /// names: a gateway that scans the bus itself (IScannerGateway), or one that reads the reply of the
+    /// scan service of the controller above (IDeviceScannerFactory4 with IScanResultProvider); and adds
+    /// the devices found below it.
     /// </summary>
     [TypeGuid("{9A4C1E73-5B2D-4E8F-A617-3C0D9E2B8F41}")]
     public class ScanDeviceCommand : IStandardCommand
