@@ -21,7 +21,7 @@ namespace PELTELOR.ElreVia.DeviceObject
 
         public Type ObjectType => typeof(DeviceObject);
 
-        /// <summary>The object that the device is to go below, as AcceptsParentObject was asked; the catalogue factories match against it.</summary>
+        /// <summary>The object that the device is to go below, as AcceptsParentObject was asked, until the next Create; the catalogue factories match against it.</summary>
         private IObject _parent;
 
         /// <summary>A device goes at the top, below a device that has a connector of role Parent (a bus it hosts), or below a logical device.</summary>
@@ -66,7 +66,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>Lets the user pick a description of the catalogue; null when cancelled.</summary>
         public IObject Create()
         {
-            IDeviceDescription[] devices = CatalogueDevices(_parent?.MetaObject);
+            IObject parent = _parent;
+            _parent = null;
+            IDeviceDescription[] devices = CatalogueDevices(parent?.MetaObject);
             using (Form form = new Form { Text = "Add device", Width = 420, Height = 320, StartPosition = FormStartPosition.CenterParent })
             {
                 ListBox list = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
@@ -87,7 +89,9 @@ namespace PELTELOR.ElreVia.DeviceObject
         /// <summary>Arguments: the device name of a description, or its type, id and version.</summary>
         public IObject Create(string[] stBatchArguments)
         {
-            return Create(FindDescription(stBatchArguments, _parent?.MetaObject));
+            IObject parent = _parent;
+            _parent = null;
+            return Create(FindDescription(stBatchArguments, parent?.MetaObject));
         }
 
         /// <summary>The installed description that the arguments name: the catalogue's description of that device name, or its type, id and version.</summary>
