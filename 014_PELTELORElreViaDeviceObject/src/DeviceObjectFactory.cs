@@ -102,6 +102,8 @@ namespace PELTELOR.ElreVia.DeviceObject
             if (stBatchArguments.Length == 1)
             {
                 description = CatalogueDevices(parent).FirstOrDefault(d => string.Equals(d.DeviceInfo.Name, stBatchArguments[0], StringComparison.OrdinalIgnoreCase));
+                if (description == null && parent != null && repository.GetAllDevices().Any(d => string.Equals(d.DeviceInfo.Name, stBatchArguments[0], StringComparison.OrdinalIgnoreCase)))
+                    throw new ArgumentException("A device '" + stBatchArguments[0] + "' may not go below '" + parent.Name + "'.");
             }
             else if (stBatchArguments.Length == 3)
             {

@@ -38,7 +38,7 @@ namespace ElreVia.Tests.Ethercat
 
                 Host.Batch("object addbelow " + stLogical + " Device \"Demo FSoE Safety Input\"");
                 if (stDevice.Contains("Terminal"))
-                    Assert.Equal("No device description 'Demo IO Module' is installed.", Assert.Throws<ArgumentException>(() => Host.Batch("object addbelow " + stLogical + " Device \"Demo IO Module\"")).Message);
+                    Assert.Equal("A device 'Demo IO Module' may not go below 'LogicalDevice'.", Assert.Throws<ArgumentException>(() => Host.Batch("object addbelow " + stLogical + " Device \"Demo IO Module\"")).Message);
                 else
                     Host.Batch("object addbelow " + stLogical + " Device \"Demo IO Module\"");
             }
