@@ -150,7 +150,7 @@ namespace ElreViaController
                 string[] parts = stObject.Split(':');
                 controller._safetyTerminals[uint.Parse(parts[0])].Objects[Convert.ToInt32(parts[1], 16) << 8 | int.Parse(parts[2])] = FromHex(parts[3]);
             }
-            controller._pnStations.UnionWith(pnRecords.Concat(pnAlarms).Concat(pnStations).Select(a => a.Split(':')[0]));
+            controller._pnStations.UnionWith(pnRecords.Concat(pnAlarms).Concat(pnStations).Select(a => a.Split(':')[0]).Where(stStation => stStation.Length > 0));
             foreach (string[] parts in pnStations.Select(a => a.Split(':')))
                 controller._pnNetwork.Add(ScanParameter(1, BitConverter.GetBytes(Convert.ToUInt16(parts[1], 16))).Concat(ScanParameter(2, BitConverter.GetBytes(Convert.ToUInt16(parts[2], 16))))
                     .Concat(ScanParameter(10, Encoding.UTF8.GetBytes(parts[0]))).Concat(ScanParameter(11, FromHex(parts[4].Replace("-", string.Empty))))
