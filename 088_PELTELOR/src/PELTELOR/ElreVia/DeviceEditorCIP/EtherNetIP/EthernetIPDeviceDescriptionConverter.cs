@@ -34,7 +34,16 @@ namespace PELTELOR.ElreVia.DeviceEditorCIP.EtherNetIP
             Directory.CreateDirectory(Path.GetDirectoryName(stKept));
             using (FileStream kept = File.Create(stKept))
                 stream.CopyTo(kept);
-            CIPEDSFile eds = new CIPEDSFile(stKept);
+            CIPEDSFile eds;
+            try
+            {
+                eds = new CIPEDSFile(stKept);
+            }
+            catch
+            {
+                Directory.Delete(Path.GetDirectoryName(stKept), true);
+                throw;
+            }
             IniFiles.IniSection classification = eds._iniFile?.Find("Device Classification");
             if (!eds.HasEDSFile || eds.Device == null || classification == null ||
                 !Enumerable.Range(1, classification.GetCount()).Any(i => classification.GetSectionEntry(i).GetValue().ToLowerInvariant().Contains("ethernetip")))
