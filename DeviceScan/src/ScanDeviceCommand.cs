@@ -16,7 +16,9 @@ namespace PELTELOR.ElreVia.DeviceScan
     /// "device scan DEVICE" (or Tools > Scan for devices on the device selected in the project tree)
     /// scans the bus below a device of the project with the scanner of the first bus plug-in
     /// (ICustomDeviceScannerFactory) that knows it, else with the scanner factory that the device
-    /// names (a gateway that scans the bus itself), and adds the devices found below it.
+    /// names: a gateway that scans the bus itself (IScannerGateway), or one that reads the reply of the
+    /// scan service of the controller above (IDeviceScannerFactory4 with IScanResultProvider); and adds
+    /// the devices found below it.
     /// </summary>
     [TypeGuid("{9A4C1E73-5B2D-4E8F-A617-3C0D9E2B8F41}")]
     public class ScanDeviceCommand : IStandardCommand
@@ -103,7 +105,7 @@ namespace PELTELOR.ElreVia.DeviceScan
                 if (bus == null || !(scanner is IScanResultProvider) || !service.Connect(device))
                     throw new ArgumentException("The bus of '" + device.MetaObject.Name + "' cannot be scanned.");
                 List<ScannerDeviceItem> found = ((IScanResultProvider)scanner).ReadResult(service.ParseScanResult(service.OpenScanService((ushort)bus.ModuleType)));
-                foreach (ScannerDeviceItem item in found)
+                foreach (ScannerDeviceItem item in found.Where(i => string.IsNullOrEmpty(i.DeviceType)))
                     item.DeviceType = scanner.GetDeviceType(item.iDeviceType, item.iVendorId, item.iProductID, 0, item.AdditionalParams);
                 TakeIntoProject(device, found.Where(item => scanner.FilterData(item.AdditionalParams)).ToList(), scanner);
             }
@@ -115,13 +117,19 @@ namespace PELTELOR.ElreVia.DeviceScan
         }
 
         /// <summary>Adds a device of each found one's description (its latest version) below the scanned device, hands it what was found (the scanner's SaveData),
-        /// and tells what was found.</summary>
+        /// and tells what was found; one that the scanner finds configured below it already (IScannerBusPositionIndependent) is not added again.</summary>
         private static void TakeIntoProject(IDeviceObject rootDevice, List<ScannerDeviceItem> found, IDeviceScannerFactory scanner)
         {
             IDeviceRepository repository = (IDeviceRepository)ComponentManager.Singleton.InstanceFactory.GetSystemInstance(typeof(IDeviceRepository).FullName);
             IObjectFactory factory = ComponentManager.Singleton.CreateInstance<IObjectFactory>(TypeGuidAttribute.FromType(typeof(DeviceObjectFactory)).Guid);
             foreach (ScannerDeviceItem item in found ?? new List<ScannerDeviceItem>())
             {
+                Guid existing = (scanner as IScannerBusPositionIndependent)?.FindMatchingDevice(item, rootDevice.MetaObject.ProjectHandle, rootDevice.MetaObject.SubObjectGuids) ?? Guid.Empty;
+                if (rootDevice.MetaObject.SubObjectGuids.Contains(existing))
+                {
+                    SystemInstances.MessageStorage.AddMessage(ScriptMessageCategory.Instance, new Message("Found '" + item.DeviceType + "', configured already as '" + SystemInstances.ObjectMgr.GetMetaObjectStub(rootDevice.MetaObject.ProjectHandle, existing).Name + "': not added.", Severity.Text));
+                    continue;
+                }
                 IDeviceDescription description = repository.GetAllDevices().Where(d => d.DeviceIdentification.Type == item.iDeviceType && d.DeviceIdentification.Id == item.DeviceType
                     && Version.TryParse(d.DeviceIdentification.Version, out Version _)).OrderByDescending(d => new Version(d.DeviceIdentification.Version)).FirstOrDefault();
                 if (description == null)
