@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__GlobalContext __ctx = (__GlobalContext) GlobalContext;
 				// The default call type comes from the shared constant Abg.fts, which Abg's
 				// constructor sets to 3.
-				ehi = __ctx.Visuelemtrace.Abg.fts;
+				ehi = __ctx.Visuelemtrace.TraceSlotLimits.SlotThree;
 				ftq = 0;
 				frh = 0;
 				ftr = 0;

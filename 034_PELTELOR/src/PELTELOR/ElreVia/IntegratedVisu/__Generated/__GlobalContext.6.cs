@@ -102,7 +102,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemtrace
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.ValueCodeTable ValueCodeTable;
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSlotLimits TraceSlotLimits;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TimeoutSettings TimeoutSettings;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.SizeSettings SizeSettings;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.NullState __Tos__NullState;

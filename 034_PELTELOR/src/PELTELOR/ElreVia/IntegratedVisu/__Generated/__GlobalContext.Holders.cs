@@ -72,8 +72,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterBuffers MeterBuffers;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterIndexes MeterIndexes;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.MeterDefaults MeterDefaults;
-            /// <summary>Named after its class (old name), as the other holder fields are.</summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Lua Lua;
         }
         public partial class __Visuelemsspecialcontrols
         {

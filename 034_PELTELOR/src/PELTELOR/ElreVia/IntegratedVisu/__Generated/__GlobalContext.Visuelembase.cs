@@ -72,14 +72,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public bool SharedFlag1, SharedFlag2, BackgroundFlag;
 
             /// <summary>
-            /// Font equality as ChangeTracker.TrySetHeader asks it (old name gml): the fields that the tracker
-            /// copies when the fonts differ, colour and style as 32-bit values, height and face name.
+            /// Font equality as ChangeTracker.TrySetHeader asks it (old name gml): the fields that the font
+            /// comparison of the XY chart's axes (visuelemxychart/Toa.cs) tests, colour and style as 32-bit
+            /// values, weight, height and face name.
             /// </summary>
             public bool gml(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
                 return (first.Color & 4294967295L) == (second.Color & 4294967295L)
                     && (first.Style & 4294967295L) == (second.Style & 4294967295L)
                     && first.Height == second.Height
+                    && first.Weight == second.Weight
                     && first.FaceName.GetString() == second.FaceName.GetString();
             }
         }

@@ -8,12 +8,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
         /// <summary>
         /// The trace library's colour function, moved out of __GlobalContext.6.cs (whose other
-        /// members wait on the core); the field is moved here from __GlobalContext.7.cs.
+        /// members wait on the core), with its TraceSlotLimits field; the library field is moved here from
+        /// __GlobalContext.7.cs.
         /// </summary>
         public partial class __Visuelemtrace
         {
-            /// <summary>Named after its class (old name), as the holder fields that the constructor creates are.</summary>
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.Abg Abg;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSlotLimits TraceSlotLimits;
 
             public long TransparencyToAlpha(short transparencyInput, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {

@@ -755,7 +755,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpStrIsTrue = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpStrIsTrueChecked = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tmpStrStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            if (this.ltm.ltv.lto.Equals(__GlobalContextTypedRef.Visuelemmeter.Lua.luc)) {
+            if (this.ltm.ltv.lto.Equals(__GlobalContextTypedRef.Visuelemmeter.MeterDefaults.DefaultName)) {
                 {
                     tmpStrIsTrueChecked.__MOVE(__GlobalContext.__lit55);
                     tmpStrIsTrue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContextTypedRef.Visuelembase.Commands.Style.GetString(__GlobalContextTypedRef.Visuelembase.Fya.gcg.GetString(), tmpStrIsTrueChecked.GetString(), ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))));
@@ -785,9 +785,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 {
                     // Both branches copy a value equal to ltm.ltv.lto, so a non-default style name
                     // reaches Retval unchanged.
-                    if (this.ltm.ltv.lto.Equals(__GlobalContextTypedRef.Visuelemmeter.Lua.lud)) {
+                    if (this.ltm.ltv.lto.Equals(__GlobalContextTypedRef.Visuelemmeter.MeterDefaults.EmptyText)) {
                         {
-                            tmpStr.__MOVE(__GlobalContextTypedRef.Visuelemmeter.Lua.lud);
+                            tmpStr.__MOVE(__GlobalContextTypedRef.Visuelemmeter.MeterDefaults.EmptyText);
                         }
                     }
                     else {
@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext __GlobalContextTypedRef = ((__GlobalContext)(GlobalContext));
             bool ReturnValue = false;
             bool Retval = false /* BOOL */;
-            if (this.ltm.ltv.lto.Equals(__GlobalContextTypedRef.Visuelemmeter.Lua.luc)) {
+            if (this.ltm.ltv.lto.Equals(__GlobalContextTypedRef.Visuelemmeter.MeterDefaults.DefaultName)) {
                 {
                     Retval = (bool)(true);
                 }

@@ -1068,7 +1068,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			int Temp26 = 0;
 			int Temp25 = 0;
 			
-			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.Lua.luc))
+			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.MeterDefaults.DefaultName))
 			{
 				Temp25 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 			}
@@ -1158,11 +1158,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Temp33 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Temp32 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
 			
-			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.Lua.lud))
+			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.MeterDefaults.EmptyText))
 			{    
-				Temp33.__MOVE(GC.Visuelemmeter.Lua.lud);
+				Temp33.__MOVE(GC.Visuelemmeter.MeterDefaults.EmptyText);
 			}    
-			else if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.Lua.luc))
+			else if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.MeterDefaults.DefaultName))
 			{    
 				Temp32.__MOVE(base.log(GlobalContext));
 				Temp32.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(Temp32, "-"));
@@ -1212,7 +1212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			short Temp37 = 0;
 			short Temp36 = 0;
 			
-			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.Lua.luc))
+			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.MeterDefaults.DefaultName))
 			{
 				Temp36 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 			}
@@ -1288,7 +1288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			short Temp47 = 0;
 			short Temp46 = 0;
 			
-			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.Lua.luc))
+			if (System.Object.Equals(this.ltm.ltv.lto, GC.Visuelemmeter.MeterDefaults.DefaultName))
 			{
 				Temp46 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(GC.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 				// For axi 8 or 10, the sides come from amg. For every other axi they come from

@@ -776,7 +776,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             int __returnvalue__2478432352 = 0;
             // When the label type equals Lua.luc, the style setting is used even if mfu.mfw is 1,
             // so the element's own mfz.mfr is ignored in that case.
-            if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.Lua.luc))))
+            if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.MeterDefaults.DefaultName))))
             {
                 // The Lua.luc branch and the fallback branch read the same key with the same
                 // default of 15.
@@ -811,7 +811,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             bool __returnvalue__3482207456 = false;
             // True only when the label type equals Lua.luc, the same test that makes mej, maa, log
             // and mes use style values.
-            if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.Lua.luc))))
+            if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.MeterDefaults.DefaultName))))
             {
                 __returnvalue__3482207456 = true;
             }
@@ -843,16 +843,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // With Lua.luc the name is built from the style prefix "__VisualizationStyle." plus
             // the text that lue derives from ltm.lto; otherwise lud and any other value pass
             // through as given.
-            if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.Lua.luc))))
+            if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.MeterDefaults.DefaultName))))
             {
                 __tmpVar__3.__MOVE(myGlobalContext.Visuelembase.lue(this.ltm.lto, GlobalContext));
                 __returnvalue__726775246.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", __tmpVar__3));
             }
             else
             {
-                if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.Lua.lud))))
+                if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.MeterDefaults.EmptyText))))
                 {
-                    __returnvalue__726775246.__MOVE(myGlobalContext.Visuelemmeter.Lua.lud);
+                    __returnvalue__726775246.__MOVE(myGlobalContext.Visuelemmeter.MeterDefaults.EmptyText);
                 }
                 else
                 {
@@ -871,7 +871,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short __returnvalue__1077957304 = 0;
             // Same precedence as in mej: Lua.luc forces the style value
             // "Element-Potentiometer-Common-ScaleMovement" (default 64) before mfu.mfw is checked.
-            if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.Lua.luc))))
+            if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.MeterDefaults.DefaultName))))
             {
                 __returnvalue__1077957304 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(myGlobalContext.Visuelembase.Commands.Style.GetDINT("Element-Potentiometer-Common-ScaleMovement", 64, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext));
             }
@@ -902,7 +902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             long __returnvalue__3913004262 = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString __tmpVar__4 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             long __tmpVar__5 = 0;
-            if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.Lua.luc))))
+            if(this.ltm.ltv.lto.Equals(((object)(myGlobalContext.Visuelemmeter.MeterDefaults.DefaultName))))
             {
                 __tmpVar__4.__MOVE(__GlobalContext.__lit61);
                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper __tmpWrapper__5 = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();

@@ -1092,7 +1092,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		
 		// When ltm.ltv.lto equals Lua.luc the style value is used even if mfu.mfw is 1, so
 		// mfu.mfz.mfq has no effect in that case.
-		if (ltm.ltv.lto.Equals(__globalContext.Visuelemmeter.Lua.luc))
+		if (ltm.ltv.lto.Equals(__globalContext.Visuelemmeter.MeterDefaults.DefaultName))
 		{
 			__Sel1 = (System.Int16)PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT("Element-Meter-Meter360-Common-ScaleMovement", 49, ((PELTELOR.ElreVia.ConvertedIECCode.LongWrapper) (null)), GlobalContext));
 		}
@@ -1137,7 +1137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		System.Int32 __Result = 0;
 		System.Int32 __Sel3 = 0;
 		
-		if (ltm.ltv.lto.Equals(__globalContext.Visuelemmeter.Lua.luc))
+		if (ltm.ltv.lto.Equals(__globalContext.Visuelemmeter.MeterDefaults.DefaultName))
 		{
 			// Only this branch returns the style value at its full 32 bits. The other branches
 			// pass through a 16-bit cast, so a style value above 32767 gives different results
