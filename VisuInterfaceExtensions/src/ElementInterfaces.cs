@@ -36,9 +36,18 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     public interface IAxisScaler2 { }
     public interface IAxisValueFormatter { }
     public interface IAxisValueFormatter2 { }
-    public interface IBrush { }
+    public interface IBrush
+    {
+        void SetColor(long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IDisplayDriver { }
-    public interface IDrawContext { }
+    public interface IDrawContext
+    {
+        void DrawLine(IPen pen, IVisuStructVector start, IVisuStructVector end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void FillPolygon(IBrush brush, IVisuStructVector[] points, short pointCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawPolygon(IPen pen, IVisuStructVector[] points, short pointCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IDrawContext2 { }
     public interface IDrawContext3 { }
     public interface IDrawContext4 { }
@@ -53,6 +62,11 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     {
         /// <summary>Takes the colour, width and dashing of a pen configuration.</summary>
         void ApplyConfig(IVisuStructPenConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetColor(long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetDashing(short dashing, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetDashing(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IBrush GetBrush(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlot { }
     public interface IPlot2 { }

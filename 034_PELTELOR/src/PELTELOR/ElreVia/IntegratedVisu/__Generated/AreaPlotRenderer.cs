@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 							screenPoint = (PlotVector)transform2.ApplyToPoint2(point, GlobalContext);
 							// Same thinning rule as the line: points closer than the minimum
 							// distance are skipped, except the last one.
-							if (((f.Visufplot.rll(f.Visufplot.rkf(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) >= f.Visufplot.Rlo.rlp) | ((index + 1) >= count))) {
+							if (((f.Visufplot.VectorLength(f.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) >= f.Visufplot.Rlo.rlp) | ((index + 1) >= count))) {
 								cornerScreenPoint.X = (float)screenPoint.X;
 								cornerScreenPoint.Y = (float)previousScreenPoint.Y;
 								if ((!f.Visufplot.Rjc.rmy.rmu((float)point.YValue, GlobalContext) & !f.Visufplot.Rjc.rmy.rmu((float)previousPoint.YValue, GlobalContext))) {

@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 							// A point closer than the minimum distance to the previous drawn point
 							// is skipped, except the last point, which is always drawn so the line
 							// reaches the end of the data.
-							if (!((f.Visufplot.rll(f.Visufplot.rkf(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < f.Visufplot.Rlo.rlp) & ((index + 1) < count))) {
+							if (!((f.Visufplot.VectorLength(f.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < f.Visufplot.Rlo.rlp) & ((index + 1) < count))) {
 								// A missing value keeps the previous range, so colour does not
 								// change across a gap.
 								if (f.Visufplot.Rjc.rmy.rmu((float)point.YValue, GlobalContext)) {

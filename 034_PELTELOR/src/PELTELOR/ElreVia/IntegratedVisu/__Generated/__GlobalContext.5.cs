@@ -381,7 +381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				}
 				gradient.asd = colorSettings.GetBrightness(GlobalContext);
 				color = colorSettings.GetColorBrightness(GlobalContext) & 16777215 & 4294967295;
-				gradient.pkg = (color | ctx.Visuelemtrace.ToAlphaBits(ctx.Visufplot.ahd.rbv, GlobalContext)) & 4294967295L;
+				gradient.pkg = (color | ctx.Visuelemtrace.ToAlphaBits(ctx.Visufplot.ColorPalette.rbv, GlobalContext)) & 4294967295L;
 			}
 		}
 	}

@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 rgbTmp = source.GetColorBrightness(l) & 16777215L & 4294967295L;
                 // The brightness color always gets the default ahd.tba transparency rather than
                 // one from the source.
-                target.EndColor = (rgbTmp | l.Visuelemtrace.TransparencyToAlpha(l.Visufplot.ahd.tba, l)) & 4294967295L;
+                target.EndColor = (rgbTmp | l.Visuelemtrace.TransparencyToAlpha(l.Visufplot.ColorPalette.OpaqueAlpha, l)) & 4294967295L;
             }
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConfig CreatePlotConfig(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable variable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {
@@ -289,7 +289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable5 intf_obj_2 = null;
                 PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable7 intf_obj_3 = null;
                 PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.ITraceMgrVariable8 trace_3_1 = null;
-                short transparency = l.Visufplot.ahd.tba;
+                short transparency = l.Visufplot.ColorPalette.OpaqueAlpha;
                 PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuStructTraceGradientColor o = null;
                 PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IVisuStructTraceGradientColor2 intf = null;
                 // The lower bound is passed as maxBound and the upper bound as minBound. The
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // When the filling color equals the ahd.tad value, the curve's line color (without
                 // its alpha byte) is used as the filling color instead.
-                if (tStruct.Timestamp == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(l.Visufplot.ahd.tad)) {
+                if (tStruct.Timestamp == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(l.Visufplot.ColorPalette.NoColor)) {
                     tStruct.Timestamp = tStruct.PenConfig.rhj & 16777215L & 4294967295L;
                 }
                 // The alpha is ORed in last, after the color may have been replaced, so the

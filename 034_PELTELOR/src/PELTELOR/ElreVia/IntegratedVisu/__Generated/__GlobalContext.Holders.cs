@@ -89,6 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         }
         public partial class __Visufplot
         {
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ColorPalette ColorPalette;
         }
         public partial class __Visuelemtrace
         {

@@ -96,6 +96,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
 
+            /// <summary>
+            /// The plot's vector difference first - second (old name rkf; pmv and hbd do the same on
+            /// Pie and Acu; the arrow of VisuPlotAxis calls it on the line where Daz calls pmv).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorSub(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
+                result.X = first.X - second.X;
+                result.Y = first.Y - second.Y;
+                return result;
+            }
+
+            /// <summary>The length of a vector (old name rll; pob and hbm on Pie and Acu).</summary>
+            public float VectorLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return (float)System.Math.Sqrt((double)vector.X * vector.X + (double)vector.Y * vector.Y);
+            }
+
+            /// <summary>
+            /// The largest whole number not above value (old names soe, qrd): the axes count their
+            /// ticks as 1 + Floor(range / spacing).
+            /// </summary>
+            public double Floor(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return System.Math.Floor(value);
+            }
+
             public bool IsEmptyTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(range.__getDeepCopy(GlobalContext));
                 bool result = false;

@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			ChartType = 0;
 			// Color and ColorFill share the same default, taken from the global plot context when
 			// __init runs. A change to that context later does not update existing instances.
-			Color = (int)(__globalContext.Visufplot.ahd.tad);
+			Color = (int)(__globalContext.Visufplot.ColorPalette.NoColor);
 			LineType = 0;
 			LineStyle = 0;
 			LineWidth = 1;
@@ -64,9 +64,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// FillingType starts at 1, not 0, and LineWidth starts at 1, so a reset curve is drawn
 			// one pixel wide.
 			FillingType = 1;
-			ColorFill = (int)(__globalContext.Visufplot.ahd.tad);
+			ColorFill = (int)(__globalContext.Visufplot.ColorPalette.NoColor);
 			// The cast to short truncates if the context value exceeds the short range.
-			FillTransparent = (short)(__globalContext.Visufplot.ahd.tbc);
+			FillTransparent = (short)(__globalContext.Visufplot.ColorPalette.tbc);
 			FillGradient = new XyChartGradientSettings(GlobalContext);
 			Priority = 0;
 			Visible = 0;

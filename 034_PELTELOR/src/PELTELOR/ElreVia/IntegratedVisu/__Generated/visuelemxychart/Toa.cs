@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			tue.__MOVE(__GlobalContext.__lit0);
 			tzh.__MOVE(__GlobalContext.__lit0);
-			tzf = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.jet) | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
+			tzf = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.jet) | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			ubt = tyu.txw;
 			}
 			// Nothing below runs when tra equals E.yd, including the ial update. The reset above
@@ -46,13 +46,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// tul 0 uses twe, 4 uses twa, and anything else uses tuq.
 			if (tyu.tul == 0)
 			{
-			tzf = (color | this.urm(globals.Visufplot.ahd.twe, GlobalContext)) & 4294967295L;
+			tzf = (color | this.urm(globals.Visufplot.ColorPalette.twe, GlobalContext)) & 4294967295L;
 			}
 			else
 			{
 			if (tyu.tul == 4)
 			{
-			tzf = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
+			tzf = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			}
 			else
 			{
@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			}
 			color = (__ConversionFunctions.DINT_TO_DWORD(tyu.tur) & 16777215L) & 4294967295L;
-			tzg = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
+			tzg = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			// tul 3 selects an image source. Any other value clears tue and tzh.
 			if (tyu.tul == 3)
 			{
@@ -122,19 +122,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			if (axis != globals.Visuelembase.Constants2.NullObject)
 			{
-			if (axis.ufc.ufk == globals.Visufplot.ahd.tvd)
+			if (axis.ufc.ufk == globals.Visufplot.ColorPalette.NoColor)
 			{
 			// The default is taken whole, without the 24-bit mask.
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.ihr) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
 			}
 			else
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(axis.ufc.ufk) & 16777215L) & 4294967295L;
 			}
-			axis.ane = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
-			if (axis.ufc.tup == globals.Visufplot.ahd.tvd)
+			axis.ane = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			if (axis.ufc.tup == globals.Visufplot.ColorPalette.NoColor)
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.tvx) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.tvx) & 4294967295L);
 			}
 			else
 			{
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// Axes have no case for 4, so every non-zero tul uses tuq.
 			if (axis.ufc.tul == 0)
 			{
-			axis.ukv = (color | this.urm(globals.Visufplot.ahd.twe, GlobalContext)) & 4294967295L;
+			axis.ukv = (color | this.urm(globals.Visufplot.ColorPalette.twe, GlobalContext)) & 4294967295L;
 			}
 			else
 			{
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			color = (axis.ane & 16777215L) & 4294967295L;
 			}
-			axis.tqi = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
+			axis.tqi = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			if (axis.ufc.tul == 3)
 			{
 			if (globals.Visuelemxychart.uvz(new __IecString(80, axis.ulk), new __IecString(80, axis.ufc.twf), GlobalContext) != 0)
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			// Disabled entries are skipped and keep whatever colours and widths they already had.
 			if (!axis.ufc.ufn[j-1].bgs) continue;
-			if (axis.ufc.ufn[j-1].ufk == globals.Visufplot.ahd.tvd)
+			if (axis.ufc.ufn[j-1].ufk == globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = axis.ane & 16777215L & 4294967295L;
 			}
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(axis.ufc.ufn[j-1].ufk) & 16777215L) & 4294967295L;
 			}
-			gxj.toz[(int)i].tqd[j-1].ane = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
+			gxj.toz[(int)i].tqd[j-1].ane = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			gxj.toz[(int)i].tqd[j-1].vi = axis.ufc.ufn[j-1].vi;
 			// Only the upper bound is clamped.
 			if (gxj.toz[(int)i].tqd[j-1].vi > globals.Visuelemxychart.Jjz.uup) gxj.toz[(int)i].tqd[j-1].vi = (short)globals.Visuelemxychart.Jjz.uup;
@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			color = gxj.toz[(int)i].tqd[j-1].ane & 4294967295L;
 			}
-			gxj.toz[(int)i].tqd[j-1].tqi = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
+			gxj.toz[(int)i].tqd[j-1].tqi = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			}
 			}
 			}
@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
-			if (curve.ufc.ufk == globals.Visufplot.ahd.tvd)
+			if (curve.ufc.ufk == globals.Visufplot.ColorPalette.NoColor)
 			{
 			// uqr gives the axis index for curve i, or -1. A curve left at the default colour
 			// follows that axis, or uses ihr when there is none.
@@ -311,49 +311,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.ihr) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
 			}
 			}
 			else
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(curve.ufc.ufk) & 16777215L) & 4294967295L;
 			}
-			curve.ane = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
-			if (curve.ufc.una == globals.Visufplot.ahd.tvd)
+			curve.ane = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			if (curve.ufc.una == globals.Visufplot.ColorPalette.NoColor)
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.ihr) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
 			}
 			else
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(curve.ufc.una) & 16777215L) & 4294967295L;
 			}
-			curve.unm = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
-			if (curve.ufc.ump == globals.Visufplot.ahd.tvd)
+			curve.unm = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			if (curve.ufc.ump == globals.Visufplot.ColorPalette.NoColor)
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.ihr) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
 			}
 			else
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(curve.ufc.ump) & 16777215L) & 4294967295L;
 			}
-			curve.unn = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
-			if (curve.ufc.umq == globals.Visufplot.ahd.tvd)
+			curve.unn = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			if (curve.ufc.umq == globals.Visufplot.ColorPalette.NoColor)
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.ihs) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.White) & 4294967295L);
 			}
 			else
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(curve.ufc.umq) & 16777215L) & 4294967295L;
 			}
-			curve.ukn = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
+			curve.ukn = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			// These clamps write back into the curve's configuration.
 			if (curve.ufc.vi > globals.Visuelemxychart.Jjz.uup) curve.ufc.vi = (short)globals.Visuelemxychart.Jjz.uup;
 			// This keeps umr within the curve indices. With tuj at 0 it becomes -1.
 			if (curve.ufc.umr > tuj-1) curve.ufc.umr = (short)(tuj-1);
 			}
 			}
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.ihr) & 4294967295L);
-			if (tyu.txm != globals.Visufplot.ahd.tvd)
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			if (tyu.txm != globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(tyu.txm) & 16777215L) & 4294967295L;
 			}
@@ -374,9 +374,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			}
 			}
-			tzm = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.ihr) & 4294967295L);
-			if (tyu.txo != globals.Visufplot.ahd.tvd)
+			tzm = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			if (tyu.txo != globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(tyu.txo) & 16777215L) & 4294967295L;
 			}
@@ -395,9 +395,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			}
 			}
-			tzn = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
+			tzn = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			// Unlike tzm and tzn, the default here follows the txp curve whatever txd is.
-			if (tyu.twp != globals.Visufplot.ahd.tvd)
+			if (tyu.twp != globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(tyu.twp) & 16777215L) & 4294967295L;
 			}
@@ -414,13 +414,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.ihr) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
 			}
 			}
-			tzk = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
+			tzk = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			if (tyu.two > globals.Visuelemxychart.Jjz.uup) tyu.two = (short)globals.Visuelemxychart.Jjz.uup;
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ahd.ihr) & 4294967295L);
-			if (tyu.twx == globals.Visufplot.ahd.tvd)
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			if (tyu.twx == globals.Visufplot.ColorPalette.NoColor)
 			{
 			i = utu(new __IecString(tyu.txp), GlobalContext);
 			if ((i >= 0) & (i <= tuj-1))
@@ -429,7 +429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			// A curve at the default colour is followed through its axis, as in the curve loop.
-			if (curve.ufc.ufk == globals.Visufplot.ahd.tvd)
+			if (curve.ufc.ufk == globals.Visufplot.ColorPalette.NoColor)
 			{
 			j = this.uqr(i, GlobalContext);
 			if (j != -1)
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(tyu.twx) & 16777215L) & 4294967295L;
 			}
-			tzl = (color | this.urm(globals.Visufplot.ahd.twa, GlobalContext)) & 4294967295L;
+			tzl = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			if (ial != globals.Visuelembase.Constants2.NullObject)
 			{
 			// When ubu is non-zero but udx equals E.yd, tyh keeps its previous value.

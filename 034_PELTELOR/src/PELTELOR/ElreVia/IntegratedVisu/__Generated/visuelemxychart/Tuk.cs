@@ -58,29 +58,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         {
             __GlobalContext _context = (__GlobalContext)GlobalContext;
             tul = 1;
-            // The colour defaults come from Visufplot.ahd, so __init needs that context to be set
+            // The colour defaults come from Visufplot.ColorPalette, so __init needs that context to be set
             // up before any Tuk is created.
-            tup = _context.Visufplot.ahd.tvx;
-            tuq = _context.Visufplot.ahd.twa;
-            tur = _context.Visufplot.ahd.tvx;
+            tup = _context.Visufplot.ColorPalette.tvx;
+            tuq = _context.Visufplot.ColorPalette.OpaqueAlpha;
+            tur = _context.Visufplot.ColorPalette.tvx;
             tus = new Tut(GlobalContext);
             twf = "";
             twg = 1;
-            twh = _context.Visufplot.ahd.tvd;
+            twh = _context.Visufplot.ColorPalette.NoColor;
             twi = 0;
             twn = 0;
             two = 1;
             twp = 0;
             twq = 0;
             tww = 0;
-            twx = _context.Visufplot.ahd.tvd;
+            twx = _context.Visufplot.ColorPalette.NoColor;
             twy = 0;
             txd = 0;
             txi = 0;
             txl = 0;
-            txm = _context.Visufplot.ahd.tvd;
+            txm = _context.Visufplot.ColorPalette.NoColor;
             txn = 0;
-            txo = _context.Visufplot.ahd.tvd;
+            txo = _context.Visufplot.ColorPalette.NoColor;
             txp = "";
             txq = 0;
             txw = 0;

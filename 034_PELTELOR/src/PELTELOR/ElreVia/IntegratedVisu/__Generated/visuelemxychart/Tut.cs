@@ -35,10 +35,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext _context = (__GlobalContext)GlobalContext;
-            tuu = _context.Visufplot.ahd.ihr;
-            tuv = _context.Visufplot.ahd.twa;
-            tuw = _context.Visufplot.ahd.ihs;
-            tux = _context.Visufplot.ahd.twa;
+            tuu = _context.Visufplot.ColorPalette.Black;
+            tuv = _context.Visufplot.ColorPalette.OpaqueAlpha;
+            tuw = _context.Visufplot.ColorPalette.White;
+            tux = _context.Visufplot.ColorPalette.OpaqueAlpha;
             wr = 0;
             dcb = 0;
             dcc = 0;

@@ -7,7 +7,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 {
   /// <summary>
-  /// Visual settings of the chart element. Several colour defaults come from Visufplot.ahd, so they
+  /// Visual settings of the chart element. Several colour defaults come from Visufplot.ColorPalette, so they
   /// follow those values rather than fixed numbers.
   /// </summary>
   public class Vin : IXYChartVisuStruct
@@ -53,29 +53,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
       vio = 1;
       // vir and vit both start from ahd.prg, so the two background colours match until one of them
       // is set.
-      vir = _glob.Visufplot.ahd.prg;
-      vis = _glob.Visufplot.ahd.prj;
-      vit = _glob.Visufplot.ahd.prg;
+      vir = _glob.Visufplot.ColorPalette.prg;
+      vis = _glob.Visufplot.ColorPalette.OpaqueAlpha;
+      vit = _glob.Visufplot.ColorPalette.prg;
       viu = new Viv(GlobalContext);
       vjd = "";
       vje = 1;
       // vjf, vjz, vkp and vkr all start from ahd.pqm.
-      vjf = _glob.Visufplot.ahd.pqm;
+      vjf = _glob.Visufplot.ColorPalette.NoColor;
       vjg = 0;
       vjl = 0;
       vjm = 1;
       vjn = 0;
       vjo = 0;
       vjy = 0;
-      vjz = _glob.Visufplot.ahd.pqm;
+      vjz = _glob.Visufplot.ColorPalette.NoColor;
       vka = true;
       vkb = 0;
       vkg = 0;
       vkl = 0;
       vko = 0;
-      vkp = _glob.Visufplot.ahd.pqm;
+      vkp = _glob.Visufplot.ColorPalette.NoColor;
       vkq = 0;
-      vkr = _glob.Visufplot.ahd.pqm;
+      vkr = _glob.Visufplot.ColorPalette.NoColor;
       vks = "";
       vkt = 0;
       vkz = 0;

@@ -6,7 +6,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 {
   /// <summary>
-  /// Background gradient settings. The colour defaults come from Visufplot.ahd.
+  /// Background gradient settings. The colour defaults come from Visufplot.ColorPalette.
   /// </summary>
   public class Viv : IXYChartVisuStructGradient
   {
@@ -29,10 +29,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     {
       __GlobalContext _glob = (__GlobalContext) GlobalContext;
       // viw starts from ahd.jgw and viy from ahd.jgx. vix and viz both start from ahd.prj.
-      viw = _glob.Visufplot.ahd.jgw;
-      vix = _glob.Visufplot.ahd.prj;
-      viy = _glob.Visufplot.ahd.jgx;
-      viz = _glob.Visufplot.ahd.prj;
+      viw = _glob.Visufplot.ColorPalette.Black;
+      vix = _glob.Visufplot.ColorPalette.OpaqueAlpha;
+      viy = _glob.Visufplot.ColorPalette.White;
+      viz = _glob.Visufplot.ColorPalette.OpaqueAlpha;
       wr = 0;
       dkp = 0;
       dkq = 0;

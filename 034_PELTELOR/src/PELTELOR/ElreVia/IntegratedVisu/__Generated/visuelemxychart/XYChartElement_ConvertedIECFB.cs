@@ -662,7 +662,7 @@ public virtual void FillPlotDescriptor(PELTELOR.ElreVia.IntegratedVisu.__Generat
 	color = gradient.ColorBrightness & 16777215L & 4294967295L;
 	// The brightness colour takes its alpha from a fixed context value and not from the gradient
 	// settings.
-	target.EndColor = (color | ExpandByteToDword(__gctx.Visufplot.ahd.tba,GlobalContext)) & 4294967295L;
+	target.EndColor = (color | ExpandByteToDword(__gctx.Visufplot.ColorPalette.OpaqueAlpha,GlobalContext)) & 4294967295L;
 }
 
 /// <summary>

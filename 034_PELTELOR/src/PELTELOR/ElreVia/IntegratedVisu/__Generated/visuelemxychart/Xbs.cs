@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
             xbu = "";
             xbv = "";
             xbw = 0;
-            wxu = __globalcontext.Visufplot.ahd.rbr;
+            wxu = __globalcontext.Visufplot.ColorPalette.rbr;
             Pkd = 0;
             pmz = 0;
             vi = 1;
@@ -70,8 +70,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
             xcj = 0;
             xck = 0;
             Pkt = 1;
-            xcm = __globalcontext.Visufplot.ahd.rbr;
-            xcn = __globalcontext.Visufplot.ahd.rcq;
+            xcm = __globalcontext.Visufplot.ColorPalette.rbr;
+            xcn = __globalcontext.Visufplot.ColorPalette.rcq;
             // Each curve gets its own gradient object, so changing one curve's gradient does not
             // change another.
             xco = new Wyb(GlobalContext);

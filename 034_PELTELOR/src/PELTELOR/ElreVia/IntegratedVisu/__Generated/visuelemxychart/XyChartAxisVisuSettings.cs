@@ -57,15 +57,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// Default colors and transparency are read from the shared context at reset time.
 			// Changing those context values afterwards does not update objects that have already
 			// been reset.
-			Color = context.Visufplot.ahd.mcl;
+			Color = context.Visufplot.ColorPalette.Black;
 			BackgroundType = 1;
-			BackgroundColor = context.Visufplot.ahd.tax;
-			BackgroundTransparency = context.Visufplot.ahd.tba;
+			BackgroundColor = context.Visufplot.ColorPalette.tax;
+			BackgroundTransparency = context.Visufplot.ColorPalette.OpaqueAlpha;
 			BackgroundGradient = new XyChartGradientSettings(GlobalContext);
 			Flags = 0;
 			ImagePath = "";
 			ImageStyle = 1;
-			ImageTransparentColor = context.Visufplot.ahd.tad;
+			ImageTransparentColor = context.Visufplot.ColorPalette.NoColor;
 			TlLabel = "";
 			LabelRotation = 0;
 			Region = new FontSettings(GlobalContext);

@@ -34,10 +34,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			Color1 = context.Visufplot.ahd.mcl;
-			TransparencyColor1 = context.Visufplot.ahd.tba;
-			Color2 = context.Visufplot.ahd.mcm;
-			TransparencyColor2 = context.Visufplot.ahd.tba;
+			Color1 = context.Visufplot.ColorPalette.Black;
+			TransparencyColor1 = context.Visufplot.ColorPalette.OpaqueAlpha;
+			Color2 = context.Visufplot.ColorPalette.White;
+			TransparencyColor2 = context.Visufplot.ColorPalette.OpaqueAlpha;
 			Angle = 0;
 			CenterX = 0;
 			CenterY = 0;

@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// LineWidth defaults to 1. LineStyle 0 equals LineStyleValues.Hidden, so a newly
 			// enabled line stays invisible until its style changes.
 			LineWidth = 1;
-			Color = context.Visufplot.ahd.tad;
+			Color = context.Visufplot.ColorPalette.NoColor;
 			Position = 0;
 			TlLabel = "";
 			LabelRotation = 0;

@@ -360,7 +360,7 @@ public virtual void zqv(Qld hzo, Yop zxz, IGlobalContext GlobalContext) {
     }
     hzo.asd = zxz.asd;
     value = ((long)(zxz.qlf)) & 16777215L;
-    hzo.qlf = value | thw(ctx.Visufplot.ahd.sec, GlobalContext);
+    hzo.qlf = value | thw(ctx.Visufplot.ColorPalette.sec, GlobalContext);
 }
 
 /// <summary>

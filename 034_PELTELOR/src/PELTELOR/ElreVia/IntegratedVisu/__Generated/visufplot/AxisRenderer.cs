@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector tickPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig config = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig(GlobalContext);
             // only if axis is long enough
-            if ((((((float)(System.Math.Abs(step))) * __GLOBALCONTEXT.Visufplot.rll(scale, GlobalContext)) < ((float)(6))) 
+            if ((((((float)(System.Math.Abs(step))) * __GLOBALCONTEXT.Visufplot.VectorLength(scale, GlobalContext)) < ((float)(6))) 
                         || (count <= 0))) {
             }
             else {
