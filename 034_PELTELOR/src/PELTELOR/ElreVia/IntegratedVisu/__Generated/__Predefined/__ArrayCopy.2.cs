@@ -414,62 +414,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			return target__tv_K;
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] __CREATE_63(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] target__tv_Q;
-			target__tv_Q = null;
-			target__tv_Q = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[dim[0]];
-			return target__tv_Q;
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2[] __CREATE_64(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2[] target__tv_R;
-			target__tv_R = null;
-			target__tv_R = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2[dim[0]];
-			return target__tv_R;
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[] __CREATE_65(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[] target__tv_S;
-			target__tv_S = null;
-			target__tv_S = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[dim[0]];
-			return target__tv_S;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine[] __CREATE_66(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine[] target__tv_T;
-			target__tv_T = null;
-			target__tv_T = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine[dim[0]];
-			return target__tv_T;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RealPosition[] __CREATE_67(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RealPosition[] target__tv_U;
 			target__tv_U = null;
@@ -498,34 +442,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment[] __CREATE_69(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment[] target__tv_W;
-			target__tv_W = null;
-			target__tv_W = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment[dim[0]];
-			return target__tv_W;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry[] __CREATE_70(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry[] target__tv_X;
-			target__tv_X = null;
-			target__tv_X = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry[dim[0]];
-			return target__tv_X;
-		}
-
-		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			int count = source.Length;
-			for (int i = 0; i < count; i++) {
-				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry) source[i].__getDeepCopy(GlobalContext);
-			}
-		}
-
 		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ElementReference[] __CREATE_72(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ElementReference[] target__tv_Z;
 			target__tv_Z = null;
@@ -540,21 +456,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 			}
 		}
 
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxis[] __CREATE_73(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxis[] target__tv_a;
-			target__tv_a = null;
-			target__tv_a = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxis[dim[0]];
-			return target__tv_a;
-		}
-
 		/// <summary>
 		/// Allocation only; no __MOVE overload for this element type is present in this class.
 		/// </summary>
-		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartCurve[] __CREATE_74(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartCurve[] target__tv_b;
-			target__tv_b = null;
-			target__tv_b = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartCurve[dim[0]];
-			return target__tv_b;
-		}
 	}
 }

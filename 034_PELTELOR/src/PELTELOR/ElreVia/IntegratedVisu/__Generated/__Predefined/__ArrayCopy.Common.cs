@@ -559,5 +559,103 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined {
 				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.SamplePoint) source[i].__getDeepCopy(GlobalContext);
 			}
 		}
+	
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] __CREATE_63(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] target__tv_Q;
+			target__tv_Q = null;
+			target__tv_Q = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[dim[0]];
+			return target__tv_Q;
+		}
+
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2[] __CREATE_64(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2[] target__tv_R;
+			target__tv_R = null;
+			target__tv_R = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2[dim[0]];
+			return target__tv_R;
+		}
+
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[] __CREATE_65(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[] target__tv_S;
+			target__tv_S = null;
+			target__tv_S = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[dim[0]];
+			return target__tv_S;
+		}
+
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine[] __CREATE_66(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine[] target__tv_T;
+			target__tv_T = null;
+			target__tv_T = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine[dim[0]];
+			return target__tv_T;
+		}
+
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment[] __CREATE_69(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment[] target__tv_W;
+			target__tv_W = null;
+			target__tv_W = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment[dim[0]];
+			return target__tv_W;
+		}
+
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry[] __CREATE_70(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry[] target__tv_X;
+			target__tv_X = null;
+			target__tv_X = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry[dim[0]];
+			return target__tv_X;
+		}
+
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartCurve[] __CREATE_74(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartCurve[] target__tv_b;
+			target__tv_b = null;
+			target__tv_b = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartCurve[dim[0]];
+			return target__tv_b;
+		}
+
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			int count = source.Length;
+			for (int i = 0; i < count; i++) {
+				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSeriesPoint) source[i].__getDeepCopy(GlobalContext);
+			}
+		}
+
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			int count = source.Length;
+			for (int i = 0; i < count; i++) {
+				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartLabel2) source[i].__getDeepCopy(GlobalContext);
+			}
+		}
+
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			int count = source.Length;
+			for (int i = 0; i < count; i++) {
+				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotLabel) source[i].__getDeepCopy(GlobalContext);
+			}
+		}
+
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			int count = source.Length;
+			for (int i = 0; i < count; i++) {
+				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartLevelLine) source[i].__getDeepCopy(GlobalContext);
+			}
+		}
+
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			int count = source.Length;
+			for (int i = 0; i < count; i++) {
+				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveSegment) source[i].__getDeepCopy(GlobalContext);
+			}
+		}
+
+		public static void __MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry[] source, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry[] target, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			int count = source.Length;
+			for (int i = 0; i < count; i++) {
+				target[i] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageEntry) source[i].__getDeepCopy(GlobalContext);
+			}
+		}
+
+		public static PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxis[] __CREATE_73(int[] dim, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxis[] target__tv_a;
+			target__tv_a = null;
+			target__tv_a = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxis[dim[0]];
+			return target__tv_a;
+		}
 	}
 }

@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// tul 0 uses twe, 4 uses twa, and anything else uses tuq.
 			if (tyu.tul == 0)
 			{
-			tzf = (color | this.urm(globals.Visufplot.ColorPalette.twe, GlobalContext)) & 4294967295L;
+			tzf = (color | this.urm(globals.Visufplot.ColorPalette.Alpha0, GlobalContext)) & 4294967295L;
 			}
 			else
 			{
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// Axes have no case for 4, so every non-zero tul uses tuq.
 			if (axis.ufc.tul == 0)
 			{
-			axis.ukv = (color | this.urm(globals.Visufplot.ColorPalette.twe, GlobalContext)) & 4294967295L;
+			axis.ukv = (color | this.urm(globals.Visufplot.ColorPalette.Alpha0, GlobalContext)) & 4294967295L;
 			}
 			else
 			{
