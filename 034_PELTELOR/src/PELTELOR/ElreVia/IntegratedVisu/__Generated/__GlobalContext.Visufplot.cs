@@ -97,8 +97,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The plot's vector difference first - second (old name rkf; pmv and hbd do the same on
-            /// Pie and Acu; the arrow of VisuPlotAxis calls it on the line where Daz calls pmv).
+            /// The plot's vector difference first - second (old names rkf, pmv, hbd; the arrow of
+            /// VisuPlotAxis calls it on the line where Daz calls pmv).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorSub(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
@@ -107,7 +107,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
 
-            /// <summary>The length of a vector (old name rll; pob and hbm on Pie and Acu).</summary>
+            /// <summary>
+            /// The vector sum first + second (old names pmi, has; VisuPlotAxis calls it on the line
+            /// where Daz calls pmi, and the cross markers draw from p - d to p + d with the pair).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorAdd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
+                result.X = first.X + second.X;
+                result.Y = first.Y + second.Y;
+                return result;
+            }
+
+            /// <summary>The length of a vector (old names rll, pob, hbm).</summary>
             public float VectorLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return (float)System.Math.Sqrt((double)vector.X * vector.X + (double)vector.Y * vector.Y);
             }

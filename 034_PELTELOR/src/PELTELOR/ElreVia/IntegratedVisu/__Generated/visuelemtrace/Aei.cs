@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 	using Ado = PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado;
-	using Acu = PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Acu;
+	using Acu = PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector;
 	
 	/// <summary>
 	/// Trace data for one plot, with timestamps in hdg and Y values in hdh, and a visible window
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructInterval	__result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado	range = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado	pointRange = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado(GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Acu	point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Acu(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector	point = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
 			int	firstIndex = (int)0;
 			int	endIndex = (int)0;
 			int	count = (int)0;
@@ -133,20 +133,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			count = (int)(this.GetCount(GlobalContext));
 			if(((0 != count) != false))
 			{ 
-				point = (Acu)(this.GetDataPoint((int)(0), GlobalContext));
+				point = (PlotVector)(this.GetDataPoint((int)(0), GlobalContext));
 				firstIndex = (int)(0);
 				// Skip the first sample when it lies before the view start; the search can keep
 				// one sample left of the view border.
-				if(((point.gxr < this.hdm.had) != false))
+				if(((point.X < this.hdm.had) != false))
 				{ 
 					firstIndex = (int)(1);
 				}
 				
-				point = (Acu)(this.GetDataPoint((int)(count - 1), GlobalContext));
+				point = (PlotVector)(this.GetDataPoint((int)(count - 1), GlobalContext));
 				endIndex = (int)(count);
 				// Likewise drop the last sample when it lies past the view end, so border points
 				// outside the view never widen the Y range.
-				if(((point.gxr > this.hdm.hae) != false))
+				if(((point.X > this.hdm.hae) != false))
 				{ 
 					endIndex = (int)(count - 1);
 				}
@@ -155,11 +155,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				// endIndex is exclusive, so samples firstIndex to endIndex-1 are merged.
 				for(; ((index <= endIndex - 1)); index = (int)(index + 1))
 				{ 
-					point = (Acu)(this.GetDataPoint((int)(index), GlobalContext));
+					point = (PlotVector)(this.GetDataPoint((int)(index), GlobalContext));
 					// Each sample counts as a zero-width interval at its Y value, so hel grows the
 					// range to cover it.
-					pointRange.had = (float)(point.gxs);
-					pointRange.hae = (float)(point.gxs);
+					pointRange.had = (float)(point.Y);
+					pointRange.hae = (float)(point.Y);
 					range = (Ado)(__globalContext.Visufplot.hel(range, pointRange, GlobalContext));
 				}
 			}
@@ -380,14 +380,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		
 		public virtual PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector GetDataPoint(int ls, IGlobalContext GlobalContext)
 		{
-			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector	__result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Acu(GlobalContext);
+			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector	__result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
 			long	physicalIndex = (long)(0L);
 			
 			// Visible indices are relative to hdj and are masked to the 32-bit unsigned range
 			// before use as a buffer index.
 			physicalIndex = (long)(__ConversionFunctions.DINT_TO_UDINT(this.hdj + ls) & 4294967295L);
-			((Acu)__result).gxs = (float)(this.hdh.bef(physicalIndex, GlobalContext));
-			((Acu)__result).gxr = (float)(this.hdg.bef(physicalIndex, GlobalContext));
+			((PlotVector)__result).Y = (float)(this.hdh.bef(physicalIndex, GlobalContext));
+			((PlotVector)__result).X = (float)(this.hdg.bef(physicalIndex, GlobalContext));
 			return __result;
 		}
 		

@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       bool ret = false;
       IPlotAxis locAxis;
-      Acu locMouseX = new Acu(GlobalContext);
+      PlotVector locMouseX = new PlotVector(GlobalContext);
       float locPos = 0;
     
       // hta differs from htb only when HandleInput accepted a new click since the last Update,
@@ -547,7 +547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           //  left side of the current cursor 
           locAxis = hsr.GetAxisX(GlobalContext);
-          locMouseX.gxr = hta.X;
+          locMouseX.X = hta.X;
           locPos = (float)locAxis.GlobalToAxis(locMouseX, GlobalContext);
           // The axis position is converted to a DWORD time value. It is passed to the trigger call
           // in eyl.hpw and also used as the cursor time in the tooltip.
@@ -627,8 +627,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         locAxis = hsr.GetAxisX(GlobalContext);
         // The timestamp is mapped from axis units to screen x, and the trigger cursor follows it
         // on every cycle.
-        locMouseX = (Acu)locAxis.AxisToGlobal((float)(hsu), GlobalContext);
-        hsw.MoveCursor(__ConversionFunctions.REAL_TO_DINT(locMouseX.gxr), GlobalContext);
+        locMouseX = (PlotVector)locAxis.AxisToGlobal((float)(hsu), GlobalContext);
+        hsw.MoveCursor(__ConversionFunctions.REAL_TO_DINT(locMouseX.X), GlobalContext);
         //  Cursor Value change
         if (hta.X != htb.X)
         {

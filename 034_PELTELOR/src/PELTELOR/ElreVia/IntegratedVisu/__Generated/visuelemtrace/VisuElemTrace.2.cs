@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 	using Ado = PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ado;
-	using Acu = PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Acu;
+	using Acu = PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector;
 }
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 {

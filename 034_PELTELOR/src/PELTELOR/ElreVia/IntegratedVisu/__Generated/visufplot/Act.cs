@@ -69,21 +69,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         /// </summary>
         public virtual void gxv(System.Int32 gyf, IGlobalContext GlobalContext) 
         {
-            Acu l_Coord = new Acu(GlobalContext);
+            PlotVector l_Coord = new PlotVector(GlobalContext);
             System.Int32 li_min = (System.Int32)0;
             System.Int32 li_max = (System.Int32)0;
             System.Single lf_Value = (System.Single)0;
             
             // gxm must be set, by Initialize, before this runs; a null axis throws here.
-            l_Coord = (Acu)gxm.GetPos(GlobalContext);
+            l_Coord = (PlotVector)gxm.GetPos(GlobalContext);
             
-            lf_Value = (System.Single)(l_Coord.gxr);
+            lf_Value = (System.Single)(l_Coord.X);
             
             lf_Value = (System.Single)(System.Math.Ceiling(lf_Value));
             
             li_min = __ConversionFunctions.REAL_TO_DINT(lf_Value);
             
-            lf_Value = (System.Single)(l_Coord.gxr + gxm.GetLength(GlobalContext));
+            lf_Value = (System.Single)(l_Coord.X + gxm.GetLength(GlobalContext));
             
             lf_Value = (System.Single)(System.Math.Floor(lf_Value));
             
@@ -103,25 +103,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         {
             __GlobalContext h = (__GlobalContext)GlobalContext;
             System.Int64 li_savecol = (System.Int64)0;
-            Acu l_MinCursor = new Acu(GlobalContext);
-            Acu l_MaxCursor = new Acu(GlobalContext);
-            Acu l_MinLine = new Acu(GlobalContext);
-            Acu l_MaxLine = new Acu(GlobalContext);
-            Acu l_Line1 = new Acu(GlobalContext);
-            Acu l_Line2 = new Acu(GlobalContext);
+            PlotVector l_MinCursor = new PlotVector(GlobalContext);
+            PlotVector l_MaxCursor = new PlotVector(GlobalContext);
+            PlotVector l_MinLine = new PlotVector(GlobalContext);
+            PlotVector l_MaxLine = new PlotVector(GlobalContext);
+            PlotVector l_Line1 = new PlotVector(GlobalContext);
+            PlotVector l_Line2 = new PlotVector(GlobalContext);
             
             gyh.SetDashing((System.Int16)0,GlobalContext);
             
-            l_MaxLine.gxr = (System.Single)((System.Single)this.gxn);
+            l_MaxLine.X = (System.Single)((System.Single)this.gxn);
             
             // The line starts at the triangle apex, which is gxp below the offset gyi.
-            l_MaxLine.gxs = (System.Single)(this.gxp+gyi);
+            l_MaxLine.Y = (System.Single)(this.gxp+gyi);
             
-            l_MinLine = (Acu)gxm.GetPos(GlobalContext);
+            l_MinLine = (PlotVector)gxm.GetPos(GlobalContext);
             
-            l_Line1.gxr = (System.Single)((System.Single)this.gxn);
+            l_Line1.X = (System.Single)((System.Single)this.gxn);
             
-            l_Line1.gxs = ((System.Single)l_MinLine.gxs);
+            l_Line1.Y = ((System.Single)l_MinLine.Y);
             
             gyg.DrawLine(gyh,(IVisuStructVector)l_MaxLine,(IVisuStructVector)l_Line1,GlobalContext);
             
@@ -133,17 +133,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             
             // The triangle base runs from x-gxp to x+gxp at y=gyi, and its apex is at (x,
             // gyi+gxp). With gxp=8 and x=50 the base spans 42 to 58.
-            l_MinCursor.gxr = (System.Single)(this.gxn+this.gxp);
+            l_MinCursor.X = (System.Single)(this.gxn+this.gxp);
             
-            l_MinCursor.gxs = (System.Int16)(gyi);
+            l_MinCursor.Y = (System.Int16)(gyi);
             
-            l_MaxCursor.gxr = (System.Single)(this.gxn-this.gxp);
+            l_MaxCursor.X = (System.Single)(this.gxn-this.gxp);
             
-            l_MaxCursor.gxs = (System.Int16)(gyi);
+            l_MaxCursor.Y = (System.Int16)(gyi);
             
-            l_Line2.gxr = (System.Single)((System.Single)this.gxn);
+            l_Line2.X = (System.Single)((System.Single)this.gxn);
             
-            l_Line2.gxs = (System.Int32)((System.Int32)gyi+(System.Int32)this.gxp);
+            l_Line2.Y = (System.Int32)((System.Int32)gyi+(System.Int32)this.gxp);
             this.gyd(gyg,gyh.GetBrush(GlobalContext),l_MinCursor,l_MaxCursor,l_Line2,GlobalContext);
             
             gyh.SetColor((System.Int64)li_savecol,GlobalContext);
@@ -166,24 +166,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         /// Fills a triangle from three points. The arguments are copied first so the caller's
         /// vectors are never changed.
         /// </summary>
-        public virtual void gyd(IDrawContext gyg, IBrush gym, Acu gyn, Acu gyo, Acu gyp, IGlobalContext GlobalContext) 
+        public virtual void gyd(IDrawContext gyg, IBrush gym, PlotVector gyn, PlotVector gyo, PlotVector gyp, IGlobalContext GlobalContext) 
         {
-            gyn = (Acu)gyn.__getDeepCopy(GlobalContext);
+            gyn = (PlotVector)gyn.__getDeepCopy(GlobalContext);
             
-            gyo = (Acu)gyo.__getDeepCopy(GlobalContext);
+            gyo = (PlotVector)gyo.__getDeepCopy(GlobalContext);
             
-            gyp = (Acu)gyp.__getDeepCopy(GlobalContext);
+            gyp = (PlotVector)gyp.__getDeepCopy(GlobalContext);
             
-            Acu[] la_Points = null;
+            PlotVector[] la_Points = null;
             la_Points = __ArrayCopy.__CREATE_28(new System.Int32[]{3},GlobalContext);
-            la_Points[0] = new Acu(GlobalContext);
-            la_Points[1] = new Acu(GlobalContext);
-            la_Points[2] = new Acu(GlobalContext);
-            la_Points[(System.Int32)0] = (Acu)gyn.__getDeepCopy(GlobalContext);
+            la_Points[0] = new PlotVector(GlobalContext);
+            la_Points[1] = new PlotVector(GlobalContext);
+            la_Points[2] = new PlotVector(GlobalContext);
+            la_Points[(System.Int32)0] = (PlotVector)gyn.__getDeepCopy(GlobalContext);
             
-            la_Points[(System.Int32)1] = (Acu)gyo.__getDeepCopy(GlobalContext);
+            la_Points[(System.Int32)1] = (PlotVector)gyo.__getDeepCopy(GlobalContext);
             
-            la_Points[(System.Int32)2] = (Acu)gyp.__getDeepCopy(GlobalContext);
+            la_Points[(System.Int32)2] = (PlotVector)gyp.__getDeepCopy(GlobalContext);
             
             gyg.FillPolygon(gym,(IVisuStructVector[])la_Points,(System.Int16)3,GlobalContext);
         }
@@ -214,11 +214,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         public virtual System.Single GetXValue(IGlobalContext GlobalContext) 
         {
             System.Single GetXValue = (System.Single)0;
-            Acu l_Value = new Acu(GlobalContext);
+            PlotVector l_Value = new PlotVector(GlobalContext);
             
-            l_Value.gxr = (System.Single)((System.Single)this.gxn);
+            l_Value.X = (System.Single)((System.Single)this.gxn);
             
-            l_Value.gxs = (System.Single)0;
+            l_Value.Y = (System.Single)0;
             
             GetXValue = (System.Single)(this.gxm.GlobalToAxis((IVisuStructVector)l_Value,GlobalContext));
             return GetXValue;

@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     public class Adk : IVisuStructCSTransform2D
     {
         public Adl gzl = null;
-        public Acu gzt = null;
+        public PlotVector gzt = null;
         public Adk(IGlobalContext GlobalContext) 
         {
             __GlobalContext h = (__GlobalContext)GlobalContext;
@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         {
             __GlobalContext h = (__GlobalContext)GlobalContext;
             this.gzl = new Adl(GlobalContext);
-            this.gzt = new Acu(GlobalContext);
+            this.gzt = new PlotVector(GlobalContext);
         }
         
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) 
@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         {
             Adk h = (Adk)obj;
             this.gzl = (Adl)h.gzl.__getDeepCopy(GlobalContext);
-            this.gzt = (Acu)h.gzt.__getDeepCopy(GlobalContext);
+            this.gzt = (PlotVector)h.gzt.__getDeepCopy(GlobalContext);
         }
         public virtual System.Boolean arm(System.Boolean bgo, System.Boolean baj, IGlobalContext GlobalContext) 
         {

@@ -55,15 +55,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         /// Returns the matrix times the vector as a new Acu; the input is copied and left
         /// unchanged. Example: with [2,0,0,3] the vector (1,1) becomes (2,3).
         /// </summary>
-        public virtual Acu gzn(Acu gzo, IGlobalContext GlobalContext) 
+        public virtual PlotVector gzn(PlotVector gzo, IGlobalContext GlobalContext) 
         {
-            gzo = (Acu)gzo.__getDeepCopy(GlobalContext);
+            gzo = (PlotVector)gzo.__getDeepCopy(GlobalContext);
             
-            Acu lp_temp = new Acu(GlobalContext);
+            PlotVector lp_temp = new PlotVector(GlobalContext);
             
-            lp_temp.gxr = (System.Single)(this.gzm[(System.Int32)0]*gzo.gxr+this.gzm[(System.Int32)1]*gzo.gxs);
+            lp_temp.X = (System.Single)(this.gzm[(System.Int32)0]*gzo.X+this.gzm[(System.Int32)1]*gzo.Y);
             
-            lp_temp.gxs = (System.Single)(this.gzm[(System.Int32)2]*gzo.gxr+this.gzm[(System.Int32)3]*gzo.gxs);
+            lp_temp.Y = (System.Single)(this.gzm[(System.Int32)2]*gzo.X+this.gzm[(System.Int32)3]*gzo.Y);
             return lp_temp;
         }
 

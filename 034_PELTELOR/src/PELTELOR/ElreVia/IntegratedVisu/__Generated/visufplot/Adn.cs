@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
 	public interface Adn 
 	{
-		void gzw(IDrawContext gyg, Acu gzx, long ane, IGlobalContext GlobalContext);
+		void gzw(IDrawContext gyg, PlotVector gzx, long ane, IGlobalContext GlobalContext);
 		
 		void Initialize(Ada gzu, IDisplayDriver gzy, IGlobalContext GlobalContext);
 	}

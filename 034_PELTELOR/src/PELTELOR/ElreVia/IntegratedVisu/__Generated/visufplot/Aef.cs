@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	public class Aef : Aee, Adj
 	{
 		// Class variables
-		public Acu[] gzm;
+		public PlotVector[] gzm;
 		public short hbu;
 		public Aef(IGlobalContext GlobalContext) : base(GlobalContext)
 		{
@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			l_limit = 100;
 			for (i = 0; i < l_limit; i++)
 			{
-				this.gzm[i] = new Acu(GlobalContext);
+				this.gzm[i] = new PlotVector(GlobalContext);
 			}
 			this.hbu = 100;
 		}
@@ -68,16 +68,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			l_pointlen = 0;
 			long l_linecolor;
 			l_linecolor = 0;
-			Acu l_point1;
-			l_point1 = new Acu(GlobalContext);
+			PlotVector l_point1;
+			l_point1 = new PlotVector(GlobalContext);
 			int l_i;
 			l_i = 0;
 			VisuInterfaceExtensions.FPlot.IPlotData l_data;
 			l_data = null;
-			Acu l_pointi1;
-			l_pointi1 = new Acu(GlobalContext);
-			Acu l_point2;
-			l_point2 = new Acu(GlobalContext);
+			PlotVector l_pointi1;
+			l_pointi1 = new PlotVector(GlobalContext);
+			PlotVector l_point2;
+			l_point2 = new PlotVector(GlobalContext);
 			short l_j;
 			l_j = 0;
 			float l__temp0;
@@ -91,17 +91,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				l_linecolor = ((uint)(gzu.gzb.gzc));
 				l_data = gzu.gza;
 				l_j = ((short)(0));
-				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((Acu)(gzu.gza.GetDataPoint(0, GlobalContext))), GlobalContext);
-				this.gzm[l_j] = ((Acu)(l_point1.__getDeepCopy(GlobalContext)));
+				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(gzu.gza.GetDataPoint(0, GlobalContext))), GlobalContext);
+				this.gzm[l_j] = ((PlotVector)(l_point1.__getDeepCopy(GlobalContext)));
 				l_j = ((short)(l_j + 1));
 				for (l_i = 1; l_i <= l_pointlen - 1; l_i = l_i + 1)
 				{
-					l_pointi1 = ((Acu)(l_data.GetDataPoint(l_i, GlobalContext)));
+					l_pointi1 = ((PlotVector)(l_data.GetDataPoint(l_i, GlobalContext)));
 					l_point2 = _l_globalContext.Visufplot.hbk(gzk, l_pointi1, GlobalContext);
 					// A point is kept only when its screen distance from the last kept point
 					// reaches Ady.hbn, except the final point, which is always kept so the graph
 					// ends at the last sample.
-					if (_l_globalContext.Visufplot.hbm(_l_globalContext.Visufplot.hbd(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Ady.hbn || (l_i + 1) >= l_pointlen)
+					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Ady.hbn || (l_i + 1) >= l_pointlen)
 					{
 						// When the buffer is full, the 100 points are drawn and the buffer
 						// restarts with the last drawn point, so consecutive polygons join without
@@ -110,19 +110,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 						{
 							gyg.DrawPolygon(this.hbc, this.gzm, this.hbu, GlobalContext);
 							l_j = ((short)(0));
-							this.gzm[l_j] = ((Acu)(this.gzm[this.hbu - 1].__getDeepCopy(GlobalContext)));
+							this.gzm[l_j] = ((PlotVector)(this.gzm[this.hbu - 1].__getDeepCopy(GlobalContext)));
 							l_j = ((short)(l_j + 1));
 						}
-						l__temp0 = ((float)(Math.Abs(l_point2.gxr - this.gzm[l_j - 1].gxr)));
+						l__temp0 = ((float)(Math.Abs(l_point2.X - this.gzm[l_j - 1].X)));
 						// A point is added to the polygon only when it lies at least 2 units from
 						// the previous buffer point along gxr; e.g. gxr 10.0 then 11.5 is skipped,
 						// 12.0 is added.
 						if (l__temp0 >= 2.0F)
 						{
-							this.gzm[l_j] = ((Acu)(l_point2.__getDeepCopy(GlobalContext)));
+							this.gzm[l_j] = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));
 							l_j = ((short)(l_j + 1));
 						}
-						l_point1 = ((Acu)(l_point2.__getDeepCopy(GlobalContext)));
+						l_point1 = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));
 					}
 				}
 				// Draws whatever remains in the buffer; l_j is at least 1 here because the first
@@ -131,18 +131,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				{
 					gyg.DrawPolygon(this.hbc, this.gzm, l_j, GlobalContext);
 				}
-				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((Acu)(gzu.gza.GetDataPoint(0, GlobalContext))), GlobalContext);
+				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(gzu.gza.GetDataPoint(0, GlobalContext))), GlobalContext);
 				this.gzz.gzw(gyg, l_point1, gzu.gzb.gzc, GlobalContext);
 				// Second pass uses the same thinning rule, so markers fall on the same kept points
 				// as the fill.
 				for (l_i = 1; l_i <= l_pointlen - 1; l_i = l_i + 1)
 				{
-					l_pointi1 = ((Acu)(l_data.GetDataPoint(l_i, GlobalContext)));
+					l_pointi1 = ((PlotVector)(l_data.GetDataPoint(l_i, GlobalContext)));
 					l_point2 = _l_globalContext.Visufplot.hbk(gzk, l_pointi1, GlobalContext);
-					if (_l_globalContext.Visufplot.hbm(_l_globalContext.Visufplot.hbd(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Ady.hbn || (l_i + 1) >= l_pointlen)
+					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Ady.hbn || (l_i + 1) >= l_pointlen)
 					{
 						this.gzz.gzw(gyg, l_point2, l_linecolor, GlobalContext);
-						l_point1 = ((Acu)(l_point2.__getDeepCopy(GlobalContext)));
+						l_point1 = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));
 					}
 				}
 			}

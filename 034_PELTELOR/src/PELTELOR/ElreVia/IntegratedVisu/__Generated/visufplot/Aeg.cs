@@ -50,26 +50,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			l_pointlen = 0;
 			int l_i;
 			l_i = 0;
-			Acu l_point1;
-			l_point1 = new Acu(GlobalContext);
-			Acu l_point2;
-			l_point2 = new Acu(GlobalContext);
-			Acu l_tempPoint;
-			l_tempPoint = new Acu(GlobalContext);
-			Acu l_sidePoint;
-			l_sidePoint = new Acu(GlobalContext);
-			Acu l_tempPoint2;
-			l_tempPoint2 = new Acu(GlobalContext);
-			Acu l_startPointMid;
-			l_startPointMid = new Acu(GlobalContext);
-			Acu l_oldOpoint;
-			l_oldOpoint = new Acu(GlobalContext);
-			Acu l_minPoint;
-			l_minPoint = new Acu(GlobalContext);
-			Acu l_sidePointMax;
-			l_sidePointMax = new Acu(GlobalContext);
-			Acu l_maxPoint;
-			l_maxPoint = new Acu(GlobalContext);
+			PlotVector l_point1;
+			l_point1 = new PlotVector(GlobalContext);
+			PlotVector l_point2;
+			l_point2 = new PlotVector(GlobalContext);
+			PlotVector l_tempPoint;
+			l_tempPoint = new PlotVector(GlobalContext);
+			PlotVector l_sidePoint;
+			l_sidePoint = new PlotVector(GlobalContext);
+			PlotVector l_tempPoint2;
+			l_tempPoint2 = new PlotVector(GlobalContext);
+			PlotVector l_startPointMid;
+			l_startPointMid = new PlotVector(GlobalContext);
+			PlotVector l_oldOpoint;
+			l_oldOpoint = new PlotVector(GlobalContext);
+			PlotVector l_minPoint;
+			l_minPoint = new PlotVector(GlobalContext);
+			PlotVector l_sidePointMax;
+			l_sidePointMax = new PlotVector(GlobalContext);
+			PlotVector l_maxPoint;
+			l_maxPoint = new PlotVector(GlobalContext);
 			short l_type;
 			l_type = 0;
 			short l_endtype;
@@ -80,27 +80,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			if ((0 == l_pointlen) == false)
 			{
 				this.hbc.ApplyConfig(((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(gzu.gzb)), GlobalContext);
-				l_point1 = ((Acu)(gzu.gza.GetDataPoint(0, GlobalContext)));
+				l_point1 = ((PlotVector)(gzu.gza.GetDataPoint(0, GlobalContext)));
 				l_tempPoint = _l_globalContext.Visufplot.hbk(gzk, l_point1, GlobalContext);
-				l_type = _l_globalContext.Visufplot.hbs(((float)(l_point1.gxs)), gzu, GlobalContext);
+				l_type = _l_globalContext.Visufplot.hbs(((float)(l_point1.Y)), gzu, GlobalContext);
 				l_data = gzu.gza;
 				this.hbc.SetColor(_l_globalContext.Visufplot.hbq(l_type, gzu, GlobalContext), GlobalContext);
 				this.gzz.gzw(gyg, l_tempPoint, this.hbc.GetColor(GlobalContext), GlobalContext);
 				for (l_i = 1; l_i <= l_pointlen - 1; l_i = l_i + 1)
 				{
-					l_point2 = ((Acu)(l_data.GetDataPoint(l_i, GlobalContext)));
+					l_point2 = ((PlotVector)(l_data.GetDataPoint(l_i, GlobalContext)));
 					l_tempPoint2 = _l_globalContext.Visufplot.hbk(gzk, l_point2, GlobalContext);
 					// Points closer than Ady.hbn to the last drawn point are skipped, but never
 					// the last one, so the line always reaches the final sample.
-					if (_l_globalContext.Visufplot.hbm(_l_globalContext.Visufplot.hbd(l_tempPoint2, l_tempPoint, GlobalContext), GlobalContext) < _l_globalContext.Visufplot.Ady.hbn && ((l_i + 1) < l_pointlen))
+					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_tempPoint2, l_tempPoint, GlobalContext), GlobalContext) < _l_globalContext.Visufplot.Ady.hbn && ((l_i + 1) < l_pointlen))
 					{
 						continue;
 					}
-					l_endtype = _l_globalContext.Visufplot.hbs(((float)(l_point2.gxs)), gzu, GlobalContext);
+					l_endtype = _l_globalContext.Visufplot.hbs(((float)(l_point2.Y)), gzu, GlobalContext);
 					// The step corner takes the new x and the old y: a horizontal line first, then
 					// a vertical one.
-					l_startPointMid.gxr = ((float)(l_tempPoint2.gxr));
-					l_startPointMid.gxs = ((float)(l_tempPoint.gxs));
+					l_startPointMid.X = ((float)(l_tempPoint2.X));
+					l_startPointMid.Y = ((float)(l_tempPoint.Y));
 					gyg.DrawLine(this.hbc, l_tempPoint, l_startPointMid, GlobalContext);
 					// Same band at both ends: the vertical part is drawn in one colour.
 					if (l_type == l_endtype)
@@ -109,66 +109,66 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					}
 					else
 					{
-						l_oldOpoint.gxr = ((float)(0.0F));
-						l_oldOpoint.gxs = ((float)(0.0F));
+						l_oldOpoint.X = ((float)(0.0F));
+						l_oldOpoint.Y = ((float)(0.0F));
 						// When the band changes, the vertical part is split at the limit lines
 						// gzg.ecc and gzi.ecc, both mapped through hbk at the new x, so each piece
 						// gets the colour of the band it crosses.
 						if (0 == l_type)
 						{
-							l_sidePoint.gxr = ((float)(l_point2.gxr));
-							l_sidePoint.gxs = ((float)(gzu.gzg.ecc));
+							l_sidePoint.X = ((float)(l_point2.X));
+							l_sidePoint.Y = ((float)(gzu.gzg.ecc));
 							l_minPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePoint, GlobalContext);
 							gyg.DrawLine(this.hbc, l_startPointMid, l_minPoint, GlobalContext);
-							l_oldOpoint = ((Acu)(l_minPoint.__getDeepCopy(GlobalContext)));
+							l_oldOpoint = ((PlotVector)(l_minPoint.__getDeepCopy(GlobalContext)));
 							// Going from band 0 to 2 also crosses the middle band, so the part
 							// between the two limits is drawn in band 1's colour.
 							if (2 == l_endtype)
 							{
-								l_sidePointMax.gxr = ((float)(l_point2.gxr));
-								l_sidePointMax.gxs = ((float)(gzu.gzi.ecc));
+								l_sidePointMax.X = ((float)(l_point2.X));
+								l_sidePointMax.Y = ((float)(gzu.gzi.ecc));
 								l_maxPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePointMax, GlobalContext);
 								this.hbc.SetColor(_l_globalContext.Visufplot.hbq(1, gzu, GlobalContext), GlobalContext);
 								gyg.DrawLine(this.hbc, l_minPoint, l_maxPoint, GlobalContext);
-								l_oldOpoint = ((Acu)(l_maxPoint.__getDeepCopy(GlobalContext)));
+								l_oldOpoint = ((PlotVector)(l_maxPoint.__getDeepCopy(GlobalContext)));
 							}
 						}
 						else if (1 == l_type)
 						{
 							if (0 == l_endtype)
 							{
-								l_sidePoint.gxr = ((float)(l_point2.gxr));
-								l_sidePoint.gxs = ((float)(gzu.gzg.ecc));
+								l_sidePoint.X = ((float)(l_point2.X));
+								l_sidePoint.Y = ((float)(gzu.gzg.ecc));
 								l_minPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePoint, GlobalContext);
 								gyg.DrawLine(this.hbc, l_startPointMid, l_minPoint, GlobalContext);
-								l_oldOpoint = ((Acu)(l_minPoint.__getDeepCopy(GlobalContext)));
+								l_oldOpoint = ((PlotVector)(l_minPoint.__getDeepCopy(GlobalContext)));
 							}
 							else if (2 == l_endtype)
 							{
-								l_sidePointMax.gxr = ((float)(l_point2.gxr));
-								l_sidePointMax.gxs = ((float)(gzu.gzi.ecc));
+								l_sidePointMax.X = ((float)(l_point2.X));
+								l_sidePointMax.Y = ((float)(gzu.gzi.ecc));
 								l_maxPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePointMax, GlobalContext);
 								gyg.DrawLine(this.hbc, l_startPointMid, l_maxPoint, GlobalContext);
-								l_oldOpoint = ((Acu)(l_maxPoint.__getDeepCopy(GlobalContext)));
+								l_oldOpoint = ((PlotVector)(l_maxPoint.__getDeepCopy(GlobalContext)));
 							}
 						}
 						else if (2 == l_type)
 						{
-							l_sidePointMax.gxr = ((float)(l_point2.gxr));
-							l_sidePointMax.gxs = ((float)(gzu.gzi.ecc));
+							l_sidePointMax.X = ((float)(l_point2.X));
+							l_sidePointMax.Y = ((float)(gzu.gzi.ecc));
 							l_maxPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePointMax, GlobalContext);
 							gyg.DrawLine(this.hbc, l_startPointMid, l_maxPoint, GlobalContext);
-							l_oldOpoint = ((Acu)(l_maxPoint.__getDeepCopy(GlobalContext)));
+							l_oldOpoint = ((PlotVector)(l_maxPoint.__getDeepCopy(GlobalContext)));
 							// The reverse case, band 2 to 0, also passes through band 1 between
 							// the limits.
 							if (0 == l_endtype)
 							{
-								l_sidePoint.gxr = ((float)(l_point2.gxr));
-								l_sidePoint.gxs = ((float)(gzu.gzg.ecc));
+								l_sidePoint.X = ((float)(l_point2.X));
+								l_sidePoint.Y = ((float)(gzu.gzg.ecc));
 								l_minPoint = _l_globalContext.Visufplot.hbk(gzk, l_sidePoint, GlobalContext);
 								this.hbc.SetColor(_l_globalContext.Visufplot.hbq(1, gzu, GlobalContext), GlobalContext);
 								gyg.DrawLine(this.hbc, l_maxPoint, l_minPoint, GlobalContext);
-								l_oldOpoint = ((Acu)(l_minPoint.__getDeepCopy(GlobalContext)));
+								l_oldOpoint = ((PlotVector)(l_minPoint.__getDeepCopy(GlobalContext)));
 							}
 						}
 						// The last piece, from the last limit crossed to the new point, takes the
@@ -177,8 +177,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 						gyg.DrawLine(this.hbc, l_oldOpoint, l_tempPoint2, GlobalContext);
 					}
 					this.gzz.gzw(gyg, l_tempPoint2, this.hbc.GetColor(GlobalContext), GlobalContext);
-					l_point1 = ((Acu)(l_point2.__getDeepCopy(GlobalContext)));
-					l_tempPoint = ((Acu)(l_tempPoint2.__getDeepCopy(GlobalContext)));
+					l_point1 = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));
+					l_tempPoint = ((PlotVector)(l_tempPoint2.__getDeepCopy(GlobalContext)));
 					// The end band becomes the start band of the next step, so the colour carries
 					// over between segments.
 					l_type = ((short)(l_endtype));

@@ -7,7 +7,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 	public class Aeh : Aee, Adj
 	{
 		// Class variables
-		public Acu[] gzm;
+		public PlotVector[] gzm;
 		public short hbu;
 		public Aeh(IGlobalContext GlobalContext) : base(GlobalContext)
 		{
@@ -23,9 +23,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			_l_ArrayLimits[0] = 3;
 			// Exactly three points: previous point, corner, new point; hbu must stay 3 to match.
 			_l_this.gzm = __Generated.__Predefined.__ArrayCopy.__CREATE_28(_l_ArrayLimits, GlobalContext);
-			this.gzm[0] = new Acu(GlobalContext);
-			this.gzm[1] = new Acu(GlobalContext);
-			this.gzm[2] = new Acu(GlobalContext);
+			this.gzm[0] = new PlotVector(GlobalContext);
+			this.gzm[1] = new PlotVector(GlobalContext);
+			this.gzm[2] = new PlotVector(GlobalContext);
 			this.hbu = 3;
 		}
 		public override object __getDeepCopy(IGlobalContext GlobalContext)
@@ -65,38 +65,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			l_linecolor = 0;
 			VisuInterfaceExtensions.FPlot.IPlotData l_data;
 			l_data = null;
-			Acu l_point1;
-			l_point1 = new Acu(GlobalContext);
-			Acu l_point2;
-			l_point2 = new Acu(GlobalContext);
-			Acu l_drawpointOffset;
-			l_drawpointOffset = new Acu(GlobalContext);
+			PlotVector l_point1;
+			l_point1 = new PlotVector(GlobalContext);
+			PlotVector l_point2;
+			l_point2 = new PlotVector(GlobalContext);
+			PlotVector l_drawpointOffset;
+			l_drawpointOffset = new PlotVector(GlobalContext);
 			l_pointlen = ((int)(gzu.gza.GetCount(GlobalContext)));
 			if ((0 == l_pointlen) == false)
 			{
 				this.hbc.ApplyConfig(((VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(gzu.gzb)), GlobalContext);
 				l_linecolor = ((uint)(gzu.gzb.gzc));
 				l_data = gzu.gza;
-				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((Acu)(l_data.GetDataPoint(0, GlobalContext))), GlobalContext);
+				l_point1 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(l_data.GetDataPoint(0, GlobalContext))), GlobalContext);
 				this.gzz.gzw(gyg, l_point1, l_linecolor, GlobalContext);
 				for (l_i = 1; l_i <= l_pointlen - 1; l_i = l_i + 1)
 				{
-					l_point2 = _l_globalContext.Visufplot.hbk(gzk, ((Acu)(l_data.GetDataPoint(l_i, GlobalContext))), GlobalContext);
+					l_point2 = _l_globalContext.Visufplot.hbk(gzk, ((PlotVector)(l_data.GetDataPoint(l_i, GlobalContext))), GlobalContext);
 					// Same thinning as the line models: skip points closer than Ady.hbn, but
 					// always keep the last.
-					if (_l_globalContext.Visufplot.hbm(_l_globalContext.Visufplot.hbd(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Ady.hbn || (l_i + 1) >= l_pointlen)
+					if (_l_globalContext.Visufplot.VectorLength(_l_globalContext.Visufplot.VectorSub(l_point2, l_point1, GlobalContext), GlobalContext) >= _l_globalContext.Visufplot.Ady.hbn || (l_i + 1) >= l_pointlen)
 					{
-						l_drawpointOffset.gxr = ((float)(l_point2.gxr));
+						l_drawpointOffset.X = ((float)(l_point2.X));
 						// The corner takes the new x and the old y, giving the stepped shape.
-						l_drawpointOffset.gxs = ((float)(l_point1.gxs));
-						this.gzm[0] = ((Acu)(l_point1.__getDeepCopy(GlobalContext)));
-						this.gzm[1] = ((Acu)(l_drawpointOffset.__getDeepCopy(GlobalContext)));
-						this.gzm[2] = ((Acu)(l_point2.__getDeepCopy(GlobalContext)));
+						l_drawpointOffset.Y = ((float)(l_point1.Y));
+						this.gzm[0] = ((PlotVector)(l_point1.__getDeepCopy(GlobalContext)));
+						this.gzm[1] = ((PlotVector)(l_drawpointOffset.__getDeepCopy(GlobalContext)));
+						this.gzm[2] = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));
 						// All three buffer entries are overwritten for each step before drawing,
 						// so no stale points from an earlier step are used.
 						gyg.DrawPolygon(this.hbc, this.gzm, this.hbu, GlobalContext);
 						this.gzz.gzw(gyg, l_point2, l_linecolor, GlobalContext);
-						l_point1 = ((Acu)(l_point2.__getDeepCopy(GlobalContext)));
+						l_point1 = ((PlotVector)(l_point2.__getDeepCopy(GlobalContext)));
 					}
 				}
 			}

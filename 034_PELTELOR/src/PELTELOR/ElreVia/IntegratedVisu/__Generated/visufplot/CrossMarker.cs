@@ -5,16 +5,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// first to set the diagonals and the pen.
     /// </summary>
     public class CrossMarker : Adn {
-        public Acu diagonalA;
-        public Acu diagonalB;
+        public PlotVector diagonalA;
+        public PlotVector diagonalB;
         public PlotPen penObject;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen pen;
         public CrossMarker(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             FbInit(false, false, GlobalContext);
         }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            diagonalA = new Acu(GlobalContext);
-            diagonalB = new Acu(GlobalContext);
+            diagonalA = new PlotVector(GlobalContext);
+            diagonalB = new PlotVector(GlobalContext);
             penObject = new PlotPen(GlobalContext);
             pen = penObject;
         }
@@ -25,8 +25,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         }
         public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             CrossMarker source = (CrossMarker)obj;
-            diagonalA = (Acu)source.diagonalA.__getDeepCopy(GlobalContext);
-            diagonalB = (Acu)source.diagonalB.__getDeepCopy(GlobalContext);
+            diagonalA = (PlotVector)source.diagonalA.__getDeepCopy(GlobalContext);
+            diagonalB = (PlotVector)source.diagonalB.__getDeepCopy(GlobalContext);
             penObject = (PlotPen)source.penObject.__getDeepCopy(GlobalContext);
             pen = source.pen;
         }
@@ -43,21 +43,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // and to has to get the two ends of one stroke, so the two strokes cross at the
             // position.
             float halfSize = 2f;
-            diagonalA.gxr = halfSize;
-            diagonalA.gxs = halfSize;
-            diagonalB.gxr = halfSize;
-            diagonalB.gxs = 0f - halfSize;
+            diagonalA.X = halfSize;
+            diagonalA.Y = halfSize;
+            diagonalB.X = halfSize;
+            diagonalB.Y = 0f - halfSize;
             // Only the pen settings come from config. The color set here is replaced by gzw on
             // every draw.
             pen.ApplyConfig((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)config.gzb, GlobalContext);
         }
-        public virtual void gzw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext context, Acu position, long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void gzw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext context, PlotVector position, long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)GlobalContext;
             // The color is set before both DrawLine calls, so both strokes share the color passed
             // in.
             pen.SetColor(color, GlobalContext);
-            context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)globals.Visufplot.hbd(position, diagonalA, GlobalContext), (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)globals.Visufplot.has(position, diagonalA, GlobalContext), GlobalContext);
-            context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)globals.Visufplot.hbd(position, diagonalB, GlobalContext), (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)globals.Visufplot.has(position, diagonalB, GlobalContext), GlobalContext);
+            context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)globals.Visufplot.VectorSub(position, diagonalA, GlobalContext), (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)globals.Visufplot.VectorAdd(position, diagonalA, GlobalContext), GlobalContext);
+            context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)globals.Visufplot.VectorSub(position, diagonalB, GlobalContext), (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)globals.Visufplot.VectorAdd(position, diagonalB, GlobalContext), GlobalContext);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
    public class Daz : IPlotAxis2, IPlotAxis, IAdditionalYAxis, IPlotAxisHasPlotData, IPlotAxisHasBackground
    {
       public Pza qca;
-      public Pie qcb;
+      public PlotVector qcb;
       public float qcc;
       public IDisplayDriver plm;
       public float qcd;
@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public virtual void __init(IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          this.qca = new Pza(GlobalContext);
-         this.qcb = new Pie(GlobalContext);
+         this.qcb = new PlotVector(GlobalContext);
          this.qcc = 0f;
          this.plm = null;
          this.qcd = 0f;
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
          Daz source = (Daz)obj;
          this.qca = (Pza)source.qca.__getDeepCopy(GlobalContext);
-         this.qcb = (Pie)source.qcb.__getDeepCopy(GlobalContext);
+         this.qcb = (PlotVector)source.qcb.__getDeepCopy(GlobalContext);
          this.qcc = (float)source.qcc;
          this.plm = source.plm;
          this.qcd = (float)source.qcd;
@@ -152,12 +152,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       
       public virtual float GlobalToAxis(IVisuStructVector point, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         point = (Pie)((Pie)point).__getDeepCopy(GlobalContext);
+         point = (PlotVector)((PlotVector)point).__getDeepCopy(GlobalContext);
          float result = 0f;
-         Pie direction = new Pie(GlobalContext);
+         PlotVector direction = new PlotVector(GlobalContext);
          float distance = 0f;
-         direction = (Pie)qff(GlobalContext);
-         distance = (float)context.Visufplot.qjp(direction, context.Visufplot.pmv((Pie)point, qcb, GlobalContext), GlobalContext);
+         direction = (PlotVector)qff(GlobalContext);
+         distance = (float)context.Visufplot.qjp(direction, context.Visufplot.VectorSub((PlotVector)point, qcb, GlobalContext), GlobalContext);
          // Linear map from distance along the axis to value: value = min + distance * range /
          // length. Example: min 0, max 100, length 400 and a point 100 px along the axis give 25.
          result = (float)((float)((float)GetRange(GlobalContext) / GetLength(GlobalContext)) * distance) + qcd;
@@ -180,17 +180,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// Draws one segment in the given colour, and only if it is at least 1 px tall and runs
       /// upward (start below end). The active axis uses line mode 2, the others mode 1.
       /// </summary>
-      public virtual void qdz(IDrawContext drawContext, IPen pen, Pie start, Pie end, long color, IGlobalContext GlobalContext) {
-         start = (Pie)start.__getDeepCopy(GlobalContext);
-         end = (Pie)end.__getDeepCopy(GlobalContext);
+      public virtual void qdz(IDrawContext drawContext, IPen pen, PlotVector start, PlotVector end, long color, IGlobalContext GlobalContext) {
+         start = (PlotVector)start.__getDeepCopy(GlobalContext);
+         end = (PlotVector)end.__getDeepCopy(GlobalContext);
          float height = 0f;
          Pmq segmentPen = new Pmq(GlobalContext);
          IDrawContext4 drawContext4 = null;
          short lineMode = 0;
-         height = (float)System.Math.Abs((float)start.pig - (float)end.pig);
+         height = (float)System.Math.Abs((float)start.Y - (float)end.Y);
          // Segments shorter than a pixel are dropped.
          if (height >= 1f) {
-            if (((float)start.pig > (float)end.pig)) {
+            if (((float)start.Y > (float)end.Y)) {
                ((Pmq)segmentPen).pjz = (color & 4294967295L);
                drawContext4 = drawContext as IDrawContext4;
                if (drawContext4 != null) {
@@ -249,28 +249,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// Fills a triangle at the end point: the tip is the end point itself, and the two corners
       /// are the arrow vector rotated by +angle and -angle and added to the end point.
       /// </summary>
-      public virtual void axf(IDrawContext drawContext, IPen pen, Pie start, Pie end, float arrowLength, float arrowAngle, IGlobalContext GlobalContext) {
+      public virtual void axf(IDrawContext drawContext, IPen pen, PlotVector start, PlotVector end, float arrowLength, float arrowAngle, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         start = (Pie)start.__getDeepCopy(GlobalContext);
-         end = (Pie)end.__getDeepCopy(GlobalContext);
-         Pie direction = new Pie(GlobalContext);
-         Pie arrowVector = new Pie(GlobalContext);
+         start = (PlotVector)start.__getDeepCopy(GlobalContext);
+         end = (PlotVector)end.__getDeepCopy(GlobalContext);
+         PlotVector direction = new PlotVector(GlobalContext);
+         PlotVector arrowVector = new PlotVector(GlobalContext);
          Qeg rotation = new Qeg(GlobalContext);
          Qeg counterRotation = new Qeg(GlobalContext);
-         Pie[] points;
+         PlotVector[] points;
          int[] dimensions = {3};
          points = __Generated.__Predefined.__ArrayCopy.__CREATE_39(dimensions, GlobalContext);
-         points[0] = new Pie(GlobalContext);
-         points[1] = new Pie(GlobalContext);
-         points[2] = new Pie(GlobalContext);
-         direction = (Pie)context.Visufplot.pmv(end, start, GlobalContext);
+         points[0] = new PlotVector(GlobalContext);
+         points[1] = new PlotVector(GlobalContext);
+         points[2] = new PlotVector(GlobalContext);
+         direction = (PlotVector)context.Visufplot.VectorSub(end, start, GlobalContext);
          // The arrow vector is derived from the axis direction and arrowLength.
-         arrowVector = (Pie)context.Visufplot.qjv(context.Visufplot.qjx(context.Visufplot.qjy(direction, GlobalContext), (float)arrowLength, GlobalContext), (float)context.Visufplot.pob(direction, GlobalContext), GlobalContext);
+         arrowVector = (PlotVector)context.Visufplot.qjv(context.Visufplot.qjx(context.Visufplot.qjy(direction, GlobalContext), (float)arrowLength, GlobalContext), (float)context.Visufplot.VectorLength(direction, GlobalContext), GlobalContext);
          rotation = (Qeg)context.Visufplot.qjz((float)arrowAngle, GlobalContext);
          counterRotation = (Qeg)context.Visufplot.qjz((float)(0.0f - arrowAngle), GlobalContext);
-         points[0] = (Pie)((Pie)end).__getDeepCopy(GlobalContext);
-         points[1] = (Pie)context.Visufplot.pmi(end, rotation.qeh(arrowVector, GlobalContext), GlobalContext);
-         points[2] = (Pie)context.Visufplot.pmi(end, counterRotation.qeh(arrowVector, GlobalContext), GlobalContext);
+         points[0] = (PlotVector)((PlotVector)end).__getDeepCopy(GlobalContext);
+         points[1] = (PlotVector)context.Visufplot.VectorAdd(end, rotation.qeh(arrowVector, GlobalContext), GlobalContext);
+         points[2] = (PlotVector)context.Visufplot.VectorAdd(end, counterRotation.qeh(arrowVector, GlobalContext), GlobalContext);
          drawContext.FillPolygon(pen.GetBrush(GlobalContext), (IVisuStructVector[])points, 3, GlobalContext);
       }
       
@@ -279,17 +279,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          float range = 0f;
          Pzd majorTicks = null;
          Pzd minorTicks = null;
-         Pie scale = new Pie(GlobalContext);
+         PlotVector scale = new PlotVector(GlobalContext);
          long subdivisions = 0L;
          float majorDistance = 0f;
          float firstTick = 0f;
          int tickCount = 0;
-         Pie tickDirection = new Pie(GlobalContext);
+         PlotVector tickDirection = new PlotVector(GlobalContext);
          float minorDistance = 0f;
          int minorCount = 0;
          float tickValue = 0f;
          int index = 0;
-         Pie tickPos = new Pie(GlobalContext);
+         PlotVector tickPos = new PlotVector(GlobalContext);
          char[] label;
          bool labelFlag = false;
          int trailingCount = 0;
@@ -303,7 +303,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          if (((float)0.0f == (float)GetLength(GlobalContext) || ((float)range <= (float)0.0f || (((Pza)qca).pzi <= 0f || !((bool)((object)majorTicks != context.Visuelembase.Constants2.NullObject)))))) {
          } else {
             // Scale is the screen vector for one value unit: axis delta divided by range.
-            scale = (Pie)context.Visufplot.qjv((Pie)GetDelta(GlobalContext), (float)range, GlobalContext);
+            scale = (PlotVector)context.Visufplot.qjv((PlotVector)GetDelta(GlobalContext), (float)range, GlobalContext);
             subdivisions = (__ConversionFunctions.DINT_TO_UDINT(((Pza)qca).pzm) & 4294967295L);
             majorDistance = (float)((Pza)qca).pzl;
             if (!((bool)(qcx))) {
@@ -328,11 +328,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // Tick marks point perpendicular to the axis: (0,1) for type 0, whose direction is
             // (1,0), and (-1,0) otherwise, whose direction is (0,-1).
             if (((int)(((Pza)qca).pzb) == (int)0)) {
-               tickDirection.pif = 0f;
-               tickDirection.pig = 1f;
+               tickDirection.X = 0f;
+               tickDirection.Y = 1f;
             } else {
-               tickDirection.pif = -1f;
-               tickDirection.pig = 0f;
+               tickDirection.X = -1f;
+               tickDirection.Y = 0f;
             }
             // Subdivisions is at least 2 when computed automatically. In fixed mode it comes
             // straight from config, and 0 would make minorDistance infinite.
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                tickValue = (float)firstTick;
                for (index = 0; (int)(index) <= (int)(tickCount - 1); index += 1) {
                   tickValue = (float)((float)firstTick + (float)((float)((int)(index)) * (float)majorDistance));
-                  tickPos = (Pie)context.Visufplot.pmi(qcb, context.Visufplot.qkk((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
+                  tickPos = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.qkk((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
                   tickCollector.qfd(tickPos, GlobalContext);
                }
                visitor.qkh(GlobalContext);
@@ -365,11 +365,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             tickValue = (float)firstTick;
             for (index = 0; (int)(index) <= (int)(tickCount - 1); index += 1) {
                tickValue = (float)((float)firstTick + (float)((float)((int)(index)) * (float)majorDistance));
-               tickPos = (Pie)context.Visufplot.pmi(qcb, context.Visufplot.qkk((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
+               tickPos = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.qkk((float)((float)((float)tickValue) - (float)qcd), scale, GlobalContext), GlobalContext);
                if (((bool)(majorTicks.pzf))) {
                   visitor.qkj(tickPos, GlobalContext);
                }
-               visitor.qki(tickPos, context.Visufplot.pmi(tickPos, context.Visufplot.qkk((float)majorTicks.pze, tickDirection, GlobalContext), GlobalContext), GlobalContext);
+               visitor.qki(tickPos, context.Visufplot.VectorAdd(tickPos, context.Visufplot.qkk((float)majorTicks.pze, tickDirection, GlobalContext), GlobalContext), GlobalContext);
                // Between two major ticks there are subdivisions - 1 minor ticks. None are drawn
                // after the last major tick, because the trailing block handles that stretch only
                // up to max.
@@ -397,8 +397,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       }
       
       public virtual void SetPos(IVisuStructVector position, IGlobalContext GlobalContext) {
-         position = (Pie)((Pie)position).__getDeepCopy(GlobalContext);
-         qcb = (Pie)((Pie)position).__getDeepCopy(GlobalContext);
+         position = (PlotVector)((PlotVector)position).__getDeepCopy(GlobalContext);
+         qcb = (PlotVector)((PlotVector)position).__getDeepCopy(GlobalContext);
       }
       
       public virtual IBrush GetLabelBrush(IGlobalContext GlobalContext) {
@@ -429,14 +429,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// <summary>
       /// Type 0 runs right (1,0), any other type upward (0,-1) in screen coordinates.
       /// </summary>
-      public virtual Pie qff(IGlobalContext GlobalContext) {
-         Pie direction = new Pie(GlobalContext);
+      public virtual PlotVector qff(IGlobalContext GlobalContext) {
+         PlotVector direction = new PlotVector(GlobalContext);
          if (((int)(((Pza)qca).pzb) == (int)0)) {
-            direction.pif = 1f;
-            direction.pig = 0f;
+            direction.X = 1f;
+            direction.Y = 0f;
          } else {
-            direction.pif = 0f;
-            direction.pig = -1f;
+            direction.X = 0f;
+            direction.Y = -1f;
          }
          return direction;
       }
@@ -480,11 +480,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       
       public virtual IVisuStructVector AxisToGlobal(float value, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         IVisuStructVector result = new Pie(GlobalContext);
-         Pie delta = new Pie(GlobalContext);
-         delta = (Pie)GetDelta(GlobalContext);
+         IVisuStructVector result = new PlotVector(GlobalContext);
+         PlotVector delta = new PlotVector(GlobalContext);
+         delta = (PlotVector)GetDelta(GlobalContext);
          // Inverse of GlobalToAxis: start position plus delta scaled by (value - min) / range.
-         result = (Pie)context.Visufplot.pmi(qcb, context.Visufplot.qkk((float)((float)((float)value - (float)qcd) / (float)GetRange(GlobalContext)), delta, GlobalContext), GlobalContext);
+         result = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.qkk((float)((float)((float)value - (float)qcd) / (float)GetRange(GlobalContext)), delta, GlobalContext), GlobalContext);
          return result;
       }
       
@@ -542,16 +542,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       
       public virtual IVisuStructVector GetDelta(IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         IVisuStructVector result = new Pie(GlobalContext);
-         Pie direction = new Pie(GlobalContext);
-         direction = (Pie)qff(GlobalContext);
-         result = (Pie)context.Visufplot.qkk((float)qcc, direction, GlobalContext);
+         IVisuStructVector result = new PlotVector(GlobalContext);
+         PlotVector direction = new PlotVector(GlobalContext);
+         direction = (PlotVector)qff(GlobalContext);
+         result = (PlotVector)context.Visufplot.qkk((float)qcc, direction, GlobalContext);
          return result;
       }
       
       public virtual IVisuStructVector GetPos(IGlobalContext GlobalContext) {
-         IVisuStructVector position = new Pie(GlobalContext);
-         position = (Pie)qcb.__getDeepCopy(GlobalContext);
+         IVisuStructVector position = new PlotVector(GlobalContext);
+         position = (PlotVector)qcb.__getDeepCopy(GlobalContext);
          return position;
       }
       
@@ -559,15 +559,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// Pens and label brush are reset to a default colour before SetConfig. The range is reset to
       /// 0..0, so ticks are skipped until SetRange sets min below max.
       /// </summary>
-      public virtual void Initialize(Pza config, Pie position, float length, IDisplayDriver displayDriver, IGlobalContext GlobalContext) {
+      public virtual void Initialize(Pza config, PlotVector position, float length, IDisplayDriver displayDriver, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
          config = (Pza)config.__getDeepCopy(GlobalContext);
-         position = (Pie)position.__getDeepCopy(GlobalContext);
+         position = (PlotVector)position.__getDeepCopy(GlobalContext);
          Pjy penConfig = new Pjy(GlobalContext);
          // qca must be set before SetConfig, since SetConfig only accepts a config of the same
          // type as qca.
          this.qca = (Pza)config.__getDeepCopy(GlobalContext);
-         this.qcb = (Pie)position.__getDeepCopy(GlobalContext);
+         this.qcb = (PlotVector)position.__getDeepCopy(GlobalContext);
          this.qcc = (float)length;
          this.plm = (IDisplayDriver)(displayDriver);
          this.qcd = 0f;
@@ -599,8 +599,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// </summary>
       public virtual void Initialize2(IVisuStructPlotAxisConfig config, IDisplayDriver displayDriver, IGlobalContext GlobalContext) {
          config = (Pza)((Pza)config).__getDeepCopy(GlobalContext);
-         Pie position = new Pie(GlobalContext);
-         this.Initialize((Pza)config, (Pie)position, 0f, displayDriver, GlobalContext);
+         PlotVector position = new PlotVector(GlobalContext);
+         this.Initialize((Pza)config, (PlotVector)position, 0f, displayDriver, GlobalContext);
       }
       
       public virtual short GetAxisType(IGlobalContext GlobalContext) {
@@ -611,10 +611,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       
       public virtual IVisuStructVector GetOrigin(IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         IVisuStructVector result = new Pie(GlobalContext);
+         IVisuStructVector result = new PlotVector(GlobalContext);
          float span = 0f;
          float ratio = 0f;
-         Pie delta = new Pie(GlobalContext);
+         PlotVector delta = new PlotVector(GlobalContext);
          // Origin is the screen point where value 0 falls. Its fraction along the axis is min /
          // (min - max). Example: min -10, max 30 give 0.25.
          span = (float)((float)qcd - (float)qce);
@@ -625,8 +625,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          } else {
             ratio = (float)((float)qcd / (float)span);
          }
-         delta = (Pie)GetDelta(GlobalContext);
-         result = (Pie)context.Visufplot.pmi(qcb, context.Visufplot.qjx(delta, (float)ratio, GlobalContext), GlobalContext);
+         delta = (PlotVector)GetDelta(GlobalContext);
+         result = (PlotVector)context.Visufplot.VectorAdd(qcb, context.Visufplot.qjx(delta, (float)ratio, GlobalContext), GlobalContext);
          return result;
       }
       
@@ -649,23 +649,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// </summary>
       public virtual void DrawDescription(IDrawContext drawContext, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         Pie textPos = new Pie(GlobalContext);
-         Pie delta = new Pie(GlobalContext);
-         Pie offset = new Pie(GlobalContext);
+         PlotVector textPos = new PlotVector(GlobalContext);
+         PlotVector delta = new PlotVector(GlobalContext);
+         PlotVector offset = new PlotVector(GlobalContext);
          bool vertical = false;
          IDrawContext2 drawContext2 = null;
          IDrawContext4 drawContext4 = null;
          bool hasDrawContext2 = false;
          if (((bool)(((Pza)qca).pzx))) {
-            delta = (Pie)GetDelta(GlobalContext);
+            delta = (PlotVector)GetDelta(GlobalContext);
             if (((int)GetAxisType(GlobalContext) == (int)1)) {
-               offset.pif = 5f;
-               offset.pig = 0f;
-               textPos = (Pie)context.Visufplot.pmi(context.Visufplot.pmi(qcb, delta, GlobalContext), offset, GlobalContext);
+               offset.X = 5f;
+               offset.Y = 0f;
+               textPos = (PlotVector)context.Visufplot.VectorAdd(context.Visufplot.VectorAdd(qcb, delta, GlobalContext), offset, GlobalContext);
             } else {
-               offset.pif = 50f;
-               offset.pig = 15f;
-               textPos = (Pie)context.Visufplot.pmv(context.Visufplot.pmi(qcb, delta, GlobalContext), offset, GlobalContext);
+               offset.X = 50f;
+               offset.Y = 15f;
+               textPos = (PlotVector)context.Visufplot.VectorSub(context.Visufplot.VectorAdd(qcb, delta, GlobalContext), offset, GlobalContext);
             }
             drawContext2 = drawContext as IDrawContext2;
             hasDrawContext2 = (bool)(!((object)(drawContext2) == null));
@@ -694,9 +694,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// Draws the axis line split into one coloured segment per visible variable, at most 20.
       /// Without variables it draws a single line with the given pen.
       /// </summary>
-      public virtual void qfs(IDrawContext drawContext, IPen pen, Pie start, Pie end, IGlobalContext GlobalContext) {
-         start = (Pie)start.__getDeepCopy(GlobalContext);
-         end = (Pie)end.__getDeepCopy(GlobalContext);
+      public virtual void qfs(IDrawContext drawContext, IPen pen, PlotVector start, PlotVector end, IGlobalContext GlobalContext) {
+         start = (PlotVector)start.__getDeepCopy(GlobalContext);
+         end = (PlotVector)end.__getDeepCopy(GlobalContext);
          ITraceMgrVariableEnumerator enumerator = null;
          ITraceMgrVariable variable = null;
          ITraceMgrVariable3 variable3 = null;
@@ -737,15 +737,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                   }
                }
             }
-            height = (float)System.Math.Abs((float)start.pig - (float)end.pig);
+            height = (float)System.Math.Abs((float)start.Y - (float)end.Y);
             // Segments share the height equally and run upward from start, matching the upward
             // direction of the non-zero axis type. Example: 300 px and 3 colours give 100 px each.
             segmentLength = (float)(((float)height / (float)((int)(count - 1))));
             for (index = 1; (int)(index) <= (int)(count - 1); index += 1) {
-               end.pig = (float)((float)((float)start.pig) - (float)segmentLength);
-               qdz(drawContext, (IPen)(pen), (Pie)(start), (Pie)(end), (long)colors[index - 1], GlobalContext);
-               end.pig = (float)((float)((float)end.pig) - (float)segmentLength);
-               start.pig = (float)((float)((float)start.pig) - (float)segmentLength);
+               end.Y = (float)((float)((float)start.Y) - (float)segmentLength);
+               qdz(drawContext, (IPen)(pen), (PlotVector)(start), (PlotVector)(end), (long)colors[index - 1], GlobalContext);
+               end.Y = (float)((float)((float)end.Y) - (float)segmentLength);
+               start.Y = (float)((float)((float)start.Y) - (float)segmentLength);
             }
          }
       }
@@ -832,15 +832,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       
       public virtual void DrawAxis(IDrawContext drawContext, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         Pie start = new Pie(GlobalContext);
-         Pie delta = new Pie(GlobalContext);
-         Pie end = new Pie(GlobalContext);
-         start = (Pie)GetPos(GlobalContext);
-         delta = (Pie)GetDelta(GlobalContext);
-         end = (Pie)context.Visufplot.pmi(start, delta, GlobalContext);
-         qfs(drawContext, (IPen)(qcq), (Pie)(start), (Pie)(end), GlobalContext);
+         PlotVector start = new PlotVector(GlobalContext);
+         PlotVector delta = new PlotVector(GlobalContext);
+         PlotVector end = new PlotVector(GlobalContext);
+         start = (PlotVector)GetPos(GlobalContext);
+         delta = (PlotVector)GetDelta(GlobalContext);
+         end = (PlotVector)context.Visufplot.VectorAdd(start, delta, GlobalContext);
+         qfs(drawContext, (IPen)(qcq), (PlotVector)(start), (PlotVector)(end), GlobalContext);
          // The arrowhead uses the axis pen's brush, 10 px long.
-         axf(drawContext, (IPen)(qcq), (Pie)(start), (Pie)(end), 10f, (float)(((float)((float)context.Visufplot.Poe.dyt) / 7.0f)), GlobalContext);
+         axf(drawContext, (IPen)(qcq), (PlotVector)(start), (PlotVector)(end), 10f, (float)(((float)((float)context.Visufplot.Poe.dyt) / 7.0f)), GlobalContext);
       }
       
       public virtual IPen GetMajorTickMarkPen(IGlobalContext GlobalContext) {
@@ -853,9 +853,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
       /// Uses rotated text when IDrawContext4 supports it. Otherwise pzw is split into lines drawn
       /// one below the other, each moved down by the font size pzs.
       /// </summary>
-      public virtual void qjo(IDrawContext2 drawContext2, IDrawContext4 drawContext4, bool vertical, Pie position, IGlobalContext GlobalContext) {
+      public virtual void qjo(IDrawContext2 drawContext2, IDrawContext4 drawContext4, bool vertical, PlotVector position, IGlobalContext GlobalContext) {
          __GlobalContext context = (__GlobalContext)GlobalContext;
-         position = (Pie)position.__getDeepCopy(GlobalContext);
+         position = (PlotVector)position.__getDeepCopy(GlobalContext);
          __Generated.stringutils.Qgd text = new __Generated.stringutils.Qgd(0, 16L, GlobalContext);
          long stringType = 0L;
          int bufferSize = 0;
@@ -884,7 +884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                for (line = 1; (int)(line) <= (int)(lineCount); line += 1) {
                   text.qgw(1, (int)(line), (__Generated.stringutils.Qgd)(lineText), GlobalContext);
                   drawContext2.DrawText2(lineText.ogc, (bool)(vertical), (IVisuStructVector)(position), (IFont)(qcw), (IBrush)(qcv), (short)0, (short)0, GlobalContext);
-                  position.pig = (float)((float)((float)position.pig) + (float)((float)((Pza)qca).pzp.pzs));
+                  position.Y = (float)((float)((float)position.Y) + (float)((float)((Pza)qca).pzp.pzs));
                }
             }
          }

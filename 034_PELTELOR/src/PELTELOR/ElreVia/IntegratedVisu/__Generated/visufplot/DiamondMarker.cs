@@ -7,33 +7,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     public class DiamondMarker : Adn {
         public PlotBrush brushObject;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IBrush brush;
-        public Acu offsetTop;
-        public Acu offsetLeft;
-        public Acu offsetBottom;
-        public Acu offsetRight;
+        public PlotVector offsetTop;
+        public PlotVector offsetLeft;
+        public PlotVector offsetBottom;
+        public PlotVector offsetRight;
         /// <summary>
         /// Holds exactly four entries, one per polygon corner, in the order top, left, bottom,
         /// right so the outline goes round without crossing itself.
         /// </summary>
-        public Acu[] corners;
+        public PlotVector[] corners;
         public DiamondMarker(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             FbInit(false, false, GlobalContext);
         }
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             brushObject = new PlotBrush(GlobalContext);
             brush = brushObject;
-            offsetTop = new Acu(GlobalContext);
-            offsetLeft = new Acu(GlobalContext);
-            offsetBottom = new Acu(GlobalContext);
-            offsetRight = new Acu(GlobalContext);
+            offsetTop = new PlotVector(GlobalContext);
+            offsetLeft = new PlotVector(GlobalContext);
+            offsetBottom = new PlotVector(GlobalContext);
+            offsetRight = new PlotVector(GlobalContext);
             DiamondMarker self = this;
             int[] dimensions = new int[1];
             dimensions[0] = 4;
-            self.corners = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_28(dimensions, GlobalContext);
-            corners[0] = new Acu(GlobalContext);
-            corners[1] = new Acu(GlobalContext);
-            corners[2] = new Acu(GlobalContext);
-            corners[3] = new Acu(GlobalContext);
+            self.corners = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(dimensions, GlobalContext);
+            corners[0] = new PlotVector(GlobalContext);
+            corners[1] = new PlotVector(GlobalContext);
+            corners[2] = new PlotVector(GlobalContext);
+            corners[3] = new PlotVector(GlobalContext);
         }
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             DiamondMarker copy = new DiamondMarker(GlobalContext);
@@ -44,10 +44,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             DiamondMarker source = (DiamondMarker)obj;
             brushObject = (PlotBrush)source.brushObject.__getDeepCopy(GlobalContext);
             brush = source.brush;
-            offsetTop = (Acu)source.offsetTop.__getDeepCopy(GlobalContext);
-            offsetLeft = (Acu)source.offsetLeft.__getDeepCopy(GlobalContext);
-            offsetBottom = (Acu)source.offsetBottom.__getDeepCopy(GlobalContext);
-            offsetRight = (Acu)source.offsetRight.__getDeepCopy(GlobalContext);
+            offsetTop = (PlotVector)source.offsetTop.__getDeepCopy(GlobalContext);
+            offsetLeft = (PlotVector)source.offsetLeft.__getDeepCopy(GlobalContext);
+            offsetBottom = (PlotVector)source.offsetBottom.__getDeepCopy(GlobalContext);
+            offsetRight = (PlotVector)source.offsetRight.__getDeepCopy(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.corners, corners, GlobalContext);
         }
         public virtual bool FbInit(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -62,26 +62,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // With size 3 the corners sit 3 units from the centre on each axis, so the diamond
             // spans 6 units across and 6 units high.
             float size = 3f;
-            offsetTop.gxr = 0f;
-            offsetTop.gxs = 0f - size;
-            offsetLeft.gxr = 0f - size;
-            offsetLeft.gxs = 0f;
-            offsetBottom.gxr = 0f;
-            offsetBottom.gxs = size;
-            offsetRight.gxr = size;
-            offsetRight.gxs = 0f;
+            offsetTop.X = 0f;
+            offsetTop.Y = 0f - size;
+            offsetLeft.X = 0f - size;
+            offsetLeft.Y = 0f;
+            offsetBottom.X = 0f;
+            offsetBottom.Y = size;
+            offsetRight.X = size;
+            offsetRight.Y = 0f;
             // Sets a starting color only. gzw overwrites it with the color passed in on every
             // call.
             brush.SetColor(config.gzb.gzc, GlobalContext);
         }
-        public virtual void gzw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext context, Acu position, long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void gzw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext context, PlotVector position, long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)GlobalContext;
             // The corner Acu objects are replaced on every call, so the array always holds this
             // call's position and not the one from the previous call.
-            corners[0] = globals.Visufplot.has(offsetTop, position, GlobalContext);
-            corners[1] = globals.Visufplot.has(offsetLeft, position, GlobalContext);
-            corners[2] = globals.Visufplot.has(offsetBottom, position, GlobalContext);
-            corners[3] = globals.Visufplot.has(offsetRight, position, GlobalContext);
+            corners[0] = globals.Visufplot.VectorAdd(offsetTop, position, GlobalContext);
+            corners[1] = globals.Visufplot.VectorAdd(offsetLeft, position, GlobalContext);
+            corners[2] = globals.Visufplot.VectorAdd(offsetBottom, position, GlobalContext);
+            corners[3] = globals.Visufplot.VectorAdd(offsetRight, position, GlobalContext);
             brush.SetColor(color, GlobalContext);
             // The count of 4 must match the length of corners. A larger count would read past the
             // array.

@@ -6,7 +6,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     /// piece gets its zone's color. Initialize must set a marker before Draw.
     /// </summary>
     public class LimitLineRenderer : LineRendererBase, Adj {
-        public Acu[] points;
+        public PlotVector[] points;
         /// <summary>
         /// Must not exceed the length of points, which is 100. The flush logic writes up to index
         /// maxPoints - 1.
@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             self.points = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_28(dimensions, GlobalContext);
             i = 0;
             for (; i < 100; i++) {
-                points[i] = new Acu(GlobalContext);
+                points[i] = new PlotVector(GlobalContext);
             }
             maxPoints = 100;
         }
@@ -51,18 +51,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         /// with from.gxs = 10, to.gxs = 30 and limitY = 20, the factor is 0.5 and the result lies
         /// halfway. Draw calls it only for points in different zones, so their gxs values differ.
         /// </summary>
-        public virtual Acu IntersectAtY(Acu from, Acu to, float limitY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual PlotVector IntersectAtY(PlotVector from, PlotVector to, float limitY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)GlobalContext;
-            from = (Acu)from.__getDeepCopy(GlobalContext);
-            to = (Acu)to.__getDeepCopy(GlobalContext);
-            Acu result = new Acu(GlobalContext);
-            Acu direction = new Acu(GlobalContext);
+            from = (PlotVector)from.__getDeepCopy(GlobalContext);
+            to = (PlotVector)to.__getDeepCopy(GlobalContext);
+            PlotVector result = new PlotVector(GlobalContext);
+            PlotVector direction = new PlotVector(GlobalContext);
             float factor = 0f;
-            direction = globals.Visufplot.hbd(to, from, GlobalContext);
+            direction = globals.Visufplot.VectorSub(to, from, GlobalContext);
             // The factor is not clamped. A limitY outside the span of the two points gives a point
             // beyond the segment.
-            factor = (float)((limitY - from.gxs) / direction.gxs);
-            result = globals.Visufplot.has(from, globals.Visufplot.hcm(factor, direction, GlobalContext), GlobalContext);
+            factor = (float)((limitY - from.Y) / direction.Y);
+            result = globals.Visufplot.VectorAdd(from, globals.Visufplot.hcm(factor, direction, GlobalContext), GlobalContext);
             return result;
         }
         public override void FbExit(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -70,15 +70,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         public virtual void Draw(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext context, Adk transform, Ada config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)GlobalContext;
             config = (Ada)config.__getDeepCopy(GlobalContext);
-            Acu point = new Acu(GlobalContext);
-            Acu screenPoint = new Acu(GlobalContext);
-            Acu previousPoint = new Acu(GlobalContext);
-            Acu previousScreenPoint = new Acu(GlobalContext);
-            Acu firstLimitCrossing = new Acu(GlobalContext);
-            Acu firstLimitScreenPoint = new Acu(GlobalContext);
-            Acu secondLimitCrossing = new Acu(GlobalContext);
-            Acu secondLimitScreenPoint = new Acu(GlobalContext);
-            Acu segmentStart = new Acu(GlobalContext);
+            PlotVector point = new PlotVector(GlobalContext);
+            PlotVector screenPoint = new PlotVector(GlobalContext);
+            PlotVector previousPoint = new PlotVector(GlobalContext);
+            PlotVector previousScreenPoint = new PlotVector(GlobalContext);
+            PlotVector firstLimitCrossing = new PlotVector(GlobalContext);
+            PlotVector firstLimitScreenPoint = new PlotVector(GlobalContext);
+            PlotVector secondLimitCrossing = new PlotVector(GlobalContext);
+            PlotVector secondLimitScreenPoint = new PlotVector(GlobalContext);
+            PlotVector segmentStart = new PlotVector(GlobalContext);
             short zone = 0;
             short previousZone = 0;
             int count = 0;
@@ -91,27 +91,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 // Initialize applied.
                 pen.ApplyConfig((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)config.gzb, GlobalContext);
                 data = config.gza;
-                previousPoint = (Acu)data.GetDataPoint(0, GlobalContext);
+                previousPoint = (PlotVector)data.GetDataPoint(0, GlobalContext);
                 previousScreenPoint = globals.Visufplot.hbk(transform, previousPoint, GlobalContext);
-                previousZone = globals.Visufplot.hbs((float)previousPoint.gxs, config, GlobalContext);
+                previousZone = globals.Visufplot.hbs((float)previousPoint.Y, config, GlobalContext);
                 pen.SetColor(globals.Visufplot.hbq(previousZone, config, GlobalContext), GlobalContext);
                 // The first point is always marked, in its own zone's color.
                 marker.gzw(context, previousScreenPoint, pen.GetColor(GlobalContext), GlobalContext);
                 bufferCount = 0;
-                points[bufferCount] = (Acu)previousScreenPoint.__getDeepCopy(GlobalContext);
+                points[bufferCount] = (PlotVector)previousScreenPoint.__getDeepCopy(GlobalContext);
                 bufferCount++;
                 index = 1;
                 // Invariant: points[0 .. bufferCount-1] holds a run of screen points that are all
                 // in previousZone, so they can be drawn as one polyline in the current pen color.
                 while (!(index > count - 1)) {
-                    point = (Acu)data.GetDataPoint(index, GlobalContext);
+                    point = (PlotVector)data.GetDataPoint(index, GlobalContext);
                     screenPoint = globals.Visufplot.hbk(transform, point, GlobalContext);
                     // A point closer than minPointDistance to the last accepted point is skipped,
                     // except for the last sample. previous* values advance only on accepted
                     // points, so the distance builds up across skipped samples.
-                    if (globals.Visufplot.hbm(globals.Visufplot.hbd(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < globals.Visufplot.Ady.minPointDistance && index + 1 < count) {
+                    if (globals.Visufplot.VectorLength(globals.Visufplot.VectorSub(screenPoint, previousScreenPoint, GlobalContext), GlobalContext) < globals.Visufplot.Ady.minPointDistance && index + 1 < count) {
                     } else {
-                        zone = globals.Visufplot.hbs((float)point.gxs, config, GlobalContext);
+                        zone = globals.Visufplot.hbs((float)point.Y, config, GlobalContext);
                         if (previousZone == zone) {
                             // The buffer is full. Flush it, then start again so the next run stays
                             // joined to the flushed one.
@@ -122,10 +122,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                                 // where the previous one ended and no gap appears. For example,
                                 // after 100 points are flushed, old slot 99 becomes slot 0 and
                                 // bufferCount becomes 1.
-                                points[bufferCount] = (Acu)points[maxPoints - 1].__getDeepCopy(GlobalContext);
+                                points[bufferCount] = (PlotVector)points[maxPoints - 1].__getDeepCopy(GlobalContext);
                                 bufferCount++;
                             }
-                            points[bufferCount] = (Acu)screenPoint.__getDeepCopy(GlobalContext);
+                            points[bufferCount] = (PlotVector)screenPoint.__getDeepCopy(GlobalContext);
                             bufferCount++;
                         } else {
                             // The run so far is drawn before the pen color changes, so it keeps
@@ -137,8 +137,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             // Every zone pair that can reach this branch sets segmentStart below,
                             // because previousZone differs from zone. This reset only gives a
                             // defined start value.
-                            segmentStart.gxr = 0f;
-                            segmentStart.gxs = 0f;
+                            segmentStart.X = 0f;
+                            segmentStart.Y = 0f;
                             if (0 == previousZone) {
                                 // The crossing of limit gzg.ecc is found in data space and then
                                 // transformed, so the split point lies exactly on the limit and
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                                 // The piece up to the first limit is still drawn in previousZone's
                                 // color, since the pen has not changed yet.
                                 context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)previousScreenPoint, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)firstLimitScreenPoint, GlobalContext);
-                                segmentStart = (Acu)firstLimitScreenPoint.__getDeepCopy(GlobalContext);
+                                segmentStart = (PlotVector)firstLimitScreenPoint.__getDeepCopy(GlobalContext);
                                 // A jump from zone 0 to zone 2 passes through zone 1. The middle
                                 // piece between the two limit crossings is drawn in zone 1's
                                 // color.
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                                     secondLimitScreenPoint = globals.Visufplot.hbk(transform, secondLimitCrossing, GlobalContext);
                                     pen.SetColor(globals.Visufplot.hbq(1, config, GlobalContext), GlobalContext);
                                     context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)firstLimitScreenPoint, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)secondLimitScreenPoint, GlobalContext);
-                                    segmentStart = (Acu)secondLimitScreenPoint.__getDeepCopy(GlobalContext);
+                                    segmentStart = (PlotVector)secondLimitScreenPoint.__getDeepCopy(GlobalContext);
                                 }
                             } else {
                                 if (1 == previousZone) {
@@ -168,13 +168,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                                         firstLimitCrossing = IntersectAtY(previousPoint, point, (float)config.gzg.ecc, GlobalContext);
                                         firstLimitScreenPoint = globals.Visufplot.hbk(transform, firstLimitCrossing, GlobalContext);
                                         context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)previousScreenPoint, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)firstLimitScreenPoint, GlobalContext);
-                                        segmentStart = (Acu)firstLimitScreenPoint.__getDeepCopy(GlobalContext);
+                                        segmentStart = (PlotVector)firstLimitScreenPoint.__getDeepCopy(GlobalContext);
                                     } else {
                                         if (2 == zone) {
                                             secondLimitCrossing = IntersectAtY(previousPoint, point, (float)config.gzi.ecc, GlobalContext);
                                             secondLimitScreenPoint = globals.Visufplot.hbk(transform, secondLimitCrossing, GlobalContext);
                                             context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)previousScreenPoint, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)secondLimitScreenPoint, GlobalContext);
-                                            segmentStart = (Acu)secondLimitScreenPoint.__getDeepCopy(GlobalContext);
+                                            segmentStart = (PlotVector)secondLimitScreenPoint.__getDeepCopy(GlobalContext);
                                         }
                                     }
                                 } else {
@@ -184,13 +184,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                                         secondLimitCrossing = IntersectAtY(previousPoint, point, (float)config.gzi.ecc, GlobalContext);
                                         secondLimitScreenPoint = globals.Visufplot.hbk(transform, secondLimitCrossing, GlobalContext);
                                         context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)previousScreenPoint, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)secondLimitScreenPoint, GlobalContext);
-                                        segmentStart = (Acu)secondLimitScreenPoint.__getDeepCopy(GlobalContext);
+                                        segmentStart = (PlotVector)secondLimitScreenPoint.__getDeepCopy(GlobalContext);
                                         if (0 == zone) {
                                             firstLimitCrossing = IntersectAtY(secondLimitCrossing, point, (float)config.gzg.ecc, GlobalContext);
                                             firstLimitScreenPoint = globals.Visufplot.hbk(transform, firstLimitCrossing, GlobalContext);
                                             pen.SetColor(globals.Visufplot.hbq(1, config, GlobalContext), GlobalContext);
                                             context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)secondLimitScreenPoint, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)firstLimitScreenPoint, GlobalContext);
-                                            segmentStart = (Acu)firstLimitScreenPoint.__getDeepCopy(GlobalContext);
+                                            segmentStart = (PlotVector)firstLimitScreenPoint.__getDeepCopy(GlobalContext);
                                         }
                                     }
                                 }
@@ -202,14 +202,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                             context.DrawLine(pen, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)segmentStart, (PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)screenPoint, GlobalContext);
                             // The new run starts at the point itself. The crossing pieces were
                             // already drawn as separate lines, so they are not buffered.
-                            points[bufferCount] = (Acu)screenPoint.__getDeepCopy(GlobalContext);
+                            points[bufferCount] = (PlotVector)screenPoint.__getDeepCopy(GlobalContext);
                             bufferCount++;
                         }
                         // The marker uses the pen's current color, which is the color of this
                         // point's zone.
                         marker.gzw(context, screenPoint, pen.GetColor(GlobalContext), GlobalContext);
-                        previousPoint = (Acu)point.__getDeepCopy(GlobalContext);
-                        previousScreenPoint = (Acu)screenPoint.__getDeepCopy(GlobalContext);
+                        previousPoint = (PlotVector)point.__getDeepCopy(GlobalContext);
+                        previousScreenPoint = (PlotVector)screenPoint.__getDeepCopy(GlobalContext);
                         previousZone = zone;
                     }
                     index++;

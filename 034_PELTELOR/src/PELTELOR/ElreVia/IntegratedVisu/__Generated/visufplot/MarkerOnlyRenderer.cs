@@ -36,10 +36,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             config = (Ada)config.__getDeepCopy(GlobalContext);
             int count = 0;
             PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData data = null;
-            Acu lastDrawn = new Acu(GlobalContext);
+            PlotVector lastDrawn = new PlotVector(GlobalContext);
             int index = 0;
-            Acu point = new Acu(GlobalContext);
-            Acu screenPoint = new Acu(GlobalContext);
+            PlotVector point = new PlotVector(GlobalContext);
+            PlotVector screenPoint = new PlotVector(GlobalContext);
             long color = 0L;
             // When count is 0 nothing is drawn. When count is 1 the loop never runs, so the single
             // point gets no marker.
@@ -47,23 +47,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             if (!(0 == count)) {
                 data = config.gza;
                 // Point 0 is only used as the reference for spacing. It receives no marker itself.
-                lastDrawn = globals.Visufplot.hbk(transform, (Acu)data.GetDataPoint(0, GlobalContext), GlobalContext);
+                lastDrawn = globals.Visufplot.hbk(transform, (PlotVector)data.GetDataPoint(0, GlobalContext), GlobalContext);
                 index = 1;
                 for (; !(index > count - 1); index++) {
-                    point = (Acu)data.GetDataPoint(index, GlobalContext);
+                    point = (PlotVector)data.GetDataPoint(index, GlobalContext);
                     screenPoint = globals.Visufplot.hbk(transform, point, GlobalContext);
                     // A marker is drawn once the distance from the last marked point reaches
                     // minPointDistance (4), or on the last point, so the final sample is always
                     // marked. The distance is measured from the last marked point and not from the
                     // previous sample, so dense runs are thinned instead of skipped entirely.
-                    if (globals.Visufplot.hbm(globals.Visufplot.hbd(lastDrawn, screenPoint, GlobalContext), GlobalContext) >= globals.Visufplot.Ady.minPointDistance || index + 1 >= count) {
+                    if (globals.Visufplot.VectorLength(globals.Visufplot.VectorSub(lastDrawn, screenPoint, GlobalContext), GlobalContext) >= globals.Visufplot.Ady.minPointDistance || index + 1 >= count) {
                         // The color is chosen from the sample's gxs value in data space, not from
                         // its screen position.
-                        color = globals.Visufplot.hbo((float)point.gxs, config, GlobalContext) & 4294967295L;
+                        color = globals.Visufplot.hbo((float)point.Y, config, GlobalContext) & 4294967295L;
                         marker.gzw(context, screenPoint, color, GlobalContext);
                         // Copied so that later reuse of screenPoint cannot move the reference
                         // point.
-                        lastDrawn = (Acu)screenPoint.__getDeepCopy(GlobalContext);
+                        lastDrawn = (PlotVector)screenPoint.__getDeepCopy(GlobalContext);
                     }
                 }
             }

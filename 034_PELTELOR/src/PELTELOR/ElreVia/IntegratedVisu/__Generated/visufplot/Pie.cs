@@ -343,7 +343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// <summary>
         /// Empty, so the no-marker style costs nothing per point.
         /// </summary>
-        public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.Pie plj, long ane, IGlobalContext GlobalContext) {
+        public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.PlotVector plj, long ane, IGlobalContext GlobalContext) {
         }
     }
 

@@ -4,11 +4,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
     public class Plx : visufplot.Plh {
         public visufplot.Plz ply;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IBrush pmb;
-        public visufplot.Pie pmc;
-        public visufplot.Pie pmd;
-        public visufplot.Pie pme;
-        public visufplot.Pie pmf;
-        public visufplot.Pie[] pmg;
+        public visufplot.PlotVector pmc;
+        public visufplot.PlotVector pmd;
+        public visufplot.PlotVector pme;
+        public visufplot.PlotVector pmf;
+        public visufplot.PlotVector[] pmg;
         
         public Plx(IGlobalContext GlobalContext) {
             __GlobalContext _GlobalContext = ((__GlobalContext)(GlobalContext));
@@ -20,20 +20,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.ply = new visufplot.Plz(GlobalContext);
             // pmb is the same object as ply, so SetColor on the brush changes ply.pjz.
             this.pmb = this.ply;
-            this.pmc = new visufplot.Pie(GlobalContext);
-            this.pmd = new visufplot.Pie(GlobalContext);
-            this.pme = new visufplot.Pie(GlobalContext);
-            this.pmf = new visufplot.Pie(GlobalContext);
+            this.pmc = new visufplot.PlotVector(GlobalContext);
+            this.pmd = new visufplot.PlotVector(GlobalContext);
+            this.pme = new visufplot.PlotVector(GlobalContext);
+            this.pmf = new visufplot.PlotVector(GlobalContext);
             visufplot.Plx target = this;
             int[] dimensions = new int[1];
             dimensions[0] = 4;
             // pmg always holds four vertex slots, and __MOVE into it assumes the source array has
             // the same length.
-            target.pmg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_39(dimensions, GlobalContext);
-            this.pmg[0] = new visufplot.Pie(GlobalContext);
-            this.pmg[1] = new visufplot.Pie(GlobalContext);
-            this.pmg[2] = new visufplot.Pie(GlobalContext);
-            this.pmg[3] = new visufplot.Pie(GlobalContext);
+            target.pmg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_44(dimensions, GlobalContext);
+            this.pmg[0] = new visufplot.PlotVector(GlobalContext);
+            this.pmg[1] = new visufplot.PlotVector(GlobalContext);
+            this.pmg[2] = new visufplot.PlotVector(GlobalContext);
+            this.pmg[3] = new visufplot.PlotVector(GlobalContext);
         }
 
         public virtual System.Object __getDeepCopy(IGlobalContext GlobalContext) {
@@ -49,10 +49,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // pmb is copied by reference and still points at the source's brush rather than at the
             // fresh ply copy above.
             this.pmb = cast.pmb;
-            this.pmc = ((visufplot.Pie)(cast.pmc.__getDeepCopy(GlobalContext)));
-            this.pmd = ((visufplot.Pie)(cast.pmd.__getDeepCopy(GlobalContext)));
-            this.pme = ((visufplot.Pie)(cast.pme.__getDeepCopy(GlobalContext)));
-            this.pmf = ((visufplot.Pie)(cast.pmf.__getDeepCopy(GlobalContext)));
+            this.pmc = ((visufplot.PlotVector)(cast.pmc.__getDeepCopy(GlobalContext)));
+            this.pmd = ((visufplot.PlotVector)(cast.pmd.__getDeepCopy(GlobalContext)));
+            this.pme = ((visufplot.PlotVector)(cast.pme.__getDeepCopy(GlobalContext)));
+            this.pmf = ((visufplot.PlotVector)(cast.pmf.__getDeepCopy(GlobalContext)));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(cast.pmg, this.pmg, GlobalContext);
         }
 
@@ -67,38 +67,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // caller's Pjv.
             plf = ((visufplot.Pjv)(plf.__getDeepCopy(GlobalContext)));
             float markerSize = ((float)(3f));
-            this.pmc.pif = ((float)(0f));
+            this.pmc.X = ((float)(0f));
             // Four points at distance 3 on each axis around the origin, in order top (0,-3), left
             // (-3,0), bottom (0,3), right (3,0), so the polygon drawn in pli is a diamond 6 units
             // across and 6 high.
-            this.pmc.pig = ((float)((0f - markerSize)));
-            this.pmd.pif = ((float)((0f - markerSize)));
-            this.pmd.pig = ((float)(0f));
-            this.pme.pif = ((float)(0f));
-            this.pme.pig = ((float)(markerSize));
-            this.pmf.pif = ((float)(markerSize));
-            this.pmf.pig = ((float)(0f));
+            this.pmc.Y = ((float)((0f - markerSize)));
+            this.pmd.X = ((float)((0f - markerSize)));
+            this.pmd.Y = ((float)(0f));
+            this.pme.X = ((float)(0f));
+            this.pme.Y = ((float)(markerSize));
+            this.pmf.X = ((float)(markerSize));
+            this.pmf.Y = ((float)(0f));
             this.pmb.SetColor(plf.pjx.pjz, GlobalContext);
         }
 
         public virtual void alb(IGlobalContext GlobalContext) {
         }
 
-        public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.Pie plj, long ane, IGlobalContext GlobalContext) {
+        public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.PlotVector plj, long ane, IGlobalContext GlobalContext) {
             __GlobalContext g = ((__GlobalContext)(GlobalContext));
             // Each corner offset is passed to pmi with the data point plj, and the four results
             // fill pmg in the same order as the offsets, which keeps the polygon outline from
             // crossing itself.
-            this.pmg[((int)(0))] = g.Visufplot.pmi(this.pmc, plj, GlobalContext);
-            this.pmg[((int)(1))] = g.Visufplot.pmi(this.pmd, plj, GlobalContext);
-            this.pmg[((int)(2))] = g.Visufplot.pmi(this.pme, plj, GlobalContext);
-            this.pmg[((int)(3))] = g.Visufplot.pmi(this.pmf, plj, GlobalContext);
+            this.pmg[((int)(0))] = g.Visufplot.VectorAdd(this.pmc, plj, GlobalContext);
+            this.pmg[((int)(1))] = g.Visufplot.VectorAdd(this.pmd, plj, GlobalContext);
+            this.pmg[((int)(2))] = g.Visufplot.VectorAdd(this.pme, plj, GlobalContext);
+            this.pmg[((int)(3))] = g.Visufplot.VectorAdd(this.pmf, plj, GlobalContext);
             // The brush colour is set per point from ane, so the colour applied in Initialize only
             // holds until the first marker is drawn.
             this.pmb.SetColor(ane, GlobalContext);
             // The count 4 must match the length of pmg set up in __init; pmg is reused on every
             // call rather than allocated per point.
-            piv.FillPolygon(this.pmb, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(((visufplot.Pie[])(this.pmg)))), ((short)(4)), GlobalContext);
+            piv.FillPolygon(this.pmb, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(((visufplot.PlotVector[])(this.pmg)))), ((short)(4)), GlobalContext);
         }
     }
 }

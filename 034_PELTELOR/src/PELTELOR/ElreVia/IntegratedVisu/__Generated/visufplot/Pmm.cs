@@ -2,8 +2,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	using System;
 	using IGlobalContext = PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext;
     public class Pmm : visufplot.Plh {
-        public visufplot.Pie pmn;
-        public visufplot.Pie pmo;
+        public visufplot.PlotVector pmn;
+        public visufplot.PlotVector pmo;
         public visufplot.Pmq pmp;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPen pmu;
         
@@ -14,8 +14,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
         public virtual void __init(IGlobalContext GlobalContext) {
             __GlobalContext __GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.pmn = new visufplot.Pie(GlobalContext);
-            this.pmo = new visufplot.Pie(GlobalContext);
+            this.pmn = new visufplot.PlotVector(GlobalContext);
+            this.pmo = new visufplot.PlotVector(GlobalContext);
             this.pmp = new visufplot.Pmq(GlobalContext);
             this.pmu = this.pmp;
         }
@@ -29,8 +29,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
         public virtual void __MOVE(System.Object obj, IGlobalContext GlobalContext) {
             visufplot.Pmm cast = ((visufplot.Pmm)(obj));
-            this.pmn = ((visufplot.Pie)(cast.pmn.__getDeepCopy(GlobalContext)));
-            this.pmo = ((visufplot.Pie)(cast.pmo.__getDeepCopy(GlobalContext)));
+            this.pmn = ((visufplot.PlotVector)(cast.pmn.__getDeepCopy(GlobalContext)));
+            this.pmo = ((visufplot.PlotVector)(cast.pmo.__getDeepCopy(GlobalContext)));
             this.pmp = ((visufplot.Pmq)(cast.pmp.__getDeepCopy(GlobalContext)));
             // pmu keeps the source's pen rather than the newly copied pmp, so the two objects stop
             // being the same one after a move.
@@ -48,10 +48,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             float markerSize = ((float)(2f));
             // pmn is (2,2) and pmo is (2,-2); each one gives one diagonal of an X marker 4 units
             // wide and 4 high.
-            this.pmn.pif = ((float)(markerSize));
-            this.pmn.pig = ((float)(markerSize));
-            this.pmo.pif = ((float)(markerSize));
-            this.pmo.pig = ((float)((0f - markerSize)));
+            this.pmn.X = ((float)(markerSize));
+            this.pmn.Y = ((float)(markerSize));
+            this.pmo.X = ((float)(markerSize));
+            this.pmo.Y = ((float)((0f - markerSize)));
             // pmu and pmp refer to the same object after __init, so this configures the pen that
             // pli draws with.
             this.pmu.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.pjx)), GlobalContext);
@@ -60,15 +60,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void alb(IGlobalContext GlobalContext) {
         }
 
-        public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.Pie plj, long ane, IGlobalContext GlobalContext) {
+        public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.PlotVector plj, long ane, IGlobalContext GlobalContext) {
             __GlobalContext g = ((__GlobalContext)(GlobalContext));
             // Only the pen colour is replaced per point; width and other settings stay as
             // ApplyConfig left them in Initialize.
             this.pmu.SetColor(ane, GlobalContext);
             // Each line runs from pmv(plj, offset) to pmi(plj, offset). The same offset is fed to
             // both helpers, so the two ends fall on either side of plj along one diagonal.
-            piv.DrawLine(this.pmu, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.pmv(plj, this.pmn, GlobalContext))), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.pmi(plj, this.pmn, GlobalContext))), GlobalContext);
-            piv.DrawLine(this.pmu, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.pmv(plj, this.pmo, GlobalContext))), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.pmi(plj, this.pmo, GlobalContext))), GlobalContext);
+            piv.DrawLine(this.pmu, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.VectorSub(plj, this.pmn, GlobalContext))), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.VectorAdd(plj, this.pmn, GlobalContext))), GlobalContext);
+            piv.DrawLine(this.pmu, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.VectorSub(plj, this.pmo, GlobalContext))), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.VectorAdd(plj, this.pmo, GlobalContext))), GlobalContext);
         }
     }
 }

@@ -43,11 +43,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			return vLocalRes;
 		}
 		
-		public virtual void pdp(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, Pie pqw, Pie pqx, Pnu pqy, Pnu pqz, short vi, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void pdp(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PlotVector pqw, PlotVector pqx, Pnu pqy, Pnu pqz, short vi, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
-			pqw = ((Pie)(pqw.__getDeepCopy(GlobalContext)));
-			pqx = ((Pie)(pqx.__getDeepCopy(GlobalContext)));
+			pqw = ((PlotVector)(pqw.__getDeepCopy(GlobalContext)));
+			pqx = ((PlotVector)(pqx.__getDeepCopy(GlobalContext)));
 			pqy = ((Pnu)(pqy.__getDeepCopy(GlobalContext)));
 			pqz = ((Pnu)(pqz.__getDeepCopy(GlobalContext)));
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
@@ -73,17 +73,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			int pointCount = 0;
 			int pointIndex = 0;
 			Pnu rawPoint = new Pnu(GlobalContext);
-			Pie screenPoint = new Pie(GlobalContext);
+			PlotVector screenPoint = new PlotVector(GlobalContext);
 			Pnu prevRawPoint = new Pnu(GlobalContext);
-			Pie prevScreenPoint = new Pie(GlobalContext);
+			PlotVector prevScreenPoint = new PlotVector(GlobalContext);
 			Pnu stepRawPoint = new Pnu(GlobalContext);
-			Pie stepScreenPoint = new Pie(GlobalContext);
+			PlotVector stepScreenPoint = new PlotVector(GlobalContext);
 			Pnu bandRawPoint = new Pnu(GlobalContext);
-			Pie bandScreenPoint = new Pie(GlobalContext);
+			PlotVector bandScreenPoint = new PlotVector(GlobalContext);
 			Pnu lowerRawPoint = new Pnu(GlobalContext);
-			Pie lowerScreenPoint = new Pie(GlobalContext);
+			PlotVector lowerScreenPoint = new PlotVector(GlobalContext);
 			Pnu upperRawPoint = new Pnu(GlobalContext);
-			Pie upperScreenPoint = new Pie(GlobalContext);
+			PlotVector upperScreenPoint = new PlotVector(GlobalContext);
 			short prevRange = 0;
 			short range = 0;
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData plotData = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData);
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 						}
 					}
 					startIndex = ((int)((startIndex + 1)));
-					prevScreenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(prevRawPoint)) , GlobalContext)));
+					prevScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(prevRawPoint)) , GlobalContext)));
 					prevRange = __GlobalContextRef.Visufplot.pom(((float)(prevRawPoint.pig)) , plf , GlobalContext);
 					pmu.SetColor(__GlobalContextRef.Visufplot.poi(prevRange , plf , GlobalContext) , GlobalContext);
 					pll.pli(piv , prevScreenPoint , pmu.GetColor(GlobalContext) , GlobalContext);
@@ -116,8 +116,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 					{
 						while (( pointIndex <= ( pointCount - 1 ) )) {
 							rawPoint = pns(pointIndex , GlobalContext);
-							screenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(rawPoint)) , GlobalContext)));
-							if (( ( __GlobalContextRef.Visufplot.pob(__GlobalContextRef.Visufplot.pmv(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) < __GlobalContextRef.Visufplot.Poe.pof ) && (( pointIndex + 1 ) < pointCount) )) {
+							screenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(rawPoint)) , GlobalContext)));
+							if (( ( __GlobalContextRef.Visufplot.VectorLength(__GlobalContextRef.Visufplot.VectorSub(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) < __GlobalContextRef.Visufplot.Poe.pof ) && (( pointIndex + 1 ) < pointCount) )) {
 							}
 							else {
 								if (__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(rawPoint.pig)) , GlobalContext)) {
@@ -126,8 +126,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 								else {
 									range = __GlobalContextRef.Visufplot.pom(((float)(rawPoint.pig)) , plf , GlobalContext);
 								}
-								stepScreenPoint.pif = ((float)(screenPoint.pif));
-								stepScreenPoint.pig = ((float)(prevScreenPoint.pig));
+								stepScreenPoint.X = ((float)(screenPoint.X));
+								stepScreenPoint.Y = ((float)(prevScreenPoint.Y));
 								stepRawPoint.pig = ((float)(prevRawPoint.pig));
 								if (hasDraw4)
 									vLocalDraw4Ref.DrawLine2(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(prevScreenPoint)) , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(stepScreenPoint)) , drawMode , GlobalContext);
@@ -138,25 +138,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 								}
 								else {
 									bandRawPoint.pig = 0f;
-									bandScreenPoint.pif = 0f;
-									bandScreenPoint.pig = 0f;
+									bandScreenPoint.X = 0f;
+									bandScreenPoint.Y = 0f;
 									{
 										if (0 == prevRange)
 										{
 											lowerRawPoint.pnv = rawPoint.pnv;
 											lowerRawPoint.pig = ((float)(plf.pkl.irn));
-											lowerScreenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
+											lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
 											pdp(piv , stepScreenPoint , lowerScreenPoint , stepRawPoint , lowerRawPoint , drawMode , GlobalContext);
-											bandScreenPoint = ((Pie)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
+											bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
 											bandRawPoint = ((Pnu)(lowerRawPoint.__getDeepCopy(GlobalContext)));
 											{
 												if (( 2 == range )) {
 													upperRawPoint.pnv = rawPoint.pnv;
 													upperRawPoint.pig = ((float)(plf.pko.irn));
-													upperScreenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
+													upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
 													pmu.SetColor(__GlobalContextRef.Visufplot.poi(1 , plf , GlobalContext) , GlobalContext);
 													pdp(piv , lowerScreenPoint , upperScreenPoint , lowerRawPoint , upperRawPoint , drawMode , GlobalContext);
-													bandScreenPoint = ((Pie)(upperScreenPoint.__getDeepCopy(GlobalContext)));
+													bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
 													bandRawPoint = ((Pnu)(upperRawPoint.__getDeepCopy(GlobalContext)));
 												}
 											}
@@ -169,9 +169,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 												{
 													lowerRawPoint.pnv = rawPoint.pnv;
 													lowerRawPoint.pig = ((float)(plf.pkl.irn));
-													lowerScreenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
+													lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
 													pdp(piv , stepScreenPoint , lowerScreenPoint , stepRawPoint , lowerRawPoint , drawMode , GlobalContext);
-													bandScreenPoint = ((Pie)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
+													bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
 													bandRawPoint = ((Pnu)(lowerRawPoint.__getDeepCopy(GlobalContext)));
 												}
 												else
@@ -180,9 +180,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 													{
 														upperRawPoint.pnv = rawPoint.pnv;
 														upperRawPoint.pig = ((float)(plf.pko.irn));
-														upperScreenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
+														upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
 														pdp(piv , stepScreenPoint , upperScreenPoint , stepRawPoint , upperRawPoint , drawMode , GlobalContext);
-														bandScreenPoint = ((Pie)(upperScreenPoint.__getDeepCopy(GlobalContext)));
+														bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
 														bandRawPoint = ((Pnu)(upperRawPoint.__getDeepCopy(GlobalContext)));
 													}
 												}
@@ -193,18 +193,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 												{
 													upperRawPoint.pnv = rawPoint.pnv;
 													upperRawPoint.pig = ((float)(plf.pko.irn));
-													upperScreenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
+													upperScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(upperRawPoint)) , GlobalContext)));
 													pdp(piv , stepScreenPoint , upperScreenPoint , stepRawPoint , upperRawPoint , drawMode , GlobalContext);
-													bandScreenPoint = ((Pie)(upperScreenPoint.__getDeepCopy(GlobalContext)));
+													bandScreenPoint = ((PlotVector)(upperScreenPoint.__getDeepCopy(GlobalContext)));
 													bandRawPoint = ((Pnu)(upperRawPoint.__getDeepCopy(GlobalContext)));
 													if (0 == range)
 													{
 														lowerRawPoint.pnv = rawPoint.pnv;
 														lowerRawPoint.pig = ((float)(plf.pkl.irn));
-														lowerScreenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
+														lowerScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(lowerRawPoint)) , GlobalContext)));
 														pmu.SetColor(__GlobalContextRef.Visufplot.poi(1 , plf , GlobalContext) , GlobalContext);
 														pdp(piv , upperScreenPoint , lowerScreenPoint , upperRawPoint , lowerRawPoint , drawMode , GlobalContext);
-														bandScreenPoint = ((Pie)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
+														bandScreenPoint = ((PlotVector)(lowerScreenPoint.__getDeepCopy(GlobalContext)));
 														bandRawPoint = ((Pnu)(lowerRawPoint.__getDeepCopy(GlobalContext)));
 													}
 												}
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 								}
 								pll.pli(piv , screenPoint , pmu.GetColor(GlobalContext) , GlobalContext);
 								prevRawPoint = ((Pnu)(rawPoint.__getDeepCopy(GlobalContext)));
-								prevScreenPoint = ((Pie)(screenPoint.__getDeepCopy(GlobalContext)));
+								prevScreenPoint = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));
 								prevRange = range;
 							}
 							pointIndex = ((int)((pointIndex + 1)));

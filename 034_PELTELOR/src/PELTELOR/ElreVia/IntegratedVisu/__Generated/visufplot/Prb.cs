@@ -3,7 +3,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	public class Prb : Pnm, Pld
 	{
 		
-		public Pie[] poq;
+		public PlotVector[] poq;
 		
 		public short pov;
 		
@@ -20,9 +20,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			base.__init(GlobalContext);
 			__GlobalContext __GlobalContextRef = ((__GlobalContext)(GlobalContext));
 			poq = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_39(new int[] { 3}, GlobalContext);
-			poq[0] = new Pie(GlobalContext);
-			poq[1] = new Pie(GlobalContext);
-			poq[2] = new Pie(GlobalContext);
+			poq[0] = new PlotVector(GlobalContext);
+			poq[1] = new PlotVector(GlobalContext);
+			poq[2] = new PlotVector(GlobalContext);
 			pov = 3;
 		}
 		
@@ -67,9 +67,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			int pointIndex = 0;
 			long pointColor = 0;
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData plotData = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData);
-			Pie screenPoint = new Pie(GlobalContext);
-			Pie prevScreenPoint = new Pie(GlobalContext);
-			Pie cornerPoint = new Pie(GlobalContext);
+			PlotVector screenPoint = new PlotVector(GlobalContext);
+			PlotVector prevScreenPoint = new PlotVector(GlobalContext);
+			PlotVector cornerPoint = new PlotVector(GlobalContext);
 			Pnu rawPoint = new Pnu(GlobalContext);
 			Pnu prevRawPoint = new Pnu(GlobalContext);
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4 vLocalDraw4Ref = default(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext4);
@@ -85,26 +85,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 					pmu.ApplyConfig(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructPenConfig)(plf.pjx)) , GlobalContext);
 					pointColor = plf.pjx.pjz & 4294967295L;
 					prevRawPoint = pns(0 , GlobalContext);
-					prevScreenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(prevRawPoint)) , GlobalContext)));
+					prevScreenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(prevRawPoint)) , GlobalContext)));
 					pll.pli(piv , prevScreenPoint , pointColor , GlobalContext);
 					pointIndex = 1;
 					for (; (pointIndex <= ( pointCount - 1 )); pointIndex++) {
 						rawPoint = pns(pointIndex , GlobalContext);
-						screenPoint = ((Pie)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(rawPoint)) , GlobalContext)));
-						if (( ( __GlobalContextRef.Visufplot.pob(__GlobalContextRef.Visufplot.pmv(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) >= __GlobalContextRef.Visufplot.Poe.pof ) || (( pointIndex + 1 ) >= pointCount) )) {
-							cornerPoint.pif = ((float)(screenPoint.pif));
-							cornerPoint.pig = ((float)(prevScreenPoint.pig));
+						screenPoint = ((PlotVector)(vLocalCST2Ref.ApplyToPoint2(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructLINT_REAL_Vector)(rawPoint)) , GlobalContext)));
+						if (( ( __GlobalContextRef.Visufplot.VectorLength(__GlobalContextRef.Visufplot.VectorSub(screenPoint , prevScreenPoint , GlobalContext) , GlobalContext) >= __GlobalContextRef.Visufplot.Poe.pof ) || (( pointIndex + 1 ) >= pointCount) )) {
+							cornerPoint.X = ((float)(screenPoint.X));
+							cornerPoint.Y = ((float)(prevScreenPoint.Y));
 							if (( !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(rawPoint.pig)) , GlobalContext) & !__GlobalContextRef.Visufplot.Pls.ppo.ppk(((float)(prevRawPoint.pig)) , GlobalContext) )) {
-								poq[0] = ((Pie)(prevScreenPoint.__getDeepCopy(GlobalContext)));
-								poq[1] = ((Pie)(cornerPoint.__getDeepCopy(GlobalContext)));
-								poq[2] = ((Pie)(screenPoint.__getDeepCopy(GlobalContext)));
+								poq[0] = ((PlotVector)(prevScreenPoint.__getDeepCopy(GlobalContext)));
+								poq[1] = ((PlotVector)(cornerPoint.__getDeepCopy(GlobalContext)));
+								poq[2] = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));
 								if (hasDraw4)
 									vLocalDraw4Ref.DrawPolygon2(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(poq)) , pov , drawMode , GlobalContext);
 								else
 									piv.DrawPolygon(pmu , ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector[])(poq)) , pov , GlobalContext);
 								pll.pli(piv , screenPoint , pointColor , GlobalContext);
 							}
-							prevScreenPoint = ((Pie)(screenPoint.__getDeepCopy(GlobalContext)));
+							prevScreenPoint = ((PlotVector)(screenPoint.__getDeepCopy(GlobalContext)));
 							prevRawPoint = ((Pnu)(rawPoint.__getDeepCopy(GlobalContext)));
 						}
 					}

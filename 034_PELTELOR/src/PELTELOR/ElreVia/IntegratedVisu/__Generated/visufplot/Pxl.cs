@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         /// The name cqw recurs on Xkd and Xub with different argument types, Fe and Em, so these
         /// are unrelated members.
         /// </summary>
-        void cqw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Pie size, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void cqw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector size, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void ChangeScaler(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IAxisScaler pxo, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void pxp(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         /// <summary>

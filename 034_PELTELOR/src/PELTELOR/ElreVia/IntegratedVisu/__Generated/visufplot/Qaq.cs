@@ -87,9 +87,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public virtual void DrawLine(IPen pen,IVisuStructVector start,IVisuStructVector end,IGlobalContext GlobalContext)
 		{
 			// Inputs are deep-copied so that the caller's vectors are never changed by this call.
-			start = (Pie) ((Pie) start).__getDeepCopy( GlobalContext);
-			end = (Pie) ((Pie) end).__getDeepCopy( GlobalContext);
-			DrawLine2(pen,((Pie) start),((Pie) end),1,GlobalContext);
+			start = (PlotVector) ((PlotVector) start).__getDeepCopy( GlobalContext);
+			end = (PlotVector) ((PlotVector) end).__getDeepCopy( GlobalContext);
+			DrawLine2(pen,((PlotVector) start),((PlotVector) end),1,GlobalContext);
 		}
 		public virtual __B IsTextRotationSupported(IGlobalContext GlobalContext)
 		{
@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		/// reusable qaw buffer, optionally clips, then draws either a gradient fill or a plain
 		/// polygon. Because qaw is instance state, this method is not reentrant for one Qaq.
 		/// </summary>
-		public virtual void qbf(__I fillType,__X color,__X lineType,__X lineStyle,Pkx gradient,Pie[] points,__I pointCount,__I polygonMode,__I lineWidth,__B clip,IGlobalContext GlobalContext)
+		public virtual void qbf(__I fillType,__X color,__X lineType,__X lineStyle,Pkx gradient,PlotVector[] points,__I pointCount,__I polygonMode,__I lineWidth,__B clip,IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			__I index = 0;
@@ -151,16 +151,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			maxY = __ConversionFunctions.REAL_TO_INT((float) 0 );
 			for (index = 0; index < pointCount; index++)
 			{
-				qaw[index].X = __ConversionFunctions.REAL_TO_INT(points[index].pif);
+				qaw[index].X = __ConversionFunctions.REAL_TO_INT(points[index].X);
 				// Y values for which ppk returns true are drawn at 0 instead of their own value,
 				// and that 0 also takes part in the minY/maxY range.
-				if(globals.Visufplot.Pls.ppo.ppk(points[index].pig, GlobalContext))
+				if(globals.Visufplot.Pls.ppo.ppk(points[index].Y, GlobalContext))
 				{
 					qaw[index].Y = __ConversionFunctions.REAL_TO_INT((float) 0 );
 				}
 				else
 				{
-					qaw[index].Y = __ConversionFunctions.REAL_TO_INT(points[index].pig);
+					qaw[index].Y = __ConversionFunctions.REAL_TO_INT(points[index].Y);
 				}
 				if(qaw[index].Y<minY)
 				{
@@ -236,18 +236,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			// Plain polygon fills use fillType 1, no gradient, width 1 and no clipping.
-			qbf(1,brush.GetColor( GlobalContext),0L,0L,null,((Pie[]) points),pointCount,0,1,false,GlobalContext);
+			qbf(1,brush.GetColor( GlobalContext),0L,0L,null,((PlotVector[]) points),pointCount,0,1,false,GlobalContext);
 		}
 		public virtual void DrawLine3(IPen pen,IVisuStructVector start,IVisuStructVector end,__I lineWidth,__I lineStyle,IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
-			start = (Pie) ((Pie) start).__getDeepCopy( GlobalContext);
-			end = (Pie) ((Pie) end).__getDeepCopy( GlobalContext);
-			Pie[] linePoints = __ArrayCopy.__CREATE_39(new int[] {2},GlobalContext);
-			linePoints[0] = new Pie(GlobalContext);
-			linePoints[1] = new Pie(GlobalContext);
-			linePoints[0] = (Pie) ((Pie) start).__getDeepCopy( GlobalContext);
-			linePoints[1] = (Pie) ((Pie) end).__getDeepCopy( GlobalContext);
+			start = (PlotVector) ((PlotVector) start).__getDeepCopy( GlobalContext);
+			end = (PlotVector) ((PlotVector) end).__getDeepCopy( GlobalContext);
+			PlotVector[] linePoints = __ArrayCopy.__CREATE_39(new int[] {2},GlobalContext);
+			linePoints[0] = new PlotVector(GlobalContext);
+			linePoints[1] = new PlotVector(GlobalContext);
+			linePoints[0] = (PlotVector) ((PlotVector) start).__getDeepCopy( GlobalContext);
+			linePoints[1] = (PlotVector) ((PlotVector) end).__getDeepCopy( GlobalContext);
 			// Lines are sent as two-point polylines (mode 1), which never reach the clipping
 			// branch.
 			qbf(0,pen.GetColor( GlobalContext),1L,lineStyle,null,linePoints,2,1,lineWidth,false,GlobalContext);
@@ -260,12 +260,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		}
 		public virtual void FillPolygon2(__I fillType,IBrush brush,__X lineType,__X lineStyle,IVisuStructGradientColor gradient,IVisuStructVector[] points,__I pointCount,__I lineWidth,__B clip,IGlobalContext GlobalContext)
 		{
-			qbf(fillType,brush.GetColor( GlobalContext),lineType,lineStyle,((Pkx) gradient),((Pie[]) points),pointCount,0,lineWidth,clip,GlobalContext);
+			qbf(fillType,brush.GetColor( GlobalContext),lineType,lineStyle,((Pkx) gradient),((PlotVector[]) points),pointCount,0,lineWidth,clip,GlobalContext);
 		}
 		public virtual void DrawText4(__W[] text,__B wide,IVisuStructVector position,IFont font,IBrush brush,__I horizontalFlags,__I verticalFlags,__I lineCount,__B rotated,IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
-			position = (Pie) ((Pie) position).__getDeepCopy( GlobalContext);
+			position = (PlotVector) ((PlotVector) position).__getDeepCopy( GlobalContext);
 			ChildSlots textRect = new ChildSlots( GlobalContext);
 			visuelembase.FontSettings fontInfo = new visuelembase.FontSettings( GlobalContext);
 			__I fontSize = 0;
@@ -282,8 +282,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			{
 				textLength = __ConversionFunctions.DINT_TO_INT(globals.Stringutils.ebm(text,GlobalContext));
 			}
-			textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float) ((Pie) position).pif );
-			textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y = __ConversionFunctions.REAL_TO_INT((float) ((Pie) position).pig );
+			textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float) ((PlotVector) position).X );
+			textRect.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y = __ConversionFunctions.REAL_TO_INT((float) ((PlotVector) position).Y );
 			// Horizontal flag 2 makes the right edge the given x and the left edge qba, so the
 			// text box runs from that stored left edge to the point.
 			if(2==horizontalFlags)
@@ -334,13 +334,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		}
 		public virtual void DrawText3(__W[] text,__B wide,IVisuStructVector position,IFont font,IBrush brush,__I horizontalFlags,__I verticalFlags,__I lineCount,IGlobalContext GlobalContext)
 		{
-			position = (Pie) ((Pie) position).__getDeepCopy( GlobalContext);
-			DrawText4(text,wide,((Pie) position),font,brush,horizontalFlags,verticalFlags,lineCount,false,GlobalContext);
+			position = (PlotVector) ((PlotVector) position).__getDeepCopy( GlobalContext);
+			DrawText4(text,wide,((PlotVector) position),font,brush,horizontalFlags,verticalFlags,lineCount,false,GlobalContext);
 		}
 		public virtual void DrawText2(__W[] text,__B wide,IVisuStructVector position,IFont font,IBrush brush,__I horizontalFlags,__I verticalFlags,IGlobalContext GlobalContext)
 		{
-			position = (Pie) ((Pie) position).__getDeepCopy( GlobalContext);
-			DrawText3(text,wide,((Pie) position),font,brush,horizontalFlags,verticalFlags,1,GlobalContext);
+			position = (PlotVector) ((PlotVector) position).__getDeepCopy( GlobalContext);
+			DrawText3(text,wide,((PlotVector) position),font,brush,horizontalFlags,verticalFlags,1,GlobalContext);
 		}
 		/// <summary>
 		/// Fills the area stored in qba..qbd with the given colour. These fields stay 0 after init,
@@ -399,13 +399,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		}
 		public virtual void DrawLine2(IPen pen,IVisuStructVector start,IVisuStructVector end,__I lineWidth,IGlobalContext GlobalContext)
 		{
-			start = (Pie) ((Pie) start).__getDeepCopy( GlobalContext);
-			end = (Pie) ((Pie) end).__getDeepCopy( GlobalContext);
-			Pie[] linePoints = __ArrayCopy.__CREATE_39(new int[] {2},GlobalContext);
-			linePoints[0] = new Pie(GlobalContext);
-			linePoints[1] = new Pie(GlobalContext);
-			linePoints[0] = (Pie) ((Pie) start).__getDeepCopy( GlobalContext);
-			linePoints[1] = (Pie) ((Pie) end).__getDeepCopy( GlobalContext);
+			start = (PlotVector) ((PlotVector) start).__getDeepCopy( GlobalContext);
+			end = (PlotVector) ((PlotVector) end).__getDeepCopy( GlobalContext);
+			PlotVector[] linePoints = __ArrayCopy.__CREATE_39(new int[] {2},GlobalContext);
+			linePoints[0] = new PlotVector(GlobalContext);
+			linePoints[1] = new PlotVector(GlobalContext);
+			linePoints[0] = (PlotVector) ((PlotVector) start).__getDeepCopy( GlobalContext);
+			linePoints[1] = (PlotVector) ((PlotVector) end).__getDeepCopy( GlobalContext);
 			DrawPolygon2(pen,((IVisuStructVector[]) linePoints),2,lineWidth,GlobalContext);
 		}
 		public virtual void DrawPolygon2(IPen pen,IVisuStructVector[] points,__I pointCount,__I lineWidth,IGlobalContext GlobalContext)
@@ -427,12 +427,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			{
 				dashStyle = 2L;
 			}
-			qbf(0,pen.GetColor( GlobalContext),1L,dashStyle,null,((Pie[]) points),pointCount,1,lineWidth,false,GlobalContext);
+			qbf(0,pen.GetColor( GlobalContext),1L,dashStyle,null,((PlotVector[]) points),pointCount,1,lineWidth,false,GlobalContext);
 		}
 		public virtual void DrawText(__WS text,IVisuStructVector position,IFont font,IBrush brush,__I horizontalFlags,__I verticalFlags,IGlobalContext GlobalContext)
 		{
-			position = (Pie) ((Pie) position).__getDeepCopy( GlobalContext);
-			DrawText2(__IecString.__toCharArray(text),false,((Pie) position),font,brush,horizontalFlags,verticalFlags,GlobalContext);
+			position = (PlotVector) ((PlotVector) position).__getDeepCopy( GlobalContext);
+			DrawText2(__IecString.__toCharArray(text),false,((PlotVector) position),font,brush,horizontalFlags,verticalFlags,GlobalContext);
 		}
 		public virtual void DrawPolygon(IPen pen,IVisuStructVector[] points,__I pointCount,IGlobalContext GlobalContext)
 		{

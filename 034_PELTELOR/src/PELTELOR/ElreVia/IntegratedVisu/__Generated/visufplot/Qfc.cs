@@ -2,6 +2,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 {
     public interface Qfc
     {
-        void qfd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Pie qey, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void qfd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector qey, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }

@@ -15,6 +15,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         /// </summary>
         long qlc(short qld, int qks, int qli, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         long qlj(int ls, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        bool qlk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Pie ppq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool qlk(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector ppq, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }

@@ -43,12 +43,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 
-		public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, Pie plj, long ane, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PlotVector plj, long ane, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext5 f = null;
 			// Draw contexts without the circle call draw no marker at all.
 			if ((f = piv as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext5) != null) {
 				// Coordinates are rounded from REAL to INT before drawing.
-				f.DrawCircle(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(plj.pif), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(plj.pig), this.cti, ane, 1, 0, GlobalContext);
+				f.DrawCircle(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(plj.X), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(plj.Y), this.cti, ane, 1, 0, GlobalContext);
 			}
 		}
 	}

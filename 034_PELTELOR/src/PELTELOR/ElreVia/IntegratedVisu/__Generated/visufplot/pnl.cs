@@ -51,10 +51,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructCSTransform2D2 i = null;
 			int j = 0;
 			PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotData k = null;
-			Pie l = new Pie(GlobalContext);
+			PlotVector l = new PlotVector(GlobalContext);
 			int m = 0;
 			Pnu n = new Pnu(GlobalContext);
-			Pie o = new Pie(GlobalContext);
+			PlotVector o = new PlotVector(GlobalContext);
 			long p = 0L;
 			k = plf.pjw;
 			// Only the extended transform is drawn; with any other transform nothing is drawn.
@@ -65,21 +65,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 				if (!(0 == j)) {
 					// Point 0 only sets the reference for the distance test; no marker is drawn
 					// for it.
-					l = (Pie) i.ApplyToPoint(k, 0, GlobalContext);
+					l = (PlotVector) i.ApplyToPoint(k, 0, GlobalContext);
 					m = 1;
 					for (; !(m > j - 1); m++) {
 						n = this.pns(m, GlobalContext);
-						o = (Pie) i.ApplyToPoint2(n, GlobalContext);
+						o = (PlotVector) i.ApplyToPoint2(n, GlobalContext);
 						// A marker is drawn when the point is at least Poe.pof (4) away from the
 						// last drawn one, and the final point is always drawn; for example with 5
 						// points, index 4 is drawn even if close.
-						if (f.Visufplot.pob(f.Visufplot.pmv(l, o, GlobalContext), GlobalContext) >= f.Visufplot.Poe.pof | m + 1 >= j) {
+						if (f.Visufplot.VectorLength(f.Visufplot.VectorSub(l, o, GlobalContext), GlobalContext) >= f.Visufplot.Poe.pof | m + 1 >= j) {
 							// The marker colour is taken from the point's y value, cut to 32 bits.
 							p = f.Visufplot.poh(n.pig, plf, GlobalContext) & 0xFFFFFFFF;
 							this.pll.pli(piv, o, p, GlobalContext);
 							// Only drawn points move the reference, so a chain of small steps
 							// still gets a marker every time the distance adds up to the limit.
-							l = (Pie) o.__getDeepCopy(GlobalContext);
+							l = (PlotVector) o.__getDeepCopy(GlobalContext);
 						}
 					}
 				}

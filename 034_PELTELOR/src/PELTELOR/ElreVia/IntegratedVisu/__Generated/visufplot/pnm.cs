@@ -74,15 +74,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		/// </summary>
 		public virtual Pnu pns(int ls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			Pnu f = new Pnu(GlobalContext);
-			Pie i = new Pie(GlobalContext);
+			PlotVector i = new PlotVector(GlobalContext);
 			if (this.pnp) {
 				f = (Pnu) this.pno.GetDataPoint2(ls, GlobalContext);
 			}
 			else {
-				i = (Pie) this.pnn.GetDataPoint(ls, GlobalContext);
+				i = (PlotVector) this.pnn.GetDataPoint(ls, GlobalContext);
 				// With plain data the REAL x is converted to LINT; the y value is copied as is.
-				f.pnv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(i.pif);
-				f.pig = i.pig;
+				f.pnv = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_LINT(i.X);
+				f.pig = i.Y;
 			}
 			return f;
 		}

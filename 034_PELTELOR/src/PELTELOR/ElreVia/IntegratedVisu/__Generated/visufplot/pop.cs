@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 	/// fill down to a base line.
 	/// </summary>
 	public class Pop : Pnm {
-		public Pie[] poq;
+		public PlotVector[] poq;
 		public short por;
 		public short aml;
 		public short pkp;
@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 			l.poq = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_39(j, GlobalContext);
 			i = 0;
 			for (; i < 101; i++) {
-				this.poq[i] = new Pie(GlobalContext);
+				this.poq[i] = new PlotVector(GlobalContext);
 			}
 			this.por = 0;
 			this.aml = 1;
@@ -113,10 +113,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 						m = this.pkv & 0xFFFFFFFF;
 						// Corner points: below the last point, then below the first; the polygon
 						// gets por+2 points.
-						this.poq[this.por].pif = this.poq[this.por - 1].pif;
-						this.poq[this.por].pig = l;
-						this.poq[this.por + 1].pif = this.poq[0].pif;
-						this.poq[this.por + 1].pig = l;
+						this.poq[this.por].X = this.poq[this.por - 1].X;
+						this.poq[this.por].Y = l;
+						this.poq[this.por + 1].X = this.poq[0].X;
+						this.poq[this.por + 1].Y = l;
 						if (this.pks == 1) {
 							k.SetColor(m, GlobalContext);
 							// pks 1 is a solid fill in colour pkv; pks 2 uses the gradient pkw.
@@ -149,9 +149,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		/// Adds one point; when ppk is true for ppj the buffer is flushed and the point is dropped,
 		/// which breaks the line.
 		/// </summary>
-		public virtual void ppc(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, Pie pit, float ppj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual void ppc(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, PlotVector pit, float ppj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext f = (__GlobalContext) GlobalContext;
-			pit = (Pie) pit.__getDeepCopy(GlobalContext);
+			pit = (PlotVector) pit.__getDeepCopy(GlobalContext);
 			bool i = false;
 			i = !f.Visufplot.Pls.ppo.ppk(ppj, GlobalContext);
 			if (i) {
@@ -159,10 +159,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 				// piece joins the one before it.
 				if (this.por == this.pov) {
 					this.ppa(piv, GlobalContext);
-					this.poq[this.por] = (Pie) this.poq[this.pov - 1].__getDeepCopy(GlobalContext);
+					this.poq[this.por] = (PlotVector) this.poq[this.pov - 1].__getDeepCopy(GlobalContext);
 					this.por++;
 				}
-				this.poq[this.por] = (Pie) pit.__getDeepCopy(GlobalContext);
+				this.poq[this.por] = (PlotVector) pit.__getDeepCopy(GlobalContext);
 				this.por++;
 			}
 			else {

@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             gzu = (Ada)gzu.__getDeepCopy(GlobalContext);
         }
 
-        public virtual void gzw(IDrawContext gyg, Acu gzx, System.Int64 ane, IGlobalContext GlobalContext) 
+        public virtual void gzw(IDrawContext gyg, PlotVector gzx, System.Int64 ane, IGlobalContext GlobalContext) 
         {
         }
     }

@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		
 		IPlotDiagramEnumerable hgp(IGlobalContext GlobalContext);
 		
-		void hgq(Acu size, IGlobalContext GlobalContext);
+		void hgq(PlotVector size, IGlobalContext GlobalContext);
 		
 		void hgr(IGlobalContext GlobalContext);
 		
