@@ -72,9 +72,40 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     public interface IPlot2 { }
     public interface IPlot3 { }
     public interface IPlot4 { }
-    public interface IPlotAxis { }
-    public interface IPlotAxis2 { }
-    public interface IPlotAxis3 { }
+    public interface IPlotAxis
+    {
+        void Initialize2(IVisuStructPlotAxisConfig config, IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructPlotAxisConfig GetConfig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetConfig(IVisuStructPlotAxisConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetAxisType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector GetPos(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetPos(IVisuStructVector position, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetLength(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetLength(float length, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector GetDelta(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetMinVal(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetRange(IVisuStructInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GlobalToAxis(IVisuStructVector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IFont GetFont(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawAxis(IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawDescription(IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawTickMarksAndGrid(IDrawContext drawContext, IPlotDiagramEnumerable diagrams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotAxis2
+    {
+        IBrush GetLabelBrush(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPen GetMajorTickMarkPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPen GetMajorTickMarkGridPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPen GetMinorTickMarkPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPen GetMinorTickMarkGridPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short MeasureAxisLabels(PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer measurer, short[] widths, float maxWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotAxis3
+    {
+        long GetMinVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetRange2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlotAxisConfigurationProvider { }
     public interface IPlotAxisEnumerable { }
     public interface IPlotAxisEnumerator { }
@@ -84,6 +115,10 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     {
         /// <summary>The data point at index (x and y as REAL).</summary>
         IVisuStructVector GetDataPoint(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructInterval ComputeMinMaxY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetErrorText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetXRange(IVisuStructInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlotData2
     {
@@ -93,20 +128,40 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     public interface IPlotDiagram { }
     public interface IPlotDiagram2 { }
     public interface IPlotDiagram3 { }
-    public interface IPlotDiagramEnumerable { }
-    public interface IPlotDiagramEnumerator { }
+    public interface IPlotDiagramEnumerable
+    {
+        IPlotDiagramEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotDiagramEnumerator
+    {
+        void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPlotDiagram GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlotEnumerable { }
     public interface IPlotEnumerator { }
     public interface ITrendTimeAxisValueFormatter { }
     public interface ITrendTimeAxisValueFormatter2 { }
-    public interface IUDINTEnumerable { }
-    public interface IUDINTEnumerator { }
+    public interface IUDINTEnumerable
+    {
+        IUDINTEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IUDINTEnumerator
+    {
+        void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisuFbFPlot { }
     public interface IVisuFbFPlot2 { }
     public interface IVisuFbFPlot3 { }
     public interface IVisuFbFPlot4 { }
     public interface IVisuStructCSTransform2D { }
-    public interface IVisuStructCSTransform2D2 { }
+    public interface IVisuStructCSTransform2D2
+    {
+        IVisuStructVector ApplyToPoint(IPlotData data, int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector ApplyToPoint2(IVisuStructLINT_REAL_Vector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisuStructCSTransform2D3 { }
     public interface IVisuStructGradientColor { }
     public interface IVisuStructInterval { }
