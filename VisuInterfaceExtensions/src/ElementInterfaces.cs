@@ -47,14 +47,32 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
         void DrawLine(IPen pen, IVisuStructVector start, IVisuStructVector end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void FillPolygon(IBrush brush, IVisuStructVector[] points, short pointCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void DrawPolygon(IPen pen, IVisuStructVector[] points, short pointCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawText(string text, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void FillRect(IBrush brush, IVisuStructRect rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void AddClipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void AddUnclipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void Clear(long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IDrawContext2 { }
-    public interface IDrawContext3 { }
-    public interface IDrawContext4 { }
+    public interface IDrawContext2
+    {
+        void DrawText2(char[] text, bool wide, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IDrawContext3
+    {
+        void DrawText3(char[] text, bool wide, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, short lineCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IDrawContext4
+    {
+        bool IsTextRotationSupported(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawLine2(IPen pen, IVisuStructVector start, IVisuStructVector end, short lineWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawPolygon2(IPen pen, IVisuStructVector[] points, short pointCount, short lineWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawText4(char[] text, bool wide, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, short lineCount, bool rotated, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IDrawContext5
     {
         /// <summary>A circle around (centerX, centerY); the plot's markers are drawn with it.</summary>
         void DrawCircle(short centerX, short centerY, short radius, long color, short lineWidth, short lineStyle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void FillPolygon2(short fillType, IBrush brush, long lineType, long lineStyle, IVisuStructGradientColor gradient, IVisuStructVector[] points, short pointCount, short lineWidth, bool clip, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IFCursor { }
     public interface IFont { }

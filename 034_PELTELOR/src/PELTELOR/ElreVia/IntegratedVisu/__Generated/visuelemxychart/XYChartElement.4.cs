@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                               lineStart.Y = bar.BottomRight.Y;
                               lineEnd.X = (short)(bar.BottomRight.X-1);
                               lineEnd.Y = bar.BottomRight.Y;
-                              ctx.Visufplot.aafc( paint, lineStart, lineEnd, color, (short)1, lineStyle, fullRedraw, GlobalContext );
+                              ctx.Visufplot.DrawLine( paint, lineStart, lineEnd, color, (short)1, lineStyle, fullRedraw, GlobalContext );
                               valueIndex = valueIndex+2;
                               pointIndex++;
                            }
@@ -534,7 +534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                               lineStart.Y = bar.BottomRight.Y;
                               lineEnd.X = (short)(bar.BottomRight.X-1);
                               lineEnd.Y = bar.BottomRight.Y;
-                              ctx.Visufplot.aafc( paint, lineStart, lineEnd, color, (short)1, lineStyle, fullRedraw, GlobalContext );
+                              ctx.Visufplot.DrawLine( paint, lineStart, lineEnd, color, (short)1, lineStyle, fullRedraw, GlobalContext );
                               valueIndex = valueIndex+2;
                               pointIndex++;
                            }

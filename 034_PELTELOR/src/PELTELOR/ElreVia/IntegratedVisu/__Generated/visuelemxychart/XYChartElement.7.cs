@@ -609,8 +609,8 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 corners[2].Y = ( short ) ( point.Y + ( lineWidth + 2 ) );
                 corners[3].X = ( short ) ( point.X - ( lineWidth + 2 ) );
                 corners[3].Y = ( short ) ( point.Y + ( lineWidth + 2 ) );
-                globals.Visufplot.aafc( paintContext, corners[0], corners[2], color, 1, 0, forceRedraw, GlobalContext );
-                globals.Visufplot.aafc( paintContext, corners[1], corners[3], color, 1, 0, forceRedraw, GlobalContext );
+                globals.Visufplot.DrawLine( paintContext, corners[0], corners[2], color, 1, 0, forceRedraw, GlobalContext );
+                globals.Visufplot.DrawLine( paintContext, corners[1], corners[3], color, 1, 0, forceRedraw, GlobalContext );
             }
             else if ( curve.VisuData.PointStyle == 3 ) {
                 globals.Visufplot.abkh( paintContext, point, ( short ) ( 2 + lineWidth ), color, lineWidth, 0, forceRedraw, GlobalContext );

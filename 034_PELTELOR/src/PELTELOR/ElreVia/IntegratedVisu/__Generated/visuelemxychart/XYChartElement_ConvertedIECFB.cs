@@ -690,7 +690,7 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 				if (!(ChartState.AxisSettings[axisIndex].zrm[i - 1].zro.vg == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp.vg == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zro.vf == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp.vf == -1))
 				{
 					lineMode = (short)NormalizeMode(axisData.VisuSettings.Levels[i - 1].rkj,GlobalContext);
-					__gctx.Visufplot.aafc(context,ChartState.AxisSettings[axisIndex].zrm[i - 1].zro,ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp,ChartState.AxisSettings[axisIndex].zrm[i - 1].ane,ChartState.AxisSettings[axisIndex].zrm[i - 1].vi,lineMode,active,GlobalContext);
+					__gctx.Visufplot.DrawLine(context,ChartState.AxisSettings[axisIndex].zrm[i - 1].zro,ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp,ChartState.AxisSettings[axisIndex].zrm[i - 1].ane,ChartState.AxisSettings[axisIndex].zrm[i - 1].vi,lineMode,active,GlobalContext);
 					// The child element is painted only when that level has a positive count.
 					if (ChartState.AxisSettings[axisIndex].zrl[i - 1].zpo > 0)
 					{

@@ -517,7 +517,7 @@ using System.Drawing;
                             startPoint.X = ((short)((startPoint.X + 1)));
                             endPoint.X = ((short)((endPoint.X - 1)));
                         }
-                        __applContext.Visufplot.aafc(context, startPoint, endPoint, this.LineStyle, this.AxisConfig.LineWidth, lineMode, invalidate, GlobalContext);
+                        __applContext.Visufplot.DrawLine(context, startPoint, endPoint, this.LineStyle, this.AxisConfig.LineWidth, lineMode, invalidate, GlobalContext);
                     }
                 }
                 if (((this.AxisConfig.LineVisible == 2) 
@@ -527,7 +527,7 @@ using System.Drawing;
                     {
                         // The vertical line is drawn from the stored points directly because it is
                         // never shortened.
-                        __applContext.Visufplot.aafc(context, this.ChartState.MinX, this.ChartState.MaxX, this.LineStyle, this.AxisConfig.LineWidth, lineMode, invalidate, GlobalContext);
+                        __applContext.Visufplot.DrawLine(context, this.ChartState.MinX, this.ChartState.MaxX, this.LineStyle, this.AxisConfig.LineWidth, lineMode, invalidate, GlobalContext);
                     }
                 }
             }

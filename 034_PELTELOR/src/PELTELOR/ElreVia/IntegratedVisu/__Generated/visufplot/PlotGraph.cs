@@ -2349,7 +2349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 dashing = (short)2;
             }
             
-            f.Visufplot.aafc(paintContext, start, end, (long)pen.GetColor((ConvertedIECCode.IGlobalContext)GlobalContext), (short)1, (short)dashing, (bool)direct, GlobalContext);
+            f.Visufplot.DrawLine(paintContext, start, end, (long)pen.GetColor((ConvertedIECCode.IGlobalContext)GlobalContext), (short)1, (short)dashing, (bool)direct, GlobalContext);
         }
 
         /// <summary>

@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		    pStart.Y = (short) pStartY;
 		    pEnd.X = (short) pEndX;
 		    pEnd.Y = (short) pEndY;
-		    Context.Visufplot.aafc(pArgs, pStart, pEnd, pColor, 1, 0, pDesignMode, GlobalContext);
+		    Context.Visufplot.DrawLine(pArgs, pStart, pEnd, pColor, 1, 0, pDesignMode, GlobalContext);
 		}
 
 		public virtual void Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
