@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 limit = double.MaxValue;
                 spacing = config.Spacing;
                 // Divisions at the base spacing, counting both end ticks. Example: range 1000 and
-                // spacing 100 give 1 + soe(10).
+                // spacing 100 give 1 + Floor(10).
                 divisions = (double)(1.0) + context.Visufplot.Floor((double)(rangeValue / spacing), GlobalContext) /* FUNCTION CALL */;
                 StepFactors.Clear(GlobalContext) /* FUNCTION CALL */;
                 factorEnumerator = (IUDINTEnumerator)config.LabelIndices.GetEnumerator(GlobalContext) /* FUNCTION CALL */;

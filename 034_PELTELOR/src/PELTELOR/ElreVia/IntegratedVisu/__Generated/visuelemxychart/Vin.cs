@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
       // vio, vje and vjm start at 1 and vka starts true. Every other plain field starts at zero,
       // false or an empty string.
       vio = 1;
-      // vir and vit both start from ahd.prg, so the two background colours match until one of them
+      // vir and vit both start from ColorPalette.prg, so the two background colours match until one of them
       // is set.
       vir = _glob.Visufplot.ColorPalette.prg;
       vis = _glob.Visufplot.ColorPalette.OpaqueAlpha;
@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
       viu = new Viv(GlobalContext);
       vjd = "";
       vje = 1;
-      // vjf, vjz, vkp and vkr all start from ahd.pqm.
+      // vjf, vjz, vkp and vkr all start from ColorPalette.NoColor.
       vjf = _glob.Visufplot.ColorPalette.NoColor;
       vjg = 0;
       vjl = 0;

@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     public virtual void __init(IGlobalContext GlobalContext)
     {
       __GlobalContext _glob = (__GlobalContext) GlobalContext;
-      // viw starts from ahd.jgw and viy from ahd.jgx. vix and viz both start from ahd.prj.
+      // viw starts from ColorPalette.Black and viy from ColorPalette.White. vix and viz both start from ColorPalette.OpaqueAlpha.
       viw = _glob.Visufplot.ColorPalette.Black;
       vix = _glob.Visufplot.ColorPalette.OpaqueAlpha;
       viy = _glob.Visufplot.ColorPalette.White;

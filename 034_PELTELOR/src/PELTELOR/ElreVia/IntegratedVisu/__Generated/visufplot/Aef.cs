@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 						}
 						l__temp0 = ((float)(Math.Abs(l_point2.X - this.gzm[l_j - 1].X)));
 						// A point is added to the polygon only when it lies at least 2 units from
-						// the previous buffer point along gxr; e.g. gxr 10.0 then 11.5 is skipped,
+						// the previous buffer point along X; e.g. X 10.0 then 11.5 is skipped,
 						// 12.0 is added.
 						if (l__temp0 >= 2.0F)
 						{

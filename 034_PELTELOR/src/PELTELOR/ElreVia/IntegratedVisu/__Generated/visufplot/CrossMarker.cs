@@ -39,8 +39,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         }
         public virtual void Initialize(Ada config, PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             config = (Ada)config.__getDeepCopy(GlobalContext);
-            // The diagonals are (2, 2) and (2, -2). Each one is passed with the position to hbd
-            // and to has to get the two ends of one stroke, so the two strokes cross at the
+            // The diagonals are (2, 2) and (2, -2). Each one is passed with the position to VectorSub
+            // and to VectorAdd to get the two ends of one stroke, so the two strokes cross at the
             // position.
             float halfSize = 2f;
             diagonalA.X = halfSize;

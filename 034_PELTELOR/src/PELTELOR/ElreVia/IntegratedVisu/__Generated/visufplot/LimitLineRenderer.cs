@@ -47,9 +47,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             return result;
         }
         /// <summary>
-        /// Returns the point on the line from 'from' to 'to' whose gxs equals limitY. For example,
-        /// with from.gxs = 10, to.gxs = 30 and limitY = 20, the factor is 0.5 and the result lies
-        /// halfway. Draw calls it only for points in different zones, so their gxs values differ.
+        /// Returns the point on the line from 'from' to 'to' whose Y equals limitY. For example,
+        /// with from.Y = 10, to.Y = 30 and limitY = 20, the factor is 0.5 and the result lies
+        /// halfway. Draw calls it only for points in different zones, so their Y values differ.
         /// </summary>
         public virtual PlotVector IntersectAtY(PlotVector from, PlotVector to, float limitY, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)GlobalContext;

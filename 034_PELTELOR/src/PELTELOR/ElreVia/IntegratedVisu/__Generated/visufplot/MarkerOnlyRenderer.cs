@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     // marked. The distance is measured from the last marked point and not from the
                     // previous sample, so dense runs are thinned instead of skipped entirely.
                     if (globals.Visufplot.VectorLength(globals.Visufplot.VectorSub(lastDrawn, screenPoint, GlobalContext), GlobalContext) >= globals.Visufplot.Ady.minPointDistance || index + 1 >= count) {
-                        // The color is chosen from the sample's gxs value in data space, not from
+                        // The color is chosen from the sample's Y value in data space, not from
                         // its screen position.
                         color = globals.Visufplot.hbo((float)point.Y, config, GlobalContext) & 4294967295L;
                         marker.gzw(context, screenPoint, color, GlobalContext);

@@ -1,7 +1,7 @@
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 {
     /// <summary>
-    /// minPointDistance is compared against hbm of the difference between two screen points, so it
+    /// minPointDistance is compared against VectorLength of the difference between two screen points, so it
     /// is in the same units as those screen points.
     /// </summary>
     public class PlotConstants {

@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 
         public virtual void pli(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext piv, visufplot.PlotVector plj, long ane, IGlobalContext GlobalContext) {
             __GlobalContext g = ((__GlobalContext)(GlobalContext));
-            // Each corner offset is passed to pmi with the data point plj, and the four results
+            // Each corner offset is passed to VectorAdd with the data point plj, and the four results
             // fill pmg in the same order as the offsets, which keeps the polygon outline from
             // crossing itself.
             this.pmg[((int)(0))] = g.Visufplot.VectorAdd(this.pmc, plj, GlobalContext);

@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // Only the pen colour is replaced per point; width and other settings stay as
             // ApplyConfig left them in Initialize.
             this.pmu.SetColor(ane, GlobalContext);
-            // Each line runs from pmv(plj, offset) to pmi(plj, offset). The same offset is fed to
+            // Each line runs from VectorSub(plj, offset) to VectorAdd(plj, offset). The same offset is fed to
             // both helpers, so the two ends fall on either side of plj along one diagonal.
             piv.DrawLine(this.pmu, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.VectorSub(plj, this.pmn, GlobalContext))), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.VectorAdd(plj, this.pmn, GlobalContext))), GlobalContext);
             piv.DrawLine(this.pmu, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.VectorSub(plj, this.pmo, GlobalContext))), ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructVector)(g.Visufplot.VectorAdd(plj, this.pmo, GlobalContext))), GlobalContext);
