@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
+using PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot;
+using Xunit;
+
+namespace ElreVia.Tests.IntegratedVisu
+{
+    /// <summary>
+    /// The FPlot library of the generated visualisation: a plot marker drawn into the draw
+    /// context that the host hands in, and the axis tick counting, through the global context.
+    /// </summary>
+    public class PlotTests
+    {
+        private static __GlobalContext Context()
+        {
+            __GlobalContext context = new __GlobalContext();
+            context.Visufplot = new __GlobalContext.__Visufplot();
+            return context;
+        }
+
+        /// <summary>Records the lines drawn; the plot's draw context is the host's.</summary>
+        private sealed class LineRecorder : IDrawContext
+        {
+            public readonly List<string> Lines = new List<string>();
+
+            public void DrawLine(IPen pen, IVisuStructVector start, IVisuStructVector end, IGlobalContext GlobalContext)
+            {
+                PlotVector from = (PlotVector)start, to = (PlotVector)end;
+                Lines.Add($"{pen.GetColor(GlobalContext):X}: {from.X},{from.Y} -> {to.X},{to.Y}");
+            }
+
+            public void FillPolygon(IBrush brush, IVisuStructVector[] points, short pointCount, IGlobalContext GlobalContext) { }
+            public void DrawPolygon(IPen pen, IVisuStructVector[] points, short pointCount, IGlobalContext GlobalContext) { }
+            public void DrawText(string text, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, IGlobalContext GlobalContext) { }
+            public void FillRect(IBrush brush, IVisuStructRect rect, IGlobalContext GlobalContext) { }
+            public void AddClipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, IGlobalContext GlobalContext) { }
+            public void AddUnclipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, IGlobalContext GlobalContext) { }
+            public void Clear(long color, IGlobalContext GlobalContext) { }
+        }
+
+        [Fact]
+        public void CrossMarkerDrawsTwoStrokesCrossingAtThePointInTheGivenColour()
+        {
+            __GlobalContext context = Context();
+            CrossMarker marker = new CrossMarker(context);
+            marker.Initialize(new Ada(context) { gzb = new Adb(context) }, null, context);
+            PlotVector point = new PlotVector(context) { X = 10f, Y = 20f };
+            LineRecorder recorder = new LineRecorder();
+
+            marker.gzw(recorder, point, 0xFF0000L, context);
+
+            Assert.Equal(new[] { "FF0000: 8,18 -> 12,22", "FF0000: 8,22 -> 12,18" }, recorder.Lines);
+        }
+
+        [Fact]
+        public void TickDivisionsAreCountedDownwardNotRounded()
+        {
+            __GlobalContext context = Context();
+            LinearTickScale scale = new LinearTickScale(context) { MinValue = 0L, FirstTick = 29L, PixelScale = 10.0 };
+
+            Assert.Equal(2, scale.GetDivisionCount(context));
+        }
+    }
+}
