@@ -143,7 +143,11 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
         /// <summary>The data point at index with a LINT x value.</summary>
         IVisuStructLINT_REAL_Vector GetDataPoint2(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IPlotDiagram { }
+    public interface IPlotDiagram
+    {
+        IVisuStructVector GetMinCorner(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector GetSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlotDiagram2 { }
     public interface IPlotDiagram3 { }
     public interface IPlotDiagramEnumerable

@@ -244,12 +244,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     tickValue = scale.GetScaledValue(index, GlobalContext) /* FUNCTION CALL */;
                     // Tick position is the axis origin plus the offset of the value from the axis
                     // minimum, scaled by the per-unit delta.
-                    labelPosition = context.Visufplot.rjs(position, context.Visufplot.skw((float)(tickValue - provider.GetMinVal2(GlobalContext)), delta, GlobalContext), GlobalContext) /* FUNCTION CALL */;
+                    labelPosition = context.Visufplot.VectorAdd(position, context.Visufplot.VectorMultiply((float)(tickValue - provider.GetMinVal2(GlobalContext)), delta, GlobalContext), GlobalContext) /* FUNCTION CALL */;
                     if (limits.IsLogarithmic)
                     {
                         graphics.DrawFrame(labelPosition, GlobalContext) /* FUNCTION CALL */;
                     }
-                    graphics.FillRectangle(labelPosition, context.Visufplot.rjs(labelPosition, context.Visufplot.skw((float)limits.Padding, direction, GlobalContext), GlobalContext), GlobalContext) /* FUNCTION CALL */;
+                    graphics.FillRectangle(labelPosition, context.Visufplot.VectorAdd(labelPosition, context.Visufplot.VectorMultiply((float)limits.Padding, direction, GlobalContext), GlobalContext), GlobalContext) /* FUNCTION CALL */;
                     // The final index gets no tick label, so stepCount values yield stepCount-1
                     // labels.
                     if (((object)defaultLimits != context.Visuelembase.Constants2.NullObject) && (index + 1 != stepCount))

@@ -108,13 +108,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The vector sum first + second (old names pmi, has; VisuPlotAxis calls it on the line
+            /// The vector sum first + second (old names pmi, has, rjs; VisuPlotAxis calls it on the line
             /// where Daz calls pmi, and the cross markers draw from p - d to p + d with the pair).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorAdd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
                 result.X = first.X + second.X;
                 result.Y = first.Y + second.Y;
+                return result;
+            }
+
+            /// <summary>
+            /// The vector scaled by factor (old name skw; VisuPlotAxis maps a value onto the axis with
+            /// VectorAdd(Position, VectorMultiply(fraction, delta)) where the other version has rjs/skw).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorMultiply(float factor, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
+                result.X = factor * vector.X;
+                result.Y = factor * vector.Y;
                 return result;
             }
 

@@ -1203,7 +1203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // Tick values are absolute times. Subtracting the visible start gives the
                     // offset along the axis.
                     relative = tickValue - rangeModel.LowerBound.thu;
-                    position = globals.Visufplot.rjs(plotModel.PlotOptions, globals.Visufplot.skw((float)(float)relative, origin, GlobalContext), GlobalContext);
+                    position = globals.Visufplot.VectorAdd(plotModel.PlotOptions, globals.Visufplot.VectorMultiply((float)(float)relative, origin, GlobalContext), GlobalContext);
                     bottom.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)position.X);
                     bottom.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)position.Y);
                     top.X = bottom.X;

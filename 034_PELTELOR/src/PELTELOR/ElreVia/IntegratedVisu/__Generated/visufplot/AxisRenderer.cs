@@ -128,14 +128,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     // calc next POSITION (2. next gridline int)
                     position = ((float)((start + ((i + 1) * step))));
                     // Ticks : Calculate TickMark
-                    tickPoint = __GLOBALCONTEXT.Visufplot.rjs(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)(this.Axis)).GetPos(GlobalContext))), __GLOBALCONTEXT.Visufplot.skw(((float)((position - ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)(this.Axis)).GetMinVal(GlobalContext)))), scale, GlobalContext), GlobalContext);
+                    tickPoint = __GLOBALCONTEXT.Visufplot.VectorAdd(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)(this.Axis)).GetPos(GlobalContext))), __GLOBALCONTEXT.Visufplot.VectorMultiply(((float)((position - ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)(this.Axis)).GetMinVal(GlobalContext)))), scale, GlobalContext), GlobalContext);
                     config = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)(this.Axis)).GetConfig(GlobalContext)));
                     // Minor grid lines need both the axis configuration flag and ShowGrid.
-                    if ((config.DefaultLimits.rws && this.ShowGrid)) {
+                    if ((config.DefaultLimits.IsLogarithmic && this.ShowGrid)) {
                         this.DrawGridLines(this.Axis.GetMinorTickMarkGridPen(GlobalContext), tickPoint, this.Diagrams, GlobalContext);
                     }
-                    // Tick length comes from config.DefaultLimits.rwr along tickDirection.
-                    this.DrawContext.DrawLine(this.Axis.GetMinorTickMarkPen(GlobalContext), tickPoint, __GLOBALCONTEXT.Visufplot.rjs(tickPoint, __GLOBALCONTEXT.Visufplot.skw(((float)(config.DefaultLimits.rwr)), tickDirection, GlobalContext), GlobalContext), GlobalContext);
+                    // Tick length comes from config.DefaultLimits.Padding along tickDirection.
+                    this.DrawContext.DrawLine(this.Axis.GetMinorTickMarkPen(GlobalContext), tickPoint, __GLOBALCONTEXT.Visufplot.VectorAdd(tickPoint, __GLOBALCONTEXT.Visufplot.VectorMultiply(((float)(config.DefaultLimits.Padding)), tickDirection, GlobalContext), GlobalContext), GlobalContext);
                 }
             }
         }
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector corner = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector size = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector[] corners;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.SolidBrush brush;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBrush brush;
             int[] dimensions = new int[1];
             dimensions[0] = 4;
             // The array is created with 4 entries, and every entry is replaced with a fresh vector
@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             corners[1] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
             corners[2] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
             corners[3] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
-            brush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.SolidBrush(GlobalContext);
+            brush = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBrush(GlobalContext);
             // calculate offset from bottom left corner of diagram, with a width of 1 inside the diagram in which color is drawn
             enumerator = ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagramEnumerator)(diagrams.GetEnumerator(GlobalContext)));
             while (enumerator.MoveNext(GlobalContext)) {
@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         }
         
         /// <summary>
-        /// Draws a label offset by config.Limits.rwr along direction. It uses the richest interface
+        /// Draws a label offset by config.Limits.Padding along direction. It uses the richest interface
         /// the context implements: IDrawContext3, then IDrawContext2, then plain DrawText.
         /// </summary>
         public virtual void DrawText(char[] text, bool isWide, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector position, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector direction, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 }
             }
             config = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)(this.Axis)).GetConfig(GlobalContext)));
-            textPosition = __GLOBALCONTEXT.Visufplot.rjs(position, __GLOBALCONTEXT.Visufplot.skw(((float)(config.Limits.rwr)), direction, GlobalContext), GlobalContext);
+            textPosition = __GLOBALCONTEXT.Visufplot.VectorAdd(position, __GLOBALCONTEXT.Visufplot.VectorMultiply(((float)(config.Limits.Padding)), direction, GlobalContext), GlobalContext);
             // if IDrawContext3 interface is implemented use this function
             if (((drawContext3 = (this.DrawContext as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDrawContext3)) != null)) {
                 drawContext3.DrawText3(text, isWide, textPosition, ((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)(this.Axis)).GetFont(GlobalContext), this.Axis.GetLabelBrush(GlobalContext), horizontalAlignment, verticalAlignment, this.LabelAlignment, GlobalContext);

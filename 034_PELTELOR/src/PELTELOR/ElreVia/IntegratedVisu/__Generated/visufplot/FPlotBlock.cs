@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.XAxis.SetConfig(((PlotAxisConfig) rxw), GlobalContext);
             // The X-axis label sizes are kept for the top offset computed in LayoutPlots.
             this.XLabelHeight = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig) rxw).Title.rxf);
-            this.XLabelWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig) rxw).Limits.rwr);
+            this.XLabelWidth = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((PlotAxisConfig) rxw).Limits.Padding);
         }
 
         /// <summary>

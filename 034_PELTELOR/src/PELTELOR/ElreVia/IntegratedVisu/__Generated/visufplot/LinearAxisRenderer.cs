@@ -90,13 +90,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     // Offset is worked out in long integers and converted to float only when it is
                     // scaled.
                     offset = ((tickValue - minValue));
-                    tickPoint = __GLOBALCONTEXT.Visufplot.rjs(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)(this.Axis)).GetPos(GlobalContext))), __GLOBALCONTEXT.Visufplot.skw(((float)((float)(offset))), scale, GlobalContext), GlobalContext);
+                    tickPoint = __GLOBALCONTEXT.Visufplot.VectorAdd(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)(this.Axis)).GetPos(GlobalContext))), __GLOBALCONTEXT.Visufplot.VectorMultiply(((float)((float)(offset))), scale, GlobalContext), GlobalContext);
                     config = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotAxisConfig)(((PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxis)(this.Axis)).GetConfig(GlobalContext)));
                     // only draw minor grid, if enabled
-                    if (config.DefaultLimits.rws) {
+                    if (config.DefaultLimits.IsLogarithmic) {
                         this.DrawGridLines(this.Axis.GetMinorTickMarkGridPen(GlobalContext), tickPoint, this.Diagrams, GlobalContext);
                     }
-                    this.DrawContext.DrawLine(this.Axis.GetMinorTickMarkPen(GlobalContext), tickPoint, __GLOBALCONTEXT.Visufplot.rjs(tickPoint, __GLOBALCONTEXT.Visufplot.skw(((float)(config.DefaultLimits.rwr)), tickDirection, GlobalContext), GlobalContext), GlobalContext);
+                    this.DrawContext.DrawLine(this.Axis.GetMinorTickMarkPen(GlobalContext), tickPoint, __GLOBALCONTEXT.Visufplot.VectorAdd(tickPoint, __GLOBALCONTEXT.Visufplot.VectorMultiply(((float)(config.DefaultLimits.Padding)), tickDirection, GlobalContext), GlobalContext), GlobalContext);
                 }
             }
         }

@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public PlotList Plots;
         public bool Selected;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IDisplayDriver DisplayDriver;
-        public SolidBrush DefaultBrush;
+        public PlotBrush DefaultBrush;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IBrush ActiveBrush;
         public PlotAxisCollection AdditionalYAxes;
         public PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxisObserver AdditionalYAxisObserver;
@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.Plots = new PlotList(GlobalContext);
             this.Selected = false;
             this.DisplayDriver = null;
-            this.DefaultBrush = new SolidBrush(GlobalContext);
+            this.DefaultBrush = new PlotBrush(GlobalContext);
             this.ActiveBrush = this.DefaultBrush;
             this.AdditionalYAxes = new PlotAxisCollection(GlobalContext);
             this.AdditionalYAxisObserver = null;
@@ -59,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             this.Plots = ((PlotList)(opInstance.Plots.__getDeepCopy(GlobalContext)));
             this.Selected = opInstance.Selected;
             this.DisplayDriver = opInstance.DisplayDriver;
-            this.DefaultBrush = ((SolidBrush)(opInstance.DefaultBrush.__getDeepCopy(GlobalContext)));
+            this.DefaultBrush = ((PlotBrush)(opInstance.DefaultBrush.__getDeepCopy(GlobalContext)));
             // The copy's ActiveBrush is the reference held by the source, not the copy's own
             // DefaultBrush.
             this.ActiveBrush = opInstance.ActiveBrush;
@@ -256,7 +256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 if ((errorText.Equals("") == false)) {
                     // The text position comes from the min corner and the size, combined by rjs
                     // and shd with factor 2.
-                    textPosition = _GlobalContext.Visufplot.rjs(((PlotVector)(this.GetMinCorner(GlobalContext))), _GlobalContext.Visufplot.shd(((PlotVector)(this.GetSize(GlobalContext))), ((float)(2)), GlobalContext), GlobalContext);
+                    textPosition = _GlobalContext.Visufplot.VectorAdd(((PlotVector)(this.GetMinCorner(GlobalContext))), _GlobalContext.Visufplot.shd(((PlotVector)(this.GetSize(GlobalContext))), ((float)(2)), GlobalContext), GlobalContext);
                     // This changes the shared ActiveBrush color, which stays set after this call.
                     ActiveBrush.SetColor(_GlobalContext.Visuelembase.E.apv, GlobalContext);
                     drawContext.DrawText(errorText.GetString(), textPosition, this.XAxis.GetFont(GlobalContext), ActiveBrush, ((System.Int16)(1)), ((System.Int16)(4)), GlobalContext);

@@ -326,7 +326,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         /// </summary>
         public virtual void Clear(long color, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             DrawRect rect = new DrawRect(GlobalContext);
-            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.SolidBrush brush = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.SolidBrush(GlobalContext);
+            global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBrush brush = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotBrush(GlobalContext);
             brush.SetColor(color, GlobalContext);
             rect.rwd.X = ((float)(((float)(this.RectLeft))));
             rect.rwd.Y = ((float)(((float)(this.RectTop))));

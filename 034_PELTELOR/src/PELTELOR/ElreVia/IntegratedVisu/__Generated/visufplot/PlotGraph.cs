@@ -354,7 +354,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             visuelembase.FontSettings font = new visuelembase.FontSettings(GlobalContext);
             visuelembase.VisualElement element = null;
             VisuInterfaceExtensions.FPlot.IDrawContext drawContext = null;
-            SolidBrush brush = new SolidBrush(GlobalContext);
+            PlotBrush brush = new PlotBrush(GlobalContext);
             PointSeries points = new PointSeries(GlobalContext);
             long textFlags = (long)0L;
             short centerX = (short)0;
@@ -982,7 +982,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
         {
             __GlobalContext f = (__GlobalContext)GlobalContext;
             cmpvisuhandler.VisuRectangle area = new cmpvisuhandler.VisuRectangle(GlobalContext);
-            SolidBrush brush = new SolidBrush(GlobalContext);
+            PlotBrush brush = new PlotBrush(GlobalContext);
             area = (cmpvisuhandler.VisuRectangle)ClipArea.__getDeepCopy(GlobalContext);
             f.Visufplot.aaex(paintContext, area, styleIndex, color, color, style, direct, GlobalContext);
         }

@@ -25,7 +25,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 		public PlotPen MajorTickGridPenInstance;
 		public PlotPen MinorTickPenInstance;
 		public PlotPen MinorTickGridPenInstance;
-		public SolidBrush LabelBrushInstance;
+		public PlotBrush LabelBrushInstance;
 		public FontInfo LabelFontInstance;
 		/// <summary>
 		/// These interface fields point at the *Instance objects after __init. Drawing and
@@ -71,7 +71,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			MajorTickGridPenInstance = new PlotPen(GlobalContext);
 			MinorTickPenInstance = new PlotPen(GlobalContext);
 			MinorTickGridPenInstance = new PlotPen(GlobalContext);
-			LabelBrushInstance = new SolidBrush(GlobalContext);
+			LabelBrushInstance = new PlotBrush(GlobalContext);
 			LabelFontInstance = new FontInfo(GlobalContext);
 			AxisPen = AxisPenInstance;
 			MajorTickPen = MajorTickPenInstance;
@@ -121,7 +121,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			MajorTickGridPenInstance = (PlotPen)_from.MajorTickGridPenInstance.__getDeepCopy(GlobalContext);
 			MinorTickPenInstance = (PlotPen)_from.MinorTickPenInstance.__getDeepCopy(GlobalContext);
 			MinorTickGridPenInstance = (PlotPen)_from.MinorTickGridPenInstance.__getDeepCopy(GlobalContext);
-			LabelBrushInstance = (SolidBrush)_from.LabelBrushInstance.__getDeepCopy(GlobalContext);
+			LabelBrushInstance = (PlotBrush)_from.LabelBrushInstance.__getDeepCopy(GlobalContext);
 			LabelFontInstance = (FontInfo)_from.LabelFontInstance.__getDeepCopy(GlobalContext);
 			AxisPen = _from.AxisPen;
 			MajorTickPen = _from.MajorTickPen;
