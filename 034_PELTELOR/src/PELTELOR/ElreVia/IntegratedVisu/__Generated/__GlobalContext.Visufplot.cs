@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The vector scaled by factor (old name skw; VisuPlotAxis maps a value onto the axis with
+            /// The vector scaled by factor (old names skw, hcm; VisuPlotAxis maps a value onto the axis with
             /// VectorAdd(Position, VectorMultiply(fraction, delta)) where the other version has rjs/skw).
             /// </summary>
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorMultiply(float factor, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // The factor is not clamped. A limitY outside the span of the two points gives a point
             // beyond the segment.
             factor = (float)((limitY - from.Y) / direction.Y);
-            result = globals.Visufplot.VectorAdd(from, globals.Visufplot.hcm(factor, direction, GlobalContext), GlobalContext);
+            result = globals.Visufplot.VectorAdd(from, globals.Visufplot.VectorMultiply(factor, direction, GlobalContext), GlobalContext);
             return result;
         }
         public override void FbExit(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
