@@ -36,16 +36,43 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     public interface IAxisScaler2 { }
     public interface IAxisValueFormatter { }
     public interface IAxisValueFormatter2 { }
-    public interface IBrush { }
+    public interface IBrush
+    {
+        void SetColor(long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IDisplayDriver { }
-    public interface IDrawContext { }
-    public interface IDrawContext2 { }
-    public interface IDrawContext3 { }
-    public interface IDrawContext4 { }
+    public interface IDrawContext
+    {
+        void DrawLine(IPen pen, IVisuStructVector start, IVisuStructVector end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void FillPolygon(IBrush brush, IVisuStructVector[] points, short pointCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawPolygon(IPen pen, IVisuStructVector[] points, short pointCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawText(string text, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void FillRect(IBrush brush, IVisuStructRect rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void AddClipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void AddUnclipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void Clear(long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IDrawContext2
+    {
+        void DrawText2(char[] text, bool wide, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IDrawContext3
+    {
+        void DrawText3(char[] text, bool wide, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, short lineCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IDrawContext4
+    {
+        bool IsTextRotationSupported(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawLine2(IPen pen, IVisuStructVector start, IVisuStructVector end, short lineWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawPolygon2(IPen pen, IVisuStructVector[] points, short pointCount, short lineWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawText4(char[] text, bool wide, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, short lineCount, bool rotated, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IDrawContext5
     {
         /// <summary>A circle around (centerX, centerY); the plot's markers are drawn with it.</summary>
         void DrawCircle(short centerX, short centerY, short radius, long color, short lineWidth, short lineStyle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void FillPolygon2(short fillType, IBrush brush, long lineType, long lineStyle, IVisuStructGradientColor gradient, IVisuStructVector[] points, short pointCount, short lineWidth, bool clip, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IFCursor { }
     public interface IFont { }
@@ -53,14 +80,50 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     {
         /// <summary>Takes the colour, width and dashing of a pen configuration.</summary>
         void ApplyConfig(IVisuStructPenConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetColor(long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetDashing(short dashing, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetDashing(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IBrush GetBrush(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlot { }
     public interface IPlot2 { }
     public interface IPlot3 { }
     public interface IPlot4 { }
-    public interface IPlotAxis { }
-    public interface IPlotAxis2 { }
-    public interface IPlotAxis3 { }
+    public interface IPlotAxis
+    {
+        void Initialize2(IVisuStructPlotAxisConfig config, IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructPlotAxisConfig GetConfig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetConfig(IVisuStructPlotAxisConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetAxisType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector GetPos(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetPos(IVisuStructVector position, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetLength(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetLength(float length, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector GetDelta(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetMinVal(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetRange(IVisuStructInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GlobalToAxis(IVisuStructVector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IFont GetFont(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawAxis(IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawDescription(IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawTickMarksAndGrid(IDrawContext drawContext, IPlotDiagramEnumerable diagrams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotAxis2
+    {
+        IBrush GetLabelBrush(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPen GetMajorTickMarkPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPen GetMajorTickMarkGridPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPen GetMinorTickMarkPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPen GetMinorTickMarkGridPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short MeasureAxisLabels(PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer measurer, short[] widths, float maxWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotAxis3
+    {
+        long GetMinVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetRange2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlotAxisConfigurationProvider { }
     public interface IPlotAxisEnumerable { }
     public interface IPlotAxisEnumerator { }
@@ -70,29 +133,57 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     {
         /// <summary>The data point at index (x and y as REAL).</summary>
         IVisuStructVector GetDataPoint(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructInterval ComputeMinMaxY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetErrorText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetXRange(IVisuStructInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlotData2
     {
         /// <summary>The data point at index with a LINT x value.</summary>
         IVisuStructLINT_REAL_Vector GetDataPoint2(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IPlotDiagram { }
+    public interface IPlotDiagram
+    {
+        IVisuStructVector GetMinCorner(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector GetSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlotDiagram2 { }
     public interface IPlotDiagram3 { }
-    public interface IPlotDiagramEnumerable { }
-    public interface IPlotDiagramEnumerator { }
+    public interface IPlotDiagramEnumerable
+    {
+        IPlotDiagramEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotDiagramEnumerator
+    {
+        void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPlotDiagram GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlotEnumerable { }
     public interface IPlotEnumerator { }
     public interface ITrendTimeAxisValueFormatter { }
     public interface ITrendTimeAxisValueFormatter2 { }
-    public interface IUDINTEnumerable { }
-    public interface IUDINTEnumerator { }
+    public interface IUDINTEnumerable
+    {
+        IUDINTEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IUDINTEnumerator
+    {
+        void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisuFbFPlot { }
     public interface IVisuFbFPlot2 { }
     public interface IVisuFbFPlot3 { }
     public interface IVisuFbFPlot4 { }
     public interface IVisuStructCSTransform2D { }
-    public interface IVisuStructCSTransform2D2 { }
+    public interface IVisuStructCSTransform2D2
+    {
+        IVisuStructVector ApplyToPoint(IPlotData data, int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector ApplyToPoint2(IVisuStructLINT_REAL_Vector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisuStructCSTransform2D3 { }
     public interface IVisuStructGradientColor { }
     public interface IVisuStructInterval { }

@@ -96,6 +96,52 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
 
+            /// <summary>
+            /// The plot's vector difference first - second (old names rkf, pmv, hbd; the arrow of
+            /// VisuPlotAxis calls it on the line where Daz calls pmv).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorSub(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
+                result.X = first.X - second.X;
+                result.Y = first.Y - second.Y;
+                return result;
+            }
+
+            /// <summary>
+            /// The vector sum first + second (old names pmi, has, rjs; VisuPlotAxis calls it on the line
+            /// where Daz calls pmi, and the cross markers draw from p - d to p + d with the pair).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorAdd(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
+                result.X = first.X + second.X;
+                result.Y = first.Y + second.Y;
+                return result;
+            }
+
+            /// <summary>
+            /// The vector scaled by factor (old names skw, hcm; VisuPlotAxis maps a value onto the axis with
+            /// VectorAdd(Position, VectorMultiply(fraction, delta)) where the other version has rjs/skw).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorMultiply(float factor, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
+                result.X = factor * vector.X;
+                result.Y = factor * vector.Y;
+                return result;
+            }
+
+            /// <summary>The length of a vector (old names rll, pob, hbm).</summary>
+            public float VectorLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return (float)System.Math.Sqrt((double)vector.X * vector.X + (double)vector.Y * vector.Y);
+            }
+
+            /// <summary>
+            /// The largest whole number not above value (old names soe, qrd): the axes count their
+            /// ticks as 1 + Floor(range / spacing).
+            /// </summary>
+            public double Floor(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return System.Math.Floor(value);
+            }
+
             public bool IsEmptyTimeRange(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 range = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.LongInterval)(range.__getDeepCopy(GlobalContext));
                 bool result = false;
