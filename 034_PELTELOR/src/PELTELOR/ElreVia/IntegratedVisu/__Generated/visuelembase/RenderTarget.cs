@@ -5,12 +5,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
     /// <summary>
     /// The client's paint buffer (ClientData2.PaintBuffer, the callers' old field cb), which the element code writes its paint commands into
-    /// and the host reads through __PaintResultClass: the command bytes (little-endian), their count and size, until the host releases them.
+    /// and the host reads through __PaintResultClass. Its read side follows ByteBufferWriter (left out until ClientData2 builds), whose
+    /// Storage holds the busy flag (PrimaryValue), the command count (SecondaryValue), the used size (TertiaryValue) and the bytes (Payload).
     /// </summary>
     public class RenderTarget : IAnyObject
     {
-        private System.IO.MemoryStream Commands = new System.IO.MemoryStream();
-        private int CommandCount;
+        public ClientState Storage;
 
         public RenderTarget(IGlobalContext GlobalContext)
         {
@@ -19,6 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         public virtual void __init(IGlobalContext GlobalContext)
         {
+            Storage = new ClientState(GlobalContext);
         }
 
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -30,40 +31,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
         {
-            RenderTarget source = (RenderTarget)obj;
-            Commands = new System.IO.MemoryStream();
-            Commands.Write(source.pv(GlobalContext), 0, source.azp(GlobalContext));
-            CommandCount = source.CommandCount;
+            Storage = (ClientState)((RenderTarget)obj).Storage.__getDeepCopy(GlobalContext);
         }
 
-        /// <summary>True when the host has taken every command written so far: the buffer is free for the next paint.</summary>
+        /// <summary>ByteBufferWriter.IsIdle: the host has released the commands, the buffer is free for the next paint.</summary>
         public virtual bool p(IGlobalContext GlobalContext)
         {
-            return CommandCount == 0;
+            return Storage.PrimaryValue == 0;
         }
 
-        /// <summary>The commands written since the last release.</summary>
         public virtual byte[] pv(IGlobalContext GlobalContext)
         {
-            return Commands.ToArray();
+            return Storage.Payload;
         }
 
         public virtual int pt(IGlobalContext GlobalContext)
         {
-            return CommandCount;
+            return (int)Storage.SecondaryValue;
         }
 
-        /// <summary>The bytes used by the commands.</summary>
         public virtual int azp(IGlobalContext GlobalContext)
         {
-            return (int)Commands.Length;
+            return (int)Storage.TertiaryValue;
         }
 
-        /// <summary>The host has read the commands: the buffer is emptied.</summary>
-        public virtual void Release(IGlobalContext GlobalContext)
+        public virtual bool Release(IGlobalContext GlobalContext)
         {
-            Commands.SetLength(0);
-            CommandCount = 0;
+            Storage.PrimaryValue = 0;
+            return false;
         }
     }
 }
