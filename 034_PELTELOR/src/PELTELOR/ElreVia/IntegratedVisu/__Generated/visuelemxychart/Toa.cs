@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if (axis.ufc.ufk == globals.Visufplot.ColorPalette.NoColor)
 			{
 			// The default is taken whole, without the 24-bit mask.
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			}
 			else
 			{
@@ -311,7 +311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			}
 			}
 			else
@@ -321,7 +321,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			curve.ane = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			if (curve.ufc.una == globals.Visufplot.ColorPalette.NoColor)
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			}
 			else
 			{
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			curve.unm = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			if (curve.ufc.ump == globals.Visufplot.ColorPalette.NoColor)
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			}
 			else
 			{
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			curve.unn = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			if (curve.ufc.umq == globals.Visufplot.ColorPalette.NoColor)
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.White) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihs) & 4294967295L);
 			}
 			else
 			{
@@ -352,7 +352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			if (curve.ufc.umr > tuj-1) curve.ufc.umr = (short)(tuj-1);
 			}
 			}
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			if (tyu.txm != globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(tyu.txm) & 16777215L) & 4294967295L;
@@ -375,7 +375,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			}
 			tzm = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			if (tyu.txo != globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(tyu.txo) & 16777215L) & 4294967295L;
@@ -414,12 +414,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			}
 			}
 			tzk = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			if (tyu.two > globals.Visuelemxychart.Jjz.uup) tyu.two = (short)globals.Visuelemxychart.Jjz.uup;
-			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.Black) & 4294967295L);
+			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			if (tyu.twx == globals.Visufplot.ColorPalette.NoColor)
 			{
 			i = utu(new __IecString(tyu.txp), GlobalContext);

@@ -35,9 +35,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
         public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext _context = (__GlobalContext)GlobalContext;
-            tuu = _context.Visufplot.ColorPalette.Black;
+            tuu = _context.Visufplot.ColorPalette.ihr;
             tuv = _context.Visufplot.ColorPalette.OpaqueAlpha;
-            tuw = _context.Visufplot.ColorPalette.White;
+            tuw = _context.Visufplot.ColorPalette.ihs;
             tux = _context.Visufplot.ColorPalette.OpaqueAlpha;
             wr = 0;
             dcb = 0;

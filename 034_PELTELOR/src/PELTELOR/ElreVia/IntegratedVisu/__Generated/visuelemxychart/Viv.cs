@@ -28,10 +28,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
     public virtual void __init(IGlobalContext GlobalContext)
     {
       __GlobalContext _glob = (__GlobalContext) GlobalContext;
-      // viw starts from ColorPalette.Black and viy from ColorPalette.White. vix and viz both start from ColorPalette.OpaqueAlpha.
-      viw = _glob.Visufplot.ColorPalette.Black;
+      // viw starts from ColorPalette.jgw and viy from ColorPalette.jgx. vix and viz both start from ColorPalette.OpaqueAlpha.
+      viw = _glob.Visufplot.ColorPalette.jgw;
       vix = _glob.Visufplot.ColorPalette.OpaqueAlpha;
-      viy = _glob.Visufplot.ColorPalette.White;
+      viy = _glob.Visufplot.ColorPalette.jgx;
       viz = _glob.Visufplot.ColorPalette.OpaqueAlpha;
       wr = 0;
       dkp = 0;

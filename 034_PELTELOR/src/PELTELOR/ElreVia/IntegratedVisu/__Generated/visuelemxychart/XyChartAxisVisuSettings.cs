@@ -57,7 +57,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// Default colors and transparency are read from the shared context at reset time.
 			// Changing those context values afterwards does not update objects that have already
 			// been reset.
-			Color = context.Visufplot.ColorPalette.Black;
+			Color = context.Visufplot.ColorPalette.mcl;
 			BackgroundType = 1;
 			BackgroundColor = context.Visufplot.ColorPalette.tax;
 			BackgroundTransparency = context.Visufplot.ColorPalette.OpaqueAlpha;

@@ -34,9 +34,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		public virtual void __init(IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			Color1 = context.Visufplot.ColorPalette.Black;
+			Color1 = context.Visufplot.ColorPalette.mcl;
 			TransparencyColor1 = context.Visufplot.ColorPalette.OpaqueAlpha;
-			Color2 = context.Visufplot.ColorPalette.White;
+			Color2 = context.Visufplot.ColorPalette.mcm;
 			TransparencyColor2 = context.Visufplot.ColorPalette.OpaqueAlpha;
 			Angle = 0;
 			CenterX = 0;
