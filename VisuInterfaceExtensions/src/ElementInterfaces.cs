@@ -46,12 +46,7 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     {
         void DrawLine(IPen pen, IVisuStructVector start, IVisuStructVector end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void FillPolygon(IBrush brush, IVisuStructVector[] points, short pointCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void DrawPolygon(IPen pen, IVisuStructVector[] points, short pointCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void DrawText(string text, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void FillRect(IBrush brush, IVisuStructRect rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void AddClipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void AddUnclipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void Clear(long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IDrawContext2
     {
@@ -61,18 +56,11 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     {
         void DrawText3(char[] text, bool wide, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, short lineCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IDrawContext4
-    {
-        bool IsTextRotationSupported(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void DrawLine2(IPen pen, IVisuStructVector start, IVisuStructVector end, short lineWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void DrawPolygon2(IPen pen, IVisuStructVector[] points, short pointCount, short lineWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void DrawText4(char[] text, bool wide, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, short lineCount, bool rotated, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-    }
+    public interface IDrawContext4 { }
     public interface IDrawContext5
     {
         /// <summary>A circle around (centerX, centerY); the plot's markers are drawn with it.</summary>
         void DrawCircle(short centerX, short centerY, short radius, long color, short lineWidth, short lineStyle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void FillPolygon2(short fillType, IBrush brush, long lineType, long lineStyle, IVisuStructGradientColor gradient, IVisuStructVector[] points, short pointCount, short lineWidth, bool clip, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IFCursor { }
     public interface IFont { }
@@ -92,23 +80,11 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     public interface IPlot4 { }
     public interface IPlotAxis
     {
-        void Initialize2(IVisuStructPlotAxisConfig config, IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IVisuStructPlotAxisConfig GetConfig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void SetConfig(IVisuStructPlotAxisConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         short GetAxisType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IVisuStructVector GetPos(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void SetPos(IVisuStructVector position, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        float GetLength(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void SetLength(float length, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        IVisuStructVector GetDelta(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         float GetMinVal(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        float GetRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void SetRange(IVisuStructInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        float GlobalToAxis(IVisuStructVector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IFont GetFont(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void DrawAxis(IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void DrawDescription(IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void DrawTickMarksAndGrid(IDrawContext drawContext, IPlotDiagramEnumerable diagrams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlotAxis2
     {
@@ -117,12 +93,10 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
         IPen GetMajorTickMarkGridPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IPen GetMinorTickMarkPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IPen GetMinorTickMarkGridPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        short MeasureAxisLabels(PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer measurer, short[] widths, float maxWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlotAxis3
     {
         long GetMinVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        long GetRange2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlotAxisConfigurationProvider { }
     public interface IPlotAxisEnumerable { }
@@ -133,10 +107,6 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     {
         /// <summary>The data point at index (x and y as REAL).</summary>
         IVisuStructVector GetDataPoint(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        int GetCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        IVisuStructInterval ComputeMinMaxY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        string GetErrorText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        void SetXRange(IVisuStructInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlotData2
     {
@@ -156,7 +126,6 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     }
     public interface IPlotDiagramEnumerator
     {
-        void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IPlotDiagram GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
@@ -179,11 +148,7 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     public interface IVisuFbFPlot3 { }
     public interface IVisuFbFPlot4 { }
     public interface IVisuStructCSTransform2D { }
-    public interface IVisuStructCSTransform2D2
-    {
-        IVisuStructVector ApplyToPoint(IPlotData data, int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        IVisuStructVector ApplyToPoint2(IVisuStructLINT_REAL_Vector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-    }
+    public interface IVisuStructCSTransform2D2 { }
     public interface IVisuStructCSTransform2D3 { }
     public interface IVisuStructGradientColor { }
     public interface IVisuStructInterval { }
