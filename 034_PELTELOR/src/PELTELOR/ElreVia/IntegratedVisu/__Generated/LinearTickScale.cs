@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             {
                 __GlobalContext context = (__GlobalContext)GlobalContext;
                 int GetDivisionCount = 0;
-                GetDivisionCount = __Predefined.__ConversionFunctions.LREAL_TO_DINT(context.Visufplot.Floor((double)(FirstTick - MinValue) / PixelScale, GlobalContext) /* FUNCTION CALL */);
+                GetDivisionCount = __Predefined.__ConversionFunctions.LREAL_TO_DINT(context.Visufplot.soe((double)(FirstTick - MinValue) / PixelScale, GlobalContext) /* FUNCTION CALL */);
                 return GetDivisionCount;
             }
             public override void Refresh(IGlobalContext GlobalContext)
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 stepCount = (int)(this.GetStepCount(GlobalContext) /* FUNCTION CALL */);
                 lastValue = (double)(this.GetScaledValue(stepCount - 1, GlobalContext) /* FUNCTION CALL */);
                 // Minor divisions left between the last major tick and the maximum.
-                GetPixelCount = __Predefined.__ConversionFunctions.LREAL_TO_DINT(context.Visufplot.Floor(((double)(MaxValue) - lastValue) / PixelScale, GlobalContext) /* FUNCTION CALL */);
+                GetPixelCount = __Predefined.__ConversionFunctions.LREAL_TO_DINT(context.Visufplot.soe(((double)(MaxValue) - lastValue) / PixelScale, GlobalContext) /* FUNCTION CALL */);
                 return GetPixelCount;
             }
             public virtual short GetMaximum (IGlobalContext GlobalContext)

@@ -72,8 +72,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 limit = double.MaxValue;
                 spacing = config.Spacing;
                 // Divisions at the base spacing, counting both end ticks. Example: range 1000 and
-                // spacing 100 give 1 + Floor(10).
-                divisions = (double)(1.0) + context.Visufplot.Floor((double)(rangeValue / spacing), GlobalContext) /* FUNCTION CALL */;
+                // spacing 100 give 1 + soe(10).
+                divisions = (double)(1.0) + context.Visufplot.soe((double)(rangeValue / spacing), GlobalContext) /* FUNCTION CALL */;
                 StepFactors.Clear(GlobalContext) /* FUNCTION CALL */;
                 factorEnumerator = (IUDINTEnumerator)config.LabelIndices.GetEnumerator(GlobalContext) /* FUNCTION CALL */;
                 // The enumerator is advanced once before the loop, so GetCurrent already holds the
@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     this.StepFactors.AddValue(factorWrapper, GlobalContext) /* FUNCTION CALL */;
                     currentFactor = factorWrapper.value;
                     factor = (double)(factor * currentFactor);
-                    divisions = (double)(1.0) + context.Visufplot.Floor((double)(rangeValue / (double)(spacing * factor)), GlobalContext) /* FUNCTION CALL */;
+                    divisions = (double)(1.0) + context.Visufplot.soe((double)(rangeValue / (double)(spacing * factor)), GlobalContext) /* FUNCTION CALL */;
                     factorEnumerator.MoveNext(GlobalContext) /* FUNCTION CALL */;
                 }
                 StepSequence.Initialize(StepFactors, config.TickIndices, GlobalContext);
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 while ((divisions < minDivisions && (subFactor <= (double)(limit / StepSequence.GetCurrent(GlobalContext)))))
                 {
                     subFactor = (double)(subFactor * StepSequence.GetCurrent(GlobalContext));
-                    divisions = (double)(1.0) + context.Visufplot.Floor((double)(rangeValue / (double)(spacing / subFactor)), GlobalContext) /* FUNCTION CALL */;
+                    divisions = (double)(1.0) + context.Visufplot.soe((double)(rangeValue / (double)(spacing / subFactor)), GlobalContext) /* FUNCTION CALL */;
                     StepSequence.MoveNext(GlobalContext) /* FUNCTION CALL */;
                 }
                 // The tick count reported to the caller is never below 2 and is held to the

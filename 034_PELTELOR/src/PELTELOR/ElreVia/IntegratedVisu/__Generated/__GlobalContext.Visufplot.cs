@@ -135,10 +135,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             }
 
             /// <summary>
-            /// The largest whole number not above value (old names soe, qrd): the axes count their
-            /// ticks as 1 + Floor(range / spacing).
+            /// The largest whole number not above value (qrd in Daz.cs is the same function): the axes
+            /// count their ticks as 1 + soe(range / spacing).
             /// </summary>
-            public double Floor(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+            public double soe(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return System.Math.Floor(value);
             }
 

@@ -771,7 +771,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          maxValue = 3.4028234663852886e+38;
          baseDistance = ((Pza)config).pzi;
          steps = range / baseDistance;
-         steps = context.Visufplot.Floor(steps, GlobalContext);
+         steps = context.Visufplot.soe(steps, GlobalContext);
          tickCount = 1.0 + steps;
          this.qcy.Clear(GlobalContext);
          factorEnumerator = (IUDINTEnumerator)(((Pza)config).pzj.GetEnumerator(GlobalContext));
@@ -797,7 +797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             factorValue = (long)wrapper.value;
             factor *= factorEnumerator.GetCurrent(GlobalContext);
             steps = range / (baseDistance * factor);
-            steps = context.Visufplot.Floor(steps, GlobalContext);
+            steps = context.Visufplot.soe(steps, GlobalContext);
             tickCount = 1.0 + steps;
             factorEnumerator.MoveNext(GlobalContext);
          }
@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          while (tickCount < 3.0f && divisor <= (maxValue / ((double)qcz.GetCurrent(GlobalContext)))) {
             divisor *= qcz.GetCurrent(GlobalContext);
             steps = range / (baseDistance * (factor / divisor));
-            steps = context.Visufplot.Floor(steps, GlobalContext);
+            steps = context.Visufplot.soe(steps, GlobalContext);
             tickCount = 1.0 + steps;
             qcz.MoveNext(GlobalContext);
          }
