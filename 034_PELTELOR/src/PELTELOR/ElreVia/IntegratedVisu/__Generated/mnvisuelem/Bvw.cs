@@ -891,7 +891,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // Text is painted only when ade.agw is not 1 and the element text is
                     // non-empty.
                     if ((ade.agw != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))) {
-                        if ((__Cntxt0_1.Visuelembase.Bs(this.bwj.np, GlobalContext) > 0)) {
+                        if ((__Cntxt0_1.Visuelembase.GetStringLength(this.bwj.np, GlobalContext) > 0)) {
                             if ((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak AnPropertyGroup = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg));
                                 AnPropertyGroup.ev = this.bwj;
@@ -1281,7 +1281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             this.byk(lArea, AnyUpdateRect, GlobalContext);
                             this.Data.GlobalData.ChartMath.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), ShowText, AnyUpdateRect, PaintMode, SurrVisElOf, 0L, this.bwu.bbx, true, this.Data, VpiCurrent, GlobalContext);
                         }
-                        if ((__Cntxt0_1.Visuelembase.Bs(this.bwj.np, GlobalContext) > 0)) {
+                        if ((__Cntxt0_1.Visuelembase.GetStringLength(this.bwj.np, GlobalContext) > 0)) {
                             TxtPG = this.bwj;
                             ElementText = __Cntxt0_1.Visuelembase.Bo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)), TxtPG, GlobalContext);
                             // With agy set, the font colour comes from bxj.

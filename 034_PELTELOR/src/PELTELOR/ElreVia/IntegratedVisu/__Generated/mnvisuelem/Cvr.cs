@@ -646,7 +646,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         bwj.np = bxd.np;
         bwj.agz = bxd.agz;
         //Text
-        if (____global__context.Visuelembase.Bs(bwj.np, GlobalContext) > 0)
+        if (____global__context.Visuelembase.GetStringLength(bwj.np, GlobalContext) > 0)
         {
             //Text mit Parametersubstitution
             if (this.bxg!=____global__context.Visuelembase.Constants2.NullObject)

@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			if ((object)Variable == context.Visuelembase.Constants2.NullObject)
 			{
-				Variable = context.Visuelembase.Gvb.gvu.RegisterVariable(Element, VariableName, GlobalContext);
+				Variable = context.Visuelembase.EventHub.OnlineManager.RegisterVariable(Element, VariableName, GlobalContext);
 				Variable.Resume(GlobalContext);
 			}
 		}

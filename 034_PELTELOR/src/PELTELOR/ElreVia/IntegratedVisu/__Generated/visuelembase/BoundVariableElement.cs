@@ -229,7 +229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext OBJECT_GlobalContext = (__GlobalContext)GlobalContext;
 			if( this.OnlineVariable == OBJECT_GlobalContext.Visuelembase.Constants2.NullObject)
 			{
-				this.OnlineVariable = (PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable)OBJECT_GlobalContext.Visuelembase.Fpv.fqo
+				this.OnlineVariable = (PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable)OBJECT_GlobalContext.Visuelembase.EventHub.OnlineManager
 					.RegisterVariable(this.Element, this.VariableName, GlobalContext);
 				this.OnlineVariable.Resume(GlobalContext);
 			}

@@ -274,7 +274,7 @@ enclose = ((bool)(true));
 // With an explicit inputText the format comes from the caller. Otherwise it is read from the
 // element's own text. SetCallingElement passes null here, so it always takes the element-text
 // path.
-if ((!((object)(inputText) == (object)(context.Visuelembase.E.yd)))) {
+if ((!((object)(inputText) == (object)(context.Visuelembase.Constants2.NullObject)))) {
                 message.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(inputText));
                 inputString = message.value;
                 // enclose is cleared only when an explicit inputText is given and the dialog name
@@ -291,8 +291,8 @@ if ((!((object)(inputText) == (object)(context.Visuelembase.E.yd)))) {
             // Nothing is formatted unless the text is present and IsEnabled returns true.
             // IsEnabled as shown always returns false, so this whole block runs only when a
             // derived class overrides it.
-            if (((!((bool)(((object)(inputString) == (object)(context.Visuelembase.E.yd))))) & ((bool)(this.IsEnabled(GlobalContext))))) {
-                if ((((int)(context.Visuelembase.Bs(inputString, GlobalContext))) > 0)) {
+            if (((!((bool)(((object)(inputString) == (object)(context.Visuelembase.Constants2.NullObject))))) & ((bool)(this.IsEnabled(GlobalContext))))) {
+                if ((((int)(context.Visuelembase.GetStringLength(inputString, GlobalContext))) > 0)) {
                     if (context.Visuelembase.Hk(inputString, GlobalContext)) {
                         if (this.CanEdit(GlobalContext)) {
                             ifp.Initialize(inputString, GlobalContext);
@@ -486,7 +486,7 @@ this.ActiveDialog = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC)(di
             // Each ElementInfo call first sends Param1 = -1 (as DWORD 0xFFFFFFFF). Then it sends
             // 1, 2 or both, depending on state. Any other state, such as the -1 used by
             // ResetInput, sends only the -1 call.
-            if ((!((object)(this.ActiveDialog) == (object)(context.Visuelembase.E.yd)))) {
+            if ((!((object)(this.ActiveDialog) == (object)(context.Visuelembase.Constants2.NullObject)))) {
                 info.Param1 = ((long)(__ConversionFunctions.SINT_TO_DWORD(-1)) & ((long)(4294967295)));
 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.ActiveDialog)).ElementInfo(info, GlobalContext);
                 if ((state == context.Visuelembase.E.biz)) {
@@ -814,7 +814,7 @@ this.InputFlags = ((short)(flags));
             bool HasElementGone = ((bool)(false));
             HasElementGone = ((bool)(false));
 // The element counts as gone only when one is bound. With no element bound, the answer is false.
-if ((!((object)(this.Element) == (object)(context.Visuelembase.E.yd)))) {
+if ((!((object)(this.Element) == (object)(context.Visuelembase.Constants2.NullObject)))) {
                 HasElementGone = ((bool)(context.Visuelembase.gac(this.Element, GlobalContext)));
 }
             return HasElementGone;
@@ -868,10 +868,10 @@ __getInputFlags = __getInputFlags_temp;
             __GlobalContext context = (__GlobalContext) GlobalContext;
             bool result = ((bool)(false));
             // font and format are each optional. Passing E.yd for either skips that output.
-            if ((!((object)(font) == (object)(context.Visuelembase.E.yd)))) {
+            if ((!((object)(font) == (object)(context.Visuelembase.Constants2.NullObject)))) {
                 font.__MOVE(this.TextFont, GlobalContext);
             }
-            if ((!((object)(format) == (object)(context.Visuelembase.E.yd)))) {
+            if ((!((object)(format) == (object)(context.Visuelembase.Constants2.NullObject)))) {
                 // Only the low 16 bits of TextFlags are returned as the format.
                 format.value = ((int)(__ConversionFunctions.DWORD_TO_WORD(this.TextFlags) & 65535));
             }

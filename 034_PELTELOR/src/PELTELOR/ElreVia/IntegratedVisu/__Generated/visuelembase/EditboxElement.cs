@@ -165,13 +165,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// A non-empty conversion needs the manager to support IVisuOnlineManager2. Without
 			// that support OnlineVariable keeps the old reference that was just released.
 			if( !Object.ReferenceEquals(conversion, f.Visuelembase.Constants2.NullObject) && !conversion.Equals("") ) {
-				if( (manager2 = f.Visuelembase.Gvb.gvu as IVisuOnlineManager2) != null ) {
+				if( (manager2 = f.Visuelembase.EventHub.OnlineManager as IVisuOnlineManager2) != null ) {
 					OnlineVariable = manager2.RegisterVariableAndConversion(element,expression,conversion,GlobalContext);
 					OnlineVariable.Resume(GlobalContext);
 				}
 			}
 			else {
-				OnlineVariable = f.Visuelembase.Gvb.gvu.RegisterVariable(element,expression,GlobalContext);
+				OnlineVariable = f.Visuelembase.EventHub.OnlineManager.RegisterVariable(element,expression,GlobalContext);
 				OnlineVariable.Resume(GlobalContext);
 			}
 			

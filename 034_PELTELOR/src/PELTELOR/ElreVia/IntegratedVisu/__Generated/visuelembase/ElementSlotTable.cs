@@ -204,7 +204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short index = 0;
 			
 			// This event is ignored.
-			if (visuEvent == context.Visuelembase.E.yd)
+			if (visuEvent == context.Visuelembase.Constants2.NullObject)
 			{
 			}
 			else

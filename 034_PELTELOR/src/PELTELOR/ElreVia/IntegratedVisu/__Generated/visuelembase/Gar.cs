@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             enz = gcf;
             if (!(enz == __CurrentContext.Visuelembase.Constants2.NullObject) & !((object)us ==  __CurrentContext.Visuelembase.Constants2.NullObject))
             {
-                eoa = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.Bs(enz, GlobalContext));
+                eoa = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(enz, GlobalContext));
                 st_time = us.bnx(GlobalContext);
                 // Each field is masked to 16 bits, so every value stored here is between 0 and
                 // 65535.
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             if (!(enz ==  __CurrentContext.Visuelembase.Constants2.NullObject))
             {
                 // eoa is the text length. eog treats every index beyond it as the end of the text.
-                eoa = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.Bs(enz, GlobalContext));
+                eoa = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(enz, GlobalContext));
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Gat timer = gas;
                 __CurrentContext.Visuelembase.gci(timer, GlobalContext);
             }
@@ -827,7 +827,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short localizedLength = 0;
             sourceLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(fim.value, GlobalContext));
             localized = __CurrentContext.Visuelembase.dxi(__CurrentContext.Visuelembase.Commands.zp.value, fim.value, GlobalContext);
-            localizedLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.Bs(localized, GlobalContext));
+            localizedLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(localized, GlobalContext));
             // A localized result of length 0 is treated as "not found".
             if (localizedLength > 0)
             {
@@ -1230,7 +1230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     // longer than it was before the name was written. The copied text from
                     // savedLength on is then compared with __lit35, and if they match, the output
                     // is rewound and __lit9 is written instead.
-                    if (11 + savedLength == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.Bs(qa, GlobalContext)))
+                    if (11 + savedLength == PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(qa, GlobalContext)))
                     {
                         matched = false;
                         // The copy size is (gbg.value + 1) * 2, which covers the current text and

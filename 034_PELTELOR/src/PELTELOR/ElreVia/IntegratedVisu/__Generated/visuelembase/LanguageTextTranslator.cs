@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     // the fnp marker. Marked or unprefixed texts are handled in the else branch
                     // below.
                     if ((__globalcontext.Stringutils.eap(__Predefined.__IecString.__toCharArray(textListPrefix), GlobalContext) == false) 
-                                && (!((DynamicTexts)(dynamicTexts)).Text.getCharacter(0).Equals(__globalcontext.Visuelembase.Fnl.fnp))) {
+                                && (!((DynamicTexts)(dynamicTexts)).Text.getCharacter(0).Equals(__globalcontext.Visuelembase.CharCodes.CharDot))) {
                         // Clearing the first character makes keyBuffer an empty string before the
                         // three appends. Each append is bounded to 256.
                         keyBuffer.setCharacter(0, ((char)(0)));
@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         // Drops the leading marker character: each char is shifted one position
                         // left and masked to its low byte. For example, a marker followed by "Abc"
                         // becomes "Abc".
-                        if (((DynamicTexts)(dynamicTexts)).Text.getCharacter(0).Equals(__globalcontext.Visuelembase.Fnl.fnp)) {
+                        if (((DynamicTexts)(dynamicTexts)).Text.getCharacter(0).Equals(__globalcontext.Visuelembase.CharCodes.CharDot)) {
                             char[] dest = keyBuffer.value;
                             char[] src = ((DynamicTexts)(dynamicTexts)).Text.value;
                             i1 = __globalcontext.Stringutils.eba(((DynamicTexts)(dynamicTexts)).Text.value, GlobalContext);
@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     }
                     // Only a non-empty translation counts as a result. hasResmsg then stops the
                     // default caption from overwriting it.
-                    if ((__globalcontext.Visuelembase.Bs(translated, GlobalContext) > 0)) {
+                    if ((__globalcontext.Visuelembase.GetStringLength(translated, GlobalContext) > 0)) {
                         ((ElementTexts)(elementTexts)).Caption = translated;
                         hasResmsg = true;
                     }
@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     }
                     // The same rule applies to the hint: a non-empty result sets hasResico, which
                     // suppresses the default hint.
-                    if ((__globalcontext.Visuelembase.Bs(translated, GlobalContext) > 0)) {
+                    if ((__globalcontext.Visuelembase.GetStringLength(translated, GlobalContext) > 0)) {
                         ((ElementTexts)(elementTexts)).Hint = translated;
                         hasResico = true;
                     }
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     listKey = __globalcontext.Visuelembase.Commands.zo;
                 }
                 translated = __globalcontext.Visuelembase.fsa(listKey.value, defaultCaption, GlobalContext);
-                if ((__globalcontext.Visuelembase.Bs(translated, GlobalContext) > 0)) {
+                if ((__globalcontext.Visuelembase.GetStringLength(translated, GlobalContext) > 0)) {
                     ((ElementTexts)(elementTexts)).Caption = translated;
                 }
             }

@@ -254,7 +254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public virtual void EnsureVariable(IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             if ((this.Variable == context.Visuelembase.Constants2.NullObject)) {
-                this.Variable = context.Visuelembase.Gvb.gvu.RegisterVariable(this.VisualElement, this.VariableName, GlobalContext);
+                this.Variable = context.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.VisualElement, this.VariableName, GlobalContext);
                 this.Variable.Resume(GlobalContext);
             }
         }

@@ -90,7 +90,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				// Same registration rule as in BoundVariableElement: it happens only while
 				// OnlineVariable equals E.yd.
-				this.OnlineVariable = (PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable)OBJECT_GlobalContext.Visuelembase.Fpv.fqo
+				this.OnlineVariable = (PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable)OBJECT_GlobalContext.Visuelembase.EventHub.OnlineManager
 					.RegisterVariable(this.Element, this.VariableName, GlobalContext);
 				this.OnlineVariable.Resume(GlobalContext);
 			}

@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// The check is on reference identity with the NullObject sentinel. Registration happens
 			// once, and later calls reuse Variable.
 			if ((object)Variable == __GlobalContext.Visuelembase.Constants2.NullObject) {
-				this.Variable = __GlobalContext.Visuelembase.Gvb.gvu.RegisterVariable(OwningElement, VariableName, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+				this.Variable = __GlobalContext.Visuelembase.EventHub.OnlineManager.RegisterVariable(OwningElement, VariableName, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				// Resume runs only right after registration. A variable registered elsewhere is
 				// not resumed here.
 				this.Variable.Resume((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);

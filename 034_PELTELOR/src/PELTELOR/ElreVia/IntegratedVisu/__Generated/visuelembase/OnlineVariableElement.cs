@@ -152,7 +152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       // marker; later calls reuse the same handle.
       if (((object)this.onlineVariable == __globalcontext.Visuelembase.Constants2.NullObject))
       {
-        this.onlineVariable = __globalcontext.Visuelembase.Gvb.gvu.RegisterVariable(this.visualElement, this.variableName, GlobalContext);
+        this.onlineVariable = __globalcontext.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.visualElement, this.variableName, GlobalContext);
         this.onlineVariable.Resume(GlobalContext);
       }
     }

@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // Registration happens only once. Changing VariableName or Element afterwards does
                 // not rebind the variable unless Variable is set back to E.yd.
-                this.Variable = GlobalContextImpl.Visuelembase.Gvb.gvu.RegisterVariable(this.Element, this.VariableName, (IGlobalContext)GlobalContext);
+                this.Variable = GlobalContextImpl.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.Element, this.VariableName, (IGlobalContext)GlobalContext);
                 // Resume is called right after registering, so the variable is active before the
                 // caller's first IsGood check.
                 this.Variable.Resume((IGlobalContext)GlobalContext);

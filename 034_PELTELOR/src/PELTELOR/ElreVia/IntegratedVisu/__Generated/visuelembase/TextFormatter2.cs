@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short __loc = 0;
             __textLength = (short)(__ConversionFunctions.DINT_TO_INT(__Global.Stringutils.eba(text.value, GlobalContext)));
             __translated = (char[])(__Global.Visuelembase.fsa(__Global.Visuelembase.Commands.zp.value, text.value, GlobalContext));
-            __loc = (short)(__ConversionFunctions.DINT_TO_INT(__Global.Visuelembase.Bs(__translated, GlobalContext)));
+            __loc = (short)(__ConversionFunctions.DINT_TO_INT(__Global.Visuelembase.GetStringLength(__translated, GlobalContext)));
             if (__loc > 0)
             {
                 AppendChars(__translated, target, __loc, 0, targetPosition, GlobalContext);

@@ -334,28 +334,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   if( (! (this.TextConversion == context.Visuelembase.Constants2.NullObject)) && !this.TextConversion .Equals("")) { 
   // Conversion needs IVisuOnlineManager2; if the manager lacks it the flag stays true but the
   // variable stays null.
-  if((onlineManager = context.Visuelembase.Gvb.gvu as IVisuOnlineManager2) != null) {
+  if((onlineManager = context.Visuelembase.EventHub.OnlineManager as IVisuOnlineManager2) != null) {
   ValueVariable = onlineManager.RegisterVariableAndConversion(OwningElement, VarText, TextConversion, GlobalContext);
   ValueVariable.Resume(GlobalContext);
   }
   } else {
-  ValueVariable = context.Visuelembase.Gvb.gvu.RegisterVariable(OwningElement, VarText, GlobalContext);
+  ValueVariable = context.Visuelembase.EventHub.OnlineManager.RegisterVariable(OwningElement, VarText, GlobalContext);
   ValueVariable.Resume(GlobalContext);
   }
   } 
   if( this.HasTooltipVariable ) { 
   if( (! (this.TooltipConversion == context.Visuelembase.Constants2.NullObject)) && !this.TooltipConversion .Equals("")) { 
-  if((onlineManager = context.Visuelembase.Gvb.gvu as IVisuOnlineManager2) != null) {
+  if((onlineManager = context.Visuelembase.EventHub.OnlineManager as IVisuOnlineManager2) != null) {
   TooltipVariable = onlineManager.RegisterVariableAndConversion(OwningElement, VarTooltip, TooltipConversion, GlobalContext);
   TooltipVariable.Resume(GlobalContext);
   }
   } else {
-  TooltipVariable = context.Visuelembase.Gvb.gvu.RegisterVariable(OwningElement, VarTooltip, GlobalContext);
+  TooltipVariable = context.Visuelembase.EventHub.OnlineManager.RegisterVariable(OwningElement, VarTooltip, GlobalContext);
   TooltipVariable.Resume(GlobalContext);
   }
   } 
   if( this.HasTextList ) { 
-  if((onlineManager = context.Visuelembase.Gvb.gvu as IVisuOnlineManager2) != null) {
+  if((onlineManager = context.Visuelembase.EventHub.OnlineManager as IVisuOnlineManager2) != null) {
   TextListVariable = ((IVisuOnlineManager)onlineManager).RegisterVariable(OwningElement, TextListName, GlobalContext);
   TextListVariable.Resume(GlobalContext);
   }

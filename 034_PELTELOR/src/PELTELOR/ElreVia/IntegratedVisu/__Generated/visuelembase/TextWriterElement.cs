@@ -223,20 +223,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             nul = ((Time.Hour / 12) == 0);
             if ((code == 27)) {
                 if (nul) {
-                    AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.Fnl.fnu)))), GlobalContext);
+                    AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.CharCodes.CharUpperA)))), GlobalContext);
                 }
                 else {
-                    AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.Fnl.fnz)))), GlobalContext);
+                    AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.CharCodes.CharUpperP)))), GlobalContext);
                 }
-                AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.Fnl.fny)))), GlobalContext);
+                AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.CharCodes.CharUpperM)))), GlobalContext);
             }
             else {
                 if ((code == 26)) {
                     if (nul) {
-                        AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.Fnl.fnu)))), GlobalContext);
+                        AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.CharCodes.CharUpperA)))), GlobalContext);
                     }
                     else {
-                        AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.Fnl.fnz)))), GlobalContext);
+                        AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.CharCodes.CharUpperP)))), GlobalContext);
                     }
                 }
                 else {
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             AppendString(text, GlobalContext);
         }
         /// <summary>
-        /// Pads on the left with the Fnl.foe character up to width. Values already as wide as width
+        /// Pads on the left with the CharCodes.CharDigitZero character up to width. Values already as wide as width
         /// or wider are written in full. Example: value 7 with width 2 gives one pad character and
         /// then "7".
         /// </summary>
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 c = 0;
                 for (; ((c & 65535) 
                             <= (((int)((width - length)) & 65535) - 1)); c = ((int)(((c + 1) & 65535)))) {
-                    AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.Fnl.foe)))), GlobalContext);
+                    AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.CharCodes.CharDigitZero)))), GlobalContext);
                 }
             }
             c = 0;
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             short length = 0;
             char[] ps, pd;
             short i = 0;
-            length = __ConversionFunctions.DINT_TO_INT(__GlobalOperators.Visuelembase.Bs(text, GlobalContext));
+            length = __ConversionFunctions.DINT_TO_INT(__GlobalOperators.Visuelembase.GetStringLength(text, GlobalContext));
             // All or nothing: if the whole text plus its terminator does not fit, nothing is
             // written and Position is unchanged.
             if (((Position + length) 
@@ -585,7 +585,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                         str2.__MOVE(__ConversionFunctions.LINT_TO_STRING(__ConversionFunctions.LREAL_TO_LINT(timeValue2)));
                         // build complete time value string
                         j = __IecString.__LEN(str1);
-                        str1.setCharacter(j, __GlobalOperators.Visuelembase.Fnl.fnp);
+                        str1.setCharacter(j, __GlobalOperators.Visuelembase.CharCodes.CharDot);
                         j = ((short)((j + 1)));
                         idx = 1;
                         for (; (idx <= nks); idx = ((short)((idx + 1)))) {
@@ -641,19 +641,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             int minutes = 0;
             if ((code == 28)) {
                 if ((Time.UtcOffset == 0)) {
-                    AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.Fnl.fod)))), GlobalContext);
+                    AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.CharCodes.CharUpperZ)))), GlobalContext);
                 }
                 else {
                     if ((Time.UtcOffset > 0)) {
-                        AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.Fnl.fnr)))), GlobalContext);
+                        AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.CharCodes.CharPlus)))), GlobalContext);
                     }
                     else {
-                        AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.Fnl.fns)))), GlobalContext);
+                        AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.CharCodes.CharMinus)))), GlobalContext);
                     }
                     minutes = System.Math.Abs(Time.UtcOffset);
                     AppendPadded(__ConversionFunctions.DINT_TO_UINT((minutes / 60)), 2, GlobalContext);
                     minutes = (minutes % 60);
-                    AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.Fnl.fnt)))), GlobalContext);
+                    AppendChar(((int)(((ushort)(__GlobalOperators.Visuelembase.CharCodes.CharColon)))), GlobalContext);
                     AppendPadded(__ConversionFunctions.DINT_TO_UINT(minutes), 2, GlobalContext);
                 }
             }

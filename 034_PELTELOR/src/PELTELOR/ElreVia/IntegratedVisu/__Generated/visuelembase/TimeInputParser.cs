@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.HasError = false;
             this.TextPosition = ((short)(0));
             this.TextBuffer = ((char[])(text));
-            this.TextLength = ((int)(__FBContext.Visuelembase.Bs(this.TextBuffer, GlobalContext)));
+            this.TextLength = ((int)(__FBContext.Visuelembase.GetStringLength(this.TextBuffer, GlobalContext)));
             this.ClearSlots(GlobalContext);
             // ReadDayField reads the limits that SetRange sets, so SetRange has to run before any
             // input is read.
@@ -749,7 +749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             short Zug = ((short)(0));
-            matchLength.value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__FBContext.Visuelembase.Bs(expected, GlobalContext));
+            matchLength.value = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__FBContext.Visuelembase.GetStringLength(expected, GlobalContext));
             // The match need not end at a field boundary. When one candidate text begins with
             // another, whichever candidate is tried first wins.
             if (((this.TextPosition + matchLength.value) > this.TextLength)) {

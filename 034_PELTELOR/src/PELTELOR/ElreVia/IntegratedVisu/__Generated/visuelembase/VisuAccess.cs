@@ -302,14 +302,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   // ================================================ 
 
 
-  public interface IBufferWriter
-  {
-    /// <summary>
-    /// Render writes into a caller-owned char buffer and returns nothing, so the caller chooses the
-    /// buffer size.
-    /// </summary>
-    void Render(char[] buffer, IGlobalContext GlobalContext);
-  }
   // ================================================ 
 
 

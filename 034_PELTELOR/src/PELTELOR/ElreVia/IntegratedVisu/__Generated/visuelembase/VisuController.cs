@@ -289,7 +289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// If no localised text named VisuExceptionMsg is found, meaning a length of 0 or
 				// less, the built-in English text is used. The ready flag passed to rz is then
 				// false for this client.
-				if (!(__globalContext.Visuelembase.Bs(message, GlobalContext) > 0))
+				if (!(__globalContext.Visuelembase.GetStringLength(message, GlobalContext) > 0))
 				{
 					message = __IecString.__toCharArray("An exception happened while executing the visualization!\r\n\r\nIf you want to debug the reason of this crash, activate the online-command\r\n'Stop execution on handled exceptions' within your programming system.\r\n\r\nPlease press a key or touch/mouse to try to restart the visualization.");
 					isReady = false;

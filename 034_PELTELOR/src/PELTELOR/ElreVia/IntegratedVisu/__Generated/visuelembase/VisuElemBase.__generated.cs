@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// Resume is called only right after registration, so each registered variable is
 				// resumed once until it is released.
 				if (this.OnlineVariable == __GLOBAL.Visuelembase.Constants2.NullObject) {
-					this.OnlineVariable = __GLOBAL.Visuelembase.Gvb.gvu.RegisterVariable(OwningElement, VariableName, GlobalContext);
+					this.OnlineVariable = __GLOBAL.Visuelembase.EventHub.OnlineManager.RegisterVariable(OwningElement, VariableName, GlobalContext);
 					this.OnlineVariable.Resume(GlobalContext);
 				}
 			}
@@ -370,7 +370,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		        public override void BindVariable(IVisualElementIEC element, string variableName, IGlobalContext GlobalContext) {
 				f __GLOBAL = (f)GlobalContext;
 
-				OnlineVariable = __GLOBAL.Visuelembase.Gvb.gvu.RegisterVariable(element, variableName, GlobalContext);
+				OnlineVariable = __GLOBAL.Visuelembase.EventHub.OnlineManager.RegisterVariable(element, variableName, GlobalContext);
 				OnlineVariable.Resume(GlobalContext);
 				Chars = __Predefined.__IecString.__toCharArray(variableName);
 				// Text holds a snapshot of the value taken at bind time. It is not refreshed by
@@ -436,7 +436,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// Length is set only when a source is given. With a null source it keeps its
 					// earlier value, and CharAt and ReadToken return 0 or empty instead of
 					// reading.
-					this.Length = __GLOBAL.Visuelembase.Bs(this.Source, GlobalContext);
+					this.Length = __GLOBAL.Visuelembase.GetStringLength(this.Source, GlobalContext);
 				}
 			}
 		
@@ -477,20 +477,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				bool fZ = false;
 				__Predefined.__IecString sTmp = new __Predefined.__IecString(1);
 				short[] aConv = __Predefined.__ArrayCopy.__CREATE_1(new int[] {14}, GlobalContext);
-				aConv[0] = __GLOBAL.Visuelembase.Fnl.CharLowerD;
-				aConv[1] = __GLOBAL.Visuelembase.Fnl.CharLowerE;
-				aConv[2] = __GLOBAL.Visuelembase.Fnl.CharLowerF;
-				aConv[3] = __GLOBAL.Visuelembase.Fnl.CharLowerG;
-				aConv[4] = __GLOBAL.Visuelembase.Fnl.CharLowerI;
-				aConv[5] = __GLOBAL.Visuelembase.Fnl.CharLowerO;
-				aConv[6] = __GLOBAL.Visuelembase.Fnl.CharLowerP;
-				aConv[7] = __GLOBAL.Visuelembase.Fnl.CharLowerS;
-				aConv[8] = __GLOBAL.Visuelembase.Fnl.CharLowerU;
-				aConv[9] = __GLOBAL.Visuelembase.Fnl.CharLowerX;
-				aConv[10] = __GLOBAL.Visuelembase.Fnl.CharUpperE;
-				aConv[11] = __GLOBAL.Visuelembase.Fnl.CharUpperG;
-				aConv[12] = __GLOBAL.Visuelembase.Fnl.CharUpperS;
-				aConv[13] = __GLOBAL.Visuelembase.Fnl.CharUpperX;
+				aConv[0] = __GLOBAL.Visuelembase.CharCodes.CharLowerD;
+				aConv[1] = __GLOBAL.Visuelembase.CharCodes.CharLowerE;
+				aConv[2] = __GLOBAL.Visuelembase.CharCodes.CharLowerF;
+				aConv[3] = __GLOBAL.Visuelembase.CharCodes.CharLowerG;
+				aConv[4] = __GLOBAL.Visuelembase.CharCodes.CharLowerI;
+				aConv[5] = __GLOBAL.Visuelembase.CharCodes.CharLowerO;
+				aConv[6] = __GLOBAL.Visuelembase.CharCodes.CharLowerP;
+				aConv[7] = __GLOBAL.Visuelembase.CharCodes.CharLowerS;
+				aConv[8] = __GLOBAL.Visuelembase.CharCodes.CharLowerU;
+				aConv[9] = __GLOBAL.Visuelembase.CharCodes.CharLowerX;
+				aConv[10] = __GLOBAL.Visuelembase.CharCodes.CharUpperE;
+				aConv[11] = __GLOBAL.Visuelembase.CharCodes.CharUpperG;
+				aConv[12] = __GLOBAL.Visuelembase.CharCodes.CharUpperS;
+				aConv[13] = __GLOBAL.Visuelembase.CharCodes.CharUpperX;
 				short swTmp = 0;
 
 				if (this.Source == __GLOBAL.Visuelembase.Constants2.NullObject) {
@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// must carry a terminating zero.
 				while (ch != 0) {
 					if (!fSign) {
-						if (ch == __GLOBAL.Visuelembase.Fnl.CharPercent) {
+						if (ch == __GLOBAL.Visuelembase.CharCodes.CharPercent) {
 							ch = (short)(CharAt((short)(w + 1), GlobalContext) & 0xFF);
 							// A lone percent sign at the end of the text returns an empty result,
 							// not the percent sign.
@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 							// A doubled percent sign is a literal, so the extra advance here plus
 							// the one at the loop end skips both characters. "%%d" therefore
 							// yields no placeholder.
-							if (ch == __GLOBAL.Visuelembase.Fnl.CharPercent) {
+							if (ch == __GLOBAL.Visuelembase.CharCodes.CharPercent) {
 								w = (short)(w + 1);
 							} else {
 								fSign = true;
@@ -529,9 +529,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								fZ = true;
 								// numberKind is written only for the octal and hex letters. For
 								// any other letter it keeps whatever value the caller passed in.
-								if (ch == __GLOBAL.Visuelembase.Fnl.CharLowerO) {
+								if (ch == __GLOBAL.Visuelembase.CharCodes.CharLowerO) {
 									numberKind.value = OctalKind;
-								} else if ((ch == __GLOBAL.Visuelembase.Fnl.CharLowerX) | (ch == __GLOBAL.Visuelembase.Fnl.CharUpperX)) {
+								} else if ((ch == __GLOBAL.Visuelembase.CharCodes.CharLowerX) | (ch == __GLOBAL.Visuelembase.CharCodes.CharUpperX)) {
 									numberKind.value = HexKind;
 								}
 								break;

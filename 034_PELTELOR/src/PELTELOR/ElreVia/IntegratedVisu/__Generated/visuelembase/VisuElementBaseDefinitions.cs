@@ -907,7 +907,7 @@ public class TooltipController
 		                    GlobalContext)
 		     )
 		{
-			if (__globalcontext.Visuelembase.Bs(ClientData.InputData.bni.fdq.GetTooltip(GlobalContext),
+			if (__globalcontext.Visuelembase.GetStringLength(ClientData.InputData.bni.fdq.GetTooltip(GlobalContext),
 			                                    GlobalContext) > 0)
 			{
 				if (EditActive)

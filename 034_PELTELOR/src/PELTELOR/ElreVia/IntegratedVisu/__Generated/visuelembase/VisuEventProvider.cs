@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			VisuEvent current = null;
 			VisuEvent scratch = new VisuEvent(GlobalContext);
-			current = __globalContext.Visuelembase.Gvb.gvc.guz(GlobalContext);
+			current = __globalContext.Visuelembase.EventHub.Queue.PeekHead(GlobalContext);
 			if (!((object)current == __globalContext.Visuelembase.Constants2.NullObject))
 			{
 				VisuEvent candidate = current;
@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void ReleaseCurrent(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			__globalContext.Visuelembase.Gvb.gvc.gvo(GlobalContext);
+			__globalContext.Visuelembase.EventHub.Queue.Dequeue(GlobalContext);
 		}
 		
 		public virtual bool CheckReady(bool contextChanged, IGlobalContext GlobalContext)

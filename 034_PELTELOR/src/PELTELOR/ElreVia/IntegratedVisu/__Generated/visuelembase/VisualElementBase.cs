@@ -326,7 +326,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             {
             // An empty tooltip text (length 0) shows nothing and keeps the current state, and it
             // does not clear the tooltip either.
-            if (__global.Visuelembase.Bs(this.Client.InputData.Timers.GetTooltip(GlobalContext), GlobalContext) > 0)
+            if (__global.Visuelembase.GetStringLength(this.Client.InputData.Timers.GetTooltip(GlobalContext), GlobalContext) > 0)
             {
             // The first qualifying pass calls ActivateTooltip, which sets Active. Later passes
             // only resend the text through UpdateTooltip.

@@ -86,7 +86,7 @@ CurrentElement = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
 public virtual void DetachSlot(System.Int16 slotIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
-if (! (Object.ReferenceEquals(Slots[slotIndex].Binding.blu,__InternalContext.Visuelembase.E.yd))) {
+if (! (Object.ReferenceEquals(Slots[slotIndex].Binding.blu,__InternalContext.Visuelembase.Constants2.NullObject))) {
 Slots[slotIndex].Binding.blu.SetClientData(ClientData2,GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBinding value;
 value = Slots[slotIndex].Binding;
@@ -131,7 +131,7 @@ value2 = FindSlotIndex(value1,GlobalContext);
 value3 = value2;
 index = value3;
 if (! (index < 0)) {
-if (! (Object.ReferenceEquals(Slots[index].Binding.blu,__InternalContext.Visuelembase.E.yd))) {
+if (! (Object.ReferenceEquals(Slots[index].Binding.blu,__InternalContext.Visuelembase.Constants2.NullObject))) {
 // ss is called once before the hit test and again afterwards with the value it returned, so the
 // render context is put back whatever the outcome.
 previous = RenderContext.ss(Slots[index].Binding.ccf,GlobalContext);
@@ -143,7 +143,7 @@ value5 = Slots[index].Binding.blu.ContainsPoint(value6,GlobalContext);
 value4 = value5;
 // Non-short-circuit OR: the slot is detached when the point lies outside its element or when
 // nothing has focus.
-if (! (value4) | Object.ReferenceEquals(CurrentElement,__InternalContext.Visuelembase.E.yd)) {
+if (! (value4) | Object.ReferenceEquals(CurrentElement,__InternalContext.Visuelembase.Constants2.NullObject)) {
 DetachSlot(index,GlobalContext);
 }
 RenderContext.ss(previous,GlobalContext);
@@ -242,7 +242,7 @@ return value;
 for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.E.bms); index++){
 if (Slots[index].InUse) {
 if (Object.ReferenceEquals(Slots[index].Binding.blu,CurrentElement)) {
-if (! (Object.ReferenceEquals(Slots[index].Binding.eud,__InternalContext.Visuelembase.E.yd))) {
+if (! (Object.ReferenceEquals(Slots[index].Binding.eud,__InternalContext.Visuelembase.Constants2.NullObject))) {
 if (Object.ReferenceEquals(Slots[index].Binding.eud,element)) {
 value = true;
 return value;
@@ -393,11 +393,11 @@ System.Int16 index = 0;
 // When the focused element has no tooltip, the nested element of its slot is asked; with several
 // matching slots the last one wins.
 value = CurrentElement.GetTooltip(GlobalContext);
-if (Object.ReferenceEquals(value,__InternalContext.Visuelembase.E.yd)) {
+if (Object.ReferenceEquals(value,__InternalContext.Visuelembase.Constants2.NullObject)) {
 for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.E.bms); index++){
 if (Slots[index].InUse) {
 if (Object.ReferenceEquals(Slots[index].Binding.blu,CurrentElement)) {
-if (! (Object.ReferenceEquals(Slots[index].Binding.eud,__InternalContext.Visuelembase.E.yd))) {
+if (! (Object.ReferenceEquals(Slots[index].Binding.eud,__InternalContext.Visuelembase.Constants2.NullObject))) {
 value = Slots[index].Binding.eud.GetTooltip(GlobalContext);
 }
 }
@@ -415,11 +415,11 @@ value = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);
 System.Int16 index = 0;
 // Nested element takes precedence over the primary one; with no focus the result stays at its
 // default.
-if (! (Object.ReferenceEquals(CurrentElement,__InternalContext.Visuelembase.E.yd))) {
+if (! (Object.ReferenceEquals(CurrentElement,__InternalContext.Visuelembase.Constants2.NullObject))) {
 for (index = (System.Int16)0; !(index > __InternalContext.Visuelembase.E.bms); index++){
 if (Slots[index].InUse) {
 if (Object.ReferenceEquals(Slots[index].Binding.blu,CurrentElement)) {
-if (! (Object.ReferenceEquals(Slots[index].Binding.eud,__InternalContext.Visuelembase.E.yd))) {
+if (! (Object.ReferenceEquals(Slots[index].Binding.eud,__InternalContext.Visuelembase.Constants2.NullObject))) {
 PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC value1;
 value1 = Slots[index].Binding.eud;
 value = value1;

@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// Registers only while the handle still equals the context's yd value; after that the
 			// stored handle is reused.
 			if (OnlineHandle == @__cGlobalContext.Visuelembase.Constants2.NullObject) {
-				OnlineHandle = @__cGlobalContext.Visuelembase.Gvb.gvu.RegisterVariable(Element, VariableName, GlobalContext);
+				OnlineHandle = @__cGlobalContext.Visuelembase.EventHub.OnlineManager.RegisterVariable(Element, VariableName, GlobalContext);
 				OnlineHandle.Resume(GlobalContext);
 			}
 		}

@@ -860,7 +860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = 0;
             _prj_visuelembase_Uzt_2_uzx_cnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Stringutils.dos(gvg.value, GlobalContext));
             _prj_visuelembase_Uzt_2_uzx_src_0 = __globalContext.Visuelembase.emg(__globalContext.Visuelembase.Commands.zp.value, gvg.value, GlobalContext);
-            _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Bs(_prj_visuelembase_Uzt_2_uzx_src_0, GlobalContext));
+            _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.GetStringLength(_prj_visuelembase_Uzt_2_uzx_src_0, GlobalContext));
             if (_prj_visuelembase_Uzt_2_uzx_remainingcnt_0 > ((short) 0))
             {
                this.uzv(_prj_visuelembase_Uzt_2_uzx_src_0, gvh, _prj_visuelembase_Uzt_2_uzx_remainingcnt_0, 0, uzz, GlobalContext);

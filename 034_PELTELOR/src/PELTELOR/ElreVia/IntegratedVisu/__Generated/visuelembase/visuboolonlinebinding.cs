@@ -272,34 +272,34 @@ public class VisuBoolOnlineBinding : VisuOnlineBase
 			HasSixthName = ((SixthVariableName != __ctx.Visuelembase.Constants2.NullObject) && !(SixthVariableName.Equals("")));
 			if ((HasFirstName))
 			{
-				FirstVariable = __ctx.Visuelembase.Gvb.gvu.RegisterVariable(VisualElement, FirstVariableName, GlobalContext);
+				FirstVariable = __ctx.Visuelembase.EventHub.OnlineManager.RegisterVariable(VisualElement, FirstVariableName, GlobalContext);
 				// Each variable is registered and resumed straight away, so polling can read it on
 				// the first call.
 				FirstVariable.Resume(GlobalContext);
 			}
 			if ((HasSecondName))
 			{
-				SecondVariable = __ctx.Visuelembase.Gvb.gvu.RegisterVariable(VisualElement, SecondVariableName, GlobalContext);
+				SecondVariable = __ctx.Visuelembase.EventHub.OnlineManager.RegisterVariable(VisualElement, SecondVariableName, GlobalContext);
 				SecondVariable.Resume(GlobalContext);
 			}
 			if ((HasThirdName))
 			{
-				ThirdVariable = __ctx.Visuelembase.Gvb.gvu.RegisterVariable(VisualElement, ThirdVariableName, GlobalContext);
+				ThirdVariable = __ctx.Visuelembase.EventHub.OnlineManager.RegisterVariable(VisualElement, ThirdVariableName, GlobalContext);
 				ThirdVariable.Resume(GlobalContext);
 			}
 			if ((HasFourthName))
 			{
-				FourthVariable = __ctx.Visuelembase.Gvb.gvu.RegisterVariable(VisualElement, FourthVariableName, GlobalContext);
+				FourthVariable = __ctx.Visuelembase.EventHub.OnlineManager.RegisterVariable(VisualElement, FourthVariableName, GlobalContext);
 				FourthVariable.Resume(GlobalContext);
 			}
 			if ((HasFifthName))
 			{
-				FifthVariable = __ctx.Visuelembase.Gvb.gvu.RegisterVariable(VisualElement, FifthVariableName, GlobalContext);
+				FifthVariable = __ctx.Visuelembase.EventHub.OnlineManager.RegisterVariable(VisualElement, FifthVariableName, GlobalContext);
 				FifthVariable.Resume(GlobalContext);
 			}
 			if ((HasSixthName))
 			{
-				SixthVariable = __ctx.Visuelembase.Gvb.gvu.RegisterVariable(VisualElement, SixthVariableName, GlobalContext);
+				SixthVariable = __ctx.Visuelembase.EventHub.OnlineManager.RegisterVariable(VisualElement, SixthVariableName, GlobalContext);
 				SixthVariable.Resume(GlobalContext);
 			}
 			// Set even when no names are present, so an all-empty binding stays inert until __init

@@ -571,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					tooltip = agk.bni.ehf.GetTooltip(GlobalContext);
 					// An empty tooltip text shows nothing and leaves dsp false, so the check
 					// repeats on the next call.
-					if (__local__.Visuelembase.Bs(tooltip, GlobalContext) > 0) {
+					if (__local__.Visuelembase.GetStringLength(tooltip, GlobalContext) > 0) {
 						qp.nn(this.dso, tooltip, flags, GlobalContext);
 						this.dsp = true;
 					}
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if (this.dvd != __local__.Visuelembase.Constants2.NullObject) {
 				// dve caches the text length so that dvk does not have to rescan the text on every
 				// call.
-				this.dve = __local__.Visuelembase.Bs(this.dvd, GlobalContext);
+				this.dve = __local__.Visuelembase.GetStringLength(this.dvd, GlobalContext);
 			}
 		}
 		//METH .ReadChar

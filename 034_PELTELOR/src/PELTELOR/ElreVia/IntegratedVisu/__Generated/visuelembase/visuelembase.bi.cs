@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                             str.__MOVE(__IecString.__CONCAT(VariableName, "["));
                             str.__MOVE(__IecString.__CONCAT(str, __ConversionFunctions.INT_TO_STRING(i)));
                             str.__MOVE(__IecString.__CONCAT(str, "]"));
-                            Variables[i - StartIndex] = globals.Visuelembase.Gvb.gvu.RegisterVariable(Owner, str.GetString(), GlobalContext);
+                            Variables[i - StartIndex] = globals.Visuelembase.EventHub.OnlineManager.RegisterVariable(Owner, str.GetString(), GlobalContext);
                             // Registered variables are resumed right away so they start delivering
                             // values.
                             Variables[i - StartIndex].Resume(GlobalContext);

@@ -2676,7 +2676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             // imageIndex is never changed from its initial -1, so this test depends only on
             // whether the caption length from Bs is above 0.
-            if (Global.Visuelembase.Bs(TextData.Caption,GlobalContext) > 0 | !(imageIndex==PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.SINT_TO_WORD((sbyte)(-1))))
+            if (Global.Visuelembase.GetStringLength(TextData.Caption,GlobalContext) > 0 | !(imageIndex==PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.SINT_TO_WORD((sbyte)(-1))))
             {
                 textRect= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)((
                 Bounds).__getDeepCopy(GlobalContext));

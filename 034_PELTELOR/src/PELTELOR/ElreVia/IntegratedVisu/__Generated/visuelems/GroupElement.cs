@@ -1940,7 +1940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						PaintFocusFrame(target, look, colors, GlobalContext);
 					}
-					if (globals.Visuelembase.Bs(TextState.Caption, GlobalContext) > 0)
+					if (globals.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = TextState;
 						System.Char[] converted = globals.Visuelembase.Caa(Tooltip, Visualisation, texts, GlobalContext);
@@ -2330,7 +2330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 						{
 							PaintFocusFrame(target, look, colors, GlobalContext);
 						}
-						if (globals.Visuelembase.Bs(TextState.Caption, GlobalContext) > 0)
+						if (globals.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
 						{
 							PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = TextState;
 							System.Char[] converted = globals.Visuelembase.Caa(Tooltip, Visualisation, texts, GlobalContext);

@@ -1182,7 +1182,7 @@ this.ami.GlobalData.ChartMath.qj(rect, drawMode, lineStyle, colors, (bool) true,
 }
 // Text is drawn only when its length is greater than zero. bbh chooses whether the text goes
 // through the namespace-aware call or is first converted with Caa.
-if ((long) context.Visuelembase.Bs(this.bwu.np, GlobalContext) > (long) 0)
+if ((long) context.Visuelembase.GetStringLength(this.bwu.np, GlobalContext) > (long) 0)
 {
 textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 if ((bool) context.Visuelembase.Commands.bbh)

@@ -1739,7 +1739,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                         }
                         // The caption is drawn only when Bs reports a positive length for
                         // ElementText.Caption.
-                        if ((context.Visuelembase.Bs(this.ElementText.Caption, GlobalContext) > 0)) {
+                        if ((context.Visuelembase.GetStringLength(this.ElementText.Caption, GlobalContext) > 0)) {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
                             // tmp and textStyle are the same object, so jkw fills textStyle
                             // itself.

@@ -1741,7 +1741,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_PaintAttribute.ValueA = 1;
           Data.GlobalData.ChartMath.DrawElementFrame(f_PaintData, 0, f_PaintAttribute, f_PaintFlags, Data, f_env, GlobalContext);
         }
-        if (f_Context.Visuelembase.Bs(Texts.Caption, GlobalContext) > 0) {
+        if (f_Context.Visuelembase.GetStringLength(Texts.Caption, GlobalContext) > 0) {
           PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle f_Attrib = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
           f_Attrib = f_TempVisAttr;
           f_Context.Visuelembase.jkw(TextAttributes, DynamicFont, f_Attrib, GlobalContext);
@@ -1912,7 +1912,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     }
     Data.GlobalData.ChartMath.DrawElementFrame(Bounds, 0, look, colorScheme, Data, paintBuffer, GlobalContext);
     Data.GlobalData.ChartMath.DrawText2(Bounds, f_TempVisAttr.Font, f_text.value, false, f_TempVisAttr.Style | f_TempVisAttr.Size | f_Context.Visuelembase.E.biy | f_TempVisAttr.Alignment, Data, paintBuffer, true, GlobalContext);
-    if (f_Context.Visuelembase.Bs(Texts.Caption, GlobalContext) > 0) {
+    if (f_Context.Visuelembase.GetStringLength(Texts.Caption, GlobalContext) > 0) {
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle f_Attrib2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
       f_Attrib2 = f_Attrib;
       f_Context.Visuelembase.jkw(TextAttributes, DynamicFont, f_Attrib2, GlobalContext);

@@ -1798,7 +1798,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.Data.GlobalData.bx.tf(xrcArea, GlobalContext);
                     // The caption has its own rectangle, which is invalidated separately only when
                     // the caption is non-empty.
-                    if ((__globalcontext.Visuelembase.Bs(this.TextState.Caption, GlobalContext) > 0))
+                    if ((__globalcontext.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) > 0))
                     {
                         BoundaryRect = ((visuelembase.ChildSlots)(this.TextRect.__getDeepCopy(GlobalContext)));
                         xrcAddedMeasure = __globalcontext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(BoundaryRect, GlobalContext), GlobalContext);
@@ -2042,7 +2042,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     }
                     // The caption rectangle is recomputed from BaseRect only when there is caption
                     // text to place.
-                    if ((__globalcontext.Visuelembase.Bs(this.TextState.Caption, GlobalContext) > 0))
+                    if ((__globalcontext.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) > 0))
                     {
                         this.TextRect = this.CopyRectWithOffset(this.BaseRect, GlobalContext);
                     }
@@ -2370,7 +2370,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.Data.GlobalData.ChartMath.qj(this.Bounds, config, look, colorScheme, true, this.Data, refF, GlobalContext);
             }
-            if ((__globalcontext.Visuelembase.Bs(this.TextState.Caption, GlobalContext) > 0))
+            if ((__globalcontext.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) > 0))
             {
                 tmpBaseRect = ((visuelembase.ChildSlots)(this.TextRect.__getDeepCopy(GlobalContext)));
                 visuelembase.TextStyle __tmp1 = new visuelembase.TextStyle(GlobalContext);
@@ -2426,7 +2426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             StartEnd[((int)(1))] = new cmpvisuhandler.VisuPoint(GlobalContext);
             this.Visualisation = visualisation;
             // The non-short-circuit & evaluates every operand, so Bs runs even when Extra2 is 0.
-            if (((!((this.Shape.Extra2) == (((short)(0))))) & ((!((this.Shape.Extra1) == (((short)(0))))) & (__globalcontext.Visuelembase.Bs(this.StaticTexts.Caption, GlobalContext) > 0))))
+            if (((!((this.Shape.Extra2) == (((short)(0))))) & ((!((this.Shape.Extra1) == (((short)(0))))) & (__globalcontext.Visuelembase.GetStringLength(this.StaticTexts.Caption, GlobalContext) > 0))))
             {
                 if ((this.PointData.Count == ((short)(2))))
                 {

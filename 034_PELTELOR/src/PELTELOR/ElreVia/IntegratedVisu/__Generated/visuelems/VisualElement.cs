@@ -2006,7 +2006,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 wR = ((ChildSlots)(CurrentRect.__getDeepCopy(GlobalContext)));
             }
             // The caption is drawn only when its length is above zero.
-            if (__globalcontext.Visuelembase.Bs(ElementState.Caption, GlobalContext) > 0) {
+            if (__globalcontext.Visuelembase.GetStringLength(ElementState.Caption, GlobalContext) > 0) {
                 TextStyle tempArg_6 = new TextStyle(GlobalContext);
                 tempArg_6 = DispValue;
                 __globalcontext.Visuelembase.jkt(BoundsInfo, RangeInfo, LastValue.IsFilled, tempArg_6, GlobalContext);

@@ -2254,7 +2254,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // A ValueA of 1 suppresses the caption.
                     if (look.ValueA != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))
                     {
-                        if (Context.Visuelembase.Bs(TextState.Caption, GlobalContext) > 0)
+                        if (Context.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
                         {
                             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle Reference1 = currI18n;
                             Context.Visuelembase.jkt(LayoutInfo, RangeInfo, CursorPosition.IsFilled, Reference1, GlobalContext);
@@ -2608,7 +2608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     mobjArea = Context.Visuelembase.Bx(ScratchPoints, GlobalContext);
                 }
             }
-            if (Context.Visuelembase.Bs(TextState.Caption, GlobalContext) > 0)
+            if (Context.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
             {
                 tmp = this.GetAnimatedPoints(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle Reference3 = currI18n2;

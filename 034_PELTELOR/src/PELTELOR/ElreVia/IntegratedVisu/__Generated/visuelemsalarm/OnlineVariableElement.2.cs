@@ -103,7 +103,7 @@ public  class OnlineVariableElement : BaseVisualElement {
       // dereference of PrimaryVariable in the readers guarded.
       this.IsRegistered = (!object.ReferenceEquals(this.VariableName, __gtemp.Visuelembase.Constants2.NullObject)) && (!this.VariableName.Equals(""));
       if (this.IsRegistered) {
-        this.PrimaryVariable = __gtemp.Visuelembase.Gvb.gvu.RegisterVariable(this.VisualElement, this.VariableName,(IGlobalContext)GlobalContext);
+        this.PrimaryVariable = __gtemp.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.VisualElement, this.VariableName,(IGlobalContext)GlobalContext);
         // Registration is followed by Resume, and IsGood is checked before every read and write.
         this.PrimaryVariable.Resume((IGlobalContext)GlobalContext);
       }

@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					// If registration or Resume throws, IsInitialized stays false and the next
 					// call tries again.
-					Variable = _.Visuelembase.Fpv.fqo.RegisterVariable(Element, VariableName, GlobalContext);
+					Variable = _.Visuelembase.EventHub.OnlineManager.RegisterVariable(Element, VariableName, GlobalContext);
 					Variable.Resume(GlobalContext:GlobalContext);
 				}
 				IsInitialized = true;

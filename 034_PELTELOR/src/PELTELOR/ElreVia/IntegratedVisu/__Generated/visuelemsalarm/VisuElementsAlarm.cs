@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 				// reads and writes below.
 				rqn = !(rqr == context.Visuelembase.Constants2.NullObject) && !rqr.Equals("");
 				if (rqn) {
-					rqi = context.Visuelembase.Fhn.fih.RegisterVariable(ea, rqr, GlobalContext);
+					rqi = context.Visuelembase.EventHub.OnlineManager.RegisterVariable(ea, rqr, GlobalContext);
 					// The variable is resumed right after registering, before any read checks its
 					// state.
 					rqi.Resume(GlobalContext);

@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					// Registers only when a name is set, so ojm stays null otherwise. The later
 					// checks depend on testing ojr before they touch ojm.
-					this.ojm = __gc__.Visuelembase.Com.cqm.RegisterVariable(this.ea, this.ojv, GlobalContext);
+					this.ojm = __gc__.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.ea, this.ojv, GlobalContext);
 					
 					this.ojm.Resume(GlobalContext);
 				}

@@ -313,7 +313,7 @@ tmp = dummy15.value;
                 else if (month == 5)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthMay, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.MonthNameMay, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 6)
                 {
@@ -379,7 +379,7 @@ tmp = dummy15.value;
                     {ShortWrapper length_out = new ShortWrapper(length);
                     // The May abbreviation uses its own constant rather than reusing the full
                     // name.
-                    this.Updater.AppendString(__GlobalContext.ShortMonthMay3Letter, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.ShortMonthMay, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 6)
                 {

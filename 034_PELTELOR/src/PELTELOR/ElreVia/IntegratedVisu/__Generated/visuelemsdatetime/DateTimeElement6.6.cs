@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     if ((month == 5))
                                     {
                                         ShortWrapper positionWrapper = new ShortWrapper( position);
-                                        Binding.AppendString( __GlobalContext.ShortMonthMay3Letter,  buffer, 0,  positionWrapper, GlobalContext);
+                                        Binding.AppendString( __GlobalContext.ShortMonthMay,  buffer, 0,  positionWrapper, GlobalContext);
                                         position = positionWrapper.value;
                                     }
                                     else{
@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     if ((month == 5))
                                     {
                                         ShortWrapper positionWrapper = new ShortWrapper( position);
-                                        Binding.AppendString( __GlobalContext.MonthMay,  buffer, 0,  positionWrapper, GlobalContext);
+                                        Binding.AppendString( __GlobalContext.MonthNameMay,  buffer, 0,  positionWrapper, GlobalContext);
                                         position = positionWrapper.value;
                                     }
                                     else{

@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     else if (month == 5)
                     {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                        this.Binding.AppendString(__GlobalContext.ShortMonthMay3Letter, buffer, 0, wrapper, GlobalContext);
+                        this.Binding.AppendString(__GlobalContext.ShortMonthMay, buffer, 0, wrapper, GlobalContext);
                         position = wrapper.value;
                     }
                     else if (month == 6)
@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         else if (month == 5)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthMay, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.MonthNameMay, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 6)

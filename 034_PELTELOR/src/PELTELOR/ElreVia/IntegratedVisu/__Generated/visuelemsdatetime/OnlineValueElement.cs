@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				{
 					// element is passed in here, so it has to be set before the first read, write
 					// or IsReady call.
-					onlineVariable = context.Visuelembase.Gvb.gvu.RegisterVariable(element, variableName, GlobalContext);
+					onlineVariable = context.Visuelembase.EventHub.OnlineManager.RegisterVariable(element, variableName, GlobalContext);
 					onlineVariable.Resume(GlobalContext);
 				}
 				// This is set even when the element is unbound, so later calls skip the check.

@@ -77,7 +77,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (qwb) {
                     // This is the only place qwa is registered and resumed, so qwa is null
                     // whenever qwb is false.
-                    qwa = context.Visuelembase.Com.cqm.RegisterVariable(ea, qwc, GlobalContext);
+                    qwa = context.Visuelembase.EventHub.OnlineManager.RegisterVariable(ea, qwc, GlobalContext);
                     qwa.Resume(GlobalContext);
                 }
                 ff = true;

@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     cellText.__MOVE(this.rkt[cellIndex].rny.npv(sampleTime, 0, 0, this.rks, GlobalContext));
                     // The byte count is Bs times Ct.zn. The text hashed here is the formatted
                     // sample, not any stored cell rnt.
-                    partChecksum = __glob.Visuelembase.fqe(textBuffer,__glob.Visuelembase.Bs(textBuffer, GlobalContext) * __glob.Visuelembase.Commands.zn, GlobalContext) & 4294967295L;
+                    partChecksum = __glob.Visuelembase.fqe(textBuffer,__glob.Visuelembase.GetStringLength(textBuffer, GlobalContext) * __glob.Visuelembase.Commands.zn, GlobalContext) & 4294967295L;
                     checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,partChecksum, GlobalContext) & 4294967295L;
                 }
             }

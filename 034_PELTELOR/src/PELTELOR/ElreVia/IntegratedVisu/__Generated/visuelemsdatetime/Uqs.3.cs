@@ -150,7 +150,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				k.__MOVE( S1 );
 				// The character count from Bs is multiplied by Ct.zn to give the length passed to
 				// gyw.
-				m = GF.Visuelembase.gyw( j, GF.Visuelembase.Bs( j, GlobalContext ) * GF.Visuelembase.Commands.zn, GlobalContext ) & 4294967295L;
+				m = GF.Visuelembase.gyw( j, GF.Visuelembase.GetStringLength( j, GlobalContext ) * GF.Visuelembase.Commands.zn, GlobalContext ) & 4294967295L;
 				i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;
 			}
 		}

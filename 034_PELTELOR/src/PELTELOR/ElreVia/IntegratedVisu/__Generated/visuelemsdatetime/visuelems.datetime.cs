@@ -101,7 +101,7 @@ wcc((int)1, true, defaultString.value, GlobalContext);
 }
 // The key mixes the text with the font scale Ct.zn, so a change in either clears vzh and forces
 // the widths to be measured again; the first key seen (vzi still 0) does not clear it.
-textKey = (long)globals.Visuelembase.idk(text, globals.Visuelembase.Bs(text, GlobalContext) * globals.Visuelembase.Commands.zn, GlobalContext) & 0xFFFFFFFF;
+textKey = (long)globals.Visuelembase.idk(text, globals.Visuelembase.GetStringLength(text, GlobalContext) * globals.Visuelembase.Commands.zn, GlobalContext) & 0xFFFFFFFF;
 if (!(textKey == vym.vzi)) {
 if (vym.vzi != 0) {
 vym.vzh = false;

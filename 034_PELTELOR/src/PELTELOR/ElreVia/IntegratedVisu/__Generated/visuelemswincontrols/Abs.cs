@@ -1834,7 +1834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								flp=((short)(flp+1));
 							}
 						}
-						if(h.Visuelembase.Bs(dtw.np,GlobalContext)> 0){
+						if(h.Visuelembase.GetStringLength(dtw.np,GlobalContext)> 0){
 							
 							if(((dur))!=h.Visuelembase.Constants2.NullObject){
 								

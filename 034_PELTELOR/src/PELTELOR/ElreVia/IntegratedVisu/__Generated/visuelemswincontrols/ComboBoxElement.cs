@@ -1620,7 +1620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										cellText.Caption=(char[])(this.Core.elements.onk[(int)column].Children[(int)0].GetText(GlobalContext));
 										if(!(cellText.Caption == global.Visuelembase.Constants2.NullObject))
 										{
-											if(global.Visuelembase.Bs(cellText.Caption,GlobalContext) > 0)
+											if(global.Visuelembase.GetStringLength(cellText.Caption,GlobalContext) > 0)
 											{
 												text=(char[])(global.Visuelembase.Caa(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler,this.Visualisation,cellText,GlobalContext));
 												// ReadRowText takes the absolute controller value,

@@ -1091,7 +1091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           elementTexts.np = format.value;
           elementTexts.np = ngl.lwe.lwg[column].lyw[0].GetText(GlobalContext);
           if(!object.ReferenceEquals(elementTexts.np,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-           if(__GlobVarAccess.Visuelembase.Bs(elementTexts.np,GlobalContext)>0) {
+           if(__GlobVarAccess.Visuelembase.GetStringLength(elementTexts.np,GlobalContext)>0) {
             ngl.lwe.lwg[column].lyw[0].het.ckz(mde,GlobalContext);
             Eg VAR_tmp_52;
             VAR_tmp_52 = elementTexts;

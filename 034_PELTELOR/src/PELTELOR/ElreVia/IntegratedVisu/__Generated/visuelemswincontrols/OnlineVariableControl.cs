@@ -168,21 +168,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 this.HasSecondBoolValue = ((object)(this.SecondBoolVariableName) != globals.Visuelembase.Constants2.NullObject) 
                             && (!this.SecondBoolVariableName.Equals(""));
                 if (this.HasIntValue) {
-                    this.IntValueVariable = globals.Visuelembase.Gvb.gvu.RegisterVariable(this.VisualElement, this.IntVariableName, GlobalContext);
+                    this.IntValueVariable = globals.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.VisualElement, this.IntVariableName, GlobalContext);
                     // Resume is called immediately after registering, so the variable is active
                     // before any read or write that follows.
                     this.IntValueVariable.Resume(GlobalContext);
                 }
                 if (this.HasSecondIntValue) {
-                    this.SecondIntVariable = globals.Visuelembase.Gvb.gvu.RegisterVariable(this.VisualElement, this.SecondIntVariableName, GlobalContext);
+                    this.SecondIntVariable = globals.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.VisualElement, this.SecondIntVariableName, GlobalContext);
                     this.SecondIntVariable.Resume(GlobalContext);
                 }
                 if (this.HasBoolValue) {
-                    this.BoolValueVariable = globals.Visuelembase.Gvb.gvu.RegisterVariable(this.VisualElement, this.BoolVariableName, GlobalContext);
+                    this.BoolValueVariable = globals.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.VisualElement, this.BoolVariableName, GlobalContext);
                     this.BoolValueVariable.Resume(GlobalContext);
                 }
                 if (this.HasSecondBoolValue) {
-                    this.SecondBoolVariable = globals.Visuelembase.Gvb.gvu.RegisterVariable(this.VisualElement, this.SecondBoolVariableName, GlobalContext);
+                    this.SecondBoolVariable = globals.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.VisualElement, this.SecondBoolVariableName, GlobalContext);
                     this.SecondBoolVariable.Resume(GlobalContext);
                 }
                 this.IsRegistered = true;

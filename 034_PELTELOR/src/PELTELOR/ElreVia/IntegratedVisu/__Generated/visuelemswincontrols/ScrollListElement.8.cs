@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								}
 							}
 						}
-						if (f.Visuelembase.Bs(Binding.Caption,GlobalContext)>0)
+						if (f.Visuelembase.GetStringLength(Binding.Caption,GlobalContext)>0)
 						{
 							if (!((object)ClickBinding==f.Visuelembase.Constants2.NullObject))
 							{

@@ -724,7 +724,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 			}
 			Data.GlobalData.ChartMath.SetElementState(handleSize, handleRect, false, true, false, 0, target, GlobalContext);
-			if (context.Visuelembase.Bs(TextLayout.Caption, GlobalContext) > 0) {
+			if (context.Visuelembase.GetStringLength(TextLayout.Caption, GlobalContext) > 0) {
 				Data.GlobalData.ChartMath.DrawCharText(Bounds, TextStyle.Font, TextLayout.Caption, context.Visuelembase.Commands.zm, TextStyle.Style | TextStyle.Size, true, Data, target, GlobalContext);
 			}
 			return result;

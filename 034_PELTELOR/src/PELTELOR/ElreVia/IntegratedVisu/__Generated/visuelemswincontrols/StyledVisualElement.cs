@@ -815,7 +815,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ComputeRegion(imageArea, TRANS1, GlobalContext);
             renderer.DrawTextWithRange(pvSelf.Visuelembase.Commands.zs, StyleKey, TRANS1, _le2, _set1to101, 0, 0, true, Data, paintBuffer, GlobalContext);
             // The caption is drawn only when it is non-empty.
-            if (pvSelf.Visuelembase.Bs(TextState.Caption, GlobalContext) > 0)
+            if (pvSelf.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
             {
                 // Default gap of 5 between the image and the caption.
                 TRANS2 = 5;

@@ -1193,7 +1193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             frameRect = (ChildSlots)elementRect.__getDeepCopy(GlobalContext);
             _globalcontext.Visuelembase.Bi(frameRect, 0, 0, -1, -1, GlobalContext);
             painter.DrawRegionEdges(frameRect, TextAlignment, look, Animation, true, this.Data, paintBuffer, GlobalContext);
-            if (_globalcontext.Visuelembase.Bs(Text.Caption, GlobalContext) > 0)
+            if (_globalcontext.Visuelembase.GetStringLength(Text.Caption, GlobalContext) > 0)
             {
                 charBuff = _globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext);
                 _globalcontext.Visuelembase.jkt(LayoutBinding, BoundsBinding, Animation.IsFilled, textStyle, GlobalContext);
@@ -1219,7 +1219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     }
                     else
                     {
-                        this.CursorState.Counter = _globalcontext.Visuelembase.Bs(charBuff, GlobalContext);
+                        this.CursorState.Counter = _globalcontext.Visuelembase.GetStringLength(charBuff, GlobalContext);
                     }
                     beginNextSymbol = __ConversionFunctions.DINT_TO_INT(this.CursorState.Counter);
                     // If the caret or the selection start lies beyond the text end plus one, the
@@ -1680,7 +1680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     this.Data.GlobalData.ChartMath.DrawRegionEdges(frameRect, TextAlignment, look, fillColors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                     if (!(look.ValueA == __ConversionFunctions.DINT_TO_DWORD(1)))
                     {
-                        if (_globalcontext.Visuelembase.Bs(Text.Caption, GlobalContext) > 0)
+                        if (_globalcontext.Visuelembase.GetStringLength(Text.Caption, GlobalContext) > 0)
                         {
                             _globalcontext.Visuelembase.jkt(LayoutBinding, BoundsBinding, Animation.IsFilled, textStyle, GlobalContext);
                             if (!((object)AnimationBinding == _globalcontext.Visuelembase.Constants2.NullObject))

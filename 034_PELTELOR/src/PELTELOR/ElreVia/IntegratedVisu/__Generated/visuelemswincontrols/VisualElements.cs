@@ -749,7 +749,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					visible = Data.GlobalData.ChartMath.rb(Extent, Data, GlobalContext);
 					if (visible)
 					{
-						if (globalContext.Visuelembase.Bs(Text.Caption, GlobalContext) > 0)
+						if (globalContext.Visuelembase.GetStringLength(Text.Caption, GlobalContext) > 0)
 						{
 							// The style is copied so that drawing never changes the element's own
 							// or the shared style.

@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				this.gxi = ((System.Object)(this.gxj)) != (__globalContext.Visuelembase.Constants2.NullObject) && (!this.gxj.Equals(""));
 				if((this.gxi != false))
 				{ 
-					this.gxh = __globalContext.Visuelembase.Ip.bii.RegisterVariable(this.ea, this.gxj, GlobalContext);
+					this.gxh = __globalContext.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.ea, this.gxj, GlobalContext);
 					this.gxh.Resume(GlobalContext);
 				}
 				

@@ -224,7 +224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             {
                 // VariableName is used exactly as set. An empty name from __init is passed on to
                 // RegisterVariable without checking.
-                this.OnlineVariable = ocGlobalContext.Visuelembase.Gvb.gvu.RegisterVariable(this.Owner , this.VariableName , (IGlobalContext)GlobalContext);
+                this.OnlineVariable = ocGlobalContext.Visuelembase.EventHub.OnlineManager.RegisterVariable(this.Owner , this.VariableName , (IGlobalContext)GlobalContext);
                 this.OnlineVariable.Resume((IGlobalContext)GlobalContext);
             }
 

@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 {
                     if (!((object)element == (object)globals.Visuelembase.Constants2.NullObject))
                     {
-                        if (globals.Visuelembase.Bs(element.GetTooltip((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), GlobalContext) > 0)
+                        if (globals.Visuelembase.GetStringLength(element.GetTooltip((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), GlobalContext) > 0)
                         {
                             handled = true;
                         }

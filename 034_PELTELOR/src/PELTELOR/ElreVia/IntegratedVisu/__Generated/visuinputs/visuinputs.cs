@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 			// the binding.
 			if (OnlineVariable==__glob.Visuelembase.Constants2.NullObject)
 			{
-				OnlineVariable = __glob.Visuelembase.Gvb.gvu.RegisterVariable( Owner, VariableName, GlobalContext);
+				OnlineVariable = __glob.Visuelembase.EventHub.OnlineManager.RegisterVariable( Owner, VariableName, GlobalContext);
 				OnlineVariable.Resume(GlobalContext);
 			}
 		}

@@ -1,8 +1,8 @@
-using _3S.ElreVia;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using _3S.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.ConvertedIECCode;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase {
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 public class DateTimeFormatElement {
 	public short Kind;
 	public char[] Text;
@@ -130,8 +130,8 @@ public class DateTimeFormatElement {
 		short maxLength = 255;
 		char[] translated;
 		short length = 0;
-		translated = context.Visuelembase.fsa(context.Visuelembase.Ct.zp.value, text.value, GlobalContext);
-		length = __Predefined.__ConversionFunctions.DINT_TO_INT(context.Visuelembase.Bs(translated, GlobalContext));
+		translated = context.Visuelembase.fsa(context.Visuelembase.Commands.zp.value, text.value, GlobalContext);
+		length = __Predefined.__ConversionFunctions.DINT_TO_INT(context.Visuelembase.GetStringLength(translated, GlobalContext));
 		if (length > 0) {
 			writer.Render(translated, GlobalContext);
 		} else {
@@ -176,13 +176,13 @@ public class DateTimeFormatElement {
 		short result = 0;
 		result = code;
 		if (code == 17) {
-			if (Kind == 7 || Kind == context.Visuelembase.Dri.dxw) {
+			if (Kind == 7 || Kind == context.Visuelembase.VariableNames.ScalarCodeThirtyTwo) {
 				result = 15;
 			} else {
 			}
 		}
 		if (code == 18) {
-			if (Kind == 7 || Kind == context.Visuelembase.Dri.dxw) {
+			if (Kind == 7 || Kind == context.Visuelembase.VariableNames.ScalarCodeThirtyTwo) {
 				result = 16;
 			} else {
 			}
@@ -193,14 +193,14 @@ public class DateTimeFormatElement {
 	}
 	/// <summary>
 	/// Maps a format letter and its repeat count to a format code; 0 means the combination is
-	/// unknown and ProcessCode writes the run back out literally. For example a run of three fog
+	/// unknown and ProcessCode writes the run back out literally. For example a run of three CharLowerD
 	/// characters gives code 1, and a run of six gives 0.
 	/// </summary>
 	public virtual short LookupCode(int character, short count, IGlobalContext GlobalContext) {
 		__GlobalContext context = (__GlobalContext)GlobalContext;
 		short code = 0;
 		code = 0;
-		if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fog)) {
+		if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerD)) {
 			if (count == 1) {
 				code = 6;
 			} else if (count == 2) {
@@ -213,14 +213,14 @@ public class DateTimeFormatElement {
 				code = 3;
 			} else {
 			}
-		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fom)) {
+		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerJ)) {
 			if (count == 1) {
 				code = 10;
 			} else if (count == 3) {
 				code = 11;
 			} else {
 			}
-		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fny)) {
+		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharUpperM)) {
 			if (count == 1) {
 				code = 8;
 			} else if (count == 2) {
@@ -231,7 +231,7 @@ public class DateTimeFormatElement {
 				code = 5;
 			} else {
 			}
-		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fow)) {
+		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerY)) {
 			if (count == 1) {
 				code = 12;
 			} else if (count == 2) {
@@ -240,42 +240,42 @@ public class DateTimeFormatElement {
 				code = 14;
 			} else {
 			}
-		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fok)) {
+		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerH)) {
 			if (count == 1) {
 				code = 17;
 			} else if (count == 2) {
 				code = 18;
 			} else {
 			}
-		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fnx)) {
+		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharUpperH)) {
 			if (count == 1) {
 				code = 15;
 			} else if (count == 2) {
 				code = 16;
 			} else {
 			}
-		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fos)) {
+		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerS)) {
 			if (count == 1) {
 				code = 21;
 			} else if (count == 2) {
 				code = 22;
 			} else {
 			}
-		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fot)) {
+		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerT)) {
 			if (count == 1) {
 				code = 26;
 			} else if (count == 2) {
 				code = 27;
 			} else {
 			}
-		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fon)) {
+		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerM)) {
 			if (count == 1) {
 				code = 19;
 			} else if (count == 2) {
 				code = 20;
 			} else {
 			}
-		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fod)) {
+		} else if (character == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharUpperZ)) {
 			if (count == 1) {
 				code = 28;
 			} else {
@@ -289,8 +289,8 @@ public class DateTimeFormatElement {
 		Text = text;
 		// TextLength is only updated when Text is not E.yd, so a previous length can remain after
 		// setting that value.
-		if (Text != context.Visuelembase.E.yd) {
-			TextLength = __Predefined.__ConversionFunctions.DINT_TO_INT(context.Visuelembase.Bs(Text, GlobalContext));
+		if (Text != context.Visuelembase.Constants2.NullObject) {
+			TextLength = __Predefined.__ConversionFunctions.DINT_TO_INT(context.Visuelembase.GetStringLength(Text, GlobalContext));
 		}
 	}
 	public virtual int GetCharAt(short index, IGlobalContext GlobalContext) {
@@ -333,7 +333,7 @@ public class DateTimeFormatElement {
 		bool inPattern = false;
 		bool quoted = false;
 		bool finished = false;
-		if (Text == context.Visuelembase.E.yd) {
+		if (Text == context.Visuelembase.Constants2.NullObject) {
 			return result;
 		} else {
 			EndIndex = -1;
@@ -344,47 +344,47 @@ public class DateTimeFormatElement {
 			// returns 0 past the end; an empty Text yields no hooks at all.
 			while (ch != 0) {
 				if (inPattern == false) {
-					// Outside a pattern every character goes to EmitChar unchanged except the fnm
+					// Outside a pattern every character goes to EmitChar unchanged except the CharPercent
 					// marker, which may open a pattern or stand for itself when doubled.
-					if (ch == context.Visuelembase.Fnl.fnm) {
+					if (ch == context.Visuelembase.CharCodes.CharPercent) {
 						ch = GetCharAt((short)(pos + 1), GlobalContext) & 65535;
-						// A trailing fnm marker with nothing after it is written literally and
+						// A trailing CharPercent marker with nothing after it is written literally and
 						// parsing stops with false, the same result as a missing Text.
 						if (ch == 0) {
-							EmitChar(context.Visuelembase.Fnl.fnm, GlobalContext);
+							EmitChar(context.Visuelembase.CharCodes.CharPercent, GlobalContext);
 							return result;
 						}
-						if (ch == context.Visuelembase.Fnl.fnm) {
-							EmitChar(context.Visuelembase.Fnl.fnm, GlobalContext);
+						if (ch == context.Visuelembase.CharCodes.CharPercent) {
+							EmitChar(context.Visuelembase.CharCodes.CharPercent, GlobalContext);
 							pos = (short)(pos + 1);
 						} else {
-							if (ch == context.Visuelembase.Fnl.fot) {
+							if (ch == context.Visuelembase.CharCodes.CharLowerT) {
 								ch = GetCharAt((short)(pos + 2), GlobalContext) & 65535;
 								if (ch == 0) {
-									EmitChar(context.Visuelembase.Fnl.fnm, GlobalContext);
-									EmitChar(context.Visuelembase.Fnl.fot, GlobalContext);
+									EmitChar(context.Visuelembase.CharCodes.CharPercent, GlobalContext);
+									EmitChar(context.Visuelembase.CharCodes.CharLowerT, GlobalContext);
 									return result;
 								}
-								if (ch == context.Visuelembase.Fnl.fox) {
+								if (ch == context.Visuelembase.CharCodes.CharBracketOpen) {
 									ch = GetCharAt((short)(pos + 3), GlobalContext) & 65535;
-									// StartIndex is set once the fnm, fot, fox sequence is seen,
+									// StartIndex is set once the CharPercent, CharLowerT, CharBracketOpen sequence is seen,
 									// even if it then turns out to be the escaped four-character
 									// form that is written literally.
 									StartIndex = pos;
-									if (ch == context.Visuelembase.Fnl.foy) {
-										EmitChar(context.Visuelembase.Fnl.fnm, GlobalContext);
-										EmitChar(context.Visuelembase.Fnl.fot, GlobalContext);
-										EmitChar(context.Visuelembase.Fnl.fox, GlobalContext);
-										EmitChar(context.Visuelembase.Fnl.foy, GlobalContext);
+									if (ch == context.Visuelembase.CharCodes.CharBracketClose) {
+										EmitChar(context.Visuelembase.CharCodes.CharPercent, GlobalContext);
+										EmitChar(context.Visuelembase.CharCodes.CharLowerT, GlobalContext);
+										EmitChar(context.Visuelembase.CharCodes.CharBracketOpen, GlobalContext);
+										EmitChar(context.Visuelembase.CharCodes.CharBracketClose, GlobalContext);
 										pos = (short)(pos + 3);
 									} else {
 										if (ch == 0) {
-											EmitChar(context.Visuelembase.Fnl.fnm, GlobalContext);
-											EmitChar(context.Visuelembase.Fnl.fot, GlobalContext);
-											EmitChar(context.Visuelembase.Fnl.fox, GlobalContext);
+											EmitChar(context.Visuelembase.CharCodes.CharPercent, GlobalContext);
+											EmitChar(context.Visuelembase.CharCodes.CharLowerT, GlobalContext);
+											EmitChar(context.Visuelembase.CharCodes.CharBracketOpen, GlobalContext);
 											return result;
 										}
-										// pos is left on the fox character so that the shared
+										// pos is left on the CharBracketOpen character so that the shared
 										// increment at the loop end moves it to the first
 										// character inside the pattern, which is what
 										// OnPatternStart receives as pos + 1.
@@ -400,24 +400,24 @@ public class DateTimeFormatElement {
 					}
 				} else {
 					ch = GetCharAt(pos, GlobalContext) & 65535;
-					// After the closing foy, and between fnn quote characters, everything is
-					// emitted literally; only fnn itself is checked so the quote can be closed.
-					if (finished || (quoted && ch != context.Visuelembase.Fnl.fnn)) {
+					// After the closing CharBracketClose, and between CharQuote quote characters, everything is
+					// emitted literally; only CharQuote itself is checked so the quote can be closed.
+					if (finished || (quoted && ch != context.Visuelembase.CharCodes.CharQuote)) {
 						EmitChar(ch, GlobalContext);
 					} else {
 						// These letters are the ones LookupCode knows; ProcessCode consumes the
 						// whole run, so pos must be taken back from the wrapper or the run would
 						// be processed again.
-						if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fog) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fom) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fny) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fow) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fok) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fnx) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fos) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fot) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fod)) {
+						if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerD) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerJ) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharUpperM) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerY) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerH) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharUpperH) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerS) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerT) || ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharUpperZ)) {
 							ShortWrapper codePos = new ShortWrapper(pos);
 							ProcessCode(ch, codePos, GlobalContext);
 							pos = codePos.value;
 						} else {
-							// foj inside a pattern is consumed and produces no output.
-							if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.foj)) {
-							} else if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fon)) {
+							// CharLowerG inside a pattern is consumed and produces no output.
+							if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerG)) {
+							} else if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerM)) {
 								next = GetCharAt((short)(pos + 1), GlobalContext) & 65535;
-								if (next == context.Visuelembase.Fnl.fos) {
+								if (next == context.Visuelembase.CharCodes.CharLowerS) {
 									pos = (short)(pos + 1);
 									ShortWrapper numberPos = new ShortWrapper(pos);
 									ReadNumber(23, -1, numberPos, GlobalContext);
@@ -427,26 +427,26 @@ public class DateTimeFormatElement {
 									ProcessCode(ch, codePos, GlobalContext);
 									pos = codePos.value;
 								}
-							} else if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fou)) {
+							} else if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerU)) {
 								next = GetCharAt((short)(pos + 1), GlobalContext) & 65535;
-								if (next == context.Visuelembase.Fnl.fos) {
+								if (next == context.Visuelembase.CharCodes.CharLowerS) {
 									pos = (short)(pos + 1);
 									ShortWrapper numberPos = new ShortWrapper(pos);
 									ReadNumber(24, -1, numberPos, GlobalContext);
 									pos = numberPos.value;
 								}
-							} else if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.foo)) {
+							} else if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharLowerN)) {
 								next = GetCharAt((short)(pos + 1), GlobalContext) & 65535;
-								if (next == context.Visuelembase.Fnl.fos) {
+								if (next == context.Visuelembase.CharCodes.CharLowerS) {
 									pos = (short)(pos + 1);
 									ShortWrapper numberPos = new ShortWrapper(pos);
 									ReadNumber(25, -1, numberPos, GlobalContext);
 									pos = numberPos.value;
 								}
-							} else if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.fnn)) {
+							} else if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharQuote)) {
 								quoted = !quoted;
-							} else if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.Fnl.foy)) {
-								// The segment end is reported one position before the closing foy,
+							} else if (ch == __Predefined.__ConversionFunctions.BYTE_TO_WORD(context.Visuelembase.CharCodes.CharBracketClose)) {
+								// The segment end is reported one position before the closing CharBracketClose,
 								// and EndIndex points just past it; text after it is still emitted
 								// as literals because finished is set.
 								OnSegmentEnd((short)(pos - 1), GlobalContext);
@@ -484,7 +484,7 @@ public class DateTimeFormatElement {
 	}
 	/// <summary>
 	/// The MayThreeLetter key is copied into a local string before translation; if no translation
-	/// exists __GlobalContext.MonthMay is written instead.
+	/// exists __GlobalContext.MonthNameMay is written instead.
 	/// </summary>
 	public virtual void WriteMayLabel(IBufferWriter writer, IGlobalContext GlobalContext) {
 		__GlobalContext context = (__GlobalContext)GlobalContext;
@@ -495,12 +495,12 @@ public class DateTimeFormatElement {
 		short length = 0;
 		key.__MOVE(MayThreeLetter);
 		text = key;
-		translated = context.Visuelembase.fsa(context.Visuelembase.Ct.zp.value, text.value, GlobalContext);
-		length = __Predefined.__ConversionFunctions.DINT_TO_INT(context.Visuelembase.Bs(translated, GlobalContext));
+		translated = context.Visuelembase.fsa(context.Visuelembase.Commands.zp.value, text.value, GlobalContext);
+		length = __Predefined.__ConversionFunctions.DINT_TO_INT(context.Visuelembase.GetStringLength(translated, GlobalContext));
 		if (length > 0) {
 			writer.Render(translated, GlobalContext);
 		} else {
-			text = __GlobalContext.MonthMay;
+			text = __GlobalContext.MonthNameMay;
 			writer.Render(text.value, GlobalContext);
 		}
 	}
@@ -508,8 +508,8 @@ public class DateTimeFormatElement {
 		__GlobalContext context = (__GlobalContext)GlobalContext;
 		Text = text;
 		Kind = kind;
-		if (Text != context.Visuelembase.E.yd) {
-			TextLength = __Predefined.__ConversionFunctions.DINT_TO_INT(context.Visuelembase.Bs(Text, GlobalContext));
+		if (Text != context.Visuelembase.Constants2.NullObject) {
+			TextLength = __Predefined.__ConversionFunctions.DINT_TO_INT(context.Visuelembase.GetStringLength(Text, GlobalContext));
 		}
 	}
 	public virtual void OnCodeParsed(short code, short value, IGlobalContext GlobalContext) {
@@ -531,7 +531,7 @@ public class DateTimeFormatElement {
 			// terminating zero written after each digit.
 			while (count < 9) {
 				digit = GetCharAt((short)(count + position.value + 1), GlobalContext) & 65535;
-				if (digit < context.Visuelembase.Fnl.foe | digit > context.Visuelembase.Fnl.fof) {
+				if (digit < context.Visuelembase.CharCodes.CharDigitZero | digit > context.Visuelembase.CharCodes.CharDigitNine) {
 					break;
 				}
 				digits.setCharacter(count, __Predefined.__ConversionFunctions.WORD_TO_BYTE(digit));
@@ -557,7 +557,7 @@ public class DateTimeFormatElement {
 	public virtual int GetWordAt(char[] text, int length, int index, IGlobalContext GlobalContext) {
 		__GlobalContext context = (__GlobalContext)GlobalContext;
 		int result = 0;
-		if (text == context.Visuelembase.E.yd) {
+		if (text == context.Visuelembase.Constants2.NullObject) {
 			return result;
 		} else if (index >= length) {
 			return result;
