@@ -326,8 +326,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__Generated.visuelembase.ElementBaseDrzHandler evVisuDebugGuardTemp = null;
 				IVisualElementIEC meClient = null;
 				__Generated.visuelembase.IResourceProvider mhClient = null;
-				__Generated.visuelembase.Ebk dTemp = new __Generated.visuelembase.Ebk(GlobalContext);
-				__Generated.visuelembase.Ebk tTemp = new __Generated.visuelembase.Ebk(GlobalContext);
+				__Generated.visuelembase.DialogState2 dTemp = new __Generated.visuelembase.DialogState2(GlobalContext);
+				__Generated.visuelembase.DialogState2 tTemp = new __Generated.visuelembase.DialogState2(GlobalContext);
 				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				__GenericWrapper rSrcClient = new __GenericWrapper();
 				__GenericWrapper rTrgMemberClient = new __GenericWrapper();
@@ -350,8 +350,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					//let the instance of the IVisualElement perform the event
 					handled.value = meClient.HandleInput(elementEvent, GlobalContext);
 					
-					dTemp = (__Generated.visuelembase.Ebk) tTemp.__getDeepCopy(GlobalContext);
-					clientData.InputData.bxw = dTemp;
+					dTemp = (__Generated.visuelembase.DialogState2) tTemp.__getDeepCopy(GlobalContext);
+					clientData.InputData.Styles = dTemp;
 					
 					//copy the content back to the instance data (with new actual values)
 					clientData.GlobalData.ChartMath.ss(savedData, GlobalContext);
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 			
 
-			public bool ClearEventCache(__Generated.visuelembase.Ebk eventCache, IGlobalContext GlobalContext)
+			public bool ClearEventCache(__Generated.visuelembase.DialogState2 eventCache, IGlobalContext GlobalContext)
 			{
 				bool Visu_ImageHandleInput = false;
 				short i = (short) (0);
@@ -410,8 +410,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// The array and its reported length are stored together. ebm is taken from the
 				// wrapper, not from aIdsTrgarr.Length.
-				clientData.InputData.bxw.ebl = aIdsTrgarr;
-				clientData.InputData.bxw.ebm = i;
+				clientData.InputData.Styles.DialogIds = aIdsTrgarr;
+				clientData.InputData.Styles.DialogCount = i;
 				return tmpRetVal;
 			}
 			
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						if (!resultModified & !isHandleInput)
 						{
 							// the event is still unhandled: update the element ids and let the element handle it
-							ctxt.Visuelembase.ClearEventCache(clientData.InputData.bxw, GlobalContext);
+							ctxt.Visuelembase.ClearEventCache(clientData.InputData.Styles, GlobalContext);
 							miImg = element as IVisualisationIEC;
 							if (miImg != null)
 							{

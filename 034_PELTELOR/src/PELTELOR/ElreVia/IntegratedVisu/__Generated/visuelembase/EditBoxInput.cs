@@ -371,13 +371,13 @@ GetInputValue.__MOVE(this.ShadowBuffer.Text);
             bool CopyToClientData = ((bool)(false));
             // RowStates and ColumnStates are copied element by element into the client arrays.
             // OwnerDialog and ExtraData are shared references, not copies.
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.RowStates, clientData.InputData.bxw.eui, GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.ColumnStates, clientData.InputData.bxw.euj, GlobalContext);
-            clientData.InputData.bxw.eum = this.OwnerDialog;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.RowStates, clientData.InputData.Styles.ClientIds, GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.ColumnStates, clientData.InputData.Styles.DialogSlots, GlobalContext);
+            clientData.InputData.Styles.Dialog = this.OwnerDialog;
             // ClientFlags is masked to its low 32 bits. For example, 0x1_0000_0005 is stored as 5.
-            clientData.InputData.bxw.cct = ((long)(this.ClientFlags) & ((long)(4294967295)));
-clientData.InputData.bxw.eul = this.Layer;
-            clientData.InputData.bxw.eug = this.ExtraData;
+            clientData.InputData.Styles.Timestamp = ((long)(this.ClientFlags) & ((long)(4294967295)));
+clientData.InputData.Styles.PendingIndex = this.Layer;
+            clientData.InputData.Styles.DialogIds = this.ExtraData;
             return CopyToClientData;
         }
         #region inline

@@ -1583,7 +1583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 				}
 				this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
-				__GC.Visuelembase.fji(this.dio.InputData.bxw, GlobalContext);
+				__GC.Visuelembase.fji(this.dio.InputData.Styles, GlobalContext);
 				this.fdy(true, inputState, modalEntry.dld.abv, modalEntry.dld.dpn, GlobalContext);
 				result = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 				this.fdy(false, inputState, modalEntry.dld.abv, modalEntry.dld.dpn, GlobalContext);
@@ -1613,7 +1613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 							}
 							this.fdw(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
-							__GC.Visuelembase.fji(this.dio.InputData.bxw, GlobalContext);
+							__GC.Visuelembase.fji(this.dio.InputData.Styles, GlobalContext);
 							this.fdy(true, inputState, dialog, modelessEntry.dld.dpn, GlobalContext);
 							result = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 							this.fdy(false, inputState, dialog, modelessEntry.dld.dpn, GlobalContext);

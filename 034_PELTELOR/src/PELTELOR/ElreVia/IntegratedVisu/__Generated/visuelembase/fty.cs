@@ -1073,7 +1073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.csd.GlobalData.ChartMath.ss(beq, GlobalContext);
 				}
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
-				__global.Visuelembase.gcp(this.csd.InputData.bxw, GlobalContext);
+				__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
 				this.fvw(true, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 				this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
@@ -1244,7 +1244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						return ux;
 					}
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
-					__global.Visuelembase.gcp(this.csd.InputData.bxw, GlobalContext);
+					__global.Visuelembase.gcp(this.csd.InputData.Styles, GlobalContext);
 					this.fvw(true, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 					fom = this.csd.GlobalData.ChartMath.rw(GlobalContext);
 					fsn.dqe(((float)(0)), ((float)(0)), ((float)(fom.dpa)), ((float)(fom.dpb)), ((float)(1)), ((float)(1)), GlobalContext);

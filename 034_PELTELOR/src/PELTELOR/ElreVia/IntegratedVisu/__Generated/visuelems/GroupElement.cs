@@ -1837,7 +1837,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				// The index of the child being tried is published in the input data before each
 				// attempt.
-				Data.InputData.bxw.eul = childIndex;
+				Data.InputData.Styles.PendingIndex = childIndex;
 				if (HasVisibilityTable)
 				{
 					// With a visibility table, the event goes through a helper that also receives

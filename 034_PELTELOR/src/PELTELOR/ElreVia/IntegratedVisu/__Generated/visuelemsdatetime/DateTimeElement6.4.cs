@@ -409,8 +409,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			bool result = false;
 
-			__Predefined.__ArrayCopy.__MOVE(State.Items, Data.InputData.bxw.eui, GlobalContext);
-			__Predefined.__ArrayCopy.__MOVE(State.ItemStates, Data.InputData.bxw.euj, GlobalContext);
+			__Predefined.__ArrayCopy.__MOVE(State.Items, Data.InputData.Styles.ClientIds, GlobalContext);
+			__Predefined.__ArrayCopy.__MOVE(State.ItemStates, Data.InputData.Styles.DialogSlots, GlobalContext);
 			return result;
 		}
 

@@ -655,14 +655,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             System.Boolean result = false;
             System.Int16 lastIndex = 0;
 
-            lastIndex = this.Data.InputData.bxw.eul;
+            lastIndex = this.Data.InputData.Styles.PendingIndex;
             // The entry is copied only when eug exists and eul is below euh, so the array is never
             // read out of range.
-            if (this.Data.InputData.bxw.eug != globalContext.Visuelembase.Constants2.NullObject & this.Data.InputData.bxw.euh > lastIndex)
+            if (this.Data.InputData.Styles.DialogIds != globalContext.Visuelembase.Constants2.NullObject & this.Data.InputData.Styles.DialogCount > lastIndex)
             {
-                this.Data.InputData.bxw.eui[this.Data.InputData.bxw.euk] = this.Data.InputData.bxw.eug[lastIndex];
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.Data.InputData.bxw.eui, this.State.Items, GlobalContext);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.Data.InputData.bxw.euj, this.State.ItemStates, GlobalContext);
+                this.Data.InputData.Styles.ClientIds[this.Data.InputData.Styles.ActiveIndex] = this.Data.InputData.Styles.DialogIds[lastIndex];
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.Data.InputData.Styles.ClientIds, this.State.Items, GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(this.Data.InputData.Styles.DialogSlots, this.State.ItemStates, GlobalContext);
             }
             else
             {

@@ -1130,7 +1130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots thumbRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			long status = 0;
 			result = context.Visuelembase.Cv.aaz & 4294967295;
-			Data.InputData.bxw.eul = clientId;
+			Data.InputData.Styles.PendingIndex = clientId;
 			context.Visuelembase.mth(Data, GlobalContext);
 			if (reason == context.Visuelembase.Cv.aau) {
 				if (indices[depth] == elementId) {

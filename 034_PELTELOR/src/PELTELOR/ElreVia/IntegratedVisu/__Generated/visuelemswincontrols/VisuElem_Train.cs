@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       this.oan = source.oan;
       this.oao = source.oao;
       this.oap = source.oap;
-      this.oaq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ebk)(source.oaq.__getDeepCopy(GlobalContext));
+      this.oaq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogState2)(source.oaq.__getDeepCopy(GlobalContext));
       this.oar = (Oas)(source.oar.__getDeepCopy(GlobalContext));
       this.oaz = source.oaz;
       this.oba = source.oba;
