@@ -420,7 +420,7 @@ IsDialogDismissed = this.DialogDismissed;
             __GlobalContext context = (__GlobalContext) GlobalContext;
             bool CanEdit = ((bool)(false));
             bool noSemanticFormatting = ((bool)(false));
-            if (context.Visuelembase.Ct.ckm) {
+            if (context.Visuelembase.Commands.ckm) {
                 return CanEdit;
             }
 // Editing is allowed only when the global Ct.ckm flag is off.
@@ -764,7 +764,7 @@ this.DialogRect.BottomRight.Y = ((short)(-1));
 this.DialogRect.TopLeft.X = ((short)(-1));
 this.DialogRect.TopLeft.Y = ((short)(-1));
 this.UpdateDialogInfo(((short)(-1)), GlobalContext);
-                ico = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)(context.Visuelembase.Ct.aab)).GetDialogHost(GlobalContext)));
+                ico = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand)(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisuManager)(context.Visuelembase.Commands.Port)).GetDialogHost(GlobalContext)));
                 ico.CloseDialog(this.ActiveDialog, ((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.ClientData)), GlobalContext);
             }
             // A pending show from SetDialogHandle (flag bit 32) also sends the close notification,

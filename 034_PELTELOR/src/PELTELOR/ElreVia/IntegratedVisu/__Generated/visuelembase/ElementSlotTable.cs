@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Source = clientData;
 			
 			// The threshold comes from a configured setting.
-			Threshold = context.Visuelembase.Ct.bz.GetDintValue(context.Visuelembase.Dri.dwj.GetString(), context.Visuelembase.Dri.dwk, (IGlobalContext)GlobalContext);
+			Threshold = context.Visuelembase.Commands.SettingsManager.GetDintValue(context.Visuelembase.Dri.dwj.GetString(), context.Visuelembase.Dri.dwk, (IGlobalContext)GlobalContext);
 			
 			// Leaves a safety margin below the configured value. For example, 500 becomes 490,
 			// while 100 becomes 90 and 50 becomes 45. Integer division truncates, so 15 becomes
@@ -209,7 +209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				if (visuEvent.Source == context.Cmpvisuhandler.Fd.akm)
+				if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akm)
 				{
 					index = 0;
 					
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 				}
 				
-				if (visuEvent.Source == context.Cmpvisuhandler.Fd.akn)
+				if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akn)
 				{
 					index = 0;
 					

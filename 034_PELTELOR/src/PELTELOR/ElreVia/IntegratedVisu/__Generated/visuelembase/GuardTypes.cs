@@ -61,7 +61,7 @@ public  override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlob
     QueuedEvent source = (QueuedEvent)obj;
     Source = source.Source;
     Flags = source.Flags;
-    __aff = source.__Flags;
+    __Flags = source.__Flags;
     Sequence = source.Sequence;
     ClientId = source.ClientId;
     Count = source.Count;

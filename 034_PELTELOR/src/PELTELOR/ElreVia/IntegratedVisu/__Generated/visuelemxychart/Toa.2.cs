@@ -405,12 +405,12 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		{
 			if ( ! ( gyy == (Int32) (-1) ) ) 
 			{
-				globals . Visuelembase.Ct . aqj . ml ( (Int32)gyy , GlobalContext );
+				globals . Visuelembase.Commands . aqj . ml ( (Int32)gyy , GlobalContext );
 				gyy = (Int32) (0);
 			}
 			if ( ! ( suh == (Int32) (-1) ) ) 
 			{
-				globals . Visuelembase.Ct . aqj . ml ( (Int32)suh , GlobalContext );
+				globals . Visuelembase.Commands . aqj . ml ( (Int32)suh , GlobalContext );
 				suh = (Int32) (0);
 			}
 		}
@@ -555,7 +555,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		Int64 newValue =0;
 		Ulz curve =null;
 		
-		if ( ! ( globals.Visuelembase.ald ( acb , globals.Visuelembase.Ct . bw , GlobalContext ) ) ) 
+		if ( ! ( globals.Visuelembase.ald ( acb , globals.Visuelembase.Commands . bw , GlobalContext ) ) ) 
 		{
 			return result;
 		}
