@@ -1,13 +1,9 @@
 using System;
 using System.Runtime.CompilerServices; 
 using static System.Math;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__Functions;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecLibFunctions;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess;
-using static _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__StringFunctions;
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+using static PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions;
+using static PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 /// <summary>
 /// One input slot: its use flag, lock, order, first and last stamps and element binding.
@@ -20,12 +16,12 @@ public class ElementSlot {
     public	System.Int64	StampLast;
     public	ElementBinding	Binding;
 
-    public ElementSlot(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public ElementSlot(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 
 		Reset2(false,false,GlobalContext);
 	}
-	public virtual void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
+	public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 		InUse = false;
 		IsLocked = false;
@@ -34,13 +30,13 @@ __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 		StampLast = (System.Int64)0;
 		Binding = new ElementBinding(GlobalContext);
 	}
-	public virtual object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
+	public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
 __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 		ElementSlot temp = new ElementSlot(GlobalContext);
 		temp.__MOVE(this,GlobalContext);
 		return temp;
 	}
-	public virtual void __MOVE(System.Object obj,_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
+	public virtual void __MOVE(System.Object obj,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) { 
 		ElementSlot __tmp=(ElementSlot)obj;
 		InUse=__tmp.InUse;
 		IsLocked=__tmp.IsLocked;
@@ -51,7 +47,7 @@ __GlobalContext __InternalContext = (__GlobalContext)GlobalContext;
 		// values.
 		Binding=(ElementBinding)__tmp.Binding.__getDeepCopy(GlobalContext);
 	}
-public virtual System.Boolean Reset2(System.Boolean initRetains, System.Boolean inCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual System.Boolean Reset2(System.Boolean initRetains, System.Boolean inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
 __init(GlobalContext);
 System.Boolean __unnamed = default(System.Boolean);
