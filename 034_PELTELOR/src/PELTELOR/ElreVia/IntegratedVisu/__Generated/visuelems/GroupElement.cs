@@ -1837,7 +1837,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				// The index of the child being tried is published in the input data before each
 				// attempt.
-				Data.InputData.bxw.eul = childIndex;
+				Data.InputData.Styles.PendingIndex = childIndex;
 				if (HasVisibilityTable)
 				{
 					// With a visibility table, the event goes through a helper that also receives
@@ -1940,7 +1940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						PaintFocusFrame(target, look, colors, GlobalContext);
 					}
-					if (globals.Visuelembase.Bs(TextState.Caption, GlobalContext) > 0)
+					if (globals.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = TextState;
 						System.Char[] converted = globals.Visuelembase.Caa(Tooltip, Visualisation, texts, GlobalContext);
@@ -2330,7 +2330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 						{
 							PaintFocusFrame(target, look, colors, GlobalContext);
 						}
-						if (globals.Visuelembase.Bs(TextState.Caption, GlobalContext) > 0)
+						if (globals.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
 						{
 							PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = TextState;
 							System.Char[] converted = globals.Visuelembase.Caa(Tooltip, Visualisation, texts, GlobalContext);

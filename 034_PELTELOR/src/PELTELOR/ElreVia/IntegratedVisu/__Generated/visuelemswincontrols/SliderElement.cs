@@ -724,7 +724,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 			}
 			Data.GlobalData.ChartMath.SetElementState(handleSize, handleRect, false, true, false, 0, target, GlobalContext);
-			if (context.Visuelembase.Bs(TextLayout.Caption, GlobalContext) > 0) {
+			if (context.Visuelembase.GetStringLength(TextLayout.Caption, GlobalContext) > 0) {
 				Data.GlobalData.ChartMath.DrawCharText(Bounds, TextStyle.Font, TextLayout.Caption, context.Visuelembase.Commands.zm, TextStyle.Style | TextStyle.Size, true, Data, target, GlobalContext);
 			}
 			return result;
@@ -1130,7 +1130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots thumbRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			long status = 0;
 			result = context.Visuelembase.Cv.aaz & 4294967295;
-			Data.InputData.bxw.eul = clientId;
+			Data.InputData.Styles.PendingIndex = clientId;
 			context.Visuelembase.mth(Data, GlobalContext);
 			if (reason == context.Visuelembase.Cv.aau) {
 				if (indices[depth] == elementId) {
