@@ -122,7 +122,7 @@ public virtual bool ProcessPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCont
 {
     __GlobalContext @__global = (__GlobalContext)GlobalContext;
     bool __result = false;
-    this.Current = __global.Visuelembase.Ear.gut.GetCurrent(GlobalContext);
+    this.Current = __global.Visuelembase.EventFlags.InputState.GetCurrent(GlobalContext);
     // This loop consumes every leading event whose source is bkv. It hands each one to gqb.bkj
     // only when a client was found for it, then advances with guy.
     while (!(this.Current == __global.Visuelembase.Constants2.NullObject) && this.Current.Source == __global.Cmpvisuhandler.EventKind.bkv)
@@ -133,8 +133,8 @@ public virtual bool ProcessPending(PELTELOR.ElreVia.ConvertedIECCode.IGlobalCont
             __global.Visuelembase.Ear.gqb.bkj(this.Current, this.Client, GlobalContext);
         }
         
-        __global.Visuelembase.Ear.gut.guy(GlobalContext);
-        this.Current = __global.Visuelembase.Ear.gut.GetCurrent(GlobalContext);
+        __global.Visuelembase.EventFlags.InputState.guy(GlobalContext);
+        this.Current = __global.Visuelembase.EventFlags.InputState.GetCurrent(GlobalContext);
     }
     
     // The client is refreshed for the first event that was not consumed, or cleared if none is

@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// the frame's own index for that client is returned.
 			__FC_RESULT = -1;
 			if ( !( qo == ConvertedGlobalContext.Visuelembase.Constants2.NullObject ) ) {
-				if ( !( ConvertedGlobalContext.Visuelembase.Commands.aad.getClientId(qo, GlobalContext) == -1 ) ) {
+				if ( !( ConvertedGlobalContext.Visuelembase.Commands.Clients.getClientId(qo, GlobalContext) == -1 ) ) {
 					__FC_RESULT = fr.aqs.GetVisuIndex(qo, GlobalContext);
 				}
 			}
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
-			if ( ConvertedGlobalContext.Visuelembase.Commands.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
+			if ( ConvertedGlobalContext.Visuelembase.Commands.Clients.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
-			if ( ConvertedGlobalContext.Visuelembase.Commands.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
+			if ( ConvertedGlobalContext.Visuelembase.Commands.Clients.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}
-			if ( ConvertedGlobalContext.Visuelembase.Commands.aad.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
+			if ( ConvertedGlobalContext.Visuelembase.Commands.Clients.getClientId((ClientData2)qo, GlobalContext) == -1 ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmw;
 				return __FC_RESULT;
 			}

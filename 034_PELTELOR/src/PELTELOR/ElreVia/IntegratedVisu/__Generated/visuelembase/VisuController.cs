@@ -70,17 +70,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			UpdateFirstRun(GlobalContext);
 			if (IsFirstRun)
 			{
-				__globalContext.Visuelembase.Ear.gun.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.Dri.dwm.GetString(), __globalContext.Visuelembase.Dri.dxb.GetString(), GlobalContext));
-				__globalContext.Visuelembase.Ear.guo.__MOVE(__globalContext.Visuelembase.Ear.gun);
-				__globalContext.Stringutils.gup(__globalContext.Visuelembase.Ear.guo.value, GlobalContext);
-				__globalContext.Visuelembase.Ear.eaq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.Dri.dxi.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.Ear.gut.OnCycle(GlobalContext);
-				__globalContext.Visuelembase.Ear.gxo = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.PaintDeactiveElementsGrayedOutKey.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.Ear.gxp = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.VariableNames.TouchhandlingFlagsKey.GetString(), 0, GlobalContext);
-				__globalContext.Visuelembase.Ear.gxq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.MultitouchWithScrollbarsKey.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.Ear.gwy = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.ResponsiveVisualizationSizeKey.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.Ear.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.gha.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
-				__globalContext.Visuelembase.Ear.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.ghb.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.EventFlags.gun.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.VariableNames.dwm.GetString(), __globalContext.Visuelembase.VariableNames.ApplicationName.GetString(), GlobalContext));
+				__globalContext.Visuelembase.EventFlags.guo.__MOVE(__globalContext.Visuelembase.EventFlags.gun);
+				__globalContext.Stringutils.gup(__globalContext.Visuelembase.EventFlags.guo.value, GlobalContext);
+				__globalContext.Visuelembase.EventFlags.eaq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.NoPoolObjectsKey.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.EventFlags.InputState.OnCycle(GlobalContext);
+				__globalContext.Visuelembase.EventFlags.gxo = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.PaintDeactiveElementsGrayedOutKey.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.EventFlags.gxp = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.VariableNames.TouchhandlingFlagsKey.GetString(), 0, GlobalContext);
+				__globalContext.Visuelembase.EventFlags.gxq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.MultitouchWithScrollbarsKey.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.EventFlags.gwy = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.ResponsiveVisualizationSizeKey.GetString(), false, GlobalContext);
+				__globalContext.Visuelembase.EventFlags.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.gha.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.EventFlags.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.ghb.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
 				__globalContext.Visuelembase.Gxw.gxv.alb(GlobalContext);
 				// Cleared before StartVisu, so the settings are read only once per start. This
 				// holds even when StartVisu sets IsStopped because no settings are available.
@@ -93,10 +93,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				// The limit is half of Ear.grp, converted to TIME. This branch only logs a warning
+				// The limit is half of EventFlags.grp, converted to TIME. This branch only logs a warning
 				// and never stops the cycle. LastCallTick is refreshed below on both branches, so
 				// each delta is measured from the previous call.
-				if (System.Environment.TickCount - LastCallTick > __ConversionFunctions.DWORD_TO_TIME(__globalContext.Visuelembase.Ear.grp / 2))
+				if (System.Environment.TickCount - LastCallTick > __ConversionFunctions.DWORD_TO_TIME(__globalContext.Visuelembase.EventFlags.grp / 2))
 				{
 					__globalContext.Visuelembase.Gd(new __IecString(57 , "VISU_PRG: Unexpected long time since last called. Delta: "), __ConversionFunctions.TIME_TO_STRING(System.Environment.TickCount - LastCallTick), new __IecString(30 , " Download or application stop?"), __globalContext.Cmplog.EventFlags.FlagA, GlobalContext);
 				}
@@ -112,7 +112,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				else
 				{
-					__globalContext.Visuelembase.Ear.grs.alb(GlobalContext);
+					__globalContext.Visuelembase.EventFlags.grs.alb(GlobalContext);
 					BoolWrapper __tempvar0 = new BoolWrapper(false);
 					InitGateState.gtd(__tempvar0, GlobalContext);
 					// InitGateState reports through the wrapper whether the visu must stop. Once
@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// advance the queue, or this never terminates.
 			while (cursor.ProcessPending(GlobalContext))
 			{
-				__globalContext.Visuelembase.Ear.gut.ReleaseCurrent(GlobalContext);
+				__globalContext.Visuelembase.EventFlags.InputState.ReleaseCurrent(GlobalContext);
 			}
 		}
 		
@@ -344,7 +344,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				// The event is released even when hae rejects the handle or the client is missing.
 				// Otherwise a bad event would block the queue.
-				__globalContext.Visuelembase.Ear.gut.ReleaseCurrent(GlobalContext);
+				__globalContext.Visuelembase.EventFlags.InputState.ReleaseCurrent(GlobalContext);
 			}
 			else
 			{
@@ -387,17 +387,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.Commands.zm = true;
 				__globalContext.Visuelembase.Commands.zq = __globalContext.Visuelembase.Commands.zr.value;
 				__globalContext.Visuelembase.Huv.Initialize(GlobalContext);
-				__globalContext.Visuelembase.Commands.Port = __globalContext.Visuelembase.Commands.aaa;
-				__globalContext.Visuelembase.Commands.aqj.Initialize(__globalContext.Visuelembase.Ear.grq, GlobalContext);
+				__globalContext.Visuelembase.Commands.Port = __globalContext.Visuelembase.Commands.Component;
+				__globalContext.Visuelembase.Commands.aqj.Initialize(__globalContext.Visuelembase.EventFlags.grq, GlobalContext);
 				// This holds the ready flag as it was at start-up. Execute compares the live flag
 				// against it every cycle.
 				WasVisuReady = __globalContext.Visuelembase.Commands.zm;
 				InitializeVisu(GlobalContext);
-				__globalContext.Visuelembase.Ear.ipp.ipn(GlobalContext);
+				__globalContext.Visuelembase.EventFlags.ipp.ipn(GlobalContext);
 				__globalContext.Visuelembase.ipv(GlobalContext);
-				__globalContext.Visuelembase.Commands.aad.drl(GlobalContext);
-				__globalContext.Visuelembase.Ear.grs.Initialize(GlobalContext);
-				ErrorText.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.Dri.dwp.GetString(), __globalContext.Visuelembase.Dri.dxe.GetString(), GlobalContext));
+				__globalContext.Visuelembase.Commands.Clients.drl(GlobalContext);
+				__globalContext.Visuelembase.EventFlags.grs.Initialize(GlobalContext);
+				ErrorText.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.VariableNames.VisuStartupLanguageKey.GetString(), __globalContext.Visuelembase.VariableNames.EmptyKey.GetString(), GlobalContext));
 				// The configured text replaces Ct.ahj and Ct.dma only when it is not empty. An
 				// empty setting keeps the values already there.
 				if (!__globalContext.Stringutils.eap(ErrorText.value, GlobalContext))
@@ -442,14 +442,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						IsBatchMode = false;
 						// The input event is released before returning, so normal mode does not
 						// handle it a second time.
-						__globalContext.Visuelembase.Ear.gut.ReleaseCurrent(GlobalContext);
+						__globalContext.Visuelembase.EventFlags.InputState.ReleaseCurrent(GlobalContext);
 						return;
 					}
 					ClientData2 eventClient = cursor.Client;
 					RenderClient(eventClient, GlobalContext);
 					// Any non-input pending event is consumed here. Its client is drawn, then the
 					// event is released so the queue advances.
-					__globalContext.Visuelembase.Ear.gut.ReleaseCurrent(GlobalContext);
+					__globalContext.Visuelembase.EventFlags.InputState.ReleaseCurrent(GlobalContext);
 				}
 				ClientData2 currentClient = ActiveClient;
 				RenderClient(currentClient, GlobalContext);
@@ -463,15 +463,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			if (IsFirstRun)
 			{
-				__globalContext.Visuelembase.Ear.grs.gsa(false, GlobalContext);
+				__globalContext.Visuelembase.EventFlags.grs.gsa(false, GlobalContext);
 			}
 			else
 			{
-				if (__globalContext.Visuelembase.Ear.grs.gsb(GlobalContext))
+				if (__globalContext.Visuelembase.EventFlags.grs.gsb(GlobalContext))
 				{
 					IsFirstRun = true;
 					OnRestart(GlobalContext);
-					__globalContext.Visuelembase.Ear.grs.gsa(false, GlobalContext);
+					__globalContext.Visuelembase.EventFlags.grs.gsa(false, GlobalContext);
 				}
 			}
 		}
@@ -556,11 +556,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void TickCycle(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			// The counter runs from 1 up to Ear.gro. The pending state is reported once each time
+			// The counter runs from 1 up to EventFlags.gro. The pending state is reported once each time
 			// it reaches gro. For example, with gro 10 it is reported on cycles 10, 20 and so on.
 			// If gro is 0 or less it is never reached before the short counter wraps.
 			CycleCounter = (short)(CycleCounter + 1);
-			if (CycleCounter == __globalContext.Visuelembase.Ear.gro)
+			if (CycleCounter == __globalContext.Visuelembase.EventFlags.gro)
 			{
 				CycleCounter = 0;
 				__globalContext.Visuelembase.iqz(GetPending(GlobalContext), GlobalContext);
@@ -573,20 +573,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void ApplyDownloadSettings(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			// The default is taken from Dri.dxc. After handling, the request is always cleared
+			// The default is taken from VariableNames.IsTouchEnabled. After handling, the request is always cleared
 			// through ipj(false), so it is applied once per request.
-			if (__globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.Dri.dwn.GetString(), __globalContext.Visuelembase.Dri.dxc, GlobalContext))
+			if (__globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.dwn.GetString(), __globalContext.Visuelembase.VariableNames.IsTouchEnabled, GlobalContext))
 			{
-				if (__globalContext.Visuelembase.Commands.aaa.ipf(GlobalContext))
+				if (__globalContext.Visuelembase.Commands.Component.ipf(GlobalContext))
 				{
-					__globalContext.Visuelembase.Commands.bdy = __globalContext.Visuelembase.Commands.aaa.ipk(GlobalContext).GetString();
-					__globalContext.Visuelembase.Commands.bdz.__MOVE(__globalContext.Visuelembase.Commands.aaa.iow(GlobalContext));
+					__globalContext.Visuelembase.Commands.bdy = __globalContext.Visuelembase.Commands.Component.ipk(GlobalContext).GetString();
+					__globalContext.Visuelembase.Commands.bdz.__MOVE(__globalContext.Visuelembase.Commands.Component.iow(GlobalContext));
 				}
 				else
 				{
 					((IVisuManager)__globalContext.Visuelembase.Commands.Port).SetMainVisuByMask(31, new __IecString(__globalContext.Visuelembase.Commands.bdy), GlobalContext);
 				}
-				__globalContext.Visuelembase.Commands.aaa.ipj(false, GlobalContext);
+				__globalContext.Visuelembase.Commands.Component.ipj(false, GlobalContext);
 			}
 		}
 	}

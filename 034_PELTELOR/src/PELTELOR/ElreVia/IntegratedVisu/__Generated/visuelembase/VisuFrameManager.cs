@@ -209,7 +209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     result = ((short)(-1));
                     if ((client != __globalContext.Visuelembase.Constants2.NullObject))
                     {
-                        if ((__globalContext.Visuelembase.Commands.aad.getClientId(client, GlobalContext) != -1))
+                        if ((__globalContext.Visuelembase.Commands.Clients.getClientId(client, GlobalContext) != -1))
                         {
                             // Despite the method's name, this only reads the client's current
                             // screen index from the frame; nothing is removed.
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             else
             {
-                if ((__globalContext.Visuelembase.Commands.aad.getClientId(((ClientData2)(client)), GlobalContext) == -1))
+                if ((__globalContext.Visuelembase.Commands.Clients.getClientId(((ClientData2)(client)), GlobalContext) == -1))
                 {
                     tmp1 = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                     return tmp1;
@@ -433,7 +433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             else
             {
-                if ((__globalContext.Visuelembase.Commands.aad.getClientId(client, GlobalContext) == -1))
+                if ((__globalContext.Visuelembase.Commands.Clients.getClientId(client, GlobalContext) == -1))
                 {
                     result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                     return result;
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             else
             {
-                if ((__globalContext.Visuelembase.Commands.aad.getClientId(client, GlobalContext) == -1))
+                if ((__globalContext.Visuelembase.Commands.Clients.getClientId(client, GlobalContext) == -1))
                 {
                     result = ((short)(__globalContext.Visuelembase.VisuResultCodes.InvalidClient));
                     return result;

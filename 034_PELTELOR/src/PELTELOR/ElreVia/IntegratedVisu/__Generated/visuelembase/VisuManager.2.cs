@@ -392,7 +392,7 @@ public virtual VisuGenerated.IVisualisationIEC GetCurrentVisu(ClientData2 client
 
 	if ((clientData != __GLOBALS.Visuelembase.Constants2.NullObject))
 	{
-		if ((__GLOBALS.Visuelembase.Commands.aad.getClientId(clientData, GlobalContext) != -1))
+		if ((__GLOBALS.Visuelembase.Commands.Clients.getClientId(clientData, GlobalContext) != -1))
 		{
 			index = clientData.GlobalData.by.ewv(GlobalContext);
 			// The first view shown is stored only while none is stored yet and the client kind is
@@ -425,7 +425,7 @@ public virtual Int16 SetMainVisu(VisuGenerated.IVisuStructClientData clientData,
 	{
 		if ((((ClientData2)clientData) != __GLOBALS.Visuelembase.Constants2.NullObject))
 		{
-			if ((__GLOBALS.Visuelembase.Commands.aad.getClientId(((ClientData2)clientData), GlobalContext) != -1))
+			if ((__GLOBALS.Visuelembase.Commands.Clients.getClientId(((ClientData2)clientData), GlobalContext) != -1))
 			{
 				index = this.FindVisuIndex(new __Predefined.__IecString(name), GlobalContext);
 				if ((index != -1))

@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Drawer = new ElementRenderer(GlobalContext);
 			// Style and ThemeRef come from objects shared through the global context, not new
 			// instances, so changes made through them are seen by every screen.
-			Style = @__cGlobalContext.Visuelembase.Ear.irh;
+			Style = @__cGlobalContext.Visuelembase.EventFlags.Style;
 			Styler = new ElementLink(GlobalContext);
 			StyleFallback = Styler;
 			ThemeRef = @__cGlobalContext.Visuelembase.Ear.gqb;

@@ -2859,7 +2859,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             UpdateLayout(true, GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList Reference1 = ScreenPolygon;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PointList Reference2 = clkbrect;
-            Context.Visuelembase.Ear.iws.Copy(Reference1, Reference2, GlobalContext);
+            Context.Visuelembase.EventFlags.EventQueue.Copy(Reference1, Reference2, GlobalContext);
             tempLook.Version = this.SliderSettings.vi;
             if (!object.ReferenceEquals(DigitalInfo, Context.Visuelembase.Constants2.NullObject))
             {

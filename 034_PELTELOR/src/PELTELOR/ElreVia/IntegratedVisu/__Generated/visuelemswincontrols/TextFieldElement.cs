@@ -1553,7 +1553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         this.CursorState.Position.IsBold = this.OutputGroup.Layout.GetValue(GlobalContext);
                     }
                 }
-                alwaysShowCursor = _globalcontext.Visuelembase.Commands.SettingsManager.GetBoolValue(_globalcontext.Visuelembase.VariableNames.TextfieldNoCaretBlinkKey.GetString(), _globalcontext.Visuelembase.Dri.dxg, GlobalContext);
+                alwaysShowCursor = _globalcontext.Visuelembase.Commands.SettingsManager.GetBoolValue(_globalcontext.Visuelembase.VariableNames.TextfieldNoCaretBlinkKey.GetString(), _globalcontext.Visuelembase.VariableNames.IsFullscreen, GlobalContext);
                 if (alwaysShowCursor)
                 {
                     CursorState.Position.IsItalic = true;

@@ -1,25 +1,25 @@
 using System;
-using _3S.ElreVia;
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelems;
-using _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuinputs;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemmeter;
-using _3S.ElreVia.VisuGenerated;
-using _3S.ElreVia.IntegratedVisu.__Generated.visunativecontrol;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemsalarm;
-using _3S.ElreVia.IntegratedVisu.__Generated.visufplot;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemtrace;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelem3dpath;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelemxychart;
+using PELTELOR.ElreVia;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemcamdisplayer;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 {
 	/// <summary>
 	/// Holds one instance of every display building block plus a large set of interface slots, all
