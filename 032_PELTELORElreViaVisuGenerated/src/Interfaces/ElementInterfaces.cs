@@ -6,12 +6,20 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IArrayContentForPrimitiveTypeReadAccess { }
     public interface IArrayForPrimitiveTypeReadAccess { }
     public interface IArrayForPrimitiveTypeWriteAccess { }
-    public interface IClientManager { }
+    /// <summary>The client iteration of the visualisation's client manager (VisuClientManager), in its form.</summary>
+    public interface IClientManager
+    {
+        bool BeginIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructClientData GetNextClient(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short SaveIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool RestoreIteration(short savedState, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IClientManager2 { }
     public interface IClientManager3 { }
     public interface IClientManager4 { }
     public interface IClientManager5 { }
-    public interface IClientManager6 { }
+    /// <summary>What VisuClientManager implements; its callers cast it to IClientManager for the iteration.</summary>
+    public interface IClientManager6 : IClientManager { }
     public interface IClientManagerListener { }
     /// <summary>The behaviour of a complex element (trace, table, ...) that its element calls.</summary>
     public interface IComplexElementCall

@@ -93,10 +93,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				// The limit is half of EventFlags.grp, converted to TIME. This branch only logs a warning
+				// The limit is half of EventFlags.DelayMs, converted to TIME. This branch only logs a warning
 				// and never stops the cycle. LastCallTick is refreshed below on both branches, so
 				// each delta is measured from the previous call.
-				if (System.Environment.TickCount - LastCallTick > __ConversionFunctions.DWORD_TO_TIME(__globalContext.Visuelembase.EventFlags.grp / 2))
+				if (System.Environment.TickCount - LastCallTick > __ConversionFunctions.DWORD_TO_TIME(__globalContext.Visuelembase.EventFlags.DelayMs / 2))
 				{
 					__globalContext.Visuelembase.Gd(new __IecString(57 , "VISU_PRG: Unexpected long time since last called. Delta: "), __ConversionFunctions.TIME_TO_STRING(System.Environment.TickCount - LastCallTick), new __IecString(30 , " Download or application stop?"), __globalContext.Cmplog.EventFlags.FlagA, GlobalContext);
 				}
@@ -112,9 +112,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 				else
 				{
-					__globalContext.Visuelembase.EventFlags.grs.alb(GlobalContext);
+					__globalContext.Visuelembase.EventFlags.TimerState.alb(GlobalContext);
 					BoolWrapper __tempvar0 = new BoolWrapper(false);
-					InitGateState.gtd(__tempvar0, GlobalContext);
+					InitGateState.Refresh(__tempvar0, GlobalContext);
 					// InitGateState reports through the wrapper whether the visu must stop. Once
 					// set, IsStopped skips all later client work until something outside this
 					// method clears it.
@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.Commands.zq = __globalContext.Visuelembase.Commands.zr.value;
 				__globalContext.Visuelembase.Huv.Initialize(GlobalContext);
 				__globalContext.Visuelembase.Commands.Port = __globalContext.Visuelembase.Commands.Component;
-				__globalContext.Visuelembase.Commands.aqj.Initialize(__globalContext.Visuelembase.EventFlags.grq, GlobalContext);
+				__globalContext.Visuelembase.Commands.aqj.Initialize(__globalContext.Visuelembase.EventFlags.Priority, GlobalContext);
 				// This holds the ready flag as it was at start-up. Execute compares the live flag
 				// against it every cycle.
 				WasVisuReady = __globalContext.Visuelembase.Commands.zm;
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.EventFlags.ipp.ipn(GlobalContext);
 				__globalContext.Visuelembase.ipv(GlobalContext);
 				__globalContext.Visuelembase.Commands.Clients.drl(GlobalContext);
-				__globalContext.Visuelembase.EventFlags.grs.Initialize(GlobalContext);
+				__globalContext.Visuelembase.EventFlags.TimerState.Initialize(GlobalContext);
 				ErrorText.__MOVE(__globalContext.Visuelembase.Commands.SettingsManager.GetStringValue(__globalContext.Visuelembase.VariableNames.VisuStartupLanguageKey.GetString(), __globalContext.Visuelembase.VariableNames.EmptyKey.GetString(), GlobalContext));
 				// The configured text replaces Ct.ahj and Ct.dma only when it is not empty. An
 				// empty setting keeps the values already there.
@@ -463,15 +463,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			if (IsFirstRun)
 			{
-				__globalContext.Visuelembase.EventFlags.grs.gsa(false, GlobalContext);
+				__globalContext.Visuelembase.EventFlags.TimerState.gsa(false, GlobalContext);
 			}
 			else
 			{
-				if (__globalContext.Visuelembase.EventFlags.grs.gsb(GlobalContext))
+				if (__globalContext.Visuelembase.EventFlags.TimerState.gsb(GlobalContext))
 				{
 					IsFirstRun = true;
 					OnRestart(GlobalContext);
-					__globalContext.Visuelembase.EventFlags.grs.gsa(false, GlobalContext);
+					__globalContext.Visuelembase.EventFlags.TimerState.gsa(false, GlobalContext);
 				}
 			}
 		}
@@ -556,11 +556,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual void TickCycle(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
-			// The counter runs from 1 up to EventFlags.gro. The pending state is reported once each time
+			// The counter runs from 1 up to EventFlags.RetryCount. The pending state is reported once each time
 			// it reaches gro. For example, with gro 10 it is reported on cycles 10, 20 and so on.
 			// If gro is 0 or less it is never reached before the short counter wraps.
 			CycleCounter = (short)(CycleCounter + 1);
-			if (CycleCounter == __globalContext.Visuelembase.EventFlags.gro)
+			if (CycleCounter == __globalContext.Visuelembase.EventFlags.RetryCount)
 			{
 				CycleCounter = 0;
 				__globalContext.Visuelembase.iqz(GetPending(GlobalContext), GlobalContext);

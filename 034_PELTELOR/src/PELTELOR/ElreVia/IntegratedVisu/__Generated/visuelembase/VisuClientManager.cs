@@ -1,12 +1,12 @@
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
-using _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__PublicAccess;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 using System;
 using System.Linq;
 using System.Text;
-using _3S.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.VisuGenerated;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	/// <summary>
 	/// This class implements the only IVisuFbClientManager
@@ -42,7 +42,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Constructor.
 		/// </summary>
 		/// <param name="GlobalContext"></param>
-		public VisuClientManager(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public VisuClientManager(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 		
@@ -52,7 +52,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Returns the client application id corresponding to the given ClientData.
         /// </summary>
 		/// <param name="GlobalContext"> Instance specific context </param>
-		public long GetClientExternalId(ClientData2 ClientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public long GetClientExternalId(ClientData2 ClientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// Every client reports the same external ID, because only one client exists and no
 			// lookup ever depends on it.
@@ -64,7 +64,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Always reports a match, because only one client exists.
         /// </summary>
 		/// <param name="GlobalContext"> Instance specific context </param>
-		public bool MatchClientExternalId(ClientData2 clientToSearch, long externID, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public bool MatchClientExternalId(ClientData2 clientToSearch, long externID, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			return true;
 		}
@@ -78,7 +78,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Closes the client manager; there is nothing to release.
         /// </summary>
 		/// <param name="GlobalContext"> Instance specific context </param>
-		public void CloseManager(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public void CloseManager(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 		
@@ -125,9 +125,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			_theClient.InputData.aey.Initialize(_theClient, GlobalContext);
 
 			// Create the PaintbufferSize in the Memory
-			int nPaintbufferSize = GlobalContext.Visuelembase.Theme.bz.GetDintValue(
-				GlobalContext.Visuelembase.Dri.PaintbufferSizeKey.GetString(),
-				GlobalContext.Visuelembase.Dri.PaintbufferLimit, 
+			int nPaintbufferSize = GlobalContext.Visuelembase.Commands.SettingsManager.GetDintValue(
+				GlobalContext.Visuelembase.VariableNames.PaintbufferSizeKey.GetString(),
+				GlobalContext.Visuelembase.VariableNames.PaintbufferLimit, 
 				GlobalContext);
 
 			// The paint buffer size comes from the configuration key, and PaintbufferLimit is the
@@ -161,7 +161,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// </summary>
 		/// <param name="savedState"></param>
 		/// <param name="GlobalContext"></param>
-		public bool RestoreIteration(short savedState, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public bool RestoreIteration(short savedState, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// Any nonzero saved state restores the iteration as started, matching the 0/1 values
 			// that SaveIteration produces.
@@ -173,7 +173,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>
 		/// Scan clients in iteration format. Return null if not found. 
 		/// </summary>
-		public IVisuStructClientData GetClientData(short clientIndex, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public IVisuStructClientData GetClientData(short clientIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 
 			// The client is created lazily on first access. That requires the context to be a
@@ -192,12 +192,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>
 		/// Scan clients in iteration format. Return null if not found. 
 		/// </summary>
-		public IVisuStructClientData GetNextClient(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public IVisuStructClientData GetNextClient(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// With no theme value source in bz, no client can be created, because CreateClient
 			// reads its paint buffer size from bz. Returning null here ends any iteration without
 			// creating one.
-			if (((__GlobalContext)GlobalContext).Visuelembase.Theme.bz == null)
+			if (((__GlobalContext)GlobalContext).Visuelembase.Commands.SettingsManager == null)
 			{
 				return null;
 			}
@@ -222,7 +222,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>
 		/// Scan clients in iteration format. Return -1 if not found. 
 		/// </summary>
-		public short getClientId(IVisuStructClientData clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public short getClientId(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// Reference equality with the single client gives index 0, and anything else,
 			// including null, gives -1.
@@ -234,7 +234,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// </summary>
 		/// <param name="clientIndex"></param>
 		/// <param name="GlobalContext"></param>
-		public virtual bool CanRestoreClient(short clientIndex, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool CanRestoreClient(short clientIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			return true;
 		}
@@ -243,12 +243,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// The iteration state is encoded as 1 when an iteration is running and 0 when it is not.
 		/// RestoreIteration accepts this value back.
 		/// </summary>
-		public short SaveIteration(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public short SaveIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			return (short)((_bInIteration) ? 1 : 0);
 		}
 
-		public bool BeginIteration(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public bool BeginIteration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			// Starting an iteration arms GetNextClient to return the client once.
 			_bInIteration = true;
@@ -257,7 +257,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 
 
-		public virtual short GetClientStatus(ClientData2 clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual short GetClientStatus(ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			return -1;
 		}
@@ -265,86 +265,86 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <summary>
 		/// Not supported by generated code.
 		/// </summary>
-		public virtual short AddClient(long clientHandle, long externalId, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual short AddClient(long clientHandle, long externalId, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			throw new VisuGenerated.InvalidGeneratedOperationCalledException("Visufbclientmanager.AddClient");
 		}
 
 
-		public bool AddClientManagerListener(IClientManagerListener listener, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public bool AddClientManagerListener(IClientManagerListener listener, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			return false;
 		}
 
 
-		public void RemoveClientManagerListener(IClientManagerListener listener, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public void RemoveClientManagerListener(IClientManagerListener listener, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 
 
-        public object AllocateMemory(IVisualElementIEC visualElement, IVisuStructClientData clientData, long size, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public object AllocateMemory(IVisualElementIEC visualElement, IVisuStructClientData clientData, long size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return null;
         }
 
 
-        public bool FreeMemoryForClient(IVisuStructClientData clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public bool FreeMemoryForClient(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return true;
         }
 
 
 
-		public bool FreeMemoryForVisualElement(IVisualElementIEC visualElement, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public bool FreeMemoryForVisualElement(IVisualElementIEC visualElement, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return false;
         }
 
 
-        public bool FreeMemoryForVisualElementAndClient(IVisualElementIEC visualElement, IVisuStructClientData clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public bool FreeMemoryForVisualElementAndClient(IVisualElementIEC visualElement, IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return true;
         }
 
 
-        public IVisuStructClientData GetClientDataByExtId(uint externalId, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public IVisuStructClientData GetClientDataByExtId(uint externalId, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return null;
         }
 
-        public short GetClientType(IVisuStructClientData clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public short GetClientType(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return 0;
         }
 
-        public uint GetCreationFlags(IVisuStructClientData clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public uint GetCreationFlags(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return 0;
         }
 
-        public uint GetExtId(IVisuStructClientData clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public uint GetExtId(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return 0;
         }
 
-        public IVisuStructClientTagData GetTagData(IVisuStructClientData clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public IVisuStructClientTagData GetTagData(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return null;
         }
 
-        public bool StartVisualizationSet(IVisuStructClientData clientData, string visualizationName, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public bool StartVisualizationSet(IVisuStructClientData clientData, string visualizationName, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return false;
         }
 
-        public bool ClientSizeChanged(IVisuStructClientData clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public bool ClientSizeChanged(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			return false;
         }
 
 
 
-        public object AllocateMemory2(IVisualElementIEC visualElement, IVisuStructClientData clientData, long size, long typeCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public object AllocateMemory2(IVisualElementIEC visualElement, IVisuStructClientData clientData, long size, long typeCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
 			object pValue = null;
 
