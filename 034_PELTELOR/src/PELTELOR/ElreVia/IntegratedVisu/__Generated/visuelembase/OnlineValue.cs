@@ -248,8 +248,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         }
         
         /// <summary>
-        /// Registers the variable lazily through Gvb.gvu and resumes it. This runs only while
-        /// Variable equals E.yd, so afterwards the same instance is reused on every call.
+        /// Registers the variable lazily through EventHub.OnlineManager and resumes it. This runs only while
+        /// Variable equals Constants2.NullObject, so afterwards the same instance is reused on every call.
         /// </summary>
         public virtual void EnsureVariable(IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
