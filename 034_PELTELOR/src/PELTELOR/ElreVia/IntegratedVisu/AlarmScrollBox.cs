@@ -327,7 +327,7 @@ namespace __Generated.visuelemsalarm
         /// </summary>
         public virtual cmpvisuhandler.VisuPoint GetScrollExtent(IGlobalContext GlobalContext)
         {
-            VisuPoint __RESULT = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint __RESULT = new cmpvisuhandler.VisuPoint(GlobalContext);
             if( this.ColumnScrollBarVisible ) {
                 __RESULT.X = __ConversionFunctions.DINT_TO_INT( this.TableStateValue.Layout.nll );
             } // if
@@ -462,8 +462,8 @@ namespace __Generated.visuelemsalarm
             FilledColorScheme colors = new FilledColorScheme(GlobalContext);
             ElementLook look = new ElementLook(GlobalContext);
             LineShape line = new LineShape(GlobalContext);
-            VisuPoint p1 = new VisuPoint(GlobalContext);
-            VisuPoint p2 = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint p1 = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint p2 = new cmpvisuhandler.VisuPoint(GlobalContext);
             FilledColorScheme corner = new FilledColorScheme(GlobalContext);
             short linemode = 0;
             if( IsVisible( GlobalContext ) ) {
@@ -481,8 +481,8 @@ namespace __Generated.visuelemsalarm
                     // Separator lines are drawn only for line modes 0 and 8.
                     if( linemode == 0 | linemode == 8 ) {
                         colors.PrimaryColor = this.ValueSource.GetFinalValue( GlobalContext ) & 4294967295;
-                        p1 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].__getDeepCopy( GlobalContext );
-                        p2 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].__getDeepCopy( GlobalContext );
+                        p1 = (cmpvisuhandler.VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].__getDeepCopy( GlobalContext );
+                        p2 = (cmpvisuhandler.VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerTopRight].__getDeepCopy( GlobalContext );
                         // The line runs along the top edge of the row bar, one pixel below the
                         // content corner. It reaches back from that corner by the width of the bar
                         // (GetAlarmCount).
@@ -496,8 +496,8 @@ namespace __Generated.visuelemsalarm
                     this.ColumnScrollBar.Paint( handle, GlobalContext );
                     if( linemode == 0 | linemode == 8 ) {
                         colors.PrimaryColor = this.ValueSource.GetFinalValue( GlobalContext ) & 4294967295;
-                        p1 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy( GlobalContext );
-                        p2 = (VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy( GlobalContext );
+                        p1 = (cmpvisuhandler.VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy( GlobalContext );
+                        p2 = (cmpvisuhandler.VisuPoint)this.ContentRectangle.Items[(int) __ctxt.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy( GlobalContext );
                         // The line runs along the left edge of the column bar, one pixel right of
                         // the corner, and reaches up by the height of the bar.
                         p2.Y = (short) (p2.Y - this.Rows.GetAlarmCount( GlobalContext ));

@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 		public EditboxElement editbox33;
 		public bool boolValue=false;
 		public VisuRectangle visuRectangle;
-		public VisuPoint visuPoint;
+		public cmpvisuhandler.VisuPoint visuPoint;
 		public VisuEvent visuEvent;
 		/// <summary>
 		/// numericValue2 is declared here, apart from the other numeric fields. Its constructor
@@ -881,7 +881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			// This sets the flag back to false, the same value its initializer already gave it.
 			boolValue=(bool)false;
 			visuRectangle=new VisuRectangle(GlobalContext);
-			visuPoint=new VisuPoint(GlobalContext);
+			visuPoint=new cmpvisuhandler.VisuPoint(GlobalContext);
 			visuEvent=new VisuEvent(GlobalContext);
 			numericValue2=(short)0;
 			helperBlock2=new Ik(GlobalContext);

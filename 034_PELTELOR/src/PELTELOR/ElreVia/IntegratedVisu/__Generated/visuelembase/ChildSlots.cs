@@ -9,7 +9,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// </summary>
     public class ChildSlots
     {
-        public VisuPoint[] Items;
+        public cmpvisuhandler.VisuPoint[] Items;
 
         public ChildSlots(IGlobalContext GlobalContext)
         {
@@ -18,10 +18,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         public virtual void __init(IGlobalContext GlobalContext)
         {
-            this.Items = new VisuPoint[4];
+            this.Items = new cmpvisuhandler.VisuPoint[4];
             for (int index = 0; index < this.Items.Length; index++)
             {
-                this.Items[index] = new VisuPoint(GlobalContext);
+                this.Items[index] = new cmpvisuhandler.VisuPoint(GlobalContext);
             }
         }
 

@@ -11,9 +11,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public int Id;
 		public short Index;
 		public bool IsActive;
-		public VisuPoint Origin;
+		public cmpvisuhandler.VisuPoint Origin;
 		public long Timestamp;
-		public VisuPoint Offset;
+		public cmpvisuhandler.VisuPoint Offset;
 		public ElementState4(IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
@@ -25,9 +25,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.Id = 0;
 			this.Index = 0;
 			this.IsActive = false;
-			this.Origin = new VisuPoint(GlobalContext);
+			this.Origin = new cmpvisuhandler.VisuPoint(GlobalContext);
 			this.Timestamp = 0;
-			this.Offset = new VisuPoint(GlobalContext);
+			this.Offset = new cmpvisuhandler.VisuPoint(GlobalContext);
 		}
 		public virtual object __getDeepCopy(IGlobalContext GlobalContext)
 		{
@@ -42,9 +42,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.Id = _obj.Id;
 			this.Index = _obj.Index;
 			this.IsActive = _obj.IsActive;
-			this.Origin = (VisuPoint)_obj.Origin.__getDeepCopy(GlobalContext);
+			this.Origin = (cmpvisuhandler.VisuPoint)_obj.Origin.__getDeepCopy(GlobalContext);
 			this.Timestamp = _obj.Timestamp;
-			this.Offset = (VisuPoint)_obj.Offset.__getDeepCopy(GlobalContext);
+			this.Offset = (cmpvisuhandler.VisuPoint)_obj.Offset.__getDeepCopy(GlobalContext);
 		}
 		public virtual bool Reset(bool isRetain, bool isCopy, IGlobalContext GlobalContext)
 		{

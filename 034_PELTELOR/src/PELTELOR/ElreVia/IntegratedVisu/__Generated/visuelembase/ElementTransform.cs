@@ -70,11 +70,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
  /// origin, then moving the shape so its center follows the rotation, then rotating each point and
  /// adding the offset.
  /// </summary>
- public virtual bool TransformPoints(short count, VisuPoint[] points, VisuPoint origin, IGlobalContext GlobalContext) { 
+ public virtual bool TransformPoints(short count, cmpvisuhandler.VisuPoint[] points, cmpvisuhandler.VisuPoint origin, IGlobalContext GlobalContext) { 
   __GlobalContext context = (__GlobalContext)GlobalContext;
   bool retValue = false;
-  VisuPoint offset = new VisuPoint(GlobalContext);
-  VisuPoint center = new VisuPoint(GlobalContext);
+  cmpvisuhandler.VisuPoint offset = new cmpvisuhandler.VisuPoint(GlobalContext);
+  cmpvisuhandler.VisuPoint center = new cmpvisuhandler.VisuPoint(GlobalContext);
   short index = (short)0;
    if( (! (Effect.ahs == context.Visuelembase.VariableNames.ScaleFactor))) { 
   index = (short)0; 
@@ -108,11 +108,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
  /// <summary>
  /// Returns a zero point when there is no rotation, not the input point.
  /// </summary>
- public virtual VisuPoint ComposeTransform(VisuPoint origin, VisuPoint point, IGlobalContext GlobalContext) { 
+ public virtual cmpvisuhandler.VisuPoint ComposeTransform(cmpvisuhandler.VisuPoint origin, cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext) { 
   __GlobalContext context = (__GlobalContext)GlobalContext;
-  origin = (VisuPoint)origin.__getDeepCopy(GlobalContext);
-  point = (VisuPoint)point.__getDeepCopy(GlobalContext);
-  VisuPoint retValue = new VisuPoint(GlobalContext);
+  origin = (cmpvisuhandler.VisuPoint)origin.__getDeepCopy(GlobalContext);
+  point = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+  cmpvisuhandler.VisuPoint retValue = new cmpvisuhandler.VisuPoint(GlobalContext);
   if( (((int)Effect.aht) != 0)) { 
   retValue = context.Visuelembase.Co(point, origin, Effect.aht, GlobalContext);
   } 

@@ -206,8 +206,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             bool result = false;
             short tolerance = 3;
-            VisuPoint eventPoint = __globalCtx.Visuelembase.GetEventPoint(evt, GlobalContext);
-            VisuPoint storedPoint = __globalCtx.Visuelembase.UnpackPoint(this.FirstCode, GlobalContext);
+            cmpvisuhandler.VisuPoint eventPoint = __globalCtx.Visuelembase.GetEventPoint(evt, GlobalContext);
+            cmpvisuhandler.VisuPoint storedPoint = __globalCtx.Visuelembase.UnpackPoint(this.FirstCode, GlobalContext);
             // The differences are cut to short after Abs, so very large distances may wrap around.
             result = (bool)((short)System.Math.Abs(eventPoint.X - storedPoint.X) < tolerance && (short)System.Math.Abs(eventPoint.Y - storedPoint.Y) < tolerance);
             return result;

@@ -13,9 +13,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
  /// </summary>
  public class RotationHandles 
  { 
- public VisuPoint StartHandle;
+ public cmpvisuhandler.VisuPoint StartHandle;
 
- public VisuPoint EndHandle;
+ public cmpvisuhandler.VisuPoint EndHandle;
 
  public ChildSlots Geometry;
 
@@ -27,8 +27,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
  public virtual void __init(IGlobalContext GlobalContext) {
   __GlobalContext context = (__GlobalContext)GlobalContext;
-  StartHandle = new VisuPoint(GlobalContext);
-  EndHandle = new VisuPoint(GlobalContext);
+  StartHandle = new cmpvisuhandler.VisuPoint(GlobalContext);
+  EndHandle = new cmpvisuhandler.VisuPoint(GlobalContext);
   Geometry = new ChildSlots(GlobalContext);
  }
 
@@ -41,8 +41,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
  public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
   RotationHandles __srcObj = (RotationHandles)obj;
-  StartHandle = (VisuPoint)__srcObj.StartHandle.__getDeepCopy(GlobalContext);
-  EndHandle = (VisuPoint)__srcObj.EndHandle.__getDeepCopy(GlobalContext);
+  StartHandle = (cmpvisuhandler.VisuPoint)__srcObj.StartHandle.__getDeepCopy(GlobalContext);
+  EndHandle = (cmpvisuhandler.VisuPoint)__srcObj.EndHandle.__getDeepCopy(GlobalContext);
   // Geometry is shared, not copied, so RotateHandles on the copy moves the source's corners too.
   Geometry = __srcObj.Geometry;
  }
@@ -83,17 +83,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
  /// Moves corners 0..3 in place; geometry must have at least four items, and corners 0 and 1 define
  /// the direction.
  /// </summary>
- public virtual bool RotateHandles(VisuPoint startHandle, VisuPoint endHandle, ChildSlots geometry, IGlobalContext GlobalContext) { 
+ public virtual bool RotateHandles(cmpvisuhandler.VisuPoint startHandle, cmpvisuhandler.VisuPoint endHandle, ChildSlots geometry, IGlobalContext GlobalContext) { 
   __GlobalContext context = (__GlobalContext)GlobalContext;
-  startHandle = (VisuPoint)startHandle.__getDeepCopy(GlobalContext);
-  endHandle = (VisuPoint)endHandle.__getDeepCopy(GlobalContext);
+  startHandle = (cmpvisuhandler.VisuPoint)startHandle.__getDeepCopy(GlobalContext);
+  endHandle = (cmpvisuhandler.VisuPoint)endHandle.__getDeepCopy(GlobalContext);
   bool retValue = false;
   float cos = 0.0f;
   float sin = 0.0f;
   float nsin = 0.0f;
   float ncos = 0.0f;
   float grad = 0.0f;
-  VisuPoint delta = new VisuPoint(GlobalContext);
+  cmpvisuhandler.VisuPoint delta = new cmpvisuhandler.VisuPoint(GlobalContext);
   short dx = (short)0;
   short dy = (short)0;
   sbyte sign = (sbyte)1;

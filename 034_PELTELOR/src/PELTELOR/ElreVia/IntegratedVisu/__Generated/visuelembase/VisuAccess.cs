@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// result must be written into the point object itself.
     /// </summary>
     void TransformPointMode(short mode, Point2D point, IGlobalContext GlobalContext);
-    void TransformVisuPointMode(short mode, VisuPoint point, IGlobalContext GlobalContext);
+    void TransformVisuPointMode(short mode, cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext);
   }
   // ================================================ 
 
@@ -282,15 +282,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
   public interface IValueAccessor
   {
-    VisuPoint CopyVisual(VisuPoint point, IGlobalContext GlobalContext);
+    cmpvisuhandler.VisuPoint CopyVisual(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext);
     ChildSlots CopySlots(ChildSlots slots, IGlobalContext GlobalContext);
     /// <summary>
     /// All Forward methods take and return a short, so values outside the 16-bit range cannot pass
     /// through them.
     /// </summary>
     short ForwardLevel(short level, IGlobalContext GlobalContext);
-    void OnVisualChanged(VisuPoint point, IGlobalContext GlobalContext);
-    VisuPoint CloneVisual(VisuPoint point, IGlobalContext GlobalContext);
+    void OnVisualChanged(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext);
+    cmpvisuhandler.VisuPoint CloneVisual(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext);
     short ForwardValue(short value, IGlobalContext GlobalContext);
     short ForwardCode(short y, IGlobalContext GlobalContext);
     short ForwardIndex(short x, IGlobalContext GlobalContext);
@@ -311,8 +311,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// HandleData carries both the press state and the button number. HandleMove carries only a
     /// position.
     /// </summary>
-    bool HandleData(bool pressed, short button, VisuPoint position, ClientData2 clientData, IGlobalContext GlobalContext);
-    bool HandleMove(VisuPoint position, ClientData2 clientData, IGlobalContext GlobalContext);
+    bool HandleData(bool pressed, short button, cmpvisuhandler.VisuPoint position, ClientData2 clientData, IGlobalContext GlobalContext);
+    bool HandleMove(cmpvisuhandler.VisuPoint position, ClientData2 clientData, IGlobalContext GlobalContext);
   }
   // ================================================ 
 
@@ -560,13 +560,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
   public interface IPositionHandler2
   {
-    bool HandleDrag(VisuPoint start, VisuPoint current, long flags, ClientData2 clientData, IGlobalContext GlobalContext);
-    bool HandleDrop(VisuPoint start, VisuPoint current, ClientData2 clientData, IGlobalContext GlobalContext);
+    bool HandleDrag(cmpvisuhandler.VisuPoint start, cmpvisuhandler.VisuPoint current, long flags, ClientData2 clientData, IGlobalContext GlobalContext);
+    bool HandleDrop(cmpvisuhandler.VisuPoint start, cmpvisuhandler.VisuPoint current, ClientData2 clientData, IGlobalContext GlobalContext);
     /// <summary>
     /// The transform carries one uniform scale and separate x and y scales as floats, plus a center
     /// and an offset.
     /// </summary>
-    bool HandleTransform(VisuPoint center, VisuPoint offset, float scale, float scaleX, float scaleY, ClientData2 clientData, IGlobalContext GlobalContext);
+    bool HandleTransform(cmpvisuhandler.VisuPoint center, cmpvisuhandler.VisuPoint offset, float scale, float scaleX, float scaleY, ClientData2 clientData, IGlobalContext GlobalContext);
   }
   // ================================================ 
 
@@ -586,7 +586,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     /// void.
     /// </summary>
     int RouteEventWithFocus(long flags, VisuRectangle rect, IGlobalContext GlobalContext);
-    void DrawZoomed(VisuRectangle rect, VisuPoint offset, ValueState state, IGlobalContext GlobalContext);
+    void DrawZoomed(VisuRectangle rect, cmpvisuhandler.VisuPoint offset, ValueState state, IGlobalContext GlobalContext);
     void EndDrag(VisuRectangle rect, IGlobalContext GlobalContext);
   }
   // ================================================ 

@@ -392,13 +392,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Writes one screen point at points[index] and then advances index. The caller must size
 		/// the array, because an index past its end throws.
 		/// </summary>
-		public virtual bool AppendTo(VisuPoint[] points, CartesianPoint origin, ShortWrapper index, IGlobalContext GlobalContext)
+		public virtual bool AppendTo(cmpvisuhandler.VisuPoint[] points, CartesianPoint origin, ShortWrapper index, IGlobalContext GlobalContext)
 		{
 			origin = (CartesianPoint)origin.__getDeepCopy(GlobalContext);
 			bool AppendTo = false;
-			VisuPoint point = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
 			point = ToScreenPoint(origin, GlobalContext);
-			points[index.value] = (VisuPoint)point.__getDeepCopy(GlobalContext);
+			points[index.value] = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 			index.value = (short)(index.value + 1);
 			return AppendTo;
 		}
@@ -409,10 +409,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			this.Angle = angle;
 			return SetLengthAndAngle;
 		}
-		public virtual VisuPoint ToScreenPoint(CartesianPoint origin, IGlobalContext GlobalContext)
+		public virtual cmpvisuhandler.VisuPoint ToScreenPoint(CartesianPoint origin, IGlobalContext GlobalContext)
 		{
 			origin = (CartesianPoint)origin.__getDeepCopy(GlobalContext);
-			VisuPoint ToScreenPoint = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint ToScreenPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
 			CartesianPoint cartesian = new CartesianPoint(GlobalContext);
 			cartesian.SetFromPolar(this, GlobalContext);
 			ToScreenPoint = cartesian.ToScreenOffset(origin, GlobalContext);
@@ -519,13 +519,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// origin. Values are rounded half away from zero. For example, 2.5 becomes 3 and -2.5
 		/// becomes -3.
 		/// </summary>
-		public virtual VisuPoint ToScreenOffset(CartesianPoint origin, IGlobalContext GlobalContext)
+		public virtual cmpvisuhandler.VisuPoint ToScreenOffset(CartesianPoint origin, IGlobalContext GlobalContext)
 		{
 			origin = (CartesianPoint)origin.__getDeepCopy(GlobalContext);
-			VisuPoint ToScreenOffset = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint ToScreenOffset = new cmpvisuhandler.VisuPoint(GlobalContext);
 			float screenX = 0;
 			float screenY = 0;
-			VisuPoint point = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
 			screenX = this.X + origin.GetX(GlobalContext);
 			screenY = origin.GetY(GlobalContext) - this.Y;
 			if (screenX > 0)
@@ -546,7 +546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				point.Y = (short)__ConversionFunctions.DINT_TO_INT((int)(screenY - 0.5f));
 			}
-			ToScreenOffset = (VisuPoint)point.__getDeepCopy(GlobalContext);
+			ToScreenOffset = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
 			return ToScreenOffset;
 		}
 		public virtual bool SetX(float x, IGlobalContext GlobalContext)

@@ -105,13 +105,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         /// Works on copies of the three arguments so the caller's objects are not changed; any zero
         /// size skips the whole computation. Clipper must be attached.
         /// </summary>
-        public virtual void DrawZoomed(VisuRectangle bounds, VisuPoint viewSize, ValueState zoom, IGlobalContext GlobalContext)
+        public virtual void DrawZoomed(VisuRectangle bounds, cmpvisuhandler.VisuPoint viewSize, ValueState zoom, IGlobalContext GlobalContext)
         {
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             bounds = (VisuRectangle)(bounds.__getDeepCopy(GlobalContext));
-            viewSize = (VisuPoint)(viewSize.__getDeepCopy(GlobalContext));
+            viewSize = (cmpvisuhandler.VisuPoint)(viewSize.__getDeepCopy(GlobalContext));
             zoom = (ValueState)(zoom.__getDeepCopy(GlobalContext));
-            VisuPoint scaledSize = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint scaledSize = new cmpvisuhandler.VisuPoint(GlobalContext);
             bool widthLimited = false;
             float scale = 0f;
             float maxScale = 0f;
@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             int top = 0;
             int right = 0;
             int bottom = 0;
-            VisuPoint boundsSize = __globalCtx.Visuelembase.GetRectSize(bounds, GlobalContext);
+            cmpvisuhandler.VisuPoint boundsSize = __globalCtx.Visuelembase.GetRectSize(bounds, GlobalContext);
             if (viewSize.X != 0 && viewSize.Y != 0 && boundsSize.X != 0 && boundsSize.Y != 0)
             {
                 scaledSize.X = __ConversionFunctions.REAL_TO_INT((float)(viewSize.X * zoom.Scale));

@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext globals = (__GlobalContext)(GlobalContext);
 			long result = 0;
 			ElementCommand command = null;
-			VisuPoint point = new VisuPoint(GlobalContext);
+			cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
 			IVisualisationIEC visualisation = null;
 			long savedSource = 0;
 			VisuRectangle rect = new VisuRectangle(GlobalContext);

@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public bool NeedsRefresh;
         public bool Active;
         public VisuRectangle Area;
-        public VisuPoint Source;
+        public cmpvisuhandler.VisuPoint Source;
         public long ShownAt;
         public IVisualElementIEC CurrentElement;
 
@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.NeedsRefresh = false;
             this.Active = false;
             this.Area = new VisuRectangle(GlobalContext);
-            this.Source = new VisuPoint(GlobalContext);
+            this.Source = new cmpvisuhandler.VisuPoint(GlobalContext);
             this.ShownAt = 0;
             this.CurrentElement = null;
         }
@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             // Area and Source are deep-copied, so copies do not share geometry. Client and
             // CurrentElement stay shared references.
             this.Area = ((VisuRectangle)(__st.Area.__getDeepCopy(GlobalContext)));
-            this.Source = ((VisuPoint)(__st.Source.__getDeepCopy(GlobalContext)));
+            this.Source = ((cmpvisuhandler.VisuPoint)(__st.Source.__getDeepCopy(GlobalContext)));
             this.ShownAt = ((long)(__st.ShownAt));
             this.CurrentElement = ((IVisualElementIEC)(__st.CurrentElement));
         }
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             this.Active = true;
             // The source point is deep-copied so that later changes to the timer's point do not
             // move the stored tooltip position.
-            this.Source = ((VisuPoint)(inputData.Timers.gak.__getDeepCopy(GlobalContext)));
+            this.Source = ((cmpvisuhandler.VisuPoint)(inputData.Timers.gak.__getDeepCopy(GlobalContext)));
             text = inputData.Timers.GetTooltip(GlobalContext);
             this.CurrentElement = ((IVisualElementIEC)(element.value));
             target.nn(this.Source, text, flags, GlobalContext);

@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 	public class ArrayElement
 	{
-		public VisuPoint[] Items;
+		public cmpvisuhandler.VisuPoint[] Items;
 		public short Index;
 		public PointList State;
 

@@ -1222,7 +1222,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 	public virtual void Visit( IGlobalContext GlobalContext )
 	{
 		__GlobalContext lg = (__GlobalContext) GlobalContext;
-		VisuPoint origin = new VisuPoint(GlobalContext);
+		cmpvisuhandler.VisuPoint origin = new cmpvisuhandler.VisuPoint(GlobalContext);
 		short previousMode = ((short) (0));
 		short visibleIndex = ((short) (0));
 		previousMode = Data.GlobalData.ChartMath.bst( GlobalContext );
@@ -1230,9 +1230,9 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		Data.GlobalData.ChartMath.sr( ((short) (1)), Data, GlobalContext );
 		// The child at the visible index is rendered twice, once with mode 1 and once with mode 0.
 		// After that the mode saved at the start is restored.
-		lg.Visuelembase.gxh( Data, new __IecString( ((int) (0)), "" ), origin, ((long) (0)), BackColor, (VisuPoint) ChildElements.Elements[visibleIndex].GetSize( GlobalContext ), new __IecString( ChildElements.Elements[visibleIndex].GetNamespace( GlobalContext )), GlobalContext );
+		lg.Visuelembase.gxh( Data, new __IecString( ((int) (0)), "" ), origin, ((long) (0)), BackColor, (cmpvisuhandler.VisuPoint) ChildElements.Elements[visibleIndex].GetSize( GlobalContext ), new __IecString( ChildElements.Elements[visibleIndex].GetNamespace( GlobalContext )), GlobalContext );
 		Data.GlobalData.ChartMath.sr( ((short) (0)), Data, GlobalContext );
-		lg.Visuelembase.gxh( Data, new __IecString( ((int) (0)), "" ), origin, ((long) (0)), BackColor, (VisuPoint) ChildElements.Elements[visibleIndex].GetSize( GlobalContext ), new __IecString( ChildElements.Elements[visibleIndex].GetNamespace( GlobalContext )), GlobalContext );
+		lg.Visuelembase.gxh( Data, new __IecString( ((int) (0)), "" ), origin, ((long) (0)), BackColor, (cmpvisuhandler.VisuPoint) ChildElements.Elements[visibleIndex].GetSize( GlobalContext ), new __IecString( ChildElements.Elements[visibleIndex].GetNamespace( GlobalContext )), GlobalContext );
 		Data.GlobalData.ChartMath.sr( previousMode, Data, GlobalContext );
 	}
 	public virtual void SetInnerFrameClientData( ClientData2 clientData, IGlobalContext GlobalContext )
@@ -1621,8 +1621,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		__GlobalContext lg = (__GlobalContext) GlobalContext;
 		bounds = (ShapePoint) bounds.__getDeepCopy( GlobalContext ); 
 		bool result = false;
-		VisuPoint bottomRight = new VisuPoint(GlobalContext);
-		VisuPoint topLeft = new VisuPoint(GlobalContext);
+		cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
+		cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
 		topLeft.X = bounds.X;
 		topLeft.Y = bounds.Y;
 		bottomRight.X = System.Convert.ToInt16( ((int) (bounds.X)) + ((int) (bounds.Extra1)) + ((int) (0)) - ((int) (0)) - ((int) (1))
@@ -1637,8 +1637,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 	{
 		VisuRectangle result = new VisuRectangle(GlobalContext);
 		VisuRectangle rect = new VisuRectangle(GlobalContext);
-		rect.TopLeft = (VisuPoint) Bounds.Items[0].__getDeepCopy( GlobalContext ); 
-		rect.BottomRight = (VisuPoint) Bounds.Items[2].__getDeepCopy( GlobalContext ); 
+		rect.TopLeft = (cmpvisuhandler.VisuPoint) Bounds.Items[0].__getDeepCopy( GlobalContext ); 
+		rect.BottomRight = (cmpvisuhandler.VisuPoint) Bounds.Items[2].__getDeepCopy( GlobalContext ); 
 		VisuRectangle rectRef = rect;
 		Data.GlobalData.ChartMath.sx( rectRef, GlobalContext );
 		result = (VisuRectangle) rect.__getDeepCopy( GlobalContext ); 
@@ -1646,8 +1646,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 	}
 	public virtual bool ValidateBounds( cmpvisuhandler.VisuPoint minPoint, cmpvisuhandler.VisuPoint maxPoint, long checksum, ClientData2 clientData, IGlobalContext GlobalContext )
 	{
-		minPoint = (VisuPoint) minPoint.__getDeepCopy( GlobalContext ); 
-		maxPoint = (VisuPoint) maxPoint.__getDeepCopy( GlobalContext ); 
+		minPoint = (cmpvisuhandler.VisuPoint) minPoint.__getDeepCopy( GlobalContext ); 
+		maxPoint = (cmpvisuhandler.VisuPoint) maxPoint.__getDeepCopy( GlobalContext ); 
 		bool result = false;
 		return result;
 	}
@@ -2266,7 +2266,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 	{
 		__GlobalContext lg = (__GlobalContext) GlobalContext;
 		bool result = false;
-		VisuPoint point = new VisuPoint(GlobalContext);
+		cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
 		ChildSlots buttonSlots = new ChildSlots(GlobalContext);
 		ChildSlots boundsSlots = new ChildSlots(GlobalContext);
 		short position = ((short) (0));

@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		    ChildElements 
 			    = (VisualElementSet)__obj.ChildElements.__getDeepCopy(__GLOBAL);
 		    ScrollOffset 
-			    = (VisuPoint)__obj.ScrollOffset.__getDeepCopy(__GLOBAL);
+			    = (cmpvisuhandler.VisuPoint)__obj.ScrollOffset.__getDeepCopy(__GLOBAL);
 		    TextState 
 			    = (ElementTexts)__obj.TextState.__getDeepCopy(__GLOBAL);
 		    LastHidden = __obj.LastHidden;
@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		    Placement 
 			    = (ShapePoint)__obj.Placement.__getDeepCopy(__GLOBAL);
 		    OffsetVector 
-			    = (VisuPoint)__obj.OffsetVector.__getDeepCopy(__GLOBAL);
+			    = (cmpvisuhandler.VisuPoint)__obj.OffsetVector.__getDeepCopy(__GLOBAL);
 		    Colors 
 			    = (ColorMasks)__obj.Colors.__getDeepCopy(__GLOBAL);
 		    Geometry 
@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 	    public override cmpvisuhandler.VisuPoint ComputeMaxOffset(
 		    IGlobalContext __GLOBAL)
 	    {
-		    VisuPoint ComputeMaxOffset = new VisuPoint(__GLOBAL);
+		    cmpvisuhandler.VisuPoint ComputeMaxOffset = new cmpvisuhandler.VisuPoint(__GLOBAL);
 		    VisuRectangle __et = new VisuRectangle(__GLOBAL);
 		    ComputeMaxOffset = base.ComputeMaxOffset(__GLOBAL);
 		    return ComputeMaxOffset;

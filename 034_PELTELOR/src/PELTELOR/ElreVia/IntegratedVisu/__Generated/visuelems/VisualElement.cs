@@ -97,7 +97,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             DisplayMode = 0;
             GeometryData = new ShapePoint(GlobalContext);
             ValueSource = new RangeLimits(GlobalContext);
-            AnchorPoint = new VisuPoint(GlobalContext);
+            AnchorPoint = new cmpvisuhandler.VisuPoint(GlobalContext);
             ValueSnapshot = new StyleSet(GlobalContext);
             UsesDynamicValues = false;
             DynamicData = new BarSettings(GlobalContext);
@@ -168,7 +168,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 			DisplayMode = source.DisplayMode;
 			GeometryData = (ShapePoint) source.GeometryData.__getDeepCopy(GlobalContext);
 			ValueSource = (RangeLimits) source.ValueSource.__getDeepCopy(GlobalContext);
-			AnchorPoint = (VisuPoint) source.AnchorPoint.__getDeepCopy(GlobalContext);
+			AnchorPoint = (cmpvisuhandler.VisuPoint) source.AnchorPoint.__getDeepCopy(GlobalContext);
 			ValueSnapshot = (StyleSet) source.ValueSnapshot.__getDeepCopy(GlobalContext);
 			UsesDynamicValues = source.UsesDynamicValues;
 			DynamicData = (BarSettings) source.DynamicData.__getDeepCopy(GlobalContext);
@@ -1566,16 +1566,16 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             __GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
 
             
-            point = ((VisuPoint)(((VisuPoint)point).__getDeepCopy(GlobalContext)));
+            point = ((cmpvisuhandler.VisuPoint)(((cmpvisuhandler.VisuPoint)point).__getDeepCopy(GlobalContext)));
             bool retVal__ = false;
             ChildSlots cpVisuElem = new ChildSlots(GlobalContext);
                 
             if ((DisplayMode == 0 | DisplayMode == 1)) {
                 cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
-                retVal__ = __globalcontext.Visuelembase.Cl(((VisuPoint)point), cpVisuElem, GlobalContext);
+                retVal__ = __globalcontext.Visuelembase.Cl(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
             } else if (DisplayMode == 2) {
                 cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
-                retVal__ = __globalcontext.Visuelembase.Gw(((VisuPoint)point), cpVisuElem, GlobalContext);
+                retVal__ = __globalcontext.Visuelembase.Gw(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
             }
             
             return retVal__;
@@ -1737,11 +1737,11 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
         }
         public virtual cmpvisuhandler.VisuPoint GetVisuState(IGlobalContext GlobalContext)
         {
-            VisuPoint i_dereferenced = new VisuPoint(GlobalContext);
-            VisuPoint retVal__8 = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint i_dereferenced = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint retVal__8 = new cmpvisuhandler.VisuPoint(GlobalContext);
             
-			i_dereferenced = ((VisuPoint)(AnchorPoint.__getDeepCopy(GlobalContext)));
-			retVal__8 = ((VisuPoint)(i_dereferenced.__getDeepCopy(GlobalContext)));
+			i_dereferenced = ((cmpvisuhandler.VisuPoint)(AnchorPoint.__getDeepCopy(GlobalContext)));
+			retVal__8 = ((cmpvisuhandler.VisuPoint)(i_dereferenced.__getDeepCopy(GlobalContext)));
 			return retVal__8;
         }
         public override void Deactivate(IGlobalContext GlobalContext)
@@ -1777,9 +1777,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             __GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
 
             
-            point = ((VisuPoint)(point.__getDeepCopy(GlobalContext)));
+            point = ((cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext)));
             bool retVal__ = false;
-            AnchorPoint = ((VisuPoint)(point.__getDeepCopy(GlobalContext)));
+            AnchorPoint = ((cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext)));
             return retVal__;
         }
         public virtual bool HasPendingEvent(IGlobalContext GlobalContext) {
@@ -1948,7 +1948,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             FilledColorScheme dwSafeStyle__ = new FilledColorScheme(GlobalContext);
             long temp__ = 0;
             long temp__8 = 0;
-            VisuPoint dwColor = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint dwColor = new cmpvisuhandler.VisuPoint(GlobalContext);
             bool bAllowSubpixel = false;
             ChildSlots cpRect = new ChildSlots(GlobalContext);
             PointQuad dummyBBox = new PointQuad(GlobalContext);
@@ -2178,14 +2178,14 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             
             bool retVal__ = false;
             PointList dummyPolygon = new PointList(GlobalContext);
-            VisuPoint[] dummyPoints;
+            cmpvisuhandler.VisuPoint[] dummyPoints;
             int[] mtmp_dummyPoints = new int[1];
             mtmp_dummyPoints[0] = 2;
             dummyPoints = __ArrayCopy.__CREATE_0(mtmp_dummyPoints, GlobalContext);
-            dummyPoints[0] = new VisuPoint(GlobalContext);
-            dummyPoints[1] = new VisuPoint(GlobalContext);
-            dummyPoints[0] = ((VisuPoint)(CurrentRect.Items[0].__getDeepCopy(GlobalContext)));
-            dummyPoints[1] = ((VisuPoint)(CurrentRect.Items[2].__getDeepCopy(GlobalContext)));
+            dummyPoints[0] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            dummyPoints[1] = new cmpvisuhandler.VisuPoint(GlobalContext);
+            dummyPoints[0] = ((cmpvisuhandler.VisuPoint)(CurrentRect.Items[0].__getDeepCopy(GlobalContext)));
+            dummyPoints[1] = ((cmpvisuhandler.VisuPoint)(CurrentRect.Items[2].__getDeepCopy(GlobalContext)));
             dummyPolygon.Count = (short)2;
             dummyPolygon.Points = dummyPoints;
             Data.GlobalData.ChartMath.qx(dummyPolygon, ((short)(1)), PlacementInfo, LastValue, true, false, Data, Data.PaintBuffer, GlobalContext);
@@ -2260,8 +2260,8 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             __GlobalContext __globalcontext = (__GlobalContext)GlobalContext;
 
             
-            VisuPoint TempPos0 = new VisuPoint(GlobalContext);
-            VisuPoint TempPos1 = new VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint TempPos0 = new cmpvisuhandler.VisuPoint(GlobalContext);
+            cmpvisuhandler.VisuPoint TempPos1 = new cmpvisuhandler.VisuPoint(GlobalContext);
             TempPos0.X = (short)(GeometryData.X);
             TempPos0.Y = (short)(GeometryData.Y);
             // Below the handler threshold the corner is inclusive: X 10 with Extra1 20 gives 29.

@@ -116,7 +116,7 @@ public override void __MOVE(object obj, IGlobalContext GlobalContext)
 	this.IdleStatus = other.IdleStatus;
 	this.ActiveStatus = other.ActiveStatus;
 	this.TimeoutTicks = other.TimeoutTicks;
-	this.Viewport = (VisuPoint)other.Viewport.__getDeepCopy(GlobalContext);
+	this.Viewport = (cmpvisuhandler.VisuPoint)other.Viewport.__getDeepCopy(GlobalContext);
 	this.ParentLink = other.ParentLink;
 	this.ChildElement = other.ChildElement;
 	this.ControlType.__MOVE(other.ControlType);
