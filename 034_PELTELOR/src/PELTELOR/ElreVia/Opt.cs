@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia
                         nja = new __IecString();
                         pat = new Pau(GlobalContext);
                         iuh = 0;
-                        fqd = f.Visuelembase.Commands.zj;
+                        fqd = f.Visuelembase.Commands.Texts;
                     }
                        	
                     public override object __getDeepCopy(IGlobalContext GlobalContext)
@@ -1801,7 +1801,7 @@ namespace PELTELOR.ElreVia
                         // Must come after pel and before ly, so that header captions and the
                         // string builders use the wide width.
                         oxm = (long)17;
-                        if ((f.Visuelembase.Commands.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
+                        if ((f.Visuelembase.Commands.IsRunning & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bff.ioj = f.Visuelemsalarm.Ngq.ioz;
                             pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
@@ -1811,7 +1811,7 @@ namespace PELTELOR.ElreVia
                             bff.ioj = f.Visuelemsalarm.Ngq.ors;
                             pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
                         }
-                        if (f.Visuelembase.Commands.zl)
+                        if (f.Visuelembase.Commands.IsRunning)
                         {
                             irl.Initialize(GlobalContext);
                             piv((short)0, GlobalContext);
@@ -1864,7 +1864,7 @@ namespace PELTELOR.ElreVia
                         int sn;
                         visuelembase.TextStyle pgj = new visuelembase.TextStyle(GlobalContext);
                         visuelembase.Ds pgk = new visuelembase.Ds(GlobalContext);
-                        if (!f.Visuelembase.Commands.zl)
+                        if (!f.Visuelembase.Commands.IsRunning)
                         {
                             k = (short)(Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X);
                             if (jal(GlobalContext))
@@ -1887,7 +1887,7 @@ namespace PELTELOR.ElreVia
                                 {
                                     i = pip(h, GlobalContext);
                                     pgk = (visuelembase.Ds)gcj.owk(GlobalContext).__getDeepCopy(GlobalContext);
-                                    if (f.Visuelembase.Commands.zl)
+                                    if (f.Visuelembase.Commands.IsRunning)
                                     {
                                         if (pdh(h, GlobalContext))
                                         {
@@ -1919,7 +1919,7 @@ namespace PELTELOR.ElreVia
                                         sm = pdn(pku(h, GlobalContext), GlobalContext);
                                     }
                                     pgj = (visuelembase.TextStyle)gcj.owl(GlobalContext).__getDeepCopy(GlobalContext);
-                                    if (f.Visuelembase.Commands.zl)
+                                    if (f.Visuelembase.Commands.IsRunning)
                                     {
                                         if (pit(h, GlobalContext))
                                         {
@@ -2049,9 +2049,9 @@ namespace PELTELOR.ElreVia
                     public virtual void pgy(short oor, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
-                        if ((oor >= 0) | !f.Visuelembase.Commands.zl)
+                        if ((oor >= 0) | !f.Visuelembase.Commands.IsRunning)
                         {
-                            if (f.Visuelembase.Commands.zl)
+                            if (f.Visuelembase.Commands.IsRunning)
                             {
                                 pgd(GlobalContext);
                             }
@@ -2105,7 +2105,7 @@ namespace PELTELOR.ElreVia
                         Pha n = null;
                         bool o = false;
                         Opu p = new Opu(GlobalContext);
-                        if (f.Visuelembase.Commands.zl & ((object)pft(GlobalContext) != f.Visuelembase.Constants2.NullObject))
+                        if (f.Visuelembase.Commands.IsRunning & ((object)pft(GlobalContext) != f.Visuelembase.Constants2.NullObject))
                         {
                             if (!pik(GlobalContext))
                             {
@@ -2699,7 +2699,7 @@ namespace PELTELOR.ElreVia
                         {
                             azh = true;
                         }
-                        if ((f.Visuelembase.Commands.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
+                        if ((f.Visuelembase.Commands.IsRunning & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bn = pik(GlobalContext);
                             e = (long)((uint)(cs(GlobalContext)));
@@ -3021,7 +3021,7 @@ namespace PELTELOR.ElreVia
                             return __vo;
                         }
                         idz(false, GlobalContext);
-                        if (f.Visuelembase.Commands.zl)
+                        if (f.Visuelembase.Commands.IsRunning)
                         {
                             wn = Data.GlobalData.ChartMath.re(iog, GlobalContext);
                             r.BottomRight = (cmpvisuhandler.VisuPoint)wn.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
@@ -3055,7 +3055,7 @@ namespace PELTELOR.ElreVia
                             }
                             Data.GlobalData.ChartMath.bim(o, GlobalContext);
                         }
-                        if (f.Visuelembase.Commands.zl)
+                        if (f.Visuelembase.Commands.IsRunning)
                         {
                             ml.ps(r, GlobalContext);
                         }
@@ -3453,7 +3453,7 @@ namespace PELTELOR.ElreVia
                         Oxy di = null;
                         visuelembase.Gt scrollbar = null;
                         int wvr = (int)0;
-                        if ((f.Visuelembase.Commands.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
+                        if ((f.Visuelembase.Commands.IsRunning & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             bff.ioj = f.Visuelemsalarm.Ngq.ori;
                             pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
@@ -3469,7 +3469,7 @@ namespace PELTELOR.ElreVia
                             fzt.ouj = true;
                         }
                         pjc(GlobalContext);
-                        if (f.Visuelembase.Commands.zl)
+                        if (f.Visuelembase.Commands.IsRunning)
                         {
                             dc = pcz(GlobalContext);
                         }
@@ -3513,7 +3513,7 @@ namespace PELTELOR.ElreVia
                             piv((short)0, GlobalContext);
                             fzt.ovj = (short)0;
                         }
-                        if ((f.Visuelembase.Commands.zl & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
+                        if ((f.Visuelembase.Commands.IsRunning & (!(((object)pft(GlobalContext)) == f.Visuelembase.Constants2.NullObject))))
                         {
                             if (dc == 1)
                             {

@@ -145,11 +145,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu
             {
                 __GlobalContext __gc__ = (__GlobalContext)GlobalContext;
                 ots = 0;
-                jfn = __gc__.Visuelembase.Commands.zj;
+                jfn = __gc__.Visuelembase.Commands.Texts;
                 // jfo and pfg start as null and are copied as references, so callers must check
                 // them before use.
                 jfo = null;
-                pff = __gc__.Visuelembase.Commands.zj;
+                pff = __gc__.Visuelembase.Commands.Texts;
                 pfg = null;
             }
 

@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
             this.bxe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf(GlobalContext);
             this.bxg = null;
-            this.bxh = __Cntxt0_1.Visuelembase.Commands.zk;
+            this.bxh = __Cntxt0_1.Visuelembase.Commands.Resources;
             this.bxi = null;
             this.bxj = 0;
             this.bxk = null;
@@ -895,14 +895,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if ((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak AnPropertyGroup = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg));
                                 AnPropertyGroup.ev = this.bwj;
-                                AnPropertyGroup.ew = __Cntxt0_1.Visuelembase.Commands.zt;
+                                AnPropertyGroup.ew = __Cntxt0_1.Visuelembase.Commands.SourceBuffer;
                                 AnPropertyGroup.ex = (__Cntxt0_1.Visuelembase.Constants2.DefaultTimeout & 4294967295);
                                 AnPropertyGroup.alb(GlobalContext);
                                 // The group result is copied back so later calls see the converted
                                 // text.
                                 this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(AnPropertyGroup.ev.__getDeepCopy(GlobalContext)));
                             }
-                            this.Data.GlobalData.ChartMath.rz(NotVisibleArea, this.bwk.rg, this.bwj.np, __Cntxt0_1.Visuelembase.Commands.zm, ((long)((this.bwk.ahz | this.bwk.aia))), true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.rz(NotVisibleArea, this.bwk.rg, this.bwj.np, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.ahz | this.bwk.aia))), true, this.Data, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -1288,7 +1288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if ((this.bxm.agy == true)) {
                                 this.bwk.rg.ahd = (this.bxj & 4294967295);
                             }
-                            Idi.rz(NotVisibleArea, this.bwk.rg, ElementText, __Cntxt0_1.Visuelembase.Commands.zm, ((long)((this.bwk.ahz 
+                            Idi.rz(NotVisibleArea, this.bwk.rg, ElementText, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.ahz 
                                                 | this.bwk.aia))), true, this.Data, VpiCurrent, GlobalContext);
                         }
                     }
@@ -1297,7 +1297,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__Cntxt0_1.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Cby.cbx) {
                         this.bwk.rg.ahd = (__Cntxt0_1.Visuelembase.E.aqa & 4294967295);
                         OutputString.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.bwn));
-                        Idi.rz(NotVisibleArea, this.bwk.rg, OutputString.value, __Cntxt0_1.Visuelembase.Commands.zm, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
+                        Idi.rz(NotVisibleArea, this.bwk.rg, OutputString.value, __Cntxt0_1.Visuelembase.Commands.IsPaused, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
                                             | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, VpiCurrent, GlobalContext);
                     }
                     this.Data.GlobalData.ChartMath.sn(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);

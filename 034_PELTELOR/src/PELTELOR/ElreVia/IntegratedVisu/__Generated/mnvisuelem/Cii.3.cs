@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             }
             // When Ct.zl is set, the horizontal range comes from the linked sources if they are
             // bound. Otherwise it runs from 0 to the value count of series 0.
-            if (__GlobalContext.Visuelembase.Commands.zl)
+            if (__GlobalContext.Visuelembase.Commands.IsRunning)
             {
                 if ((object)cjn.cjp != (object)__GlobalContext.Visuelembase.Constants2.NullObject) ciw = cjn.cjp.de;
                 if ((object)cjn.cjq != (object)__GlobalContext.Visuelembase.Constants2.NullObject) cix = cjn.cjq.de;

@@ -599,7 +599,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			 byk(Position, area, GlobalContext);
 			// Drawing is skipped entirely while this global flag is set; the area is still
 			// computed so byk always runs.
-			if (!(__globalcontext.Visuelembase.Commands.zl))
+			if (!(__globalcontext.Visuelembase.Commands.IsRunning))
 			{
 				 Data.GlobalData.ChartMath.qj(area, (short)0, lineStyle, colors, (bool)true, Data, Data.PaintBuffer, GlobalContext);
 			}

@@ -594,7 +594,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             // When Ct.zl is not set, the thumb is shown at the midpoint of the 0..100 range and
             // the real value is ignored.
-            if ((!__dummyGlobalContext.Visuelembase.Commands.zl)) {
+            if ((!__dummyGlobalContext.Visuelembase.Commands.IsRunning)) {
                 this.crv = ((short)(50));
             }
             tmpBrush.agw = ((long)(1));

@@ -585,7 +585,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // In list mode, cud is the number of selectable positions (count + 1) and cue is the
             // total scroll height in pixels. Example: 7 values with 20-pixel rows give cud 8 and
             // cue 160.
-            if (__GlobalContext.Visuelembase.Commands.zl == true) {
+            if (__GlobalContext.Visuelembase.Commands.IsRunning == true) {
                 if (cjq != __GlobalContext.Visuelembase.Constants2.NullObject) {
                     valueCount = (short)(cjq.de);
                 }
@@ -652,7 +652,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     if ((rowIndex == 0 || rowIndex == 1 || rowIndex == 2 || rowIndex == 3)) {
                         text.__MOVE(__GlobalContextMnVisuElements.__lit3);
                         wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                    } else if (__GlobalContext.Visuelembase.Commands.zl == false) {
+                    } else if (__GlobalContext.Visuelembase.Commands.IsRunning == false) {
                         text.__MOVE(defaultTexts[0]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[0]));
                     } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
@@ -686,7 +686,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     if ((rowIndex == 0 || rowIndex == 1 || rowIndex == 2)) {
                         text.__MOVE(__GlobalContextMnVisuElements.__lit3);
                         wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                    } else if (__GlobalContext.Visuelembase.Commands.zl == false) {
+                    } else if (__GlobalContext.Visuelembase.Commands.IsRunning == false) {
                         text.__MOVE(defaultTexts[rowIndex-3]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex-3]));
                     } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     if ((rowIndex == 0 || rowIndex == 1)) {
                         text.__MOVE(__GlobalContextMnVisuElements.__lit3);
                         wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                    } else if (__GlobalContext.Visuelembase.Commands.zl == false) {
+                    } else if (__GlobalContext.Visuelembase.Commands.IsRunning == false) {
                         text.__MOVE(defaultTexts[rowIndex-2]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex-2]));
                     } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     if ((rowIndex == 0)) {
                         text.__MOVE(__GlobalContextMnVisuElements.__lit3);
                         wideText.__MOVE(__GlobalContextMnVisuElements.__lit3);
-                    } else if (__GlobalContext.Visuelembase.Commands.zl == false) {
+                    } else if (__GlobalContext.Visuelembase.Commands.IsRunning == false) {
                         text.__MOVE(defaultTexts[rowIndex-1]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex-1]));
                     } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
@@ -775,7 +775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 } else {
                     // For rowOffset 2 and above, every slot maps to rowIndex + rowOffset - 2. In
                     // fallback mode that index must stay below 10 for the default text array.
-                    if (__GlobalContext.Visuelembase.Commands.zl == false) {
+                    if (__GlobalContext.Visuelembase.Commands.IsRunning == false) {
                         text.__MOVE(defaultTexts[rowIndex+rowOffset-2]);
                         wideText.__MOVE(__Predefined.__ConversionFunctions.STRING_TO_WSTRING(defaultTexts[rowIndex+rowOffset-2]));
                     } else if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
@@ -824,7 +824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                         useWideText = errorCode == 17;
                     }
                     // Ct.zm forces wide-text drawing for all rows.
-                    if (__GlobalContext.Visuelembase.Commands.zm || useWideText) {
+                    if (__GlobalContext.Visuelembase.Commands.IsPaused || useWideText) {
                         Data.GlobalData.ChartMath.rz(drawRect,cuj,wideText.value,true,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),Data, Data.PaintBuffer, GlobalContext);
                     } else {
                         Data.GlobalData.ChartMath.rz(drawRect,cuj,text.value,false,__Predefined.__ConversionFunctions.INT_TO_DWORD((short)1)|__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4),(bool)(true),Data, Data.PaintBuffer, GlobalContext);

@@ -583,7 +583,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         wRad = (short)(cdd * System.Math.Min((short)(Position.Extra2 / 2), (short)(Position.Extra1 / 2)) / 100);
         // When Ct.zl is false, the live angles are ignored and a fixed segment starting at 45 with
         // sweep 180 is drawn. When it is true, both cvs and cvt must exist or no ring is drawn.
-        if (____global__context.Visuelembase.Commands.zl == true)
+        if (____global__context.Visuelembase.Commands.IsRunning == true)
         {
             // This uses the non-short-circuit &. Both comparisons are only reference checks, so
             // evaluating both has no side effects.
@@ -654,7 +654,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 // The substitution object receives bwj together with a scratch string and id. bwj
                 // is then replaced by a deep copy of its result, so bwj does not stay shared with
                 // bxg.
-                TempString = ____global__context.Visuelembase.Commands.zt;
+                TempString = ____global__context.Visuelembase.Commands.SourceBuffer;
                 dwTempID = ____global__context.Visuelembase.Constants2.DefaultTimeout & (4294967295);
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ev = bwj;
                 ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ew = TempString;
@@ -667,7 +667,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 dwTempID = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)this.bxg).ex;
             }
             // Flags 1 and 4 are combined into one DWORD for the text call.
-            this.Data.GlobalData.ChartMath.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Commands.zm, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
+            this.Data.GlobalData.ChartMath.rz(stFillColorInfo, cuj, bwj.np, ____global__context.Visuelembase.Commands.IsPaused, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(1)) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((System.Int16)(4)), (System.Boolean)(true), this.Data, this.Data.PaintBuffer, GlobalContext);
         }
         AnimBlink = false;
         return AnimBlink;

@@ -652,7 +652,7 @@ public void SetErrorText(string stError)
                             this.Data.GlobalData.ChartMath.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.Data, paintContext, GlobalContext);
                         }
                         else {
-                            cond = cGlobalContext.Visuelembase.Commands.zl;
+                            cond = cGlobalContext.Visuelembase.Commands.IsRunning;
                             if(!cond) {
                                 lineStyle.agw = 1L;
                                 lineStyle.agx = 1L;
@@ -674,7 +674,7 @@ public void SetErrorText(string stError)
                     this.cwu.uc = ((short)((2 * this.cwv)));
                     this.cwu.ud = ((short)((2 * this.cwv)));
                     this.byk(this.cwu, elementGeometry, GlobalContext);
-                    cond = cGlobalContext.Visuelembase.Commands.zl;
+                    cond = cGlobalContext.Visuelembase.Commands.IsRunning;
                     if(!cond) {
                         lineStyle.agw = 1L;
                         lineStyle.agx = 1L;

@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // A data-source label is used only when a source exists and the tick value
                         // is below cjg. Otherwise the plain number is printed.
                         if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject & global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_DWORD(value) < cjg) {
-                            if (context.Visuelembase.Commands.zl) {
+                            if (context.Visuelembase.Commands.IsRunning) {
                                 if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                                     global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper typeWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                                     global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper statusWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
@@ -313,7 +313,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             dataSource = cod(channelIndex, false, GlobalContext);
             channel = channelIndex;
-            if (context.Visuelembase.Commands.zl) {
+            if (context.Visuelembase.Commands.IsRunning) {
                 // When Ct.zl is set, the first and last samples sit on the plot edges, so N
                 // samples span N - 1 gaps. For example, a width of 200 with 5 samples gives a step
                 // of 50.
@@ -348,7 +348,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // The loop runs from 0 through lastPoint inclusive, so lastPoint + 1 entries of cir
             // are written; cir must hold at least cnt(channelIndex) + 1 points.
             for (pointIndex = 0; pointIndex <= lastPoint; pointIndex++) {
-                if (context.Visuelembase.Commands.zl) {
+                if (context.Visuelembase.Commands.IsRunning) {
                     if ((object)cjn.cjp != (object)context.Visuelembase.Constants2.NullObject) {
                         if ((object)dataSource != (object)context.Visuelembase.Constants2.NullObject) {
                             // When cjn.cjp is set, its value shifts the sample index, so point 0
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     area.BottomRight.X = (short)(cit - gap);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
                     context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
-                    Data.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
+                    Data.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.IsPaused, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
                 }
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
                     area.TopLeft.X = (short)(cit + cip + gap);
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     area.BottomRight.X = (short)(cit + cip + cja);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
                     context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
-                    Data.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.zm, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
+                    Data.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.IsPaused, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
                 }
             }
             return result;

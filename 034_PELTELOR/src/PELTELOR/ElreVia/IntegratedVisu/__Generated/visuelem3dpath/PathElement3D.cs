@@ -767,7 +767,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					target.app((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), true, GlobalContext);
 					clipped = true;
 				}
-				if(g.Visuelembase.Commands.zl)
+				if(g.Visuelembase.Commands.IsRunning)
 				{
 					// Model3D is fitted to the current bounds before any projection, so every
 					// point projected below uses the current element size.
@@ -1213,7 +1213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			
 			base.Initialize(visualisation, GlobalContext);
 			
-			if(this.DashIndex == (-1) && g.Visuelembase.Commands.zl)
+			if(this.DashIndex == (-1) && g.Visuelembase.Commands.IsRunning)
 			{
 				this.DashIndex = (Int32) 0;
 			}

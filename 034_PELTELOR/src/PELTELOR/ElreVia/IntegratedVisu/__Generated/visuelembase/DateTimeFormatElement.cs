@@ -130,7 +130,7 @@ public class DateTimeFormatElement {
 		short maxLength = 255;
 		char[] translated;
 		short length = 0;
-		translated = context.Visuelembase.fsa(context.Visuelembase.Commands.zp.value, text.value, GlobalContext);
+		translated = context.Visuelembase.fsa(context.Visuelembase.Commands.SystemName.value, text.value, GlobalContext);
 		length = __Predefined.__ConversionFunctions.DINT_TO_INT(context.Visuelembase.GetStringLength(translated, GlobalContext));
 		if (length > 0) {
 			writer.Render(translated, GlobalContext);
@@ -495,7 +495,7 @@ public class DateTimeFormatElement {
 		short length = 0;
 		key.__MOVE(MayThreeLetter);
 		text = key;
-		translated = context.Visuelembase.fsa(context.Visuelembase.Commands.zp.value, text.value, GlobalContext);
+		translated = context.Visuelembase.fsa(context.Visuelembase.Commands.SystemName.value, text.value, GlobalContext);
 		length = __Predefined.__ConversionFunctions.DINT_TO_INT(context.Visuelembase.GetStringLength(translated, GlobalContext));
 		if (length > 0) {
 			writer.Render(translated, GlobalContext);

@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       // Only when the y scale is above 1.01 is the extra factor from the global context applied. A
       // scale of 1.01 or less uses dpe alone.
       if (this.dpe > 1.01f) {
-        result = __ConversionFunctions.REAL_TO_INT((float)(aup * this.dpe * __globalContext.Visuelembase.Commands.zv));
+        result = __ConversionFunctions.REAL_TO_INT((float)(aup * this.dpe * __globalContext.Visuelembase.Commands.SmoothingFactor));
       }
       else {
         result = __ConversionFunctions.REAL_TO_INT((float)(aup * this.dpe));

@@ -420,7 +420,7 @@ IsDialogDismissed = this.DialogDismissed;
             __GlobalContext context = (__GlobalContext) GlobalContext;
             bool CanEdit = ((bool)(false));
             bool noSemanticFormatting = ((bool)(false));
-            if (context.Visuelembase.Commands.ckm) {
+            if (context.Visuelembase.Commands.IsConnected) {
                 return CanEdit;
             }
 // Editing is allowed only when the global Ct.ckm flag is off.

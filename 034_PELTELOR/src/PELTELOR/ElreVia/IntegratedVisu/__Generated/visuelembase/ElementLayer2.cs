@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			/* END_VAR */
 			
 			bool Initialize=false;
-			if(__globalContext.Visuelembase.Commands.zl)
+			if(__globalContext.Visuelembase.Commands.IsRunning)
 			{
 				// The handle is set to 0 directly, so the check on the next line never sees -1 and
 				// the log entry below is never written.

@@ -164,9 +164,9 @@ public class Fbc
 			evh.PaintBuffer.bhz(paintFlags, GlobalContext);
 			// Values cho and chp are scaled by 100 before REAL_TO_DWORD. Example: 1.25 is sent as
 			// 125.
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dai, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.cho * 100d)), GlobalContext);
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__daj, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.chp * 100d)), GlobalContext);
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dak, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Commands.chq), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dai, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__daj, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dak, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Commands.IsEnabled), GlobalContext);
 			evh.GlobalData.dli.bkg(GlobalContext);
 		}
 	}
@@ -432,7 +432,7 @@ public class Fbc
 				// the paint steps.
 				sm(GlobalContext);
 				fby(evh.cjk, GlobalContext);
-				PiPth.GetUpdateRects(__Predefined.__ConversionFunctions.DINT_TO_INT(__oevctx.Visuelembase.Commands.zu), GlobalContext);
+				PiPth.GetUpdateRects(__Predefined.__ConversionFunctions.DINT_TO_INT(__oevctx.Visuelembase.Commands.Flags), GlobalContext);
 				fcd(evh.cjk, GlobalContext);
 				evh.GlobalData.dqh.dql = false;
 				if (fbg) {

@@ -356,9 +356,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual void gbf(IGlobalContext GlobalContext)
         {
             var __CurrentContext = (__GlobalContext) GlobalContext;
-            if (!(__CurrentContext.Visuelembase.Commands.btp == __CurrentContext.Visuelembase.Constants2.NullObject))
+            if (!(__CurrentContext.Visuelembase.Commands.StackBuffer == __CurrentContext.Visuelembase.Constants2.NullObject))
             {
-                gax = __CurrentContext.Visuelembase.Commands.btq;
+                gax = __CurrentContext.Visuelembase.Commands.CurrentIndex;
             }
             else
             {
@@ -826,7 +826,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short sourceLength = 0;
             short localizedLength = 0;
             sourceLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Stringutils.dck(fim.value, GlobalContext));
-            localized = __CurrentContext.Visuelembase.dxi(__CurrentContext.Visuelembase.Commands.zp.value, fim.value, GlobalContext);
+            localized = __CurrentContext.Visuelembase.dxi(__CurrentContext.Visuelembase.Commands.SystemName.value, fim.value, GlobalContext);
             localizedLength = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__CurrentContext.Visuelembase.GetStringLength(localized, GlobalContext));
             // A localized result of length 0 is treated as "not found".
             if (localizedLength > 0)
@@ -868,14 +868,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // The output buffer and its limit are chosen together, so gax always matches the
                 // buffer that receives the writes.
-                if (!(__CurrentContext.Visuelembase.Commands.btp ==  __CurrentContext.Visuelembase.Constants2.NullObject))
+                if (!(__CurrentContext.Visuelembase.Commands.StackBuffer ==  __CurrentContext.Visuelembase.Constants2.NullObject))
                 {
-                    buffer = __CurrentContext.Visuelembase.Commands.btp;
-                    gax = __CurrentContext.Visuelembase.Commands.btq;
+                    buffer = __CurrentContext.Visuelembase.Commands.StackBuffer;
+                    gax = __CurrentContext.Visuelembase.Commands.CurrentIndex;
                 }
                 else
                 {
-                    buffer = __CurrentContext.Visuelembase.Commands.zt;
+                    buffer = __CurrentContext.Visuelembase.Commands.SourceBuffer;
                     gax = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WORD_TO_INT( __CurrentContext.Visuelembase.Constants2.DefaultTimeout));
                 }
 

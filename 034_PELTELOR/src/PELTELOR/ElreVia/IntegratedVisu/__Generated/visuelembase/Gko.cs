@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					sm(GlobalContext);
 					
 					glw( euo.cjk, GlobalContext);
-					element.GetUpdateRects( __ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.zu), GlobalContext);
+					element.GetUpdateRects( __ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Flags), GlobalContext);
 					gmd( euo.cjk, GlobalContext);
 					// Only a flag-2 transition from clear to set during this cycle, while bx.ckw
 					// holds, triggers the extra gku(true) and full glm update.
@@ -383,7 +383,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						euo.GlobalData.ChartMath.aut( 0, GlobalContext);
 						gkv( gkp, null, 4, 0, GlobalContext);
-						gkv( null, element, 4, global.Visuelembase.Commands.zu, GlobalContext);
+						gkv( null, element, 4, global.Visuelembase.Commands.Flags, GlobalContext);
 						
 						// A positive aus result after the trial paints means painting must be
 						// deferred; awg is set so later cycles wait as above.
@@ -509,13 +509,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						paintFlags = 458760;
 						paintFlags = (paintFlags | extraFlags) & 4294967295;
 						
-						gkv( null, element, paintFlags, global.Visuelembase.Commands.zu, GlobalContext);
+						gkv( null, element, paintFlags, global.Visuelembase.Commands.Flags, GlobalContext);
 						euo.GlobalData.ChartMath.ru(GlobalContext);
 						euo.GlobalData.edx.eeb = false;
 						
 						paintFlags = (11 | extraFlags) & 4294967295;
 						
-						gkv( null, element, paintFlags, global.Visuelembase.Commands.zu, GlobalContext);
+						gkv( null, element, paintFlags, global.Visuelembase.Commands.Flags, GlobalContext);
 						element.acc(GlobalContext);
 						gmd( euo.cjk, GlobalContext);
 						global.Visuelembase.gnt( gkp, euo, refreshFlag, GlobalContext);
@@ -881,9 +881,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkq | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkr) & 4294967295;
 				euo.PaintBuffer.bhz( capabilities, GlobalContext);
 				// The two values are sent scaled by 100 as DWORD; e.g. 1.5 is sent as 150.
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.cho * 100d)), GlobalContext);
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.chp * 100d)), GlobalContext);
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.chq), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.IsEnabled), GlobalContext);
 				euo.GlobalData.dwf.bkg(GlobalContext);
 			}
 		}

@@ -207,10 +207,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				boundsSize.Y = (short)( scaledBounds.BottomRight.Y - scaledBounds.TopLeft.Y + 1 );
 				// The margin is Ct.cho times the bounds size. For example, 0.5 times 200 gives
 				// 100.
-				margin.X = __ConversionFunctions.REAL_TO_INT((System.Single)(InternalContext.Visuelembase.Commands.cho * boundsSize.X));
-				margin.Y = __ConversionFunctions.REAL_TO_INT((System.Single)(InternalContext.Visuelembase.Commands.cho * boundsSize.Y));
+				margin.X = __ConversionFunctions.REAL_TO_INT((System.Single)(InternalContext.Visuelembase.Commands.Gain * boundsSize.X));
+				margin.Y = __ConversionFunctions.REAL_TO_INT((System.Single)(InternalContext.Visuelembase.Commands.Gain * boundsSize.Y));
 
-				if ( InternalContext.Visuelembase.Commands.chq )
+				if ( InternalContext.Visuelembase.Commands.IsEnabled )
 				{
 					// When Ct.chq is set, only the end of referenceBounds is set, to the area
 					// size, and its start keeps the default of a new Fe.

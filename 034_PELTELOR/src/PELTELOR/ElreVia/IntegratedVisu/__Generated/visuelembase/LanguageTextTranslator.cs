@@ -166,11 +166,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     keyBuffer.setCharacter(0, ((char)(0)));
                     __globalcontext.Stringutils.gnd(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);
                     __globalcontext.Stringutils.gnd(dotstring.value, keyBuffer.value, ((int)(256)), GlobalContext);
-                    __globalcontext.Stringutils.gnd(__globalcontext.Visuelembase.Commands.zo.value, keyBuffer.value, ((int)(256)), GlobalContext);
+                    __globalcontext.Stringutils.gnd(__globalcontext.Visuelembase.Commands.GlobalTextListName.value, keyBuffer.value, ((int)(256)), GlobalContext);
                     listKey = keyBuffer;
                 }
                 else {
-                    listKey = __globalcontext.Visuelembase.Commands.zo;
+                    listKey = __globalcontext.Visuelembase.Commands.GlobalTextListName;
                 }
                 translated = __globalcontext.Visuelembase.fsa(listKey.value, defaultCaption, GlobalContext);
                 if ((__globalcontext.Visuelembase.GetStringLength(translated, GlobalContext) > 0)) {
@@ -183,11 +183,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     keyBuffer.setCharacter(0, ((char)(0)));
                     __globalcontext.Stringutils.gnd(__Predefined.__IecString.__toCharArray(textListPrefix), keyBuffer.value, ((int)(256)), GlobalContext);
                     __globalcontext.Stringutils.gnd(dotstring.value, keyBuffer.value, ((int)(256)), GlobalContext);
-                    __globalcontext.Stringutils.gnd(__globalcontext.Visuelembase.Commands.zo.value, keyBuffer.value, ((int)(256)), GlobalContext);
+                    __globalcontext.Stringutils.gnd(__globalcontext.Visuelembase.Commands.GlobalTextListName.value, keyBuffer.value, ((int)(256)), GlobalContext);
                     listKey = keyBuffer;
                 }
                 else {
-                    listKey = __globalcontext.Visuelembase.Commands.zo;
+                    listKey = __globalcontext.Visuelembase.Commands.GlobalTextListName;
                 }
                 translated = __globalcontext.Visuelembase.fsa(listKey.value, defaultHint, GlobalContext);
                 // Unlike the caption, which is checked with Bs > 0, the hint is tested with Hv.

@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       this.RecalculatePosition(GlobalContext);
       // Non-short-circuit |: content is refreshed unless the static state is set and the Ct.zl
       // flag is also set.
-      if (!StaticStateSet | !__globalContext.Visuelembase.Commands.zl) {
+      if (!StaticStateSet | !__globalContext.Visuelembase.Commands.IsRunning) {
         Update = this.RefreshContent(GlobalContext);
         
       }

@@ -106,10 +106,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __Global;
             __Global = (__GlobalContext)GlobalContext;
-            if (__Global.Visuelembase.Commands.btp != __Global.Visuelembase.Constants2.NullObject)
+            if (__Global.Visuelembase.Commands.StackBuffer != __Global.Visuelembase.Constants2.NullObject)
             {
                 // Taking the active buffer size
-                MaxLength = (short)(__Global.Visuelembase.Commands.btq);
+                MaxLength = (short)(__Global.Visuelembase.Commands.CurrentIndex);
             }
             else
             {
@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short __textLength    = 0;
             short __loc = 0;
             __textLength = (short)(__ConversionFunctions.DINT_TO_INT(__Global.Stringutils.eba(text.value, GlobalContext)));
-            __translated = (char[])(__Global.Visuelembase.fsa(__Global.Visuelembase.Commands.zp.value, text.value, GlobalContext));
+            __translated = (char[])(__Global.Visuelembase.fsa(__Global.Visuelembase.Commands.SystemName.value, text.value, GlobalContext));
             __loc = (short)(__ConversionFunctions.DINT_TO_INT(__Global.Visuelembase.GetStringLength(__translated, GlobalContext)));
             if (__loc > 0)
             {

@@ -285,11 +285,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
  public virtual void Seteffectivetext(char[] caption, IGlobalContext GlobalContext) {
   __GlobalContext context = (__GlobalContext)GlobalContext;
   this.Buffer.Caption = caption;
-  if( (! (context.Visuelembase.Commands.btp == context.Visuelembase.Constants2.NullObject))) { 
-   this.Characters = context.Visuelembase.Commands.btp;
-   this.Length = __ConversionFunctions.INT_TO_DWORD(context.Visuelembase.Commands.btq);
+  if( (! (context.Visuelembase.Commands.StackBuffer == context.Visuelembase.Constants2.NullObject))) { 
+   this.Characters = context.Visuelembase.Commands.StackBuffer;
+   this.Length = __ConversionFunctions.INT_TO_DWORD(context.Visuelembase.Commands.CurrentIndex);
   } else {
-   this.Characters = context.Visuelembase.Commands.zt;
+   this.Characters = context.Visuelembase.Commands.SourceBuffer;
    this.Length = context.Visuelembase.Constants2.DefaultTimeout;
   }
  }

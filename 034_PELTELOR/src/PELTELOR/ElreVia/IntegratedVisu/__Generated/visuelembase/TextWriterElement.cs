@@ -673,12 +673,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             bool hasRange = false;
             // Uses the Ct buffer unless it equals E.yd. In that case it falls back to Ct.zt with
             // the capacity E.ye.
-            if ((__GlobalOperators.Visuelembase.Commands.btp != __GlobalOperators.Visuelembase.Constants2.NullObject)) {
-                this.Buffer = __GlobalOperators.Visuelembase.Commands.btp;
-                this.Capacity = __GlobalOperators.Visuelembase.Commands.btq;
+            if ((__GlobalOperators.Visuelembase.Commands.StackBuffer != __GlobalOperators.Visuelembase.Constants2.NullObject)) {
+                this.Buffer = __GlobalOperators.Visuelembase.Commands.StackBuffer;
+                this.Capacity = __GlobalOperators.Visuelembase.Commands.CurrentIndex;
             }
             else {
-                this.Buffer = __GlobalOperators.Visuelembase.Commands.zt;
+                this.Buffer = __GlobalOperators.Visuelembase.Commands.SourceBuffer;
                 this.Capacity = __ConversionFunctions.WORD_TO_INT(__GlobalOperators.Visuelembase.Constants2.DefaultTimeout);
             }
             Position = 0;

@@ -97,11 +97,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         public virtual int WrapAroundCurrent(int twoDigitYear, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __FBContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             int result = 0;
-            if ((twoDigitYear > (__FBContext.Visuelembase.Commands.ckl % 100))) {
-                result = ((int)((((twoDigitYear + ((__FBContext.Visuelembase.Commands.ckl / 100) * 100)) - 100) & 65535)));
+            if ((twoDigitYear > (__FBContext.Visuelembase.Commands.Port2 % 100))) {
+                result = ((int)((((twoDigitYear + ((__FBContext.Visuelembase.Commands.Port2 / 100) * 100)) - 100) & 65535)));
             }
             else {
-                result = ((int)(((twoDigitYear + ((__FBContext.Visuelembase.Commands.ckl / 100) * 100))
+                result = ((int)(((twoDigitYear + ((__FBContext.Visuelembase.Commands.Port2 / 100) * 100))
                             & 65535)));
             }
             return result;

@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (!IsStopped)
 			{
 				// Gets true while the ready flag still equals its value at start-up, WasVisuReady.
-				__globalContext.Visuelembase.ets(WasVisuReady == __globalContext.Visuelembase.Commands.zm, GlobalContext);
+				__globalContext.Visuelembase.ets(WasVisuReady == __globalContext.Visuelembase.Commands.IsPaused, GlobalContext);
 				if (IsBatchMode)
 				{
 					CycleClients(GlobalContext);
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			char[] message;
 			char[] messageName;
 			ZoomableElement zoomable = new ZoomableElement(GlobalContext);
-			bool isReady = __globalContext.Visuelembase.Commands.zm;
+			bool isReady = __globalContext.Visuelembase.Commands.IsPaused;
 			if (client.PaintBuffer.p(GlobalContext))
 			{
 				client.PaintBuffer.Reset(GlobalContext);
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				font.Style = 2;
 				client.GlobalData.ChartMath.qj(area, 0, look, colors, true, client, client.PaintBuffer, GlobalContext);
 				messageName = __IecString.__toCharArray("VisuExceptionMsg");
-				message = __globalContext.Visuelembase.fsa(__globalContext.Visuelembase.Commands.zp.value, messageName, GlobalContext);
+				message = __globalContext.Visuelembase.fsa(__globalContext.Visuelembase.Commands.SystemName.value, messageName, GlobalContext);
 				// If no localised text named VisuExceptionMsg is found, meaning a length of 0 or
 				// less, the built-in English text is used. The ready flag passed to rz is then
 				// false for this client.
@@ -362,9 +362,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				ProcessNextClient(GlobalContext);
 			}
-			if (!((object)__globalContext.Visuelembase.Commands.chl == __globalContext.Visuelembase.Constants2.NullObject))
+			if (!((object)__globalContext.Visuelembase.Commands.Log == __globalContext.Visuelembase.Constants2.NullObject))
 			{
-				__globalContext.Visuelembase.Commands.chl.chw(GlobalContext);
+				__globalContext.Visuelembase.Commands.Log.chw(GlobalContext);
 			}
 		}
 		
@@ -383,15 +383,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				__globalContext.Visuelembase.Commands.zn = 2;
-				__globalContext.Visuelembase.Commands.zm = true;
-				__globalContext.Visuelembase.Commands.zq = __globalContext.Visuelembase.Commands.zr.value;
+				__globalContext.Visuelembase.Commands.ErrorCode = 2;
+				__globalContext.Visuelembase.Commands.IsPaused = true;
+				__globalContext.Visuelembase.Commands.ScratchBuffer = __globalContext.Visuelembase.Commands.TempString.value;
 				__globalContext.Visuelembase.Huv.Initialize(GlobalContext);
 				__globalContext.Visuelembase.Commands.Port = __globalContext.Visuelembase.Commands.Component;
 				__globalContext.Visuelembase.Commands.aqj.Initialize(__globalContext.Visuelembase.EventFlags.Priority, GlobalContext);
 				// This holds the ready flag as it was at start-up. Execute compares the live flag
 				// against it every cycle.
-				WasVisuReady = __globalContext.Visuelembase.Commands.zm;
+				WasVisuReady = __globalContext.Visuelembase.Commands.IsPaused;
 				InitializeVisu(GlobalContext);
 				__globalContext.Visuelembase.EventFlags.ipp.ipn(GlobalContext);
 				__globalContext.Visuelembase.ipv(GlobalContext);
@@ -579,12 +579,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				if (__globalContext.Visuelembase.Commands.Component.ipf(GlobalContext))
 				{
-					__globalContext.Visuelembase.Commands.bdy = __globalContext.Visuelembase.Commands.Component.ipk(GlobalContext).GetString();
-					__globalContext.Visuelembase.Commands.bdz.__MOVE(__globalContext.Visuelembase.Commands.Component.iow(GlobalContext));
+					__globalContext.Visuelembase.Commands.LanguageCode = __globalContext.Visuelembase.Commands.Component.ipk(GlobalContext).GetString();
+					__globalContext.Visuelembase.Commands.DefaultText.__MOVE(__globalContext.Visuelembase.Commands.Component.iow(GlobalContext));
 				}
 				else
 				{
-					((IVisuManager)__globalContext.Visuelembase.Commands.Port).SetMainVisuByMask(31, new __IecString(__globalContext.Visuelembase.Commands.bdy), GlobalContext);
+					((IVisuManager)__globalContext.Visuelembase.Commands.Port).SetMainVisuByMask(31, new __IecString(__globalContext.Visuelembase.Commands.LanguageCode), GlobalContext);
 				}
 				__globalContext.Visuelembase.Commands.Component.ipj(false, GlobalContext);
 			}

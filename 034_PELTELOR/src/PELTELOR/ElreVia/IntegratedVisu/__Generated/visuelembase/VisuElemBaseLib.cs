@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             WorkingRect = (ChildSlots)SecondaryLink.Geometry.__getDeepCopy(GlobalContext);
         }
         // A static element still asks for a redraw while Ct.zl is false.
-        if ((!this.IsStaticState) || (!__Global.Visuelembase.Commands.zl))
+        if ((!this.IsStaticState) || (!__Global.Visuelembase.Commands.IsRunning))
         {
             retVal = RequiresRedraw(GlobalContext);
         }

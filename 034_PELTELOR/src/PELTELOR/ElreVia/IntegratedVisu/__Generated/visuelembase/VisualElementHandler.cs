@@ -292,7 +292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					HandleInput(dialog_host, GlobalContext);
 					UpdateVisu(GlobalContext);
 					SetBusy(ClientData.IsPending, GlobalContext);
-					dialog_host.GetUpdateRects(__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.zu), GlobalContext);
+					dialog_host.GetUpdateRects(__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Flags), GlobalContext);
 					SetRedrawFlag(ClientData.IsPending, GlobalContext);
 					// The non-short-circuit & makes all three operands evaluate, so ckw is always
 					// called here.
@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					{
 						ClientData.GlobalData.ChartMath.aut(0, GlobalContext);
 						ForwardToVisuElement(Visualisation, null, 4, 0, GlobalContext);
-						ForwardToVisuElement(null, dialog_host, 4, __globalContext.Visuelembase.Commands.zu, GlobalContext);
+						ForwardToVisuElement(null, dialog_host, 4, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
 						// When aus reports pending output, the runtime-click mode is entered and
 						// the rest of this cycle's painting is skipped.
 						if (ClientData.GlobalData.ChartMath.aus(ClientData.PaintBuffer, GlobalContext) > 0)
@@ -441,11 +441,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// to uint keeps the mask non-negative.
 						client_clicked_element = 458760;
 						client_clicked_element = (uint)client_clicked_element;
-						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.zu, GlobalContext);
+						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
 						ClientData.GlobalData.ChartMath.ru(GlobalContext);
 						ClientData.GlobalData.fhx.fib = false;
 						client_clicked_element = 11;
-						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.zu, GlobalContext);
+						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
 						dialog_host.acc(GlobalContext);
 						SetRedrawFlag(ClientData.IsPending, GlobalContext);
 						if (ClientData.InputData.cxp)
@@ -891,9 +891,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				ClientData.PaintBuffer.bhz(new_event_bitmask, GlobalContext);
 				// The values are scaled by 100 before conversion. Example: a cho of 1.25 is sent
 				// as 125.
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehk, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.cho * 100d)), GlobalContext);
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehl, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.chp * 100d)), GlobalContext);
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehm, __ConversionFunctions.BOOL_TO_DWORD(__globalContext.Visuelembase.Commands.chq), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehk, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehl, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehm, __ConversionFunctions.BOOL_TO_DWORD(__globalContext.Visuelembase.Commands.IsEnabled), GlobalContext);
 				// When ahn is 4, dif is skipped.
 				if (__ConversionFunctions.INT_TO_UINT(ClientData.GlobalData.ahn) != 4)
 				{

@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             bool __result = false;
-            if (((((int) this.mqe) == ((int) (-1))) & ((bool) __globalContext.Visuelembase.Commands.zl)))
+            if (((((int) this.mqe) == ((int) (-1))) & ((bool) __globalContext.Visuelembase.Commands.IsRunning)))
             {
                this.mqe = ((int) (short) 0);
                if (((int) this.mqe) == ((int) (-1)))
@@ -836,9 +836,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          public virtual void uzw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            if (!((object) __globalContext.Visuelembase.Commands.btp == (object) __globalContext.Visuelembase.Constants2.NullObject))
+            if (!((object) __globalContext.Visuelembase.Commands.StackBuffer == (object) __globalContext.Visuelembase.Constants2.NullObject))
             {
-               this.uzu = __globalContext.Visuelembase.Commands.btq;
+               this.uzu = __globalContext.Visuelembase.Commands.CurrentIndex;
             }
             else
             {
@@ -859,7 +859,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             short _prj_visuelembase_Uzt_2_uzx_cnt_0 = 0;
             short _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = 0;
             _prj_visuelembase_Uzt_2_uzx_cnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Stringutils.dos(gvg.value, GlobalContext));
-            _prj_visuelembase_Uzt_2_uzx_src_0 = __globalContext.Visuelembase.emg(__globalContext.Visuelembase.Commands.zp.value, gvg.value, GlobalContext);
+            _prj_visuelembase_Uzt_2_uzx_src_0 = __globalContext.Visuelembase.emg(__globalContext.Visuelembase.Commands.SystemName.value, gvg.value, GlobalContext);
             _prj_visuelembase_Uzt_2_uzx_remainingcnt_0 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.GetStringLength(_prj_visuelembase_Uzt_2_uzx_src_0, GlobalContext));
             if (_prj_visuelembase_Uzt_2_uzx_remainingcnt_0 > ((short) 0))
             {

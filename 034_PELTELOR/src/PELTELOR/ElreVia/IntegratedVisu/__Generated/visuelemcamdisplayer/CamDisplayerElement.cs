@@ -730,7 +730,7 @@ else
             renderer.DrawElementFrame( bounds, ((short)(0)), look, colors, Data, renderTarget, GlobalContext);
             //! 
             //! draw the curves only when data is present
-            if ((__GlobalContext.Visuelembase.Commands.zl) && (!(dataSeries==((object)__GlobalContext.Visuelembase.Constants2.NullObject))))
+            if ((__GlobalContext.Visuelembase.Commands.IsRunning) && (!(dataSeries==((object)__GlobalContext.Visuelembase.Constants2.NullObject))))
             {
                 if (!(dataSeries.Points==((object)__GlobalContext.Visuelembase.Constants2.NullObject)))
                 {

@@ -1129,13 +1129,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				rect.BottomRight.X = this.InnerTop;
 				rect.BottomRight.Y = ((short) ((position + (this.LabelStyle.Height / 2))));
 				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
-				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.zm, 6, true, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 6, true, this.Data, target, GlobalContext);
 				rect.TopLeft.X = this.InnerBottom;
 				rect.TopLeft.Y = ((short) ((position - (this.LabelStyle.Height / 2))));
 				rect.BottomRight.X = this.PlotWidth;
 				rect.BottomRight.Y = ((short) ((position + (this.LabelStyle.Height / 2))));
 				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
-				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.zm, 4, true, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 4, true, this.Data, target, GlobalContext);
 			}
 			return result;
 		}
@@ -1282,7 +1282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				}
 				if(drawForeground)
 				{
-					if(globals.Visuelembase.Commands.zl)
+					if(globals.Visuelembase.Commands.IsRunning)
 					{
 						this.DrawBars(target, GlobalContext);
 					}
@@ -1433,7 +1433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			}
 			// Runs only while no handle is set and the Ct.zl flag is true. The handle is then set
 			// to 0, which enables configuration checksum tracking in GetUpdateRects.
-			if(((this.ClientDataHandle == -1) & globals.Visuelembase.Commands.zl))
+			if(((this.ClientDataHandle == -1) & globals.Visuelembase.Commands.IsRunning))
 			{
 				this.ClientDataHandle = 0;
 				if(this.ClientDataHandle == -1)
@@ -1514,7 +1514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		{
 			__GlobalContext globals = (__GlobalContext) (GlobalContext);
 			bool result = false;
-			if(((!inCopyCode & globals.Visuelembase.Commands.zl)))
+			if(((!inCopyCode & globals.Visuelembase.Commands.IsRunning)))
 			{
 				if(!(this.ClientDataHandle == -1))
 				{
@@ -1636,7 +1636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					tickValue = ((float) (valueWrapper.value));
 					// The mode flag zm selects both the format string and the formatter call
 					// (Measure or Printf). The result is read back from PrintfText.
-					if(globals.Visuelembase.Commands.zm)
+					if(globals.Visuelembase.Commands.IsPaused)
 					{
 						this.Formatter.PrintfText = this.AltFormatText.value;
 						this.Formatter.TextFlags = (globals.Visuelemmeter.Lxe.lxg & 0xFFFFFFFF);
@@ -2137,7 +2137,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				rect.BottomRight.X = ((short) ((this.InnerRight - 2)));
 				rect.BottomRight.Y = ((short) ((this.LabelOffset + this.LabelStyle.Height)));
 				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
-				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.zm, 4, true, this.Data, target, GlobalContext);
+				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 4, true, this.Data, target, GlobalContext);
 			}
 			return result;
 		}

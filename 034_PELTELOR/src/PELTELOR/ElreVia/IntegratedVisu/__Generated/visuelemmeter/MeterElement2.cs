@@ -676,7 +676,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             float  ret = default(float);  
             // A live value inside the range limits the fill to the current value. In every other
             // case the range is filled to its upper bound.
-            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.zl & this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc)
+            if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning & this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue & this.CurrentValue <= this.DataSet.lwx.lwz[(int)(rangeIndex)].lxc)
             {
                 ret = (float)(this.CurrentValue);
             }
@@ -897,7 +897,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             __GlobalContext f = (__GlobalContext)GlobalContext;
             bool  ret = default(bool);  
-            if(!retain & f.Visuelembase.Commands.zl)
+            if(!retain & f.Visuelembase.Commands.IsRunning)
             {
                 // After release the slot becomes 0 rather than -1, so HasSelectedClient still
                 // treats it as registered.
@@ -1173,7 +1173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             if(inRange)
             {
-                if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.zl)
+                if(!((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) & f.Visuelembase.Commands.IsRunning)
                 {
                     inRange = (bool)(this.DataSet.lwx.lwz[(int)(rangeIndex)].lxb <= this.CurrentValue);
                 }
@@ -1434,7 +1434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // ValueText starts empty. Paint skips drawing the value text while it is empty.
             this.ValueText.__MOVE(this.CreateEmptyText(GlobalContext));
             // The slot is set to 0 directly, so the failure check below never fires.
-            if((this.ClientDataSlot == -(int)(1)) & f.Visuelembase.Commands.zl)
+            if((this.ClientDataSlot == -(int)(1)) & f.Visuelembase.Commands.IsRunning)
             {
                 this.ClientDataSlot = (int)(0);
                 if(this.ClientDataSlot == -(int)(1))
@@ -2308,7 +2308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                     labelValue=labelValueRef.value;
                     // One global flag chooses between the alternate format with Measure and the
                     // normal format with Printf. Both leave the result in PrintfText.
-                    if(f.Visuelembase.Commands.zm)
+                    if(f.Visuelembase.Commands.IsPaused)
                     {
                         this.TextRenderer.PrintfText = this.ValueFormatAlt.value;
                         this.TextRenderer.TextFlags = f.Visuelemmeter.Lxe.lxg & 4294967295L;
@@ -2331,7 +2331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].Y = (short)(tickPos + labelHalfSize);
                         labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].X = this.ScaleEndX;
                         labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].Y = (short)(tickPos - labelHalfSize);
-                        painter.DrawCharText(labelRect, this.StyleSettings.Element, labelText, f.Visuelembase.Commands.zm, 4L, (bool)(true), this.Data, target, GlobalContext);
+                        painter.DrawCharText(labelRect, this.StyleSettings.Element, labelText, f.Visuelembase.Commands.IsPaused, 4L, (bool)(true), this.Data, target, GlobalContext);
                     }
                     // There are no minor ticks after the last major tick. With SubTickCount 0 or 1
                     // the inner loop does not run.
@@ -2394,7 +2394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].Y = (short)(top + 10 + this.StyleSettings.Element.Height);
             labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].X = (short)(center + halfWidth);
             labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].Y = (short)(top + 1);
-            painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Commands.zm, 5L, (bool)(true), this.Data, target, GlobalContext);
+            painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Commands.IsPaused, 5L, (bool)(true), this.Data, target, GlobalContext);
             return ret;
         }
         
@@ -2656,7 +2656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         FloatWrapper labelValueRef = new FloatWrapper(){value = labelValue};
                         this.TextRenderer.SetVariable(labelValueRef, GlobalContext);
                         labelValue=labelValueRef.value;
-                        if(f.Visuelembase.Commands.zm)
+                        if(f.Visuelembase.Commands.IsPaused)
                         {
                             this.TextRenderer.PrintfText = this.ValueFormatAlt.value;
                             this.TextRenderer.TextFlags = f.Visuelemmeter.Lxe.lxg & 4294967295L;
@@ -2677,7 +2677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                         labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].Y = this.ScaleEndY;
                         labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].X = (short)(tickPos + labelHalfSize);
                         labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].Y = (short)(majorEnd + labelGap);
-                        painter.DrawCharText(labelRect, this.StyleSettings.Element, labelText, f.Visuelembase.Commands.zm, 1L, (bool)(true), this.Data, target, GlobalContext);
+                        painter.DrawCharText(labelRect, this.StyleSettings.Element, labelText, f.Visuelembase.Commands.IsPaused, 1L, (bool)(true), this.Data, target, GlobalContext);
                     }
                     if(!(tickIndex == this.TickCount - (short)(1)))
                     {
@@ -2801,7 +2801,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             // Without a live value source (editor preview) a placeholder value is shown. It is the
             // scale maximum when static ranges are drawn, and the midpoint otherwise.
-            if(((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) | !f.Visuelembase.Commands.zl)
+            if(((object)this.ValueSource == f.Visuelembase.Constants2.NullObject) | !f.Visuelembase.Commands.IsRunning)
             {
                 if(this.DataSet.lwx.lxd > (short)(0) & !this.DataSet.Blink)
                 {
@@ -3070,7 +3070,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Fourth)].Y = (short)(top + height);
             labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].X = (short)(center + halfWidth);
             labelRect.Items[(int)(f.Visuelemmeter.MeterIndexes.Second)].Y = (short)(top + this.StyleSettings.Element.Height + 1);
-            painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Commands.zm, 1L, (bool)(true), this.Data, target, GlobalContext);
+            painter.DrawCharText(labelRect, this.StyleSettings.Element, this.MinLabel.Caption, f.Visuelembase.Commands.IsPaused, 1L, (bool)(true), this.Data, target, GlobalContext);
             return ret;
         }
         

@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             bool __ReleaseClientData_result = false;
             // Client data is released only when not retained and when client-specific data is in
             // use. The index is then set to 0, not -1.
-            if ((!(retain) & globalContext.Visuelembase.Commands.zl)) {
+            if ((!(retain) & globalContext.Visuelembase.Commands.IsRunning)) {
                 if (!(ClientDataIndex == -1)) {
                     globalContext.Visuelembase.Commands.aqj.ml(ClientDataIndex, GlobalContext);
                     ClientDataIndex = 0;
@@ -1975,7 +1975,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             ScaleArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].Y = (short)(CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].Y - 1);
             // Registers client data only when client-specific data is in use (zl) and none is held
             // yet.
-            if ((ClientDataIndex == -1 & globalContext.Visuelembase.Commands.zl)) {
+            if ((ClientDataIndex == -1 & globalContext.Visuelembase.Commands.IsRunning)) {
                 ClientDataIndex = 0;
                 if (ClientDataIndex == -1) {
                     globalContext.Visuelembase.Gb(new __Predefined.__IecString(75, "Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
@@ -2211,7 +2211,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 area.Items[globalContext.Visuelemmeter.MeterIndexes.Fourth].Y = (short)(centerY + spanY);
                 area.Items[globalContext.Visuelemmeter.MeterIndexes.Second].X = (short)(centerX + spanX);
                 area.Items[globalContext.Visuelemmeter.MeterIndexes.Second].Y = (short)(centerY - spanY);
-                handler.DrawCharText(area, Layout.Element, ScaleLabelOne.Caption, globalContext.Visuelembase.Commands.zm, (long) 5, true, Data, target, GlobalContext);
+                handler.DrawCharText(area, Layout.Element, ScaleLabelOne.Caption, globalContext.Visuelembase.Commands.IsPaused, (long) 5, true, Data, target, GlobalContext);
             }
             return __DrawCaptionLabel_result;
         }
@@ -2868,11 +2868,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
         public virtual bool UpdateAngleLimits(IGlobalContext GlobalContext)  {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             bool __UpdateAngleLimits_result = false;
-            if (!(globalContext.Visuelembase.Commands.zl)) {
+            if (!(globalContext.Visuelembase.Commands.IsRunning)) {
                 // Without client-specific data, the marker rests 15 degrees past the middle angle.
                 CurrentOffset = (short)((GetStartAngle(GlobalContext) + GetEndAngle(GlobalContext)) / 2 + 15);
             }
-            if ((IsAlarmEnabled(GlobalContext) & globalContext.Visuelembase.Commands.zl)) {
+            if ((IsAlarmEnabled(GlobalContext) & globalContext.Visuelembase.Commands.IsRunning)) {
                 CurrentOffset = __Predefined.__ConversionFunctions.REAL_TO_INT((float) ScaleAngle((float) GetMarkerValue(GlobalContext), GlobalContext));
                 MarkerValue = (float) GetMarkerValue(GlobalContext);
                 if (!(ClientDataIndex == -1)) {
@@ -2919,7 +2919,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             translator.GetLanguageText(ScaleLabelTwo, (IVisuStructDynamicTexts) null, Visualisation.GetNamespace(GlobalContext), Layout.Caption.lml.value, languageText, GlobalContext);
             // Without an enabled scale or client-specific data, the needle rests at the middle
             // angle.
-            if (!(IsScaleEnabled(GlobalContext)) | !(globalContext.Visuelembase.Commands.zl)) {
+            if (!(IsScaleEnabled(GlobalContext)) | !(globalContext.Visuelembase.Commands.IsRunning)) {
                 CurrentAngle = (short)((GetStartAngle(GlobalContext) + GetEndAngle(GlobalContext)) / 2);
             } else {
                 CurrentAngle = __Predefined.__ConversionFunctions.REAL_TO_INT((float) ScaleAngle((float) GetMinimumValue(GlobalContext), GlobalContext));
@@ -3210,7 +3210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     labelValue = (float) valueWrapper.value;
                     // When Ct.zm is set the label is measured with the MaxLabelText pattern,
                     // otherwise printf-formatted with the MinLabelText pattern.
-                    if (globalContext.Visuelembase.Commands.zm) {
+                    if (globalContext.Visuelembase.Commands.IsPaused) {
                         TextBuilderInstance.PrintfText = MaxLabelText.value;
                         TextBuilderInstance.TextFlags = globalContext.Visuelemmeter.Lxe.lxg & 0xFFFFFFFF;
                         TextBuilderInstance.Measure(ScaleLabelTwo.Caption, GlobalContext);
@@ -3241,7 +3241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         nextRange = fontWrapper.value;
                         font.Color = fontColor & 0xFFFFFFFF;
                     }
-                    handler.DrawCharText(labelArea, font, labelText, globalContext.Visuelembase.Commands.zm, (long) 5, true, Data, target, GlobalContext);
+                    handler.DrawCharText(labelArea, font, labelText, globalContext.Visuelembase.Commands.IsPaused, (long) 5, true, Data, target, GlobalContext);
                 }
             }
             return __DrawPointer_result;

@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     
             // This default style object is shared by every element until
             // CreateMultipleUsageInstances replaces it.
-            Layout= Global.Visuelembase.Commands.zj;
+            Layout= Global.Visuelembase.Commands.Texts;
     
     
             FillAnimation=null;
@@ -1964,7 +1964,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Cn applies the static rotation Extra3 to Bounds. It runs when Ct.zl is false, or
                 // when there is no fill animation and Extra3 is not 0. When a fill animation is
                 // present, the rotation is applied in Update instead.
-                if (!Global.Visuelembase.Commands.zl | (FillAnimation== Global.Visuelembase.Constants2.NullObject & !(Geometry.Extra3 == 0)))
+                if (!Global.Visuelembase.Commands.IsRunning | (FillAnimation== Global.Visuelembase.Constants2.NullObject & !(Geometry.Extra3 == 0)))
                 {
                     Global.Visuelembase.Cn(Bounds,
                     Geometry.Extra3,AnchorPoint,GlobalContext);
@@ -2182,7 +2182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     // When Ct.zl is false, the range colours are recalculated on every paint.
                     // Otherwise they are updated only when the value changes.
-                    if (!Global.Visuelembase.Commands.zl)
+                    if (!Global.Visuelembase.Commands.IsRunning)
                     {
                         UpdateRangeValues(GlobalContext);
                     }
@@ -2559,7 +2559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
             }
             }
-            useTextId= Global.Visuelembase.Commands.zl | Global.Visuelembase.Commands.bbh;
+            useTextId= Global.Visuelembase.Commands.IsRunning | Global.Visuelembase.Commands.IsDirty;
             // The value text is skipped only when eap is true for CurrentText and text IDs are in
             // use. In every other case the value text is drawn.
             if (!(Global.Stringutils.eap(CurrentText.value,GlobalContext) & useTextId))
@@ -2766,7 +2766,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 textRect,
                 font,
                 (text),
-                Global.Visuelembase.Commands.zm,
+                Global.Visuelembase.Commands.IsPaused,
                 (short)((textStyle.Style | textStyle.Size) |
                 textStyle.Alignment),
                 true,
@@ -2788,7 +2788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             visualisation,GlobalContext);
             // The handle is set to 0 right before it is tested against -1, so the failure branch
             // below can never run. Registration only takes place when Ct.zl is set.
-            if (ClientDataHandle==-1 & Global.Visuelembase.Commands.zl)
+            if (ClientDataHandle==-1 & Global.Visuelembase.Commands.IsRunning)
             {
                 ClientDataHandle=(int)(0);
                 if (ClientDataHandle==-1)

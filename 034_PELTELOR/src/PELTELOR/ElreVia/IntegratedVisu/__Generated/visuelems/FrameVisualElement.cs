@@ -1067,7 +1067,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 		 // In display mode 4 the size is the bounding box of all elements on the current screen.
 		 // In other modes it is the screen's own size.
-		 if ((DisplayMode == 4) && (( __globalContext.Visuelembase.Commands.zl))) {
+		 if ((DisplayMode == 4) && (( __globalContext.Visuelembase.Commands.IsRunning))) {
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper elemCnt_1_virt=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(elemCnt); 
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elems_virt=ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].GetElementArray(elemCnt_1_virt, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			elemCnt=elemCnt_1_virt.value;
@@ -1563,7 +1563,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					LayoutHandle = LayoutHandler.AddSegment(true, true, -1, -1, 0, 0, GlobalContext);
 				} // if
 			} // if
-			if ((RegistrationId == -1) && (__globalContext.Visuelembase.Commands.zl)) {
+			if ((RegistrationId == -1) && (__globalContext.Visuelembase.Commands.IsRunning)) {
 				if (ChildElements.Level > 1) {
 					RegistrationId = 0;
 				} else {
@@ -1574,7 +1574,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 			} // if
 			if (IsOnlineMode(GlobalContext)) {
-			if ((SecondRegistrationId == -1) && (__globalContext.Visuelembase.Commands.zl)) {
+			if ((SecondRegistrationId == -1) && (__globalContext.Visuelembase.Commands.IsRunning)) {
 				SecondRegistrationId = 0;
 				if (SecondRegistrationId == -1) {
 					__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(72, "Visu.VisuFbFrameBase.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
@@ -2368,13 +2368,13 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				} // if
 			} // if
 			
-			if ((DisplayMode == 4) && (IsEnabled) && (( __globalContext.Visuelembase.Commands.zl))) {
+			if ((DisplayMode == 4) && (IsEnabled) && (( __globalContext.Visuelembase.Commands.IsRunning))) {
 				if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)]).Update((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				} // if
 			} // if
 
-			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) && (( __globalContext.Visuelembase.Commands.zl))) {
+			if (! ((Object)LayoutHandler == __globalContext.Visuelembase.Constants2.NullObject) && (( __globalContext.Visuelembase.Commands.IsRunning))) {
 				// The dirty state is saved here so that SyncFrameLayout can handle the change on
 				// the next GetUpdateRects even if the input state is cleared in between.
 				PendingRefresh = Data.InputData.afe.IsDirty;

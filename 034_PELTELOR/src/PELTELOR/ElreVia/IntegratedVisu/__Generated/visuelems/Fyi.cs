@@ -1220,7 +1220,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Client-specific slots are only created when ct.zl is set, and for fyl only when
             // there is more than one screen. A frame with one screen keeps fyl at -1, and ghz and
             // gjm then always treat the index as 0.
-            if ((this.fyl == (int) -1) && __globalContext.Visuelembase.Commands.zl)
+            if ((this.fyl == (int) -1) && __globalContext.Visuelembase.Commands.IsRunning)
             {
                 if (this.ghf.wn > 1)
                 {
@@ -1233,7 +1233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             if (this.afi == (int) 3)
             {
-                if ((this.fyp == (int) -1) && __globalContext.Visuelembase.Commands.zl)
+                if ((this.fyp == (int) -1) && __globalContext.Visuelembase.Commands.IsRunning)
                 {
                     this.fyp = 0;
                     if (this.fyp == (int) -1)
@@ -1241,7 +1241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(68, "Visu.VisuFbFrame.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                     }
                 }
-                if ((this.fza == (int) -1) && __globalContext.Visuelembase.Commands.zl)
+                if ((this.fza == (int) -1) && __globalContext.Visuelembase.Commands.IsRunning)
                 {
                     this.fza = 0;
                     if (this.fza == (int) -1)

@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// Metrics initially refers to an object taken from the globals rather than a private
 			// copy. CreateMultipleUsageInstances replaces it before any per-element value is
 			// written into it.
-			Metrics = globals.Visuelembase.Commands.zj;
+			Metrics = globals.Visuelembase.Commands.Texts;
 			PositionAnimation = null;
 			ColorAnimation = null;
 			Tooltip = null;
@@ -1875,7 +1875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			globals.Visuelembase.jkw(Metrics, ValueBinding, styleRef, GlobalContext);
 			// Style, size and alignment are combined with bitwise OR into one flags value for the
 			// text call.
-			Data.GlobalData.ChartMath.rz(bounds, style.Font, text, globals.Visuelembase.Commands.zm, style.Style | style.Size | style.Alignment, true, Data, target, GlobalContext);
+			Data.GlobalData.ChartMath.rz(bounds, style.Font, text, globals.Visuelembase.Commands.IsPaused, style.Style | style.Size | style.Alignment, true, Data, target, GlobalContext);
 			return result;
 		}
 		public virtual System.Boolean ApplyBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementBatch batch, IGlobalContext GlobalContext)
@@ -2295,7 +2295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 cacheEntry = null;
 			if (!Toggle.IsEnabled)
 			{
-				if (globals.Visuelembase.Commands.zl)
+				if (globals.Visuelembase.Commands.IsRunning)
 				{
 					// PaintFirst decides whether the group's frame and caption go under the
 					// children or over them. Exactly one of the two calls runs.

@@ -77,7 +77,7 @@ this.ghw = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPo
 this.bae = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dv(GlobalContext);
 this.ghz = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dw(GlobalContext);
 this.gic = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
-this.gid = context.Visuelembase.Commands.zj;
+this.gid = context.Visuelembase.Commands.Texts;
 this.gie = null;
 this.gih = null;
 this.gii = null;
@@ -1185,16 +1185,16 @@ this.ami.GlobalData.ChartMath.qj(rect, drawMode, lineStyle, colors, (bool) true,
 if ((long) context.Visuelembase.GetStringLength(this.bwu.np, GlobalContext) > (long) 0)
 {
 textRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
-if ((bool) context.Visuelembase.Commands.bbh)
+if ((bool) context.Visuelembase.Commands.IsDirty)
 {
-this.ami.GlobalData.ChartMath.bcm(textRect, this.gjq.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Commands.zm, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ChartMath.bcm(textRect, this.gjq.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.amm.GetNamespace(GlobalContext)), this.gia, this.bwu.np, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, this.ami, renderer, GlobalContext);
 }
 else
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg texts = this.bwu;
 char[] convertedText = context.Visuelembase.Caa(this.gii, this.amm, texts, GlobalContext);
 text = convertedText;
-this.ami.GlobalData.ChartMath.rz(textRect, this.gjq.Font, text, context.Visuelembase.Commands.zm, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, (bool) true, this.ami, renderer, GlobalContext);
+this.ami.GlobalData.ChartMath.rz(textRect, this.gjq.Font, text, context.Visuelembase.Commands.IsPaused, this.gjq.Style | this.gjq.Size | context.Visuelembase.E.biy | this.gjq.Alignment, (bool) true, this.ami, renderer, GlobalContext);
 }
 }
 }

@@ -105,7 +105,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             this.TextSource = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
             // Shared default style, not a copy. CreateMultipleUsageInstances must replace it
             // before any field of it is written.
-            this.TextLayout = context.Visuelembase.Commands.zj;
+            this.TextLayout = context.Visuelembase.Commands.Texts;
             this.TextAnimation = null;
             this.ValueAnimation = null;
             this.FillAnimation = null;
@@ -1508,7 +1508,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 // Rotation is reapplied here only when zl is false. Otherwise it is reapplied when
                 // no fill or move animation exists, Extra3 is non-zero and the geometry is still
                 // dirty.
-                if (((context.Visuelembase.Commands.zl == false) 
+                if (((context.Visuelembase.Commands.IsRunning == false) 
                             | ((this.FillAnimation == context.Visuelembase.Constants2.NullObject) 
                             & (this.MoveAnimation == context.Visuelembase.Constants2.NullObject) 
                             & (this.Geometry.Extra3 != 0) 
@@ -1721,8 +1721,8 @@ using PELTELOR.ElreVia.VisuGenerated;
                     if ((this.IsOnScreen(paintFlags, GlobalContext) == true)) {
                         drawFlags = (this.GetPaintFlags(GlobalContext) & 4294967295);
                         displayName.__MOVE(this.BuildDisplayName(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))), this.DisplayText, GlobalContext));
-                        if (((context.Visuelembase.Commands.zl == true) 
-                                    | (context.Visuelembase.Commands.bbh == true))) {
+                        if (((context.Visuelembase.Commands.IsRunning == true) 
+                                    | (context.Visuelembase.Commands.IsDirty == true))) {
                             // A scale factor of zero or less on either axis selects unscaled
                             // drawing. Both factors start at 0F, so scaling applies only after
                             // both are set to positive values.
@@ -1758,8 +1758,8 @@ using PELTELOR.ElreVia.VisuGenerated;
                                 rotation = context.Visuelems.jla(false, this.FillAnimation, null, this.Geometry.Extra3, GlobalContext);
                                 context.Visuelembase.jle(textRegion, textStyle, marginX, marginY, rotation, this.Origin, GlobalContext);
                             }
-                            if (context.Visuelembase.Commands.bbh) {
-                                this.Data.GlobalData.ChartMath.bcm(textRegion, textStyle.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))), this.Caption, this.ElementText.Caption, context.Visuelembase.Commands.zm, (((textStyle.Style | textStyle.Size) 
+                            if (context.Visuelembase.Commands.IsDirty) {
+                                this.Data.GlobalData.ChartMath.bcm(textRegion, textStyle.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))), this.Caption, this.ElementText.Caption, context.Visuelembase.Commands.IsPaused, (((textStyle.Style | textStyle.Size) 
                                                 | context.Visuelembase.E.biy) 
                                                 | textStyle.Alignment), this.Data, renderTarget, GlobalContext);
                             }
@@ -1767,7 +1767,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts tmp1 = this.ElementText;
                                 char[] tmp2 = context.Visuelembase.Caa(this.Tooltip, this.Visualisation, tmp1, GlobalContext);
                                 captionText = tmp2;
-                                this.Data.GlobalData.ChartMath.rz(textRegion, textStyle.Font, captionText, context.Visuelembase.Commands.zm, (((textStyle.Style | textStyle.Size) 
+                                this.Data.GlobalData.ChartMath.rz(textRegion, textStyle.Font, captionText, context.Visuelembase.Commands.IsPaused, (((textStyle.Style | textStyle.Size) 
                                                 | context.Visuelembase.E.biy) 
                                                 | textStyle.Alignment), true, this.Data, renderTarget, GlobalContext);
                             }
@@ -1844,7 +1844,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             bool f__tmp1 = false;
             this.Visualisation = visualisation;
             if (((this.ClientDataHandle == -1) 
-                        & (context.Visuelembase.Commands.zl == true))) {
+                        & (context.Visuelembase.Commands.IsRunning == true))) {
                 this.ClientDataHandle = 0;
             }
             return f__tmp1;

@@ -1215,7 +1215,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		if (!(((Object) (text)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			lg.Visuelembase.Bi( slots, ((int) (2)), ((int) (2)), ((int) (2)), ((int) (2)), GlobalContext );
-			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Commands.zm, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.E.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
+			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Commands.IsPaused, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.E.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
 		}
 		return result;
 	}
@@ -1300,7 +1300,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		InitializeColors( GlobalContext );
 		// Both branches below set the handle to 0, so the log call after each one is never reached
 		// as written.
-		if( ( ClientDataIndex == -( 1 ) & lg.Visuelembase.Commands.zl ) )
+		if( ( ClientDataIndex == -( 1 ) & lg.Visuelembase.Commands.IsRunning ) )
 		{
 			ClientDataIndex = 0;
 			if( ClientDataIndex == -( 1 ) )
@@ -1488,7 +1488,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			((IVisualElementIEC) ChildElements.Elements[index]).SetStaticState( (IGlobalContext) GlobalContext );
 		index++; }
-		if( lg.Visuelembase.Commands.bbh )
+		if( lg.Visuelembase.Commands.IsDirty )
 		{
 			StaticStateSet = false;
 		}
@@ -1922,7 +1922,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		}
 		else if( ( flags & ((long) (0x000004)) ) == ((long) (0x000004)) )
 		{
-			if( lg.Visuelembase.Commands.zl )
+			if( lg.Visuelembase.Commands.IsRunning )
 			{
 				PaintInnerFrame( flags, GlobalContext );
 				NeedsRepaint = true;
@@ -1936,7 +1936,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			if( __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext )) < Pages.ItemCount )
 			{
 				SetOffset( flags, GlobalContext );
-				if( lg.Visuelembase.Commands.zl )
+				if( lg.Visuelembase.Commands.IsRunning )
 				{
 					NeedsRepaint = true;
 					PaintInnerFrame( flags, GlobalContext );
@@ -2122,7 +2122,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			self = this;
 			if (((Object) (Data.InputData.afe.afq)) == ((Object) (self))) 
 			{
-				lg.Visuelembase.Commands.zx.ige( Data, lg.Visuelembase.Cv.cwi, GlobalContext );
+				lg.Visuelembase.Commands.Items.ige( Data, lg.Visuelembase.Cv.cwi, GlobalContext );
 			}
 			index = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
 			if( Pages.ItemCount > ((short) (0)) )

@@ -62,7 +62,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     // This takes the style object held by the context instead of a new one.
     // CreateMultipleUsageInstances replaces it before SetValuesGeneric writes any text-style
     // field.
-    TextAttributes = f_Context.Visuelembase.Commands.zj;
+    TextAttributes = f_Context.Visuelembase.Commands.Texts;
     // The animation parts start as null. GetUpdateCounter, SetStaticState, RefreshContent and
     // GetCompleteSurroundingRect test them against the context's empty value before using them.
     Transform = null;
@@ -1497,7 +1497,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     }
     // With more than one child screen, the context flag decides whether the frame can still count
     // as static.
-    if (StaticStateSet & ChildElements.Level > 1 & f_Context.Visuelembase.Commands.bbh) {
+    if (StaticStateSet & ChildElements.Level > 1 & f_Context.Visuelembase.Commands.IsDirty) {
       StaticStateSet = false;
     }
     // A static caption text also makes the element non-static.
@@ -1748,7 +1748,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts f_texts = Texts;
           System.Char[] tmp_GetText = f_Context.Visuelembase.Caa(TextVariable, Visualisation, f_texts, GlobalContext);
           f_text = tmp_GetText;
-          Data.GlobalData.ChartMath.DrawTextAligned(Bounds, f_TempVisAttr.Font, f_text, f_Context.Visuelembase.Commands.zm, f_TempVisAttr.Style | f_TempVisAttr.Size | f_TempVisAttr.Alignment, true, Data, f_env, true, GlobalContext);
+          Data.GlobalData.ChartMath.DrawTextAligned(Bounds, f_TempVisAttr.Font, f_text, f_Context.Visuelembase.Commands.IsPaused, f_TempVisAttr.Style | f_TempVisAttr.Size | f_TempVisAttr.Alignment, true, Data, f_env, true, GlobalContext);
         }
       }
       else {
@@ -1797,7 +1797,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     if ((System.Object)Transform != f_Context.Visuelembase.Constants2.NullObject | (System.Object)Rotation != f_Context.Visuelembase.Constants2.NullObject | (System.Object)OwnerFrame != f_Context.Visuelembase.Constants2.NullObject) {
       IsCaptured = true;
     }
-    if (f_Context.Visuelembase.Commands.zl) {
+    if (f_Context.Visuelembase.Commands.IsRunning) {
       Position.Extra3 = 0;
     }
     Texts.Caption = StaticTexts.np;
@@ -1907,7 +1907,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     System.Char[] f_demoText;
     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle f_Attrib = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 
-    if (f_Context.Visuelembase.Commands.zl ==     false) { 
+    if (f_Context.Visuelembase.Commands.IsRunning ==     false) { 
       f_Context.Visuelembase.Cn(Bounds, Position.Extra3, CenterPoint, GlobalContext);
     }
     Data.GlobalData.ChartMath.DrawElementFrame(Bounds, 0, look, colorScheme, Data, paintBuffer, GlobalContext);
@@ -1919,7 +1919,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts f_texts = Texts;
       System.Char[] tmp_GetText = f_Context.Visuelembase.Caa(TextVariable, Visualisation, f_texts, GlobalContext);
       f_demoText = tmp_GetText;
-      Data.GlobalData.ChartMath.DrawTextAligned(Bounds, f_Attrib.Font, f_demoText, f_Context.Visuelembase.Commands.zm, f_Attrib.Style | f_Attrib.Size | f_Attrib.Alignment, true, Data, paintBuffer, true, GlobalContext);
+      Data.GlobalData.ChartMath.DrawTextAligned(Bounds, f_Attrib.Font, f_demoText, f_Context.Visuelembase.Commands.IsPaused, f_Attrib.Style | f_Attrib.Size | f_Attrib.Alignment, true, Data, paintBuffer, true, GlobalContext);
     }
   }
   /// <summary>

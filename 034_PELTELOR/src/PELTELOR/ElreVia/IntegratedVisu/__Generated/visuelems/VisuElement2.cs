@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.Colors = new visuelembase.ColorMasks(GlobalContext);
             this.LineStyle = new visuelembase.ElementSize(GlobalContext);
             this.StaticTexts = new visuelembase.TextBuffer(GlobalContext);
-            this.FontStyle = __globalcontext.Visuelembase.Commands.zj;
+            this.FontStyle = __globalcontext.Visuelembase.Commands.Texts;
             this.Transform = null;
             this.LayoutAnimation = null;
             this.TextVariable = null;
@@ -2396,16 +2396,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 // The Ct.bbh setting chooses between drawing from the text list by namespace and
                 // id, and drawing the already formatted caption text.
-                if (__globalcontext.Visuelembase.Commands.bbh)
+                if (__globalcontext.Visuelembase.Commands.IsDirty)
                 {
-                    this.Data.GlobalData.ChartMath.bcm(tmpBaseRect, tmpFont.Font, new __GEN1.__IecString(this.Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), this.TextListId, this.TextState.Caption, __globalcontext.Visuelembase.Commands.zm, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.E.biy | tmpFont.Alignment, this.Data, refF, GlobalContext);
+                    this.Data.GlobalData.ChartMath.bcm(tmpBaseRect, tmpFont.Font, new __GEN1.__IecString(this.Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), this.TextListId, this.TextState.Caption, __globalcontext.Visuelembase.Commands.IsPaused, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.E.biy | tmpFont.Alignment, this.Data, refF, GlobalContext);
                 }
                 else
                 {
                     visuelembase.ElementTexts __funcparam0 = this.TextState;
                     char[] __result0 = __globalcontext.Visuelembase.Caa(this.TextVariable, this.Visualisation, __funcparam0, GlobalContext);
                     text=__result0;
-                    this.Data.GlobalData.ChartMath.rz(tmpBaseRect, tmpFont.Font, text, __globalcontext.Visuelembase.Commands.zm, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.E.biy | tmpFont.Alignment, true, this.Data, refF, GlobalContext);
+                    this.Data.GlobalData.ChartMath.rz(tmpBaseRect, tmpFont.Font, text, __globalcontext.Visuelembase.Commands.IsPaused, tmpFont.Style | tmpFont.Size | __globalcontext.Visuelembase.E.biy | tmpFont.Alignment, true, this.Data, refF, GlobalContext);
                 }
             }
             return __result;
@@ -2696,7 +2696,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             visuelembase.ElementLook look =  new visuelembase.ElementLook(GlobalContext);
             // The geometry is recomputed here unless Ct.zl is set, in which case the LinePoints
             // from the last update are used.
-            if ((!__globalcontext.Visuelembase.Commands.zl))
+            if ((!__globalcontext.Visuelembase.Commands.IsRunning))
             {
                 this.RecalculateGeometry(GlobalContext);
             }

@@ -103,7 +103,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             DynamicData = new BarSettings(GlobalContext);
             LayoutMetrics = new ScaleState(GlobalContext);
             TextData = new TextBuffer(GlobalContext);
-            BoundsInfo = __globalcontext.Visuelembase.Commands.zj;
+            BoundsInfo = __globalcontext.Visuelembase.Commands.Texts;
             SlideAnimation = null;
             FadeAnimation = null;
             EventHandler = null;
@@ -2020,13 +2020,13 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     TextFlags = __globalcontext.Visuelems.jla(IsDisabled, SlideAnimation, ItemLayout, GeometryData.Extra3, GlobalContext);
                     __globalcontext.Visuelembase.jle(wR, DispValue, (short)(Offset), (short)(VerticalOffset), TextFlags, AnchorPoint, GlobalContext);
                 }
-                if (__globalcontext.Visuelembase.Commands.bbh) {
-                    Data.GlobalData.ChartMath.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, (short)(__globalcontext.Visuelembase.Commands.zm), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, Data, cb, GlobalContext);
+                if (__globalcontext.Visuelembase.Commands.IsDirty) {
+                    Data.GlobalData.ChartMath.bcm(wR, DispValue.Font, new __IecString(Visualisation.GetNamespace(GlobalContext)), Label, ElementState.Caption, (short)(__globalcontext.Visuelembase.Commands.IsPaused), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, Data, cb, GlobalContext);
                 } else {
                     ElementTexts ON2 = ElementState;
                     char [] TmpArg_ = __globalcontext.Visuelembase.Caa(EventHandler, Visualisation, ON2, GlobalContext);
                     s = TmpArg_;
-                    Data.GlobalData.ChartMath.rz(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Commands.zm), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
+                    Data.GlobalData.ChartMath.rz(wR, DispValue.Font, s, (short)(__globalcontext.Visuelembase.Commands.IsPaused), DispValue.Style | DispValue.Size | __globalcontext.Visuelembase.E.biy | DispValue.Alignment, true, Data, cb, GlobalContext);
                 }
             }
             return retVal__;

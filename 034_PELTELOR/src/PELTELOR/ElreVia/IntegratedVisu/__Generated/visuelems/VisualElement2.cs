@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             BarSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BarSettings(GlobalContext);
             SliderSettings = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScaleState(GlobalContext);
             LabelText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
-            LayoutInfo = Context.Visuelembase.Commands.zj;
+            LayoutInfo = Context.Visuelembase.Commands.Texts;
             RotateAnimation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform)(null));
             PolygonAnimation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ArrayElement)(null));
             TooltipElement = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement)(null));
@@ -2260,7 +2260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             Context.Visuelembase.jkt(LayoutInfo, RangeInfo, CursorPosition.IsFilled, Reference1, GlobalContext);
                             if (!object.ReferenceEquals(TooltipElement, Context.Visuelembase.Constants2.NullObject))
                             {
-                                ways = Context.Visuelembase.Commands.zt;
+                                ways = Context.Visuelembase.Commands.SourceBuffer;
                                 dwFlags = (Context.Visuelembase.Constants2.DefaultTimeout & 4294967295L);
                                 // The tooltip fills the text buffer on Commit, and the result is
                                 // copied back into TextState so that the tooltip keeps no
@@ -2275,7 +2275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                 ways = this.TooltipElement.Characters;
                                 dwFlags = this.TooltipElement.Length;
                             }
-                            Data.GlobalData.ChartMath.rz(Context.Visuelembase.Bx(ScreenPolygon, GlobalContext), currI18n.Font, TextState.Caption, Context.Visuelembase.Commands.zm, currI18n.Style | currI18n.Size | currI18n.Alignment, true, Data, Data.PaintBuffer, GlobalContext);
+                            Data.GlobalData.ChartMath.rz(Context.Visuelembase.Bx(ScreenPolygon, GlobalContext), currI18n.Font, TextState.Caption, Context.Visuelembase.Commands.IsPaused, currI18n.Style | currI18n.Size | currI18n.Alignment, true, Data, Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -2625,16 +2625,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     i = Context.Visuelems.jla(this.ReverseDirection, this.RotateAnimation, this.ActiveData, this.Rotation, GlobalContext);
                     Context.Visuelembase.jle(tmp, currI18n2, textHDelta, textVDelta, i, RotationCenter, GlobalContext);
                 }
-                if (Context.Visuelembase.Commands.bbh)
+                if (Context.Visuelembase.Commands.IsDirty)
                 {
-                    Data.GlobalData.ChartMath.bcm(tmp, currI18n2.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), TextValue, TextState.Caption, Context.Visuelembase.Commands.zm, currI18n2.Style | currI18n2.Size | Context.Visuelembase.E.biy | currI18n2.Alignment, Data, mobjSWLink, GlobalContext);
+                    Data.GlobalData.ChartMath.bcm(tmp, currI18n2.Font, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), TextValue, TextState.Caption, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.E.biy | currI18n2.Alignment, Data, mobjSWLink, GlobalContext);
                 }
                 else
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts Reference5 = TextState;
                     var Ref6 = Context.Visuelembase.Caa(TooltipElement, Visualisation, Reference5, GlobalContext);
                     locstr = Ref6;
-                    Data.GlobalData.ChartMath.rz(tmp, currI18n2.Font, locstr, Context.Visuelembase.Commands.zm, currI18n2.Style | currI18n2.Size | Context.Visuelembase.E.biy | currI18n2.Alignment, true, Data, mobjSWLink, GlobalContext);
+                    Data.GlobalData.ChartMath.rz(tmp, currI18n2.Font, locstr, Context.Visuelembase.Commands.IsPaused, currI18n2.Style | currI18n2.Size | Context.Visuelembase.E.biy | currI18n2.Alignment, true, Data, mobjSWLink, GlobalContext);
                 }
             }
             return ret;

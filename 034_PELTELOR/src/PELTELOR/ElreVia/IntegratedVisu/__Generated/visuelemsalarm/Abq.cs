@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				myIecSfcGlobalContext.Visuelembase.Commands.aqe.amx(drawRect, false, true, false, true, this.Data, this.ebn.gbj(GlobalContext), false, GlobalContext);
 			}
 			// Line labels are skipped entirely while Ct.zl is set; gir uses the same guard.
-			if (!myIecSfcGlobalContext.Visuelembase.Commands.zl)
+			if (!myIecSfcGlobalContext.Visuelembase.Commands.IsRunning)
 			{
 				lastLine = this.grn(GlobalContext);
 				index = 0;
@@ -672,7 +672,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int64 color = 0;
 			System.Int16 lastLine = 0;
 			base.gir(GlobalContext);
-			if (!myIecSfcGlobalContext.Visuelembase.Commands.zl)
+			if (!myIecSfcGlobalContext.Visuelembase.Commands.IsRunning)
 			{
 				lastLine = this.grn(GlobalContext);
 				color = 16777215L;

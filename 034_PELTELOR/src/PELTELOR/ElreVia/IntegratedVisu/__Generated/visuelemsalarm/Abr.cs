@@ -72,7 +72,7 @@ this.gej = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.
 this.gek = 200;
 this.gex = new Adk(GlobalContext);
 this.enm = 0;
-this.cim = GLOBAL_ARM_unique_1.Visuelembase.Commands.zj;
+this.cim = GLOBAL_ARM_unique_1.Visuelembase.Commands.Texts;
 }
 
 public override object __getDeepCopy(IGlobalContext GlobalContext)
@@ -1080,7 +1080,7 @@ this.Data.GlobalData.ChartMath.qj( (PELTELOR.ElreVia.IntegratedVisu.__Generated.
 return __RESULT;}
 
 this.eoz(false,GlobalContext);
-if (GLOBAL_ARM_unique_19.Visuelembase.Commands.zl)
+if (GLOBAL_ARM_unique_19.Visuelembase.Commands.IsRunning)
 {rcTmp = this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.ehg,GlobalContext);
 rect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
 rect.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rcTmp.Items[(int) GLOBAL_ARM_unique_19.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
@@ -1094,7 +1094,7 @@ this.gjk(GlobalContext);
 this.gir(GlobalContext);
 this.fys.gbw(nb,this.Data,GlobalContext);}
 
-if (GLOBAL_ARM_unique_19.Visuelembase.Commands.zl)
+if (GLOBAL_ARM_unique_19.Visuelembase.Commands.IsRunning)
 {rendInf.ps(rect,GlobalContext);}
 
 this.eoz(true,GlobalContext);
@@ -1249,7 +1249,7 @@ short delta = 0;
 short rowHeight = 0;
 char[] szLine;
 int nLength = 0;
-if (!GLOBAL_ARM_unique_22.Visuelembase.Commands.zl)
+if (!GLOBAL_ARM_unique_22.Visuelembase.Commands.IsRunning)
 {delta = (short) (this.Bounds.Items[(int) GLOBAL_ARM_unique_22.Visuelembase.Constants2.CornerTopRight].X - this.Bounds.Items[(int) GLOBAL_ARM_unique_22.Visuelembase.Constants2.CornerTopLeft].X);
 if (this.fzl(GlobalContext))
 {delta -= this.fzp(GlobalContext);
@@ -1482,7 +1482,7 @@ __GlobalContext GLOBAL_ARM_unique_28 = (__GlobalContext)GlobalContext;
 short iRow = 0;
 short iColCounter = 0;
 PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmMetaObjectStub pStub = null;
-if (GLOBAL_ARM_unique_28.Visuelembase.Commands.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_28.Visuelembase.Constants2.NullObject && !this.gmn(GlobalContext))
+if (GLOBAL_ARM_unique_28.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_28.Visuelembase.Constants2.NullObject && !this.gmn(GlobalContext))
 {if (this.gjf(GlobalContext))
 {if (!(this.dzj.fzz == -1 || !glj))
 {pStub = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetAlarmMetaObjectStub(this.dzj.fzz,this.fys.__getFirstVisibleRow(GlobalContext),GlobalContext);
@@ -1714,7 +1714,7 @@ if (!this.dzj.gab)
 this.dzj.gab = true;}
 
 this.gkw(GlobalContext);
-if (GLOBAL_ARM_unique_35.Visuelembase.Commands.zl)
+if (GLOBAL_ARM_unique_35.Visuelembase.Commands.IsRunning)
 {resetPos = this.gln(GlobalContext);}
 
 this.fys.Update(GlobalContext);
@@ -1731,7 +1731,7 @@ this.dzj.gap = 0;
 this.fys.__setFirstVisibleRow(0,GlobalContext);
 this.dzj.gaq = 0;}
 
-if (GLOBAL_ARM_unique_35.Visuelembase.Commands.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_35.Visuelembase.Constants2.NullObject)
+if (GLOBAL_ARM_unique_35.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_35.Visuelembase.Constants2.NullObject)
 {if (resetPos == 1)
 {this.ehh.ehi = GLOBAL_ARM_unique_35.Visuelemsalarm.Abw.fyj;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
@@ -1782,7 +1782,7 @@ bOutputChanged = this.gmt(GlobalContext);
 
 // iAlarmInfoRow holds either the DINT-converted sort info or the row count. A negative value,
 // together with zl, skips the scrollbar recalculation.
-if (iAlarmInfoRow >= 0 || !GLOBAL_ARM_unique_35.Visuelembase.Commands.zl)
+if (iAlarmInfoRow >= 0 || !GLOBAL_ARM_unique_35.Visuelembase.Commands.IsRunning)
 {this.fys.gbx(false,GlobalContext);
 this.fys.gck(false,GlobalContext);
 this.fys.gcl(GlobalContext);
@@ -1929,11 +1929,11 @@ bool __RESULT = false;
 this.Visualisation = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC) adv);
 this.gfp(GlobalContext);
 this.gco = 0x11;
-if (GLOBAL_ARM_unique_40.Visuelembase.Commands.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_40.Visuelembase.Constants2.NullObject)
+if (GLOBAL_ARM_unique_40.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_40.Visuelembase.Constants2.NullObject)
 {this.ehh.ehi = GLOBAL_ARM_unique_40.Visuelemsalarm.Abw.een;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);}
 
-if (GLOBAL_ARM_unique_40.Visuelembase.Commands.zl)
+if (GLOBAL_ARM_unique_40.Visuelembase.Commands.IsRunning)
 {this.eid.Initialize(GlobalContext);
 this.fys.__setFirstVisibleRow(0,GlobalContext);
 this.fys.gbz(0,GlobalContext);}
@@ -2457,7 +2457,7 @@ if (!GLOBAL_ARM_unique_50.Visuelembase.ald(acb,GLOBAL_ARM_unique_50.Visuelembase
 if (this.Data.GlobalData.ChartMath.rt(newRect,GlobalContext))
 {thisChanged = true;}
 
-if (GLOBAL_ARM_unique_50.Visuelembase.Commands.zl && this.glo(GlobalContext) != GLOBAL_ARM_unique_50.Visuelembase.Constants2.NullObject)
+if (GLOBAL_ARM_unique_50.Visuelembase.Commands.IsRunning && this.glo(GlobalContext) != GLOBAL_ARM_unique_50.Visuelembase.Constants2.NullObject)
 {this.ehh.ehi = GLOBAL_ARM_unique_50.Visuelemsalarm.Abw.fyi;
 this.glo(GlobalContext).ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this,this.Visualisation,(object) this.ehh,GlobalContext);
 bIndLoadMode = this.gmn(GlobalContext);

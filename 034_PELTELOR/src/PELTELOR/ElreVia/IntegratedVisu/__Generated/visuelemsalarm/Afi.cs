@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean value = new System.Boolean();
 			System.Boolean temp = new System.Boolean();
 			
-			temp = !_GlobalContext.Visuelembase.Commands.zl;
+			temp = !_GlobalContext.Visuelembase.Commands.IsRunning;
 			value = temp;
 			result = value;
 			

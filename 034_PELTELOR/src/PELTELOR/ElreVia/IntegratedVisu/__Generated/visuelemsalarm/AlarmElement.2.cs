@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 short visibleRowCount = ComputeVisibleRowCount(visible, GlobalContext);
                 Rows.UpdateScrollState(tableData.GetDataCount(GlobalContext), visibleRowCount, GlobalContext);
             }
-            if ((___GlobalContext.Visuelembase.Commands.zl & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
+            if ((___GlobalContext.Visuelembase.Commands.IsRunning & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
                 NotifyStateChanged(GlobalContext);
                 CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.uzk));
                 GetComplexCall(GlobalContext).ElementCall(((IVisualElementIEC)(this)), Visualisation, CallData, GlobalContext);
@@ -154,7 +154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 SelectionState.ShowGrid = true;
             }
             FindFocusCells(GlobalContext);
-            if ((___GlobalContext.Visuelembase.Commands.zl)) {
+            if ((___GlobalContext.Visuelembase.Commands.IsRunning)) {
                 inputState = AdvanceInputState(GlobalContext);
             }
             Rows.Update(GlobalContext);
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 SetFirstVisibleRow(0, GlobalContext);
                 SelectionState.FilterState.vex = 0;
             }
-            if ((___GlobalContext.Visuelembase.Commands.zl & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
+            if ((___GlobalContext.Visuelembase.Commands.IsRunning & (GetComplexCall(GlobalContext) != ___GlobalContext.Visuelembase.Constants2.NullObject))) {
                 if ((inputState == 1)) {
                     CallData.CallType = ((___GlobalContext.Visuelemsalarm.Sxq.uzl));
                     GetComplexCall(GlobalContext).ElementCall(((IVisualElementIEC)(this)), Visualisation, CallData, GlobalContext);

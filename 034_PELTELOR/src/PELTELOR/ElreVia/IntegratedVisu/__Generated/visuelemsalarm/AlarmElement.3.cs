@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Int64 updateCounter = new System.Int64();
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmTableData tableData = null;
 			tableData = this.GetTableData(GlobalContext);
-			if (Global.Visuelembase.Commands.zl & ((object)this.GetComplexCall(GlobalContext) != Global.Visuelembase.Constants2.NullObject))
+			if (Global.Visuelembase.Commands.IsRunning & ((object)this.GetComplexCall(GlobalContext) != Global.Visuelembase.Constants2.NullObject))
 			{
 				editable = this.IsEditable(GlobalContext);
 				updateCounter = this.GetUpdateCounter(GlobalContext) & 4294967295L;
@@ -340,9 +340,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext Global = (__GlobalContext)GlobalContext;
 			// A negative row count skips the layout pass only while the zl flag is set.
-			if (rowCount >= 0 | !Global.Visuelembase.Commands.zl)
+			if (rowCount >= 0 | !Global.Visuelembase.Commands.IsRunning)
 			{
-				if ((object)this.SelectionState != Global.Visuelembase.Constants2.NullObject && Global.Visuelembase.Commands.zl)
+				if ((object)this.SelectionState != Global.Visuelembase.Constants2.NullObject && Global.Visuelembase.Commands.IsRunning)
 				{
 					this.UpdateRowSpans(GlobalContext);
 				}

@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int newFirstRow = 0;
 			int pageSize = 0;
 			// Only acts when the Ct.zl flag is set and GetComplexCall differs from E.yd.
-			if (instanceGlobalContext.Visuelembase.Commands.zl & !((object)GetComplexCall(GlobalContext) == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
+			if (instanceGlobalContext.Visuelembase.Commands.IsRunning & !((object)GetComplexCall(GlobalContext) == instanceGlobalContext.Visuelembase.Constants2.NullObject)) {
 				if (IsHeaderVisible(GlobalContext)) {
 					Rows.__setFirstVisibleRow2(0, GlobalContext);
 					OnRefresh2(GlobalContext);

@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			RenderTarget buffer = null;
 			bool highlight = false;
 
-			if (!context.Visuelembase.Commands.zl) {
+			if (!context.Visuelembase.Commands.IsRunning) {
 				// The text area must be at least 50 units wide after the selection column is taken
 				// out; otherwise no row is painted.
 				availableWidth = (short)(Bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].X);
@@ -229,7 +229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						rowSlots = CreateRowElement((short)(row), GlobalContext);
 						if (TryPaintRow(rowSlots, nb, GlobalContext)) {
 							timeValues = (TimeValues)BorderProvider.GetTextStyleCopy(GlobalContext).__getDeepCopy(GlobalContext);
-							if (context.Visuelembase.Commands.zl) {
+							if (context.Visuelembase.Commands.IsRunning) {
 								if (IsColumnEnabled((short)(row), GlobalContext)) {
 									// The placeholder result is masked to its low 32 bits before
 									// it replaces the start ticks.
@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								text = BuildAlarmMessage(GetRowState((short)(row), GlobalContext), GlobalContext);
 							}
 							textStyle = (TextStyle)BorderProvider.GetStateElementCopy(GlobalContext).__getDeepCopy(GlobalContext);
-							if (context.Visuelembase.Commands.zl) {
+							if (context.Visuelembase.Commands.IsRunning) {
 								if (IsRowVisible3((short)(row), GlobalContext)) {
 									textStyle.Font.Color = (long)(ComputeOffset((short)(row), textStyle.Font.Color, GlobalContext) & 0xFFFFFFFFL);
 								}

@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			Tooltip = new __IecString();
 			Timer = new AlarmFilter(GlobalContext);
 			RowCount = 0;
-			DefaultState = globals.Visuelembase.Commands.zj;
+			DefaultState = globals.Visuelembase.Commands.Texts;
 		}
 		
 		public override object __getDeepCopy(IGlobalContext GlobalContext)

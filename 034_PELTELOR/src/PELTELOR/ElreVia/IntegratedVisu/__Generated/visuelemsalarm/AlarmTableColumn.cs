@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			if((bool) ((int) this.Bounds.Level > (int) maxRight & !(bool) this.ClientData.ListControl.vfm))
 			{
 				clipped.value = (bool) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TRUE;
-				if(!(bool) _GC.Visuelembase.Commands.zl)
+				if(!(bool) _GC.Visuelembase.Commands.IsRunning)
 				{
 					this.Bounds.Level = (short) maxRight;
 				}

@@ -1485,11 +1485,11 @@ public void SetErrorText(string stError)
 		
 		// The scaled bounds times Ct.cho, rounded to INT, give an extra margin around the point.
 		// In the branch without Ct.chq the vertical margin is doubled.
-		clippedFrame.X = __ConversionFunctions.REAL_TO_INT((float) (globals.Visuelembase.Commands.cho * virtualBounds.X));
+		clippedFrame.X = __ConversionFunctions.REAL_TO_INT((float) (globals.Visuelembase.Commands.Gain * virtualBounds.X));
 		
-		clippedFrame.Y = __ConversionFunctions.REAL_TO_INT((float) (globals.Visuelembase.Commands.cho * virtualBounds.Y));
+		clippedFrame.Y = __ConversionFunctions.REAL_TO_INT((float) (globals.Visuelembase.Commands.Gain * virtualBounds.Y));
 		
-		if ( globals.Visuelembase.Commands.chq ) {
+		if ( globals.Visuelembase.Commands.IsEnabled ) {
 			fixedCalcFrameAdd.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) tableFrame.__getDeepCopy(GlobalContext);
 		}
 		else {
@@ -1675,7 +1675,7 @@ public void SetErrorText(string stError)
 		short altCnt = 0;
 		base.PaintAlarmRows( drawFlags, GlobalContext);
 		
-		if ( ! globals.Visuelembase.Commands.zl ) {
+		if ( ! globals.Visuelembase.Commands.IsRunning ) {
 			altCnt = GetScrollSteps(GlobalContext);
 			
 			// All 32 bits set.
@@ -2126,7 +2126,7 @@ public void SetErrorText(string stError)
 		alarmTable = GetTableData(GlobalContext);
 		alarmTable2phData = alarmTable as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmScroller;
 		// Row tracking and header translation run only with Ct.zl.
-		if ( globals.Visuelembase.Commands.zl ) {
+		if ( globals.Visuelembase.Commands.IsRunning ) {
 			ccl = GetVisibleOffset(GlobalContext);
 			if ( this.IsEnabled3 ) {
 				this.SelectAlarmRow(GlobalContext);
@@ -2209,7 +2209,7 @@ public void SetErrorText(string stError)
 		
 		// Cleared on every pass and set again only when the timestamp changed below.
 		IsLocked = false;
-		if ( globals.Visuelembase.Commands.zl ) {
+		if ( globals.Visuelembase.Commands.IsRunning ) {
 			// Two calls of the same type, with FlagShortA 1 and then 2. GetComplexCall returns
 			// ElementCaller, which must be assigned by then.
 			if ( IsEditable(GlobalContext) | IsActive2 ) {
@@ -2606,7 +2606,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		bool result = false;
 		bool value = false;
-		if ( globals.Visuelembase.Commands.zl ) {
+		if ( globals.Visuelembase.Commands.IsRunning ) {
 			// With &&, CheckAlarmState and its calls run only when uvw is true.
 			value = MessageBinding.uvw(GlobalContext) && CheckAlarmState(GlobalContext);
 		}
@@ -3303,7 +3303,7 @@ public void SetErrorText(string stError)
 		// Cleared each pass. It is set below only for an editable table whose target row lies
 		// outside the window, and then selection and bound values are left as they are.
 		this.SelectionState.vdn = false;
-		if ( globals.Visuelembase.Commands.zl ) {
+		if ( globals.Visuelembase.Commands.IsRunning ) {
 			maxRow = this.GetItemCount(GlobalContext);
 			lastColumn = this.GetVisibleOffset(GlobalContext);
 			// Empty table: the selection becomes -1 and the bound values are cleared through
@@ -3535,7 +3535,7 @@ public void SetErrorText(string stError)
 			this.OnOwnerChanged( paintBuffer, 3, GlobalContext);
 		}
 		
-		if ( ! globals.Visuelembase.Commands.zl ) {
+		if ( ! globals.Visuelembase.Commands.IsRunning ) {
 			groupString.SetBuffer( rtext, __ConversionFunctions.INT_TO_UINT((short)(locMaxMessageTextLength + 1)), this.AlarmClassId, GlobalContext);
 			
 			scrollSteps = this.GetScrollSteps(GlobalContext);

@@ -937,7 +937,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext gc;
       gc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
       bool result = false;
-      result = !gc.Visuelembase.Commands.zl;
+      result = !gc.Visuelembase.Commands.IsRunning;
       return result;
     }
 
@@ -1072,7 +1072,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       this.BannerInputs.SetSilenceOutput(1 < rowCount, this.Data, GlobalContext);
       this.IsLocked = false;
       // Without this global flag the runtime is not told of a change, and IsLocked stays false.
-      if (!gc.Visuelembase.Commands.zl)
+      if (!gc.Visuelembase.Commands.IsRunning)
         return;
       // These call parameters are set before each ElementCall so the runtime receives them
       // together with this element.

@@ -311,7 +311,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			
 			// Reads a global flag, so every element reports the same value. UpdateAlarmList runs
 			// its element call when this returns false.
-			__Value_int = !__Global.Visuelembase.Commands.@zl;
+			__Value_int = !__Global.Visuelembase.Commands.IsRunning;
 			__Result_int = __Value_int;
 			__Return_int = __Result_int;
 			return __Return_int;
@@ -477,7 +477,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
 			
 			// Runs when Ct.zl is set, which is exactly when IsOnline returns false. soi and lpj
 			// are set on bff before bff is handed to the call.
-			if( __Global.Visuelembase.Commands.@zl)
+			if( __Global.Visuelembase.Commands.IsRunning)
 			{
 				bff.@soi = 2;
 				bff.@lpj = __Global.Visuelemsalarm.Qzz.@spc;

@@ -1035,7 +1035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             long vVAR20_822_101 = 0;
             short vVAR21_822_105 = 0;
             base.pdx(GlobalContext);
-            if ((vInstance.Visuelembase.Commands.zl == false)) {
+            if ((vInstance.Visuelembase.Commands.IsRunning == false)) {
                 vVAR21_822_105 = this.pzw(GlobalContext);
                 // This is the all-ones 32-bit value passed to owo as the starting colour or state
                 // word for each cell.
@@ -1212,7 +1212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short vVAR32_845_29 = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString vVAR33_845_33 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg vVAR34_845_37 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
-            if (vInstance.Visuelembase.Commands.zl) {
+            if (vInstance.Visuelembase.Commands.IsRunning) {
                 // pid is read once here and reused below. The same cycle then works from one
                 // consistent visible row count.
                 vVAR25_845_1 = this.pid(GlobalContext);
@@ -1404,7 +1404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             vInstance = ((__GlobalContext)(GlobalContext));
             bool vRETVAL_870_1 = false;
             bool vVAR38_870_5 = false;
-            if ((vInstance.Visuelembase.Commands.zl == false)) {
+            if ((vInstance.Visuelembase.Commands.IsRunning == false)) {
                 return vRETVAL_870_1;
             }
             
@@ -1598,7 +1598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // Cleared before the zl check, so a call made while zl is false still leaves oug
             // false.
             this.fzt.oug = false;
-            if (vInstance.Visuelembase.Commands.zl) {
+            if (vInstance.Visuelembase.Commands.IsRunning) {
                 vVAR48_823_59 = this.qab(GlobalContext);
                 vVAR47_823_55 = this.pid(GlobalContext);
                 // An empty alarm list clears both the selected row (pgh) and the selection
@@ -1936,7 +1936,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 vInstance.Visuelembase.Commands.aqe.amx(vVAR69_812_5, false, true, false, true, this.Data, this.gcj.owk(GlobalContext), false, GlobalContext);
             }
 
-            if ((vInstance.Visuelembase.Commands.zl == false)) {
+            if ((vInstance.Visuelembase.Commands.IsRunning == false)) {
                 // dry sets up the string conversion with buffer length 161 and the text format
                 // oxm.
                 vVAR73_812_21.dry(vVAR74_812_25, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(((short)((vVAR79_812_45 + 1)))), this.oxm, GlobalContext);

@@ -1312,7 +1312,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     // The base drawing runs first. Backgrounds are drawn only outside Ct.zl.
     base.qcj(GlobalContext);
-    if (!context.Visuelembase.Commands.zl)
+    if (!context.Visuelembase.Commands.IsRunning)
     {
       lastLine = qvq(GlobalContext);
       // All 32 colour bits set, passed on as the base colour for grm.poy.
@@ -1811,7 +1811,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     Pui dataBlock = null;
 
     dataBlock = pwn(GlobalContext);
-    if (context.Visuelembase.Commands.zl)
+    if (context.Visuelembase.Commands.IsRunning)
     {
       visibleRows = pzh(GlobalContext);
       // ptc means qwk saved an ID, and jsn finds the row that now holds it.
@@ -2186,7 +2186,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     bool value = false;
 
-    if (context.Visuelembase.Commands.zl)
+    if (context.Visuelembase.Commands.IsRunning)
     {
       // Variable row heights apply only in Ct.zl mode and only when qtx.pfn and qxl both agree.
       value = qtx.pfn(GlobalContext) && qxl(GlobalContext);
@@ -2791,7 +2791,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     short sortColumn = 0;
 
     gox.plz = false;
-    if (context.Visuelembase.Commands.zl)
+    if (context.Visuelembase.Commands.IsRunning)
     {
       rowCount = qwi(GlobalContext);
       visibleRows = pzh(GlobalContext);
@@ -3022,7 +3022,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       qcq(device, 3, GlobalContext);
     }
 
-    if (!context.Visuelembase.Commands.zl)
+    if (!context.Visuelembase.Commands.IsRunning)
     {
       textConverter.dxu(textBuffer, __Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short) (bufferSize + 1)), pra, GlobalContext);
       lastLine = qvq(GlobalContext);

@@ -1009,7 +1009,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cell = null;
 long color = (long)0;
 short lineCount = (short)0;
 base.spz(nb, GlobalContext);
-if(!f.Visuelembase.Commands.zl) {
+if(!f.Visuelembase.Commands.IsRunning) {
 lineCount = (short)(tld(GlobalContext));
 color = (long)((long)4294967295);
 index = (short)(int)(0);
@@ -1397,7 +1397,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString textId = ne
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg texts = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.Sgs dataBlock = null;
 dataBlock = sjr(GlobalContext);
-if(f.Visuelembase.Commands.zl) {
+if(f.Visuelembase.Commands.IsRunning) {
 visibleRows = (short)(snw(GlobalContext));
 if(sen) {
     lqe(GlobalContext);
@@ -1451,7 +1451,7 @@ lxe.lxg[(int)column].mcr.mct = (char[])(texts.np);
 }
 column = (short)(column + (short)1);
 }}
-if(f.Visuelembase.Commands.zl) {
+if(f.Visuelembase.Commands.IsRunning) {
 // Two calls with rsw 1 and 2 follow each other. A changed dov is kept masked to 32 bits, and sex
 // is then reset to -1.
 if((rwb(GlobalContext)) | (sev)) {
@@ -1803,9 +1803,9 @@ elementSize.Y = (short)((scaledRect.Items[(int)f.Visuelembase.Constants2.CornerB
 // The margin is a fraction, f.Visuelembase.Commands.cho, of the scaled element size. Example: a fraction
 // of 0.25 on a 400 pixel wide element gives a margin of 100. Without the chq setting, the frame
 // comes from the scaled rectangle and the vertical margin is doubled.
-margin.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Commands.cho * elementSize.X));
-margin.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Commands.cho * elementSize.Y));
-if(f.Visuelembase.Commands.chq) {
+margin.X = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Commands.Gain * elementSize.X));
+margin.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(f.Visuelembase.Commands.Gain * elementSize.Y));
+if(f.Visuelembase.Commands.IsEnabled) {
 frame.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(clientSize.__getDeepCopy(GlobalContext));
 } else {
 frame = f.Visuelembase.Cg(scaledRect, GlobalContext);
@@ -1940,7 +1940,7 @@ public override bool rwb(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContex
 __GlobalContext f = (__GlobalContext) GlobalContext;
 bool retValue = (bool)false;
 bool result = (bool)false;
-if(f.Visuelembase.Commands.zl) {
+if(f.Visuelembase.Commands.IsRunning) {
 result = (bool)((tjc.rpt(GlobalContext)) && (tlt(GlobalContext)));
 }
 retValue = (bool)(result);
@@ -1978,7 +1978,7 @@ short clickedColumn = (short)0;
 bool sortChanged = (bool)false;
 bool outsideView = (bool)false;
 hvc.rwq = (bool)(false);
-if(f.Visuelembase.Commands.zl) {
+if(f.Visuelembase.Commands.IsRunning) {
 alarmCount = (int)(tle(GlobalContext));
 visibleRows = (short)(snw(GlobalContext));
 // With no alarms, the selection is cleared with -1 and nothing else, including sorting, is done
@@ -2409,7 +2409,7 @@ rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cel
 f.Visuelembase.Commands.aqe.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, hxq.idd(GlobalContext), (bool)false, GlobalContext);
 spj(drawBuffer, (short)3, GlobalContext);
 }
-if(!f.Visuelembase.Commands.zl) {
+if(!f.Visuelembase.Commands.IsRunning) {
 formatter.fkz(buffer, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT((short)(bufferSize + (short)1)), sbs, GlobalContext);
 lineCount = (short)(tld(GlobalContext));
 rowIndex = (short)0;

@@ -201,9 +201,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void smc(int count, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			if (count >= 0 | !context.Visuelembase.Commands.zl)
+			if (count >= 0 | !context.Visuelembase.Commands.IsRunning)
 			{
-				if (context.Visuelembase.Commands.zl)
+				if (context.Visuelembase.Commands.IsRunning)
 				{
 					this.sul(GlobalContext);
 				}

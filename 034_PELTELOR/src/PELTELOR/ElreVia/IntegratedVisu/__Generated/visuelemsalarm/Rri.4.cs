@@ -265,7 +265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// a full redraw that gets past the early return.
 					kln(false, GlobalContext);
 				}
-				if (__gCtx.Visuelembase.Commands.zl)
+				if (__gCtx.Visuelembase.Commands.IsRunning)
 				{
 					elementRect = Data.GlobalData.ChartMath.re(sqo(GlobalContext), GlobalContext);
 					// The update area runs from the top-left corner (vn) to the bottom-right
@@ -310,7 +310,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					Data.GlobalData.ChartMath.bim(isModified, GlobalContext);
 				}
 				/*zuletzt muss der Bereich aktuallisiert werden*/
-				if (__gCtx.Visuelembase.Commands.zl)
+				if (__gCtx.Visuelembase.Commands.IsRunning)
 				{
 					renderer.ps(updateRect, GlobalContext);
 				}

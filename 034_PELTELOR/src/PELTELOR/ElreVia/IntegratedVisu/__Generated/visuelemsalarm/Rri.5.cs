@@ -257,7 +257,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// Headers are skipped when the element is narrower than 50 after the reserved width is
 			// subtracted, because they would not fit; this check runs only when the flag zl is
 			// false.
-			if (! __globalContext.Visuelembase.Commands.zl)
+			if (! __globalContext.Visuelembase.Commands.IsRunning)
 			{
 				width = (short)((Bounds.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X - Bounds.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopLeft)].X));
 				if (lkt(GlobalContext))
@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						if (rb(headerRect, renderContext, GlobalContext))
 						{
 							frameStyle = (Ds)(hxq.idd(GlobalContext).__getDeepCopy(GlobalContext));
-							if (__globalContext.Visuelembase.Commands.zl)
+							if (__globalContext.Visuelembase.Commands.IsRunning)
 							{
 								if (spl(column, GlobalContext))
 								{
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							}
 							
 							fontStyle = (TextStyle)(hxq.sad(GlobalContext).__getDeepCopy(GlobalContext));
-							if (__globalContext.Visuelembase.Commands.zl)
+							if (__globalContext.Visuelembase.Commands.IsRunning)
 							{
 								if (soq(column, GlobalContext))
 								{
@@ -680,7 +680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// The wide string mode is set before the calls to shr so any text handled during those
 			// calls is already treated as wide.
 			sbs = (long)(17L);
-			if (__globalContext.Visuelembase.Commands.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
+			if (__globalContext.Visuelembase.Commands.IsRunning & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				bff.kwh = (int)(__globalContext.Visuelemsalarm.Qfk.kwy);
 				shr(GlobalContext).ElementCall(this, Visualisation, bff, GlobalContext);
@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				shr(GlobalContext).ElementCall(this, Visualisation, bff, GlobalContext);
 			}
 			
-			if (__globalContext.Visuelembase.Commands.zl)
+			if (__globalContext.Visuelembase.Commands.IsRunning)
 			{
 				// The state array and the scroll position are reset so the first update sees every
 				// row as changed.
@@ -889,7 +889,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			int firstAcknowledgedRow = (int)(0);
 			
 			dataBlock = (Sgs)(sjr(GlobalContext));
-			if (__globalContext.Visuelembase.Commands.zl & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
+			if (__globalContext.Visuelembase.Commands.IsRunning & ! (object.ReferenceEquals(shr(GlobalContext), __globalContext.Visuelembase.Constants2.NullObject)))
 			{
 				if (! (rwb(GlobalContext)))
 				{

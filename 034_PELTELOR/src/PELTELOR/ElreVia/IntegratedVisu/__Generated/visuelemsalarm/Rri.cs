@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			hfe = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			
-			hfl = ___globalContext.Visuelembase.Commands.zj;
+			hfl = ___globalContext.Visuelembase.Commands.Texts;
 			
 			hfm = null;
 			
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// ElementCall only runs when the Ct.zl flag is set and shr returns something other
 			// than E.yd. The kwh command is set on bff before each call. The other ElementCall
 			// blocks below use the same guard.
-			if(___globalContext.Visuelembase.Commands.zl & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
+			if(___globalContext.Visuelembase.Commands.IsRunning & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
 			{
 				(bff.kwh) = ___globalContext.Visuelemsalarm.Qfk.rtd;
 				(shr(GlobalContext)).ElementCall(this, Visualisation, bff, GlobalContext);
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// Ct.zl flag is set.
 			nProcessedUserInput = (short)(0);
 			
-			if(___globalContext.Visuelembase.Commands.zl)
+			if(___globalContext.Visuelembase.Commands.IsRunning)
 			{
 				nProcessedUserInput = ske(GlobalContext);
 			}
@@ -498,7 +498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				hvc.rxs.rxy = (short)(0);
 			}
 			
-			if(___globalContext.Visuelembase.Commands.zl & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
+			if(___globalContext.Visuelembase.Commands.IsRunning & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
 			{
 				if(nProcessedUserInput == 1)
 				{
@@ -752,7 +752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			
 			alarmDataBlock = sjr(GlobalContext);
 			
-			if(___globalContext.Visuelembase.Commands.zl & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
+			if(___globalContext.Visuelembase.Commands.IsRunning & !(shr(GlobalContext) == ___globalContext.Visuelembase.Constants2.NullObject))
 			{
 				bWithoutCsAlarms = rwb(GlobalContext);
 				nNewTOfs = (long)(((uint)(cs(GlobalContext))));

@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 }
                 // The area saved here is the one passed to ps below. Both calls depend on the same
                 // Ct.zl flag, so the clip stays paired, provided zl does not change in between.
-                if(stGlobalContext.Visuelembase.Commands.zl)
+                if(stGlobalContext.Visuelembase.Commands.IsRunning)
                 {
                     stAbsRect = Data.GlobalData.ChartMath.re(CloneCurrentState( GlobalContext ), GlobalContext);
                     stAreaTmp.BottomRight = ((cmpvisuhandler.VisuPoint)stAbsRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     }
                     Data.GlobalData.ChartMath.bim( bEventsHovered, GlobalContext );
                 }
-                if(stGlobalContext.Visuelembase.Commands.zl )
+                if(stGlobalContext.Visuelembase.Commands.IsRunning )
                 {
                     CtrlBuff.ps( stAreaTmp, GlobalContext );
                 }

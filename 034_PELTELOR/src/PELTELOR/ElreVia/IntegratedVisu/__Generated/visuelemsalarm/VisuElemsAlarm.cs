@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			isFocusedAndRow = false;
 			focusRow = 0;
 			callParam = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmTableElementCallParam(GlobalContext);
-			if (OwnGlobalContext.Visuelembase.Commands.zl & (GetComplexCall(GlobalContext) != OwnGlobalContext.Visuelembase.Constants2.NullObject))
+			if (OwnGlobalContext.Visuelembase.Commands.IsRunning & (GetComplexCall(GlobalContext) != OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
 				alarmdt = GetTableData(GlobalContext);
 				ah = alarmdt as IAlarmScroller;
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			CompactRows(GlobalContext);
 			// The alarm class id is fixed at 17 for this element.
 			AlarmClassId = (long)(17);
-			if (OwnGlobalContext.Visuelembase.Commands.zl & (GetComplexCall(GlobalContext) != OwnGlobalContext.Visuelembase.Constants2.NullObject))
+			if (OwnGlobalContext.Visuelembase.Commands.IsRunning & (GetComplexCall(GlobalContext) != OwnGlobalContext.Visuelembase.Constants2.NullObject))
 			{
 				CallData.CallType = OwnGlobalContext.Visuelemsalarm.Sxq.njs;
 				GetComplexCall(GlobalContext).ElementCall(this, Visualisation, CallData, GlobalContext);
@@ -678,7 +678,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				CallData.CallType = OwnGlobalContext.Visuelemsalarm.Sxq.uzu;
 				GetComplexCall(GlobalContext).ElementCall(this, Visualisation, CallData, GlobalContext);
 			}
-			if (OwnGlobalContext.Visuelembase.Commands.zl )
+			if (OwnGlobalContext.Visuelembase.Commands.IsRunning )
 			{
 				Behavior.Initialize(GlobalContext);
 				SetFirstVisibleRow((short)(0), GlobalContext);

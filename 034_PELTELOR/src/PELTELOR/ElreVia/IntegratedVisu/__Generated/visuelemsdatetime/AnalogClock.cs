@@ -1390,7 +1390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             base.Update(GlobalContext);
             // When this flag is off, the clock never reads a time source and always shows the
             // fixed default time.
-            if (__globalcontext.Visuelembase.Commands.zl)
+            if (__globalcontext.Visuelembase.Commands.IsRunning)
             {
                 // timeSource.IsVisible selects the time source. When it is true the clock follows
                 // the local system time; when it is false it follows the bound variable.
@@ -2352,7 +2352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The slot is only taken when none is held and the flag that enables time reading is
             // set.
             if (((this.clientDataIndex == -1) 
-                        && __globalcontext.Visuelembase.Commands.zl))
+                        && __globalcontext.Visuelembase.Commands.IsRunning))
             {
                 this.clientDataIndex = 0;
             }
@@ -2421,7 +2421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             bool msg = false;
             if (((!(retain)) 
-                        && __globalcontext.Visuelembase.Commands.zl))
+                        && __globalcontext.Visuelembase.Commands.IsRunning))
             {
                 if ((this.clientDataIndex != -1))
                 {

@@ -1152,7 +1152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             short margin = 50;
             short halfMargin = (short)(margin / 2);
-            if (globals.Visuelembase.Commands.zl && IsDefaultRange(GlobalContext)) {
+            if (globals.Visuelembase.Commands.IsRunning && IsDefaultRange(GlobalContext)) {
             } else {
                 bounds = globals.Visuelembase.Cpi(WorkingRect, GlobalContext);
                 if (textStyle.Style == 0) {
@@ -1253,7 +1253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(70, "Registering clientspecific data of VisuFbElemDateRangeSelector failed "), globals.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
-            if (zoneHandle == -1 & globals.Visuelembase.Commands.zl) {
+            if (zoneHandle == -1 & globals.Visuelembase.Commands.IsRunning) {
                 zoneHandle = 0;
                 if (zoneHandle == -1) {
                     globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(83, "Visu.VisuFbElemDateRangeSelector.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
@@ -1262,7 +1262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             visuMode = globals.Visuelembase.Gi(GlobalContext);
             valueProvider.Initialize(visuMode, GlobalContext);
             syncedSelector.Range = rangeModel;
-            if (!globals.Visuelembase.Commands.zl) {
+            if (!globals.Visuelembase.Commands.IsRunning) {
                 // With timeScale 1 the visible span is scaled by 1000 once here, matching the
                 // finer unit that SetAbsolute selects.
                 if (timeScale == 1) {

@@ -192,7 +192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 __GlobalContext.Visuelembase.Hj(cell, slots, GlobalContext);
                 dayName.__MOVE(GetDayName(day, GlobalContext));
-                ProcessCell(dayName.value, control, slots, __GlobalContext.Visuelembase.Commands.zm, GlobalContext);
+                ProcessCell(dayName.value, control, slots, __GlobalContext.Visuelembase.Commands.IsPaused, GlobalContext);
                 cell.X += cell.Extra1;
                 // The width is switched after the sixth header cell is placed, so only the seventh
                 // cell uses lastWidth.
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The caption is built in the wide or narrow string form according to the zm flag. The
             // caption is month name, then DoubleSpaceText, then the year, appended with a 40
             // limit.
-            if (__GlobalContext.Visuelembase.Commands.zm)
+            if (__GlobalContext.Visuelembase.Commands.IsPaused)
             {
                 buffer = wideMonthText.value;
                 WriteMonthName(entry.Month, true, wideMonthText.value, GlobalContext);
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext.Visuelembase.Hj(area, slots, GlobalContext);
             // buffer aliases whichever month string was filled, so the drawing call sees the
             // completed caption.
-            Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, buffer, __GlobalContext.Visuelembase.Commands.zm, 5, drawn, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, buffer, __GlobalContext.Visuelembase.Commands.IsPaused, 5, drawn, Data, Data.PaintBuffer, GlobalContext);
             return result;
         }
         public override bool GetUpdateRects(Int16 clientId, IGlobalContext GlobalContext)

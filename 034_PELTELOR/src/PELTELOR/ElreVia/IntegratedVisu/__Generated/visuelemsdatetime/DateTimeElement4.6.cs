@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 currentMonth = __ConversionFunctions.UINT_TO_INT(DateValue.Month);
                 isCurrentYear = true;
             }
-            if (globals.Visuelembase.Commands.zm) {
+            if (globals.Visuelembase.Commands.IsPaused) {
                 text = wideText.value;
             }
             else {
@@ -547,7 +547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         currentSlots = ((ChildSlots)(slots.__getDeepCopy(GlobalContext)));
                     }
                     else {
-                        ProcessCell(text, control, slots, globals.Visuelembase.Commands.zm, GlobalContext);
+                        ProcessCell(text, control, slots, globals.Visuelembase.Commands.IsPaused, GlobalContext);
                     }
                     origin.X = ((short)((origin.X + BodyColumnStep)));
                     month = ((short)((month + 1)));
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 control = this.BuildCellState(( 5 ), GlobalContext);
                 if ((currentSlots.Items[1].X > 0)) {
                     this.WriteMonthName(__ConversionFunctions.INT_TO_UINT(currentMonth), false, text, GlobalContext);
-                    ProcessCell(text, control, currentSlots, globals.Visuelembase.Commands.zm, GlobalContext);
+                    ProcessCell(text, control, currentSlots, globals.Visuelembase.Commands.IsPaused, GlobalContext);
                 }
             }
             return result;

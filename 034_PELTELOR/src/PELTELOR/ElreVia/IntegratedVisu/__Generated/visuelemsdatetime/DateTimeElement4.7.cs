@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}
 				}
 			}
-			if ((f.Visuelembase.Commands.zm == true))
+			if ((f.Visuelembase.Commands.IsPaused == true))
 			{
 				o = q.value;
 				WriteMonthName(1, true, q.value, GlobalContext);
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			// r is a 32-bit measure of the first month caption; a change means the font or scale
 			// changed and the captions must be measured again.
-			r = f.Visuelembase.jjs(o, (f.Visuelembase.GetStringLength(o, GlobalContext) * f.Visuelembase.Commands.zn), GlobalContext) & 4294967295;
+			r = f.Visuelembase.jjs(o, (f.Visuelembase.GetStringLength(o, GlobalContext) * f.Visuelembase.Commands.ErrorCode), GlobalContext) & 4294967295;
 			if ((r != this.Calendar.StartTicks))
 			{
 				// A first measurement (StartTicks still zero) does not clear IsHeld; later changes
@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// measure in r changes again.
 			if (((this.Calendar.IsDirty == true) && (this.Calendar.IsHeld == false)))
 			{
-				if ((f.Visuelembase.Commands.zm == true))
+				if ((f.Visuelembase.Commands.IsPaused == true))
 				{
 					o = q.value;
 				}
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				n = 1;
 				while ((n <= 12))
 				{
-					if ((f.Visuelembase.Commands.zm == true))
+					if ((f.Visuelembase.Commands.IsPaused == true))
 					{
 						WriteMonthName(__Predefined.__ConversionFunctions.INT_TO_UINT(n), true, q.value, GlobalContext);
 					}
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					this.Calendar.Buffer[n - 1] = tmpWrapper_2.value;
 					n = (short)(n + 1);
 				}
-				if ((f.Visuelembase.Commands.zm == true))
+				if ((f.Visuelembase.Commands.IsPaused == true))
 				{
 					// A four-digit year string is measured as the width for any year caption.
 					q.__MOVE(__Predefined.__ConversionFunctions.INT_TO_STRING(2015));
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				ConvertedIECCode.ShortWrapper tmpWrapper_3_1 = new ConvertedIECCode.ShortWrapper(0);
 				this.Measurer.MeasureStringApproximately(GetDayValues(GlobalContext), o, 0, Style.Element.rg.aha.GetString(), Style.Element.rg.ahb, Style.Element.rg.agl, 0, tmpWrapper_2_1, tmpWrapper_3_1,GlobalContext);
 				this.Calendar.Buffer[this.LeadingSlot] = tmpWrapper_2_1.value;
-				if ((f.Visuelembase.Commands.zm == true))
+				if ((f.Visuelembase.Commands.IsPaused == true))
 				{
 					q.__MOVE(__GlobalContext.DoubleSpaceText);
 				}
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				ConvertedIECCode.ShortWrapper tmpWrapper_3_2 = new ConvertedIECCode.ShortWrapper(0);
 				this.Measurer.MeasureStringApproximately(GetDayValues(GlobalContext), o, 0, Style.Element.rg.aha.GetString(), Style.Element.rg.ahb, Style.Element.rg.agl, 0, tmpWrapper_2_2, tmpWrapper_3_2,GlobalContext);
 				this.Calendar.Buffer[this.HighlightRow] = tmpWrapper_2_2.value;
-				if ((f.Visuelembase.Commands.zm == true))
+				if ((f.Visuelembase.Commands.IsPaused == true))
 				{
 					q.__MOVE(__GlobalContext.SpacedDashText);
 				}

@@ -275,7 +275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bool AttachVisualisation = default(bool);
 		
 		    Visualisation = visualisation;
-		    if ((ClientIndex == -1) & GlobalContextLocal.Visuelembase.Commands.zl)
+		    if ((ClientIndex == -1) & GlobalContextLocal.Visuelembase.Commands.IsRunning)
 		    {
 		        ClientIndex = 0;
 		        if (ClientIndex == -1)
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		            GlobalContextLocal.Visuelembase.Gb(new __Predefined.__IecString(74, "Visu.VisuFbCalendarBase.Initialize: Registering clientspecific data failed"), GlobalContextLocal.Cmplog.EventFlags.FlagC, GlobalContext);
 		        } 				
 		    } 
-		    if ((SecondClientRegistrationState == -1) & GlobalContextLocal.Visuelembase.Commands.zl)
+		    if ((SecondClientRegistrationState == -1) & GlobalContextLocal.Visuelembase.Commands.IsRunning)
 		    {
 		        SecondClientRegistrationState = 0;
 		        if (SecondClientRegistrationState == -1)

@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				this.CurrentValue = 2105;
 				if(!ReferenceEquals(this.Animator, __defaultGlobContext.Visuelembase.Constants2.NullObject))
 				{
-					if(__defaultGlobContext.Visuelembase.Commands.zl)
+					if(__defaultGlobContext.Visuelembase.Commands.IsRunning)
 					{
 						valueType = this.Animator.ResolveType(GlobalContext);
 					}

@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 lastIndex = this.Column;
             }
 
-            if (!globalContext.Visuelembase.Commands.zl)
+            if (!globalContext.Visuelembase.Commands.IsRunning)
             {
                 this.State.Format.__MOVE(globalContext.Visuelembase.ukw(this.FormatString, globalContext));
                 // A single fallback text replaces the cells only when there is exactly one cell;
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // Each cell is drawn from a deep copy of its slot, so the Y adjustments below
                     // do not change the stored child bounds.
                     cellBounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)this.ChildElements[index].__getDeepCopy(GlobalContext);
-                    if (!globalContext.Visuelembase.Commands.zl)
+                    if (!globalContext.Visuelembase.Commands.IsRunning)
                     {
                         entryStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeElement7)this.Style.zei.__getDeepCopy(GlobalContext);
                     }
@@ -231,7 +231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         colors.PrimaryColor = (long)(entryStyle.Offset & 0xFFFFFFFF);
                     }
                     this.Data.GlobalData.ChartMath.qj(cellBounds, entryStyle.Kind, look, colors, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
-                    if (!globalContext.Visuelembase.Commands.zl)
+                    if (!globalContext.Visuelembase.Commands.IsRunning)
                     {
                         this.Data.GlobalData.ChartMath.rz(cellBounds, entryStyle.Element, this.Cells[index].Text.value, true, 5L, drawFlag, this.Data, this.Data.PaintBuffer, globalContext);
                     }
@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             // The open state of the dropdown is considered only when zl is set; otherwise the
             // range is built as closed.
-            if (!globalContext.Visuelembase.Commands.zl)
+            if (!globalContext.Visuelembase.Commands.IsRunning)
             {
                 colors = this.BuildValueRange(false, GlobalContext);
             }

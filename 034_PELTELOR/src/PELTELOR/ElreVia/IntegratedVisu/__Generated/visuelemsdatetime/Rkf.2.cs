@@ -905,7 +905,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			rdo(GlobalContext);
 			// Client-specific registration is tried only while rbd is -1 and Ct.zl is set. rbd is
 			// then set to 0, so the attempt is never repeated.
-			if((((rbd == -1) && (__globalcontext.Visuelembase.Commands.zl == true)))) {
+			if((((rbd == -1) && (__globalcontext.Visuelembase.Commands.IsRunning == true)))) {
 				rbd = 0;
 				if((rbd == -1)) {
 					__globalcontext.Visuelembase.Gb(new __IecString(83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), __globalcontext.Cmplog.EventFlags.FlagC, GlobalContext);

@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     cellText.__MOVE(this.rkt[cellIndex].rny.npv(sampleTime, 0, 0, this.rks, GlobalContext));
                     // The byte count is Bs times Ct.zn. The text hashed here is the formatted
                     // sample, not any stored cell rnt.
-                    partChecksum = __glob.Visuelembase.fqe(textBuffer,__glob.Visuelembase.GetStringLength(textBuffer, GlobalContext) * __glob.Visuelembase.Commands.zn, GlobalContext) & 4294967295L;
+                    partChecksum = __glob.Visuelembase.fqe(textBuffer,__glob.Visuelembase.GetStringLength(textBuffer, GlobalContext) * __glob.Visuelembase.Commands.ErrorCode, GlobalContext) & 4294967295L;
                     checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,partChecksum, GlobalContext) & 4294967295L;
                 }
             }
@@ -546,7 +546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             this.rpt(GlobalContext);
                             if (!(this.rag == __glob.Visuelembase.Constants2.NullObject))
                             {
-                                if (__glob.Visuelembase.Commands.zl)
+                                if (__glob.Visuelembase.Commands.IsRunning)
                                 {
                                     __glob.Visuelembase.Commands.aqh.bbp(this,Data, GlobalContext);
                                 }
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString sampleText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("0");
             char[] sampleChars = sampleText.value;
-            this.rkw = this.Data.GlobalData.ChartMath.aui(this.rki.rkk.rg,sampleChars, __glob.Visuelembase.Commands.zm,this.Data.PaintBuffer, GlobalContext);
+            this.rkw = this.Data.GlobalData.ChartMath.aui(this.rki.rkk.rg,sampleChars, __glob.Visuelembase.Commands.IsPaused,this.Data.PaintBuffer, GlobalContext);
         }
         /// <summary>
         /// Draws the arrow triangle inside rlw. While Rrf.rrg is set, rlw is first filled with the

@@ -35,7 +35,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		kkh = GF.Visuelembase.Gi( GlobalContext );
 		uku( GlobalContext );
 		ukq( GlobalContext );
-		if ( uhu == -1 & GF.Visuelembase.Commands.zl )
+		if ( uhu == -1 & GF.Visuelembase.Commands.IsRunning )
 		{
 			uhu = 0;
 			if ( uhu == -1 )
@@ -150,7 +150,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				k.__MOVE( S1 );
 				// The character count from Bs is multiplied by Ct.zn to give the length passed to
 				// gyw.
-				m = GF.Visuelembase.gyw( j, GF.Visuelembase.GetStringLength( j, GlobalContext ) * GF.Visuelembase.Commands.zn, GlobalContext ) & 4294967295L;
+				m = GF.Visuelembase.gyw( j, GF.Visuelembase.GetStringLength( j, GlobalContext ) * GF.Visuelembase.Commands.ErrorCode, GlobalContext ) & 4294967295L;
 				i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;
 			}
 		}
@@ -559,7 +559,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString j = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( "0" );
 		char[] k = j.value;
 		// Uses the cell font urb.rg and the text "0" as the sample for ust.
-		ust = Data.GlobalData.ChartMath.aui( uqz.urb.rg, k, GF.Visuelembase.Commands.zm, Data.PaintBuffer, GlobalContext );
+		ust = Data.GlobalData.ChartMath.aui( uqz.urb.rg, k, GF.Visuelembase.Commands.IsPaused, Data.PaintBuffer, GlobalContext );
 	}
 	
 	

@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 else {
                     lastField = this.uss;
                 }
-                if (!(g.Visuelembase.Commands.zl)) {
+                if (!(g.Visuelembase.Commands.IsRunning)) {
                     this.uqy.__MOVE(this.qei);
                     if (lastField == 0) {
                         // A format string whose first character is 0 shows the default-format
@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         fieldRect = (ChildSlots)(this.url[field]).__getDeepCopy(GlobalContext);
                         // Without Ct.zl every field uses urb, so the selected field gets no
                         // separate style.
-                        if (!(g.Visuelembase.Commands.zl)) {
+                        if (!(g.Visuelembase.Commands.IsRunning)) {
                             style = (Urc)this.uqz.urb.__getDeepCopy(GlobalContext);
                         }
                         else if (field == this.ugv.utd) {
@@ -631,7 +631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 this.uwo(GlobalContext);
                                 // Registers with bbp only under Ct.zl and when ugv is not E.yd.
                                 if ((object)this.ugv != g.Visuelembase.Constants2.NullObject) {
-                                    if (g.Visuelembase.Commands.zl) 
+                                    if (g.Visuelembase.Commands.IsRunning) 
                                     {
                                         g.Visuelembase.Commands.aqh.bbp(this, this.Data, GlobalContext);
                                     }

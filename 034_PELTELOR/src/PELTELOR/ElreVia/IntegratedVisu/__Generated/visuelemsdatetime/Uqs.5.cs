@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Int16 drawState = (Int16)0;
             // Without zl the normal colours are always used; with zl, the colours follow bit uyd
             // of usz.
-            if (!context.Visuelembase.Commands.zl)
+            if (!context.Visuelembase.Commands.IsRunning)
             {
                 colors = uxv(false, GlobalContext);
             }
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 colors = uxv((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) != 0, GlobalContext);
             }
             drawState = (Int16)1;
-            if (!context.Visuelembase.Commands.zl)
+            if (!context.Visuelembase.Commands.IsRunning)
             {
                 if (utf.utm == 1)
                 {
@@ -470,7 +470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 return;
             }
-            if (context.Visuelembase.Commands.zl & usu == (Int16)0)
+            if (context.Visuelembase.Commands.IsRunning & usu == (Int16)0)
             {
                 return;
             }
@@ -491,7 +491,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 lastIndex = (Int16)(uss - 1);
             }
-            if (!context.Visuelembase.Commands.zl)
+            if (!context.Visuelembase.Commands.IsRunning)
             {
                 index = (Int16)0;
                 while (!(index > lastIndex))
@@ -692,7 +692,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         // When zl is set, the width measured by uwy or uwv replaces the default,
                         // and each kind is measured at most once per call because -1 marks "not
                         // yet measured".
-                        if (context.Visuelembase.Commands.zl)
+                        if (context.Visuelembase.Commands.IsRunning)
                         {
                             if (widthType47 == (Int16)(-1))
                             {
@@ -710,7 +710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         {
                             uub = true;
                             uuc = variableIndex;
-                            if (context.Visuelembase.Commands.zl)
+                            if (context.Visuelembase.Commands.IsRunning)
                             {
                                 if (widthType46 == (Int16)(-1))
                                 {
@@ -728,7 +728,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 uub = true;
                                 uuf = variableIndex;
-                                if (context.Visuelembase.Commands.zl)
+                                if (context.Visuelembase.Commands.IsRunning)
                                 {
                                     if (widthType42 == (Int16)(-1))
                                     {
@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 {
                                     uub = true;
                                     uue = variableIndex;
-                                    if (context.Visuelembase.Commands.zl)
+                                    if (context.Visuelembase.Commands.IsRunning)
                                     {
                                         if (widthType41 == (Int16)(-1))
                                         {

@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // Runs once after either width or height becomes nonzero, because usx is
                     // cleared at the end. The child's bounds are updated even when Ct.zl is false.
                     if (((Position.Extra1 != 0)  | (Position.Extra2 != 0) )  & usx) {
-                        if (__globalContext.Visuelembase.Commands.zl) {
+                        if (__globalContext.Visuelembase.Commands.IsRunning) {
                             if (((object)jag != __globalContext.Visuelembase.Constants2.NullObject)) {
                                 // A default format is filled in only when uqy is empty, so a
                                 // configured format is never overwritten. Types 7 and 32 share "dd
@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     // The uyf bit makes this an initial read that runs only while the bit is
                     // clear. XOR sets the bit, and & 255 keeps usz within one byte.
-                    if (__globalContext.Visuelembase.Commands.zl  & ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyf) == 0) ) {
+                    if (__globalContext.Visuelembase.Commands.IsRunning  & ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyf) == 0) ) {
                         ugv.usz = (short)((short)((ugv.usz ^  __globalContext.Visuelemsdatetime.Uyc.uyf))  & 255);
                         if (((object)jag != __globalContext.Visuelembase.Constants2.NullObject)  & usw) {
                             // The stamp is kept as an unsigned 32-bit value. Zero means no value,
@@ -127,7 +127,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         ugv.utc = gs & 65535;
                         uvm(ugv.uta, ugv.utb, ugv.utc, GlobalContext);
                     }
-                    if (__globalContext.Visuelembase.Commands.zl) {
+                    if (__globalContext.Visuelembase.Commands.IsRunning) {
                         if (nlk(GlobalContext)) {
                             if ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyb) != 0) {
                                 uuv(13, (long)0, GlobalContext);
@@ -214,7 +214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         gxr =  (visuelembase.Ef)gwe.Target.__getDeepCopy(GlobalContext);
                         IsEnabled = !gxr.ue;
                     }
-                    if (uub  & __globalContext.Visuelembase.Commands.zl) {
+                    if (uub  & __globalContext.Visuelembase.Commands.IsRunning) {
                         if ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyb) == 0) {
                             SystemTimeExt.bpd = 1;
                             SystemTimeExt.bpc = 10;

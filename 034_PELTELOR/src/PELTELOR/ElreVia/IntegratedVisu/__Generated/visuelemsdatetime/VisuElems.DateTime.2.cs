@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}//END_IF
 			// When zl is off, rpa runs again regardless of the bounds check. In that case it can
 			// run twice in one call.
-			if (!(__globalcontext.Visuelembase.Commands.zl))
+			if (!(__globalcontext.Visuelembase.Commands.IsRunning))
 			{
 				rpa(GlobalContext);
 			}//END_IF
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The message check runs only when lastIndex is 0. When zl is off, rkh is first reset
 			// from nnu. An empty format string then shows the default-format note. Bit 0 of nnp,
 			// in either mode, shows the placeholder note instead.
-			if (!(__globalcontext.Visuelembase.Commands.zl))
+			if (!(__globalcontext.Visuelembase.Commands.IsRunning))
 			{
 				rkh.__MOVE(nnu);
 				if (lastIndex == (short)(0))
@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				for(index = 0; index <= lastIndex; index++)
 				{
 					cellRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rku[(int)index].__getDeepCopy(GlobalContext);
-					if (!(__globalcontext.Visuelembase.Commands.zl))
+					if (!(__globalcontext.Visuelembase.Commands.IsRunning))
 					{
 						style = (Rkl)rki.rkk.__getDeepCopy(GlobalContext);
 					}//END_IF
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					fillStyle.SecondaryColor = style.kjg & 4294967295L;
 					fillStyle.PrimaryColor = style.PrimaryColor & 4294967295L;
 					Data.GlobalData.ChartMath.rv(cellRect,style.qzp,lineStyle,fillStyle,Data,Data.PaintBuffer,GlobalContext);
-					if (!(__globalcontext.Visuelembase.Commands.zl))
+					if (!(__globalcontext.Visuelembase.Commands.IsRunning))
 					{
 						Data.GlobalData.ChartMath.DrawText(cellRect,style.rg,rkt[(int)index].rnt.value,true,5L,Data,Data.PaintBuffer,GlobalContext);
 					}//END_IF

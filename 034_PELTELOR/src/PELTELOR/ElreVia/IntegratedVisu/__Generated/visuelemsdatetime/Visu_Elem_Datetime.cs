@@ -12,14 +12,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             __GlobalContext _Global = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             short state = 0;
-            if (!_Global.Visuelembase.Commands.zl) {
+            if (!_Global.Visuelembase.Commands.IsRunning) {
                 colors = this.rqz(false, GlobalContext);
             }
             else {
                 colors = this.rqz(!((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rrg) == 0), GlobalContext);
             }
             state = 1;
-            if (!_Global.Visuelembase.Commands.zl) {
+            if (!_Global.Visuelembase.Commands.IsRunning) {
                 if ((this.rlk.rlr == 1)) {
                     if ((this.rlk.jfe.rln == 0)) {
                         state = 0;
@@ -227,7 +227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if ((this.rmg.status & 1) != 0) {
                 return;
             }
-            if ((_Global.Visuelembase.Commands.zl && (this.rkx == 0))) {
+            if ((_Global.Visuelembase.Commands.IsRunning && (this.rkx == 0))) {
                 return;
             }
             if (!this.rki.hwe.baq) {
@@ -244,7 +244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             else {
                 lastIndex = ((short)((this.rkv - 1)));
             }
-            if (!_Global.Visuelembase.Commands.zl) {
+            if (!_Global.Visuelembase.Commands.IsRunning) {
                 index = 0;
                 for (; (index <= lastIndex); index = ((short)((index + 1)))) {
                     weightSum = ((short)((weightSum + this.rkt[((int)(index))].npf)));
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     if ((this.rkt[((int)(componentIndex))].rny.rmi[0].noa == 47)) {
                         this.rng = true;
                         this.rni = componentIndex;
-                        if (_Global.Visuelembase.Commands.zl) {
+                        if (_Global.Visuelembase.Commands.IsRunning) {
                             // Each code's width is computed at most once per call and reused for
                             // later parts with that code. A result of -1 keeps the weight from
                             // rql.
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         if ((this.rkt[((int)(componentIndex))].rny.rmi[0].noa == 46)) {
                             this.rng = true;
                             this.rnh = componentIndex;
-                            if (_Global.Visuelembase.Commands.zl) {
+                            if (_Global.Visuelembase.Commands.IsRunning) {
                                 if ((width46 == -1)) {
                                     width46 = this.rqd(46, GlobalContext);
                                 }
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             if ((this.rkt[((int)(componentIndex))].rny.rmi[0].noa == 42)) {
                                 this.rng = true;
                                 this.rnk = componentIndex;
-                                if (_Global.Visuelembase.Commands.zl) {
+                                if (_Global.Visuelembase.Commands.IsRunning) {
                                     if ((width42 == -1)) {
                                         width42 = this.rqa(42, GlobalContext);
                                     }
@@ -468,7 +468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 if ((this.rkt[((int)(componentIndex))].rny.rmi[0].noa == 41)) {
                                     this.rng = true;
                                     this.rnj = componentIndex;
-                                    if (_Global.Visuelembase.Commands.zl) {
+                                    if (_Global.Visuelembase.Commands.IsRunning) {
                                         if ((width41 == -1)) {
                                             width41 = this.rqa(41, GlobalContext);
                                         }
@@ -549,7 +549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if ((((this.Position.Extra1 != 0) 
                         || (this.Position.Extra2 != 0)) 
                         && this.rla)) {
-                if (_Global.Visuelembase.Commands.zl) {
+                if (_Global.Visuelembase.Commands.IsRunning) {
                     if (!((object)this.hds == _Global.Visuelembase.Constants2.NullObject)) {
                         // An empty format gets a default chosen by the variable type in rkr.
                         if ((this.rkh.getCharacter(0) == 0)) {
@@ -591,7 +591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // Runs once per element. The XOR sets rri because the branch is entered only while it
             // is clear.
-            if ((_Global.Visuelembase.Commands.zl && ((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rri) == 0))) {
+            if ((_Global.Visuelembase.Commands.IsRunning && ((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rri) == 0))) {
                 this.rag.rlc = ((short)(((short)((this.rag.rlc ^ _Global.Visuelemsdatetime.Rrf.rri)) & ((short)(255)))));
                 if ((!((object)this.hds == _Global.Visuelembase.Constants2.NullObject) && this.rkz)) {
                     currentValue = (this.hds.bvw(GlobalContext) & 4294967295);
@@ -620,7 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 this.rag.rlf = (auxSecond & 65535);
                 this.ros(this.rag.rld, this.rag.rle, this.rag.rlf, GlobalContext);
             }
-            if (_Global.Visuelembase.Commands.zl) {
+            if (_Global.Visuelembase.Commands.IsRunning) {
                 if (this.ldz(GlobalContext)) {
                     if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) != 0)) {
                         this.rob(13, 0, GlobalContext);
@@ -714,7 +714,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // The fixed sample date is formatted with the first part found in the order rnj, rnh,
             // rnk, rni.
-            if ((this.rng && _Global.Visuelembase.Commands.zl)) {
+            if ((this.rng && _Global.Visuelembase.Commands.IsRunning)) {
                 if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) == 0)) {
                     sampleDate.bpd = 1;
                     sampleDate.bpc = 10;

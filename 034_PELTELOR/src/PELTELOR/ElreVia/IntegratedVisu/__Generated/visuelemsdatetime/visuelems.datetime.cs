@@ -92,7 +92,7 @@ vym.vyx = boundDate;
 }
 }
 }
-if (globals.Visuelembase.Commands.zm) {
+if (globals.Visuelembase.Commands.IsPaused) {
 text = alternateString.value;
 wcc((int)1, true, alternateString.value, GlobalContext);
 } else {
@@ -101,7 +101,7 @@ wcc((int)1, true, defaultString.value, GlobalContext);
 }
 // The key mixes the text with the font scale Ct.zn, so a change in either clears vzh and forces
 // the widths to be measured again; the first key seen (vzi still 0) does not clear it.
-textKey = (long)globals.Visuelembase.idk(text, globals.Visuelembase.GetStringLength(text, GlobalContext) * globals.Visuelembase.Commands.zn, GlobalContext) & 0xFFFFFFFF;
+textKey = (long)globals.Visuelembase.idk(text, globals.Visuelembase.GetStringLength(text, GlobalContext) * globals.Visuelembase.Commands.ErrorCode, GlobalContext) & 0xFFFFFFFF;
 if (!(textKey == vym.vzi)) {
 if (vym.vzi != 0) {
 vym.vzh = false;
@@ -111,14 +111,14 @@ vym.vzi = (long)textKey & 0xFFFFFFFF;
 // Measures once per key: vzh is set at the end, so the block reruns only after the key changes;
 // slots 0 to 11 of vzg hold month widths, was, wat and wau hold year and separator widths.
 if (vym.qwm & !vym.vzh) {
-if (globals.Visuelembase.Commands.zm) {
+if (globals.Visuelembase.Commands.IsPaused) {
 text = alternateString.value;
 } else {
 text = defaultString.value;
 }
 month = 1;
 for(;!(month > 12); month++) {
-if (globals.Visuelembase.Commands.zm) {
+if (globals.Visuelembase.Commands.IsPaused) {
 wcc(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(month), true, alternateString.value, GlobalContext);
 } else {
 wcc(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(month), true, defaultString.value, GlobalContext);
@@ -128,7 +128,7 @@ PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper monthHeight = new PELTELOR.ElreVi
 ukt.MeasureStringApproximately(qxi(GlobalContext), text, 0, vxc.vxe.rg.aha.GetString(), vxc.vxe.rg.ahb, vxc.vxe.rg.agl, 0, monthWidth, monthHeight, GlobalContext);
 vym.vzg[month-1] = monthWidth.value;
 }
-if (globals.Visuelembase.Commands.zm) {
+if (globals.Visuelembase.Commands.IsPaused) {
 alternateString.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(2015));
 } else {
 defaultString.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(2015));
@@ -139,7 +139,7 @@ PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper yearHeight = new PELTELOR.ElreVia
 // __MOVE is expected to fill that same array before the call.
 ukt.MeasureStringApproximately(qxi(GlobalContext), text, 0, vxc.vxe.rg.aha.GetString(), vxc.vxe.rg.ahb, vxc.vxe.rg.agl, 0, yearWidth, yearHeight, GlobalContext);
 vym.vzg[was] = yearWidth.value;
-if (globals.Visuelembase.Commands.zm) {
+if (globals.Visuelembase.Commands.IsPaused) {
 alternateString.__MOVE(__GlobalContext.__lit97);
 } else {
 defaultString.__MOVE(__GlobalContext.__lit97);
@@ -148,7 +148,7 @@ PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper firstSeparatorWidth = new PELTELO
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper firstSeparatorHeight = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 ukt.MeasureStringApproximately(qxi(GlobalContext), text, 0, vxc.vxe.rg.aha.GetString(), vxc.vxe.rg.ahb, vxc.vxe.rg.agl, 0, firstSeparatorWidth, firstSeparatorHeight, GlobalContext);
 vym.vzg[wat] = firstSeparatorWidth.value;
-if (globals.Visuelembase.Commands.zm) {
+if (globals.Visuelembase.Commands.IsPaused) {
 alternateString.__MOVE(__GlobalContext.__lit98);
 } else {
 defaultString.__MOVE(__GlobalContext.__lit98);

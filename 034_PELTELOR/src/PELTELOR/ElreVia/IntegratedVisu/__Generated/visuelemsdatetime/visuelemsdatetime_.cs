@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         != 0)) {
                 return;
             }
-            if ((ctx.Visuelembase.Commands.zl 
+            if ((ctx.Visuelembase.Commands.IsRunning 
                         & (this.Depth == 0))) {
                 return;
             }
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             else {
                 lastCell = ((short)((this.Column - 1)));
             }
-            if ((ctx.Visuelembase.Commands.zl == false)) {
+            if ((ctx.Visuelembase.Commands.IsRunning == false)) {
                 index = 0;
                 for (; (index <= lastCell); index = ((short)((index + 1)))) {
                     weightSum = ((short)((weightSum + this.Cells[index].Alignment)));
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     if ((this.DataSource.Segments[segment].vrn == 47)) {
                         this.HasSegmentMarks = true;
                         this.FirstPosition = fieldIndex;
-                        if (ctx.Visuelembase.Commands.zl) {
+                        if (ctx.Visuelembase.Commands.IsRunning) {
                             if ((firstWidth == -1)) {
                                 firstWidth = this.GetMaxFieldWidth(47, GlobalContext);
                             }
@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         if ((this.DataSource.Segments[segment].vrn == 46)) {
                             this.HasSegmentMarks = true;
                             this.DotPosition = fieldIndex;
-                            if (ctx.Visuelembase.Commands.zl) {
+                            if (ctx.Visuelembase.Commands.IsRunning) {
                                 if ((dotWidth == -1)) {
                                     dotWidth = this.GetMaxFieldWidth(46, GlobalContext);
                                 }
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             if ((this.DataSource.Segments[segment].vrn == 42)) {
                                 this.HasSegmentMarks = true;
                                 this.Bottom = fieldIndex;
-                                if (ctx.Visuelembase.Commands.zl) {
+                                if (ctx.Visuelembase.Commands.IsRunning) {
                                     if ((bottomWidth == -1)) {
                                         bottomWidth = this.GetMaxDayNameLength(42, GlobalContext);
                                     }
@@ -441,7 +441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 if ((this.DataSource.Segments[segment].vrn == 41)) {
                                     this.HasSegmentMarks = true;
                                     this.CurrentIndex = fieldIndex;
-                                    if (ctx.Visuelembase.Commands.zl) {
+                                    if (ctx.Visuelembase.Commands.IsRunning) {
                                         if ((currentWidth == -1)) {
                                             currentWidth = this.GetMaxDayNameLength(41, GlobalContext);
                                         }
@@ -493,7 +493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             short width = default(short);
             __IecString format = new __IecString();
             if ((((object)(this.Animator)) != ctx.Visuelembase.Constants2.NullObject)) {
-                if ((ctx.Visuelembase.Commands.zl && (this.State.IsReadOnly == false))) {
+                if ((ctx.Visuelembase.Commands.IsRunning && (this.State.IsReadOnly == false))) {
                     if ((this.GetScaledValue(GlobalContext) != 0)) {
                         this.State.IsReadOnly = true;
                     }
@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // Delay 29 means the type is not resolved yet. While ResolveType still reports 29,
                 // the refresh stops here and tries again next cycle.
                 if ((this.State.Delay == 29)) {
-                    if (ctx.Visuelembase.Commands.zl) {
+                    if (ctx.Visuelembase.Commands.IsRunning) {
                         typeState = this.Animator.ResolveType(GlobalContext);
                     }
                     else {
@@ -571,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // A zero-size element is not formatted at all.
             if (((this.Position.Extra1 != 0) 
                         || (this.Position.Extra2 != 0))) {
-                if (ctx.Visuelembase.Commands.zl) {
+                if (ctx.Visuelembase.Commands.IsRunning) {
                     if (this.IsEditable(GlobalContext)) {
                         format.__MOVE(ctx.Visuelembase.ukw(this.FormatString, GlobalContext));
                         // The format is rebuilt when it differs from the current one and is not
@@ -628,7 +628,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 & 255)));
                 }
             }
-            if ((((ctx.Visuelembase.Commands.zl 
+            if ((((ctx.Visuelembase.Commands.IsRunning 
                         && ((this.State.Index & ctx.Visuelemsdatetime.Zlt.zlw) 
                         == 0)) 
                         || formatChanged))) {
@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 & 65535)));
                 this.RefreshCellTexts(this.State.TimerState, this.State.Year, this.State.Month, GlobalContext);
             }
-            if (ctx.Visuelembase.Commands.zl) {
+            if (ctx.Visuelembase.Commands.IsRunning) {
                 focused = this.IsFocused(GlobalContext);
                 // Gaining focus ends any segment edit still open by sending an enter key (13), and
                 // clears the selection.
@@ -784,7 +784,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     this.IsVisible(GlobalContext);
                 }
             }
-            if ((this.HasSegmentMarks && ctx.Visuelembase.Commands.zl)) {
+            if ((this.HasSegmentMarks && ctx.Visuelembase.Commands.IsRunning)) {
                 if (((this.State.Index & ctx.Visuelemsdatetime.Zlt.zls) 
                             == 0)) {
                     // A fixed sample date is formatted, so the caption changes only when the

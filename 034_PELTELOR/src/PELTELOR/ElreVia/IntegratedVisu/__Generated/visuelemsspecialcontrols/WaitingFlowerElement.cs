@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       bool vc = false;
       long checksum = 0;
       // The result is true when Toggle.IsEnabled is false or Ct.zl is false.
-      vc = ((!Toggle.IsEnabled) | !__Global.Visuelembase.Commands.zl);
+      vc = ((!Toggle.IsEnabled) | !__Global.Visuelembase.Commands.IsRunning);
       return vc;
     }
     
@@ -634,7 +634,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       bool vc = false;
       Visualisation = adv;
       // Registration is attempted only once, while the index is -1 and Ct.zl is set.
-      if (((RegistrationIndex == (-1)) & __Global.Visuelembase.Commands.zl))
+      if (((RegistrationIndex == (-1)) & __Global.Visuelembase.Commands.IsRunning))
       {
         RegistrationIndex = 0;
         if ((RegistrationIndex == (-1)))
@@ -706,7 +706,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       __loc_rz.PrimaryColor = ((long)(__loc_rz.SecondaryColor));
       __loc_uz.SecondaryColor = (OriginPoint.SecondaryColor & 4294967295);
       __loc_uz.PrimaryColor = (OriginPoint.SecondaryColor & 4294967295);
-      if (__Global.Visuelembase.Commands.zl)
+      if (__Global.Visuelembase.Commands.IsRunning)
       {
         // When Ct.zl is false, the head stays at petal 0.
         __loc_ubnd = Spinner.IntValue;

@@ -835,7 +835,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			glx(GlobalContext);
 			gji(GlobalContext);
 			gdg=((bool)(((gbh||gbi) && ((((2*gfr)>amg.Extra2) ||((2*gfr)>amg.Extra1))))));
-			if(h.Visuelembase.Commands.zl && goj(GlobalContext)){
+			if(h.Visuelembase.Commands.IsRunning && goj(GlobalContext)){
 				bff.gbt=((short)(gfs+gje(((short)(0)),GlobalContext)-1));
 				bff.gbq=h.Visuelemswincontrols.Abv.gcf;
 				gfn.ElementCall(((IVisualElementIEC)(this)),amm,((object)(bff)),GlobalContext);
@@ -1225,7 +1225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(ami.GlobalData.ChartMath.rt(fvp,GlobalContext)){
 					fvq=((bool)(true));
 				}
-				if(((gfn))!=h.Visuelembase.Constants2.NullObject && ((ggy(GlobalContext)>0)) &&h.Visuelembase.Commands.zl){
+				if(((gfn))!=h.Visuelembase.Constants2.NullObject && ((ggy(GlobalContext)>0)) &&h.Visuelembase.Commands.IsRunning){
 					fvr=gbd.cs(GlobalContext)&4294967295;
 					fvs=gbc.cs(GlobalContext)&4294967295;
 					// A change in column scroll forces gdi to be found again on the next pass,
@@ -1838,7 +1838,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							
 							if(((dur))!=h.Visuelembase.Constants2.NullObject){
 								
-								fls=h.Visuelembase.Commands.zt;
+								fls=h.Visuelembase.Commands.SourceBuffer;
 								flt=h.Visuelembase.Constants2.DefaultTimeout&4294967295;
 								dur.ev=dtw;
 								dur.ew=fls;
@@ -1850,7 +1850,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								fls=dur.ew;
 								flt=dur.ex;
 							}
-							ami.GlobalData.ChartMath.rz(amh,gnh(GlobalContext).Font,dtw.np,h.Visuelembase.Commands.zm,((gnh(GlobalContext).Style|((long)(gnh(GlobalContext).Size)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
+							ami.GlobalData.ChartMath.rz(amh,gnh(GlobalContext).Font,dtw.np,h.Visuelembase.Commands.IsPaused,((gnh(GlobalContext).Style|((long)(gnh(GlobalContext).Size)))),((bool)(true)),ami,((RenderTarget)flx),GlobalContext);
 						}
 						gmp(nb,GlobalContext);
 						if(((gfn))!=h.Visuelembase.Constants2.NullObject){
@@ -2670,7 +2670,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(ghv(fxe,GlobalContext)){
 					fxf=glj(fxe,GlobalContext);
 					fxa=((short)(fxa+fxf));
-					if(fxa>gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X &&!(h.Visuelembase.Commands.zl)){
+					if(fxa>gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X &&!(h.Visuelembase.Commands.IsRunning)){
 						
 						fxa=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopRight].X));
 					}
@@ -3286,7 +3286,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					
 					gho(((bool)(true)),GlobalContext);
 				}
-				if(h.Visuelembase.Commands.zl){
+				if(h.Visuelembase.Commands.IsRunning){
 					
 					gdk.Initialize(GlobalContext);
 					gdu=((short)(0));

@@ -1541,7 +1541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			cell=(visuelembase.ShapePoint)(this.ItemRect.__getDeepCopy(GlobalContext));
 			// Cells are drawn only when a value variable is bound and the zl mode is on. Otherwise
 			// only the header placeholders further down are painted.
-			if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&global.Visuelembase.Commands.zl)
+			if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&global.Visuelembase.Commands.IsRunning)
 			{
 				// If Core has no pending redraw, the box shows the "No selection" text and skips
 				// the cell loop.
@@ -1550,7 +1550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					drawCells=(Boolean)(false);
 					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
 					cellText.Caption=(char[])(noSelectionText.value);
-					this.Data.GlobalData.ChartMath.dfz(rect,this.ArrowBox.Font,cellText.Caption,global.Visuelembase.Commands.zm,cellStyle.Style|this.TextBox.Size,true,this.Data,paintBuffer,true,GlobalContext);
+					this.Data.GlobalData.ChartMath.dfz(rect,this.ArrowBox.Font,cellText.Caption,global.Visuelembase.Commands.IsPaused,cellStyle.Style|this.TextBox.Size,true,this.Data,paintBuffer,true,GlobalContext);
 				}
 				if(drawCells)
 				{
@@ -1626,14 +1626,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 												// ReadRowText takes the absolute controller value,
 												// not the offset-adjusted row, to look up the text.
 												text=(char[])(this.Core.ReadRowText(value,column,text,GlobalContext));
-												this.Data.GlobalData.ChartMath.dfz(rect,this.ArrowBox.Font,text,global.Visuelembase.Commands.zm,cellStyle.Style|this.TextBox.Size,true,this.Data,paintBuffer,true,GlobalContext);
+												this.Data.GlobalData.ChartMath.dfz(rect,this.ArrowBox.Font,text,global.Visuelembase.Commands.IsPaused,cellStyle.Style|this.TextBox.Size,true,this.Data,paintBuffer,true,GlobalContext);
 											}
 										}
 										// Columns with a text override format their text through
 										// the column handler, using "%s", before drawing.
 										if(this.Core.elements.onk[(int)column].HasTextOverride&!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 										{
-											text=(char[])(global.Visuelembase.Commands.zt);
+											text=(char[])(global.Visuelembase.Commands.SourceBuffer);
 											textLength=(long)(global.Visuelembase.Constants2.DefaultTimeout&0xFFFFFFFF);
 											layer.Offset=(long)(5);
 											if(this.Core.elements.onk[(int)column].opt.bbw)
@@ -1684,7 +1684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// width rules apply as for real cells.
 			if(!this.State.pff)
 			{
-				if(!global.Visuelembase.Commands.zl)
+				if(!global.Visuelembase.Commands.IsRunning)
 				{
 					if(this.Core.elements.lmn > 0)
 					{
@@ -1710,7 +1710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								}
 								global.Visuelembase.Hj(cell,rect,GlobalContext);
 								cellText.Caption=(char[])(columnText.value);
-								this.Data.GlobalData.ChartMath.dfz(rect,this.ArrowBox.Font,cellText.Caption,global.Visuelembase.Commands.zm,cellStyle.Style|this.TextBox.Size,true,this.Data,paintBuffer,true,GlobalContext);
+								this.Data.GlobalData.ChartMath.dfz(rect,this.ArrowBox.Font,cellText.Caption,global.Visuelembase.Commands.IsPaused,cellStyle.Style|this.TextBox.Size,true,this.Data,paintBuffer,true,GlobalContext);
 							}
 							column+=1;
 						}
@@ -2106,7 +2106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			base.SetClientData((visuelembase.ClientData2)(object)clientData,GlobalContext);
 			// ItemData is pointed at State when a client data slot exists or zl is off. The open
 			// flag read through ItemData then is State.pff.
-			if(!(this.ClientDataSlot == -1)|!global.Visuelembase.Commands.zl)
+			if(!(this.ClientDataSlot == -1)|!global.Visuelembase.Commands.IsRunning)
 			{
 				this.ItemData=this.State;
 			}
@@ -2902,7 +2902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					this.IsExpanded=this.State.pfg;
 				}
 			}
-			if(this.ValueSource != global.Visuelembase.Constants2.NullObject && global.Visuelembase.Commands.zl)
+			if(this.ValueSource != global.Visuelembase.Constants2.NullObject && global.Visuelembase.Commands.IsRunning)
 			{
 				this.TrySelectByValue(GlobalContext);
 			}
@@ -2920,7 +2920,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			if(this.EditMode == 0)
 			{
-				if(this.ValueSource != global.Visuelembase.Constants2.NullObject && this.ValueSource.IsGood(GlobalContext) && global.Visuelembase.Commands.zl && this.Core.HasElements(GlobalContext))
+				if(this.ValueSource != global.Visuelembase.Constants2.NullObject && this.ValueSource.IsGood(GlobalContext) && global.Visuelembase.Commands.IsRunning && this.Core.HasElements(GlobalContext))
 				{
 					if(!(this.Core.elements.onk[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
 					{
@@ -3176,7 +3176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// In zl mode, Core is initialised on every call. The visible row count is recomputed
 			// only after the one-time setup has run.
-			if(global.Visuelembase.Commands.zl)
+			if(global.Visuelembase.Commands.IsRunning)
 			{
 				this.Core.Initialize(visualisation,GlobalContext);
 				if(!this.IsEnabled7)
@@ -3197,7 +3197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// A ClientDataSlot of -1 means no slot yet. In zl mode it is set to 0, which
 			// IsSelectionChanged later releases and resets to 0.
-			if(this.ClientDataSlot == -1&global.Visuelembase.Commands.zl)
+			if(this.ClientDataSlot == -1&global.Visuelembase.Commands.IsRunning)
 			{
 				this.ClientDataSlot=(int)(0);
 			}

@@ -119,8 +119,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			SavedClipRegion = new ZoomableElement(GlobalContext);
 			DefaultBorderWidth = globals.Visuinterfaces.Gol.gok;
 			ValueBinding = null;
-			TextBinding = globals.Visuelembase.Commands.zk;
-			PrefixBinding = globals.Visuelembase.Commands.bbg;
+			TextBinding = globals.Visuelembase.Commands.Resources;
+			PrefixBinding = globals.Visuelembase.Commands.Symbols;
 			DefaultItemSpacing = ((short) (20));
 			Layout = new RangeSettings(GlobalContext);
 			Selection = new SizeSettings(GlobalContext);
@@ -1591,7 +1591,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				IsEnabled7 = false;
 				CaptionBox.RegisterClientData(visualisation, this, GlobalContext);
 			}
-			if ((ClientDataId == -1) & globals.Visuelembase.Commands.zl)
+			if ((ClientDataId == -1) & globals.Visuelembase.Commands.IsRunning)
 			{
 				ClientDataId = 0;
 				if (ClientDataId == -1)
@@ -1835,7 +1835,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = false;
 			
 			base.SetClientData((ClientData2)clientData, GlobalContext);
-			if ((!(ClientDataId == -1)) | (!globals.Visuelembase.Commands.zl))
+			if ((!(ClientDataId == -1)) | (!globals.Visuelembase.Commands.IsRunning))
 			{
 					ItemData = ComboState;
 					if (!ComboState.pky)
@@ -2156,7 +2156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			
 			text = LabelText.Caption;
-			if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) & globals.Visuelembase.Commands.zl)
+			if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) & globals.Visuelembase.Commands.IsRunning)
 			{
 					hasText = !((Object)text == globals.Visuelembase.Constants2.NullObject);
 					LongWrapper rawValueWrapper = new LongWrapper(rawValue);
@@ -2177,7 +2177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (outOfRange)
 							{
 									showPrefix = false;
-									if (!globals.Visuelembase.Commands.zm)
+									if (!globals.Visuelembase.Commands.IsPaused)
 									{
 											textBuffer.__MOVE(__GlobalContext.SeparatorDashes);
 											text = textBuffer.value;
@@ -2195,7 +2195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// to an integer.
 							if (text == globals.Visuelembase.Constants2.NullObject)
 							{
-									if (!globals.Visuelembase.Commands.zm)
+									if (!globals.Visuelembase.Commands.IsPaused)
 									{
 											textBuffer.__MOVE(__ConversionFunctions.INT_TO_STRING((short)(__ConversionFunctions.REAL_TO_INT((float)(ValueBinding.GetValue(GlobalContext))))));
 											text = textBuffer.value;
@@ -2213,7 +2213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						
 							globals.Visuelembase.jle(area, TextBox, (short)indentX, (short)indentY, (short) 0, null, GlobalContext);
 					}
-					Data.GlobalData.ChartMath.rz(area, ArrowBox.Font, text, globals.Visuelembase.Commands.zm, TextBox.Style | TextBox.Size, true, Data, target, GlobalContext);
+					Data.GlobalData.ChartMath.rz(area, ArrowBox.Font, text, globals.Visuelembase.Commands.IsPaused, TextBox.Style | TextBox.Size, true, Data, target, GlobalContext);
 					if (showPrefix && HasPrefixText && __IecString.__LEN(Caption) > ((short) (0)))
 					{
 							globals.Visuelembase.Hj(prefixRect, area, GlobalContext);
@@ -2636,17 +2636,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					viewHeight = (short)((short)(Data.PrimaryStore.BottomRight.Y - Data.PrimaryStore.TopLeft.Y));
 					rowHeight = Data.GlobalData.ChartMath.ForwardCount((System.Int16)ScrollIndex, GlobalContext);
 					firstValue = __ConversionFunctions.REAL_TO_INT((float)(ListBox2.baa));
-					if (globals.Visuelembase.Commands.chq)
+					if (globals.Visuelembase.Commands.IsEnabled)
 					{
-							spaceAbove = (short)(__ConversionFunctions.REAL_TO_INT((float)(globals.Visuelembase.Commands.cho)) * GetVisibleCount(GlobalContext) * rowHeight + viewHeight - Data.GlobalData.ChartMath.ForwardLevel((System.Int16)((short)(ItemRect.Y + ItemRect.Extra2)), GlobalContext));
+							spaceAbove = (short)(__ConversionFunctions.REAL_TO_INT((float)(globals.Visuelembase.Commands.Gain)) * GetVisibleCount(GlobalContext) * rowHeight + viewHeight - Data.GlobalData.ChartMath.ForwardLevel((System.Int16)((short)(ItemRect.Y + ItemRect.Extra2)), GlobalContext));
 							
-							spaceBelow = (short)(__ConversionFunctions.REAL_TO_INT((float)(globals.Visuelembase.Commands.cho)) * GetVisibleCount(GlobalContext) * rowHeight + Data.GlobalData.ChartMath.ForwardLevel((System.Int16)((short)(ItemRect.Y + ItemRect.Extra2)), GlobalContext) + (lastRow - ComboState.pkv + ((short) (1))) * rowHeight);
+							spaceBelow = (short)(__ConversionFunctions.REAL_TO_INT((float)(globals.Visuelembase.Commands.Gain)) * GetVisibleCount(GlobalContext) * rowHeight + Data.GlobalData.ChartMath.ForwardLevel((System.Int16)((short)(ItemRect.Y + ItemRect.Extra2)), GlobalContext) + (lastRow - ComboState.pkv + ((short) (1))) * rowHeight);
 					}
 					else
 					{
-							spaceAbove = (short)((short)(__ConversionFunctions.REAL_TO_INT((float)(((long) (1)) + globals.Visuelembase.Commands.cho))) * GetVisibleCount(GlobalContext) * rowHeight);
+							spaceAbove = (short)((short)(__ConversionFunctions.REAL_TO_INT((float)(((long) (1)) + globals.Visuelembase.Commands.Gain))) * GetVisibleCount(GlobalContext) * rowHeight);
 							
-							spaceBelow = (short)((short)(__ConversionFunctions.REAL_TO_INT((float)(((long) (1)) + globals.Visuelembase.Commands.cho))) * GetVisibleCount(GlobalContext) * rowHeight);
+							spaceBelow = (short)((short)(__ConversionFunctions.REAL_TO_INT((float)(((long) (1)) + globals.Visuelembase.Commands.Gain))) * GetVisibleCount(GlobalContext) * rowHeight);
 					}
 					offsetAbove = Data.GlobalData.ChartMath.ForwardCount((System.Int16)((short)((ComboState.pkv - firstValue) * ScrollIndex + ItemData.pfl.pfq)), GlobalContext);
 					
@@ -3570,7 +3570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// mode a missing translation leaves the row without text.
 					if ((text == globals.Visuelembase.Constants2.NullObject & !Selection.pmt))
 					{
-							if (!globals.Visuelembase.Commands.zm)
+							if (!globals.Visuelembase.Commands.IsPaused)
 							{
 									textBuffer.__MOVE(__ConversionFunctions.DINT_TO_STRING((int)(row)));
 									text = textBuffer.value;
@@ -3617,7 +3617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											font = (FontSettings)(ListBox.Font.__getDeepCopy(GlobalContext));
 									}
 							}
-							Data.GlobalData.ChartMath.dfz(area, font, text, globals.Visuelembase.Commands.zm, TextBox.Style | TextBox.Size, true, Data, target, true, GlobalContext);
+							Data.GlobalData.ChartMath.dfz(area, font, text, globals.Visuelembase.Commands.IsPaused, TextBox.Style | TextBox.Size, true, Data, target, true, GlobalContext);
 							if (highlightText)
 							{
 									
@@ -4391,7 +4391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					ChildElement.Commit(GlobalContext);
 					Toggle = (ElementFlags2)(ChildElement.Target.__getDeepCopy(GlobalContext));
 				}
-				if (globals.Visuelembase.Commands.zl & !((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject))
+				if (globals.Visuelembase.Commands.IsRunning & !((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject))
 				{
 					if (Selection.pmt & (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) | !(ValueArray == globals.Visuelembase.Constants2.NullObject)))
 					{

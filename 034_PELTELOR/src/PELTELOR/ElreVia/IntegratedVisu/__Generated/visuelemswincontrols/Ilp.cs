@@ -40,8 +40,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             jjz = false;
             jka = 40;
             fnz = new Ex(GlobalContext);
-            foa = context.Visuelembase.Commands.zj;
-            fog = context.Visuelembase.Commands.zk;
+            foa = context.Visuelembase.Commands.Texts;
+            fog = context.Visuelembase.Commands.Resources;
             foh = null;
             jkb = new Ijh(GlobalContext);
             jkc = new Jkd(GlobalContext);

@@ -80,8 +80,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    fqc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex(GlobalContext);
    // By default these point to shared global instances, until CreateMultipleUsageInstances
    // replaces them.
-   fqd = __global.Visuelembase.Commands.zj;
-   fqj = __global.Visuelembase.Commands.zk;
+   fqd = __global.Visuelembase.Commands.Texts;
+   fqj = __global.Visuelembase.Commands.Resources;
    fqk = null;
    jot = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Ili(GlobalContext);
    jou = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Jov(GlobalContext);

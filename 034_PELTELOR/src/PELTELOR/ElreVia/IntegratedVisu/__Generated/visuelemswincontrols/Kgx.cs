@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext f = (__GlobalContext)GlobalContext;
             jrh = (short)(0);
-            jri = f.Visuelembase.Commands.zj;
+            jri = f.Visuelembase.Commands.Texts;
         }
 
 

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             this.kti = 0;
             // ktj is set to the shared Ct.zj reference from the context, not to a fresh Ey, so
             // records share that object.
-            this.ktj = __context.Visuelembase.Commands.zj;
+            this.ktj = __context.Visuelembase.Commands.Texts;
         }
         
         public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -108,8 +108,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		mhi = (BOOL)false;
 		mhj = new Dna(GlobalContext);
 		jag = null;
-		gwa = g.Visuelembase.Commands.zk;
-		mhp = g.Visuelembase.Commands.bbg;
+		gwa = g.Visuelembase.Commands.Resources;
+		mhp = g.Visuelembase.Commands.Symbols;
 		mhq = (IECINT)20;
 		mhr = new Mhs(GlobalContext);
 		mhx = new Mhy(GlobalContext);
@@ -1118,7 +1118,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			i_rCaptBorder.Extra1 = (IECINT)(i_rCaptBorder.Extra1 - i_recArea.Extra1 - mge - 4);
 		}
 		sTxtActual = bwu.np;
-		if (!(jag == g.Visuelembase.Constants2.NullObject) & g.Visuelembase.Commands.zl)
+		if (!(jag == g.Visuelembase.Constants2.NullObject) & g.Visuelembase.Commands.IsRunning)
 		{
 			bCurrentValueValid = (IECBOOL)(!(sTxtActual == g.Visuelembase.Constants2.NullObject));
 			LongWrapper l_rdwTextKey = new LongWrapper(l_Save);
@@ -1136,7 +1136,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				if (bDraw)
 				{
 					bPainted = (IECBOOL)false;
-					if (!g.Visuelembase.Commands.zm)
+					if (!g.Visuelembase.Commands.IsPaused)
 					{
 						i_pTxt.__MOVE(__GlobalContext.__lit64);
 						sTxtActual = i_pTxt.value;
@@ -1153,7 +1153,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				// If the translator returned no text, the raw integer value is shown in its place.
 				if (sTxtActual == g.Visuelembase.Constants2.NullObject)
 				{
-					if (!g.Visuelembase.Commands.zm)
+					if (!g.Visuelembase.Commands.IsPaused)
 					{
 						i_pTxt.__MOVE(__ConversionFunctions.INT_TO_STRING(__ConversionFunctions.REAL_TO_INT((float)jag.GetValue(GlobalContext))));
 						sTxtActual = i_pTxt.value;
@@ -1166,7 +1166,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 			}
 			g.Visuelembase.Hj(i_rCaptBorder, i_rClipRegion, GlobalContext);
-			ami.GlobalData.ChartMath.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+			ami.GlobalData.ChartMath.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
 			if (bPainted && mgb)
 			{
 				if (__IecString.__LEN(izm) > 0)
@@ -1721,7 +1721,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			// skipped, and then the row rectangles do not advance.
 			if (nxt == g.Visuelembase.Constants2.NullObject & !mhx.mhz)
 			{
-				if (!g.Visuelembase.Commands.zm)
+				if (!g.Visuelembase.Commands.IsPaused)
 				{
 					i_pTxt.__MOVE(__ConversionFunctions.DINT_TO_STRING(((IECINT)i)));
 					nxt = i_pTxt.value;
@@ -1762,7 +1762,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// back afterwards so later rows keep theirs.
 					i_recordStringFont.Color = (IECDWORD)(mhe & 4294967295L);
 				}
-				ami.GlobalData.ChartMath.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.zm, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
+				ami.GlobalData.ChartMath.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
 				if (bDraw)
 				{
 					i_recordStringFont.Color = (IECDWORD)(l_BackupBackgndColor & 4294967295L);
@@ -1896,15 +1896,15 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			targetCount = (IECINT)(ami.ago.vo.vg - ami.ago.vn.vg);
 			iRows = (IECINT)ami.GlobalData.ChartMath.auu(lmb, GlobalContext);
 			iMinValue = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.baa);
-			if (g.Visuelembase.Commands.chq)
+			if (g.Visuelembase.Commands.IsEnabled)
 			{
-				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.cho) * mke(GlobalContext) * iRows + targetCount - ami.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
-				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.cho) * mke(GlobalContext) * iRows + ami.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + targetCount - ami.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + ami.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
 			}
 			else
 			{
-				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)(1.0 + g.Visuelembase.Commands.cho)) * mke(GlobalContext) * iRows);
-				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)(1.0 + g.Visuelembase.Commands.cho)) * mke(GlobalContext) * iRows);
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)(1.0 + g.Visuelembase.Commands.Gain)) * mke(GlobalContext) * iRows);
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)(1.0 + g.Visuelembase.Commands.Gain)) * mke(GlobalContext) * iRows);
 			}
 			// This is the pixel distance that can still be scrolled above the first row: (mgn -
 			// iMinValue) rows of lmb pixels plus the partial offset mcw.
@@ -1974,7 +1974,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		base.SetClientData((ClientData2)qo, GlobalContext);
 		// Client data binds hll to mgl. mgp keeps the first-time reset flag hdo from being raised
 		// more than once.
-		if (!(mgr == -1) | !g.Visuelembase.Commands.zl)
+		if (!(mgr == -1) | !g.Visuelembase.Commands.IsRunning)
 		{
 			hll = mgl;
 			if (!mgl.mgp)
@@ -2757,7 +2757,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				gwe.alb(GlobalContext);
 				gxr = (Ef)gwe.ek.__getDeepCopy(GlobalContext);
 			}
-			if (g.Visuelembase.Commands.zl & !(jag == g.Visuelembase.Constants2.NullObject))
+			if (g.Visuelembase.Commands.IsRunning & !(jag == g.Visuelembase.Constants2.NullObject))
 			{
 				if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
 				{
@@ -3369,7 +3369,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			mdp.Initialize(adv, GlobalContext);
 		}
 		// Setting mgr to 0 means the check below never fails as long as there is no registration.
-		if (mgr == -1 & g.Visuelembase.Commands.zl)
+		if (mgr == -1 & g.Visuelembase.Commands.IsRunning)
 		{
 			mgr = (IECDINT)0;
 			if (mgr == -1)

@@ -320,13 +320,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 udResult.eil(ami.GlobalData.ChartMath.auv
                     ((short)(jwx.nfz.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
-                        ((float)(nii.dhy(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.cho)
+                        ((float)(nii.dhy(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.Gain)
                     ))),
                     GlobalContext), ami.GlobalData.ChartMath.auu
                     ((short)(jwx.nfz.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
                         ((float)(nii.dhw(GlobalContext) /
-                                 (1d + 2d * context.Visuelembase.Commands.cho)))),
+                                 (1d + 2d * context.Visuelembase.Commands.Gain)))),
                     GlobalContext),
                     (float)ami.GlobalData.ChartMath.qe.ehc,
                     (float)ami.GlobalData.ChartMath.qe.ehd,
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 udResult.eil(-nij.emt(GlobalContext), ami.GlobalData.ChartMath.auu
                     ((short)(jwx.nfz.vg - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
-                        ((float)(nii.dhw(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.cho)
+                        ((float)(nii.dhw(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.Gain)
                     ))),
                     GlobalContext),
                     (float)ami.GlobalData.ChartMath.qe.ehc,
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 udResult.eil(ami.GlobalData.ChartMath.auv
                     ((short)(jwx.nfz.vf - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.
                                                __ConversionFunctions.REAL_TO_INT
-                        ((float)(nii.dhy(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.cho)
+                        ((float)(nii.dhy(GlobalContext) / (1d + 2d * context.Visuelembase.Commands.Gain)
                     ))),
                     GlobalContext), -nik.emu(GlobalContext),
                     (float)ami.GlobalData.ChartMath.qe.ehc, (float)ami.GlobalData.ChartMath.qe.ehd, (float)ami.GlobalData.ChartMath.qe.ehj,

@@ -882,7 +882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // When Ct.zl is set, the nested list is reinitialised on every call, and the selection flag and
    // index are synchronised again through ngx/ngy.
-   if(__GlobVarAccess.Visuelembase.Commands.zl) {
+   if(__GlobVarAccess.Visuelembase.Commands.IsRunning) {
     ngl.Initialize(adv,GlobalContext);
     
     BoolWrapper VAR_nhg_c = new BoolWrapper();
@@ -901,7 +901,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // nhq == -1 marks that client data has not been registered. Setting it to 0 here means the
    // following failure check can never report an error.
-   if(nhq == -1 &  __GlobVarAccess.Visuelembase.Commands.zl) {
+   if(nhq == -1 &  __GlobVarAccess.Visuelembase.Commands.IsRunning) {
     nhq = 0;
     if(nhq ==  -1) {
      __GlobVarAccess.Visuelembase.Gb(new __IecString(77,"Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"),__GlobVarAccess.Cmplog.EventFlags.FlagC,GlobalContext);
@@ -1034,13 +1034,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mrz(rect,buttonRect,GlobalContext);
    axf(buttonRect,GlobalContext);
    columnRect = (ShapePoint)mng.__getDeepCopy(GlobalContext);
-   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  __GlobVarAccess.Visuelembase.Commands.zl) {
+   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  __GlobVarAccess.Visuelembase.Commands.IsRunning) {
     nii(GlobalContext);
     if(!ngl.lmn(GlobalContext)) {
      hasSelection = false;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      elementTexts.np=noSelectionText.value;
-     ami.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
+     ami.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
     }
     if(hasSelection) {
      // drawSelection is reset straight away; the checks below alone decide whether the value is
@@ -1108,11 +1108,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
              translator.GetLanguageText(elementTexts,dynamicTexts,amm.GetNamespace(GlobalContext),null,null,GlobalContext);
              text = elementTexts.np;
             }
-            ami.GlobalData.ChartMath.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
+            ami.GlobalData.ChartMath.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
            }
           }
           if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-           text = __GlobVarAccess.Visuelembase.Commands.zt;
+           text = __GlobVarAccess.Visuelembase.Commands.SourceBuffer;
            imageColor = __GlobVarAccess.Visuelembase.Constants2.DefaultTimeout&  0xFFFFFFFF;
            imageTextProps.agx = 5;
            if(ngl.lwe.lwg[column].lyq.bbw) {
@@ -1156,7 +1156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
    }
    if(!nhn.mnl) {
-    if(!__GlobVarAccess.Visuelembase.Commands.zl) {
+    if(!__GlobVarAccess.Visuelembase.Commands.IsRunning) {
      if(ngl.lwe.jbu>0) {
       columnRect = (ShapePoint)mng.__getDeepCopy(GlobalContext);
       remainingWidth = columnRect.Extra1;
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
         elementTexts.np = columnCaption.value;
-        ami.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.zm,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
+        ami.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
        }
       }
      }
@@ -2071,7 +2071,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    base.SetClientData((ClientData2)qo,GlobalContext);
    // hug refers to nhn once client data is registered, or outside Ct.zl mode. Until then, open and
    // checksum state are read from the separate object.
-   if(!(nhq == -1) | !__GlobVarAccess.Visuelembase.Commands.zl) {
+   if(!(nhq == -1) | !__GlobVarAccess.Visuelembase.Commands.IsRunning) {
     hug = nhn;
    }
    if(!nik(GlobalContext)) {

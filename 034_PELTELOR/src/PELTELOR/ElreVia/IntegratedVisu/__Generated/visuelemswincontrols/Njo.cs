@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 // With nlt set, text is drawn with style 5 using the shared buffer, and the yc
                 // flag is added when nlu.bbw is set.
-                buffer = CSI_GlobalContext.Visuelembase.Commands.zt;
+                buffer = CSI_GlobalContext.Visuelembase.Commands.SourceBuffer;
                 bufferSize = CSI_GlobalContext.Visuelembase.Constants2.DefaultTimeout & 4294967295;
                 textStyle.agx = 5;
                 if (nlu.bbw)

@@ -764,9 +764,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				accessor.SetMask(128L, GlobalContext);
 				// The anchor and delta share the same horizontal shift, so start and end stay the
 				// same distance apart as the item bounds.
-				accessor.SetAnchor((short)(itemBounds.TopLeft.X + Cursor.nmg.vf - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.cho))), GlobalContext);
+				accessor.SetAnchor((short)(itemBounds.TopLeft.X + Cursor.nmg.vf - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.Gain))), GlobalContext);
 				accessor.SetStart(itemBounds.TopLeft.Y, GlobalContext);
-				accessor.SetDeltaTo((short)(itemBounds.BottomRight.X + Cursor.nmg.vf - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.cho))), GlobalContext);
+				accessor.SetDeltaTo((short)(itemBounds.BottomRight.X + Cursor.nmg.vf - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.Gain))), GlobalContext);
 				accessor.SetEnd(itemBounds.BottomRight.Y, GlobalContext);
 			}
 		}

@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 				// A redraw only happens when a call handler exists, there is at least one item and
 				// the global flag checked here is set.
-				if (((((((object)(CallHandler)) != context.Visuelembase.Constants2.NullObject)) & ((GetItemCount2(GlobalContext) > ((short)(0))))) & context.Visuelembase.Commands.zl)) {
+				if (((((((object)(CallHandler)) != context.Visuelembase.Constants2.NullObject)) & ((GetItemCount2(GlobalContext) > ((short)(0))))) & context.Visuelembase.Commands.IsRunning)) {
 					frameOffset = CreateFrameBounds(true, GlobalContext);
 					// The frame offset is negated so the highlight is drawn in coordinates
 					// relative to the element frame.
@@ -380,13 +380,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// Part 0 offsets both X and Y, part 2 only Y and part 1 only X. The source offset
 				// is divided by one plus twice the scale factor before it is subtracted. Any other
 				// part returns a default element.
-				result.SetWithDivisors(ami.GlobalData.ChartMath.auv(((short)((Cursor.nmg.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.cho)))))))))), GlobalContext), ami.GlobalData.ChartMath.auu(((short)((Cursor.nmg.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.cho)))))))))), GlobalContext), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors(ami.GlobalData.ChartMath.auv(((short)((Cursor.nmg.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ami.GlobalData.ChartMath.auu(((short)((Cursor.nmg.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(2)))) {
-				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), ami.GlobalData.ChartMath.auu(((short)((Cursor.nmg.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.cho)))))))))), GlobalContext), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), ami.GlobalData.ChartMath.auu(((short)((Cursor.nmg.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(1)))) {
-				result.SetWithDivisors(ami.GlobalData.ChartMath.auv(((short)((Cursor.nmg.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.cho)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors(ami.GlobalData.ChartMath.auv(((short)((Cursor.nmg.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else {
 			}

@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 if (IsSelectable(GlobalContext)) {
                     ogs(true, GlobalContext);
                 }
-                if (context.Visuelembase.Commands.zl) {
+                if (context.Visuelembase.Commands.IsRunning) {
                     LastState.Initialize(GlobalContext);
                 }
             }

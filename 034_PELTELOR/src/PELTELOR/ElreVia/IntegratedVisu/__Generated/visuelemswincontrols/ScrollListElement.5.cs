@@ -974,7 +974,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       short rowrange = 0;
       int selheight = 0;
       bool offsetcalc = false;
-      if (temp.Visuelembase.Commands.zl)
+      if (temp.Visuelembase.Commands.IsRunning)
       {
         if (this.ogt(GlobalContext))
         {

@@ -633,7 +633,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							if (!((object)ClickBinding==f.Visuelembase.Constants2.NullObject))
 							{
-								m=f.Visuelembase.Commands.zt;
+								m=f.Visuelembase.Commands.SourceBuffer;
 								n=((System.Convert.ToInt64(f.Visuelembase.Constants2.DefaultTimeout))) & 4294967295;
 								// The caption text passes through ClickBinding, and Binding is
 								// replaced by a deep copy of the result.
@@ -647,7 +647,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								m=ClickBinding.Characters;
 								n=ClickBinding.Length;
 							}
-							Data.GlobalData.ChartMath.rz(Bounds,GetOwnerLink(GlobalContext).Font,Binding.Caption,f.Visuelembase.Commands.zm,GetOwnerLink(GlobalContext).Style|GetOwnerLink(GlobalContext).Size,true,Data,r,GlobalContext);
+							Data.GlobalData.ChartMath.rz(Bounds,GetOwnerLink(GlobalContext).Font,Binding.Caption,f.Visuelembase.Commands.IsPaused,GetOwnerLink(GlobalContext).Style|GetOwnerLink(GlobalContext).Size,true,Data,r,GlobalContext);
 						}
 						
 						if (IsEvenRow(GlobalContext)&&t)

@@ -125,7 +125,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                left += itemHeight;
 	                // Unless Ct.zl is set, the running edge is clamped to the bounds' right X, so
 	                // later columns collapse to zero width at the edge.
-	                if (left > bounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X & !context.Visuelembase.Commands.zl)
+	                if (left > bounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X & !context.Visuelembase.Commands.IsRunning)
 	                {
 	                    left = bounds.Items[(int)context.Visuelembase.Constants2.CornerTopRight].X;
 	                }

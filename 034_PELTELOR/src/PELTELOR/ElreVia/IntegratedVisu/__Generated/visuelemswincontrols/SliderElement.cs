@@ -725,7 +725,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			Data.GlobalData.ChartMath.SetElementState(handleSize, handleRect, false, true, false, 0, target, GlobalContext);
 			if (context.Visuelembase.GetStringLength(TextLayout.Caption, GlobalContext) > 0) {
-				Data.GlobalData.ChartMath.DrawCharText(Bounds, TextStyle.Font, TextLayout.Caption, context.Visuelembase.Commands.zm, TextStyle.Style | TextStyle.Size, true, Data, target, GlobalContext);
+				Data.GlobalData.ChartMath.DrawCharText(Bounds, TextStyle.Font, TextLayout.Caption, context.Visuelembase.Commands.IsPaused, TextStyle.Style | TextStyle.Size, true, Data, target, GlobalContext);
 			}
 			return result;
 		}
@@ -1000,7 +1000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						}
 						// Ct.zm selects the alternate format string and measure-style output, used
 						// for both labels and caption text.
-						if (context.Visuelembase.Commands.zm) {
+						if (context.Visuelembase.Commands.IsPaused) {
 							ValueFormatter.PrintfText = AltFormatString.value;
 							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -1026,7 +1026,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// when the reserved label space is 4 px or less.
 						bool isEmpty = context.Visuelembase.Cgt(checkRect, GlobalContext);
 						if (!isEmpty) {
-							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Commands.zm, alignment, true, Data, target, GlobalContext);
+							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Commands.IsPaused, alignment, true, Data, target, GlobalContext);
 						}
 					}
 					index = (short)(index + 1);
@@ -1416,7 +1416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						RangeSettingsValue.lvp = wrapper.value;
 					}
 				}
-				if (context.Visuelembase.Commands.zm) {
+				if (context.Visuelembase.Commands.IsPaused) {
 					ValueFormatter.PrintfText = AltFormatString.value;
 					ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 					ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -1425,7 +1425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
 					ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 				}
-				Geometry.avh = Data.GlobalData.ChartMath.RenderIndexedText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Commands.zm, Data.PaintBuffer, GlobalContext);
+				Geometry.avh = Data.GlobalData.ChartMath.RenderIndexedText(TextStyle.Font, ValueFormatter.PrintfText, context.Visuelembase.Commands.IsPaused, Data.PaintBuffer, GlobalContext);
 			}
 			result = base.Paint(paintFlags, GlobalContext);
 			// The error text overlays the element only for nonzero codes with bit 31 clear, and
@@ -1543,7 +1543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							ValueFormatter.SetVariable(wrapper, GlobalContext);
 							labelValue = wrapper.value;
 						}
-						if (context.Visuelembase.Commands.zm) {
+						if (context.Visuelembase.Commands.IsPaused) {
 							ValueFormatter.PrintfText = AltFormatString.value;
 							ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 							ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -1567,7 +1567,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots checkRect = labelRect;
 						bool isEmpty = context.Visuelembase.Cgt(checkRect, GlobalContext);
 						if (!isEmpty) {
-							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Commands.zm, alignment, true, Data, target, GlobalContext);
+							painter.DrawCharText(labelRect, TextStyle.Font, text, context.Visuelembase.Commands.IsPaused, alignment, true, Data, target, GlobalContext);
 						}
 					}
 					index = (short)(index + 1);
@@ -2533,7 +2533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			float range = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint textSize = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			if (Geometry.myc) {
-				if (!context.Visuelembase.Commands.zl) {
+				if (!context.Visuelembase.Commands.IsRunning) {
 					// The sample value for measurement is the range bound with the larger decimal
 					// magnitude, so the measured width covers the longest label. After formatting,
 					// the bound is written back as ValueFormatter leaves it.
@@ -2552,7 +2552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							RangeSettingsValue.lvp = wrapper.value;
 						}
 					}
-					if (context.Visuelembase.Commands.zm) {
+					if (context.Visuelembase.Commands.IsPaused) {
 						ValueFormatter.PrintfText = AltFormatString.value;
 						ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxg & 4294967295);
 						ValueFormatter.Measure(LabelText.Caption, GlobalContext);
@@ -2561,7 +2561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						ValueFormatter.TextFlags = (context.Visuelemswincontrols.Njq.lxf & 4294967295);
 						ValueFormatter.Printf(LabelText.Caption, GlobalContext);
 					}
-					textSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)context.Visuelembase.VisuFctMeasureStringOfflineSynchronously(ValueFormatter.PrintfText, TextStyle.Font.FaceName.GetString(), TextStyle.Font.Height, TextStyle.Font.Style, context.Visuelembase.Commands.zm, GlobalContext);
+					textSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)context.Visuelembase.VisuFctMeasureStringOfflineSynchronously(ValueFormatter.PrintfText, TextStyle.Font.FaceName.GetString(), TextStyle.Font.Height, TextStyle.Font.Style, context.Visuelembase.Commands.IsPaused, GlobalContext);
 					Geometry.psj.X = Data.GlobalData.ChartMath.TransformCoordinate(textSize.X, GlobalContext);
 					Geometry.psj.Y = Data.GlobalData.ChartMath.TransformCoordinate(textSize.Y, GlobalContext);
 				}
@@ -2601,7 +2601,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			// Without a bound variable, or when Ct.zl is false, the slider shows the midpoint of
 			// the range. Example: 0..100 shows 50.
-			if ((object)PrimaryVariable == context.Visuelembase.Constants2.NullObject || !context.Visuelembase.Commands.zl) {
+			if ((object)PrimaryVariable == context.Visuelembase.Constants2.NullObject || !context.Visuelembase.Commands.IsRunning) {
 				CurrentValue = (float)((RangeSettingsValue.lvq + RangeSettingsValue.lvp) / 2);
 			} else {
 				// While dragging, the value is taken from the pointer position rather than from
@@ -2663,7 +2663,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			long frameColor = 0;
 			// With Ct.zl set, an unregistered element gets client data id 0 so that
 			// ReleaseRegistration will release it.
-			if (ClientDataId == -1 & context.Visuelembase.Commands.zl) {
+			if (ClientDataId == -1 & context.Visuelembase.Commands.IsRunning) {
 				ClientDataId = 0;
 			}
 			if (!(Position.Extra2 == 0) && !(Position.Extra1 == 0)) {

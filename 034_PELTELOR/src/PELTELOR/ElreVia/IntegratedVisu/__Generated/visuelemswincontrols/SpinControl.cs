@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			Variable = null;
 			Increment = null;
 			Limits = new ElementPair(GlobalContext);
-			TextProperties = __GlobalContext.Visuelembase.Commands.zj;
+			TextProperties = __GlobalContext.Visuelembase.Commands.Texts;
 			TextSource = new PlaceholderElement(GlobalContext);
 			ColorAnimation = null;
 			StateAnimation = null;
@@ -1275,7 +1275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					text = noValue.value;
 				}
-				renderer.DrawTextAligned(textRegion, ValueTextStyle.Font, text, __GlobalContext.Visuelembase.Commands.zm, ValueTextStyle.Style | ValueTextStyle.Size, true, Data, target, true, GlobalContext);
+				renderer.DrawTextAligned(textRegion, ValueTextStyle.Font, text, __GlobalContext.Visuelembase.Commands.IsPaused, ValueTextStyle.Style | ValueTextStyle.Size, true, Data, target, true, GlobalContext);
 			}
 			return result;
 		}
@@ -2055,7 +2055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				CalculateLayout(GlobalContext);
 				StaticStateSet = false;
 				NeedsInitialization = false;
-				if (ClientDataIndex == -1 & __GlobalContext.Visuelembase.Commands.zl)
+				if (ClientDataIndex == -1 & __GlobalContext.Visuelembase.Commands.IsRunning)
 				{
 					ClientDataIndex = 0;
 				}

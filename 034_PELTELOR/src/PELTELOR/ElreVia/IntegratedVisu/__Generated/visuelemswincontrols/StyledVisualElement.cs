@@ -813,7 +813,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             _set1to101.Layer = 1;
             _set1to101.Offset = 0;
             ComputeRegion(imageArea, TRANS1, GlobalContext);
-            renderer.DrawTextWithRange(pvSelf.Visuelembase.Commands.zs, StyleKey, TRANS1, _le2, _set1to101, 0, 0, true, Data, paintBuffer, GlobalContext);
+            renderer.DrawTextWithRange(pvSelf.Visuelembase.Commands.ResultString, StyleKey, TRANS1, _le2, _set1to101, 0, 0, true, Data, paintBuffer, GlobalContext);
             // The caption is drawn only when it is non-empty.
             if (pvSelf.Visuelembase.GetStringLength(TextState.Caption, GlobalContext) > 0)
             {
@@ -844,7 +844,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     pvSelf.Visuelembase.jle(TRANS1, TextLayout, TRANS3, TRANS4, 0, null, GlobalContext);
                 }
-                renderer.DrawCharText(TRANS1, TextLayout.Font, TextState.Caption, pvSelf.Visuelembase.Commands.zm, TextLayout.Style | TextLayout.Size | TextLayout.Alignment, true, Data, paintBuffer, GlobalContext);
+                renderer.DrawCharText(TRANS1, TextLayout.Font, TextState.Caption, pvSelf.Visuelembase.Commands.IsPaused, TextLayout.Style | TextLayout.Size | TextLayout.Alignment, true, Data, paintBuffer, GlobalContext);
             }
             return Paint;
         }

@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             NumericFields = new ScaleState(GlobalContext);
             DisplayMode = (short)0;
             TextBinding = new TextBuffer(GlobalContext);
-            LayoutBinding = ((__GlobalContext)GlobalContext).Visuelembase.Commands.zj;
+            LayoutBinding = ((__GlobalContext)GlobalContext).Visuelembase.Commands.Texts;
             AnimationBinding = null;
             TextSourceBinding = null;
             BoundsBinding = null;
@@ -1200,7 +1200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (this.Data.GlobalData.cdd == 0 && this.CursorState.IsPressed) this.CursorState.IsPressed = false;
                 okd = this.Data.GlobalData.ChartMath.GetDrawContext(GlobalContext);
                 this.CursorState.Position.Weight = (float)okd.GetScaleX(GlobalContext);
-                if (_globalcontext.Visuelembase.Commands.zl)
+                if (_globalcontext.Visuelembase.Commands.IsRunning)
                 {
                     doivedraw = HasOutputs(GlobalContext);
                 }
@@ -1249,7 +1249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             if (_globalcontext.Visuelembase.Constants2.NullObject == this.CursorState.Values) this.CursorState.Scale = 0;
                         }
                         this.CursorState.Rotation = actPos;
-                        this.CursorState.Flags = this.Data.GlobalData.ChartMath.AppendTextRecord(textStyle.Font, charBuff, _globalcontext.Visuelembase.Commands.zm, this.Data, GlobalContext);
+                        this.CursorState.Flags = this.Data.GlobalData.ChartMath.AppendTextRecord(textStyle.Font, charBuff, _globalcontext.Visuelembase.Commands.IsPaused, this.Data, GlobalContext);
                         // Opacity holds the text width taken from the last offset entry. It is
                         // cleared here and filled in again by Paint after the offsets are
                         // transformed.
@@ -1343,7 +1343,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 else
                 {
-                    painter.DrawTextAligned(textRect, textStyle.Font, charBuff, _globalcontext.Visuelembase.Commands.zm, tlSpecial, true, this.Data, paintBuffer, true, GlobalContext);
+                    painter.DrawTextAligned(textRect, textStyle.Font, charBuff, _globalcontext.Visuelembase.Commands.IsPaused, tlSpecial, true, this.Data, paintBuffer, true, GlobalContext);
                 }
                 if (intersectpart)
                 {
@@ -1685,7 +1685,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             _globalcontext.Visuelembase.jkt(LayoutBinding, BoundsBinding, Animation.IsFilled, textStyle, GlobalContext);
                             if (!((object)AnimationBinding == _globalcontext.Visuelembase.Constants2.NullObject))
                             {
-                                tmpText = _globalcontext.Visuelembase.Commands.zt;
+                                tmpText = _globalcontext.Visuelembase.Commands.SourceBuffer;
                                 lTextLen = _globalcontext.Visuelembase.Constants2.DefaultTimeout & 4294967295L;
                                 AnimationBinding.Buffer = Text;
                                 AnimationBinding.Characters = tmpText;
@@ -1695,7 +1695,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                                 lTextLen = AnimationBinding.Length;
                                 Text = (ElementTexts)AnimationBinding.Buffer.__getDeepCopy(GlobalContext);
                             }
-                            this.Data.GlobalData.ChartMath.DrawCharText(elementRect, textStyle.Font, Text.Caption, _globalcontext.Visuelembase.Commands.zm, textStyle.Style | textStyle.Size | textStyle.Alignment, true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.DrawCharText(elementRect, textStyle.Font, Text.Caption, _globalcontext.Visuelembase.Commands.IsPaused, textStyle.Style | textStyle.Size | textStyle.Alignment, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -1720,7 +1720,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool isUnicode = false;
             // Type 31 text in narrow mode with multi-byte support enabled is converted and handled
             // as wide text.
-            if (AnimationBinding.GetType(GlobalContext) == 31 & !_globalcontext.Visuelembase.Commands.zm & _globalcontext.Visuelembase.Commands.dhn)
+            if (AnimationBinding.GetType(GlobalContext) == 31 & !_globalcontext.Visuelembase.Commands.IsPaused & _globalcontext.Visuelembase.Commands.dhn)
             {
                 isUnicode = true;
             }
@@ -1804,7 +1804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short textLength = 0;
             // zm selects wide text, Unicode-typed text is widened, and narrow multi-byte text is
             // kept as bytes. Any other text is widened.
-            if (_globalcontext.Visuelembase.Commands.zm)
+            if (_globalcontext.Visuelembase.Commands.IsPaused)
             {
                 wideSource = new __IecString(bxz);
                 wideText.__MOVE(wideSource);
@@ -1831,7 +1831,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             cursorPos = CursorState.Position.Left;
             if (CursorState.Position.IsBold)
             {
-                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext))
+                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                 {
                     selection.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(narrowText));
                 }
@@ -1871,7 +1871,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     }
                     // In narrow multi-byte mode the parts are cut by byte and then widened, so
                     // positions here are byte positions rather than character positions.
-                    if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext))
+                    if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                     {
                         if (1 < selStart & selEnd <= textLength)
                         {
@@ -1931,7 +1931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     result |= 8;
                     if (1 == cursorPos)
                     {
-                        if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext))
+                        if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                         {
                             afterSelection.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(narrowText));
                         }
@@ -1942,7 +1942,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     }
                     else if (cursorPos == textLength + 1)
                     {
-                        if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext))
+                        if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                         {
                             beforeSelection.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(narrowText));
                         }
@@ -1953,7 +1953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     }
                     else
                     {
-                        if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext))
+                        if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                         {
                             beforeSelection.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(__IecString.__LEFT(narrowText, cursorPos - 1)));
                             afterSelection.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(__IecString.__RIGHT(narrowText, 1 + textLength - cursorPos)));
@@ -2042,10 +2042,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             painter = Data.GlobalData.ChartMath;
             colors.SecondaryColor = BackgroundColor & 4294967295L;
             colors.PrimaryColor = BackgroundColor & 4294967295L;
-            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, bxz, _globalcontext.Visuelembase.Commands.zm, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
+            painter.RenderTextBlock((short)(jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerBottomLeft].Y - jja.Items[(int)_globalcontext.Visuelembase.Constants2.CornerTopLeft].Y - 2), 0, 1, 0, _globalcontext.Visuelembase.E.cbm, look, colors, bxz, _globalcontext.Visuelembase.Commands.IsPaused, jja, jim.Font, bzb, Data, paintBuffer, GlobalContext);
             oldTextColor = jim.Font.Color & 4294967295L;
             jim.Font.Color = ForegroundColor & 4294967295L;
-            painter.DrawCharText(jja, jim.Font, bxz, _globalcontext.Visuelembase.Commands.zm, bzb | _globalcontext.Visuelembase.E.avo, true, Data, paintBuffer, GlobalContext);
+            painter.DrawCharText(jja, jim.Font, bxz, _globalcontext.Visuelembase.Commands.IsPaused, bzb | _globalcontext.Visuelembase.E.avo, true, Data, paintBuffer, GlobalContext);
             jim.Font.Color = oldTextColor & 4294967295L;
             DrawHighlight(selectionFlags, 32, jja, GlobalContext);
             DrawSelectionBox(selectionFlags, 16, jja, GlobalContext);
@@ -2195,7 +2195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         index--;
                     }
                 }
-                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext))
+                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                 {
                     textString = new __IecString(_globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext));
                     bytePos = 0;
@@ -2264,7 +2264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     step = 1;
                     // Moving right in narrow multi-byte mode skips the whole byte sequence that
                     // starts at the caret.
-                    if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext) & CursorState.Position.Left > 0)
+                    if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & CursorState.Position.Left > 0)
                     {
                         textString = new __IecString(_globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext));
                         currentChar = (short)textString.getCharacter(CursorState.Position.Left - 1);
@@ -2306,7 +2306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     step = 1;
                     // Moving left steps back over every continuation byte to the start of the
                     // previous character.
-                    if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext) & CursorState.Position.Left > 2)
+                    if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & CursorState.Position.Left > 2)
                     {
                         textString = new __IecString(_globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext));
                         step = CountPreviousCharacters((short)(CursorState.Position.Left - 2), textString, GlobalContext);
@@ -2453,7 +2453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __IecString textString = null;
             short currentChar = 0;
             short limit = 0;
-            if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext) & position > 0)
+            if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & position > 0)
             {
                 textString = new __IecString(_globalcontext.Visuelembase.Caa(AnimationBinding, Visualisation, Text, GlobalContext));
                 // The caret advances past at most four continuation bytes and never beyond the
@@ -2616,7 +2616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short length = 0;
             __IecString narrowText = null;
             __IecString wideText = null;
-            if (_globalcontext.Visuelembase.Commands.zm)
+            if (_globalcontext.Visuelembase.Commands.IsPaused)
             {
                 wideText = new __IecString(bxz);
                 length = __IecString.__LEN(wideText);
@@ -2949,7 +2949,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     }
                 }
                 segmentCenter = ComputeSegmentCenter(segment, GlobalContext);
-                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext) & !(CursorState.Index == CursorState.Counter))
+                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & !(CursorState.Index == CursorState.Counter))
                 {
                     bytePos = 0;
                     charCount = 0;
@@ -2974,7 +2974,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     charIndex = (short)(segment + 1);
                 }
-                else if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext) & !(CursorState.Index == CursorState.Counter))
+                else if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext) & !(CursorState.Index == CursorState.Counter))
                 {
                     charIndex = (short)(segment + _globalcontext.Visuelembase.Dhk((short)textString.getCharacter(bytePos), GlobalContext) + 1);
                 }
@@ -2985,7 +2985,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             else
             {
-                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.zm & !IsUnicodeText(GlobalContext))
+                if (_globalcontext.Visuelembase.Commands.dhn & !_globalcontext.Visuelembase.Commands.IsPaused & !IsUnicodeText(GlobalContext))
                 {
                     charIndex = (short)(__ConversionFunctions.DINT_TO_INT(_globalcontext.Stringutils.eba(textString.value, GlobalContext)) + 1);
                 }

@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         } // End If
       } // End If
       // The Ct.zm flag chooses between the njv and nju values for ipn.np.
-      if (context.Visuelembase.Commands.zm)
+      if (context.Visuelembase.Commands.IsPaused)
       {
         mwh.ipn.np = this.njv.value;
       } // End If

@@ -520,7 +520,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
     visuelembase.FilledColorScheme LC_Data = new visuelembase.FilledColorScheme(GlobalContext);
     visuelembase.ChildSlots LightSourceDir = new visuelembase.ChildSlots(GlobalContext);
     visuelembase.RenderTarget ParentProj = null;
-    if (!GlobalDeviceContext.Visuelembase.Commands.zl) 
+    if (!GlobalDeviceContext.Visuelembase.Commands.IsRunning) 
     { 
       ParentProj = Data.PaintBuffer; 
       // Bounds are recomputed from Position on every paint. Bounds then receives a deep copy, so

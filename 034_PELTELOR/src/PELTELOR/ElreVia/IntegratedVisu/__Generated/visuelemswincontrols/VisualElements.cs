@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			this.Status = 0;
 			// All placeholders start by pointing at the same shared style object, not a copy.
-			this.SharedInstance = globalContext.Visuelembase.Commands.zj;
+			this.SharedInstance = globalContext.Visuelembase.Commands.Texts;
 		}
 		
 		public virtual Object __getDeepCopy(IGlobalContext GlobalContext)
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			this.Label = new __IecString();
 			this.Content = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
 			this.Bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
-			this.UsageInstance = globalContext.Visuelembase.Commands.zj;
+			this.UsageInstance = globalContext.Visuelembase.Commands.Texts;
 			this.Animation = null;
 			this.Extent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		}
@@ -757,16 +757,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// The first branch passes the raw text value and the namespace for
 							// drawing. The other branch converts the caption first and draws the
 							// converted characters.
-							if (globalContext.Visuelembase.Commands.bbh)
+							if (globalContext.Visuelembase.Commands.IsDirty)
 							{
-								Data.GlobalData.ChartMath.dgb(Extent, paramStruct.Font, new __IecString(this.Visualisation.GetNamespace((IGlobalContext)GlobalContext)), TextValue, Text.Caption, globalContext.Visuelembase.Commands.zm, paramStruct.Style | paramStruct.Size | paramStruct.Alignment, Data, paintBuffer, (bool)(true), GlobalContext);
+								Data.GlobalData.ChartMath.dgb(Extent, paramStruct.Font, new __IecString(this.Visualisation.GetNamespace((IGlobalContext)GlobalContext)), TextValue, Text.Caption, globalContext.Visuelembase.Commands.IsPaused, paramStruct.Style | paramStruct.Size | paramStruct.Alignment, Data, paintBuffer, (bool)(true), GlobalContext);
 							}
 							else
 							{
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = Text;
 								Char[] convertedCaption = globalContext.Visuelembase.Bo(null, texts, GlobalContext);
 								caption = convertedCaption;
-								Data.GlobalData.ChartMath.dfz(Extent, paramStruct.Font, caption, globalContext.Visuelembase.Commands.zm, paramStruct.Style | paramStruct.Size | paramStruct.Alignment, (bool)(true), Data, paintBuffer, (bool)(true), GlobalContext);
+								Data.GlobalData.ChartMath.dfz(Extent, paramStruct.Font, caption, globalContext.Visuelembase.Commands.IsPaused, paramStruct.Style | paramStruct.Size | paramStruct.Alignment, (bool)(true), Data, paintBuffer, (bool)(true), GlobalContext);
 							}
 						}
 					}

@@ -11,7 +11,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       this.Value = 0;
       // Resets to the shared element held by the typed global context, so the context must be a
       // __GlobalContext.
-      this.BaseElement = __typedGlobalContext.Visuelembase.Commands.zj;
+      this.BaseElement = __typedGlobalContext.Visuelembase.Commands.Texts;
     }
     public virtual object __getDeepCopy(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __typedGlobalContext = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;

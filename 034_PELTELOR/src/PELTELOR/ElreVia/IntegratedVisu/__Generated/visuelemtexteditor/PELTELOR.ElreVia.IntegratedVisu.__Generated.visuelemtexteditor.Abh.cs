@@ -1485,7 +1485,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void gnf(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            if (context.Visuelembase.Commands.zl && 0 != this.Position.Extra2)
+            if (context.Visuelembase.Commands.IsRunning && 0 != this.Position.Extra2)
             {
                 this.gex = __ConversionFunctions.DINT_TO_INT((int)((this.Position.Extra2 - this.exy.amg.ud) / this.eth.gjt));
             }
@@ -1494,7 +1494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void gng(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
-            if (context.Visuelembase.Commands.zl && this.gex != 0 && 0L == this.eth.gji.gfc)
+            if (context.Visuelembase.Commands.IsRunning && this.gex != 0 && 0L == this.eth.gji.gfc)
             {
             }
         }

@@ -1710,7 +1710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void ComputeVisibleRows(IGlobalContext GlobalContext)
         {
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
-            if (Temp.Visuelembase.Commands.zl & !(0 == Position.Extra2))
+            if (Temp.Visuelembase.Commands.IsRunning & !(0 == Position.Extra2))
             {
                 state.qjr = __ConversionFunctions.DINT_TO_INT((int)((Position.Extra2 - horizontalScrollBar.Position.Extra2) / state.qjq));
             }

@@ -860,7 +860,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       if (htg != _.Visuelembase.Constants2.NullObject)
       {
         eyl.hqf = hqo;
-        eyl.hpu = _.Visuelembase.Commands.zl;
+        eyl.hpu = _.Visuelembase.Commands.IsRunning;
         hus(_.Visuelemtrace.Afu.eyx, GlobalContext);
         hte = eyl.hqd;
       }

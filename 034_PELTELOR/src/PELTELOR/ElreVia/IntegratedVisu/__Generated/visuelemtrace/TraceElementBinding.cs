@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             __GlobalContext oGlobalContext = (__GlobalContext)GlobalContext;
             // All work is skipped unless the global flag checked here is set. When it is clear, no
             // latch changes and the child bindings are not updated either.
-            if (oGlobalContext.Visuelembase.Commands.zl)
+            if (oGlobalContext.Visuelembase.Commands.IsRunning)
             {
             	// Each Has flag latches: once the call for a variable returns true, that variable
             	// is not checked again until ResetState clears the flag. A false result means the

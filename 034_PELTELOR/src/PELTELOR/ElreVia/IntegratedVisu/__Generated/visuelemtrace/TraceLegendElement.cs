@@ -891,7 +891,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 // With trace data bound, only the actual series count is listed; otherwise a fixed
                 // set of maxEntries placeholder entries is drawn with the built-in color and style
                 // tables.
-                if (TargetGlobalContext.Visuelembase.Commands.zl) {
+                if (TargetGlobalContext.Visuelembase.Commands.IsRunning) {
                     nameIndexMax = this.TraceData.Count;
                 }
                 else {
@@ -938,7 +938,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                 while ((!(visibleVarFound) 
                                             && (!(show_color_text) 
                                             && (k < nameIndexMax)))) {
-                                    if (TargetGlobalContext.Visuelembase.Commands.zl) {
+                                    if (TargetGlobalContext.Visuelembase.Commands.IsRunning) {
                                         visibleVarFound = this.TraceData.Flags[k];
                                         if (this.TraceData.Flags[k]) {
                                             show_color_text = true;
@@ -960,7 +960,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                         ru.Y = ((short)((lo.Y + colorLineMaxLength)));
                                         TargetGlobalContext.Visuelembase.Cq(lo, ru, textRect, GlobalContext);
                                         fontIndex = ((short)(__Predefined.__ConversionFunctions.UINT_TO_INT(256)));
-                                        if (TargetGlobalContext.Visuelembase.Commands.zl) {
+                                        if (TargetGlobalContext.Visuelembase.Commands.IsRunning) {
                                             baseName.__MOVE(TargetGlobalContext.Visuelemtrace.umi(this.TraceData.Handles[k], GlobalContext));
                                             // The current value is appended only while samples
                                             // exist and tracing is active; values that fail the
@@ -1230,7 +1230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 else {
                     fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.Gcs.ggn));
                 }
-                Data.GlobalData.ChartMath.DrawTextWithRange(TargetGlobalContext.Visuelembase.Commands.zs, fontSpec, region, TargetGlobalContext.Visuelembase.Constants2.Mask8192, layer, 0, 0, true, Data, Data.PaintBuffer, GlobalContext);
+                Data.GlobalData.ChartMath.DrawTextWithRange(TargetGlobalContext.Visuelembase.Commands.ResultString, fontSpec, region, TargetGlobalContext.Visuelembase.Constants2.Mask8192, layer, 0, 0, true, Data, Data.PaintBuffer, GlobalContext);
             }
         }
         

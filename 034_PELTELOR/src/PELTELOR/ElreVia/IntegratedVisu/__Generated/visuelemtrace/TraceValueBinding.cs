@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         public virtual void UpdateTraces(IGlobalContext GlobalContext)
         {
             __GlobalContext oGlobalContext = (__GlobalContext)GlobalContext;
-            if (oGlobalContext.Visuelembase.Commands.zl)
+            if (oGlobalContext.Visuelembase.Commands.IsRunning)
             {
             	// The same latching applies here. HasValueSet and HasStateSet stay true once set,
             	// and only ResetState clears them.

@@ -959,7 +959,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             qvp = true;
             if (!(f.Visuelembase.Constants2.NullObject == Trace))
             {
-                if (!f.Visuelembase.Commands.zl)
+                if (!f.Visuelembase.Commands.IsRunning)
                 {
                     UpdatePlot(GlobalContext);
                 }
@@ -1158,7 +1158,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				// qyz and qyo must be set before lqa is sent, and qyx before raf. qvq then refers
 				// to the same TraceManagerState object.
 				TraceData.qyz = ClientInfo;
-				TraceData.qyo = f.Visuelembase.Commands.zl;
+				TraceData.qyo = f.Visuelembase.Commands.IsRunning;
 				NotifyTraceElement(f.Visuelemtrace.Qzz.lqa, GlobalContext);
 				TraceData.qyx = TraceManagerState;
 				qvq = TraceData.qyx;
@@ -1170,7 +1170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				TraceData.qzx = lcy & (0xFFFFFFFF);
                 NotifyTraceElement(f.Visuelemtrace.Qzz.ran, GlobalContext);
 			}
-			if (qwa && !f.Visuelembase.Commands.zl)
+			if (qwa && !f.Visuelembase.Commands.IsRunning)
 			{
 				qvk.quq(qvm, amg.Left, GlobalContext);
                 iaPtr = qvk.GetAxisX(GlobalContext);

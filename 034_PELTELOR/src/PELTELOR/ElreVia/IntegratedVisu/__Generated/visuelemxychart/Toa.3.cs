@@ -185,7 +185,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                     {
                                         at.unj= 1;
                                     }
-                                    if ( f.Visuelembase.Commands.zl)
+                                    if ( f.Visuelembase.Commands.IsRunning)
                                     {
                                         
                                     }
@@ -260,7 +260,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                             ac= (Single)at.unh.GetDataXUnchecked( n, GlobalContext);
                                         }
                                         else
-                                        { if ( f.Visuelembase.Commands.zl)
+                                        { if ( f.Visuelembase.Commands.IsRunning)
                                             {
                                                 
                                             }

@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             isChartOnly = ((bool)(false));
             // When Ct.zl is false, the layout is recomputed with ure, ulo, upb and urq before
             // painting, and the elements below are told to draw the chart only.
-            if ((_globalContext.Visuelembase.Commands.zl != true)) {
+            if ((_globalContext.Visuelembase.Commands.IsRunning != true)) {
                 this.ure(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.tyv)), GlobalContext);
                 this.ulo(GlobalContext);
                 this.upb(GlobalContext);
@@ -244,7 +244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // usm is only drawn in the mode where Ct.zl is set. In the other mode the layout
             // methods above run instead.
-            if ((_globalContext.Visuelembase.Commands.zl == true)) {
+            if ((_globalContext.Visuelembase.Commands.IsRunning == true)) {
                 transformation = this.ttf.ttx(gxj.tou, GlobalContext);
                 this.usm(transformation, true, isChartOnly, GlobalContext);
             }

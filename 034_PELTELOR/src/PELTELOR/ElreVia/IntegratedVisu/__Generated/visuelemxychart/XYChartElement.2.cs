@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				}
 				i = (short)(i + 1);
 			}
-			if (!__GC.Visuelembase.Commands.zl)
+			if (!__GC.Visuelembase.Commands.IsRunning)
 			{
 				// The chart data is reset from the stored defaults only after the first successful
 				// call, because aapa is set at the end of this method.

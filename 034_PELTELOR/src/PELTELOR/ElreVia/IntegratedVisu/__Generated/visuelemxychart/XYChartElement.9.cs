@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // provider's axis.
                         axisData.VisuSettings = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings)(axis.__getDeepCopy(GlobalContext)));
                         // Fonts and level lines are copied only while Ct.zl is false.
-                        if (context.Visuelembase.Commands.zl == false) {
+                        if (context.Visuelembase.Commands.IsRunning == false) {
                             font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartFont)(DataProvider.GetAxisFontLabel(index, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                             if ((font != context.Visuelembase.Constants2.NullObject)) {
                                 axisData.VisuSettings.Region.FaceName.__MOVE(font.Name);

@@ -669,7 +669,7 @@ using System.Drawing;
                 {
                     // The character count is stored in label.Style before the measurement.
                     label.Style = textLength;
-                    if (__applContext.Visuelembase.Commands.zl)
+                    if (__applContext.Visuelembase.Commands.IsRunning)
                     {
                         label.Length = this.Data.GlobalData.ChartMath.bzd(font, label.Text, true, this.Data, GlobalContext);
                         // The cdd value decides the outcome here. A value of 1 accepts the

@@ -241,7 +241,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	(__Generated.visuelemxychart.Yoa)axis.__getDeepCopy(GlobalContext);
 
 	// AxisFont
-	if(! ctx.Visuelembase.Commands.zl)
+	if(! ctx.Visuelembase.Commands.IsRunning)
 	{
 	font = 
 	(__Generated.visuelemxychart.Zcd)(this.ynv.GetAxisFontLabel(index, GlobalContext));

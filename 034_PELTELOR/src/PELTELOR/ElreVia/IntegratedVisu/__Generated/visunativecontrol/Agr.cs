@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			}
 			device = Data.PaintBuffer;
 			painter = Data.GlobalData.ChartMath;
-			if (glctx.Visuelembase.Commands.zl == true)
+			if (glctx.Visuelembase.Commands.IsRunning == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
 			}
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			painter = Data.GlobalData.ChartMath;
 			clientRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext);
 			clientRect = Data.GlobalData.ChartMath.sw(clientRect,GlobalContext);
-			if (glctx.Visuelembase.Commands.zl == true)
+			if (glctx.Visuelembase.Commands.IsRunning == true)
 			{
 				native = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft)painter.sf(glctx.Visuelembase.Oe.cto,GlobalContext);
 				clipRectIsValid = true;
@@ -599,7 +599,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			short Iix = 0;
 			base.Initialize(adv,GlobalContext);
 			//	/* Registering clientspecific data for excluded painting */ ;
-			if ((hwx == - 1) && (glctx.Visuelembase.Commands.zl == true))
+			if ((hwx == - 1) && (glctx.Visuelembase.Commands.IsRunning == true))
 			{
 				hwx = 0;
 				// hwx was just set to 0, so this branch never runs.
@@ -609,7 +609,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 				}
 			}
 			//	/* Registering clientspecific data for force repainting */ ;
-			if ((hwz == - 1) && (glctx.Visuelembase.Commands.zl == true))
+			if ((hwz == - 1) && (glctx.Visuelembase.Commands.IsRunning == true))
 			{
 				hwz = 0;
 				// hwz was just set to 0, so this branch never runs.

@@ -515,7 +515,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			// Sets up the state arrays only once, while tzf is -1 and the context flag zl is set.
 			// tzf is set to 0 just before the check, so the failure message below cannot be
 			// reached.
-			if (((tzf == -1) & context.Visuelembase.Commands.zl)) {
+			if (((tzf == -1) & context.Visuelembase.Commands.IsRunning)) {
 				this.tzf = 0;
 				// Allocates two slots per method. With tzi = 3 that gives 6 bools: request states
 				// in 0, 2, 4 and previous states in 1, 3, 5.
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				}
 			}
 			// Same once-only pattern as above, for the tick stamps of timed methods.
-			if (((tzh == -1) & context.Visuelembase.Commands.zl)) {
+			if (((tzh == -1) & context.Visuelembase.Commands.IsRunning)) {
 				this.tzh = 0;
 				this.tzg = new long[tzj];
 				if ((tzh == -1)) {

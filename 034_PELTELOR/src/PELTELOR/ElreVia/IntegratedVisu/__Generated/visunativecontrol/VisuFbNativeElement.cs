@@ -341,7 +341,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 // With the client flag set, values are sent to the remote client through the
                 // binder; otherwise only the frame is drawn locally.
-                if (LocalContext.Visuelembase.Commands.zl)
+                if (LocalContext.Visuelembase.Commands.IsRunning)
                 {
                     binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.E.bto, (LocalContext))));
                     canWrite = true;
@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             }
             paintBuffer = Data.PaintBuffer;
             renderer = Data.GlobalData.ChartMath;
-            if (LocalContext.Visuelembase.Commands.zl)
+            if (LocalContext.Visuelembase.Commands.IsRunning)
             {
                 binder = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVariableBinder)(renderer.GetObjectValue(LocalContext.Visuelembase.E.bto, (LocalContext))));
             }
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             returnValue_02 = base.Initialize(visualisation, (LocalContext));
             // When the client flag is set, the slot index is moved from the unset value -1 to 0.
             // The failure branch below can only run if that assignment changes.
-            if ((ClientDataIndex == (-1)) & (LocalContext.Visuelembase.Commands.zl))
+            if ((ClientDataIndex == (-1)) & (LocalContext.Visuelembase.Commands.IsRunning))
             {
                 ClientDataIndex = 0;
                 if (ClientDataIndex == (-1))

@@ -578,7 +578,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             }
             // Flag storage is allocated only while no handle is held and the handler reports zl. A
             // second Initialize with the handle already set keeps the existing FlagStates array.
-            if (this.FlagHandle == -1 & context.Visuelembase.Commands.zl) {
+            if (this.FlagHandle == -1 & context.Visuelembase.Commands.IsRunning) {
                 this.FlagHandle = 0;
                 // Two slots per item: current at 2*i and previous at 2*i+1. Example: 4 items need
                 // 8 bools.
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                     context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
             }
-            if (this.TimestampHandle == -1 & context.Visuelembase.Commands.zl) {
+            if (this.TimestampHandle == -1 & context.Visuelembase.Commands.IsRunning) {
                 this.TimestampHandle = 0;
                 // One tick value per timeout port, all starting at 0.
                 this.Timestamps = new long[(int)(this.TimestampCount)];

@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             }
             // This allocates only when the slot is still unregistered and zl is set. After arn has
             // set suo to 0, a later call keeps the existing array.
-            if (this.suo == -1 & lcontext.Visuelembase.Commands.zl)
+            if (this.suo == -1 & lcontext.Visuelembase.Commands.IsRunning)
             {
                 this.suo = 0;
                 // Two flags per entry. For example, 4 entries need 8 flags.
@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     lcontext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
                 }
             }
-            if (this.suq == -1 & lcontext.Visuelembase.Commands.zl)
+            if (this.suq == -1 & lcontext.Visuelembase.Commands.IsRunning)
             {
                 this.suq = 0;
                 // One timestamp per entry of the suw list.

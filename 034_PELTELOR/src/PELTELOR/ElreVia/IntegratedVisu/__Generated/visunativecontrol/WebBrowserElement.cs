@@ -587,7 +587,7 @@ public override bool Activate(
 			__IecString URLNative = new __IecString(255);
 			short iLen = 0;
 			
-			if (globalContext.Visuelembase.Commands.zl)
+			if (globalContext.Visuelembase.Commands.IsRunning)
 			{
 					// The secondary container exposes no entries, while the primary container
 					// exposes all three action items.
@@ -684,7 +684,7 @@ public override bool Activate(
 		
 		retVal = base.Initialize(visualisation, GlobalContext);
 			
-				if ((ClientRegistrationId == -1) & globalContext.Visuelembase.Commands.zl)
+				if ((ClientRegistrationId == -1) & globalContext.Visuelembase.Commands.IsRunning)
 				{
 					ClientRegistrationId = 0;
 					if(ClientRegistrationId == -1)
