@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			DialogBatchInitializer dialogInitializer = new DialogBatchInitializer(GlobalContext);
 			ElementCommand dialogHost = null;
 			IDialogManager dialogManager = null;
-			__globalContext.Visuelembase.Commands.Port.buw(elementInitializer, GlobalContext);
+			__globalContext.Visuelembase.Commands.Port.RegisterVisuNotifier(elementInitializer, GlobalContext);
 			dialogHost = ((IVisuManager)__globalContext.Visuelembase.Commands.Port).GetDialogHost(GlobalContext);
 			dialogHost.Initialize(GlobalContext);
 			// The dialog host must implement IDialogManager. If it does not, the cast gives null
