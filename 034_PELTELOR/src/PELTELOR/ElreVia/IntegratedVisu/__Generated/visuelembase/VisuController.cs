@@ -364,7 +364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			if (!((object)__globalContext.Visuelembase.Commands.Log == __globalContext.Visuelembase.Constants2.NullObject))
 			{
-				__globalContext.Visuelembase.Commands.Log.chw(GlobalContext);
+				__globalContext.Visuelembase.Commands.Log.Convert(GlobalContext);
 			}
 		}
 		

@@ -1,6 +1,6 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
-	using __Predefined = _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
+	using __Predefined = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
 	/// <summary>
 	/// Links native screen controls to element ids. PrimaryRegistry maps ids to controls, and
@@ -15,12 +15,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public VisualEntryList SecondaryRegistry = default(VisualEntryList); /*VT_EXTERNAL*/
 		public short Capacity;/*VT_INT*/
 
-		public NativeControlManager(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public NativeControlManager(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			Reset(false, false, GlobalContext);
 		}
 
-		public virtual void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			NativeControlManager __in = this;
 			int __idx;
@@ -40,14 +40,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Capacity = 10; /*default init for non retain VT_INT*/
 		}
 
-		public virtual object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			NativeControlManager __deepCopy = new NativeControlManager(GlobalContext);
 			__deepCopy.__MOVE(this, GlobalContext);
 			return __deepCopy;
 		}
 
-		public virtual void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			NativeControlManager __source = (NativeControlManager) obj;
 			// The arrays are copied into this instance's existing arrays, while both registries
@@ -59,26 +59,26 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Capacity = __source.Capacity;
 		}
 
-		public virtual void Reset(bool inCopyCode, bool retain, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void Reset(bool inCopyCode, bool retain, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__init(GlobalContext);
 		}
 
-		public virtual void Convert(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void Convert(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 		}
 
-		public virtual bool NotifyElementInfo(ClientData2 client, _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool NotifyElementInfo(ClientData2 client, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent visuEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			bool result = false;
 			long elementId = default(long);/*VT_DWORD*/
             long infoParam = default(long);/*VT_DWORD*/
-            _3S.ElreVia.VisuGenerated.IVisualElementIEC element = default(_3S.ElreVia.VisuGenerated.IVisualElementIEC);/*VT_INTERFACE*/
+            PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);/*VT_INTERFACE*/
             ElementInfo info = new ElementInfo(GlobalContext);
 			// Only events whose Source equals Fd.aof and whose Data differs from E.yd are
 			// forwarded. The method always returns false.
-			if (visuEvent.Source == context.Cmpvisuhandler.Fd.aof && !( visuEvent.Data == context.Visuelembase.E.yd ))
+			if (visuEvent.Source == context.Cmpvisuhandler.EventKind.aof && !( visuEvent.Data == context.Visuelembase.Constants2.NullObject ))
 			{
 				// The low 32 bits of Flags carry the element id, and the low 32 bits of Sequence
 				// carry the info parameter.
@@ -93,7 +93,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 
-		public virtual bool AddPendingEntry(long id, ClientData2 client, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool AddPendingEntry(long id, ClientData2 client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			bool result = false;
@@ -106,9 +106,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 
-		public virtual _3S.ElreVia.VisuGenerated.IVisualElementIEC FindControl(long id, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC FindControl(long id, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			_3S.ElreVia.VisuGenerated.IVisualElementIEC control = default(_3S.ElreVia.VisuGenerated.IVisualElementIEC);/*VT_INTERFACE*/
+			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC control = default(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC);/*VT_INTERFACE*/
 			int index = 0;
             VisualEntry entry = default(VisualEntry);/*VT_EXTERNAL*/
             // This condition is equivalent to index < count. An empty registry skips the loop and
@@ -125,13 +125,13 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return control;
 		}
 
-		public virtual bool CheckState(bool retain, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool CheckState(bool retain, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			return result;
 		}
 
-		public virtual bool UnregisterElement(ClientData2 client, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool UnregisterElement(ClientData2 client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			bool result = false;
@@ -155,7 +155,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		}
 
-		public virtual long RegisterControl(_3S.ElreVia.VisuGenerated.IVisualElementIEC element, long id, bool searchExisting, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual long RegisterControl(PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, long id, bool searchExisting, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext) GlobalContext;
 			long result = 0; /*DWORD*/
@@ -164,10 +164,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 			// With searchExisting set and a concrete id, an existing entry is rebound to the new
 			// element. If no entry matches, the message is logged and the id-allocation block
-			// below is skipped, so the method returns Dri.dxq.
+			// below is skipped, so the method returns VariableNames.dxq.
 			if (searchExisting)
 			{
-				if (!(id == context.Visuelembase.Dri.dxq))
+				if (!(id == context.Visuelembase.VariableNames.dxq))
 				{
 					for (int i = 0; !(i > PrimaryRegistry.GetCount(GlobalContext) - 1); i++)
 					{
@@ -185,7 +185,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// A new id equals the current entry count, so with 3 entries the new id is 3. Ids stay
 			// unique only while no entry is removed from PrimaryRegistry, and nothing shown
 			// removes one.
-			if (id == context.Visuelembase.Dri.dxq)
+			if (id == context.Visuelembase.VariableNames.dxq)
 			{
 				newEntry.Timestamp = __Predefined.__ConversionFunctions.DINT_TO_DWORD(PrimaryRegistry.GetCount(GlobalContext)) & 4294967295L;
 				newEntry.Visualization = element;
@@ -199,14 +199,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 				context.Visuelembase.Gb(new __Predefined.__IecString(63, "Visu_FbNativeControlManager: Native contol cannot be registered"), context.Cmplog.Evw.ewa, GlobalContext);
 			}
 			// Dri.dxq is the result for every failure path.
-			result = context.Visuelembase.Dri.dxq & 4294967295L;
+			result = context.Visuelembase.VariableNames.dxq & 4294967295L;
 			return result;
 		}
 
 		/// <summary>
 		/// Same removal walk as UnregisterElement, but the client's PaintBuffer is not notified.
 		/// </summary>
-		public virtual bool RemovePendingFor(ClientData2 client, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool RemovePendingFor(ClientData2 client, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
 			int index = 0;
