@@ -653,7 +653,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		bool result = false;
 		if( StyleVariant == ((short) (0)) )
 		{
-			lg.Visuelembase.Commands.aqe.amx( slots, false, true, false, true, Data, ActiveStyle, false, GlobalContext );
+			lg.Visuelembase.Commands.Drawer.amx( slots, false, true, false, true, Data, ActiveStyle, false, GlobalContext );
 		}
 		else if( StyleVariant == ((short) (8)) )
 		{
@@ -1196,7 +1196,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			return result;
 		}
-		lg.Visuelembase.Commands.aqe.amx( slots, false, true, false, true, Data, style, false, GlobalContext );
+		lg.Visuelembase.Commands.Drawer.amx( slots, false, true, false, true, Data, style, false, GlobalContext );
 		imageName = GetPageTitle( index, GlobalContext );
 		if (!(((Object) (imageName)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
@@ -1215,7 +1215,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		if (!(((Object) (text)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
 			lg.Visuelembase.Bi( slots, ((int) (2)), ((int) (2)), ((int) (2)), ((int) (2)), GlobalContext );
-			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Commands.zm, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.E.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
+			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Commands.IsPaused, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.E.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
 		}
 		return result;
 	}
@@ -1300,7 +1300,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		InitializeColors( GlobalContext );
 		// Both branches below set the handle to 0, so the log call after each one is never reached
 		// as written.
-		if( ( ClientDataIndex == -( 1 ) & lg.Visuelembase.Commands.zl ) )
+		if( ( ClientDataIndex == -( 1 ) & lg.Visuelembase.Commands.IsRunning ) )
 		{
 			ClientDataIndex = 0;
 			if( ClientDataIndex == -( 1 ) )
@@ -1488,7 +1488,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			((IVisualElementIEC) ChildElements.Elements[index]).SetStaticState( (IGlobalContext) GlobalContext );
 		index++; }
-		if( lg.Visuelembase.Commands.bbh )
+		if( lg.Visuelembase.Commands.IsDirty )
 		{
 			StaticStateSet = false;
 		}
@@ -1726,16 +1726,16 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
 		slots.Items[2].X = System.Convert.ToInt16( ((int) (slots.Items[0].X)) + ((int) (((int) (0)) * ((int) (0))))
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
-		lg.Visuelembase.Commands.aqe.amx( slots, GetLeftButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
+		lg.Visuelembase.Commands.Drawer.amx( slots, GetLeftButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
 		if( GetLeftButtonEnabled( GlobalContext ) )
 		{
-			lg.Visuelembase.Commands.aqe.cmf( slots, GetLeftButtonEnabled( GlobalContext ), FocusFill, ((short) (2)), Data, pressed, GlobalContext );
+			lg.Visuelembase.Commands.Drawer.cmf( slots, GetLeftButtonEnabled( GlobalContext ), FocusFill, ((short) (2)), Data, pressed, GlobalContext );
 		}
 		else
 		{
 			// When not pressed, FirstTabFill shows that no more scrolling is possible in that
 			// direction and OtherTabFill that it is.
-			lg.Visuelembase.Commands.aqe.cmf( slots, GetLeftButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) == ((int) (0)) ) ? ( FirstTabFill ) : ( OtherTabFill ), ((short) (2)), Data, pressed, GlobalContext );
+			lg.Visuelembase.Commands.Drawer.cmf( slots, GetLeftButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) == ((int) (0)) ) ? ( FirstTabFill ) : ( OtherTabFill ), ((short) (2)), Data, pressed, GlobalContext );
 		}
 		slots.Items[0].X = System.Convert.ToInt16( ((int) (((int) (slots.Items[0].X)) + ((int) (((int) (0)) * ((int) (0)))))) + ((int) (((int) (0)) * ((int) (1))))
 + ((int) (((int) (halfWidth)) * ((int) (1)))) );
@@ -1745,14 +1745,14 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
 		slots.Items[3].X = System.Convert.ToInt16( ((int) (slots.Items[3].X)) + ((int) (((int) (0)) * ((int) (0))))
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
-		lg.Visuelembase.Commands.aqe.amx( slots, GetRightButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
+		lg.Visuelembase.Commands.Drawer.amx( slots, GetRightButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
 		if( GetRightButtonEnabled( GlobalContext ) )
 		{
-			lg.Visuelembase.Commands.aqe.cmf( slots, GetRightButtonEnabled( GlobalContext ), FocusFill, ((short) (3)), Data, pressed, GlobalContext );
+			lg.Visuelembase.Commands.Drawer.cmf( slots, GetRightButtonEnabled( GlobalContext ), FocusFill, ((short) (3)), Data, pressed, GlobalContext );
 		}
 		else
 		{
-			lg.Visuelembase.Commands.aqe.cmf( slots, GetRightButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) >= ( ((int) (((int) (((int) (ChildElements.Level)) - ((int) (((int) (0)) * ((int) (0)))))) - ((int) (((int) (0)) * ((int) (1)))))
+			lg.Visuelembase.Commands.Drawer.cmf( slots, GetRightButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) >= ( ((int) (((int) (((int) (ChildElements.Level)) - ((int) (((int) (0)) * ((int) (0)))))) - ((int) (((int) (0)) * ((int) (1)))))
 - ((int) (((int) (((int) (((int) (0)) * ((int) (1)))) + ((int) (GetVisiblePageCount( true, GlobalContext ))))) * ((int) (1)))) )) ) ? ( FirstTabFill ) : ( OtherTabFill ), ((short) (3)), Data, pressed, GlobalContext );
 		}
 		return result;
@@ -1922,7 +1922,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		}
 		else if( ( flags & ((long) (0x000004)) ) == ((long) (0x000004)) )
 		{
-			if( lg.Visuelembase.Commands.zl )
+			if( lg.Visuelembase.Commands.IsRunning )
 			{
 				PaintInnerFrame( flags, GlobalContext );
 				NeedsRepaint = true;
@@ -1936,7 +1936,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			if( __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext )) < Pages.ItemCount )
 			{
 				SetOffset( flags, GlobalContext );
-				if( lg.Visuelembase.Commands.zl )
+				if( lg.Visuelembase.Commands.IsRunning )
 				{
 					NeedsRepaint = true;
 					PaintInnerFrame( flags, GlobalContext );
@@ -2122,7 +2122,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			self = this;
 			if (((Object) (Data.InputData.afe.afq)) == ((Object) (self))) 
 			{
-				lg.Visuelembase.Commands.zx.ige( Data, lg.Visuelembase.Cv.cwi, GlobalContext );
+				lg.Visuelembase.Commands.Items.ige( Data, lg.Visuelembase.Cv.cwi, GlobalContext );
 			}
 			index = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
 			if( Pages.ItemCount > ((short) (0)) )

@@ -201,9 +201,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		public virtual void smc(int count, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
-			if (count >= 0 | !context.Visuelembase.Commands.zl)
+			if (count >= 0 | !context.Visuelembase.Commands.IsRunning)
 			{
-				if (context.Visuelembase.Commands.zl)
+				if (context.Visuelembase.Commands.IsRunning)
 				{
 					this.sul(GlobalContext);
 				}
@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								}
 								else
 								{
-									context.Visuelembase.Commands.aqe.amx(rect, false, true, false, true, this.Data, style, false, GlobalContext);
+									context.Visuelembase.Commands.Drawer.amx(rect, false, true, false, true, this.Data, style, false, GlobalContext);
 								}
 								// rowNumber starts at the index getFirstVisibleRow2 returns, so
 								// the numbers follow the scroll position.

@@ -1169,7 +1169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             handWidth = __ConversionFunctions.DINT_TO_INT(((int)((handLength * 0.75))));
             // The angle is converted by Cc before the call. The pivot squares, centre colours, the
             // style value and the scale factor all go to the shared hand painter.
-            __globalcontext.Visuelembase.Commands.aqe.bqn(hand, this.Data.GlobalData.ChartMath, this.Data.PaintBuffer, this.Data, false, handLength, handWidth, this.GetClockSize(0, GlobalContext), this.centerPoint, ((float)(__globalcontext.Visuelembase.Cc(angle, GlobalContext))), false, ((float)(0)), ((float)(0)), this.pivotInner, this.pivotOuter, colors, this.centerColors, isSecondHand, this.settings.Position.xzr, this.drawStyle, handPoints, scale, GlobalContext);
+            __globalcontext.Visuelembase.Commands.Drawer.bqn(hand, this.Data.GlobalData.ChartMath, this.Data.PaintBuffer, this.Data, false, handLength, handWidth, this.GetClockSize(0, GlobalContext), this.centerPoint, ((float)(__globalcontext.Visuelembase.Cc(angle, GlobalContext))), false, ((float)(0)), ((float)(0)), this.pivotInner, this.pivotOuter, colors, this.centerColors, isSecondHand, this.settings.Position.xzr, this.drawStyle, handPoints, scale, GlobalContext);
             return msg;
         }
         
@@ -1390,7 +1390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             base.Update(GlobalContext);
             // When this flag is off, the clock never reads a time source and always shows the
             // fixed default time.
-            if (__globalcontext.Visuelembase.Commands.zl)
+            if (__globalcontext.Visuelembase.Commands.IsRunning)
             {
                 // timeSource.IsVisible selects the time source. When it is true the clock follows
                 // the local system time; when it is false it follows the bound variable.
@@ -2352,7 +2352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The slot is only taken when none is held and the flag that enables time reading is
             // set.
             if (((this.clientDataIndex == -1) 
-                        && __globalcontext.Visuelembase.Commands.zl))
+                        && __globalcontext.Visuelembase.Commands.IsRunning))
             {
                 this.clientDataIndex = 0;
             }
@@ -2421,7 +2421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             bool msg = false;
             if (((!(retain)) 
-                        && __globalcontext.Visuelembase.Commands.zl))
+                        && __globalcontext.Visuelembase.Commands.IsRunning))
             {
                 if ((this.clientDataIndex != -1))
                 {

@@ -1152,7 +1152,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             short margin = 50;
             short halfMargin = (short)(margin / 2);
-            if (globals.Visuelembase.Commands.zl && IsDefaultRange(GlobalContext)) {
+            if (globals.Visuelembase.Commands.IsRunning && IsDefaultRange(GlobalContext)) {
             } else {
                 bounds = globals.Visuelembase.Cpi(WorkingRect, GlobalContext);
                 if (textStyle.Style == 0) {
@@ -1253,7 +1253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(70, "Registering clientspecific data of VisuFbElemDateRangeSelector failed "), globals.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
-            if (zoneHandle == -1 & globals.Visuelembase.Commands.zl) {
+            if (zoneHandle == -1 & globals.Visuelembase.Commands.IsRunning) {
                 zoneHandle = 0;
                 if (zoneHandle == -1) {
                     globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(83, "Visu.VisuFbElemDateRangeSelector.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
@@ -1262,7 +1262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             visuMode = globals.Visuelembase.Gi(GlobalContext);
             valueProvider.Initialize(visuMode, GlobalContext);
             syncedSelector.Range = rangeModel;
-            if (!globals.Visuelembase.Commands.zl) {
+            if (!globals.Visuelembase.Commands.IsRunning) {
                 // With timeScale 1 the visible span is scaled by 1000 once here, matching the
                 // finer unit that SetAbsolute selects.
                 if (timeScale == 1) {
@@ -1924,9 +1924,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     times.StartTicks = valueProvider.GetBackColorValue(GlobalContext) & 4294967295L;
                     filled = true;
                 }
-                globals.Visuelembase.Commands.aqe.amx(rect, false, drawFrame, filled, noClip, clientData, times, false, GlobalContext);
+                globals.Visuelembase.Commands.Drawer.amx(rect, false, drawFrame, filled, noClip, clientData, times, false, GlobalContext);
             } else {
-                globals.Visuelembase.Commands.aqe.amx(rect, pressed, drawFrame, filled, noClip, clientData, times, highlight, GlobalContext);
+                globals.Visuelembase.Commands.Drawer.amx(rect, pressed, drawFrame, filled, noClip, clientData, times, highlight, GlobalContext);
             }
             return result;
         }
@@ -2129,7 +2129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     fillColors.PrimaryColor = colors.SecondaryColor & 4294967295L;
                 }
             }
-            globals.Visuelembase.Commands.aqe.cme(rect, pressed, fillColors, direction, clientData, mode, noClip, GlobalContext);
+            globals.Visuelembase.Commands.Drawer.cme(rect, pressed, fillColors, direction, clientData, mode, noClip, GlobalContext);
             return result;
         }
         public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
