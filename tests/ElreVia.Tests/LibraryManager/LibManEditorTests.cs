@@ -309,9 +309,7 @@ namespace ElreVia.Tests.LibraryManager
 					table.BeginEdit(table.Nodes[1], 3);
 					TextBox edit = table.Controls.OfType<TextBox>().Single();
 					edit.Text = "T#9S";
-					edit.Focus();
-					SendKeys.SendWait("{ENTER}");
-					Application.DoEvents();
+					table.Nodes[1].EndEdit(3, false);
 					ILibManObject lmo = (ILibManObject)SystemInstances.ObjectMgr.GetObjectToRead(project.Handle, libMan).Object;
 					Assert.Equal(new[] { "MaxValves=12", "Timeout=T#9S" }, ((ILibManItem3)lmo.GetAllLibraries(false).Single()).GetParameterValues().Select(kv => kv.Key + "=" + kv.Value).OrderBy(s => s).ToArray());
 				}
