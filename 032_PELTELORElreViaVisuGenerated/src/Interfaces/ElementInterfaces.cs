@@ -158,6 +158,16 @@ namespace PELTELOR.ElreVia.VisuGenerated
         double GetValueAsDouble(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         string GetValueAsString(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         PELTELOR.ElreVia.Core.Online.VarRefState GetState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        object GetValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void WriteValue(object value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void WriteValueAsDouble(double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void WriteValueAsString(string value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        /// <summary>The checksum of the last value read (the elements repaint when it changes).</summary>
+        long GetChecksum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        /// <summary>Starts reading the variable (called after RegisterVariable).</summary>
+        void Resume(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        /// <summary>Gives up the registration (RegisterVariable registers it again).</summary>
+        void Release(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
     public interface IVisuOnlineVariable2 { }
     public interface IVisuOnlineVariable3 { }
@@ -181,7 +191,26 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisualElement { }
     public interface IVisualElementAccess { }
     public interface IVisualElementFillColor { }
-    public interface IVisualElementIEC { }
+    /// <summary>An element as the host and its parent call it (136's DummyVisualization holds these members as its
+    /// IVisualElementIEC region, VisualisationElement in the same form).</summary>
+    public interface IVisualElementIEC
+    {
+        IVisuStructClientData GetClientData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetClientData(IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool ContainsPoint(IVisuStructPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool Paint(long flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool GetTextProperties(IVisuStructFont font, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper alignment, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short ElementInfo(IVisu_StructElementInfo elementInfo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool Destruct(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool GetUpdateRects(short clientId, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        char[] GetTooltip(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool HandleInput(IVisuStructEvent inputEvent, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisualElementIEC2 { }
     public interface IVisualElementIEC3 { }
     public interface IVisualElementIECGenericAccess
@@ -200,10 +229,16 @@ namespace PELTELOR.ElreVia.VisuGenerated
         bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IVisualisationIEC
+    /// <summary>A visualisation is an element too (DummyVisualization implements this interface alone and holds both
+    /// regions; the callers initialise and paint visualisations through the element members).</summary>
+    public interface IVisualisationIEC : IVisualElementIEC
     {
         IVisualElementIEC[] GetElementArray(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
-        bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short[] GetElementIdArray(PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetVisuFlagsInternal(long flags, long mask, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructPoint GetSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuTextTranslator GetTranslator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetName(bool qualified, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetNamespace(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
 }

@@ -192,6 +192,23 @@ namespace ElreVia.VisualEditorCommands
             public void SetValueGeneric(string key, object value) => Generic[key] = value;
             public void SetErrorState(long dwError) => Generic["error"] = dwError;
             public void SetErrorText(string stError) => Generic["errortext"] = stError;
+            // The host's element calls: the trace element holds its client data and draws nothing itself.
+            private IVisuStructClientData _clientData;
+            public IVisuStructClientData GetClientData(IGlobalContext globalContext) => _clientData;
+            public bool SetClientData(IVisuStructClientData clientData, IGlobalContext globalContext) { _clientData = clientData; return true; }
+            public bool ContainsPoint(IVisuStructPoint point, IGlobalContext globalContext) => false;
+            public bool Paint(long flags, IGlobalContext globalContext) => false;
+            public bool GetTextProperties(IVisuStructFont font, LongWrapper alignment, LongWrapper flags, IGlobalContext globalContext) => false;
+            public IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext globalContext) => null;
+            public short ElementInfo(IVisu_StructElementInfo elementInfo, IGlobalContext globalContext) => 0;
+            public bool Destruct(IGlobalContext globalContext) => false;
+            public bool Update(IGlobalContext globalContext) => false;
+            public bool Initialize(IVisualisationIEC parentVisu, IGlobalContext globalContext) => false;
+            public char[] GetText(IGlobalContext globalContext) => new char[0];
+            public bool SetStaticState(IGlobalContext globalContext) => false;
+            public bool GetUpdateRects(short clientId, IGlobalContext globalContext) => false;
+            public char[] GetTooltip(IGlobalContext globalContext) => new char[0];
+            public bool HandleInput(IVisuStructEvent inputEvent, IGlobalContext globalContext) => false;
         }
 
         /// <summary>The trace library's vectors (and the blocks that the host only holds).</summary>
@@ -220,12 +237,20 @@ namespace ElreVia.VisualEditorCommands
         /// <summary>A variable of the controller: its value, or "-" where it could not be read.</summary>
         private class OnlineVariable : IVisuOnlineVariable
         {
-            private readonly string _stValue;
+            private string _stValue;
+            private bool _bReleased;
             public OnlineVariable(string stValue) { _stValue = stValue; }
-            public bool IsGood(IGlobalContext globalContext) => _stValue != "-";
+            public bool IsGood(IGlobalContext globalContext) => !_bReleased && _stValue != "-";
             public double GetValueAsDouble(IGlobalContext globalContext) => double.Parse(_stValue, CultureInfo.InvariantCulture);
             public string GetValueAsString(IGlobalContext globalContext) => _stValue;
             public VarRefState GetState(IGlobalContext globalContext) => IsGood(globalContext) ? VarRefState.GOOD : VarRefState.Error;
+            public object GetValue(IGlobalContext globalContext) => _stValue;
+            public void WriteValue(object value, IGlobalContext globalContext) => _stValue = Convert.ToString(value, CultureInfo.InvariantCulture);
+            public void WriteValueAsDouble(double value, IGlobalContext globalContext) => _stValue = value.ToString(CultureInfo.InvariantCulture);
+            public void WriteValueAsString(string value, IGlobalContext globalContext) => _stValue = value;
+            public long GetChecksum(IGlobalContext globalContext) => (uint)StringComparer.Ordinal.GetHashCode(_stValue);
+            public void Resume(IGlobalContext globalContext) => _bReleased = false;
+            public void Release(IGlobalContext globalContext) => _bReleased = true;
         }
     }
 }
