@@ -239,22 +239,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         // clientId indexes Data.Info.cc directly with no range check here, so an out-of-range id
         // throws.
         clientElement = Data.Info.cc[(clientId)];
-        if (!(updateCounter == clientElement.agu)) {
+        if (!(updateCounter == clientElement.Flags)) {
           updateRect = this.ComputeRect(GlobalContext);
           Data.GlobalData.bx.tf(updateRect, GlobalContext);
-          clientElement.agu = updateCounter & 4294967295L;
+          clientElement.Flags = updateCounter & 4294967295L;
           // The previous rectangle is compared only if one was stored. The new one is stored as a
           // copy so later changes to updateRect do not reach it.
-          if (!((object)clientElement.ce == __globalContext.Visuelembase.Constants2.NullObject)) {
-            cmpvisuhandler.VisuRectangle returnvar = clientElement.ce;
+          if (!((object)clientElement.Bounds == __globalContext.Visuelembase.Constants2.NullObject)) {
+            cmpvisuhandler.VisuRectangle returnvar = clientElement.Bounds;
             cmpvisuhandler.VisuRectangle paramvar = updateRect;
             bool returnvalue = __globalContext.Visuelembase.Ca(returnvar, paramvar, GlobalContext);
             if (!(returnvalue)) {
-              Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
+              Data.GlobalData.bx.tf(clientElement.Bounds, GlobalContext);
               
             }
 
-            clientElement.ce = (cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+            clientElement.Bounds = (cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
           }
           
         }

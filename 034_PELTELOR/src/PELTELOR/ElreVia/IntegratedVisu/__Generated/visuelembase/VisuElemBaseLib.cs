@@ -166,29 +166,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             AttrData = Data.Info.cc[OwnerIndex];
             // A matching counter means nothing that feeds the checksum changed since the last call
             // for this owner, so no rectangle is queued and the stored one is kept.
-            if (!(EntryBefore == AttrData.agu))
+            if (!(EntryBefore == AttrData.Flags))
             {
                 NewRect = CreateRect(GlobalContext);
 
                 // The new area is queued first; when the old area differs it is queued as well, so
                 // both where the element was and where it now is get repainted.
                 Data.GlobalData.bx.tf(NewRect, GlobalContext);
-                AttrData.agu = EntryBefore & 0xFFFFFFFF;
+                AttrData.Flags = EntryBefore & 0xFFFFFFFF;
                 // With no earlier rectangle stored for this owner, nothing is queued for the old
                 // area and AttrData.ce stays as it was.
-                if (!((object)AttrData.ce == __Global.Visuelembase.Constants2.NullObject))
+                if (!((object)AttrData.Bounds == __Global.Visuelembase.Constants2.NullObject))
                 {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle A = AttrData.ce;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle A = AttrData.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle B = NewRect;
                     bool bRectangleEqual = __Global.Visuelembase.Ca(A, B, GlobalContext);
 
                     if (!bRectangleEqual)
                     {
-                        Data.GlobalData.bx.tf(AttrData.ce, GlobalContext);
+                        Data.GlobalData.bx.tf(AttrData.Bounds, GlobalContext);
                     }
                     // A deep copy is stored so that later changes to NewRect cannot alter the
                     // remembered area compared against on the next call.
-                    AttrData.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)NewRect.__getDeepCopy(GlobalContext);
+                    AttrData.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)NewRect.__getDeepCopy(GlobalContext);
                 }
             }
         }

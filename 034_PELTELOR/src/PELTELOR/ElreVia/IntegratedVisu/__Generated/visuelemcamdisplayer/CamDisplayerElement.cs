@@ -611,10 +611,10 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
             counter=(long)  ((((long)(GetUpdateCounter(GlobalContext))))) & ((long)(4294967295L));
             //! get pointer to instance record of screen
             screen=Data.Info.cc[(int)screenIndex];
-            if (!(counter==((long)(screen.agu))))
+            if (!(counter==((long)(screen.Flags))))
             {
                 changed = true;
-                screen.agu = ((long)(counter)) & ((long)(4294967295L));
+                screen.Flags = ((long)(counter)) & ((long)(4294967295L));
             }
             // ConsumeRefreshFlag has side effects and clears the flag, so it is called on every
             // pass, even when the counter already changed.

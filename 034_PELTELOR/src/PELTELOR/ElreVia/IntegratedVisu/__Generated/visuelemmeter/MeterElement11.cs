@@ -1003,7 +1003,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// whether to repaint.
 			checksum = (this.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF);
 			state = this.Data.Info.cc[clientId];
-			if(!(checksum == state.agu))
+			if(!(checksum == state.Flags))
 			{
 				// Only the plot interior is invalidated: from just inside the frame on the left
 				// and right, and over the full height.
@@ -1013,21 +1013,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				this.ScratchRect.BottomRight.X = ((short) ((this.Bounds.X + this.InnerRight) - 1));
 				this.ScratchRect = this.Data.GlobalData.ChartMath.sw(this.ScratchRect, GlobalContext);
 				this.Data.GlobalData.bx.tf(this.ScratchRect, GlobalContext);
-				state.agu = (checksum & 0xFFFFFFFF);
+				state.Flags = (checksum & 0xFFFFFFFF);
 				// If the area differs from the one invalidated last time for this client, the old
 				// area is invalidated too, so stale pixels are cleared. A deep copy is stored so
 				// later edits to ScratchRect do not change the saved area.
-				if(!(state.ce == globals.Visuelembase.Constants2.NullObject))
+				if(!(state.Bounds == globals.Visuelembase.Constants2.NullObject))
 				{
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = state.ce;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = state.Bounds;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = this.ScratchRect;
 					bool sameRect;
 					sameRect = globals.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
 					if(!sameRect)
 					{
-						this.Data.GlobalData.bx.tf(state.ce, GlobalContext);
+						this.Data.GlobalData.bx.tf(state.Bounds, GlobalContext);
 					}
-					state.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.ScratchRect.__getDeepCopy(GlobalContext)));
+					state.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.ScratchRect.__getDeepCopy(GlobalContext)));
 				}
 			}
 			return result;

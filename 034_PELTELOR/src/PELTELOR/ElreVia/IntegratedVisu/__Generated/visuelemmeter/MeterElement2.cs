@@ -1794,21 +1794,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // LeftMargin is 0, and Y otherwise.
             if(this.MeterConfig.LeftMargin == 0)
             {
-                oldLength = (short)(System.Math.Abs((int)(clientElement.ce.TopLeft.X - clientElement.ce.BottomRight.X)));
+                oldLength = (short)(System.Math.Abs((int)(clientElement.Bounds.TopLeft.X - clientElement.Bounds.BottomRight.X)));
                 newLength = (short)(System.Math.Abs((int)(this.CurrentBounds.TopLeft.X - this.CurrentBounds.BottomRight.X)));
-                oldWidth = (short)(System.Math.Abs((int)(clientElement.ce.TopLeft.Y - clientElement.ce.BottomRight.Y)));
+                oldWidth = (short)(System.Math.Abs((int)(clientElement.Bounds.TopLeft.Y - clientElement.Bounds.BottomRight.Y)));
                 newWidth = (short)(System.Math.Abs((int)(this.CurrentBounds.TopLeft.Y - this.CurrentBounds.BottomRight.Y)));
             }
             else 
             {
-                oldLength = (short)(System.Math.Abs((int)(clientElement.ce.TopLeft.Y - clientElement.ce.BottomRight.Y)));
+                oldLength = (short)(System.Math.Abs((int)(clientElement.Bounds.TopLeft.Y - clientElement.Bounds.BottomRight.Y)));
                 newLength = (short)(System.Math.Abs((int)(this.CurrentBounds.TopLeft.Y - this.CurrentBounds.BottomRight.Y)));
-                oldWidth = (short)(System.Math.Abs((int)(clientElement.ce.TopLeft.X - clientElement.ce.BottomRight.X)));
+                oldWidth = (short)(System.Math.Abs((int)(clientElement.Bounds.TopLeft.X - clientElement.Bounds.BottomRight.X)));
                 newWidth = (short)(System.Math.Abs((int)(this.CurrentBounds.TopLeft.X - this.CurrentBounds.BottomRight.X)));
             }
             // An unchanged update counter means no value change, so the old length is treated as
             // equal to the new one and no shrink handling happens.
-            if(checksum == clientElement.agu)
+            if(checksum == clientElement.Flags)
             {
                 oldLength = (short)(newLength);
             }
@@ -1816,7 +1816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             {
                 if(this.DataConnection.IsActive)
                 {
-                    clientElement.ce = (VisuRectangle)(this.CurrentBounds.__getDeepCopy(GlobalContext));
+                    clientElement.Bounds = (VisuRectangle)(this.CurrentBounds.__getDeepCopy(GlobalContext));
                     // An active connection forces the stored rectangle to the current bounds. A
                     // zero old length then skips the shrink branch.
                     oldLength = (short)(0);
@@ -1824,7 +1824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             target = (RenderTarget)(this.Data.PaintBuffer);
             this.SetFrameRects(target, frameRect, frameSize, GlobalContext);
-            invalidRect = (VisuRectangle)(clientElement.ce.__getDeepCopy(GlobalContext));
+            invalidRect = (VisuRectangle)(clientElement.Bounds.__getDeepCopy(GlobalContext));
             // When the bar grew or stayed the same, only its current extent has to be redrawn.
             // When it shrank, the previous larger rectangle is invalidated so the uncovered part
             // gets erased.
@@ -1852,11 +1852,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.SurroundingBounds = this.Data.GlobalData.ChartMath.CloneBounds((VisuRectangle)(object)(this.GetSurroundingRect(GlobalContext)), GlobalContext);
             // The stored checksum and rectangle are updated only after invalidation is queued, so
             // the next call compares against this frame.
-            if(!(checksum == clientElement.agu))
+            if(!(checksum == clientElement.Flags))
             {
                 this.Data.GlobalData.bx.tf(this.PreviousBounds, GlobalContext);
-                clientElement.agu = checksum & 4294967295L;
-                clientElement.ce = (VisuRectangle)(this.CurrentBounds.__getDeepCopy(GlobalContext));
+                clientElement.Flags = checksum & 4294967295L;
+                clientElement.Bounds = (VisuRectangle)(this.CurrentBounds.__getDeepCopy(GlobalContext));
                 if(newLength < oldLength)
                 {
                     // After a shrink, CurrentBounds takes the larger old rectangle, so tick and

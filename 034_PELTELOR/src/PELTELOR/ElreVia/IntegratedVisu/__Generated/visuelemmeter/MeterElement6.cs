@@ -781,7 +781,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             counter = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
             element = Data.Info.cc[clientId];
             NeedsUpdate = HasAlarmInRange(GlobalContext);
-            if ((!(counter == element.agu) | NeedsUpdate)) {
+            if ((!(counter == element.Flags) | NeedsUpdate)) {
                 if (NeedsUpdate) {
                     // A range transition invalidates the whole element rectangle.
                     rect = (cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext);
@@ -808,12 +808,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // The previous needle rect of this client is invalidated only when the new one
                 // differs, so the old needle position is erased. The new rect is then stored for
                 // the next comparison.
-                if (!(ReferenceEquals(element.ce, globalContext.Visuelembase.Constants2.NullObject))) {
-                    bool sameRect = globalContext.Visuelembase.Ca(element.ce, updated, GlobalContext);
+                if (!(ReferenceEquals(element.Bounds, globalContext.Visuelembase.Constants2.NullObject))) {
+                    bool sameRect = globalContext.Visuelembase.Ca(element.Bounds, updated, GlobalContext);
                     if (!(sameRect)) {
-                        rect = Data.GlobalData.ChartMath.CloneBounds(element.ce, GlobalContext);
+                        rect = Data.GlobalData.ChartMath.CloneBounds(element.Bounds, GlobalContext);
                         Data.GlobalData.bx.tf(rect, GlobalContext);
-                        element.ce = (cmpvisuhandler.VisuRectangle) updated.__getDeepCopy(GlobalContext);
+                        element.Bounds = (cmpvisuhandler.VisuRectangle) updated.__getDeepCopy(GlobalContext);
                     }
                 }
                 if (IsAlarmEnabled(GlobalContext)) {
@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 }
                 // The counter is stored only after all regions have been invalidated. The same
                 // state is then not reported again to this client.
-                element.agu = counter & 0xFFFFFFFF;
+                element.Flags = counter & 0xFFFFFFFF;
             }
             return __GetUpdateRects_result;
         }

@@ -1959,7 +1959,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             renderScene= Data.Info.cc[(int)(index)];
             // Invalidation only happens when the state checksum differs from the one stored for
             // this scene slot. An unchanged element costs one checksum call.
-            if (!(checksum==renderScene.agu))
+            if (!(checksum==renderScene.Flags))
             {
                 // Cn applies the static rotation Extra3 to Bounds. It runs when Ct.zl is false, or
                 // when there is no fill animation and Extra3 is not 0. When a fill animation is
@@ -1991,20 +1991,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     (clipRect),GlobalContext);
                 }
                 Data.GlobalData.bx.tf((updateRect),GlobalContext);
-                renderScene.agu= checksum & (long)(4294967295);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lastRect = renderScene.ce;
+                renderScene.Flags= checksum & (long)(4294967295);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lastRect = renderScene.Bounds;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (updateRect);
                 bool isSame = Global.Visuelembase.Ca(lastRect,newRect,GlobalContext);
                 // When the element moved or resized, the previous rectangle, grown by expand, is
                 // invalidated too, so no stale pixels stay where it used to be.
                 if (!isSame)
                 {
-                    Global.Visuelembase.Bu(renderScene.ce,expand,GlobalContext);
-                    Data.GlobalData.bx.tf(renderScene.ce,GlobalContext);
+                    Global.Visuelembase.Bu(renderScene.Bounds,expand,GlobalContext);
+                    Data.GlobalData.bx.tf(renderScene.Bounds,GlobalContext);
                 }
                 // A copy is stored so that later changes to updateRect cannot change the
                 // remembered rectangle.
-                renderScene.ce=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((
+                renderScene.Bounds=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((
                 (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect)).__getDeepCopy(GlobalContext));
             }
             

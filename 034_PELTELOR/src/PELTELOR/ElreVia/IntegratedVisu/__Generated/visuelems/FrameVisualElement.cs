@@ -1115,7 +1115,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			sPtr = Data.Info.cc[depth];
 			// The background is rebuilt only when the combined update counter differs from the
 			// value stored for this depth. An unchanged frame skips the whole block.
-			if (cs != sPtr.agu) {
+			if (cs != sPtr.Flags) {
 				/* delete background */
 				__globalContext.Visuelembase.kva(GlobalContext);
 
@@ -1174,17 +1174,17 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 				// The new counter is stored only after the region is invalidated. An exception in
 				// between would cause a repaint on the next pass rather than a missed one.
-				sPtr.agu = cs&4294967295L;
+				sPtr.Flags = cs&4294967295L;
 				
-				if ((Object)sPtr.ce != __globalContext.Visuelembase.Constants2.NullObject) {
+				if ((Object)sPtr.Bounds != __globalContext.Visuelembase.Constants2.NullObject) {
 					// When the previous region is not covered by the new one, the old area is
 					// invalidated too, so that no stale pixels remain after the frame shrinks or
 					// moves.
-					if (! __globalContext.Visuelembase.Ca(sPtr.ce, lRect, GlobalContext)) {
-						__globalContext.Visuelembase.Bu(sPtr.ce, auxInvMask2, GlobalContext);
-						Data.GlobalData.bx.tf(sPtr.ce, GlobalContext);
+					if (! __globalContext.Visuelembase.Ca(sPtr.Bounds, lRect, GlobalContext)) {
+						__globalContext.Visuelembase.Bu(sPtr.Bounds, auxInvMask2, GlobalContext);
+						Data.GlobalData.bx.tf(sPtr.Bounds, GlobalContext);
 					} // if
-					sPtr.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) lRect.__getDeepCopy(GlobalContext));
+					sPtr.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) lRect.__getDeepCopy(GlobalContext));
 				} // if
 
 			} // if

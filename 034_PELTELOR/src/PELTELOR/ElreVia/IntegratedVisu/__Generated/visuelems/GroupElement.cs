@@ -1501,7 +1501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// comparison below is on equal widths.
 			checksum = (GetUpdateCounter(GlobalContext) & 0xFFFFFFFFL);
 			cacheEntry = Data.Info.cc[(int)index];
-			if (!(checksum == cacheEntry.agu))
+			if (!(checksum == cacheEntry.Flags))
 			{
 				globals.Visuelembase.kva(GlobalContext);
 				if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
@@ -1523,22 +1523,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				Data.GlobalData.bx.tf(area, GlobalContext);
 				// The new checksum is cached only after the new area has been reported, so a later
 				// call with the same state does nothing.
-				cacheEntry.agu = (checksum & 0xFFFFFFFFL);
-				if (!((object)cacheEntry.ce == (object)globals.Visuelembase.Constants2.NullObject))
+				cacheEntry.Flags = (checksum & 0xFFFFFFFFL);
+				if (!((object)cacheEntry.Bounds == (object)globals.Visuelembase.Constants2.NullObject))
 				{
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldArea = cacheEntry.ce;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldArea = cacheEntry.Bounds;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newArea = area;
 					// When the area moved or changed size, the old rectangle is reported as well.
 					// This lets both the vacated region and the new region be repainted.
 					System.Boolean unchanged = globals.Visuelembase.Ca(oldArea, newArea, GlobalContext);
 					if (!unchanged)
 					{
-						globals.Visuelembase.Bu(cacheEntry.ce, subResult, GlobalContext);
-						Data.GlobalData.bx.tf(cacheEntry.ce, GlobalContext);
+						globals.Visuelembase.Bu(cacheEntry.Bounds, subResult, GlobalContext);
+						Data.GlobalData.bx.tf(cacheEntry.Bounds, GlobalContext);
 					}
 					// A deep copy is stored so that later changes to the local area do not change
 					// the cached rectangle.
-					cacheEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) area.__getDeepCopy(GlobalContext);
+					cacheEntry.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) area.__getDeepCopy(GlobalContext);
 				}
 			}
 			// Children are only visited while Toggle.IsEnabled is false, which matches the state

@@ -1501,7 +1501,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             checksum = (this.GetUpdateCounter(GlobalContext) & 4294967295);
             // Throws if clientIndex is outside Data.Info.cc.
             elementState = this.Data.Info.cc[((int)(clientIndex))];
-            if ((checksum != elementState.agu)) {
+            if ((checksum != elementState.Flags)) {
                 // Any change of content forces the element out of the static state before
                 // repainting.
                 this.IsStatic = false;
@@ -1532,18 +1532,18 @@ using PELTELOR.ElreVia.VisuGenerated;
                 this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
                 // Stored only after the rectangle was registered, so the next call with the same
                 // checksum skips all of this.
-                elementState.agu = (checksum & 4294967295);
-                if ((elementState.ce != context.Visuelembase.Constants2.NullObject)) {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = elementState.ce;
+                elementState.Flags = (checksum & 4294967295);
+                if ((elementState.Bounds != context.Visuelembase.Constants2.NullObject)) {
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = elementState.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp4 = updateRect;
                     bool tmp5 = context.Visuelembase.Ca(tmp3, tmp4, GlobalContext);
                     if ((tmp5 == false)) {
-                        context.Visuelembase.Bu(elementState.ce, Error_4Byte, GlobalContext);
-                        this.Data.GlobalData.bx.tf(elementState.ce, GlobalContext);
+                        context.Visuelembase.Bu(elementState.Bounds, Error_4Byte, GlobalContext);
+                        this.Data.GlobalData.bx.tf(elementState.Bounds, GlobalContext);
                     }
                     // A deep copy is kept, so later changes to updateRect do not alter the stored
                     // rectangle.
-                    elementState.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
+                    elementState.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
                 }
             }
             return f__tmp1;

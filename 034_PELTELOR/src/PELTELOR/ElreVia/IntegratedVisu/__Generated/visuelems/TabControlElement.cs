@@ -1026,7 +1026,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 	{
 		__GlobalContext lg = (__GlobalContext) GlobalContext;
 		bool result = false;
-		VisuElement2 element = null;
+		visuelembase.VisuElement2 element = null;
 		VisuRectangle updateRect = new VisuRectangle(GlobalContext);
 		bool hasClip = false;
 		VisuRectangle clipRect = new VisuRectangle(GlobalContext);
@@ -1040,7 +1040,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		element = Data.Info.cc[index];
 		// Only when the checksum changed are the old and the new rectangle invalidated, so moving
 		// the element repaints both places.
-		if( checksum != element.agu )
+		if( checksum != element.Flags )
 		{
 			lg.Visuelembase.kva( GlobalContext );
 			if( Data.GlobalData.ChartMath.rt( clipRect, GlobalContext ) )
@@ -1055,17 +1055,17 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			}
 			lg.Visuelembase.Bu( updateRect, Spacing.Layer, GlobalContext );
 			Data.GlobalData.bx.tf( updateRect, GlobalContext );
-			element.agu = checksum & ((long) (4294967295));
-			if (!(((Object) (element.ce)) == lg.Visuelembase.Constants2.NullObject)) 
+			element.Flags = checksum & ((long) (4294967295));
+			if (!(((Object) (element.Bounds)) == lg.Visuelembase.Constants2.NullObject)) 
 			{
-				VisuRectangle previousRect = element.ce;
+				VisuRectangle previousRect = element.Bounds;
 				VisuRectangle currentRect = updateRect;
 				bool isSame = lg.Visuelembase.Ca( previousRect, currentRect, GlobalContext );
 				if( !isSame )
 				{
-					Data.GlobalData.bx.tf( element.ce, GlobalContext );
+					Data.GlobalData.bx.tf( element.Bounds, GlobalContext );
 				}
-				element.ce = (VisuRectangle) updateRect.__getDeepCopy( GlobalContext ); 
+				element.Bounds = (VisuRectangle) updateRect.__getDeepCopy( GlobalContext ); 
 			}
 		}
 		// The inner frame's rectangles are checked at the next index whether or not this element

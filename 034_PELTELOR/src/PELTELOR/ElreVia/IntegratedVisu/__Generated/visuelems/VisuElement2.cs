@@ -1762,7 +1762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // in the per-client slot, which is masked the same way.
                 chkUpdateRect = ((this.GetUpdateCounter(GlobalContext)) & (4294967295L));
                 __r0 = this.Data.Info.cc[((int)(clientIndex))];
-                if ((!(chkUpdateRect == __r0.agu)))
+                if ((!(chkUpdateRect == __r0.Flags)))
                 {
                     if (this.Data.GlobalData.ChartMath.rt(xrcMeasure, GlobalContext))
                     {
@@ -1810,21 +1810,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     }
                     // The counter is stored before the old rectangle is handled, so the next call
                     // with the same counter returns early.
-                    __r0.agu = ((chkUpdateRect) & (4294967295L));
+                    __r0.Flags = ((chkUpdateRect) & (4294967295L));
                     // The previous rectangle is invalidated, grown by the border margin, only when
                     // it differs from the new one. This clears the old position after a move. The
                     // new area is then remembered for the next comparison.
-                    if ((!((__r0.ce) == (__globalcontext.Visuelembase.Constants2.NullObject))))
+                    if ((!((__r0.Bounds) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                     {
-                        cmpvisuhandler.VisuRectangle __expr0 = __r0.ce;
+                        cmpvisuhandler.VisuRectangle __expr0 = __r0.Bounds;
                         cmpvisuhandler.VisuRectangle __expr1 = xrcArea;
                         bool __expr2 = __globalcontext.Visuelembase.Ca(__expr0, __expr1, GlobalContext);
                         if ((!__expr2))
                         {
-                            __globalcontext.Visuelembase.Bu(__r0.ce, borderOffet, GlobalContext);
-                            this.Data.GlobalData.bx.tf(__r0.ce, GlobalContext);
+                            __globalcontext.Visuelembase.Bu(__r0.Bounds, borderOffet, GlobalContext);
+                            this.Data.GlobalData.bx.tf(__r0.Bounds, GlobalContext);
                         }
-                        __r0.ce = ((cmpvisuhandler.VisuRectangle)(xrcArea.__getDeepCopy(GlobalContext)));
+                        __r0.Bounds = ((cmpvisuhandler.VisuRectangle)(xrcArea.__getDeepCopy(GlobalContext)));
                     }
                 }
             }

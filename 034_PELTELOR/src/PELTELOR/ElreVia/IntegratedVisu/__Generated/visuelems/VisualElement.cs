@@ -1435,7 +1435,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 
             
             bool retVal__ = false;
-            VisuElement2 pRInst;
+            visuelembase.VisuElement2 pRInst;
             VisuRectangle RectElement = new VisuRectangle(GlobalContext);
             VisuRectangle IntersectRect = new VisuRectangle(GlobalContext);
             bool dirtyRectNeeded = false;
@@ -1455,7 +1455,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 // comparison is never thrown off by upper bits.
                 checksum = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
                 pRInst = Data.Info.cc[(int)((int)index)];
-                if (checksum != pRInst.agu) {
+                if (checksum != pRInst.Flags) {
                     
                     // When the handler yields an intersect rectangle, the reported area is cut to
                     // it further down.
@@ -1488,20 +1488,20 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                         RectElement = __globalcontext.Visuelembase.Cd(RectElement, IntersectRect, GlobalContext);
                     }
                     Data.GlobalData.bx.cdu(RectElement, GetSurfaceFlags(GlobalContext), GlobalContext);
-                    pRInst.agu = (long)(checksum) & 0xFFFFFFFF;
+                    pRInst.Flags = (long)(checksum) & 0xFFFFFFFF;
                     
                     //the cpVisuElem needs to be copied in the rectangle 
                     //such that the (last) rectangle (of the previous run (of this function (of this element))) can be invalidated in the method after GetDirtyRects has been called
-                    if (!(pRInst.ce == __globalcontext.Visuelembase.Constants2.NullObject)) {
-                        VisuRectangle ON1 = pRInst.ce;
+                    if (!(pRInst.Bounds == __globalcontext.Visuelembase.Constants2.NullObject)) {
+                        VisuRectangle ON1 = pRInst.Bounds;
                         VisuRectangle ON2 = RectElement;
                         bool bREq = __globalcontext.Visuelembase.Ca(ON1, ON2, GlobalContext);
                         if (!bREq) {
-                            __globalcontext.Visuelembase.Bu(pRInst.ce, precision, GlobalContext);
-                            Data.GlobalData.bx.tf(pRInst.ce, GlobalContext);
+                            __globalcontext.Visuelembase.Bu(pRInst.Bounds, precision, GlobalContext);
+                            Data.GlobalData.bx.tf(pRInst.Bounds, GlobalContext);
                             
                         }
-                        pRInst.ce = ((VisuRectangle)(RectElement.__getDeepCopy(GlobalContext)));
+                        pRInst.Bounds = ((VisuRectangle)(RectElement.__getDeepCopy(GlobalContext)));
                     }
                 }
             }

@@ -1831,7 +1831,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 // An unchanged checksum means nothing visible changed for this client, so no
                 // region is invalidated.
-                if (dwFlags != sw.agu)
+                if (dwFlags != sw.Flags)
                 {
                     if (Data.GlobalData.ChartMath.rt(rectxx, GlobalContext))
                     {
@@ -1859,14 +1859,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     }
                     // The new checksum is stored before the old rectangle is handled, so a repeat
                     // call with the same state adds no regions.
-                    sw.agu = (dwFlags & 4294967295L);
-                    if (!object.ReferenceEquals(sw.ce, Context.Visuelembase.Constants2.NullObject))
+                    sw.Flags = (dwFlags & 4294967295L);
+                    if (!object.ReferenceEquals(sw.Bounds, Context.Visuelembase.Constants2.NullObject))
                     {
                         if (renewBackground)
                         {
                             _EMS_ = Context.Visuelembase.Cd(_EMS_, rectxx, GlobalContext);
                         }
-                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle yst = sw.ce;
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle yst = sw.Bounds;
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ysr = _EMS_;
                         // When the element has moved or resized, the previous rectangle is
                         // invalidated too, so that its old pixels are repainted. The new rectangle
@@ -1874,10 +1874,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         bool readx = Context.Visuelembase.Ca(yst, ysr, GlobalContext);
                         if (!readx)
                         {
-                            Context.Visuelembase.Bu(sw.ce, i, GlobalContext);
-                            Data.GlobalData.bx.tf(sw.ce, GlobalContext);
+                            Context.Visuelembase.Bu(sw.Bounds, i, GlobalContext);
+                            Data.GlobalData.bx.tf(sw.Bounds, GlobalContext);
                         }
-                        sw.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)_EMS_.__getDeepCopy(GlobalContext);
+                        sw.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)_EMS_.__getDeepCopy(GlobalContext);
                     }
                 }
             }

@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				updateCounter = this.GetUpdateCounter(GlobalContext) & 4294967295L;
 				// Any difference here, or a ModeCode above zero, forces kind 0. The element's
 				// update counter is then stored so the next call can compare against it.
-				if (this.ModeCode <= 0 & this.SelectionState.RowState.vel == this.CallData.AlarmStateTransitionCounter & editable == this.SelectionState.RowState.ven & this.SelectionState.RowState.IsLatched == this.SelectionState.IsLatched & this.SelectionState.RowState.IsActive == this.SelectionState.IsActive & updateCounter == element.agu)
+				if (this.ModeCode <= 0 & this.SelectionState.RowState.vel == this.CallData.AlarmStateTransitionCounter & editable == this.SelectionState.RowState.ven & this.SelectionState.RowState.IsLatched == this.SelectionState.IsLatched & this.SelectionState.RowState.IsActive == this.SelectionState.IsActive & updateCounter == element.Flags)
 				{
 					if (this.SelectionState.ListControl.vfm)
 					{
@@ -262,7 +262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				else
 				{
 					changeKind = 0;
-					element.agu = updateCounter & 4294967295L;
+					element.Flags = updateCounter & 4294967295L;
 				}
 				// ModeCode counts down once per call and is clamped at 0. A positive value forces
 				// full refreshes for that many calls.

@@ -1079,7 +1079,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             clientElement = this.Data.Info.cc[((int)(clientIndex))];
             // When the counter equals the stored value for this client, nothing has changed and no
             // area is invalidated.
-            if ((!(counter == clientElement.agu)))
+            if ((!(counter == clientElement.Flags)))
             {
                 hasHandle = false;
                 // The handle rectangle is joined into the update area only when the handle call
@@ -1094,12 +1094,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
                 // The counter is stored only after the area has been invalidated. The next call
                 // with the same counter then does nothing.
-                clientElement.agu = (counter & 4294967295L);
+                clientElement.Flags = (counter & 4294967295L);
                 // The previous rectangle is only compared and invalidated when one was stored
                 // before. The placeholder object marks "no previous rectangle".
-                if ((!(((object)(clientElement.ce)) == __globalcontext.Visuelembase.Constants2.NullObject)))
+                if ((!(((object)(clientElement.Bounds)) == __globalcontext.Visuelembase.Constants2.NullObject)))
                 {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.ce;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = updateRect;
                     bool unchanged;
                     unchanged = __globalcontext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
@@ -1107,11 +1107,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // the clock image would stay visible at its former place.
                     if ((!(unchanged)))
                     {
-                        this.Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
+                        this.Data.GlobalData.bx.tf(clientElement.Bounds, GlobalContext);
                     }
                     // A deep copy is stored so that later changes to updateRect cannot change the
                     // remembered rectangle.
-                    clientElement.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
+                    clientElement.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
                 }
             }
             return msg;

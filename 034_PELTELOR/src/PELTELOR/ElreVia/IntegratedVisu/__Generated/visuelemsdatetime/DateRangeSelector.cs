@@ -1074,9 +1074,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             forceUpdate = !(state.yfb == state.stq);
             counter = base.GetUpdateCounter(GlobalContext) & 4294967295L;
             element = Data.Info.cc[(int)index];
-            if (!(counter == element.agu)) {
+            if (!(counter == element.Flags)) {
                 forceUpdate = true;
-                element.agu = counter & 4294967295L;
+                element.Flags = counter & 4294967295L;
             }
             if (syncedSelector.HasMinuteChanged(GlobalContext) || forceUpdate) {
                 RefreshElementRect(plotModel.ValueElement01, valueProvider.CreateBlankStyle(GlobalContext), false, GlobalContext);

@@ -460,7 +460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             clientElement = Data.Info.cc[clientId];
             // The update area is queued only when the update counter differs from the one stored
             // for this client. Storing the counter afterwards prevents repeat invalidation.
-            if (!(counter == clientElement.agu))
+            if (!(counter == clientElement.Flags))
             {
                 if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
                 {
@@ -476,21 +476,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     rect = __GlobalContext.Visuelembase.Cd(rect, clipRect, GlobalContext);
                 }
                 Data.GlobalData.bx.tf(rect, GlobalContext);
-                clientElement.agu = counter & 4294967295;
+                clientElement.Flags = counter & 4294967295;
                 // If the element's previous rectangle differs from the new one, the old area is
                 // queued too, so stale pixels get repainted.
-                if (!(clientElement.ce == __GlobalContext.Visuelembase.Constants2.NullObject))
+                if (!(clientElement.Bounds == __GlobalContext.Visuelembase.Constants2.NullObject))
                 {
-                    VisuRectangle previousRect = clientElement.ce;
+                    VisuRectangle previousRect = clientElement.Bounds;
                     VisuRectangle currentRect = rect;
                     {
                         bool isEqual = __GlobalContext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
                         if (!isEqual)
                         {
-                            Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
+                            Data.GlobalData.bx.tf(clientElement.Bounds, GlobalContext);
                         }
                     }
-                    clientElement.ce = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
+                    clientElement.Bounds = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
                 }
             }
             return result;

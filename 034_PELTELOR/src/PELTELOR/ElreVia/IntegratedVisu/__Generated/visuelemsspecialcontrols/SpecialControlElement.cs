@@ -117,7 +117,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			cursel = Data.Info.Elements[((int)(Element))];
 			// The element is only redrawn when its combined checksum has changed since the last
 			// pass. An unchanged element adds no update area.
-			if (checksum != cursel.Checksum)
+			if (checksum != cursel.Flags)
 			{
 				if (Data.GlobalData.ChartMath.TryGetExtraRect(rect, GlobalContext))
 				{
@@ -131,22 +131,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 					redrawarea = __globalcontext.Visuelembase.CombineRects(redrawarea, rect, GlobalContext);
 				}
 				Data.GlobalData.UpdateArea.AddArea(redrawarea, GlobalContext);
-				cursel.Checksum = checksum & 4294967295L;
+				cursel.Flags = checksum & 4294967295L;
 				// The old rectangle is also invalidated when the element moved or resized, so
 				// stale pixels at the previous place are repainted. LastRect is only refreshed
 				// when one is already stored.
-				if (!((object)cursel.LastRect == __globalcontext.Visuelembase.Constants.Null))
+				if (!((object)cursel.Bounds == __globalcontext.Visuelembase.Constants.Null))
 				{
-					VisuRectangle tmpRect1 = cursel.LastRect;
+					VisuRectangle tmpRect1 = cursel.Bounds;
 					VisuRectangle tmpRect2 = redrawarea;
 					bool f = __globalcontext.Visuelembase.RectsEqual(tmpRect1, tmpRect2, GlobalContext);
 					if (!f)
 					{
-						Data.GlobalData.UpdateArea.AddArea(cursel.LastRect, GlobalContext);
+						Data.GlobalData.UpdateArea.AddArea(cursel.Bounds, GlobalContext);
 					}
 					// A copy is stored so later changes to redrawarea cannot alter the remembered
 					// rectangle.
-					cursel.LastRect = ((VisuRectangle)(redrawarea.__getDeepCopy(GlobalContext)));
+					cursel.Bounds = ((VisuRectangle)(redrawarea.__getDeepCopy(GlobalContext)));
 				}
 			}
 			return __GETUPDATERECTS;

@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // Redraw work is done only when the checksum of the child element and the current
             // frame differs from the one stored for this slot; an unchanged checksum means nothing
             // is queued.
-            if ((counter != element.agu))
+            if ((counter != element.Flags))
             {
                 if ((this.Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)))
                 {
@@ -356,13 +356,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                                 GlobalContext);
                 }
                 this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
-                element.agu = (counter & 4294967295L);
+                element.Flags = (counter & 4294967295L);
                 // When a previous rectangle exists and differs from the new one, the old area is
                 // queued as well, so a moved or resized switch clears the area it left. The stored
                 // rectangle is a deep copy, so later changes to updateRect do not alter it.
-                if ((element.ce != __globalContext.Visuelembase.Constants2.NullObject))
+                if ((element.Bounds != __globalContext.Visuelembase.Constants2.NullObject))
                 {
-                    VisuRectangle previousRect = element.ce;
+                    VisuRectangle previousRect = element.Bounds;
                     VisuRectangle currentRect = updateRect;
                     bool isSame =
                         __globalContext.Visuelembase.Ca(
@@ -371,9 +371,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                             GlobalContext);
                     if ((isSame == false))
                     {
-                        this.Data.GlobalData.bx.tf(element.ce, GlobalContext);
+                        this.Data.GlobalData.bx.tf(element.Bounds, GlobalContext);
                     }
-                    element.ce = (VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+                    element.Bounds = (VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                 }
             }
             return fcall_retVal;

@@ -765,7 +765,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                 checksum = GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
                 
                 clientState = Data.Info.Slots[(int)clientIndex];
-                if (checksum != clientState.Checksum)
+                if (checksum != clientState.Flags)
                 {
                     // A drawn element handle (for example a selection handle) enlarges the repaint
                     // area so that it is cleared together with the element.
@@ -785,17 +785,17 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                     }
                     
                     Data.GlobalData.Invalidator.Invalidate(updateRect, GlobalContext);
-                    clientState.Checksum = checksum & 0xFFFFFFFF;
+                    clientState.Flags = checksum & 0xFFFFFFFF;
                     // When the rectangle has moved, the old area is invalidated too, so no stale
                     // pixels remain where the element used to be.
-                    if (clientState.LastRect != g.Visuelembase.Constants.Null)
+                    if (clientState.Bounds != g.Visuelembase.Constants.Null)
                     {
-                        bool sameRect = g.Visuelembase.RectEquals(clientState.LastRect, updateRect, GlobalContext);
+                        bool sameRect = g.Visuelembase.RectEquals(clientState.Bounds, updateRect, GlobalContext);
                         if (!sameRect)
                         {
-                            Data.GlobalData.Invalidator.Invalidate(clientState.LastRect, GlobalContext);
+                            Data.GlobalData.Invalidator.Invalidate(clientState.Bounds, GlobalContext);
                         }
-                        clientState.LastRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+                        clientState.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                     }
                 }
             }

@@ -243,20 +243,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       chksum = locksum.value;
       rect = temp.Visuelembase.Cg(this.Bounds, GlobalContext);
       nib = temp.Visuelembase.Cph(this.Data, GlobalContext);
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc = nib.ce;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc = nib.Bounds;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle toc = rect;
       bool crossed = temp.Visuelembase.Ca(fromc, toc, GlobalContext);
-      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc_2 = nib.ce;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc_2 = nib.Bounds;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle toc_2 = rect;
       bool crossed_2 = temp.Visuelembase.Ca(fromc_2, toc_2, GlobalContext);
       // The element needs a redraw unless the time check on ticks is false, the checksum equals
       // the one stored on the data element and the stored rectangle matches the current bounds;
       // any one difference forces it.
-      cmc = !(!temp.Visuelembase.Cdb(ticks, GlobalContext) && chksum==nib.agu) || !crossed_2;
+      cmc = !(!temp.Visuelembase.Cdb(ticks, GlobalContext) && chksum==nib.Flags) || !crossed_2;
       // Store the new checksum and a deep copy of the bounds only after the comparison above, so
       // the next call compares against this pass; storing first would always report no change.
-      nib.agu = chksum & 0xFFFFFFFF;
-      nib.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
+      nib.Flags = chksum & 0xFFFFFFFF;
+      nib.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
       temp.Visuelembase.omk(this.Data, (short) 1, GlobalContext);
       return cmc;
     }

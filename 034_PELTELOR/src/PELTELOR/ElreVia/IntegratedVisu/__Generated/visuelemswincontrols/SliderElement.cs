@@ -513,7 +513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			counter = (GetUpdateCounter(GlobalContext) & 4294967295);
 			clientSlot = Data.Info.cc[clientIndex];
-			if (counter != clientSlot.agu || changed) {
+			if (counter != clientSlot.Flags || changed) {
 				if (Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext)) {
 					hasHandle = true;
 				}
@@ -523,18 +523,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					rect = context.Visuelembase.Cd(rect, handleRect, GlobalContext);
 				}
 				Data.GlobalData.bx.tf(rect, GlobalContext);
-				clientSlot.agu = counter & 4294967295;
+				clientSlot.Flags = counter & 4294967295;
 				// The previous rectangle is only compared when the client slot already has one.
 				// The slot then keeps its own copy, so later changes to rect do not alter the
 				// stored value.
-				if ((object)clientSlot.ce != context.Visuelembase.Constants2.NullObject) {
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = clientSlot.ce;
+				if ((object)clientSlot.Bounds != context.Visuelembase.Constants2.NullObject) {
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = clientSlot.Bounds;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = rect;
 					bool same = context.Visuelembase.Ca(previous, current, GlobalContext);
 					if (!same) {
-						Data.GlobalData.bx.tf(clientSlot.ce, GlobalContext);
+						Data.GlobalData.bx.tf(clientSlot.Bounds, GlobalContext);
 					}
-					clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
+					clientSlot.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
 				}
 			}
 			return result;

@@ -1102,7 +1102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			clientElement = Data.Info.cc[(int)clientId];
 			// The update rectangle is recomputed only when the element's content checksum has
 			// changed since this client last drew.
-			if (counter != clientElement.agu)
+			if (counter != clientElement.Flags)
 			{
 				if (Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext))
 				{
@@ -1121,19 +1121,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				__GlobalContext.Visuelembase.Bu(updateRect, LineWidth, GlobalContext);
 				Data.GlobalData.bx.tf(updateRect, GlobalContext);
-				clientElement.agu = counter & 4294967295L;
+				clientElement.Flags = counter & 4294967295L;
 				// When the element has moved or resized, the area where it was drawn before is
 				// also invalidated, so no stale pixels are left behind.
-				if ((object)clientElement.ce != __GlobalContext.Visuelembase.Constants2.NullObject)
+				if ((object)clientElement.Bounds != __GlobalContext.Visuelembase.Constants2.NullObject)
 				{
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.ce;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.Bounds;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = updateRect;
 					bool unchanged = __GlobalContext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
 					if (!unchanged)
 					{
-						Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
+						Data.GlobalData.bx.tf(clientElement.Bounds, GlobalContext);
 					}
-					clientElement.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+					clientElement.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 				}
 				return result;
 			}

@@ -883,7 +883,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // element adds no rectangles.
             NewChecksum = GetUpdateCounter(GlobalContext) & (System.Int64)4294967295;
             rcbDataElement = Data.Info.cc[clientId];
-            if (!(NewChecksum == rcbDataElement.agu))
+            if (!(NewChecksum == rcbDataElement.Flags))
             {
                 if (Data.GlobalData.ChartMath.DrawElementHandle(TRANS8, GlobalContext))
                 {
@@ -897,20 +897,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     newRect = pvSelf.Visuelembase.Cd(newRect, TRANS8, GlobalContext);
                 }
                 Data.GlobalData.bx.tf(newRect, GlobalContext);
-                rcbDataElement.agu = NewChecksum & (System.Int64)4294967295;
+                rcbDataElement.Flags = NewChecksum & (System.Int64)4294967295;
                 // The old rectangle is tracked only when a stored rectangle object already exists
                 // for the client. The new rectangle is deep-copied so that later changes to
                 // newRect do not alias it.
-                if (!(rcbDataElement.ce == pvSelf.Visuelembase.Constants2.NullObject))
+                if (!(rcbDataElement.Bounds == pvSelf.Visuelembase.Constants2.NullObject))
                 {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS10 = rcbDataElement.ce;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS10 = rcbDataElement.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS9 = newRect;
                     System.Boolean TRANS11 = pvSelf.Visuelembase.Ca(TRANS10, TRANS9, GlobalContext);
                     if (!TRANS11)
                     {
-                        Data.GlobalData.bx.tf(rcbDataElement.ce, GlobalContext);
+                        Data.GlobalData.bx.tf(rcbDataElement.Bounds, GlobalContext);
                     }
-                    rcbDataElement.ce = (VisuRectangle) newRect.__getDeepCopy(GlobalContext);
+                    rcbDataElement.Bounds = (VisuRectangle) newRect.__getDeepCopy(GlobalContext);
                 }
             }
             return Update;

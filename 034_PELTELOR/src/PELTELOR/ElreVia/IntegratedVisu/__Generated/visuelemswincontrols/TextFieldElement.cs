@@ -1126,7 +1126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // value, which is kept masked in the same way.
                 loAdapt = GetUpdateCounter(GlobalContext) & 4294967295L;
                 updateEntry = this.Data.Info.cc[(int)acb];
-                if (!(loAdapt == updateEntry.agu))
+                if (!(loAdapt == updateEntry.Flags))
                 {
                     if (this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) intersecting = true;
                     CalculateRectangle(Geometry, elementRect, true, GlobalContext);
@@ -1134,19 +1134,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     _globalcontext.Visuelembase.Bu(updateRect, this.NumericFields.vi, GlobalContext);
                     if (intersecting) updateRect = _globalcontext.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
                     this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
-                    updateEntry.agu = loAdapt & 4294967295L;
+                    updateEntry.Flags = loAdapt & 4294967295L;
                     // The previous rectangle is also invalidated when it differs from the new one,
                     // so that a moved or resized element leaves no stale pixels behind.
-                    if (!((object)updateEntry.ce == _globalcontext.Visuelembase.Constants2.NullObject))
+                    if (!((object)updateEntry.Bounds == _globalcontext.Visuelembase.Constants2.NullObject))
                     {
-                        VisuRectangle va = updateEntry.ce;
+                        VisuRectangle va = updateEntry.Bounds;
                         VisuRectangle vb = updateRect;
                         bool eq = _globalcontext.Visuelembase.Ca(va, vb, GlobalContext);
                         if (!eq)
                         {
-                            this.Data.GlobalData.bx.tf(updateEntry.ce, GlobalContext);
+                            this.Data.GlobalData.bx.tf(updateEntry.Bounds, GlobalContext);
                         }
-                        updateEntry.ce = (VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
+                        updateEntry.Bounds = (VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                     }
                 }
                 // A change in the animation checksum stored in Position.Color, compared against

@@ -815,7 +815,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				updateCounter = this.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 				clientSlot = Data.Info.cc[(int)(clientId)];
-				if (updateCounter != clientSlot.agu)
+				if (updateCounter != clientSlot.Flags)
 				{
 					// When this returns true, absR1 is merged into the update region.
 					if (Data.GlobalData.ChartMath.rt(absR1, GlobalContext))
@@ -828,18 +828,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						updateRect = globalContext.Visuelembase.Cd(updateRect, absR1, GlobalContext);
 					}
 					Data.GlobalData.bx.tf(updateRect, GlobalContext);
-					clientSlot.agu = updateCounter & 0xFFFFFFFF;
+					clientSlot.Flags = updateCounter & 0xFFFFFFFF;
 					// The region drawn last time is reported too unless the new region already
 					// covers it, so the old position is cleared after a move or resize.
-					if (!(clientSlot.ce == globalContext.Visuelembase.Constants2.NullObject))
+					if (!(clientSlot.Bounds == globalContext.Visuelembase.Constants2.NullObject))
 					{
-						if (!(globalContext.Visuelembase.Ca(clientSlot.ce, updateRect, GlobalContext)))
+						if (!(globalContext.Visuelembase.Ca(clientSlot.Bounds, updateRect, GlobalContext)))
 						{
-							Data.GlobalData.bx.tf(clientSlot.ce, GlobalContext);
+							Data.GlobalData.bx.tf(clientSlot.Bounds, GlobalContext);
 						}
 						// A copy is stored so later changes to updateRect do not change the
 						// remembered region.
-						clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext));
+						clientSlot.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext));
 					}
 				}
 			}

@@ -1918,7 +1918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             Process(GlobalContext);
             checksum = (GetUpdateCounter(GlobalContext) & 4294967295);
             clientElement = Data.Info.cc[clientIndex];
-            if (!(checksum == clientElement.agu) | LostFocus(GlobalContext) & this.HasTextVariable(GlobalContext) | state.qjv | !(state.Selection.IsFocused == state.IsFocused))
+            if (!(checksum == clientElement.Flags) | LostFocus(GlobalContext) & this.HasTextVariable(GlobalContext) | state.qjv | !(state.Selection.IsFocused == state.IsFocused))
             {
                 state.qjv = false;
                 if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
@@ -1935,7 +1935,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 }
                 Temp.Visuelembase.Bu(updateRect, LineWidth, GlobalContext);
                 Data.GlobalData.bx.tf(updateRect, GlobalContext);
-                clientElement.agu = (checksum & 4294967295);
+                clientElement.Flags = (checksum & 4294967295);
             }
             InvalidateCaretIfFocused(GlobalContext);
             InvalidateSelection(GlobalContext);

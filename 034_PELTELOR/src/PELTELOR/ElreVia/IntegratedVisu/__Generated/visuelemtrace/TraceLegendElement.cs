@@ -541,7 +541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // counter differs.
             checksum = ((this.GetUpdateCounter(GlobalContext) & 4294967295));
             elementData = this.Data.Info.cc[clientIndex];
-            if ((checksum != elementData.agu)) {
+            if ((checksum != elementData.Flags)) {
                 // The previous handle rectangle, if one is drawn, is merged into the update area
                 // so the old handle position is repainted as well.
                 if (Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext)) {
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
                 // Stores the counter just used, so the next call stays quiet until some input
                 // changes.
-                elementData.agu = (checksum & 4294967295);
+                elementData.Flags = (checksum & 4294967295);
             }
             return there_is_no_animation_class_hierachly_out_of_structured_text;
         }

@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // on the element at the last update; equal checksums leave RectsUpdated false.
                 counter = ((GetUpdateCounter((LocalContext)) & 4294967295L));
                 element = Data.Info.cc[((int)(index))];
-                if (!((counter == element.agu)))
+                if (!((counter == element.Flags)))
                 {
                     rect = ComputeElementRect(index, (LocalContext));
                     if (Toggle.IsEnabled)
@@ -168,17 +168,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                         Data.GlobalData.bx.tf(rect, (LocalContext));
                     }
                     RectsUpdated = true;
-                    element.agu = counter;
+                    element.Flags = counter;
                     // The previous rectangle is invalidated only when it differs from the new one,
                     // so an unchanged area is not repainted twice; the stored copy is a deep copy,
                     // so later edits to rect do not alter it.
-                    if (!((object)element.ce == LocalContext.Visuelembase.Constants2.NullObject))
+                    if (!((object)element.Bounds == LocalContext.Visuelembase.Constants2.NullObject))
                     {
-                        if (!LocalContext.Visuelembase.Ca(element.ce, rect, LocalContext))
+                        if (!LocalContext.Visuelembase.Ca(element.Bounds, rect, LocalContext))
                         {
-                            Data.GlobalData.bx.tf(element.ce, (LocalContext));
+                            Data.GlobalData.bx.tf(element.Bounds, (LocalContext));
                         }
-                        element.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(LocalContext)));
+                        element.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(LocalContext)));
                     }
                 }
             }
@@ -658,9 +658,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 
             // A region that differs from the one stored last makes the next paint send a
             // render-mode update.
-            if (!((object)element.ce == LocalContext.Visuelembase.Constants2.NullObject))
+            if (!((object)element.Bounds == LocalContext.Visuelembase.Constants2.NullObject))
             {
-                if (!LocalContext.Visuelembase.Ca(element.ce, rect, LocalContext))
+                if (!LocalContext.Visuelembase.Ca(element.Bounds, rect, LocalContext))
                 {
                     ContentChanged = true;
                 }
