@@ -76,30 +76,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   cmpvisuhandler.VisuPoint offset = new cmpvisuhandler.VisuPoint(GlobalContext);
   cmpvisuhandler.VisuPoint center = new cmpvisuhandler.VisuPoint(GlobalContext);
   short index = (short)0;
-   if( (! (Effect.ahs == context.Visuelembase.VariableNames.ScaleFactor))) { 
+   if( (! (Effect.Scale == context.Visuelembase.VariableNames.ScaleFactor))) { 
   index = (short)0; 
   for(; ! (index > (short)((short)(count - ((short)1)))); index = (short) (index + ((short)1))) { 
-  points[(int)index] = context.Visuelembase.Cp(points[(int)index], origin, Effect.ahs, GlobalContext);
+  points[(int)index] = context.Visuelembase.Cp(points[(int)index], origin, Effect.Scale, GlobalContext);
   } 
   } 
-  if( (((int)Effect.ahr) != 0)) { 
+  if( (((int)Effect.Rotation) != 0)) { 
   // The center is rotated about origin and each point is shifted by the difference, so the shape
   // moves as a whole without turning.
   center = context.Visuelembase.ijl(context.Visuelembase.Dar(points, count, GlobalContext), GlobalContext);
-  offset = context.Visuelembase.Co(center, origin, Effect.ahr, GlobalContext);
+  offset = context.Visuelembase.Co(center, origin, Effect.Rotation, GlobalContext);
   offset = context.Visuelembase.jgg(offset, center, GlobalContext);
   index = (short)0; 
   for(; ! (index > (short)((short)(count - ((short)1)))); index = (short) (index + ((short)1))) { 
   points[(int)index] = context.Visuelembase.Bsx(offset, points[(int)index], GlobalContext);
   } 
   } 
-  if( (Effect.ahq.X != 0) | (Effect.ahq.Y != 0) | (((int)Effect.aht) != 0)) { 
+  if( (Effect.Movement.X != 0) | (Effect.Movement.Y != 0) | (((int)Effect.InteriorRotation) != 0)) { 
   index = (short)0; 
   for(; ! (index > (short)((short)(count - ((short)1)))); index = (short) (index + ((short)1))) { 
-  if( (((int)Effect.aht) != 0)) { 
-  points[(int)index] = context.Visuelembase.Co(points[(int)index], origin, Effect.aht, GlobalContext);
+  if( (((int)Effect.InteriorRotation) != 0)) { 
+  points[(int)index] = context.Visuelembase.Co(points[(int)index], origin, Effect.InteriorRotation, GlobalContext);
   } 
-  points[(int)index] = context.Visuelembase.Bsx(Effect.ahq, points[(int)index], GlobalContext);
+  points[(int)index] = context.Visuelembase.Bsx(Effect.Movement, points[(int)index], GlobalContext);
   } 
   } 
   return retValue;
@@ -113,8 +113,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   origin = (cmpvisuhandler.VisuPoint)origin.__getDeepCopy(GlobalContext);
   point = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
   cmpvisuhandler.VisuPoint retValue = new cmpvisuhandler.VisuPoint(GlobalContext);
-  if( (((int)Effect.aht) != 0)) { 
-  retValue = context.Visuelembase.Co(point, origin, Effect.aht, GlobalContext);
+  if( (((int)Effect.InteriorRotation) != 0)) { 
+  retValue = context.Visuelembase.Co(point, origin, Effect.InteriorRotation, GlobalContext);
   } 
   return retValue;
  }

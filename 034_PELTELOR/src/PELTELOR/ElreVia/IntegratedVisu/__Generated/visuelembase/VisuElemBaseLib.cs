@@ -269,12 +269,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // Extra3 is added to aht only for the TransformPoints call and subtracted straight
             // after, leaving the link's setting as it was; an early exit between the two would
             // leave it shifted.
-            PrimaryLink.Effect.aht = (short)(PrimaryLink.Effect.aht + Bounds.Extra3);
+            PrimaryLink.Effect.InteriorRotation = (short)(PrimaryLink.Effect.InteriorRotation + Bounds.Extra3);
             // Four points are transformed in place, the corners held in WorkingRect.Items.
             PrimaryLink.TransformPoints(4,
               WorkingRect.Items, null, GlobalContext);
 
-            PrimaryLink.Effect.aht = (short)(PrimaryLink.Effect.aht - Bounds.Extra3);
+            PrimaryLink.Effect.InteriorRotation = (short)(PrimaryLink.Effect.InteriorRotation - Bounds.Extra3);
         }
         if (!((object)SecondaryLink == __Global.Visuelembase.Constants2.NullObject))
         {

@@ -828,9 +828,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							FillAnimation.Effect.ahq.X = convres;
+							FillAnimation.Effect.Movement.X = convres;
 						else if( !(value is string) )
-							FillAnimation.Effect.ahq.X = System.Convert.ToInt16(value);
+							FillAnimation.Effect.Movement.X = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -841,9 +841,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							FillAnimation.Effect.ahq.Y = convres;
+							FillAnimation.Effect.Movement.Y = convres;
 						else if( !(value is string) )
-							FillAnimation.Effect.ahq.Y = System.Convert.ToInt16(value);
+							FillAnimation.Effect.Movement.Y = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -854,9 +854,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							FillAnimation.Effect.ahr = convres;
+							FillAnimation.Effect.Rotation = convres;
 						else if( !(value is string) )
-							FillAnimation.Effect.ahr = System.Convert.ToInt16(value);
+							FillAnimation.Effect.Rotation = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -867,9 +867,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							FillAnimation.Effect.ahs = convres;
+							FillAnimation.Effect.Scale = convres;
 						else if( !(value is string) )
-							FillAnimation.Effect.ahs = System.Convert.ToInt16(value);
+							FillAnimation.Effect.Scale = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -880,9 +880,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							FillAnimation.Effect.aht = convres;
+							FillAnimation.Effect.InteriorRotation = convres;
 						else if( !(value is string) )
-							FillAnimation.Effect.aht = System.Convert.ToInt16(value);
+							FillAnimation.Effect.InteriorRotation = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -1890,10 +1890,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         // TransformPoints runs and is then taken off again. This keeps the stored
                         // animation value unchanged between cycles. Doing the add without the
                         // matching subtract would make the offset grow every update.
-                        FillAnimation.Effect.aht= (short)(FillAnimation.Effect.aht + Geometry.Extra3);
+                        FillAnimation.Effect.InteriorRotation= (short)(FillAnimation.Effect.InteriorRotation + Geometry.Extra3);
                         FillAnimation.TransformPoints(
                         4,Bounds.Items,AnchorPoint,GlobalContext);
-                        FillAnimation.Effect.aht= (short)(FillAnimation.Effect.aht - Geometry.Extra3);
+                        FillAnimation.Effect.InteriorRotation= (short)(FillAnimation.Effect.InteriorRotation - Geometry.Extra3);
                         NeedsRefresh=true;
                     }
                     if (!(StrokeAnimation== Global.Visuelembase.Constants2.NullObject))

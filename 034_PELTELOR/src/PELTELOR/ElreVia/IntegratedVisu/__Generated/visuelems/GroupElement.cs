@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 						// Writes to them only take effect if CreateAnimationInstances ran first
 						// for a matching key. Otherwise the null access throws and is swallowed by
 						// the local catch.
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.ahq.X = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.ahq.X = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.Movement.X = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.Movement.X = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -545,7 +545,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.ahq.Y = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.ahq.Y = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.Movement.Y = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.Movement.Y = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -557,7 +557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.ahr = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.ahr = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.Rotation = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.Rotation = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -569,7 +569,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.ahs = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.ahs = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.Scale = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.Scale = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -581,7 +581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.aht = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.aht = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.InteriorRotation = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.InteriorRotation = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -1769,10 +1769,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					// after, so the stored aht value stays as configured. For example, aht 10 with
 					// Extra3 5 is transformed with 15 and stored as 10 again. Both steps wrap on
 					// Int16 overflow.
-					PositionAnimation.Effect.aht = (System.Int16) (PositionAnimation.Effect.aht + Placement.Extra3);
+					PositionAnimation.Effect.InteriorRotation = (System.Int16) (PositionAnimation.Effect.InteriorRotation + Placement.Extra3);
 					// Transforms the four corner points of Bounds in place.
 					PositionAnimation.TransformPoints(4, Bounds.Items, OffsetVector, GlobalContext);
-					PositionAnimation.Effect.aht = (System.Int16) (PositionAnimation.Effect.aht - Placement.Extra3);
+					PositionAnimation.Effect.InteriorRotation = (System.Int16) (PositionAnimation.Effect.InteriorRotation - Placement.Extra3);
 				}
 				if (!((object)ColorAnimation == (object)globals.Visuelembase.Constants2.NullObject))
 				{

@@ -212,15 +212,15 @@ if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.Weight = Convert.T
 Id = (long) ((long)3488306084);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gid.Font.Color = Convert.ToInt64(Obj); }
 Id = (long) ((long)3560616238);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.ahq.vf = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Movement.vf = Convert.ToInt16(Obj); }
 Id = (long) ((long)2738717112);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.ahq.vg = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Movement.vg = Convert.ToInt16(Obj); }
 Id = (long) ((long)2277200375);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.ahr = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Rotation = Convert.ToInt16(Obj); }
 Id = (long) ((long)1097714728);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.ahs = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.Scale = Convert.ToInt16(Obj); }
 Id = (long) ((long)2858320360);
-if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.aht = Convert.ToInt16(Obj); }
+if (values.ContainsKey(Id)) { Obj = values[Id]; this.gie.Effect.InteriorRotation = Convert.ToInt16(Obj); }
 Id = (long) ((long)3528305787);
 if (values.ContainsKey(Id)) { Obj = values[Id]; this.gih.fr.vf = Convert.ToInt16(Obj); }
 Id = (long) ((long)2773130477);
@@ -960,14 +960,14 @@ this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.gie == context.Visuelembase.Constants2.NullObject)))
 {
-this.gie.Effect.aht = (short) ((int) this.gie.Effect.aht);
+this.gie.Effect.InteriorRotation = (short) ((int) this.gie.Effect.InteriorRotation);
 // Always true, so fk always runs on all four corners of amh.
 moveAll = (bool) true;
 if (((bool) moveAll))
 {
 this.gie.TransformPoints(4, this.amh.Items, this.ghw, GlobalContext);
 }
-this.gie.Effect.aht = (short) ((int) this.gie.Effect.aht);
+this.gie.Effect.InteriorRotation = (short) ((int) this.gie.Effect.InteriorRotation);
 this.ghl = (bool) true;
 }
 if (!((bool) ((object) this.gih == context.Visuelembase.Constants2.NullObject)))
@@ -1218,7 +1218,7 @@ public  virtual bool hpa (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Globa
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 bool isLine = (bool) false;
-isLine = (bool) (((bool) (((int) this.ahw) != ((int) (short) 0))) || ((bool) (((bool) ((object) this.gie != context.Visuelembase.Constants2.NullObject)) && ((int) this.gie.Effect.aht) != ((int) (short) 0))));
+isLine = (bool) (((bool) (((int) this.ahw) != ((int) (short) 0))) || ((bool) (((bool) ((object) this.gie != context.Visuelembase.Constants2.NullObject)) && ((int) this.gie.Effect.InteriorRotation) != ((int) (short) 0))));
 result = (bool) isLine;
 return result;
 }

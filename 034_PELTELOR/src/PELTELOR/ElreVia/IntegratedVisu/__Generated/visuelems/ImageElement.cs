@@ -554,7 +554,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahq.X = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahq.X = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Movement.X = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Movement.X = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -564,7 +564,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahq.Y = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahq.Y = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Movement.Y = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Movement.Y = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -574,7 +574,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahr = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahr = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Rotation = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Rotation = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -584,7 +584,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahs = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahs = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Scale = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Scale = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -594,7 +594,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.aht = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.aht = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.InteriorRotation = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.InteriorRotation = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -1445,10 +1445,10 @@ using PELTELOR.ElreVia.VisuGenerated;
                         this.IsDirty = true;
                     }
                     if ((this.FillAnimation != context.Visuelembase.Constants2.NullObject)) {
-                        this.FillAnimation.Effect.aht = this.FillAnimation.Effect.aht;
+                        this.FillAnimation.Effect.InteriorRotation = this.FillAnimation.Effect.InteriorRotation;
                         // Transforms the four corner points of Region around Origin in place.
                         this.FillAnimation.TransformPoints(4, this.Region.Items, this.Origin, GlobalContext);
-                        this.FillAnimation.Effect.aht = this.FillAnimation.Effect.aht;
+                        this.FillAnimation.Effect.InteriorRotation = this.FillAnimation.Effect.InteriorRotation;
                         this.IsDirty = true;
                     }
                     if ((this.MoveAnimation != context.Visuelembase.Constants2.NullObject)) {

@@ -413,9 +413,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            Transform.Effect.ahq.X = (System.Int16)(tmp_Value);
+            Transform.Effect.Movement.X = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            Transform.Effect.ahq.X = System.Convert.ToInt16(f_value);
+            Transform.Effect.Movement.X = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -426,9 +426,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            Transform.Effect.ahq.Y = (System.Int16)(tmp_Value);
+            Transform.Effect.Movement.Y = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            Transform.Effect.ahq.Y = System.Convert.ToInt16(f_value);
+            Transform.Effect.Movement.Y = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -439,9 +439,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            Transform.Effect.ahr = (System.Int16)(tmp_Value);
+            Transform.Effect.Rotation = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            Transform.Effect.ahr = System.Convert.ToInt16(f_value);
+            Transform.Effect.Rotation = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -452,9 +452,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            Transform.Effect.ahs = (System.Int16)(tmp_Value);
+            Transform.Effect.Scale = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            Transform.Effect.ahs = System.Convert.ToInt16(f_value);
+            Transform.Effect.Scale = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -465,9 +465,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
           f_value = values[f_key];
           System.Int16 tmp_Value;
           if (f_value is System.String && System.Int16.TryParse((System.String)f_value, out tmp_Value) == true)
-            Transform.Effect.aht = (System.Int16)(tmp_Value);
+            Transform.Effect.InteriorRotation = (System.Int16)(tmp_Value);
           else if (f_value is System.String == false)
-            Transform.Effect.aht = System.Convert.ToInt16(f_value);
+            Transform.Effect.InteriorRotation = System.Convert.ToInt16(f_value);
         }
         catch {
         }
@@ -1974,9 +1974,9 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     if ((System.Object)Transform != f_Context.Visuelembase.Constants2.NullObject) {
       // Extra3 is added only while the points are transformed, then removed, so the stored
       // transform value stays the same between refreshes.
-      Transform.Effect.aht = (System.Int16)(Transform.Effect.aht + Position.Extra3);
+      Transform.Effect.InteriorRotation = (System.Int16)(Transform.Effect.InteriorRotation + Position.Extra3);
       Transform.TransformPoints(4, Bounds.Items, CenterPoint, GlobalContext);
-      Transform.Effect.aht = (System.Int16)(Transform.Effect.aht - Position.Extra3);
+      Transform.Effect.InteriorRotation = (System.Int16)(Transform.Effect.InteriorRotation - Position.Extra3);
       f_tempResult2 = true;
     }
     if ((System.Object)Rotation != f_Context.Visuelembase.Constants2.NullObject) {

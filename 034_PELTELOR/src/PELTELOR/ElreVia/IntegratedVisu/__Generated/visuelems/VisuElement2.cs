@@ -696,9 +696,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         short __value0;
                         if ((__getvalue is string) && short.TryParse((string)__getvalue, out __value0))
-                            this.Transform.Effect.ahq.X = __value0;
+                            this.Transform.Effect.Movement.X = __value0;
                         else if (!(__getvalue is string))
-                            this.Transform.Effect.ahq.X = System.Convert.ToInt16(__getvalue);
+                            this.Transform.Effect.Movement.X = System.Convert.ToInt16(__getvalue);
                     }
                     catch
                     {
@@ -713,9 +713,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         short __value0;
                         if ((__getvalue is string) && short.TryParse((string)__getvalue, out __value0))
-                            this.Transform.Effect.ahq.Y = __value0;
+                            this.Transform.Effect.Movement.Y = __value0;
                         else if (!(__getvalue is string))
-                            this.Transform.Effect.ahq.Y = System.Convert.ToInt16(__getvalue);
+                            this.Transform.Effect.Movement.Y = System.Convert.ToInt16(__getvalue);
                     }
                     catch
                     {
@@ -730,9 +730,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         short __value0;
                         if ((__getvalue is string) && short.TryParse((string)__getvalue, out __value0))
-                            this.Transform.Effect.ahr = __value0;
+                            this.Transform.Effect.Rotation = __value0;
                         else if (!(__getvalue is string))
-                            this.Transform.Effect.ahr = System.Convert.ToInt16(__getvalue);
+                            this.Transform.Effect.Rotation = System.Convert.ToInt16(__getvalue);
                     }
                     catch
                     {
@@ -747,9 +747,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         short __value0;
                         if ((__getvalue is string) && short.TryParse((string)__getvalue, out __value0))
-                            this.Transform.Effect.ahs = __value0;
+                            this.Transform.Effect.Scale = __value0;
                         else if (!(__getvalue is string))
-                            this.Transform.Effect.ahs = System.Convert.ToInt16(__getvalue);
+                            this.Transform.Effect.Scale = System.Convert.ToInt16(__getvalue);
                     }
                     catch
                     {
@@ -764,9 +764,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         short __value0;
                         if ((__getvalue is string) && short.TryParse((string)__getvalue, out __value0))
-                            this.Transform.Effect.aht = __value0;
+                            this.Transform.Effect.InteriorRotation = __value0;
                         else if (!(__getvalue is string))
-                            this.Transform.Effect.aht = System.Convert.ToInt16(__getvalue);
+                            this.Transform.Effect.InteriorRotation = System.Convert.ToInt16(__getvalue);
                     }
                     catch
                     {
@@ -2925,7 +2925,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     // The layout animation gets the static angle plus the transform's rotation
                     // offset when a transform exists.
-                    UpdateBaseFine = ((short)((this.Angle) + (this.Transform.Effect.aht)));
+                    UpdateBaseFine = ((short)((this.Angle) + (this.Transform.Effect.InteriorRotation)));
                 }
                 cmpvisuhandler.VisuPoint[] __temp32=this.LinePoints;
                 this.LayoutAnimation.ComputeLayout(UpdateBaseFine, __temp32, GlobalContext);

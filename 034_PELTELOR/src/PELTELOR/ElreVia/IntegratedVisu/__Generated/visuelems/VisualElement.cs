@@ -644,9 +644,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            SlideAnimation.Effect.ahq.X = value;
+				            SlideAnimation.Effect.Movement.X = value;
 				        else if (!(val is string))
-				            SlideAnimation.Effect.ahq.X = System.Convert.ToInt16(val);
+				            SlideAnimation.Effect.Movement.X = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 2738717112L;
@@ -655,9 +655,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            SlideAnimation.Effect.ahq.Y = value;
+				            SlideAnimation.Effect.Movement.Y = value;
 				        else if (!(val is string))
-				            SlideAnimation.Effect.ahq.Y = System.Convert.ToInt16(val);
+				            SlideAnimation.Effect.Movement.Y = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 2277200375L;
@@ -666,9 +666,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            SlideAnimation.Effect.ahr = value;
+				            SlideAnimation.Effect.Rotation = value;
 				        else if (!(val is string))
-				            SlideAnimation.Effect.ahr = System.Convert.ToInt16(val);
+				            SlideAnimation.Effect.Rotation = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 1097714728L;
@@ -677,9 +677,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            SlideAnimation.Effect.ahs = value;
+				            SlideAnimation.Effect.Scale = value;
 				        else if (!(val is string))
-				            SlideAnimation.Effect.ahs = System.Convert.ToInt16(val);
+				            SlideAnimation.Effect.Scale = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 2858320360L;
@@ -688,9 +688,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 				        val = values[id];
 				        short value;
 				        if (val is string && short.TryParse((string)val, out value))
-				            SlideAnimation.Effect.aht = value;
+				            SlideAnimation.Effect.InteriorRotation = value;
 				        else if (!(val is string))
-				            SlideAnimation.Effect.aht = System.Convert.ToInt16(val);
+				            SlideAnimation.Effect.InteriorRotation = System.Convert.ToInt16(val);
 				    } catch {}
 				}
                 id = 3528305787L;
@@ -1697,12 +1697,12 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     }	
 
                     if (!(SlideAnimation == __globalcontext.Visuelembase.Constants2.NullObject)) {
-						SlideAnimation.Effect.aht = SlideAnimation.Effect.aht;
+						SlideAnimation.Effect.InteriorRotation = SlideAnimation.Effect.InteriorRotation;
                         callInit = true;
                         if (callInit) {
                             SlideAnimation.TransformPoints(4, CurrentRect.Items, AnchorPoint, GlobalContext);
                         }
-                        SlideAnimation.Effect.aht = SlideAnimation.Effect.aht;
+                        SlideAnimation.Effect.InteriorRotation = SlideAnimation.Effect.InteriorRotation;
                         NeedsInit = true;
                     }
                     if (!(FadeAnimation == __globalcontext.Visuelembase.Constants2.NullObject)) {

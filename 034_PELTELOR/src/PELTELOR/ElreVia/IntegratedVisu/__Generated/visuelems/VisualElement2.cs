@@ -775,9 +775,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.ahq.vf = v;
+                            this.RotateAnimation.Effect.Movement.vf = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.ahq.vf = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.Movement.vf = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -791,9 +791,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.ahq.vg = v;
+                            this.RotateAnimation.Effect.Movement.vg = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.ahq.vg = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.Movement.vg = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -807,9 +807,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.ahr = v;
+                            this.RotateAnimation.Effect.Rotation = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.ahr = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.Rotation = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -823,9 +823,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.ahs = v;
+                            this.RotateAnimation.Effect.Scale = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.ahs = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.Scale = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -839,9 +839,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         value = values[key];
                         short v;
                         if (value is string && short.TryParse((string)value, out v))
-                            this.RotateAnimation.Effect.aht = v;
+                            this.RotateAnimation.Effect.InteriorRotation = v;
                         else if (!(value is string))
-                            this.RotateAnimation.Effect.aht = System.Convert.ToInt16(value);
+                            this.RotateAnimation.Effect.InteriorRotation = System.Convert.ToInt16(value);
                     }
                     catch
                     {
@@ -2063,7 +2063,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     }
                     if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject))
                     {
-                        if (RotateAnimation.Effect.aht != (short)0)
+                        if (RotateAnimation.Effect.InteriorRotation != (short)0)
                         {
                             if (IsValueRangeActive(GlobalContext))
                             {
@@ -2078,7 +2078,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                 }
                                 else if (BarSettings.bem == (short)0 | BarSettings.bem == (short)2)
                                 {
-                                    Angle = (short)(this.BarSettings.ahw + this.RotateAnimation.Effect.aht);
+                                    Angle = (short)(this.BarSettings.ahw + this.RotateAnimation.Effect.InteriorRotation);
                                     // The angle is normalised to 0..359. Example: a base of 350
                                     // plus 30 gives 380, which becomes 20. A base of 0 plus -30
                                     // gives -30 after %, which becomes 330.
@@ -2140,14 +2140,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext Context = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ret = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             // || keeps RotateAnimation.Effect from being read when RotateAnimation is null.
-            if ((object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) || RotateAnimation.Effect.aht == (short)0) & Rotation % 360 == (short)0)
+            if ((object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) || RotateAnimation.Effect.InteriorRotation == (short)0) & Rotation % 360 == (short)0)
             {
                 ret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)CurrentPoints.__getDeepCopy(GlobalContext);
                 return ret;
             }
             ret = Context.Visuelembase.Bx(BaseRect, GlobalContext);
             Context.Visuelembase.Cn(ret, Rotation, RotationCenter, GlobalContext);
-            if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) && RotateAnimation.Effect.aht != (short)0)
+            if (!object.ReferenceEquals(RotateAnimation, Context.Visuelembase.Constants2.NullObject) && RotateAnimation.Effect.InteriorRotation != (short)0)
             {
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint Reference1 = RotationCenter;
                 RotateAnimation.TransformPoints(4, ret.Items, Reference1, GlobalContext);

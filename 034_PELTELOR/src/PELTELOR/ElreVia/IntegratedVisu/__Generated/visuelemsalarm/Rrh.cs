@@ -380,27 +380,27 @@ hfl.Font.Color = Convert.ToInt64(value);
 currentKey = (long)3560616238;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.ahq.vf = Convert.ToInt16(value);
+hfm.Effect.Movement.vf = Convert.ToInt16(value);
 }
 currentKey = (long)2738717112;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.ahq.vg = Convert.ToInt16(value);
+hfm.Effect.Movement.vg = Convert.ToInt16(value);
 }
 currentKey = (long)2277200375;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.ahr = Convert.ToInt16(value);
+hfm.Effect.Rotation = Convert.ToInt16(value);
 }
 currentKey = (long)1097714728;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.ahs = Convert.ToInt16(value);
+hfm.Effect.Scale = Convert.ToInt16(value);
 }
 currentKey = (long)2858320360;
 if(values.ContainsKey(currentKey)){
 value = values[currentKey];
-hfm.Effect.aht = Convert.ToInt16(value);
+hfm.Effect.InteriorRotation = Convert.ToInt16(value);
 }
 currentKey = (long)2880254039;
 if(values.ContainsKey(currentKey)){

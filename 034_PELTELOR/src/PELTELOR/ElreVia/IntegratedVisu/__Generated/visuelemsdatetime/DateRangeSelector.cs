@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (values.ContainsKey(key)) {
                     try {
                         value = values[key];
-                        if (value is string && short.TryParse((string)value, out shortValue)) PrimaryLink.Effect.ahq.X = shortValue; else if (!(value is string)) PrimaryLink.Effect.ahq.X = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) PrimaryLink.Effect.Movement.X = shortValue; else if (!(value is string)) PrimaryLink.Effect.Movement.X = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (values.ContainsKey(key)) {
                     try {
                         value = values[key];
-                        if (value is string && short.TryParse((string)value, out shortValue)) PrimaryLink.Effect.ahq.Y = shortValue; else if (!(value is string)) PrimaryLink.Effect.ahq.Y = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) PrimaryLink.Effect.Movement.Y = shortValue; else if (!(value is string)) PrimaryLink.Effect.Movement.Y = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -384,7 +384,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (values.ContainsKey(key)) {
                     try {
                         value = values[key];
-                        if (value is string && short.TryParse((string)value, out shortValue)) PrimaryLink.Effect.ahr = shortValue; else if (!(value is string)) PrimaryLink.Effect.ahr = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) PrimaryLink.Effect.Rotation = shortValue; else if (!(value is string)) PrimaryLink.Effect.Rotation = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (values.ContainsKey(key)) {
                     try {
                         value = values[key];
-                        if (value is string && short.TryParse((string)value, out shortValue)) PrimaryLink.Effect.ahs = shortValue; else if (!(value is string)) PrimaryLink.Effect.ahs = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) PrimaryLink.Effect.Scale = shortValue; else if (!(value is string)) PrimaryLink.Effect.Scale = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -400,7 +400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (values.ContainsKey(key)) {
                     try {
                         value = values[key];
-                        if (value is string && short.TryParse((string)value, out shortValue)) PrimaryLink.Effect.aht = shortValue; else if (!(value is string)) PrimaryLink.Effect.aht = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) PrimaryLink.Effect.InteriorRotation = shortValue; else if (!(value is string)) PrimaryLink.Effect.InteriorRotation = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }

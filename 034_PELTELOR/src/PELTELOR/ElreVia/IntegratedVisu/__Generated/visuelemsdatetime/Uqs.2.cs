@@ -1012,35 +1012,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			        // gvv is created by CreateAnimationInstances when any of the ids 3560616238,
 			        // 2738717112, 2277200375, 1097714728 or 2858320360 is present. If that has not
 			        // run, this first gvv write throws and the rest of the table is not applied.
-			        gvv.Effect.ahq.vf = System.Convert.ToInt16(value);
+			        gvv.Effect.Movement.vf = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2738717112L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gvv.Effect.ahq.vg = System.Convert.ToInt16(value);
+			        gvv.Effect.Movement.vg = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2277200375L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gvv.Effect.ahr = System.Convert.ToInt16(value);
+			        gvv.Effect.Rotation = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1097714728L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gvv.Effect.ahs = System.Convert.ToInt16(value);
+			        gvv.Effect.Scale = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2858320360L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        gvv.Effect.aht = System.Convert.ToInt16(value);
+			        gvv.Effect.InteriorRotation = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2880254039L;

@@ -408,9 +408,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						// writing through them here also changes any element copied from or into
 						// this one.
 						if ((val is string) && Int16.TryParse(((string)val), out tmpInt16))
-							this.PrimaryLink.Effect.ahq.X = tmpInt16;
+							this.PrimaryLink.Effect.Movement.X = tmpInt16;
 						else if (!(val is string))
-							this.PrimaryLink.Effect.ahq.X = System.Convert.ToInt16(val);
+							this.PrimaryLink.Effect.Movement.X = System.Convert.ToInt16(val);
 					}
 					catch {}
 				}
@@ -422,9 +422,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						val = values[key];
 						Int16 tmpInt16;
 						if ((val is string) && Int16.TryParse(((string)val), out tmpInt16))
-							this.PrimaryLink.Effect.ahq.Y = tmpInt16;
+							this.PrimaryLink.Effect.Movement.Y = tmpInt16;
 						else if (!(val is string))
-							this.PrimaryLink.Effect.ahq.Y = System.Convert.ToInt16(val);
+							this.PrimaryLink.Effect.Movement.Y = System.Convert.ToInt16(val);
 					}
 					catch {}
 				}
@@ -436,9 +436,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						val = values[key];
 						Int16 tmpInt16;
 						if ((val is string) && Int16.TryParse(((string)val), out tmpInt16))
-							this.PrimaryLink.Effect.ahr = tmpInt16;
+							this.PrimaryLink.Effect.Rotation = tmpInt16;
 						else if (!(val is string))
-							this.PrimaryLink.Effect.ahr = System.Convert.ToInt16(val);
+							this.PrimaryLink.Effect.Rotation = System.Convert.ToInt16(val);
 					}
 					catch {}
 				}
@@ -450,9 +450,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						val = values[key];
 						Int16 tmpInt16;
 						if ((val is string) && Int16.TryParse(((string)val), out tmpInt16))
-							this.PrimaryLink.Effect.ahs = tmpInt16;
+							this.PrimaryLink.Effect.Scale = tmpInt16;
 						else if (!(val is string))
-							this.PrimaryLink.Effect.ahs = System.Convert.ToInt16(val);
+							this.PrimaryLink.Effect.Scale = System.Convert.ToInt16(val);
 					}
 					catch {}
 				}
@@ -464,9 +464,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						val = values[key];
 						Int16 tmpInt16;
 						if ((val is string) && Int16.TryParse(((string)val), out tmpInt16))
-							this.PrimaryLink.Effect.aht = tmpInt16;
+							this.PrimaryLink.Effect.InteriorRotation = tmpInt16;
 						else if (!(val is string))
-							this.PrimaryLink.Effect.aht = System.Convert.ToInt16(val);
+							this.PrimaryLink.Effect.InteriorRotation = System.Convert.ToInt16(val);
 					}
 					catch {}
 				}

@@ -114,11 +114,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				// The method string is replaced, not copied into; Initialize compares it with hwu
 				// to detect a change.
 				id = 3873840581L; if (values.ContainsKey(id)) { value = values[id]; hxf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value); } 
-				id = 3560616238L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.ahq.vf=Convert.ToInt16(value); } 
-				id = 2738717112L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.ahq.vg=Convert.ToInt16(value); } 
-				id = 2277200375L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.ahr=Convert.ToInt16(value); } 
-				id = 1097714728L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.ahs=Convert.ToInt16(value); } 
-				id = 2858320360L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.aht=Convert.ToInt16(value); } 
+				id = 3560616238L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Movement.vf=Convert.ToInt16(value); } 
+				id = 2738717112L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Movement.vg=Convert.ToInt16(value); } 
+				id = 2277200375L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Rotation=Convert.ToInt16(value); } 
+				id = 1097714728L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.Scale=Convert.ToInt16(value); } 
+				id = 2858320360L; if (values.ContainsKey(id)) { value = values[id]; cwp.Effect.InteriorRotation=Convert.ToInt16(value); } 
 				id = 2880254039L; if (values.ContainsKey(id)) { value = values[id]; cxb.Source.IsEnabled=(bool)value; } 
 				id = 2496894244L; if (values.ContainsKey(id)) { value = values[id]; cxb.Source.IsFocused=(bool)value; } 
 				id = 1992176533L; if (values.ContainsKey(id)) { value = values[id]; cxb.ChangeMask=Convert.ToInt32(value); } 
@@ -507,9 +507,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			{
 				// The offset amg.ahw is added only while the colour animation runs and is
 				// subtracted afterwards, so aht keeps its stored value between calls.
-				cwp.Effect.aht = (short)((cwp.Effect.aht + Position.Extra3));
+				cwp.Effect.InteriorRotation = (short)((cwp.Effect.InteriorRotation + Position.Extra3));
 				cwp.TransformPoints( 4,Bounds.Items,colorizeRect,GlobalContext);
-				cwp.Effect.aht = (short)((cwp.Effect.aht - Position.Extra3));
+				cwp.Effect.InteriorRotation = (short)((cwp.Effect.InteriorRotation - Position.Extra3));
 			}
 			return _amwret;
 		} // amw

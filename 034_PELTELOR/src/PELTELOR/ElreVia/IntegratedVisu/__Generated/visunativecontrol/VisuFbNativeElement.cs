@@ -897,9 +897,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     // Extra3 is added only for the transform call and then taken away again, so
                     // ParentLink.Effect.aht ends unchanged.
-                    ParentLink.Effect.aht = ((short)((ParentLink.Effect.aht + Position.Extra3)));
+                    ParentLink.Effect.InteriorRotation = ((short)((ParentLink.Effect.InteriorRotation + Position.Extra3)));
                     ParentLink.TransformPoints(4, Bounds.Items, Viewport, (LocalContext));
-                    ParentLink.Effect.aht = ((short)((ParentLink.Effect.aht - Position.Extra3)));
+                    ParentLink.Effect.InteriorRotation = ((short)((ParentLink.Effect.InteriorRotation - Position.Extra3)));
                 }
             }
             returnValue_02 = true;

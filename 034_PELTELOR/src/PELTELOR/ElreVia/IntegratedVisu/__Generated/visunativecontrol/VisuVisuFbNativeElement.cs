@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.ahq.X = shortValue; else if(!(value is string)) this.ParentLink.Effect.ahq.X = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.Movement.X = shortValue; else if(!(value is string)) this.ParentLink.Effect.Movement.X = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.ahq.Y = shortValue; else if(!(value is string)) this.ParentLink.Effect.ahq.Y = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.Movement.Y = shortValue; else if(!(value is string)) this.ParentLink.Effect.Movement.Y = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.ahr = shortValue; else if(!(value is string)) this.ParentLink.Effect.ahr = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.Rotation = shortValue; else if(!(value is string)) this.ParentLink.Effect.Rotation = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.ahs = shortValue; else if(!(value is string)) this.ParentLink.Effect.ahs = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.Scale = shortValue; else if(!(value is string)) this.ParentLink.Effect.Scale = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 if (values.ContainsKey(id)) {
                     try {
                         value = values[id];
-                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.aht = shortValue; else if(!(value is string)) this.ParentLink.Effect.aht = System.Convert.ToInt16(value);
+                        if (value is string && short.TryParse((string)value, out shortValue)) this.ParentLink.Effect.InteriorRotation = shortValue; else if(!(value is string)) this.ParentLink.Effect.InteriorRotation = System.Convert.ToInt16(value);
                     } catch {
                     }
                 }

@@ -207,45 +207,45 @@ public override void __MOVE(object obj, IGlobalContext GlobalContext)
 				if (values.ContainsKey(id)) {
 					try {
 						__tempValue = values[id];
-							if (__tempValue is string && short.TryParse((string)__tempValue, out System.Int16 result)) ParentLink.Effect.ahq.X = result; 
+							if (__tempValue is string && short.TryParse((string)__tempValue, out System.Int16 result)) ParentLink.Effect.Movement.X = result; 
 							else if (!(__tempValue is string))
-								ParentLink.Effect.ahq.X = System.Convert.ToInt16(__tempValue);
+								ParentLink.Effect.Movement.X = System.Convert.ToInt16(__tempValue);
 					} catch {}
 				}
 				id = (long)2738717112;
 				if (values.ContainsKey(id)) {
 					try {
 						__tempValue = values[id];
-							if (__tempValue is string && short.TryParse((string)__tempValue, out System.Int16 result)) ParentLink.Effect.ahq.Y = result; 
+							if (__tempValue is string && short.TryParse((string)__tempValue, out System.Int16 result)) ParentLink.Effect.Movement.Y = result; 
 							else if (!(__tempValue is string))
-								ParentLink.Effect.ahq.Y = System.Convert.ToInt16(__tempValue);
+								ParentLink.Effect.Movement.Y = System.Convert.ToInt16(__tempValue);
 					} catch {}
 				}
 				id = (long)2277200375;
 				if (values.ContainsKey(id)) {
 					try {
 						__tempValue = values[id];
-							if (__tempValue is string && short.TryParse((string)__tempValue, out System.Int16 result)) ParentLink.Effect.ahr = result; 
+							if (__tempValue is string && short.TryParse((string)__tempValue, out System.Int16 result)) ParentLink.Effect.Rotation = result; 
 							else if (!(__tempValue is string))
-								ParentLink.Effect.ahr = System.Convert.ToInt16(__tempValue);
+								ParentLink.Effect.Rotation = System.Convert.ToInt16(__tempValue);
 					} catch {}
 				}
 				id = (long)1097714728;
 				if (values.ContainsKey(id)) {
 					try {
 						__tempValue = values[id];
-							if (__tempValue is string && short.TryParse((string)__tempValue, out System.Int16 result)) ParentLink.Effect.ahs = result; 
+							if (__tempValue is string && short.TryParse((string)__tempValue, out System.Int16 result)) ParentLink.Effect.Scale = result; 
 							else if (!(__tempValue is string))
-								ParentLink.Effect.ahs = System.Convert.ToInt16(__tempValue);
+								ParentLink.Effect.Scale = System.Convert.ToInt16(__tempValue);
 					} catch {}
 				}
 				id = (long)2858320360;
 				if (values.ContainsKey(id)) {
 					try {
 						__tempValue = values[id];
-							if (__tempValue is string && short.TryParse((string)__tempValue, out System.Int16 result)) ParentLink.Effect.aht = result; 
+							if (__tempValue is string && short.TryParse((string)__tempValue, out System.Int16 result)) ParentLink.Effect.InteriorRotation = result; 
 							else if (!(__tempValue is string))
-								ParentLink.Effect.aht = System.Convert.ToInt16(__tempValue);
+								ParentLink.Effect.InteriorRotation = System.Convert.ToInt16(__tempValue);
 					} catch {}
 				}
 				id = (long)2880254039;
