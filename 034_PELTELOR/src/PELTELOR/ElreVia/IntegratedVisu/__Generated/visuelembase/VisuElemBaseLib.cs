@@ -166,29 +166,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             AttrData = Data.Info.cc[OwnerIndex];
             // A matching counter means nothing that feeds the checksum changed since the last call
             // for this owner, so no rectangle is queued and the stored one is kept.
-            if (!(EntryBefore == AttrData.agu))
+            if (!(EntryBefore == AttrData.Flags))
             {
                 NewRect = CreateRect(GlobalContext);
 
                 // The new area is queued first; when the old area differs it is queued as well, so
                 // both where the element was and where it now is get repainted.
                 Data.GlobalData.bx.tf(NewRect, GlobalContext);
-                AttrData.agu = EntryBefore & 0xFFFFFFFF;
+                AttrData.Flags = EntryBefore & 0xFFFFFFFF;
                 // With no earlier rectangle stored for this owner, nothing is queued for the old
                 // area and AttrData.ce stays as it was.
-                if (!((object)AttrData.ce == __Global.Visuelembase.Constants2.NullObject))
+                if (!((object)AttrData.Bounds == __Global.Visuelembase.Constants2.NullObject))
                 {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle A = AttrData.ce;
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle A = AttrData.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle B = NewRect;
                     bool bRectangleEqual = __Global.Visuelembase.Ca(A, B, GlobalContext);
 
                     if (!bRectangleEqual)
                     {
-                        Data.GlobalData.bx.tf(AttrData.ce, GlobalContext);
+                        Data.GlobalData.bx.tf(AttrData.Bounds, GlobalContext);
                     }
                     // A deep copy is stored so that later changes to NewRect cannot alter the
                     // remembered area compared against on the next call.
-                    AttrData.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)NewRect.__getDeepCopy(GlobalContext);
+                    AttrData.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)NewRect.__getDeepCopy(GlobalContext);
                 }
             }
         }
@@ -269,12 +269,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             // Extra3 is added to aht only for the TransformPoints call and subtracted straight
             // after, leaving the link's setting as it was; an early exit between the two would
             // leave it shifted.
-            PrimaryLink.Effect.aht = (short)(PrimaryLink.Effect.aht + Bounds.Extra3);
+            PrimaryLink.Effect.InteriorRotation = (short)(PrimaryLink.Effect.InteriorRotation + Bounds.Extra3);
             // Four points are transformed in place, the corners held in WorkingRect.Items.
             PrimaryLink.TransformPoints(4,
               WorkingRect.Items, null, GlobalContext);
 
-            PrimaryLink.Effect.aht = (short)(PrimaryLink.Effect.aht - Bounds.Extra3);
+            PrimaryLink.Effect.InteriorRotation = (short)(PrimaryLink.Effect.InteriorRotation - Bounds.Extra3);
         }
         if (!((object)SecondaryLink == __Global.Visuelembase.Constants2.NullObject))
         {

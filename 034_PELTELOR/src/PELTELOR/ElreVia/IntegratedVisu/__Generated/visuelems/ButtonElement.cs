@@ -828,9 +828,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							FillAnimation.Effect.ahq.X = convres;
+							FillAnimation.Effect.Movement.X = convres;
 						else if( !(value is string) )
-							FillAnimation.Effect.ahq.X = System.Convert.ToInt16(value);
+							FillAnimation.Effect.Movement.X = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -841,9 +841,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							FillAnimation.Effect.ahq.Y = convres;
+							FillAnimation.Effect.Movement.Y = convres;
 						else if( !(value is string) )
-							FillAnimation.Effect.ahq.Y = System.Convert.ToInt16(value);
+							FillAnimation.Effect.Movement.Y = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -854,9 +854,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							FillAnimation.Effect.ahr = convres;
+							FillAnimation.Effect.Rotation = convres;
 						else if( !(value is string) )
-							FillAnimation.Effect.ahr = System.Convert.ToInt16(value);
+							FillAnimation.Effect.Rotation = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -867,9 +867,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							FillAnimation.Effect.ahs = convres;
+							FillAnimation.Effect.Scale = convres;
 						else if( !(value is string) )
-							FillAnimation.Effect.ahs = System.Convert.ToInt16(value);
+							FillAnimation.Effect.Scale = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -880,9 +880,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					{
 						value = values[key];
 						if( value is string && short.TryParse((string)value, out short convres) )
-							FillAnimation.Effect.aht = convres;
+							FillAnimation.Effect.InteriorRotation = convres;
 						else if( !(value is string) )
-							FillAnimation.Effect.aht = System.Convert.ToInt16(value);
+							FillAnimation.Effect.InteriorRotation = System.Convert.ToInt16(value);
 					}
 					catch {}
 				}
@@ -1890,10 +1890,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         // TransformPoints runs and is then taken off again. This keeps the stored
                         // animation value unchanged between cycles. Doing the add without the
                         // matching subtract would make the offset grow every update.
-                        FillAnimation.Effect.aht= (short)(FillAnimation.Effect.aht + Geometry.Extra3);
+                        FillAnimation.Effect.InteriorRotation= (short)(FillAnimation.Effect.InteriorRotation + Geometry.Extra3);
                         FillAnimation.TransformPoints(
                         4,Bounds.Items,AnchorPoint,GlobalContext);
-                        FillAnimation.Effect.aht= (short)(FillAnimation.Effect.aht - Geometry.Extra3);
+                        FillAnimation.Effect.InteriorRotation= (short)(FillAnimation.Effect.InteriorRotation - Geometry.Extra3);
                         NeedsRefresh=true;
                     }
                     if (!(StrokeAnimation== Global.Visuelembase.Constants2.NullObject))
@@ -1959,7 +1959,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             renderScene= Data.Info.cc[(int)(index)];
             // Invalidation only happens when the state checksum differs from the one stored for
             // this scene slot. An unchanged element costs one checksum call.
-            if (!(checksum==renderScene.agu))
+            if (!(checksum==renderScene.Flags))
             {
                 // Cn applies the static rotation Extra3 to Bounds. It runs when Ct.zl is false, or
                 // when there is no fill animation and Extra3 is not 0. When a fill animation is
@@ -1991,20 +1991,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     (clipRect),GlobalContext);
                 }
                 Data.GlobalData.bx.tf((updateRect),GlobalContext);
-                renderScene.agu= checksum & (long)(4294967295);
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lastRect = renderScene.ce;
+                renderScene.Flags= checksum & (long)(4294967295);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lastRect = renderScene.Bounds;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (updateRect);
                 bool isSame = Global.Visuelembase.Ca(lastRect,newRect,GlobalContext);
                 // When the element moved or resized, the previous rectangle, grown by expand, is
                 // invalidated too, so no stale pixels stay where it used to be.
                 if (!isSame)
                 {
-                    Global.Visuelembase.Bu(renderScene.ce,expand,GlobalContext);
-                    Data.GlobalData.bx.tf(renderScene.ce,GlobalContext);
+                    Global.Visuelembase.Bu(renderScene.Bounds,expand,GlobalContext);
+                    Data.GlobalData.bx.tf(renderScene.Bounds,GlobalContext);
                 }
                 // A copy is stored so that later changes to updateRect cannot change the
                 // remembered rectangle.
-                renderScene.ce=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((
+                renderScene.Bounds=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((
                 (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect)).__getDeepCopy(GlobalContext));
             }
             

@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 						// Writes to them only take effect if CreateAnimationInstances ran first
 						// for a matching key. Otherwise the null access throws and is swallowed by
 						// the local catch.
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.ahq.X = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.ahq.X = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.Movement.X = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.Movement.X = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -545,7 +545,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.ahq.Y = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.ahq.Y = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.Movement.Y = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.Movement.Y = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -557,7 +557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.ahr = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.ahr = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.Rotation = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.Rotation = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -569,7 +569,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.ahs = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.ahs = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.Scale = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.Scale = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -581,7 +581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					try
 					{
 						value = values[key];
-						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.aht = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.aht = System.Convert.ToInt16(value);
+						if (value is System.String && System.Int16.TryParse((string) value, out shortValue)) this.PositionAnimation.Effect.InteriorRotation = shortValue; else if (!(value is System.String)) this.PositionAnimation.Effect.InteriorRotation = System.Convert.ToInt16(value);
 					}
 					catch
 					{
@@ -1501,7 +1501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// comparison below is on equal widths.
 			checksum = (GetUpdateCounter(GlobalContext) & 0xFFFFFFFFL);
 			cacheEntry = Data.Info.cc[(int)index];
-			if (!(checksum == cacheEntry.agu))
+			if (!(checksum == cacheEntry.Flags))
 			{
 				globals.Visuelembase.kva(GlobalContext);
 				if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
@@ -1523,22 +1523,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				Data.GlobalData.bx.tf(area, GlobalContext);
 				// The new checksum is cached only after the new area has been reported, so a later
 				// call with the same state does nothing.
-				cacheEntry.agu = (checksum & 0xFFFFFFFFL);
-				if (!((object)cacheEntry.ce == (object)globals.Visuelembase.Constants2.NullObject))
+				cacheEntry.Flags = (checksum & 0xFFFFFFFFL);
+				if (!((object)cacheEntry.Bounds == (object)globals.Visuelembase.Constants2.NullObject))
 				{
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldArea = cacheEntry.ce;
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldArea = cacheEntry.Bounds;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newArea = area;
 					// When the area moved or changed size, the old rectangle is reported as well.
 					// This lets both the vacated region and the new region be repainted.
 					System.Boolean unchanged = globals.Visuelembase.Ca(oldArea, newArea, GlobalContext);
 					if (!unchanged)
 					{
-						globals.Visuelembase.Bu(cacheEntry.ce, subResult, GlobalContext);
-						Data.GlobalData.bx.tf(cacheEntry.ce, GlobalContext);
+						globals.Visuelembase.Bu(cacheEntry.Bounds, subResult, GlobalContext);
+						Data.GlobalData.bx.tf(cacheEntry.Bounds, GlobalContext);
 					}
 					// A deep copy is stored so that later changes to the local area do not change
 					// the cached rectangle.
-					cacheEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) area.__getDeepCopy(GlobalContext);
+					cacheEntry.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) area.__getDeepCopy(GlobalContext);
 				}
 			}
 			// Children are only visited while Toggle.IsEnabled is false, which matches the state
@@ -1769,10 +1769,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					// after, so the stored aht value stays as configured. For example, aht 10 with
 					// Extra3 5 is transformed with 15 and stored as 10 again. Both steps wrap on
 					// Int16 overflow.
-					PositionAnimation.Effect.aht = (System.Int16) (PositionAnimation.Effect.aht + Placement.Extra3);
+					PositionAnimation.Effect.InteriorRotation = (System.Int16) (PositionAnimation.Effect.InteriorRotation + Placement.Extra3);
 					// Transforms the four corner points of Bounds in place.
 					PositionAnimation.TransformPoints(4, Bounds.Items, OffsetVector, GlobalContext);
-					PositionAnimation.Effect.aht = (System.Int16) (PositionAnimation.Effect.aht - Placement.Extra3);
+					PositionAnimation.Effect.InteriorRotation = (System.Int16) (PositionAnimation.Effect.InteriorRotation - Placement.Extra3);
 				}
 				if (!((object)ColorAnimation == (object)globals.Visuelembase.Constants2.NullObject))
 				{

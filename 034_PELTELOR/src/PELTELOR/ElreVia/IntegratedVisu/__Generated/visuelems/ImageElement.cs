@@ -554,7 +554,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahq.X = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahq.X = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Movement.X = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Movement.X = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -564,7 +564,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahq.Y = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahq.Y = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Movement.Y = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Movement.Y = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -574,7 +574,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahr = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahr = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Rotation = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Rotation = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -584,7 +584,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.ahs = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.ahs = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.Scale = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.Scale = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -594,7 +594,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     try {
                         entry_value = values[key];
                         if (((entry_value is string) 
-                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.aht = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.aht = System.Convert.ToInt16(entry_value);
+                                    && short.TryParse(((string)(entry_value)), out shortValue))) this.FillAnimation.Effect.InteriorRotation = ((short)(shortValue)); else if ((!(entry_value is string))) this.FillAnimation.Effect.InteriorRotation = System.Convert.ToInt16(entry_value);
                     }
                     catch {
                     }
@@ -1445,10 +1445,10 @@ using PELTELOR.ElreVia.VisuGenerated;
                         this.IsDirty = true;
                     }
                     if ((this.FillAnimation != context.Visuelembase.Constants2.NullObject)) {
-                        this.FillAnimation.Effect.aht = this.FillAnimation.Effect.aht;
+                        this.FillAnimation.Effect.InteriorRotation = this.FillAnimation.Effect.InteriorRotation;
                         // Transforms the four corner points of Region around Origin in place.
                         this.FillAnimation.TransformPoints(4, this.Region.Items, this.Origin, GlobalContext);
-                        this.FillAnimation.Effect.aht = this.FillAnimation.Effect.aht;
+                        this.FillAnimation.Effect.InteriorRotation = this.FillAnimation.Effect.InteriorRotation;
                         this.IsDirty = true;
                     }
                     if ((this.MoveAnimation != context.Visuelembase.Constants2.NullObject)) {
@@ -1501,7 +1501,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             checksum = (this.GetUpdateCounter(GlobalContext) & 4294967295);
             // Throws if clientIndex is outside Data.Info.cc.
             elementState = this.Data.Info.cc[((int)(clientIndex))];
-            if ((checksum != elementState.agu)) {
+            if ((checksum != elementState.Flags)) {
                 // Any change of content forces the element out of the static state before
                 // repainting.
                 this.IsStatic = false;
@@ -1532,18 +1532,18 @@ using PELTELOR.ElreVia.VisuGenerated;
                 this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
                 // Stored only after the rectangle was registered, so the next call with the same
                 // checksum skips all of this.
-                elementState.agu = (checksum & 4294967295);
-                if ((elementState.ce != context.Visuelembase.Constants2.NullObject)) {
-                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = elementState.ce;
+                elementState.Flags = (checksum & 4294967295);
+                if ((elementState.Bounds != context.Visuelembase.Constants2.NullObject)) {
+                    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = elementState.Bounds;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp4 = updateRect;
                     bool tmp5 = context.Visuelembase.Ca(tmp3, tmp4, GlobalContext);
                     if ((tmp5 == false)) {
-                        context.Visuelembase.Bu(elementState.ce, Error_4Byte, GlobalContext);
-                        this.Data.GlobalData.bx.tf(elementState.ce, GlobalContext);
+                        context.Visuelembase.Bu(elementState.Bounds, Error_4Byte, GlobalContext);
+                        this.Data.GlobalData.bx.tf(elementState.Bounds, GlobalContext);
                     }
                     // A deep copy is kept, so later changes to updateRect do not alter the stored
                     // rectangle.
-                    elementState.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
+                    elementState.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
                 }
             }
             return f__tmp1;

@@ -696,9 +696,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         short __value0;
                         if ((__getvalue is string) && short.TryParse((string)__getvalue, out __value0))
-                            this.Transform.Effect.ahq.X = __value0;
+                            this.Transform.Effect.Movement.X = __value0;
                         else if (!(__getvalue is string))
-                            this.Transform.Effect.ahq.X = System.Convert.ToInt16(__getvalue);
+                            this.Transform.Effect.Movement.X = System.Convert.ToInt16(__getvalue);
                     }
                     catch
                     {
@@ -713,9 +713,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         short __value0;
                         if ((__getvalue is string) && short.TryParse((string)__getvalue, out __value0))
-                            this.Transform.Effect.ahq.Y = __value0;
+                            this.Transform.Effect.Movement.Y = __value0;
                         else if (!(__getvalue is string))
-                            this.Transform.Effect.ahq.Y = System.Convert.ToInt16(__getvalue);
+                            this.Transform.Effect.Movement.Y = System.Convert.ToInt16(__getvalue);
                     }
                     catch
                     {
@@ -730,9 +730,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         short __value0;
                         if ((__getvalue is string) && short.TryParse((string)__getvalue, out __value0))
-                            this.Transform.Effect.ahr = __value0;
+                            this.Transform.Effect.Rotation = __value0;
                         else if (!(__getvalue is string))
-                            this.Transform.Effect.ahr = System.Convert.ToInt16(__getvalue);
+                            this.Transform.Effect.Rotation = System.Convert.ToInt16(__getvalue);
                     }
                     catch
                     {
@@ -747,9 +747,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         short __value0;
                         if ((__getvalue is string) && short.TryParse((string)__getvalue, out __value0))
-                            this.Transform.Effect.ahs = __value0;
+                            this.Transform.Effect.Scale = __value0;
                         else if (!(__getvalue is string))
-                            this.Transform.Effect.ahs = System.Convert.ToInt16(__getvalue);
+                            this.Transform.Effect.Scale = System.Convert.ToInt16(__getvalue);
                     }
                     catch
                     {
@@ -764,9 +764,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         __getvalue = values[__id];
                         short __value0;
                         if ((__getvalue is string) && short.TryParse((string)__getvalue, out __value0))
-                            this.Transform.Effect.aht = __value0;
+                            this.Transform.Effect.InteriorRotation = __value0;
                         else if (!(__getvalue is string))
-                            this.Transform.Effect.aht = System.Convert.ToInt16(__getvalue);
+                            this.Transform.Effect.InteriorRotation = System.Convert.ToInt16(__getvalue);
                     }
                     catch
                     {
@@ -1762,7 +1762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // in the per-client slot, which is masked the same way.
                 chkUpdateRect = ((this.GetUpdateCounter(GlobalContext)) & (4294967295L));
                 __r0 = this.Data.Info.cc[((int)(clientIndex))];
-                if ((!(chkUpdateRect == __r0.agu)))
+                if ((!(chkUpdateRect == __r0.Flags)))
                 {
                     if (this.Data.GlobalData.ChartMath.rt(xrcMeasure, GlobalContext))
                     {
@@ -1810,21 +1810,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     }
                     // The counter is stored before the old rectangle is handled, so the next call
                     // with the same counter returns early.
-                    __r0.agu = ((chkUpdateRect) & (4294967295L));
+                    __r0.Flags = ((chkUpdateRect) & (4294967295L));
                     // The previous rectangle is invalidated, grown by the border margin, only when
                     // it differs from the new one. This clears the old position after a move. The
                     // new area is then remembered for the next comparison.
-                    if ((!((__r0.ce) == (__globalcontext.Visuelembase.Constants2.NullObject))))
+                    if ((!((__r0.Bounds) == (__globalcontext.Visuelembase.Constants2.NullObject))))
                     {
-                        cmpvisuhandler.VisuRectangle __expr0 = __r0.ce;
+                        cmpvisuhandler.VisuRectangle __expr0 = __r0.Bounds;
                         cmpvisuhandler.VisuRectangle __expr1 = xrcArea;
                         bool __expr2 = __globalcontext.Visuelembase.Ca(__expr0, __expr1, GlobalContext);
                         if ((!__expr2))
                         {
-                            __globalcontext.Visuelembase.Bu(__r0.ce, borderOffet, GlobalContext);
-                            this.Data.GlobalData.bx.tf(__r0.ce, GlobalContext);
+                            __globalcontext.Visuelembase.Bu(__r0.Bounds, borderOffet, GlobalContext);
+                            this.Data.GlobalData.bx.tf(__r0.Bounds, GlobalContext);
                         }
-                        __r0.ce = ((cmpvisuhandler.VisuRectangle)(xrcArea.__getDeepCopy(GlobalContext)));
+                        __r0.Bounds = ((cmpvisuhandler.VisuRectangle)(xrcArea.__getDeepCopy(GlobalContext)));
                     }
                 }
             }
@@ -2925,7 +2925,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     // The layout animation gets the static angle plus the transform's rotation
                     // offset when a transform exists.
-                    UpdateBaseFine = ((short)((this.Angle) + (this.Transform.Effect.aht)));
+                    UpdateBaseFine = ((short)((this.Angle) + (this.Transform.Effect.InteriorRotation)));
                 }
                 cmpvisuhandler.VisuPoint[] __temp32=this.LinePoints;
                 this.LayoutAnimation.ComputeLayout(UpdateBaseFine, __temp32, GlobalContext);
