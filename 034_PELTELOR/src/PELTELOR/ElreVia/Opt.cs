@@ -1107,14 +1107,14 @@ namespace PELTELOR.ElreVia
                         {
                             if (gbj != -1)
                             {
-                                f.Visuelembase.Commands.aqj.bhu(gbj, (((0) < (f.Visuelembase.Czv.eyr))), GlobalContext);
+                                f.Visuelembase.Commands.Pump.SetItem(gbj, (((0) < (f.Visuelembase.Czv.eyr))), GlobalContext);
                                 // Set to 0 rather than back to -1, so SetClientData still treats
                                 // the slot as registered.
                                 gbj = (int)0;
                             }
                             if (ncp != -1)
                             {
-                                f.Visuelembase.Commands.aqj.bhu(ncp, (((0) < (f.Visuelembase.Czv.eyr))), GlobalContext);
+                                f.Visuelembase.Commands.Pump.SetItem(ncp, (((0) < (f.Visuelembase.Czv.eyr))), GlobalContext);
                                 ncp = (int)0;
                             }
                         }

@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     // Re-read because the step may have changed the event.
                     bool isMaskedAfterStep = context.Visuelembase.IsMaskedEvent(visuEvent, GlobalContext);
                     // Returns early unless the event is still masked.
-                    if (context.Visuelembase.Commands.StyleFallback.bbl(visuEvent, clientData, GlobalContext) & !isMaskedAfterStep) {
+                    if (context.Visuelembase.Commands.StyleFallback.TryHandle(visuEvent, clientData, GlobalContext) & !isMaskedAfterStep) {
                         return result;
                     }
                     else {

@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// Evaluated again because evt may have been replaced above.
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent flagsEvt2 = evt;
 				bool hasFlags = GK.Visuelembase.HasAllFlags(flagsEvt2, GlobalContext);
-				if (GK.Visuelembase.Commands.aqh.bbl(evt, clientData, GlobalContext) && !hasFlags)
+				if (GK.Visuelembase.Commands.StyleFallback.TryHandle(evt, clientData, GlobalContext) && !hasFlags)
 				{
 					return handled;
 				}

@@ -508,7 +508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			{
 				if(this.DashIndex != (-1))
 				{
-					g.Visuelembase.Commands.aqj.ml(this.DashIndex, GlobalContext);
+					g.Visuelembase.Commands.Pump.Release(this.DashIndex, GlobalContext);
 					// After a release the index is 0, not -1, so a later call with retain false
 					// releases slot 0 again.
 					this.DashIndex = (Int32) 0;

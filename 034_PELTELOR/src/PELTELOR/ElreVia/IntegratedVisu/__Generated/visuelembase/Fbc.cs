@@ -381,7 +381,7 @@ public class Fbc
 				// fbd differs from the visu stored in ahp; ahp is updated right after, so it runs
 				// once per change.
 				if (!((Object)fbd == (Object)evh.GlobalData.ahp)) {
-					__oevctx.Visuelembase.Commands.aqh.bbn(evh, GlobalContext);
+					__oevctx.Visuelembase.Commands.StyleFallback.ClearTarget(evh, GlobalContext);
 					__oevctx.Visuelembase.fea(evh, fbd, GlobalContext);
 					evh.GlobalData.bkc.Reset(GlobalContext);
 					evh.GlobalData.ChartMath.azs(new __Predefined.__IecString(fbd.GetName(true, GlobalContext)), evh.PaintBuffer, GlobalContext);
@@ -540,7 +540,7 @@ public class Fbc
 						((IVisualElementIEC)fbd).Paint(3, GlobalContext);
 					}
 					mustRepaintStatusLine = false;
-					if (__oevctx.Visuelembase.Commands.aqh.bbq(evh, GlobalContext)) {
+					if (__oevctx.Visuelembase.Commands.StyleFallback.HasTarget(evh, GlobalContext)) {
 						mustRepaintStatusLine = true;
 					}
 					if (!((Object)evh.InputData.afe.afr == __oevctx.Visuelembase.Constants2.NullObject) & (Object)evh.InputData.afe.afr == (Object)fbd) {
@@ -560,7 +560,7 @@ public class Fbc
 					PiPth.acc(GlobalContext);
 					fcd(evh.cjk, GlobalContext);
 					__oevctx.Visuelembase.fcs(fbd, evh, mustRepaintStatusLine, GlobalContext);
-					__oevctx.Visuelembase.Commands.aqh.bbo(3, evh, GlobalContext);
+					__oevctx.Visuelembase.Commands.StyleFallback.NotifyTarget(3, evh, GlobalContext);
 					__oevctx.Visuelembase.fdz(fbd, evh, mustRepaintStatusLine, GlobalContext);
 					if (fbg) {
 						evh.GlobalData.ChartMath.sc(__oevctx.Visuelembase.Cog.cre, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);

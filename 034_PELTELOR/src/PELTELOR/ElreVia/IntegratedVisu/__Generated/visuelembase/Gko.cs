@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// last cycle; ahp is updated right after.
 					if (!((object)gkp == (object)euo.GlobalData.ahp))
 					{
-						global.Visuelembase.Commands.aqh.bbn( euo, GlobalContext);
+						global.Visuelembase.Commands.StyleFallback.ClearTarget( euo, GlobalContext);
 						
 						global.Visuelembase.gmm( euo, gkp, GlobalContext);
 						
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						refreshFlag = false;
 						
-						if (global.Visuelembase.Commands.aqh.bbq( euo, GlobalContext))
+						if (global.Visuelembase.Commands.StyleFallback.HasTarget( euo, GlobalContext))
 						{
 							refreshFlag = true;
 						}
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						element.acc(GlobalContext);
 						gmd( euo.cjk, GlobalContext);
 						global.Visuelembase.gnt( gkp, euo, refreshFlag, GlobalContext);
-						global.Visuelembase.Commands.aqh.bbo( 3 | extraFlags, euo, GlobalContext);
+						global.Visuelembase.Commands.StyleFallback.NotifyTarget( 3 | extraFlags, euo, GlobalContext);
 						global.Visuelembase.goc( gkp, euo, refreshFlag, GlobalContext);
 						
 						if (gks)

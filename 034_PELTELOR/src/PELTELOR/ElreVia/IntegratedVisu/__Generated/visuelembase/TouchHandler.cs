@@ -553,7 +553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// handed to ml.
 				if (!(this.clientDataIndex == -1))
 				{
-					__global.Visuelembase.Commands.aqj.ml(this.clientDataIndex, GlobalContext);
+					__global.Visuelembase.Commands.Pump.Release(this.clientDataIndex, GlobalContext);
 					this.clientDataIndex = 0;
 				}
 			}

@@ -1021,7 +1021,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         if (! inCopyCode) {
             OnReset(inCopyCode, GlobalContext);
             if (RegistrationId != - 1) {
-                LocalContext.Visuelembase.Commands.aqj.ml(RegistrationId, GlobalContext);
+                LocalContext.Visuelembase.Commands.Pump.Release(RegistrationId, GlobalContext);
                 RegistrationId = 0;
             }
         }

@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.Commands.ScratchBuffer = __globalContext.Visuelembase.Commands.TempString.value;
 				__globalContext.Visuelembase.Huv.Initialize(GlobalContext);
 				__globalContext.Visuelembase.Commands.Port = __globalContext.Visuelembase.Commands.Component;
-				__globalContext.Visuelembase.Commands.aqj.Initialize(__globalContext.Visuelembase.EventFlags.Priority, GlobalContext);
+				__globalContext.Visuelembase.Commands.Pump.Initialize(__globalContext.Visuelembase.EventFlags.Priority, GlobalContext);
 				// This holds the ready flag as it was at start-up. Execute compares the live flag
 				// against it every cycle.
 				WasVisuReady = __globalContext.Visuelembase.Commands.IsPaused;

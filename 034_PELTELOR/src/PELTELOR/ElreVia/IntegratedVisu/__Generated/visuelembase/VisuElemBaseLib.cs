@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             if (!(this.ClientDataHandle == -1))
             {
-                __Global.Visuelembase.Commands.aqj.ml(ClientDataHandle, GlobalContext);
+                __Global.Visuelembase.Commands.Pump.Release(ClientDataHandle, GlobalContext);
                 ClientDataHandle = 0;
             }
         }

@@ -237,7 +237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// when it differs from the one recorded in ahp, which is updated right after.
 					if (!((object)Visualisation == (object)ClientData.GlobalData.ahp))
 					{
-						__globalContext.Visuelembase.Commands.aqh.bbn(ClientData, GlobalContext);
+						__globalContext.Visuelembase.Commands.StyleFallback.ClearTarget(ClientData, GlobalContext);
 						__globalContext.Visuelembase.hhi(ClientData, Visualisation, GlobalContext);
 						ClientData.GlobalData.bkc.Reset(GlobalContext);
 						ClientData.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
@@ -423,7 +423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							ForwardToVisuElement(Visualisation, null, 3, 0, GlobalContext);
 						}
 						results_have_to_be_updated = false;
-						if (__globalContext.Visuelembase.Commands.aqh.bbq(ClientData, GlobalContext))
+						if (__globalContext.Visuelembase.Commands.StyleFallback.HasTarget(ClientData, GlobalContext))
 						{
 							results_have_to_be_updated = true;
 						}
@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							__globalContext.Visuelembase.Commands.ItemHolder.ads(ClientData, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
 						}
 						__globalContext.Visuelembase.how(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
-						__globalContext.Visuelembase.Commands.aqh.bbo(3, ClientData, GlobalContext);
+						__globalContext.Visuelembase.Commands.StyleFallback.NotifyTarget(3, ClientData, GlobalContext);
 						__globalContext.Visuelembase.hpg(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
 						if (IsTraceEnabled)
 						{

@@ -1518,7 +1518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			{
 				if(!(this.ClientDataHandle == -1))
 				{
-					globals.Visuelembase.Commands.aqj.ml(this.ClientDataHandle, GlobalContext);
+					globals.Visuelembase.Commands.Pump.Release(this.ClientDataHandle, GlobalContext);
 					this.ClientDataHandle = 0;
 				}
 			}

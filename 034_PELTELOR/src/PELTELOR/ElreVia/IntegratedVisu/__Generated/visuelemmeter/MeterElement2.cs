@@ -903,7 +903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 // treats it as registered.
                 if(!(this.ClientDataSlot == -(int)(1)))
                 {
-                    f.Visuelembase.Commands.aqj.ml((int)(this.ClientDataSlot), GlobalContext);
+                    f.Visuelembase.Commands.Pump.Release((int)(this.ClientDataSlot), GlobalContext);
                     this.ClientDataSlot = (int)(0); 
                 }
             }

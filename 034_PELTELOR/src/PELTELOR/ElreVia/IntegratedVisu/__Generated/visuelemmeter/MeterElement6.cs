@@ -486,7 +486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // use. The index is then set to 0, not -1.
             if ((!(retain) & globalContext.Visuelembase.Commands.IsRunning)) {
                 if (!(ClientDataIndex == -1)) {
-                    globalContext.Visuelembase.Commands.aqj.ml(ClientDataIndex, GlobalContext);
+                    globalContext.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
                     ClientDataIndex = 0;
                 }
             }

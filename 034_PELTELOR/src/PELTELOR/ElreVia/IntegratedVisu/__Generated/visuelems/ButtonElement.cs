@@ -2910,7 +2910,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
             if (!(ClientDataHandle==-1))
             {
-                Global.Visuelembase.Commands.aqj.ml(ClientDataHandle,GlobalContext);
+                Global.Visuelembase.Commands.Pump.Release(ClientDataHandle,GlobalContext);
                 ClientDataHandle=(int)(0);
             }
             }

@@ -880,11 +880,11 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					FrameName.__MOVE(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255, ""));
 				} // if
 				if (RegistrationId != -1) {
-					__globalContext.Visuelembase.Commands.aqj.ml(RegistrationId, GlobalContext);
+					__globalContext.Visuelembase.Commands.Pump.Release(RegistrationId, GlobalContext);
 					RegistrationId = 0;
 				} // if
 				if (SecondRegistrationId != -1) {
-					__globalContext.Visuelembase.Commands.aqj.ml(SecondRegistrationId, GlobalContext);
+					__globalContext.Visuelembase.Commands.Pump.Release(SecondRegistrationId, GlobalContext);
 					SecondRegistrationId = 0;
 				} // if
 				

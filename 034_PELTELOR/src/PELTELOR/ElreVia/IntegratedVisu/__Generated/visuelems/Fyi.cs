@@ -628,19 +628,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
                 if (this.fyl != (int) -1)
                 {
-                    __globalContext.Visuelembase.Commands.aqj.ml(this.fyl, GlobalContext);
+                    __globalContext.Visuelembase.Commands.Pump.Release(this.fyl, GlobalContext);
                     this.fyl = 0;
                 }
 
                 if (this.fyp != (int) -1)
                 {
-                    __globalContext.Visuelembase.Commands.aqj.ml(this.fyp, GlobalContext);
+                    __globalContext.Visuelembase.Commands.Pump.Release(this.fyp, GlobalContext);
                     this.fyp = 0;
                 }
                 
                 if (this.fza != (int) -1)
                 {
-                    __globalContext.Visuelembase.Commands.aqj.ml(this.fza, GlobalContext);
+                    __globalContext.Visuelembase.Commands.Pump.Release(this.fza, GlobalContext);
                     this.fza = 0;
                 }
             }

@@ -1886,7 +1886,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             bool f__tmp1 = false;
             if ((this.ClientDataHandle != -1)) {
-                context.Visuelembase.Commands.aqj.ml(this.ClientDataHandle, GlobalContext);
+                context.Visuelembase.Commands.Pump.Release(this.ClientDataHandle, GlobalContext);
                 this.ClientDataHandle = 0;
             }
             return f__tmp1;

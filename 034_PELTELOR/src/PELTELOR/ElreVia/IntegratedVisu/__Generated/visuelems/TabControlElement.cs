@@ -926,12 +926,12 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			if( ClientDataIndex != -( 1 ) )
 			{
-				lg.Visuelembase.Commands.aqj.ml( ClientDataIndex, GlobalContext );
+				lg.Visuelembase.Commands.Pump.Release( ClientDataIndex, GlobalContext );
 				ClientDataIndex = 0;
 			}
 			if( AnimationHandle != -( 1 ) )
 			{
-				lg.Visuelembase.Commands.aqj.ml( AnimationHandle, GlobalContext );
+				lg.Visuelembase.Commands.Pump.Release( AnimationHandle, GlobalContext );
 				AnimationHandle = 0;
 			}
 		}

@@ -2603,7 +2603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if ((!(this.HandleId == (-1))))
                 {
-                    __globalcontext.Visuelembase.Commands.aqj.ml(this.HandleId, GlobalContext);
+                    __globalcontext.Visuelembase.Commands.Pump.Release(this.HandleId, GlobalContext);
                     this.HandleId = 0;
                 }
             }

@@ -2799,7 +2799,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (!(HandleId == -1))
                 {
-                    Context.Visuelembase.Commands.aqj.ml(HandleId, GlobalContext);
+                    Context.Visuelembase.Commands.Pump.Release(HandleId, GlobalContext);
                     HandleId = 0;
                 }
             }

@@ -318,12 +318,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 // -1 means no value is held, and only held values go to bhu.
                 if ((hwv != (0 - 1)))
                 {
-                    globals.Visuelembase.Commands.aqj.bhu(hwv, (0 < globals.Visuelembase.Dgm.gsl), GlobalContext);
+                    globals.Visuelembase.Commands.Pump.SetItem(hwv, (0 < globals.Visuelembase.Dgm.gsl), GlobalContext);
                     hwv = 0;
                 }
                 if ((qbi != (0 - 1)))
                 {
-                    globals.Visuelembase.Commands.aqj.bhu(qbi, (0 < globals.Visuelembase.Dgm.gsl), GlobalContext);
+                    globals.Visuelembase.Commands.Pump.SetItem(qbi, (0 < globals.Visuelembase.Dgm.gsl), GlobalContext);
                     qbi = 0;
                 }
             }

@@ -1305,7 +1305,7 @@ short iRow = 0;
 this.eid.ejd(aun,GlobalContext);
 if (!aun)
 {if (this.eas != -1)
-{GLOBAL_ARM_unique_23.Visuelembase.Commands.aqj.ml(this.eas,GlobalContext);
+{GLOBAL_ARM_unique_23.Visuelembase.Commands.Pump.Release(this.eas,GlobalContext);
 this.eas = 0;}
 }
 

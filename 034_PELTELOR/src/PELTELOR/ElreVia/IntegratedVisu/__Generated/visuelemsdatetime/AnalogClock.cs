@@ -2425,7 +2425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 if ((this.clientDataIndex != -1))
                 {
-                    __globalcontext.Visuelembase.Commands.aqj.ml(this.clientDataIndex, GlobalContext);
+                    __globalcontext.Visuelembase.Commands.Pump.Release(this.clientDataIndex, GlobalContext);
                     this.clientDataIndex = 0;
                 }
             }

@@ -962,12 +962,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool result = false;
             if (!inCopyCode) {
                 if (!(clientDataHandle == -1)) {
-                    globals.Visuelembase.Commands.aqj.ml(clientDataHandle, GlobalContext);
+                    globals.Visuelembase.Commands.Pump.Release(clientDataHandle, GlobalContext);
                     clientDataHandle = 0;
                 }
             }
             if (!(zoneHandle == -1)) {
-                globals.Visuelembase.Commands.aqj.ml(zoneHandle, GlobalContext);
+                globals.Visuelembase.Commands.Pump.Release(zoneHandle, GlobalContext);
                 zoneHandle = 0;
             }
             return result;

@@ -273,12 +273,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // -1, so a second call with 0 would pass the check again.
             if (SecondClientRegistrationState != -1)
             {
-                Global.Visuelembase.Commands.aqj.ml(SecondClientRegistrationState, GlobalContext);
+                Global.Visuelembase.Commands.Pump.Release(SecondClientRegistrationState, GlobalContext);
 				SecondClientRegistrationState = 0;
 			}
 			if (ClientIndex != -1)
 			{
-				Global.Visuelembase.Commands.aqj.ml(ClientIndex, GlobalContext);
+				Global.Visuelembase.Commands.Pump.Release(ClientIndex, GlobalContext);
 				ClientIndex = 0;
 			}
 			#endregion

@@ -252,7 +252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// finds it not equal to -1 and goes into its initialisation check again.
 			Host.Footer.arn(active, GlobalContext);
 			if (ClientHandle != -1) { 
-				__global.Visuelembase.Commands.aqj.ml(ClientHandle, GlobalContext);
+				__global.Visuelembase.Commands.Pump.Release(ClientHandle, GlobalContext);
 				ClientHandle = 0;
 			}
 			DataSource.UpdateTokens(active, GlobalContext);

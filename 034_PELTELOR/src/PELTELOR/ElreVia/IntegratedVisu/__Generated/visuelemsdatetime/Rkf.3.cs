@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 if (__glob.Visuelembase.Commands.IsRunning)
                                 {
-                                    __glob.Visuelembase.Commands.aqh.bbp(this,Data, GlobalContext);
+                                    __glob.Visuelembase.Commands.StyleFallback.SetTarget(this,Data, GlobalContext);
                                 }
                             }
                         }

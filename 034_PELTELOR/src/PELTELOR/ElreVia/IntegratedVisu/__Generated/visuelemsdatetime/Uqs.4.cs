@@ -633,7 +633,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 if ((object)this.ugv != g.Visuelembase.Constants2.NullObject) {
                                     if (g.Visuelembase.Commands.IsRunning) 
                                     {
-                                        g.Visuelembase.Commands.aqh.bbp(this, this.Data, GlobalContext);
+                                        g.Visuelembase.Commands.StyleFallback.SetTarget(this, this.Data, GlobalContext);
                                     }
                                 }
                             }

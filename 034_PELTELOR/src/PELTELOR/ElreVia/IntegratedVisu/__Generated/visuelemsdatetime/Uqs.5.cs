@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyd) & 255);
                             if (Data.GlobalData.bcb == self)
                             {
-                                context.Visuelembase.Commands.aqh.bbn(Data, GlobalContext);
+                                context.Visuelembase.Commands.StyleFallback.ClearTarget(Data, GlobalContext);
                             }
                             if (uqz.juf.baq)
                             {
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 {
                                     if (Data.GlobalData.bcb == self)
                                     {
-                                        context.Visuelembase.Commands.aqh.bbn(Data, GlobalContext);
+                                        context.Visuelembase.Commands.StyleFallback.ClearTarget(Data, GlobalContext);
                                     }
                                 }
                             }

@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     // bbn runs only when rrg is clear and this element is the one
                                     // held in agg.bcb.
                                     if (((object)this.Data.GlobalData.bcb == (object)self)) {
-                                        _Global.Visuelembase.Commands.aqh.bbn(this.Data, GlobalContext);
+                                        _Global.Visuelembase.Commands.StyleFallback.ClearTarget(this.Data, GlobalContext);
                                     }
                                 }
                             }

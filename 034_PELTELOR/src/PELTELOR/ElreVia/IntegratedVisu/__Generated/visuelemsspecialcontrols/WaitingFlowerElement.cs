@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       {
         if ((RegistrationIndex != (-1)))
         {
-          __Global.Visuelembase.Commands.aqj.ml((int)(RegistrationIndex), GlobalContext);
+          __Global.Visuelembase.Commands.Pump.Release((int)(RegistrationIndex), GlobalContext);
           // The index is set to 0 here, not back to -1.
           RegistrationIndex = 0;
         }

@@ -2562,7 +2562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// A reserved slot is released through ml, then set to 0 instead of -1.
 			if(!(this.ClientDataSlot == -1))
 			{
-				global.Visuelembase.Commands.aqj.ml(this.ClientDataSlot,GlobalContext);
+				global.Visuelembase.Commands.Pump.Release(this.ClientDataSlot,GlobalContext);
 				this.ClientDataSlot=(int)(0);
 			}
 			return result;

@@ -2013,7 +2013,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = false;
 			if (!(ClientDataId == -1))
 			{
-				globals.Visuelembase.Commands.aqj.ml(ClientDataId, GlobalContext);
+				globals.Visuelembase.Commands.Pump.Release(ClientDataId, GlobalContext);
 				ClientDataId = 0;
 			}
 			

@@ -2495,7 +2495,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!(mgr == -1))
 		{
 			// The registered client slot is released once and mgr is reset to 0.
-			g.Visuelembase.Commands.aqj.ml(mgr, GlobalContext);
+			g.Visuelembase.Commands.Pump.Release(mgr, GlobalContext);
 			mgr = (IECINT)0;
 		}
 		return res;

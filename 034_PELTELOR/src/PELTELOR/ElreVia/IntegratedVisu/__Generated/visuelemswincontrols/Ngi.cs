@@ -1804,7 +1804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool arn = false;
    if(!(nhq == -1)) {
-    __GlobVarAccess.Visuelembase.Commands.aqj.ml(nhq,GlobalContext);
+    __GlobVarAccess.Visuelembase.Commands.Pump.Release(nhq,GlobalContext);
     nhq = 0;
    }
    return arn;

@@ -547,25 +547,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        EditingIndex = -1;
 	        if (!((ClientDataHandle == -1)))
 	        {
-	            context.Visuelembase.Commands.aqj.ml(ClientDataHandle, GlobalContext);
+	            context.Visuelembase.Commands.Pump.Release(ClientDataHandle, GlobalContext);
 	            ClientDataHandle = 0;
 	        }
 	
 	        if (!((AnchorPage == -1)))
 	        {
-	            context.Visuelembase.Commands.aqj.ml(AnchorPage, GlobalContext);
+	            context.Visuelembase.Commands.Pump.Release(AnchorPage, GlobalContext);
 	            AnchorPage = 0;
 	        }
 	
 	        if (!((AnchorColumn == -1)))
 	        {
-	            context.Visuelembase.Commands.aqj.ml(AnchorColumn, GlobalContext);
+	            context.Visuelembase.Commands.Pump.Release(AnchorColumn, GlobalContext);
 	            AnchorColumn = 0;
 	        }
 	
 	        if (!((AnchorRow == -1)))
 	        {
-	            context.Visuelembase.Commands.aqj.ml(AnchorRow, GlobalContext);
+	            context.Visuelembase.Commands.Pump.Release(AnchorRow, GlobalContext);
 	            AnchorRow = 0;
 	        }
 	

@@ -2092,7 +2092,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool result = false;
 			if (!inCopy) {
 				if (ClientDataId != -1) {
-					context.Visuelembase.Commands.aqj.ml(ClientDataId, GlobalContext);
+					context.Visuelembase.Commands.Pump.Release(ClientDataId, GlobalContext);
 					ClientDataId = 0;
 				}
 			}

@@ -2603,7 +2603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 if (!(ClientDataHandle == -1))
                 {
-                    _globalcontext.Visuelembase.Commands.aqj.ml(ClientDataHandle, GlobalContext);
+                    _globalcontext.Visuelembase.Commands.Pump.Release(ClientDataHandle, GlobalContext);
                     ClientDataHandle = 0;
                 }
             }

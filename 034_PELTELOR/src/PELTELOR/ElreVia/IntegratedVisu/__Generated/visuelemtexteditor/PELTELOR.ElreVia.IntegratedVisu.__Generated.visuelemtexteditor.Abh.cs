@@ -1689,7 +1689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 if (!(this.eus == -1))
                 {
-                    context.Visuelembase.Commands.aqj.ml(this.eus, GlobalContext);
+                    context.Visuelembase.Commands.Pump.Release(this.eus, GlobalContext);
                     this.eus = 0;
                 }
             }

@@ -1770,7 +1770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 if (!(clientDataHandle == -1))
                 {
-                    Temp.Visuelembase.Commands.aqj.ml(clientDataHandle, GlobalContext);
+                    Temp.Visuelembase.Commands.Pump.Release(clientDataHandle, GlobalContext);
                     clientDataHandle = 0;
                 }
             }

@@ -484,12 +484,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       {
         if ((this.ClientDataHandle2 != -(1)))
         {
-          context.Visuelembase.Commands.aqj.ml(this.ClientDataHandle2, GlobalContext);
+          context.Visuelembase.Commands.Pump.Release(this.ClientDataHandle2, GlobalContext);
           this.ClientDataHandle2 = 0;
         }
         if ((this.ErrorHandle != -(1)))
         {
-          context.Visuelembase.Commands.aqj.ml(this.ErrorHandle, GlobalContext);
+          context.Visuelembase.Commands.Pump.Release(this.ErrorHandle, GlobalContext);
           this.ErrorHandle = 0;
         }
       }

@@ -1439,7 +1439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				if (!(ClientDataIndex == -1))
 				{
 					// After release the index becomes 0, not -1.
-					f.Visuelembase.Commands.aqj.ml(ClientDataIndex, GlobalContext);
+					f.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
 					ClientDataIndex = 0;
 				}
 			}

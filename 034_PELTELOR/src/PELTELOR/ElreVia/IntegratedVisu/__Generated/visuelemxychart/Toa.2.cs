@@ -405,12 +405,12 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		{
 			if ( ! ( gyy == (Int32) (-1) ) ) 
 			{
-				globals . Visuelembase.Commands . aqj . ml ( (Int32)gyy , GlobalContext );
+				globals . Visuelembase.Commands . Pump . Release ( (Int32)gyy , GlobalContext );
 				gyy = (Int32) (0);
 			}
 			if ( ! ( suh == (Int32) (-1) ) ) 
 			{
-				globals . Visuelembase.Commands . aqj . ml ( (Int32)suh , GlobalContext );
+				globals . Visuelembase.Commands . Pump . Release ( (Int32)suh , GlobalContext );
 				suh = (Int32) (0);
 			}
 		}

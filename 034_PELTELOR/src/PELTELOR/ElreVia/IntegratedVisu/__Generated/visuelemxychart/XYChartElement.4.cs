@@ -285,13 +285,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
    var result=false;
       if ( !keepHandles ) {
          if ( !(ListenerHandle==-1) ) {
-            ctx.Visuelembase.Commands.aqj.ml( ListenerHandle, GlobalContext );
+            ctx.Visuelembase.Commands.Pump.Release( ListenerHandle, GlobalContext );
             // Released handles are set to 0 here, not -1.
             ListenerHandle = 0;
          }
 
          if ( !(HoverIndex==-1) ) {
-            ctx.Visuelembase.Commands.aqj.ml( HoverIndex, GlobalContext );
+            ctx.Visuelembase.Commands.Pump.Release( HoverIndex, GlobalContext );
             HoverIndex = 0;
          }
       }

@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 			// during online change does not free the slot of the live instance.
 			if ((ClientId!=-1) & !inCopyCode)
 			{
-				__glob.Visuelembase.Commands.aqj.ml( ClientId, GlobalContext);
+				__glob.Visuelembase.Commands.Pump.Release( ClientId, GlobalContext);
 				ClientId = -1;
 			}
 			return result;
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 			{
 				// A client slot is requested only once. A result of -1 is logged, and ClientId
 				// stays -1, so the next Initialize tries again.
-				ClientId = __glob.Visuelembase.Commands.aqj.mj(((short)1), GlobalContext);
+				ClientId = __glob.Visuelembase.Commands.Pump.AllocateShort(((short)1), GlobalContext);
 				if (ClientId==-1)
 				{
 					__glob.Visuelembase.Gb( new __IecString(52, "Visu_ToggleInput.Initialize: No client data returned"), __glob.Cmplog.EventFlags.FlagC , GlobalContext);

@@ -278,12 +278,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				// 0, not -1, so Initialize does not register them again.
 				if (hwx != - 1)
 				{
-					glctx.Visuelembase.Commands.aqj.ml(hwx,GlobalContext);
+					glctx.Visuelembase.Commands.Pump.Release(hwx,GlobalContext);
 					hwx = 0;
 				}
 				if (hwz != - 1)
 				{
-					glctx.Visuelembase.Commands.aqj.ml(hwz,GlobalContext);
+					glctx.Visuelembase.Commands.Pump.Release(hwz,GlobalContext);
 					hwz = 0;
 				}
 			}

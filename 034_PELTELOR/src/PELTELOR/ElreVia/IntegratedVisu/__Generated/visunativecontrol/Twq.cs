@@ -550,11 +550,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			bool result = false;
 			if ( ! inCopyCode) {
 				if ( ! (tzf == -1)) {
-					context.Visuelembase.Commands.aqj.ml(tzf, GlobalContext);
+					context.Visuelembase.Commands.Pump.Release(tzf, GlobalContext);
 					tzf = 0;
 				}
 				if ( ! (tzh == -1)) {
-					context.Visuelembase.Commands.aqj.ml(tzh, GlobalContext);
+					context.Visuelembase.Commands.Pump.Release(tzh, GlobalContext);
 					tzh = 0;
 				}
 				if ( ! (tzc == context.Visuelembase.Constants2.NullObject)) {

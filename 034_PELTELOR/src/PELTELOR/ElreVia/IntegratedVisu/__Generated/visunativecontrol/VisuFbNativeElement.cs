@@ -818,7 +818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 // treat the slot as set.
                 if (!(ClientDataIndex == (-1)))
                 {
-                    LocalContext.Visuelembase.Commands.aqj.ml(ClientDataIndex, GlobalContext);
+                    LocalContext.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
                     ClientDataIndex = 0;
                 }
             }

@@ -482,11 +482,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             bool result = false;
             if (!inCopyCode) {
                 if (this.FlagHandle != (int)-1) {
-                    context.Visuelembase.Commands.aqj.ml((long)this.FlagHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                    context.Visuelembase.Commands.Pump.Release((long)this.FlagHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                     this.FlagHandle = (int)0;
                 }
                 if (this.TimestampHandle != (int)-1) {
-                    context.Visuelembase.Commands.aqj.ml((long)this.TimestampHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                    context.Visuelembase.Commands.Pump.Release((long)this.TimestampHandle, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                     this.TimestampHandle = (int)0;
                 }
                 if (this.Elements != context.Visuelembase.Constants2.NullObject) {

@@ -566,12 +566,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             {
                 if (this.suo != -1)
                 {
-                    lcontext.Visuelembase.Commands.aqj.ml(this.suo, GlobalContext);
+                    lcontext.Visuelembase.Commands.Pump.Release(this.suo, GlobalContext);
                     this.suo = 0;
                 }
                 if (this.suq != -1)
                 {
-                    lcontext.Visuelembase.Commands.aqj.ml(this.suq, GlobalContext);
+                    lcontext.Visuelembase.Commands.Pump.Release(this.suq, GlobalContext);
                     this.suq = 0;
                 }
                 if (this.sul != lcontext.Visuelembase.Constants2.NullObject)

@@ -539,7 +539,7 @@ public override bool Activate(
 				// only when some other value is held.
 				if (ClientRegistrationId != -1)
 				{
-					globalContext.Visuelembase.Commands.aqj.ml(ClientRegistrationId, GlobalContext);
+					globalContext.Visuelembase.Commands.Pump.Release(ClientRegistrationId, GlobalContext);
 					
 					ClientRegistrationId = 0;
 				}
