@@ -14,8 +14,10 @@ namespace PELTELOR.ElreVia.ConvertedIECCode
     {
     }
 
-    /// <summary>Marks a global context of the third generator version.</summary>
+    /// <summary>A global context of the third generator version, with its flags (bit 0: the paint buffer writes
+    /// multi-byte values in the target's swapped byte order).</summary>
     public interface IGlobalContext3 : IGlobalContext2
     {
+        long GetFlags();
     }
 }

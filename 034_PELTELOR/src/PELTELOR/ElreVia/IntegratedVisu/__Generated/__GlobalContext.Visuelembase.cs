@@ -69,6 +69,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 BaseCode111, BaseCode112, BaseCode113, BaseCode114, BaseCode115, BaseCode116, BaseCode117,
                 BaseCode118, BaseCode119, BaseCode120, BaseCode121, BaseCode122, BaseCode123, BaseCode124;
             public long BaseFlag1, BaseFlag2, BaseFlag4, BaseFlag8;
+            public short BaseKind1, BaseKind2, BaseKind3, BaseKind4, BaseKind5, BaseKind6, BaseKind7;
+            public short BaseMode1, BaseMode2, BaseMode3, BaseMode4, BaseMode5, BaseMode6, BaseMode7, BaseMode8;
             public bool SharedFlag1, SharedFlag2, BackgroundFlag;
 
             /// <summary>

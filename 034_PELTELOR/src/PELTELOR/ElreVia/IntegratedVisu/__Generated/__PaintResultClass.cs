@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 get
                 {
                     // Reports valid only when the buffer's check returns false.
-                    return !_baseBuffer.p(_globalContext);
+                    return !_baseBuffer.IsIdle(_globalContext);
                 }
             }
 

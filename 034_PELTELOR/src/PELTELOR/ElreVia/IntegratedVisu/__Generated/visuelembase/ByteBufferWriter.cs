@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using PELTELOR.ElreVia.VisuGenerated;
 using PELTELOR.ElreVia.ConvertedIECCode;
-using ScriptComponent = PELTELOR.ElreVia.VisuComponent.ScriptComponent;
 using __Predefined = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// <summary>
@@ -13,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
     /// and RemainingSize plus WritePosition stays equal to TotalSize. After an overflow, every
     /// later append is skipped until Reset.
     /// </summary>
-    public class ByteBufferWriter 
+    public partial class RenderTarget : IAnyObject
     {
         public  ClientState Storage;
 
@@ -37,15 +36,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 
         private  bool overflowCommandAdded;
 
-        private  ClientData2 clientData;
-
         private  long lastLongValue;
 
         private  int lastIntValue;
 
         private  long pendingSize;
 
-        public ByteBufferWriter(IGlobalContext GlobalContext)
+        public RenderTarget(IGlobalContext GlobalContext)
 		{
 			__init(GlobalContext);
 		}
@@ -62,7 +59,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		}
 
         public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
-            ByteBufferWriter copy = new ByteBufferWriter(GlobalContext);
+            RenderTarget copy = new RenderTarget(GlobalContext);
 			copy.Storage = (ClientState) this.Storage.__getDeepCopy(GlobalContext);
 			copy.RemainingSize = this.RemainingSize;
 			copy.TotalSize = this.TotalSize;
@@ -70,11 +67,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			copy.LengthPosition = this.LengthPosition;
 			copy.Overflowed = this.Overflowed;
 			return copy;
-		}
-
-        public  void SetClientData(ClientData2 ClientData, IGlobalContext GlobalContext)
-		{
-			clientData = ClientData;
 		}
 
         /// <summary>
@@ -136,20 +128,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return false;
 		}
 
-        /// <summary>
-        /// Runs at most once per Reset. Trimming comes first so dsp appends after the last complete
-        /// result. Overflowed is set only after this returns, so appends made during dsp are not
-        /// yet blocked.
-        /// </summary>
-        private  void prvAddBufferOverflowDrawingCommand(IGlobalContext GlobalContext)
-		{
-			if ( overflowCommandAdded)
-				return;
-			overflowCommandAdded = true;
-			TrimToFittingResults(GlobalContext);
-			((__GlobalContext)GlobalContext).Visuelembase.dsp(clientData, GlobalContext);
-		}
-                
+        partial void prvAddBufferOverflowDrawingCommand(IGlobalContext GlobalContext);
+
 		/// <summary>
 		/// Walks the size fields from the start of the payload and keeps only results that end
 		/// within TotalSize - 500, leaving that reserve for the overflow command. Example:

@@ -128,7 +128,7 @@ public class Fbc
 	{
 		__GlobalContext __oevctx = (__GlobalContext)GlobalContext;
 		Boolean VisuElement_CheckVisibility = new Boolean();
-		if (!evh.PaintBuffer.p(GlobalContext)) {
+		if (!evh.PaintBuffer.IsIdle(GlobalContext)) {
 			return VisuElement_CheckVisibility;
 		}
 		// For ahn == 4 with no event criterion, dks must also report visible.
@@ -153,20 +153,20 @@ public class Fbc
 			__oevctx.Visuelembase.ezg(__vl_flags, 8, GlobalContext);
 			this.evh.agl = __vl_flags.value;
 			paintFlags = 0;
-			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czx) & 0xffffffff;
+			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag1) & 0xffffffff;
 			piLmType = __oevctx.Visuelembase.Commands.SettingsManager.GetDintValue(__oevctx.Visuelembase.Cog.ctm.GetString(), 0, GlobalContext);
 			// Bit 0 of the DINT setting ctm adds czy to the paint flags; each OR is masked to 32
 			// bits.
 			if ((__Predefined.__ConversionFunctions.DINT_TO_UDINT(piLmType) & 1) != 0) {
-				paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czy) & 0xffffffff;
+				paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag2) & 0xffffffff;
 			}
-			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__czz | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__daa) & 0xffffffff;
+			paintFlags = (paintFlags | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag4 | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag8) & 0xffffffff;
 			evh.PaintBuffer.bhz(paintFlags, GlobalContext);
 			// Values cho and chp are scaled by 100 before REAL_TO_DWORD. Example: 1.25 is sent as
 			// 125.
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dai, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Gain * 100d)), GlobalContext);
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__daj, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
-			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.__Bf__dak, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Commands.IsEnabled), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.BaseMode1, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.BaseMode2, __Predefined.__ConversionFunctions.REAL_TO_DWORD((float)(__oevctx.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+			evh.PaintBuffer.cfr(((__GlobalContext)GlobalContext).Visuelembase.BaseMode3, __Predefined.__ConversionFunctions.BOOL_TO_DWORD(__oevctx.Visuelembase.Commands.IsEnabled), GlobalContext);
 			evh.GlobalData.dli.bkg(GlobalContext);
 		}
 	}
@@ -367,7 +367,7 @@ public class Fbc
 				// returns false without updating or painting.
 				if (evh.PaintBuffer.fenvavel(GlobalContext)) {
 					evh.PaintBuffer.cdr(GlobalContext);
-					evh.PaintBuffer.t(GlobalContext);
+					evh.PaintBuffer.SetBusy(GlobalContext);
 					if (evh.GlobalData.ahn == 4) {
 						evh.GlobalData.dks.dkz(GlobalContext);
 					}
@@ -489,14 +489,14 @@ public class Fbc
 				if (!bSkipBackGround) {
 					// cpa is masked to 32 bits so the comparison below matches the 32-bit value
 					// stored in the Int64.
-					lastChecksum = evh.PaintBuffer.r(GlobalContext).cpa & 0xffffffff;
+					lastChecksum = evh.PaintBuffer.GetBuffer(GlobalContext).SecondaryValue & 0xffffffff;
 					if (!fbh) {
 						((IVisualElementIEC)fbd).Paint(65536, GlobalContext);
 					}
 					// The background fill runs only when boy is set and the Paint(65536) call
 					// changed the cpa value sampled just before it; if that paint left cpa
 					// unchanged, no fill is drawn.
-					if (evh.boy & !(evh.PaintBuffer.r(GlobalContext).cpa == lastChecksum)) {
+					if (evh.boy & !(evh.PaintBuffer.GetBuffer(GlobalContext).SecondaryValue == lastChecksum)) {
 						BckCol.qv = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						BckCol.agp = __oevctx.Visuelembase.Commands.Style.GetColor("Visualization-Background-Color", (Int64)(4294967295), (LongWrapper)null, GlobalContext) & 0xffffffff;
 						frameStyle.vi = 0;
@@ -588,7 +588,7 @@ public class Fbc
 						}
 					}
 				}
-				evh.PaintBuffer.t(GlobalContext);
+				evh.PaintBuffer.SetBusy(GlobalContext);
 				if (evh.GlobalData.ahn == 4) {
 					evh.GlobalData.dks.dkz(GlobalContext);
 				}

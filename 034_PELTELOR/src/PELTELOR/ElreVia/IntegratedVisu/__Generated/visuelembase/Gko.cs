@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
 			
-			if (!euo.PaintBuffer.p(GlobalContext))
+			if (!euo.PaintBuffer.IsIdle(GlobalContext))
 			{
 				return result;
 			}
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (euo.PaintBuffer.fenvavel(GlobalContext))
 					{
 						euo.PaintBuffer.cdr(GlobalContext);
-						euo.PaintBuffer.t(GlobalContext);
+						euo.PaintBuffer.SetBusy(GlobalContext);
 						
 						if (euo.GlobalData.ahn == 4)
 						{
@@ -558,7 +558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 					}
 					
-					euo.PaintBuffer.t(GlobalContext);
+					euo.PaintBuffer.SetBusy(GlobalContext);
 					
 					if (euo.GlobalData.ahn == 4)
 					{
@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 2) != 0)
 				{
-					euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlc, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
+					euo.PaintBuffer.cfr( global.Visuelembase.BaseMode4, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
 				}
 			}
 		}
@@ -870,20 +870,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			euo.agl = flags.value;
 
 				capabilities = 0;
-				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dko) & 4294967295;
+				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag1) & 4294967295;
 				options = global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 1) != 0)
 				{
-					capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkp) & 4294967295;
+					capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag2) & 4294967295;
 				}
 				
-				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkq | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkr) & 4294967295;
+				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag4 | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag8) & 4294967295;
 				euo.PaintBuffer.bhz( capabilities, GlobalContext);
 				// The two values are sent scaled by 100 as DWORD; e.g. 1.5 is sent as 150.
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Gain * 100d)), GlobalContext);
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.IsEnabled), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode1, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode2, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode3, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.IsEnabled), GlobalContext);
 				euo.GlobalData.dwf.bkg(GlobalContext);
 			}
 		}

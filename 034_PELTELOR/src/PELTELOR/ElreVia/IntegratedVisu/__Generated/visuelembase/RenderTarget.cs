@@ -4,42 +4,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     using PELTELOR.ElreVia.VisuGenerated;
 
     /// <summary>
-    /// The client's paint buffer (ClientData2.PaintBuffer, the callers' old field cb), which the element code writes its paint commands into
-    /// and the host reads through __PaintResultClass. Its read side follows ByteBufferWriter (left out until ClientData2 builds), whose
-    /// Storage holds the busy flag (PrimaryValue), the command count (SecondaryValue), the used size (TertiaryValue) and the bytes (Payload).
+    /// The client's paint buffer (ClientData2.PaintBuffer, the callers' old field cb): ByteBufferWriter.cs writes the element code's
+    /// paint commands into Storage, and the host reads them through __PaintResultClass with these three: the command count
+    /// (SecondaryValue), the used size (TertiaryValue) and the bytes (Payload); IsIdle is the busy flag (PrimaryValue 0).
     /// </summary>
-    public class RenderTarget : IAnyObject
+    public partial class RenderTarget
     {
-        public ClientState Storage;
-
-        public RenderTarget(IGlobalContext GlobalContext)
-        {
-            this.__init(GlobalContext);
-        }
-
-        public virtual void __init(IGlobalContext GlobalContext)
-        {
-            Storage = new ClientState(GlobalContext);
-        }
-
-        public virtual object __getDeepCopy(IGlobalContext GlobalContext)
-        {
-            RenderTarget copy = new RenderTarget(GlobalContext);
-            copy.__MOVE(this, GlobalContext);
-            return copy;
-        }
-
-        public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
-        {
-            Storage = (ClientState)((RenderTarget)obj).Storage.__getDeepCopy(GlobalContext);
-        }
-
-        /// <summary>ByteBufferWriter.IsIdle: the host has released the commands, the buffer is free for the next paint.</summary>
-        public virtual bool p(IGlobalContext GlobalContext)
-        {
-            return Storage.PrimaryValue == 0;
-        }
-
         public virtual byte[] pv(IGlobalContext GlobalContext)
         {
             return Storage.Payload;
@@ -53,12 +23,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         public virtual int azp(IGlobalContext GlobalContext)
         {
             return (int)Storage.TertiaryValue;
-        }
-
-        public virtual bool Release(IGlobalContext GlobalContext)
-        {
-            Storage.PrimaryValue = 0;
-            return false;
         }
     }
 }

@@ -134,7 +134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// value used when the key supplies none. A negative configured size makes this
 			// allocation throw.
 			byte[] ContiguousArray = new byte[nPaintbufferSize];
-			_theClient.PaintBuffer.cf(ContiguousArray, nPaintbufferSize, GlobalContext);
+			_theClient.PaintBuffer.Initialize(ContiguousArray, nPaintbufferSize, GlobalContext);
 			
 			// Provide the Handler with any VisualElement
 			// because the device context must be in the client's array.

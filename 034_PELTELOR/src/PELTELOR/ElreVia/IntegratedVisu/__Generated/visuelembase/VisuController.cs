@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			char[] messageName;
 			ZoomableElement zoomable = new ZoomableElement(GlobalContext);
 			bool isReady = __globalContext.Visuelembase.Commands.IsPaused;
-			if (client.PaintBuffer.p(GlobalContext))
+			if (client.PaintBuffer.IsIdle(GlobalContext))
 			{
 				client.PaintBuffer.Reset(GlobalContext);
 				client.GlobalData.bx.SetClientData(client, GlobalContext);
@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					isReady = false;
 				}
 				client.GlobalData.ChartMath.rz(area, font, message, isReady, 5, true, client, client.PaintBuffer, GlobalContext);
-				client.PaintBuffer.t(GlobalContext);
+				client.PaintBuffer.SetBusy(GlobalContext);
 				// The value of ahn picks which output path flushes the buffer. Any value other
 				// than 4 or 8 flushes nothing here.
 				if (client.GlobalData.ahn == 4)

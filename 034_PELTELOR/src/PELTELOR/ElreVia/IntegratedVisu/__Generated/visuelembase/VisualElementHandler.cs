@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool IsReady(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			if (!ClientData.PaintBuffer.p(GlobalContext))
+			if (!ClientData.PaintBuffer.IsIdle(GlobalContext))
 			{
 				return result;
 			}
@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (ClientData.PaintBuffer.fenvavel(GlobalContext))
 					{
 						ClientData.PaintBuffer.cdr(GlobalContext);
-						ClientData.PaintBuffer.t(GlobalContext);
+						ClientData.PaintBuffer.SetBusy(GlobalContext);
 						FinishCycle(GlobalContext);
 						ClientData.GlobalData.fiq = false;
 						return result;
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.ChartMath.bzc(ClientData.PaintBuffer, GlobalContext);
 						ClientData.GlobalData.cdd = 2;
 					}
-					ClientData.PaintBuffer.t(GlobalContext);
+					ClientData.PaintBuffer.SetBusy(GlobalContext);
 					FinishCycle(GlobalContext);
 					// Stores the tick count of this completed cycle. Environment.TickCount wraps
 					// after about 24.9 days.
@@ -879,21 +879,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.hpi(flagWrapper, 8, GlobalContext);
 				ClientData.Flags = flagWrapper.value;
 				new_event_bitmask = 0;
-				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.__Bf__egz);
+				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.BaseFlag1);
 				vis_prio = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.VariableNames.FeatureFlagKey.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				// Bit 0 of the configured priority value adds the eha bit.
 				if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 1) != 0)
 				{
-					new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.__Bf__eha);
+					new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.BaseFlag2);
 				}
 				SetStage(0, GlobalContext);
-				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.__Bf__ehb | __globalContext.Visuelembase.__Bf__ehc);
+				new_event_bitmask = (uint)(new_event_bitmask | __globalContext.Visuelembase.BaseFlag4 | __globalContext.Visuelembase.BaseFlag8);
 				ClientData.PaintBuffer.bhz(new_event_bitmask, GlobalContext);
 				// The values are scaled by 100 before conversion. Example: a cho of 1.25 is sent
 				// as 125.
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehk, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Gain * 100d)), GlobalContext);
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehl, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehm, __ConversionFunctions.BOOL_TO_DWORD(__globalContext.Visuelembase.Commands.IsEnabled), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode1, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode2, __ConversionFunctions.REAL_TO_DWORD((float)(__globalContext.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode3, __ConversionFunctions.BOOL_TO_DWORD(__globalContext.Visuelembase.Commands.IsEnabled), GlobalContext);
 				// When ahn is 4, dif is skipped.
 				if (__ConversionFunctions.INT_TO_UINT(ClientData.GlobalData.ahn) != 4)
 				{
@@ -918,7 +918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// Bit 1 of the same priority value sets the ehn entry to 1.
 			if ((__ConversionFunctions.DINT_TO_UDINT(vis_prio) & 2) != 0)
 			{
-				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.__Bf__ehn, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
+				ClientData.PaintBuffer.cfr(__globalContext.Visuelembase.BaseMode4, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
 			}
 		} //end of SetSpecialFlag
 		public virtual void RequestUpdate(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, bool sync, bool partial, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
