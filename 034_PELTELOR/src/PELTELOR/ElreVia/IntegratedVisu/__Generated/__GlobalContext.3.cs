@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// event falls through to the standard branch.
 				if ((elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.aof) & !isHandleInput)
 				{
-					ctxt.Visuelembase.Commands.btr.gce(clientData, elementEvent, GlobalContext);
+					ctxt.Visuelembase.Commands.Log.NotifyElementInfo(clientData, elementEvent, GlobalContext);
 					return Visu_HandleInput;
 				}
 				else if (elementEvent.Source == ctxt.Cmpvisuhandler.EventKind.ako)

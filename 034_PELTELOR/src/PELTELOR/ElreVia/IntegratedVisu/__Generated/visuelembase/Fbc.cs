@@ -526,7 +526,7 @@ public class Fbc
 						evh.GlobalData.ChartMath.bop(UpperRectArr, 0, frameStyle, BckCol, true, evh, evh.PaintBuffer, false, GlobalContext);
 						evh.GlobalData.ChartMath.sr(0, evh, GlobalContext);
 					}
-					__oevctx.Visuelembase.Commands.btr.ezv(evh, GlobalContext);
+					__oevctx.Visuelembase.Commands.Log.ezv(evh, GlobalContext);
 					if (!(evh.InputData.aez == evh.InputData.afa)) {
 						IntWrapper zoomValue = new IntWrapper();
 						zoomValue.value = evh.InputData.aez;

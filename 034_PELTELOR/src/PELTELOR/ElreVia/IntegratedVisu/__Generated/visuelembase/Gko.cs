@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							euo.GlobalData.ChartMath.sr( 0, euo, GlobalContext);
 						}
 						
-						global.Visuelembase.Commands.btr.gni( euo, GlobalContext);
+						global.Visuelembase.Commands.Log.gni( euo, GlobalContext);
 						
 						// The index is passed to nt only when it changed since the last cycle, and
 						// afa records the value sent.

@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							__globalContext.Visuelembase.hij(Visualisation, ClientData, GlobalContext);
 						}
-						__globalContext.Visuelembase.Commands.btr.hja(ClientData, GlobalContext);
+						__globalContext.Visuelembase.Commands.Log.hja(ClientData, GlobalContext);
 						// aez is re-sent through nt only when it differs from the last sent value
 						// in afa, and afa then tracks the result.
 						if (!(ClientData.InputData.aez == ClientData.InputData.afa))

@@ -712,11 +712,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 {
                     TextChanged = true;
                 }
-                ResourceId = LocalContext.Visuelembase.Commands.btr.bsa(Owner, ResourceId, true, (LocalContext)) & 4294967295L;
+                ResourceId = LocalContext.Visuelembase.Commands.Log.RegisterControl(Owner, ResourceId, true, (LocalContext)) & 4294967295L;
             }
             else
             {
-                ResourceId = LocalContext.Visuelembase.Commands.btr.bsa(Owner, ResourceId, false, (LocalContext)) & 4294967295L;
+                ResourceId = LocalContext.Visuelembase.Commands.Log.RegisterControl(Owner, ResourceId, false, (LocalContext)) & 4294967295L;
             }
             // The new text is stored only after the comparison, so the next Initialize compares
             // against this value.
@@ -986,7 +986,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     isOpened = ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 == 1 | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(info)).Param1 == 3) ? 0 : 1) != 0;
                     if (isOpened)
                     {
-                        LocalContext.Visuelembase.Commands.btr.brz(ResourceId, (Data), GlobalContext);
+                        LocalContext.Visuelembase.Commands.Log.AddPendingEntry(ResourceId, (Data), GlobalContext);
                     }
                     else
                     {
