@@ -1894,7 +1894,7 @@ namespace PELTELOR.ElreVia
                                             pgk.tw = (long)((uint)(pkn(h, pgk.tw, GlobalContext)));
                                         }
                                     }
-                                    f.Visuelembase.Commands.Drawer.amx(i, false, true, false, true, Data, pgk, false, GlobalContext);
+                                    f.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(i, false, true, false, true, Data, pgk, false, GlobalContext);
                                     if (jba(h, GlobalContext))
                                     {
                                         j = jfo(h, GlobalContext);
@@ -4166,7 +4166,7 @@ namespace PELTELOR.ElreVia
                                         }
                                         else
                                         {
-                                            f.Visuelembase.Commands.Drawer.amx(j, false, true, false, true, Data, pgt, false, GlobalContext);
+                                            f.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(j, false, true, false, true, Data, pgt, false, GlobalContext);
                                         }
                                         ph.__MOVE(__ConversionFunctions.INT_TO_STRING(l));
                                         pgr.FromString(ph.GetString(), GlobalContext);

@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // The colour scheme is copied so the renderer cannot alter the caller's scheme.
             colors = (visuelembase.FilledColorScheme) colors.__getDeepCopy(GlobalContext);
             bool __DrawArcSegment_result = false;
-            globalContext.Visuelembase.Commands.Drawer.bqn(PaintPath, renderer, target, Data, computeBounds, outerLength, innerLength, size, NeedleCenter, angle, hidden, startValue, endValue, ScaleArea, CenterArea, colors, colors, true, flags, StyleIndex, globalContext.Visuelemmeter.MeterBuffers.Handlers, 1F, GlobalContext);
+            globalContext.Visuelembase.Commands.Drawer.DrawByMode(PaintPath, renderer, target, Data, computeBounds, outerLength, innerLength, size, NeedleCenter, angle, hidden, startValue, endValue, ScaleArea, CenterArea, colors, colors, true, flags, StyleIndex, globalContext.Visuelemmeter.MeterBuffers.Handlers, 1F, GlobalContext);
             if (computeBounds) {
                 ComputeBoundingRect(bounds, previousBounds, GlobalContext);
             }

@@ -2435,7 +2435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         vtarPara.CurrentTicks = DynamicValues.bep & (long)(4294967295);
                     }
                     vtarPara.DurationTicks = RangeValues.DurationTicks & (long)(4294967295);
-                    Global.Visuelembase.Commands.Drawer.dks(Bounds,
+                    Global.Visuelembase.Commands.Drawer.DrawColoredElementCore(Bounds,
                     IsPressed,horizontal,
                     IsEnabled,
                     true,
@@ -2451,14 +2451,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    Global.Visuelembase.Commands.Drawer.aso(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.bem,DynamicValues.ben,DynamicValues.beo,
+                    Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.bem,DynamicValues.ben,DynamicValues.beo,
                     gradientColor ,
                     true,Data,Data.PaintBuffer,GlobalContext);
                 }
             }
             else
             {
-                Global.Visuelembase.Commands.Drawer.dks(Bounds,
+                Global.Visuelembase.Commands.Drawer.DrawColoredElementCore(Bounds,
                 IsPressed,horizontal,
                 IsEnabled,
                 true,
@@ -2493,7 +2493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     endColor= DynamicValues.bej & (long)(4294967295);
                     gradientColor = DynamicValues.bep & (long)(4294967295);
                 }
-                Global.Visuelembase.Commands.Drawer.aso(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.bem,DynamicValues.ben,DynamicValues.beo,
+                Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,IsPressed,horizontal,IsEnabled,RenderMode,startColor,endColor,DynamicValues.ahw,gradientCenter,DynamicValues.bem,DynamicValues.ben,DynamicValues.beo,
                 gradientColor ,
                 true,Data,Data.PaintBuffer,GlobalContext);
             }
@@ -2518,7 +2518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             // colour at 90. Type 4 uses gradient type 2 and swaps the start and
                             // end colours.
                             startColor= Global.Visuelembase.Fq(endColor,220,GlobalContext) & (long)(4294967295);
-                            Global.Visuelembase.Commands.Drawer.aso(Bounds,
+                            Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,
                             IsPressed,
                             horizontal,
                             IsEnabled,
@@ -2535,7 +2535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                     gradientType=(short)(2);
                                     endColor= CurrentValue & (long)(4294967295);
                                     startColor= Global.Visuelembase.Fq(endColor,220,GlobalContext) & (long)(4294967295);
-                                    Global.Visuelembase.Commands.Drawer.aso(Bounds,
+                                    Global.Visuelembase.Commands.Drawer.DrawStatusSymbol(Bounds,
                                     IsPressed,
                                     horizontal,
                                     IsEnabled,

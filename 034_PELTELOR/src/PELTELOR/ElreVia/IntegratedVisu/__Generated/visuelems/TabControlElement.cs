@@ -653,7 +653,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		bool result = false;
 		if( StyleVariant == ((short) (0)) )
 		{
-			lg.Visuelembase.Commands.Drawer.amx( slots, false, true, false, true, Data, ActiveStyle, false, GlobalContext );
+			lg.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple( slots, false, true, false, true, Data, ActiveStyle, false, GlobalContext );
 		}
 		else if( StyleVariant == ((short) (8)) )
 		{
@@ -1196,7 +1196,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			return result;
 		}
-		lg.Visuelembase.Commands.Drawer.amx( slots, false, true, false, true, Data, style, false, GlobalContext );
+		lg.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple( slots, false, true, false, true, Data, style, false, GlobalContext );
 		imageName = GetPageTitle( index, GlobalContext );
 		if (!(((Object) (imageName)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
@@ -1726,16 +1726,16 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
 		slots.Items[2].X = System.Convert.ToInt16( ((int) (slots.Items[0].X)) + ((int) (((int) (0)) * ((int) (0))))
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
-		lg.Visuelembase.Commands.Drawer.amx( slots, GetLeftButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
+		lg.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple( slots, GetLeftButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
 		if( GetLeftButtonEnabled( GlobalContext ) )
 		{
-			lg.Visuelembase.Commands.Drawer.cmf( slots, GetLeftButtonEnabled( GlobalContext ), FocusFill, ((short) (2)), Data, pressed, GlobalContext );
+			lg.Visuelembase.Commands.Drawer.DrawByStateLevel( slots, GetLeftButtonEnabled( GlobalContext ), FocusFill, ((short) (2)), Data, pressed, GlobalContext );
 		}
 		else
 		{
 			// When not pressed, FirstTabFill shows that no more scrolling is possible in that
 			// direction and OtherTabFill that it is.
-			lg.Visuelembase.Commands.Drawer.cmf( slots, GetLeftButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) == ((int) (0)) ) ? ( FirstTabFill ) : ( OtherTabFill ), ((short) (2)), Data, pressed, GlobalContext );
+			lg.Visuelembase.Commands.Drawer.DrawByStateLevel( slots, GetLeftButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) == ((int) (0)) ) ? ( FirstTabFill ) : ( OtherTabFill ), ((short) (2)), Data, pressed, GlobalContext );
 		}
 		slots.Items[0].X = System.Convert.ToInt16( ((int) (((int) (slots.Items[0].X)) + ((int) (((int) (0)) * ((int) (0)))))) + ((int) (((int) (0)) * ((int) (1))))
 + ((int) (((int) (halfWidth)) * ((int) (1)))) );
@@ -1745,14 +1745,14 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
 		slots.Items[3].X = System.Convert.ToInt16( ((int) (slots.Items[3].X)) + ((int) (((int) (0)) * ((int) (0))))
 + ((int) (((int) (0)) * ((int) (1)))) + ((int) (((int) (halfWidth)) * ((int) (1)))) );
-		lg.Visuelembase.Commands.Drawer.amx( slots, GetRightButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
+		lg.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple( slots, GetRightButtonEnabled( GlobalContext ), true, true, true, Data, style, false, GlobalContext );
 		if( GetRightButtonEnabled( GlobalContext ) )
 		{
-			lg.Visuelembase.Commands.Drawer.cmf( slots, GetRightButtonEnabled( GlobalContext ), FocusFill, ((short) (3)), Data, pressed, GlobalContext );
+			lg.Visuelembase.Commands.Drawer.DrawByStateLevel( slots, GetRightButtonEnabled( GlobalContext ), FocusFill, ((short) (3)), Data, pressed, GlobalContext );
 		}
 		else
 		{
-			lg.Visuelembase.Commands.Drawer.cmf( slots, GetRightButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) >= ( ((int) (((int) (((int) (ChildElements.Level)) - ((int) (((int) (0)) * ((int) (0)))))) - ((int) (((int) (0)) * ((int) (1)))))
+			lg.Visuelembase.Commands.Drawer.DrawByStateLevel( slots, GetRightButtonEnabled( GlobalContext ), ( ((int) (GetScrollPosition( GlobalContext ))) >= ( ((int) (((int) (((int) (ChildElements.Level)) - ((int) (((int) (0)) * ((int) (0)))))) - ((int) (((int) (0)) * ((int) (1)))))
 - ((int) (((int) (((int) (((int) (0)) * ((int) (1)))) + ((int) (GetVisiblePageCount( true, GlobalContext ))))) * ((int) (1)))) )) ) ? ( FirstTabFill ) : ( OtherTabFill ), ((short) (3)), Data, pressed, GlobalContext );
 		}
 		return result;

@@ -489,7 +489,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X;
 				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((System.Int16) (((System.Int32) (this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y))+1));
 				drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y;
-				myIecSfcGlobalContext.Visuelembase.Commands.Drawer.amx(drawRect, false, true, false, true, this.Data, this.ebn.gbj(GlobalContext), false, GlobalContext);
+				myIecSfcGlobalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(drawRect, false, true, false, true, this.Data, this.ebn.gbj(GlobalContext), false, GlobalContext);
 			}
 			// Line labels are skipped entirely while Ct.zl is set; gir uses the same guard.
 			if (!myIecSfcGlobalContext.Visuelembase.Commands.IsRunning)
@@ -523,7 +523,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
 						drawRect.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = this.Bounds.Items[((System.Int32) (myIecSfcGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y;
 					}
-					myIecSfcGlobalContext.Visuelembase.Commands.Drawer.amx(drawRect, false, true, false, true, this.Data, this.ebn.gbj(GlobalContext), false, GlobalContext);
+					myIecSfcGlobalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(drawRect, false, true, false, true, this.Data, this.ebn.gbj(GlobalContext), false, GlobalContext);
 					// Labels are the zero-based line index. lineText holds up to 10 characters,
 					// and an Int16 needs at most six ("-32768").
 					lineText.__MOVE(__Predefined.__ConversionFunctions.INT_TO_STRING(line));

@@ -685,7 +685,7 @@ rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLe
 rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].X = rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerTopLeft].X;
 rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].Y = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomLeft].Y + 1);
 rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].Y = (short) (rcRectLocal.Items[(int) GLOBAL_ARM_unique_14.Visuelembase.Constants2.CornerBottomRight].Y + 1);
-GLOBAL_ARM_unique_14.Visuelembase.Commands.Drawer.amx(rcRectLocal,false,true,false,true,this.Data,this.ebn.gbj(GlobalContext),false,GlobalContext);
+GLOBAL_ARM_unique_14.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rcRectLocal,false,true,false,true,this.Data,this.ebn.gbj(GlobalContext),false,GlobalContext);
 szNum.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(nY));
 sTmp.FromString(szNum.GetString(),GlobalContext);
 this.Data.GlobalData.ChartMath.rf( rcRectLocal,this.cim.Font,sTmp.gfz,false,1,this.Data,this.Data.PaintBuffer,GlobalContext);
@@ -1263,7 +1263,7 @@ if (this.fzs(GlobalContext))
 for (; iRow <= this.enm - 1; iRow++)
 {if (this.gkk(iRow,GlobalContext))
 {rcTextHeader =  this.gjm(( short) iRow,GlobalContext);
-GLOBAL_ARM_unique_22.Visuelembase.Commands.Drawer.amx(rcTextHeader,false,true,false,true,this.Data,this.ebn.gbj(GlobalContext),false,GlobalContext);
+GLOBAL_ARM_unique_22.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rcTextHeader,false,true,false,true,this.Data,this.ebn.gbj(GlobalContext),false,GlobalContext);
 if (this.giv(iRow,GlobalContext))
 {delta = this.gjn(iRow,GlobalContext);}
 

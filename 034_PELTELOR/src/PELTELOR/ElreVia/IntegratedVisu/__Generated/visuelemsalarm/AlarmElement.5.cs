@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									timeValues.StartTicks = (long)(GetPlaceholderValue((short)(row), timeValues.StartTicks, GlobalContext) & 0xFFFFFFFFL);
 								}
 							}
-							context.Visuelembase.Commands.Drawer.amx(rowSlots, false, true, false, true, Data, timeValues, false, GlobalContext);
+							context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rowSlots, false, true, false, true, Data, timeValues, false, GlobalContext);
 							if (HasRowSelection((short)(row), GlobalContext)) {
 								textFlags = (short)(GetFirstRow((short)(row), GlobalContext));
 							}

@@ -3530,7 +3530,7 @@ public void SetErrorText(string stError)
 			
 			cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomRight].Y = (short)( cellBounds.Items[globals.Visuelembase.Constants2.CornerBottomLeft].Y);
 			
-			globals.Visuelembase.Commands.Drawer.amx( cellBounds, false, true, false, true, Data, this.BorderProvider.GetTextStyleCopy(GlobalContext), false, GlobalContext);
+			globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple( cellBounds, false, true, false, true, Data, this.BorderProvider.GetTextStyleCopy(GlobalContext), false, GlobalContext);
 			
 			this.OnOwnerChanged( paintBuffer, 3, GlobalContext);
 		}
@@ -3585,7 +3585,7 @@ public void SetErrorText(string stError)
 						this.Data.GlobalData.ChartMath.qj( cellBounds, 0, look, colorScheme, clipped, Data, this.Data.PaintBuffer, GlobalContext);
 					}
 					else {
-						globals.Visuelembase.Commands.Drawer.amx( cellBounds, false, true, false, true, Data, timeValues, false, GlobalContext);
+						globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple( cellBounds, false, true, false, true, Data, timeValues, false, GlobalContext);
 					}
 					
 					// The band number mcnt is the text drawn: 0, 1, 2 and so on.

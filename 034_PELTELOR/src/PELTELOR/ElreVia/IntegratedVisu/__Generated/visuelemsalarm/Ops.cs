@@ -1933,7 +1933,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((this.Bounds.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y + 1)));
 
                 vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopRight].Y = vVAR69_812_5.Items[vInstance.Visuelembase.Constants2.CornerTopLeft].Y;
-                vInstance.Visuelembase.Commands.Drawer.amx(vVAR69_812_5, false, true, false, true, this.Data, this.gcj.owk(GlobalContext), false, GlobalContext);
+                vInstance.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(vVAR69_812_5, false, true, false, true, this.Data, this.gcj.owk(GlobalContext), false, GlobalContext);
             }
 
             if ((vInstance.Visuelembase.Commands.IsRunning == false)) {
@@ -1982,7 +1982,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         this.Data.GlobalData.ChartMath.rv(vVAR69_812_5, 0, vVAR78_812_41, vVAR77_812_37, this.Data, this.Data.PaintBuffer, GlobalContext);
                     }
                     else {
-                        vInstance.Visuelembase.Commands.Drawer.amx(vVAR69_812_5, false, true, false, true, this.Data, vVAR76_812_33, false, GlobalContext);
+                        vInstance.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(vVAR69_812_5, false, true, false, true, this.Data, vVAR76_812_33, false, GlobalContext);
                     }
 
                     // The number shown is the 0-based row index within the visible window, not the

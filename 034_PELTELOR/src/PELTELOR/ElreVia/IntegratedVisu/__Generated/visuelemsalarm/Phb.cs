@@ -3018,7 +3018,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       rect.Items[(int) context.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].Y;
       rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y = ((short) (rect.Items[(int) context.Visuelembase.Constants2.CornerTopLeft].Y + pli(GlobalContext)));
       rect.Items[(int) context.Visuelembase.Constants2.CornerBottomRight].Y = rect.Items[(int) context.Visuelembase.Constants2.CornerBottomLeft].Y;
-      context.Visuelembase.Commands.Drawer.amx(rect, false, true, false, true, ami, grm.gvc(GlobalContext), false, GlobalContext);
+      context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, false, true, false, true, ami, grm.gvc(GlobalContext), false, GlobalContext);
       qcq(device, 3, GlobalContext);
     }
 
@@ -3062,7 +3062,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         }
         else
         {
-          context.Visuelembase.Commands.Drawer.amx(rect, false, true, false, true, ami, style, false, GlobalContext);
+          context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, false, true, false, true, ami, style, false, GlobalContext);
         }
 
         lineText.__MOVE(__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));

@@ -2406,7 +2406,7 @@ rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(cel
 (rect.Items[(int)f.Visuelembase.Constants2.CornerTopRight]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y);
 (rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft]).Y + rvy(GlobalContext));
 (rect.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]).Y = (short)((rect.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft]).Y);
-f.Visuelembase.Commands.Drawer.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, hxq.idd(GlobalContext), (bool)false, GlobalContext);
+f.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, hxq.idd(GlobalContext), (bool)false, GlobalContext);
 spj(drawBuffer, (short)3, GlobalContext);
 }
 if(!f.Visuelembase.Commands.IsRunning) {
@@ -2445,7 +2445,7 @@ Data.GlobalData.ChartMath.qj(rect, 0, style, colors, noClip, Data, Data.PaintBuf
 }
 else
 {
-f.Visuelembase.Commands.Drawer.amx(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, textStyle, (bool)false, GlobalContext);
+f.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, (bool)false, (bool)true, (bool)false, (bool)true, Data, textStyle, (bool)false, GlobalContext);
 }
 numberText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(line));
 formatter.FromString(numberText.GetString(), GlobalContext);

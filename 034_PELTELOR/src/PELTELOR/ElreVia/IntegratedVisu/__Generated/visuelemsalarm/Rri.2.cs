@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								}
 								else
 								{
-									context.Visuelembase.Commands.Drawer.amx(rect, false, true, false, true, this.Data, style, false, GlobalContext);
+									context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, false, true, false, true, this.Data, style, false, GlobalContext);
 								}
 								// rowNumber starts at the index getFirstVisibleRow2 returns, so
 								// the numbers follow the scroll position.

@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								
 							}
 							
-							__globalContext.Visuelembase.Commands.Drawer.amx(headerRect, false, true, false, true, Data, frameStyle, false, GlobalContext);
+							__globalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(headerRect, false, true, false, true, Data, frameStyle, false, GlobalContext);
 							if (llq(column, GlobalContext))
 							{
 								textFlags = (short)(lse(column, GlobalContext));

@@ -1924,9 +1924,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     times.StartTicks = valueProvider.GetBackColorValue(GlobalContext) & 4294967295L;
                     filled = true;
                 }
-                globals.Visuelembase.Commands.Drawer.amx(rect, false, drawFrame, filled, noClip, clientData, times, false, GlobalContext);
+                globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, false, drawFrame, filled, noClip, clientData, times, false, GlobalContext);
             } else {
-                globals.Visuelembase.Commands.Drawer.amx(rect, pressed, drawFrame, filled, noClip, clientData, times, highlight, GlobalContext);
+                globals.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(rect, pressed, drawFrame, filled, noClip, clientData, times, highlight, GlobalContext);
             }
             return result;
         }
@@ -2129,7 +2129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     fillColors.PrimaryColor = colors.SecondaryColor & 4294967295L;
                 }
             }
-            globals.Visuelembase.Commands.Drawer.cme(rect, pressed, fillColors, direction, clientData, mode, noClip, GlobalContext);
+            globals.Visuelembase.Commands.Drawer.DispatchDraw(rect, pressed, fillColors, direction, clientData, mode, noClip, GlobalContext);
             return result;
         }
         public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

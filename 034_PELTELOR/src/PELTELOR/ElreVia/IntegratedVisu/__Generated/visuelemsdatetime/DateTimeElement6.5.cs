@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         srz:variant,
                         GlobalContext:GlobalContext);
                 } else {
-                    __CONTEXT.Visuelembase.Commands.Drawer.amx(
+                    __CONTEXT.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(
                         gdu:area,
                         fgv:false,
                         afc:true,

@@ -802,7 +802,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Mode 8 draws only the arrow button; all other modes draw the full calendar frame.
             if (this.Mode != 8)
             {
-                globalContext.Visuelembase.Commands.Drawer.axf(this.Geometry, false, colors, direction, this.Data, GlobalContext);
+                globalContext.Visuelembase.Commands.Drawer.DrawByStateSimple(this.Geometry, false, colors, direction, this.Data, GlobalContext);
             }
             else
             {

@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                context.Visuelembase.Commands.Drawer.axf(utr, false, colors, drawState, Data, GlobalContext);
+                context.Visuelembase.Commands.Drawer.DrawByStateSimple(utr, false, colors, drawState, Data, GlobalContext);
             }
         } // jtg
         public override Int16 aou(Dt request, IGlobalContext GlobalContext)

@@ -61,7 +61,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 this.ror(state, GlobalContext);
             }
             else {
-                _Global.Visuelembase.Commands.Drawer.axf(this.rlw, false, colors, state, this.Data, GlobalContext);
+                _Global.Visuelembase.Commands.Drawer.DrawByStateSimple(this.rlw, false, colors, state, this.Data, GlobalContext);
             }
         }
 

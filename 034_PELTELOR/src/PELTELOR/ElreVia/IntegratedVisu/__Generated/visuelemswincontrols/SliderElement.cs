@@ -577,14 +577,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues times = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues(GlobalContext);
 			thumbRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
 			if (SliderStyle == 1) {
-				context.Visuelembase.Commands.Drawer.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, ThumbStyle, true, GlobalContext);
+				context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, ThumbStyle, true, GlobalContext);
 			} else if (SliderStyle == 0) {
 				times = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TimeValues)ThumbStyle.__getDeepCopy(GlobalContext);
 				// In style 0 a dragged thumb uses CurrentTicks as its start colour.
 				if (Geometry.psk) {
 					times.StartTicks = (ThumbStyle.CurrentTicks & 4294967295);
 				}
-				context.Visuelembase.Commands.Drawer.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, false, GlobalContext);
+				context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, false, GlobalContext);
 			} else if (SliderStyle == 8) {
 				colors.SecondaryColor = (ThumbStyle.StartTicks & 4294967295);
 				colors.PrimaryColor = (ThumbStyle.StartTicks & 4294967295);
@@ -599,10 +599,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				this.ComputeInnerRect(thumbRect, GlobalContext);
 				Data.GlobalData.ChartMath.DrawRegionEdges(thumbRect, 2, look, colors, true, Data, target, GlobalContext);
 			} else if (SliderStyle == 9 || SliderStyle == 10) {
-				context.Visuelembase.Commands.Drawer.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, times, true, GlobalContext);
+				context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, true, true, Data, times, true, GlobalContext);
 				this.DrawTickMarks(GlobalContext);
 			} else {
-				context.Visuelembase.Commands.Drawer.amx(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, true, GlobalContext);
+				context.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(thumbRect, Geometry.psk, SliderConfigValue.bbs == 0, false, true, Data, times, true, GlobalContext);
 			}
 		}
 		public virtual bool UpdateHandleRect(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {

@@ -1205,7 +1205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// the whole element with BackgroundColors.
 			if (VisuStyle == 10)
 			{
-				__GlobalContext.Visuelembase.Commands.Drawer.apj(region, true, Data, DefaultBackgroundColors, false, GlobalContext);
+				__GlobalContext.Visuelembase.Commands.Drawer.DrawSelectionFrame(region, true, Data, DefaultBackgroundColors, false, GlobalContext);
 				if (AlarmActive)
 				{
 					ToRegion(Regions[0], textRegion, GlobalContext);
@@ -1214,45 +1214,45 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				__GlobalContext.Visuelembase.Commands.Drawer.apj(region, true, Data, BackgroundColors, false, GlobalContext);
+				__GlobalContext.Visuelembase.Commands.Drawer.DrawSelectionFrame(region, true, Data, BackgroundColors, false, GlobalContext);
 			}
 			ToRegion(Regions[1], region, GlobalContext);
 			// Style 8 always draws the buttons in the unpressed look. The other styles show the
 			// pressed state from IsActive for the up button and from IsLocked for the down button.
 			if (VisuStyle == 8)
 			{
-				__GlobalContext.Visuelembase.Commands.Drawer.amx(region, false, true, false, true, Data, ButtonColors, false, GlobalContext);
+				__GlobalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(region, false, true, false, true, Data, ButtonColors, false, GlobalContext);
 			}
 			else
 			{
-				__GlobalContext.Visuelembase.Commands.Drawer.amx(region, Settings.IsActive, true, true, true, Data, ButtonColors, false, GlobalContext);
+				__GlobalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(region, Settings.IsActive, true, true, true, Data, ButtonColors, false, GlobalContext);
 			}
 			// Settings.IsActive marks the up button as held and Settings.IsLocked marks the down
 			// button as held. HandleInput sets them on press and clears them on release.
 			if (Settings.IsActive)
 			{
-				__GlobalContext.Visuelembase.Commands.Drawer.cmf(region, true, ActiveArrowColors, 0, Data, highlighted, GlobalContext);
+				__GlobalContext.Visuelembase.Commands.Drawer.DrawByStateLevel(region, true, ActiveArrowColors, 0, Data, highlighted, GlobalContext);
 			}
 			else
 			{
-				__GlobalContext.Visuelembase.Commands.Drawer.cmf(region, false, ArrowColors, 0, Data, highlighted, GlobalContext);
+				__GlobalContext.Visuelembase.Commands.Drawer.DrawByStateLevel(region, false, ArrowColors, 0, Data, highlighted, GlobalContext);
 			}
 			ToRegion(Regions[2], region, GlobalContext);
 			if (VisuStyle == 8)
 			{
-				__GlobalContext.Visuelembase.Commands.Drawer.amx(region, false, true, false, true, Data, ButtonColors, false, GlobalContext);
+				__GlobalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(region, false, true, false, true, Data, ButtonColors, false, GlobalContext);
 			}
 			else
 			{
-				__GlobalContext.Visuelembase.Commands.Drawer.amx(region, Settings.IsLocked, true, true, true, Data, ButtonColors, false, GlobalContext);
+				__GlobalContext.Visuelembase.Commands.Drawer.DrawWithDefaultColorsSimple(region, Settings.IsLocked, true, true, true, Data, ButtonColors, false, GlobalContext);
 			}
 			if (Settings.IsLocked)
 			{
-				__GlobalContext.Visuelembase.Commands.Drawer.cmf(region, true, ActiveArrowColors, 1, Data, highlighted, GlobalContext);
+				__GlobalContext.Visuelembase.Commands.Drawer.DrawByStateLevel(region, true, ActiveArrowColors, 1, Data, highlighted, GlobalContext);
 			}
 			else
 			{
-				__GlobalContext.Visuelembase.Commands.Drawer.cmf(region, false, ArrowColors, 1, Data, highlighted, GlobalContext);
+				__GlobalContext.Visuelembase.Commands.Drawer.DrawByStateLevel(region, false, ArrowColors, 1, Data, highlighted, GlobalContext);
 			}
 			if ((object)Variable != __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
