@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result = false;
 			
-			if (!euo.PaintBuffer.p(GlobalContext))
+			if (!euo.PaintBuffer.IsIdle(GlobalContext))
 			{
 				return result;
 			}
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (euo.PaintBuffer.fenvavel(GlobalContext))
 					{
 						euo.PaintBuffer.cdr(GlobalContext);
-						euo.PaintBuffer.t(GlobalContext);
+						euo.PaintBuffer.SetBusy(GlobalContext);
 						
 						if (euo.GlobalData.ahn == 4)
 						{
@@ -263,7 +263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// last cycle; ahp is updated right after.
 					if (!((object)gkp == (object)euo.GlobalData.ahp))
 					{
-						global.Visuelembase.Commands.aqh.bbn( euo, GlobalContext);
+						global.Visuelembase.Commands.StyleFallback.ClearTarget( euo, GlobalContext);
 						
 						global.Visuelembase.gmm( euo, gkp, GlobalContext);
 						
@@ -463,7 +463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							euo.GlobalData.ChartMath.sr( 0, euo, GlobalContext);
 						}
 						
-						global.Visuelembase.Commands.btr.gni( euo, GlobalContext);
+						global.Visuelembase.Commands.Log.gni( euo, GlobalContext);
 						
 						// The index is passed to nt only when it changed since the last cycle, and
 						// afa records the value sent.
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						refreshFlag = false;
 						
-						if (global.Visuelembase.Commands.aqh.bbq( euo, GlobalContext))
+						if (global.Visuelembase.Commands.StyleFallback.HasTarget( euo, GlobalContext))
 						{
 							refreshFlag = true;
 						}
@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						element.acc(GlobalContext);
 						gmd( euo.cjk, GlobalContext);
 						global.Visuelembase.gnt( gkp, euo, refreshFlag, GlobalContext);
-						global.Visuelembase.Commands.aqh.bbo( 3 | extraFlags, euo, GlobalContext);
+						global.Visuelembase.Commands.StyleFallback.NotifyTarget( 3 | extraFlags, euo, GlobalContext);
 						global.Visuelembase.goc( gkp, euo, refreshFlag, GlobalContext);
 						
 						if (gks)
@@ -558,7 +558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 					}
 					
-					euo.PaintBuffer.t(GlobalContext);
+					euo.PaintBuffer.SetBusy(GlobalContext);
 					
 					if (euo.GlobalData.ahn == 4)
 					{
@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 2) != 0)
 				{
-					euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlc, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
+					euo.PaintBuffer.cfr( global.Visuelembase.BaseMode4, __ConversionFunctions.USINT_TO_DWORD(1), GlobalContext);
 				}
 			}
 		}
@@ -870,20 +870,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			euo.agl = flags.value;
 
 				capabilities = 0;
-				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dko) & 4294967295;
+				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag1) & 4294967295;
 				options = global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.dec.GetString(), 0, GlobalContext);
 				
 				if ((__ConversionFunctions.DINT_TO_UDINT(options) & 1) != 0)
 				{
-					capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkp) & 4294967295;
+					capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag2) & 4294967295;
 				}
 				
-				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkq | ((__GlobalContext)GlobalContext).Visuelembase.__Bf__dkr) & 4294967295;
+				capabilities = (capabilities | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag4 | ((__GlobalContext)GlobalContext).Visuelembase.BaseFlag8) & 4294967295;
 				euo.PaintBuffer.bhz( capabilities, GlobalContext);
 				// The two values are sent scaled by 100 as DWORD; e.g. 1.5 is sent as 150.
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Gain * 100d)), GlobalContext);
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
-				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.IsEnabled), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode1, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Gain * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode2, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
+				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode3, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.IsEnabled), GlobalContext);
 				euo.GlobalData.dwf.bkg(GlobalContext);
 			}
 		}

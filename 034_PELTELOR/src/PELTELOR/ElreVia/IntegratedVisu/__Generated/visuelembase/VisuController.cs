@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			char[] messageName;
 			ZoomableElement zoomable = new ZoomableElement(GlobalContext);
 			bool isReady = __globalContext.Visuelembase.Commands.IsPaused;
-			if (client.PaintBuffer.p(GlobalContext))
+			if (client.PaintBuffer.IsIdle(GlobalContext))
 			{
 				client.PaintBuffer.Reset(GlobalContext);
 				client.GlobalData.bx.SetClientData(client, GlobalContext);
@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					isReady = false;
 				}
 				client.GlobalData.ChartMath.rz(area, font, message, isReady, 5, true, client, client.PaintBuffer, GlobalContext);
-				client.PaintBuffer.t(GlobalContext);
+				client.PaintBuffer.SetBusy(GlobalContext);
 				// The value of ahn picks which output path flushes the buffer. Any value other
 				// than 4 or 8 flushes nothing here.
 				if (client.GlobalData.ahn == 4)
@@ -388,7 +388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.Commands.ScratchBuffer = __globalContext.Visuelembase.Commands.TempString.value;
 				__globalContext.Visuelembase.Huv.Initialize(GlobalContext);
 				__globalContext.Visuelembase.Commands.Port = __globalContext.Visuelembase.Commands.Component;
-				__globalContext.Visuelembase.Commands.aqj.Initialize(__globalContext.Visuelembase.EventFlags.Priority, GlobalContext);
+				__globalContext.Visuelembase.Commands.Pump.Initialize(__globalContext.Visuelembase.EventFlags.Priority, GlobalContext);
 				// This holds the ready flag as it was at start-up. Execute compares the live flag
 				// against it every cycle.
 				WasVisuReady = __globalContext.Visuelembase.Commands.IsPaused;

@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // The colour scheme is copied so the renderer cannot alter the caller's scheme.
             colors = (visuelembase.FilledColorScheme) colors.__getDeepCopy(GlobalContext);
             bool __DrawArcSegment_result = false;
-            globalContext.Visuelembase.Commands.Drawer.bqn(PaintPath, renderer, target, Data, computeBounds, outerLength, innerLength, size, NeedleCenter, angle, hidden, startValue, endValue, ScaleArea, CenterArea, colors, colors, true, flags, StyleIndex, globalContext.Visuelemmeter.MeterBuffers.Handlers, 1F, GlobalContext);
+            globalContext.Visuelembase.Commands.Drawer.DrawByMode(PaintPath, renderer, target, Data, computeBounds, outerLength, innerLength, size, NeedleCenter, angle, hidden, startValue, endValue, ScaleArea, CenterArea, colors, colors, true, flags, StyleIndex, globalContext.Visuelemmeter.MeterBuffers.Handlers, 1F, GlobalContext);
             if (computeBounds) {
                 ComputeBoundingRect(bounds, previousBounds, GlobalContext);
             }
@@ -486,7 +486,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // use. The index is then set to 0, not -1.
             if ((!(retain) & globalContext.Visuelembase.Commands.IsRunning)) {
                 if (!(ClientDataIndex == -1)) {
-                    globalContext.Visuelembase.Commands.aqj.ml(ClientDataIndex, GlobalContext);
+                    globalContext.Visuelembase.Commands.Pump.Release(ClientDataIndex, GlobalContext);
                     ClientDataIndex = 0;
                 }
             }

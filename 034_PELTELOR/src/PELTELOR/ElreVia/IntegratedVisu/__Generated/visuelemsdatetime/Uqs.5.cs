@@ -203,7 +203,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                context.Visuelembase.Commands.Drawer.axf(utr, false, colors, drawState, Data, GlobalContext);
+                context.Visuelembase.Commands.Drawer.DrawByStateSimple(utr, false, colors, drawState, Data, GlobalContext);
             }
         } // jtg
         public override Int16 aou(Dt request, IGlobalContext GlobalContext)
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyd) & 255);
                             if (Data.GlobalData.bcb == self)
                             {
-                                context.Visuelembase.Commands.aqh.bbn(Data, GlobalContext);
+                                context.Visuelembase.Commands.StyleFallback.ClearTarget(Data, GlobalContext);
                             }
                             if (uqz.juf.baq)
                             {
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 {
                                     if (Data.GlobalData.bcb == self)
                                     {
-                                        context.Visuelembase.Commands.aqh.bbn(Data, GlobalContext);
+                                        context.Visuelembase.Commands.StyleFallback.ClearTarget(Data, GlobalContext);
                                     }
                                 }
                             }
