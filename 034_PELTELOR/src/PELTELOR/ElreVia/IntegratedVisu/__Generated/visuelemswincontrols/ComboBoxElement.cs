@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				switch (sKey)
 				{
 					case "columns.column":
-						result = this.Columns.onk[iIndex];
+						result = this.Columns.Columns[iIndex];
 						break;
 				}
 			}
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   {
                      genericValue = values[genericKey];
                      // The array is taken by reference, so later changes to it affect Columns.
-                     Columns.onk = (TableColumn[])genericValue;
+                     Columns.Columns = (TableColumn[])genericValue;
                   }
                   catch
                   {
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Columns.lmn = n1; else if (!(genericValue is string)) Columns.lmn = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Columns.ColumnCount = n1; else if (!(genericValue is string)) Columns.ColumnCount = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -344,7 +344,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pbc = n1; else if (!(genericValue is string)) Data3.pbc = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.Width = n1; else if (!(genericValue is string)) Data3.Width = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -356,7 +356,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.jku.Style = n1; else if (!(genericValue is string)) Data3.jku.Style = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.HeaderStyle.Style = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Style = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -368,7 +368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.jku.Size = n1; else if (!(genericValue is string)) Data3.jku.Size = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.HeaderStyle.Size = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Size = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -380,7 +380,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.jku.Alignment = n1; else if (!(genericValue is string)) Data3.jku.Alignment = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.HeaderStyle.Alignment = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Alignment = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     Data3.jku.Font.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
+                     Data3.HeaderStyle.Font.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
                   }
                   catch
                   {
@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.jku.Font.Height = n1; else if (!(genericValue is string)) Data3.jku.Font.Height = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.HeaderStyle.Font.Height = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Font.Height = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -416,7 +416,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jku.Font.Style = n1; else if (!(genericValue is string)) Data3.jku.Font.Style = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderStyle.Font.Style = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Font.Style = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jku.Font.Weight = n1; else if (!(genericValue is string)) Data3.jku.Font.Weight = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderStyle.Font.Weight = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Font.Weight = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -440,7 +440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jku.Font.Color = n1; else if (!(genericValue is string)) Data3.jku.Font.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderStyle.Font.Color = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Font.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jku.Color = n1; else if (!(genericValue is string)) Data3.jku.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderStyle.Color = n1; else if (!(genericValue is string)) Data3.HeaderStyle.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     Data3.jkv.Source.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
+                     Data3.HeaderSlot.Source.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
                   }
                   catch
                   {
@@ -476,7 +476,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.jkv.Source.Height = n1; else if (!(genericValue is string)) Data3.jkv.Source.Height = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.HeaderSlot.Source.Height = n1; else if (!(genericValue is string)) Data3.HeaderSlot.Source.Height = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jkv.Source.Style = n1; else if (!(genericValue is string)) Data3.jkv.Source.Style = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderSlot.Source.Style = n1; else if (!(genericValue is string)) Data3.HeaderSlot.Source.Style = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jkv.Source.Weight = n1; else if (!(genericValue is string)) Data3.jkv.Source.Weight = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderSlot.Source.Weight = n1; else if (!(genericValue is string)) Data3.HeaderSlot.Source.Weight = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -512,7 +512,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jkv.Source.Color = n1; else if (!(genericValue is string)) Data3.jkv.Source.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderSlot.Source.Color = n1; else if (!(genericValue is string)) Data3.HeaderSlot.Source.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -524,7 +524,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jkv.ColorValue = n1; else if (!(genericValue is string)) Data3.jkv.ColorValue = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderSlot.ColorValue = n1; else if (!(genericValue is string)) Data3.HeaderSlot.ColorValue = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -536,7 +536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.jkv.RawBits = n1; else if (!(genericValue is string)) Data3.jkv.RawBits = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.HeaderSlot.RawBits = n1; else if (!(genericValue is string)) Data3.HeaderSlot.RawBits = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int32.TryParse((string)genericValue, out int n1)) Data3.jkv.ChangeFlags = n1; else if (!(genericValue is string)) Data3.jkv.ChangeFlags = Convert.ToInt32(genericValue);
+                     if (genericValue is string && Int32.TryParse((string)genericValue, out int n1)) Data3.HeaderSlot.ChangeFlags = n1; else if (!(genericValue is string)) Data3.HeaderSlot.ChangeFlags = Convert.ToInt32(genericValue);
                   }
                   catch
                   {
@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pmv.Style = n1; else if (!(genericValue is string)) Data3.pmv.Style = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.RowStyle.Style = n1; else if (!(genericValue is string)) Data3.RowStyle.Style = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pmv.Size = n1; else if (!(genericValue is string)) Data3.pmv.Size = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.RowStyle.Size = n1; else if (!(genericValue is string)) Data3.RowStyle.Size = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pmv.Alignment = n1; else if (!(genericValue is string)) Data3.pmv.Alignment = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.RowStyle.Alignment = n1; else if (!(genericValue is string)) Data3.RowStyle.Alignment = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     Data3.pmv.Font.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
+                     Data3.RowStyle.Font.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
                   }
                   catch
                   {
@@ -608,7 +608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pmv.Font.Height = n1; else if (!(genericValue is string)) Data3.pmv.Font.Height = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.RowStyle.Font.Height = n1; else if (!(genericValue is string)) Data3.RowStyle.Font.Height = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -620,7 +620,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmv.Font.Style = n1; else if (!(genericValue is string)) Data3.pmv.Font.Style = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowStyle.Font.Style = n1; else if (!(genericValue is string)) Data3.RowStyle.Font.Style = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmv.Font.Weight = n1; else if (!(genericValue is string)) Data3.pmv.Font.Weight = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowStyle.Font.Weight = n1; else if (!(genericValue is string)) Data3.RowStyle.Font.Weight = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -644,7 +644,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmv.Font.Color = n1; else if (!(genericValue is string)) Data3.pmv.Font.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowStyle.Font.Color = n1; else if (!(genericValue is string)) Data3.RowStyle.Font.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmv.Color = n1; else if (!(genericValue is string)) Data3.pmv.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowStyle.Color = n1; else if (!(genericValue is string)) Data3.RowStyle.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     Data3.pmw.Source.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
+                     Data3.RowSlot.Source.FaceName = new __Generated.__Predefined.__IecString((string)genericValue);
                   }
                   catch
                   {
@@ -680,7 +680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.pmw.Source.Height = n1; else if (!(genericValue is string)) Data3.pmw.Source.Height = Convert.ToInt16(genericValue);
+                     if (genericValue is string && Int16.TryParse((string)genericValue, out short n1)) Data3.RowSlot.Source.Height = n1; else if (!(genericValue is string)) Data3.RowSlot.Source.Height = Convert.ToInt16(genericValue);
                   }
                   catch
                   {
@@ -692,7 +692,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmw.Source.Style = n1; else if (!(genericValue is string)) Data3.pmw.Source.Style = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowSlot.Source.Style = n1; else if (!(genericValue is string)) Data3.RowSlot.Source.Style = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -704,7 +704,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmw.Source.Weight = n1; else if (!(genericValue is string)) Data3.pmw.Source.Weight = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowSlot.Source.Weight = n1; else if (!(genericValue is string)) Data3.RowSlot.Source.Weight = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmw.Source.Color = n1; else if (!(genericValue is string)) Data3.pmw.Source.Color = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowSlot.Source.Color = n1; else if (!(genericValue is string)) Data3.RowSlot.Source.Color = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -728,7 +728,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmw.ColorValue = n1; else if (!(genericValue is string)) Data3.pmw.ColorValue = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowSlot.ColorValue = n1; else if (!(genericValue is string)) Data3.RowSlot.ColorValue = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -740,7 +740,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.pmw.RawBits = n1; else if (!(genericValue is string)) Data3.pmw.RawBits = Convert.ToInt64(genericValue);
+                     if (genericValue is string && Int64.TryParse((string)genericValue, out long n1)) Data3.RowSlot.RawBits = n1; else if (!(genericValue is string)) Data3.RowSlot.RawBits = Convert.ToInt64(genericValue);
                   }
                   catch
                   {
@@ -752,7 +752,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                   try
                   {
                      genericValue = values[genericKey];
-                     if (genericValue is string && Int32.TryParse((string)genericValue, out int n1)) Data3.pmw.ChangeFlags = n1; else if (!(genericValue is string)) Data3.pmw.ChangeFlags = Convert.ToInt32(genericValue);
+                     if (genericValue is string && Int32.TryParse((string)genericValue, out int n1)) Data3.RowSlot.ChangeFlags = n1; else if (!(genericValue is string)) Data3.RowSlot.ChangeFlags = Convert.ToInt32(genericValue);
                   }
                   catch
                   {
@@ -1004,82 +1004,82 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                genericKey = 1411101200L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2064110715L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 4292594727L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 3490674657L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2458436980L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 1807248207L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2881127557L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 1733033247L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jkv = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.HeaderSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 1345248789L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 1114900856L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2411007428L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 1228887430L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 3806725271L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 3987583946L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2506990016L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 3781043610L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmw = new visuelembase.RecordSlot(GlobalContext);
+                  Data3.RowSlot = new visuelembase.RecordSlot(GlobalContext);
                }
                genericKey = 2880254039L;
                if (values.ContainsKey(genericKey))
@@ -1125,92 +1125,92 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                genericKey = 2028009121L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 3191134607L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 3218484809L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 2919971128L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 1546705513L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 3398726742L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 596717991L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 2814868741L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 1336542701L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.jku = new visuelembase.TextStyle(GlobalContext);
+                  Data3.HeaderStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 3156165363L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 608928648L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 2384768865L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 2609865539L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 457570106L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 225859768L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 3518252228L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 1613058539L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
                genericKey = 2286430467L;
                if (values.ContainsKey(genericKey))
                {
-                  Data3.pmv = new visuelembase.TextStyle(GlobalContext);
+                  Data3.RowStyle = new visuelembase.TextStyle(GlobalContext);
                }
             }
             catch (Exception e)
@@ -1293,13 +1293,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.ItemValue.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 			}
-			if(this.ItemData.pff)
+			if(this.ItemData.isInitialized)
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,(long)(1),GlobalContext)&0xFFFFFFFF);
 			}
-			if(!(this.Data3.jkv == global.Visuelembase.Constants2.NullObject))
+			if(!(this.Data3.HeaderSlot == global.Visuelembase.Constants2.NullObject))
 			{
-				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.jkv.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
+				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.HeaderSlot.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 			}
 			// The per-column text checksums only count when a call handler is bound. Otherwise no
 			// column text can change between redraws.
@@ -1315,21 +1315,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						// Column 0 stands in for all columns: if its first child has no valid
 						// handler, no column's text is added.
-						if(!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
+						if(!(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 						{
-							if(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.IsValid(GlobalContext))
+							if(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.IsValid(GlobalContext))
 							{
 								childIndex=(short)(0);
 								column=(short)(0);
 								// The loop covers columns 0..lmn-1. Only focused columns count,
 								// matching the columns PaintContent draws.
-								while(!(column > this.Core.elements.lmn-1))
+								while(!(column > this.Core.elements.ColumnCount-1))
 								{
-									if(this.Core.elements.onk[(int)column].IsFocused)
+									if(this.Core.elements.Columns[(int)column].IsFocused)
 									{
-										if(!(this.Core.elements.onk[(int)column].Children[(int)childIndex].EventHandler == global.Visuelembase.Constants2.NullObject))
+										if(!(this.Core.elements.Columns[(int)column].Children[(int)childIndex].EventHandler == global.Visuelembase.Constants2.NullObject))
 										{
-											childChecksum=(long)(this.Core.elements.onk[(int)column].Children[(int)childIndex].EventHandler.GetChecksum(GlobalContext)&0xFFFFFFFF);
+											childChecksum=(long)(this.Core.elements.Columns[(int)column].Children[(int)childIndex].EventHandler.GetChecksum(GlobalContext)&0xFFFFFFFF);
 											result=(long)(global.Visuelembase.VisuFctAddChecksum(result,childChecksum,GlobalContext)&0xFFFFFFFF);
 										}
 									}
@@ -1358,7 +1358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			visuelembase.ChildSlots itemBounds=new visuelembase.ChildSlots(GlobalContext);
 			// While the list is open, the whole drop-down bounds count for hit testing. When it is
 			// closed, only the box rectangle does.
-			if(this.State.pff)
+			if(this.State.isInitialized)
 			{
 				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.re(this.Bounds,GlobalContext));
 			}
@@ -1397,7 +1397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// A bound value variable, dynamic style slots (jkv or pmw) or a child element make the
 			// element dynamic. StaticStateSet then stays false, and RefreshContent re-evaluates
 			// the toggle every cycle.
-			if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject)|!(this.Data3.jkv == global.Visuelembase.Constants2.NullObject)|!(this.Data3.pmw == global.Visuelembase.Constants2.NullObject)|!(this.ChildElement == global.Visuelembase.Constants2.NullObject))
+			if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject)|!(this.Data3.HeaderSlot == global.Visuelembase.Constants2.NullObject)|!(this.Data3.RowSlot == global.Visuelembase.Constants2.NullObject)|!(this.ChildElement == global.Visuelembase.Constants2.NullObject))
 			{
 				this.StaticStateSet=false;
 			}
@@ -1427,21 +1427,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// default.
 			if(state.value>=0&state.value<=2)
 			{
-				if(this.State.pff)
+				if(this.State.isInitialized)
 				{
 					state.value=(short)(2);
-					row.value=(short)(this.State.qah);
+					row.value=(short)(this.State.RelativePosition);
 					column.value=(short)(0);
 					if(this.Core.GetClientBound(GlobalContext))
 					{
 						// The last row is reached when the visible row plus Core's scroll position
 						// equals ItemCount-1. At that edge, stayOpen decides between closing the
 						// list and reporting the key as handled so the list stays put.
-						if(row.value+this.Core.CurrentValue2 == this.Core.elements.onk[(int)columnIndex].ItemCount-1)
+						if(row.value+this.Core.CurrentValue2 == this.Core.elements.Columns[(int)columnIndex].ItemCount-1)
 						{
 							if(!stayOpen)
 							{
-								this.State.pff=(bool)(false);
+								this.State.isInitialized=(bool)(false);
 							}
 							else
 							{
@@ -1456,11 +1456,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					else
 					{
-						if(row.value+this.Core.CurrentValue2 == this.Core.elements.onk[(int)columnIndex].ItemCount-1)
+						if(row.value+this.Core.CurrentValue2 == this.Core.elements.Columns[(int)columnIndex].ItemCount-1)
 						{
 							if(!stayOpen)
 							{
-								this.State.pff=(bool)(false);
+								this.State.isInitialized=(bool)(false);
 							}
 							else
 							{
@@ -1515,23 +1515,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			rect=(visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext));
 			// The available height is read on every paint, because the open direction depends on
 			// it.
-			this.State.pfk=this.Data.GlobalData.ChartMath.rw(GlobalContext);
+			this.State.zoomElement=this.Data.GlobalData.ChartMath.rw(GlobalContext);
 			// The direction check (pfi) runs once. ClipDropDownItems decides whether the list of
 			// height Extra2 fits. When it does not, the list is placed above the box, with Core's
 			// top at 0 and DropDownRect following it.
-			if(!this.State.pfi)
+			if(!this.State.hasFocus)
 			{
 				if(!(this.Data == global.Visuelembase.Constants2.NullObject))
 				{
-					this.State.pfg=this.ClipDropDownItems(this.Data,this.Core.BaseState.Extra2,this.State.pfk,GlobalContext);
-					this.IsExpanded=(Boolean)(this.State.pfg);
-					if(this.State.pfg)
+					this.State.isVisible=this.ClipDropDownItems(this.Data,this.Core.BaseState.Extra2,this.State.zoomElement,GlobalContext);
+					this.IsExpanded=(Boolean)(this.State.isVisible);
+					if(this.State.isVisible)
 					{
 						this.Core.BaseState.Y=(short)(0);
 						this.Core.UpdateClientBounds(GlobalContext);
 						this.DropDownRect.Y=(short)(this.Core.BaseState.Y);
 					}
-					this.State.pfi=(bool)(true);
+					this.State.hasFocus=(bool)(true);
 				}
 			}
 			global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
@@ -1561,9 +1561,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if(this.ValueSource.IsGood(GlobalContext))
 						{
-							if(!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
+							if(!(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 							{
-								if(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.IsValid(GlobalContext))
+								if(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.IsValid(GlobalContext))
 								{
 									hasValue=(Boolean)(true);
 								}
@@ -1589,25 +1589,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// runs out.
 							remainingWidth=(short)(cell.Extra1-this.ItemRect.Extra2);
 							column=(short)(0);
-							while(!(column > this.Core.elements.lmn-1))
+							while(!(column > this.Core.elements.ColumnCount-1))
 							{
-								if(this.Core.elements.onk[(int)column].IsFocused&this.Core.GetItemHeight(column,GlobalContext) > 0)
+								if(this.Core.elements.Columns[(int)column].IsFocused&this.Core.GetItemHeight(column,GlobalContext) > 0)
 								{
 									// cell.X moves by the previous column's width before the
 									// current width is read. That is why columnWidth starts at 0
 									// for the first column.
 									cell.X=(short)(cell.X+columnWidth);
-									columnWidth=(short)(this.Core.elements.onk[(int)column].GetTabIndex(GlobalContext));
+									columnWidth=(short)(this.Core.elements.Columns[(int)column].GetTabIndex(GlobalContext));
 									// Once the width is used up, column is set to lmn, so the loop
 									// ends after this pass.
 									if(remainingWidth < 0)
 									{
-										column=(short)(this.Core.elements.lmn);
+										column=(short)(this.Core.elements.ColumnCount);
 									}
 									else
 									{
 										remainingWidth-=columnWidth;
-										cellStyle.Style=(short)(this.Core.elements.onk[(int)column].osy);
+										cellStyle.Style=(short)(this.Core.elements.Columns[(int)column].osy);
 										cell.Extra1=(short)(columnWidth);
 										// The last column is cut so it ends at the box edge. For
 										// example, 40 px left and a 60 px column give a width of
@@ -1617,12 +1617,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											cell.Extra1=(short)(cell.Extra1+remainingWidth);
 										}
 										global.Visuelembase.Hj(cell,rect,GlobalContext);
-										cellText.Caption=(char[])(this.Core.elements.onk[(int)column].Children[(int)0].GetText(GlobalContext));
+										cellText.Caption=(char[])(this.Core.elements.Columns[(int)column].Children[(int)0].GetText(GlobalContext));
 										if(!(cellText.Caption == global.Visuelembase.Constants2.NullObject))
 										{
 											if(global.Visuelembase.GetStringLength(cellText.Caption,GlobalContext) > 0)
 											{
-												text=(char[])(global.Visuelembase.Caa(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler,this.Visualisation,cellText,GlobalContext));
+												text=(char[])(global.Visuelembase.Caa(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler,this.Visualisation,cellText,GlobalContext));
 												// ReadRowText takes the absolute controller value,
 												// not the offset-adjusted row, to look up the text.
 												text=(char[])(this.Core.ReadRowText(value,column,text,GlobalContext));
@@ -1631,12 +1631,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 										}
 										// Columns with a text override format their text through
 										// the column handler, using "%s", before drawing.
-										if(this.Core.elements.onk[(int)column].HasTextOverride&!(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
+										if(this.Core.elements.Columns[(int)column].HasTextOverride&!(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler == global.Visuelembase.Constants2.NullObject))
 										{
 											text=(char[])(global.Visuelembase.Commands.SourceBuffer);
 											textLength=(long)(global.Visuelembase.Constants2.DefaultTimeout&0xFFFFFFFF);
 											layer.Offset=(long)(5);
-											if(this.Core.elements.onk[(int)column].opt.bbw)
+											if(this.Core.elements.Columns[(int)column].opt.bbw)
 											{
 												drawFlags=(long)((drawFlags|global.Visuelembase.Constants2.FourLong)&0xFFFFFFFF);
 											}
@@ -1645,7 +1645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											// with width ScrollIndex (the row height), and clamped
 											// to the cell. For example, a cell from 10 to 110 with
 											// row height 20 gives a marker from 50 to 70.
-											if(this.Core.elements.onk[(int)column].opt.olf == 1)
+											if(this.Core.elements.Columns[(int)column].opt.olf == 1)
 											{
 												center=(short)(markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopLeft].X+(markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopRight].X-markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopLeft].X)/2);
 												edge=(short)(Math.Max((short)(center-this.ScrollIndex/2),markerRect.Items[(int)global.Visuelembase.Constants2.CornerTopLeft].X));
@@ -1661,16 +1661,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 												drawFlags=(long)((drawFlags|global.Visuelembase.Constants2.Mask8192)&0xFFFFFFFF);
 											}
 											variableText.Caption=(char[])(formatText.value);
-											this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Buffer=variableText;
-											this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Characters=text;
-											this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Length=textLength;
-											this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Commit(GlobalContext);
-											text=(char[])(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Characters);
-											textLength=(long)(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Length);
-											variableText=(visuelembase.ElementTexts)(this.Core.elements.onk[(int)column].Children[(int)0].EventHandler.Buffer.__getDeepCopy(GlobalContext));
+											this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Buffer=variableText;
+											this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Characters=text;
+											this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Length=textLength;
+											this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Commit(GlobalContext);
+											text=(char[])(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Characters);
+											textLength=(long)(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Length);
+											variableText=(visuelembase.ElementTexts)(this.Core.elements.Columns[(int)column].Children[(int)0].EventHandler.Buffer.__getDeepCopy(GlobalContext));
 											text=(char[])(variableText.Caption);
 											text=(char[])(this.Core.ReadRowText(value,column,text,GlobalContext));
-											this.Data.GlobalData.ChartMath.ry(new __Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)),new __Generated.__Predefined.__IecString(text),markerRect,drawFlags,layer,0L,this.Core.elements.onk[(int)column].opt.bbx,(bool)true,this.Data,this.Data.PaintBuffer,GlobalContext);
+											this.Data.GlobalData.ChartMath.ry(new __Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)),new __Generated.__Predefined.__IecString(text),markerRect,drawFlags,layer,0L,this.Core.elements.Columns[(int)column].opt.bbx,(bool)true,this.Data,this.Data.PaintBuffer,GlobalContext);
 										}
 									}
 								}
@@ -1682,27 +1682,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// A closed box with zl off shows the placeholder "Column" in each column. The same
 			// width rules apply as for real cells.
-			if(!this.State.pff)
+			if(!this.State.isInitialized)
 			{
 				if(!global.Visuelembase.Commands.IsRunning)
 				{
-					if(this.Core.elements.lmn > 0)
+					if(this.Core.elements.ColumnCount > 0)
 					{
 						cell=(visuelembase.ShapePoint)(this.ItemRect.__getDeepCopy(GlobalContext));
 						remainingWidth=(short)(cell.Extra1);
 						column=(short)(0);
-						while(!(column > this.Core.elements.lmn-1))
+						while(!(column > this.Core.elements.ColumnCount-1))
 						{
 							cell.X=(short)(cell.X+columnWidth);
-							columnWidth=(short)(this.Core.elements.onk[(int)column].GetTabIndex(GlobalContext));
+							columnWidth=(short)(this.Core.elements.Columns[(int)column].GetTabIndex(GlobalContext));
 							if(remainingWidth < 0)
 							{
-								column=(short)(this.Core.elements.lmn);
+								column=(short)(this.Core.elements.ColumnCount);
 							}
 							else
 							{
 								remainingWidth-=columnWidth;
-								cellStyle.Style=(short)(this.Core.elements.onk[(int)column].osy);
+								cellStyle.Style=(short)(this.Core.elements.Columns[(int)column].osy);
 								cell.Extra1=(short)(columnWidth);
 								if(remainingWidth < 0)
 								{
@@ -1737,14 +1737,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			handled.value=(Boolean)(false);
 			if(state.value>=0&state.value<=2)
 			{
-				if(this.State.pff)
+				if(this.State.isInitialized)
 				{
 					// This is the stepping branch, taken only from states 1 and 2. A state of 0
 					// with an open list instead takes the reset branch further down.
 					if(!(state.value < 1))
 					{
 						state.value=(short)(2);
-						row.value=(short)(this.State.qah);
+						row.value=(short)(this.State.RelativePosition);
 						if(this.Core.GetClientBound(GlobalContext))
 						{
 							// At the top visible row with rows hidden above it, the list scrolls
@@ -1759,7 +1759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 								if(!stayOpen)
 								{
-									this.State.pff=(bool)(false);
+									this.State.isInitialized=(bool)(false);
 								}
 								else
 								{
@@ -1778,7 +1778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 								if(!stayOpen)
 								{
-									this.State.pff=(bool)(false);
+									this.State.isInitialized=(bool)(false);
 								}
 								else
 								{
@@ -1827,7 +1827,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				// A closed drop-down has no rows to walk. Only the box itself is registered as the
 				// selection target, and the call returns the neutral status.
-				if(!this.State.pff)
+				if(!this.State.isInitialized)
 				{
 					this.PaintEmptyState(state,firstId,secondId,depth,GlobalContext);
 					result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
@@ -1870,11 +1870,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if(selectionState == 0)
 						{
-							if(!this.State.pfg)
+							if(!this.State.isVisible)
 							{
 								status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
 								selectionState=(short)(-1);
-								this.State.qah=(short)(-1);
+								this.State.RelativePosition=(short)(-1);
 							}
 							else
 							{
@@ -1906,7 +1906,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if(selectionState == 0)
 						{
-							if(!this.State.pfg)
+							if(!this.State.isVisible)
 							{
 								ShortWrapper stateRef=new ShortWrapper(selectionState);
 								ShortWrapper rowRef=new ShortWrapper(row);
@@ -1923,7 +1923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 								status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
 								selectionState=(short)(-1);
-								this.State.qah=(short)(-1);
+								this.State.RelativePosition=(short)(-1);
 							}
 						}
 						else
@@ -1945,7 +1945,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if(selectionState == 2)
 						{
 							handled=(Boolean)(true);
-							row=(short)(this.State.qah);
+							row=(short)(this.State.RelativePosition);
 							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
 						}
 						else
@@ -1966,7 +1966,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// the closed box (state 0).
 					if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject))
 					{
-						if(this.State.pff&selectionState == 0)
+						if(this.State.isInitialized&selectionState == 0)
 						{
 							this.Core.UpdateOrdinal(GlobalContext);
 							// pageRows is how far the value can move before the list must scroll.
@@ -2053,15 +2053,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					row=(short)(nextRow);
 					rect=this.BuildItemState(row,GlobalContext);
 					region=global.Visuelembase.Cg(rect,GlobalContext);
-					this.State.qah=(short)(row);
+					this.State.RelativePosition=(short)(row);
 					// The step may have closed the list, at the first or last row with stayOpen
 					// false. In that case focus returns to the box itself (state 0) and the region
 					// is re-registered one level deeper.
-					if(!this.State.pff)
+					if(!this.State.isInitialized)
 					{
 						selectionState=(short)(0);
 						this.IsVisible(GlobalContext);
-						this.State.qah=(short)(-1);
+						this.State.RelativePosition=(short)(-1);
 						global.Visuelembase.Bq(this.Data,state,(cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext),firstId,secondId,depth,GlobalContext);
 						state.Visualisation=this.Visualisation;
 						state.IsVisible=(bool)(true);
@@ -2082,7 +2082,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				this.RefreshState=(short)(-1);
 				this.IsVisible(GlobalContext);
-				this.State.qah=(short)(-1);
+				this.State.RelativePosition=(short)(-1);
 			}
 			result=(long)(status&0xFFFFFFFF);
 			return result;
@@ -2091,7 +2091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool IsReadyState(IGlobalContext GlobalContext)
 		{
 			bool result=false;
-			if(this.State.pff)
+			if(this.State.isInitialized)
 			{
 				this.IsVisible(GlobalContext);
 			}
@@ -2114,7 +2114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// moved. It goes above the box by the list height, or below the box by the box height.
 			if(!this.IsDirectionMatched(GlobalContext))
 			{
-				if(this.State.pfg)
+				if(this.State.isVisible)
 				{
 					contentTop.Y=(short)(this.ItemRect.Y-this.Core.BaseState.Extra2);
 				}
@@ -2131,13 +2131,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// The selection flag and value are passed through Core and copied back, so this
 				// element and Core hold the same qai and qaj afterwards.
 				BoolWrapper hasSelection=new BoolWrapper();
-				hasSelection.value=this.State.qai;
+				hasSelection.value=this.State.TextChanged;
 				this.Core.SyncClientBool(hasSelection,GlobalContext);
-				this.State.qai=hasSelection.value;
+				this.State.TextChanged=hasSelection.value;
 				ShortWrapper selectedValue=new ShortWrapper();
-				selectedValue.value=this.State.qaj;
+				selectedValue.value=this.State.Column;
 				this.Core.SyncClientShort(selectedValue,GlobalContext);
-				this.State.qaj=selectedValue.value;
+				this.State.Column=selectedValue.value;
 			}
 			return result;
 		}
@@ -2168,15 +2168,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			checksum=(long)(this.ComputeStateChecksum(GlobalContext)&0xFFFFFFFF);
 			// The invalidation happens only when the open-state checksum differs from the one
 			// stored in ItemData.pfu. An unchanged drop-down is not repainted.
-			if(!(checksum == this.ItemData.pfu))
+			if(!(checksum == this.ItemData.currentTimestamp))
 			{
-				this.ItemData.pfu=(long)(checksum&0xFFFFFFFF);
+				this.ItemData.currentTimestamp=(long)(checksum&0xFFFFFFFF);
 				region=this.GetVisibleElement(GlobalContext);
 				this.Data.GlobalData.ChartMath.sx(region,GlobalContext);
 				this.Data.GlobalData.bx.tf(region,GlobalContext);
 			}
 			// Update rectangles for the list body come from Core, and only while the list is open.
-			if(this.State.pff)
+			if(this.State.isInitialized)
 			{
 				this.Core.GetUpdateRects(updateId,GlobalContext);
 			}
@@ -2213,7 +2213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool isOpen=false;
 			if(!(this.State == global.Visuelembase.Constants2.NullObject))
 			{
-				isOpen=(bool)(this.State.pff);
+				isOpen=(bool)(this.State.isInitialized);
 			}
 			else
 			{
@@ -2244,18 +2244,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				result=(bool)(true);
 				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
-					this.State.qai=(bool)(true);
-					this.Core.SetClientFlag(this.State.qai,GlobalContext);
-					this.State.qaj=(short)(value);
-					this.Core.PushClientError(this.State.qaj,GlobalContext);
+					this.State.TextChanged=(bool)(true);
+					this.Core.SetClientFlag(this.State.TextChanged,GlobalContext);
+					this.State.Column=(short)(value);
+					this.Core.PushClientError(this.State.Column,GlobalContext);
 				}
 			}
 			else
 			{
 				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
-					this.State.qai=(bool)(false);
-					this.Core.SetClientFlag(this.State.qai,GlobalContext);
+					this.State.TextChanged=(bool)(false);
+					this.Core.SetClientFlag(this.State.TextChanged,GlobalContext);
 				}
 			}
 			return result;
@@ -2272,7 +2272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			visuelembase.ChildSlots result=new visuelembase.ChildSlots(GlobalContext);
 			visuelembase.ChildSlots itemBounds=new visuelembase.ChildSlots(GlobalContext);
 			visuelems.VisualElement[] children=null;
-			children=this.Core.elements.onk[0].GetChildren2(GlobalContext);
+			children=this.Core.elements.Columns[0].GetChildren2(GlobalContext);
 			// row must be a valid index into column 0's children. The rectangle is then widened to
 			// Core's left and right edges, so the highlight spans all columns.
 			itemBounds=(visuelembase.ChildSlots)(children[(int)row].CurrentRect.__getDeepCopy(GlobalContext));
@@ -2301,7 +2301,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result=false;
 			// The result is true when IsExpanded and State.pfg agree, whether both are true or
 			// both are false.
-			result=(bool)(this.IsExpanded&this.State.pfg|!this.IsExpanded&!this.State.pfg);
+			result=(bool)(this.IsExpanded&this.State.isVisible|!this.IsExpanded&!this.State.isVisible);
 			return result;
 		}
 
@@ -2373,7 +2373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result=false;
 			// Input is taken only when the element is neither disabled nor blocked by the toggle
 			// flags, and only while the drop-down is shown (ItemData.pff).
-			if(!this.Toggle.IsEnabled&!this.Toggle.IsFocused&this.ItemData.pff)
+			if(!this.Toggle.IsEnabled&!this.Toggle.IsFocused&this.ItemData.isInitialized)
 			{
 				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akn && visuEvent.Sequence == 0L)
 				{
@@ -2419,7 +2419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							if(!focusMoved&!(this.State == global.Visuelembase.Constants2.NullObject))
 							{
-								this.State.qai=this.Core.NeedsRedraw(GlobalContext);
+								this.State.TextChanged=this.Core.NeedsRedraw(GlobalContext);
 								topRow=(short)(this.Core.GetTopOffset(GlobalContext));
 								// Njq.nkm is the "no row" result of GetTopOffset. Only a real row
 								// is written back and closes the list.
@@ -2429,15 +2429,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									// The value is written to the controller only when Core
 									// reports a valid selection (qai). Closing the list happens
 									// either way.
-									if(this.State.qai)
+									if(this.State.TextChanged)
 									{
 										this.ValueSource.WriteValue(topRow,this.Data,0,GlobalContext);
 									}
 									// Closing clears the open flag and the layout-reset flag
 									// (qag), so the next open runs ResetLayout again in IsMaskSet.
-									this.State.pff=false;
-									this.State.qag=false;
-									this.State.qaj=(short)(topRow);
+									this.State.isInitialized=false;
+									this.State.IsSelected=false;
+									this.State.Column=(short)(topRow);
 									this.Data.InputData.cuf=true;
 									global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
 									this.Data.GlobalData.ChartMath.rc(rect,GlobalContext);
@@ -2460,12 +2460,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// it. They must stay after that block so that closing by selection
 							// also resets RefreshState, clears the highlight and runs the close
 							// routine.
-							if(!this.State.pff)
+							if(!this.State.isInitialized)
 							{
 								this.RefreshState=(short)(0);
-								this.State.qah=(short)(-1);
+								this.State.RelativePosition=(short)(-1);
 							}
-							if(!this.State.pff)
+							if(!this.State.isInitialized)
 							{
 								this.IsVisible(GlobalContext);
 							}
@@ -2478,7 +2478,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// Events other than a mouse release are forwarded to Core only while the
 						// list is open, bound to a client and has a value variable. Any other case
 						// would make Core act on a list the operator cannot see.
-						if(this.State.pff&!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&this.Core.GetClientBound(GlobalContext)&!result)
+						if(this.State.isInitialized&!(this.ValueSource == global.Visuelembase.Constants2.NullObject)&this.Core.GetClientBound(GlobalContext)&!result)
 						{
 							result=this.Core.HandleInput(visuEvent,GlobalContext);
 							global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
@@ -2487,7 +2487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				// Events from bvf and bvg sources are always claimed while the list is open, so
 				// nothing under the list reacts to them.
-				if(this.State.pff && (visuEvent.Source == global.Cmpvisuhandler.EventKind.bvf|visuEvent.Source == global.Cmpvisuhandler.EventKind.bvg))
+				if(this.State.isInitialized && (visuEvent.Source == global.Cmpvisuhandler.EventKind.bvf|visuEvent.Source == global.Cmpvisuhandler.EventKind.bvg))
 				{
 					result=true;
 				}
@@ -2531,7 +2531,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							this.RefreshState=(short)(selectionState);
 							result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
 						}
-						else if(selectionState > 0&this.State.pff)
+						else if(selectionState > 0&this.State.isInitialized)
 						{
 							this.Core.RenderRange(clientData,previousState,state,path,firstId,secondId,depth,GlobalContext);
 							topRow=(short)(this.Core.GetTopOffset(GlobalContext));
@@ -2574,17 +2574,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long result=(long)(0);
 			// A closed list always yields 0. Opening or closing therefore changes the checksum by
 			// itself, through the added 1.
-			if(this.ItemData.pff)
+			if(this.ItemData.isInitialized)
 			{
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,(long)(1),GlobalContext)&0xFFFFFFFF);
 				result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Core.GetUpdateCounter(GlobalContext),GlobalContext)&0xFFFFFFFF);
-				if(!(this.Data3.jkv == global.Visuelembase.Constants2.NullObject))
+				if(!(this.Data3.HeaderSlot == global.Visuelembase.Constants2.NullObject))
 				{
-					result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.jkv.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
+					result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.HeaderSlot.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 				}
-				if(!(this.Data3.pmw == global.Visuelembase.Constants2.NullObject))
+				if(!(this.Data3.RowSlot == global.Visuelembase.Constants2.NullObject))
 				{
-					result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.pmw.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
+					result=(long)(global.Visuelembase.VisuFctAddChecksum(result,this.Data3.RowSlot.GetChecksum(GlobalContext),GlobalContext)&0xFFFFFFFF);
 				}
 			}
 			return result;
@@ -2635,8 +2635,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Closing clears the open flag, the layout flag and the selection depth, and marks the
 			// input area dirty. The global redraw is needed only when the list may have been drawn
 			// above the box.
-			this.ItemData.pff=false;
-			this.State.qag=false;
+			this.ItemData.isInitialized=false;
+			this.State.IsSelected=false;
 			this.Data.InputData.afe.IsDirty=true;
 			this.RefreshState=(short)(0);
 			if(this.CanShowDropDown(GlobalContext))
@@ -2674,9 +2674,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// A press inside the closed box opens the list. The order matters: the items
 					// are synced before the visible region is computed, and the position is
 					// updated before ShowDialog uses that region.
-					if(global.Visuelembase.Cl(point,rect,GlobalContext)&!this.State.pff)
+					if(global.Visuelembase.Cl(point,rect,GlobalContext)&!this.State.isInitialized)
 					{
-						this.State.pff=true;
+						this.State.isInitialized=true;
 						this.Data.InputData.afe.IsDirty=true;
 						this.SyncItemsFromBuffer(GlobalContext);
 						region=this.GetVisibleElement(GlobalContext);
@@ -2690,7 +2690,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 						// The last-but-one flag tells the dialog whether the event sequence
 						// carries the ctq bit.
-						this.CaptionBox.ShowDialog(region,this.Data,this,this.ItemData.pfk,this.DropDownArrow,showAbove,this.Core,!((visuEvent.Sequence&global.Visuelembase.E.ctq) == 0L),true,GlobalContext);
+						this.CaptionBox.ShowDialog(region,this.Data,this,this.ItemData.zoomElement,this.DropDownArrow,showAbove,this.Core,!((visuEvent.Sequence&global.Visuelembase.E.ctq) == 0L),true,GlobalContext);
 						result=true;
 						global.Visuelembase.kiy(result,visuEvent,this.Data,this,GlobalContext);
 						// SelectionChanged makes the next IsMaskSet push the controller value into
@@ -2701,7 +2701,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							this.EditMode=(short)(1);
 						}
 					}
-					else if(this.State.pff)
+					else if(this.State.isInitialized)
 					{
 						this.IsVisible(GlobalContext);
 						result=true;
@@ -2779,19 +2779,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
-					this.State.qak=(short)(this.VisibleCount);
+					this.State.Item=(short)(this.VisibleCount);
 				}
 			}
 			if(this.IsHandlingInput)
 			{
 				// A pbc of 1 selects the dynamic font and colour slots, merged by jkw into the box
 				// and list styles. The arrow copies the box style.
-				if(this.Data3.pbc == 1)
+				if(this.Data3.Width == 1)
 				{
 					visuelembase.TextStyle textStyle=this.TextBox;
-					global.Visuelembase.jkw(this.Data3.jku,this.Data3.jkv,textStyle,GlobalContext);
+					global.Visuelembase.jkw(this.Data3.HeaderStyle,this.Data3.HeaderSlot,textStyle,GlobalContext);
 					visuelembase.TextStyle listStyle=this.ListBox;
-					global.Visuelembase.jkw(this.Data3.pmv,this.Data3.pmw,listStyle,GlobalContext);
+					global.Visuelembase.jkw(this.Data3.RowStyle,this.Data3.RowSlot,listStyle,GlobalContext);
 					this.ArrowBox=(visuelembase.TextStyle)(this.TextBox.__getDeepCopy(GlobalContext));
 					this.Core.IsSameState(this.TextBox,GlobalContext);
 				}
@@ -2808,7 +2808,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// applied value). A negative count hides the list and closes it. The count is
 					// capped at Core's page index. For example, a request of 10 with page index 6
 					// gives 6.
-					if(!(this.State.qak == this.VisibleRowCount)&!(this.Core.GetNoPageIndex(GlobalContext) == -1))
+					if(!(this.State.Item == this.VisibleRowCount)&!(this.Core.GetNoPageIndex(GlobalContext) == -1))
 					{
 						if(!(this.VisibleCount == this.VisibleRowCount))
 						{
@@ -2817,8 +2817,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if(this.VisibleRowCount < 0&!(this.VisibleCount == 0))
 						{
 							this.VisibleCount=(short)(0);
-							this.State.qak=(short)(0);
-							if(this.ItemData.pff)
+							this.State.Item=(short)(0);
+							if(this.ItemData.isInitialized)
 							{
 								this.IsVisible(GlobalContext);
 							}
@@ -2827,13 +2827,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							sizeChanged=true;
 							this.VisibleCount=(short)(this.VisibleRowCount);
-							this.State.qak=(short)(this.VisibleRowCount);
+							this.State.Item=(short)(this.VisibleRowCount);
 						}
 						if(this.Core.GetNoPageIndex(GlobalContext) < this.VisibleRowCount&!(this.VisibleCount == this.Core.GetNoPageIndex(GlobalContext)))
 						{
 							sizeChanged=true;
 							this.VisibleCount=(short)(this.Core.GetNoPageIndex(GlobalContext));
-							this.State.qak=(short)(this.Core.GetNoPageIndex(GlobalContext));
+							this.State.Item=(short)(this.Core.GetNoPageIndex(GlobalContext));
 						}
 					}
 				}
@@ -2877,7 +2877,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				this.IsEnabled=!this.Toggle.IsEnabled;
 				if(!this.IsEnabled)
 				{
-					if(this.State.pff)
+					if(this.State.isInitialized)
 					{
 						this.IsVisible(GlobalContext);
 					}
@@ -2887,10 +2887,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// follows the side chosen.
 			if(this.Data != global.Visuelembase.Constants2.NullObject && this.Data.GlobalData.ahn == 8)
 			{
-				this.State.pfg=this.ClipDropDownItems(this.Data,this.Core.BaseState.Extra2,this.State.pfk,GlobalContext);
+				this.State.isVisible=this.ClipDropDownItems(this.Data,this.Core.BaseState.Extra2,this.State.zoomElement,GlobalContext);
 				if(!this.IsDirectionMatched(GlobalContext))
 				{
-					if(this.State.pfg)
+					if(this.State.isVisible)
 					{
 						this.DropDownRect.Y=(short)(this.Core.BaseState.Y);
 					}
@@ -2899,7 +2899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						this.DropDownRect.Y=(short)(this.ItemRect.Y);
 					}
 					this.Core.UpdateClientBounds(GlobalContext);
-					this.IsExpanded=this.State.pfg;
+					this.IsExpanded=this.State.isVisible;
 				}
 			}
 			if(this.ValueSource != global.Visuelembase.Constants2.NullObject && global.Visuelembase.Commands.IsRunning)
@@ -2910,21 +2910,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if(!(this.State == global.Visuelembase.Constants2.NullObject))
 			{
 				BoolWrapper hasSelection=new BoolWrapper();
-				hasSelection.value=this.State.qai;
+				hasSelection.value=this.State.TextChanged;
 				this.Core.SyncClientBool(hasSelection,GlobalContext);
-				this.State.qai=hasSelection.value;
+				this.State.TextChanged=hasSelection.value;
 				ShortWrapper selectedValue=new ShortWrapper();
-				selectedValue.value=this.State.qaj;
+				selectedValue.value=this.State.Column;
 				this.Core.SyncClientShort(selectedValue,GlobalContext);
-				this.State.qaj=selectedValue.value;
+				this.State.Column=selectedValue.value;
 			}
 			if(this.EditMode == 0)
 			{
 				if(this.ValueSource != global.Visuelembase.Constants2.NullObject && this.ValueSource.IsGood(GlobalContext) && global.Visuelembase.Commands.IsRunning && this.Core.HasElements(GlobalContext))
 				{
-					if(!(this.Core.elements.onk[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
+					if(!(this.Core.elements.Columns[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
 					{
-						if(this.Core.elements.onk[(int)column].Children[0].EventHandler.IsValid(GlobalContext))
+						if(this.Core.elements.Columns[(int)column].Children[0].EventHandler.IsValid(GlobalContext))
 						{
 							value=(short)(__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(this.ValueSource.GetValue(GlobalContext))));
 							// When the value lies beyond the visible row count, each column's text
@@ -2932,7 +2932,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if(value > this.VisibleCount)
 							{
 								column=(short)(0);
-								while(!(column > this.Core.elements.lmn-1))
+								while(!(column > this.Core.elements.ColumnCount-1))
 								{
 									this.Core.ReadRowText(value,column,null,GlobalContext);
 									column+=1;
@@ -2947,13 +2947,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if(this.ColumnsPending)
 			{
 				column=(short)(0);
-				while(!(column > this.Core.elements.lmn-1))
+				while(!(column > this.Core.elements.ColumnCount-1))
 				{
-					if(!(this.Core.elements.onk[(int)column].Children == global.Visuelembase.Constants2.NullObject))
+					if(!(this.Core.elements.Columns[(int)column].Children == global.Visuelembase.Constants2.NullObject))
 					{
-						if(!(this.Core.elements.onk[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
+						if(!(this.Core.elements.Columns[(int)column].Children[0].EventHandler == global.Visuelembase.Constants2.NullObject))
 						{
-							this.Core.elements.onk[(int)column].Children[0].EventHandler.AssignString(this.Core.elements.onk[(int)column].pzi,GlobalContext);
+							this.Core.elements.Columns[(int)column].Children[0].EventHandler.AssignString(this.Core.elements.Columns[(int)column].pzi,GlobalContext);
 							this.ColumnsPending=false;
 						}
 					}
@@ -2973,11 +2973,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// The list body is painted only while it is open, enabled and has at least one visible
 			// row. ResetLayout runs once per opening, guarded by qag.
-			if(this.State.pff&this.IsEnabled&this.VisibleCount > 0)
+			if(this.State.isInitialized&this.IsEnabled&this.VisibleCount > 0)
 			{
-				if(!this.State.qag)
+				if(!this.State.IsSelected)
 				{
-					this.State.qag=true;
+					this.State.IsSelected=true;
 					this.Core.ResetLayout(GlobalContext);
 				}
 				if(!(this.ValueSource == global.Visuelembase.Constants2.NullObject))
@@ -3001,7 +3001,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			bool result=false;
-			if(this.State != global.Visuelembase.Constants2.NullObject && this.State.pff && this.CanShowDropDown(GlobalContext))
+			if(this.State != global.Visuelembase.Constants2.NullObject && this.State.isInitialized && this.CanShowDropDown(GlobalContext))
 			{
 				this.Core.AttachContent(batch,GlobalContext);
 			}
@@ -3030,12 +3030,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					this.SelectedIndex=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggj.GetString(),20,(LongWrapper)null,GlobalContext)));
 				}
-				if(this.Data3.pbc == 1)
+				if(this.Data3.Width == 1)
 				{
 					visuelembase.TextStyle textStyle=this.TextBox;
-					global.Visuelembase.jkw(this.Data3.jku,this.Data3.jkv,textStyle,GlobalContext);
+					global.Visuelembase.jkw(this.Data3.HeaderStyle,this.Data3.HeaderSlot,textStyle,GlobalContext);
 					visuelembase.TextStyle listStyle=this.ListBox;
-					global.Visuelembase.jkw(this.Data3.pmv,this.Data3.pmw,listStyle,GlobalContext);
+					global.Visuelembase.jkw(this.Data3.RowStyle,this.Data3.RowSlot,listStyle,GlobalContext);
 				}
 				else
 				{
@@ -3149,26 +3149,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
 					BoolWrapper hasSelection=new BoolWrapper();
-					hasSelection.value=this.State.qai;
+					hasSelection.value=this.State.TextChanged;
 					this.Core.SyncClientBool(hasSelection,GlobalContext);
-					this.State.qai=hasSelection.value;
+					this.State.TextChanged=hasSelection.value;
 					ShortWrapper selectedValue=new ShortWrapper();
-					selectedValue.value=this.State.qaj;
+					selectedValue.value=this.State.Column;
 					this.Core.SyncClientShort(selectedValue,GlobalContext);
-					this.State.qaj=selectedValue.value;
+					this.State.Column=selectedValue.value;
 				}
 				column=(short)(0);
 				// lmn is cut to the number of focused columns. This assumes the focused columns
 				// come first, since later loops index 0..lmn-1.
-				while(!(column > this.Core.elements.lmn-1))
+				while(!(column > this.Core.elements.ColumnCount-1))
 				{
-					if(this.Core.elements.onk[(int)column].IsFocused)
+					if(this.Core.elements.Columns[(int)column].IsFocused)
 					{
 						visibleColumns+=1;
 					}
 					column+=1;
 				}
-				this.Core.elements.lmn=(short)(visibleColumns);
+				this.Core.elements.ColumnCount=(short)(visibleColumns);
 				this.Core.Initialize(visualisation,GlobalContext);
 				this.StaticStateSet=false;
 				this.IsEnabled7=false;
@@ -3186,13 +3186,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(!(this.State == global.Visuelembase.Constants2.NullObject))
 				{
 					BoolWrapper hasSelection=new BoolWrapper();
-					hasSelection.value=this.State.qai;
+					hasSelection.value=this.State.TextChanged;
 					this.Core.SyncClientBool(hasSelection,GlobalContext);
-					this.State.qai=hasSelection.value;
+					this.State.TextChanged=hasSelection.value;
 					ShortWrapper selectedValue=new ShortWrapper();
-					selectedValue.value=this.State.qaj;
+					selectedValue.value=this.State.Column;
 					this.Core.SyncClientShort(selectedValue,GlobalContext);
-					this.State.qaj=selectedValue.value;
+					this.State.Column=selectedValue.value;
 				}
 			}
 			// A ClientDataSlot of -1 means no slot yet. In zl mode it is set to 0, which

@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public RangeSettings Layout;
 		public char[] RawTextBuffer;
 		public SizeSettings Selection;
-		public ValueBinding Bindings;
+		public PositionPair Bindings;
 		protected long ErrorCode = 0L;
 		protected String ErrorText = "???";
 		
@@ -124,7 +124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			DefaultItemSpacing = ((short) (20));
 			Layout = new RangeSettings(GlobalContext);
 			Selection = new SizeSettings(GlobalContext);
-			Bindings = new ValueBinding(GlobalContext);
+			Bindings = new PositionPair(GlobalContext);
 		}
 		
 		public override Object __getDeepCopy(IGlobalContext GlobalContext)
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			Layout = (RangeSettings)_from.Layout.__getDeepCopy(GlobalContext);
 			RawTextBuffer = _from.RawTextBuffer;
 			Selection = (SizeSettings)_from.Selection.__getDeepCopy(GlobalContext);
-			Bindings = (ValueBinding)_from.Bindings.__getDeepCopy(GlobalContext);
+			Bindings = (PositionPair)_from.Bindings.__getDeepCopy(GlobalContext);
 		}
 		
 		/// <summary>
@@ -1315,19 +1315,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = false;
 			CaptionBox.CloseDialog(Data, GlobalContext);
 			// Records that a row was highlighted before pla is cleared, so the change is not lost.
-			if (ComboState.pla > 0)
+			if (ComboState.rowCount > 0)
 			{
 				HasSelectionChange = true;
 			}
 
-			ItemData.pfh = false;
-			ItemData.pff = false;
-			ItemData.pfj = true;
-			ComboState.pla = 0;
+			ItemData.isEnabled = false;
+			ItemData.isInitialized = false;
+			ItemData.needsRedraw = true;
+			ComboState.rowCount = 0;
 			LastRowIndex = (short)-1;
 			// The fresh checksum is stored so that IsFlagSet does not see a change from this reset
 			// alone. NeedsRedraw then forces exactly one repaint.
-			ItemData.pfu = (long)(ComputeStateChecksum(GlobalContext) & 0xFFFFFFFF);
+			ItemData.currentTimestamp = (long)(ComputeStateChecksum(GlobalContext) & 0xFFFFFFFF);
 
 			NeedsRedraw = true;
 			// The overlay buffer is freed only when CanShowDropDown holds.
@@ -1607,9 +1607,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool HasPendingRedraw(IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			if (ComboState.pkw)
+			if (ComboState.scrollUp)
 			{
-				ComboState.pkw = false;
+				ComboState.scrollUp = false;
 				result = true;
 			}
 			return result;
@@ -1627,7 +1627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result = (long)(base.GetUpdateCounter(GlobalContext) & 0xFFFFFFFF);
 			textChecksum = (long)(globals.Visuelembase.Bn(TextBinding, LabelText, GlobalContext) & 0xFFFFFFFF);
 			result = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)result, (System.Int64)textChecksum, GlobalContext) & 0xFFFFFFFF);
-			if (ItemData.pff)
+			if (ItemData.isInitialized)
 			{
 				result = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)result, (System.Int64)((System.Int64) (1)), GlobalContext) & 0xFFFFFFFF);
 			}
@@ -1664,10 +1664,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				globals.Visuelembase.Bq(Data, target, itemRect, primaryId, secondaryId, level, GlobalContext);
 			}
-			ComboState.pla = (short)0;
+			ComboState.rowCount = (short)0;
 			RefreshState = (short)0;
 			target.Visualisation = Visualisation;
-			if (ItemData.pff)
+			if (ItemData.isInitialized)
 			{
 				IsVisible(GlobalContext);
 			}
@@ -1689,15 +1689,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				if (SourceMode == 1)
 				{
-					ComboState.pkv = (short)MinIndex;
+					ComboState.indexCurrentFirstRow = (short)MinIndex;
 				}
 				else if(SourceMode == 2)
 				{
-					ComboState.pkv = (short)(0);
+					ComboState.indexCurrentFirstRow = (short)(0);
 				}
 				else if(SourceMode == 3)
 				{
-					ComboState.pkv = (short)Selection.awj;
+					ComboState.indexCurrentFirstRow = (short)Selection.awj;
 				}
 				else if(SourceMode == 4)
 				{
@@ -1705,18 +1705,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// GetTextId(0) is not read on an empty list.
 					if (!((Object)ValueList == globals.Visuelembase.Constants2.NullObject) && ValueList.GetStatus(GlobalContext) > ((short) (0)))
 					{
-						ComboState.pkv = (short)(__ConversionFunctions.LINT_TO_INT(ValueList.GetTextId((System.Int16)((System.Int16) (0)), GlobalContext)));
+						ComboState.indexCurrentFirstRow = (short)(__ConversionFunctions.LINT_TO_INT(ValueList.GetTextId((System.Int16)((System.Int16) (0)), GlobalContext)));
 					}
 					else
 					{
 						// When the array is empty or missing, the start row falls back to 0.
 						if (!(ValueArray == globals.Visuelembase.Constants2.NullObject) & ValueCount > ((short) (0)))
 						{
-							ComboState.pkv = (short)(__ConversionFunctions.LINT_TO_INT(((long) (ValueArray.GetValue((System.Int32)((System.Int16) (0)))))));
+							ComboState.indexCurrentFirstRow = (short)(__ConversionFunctions.LINT_TO_INT(((long) (ValueArray.GetValue((System.Int32)((System.Int16) (0)))))));
 						}
 						else
 						{
-							ComboState.pkv = (short)((short) (0));
+							ComboState.indexCurrentFirstRow = (short)((short) (0));
 						}
 					}
 				}
@@ -1726,7 +1726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				ComboState.pkv = (short)Selection.awj;
+				ComboState.indexCurrentFirstRow = (short)Selection.awj;
 			}
 		}
 		/// <summary>
@@ -1740,7 +1740,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			float firstRow = 0;
 			short row = 0;
 			long currentValue = 0;
-			if (!ItemData.pfh)
+			if (!ItemData.isEnabled)
 			{
 					currentValue = ValueBinding.GetRawValue(GlobalContext);
 			
@@ -1761,7 +1761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									currentValue = ((long) (__ConversionFunctions.INT_TO_LINT(row)));
 									if (currentValue == ValueBinding.GetRawValue(GlobalContext))
 									{
-											ComboState.pla = (short)((short) (1));
+											ComboState.rowCount = (short)((short) (1));
 											break;
 									}
 							}
@@ -1771,7 +1771,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// is the 5th row (1-based).
 					if (currentValue > (MaxIndex - VisibleCount))
 					{
-							ComboState.pla = (short)(__ConversionFunctions.LINT_TO_INT((VisibleCount - (MaxIndex - currentValue))));
+							ComboState.rowCount = (short)(__ConversionFunctions.LINT_TO_INT((VisibleCount - (MaxIndex - currentValue))));
 							currentValue = (MaxIndex - VisibleCount + 1);
 					}
 					if (IsListBoxActive(GlobalContext))
@@ -1779,7 +1779,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							firstRow = (float)(__ConversionFunctions.LINT_TO_INT(currentValue));
 							ListBox2.azx.WriteValue((float)firstRow, Data, (int)0, GlobalContext);
 					}
-					ItemData.pfh = true;
+					ItemData.isEnabled = true;
 			}
 			return result;
 		}
@@ -1791,12 +1791,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			bool result = false;
-			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && (ItemData.pfl.pfn && !(ItemData.pfl.klq == -1))) 
+			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && (ItemData.status.isPressed && !(ItemData.status.selectedIndex == -1))) 
 				{
-					Data.PaintBuffer.byf(ItemData.pfl.klq, GlobalContext);
-					Data.Timer.evf(ItemData.pfl.klq, GlobalContext);
-					ItemData.pfl.klq = (short)((short) (-1));
-					ItemData.pfl.pfn = false;
+					Data.PaintBuffer.byf(ItemData.status.selectedIndex, GlobalContext);
+					Data.Timer.evf(ItemData.status.selectedIndex, GlobalContext);
+					ItemData.status.selectedIndex = (short)((short) (-1));
+					ItemData.status.isPressed = false;
 				}
 			return result;
 		}
@@ -1818,7 +1818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool IsReadyState(IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			if (ItemData.pff)
+			if (ItemData.isInitialized)
 			{
 				IsVisible(GlobalContext);
 			}
@@ -1838,10 +1838,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			if ((!(ClientDataId == -1)) | (!globals.Visuelembase.Commands.IsRunning))
 			{
 					ItemData = ComboState;
-					if (!ComboState.pky)
+					if (!ComboState.isScrolling)
 					{
-							ComboState.pkx = true;
-							ComboState.pky = true;
+							ComboState.scrollDown = true;
+							ComboState.isScrolling = true;
 					}
 			}
 			
@@ -1931,13 +1931,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			short result = 0;
 			short lastRow = 0;
-			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.pfl.pfn)
+			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.status.isPressed)
 			{
-				lastRow = (short)(ItemData.pfl.pfs);
+				lastRow = (short)(ItemData.status.width);
 			}
 			else
 			{
-				lastRow = (short)((short)(ComboState.pkv + VisibleCount - ((short) (1))));
+				lastRow = (short)((short)(ComboState.indexCurrentFirstRow + VisibleCount - ((short) (1))));
 			}
 			result = lastRow;
 			return result;
@@ -1952,7 +1952,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = false;
 			bool overlayActive = false;
 			
-			ItemData.pff = true;
+			ItemData.isInitialized = true;
 			UpdateDropDownPosition(GlobalContext);
 			if (CanShowDropDown(GlobalContext))
 			{
@@ -1960,26 +1960,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							overlayActive = true;
 							UpdateOverlay(true, GlobalContext);
-							ItemData.pfl.pfo = true;
+							ItemData.status.isActive = true;
 					}
 			}
 			Data.InputData.afe.IsDirty = true;
-			CaptionBox.ShowDialog(rect, Data, this, ItemData.pfk, DropDownArrow, overlayActive, null, withModifier, true, GlobalContext);
+			CaptionBox.ShowDialog(rect, Data, this, ItemData.zoomElement, DropDownArrow, overlayActive, null, withModifier, true, GlobalContext);
 			SavedClipRegion = Data.GlobalData.ChartMath.rw(GlobalContext);
 			UsesSavedClip = true;
 			SyncItemsFromBuffer(GlobalContext);
 			if (!((Object)Data == globals.Visuelembase.Constants2.NullObject))
 			{
-					ItemData.pfg = ClipDropDownItems(Data, (short)((short)(VisibleCount * ScrollIndex)), ItemData.pfk, GlobalContext);
+					ItemData.isVisible = ClipDropDownItems(Data, (short)((short)(VisibleCount * ScrollIndex)), ItemData.zoomElement, GlobalContext);
 					if (ComboState.pld)
 					{
 							// Lays the scroll list out again when the open direction changed since
 							// the last layout.
-							if ((!(IsExpanded)) & ItemData.pfg | IsExpanded & !ItemData.pfg)
+							if ((!(IsExpanded)) & ItemData.isVisible | IsExpanded & !ItemData.isVisible)
 							{
 									ListBox2.Position.Y = (short)((short) (1));
 									ListBox2.khi(GlobalContext);
-									IsExpanded = ItemData.pfg;
+									IsExpanded = ItemData.isVisible;
 							}
 					}
 			}
@@ -1992,7 +1992,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public virtual bool CommitEdit(IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			if (ItemData.pff)
+			if (ItemData.isInitialized)
 			{
 				IsVisible(GlobalContext);
 				result = true;
@@ -2087,25 +2087,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			Data.GlobalData.ChartMath.OnVisualChanged(visualSize, GlobalContext);
 		
-			if (ItemData.pfi)
+			if (ItemData.hasFocus)
 			{
 					// A size change of more than one step in any direction closes the open list.
 					if (!IsNeighbourCell(size, GlobalContext))
 					{
-							ComboState.pkz = (cmpvisuhandler.VisuPoint)(size.__getDeepCopy(GlobalContext));
-							ItemData.pfk = (ZoomableElement)(zoom.__getDeepCopy(GlobalContext));
+							ComboState.scrollPosition = (cmpvisuhandler.VisuPoint)(size.__getDeepCopy(GlobalContext));
+							ItemData.zoomElement = (ZoomableElement)(zoom.__getDeepCopy(GlobalContext));
 							CommitEdit(GlobalContext);
 					}
 			}
 			else
 			{
-					ItemData.pfg = ClipDropDownItems(Data, (short)((short)(VisibleCount * ScrollIndex)), ItemData.pfk, GlobalContext);
+					ItemData.isVisible = ClipDropDownItems(Data, (short)((short)(VisibleCount * ScrollIndex)), ItemData.zoomElement, GlobalContext);
 					ListBox2.Position.Y = (short)((short) (1));
 					ListBox2.khi(GlobalContext);
-					IsExpanded = ItemData.pfg;
-					ComboState.pkz = (cmpvisuhandler.VisuPoint)(size.__getDeepCopy(GlobalContext));
-					ItemData.pfk = (ZoomableElement)(zoom.__getDeepCopy(GlobalContext));
-					ItemData.pfi = true;
+					IsExpanded = ItemData.isVisible;
+					ComboState.scrollPosition = (cmpvisuhandler.VisuPoint)(size.__getDeepCopy(GlobalContext));
+					ItemData.zoomElement = (ZoomableElement)(zoom.__getDeepCopy(GlobalContext));
+					ItemData.hasFocus = true;
 			}
 			
 			globals.Visuelembase.Hj(ItemRect, area, GlobalContext);
@@ -2239,7 +2239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			else
 			{
 					listRect = (ShapePoint)(ItemRect.__getDeepCopy(GlobalContext));
-					if (!ItemData.pfg)
+					if (!ItemData.isVisible)
 					{
 							listRect.Y = (short)((short)(listRect.Y + ItemRect.Extra2 + ((short) (2))));
 					}
@@ -2315,7 +2315,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			area = (ChildSlots)(area.__getDeepCopy(GlobalContext));
 			bool result = false;
-			result = Data.GlobalData.ChartMath.rb(area, Data, GlobalContext) | ItemData.pfl.pfo;
+			result = Data.GlobalData.ChartMath.rb(area, Data, GlobalContext) | ItemData.status.isActive;
 			return result;
 		}
 		/// <summary>
@@ -2326,56 +2326,56 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public virtual bool IsNeighbourCell(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			result = ((ComboState.pkz.X == point.X));
-			result = result & (ComboState.pkz.Y == point.Y);
+			result = ((ComboState.scrollPosition.X == point.X));
+			result = result & (ComboState.scrollPosition.Y == point.Y);
 			if (result)
 			{
 					return result;
 			}
 			else
 			{
-					result = (ComboState.pkz.X + ((short) (1)) == point.X);
-					result = result & (ComboState.pkz.Y == point.Y);
+					result = (ComboState.scrollPosition.X + ((short) (1)) == point.X);
+					result = result & (ComboState.scrollPosition.Y == point.Y);
 					if (result)
 					{
 							return result;
 					}
 					else
 					{
-							result = (ComboState.pkz.X == point.X);
-							result = result & (ComboState.pkz.Y + ((short) (1)) == point.Y);
+							result = (ComboState.scrollPosition.X == point.X);
+							result = result & (ComboState.scrollPosition.Y + ((short) (1)) == point.Y);
 							if (result)
 							{
 									return result;
 							}
 							else
 							{
-									result = (ComboState.pkz.X + ((short) (1)) == point.X);
-									result = result & (ComboState.pkz.Y + ((short) (1)) == point.Y);
+									result = (ComboState.scrollPosition.X + ((short) (1)) == point.X);
+									result = result & (ComboState.scrollPosition.Y + ((short) (1)) == point.Y);
 									if (result)
 									{
 											return result;
 									}
 									else
 									{
-											result = (ComboState.pkz.X - ((short) (1)) == point.X);
-											result = result & (ComboState.pkz.Y == point.Y);
+											result = (ComboState.scrollPosition.X - ((short) (1)) == point.X);
+											result = result & (ComboState.scrollPosition.Y == point.Y);
 											if (result)
 											{
 													return result;
 											}
 											else
 											{
-													result = (ComboState.pkz.X == point.X);
-													result = result & (ComboState.pkz.Y - ((short) (1)) == point.Y);
+													result = (ComboState.scrollPosition.X == point.X);
+													result = result & (ComboState.scrollPosition.Y - ((short) (1)) == point.Y);
 													if (result)
 													{
 															return result;
 													}
 													else
 													{
-															result = (ComboState.pkz.X - ((short) (1)) == point.X);
-															result = result & (ComboState.pkz.Y - ((short) (1)) == point.Y);
+															result = (ComboState.scrollPosition.X - ((short) (1)) == point.X);
+															result = result & (ComboState.scrollPosition.Y - ((short) (1)) == point.Y);
 															if (result)
 															{
 																	return result;
@@ -2420,7 +2420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			globals.Visuelembase.Bi(area, 0, 0, 1, 1, GlobalContext);
 			if ((flags & ((long) (2))) != ((long) (0)))
 			{
-					if (ItemData.pff & IsEnabled & RedrawIfChanged(flags, area, GlobalContext))
+					if (ItemData.isInitialized & IsEnabled & RedrawIfChanged(flags, area, GlobalContext))
 					{
 							
 							frame = globals.Visuelembase.Cpi(area, GlobalContext);
@@ -2531,9 +2531,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 									ListBox2.Paint((long)(flags | ((long) (16))), GlobalContext);
 							}
-							if (IsPendingDraw & (ComboState.pla > ((short) (0))))
+							if (IsPendingDraw & (ComboState.rowCount > ((short) (0))))
 							{
-									selectedRow = (short)ComboState.pla;
+									selectedRow = (short)ComboState.rowCount;
 									selectedRect = GetItemRect((short)(selectedRow - ((short) (1))), GlobalContext);
 									globals.Visuelembase.Hj(selectedRect, area, GlobalContext);
 									highlightArea = (ChildSlots)(area.__getDeepCopy(GlobalContext));
@@ -2554,9 +2554,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			point = GetVisuHandle(GlobalContext);
 			
-			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.pfl.pfn)
+			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.status.isPressed)
 			{
-					point.Y = (short)(ItemData.pfl.pfp.Extra2);
+					point.Y = (short)(ItemData.status.position.Extra2);
 			}
 			result = (cmpvisuhandler.VisuPoint)(point);
 			return result;
@@ -2575,12 +2575,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			textChecksum = (long)(globals.Visuelembase.Bn(TextBinding, LabelText, GlobalContext) & 0xFFFFFFFF);
 			
 			checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)textChecksum, GlobalContext) & 0xFFFFFFFF);
-			if (ItemData.pff)
+			if (ItemData.isInitialized)
 			{
 					checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)((System.Int64) (1)), GlobalContext) & 0xFFFFFFFF);
 					if (!((Object)ComboState == globals.Visuelembase.Constants2.NullObject))
 					{
-							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)(__ConversionFunctions.INT_TO_DWORD((System.Int16)ComboState.pla)), GlobalContext) & 0xFFFFFFFF);
+							checksum = (long)(globals.Visuelembase.VisuFctAddChecksum((System.Int64)checksum, (System.Int64)(__ConversionFunctions.INT_TO_DWORD((System.Int16)ComboState.rowCount)), GlobalContext) & 0xFFFFFFFF);
 					}
 					if (!((Object)Bindings.jkv == globals.Visuelembase.Constants2.NullObject))
 					{
@@ -2625,11 +2625,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			short bottomOffset = 0;
 			short firstValue = 0;
 			short lastRow = 0;
-			if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && !ItemData.pfl.pfn)
+			if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && !ItemData.status.isPressed)
 			{
-					if (ItemData.pfl.klq == -1)
+					if (ItemData.status.selectedIndex == -1)
 					{
-							ItemData.pfl.klq = Data.Timer.eve(GlobalContext);
+							ItemData.status.selectedIndex = Data.Timer.eve(GlobalContext);
 					}
 					
 					lastRow = GetLastVisibleRow(GlobalContext);
@@ -2640,7 +2640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							spaceAbove = (short)(__ConversionFunctions.REAL_TO_INT((float)(globals.Visuelembase.Commands.Gain)) * GetVisibleCount(GlobalContext) * rowHeight + viewHeight - Data.GlobalData.ChartMath.ForwardLevel((System.Int16)((short)(ItemRect.Y + ItemRect.Extra2)), GlobalContext));
 							
-							spaceBelow = (short)(__ConversionFunctions.REAL_TO_INT((float)(globals.Visuelembase.Commands.Gain)) * GetVisibleCount(GlobalContext) * rowHeight + Data.GlobalData.ChartMath.ForwardLevel((System.Int16)((short)(ItemRect.Y + ItemRect.Extra2)), GlobalContext) + (lastRow - ComboState.pkv + ((short) (1))) * rowHeight);
+							spaceBelow = (short)(__ConversionFunctions.REAL_TO_INT((float)(globals.Visuelembase.Commands.Gain)) * GetVisibleCount(GlobalContext) * rowHeight + Data.GlobalData.ChartMath.ForwardLevel((System.Int16)((short)(ItemRect.Y + ItemRect.Extra2)), GlobalContext) + (lastRow - ComboState.indexCurrentFirstRow + ((short) (1))) * rowHeight);
 					}
 					else
 					{
@@ -2648,9 +2648,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							
 							spaceBelow = (short)((short)(__ConversionFunctions.REAL_TO_INT((float)(((long) (1)) + globals.Visuelembase.Commands.Gain))) * GetVisibleCount(GlobalContext) * rowHeight);
 					}
-					offsetAbove = Data.GlobalData.ChartMath.ForwardCount((System.Int16)((short)((ComboState.pkv - firstValue) * ScrollIndex + ItemData.pfl.pfq)), GlobalContext);
+					offsetAbove = Data.GlobalData.ChartMath.ForwardCount((System.Int16)((short)((ComboState.indexCurrentFirstRow - firstValue) * ScrollIndex + ItemData.status.offsetX)), GlobalContext);
 					
-					offsetBelow = Data.GlobalData.ChartMath.ForwardCount((System.Int16)((short)((GetVisibleCount(GlobalContext) - (lastRow - firstValue + ((short) (1)))) * ScrollIndex - ItemData.pfl.pfq)), GlobalContext);
+					offsetBelow = Data.GlobalData.ChartMath.ForwardCount((System.Int16)((short)((GetVisibleCount(GlobalContext) - (lastRow - firstValue + ((short) (1)))) * ScrollIndex - ItemData.status.offsetX)), GlobalContext);
 					
 					// When the offset above fits in the available space, the list starts exactly
 					// on a row. Otherwise it is cut at spaceAbove, and pfr holds how far into a
@@ -2659,7 +2659,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							topOffset = (short)(offsetAbove);
 							
-							ItemData.pfl.pfr = (short)((short) (0));
+							ItemData.status.offsetY = (short)((short) (0));
 					}
 					else
 					{
@@ -2668,26 +2668,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							// Remainder within a row, kept in 0..ScrollIndex-1 by the double
 							// modulo. Example with ScrollIndex 20 and a difference of 45: (20 - 5)
 							// % 20 = 15.
-							ItemData.pfl.pfr = (short)((short)((ScrollIndex - (Data.GlobalData.ChartMath.ForwardCode((System.Int16)(topOffset), GlobalContext) - ItemData.pfl.pfq) % ScrollIndex) % ScrollIndex));
+							ItemData.status.offsetY = (short)((short)((ScrollIndex - (Data.GlobalData.ChartMath.ForwardCode((System.Int16)(topOffset), GlobalContext) - ItemData.status.offsetX) % ScrollIndex) % ScrollIndex));
 					}
 					bottomOffset = System.Math.Min((System.Int16)offsetBelow, (System.Int16)spaceBelow);
 					
-					ItemData.pfl.pfp.X = (short)((short) (0));
-					ItemData.pfl.pfp.Y = (short)(topOffset);
+					ItemData.status.position.X = (short)((short) (0));
+					ItemData.status.position.Y = (short)(topOffset);
 					// The first buffered row is never above firstValue. The last buffered row is
 					// never past one page after firstValue.
-					ItemData.pfl.nsu = (short)(System.Math.Max((System.Int16)firstValue, (System.Int16)((short)(ComboState.pkv - (topOffset - Data.GlobalData.ChartMath.ForwardCount((System.Int16)(ItemData.pfl.pfq), GlobalContext) + rowHeight) / rowHeight))));
+					ItemData.status.height = (short)(System.Math.Max((System.Int16)firstValue, (System.Int16)((short)(ComboState.indexCurrentFirstRow - (topOffset - Data.GlobalData.ChartMath.ForwardCount((System.Int16)(ItemData.status.offsetX), GlobalContext) + rowHeight) / rowHeight))));
 					
-					ItemData.pfl.pfs = (short)(System.Math.Min((System.Int16)((short)(firstValue + GetVisibleCount(GlobalContext) - ((short) (1)))), (System.Int16)((short)(lastRow + (bottomOffset + rowHeight) / rowHeight))));
+					ItemData.status.width = (short)(System.Math.Min((System.Int16)((short)(firstValue + GetVisibleCount(GlobalContext) - ((short) (1)))), (System.Int16)((short)(lastRow + (bottomOffset + rowHeight) / rowHeight))));
 					
-					ItemData.pfl.pfp.Extra1 = (short)(Data.GlobalData.ChartMath.ForwardIndex((System.Int16)(ItemRect.Extra1), GlobalContext));
-					ItemData.pfl.pfp.Extra2 = (short)((short)(bottomOffset + topOffset + (lastRow - ComboState.pkv + ((short) (1))) * rowHeight));
-					Data.PaintBuffer.byc(ItemData.pfl.klq, (short)(ItemData.pfl.pfp.Extra1), (short)(ItemData.pfl.pfp.Extra2), (long)(((long) (1))), GlobalContext);
+					ItemData.status.position.Extra1 = (short)(Data.GlobalData.ChartMath.ForwardIndex((System.Int16)(ItemRect.Extra1), GlobalContext));
+					ItemData.status.position.Extra2 = (short)((short)(bottomOffset + topOffset + (lastRow - ComboState.indexCurrentFirstRow + ((short) (1))) * rowHeight));
+					Data.PaintBuffer.byc(ItemData.status.selectedIndex, (short)(ItemData.status.position.Extra1), (short)(ItemData.status.position.Extra2), (long)(((long) (1))), GlobalContext);
 					// pfn is set only when a buffer handle exists, so a failed allocation leaves
 					// the overlay off and it is tried again on the next call.
-					if (!(ItemData.pfl.klq == -1))
+					if (!(ItemData.status.selectedIndex == -1))
 					{
-							ItemData.pfl.pfn = true;
+							ItemData.status.isPressed = true;
 							result = true;
 					}
 			}
@@ -2720,15 +2720,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			ZoomableElement zoom = new ZoomableElement(GlobalContext);
 			
-			if ((!((Object)target == globals.Visuelembase.Constants2.NullObject) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.pfl.pfn)
+			if ((!((Object)target == globals.Visuelembase.Constants2.NullObject) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.status.isPressed)
 			{
-					zoom.SetWithDivisors(((float) (0)), ((float) (0)), (float)(ItemData.pfk.ScaleX), (float)(ItemData.pfk.ScaleY), (float)(ItemData.pfk.GainX), (float)(ItemData.pfk.GainY), GlobalContext);
+					zoom.SetWithDivisors(((float) (0)), ((float) (0)), (float)(ItemData.zoomElement.ScaleX), (float)(ItemData.zoomElement.ScaleY), (float)(ItemData.zoomElement.GainX), (float)(ItemData.zoomElement.GainY), GlobalContext);
 					
 					ClipRegion = Data.GlobalData.ChartMath.ss(zoom, GlobalContext);
 					
-					target.byi(ItemData.pfl.byj, (short)((short) (0)), ItemData.pfl.klq, true, false, ItemData.pfl.pfp.X, ItemData.pfl.pfp.Y, GlobalContext);
-					target.byg(ItemData.pfl.klq, GlobalContext);
-					if (ItemData.pfl.pfo)
+					target.byi(ItemData.status.flags, (short)((short) (0)), ItemData.status.selectedIndex, true, false, ItemData.status.position.X, ItemData.status.position.Y, GlobalContext);
+					target.byg(ItemData.status.selectedIndex, GlobalContext);
+					if (ItemData.status.isActive)
 					{
 							Data.GlobalData.bx.bzv(GlobalContext);
 					}
@@ -2770,10 +2770,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			ElementLook look = new ElementLook(GlobalContext);
 			
 			checksum = (long)(ComputeStateChecksum(GlobalContext) & 0xFFFFFFFF);
-			if (!(checksum == ItemData.pfu) | HasPendingRedraw(GlobalContext) | NeedsRedraw)
+			if (!(checksum == ItemData.currentTimestamp) | HasPendingRedraw(GlobalContext) | NeedsRedraw)
 			{
 					NeedsRedraw = false;
-					ItemData.pfu = (long)(checksum & 0xFFFFFFFF);
+					ItemData.currentTimestamp = (long)(checksum & 0xFFFFFFFF);
 					if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
 					{
 							hasClip = true;
@@ -2795,7 +2795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 					// The element clip applies only while the list is closed; an open list can
 					// draw outside it.
-					if (hasClip & !ItemData.pff)
+					if (hasClip & !ItemData.isInitialized)
 					{
 							region = (VisuRectangle)(globals.Visuelembase.Cd(region, clipRect, GlobalContext));
 					}
@@ -2803,17 +2803,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					Data.GlobalData.bx.tf(region, GlobalContext);
 					if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject))
 					{
-							VisuRectangle previousRegion = ItemData.pfv;
+							VisuRectangle previousRegion = ItemData.bounds;
 							VisuRectangle currentRegion = region;
 							
 							bool isSame = globals.Visuelembase.Ca(previousRegion, currentRegion, GlobalContext);
 							if (!isSame)
 							{
-									globals.Visuelembase.Bu(ItemData.pfv, frameWidth, GlobalContext);
-									Data.GlobalData.bx.tf(ItemData.pfv, GlobalContext);
+									globals.Visuelembase.Bu(ItemData.bounds, frameWidth, GlobalContext);
+									Data.GlobalData.bx.tf(ItemData.bounds, GlobalContext);
 							}
 							
-							ItemData.pfv = (VisuRectangle)(region.__getDeepCopy(GlobalContext));
+							ItemData.bounds = (VisuRectangle)(region.__getDeepCopy(GlobalContext));
 					}
 			}
 			return result;
@@ -2949,7 +2949,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// position is rebuilt from the source mode.
 			showsAll = (VisibleCount == 0) | (VisibleCount >= VisibleItemCount);
 			lastFirstRow = (short)((short)(MinIndex + VisibleItemCount - VisibleCount));
-			beyondEnd = (ComboState.pkv > lastFirstRow);
+			beyondEnd = (ComboState.indexCurrentFirstRow > lastFirstRow);
 			if (showsAll)
 			{
 					ApplyScrollPosition(GlobalContext);
@@ -2958,7 +2958,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					if (beyondEnd)
 					{
-							ComboState.pkv = (short)(lastFirstRow);
+							ComboState.indexCurrentFirstRow = (short)(lastFirstRow);
 					}
 			}
 			// plb and plc hold the awj/awk limits from the last call. A change in either limit
@@ -2966,10 +2966,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// limits are stored.
 			if (!(ComboState.plb == Selection.awj) | !(ComboState.plc == Selection.awk))
 			{
-					ComboState.pkw = true;
+					ComboState.scrollUp = true;
 					ApplyScrollPosition(GlobalContext);
 					CommitEdit(GlobalContext);
-					ComboState.pfl.pfq = (short)((short) (0));
+					ComboState.status.offsetX = (short)((short) (0));
 			}
 			ComboState.plb = (short)Selection.awj;
 			ComboState.plc = (short)Selection.awk;
@@ -2991,7 +2991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long itemValue = 0;
 			short rowCount = 0;
 			result = false;
-			if (!Toggle.IsEnabled & !Toggle.IsFocused & ItemData.pff)
+			if (!Toggle.IsEnabled & !Toggle.IsFocused & ItemData.isInitialized)
 			{
 					point = globals.Visuelembase.Bv(visuEvent, GlobalContext);
 					
@@ -3021,7 +3021,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 					}
 					VisuEvent dragEvent = visuEvent;
-					bool isDrag = globals.Visuelembase.hpz(ItemData.pfl.byj, dragEvent, GlobalContext);
+					bool isDrag = globals.Visuelembase.hpz(ItemData.status.flags, dragEvent, GlobalContext);
 					if (isDrag)
 					{
 							VisuEvent moveEvent = visuEvent;
@@ -3054,10 +3054,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									
 											if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject))
 											{
-													rowRect.Y = (short)((short)(rowRect.Y - ItemData.pfl.pfq));
+													rowRect.Y = (short)((short)(rowRect.Y - ItemData.status.offsetX));
 													// A partly scrolled list shows one extra partial
 													// row, so it gets one more hit test.
-													if (!(ItemData.pfl.pfq == 0))
+													if (!(ItemData.status.offsetX == 0))
 													{
 															rowCount = (short)((short)(VisibleCount + ((short) (1))));
 													}
@@ -3072,7 +3072,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													globals.Visuelembase.Hj(rowRect, rowArea, GlobalContext);
 													// The clicked row's item is its row number plus the
 													// first row ComboState.pkv.
-													index = (short)(row + ComboState.pkv);
+													index = (short)(row + ComboState.indexCurrentFirstRow);
 													if (globals.Visuelembase.Cl(point, rowArea, GlobalContext))
 													{
 															CopyItemArrays(GlobalContext);
@@ -3136,17 +3136,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			VisuRectangle bounds = new VisuRectangle(GlobalContext);
 			ZoomableElement savedZoom = new ZoomableElement(GlobalContext);
 
-			if ((ItemData.pff & ComboState.pld) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && !IsListBoxActive(GlobalContext))
+			if ((ItemData.isInitialized & ComboState.pld) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && !IsListBoxActive(GlobalContext))
 			{
 					if (globals.Visuelembase.kus(this, GlobalContext))
 					{
-							ItemData.pfl.byj = -1;
+							ItemData.status.flags = -1;
 							return result;
 					}
 					
 					if ((renderHandler = batch as IRenderHandler) != null)
 					{
-							savedZoom = Data.GlobalData.ChartMath.ss(ItemData.pfk, GlobalContext);
+							savedZoom = Data.GlobalData.ChartMath.ss(ItemData.zoomElement, GlobalContext);
 							
 							bounds = Data.GlobalData.ChartMath.sw(GetItemBounds(GlobalContext), GlobalContext);
 							Data.GlobalData.ChartMath.ss(savedZoom, GlobalContext);
@@ -3156,24 +3156,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									globals.Visuelembase.gnl(bounds, (short)((short) (1)), (short)((short) (1)), (short)((short) (0)), (short)((short) (1)), GlobalContext);
 							}
 							
-							ItemData.pfl.byj = renderHandler.ComputeDrawResult(1, bounds, false, GlobalContext);
-							if (ItemData.pfl.byj == -1)
+							ItemData.status.flags = renderHandler.ComputeDrawResult(1, bounds, false, GlobalContext);
+							if (ItemData.status.flags == -1)
 							{
 									return result;
 							}
 							renderHandler.HandleRender(bounds, false, GlobalContext);
-							valueState.Point.Y = (short)(-Data.GlobalData.ChartMath.ForwardCode((System.Int16)(ItemData.pfl.pfp.Y), GlobalContext));
+							valueState.Point.Y = (short)(-Data.GlobalData.ChartMath.ForwardCode((System.Int16)(ItemData.status.position.Y), GlobalContext));
 							
 							valueState.Scale = (float)(((long) (1)));
-							size.X = (short)(Data.GlobalData.ChartMath.ForwardLimit((System.Int16)(ItemData.pfl.pfp.Extra1), GlobalContext));
+							size.X = (short)(Data.GlobalData.ChartMath.ForwardLimit((System.Int16)(ItemData.status.position.Extra1), GlobalContext));
 							
-							size.Y = (short)(Data.GlobalData.ChartMath.ForwardCode((System.Int16)(ItemData.pfl.pfp.Extra2), GlobalContext));
+							size.Y = (short)(Data.GlobalData.ChartMath.ForwardCode((System.Int16)(ItemData.status.position.Extra2), GlobalContext));
 							
 							batch.DrawZoomed(GetItemBounds(GlobalContext), size, valueState, GlobalContext);
 							
-							if (ItemData.pfl.pfn)
+							if (ItemData.status.isPressed)
 							{
-									renderHandler.CheckDrawState((short)0, ItemData.pfl.klq, true, false, ItemData.pfl.pfp.X, ItemData.pfl.pfp.Y, GlobalContext);
+									renderHandler.CheckDrawState((short)0, ItemData.status.selectedIndex, true, false, ItemData.status.position.X, ItemData.status.position.Y, GlobalContext);
 							}
 					}
 			}
@@ -3233,7 +3233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 									else
 									{
-											if (((index > ((short) (0))) && ItemData.pff))
+											if (((index > ((short) (0))) && ItemData.isInitialized))
 											{
 													rowRect = (ShapePoint)(GetRowRect((short)(index - ((short) (1))), GlobalContext));
 													
@@ -3340,22 +3340,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long result = 0;
 			float firstRow = 0;
 			result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
-			if (!ItemData.pfg)
+			if (!ItemData.isVisible)
 			{
 					if (RefreshState == 0)
 					{
-							if (ComboState.pla < VisibleCount)
+							if (ComboState.rowCount < VisibleCount)
 							{
-									ComboState.pla = (short)(ComboState.pla + ((short) (1)));
+									ComboState.rowCount = (short)(ComboState.rowCount + ((short) (1)));
 							}
 					}
 					else
 					{
 							if (RefreshState == 2)
 							{
-									if (ComboState.pla < VisibleCount)
+									if (ComboState.rowCount < VisibleCount)
 									{
-											ComboState.pla = (short)(ComboState.pla + ((short) (1)));
+											ComboState.rowCount = (short)(ComboState.rowCount + ((short) (1)));
 									}
 									else
 									{
@@ -3374,20 +3374,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					if (RefreshState == 0)
 					{
-							ComboState.pla = (short)VisibleCount;
+							ComboState.rowCount = (short)VisibleCount;
 					}
 					else
 					{
 							if (RefreshState == 2)
 							{
-									if ((ComboState.pla == 1) & IsListBoxActive(GlobalContext))
+									if ((ComboState.rowCount == 1) & IsListBoxActive(GlobalContext))
 									{
 											firstRow = (float)(ListBox2.azx.GetValue(GlobalContext) - (double)1);
 											ListBox2.azx.WriteValue((float)firstRow, Data, (int)0, GlobalContext);
 									}
 									else
 									{
-											ComboState.pla = (short)(ComboState.pla - ((short) (1)));
+											ComboState.rowCount = (short)(ComboState.rowCount - ((short) (1)));
 									}
 							}
 					}
@@ -3435,9 +3435,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					// Rows are shifted up by the sub-row remainder pfr, so a list cut partway
 					// through a row lines up with the overlay.
-					rowRect.Y = (short)((short)(rowRect.Y - ItemData.pfl.pfr));
-					textRect.Y = (short)((short)(textRect.Y - ItemData.pfl.pfr));
-					prefixRect.Y = (short)((short)(prefixRect.Y - ItemData.pfl.pfr));
+					rowRect.Y = (short)((short)(rowRect.Y - ItemData.status.offsetY));
+					textRect.Y = (short)((short)(textRect.Y - ItemData.status.offsetY));
+					prefixRect.Y = (short)((short)(prefixRect.Y - ItemData.status.offsetY));
 			}
 			row = __getFirstVisibleRow(GlobalContext);
 
@@ -3456,7 +3456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					// With an overlay, the stripe follows the row number. Without one it toggles
 					// from false, so the first row drawn gets the odd colour.
-					if (ItemData.pfl.pfn)
+					if (ItemData.status.isPressed)
 					{
 							isEven = (row) % ((int)((short) (2))) == ((short) (0));
 					}
@@ -3662,24 +3662,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (!((Object)ItemData == ((__GlobalContext)GlobalContext).Visuelembase.Constants2.NullObject))
 			{
-					offset = (short)((short)(ItemData.pfl.pfq + delta));
+					offset = (short)((short)(ItemData.status.offsetX + delta));
 					
 					// C# integer division truncates toward zero. Example with ScrollIndex 20, pfq
 					// 5 and delta -12: offset is -7, so rows is 0 and pfq is -7 before the fix-up
 					// below.
 					rows = (short)((short)(offset / ScrollIndex));
 					
-					ComboState.pkv = (short)(ComboState.pkv + rows);
+					ComboState.indexCurrentFirstRow = (short)(ComboState.indexCurrentFirstRow + rows);
 					
-					ItemData.pfl.pfq = (short)((short)(offset % ScrollIndex));
+					ItemData.status.offsetX = (short)((short)(offset % ScrollIndex));
 					// A negative remainder is moved into range by borrowing one row. In the
 					// example, pfq becomes -7 + 20 = 13 and pkv drops by 1, so the net shift is
 					// still -12 pixels.
-					if ((ItemData.pfl.pfq < 0))
+					if ((ItemData.status.offsetX < 0))
 					{
-							ItemData.pfl.pfq = (short)(ItemData.pfl.pfq + ScrollIndex);
+							ItemData.status.offsetX = (short)(ItemData.status.offsetX + ScrollIndex);
 							
-							ComboState.pkv = (short)(ComboState.pkv - ((short) (1)));
+							ComboState.indexCurrentFirstRow = (short)(ComboState.indexCurrentFirstRow - ((short) (1)));
 					}
 			}
 		}
@@ -3717,13 +3717,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = false;
 			if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject))
 			{
-					ItemData.pfl.pfn = false;
+					ItemData.status.isPressed = false;
 					
-					Data.PaintBuffer.byf(ItemData.pfl.klq, GlobalContext);
+					Data.PaintBuffer.byf(ItemData.status.selectedIndex, GlobalContext);
 					
 					result = UpdateOverlay(false, GlobalContext);
 					
-					ItemData.pfl.pfo = UpdateOverlay(false, GlobalContext);
+					ItemData.status.isActive = UpdateOverlay(false, GlobalContext);
 			}
 			return result;
 		}
@@ -3747,7 +3747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					if (RefreshState == ((short) (0)))
 					{
-							if (((key == globals.Visuelembase.Cv.aan) | ((key == globals.Visuelembase.Cv.aat) & ItemData.pfg)) | ((key == globals.Visuelembase.Cv.aar) & !ItemData.pfg))
+							if (((key == globals.Visuelembase.Cv.aan) | ((key == globals.Visuelembase.Cv.aat) & ItemData.isVisible)) | ((key == globals.Visuelembase.Cv.aar) & !ItemData.isVisible))
 							{
 									result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
 									IsVisible(GlobalContext);
@@ -3760,7 +3760,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 									// Last row reached when first row + pla ≥ MaxIndex + 1.
 									// Example with first row 91 and pla 10 against MaxIndex 100.
-									if (ItemData.pfg & ((long)(ListBox2.azx.GetRawValue(GlobalContext)) + ComboState.pla) >= ((long)(MaxIndex + ((short) (1)))))
+									if (ItemData.isVisible & ((long)(ListBox2.azx.GetRawValue(GlobalContext)) + ComboState.rowCount) >= ((long)(MaxIndex + ((short) (1)))))
 									{
 											if (key == globals.Visuelembase.Cv.aat)
 											{
@@ -3776,7 +3776,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 									else
 									{
-											if (((!ItemData.pfg & ListBox2.azx.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.pla == ((short) (1))))
+											if (((!ItemData.isVisible & ListBox2.azx.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.rowCount == ((short) (1))))
 											{
 													if (key == globals.Visuelembase.Cv.aar)
 													{
@@ -3792,7 +3792,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											}
 											else
 											{
-													if (((ItemData.pfg & ListBox2.azx.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.pla == ((short) (1))))
+													if (((ItemData.isVisible & ListBox2.azx.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.rowCount == ((short) (1))))
 													{
 															if (key == globals.Visuelembase.Cv.aar)
 															{
@@ -3808,7 +3808,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													}
 													else
 													{
-															if (!ItemData.pfg & ((long)(ListBox2.azx.GetRawValue(GlobalContext)) + ComboState.pla) >= ((long)(MaxIndex + ((short) (1)))))
+															if (!ItemData.isVisible & ((long)(ListBox2.azx.GetRawValue(GlobalContext)) + ComboState.rowCount) >= ((long)(MaxIndex + ((short) (1)))))
 															{
 																	if (key == globals.Visuelembase.Cv.aat)
 																	{
@@ -3842,7 +3842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									stepped = true;
 									if ((key == globals.Visuelembase.Cv.aat | key == globals.Visuelembase.Cv.aam))
 									{
-											if (ItemData.pfg)
+											if (ItemData.isVisible)
 											{
 													VisuRectangle stepRect = rect;
 													
@@ -3857,7 +3857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 									else if((key == globals.Visuelembase.Cv.aar | key == globals.Visuelembase.Cv.aan))
 									{
-											if (ItemData.pfg)
+											if (ItemData.isVisible)
 											{
 													result = (long)(StepForward(GlobalContext) & 0xFFFFFFFF);
 											}
@@ -3886,15 +3886,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					if (stepped)
 					{
-							if (ItemData.pff)
+							if (ItemData.isInitialized)
 							{
 									NeedsRedraw = true;
 									
 									SyncSelectedRow(GlobalContext);
 							}
-							if (ComboState.pla > ((short) (0)))
+							if (ComboState.rowCount > ((short) (0)))
 							{
-									rowRect = (ShapePoint)(GetRowRect((short)(ComboState.pla - ((short) (1))), GlobalContext));
+									rowRect = (ShapePoint)(GetRowRect((short)(ComboState.rowCount - ((short) (1))), GlobalContext));
 									globals.Visuelembase.Hj(rowRect, area, GlobalContext);
 									rect = (VisuRectangle)(globals.Visuelembase.Cg(area, GlobalContext));
 							}
@@ -3943,7 +3943,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (result == globals.Visuelembase.Cv.aaz)
 					{
 							RefreshState = (short)((short) (1));
-							ComboState.pla = (short)((short) (0));
+							ComboState.rowCount = (short)((short) (0));
 							
 							IsVisible(GlobalContext);
 					}
@@ -3959,14 +3959,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public virtual void EndOverlay(RenderTarget target, IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
-			if (!((Object)target == globals.Visuelembase.Constants2.NullObject) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && ItemData.pfl.pfn)
+			if (!((Object)target == globals.Visuelembase.Constants2.NullObject) & !((Object)ItemData == globals.Visuelembase.Constants2.NullObject) && ItemData.status.isPressed)
 			{
 					Data.GlobalData.ChartMath.ss(ClipRegion, GlobalContext);
-					target.byh(ItemData.pfl.klq, GlobalContext);
-					if (ItemData.pfl.pfo)
+					target.byh(ItemData.status.selectedIndex, GlobalContext);
+					if (ItemData.status.isActive)
 					{
 							Data.GlobalData.bx.bzw(GlobalContext);
-							ItemData.pfl.pfo = false;
+							ItemData.status.isActive = false;
 					}
 			}
 		}
@@ -3976,13 +3976,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			short result = 0;
 			short firstRow = 0;
-			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.pfl.pfn)
+			if ((!((Object)ItemData == globals.Visuelembase.Constants2.NullObject)) && ItemData.status.isPressed)
 			{
-					firstRow = (short)(ItemData.pfl.nsu);
+					firstRow = (short)(ItemData.status.height);
 			}
 			else
 			{
-					firstRow = (short)(ComboState.pkv);
+					firstRow = (short)(ComboState.indexCurrentFirstRow);
 			}
 			result = firstRow;
 			return result;
@@ -4005,22 +4005,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long result = 0;
 			
 			result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
-			if (!ItemData.pfg)
+			if (!ItemData.isVisible)
 			{
 					if (RefreshState == 0)
 					{
-							if (ComboState.pla > ((short) (1)))
+							if (ComboState.rowCount > ((short) (1)))
 							{
-									ComboState.pla = (short)(ComboState.pla - ((short) (1)));
+									ComboState.rowCount = (short)(ComboState.rowCount - ((short) (1)));
 							}
 					}
 					else
 					{
 							if (RefreshState == 2)
 							{
-									if (ComboState.pla > ((short) (1)))
+									if (ComboState.rowCount > ((short) (1)))
 									{
-											ComboState.pla = (short)(ComboState.pla - ((short) (1)));
+											ComboState.rowCount = (short)(ComboState.rowCount - ((short) (1)));
 									}
 									else
 									{
@@ -4041,18 +4041,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					if (RefreshState == 0)
 					{
-							if (ComboState.pla < VisibleCount)
+							if (ComboState.rowCount < VisibleCount)
 							{
-									ComboState.pla = (short)(ComboState.pla + ((short) (1)));
+									ComboState.rowCount = (short)(ComboState.rowCount + ((short) (1)));
 							}
 					}
 					else
 					{
 							if (RefreshState == 2)
 							{
-									if (ComboState.pla < VisibleCount)
+									if (ComboState.rowCount < VisibleCount)
 									{
-											ComboState.pla = (short)(ComboState.pla + ((short) (1)));
+											ComboState.rowCount = (short)(ComboState.rowCount + ((short) (1)));
 									}
 									else
 									{
@@ -4079,7 +4079,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			VisuRectangle result = new VisuRectangle(GlobalContext);
 			VisuRectangle bounds = new VisuRectangle(GlobalContext);
-			if (!ItemData.pfg)
+			if (!ItemData.isVisible)
 			{
 					bounds.TopLeft.X = (short)ItemRect.X;
 					bounds.TopLeft.Y = (short)((short)(ItemRect.Y + ItemRect.Extra2));
@@ -4145,7 +4145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							globals.Visuelembase.Hj(DropDownRect, dropDownArea, GlobalContext);
 							region = (VisuRectangle)(GetVisibleElement(GlobalContext));
 							globals.Visuelembase.gnl(region, (short)((short) (-1)), (short)((short) (0)), (short)((short) (0)), (short)((short) (0)), GlobalContext);
-							if (!ItemData.pff)
+							if (!ItemData.isInitialized)
 							{
 									if (globals.Visuelembase.Cl(point, itemArea, GlobalContext))
 									{
@@ -4353,10 +4353,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			cmpvisuhandler.VisuPoint topLeft = new cmpvisuhandler.VisuPoint(GlobalContext);
 			cmpvisuhandler.VisuPoint bottomRight = new cmpvisuhandler.VisuPoint(GlobalContext);
 			Toggle = (ElementFlags2)(LinkState.__getDeepCopy(GlobalContext));
-			if (ItemData.pfj)
+			if (ItemData.needsRedraw)
 			{
 				Data.InputData.afe.IsDirty = true;
-				ItemData.pfj = false;
+				ItemData.needsRedraw = false;
 			}
 			if (Layout.pmn == 1)
 			{
@@ -4421,7 +4421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (!ItemListName.Equals((Object)TextBinding.Text) & !ItemListName.Equals((Object)ItemListPrefix))
 					{
 						ItemListName.__MOVE(TextBinding.Text);
-						ComboState.pkx = true;
+						ComboState.scrollDown = true;
 						if (!((Object)Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) == globals.Visuelembase.Constants2.NullObject))
 						{
 							namespaceText.__MOVE(Visualisation.GetNamespace((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
@@ -4446,7 +4446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else
 				{
-					if (ItemData.pff)
+					if (ItemData.isInitialized)
 					{
 						IsVisible(GlobalContext);
 					}
@@ -4492,7 +4492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// Drop-down height is the item height plus one page plus 2. Example with item height
 			// 20, 10 rows and ScrollIndex 31: 20 + 310 + 2 = 332.
 			DropDownRect.Extra2 = (short)((short)(ItemRect.Extra2 + VisibleCount * ScrollIndex + ((short) (2))));
-			if (ItemData.pfg)
+			if (ItemData.isVisible)
 			{
 				DropDownRect.Y = ComputeItemOffset(DropDownRect.Extra2, ItemRect.Extra2, GlobalContext);
 			}
@@ -4511,13 +4511,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			Bounds.Items[1].Y = (short)((short)(Bounds.Items[1].Y - ((short) (1))));
 			// ComboState.pkx requests a full rebuild. It forces pld on for this pass, lays out the
 			// scroll list and initialises it once, then clears the request.
-			if (ComboState.pkx)
+			if (ComboState.scrollDown)
 			{
 				ApplyScrollPosition(GlobalContext);
 				ComboState.pld = true;
 				SetDropdownRect(dropDownRect, GlobalContext);
 				ListBox2.Initialize(Visualisation, GlobalContext);
-				ComboState.pkx = false;
+				ComboState.scrollDown = false;
 			}
 			if (ComboState.pld)
 			{
@@ -4582,11 +4582,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				// The scroll list is laid out again when the open direction (ItemData.pfg) differs
 				// from the one used last time (IsExpanded).
-				if (!IsExpanded & ItemData.pfg | IsExpanded & !ItemData.pfg)
+				if (!IsExpanded & ItemData.isVisible | IsExpanded & !ItemData.isVisible)
 				{
 					ListBox2.Position.Y = (short)((short) (1));
 					ListBox2.khi(GlobalContext);
-					IsExpanded = ItemData.pfg;
+					IsExpanded = ItemData.isVisible;
 				}
 				ListBox2.jgq = ChildElement;
 				PreviousVisibleCount = VisibleCount;

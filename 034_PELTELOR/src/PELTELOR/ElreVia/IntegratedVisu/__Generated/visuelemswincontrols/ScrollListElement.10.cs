@@ -19,11 +19,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (HasScrollbar)
 			{
-				offset.X = __ConversionFunctions.DINT_TO_INT(Cursor.nll);
+				offset.X = __ConversionFunctions.DINT_TO_INT(Cursor.HorizontalScrollValue);
 			}
 			if (HasChildUpdate)
 			{
-				offset.Y = __ConversionFunctions.DINT_TO_INT(Cursor.nlm);
+				offset.Y = __ConversionFunctions.DINT_TO_INT(Cursor.VerticalScrollValue);
 			}
 			
 			return offset;
@@ -287,7 +287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			offset = 0;
 			
 			// Without a cursor the leading offset is zero.
-			offset = (Cursor != GlobContext.Visuelembase.Constants2.NullObject ? Cursor.nlp.vf : offset);
+			offset = (Cursor != GlobContext.Visuelembase.Constants2.NullObject ? Cursor.PointA.vf : offset);
 			result = offset;
 			
 			return result;
@@ -314,9 +314,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// The visible column count comes from the cursor when it is present and active,
 			// otherwise from ChildIndex; SetPendingValue and CloneDefaultBounds pick between
 			// cursor and ClipRect by the same test and must stay in step with it.
-			if (Cursor != GlobContext.Visuelembase.Constants2.NullObject && Cursor.nlr)
+			if (Cursor != GlobContext.Visuelembase.Constants2.NullObject && Cursor.FlagC)
 			{
-				count = Cursor.nlv;
+				count = Cursor.OffsetC;
 			}
 			else
 			{
@@ -339,9 +339,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			slots = (ChildSlots)slots.__getDeepCopy(GlobalContext);
 			result = false;
 			
-			if (Cursor != GlobContext.Visuelembase.Constants2.NullObject && Cursor.nlr)
+			if (Cursor != GlobContext.Visuelembase.Constants2.NullObject && Cursor.FlagC)
 			{
-				Cursor.nlz = (ChildSlots)slots.__getDeepCopy(GlobalContext);
+				Cursor.Slots = (ChildSlots)slots.__getDeepCopy(GlobalContext);
 			}
 			else
 			{
@@ -371,15 +371,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			// With an active cursor the slot indexes Cursor.nma directly, so slot must be a valid
 			// index into that array.
-			if (!(target == GlobContext.Visuelembase.Constants2.NullObject) & !(Cursor == GlobContext.Visuelembase.Constants2.NullObject) && Cursor.nlr)
+			if (!(target == GlobContext.Visuelembase.Constants2.NullObject) & !(Cursor == GlobContext.Visuelembase.Constants2.NullObject) && Cursor.FlagC)
 			{
 				ResetSelection(target, GlobalContext);
-				target.byh(Cursor.nma[(int)slot].byd, GlobalContext);
+				target.byh(Cursor.CellLayouts[(int)slot].byd, GlobalContext);
 				Data.GlobalData.ChartMath.ru(GlobalContext);
 				
-				if (Cursor.nls)
+				if (Cursor.FlagD)
 				{
-					target.byi(Cursor.nlq, slot, Cursor.nma[(int)slot].byd, Cursor.nma[(int)slot].bym, Cursor.nma[(int)slot].byn, Cursor.nma[(int)slot].bjq.vf, Cursor.nma[(int)slot].bjq.vg, GlobalContext);
+					target.byi(Cursor.ValueC, slot, Cursor.CellLayouts[(int)slot].byd, Cursor.CellLayouts[(int)slot].bym, Cursor.CellLayouts[(int)slot].byn, Cursor.CellLayouts[(int)slot].bjq.vf, Cursor.CellLayouts[(int)slot].bjq.vg, GlobalContext);
 				}
 			}
 			else if (slot == 0 | slot == 1 | slot == 2 | slot == 3)
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if (CheckCellHit(index, position.X, GlobalContext))
 						{
 							found = true;
-							Cursor.nlg = index;
+							Cursor.CountB = index;
 							UpdateScrollPosition(true, index, GlobalContext);
 							SetRowOffset(false, GlobContext.Visuelemswincontrols.Njq.nkm, GlobalContext);
 						}
@@ -563,16 +563,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			// Only the entries for the old and the new selection are redrawn, each converted to a
 			// page-relative index by subtracting ogh.
-			if (!(LastState.nnp == Cursor.nlf))
+			if (!(LastState.nnp == Cursor.CountA))
 			{
 				if (LastState.nnr)
 				{
 					UpdatePageEntry((short)(LastState.nnp - ogh(GlobalContext)), GlobalContext);
 				}
 				
-				if (Cursor.nli)
+				if (Cursor.FlagB)
 				{
-					UpdatePageEntry((short)(Cursor.nlf - ogh(GlobalContext)), GlobalContext);
+					UpdatePageEntry((short)(Cursor.CountA - ogh(GlobalContext)), GlobalContext);
 				}
 			}
 		}
@@ -683,7 +683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result = new ChildSlots(GlobalContext);
 			source = new ChildSlots(GlobalContext);
 			
-			source = (Cursor != GlobContext.Visuelembase.Constants2.NullObject && Cursor.nlr ? (ChildSlots)Cursor.nlz.__getDeepCopy(GlobalContext) : (ChildSlots)ClipRect.__getDeepCopy(GlobalContext));
+			source = (Cursor != GlobContext.Visuelembase.Constants2.NullObject && Cursor.FlagC ? (ChildSlots)Cursor.Slots.__getDeepCopy(GlobalContext) : (ChildSlots)ClipRect.__getDeepCopy(GlobalContext));
 			
 			result = (ChildSlots)source.__getDeepCopy(GlobalContext);
 			
@@ -764,9 +764,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				accessor.SetMask(128L, GlobalContext);
 				// The anchor and delta share the same horizontal shift, so start and end stay the
 				// same distance apart as the item bounds.
-				accessor.SetAnchor((short)(itemBounds.TopLeft.X + Cursor.nmg.vf - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.Gain))), GlobalContext);
+				accessor.SetAnchor((short)(itemBounds.TopLeft.X + Cursor.PointC.vf - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.Gain))), GlobalContext);
 				accessor.SetStart(itemBounds.TopLeft.Y, GlobalContext);
-				accessor.SetDeltaTo((short)(itemBounds.BottomRight.X + Cursor.nmg.vf - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.Gain))), GlobalContext);
+				accessor.SetDeltaTo((short)(itemBounds.BottomRight.X + Cursor.PointC.vf - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.Gain))), GlobalContext);
 				accessor.SetEnd(itemBounds.BottomRight.Y, GlobalContext);
 			}
 		}
@@ -796,7 +796,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			frame = GlobContext.Visuelembase.Cg(CloneDefaultBounds(GlobalContext), GlobalContext);
 			// Hidden rows are the item count minus the scroll position minus the number of whole
 			// rows that fit in the frame.
-			hiddenRows = __ConversionFunctions.DINT_TO_INT(GetItemSpacing(0, GlobalContext) - (Cursor.nlm + (GetPageOriginY(GlobalContext) + frame.BottomRight.Y - frame.TopLeft.Y) / ColumnCount2));
+			hiddenRows = __ConversionFunctions.DINT_TO_INT(GetItemSpacing(0, GlobalContext) - (Cursor.VerticalScrollValue + (GetPageOriginY(GlobalContext) + frame.BottomRight.Y - frame.TopLeft.Y) / ColumnCount2));
 			
 			if (HasSelection(GlobalContext))
 			{
@@ -817,25 +817,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		/// </summary>
 		public virtual void CreateChildElements (IGlobalContext GlobalContext) 
 		{
-			Cursor.nma[0].byd = Data.Timer.eve(GlobalContext);
-			Data.PaintBuffer.byc(Cursor.nma[0].byd, Cursor.nma[0].size.vf, Cursor.nma[0].size.vg, 1L, GlobalContext);
+			Cursor.CellLayouts[0].byd = Data.Timer.eve(GlobalContext);
+			Data.PaintBuffer.byc(Cursor.CellLayouts[0].byd, Cursor.CellLayouts[0].size.vf, Cursor.CellLayouts[0].size.vg, 1L, GlobalContext);
 			
 			if (HasSelection(GlobalContext))
 			{
-				Cursor.nma[1].byd = Data.Timer.eve(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.nma[1].byd, Cursor.nma[1].size.vf, Cursor.nma[1].size.vg, 1L, GlobalContext);
+				Cursor.CellLayouts[1].byd = Data.Timer.eve(GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[1].byd, Cursor.CellLayouts[1].size.vf, Cursor.CellLayouts[1].size.vg, 1L, GlobalContext);
 			}
 			
 			if (HasScrollBar(GlobalContext))
 			{
-				Cursor.nma[2].byd = Data.Timer.eve(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.nma[2].byd, Cursor.nma[2].size.vf, Cursor.nma[2].size.vg, 1L, GlobalContext);
+				Cursor.CellLayouts[2].byd = Data.Timer.eve(GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[2].byd, Cursor.CellLayouts[2].size.vf, Cursor.CellLayouts[2].size.vg, 1L, GlobalContext);
 			}
 			
 			if (HasSelection(GlobalContext) & HasScrollBar(GlobalContext))
 			{
-				Cursor.nma[3].byd = Data.Timer.eve(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.nma[3].byd, Cursor.nma[3].size.vf, Cursor.nma[3].size.vg, 1L, GlobalContext);
+				Cursor.CellLayouts[3].byd = Data.Timer.eve(GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[3].byd, Cursor.CellLayouts[3].size.vf, Cursor.CellLayouts[3].size.vg, 1L, GlobalContext);
 			}
 		}
 

@@ -105,10 +105,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					ResetSelection(null, GlobalContext);
 					// The cursor and offsets are stored only after drawing, so on the next cycle
 					// the change checks compare against what was actually drawn.
-					LastState.nno = Cursor.nlg;
-					LastState.nnp = Cursor.nlf;
-					LastState.nnq = Cursor.nlh;
-					LastState.nnr = Cursor.nli;
+					LastState.nno = Cursor.CountB;
+					LastState.nnp = Cursor.CountA;
+					LastState.nnq = Cursor.FlagA;
+					LastState.nnr = Cursor.FlagB;
 					LastState.nms = ColumnOffset;
 					LastState.nmt = RowOffset;
 				}
@@ -236,11 +236,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public virtual void SetRowOffset(bool active, short delta, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			// The row is rebased on the cursor's stored base value, not on its current row, so
 			// repeated calls with the same delta land on the same row.
-			Cursor.nlf = ((short)((Cursor.nlj + delta)));
-			Cursor.nli = active;
+			Cursor.CountA = ((short)((Cursor.IndexA + delta)));
+			Cursor.FlagB = active;
 			// The page output is given an absolute row, which is the cursor row plus BaseRow.
-			AcceptPageOutput(((short)((Cursor.nlf + BaseRow))), GlobalContext);
-			IsPageEnabled(Cursor.nli, GlobalContext);
+			AcceptPageOutput(((short)((Cursor.CountA + BaseRow))), GlobalContext);
+			IsPageEnabled(Cursor.FlagB, GlobalContext);
 		}
 		public override bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = ((__GlobalContext)(GlobalContext));
@@ -250,8 +250,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool callElement = true;
 			oft(GlobalContext);
 			// The cursor is only moved when it exists and the flag checked here is not set.
-			if ((((((object)(Cursor)) != context.Visuelembase.Constants2.NullObject)) && (Cursor.nlr == false))) {
-				MoveCursor(Cursor.nll, Cursor.nlm, GlobalContext);
+			if ((((((object)(Cursor)) != context.Visuelembase.Constants2.NullObject)) && (Cursor.FlagC == false))) {
+				MoveCursor(Cursor.HorizontalScrollValue, Cursor.VerticalScrollValue, GlobalContext);
 			}
 			Cursor.nme = DefaultSelection;
 			ProcessScrolling(GlobalContext);
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if ((Toggle.IsEnabled == false)) {
 					if ((((object)(CallHandler)) != context.Visuelembase.Constants2.NullObject)) {
 						if ((((object)(Cursor)) != context.Visuelembase.Constants2.NullObject)) {
-							CurrentValue2 = Cursor.nlj;
+							CurrentValue2 = Cursor.IndexA;
 						}
 						if (callElement) {
 							CallArgs.njb = context.Visuelemswincontrols.Njq.njp;
@@ -312,21 +312,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// back. The order of these four reads decides which value the layout sees
 					// first.
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper shortValue = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-					shortValue.value = Cursor.nlg;
+					shortValue.value = Cursor.CountB;
 					ColumnLayout.ReadShortValue(shortValue, GlobalContext);
-					Cursor.nlg = shortValue.value;
+					Cursor.CountB = shortValue.value;
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper indexValue = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-					indexValue.value = Cursor.nlf;
+					indexValue.value = Cursor.CountA;
 					ColumnLayout.ReadIndex(indexValue, GlobalContext);
-					Cursor.nlf = indexValue.value;
+					Cursor.CountA = indexValue.value;
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagValue = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-					flagValue.value = Cursor.nlh;
+					flagValue.value = Cursor.FlagA;
 					ColumnLayout.ReadFlag(flagValue, GlobalContext);
-					Cursor.nlh = flagValue.value;
+					Cursor.FlagA = flagValue.value;
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper activeValue = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-					activeValue.value = Cursor.nli;
+					activeValue.value = Cursor.FlagB;
 					ColumnLayout.ReadActive(activeValue, GlobalContext);
-					Cursor.nli = activeValue.value;
+					Cursor.FlagB = activeValue.value;
 					// The column layout receives the dirty state, spacing and masks only after the
 					// cursor has been synced, so it always works from this cycle's cursor.
 					ColumnLayout.IsEnabled = IsDirty2(GlobalContext);
@@ -380,13 +380,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// Part 0 offsets both X and Y, part 2 only Y and part 1 only X. The source offset
 				// is divided by one plus twice the scale factor before it is subtracted. Any other
 				// part returns a default element.
-				result.SetWithDivisors(ami.GlobalData.ChartMath.auv(((short)((Cursor.nmg.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ami.GlobalData.ChartMath.auu(((short)((Cursor.nmg.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors(ami.GlobalData.ChartMath.auv(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ami.GlobalData.ChartMath.auu(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(2)))) {
-				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), ami.GlobalData.ChartMath.auu(((short)((Cursor.nmg.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors((-@not.GetPositionX(GlobalContext)), ami.GlobalData.ChartMath.auu(((short)((Cursor.PointC.Y - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceY(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else if ((part == ((short)(1)))) {
-				result.SetWithDivisors(ami.GlobalData.ChartMath.auv(((short)((Cursor.nmg.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
+				result.SetWithDivisors(ami.GlobalData.ChartMath.auv(((short)((Cursor.PointC.X - PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)((ItemSlotOne.GetSourceX(GlobalContext) / ((1d + (2d * context.Visuelembase.Commands.Gain)))))))))), GlobalContext), (-ItemHeightMetric.GetPositionY(GlobalContext)), ((float)(ami.GlobalData.ChartMath.qe.ScaleX)), ((float)(ami.GlobalData.ChartMath.qe.ScaleY)), ((float)(ami.GlobalData.ChartMath.qe.GainX)), ((float)(ami.GlobalData.ChartMath.qe.GainY)), GlobalContext);
 			}
 			else {
 			}

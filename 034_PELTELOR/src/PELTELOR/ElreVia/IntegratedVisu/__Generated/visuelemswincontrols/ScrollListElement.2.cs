@@ -193,9 +193,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 if (context.Visuelembase.Bp(oldState, newState, scope, slot, level, GlobalContext)) {
                     // The offsets are taken relative to the current scroll origin. For example, an
                     // absolute row 12 with the scroll row at 10 gives a row offset of 2.
-                    if (Cursor.nlh & Cursor.nli) {
-                        rowOffset = (short)(Cursor.nlf - ogh(GlobalContext));
-                        columnOffset = (short)(Cursor.nlg - ofn(GlobalContext));
+                    if (Cursor.FlagA & Cursor.FlagB) {
+                        rowOffset = (short)(Cursor.CountA - ogh(GlobalContext));
+                        columnOffset = (short)(Cursor.CountB - ofn(GlobalContext));
                     } else {
                         position = oldState.SecondarySlots[level + 1];
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper columnRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
@@ -375,10 +375,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         // Both flags are set so that the next call takes the fast path and
                         // rebuilds the offsets from these absolute values rather than from the old
                         // state's slot.
-                        Cursor.nlf = absoluteRow;
-                        Cursor.nlg = absoluteColumn;
-                        Cursor.nlh = true;
-                        Cursor.nli = true;
+                        Cursor.CountA = absoluteRow;
+                        Cursor.CountB = absoluteColumn;
+                        Cursor.FlagA = true;
+                        Cursor.FlagB = true;
                         SetRowOffset(true, rowOffset, GlobalContext);
                         UpdateScrollPosition(true, absoluteColumn, GlobalContext);
                     } else {
@@ -394,10 +394,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     context.Visuelembase.Dak(Data, newState, rect, position, position, (short)(level + 1), this, GlobalContext);
                     ColumnOffset = 0;
                     RowOffset = rowOffset;
-                    Cursor.nlf = (short)(ogh(GlobalContext) + rowOffset);
-                    Cursor.nlg = ofn(GlobalContext);
-                    Cursor.nlh = false;
-                    Cursor.nli = true;
+                    Cursor.CountA = (short)(ogh(GlobalContext) + rowOffset);
+                    Cursor.CountB = ofn(GlobalContext);
+                    Cursor.FlagA = false;
+                    Cursor.FlagB = true;
                     SetRowOffset(true, rowOffset, GlobalContext);
                     UpdateScrollPosition(true, ofn(GlobalContext), GlobalContext);
                 }

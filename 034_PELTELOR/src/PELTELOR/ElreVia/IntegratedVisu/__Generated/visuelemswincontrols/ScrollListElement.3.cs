@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if (this.IsScrollable(GlobalContext)) {
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent keyEvent = evt;
-					bool isKey = ctx.Visuelembase.hpz(this.Cursor.nlq, keyEvent, GlobalContext);
+					bool isKey = ctx.Visuelembase.hpz(this.Cursor.ValueC, keyEvent, GlobalContext);
 					if (isKey) {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent inputEvent = evt;
 						this.HandleInput2(inputEvent, GlobalContext);
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							handled = this.LayoutPages(point, GlobalContext);
 							return handled;
 						}
-						if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.nlr) && evt.Source == ctx.Cmpvisuhandler.EventKind.bvg) {
+						if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.FlagC) && evt.Source == ctx.Cmpvisuhandler.EventKind.bvg) {
 							this.CommitPendingItems(GlobalContext);
 							return handled;
 						}
@@ -291,8 +291,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result = default (bool);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			// check WinVar
-			if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.nlr)) {
-				this.Data.GlobalData.ChartMath.ss(this.Cursor.nly, GlobalContext);
+			if ((this.Cursor != ctx.Visuelembase.Constants2.NullObject && this.Cursor.FlagC)) {
+				this.Data.GlobalData.ChartMath.ss(this.Cursor.Zoom, GlobalContext);
 			}
 			if (this.IsScrollable(GlobalContext)) {
 				this.Data.GlobalData.ChartMath.cgb(false, GlobalContext);
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			total = this.GetLeadingOffset(GlobalContext);
 			// The start index is narrowed from a 32-bit value to short; the count of items must
 			// fit the short range.
-			index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.Cursor.nll);
+			index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(this.Cursor.HorizontalScrollValue);
 			/* Beginne mit dem untersten Fenstereintrag und suche, wieviele darunter
 			* noch reinpassen. Dies wird dann zum oberen Fenstereintrag.  */
 			while (index > 0) {

@@ -18,12 +18,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       MergeChangedRuns(GlobalContext);
       if (this.GetElementSpacing(GlobalContext)==(short) 1)
       {
-        if (this.Cursor.nlh & this.Cursor.nli)
+        if (this.Cursor.FlagA & this.Cursor.FlagB)
         {
           // Redraw both the row under the previous top offset and the row under the current one,
           // so the old marker is cleared and the new one is drawn.
-          this.InsertRow((short) (this.Cursor.nlf-this.LastState.nnt), (short) (this.Cursor.nlg-this.ofn(GlobalContext)), GlobalContext);
-          this.InsertRow((short) (this.Cursor.nlf-this.ogh(GlobalContext)), (short) (this.Cursor.nlg-this.ofn(GlobalContext)), GlobalContext);
+          this.InsertRow((short) (this.Cursor.CountA-this.LastState.nnt), (short) (this.Cursor.CountB-this.ofn(GlobalContext)), GlobalContext);
+          this.InsertRow((short) (this.Cursor.CountA-this.ogh(GlobalContext)), (short) (this.Cursor.CountB-this.ofn(GlobalContext)), GlobalContext);
         }
       }
       else
@@ -32,10 +32,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
           if (this.GetElementSpacing(GlobalContext)==(short) 2 || this.GetElementSpacing(GlobalContext)==(short) 4)
           {
-            if (this.Cursor.nli)
+            if (this.Cursor.FlagB)
             {
-              this.UpdatePageEntry((short) (this.Cursor.nlf-this.LastState.nnt), GlobalContext);
-              this.UpdatePageEntry((short) (this.Cursor.nlf-this.ogh(GlobalContext)), GlobalContext);
+              this.UpdatePageEntry((short) (this.Cursor.CountA-this.LastState.nnt), GlobalContext);
+              this.UpdatePageEntry((short) (this.Cursor.CountA-this.ogh(GlobalContext)), GlobalContext);
             }
           }
         }
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           {
             // Scroll into view only when the cursor row lies outside the visible window, i.e. at
             // or past top+page size or above the top row.
-            if (this.Cursor.nlf>=this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext) | this.Cursor.nlf<this.ogh(GlobalContext))
+            if (this.Cursor.CountA>=this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext) | this.Cursor.CountA<this.ogh(GlobalContext))
             {
               this.UpdateCursor(true, GlobalContext);
             }
@@ -121,30 +121,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // Each wrapper carries the current cursor field in and back out, so a read that does
             // not change it keeps the old value.
             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper loc = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-            loc.value = this.Cursor.nlg;
+            loc.value = this.Cursor.CountB;
             this.ColumnLayout.ReadShortValue(loc, GlobalContext);
-            this.Cursor.nlg = loc.value;
+            this.Cursor.CountB = loc.value;
           }
 
           {
             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper loc = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-            loc.value = this.Cursor.nlf;
+            loc.value = this.Cursor.CountA;
             this.ColumnLayout.ReadIndex(loc, GlobalContext);
-            this.Cursor.nlf = loc.value;
+            this.Cursor.CountA = loc.value;
           }
 
           {
             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper loc = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-            loc.value = this.Cursor.nlh;
+            loc.value = this.Cursor.FlagA;
             this.ColumnLayout.ReadFlag(loc, GlobalContext);
-            this.Cursor.nlh = loc.value;
+            this.Cursor.FlagA = loc.value;
           }
 
           {
             PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper loc = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-            loc.value = this.Cursor.nli;
+            loc.value = this.Cursor.FlagB;
             this.ColumnLayout.ReadActive(loc, GlobalContext);
-            this.Cursor.nli = loc.value;
+            this.Cursor.FlagB = loc.value;
           }
 
           this.ColumnLayout.IsEnabled = this.IsDirty2(GlobalContext);
@@ -554,8 +554,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         this.LastState.nnz = -1;
       }
 
-      this.Cursor.nmh = 0L;
-      this.Cursor.nmi = 0L;
+      this.Cursor.DataA = 0L;
+      this.Cursor.DataB = 0L;
     }
 
 
@@ -687,17 +687,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         if (this.HasPendingChanges(GlobalContext))
         {
           locurrent = this.GetOffsetStep(0, GlobalContext);
-          tmpselectpos = this.Cursor.nlg;
+          tmpselectpos = this.Cursor.CountB;
           // The selected index is made relative to the offset step, and is valid only when it
           // falls in 0..item count-1.
-          this.Cursor.nlg = (short) (this.GetFlags(GlobalContext)-locurrent);
-          this.Cursor.nlh = ((short) 0<=this.Cursor.nlg & this.Cursor.nlg<this.GetItemCount2(GlobalContext));
-          if (this.Cursor.nlh&this.HasChanged2(tmpselectpos, this.Cursor.nlg, GlobalContext)&this.IsActionPending(GlobalContext))
+          this.Cursor.CountB = (short) (this.GetFlags(GlobalContext)-locurrent);
+          this.Cursor.FlagA = ((short) 0<=this.Cursor.CountB & this.Cursor.CountB<this.GetItemCount2(GlobalContext));
+          if (this.Cursor.FlagA&this.HasChanged2(tmpselectpos, this.Cursor.CountB, GlobalContext)&this.IsActionPending(GlobalContext))
           {
             //Select Row Up
-            if (this.Cursor.nlg<this.ofn(GlobalContext))
+            if (this.Cursor.CountB<this.ofn(GlobalContext))
             {
-              inityselectionview = (short) (this.ofn(GlobalContext)-this.Cursor.nlg);
+              inityselectionview = (short) (this.ofn(GlobalContext)-this.Cursor.CountB);
               this.SetTopIndex((short) (this.ofn(GlobalContext)-inityselectionview), GlobalContext);
             }
             else
@@ -709,7 +709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
               {
                 logetthefirsttimer = 0;
                 loidx = this.ofn(GlobalContext);
-                while (loidx<this.Cursor.nlg)
+                while (loidx<this.Cursor.CountB)
                 {
                   logetthefirsttimer += this.GetItemHeight(loidx, GlobalContext);
                   loidx++;
@@ -739,28 +739,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         if (this.IsFocusable(GlobalContext))
         {
-          tmpselectpos = this.Cursor.nlf;
+          tmpselectpos = this.Cursor.CountA;
           // Cursor row relative to BaseRow; it is valid only inside 0..item spacing-1.
-          this.Cursor.nlf = (short) (this.GetTopOffset(GlobalContext)-this.BaseRow);
-          this.Cursor.nli = ((short) 0<=this.Cursor.nlf & this.Cursor.nlf<this.GetItemSpacing(0, GlobalContext));
-          if (this.Cursor.nli&this.HasChanged2(tmpselectpos, this.Cursor.nlf, GlobalContext))
+          this.Cursor.CountA = (short) (this.GetTopOffset(GlobalContext)-this.BaseRow);
+          this.Cursor.FlagB = ((short) 0<=this.Cursor.CountA & this.Cursor.CountA<this.GetItemSpacing(0, GlobalContext));
+          if (this.Cursor.FlagB&this.HasChanged2(tmpselectpos, this.Cursor.CountA, GlobalContext))
           {
             if (this.IsActionPending(GlobalContext))
             {
-              if (!(this.Cursor.nlf<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
+              if (!(this.Cursor.CountA<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
               {
                 // Scroll so the cursor becomes the last visible row: with top 5, page 4 and cursor
                 // 10 the top moves by 10-(5+4-1) = 2 to 7.
-                rowbottom = (short) (this.Cursor.nlf-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
+                rowbottom = (short) (this.Cursor.CountA-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
                 this.SetItemHeight((short) (this.ogh(GlobalContext)+rowbottom), GlobalContext);
                 this.UpdateScrollBars(false, true, GlobalContext);
               }
               else
               {
-                if (this.Cursor.nlf<this.ogh(GlobalContext))
+                if (this.Cursor.CountA<this.ogh(GlobalContext))
                 {
                   // Scroll up so the cursor becomes the first visible row.
-                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.nlf);
+                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.CountA);
                   this.SetItemHeight((short) (this.ogh(GlobalContext)-rowbottom), GlobalContext);
                   this.UpdateScrollBars(false, true, GlobalContext);
                 }
@@ -768,16 +768,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             else
             {
-              if (!(this.Cursor.nlf<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
+              if (!(this.Cursor.CountA<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
               {
-                rowbottom = (short) (this.Cursor.nlf-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
+                rowbottom = (short) (this.Cursor.CountA-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
                 this.SetItemHeight((short) (this.ogh(GlobalContext)+rowbottom), GlobalContext);
               }
               else
               {
-                if (this.Cursor.nlf<this.ogh(GlobalContext))
+                if (this.Cursor.CountA<this.ogh(GlobalContext))
                 {
-                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.nlf);
+                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.CountA);
                   this.SetItemHeight((short) (this.ogh(GlobalContext)-rowbottom), GlobalContext);
                 }
               }
@@ -785,19 +785,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           }
           else
           {
-            if (this.Cursor.nli & scrollIntoView)
+            if (this.Cursor.FlagB & scrollIntoView)
             {
-              if (!(this.Cursor.nlf<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
+              if (!(this.Cursor.CountA<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
               {
-                rowbottom = (short) (this.Cursor.nlf-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
+                rowbottom = (short) (this.Cursor.CountA-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
                 this.SetItemHeight((short) (this.ogh(GlobalContext)+rowbottom), GlobalContext);
                 this.UpdateScrollBars(false, true, GlobalContext);
               }
               else
               {
-                if (this.Cursor.nlf<this.ogh(GlobalContext))
+                if (this.Cursor.CountA<this.ogh(GlobalContext))
                 {
-                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.nlf);
+                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.CountA);
                   this.SetItemHeight((short) (this.ogh(GlobalContext)-rowbottom), GlobalContext);
                   this.UpdateScrollBars(false, true, GlobalContext);
                 }
@@ -806,9 +806,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             else
             {
               // An invalid nonzero cursor beyond nme-1 is reset and the page output is cleared.
-              if (!this.Cursor.nli & !(this.Cursor.nlf== 0) & this.Cursor.nlf>this.Cursor.nme-1)
+              if (!this.Cursor.FlagB & !(this.Cursor.CountA== 0) & this.Cursor.CountA>this.Cursor.nme-1)
               {
-                this.Cursor.nlf = temp.Visuelemswincontrols.Njq.nkm;
+                this.Cursor.CountA = temp.Visuelemswincontrols.Njq.nkm;
                 this.IsPageEnabled(false, GlobalContext);
                 this.AcceptPageOutput(temp.Visuelemswincontrols.Njq.nkm, GlobalContext);
               }
@@ -848,7 +848,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       chkval = ticks & (long) 4294967295L;
       this.LastUpdateTicks = ticks & (long) 4294967295L;
       lineanoffset = this.CreateFrameBounds(true, GlobalContext);
-      if (!(target== temp.Visuelembase.Constants2.NullObject) & !(this.Cursor== temp.Visuelembase.Constants2.NullObject) && this.Cursor.nlr)
+      if (!(target== temp.Visuelembase.Constants2.NullObject) & !(this.Cursor== temp.Visuelembase.Constants2.NullObject) && this.Cursor.FlagC)
       {
         if (this.BorderStyle==8)
         {
@@ -857,7 +857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
 
         this.Data.GlobalData.ChartMath.ru(GlobalContext);
-        target.byg(this.Cursor.nma[(int) layer].byd, GlobalContext);
+        target.byg(this.Cursor.CellLayouts[(int) layer].byd, GlobalContext);
         //hover nicht ueber rand
         this.UpdateHighlight(target, layer, (short) (-lineanoffset.X), (short) (-lineanoffset.Y), GlobalContext);
       }

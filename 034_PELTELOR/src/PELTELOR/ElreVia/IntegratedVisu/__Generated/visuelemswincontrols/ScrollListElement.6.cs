@@ -10,7 +10,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // with rows 20 high, gives 35, which moves one row down and leaves 15.
             offset = (short)(delta + GetLeadingOffset(GlobalContext));
             if (offset > 0) {
-                row = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.nll);
+                row = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.HorizontalScrollValue);
                 // Forward scrolling stops at the last item; if the offset exceeds all remaining
                 // rows, the leftover stays larger than a row height and is passed on unchanged.
                 for (; !(row > GetItemCount2(GlobalContext) - 1); row++) {
@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // Backward scrolling starts at the row above the current top row and adds row
                     // heights until the offset is no longer negative. Example: -12 with a 20-high
                     // row above gives one row up and a leftover of 8.
-                    row = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.nll) - 1);
+                    row = (short)(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.HorizontalScrollValue) - 1);
                     // If the loop passes row 0 with the offset still negative, the negative
                     // leftover is kept and the row shift stops at the first row.
                     for (; !(row < 0); row--) {
@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // The scroll is split into a whole-row step applied to Cursor.nll and a leftover pixel
             // offset for SetPageOrigin; after a forward scroll the leftover is always smaller than
             // the height of the row it lands in, unless the loop runs out of rows.
-            Cursor.nll = Cursor.nll + rowShift;
+            Cursor.HorizontalScrollValue = Cursor.HorizontalScrollValue + rowShift;
             SetPageOrigin(offset, GlobalContext);
         }
         public virtual void DrawElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7 element, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -70,11 +70,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     }
                     // The bars are rebuilt only when the new total differs from the stored range
                     // minus its offset, so repeated calls with unchanged content cause no redraw.
-                    if (!(total == Cursor.nll - Cursor.nlp.vf)) {
-                        Cursor.nll = total;
+                    if (!(total == Cursor.HorizontalScrollValue - Cursor.PointA.vf)) {
+                        Cursor.HorizontalScrollValue = total;
                         // Resetting the offset together with the new range keeps the old scroll
                         // position from pointing past a shorter list.
-                        Cursor.nlp.vf = 0;
+                        Cursor.PointA.vf = 0;
                         EndColumn.ban(true, GlobalContext);
                         EndColumn.Update(GlobalContext);
                         Data.GlobalData.eys.bkg(GlobalContext);
@@ -84,9 +84,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // The horizontal extent is the per-column width from ogh multiplied by the
                     // column count, without any variable-width handling.
                     total = ogh(GlobalContext) * ColumnCount2;
-                    if (!(total == Cursor.nlm - Cursor.nlp.vg)) {
-                        Cursor.nlm = total;
-                        Cursor.nlp.vg = 0;
+                    if (!(total == Cursor.VerticalScrollValue - Cursor.PointA.vg)) {
+                        Cursor.VerticalScrollValue = total;
+                        Cursor.PointA.vg = 0;
                         ContentElement.ban(true, GlobalContext);
                         ContentElement.Update(GlobalContext);
                         // The visible rows are recalculated after a horizontal extent change
@@ -189,42 +189,42 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // With scrolling, this is the one-based row of the last selected index:
                     // integer division by ColumnCount2. Example: index 7 with 3 columns gives 1 +
                     // 6 / 3 = 3. ColumnCount2 must not be zero.
-                    Cursor.nmd = (short)(1 + (LastSelectedIndex - 1) / ColumnCount2);
+                    Cursor.IndexD = (short)(1 + (LastSelectedIndex - 1) / ColumnCount2);
                 } else {
-                    Cursor.nmd = 0;
+                    Cursor.IndexD = 0;
                 }
                 // Each cursor value goes through a wrapper so ColumnLayout can read it and also
                 // replace it.
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper valueWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-                valueWrapper.value = Cursor.nlg;
+                valueWrapper.value = Cursor.CountB;
                 ColumnLayout.ReadShortValue(valueWrapper, GlobalContext);
-                Cursor.nlg = valueWrapper.value;
+                Cursor.CountB = valueWrapper.value;
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-                indexWrapper.value = Cursor.nlf;
+                indexWrapper.value = Cursor.CountA;
                 ColumnLayout.ReadIndex(indexWrapper, GlobalContext);
-                Cursor.nlf = indexWrapper.value;
+                Cursor.CountA = indexWrapper.value;
                 PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper flagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-                flagWrapper.value = Cursor.nlh;
+                flagWrapper.value = Cursor.FlagA;
                 ColumnLayout.ReadFlag(flagWrapper, GlobalContext);
-                Cursor.nlh = flagWrapper.value;
+                Cursor.FlagA = flagWrapper.value;
                 PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper activeWrapper = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
-                activeWrapper.value = Cursor.nli;
+                activeWrapper.value = Cursor.FlagB;
                 ColumnLayout.ReadActive(activeWrapper, GlobalContext);
-                Cursor.nli = activeWrapper.value;
+                Cursor.FlagB = activeWrapper.value;
                 // The scroll borders are bound to the cursor by variable name; these strings have
                 // to match the names the borders look up.
                 BorderTop.SetVariable("m_diverticalscrollvalue", Cursor, GlobalContext);
                 BorderBottom.SetVariable("m_dihorizontalscrollvalue", Cursor, GlobalContext);
                 // The vertical range is only computed when it is still 0, so an existing range is
                 // not overwritten on rebinding.
-                if (HasScrollbar && Cursor.nln == 0) {
+                if (HasScrollbar && Cursor.ExtentA == 0) {
                     ogb(GlobalContext);
                 }
-                EndColumn.bab = (float)(float)Cursor.nln;
-                if (HasChildUpdate && Cursor.nlo == 0) {
+                EndColumn.bab = (float)(float)Cursor.ExtentA;
+                if (HasChildUpdate && Cursor.ExtentB == 0) {
                     UpdateItemCounts(GlobalContext);
                 }
-                ContentElement.bab = (float)(float)Cursor.nlo;
+                ContentElement.bab = (float)(float)Cursor.ExtentB;
                 // The page sizes are applied before the children are invalidated and updated, so
                 // the redraw uses the new sizes.
                 ApplyPageSize(GlobalContext);
@@ -355,8 +355,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short index = 0;
             // When the cursor is present and active, its index takes priority over the element's
             // own SelectedIndex.
-            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.nlr) {
-                index = Cursor.nlw;
+            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.FlagC) {
+                index = Cursor.OffsetD;
             } else {
                 index = SelectedIndex;
             }
@@ -464,20 +464,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement zoom = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.nlr) {
-                Cursor.nly = Data.GlobalData.ChartMath.rw(GlobalContext);
+            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.FlagC) {
+                Cursor.Zoom = Data.GlobalData.ChartMath.rw(GlobalContext);
                 bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)CloneDefaultBounds(GlobalContext).__getDeepCopy(GlobalContext);
                 // The corner picks which edges come from the default bounds and which from
                 // ClipRect when the zoom origin is calculated: 0 uses both from the bounds, 3 uses
                 // both from ClipRect. Other values leave the zoom at its default.
                 if (corner == 0) {
-                    zoom.SetWithDivisors(-Cursor.nly.ForwardIndex(bounds.Items[0].X, GlobalContext) + x, -Cursor.nly.ForwardCount(bounds.Items[0].Y, GlobalContext) + y, (float)Cursor.nly.ScaleX, (float)Cursor.nly.ScaleY, (float)Cursor.nly.GainX, (float)Cursor.nly.GainY, GlobalContext);
+                    zoom.SetWithDivisors(-Cursor.Zoom.ForwardIndex(bounds.Items[0].X, GlobalContext) + x, -Cursor.Zoom.ForwardCount(bounds.Items[0].Y, GlobalContext) + y, (float)Cursor.Zoom.ScaleX, (float)Cursor.Zoom.ScaleY, (float)Cursor.Zoom.GainX, (float)Cursor.Zoom.GainY, GlobalContext);
                 } else if (corner == 1) {
-                    zoom.SetWithDivisors(-Cursor.nly.ForwardIndex(bounds.Items[0].X, GlobalContext) + x, -Cursor.nly.ForwardCount(ClipRect.Items[0].Y, GlobalContext) + y, (float)Cursor.nly.ScaleX, (float)Cursor.nly.ScaleY, (float)Cursor.nly.GainX, (float)Cursor.nly.GainY, GlobalContext);
+                    zoom.SetWithDivisors(-Cursor.Zoom.ForwardIndex(bounds.Items[0].X, GlobalContext) + x, -Cursor.Zoom.ForwardCount(ClipRect.Items[0].Y, GlobalContext) + y, (float)Cursor.Zoom.ScaleX, (float)Cursor.Zoom.ScaleY, (float)Cursor.Zoom.GainX, (float)Cursor.Zoom.GainY, GlobalContext);
                 } else if (corner == 2) {
-                    zoom.SetWithDivisors(-Cursor.nly.ForwardIndex(ClipRect.Items[0].X, GlobalContext) + x, -Cursor.nly.ForwardCount(bounds.Items[0].Y, GlobalContext) + y, (float)Cursor.nly.ScaleX, (float)Cursor.nly.ScaleY, (float)Cursor.nly.GainX, (float)Cursor.nly.GainY, GlobalContext);
+                    zoom.SetWithDivisors(-Cursor.Zoom.ForwardIndex(ClipRect.Items[0].X, GlobalContext) + x, -Cursor.Zoom.ForwardCount(bounds.Items[0].Y, GlobalContext) + y, (float)Cursor.Zoom.ScaleX, (float)Cursor.Zoom.ScaleY, (float)Cursor.Zoom.GainX, (float)Cursor.Zoom.GainY, GlobalContext);
                 } else if (corner == 3) {
-                    zoom.SetWithDivisors(-Cursor.nly.ForwardIndex(ClipRect.Items[0].X, GlobalContext) + x, -Cursor.nly.ForwardCount(ClipRect.Items[0].Y, GlobalContext) + y, (float)Cursor.nly.ScaleX, (float)Cursor.nly.ScaleY, (float)Cursor.nly.GainX, (float)Cursor.nly.GainY, GlobalContext);
+                    zoom.SetWithDivisors(-Cursor.Zoom.ForwardIndex(ClipRect.Items[0].X, GlobalContext) + x, -Cursor.Zoom.ForwardCount(ClipRect.Items[0].Y, GlobalContext) + y, (float)Cursor.Zoom.ScaleX, (float)Cursor.Zoom.ScaleY, (float)Cursor.Zoom.GainX, (float)Cursor.Zoom.GainY, GlobalContext);
                 }
                 Data.GlobalData.ChartMath.ss(zoom, GlobalContext);
             }
@@ -562,8 +562,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             // Items go to the cursor while it is active, otherwise to the saved state. The array
             // is stored as the reference, not as a copy.
-            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.nlr) {
-                Cursor.nmc = items;
+            if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.FlagC) {
+                Cursor.IndexC = items;
             } else {
                 LastState.nnu = items;
             }

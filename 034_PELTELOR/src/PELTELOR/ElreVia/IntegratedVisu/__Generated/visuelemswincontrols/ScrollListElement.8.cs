@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// Clamp the sub-item count to the rows from Cursor.nlj to
 					// Cursor.nlj+VisibleRowCount, then shift so it counts from nlj. Example: k=10,
 					// nlj=3, VisibleRowCount=4 gives min(9,7)-3+1=5 cells to test.
-					k=(System.Int16)(System.Math.Min((System.Int16)(k-1),(System.Int16)(Cursor.nlj+VisibleRowCount))-Cursor.nlj+1);
+					k=(System.Int16)(System.Math.Min((System.Int16)(k-1),(System.Int16)(Cursor.IndexA+VisibleRowCount))-Cursor.IndexA+1);
 					
 					while (!i & nvc.value<k)
 					{
@@ -338,15 +338,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			i=(System.Int16)((olq+ColumnCount2-1)/ColumnCount2);
 			// If the offset is within the scroll range, the leftover rows go to SetItemHeight;
 			// otherwise the position is pinned at the maximum Cursor.nlm and the leftover is zero.
-			if (Cursor.nlm>i)
+			if (Cursor.VerticalScrollValue>i)
 			{
 				f=(System.Int16)(GetPageOriginY(GlobalContext)+i*ColumnCount2);
-				SetItemHeight(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.nlm-(System.Int32)i),GlobalContext);
+				SetItemHeight(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.VerticalScrollValue-(System.Int32)i),GlobalContext);
 				
 			}
 			else
 			{
-				f=(System.Int16)(GetPageOriginY(GlobalContext)+PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.nlm)*ColumnCount2);
+				f=(System.Int16)(GetPageOriginY(GlobalContext)+PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Cursor.VerticalScrollValue)*ColumnCount2);
 				SetItemHeight(0,GlobalContext);
 			}
 			return f;
@@ -390,14 +390,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					// The scroll range is total content height minus visible height, and never
 					// drops below zero.
-					Cursor.nlo=System.Math.Max(0, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT(j)*ColumnCount2 - k);
+					Cursor.ExtentB=System.Math.Max(0, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT(j)*ColumnCount2 - k);
 				}
 			} else {
 				if (!((object)Cursor==f.Visuelembase.Constants2.NullObject))
 				{
 					// Without scrolling, the range is counted in rows: rows minus the page index,
 					// plus one when there is a header.
-					Cursor.nlo=(System.Int32)(j-(System.Int32)(System.Int32)(System.Int32)(System.Int32)GetPageIndex(GlobalContext)+PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_INT(HasHeader));
+					Cursor.ExtentB=(System.Int32)(j-(System.Int32)(System.Int32)(System.Int32)(System.Int32)GetPageIndex(GlobalContext)+PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_INT(HasHeader));
 				}
 			}
 			return i;
@@ -423,19 +423,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (!((object)Cursor==f.Visuelembase.Constants2.NullObject))
 			{
-				if (Cursor.nlr)
+				if (Cursor.FlagC)
 				{
 					// The top index is stored in a different Cursor field depending on Cursor.nlr.
 					// The editing index follows only when navigation or cell editing is not
 					// possible.
-					Cursor.nlu=nqo;
+					Cursor.OffsetB=nqo;
 				}
 				else
 				{
-					Cursor.nlk=nqo;
+					Cursor.IndexB=nqo;
 					if (!CanNavigate(GlobalContext)||!CanEditCell(GlobalContext))
 					{
-						Cursor.nll=nqo;
+						Cursor.HorizontalScrollValue=nqo;
 					}
 				}
 			}
@@ -468,9 +468,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Int64 [] j=null;
 			// Cursor.nmc is used only when a cursor exists and Cursor.nlr is set; otherwise the
 			// LastState buffer is used.
-			if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nlr)
+			if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.FlagC)
 			{
-				j=Cursor.nmc;
+				j=Cursor.IndexC;
 			}
 			else
 			{
@@ -558,7 +558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if (!((Toggle.IsEnabled)))
 				{
-					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nls)
+					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.FlagD)
 					{
 						Data.GlobalData.bx.bzv(GlobalContext);
 						// Flag bit 16 is set while the cursor requests it, and cleared again at
@@ -582,7 +582,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							DrawBackground(GlobalContext);
 						}
-						if (!((object)CallHandler==f.Visuelembase.Constants2.NullObject)&((object)Cursor==f.Visuelembase.Constants2.NullObject||!Cursor.nlr))
+						if (!((object)CallHandler==f.Visuelembase.Constants2.NullObject)&((object)Cursor==f.Visuelembase.Constants2.NullObject||!Cursor.FlagC))
 						{
 							k=GetDrawFrame(true,GlobalContext);
 							// The frame is shrunk by one pixel on the right and bottom edges, and
@@ -654,7 +654,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							PaintContents(nb,GlobalContext);
 						}
-						if (!((object)CallHandler==f.Visuelembase.Constants2.NullObject)&((object)Cursor==f.Visuelembase.Constants2.NullObject||!Cursor.nlr))
+						if (!((object)CallHandler==f.Visuelembase.Constants2.NullObject)&((object)Cursor==f.Visuelembase.Constants2.NullObject||!Cursor.FlagC))
 						{
 							r.ps(k,GlobalContext);
 						}
@@ -664,11 +664,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 					}
 					
-					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nls)
+					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.FlagD)
 					{
 						nb=nb&(16L^4294967295);
 						Data.GlobalData.bx.bzw(GlobalContext);
-						Cursor.nls=false;
+						Cursor.FlagD=false;
 					}
 				}
 			}
@@ -683,16 +683,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			j=(System.Convert.ToInt64(ComputeChecksum(GlobalContext))) & 4294967295;
 			// Data counts as changed when either toggle differs from the stored value or the first
 			// checksum differs.
-			f=!(Toggle.IsEnabled==LastState.nnx)||!(Toggle.IsFocused==LastState.nny)||!((Int64)Cursor.nmh==(Int64)i);
+			f=!(Toggle.IsEnabled==LastState.nnx)||!(Toggle.IsFocused==LastState.nny)||!((Int64)Cursor.DataA==(Int64)i);
 			// A change in the second checksum resets scrolling to the top when no scrollbar is
 			// needed, then redoes the full layout.
-			if (!((Int64)Cursor.nmi==(Int64)j))
+			if (!((Int64)Cursor.DataB==(Int64)j))
 			{
 				if (!UpdateScrollBarVisibility(GlobalContext)&GetFirstItemIndex(GlobalContext)>0)
 				{
 					SetTopIndex(0,GlobalContext);
 				}
-				Cursor.nln=0;
+				Cursor.ExtentA=0;
 				f=true;
 				UpdateLayout2(GlobalContext);
 			}
@@ -701,8 +701,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			LastState.nnx=Toggle.IsEnabled;
 			LastState.nny=Toggle.IsFocused;
 			LastState.nnz=Cursor.nme;
-			Cursor.nmh=i&4294967295;
-			Cursor.nmi=j&4294967295;
+			Cursor.DataA=i&4294967295;
+			Cursor.DataB=j&4294967295;
 			return f;
 		}
 	} // ScrollListElement

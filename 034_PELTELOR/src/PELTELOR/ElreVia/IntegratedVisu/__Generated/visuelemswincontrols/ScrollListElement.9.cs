@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	                CloneStates(index, CachedParams, ElementData, GlobalContext);
 	                CanStartDrag(index, GetPageIndex(GlobalContext), GlobalContext);
 	                IsRangeValid(index, GetFirstVisibleRow(GlobalContext), GlobalContext);
-	                if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && Cursor.nlr)
+	                if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && Cursor.FlagC)
 	                {
 	                    // The element call is dispatched only when the cursor exists and nlr is
 	                    // set.
@@ -206,13 +206,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        column = -1;
 	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	        {
-	            if (Cursor.nlr)
+	            if (Cursor.FlagC)
 	            {
-	                column = Cursor.nlu;
+	                column = Cursor.OffsetB;
 	            }
 	            else
 	            {
-	                column = Cursor.nlk;
+	                column = Cursor.IndexB;
 	            }
 	
 	        }
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        {
 	            if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	            {
-	                Cursor.nlq = -1;
+	                Cursor.ValueC = -1;
 	            }
 	
 	            return result;
@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	
 	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	        {
-	            Cursor.nln = maxScroll;
+	            Cursor.ExtentA = maxScroll;
 	        }
 	
 	        return result;
@@ -606,9 +606,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        // The cursor is moved before layout, so UpdateLayout sees the new first row and
 	        // column. Layout is skipped while HasUnboundBindings is set.
-	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && !Cursor.nlr)
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && !Cursor.FlagC)
 	        {
-	            MoveCursor(Cursor.nll, Cursor.nlm, GlobalContext);
+	            MoveCursor(Cursor.HorizontalScrollValue, Cursor.VerticalScrollValue, GlobalContext);
 	        }
 	
 	        if (!HasUnboundBindings)
@@ -644,13 +644,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        row = -1;
 	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)))
 	        {
-	            if (Cursor.nlr)
+	            if (Cursor.FlagC)
 	            {
-	                row = Cursor.nlt;
+	                row = Cursor.OffsetA;
 	            }
 	            else
 	            {
-	                row = Cursor.nlj;
+	                row = Cursor.IndexA;
 	            }
 	
 	        }
@@ -692,16 +692,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            // Cells are redrawn only when the cursor cell moved, using the old cell and then
 	            // the new one. Positions are converted to be relative to the first visible row and
 	            // column.
-	            if ((!((LastState.nno == Cursor.nlg)) || !((LastState.nnp == Cursor.nlf))))
+	            if ((!((LastState.nno == Cursor.CountB)) || !((LastState.nnp == Cursor.CountA))))
 	            {
 	                if ((LastState.nnq && LastState.nnr))
 	                {
 	                    InsertRow((short)(LastState.nnp - GetFirstVisibleRow(GlobalContext)), (short)(LastState.nno - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
 	                }
 	
-	                if ((Cursor.nlh && Cursor.nli))
+	                if ((Cursor.FlagA && Cursor.FlagB))
 	                {
-	                    InsertRow((short)(Cursor.nlf - GetFirstVisibleRow(GlobalContext)), (short)(Cursor.nlg - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	                    InsertRow((short)(Cursor.CountA - GetFirstVisibleRow(GlobalContext)), (short)(Cursor.CountB - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
 	                }
 	
 	            }
@@ -827,9 +827,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        bool result = false;
 	        // With a cursor in nlr mode the index goes to the cursor. Otherwise it is stored on
 	        // the element.
-	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && Cursor.nlr)
+	        if (!(Object.ReferenceEquals(Cursor, context.Visuelembase.Constants2.NullObject)) && Cursor.FlagC)
 	        {
-	            Cursor.nlv = childIndex;
+	            Cursor.OffsetC = childIndex;
 	        }
 	        else
 	        {
@@ -891,16 +891,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    /// </summary>
 	    public virtual void InsertChangedColumns(IGlobalContext GlobalContext)
 	    {
-	        if (!((LastState.nno == Cursor.nlg)))
+	        if (!((LastState.nno == Cursor.CountB)))
 	        {
 	            if (LastState.nnq)
 	            {
 	                InsertItem((short)(LastState.nno - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
 	            }
 	
-	            if (Cursor.nlh)
+	            if (Cursor.FlagA)
 	            {
-	                InsertItem((short)(Cursor.nlg - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	                InsertItem((short)(Cursor.CountB - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
 	            }
 	
 	        }

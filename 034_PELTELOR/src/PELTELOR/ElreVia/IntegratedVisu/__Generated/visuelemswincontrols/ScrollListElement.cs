@@ -598,14 +598,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			short step;
 			step = (short)0;
-			Cursor.nlg = position;
-			Cursor.nlh = flag;
+			Cursor.CountB = position;
+			Cursor.FlagA = flag;
 			// The step is read after the cursor fields are set, and the page input receives the
 			// step added to the requested position.
 			step = GetOffsetStep(0, GlobalContext);
 			AcceptPageInput((short)(step + position), GlobalContext);
 			// The flag passed on is read back from the cursor rather than taken from the argument.
-			CanScrollDown(Cursor.nlh, GlobalContext);
+			CanScrollDown(Cursor.FlagA, GlobalContext);
 		}
 		
 		public virtual short GetVisibleCount(bool option, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -618,13 +618,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				// With this cursor flag set, the cursor supplies the count directly; otherwise its
 				// adjustment is added to VisibleRowCount.
-				if (Cursor.nlr)
+				if (Cursor.FlagC)
 				{
-					g = Cursor.nlv;
+					g = Cursor.OffsetC;
 				}
 				else
 				{
-					g = (short)(VisibleRowCount + Cursor.nmd);
+					g = (short)(VisibleRowCount + Cursor.IndexD);
 				}
 			}
 			else
@@ -665,7 +665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// quotient moves the cursor by whole steps and the remainder becomes the label top, so
 			// 45 gives a step of 2 and a remainder of 5. A ColumnCount2 of zero would throw a
 			// divide-by-zero.
-			Cursor.nlm = Cursor.nlm + ((offset + GetPageOriginY(GlobalContext)) / ColumnCount2);
+			Cursor.VerticalScrollValue = Cursor.VerticalScrollValue + ((offset + GetPageOriginY(GlobalContext)) / ColumnCount2);
 			// The remainder is taken from the same sum as the quotient above, so both must use the
 			// same origin and divisor for the two parts to add back up to the offset.
 			SetLabelTop((short)((offset + GetPageOriginY(GlobalContext)) % ColumnCount2), GlobalContext);
@@ -713,9 +713,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// Horizontal movement is applied only when the scrollbar flag is set. Both
 					// axes are clamped at zero, so dragging past the start stops at the origin
 					// instead of going negative.
-					Cursor.nll = Math.Max(0, (int)Cursor.nll + delta.X);
+					Cursor.HorizontalScrollValue = Math.Max(0, (int)Cursor.HorizontalScrollValue + delta.X);
 				}
-				Cursor.nlm = Math.Max(0, (int)Cursor.nlm + delta.Y);
+				Cursor.VerticalScrollValue = Math.Max(0, (int)Cursor.VerticalScrollValue + delta.Y);
 				// The end column and content element are marked and updated before the cursor is
 				// moved, and the visible row count is recalculated last, so the count reflects the
 				// new position.
@@ -723,7 +723,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				EndColumn.Update(GlobalContext);
 				ContentElement.ban(true, GlobalContext);
 				ContentElement.Update(GlobalContext);
-				MoveCursor(Cursor.nll, Cursor.nlm, GlobalContext);
+				MoveCursor(Cursor.HorizontalScrollValue, Cursor.VerticalScrollValue, GlobalContext);
 				CalculateVisibleRows(false, GlobalContext);
 			}
 		}

@@ -1,9 +1,9 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
   using System;
   using System.Drawing;
   using System.Collections;
   using System.Windows.Forms;
-  using _3S.ElreVia.VisuGenerated;
+  using PELTELOR.ElreVia.VisuGenerated;
   
   
   /// <summary>
@@ -12,7 +12,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
   /// select looks that drop the drop shadow and the one-pixel margin, and 9 and 10 fill with a
   /// gradient.
   /// </summary>
-  public class BarGraphElement : global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.StatefulVisualElement, global::_3S.ElreVia.VisuGenerated.IVisualElementIECGenericAccess {
+  public class BarGraphElement : global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StatefulVisualElement, global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess {
     
     /// <summary>
     /// Zero means no error. A nonzero code supplies the tooltip, and it is folded into the update
@@ -22,15 +22,15 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     
     protected string errorText = "???";
     
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts textLayer;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts textLayer;
     
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillColors;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme fillColors;
     
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme borderColors;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme borderColors;
     
     public short styleKind;
     
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle;
     
     /// <summary>
     /// Start value of the update counter computed in GetUpdateCounter.
@@ -75,7 +75,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// </summary>
     public short valueMarker;
     
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings fontSettings;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings fontSettings;
     
     /// <summary>
     /// Set by Initialize only when both sides are larger than 6 pixels. Update clears it when the
@@ -86,13 +86,13 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     
     public long accentColor;
     
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme highlightColors;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme highlightColors;
     
     /// <summary>
     /// Stays null unless CreateAnimationInstances saw a key that creates it. Every user compares it
     /// with E.yd before calling into it.
     /// </summary>
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue animation;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue animation;
     
     /// <summary>
     /// The defaults 0..100 are set in __init. Update takes valueMax - valueMin as the scale
@@ -108,33 +108,33 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// X and Y give the position. Extra1 is the width and Extra2 the height, as Update and
     /// Initialize use them.
     /// </summary>
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds;
     
     public char[] textValue;
     
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer textData;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer textData;
     
     /// <summary>
     /// Stays null unless CreateAnimationInstances created it. SetStaticState decides isStatic from
     /// whether it exists.
     /// </summary>
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement inputAction;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement inputAction;
     
     /// <summary>
     /// Rectangle rebuilt by every Update from bounds. It is used for invalidation and for the error
     /// overlay.
     /// </summary>
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots clipRegion;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots clipRegion;
     
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle textStyle;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle textStyle;
     
-    public global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString iecText;
+    public global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString iecText;
     
     /// <summary>
     /// Activate only runs __init here, so every field holds its default as soon as the object is
     /// built.
     /// </summary>
-    public BarGraphElement(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
+    public BarGraphElement(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
         base(GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       {
@@ -142,15 +142,15 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       }
     }
     
-    public override void __init(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override void __init(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       base.__init(GlobalContext);
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       {
-        textLayer = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
-        fillColors = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
-        borderColors = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+        textLayer = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
+        fillColors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+        borderColors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
         styleKind = 0;
-        lineStyle = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+        lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
         baseChecksum = 0;
         isStatic = false;
         infoIndex = -1;
@@ -159,20 +159,20 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         segmentSize = 0;
         segmentLimit = 0;
         valueMarker = 0;
-        fontSettings = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
+        fontSettings = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
         hasSegments = false;
         accentColor = 0;
-        highlightColors = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+        highlightColors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
         animation = null;
         valueMin = 0;
         valueMax = 100;
         displayMode = 0;
-        bounds = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
-        textData = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
+        bounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
+        textData = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer(GlobalContext);
         inputAction = null;
-        clipRegion = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-        textStyle = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
-        iecText = new global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
+        clipRegion = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+        textStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
+        iecText = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
       }
     }
     
@@ -180,7 +180,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// Builds a fresh element, which resets every field through the constructor, then copies the
     /// state over with __MOVE.
     /// </summary>
-    public override object __getDeepCopy(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override object __getDeepCopy(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       BarGraphElement tmp = new BarGraphElement(GlobalContext);
       tmp.__MOVE(this, GlobalContext);
@@ -191,18 +191,18 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// Nested value objects are deep-copied. Data, Visualisation, Owner, animation, inputAction and
     /// textValue are assigned by reference, so the copy shares them with the source.
     /// </summary>
-    public override void __MOVE(object obj, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override void __MOVE(object obj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       BarGraphElement tmp = ((BarGraphElement)(obj));
       {
         Data = tmp.Data;
         Visualisation = tmp.Visualisation;
         Owner = tmp.Owner;
-        Toggle = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(tmp.Toggle.__getDeepCopy(GlobalContext)));
-        textLayer = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(tmp.textLayer.__getDeepCopy(GlobalContext)));
-        fillColors = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(tmp.fillColors.__getDeepCopy(GlobalContext)));
-        borderColors = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(tmp.borderColors.__getDeepCopy(GlobalContext)));
+        Toggle = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(tmp.Toggle.__getDeepCopy(GlobalContext)));
+        textLayer = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(tmp.textLayer.__getDeepCopy(GlobalContext)));
+        fillColors = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(tmp.fillColors.__getDeepCopy(GlobalContext)));
+        borderColors = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(tmp.borderColors.__getDeepCopy(GlobalContext)));
         styleKind = tmp.styleKind;
-        lineStyle = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(tmp.lineStyle.__getDeepCopy(GlobalContext)));
+        lineStyle = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(tmp.lineStyle.__getDeepCopy(GlobalContext)));
         baseChecksum = tmp.baseChecksum;
         isStatic = tmp.isStatic;
         infoIndex = tmp.infoIndex;
@@ -211,20 +211,20 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         segmentSize = tmp.segmentSize;
         segmentLimit = tmp.segmentLimit;
         valueMarker = tmp.valueMarker;
-        fontSettings = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(tmp.fontSettings.__getDeepCopy(GlobalContext)));
+        fontSettings = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(tmp.fontSettings.__getDeepCopy(GlobalContext)));
         hasSegments = tmp.hasSegments;
         accentColor = tmp.accentColor;
-        highlightColors = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(tmp.highlightColors.__getDeepCopy(GlobalContext)));
+        highlightColors = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(tmp.highlightColors.__getDeepCopy(GlobalContext)));
         animation = tmp.animation;
         valueMin = tmp.valueMin;
         valueMax = tmp.valueMax;
         displayMode = tmp.displayMode;
-        bounds = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(tmp.bounds.__getDeepCopy(GlobalContext)));
+        bounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(tmp.bounds.__getDeepCopy(GlobalContext)));
         textValue = tmp.textValue;
-        textData = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)(tmp.textData.__getDeepCopy(GlobalContext)));
+        textData = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextBuffer)(tmp.textData.__getDeepCopy(GlobalContext)));
         inputAction = tmp.inputAction;
-        clipRegion = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(tmp.clipRegion.__getDeepCopy(GlobalContext)));
-        textStyle = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(tmp.textStyle.__getDeepCopy(GlobalContext)));
+        clipRegion = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(tmp.clipRegion.__getDeepCopy(GlobalContext)));
+        textStyle = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(tmp.textStyle.__getDeepCopy(GlobalContext)));
         // iecText is moved into the existing instance instead of being reassigned.
         iecText.__MOVE(tmp.iecText);
       }
@@ -396,7 +396,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if (values.ContainsKey(g)) {
           try {
             o1 = values[g];
-            textValue = global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(o1)));
+            textValue = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(o1)));
           }
           catch {
           }
@@ -405,7 +405,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if (values.ContainsKey(g)) {
           try {
             o1 = values[g];
-            textData.np = global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(o1)));
+            textData.np = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(o1)));
           }
           catch {
           }
@@ -414,7 +414,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         if (values.ContainsKey(g)) {
           try {
             o1 = values[g];
-            textData.agz = global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(o1)));
+            textData.agz = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__toCharArray(((string)(o1)));
           }
           catch {
           }
@@ -503,36 +503,36 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// field, and each match replaces the instance created before it, so only the last one created
     /// is kept.
     /// </summary>
-    public virtual void CreateAnimationInstances(System.Collections.Hashtable values, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public virtual void CreateAnimationInstances(System.Collections.Hashtable values, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       object g = null;
       try {
         g = 397264524L;
         if (values.ContainsKey(g)) {
-          animation = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+          animation = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
         g = 2203921616L;
         if (values.ContainsKey(g)) {
-          animation = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+          animation = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
         }
         g = 2880254039L;
         if (values.ContainsKey(g)) {
-          inputAction = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
+          inputAction = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
         }
         g = 2496894244L;
         if (values.ContainsKey(g)) {
-          inputAction = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
+          inputAction = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
         }
         g = 2032199554L;
         if (values.ContainsKey(g)) {
-          inputAction = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
+          inputAction = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
         }
         g = 684573748L;
         if (values.ContainsKey(g)) {
-          inputAction = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
+          inputAction = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
         }
         g = 1992176533L;
         if (values.ContainsKey(g)) {
-          inputAction = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
+          inputAction = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
         }
       }
       catch (Exception e) {
@@ -543,7 +543,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// <summary>
     /// Nothing is created here, so the try block is empty.
     /// </summary>
-    public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       try {
       }
       catch (Exception e) {
@@ -563,7 +563,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// Calls __init, so activating again resets all configured fields to their defaults. The call
     /// always returns false.
     /// </summary>
-    public override bool Activate(bool dtl, bool baj, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool Activate(bool dtl, bool baj, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __init(GlobalContext);
       bool result = false;
       return result;
@@ -573,10 +573,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// Checksum used by GetUpdateRects to detect a change. Each step is masked to 32 bits to match
     /// the UDINT slot value it is compared against.
     /// </summary>
-    public override long GetUpdateCounter(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override long GetUpdateCounter(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       long counter = 0;
-      counter = (global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(baseChecksum) 
+      counter = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(baseChecksum) 
                   & 4294967295L);
       if ((((object)(inputAction)) != l.Visuelembase.E.yd)) {
         counter = (l.Visuelembase.VisuFctAddChecksum(counter, inputAction.GetChecksum(GlobalContext), GlobalContext) 
@@ -594,11 +594,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// <summary>
     /// Input is forwarded only while Toggle.IsEnabled is false, which matches the gate in Paint.
     /// </summary>
-    public override bool HandleInput(global::_3S.ElreVia.VisuGenerated.IVisuStructEvent vk, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool HandleInput(global::PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent vk, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool _3s_internal_hi = false;
       if ((Toggle.IsEnabled == false)) {
-        _3s_internal_hi = l.Visuelembase.Gv(((global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), Data, Owner, GlobalContext);
+        _3s_internal_hi = l.Visuelembase.Gv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), Data, Owner, GlobalContext);
       }
       return _3s_internal_hi;
     }
@@ -608,19 +608,19 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// the region as is. Other styles extend it by one pixel on the right and bottom to cover the
     /// shadow offset.
     /// </summary>
-    public override global::_3S.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetCompleteSurroundingRect(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override global::PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetCompleteSurroundingRect(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
-      global::_3S.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _3s_returnvalue = new global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+      global::PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _3s_returnvalue = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       bool addMargin = true;
       bool infoSkipped = false;
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo elementInfo = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo elementInfo = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
       if ((infoSkipped == false)) {
         elementInfo.Prepare(false, false, GlobalContext);
         elementInfo.RequestedInfo = l.Visuelembase.Cs.clz;
         // The Cll path is used only when the visualisation reports zf with Param1 of at least 2.
         // Otherwise Hj is used, the same call as in Paint.
-        if (((((global::_3S.ElreVia.VisuGenerated.IVisualElementIEC)(Visualisation)).ElementInfo(((global::_3S.ElreVia.VisuGenerated.IVisu_StructElementInfo)(elementInfo)), ((global::_3S.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))) 
+        if (((((global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(Visualisation)).ElementInfo(((global::PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(elementInfo)), ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext))) 
                     == l.Visuelembase.Cs.zf) 
                     && (elementInfo.Param1 >= 2))) {
           l.Visuelembase.Cll(bounds, region, GlobalContext);
@@ -641,7 +641,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       return _3s_returnvalue;
     }
     
-    public override void Deactivate(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override void Deactivate(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
     }
     
     /// <summary>
@@ -649,24 +649,24 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// caption. The error overlay is drawn after all of that and outside the enable and CanPaint
     /// gates.
     /// </summary>
-    public override bool Paint(long nb, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool Paint(long nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool _3s_internal_hi = false;
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget renderTarget = null;
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme shadowColors = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint textBounds = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint shadowBounds = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint segmentBounds = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget renderTarget = null;
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme shadowColors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint textBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint shadowBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint segmentBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
       short segmentIndex = 0;
-      global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gradientPoint = new global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint frameBounds = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint gradientPoint = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint frameBounds = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
       if ((Toggle.IsEnabled == false)) {
         if ((l.Visuelembase.Cf(nb, isStatic, GlobalContext) == true)) {
           renderTarget = Data.PaintBuffer;
           if ((CanPaint(nb, GlobalContext) == true)) {
-            frameBounds = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(bounds.__getDeepCopy(GlobalContext)));
+            frameBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(bounds.__getDeepCopy(GlobalContext)));
             // Styles 8, 9 and 10 have no shadow. The other styles draw a copy of the frame shifted
             // by (1,1) first, so the frame painted next covers everything except the lower-right
             // edge.
@@ -674,7 +674,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         & (styleKind != 9)) 
                         & (styleKind != 10))) {
               shadowColors.PrimaryColor = 4290690750;
-              shadowBounds = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
+              shadowBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
               shadowBounds.X = ((short)((shadowBounds.X + 1)));
               shadowBounds.Y = ((short)((shadowBounds.Y + 1)));
               l.Visuelembase.Hj(shadowBounds, region, GlobalContext);
@@ -795,7 +795,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // The caption is drawn only when it has a length greater than 0. It is centred over
             // the whole frame, so it lies on top of the bar.
             if ((l.Visuelembase.Bs(textLayer.Caption, GlobalContext) > 0)) {
-              textBounds = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
+              textBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
               l.Visuelembase.Hj(textBounds, region, GlobalContext);
               Data.GlobalData.ChartMath.rz(region, textStyle.Font, textData.np, l.Visuelembase.Ct.zm, 
                       (textStyle.Style | textStyle.Size), true, Data, renderTarget, GlobalContext);
@@ -815,10 +815,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       return _3s_internal_hi;
     }
     
-    public override global::_3S.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override global::PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
-      global::_3S.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _3s_returnvalue = new global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+      global::PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _3s_returnvalue = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       l.Visuelembase.Hj(bounds, region, GlobalContext);
       _3s_returnvalue = l.Visuelembase.Cg(region, GlobalContext);
       return _3s_returnvalue;
@@ -829,13 +829,13 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// slot. It also invalidates the previous rectangle when the area has moved, so no stale pixels
     /// remain.
     /// </summary>
-    public override bool GetUpdateRects(short acb, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool GetUpdateRects(short acb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool _3s_internal_hi = false;
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 slot = null;
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect = new global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuElement2 slot = null;
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
       bool hasClip = false;
       long counter = 0;
       // Returns without any work when ald rejects this slot index.
@@ -859,19 +859,19 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         slot.agu = (counter & 4294967295L);
         // The stored rectangle is replaced only when one already exists.
         if ((((object)(slot.ce)) != l.Visuelembase.E.yd)) {
-          global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = slot.ce;
-          global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = updateRect;
+          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = slot.ce;
+          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = updateRect;
           bool same = l.Visuelembase.Ca(previous, current, GlobalContext);
           if ((same == false)) {
             Data.GlobalData.bx.tf(slot.ce, GlobalContext);
           }
-          slot.ce = ((global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
+          slot.ce = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(updateRect.__getDeepCopy(GlobalContext)));
         }
       }
       return _3s_internal_hi;
     }
     
-    public override char[] GetText(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override char[] GetText(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       char[] _3s_returnvalue = null;
       _3s_returnvalue = null;
@@ -882,55 +882,55 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// Resolves the style and the themed colours. Each GetColor call passes its built-in fallback
     /// colour, and every result is masked to 32 bits.
     /// </summary>
-    public override bool Initialize(global::_3S.ElreVia.VisuGenerated.IVisualisationIEC adv, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool Initialize(global::PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC adv, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool _3s_internal_hi = false;
       Visualisation = adv;
       styleKind = l.Visuelembase.Gi(GlobalContext);
       textLayer.Caption = textData.np;
-      textStyle.Font = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(l.Visuelembase.Ct.aqf.GetFont(l.Visuelembase.Gcs.gct.GetString(), ((global::_3S.ElreVia.VisuGenerated.IVisuStructFont)(fontSettings)), ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext)));
+      textStyle.Font = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(l.Visuelembase.Ct.aqf.GetFont(l.Visuelembase.Gcs.gct.GetString(), ((global::PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)(fontSettings)), ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext)));
       textStyle.Style = 1;
       textStyle.Size = 4;
       if ((styleKind == 8)) {
-        fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+        fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L);
         fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
-        borderColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+        borderColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L);
         fillColors.PrimaryColor = (borderColors.SecondaryColor & 4294967295L);
       }
       else {
         if ((styleKind == 9)) {
-          fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+          fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                           & 4294967295L);
           fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
           // Styles 9 and the default derive a second shade from the fill colour through Fq with
           // 192, instead of reading another theme entry.
           accentColor = (l.Visuelembase.Fq(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
-          borderColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+          borderColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                           & 4294967295L);
         }
         else {
           if ((styleKind == 10)) {
-            fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
             fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
-            accentColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gfb.GetString(), 4278221311L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            accentColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gfb.GetString(), 4278221311L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            borderColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4288256409L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4288256409L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            borderColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gda.GetString(), 4294967295L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gda.GetString(), 4294967295L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            highlightColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gfc.GetString(), 4293322470L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            highlightColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gfc.GetString(), 4293322470L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            highlightColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gfd.GetString(), 4289967027L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            highlightColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gfd.GetString(), 4289967027L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
           }
           else {
-            fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
             fillColors.PrimaryColor = (l.Visuelembase.Fq(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
-            borderColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::_3S.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
           }
         }
@@ -953,27 +953,27 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// <summary>
     /// Asks ChartMath whether the region built from bounds needs drawing in this pass.
     /// </summary>
-    public virtual bool CanPaint(long nb, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public virtual bool CanPaint(long nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool canPaint = false;
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       l.Visuelembase.Hj(bounds, region, GlobalContext);
       canPaint = Data.GlobalData.ChartMath.rb(region, Data, GlobalContext);
       return canPaint;
     }
     
-    public override bool Destruct(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool Destruct(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       bool _3s_internal_hi = false;
       return _3s_internal_hi;
     }
     
-    public override bool SetClientData(global::_3S.ElreVia.VisuGenerated.IVisuStructClientData qo, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool SetClientData(global::PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData qo, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       bool _3s_internal_hi = false;
-      Data = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(qo));
+      Data = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(qo));
       return _3s_internal_hi;
     }
     
-    public override bool GetTextProperties(global::_3S.ElreVia.VisuGenerated.IVisuStructFont rg, global::_3S.ElreVia.ConvertedIECCode.LongWrapper adw, global::_3S.ElreVia.ConvertedIECCode.LongWrapper nb, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool GetTextProperties(global::PELTELOR.ElreVia.VisuGenerated.IVisuStructFont rg, global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper adw, global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper nb, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       bool _3s_internal_hi = false;
       _3s_internal_hi = false;
       return _3s_internal_hi;
@@ -983,11 +983,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// Recomputes the clip rectangle, commits the input flags, and converts the current value into
     /// segment or bar sizes for Paint.
     /// </summary>
-    public override bool Update(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool Update(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool _3s_internal_hi = false;
-      global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       short range = 0;
       short widthLimit = 0;
       short heightLimit = 0;
@@ -1013,7 +1013,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
           // therefore reflects the committed state, not the previous object.
           inputAction.Target = Toggle;
           inputAction.Commit(GlobalContext);
-          Toggle = ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(inputAction.Target.__getDeepCopy(GlobalContext)));
+          Toggle = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(inputAction.Target.__getDeepCopy(GlobalContext)));
         }
       }
       // The result is cast back to short. A range of 0 makes the divisions below divide by zero in
@@ -1039,7 +1039,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                           & (l.Visuelembase.Ct.zl == true))) {
                 // Scales the value to slots. Example: with range 100 and segmentSize 10, a value
                 // of 50 gives 50 / 10 = 5 segments. The live value is used only when zl is true.
-                segmentLimit = global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((animation.GetValue(GlobalContext) - valueMin) 
+                segmentLimit = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((animation.GetValue(GlobalContext) - valueMin) 
                                 / (((float)(range)) / ((float)(segmentSize)))))));
               }
               else {
@@ -1069,7 +1069,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
               innerWidth -= 4;
             }
             if ((((object)(animation)) != l.Visuelembase.E.yd)) {
-              valueMarker = global::_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((animation.GetValue(GlobalContext) - valueMin) 
+              valueMarker = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((animation.GetValue(GlobalContext) - valueMin) 
                               / (((float)(range)) / ((float)(innerWidth)))))));
             }
             else {
@@ -1085,7 +1085,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       return _3s_internal_hi;
     }
     
-    public override char[] GetTooltip(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override char[] GetTooltip(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       char[] _3s_returnvalue = null;
       _3s_returnvalue = null;
@@ -1097,33 +1097,33 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       return _3s_returnvalue;
     }
     
-    public override short ElementInfo(global::_3S.ElreVia.VisuGenerated.IVisu_StructElementInfo nd, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override short ElementInfo(global::PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo nd, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       short _3s_returnvalue = 0;
-      global::_3S.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new global::_3S.ElreVia.ConvertedIECCode.IntWrapper(infoIndex);
+      global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(infoIndex);
       // Passes bounds itself, not a copy, so Dlh works on the live shape.
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint shape = bounds;
-      short result = l.Visuelembase.Dlh(((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), false, false, ((global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(null)), this, indexWrapper, shape, GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint shape = bounds;
+      short result = l.Visuelembase.Dlh(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), false, false, ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(null)), this, indexWrapper, shape, GlobalContext);
       infoIndex = indexWrapper.value;
       _3s_returnvalue = result;
       return _3s_returnvalue;
     }
     
-    public override bool ContainsPoint(global::_3S.ElreVia.VisuGenerated.IVisuStructPoint sz, global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool ContainsPoint(global::PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint sz, global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       // The point is copied, so the caller's instance is never changed.
-      sz = ((global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)).__getDeepCopy(GlobalContext)));
+      sz = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)).__getDeepCopy(GlobalContext)));
       bool _3s_internal_hi = false;
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots hitRegion = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-      global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots hitRegion = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+      global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       l.Visuelembase.Hj(bounds, region, GlobalContext);
       hitRegion = Data.GlobalData.ChartMath.re(region, GlobalContext);
-      _3s_internal_hi = l.Visuelembase.Cl(((global::_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)), hitRegion, GlobalContext);
+      _3s_internal_hi = l.Visuelembase.Cl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(sz)), hitRegion, GlobalContext);
       return _3s_internal_hi;
     }
     
-    public override global::_3S.ElreVia.VisuGenerated.IVisuStructClientData GetClientData(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-      global::_3S.ElreVia.VisuGenerated.IVisuStructClientData _3s_returnvalue = null;
+    public override global::PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData GetClientData(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+      global::PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData _3s_returnvalue = null;
       _3s_returnvalue = Data;
       return _3s_returnvalue;
     }
@@ -1131,7 +1131,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     /// <summary>
     /// An element with no inputAction is treated as static, and Paint passes isStatic on to Cf.
     /// </summary>
-    public override bool SetStaticState(global::_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+    public override bool SetStaticState(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool _3s_internal_hi = false;
       if ((((object)(inputAction)) != l.Visuelembase.E.yd)) {

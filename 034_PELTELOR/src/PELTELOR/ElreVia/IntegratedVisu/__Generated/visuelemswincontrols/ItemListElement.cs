@@ -1,11 +1,11 @@
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
-using _3S.ElreVia.IntegratedVisu;
-using _3S.ElreVia.VisuGenerated;
-using _3S.ElreVia.IntegratedVisu.__Generated.visuelems;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+using PELTELOR.ElreVia.IntegratedVisu;
+using PELTELOR.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
   /// <summary>
   /// List control that draws VisibleRows numbered rows, either as text or through a reused
@@ -32,12 +32,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// The constructor resets every field through ResetState, which in turn calls __init. New
     /// instances and deep copies therefore start from the same defaults.
     /// </summary>
-    public ItemListElement(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
+    public ItemListElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : base(GlobalContext)
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       ResetState(false,false,GlobalContext);
     }
-    public override void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       base.__init(GlobalContext);
       __GlobalContext __g = (__GlobalContext)GlobalContext;
@@ -62,7 +62,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// Copies through __MOVE, so the new list shares any arrays and the DataSource that __MOVE
     /// copies by reference.
     /// </summary>
-    public override object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       ItemListElement __res = new ItemListElement(GlobalContext);
@@ -74,7 +74,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// SecondaryLabels are plain reference assignments, so both instances share the same arrays and
     /// source afterwards. A change to an element in one list shows in the other.
     /// </summary>
-    public override void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
       ItemListElement obj_ItemListElement = (ItemListElement)obj;
       this.StepSize = obj_ItemListElement.StepSize;
@@ -127,7 +127,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// <summary>
     /// Always returns false after reinitialising every field. Both flags are ignored.
     /// </summary>
-    public override bool ResetState(bool initRetains, bool inCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __init(GlobalContext);
       bool ResetState = false;
@@ -137,7 +137,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// When the data source is present and its override flag is set, its elements win over
     /// RowElements. Otherwise RowElements is used, which may be null.
     /// </summary>
-    public virtual visuelems.ButtonElement[] GetRowElements(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual visuelems.ButtonElement[] GetRowElements(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       visuelems.ButtonElement[] GetRowElements;
@@ -156,13 +156,13 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// <summary>
     /// The tab index reported is the current scroll offset.
     /// </summary>
-    public override short GetTabIndex(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override short GetTabIndex(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       short GetTabIndex;
       GetTabIndex = @ScrollOffset;
       return GetTabIndex;
     }
-    public virtual bool IsRowSelectable(short row, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual bool IsRowSelectable(short row, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       bool IsRowSelectable = false;
       return IsRowSelectable;
@@ -170,7 +170,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// <summary>
     /// Always true, so the list counts as changed on every check.
     /// </summary>
-    public override bool IsDirty(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override bool IsDirty(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       bool IsDirty;
       IsDirty = true;
@@ -181,7 +181,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// to GetRowCount, so that count must not exceed the length of the array GetRowElements
     /// returns. With a count of 0, no element is touched.
     /// </summary>
-    public override bool SetClientData(visuelembase.ClientData2 clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override bool SetClientData(visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       bool SetClientData = false;
@@ -201,7 +201,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
       return SetClientData;
     }
-    public override short GetZOrder(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override short GetZOrder(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       short GetZOrder;
       // The z-order reported is the style value of Handler.
@@ -213,7 +213,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// is laid out top to bottom from a copy of DisplayRect, so DisplayRect itself is never
     /// changed.
     /// </summary>
-    public override bool Paint(long handle, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override bool Paint(long handle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       bool Paint = false;
@@ -264,7 +264,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             rect.Items[(int)(__g.Visuelembase.E.apu)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.E.apu)].Y + 1);
             rect.Items[(int)(__g.Visuelembase.E.apt)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.E.apu)].Y + 1);
           }
-          LabelText.__MOVE(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + i - 1)));
+          LabelText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + i - 1)));
           this.RowTemplate.TextValues.np = LabelText.value;
           // The template is positioned at 0,0 and sized to the current row. The actual placement
           // comes from RowCursor, which is moved to the row's top-left corner.
@@ -325,11 +325,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// SecondaryLabels otherwise. GetSecondaryLabels returns the other pair. PaintRow relies on
     /// this pairing.
     /// </summary>
-    public virtual _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetPrimaryLabels(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetPrimaryLabels(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
-      _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetPrimaryLabels;
-      _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetPrimaryLabelsTmp1;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetPrimaryLabels;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetPrimaryLabelsTmp1;
       if ((this.DataSource != __g.Visuelembase.E.yd) && this.DataSource.HasOverride)
       {
         GetPrimaryLabelsTmp1 = this.DataSource.OverrideSecondaryLabels;
@@ -344,13 +344,13 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// <summary>
     /// Returns the shared TextBuffer itself, so callers see later changes to it.
     /// </summary>
-    public override char[] GetText(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       char[] GetText;
       GetText = TextBuffer;
       return GetText;
     }
-    public virtual bool HasPendingScroll(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual bool HasPendingScroll(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       bool HasPendingScroll = false;
       return HasPendingScroll;
@@ -358,7 +358,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// <summary>
     /// Reports TotalItems.
     /// </summary>
-    public override short GetAlignment(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override short GetAlignment(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       short GetAlignment;
       GetAlignment = @TotalItems;
@@ -367,7 +367,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// <summary>
     /// Always 1.
     /// </summary>
-    public override short GetOffsetY(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override short GetOffsetY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       short GetOffsetY;
       short offset;
@@ -380,15 +380,15 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// firstRow must be the index of the first element in the array. The rectangle is deep-copied
     /// first, so the caller's rectangle is never changed.
     /// </summary>
-    public override bool PaintRow(_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, short row, short firstRow, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override bool PaintRow(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, short row, short firstRow, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       rect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
       bool PaintRow = false;
       short j;
       visuelems.ButtonElement[] elements;
-      _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] secondaryLabels;
-      _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] primaryLabels;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] secondaryLabels;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] primaryLabels;
       elements = GetRowElements(GlobalContext);
       secondaryLabels = GetSecondaryLabels(GlobalContext);
       primaryLabels = GetPrimaryLabels(GlobalContext);
@@ -426,12 +426,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           // referenced by the element. With FirstIndex 10, row 3 and firstRow 2, slot 1 gets "13".
           if (__g.Visuelembase.Ct.zm)
           {
-            primaryLabels[j].__MOVE(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + row)));
+            primaryLabels[j].__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + row)));
             elements[j].TextValues.np = primaryLabels[j].value;
           }
           else
           {
-            secondaryLabels[j].__MOVE(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + row)));
+            secondaryLabels[j].__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + row)));
             elements[j].TextValues.np = secondaryLabels[j].value;
           }
           elements[j].Update(GlobalContext);
@@ -440,7 +440,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
       return PaintRow;
     }
-    public override bool ValidateFlag(bool inCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override bool ValidateFlag(bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       bool ValidateFlag = false;
       return ValidateFlag;
@@ -449,7 +449,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// Draws a single row element prepared by PaintRow. Rows outside 0 to GetRowCount - 1 relative
     /// to firstRow, and a missing element array, draw nothing.
     /// </summary>
-    public override bool PaintCell(short row, short firstRow, long handle, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override bool PaintCell(short row, short firstRow, long handle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       bool PaintCell = false;
@@ -495,7 +495,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// <summary>
     /// Stores the offset as given, with no range check. It always returns false.
     /// </summary>
-    public virtual bool SetScrollOffset(short offset, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual bool SetScrollOffset(short offset, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       bool SetScrollOffset = false;
       ScrollOffset = offset;
@@ -505,7 +505,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// Lays rows out exactly as Paint does, including the list panel being skipped. Changes to the
     /// row geometry or colours need to be made in both places to keep them in step.
     /// </summary>
-    public override bool TrySetWidth(long handle, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override bool TrySetWidth(long handle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       bool TrySetWidth = false;
@@ -543,7 +543,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             rect.Items[(int)(__g.Visuelembase.E.apu)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.E.apu)].Y + 1);
             rect.Items[(int)(__g.Visuelembase.E.apt)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.E.apu)].Y + 1);
           }
-          LabelText.__MOVE(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + i - 1)));
+          LabelText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + i - 1)));
           this.RowTemplate.TextValues.np = LabelText.value;
           this.RowTemplate.Geometry.vf = 0;
           this.RowTemplate.Geometry.vg = 0;
@@ -593,7 +593,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// UseTextDraw must be stored before it is tested. ExtentZ, the text colour used in text mode,
     /// is set only when text drawing is on, so otherwise it keeps its earlier value.
     /// </summary>
-    public override bool Initialize(_3S.ElreVia.VisuGenerated.IVisualisationIEC visualisation, long primaryColor, long secondaryColor, long extraColor, long textColor, bool useSecondary, bool useTextDraw, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, long primaryColor, long secondaryColor, long extraColor, long textColor, bool useSecondary, bool useTextDraw, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       bool Initialize = false;
@@ -638,12 +638,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// The content region is the display rectangle, narrowed to the current clip rectangle when one
     /// is reported. A copy is returned, so callers cannot change the stored region.
     /// </summary>
-    public override _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetContentRegion(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetContentRegion(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
-      _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetContentRegion = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-      _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle region = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-      _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetContentRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
       bool hasClip = false;
       if (ClientData.GlobalData.ChartMath.rt(clipRect,GlobalContext))
       {
@@ -654,14 +654,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       {
         region = __g.Visuelembase.Cd(region,clipRect,GlobalContext);
       }
-      GetContentRegion = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)region.__getDeepCopy(GlobalContext);
+      GetContentRegion = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)region.__getDeepCopy(GlobalContext);
       return GetContentRegion;
     }
     /// <summary>
     /// With ForceRedraw set, the element takes ExtentZ as its value. Otherwise it takes the list
     /// panel's colour.
     /// </summary>
-    public virtual void ApplyRowState(visuelems.ButtonElement element, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual void ApplyRowState(visuelems.ButtonElement element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       if (this.ForceRedraw)
       {
@@ -676,7 +676,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// Outside ShowFlag mode, only the list panel is painted, and only when scrolling is on and
     /// rows exist.
     /// </summary>
-    public override bool TrySetLeft(long handle, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override bool TrySetLeft(long handle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       bool TrySetLeft = false;
       if (this.ShowFlag)
@@ -692,14 +692,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
       return TrySetLeft;
     }
-    public override void OnEmptyHook(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public override void OnEmptyHook(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
     }
     /// <summary>
     /// The override count takes precedence over VisibleRows. Every loop and bounds check that uses
     /// it assumes the chosen element array is at least this long.
     /// </summary>
-    public virtual short GetRowCount(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual short GetRowCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       short GetRowCount;
@@ -719,11 +719,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// Returns Labels, or OverrideLabels from the source. These are the arrays PaintRow uses when
     /// Ct.zm is not set.
     /// </summary>
-    public virtual _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetSecondaryLabels(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetSecondaryLabels(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
-      _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetSecondaryLabels;
-      _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetSecondaryLabelsTmp1;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetSecondaryLabels;
+      PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetSecondaryLabelsTmp1;
       if ((this.DataSource != __g.Visuelembase.E.yd) && this.DataSource.HasOverride)
       {
         GetSecondaryLabelsTmp1 = this.DataSource.OverrideLabels;
@@ -739,7 +739,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// Stores the index as given, with no range check. Labels are computed from it the next time
     /// rows are painted.
     /// </summary>
-    public virtual bool SetFirstIndex(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual bool SetFirstIndex(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       bool SetFirstIndex = false;
       FirstIndex = index;
@@ -754,15 +754,15 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
     public bool HasOverride;
     public visuelems.ButtonElement[] OverrideElements;
-    public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] OverrideLabels;
-    public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] OverrideSecondaryLabels;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] OverrideLabels;
+    public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] OverrideSecondaryLabels;
     public short OverrideCount;
-    public ItemSource(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public ItemSource(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       Reset(false,false,GlobalContext);
     }
-    public virtual void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       HasOverride = (bool)(false);
@@ -771,7 +771,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       OverrideSecondaryLabels = null;
       OverrideCount = (short)(0);
     }
-    public virtual object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       ItemSource __res = new ItemSource(GlobalContext);
@@ -781,7 +781,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     /// <summary>
     /// Plain reference copies, so a copied source shares its arrays with the original.
     /// </summary>
-    public virtual void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+    public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
     {
       ItemSource obj_ItemSource = (ItemSource)obj;
       this.HasOverride = obj_ItemSource.HasOverride;
@@ -790,7 +790,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       this.OverrideSecondaryLabels = obj_ItemSource.OverrideSecondaryLabels;
       this.OverrideCount = obj_ItemSource.OverrideCount;
     }
-    public virtual bool Reset(bool initRetains, bool inCopyCode, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
+    public virtual bool Reset(bool initRetains, bool inCopyCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) 
     {
       __init(GlobalContext);
       bool Reset = false;

@@ -1,52 +1,52 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
     using System;
-    using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-    using _3S.ElreVia.IntegratedVisu.__Generated.visuelembase;
-    using _3S.ElreVia.IntegratedVisu.__Generated.visuelems;
-    using _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
     
     
-    public class WinControlGroup : _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ScrollableListElement, _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.IWinControlExtended, _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.IWinControl, _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.IWinControlBase
+    public class WinControlGroup : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ScrollableListElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.IWinControlExtended, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.IWinControl, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.IWinControlBase
     {
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Label;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Label;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Text;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Text;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform RenderState;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform RenderState;
         
         public int SelectedIndex;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString EmptyText;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString EmptyText;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString PrefixFormat;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString PrefixFormat;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString SuffixFormat;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString SuffixFormat;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ValueBuffer;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString ValueBuffer;
         
         public short ItemHeight;
         
         public bool HasTextOverride;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.OwnershipState Ownership;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.OwnershipState Ownership;
         
         public bool IsHovered2;
         
         public bool IsFocused;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement TemplateElement;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement TemplateElement;
         
         public short ItemCount;
         
         public short ScrollOffset;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Children;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Children;
         
         public short ChildCount;
         
-        public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] Slots;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] Slots;
         
         public short SlotCount;
         
@@ -54,7 +54,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// The constructor runs ResetState, which calls __init, so all fields hold their defaults
         /// once construction ends.
         /// </summary>
-        public WinControlGroup(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
+        public WinControlGroup(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
                 base(GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
@@ -65,24 +65,24 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// The defaults are SelectedIndex -1, ItemHeight 20, no children and no slots. The base
         /// class is initialised first.
         /// </summary>
-        public override void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             base.__init(GlobalContext);
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
-            this.Label = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "");
-            this.Text = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "");
-            this.RenderState = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
+            this.Label = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "");
+            this.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "");
+            this.RenderState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext);
             this.SelectedIndex = -1;
-            this.EmptyText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "");
-            this.PrefixFormat = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "%s");
-            this.SuffixFormat = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "%s");
-            this.ValueBuffer = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
+            this.EmptyText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(1, "");
+            this.PrefixFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "%s");
+            this.SuffixFormat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "%s");
+            this.ValueBuffer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
             this.ItemHeight = 20;
             this.HasTextOverride = false;
-            this.Ownership = new _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.OwnershipState(GlobalContext);
+            this.Ownership = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.OwnershipState(GlobalContext);
             this.IsHovered2 = false;
             this.IsFocused = false;
-            this.TemplateElement = new _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement(GlobalContext);
+            this.TemplateElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement(GlobalContext);
             this.ItemCount = 0;
             this.ScrollOffset = 0;
             this.Children = null;
@@ -95,10 +95,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// The copy is built by constructing a fresh instance, which runs __init, and then moving
         /// every field over from this one.
         /// </summary>
-        public override object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlGroup __Result = new _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlGroup(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlGroup __Result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlGroup(GlobalContext);
             __Result.__MOVE(this, GlobalContext);
             return __Result;
         }
@@ -108,23 +108,23 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// are assigned by reference, so a copy shares those arrays and objects with its source.
         /// The string fields are moved into the instances that already exist, which __init creates.
         /// </summary>
-        public override void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlGroup __Obj = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlGroup)(obj));
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlGroup __Obj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlGroup)(obj));
             this.StepSize = __Obj.StepSize;
-            this.DisplayRect = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__Obj.DisplayRect.__getDeepCopy(GlobalContext)));
+            this.DisplayRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__Obj.DisplayRect.__getDeepCopy(GlobalContext)));
             this.ScrollEnabled = __Obj.ScrollEnabled;
             this.ClipFlag = __Obj.ClipFlag;
             this.MaxY = __Obj.MaxY;
-            this.Layout = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__Obj.Layout.__getDeepCopy(GlobalContext)));
-            this.ListPanel = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelems.ButtonElement)(__Obj.ListPanel.__getDeepCopy(GlobalContext)));
-            this.Style = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform)(__Obj.Style.__getDeepCopy(GlobalContext)));
+            this.Layout = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__Obj.Layout.__getDeepCopy(GlobalContext)));
+            this.ListPanel = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ButtonElement)(__Obj.ListPanel.__getDeepCopy(GlobalContext)));
+            this.Style = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform)(__Obj.Style.__getDeepCopy(GlobalContext)));
             this.Visualisation = __Obj.Visualisation;
             this.ClientData = __Obj.ClientData;
             this.Visible = __Obj.Visible;
-            this.Binding = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(__Obj.Binding.__getDeepCopy(GlobalContext)));
-            this.Handler = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__Obj.Handler.__getDeepCopy(GlobalContext)));
-            this.ElementLayout = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__Obj.ElementLayout.__getDeepCopy(GlobalContext)));
+            this.Binding = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(__Obj.Binding.__getDeepCopy(GlobalContext)));
+            this.Handler = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__Obj.Handler.__getDeepCopy(GlobalContext)));
+            this.ElementLayout = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__Obj.ElementLayout.__getDeepCopy(GlobalContext)));
             this.FirstRow = __Obj.FirstRow;
             this.RowCount = __Obj.RowCount;
             this.TextBuffer = __Obj.TextBuffer;
@@ -135,14 +135,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             this.ExtentY = __Obj.ExtentY;
             this.ExtentZ = __Obj.ExtentZ;
             this.ForceRedraw = __Obj.ForceRedraw;
-            this.ActionHandler = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__Obj.ActionHandler.__getDeepCopy(GlobalContext)));
-            this.Offset = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(__Obj.Offset.__getDeepCopy(GlobalContext)));
-            this.SecondOffset = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(__Obj.SecondOffset.__getDeepCopy(GlobalContext)));
-            this.OriginalRect = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__Obj.OriginalRect.__getDeepCopy(GlobalContext)));
+            this.ActionHandler = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__Obj.ActionHandler.__getDeepCopy(GlobalContext)));
+            this.Offset = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(__Obj.Offset.__getDeepCopy(GlobalContext)));
+            this.SecondOffset = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(__Obj.SecondOffset.__getDeepCopy(GlobalContext)));
+            this.OriginalRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__Obj.OriginalRect.__getDeepCopy(GlobalContext)));
             this.Tick = __Obj.Tick;
             this.Label.__MOVE(__Obj.Label);
             this.Text.__MOVE(__Obj.Text);
-            this.RenderState = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform)(__Obj.RenderState.__getDeepCopy(GlobalContext)));
+            this.RenderState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform)(__Obj.RenderState.__getDeepCopy(GlobalContext)));
             this.SelectedIndex = __Obj.SelectedIndex;
             this.EmptyText.__MOVE(__Obj.EmptyText);
             this.PrefixFormat.__MOVE(__Obj.PrefixFormat);
@@ -150,10 +150,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             this.ValueBuffer.__MOVE(__Obj.ValueBuffer);
             this.ItemHeight = __Obj.ItemHeight;
             this.HasTextOverride = __Obj.HasTextOverride;
-            this.Ownership = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.OwnershipState)(__Obj.Ownership.__getDeepCopy(GlobalContext)));
+            this.Ownership = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.OwnershipState)(__Obj.Ownership.__getDeepCopy(GlobalContext)));
             this.IsHovered2 = __Obj.IsHovered2;
             this.IsFocused = __Obj.IsFocused;
-            this.TemplateElement = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement)(__Obj.TemplateElement.__getDeepCopy(GlobalContext)));
+            this.TemplateElement = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement)(__Obj.TemplateElement.__getDeepCopy(GlobalContext)));
             this.ItemCount = __Obj.ItemCount;
             this.ScrollOffset = __Obj.ScrollOffset;
             this.Children = __Obj.Children;
@@ -165,7 +165,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// Both flags are ignored. Every call reinitialises every field and returns false.
         /// </summary>
-        public override bool ResetState(bool flag1, bool flag2, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool ResetState(bool flag1, bool flag2, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             this.__init(GlobalContext);
             bool ResetState = false;
@@ -178,11 +178,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// GetChildCount returns 0, so every index counts as out of range unless that method is
         /// overridden.
         /// </summary>
-        public override long GetBaseLength(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override long GetBaseLength(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
             long GetBaseLength = 0L;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
             Elements = this.GetChildren2(GlobalContext);
             // The non-short-circuit & evaluates both bounds every time, so GetChildCount is always
             // called.
@@ -203,11 +203,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// Only the upper bound is checked, against ChildCount. The point is deep-copied so the
         /// child cannot change the caller's point.
         /// </summary>
-        public virtual bool ContainsPoint(short index, _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool ContainsPoint(short index, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            point = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext)));
+            point = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point.__getDeepCopy(GlobalContext)));
             bool ContainsPoint = false;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
             short Count = 0;
             Elements = this.Children;
             Count = this.ChildCount;
@@ -218,23 +218,23 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return ContainsPoint;
         }
         
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] GetChildren2(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] GetChildren2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] GetChildren2 = null;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] NoChildren = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] GetChildren2 = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] NoChildren = null;
             GetChildren2 = NoChildren;
             return GetChildren2;
         }
         
-        public override _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle CreateRenderFrameFor(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle CreateRenderFrameFor(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle CreateRenderFrameFor = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle CreateRenderFrameFor = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
             Elements = this.GetChildren2(GlobalContext);
             if (((0 <= index) 
                         & (index < this.GetChildCount(GlobalContext))))
             {
-                CreateRenderFrameFor = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(Elements[index].GetSurroundingRect(GlobalContext)));
+                CreateRenderFrameFor = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(Elements[index].GetSurroundingRect(GlobalContext)));
             }
             return CreateRenderFrameFor;
         }
@@ -242,78 +242,78 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// This and the other CanAcceptChild checks always return false in this class.
         /// </summary>
-        public virtual bool CanAcceptChildA(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildA(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildA = false;
             return CanAcceptChildA;
         }
         
-        public virtual bool CanAcceptChildB(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildB(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildB = false;
             return CanAcceptChildB;
         }
         
-        public virtual bool TryAttachChild(short row, _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement element, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool TryAttachChild(short row, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool TryAttachChild = false;
             return TryAttachChild;
         }
         
-        public override _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetClientRegion(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetClientRegion(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetClientRegion = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetClientRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             GetClientRegion = this.ComputeUnionRect(this.Children, this.ChildCount, GlobalContext);
             return GetClientRegion;
         }
         
-        public virtual bool CanAcceptChildC(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildC(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildC = false;
             return CanAcceptChildC;
         }
         
-        public virtual bool CanAcceptChildD(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildD(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildD = false;
             return CanAcceptChildD;
         }
         
-        public virtual bool CanAcceptChildE(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildE(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildE = false;
             return CanAcceptChildE;
         }
         
-        public virtual bool CanAcceptChildF(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildF(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildF = false;
             return CanAcceptChildF;
         }
         
-        public virtual bool CanAcceptChildG(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildG(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildG = false;
             return CanAcceptChildG;
         }
         
-        public virtual bool CanAcceptChildH(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildH(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildH = false;
             return CanAcceptChildH;
         }
         
-        public override bool ValidateFlag(bool flag, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool ValidateFlag(bool flag, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool ValidateFlag = false;
             return ValidateFlag;
         }
         
-        public override void OnEmptyHook(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override void OnEmptyHook(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
         }
         
-        public virtual bool CanAcceptChildI(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildI(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildI = false;
             return CanAcceptChildI;
@@ -324,13 +324,13 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// override is used only if it is above 0. The -1 default falls back to ChildCount, and a
         /// count of 0 skips the loop.
         /// </summary>
-        public override bool SetClientData(_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool SetClientData(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
             bool SetClientData = false;
             short Idx = 0;
             short CountEl = 0;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState Tabcontrol = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState Tabcontrol = null;
             base.SetClientData(clientData, GlobalContext);
             if ((this.Children != __GlobalContextCopy.Visuelembase.E.yd))
             {
@@ -363,7 +363,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// -1 means that no override is set.
         /// </summary>
-        public virtual short GetChildCountOverride(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual short GetChildCountOverride(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             short GetChildCountOverride = 0;
             short NotSet = 0;
@@ -372,19 +372,19 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return GetChildCountOverride;
         }
         
-        public virtual bool CanAcceptChildJ(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildJ(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildJ = false;
             return CanAcceptChildJ;
         }
         
-        public virtual bool CanAcceptChildK(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildK(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildK = false;
             return CanAcceptChildK;
         }
         
-        public virtual bool CanAcceptChildL(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildL(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildL = false;
             return CanAcceptChildL;
@@ -393,17 +393,17 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// This returns ItemHeight.
         /// </summary>
-        public override short GetTabIndex(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override short GetTabIndex(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             short GetTabIndex = 0;
             GetTabIndex = this.ItemHeight;
             return GetTabIndex;
         }
         
-        public virtual long GetChildFlags(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual long GetChildFlags(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             long GetChildFlags = 0L;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
             Elements = this.GetChildren2(GlobalContext);
             if (((0 <= index) 
                         & (index < this.GetChildCount(GlobalContext))))
@@ -413,7 +413,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return GetChildFlags;
         }
         
-        public virtual bool IsOverflowing(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool IsOverflowing(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool IsOverflowing = false;
             bool NotOverflowing = false;
@@ -426,14 +426,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// while Visible, one background band is drawn per child and the ListPanel is painted on
         /// top. The return value is always false.
         /// </summary>
-        public override bool Paint(long paintHandle, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool Paint(long paintHandle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
             bool Paint = false;
             short Idx = 0;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook Look = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme Colors = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots RowRect = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook Look = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme Colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots RowRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             if (this.ShowFlag)
             {
                 base.Paint(paintHandle, GlobalContext);
@@ -444,7 +444,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     // The row rectangle is a deep copy, so moving it row by row never changes
                     // DisplayRect itself.
-                    RowRect = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.DisplayRect.__getDeepCopy(GlobalContext)));
+                    RowRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.DisplayRect.__getDeepCopy(GlobalContext)));
                     // With scrolling on, the first band starts one StepSize lower than the top of
                     // DisplayRect.
                     if (this.ScrollEnabled)
@@ -503,19 +503,19 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return Paint;
         }
         
-        public virtual bool CanAcceptNode(_3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState state, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptNode(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState state, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptNode = false;
             return CanAcceptNode;
         }
         
-        public virtual bool CanAcceptSlotChild(short row, _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable slot, _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement element, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptSlotChild(short row, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable slot, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement element, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptSlotChild = false;
             return CanAcceptSlotChild;
         }
         
-        public virtual bool CanAcceptChildN(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildN(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildN = false;
             return CanAcceptChildN;
@@ -525,14 +525,14 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// This repeats the banding loop of Paint step for step but never paints the ListPanel. A
         /// change to the band geometry or colours in one method needs the same change in the other.
         /// </summary>
-        public override bool TrySetWidth(long paintHandle, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool TrySetWidth(long paintHandle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
             bool TrySetWidth = false;
             short Idx = 0;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook Look = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme Colors = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots RowRect = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook Look = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme Colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots RowRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             if (this.ShowFlag)
             {
                 base.TrySetWidth(paintHandle, GlobalContext);
@@ -541,7 +541,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 if (this.Visible)
                 {
-                    RowRect = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.DisplayRect.__getDeepCopy(GlobalContext)));
+                    RowRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.DisplayRect.__getDeepCopy(GlobalContext)));
                     if (this.ScrollEnabled)
                     {
                         RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y + this.StepSize)));
@@ -579,7 +579,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return TrySetWidth;
         }
         
-        public virtual bool HasPendingChildren(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool HasPendingChildren(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool HasPendingChildren = false;
             return HasPendingChildren;
@@ -588,17 +588,17 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// This returns ItemCount.
         /// </summary>
-        public override short GetAlignment(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override short GetAlignment(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             short GetAlignment = 0;
             GetAlignment = this.ItemCount;
             return GetAlignment;
         }
         
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState GetBounds(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState GetBounds(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState GetBounds = null;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState NoState = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState GetBounds = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState NoState = null;
             GetBounds = NoState;
             return GetBounds;
         }
@@ -606,12 +606,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// The modified tab-control state takes precedence over this group's own Slots.
         /// </summary>
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] GetSlots(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] GetSlots(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] CountStyle = null;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] Selected = null;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState Tabcontrol = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] CountStyle = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] Selected = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState Tabcontrol = null;
             Tabcontrol = this.GetBounds(GlobalContext);
             if (((Tabcontrol != __GlobalContextCopy.Visuelembase.E.yd) 
                         && Tabcontrol.IsModified))
@@ -626,7 +626,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return CountStyle;
         }
         
-        public virtual bool CanAcceptChildM(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildM(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildM = false;
             return CanAcceptChildM;
@@ -637,23 +637,23 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// text frame over it. Token is row minus firstRow. Only its upper bound is checked against
         /// GetChildCount. The return value is always false.
         /// </summary>
-        public override bool PaintCell(short row, short firstRow, long paintHandle, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool PaintCell(short row, short firstRow, long paintHandle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
             bool PaintCell = false;
             short Token = 0;
             long visFunction = __GlobalContextCopy.Visuelembase.E.yb;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer TextLayer = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots RectGiven = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer TextLayer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots RectGiven = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short Center = 0;
             short Clamped = 0;
             char[] OldParam = null;
             long Oldmask = 0L;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts Texts = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Format = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "%s");
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Converted = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
-            _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString WideText = null;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts Texts = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Format = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(2, "%s");
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString Converted = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString WideText = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
             bool Painted = false;
             Elements = this.GetChildren2(GlobalContext);
             Token = ((short)((row - firstRow)));
@@ -686,7 +686,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // Otherwise the cell shows just the child.
                     if ((this.HasTextOverride && Painted))
                     {
-                        RectGiven = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Elements[Token].CurrentRect.__getDeepCopy(GlobalContext)));
+                        RectGiven = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Elements[Token].CurrentRect.__getDeepCopy(GlobalContext)));
                         __GlobalContextCopy.Visuelembase.Bi(RectGiven, 1, 1, 0, 0, GlobalContext);
                         if ((this.Ownership.Kind == 1))
                         {
@@ -723,30 +723,30 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         Elements[Token].EventHandler.Commit(GlobalContext);
                         OldParam = Elements[Token].EventHandler.Characters;
                         Oldmask = Elements[Token].EventHandler.Length;
-                        Texts = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(Elements[Token].EventHandler.Buffer.__getDeepCopy(GlobalContext)));
+                        Texts = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts)(Elements[Token].EventHandler.Buffer.__getDeepCopy(GlobalContext)));
                         OldParam = Elements[Token].EventHandler.Characters;
                         Oldmask = Elements[Token].EventHandler.Length;
                         // The committed caption is turned into a wide string and converted to a
                         // plain string of up to 255 characters before it is drawn.
-                        WideText = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Texts.Caption);
-                        Converted.__MOVE(_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WSTRING_TO_STRING(WideText));
+                        WideText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Texts.Caption);
+                        Converted.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.WSTRING_TO_STRING(WideText));
                         Texts.Caption = Converted.value;
-                        this.ClientData.GlobalData.ChartMath.ry(new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(((_3S.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))), new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Texts.Caption), RectGiven, visFunction, TextLayer, 0L, this.Ownership.OwnerHandle, true, this.ClientData, this.ClientData.PaintBuffer, GlobalContext);
+                        this.ClientData.GlobalData.ChartMath.ry(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Texts.Caption), RectGiven, visFunction, TextLayer, 0L, this.Ownership.OwnerHandle, true, this.ClientData, this.ClientData.PaintBuffer, GlobalContext);
                     }
                 }
             }
             return PaintCell;
         }
         
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellBlock GetActiveItem(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellBlock GetActiveItem(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellBlock GetActiveItem = null;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellBlock NoItem = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellBlock GetActiveItem = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.CellBlock NoItem = null;
             GetActiveItem = NoItem;
             return GetActiveItem;
         }
         
-        public virtual object GetUserData(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual object GetUserData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             object GetUserData = null;
             object NoData = null;
@@ -754,7 +754,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return GetUserData;
         }
         
-        public virtual bool IsChildHidden(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool IsChildHidden(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool IsChildHidden = false;
             return IsChildHidden;
@@ -763,23 +763,23 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// Only X is shifted by Offset.X. Y is taken unchanged from DisplayRect.
         /// </summary>
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetRegion(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetRegion(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetRegion = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             GetRegion = __GlobalContextCopy.Visuelembase.Cg(this.DisplayRect, GlobalContext);
             GetRegion.TopLeft.X = ((short)((GetRegion.TopLeft.X - this.Offset.X)));
             GetRegion.BottomRight.X = ((short)((GetRegion.BottomRight.X - this.Offset.X)));
             return GetRegion;
         }
         
-        public virtual bool CanAcceptChildO(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildO(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildO = false;
             return CanAcceptChildO;
         }
         
-        public virtual bool TrySetParentLink(short link, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool TrySetParentLink(short link, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool TrySetParentLink = false;
             TrySetParentLink = false;
@@ -790,7 +790,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// The children are initialised with the same count rule as in SetClientData, after the
         /// base class.
         /// </summary>
-        public override bool Initialize(_3S.ElreVia.VisuGenerated.IVisualisationIEC visualisation, long value1, long value2, long value3, long value4, bool flag1, bool flag2, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool Initialize(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, long value1, long value2, long value3, long value4, bool flag1, bool flag2, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
             bool Initialize = false;
@@ -813,15 +813,15 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return Initialize;
         }
         
-        public virtual bool CanAcceptChildP(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildP(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildP = false;
             return CanAcceptChildP;
         }
         
-        public override _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetContentRegion(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetContentRegion(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetContentRegion = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle GetContentRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             GetContentRegion = this.ComputeUnionRect(this.GetChildren2(GlobalContext), this.GetChildCount(GlobalContext), GlobalContext);
             return GetContentRegion;
         }
@@ -831,16 +831,16 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// caller's value is never changed. As in PaintCell, Token is row minus firstRow and only
         /// its upper bound is checked.
         /// </summary>
-        public override bool PaintRow(_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, short row, short firstRow, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool PaintRow(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect, short row, short firstRow, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
-            rect = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(rect.__getDeepCopy(GlobalContext)));
+            rect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(rect.__getDeepCopy(GlobalContext)));
             bool PaintRow = false;
             short Token = 0;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement BorderDispStAdded = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement BorderDispStAdded = null;
             bool Adjusting = false;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] styles = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] Elements = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] styles = null;
             Elements = this.GetChildren2(GlobalContext);
             styles = this.GetSlots(GlobalContext);
             if ((this.Visible & (Elements != __GlobalContextCopy.Visuelembase.E.yd)))
@@ -864,12 +864,12 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // there are visible rows.
                     if (this.IsOverflowing(GlobalContext))
                     {
-                        _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement Current = Elements[Token];
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement Current = Elements[Token];
                         this.TryAttachChild(row, Current, GlobalContext);
                     }
                     else
                     {
-                        _3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement Current = Elements[Token];
+                        PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement Current = Elements[Token];
                         this.CanAcceptSlotChild(row, styles[Token], Current, GlobalContext);
                     }
                     if (this.HasTextOverride)
@@ -895,44 +895,44 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return PaintRow;
         }
         
-        public virtual bool CanAcceptChildQ(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildQ(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildQ = false;
             return CanAcceptChildQ;
         }
         
-        public override bool SetVisible(bool visible, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool SetVisible(bool visible, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool SetVisible = false;
             base.SetVisible(visible, GlobalContext);
             return SetVisible;
         }
         
-        public virtual bool CanAcceptChildR(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildR(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildR = false;
             return CanAcceptChildR;
         }
         
-        public virtual bool CanAcceptChildS(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildS(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildS = false;
             return CanAcceptChildS;
         }
         
-        public virtual bool CanAcceptChildT(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildT(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildT = false;
             return CanAcceptChildT;
         }
         
-        public virtual bool IsChildSelectable(short row, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool IsChildSelectable(short row, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool IsChildSelectable = false;
             return IsChildSelectable;
         }
         
-        public virtual short GetChildCount(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual short GetChildCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             short GetChildCount = 0;
             short NoChildren = 0;
@@ -940,7 +940,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             return GetChildCount;
         }
         
-        public virtual bool CanAcceptChildU(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildU(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildU = false;
             return CanAcceptChildU;
@@ -951,20 +951,20 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// value is applied to it, or 1 when there are no children. If ChartMath.rt supplies a
         /// border, that border is combined in through Cd.
         /// </summary>
-        public virtual _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ComputeUnionRect(_3S.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] elements, short count, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ComputeUnionRect(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] elements, short count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ComputeUnionRect = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots RectNext = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle wgrect = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Border = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ComputeUnionRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots RectNext = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle wgrect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             bool HasBorder = false;
             short TabIdx = 1;
             if (this.ClientData.GlobalData.ChartMath.rt(Border, GlobalContext))
             {
                 HasBorder = true;
             }
-            RectNext = ((_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.DisplayRect.__getDeepCopy(GlobalContext)));
+            RectNext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.DisplayRect.__getDeepCopy(GlobalContext)));
             __GlobalContextCopy.Visuelembase.Br(RectNext, ((short)((-this.Offset.X))), 0, GlobalContext);
             wgrect = __GlobalContextCopy.Visuelembase.Cg(this.ClientData.GlobalData.ChartMath.re(RectNext, GlobalContext), GlobalContext);
             if (((elements != __GlobalContextCopy.Visuelembase.E.yd) 
@@ -980,17 +980,17 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 wgrect = __GlobalContextCopy.Visuelembase.Cd(wgrect, Border, GlobalContext);
             }
-            ComputeUnionRect = ((_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(wgrect.__getDeepCopy(GlobalContext)));
+            ComputeUnionRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(wgrect.__getDeepCopy(GlobalContext)));
             return ComputeUnionRect;
         }
         
-        public virtual bool CanAcceptChildV(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildV(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildV = false;
             return CanAcceptChildV;
         }
         
-        public virtual bool CanAcceptChildW(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildW(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildW = false;
             return CanAcceptChildW;
@@ -999,16 +999,16 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         /// <summary>
         /// This marks the state from GetBounds as modified and always returns false.
         /// </summary>
-        public virtual bool IsHovered(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool IsHovered(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool IsHovered = false;
-            _3S.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState Tabcontrol = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState Tabcontrol = null;
             Tabcontrol = this.GetBounds(GlobalContext);
             Tabcontrol.IsModified = true;
             return IsHovered;
         }
         
-        public virtual bool CanAcceptChildX(short index, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual bool CanAcceptChildX(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             bool CanAcceptChildX = false;
             return CanAcceptChildX;
