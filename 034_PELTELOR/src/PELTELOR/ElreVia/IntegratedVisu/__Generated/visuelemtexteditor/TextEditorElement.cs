@@ -308,10 +308,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.FlagBindings.qou.VariableName = (string)Value;
+                        bindings.FlagBindings.TextValue.VariableName = (string)Value;
                         // The first binding in each group records this element as OwningElement;
                         // the others use Element.
-                        bindings.FlagBindings.qou.OwningElement = this;
+                        bindings.FlagBindings.TextValue.OwningElement = this;
                     }
                     catch
                     {
@@ -323,8 +323,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.FlagBindings.qoz.VariableName = (string)Value;
-                        bindings.FlagBindings.qoz.Element = this;
+                        bindings.FlagBindings.EnabledFlag.VariableName = (string)Value;
+                        bindings.FlagBindings.EnabledFlag.Element = this;
                     }
                     catch
                     {
@@ -336,8 +336,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.FlagBindings.qpa.VariableName = (string)Value;
-                        bindings.FlagBindings.qpa.Element = this;
+                        bindings.FlagBindings.VisibleFlag.VariableName = (string)Value;
+                        bindings.FlagBindings.VisibleFlag.Element = this;
                     }
                     catch
                     {
@@ -349,8 +349,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.FlagBindings.qpb.VariableName = (string)Value;
-                        bindings.FlagBindings.qpb.Element = this;
+                        bindings.FlagBindings.ActiveFlag.VariableName = (string)Value;
+                        bindings.FlagBindings.ActiveFlag.Element = this;
                     }
                     catch
                     {
@@ -362,8 +362,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.FlagBindings.qpc.VariableName = (string)Value;
-                        bindings.FlagBindings.qpc.Element = this;
+                        bindings.FlagBindings.LockedFlag.VariableName = (string)Value;
+                        bindings.FlagBindings.LockedFlag.Element = this;
                     }
                     catch
                     {
@@ -375,8 +375,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.TextBinding.qpl.VariableName = (string)Value;
-                        bindings.TextBinding.qpl.OwningElement = this;
+                        bindings.TextBinding.TextValue.VariableName = (string)Value;
+                        bindings.TextBinding.TextValue.OwningElement = this;
                     }
                     catch
                     {
@@ -388,8 +388,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.TextBinding.qpm.VariableName = (string)Value;
-                        bindings.TextBinding.qpm.Element = this;
+                        bindings.TextBinding.ReadyFlag.VariableName = (string)Value;
+                        bindings.TextBinding.ReadyFlag.Element = this;
                     }
                     catch
                     {
@@ -401,8 +401,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.TextBinding.qpn.VariableName = (string)Value;
-                        bindings.TextBinding.qpn.Element = this;
+                        bindings.TextBinding.EnabledFlag.VariableName = (string)Value;
+                        bindings.TextBinding.EnabledFlag.Element = this;
                     }
                     catch
                     {
@@ -414,8 +414,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.NumericBinding.qpt.VariableName = (string)Value;
-                        bindings.NumericBinding.qpt.Element = this;
+                        bindings.NumericBinding.RealValue.VariableName = (string)Value;
+                        bindings.NumericBinding.RealValue.Element = this;
                     }
                     catch
                     {
@@ -427,8 +427,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.NumericBinding.qpu.VariableName = (string)Value;
-                        bindings.NumericBinding.qpu.Element = this;
+                        bindings.NumericBinding.IntValue.VariableName = (string)Value;
+                        bindings.NumericBinding.IntValue.Element = this;
                     }
                     catch
                     {
@@ -440,8 +440,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.NumericBinding.qpv.VariableName = (string)Value;
-                        bindings.NumericBinding.qpv.Element = this;
+                        bindings.NumericBinding.LongValue.VariableName = (string)Value;
+                        bindings.NumericBinding.LongValue.Element = this;
                     }
                     catch
                     {
@@ -453,8 +453,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.NumericBinding.qpw.VariableName = (string)Value;
-                        bindings.NumericBinding.qpw.Element = this;
+                        bindings.NumericBinding.BoolFlag.VariableName = (string)Value;
+                        bindings.NumericBinding.BoolFlag.Element = this;
                     }
                     catch
                     {
@@ -466,8 +466,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.EventBinding.qqd.VariableName = (string)Value;
-                        bindings.EventBinding.qqd.Element = this;
+                        bindings.EventBinding.FirstValue.VariableName = (string)Value;
+                        bindings.EventBinding.FirstValue.Element = this;
                     }
                     catch
                     {
@@ -479,8 +479,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.EventBinding.qqe.VariableName = (string)Value;
-                        bindings.EventBinding.qqe.Element = this;
+                        bindings.EventBinding.SecondValue.VariableName = (string)Value;
+                        bindings.EventBinding.SecondValue.Element = this;
                     }
                     catch
                     {
@@ -492,8 +492,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.EventBinding.qqf.VariableName = (string)Value;
-                        bindings.EventBinding.qqf.Element = this;
+                        bindings.EventBinding.ThirdValue.VariableName = (string)Value;
+                        bindings.EventBinding.ThirdValue.Element = this;
                     }
                     catch
                     {
@@ -505,8 +505,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.EventBinding.qqg.VariableName = (string)Value;
-                        bindings.EventBinding.qqg.Element = this;
+                        bindings.EventBinding.FourthValue.VariableName = (string)Value;
+                        bindings.EventBinding.FourthValue.Element = this;
                     }
                     catch
                     {
@@ -518,8 +518,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.EventBinding.qqh.VariableName = (string)Value;
-                        bindings.EventBinding.qqh.Element = this;
+                        bindings.EventBinding.FifthValue.VariableName = (string)Value;
+                        bindings.EventBinding.FifthValue.Element = this;
                     }
                     catch
                     {
@@ -531,8 +531,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.EventBinding.qqi.VariableName = (string)Value;
-                        bindings.EventBinding.qqi.Element = this;
+                        bindings.EventBinding.SixthValue.VariableName = (string)Value;
+                        bindings.EventBinding.SixthValue.Element = this;
                     }
                     catch
                     {
@@ -544,8 +544,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.EventBinding.qqj.VariableName = (string)Value;
-                        bindings.EventBinding.qqj.Element = this;
+                        bindings.EventBinding.SeventhValue.VariableName = (string)Value;
+                        bindings.EventBinding.SeventhValue.Element = this;
                     }
                     catch
                     {
@@ -557,8 +557,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.EventBinding.qqk.VariableName = (string)Value;
-                        bindings.EventBinding.qqk.Element = this;
+                        bindings.EventBinding.Flag.VariableName = (string)Value;
+                        bindings.EventBinding.Flag.Element = this;
                     }
                     catch
                     {
@@ -570,8 +570,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     try
                     {
                         Value = values[ValueKey];
-                        bindings.ErrorHandling.qqw.VariableName = (string)Value;
-                        bindings.ErrorHandling.qqw.Element = this;
+                        bindings.ErrorHandling.ValueRef.VariableName = (string)Value;
+                        bindings.ErrorHandling.ValueRef.Element = this;
                     }
                     catch
                     {
@@ -749,222 +749,222 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 ValueKey = 3844697057L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qou = new OnlineVariableBinding(GlobalContext);
+                    bindings.FlagBindings.TextValue = new OnlineVariableBinding(GlobalContext);
                 }
                 ValueKey = 1848272564L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qou = new OnlineVariableBinding(GlobalContext);
+                    bindings.FlagBindings.TextValue = new OnlineVariableBinding(GlobalContext);
                 }
                 ValueKey = 355735031L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qou = new OnlineVariableBinding(GlobalContext);
+                    bindings.FlagBindings.TextValue = new OnlineVariableBinding(GlobalContext);
                 }
                 ValueKey = 2773717400L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qoz = new BoolVariable(GlobalContext);
+                    bindings.FlagBindings.EnabledFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 2951001096L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qoz = new BoolVariable(GlobalContext);
+                    bindings.FlagBindings.EnabledFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 3363031502L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qpa = new BoolVariable(GlobalContext);
+                    bindings.FlagBindings.VisibleFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 3267685470L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qpa = new BoolVariable(GlobalContext);
+                    bindings.FlagBindings.VisibleFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 656806963L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qpb = new BoolVariable(GlobalContext);
+                    bindings.FlagBindings.ActiveFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 764490147L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qpb = new BoolVariable(GlobalContext);
+                    bindings.FlagBindings.ActiveFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 244359812L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qpc = new BoolVariable(GlobalContext);
+                    bindings.FlagBindings.LockedFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 69699348L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.FlagBindings.qpc = new BoolVariable(GlobalContext);
+                    bindings.FlagBindings.LockedFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 4132196440L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.TextBinding.qpl = new OnlineVariableBinding(GlobalContext);
+                    bindings.TextBinding.TextValue = new OnlineVariableBinding(GlobalContext);
                 }
                 ValueKey = 1044360542L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.TextBinding.qpl = new OnlineVariableBinding(GlobalContext);
+                    bindings.TextBinding.TextValue = new OnlineVariableBinding(GlobalContext);
                 }
                 ValueKey = 1159847453L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.TextBinding.qpl = new OnlineVariableBinding(GlobalContext);
+                    bindings.TextBinding.TextValue = new OnlineVariableBinding(GlobalContext);
                 }
                 ValueKey = 1204353502L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.TextBinding.qpm = new BoolVariable(GlobalContext);
+                    bindings.TextBinding.ReadyFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 1300225102L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.TextBinding.qpm = new BoolVariable(GlobalContext);
+                    bindings.TextBinding.ReadyFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 3432595691L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.TextBinding.qpn = new BoolVariable(GlobalContext);
+                    bindings.TextBinding.EnabledFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 3324929403L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.TextBinding.qpn = new BoolVariable(GlobalContext);
+                    bindings.TextBinding.EnabledFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 2740536970L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.NumericBinding.qpt = new OnlineVariableValue(GlobalContext);
+                    bindings.NumericBinding.RealValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 3542147067L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.NumericBinding.qpt = new OnlineVariableValue(GlobalContext);
+                    bindings.NumericBinding.RealValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 123609923L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.NumericBinding.qpu = new OnlineVariableValue(GlobalContext);
+                    bindings.NumericBinding.IntValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 4109974792L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.NumericBinding.qpu = new OnlineVariableValue(GlobalContext);
+                    bindings.NumericBinding.IntValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 20794913L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.NumericBinding.qpv = new OnlineVariableValue(GlobalContext);
+                    bindings.NumericBinding.LongValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 3264013316L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.NumericBinding.qpv = new OnlineVariableValue(GlobalContext);
+                    bindings.NumericBinding.LongValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 1903412763L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.NumericBinding.qpw = new BoolVariable(GlobalContext);
+                    bindings.NumericBinding.BoolFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 2076500875L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.NumericBinding.qpw = new BoolVariable(GlobalContext);
+                    bindings.NumericBinding.BoolFlag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 3040124908L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqd = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.FirstValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 3264824993L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqd = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.FirstValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 2490138821L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqe = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.SecondValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 3892455158L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqe = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.SecondValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 752466370L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqf = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.ThirdValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 948458886L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqf = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.ThirdValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 2144758302L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqg = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.FourthValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 3668350979L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqg = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.FourthValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 3851881092L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqh = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.FifthValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 2160121302L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqh = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.FifthValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 3768631304L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqi = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.SixthValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 2977268087L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqi = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.SixthValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 4003330562L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqj = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.SeventhValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 3596868190L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqj = new OnlineVariableValue(GlobalContext);
+                    bindings.EventBinding.SeventhValue = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 720702088L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqk = new BoolVariable(GlobalContext);
+                    bindings.EventBinding.Flag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 541208344L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.EventBinding.qqk = new BoolVariable(GlobalContext);
+                    bindings.EventBinding.Flag = new BoolVariable(GlobalContext);
                 }
                 ValueKey = 4191017272L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.ErrorHandling.qqw = new OnlineVariableValue(GlobalContext);
+                    bindings.ErrorHandling.ValueRef = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 3863662735L;
                 if (values.ContainsKey(ValueKey))
                 {
-                    bindings.ErrorHandling.qqw = new OnlineVariableValue(GlobalContext);
+                    bindings.ErrorHandling.ValueRef = new OnlineVariableValue(GlobalContext);
                 }
                 ValueKey = 3573892134L;
                 if (values.ContainsKey(ValueKey))
@@ -1040,7 +1040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public virtual void SetCaret(short caret, IGlobalContext GlobalContext)
         {
-            bindings.ErrorHandling.qbu(caret, Data, GlobalContext);
+            bindings.ErrorHandling.SetValue(caret, Data, GlobalContext);
         }
 
         /// <summary>
@@ -1212,11 +1212,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             // Marks that the caret moved by key, so UpdateSelection collapses the selection to the
             // caret when not selecting.
-            state.qjt = true;
-            lastRow = __ConversionFunctions.UDINT_TO_DINT(state.qjs);
+            state.IsInsertMode = true;
+            lastRow = __ConversionFunctions.UDINT_TO_DINT(state.BufferHandle);
             if (resetError)
             {
-                this.bindings.ErrorHandling.qbu(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
+                this.bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
             }
             if (key == 36)
             {
@@ -1266,13 +1266,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     // qjw is the number of visible columns, so qjw - 1 is the last caret column
                     // before scrolling is needed.
-                    if (state.SelectionStartColumn < (state.qjw - 1))
+                    if (state.SelectionStartColumn < (state.ScrollColumns - 1))
                     {
                         this.SetCaretColumn((short)(state.SelectionStartColumn + 1), GlobalContext);
                     }
                     else
                     {
-                        if (this.GetFirstVisibleColumn(GlobalContext) < state.qjx)
+                        if (this.GetFirstVisibleColumn(GlobalContext) < state.ScrollRows)
                         {
                             this.SetFirstVisibleColumn((short)(this.GetFirstVisibleColumn(GlobalContext) + 1), GlobalContext);
                         }
@@ -1324,7 +1324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     // Near the top, the page step shrinks to the rows left. Example:
                     // FirstVisibleRow 3, qjr 10 gives step 3, ending at row 0.
-                    if (state.FirstVisibleRow < state.qjr)
+                    if (state.FirstVisibleRow < state.TabWidth)
                     {
                         step = __ConversionFunctions.DINT_TO_INT(state.FirstVisibleRow);
                         // Already at the top: PageUp moves the caret to the first row instead.
@@ -1335,7 +1335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     }
                     else
                     {
-                        step = state.qjr;
+                        step = state.TabWidth;
                     }
                     state.FirstVisibleRow = (state.FirstVisibleRow - step);
                 }
@@ -1347,9 +1347,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     // Near the bottom, the step is limited to lastRow - FirstVisibleRow so the
                     // view never scrolls past the last line.
-                    if (!(state.FirstVisibleRow + state.qjr > lastRow))
+                    if (!(state.FirstVisibleRow + state.TabWidth > lastRow))
                     {
-                        step = state.qjr;
+                        step = state.TabWidth;
                     }
                     else
                     {
@@ -1359,7 +1359,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     // instead.
                     if (0 == step)
                     {
-                        state.SelectionStartRow = (short)(state.qjr - 1);
+                        state.SelectionStartRow = (short)(state.TabWidth - 1);
                     }
                     state.FirstVisibleRow = (state.FirstVisibleRow + step);
                 }
@@ -1425,7 +1425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             state.FirstVisibleRow = __ConversionFunctions.UDINT_TO_DINT(firstRow);
             LongWrapper linesRead;
             linesRead = new LongWrapper(0);
-            this.ReadLines(state.qdz, state.qjr, linesRead, GlobalContext);
+            this.ReadLines(state.qdz, state.TabWidth, linesRead, GlobalContext);
         }
 
         public virtual short GetLineLength(short row, bool trimmed, IGlobalContext GlobalContext)
@@ -1513,7 +1513,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short visibleRows;
             // Limited by the loaded line count qip as well as by the visible rows, so the caret
             // never lands on a row without text.
-            visibleRows = System.Math.Min(state.qjr, __ConversionFunctions.UDINT_TO_INT(state.qip));
+            visibleRows = System.Math.Min(state.TabWidth, __ConversionFunctions.UDINT_TO_INT(state.Start));
             if (state.SelectionStartRow < (visibleRows - 1))
             {
                 state.SelectionStartRow = (short)(state.SelectionStartRow + 1);
@@ -1525,7 +1525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     // Scrolling stops when the last row is reached or when all lines already fit
                     // in the view.
-                    if (state.FirstVisibleRow < __ConversionFunctions.UDINT_TO_DINT(state.qjs) & __ConversionFunctions.INT_TO_UDINT(state.qjr) < state.qip)
+                    if (state.FirstVisibleRow < __ConversionFunctions.UDINT_TO_DINT(state.BufferHandle) & __ConversionFunctions.INT_TO_UDINT(state.TabWidth) < state.Start)
                     {
                         state.FirstVisibleRow = (state.FirstVisibleRow + 1);
                         moved = true;
@@ -1594,8 +1594,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             long previousCaret;
             long caretOffset;
             long swap;
-            caretOffset = (state.qit & 4294967295);
-            previousCaret = (state.Selection.qit & 4294967295);
+            caretOffset = (state.RangeLength & 4294967295);
+            previousCaret = (state.Selection.RangeLength & 4294967295);
             offset = (state.qdz & 4294967295);
             previousOffset = (state.Selection.qdz & 4294967295);
             if (isSelecting)
@@ -1605,24 +1605,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     // Same view offset: the ends can be compared directly with the old caret.
                     if (offset == previousOffset)
                     {
-                        if (state.qis == previousCaret)
+                        if (state.RangeEnd == previousCaret)
                         {
-                            state.qis = (caretOffset & 4294967295);
+                            state.RangeEnd = (caretOffset & 4294967295);
                         }
                         else
                         {
-                            if (state.qir == previousCaret)
+                            if (state.RangeStart == previousCaret)
                             {
-                                state.qir = (caretOffset & 4294967295);
+                                state.RangeStart = (caretOffset & 4294967295);
                             }
                         }
                         // Restores the ordering after the moved end crosses the other one.
                         // Example: range 10..20 with the caret at 20 moving to 5 gives 5..10.
-                        if (state.qis < state.qir)
+                        if (state.RangeEnd < state.RangeStart)
                         {
-                            swap = (state.qis & 4294967295);
-                            state.qis = (state.qir & 4294967295);
-                            state.qir = (swap & 4294967295);
+                            swap = (state.RangeEnd & 4294967295);
+                            state.RangeEnd = (state.RangeStart & 4294967295);
+                            state.RangeStart = (swap & 4294967295);
                         }
                     }
                     else
@@ -1632,31 +1632,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                         // end.
                         if (offset > previousOffset)
                         {
-                            state.qir = (state.Selection.qir & 4294967295);
-                            state.qis = (caretOffset & 4294967295);
+                            state.RangeStart = (state.Selection.RangeStart & 4294967295);
+                            state.RangeEnd = (caretOffset & 4294967295);
                         }
                         else
                         {
-                            state.qir = (caretOffset & 4294967295);
-                            state.qis = (state.Selection.qis & 4294967295);
+                            state.RangeStart = (caretOffset & 4294967295);
+                            state.RangeEnd = (state.Selection.RangeEnd & 4294967295);
                         }
                     }
                 }
             }
             else
             {
-                if (state.qjt)
+                if (state.IsInsertMode)
                 {
-                    state.qir = (caretOffset & 4294967295);
-                    state.qis = (caretOffset & 4294967295);
+                    state.RangeStart = (caretOffset & 4294967295);
+                    state.RangeEnd = (caretOffset & 4294967295);
                 }
             }
             // Final rule: the caret is always one end of the selection; if it is not, the
             // selection collapses onto it.
-            if (!((caretOffset == state.qir) | (caretOffset == state.qis)))
+            if (!((caretOffset == state.RangeStart) | (caretOffset == state.RangeEnd)))
             {
-                state.qir = (caretOffset & 4294967295);
-                state.qis = (caretOffset & 4294967295);
+                state.RangeStart = (caretOffset & 4294967295);
+                state.RangeEnd = (caretOffset & 4294967295);
             }
         }
 
@@ -1712,7 +1712,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
             if (Temp.Visuelembase.Commands.IsRunning & !(0 == Position.Extra2))
             {
-                state.qjr = __ConversionFunctions.DINT_TO_INT((int)((Position.Extra2 - horizontalScrollBar.Position.Extra2) / state.qjq));
+                state.TabWidth = __ConversionFunctions.DINT_TO_INT((int)((Position.Extra2 - horizontalScrollBar.Position.Extra2) / state.CharHeight));
             }
         }
 
@@ -1741,18 +1741,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             scrollBarBounds = new ChildSlots(GlobalContext);
             // Skipped while the character width is not yet known (about 0), which avoids dividing
             // by zero.
-            if (state.qjp > 0.001f)
+            if (state.CharWidth > 0.001f)
             {
                 screenBounds = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
                 scrollBarBounds = Data.GlobalData.ChartMath.re(verticalScrollBar.Bounds, GlobalContext);
-                state.qjw = __ConversionFunctions.REAL_TO_INT((float)((screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X - scrollBarBounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].X + scrollBarBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X) / state.qjp));
+                state.ScrollColumns = __ConversionFunctions.REAL_TO_INT((float)((screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X - scrollBarBounds.Items[Temp.Visuelembase.Constants2.CornerTopRight].X + scrollBarBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X) / state.CharWidth));
             }
             // qjx is the highest first visible column. Example: maxLineLength 200 and 40 visible
             // columns give 160, which is also the horizontal bar's maximum.
-            state.qjx = (short)(maxLineLength - state.qjw);
+            state.ScrollRows = (short)(maxLineLength - state.ScrollColumns);
             horizontalScrollBar.azx = this.horizontalScrollValue;
             horizontalScrollBar.baa = 0.0f;
-            horizontalScrollBar.bab = (float)state.qjx;
+            horizontalScrollBar.bab = (float)state.ScrollRows;
             this.horizontalScrollValue.RawValue = __ConversionFunctions.INT_TO_DWORD(1) & 4294967295;
             horizontalScrollValue.SetForced(true, GlobalContext);
         }
@@ -1842,7 +1842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bottomRight.X = Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X;
             rect.TopLeft = (cmpvisuhandler.VisuPoint)topLeft.__getDeepCopy(GlobalContext);
             rect.BottomRight = (cmpvisuhandler.VisuPoint)bottomRight.__getDeepCopy(GlobalContext);
-            charWidth = __ConversionFunctions.REAL_TO_INT((float)state.qjp);
+            charWidth = __ConversionFunctions.REAL_TO_INT((float)state.CharWidth);
             halfWidth = (short)(charWidth / 2);
             rect.TopLeft.X = (short)(rect.TopLeft.X - charWidth + halfWidth);
             rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
@@ -1918,9 +1918,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             Process(GlobalContext);
             checksum = (GetUpdateCounter(GlobalContext) & 4294967295);
             clientElement = Data.Info.cc[clientIndex];
-            if (!(checksum == clientElement.agu) | LostFocus(GlobalContext) & this.HasTextVariable(GlobalContext) | state.qjv | !(state.Selection.IsFocused == state.IsFocused))
+            if (!(checksum == clientElement.agu) | LostFocus(GlobalContext) & this.HasTextVariable(GlobalContext) | state.IsControlDown | !(state.Selection.IsFocused == state.IsFocused))
             {
-                state.qjv = false;
+                state.IsControlDown = false;
                 if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext))
                 {
                     hasClip = true;
@@ -1939,7 +1939,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             InvalidateCaretIfFocused(GlobalContext);
             InvalidateSelection(GlobalContext);
-            if (state.qju)
+            if (state.IsShiftDown)
             {
                 InvalidateCaret(GlobalContext);
             }
@@ -2071,15 +2071,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             state.Selection.FirstVisibleRow = state.FirstVisibleRow;
             state.Selection.FirstVisibleColumn = GetFirstVisibleColumn(GlobalContext);
             state.Selection.qdz = (state.qdz & 4294967295);
-            state.Selection.qit = (state.qit & 4294967295);
+            state.Selection.RangeLength = (state.RangeLength & 4294967295);
             state.Selection.Flags = (EditFlags)state.Flags.__getDeepCopy(GlobalContext);
             state.Selection.SelectionStartRow = state.SelectionStartRow;
             state.Selection.SelectionStartColumn = state.SelectionStartColumn;
             state.Selection.Caret = (ChildSlots)state.Caret.__getDeepCopy(GlobalContext);
-            state.Selection.qir = (state.qir & 4294967295);
-            state.Selection.qis = (state.qis & 4294967295);
+            state.Selection.RangeStart = (state.RangeStart & 4294967295);
+            state.Selection.RangeEnd = (state.RangeEnd & 4294967295);
             state.Selection.IsFocused = state.IsFocused;
-            state.Selection.qja = (clientRegistry.GetVariableHandle(state.Content.qka, GlobalContext) & 4294967295);
+            state.Selection.qja = (clientRegistry.GetVariableHandle(state.Content.Text, GlobalContext) & 4294967295);
             ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Qbs__qrh = ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Qbs__qrg;
         }
 
@@ -2094,7 +2094,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             colors.PrimaryColor = (Temp.Visuelembase.E.apv & 4294967295);
             // Caret is caretWidth wide and one line height tall, drawn at the current text
             // position.
-            Data.GlobalData.ChartMath.aud(caretWidth, __ConversionFunctions.REAL_TO_INT((float)state.qjq), (0), caretPadding, (0), Temp.Visuelembase.E.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.aud(caretWidth, __ConversionFunctions.REAL_TO_INT((float)state.CharHeight), (0), caretPadding, (0), Temp.Visuelembase.E.avq, look, colors, Data, Data.PaintBuffer, GlobalContext);
         }
 
         public virtual IVisualElementIEC[] GetChildElements(ShortWrapper Count, IGlobalContext GlobalContext)
@@ -2118,34 +2118,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short lineLength;
             int lastRow;
             // Clears any earlier error first, so a valid call leaves no error set.
-            bindings.ErrorHandling.qbu(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
-            lastRow = __ConversionFunctions.UDINT_TO_DINT(state.qjs);
+            bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
+            lastRow = __ConversionFunctions.UDINT_TO_DINT(state.BufferHandle);
             // The last reachable line is lastRow + qjr - 1, because lastRow is the highest first
             // visible row.
-            if (!(line < lastRow + state.qjr))
+            if (!(line < lastRow + state.TabWidth))
             {
-                line = (lastRow + state.qjr) - 1;
-                bindings.ErrorHandling.qbu(Temp.Visuelemtexteditor.Rcz.rdy, Data, GlobalContext);
+                line = (lastRow + state.TabWidth) - 1;
+                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.rdy, Data, GlobalContext);
             }
             else
             {
                 if ((0) > line)
                 {
                     line = 0;
-                    bindings.ErrorHandling.qbu(Temp.Visuelemtexteditor.Rcz.rdx, Data, GlobalContext);
+                    bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.rdx, Data, GlobalContext);
                 }
             }
             if (!(column < maxLineLength))
             {
                 column = (short)(maxLineLength - 1);
-                bindings.ErrorHandling.qbu(Temp.Visuelemtexteditor.Rcz.rea, Data, GlobalContext);
+                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.rea, Data, GlobalContext);
             }
             else
             {
                 if ((0) > column)
                 {
                     column = (0);
-                    bindings.ErrorHandling.qbu(Temp.Visuelemtexteditor.Rcz.rdz, Data, GlobalContext);
+                    bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.rdz, Data, GlobalContext);
                 }
             }
             if (!(maxLineLength > state.SelectionStartColumn))
@@ -2154,14 +2154,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             outsideView = true;
             // Target already on screen: only the caret row changes, without scrolling.
-            if ((state.FirstVisibleRow <= line) & (line < (state.FirstVisibleRow + state.qjr)))
+            if ((state.FirstVisibleRow <= line) & (line < (state.FirstVisibleRow + state.TabWidth)))
             {
                 outsideView = false;
                 state.SelectionStartRow = __ConversionFunctions.DINT_TO_INT(line - state.FirstVisibleRow);
             }
             else
             {
-                if (line < state.qjr)
+                if (line < state.TabWidth)
                 {
                     state.FirstVisibleRow = (0);
                     state.SelectionStartRow = __ConversionFunctions.DINT_TO_INT(line);
@@ -2172,7 +2172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     // is computed within it.
                     if (!(line < lastRow))
                     {
-                        state.FirstVisibleRow = __ConversionFunctions.UDINT_TO_DINT(state.qjs);
+                        state.FirstVisibleRow = __ConversionFunctions.UDINT_TO_DINT(state.BufferHandle);
                         state.SelectionStartRow = __ConversionFunctions.DINT_TO_INT(line - state.FirstVisibleRow);
                     }
                     else
@@ -2182,13 +2182,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     }
                 }
             }
-            if ((GetFirstVisibleColumn(GlobalContext) <= column) & (column < (GetFirstVisibleColumn(GlobalContext) + state.qjw)))
+            if ((GetFirstVisibleColumn(GlobalContext) <= column) & (column < (GetFirstVisibleColumn(GlobalContext) + state.ScrollColumns)))
             {
                 this.SetCaretColumn((short)(column - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
             }
             else
             {
-                if (column < state.qjw)
+                if (column < state.ScrollColumns)
                 {
                     this.SetFirstVisibleColumn((0), GlobalContext);
                     this.SetCaretColumn(column, GlobalContext);
@@ -2197,10 +2197,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     // Beyond the last scroll position: the view is pinned at qjx and the caret
                     // sits at column - qjx. Example: qjx 160, column 180 puts the caret at 20.
-                    if (column > state.qjx)
+                    if (column > state.ScrollRows)
                     {
-                        this.SetFirstVisibleColumn(state.qjx, GlobalContext);
-                        this.SetCaretColumn((short)(column - state.qjx), GlobalContext);
+                        this.SetFirstVisibleColumn(state.ScrollRows, GlobalContext);
+                        this.SetCaretColumn((short)(column - state.ScrollRows), GlobalContext);
                     }
                     else
                     {
@@ -2259,7 +2259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     {
                         if (eventPoint.Y > bottom)
                         {
-                            targetY = (short)(bottom - __ConversionFunctions.REAL_TO_INT((float)(state.qjq / 2)));
+                            targetY = (short)(bottom - __ConversionFunctions.REAL_TO_INT((float)(state.CharHeight / 2)));
                             this.PlaceCaretAt(inputEvent, targetY, GlobalContext);
                         }
                         state.ovx = false;
@@ -2292,7 +2292,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __IecString result;
             result = new __IecString(255);
-            result.__MOVE(this.GetIndexedVariableName((short)(state.Content.qkb + 1), GlobalContext));
+            result.__MOVE(this.GetIndexedVariableName((short)(state.Content.TextLength + 1), GlobalContext));
             return result;
         }
 
@@ -2479,7 +2479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     if ((row + 1) == previousRow)
                     {
-                        if (state.SelectionStartRow < (state.qjr - 1))
+                        if (state.SelectionStartRow < (state.TabWidth - 1))
                         {
                             state.SelectionStartRow = ((short)(state.SelectionStartRow + 1));
                         }
@@ -2547,7 +2547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 rect.TopLeft = (cmpvisuhandler.VisuPoint)(topLeft.__getDeepCopy(GlobalContext));
                 rect.BottomRight = (cmpvisuhandler.VisuPoint)(bottomRight.__getDeepCopy(GlobalContext));
-                charWidth = (__ConversionFunctions.REAL_TO_INT((float)state.qjp));
+                charWidth = (__ConversionFunctions.REAL_TO_INT((float)state.CharWidth));
                 halfWidth = ((short)(charWidth / 2));
                 rect.TopLeft.X = (short)((rect.TopLeft.X - charWidth) + halfWidth);
                 rect.BottomRight.X = (short)((rect.BottomRight.X + charWidth) + halfWidth);
@@ -2583,13 +2583,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// </summary>
         public virtual void ScrollToColumn(short column, IGlobalContext GlobalContext)
         {
-            if ((GetFirstVisibleColumn(GlobalContext) <= column) && (column <= (GetFirstVisibleColumn(GlobalContext) + state.qjw)))
+            if ((GetFirstVisibleColumn(GlobalContext) <= column) && (column <= (GetFirstVisibleColumn(GlobalContext) + state.ScrollColumns)))
             {
                 this.SetCaretColumn((short)(column - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
             }
             else
             {
-                if ((column < GetFirstVisibleColumn(GlobalContext)) & column < state.qjw)
+                if ((column < GetFirstVisibleColumn(GlobalContext)) & column < state.ScrollColumns)
                 {
                     this.SetFirstVisibleColumn((0), GlobalContext);
                     this.SetCaretColumn(column, GlobalContext);
@@ -2597,8 +2597,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 }
                 else
                 {
-                    this.SetFirstVisibleColumn((short)((column - state.qjw) + 2), GlobalContext);
-                    this.SetCaretColumn((short)(state.qjw - 2), GlobalContext);
+                    this.SetFirstVisibleColumn((short)((column - state.ScrollColumns) + 2), GlobalContext);
+                    this.SetCaretColumn((short)(state.ScrollColumns - 2), GlobalContext);
                 }
             }
         }
@@ -2608,13 +2608,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __IecString result;
             result = new __IecString(255);
             // Index 0 uses the base name; index n uses "base.n".
-            if (0 == state.Content.qkb)
+            if (0 == state.Content.TextLength)
             {
-                result.__MOVE(state.Content.qka);
+                result.__MOVE(state.Content.Text);
             }
             else
             {
-                result.__MOVE(this.GetIndexedVariableName(state.Content.qkb, GlobalContext));
+                result.__MOVE(this.GetIndexedVariableName(state.Content.TextLength, GlobalContext));
             }
             return result;
         }
@@ -2625,10 +2625,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// </summary>
         public virtual void InvalidateSelection(IGlobalContext GlobalContext)
         {
-            if (!(state.Selection.qir == state.qir) | !(state.Selection.qis == state.qis))
+            if (!(state.Selection.RangeStart == state.RangeStart) | !(state.Selection.RangeEnd == state.RangeEnd))
             {
-                this.InvalidateLines(state.Selection.qir, state.Selection.qis, GlobalContext);
-                this.InvalidateLines(state.qir, state.qis, GlobalContext);
+                this.InvalidateLines(state.Selection.RangeStart, state.Selection.RangeEnd, GlobalContext);
+                this.InvalidateLines(state.RangeStart, state.RangeEnd, GlobalContext);
             }
         }
 
@@ -2732,9 +2732,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             result = (Temp.Visuelembase.VisuFctAddChecksum(result, part, GlobalContext) & 4294967295);
             part = (horizontalScrollBar.GetUpdateCounter(GlobalContext) & 4294967295);
             result = (Temp.Visuelembase.VisuFctAddChecksum(result, part, GlobalContext) & 4294967295);
-            handle = (clientRegistry.GetVariableHandle(state.Content.qka, GlobalContext) & 4294967295);
+            handle = (clientRegistry.GetVariableHandle(state.Content.Text, GlobalContext) & 4294967295);
             result = (Temp.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.DWORD_TO_UDINT(handle), GlobalContext) & 4294967295);
-            result = (Temp.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.BOOL_TO_UDINT(state.qiq), GlobalContext) & 4294967295);
+            result = (Temp.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.BOOL_TO_UDINT(state.IsRunning), GlobalContext) & 4294967295);
             if (!(Temp.Visuelembase.Constants2.NullObject == (object)bindings.SecondaryFlag))
             {
                 result = (Temp.Visuelembase.VisuFctAddChecksum(result, __ConversionFunctions.BOOL_TO_UDINT(bindings.SecondaryFlag.GetValue(GlobalContext)), GlobalContext) & 4294967295);
@@ -2856,15 +2856,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 requestedLine = (requestedLineWrapper.value);
                 hasRequestedLine = (found);
                 // A pending reload is done once and then cleared.
-                if (state.qiq)
+                if (state.IsRunning)
                 {
                     this.OnScrolled(GlobalContext);
                     LongWrapper linesRead;
                     linesRead = new LongWrapper(0);
-                    this.ReadLines(state.qdz, state.qjr, linesRead, GlobalContext);
-                    state.qiq = false;
+                    this.ReadLines(state.qdz, state.TabWidth, linesRead, GlobalContext);
+                    state.IsRunning = false;
                 }
-                handle = (clientRegistry.GetVariableHandle(state.Content.qka, GlobalContext) & 4294967295);
+                handle = (clientRegistry.GetVariableHandle(state.Content.Text, GlobalContext) & 4294967295);
                 // The handle went to 0 while the last snapshot had one, which means the variable
                 // was lost.
                 if ((0 == handle) && !(0 == state.Selection.qja))
@@ -2918,7 +2918,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                         // Jumps larger than two pages reload from the scroll state instead of
                         // stepping line by line. Example: qjr 10 and a delta of 25 takes this
                         // path.
-                        if ((2 * state.qjr) < System.Math.Abs(rowDelta))
+                        if ((2 * state.TabWidth) < System.Math.Abs(rowDelta))
                         {
                             LongWrapper offsetWrapper;
                             offsetWrapper = new LongWrapper(0);
@@ -2930,7 +2930,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                             state.qdz = (AdvanceLines(firstOffset, lineCount, GlobalContext) & 4294967295);
                             LongWrapper linesRead;
                             linesRead = new LongWrapper(0);
-                            this.ReadLines(state.qdz, state.qjr, linesRead, GlobalContext);
+                            this.ReadLines(state.qdz, state.TabWidth, linesRead, GlobalContext);
                         }
                         else
                         {
@@ -2976,7 +2976,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 // Caret position is published only when it actually changed, which keeps the
                 // variable writes down.
                 state.qkg = !(state.Selection.SelectionStartRow == state.SelectionStartRow) | !(state.Selection.SelectionStartColumn == state.SelectionStartColumn) | positionChanged;
-                state.qit = (GetCaretOffset(true, GlobalContext) & 4294967295);
+                state.RangeLength = (GetCaretOffset(true, GlobalContext) & 4294967295);
                 if (!(Temp.Visuelembase.Constants2.NullObject == (object)bindings.SecondaryFlag))
                 {
                     // SecondaryFlag true selects input mode 0, false selects 1.
@@ -3002,7 +3002,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             suffix = new __IecString();
             suffix.__MOVE(__ConversionFunctions.INT_TO_STRING(index));
             suffix.__MOVE(__IecString.__CONCAT(".", suffix));
-            result.__MOVE(__IecString.__CONCAT(state.Content.qka, suffix));
+            result.__MOVE(__IecString.__CONCAT(state.Content.Text, suffix));
             return result;
         }
 
@@ -3053,9 +3053,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     lastLine = ((short)(lastLine + 1));
                     rect.TopLeft = (cmpvisuhandler.VisuPoint)this.Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext);
                     rect.BottomRight = (cmpvisuhandler.VisuPoint)this.Bounds.Items[Temp.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
-                    height = (short)(firstLine * __ConversionFunctions.REAL_TO_INT((float)state.qjq));
+                    height = (short)(firstLine * __ConversionFunctions.REAL_TO_INT((float)state.CharHeight));
                     rect.TopLeft.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + height);
-                    height = (short)((lastLine * __ConversionFunctions.REAL_TO_INT((float)state.qjq)) + topMargin + bottomMargin);
+                    height = (short)((lastLine * __ConversionFunctions.REAL_TO_INT((float)state.CharHeight)) + topMargin + bottomMargin);
                     rect.BottomRight.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + height);
                     Temp.Visuelembase.Bu(rect, 4, GlobalContext);
                     rect = (VisuRectangle)(Data.GlobalData.ChartMath.sw(rect, GlobalContext));
@@ -3113,9 +3113,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
             if (wordStart < wordEnd)
             {
-                state.qir = (textMatcher.ComputeLength(textBuffer, GlobalContext) + (wordStart + state.qdz) & 4294967295);
-                state.qis = (textMatcher.ComputeLength(textBuffer, GlobalContext) + (wordEnd + state.qdz) & 4294967295);
-                state.qit = ((state.qir) * (__ConversionFunctions.INT_TO_UDINT(textMatcher.GetStateCode(GlobalContext))) & 4294967295);
+                state.RangeStart = (textMatcher.ComputeLength(textBuffer, GlobalContext) + (wordStart + state.qdz) & 4294967295);
+                state.RangeEnd = (textMatcher.ComputeLength(textBuffer, GlobalContext) + (wordEnd + state.qdz) & 4294967295);
+                state.RangeLength = ((state.RangeStart) * (__ConversionFunctions.INT_TO_UDINT(textMatcher.GetStateCode(GlobalContext))) & 4294967295);
             }
             else
             {
@@ -3152,9 +3152,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// </summary>
         public virtual void SetSelection(short code, IGlobalContext GlobalContext)
         {
-            bindings.ErrorHandling.qbu(code, Data, GlobalContext);
+            bindings.ErrorHandling.SetValue(code, Data, GlobalContext);
             this.CloseFile(GlobalContext);
-            state.Content.qka.__MOVE(new __IecString(255, ""));
+            state.Content.Text.__MOVE(new __IecString(255, ""));
         }
 
         public virtual void SelectLine(int line, IGlobalContext GlobalContext)
@@ -3164,9 +3164,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short lineLength;
             // The line is given absolutely; the row is relative to the first visible row.
             row = __ConversionFunctions.DINT_TO_INT(line - state.FirstVisibleRow);
-            state.qir = (lineIndex.GetValueAt(row, GlobalContext) & 4294967295);
+            state.RangeStart = (lineIndex.GetValueAt(row, GlobalContext) & 4294967295);
             lineLength = (GetLineLength(row, false, GlobalContext));
-            state.qis = (state.qir + (__ConversionFunctions.INT_TO_UDINT((short)(lineLength * textMatcher.GetStateCode(GlobalContext)))) & 4294967295);
+            state.RangeEnd = (state.RangeStart + (__ConversionFunctions.INT_TO_UDINT((short)(lineLength * textMatcher.GetStateCode(GlobalContext)))) & 4294967295);
             column = (0);
             GoTo(column, line, GlobalContext);
         }
@@ -3216,48 +3216,48 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             eventPoint = Temp.Visuelembase.Bv(inputEvent, GlobalContext);
             screenBounds = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
             localPoint =  Data.GlobalData.ChartMath.sy(eventPoint, GlobalContext);
-            SetCaretColumn(__ConversionFunctions.DINT_TO_INT((int)((eventPoint.X - screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X) / state.qjp)), GlobalContext);
-            state.SelectionStartRow =  __ConversionFunctions.DINT_TO_INT((int)((y - Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y) / state.qjq));
+            SetCaretColumn(__ConversionFunctions.DINT_TO_INT((int)((eventPoint.X - screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X) / state.CharWidth)), GlobalContext);
+            state.SelectionStartRow =  __ConversionFunctions.DINT_TO_INT((int)((y - Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y) / state.CharHeight));
             state.EditMode = (0);
-            if (!(__ConversionFunctions.INT_TO_UDINT(state.SelectionStartRow) < state.qip))
+            if (!(__ConversionFunctions.INT_TO_UDINT(state.SelectionStartRow) < state.Start))
             {
-                if ((0) == state.qip)
+                if ((0) == state.Start)
                 {
                     state.SelectionStartRow = (0);
                 }
                 else
                 {
-                    state.SelectionStartRow = (__ConversionFunctions.UDINT_TO_INT(state.qip - 1));
+                    state.SelectionStartRow = (__ConversionFunctions.UDINT_TO_INT(state.Start - 1));
                 }
             }
             lineLength = GetCurrentLineLength(GlobalContext);
             EnsureColumnVisible(lineLength, GlobalContext);
-            state.qit = (GetCaretOffset(true, GlobalContext) & 4294967295);
+            state.RangeLength = (GetCaretOffset(true, GlobalContext) & 4294967295);
             shiftPressed = (!((inputEvent.Sequence & Temp.Visuelembase.E.ctq) == 0));
             if (Temp.Cmpvisuhandler.EventKind.akh == inputEvent.Source && shiftPressed)
             {
-                bindings.ErrorHandling.qbu(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
+                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
                 RequestFocus(GlobalContext);
             }
             // Only a plain press sets the selection anchor qiu; a shifted event keeps the old
             // anchor, so the selection extends from it.
             if (Temp.Cmpvisuhandler.EventKind.akg == inputEvent.Source && !shiftPressed)
             {
-                state.qiu = (state.qit & 4294967295);
-                state.qjt = true;
-                bindings.ErrorHandling.qbu(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
+                state.RangeOffset = (state.RangeLength & 4294967295);
+                state.IsInsertMode = true;
+                bindings.ErrorHandling.SetValue(Temp.Visuelemtexteditor.Rcz.Hcf, Data, GlobalContext);
                 RequestFocus(GlobalContext);
             }
             // The selection is kept ordered start <= end whichever side the caret is on.
-            if (!(state.qiu > state.qit))
+            if (!(state.RangeOffset > state.RangeLength))
             {
-                state.qir = (state.qiu & 4294967295);
-                state.qis = (state.qit & 4294967295);
+                state.RangeStart = (state.RangeOffset & 4294967295);
+                state.RangeEnd = (state.RangeLength & 4294967295);
             }
             else
             {
-                state.qir = (state.qit & 4294967295);
-                state.qis = (state.qiu & 4294967295);
+                state.RangeStart = (state.RangeLength & 4294967295);
+                state.RangeEnd = (state.RangeOffset & 4294967295);
             }
         }
 
@@ -3382,7 +3382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 scaledCaretWidth = Data.GlobalData.ChartMath.auv(caretWidth, GlobalContext);
                 screenCaret = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
-                screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float)(screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X + caretColumn * state.qjp));
+                screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X = __ConversionFunctions.REAL_TO_INT((float)(screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X + caretColumn * state.CharWidth));
                 screenCaret.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].X = (screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X);
                 screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopRight].X = (short)(screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X + scaledCaretWidth);
                 screenCaret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X = (screenCaret.Items[Temp.Visuelembase.Constants2.CornerTopRight].X);
@@ -3396,10 +3396,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // The top is moved down by the row's height and twice caretPadding, and the bottom by
             // one line height minus padding. Example: row 2, height 18, padding 1 gives top +38
             // and bottom +55.
-            state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y = (short)(state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + state.SelectionStartRow * __ConversionFunctions.REAL_TO_INT((float)state.qjq) + caretPadding);
+            state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y = (short)(state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + state.SelectionStartRow * __ConversionFunctions.REAL_TO_INT((float)state.CharHeight) + caretPadding);
             state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y = (short)(state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + caretPadding);
             state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopRight].Y = (state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y);
-            state.Caret.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y = (__ConversionFunctions.REAL_TO_INT((float)(state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + state.qjq - caretPadding)));
+            state.Caret.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y = (__ConversionFunctions.REAL_TO_INT((float)(state.Caret.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + state.CharHeight - caretPadding)));
             state.Caret.Items[Temp.Visuelembase.Constants2.CornerBottomRight].Y = (state.Caret.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y);
         }
 
@@ -3415,7 +3415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             // Clears the forced-redraw flag and saves the snapshot; it is the same tail as
             // GetUpdateRects without the checksum test.
-            state.qjv = (false);
+            state.IsControlDown = (false);
             InvalidateCaretIfFocused(GlobalContext);
             InvalidateSelection(GlobalContext);
             SaveState(GlobalContext);
@@ -3453,7 +3453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             LongWrapper
 linesRead;
             linesRead = new LongWrapper(0);
-            ReadLines(state.qdz, state.qjr, linesRead, GlobalContext);
+            ReadLines(state.qdz, state.TabWidth, linesRead, GlobalContext);
         }
 
         /// <summary>
@@ -3555,17 +3555,17 @@ linesRead;
         /// </summary>
         public virtual void SetMaxLength(long lineCount, IGlobalContext GlobalContext)
         {
-            if (!(lineCount > __ConversionFunctions.INT_TO_UDINT(state.qjr)))
+            if (!(lineCount > __ConversionFunctions.INT_TO_UDINT(state.TabWidth)))
             {
-                state.qjs = (0);
+                state.BufferHandle = (0);
             }
             else
             {
-                state.qjs = ((lineCount - __ConversionFunctions.INT_TO_UDINT(state.qjr)) & 4294967295);
+                state.BufferHandle = ((lineCount - __ConversionFunctions.INT_TO_UDINT(state.TabWidth)) & 4294967295);
             }
             verticalScrollBar.azx = this.verticalScrollValue;
             verticalScrollBar.baa = 0.0f;
-            verticalScrollBar.bab = (float)state.qjs;
+            verticalScrollBar.bab = (float)state.BufferHandle;
             this.verticalScrollValue.RawValue = __ConversionFunctions.INT_TO_DWORD(4) & 4294967295;
             verticalScrollValue.SetForced(true, GlobalContext);
             verticalScrollBar.Update(GlobalContext);
@@ -3606,23 +3606,23 @@ linesRead;
             }
             offset = (GetCaretOffset(false, GlobalContext) & 4294967295);
             bindings.NumericBinding.nsz(offset, GlobalContext);
-            offset = (textMatcher.GetOffset(state.qir, GlobalContext) & 4294967295);
+            offset = (textMatcher.GetOffset(state.RangeStart, GlobalContext) & 4294967295);
             bindings.EventBinding.qqn(offset, GlobalContext);
-            offset = (textMatcher.GetOffset(state.qis, GlobalContext) & 4294967295);
+            offset = (textMatcher.GetOffset(state.RangeEnd, GlobalContext) & 4294967295);
             bindings.EventBinding.qqr(offset, GlobalContext);
-            line = (FindLine(state.qir, true, GlobalContext));
-            column = (GetColumnInLine(state.qir, line, GlobalContext));
+            line = (FindLine(state.RangeStart, true, GlobalContext));
+            column = (GetColumnInLine(state.RangeStart, line, GlobalContext));
             bindings.EventBinding.qqq(line + state.FirstVisibleRow, GlobalContext);
             bindings.EventBinding.qqm(column, GlobalContext);
-            line = (FindLine(state.qis, false, GlobalContext));
-            column = (GetColumnInLine(state.qis, line, GlobalContext));
+            line = (FindLine(state.RangeEnd, false, GlobalContext));
+            column = (GetColumnInLine(state.RangeEnd, line, GlobalContext));
             bindings.EventBinding.qql(line + state.FirstVisibleRow, GlobalContext);
             bindings.EventBinding.qqs(column, GlobalContext);
             if (!(Temp.Visuelembase.Constants2.NullObject == (object)bindings.PrimaryFlag))
             {
                 if (!IsDisabled(GlobalContext))
                 {
-                    flagValue = (state.Content.qkc | 0 < state.Content.qkb);
+                    flagValue = (state.Content.IsTextChanged | 0 < state.Content.TextLength);
                 }
                 // With no text loaded or the editor disabled, the flag is written as false.
                 bindings.PrimaryFlag.ApplyValue(flagValue, Data, 8, GlobalContext);
@@ -3678,7 +3678,7 @@ linesRead;
                 result.Items[Temp.Visuelembase.Constants2.CornerTopRight].X = (short)(result.Items[Temp.Visuelembase.Constants2.CornerTopRight].X - verticalScrollBar.Position.Extra1);
                 result.Items[Temp.Visuelembase.Constants2.CornerBottomRight].X = (result.Items[Temp.Visuelembase.Constants2.CornerTopRight].X);
             }
-            textHeight = __ConversionFunctions.REAL_TO_INT((float)(state.qjq * state.qjr));
+            textHeight = __ConversionFunctions.REAL_TO_INT((float)(state.CharHeight * state.TabWidth));
             bottom.value = ((short)(result.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + textHeight));
             result.Items[Temp.Visuelembase.Constants2.CornerBottomLeft].Y = bottom.value;
             result.Items[Temp.Visuelembase.Constants2.CornerBottomRight].Y = bottom.value;
