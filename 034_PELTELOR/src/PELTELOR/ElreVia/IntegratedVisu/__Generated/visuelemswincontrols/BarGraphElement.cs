@@ -578,11 +578,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       long counter = 0;
       counter = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(baseChecksum) 
                   & 4294967295L);
-      if ((((object)(inputAction)) != l.Visuelembase.E.yd)) {
+      if ((((object)(inputAction)) != l.Visuelembase.Constants2.NullObject)) {
         counter = (l.Visuelembase.VisuFctAddChecksum(counter, inputAction.GetChecksum(GlobalContext), GlobalContext) 
                     & 4294967295L);
       }
-      if ((((object)(animation)) != l.Visuelembase.E.yd)) {
+      if ((((object)(animation)) != l.Visuelembase.Constants2.NullObject)) {
         counter = (l.Visuelembase.VisuFctAddChecksum(counter, animation.GetChecksum(GlobalContext), GlobalContext) 
                     & 4294967295L);
       }
@@ -797,7 +797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((l.Visuelembase.Bs(textLayer.Caption, GlobalContext) > 0)) {
               textBounds = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(frameBounds.__getDeepCopy(GlobalContext)));
               l.Visuelembase.Hj(textBounds, region, GlobalContext);
-              Data.GlobalData.ChartMath.rz(region, textStyle.Font, textData.np, l.Visuelembase.Ct.zm, 
+              Data.GlobalData.ChartMath.rz(region, textStyle.Font, textData.np, l.Visuelembase.Commands.IsPaused, 
                       (textStyle.Style | textStyle.Size), true, Data, renderTarget, GlobalContext);
             }
           }
@@ -839,7 +839,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       bool hasClip = false;
       long counter = 0;
       // Returns without any work when ald rejects this slot index.
-      if ((l.Visuelembase.ald(acb, l.Visuelembase.Ct.bw, GlobalContext) == false)) {
+      if ((l.Visuelembase.ald(acb, l.Visuelembase.Commands.bw, GlobalContext) == false)) {
         return _3s_internal_hi;
       }
       counter = (GetUpdateCounter(GlobalContext) & 4294967295L);
@@ -858,7 +858,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         // nothing.
         slot.agu = (counter & 4294967295L);
         // The stored rectangle is replaced only when one already exists.
-        if ((((object)(slot.ce)) != l.Visuelembase.E.yd)) {
+        if ((((object)(slot.ce)) != l.Visuelembase.Constants2.NullObject)) {
           global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = slot.ce;
           global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = updateRect;
           bool same = l.Visuelembase.Ca(previous, current, GlobalContext);
@@ -888,49 +888,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       Visualisation = adv;
       styleKind = l.Visuelembase.Gi(GlobalContext);
       textLayer.Caption = textData.np;
-      textStyle.Font = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(l.Visuelembase.Ct.aqf.GetFont(l.Visuelembase.Gcs.gct.GetString(), ((global::PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)(fontSettings)), ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext)));
+      textStyle.Font = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(l.Visuelembase.Commands.Style.GetFont(l.Visuelembase.Gcs.gct.GetString(), ((global::PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)(fontSettings)), ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext)));
       textStyle.Style = 1;
       textStyle.Size = 4;
       if ((styleKind == 8)) {
-        fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+        fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L);
         fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
-        borderColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+        borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                         & 4294967295L);
         fillColors.PrimaryColor = (borderColors.SecondaryColor & 4294967295L);
       }
       else {
         if ((styleKind == 9)) {
-          fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+          fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                           & 4294967295L);
           fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
           // Styles 9 and the default derive a second shade from the fill colour through Fq with
           // 192, instead of reading another theme entry.
           accentColor = (l.Visuelembase.Fq(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
-          borderColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+          borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                           & 4294967295L);
         }
         else {
           if ((styleKind == 10)) {
-            fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
             fillColors.PrimaryColor = (fillColors.SecondaryColor & 4294967295L);
-            accentColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gfb.GetString(), 4278221311L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            accentColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gfb.GetString(), 4278221311L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            borderColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4288256409L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4288256409L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            borderColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gda.GetString(), 4294967295L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gda.GetString(), 4294967295L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            highlightColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gfc.GetString(), 4293322470L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            highlightColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gfc.GetString(), 4293322470L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
-            highlightColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gfd.GetString(), 4289967027L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            highlightColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gfd.GetString(), 4289967027L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
           }
           else {
-            fillColors.SecondaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            fillColors.SecondaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdq.GetString(), 4278239232L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
             fillColors.PrimaryColor = (l.Visuelembase.Fq(fillColors.SecondaryColor, 192, GlobalContext) & 4294967295L);
-            borderColors.PrimaryColor = (l.Visuelembase.Ct.aqf.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
+            borderColors.PrimaryColor = (l.Visuelembase.Commands.Style.GetColor(l.Visuelembase.Gcs.gdr.GetString(), 4285032552L, ((global::PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)(null)), GlobalContext) 
                             & 4294967295L);
           }
         }
@@ -996,7 +996,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       topLeft.Y = bounds.Y;
       // Platforms below version ala use an inclusive bottom-right corner, one pixel less than X +
       // width.
-      if ((Data.GlobalData.aho < l.Cmpvisuhandler.Fd.ala)) {
+      if ((Data.GlobalData.aho < l.Cmpvisuhandler.EventKind.ala)) {
         bottomRight.X = ((short)(((bounds.X + bounds.Extra1) 
                         - 1)));
         bottomRight.Y = ((short)(((bounds.Y + bounds.Extra2) 
@@ -1008,7 +1008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
       }
       l.Visuelembase.Cq(topLeft, bottomRight, clipRegion, GlobalContext);
       if ((isStatic == false)) {
-        if ((((object)(inputAction)) != l.Visuelembase.E.yd)) {
+        if ((((object)(inputAction)) != l.Visuelembase.Constants2.NullObject)) {
           // The flags go through inputAction and are then copied back into Toggle. Toggle
           // therefore reflects the committed state, not the previous object.
           inputAction.Target = Toggle;
@@ -1035,8 +1035,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
           if ((segmentCount > 0)) {
             segmentSize = ((short)((innerWidth / (segmentCount + 2))));
             if ((segmentSize > 0)) {
-              if (((((object)(animation)) != l.Visuelembase.E.yd) 
-                          & (l.Visuelembase.Ct.zl == true))) {
+              if (((((object)(animation)) != l.Visuelembase.Constants2.NullObject) 
+                          & (l.Visuelembase.Commands.IsRunning == true))) {
                 // Scales the value to slots. Example: with range 100 and segmentSize 10, a value
                 // of 50 gives 50 / 10 = 5 segments. The live value is used only when zl is true.
                 segmentLimit = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((animation.GetValue(GlobalContext) - valueMin) 
@@ -1068,7 +1068,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((styleKind == 10)) {
               innerWidth -= 4;
             }
-            if ((((object)(animation)) != l.Visuelembase.E.yd)) {
+            if ((((object)(animation)) != l.Visuelembase.Constants2.NullObject)) {
               valueMarker = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT(((float)(((animation.GetValue(GlobalContext) - valueMin) 
                               / (((float)(range)) / ((float)(innerWidth)))))));
             }
@@ -1134,7 +1134,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
     public override bool SetStaticState(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
       __GlobalContext l = ((__GlobalContext)(GlobalContext));
       bool _3s_internal_hi = false;
-      if ((((object)(inputAction)) != l.Visuelembase.E.yd)) {
+      if ((((object)(inputAction)) != l.Visuelembase.Constants2.NullObject)) {
         isStatic = false;
       }
       else {

@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long checksum=0L;
 			// The index is checked first because Data.Info.cc is indexed with it on the next
 			// lines; a failing check returns false with nothing marked for redraw.
-			if(!globals.Visuelembase.ald(index,globals.Visuelembase.Ct.bw,GlobalContext))
+			if(!globals.Visuelembase.ald(index,globals.Visuelembase.Commands.bw,GlobalContext))
 			{
 				return result;
 			}
@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// already differs.
 			if(!(checksum == element.agu)|this.HasPendingRedraw(GlobalContext))
 			{
-				if(Data.GlobalData.ahg.rt(clipRect,GlobalContext))
+				if(Data.GlobalData.ChartMath.rt(clipRect,GlobalContext))
 				{
 					isClipped=true;
 				}
@@ -198,7 +198,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// and the redraw rect are the adjusted one.
 				globals.Visuelembase.Bu(rect,1,GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle updateRect=rect;
-				Data.GlobalData.ahg.sx(updateRect,GlobalContext);
+				Data.GlobalData.ChartMath.sx(updateRect,GlobalContext);
 				// The redraw area is reduced to the clip only when a clip exists and pff is not
 				// set; with pff set the full region is invalidated.
 				if(isClipped&!ItemData.isInitialized)
@@ -212,7 +212,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// When the element had a previous rectangle that differs from the new one, the old
 				// area is invalidated too, so nothing stale stays on screen where the box used to
 				// be.
-				if(!(element.ce==globals.Visuelembase.E.yd))
+				if(!(element.ce==globals.Visuelembase.Constants2.NullObject))
 				{
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect=element.ce;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect=rect;
@@ -243,13 +243,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			long checksum=0L;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase child=null;
 			child=this.GetFirstChildElement(GlobalContext);
-			if(!(child==globals.Visuelembase.E.yd))
+			if(!(child==globals.Visuelembase.Constants2.NullObject))
 			{
 				// Each addition is masked back to 32 bits so the sum stays in the same range as
 				// the stored checksum.
 				checksum=globals.Visuelembase.VisuFctAddChecksum(checksum,child.GetChecksum(GlobalContext),GlobalContext) & 0xFFFFFFFFL;
 			}
-			if(!(ChildElement==globals.Visuelembase.E.yd))
+			if(!(ChildElement==globals.Visuelembase.Constants2.NullObject))
 			{
 				checksum=globals.Visuelembase.VisuFctAddChecksum(checksum,ChildElement.GetChecksum(GlobalContext),GlobalContext) & 0xFFFFFFFFL;
 			}
@@ -338,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					colors.PrimaryColor=(this.OffsetY & 0xFFFFFFFFL);
 				}
 				globals.Visuelembase.Hj(rect,slots,GlobalContext);
-				globals.Visuelembase.Ct.aqe.axf(slots,false,colors,1,Data,GlobalContext);
+				globals.Visuelembase.Commands.Drawer.axf(slots,false,colors,1,Data,GlobalContext);
 				return result;
 			}
 			// The arrow is a downward triangle whose half-width is a fifth of the box height minus
@@ -365,7 +365,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			points[2].Y=points[0].Y;
 			polygon.Count=3;
 			polygon.Points=points;
-			Data.GlobalData.ahg.HandleEvent(polygon,GlobalContext);
+			Data.GlobalData.ChartMath.HandleEvent(polygon,GlobalContext);
 			// Both colours start from OffsetX; modes 9 and 8 may replace them below, every other
 			// mode keeps them.
 			colors.SecondaryColor=(this.OffsetX & 0xFFFFFFFFL);
@@ -390,11 +390,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// Mode 8 draws the triangle with look version 2 and the second argument 1; all
 				// other modes pass 0 and the default look.
 				look.Version=2;
-				Data.GlobalData.ahg.qx(polygon,1,look,colors,true,true,Data,Data.PaintBuffer,GlobalContext);
+				Data.GlobalData.ChartMath.qx(polygon,1,look,colors,true,true,Data,Data.PaintBuffer,GlobalContext);
 			}
 			else
 			{
-				Data.GlobalData.ahg.qx(polygon,0,look,colors,true,true,Data,Data.PaintBuffer,GlobalContext);
+				Data.GlobalData.ChartMath.qx(polygon,0,look,colors,true,true,Data,Data.PaintBuffer,GlobalContext);
 			}
 			return result;
 		}
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// The fill is painted only when kiu accepts the outer slots for Data.
 						if(globals.Visuelembase.kiu(Data,slots,GlobalContext))
 						{
-							Data.GlobalData.ahg.qj(innerSlots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
+							Data.GlobalData.ChartMath.qj(innerSlots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
 						}
 					}
 				}
@@ -551,20 +551,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			hasTransform=zoom.HasTransform(GlobalContext);
 			if(hasTransform)
 			{
-				savedZoom=Data.GlobalData.ahg.rw(GlobalContext);
-				Data.GlobalData.ahg.ss(zoom,GlobalContext);
+				savedZoom=Data.GlobalData.ChartMath.rw(GlobalContext);
+				Data.GlobalData.ChartMath.ss(zoom,GlobalContext);
 			}
 			extent=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)clientData.PrimaryStore.BottomRight.__getDeepCopy(GlobalContext);
 			// Both heights are converted to device units before they are compared with the client
 			// extent.
-			scaledHeight=clientData.GlobalData.ahg.ForwardCount(height,GlobalContext);
-			itemHeight=clientData.GlobalData.ahg.ForwardCount(this.ItemRect.Extra2,GlobalContext);
+			scaledHeight=clientData.GlobalData.ChartMath.ForwardCount(height,GlobalContext);
+			itemHeight=clientData.GlobalData.ChartMath.ForwardCount(this.ItemRect.Extra2,GlobalContext);
 			origin.X=this.ItemRect.X;
 			origin.Y=this.ItemRect.Y;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint point=origin;
 			// The item origin is converted in place, so origin holds device coordinates in the
 			// comparisons below.
-			clientData.GlobalData.ahg.OnVisualChanged(point,GlobalContext);
+			clientData.GlobalData.ChartMath.OnVisualChanged(point,GlobalContext);
 			// Returns false, keeping the list below, when it fits under the item; for example
 			// extent 600, origin 400, item 20 and list 150 gives 600 > 570.
 			if(extent.Y>origin.Y+itemHeight+scaledHeight)
@@ -589,7 +589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				// The zoom saved above is restored before returning, so the transform stays in
 				// effect only during the measurement.
-				Data.GlobalData.ahg.ss(savedZoom,GlobalContext);
+				Data.GlobalData.ChartMath.ss(savedZoom,GlobalContext);
 			}
 			return result;
 		}
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input=InputBinding;
 			// Requires Toggle neither enabled nor focused and an input binding present; a negative
 			// LastIndex counts as needing a redraw.
-			if(!Toggle.IsEnabled & !Toggle.IsFocused&!(InputBinding==globals.Visuelembase.E.yd))
+			if(!Toggle.IsEnabled & !Toggle.IsFocused&!(InputBinding==globals.Visuelembase.Constants2.NullObject))
 			{
 				if(!(LastIndex<0))
 				{
@@ -694,8 +694,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool result=false;
 			// Opposite direction to SyncItemsFromBuffer: ItemData's arrays are copied into the
 			// shared input buffer.
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(ItemData.columnIds,Data.InputData.bxw.eui,GlobalContext);
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(ItemData.rowIds,Data.InputData.bxw.euj,GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(ItemData.columnIds,Data.InputData.Styles.ClientIds,GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(ItemData.rowIds,Data.InputData.Styles.DialogSlots,GlobalContext);
 			return result;
 		}
 		public virtual bool DrawSelectedItem(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint rect,PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -709,7 +709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
 			colors.SecondaryColor=(this.AnchorX & 0xFFFFFFFFL);
 			colors.PrimaryColor=(this.AnchorX & 0xFFFFFFFFL);
-			Data.GlobalData.ahg.qj(slots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
+			Data.GlobalData.ChartMath.qj(slots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
 			// The background is always painted; with hidden content the inner item rectangle is
 			// not painted.
 			if(this.IsContentHidden)
@@ -727,7 +727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				colors.SecondaryColor=(this.AnchorX & 0xFFFFFFFFL);
 				colors.PrimaryColor=(this.AnchorX & 0xFFFFFFFFL);
 			}
-			Data.GlobalData.ahg.qj(innerSlots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
+			Data.GlobalData.ChartMath.qj(innerSlots,0,look,colors,true,Data,Data.PaintBuffer,GlobalContext);
 			return result;
 		}
 		public virtual PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ValueBase GetFirstChildElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				globals.Visuelembase.Ct.aqe.amx(slots,ItemData.isInitialized,true,true,true,Data,DrawState,false,GlobalContext);
+				globals.Visuelembase.Commands.Drawer.amx(slots,ItemData.isInitialized,true,true,true,Data,DrawState,false,GlobalContext);
 			}
 			DrawItemList(rect,size,GlobalContext);
 		}
@@ -922,16 +922,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals=(__GlobalContext)GlobalContext;
 			bool result=false;
 			short index=0;
-			index=Data.InputData.bxw.eul;
+			index=Data.InputData.Styles.PendingIndex;
 			// The item id is copied only when eug exists and its length euh is greater than index
 			// eul; otherwise only the error is logged and ItemData keeps its old arrays.
-			if(!(Data.InputData.bxw.eug==globals.Visuelembase.E.yd) & Data.InputData.bxw.euh>index)
+			if(!(Data.InputData.Styles.DialogIds==globals.Visuelembase.Constants2.NullObject) & Data.InputData.Styles.DialogCount>index)
 			{
 				// The selected id is written into eui at slot euk before both arrays are copied
 				// into ItemData, so ItemData receives the updated entry.
-				Data.InputData.bxw.eui[(int)Data.InputData.bxw.euk]=Data.InputData.bxw.eug[(int)index];
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(Data.InputData.bxw.eui,ItemData.columnIds,GlobalContext);
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(Data.InputData.bxw.euj,ItemData.rowIds,GlobalContext);
+				Data.InputData.Styles.ClientIds[(int)Data.InputData.Styles.ActiveIndex]=Data.InputData.Styles.DialogIds[(int)index];
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(Data.InputData.Styles.ClientIds,ItemData.columnIds,GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(Data.InputData.Styles.DialogSlots,ItemData.rowIds,GlobalContext);
 			}
 			else
 			{
@@ -973,7 +973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// area by 2,1,1,2.
 			if(DisplayMode==9|DisplayMode==10)
 			{
-				Data.GlobalData.ahg.rv(innerSlots,1,look,colors,Data,Data.PaintBuffer,GlobalContext);
+				Data.GlobalData.ChartMath.rv(innerSlots,1,look,colors,Data,Data.PaintBuffer,GlobalContext);
 				globals.Visuelembase.Hj(rect,innerSlots,GlobalContext);
 				if(DisplayMode==10)
 				{
@@ -984,15 +984,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					return result;
 				}
-				globals.Visuelembase.Ct.aqe.amx(innerSlots,ItemData.isInitialized,true,true,false,Data,DrawState,true,GlobalContext);
+				globals.Visuelembase.Commands.Drawer.amx(innerSlots,ItemData.isInitialized,true,true,false,Data,DrawState,true,GlobalContext);
 			}
 			else
 			{
-				globals.Visuelembase.Ct.aqe.apj(innerSlots,false,Data,colors,false,GlobalContext);
+				globals.Visuelembase.Commands.Drawer.apj(innerSlots,false,Data,colors,false,GlobalContext);
 				if(!IsContentHidden)
 				{
 					globals.Visuelembase.Hj(rect,innerSlots,GlobalContext);
-					globals.Visuelembase.Ct.aqe.amx(innerSlots,ItemData.isInitialized,true,false,true,Data,DrawState,false,GlobalContext);
+					globals.Visuelembase.Commands.Drawer.amx(innerSlots,ItemData.isInitialized,true,false,true,Data,DrawState,false,GlobalContext);
 				}
 			}
 			return result;

@@ -142,7 +142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       visuelems.ButtonElement[] GetRowElements;
       visuelems.ButtonElement[] GetRowElementsTmp1;
-      if ((this.DataSource != __g.Visuelembase.E.yd) && this.DataSource.HasOverride)
+      if ((this.DataSource != __g.Visuelembase.Constants2.NullObject) && this.DataSource.HasOverride)
       {
         GetRowElementsTmp1 = this.DataSource.OverrideElements;
       }
@@ -190,7 +190,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       base.SetClientData(clientData,GlobalContext);
       RowTemplate.SetClientData(clientData,GlobalContext);
       elements = GetRowElements(GlobalContext);
-      if (elements != __g.Visuelembase.E.yd)
+      if (elements != __g.Visuelembase.Constants2.NullObject)
       {
         i = (short)(0);
         while (i <= (this.GetRowCount(GlobalContext)- 1))
@@ -229,19 +229,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       else
       {
         rect = (ChildSlots)this.DisplayRect.__getDeepCopy(GlobalContext);
-        rect.Items[(int)(__g.Visuelembase.E.apr)].Y = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
-        rect.Items[(int)(__g.Visuelembase.E.aps)].Y = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
+        rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
+        rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
         // With scrolling on, the first row starts one StepSize below the top of the display
         // rectangle.
         if (this.ScrollEnabled)
         {
-          rect.Items[(int)(__g.Visuelembase.E.apr)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.apr)].Y + this.StepSize);
-          rect.Items[(int)(__g.Visuelembase.E.aps)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.aps)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y + this.StepSize);
         }
         else
         {
-          rect.Items[(int)(__g.Visuelembase.E.apr)].Y = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
-          rect.Items[(int)(__g.Visuelembase.E.aps)].Y = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
         }
         // The list panel is drawn before the rows, and only when scrolling is on and at least one
         // row is visible. Rows drawn afterwards end up on top of it.
@@ -255,25 +255,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         while (i <= this.VisibleRows)
         {
           // Each row is one StepSize tall, measured from its current top.
-          rect.Items[(int)(__g.Visuelembase.E.apu)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.apr)].Y + this.StepSize);
-          rect.Items[(int)(__g.Visuelembase.E.apt)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.aps)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y + this.StepSize);
           // A row that would reach more than one unit past the bottom of DisplayRect is cut off
           // there. The last row may therefore be shorter than StepSize.
-          if (rect.Items[(int)(__g.Visuelembase.E.apu)].Y > (this.DisplayRect.Items[(int)(__g.Visuelembase.E.apu)].Y + 1))
+          if (rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y > (this.DisplayRect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y + 1))
           {
-            rect.Items[(int)(__g.Visuelembase.E.apu)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.E.apu)].Y + 1);
-            rect.Items[(int)(__g.Visuelembase.E.apt)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.E.apu)].Y + 1);
+            rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y + 1);
+            rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y + 1);
           }
           LabelText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + i - 1)));
           this.RowTemplate.TextValues.np = LabelText.value;
           // The template is positioned at 0,0 and sized to the current row. The actual placement
           // comes from RowCursor, which is moved to the row's top-left corner.
-          this.RowTemplate.Geometry.vf = 0;
-          this.RowTemplate.Geometry.vg = 0;
-          this.RowTemplate.Geometry.uc = (short)(rect.Items[(int)(__g.Visuelembase.E.aps)].X - rect.Items[(int)(__g.Visuelembase.E.apr)].X);
-          this.RowTemplate.Geometry.ud = (short)(rect.Items[(int)(__g.Visuelembase.E.apu)].Y - rect.Items[(int)(__g.Visuelembase.E.apr)].Y);
-          this.RowCursor.Effect.ahq.X = rect.Items[(int)(__g.Visuelembase.E.apr)].X;
-          this.RowCursor.Effect.ahq.Y = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
+          this.RowTemplate.Geometry.X = 0;
+          this.RowTemplate.Geometry.Y = 0;
+          this.RowTemplate.Geometry.Extra1 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].X - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X);
+          this.RowTemplate.Geometry.Extra2 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y);
+          this.RowCursor.Effect.ahq.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
+          this.RowCursor.Effect.ahq.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
           // Alternating colours apply only when ForceRedraw is set. Even rows use ExtentY and odd
           // rows use ExtentX, counted from i = 1, so the first row gets ExtentX.
           if (this.ForceRedraw)
@@ -304,7 +304,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             colors.PrimaryColor = ((uint)(this.ExtentZ) & 4294967295);
             ClientData.GlobalData.ChartMath.rv(rect,0,look,colors,ClientData,ClientData.PaintBuffer,GlobalContext);
-            ClientData.GlobalData.ChartMath.DrawText(rect,font,this.RowTemplate.TextValues.np,__g.Visuelembase.Ct.zm,this.RowTemplate.Layout.Style | this.RowTemplate.Layout.Size,ClientData,ClientData.PaintBuffer,GlobalContext);
+            ClientData.GlobalData.ChartMath.DrawText(rect,font,this.RowTemplate.TextValues.np,__g.Visuelembase.Commands.IsPaused,this.RowTemplate.Layout.Style | this.RowTemplate.Layout.Size,ClientData,ClientData.PaintBuffer,GlobalContext);
           }
           else
           {
@@ -313,8 +313,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           }
           // The next row starts one StepSize lower, so rows stack without gaps until the clipping
           // above shortens them.
-          rect.Items[(int)(__g.Visuelembase.E.apr)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.apr)].Y + this.StepSize);
-          rect.Items[(int)(__g.Visuelembase.E.aps)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.aps)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y + this.StepSize);
           i = (short)(i + 1);
         }
       }
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetPrimaryLabels;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetPrimaryLabelsTmp1;
-      if ((this.DataSource != __g.Visuelembase.E.yd) && this.DataSource.HasOverride)
+      if ((this.DataSource != __g.Visuelembase.Constants2.NullObject) && this.DataSource.HasOverride)
       {
         GetPrimaryLabelsTmp1 = this.DataSource.OverrideSecondaryLabels;
       }
@@ -394,17 +394,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       primaryLabels = GetPrimaryLabels(GlobalContext);
       // Work is done only when visible, when elements exist, and when the label array that the
       // Ct.zm flag selects below is present. The primary array is needed only when Ct.zm is set.
-      if (this.Visible && (elements != __g.Visuelembase.E.yd) && ((secondaryLabels != __g.Visuelembase.E.yd) || ((primaryLabels != __g.Visuelembase.E.yd) && __g.Visuelembase.Ct.zm)))
+      if (this.Visible && (elements != __g.Visuelembase.Constants2.NullObject) && ((secondaryLabels != __g.Visuelembase.Constants2.NullObject) || ((primaryLabels != __g.Visuelembase.Constants2.NullObject) && __g.Visuelembase.Commands.IsPaused)))
       {
         j = (short)(row - firstRow);
         // Only the upper bound is checked here. The row count may come from
         // DataSource.OverrideCount rather than VisibleRows.
         if (j < this.GetRowCount(GlobalContext))
         {
-          elements[j].Geometry.vf = rect.Items[(int)(__g.Visuelembase.E.apr)].X;
-          elements[j].Geometry.vg = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
-          elements[j].Geometry.uc = (short)(rect.Items[(int)(__g.Visuelembase.E.apt)].X - rect.Items[(int)(__g.Visuelembase.E.apr)].X);
-          elements[j].Geometry.ud = (short)(rect.Items[(int)(__g.Visuelembase.E.apu)].Y - rect.Items[(int)(__g.Visuelembase.E.apr)].Y);
+          elements[j].Geometry.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
+          elements[j].Geometry.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
+          elements[j].Geometry.Extra1 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomRight)].X - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X);
+          elements[j].Geometry.Extra2 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y);
           elements[j].FillAnimation = (ElementTransform)this.Style;
           elements[j].Layout = (TextStyle)this.Handler;
           // Elements are always disabled, so they act as display cells only.
@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           }
           // The label text is FirstIndex + row. It is written into the label array slot j and then
           // referenced by the element. With FirstIndex 10, row 3 and firstRow 2, slot 1 gets "13".
-          if (__g.Visuelembase.Ct.zm)
+          if (__g.Visuelembase.Commands.IsPaused)
           {
             primaryLabels[j].__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + row)));
             elements[j].TextValues.np = primaryLabels[j].value;
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       bool drawFlag;
       j = (short)(row - firstRow);
       elements = GetRowElements(GlobalContext);
-      if ((j < this.GetRowCount(GlobalContext)) && (j >= 0) && (elements != __g.Visuelembase.E.yd))
+      if ((j < this.GetRowCount(GlobalContext)) && (j >= 0) && (elements != __g.Visuelembase.Constants2.NullObject))
       {
         if (this.UseTextDraw)
         {
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           // this handle.
           drawFlag = __g.Visuelembase.Cdb(handle,GlobalContext);
           ClientData.GlobalData.ChartMath.qj(rect,0,look,colors,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
-          ClientData.GlobalData.ChartMath.rz(rect,font,elements[j].TextValues.np,__g.Visuelembase.Ct.zm,elements[j].Layout.Style | elements[j].Layout.Size,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
+          ClientData.GlobalData.ChartMath.rz(rect,font,elements[j].TextValues.np,__g.Visuelembase.Commands.IsPaused,elements[j].Layout.Style | elements[j].Layout.Size,drawFlag,ClientData,ClientData.PaintBuffer,GlobalContext);
         }
         else
         {
@@ -521,36 +521,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       else
       {
         rect = (ChildSlots)this.DisplayRect.__getDeepCopy(GlobalContext);
-        rect.Items[(int)(__g.Visuelembase.E.apr)].Y = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
-        rect.Items[(int)(__g.Visuelembase.E.aps)].Y = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
+        rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
+        rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
         if (this.ScrollEnabled)
         {
-          rect.Items[(int)(__g.Visuelembase.E.apr)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.apr)].Y + this.StepSize);
-          rect.Items[(int)(__g.Visuelembase.E.aps)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.aps)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y + this.StepSize);
         }
         else
         {
-          rect.Items[(int)(__g.Visuelembase.E.apr)].Y = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
-          rect.Items[(int)(__g.Visuelembase.E.aps)].Y = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
         }
         i = (short)(1);
         while (i <= this.VisibleRows)
         {
-          rect.Items[(int)(__g.Visuelembase.E.apu)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.apr)].Y + this.StepSize);
-          rect.Items[(int)(__g.Visuelembase.E.apt)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.aps)].Y + this.StepSize);
-          if (rect.Items[(int)(__g.Visuelembase.E.apu)].Y > (this.DisplayRect.Items[(int)(__g.Visuelembase.E.apu)].Y + 1))
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y + this.StepSize);
+          if (rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y > (this.DisplayRect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y + 1))
           {
-            rect.Items[(int)(__g.Visuelembase.E.apu)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.E.apu)].Y + 1);
-            rect.Items[(int)(__g.Visuelembase.E.apt)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.E.apu)].Y + 1);
+            rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y + 1);
+            rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomRight)].Y = (short)(this.DisplayRect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y + 1);
           }
           LabelText.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING((short)(this.FirstIndex + i - 1)));
           this.RowTemplate.TextValues.np = LabelText.value;
-          this.RowTemplate.Geometry.vf = 0;
-          this.RowTemplate.Geometry.vg = 0;
-          this.RowTemplate.Geometry.uc = (short)(rect.Items[(int)(__g.Visuelembase.E.aps)].X - rect.Items[(int)(__g.Visuelembase.E.apr)].X);
-          this.RowTemplate.Geometry.ud = (short)(rect.Items[(int)(__g.Visuelembase.E.apu)].Y - rect.Items[(int)(__g.Visuelembase.E.apr)].Y);
-          this.RowCursor.Effect.ahq.X = rect.Items[(int)(__g.Visuelembase.E.apr)].X;
-          this.RowCursor.Effect.ahq.Y = rect.Items[(int)(__g.Visuelembase.E.apr)].Y;
+          this.RowTemplate.Geometry.X = 0;
+          this.RowTemplate.Geometry.Y = 0;
+          this.RowTemplate.Geometry.Extra1 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].X - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X);
+          this.RowTemplate.Geometry.Extra2 = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerBottomLeft)].Y - rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y);
+          this.RowCursor.Effect.ahq.X = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].X;
+          this.RowCursor.Effect.ahq.Y = rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y;
           if (this.ForceRedraw)
           {
             if (i % 2 == 0)
@@ -575,15 +575,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             colors.PrimaryColor = ((uint)(this.ExtentZ) & 4294967295);
             ClientData.GlobalData.ChartMath.rv(rect,0,look,colors,ClientData,ClientData.PaintBuffer,GlobalContext);
-            ClientData.GlobalData.ChartMath.DrawText(rect,font,this.RowTemplate.TextValues.np,__g.Visuelembase.Ct.zm,this.RowTemplate.Layout.Style | this.RowTemplate.Layout.Size,ClientData,ClientData.PaintBuffer,GlobalContext);
+            ClientData.GlobalData.ChartMath.DrawText(rect,font,this.RowTemplate.TextValues.np,__g.Visuelembase.Commands.IsPaused,this.RowTemplate.Layout.Style | this.RowTemplate.Layout.Size,ClientData,ClientData.PaintBuffer,GlobalContext);
           }
           else
           {
             this.RowTemplate.Update(GlobalContext);
             this.RowTemplate.Paint(handle,GlobalContext);
           }
-          rect.Items[(int)(__g.Visuelembase.E.apr)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.apr)].Y + this.StepSize);
-          rect.Items[(int)(__g.Visuelembase.E.aps)].Y = (short)(rect.Items[(int)(__g.Visuelembase.E.aps)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopLeft)].Y + this.StepSize);
+          rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y = (short)(rect.Items[(int)(__g.Visuelembase.Constants2.CornerTopRight)].Y + this.StepSize);
           i = (short)(i + 1);
         }
       }
@@ -622,7 +622,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // Only RowElements is initialised here, never DataSource.OverrideElements. The loop runs to
       // VisibleRows - 1, so the array must hold at least VisibleRows entries. Row state is applied
       // before each element's own Initialize.
-      if (this.RowElements != __g.Visuelembase.E.yd)
+      if (this.RowElements != __g.Visuelembase.Constants2.NullObject)
       {
         i = (short)(0);
         while (i <= (this.VisibleRows - 1))
@@ -704,7 +704,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       short GetRowCount;
       short GetRowCountTmp1;
-      if ((this.DataSource != __g.Visuelembase.E.yd) && this.DataSource.HasOverride)
+      if ((this.DataSource != __g.Visuelembase.Constants2.NullObject) && this.DataSource.HasOverride)
       {
         GetRowCountTmp1 = this.DataSource.OverrideCount;
       }
@@ -724,7 +724,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       __GlobalContext __g = (__GlobalContext)GlobalContext;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetSecondaryLabels;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString[] GetSecondaryLabelsTmp1;
-      if ((this.DataSource != __g.Visuelembase.E.yd) && this.DataSource.HasOverride)
+      if ((this.DataSource != __g.Visuelembase.Constants2.NullObject) && this.DataSource.HasOverride)
       {
         GetSecondaryLabelsTmp1 = this.DataSource.OverrideLabels;
       }

@@ -287,7 +287,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			offset = 0;
 			
 			// Without a cursor the leading offset is zero.
-			offset = (Cursor != GlobContext.Visuelembase.Constants2.NullObject ? Cursor.PointA.vf : offset);
+			offset = (Cursor != GlobContext.Visuelembase.Constants2.NullObject ? Cursor.PointA.X : offset);
 			result = offset;
 			
 			return result;
@@ -764,9 +764,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				accessor.SetMask(128L, GlobalContext);
 				// The anchor and delta share the same horizontal shift, so start and end stay the
 				// same distance apart as the item bounds.
-				accessor.SetAnchor((short)(itemBounds.TopLeft.X + Cursor.PointC.vf - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.Gain))), GlobalContext);
+				accessor.SetAnchor((short)(itemBounds.TopLeft.X + Cursor.PointC.X - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.Gain))), GlobalContext);
 				accessor.SetStart(itemBounds.TopLeft.Y, GlobalContext);
-				accessor.SetDeltaTo((short)(itemBounds.BottomRight.X + Cursor.PointC.vf - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.Gain))), GlobalContext);
+				accessor.SetDeltaTo((short)(itemBounds.BottomRight.X + Cursor.PointC.X - ItemSlotOne.GetSourceX(GlobalContext) / __ConversionFunctions.REAL_TO_INT((float)(1d + 2d * GlobContext.Visuelembase.Commands.Gain))), GlobalContext);
 				accessor.SetEnd(itemBounds.BottomRight.Y, GlobalContext);
 			}
 		}
@@ -818,24 +818,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public virtual void CreateChildElements (IGlobalContext GlobalContext) 
 		{
 			Cursor.CellLayouts[0].byd = Data.Timer.eve(GlobalContext);
-			Data.PaintBuffer.byc(Cursor.CellLayouts[0].byd, Cursor.CellLayouts[0].size.vf, Cursor.CellLayouts[0].size.vg, 1L, GlobalContext);
+			Data.PaintBuffer.byc(Cursor.CellLayouts[0].byd, Cursor.CellLayouts[0].size.X, Cursor.CellLayouts[0].size.Y, 1L, GlobalContext);
 			
 			if (HasSelection(GlobalContext))
 			{
 				Cursor.CellLayouts[1].byd = Data.Timer.eve(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[1].byd, Cursor.CellLayouts[1].size.vf, Cursor.CellLayouts[1].size.vg, 1L, GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[1].byd, Cursor.CellLayouts[1].size.X, Cursor.CellLayouts[1].size.Y, 1L, GlobalContext);
 			}
 			
 			if (HasScrollBar(GlobalContext))
 			{
 				Cursor.CellLayouts[2].byd = Data.Timer.eve(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[2].byd, Cursor.CellLayouts[2].size.vf, Cursor.CellLayouts[2].size.vg, 1L, GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[2].byd, Cursor.CellLayouts[2].size.X, Cursor.CellLayouts[2].size.Y, 1L, GlobalContext);
 			}
 			
 			if (HasSelection(GlobalContext) & HasScrollBar(GlobalContext))
 			{
 				Cursor.CellLayouts[3].byd = Data.Timer.eve(GlobalContext);
-				Data.PaintBuffer.byc(Cursor.CellLayouts[3].byd, Cursor.CellLayouts[3].size.vf, Cursor.CellLayouts[3].size.vg, 1L, GlobalContext);
+				Data.PaintBuffer.byc(Cursor.CellLayouts[3].byd, Cursor.CellLayouts[3].size.X, Cursor.CellLayouts[3].size.Y, 1L, GlobalContext);
 			}
 		}
 

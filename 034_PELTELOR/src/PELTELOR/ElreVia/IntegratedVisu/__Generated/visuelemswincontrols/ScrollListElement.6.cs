@@ -70,11 +70,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     }
                     // The bars are rebuilt only when the new total differs from the stored range
                     // minus its offset, so repeated calls with unchanged content cause no redraw.
-                    if (!(total == Cursor.HorizontalScrollValue - Cursor.PointA.vf)) {
+                    if (!(total == Cursor.HorizontalScrollValue - Cursor.PointA.X)) {
                         Cursor.HorizontalScrollValue = total;
                         // Resetting the offset together with the new range keeps the old scroll
                         // position from pointing past a shorter list.
-                        Cursor.PointA.vf = 0;
+                        Cursor.PointA.X = 0;
                         EndColumn.ban(true, GlobalContext);
                         EndColumn.Update(GlobalContext);
                         Data.GlobalData.eys.bkg(GlobalContext);
@@ -84,9 +84,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // The horizontal extent is the per-column width from ogh multiplied by the
                     // column count, without any variable-width handling.
                     total = ogh(GlobalContext) * ColumnCount2;
-                    if (!(total == Cursor.VerticalScrollValue - Cursor.PointA.vg)) {
+                    if (!(total == Cursor.VerticalScrollValue - Cursor.PointA.Y)) {
                         Cursor.VerticalScrollValue = total;
-                        Cursor.PointA.vg = 0;
+                        Cursor.PointA.Y = 0;
                         ContentElement.ban(true, GlobalContext);
                         ContentElement.Update(GlobalContext);
                         // The visible rows are recalculated after a horizontal extent change

@@ -189,8 +189,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (((0 <= index) 
                         & (index < this.GetChildCount(GlobalContext))))
             {
-                if ((Elements != __GlobalContextCopy.Visuelembase.E.yd) 
-                            && (Elements[index].EventHandler != __GlobalContextCopy.Visuelembase.E.yd))
+                if ((Elements != __GlobalContextCopy.Visuelembase.Constants2.NullObject) 
+                            && (Elements[index].EventHandler != __GlobalContextCopy.Visuelembase.Constants2.NullObject))
                 {
                     GetBaseLength = (__GlobalContextCopy.Visuelembase.VisuFctAddChecksum(GetBaseLength, Elements[index].EventHandler.GetChecksum(GlobalContext), GlobalContext) & 4294967295L);
                 }
@@ -332,7 +332,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short CountEl = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState Tabcontrol = null;
             base.SetClientData(clientData, GlobalContext);
-            if ((this.Children != __GlobalContextCopy.Visuelembase.E.yd))
+            if ((this.Children != __GlobalContextCopy.Visuelembase.Constants2.NullObject))
             {
                 CountEl = this.ChildCount;
                 if ((this.GetChildCountOverride(GlobalContext) > 0))
@@ -348,8 +348,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             Tabcontrol = this.GetBounds(GlobalContext);
             // Items are passed the client data only when the state exists, is marked modified and
             // has items. Its Index is the number of items handled.
-            if (((Tabcontrol != __GlobalContextCopy.Visuelembase.E.yd) 
-                        && (Tabcontrol.IsModified && (Tabcontrol.Items != __GlobalContextCopy.Visuelembase.E.yd))))
+            if (((Tabcontrol != __GlobalContextCopy.Visuelembase.Constants2.NullObject) 
+                        && (Tabcontrol.IsModified && (Tabcontrol.Items != __GlobalContextCopy.Visuelembase.Constants2.NullObject))))
             {
                 Idx = 0;
                 for (; (Idx <= (Tabcontrol.Index - 1)); Idx = ((short)((Idx + 1))))
@@ -449,8 +449,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // DisplayRect.
                     if (this.ScrollEnabled)
                     {
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y + this.StepSize)));
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.aps].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.aps].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y + this.StepSize)));
                     }
                     // Idx counts from 1 to ChildCount, so the first band is odd and takes ExtentX,
                     // the second takes ExtentY, and so on. With ChildCount 0 no band is drawn.
@@ -459,14 +459,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         // Each band is StepSize high, measured from its current top. Example: top
                         // 20 and StepSize 20 give a band from 20 to 40.
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y + this.StepSize)));
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.apt].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.aps].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomRight].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y + this.StepSize)));
                         // A band that would reach past the bottom of DisplayRect is cut off at
                         // that bottom, so the last band can be shorter than StepSize.
-                        if ((RowRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y > this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y))
+                        if ((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y > this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y))
                         {
-                            RowRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y = this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y;
-                            RowRect.Items[__GlobalContextCopy.Visuelembase.E.apt].Y = this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y;
+                            RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y = this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y;
+                            RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomRight].Y = this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y;
                         }
                         // The colours are set only while ForceRedraw is true. Otherwise Colors
                         // keeps the values it had, which are the freshly constructed defaults or
@@ -489,8 +489,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         this.ClientData.GlobalData.ChartMath.qj(RowRect, 0, Look, Colors, true, this.ClientData, this.ClientData.PaintBuffer, GlobalContext);
                         // The top moves down by StepSize for the next band. It is stepped from the
                         // previous top, not from the clipped bottom.
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y + this.StepSize)));
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.aps].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.aps].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y + this.StepSize)));
                     }
                     if (this.ScrollEnabled)
                     {
@@ -544,18 +544,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     RowRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.DisplayRect.__getDeepCopy(GlobalContext)));
                     if (this.ScrollEnabled)
                     {
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y + this.StepSize)));
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.aps].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.aps].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y + this.StepSize)));
                     }
                     Idx = 1;
                     for (; (Idx <= this.ChildCount); Idx = ((short)((Idx + 1))))
                     {
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y + this.StepSize)));
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.apt].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.aps].Y + this.StepSize)));
-                        if ((RowRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y > this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y))
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomRight].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y + this.StepSize)));
+                        if ((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y > this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y))
                         {
-                            RowRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y = this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y;
-                            RowRect.Items[__GlobalContextCopy.Visuelembase.E.apt].Y = this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y;
+                            RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y = this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y;
+                            RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomRight].Y = this.DisplayRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y;
                         }
                         if (this.ForceRedraw)
                         {
@@ -571,8 +571,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             Colors.PrimaryColor = (this.ExtentZ & 4294967295L);
                         }
                         this.ClientData.GlobalData.ChartMath.qj(RowRect, 0, Look, Colors, true, this.ClientData, this.ClientData.PaintBuffer, GlobalContext);
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y + this.StepSize)));
-                        RowRect.Items[__GlobalContextCopy.Visuelembase.E.aps].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.E.aps].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y + this.StepSize)));
+                        RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y = ((short)((RowRect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].Y + this.StepSize)));
                     }
                 }
             }
@@ -613,7 +613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] Selected = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.WinControlState Tabcontrol = null;
             Tabcontrol = this.GetBounds(GlobalContext);
-            if (((Tabcontrol != __GlobalContextCopy.Visuelembase.E.yd) 
+            if (((Tabcontrol != __GlobalContextCopy.Visuelembase.Constants2.NullObject) 
                         && Tabcontrol.IsModified))
             {
                 Selected = Tabcontrol.PrimaryElements;
@@ -642,7 +642,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext __GlobalContextCopy = ((__GlobalContext)(GlobalContext));
             bool PaintCell = false;
             short Token = 0;
-            long visFunction = __GlobalContextCopy.Visuelembase.E.yb;
+            long visFunction = __GlobalContextCopy.Visuelembase.Constants2.TwoLong;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer TextLayer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLayer(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots RectGiven = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short Center = 0;
@@ -661,22 +661,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 // The saved characters and mask are passed to the child's event handler further
                 // down. The handler's values are then read back.
-                OldParam = __GlobalContextCopy.Visuelembase.Ct.zt;
-                Oldmask = (__GlobalContextCopy.Visuelembase.E.ye & 4294967295L);
+                OldParam = __GlobalContextCopy.Visuelembase.Commands.SourceBuffer;
+                Oldmask = (__GlobalContextCopy.Visuelembase.Constants2.DefaultTimeout & 4294967295L);
                 TextLayer.Offset = 5L;
                 if (this.Ownership.IsOwned)
                 {
                     // When the ownership state is owned, the E.yc bit is added to the draw flags.
                     // The result is masked to 32 bits like every flag combination here.
                     visFunction = ((visFunction 
-                                | __GlobalContextCopy.Visuelembase.E.yc) 
+                                | __GlobalContextCopy.Visuelembase.Constants2.FourLong) 
                                 & 4294967295L);
                 }
             }
             if (((Token < this.GetChildCount(GlobalContext)) 
-                        & (Elements != __GlobalContextCopy.Visuelembase.E.yd)))
+                        & (Elements != __GlobalContextCopy.Visuelembase.Constants2.NullObject)))
             {
-                if ((Elements[Token].EventHandler != __GlobalContextCopy.Visuelembase.E.yd))
+                if ((Elements[Token].EventHandler != __GlobalContextCopy.Visuelembase.Constants2.NullObject))
                 {
                     // The child stays locked only while it paints, and it is unlocked right after.
                     Elements[Token].SetLocked(true, GlobalContext);
@@ -693,24 +693,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             // For Kind 1 the frame is narrowed to StepSize wide and centred in the
                             // cell. Example: cell X from 10 to 110 with StepSize 20 gives a centre
                             // of 60 and a frame from 50 to 70.
-                            Center = ((short)((RectGiven.Items[__GlobalContextCopy.Visuelembase.E.apr].X + ((RectGiven.Items[__GlobalContextCopy.Visuelembase.E.aps].X - RectGiven.Items[__GlobalContextCopy.Visuelembase.E.apr].X) 
+                            Center = ((short)((RectGiven.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].X + ((RectGiven.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].X - RectGiven.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].X) 
                                             / 2))));
                             // The clamp keeps the narrowed frame inside the cell. If StepSize is
                             // wider than the cell, the frame stays at the cell edges.
-                            Clamped = ((short)(System.Math.Max(((short)((Center - (this.StepSize / 2)))), RectGiven.Items[__GlobalContextCopy.Visuelembase.E.apr].X)));
-                            RectGiven.Items[__GlobalContextCopy.Visuelembase.E.apr].X = ((short)(Clamped));
-                            RectGiven.Items[__GlobalContextCopy.Visuelembase.E.apu].X = ((short)(Clamped));
-                            Clamped = ((short)(System.Math.Min(((short)((Center + (this.StepSize / 2)))), RectGiven.Items[__GlobalContextCopy.Visuelembase.E.aps].X)));
-                            RectGiven.Items[__GlobalContextCopy.Visuelembase.E.aps].X = ((short)(Clamped));
-                            RectGiven.Items[__GlobalContextCopy.Visuelembase.E.apt].X = ((short)(Clamped));
+                            Clamped = ((short)(System.Math.Max(((short)((Center - (this.StepSize / 2)))), RectGiven.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].X)));
+                            RectGiven.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].X = ((short)(Clamped));
+                            RectGiven.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].X = ((short)(Clamped));
+                            Clamped = ((short)(System.Math.Min(((short)((Center + (this.StepSize / 2)))), RectGiven.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].X)));
+                            RectGiven.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].X = ((short)(Clamped));
+                            RectGiven.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomRight].X = ((short)(Clamped));
                             visFunction = ((visFunction 
-                                        | __GlobalContextCopy.Visuelembase.E.xx) 
+                                        | __GlobalContextCopy.Visuelembase.Constants2.Mask4096) 
                                         & 4294967295L);
                         }
                         else
                         {
                             visFunction = ((visFunction 
-                                        | __GlobalContextCopy.Visuelembase.E.xy) 
+                                        | __GlobalContextCopy.Visuelembase.Constants2.Mask8192) 
                                         & 4294967295L);
                         }
                         // The caption goes into the handler, Commit is run, and the caption is
@@ -797,7 +797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short Idx = 0;
             short CountEl = 0;
             base.Initialize(visualisation, value1, value2, value3, value4, flag1, flag2, GlobalContext);
-            if ((this.Children != __GlobalContextCopy.Visuelembase.E.yd))
+            if ((this.Children != __GlobalContextCopy.Visuelembase.Constants2.NullObject))
             {
                 CountEl = this.ChildCount;
                 if ((this.GetChildCountOverride(GlobalContext) > 0))
@@ -843,7 +843,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DateTimeVariable[] styles = null;
             Elements = this.GetChildren2(GlobalContext);
             styles = this.GetSlots(GlobalContext);
-            if ((this.Visible & (Elements != __GlobalContextCopy.Visuelembase.E.yd)))
+            if ((this.Visible & (Elements != __GlobalContextCopy.Visuelembase.Constants2.NullObject)))
             {
                 Token = ((short)((row - firstRow)));
                 if ((Token < this.GetChildCount(GlobalContext)))
@@ -851,10 +851,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // The X and Y of the rectangle's E.apr corner become the child's position. The
                     // width is the X span between the E.apr and E.aps corners. The height is the Y
                     // span between the E.apr and E.apu corners.
-                    Elements[Token].GeometryData.vf = rect.Items[__GlobalContextCopy.Visuelembase.E.apr].X;
-                    Elements[Token].GeometryData.vg = rect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y;
-                    Elements[Token].GeometryData.uc = ((short)((rect.Items[__GlobalContextCopy.Visuelembase.E.aps].X - rect.Items[__GlobalContextCopy.Visuelembase.E.apr].X)));
-                    Elements[Token].GeometryData.ud = ((short)((rect.Items[__GlobalContextCopy.Visuelembase.E.apu].Y - rect.Items[__GlobalContextCopy.Visuelembase.E.apr].Y)));
+                    Elements[Token].GeometryData.X = rect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].X;
+                    Elements[Token].GeometryData.Y = rect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y;
+                    Elements[Token].GeometryData.Extra1 = ((short)((rect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopRight].X - rect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].X)));
+                    Elements[Token].GeometryData.Extra2 = ((short)((rect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerBottomLeft].Y - rect.Items[__GlobalContextCopy.Visuelembase.Constants2.CornerTopLeft].Y)));
                     // RenderState is attached only for the updates below and removed again at the
                     // end.
                     Elements[Token].SlideAnimation = this.RenderState;
@@ -880,14 +880,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // When the toggle flag is set, the child is updated a second time with
                     // ChoiceState removed and the flag cleared. Both are restored afterwards, so
                     // the child ends in the state it started in.
-                    if (Elements[Token].Toggle.ue)
+                    if (Elements[Token].Toggle.IsEnabled)
                     {
                         BorderDispStAdded = Elements[Token].ChoiceState;
                         Elements[Token].ChoiceState = null;
-                        Elements[Token].Toggle.ue = false;
+                        Elements[Token].Toggle.IsEnabled = false;
                         Elements[Token].Update(GlobalContext);
                         Elements[Token].ChoiceState = BorderDispStAdded;
-                        Elements[Token].Toggle.ue = true;
+                        Elements[Token].Toggle.IsEnabled = true;
                     }
                     Elements[Token].SlideAnimation = null;
                 }
@@ -967,7 +967,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             RectNext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.DisplayRect.__getDeepCopy(GlobalContext)));
             __GlobalContextCopy.Visuelembase.Br(RectNext, ((short)((-this.Offset.X))), 0, GlobalContext);
             wgrect = __GlobalContextCopy.Visuelembase.Cg(this.ClientData.GlobalData.ChartMath.re(RectNext, GlobalContext), GlobalContext);
-            if (((elements != __GlobalContextCopy.Visuelembase.E.yd) 
+            if (((elements != __GlobalContextCopy.Visuelembase.Constants2.NullObject) 
                         & (count > 0)))
             {
                 __GlobalContextCopy.Visuelembase.Bu(wgrect, elements[0].PlacementInfo.vi, GlobalContext);
