@@ -310,31 +310,31 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 {
                     // A new ShortWrapper is created each call, so any length written back by uiv
                     // is not seen in the local length variable.
-                    uua.uiv(__GlobalContext.__lit17, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayMon, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 2)
                 {
-                    uua.uiv(__GlobalContext.__lit18, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayTue, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 3)
                 {
-                    uua.uiv(__GlobalContext.__lit19, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayWed, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 4)
                 {
-                    uua.uiv(__GlobalContext.__lit20, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayThu, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 5)
                 {
-                    uua.uiv(__GlobalContext.__lit21, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayFri, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 6)
                 {
-                    uua.uiv(__GlobalContext.__lit22, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDaySat, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 7)
                 {
-                    uua.uiv(__GlobalContext.__lit23, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDaySun, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else
                 {
@@ -349,7 +349,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 }
                 // The shared buffer is reset to the empty literal before the next name is loaded
                 // so no characters of a longer previous name remain.
-                dayName.__MOVE(__GlobalContext.__lit0);
+                dayName.__MOVE(__GlobalContext.EmptyText);
                 length = 0;
             }
         }
@@ -360,31 +360,31 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             {
                 if (day == 1)
                 {
-                    uua.uiv(__GlobalContext.__lit24, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayMonday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 2)
                 {
-                    uua.uiv(__GlobalContext.__lit25, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayTuesday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 3)
                 {
-                    uua.uiv(__GlobalContext.__lit26, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayWednesday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 4)
                 {
-                    uua.uiv(__GlobalContext.__lit27, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayThursday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 5)
                 {
-                    uua.uiv(__GlobalContext.__lit28, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayFriday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 6)
                 {
-                    uua.uiv(__GlobalContext.__lit29, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDaySaturday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 7)
                 {
-                    uua.uiv(__GlobalContext.__lit30, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDaySunday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else
                 {
@@ -395,7 +395,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                     found = true;
                     return found;
                 }
-                dayName.__MOVE(__GlobalContext.__lit0);
+                dayName.__MOVE(__GlobalContext.EmptyText);
                 length = 0;
             }
         }
@@ -441,31 +441,31 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             {
                 if (day == 1)
                 {
-                    uua.uiv(__GlobalContext.__lit17, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayMon, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 2)
                 {
-                    uua.uiv(__GlobalContext.__lit18, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayTue, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 3)
                 {
-                    uua.uiv(__GlobalContext.__lit19, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayWed, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 4)
                 {
-                    uua.uiv(__GlobalContext.__lit20, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayThu, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 5)
                 {
-                    uua.uiv(__GlobalContext.__lit21, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDayFri, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 6)
                 {
-                    uua.uiv(__GlobalContext.__lit22, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDaySat, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 7)
                 {
-                    uua.uiv(__GlobalContext.__lit23, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.ShortDaySun, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else
                 {
@@ -475,7 +475,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 {
                     maxLength = currentLength;
                 }
-                dayName.__MOVE(__GlobalContext.__lit0);
+                dayName.__MOVE(__GlobalContext.EmptyText);
                 length = 0;
             }
         }
@@ -486,31 +486,31 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             {
                 if (day == 1)
                 {
-                    uua.uiv(__GlobalContext.__lit24, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayMonday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 2)
                 {
-                    uua.uiv(__GlobalContext.__lit25, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayTuesday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 3)
                 {
-                    uua.uiv(__GlobalContext.__lit26, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayWednesday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 4)
                 {
-                    uua.uiv(__GlobalContext.__lit27, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayThursday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 5)
                 {
-                    uua.uiv(__GlobalContext.__lit28, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDayFriday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 6)
                 {
-                    uua.uiv(__GlobalContext.__lit29, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDaySaturday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else if (day == 7)
                 {
-                    uua.uiv(__GlobalContext.__lit30, buffer, 0, new ShortWrapper(length), GlobalContext);
+                    uua.uiv(__GlobalContext.LongDaySunday, buffer, 0, new ShortWrapper(length), GlobalContext);
                 }
                 else
                 {
@@ -520,7 +520,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 {
                     maxLength = currentLength;
                 }
-                dayName.__MOVE(__GlobalContext.__lit0);
+                dayName.__MOVE(__GlobalContext.EmptyText);
                 length = 0;
             }
         }

@@ -632,35 +632,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 // value above 7 writes nothing.
                 if (gas.bpk == 0)
                 {
-                    gbs(__GlobalContext.__lit23, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortDaySun, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 1)
                 {
-                    gbs(__GlobalContext.__lit17, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortDayMon, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 2)
                 {
-                    gbs(__GlobalContext.__lit18, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortDayTue, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 3)
                 {
-                    gbs(__GlobalContext.__lit19, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortDayWed, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 4)
                 {
-                    gbs(__GlobalContext.__lit20, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortDayThu, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 5)
                 {
-                    gbs(__GlobalContext.__lit21, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortDayFri, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 6)
                 {
-                    gbs(__GlobalContext.__lit22, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortDaySat, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 7)
                 {
-                    gbs(__GlobalContext.__lit23, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortDaySun, qa, 0, gbg, GlobalContext);
                 }
                 else
                 {
@@ -671,35 +671,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 if (gas.bpk == 0)
                 {
-                    gbs(__GlobalContext.__lit30, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongDaySunday, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 1)
                 {
-                    gbs(__GlobalContext.__lit24, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongDayMonday, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 2)
                 {
-                    gbs(__GlobalContext.__lit25, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongDayTuesday, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 3)
                 {
-                    gbs(__GlobalContext.__lit26, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongDayWednesday, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 4)
                 {
-                    gbs(__GlobalContext.__lit27, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongDayThursday, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 5)
                 {
-                    gbs(__GlobalContext.__lit28, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongDayFriday, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 6)
                 {
-                    gbs(__GlobalContext.__lit29, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongDaySaturday, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpk == 7)
                 {
-                    gbs(__GlobalContext.__lit30, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongDaySunday, qa, 0, gbg, GlobalContext);
                 }
                 else
                 {
@@ -1206,26 +1206,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 if (gas.bpc == 1)
                 {
-                    gbs(__GlobalContext.__lit31, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthJan, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 2)
                 {
-                    gbs(__GlobalContext.__lit32, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthFeb, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 3)
                 {
-                    gbs(__GlobalContext.__lit33, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthMar, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 4)
                 {
-                    gbs(__GlobalContext.__lit34, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthApr, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 5)
                 {
                     // savedLength records where the month name starts so the output can be rewound
                     // to that point and written again.
                     savedLength = gbg.value;
-                    gbs(__GlobalContext.__lit35, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthMay, qa, 0, gbg, GlobalContext);
                     // This branch runs only when the text now in qa is exactly 11 characters
                     // longer than it was before the name was written. The copied text from
                     // savedLength on is then compared with __lit35, and if they match, the output
@@ -1237,7 +1237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                         // its terminator at two units per character.
                         __CurrentContext.Stringutils.fid(copy.value, (gbg.value + 1) * 2, qa, GlobalContext);
                         __CurrentContext.Stringutils.gcl(copy.value, (short)(savedLength + 1), 0, GlobalContext);
-                        literal.__MOVE(__GlobalContext.__lit35);
+                        literal.__MOVE(__GlobalContext.ShortMonthMay);
                         if (0 == __CurrentContext.Stringutils.gcs(literal.value, copy.value, GlobalContext))
                         {
                             matched = true;
@@ -1246,37 +1246,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                         if (matched)
                         {
                             gbg.value = savedLength;
-                            gbs(__GlobalContext.__lit9, qa, 0, gbg, GlobalContext);
+                            gbs(__GlobalContext.MonthNameMay, qa, 0, gbg, GlobalContext);
                         }
                     }
                 }
                 else if (gas.bpc == 6)
                 {
-                    gbs(__GlobalContext.__lit36, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthJun, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 7)
                 {
-                    gbs(__GlobalContext.__lit37, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthJul, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 8)
                 {
-                    gbs(__GlobalContext.__lit38, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthAug, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 9)
                 {
-                    gbs(__GlobalContext.__lit39, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthSep, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 10)
                 {
-                    gbs(__GlobalContext.__lit40, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthOct, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 11)
                 {
-                    gbs(__GlobalContext.__lit41, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthNov, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 12)
                 {
-                    gbs(__GlobalContext.__lit42, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.ShortMonthDec, qa, 0, gbg, GlobalContext);
                 }
                 else
                 {
@@ -1287,51 +1287,51 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 if (gas.bpc == 1)
                 {
-                    gbs(__GlobalContext.__lit5, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthJanuary, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 2)
                 {
-                    gbs(__GlobalContext.__lit6, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthFebruary, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 3)
                 {
-                    gbs(__GlobalContext.__lit7, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthMarch, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 4)
                 {
-                    gbs(__GlobalContext.__lit8, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthApril, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 5)
                 {
-                    gbs(__GlobalContext.__lit9, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.MonthNameMay, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 6)
                 {
-                    gbs(__GlobalContext.__lit10, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthJune, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 7)
                 {
-                    gbs(__GlobalContext.__lit11, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthJuly, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 8)
                 {
-                    gbs(__GlobalContext.__lit12, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthAugust, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 9)
                 {
-                    gbs(__GlobalContext.__lit13, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthSeptember, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 10)
                 {
-                    gbs(__GlobalContext.__lit14, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthOctober, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 11)
                 {
-                    gbs(__GlobalContext.__lit15, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthNovember, qa, 0, gbg, GlobalContext);
                 }
                 else if (gas.bpc == 12)
                 {
-                    gbs(__GlobalContext.__lit16, qa, 0, gbg, GlobalContext);
+                    gbs(__GlobalContext.LongMonthDecember, qa, 0, gbg, GlobalContext);
                 }
                 else
                 {

@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             entry = ((FrameEntry)(tmp0));
             if ((entry == __globalContext.Visuelembase.Constants2.NullObject))
             {
-                result.__MOVE(__GlobalContext.FrameNotFoundError);
+                result.__MOVE(__GlobalContext.FrameNotFoundMessage);
                 return result;
             }
             else
@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                 if (((visuIndex < 0) 
                             | (visuIndex >= entry.Frame.__getVisualizationCount(((IGlobalContext)(GlobalContext))))))
                 {
-                    result.__MOVE(__GlobalContext.InvalidIndexError);
+                    result.__MOVE(__GlobalContext.InvalidIndexMessage);
                     return result;
                 }
                 else

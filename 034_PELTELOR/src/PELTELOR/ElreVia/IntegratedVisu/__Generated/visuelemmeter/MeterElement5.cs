@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// rather than from Config.Brush.mds.
 			if (Config.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName))
 			{
-				key.__MOVE(__GlobalContext.MeterTransparentColorKey);
+				key.__MOVE(__GlobalContext.MeterTransparentColorElement);
 				LongWrapper wrapper = new LongWrapper();
 				wrapper.value = value;
 				// The colour is read under the MeterTransparentColorKey name, and 0xFF8000FF is

@@ -1342,7 +1342,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 ValueLine.PrimaryColor = Range.ColorArgb & 0xFFFFFFFF;
                 MajorTickDimension.Version = size;
             }
-            key.__MOVE(__GlobalContext.ClassicStyle);
+            key.__MOVE(__GlobalContext.ClassicStyleName);
             LongWrapper styleWrapper = new LongWrapper();
             styleWrapper.value = status;
             value = globalContext.Visuelembase.Commands.Style.GetString(globalContext.Visuelembase.Gcs.ghi.GetString(), key.GetString(), styleWrapper, GlobalContext);

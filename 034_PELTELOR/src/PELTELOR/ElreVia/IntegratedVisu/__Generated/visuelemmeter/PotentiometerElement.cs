@@ -1047,7 +1047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __IecString key = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             Int64 status = (Int64) 0;
             if (Parameters.Brush.mdj.Equals(context.Visuelemmeter.MeterDefaults.DefaultName)) {
-                key.__MOVE(__GlobalContext.PotentiometerTransparentColorKey);
+                key.__MOVE(__GlobalContext.PotentiometerTransparentColorElement);
                 LongWrapper wrapper = new LongWrapper();
                 wrapper.value = (System.Int64) status;
                 // The wrapper receives the lookup status. That status is copied back into status

@@ -1254,7 +1254,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		alignment = AlignmentName;
 		// AlignmentName is reset after its old value is read. The old value is only a fallback key
 		// for the style lookup.
-		AlignmentName.__MOVE( __GlobalContext.AlignLeft );
+		AlignmentName.__MOVE( __GlobalContext.LeftAlignment );
 		alignment = new __IecString( lg.Visuelembase.Commands.Style.GetString( lg.Visuelembase.Gcs.gfm.GetString(), alignment.GetString(), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 		if( alignment.Equals( "HCENTER" ) )
 		{

@@ -2318,7 +2318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The image id must be set before painting. Paint skips the image when it is empty.
             this.imageId.__MOVE(this.GetImageId(GlobalContext));
             this.UpdatePivot(GlobalContext);
-            defaultValue.__MOVE(__GlobalContext.ClassicStyle);
+            defaultValue.__MOVE(__GlobalContext.ClassicStyleName);
             styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.Gcs.ghi.GetString(), defaultValue.GetString(), result, GlobalContext));
             // Only CLASSIC and MODERN change the style. A failed lookup or any other text keeps
             // the current style.

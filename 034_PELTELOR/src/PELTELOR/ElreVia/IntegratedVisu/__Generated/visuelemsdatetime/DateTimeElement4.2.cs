@@ -293,22 +293,22 @@ tmp = dummy15.value;
                     {ShortWrapper length_out = new ShortWrapper(length);
                     // The name text is taken from the global context, so the text written depends
                     // on that context and is not fixed here.
-                    this.Updater.AppendString(__GlobalContext.MonthJanuary, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthJanuary, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 2)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthFebruary, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthFebruary, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 3)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthMarch, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthMarch, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 4)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthApril, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthApril, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 5)
                 {
@@ -318,37 +318,37 @@ tmp = dummy15.value;
                 else if (month == 6)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthJune, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthJune, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 7)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthJuly, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthJuly, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 8)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthAugust, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthAugust, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 9)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthSeptember, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthSeptember, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 10)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthOctober, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthOctober, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 11)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthNovember, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthNovember, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
                 else if (month == 12)
                 {
                     {ShortWrapper length_out = new ShortWrapper(length);
-                    this.Updater.AppendString(__GlobalContext.MonthDecember, buffer, 0, length_out, GlobalContext); length = length_out.value;}
+                    this.Updater.AppendString(__GlobalContext.LongMonthDecember, buffer, 0, length_out, GlobalContext); length = length_out.value;}
                 }
             }
             else

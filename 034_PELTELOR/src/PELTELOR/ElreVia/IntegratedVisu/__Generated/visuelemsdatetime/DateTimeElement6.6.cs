@@ -199,28 +199,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     if ((month == 1))
                     {
                         ShortWrapper positionWrapper = new ShortWrapper( position);
-                        Binding.AppendString( __GlobalContext.MonthJanuary,  buffer, 0,  positionWrapper, GlobalContext);
+                        Binding.AppendString( __GlobalContext.LongMonthJanuary,  buffer, 0,  positionWrapper, GlobalContext);
                         position = positionWrapper.value;
                     }
                     else{
                         if ((month == 2))
                         {
                             ShortWrapper positionWrapper = new ShortWrapper( position);
-                            Binding.AppendString( __GlobalContext.MonthFebruary,  buffer, 0,  positionWrapper, GlobalContext);
+                            Binding.AppendString( __GlobalContext.LongMonthFebruary,  buffer, 0,  positionWrapper, GlobalContext);
                             position = positionWrapper.value;
                         }
                         else{
                             if ((month == 3))
                             {
                                 ShortWrapper positionWrapper = new ShortWrapper( position);
-                                Binding.AppendString( __GlobalContext.MonthMarch,  buffer, 0,  positionWrapper, GlobalContext);
+                                Binding.AppendString( __GlobalContext.LongMonthMarch,  buffer, 0,  positionWrapper, GlobalContext);
                                 position = positionWrapper.value;
                             }
                             else{
                                 if ((month == 4))
                                 {
                                     ShortWrapper positionWrapper = new ShortWrapper( position);
-                                    Binding.AppendString( __GlobalContext.MonthApril,  buffer, 0,  positionWrapper, GlobalContext);
+                                    Binding.AppendString( __GlobalContext.LongMonthApril,  buffer, 0,  positionWrapper, GlobalContext);
                                     position = positionWrapper.value;
                                 }
                                 else{
@@ -234,49 +234,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                         if ((month == 6))
                                         {
                                             ShortWrapper positionWrapper = new ShortWrapper( position);
-                                            Binding.AppendString( __GlobalContext.MonthJune,  buffer, 0,  positionWrapper, GlobalContext);
+                                            Binding.AppendString( __GlobalContext.LongMonthJune,  buffer, 0,  positionWrapper, GlobalContext);
                                             position = positionWrapper.value;
                                         }
                                         else{
                                             if ((month == 7))
                                             {
                                                 ShortWrapper positionWrapper = new ShortWrapper( position);
-                                                Binding.AppendString( __GlobalContext.MonthJuly,  buffer, 0,  positionWrapper, GlobalContext);
+                                                Binding.AppendString( __GlobalContext.LongMonthJuly,  buffer, 0,  positionWrapper, GlobalContext);
                                                 position = positionWrapper.value;
                                             }
                                             else{
                                                 if ((month == 8))
                                                 {
                                                     ShortWrapper positionWrapper = new ShortWrapper( position);
-                                                    Binding.AppendString( __GlobalContext.MonthAugust,  buffer, 0,  positionWrapper, GlobalContext);
+                                                    Binding.AppendString( __GlobalContext.LongMonthAugust,  buffer, 0,  positionWrapper, GlobalContext);
                                                     position = positionWrapper.value;
                                                 }
                                                 else{
                                                     if ((month == 9))
                                                     {
                                                         ShortWrapper positionWrapper = new ShortWrapper( position);
-                                                        Binding.AppendString( __GlobalContext.MonthSeptember,  buffer, 0,  positionWrapper, GlobalContext);
+                                                        Binding.AppendString( __GlobalContext.LongMonthSeptember,  buffer, 0,  positionWrapper, GlobalContext);
                                                         position = positionWrapper.value;
                                                     }
                                                     else{
                                                         if ((month == 10))
                                                         {
                                                             ShortWrapper positionWrapper = new ShortWrapper( position);
-                                                            Binding.AppendString( __GlobalContext.MonthOctober,  buffer, 0,  positionWrapper, GlobalContext);
+                                                            Binding.AppendString( __GlobalContext.LongMonthOctober,  buffer, 0,  positionWrapper, GlobalContext);
                                                             position = positionWrapper.value;
                                                         }
                                                         else{
                                                             if ((month == 11))
                                                             {
                                                                 ShortWrapper positionWrapper = new ShortWrapper( position);
-                                                                Binding.AppendString( __GlobalContext.MonthNovember,  buffer, 0,  positionWrapper, GlobalContext);
+                                                                Binding.AppendString( __GlobalContext.LongMonthNovember,  buffer, 0,  positionWrapper, GlobalContext);
                                                                 position = positionWrapper.value;
                                                             }
                                                             else{
                                                                 if ((month == 12))
                                                                 {
                                                                     ShortWrapper positionWrapper = new ShortWrapper( position);
-                                                                    Binding.AppendString( __GlobalContext.MonthDecember,  buffer, 0,  positionWrapper, GlobalContext);
+                                                                    Binding.AppendString( __GlobalContext.LongMonthDecember,  buffer, 0,  positionWrapper, GlobalContext);
                                                                     position = positionWrapper.value;
                                                                 }
                                                                 else
@@ -518,49 +518,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     if ((day == 1))
                     {
                         ShortWrapper positionWrapper = new ShortWrapper( position);
-                        Binding.AppendString( __GlobalContext.DayMonday,  buffer, 0,  positionWrapper, GlobalContext);
+                        Binding.AppendString( __GlobalContext.LongDayMonday,  buffer, 0,  positionWrapper, GlobalContext);
                         position = positionWrapper.value;
                     }
                     else{
                         if ((day == 2))
                         {
                             ShortWrapper positionWrapper = new ShortWrapper( position);
-                            Binding.AppendString( __GlobalContext.DayTuesday,  buffer, 0,  positionWrapper, GlobalContext);
+                            Binding.AppendString( __GlobalContext.LongDayTuesday,  buffer, 0,  positionWrapper, GlobalContext);
                             position = positionWrapper.value;
                         }
                         else{
                             if ((day == 3))
                             {
                                 ShortWrapper positionWrapper = new ShortWrapper( position);
-                                Binding.AppendString( __GlobalContext.DayWednesday,  buffer, 0,  positionWrapper, GlobalContext);
+                                Binding.AppendString( __GlobalContext.LongDayWednesday,  buffer, 0,  positionWrapper, GlobalContext);
                                 position = positionWrapper.value;
                             }
                             else{
                                 if ((day == 4))
                                 {
                                     ShortWrapper positionWrapper = new ShortWrapper( position);
-                                    Binding.AppendString( __GlobalContext.DayThursday,  buffer, 0,  positionWrapper, GlobalContext);
+                                    Binding.AppendString( __GlobalContext.LongDayThursday,  buffer, 0,  positionWrapper, GlobalContext);
                                     position = positionWrapper.value;
                                 }
                                 else{
                                     if ((day == 5))
                                     {
                                         ShortWrapper positionWrapper = new ShortWrapper( position);
-                                        Binding.AppendString( __GlobalContext.DayFriday,  buffer, 0,  positionWrapper, GlobalContext);
+                                        Binding.AppendString( __GlobalContext.LongDayFriday,  buffer, 0,  positionWrapper, GlobalContext);
                                         position = positionWrapper.value;
                                     }
                                     else{
                                         if ((day == 6))
                                         {
                                             ShortWrapper positionWrapper = new ShortWrapper( position);
-                                            Binding.AppendString( __GlobalContext.DaySaturday,  buffer, 0,  positionWrapper, GlobalContext);
+                                            Binding.AppendString( __GlobalContext.LongDaySaturday,  buffer, 0,  positionWrapper, GlobalContext);
                                             position = positionWrapper.value;
                                         }
                                         else{
                                             if ((day == 7))
                                             {
                                                 ShortWrapper positionWrapper = new ShortWrapper( position);
-                                                Binding.AppendString( __GlobalContext.DaySunday,  buffer, 0,  positionWrapper, GlobalContext);
+                                                Binding.AppendString( __GlobalContext.LongDaySunday,  buffer, 0,  positionWrapper, GlobalContext);
                                                 position = positionWrapper.value;
                                             }
                                             else
@@ -699,49 +699,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     if ((day == 1))
                     {
                         ShortWrapper positionWrapper = new ShortWrapper( position);
-                        Binding.AppendString( __GlobalContext.DayMonday,  buffer, 0,  positionWrapper, GlobalContext);
+                        Binding.AppendString( __GlobalContext.LongDayMonday,  buffer, 0,  positionWrapper, GlobalContext);
                         position = positionWrapper.value;
                     }
                     else{
                         if ((day == 2))
                         {
                             ShortWrapper positionWrapper = new ShortWrapper( position);
-                            Binding.AppendString( __GlobalContext.DayTuesday,  buffer, 0,  positionWrapper, GlobalContext);
+                            Binding.AppendString( __GlobalContext.LongDayTuesday,  buffer, 0,  positionWrapper, GlobalContext);
                             position = positionWrapper.value;
                         }
                         else{
                             if ((day == 3))
                             {
                                 ShortWrapper positionWrapper = new ShortWrapper( position);
-                                Binding.AppendString( __GlobalContext.DayWednesday,  buffer, 0,  positionWrapper, GlobalContext);
+                                Binding.AppendString( __GlobalContext.LongDayWednesday,  buffer, 0,  positionWrapper, GlobalContext);
                                 position = positionWrapper.value;
                             }
                             else{
                                 if ((day == 4))
                                 {
                                     ShortWrapper positionWrapper = new ShortWrapper( position);
-                                    Binding.AppendString( __GlobalContext.DayThursday,  buffer, 0,  positionWrapper, GlobalContext);
+                                    Binding.AppendString( __GlobalContext.LongDayThursday,  buffer, 0,  positionWrapper, GlobalContext);
                                     position = positionWrapper.value;
                                 }
                                 else{
                                     if ((day == 5))
                                     {
                                         ShortWrapper positionWrapper = new ShortWrapper( position);
-                                        Binding.AppendString( __GlobalContext.DayFriday,  buffer, 0,  positionWrapper, GlobalContext);
+                                        Binding.AppendString( __GlobalContext.LongDayFriday,  buffer, 0,  positionWrapper, GlobalContext);
                                         position = positionWrapper.value;
                                     }
                                     else{
                                         if ((day == 6))
                                         {
                                             ShortWrapper positionWrapper = new ShortWrapper( position);
-                                            Binding.AppendString( __GlobalContext.DaySaturday,  buffer, 0,  positionWrapper, GlobalContext);
+                                            Binding.AppendString( __GlobalContext.LongDaySaturday,  buffer, 0,  positionWrapper, GlobalContext);
                                             position = positionWrapper.value;
                                         }
                                         else{
                                             if ((day == 7))
                                             {
                                                 ShortWrapper positionWrapper = new ShortWrapper( position);
-                                                Binding.AppendString( __GlobalContext.DaySunday,  buffer, 0,  positionWrapper, GlobalContext);
+                                                Binding.AppendString( __GlobalContext.LongDaySunday,  buffer, 0,  positionWrapper, GlobalContext);
                                                 position = positionWrapper.value;
                                             }
                                             else

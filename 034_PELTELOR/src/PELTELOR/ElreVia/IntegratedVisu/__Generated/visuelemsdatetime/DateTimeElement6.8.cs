@@ -532,25 +532,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (month == 1)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthJanuary, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthJanuary, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 2)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthFebruary, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthFebruary, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 3)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthMarch, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthMarch, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 4)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthApril, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthApril, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 5)
@@ -562,43 +562,43 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         else if (month == 6)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthJune, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthJune, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 7)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthJuly, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthJuly, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 8)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthAugust, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthAugust, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 9)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthSeptember, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthSeptember, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 10)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthOctober, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthOctober, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 11)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthNovember, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthNovember, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else if (month == 12)
                         {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-                            this.Binding.AppendString(__GlobalContext.MonthDecember, buffer, 0, wrapper, GlobalContext);
+                            this.Binding.AppendString(__GlobalContext.LongMonthDecember, buffer, 0, wrapper, GlobalContext);
                             position = wrapper.value;
                         }
                         else

@@ -846,7 +846,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// from that text and does not extend the old one.
 			if((Convert.ToBoolean(rag.rlc & __globalcontext.Visuelemsdatetime.Rrf.rre) == false)) {
 				rag.rlc = (System.Int16) ((rag.rlc ^ __globalcontext.Visuelemsdatetime.Rrf.rre) & (System.Int16) (System.Int32) 255);
-				rkt[rag.rlg].rnt.__MOVE(__GlobalContext.__lit3);
+				rkt[rag.rlg].rnt.__MOVE(__GlobalContext.EmptyText);
 			}
 			if((((((acw == 13) || (acw == 37)) || (acw == 39)) || (acw == 9)))) {
 				// The key was received while editing, so its flag bit is set here and XOR clears

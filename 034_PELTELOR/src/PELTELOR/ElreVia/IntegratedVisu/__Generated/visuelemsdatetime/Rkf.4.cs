@@ -380,73 +380,73 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 for (i = 1; (i <= 12); i = ((short)((i + 1)))) {
                     if ((1 == i)) {
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                        this.rmf.frm(__GlobalContext.__lit31, nameBuffer, 0, writtenWrapper, GlobalContext);
+                        this.rmf.frm(__GlobalContext.ShortMonthJan, nameBuffer, 0, writtenWrapper, GlobalContext);
                         written = writtenWrapper.value;
                     }
                     else {
                         if ((2 == i)) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                            this.rmf.frm(__GlobalContext.__lit32, nameBuffer, 0, writtenWrapper, GlobalContext);
+                            this.rmf.frm(__GlobalContext.ShortMonthFeb, nameBuffer, 0, writtenWrapper, GlobalContext);
                             written = writtenWrapper.value;
                         }
                         else {
                             if ((3 == i)) {
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                this.rmf.frm(__GlobalContext.__lit33, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                this.rmf.frm(__GlobalContext.ShortMonthMar, nameBuffer, 0, writtenWrapper, GlobalContext);
                                 written = writtenWrapper.value;
                             }
                             else {
                                 if ((4 == i)) {
                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                    this.rmf.frm(__GlobalContext.__lit34, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                    this.rmf.frm(__GlobalContext.ShortMonthApr, nameBuffer, 0, writtenWrapper, GlobalContext);
                                     written = writtenWrapper.value;
                                 }
                                 else {
                                     if ((5 == i)) {
                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                        this.rmf.frm(__GlobalContext.__lit35, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                        this.rmf.frm(__GlobalContext.ShortMonthMay, nameBuffer, 0, writtenWrapper, GlobalContext);
                                         written = writtenWrapper.value;
                                     }
                                     else {
                                         if ((6 == i)) {
                                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                            this.rmf.frm(__GlobalContext.__lit36, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                            this.rmf.frm(__GlobalContext.ShortMonthJun, nameBuffer, 0, writtenWrapper, GlobalContext);
                                             written = writtenWrapper.value;
                                         }
                                         else {
                                             if ((7 == i)) {
                                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                this.rmf.frm(__GlobalContext.__lit37, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                this.rmf.frm(__GlobalContext.ShortMonthJul, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                 written = writtenWrapper.value;
                                             }
                                             else {
                                                 if ((8 == i)) {
                                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                    this.rmf.frm(__GlobalContext.__lit38, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                    this.rmf.frm(__GlobalContext.ShortMonthAug, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                     written = writtenWrapper.value;
                                                 }
                                                 else {
                                                     if ((9 == i)) {
                                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                        this.rmf.frm(__GlobalContext.__lit39, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                        this.rmf.frm(__GlobalContext.ShortMonthSep, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                         written = writtenWrapper.value;
                                                     }
                                                     else {
                                                         if ((10 == i)) {
                                                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                            this.rmf.frm(__GlobalContext.__lit40, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                            this.rmf.frm(__GlobalContext.ShortMonthOct, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                             written = writtenWrapper.value;
                                                         }
                                                         else {
                                                             if ((11 == i)) {
                                                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                                this.rmf.frm(__GlobalContext.__lit41, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                                this.rmf.frm(__GlobalContext.ShortMonthNov, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                                 written = writtenWrapper.value;
                                                             }
                                                             else {
                                                                 if ((12 == i)) {
                                                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                                    this.rmf.frm(__GlobalContext.__lit42, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                                    this.rmf.frm(__GlobalContext.ShortMonthDec, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                                     written = writtenWrapper.value;
                                                                 }
                                                                 else {
@@ -471,7 +471,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     // The buffer and the write count are reset before the next name. Otherwise the
                     // old text could stay behind a shorter name.
-                    monthName.__MOVE(__GlobalContext.__lit3);
+                    monthName.__MOVE(__GlobalContext.EmptyText);
                     written = 0;
                 }
             }
@@ -481,73 +481,73 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     for (i = 1; (i <= 12); i = ((short)((i + 1)))) {
                         if ((1 == i)) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                            this.rmf.frm(__GlobalContext.__lit5, nameBuffer, 0, writtenWrapper, GlobalContext);
+                            this.rmf.frm(__GlobalContext.LongMonthJanuary, nameBuffer, 0, writtenWrapper, GlobalContext);
                             written = writtenWrapper.value;
                         }
                         else {
                             if ((2 == i)) {
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                this.rmf.frm(__GlobalContext.__lit6, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                this.rmf.frm(__GlobalContext.LongMonthFebruary, nameBuffer, 0, writtenWrapper, GlobalContext);
                                 written = writtenWrapper.value;
                             }
                             else {
                                 if ((3 == i)) {
                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                    this.rmf.frm(__GlobalContext.__lit7, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                    this.rmf.frm(__GlobalContext.LongMonthMarch, nameBuffer, 0, writtenWrapper, GlobalContext);
                                     written = writtenWrapper.value;
                                 }
                                 else {
                                     if ((4 == i)) {
                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                        this.rmf.frm(__GlobalContext.__lit8, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                        this.rmf.frm(__GlobalContext.LongMonthApril, nameBuffer, 0, writtenWrapper, GlobalContext);
                                         written = writtenWrapper.value;
                                     }
                                     else {
                                         if ((5 == i)) {
                                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                            this.rmf.frm(__GlobalContext.__lit9, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                            this.rmf.frm(__GlobalContext.MonthNameMay, nameBuffer, 0, writtenWrapper, GlobalContext);
                                             written = writtenWrapper.value;
                                         }
                                         else {
                                             if ((6 == i)) {
                                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                this.rmf.frm(__GlobalContext.__lit10, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                this.rmf.frm(__GlobalContext.LongMonthJune, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                 written = writtenWrapper.value;
                                             }
                                             else {
                                                 if ((7 == i)) {
                                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                    this.rmf.frm(__GlobalContext.__lit11, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                    this.rmf.frm(__GlobalContext.LongMonthJuly, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                     written = writtenWrapper.value;
                                                 }
                                                 else {
                                                     if ((8 == i)) {
                                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                        this.rmf.frm(__GlobalContext.__lit12, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                        this.rmf.frm(__GlobalContext.LongMonthAugust, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                         written = writtenWrapper.value;
                                                     }
                                                     else {
                                                         if ((9 == i)) {
                                                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                            this.rmf.frm(__GlobalContext.__lit13, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                            this.rmf.frm(__GlobalContext.LongMonthSeptember, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                             written = writtenWrapper.value;
                                                         }
                                                         else {
                                                             if ((10 == i)) {
                                                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                                this.rmf.frm(__GlobalContext.__lit14, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                                this.rmf.frm(__GlobalContext.LongMonthOctober, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                                 written = writtenWrapper.value;
                                                             }
                                                             else {
                                                                 if ((11 == i)) {
                                                                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                                    this.rmf.frm(__GlobalContext.__lit15, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                                    this.rmf.frm(__GlobalContext.LongMonthNovember, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                                     written = writtenWrapper.value;
                                                                 }
                                                                 else {
                                                                     if ((12 == i)) {
                                                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper writtenWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(written);
-                                                                        this.rmf.frm(__GlobalContext.__lit16, nameBuffer, 0, writtenWrapper, GlobalContext);
+                                                                        this.rmf.frm(__GlobalContext.LongMonthDecember, nameBuffer, 0, writtenWrapper, GlobalContext);
                                                                         written = writtenWrapper.value;
                                                                     }
                                                                     else {
@@ -568,7 +568,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             result = true;
                             return result;
                         }
-                        monthName.__MOVE(__GlobalContext.__lit3);
+                        monthName.__MOVE(__GlobalContext.EmptyText);
                         written = 0;
                     }
                 }

@@ -218,31 +218,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length);
 							if (index ==  1)
 							{
-								rmf.frm(__GlobalContext.__lit17, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayMon, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  2)
 							{
-								rmf.frm(__GlobalContext.__lit18, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayTue, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  3)
 							{
-								rmf.frm(__GlobalContext.__lit19, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayWed, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  4)
 							{
-								rmf.frm(__GlobalContext.__lit20, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayThu, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  5)
 							{
-								rmf.frm(__GlobalContext.__lit21, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayFri, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  6)
 							{
-								rmf.frm(__GlobalContext.__lit22, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDaySat, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  7)
 							{
-								rmf.frm(__GlobalContext.__lit23, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDaySun, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
 							if (0 == PELTELOR_OPER.Stringutils.fsm(buffer, rru.value, GlobalContext))
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							}
 							// The buffer is reset after each name so a shorter following name does
 							// not inherit characters from a longer one.
-							bufferString.__MOVE(__GlobalContext.__lit3);
+							bufferString.__MOVE(__GlobalContext.EmptyText);
 							length = 0;
 						}
 					}
@@ -271,31 +271,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length);
 							if (index ==  1)
 							{
-								rmf.frm(__GlobalContext.__lit24, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayMonday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  2)
 							{
-								rmf.frm(__GlobalContext.__lit25, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayTuesday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  3)
 							{
-								rmf.frm(__GlobalContext.__lit26, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayWednesday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  4)
 							{
-								rmf.frm(__GlobalContext.__lit27, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayThursday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  5)
 							{
-								rmf.frm(__GlobalContext.__lit28, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayFriday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  6)
 							{
-								rmf.frm(__GlobalContext.__lit29, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDaySaturday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  7)
 							{
-								rmf.frm(__GlobalContext.__lit30, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDaySunday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
 							if (0 == PELTELOR_OPER.Stringutils.fsm(buffer, rru.value, GlobalContext))
@@ -306,7 +306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 									return found;
 								}
 							}
-							bufferString.__MOVE(__GlobalContext.__lit3);
+							bufferString.__MOVE(__GlobalContext.EmptyText);
 							length = 0;
 						}
 					}
@@ -354,31 +354,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length);
 							if (index ==  1)
 							{
-								rmf.frm(__GlobalContext.__lit17, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayMon, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  2)
 							{
-								rmf.frm(__GlobalContext.__lit18, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayTue, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  3)
 							{
-								rmf.frm(__GlobalContext.__lit19, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayWed, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  4)
 							{
-								rmf.frm(__GlobalContext.__lit20, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayThu, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  5)
 							{
-								rmf.frm(__GlobalContext.__lit21, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDayFri, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  6)
 							{
-								rmf.frm(__GlobalContext.__lit22, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDaySat, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  7)
 							{
-								rmf.frm(__GlobalContext.__lit23, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.ShortDaySun, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
 							currentLength = PELTELOR_OPER.Stringutils.cwm(buffer, GlobalContext);
@@ -386,7 +386,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							{
 								maxLength = currentLength;
 							}
-							bufferString.__MOVE(__GlobalContext.__lit3);
+							bufferString.__MOVE(__GlobalContext.EmptyText);
 							length = 0;
 						}
 					}
@@ -402,31 +402,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper lengthWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length);
 							if (index ==  1)
 							{
-								rmf.frm(__GlobalContext.__lit24, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayMonday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  2)
 							{
-								rmf.frm(__GlobalContext.__lit25, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayTuesday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  3)
 							{
-								rmf.frm(__GlobalContext.__lit26, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayWednesday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  4)
 							{
-								rmf.frm(__GlobalContext.__lit27, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayThursday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  5)
 							{
-								rmf.frm(__GlobalContext.__lit28, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDayFriday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  6)
 							{
-								rmf.frm(__GlobalContext.__lit29, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDaySaturday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							else if (index ==  7)
 							{
-								rmf.frm(__GlobalContext.__lit30, buffer, 0, lengthWrapper, GlobalContext);
+								rmf.frm(__GlobalContext.LongDaySunday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
 							currentLength = PELTELOR_OPER.Stringutils.cwm(buffer, GlobalContext);
@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							{
 								maxLength = currentLength;
 							}
-							bufferString.__MOVE(__GlobalContext.__lit3);
+							bufferString.__MOVE(__GlobalContext.EmptyText);
 							length = 0;
 						}
 					}

@@ -200,7 +200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					if ((index == 1))
 					{
 						PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar0 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-						this.wlp.wam(__GlobalContext.__lit17,nameChars,0,__0tmpVar0,GlobalContext);
+						this.wlp.wam(__GlobalContext.ShortDayMon,nameChars,0,__0tmpVar0,GlobalContext);
 						position = __0tmpVar0.value;
 					}
 					else
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						if ((index == 2))
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-							this.wlp.wam(__GlobalContext.__lit18,nameChars,0,__0tmpVar1,GlobalContext);
+							this.wlp.wam(__GlobalContext.ShortDayTue,nameChars,0,__0tmpVar1,GlobalContext);
 							position = __0tmpVar1.value;
 						}
 						else
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							if ((index == 3))
 							{
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar2 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-								this.wlp.wam(__GlobalContext.__lit19,nameChars,0,__0tmpVar2,GlobalContext);
+								this.wlp.wam(__GlobalContext.ShortDayWed,nameChars,0,__0tmpVar2,GlobalContext);
 								position = __0tmpVar2.value;
 							}
 							else
@@ -224,7 +224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								if ((index == 4))
 								{
 									PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar3 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-									this.wlp.wam(__GlobalContext.__lit20,nameChars,0,__0tmpVar3,GlobalContext);
+									this.wlp.wam(__GlobalContext.ShortDayThu,nameChars,0,__0tmpVar3,GlobalContext);
 									position = __0tmpVar3.value;
 								}
 								else
@@ -232,7 +232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 									if ((index == 5))
 									{
 										PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar4 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-										this.wlp.wam(__GlobalContext.__lit21,nameChars,0,__0tmpVar4,GlobalContext);
+										this.wlp.wam(__GlobalContext.ShortDayFri,nameChars,0,__0tmpVar4,GlobalContext);
 										position = __0tmpVar4.value;
 									}
 									else
@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 										if ((index == 6))
 										{
 											PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar5 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-											this.wlp.wam(__GlobalContext.__lit22,nameChars,0,__0tmpVar5,GlobalContext);
+											this.wlp.wam(__GlobalContext.ShortDaySat,nameChars,0,__0tmpVar5,GlobalContext);
 											position = __0tmpVar5.value;
 										}
 										else
@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 											if ((index == 7))
 											{
 												PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar6 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-												this.wlp.wam(__GlobalContext.__lit23,nameChars,0,__0tmpVar6,GlobalContext);
+												this.wlp.wam(__GlobalContext.ShortDaySun,nameChars,0,__0tmpVar6,GlobalContext);
 												position = __0tmpVar6.value;
 											}
 										}
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}
 					// The buffer and position must both be reset before the next literal.
 					// Otherwise wam would append to the previous name.
-					nameString.__MOVE(__GlobalContext.__lit0);
+					nameString.__MOVE(__GlobalContext.EmptyText);
 					position = (short)0;
 					index++;
 				}
@@ -282,7 +282,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						if ((index == 1))
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar7 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-							this.wlp.wam(__GlobalContext.__lit24,nameChars,0,__0tmpVar7,GlobalContext);
+							this.wlp.wam(__GlobalContext.LongDayMonday,nameChars,0,__0tmpVar7,GlobalContext);
 							position = __0tmpVar7.value;
 						}
 						else
@@ -290,7 +290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							if ((index == 2))
 							{
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar8 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-								this.wlp.wam(__GlobalContext.__lit25,nameChars,0,__0tmpVar8,GlobalContext);
+								this.wlp.wam(__GlobalContext.LongDayTuesday,nameChars,0,__0tmpVar8,GlobalContext);
 								position = __0tmpVar8.value;
 							}
 							else
@@ -298,7 +298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								if ((index == 3))
 								{
 									PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar9 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-									this.wlp.wam(__GlobalContext.__lit26,nameChars,0,__0tmpVar9,GlobalContext);
+									this.wlp.wam(__GlobalContext.LongDayWednesday,nameChars,0,__0tmpVar9,GlobalContext);
 									position = __0tmpVar9.value;
 								}
 								else
@@ -306,7 +306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 									if ((index == 4))
 									{
 										PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar10 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-										this.wlp.wam(__GlobalContext.__lit27,nameChars,0,__0tmpVar10,GlobalContext);
+										this.wlp.wam(__GlobalContext.LongDayThursday,nameChars,0,__0tmpVar10,GlobalContext);
 										position = __0tmpVar10.value;
 									}
 									else
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 										if ((index == 5))
 										{
 											PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar11 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-											this.wlp.wam(__GlobalContext.__lit28,nameChars,0,__0tmpVar11,GlobalContext);
+											this.wlp.wam(__GlobalContext.LongDayFriday,nameChars,0,__0tmpVar11,GlobalContext);
 											position = __0tmpVar11.value;
 										}
 										else
@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 											if ((index == 6))
 											{
 												PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar12 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-												this.wlp.wam(__GlobalContext.__lit29,nameChars,0,__0tmpVar12,GlobalContext);
+												this.wlp.wam(__GlobalContext.LongDaySaturday,nameChars,0,__0tmpVar12,GlobalContext);
 												position = __0tmpVar12.value;
 											}
 											else
@@ -330,7 +330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 												if ((index == 7))
 												{
 													PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar13 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-													this.wlp.wam(__GlobalContext.__lit30,nameChars,0,__0tmpVar13,GlobalContext);
+													this.wlp.wam(__GlobalContext.LongDaySunday,nameChars,0,__0tmpVar13,GlobalContext);
 													position = __0tmpVar13.value;
 												}
 											}
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							result = true;
 							return result;
 						}
-						nameString.__MOVE(__GlobalContext.__lit0);
+						nameString.__MOVE(__GlobalContext.EmptyText);
 						position = (short)0;
 						index++;
 					}
@@ -404,7 +404,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					if ((index == 1))
 					{
 						PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar14 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-						this.wlp.wam(__GlobalContext.__lit17,nameChars,0,__0tmpVar14,GlobalContext);
+						this.wlp.wam(__GlobalContext.ShortDayMon,nameChars,0,__0tmpVar14,GlobalContext);
 						position = __0tmpVar14.value;
 					}
 					else
@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						if ((index == 2))
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar15 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-							this.wlp.wam(__GlobalContext.__lit18,nameChars,0,__0tmpVar15,GlobalContext);
+							this.wlp.wam(__GlobalContext.ShortDayTue,nameChars,0,__0tmpVar15,GlobalContext);
 							position = __0tmpVar15.value;
 						}
 						else
@@ -420,7 +420,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							if ((index == 3))
 							{
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar16 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-								this.wlp.wam(__GlobalContext.__lit19,nameChars,0,__0tmpVar16,GlobalContext);
+								this.wlp.wam(__GlobalContext.ShortDayWed,nameChars,0,__0tmpVar16,GlobalContext);
 								position = __0tmpVar16.value;
 							}
 							else
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								if ((index == 4))
 								{
 									PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar17 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-									this.wlp.wam(__GlobalContext.__lit20,nameChars,0,__0tmpVar17,GlobalContext);
+									this.wlp.wam(__GlobalContext.ShortDayThu,nameChars,0,__0tmpVar17,GlobalContext);
 									position = __0tmpVar17.value;
 								}
 								else
@@ -436,7 +436,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 									if ((index == 5))
 									{
 										PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar18 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-										this.wlp.wam(__GlobalContext.__lit21,nameChars,0,__0tmpVar18,GlobalContext);
+										this.wlp.wam(__GlobalContext.ShortDayFri,nameChars,0,__0tmpVar18,GlobalContext);
 										position = __0tmpVar18.value;
 									}
 									else
@@ -444,7 +444,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 										if ((index == 6))
 										{
 											PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar19 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-											this.wlp.wam(__GlobalContext.__lit22,nameChars,0,__0tmpVar19,GlobalContext);
+											this.wlp.wam(__GlobalContext.ShortDaySat,nameChars,0,__0tmpVar19,GlobalContext);
 											position = __0tmpVar19.value;
 										}
 										else
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 											if ((index == 7))
 											{
 												PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar20 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-												this.wlp.wam(__GlobalContext.__lit23,nameChars,0,__0tmpVar20,GlobalContext);
+												this.wlp.wam(__GlobalContext.ShortDaySun,nameChars,0,__0tmpVar20,GlobalContext);
 												position = __0tmpVar20.value;
 											}
 										}
@@ -467,7 +467,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						maxLength = length;
 					}
-					nameString.__MOVE(__GlobalContext.__lit0);
+					nameString.__MOVE(__GlobalContext.EmptyText);
 					position = (short)0;
 					index++;
 				}
@@ -482,7 +482,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						if ((index == 1))
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar21 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-							this.wlp.wam(__GlobalContext.__lit24,nameChars,0,__0tmpVar21,GlobalContext);
+							this.wlp.wam(__GlobalContext.LongDayMonday,nameChars,0,__0tmpVar21,GlobalContext);
 							position = __0tmpVar21.value;
 						}
 						else
@@ -490,7 +490,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							if ((index == 2))
 							{
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar22 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-								this.wlp.wam(__GlobalContext.__lit25,nameChars,0,__0tmpVar22,GlobalContext);
+								this.wlp.wam(__GlobalContext.LongDayTuesday,nameChars,0,__0tmpVar22,GlobalContext);
 								position = __0tmpVar22.value;
 							}
 							else
@@ -498,7 +498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								if ((index == 3))
 								{
 									PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar23 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-									this.wlp.wam(__GlobalContext.__lit26,nameChars,0,__0tmpVar23,GlobalContext);
+									this.wlp.wam(__GlobalContext.LongDayWednesday,nameChars,0,__0tmpVar23,GlobalContext);
 									position = __0tmpVar23.value;
 								}
 								else
@@ -506,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 									if ((index == 4))
 									{
 										PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar24 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-										this.wlp.wam(__GlobalContext.__lit27,nameChars,0,__0tmpVar24,GlobalContext);
+										this.wlp.wam(__GlobalContext.LongDayThursday,nameChars,0,__0tmpVar24,GlobalContext);
 										position = __0tmpVar24.value;
 									}
 									else
@@ -514,7 +514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 										if ((index == 5))
 										{
 											PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar25 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-											this.wlp.wam(__GlobalContext.__lit28,nameChars,0,__0tmpVar25,GlobalContext);
+											this.wlp.wam(__GlobalContext.LongDayFriday,nameChars,0,__0tmpVar25,GlobalContext);
 											position = __0tmpVar25.value;
 										}
 										else
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 											if ((index == 6))
 											{
 												PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar26 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-												this.wlp.wam(__GlobalContext.__lit29,nameChars,0,__0tmpVar26,GlobalContext);
+												this.wlp.wam(__GlobalContext.LongDaySaturday,nameChars,0,__0tmpVar26,GlobalContext);
 												position = __0tmpVar26.value;
 											}
 											else
@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 												if ((index == 7))
 												{
 													PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __0tmpVar27 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(position);
-													this.wlp.wam(__GlobalContext.__lit30,nameChars,0,__0tmpVar27,GlobalContext);
+													this.wlp.wam(__GlobalContext.LongDaySunday,nameChars,0,__0tmpVar27,GlobalContext);
 													position = __0tmpVar27.value;
 												}
 											}
@@ -544,7 +544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						{
 							maxLength = length;
 						}
-						nameString.__MOVE(__GlobalContext.__lit0);
+						nameString.__MOVE(__GlobalContext.EmptyText);
 						position = (short)0;
 						index++;
 					}

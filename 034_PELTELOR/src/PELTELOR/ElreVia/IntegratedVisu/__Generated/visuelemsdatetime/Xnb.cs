@@ -514,7 +514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
                     // The wrapper takes the length back from xqm. The length is then read but not
                     // used again in this method.
-                    xqh .xqm(__GlobalContext.__lit7, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthJanuary, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                     
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit8, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthFebruary, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -534,7 +534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit9, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthMarch, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit10, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthApril, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -552,7 +552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit2, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.MonthNameMay, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -561,7 +561,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit11, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthJune, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -570,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit12, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthJuly, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -579,7 +579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit13, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthAugust, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -588,7 +588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit14, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthSeptember, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -597,7 +597,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit15, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthOctober, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit16, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthNovember, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -614,7 +614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit17, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.LongMonthDecember, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -631,7 +631,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit32, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthJan, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                     
@@ -642,7 +642,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit33, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthFeb, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -651,7 +651,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit34, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthMar, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -660,7 +660,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit35, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthApr, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -669,7 +669,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit36, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthMay, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -678,7 +678,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit37, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthJun, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -687,7 +687,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit38, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthJul, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -696,7 +696,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit39, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthAug, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -705,7 +705,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit40, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthSep, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -714,7 +714,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit41, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthOct, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -723,7 +723,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit42, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthNov, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }
@@ -731,7 +731,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wrapper ;
                     wrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(length) ;
-                    xqh .xqm(__GlobalContext.__lit43, qa, ((short)(0)), wrapper , GlobalContext) ;
+                    xqh .xqm(__GlobalContext.ShortMonthDec, qa, ((short)(0)), wrapper , GlobalContext) ;
                     
                     length = wrapper .value ;
                 }

@@ -478,7 +478,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             Int64 defaultValue = 0;
             // The colour is read from the style entry named by LampTransparentColorKey, with
             // 4286578943 as the fallback when the style has no such entry.
-            key.__MOVE(__GlobalContext.LampTransparentColorKey);
+            key.__MOVE(__GlobalContext.LampTransparentColorElement);
             LongWrapper wrapper = new LongWrapper();
             wrapper.value = defaultValue;
             Int64 result =

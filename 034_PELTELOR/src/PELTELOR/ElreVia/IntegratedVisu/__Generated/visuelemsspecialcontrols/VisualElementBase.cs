@@ -145,7 +145,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			long __cs_result = 0L;
 			__IecString __T1_Member_1 = new __IecString();
 			long __T1_Member_2 = 0L;
-			__T1_Member_1.__MOVE(__GlobalContext.SwitchTransparentColorKey);
+			__T1_Member_1.__MOVE(__GlobalContext.SwitchTransparentColorElement);
 			LongWrapper __refLong_128252 = new LongWrapper();
 			__refLong_128252.value = __T1_Member_2;
 			long __SAFETEMP_16862105 = __global.Visuelembase.StyleAccess.Current.GetUDINT(__T1_Member_1.GetString(), 4286578943L, (LongWrapper)__refLong_128252, (IGlobalContext)GlobalContext);

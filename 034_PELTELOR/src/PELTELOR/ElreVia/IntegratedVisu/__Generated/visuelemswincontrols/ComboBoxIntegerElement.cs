@@ -1394,7 +1394,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					TextBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdy.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 					ListBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdz.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 					tooltipText = Tooltip;
-					Tooltip.__MOVE(__GlobalContext.AlignLeft);
+					Tooltip.__MOVE(__GlobalContext.LeftAlignment);
 					stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.Gcs.ggf.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					// The horizontal alignment code is LEFT 0, RIGHT 2, anything else 1. It is
 					// ORed with the vertical code (TOP 0, BOTTOM 8, else 4) when text is drawn.
@@ -1413,7 +1413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							TextBox.Style = ((short) (1));
 						}
 					}
-					Tooltip.__MOVE(__GlobalContext.AlignVCenter);
+					Tooltip.__MOVE(__GlobalContext.VerticalCenter);
 					stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.Gcs.ggg.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					if (stGetValueText.Equals((Object)"TOP"))
 					{

@@ -930,7 +930,7 @@ TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Font
 // styleName refers to the same object as StyleName. The moves below therefore change the name that
 // is passed to the provider, so each lookup uses the centring value just moved in.
 styleName = StyleName;
-StyleName.__MOVE(__GlobalContext.AlignHCenter);
+StyleName.__MOVE(__GlobalContext.HorizontalCenter);
 alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    // Any value other than HCENTER or RIGHT, including an empty one, falls back to left alignment.
    if (alignment.Equals("HCENTER")) 
@@ -948,7 +948,7 @@ if (alignment.Equals("RIGHT"))
   TextFormat.Style = 0;
    }
    }
-StyleName.__MOVE(__GlobalContext.AlignVCenter);
+StyleName.__MOVE(__GlobalContext.VerticalCenter);
 alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    // Any value other than TOP or BOTTOM falls back to vertical centring.
    if (alignment.Equals("TOP")) 
@@ -2070,7 +2070,7 @@ GenReturn = false;
   {
    TextFormat.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)g.Visuelembase.Config.StyleProvider.GetFont(g.Visuelembase.StyleKeys.FontKey.GetString(), DefaultFont, null, GlobalContext);
    styleName = StyleName;
-   StyleName.__MOVE(__GlobalContext.AlignHCenter);
+   StyleName.__MOVE(__GlobalContext.HorizontalCenter);
    styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.HorizontalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    if (styleValue.Equals("HCENTER"))
    {
@@ -2087,7 +2087,7 @@ GenReturn = false;
      TextFormat.Style = 0;
     }
    }
-   StyleName.__MOVE(__GlobalContext.AlignVCenter);
+   StyleName.__MOVE(__GlobalContext.VerticalCenter);
    styleValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(g.Visuelembase.Config.StyleProvider.GetString(g.Visuelembase.StyleKeys.VerticalAlignmentKey.GetString(), styleName.GetString(), null, GlobalContext));
    if (styleValue.Equals("TOP"))
    {

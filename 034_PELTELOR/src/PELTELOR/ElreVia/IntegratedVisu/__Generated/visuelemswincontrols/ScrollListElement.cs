@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__IecString suffix;
 			prefix = new __IecString();
 			suffix = new __IecString();
-			prefix.__MOVE(__GlobalContext.IndexBracketText);
+			prefix.__MOVE(__GlobalContext.IndexClosingBracket);
 			// The shown index is shifted by BaseRow, so index 3 with BaseRow 1 gives the text
 			// "4]". The short addition can wrap if the sum exceeds 32767.
 			suffix.__MOVE(__IecString.__CONCAT(__ConversionFunctions.INT_TO_STRING((short)(index + BaseRow)), "]"));

@@ -1264,7 +1264,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// and TextFormat points at that buffer from then on.
 					if ((object)TextFormat == __GlobalContext.Visuelembase.Constants2.NullObject)
 					{
-						FormatBuffer.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.PercentS);
+						FormatBuffer.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.StringFormat);
 						TextFormat = FormatBuffer.value;
 					}
 					text = formatted.value;
@@ -2016,7 +2016,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 					}
 					fallback = defaultValue;
-					defaultValue.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.AlignHCenter);
+					defaultValue.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.HorizontalCenter);
 					alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContext.Visuelembase.Commands.Style.GetString(__GlobalContext.Visuelembase.Gcs.ggh.GetString(), fallback.GetString(), null, GlobalContext));
 					// Any alignment other than LEFT or RIGHT, including a missing entry, falls
 					// back to centred (1). Vertically, anything other than TOP or BOTTOM becomes
@@ -2034,7 +2034,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						ValueTextStyle.Style = 1;
 					}
-					defaultValue.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.AlignVCenter);
+					defaultValue.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.VerticalCenter);
 					alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContext.Visuelembase.Commands.Style.GetString(__GlobalContext.Visuelembase.Gcs.ggi.GetString(), fallback.GetString(), null, GlobalContext));
 					if (alignment.Equals((object)"TOP"))
 					{

@@ -719,7 +719,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // key refers to the same string object as FontName, not a copy. Each __MOVE into
             // FontName therefore also changes the key used in the following lookup.
             key = FontName;
-            FontName.__MOVE(__GlobalContext.AlignHCenter);
+            FontName.__MOVE(__GlobalContext.HorizontalCenter);
             hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfy.GetString(), key.GetString(), null, GlobalContext));
             if (hcMode.Equals("HCENTER"))
             {
@@ -736,7 +736,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     TextLayout.Style = 0;
                 }
             }
-            FontName.__MOVE(__GlobalContext.AlignVCenter);
+            FontName.__MOVE(__GlobalContext.VerticalCenter);
             hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfz.GetString(), key.GetString(), null, GlobalContext));
             if (hcMode.Equals("TOP"))
             {
@@ -1182,7 +1182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
                     key = FontName;
-                    FontName.__MOVE(__GlobalContext.AlignHCenter);
+                    FontName.__MOVE(__GlobalContext.HorizontalCenter);
                     hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfy.GetString(), key.GetString(), null, GlobalContext));
                     if (hcMode.Equals("HCENTER"))
                     {
@@ -1199,7 +1199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             TextLayout.Style = 0;
                         }
                     }
-                    FontName.__MOVE(__GlobalContext.AlignVCenter);
+                    FontName.__MOVE(__GlobalContext.VerticalCenter);
                     hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfz.GetString(), key.GetString(), null, GlobalContext));
                     if (hcMode.Equals("TOP"))
                     {

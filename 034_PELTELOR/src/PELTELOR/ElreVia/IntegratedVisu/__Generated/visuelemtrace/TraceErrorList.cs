@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
                                 if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(this.ErrorState.ErrorCode) == 30440)) {
                                     // Code 30440 gets its own message here, but IsKnownError does
                                     // not count it as known.
-                                    this.Errors[((int)(this.ErrorCount))].__MOVE(__GlobalContext.DiskIoError);
+                                    this.Errors[((int)(this.ErrorCount))].__MOVE(__GlobalContext.DiskIoErrorMessage);
                                 }
                                 else {
                                     this.Errors[((int)(this.ErrorCount))].__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Error ", PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_STRING(this.ErrorState.ErrorCode)), " occurred."));

@@ -34,13 +34,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
       // must keep exactly 26 items to match the loop below.
       var texts = new[]
       {
-        __GlobalContext.__lit0, __GlobalContext.__lit98, __GlobalContext.__lit99, __GlobalContext.__lit100,
-        __GlobalContext.__lit101, __GlobalContext.__lit102, __GlobalContext.__lit103, __GlobalContext.__lit104,
-        __GlobalContext.__lit105, __GlobalContext.__lit106, __GlobalContext.__lit107, __GlobalContext.__lit108,
-        __GlobalContext.__lit109, __GlobalContext.__lit110, __GlobalContext.__lit111, __GlobalContext.__lit112,
-        __GlobalContext.__lit113, __GlobalContext.__lit114, __GlobalContext.__lit115, __GlobalContext.__lit116,
-        __GlobalContext.__lit117, __GlobalContext.__lit118, __GlobalContext.__lit119, __GlobalContext.__lit120,
-        __GlobalContext.__lit121, __GlobalContext.__lit122
+        __GlobalContext.EmptyText, __GlobalContext.UnknownMessageText, __GlobalContext.RegisterClientDataFailedOne, __GlobalContext.RegisterClientDataFailedTwo,
+        __GlobalContext.MeasureCharactersNotDoneMessage, __GlobalContext.MeasureCharactersNotDoneSecondMessage, __GlobalContext.MeasureStringAllocationFailure, __GlobalContext.CurveDataIncompleteMessage,
+        __GlobalContext.CurveAllocationFailure, __GlobalContext.ReferenceCurveAllocationFailure, __GlobalContext.HeapCurveAllocationFailure, __GlobalContext.ClientDestroyedMessage,
+        __GlobalContext.ClientCreatedMessage, __GlobalContext.ClientHandlingSpaceMessage, __GlobalContext.CurveProgrammingAllocationFailure, __GlobalContext.CurvesCsInitialAllocationFailure,
+        __GlobalContext.AxesCsInitialAllocationFailure, __GlobalContext.ImageNameUnicodeMessage, __GlobalContext.LabelTextUnicodeMessage, __GlobalContext.InvalidGeneratedCodeCallMessage,
+        __GlobalContext.InvalidCurveCallMessage, __GlobalContext.InvalidConversionMessage, __GlobalContext.ZoomingActivationFailure, __GlobalContext.ZoomingDeactivationFailure,
+        __GlobalContext.PanningActivationFailure, __GlobalContext.PanningDeactivationFailure
       };
       var ids = new[]
       {
