@@ -470,7 +470,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 else
                 {
                 }
-                currentLength = globals.Stringutils.dmn(buffer, GlobalContext);
+                currentLength = globals.Stringutils.esg(buffer, GlobalContext);
                 if (currentLength > maxLength)
                 {
                     maxLength = currentLength;
@@ -515,7 +515,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 else
                 {
                 }
-                currentLength = globals.Stringutils.dmn(buffer, GlobalContext);
+                currentLength = globals.Stringutils.esg(buffer, GlobalContext);
                 if (currentLength > maxLength)
                 {
                     maxLength = currentLength;

@@ -865,7 +865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			// cwm gives the position where the next character goes, or -1. On -1 the text is not
 			// changed at all, not even by Backspace.
-			ettpdasr = __globalcontext.Stringutils.cwm(rkt[rag.rlg].rnt.value, GlobalContext);
+			ettpdasr = __globalcontext.Stringutils.esg(rkt[rag.rlg].rnt.value, GlobalContext);
 			// For Backspace (8), a zero is written over the character before that position, which
 			// shortens the text by one. At position 0 nothing is removed.
 			if((acw == 8)) {

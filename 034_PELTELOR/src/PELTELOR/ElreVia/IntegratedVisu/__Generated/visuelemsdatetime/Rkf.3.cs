@@ -119,7 +119,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     if (this.rkt[loopIndex].rnu == 1)
                     {
                         textBuffer = this.rkt[loopIndex].rnt.value;
-                        textLength = __glob.Stringutils.cwm(this.rkt[loopIndex].rnt.value, GlobalContext);
+                        textLength = __glob.Stringutils.esg(this.rkt[loopIndex].rnt.value, GlobalContext);
                         // Hashes textLength*2 bytes, two per character counted by cwm, so 6
                         // characters give 12 bytes.
                         partChecksum = __glob.Visuelembase.fqe(textBuffer, textLength * 2, GlobalContext) & 4294967295L;

@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     // The first match wins, so if a name appears twice the lower month number is
                     // returned.
-                    if ((0 == lc_GlobalContext.Stringutils.fsm(nameBuffer, rrs.value, GlobalContext))) {
+                    if ((0 == lc_GlobalContext.Stringutils.CompareStrings(nameBuffer, rrs.value, GlobalContext))) {
                         rrt.value = i;
                         result = true;
                         return result;
@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 }
                             }
                         }
-                        if ((0 == lc_GlobalContext.Stringutils.fsm(nameBuffer, rrs.value, GlobalContext))) {
+                        if ((0 == lc_GlobalContext.Stringutils.CompareStrings(nameBuffer, rrs.value, GlobalContext))) {
                             rrt.value = i;
                             result = true;
                             return result;

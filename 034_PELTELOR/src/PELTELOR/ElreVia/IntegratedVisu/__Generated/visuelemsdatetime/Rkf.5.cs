@@ -245,7 +245,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								rmf.frm(__GlobalContext.ShortDaySun, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
-							if (0 == PELTELOR_OPER.Stringutils.fsm(buffer, rru.value, GlobalContext))
+							if (0 == PELTELOR_OPER.Stringutils.CompareStrings(buffer, rru.value, GlobalContext))
 							{
 								{
 									rrv.value = index;
@@ -298,7 +298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								rmf.frm(__GlobalContext.LongDaySunday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
-							if (0 == PELTELOR_OPER.Stringutils.fsm(buffer, rru.value, GlobalContext))
+							if (0 == PELTELOR_OPER.Stringutils.CompareStrings(buffer, rru.value, GlobalContext))
 							{
 								{
 									rrv.value = index;
@@ -381,7 +381,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								rmf.frm(__GlobalContext.ShortDaySun, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
-							currentLength = PELTELOR_OPER.Stringutils.cwm(buffer, GlobalContext);
+							currentLength = PELTELOR_OPER.Stringutils.esg(buffer, GlobalContext);
 							if (currentLength > maxLength)
 							{
 								maxLength = currentLength;
@@ -429,7 +429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								rmf.frm(__GlobalContext.LongDaySunday, buffer, 0, lengthWrapper, GlobalContext);
 							}
 							length = lengthWrapper.value;
-							currentLength = PELTELOR_OPER.Stringutils.cwm(buffer, GlobalContext);
+							currentLength = PELTELOR_OPER.Stringutils.esg(buffer, GlobalContext);
 							if (currentLength > maxLength)
 							{
 								maxLength = currentLength;

@@ -1318,7 +1318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             // ukn is used as the write position in the text. -1 means no position, and then every
             // write below is skipped.
-            ukn = __globals.Stringutils.dmn(urk[(int)ugv.utd].uuo.value, GlobalContext);
+            ukn = __globals.Stringutils.esg(urk[(int)ugv.utd].uuo.value, GlobalContext);
             if (acw == 8L)
             {
                 // Position 0 has nothing before it, so nothing is cleared there. The ukn != -1

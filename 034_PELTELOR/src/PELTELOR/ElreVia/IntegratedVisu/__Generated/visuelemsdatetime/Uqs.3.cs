@@ -172,7 +172,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				if ( urk[o].uup == 1 )
 				{
 					j = urk[o].uuo.value;
-					q = GF.Stringutils.dmn( urk[o].uuo.value, GlobalContext );
+					q = GF.Stringutils.esg( urk[o].uuo.value, GlobalContext );
 					// q characters are hashed as q * 2 bytes, two bytes per .NET char.
 					m = GF.Visuelembase.gyw( j, q * 2, GlobalContext ) & 4294967295L;
 					i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;

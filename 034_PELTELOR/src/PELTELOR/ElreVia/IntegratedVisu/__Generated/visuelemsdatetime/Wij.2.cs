@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}
 					// The first match wins, so if two literals compare equal the lower index is
 					// returned.
-					if ((0 == __globalContext.Stringutils.qit(nameChars,wqg.value,GlobalContext)))
+					if ((0 == __globalContext.Stringutils.CompareStrings(nameChars,wqg.value,GlobalContext)))
 					{
 						wqh.value = index;
 						result = true;
@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								}
 							}
 						}
-						if ((0 == __globalContext.Stringutils.qit(nameChars,wqg.value,GlobalContext)))
+						if ((0 == __globalContext.Stringutils.CompareStrings(nameChars,wqg.value,GlobalContext)))
 						{
 							wqh.value = index;
 							result = true;
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						}
 					}
 					// The length is measured before the buffer is reset below.
-					length = __globalContext.Stringutils.ebd(nameChars,GlobalContext);
+					length = __globalContext.Stringutils.esg(nameChars,GlobalContext);
 					if ((length > maxLength))
 					{
 						maxLength = length;
@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								}
 							}
 						}
-						length = __globalContext.Stringutils.ebd(nameChars,GlobalContext);
+						length = __globalContext.Stringutils.esg(nameChars,GlobalContext);
 						if ((length > maxLength))
 						{
 							maxLength = length;

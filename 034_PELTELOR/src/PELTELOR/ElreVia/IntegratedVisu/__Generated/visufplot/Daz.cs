@@ -872,7 +872,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                stringType = 17L;
                // The vertical text type uses a buffer of twice (length + 1), the other type length
                // + 1.
-               bufferSize = (int)(2 * (context.Stringutils.ebd(((Pza)qca).pzw, GlobalContext) + 1));
+               bufferSize = (int)(2 * (context.Stringutils.esg(((Pza)qca).pzw, GlobalContext) + 1));
             } else {
                stringType = 16L;
                bufferSize = (int)(context.Stringutils.ebm(((Pza)qca).pzw, GlobalContext) + 1);

@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			fontSize = __ConversionFunctions.REAL_TO_INT(font.GetSize( GlobalContext));
 			if((wide))
 			{
-				textLength = __ConversionFunctions.DINT_TO_INT(globals.Stringutils.ebd(text,GlobalContext));
+				textLength = __ConversionFunctions.DINT_TO_INT(globals.Stringutils.esg(text,GlobalContext));
 			}
 			else
 			{
