@@ -84,10 +84,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemtexteditor
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.TextEditorDefaults TextEditorDefaults;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor.StateTable StateTable;
         }
         public partial class __Visufplot
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.ColorPalette ColorPalette;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.CharCodes CharCodes;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotConstants PlotConstants;
         }
         public partial class __Visuelemtrace
         {
@@ -104,6 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         }
         public partial class __Alarmmanager
         {
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.alarmmanager.AlarmStorageConfig AlarmState;
         }
         public partial class __Visuelemcamdisplayer
         {
@@ -121,6 +125,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public partial class __Visuelemxychart
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartStyleIds ChartStyleIds;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.MessageIds MessageIds;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartDataBuffers ChartDataBuffers;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartDiagnosticInfo ChartDiagnosticInfo;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartOptionFlags ChartOptionFlags;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.ChartSizeLimits ChartSizeLimits;
