@@ -64,7 +64,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					// 24-bit mask, so any high bits in DefaultBackground are ORed with the opaque
 					// byte. Every cycle then replaces this value with the configured background,
 					// unless DataProvider is null and the method returns here.
-					BackgroundArgb = (__ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultBackground) | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
+					BackgroundArgb = (__ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultBackground) | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 					CurrentTitleStyle = AxisConfig.TitleStyle;  // INT
 					Rotation = AxisConfig.MarkerSize;  // INT
 				}  // END_IF
@@ -89,13 +89,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				dw = __ConversionFunctions.DINT_TO_DWORD(AxisConfig.BackgroundColor) & 16777215L & 4294967295L;  // UDINT
 				if (AxisConfig.BackgroundType == 0)  // IF
 				{
-					BackgroundArgb = (dw | ExpandByteToDword(global.Visufplot.Colors.Transparent, GlobalContext)) & 4294967295L;  // UDINT
+					BackgroundArgb = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.Alpha0, GlobalContext)) & 4294967295L;  // UDINT
 				}
 				else
 				{
 					if (AxisConfig.BackgroundType == 4)  // IF
 					{
-						BackgroundArgb = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
+						BackgroundArgb = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 					}
 					else
 					{
@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				}  // END_IF
 				dw = __ConversionFunctions.DINT_TO_DWORD(AxisConfig.SecondBackgroundColor) & 16777215L & 4294967295L;  // UDINT
 				// The second background colour is always opaque, whatever the background type.
-				MaxTime = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
+				MaxTime = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 				if (AxisConfig.BackgroundType == 3)  // IF
 				{
 					// The image is reloaded only when the configured path differs from the one
@@ -413,29 +413,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					{
 						// A configured axis colour is masked to 24 bits. The default foreground is
 						// used whole, and the opaque byte is then ORed over it in either case.
-						if (!(axisData.VisuSettings.Color == global.Visufplot.Colors.Unset))  // IF
+						if (!(axisData.VisuSettings.Color == global.Visufplot.ColorPalette.NoColor))  // IF
 						{
 							dw = __ConversionFunctions.DINT_TO_DWORD(axisData.VisuSettings.Color) & 16777215L & 4294967295L;  // UDINT
 						}
 						else
 						{
-							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultForeground) & 4294967295L;  // UDINT
+							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
 						}  // END_IF
 						// Ordinal holds the axis foreground colour. Labels, sub-scales and curves
 						// without their own colour fall back to it, so it must be set before those
 						// steps.
-						axisData.Ordinal = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
-						if (!(axisData.VisuSettings.BackgroundColor == global.Visufplot.Colors.Unset))  // IF
+						axisData.Ordinal = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
+						if (!(axisData.VisuSettings.BackgroundColor == global.Visufplot.ColorPalette.NoColor))  // IF
 						{
 							dw = __ConversionFunctions.DINT_TO_DWORD(axisData.VisuSettings.BackgroundColor) & 16777215L & 4294967295L;  // UDINT
 						}
 						else
 						{
-							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultAxisBackground) & 4294967295L;  // UDINT
+							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultAxisBackground) & 4294967295L;  // UDINT
 						}  // END_IF
 						if (axisData.VisuSettings.BackgroundType == 0)  // IF
 						{
-							axisData.Offset = (dw | ExpandByteToDword(global.Visufplot.Colors.Transparent, GlobalContext)) & 4294967295L;  // UDINT
+							axisData.Offset = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.Alpha0, GlobalContext)) & 4294967295L;  // UDINT
 						}
 						else
 						{
@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							dw = axisData.Ordinal & 16777215L & 4294967295L;  // UDINT
 						}  // END_IF
-						axisData.Timestamp = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
+						axisData.Timestamp = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 						if (axisData.VisuSettings.BackgroundType == 3)  // IF
 						{
 							// As with the chart background, the axis image is reloaded only when
@@ -573,7 +573,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						{
 							if (axisData.VisuSettings.Levels[j - 1].IsEnabled)  // IF
 							{
-								if (!(axisData.VisuSettings.Levels[j - 1].Color == global.Visufplot.Colors.Unset))  // IF
+								if (!(axisData.VisuSettings.Levels[j - 1].Color == global.Visufplot.ColorPalette.NoColor))  // IF
 								{
 									dw = __ConversionFunctions.DINT_TO_DWORD(axisData.VisuSettings.Levels[j - 1].Color) & 16777215L & 4294967295L;  // UDINT
 								}
@@ -581,7 +581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								{
 									dw = axisData.Ordinal & 16777215L & 4294967295L;  // UDINT
 								}  // END_IF
-								ChartState.Axes[(int)(i)].SubScales[j - 1].Color = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
+								ChartState.Axes[(int)(i)].SubScales[j - 1].Color = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 								ChartState.Axes[(int)(i)].SubScales[j - 1].LineWidth = axisData.VisuSettings.Levels[j - 1].LineWidth;  // INT
 								// Line widths above MaxLineWidth are clamped. Widths below the
 								// limit are copied as they are.
@@ -649,7 +649,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									// not masked to 24 bits before the opaque byte is ORed in.
 									dw = ChartState.Axes[(int)(i)].SubScales[j - 1].Color & 4294967295L;  // UDINT
 								}  // END_IF
-								ChartState.Axes[(int)(i)].SubScales[j - 1].TextColor = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
+								ChartState.Axes[(int)(i)].SubScales[j - 1].TextColor = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 							}  // END_IF
 							j = (short)(j + 1);  // INT
 						}  // END_WHILE
@@ -679,7 +679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					curveData = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @CURVEDATA
 					if (!(curveData == (CurveWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
 					{
-						if (!(curveData.VisuData.Color == global.Visufplot.Colors.Unset))  // IF
+						if (!(curveData.VisuData.Color == global.Visufplot.ColorPalette.NoColor))  // IF
 						{
 							dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.Color) & 16777215L & 4294967295L;  // UDINT
 						}
@@ -697,49 +697,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							}
 							else
 							{
-								dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultForeground) & 4294967295L;  // UDINT
+								dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
 							}  // END_IF
 						}  // END_IF
 						// MinX holds the curve line colour. The fill colour below and the cursor,
 						// line and grid fallbacks read it, so this must be set first.
-						curveData.MinX = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
-						if (!(curveData.VisuData.MarkerColor == global.Visufplot.Colors.Unset))  // IF
+						curveData.MinX = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
+						if (!(curveData.VisuData.MarkerColor == global.Visufplot.ColorPalette.NoColor))  // IF
 						{
 							dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.MarkerColor) & 16777215L & 4294967295L;  // UDINT
 						}
 						else
 						{
-							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultForeground) & 4294967295L;  // UDINT
+							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
 						}  // END_IF
-						curveData.MaxX = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
-						if (!(curveData.VisuData.MarkerFillColor == global.Visufplot.Colors.Unset))  // IF
+						curveData.MaxX = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
+						if (!(curveData.VisuData.MarkerFillColor == global.Visufplot.ColorPalette.NoColor))  // IF
 						{
 							dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.MarkerFillColor) & 16777215L & 4294967295L;  // UDINT
 						}
 						else
 						{
-							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultForeground) & 4294967295L;  // UDINT
+							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
 						}  // END_IF
-						curveData.MinY = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
-						if (!(curveData.VisuData.ValueColor == global.Visufplot.Colors.Unset))  // IF
+						curveData.MinY = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
+						if (!(curveData.VisuData.ValueColor == global.Visufplot.ColorPalette.NoColor))  // IF
 						{
 							dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.ValueColor) & 16777215L & 4294967295L;  // UDINT
 						}
 						else
 						{
-							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultMarker) & 4294967295L;  // UDINT
+							dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultMarker) & 4294967295L;  // UDINT
 						}  // END_IF
-						curveData.MaxY = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
+						curveData.MaxY = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 						if (curveData.VisuData.FillType == 0)  // IF
 						{
 							// Fill type 0 gives the default marker colour with the transparent
 							// byte. For other types, the fill colour, or the line colour if none
 							// is set, is combined with the configured fill transparency.
-							dw = (__ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultMarker) | ExpandByteToDword(global.Visufplot.Colors.Transparent, GlobalContext)) & 4294967295L;  // UDINT
+							dw = (__ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultMarker) | ExpandByteToDword(global.Visufplot.ColorPalette.Alpha0, GlobalContext)) & 4294967295L;  // UDINT
 						}
 						else
 						{
-							if (!(curveData.VisuData.FillColor == global.Visufplot.Colors.Unset))  // IF
+							if (!(curveData.VisuData.FillColor == global.Visufplot.ColorPalette.NoColor))  // IF
 							{
 								dw = __ConversionFunctions.DINT_TO_DWORD(curveData.VisuData.FillColor) & 16777215L & 4294967295L;  // UDINT
 							}
@@ -766,11 +766,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}  // END_IF
 					i = (short)(i + 1);  // INT
 				}  // END_WHILE
-				dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultForeground) & 4294967295L;  // UDINT
+				dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
 				// Cursor colour fallback works in this order: the explicit colour first. For
 				// cursor types 1 and 2 only, the line colour of the curve named by FocusName comes
 				// next. Otherwise the default foreground is used.
-				if (!(AxisConfig.CursorColorMain == global.Visufplot.Colors.Unset))  // IF
+				if (!(AxisConfig.CursorColorMain == global.Visufplot.ColorPalette.NoColor))  // IF
 				{
 					dw = __ConversionFunctions.DINT_TO_DWORD(AxisConfig.CursorColorMain) & 16777215L & 4294967295L;  // UDINT
 				}
@@ -791,9 +791,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}  // END_IF
 					}  // END_IF
 				}  // END_IF
-				MinValueY = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
-				dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultForeground) & 4294967295L;  // UDINT
-				if (!(AxisConfig.CursorColorSecondary == global.Visufplot.Colors.Unset))  // IF
+				MinValueY = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
+				dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
+				if (!(AxisConfig.CursorColorSecondary == global.Visufplot.ColorPalette.NoColor))  // IF
 				{
 					dw = __ConversionFunctions.DINT_TO_DWORD(AxisConfig.CursorColorSecondary) & 16777215L & 4294967295L;  // UDINT
 				}
@@ -812,8 +812,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}  // END_IF
 					}  // END_IF
 				}  // END_IF
-				MaxValueY = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
-				if (!(AxisConfig.LineColor == global.Visufplot.Colors.Unset))  // IF
+				MaxValueY = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
+				if (!(AxisConfig.LineColor == global.Visufplot.ColorPalette.NoColor))  // IF
 				{
 					dw = __ConversionFunctions.DINT_TO_DWORD(AxisConfig.LineColor) & 16777215L & 4294967295L;  // UDINT
 				}
@@ -832,16 +832,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}
 					else
 					{
-						dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultForeground) & 4294967295L;  // UDINT
+						dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
 					}  // END_IF
 				}  // END_IF
-				LineStyle = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
+				LineStyle = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 				if (AxisConfig.LineWidth > global.Visuelemxychart.Limits.MaxLineWidth)  // IF
 				{
 					AxisConfig.LineWidth = global.Visuelemxychart.Limits.MaxLineWidth;  // INT
 				}  // END_IF
-				dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.Colors.DefaultForeground) & 4294967295L;  // UDINT
-				if (!(AxisConfig.GridColor == global.Visufplot.Colors.Unset))  // IF
+				dw = __ConversionFunctions.DINT_TO_DWORD(global.Visufplot.ColorPalette.DefaultForeground) & 4294967295L;  // UDINT
+				if (!(AxisConfig.GridColor == global.Visufplot.ColorPalette.NoColor))  // IF
 				{
 					dw = __ConversionFunctions.DINT_TO_DWORD(AxisConfig.GridColor) & 16777215L & 4294967295L;  // UDINT
 				}
@@ -856,7 +856,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						curveData = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @CURVEDATA
 						if (!(curveData == (CurveWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
 						{
-							if (!(curveData.VisuData.Color == global.Visufplot.Colors.Unset))  // IF
+							if (!(curveData.VisuData.Color == global.Visufplot.ColorPalette.NoColor))  // IF
 							{
 								dw = curveData.MinX & 16777215L & 4294967295L;  // UDINT
 							}
@@ -875,7 +875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						}  // END_IF
 					}  // END_IF
 				}  // END_IF
-				LineColor = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
+				LineColor = (dw | ExpandByteToDword(global.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;  // UDINT
 				if (!((object)style == global.Visuelembase.Defaults.NullPointer))  // IF
 				{
 					// A title mode of 0 hides the title and sets its font size to 0. Any other
