@@ -147,7 +147,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
         var selectedDate = new systimertc.Gth(GlobalContext);
         var stateApplied = false;
         var previousState = new visuelembase.Dna(GlobalContext);
-        if ((ugv.usz  /* Flags */ & globals.Visuelemsdatetime.Uyc.uyd/* Visible */) != 0)
+        if ((ugv.usz  /* Flags */ & globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */) != 0)
         {
             // When the trigger state is applied here, every exit from the visible branch,
             // including the early return on Capture, restores previousState so the imposed state
@@ -208,12 +208,12 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                         {
                             if (utf.utq /* wdm */.ujx(GlobalContext))
                             {
-                                if ((ugv.usz & globals.Visuelemsdatetime.Uyc.uyd/* Visible */) != 0)
+                                if ((ugv.usz & globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */) != 0)
                                 {
                                     // XOR on a bit already tested as set always clears it; without
                                     // the test the toggle would set Visible again on a closed
                                     // picker.
-                                    ugv.usz ^= globals.Visuelemsdatetime.Uyc.uyd/* Visible */;
+                                    ugv.usz ^= globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */;
                                 }
                                 // The hit index is always reset to one below uKindOfOption, here
                                 // and on the other two close paths, so any code reading iHit after
@@ -246,9 +246,9 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                         {
                             if (utf.utq /* wdm */.ujx(GlobalContext))
                             {
-                                if ((ugv.usz & globals.Visuelemsdatetime.Uyc.uyd/* Visible */) != 0)
+                                if ((ugv.usz & globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */) != 0)
                                 {
-                                    ugv.usz ^= globals.Visuelemsdatetime.Uyc.uyd/* Visible */;
+                                    ugv.usz ^= globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */;
                                 }
                                 if (utt  /* bUseWDMScrolling */)
                                 {
@@ -266,9 +266,9 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                     // unhandled.
                     if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                     {
-                        if ((ugv.usz & globals.Visuelemsdatetime.Uyc.uyd/* Visible */) != 0)
+                        if ((ugv.usz & globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */) != 0)
                         {
-                            ugv.usz ^= globals.Visuelemsdatetime.Uyc.uyd/* Visible */;
+                            ugv.usz ^= globals.Visuelemsdatetime.DateTimeMasks.Bit1/* Visible */;
                         }
                         if (utt  /* bUseWDMScrolling */)
                         {

@@ -87,8 +87,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // The first key after a cell is selected turns the Editing flag on and empties the
             // cell text. Typing therefore replaces the shown value instead of adding to it. The &
             // 255 keeps Index within one byte.
-            if (((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) == 0)) {
-                State.Index = ((short)(((State.Index ^ __globalContext.Visuelemsdatetime.EditFlags.Editing) & 255)));
+            if (((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)) {
+                State.Index = ((short)(((State.Index ^ __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) & 255)));
                 Cells[State.SelectedItem].Text.__MOVE(__GlobalContext.EmptyText);
             }
             // These four key codes end the edit. The Editing flag is cleared, the typed text is
@@ -96,8 +96,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (((keyCode == 13L) 
                         | ((keyCode == 37L) 
                         | ((keyCode == 39L) | (keyCode == 9L))))) {
-                if (((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) != 0)) {
-                    State.Index = ((short)(((State.Index ^ __globalContext.Visuelemsdatetime.EditFlags.Editing) & 255)));
+                if (((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)) {
+                    State.Index = ((short)(((State.Index ^ __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) & 255)));
                 }
                 // The parsed value is masked to 16 bits before formatting. For example, a result
                 // of 70000 would be formatted as 4464.
@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // date (DayOfWeek 1, Month 1). It takes the first of CurrentIndex, Bottom, DotPosition
             // and FirstPosition that is not -1. If all are -1, cell 0 is used.
             if (HasSegmentMarks) {
-                if (((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) == 0)) {
+                if (((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)) {
                     strTmp = segmentText.value;
                     timeValues.DayOfWeek = 1;
                     timeValues.Month = 1;
@@ -273,7 +273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // While editing, the raw typed text of every editable cell (Length == 1) is hashed. A
             // keystroke therefore changes the counter before the value is parsed. Here textLength
             // * 2 counts two bytes per character.
-            if (((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) != 0)) {
+            if (((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)) {
                 // When a dropdown is present, the last column is the dropdown button, not a text
                 // cell, so it is left out of the scan. This same rule is used in AssignSeparators,
                 // HitTest and HandleNavigation.
@@ -576,7 +576,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             // commit key, before the selection moves. This keeps a half-typed
                             // value from being lost.
                             if (((cell != State.SelectedItem) 
-                                        & ((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) != 0))) {
+                                        & ((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) != 0))) {
                                 HandleKeyInput(13, 0, GlobalContext);
                             }
                             State.SelectedItem = cell;
@@ -649,7 +649,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             } else {
                 // A click outside the element commits any edit that is running before the element
                 // is deactivated.
-                if (((State.Index & __globalContext.Visuelemsdatetime.EditFlags.Editing) != 0)) {
+                if (((State.Index & __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)) {
                     HandleKeyInput(13, 0, GlobalContext);
                 }
                 SetActive2(false, GlobalContext);

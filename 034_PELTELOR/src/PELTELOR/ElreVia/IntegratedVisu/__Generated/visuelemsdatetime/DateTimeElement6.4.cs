@@ -155,8 +155,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// The zlv bit marks the state as already initialised; it is set by XOR only while it
 			// is clear, so repeated calls keep an existing selection.
 			if (ClientHandle != -1) { 
-				if ((State.Index & __global.Visuelemsdatetime.Zlt.zlv) == 0) { 
-					State.Index = (short) ((State.Index ^ __global.Visuelemsdatetime.Zlt.zlv) & 0xFF);
+				if ((State.Index & __global.Visuelemsdatetime.DateTimeMasks.Bit2) == 0) { 
+					State.Index = (short) ((State.Index ^ __global.Visuelemsdatetime.DateTimeMasks.Bit2) & 0xFF);
 					State.SelectedItem = -1;
 					State.IsReadOnly = false;
 					State.Style = 0;
@@ -236,9 +236,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// Opening sets the zlu bit and closing clears it; IsDropdownOpen reads the same bit,
 			// and other bits of Index are kept.
 			if (open) { 
-				State.Index = (short) ((State.Index | __global.Visuelemsdatetime.Zlt.zlu) & 0xFF);
+				State.Index = (short) ((State.Index | __global.Visuelemsdatetime.DateTimeMasks.Bit1) & 0xFF);
 			} else { 
-				State.Index = (short) ((State.Index & ~__global.Visuelemsdatetime.Zlt.zlu) & 0xFF);
+				State.Index = (short) ((State.Index & ~__global.Visuelemsdatetime.DateTimeMasks.Bit1) & 0xFF);
 			}
 			return result;
 		}
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		{
 			__GlobalContext __global = (__GlobalContext) GlobalContext;
 
-			return (State.Index & __global.Visuelemsdatetime.Zlt.zlu) != 0;
+			return (State.Index & __global.Visuelemsdatetime.DateTimeMasks.Bit1) != 0;
 		}
 
 		public virtual ControlState CreateBoundingRect(IGlobalContext GlobalContext)

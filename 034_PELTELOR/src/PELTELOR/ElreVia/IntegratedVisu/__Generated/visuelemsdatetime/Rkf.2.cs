@@ -844,16 +844,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// bit is set (XOR sets it because it is known to be clear, and the 255 mask keeps the
 			// low byte) and the field text is replaced with __lit3. A new entry therefore starts
 			// from that text and does not extend the old one.
-			if((Convert.ToBoolean(rag.rlc & __globalcontext.Visuelemsdatetime.Rrf.rre) == false)) {
-				rag.rlc = (System.Int16) ((rag.rlc ^ __globalcontext.Visuelemsdatetime.Rrf.rre) & (System.Int16) (System.Int32) 255);
+			if((Convert.ToBoolean(rag.rlc & __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit0) == false)) {
+				rag.rlc = (System.Int16) ((rag.rlc ^ __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit0) & (System.Int16) (System.Int32) 255);
 				rkt[rag.rlg].rnt.__MOVE(__GlobalContext.EmptyText);
 			}
 			if((((((acw == 13) || (acw == 37)) || (acw == 39)) || (acw == 9)))) {
 				// The key was received while editing, so its flag bit is set here and XOR clears
 				// it. The mask keeps the low byte, so with rlc = 0x05 and rre = 0x04 the result is
 				// 0x01.
-				if((Convert.ToBoolean(rag.rlc & __globalcontext.Visuelemsdatetime.Rrf.rre) == true)) {
-					rag.rlc = (System.Int16) ((rag.rlc ^ __globalcontext.Visuelemsdatetime.Rrf.rre) & (System.Int16) (System.Int32) 255);
+				if((Convert.ToBoolean(rag.rlc & __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit0) == true)) {
+					rag.rlc = (System.Int16) ((rag.rlc ^ __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit0) & (System.Int16) (System.Int32) 255);
 				}
 				// Enter (13), left arrow (37), right arrow (39) and Tab (9) confirm the field.
 				// rot's result is cut to its low 16 bits before rpz stores it, so 0x12345 becomes

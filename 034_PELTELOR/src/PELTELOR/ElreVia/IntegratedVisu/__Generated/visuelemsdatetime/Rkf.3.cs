@@ -28,7 +28,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Every step masks with 4294967295 to keep the running checksum in the unsigned 32-bit
             // range, so 4294967301 becomes 5. This first term adds 1 while Rrf.rrg is set in
             // rag.rlc and 0 otherwise, so toggling that bit alone changes the sum.
-            checksum = __glob.Visuelembase.VisuFctAddChecksum(base.GetUpdateCounter(GlobalContext),__ConversionFunctions.BOOL_TO_UDINT(((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0) ), GlobalContext) & 4294967295L;
+            checksum = __glob.Visuelembase.VisuFctAddChecksum(base.GetUpdateCounter(GlobalContext),__ConversionFunctions.BOOL_TO_UDINT(((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) ), GlobalContext) & 4294967295L;
             checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,this.rag.rld.bpb, GlobalContext) & 4294967295L;
             checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,this.rag.rld.bpc, GlobalContext) & 4294967295L;
             checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,this.rag.rld.bpd, GlobalContext) & 4294967295L;
@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             if (this.rng)
             {
-                if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rre) == 0)
+                if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)
                 {
                     textBuffer = cellText.value;
                     // sampleTime is a fresh Fqn with only bpk and bpc set to 1, not rag.rld. This
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     checksum = __glob.Visuelembase.VisuFctAddChecksum(checksum,partChecksum, GlobalContext) & 4294967295L;
                 }
             }
-            if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rre) != 0)
+            if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)
             {
                 if (this.rki.hwe.baq)
                 {
@@ -237,7 +237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     handled = false;
                     // While both baq and Rrf.rrg are set, an event whose ux.afq is rlk.rlv is
                     // handed to it first.
-                    if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) == 0) )
+                    if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) == 0) )
                     {
                         popupElement = rlk.rlv;
                         if (ux.afq == popupElement)
@@ -250,13 +250,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 this.rag.rlg = (short)(this.rkv - 1);
                                 arrowSelected = true;
-                                if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
+                                if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
                                 {
                                     // The XOR is guarded by a test of the same bit, so it can only
                                     // clear Rrf.rrg. The & 255 keeps rlc to its low 8 bits. Every
                                     // guarded toggle of rrg, rrh and rre below follows this
                                     // pattern.
-                                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
+                                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                                 }
                                 this.rly = false;
                                 status = __glob.Visuelembase.Cv.abd & 4294967295L;
@@ -282,9 +282,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 this.rag.rlg = 0;
                             }
-                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) == 0) )
+                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) == 0) )
                             {
-                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
+                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                             }
                             if (this.rag.rlg == -1)
                             {
@@ -343,9 +343,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 this.rag.rlg = (short)(this.rkv - 1);
                             }
-                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) == 0) )
+                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) == 0) )
                             {
-                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
+                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                             }
                             if (this.rag.rlg == 0)
                             {
@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             // While Rrf.rrg is set, ux.afp[adc] is cleared to -1 and the event
                             // goes to rlk.rlv. An aay from it becomes abd and drops the element
                             // focus. The result is returned without drawing the frame.
-                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) == 0) )
+                            if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) == 0) )
                             {
                                 ux.afp[adc] =  -1;
                                 status = rlk.rlv.ads(qo,ux,uy,acf,acg,ada,adb,adc, GlobalContext) & 4294967295L;
@@ -488,9 +488,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         if (this.rkt[index].rnu == 1)
                         {
                             this.rag.rlg = index;
-                            if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
+                            if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
                             {
-                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
+                                this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                             }
                             // When rqt is false, the cell text and its format code go to eai.
                             // Otherwise rpv(true) runs unless rqk already returns true.
@@ -521,8 +521,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         // This XOR is not guarded, so each hit on the arrow toggles Rrf.rrg
                         // between open and closed.
-                        this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
-                        if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
+                        this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
+                        if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
                         {
                             // The bounds of rlk.rlv are set from rpj and updated only when rno is
                             // 0.
@@ -565,15 +565,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Pointer is outside amg. With Rrf.rre set, rob(13, 0) runs before focus is
                 // dropped and Rrf.rrg is cleared.
-                if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rre) != 0)
+                if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)
                 {
                     this.rob(13, 0, GlobalContext);
                 }
                 this.rpv(false, GlobalContext);
                 this.rag.rlg = -1;
-                if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
+                if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
                 {
-                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
+                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                 }
             }
             return result;
@@ -646,7 +646,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             triangle.fl = 3;
             triangle.ahv = points;
             this.Data.GlobalData.ChartMath.su(triangle, GlobalContext);
-            if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) != 0)
+            if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
             {
                 colors.SecondaryColor = this.rki.hwe.qzc & 4294967295L;
                 colors.PrimaryColor = this.rki.hwe.qzc & 4294967295L;
@@ -786,9 +786,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // already set and keep rag.rlg.
             if (this.rbd != -1)
             {
-                if ((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrh) == 0)
+                if ((this.rag.rlc & __glob.Visuelemsdatetime.DateTimeMasks.Bit2) == 0)
                 {
-                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrh) & 255);
+                    this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.DateTimeMasks.Bit2) & 255);
                     this.rag.rlg = -1;
                 }
             }

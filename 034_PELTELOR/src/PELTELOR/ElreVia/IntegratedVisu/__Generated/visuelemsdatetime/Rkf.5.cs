@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn dateTime = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn(GlobalContext);
 			bool clipPushed = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cwp previousClip = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cwp(GlobalContext);
-			if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) != 0)
+			if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
 			{
 				{
 					clipPushed = rag.jvx.cyh(GlobalContext);
@@ -85,14 +85,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 												if (rlk.rlv.rcu(GlobalContext)) 
 												{
 													{
-														if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) != 0)
+														if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
 														{
 															{
 																// XOR clears the flag only because the line above
 																// tested it set; without that test the same XOR
 																// would switch the flag back on. The mask to 255
 																// keeps the stored flags within the low byte.
-																rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) & 255);
+																rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
 															}
 														}
 														// rlg is set to rkv minus 1, and rqc treats rlg as
@@ -128,13 +128,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 												if (rlk.rlv.rcu(GlobalContext)) 
 												{
 													{
-														if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) != 0)
+														if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
 														{
 															{
 																// XOR clears the flag only because the line above
 																// tested it set; the result is masked to the low
 																// byte.
-																rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) & 255);
+																rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
 															}
 														}
 														if (rly)
@@ -160,13 +160,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 								if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 								{
 									{
-										if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) != 0)
+										if ((rag.rlc & PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
 										{
 											{
 												// XOR is a toggle, so the preceding set-bit test is
 												// what makes it a clear. Dropping the test would
 												// re-arm the flag on a click outside the popup.
-												rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.Rrf.rrg) & 255);
+												rag.rlc = (short)((short)(rag.rlc ^ PELTELOR_OPER.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
 											}
 										}
 										if (rly)

@@ -1294,10 +1294,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // The uyb bit in usz marks that the field's text was reset for the current entry. When
             // the bit is clear, the text is reset first, so the first key typed starts a new value
             // instead of adding to the old one.
-            if (((ugv.usz & __globals.Visuelemsdatetime.Uyc.uyb) == 0))
+            if (((ugv.usz & __globals.Visuelemsdatetime.DateTimeMasks.Bit0) == 0))
             {
                 // XOR on a clear bit sets it. The mask keeps usz within 0..255.
-                ugv.usz = ((short)((short)(ugv.usz ^ __globals.Visuelemsdatetime.Uyc.uyb) & 255));
+                ugv.usz = ((short)((short)(ugv.usz ^ __globals.Visuelemsdatetime.DateTimeMasks.Bit0) & 255));
                 urk[(int)ugv.utd].uuo.__MOVE(__GlobalContext.__lit0);
             }
             // These four codes are never written into the text. They clear the entry bit, pass the
@@ -1306,9 +1306,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // The block above always leaves the bit set by this point, so this clears it. The
                 // next key handled will reset the text again.
-                if (((ugv.usz & __globals.Visuelemsdatetime.Uyc.uyb) != 0))
+                if (((ugv.usz & __globals.Visuelemsdatetime.DateTimeMasks.Bit0) != 0))
                 {
-                    ugv.usz = ((short)((short)(ugv.usz ^ __globals.Visuelemsdatetime.Uyc.uyb) & 255));
+                    ugv.usz = ((short)((short)(ugv.usz ^ __globals.Visuelemsdatetime.DateTimeMasks.Bit0) & 255));
                 }
                 // Only the low 16 bits are kept, e.g. 0x12345 gives 0x2345.
                 uto = (this.uvn(ugv.utd, GlobalContext) & 65535);

@@ -87,7 +87,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		// Every sum is masked with 4294967295L (0xFFFFFFFF) to stay in UDINT range; for example,
 		// 4294967301 becomes 5. The uyd bit adds 1 when set and 0 when clear, so its state takes
 		// part in the checksum.
-		i = GF.Visuelembase.VisuFctAddChecksum( base.GetUpdateCounter( GlobalContext ), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT( ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) ), GlobalContext ) & 4294967295L;
+		i = GF.Visuelembase.VisuFctAddChecksum( base.GetUpdateCounter( GlobalContext ), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT( ! ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) == 0 ) ), GlobalContext ) & 4294967295L;
 		i = GF.Visuelembase.VisuFctAddChecksum( i, ugv.uta.bpb, GlobalContext ) & 4294967295L;
 		i = GF.Visuelembase.VisuFctAddChecksum( i, ugv.uta.bpc, GlobalContext ) & 4294967295L;
 		i = GF.Visuelembase.VisuFctAddChecksum( i, ugv.uta.bpd, GlobalContext ) & 4294967295L;
@@ -113,7 +113,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		}
 		if ( uub )
 		{
-			if ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyb ) == 0 )
+			if ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit0 ) == 0 )
 			{
 				j = k.value;
 				l.bpk = 1;
@@ -154,7 +154,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				i = GF.Visuelembase.VisuFctAddChecksum( i, m, GlobalContext ) & 4294967295L;
 			}
 		}
-		if ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyb ) != 0 )
+		if ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit0 ) != 0 )
 		{
 			// With baq set, slot uss-1 is not a text field: ads registers utr instead of
 			// url[uss-1] when focus moves there. Loops over urk therefore stop at uss-2.
@@ -321,7 +321,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				// event goes to utq first. An aaz result from utq moves focus to slot uss-1,
 				// clears uyd and sets q so the key handling below is skipped. Any other result is
 				// returned directly, with utd reset to -1.
-				if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) )
+				if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) == 0 ) )
 				{
 					l = utf.utq;
 					if ( ux.afq == (object) l )
@@ -331,9 +331,9 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 						{
 							ugv.utd = ( short ) ( uss - 1 );
 							o = true;
-							if ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) != 0 )
+							if ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) != 0 )
 							{
-								ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.Uyc.uyd ) & 255);
+								ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) & 255);
 							}
 							utt = false;
 							m = GF.Visuelembase.Cv.abd & 4294967295L;
@@ -357,9 +357,9 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 						{
 							ugv.utd = 0;
 						}
-						if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) )
+						if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) == 0 ) )
 						{
-							ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.Uyc.uyd ) & 255);
+							ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) & 255);
 						}
 						if ( ugv.utd == -1 )
 						{
@@ -420,9 +420,9 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 							{
 								ugv.utd = ( short ) ( uss - 1 );
 							}
-							if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) )
+							if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) == 0 ) )
 							{
-								ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.Uyc.uyd ) & 255);
+								ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) & 255);
 							}
 							// Moving backward from slot 0 leaves the element in the same way.
 							if ( ugv.utd == 0 )
@@ -448,7 +448,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 						{
 							if ( acf == GF.Visuelembase.Cv.aat || acf == GF.Visuelembase.Cv.aar )
 							{
-								if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) )
+								if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit1 ) == 0 ) )
 								{
 									// afp at this depth is set to -1 before the event goes to utq.
 									// An aay result from utq becomes abd, and this element drops
@@ -702,9 +702,9 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		// ads makes XOR clear uyd. The & 255 keeps usz within one byte.
 		if (  ! ( uhu == -1 ) )
 		{
-			if ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uye ) == 0 )
+			if ( ( ugv.usz & GF.Visuelemsdatetime.DateTimeMasks.Bit2 ) == 0 )
 			{
-				ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.Uyc.uye ) & 255);
+				ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.DateTimeMasks.Bit2 ) & 255);
 				ugv.utd = -1;
 			}
 		}

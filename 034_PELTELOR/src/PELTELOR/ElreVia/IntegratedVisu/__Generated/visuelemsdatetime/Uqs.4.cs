@@ -305,7 +305,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // While the popup flag uyd is set and no field is selected, the element is not
                 // drawn now. Its rectangle, colors and format go to utt, utu, utv and utw, and aqv
                 // draws them on top of the popup. The & operators evaluate every term.
-                if (((this.uqz.juf.baq & ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0)) & (this.ugv.utd == -1)))
+                if (((this.uqz.juf.baq & ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)) & (this.ugv.utd == -1)))
                 {
                     this.utt = true;
                     this.utu = (ChildSlots)(drawRect).__getDeepCopy(GlobalContext);
@@ -576,10 +576,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             if (this.urk[field].uup == 1)
                             {
                                 this.ugv.utd = field;
-                                if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0) {
+                                if ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) {
                                     // XOR after the check clears only uyd, and & 255 keeps the
                                     // flags within one byte.
-                                    this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.Uyc.uyd) & 255)));
+                                    this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.DateTimeMasks.Bit1) & 255)));
                                 }
                                 // With uxp false, text input starts through frb. With uxp true,
                                 // uwq(true) runs only when uxf returns false.
@@ -610,8 +610,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     if (this.uqz.juf.baq == true) {
                         if (g.Visuelembase.Cl(point, this.utr, GlobalContext)) {
                             // A click on utr toggles the popup flag.
-                            this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.Uyc.uyd) & 255)));
-                            if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0) {
+                            this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.DateTimeMasks.Bit1) & 255)));
+                            if ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) {
                                 // With uuj 0, the popup is placed again at uwh before each
                                 // opening.
                                 if (this.uuj == 0) {
@@ -648,13 +648,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 else {
                     // A click outside the element first calls uuv(13, 0) if uyb is set. It then
                     // calls uwq(false), clears the selection and closes the popup.
-                    if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyb) != 0) {
+                    if ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit0) != 0) {
                         this.uuv(13, 0, GlobalContext);
                     }
                     this.uwq(false, GlobalContext);
                     this.ugv.utd = -1;
-                    if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0) {
-                        this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.Uyc.uyd) & 255)));
+                    if ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) {
+                        this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.DateTimeMasks.Bit1) & 255)));
                     }
                 }
             }
@@ -673,7 +673,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Dna savedClip = new Dna(GlobalContext);
             VisuRectangle clip = new VisuRectangle(GlobalContext);
             {
-                if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0) {
+                if ((this.ugv.usz & g.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) {
                     // mcq is applied only if it holds a clip. The active clip is saved only when
                     // there is one; otherwise savedClip stays a new Dna, and that is what gets
                     // restored.

@@ -144,7 +144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             }
             else
             {
-                colors = uxv((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) != 0, GlobalContext);
+                colors = uxv((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit1) != 0, GlobalContext);
             }
             drawState = (Int16)1;
             if (!context.Visuelembase.Commands.IsRunning)
@@ -165,9 +165,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Bit uyg of usz marks that the draw state has been worked out; bit uyh stores the
                 // result, so later calls reuse it instead of checking utf again.
-                if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyg) == 0)
+                if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit4) == 0)
                 {
-                    ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyg) & 255);
+                    ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.DateTimeMasks.Bit4) & 255);
                     if (utf.utm == 1)
                     {
                         if (utf.lmc.uti == 0)
@@ -181,12 +181,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     if (drawState == (Int16)0)
                     {
-                        ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyh) & 255);
+                        ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.DateTimeMasks.Bit5) & 255);
                     }
                 }
                 else
                 {
-                    if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyh) == 0)
+                    if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit5) == 0)
                     {
                         drawState = (Int16)1;
                     }
@@ -231,9 +231,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     {
                         // Clearing uyd is done only once; if the flag is already clear the redraw
                         // is skipped but the request still counts as handled.
-                        if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) != 0)
+                        if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
                         {
-                            ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.Uyc.uyd) & 255);
+                            ugv.usz = (Int16)((ugv.usz ^ context.Visuelemsdatetime.DateTimeMasks.Bit1) & 255);
                             if (Data.GlobalData.bcb == self)
                             {
                                 context.Visuelembase.Commands.aqh.bbn(Data, GlobalContext);
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 if ((uwr(GlobalContext) | uxf(GlobalContext)) & (((VisuEvent)inputEvent).Flags == (Int64)Keys.Left | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Right | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Tab))
                                 {
-                                    if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyb) != 0)
+                                    if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)
                                     {
                                         handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).afg, GlobalContext);
                                     }
@@ -386,13 +386,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         {
                             // Without uyb, Enter and navigation keys are not taken; uwo is called
                             // and the event is passed on unhandled.
-                            if (((VisuEvent)inputEvent).Flags == (Int64)Keys.Enter & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
+                            if (((VisuEvent)inputEvent).Flags == (Int64)Keys.Enter & (ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)
                             {
                                 handled = false;
                                 uwo(GlobalContext);
                                 return handled;
                             }
-                            if ((((VisuEvent)inputEvent).Flags == (Int64)Keys.Left | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Right | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Tab) & (ugv.usz & context.Visuelemsdatetime.Uyc.uyb) == 0)
+                            if ((((VisuEvent)inputEvent).Flags == (Int64)Keys.Left | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Right | ((VisuEvent)inputEvent).Flags == (Int64)Keys.Tab) & (ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)
                             {
                                 handled = false;
                                 uwo(GlobalContext);
@@ -412,7 +412,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         {
                             if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akh)
                             {
-                                if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyd) == 0)
+                                if ((ugv.usz & context.Visuelemsdatetime.DateTimeMasks.Bit1) == 0)
                                 {
                                     if (Data.GlobalData.bcb == self)
                                     {

@@ -98,8 +98,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     // The uyf bit makes this an initial read that runs only while the bit is
                     // clear. XOR sets the bit, and & 255 keeps usz within one byte.
-                    if (__globalContext.Visuelembase.Commands.IsRunning  & ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyf) == 0) ) {
-                        ugv.usz = (short)((short)((ugv.usz ^  __globalContext.Visuelemsdatetime.Uyc.uyf))  & 255);
+                    if (__globalContext.Visuelembase.Commands.IsRunning  & ((ugv.usz &  __globalContext.Visuelemsdatetime.DateTimeMasks.Bit3) == 0) ) {
+                        ugv.usz = (short)((short)((ugv.usz ^  __globalContext.Visuelemsdatetime.DateTimeMasks.Bit3))  & 255);
                         if (((object)jag != __globalContext.Visuelembase.Constants2.NullObject)  & usw) {
                             // The stamp is kept as an unsigned 32-bit value. Zero means no value,
                             // and timeValue is then not read from jag.
@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     if (__globalContext.Visuelembase.Commands.IsRunning) {
                         if (nlk(GlobalContext)) {
-                            if ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyb) != 0) {
+                            if ((ugv.usz &  __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) != 0) {
                                 uuv(13, (long)0, GlobalContext);
                             }
                             // -1 marks no pending edit target, which disables the apply step
@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         if ((uiy == 0)) {
                             uiy = (int)(__Predefined.__ConversionFunctions.INT_TO_UINT(uxb(GlobalContext)) & 65535);
                         }
-                        if ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyd) != 0) {
+                        if ((ugv.usz &  __globalContext.Visuelemsdatetime.DateTimeMasks.Bit1) != 0) {
                             // The ugv.mcq selector is installed on the renderer only while uwh
                             // runs, then the previous one is restored. If the renderer had none
                             // active, the newly constructed savedSelector is what gets restored.
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         // Change polling is skipped while uyb is set. The stored parts are
                         // converted back to a stamp: types 32, 7 and 19 use uyu with the type, and
                         // the others use uqe with uiy. jag is reread only if that stamp differs.
-                        if ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyb) == 0) {
+                        if ((ugv.usz &  __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) == 0) {
                             if (((object)jag != __globalContext.Visuelembase.Constants2.NullObject)  & usw) {
                                 currentStamp = (long)(jag.bvw(GlobalContext) & (long)4294967295L /*UDINT_2_ULINT_STDOP*/);
                                 if (((currentStamp != (long)0)  & (uja != currentStamp) )) {
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         IsEnabled = !gxr.ue;
                     }
                     if (uub  & __globalContext.Visuelembase.Commands.IsRunning) {
-                        if ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyb) == 0) {
+                        if ((ugv.usz &  __globalContext.Visuelemsdatetime.DateTimeMasks.Bit0) == 0) {
                             SystemTimeExt.bpd = 1;
                             SystemTimeExt.bpc = 10;
                             SystemTimeExt.bpk = 2;

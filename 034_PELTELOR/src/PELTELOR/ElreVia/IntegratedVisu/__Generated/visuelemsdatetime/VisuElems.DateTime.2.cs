@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__globalcontext.Visuelembase.Bi(frameArea,adf,adf,adf,adf,GlobalContext);
 			// Under these conditions the frame is not drawn here. It is stored in rlz, rma and rmb
 			// for aqv to draw after the popup.
-			if (rki.hwe.baq  & (rag.rlc  & __globalcontext.Visuelemsdatetime.Rrf.rrg) != 0  & rag.rlg == (short)(-1))
+			if (rki.hwe.baq  & (rag.rlc  & __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit1) != 0  & rag.rlg == (short)(-1))
 			{
 				rly = true;
 				rlz = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frameArea.__getDeepCopy(GlobalContext);
@@ -445,7 +445,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			// aqv paints the popup only while the rrg bit of rlc is set. Any clip switched via ss
 			// is restored afterward.
-			if ((rag.rlc  & __globalcontext.Visuelemsdatetime.Rrf.rrg) != 0)
+			if ((rag.rlc  & __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)
 			{
 					clipChanged = rag.jvx.cyh(GlobalContext);
 					if (clipChanged)
@@ -569,9 +569,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// toggled on every automatic placement. Both are kept to 8 bits.
 				if (tableFrame.Y < Position.Y)
 				{
-					rag.rlc = (short)((short)(rag.rlc  ^ __globalcontext.Visuelemsdatetime.Rrf.rrk) & 255);
+					rag.rlc = (short)((short)(rag.rlc  ^ __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit5) & 255);
 				}//END_IF
-				rag.rlc = (short)((short)(rag.rlc  ^ __globalcontext.Visuelemsdatetime.Rrf.rrj) & 255);
+				rag.rlc = (short)((short)(rag.rlc  ^ __globalcontext.Visuelemsdatetime.DateTimeMasks.Bit4) & 255);
 			}//END_IF
 			else 
 			{

@@ -16,7 +16,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 colors = this.rqz(false, GlobalContext);
             }
             else {
-                colors = this.rqz(!((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rrg) == 0), GlobalContext);
+                colors = this.rqz(!((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit1) == 0), GlobalContext);
             }
             state = 1;
             if (!_Global.Visuelembase.Commands.IsRunning) {
@@ -34,8 +34,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // and rrk bits of rlc. Later passes read the state back from rrk. The XOR sets rrj
                 // because this branch runs only while that bit is clear. The & 255 keeps rlc to
                 // its low byte, so these flags must lie below bit 8.
-                if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rrj) == 0)) {
-                    this.rag.rlc = ((short)(((short)((this.rag.rlc ^ _Global.Visuelemsdatetime.Rrf.rrj)) & ((short)(255)))));
+                if (((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit4) == 0)) {
+                    this.rag.rlc = ((short)(((short)((this.rag.rlc ^ _Global.Visuelemsdatetime.DateTimeMasks.Bit4)) & ((short)(255)))));
                     if ((this.rlk.rlr == 1)) {
                         if ((this.rlk.jfe.rln == 0)) {
                             state = 0;
@@ -45,11 +45,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                     }
                     if ((state == 0)) {
-                        this.rag.rlc = ((short)(((short)((this.rag.rlc ^ _Global.Visuelemsdatetime.Rrf.rrk)) & ((short)(255)))));
+                        this.rag.rlc = ((short)(((short)((this.rag.rlc ^ _Global.Visuelemsdatetime.DateTimeMasks.Bit5)) & ((short)(255)))));
                     }
                 }
                 else {
-                    if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rrk) == 0)) {
+                    if (((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit5) == 0)) {
                         state = 1;
                     }
                     else {
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                             && ((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 37) 
                                                     || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 39)) 
                                                     || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 9))))) {
-                                    if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) != 0)) {
+                                    if (((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)) {
                                         RETVAL0 = this.rob(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).afg, GlobalContext);
                                     }
                                 }
@@ -158,11 +158,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             // With rre clear, codes 13, 37, 39 and 9 end in rpt and report not
                             // handled. Any other code calls rpv(true) first, then rob.
                             if (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 13) 
-                                        && ((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) == 0)) 
+                                        && ((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)) 
                                         || (((((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 37) 
                                                 || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 39)) 
                                                 || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Flags == 9)) 
-                                                && ((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) == 0)))))) {
+                                                && ((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)))))) {
                                 RETVAL0 = false;
                                 this.rpt(GlobalContext);
                                 return RETVAL0;
@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                         else {
                             if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Source == _Global.Cmpvisuhandler.EventKind.akh)) {
-                                if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rrg) == 0)) {
+                                if (((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit1) == 0)) {
                                     // bbn runs only when rrg is clear and this element is the one
                                     // held in agg.bcb.
                                     if (((object)this.Data.GlobalData.bcb == (object)self)) {
@@ -591,8 +591,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             // Runs once per element. The XOR sets rri because the branch is entered only while it
             // is clear.
-            if ((_Global.Visuelembase.Commands.IsRunning && ((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rri) == 0))) {
-                this.rag.rlc = ((short)(((short)((this.rag.rlc ^ _Global.Visuelemsdatetime.Rrf.rri)) & ((short)(255)))));
+            if ((_Global.Visuelembase.Commands.IsRunning && ((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit3) == 0))) {
+                this.rag.rlc = ((short)(((short)((this.rag.rlc ^ _Global.Visuelemsdatetime.DateTimeMasks.Bit3)) & ((short)(255)))));
                 if ((!((object)this.hds == _Global.Visuelembase.Constants2.NullObject) && this.rkz)) {
                     currentValue = (this.hds.bvw(GlobalContext) & 4294967295);
                     // A raw value of 0 is not decoded. rcc keeps the raw value read here.
@@ -622,7 +622,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             if (_Global.Visuelembase.Commands.IsRunning) {
                 if (this.ldz(GlobalContext)) {
-                    if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) != 0)) {
+                    if (((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit0) != 0)) {
                         this.rob(13, 0, GlobalContext);
                     }
                     this.rag.rlg = -1;
@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if ((this.rca == 0)) {
                     this.rca = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UINT(this.rqg(GlobalContext)) & 65535));
                 }
-                if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rrg) != 0)) {
+                if (((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit1) != 0)) {
                     if ((this.rno == 0)) {
                         // The region jvx applies only while rpj computes the button area, and the
                         // previous region is put back afterwards. If ahg.qe.cyh is false, the
@@ -671,7 +671,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 }
                 // Outside changes replace the shown value only while rre is clear, so a part being
                 // edited is not overwritten.
-                if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) == 0)) {
+                if (((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)) {
                     if ((!((object)this.hds == _Global.Visuelembase.Constants2.NullObject) && this.rkz)) {
                         currentValue = (this.hds.bvw(GlobalContext) & 4294967295);
                         // rcc is set only in the one-time block above. Any nonzero value different
@@ -715,7 +715,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             // The fixed sample date is formatted with the first part found in the order rnj, rnh,
             // rnk, rni.
             if ((this.rng && _Global.Visuelembase.Commands.IsRunning)) {
-                if (((this.rag.rlc & _Global.Visuelemsdatetime.Rrf.rre) == 0)) {
+                if (((this.rag.rlc & _Global.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)) {
                     sampleDate.bpd = 1;
                     sampleDate.bpc = 10;
                     sampleDate.bpk = 2;

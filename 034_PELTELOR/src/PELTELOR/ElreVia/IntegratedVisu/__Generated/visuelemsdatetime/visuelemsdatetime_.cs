@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 // and the result is kept to the low 8 bits. Left, right and tab
                                 // then stop going to HandleKeyInput until zls is set again.
                                 this.State.Index = ((short)((((short)((this.State.Index 
-                                                        & ~ctx.Visuelemsdatetime.Zlt.zls))) 
+                                                        & ~ctx.Visuelemsdatetime.DateTimeMasks.Bit0))) 
                                             & 255)));
                             }
                         }
@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 handled = this.ApplyKeyAction(GlobalContext);
                                 if (handled) {
                                     this.State.Index = ((short)((((short)((this.State.Index 
-                                                            & ~ctx.Visuelemsdatetime.Zlt.zls))) 
+                                                            & ~ctx.Visuelemsdatetime.DateTimeMasks.Bit0))) 
                                                 & 255)));
                                 }
                             }
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 // handled stays false and the caller keeps the key.
                                 if (((this.IsActiveOwner(GlobalContext) | this.IsOwnerActive(GlobalContext)) 
                                             & (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Flags == 37L | (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Flags == 39L | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Flags == 9L)))) {
-                                    if (((this.State.Index & ctx.Visuelemsdatetime.Zlt.zls) 
+                                    if (((this.State.Index & ctx.Visuelemsdatetime.DateTimeMasks.Bit0) 
                                                 != 0)) {
                                         handled = this.HandleKeyInput(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Flags, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Sequence, GlobalContext);
                                     }
@@ -113,7 +113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             // Enter (13) with zls clear gives up focus and reports the key as
                             // unhandled. The same happens below for left, right and tab.
                             if (((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Flags == 13L) 
-                                        & ((this.State.Index & ctx.Visuelemsdatetime.Zlt.zls) 
+                                        & ((this.State.Index & ctx.Visuelemsdatetime.DateTimeMasks.Bit0) 
                                         == 0))) {
                                 handled = false;
                                 this.ReleaseFocus(GlobalContext);
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                 if((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Flags == 37L | 
                                       ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Flags == 39L | 
                                       ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Flags == 9L) 
-                                      & (this.State.Index & ctx.Visuelemsdatetime.Zlt.zls) == 0)
+                                      & (this.State.Index & ctx.Visuelemsdatetime.DateTimeMasks.Bit0) == 0)
                                 {
                                     handled = false;
                                     this.ReleaseFocus(GlobalContext);
@@ -578,7 +578,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         // empty, or when the zly bit shows the element has not been set up yet.
                         if (((!((ctx.Stringutils.CompareChars(format.value, this.State.Format.value, GlobalContext) == 0)) 
                                     & !((this.FormatString.getCharacter(0) == 0))) 
-                                    | ((this.State.Index & ctx.Visuelemsdatetime.Zlt.zly) == 0))) {
+                                    | ((this.State.Index & ctx.Visuelemsdatetime.DateTimeMasks.Bit5) == 0))) {
                             this.State.Format.__MOVE(format);
                             // An empty format falls back to a default pattern chosen by the value
                             // style. For a style not listed, the format stays empty and
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         }
                     }
                 }
-                if ((((this.State.Index & ctx.Visuelemsdatetime.Zlt.zly) == 0) 
+                if ((((this.State.Index & ctx.Visuelemsdatetime.DateTimeMasks.Bit5) == 0) 
                             | formatChanged)) {
                     this.ResetCursor(GlobalContext);
                     Host.Footer.Update(GlobalContext);
@@ -624,18 +624,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     // zly was already set, this clears it, and setup runs again on the next
                     // refresh.
                     this.State.Index = ((short)((((short)((this.State.Index 
-                                            ^ ctx.Visuelemsdatetime.Zlt.zly))) 
+                                            ^ ctx.Visuelemsdatetime.DateTimeMasks.Bit5))) 
                                 & 255)));
                 }
             }
             if ((((ctx.Visuelembase.Commands.IsRunning 
-                        && ((this.State.Index & ctx.Visuelemsdatetime.Zlt.zlw) 
+                        && ((this.State.Index & ctx.Visuelemsdatetime.DateTimeMasks.Bit3) 
                         == 0)) 
                         || formatChanged))) {
                 // zlw is toggled in the same way, so the value is read again on the next refresh
                 // after a format change.
                 this.State.Index = ((short)((((short)((this.State.Index 
-                                        ^ ctx.Visuelemsdatetime.Zlt.zlw))) 
+                                        ^ ctx.Visuelemsdatetime.DateTimeMasks.Bit3))) 
                             & 255)));
                 if (this.IsEditable(GlobalContext)) {
                     currentValue = this.GetScaledValue(GlobalContext);
@@ -672,7 +672,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // Gaining focus ends any segment edit still open by sending an enter key (13), and
                 // clears the selection.
                 if (focused) {
-                    if (((this.State.Index & ctx.Visuelemsdatetime.Zlt.zls) 
+                    if (((this.State.Index & ctx.Visuelemsdatetime.DateTimeMasks.Bit0) 
                                 != 0)) {
                         this.HandleKeyInput(13, 0, GlobalContext);
                     }
@@ -727,7 +727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 }
                 // Writing back happens only when no segment edit is open, meaning zls is clear.
                 // This keeps partial edits from reaching the controller.
-                if (((this.State.Index & ctx.Visuelemsdatetime.Zlt.zls) 
+                if (((this.State.Index & ctx.Visuelemsdatetime.DateTimeMasks.Bit0) 
                             == 0)) {
                     if ((this.IsEditable(GlobalContext) && this.IsActive(GlobalContext))) {
                         currentValue = this.GetScaledValue(GlobalContext);
@@ -785,7 +785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 }
             }
             if ((this.HasSegmentMarks && ctx.Visuelembase.Commands.IsRunning)) {
-                if (((this.State.Index & ctx.Visuelemsdatetime.Zlt.zls) 
+                if (((this.State.Index & ctx.Visuelemsdatetime.DateTimeMasks.Bit0) 
                             == 0)) {
                     // A fixed sample date is formatted, so the caption changes only when the
                     // rendering of the segment changes, not when the value changes.
