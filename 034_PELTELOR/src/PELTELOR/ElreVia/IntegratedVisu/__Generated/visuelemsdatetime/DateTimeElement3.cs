@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             val = values[key];
             // Every text member is wrapped in a new __IecString, so the table's string object is
             // not stored directly.
-            BackupSettings.Element.TextData.Text = new __IecString((string) val);
+            BackupSettings.Element.Base.FaceName = new __IecString((string) val);
           } catch {}
         }
         key = 4199191634L;
@@ -192,9 +192,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Element.TextData.Style = newVal;
+              BackupSettings.Element.Base.Height = newVal;
             else if (!(val is System.String))
-              BackupSettings.Element.TextData.Style = Convert.ToInt16(val);
+              BackupSettings.Element.Base.Height = Convert.ToInt16(val);
           } catch {}
         }
         key = 210577651L;
@@ -202,9 +202,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Element.TextData.Param1 = newVal;
+              BackupSettings.Element.Base.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Element.TextData.Param1 = Convert.ToInt64(val);
+              BackupSettings.Element.Base.Style = Convert.ToInt64(val);
           } catch {}
         }
         key = 2453447373L;
@@ -212,9 +212,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Element.TextData.Param2 = newVal;
+              BackupSettings.Element.Base.Weight = newVal;
             else if (!(val is System.String))
-              BackupSettings.Element.TextData.Param2 = Convert.ToInt64(val);
+              BackupSettings.Element.Base.Weight = Convert.ToInt64(val);
           } catch {}
         }
         key = 1641947552L;
@@ -222,9 +222,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Element.TextData.Param3 = newVal;
+              BackupSettings.Element.Base.Color = newVal;
             else if (!(val is System.String))
-              BackupSettings.Element.TextData.Param3 = Convert.ToInt64(val);
+              BackupSettings.Element.Base.Color = Convert.ToInt64(val);
           } catch {}
         }
         key = 1043453293L;
@@ -232,9 +232,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Element.Range.Lower = newVal;
+              BackupSettings.Element.Position.X = newVal;
             else if (!(val is System.String))
-              BackupSettings.Element.Range.Lower = Convert.ToInt64(val);
+              BackupSettings.Element.Position.X = Convert.ToInt64(val);
           } catch {}
         }
         key = 1129062720L;
@@ -242,16 +242,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Element.Range.Upper = newVal;
+              BackupSettings.Element.Position.Y = newVal;
             else if (!(val is System.String))
-              BackupSettings.Element.Range.Upper = Convert.ToInt64(val);
+              BackupSettings.Element.Position.Y = Convert.ToInt64(val);
           } catch {}
         }
         key = 1391030489L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Element.State.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Element.Appearance.IsShown = ((System.Boolean) val);
           } catch {}
         }
         key = 3387457475L;
@@ -259,9 +259,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Element.State.Mode = newVal;
+              BackupSettings.Element.Appearance.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Element.State.Mode = Convert.ToInt16(val);
+              BackupSettings.Element.Appearance.Style = Convert.ToInt16(val);
           } catch {}
         }
         key = 3222059259L;
@@ -269,9 +269,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Element.State.Offset = newVal;
+              BackupSettings.Element.Appearance.Size = newVal;
             else if (!(val is System.String))
-              BackupSettings.Element.State.Offset = Convert.ToInt64(val);
+              BackupSettings.Element.Appearance.Size = Convert.ToInt64(val);
           } catch {}
         }
         key = 1863992317L;
@@ -279,16 +279,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Element.State.Color = newVal;
+              BackupSettings.Element.Appearance.Counter = newVal;
             else if (!(val is System.String))
-              BackupSettings.Element.State.Color = Convert.ToInt64(val);
+              BackupSettings.Element.Appearance.Counter = Convert.ToInt64(val);
           } catch {}
         }
         key = 3718275822L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            BackupSettings.Layout.Label1.TextData.Text = new __IecString((string) val);
+            BackupSettings.Layout.Hours.Base.FaceName = new __IecString((string) val);
           } catch {}
         }
         key = 2011906855L;
@@ -296,9 +296,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label1.TextData.Style = newVal;
+              BackupSettings.Layout.Hours.Base.Height = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.TextData.Style = Convert.ToInt16(val);
+              BackupSettings.Layout.Hours.Base.Height = Convert.ToInt16(val);
           } catch {}
         }
         key = 2773985516L;
@@ -306,9 +306,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label1.TextData.Param1 = newVal;
+              BackupSettings.Layout.Hours.Base.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.TextData.Param1 = Convert.ToInt64(val);
+              BackupSettings.Layout.Hours.Base.Style = Convert.ToInt64(val);
           } catch {}
         }
         key = 3000927913L;
@@ -316,9 +316,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label1.TextData.Param2 = newVal;
+              BackupSettings.Layout.Hours.Base.Weight = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.TextData.Param2 = Convert.ToInt64(val);
+              BackupSettings.Layout.Hours.Base.Weight = Convert.ToInt64(val);
           } catch {}
         }
         key = 3355746751L;
@@ -326,16 +326,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label1.TextData.Param3 = newVal;
+              BackupSettings.Layout.Hours.Base.Color = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.TextData.Param3 = Convert.ToInt64(val);
+              BackupSettings.Layout.Hours.Base.Color = Convert.ToInt64(val);
           } catch {}
         }
         key = 2734035162L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label1.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Hours.IsShown = ((System.Boolean) val);
           } catch {}
         }
         key = 972496832L;
@@ -343,9 +343,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label1.Mode = newVal;
+              BackupSettings.Layout.Hours.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.Mode = Convert.ToInt16(val);
+              BackupSettings.Layout.Hours.Style = Convert.ToInt16(val);
           } catch {}
         }
         key = 3678825234L;
@@ -353,16 +353,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label1.TextId = newVal;
+              BackupSettings.Layout.Hours.Ticks = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.TextId = Convert.ToInt64(val);
+              BackupSettings.Layout.Hours.Ticks = Convert.ToInt64(val);
           } catch {}
         }
         key = 489610619L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label1.IsText = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Hours.IsText = ((System.Boolean) val);
           } catch {}
         }
         key = 4294100482L;
@@ -370,9 +370,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label1.TextFormat = newVal;
+              BackupSettings.Layout.Hours.Step = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.TextFormat = Convert.ToInt16(val);
+              BackupSettings.Layout.Hours.Step = Convert.ToInt16(val);
           } catch {}
         }
         key = 2333688196L;
@@ -380,9 +380,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label1.Color = newVal;
+              BackupSettings.Layout.Hours.Counter = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.Color = Convert.ToInt64(val);
+              BackupSettings.Layout.Hours.Counter = Convert.ToInt64(val);
           } catch {}
         }
         key = 3746786018L;
@@ -390,9 +390,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label1.Flags = newVal;
+              BackupSettings.Layout.Hours.MinValue = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.Flags = Convert.ToInt16(val);
+              BackupSettings.Layout.Hours.MinValue = Convert.ToInt16(val);
           } catch {}
         }
         key = 4243616999L;
@@ -400,9 +400,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label1.ExtraFlags = newVal;
+              BackupSettings.Layout.Hours.MaxValue = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.ExtraFlags = Convert.ToInt16(val);
+              BackupSettings.Layout.Hours.MaxValue = Convert.ToInt16(val);
           } catch {}
         }
         key = 2341894772L;
@@ -410,16 +410,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label1.Alignment = newVal;
+              BackupSettings.Layout.Hours.Increment = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label1.Alignment = Convert.ToInt16(val);
+              BackupSettings.Layout.Hours.Increment = Convert.ToInt16(val);
           } catch {}
         }
         key = 3580579922L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            BackupSettings.Layout.Label2.TextData.Text = new __IecString((string) val);
+            BackupSettings.Layout.Minutes.Base.FaceName = new __IecString((string) val);
           } catch {}
         }
         key = 4149017560L;
@@ -427,9 +427,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label2.TextData.Style = newVal;
+              BackupSettings.Layout.Minutes.Base.Height = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.TextData.Style = Convert.ToInt16(val);
+              BackupSettings.Layout.Minutes.Base.Height = Convert.ToInt16(val);
           } catch {}
         }
         key = 1737006201L;
@@ -437,9 +437,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label2.TextData.Param1 = newVal;
+              BackupSettings.Layout.Minutes.Base.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.TextData.Param1 = Convert.ToInt64(val);
+              BackupSettings.Layout.Minutes.Base.Style = Convert.ToInt64(val);
           } catch {}
         }
         key = 2673659548L;
@@ -447,9 +447,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label2.TextData.Param2 = newVal;
+              BackupSettings.Layout.Minutes.Base.Weight = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.TextData.Param2 = Convert.ToInt64(val);
+              BackupSettings.Layout.Minutes.Base.Weight = Convert.ToInt64(val);
           } catch {}
         }
         key = 182162730L;
@@ -457,16 +457,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label2.TextData.Param3 = newVal;
+              BackupSettings.Layout.Minutes.Base.Color = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.TextData.Param3 = Convert.ToInt64(val);
+              BackupSettings.Layout.Minutes.Base.Color = Convert.ToInt64(val);
           } catch {}
         }
         key = 3141537933L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label2.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Minutes.IsShown = ((System.Boolean) val);
           } catch {}
         }
         key = 541138839L;
@@ -474,9 +474,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label2.Mode = newVal;
+              BackupSettings.Layout.Minutes.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.Mode = Convert.ToInt16(val);
+              BackupSettings.Layout.Minutes.Style = Convert.ToInt16(val);
           } catch {}
         }
         key = 784120119L;
@@ -484,16 +484,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label2.TextId = newVal;
+              BackupSettings.Layout.Minutes.Ticks = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.TextId = Convert.ToInt64(val);
+              BackupSettings.Layout.Minutes.Ticks = Convert.ToInt64(val);
           } catch {}
         }
         key = 3757173230L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label2.IsText = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Minutes.IsText = ((System.Boolean) val);
           } catch {}
         }
         key = 1026421399L;
@@ -501,9 +501,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label2.TextFormat = newVal;
+              BackupSettings.Layout.Minutes.Step = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.TextFormat = Convert.ToInt16(val);
+              BackupSettings.Layout.Minutes.Step = Convert.ToInt16(val);
           } catch {}
         }
         key = 2795178417L;
@@ -511,9 +511,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label2.Color = newVal;
+              BackupSettings.Layout.Minutes.Counter = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.Color = Convert.ToInt64(val);
+              BackupSettings.Layout.Minutes.Counter = Convert.ToInt64(val);
           } catch {}
         }
         key = 90524788L;
@@ -521,9 +521,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label2.Flags = newVal;
+              BackupSettings.Layout.Minutes.MinValue = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.Flags = Convert.ToInt16(val);
+              BackupSettings.Layout.Minutes.MinValue = Convert.ToInt16(val);
           } catch {}
         }
         key = 3846599856L;
@@ -531,9 +531,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label2.ExtraFlags = newVal;
+              BackupSettings.Layout.Minutes.MaxValue = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.ExtraFlags = Convert.ToInt16(val);
+              BackupSettings.Layout.Minutes.MaxValue = Convert.ToInt16(val);
           } catch {}
         }
         key = 1229541089L;
@@ -541,16 +541,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label2.Alignment = newVal;
+              BackupSettings.Layout.Minutes.Increment = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label2.Alignment = Convert.ToInt16(val);
+              BackupSettings.Layout.Minutes.Increment = Convert.ToInt16(val);
           } catch {}
         }
         key = 1584345819L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            BackupSettings.Layout.Label3.TextData.Text = new __IecString((string) val);
+            BackupSettings.Layout.Seconds.Base.FaceName = new __IecString((string) val);
           } catch {}
         }
         key = 3199292330L;
@@ -558,9 +558,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label3.TextData.Style = newVal;
+              BackupSettings.Layout.Seconds.Base.Height = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.TextData.Style = Convert.ToInt16(val);
+              BackupSettings.Layout.Seconds.Base.Height = Convert.ToInt16(val);
           } catch {}
         }
         key = 4083655583L;
@@ -568,9 +568,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label3.TextData.Param1 = newVal;
+              BackupSettings.Layout.Seconds.Base.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.TextData.Param1 = Convert.ToInt64(val);
+              BackupSettings.Layout.Seconds.Base.Style = Convert.ToInt64(val);
           } catch {}
         }
         key = 555623204L;
@@ -578,9 +578,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label3.TextData.Param2 = newVal;
+              BackupSettings.Layout.Seconds.Base.Weight = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.TextData.Param2 = Convert.ToInt64(val);
+              BackupSettings.Layout.Seconds.Base.Weight = Convert.ToInt64(val);
           } catch {}
         }
         key = 2654251724L;
@@ -588,16 +588,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label3.TextData.Param3 = newVal;
+              BackupSettings.Layout.Seconds.Base.Color = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.TextData.Param3 = Convert.ToInt64(val);
+              BackupSettings.Layout.Seconds.Base.Color = Convert.ToInt64(val);
           } catch {}
         }
         key = 51319430L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label3.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Seconds.IsShown = ((System.Boolean) val);
           } catch {}
         }
         key = 2551061916L;
@@ -605,9 +605,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label3.Mode = newVal;
+              BackupSettings.Layout.Seconds.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.Mode = Convert.ToInt16(val);
+              BackupSettings.Layout.Seconds.Style = Convert.ToInt16(val);
           } catch {}
         }
         key = 591837599L;
@@ -615,16 +615,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label3.TextId = newVal;
+              BackupSettings.Layout.Seconds.Ticks = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.TextId = Convert.ToInt64(val);
+              BackupSettings.Layout.Seconds.Ticks = Convert.ToInt64(val);
           } catch {}
         }
         key = 1260312072L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label3.IsText = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Seconds.IsText = ((System.Boolean) val);
           } catch {}
         }
         key = 2848116081L;
@@ -632,9 +632,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label3.TextFormat = newVal;
+              BackupSettings.Layout.Seconds.Step = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.TextFormat = Convert.ToInt16(val);
+              BackupSettings.Layout.Seconds.Step = Convert.ToInt16(val);
           } catch {}
         }
         key = 416932873L;
@@ -642,9 +642,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label3.Color = newVal;
+              BackupSettings.Layout.Seconds.Counter = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.Color = Convert.ToInt64(val);
+              BackupSettings.Layout.Seconds.Counter = Convert.ToInt64(val);
           } catch {}
         }
         key = 4156704835L;
@@ -652,9 +652,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label3.Flags = newVal;
+              BackupSettings.Layout.Seconds.MinValue = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.Flags = Convert.ToInt16(val);
+              BackupSettings.Layout.Seconds.MinValue = Convert.ToInt16(val);
           } catch {}
         }
         key = 1560901307L;
@@ -662,9 +662,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label3.ExtraFlags = newVal;
+              BackupSettings.Layout.Seconds.MaxValue = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.ExtraFlags = Convert.ToInt16(val);
+              BackupSettings.Layout.Seconds.MaxValue = Convert.ToInt16(val);
           } catch {}
         }
         key = 3718672647L;
@@ -672,16 +672,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label3.Alignment = newVal;
+              BackupSettings.Layout.Seconds.Increment = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label3.Alignment = Convert.ToInt16(val);
+              BackupSettings.Layout.Seconds.Increment = Convert.ToInt16(val);
           } catch {}
         }
         key = 1331422853L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label4.ShowValue = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.DayField.ShowValue = ((System.Boolean) val);
           } catch {}
         }
         key = 3562727839L;
@@ -689,16 +689,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label4.ValueFormat = newVal;
+              BackupSettings.Layout.DayField.RepeatCount = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.ValueFormat = Convert.ToInt16(val);
+              BackupSettings.Layout.DayField.RepeatCount = Convert.ToInt16(val);
           } catch {}
         }
         key = 195009093L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            BackupSettings.Layout.Label4.TextData.Text = new __IecString((string) val);
+            BackupSettings.Layout.DayField.Base.FaceName = new __IecString((string) val);
           } catch {}
         }
         key = 2306771476L;
@@ -706,9 +706,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label4.TextData.Style = newVal;
+              BackupSettings.Layout.DayField.Base.Height = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.TextData.Style = Convert.ToInt16(val);
+              BackupSettings.Layout.DayField.Base.Height = Convert.ToInt16(val);
           } catch {}
         }
         key = 3833982324L;
@@ -716,9 +716,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label4.TextData.Param1 = newVal;
+              BackupSettings.Layout.DayField.Base.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.TextData.Param1 = Convert.ToInt64(val);
+              BackupSettings.Layout.DayField.Base.Style = Convert.ToInt64(val);
           } catch {}
         }
         key = 233861750L;
@@ -726,9 +726,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label4.TextData.Param2 = newVal;
+              BackupSettings.Layout.DayField.Base.Weight = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.TextData.Param2 = Convert.ToInt64(val);
+              BackupSettings.Layout.DayField.Base.Weight = Convert.ToInt64(val);
           } catch {}
         }
         key = 2312561703L;
@@ -736,16 +736,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label4.TextData.Param3 = newVal;
+              BackupSettings.Layout.DayField.Base.Color = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.TextData.Param3 = Convert.ToInt64(val);
+              BackupSettings.Layout.DayField.Base.Color = Convert.ToInt64(val);
           } catch {}
         }
         key = 2284145438L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label4.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.DayField.IsShown = ((System.Boolean) val);
           } catch {}
         }
         key = 321143812L;
@@ -753,9 +753,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label4.Mode = newVal;
+              BackupSettings.Layout.DayField.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.Mode = Convert.ToInt16(val);
+              BackupSettings.Layout.DayField.Style = Convert.ToInt16(val);
           } catch {}
         }
         key = 2288638967L;
@@ -763,16 +763,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label4.TextId = newVal;
+              BackupSettings.Layout.DayField.Ticks = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.TextId = Convert.ToInt64(val);
+              BackupSettings.Layout.DayField.Ticks = Convert.ToInt64(val);
           } catch {}
         }
         key = 1560058083L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label4.IsText = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.DayField.IsText = ((System.Boolean) val);
           } catch {}
         }
         key = 3189801882L;
@@ -780,9 +780,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label4.TextFormat = newVal;
+              BackupSettings.Layout.DayField.Step = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.TextFormat = Convert.ToInt16(val);
+              BackupSettings.Layout.DayField.Step = Convert.ToInt16(val);
           } catch {}
         }
         key = 876066139L;
@@ -790,9 +790,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label4.Color = newVal;
+              BackupSettings.Layout.DayField.Counter = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.Color = Convert.ToInt64(val);
+              BackupSettings.Layout.DayField.Counter = Convert.ToInt64(val);
           } catch {}
         }
         key = 1663253017L;
@@ -800,9 +800,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label4.Flags = newVal;
+              BackupSettings.Layout.DayField.MinValue = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.Flags = Convert.ToInt16(val);
+              BackupSettings.Layout.DayField.MinValue = Convert.ToInt16(val);
           } catch {}
         }
         key = 3592630051L;
@@ -810,9 +810,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label4.ExtraFlags = newVal;
+              BackupSettings.Layout.DayField.MaxValue = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.ExtraFlags = Convert.ToInt16(val);
+              BackupSettings.Layout.DayField.MaxValue = Convert.ToInt16(val);
           } catch {}
         }
         key = 3393470444L;
@@ -820,16 +820,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label4.Alignment = newVal;
+              BackupSettings.Layout.DayField.Increment = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label4.Alignment = Convert.ToInt16(val);
+              BackupSettings.Layout.DayField.Increment = Convert.ToInt16(val);
           } catch {}
         }
         key = 1498543341L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            BackupSettings.Layout.Label5.TextData.Text = new __IecString((string) val);
+            BackupSettings.Layout.SpinField.Base.FaceName = new __IecString((string) val);
           } catch {}
         }
         key = 1168810596L;
@@ -837,9 +837,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label5.TextData.Style = newVal;
+              BackupSettings.Layout.SpinField.Base.Height = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.TextData.Style = Convert.ToInt16(val);
+              BackupSettings.Layout.SpinField.Base.Height = Convert.ToInt16(val);
           } catch {}
         }
         key = 1020922048L;
@@ -847,9 +847,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label5.TextData.Param1 = newVal;
+              BackupSettings.Layout.SpinField.Base.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.TextData.Param1 = Convert.ToInt64(val);
+              BackupSettings.Layout.SpinField.Base.Style = Convert.ToInt64(val);
           } catch {}
         }
         key = 1564071778L;
@@ -857,9 +857,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label5.TextData.Param2 = newVal;
+              BackupSettings.Layout.SpinField.Base.Weight = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.TextData.Param2 = Convert.ToInt64(val);
+              BackupSettings.Layout.SpinField.Base.Weight = Convert.ToInt64(val);
           } catch {}
         }
         key = 1367933331L;
@@ -867,16 +867,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label5.TextData.Param3 = newVal;
+              BackupSettings.Layout.SpinField.Base.Color = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.TextData.Param3 = Convert.ToInt64(val);
+              BackupSettings.Layout.SpinField.Base.Color = Convert.ToInt64(val);
           } catch {}
         }
         key = 2730652250L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label5.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.SpinField.IsShown = ((System.Boolean) val);
           } catch {}
         }
         key = 969112896L;
@@ -884,9 +884,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label5.Mode = newVal;
+              BackupSettings.Layout.SpinField.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.Mode = Convert.ToInt16(val);
+              BackupSettings.Layout.SpinField.Style = Convert.ToInt16(val);
           } catch {}
         }
         key = 1132065561L;
@@ -894,16 +894,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label5.TextId = newVal;
+              BackupSettings.Layout.SpinField.Ticks = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.TextId = Convert.ToInt64(val);
+              BackupSettings.Layout.SpinField.Ticks = Convert.ToInt64(val);
           } catch {}
         }
         key = 2225306967L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label5.IsText = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.SpinField.IsText = ((System.Boolean) val);
           } catch {}
         }
         key = 1719625262L;
@@ -911,9 +911,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label5.TextFormat = newVal;
+              BackupSettings.Layout.SpinField.Step = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.TextFormat = Convert.ToInt16(val);
+              BackupSettings.Layout.SpinField.Step = Convert.ToInt16(val);
           } catch {}
         }
         key = 1694371919L;
@@ -921,9 +921,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label5.Color = newVal;
+              BackupSettings.Layout.SpinField.Counter = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.Color = Convert.ToInt64(val);
+              BackupSettings.Layout.SpinField.Counter = Convert.ToInt64(val);
           } catch {}
         }
         key = 3945917154L;
@@ -931,9 +931,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label5.Flags = newVal;
+              BackupSettings.Layout.SpinField.MinValue = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.Flags = Convert.ToInt16(val);
+              BackupSettings.Layout.SpinField.MinValue = Convert.ToInt16(val);
           } catch {}
         }
         key = 4240709223L;
@@ -941,9 +941,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label5.ExtraFlags = newVal;
+              BackupSettings.Layout.SpinField.MaxValue = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.ExtraFlags = Convert.ToInt16(val);
+              BackupSettings.Layout.SpinField.MaxValue = Convert.ToInt16(val);
           } catch {}
         }
         key = 303815256L;
@@ -951,16 +951,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label5.Alignment = newVal;
+              BackupSettings.Layout.SpinField.Increment = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.Alignment = Convert.ToInt16(val);
+              BackupSettings.Layout.SpinField.Increment = Convert.ToInt16(val);
           } catch {}
         }
         key = 3239382866L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.Label5.IsIecString = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.SpinField.IsIecString = ((System.Boolean) val);
           } catch {}
         }
         key = 1511260232L;
@@ -968,9 +968,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label5.DataType = newVal;
+              BackupSettings.Layout.SpinField.Offset = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.DataType = Convert.ToInt16(val);
+              BackupSettings.Layout.SpinField.Offset = Convert.ToInt16(val);
           } catch {}
         }
         key = 743103304L;
@@ -978,9 +978,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.Label5.Decimals = newVal;
+              BackupSettings.Layout.SpinField.Timestamp = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.Decimals = Convert.ToInt64(val);
+              BackupSettings.Layout.SpinField.Timestamp = Convert.ToInt64(val);
           } catch {}
         }
         key = 3614653491L;
@@ -988,16 +988,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.Label5.DisplayMode = newVal;
+              BackupSettings.Layout.SpinField.Divisor = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.Label5.DisplayMode = Convert.ToInt16(val);
+              BackupSettings.Layout.SpinField.Divisor = Convert.ToInt16(val);
           } catch {}
         }
         key = 3551212894L;
         if (values.ContainsKey(key)) {
           try {
             val = values[key];
-            if (val is System.Boolean) BackupSettings.Layout.BaseFormat.IsShown = ((System.Boolean) val);
+            if (val is System.Boolean) BackupSettings.Layout.Appearance.IsShown = ((System.Boolean) val);
           } catch {}
         }
         key = 1219115588L;
@@ -1005,9 +1005,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int16.TryParse((string)val, out short newVal))
-              BackupSettings.Layout.BaseFormat.Mode = newVal;
+              BackupSettings.Layout.Appearance.Style = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.BaseFormat.Mode = Convert.ToInt16(val);
+              BackupSettings.Layout.Appearance.Style = Convert.ToInt16(val);
           } catch {}
         }
         key = 2563800933L;
@@ -1015,9 +1015,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.BaseFormat.Offset = newVal;
+              BackupSettings.Layout.Appearance.Size = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.BaseFormat.Offset = Convert.ToInt64(val);
+              BackupSettings.Layout.Appearance.Size = Convert.ToInt64(val);
           } catch {}
         }
         key = 2029330809L;
@@ -1025,9 +1025,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
           try {
             val = values[key];
             if (val is System.String && System.Int64.TryParse((string)val, out long newVal))
-              BackupSettings.Layout.BaseFormat.Color = newVal;
+              BackupSettings.Layout.Appearance.Counter = newVal;
             else if (!(val is System.String))
-              BackupSettings.Layout.BaseFormat.Color = Convert.ToInt64(val);
+              BackupSettings.Layout.Appearance.Counter = Convert.ToInt64(val);
           } catch {}
         }
         key = 2880254039L;

@@ -21,28 +21,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             Int64 errorCode;
             errorCode = 0;
-            Style.Element.ysy.yta = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(40, "Element-DatePicker-Header-ShowBackground"), 1, BackupSettings.Element.ysy.ytb, GlobalContext);
-            Style.Layout.ytg.yta = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-CurrentDay-ShowBack"), 1, BackupSettings.Layout.ytg.ytb, GlobalContext);
-            Style.Layout.ytg.yti = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(48, "Element-DatePicker-MainArea-CurrentDay-ShowFrame"), 1, BackupSettings.Layout.ytg.ytj, GlobalContext);
-            Style.Layout.ytp.yta = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(49, "Element-DatePicker-MainArea-CurrentMonth-ShowBack"), 1, BackupSettings.Layout.ytp.ytb, GlobalContext);
-            Style.Layout.ytp.yti = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(50, "Element-DatePicker-MainArea-CurrentMonth-ShowFrame"), 1, BackupSettings.Layout.ytp.ytj, GlobalContext);
-            Style.Layout.ytu.yta = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(46, "Element-DatePicker-MainArea-HeaderDay-ShowBack"), 1, BackupSettings.Layout.ytu.ytb, GlobalContext);
+            Style.Element.Appearance.IsActive = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(40, "Element-DatePicker-Header-ShowBackground"), 1, BackupSettings.Element.Appearance.Style, GlobalContext);
+            Style.Layout.Hours.IsActive = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-CurrentDay-ShowBack"), 1, BackupSettings.Layout.Hours.Style, GlobalContext);
+            Style.Layout.Hours.IsLocked = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(48, "Element-DatePicker-MainArea-CurrentDay-ShowFrame"), 1, BackupSettings.Layout.Hours.Step, GlobalContext);
+            Style.Layout.Seconds.IsActive = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(49, "Element-DatePicker-MainArea-CurrentMonth-ShowBack"), 1, BackupSettings.Layout.Seconds.Style, GlobalContext);
+            Style.Layout.Seconds.IsLocked = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(50, "Element-DatePicker-MainArea-CurrentMonth-ShowFrame"), 1, BackupSettings.Layout.Seconds.Step, GlobalContext);
+            Style.Layout.SpinField.IsActive = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(46, "Element-DatePicker-MainArea-HeaderDay-ShowBack"), 1, BackupSettings.Layout.SpinField.Style, GlobalContext);
             // The third argument is the default passed to the lookup. HeaderDay frame, HeaderDay
             // line, OtherMonth frame and OtherMonth "ShowOtherM" default to 0; the others default
             // to 1.
-            Style.Layout.ytu.yti = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-HeaderDay-ShowFrame"), 0, BackupSettings.Layout.ytu.ytj, GlobalContext);
-            Style.Layout.ytu.ytw = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(46, "Element-DatePicker-MainArea-HeaderDay-ShowLine"), 0, BackupSettings.Layout.ytu.ytx, GlobalContext);
-            Style.Layout.ytq.yta = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-OtherMonth-ShowBack"), 1, BackupSettings.Layout.ytq.ytb, GlobalContext);
-            Style.Layout.ytq.yti = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(48, "Element-DatePicker-MainArea-OtherMonth-ShowFrame"), 0, BackupSettings.Layout.ytq.ytj, GlobalContext);
-            Style.Layout.ytq.yts = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(49, "Element-DatePicker-MainArea-OtherMonth-ShowOtherM"), 0, BackupSettings.Layout.ytq.ytt, GlobalContext);
-            Style.Layout.yto.yta = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(48, "Element-DatePicker-MainArea-SelectedDay-ShowBack"), 1, BackupSettings.Layout.yto.ytb, GlobalContext);
-            Style.Layout.yto.yti = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(49, "Element-DatePicker-MainArea-SelectedDay-ShowFrame"), 1, BackupSettings.Layout.yto.ytj, GlobalContext);
-            Style.Layout.yua.yta = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-Background-ShowBack"), 1, BackupSettings.Layout.yua.ytb, GlobalContext);
-            Style.Layout.yto.ytk = __GlobalContext.Visuelemsdatetime.zcx(ChildIndex, new __IecString(48, "Element-DatePicker-MainArea-SelectedDay-RectType"), BackupSettings.Layout.yto.ytl, GlobalContext);
-            Style.Layout.ytq.ytk = __GlobalContext.Visuelemsdatetime.zcx(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-OtherMonth-RectType"), BackupSettings.Layout.ytq.ytl, GlobalContext);
-            Style.Layout.ytp.ytk = __GlobalContext.Visuelemsdatetime.zcx(ChildIndex, new __IecString(49, "Element-DatePicker-MainArea-CurrentMonth-RectType"), BackupSettings.Layout.ytp.ytl, GlobalContext);
-            Style.Layout.ytg.ytk = __GlobalContext.Visuelemsdatetime.zcx(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-CurrentDay-RectType"), BackupSettings.Layout.ytg.ytl, GlobalContext);
-            Style.Layout.ytu.ytk = __GlobalContext.Visuelemsdatetime.zcx(ChildIndex, new __IecString(46, "Element-DatePicker-MainArea-HeaderDay-RectType"), BackupSettings.Layout.ytu.ytl, GlobalContext);
+            Style.Layout.SpinField.IsLocked = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-HeaderDay-ShowFrame"), 0, BackupSettings.Layout.SpinField.Step, GlobalContext);
+            Style.Layout.SpinField.IsWrapping = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(46, "Element-DatePicker-MainArea-HeaderDay-ShowLine"), 0, BackupSettings.Layout.SpinField.Offset, GlobalContext);
+            Style.Layout.DayField.IsActive = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-OtherMonth-ShowBack"), 1, BackupSettings.Layout.DayField.Style, GlobalContext);
+            Style.Layout.DayField.IsLocked = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(48, "Element-DatePicker-MainArea-OtherMonth-ShowFrame"), 0, BackupSettings.Layout.DayField.Step, GlobalContext);
+            Style.Layout.DayField.IsRepeating = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(49, "Element-DatePicker-MainArea-OtherMonth-ShowOtherM"), 0, BackupSettings.Layout.DayField.RepeatCount, GlobalContext);
+            Style.Layout.Minutes.IsActive = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(48, "Element-DatePicker-MainArea-SelectedDay-ShowBack"), 1, BackupSettings.Layout.Minutes.Style, GlobalContext);
+            Style.Layout.Minutes.IsLocked = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(49, "Element-DatePicker-MainArea-SelectedDay-ShowFrame"), 1, BackupSettings.Layout.Minutes.Step, GlobalContext);
+            Style.Layout.Appearance.IsActive = __GlobalContext.Visuelemsdatetime.zcq(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-Background-ShowBack"), 1, BackupSettings.Layout.Appearance.Style, GlobalContext);
+            Style.Layout.Minutes.MinValue = __GlobalContext.Visuelemsdatetime.zcx(ChildIndex, new __IecString(48, "Element-DatePicker-MainArea-SelectedDay-RectType"), BackupSettings.Layout.Minutes.MaxValue, GlobalContext);
+            Style.Layout.DayField.MinValue = __GlobalContext.Visuelemsdatetime.zcx(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-OtherMonth-RectType"), BackupSettings.Layout.DayField.MaxValue, GlobalContext);
+            Style.Layout.Seconds.MinValue = __GlobalContext.Visuelemsdatetime.zcx(ChildIndex, new __IecString(49, "Element-DatePicker-MainArea-CurrentMonth-RectType"), BackupSettings.Layout.Seconds.MaxValue, GlobalContext);
+            Style.Layout.Hours.MinValue = __GlobalContext.Visuelemsdatetime.zcx(ChildIndex, new __IecString(47, "Element-DatePicker-MainArea-CurrentDay-RectType"), BackupSettings.Layout.Hours.MaxValue, GlobalContext);
+            Style.Layout.SpinField.MinValue = __GlobalContext.Visuelemsdatetime.zcx(ChildIndex, new __IecString(46, "Element-DatePicker-MainArea-HeaderDay-RectType"), BackupSettings.Layout.SpinField.MaxValue, GlobalContext);
             // Line widths are read from configuration only for child index 0. Other children copy
             // the backup values instead.
             if (ChildIndex == 0)
@@ -53,41 +53,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 currentDayResult.value = errorCode;
                 Int64 currentDayWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-CurrentDay-LineWidth", 1, currentDayResult, GlobalContext);
                 errorCode = currentDayResult.value;
-                Style.Layout.ytg.Version = __ConversionFunctions.UDINT_TO_INT(currentDayWidth);
+                Style.Layout.Hours.Version = __ConversionFunctions.UDINT_TO_INT(currentDayWidth);
                 LongWrapper currentMonthResult = new LongWrapper();
                 currentMonthResult.value = errorCode;
                 Int64 currentMonthWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-CurrentMonth-LineWidth", 1, currentMonthResult, GlobalContext);
                 errorCode = currentMonthResult.value;
-                Style.Layout.ytp.Version = __ConversionFunctions.UDINT_TO_INT(currentMonthWidth);
+                Style.Layout.Seconds.Version = __ConversionFunctions.UDINT_TO_INT(currentMonthWidth);
                 LongWrapper otherMonthResult = new LongWrapper();
                 otherMonthResult.value = errorCode;
                 Int64 otherMonthWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-OtherMonth-LineWidth", 1, otherMonthResult, GlobalContext);
                 errorCode = otherMonthResult.value;
-                Style.Layout.ytq.Version = __ConversionFunctions.UDINT_TO_INT(otherMonthWidth);
+                Style.Layout.DayField.Version = __ConversionFunctions.UDINT_TO_INT(otherMonthWidth);
                 LongWrapper selectedDayResult = new LongWrapper();
                 selectedDayResult.value = errorCode;
                 Int64 selectedDayWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-SelectedDay-LineWidth", 1, selectedDayResult, GlobalContext);
                 errorCode = selectedDayResult.value;
-                Style.Layout.yto.Version = __ConversionFunctions.UDINT_TO_INT(selectedDayWidth);
+                Style.Layout.Minutes.Version = __ConversionFunctions.UDINT_TO_INT(selectedDayWidth);
                 LongWrapper headerDayResult = new LongWrapper();
                 headerDayResult.value = errorCode;
                 Int64 headerDayWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-HeaderDay-LineWidth", 1, headerDayResult, GlobalContext);
                 errorCode = headerDayResult.value;
-                Style.Layout.ytu.Version = __ConversionFunctions.UDINT_TO_INT(headerDayWidth);
+                Style.Layout.SpinField.Version = __ConversionFunctions.UDINT_TO_INT(headerDayWidth);
                 LongWrapper headerLineResult = new LongWrapper();
                 headerLineResult.value = errorCode;
                 Int64 headerLineWidth = __GlobalContext.Visuelembase.Commands.Style.GetUDINT("Element-DatePicker-MainArea-HeaderDay-HeaderLineWidth", 1, headerLineResult, GlobalContext);
                 errorCode = headerLineResult.value;
-                Style.Layout.ytu.ytz = __ConversionFunctions.UDINT_TO_INT(headerLineWidth);
+                Style.Layout.SpinField.Divisor = __ConversionFunctions.UDINT_TO_INT(headerLineWidth);
             }
             else
             {
-                Style.Layout.ytg.Version = BackupSettings.Layout.ytg.Version;
-                Style.Layout.ytp.Version = BackupSettings.Layout.ytp.Version;
-                Style.Layout.ytq.Version = BackupSettings.Layout.ytq.Version;
-                Style.Layout.yto.Version = BackupSettings.Layout.yto.Version;
-                Style.Layout.ytu.Version = BackupSettings.Layout.ytu.Version;
-                Style.Layout.ytu.ytz = BackupSettings.Layout.ytu.ytz;
+                Style.Layout.Hours.Version = BackupSettings.Layout.Hours.Version;
+                Style.Layout.Seconds.Version = BackupSettings.Layout.Seconds.Version;
+                Style.Layout.DayField.Version = BackupSettings.Layout.DayField.Version;
+                Style.Layout.Minutes.Version = BackupSettings.Layout.Minutes.Version;
+                Style.Layout.SpinField.Version = BackupSettings.Layout.SpinField.Version;
+                Style.Layout.SpinField.Divisor = BackupSettings.Layout.SpinField.Divisor;
             }
         }
         /// <summary>
@@ -209,16 +209,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             linePoints[1].X = (Int16)(linePoints[0].X + CellWidth2 - 1);
             linePoints[1].Y = linePoints[0].Y;
             // Line colours are masked to 32 bits.
-            control.Animation.PrimaryColor = Style.Layout.ytu.yty & 4294967295;
-            control.Animation.SecondaryColor = Style.Layout.ytu.yty & 4294967295;
-            control.Text.Version = Style.Layout.ytu.ytz;
+            control.Animation.PrimaryColor = Style.Layout.SpinField.Timestamp & 4294967295;
+            control.Animation.SecondaryColor = Style.Layout.SpinField.Timestamp & 4294967295;
+            control.Text.Version = Style.Layout.SpinField.Divisor;
             control.Text.ValueA = 0;
             control.Text.ValueB = 0;
             line.Count = 2;
             line.Points = linePoints;
             // The line is drawn only when the HeaderDay ShowLine style is set; the header cells
             // are drawn regardless.
-            if (Style.Layout.ytu.ytw)
+            if (Style.Layout.SpinField.IsWrapping)
             {
                 Data.GlobalData.ChartMath.qx(line, 1, control.Text, control.Animation, drawn, false, Data, Data.PaintBuffer, GlobalContext);
             }
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         }
                         else
                         {
-                            if (Style.Layout.ytq.yts)
+                            if (Style.Layout.DayField.IsRepeating)
                             {
                                 // In the first block, with other-month days shown, every remaining
                                 // cell steps back by one.

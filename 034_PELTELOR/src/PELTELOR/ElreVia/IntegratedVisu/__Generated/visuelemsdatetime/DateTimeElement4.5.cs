@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     atRowEnd = true;
                 }
-                if (!Style.Layout.ytq.yts || Style.Layout.ytq.yts && Calendar.Entries[block].yuq == 0)
+                if (!Style.Layout.DayField.IsRepeating || Style.Layout.DayField.IsRepeating && Calendar.Entries[block].yuq == 0)
                 {
                     // Offset 3 + awj + cve is the last day cell of the month when yuq is 0 or yts
                     // is off. Stepping past it also leaves the block.
@@ -374,7 +374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         }
                         else
                         {
-                            if (Style.Layout.ytq.yts)
+                            if (Style.Layout.DayField.IsRepeating)
                             {
                                 if (Calendar.Entries[block + 1].yuq != 0)
                                 {
@@ -514,7 +514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 box.Extra2 -= 4;
                 box.Y += 2;
                 Global.Visuelembase.Hj(box, slots, GlobalContext);
-                colors.SecondaryColor = Style.Element.ysv.ysx & 0xffffffff;
+                colors.SecondaryColor = Style.Element.Position.Y & 0xffffffff;
                 colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
                 Data.GlobalData.ChartMath.qj(slots, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
             }
@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 arrow.Points[pointIndex] = Global.Visuelembase.Co(arrow.Points[pointIndex], center, 90, GlobalContext);
             }
             look.Version = 2;
-            colors.SecondaryColor = Style.Element.ysv.mqb & 0xffffffff;
+            colors.SecondaryColor = Style.Element.Position.X & 0xffffffff;
 			colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
 			Data.GlobalData.ChartMath.qx(arrow, 1, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
             box = GetSlotBounds(false, index, GlobalContext);
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 box.Extra2 -= 4;
                 box.Y += 2;
                 Global.Visuelembase.Hj(box, slots, GlobalContext);
-                colors.SecondaryColor = Style.Element.ysv.ysx & 0xffffffff;
+                colors.SecondaryColor = Style.Element.Position.Y & 0xffffffff;
                 colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
 				Data.GlobalData.ChartMath.qj(slots, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
 			}
@@ -569,7 +569,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 arrow.Points[pointIndex] = Global.Visuelembase.Co(arrow.Points[pointIndex], center, 270, GlobalContext);
             }
-            colors.SecondaryColor = Style.Element.ysv.mqb & 0xffffffff;
+            colors.SecondaryColor = Style.Element.Position.X & 0xffffffff;
 			colors.PrimaryColor = colors.SecondaryColor & 0xffffffff;
 			Data.GlobalData.ChartMath.qx(arrow, 1, look, colors, true, false, Data, Data.PaintBuffer, GlobalContext);
 			#endregion
@@ -754,7 +754,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 if (crossBlock)
                 {
-                    if (Style.Layout.ytq.yts && Calendar.Entries[block - ColumnCount].yuq != 0)
+                    if (Style.Layout.DayField.IsRepeating && Calendar.Entries[block - ColumnCount].yuq != 0)
                     {
                         lastDay = 0;
                     }
@@ -830,7 +830,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 else
                 {
-                    if (!Style.Layout.ytq.yts || Style.Layout.ytq.yts && Calendar.Entries[block].yup == 0)
+                    if (!Style.Layout.DayField.IsRepeating || Style.Layout.DayField.IsRepeating && Calendar.Entries[block].yup == 0)
                     {
                         position = (Int16)(3 + Calendar.Entries[block].awj + 1);
                         // In the second day row, a cell with no day directly above it (before the
@@ -956,7 +956,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // HeaderOffset.
             text.__MOVE(__ConversionFunctions.UINT_TO_STRING(timeValues.Year));
             Global.Visuelembase.Hj(box, slots, GlobalContext);
-            Data.GlobalData.ChartMath.rz(slots, Style.Element.rg, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
             #endregion
 
 			return result;
@@ -988,7 +988,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             part.__MOVE(__ConversionFunctions.INT_TO_STRING((Int16) (firstYear + 9)));
             Global.Stringutils.gnd(part.value, text.value, 20, GlobalContext);
             Global.Visuelembase.Hj(box, slots, GlobalContext);
-            Data.GlobalData.ChartMath.rz(slots, Style.Element.rg, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
+            Data.GlobalData.ChartMath.rz(slots, Style.Element.Base, text.value, false, 5L, wrap, Data, Data.PaintBuffer, GlobalContext);
             #endregion
 
 			return result;

@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                     HasHit = true;
                                                 }
                                                 else {
-                                                    if (this.Style.Layout.ytq.yts) {
+                                                    if (this.Style.Layout.DayField.IsRepeating) {
                                                         //	 scrolling
                                                         if (((Calendar.Entries[index].yup 
                                                                     != 0) 

@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					}
 					ConvertedIECCode.ShortWrapper tmpWrapper_2 = new ConvertedIECCode.ShortWrapper(0);
 					ConvertedIECCode.ShortWrapper tmpWrapper_3 = new ConvertedIECCode.ShortWrapper(0);
-					this.Measurer.MeasureStringApproximately(GetDayValues(GlobalContext), o, 0, Style.Element.rg.aha.GetString(), Style.Element.rg.ahb, Style.Element.rg.agl, 0, tmpWrapper_2, tmpWrapper_3,GlobalContext);
+					this.Measurer.MeasureStringApproximately(GetDayValues(GlobalContext), o, 0, Style.Element.Base.FaceName.GetString(), Style.Element.Base.Height, Style.Element.Base.Style, 0, tmpWrapper_2, tmpWrapper_3,GlobalContext);
 					// Month n is stored at slot n - 1, so months 1 to 12 fill Buffer[0] to
 					// Buffer[11].
 					this.Calendar.Buffer[n - 1] = tmpWrapper_2.value;
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 				ConvertedIECCode.ShortWrapper tmpWrapper_2_1 = new ConvertedIECCode.ShortWrapper(0);
 				ConvertedIECCode.ShortWrapper tmpWrapper_3_1 = new ConvertedIECCode.ShortWrapper(0);
-				this.Measurer.MeasureStringApproximately(GetDayValues(GlobalContext), o, 0, Style.Element.rg.aha.GetString(), Style.Element.rg.ahb, Style.Element.rg.agl, 0, tmpWrapper_2_1, tmpWrapper_3_1,GlobalContext);
+				this.Measurer.MeasureStringApproximately(GetDayValues(GlobalContext), o, 0, Style.Element.Base.FaceName.GetString(), Style.Element.Base.Height, Style.Element.Base.Style, 0, tmpWrapper_2_1, tmpWrapper_3_1,GlobalContext);
 				this.Calendar.Buffer[this.LeadingSlot] = tmpWrapper_2_1.value;
 				if ((f.Visuelembase.Commands.IsPaused == true))
 				{
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 				ConvertedIECCode.ShortWrapper tmpWrapper_2_2 = new ConvertedIECCode.ShortWrapper(0);
 				ConvertedIECCode.ShortWrapper tmpWrapper_3_2 = new ConvertedIECCode.ShortWrapper(0);
-				this.Measurer.MeasureStringApproximately(GetDayValues(GlobalContext), o, 0, Style.Element.rg.aha.GetString(), Style.Element.rg.ahb, Style.Element.rg.agl, 0, tmpWrapper_2_2, tmpWrapper_3_2,GlobalContext);
+				this.Measurer.MeasureStringApproximately(GetDayValues(GlobalContext), o, 0, Style.Element.Base.FaceName.GetString(), Style.Element.Base.Height, Style.Element.Base.Style, 0, tmpWrapper_2_2, tmpWrapper_3_2,GlobalContext);
 				this.Calendar.Buffer[this.HighlightRow] = tmpWrapper_2_2.value;
 				if ((f.Visuelembase.Commands.IsPaused == true))
 				{
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 				ConvertedIECCode.ShortWrapper tmpWrapper_2_3 = new ConvertedIECCode.ShortWrapper(0);
 				ConvertedIECCode.ShortWrapper tmpWrapper_3_3 = new ConvertedIECCode.ShortWrapper(0);
-				this.Measurer.MeasureStringApproximately(GetDayValues(GlobalContext), o, 0, Style.Element.rg.aha.GetString(), Style.Element.rg.ahb, Style.Element.rg.agl, 0, tmpWrapper_2_3, tmpWrapper_3_3,GlobalContext);
+				this.Measurer.MeasureStringApproximately(GetDayValues(GlobalContext), o, 0, Style.Element.Base.FaceName.GetString(), Style.Element.Base.Height, Style.Element.Base.Style, 0, tmpWrapper_2_3, tmpWrapper_3_3,GlobalContext);
 				this.Calendar.Buffer[this.HighlightColumn] = tmpWrapper_2_3.value;
 				this.Calendar.IsHeld = true;
 			}

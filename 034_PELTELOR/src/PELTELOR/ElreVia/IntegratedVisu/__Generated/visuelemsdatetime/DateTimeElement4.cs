@@ -659,7 +659,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        // A cell just past the first day of the month, at offset 3 + awj + 1, also counts
 		        // as a row start unless the yts layout option is set and the entry's yup is not
 		        // zero.
-		        if ((!Style.Layout.ytq.yts) | ((Style.Layout.ytq.yts) & (Calendar.Entries[(int)yHex].yup == 0)))
+		        if ((!Style.Layout.DayField.IsRepeating) | ((Style.Layout.DayField.IsRepeating) & (Calendar.Entries[(int)yHex].yup == 0)))
 		        {
 		            if ((cellIndex % 46) == (short)3 + Calendar.Entries[(int)yHex].awj + (short)1)
 		            {

@@ -579,7 +579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						// The Range entries run in nested groups: yst, then yte with ytg, yto,
 						// ytp, ytq, ytu and yua. Each key writes one member of one group, so
 						// filling one group never touches another.
-						Range.yst.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+						Range.Element.Base.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -588,10 +588,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yst.rg.ahb = _Value0;
+							Range.Element.Base.Height = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yst.rg.ahb = System.Convert.ToInt16(_Value);
+								Range.Element.Base.Height = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -602,10 +602,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yst.rg.agl = _Value1;
+							Range.Element.Base.Style = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yst.rg.agl = System.Convert.ToInt64(_Value);
+								Range.Element.Base.Style = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -616,10 +616,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yst.rg.ahc = _Value1;
+							Range.Element.Base.Weight = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yst.rg.ahc = System.Convert.ToInt64(_Value);
+								Range.Element.Base.Weight = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -630,10 +630,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yst.rg.ahd = _Value1;
+							Range.Element.Base.Color = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yst.rg.ahd = System.Convert.ToInt64(_Value);
+								Range.Element.Base.Color = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -644,10 +644,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yst.ysv.mqb = _Value1;
+							Range.Element.Position.X = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yst.ysv.mqb = System.Convert.ToInt64(_Value);
+								Range.Element.Position.X = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -658,10 +658,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yst.ysv.ysx = _Value1;
+							Range.Element.Position.Y = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yst.ysv.ysx = System.Convert.ToInt64(_Value);
+								Range.Element.Position.Y = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -674,7 +674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						if (_Value is bool) {
 							// ysy takes agp where the hover blocks take qdh. The same shape recurs
 							// under Range.yte.yua.
-							Range.yst.ysy.yta = (bool)_Value;
+							Range.Element.Appearance.IsActive = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -684,10 +684,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yst.ysy.ytb = _Value0;
+							Range.Element.Appearance.Style = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yst.ysy.ytb = System.Convert.ToInt16(_Value);
+								Range.Element.Appearance.Style = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -698,10 +698,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yst.ysy.agp = _Value1;
+							Range.Element.Appearance.Size = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yst.ysy.agp = System.Convert.ToInt64(_Value);
+								Range.Element.Appearance.Size = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -712,10 +712,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yst.ysy.qv = _Value1;
+							Range.Element.Appearance.Counter = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yst.ysy.qv = System.Convert.ToInt64(_Value);
+								Range.Element.Appearance.Counter = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -725,7 +725,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (values.ContainsKey(_Key)) {
 					try {
 						_Value = values[_Key];
-						Range.yte.ytg.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+						Range.Layout.Hours.Base.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -734,10 +734,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytg.rg.ahb = _Value0;
+							Range.Layout.Hours.Base.Height = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.rg.ahb = System.Convert.ToInt16(_Value);
+								Range.Layout.Hours.Base.Height = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -748,10 +748,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytg.rg.agl = _Value1;
+							Range.Layout.Hours.Base.Style = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.rg.agl = System.Convert.ToInt64(_Value);
+								Range.Layout.Hours.Base.Style = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -762,10 +762,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytg.rg.ahc = _Value1;
+							Range.Layout.Hours.Base.Weight = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.rg.ahc = System.Convert.ToInt64(_Value);
+								Range.Layout.Hours.Base.Weight = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -776,10 +776,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytg.rg.ahd = _Value1;
+							Range.Layout.Hours.Base.Color = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.rg.ahd = System.Convert.ToInt64(_Value);
+								Range.Layout.Hours.Base.Color = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -790,7 +790,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.ytg.yta = (bool)_Value;
+							Range.Layout.Hours.IsActive = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -800,10 +800,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytg.ytb = _Value0;
+							Range.Layout.Hours.Style = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.ytb = System.Convert.ToInt16(_Value);
+								Range.Layout.Hours.Style = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -814,10 +814,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytg.qdh = _Value1;
+							Range.Layout.Hours.Ticks = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.qdh = System.Convert.ToInt64(_Value);
+								Range.Layout.Hours.Ticks = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -828,7 +828,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.ytg.yti = (bool)_Value;
+							Range.Layout.Hours.IsLocked = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -838,10 +838,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytg.ytj = _Value0;
+							Range.Layout.Hours.Step = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.ytj = System.Convert.ToInt16(_Value);
+								Range.Layout.Hours.Step = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -852,10 +852,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytg.qv = _Value1;
+							Range.Layout.Hours.Counter = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.qv = System.Convert.ToInt64(_Value);
+								Range.Layout.Hours.Counter = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -866,10 +866,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytg.ytk = _Value0;
+							Range.Layout.Hours.MinValue = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.ytk = System.Convert.ToInt16(_Value);
+								Range.Layout.Hours.MinValue = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -880,10 +880,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytg.ytl = _Value0;
+							Range.Layout.Hours.MaxValue = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.ytl = System.Convert.ToInt16(_Value);
+								Range.Layout.Hours.MaxValue = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -894,10 +894,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytg.vi = _Value0;
+							Range.Layout.Hours.Increment = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytg.vi = System.Convert.ToInt16(_Value);
+								Range.Layout.Hours.Increment = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -907,7 +907,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (values.ContainsKey(_Key)) {
 					try {
 						_Value = values[_Key];
-						Range.yte.yto.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+						Range.Layout.Minutes.Base.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -916,10 +916,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.yto.rg.ahb = _Value0;
+							Range.Layout.Minutes.Base.Height = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.rg.ahb = System.Convert.ToInt16(_Value);
+								Range.Layout.Minutes.Base.Height = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -930,10 +930,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.yto.rg.agl = _Value1;
+							Range.Layout.Minutes.Base.Style = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.rg.agl = System.Convert.ToInt64(_Value);
+								Range.Layout.Minutes.Base.Style = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -944,10 +944,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.yto.rg.ahc = _Value1;
+							Range.Layout.Minutes.Base.Weight = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.rg.ahc = System.Convert.ToInt64(_Value);
+								Range.Layout.Minutes.Base.Weight = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -958,10 +958,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.yto.rg.ahd = _Value1;
+							Range.Layout.Minutes.Base.Color = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.rg.ahd = System.Convert.ToInt64(_Value);
+								Range.Layout.Minutes.Base.Color = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -972,7 +972,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.yto.yta = (bool)_Value;
+							Range.Layout.Minutes.IsActive = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -982,10 +982,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.yto.ytb = _Value0;
+							Range.Layout.Minutes.Style = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.ytb = System.Convert.ToInt16(_Value);
+								Range.Layout.Minutes.Style = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -996,10 +996,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.yto.qdh = _Value1;
+							Range.Layout.Minutes.Ticks = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.qdh = System.Convert.ToInt64(_Value);
+								Range.Layout.Minutes.Ticks = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1010,7 +1010,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.yto.yti = (bool)_Value;
+							Range.Layout.Minutes.IsLocked = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1020,10 +1020,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.yto.ytj = _Value0;
+							Range.Layout.Minutes.Step = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.ytj = System.Convert.ToInt16(_Value);
+								Range.Layout.Minutes.Step = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1034,10 +1034,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.yto.qv = _Value1;
+							Range.Layout.Minutes.Counter = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.qv = System.Convert.ToInt64(_Value);
+								Range.Layout.Minutes.Counter = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1048,10 +1048,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.yto.ytk = _Value0;
+							Range.Layout.Minutes.MinValue = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.ytk = System.Convert.ToInt16(_Value);
+								Range.Layout.Minutes.MinValue = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1062,10 +1062,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.yto.ytl = _Value0;
+							Range.Layout.Minutes.MaxValue = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.ytl = System.Convert.ToInt16(_Value);
+								Range.Layout.Minutes.MaxValue = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1076,10 +1076,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.yto.vi = _Value0;
+							Range.Layout.Minutes.Increment = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yto.vi = System.Convert.ToInt16(_Value);
+								Range.Layout.Minutes.Increment = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1089,7 +1089,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (values.ContainsKey(_Key)) {
 					try {
 						_Value = values[_Key];
-						Range.yte.ytp.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+						Range.Layout.Seconds.Base.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -1098,10 +1098,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytp.rg.ahb = _Value0;
+							Range.Layout.Seconds.Base.Height = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.rg.ahb = System.Convert.ToInt16(_Value);
+								Range.Layout.Seconds.Base.Height = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1112,10 +1112,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytp.rg.agl = _Value1;
+							Range.Layout.Seconds.Base.Style = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.rg.agl = System.Convert.ToInt64(_Value);
+								Range.Layout.Seconds.Base.Style = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1126,10 +1126,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytp.rg.ahc = _Value1;
+							Range.Layout.Seconds.Base.Weight = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.rg.ahc = System.Convert.ToInt64(_Value);
+								Range.Layout.Seconds.Base.Weight = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1140,10 +1140,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytp.rg.ahd = _Value1;
+							Range.Layout.Seconds.Base.Color = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.rg.ahd = System.Convert.ToInt64(_Value);
+								Range.Layout.Seconds.Base.Color = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1154,7 +1154,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.ytp.yta = (bool)_Value;
+							Range.Layout.Seconds.IsActive = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1164,10 +1164,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytp.ytb = _Value0;
+							Range.Layout.Seconds.Style = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.ytb = System.Convert.ToInt16(_Value);
+								Range.Layout.Seconds.Style = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1178,10 +1178,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytp.qdh = _Value1;
+							Range.Layout.Seconds.Ticks = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.qdh = System.Convert.ToInt64(_Value);
+								Range.Layout.Seconds.Ticks = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1192,7 +1192,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.ytp.yti = (bool)_Value;
+							Range.Layout.Seconds.IsLocked = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1202,10 +1202,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytp.ytj = _Value0;
+							Range.Layout.Seconds.Step = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.ytj = System.Convert.ToInt16(_Value);
+								Range.Layout.Seconds.Step = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1216,10 +1216,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytp.qv = _Value1;
+							Range.Layout.Seconds.Counter = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.qv = System.Convert.ToInt64(_Value);
+								Range.Layout.Seconds.Counter = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1230,10 +1230,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytp.ytk = _Value0;
+							Range.Layout.Seconds.MinValue = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.ytk = System.Convert.ToInt16(_Value);
+								Range.Layout.Seconds.MinValue = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1244,10 +1244,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytp.ytl = _Value0;
+							Range.Layout.Seconds.MaxValue = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.ytl = System.Convert.ToInt16(_Value);
+								Range.Layout.Seconds.MaxValue = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1258,10 +1258,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytp.vi = _Value0;
+							Range.Layout.Seconds.Increment = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytp.vi = System.Convert.ToInt16(_Value);
+								Range.Layout.Seconds.Increment = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1275,7 +1275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							// ytq has two extra members, yts and ytt, that the other yte groups
 							// lack. They are set before its rg members, but no entry reads
 							// another, so this order carries no dependency.
-							Range.yte.ytq.yts = (bool)_Value;
+							Range.Layout.DayField.IsRepeating = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1285,10 +1285,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytq.ytt = _Value0;
+							Range.Layout.DayField.RepeatCount = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.ytt = System.Convert.ToInt16(_Value);
+								Range.Layout.DayField.RepeatCount = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1298,7 +1298,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (values.ContainsKey(_Key)) {
 					try {
 						_Value = values[_Key];
-						Range.yte.ytq.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+						Range.Layout.DayField.Base.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -1307,10 +1307,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytq.rg.ahb = _Value0;
+							Range.Layout.DayField.Base.Height = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.rg.ahb = System.Convert.ToInt16(_Value);
+								Range.Layout.DayField.Base.Height = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1321,10 +1321,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytq.rg.agl = _Value1;
+							Range.Layout.DayField.Base.Style = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.rg.agl = System.Convert.ToInt64(_Value);
+								Range.Layout.DayField.Base.Style = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1335,10 +1335,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytq.rg.ahc = _Value1;
+							Range.Layout.DayField.Base.Weight = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.rg.ahc = System.Convert.ToInt64(_Value);
+								Range.Layout.DayField.Base.Weight = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1349,10 +1349,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytq.rg.ahd = _Value1;
+							Range.Layout.DayField.Base.Color = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.rg.ahd = System.Convert.ToInt64(_Value);
+								Range.Layout.DayField.Base.Color = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1363,7 +1363,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.ytq.yta = (bool)_Value;
+							Range.Layout.DayField.IsActive = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1373,10 +1373,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytq.ytb = _Value0;
+							Range.Layout.DayField.Style = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.ytb = System.Convert.ToInt16(_Value);
+								Range.Layout.DayField.Style = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1387,10 +1387,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytq.qdh = _Value1;
+							Range.Layout.DayField.Ticks = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.qdh = System.Convert.ToInt64(_Value);
+								Range.Layout.DayField.Ticks = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1401,7 +1401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.ytq.yti = (bool)_Value;
+							Range.Layout.DayField.IsLocked = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1411,10 +1411,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytq.ytj = _Value0;
+							Range.Layout.DayField.Step = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.ytj = System.Convert.ToInt16(_Value);
+								Range.Layout.DayField.Step = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1425,10 +1425,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytq.qv = _Value1;
+							Range.Layout.DayField.Counter = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.qv = System.Convert.ToInt64(_Value);
+								Range.Layout.DayField.Counter = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1439,10 +1439,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytq.ytk = _Value0;
+							Range.Layout.DayField.MinValue = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.ytk = System.Convert.ToInt16(_Value);
+								Range.Layout.DayField.MinValue = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1453,10 +1453,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytq.ytl = _Value0;
+							Range.Layout.DayField.MaxValue = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.ytl = System.Convert.ToInt16(_Value);
+								Range.Layout.DayField.MaxValue = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1467,10 +1467,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytq.vi = _Value0;
+							Range.Layout.DayField.Increment = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytq.vi = System.Convert.ToInt16(_Value);
+								Range.Layout.DayField.Increment = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1480,7 +1480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (values.ContainsKey(_Key)) {
 					try {
 						_Value = values[_Key];
-						Range.yte.ytu.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
+						Range.Layout.SpinField.Base.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)_Value);
 					} catch (System.Exception _Ex) {
 					}
 				}
@@ -1489,10 +1489,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytu.rg.ahb = _Value0;
+							Range.Layout.SpinField.Base.Height = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.rg.ahb = System.Convert.ToInt16(_Value);
+								Range.Layout.SpinField.Base.Height = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1503,10 +1503,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytu.rg.agl = _Value1;
+							Range.Layout.SpinField.Base.Style = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.rg.agl = System.Convert.ToInt64(_Value);
+								Range.Layout.SpinField.Base.Style = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1517,10 +1517,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytu.rg.ahc = _Value1;
+							Range.Layout.SpinField.Base.Weight = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.rg.ahc = System.Convert.ToInt64(_Value);
+								Range.Layout.SpinField.Base.Weight = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1531,10 +1531,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytu.rg.ahd = _Value1;
+							Range.Layout.SpinField.Base.Color = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.rg.ahd = System.Convert.ToInt64(_Value);
+								Range.Layout.SpinField.Base.Color = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1545,7 +1545,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.ytu.yta = (bool)_Value;
+							Range.Layout.SpinField.IsActive = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1555,10 +1555,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytu.ytb = _Value0;
+							Range.Layout.SpinField.Style = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.ytb = System.Convert.ToInt16(_Value);
+								Range.Layout.SpinField.Style = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1569,10 +1569,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytu.qdh = _Value1;
+							Range.Layout.SpinField.Ticks = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.qdh = System.Convert.ToInt64(_Value);
+								Range.Layout.SpinField.Ticks = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1583,7 +1583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.ytu.yti = (bool)_Value;
+							Range.Layout.SpinField.IsLocked = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1593,10 +1593,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytu.ytj = _Value0;
+							Range.Layout.SpinField.Step = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.ytj = System.Convert.ToInt16(_Value);
+								Range.Layout.SpinField.Step = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1607,10 +1607,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytu.qv = _Value1;
+							Range.Layout.SpinField.Counter = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.qv = System.Convert.ToInt64(_Value);
+								Range.Layout.SpinField.Counter = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1621,10 +1621,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytu.ytk = _Value0;
+							Range.Layout.SpinField.MinValue = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.ytk = System.Convert.ToInt16(_Value);
+								Range.Layout.SpinField.MinValue = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1635,10 +1635,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytu.ytl = _Value0;
+							Range.Layout.SpinField.MaxValue = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.ytl = System.Convert.ToInt16(_Value);
+								Range.Layout.SpinField.MaxValue = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1649,10 +1649,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytu.vi = _Value0;
+							Range.Layout.SpinField.Increment = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.vi = System.Convert.ToInt16(_Value);
+								Range.Layout.SpinField.Increment = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1665,7 +1665,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						if (_Value is bool) {
 							// ytu has four extra members (ytw, ytx, yty, ytz), and yty is Int64
 							// while the other three follow the bool and Int16 rules.
-							Range.yte.ytu.ytw = (bool)_Value;
+							Range.Layout.SpinField.IsWrapping = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1675,10 +1675,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytu.ytx = _Value0;
+							Range.Layout.SpinField.Offset = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.ytx = System.Convert.ToInt16(_Value);
+								Range.Layout.SpinField.Offset = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1689,10 +1689,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.ytu.yty = _Value1;
+							Range.Layout.SpinField.Timestamp = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.yty = System.Convert.ToInt64(_Value);
+								Range.Layout.SpinField.Timestamp = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1703,10 +1703,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.ytu.ytz = _Value0;
+							Range.Layout.SpinField.Divisor = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.ytu.ytz = System.Convert.ToInt16(_Value);
+								Range.Layout.SpinField.Divisor = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1717,7 +1717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if (_Value is bool) {
-							Range.yte.yua.yta = (bool)_Value;
+							Range.Layout.Appearance.IsActive = (bool)_Value;
 						}
 					} catch (System.Exception _Ex) {
 					}
@@ -1727,10 +1727,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int16.TryParse((string)_Value, out _Value0)) {
-							Range.yte.yua.ytb = _Value0;
+							Range.Layout.Appearance.Style = _Value0;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yua.ytb = System.Convert.ToInt16(_Value);
+								Range.Layout.Appearance.Style = System.Convert.ToInt16(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1741,10 +1741,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.yua.agp = _Value1;
+							Range.Layout.Appearance.Size = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yua.agp = System.Convert.ToInt64(_Value);
+								Range.Layout.Appearance.Size = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {
@@ -1755,10 +1755,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					try {
 						_Value = values[_Key];
 						if ((_Value is string) && System.Int64.TryParse((string)_Value, out _Value1)) {
-							Range.yte.yua.qv = _Value1;
+							Range.Layout.Appearance.Counter = _Value1;
 						} else {
 							if (!(_Value is string)) {
-								Range.yte.yua.qv = System.Convert.ToInt64(_Value);
+								Range.Layout.Appearance.Counter = System.Convert.ToInt64(_Value);
 							}
 						}
 					} catch (System.Exception _Ex) {

@@ -229,457 +229,457 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				id = 3146657282L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.rg.aha = new __IecString(((System.String) value));
+					rck.Element.Base.FaceName = new __IecString(((System.String) value));
 				}
 				id = 4199191634L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.rg.ahb = Convert.ToInt16(value);
+					rck.Element.Base.Height = Convert.ToInt16(value);
 				}
 				id = 210577651L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.rg.agl = Convert.ToInt64(value);
+					rck.Element.Base.Style = Convert.ToInt64(value);
 				}
 				id = 2453447373L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.rg.ahc = Convert.ToInt64(value);
+					rck.Element.Base.Weight = Convert.ToInt64(value);
 				}
 				id = 1641947552L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.rg.ahd = Convert.ToInt64(value);
+					rck.Element.Base.Color = Convert.ToInt64(value);
 				}
 				id = 1043453293L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.qza.hwg = Convert.ToInt64(value);
+					rck.Element.Position.X = Convert.ToInt64(value);
 				}
 				id = 1129062720L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.qza.qzc = Convert.ToInt64(value);
+					rck.Element.Position.Y = Convert.ToInt64(value);
 				}
 				id = 1391030489L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.qzd.qzf = (System.Boolean) value;
+					rck.Element.Appearance.IsActive = (System.Boolean) value;
 				}
 				id = 3387457475L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.qzd.qzg = Convert.ToInt16(value);
+					rck.Element.Appearance.Style = Convert.ToInt16(value);
 				}
 				id = 3222059259L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.qzd.agp = Convert.ToInt64(value);
+					rck.Element.Appearance.Size = Convert.ToInt64(value);
 				}
 				id = 1863992317L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qyy.qzd.qv = Convert.ToInt64(value);
+					rck.Element.Appearance.Counter = Convert.ToInt64(value);
 				}
 				id = 3718275822L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.rg.aha = new __IecString(((System.String) value));
+					rck.Layout.Hours.Base.FaceName = new __IecString(((System.String) value));
 				}
 				id = 2011906855L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.rg.ahb = Convert.ToInt16(value);
+					rck.Layout.Hours.Base.Height = Convert.ToInt16(value);
 				}
 				id = 2773985516L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.rg.agl = Convert.ToInt64(value);
+					rck.Layout.Hours.Base.Style = Convert.ToInt64(value);
 				}
 				id = 3000927913L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.rg.ahc = Convert.ToInt64(value);
+					rck.Layout.Hours.Base.Weight = Convert.ToInt64(value);
 				}
 				id = 3355746751L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.rg.ahd = Convert.ToInt64(value);
+					rck.Layout.Hours.Base.Color = Convert.ToInt64(value);
 				}
 				id = 2734035162L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.qzf = (System.Boolean) value;
+					rck.Layout.Hours.IsActive = (System.Boolean) value;
 				}
 				id = 972496832L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.qzg = Convert.ToInt16(value);
+					rck.Layout.Hours.Style = Convert.ToInt16(value);
 				}
 				id = 3678825234L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.kjg = Convert.ToInt64(value);
+					rck.Layout.Hours.Ticks = Convert.ToInt64(value);
 				}
 				id = 489610619L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.qzn = (System.Boolean) value;
+					rck.Layout.Hours.IsLocked = (System.Boolean) value;
 				}
 				id = 4294100482L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.qzo = Convert.ToInt16(value);
+					rck.Layout.Hours.Step = Convert.ToInt16(value);
 				}
 				id = 2333688196L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.qv = Convert.ToInt64(value);
+					rck.Layout.Hours.Counter = Convert.ToInt64(value);
 				}
 				id = 3746786018L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.qzp = Convert.ToInt16(value);
+					rck.Layout.Hours.MinValue = Convert.ToInt16(value);
 				}
 				id = 4243616999L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.qzq = Convert.ToInt16(value);
+					rck.Layout.Hours.MaxValue = Convert.ToInt16(value);
 				}
 				id = 2341894772L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzl.vi = Convert.ToInt16(value);
+					rck.Layout.Hours.Increment = Convert.ToInt16(value);
 				}
 				id = 3580579922L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.rg.aha = new __IecString(((System.String) value));
+					rck.Layout.Minutes.Base.FaceName = new __IecString(((System.String) value));
 				}
 				id = 4149017560L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.rg.ahb = Convert.ToInt16(value);
+					rck.Layout.Minutes.Base.Height = Convert.ToInt16(value);
 				}
 				id = 1737006201L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.rg.agl = Convert.ToInt64(value);
+					rck.Layout.Minutes.Base.Style = Convert.ToInt64(value);
 				}
 				id = 2673659548L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.rg.ahc = Convert.ToInt64(value);
+					rck.Layout.Minutes.Base.Weight = Convert.ToInt64(value);
 				}
 				id = 182162730L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.rg.ahd = Convert.ToInt64(value);
+					rck.Layout.Minutes.Base.Color = Convert.ToInt64(value);
 				}
 				id = 3141537933L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.qzf = (System.Boolean) value;
+					rck.Layout.Minutes.IsActive = (System.Boolean) value;
 				}
 				id = 541138839L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.qzg = Convert.ToInt16(value);
+					rck.Layout.Minutes.Style = Convert.ToInt16(value);
 				}
 				id = 784120119L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.kjg = Convert.ToInt64(value);
+					rck.Layout.Minutes.Ticks = Convert.ToInt64(value);
 				}
 				id = 3757173230L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.qzn = (System.Boolean) value;
+					rck.Layout.Minutes.IsLocked = (System.Boolean) value;
 				}
 				id = 1026421399L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.qzo = Convert.ToInt16(value);
+					rck.Layout.Minutes.Step = Convert.ToInt16(value);
 				}
 				id = 2795178417L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.qv = Convert.ToInt64(value);
+					rck.Layout.Minutes.Counter = Convert.ToInt64(value);
 				}
 				id = 90524788L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.qzp = Convert.ToInt16(value);
+					rck.Layout.Minutes.MinValue = Convert.ToInt16(value);
 				}
 				id = 3846599856L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.qzq = Convert.ToInt16(value);
+					rck.Layout.Minutes.MaxValue = Convert.ToInt16(value);
 				}
 				id = 1229541089L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzt.vi = Convert.ToInt16(value);
+					rck.Layout.Minutes.Increment = Convert.ToInt16(value);
 				}
 				id = 1584345819L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.rg.aha = new __IecString(((System.String) value));
+					rck.Layout.Seconds.Base.FaceName = new __IecString(((System.String) value));
 				}
 				id = 3199292330L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.rg.ahb = Convert.ToInt16(value);
+					rck.Layout.Seconds.Base.Height = Convert.ToInt16(value);
 				}
 				id = 4083655583L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.rg.agl = Convert.ToInt64(value);
+					rck.Layout.Seconds.Base.Style = Convert.ToInt64(value);
 				}
 				id = 555623204L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.rg.ahc = Convert.ToInt64(value);
+					rck.Layout.Seconds.Base.Weight = Convert.ToInt64(value);
 				}
 				id = 2654251724L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.rg.ahd = Convert.ToInt64(value);
+					rck.Layout.Seconds.Base.Color = Convert.ToInt64(value);
 				}
 				id = 51319430L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.qzf = (System.Boolean) value;
+					rck.Layout.Seconds.IsActive = (System.Boolean) value;
 				}
 				id = 2551061916L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.qzg = Convert.ToInt16(value);
+					rck.Layout.Seconds.Style = Convert.ToInt16(value);
 				}
 				id = 591837599L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.kjg = Convert.ToInt64(value);
+					rck.Layout.Seconds.Ticks = Convert.ToInt64(value);
 				}
 				id = 1260312072L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.qzn = (System.Boolean) value;
+					rck.Layout.Seconds.IsLocked = (System.Boolean) value;
 				}
 				id = 2848116081L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.qzo = Convert.ToInt16(value);
+					rck.Layout.Seconds.Step = Convert.ToInt16(value);
 				}
 				id = 416932873L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.qv = Convert.ToInt64(value);
+					rck.Layout.Seconds.Counter = Convert.ToInt64(value);
 				}
 				id = 4156704835L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.qzp = Convert.ToInt16(value);
+					rck.Layout.Seconds.MinValue = Convert.ToInt16(value);
 				}
 				id = 1560901307L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.qzq = Convert.ToInt16(value);
+					rck.Layout.Seconds.MaxValue = Convert.ToInt16(value);
 				}
 				id = 3718672647L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzu.vi = Convert.ToInt16(value);
+					rck.Layout.Seconds.Increment = Convert.ToInt16(value);
 				}
 				id = 1331422853L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.qzx = (System.Boolean) value;
+					rck.Layout.DayField.IsRepeating = (System.Boolean) value;
 				}
 				id = 3562727839L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.qzy = Convert.ToInt16(value);
+					rck.Layout.DayField.RepeatCount = Convert.ToInt16(value);
 				}
 				id = 195009093L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.rg.aha = new __IecString(((System.String) value));
+					rck.Layout.DayField.Base.FaceName = new __IecString(((System.String) value));
 				}
 				id = 2306771476L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.rg.ahb = Convert.ToInt16(value);
+					rck.Layout.DayField.Base.Height = Convert.ToInt16(value);
 				}
 				id = 3833982324L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.rg.agl = Convert.ToInt64(value);
+					rck.Layout.DayField.Base.Style = Convert.ToInt64(value);
 				}
 				id = 233861750L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.rg.ahc = Convert.ToInt64(value);
+					rck.Layout.DayField.Base.Weight = Convert.ToInt64(value);
 				}
 				id = 2312561703L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.rg.ahd = Convert.ToInt64(value);
+					rck.Layout.DayField.Base.Color = Convert.ToInt64(value);
 				}
 				id = 2284145438L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.qzf = (System.Boolean) value;
+					rck.Layout.DayField.IsActive = (System.Boolean) value;
 				}
 				id = 321143812L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.qzg = Convert.ToInt16(value);
+					rck.Layout.DayField.Style = Convert.ToInt16(value);
 				}
 				id = 2288638967L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.kjg = Convert.ToInt64(value);
+					rck.Layout.DayField.Ticks = Convert.ToInt64(value);
 				}
 				id = 1560058083L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.qzn = (System.Boolean) value;
+					rck.Layout.DayField.IsLocked = (System.Boolean) value;
 				}
 				id = 3189801882L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.qzo = Convert.ToInt16(value);
+					rck.Layout.DayField.Step = Convert.ToInt16(value);
 				}
 				id = 876066139L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.qv = Convert.ToInt64(value);
+					rck.Layout.DayField.Counter = Convert.ToInt64(value);
 				}
 				id = 1663253017L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.qzp = Convert.ToInt16(value);
+					rck.Layout.DayField.MinValue = Convert.ToInt16(value);
 				}
 				id = 3592630051L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.qzq = Convert.ToInt16(value);
+					rck.Layout.DayField.MaxValue = Convert.ToInt16(value);
 				}
 				id = 3393470444L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzv.vi = Convert.ToInt16(value);
+					rck.Layout.DayField.Increment = Convert.ToInt16(value);
 				}
 				id = 1498543341L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.rg.aha = new __IecString(((System.String) value));
+					rck.Layout.SpinField.Base.FaceName = new __IecString(((System.String) value));
 				}
 				id = 1168810596L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.rg.ahb = Convert.ToInt16(value);
+					rck.Layout.SpinField.Base.Height = Convert.ToInt16(value);
 				}
 				id = 1020922048L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.rg.agl = Convert.ToInt64(value);
+					rck.Layout.SpinField.Base.Style = Convert.ToInt64(value);
 				}
 				id = 1564071778L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.rg.ahc = Convert.ToInt64(value);
+					rck.Layout.SpinField.Base.Weight = Convert.ToInt64(value);
 				}
 				id = 1367933331L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.rg.ahd = Convert.ToInt64(value);
+					rck.Layout.SpinField.Base.Color = Convert.ToInt64(value);
 				}
 				id = 2730652250L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.qzf = (System.Boolean) value;
+					rck.Layout.SpinField.IsActive = (System.Boolean) value;
 				}
 				id = 969112896L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.qzg = Convert.ToInt16(value);
+					rck.Layout.SpinField.Style = Convert.ToInt16(value);
 				}
 				id = 1132065561L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.kjg = Convert.ToInt64(value);
+					rck.Layout.SpinField.Ticks = Convert.ToInt64(value);
 				}
 				id = 2225306967L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.qzn = (System.Boolean) value;
+					rck.Layout.SpinField.IsLocked = (System.Boolean) value;
 				}
 				id = 1719625262L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.qzo = Convert.ToInt16(value);
+					rck.Layout.SpinField.Step = Convert.ToInt16(value);
 				}
 				id = 1694371919L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.qv = Convert.ToInt64(value);
+					rck.Layout.SpinField.Counter = Convert.ToInt64(value);
 				}
 				id = 3945917154L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.qzp = Convert.ToInt16(value);
+					rck.Layout.SpinField.MinValue = Convert.ToInt16(value);
 				}
 				id = 4240709223L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.qzq = Convert.ToInt16(value);
+					rck.Layout.SpinField.MaxValue = Convert.ToInt16(value);
 				}
 				id = 303815256L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.vi = Convert.ToInt16(value);
+					rck.Layout.SpinField.Increment = Convert.ToInt16(value);
 				}
 				id = 3239382866L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.rab = (System.Boolean) value;
+					rck.Layout.SpinField.IsWrapping = (System.Boolean) value;
 				}
 				id = 1511260232L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.rac = Convert.ToInt16(value);
+					rck.Layout.SpinField.Offset = Convert.ToInt16(value);
 				}
 				id = 743103304L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.rad = Convert.ToInt64(value);
+					rck.Layout.SpinField.Timestamp = Convert.ToInt64(value);
 				}
 				id = 3614653491L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.qzz.rae = Convert.ToInt16(value);
+					rck.Layout.SpinField.Divisor = Convert.ToInt16(value);
 				}
 				id = 3551212894L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.raf.qzf = (System.Boolean) value;
+					rck.Layout.Appearance.IsActive = (System.Boolean) value;
 				}
 				id = 1219115588L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.raf.qzg = Convert.ToInt16(value);
+					rck.Layout.Appearance.Style = Convert.ToInt16(value);
 				}
 				id = 2563800933L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.raf.agp = Convert.ToInt64(value);
+					rck.Layout.Appearance.Size = Convert.ToInt64(value);
 				}
 				id = 2029330809L;
 				if(values.ContainsKey(id)) {
 					value = values[id];
-					rck.qzj.raf.qv = Convert.ToInt64(value);
+					rck.Layout.Appearance.Counter = Convert.ToInt64(value);
 				}
 				id = 1951672887L;
 				if(values.ContainsKey(id)) {
@@ -927,7 +927,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// are not seen by it through this line.
 				rlk.rlv.Initialize(adv, GlobalContext);
 				rlk.rlv.aov(adv, GlobalContext);
-				rlk.rlv.rck = (Qyx)rck.__getDeepCopy( GlobalContext);
+				rlk.rlv.rck = (DateTimeVisu)rck.__getDeepCopy( GlobalContext);
 				rlk.rlv.rdr(rlk.rlu, GlobalContext);
 				__globalcontext.Visuelembase.Cyy.ewz.Initialize(GlobalContext);
 				rrc(GlobalContext);

@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         
         public short rci;
         
-        public Qyx rck;
+        public DateTimeVisu rck;
         
         public short rno;
         
@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.rnm = 0;
             this.rnn = new Rkj(GlobalContext);
             this.rci = 0;
-            this.rck = new Qyx(GlobalContext);
+            this.rck = new DateTimeVisu(GlobalContext);
             this.rno = 0;
             this.rnp = new Rlm(GlobalContext);
             this.fok = null;
@@ -283,7 +283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.rnm = ((short)(__ref.rnm));
             this.rnn = ((Rkj)(__ref.rnn.__getDeepCopy(GlobalContext)));
             this.rci = ((short)(__ref.rci));
-            this.rck = ((Qyx)(__ref.rck.__getDeepCopy(GlobalContext)));
+            this.rck = ((DateTimeVisu)(__ref.rck.__getDeepCopy(GlobalContext)));
             this.rno = ((short)(__ref.rno));
             this.rnp = ((Rlm)(__ref.rnp.__getDeepCopy(GlobalContext)));
             this.fok = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement)(__ref.fok));

@@ -337,637 +337,637 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.rg.aha = new __IecString((string)value);
+			        uji.Element.Base.FaceName = new __IecString((string)value);
 			    }
 			
 			    key = 4199191634L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.rg.ahb = System.Convert.ToInt16(value);
+			        uji.Element.Base.Height = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 210577651L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.rg.agl = System.Convert.ToInt64(value);
+			        uji.Element.Base.Style = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 2453447373L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.rg.ahc = System.Convert.ToInt64(value);
+			        uji.Element.Base.Weight = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1641947552L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.rg.ahd = System.Convert.ToInt64(value);
+			        uji.Element.Base.Color = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1043453293L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.ufp.juh = System.Convert.ToInt64(value);
+			        uji.Element.Position.X = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1129062720L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.ufp.ufr = System.Convert.ToInt64(value);
+			        uji.Element.Position.Y = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1391030489L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.ufs.ufu = (bool)value;
+			        uji.Element.Appearance.IsActive = (bool)value;
 			    }
 			
 			    key = 3387457475L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.ufs.ufv = System.Convert.ToInt16(value);
+			        uji.Element.Appearance.Style = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3222059259L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.ufs.agp = System.Convert.ToInt64(value);
+			        uji.Element.Appearance.Size = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1863992317L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufn.ufs.qv = System.Convert.ToInt64(value);
+			        uji.Element.Appearance.Counter = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3718275822L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.rg.aha = new __IecString((string)value);
+			        uji.Layout.Hours.Base.FaceName = new __IecString((string)value);
 			    }
 			
 			    key = 2011906855L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.rg.ahb = System.Convert.ToInt16(value);
+			        uji.Layout.Hours.Base.Height = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2773985516L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.rg.agl = System.Convert.ToInt64(value);
+			        uji.Layout.Hours.Base.Style = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3000927913L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.rg.ahc = System.Convert.ToInt64(value);
+			        uji.Layout.Hours.Base.Weight = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3355746751L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.rg.ahd = System.Convert.ToInt64(value);
+			        uji.Layout.Hours.Base.Color = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 2734035162L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.ufu = (bool)value;
+			        uji.Layout.Hours.IsActive = (bool)value;
 			    }
 			
 			    key = 972496832L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.ufv = System.Convert.ToInt16(value);
+			        uji.Layout.Hours.Style = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3678825234L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.mwi = System.Convert.ToInt64(value);
+			        uji.Layout.Hours.Ticks = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 489610619L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.ugc = (bool)value;
+			        uji.Layout.Hours.IsLocked = (bool)value;
 			    }
 			
 			    key = 4294100482L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.ugd = System.Convert.ToInt16(value);
+			        uji.Layout.Hours.Step = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2333688196L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.qv = System.Convert.ToInt64(value);
+			        uji.Layout.Hours.Counter = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3746786018L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.uge = System.Convert.ToInt16(value);
+			        uji.Layout.Hours.MinValue = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 4243616999L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.ugf = System.Convert.ToInt16(value);
+			        uji.Layout.Hours.MaxValue = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2341894772L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.uga.vi = System.Convert.ToInt16(value);
+			        uji.Layout.Hours.Increment = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3580579922L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.rg.aha = new __IecString((string)value);
+			        uji.Layout.Minutes.Base.FaceName = new __IecString((string)value);
 			    }
 			
 			    key = 4149017560L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.rg.ahb = System.Convert.ToInt16(value);
+			        uji.Layout.Minutes.Base.Height = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1737006201L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.rg.agl = System.Convert.ToInt64(value);
+			        uji.Layout.Minutes.Base.Style = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 2673659548L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.rg.ahc = System.Convert.ToInt64(value);
+			        uji.Layout.Minutes.Base.Weight = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 182162730L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.rg.ahd = System.Convert.ToInt64(value);
+			        uji.Layout.Minutes.Base.Color = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3141537933L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.ufu = (bool)value;
+			        uji.Layout.Minutes.IsActive = (bool)value;
 			    }
 			
 			    key = 541138839L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.ufv = System.Convert.ToInt16(value);
+			        uji.Layout.Minutes.Style = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 784120119L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.mwi = System.Convert.ToInt64(value);
+			        uji.Layout.Minutes.Ticks = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3757173230L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.ugc = (bool)value;
+			        uji.Layout.Minutes.IsLocked = (bool)value;
 			    }
 			
 			    key = 1026421399L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.ugd = System.Convert.ToInt16(value);
+			        uji.Layout.Minutes.Step = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2795178417L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.qv = System.Convert.ToInt64(value);
+			        uji.Layout.Minutes.Counter = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 90524788L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.uge = System.Convert.ToInt16(value);
+			        uji.Layout.Minutes.MinValue = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3846599856L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.ugf = System.Convert.ToInt16(value);
+			        uji.Layout.Minutes.MaxValue = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1229541089L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugi.vi = System.Convert.ToInt16(value);
+			        uji.Layout.Minutes.Increment = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1584345819L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.rg.aha = new __IecString((string)value);
+			        uji.Layout.Seconds.Base.FaceName = new __IecString((string)value);
 			    }
 			
 			    key = 3199292330L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.rg.ahb = System.Convert.ToInt16(value);
+			        uji.Layout.Seconds.Base.Height = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 4083655583L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.rg.agl = System.Convert.ToInt64(value);
+			        uji.Layout.Seconds.Base.Style = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 555623204L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.rg.ahc = System.Convert.ToInt64(value);
+			        uji.Layout.Seconds.Base.Weight = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 2654251724L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.rg.ahd = System.Convert.ToInt64(value);
+			        uji.Layout.Seconds.Base.Color = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 51319430L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.ufu = (bool)value;
+			        uji.Layout.Seconds.IsActive = (bool)value;
 			    }
 			
 			    key = 2551061916L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.ufv = System.Convert.ToInt16(value);
+			        uji.Layout.Seconds.Style = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 591837599L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.mwi = System.Convert.ToInt64(value);
+			        uji.Layout.Seconds.Ticks = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1260312072L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.ugc = (bool)value;
+			        uji.Layout.Seconds.IsLocked = (bool)value;
 			    }
 			
 			    key = 2848116081L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.ugd = System.Convert.ToInt16(value);
+			        uji.Layout.Seconds.Step = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 416932873L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.qv = System.Convert.ToInt64(value);
+			        uji.Layout.Seconds.Counter = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 4156704835L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.uge = System.Convert.ToInt16(value);
+			        uji.Layout.Seconds.MinValue = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1560901307L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.ugf = System.Convert.ToInt16(value);
+			        uji.Layout.Seconds.MaxValue = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3718672647L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugj.vi = System.Convert.ToInt16(value);
+			        uji.Layout.Seconds.Increment = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1331422853L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.ugm = (bool)value;
+			        uji.Layout.DayField.IsRepeating = (bool)value;
 			    }
 			
 			    key = 3562727839L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.ugn = System.Convert.ToInt16(value);
+			        uji.Layout.DayField.RepeatCount = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 195009093L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.rg.aha = new __IecString((string)value);
+			        uji.Layout.DayField.Base.FaceName = new __IecString((string)value);
 			    }
 			
 			    key = 2306771476L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.rg.ahb = System.Convert.ToInt16(value);
+			        uji.Layout.DayField.Base.Height = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3833982324L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.rg.agl = System.Convert.ToInt64(value);
+			        uji.Layout.DayField.Base.Style = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 233861750L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.rg.ahc = System.Convert.ToInt64(value);
+			        uji.Layout.DayField.Base.Weight = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 2312561703L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.rg.ahd = System.Convert.ToInt64(value);
+			        uji.Layout.DayField.Base.Color = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 2284145438L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.ufu = (bool)value;
+			        uji.Layout.DayField.IsActive = (bool)value;
 			    }
 			
 			    key = 321143812L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.ufv = System.Convert.ToInt16(value);
+			        uji.Layout.DayField.Style = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2288638967L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.mwi = System.Convert.ToInt64(value);
+			        uji.Layout.DayField.Ticks = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1560058083L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.ugc = (bool)value;
+			        uji.Layout.DayField.IsLocked = (bool)value;
 			    }
 			
 			    key = 3189801882L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.ugd = System.Convert.ToInt16(value);
+			        uji.Layout.DayField.Step = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 876066139L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.qv = System.Convert.ToInt64(value);
+			        uji.Layout.DayField.Counter = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1663253017L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.uge = System.Convert.ToInt16(value);
+			        uji.Layout.DayField.MinValue = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3592630051L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.ugf = System.Convert.ToInt16(value);
+			        uji.Layout.DayField.MaxValue = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3393470444L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugk.vi = System.Convert.ToInt16(value);
+			        uji.Layout.DayField.Increment = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1498543341L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.rg.aha = new __IecString((string)value);
+			        uji.Layout.SpinField.Base.FaceName = new __IecString((string)value);
 			    }
 			
 			    key = 1168810596L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.rg.ahb = System.Convert.ToInt16(value);
+			        uji.Layout.SpinField.Base.Height = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1020922048L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.rg.agl = System.Convert.ToInt64(value);
+			        uji.Layout.SpinField.Base.Style = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1564071778L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.rg.ahc = System.Convert.ToInt64(value);
+			        uji.Layout.SpinField.Base.Weight = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1367933331L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.rg.ahd = System.Convert.ToInt64(value);
+			        uji.Layout.SpinField.Base.Color = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 2730652250L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.ufu = (bool)value;
+			        uji.Layout.SpinField.IsActive = (bool)value;
 			    }
 			
 			    key = 969112896L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.ufv = System.Convert.ToInt16(value);
+			        uji.Layout.SpinField.Style = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1132065561L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.mwi = System.Convert.ToInt64(value);
+			        uji.Layout.SpinField.Ticks = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 2225306967L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.ugc = (bool)value;
+			        uji.Layout.SpinField.IsLocked = (bool)value;
 			    }
 			
 			    key = 1719625262L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.ugd = System.Convert.ToInt16(value);
+			        uji.Layout.SpinField.Step = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 1694371919L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.qv = System.Convert.ToInt64(value);
+			        uji.Layout.SpinField.Counter = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3945917154L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.uge = System.Convert.ToInt16(value);
+			        uji.Layout.SpinField.MinValue = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 4240709223L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.ugf = System.Convert.ToInt16(value);
+			        uji.Layout.SpinField.MaxValue = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 303815256L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.vi = System.Convert.ToInt16(value);
+			        uji.Layout.SpinField.Increment = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3239382866L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.ugq = (bool)value;
+			        uji.Layout.SpinField.IsWrapping = (bool)value;
 			    }
 			
 			    key = 1511260232L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.ugr = System.Convert.ToInt16(value);
+			        uji.Layout.SpinField.Offset = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 743103304L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.ugs = System.Convert.ToInt64(value);
+			        uji.Layout.SpinField.Timestamp = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 3614653491L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugo.ugt = System.Convert.ToInt16(value);
+			        uji.Layout.SpinField.Divisor = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 3551212894L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugu.ufu = (bool)value;
+			        uji.Layout.Appearance.IsActive = (bool)value;
 			    }
 			
 			    key = 1219115588L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugu.ufv = System.Convert.ToInt16(value);
+			        uji.Layout.Appearance.Style = System.Convert.ToInt16(value);
 			    }
 			
 			    key = 2563800933L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugu.agp = System.Convert.ToInt64(value);
+			        uji.Layout.Appearance.Size = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 2029330809L;
 			    if (values.ContainsKey(key))
 			    {
 			        value = values[key];
-			        uji.ufy.ugu.qv = System.Convert.ToInt64(value);
+			        uji.Layout.Appearance.Counter = System.Convert.ToInt64(value);
 			    }
 			
 			    key = 1951672887L;

@@ -52,7 +52,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			kca = false;
 			utf.lmc = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Uth) uuk.__getDeepCopy( GlobalContext );
 			utf.utm = uuj;
-			utf.utq.uji = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.Ufm) uji.__getDeepCopy( GlobalContext );
+			utf.utq.uji = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime.DateTimeVisu) uji.__getDeepCopy( GlobalContext );
 			utf.utq.ujg = ujg;
 			// utq receives its copied settings first, then Initialize, aov and ukt run in that
 			// order.
