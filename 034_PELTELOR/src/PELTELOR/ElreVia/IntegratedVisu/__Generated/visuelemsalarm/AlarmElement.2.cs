@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             // together.
             if ((SelectionState.Layout.vds == 0)) {
                 SelectionState.Layout.nlm = 0;
-                SelectionState.ListControl.nlp.vg = 0;
+                SelectionState.ListControl.Header.Y = 0;
             }
             tableData = GetTableData(GlobalContext);
             if ((tableData != ___GlobalContext.Visuelembase.Constants2.NullObject)) {
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                     OnScrollChanged(-1, GlobalContext);
                     RefreshAlarms(GlobalContext);
                     SelectionState.Layout.nlm = 0;
-                    SelectionState.ListControl.nlp.vg = 0;
+                    SelectionState.ListControl.Header.Y = 0;
                     FlushAlarms(GlobalContext);
                     break;
                 default:
@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                             SetFirstVisibleRow(0, GlobalContext);
                             if (IsPagingEnabled(GlobalContext)) {
                                 SelectionState.Layout.nlm = 0;
-                                SelectionState.ListControl.nlp.vg = 0;
+                                SelectionState.ListControl.Header.Y = 0;
                                 SyncFirstVisibleRow(GlobalContext);
                             }
                             FlushAlarms(GlobalContext);

@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					visibleHeight -= this.GetLastRow(GlobalContext);
 				}
 				availableHeight = visibleHeight;
-				availableHeight -= this.SelectionState.ListControl.nlp.Y;
+				availableHeight -= this.SelectionState.ListControl.Header.Y;
 				rowIndex = this.Rows.__getFirstVisibleRow2(GlobalContext);
 				// Adds up row heights from the first visible row until it reaches the selected row
 				// or finds a row that does not fit. For the selected row, the fit test still runs
@@ -56,7 +56,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					{
 						if (this.GetFirstRow(GlobalContext) == this.Rows.__getFirstVisibleRow2(GlobalContext))
 						{
-							rowOffset = (Int16)(-this.SelectionState.ListControl.nlp.Y);
+							rowOffset = (Int16)(-this.SelectionState.ListControl.Header.Y);
 						}
 						done = true;
 					}

@@ -177,13 +177,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext instanceGlobalContext = (__GlobalContext)GlobalContext;
 			bool result = false;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].X = origin.X;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = origin.Y;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].X = (short)(origin.X + size.X);
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = origin.Y;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight] = instanceGlobalContext.Visuelembase.Bsx(origin, size, GlobalContext);
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = origin.X;
-			SelectionState.ListControl.nlz.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(origin.Y + size.Y);
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].X = origin.X;
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = origin.Y;
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].X = (short)(origin.X + size.X);
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = origin.Y;
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomRight] = instanceGlobalContext.Visuelembase.Bsx(origin, size, GlobalContext);
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].X = origin.X;
+			SelectionState.ListControl.Scrollbar.Items[(int)instanceGlobalContext.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(origin.Y + size.Y);
 			return result;
 		}
 
@@ -436,7 +436,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			rowBounds = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
 			bool result = false;
 			if ((object)SelectionState != instanceGlobalContext.Visuelembase.Constants2.NullObject && SelectionState.ListControl.vfm) {
-				SelectionState.ListControl.nlz = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
+				SelectionState.ListControl.Scrollbar = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
 			}
 			else {
 				BaseBounds = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);

@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				source = new ChildSlots(GlobalContext);
 				if((SelectionState != globals.Visuelembase.Constants2.NullObject) && SelectionState.ListControl.vfm)
 				{
-					source = (ChildSlots)SelectionState.ListControl.nlz.__getDeepCopy(GlobalContext);
+					source = (ChildSlots)SelectionState.ListControl.Scrollbar.__getDeepCopy(GlobalContext);
 				}
 				else
 				{
@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				if(SelectionState != globals.Visuelembase.Constants2.NullObject)
 				{
-					SelectionState.ListControl.nlp.X = row;
+					SelectionState.ListControl.Header.X = row;
 				}
 			}
 			__exit:
@@ -758,7 +758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				columns = 0;
 				if(SelectionState != globals.Visuelembase.Constants2.NullObject)
 				{
-					columns = SelectionState.ListControl.nlp.Y;
+					columns = SelectionState.ListControl.Header.Y;
 				}
 				result = columns;
 				__GetColumnCount__ = result;

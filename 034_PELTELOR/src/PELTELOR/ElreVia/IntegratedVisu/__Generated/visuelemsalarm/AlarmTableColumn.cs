@@ -210,7 +210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ChildSlots rect = new ChildSlots(GlobalContext);
 			short offsetX = (short) 0;
 			rect = (ChildSlots) ((ChildSlots) this.Bounds.Header.__getDeepCopy(GlobalContext));
-			offsetX = (short) this.ClientData.ListControl.nlp.vf;
+			offsetX = (short) this.ClientData.ListControl.Header.X;
 			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].X - (int) offsetX);
 			rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].X - (int) offsetX);
 			rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X = (short) ((int) rect.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].X - (int) offsetX);
@@ -321,9 +321,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				// check.
 				if(!((object) this.ClientData == _GC.Visuelembase.Constants2.NullObject))
 				{
-					shift = (short) this.ClientData.ListControl.nlp.vf;
+					shift = (short) this.ClientData.ListControl.Header.X;
 				}
-				top = (short) (top + (short) this.ClientData.ListControl.nlp.vg);
+				top = (short) (top + (short) this.ClientData.ListControl.Header.Y);
 				if((bool) this.ClientData.ListControl.vfm)
 				{
 					// In this mode the top is absolute: it comes from vfs plus the offset, and the
@@ -353,7 +353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					// The row position counts the header as one row, then subtracts the vertical
 					// scroll offset.
 					top = (short) ((int) this.Bounds.Header.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y + (rowIndex + (short) 1) * (int) rowHeight);
-					top = (short) ((int) top - (int) (short) this.ClientData.ListControl.nlp.vg);
+					top = (short) ((int) top - (int) (short) this.ClientData.ListControl.Header.Y);
 					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopLeft].Y = (short) top;
 					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerTopRight].Y = (short) top;
 					this.CellElement.Items[(int) _GC.Visuelembase.Constants2.CornerBottomLeft].Y = (short) ((int) top + (int) rowHeight);

@@ -1137,61 +1137,61 @@ public void SetErrorText(string stError)
 		
 		alarmViewY = Data.GlobalData.ChartMath.auv( size.X, GlobalContext);
 		
-		this.SelectionState.vfk.nma[0].size.X = alarmViewY;
+		this.SelectionState.ListControl.Cells[0].size.X = alarmViewY;
 		
-		this.SelectionState.vfk.nma[0].size.Y = alarmViewX;
+		this.SelectionState.ListControl.Cells[0].size.Y = alarmViewX;
 		
-		this.SelectionState.vfk.nma[0].bjq.X = alarmCountX;
+		this.SelectionState.ListControl.Cells[0].bjq.X = alarmCountX;
 		
-		this.SelectionState.vfk.nma[0].bjq.Y = alarmCountY;
+		this.SelectionState.ListControl.Cells[0].bjq.Y = alarmCountY;
 		
-		this.SelectionState.vfk.nma[0].bym = false;
+		this.SelectionState.ListControl.Cells[0].bym = false;
 		
-		this.SelectionState.vfk.nma[0].byn = false;
+		this.SelectionState.ListControl.Cells[0].byn = false;
 		
 		// Slot 1 keeps vertical offset 0 and has byn set.
 		if ( IsFiltered(GlobalContext) ) {
-			this.SelectionState.vfk.nma[1].size.X = alarmViewY;
+			this.SelectionState.ListControl.Cells[1].size.X = alarmViewY;
 			
-			this.SelectionState.vfk.nma[1].size.Y = oldClipFrameBottom;
+			this.SelectionState.ListControl.Cells[1].size.Y = oldClipFrameBottom;
 			
-			this.SelectionState.vfk.nma[1].bjq.X = alarmCountX;
+			this.SelectionState.ListControl.Cells[1].bjq.X = alarmCountX;
 			
-			this.SelectionState.vfk.nma[1].bjq.Y = 0;
+			this.SelectionState.ListControl.Cells[1].bjq.Y = 0;
 			
-			this.SelectionState.vfk.nma[1].bym = false;
+			this.SelectionState.ListControl.Cells[1].bym = false;
 			
-			this.SelectionState.vfk.nma[1].byn = true;
+			this.SelectionState.ListControl.Cells[1].byn = true;
 		}
 		
 		// Slot 2 keeps horizontal offset 0 and has bym set.
 		if ( IsSelectable(GlobalContext) ) {
-			this.SelectionState.vfk.nma[2].size.X = oldClipFrameRight;
+			this.SelectionState.ListControl.Cells[2].size.X = oldClipFrameRight;
 			
-			this.SelectionState.vfk.nma[2].size.Y = alarmViewX;
+			this.SelectionState.ListControl.Cells[2].size.Y = alarmViewX;
 			
-			this.SelectionState.vfk.nma[2].bjq.X = 0;
+			this.SelectionState.ListControl.Cells[2].bjq.X = 0;
 			
-			this.SelectionState.vfk.nma[2].bjq.Y = alarmCountY;
+			this.SelectionState.ListControl.Cells[2].bjq.Y = alarmCountY;
 			
-			this.SelectionState.vfk.nma[2].bym = true;
+			this.SelectionState.ListControl.Cells[2].bym = true;
 			
-			this.SelectionState.vfk.nma[2].byn = false;
+			this.SelectionState.ListControl.Cells[2].byn = false;
 		}
 		
 		// Slot 3 keeps both offsets at 0 and has both flags set.
 		if ( IsFiltered(GlobalContext) & IsSelectable(GlobalContext) ) {
-			this.SelectionState.vfk.nma[3].size.X = oldClipFrameRight;
+			this.SelectionState.ListControl.Cells[3].size.X = oldClipFrameRight;
 			
-			this.SelectionState.vfk.nma[3].size.Y = oldClipFrameBottom;
+			this.SelectionState.ListControl.Cells[3].size.Y = oldClipFrameBottom;
 			
-			this.SelectionState.vfk.nma[3].bjq.X = 0;
+			this.SelectionState.ListControl.Cells[3].bjq.X = 0;
 			
-			this.SelectionState.vfk.nma[3].bjq.Y = 0;
+			this.SelectionState.ListControl.Cells[3].bjq.Y = 0;
 			
-			this.SelectionState.vfk.nma[3].bym = true;
+			this.SelectionState.ListControl.Cells[3].bym = true;
 			
-			this.SelectionState.vfk.nma[3].byn = true;
+			this.SelectionState.ListControl.Cells[3].byn = true;
 		}
 		
 		}
@@ -1210,7 +1210,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint helpVec2 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		if ( this.Rows.IsColumnScrollBarVisible(GlobalContext) | this.Rows.IsRowScrollBarVisible(GlobalContext) ) { 
 			
-			if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && ! this.SelectionState.vfk.vfm ) {
+			if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && ! this.SelectionState.ListControl.vfm ) {
 				this.HitTest(position, helpVec1, helpVec2, GlobalContext);
 				this.SetSelectionBounds(helpVec1, helpVec2, GlobalContext);
 				this.ComputeItemFrames(helpVec2, GlobalContext);
@@ -1322,7 +1322,7 @@ public void SetErrorText(string stError)
 		if ( this.IsPagingEnabled(GlobalContext) ) {
 			alarmTable = GetTableData(GlobalContext);
 			if ( alarmTable != globals.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase2)alarmTable).HasAlarms((ConvertedIECCode.IGlobalContext) GlobalContext) ) {
-				this.SelectionState.vfk.vfs = startY;
+				this.SelectionState.ListControl.vfs = startY;
 				alarmCount = offset;
 				row.value = startRow;
 				// Stops at row 0 even if the offset is still above minOffset.
@@ -1330,7 +1330,7 @@ public void SetErrorText(string stError)
 					row.value = row.value - 1;
 					heightOfRow = GetRowRange(0, row.value, GlobalContext);
 					alarmCount = alarmCount - heightOfRow;
-					this.SelectionState.vfk.vfs = (short) (this.SelectionState.vfk.vfs - heightOfRow);
+					this.SelectionState.ListControl.vfs = (short) (this.SelectionState.ListControl.vfs - heightOfRow);
 				}
 			}
 		}
@@ -1345,7 +1345,7 @@ public void SetErrorText(string stError)
 		bool result = false;
 		bool value = false;
 		value = this.ConfigSettings.IsVisible;
-		if ( this.SelectionState.vfk.vfm & ! value ) {
+		if ( this.SelectionState.ListControl.vfm & ! value ) {
 			value = true;
 		}
 		
@@ -1428,7 +1428,7 @@ public void SetErrorText(string stError)
 		
 		public virtual void DrawItemRow(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IRenderHandler renderer, short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		renderer.CheckDrawState( index, this.SelectionState.vfk.nma[index].byd, this.SelectionState.vfk.nma[index].bym, this.SelectionState.vfk.nma[index].byn, this.SelectionState.vfk.nma[index].bjq.X, this.SelectionState.vfk.nma[index].bjq.Y, GlobalContext);
+		renderer.CheckDrawState( index, this.SelectionState.ListControl.Cells[index].byd, this.SelectionState.ListControl.Cells[index].bym, this.SelectionState.ListControl.Cells[index].byn, this.SelectionState.ListControl.Cells[index].bjq.X, this.SelectionState.ListControl.Cells[index].bjq.Y, GlobalContext);
 		}
 		
 		/// <summary>
@@ -1463,9 +1463,9 @@ public void SetErrorText(string stError)
 		
 		virtualTotalBounds = this.CreateRowBounds( 0, this.Rows.GetSelectedRow(GlobalContext), 0, GlobalContext);
 		
-		this.SelectionState.vfk.vfn = true;
+		this.SelectionState.ListControl.vfn = true;
 		
-		this.SelectionState.vfk.vfm = true;
+		this.SelectionState.ListControl.vfm = true;
 		
 		// The corners are inclusive, so size is the difference plus one. TopLeft.X 10 and
 		// BottomRight.X 109 give a width of 100.
@@ -1503,19 +1503,19 @@ public void SetErrorText(string stError)
 		// Start of the window: vertical offset, minus the distance from point to the bottom, minus
 		// the margin, never below 0. Example: nlm 300, bottom 400, point.Y 350 and margin 20 give
 		// 300 - 50 - 20 = 230.
-		virtualY = System.Math.Max((short) 0, (short) (__ConversionFunctions.DINT_TO_INT(this.SelectionState.vdp.nlm) - (fixedCalcFrameAdd.BottomRight.Y - point.Y) - clippedFrame.Y));
+		virtualY = System.Math.Max((short) 0, (short) (__ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nlm) - (fixedCalcFrameAdd.BottomRight.Y - point.Y) - clippedFrame.Y));
 		
 		// End of the window, capped at nln horizontally and at vds vertically. Example: point.X
 		// 150, left 100, margin 20, nll 0 and nln 500 give min(500, 70) = 70.
-		newVirtualX = System.Math.Min(this.SelectionState.vdp.nln, (point.X - fixedCalcFrameAdd.TopLeft.X + clippedFrame.X + __ConversionFunctions.DINT_TO_INT(this.SelectionState.vdp.nll)));
+		newVirtualX = System.Math.Min(this.SelectionState.Layout.nln, (point.X - fixedCalcFrameAdd.TopLeft.X + clippedFrame.X + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nll)));
 		
-		newVirtualY = System.Math.Min(this.SelectionState.vdp.vds, (point.Y - fixedCalcFrameAdd.TopLeft.Y + clippedFrame.Y + __ConversionFunctions.DINT_TO_INT(this.SelectionState.vdp.nlm)));
+		newVirtualY = System.Math.Min(this.SelectionState.Layout.vds, (point.Y - fixedCalcFrameAdd.TopLeft.Y + clippedFrame.Y + __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nlm)));
 		
 		// Full size minus what lies before the window and after its end. Example: total 600,
 		// virtualX 0, nln 500 and newVirtualX 300 give 600 - 200 = 400.
-		frameSize.X = (short) (virtualFrame.X - __ConversionFunctions.DINT_TO_INT(virtualX + (this.SelectionState.vdp.nln - newVirtualX)));
+		frameSize.X = (short) (virtualFrame.X - __ConversionFunctions.DINT_TO_INT(virtualX + (this.SelectionState.Layout.nln - newVirtualX)));
 		
-		frameSize.Y = (short) (virtualFrame.Y - __ConversionFunctions.DINT_TO_INT(virtualY + (this.SelectionState.vdp.vds - newVirtualY)));
+		frameSize.Y = (short) (virtualFrame.Y - __ConversionFunctions.DINT_TO_INT(virtualY + (this.SelectionState.Layout.vds - newVirtualY)));
 		
 		// The side strip and the header are part of the frame, so their sizes are added on top.
 		if ( this.IsSelectable(GlobalContext) ) {
@@ -1530,7 +1530,7 @@ public void SetErrorText(string stError)
 			addX = GetColumnCount(GlobalContext);
 		}
 		
-		this.SelectionState.vfk.vfq = true;
+		this.SelectionState.ListControl.vfq = true;
 		
 		this.OnRowsChanged( virtualX, virtualY, GlobalContext);
 		
@@ -1538,12 +1538,12 @@ public void SetErrorText(string stError)
 			ConvertedIECCode.IntWrapper rowWrapper = new ConvertedIECCode.IntWrapper(0);
 			// The offset passed is the vertical scroll plus nlp.Y. The walk back starts from the
 			// row that was first before this call.
-			this.FitVisibleRows( virtualY, (int) (this.SelectionState.vdp.nlm + this.SelectionState.vfk.nlp.Y), firstVisibleRow, virtualTotalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y, rowWrapper, GlobalContext);
+			this.FitVisibleRows( virtualY, (int) (this.SelectionState.Layout.nlm + this.SelectionState.ListControl.Header.Y), firstVisibleRow, virtualTotalBounds.Items[globals.Visuelembase.Constants2.CornerTopLeft].Y, rowWrapper, GlobalContext);
 			newFirstRow = rowWrapper.value;
 			this.Rows.__setFirstVisibleRow2( newFirstRow, GlobalContext);
 		}
 		
-		this.SelectionState.vfk.vfq = false;
+		this.SelectionState.ListControl.vfq = false;
 		
 		// Counts the rows that fit into the table height plus the newly uncovered height, starting
 		// at the old first row.
@@ -1554,13 +1554,13 @@ public void SetErrorText(string stError)
 		
 		// vdt keeps the horizontal gap between the scroll offset and the window start. frameOrigin
 		// moves left by it just below.
-		this.SelectionState.vdp.vdt = __ConversionFunctions.DINT_TO_INT(this.SelectionState.vdp.nll - virtualX);
+		this.SelectionState.Layout.vdt = __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nll - virtualX);
 		
 		frameOrigin.__MOVE(this.BaseBounds.Items[0], GlobalContext);
 		
-		frameOrigin.X = (short) (frameOrigin.X - this.SelectionState.vdp.vdt);
+		frameOrigin.X = (short) (frameOrigin.X - this.SelectionState.Layout.vdt);
 		
-		frameOrigin.Y = (short) (frameOrigin.Y - __ConversionFunctions.DINT_TO_INT(this.SelectionState.vdp.nlm - virtualY));
+		frameOrigin.Y = (short) (frameOrigin.Y - __ConversionFunctions.DINT_TO_INT(this.SelectionState.Layout.nlm - virtualY));
 		
 		return result;
 		}
@@ -1590,15 +1590,15 @@ public void SetErrorText(string stError)
 		public override void OnOwnerChanged(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, short index, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
-		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.vfk.vfm ) {
+		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
 			this.PrepareDraw( target, GlobalContext);
 			
-			target.byh(this.SelectionState.vfk.nma[index].byd, GlobalContext);
+			target.byh(this.SelectionState.ListControl.Cells[index].byd, GlobalContext);
 			
 			Data.GlobalData.ChartMath.ru(GlobalContext);
 			
-			if ( this.SelectionState.vfk.vfn ) {
-				target.byi(this.SelectionState.vfk.twf, index, this.SelectionState.vfk.nma[index].byd, this.SelectionState.vfk.nma[index].bym, this.SelectionState.vfk.nma[index].byn, this.SelectionState.vfk.nma[index].bjq.X, this.SelectionState.vfk.nma[index].bjq.Y, GlobalContext);
+			if ( this.SelectionState.ListControl.vfn ) {
+				target.byi(this.SelectionState.ListControl.twf, index, this.SelectionState.ListControl.Cells[index].byd, this.SelectionState.ListControl.Cells[index].bym, this.SelectionState.ListControl.Cells[index].byn, this.SelectionState.ListControl.Cells[index].bjq.X, this.SelectionState.ListControl.Cells[index].bjq.Y, GlobalContext);
 			}
 		}
 		
@@ -1780,7 +1780,7 @@ public void SetErrorText(string stError)
 					// first 10, row 13, partialHeight 0, rows of 20 and nlp.Y -5 give 15 + 20 + 20
 					// = 55. With partialHeight -8 the result is 55 + 8 = 63.
 					if ( lastRow == Rows.__getFirstVisibleRow2(GlobalContext) ) { 
-						linesPerRow = (short) (linesPerRow + this.SelectionState.vfk.nlp.Y);
+						linesPerRow = (short) (linesPerRow + this.SelectionState.ListControl.Header.Y);
 					}
 					
 				}
@@ -1793,7 +1793,7 @@ public void SetErrorText(string stError)
 			result = addAllRowsHeight;
 		}
 		else {
-			result = this.SelectionState.vdp.nlm;
+			result = this.SelectionState.Layout.nlm;
 		}
 		
 		return result;
@@ -1872,15 +1872,15 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			delta = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) delta.__getDeepCopy(GlobalContext);
 		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) ) {
-			this.SelectionState.vdp.nll = System.Math.Max(0, this.SelectionState.vdp.nll + delta.X);
+			this.SelectionState.Layout.nll = System.Math.Max(0, this.SelectionState.Layout.nll + delta.X);
 			
-			this.SelectionState.vdp.nlm = System.Math.Max(0, this.SelectionState.vdp.nlm + delta.Y);
+			this.SelectionState.Layout.nlm = System.Math.Max(0, this.SelectionState.Layout.nlm + delta.Y);
 			
 			this.Rows.RefreshScrollBars(GlobalContext);
 			
 			this.CanApplyFilter( true, GlobalContext);
 			
-			this.OnRowsChanged( SelectionState.vdp.nll, this.SelectionState.vdp.nlm, GlobalContext);
+			this.OnRowsChanged( SelectionState.Layout.nll, this.SelectionState.Layout.nlm, GlobalContext);
 			
 			{
 				ConvertedIECCode.BoolWrapper flagWrapper = new ConvertedIECCode.BoolWrapper(false);
@@ -1974,17 +1974,17 @@ public void SetErrorText(string stError)
 		int selected = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget paintBuffer = default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle itemRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-		if ( (this.SelectionState != globals.Visuelembase.Constants2.NullObject) && this.SelectionState.vfk.vfm ) {
+		if ( (this.SelectionState != globals.Visuelembase.Constants2.NullObject) && this.SelectionState.ListControl.vfm ) {
 			paintBuffer = this.Data.PaintBuffer;
 			selected = 0;
 			for (; ! ( selected > 3 ); selected ++ ) {
-				paintBuffer.byf(this.SelectionState.vfk.nma[selected].byd, GlobalContext);
-				this.Data.Timer.evf( this.SelectionState.vfk.nma[selected].byd, GlobalContext);
+				paintBuffer.byf(this.SelectionState.ListControl.Cells[selected].byd, GlobalContext);
+				this.Data.Timer.evf( this.SelectionState.ListControl.Cells[selected].byd, GlobalContext);
 			}
 			
 			itemRect = GetItemRectPair( true, GlobalContext);
 			this.GetBaseElement(GlobalContext).tf(itemRect, GlobalContext);
-			this.SelectionState.vfk.vfm = false;
+			this.SelectionState.ListControl.vfm = false;
 			this.CanApplyFilter( false, GlobalContext);
 			result = true;
 		}
@@ -2134,7 +2134,7 @@ public void SetErrorText(string stError)
 			
 			// Only when a row is selected (GetFirstRow of at least 0), the row offset index
 			// differs from the first visible row, and vfm is not set.
-			if ( 0 <= this.GetFirstRow(GlobalContext) & ! ( this.Rows.GetRowOffsetIndex(GlobalContext) == this.Rows.__getFirstVisibleRow2(GlobalContext) ) & ! this.SelectionState.vfk.vfm ) {
+			if ( 0 <= this.GetFirstRow(GlobalContext) & ! ( this.Rows.GetRowOffsetIndex(GlobalContext) == this.Rows.__getFirstVisibleRow2(GlobalContext) ) & ! this.SelectionState.ListControl.vfm ) {
 				// A bound alternate numeric value overrides the position taken from the row offset
 				// index plus GetFirstRow.
 				if ( this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
@@ -2251,7 +2251,7 @@ public void SetErrorText(string stError)
 		// twf -1 means no draw result; TryHandleEvent later passes twf to hpz.
 		if ( (globals.Visuelembase.kus(this, GlobalContext) || ! this.CanHandleInput(GlobalContext)) ) {
 			if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject ) {
-				this.SelectionState.vfk.twf = -1;
+				this.SelectionState.ListControl.twf = -1;
 			}
 			
 			return result;
@@ -2269,8 +2269,8 @@ public void SetErrorText(string stError)
 					
 					itemRect.BottomRight.X = (short) (itemRect.BottomRight.X + 1);
 					
-					this.SelectionState.vfk.twf = renderer.ComputeDrawResult( 1L, itemRect, false, GlobalContext);
-					if ( this.SelectionState.vfk.twf == -1 ) {
+					this.SelectionState.ListControl.twf = renderer.ComputeDrawResult( 1L, itemRect, false, GlobalContext);
+					if ( this.SelectionState.ListControl.twf == -1 ) {
 						return result;
 					}
 					
@@ -2291,9 +2291,9 @@ public void SetErrorText(string stError)
 					
 					// With vdr, vfm is forced true only while GetTotalSize measures, and restored
 					// afterwards.
-					if ( this.SelectionState.vdp.vdr ) { 
-						oldVirtualLoop = this.SelectionState.vfk.vfm;
-						this.SelectionState.vfk.vfm = true;
+					if ( this.SelectionState.Layout.vdr ) { 
+						oldVirtualLoop = this.SelectionState.ListControl.vfm;
+						this.SelectionState.ListControl.vfm = true;
 					}
 					
 					this.CanApplyFilter( true, GlobalContext);
@@ -2302,8 +2302,8 @@ public void SetErrorText(string stError)
 					
 					this.CanApplyFilter( false, GlobalContext);
 					
-					if ( this.SelectionState.vdp.vdr ) { 
-						this.SelectionState.vfk.vfm = oldVirtualLoop;
+					if ( this.SelectionState.Layout.vdr ) { 
+						this.SelectionState.ListControl.vfm = oldVirtualLoop;
 					}
 					
 					// Content size is the total minus both insets and the margin: 600 - 2 - 2 - 1
@@ -2318,7 +2318,7 @@ public void SetErrorText(string stError)
 					
 					// Slots are drawn under the same conditions ComputeItemFrames used to fill
 					// them.
-					if ( this.SelectionState.vfk.vfm ) {
+					if ( this.SelectionState.ListControl.vfm ) {
 						this.DrawItemRow( renderer, 0, GlobalContext);
 						
 						if ( this.IsFiltered(GlobalContext) ) {
@@ -2357,26 +2357,26 @@ public void SetErrorText(string stError)
 		/// </summary>
 		public virtual void RefreshItemBackground(ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-		this.SelectionState.vfk.nma[0].byd = Data.Timer.eve( GlobalContext);
+		this.SelectionState.ListControl.Cells[0].byd = Data.Timer.eve( GlobalContext);
 		
-		Data.PaintBuffer.byc( this.SelectionState.vfk.nma[0].byd, this.SelectionState.vfk.nma[0].size.X, this.SelectionState.vfk.nma[0].size.Y, 1L, GlobalContext);
+		Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[0].byd, this.SelectionState.ListControl.Cells[0].size.X, this.SelectionState.ListControl.Cells[0].size.Y, 1L, GlobalContext);
 		
 		if ( this.IsFiltered(GlobalContext) ) {
-			this.SelectionState.vfk.nma[1].byd = Data.Timer.eve( GlobalContext);
+			this.SelectionState.ListControl.Cells[1].byd = Data.Timer.eve( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.vfk.nma[1].byd, this.SelectionState.vfk.nma[1].size.X, this.SelectionState.vfk.nma[1].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[1].byd, this.SelectionState.ListControl.Cells[1].size.X, this.SelectionState.ListControl.Cells[1].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.vfk.nma[2].byd = Data.Timer.eve( GlobalContext);
+			this.SelectionState.ListControl.Cells[2].byd = Data.Timer.eve( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.vfk.nma[2].byd, this.SelectionState.vfk.nma[2].size.X, this.SelectionState.vfk.nma[2].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[2].byd, this.SelectionState.ListControl.Cells[2].size.X, this.SelectionState.ListControl.Cells[2].size.Y, 1L, GlobalContext);
 		}
 		
 		if ( this.IsFiltered(GlobalContext) & this.IsSelectable(GlobalContext) ) {
-			this.SelectionState.vfk.nma[3].byd = Data.Timer.eve( GlobalContext);
+			this.SelectionState.ListControl.Cells[3].byd = Data.Timer.eve( GlobalContext);
 			
-			Data.PaintBuffer.byc( this.SelectionState.vfk.nma[3].byd, this.SelectionState.vfk.nma[3].size.X, this.SelectionState.vfk.nma[3].size.Y, 1L, GlobalContext);
+			Data.PaintBuffer.byc( this.SelectionState.ListControl.Cells[3].byd, this.SelectionState.ListControl.Cells[3].size.X, this.SelectionState.ListControl.Cells[3].size.Y, 1L, GlobalContext);
 		}
 		
 		}
@@ -2479,7 +2479,7 @@ public void SetErrorText(string stError)
 		short result = 0;
 		short value = 0;
 		value = this.ConfigSettings.DefaultWidth;
-		if ( this.SelectionState.vfk.vfm & ! this.ConfigSettings.IsVisible ) {
+		if ( this.SelectionState.ListControl.vfm & ! this.ConfigSettings.IsVisible ) {
 			value = 0;
 		}
 		
@@ -2498,8 +2498,8 @@ public void SetErrorText(string stError)
 		public virtual void PrepareDraw(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
-		if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && this.SelectionState.vfk.vfm ) {
-			Data.GlobalData.ChartMath.ss( this.SelectionState.vfk.nly, GlobalContext);
+		if ( this.SelectionState != globals.Visuelembase.Constants2.NullObject && this.SelectionState.ListControl.vfm ) {
+			Data.GlobalData.ChartMath.ss( this.SelectionState.ListControl.Tooltip, GlobalContext);
 		}
 		
 		if ( IsPagingEnabled(GlobalContext) ) {
@@ -2807,7 +2807,7 @@ public void SetErrorText(string stError)
 		short result = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots alarmBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		alarmBounds = Data.GlobalData.ChartMath.re( this.SelectionState.vfk.nlz, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.re( this.SelectionState.ListControl.Scrollbar, GlobalContext);
 		
 		totalBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
 		
@@ -2964,8 +2964,8 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement newInvalidateBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 		short boundRight = 0;
 		short boundBottom = 0;
-		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.vfk.vfm ) {
-			this.SelectionState.vfk.nly = Data.GlobalData.ChartMath.rw(GlobalContext);
+		if ( ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
+			this.SelectionState.ListControl.Tooltip = Data.GlobalData.ChartMath.rw(GlobalContext);
 			
 			newInvalidBound = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.CloneCurrentState(GlobalContext).__getDeepCopy(GlobalContext);
 			
@@ -2992,7 +2992,7 @@ public void SetErrorText(string stError)
 			
 			// The corner converted by nly is subtracted, then x and y are added. OnItemRendered
 			// passes the negated margin for x and y.
-			newInvalidateBounds.elz( -SelectionState.vfk.nly.auv(boundRight, GlobalContext) + x, -SelectionState.vfk.nly.auu(boundBottom, GlobalContext) + y, (float) ( SelectionState.vfk.nly.ekq ), (float) ( SelectionState.vfk.nly.ekr ), (float) ( SelectionState.vfk.nly.ekx ), (float) ( SelectionState.vfk.nly.eky ), GlobalContext);
+			newInvalidateBounds.elz( -SelectionState.ListControl.Tooltip.auv(boundRight, GlobalContext) + x, -SelectionState.ListControl.Tooltip.auu(boundBottom, GlobalContext) + y, (float) ( SelectionState.ListControl.Tooltip.ekq ), (float) ( SelectionState.ListControl.Tooltip.ekr ), (float) ( SelectionState.ListControl.Tooltip.ekx ), (float) ( SelectionState.ListControl.Tooltip.eky ), GlobalContext);
 			
 			Data.GlobalData.ChartMath.ss( newInvalidateBounds, GlobalContext);
 		}
@@ -3015,9 +3015,9 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldVirtualFrame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint movement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		if ( this.IsPagingEnabled(GlobalContext) ) {
-			if ( globals.Visuelembase.hpz(this.SelectionState.vfk.twf, visuEvent, GlobalContext) ) {
+			if ( globals.Visuelembase.hpz(this.SelectionState.ListControl.twf, visuEvent, GlobalContext) ) {
 				if ( this.TryHandleClick(visuEvent, GlobalContext) ) {
-					this.SelectionState.vfk.veb = false;
+					this.SelectionState.ListControl.veb = false;
 				}
 				
 				result = true;
@@ -3033,12 +3033,12 @@ public void SetErrorText(string stError)
 				// bvf inside the frame starts a copy, and bvg while vfm is set ends it through
 				// ResetSelection.
 				if ( globals.Visuelembase.Cj(movement, oldVirtualFrame, GlobalContext) & visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvf ) {
-					this.SelectionState.vfk.veb = true;
+					this.SelectionState.ListControl.veb = true;
 					
 					result = this.TryCopyElement(movement, GlobalContext);
 				}
-				else if ( this.SelectionState.vfk.vfm & visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvg ) {
-					this.SelectionState.vfk.veb = false;
+				else if ( this.SelectionState.ListControl.vfm & visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvg ) {
+					this.SelectionState.ListControl.veb = false;
 					
 					this.ResetSelection(GlobalContext);
 				}
@@ -3084,7 +3084,7 @@ public void SetErrorText(string stError)
 		short result = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots alarmBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-		alarmBounds = Data.GlobalData.ChartMath.re( this.SelectionState.vfk.nlz, GlobalContext);
+		alarmBounds = Data.GlobalData.ChartMath.re( this.SelectionState.ListControl.Scrollbar, GlobalContext);
 		
 		totalBounds = Data.GlobalData.ChartMath.re( this.BaseBounds, GlobalContext);
 		
@@ -3108,10 +3108,10 @@ public void SetErrorText(string stError)
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint virtualFrame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.vfk.vfm ) {
+		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
 			this.Data.GlobalData.ChartMath.ru(GlobalContext);
 			
-			target.byg(this.SelectionState.vfk.nma[index].byd, GlobalContext);
+			target.byg(this.SelectionState.ListControl.Cells[index].byd, GlobalContext);
 			
 			virtualFrame = this.GetMargin( true, GlobalContext);
 			
@@ -3322,8 +3322,8 @@ public void SetErrorText(string stError)
 			// If the previous selection qix.vdk now lies past the last row, the last row is
 			// selected. Both are taken relative to their row offsets. Example: maxRow 20 and first
 			// visible 15 allow offset 4, so a vdk of 8 selects row 19.
-			if ( ! ( 0 > this.SelectionState.qix.vdk ) ) {
-				columnWidth = (short) (this.SelectionState.qix.vdk - __ConversionFunctions.DINT_TO_INT(this.Rows.GetRowOffsetIndex(GlobalContext)));
+			if ( ! ( 0 > this.SelectionState.RowState.vdk ) ) {
+				columnWidth = (short) (this.SelectionState.RowState.vdk - __ConversionFunctions.DINT_TO_INT(this.Rows.GetRowOffsetIndex(GlobalContext)));
 				lastRowOffset = maxRow - this.Rows.__getFirstVisibleRow2(GlobalContext) - 1;
 				if ( lastRowOffset < __ConversionFunctions.INT_TO_DINT(columnWidth) ) {
 					this.SetSelectionMode( __ConversionFunctions.DINT_TO_INT((maxRow - 1)), GlobalContext);
@@ -3339,10 +3339,10 @@ public void SetErrorText(string stError)
 			// numeric variable, if it differs from qix.vdm. Next is vdx past the first row, when
 			// vdy is set. Last is GetFirstRow, when there is no alternate numeric binding and it
 			// differs from qix.vdk.
-			if ( ! this.SelectionState.vfk.veb ) {
+			if ( ! this.SelectionState.ListControl.veb ) {
 				if ( this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
 					this.SelectionState.vdm = this.AlarmTableState.GetDintValue(GlobalContext);
-					if ( ! ( this.SelectionState.qix.vdm == this.SelectionState.vdm ) ) {
+					if ( ! ( this.SelectionState.RowState.vdm == this.SelectionState.vdm ) ) {
 						messageRelId = this.SelectionState.vdm;
 						scrolledToTableAlready = true;
 					}
@@ -3359,7 +3359,7 @@ public void SetErrorText(string stError)
 				
 				if ( ! scrolledToTableAlready ) {
 					if ( ! this.AlarmTableState.HasAltNumericValue(GlobalContext) ) {
-						if ( ! ( this.SelectionState.qix.vdk == this.GetFirstRow(GlobalContext) ) ) {
+						if ( ! ( this.SelectionState.RowState.vdk == this.GetFirstRow(GlobalContext) ) ) {
 							messageRelId = this.Rows.__getFirstVisibleRow2(GlobalContext) + __ConversionFunctions.INT_TO_DINT(this.GetFirstRow(GlobalContext));
 							scrolledToTableAlready = true;
 						}
@@ -3383,8 +3383,8 @@ public void SetErrorText(string stError)
 						
 						// With vdr and a negative nlp.Y the top row is partly hidden, so the
 						// window counts one row more.
-						if ( this.SelectionState.vdp.vdr ) { 
-							if ( 0 > this.SelectionState.vfk.nlp.Y ) { 
+						if ( this.SelectionState.Layout.vdr ) { 
+							if ( 0 > this.SelectionState.ListControl.Header.Y ) { 
 								lastColumn++;
 							}
 							
@@ -3427,7 +3427,7 @@ public void SetErrorText(string stError)
 			}
 			
 			// The vertical offset is the row just past the window, capped at the last row.
-			if ( this.MessageBinding.uwg(GlobalContext) && ! this.SelectionState.vfk.vfm ) {
+			if ( this.MessageBinding.uwg(GlobalContext) && ! this.SelectionState.ListControl.vfm ) {
 				this.Rows.SetVerticalOffset(System.Math.Min(maxRow - 1, this.Rows.__getFirstVisibleRow2(GlobalContext) + __ConversionFunctions.INT_TO_DINT(lastColumn)), 
 				             GlobalContext);
 			}
@@ -3456,7 +3456,7 @@ public void SetErrorText(string stError)
 				}
 				
 				// vdi is true when the row index equals qix.vdf but vdg differs from qix.vdg.
-				this.SelectionState.vdi = ( this.SelectionState.vdf == this.SelectionState.qix.vdf ) & ! ( this.SelectionState.vdg == this.SelectionState.qix.vdg );
+				this.SelectionState.vdi = ( this.SelectionState.vdf == this.SelectionState.RowState.vdf ) & ! ( this.SelectionState.vdg == this.SelectionState.RowState.vdg );
 			}
 			
 			globals.Visuelemsalarm.xiv(this.SelectionState.vdf, new ConvertedIECCode.ShortWrapper((short)0), GlobalContext);

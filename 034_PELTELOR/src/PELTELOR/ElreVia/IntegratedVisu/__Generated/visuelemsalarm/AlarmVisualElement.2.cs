@@ -1001,8 +1001,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
       // Keeps the banner index in range after the alarm list shrinks or empties. With 3 alarms and
       // index 3 or more, the index returns to 0. With no alarms rowCount stays 0, so any index
       // resets to 0.
-      if (rowCount <= this.SelectionState.vfx.vfz)
-        this.SelectionState.vfx.vfz = 0;
+      if (rowCount <= this.SelectionState.TimeStamp.Seconds)
+        this.SelectionState.TimeStamp.Seconds = 0;
       if (rowCount > 0)
       {
         // When Acknowledged is set, the banner steps by timer and operator inputs are not read.
@@ -1023,10 +1023,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // Steps once the stored stamp plus the period has been reached, then stores the
             // current time, so each step starts a new full period. With a period of 5000 and a
             // stamp of 10000, the first step comes at tick 15000.
-            if (this.SelectionState.vfx.vga + period <= currentTime)
+            if (this.SelectionState.TimeStamp.Ticks + period <= currentTime)
             {
               stepForward = true;
-              this.SelectionState.vfx.vga = currentTime;
+              this.SelectionState.TimeStamp.Ticks = currentTime;
             }
           }
         }
@@ -1050,23 +1050,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         // goes to 3.
         if (stepForward)
         {
-          if (this.SelectionState.vfx.vfz == rowCount - 1)
-            this.SelectionState.vfx.vfz = 0;
+          if (this.SelectionState.TimeStamp.Seconds == rowCount - 1)
+            this.SelectionState.TimeStamp.Seconds = 0;
           else
-            this.SelectionState.vfx.vfz = this.SelectionState.vfx.vfz + 1;
+            this.SelectionState.TimeStamp.Seconds = this.SelectionState.TimeStamp.Seconds + 1;
         }
         else if (stepBackward)
         {
-          if (this.SelectionState.vfx.vfz == 0)
-            this.SelectionState.vfx.vfz = rowCount - 1;
+          if (this.SelectionState.TimeStamp.Seconds == 0)
+            this.SelectionState.TimeStamp.Seconds = rowCount - 1;
           else
-            this.SelectionState.vfx.vfz = this.SelectionState.vfx.vfz - 1;
+            this.SelectionState.TimeStamp.Seconds = this.SelectionState.TimeStamp.Seconds - 1;
         }
       }
       // The selected banner index is pushed to the row list on every update, including when
       // nothing stepped, so the visible alarm always follows SelectionState.vfx.vfz.
-      this.Rows.__setFirstVisibleRow2(this.SelectionState.vfx.vfz, GlobalContext);
-      this.Rows.SetVerticalOffset(this.SelectionState.vfx.vfz, GlobalContext);
+      this.Rows.__setFirstVisibleRow2(this.SelectionState.TimeStamp.Seconds, GlobalContext);
+      this.Rows.SetVerticalOffset(this.SelectionState.TimeStamp.Seconds, GlobalContext);
       // The silence output is set only when more than one alarm is listed, that is, when there is
       // something to step through.
       this.BannerInputs.SetSilenceOutput(1 < rowCount, this.Data, GlobalContext);

@@ -339,7 +339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short indexOffs = 0;
             if(SelectionState != stGlobalContext.Visuelembase.Constants2.NullObject)
             {
-                indexOffs = SelectionState.ListControl.nlp.X;
+                indexOffs = SelectionState.ListControl.Header.X;
             }
             nResult = indexOffs;
             return nResult;
