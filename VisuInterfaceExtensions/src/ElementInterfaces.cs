@@ -8,20 +8,70 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions
 namespace PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable
 {
     public interface IAlarmDataBlock { }
-    public interface IAlarmDataBlock2 { }
-    public interface IAlarmDataBlockBase { }
-    public interface IAlarmDataBlockBase2 { }
-    public interface IAlarmMetaObjectStub { }
-    public interface IAlarmMetaObjectStub2 { }
-    public interface IAlarmMetaObjectStub3 { }
-    public interface IAlarmMetaObjectStubSupportsAdditionalLatchVariables { }
-    public interface IAlarmMetaObjectStubSupportsMultiline { }
+    public interface IAlarmDataBlock2
+    {
+        bool IsValidIndex(short row, short firstVisibleRow, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IAlarmDataBlockBase
+    {
+        bool HasAlarms(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        short GetCountRows(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IAlarmMetaObjectStub GetAlarmMetaObjectStub(short row, short firstVisibleRow, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IAlarmDataBlockBase2
+    {
+        bool HasAlarms(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        short GetCountRows(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IAlarmMetaObjectStub3 GetAlarmMetaObjectStub(short row, short firstVisibleRow, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IAlarmMetaObjectStub
+    {
+        string GetAlarmGroup(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetID(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        short GetState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetChecksum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void SetAcknowledge(bool acknowledge, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        ITypedValue GetCurrentValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IAlarmMetaObjectStub2 : IAlarmMetaObjectStub
+    {
+        long GetTimestampActive(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetTimestampInactive(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetTimestampAcknowledge(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetTimestampLast(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IAlarmMetaObjectStub3 : IAlarmMetaObjectStub2
+    {
+        ITypedValue GetLatchVar1Value(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        ITypedValue GetLatchVar2Value(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IAlarmMetaObjectStubSupportsAdditionalLatchVariables
+    {
+        ITypedValue GetLatchVarValue(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IAlarmMetaObjectStubSupportsMultiline
+    {
+        void __setRowSpan(short rowSpan, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IAlarmReader3 { }
-    public interface IAlarmScrollingHelper { }
-    public interface IAlarmScrollingHelper3 { }
+    public interface IAlarmScrollingHelper
+    {
+        short __getFirstVisibleRow(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        bool __setFirstVisibleRow(short row, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        short __getCountVisibleRows(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        short __getCountVisibleRowsForChecksum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IAlarmScrollingHelper3 : IAlarmScrollingHelper
+    {
+        int __getFirstVisibleRow2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IAlarmStub { }
     public interface IGeneratedAlarmTableAssemblyObjectFactory2 { }
-    public interface ITypedValue { }
+    public interface ITypedValue
+    {
+        object GetValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IVisuStructAlarmDisplayOptions { }
     public interface IVisuStructAlarmElementCallError { }
     public interface IVisuStructAlarmTableElementCallParam2 { }
@@ -274,12 +324,50 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
 namespace PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart
 {
     public interface IGeneratedXYChartAssemblyObjectFactory { }
-    public interface IXYChartDataProvider { }
+    public interface IXYChartDataProvider
+    {
+        short GetNumberOfAxes(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        short GetNumberOfCurves(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        short GetUpdateType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartVisuStruct GetPntData(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartVisuStructAxis GetPntAxis(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartVisuStructCurve GetPntCurve(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartStructWorkingDataAxis GetPntWorkingDataAxis(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartStructWorkingDataCurve GetPntWorkingDataCurve(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartDataProviderCurve GetDataProviderCurve(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartGenericVariable GetVariableItf(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        bool IsElementVarLocal(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        bool IsAxisVarLocal(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        bool IsCurveVarLocal(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartFont GetAxisFontLabel(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartVisuStructLevelLine GetLineLevelStruct(short index, short level, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartFont GetLineLevelFont(short index, short level, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IXYChartDataProvider2 { }
-    public interface IXYChartDataProviderCurve { }
+    public interface IXYChartDataProviderCurve
+    {
+        IXYChartGenericVariable GetVariableItf(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartGenericVariable GetFirstDataXItf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        IXYChartGenericVariable GetFirstDataYItf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        float GetDataXUnchecked(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        float GetDataYUnchecked(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetRawDataXUnchecked(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetRawDataYUnchecked(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        int GetLowerBorder(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        int GetUpperBorder(short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IXYChartFont { }
-    public interface IXYChartGenericVariable { }
-    public interface IXYChartGenericVariable2 { }
+    public interface IXYChartGenericVariable
+    {
+        float GetValueREAL(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void SetValueREAL(float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetValueUDINT(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        bool GetValueBOOL(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    public interface IXYChartGenericVariable2
+    {
+        int GetValueDINT(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IXYChartStringApproxMeasure { }
     public interface IXYChartStructAxisClientSpecific { }
     public interface IXYChartStructCurveClientSpecific { }
