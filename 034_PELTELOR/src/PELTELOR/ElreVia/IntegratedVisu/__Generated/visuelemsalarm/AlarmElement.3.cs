@@ -10,7 +10,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public partial class AlarmElement:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ISubscriber,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.IAlarmView,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementArrayProvider,PELTELOR.ElreVia.VisuGenerated.IClientManagerListener,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IFlagSource,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IAlarmScrollable
 	{
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm.AlarmScrollBox Rows;
 		public virtual void AdjustScrollPosition(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext Global = (__GlobalContext)GlobalContext;

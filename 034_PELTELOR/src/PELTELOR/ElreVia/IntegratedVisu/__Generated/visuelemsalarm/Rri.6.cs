@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 {
-    public class Rri : 
+    public partial class Rri : 
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, 
       PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, 
       PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,
@@ -20,10 +20,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
          PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hoi,
          PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hqh
     {
-        public Rrj bff ;
-        public Rvc rvb ;
-        public Rwh hvc ;
-        public Seg lac ;
         public virtual void svo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
            __GlobalContext context = (__GlobalContext)(object)GlobalContext;
            Sgs dataBlock = null;
