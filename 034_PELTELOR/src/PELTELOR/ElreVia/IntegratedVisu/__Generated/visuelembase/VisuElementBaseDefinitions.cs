@@ -28,12 +28,6 @@ public class StyleFlags
 	public const short Flag8192 = 8192;
 	public const short Flag16384 = 16384;
 }
-public class StatusCodes
-{
-	public const short None = 0;
-	public const short Enabled = 1;
-	public const short Disabled = 2;
-}
 
 #endregion
 

@@ -181,17 +181,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public const short MaxMode = Off | On | Pending | Active | Locked | Hidden;
 	}
 
-	public class StateCodes
-	{
-		public const short Idle = 0;
-		public const short Start = 1;
-		public const short Run = 2;
-		public const short Pause = 3;
-		public const short Stop = 4;
-		public const short Reset = 5;
-		public const short Wait = 6;
-		public const short Done = 7;
-	}
 
 	public class TwoStates
 	{
@@ -199,24 +188,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public const short Second = 1;
 	}
 
-	public class TypeCodes
-	{
-		public const short TypeZero = 0;
-		public const short TypeOne = 1;
-		public const short TypeTwo = 2;
-		public const short TypeThree = 3;
-		public const short TypeFour = 4;
-		public const short TypeFive = 5;
-		public const short TypeSix = 6;
-		public const short TypeSeven = 7;
-		public const short TypeEight = 8;
-		public const short TypeNine = 9;
-		public const short TypeTen = 10;
-		public const short TypeEleven = 11;
-		public const short TypeTwelve = 12;
-		public const short TypeThirteen = 13;
-		public const short TypeFourteen = 14;
-	}
 
 	public class Levels
 	{
