@@ -825,17 +825,17 @@ namespace PELTELOR.ElreVia
                                     n.TopLeft = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
                                     n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
                                     f.Visuelembase.Bq(Data, uy, n, j, j, (short)(adc + 1), GlobalContext);
-                                    q = (long)(uint)(f.Visuelembase.Cv.aay);
+                                    q = (long)(uint)(f.Visuelembase.Constants.LevelZero);
                                 }
                             }
                             else
                             {
-                                q = (long)(uint)(f.Visuelembase.Cv.aaz);
+                                q = (long)(uint)(f.Visuelembase.Constants.LevelOne);
                             }
                         }
                         else
                         {
-                            q = (long)(uint)(f.Visuelembase.Cv.aaz);
+                            q = (long)(uint)(f.Visuelembase.Constants.LevelOne);
                         }
                         return q;
                     }
@@ -1531,14 +1531,14 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
-                        __vo = (long)((uint)(f.Visuelembase.Cv.aaz));
-                        if (acf == f.Visuelembase.Cv.aau)
+                        __vo = (long)((uint)(f.Visuelembase.Constants.LevelOne));
+                        if (acf == f.Visuelembase.Constants.StatusNine)
                         {
                             __vo = (long)((uint)(adq(qo, ux, uy, ach, ada, adb, adc, GlobalContext)));
                         }
                         else
                         {
-                            if (acf == f.Visuelembase.Cv.aav)
+                            if (acf == f.Visuelembase.Constants.StatusSixteen)
                             {
                             }
                             else
@@ -2349,7 +2349,7 @@ namespace PELTELOR.ElreVia
                         short p = (short)0;
                         long q = (long)0;
                         short qw = (short)0;
-                        q = (long)((uint)(f.Visuelembase.Cv.aay));
+                        q = (long)((uint)(f.Visuelembase.Constants.LevelZero));
                         qw = (short)0;
                         if (acy(GlobalContext))
                         {
@@ -2364,7 +2364,7 @@ namespace PELTELOR.ElreVia
                                 p = ivn(GlobalContext);
                                 o = pef(GlobalContext);
                                 qw = ixo(GlobalContext);
-                                if ((acf == f.Visuelembase.Cv.aam))
+                                if ((acf == f.Visuelembase.Constants.StatusOne))
                                 {
                                     // Move right at the last column wraps to the first column of
                                     // the next row, scrolling down one row if needed; at the last
@@ -2373,7 +2373,7 @@ namespace PELTELOR.ElreVia
                                     {
                                         if (otd.__getFirstVisibleRow(GlobalContext) + j == o - 1)
                                         {
-                                            q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                            q = (long)((uint)(f.Visuelembase.Constants.LevelOne));
                                         }
                                         else if (j == (otd.__getCountVisibleRows(GlobalContext) - 1))
                                         {
@@ -2392,14 +2392,14 @@ namespace PELTELOR.ElreVia
                                     {
                                         otd.oxh((short)(otd.owz(GlobalContext) + 1), GlobalContext);
                                         k = (short)(qw - 1);
-                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelFive));
                                     }
                                     else if (k < qw)
                                     {
                                         k = (short)(k + 1);
                                     }
                                 }
-                                else if (acf == f.Visuelembase.Cv.aan)
+                                else if (acf == f.Visuelembase.Constants.StatusTwo)
                                 {
                                     // Move left at the first column wraps to the last column of
                                     // the previous row.
@@ -2407,7 +2407,7 @@ namespace PELTELOR.ElreVia
                                     {
                                         if ((j == 0) & (otd.__getFirstVisibleRow(GlobalContext) == 0))
                                         {
-                                            q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                            q = (long)((uint)(f.Visuelembase.Constants.LevelOne));
                                         }
                                         else if ((j == 0) & (otd.__getFirstVisibleRow(GlobalContext) > 0))
                                         {
@@ -2425,14 +2425,14 @@ namespace PELTELOR.ElreVia
                                     else if ((k == 0) & (otd.owz(GlobalContext) > 0))
                                     {
                                         otd.oxh((short)(otd.owz(GlobalContext) - 1), GlobalContext);
-                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelFive));
                                     }
                                     else if (k > 0)
                                     {
                                         k = (short)(k - 1);
                                     }
                                 }
-                                else if (acf == f.Visuelembase.Cv.aao)
+                                else if (acf == f.Visuelembase.Constants.StatusThree)
                                 {
                                     // Home: back to the first row and column.
                                     otd.oxh((short)0, GlobalContext);
@@ -2440,70 +2440,70 @@ namespace PELTELOR.ElreVia
                                     j = (short)0;
                                     k = (short)0;
                                 }
-                                else if (acf == f.Visuelembase.Cv.aap)
+                                else if (acf == f.Visuelembase.Constants.StatusFour)
                                 {
                                 }
-                                else if (acf == f.Visuelembase.Cv.aaq)
+                                else if (acf == f.Visuelembase.Constants.StatusFive)
                                 {
                                     if ((k == 0) & (otd.owz(GlobalContext) == 0))
                                     {
-                                        q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelOne));
                                     }
                                     else if ((k == 0) & (otd.owz(GlobalContext) > 0))
                                     {
                                         otd.oxh((short)(otd.owz(GlobalContext) - 1), GlobalContext);
-                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelFive));
                                     }
                                     else if (k > 0)
                                     {
                                         k = (short)(k - 1);
-                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelFive));
                                     }
                                 }
-                                else if (acf == f.Visuelembase.Cv.aas)
+                                else if (acf == f.Visuelembase.Constants.StatusSeven)
                                 {
                                     if ((otd.owz(GlobalContext) + k == p - 1))
                                     {
-                                        q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelOne));
                                     }
                                     else if (k >= (qw - 1))
                                     {
                                         otd.oxh((short)(otd.owz(GlobalContext) + 1), GlobalContext);
                                         k = (short)(qw - 1);
-                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelFive));
                                     }
                                     else if (k < qw)
                                     {
                                         k = (short)(k + 1);
-                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelFive));
                                     }
                                 }
-                                else if (acf == f.Visuelembase.Cv.aar)
+                                else if (acf == f.Visuelembase.Constants.StatusSix)
                                 {
                                     if ((j == 0) & (otd.__getFirstVisibleRow(GlobalContext) == 0))
                                     {
-                                        q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelOne));
                                     }
                                     else if ((j == 0) & (otd.__getFirstVisibleRow(GlobalContext) > 0))
                                     {
                                         piv((short)(otd.__getFirstVisibleRow(GlobalContext) - 1), GlobalContext);
-                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelFive));
                                     }
                                     else if (j > 0)
                                     {
                                         j = (short)(j - 1);
                                     }
                                 }
-                                else if (acf == f.Visuelembase.Cv.aat)
+                                else if (acf == f.Visuelembase.Constants.StatusEight)
                                 {
                                     if ((otd.__getFirstVisibleRow(GlobalContext) + j == o - 1))
                                     {
-                                        q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelOne));
                                     }
                                     else if (j == (otd.__getCountVisibleRows(GlobalContext) - 1))
                                     {
                                         piv((short)(otd.__getFirstVisibleRow(GlobalContext) + 1), GlobalContext);
-                                        q = (long)((uint)(f.Visuelembase.Cv.abd));
+                                        q = (long)((uint)(f.Visuelembase.Constants.LevelFive));
                                     }
                                     else
                                     {
@@ -2522,9 +2522,9 @@ namespace PELTELOR.ElreVia
                         }
                         else
                         {
-                            q = (long)((uint)(f.Visuelembase.Cv.aaz));
+                            q = (long)((uint)(f.Visuelembase.Constants.LevelOne));
                         }
-                        if ((q == f.Visuelembase.Cv.aay) | (q == f.Visuelembase.Cv.abd))
+                        if ((q == f.Visuelembase.Constants.LevelZero) | (q == f.Visuelembase.Constants.LevelFive))
                         {
                             f.Visuelembase.Bq(Data, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext);
                             // A negative cell leaves n empty, so only the element rectangle is

@@ -1368,14 +1368,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             long result = 0;
             bool NotVisibleTest = false;
-            result = (__Cntxt0_1.Visuelembase.Cv.aaz & 4294967295);
-            if ((acf == __Cntxt0_1.Visuelembase.Cv.aau)) {
+            result = (__Cntxt0_1.Visuelembase.Constants.LevelOne & 4294967295);
+            if ((acf == __Cntxt0_1.Visuelembase.Constants.StatusNine)) {
                 if ((ach[((int)(adc))] == adb)) {
                     NotVisibleTest = true;
                 }
             }
             else {
-                if ((acf == __Cntxt0_1.Visuelembase.Cv.aav)) {
+                if ((acf == __Cntxt0_1.Visuelembase.Constants.StatusSixteen)) {
                     if ((aci == this.Owner)) {
                         if ((this.acy(GlobalContext) == true)) {
                             NotVisibleTest = true;

@@ -1565,8 +1565,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			
 			Int64 retVal = 0;
 			Boolean hit = (Boolean) false;
-			retVal = g.Visuelembase.Cv.aaz & 0xFFFFFFFF;
-			if(mode == g.Visuelembase.Cv.aau)
+			retVal = g.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
+			if(mode == g.Visuelembase.Constants.StatusNine)
 			{
 				// slot must be a valid index into indices, or the lookup throws.
 				if(indices[(int) slot] == second)
@@ -1574,7 +1574,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 					hit = (Boolean) true;
 				}
 			}
-			else if(mode == g.Visuelembase.Cv.aav)
+			else if(mode == g.Visuelembase.Constants.StatusSixteen)
 			{
 				if((object) element == (object) this.Owner)
 				{

@@ -286,7 +286,7 @@ public class Fbc
 		evh.GlobalData.dqh.dqk = false;
 		__oevctx.Visuelembase.fdk(fbd, evh, eventCrit, path, param, GlobalContext);
 		// fdv runs only when adm reports abg or abi.
-		if (__oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abg | __oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abi) {
+		if (__oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Constants.PhaseOne | __oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Constants.PhaseThree) {
 			__oevctx.Visuelembase.fdv(evh, eventCrit, GlobalContext);
 		}
 		// A bpm event gets a second dispatch: a deep copy with position fdx(cState) and type akh,

@@ -417,15 +417,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				short[] __result_4 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementIdArray(__CALLARG_3, GlobalContext);
 				count = __CALLARG_3.value;
 				elementIds = __result_4;
-				result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Cv.abj, __GC.Visuelembase.Cv.abj, 0, GlobalContext) & 4294967295L);
-				if ((result == __GC.Visuelembase.Cv.aay)) {
+				result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Constants.NoIndex, __GC.Visuelembase.Constants.NoIndex, 0, GlobalContext) & 4294967295L);
+				if ((result == __GC.Visuelembase.Constants.LevelZero)) {
 					// On a hit, the dialog itself is recorded in uy as the element that was hit.
 					uy.afr = modalEntry.dld.abv;
 					hit = true;
 				}
 				this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				if ((hit == false)) {
-					result = (__GC.Visuelembase.Cv.abc & 4294967295L);
+					result = (__GC.Visuelembase.Constants.LevelFour & 4294967295L);
 				}
 				return result;
 			}
@@ -446,8 +446,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							short[] __result_6 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(dialog)).GetElementIdArray(__CALLARG_5, GlobalContext);
 							count = __CALLARG_5.value;
 							elementIds = __result_6;
-							result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Cv.abj, __GC.Visuelembase.Cv.abj, 0, GlobalContext) & 4294967295L);
-							if ((result == __GC.Visuelembase.Cv.aay)) {
+							result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Constants.NoIndex, __GC.Visuelembase.Constants.NoIndex, 0, GlobalContext) & 4294967295L);
+							if ((result == __GC.Visuelembase.Constants.LevelZero)) {
 								uy.afr = dialog;
 								hit = true;
 							}
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 					}
 				}
-				result = (__GC.Visuelembase.Cv.aaz & 4294967295L);
+				result = (__GC.Visuelembase.Constants.LevelOne & 4294967295L);
 				return result;
 			}
 		}

@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			euo.GlobalData.edx.eea = false;
 			global.Visuelembase.gol( gkp, euo, bls, epk, gmn, GlobalContext);
 			
-			if (global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abg | global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abi)
+			if (global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Constants.PhaseOne | global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Constants.PhaseThree)
 			{
 				global.Visuelembase.gqh( euo, bls, GlobalContext);
 			}

@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			bool __FC_RESULT = false;
 			short hvw = 0;
 			hvw = 0;
-			for(; hvw <= ConvertedGlobalContext.Visuelembase.Cv.abk * 2 - 1; hvw++){
+			for(; hvw <= ConvertedGlobalContext.Visuelembase.Constants.MaxIndex * 2 - 1; hvw++){
 				this.eyq[hvw] = -1;
 				this.hsh[hvw] = -1;
 			}
@@ -549,7 +549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			cdm = 0;
 			// The walk goes upward from slot 0 and ends at the first free slot. Only the entries
 			// pushed so far are visited.
-			for(; cdm <= ConvertedGlobalContext.Visuelembase.Cv.abk * 2 - 1; cdm++){
+			for(; cdm <= ConvertedGlobalContext.Visuelembase.Constants.MaxIndex * 2 - 1; cdm++){
 				if ( !( this.eyq[cdm] == -1 ) ) {
 					qo.PaintBuffer.cmz(this.eyq[cdm], GlobalContext);
 				}

@@ -161,7 +161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.Marker = 0;
 			i = 0;
 			// Clears indices 0 through abk * 2 inclusive, so abk * 2 must stay at or below 38.
-			while (i <= thisContext.Visuelembase.Cv.abk * 2)
+			while (i <= thisContext.Visuelembase.Constants.MaxIndex * 2)
 			{
 				this.LeftSlots[i] = -1;
 				this.RightSlots[i] = -1;

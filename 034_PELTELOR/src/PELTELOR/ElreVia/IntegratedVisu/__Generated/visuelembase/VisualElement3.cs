@@ -43,7 +43,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.Style.SecondaryColor = 4294967295L;
 			this.priority = 0;
 			this.currentMode = 0L;
-			this.flags = globals.Visuelembase.Cv.abh;
+			this.flags = globals.Visuelembase.Constants.PhaseTwo;
 			// Five listener slots, indices 0 through 4; lastHandlerIndex must stay equal to the
 			// highest valid index because RegisterHandler, RemoveHandler and Dispatch all loop up
 			// to it inclusive.
@@ -147,7 +147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			globals.Visuelembase.ihf(pageName, slots, GlobalContext);
 			// The result is masked to its low 32 bits, as a DWORD status, before it is passed on
 			// to the listeners.
-			result = globals.Visuelembase.iic(clientData, state, scratch, globals.Visuelembase.Cv.aau, 0, slots, null, GlobalContext) & 4294967295L; 
+			result = globals.Visuelembase.iic(clientData, state, scratch, globals.Visuelembase.Constants.StatusNine, 0, slots, null, GlobalContext) & 4294967295L; 
 			this.Dispatch(clientData, state.ParentElement, state.Element, state.Visualisation, result, GlobalContext);
 			return result;
 		} // OpenPage
@@ -208,7 +208,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			long result = 0;
 			// Activating is showing the page with the flag set in Cv.cwg; the status is reduced to
 			// 32 bits.
-			result = this.ShowPage(clientData, globals.Visuelembase.Cv.cwg, GlobalContext) & 4294967295L;
+			result = this.ShowPage(clientData, globals.Visuelembase.Constants.cwg, GlobalContext) & 4294967295L;
 			return result;
 		} // Activate
 		
@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			state = clientData.InputData.afe;
 			// Only acts when the Cv.dfd bit is present in changedFlags; listeners are notified
 			// with Cv.dfd whether or not the bit was set.
-			if ((changedFlags & globals.Visuelembase.Cv.dfd) != 0 )
+			if ((changedFlags & globals.Visuelembase.Constants.dfd) != 0 )
 			{
 				// Order is passed through a wrapper because hpi changes it by reference; the value
 				// is written back and IsLocked is set so ClearFlagByte can undo it later.
@@ -239,7 +239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					state.IsLocked = true;
 				}
 			}
-			this.Dispatch(clientData, state.ParentElement, state.Element, state.Visualisation, globals.Visuelembase.Cv.dfd, GlobalContext);
+			this.Dispatch(clientData, state.ParentElement, state.Element, state.Visualisation, globals.Visuelembase.Constants.dfd, GlobalContext);
 			return result;
 		} // ProcessFlags
 		
@@ -272,7 +272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			long result = 0;
 			VisualElementState state = null;
 			state = clientData.InputData.afe;
-			if ((changedFlags & globals.Visuelembase.Cv.dfd) != 0 )
+			if ((changedFlags & globals.Visuelembase.Constants.dfd) != 0 )
 			{
 				// Only a state locked by ProcessFlags is reverted, so calling this twice changes
 				// Order only once.
@@ -329,7 +329,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// element in the notification below.
 			previousElement = state.Element;
 			// Without the Cv.cwi bit the parent element is cleared.
-			if ((pageFlags & globals.Visuelembase.Cv.cwi) == 0 )
+			if ((pageFlags & globals.Visuelembase.Constants.cwi) == 0 )
 			{
 				state.ParentElement = null;
 			}
@@ -337,7 +337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// rectangles move down one step: input takes output, output takes temp, and temp
 			// becomes an empty rectangle; each move happens only when ewi reports true for the
 			// target.
-			if ((pageFlags & globals.Visuelembase.Cv.cwh) == 0 )
+			if ((pageFlags & globals.Visuelembase.Constants.cwh) == 0 )
 			{
 				state.Element = null;
 				state.ParentElement = state.PendingElement;
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			VisualElementState state = null;
 			VisualElementState scratch = new VisualElementState(GlobalContext);
 			// Nothing happens and 0 is returned while the flags are equal to Cv.abf.
-			if ( ! (this.GetFlags(GlobalContext) == globals.Visuelembase.Cv.abf) )
+			if ( ! (this.GetFlags(GlobalContext) == globals.Visuelembase.Constants.PhaseZero) )
 			{
 				state = clientData.InputData.afe;
 				result = globals.Visuelembase.iic(clientData, state, scratch, action, argument, null, null, GlobalContext) & 4294967295L; 
@@ -452,7 +452,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			VisualElementState state = null;
 			VisualElementState scratch = new VisualElementState(GlobalContext);
 			state = clientData.InputData.afe;
-			result = globals.Visuelembase.iic(clientData, state, scratch, globals.Visuelembase.Cv.aav, 0, null, element, GlobalContext) & 4294967295L; 
+			result = globals.Visuelembase.iic(clientData, state, scratch, globals.Visuelembase.Constants.StatusSixteen, 0, null, element, GlobalContext) & 4294967295L; 
 			this.Dispatch(clientData, state.ParentElement, state.Element, state.Visualisation, result, GlobalContext);
 			return result;
 		} // OpenElement

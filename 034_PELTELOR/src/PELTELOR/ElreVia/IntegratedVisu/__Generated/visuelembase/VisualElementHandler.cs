@@ -451,7 +451,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						if (ClientData.InputData.cxp)
 						{
 							ClientData.InputData.cxp = false;
-							__globalContext.Visuelembase.Commands.ItemHolder.ads(ClientData, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
+							__globalContext.Visuelembase.Commands.ItemHolder.ads(ClientData, __globalContext.Visuelembase.Constants.StatusOne, __globalContext.Visuelembase.Constants.ModeOne, GlobalContext);
 						}
 						__globalContext.Visuelembase.how(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
 						__globalContext.Visuelembase.Commands.aqh.bbo(3, ClientData, GlobalContext);
@@ -679,7 +679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				visuEvent.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
 			}
 			__globalContext.Visuelembase.hpm(Visualisation, ClientData, visuEvent, command, commandParam, GlobalContext);
-			if (__globalContext.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __globalContext.Visuelembase.Cv.abg | __globalContext.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __globalContext.Visuelembase.Cv.abi)
+			if (__globalContext.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __globalContext.Visuelembase.Constants.PhaseOne | __globalContext.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __globalContext.Visuelembase.Constants.PhaseThree)
 			{
 				__globalContext.Visuelembase.hrw(ClientData, visuEvent, GlobalContext);
 			} //end of if 

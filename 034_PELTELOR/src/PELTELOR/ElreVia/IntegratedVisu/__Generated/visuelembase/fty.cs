@@ -476,9 +476,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fwq = tmp7;
 				if ((this.fvd != __global.Visuelembase.Constants2.NullObject)) {
 					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.afo[((int)(ux.afv))], ux.afp[((int)(ux.afv))], ux.afv, GlobalContext) & 4294967295);
-					if (((result == __global.Visuelembase.Cv.abd) 
-								|| (result == __global.Visuelembase.Cv.aay))) {
-						result = ((__global.Visuelembase.Cv.aay & 4294967295));
+					if (((result == __global.Visuelembase.Constants.LevelFive) 
+								|| (result == __global.Visuelembase.Constants.LevelZero))) {
+						result = ((__global.Visuelembase.Constants.LevelZero & 4294967295));
 						nnm = true;
 						this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 						return result;
@@ -486,18 +486,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				if (((xob = (seo.dxl.abv as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null)) {
 					xof = xob.ctv(qo, GlobalContext);
-					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Cv.abj, __global.Visuelembase.Cv.abj, ((int)((0))), GlobalContext) & 4294967295);
+					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Constants.NoIndex, __global.Visuelembase.Constants.NoIndex, ((int)((0))), GlobalContext) & 4294967295);
 					qo.GlobalData.ChartMath.ss(xof, GlobalContext);
 					xom = true;
 				}
 				else {
-					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Cv.abj, __global.Visuelembase.Cv.abj, ((int)((0))), GlobalContext) & 4294967295);
+					result = (__global.Visuelembase.gaj(qo, fwh, fwq, fwj, ux, uy, acf, acg, ach, aci, __global.Visuelembase.Constants.NoIndex, __global.Visuelembase.Constants.NoIndex, ((int)((0))), GlobalContext) & 4294967295);
 				}
-				if ((result == __global.Visuelembase.Cv.aay)) {
+				if ((result == __global.Visuelembase.Constants.LevelZero)) {
 					uy.afr = seo.dxl.abv;
 					nnm = true;
 				}
-				if (((result != __global.Visuelembase.Cv.aaz) 
+				if (((result != __global.Visuelembase.Constants.LevelOne) 
 							|| (xom == false))) {
 					this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 				}
@@ -507,7 +507,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				if (seo.dxl.abw) {
 					if ((nnm == false)) {
-						result = ((__global.Visuelembase.Cv.abc & 4294967295));
+						result = ((__global.Visuelembase.Constants.LevelFour & 4294967295));
 					}
 					return result;
 				}
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 				mk = ((int)((mk - 1)));
 			}
-			result = ((__global.Visuelembase.Cv.aaz & 4294967295));
+			result = ((__global.Visuelembase.Constants.LevelOne & 4294967295));
 			return result;
 		}
 		

@@ -413,7 +413,7 @@ Boolean _visuelembase_memory_Clear = false;
 // The bound is taken from the Cv.abk value times two, not from the array length. With abk = 20 it
 // would write 40 slots into arrays created with a size of 39, so the two values have to stay
 // consistent.
-for (System.Int16 index = (System.Int16)0; index <= __Context.Visuelembase.Cv.abk * 2 - 1; index++)
+for (System.Int16 index = (System.Int16)0; index <= __Context.Visuelembase.Constants.MaxIndex * 2 - 1; index++)
 {
 Keys[index] = -1;
 Values[index] = -1;
@@ -432,7 +432,7 @@ __GlobalContext __Context = ((__GlobalContext)(GlobalContext));
 Boolean _visuelembase_memory_Int_PaintElements = false;
 // Iteration stops at the first -1 key, so entries are reported only from slot 0 up to the first
 // gap. A popped slot in the middle hides every entry above it.
-for (System.Int16 index = (System.Int16)0; index <= __Context.Visuelembase.Cv.abk * 2 - 1; index++)
+for (System.Int16 index = (System.Int16)0; index <= __Context.Visuelembase.Constants.MaxIndex * 2 - 1; index++)
 {
 if (Keys[index] != -1)
 {data.PaintBuffer.cmz(Keys[index], GlobalContext);}

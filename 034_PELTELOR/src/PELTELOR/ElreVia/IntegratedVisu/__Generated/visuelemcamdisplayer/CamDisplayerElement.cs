@@ -1107,9 +1107,9 @@ else
         __GlobalContext __GlobalContext=(__GlobalContext) GlobalContext;
         // The result starts from a default mask value and is replaced only when a hit is
         // confirmed.
-        long result = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+        long result = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
         bool hit = false;
-        if (mode == __GlobalContext.Visuelembase.Cv.aau)
+        if (mode == __GlobalContext.Visuelembase.Constants.StatusNine)
         {
             // In this mode a hit is an exact id match at the given index of ids, so index must be
             // within the array.
@@ -1118,7 +1118,7 @@ else
                 hit = true;
             }
         }
-        else if (mode == __GlobalContext.Visuelembase.Cv.aav)
+        else if (mode == __GlobalContext.Visuelembase.Constants.StatusSixteen)
         {
             if ((object)element == (object)Owner)
             {

@@ -908,14 +908,14 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		short resCount=0;
    
     // The default result is returned when none of the branches below applies.
-    __result = __globalContext.Visuelembase.Cv.aaz&4294967295L;
-    if (action == __globalContext.Visuelembase.Cv.aau) {
+    __result = __globalContext.Visuelembase.Constants.LevelOne&4294967295L;
+    if (action == __globalContext.Visuelembase.Constants.StatusNine) {
     		// The indices are set when the path ends at this frame. Otherwise the event continues
     		// down the path into the current screen.
     		if (path[level] == elementId) {
     			setIndices = true;
-    			if (level < __globalContext.Visuelembase.Cv.abk) {
-    				setIndices = path[level+1] == (__globalContext.Visuelembase.Cv.abj);
+    			if (level < __globalContext.Visuelembase.Constants.MaxIndex) {
+    				setIndices = path[level+1] == (__globalContext.Visuelembase.Constants.NoIndex);
     			} // if
     			if (! setIndices) {
     				setPath = true;
@@ -924,7 +924,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     			setIndices = false;
     		} // if
     } else 
-    if (action == __globalContext.Visuelembase.Cv.aav) {
+    if (action == __globalContext.Visuelembase.Constants.StatusSixteen) {
     	// Only a request coming from the owner mounts the frame again. Any other caller continues
     	// down the path.
     	if ((Object)caller == (Object)Owner) {
@@ -945,7 +945,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 	if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level) && (setPath)) {
 
-		if ((level < __globalContext.Visuelembase.Cv.abk) ) {
+		if ((level < __globalContext.Visuelembase.Constants.MaxIndex) ) {
 			RefreshRootRegion(false, GlobalContext);
 			
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper elemCnt_1_virt=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(elemCnt); 
@@ -1344,7 +1344,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
   		     			elemCnt=elemCnt_1_virt.value;
   		     			elem=elem_virt;
   		     			
-					if (level < __globalContext.Visuelembase.Cv.abk) {
+					if (level < __globalContext.Visuelembase.Constants.MaxIndex) {
 						// Only a child at the next path level that supports layout handling
 						// receives the text call, one level deeper.
 						if ((state.PrimarySlots[level+1] >= 0) && (state.PrimarySlots[level+1] < (elemCnt)) && ((rFrm = (Object)elem[state.PrimarySlots[level+1]] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) != null)) {

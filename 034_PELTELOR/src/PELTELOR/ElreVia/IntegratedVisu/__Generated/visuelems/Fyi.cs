@@ -663,17 +663,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean bHandle = false;
             Boolean bCall = false;
 
-            retVal = __globalContext.Visuelembase.Cv.aaz & 4294967295;
-            if (acf == __globalContext.Visuelembase.Cv.aau)
+            retVal = __globalContext.Visuelembase.Constants.LevelOne & 4294967295;
+            if (acf == __globalContext.Visuelembase.Constants.StatusNine)
             {
                 if (ach[(int) adc] == adb)
                 {
                     bHandle = true;
                     // The frame only handles the path itself when the next path entry is the end
                     // marker abj. A deeper path means the target is inside the shown screen.
-                    if (adc < __globalContext.Visuelembase.Cv.abk)
+                    if (adc < __globalContext.Visuelembase.Constants.MaxIndex)
                     {
-                        bHandle = (ach[adc + 1] == __globalContext.Visuelembase.Cv.abj);
+                        bHandle = (ach[adc + 1] == __globalContext.Visuelembase.Constants.NoIndex);
                     }
                     if (bHandle == false)
                     {
@@ -687,7 +687,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             else
             {
-                if (acf == __globalContext.Visuelembase.Cv.aav)
+                if (acf == __globalContext.Visuelembase.Constants.StatusSixteen)
                 {
                     if (aci == this.amo)
                     {

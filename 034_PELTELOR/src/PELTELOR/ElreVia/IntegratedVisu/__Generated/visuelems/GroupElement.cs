@@ -1990,7 +1990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				else
 				{
 					// This guard keeps level + 1 within the slot path before it is read.
-					if (level < globals.Visuelembase.Cv.abk)
+					if (level < globals.Visuelembase.Constants.MaxIndex)
 					{
 						// The slot must lie within 0 to Flags - 1 and the child must support
 						// layout handling. Otherwise nothing is drawn for deeper levels.
@@ -2140,8 +2140,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Int16[] offsets = null;
 			System.Int16 offsetCount = (short) 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState dialogState = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState(GlobalContext);
-			result = (globals.Visuelembase.Cv.aaz & 0xFFFFFFFFL);
-			if (mode == globals.Visuelembase.Cv.aau)
+			result = (globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFFL);
+			if (mode == globals.Visuelembase.Constants.StatusNine)
 			{
 				// In path mode, the element matches when its slot is at this level and the path
 				// ends right after it. If the path goes deeper, the children are searched instead.
@@ -2149,9 +2149,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				{
 					isHit = true;
 					// Only reads path[level + 1] while the next level is within the maximum depth.
-					if (level < globals.Visuelembase.Cv.abk)
+					if (level < globals.Visuelembase.Constants.MaxIndex)
 					{
-						isHit = path[level + 1] == globals.Visuelembase.Cv.abj;
+						isHit = path[level + 1] == globals.Visuelembase.Constants.NoIndex;
 					}
 					if (!isHit)
 					{
@@ -2163,7 +2163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					isHit = false;
 				}
 			}
-			else if (mode == globals.Visuelembase.Cv.aav)
+			else if (mode == globals.Visuelembase.Constants.StatusSixteen)
 			{
 				// In target mode, only reference identity with the searched element counts. Any
 				// other element searches its children.
@@ -2193,7 +2193,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				if (ChildElements.Flags > 0 & checkChildren)
 				{
-					if (level < globals.Visuelembase.Cv.abk)
+					if (level < globals.Visuelembase.Constants.MaxIndex)
 					{
 						BeginRenderPass((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) null, (long) 0, GlobalContext);
 						// The slots of this level are recorded in hitState before descending, so
@@ -2219,7 +2219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			}
 			else
 			{
-				result = (globals.Visuelembase.Cv.aaz & 0xFFFFFFFFL);
+				result = (globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFFL);
 			}
 			if (ShouldRedraw(GlobalContext) & isHit)
 			{

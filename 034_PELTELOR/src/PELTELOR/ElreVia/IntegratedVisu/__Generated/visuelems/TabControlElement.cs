@@ -1509,17 +1509,17 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		VisuRectangle rect = new VisuRectangle(GlobalContext);
 		bool reset = false;
 		long checksum = ((long) (0));
-		result = lg.Visuelembase.Cv.aaz & ((long) (4294967295));
+		result = lg.Visuelembase.Constants.LevelOne & ((long) (4294967295));
 		// aau: this element is hit if the path names it at this level. The event is handled here
 		// only if the next path entry is abj, otherwise it goes to the inner frame.
-		if( command == lg.Visuelembase.Cv.aau )
+		if( command == lg.Visuelembase.Constants.StatusNine )
 		{
 			if( path[level] == ownIndex )
 			{
 				handled = true;
-				if( level < lg.Visuelembase.Cv.abk )
+				if( level < lg.Visuelembase.Constants.MaxIndex )
 				{
-					handled = path[((int) (level)) + ((int) (1))] == lg.Visuelembase.Cv.abj;
+					handled = path[((int) (level)) + ((int) (1))] == lg.Visuelembase.Constants.NoIndex;
 				}
 				if( !handled )
 				{
@@ -1531,7 +1531,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				handled = false;
 			}
 		}
-		else if( command == lg.Visuelembase.Cv.aav )
+		else if( command == lg.Visuelembase.Constants.StatusSixteen )
 		{
 			// aav from the owner or the inner frame resets the navigation state here; any other
 			// source is forwarded.
@@ -1580,16 +1580,16 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			targetState.Element = this;
 			result = ProcessNavigation( state, command, rect, reset, GlobalContext ) & ((long) (4294967295));
-			if( result == lg.Visuelembase.Cv.aay )
+			if( result == lg.Visuelembase.Constants.LevelZero )
 			{
 				result = lg.Visuelembase.Dak( Data, targetState, rect, depth, ownIndex, level, this, GlobalContext ) & ((long) (4294967295));
 				// ScrollPending stays set while this element owns keyboard navigation and is
 				// cleared once the inner frame accepts it.
 				ScrollPending = true;
 			}
-			else if( result == __ConversionFunctions.INT_TO_DWORD( lg.Visuelembase.Cv.abj ) )
+			else if( result == __ConversionFunctions.INT_TO_DWORD( lg.Visuelembase.Constants.NoIndex ) )
 			{
-				result = lg.Visuelembase.Cv.aaz & ((long) (4294967295));
+				result = lg.Visuelembase.Constants.LevelOne & ((long) (4294967295));
 			}
 			else
 			{
@@ -1599,15 +1599,15 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		if( forward )
 		{
 			result = InnerFrame.ComputeHitMask( clientData, state, targetState, command, extra, path, element, depth, ownIndex, level, GlobalContext ) & ((long) (4294967295));
-			if( result == lg.Visuelembase.Cv.aay )
+			if( result == lg.Visuelembase.Constants.LevelZero )
 			{
 				ScrollPending = false;
 			}
-			else if( ( command == lg.Visuelembase.Cv.aan | command == lg.Visuelembase.Cv.aar ) )
+			else if( ( command == lg.Visuelembase.Constants.StatusTwo | command == lg.Visuelembase.Constants.StatusSix ) )
 			{
 				targetState.Element = this;
 				result = ProcessNavigation( state, command, rect, true, GlobalContext ) & ((long) (4294967295));
-				if( result == lg.Visuelembase.Cv.aay )
+				if( result == lg.Visuelembase.Constants.LevelZero )
 				{
 					result = lg.Visuelembase.Dak( Data, targetState, rect, depth, ownIndex, level, this, GlobalContext ) & ((long) (4294967295));
 					ScrollPending = true;
@@ -2028,7 +2028,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				// restarts from the value the variable holds now.
 				SelectedIndex = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
 			}
-			else if( ( command == lg.Visuelembase.Cv.aam || command == lg.Visuelembase.Cv.aas ) )
+			else if( ( command == lg.Visuelembase.Constants.StatusOne || command == lg.Visuelembase.Constants.StatusSeven ) )
 			{
 				// Step right past hidden pages. If the last page is reached first, aaz is returned
 				// and SelectedIndex keeps the last value it was stepped to, even if that page is
@@ -2043,7 +2043,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					}
 					else
 					{
-						result = lg.Visuelembase.Cv.aaz & ((long) (4294967295));
+						result = lg.Visuelembase.Constants.LevelOne & ((long) (4294967295));
 						return result;
 					}
 					if( !Pages.Items[SelectedIndex].IsDirty )
@@ -2052,7 +2052,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					}
 				}
 			}
-			else if( ( command == lg.Visuelembase.Cv.aan || command == lg.Visuelembase.Cv.aaq ) )
+			else if( ( command == lg.Visuelembase.Constants.StatusTwo || command == lg.Visuelembase.Constants.StatusFive ) )
 			{
 				// Step left past hidden pages. At index 0 the abj code is returned, which
 				// ComputeHitMask turns into aaz.
@@ -2064,7 +2064,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					}
 					else
 					{
-						result = __ConversionFunctions.INT_TO_DWORD( lg.Visuelembase.Cv.abj ) & ((long) (4294967295));
+						result = __ConversionFunctions.INT_TO_DWORD( lg.Visuelembase.Constants.NoIndex ) & ((long) (4294967295));
 						return result;
 					}
 					if( !Pages.Items[SelectedIndex].IsDirty )
@@ -2075,7 +2075,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			}
 			else
 			{
-				result = lg.Visuelembase.Cv.aaz & ((long) (4294967295));
+				result = lg.Visuelembase.Constants.LevelOne & ((long) (4294967295));
 				return result;
 			}
 			// Scrolling runs before the rectangle is computed, because ComputePageRect subtracts
@@ -2083,7 +2083,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			ScrollToPage( SelectedIndex, GlobalContext );
 			VisuRectangle pageRect = rect;
 			ComputePageRect( SelectedIndex, pageRect, GlobalContext );
-			result = lg.Visuelembase.Cv.aay & ((long) (4294967295));
+			result = lg.Visuelembase.Constants.LevelZero & ((long) (4294967295));
 		}
 		return result;
 	}
@@ -2122,7 +2122,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			self = this;
 			if (((Object) (Data.InputData.afe.afq)) == ((Object) (self))) 
 			{
-				lg.Visuelembase.Commands.Items.ige( Data, lg.Visuelembase.Cv.cwi, GlobalContext );
+				lg.Visuelembase.Commands.Items.ige( Data, lg.Visuelembase.Constants.cwi, GlobalContext );
 			}
 			index = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
 			if( Pages.ItemCount > ((short) (0)) )

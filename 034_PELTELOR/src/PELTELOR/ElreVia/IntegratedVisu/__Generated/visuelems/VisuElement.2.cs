@@ -1574,16 +1574,16 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     System.Int16 f_cnt = 0;
     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState f_acttabelem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DialogArrayState(GlobalContext);
     System.Int16 f_frameIndex = 0;
-    f_acz = f_Context.Visuelembase.Cv.aaz & 0x00000000FFFFFFFF;
+    f_acz = f_Context.Visuelembase.Constants.LevelOne & 0x00000000FFFFFFFF;
     PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementContainer f_FrameLink = null;
     f_FrameLink = (System.Object)LayoutHandler as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementContainer;
     // For this event type, the element is the target only if the path at this depth names it. A
     // deeper path that does not end here marks the event as one to pass on to the child.
-    if (eventType == f_Context.Visuelembase.Cv.aau) {
+    if (eventType == f_Context.Visuelembase.Constants.StatusNine) {
       if (elementPath[depth] == secondaryId) {
         f_refresh = true;
-        if (depth < f_Context.Visuelembase.Cv.abk) {
-          f_refresh = elementPath[depth + 1] == f_Context.Visuelembase.Cv.abj;
+        if (depth < f_Context.Visuelembase.Constants.MaxIndex) {
+          f_refresh = elementPath[depth + 1] == f_Context.Visuelembase.Constants.NoIndex;
         }
         if (f_refresh == false) {
           f_isDependentAction = true;
@@ -1593,7 +1593,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         f_refresh = false;
       }
     }
-    else if (eventType == f_Context.Visuelembase.Cv.aav) {
+    else if (eventType == f_Context.Visuelembase.Constants.StatusSixteen) {
       if ((System.Object)sourceElement == (System.Object)Owner) {
         f_refresh = true;
       }
@@ -1615,7 +1615,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     // when the current index falls inside 0..Level-1.
     if (Toggle.IsEnabled == false & Toggle.IsFocused ==     false) { 
       if (GetCurrentElementIndex(GlobalContext) >= 0 & GetCurrentElementIndex(GlobalContext) < ChildElements.Level & f_isDependentAction) {
-        if (depth < f_Context.Visuelembase.Cv.abk) {
+        if (depth < f_Context.Visuelembase.Constants.MaxIndex) {
           f_env = Data.PaintBuffer;
           // The frame region is entered before the child is handled and left afterwards (Contains
           // then IsEmpty, or the RefreshRootRegion pair). Both calls must stay paired around the
@@ -1672,7 +1672,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
       }
     }
     else {
-      f_acz = f_Context.Visuelembase.Cv.aaz & 0x00000000FFFFFFFF;
+      f_acz = f_Context.Visuelembase.Constants.LevelOne & 0x00000000FFFFFFFF;
     }
     // A refresh still in progress forces a redraw, even if the event was passed to the child.
     if (IsRefreshing | (ShouldRedraw(GlobalContext) & f_refresh)) {

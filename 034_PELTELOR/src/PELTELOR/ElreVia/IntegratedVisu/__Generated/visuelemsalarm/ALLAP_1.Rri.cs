@@ -704,7 +704,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             int rowCount = 0;
             short columnCount = 0;
-            long status = globals.Visuelembase.Cv.aay;
+            long status = globals.Visuelembase.Constants.LevelZero;
             short visibleColumns = 0;
             if (acy(GlobalContext))
             {
@@ -719,7 +719,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     columnCount = ler(GlobalContext);
                     rowCount = sih(GlobalContext);
                     visibleColumns = lhb(GlobalContext);
-                    if ((acf == globals.Visuelembase.Cv.aam))
+                    if ((acf == globals.Visuelembase.Constants.StatusOne))
                     {
                         // The absolute column is the scroll column plus the visible column. For
                         // example, sbj 3 and column 2 give column 5, the last one when columnCount
@@ -730,7 +730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             if (((rvb.__getFirstVisibleRow2(GlobalContext) + row) 
                                         == (rowCount - 1)))
                             {
-                                status = globals.Visuelembase.Cv.aaz;
+                                status = globals.Visuelembase.Constants.LevelOne;
                             }
                             else
                             {
@@ -758,7 +758,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             {
                                 rvb.sbe(((short)((rvb.sbj(GlobalContext) + 1))), GlobalContext);
                                 column = ((short)((visibleColumns - 1)));
-                                status = globals.Visuelembase.Cv.abd;
+                                status = globals.Visuelembase.Constants.LevelFive;
                             }
                             else
                             {
@@ -771,7 +771,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     }
                     else
                     {
-                        if ((acf == globals.Visuelembase.Cv.aan))
+                        if ((acf == globals.Visuelembase.Constants.StatusTwo))
                         {
                             // At the very first column, moving back goes to the previous row at
                             // column lgy. It scrolls up one row when the focus is on the first
@@ -782,7 +782,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                 if (((row == 0) 
                                             & (rvb.__getFirstVisibleRow2(GlobalContext) == 0)))
                                 {
-                                    status = globals.Visuelembase.Cv.aaz;
+                                    status = globals.Visuelembase.Constants.LevelOne;
                                 }
                                 else
                                 {
@@ -808,7 +808,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                             & (rvb.sbj(GlobalContext) > 0)))
                                 {
                                     rvb.sbe(((short)((rvb.sbj(GlobalContext) - 1))), GlobalContext);
-                                    status = globals.Visuelembase.Cv.abd;
+                                    status = globals.Visuelembase.Constants.LevelFive;
                                 }
                                 else
                                 {
@@ -822,7 +822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                         else
                         {
                             // Resets both scroll positions and the focus to the top-left cell.
-                            if ((acf == globals.Visuelembase.Cv.aao))
+                            if ((acf == globals.Visuelembase.Constants.StatusThree))
                             {
                                 rvb.sbe(0, GlobalContext);
                                 skj(0, GlobalContext);
@@ -832,17 +832,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                             else
                             {
                                 // This code leaves row, column and status unchanged.
-                                if ((acf == globals.Visuelembase.Cv.aap))
+                                if ((acf == globals.Visuelembase.Constants.StatusFour))
                                 {
                                 }
                                 else
                                 {
-                                    if ((acf == globals.Visuelembase.Cv.aaq))
+                                    if ((acf == globals.Visuelembase.Constants.StatusFive))
                                     {
                                         if (((column == 0) 
                                                     & (rvb.sbj(GlobalContext) == 0)))
                                         {
-                                            status = globals.Visuelembase.Cv.aaz;
+                                            status = globals.Visuelembase.Constants.LevelOne;
                                         }
                                         else
                                         {
@@ -850,26 +850,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                                         & (rvb.sbj(GlobalContext) > 0)))
                                             {
                                                 rvb.sbe(((short)((rvb.sbj(GlobalContext) - 1))), GlobalContext);
-                                                status = globals.Visuelembase.Cv.abd;
+                                                status = globals.Visuelembase.Constants.LevelFive;
                                             }
                                             else
                                             {
                                                 if ((column > 0))
                                                 {
                                                     column = (short)(column - 1);
-                                                    status = globals.Visuelembase.Cv.abd;
+                                                    status = globals.Visuelembase.Constants.LevelFive;
                                                 }
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        if ((acf == globals.Visuelembase.Cv.aas))
+                                        if ((acf == globals.Visuelembase.Constants.StatusSeven))
                                         {
                                             if (((rvb.sbj(GlobalContext) + column) 
                                                         == (columnCount - 1)))
                                             {
-                                                status = globals.Visuelembase.Cv.aaz;
+                                                status = globals.Visuelembase.Constants.LevelOne;
                                             }
                                             else
                                             {
@@ -877,26 +877,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                                 {
                                                     rvb.sbe(((short)((rvb.sbj(GlobalContext) + 1))), GlobalContext);
                                                     column = ((short)((visibleColumns - 1)));
-                                                    status = globals.Visuelembase.Cv.abd;
+                                                    status = globals.Visuelembase.Constants.LevelFive;
                                                 }
                                                 else
                                                 {
                                                     if ((column < visibleColumns))
                                                     {
                                                         column = (short)(column + 1);
-                                                        status = globals.Visuelembase.Cv.abd;
+                                                        status = globals.Visuelembase.Constants.LevelFive;
                                                     }
                                                 }
                                             }
                                         }
                                         else
                                         {
-                                            if ((acf == globals.Visuelembase.Cv.aar))
+                                            if ((acf == globals.Visuelembase.Constants.StatusSix))
                                             {
                                                 if (((row == 0) 
                                                             & (rvb.__getFirstVisibleRow2(GlobalContext) == 0)))
                                                 {
-                                                    status = globals.Visuelembase.Cv.aaz;
+                                                    status = globals.Visuelembase.Constants.LevelOne;
                                                 }
                                                 else
                                                 {
@@ -904,7 +904,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                                                 & (rvb.__getFirstVisibleRow2(GlobalContext) > 0)))
                                                     {
                                                         skj((rvb.__getFirstVisibleRow2(GlobalContext) - 1), GlobalContext);
-                                                        status = globals.Visuelembase.Cv.abd;
+                                                        status = globals.Visuelembase.Constants.LevelFive;
                                                     }
                                                     else
                                                     {
@@ -917,19 +917,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                             }
                                             else
                                             {
-                                                if ((acf == globals.Visuelembase.Cv.aat))
+                                                if ((acf == globals.Visuelembase.Constants.StatusEight))
                                                 {
                                                     if (((rvb.__getFirstVisibleRow2(GlobalContext) + row) 
                                                                 == (rowCount - 1)))
                                                     {
-                                                        status = globals.Visuelembase.Cv.aaz;
+                                                        status = globals.Visuelembase.Constants.LevelOne;
                                                     }
                                                     else
                                                     {
                                                         if ((row == (rvb.__getCountVisibleRows(GlobalContext) - 1)))
                                                         {
                                                             skj((rvb.__getFirstVisibleRow2(GlobalContext) + 1), GlobalContext);
-                                                            status = globals.Visuelembase.Cv.abd;
+                                                            status = globals.Visuelembase.Constants.LevelFive;
                                                         }
                                                         else
                                                         {
@@ -957,11 +957,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             }
             else
             {
-                status = globals.Visuelembase.Cv.aaz;
+                status = globals.Visuelembase.Constants.LevelOne;
             }
             // Status aaz skips the update, so the focus data in hvc stays as it was.
-            if (((status == globals.Visuelembase.Cv.aay) 
-                        | (status == globals.Visuelembase.Cv.abd)))
+            if (((status == globals.Visuelembase.Constants.LevelZero) 
+                        | (status == globals.Visuelembase.Constants.LevelFive)))
             {
                 // The whole element area goes to Bq first, then the focused cell below.
                 globals.Visuelembase.Bq(Data, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext);

@@ -213,17 +213,17 @@ rect = this.gfi(numRows,(short) (this.dzj.egv + iMaxRow),GlobalContext);
 rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
 GLOBAL_ARM_unique_5.Visuelembase.Bq(this.Data,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
-__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Cv.aay & 0xffffffff;}
+__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Constants.LevelZero & 0xffffffff;}
 
 }
 
 else
-{__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Cv.aaz & 0xffffffff;}
+{__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 }
 
 else
-{__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Cv.aaz & 0xffffffff;}
+{__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 return __RESULT;
 }
@@ -835,7 +835,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 short numRows = 0;
 short lastVisibleRow = 0;
-long nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aay;
+long nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelZero;
 short iEnd = 0;
 if (this.acy(GlobalContext))
 {if (GLOBAL_ARM_unique_17.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext))
@@ -850,10 +850,10 @@ if (this.ehh.fxn != GLOBAL_ARM_unique_17.Visuelembase.Constants2.NullObject)
 {numRows = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);}
 
 iEnd = this.epo(GlobalContext);
-if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aam)
+if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusOne)
 {if (this.fys.gcm(GlobalContext) + erl == lastVisibleRow - 1)
 {if (this.fys.__getFirstVisibleRow(GlobalContext) + ehl == numRows - 1)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (ehl == this.fys.__getCountVisibleRows(GlobalContext) - 1)
@@ -874,7 +874,7 @@ else
 {if (erl >= iEnd - 1)
 {this.fys.gbz((short) (this.fys.gcm(GlobalContext) + 1),GlobalContext);
 erl = (short) (iEnd - 1);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {if (erl < iEnd)
@@ -886,10 +886,10 @@ else
 }
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aan)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusTwo)
 {if (erl == 0 && this.fys.gcm(GlobalContext) == 0)
 {if (ehl == 0 && this.fys.__getFirstVisibleRow(GlobalContext) == 0)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (ehl == 0 && this.fys.__getFirstVisibleRow(GlobalContext) > 0)
@@ -909,7 +909,7 @@ erl = this.ery(GlobalContext);}
 else
 {if (erl == 0 && this.fys.gcm(GlobalContext) > 0)
 {this.fys.gbz((short) (this.fys.gcm(GlobalContext) - 1),GlobalContext);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {if (erl > 0)
@@ -921,30 +921,30 @@ else
 }
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aao)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusThree)
 {this.fys.gbz(0,GlobalContext);
 this.fys.__setFirstVisibleRow(0,GlobalContext);
 ehl = 0;
 erl = 0;}
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aap)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusFour)
 {}
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aaq)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusFive)
 {if (erl == 0 && this.fys.gcm(GlobalContext) == 0)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (erl == 0 && this.fys.gcm(GlobalContext) > 0)
 {this.fys.gbz((short) (this.fys.gcm(GlobalContext) - 1),GlobalContext);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {if (erl > 0)
 {erl--;
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 }
 
 }
@@ -952,20 +952,20 @@ nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
 }
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aas)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusSeven)
 {if (this.fys.gcm(GlobalContext) + erl == lastVisibleRow - 1)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (erl >= iEnd - 1)
 {this.fys.gbz((short) (this.fys.gcm(GlobalContext) + 1),GlobalContext);
 erl = (short) (iEnd - 1);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {if (erl < iEnd)
 {erl++;
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 }
 
 }
@@ -973,14 +973,14 @@ nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
 }
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aar)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusSix)
 {if (ehl == 0 && this.fys.__getFirstVisibleRow(GlobalContext) == 0)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (ehl == 0 && this.fys.__getFirstVisibleRow(GlobalContext) > 0)
 {this.fys.__setFirstVisibleRow((short) (this.fys.__getFirstVisibleRow(GlobalContext) - 1),GlobalContext);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {if (ehl > 0)
@@ -992,14 +992,14 @@ else
 }
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aat)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusEight)
 {if (this.fys.__getFirstVisibleRow(GlobalContext) + ehl == numRows - 1)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (ehl == this.fys.__getCountVisibleRows(GlobalContext) - 1)
 {this.fys.__setFirstVisibleRow((short) (this.fys.__getFirstVisibleRow(GlobalContext) + 1),GlobalContext);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {ehl++;}
@@ -1031,11 +1031,11 @@ erl = this.dzj.gae.gac;}
 }
 
 else
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 // The stored selection (gac, gad) is committed only when the event was handled. After an edge hit
 // (aaz) the previous selection stays unchanged.
-if ((nReturn == GLOBAL_ARM_unique_17.Visuelembase.Cv.aay || nReturn == GLOBAL_ARM_unique_17.Visuelembase.Cv.abd))
+if ((nReturn == GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelZero || nReturn == GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive))
 {GLOBAL_ARM_unique_17.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
 nTopBorderForUpdate = this.eru(erl,ehl,GlobalContext);
 rect = this.gfi(ehl,(short) (this.dzj.egv + erl),GlobalContext);
@@ -2097,12 +2097,12 @@ public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 __GlobalContext GLOBAL_ARM_unique_44 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;
-__RESULT = (GLOBAL_ARM_unique_44.Visuelembase.Cv.aaz & 0xffffffff);
-if (acf == GLOBAL_ARM_unique_44.Visuelembase.Cv.aau)
+__RESULT = (GLOBAL_ARM_unique_44.Visuelembase.Constants.LevelOne & 0xffffffff);
+if (acf == GLOBAL_ARM_unique_44.Visuelembase.Constants.StatusNine)
 {__RESULT = (this.adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext) & 0xffffffff);}
 
 else
-{if ((acf == GLOBAL_ARM_unique_44.Visuelembase.Cv.aav))
+{if ((acf == GLOBAL_ARM_unique_44.Visuelembase.Constants.StatusSixteen))
 {}
 
 else

@@ -331,15 +331,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						rect.TopLeft = (cmpvisuhandler.VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
 						rect.BottomRight = (cmpvisuhandler.VisuPoint)cellSlots.Items[(int)(context.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
 						context.Visuelembase.Bq(Data, uy, rect, (short)(column), (short)(column), (short)(adc + 1), GlobalContext);
-						result = context.Visuelembase.Cv.aay & 0xFFFFFFFFL;
+						result = context.Visuelembase.Constants.LevelZero & 0xFFFFFFFFL;
 					}
 				}
 				else {
-					result = context.Visuelembase.Cv.aaz & 0xFFFFFFFFL;
+					result = context.Visuelembase.Constants.LevelOne & 0xFFFFFFFFL;
 				}
 			}
 			else {
-				result = context.Visuelembase.Cv.aaz & 0xFFFFFFFFL;
+				result = context.Visuelembase.Constants.LevelOne & 0xFFFFFFFFL;
 			}
 
 			return result;

@@ -521,18 +521,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 							__gCtx.Visuelembase.Bq(Data, uy, cellBounds, cellIndex, cellIndex, (System.Int16) (adc + 1), GlobalContext);
 							// This overwrites the reply from the first Bq call. If the row or
 							// column is out of range, retVal stays 0.
-							retVal = __gCtx.Visuelembase.Cv.aay & 0xFFFFFFFF;
+							retVal = __gCtx.Visuelembase.Constants.LevelZero & 0xFFFFFFFF;
 							/*Result. Das von anderen Rückgabewerte wie VISU_RPLY_TOOLTIP hierbei ueberstimmt wird.*/
 						}
 					}
 					else
 					{
-						retVal = __gCtx.Visuelembase.Cv.aaz & 0xFFFFFFFF;
+						retVal = __gCtx.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 					}
 				}
 				else
 				{
-					retVal = __gCtx.Visuelembase.Cv.aaz & 0xFFFFFFFF;
+					retVal = __gCtx.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 				}
 			return retVal;
 		}

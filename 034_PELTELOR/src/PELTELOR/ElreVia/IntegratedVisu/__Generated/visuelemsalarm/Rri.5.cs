@@ -848,15 +848,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			long result = (long)0;
 			
 			// The default result is kept for event type aav, which is passed to neither handler.
-			result = (long)((__globalContext.Visuelembase.Cv.aaz) & 4294967295L);
-			if (eventType == __globalContext.Visuelembase.Cv.aau)
+			result = (long)((__globalContext.Visuelembase.Constants.LevelOne) & 4294967295L);
+			if (eventType == __globalContext.Visuelembase.Constants.StatusNine)
 			{
 				result = (long)((adq(eventInfo, startPoint, endPoint, data, param1, param2, param3, GlobalContext)) & 4294967295L);
 			}
 			
 			else
 			{
-				if (! (eventType == __globalContext.Visuelembase.Cv.aav))
+				if (! (eventType == __globalContext.Visuelembase.Constants.StatusSixteen))
 				{
 					result = (long)((ads(eventInfo, startPoint, endPoint, eventType, eventParam, param1, param2, param3, GlobalContext)) & 4294967295L);
 				}

@@ -56,11 +56,11 @@ public class Snm : PositionedVisualElement, IVisualElementIEC, IVisualElementIEC
         __GlobalContext context = (__GlobalContext)GlobalContext;
         long Result = 0;
         
-        Result = (long)(context.Visuelembase.Cv.aaz) & 0xFFFFFFFF;
+        Result = (long)(context.Visuelembase.Constants.LevelOne) & 0xFFFFFFFF;
         // aav leaves the result at aaz; every code other than aau and aav goes to ads.
-        if (acf == context.Visuelembase.Cv.aau) {
+        if (acf == context.Visuelembase.Constants.StatusNine) {
             Result = (long)(adq(qo, ux, uy, ach, ada, adb, adc, GlobalContext)) & 0xFFFFFFFF;
-        } else if (acf == context.Visuelembase.Cv.aav) {
+        } else if (acf == context.Visuelembase.Constants.StatusSixteen) {
         } else {
             Result = (long)(ads(qo, ux, uy, acf, acg, ada, adb, adc, GlobalContext)) & 0xFFFFFFFF;
         }

@@ -745,14 +745,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			long Result;
 			// Event types other than aau and aav go to navigation handling, aau goes to the cell
 			// hit test, and aav keeps the default result aaz.
-			Result = (((long)(OwnGlobalContext.Visuelembase.Cv.aaz)) & 0xFFFFFFFF);
-			if (eventType == OwnGlobalContext.Visuelembase.Cv.aau)
+			Result = (((long)(OwnGlobalContext.Visuelembase.Constants.LevelOne)) & 0xFFFFFFFF);
+			if (eventType == OwnGlobalContext.Visuelembase.Constants.StatusNine)
 			{
 				Result = ((long)(ResolveCellRect(clientData, state, previousState, touchArea, posX, posY, touchId, GlobalContext)) & (long)(0xFFFFFFFF));
 			}
 			else
 			{
-				if (!(eventType == OwnGlobalContext.Visuelembase.Cv.aav))
+				if (!(eventType == OwnGlobalContext.Visuelembase.Constants.StatusSixteen))
 				{
 					Result = ((long)(HandleNavigationKey(clientData, state, previousState, eventType, eventParam, posX, posY, touchId, GlobalContext)) & (long)(0xFFFFFFFF));
 				}

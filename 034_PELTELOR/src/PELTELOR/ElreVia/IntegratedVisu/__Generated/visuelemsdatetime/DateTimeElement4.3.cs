@@ -328,11 +328,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Int64 result = 0;
             // Defaults to the aaz result. The two listed event ids keep it; every other event goes
             // to HandleNavigation, masked to 32 bits.
-            result = __GlobalContext.Visuelembase.Cv.aaz & 4294967295;
-            if (eventId == __GlobalContext.Visuelembase.Cv.aau)
+            result = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295;
+            if (eventId == __GlobalContext.Visuelembase.Constants.StatusNine)
             {
             }
-            else if (eventId == __GlobalContext.Visuelembase.Cv.aav)
+            else if (eventId == __GlobalContext.Visuelembase.Constants.StatusSixteen)
             {
             }
             else

@@ -446,72 +446,72 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        if (((GlobalContextLocal.Visuelembase.Bp(state, refreshState, containerOffset, scrollingOffset, zOrder, GlobalContext)) & ((object)state.Element == (object)inst_1)))
 		        {
 		            y1 = state.PrimarySlots[(int)state.Level];
-		            if (functionType == GlobalContextLocal.Visuelembase.Cv.aam)
+		            if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusOne)
 		            {
 		                y1 = GetNextCell(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                // A navigation helper returns -1 when the move leaves the calendar. In
 		                // that case, focus handling is handed back as aaz and a redraw is
 		                // requested.
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
-		            else if (functionType == GlobalContextLocal.Visuelembase.Cv.aan)
+		            else if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusTwo)
 		            {
 		                y1 = ComputePreviousCell(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
-		            else if (functionType == GlobalContextLocal.Visuelembase.Cv.aat)
+		            else if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusEight)
 		            {
 		                y1 = ResolveNavigationIndex(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
-		            else if (functionType == GlobalContextLocal.Visuelembase.Cv.aar)
+		            else if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusSix)
 		            {
 		                y1 = ResolvePreviousCell(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
-		            else if (functionType == GlobalContextLocal.Visuelembase.Cv.aaq)
+		            else if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusFive)
 		            {
 		                y1 = GetPreviousDayIndex(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
-		            else if (functionType == GlobalContextLocal.Visuelembase.Cv.aas)
+		            else if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusSeven)
 		            {
 		                y1 = ResolveNextCell(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
 		            else
 		            {
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                MarkDataChanged(GlobalContext);
 		            } 							
 		        }				
@@ -528,12 +528,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		    }			
 		    else
 		    {
-		        HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		        HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		        MarkDataChanged(GlobalContext);
 		    } 					
 		    // Only a move that stays inside the calendar stores the new cell in Calendar.Shift and
 		    // redraws the clip area around it.
-		    if ((HandleNavigation == GlobalContextLocal.Visuelembase.Cv.aay) | (HandleNavigation == GlobalContextLocal.Visuelembase.Cv.abd))
+		    if ((HandleNavigation == GlobalContextLocal.Visuelembase.Constants.LevelZero) | (HandleNavigation == GlobalContextLocal.Visuelembase.Constants.LevelFive))
 		    {
 		        cellBox = GetCellBox(y1, GlobalContext);
 		        Calendar.Shift = y1;

@@ -357,8 +357,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext __global = (__GlobalContext) GlobalContext;
 			long result = 0;
 
-			result = __global.Visuelembase.Cv.aaz & 0xFFFFFFFF;
-			if (action != __global.Visuelembase.Cv.aau && action != __global.Visuelembase.Cv.aav) { 
+			result = __global.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
+			if (action != __global.Visuelembase.Constants.StatusNine && action != __global.Visuelembase.Constants.StatusSixteen) { 
 				result = HandleNavigation(clientData, state, previousState, action, parameter, x, y, flags, GlobalContext) & 0xFFFFFFFF;
 			}
 			return result;

@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             long result = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle focusRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             IVisualElementIEC popupElement = null;
-            long status = __glob.Visuelembase.Cv.aay;
+            long status = __glob.Visuelembase.Constants.LevelZero;
             short lastCell = 0;
             bool arrowSelected = false;
             short cellIndex = 0;
@@ -246,7 +246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             // An aaz from rlk.rlv puts focus back on the arrow slot rkv-1, clears
                             // Rrf.rrg and turns the status into abd. Any other status is returned
                             // unchanged with rag.rlg set to -1, and the focus frame is not drawn.
-                            if (status == __glob.Visuelembase.Cv.aaz)
+                            if (status == __glob.Visuelembase.Constants.LevelOne)
                             {
                                 this.rag.rlg = (short)(this.rkv - 1);
                                 arrowSelected = true;
@@ -259,7 +259,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     this.rag.rlc = (short)((short)(this.rag.rlc ^ __glob.Visuelemsdatetime.Rrf.rrg) & 255);
                                 }
                                 this.rly = false;
-                                status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                                 handled = true;
                             }
                             else
@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         // slot rkv-1 it leaves the element through rpv(false) with aaz. Without
                         // the arrow, rkv-1 is the last text cell, so the same test leaves from
                         // there.
-                        if (acf == __glob.Visuelembase.Cv.aam || acf == __glob.Visuelembase.Cv.aas)
+                        if (acf == __glob.Visuelembase.Constants.StatusOne || acf == __glob.Visuelembase.Constants.StatusSeven)
                         {
                             if (this.rag.rlg == -1)
                             {
@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             }
                             if (this.rag.rlg == -1)
                             {
-                                status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                                status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
                             }
                             else
                             {
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 {
                                     this.rag.rlg = -1;
                                     this.rpv(false, GlobalContext);
-                                    status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                                    status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
                                 }
                                 else
                                 {
@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                         if (this.rag.rlg + 1 == this.rkv - 1)
                                         {
                                             this.rag.rlg =(short)(this.rag.rlg + 1);
-                                            status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                            status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                                             arrowSelected = true;
                                         }
                                     }
@@ -327,7 +327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                             if (this.rkt[cellIndex].rnu == 1)
                                             {
                                                 this.rag.rlg = cellIndex;
-                                                status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                                status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                                                 break;
                                             }
                                         }
@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 }
                             }
                         }
-                        else if (acf == __glob.Visuelembase.Cv.aan || acf == __glob.Visuelembase.Cv.aaq)
+                        else if (acf == __glob.Visuelembase.Constants.StatusTwo || acf == __glob.Visuelembase.Constants.StatusFive)
                         {
                             // Backward move. From no focus it starts at rkv-1, and from slot 0 it
                             // leaves the element with aaz.
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 this.rag.rlg = -1;
                                 this.rpv(false, GlobalContext);
-                                status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                                status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
                             }
                             else
                             {
@@ -363,13 +363,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     if (this.rkt[cellIndex].rnu == 1)
                                     {
                                         this.rag.rlg = cellIndex;
-                                        status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                        status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                                         break;
                                     }
                                 }
                             }
                         }
-                        else if (acf == __glob.Visuelembase.Cv.aat || acf == __glob.Visuelembase.Cv.aar)
+                        else if (acf == __glob.Visuelembase.Constants.StatusEight || acf == __glob.Visuelembase.Constants.StatusSix)
                         {
                             // While Rrf.rrg is set, ux.afp[adc] is cleared to -1 and the event
                             // goes to rlk.rlv. An aay from it becomes abd and drops the element
@@ -378,9 +378,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             {
                                 ux.afp[adc] =  -1;
                                 status = rlk.rlv.ads(qo,ux,uy,acf,acg,ada,adb,adc, GlobalContext) & 4294967295L;
-                                if (status == __glob.Visuelembase.Cv.aay)
+                                if (status == __glob.Visuelembase.Constants.LevelZero)
                                 {
-                                    status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                    status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                                     this.rag.rlg = -1;
                                 }
                                 result = status & 4294967295L;
@@ -390,7 +390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             // starts at cell 0.
                             if (this.rki.hwe.baq & this.rag.rlg == this.rkv - 1)
                             {
-                                status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                                status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
                                 this.rag.rlg = -1;
                             }
                             else
@@ -399,12 +399,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 {
                                     this.rag.rlg = 0;
                                 }
-                                status = __glob.Visuelembase.Cv.abd & 4294967295L;
+                                status = __glob.Visuelembase.Constants.LevelFive & 4294967295L;
                             }
                         }
                         else
                         {
-                            status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                            status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
                         }
                     }
                 }
@@ -425,17 +425,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     focusRect = __glob.Visuelembase.Cg(this.rku[cellIndex], GlobalContext);
                     __glob.Visuelembase.Bq(this.Data,uy,focusRect,0,0,(short)(adc + 1), GlobalContext);
-                    result = __glob.Visuelembase.Cv.aay & 4294967295L;
+                    result = __glob.Visuelembase.Constants.LevelZero & 4294967295L;
                     return result;
                 }
             }
             else
             {
-                status = __glob.Visuelembase.Cv.aaz & 4294967295L;
+                status = __glob.Visuelembase.Constants.LevelOne & 4294967295L;
             }
             // Every path that gets here with aay or abd has set rag.rlg to a slot, so rku[rag.rlg]
             // is indexed in range. The arrow slot uses rlw instead of rku.
-            if (status == __glob.Visuelembase.Cv.aay  | status == __glob.Visuelembase.Cv.abd )
+            if (status == __glob.Visuelembase.Constants.LevelZero  | status == __glob.Visuelembase.Constants.LevelFive )
             {
                 __glob.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
                 uy.afq = this;

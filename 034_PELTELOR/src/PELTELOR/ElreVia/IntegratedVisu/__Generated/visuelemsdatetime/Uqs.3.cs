@@ -307,7 +307,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		short j = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle k = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle( GlobalContext );
 		PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC l = null;
-		long m = GF.Visuelembase.Cv.aay;
+		long m = GF.Visuelembase.Constants.LevelZero;
 		short n = 0;
 		bool o = false;
 		short p = 0;
@@ -327,7 +327,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 					if ( ux.afq == (object) l )
 					{
 						m = utf.utq.ads( qo, ux, uy, acf, acg, ada, adb, adc, GlobalContext ) & 4294967295L;
-						if ( m == GF.Visuelembase.Cv.aaz )
+						if ( m == GF.Visuelembase.Constants.LevelOne )
 						{
 							ugv.utd = ( short ) ( uss - 1 );
 							o = true;
@@ -336,7 +336,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 								ugv.usz = ( short ) ( (int) ( ugv.usz ^ GF.Visuelemsdatetime.Uyc.uyd ) & 255);
 							}
 							utt = false;
-							m = GF.Visuelembase.Cv.abd & 4294967295L;
+							m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 							q = true;
 						}
 						else
@@ -349,7 +349,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				}
 				if (  !( q ) )
 				{
-					if ( acf == GF.Visuelembase.Cv.aam || acf == GF.Visuelembase.Cv.aas )
+					if ( acf == GF.Visuelembase.Constants.StatusOne || acf == GF.Visuelembase.Constants.StatusSeven )
 					{
 
 						// Entering forwards with no focus starts at slot 0.
@@ -363,7 +363,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 						}
 						if ( ugv.utd == -1 )
 						{
-							m = GF.Visuelembase.Cv.aaz & 4294967295L;
+							m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 						}
 						else
 						{
@@ -373,7 +373,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 							{
 								ugv.utd = -1;
 								uwq( false,GlobalContext );
-								m = GF.Visuelembase.Cv.aaz & 4294967295L;
+								m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 							}
 							else
 							{
@@ -385,7 +385,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 									if ( ugv.utd + 1 == uss - 1 )
 									{
 										ugv.utd = ( short ) ( ugv.utd + 1 );
-										m = GF.Visuelembase.Cv.abd & 4294967295L;
+										m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 										o = true;
 									}
 								}
@@ -402,7 +402,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 										if ( urk[j].uup == 1 )
 										{
 											ugv.utd = j;
-											m = GF.Visuelembase.Cv.abd & 4294967295L;
+											m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 											break;
 										}
 									}
@@ -412,7 +412,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 					}
 					else
 					{
-						if ( acf == GF.Visuelembase.Cv.aan || acf == GF.Visuelembase.Cv.aaq )
+						if ( acf == GF.Visuelembase.Constants.StatusTwo || acf == GF.Visuelembase.Constants.StatusFive )
 						{
 							// Entering backwards with no focus starts from uss-1, so the search
 							// below begins at uss-2.
@@ -429,7 +429,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 							{
 								ugv.utd = -1;
 								uwq( false,GlobalContext );
-								m = GF.Visuelembase.Cv.aaz & 4294967295L;
+								m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 							}
 							else
 							{
@@ -438,7 +438,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 									if ( urk[j].uup == 1 )
 									{
 										ugv.utd = j;
-										m = GF.Visuelembase.Cv.abd & 4294967295L;
+										m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 										break;
 									}
 									}
@@ -446,7 +446,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 						}
 						else
 						{
-							if ( acf == GF.Visuelembase.Cv.aat || acf == GF.Visuelembase.Cv.aar )
+							if ( acf == GF.Visuelembase.Constants.StatusEight || acf == GF.Visuelembase.Constants.StatusSix )
 							{
 								if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) )
 								{
@@ -455,9 +455,9 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 									// its own field focus.
 									ux.afp[adc] = -1;
 									m = utf.utq.ads( qo, ux, uy, acf, acg, ada, adb, adc, GlobalContext ) & 4294967295L;
-									if ( m == GF.Visuelembase.Cv.aay )
+									if ( m == GF.Visuelembase.Constants.LevelZero )
 									{
-										m = GF.Visuelembase.Cv.abd & 4294967295L;
+										m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 										ugv.utd = -1;
 									}
 									i = m & 4294967295L;
@@ -467,7 +467,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 								{
 									if ( uqz.juf.baq & ugv.utd == uss - 1 )
 									{
-										m = GF.Visuelembase.Cv.aaz & 4294967295L;
+										m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 										ugv.utd = -1;
 									}
 									else
@@ -476,13 +476,13 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 										{
 											ugv.utd = 0;
 										}
-										m = GF.Visuelembase.Cv.abd & 4294967295L;
+										m = GF.Visuelembase.Constants.LevelFive & 4294967295L;
 							}
 						}
 					}
 					else
 					{
-								m = GF.Visuelembase.Cv.aaz & 4294967295L;
+								m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 					}
 				}
 				}
@@ -504,17 +504,17 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				}
 				k = GF.Visuelembase.Cg( url[p], GlobalContext );
 				GF.Visuelembase.Bq( Data, uy, k, 0, 0, ( short ) ( adc + 1 ), GlobalContext );
-				i = GF.Visuelembase.Cv.aay & 4294967295L;
+				i = GF.Visuelembase.Constants.LevelZero & 4294967295L;
 				return i;
 			}
 		}
 		else
 		{
-			m = GF.Visuelembase.Cv.aaz & 4294967295L;
+			m = GF.Visuelembase.Constants.LevelOne & 4294967295L;
 		}
 		// Both aay and abd rebuild the focus chain. The element rectangle goes in at depth adc,
 		// then the focused field, or utr when o is set, at adc+1.
-		if ( m == GF.Visuelembase.Cv.aay | m == GF.Visuelembase.Cv.abd )
+		if ( m == GF.Visuelembase.Constants.LevelZero | m == GF.Visuelembase.Constants.LevelFive )
 		{
 			GF.Visuelembase.Bq( Data, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
 			uy.afq = this;

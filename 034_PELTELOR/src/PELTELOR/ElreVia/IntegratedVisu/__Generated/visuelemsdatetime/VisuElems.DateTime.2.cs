@@ -74,8 +74,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			long	 gridOffset = default(long);
 			// This is the default unless acf is one of the two values tested below. In that case
 			// ads supplies the offset instead. Both results are kept to 32 bits.
-			gridOffset = __globalcontext.Visuelembase.Cv.aaz  & 4294967295L;
-			if (acf != __globalcontext.Visuelembase.Cv.aau & acf != __globalcontext.Visuelembase.Cv.aav)
+			gridOffset = __globalcontext.Visuelembase.Constants.LevelOne  & 4294967295L;
+			if (acf != __globalcontext.Visuelembase.Constants.StatusNine & acf != __globalcontext.Visuelembase.Constants.StatusSixteen)
 			{
 				gridOffset = ads(qo,ux,uy,acf,acg,ada,adb,adc,GlobalContext)  & 4294967295L;
 			}//END_IF

@@ -69,8 +69,8 @@ return handled;}
 /// </summary>
 public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 long result=0L;
-result=__globalContext__.Visuelembase.Cv.aaz & 0xFFFFFFFF;
-if (!(acf==__globalContext__.Visuelembase.Cv.aau) & !(acf==__globalContext__.Visuelembase.Cv.aav)){
+result=__globalContext__.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
+if (!(acf==__globalContext__.Visuelembase.Constants.StatusNine) & !(acf==__globalContext__.Visuelembase.Constants.StatusSixteen)){
 result=ads(qo, ux, uy, acf, acg, ada, adb, adc, GlobalContext) & 0xFFFFFFFF;}
 return result;} 
 /// <summary>

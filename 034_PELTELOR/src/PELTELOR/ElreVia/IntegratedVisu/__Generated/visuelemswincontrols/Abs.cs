@@ -794,15 +794,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						}
 						fqd=gmw(((short)(((gbe+fqb)))),fqa,GlobalContext);
 						h.Visuelembase.Bq(ami,uy,((VisuRectangle)(fqd.GetSurroundingRect(GlobalContext))),fpu,fpu,((short)(adc+1)),GlobalContext);
-						Result=h.Visuelembase.Cv.aay&4294967295;
+						Result=h.Visuelembase.Constants.LevelZero&4294967295;
 					}
 				}
 				else{
-					Result=h.Visuelembase.Cv.aaz&4294967295;
+					Result=h.Visuelembase.Constants.LevelOne&4294967295;
 				}
 			}
 			else{
-				Result=h.Visuelembase.Cv.aaz&4294967295;
+				Result=h.Visuelembase.Constants.LevelOne&4294967295;
 			}
 			return 			Result;
 		}
@@ -2285,7 +2285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			IVisualElementIEC 			fqp=((IVisualElementIEC)null);
 			short 			fqq=((short)(0));
 			short 			fqr=((short)(0));
-			long 			fqs=((long)(h.Visuelembase.Cv.aay));
+			long 			fqs=((long)(h.Visuelembase.Constants.LevelZero));
 			short 			fqt=((short)(0));
 			if(acy(GlobalContext)){
 				if(h.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)){
@@ -2307,13 +2307,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fqr=gje(((short)(0)),GlobalContext);
 					}
 					fqt=gid(GlobalContext);
-					if(((acf))==h.Visuelembase.Cv.aam)
+					if(((acf))==h.Visuelembase.Constants.StatusOne)
 					{
 						if(((gbe+fqm)==((short)(((fqq-1))))))
 						{
 							if(((gdu+fql)==((short)(((fqr-1))))))
 							{
-								fqs=h.Visuelembase.Cv.aaz&4294967295;
+								fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 							}
 							else{
 								if(((fql)==((short)(((gft-1))))))
@@ -2337,7 +2337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							{
 								gbe=((short)(((gbe+1))));
 								fqm=((short)(((fqt-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else{
 								if(fqm<fqt)
@@ -2347,13 +2347,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aan)
+					else if(((acf))==h.Visuelembase.Constants.StatusTwo)
 					{
 						if(((fqm)==((short)(0))) &&gbe==0)
 						{
 							if(((fql)==((short)(0))) && ((gdu==0)))
 							{
-								fqs=h.Visuelembase.Cv.aaz&4294967295;
+								fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 							}
 							else{
 								if(((fql)==((short)(0))) && ((gdu>0)))
@@ -2374,7 +2374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if((fqm==0 && ((gbe>0))))
 							{
 								gbe=((short)(((gbe-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else{
 								if(((fqm)>((short)(0))))
@@ -2384,66 +2384,66 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aao)
+					else if(((acf))==h.Visuelembase.Constants.StatusThree)
 					{
 						gbe=((short)(0));
 						gdu=((short)(0));
 						fql=((short)(0));
 						fqm=((short)(0));
 					}
-					else if(((acf))==h.Visuelembase.Cv.aap)
+					else if(((acf))==h.Visuelembase.Constants.StatusFour)
 					{
 					}
-					else if(((acf))==h.Visuelembase.Cv.aaq)
+					else if(((acf))==h.Visuelembase.Constants.StatusFive)
 					{
 						if(((fqm)==((short)(0))) &&gbe==0)
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(((fqm)==((short)(0))) && ((gbe>0)))
 							{
 								gbe=((short)(((gbe-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else if(((fqm)>((short)(0))))
 							{
 								fqm=((short)(((fqm-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aas)
+					else if(((acf))==h.Visuelembase.Constants.StatusSeven)
 					{
 						if(((gbe+fqm)==((short)(((fqq-1))))))
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(!(fqm<fqt-1))
 							{
 								gbe=((short)(((gbe+1))));
 								fqm=((short)(((fqt-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else if(fqm<fqt)
 							{
 								fqm=((short)(((fqm+1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aar)
+					else if(((acf))==h.Visuelembase.Constants.StatusSix)
 					{
 						if(((fql)==((short)(0))) && ((gdu==0)))
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(((fql)==((short)(0))) && ((gdu>0)))
 							{
 								gdu=((short)(((gdu-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else if(((fql)>((short)(0))))
 							{
@@ -2451,17 +2451,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aat)
+					else if(((acf))==h.Visuelembase.Constants.StatusEight)
 					{
 						if(((gdu+fql)==((short)(((fqr-1))))))
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(((fql)==((short)(((gft-1))))))
 							{
 								gdu=((short)(((gdu+1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else{
 								fql=((short)(((fql+1))));
@@ -2486,11 +2486,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			else{
 				
-				fqs=h.Visuelembase.Cv.aaz&4294967295;
+				fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 			}
 			// Only consumed keys (aay or abd) move focus. If no element exists at the target cell,
 			// the key is reported as not consumed.
-			if((fqs==h.Visuelembase.Cv.aay)||(fqs==h.Visuelembase.Cv.abd)){
+			if((fqs==h.Visuelembase.Constants.LevelZero)||(fqs==h.Visuelembase.Constants.LevelFive)){
 				h.Visuelembase.Bq(ami,uy,((VisuRectangle)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext);
 				fqn=gkc(fqm,fql,GlobalContext);
 				fqp=gmw(((short)(((gbe+fqm)))),fql,GlobalContext);
@@ -2508,7 +2508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 				else{
 					
-					fqs=h.Visuelembase.Cv.aaz&4294967295;
+					fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 				}
 			}
 			Result=((long)(fqs))&4294967295;
@@ -3379,11 +3379,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			
 			long 			Result=((long)(0));
 			bool 			fzb=((bool)(false));
-			Result=((long)(h.Visuelembase.Cv.aaz)&4294967295);
-			if(acf==h.Visuelembase.Cv.aau){
+			Result=((long)(h.Visuelembase.Constants.LevelOne)&4294967295);
+			if(acf==h.Visuelembase.Constants.StatusNine){
 				Result=((long)(((long)(adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext))))&4294967295);
 			}
-			else if(acf==h.Visuelembase.Cv.aav){
+			else if(acf==h.Visuelembase.Constants.StatusSixteen){
 				
 			}
 			else{

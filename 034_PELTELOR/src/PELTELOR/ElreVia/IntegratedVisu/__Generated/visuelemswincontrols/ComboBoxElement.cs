@@ -1419,7 +1419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			long result=(long)(0);
-			long status=(long)(global.Visuelembase.Cv.aay);
+			long status=(long)(global.Visuelembase.Constants.LevelZero);
 			short columnIndex=(short)(0);
 			handled.value=(Boolean)(false);
 			// Selection states: -1 means outside the element, 0 means on the closed box, 1 and 2
@@ -1447,11 +1447,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 								handled.value=(Boolean)(true);
 							}
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 						else
 						{
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 					}
 					else
@@ -1466,17 +1466,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 								handled.value=(Boolean)(true);
 							}
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 						else
 						{
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 					}
 				}
 				else
 				{
-					status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+					status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					state.value=(short)(-1);
 				}
 			}
@@ -1733,7 +1733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			long result=(long)(0);
-			long status=(long)(global.Visuelembase.Cv.aay);
+			long status=(long)(global.Visuelembase.Constants.LevelZero);
 			handled.value=(Boolean)(false);
 			if(state.value>=0&state.value<=2)
 			{
@@ -1753,7 +1753,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if(row.value == 0&this.Core.CurrentValue2 > 0)
 							{
 								this.FirstVisibleRow--;
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 							else if(row.value == 0&this.Core.CurrentValue2 == 0)
 							{
@@ -1765,11 +1765,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								{
 									handled.value=(Boolean)(true);
 								}
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 							else if(row.value > 0)
 							{
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 						}
 						else
@@ -1784,11 +1784,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								{
 									handled.value=(Boolean)(true);
 								}
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 							else if(row.value > 0)
 							{
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 						}
 					}
@@ -1796,12 +1796,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						this.RefreshState=(short)(-1);
 						state.value=(short)(-1);
-						status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+						status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					}
 				}
 				else
 				{
-					status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+					status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					state.value=(short)(-1);
 				}
 			}
@@ -1816,7 +1816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			short selectionState=(short)(0);
 			visuelembase.ChildSlots rect=new visuelembase.ChildSlots(GlobalContext);
 			cmpvisuhandler.VisuRectangle region=new cmpvisuhandler.VisuRectangle(GlobalContext);
-			long status=(long)(global.Visuelembase.Cv.aay);
+			long status=(long)(global.Visuelembase.Constants.LevelZero);
 			short row=(short)(0);
 			short nextRow=(short)(0);
 			short column=(short)(0);
@@ -1830,7 +1830,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(!this.State.pff)
 				{
 					this.PaintEmptyState(state,firstId,secondId,depth,GlobalContext);
-					result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
+					result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 					return result;
 				}
 				// Bp reports whether this element is already on the active selection path. Only
@@ -1842,7 +1842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// Each navigation key code maps to a column step or a row step. stayOpen is
 					// false for these two keys, so reaching the list edge closes the list instead
 					// of swallowing the key.
-					if(keyCode == global.Visuelembase.Cv.aam)
+					if(keyCode == global.Visuelembase.Constants.StatusOne)
 					{
 						ShortWrapper stateRef=new ShortWrapper(selectionState);
 						ShortWrapper rowRef=new ShortWrapper(row);
@@ -1855,7 +1855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						handled=handledRef.value;
 						status=(long)(stepResult&0xFFFFFFFF);
 					}
-					else if(keyCode == global.Visuelembase.Cv.aan)
+					else if(keyCode == global.Visuelembase.Constants.StatusTwo)
 					{
 						ShortWrapper stateRef=new ShortWrapper(selectionState);
 						ShortWrapper rowRef=new ShortWrapper(row);
@@ -1866,13 +1866,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						handled=handledRef.value;
 						status=(long)(stepResult&0xFFFFFFFF);
 					}
-					else if(keyCode == global.Visuelembase.Cv.aar)
+					else if(keyCode == global.Visuelembase.Constants.StatusSix)
 					{
 						if(selectionState == 0)
 						{
 							if(!this.State.pfg)
 							{
-								status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 								selectionState=(short)(-1);
 								this.State.qah=(short)(-1);
 							}
@@ -1902,7 +1902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							status=(long)(stepResult&0xFFFFFFFF);
 						}
 					}
-					else if(keyCode == global.Visuelembase.Cv.aat)
+					else if(keyCode == global.Visuelembase.Constants.StatusEight)
 					{
 						if(selectionState == 0)
 						{
@@ -1921,7 +1921,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							else
 							{
-								status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 								selectionState=(short)(-1);
 								this.State.qah=(short)(-1);
 							}
@@ -1940,22 +1940,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							status=(long)(stepResult&0xFFFFFFFF);
 						}
 					}
-					else if(keyCode == global.Visuelembase.Cv.aaq || keyCode == global.Visuelembase.Cv.aas)
+					else if(keyCode == global.Visuelembase.Constants.StatusFive || keyCode == global.Visuelembase.Constants.StatusSeven)
 					{
 						if(selectionState == 2)
 						{
 							handled=(Boolean)(true);
 							row=(short)(this.State.qah);
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 						else
 						{
-							status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 						}
 					}
 					else
 					{
-						status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+						status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					}
 				}
 				else
@@ -2010,36 +2010,36 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+				status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 				selectionState=(short)(-1);
 			}
 			// Both the neutral status and the consumed status go on to update the selection path.
 			// Any other status clears RefreshState, closes the list and drops the highlighted row.
-			if(status == global.Visuelembase.Cv.aay|status == global.Visuelembase.Cv.abd)
+			if(status == global.Visuelembase.Constants.LevelZero|status == global.Visuelembase.Constants.LevelFive)
 			{
 				// States above 1 mean a row inside the open list is selected. Only then does Core
 				// move the highlight.
 				if(selectionState > 1)
 				{
-					if(keyCode == global.Visuelembase.Cv.aam|keyCode == global.Visuelembase.Cv.aat)
+					if(keyCode == global.Visuelembase.Constants.StatusOne|keyCode == global.Visuelembase.Constants.StatusEight)
 					{
 						ShortWrapper nextRowRef=new ShortWrapper((short)0);
 						// For column steps, the row and column are added into one offset before
 						// Core moves the cursor. This key handling assumes there is a single
 						// visible column, column 0.
-						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Cv.aat,modifiers,firstId,secondId,depth,(short)(row+column),handled,nextRowRef,GlobalContext);
+						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Constants.StatusEight,modifiers,firstId,secondId,depth,(short)(row+column),handled,nextRowRef,GlobalContext);
 						nextRow=nextRowRef.value;
 					}
-					else if(keyCode == global.Visuelembase.Cv.aan|keyCode == global.Visuelembase.Cv.aar)
+					else if(keyCode == global.Visuelembase.Constants.StatusTwo|keyCode == global.Visuelembase.Constants.StatusSix)
 					{
 						ShortWrapper nextRowRef=new ShortWrapper((short)0);
-						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Cv.aar,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
+						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Constants.StatusSix,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
 						nextRow=nextRowRef.value;
 					}
-					else if(handled&keyCode == global.Visuelembase.Cv.aaq|keyCode == global.Visuelembase.Cv.aas)
+					else if(handled&keyCode == global.Visuelembase.Constants.StatusFive|keyCode == global.Visuelembase.Constants.StatusSeven)
 					{
 						ShortWrapper nextRowRef=new ShortWrapper((short)0);
-						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Cv.aar,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
+						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Constants.StatusSix,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
 						nextRow=nextRowRef.value;
 					}
 					// If a step already consumed the key (stayOpen at the list edge), the
@@ -2529,7 +2529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							region=global.Visuelembase.Cg(rect,GlobalContext);
 							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
-							result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
+							result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 						}
 						else if(selectionState > 0&this.State.pff)
 						{
@@ -2539,18 +2539,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							region=global.Visuelembase.Cg(rect,GlobalContext);
 							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
-							result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
+							result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 						}
 					}
 				}
 				else
 				{
-					result=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+					result=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 				}
 			}
 			else
 			{
-				result=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+				result=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 			}
 			return result;
 		}

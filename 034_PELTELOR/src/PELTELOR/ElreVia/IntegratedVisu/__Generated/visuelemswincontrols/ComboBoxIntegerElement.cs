@@ -2823,14 +2823,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			long result = 0;
 			
-			result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+			result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 			if (ShouldRedraw(GlobalContext))
 			{
 					Draw(target, primaryId, secondaryId, level, GlobalContext);
 			}
 			else
 			{
-					result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+					result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 			}
 
 			return result;
@@ -3229,7 +3229,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											rect = globals.Visuelembase.Cg(area, GlobalContext);
 											globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
 											RefreshState = (short)index;
-											result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+											result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 									}
 									else
 									{
@@ -3244,7 +3244,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													RefreshState = index;
 													LastRowIndex = index;
 													LastRowIndex = (short)(LastRowIndex - ((short) (1)));
-													result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+													result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 											}
 									}
 							}
@@ -3261,18 +3261,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											RefreshState = index;
 											LastRowIndex = index;
 											LastRowIndex = (short)(LastRowIndex - ((short) (1)));
-											result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+											result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 									}
 							}
 					}
 					else
 					{
-							result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+							result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 					}
 				}
 				else
 				{
-					result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+					result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 				}
 				
 			
@@ -3339,7 +3339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			long result = 0;
 			float firstRow = 0;
-			result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+			result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 			if (!ItemData.pfg)
 			{
 					if (RefreshState == 0)
@@ -3367,7 +3367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 							}
 					}
-					result = (long)(globals.Visuelembase.Cv.abd & 0xFFFFFFFF);
+					result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
 					RefreshState = (short)((short) (2));
 			}
 			else
@@ -3391,7 +3391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 							}
 					}
-					result = (long)(globals.Visuelembase.Cv.abd & 0xFFFFFFFF);
+					result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
 					RefreshState = (short)((short) (2));
 			}
 			return result;
@@ -3742,14 +3742,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool stepped = false;
 			bool atBoundary = false;
 			bool closeList = false;
-			result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+			result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 			if ((ShouldRedraw(GlobalContext) & globals.Visuelembase.Bp(source, target, primaryId, secondaryId, level, GlobalContext)))
 			{
 					if (RefreshState == ((short) (0)))
 					{
-							if (((key == globals.Visuelembase.Cv.aan) | ((key == globals.Visuelembase.Cv.aat) & ItemData.pfg)) | ((key == globals.Visuelembase.Cv.aar) & !ItemData.pfg))
+							if (((key == globals.Visuelembase.Constants.StatusTwo) | ((key == globals.Visuelembase.Constants.StatusEight) & ItemData.pfg)) | ((key == globals.Visuelembase.Constants.StatusSix) & !ItemData.pfg))
 							{
-									result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 									IsVisible(GlobalContext);
 									return result;
 							}
@@ -3762,13 +3762,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									// Example with first row 91 and pla 10 against MaxIndex 100.
 									if (ItemData.pfg & ((long)(ListBox2.azx.GetRawValue(GlobalContext)) + ComboState.pla) >= ((long)(MaxIndex + ((short) (1)))))
 									{
-											if (key == globals.Visuelembase.Cv.aat)
+											if (key == globals.Visuelembase.Constants.StatusEight)
 											{
 													atBoundary = true;
 											}
 											else
 											{
-													if (key == globals.Visuelembase.Cv.aam)
+													if (key == globals.Visuelembase.Constants.StatusOne)
 													{
 															closeList = true;
 													}
@@ -3778,13 +3778,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									{
 											if (((!ItemData.pfg & ListBox2.azx.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.pla == ((short) (1))))
 											{
-													if (key == globals.Visuelembase.Cv.aar)
+													if (key == globals.Visuelembase.Constants.StatusSix)
 													{
 															atBoundary = true;
 													}
 													else
 													{
-															if (key == globals.Visuelembase.Cv.aan)
+															if (key == globals.Visuelembase.Constants.StatusTwo)
 															{
 																	closeList = true;
 															}
@@ -3794,13 +3794,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											{
 													if (((ItemData.pfg & ListBox2.azx.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.pla == ((short) (1))))
 													{
-															if (key == globals.Visuelembase.Cv.aar)
+															if (key == globals.Visuelembase.Constants.StatusSix)
 															{
 																	atBoundary = true;
 															}
 															else
 															{
-																	if (key == globals.Visuelembase.Cv.aan)
+																	if (key == globals.Visuelembase.Constants.StatusTwo)
 																	{
 																			closeList = true;
 																	}
@@ -3810,13 +3810,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													{
 															if (!ItemData.pfg & ((long)(ListBox2.azx.GetRawValue(GlobalContext)) + ComboState.pla) >= ((long)(MaxIndex + ((short) (1)))))
 															{
-																	if (key == globals.Visuelembase.Cv.aat)
+																	if (key == globals.Visuelembase.Constants.StatusEight)
 																	{
 																			atBoundary = true;
 																	}
 																	else
 																	{
-																			if (key == globals.Visuelembase.Cv.aam)
+																			if (key == globals.Visuelembase.Constants.StatusOne)
 																			{
 																					closeList = true;
 																			}
@@ -3829,7 +3829,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (atBoundary)
 					{
-							result = (long)(globals.Visuelembase.Cv.abd & 0xFFFFFFFF);
+							result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
 					}
 					else
 					{
@@ -3840,7 +3840,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							else
 							{
 									stepped = true;
-									if ((key == globals.Visuelembase.Cv.aat | key == globals.Visuelembase.Cv.aam))
+									if ((key == globals.Visuelembase.Constants.StatusEight | key == globals.Visuelembase.Constants.StatusOne))
 									{
 											if (ItemData.pfg)
 											{
@@ -3855,7 +3855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													result = (long)(StepForward(GlobalContext) & 0xFFFFFFFF);
 											}
 									}
-									else if((key == globals.Visuelembase.Cv.aar | key == globals.Visuelembase.Cv.aan))
+									else if((key == globals.Visuelembase.Constants.StatusSix | key == globals.Visuelembase.Constants.StatusTwo))
 									{
 											if (ItemData.pfg)
 											{
@@ -3878,11 +3878,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-					result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+					result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 			}
 			// After a step, the highlighted row rect becomes the new focus area. When the list
 			// opened with a saved zoom, that zoom is applied for the call and then restored.
-			if (result == globals.Visuelembase.Cv.aay | result == globals.Visuelembase.Cv.abd)
+			if (result == globals.Visuelembase.Constants.LevelZero | result == globals.Visuelembase.Constants.LevelFive)
 			{
 					if (stepped)
 					{
@@ -3940,7 +3940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					// On aaz, the list is closed and the step state is reset to 1 with no
 					// highlighted row.
-					if (result == globals.Visuelembase.Cv.aaz)
+					if (result == globals.Visuelembase.Constants.LevelOne)
 					{
 							RefreshState = (short)((short) (1));
 							ComboState.pla = (short)((short) (0));
@@ -4004,7 +4004,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			long result = 0;
 			
-			result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+			result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 			if (!ItemData.pfg)
 			{
 					if (RefreshState == 0)
@@ -4029,11 +4029,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													ListBox2.azx.WriteValue((float)(ListBox2.azx.GetValue(GlobalContext) - (double)1), Data, (int)0, GlobalContext);
 											}
 									}
-									result = (long)(globals.Visuelembase.Cv.abd & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
 							}
 							else
 							{
-									result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 							}
 					}
 			}
@@ -4061,11 +4061,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													ListBox2.azx.WriteValue((float)(ListBox2.azx.GetValue(GlobalContext) + (double)1), Data, (int)0, GlobalContext);
 											}
 									}
-									result = (long)(globals.Visuelembase.Cv.abd & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
 							}
 							else
 							{
-									result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 							}
 					}
 			}

@@ -863,7 +863,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
-		IECLONGINT vi = g.Visuelembase.Cv.aay;
+		IECLONGINT vi = g.Visuelembase.Constants.LevelZero;
 		ChildSlots i_recArea = new ChildSlots(GlobalContext);
 		IECINT i_iLowerLimitValueIndex = (IECINT)0;
 		if (!hll.mco)
@@ -884,11 +884,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						}
 					}
 					mhh = (IECINT)(mhh + 1);
-					vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+					vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 				}
 				else
 				{
-					vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+					vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 					hpt.value = (IECINT)0;
 					mhh = (IECINT)0;
 				}
@@ -899,13 +899,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					if (!hll.mcn)
 					{
-						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 						hpt.value = (IECINT)0;
 						mhh = (IECINT)0;
 					}
 					if (mhh > i_iLowerLimitValueIndex)
 					{
-						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 						mhh = (IECINT)0;
 					}
 					else
@@ -919,11 +919,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								{
 									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), ami, 0, GlobalContext);
 								}
-								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+								vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 							}
 							else
 							{
-								vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+								vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 								hpt.value = (IECINT)0;
 								mhh = (IECINT)0;
 							}
@@ -952,11 +952,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							mhh = (IECINT)(((IECINT)(mgl.mgn + mdo)) + (IECINT)1);
 						}
 					}
-					vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+					vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 				}
 				else
 				{
-					vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+					vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 					hpt.value = (IECINT)0;
 					mhh = (IECINT)0;
 				}
@@ -978,7 +978,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								}
 							}
 							mhh = (IECINT)(mhh - 1);
-							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+							vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 						}
 						else
 						{
@@ -989,13 +989,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								{
 									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), ami, 0, GlobalContext);
 								}
-								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+								vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 							}
 							else
 							{
 								if (mhh == 1)
 								{
-									vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+									vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 									hpt.value = (IECINT)0;
 									mhh = (IECINT)0;
 								}
@@ -1003,7 +1003,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								{
 									if (hpt.value == 0)
 									{
-										vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+										vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 										mhh = (IECINT)0;
 									}
 								}
@@ -1012,7 +1012,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					}
 					else
 					{
-						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 						mhh = (IECINT)0;
 						hpt.value = (IECINT)0;
 					}
@@ -1021,7 +1021,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					if (mhh == 1)
 					{
-						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 						mhh = (IECINT)0;
 						hpt.value = (IECINT)0;
 					}
@@ -1191,7 +1191,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
-		IECLONGINT vi = g.Visuelembase.Cv.aay;
+		IECLONGINT vi = g.Visuelembase.Constants.LevelZero;
 		ChildSlots i_recArea = new ChildSlots(GlobalContext);
 		IECINT i_iLowerLimitValueIndex = (IECINT)0;
 		if (!hll.mco)
@@ -1224,7 +1224,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), ami, 0, GlobalContext);
 							}
 							mja.value = true;
-							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+							vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 						}
 						else
 						{
@@ -1237,13 +1237,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mhh = (IECINT)0;
 								g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
 								frc.__MOVE(g.Visuelembase.Cg(i_recArea, GlobalContext), GlobalContext);
-								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+								vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 							}
 							else
 							{
 								if (hpt.value == 0)
 								{
-									vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+									vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 									mhh = (IECINT)0;
 								}
 							}
@@ -1252,13 +1252,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				else
 				{
-					vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+					vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 					mhh = (IECINT)0;
 				}
 			}
 			else
 			{
-				vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+				vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 				mhh = (IECINT)0;
 			}
 		}
@@ -1267,7 +1267,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			i_iLowerLimitValueIndex = (IECINT)(mhb - 1);
 			if (hpt.value == 0)
 			{
-				vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+				vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 				hpt.value = (IECINT)0;
 				mhh = (IECINT)0;
 			}
@@ -1286,11 +1286,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							}
 						}
 						mhh = (IECINT)(mhh + 1);
-						vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 					}
 					else
 					{
-						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 						hpt.value = (IECINT)0;
 						mhh = (IECINT)0;
 					}
@@ -1301,7 +1301,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					{
 						if (!hll.mcn)
 						{
-							vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+							vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 							hpt.value = (IECINT)0;
 							mhh = (IECINT)0;
 						}
@@ -1313,7 +1313,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							mhh = (IECINT)0;
 							g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
 							frc.__MOVE(g.Visuelembase.Cg(i_recArea, GlobalContext), GlobalContext);
-							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+							vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 						}
 						else
 						{
@@ -1326,11 +1326,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 									{
 										mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), ami, 0, GlobalContext);
 									}
-									vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+									vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 								}
 								else
 								{
-									vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+									vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 									hpt.value = (IECINT)0;
 									mhh = (IECINT)0;
 								}
@@ -1418,7 +1418,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECINT i_iIndex = (IECINT)0;
 		ChildSlots i_recArea = new ChildSlots(GlobalContext);
 		VisuHandler.VisuRectangle i_rcFr = new VisuHandler.VisuRectangle(GlobalContext);
-		IECLONGINT tRet = g.Visuelembase.Cv.aay;
+		IECLONGINT tRet = g.Visuelembase.Constants.LevelZero;
 		ShapePoint i_Surround = new ShapePoint(GlobalContext);
 		IECBOOL dummy = (IECBOOL)false;
 		if (acy(GlobalContext))
@@ -1426,7 +1426,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (g.Visuelembase.Bp(ux, uy, w_InputEvent, w_WDG, w_WdgIndex, GlobalContext))
 			{
 				i_iIndex = (IECINT)mae;
-				if (w_Event == g.Visuelembase.Cv.aam)
+				if (w_Event == g.Visuelembase.Constants.StatusOne)
 				{
 					ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
 					BoolWrapper dummyBool = new BoolWrapper(dummy);
@@ -1437,7 +1437,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				else
 				{
-					if (w_Event == g.Visuelembase.Cv.aan)
+					if (w_Event == g.Visuelembase.Constants.StatusTwo)
 					{
 						ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
 						VisuHandler.VisuRectangle dummyRect = i_rcFr;
@@ -1449,7 +1449,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					}
 					else
 					{
-						if (w_Event == g.Visuelembase.Cv.aat)
+						if (w_Event == g.Visuelembase.Constants.StatusEight)
 						{
 							if (hll.mco)
 							{
@@ -1473,7 +1473,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						}
 						else
 						{
-							if (w_Event == g.Visuelembase.Cv.aar)
+							if (w_Event == g.Visuelembase.Constants.StatusSix)
 							{
 								if (hll.mco)
 								{
@@ -1497,7 +1497,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							}
 							else
 							{
-								tRet = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+								tRet = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 							}
 						}
 					}
@@ -1517,11 +1517,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		else
 		{
-			tRet = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+			tRet = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 		}
 		// Focus stays on the element only when the navigation handler kept it (aay) or moved it
 		// (abd). Any other result drops focus and closes the list.
-		if (tRet == g.Visuelembase.Cv.aay | tRet == g.Visuelembase.Cv.abd)
+		if (tRet == g.Visuelembase.Constants.LevelZero | tRet == g.Visuelembase.Constants.LevelFive)
 		{
 			if (i_iIndex > 0)
 			{
@@ -2445,7 +2445,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
 						g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
-						rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
+						rslt = (IECDWORD)(g.Visuelembase.Constants.LevelZero & 4294967295L);
 					}
 					else
 					{
@@ -2458,7 +2458,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							mae = (IECINT)i_iIndex;
 							mhg = (IECINT)i_iIndex;
 							mhg = (IECINT)(mhg - 1);
-							rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
+							rslt = (IECDWORD)(g.Visuelembase.Constants.LevelZero & 4294967295L);
 						}
 					}
 				}
@@ -2473,18 +2473,18 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						mae = (IECINT)i_iIndex;
 						mhg = (IECINT)i_iIndex;
 						mhg = (IECINT)(mhg - 1);
-						rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
+						rslt = (IECDWORD)(g.Visuelembase.Constants.LevelZero & 4294967295L);
 					}
 				}
 			}
 			else
 			{
-				rslt = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+				rslt = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 			}
 		}
 		else
 		{
-			rslt = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+			rslt = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 		}
 		return rslt;
 	}

@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // cannot move further and no scrolling happens.
             if (nwp(GlobalContext) + nlq.value == nvg(GlobalContext) - 1)
             {
-                kbg.value = context.Visuelembase.Cv.aaz;
+                kbg.value = context.Visuelembase.Constants.LevelOne;
             }
             else
             {
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     nvw((short)(nwp(GlobalContext) + 1), GlobalContext);
                     nlq.value = (short)(lastRow - 1);
                     nly.value = true;
-                    kbg.value = context.Visuelembase.Cv.abd;
+                    kbg.value = context.Visuelembase.Constants.LevelFive;
                 }
                 else
                 {
@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     if (nlq.value < lastRow)
                     {
                         nlq.value = (short)(nlq.value + 1);
-                        kbg.value = context.Visuelembase.Cv.abd;
+                        kbg.value = context.Visuelembase.Constants.LevelFive;
                     }
                 }
             }

@@ -917,7 +917,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long mxr = 0;
-   long result = __GlobVarAccess.Visuelembase.Cv.aay;
+   long result = __GlobVarAccess.Visuelembase.Constants.LevelZero;
    short column = 0;
    if(hys.value>=0 &  hys.value<=2) {
     if(nhn.mnl) {
@@ -930,34 +930,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // column is always 0 here, so the row count lyu of the first column decides where the end
       // is. kvk + kxp is the absolute row, for example 3 + 7 = 10 when lyu is 11.
       if(kvk.value+ngl.kxp == ngl.lwe.lwg[column].lyu-1) {
-       result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
        hys.value = -1;
        nhj = -1;
       }
       else  if(kvk.value == ngl.lgu(GlobalContext)-1) {
        kxp++;
        due.value = 1;
-       result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
       }
       else  {
        kvk.value = (short)(kvk.value + 1);
-       result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
       }
      }
      else  {
       if(kvk.value+ngl.kxp == ngl.lwe.lwg[column].lyu-1) {
-       result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
        hys.value = -1;
        nhj = -1;
       }
       else  {
        kvk.value = (short)(kvk.value + 1);
-       result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
       }
      }
     }
     else  {
-     result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+     result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
      hys.value = -1;
     }
    }
@@ -1197,7 +1197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long mye = 0;
-   long result = __GlobVarAccess.Visuelembase.Cv.aay;
+   long result = __GlobVarAccess.Visuelembase.Constants.LevelZero;
    ChildSlots rect = new ChildSlots(GlobalContext);
    if(hys.value>=0 &  hys.value<=2) {
     if(nhn.mnl) {
@@ -1207,18 +1207,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(ngl.ljl(GlobalContext)) {
        if(kvk.value==0 &  ngl.kxp>0) {
         kxp--;
-        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
        else  if(kvk.value==0 &  ngl.kxp==0) {
         hys.value = 0;
         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltk_49 = fxs;
         VAR_ltk_49.__MOVE(__GlobVarAccess.Visuelembase.Cg(rect,GlobalContext),GlobalContext);
-        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
        else  if(kvk.value>0) {
         kvk.value = (short)(kvk.value - 1);
-        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
       }
       else  {
@@ -1227,11 +1227,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltl_50 = fxs;
         VAR_ltl_50.__MOVE(__GlobVarAccess.Visuelembase.Cg(rect,GlobalContext),GlobalContext);
-        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
        else  if(kvk.value>0) {
         kvk.value = (short)(kvk.value - 1);
-        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
       }
      }
@@ -1241,12 +1241,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(hys.value == 0) {
        mlc = -1;
        hys.value = -1;
-       result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
       }
      }
     }
     else  {
-     result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+     result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
      hys.value = -1;
     }
    }
@@ -1265,7 +1265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short focusState = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
    VisuRectangle focusRect = new VisuRectangle(GlobalContext);
-   long result = __GlobVarAccess.Visuelembase.Cv.aay;
+   long result = __GlobVarAccess.Visuelembase.Constants.LevelZero;
    ShapePoint bounds = new ShapePoint(GlobalContext);
    short spare = 0;
    short row = 0;
@@ -1273,7 +1273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if(acy(GlobalContext)) {
     if(__GlobVarAccess.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)) {
      focusState = mlc;
-     if(acf == __GlobVarAccess.Visuelembase.Cv.aam) {
+     if(acf == __GlobVarAccess.Visuelembase.Constants.StatusOne) {
       ShortWrapper VAR_hys_53 = new ShortWrapper(focusState);
 		ShortWrapper VAR_kvk_54 = new ShortWrapper(row);
 		ShortWrapper VAR_due_55 = new ShortWrapper(scrolled);
@@ -1283,7 +1283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		scrolled = VAR_due_55.value;
 		result = VAR_res_56;
      }
-     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aan) {
+     else  if(acf == __GlobVarAccess.Visuelembase.Constants.StatusTwo) {
       ShortWrapper VAR_hys_57 = new ShortWrapper(focusState);
 		ShortWrapper VAR_kvk_58 = new ShortWrapper(row);
 		  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_tmp_59;
@@ -1293,12 +1293,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		row = VAR_kvk_58.value;
 		result = VAR_res_60;
      }
-     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aar) {
+     else  if(acf == __GlobVarAccess.Visuelembase.Constants.StatusSix) {
       // Coming from the field, aar goes down into the list only when the popup opens upward;
       // otherwise it leaves the element.
       if(focusState==0) {
        if(!nhn.mnm) {
-        result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
         focusState = -1;
         nhj = -1;
        }
@@ -1324,7 +1324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		result = VAR_res_68;
       }
      }
-     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aat) {
+     else  if(acf == __GlobVarAccess.Visuelembase.Constants.StatusEight) {
       if(focusState==0) {
        if(!nhn.mnm) {
         ShortWrapper VAR_hys_69 = new ShortWrapper(focusState);
@@ -1337,7 +1337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		result = VAR_res_72;
        }
        else  {
-        result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
         focusState = -1;
         nhj = -1;
        }
@@ -1354,7 +1354,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
      }
      else  {
-      result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+      result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
      }
     }
     else  {
@@ -1365,18 +1365,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
    }
    else  {
-    result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+    result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
     focusState = -1;
    }
-   if(result==__GlobVarAccess.Visuelembase.Cv.aay |  result==__GlobVarAccess.Visuelembase.Cv.abd) {
+   if(result==__GlobVarAccess.Visuelembase.Constants.LevelZero |  result==__GlobVarAccess.Visuelembase.Constants.LevelFive) {
     if(focusState>1) {
-     if(acf == __GlobVarAccess.Visuelembase.Cv.aam |  acf == __GlobVarAccess.Visuelembase.Cv.aat) {
+     if(acf == __GlobVarAccess.Visuelembase.Constants.StatusOne |  acf == __GlobVarAccess.Visuelembase.Constants.StatusEight) {
       // A downward move passes row plus scrolled to the list, so that after a scroll the list
       // moves focus to the row that just came into view.
-      ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Cv.aat,acg,ada,adb,adc,(short)(row +( short)scrolled),GlobalContext);
+      ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Constants.StatusEight,acg,ada,adb,adc,(short)(row +( short)scrolled),GlobalContext);
      }
-     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aan |  acf == __GlobVarAccess.Visuelembase.Cv.aar) {
-      ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Cv.aar,acg,ada,adb,adc,row,GlobalContext);
+     else  if(acf == __GlobVarAccess.Visuelembase.Constants.StatusTwo |  acf == __GlobVarAccess.Visuelembase.Constants.StatusSix) {
+      ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Constants.StatusSix,acg,ada,adb,adc,row,GlobalContext);
      }
      rect = nij(row,GlobalContext);
      focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
@@ -1765,7 +1765,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
        __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
-       adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
+       adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
       }
       else  if(focusState>0 &  nhn.mnl) {
        ngl.adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext);
@@ -1774,7 +1774,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
        __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
-       adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
+       adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
       }
      }
      else  if(focusState>0 &  focusState<=2) {
@@ -1784,15 +1784,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
       __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
       mlc = focusState;
-      adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
+      adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
      }
     }
     else  {
-     adq = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+     adq = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
     }
    }
    else  {
-    adq = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+    adq = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
    }
    return adq;
   }

@@ -70,12 +70,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			result = 0L;
 			
-			result = GlobContext.Visuelembase.Cv.aaz & uint.MaxValue;
-			if (eventId == GlobContext.Visuelembase.Cv.aau)
+			result = GlobContext.Visuelembase.Constants.LevelOne & uint.MaxValue;
+			if (eventId == GlobContext.Visuelembase.Constants.StatusNine)
 			{
 				result = (RenderRange(clientData, previousState, currentState, eventData, arg1, arg2, arg3, GlobalContext) & uint.MaxValue);
 			}
-			else if (eventId != GlobContext.Visuelembase.Cv.aav)
+			else if (eventId != GlobContext.Visuelembase.Constants.StatusSixteen)
 			{
 				result = (HandleNavigation(clientData, previousState, currentState, eventId, eventParam, arg1, arg2, arg3, GlobalContext) & uint.MaxValue);
 			}

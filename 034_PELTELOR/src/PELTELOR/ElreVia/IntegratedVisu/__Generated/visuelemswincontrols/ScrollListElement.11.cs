@@ -169,7 +169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// cannot advance; the action is set to the end-of-list value and neither row nor top
 			// index changes.
 			if (((ofn(GlobalContext) + row.value) == (GetItemCount2(GlobalContext) - 1))) {
-				action.value = context.Visuelembase.Cv.aaz;
+				action.value = context.Visuelembase.Constants.LevelOne;
 			}
 			else {
 				// Cursor at or past the last fully visible row: scroll the list by one item
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					SetTopIndex(((short)((ofn(GlobalContext) + 1))), GlobalContext);
 					row.value = ((short)((visibleCount - 1)));
 					scrolled.value = true;
-					action.value = context.Visuelembase.Cv.abd;
+					action.value = context.Visuelembase.Constants.LevelFive;
 				}
 				else {
 					if ((row.value < visibleCount)) {
@@ -194,11 +194,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 								row.value = ((short)((row.value + 1)));
 							}
 							else {
-								action.value = context.Visuelembase.Cv.aaz;
+								action.value = context.Visuelembase.Constants.LevelOne;
 								return;
 							}
 						}
-						action.value = context.Visuelembase.Cv.abd;
+						action.value = context.Visuelembase.Constants.LevelFive;
 					}
 				}
 			}

@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short spacing = 0;
             short absoluteColumn = 0;
             short absoluteRow = 0;
-            long status = context.Visuelembase.Cv.aay;
+            long status = context.Visuelembase.Constants.LevelZero;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             bool wrapped = false;
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     if (HasElements(GlobalContext)) {
                         spacing = GetItemSpacing(0, GlobalContext);
                     }
-                    if (command == context.Visuelembase.Cv.aam) {
+                    if (command == context.Visuelembase.Constants.StatusOne) {
                         if (IsAnyEditing(GlobalContext)) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
@@ -224,7 +224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                                 AdvanceNext(spacing, rowRef, statusRef, GlobalContext);
                                 rowOffset = rowRef.value;
                                 status = statusRef.value;
-                                if (!(status == context.Visuelembase.Cv.aaz)) {
+                                if (!(status == context.Visuelembase.Constants.LevelOne)) {
                                     SetTopIndex(0, GlobalContext);
                                     columnOffset = GetSelectedIndex2(GlobalContext);
                                 }
@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                                 status = statusRef.value;
                             }
                         }
-                    } else if (command == context.Visuelembase.Cv.aan) {
+                    } else if (command == context.Visuelembase.Constants.StatusTwo) {
                         if (IsAnyEditing(GlobalContext)) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                             // the last two cases the column jumps to the end of the visible items.
                             if (columnOffset == GetSelectedIndex2(GlobalContext) & ofn(GlobalContext) == 0) {
                                 if (rowOffset == 0 & ogh(GlobalContext) == 0) {
-                                    status = context.Visuelembase.Cv.aaz & 4294967295L;
+                                    status = context.Visuelembase.Constants.LevelOne & 4294967295L;
                                 } else {
                                     if (rowOffset == 0 & ogh(GlobalContext) > 0) {
                                         SetItemHeight((short)(ogh(GlobalContext) - 1), GlobalContext);
@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                                 status = statusRef.value;
                             }
                         }
-                    } else if (command == context.Visuelembase.Cv.aao) {
+                    } else if (command == context.Visuelembase.Constants.StatusThree) {
                         SetTopIndex(0, GlobalContext);
                         SetItemHeight(0, GlobalContext);
                         rowOffset = 0;
@@ -279,11 +279,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     } else {
                         // This command is deliberately accepted with no cursor change. The status
                         // stays at its initial value, so the position is still re-applied below.
-                        if (command == context.Visuelembase.Cv.aap) {
-                        } else if (command == context.Visuelembase.Cv.aaq) {
+                        if (command == context.Visuelembase.Constants.StatusFour) {
+                        } else if (command == context.Visuelembase.Constants.StatusFive) {
                             // Row-wise moves are refused while a cell is being edited.
                             if (IsAnyEditing(GlobalContext)) {
-                                status = context.Visuelembase.Cv.aaz & 4294967295L;
+                                status = context.Visuelembase.Constants.LevelOne & 4294967295L;
                             } else {
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper columnRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(columnOffset);
                                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
@@ -291,9 +291,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                                 columnOffset = columnRef.value;
                                 status = statusRef.value;
                             }
-                        } else if (command == context.Visuelembase.Cv.aas) {
+                        } else if (command == context.Visuelembase.Constants.StatusSeven) {
                             if (IsAnyEditing(GlobalContext)) {
-                                status = context.Visuelembase.Cv.aaz & 4294967295L;
+                                status = context.Visuelembase.Constants.LevelOne & 4294967295L;
                             } else {
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper columnRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(columnOffset);
                                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
@@ -303,13 +303,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                                 columnOffset = columnRef.value;
                                 status = statusRef.value;
                             }
-                        } else if (command == context.Visuelembase.Cv.aar) {
+                        } else if (command == context.Visuelembase.Constants.StatusSix) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
                             ofx(spacing, rowRef, statusRef, GlobalContext);
                             rowOffset = rowRef.value;
                             status = statusRef.value;
-                        } else if (command == context.Visuelembase.Cv.aat) {
+                        } else if (command == context.Visuelembase.Constants.StatusEight) {
                             PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
                             AdvanceNext(spacing, rowRef, statusRef, GlobalContext);
@@ -340,11 +340,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 }
             } else {
                 // If no redraw is needed, the element rejects the navigation outright.
-                status = context.Visuelembase.Cv.aaz & 4294967295L;
+                status = context.Visuelembase.Constants.LevelOne & 4294967295L;
             }
             // The new position is applied only for the two accepting statuses. Any other status is
             // returned unchanged and no cursor state is written.
-            if (status == context.Visuelembase.Cv.aay | status == context.Visuelembase.Cv.abd) {
+            if (status == context.Visuelembase.Constants.LevelZero | status == context.Visuelembase.Constants.LevelFive) {
                 context.Visuelembase.Bq(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), scope, slot, level, GlobalContext);
                 if (!IsAnyEditing(GlobalContext)) {
                     // A negative column offset means the cursor moved above the visible window.
@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         SetRowOffset(true, rowOffset, GlobalContext);
                         UpdateScrollPosition(true, absoluteColumn, GlobalContext);
                     } else {
-                        status = context.Visuelembase.Cv.aaz & 4294967295L;
+                        status = context.Visuelembase.Constants.LevelOne & 4294967295L;
                     }
                 } else {
                     // While editing, only the row moves and the column is pinned to the first

@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // The cursor already sits on the last item; the result reports that the move did not happen.
       if (this.ogh(GlobalContext)+row.value==itemCount-1)
       {
-        result.value = temp.Visuelembase.Cv.aaz;
+        result.value = temp.Visuelembase.Constants.LevelOne;
       }
       else
       {
@@ -359,7 +359,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         if (!(row.value<limaxidx-1))
         {
           this.SetItemHeight((short) (this.ogh(GlobalContext)+1), GlobalContext);
-          result.value = temp.Visuelembase.Cv.abd;
+          result.value = temp.Visuelembase.Constants.LevelFive;
         }
         else
         {
@@ -459,14 +459,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // At row 0 with the list already at the top there is nowhere to move.
       if (row.value==0 & this.ofn(GlobalContext)==0)
       {
-        result.value = temp.Visuelembase.Cv.aaz;
+        result.value = temp.Visuelembase.Constants.LevelOne;
       }
       else
       {
         if (row.value==0 & this.ofn(GlobalContext)>0)
         {
           this.SetTopIndex((short) (this.ofn(GlobalContext)-1), GlobalContext);
-          result.value = temp.Visuelembase.Cv.abd;
+          result.value = temp.Visuelembase.Constants.LevelFive;
         }
         else
         {
@@ -483,12 +483,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
               }
               else
               {
-                result.value = temp.Visuelembase.Cv.aaz;
+                result.value = temp.Visuelembase.Constants.LevelOne;
                 return;
               }
             }
 
-            result.value = temp.Visuelembase.Cv.abd;
+            result.value = temp.Visuelembase.Constants.LevelFive;
           }
         }
       }

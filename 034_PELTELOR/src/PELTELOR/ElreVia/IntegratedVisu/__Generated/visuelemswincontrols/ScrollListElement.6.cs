@@ -428,13 +428,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         }
                         element = GetElementInstance((short)(ofn(GlobalContext) + row), column, GlobalContext);
                         context.Visuelembase.Bq(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), target, target, (short)(level + 1), GlobalContext);
-                        result = context.Visuelembase.Cv.aay & 4294967295L;
+                        result = context.Visuelembase.Constants.LevelZero & 4294967295L;
                     }
                 } else {
-                    result = context.Visuelembase.Cv.aaz & 4294967295L;
+                    result = context.Visuelembase.Constants.LevelOne & 4294967295L;
                 }
             } else {
-                result = context.Visuelembase.Cv.aaz & 4294967295L;
+                result = context.Visuelembase.Constants.LevelOne & 4294967295L;
             }
             return result;
         }
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             int secondValue = context.Visuelembase.Commands.Style.GetDINT(SelectionModeLabel.GetString(), 0, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)secondWrapper, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
             state = secondWrapper.value;
             modeSet = secondValue == 1;
-            flagSet = !((context.Visuelembase.Commands.Items.igr & context.Visuelembase.Cv.abh) == 0L);
+            flagSet = !((context.Visuelembase.Commands.Items.igr & context.Visuelembase.Constants.PhaseTwo) == 0L);
             result = flagSet && modeSet != false && GetElementSpacing(GlobalContext) == 2;
             return result;
         }

@@ -395,12 +395,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        __GlobalContext context = (__GlobalContext)GlobalContext;
 	        if (((((row.value == 0)) && ((GetFirstVisibleRow(GlobalContext) == 0)))))
 	        {
-	            scrollResult.value = context.Visuelembase.Cv.aaz;
+	            scrollResult.value = context.Visuelembase.Constants.LevelOne;
 	        }
 	        else if (((((row.value == 0)) && ((GetFirstVisibleRow(GlobalContext) > 0)))))
 	        {
 	            SetItemHeight((short)(GetFirstVisibleRow(GlobalContext) - 1), GlobalContext);
-	            scrollResult.value = context.Visuelembase.Cv.abd;
+	            scrollResult.value = context.Visuelembase.Constants.LevelFive;
 	        }
 	        else if ((row.value > 0))
 	        {

@@ -1129,20 +1129,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots thumbRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			long status = 0;
-			result = context.Visuelembase.Cv.aaz & 4294967295;
+			result = context.Visuelembase.Constants.LevelOne & 4294967295;
 			Data.InputData.Styles.PendingIndex = clientId;
 			context.Visuelembase.mth(Data, GlobalContext);
-			if (reason == context.Visuelembase.Cv.aau) {
+			if (reason == context.Visuelembase.Constants.StatusNine) {
 				if (indices[depth] == elementId) {
 					redraw = true;
 				}
-			} else if (reason == context.Visuelembase.Cv.aav) {
+			} else if (reason == context.Visuelembase.Constants.StatusSixteen) {
 				if (element == Owner) {
 					if (this.ShouldRedraw(GlobalContext)) {
 						redraw = true;
 					}
 				}
-			} else if (reason == context.Visuelembase.Cv.aam || reason == context.Visuelembase.Cv.aan) {
+			} else if (reason == context.Visuelembase.Constants.StatusOne || reason == context.Visuelembase.Constants.StatusTwo) {
 				if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					if (this.ShouldRedraw(GlobalContext)) {
 						redraw = true;
@@ -1150,11 +1150,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				} else {
 					changed = true;
 				}
-			} else if (reason == context.Visuelembase.Cv.aaq) {
+			} else if (reason == context.Visuelembase.Constants.StatusFive) {
 				// The single & evaluates Bp even when bbs fails the test, so any side effects of
 				// Bp happen in both cases.
 				if (SliderConfigValue.bbs == 0 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
-					status = context.Visuelembase.Cv.aaz & 4294967295;
+					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbt == 0) {
@@ -1164,13 +1164,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
 								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							}
 						}
@@ -1184,22 +1184,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						changed = true;
 					}
 				}
-			} else if (reason == context.Visuelembase.Cv.aas) {
+			} else if (reason == context.Visuelembase.Constants.StatusSeven) {
 				if (SliderConfigValue.bbs == 0 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
-					status = context.Visuelembase.Cv.aaz & 4294967295;
+					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbt == 0) {
 								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
 								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							}
 						}
@@ -1213,22 +1213,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						changed = true;
 					}
 				}
-			} else if (reason == context.Visuelembase.Cv.aar) {
+			} else if (reason == context.Visuelembase.Constants.StatusSix) {
 				if (SliderConfigValue.bbs == 1 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
-					status = context.Visuelembase.Cv.aaz & 4294967295;
+					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbu == 1) {
 								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
 								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							}
 						}
@@ -1242,22 +1242,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						changed = true;
 					}
 				}
-			} else if (reason == context.Visuelembase.Cv.aat) {
+			} else if (reason == context.Visuelembase.Constants.StatusEight) {
 				if (SliderConfigValue.bbs == 1 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
-					status = context.Visuelembase.Cv.aaz & 4294967295;
+					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbu == 1) {
 								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
 								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							}
 						}
@@ -1272,7 +1272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 				}
 			} else {
-				status = context.Visuelembase.Cv.aaz & 4294967295;
+				status = context.Visuelembase.Constants.LevelOne & 4294967295;
 			}
 			if (this.ShouldRedraw(GlobalContext) & redraw) {
 				thumbRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
@@ -1283,7 +1283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (changed) {
 				// Revision wraps at 2^32 to stay a valid UDINT in the checksum.
 				Revision = ((Revision + 1) & 4294967295);
-				status = context.Visuelembase.Cv.aaz & 4294967295;
+				status = context.Visuelembase.Constants.LevelOne & 4294967295;
 			}
 			result = status & 4294967295;
 			return result;

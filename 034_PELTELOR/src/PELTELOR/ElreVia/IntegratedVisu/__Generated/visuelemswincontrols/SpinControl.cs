@@ -1426,7 +1426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(object)GlobalContext;
 			long result = 0L;
 			short step = 0;
-			long hitResult = __GlobalContext.Visuelembase.Cv.aay;
+			long hitResult = __GlobalContext.Visuelembase.Constants.LevelZero;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots focusRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			// Focus steps are 0..3 when an input handler exists, so the value field can take
 			// focus. Without one the steps are 0..2 and only the buttons can be reached.
@@ -1435,7 +1435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC self = null;
 			if ((object)Settings == __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
-				result = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+				result = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
 				return result;
 			}
 			if (ShouldRedraw(GlobalContext))
@@ -1449,7 +1449,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// This branch handles forward focus movement. The first entry from another element
 				// starts at step 0. Reaching lastStep gives focus back (aaz) and resets Priority
 				// and Index. Any other step moves on by one.
-				if (eventType == __GlobalContext.Visuelembase.Cv.aam || eventType == __GlobalContext.Visuelembase.Cv.aat)
+				if (eventType == __GlobalContext.Visuelembase.Constants.StatusOne || eventType == __GlobalContext.Visuelembase.Constants.StatusEight)
 				{
 					self = this;
 					// The bitwise & evaluates both sides. When the element is already current but
@@ -1469,7 +1469,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (step == lastStep)
 					{
-						hitResult = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+						hitResult = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
 						Settings.Priority = 0;
 						Settings.Index = -1;
 					}
@@ -1478,15 +1478,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						step++;
 						if (entered)
 						{
-							hitResult = __GlobalContext.Visuelembase.Cv.aay & 4294967295L;
+							hitResult = __GlobalContext.Visuelembase.Constants.LevelZero & 4294967295L;
 						}
 						else
 						{
-							hitResult = __GlobalContext.Visuelembase.Cv.abd & 4294967295L;
+							hitResult = __GlobalContext.Visuelembase.Constants.LevelFive & 4294967295L;
 						}
 					}
 				}
-				else if (eventType == __GlobalContext.Visuelembase.Cv.aan || eventType == __GlobalContext.Visuelembase.Cv.aar)
+				else if (eventType == __GlobalContext.Visuelembase.Constants.StatusTwo || eventType == __GlobalContext.Visuelembase.Constants.StatusSix)
 				{
 					self = this;
 					if ((object)self == (object)currentState.Element & !Settings.IsVisible)
@@ -1502,7 +1502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (step == 1)
 					{
-						hitResult = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+						hitResult = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
 						Settings.Priority = 0;
 						Settings.Index = -1;
 					}
@@ -1516,27 +1516,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						Settings.Priority = (short)(Settings.Priority - 1);
 						if (entered)
 						{
-							hitResult = __GlobalContext.Visuelembase.Cv.aay & 4294967295L;
+							hitResult = __GlobalContext.Visuelembase.Constants.LevelZero & 4294967295L;
 						}
 						else
 						{
-							hitResult = __GlobalContext.Visuelembase.Cv.abd & 4294967295L;
+							hitResult = __GlobalContext.Visuelembase.Constants.LevelFive & 4294967295L;
 						}
 					}
 				}
 				else
 				{
-					hitResult = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+					hitResult = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
 				}
 			}
 			else
 			{
-				hitResult = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+				hitResult = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
 			}
 			// Only when focus stays in this element (aay or abd) is the focus rectangle placed on
 			// the chosen region. In every other case the focus state is cleared, so the next entry
 			// starts fresh.
-			if (hitResult == __GlobalContext.Visuelembase.Cv.aay | hitResult == __GlobalContext.Visuelembase.Cv.abd)
+			if (hitResult == __GlobalContext.Visuelembase.Constants.LevelZero | hitResult == __GlobalContext.Visuelembase.Constants.LevelFive)
 			{
 				__GlobalContext.Visuelembase.Dak(Data, nextState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), level, index, depth, this, GlobalContext);
 				if ((object)InputHandler == __GlobalContext.Visuelembase.Constants2.NullObject)

@@ -1312,8 +1312,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext pvSelf = (__GlobalContext)GlobalContext;
             System.Int64 retCheckSum = 0;
             System.Boolean visible = false;
-            retCheckSum = pvSelf.Visuelembase.Cv.aaz & (System.Int64)4294967295;
-            if (hitMode == pvSelf.Visuelembase.Cv.aau)
+            retCheckSum = pvSelf.Visuelembase.Constants.LevelOne & (System.Int64)4294967295;
+            if (hitMode == pvSelf.Visuelembase.Constants.StatusNine)
             {
                 if (slotValues[slotIndex] == slotValue)
                 {
@@ -1322,7 +1322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             else
             {
-                if (hitMode == pvSelf.Visuelembase.Cv.aav)
+                if (hitMode == pvSelf.Visuelembase.Constants.StatusSixteen)
                 {
                     if (element == Owner)
                     {

@@ -1707,18 +1707,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext context = (__GlobalContext)GlobalContext;
             long result = 0L;
             bool hit;
-            result = context.Visuelembase.Cv.aaz & 4294967295L;
+            result = context.Visuelembase.Constants.LevelOne & 4294967295L;
             if (this.acy(GlobalContext))
             {
-                if (acf == context.Visuelembase.Cv.aau)
+                if (acf == context.Visuelembase.Constants.StatusNine)
                 {
                     hit = ach[adc] == adb;
                 }
-                else if (acf == context.Visuelembase.Cv.aav)
+                else if (acf == context.Visuelembase.Constants.StatusSixteen)
                 {
                     hit = (object)aci == (object)this.Owner;
                 }
-                else if (acf == context.Visuelembase.Cv.aam || acf == context.Visuelembase.Cv.aan)
+                else if (acf == context.Visuelembase.Constants.StatusOne || acf == context.Visuelembase.Constants.StatusTwo)
                 {
                     hit = !context.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext);
                 }

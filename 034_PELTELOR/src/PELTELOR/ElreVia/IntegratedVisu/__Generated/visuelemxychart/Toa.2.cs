@@ -432,12 +432,12 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		bool handled =false;
 		
 		// Masking with 4294967295 keeps the value in the unsigned 32-bit range inside an Int64.
-		result = (Int64)( (UInt32)( globals.Visuelembase.Cv . aaz ) & 4294967295 );
+		result = (Int64)( (UInt32)( globals.Visuelembase.Constants . LevelOne ) & 4294967295 );
 		if ( acy ( GlobalContext ) ) 
 		{
 			// aau is taken only when ach[adc] equals adb, and aav only when aci is this element's
 			// amo. Otherwise ksq(false) runs.
-			if ( acf == globals.Visuelembase.Cv . aau ) 
+			if ( acf == globals.Visuelembase.Constants . StatusNine ) 
 			{
 				if ( ach[ adc ] == adb ) 
 				{
@@ -450,7 +450,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			}
 			else
 			{
-				if ( acf == globals.Visuelembase.Cv . aav ) 
+				if ( acf == globals.Visuelembase.Constants . StatusSixteen ) 
 				{
 					if ( aci == Owner ) 
 					{
@@ -465,7 +465,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 				{
 					// aam and aan are taken when Bp reports false. A miss while gyy holds a handle
 					// sets ton, which makes GetUpdateRects redraw the tom area.
-					if ( acf == globals.Visuelembase.Cv . aam | acf == globals.Visuelembase.Cv . aan ) 
+					if ( acf == globals.Visuelembase.Constants . StatusOne | acf == globals.Visuelembase.Constants . StatusTwo ) 
 					{
 						handled = !globals.Visuelembase.Bp ( ux , uy , ada , adb , adc , GlobalContext );
 						if ( ! ( handled ) ) 
@@ -478,7 +478,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 					}
 					else
 					{
-						if ( acf == globals.Visuelembase.Cv . aas | acf == globals.Visuelembase.Cv . aaq | acf == globals.Visuelembase.Cv . aar | acf == globals.Visuelembase.Cv . aat ) 
+						if ( acf == globals.Visuelembase.Constants . StatusSeven | acf == globals.Visuelembase.Constants . StatusFive | acf == globals.Visuelembase.Constants . StatusSix | acf == globals.Visuelembase.Constants . StatusEight ) 
 						{
 							// While tok is set, these four events are never taken.
 							if ( ! tok ) 
