@@ -1823,7 +1823,7 @@ namespace PELTELOR.ElreVia
                             // gbj was just set to 0, so the error branch is not reached here.
                             if (gbj == -1)
                             {
-                                f.Visuelembase.Gb(new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"), f.Cmplog.EventFlags.FlagC, GlobalContext);
+                                f.Visuelembase.LogMessage(new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"), f.Cmplog.EventFlags.FlagC, GlobalContext);
                             }
                         }
                         if (ncp == -1)
@@ -1834,7 +1834,7 @@ namespace PELTELOR.ElreVia
                                 ncp = (int)0;
                                 if (ncp == -1)
                                 {
-                                    f.Visuelembase.Gb(new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"), f.Cmplog.EventFlags.FlagC, GlobalContext);
+                                    f.Visuelembase.LogMessage(new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"), f.Cmplog.EventFlags.FlagC, GlobalContext);
                                 }
                             }
                         }

@@ -119,14 +119,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					}
 					else
 					{
-						ctxt.Visuelembase.Gb(new __IecString(143, "Visu_HandleEditboxResult: Event Editboxresult sent with an unknown input result, known are commit (return), commitw (return WSTRING) and escape"), ctxt.Cmplog.EventFlags.FlagB, GlobalContext);
+						ctxt.Visuelembase.LogMessage(new __IecString(143, "Visu_HandleEditboxResult: Event Editboxresult sent with an unknown input result, known are commit (return), commitw (return WSTRING) and escape"), ctxt.Cmplog.EventFlags.FlagB, GlobalContext);
 					}
 					// see sended events
 					clientData.GlobalData.bx.tf(iResultHandle, GlobalContext);
 				}
 				else
 				{
-					ctxt.Visuelembase.Gb(new __IecString(98, "Visu_HandleEditboxResult: Event Editboxresult sent but no open Editbox is available, so do nothing"), ctxt.Cmplog.EventFlags.FlagA, GlobalContext);
+					ctxt.Visuelembase.LogMessage(new __IecString(98, "Visu_HandleEditboxResult: Event Editboxresult sent but no open Editbox is available, so do nothing"), ctxt.Cmplog.EventFlags.FlagA, GlobalContext);
 				}
 				return Visu_HandleEditboxResult;
 			}
@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				else
 				{
-					ctxt.Visuelembase.Gb(new __IecString(101, "Visu_HandleEditboxResult: Event FileDlgResult sent but no open FileDialog is available, so do nothing"), ctxt.Cmplog.EventFlags.FlagA, GlobalContext);
+					ctxt.Visuelembase.LogMessage(new __IecString(101, "Visu_HandleEditboxResult: Event FileDlgResult sent but no open FileDialog is available, so do nothing"), ctxt.Cmplog.EventFlags.FlagA, GlobalContext);
 				}
 				return Visu_HandleEditboxResult;
 			}

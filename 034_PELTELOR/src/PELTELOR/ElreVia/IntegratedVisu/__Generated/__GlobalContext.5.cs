@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				if (pointCount > maxPoints) {
 					// The length argument matches the text, 46 characters, and must change with
 					// it.
-					ctx.Visuelembase.Gb(new __Predefined.__IecString(46, "VisuFctDrawPolyline: Too many points specified"), 4, GlobalContext);
+					ctx.Visuelembase.LogMessage(new __Predefined.__IecString(46, "VisuFctDrawPolyline: Too many points specified"), 4, GlobalContext);
 					pointCount = maxPoints;
 				}
 				pointIndex = 0;
@@ -156,7 +156,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				if (pointCount > maxPoints) {
 					// The length argument matches the text, 45 characters, and must change with
 					// it.
-					ctx.Visuelembase.Gb(new __Predefined.__IecString(45, "VisuFctDrawPolygon: Too many points specified"), 4, GlobalContext);
+					ctx.Visuelembase.LogMessage(new __Predefined.__IecString(45, "VisuFctDrawPolygon: Too many points specified"), 4, GlobalContext);
 					pointCount = maxPoints;
 				}
 				pointIndex = 0;

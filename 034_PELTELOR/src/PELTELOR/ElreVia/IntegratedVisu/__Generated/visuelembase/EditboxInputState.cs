@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				
 			} else {
 				// Any other flag value is only logged, and InputDone stays set.
-				f.Visuelembase.Gb(new __IecString(117, "Visu_HandleEditboxResult: Event FileDlgResult sent with an unknown input result, known are commit (return) and escape"), f.Cmplog.EventFlags.FlagA, GlobalContext);
+				f.Visuelembase.LogMessage(new __IecString(117, "Visu_HandleEditboxResult: Event FileDlgResult sent with an unknown input result, known are commit (return) and escape"), f.Cmplog.EventFlags.FlagA, GlobalContext);
 			}
 			
 			return _ret;

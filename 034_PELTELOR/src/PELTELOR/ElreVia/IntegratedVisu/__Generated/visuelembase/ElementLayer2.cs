@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					ClientDataHandle=((int)0);
 					if(ClientDataHandle == ((int)-1))
 					{
-						__globalContext.Visuelembase.Gb( new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(69,"Visu.VisuElemLayer.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+						__globalContext.Visuelembase.LogMessage( new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(69,"Visu.VisuElemLayer.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
 					}
 				}
 			}

@@ -207,7 +207,7 @@ public class Fbc
 		} else {
 			// Reaching here means alb did not set dib; the message is logged and no events are
 			// converted.
-			__oevctx.Visuelembase.Gb(new __Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __oevctx.Cmplog.EventFlags.FlagB, GlobalContext);
+			__oevctx.Visuelembase.LogMessage(new __Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __oevctx.Cmplog.EventFlags.FlagB, GlobalContext);
 		}
 	}
 	public virtual Boolean fbt(IGlobalContext GlobalContext)

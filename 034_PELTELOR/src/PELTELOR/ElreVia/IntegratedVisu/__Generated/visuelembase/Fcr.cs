@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 			}
 			if ((efi == false)) {
-				__GC.Visuelembase.Gb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of '", firstName), "' are already open."), __GC.Cmplog.EventFlags.FlagB, GlobalContext);
+				__GC.Visuelembase.LogMessage(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of '", firstName), "' are already open."), __GC.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 			return result;
 		}

@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				global.Visuelembase.Gb( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), global.Cmplog.EventFlags.FlagB, GlobalContext);
+				global.Visuelembase.LogMessage( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), global.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 		}
 

@@ -386,7 +386,7 @@ public  virtual bool ResetState(bool initRetains, bool inCopyCode, PELTELOR.Elre
             __GlobalContext __global = (__GlobalContext)GlobalContext;
             // The length of 44 passed to the string constructor equals the number of characters in
             // the message.
-            __global.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(44, "Cannot add event to event queue (queue full)"), __global.Cmplog.EventFlags.FlagB, GlobalContext);
+            __global.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(44, "Cannot add event to event queue (queue full)"), __global.Cmplog.EventFlags.FlagB, GlobalContext);
         }
         
         /// <summary>

@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				this.ief = 0;
 				if ( ( this.ief == -1 ) )
 				{
-					InternalContext.Visuelembase.Gb(new __IecString(79, "Visu.VisuScrollValueProvider.Initialize: Registering clientspecific data failed"), ((System.Int32) InternalContext.Cmplog.EventFlags.FlagC), GlobalContext);
+					InternalContext.Visuelembase.LogMessage(new __IecString(79, "Visu.VisuScrollValueProvider.Initialize: Registering clientspecific data failed"), ((System.Int32) InternalContext.Cmplog.EventFlags.FlagC), GlobalContext);
 				}
 			}
 			
@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// This inner check tests ief, not ieh.
 				if ( ( this.ief == -1 ) )
 				{
-					InternalContext.Visuelembase.Gb(new __IecString(79, "Visu.VisuScrollValueProvider.Initialize: Registering clientspecific data failed"), ((System.Int32) InternalContext.Cmplog.EventFlags.FlagC), GlobalContext);
+					InternalContext.Visuelembase.LogMessage(new __IecString(79, "Visu.VisuScrollValueProvider.Initialize: Registering clientspecific data failed"), ((System.Int32) InternalContext.Cmplog.EventFlags.FlagC), GlobalContext);
 				}
 			}
 		}

@@ -992,7 +992,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         if (RegistrationId == - 1) {
             RegistrationId = 0;
             if (RegistrationId == - 1) {
-                LocalContext.Visuelembase.Gb(
+                LocalContext.Visuelembase.LogMessage(
                   new __Predefined.__IecString(
                     71,
                     "VisuFbTouchHandling.Initialize: Registering client specific data failed"

@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if ((object)__globalContext.Visuelembase.Commands.SettingsManager == __globalContext.Visuelembase.Constants2.NullObject)
 			{
 				IsStopped = true;
-				__globalContext.Visuelembase.Gb(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+				__globalContext.Visuelembase.LogMessage(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 			else
 			{

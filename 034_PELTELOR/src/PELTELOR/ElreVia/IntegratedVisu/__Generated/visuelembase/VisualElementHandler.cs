@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// once.
 					if (ClientData.GlobalData.exd > 5)
 					{
-						__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(51, "CurrentClientId has been invalid for several cycles"), __globalContext.Cmplog.EventFlags.FlagE, GlobalContext);
+						__globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(51, "CurrentClientId has been invalid for several cycles"), __globalContext.Cmplog.EventFlags.FlagE, GlobalContext);
 					}
 					ClientData.GlobalData.fiq = false;
 					result = false;
@@ -606,7 +606,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __globalContext.Cmplog.EventFlags.FlagB, GlobalContext);
+				__globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __globalContext.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 		} //end of ExecuteTouchToMouse
 		public virtual bool RouteInputEvent(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementCommand command, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

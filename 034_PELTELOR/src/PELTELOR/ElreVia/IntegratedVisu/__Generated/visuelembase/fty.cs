@@ -436,7 +436,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				}
 			}
 			if ((efc == false)) {
-				__global.Visuelembase.Gb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of \'", fwf), "\' are already open."), __global.Cmplog.EventFlags.FlagB, GlobalContext);
+				__global.Visuelembase.LogMessage(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of \'", fwf), "\' are already open."), __global.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 			return ux;
 		}

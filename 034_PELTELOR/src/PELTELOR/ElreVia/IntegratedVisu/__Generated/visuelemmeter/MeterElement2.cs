@@ -1439,7 +1439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 this.ClientDataSlot = (int)(0);
                 if(this.ClientDataSlot == -(int)(1))
                 {
-                    f.Visuelembase.Gb(new __IecString(75,"Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), f.Cmplog.EventFlags.FlagC, GlobalContext);
+                    f.Visuelembase.LogMessage(new __IecString(75,"Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), f.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
             return ret;

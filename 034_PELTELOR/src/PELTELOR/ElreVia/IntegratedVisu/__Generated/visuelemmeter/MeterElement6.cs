@@ -1978,7 +1978,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             if ((ClientDataIndex == -1 & globalContext.Visuelembase.Commands.IsRunning)) {
                 ClientDataIndex = 0;
                 if (ClientDataIndex == -1) {
-                    globalContext.Visuelembase.Gb(new __Predefined.__IecString(75, "Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                    globalContext.Visuelembase.LogMessage(new __Predefined.__IecString(75, "Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
             index = 0;

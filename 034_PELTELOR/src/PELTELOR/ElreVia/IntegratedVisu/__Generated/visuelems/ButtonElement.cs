@@ -2793,7 +2793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ClientDataHandle=(int)(0);
                 if (ClientDataHandle==-1)
                 {
-                    Global.Visuelembase.Gb(
+                    Global.Visuelembase.LogMessage(
                     (new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(72, "Visu.VisuFbElemButton.Initialize: Registering clientspecific data failed")),
                     Global.Cmplog.EventFlags.FlagC,GlobalContext);
                 }

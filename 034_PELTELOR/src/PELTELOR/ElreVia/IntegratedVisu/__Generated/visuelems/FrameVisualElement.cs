@@ -1570,14 +1570,14 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					RegistrationId = 0;
 				} // if
 				if (RegistrationId == -1) {
-					__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(71, "Visu.VisuFbFrameBase.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+					__globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(71, "Visu.VisuFbFrameBase.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
 				} // if
 			} // if
 			if (IsOnlineMode(GlobalContext)) {
 			if ((SecondRegistrationId == -1) && (__globalContext.Visuelembase.Commands.IsRunning)) {
 				SecondRegistrationId = 0;
 				if (SecondRegistrationId == -1) {
-					__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(72, "Visu.VisuFbFrameBase.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+					__globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(72, "Visu.VisuFbFrameBase.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
 				} // if
 			} // if
 			

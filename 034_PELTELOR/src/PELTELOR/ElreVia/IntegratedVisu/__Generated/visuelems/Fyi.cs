@@ -1227,7 +1227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fyl = 0;
                     if (this.fyl == (int) -1)
                     {
-                        __globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(67, "Visu.VisuFbFrame.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                        __globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(67, "Visu.VisuFbFrame.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                     }
                 }
             }
@@ -1238,7 +1238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fyp = 0;
                     if (this.fyp == (int) -1)
                     {
-                        __globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(68, "Visu.VisuFbFrame.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                        __globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(68, "Visu.VisuFbFrame.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                     }
                 }
                 if ((this.fza == (int) -1) && __globalContext.Visuelembase.Commands.IsRunning)
@@ -1246,7 +1246,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fza = 0;
                     if (this.fza == (int) -1)
                     {
-                        __globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(68, "Visu.VisuFbFrame.Initialize: Registering clientspecific data3 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                        __globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(68, "Visu.VisuFbFrame.Initialize: Registering clientspecific data3 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                     }
                 }
 

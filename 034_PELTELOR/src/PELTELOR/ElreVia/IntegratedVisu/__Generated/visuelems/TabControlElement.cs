@@ -1305,7 +1305,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			ClientDataIndex = 0;
 			if( ClientDataIndex == -( 1 ) )
 			{
-				lg.Visuelembase.Gb( new __IecString( ((int) (72)), "Visu.VisuFbTabControl.Initialize: Registering clientspecific data failed" ), lg.Cmplog.EventFlags.FlagC, GlobalContext );
+				lg.Visuelembase.LogMessage( new __IecString( ((int) (72)), "Visu.VisuFbTabControl.Initialize: Registering clientspecific data failed" ), lg.Cmplog.EventFlags.FlagC, GlobalContext );
 			}
 		}
 		if( AnimationHandle == -( 1 ) )
@@ -1313,7 +1313,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			AnimationHandle = 0;
 			if( AnimationHandle == -( 1 ) )
 			{
-				lg.Visuelembase.Gb( new __IecString( ((int) (72)), "Visu.VisuFbTabControl.Initialize: Registering clientspecific data failed" ), lg.Cmplog.EventFlags.FlagC, GlobalContext );
+				lg.Visuelembase.LogMessage( new __IecString( ((int) (72)), "Visu.VisuFbTabControl.Initialize: Registering clientspecific data failed" ), lg.Cmplog.EventFlags.FlagC, GlobalContext );
 			}
 		}
 		padding = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.Gcs.gfo.GetString(), __ConversionFunctions.INT_TO_DINT( padding ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );

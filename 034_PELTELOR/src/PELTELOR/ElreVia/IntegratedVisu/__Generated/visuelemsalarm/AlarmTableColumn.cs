@@ -278,7 +278,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				this.ClientDataHandle = (int) 0;
 				if((int) this.ClientDataHandle == (int) -1)
 				{
-					_GC.Visuelembase.Gb(new __IecString(78, "Visu.VisuFbAlarmTableColumn.Initialize: Registering clientspecific data failed"), (short) _GC.Cmplog.EventFlags.FlagC, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
+					_GC.Visuelembase.LogMessage(new __IecString(78, "Visu.VisuFbAlarmTableColumn.Initialize: Registering clientspecific data failed"), (short) _GC.Cmplog.EventFlags.FlagC, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext);
 				}
 			}
 		}

@@ -707,7 +707,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				hwv = (int)(0);
 				if (hwv == -1)
 				{
-					__globalContext.Visuelembase.Gb(
+					__globalContext.Visuelembase.LogMessage(
 						new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"),
 						__globalContext.Cmplog.EventFlags.FlagC,
 						GlobalContext);
@@ -722,7 +722,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					qbi = (int)(0);
 					if (qbi == -1)
 					{
-						__globalContext.Visuelembase.Gb(
+						__globalContext.Visuelembase.LogMessage(
 							new __IecString(85, "Visu.VisuFbElemAlarmTabularElement.Initialize: Registering clientspecific data failed"),
 							__globalContext.Cmplog.EventFlags.FlagC,
 							GlobalContext);

@@ -1250,13 +1250,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 // The handle is set to 0 directly, so the failure messages below never fire here.
                 clientDataHandle = 0;
                 if (clientDataHandle == -1) {
-                    globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(70, "Registering clientspecific data of VisuFbElemDateRangeSelector failed "), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+                    globals.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(70, "Registering clientspecific data of VisuFbElemDateRangeSelector failed "), globals.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
             if (zoneHandle == -1 & globals.Visuelembase.Commands.IsRunning) {
                 zoneHandle = 0;
                 if (zoneHandle == -1) {
-                    globals.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(83, "Visu.VisuFbElemDateRangeSelector.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+                    globals.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(83, "Visu.VisuFbElemDateRangeSelector.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
             visuMode = globals.Visuelembase.Gi(GlobalContext);

@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        ClientIndex = 0;
 		        if (ClientIndex == -1)
 		        {
-		            GlobalContextLocal.Visuelembase.Gb(new __Predefined.__IecString(74, "Visu.VisuFbCalendarBase.Initialize: Registering clientspecific data failed"), GlobalContextLocal.Cmplog.EventFlags.FlagC, GlobalContext);
+		            GlobalContextLocal.Visuelembase.LogMessage(new __Predefined.__IecString(74, "Visu.VisuFbCalendarBase.Initialize: Registering clientspecific data failed"), GlobalContextLocal.Cmplog.EventFlags.FlagC, GlobalContext);
 		        } 				
 		    } 
 		    if ((SecondClientRegistrationState == -1) & GlobalContextLocal.Visuelembase.Commands.IsRunning)
@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        SecondClientRegistrationState = 0;
 		        if (SecondClientRegistrationState == -1)
 		        {
-		            GlobalContextLocal.Visuelembase.Gb(new __Predefined.__IecString(74, "Visu.VisuFbCalendarBase.Initialize: Registering clientspecific data failed"), GlobalContextLocal.Cmplog.EventFlags.FlagC, GlobalContext);
+		            GlobalContextLocal.Visuelembase.LogMessage(new __Predefined.__IecString(74, "Visu.VisuFbCalendarBase.Initialize: Registering clientspecific data failed"), GlobalContextLocal.Cmplog.EventFlags.FlagC, GlobalContext);
 		        } 				
 		    } 
 		    // The style is applied before the fonts are prepared, so the measurer sees the current

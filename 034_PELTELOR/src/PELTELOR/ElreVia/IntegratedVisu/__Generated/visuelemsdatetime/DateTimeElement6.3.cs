@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         & __globalContext.Visuelembase.Settings.ClientDataSupported)) {
                 ClientHandle = 0;
                 if ((ClientHandle == -1)) {
-                    __globalContext.Visuelembase.Log(new __IecString(83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                    __globalContext.Visuelembase.LogMessage(new __IecString(83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
             // The caption is the translated FormatString. Later, SplitText and RefreshText split

@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             else
             {
                 // The element which is to be edited is not known
-                globalContext.Visuelembase.Gb(
+                globalContext.Visuelembase.LogMessage(
                     new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(91, "VisuFbDateTimePicker.HanldeOpen: The element id for the input position cannot be determined")
                     , globalContext.Cmplog.EventFlags.FlagA
                     , GlobalContext);

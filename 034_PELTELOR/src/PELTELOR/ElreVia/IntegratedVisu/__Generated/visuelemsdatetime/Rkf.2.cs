@@ -908,7 +908,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			if((((rbd == -1) && (__globalcontext.Visuelembase.Commands.IsRunning == true)))) {
 				rbd = 0;
 				if((rbd == -1)) {
-					__globalcontext.Visuelembase.Gb(new __IecString(83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), __globalcontext.Cmplog.EventFlags.FlagC, GlobalContext);
+					__globalcontext.Visuelembase.LogMessage(new __IecString(83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), __globalcontext.Cmplog.EventFlags.FlagC, GlobalContext);
 				}
 			}
 			rkh.__MOVE(nnu);

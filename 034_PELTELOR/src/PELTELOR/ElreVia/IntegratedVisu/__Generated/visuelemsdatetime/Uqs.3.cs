@@ -40,7 +40,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			uhu = 0;
 			if ( uhu == -1 )
 			{
-				GF.Visuelembase.Gb( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), GF.Cmplog.EventFlags.FlagC, GlobalContext );
+				GF.Visuelembase.LogMessage( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 83, "Visu.VisuFbDateTimePickerElement.Initialize: Registering clientspecific data failed"), GF.Cmplog.EventFlags.FlagC, GlobalContext );
 			}
 		}
 		uqy.__MOVE( qei );

@@ -639,7 +639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         RegistrationIndex = 0;
         if ((RegistrationIndex == (-1)))
         {
-          __Global.Visuelembase.Gb(new Iec.__IecString(75, "Visu.VisuFbWaitingFlower.Initialize: Registering clientspecific data failed"), 0, GlobalContext);
+          __Global.Visuelembase.LogMessage(new Iec.__IecString(75, "Visu.VisuFbWaitingFlower.Initialize: Registering clientspecific data failed"), 0, GlobalContext);
         }
       }
       // The layout is computed here. It must follow the assignment of Visualisation and needs a

@@ -1596,7 +1596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				ClientDataId = 0;
 				if (ClientDataId == -1)
 				{
-					globals.Visuelembase.Gb(new __IecString(77, "Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+					globals.Visuelembase.LogMessage(new __IecString(77, "Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
 				}
 			}
 			return result;

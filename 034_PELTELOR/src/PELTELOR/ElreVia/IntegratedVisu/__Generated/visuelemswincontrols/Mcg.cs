@@ -3374,7 +3374,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			mgr = (IECDINT)0;
 			if (mgr == -1)
 			{
-				g.Visuelembase.Gb(new __IecString(77, "Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"), g.Cmplog.EventFlags.FlagC, GlobalContext);
+				g.Visuelembase.LogMessage(new __IecString(77, "Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"), g.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 		}
 		return rslt;

@@ -904,7 +904,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if(nhq == -1 &  __GlobVarAccess.Visuelembase.Commands.IsRunning) {
     nhq = 0;
     if(nhq ==  -1) {
-     __GlobVarAccess.Visuelembase.Gb(new __IecString(77,"Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"),__GlobVarAccess.Cmplog.EventFlags.FlagC,GlobalContext);
+     __GlobVarAccess.Visuelembase.LogMessage(new __IecString(77,"Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"),__GlobVarAccess.Cmplog.EventFlags.FlagC,GlobalContext);
     }
    }
    return aov;

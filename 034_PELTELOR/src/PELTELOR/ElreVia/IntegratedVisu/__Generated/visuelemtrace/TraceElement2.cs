@@ -389,7 +389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         this.ClientDataHandle2 = 0;
         if ((this.ClientDataHandle2 == -(1)))
         {
-          context.Visuelembase.Gb(new __IecString(88, "Visu.VisuFbAbstractCmpTraceMgrElement.Initialize: Registering clientspecific data failed"), context.Cmplog.EventFlags.FlagC, GlobalContext);
+          context.Visuelembase.LogMessage(new __IecString(88, "Visu.VisuFbAbstractCmpTraceMgrElement.Initialize: Registering clientspecific data failed"), context.Cmplog.EventFlags.FlagC, GlobalContext);
         }
       }
       this.LineWidth = context.Visuelembase.Gi(GlobalContext);
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           this.ErrorHandle = 0;
           if ((this.ErrorHandle == -(1)))
           {
-            context.Visuelembase.Gb(new __IecString(88, "Visu.VisuFbAbstractCmpTraceMgrElement.Initialize: Registering clientspecific data failed"), context.Cmplog.EventFlags.FlagC, GlobalContext);
+            context.Visuelembase.LogMessage(new __IecString(88, "Visu.VisuFbAbstractCmpTraceMgrElement.Initialize: Registering clientspecific data failed"), context.Cmplog.EventFlags.FlagC, GlobalContext);
           }
         }
       }

@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			range = (PlotInterval) range.__getDeepCopy (GlobalContext);
 			if(f.Visufplot.rri(range,GlobalContext) == true)
 			{
-				f.Visuelembase.Gb(new __IecString(42, "VisuFbYAutoScaler.SetXRange: invalid range"), f.Cmplog.EventFlags.FlagC, GlobalContext);
+				f.Visuelembase.LogMessage(new __IecString(42, "VisuFbYAutoScaler.SetXRange: invalid range"), f.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 			this.Range = (PlotInterval) range.__getDeepCopy (GlobalContext);
 		}

@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
          __GlobalContext context = (__GlobalContext)GlobalContext;
          range = (Prk)((Prk)range).__getDeepCopy(GlobalContext);
          if (((bool)(context.Visufplot.puc((Prk)range, GlobalContext)))) {
-            context.Visuelembase.Gb(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
+            context.Visuelembase.LogMessage(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
          } else {
             this.qcd = (float)((Prk)range).prl;
             this.qce = (float)((Prk)range).prm;
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             qcl.qcp = (float)((Pza)qca).pzp.pzs;
             qcl.pzt = (long)(((Pza)qca).pzp.pzt & 4294967295L);
          } else {
-            context.Visuelembase.Gb(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.EventFlags.FlagC, GlobalContext);
+            context.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.EventFlags.FlagC, GlobalContext);
          }
       }
       

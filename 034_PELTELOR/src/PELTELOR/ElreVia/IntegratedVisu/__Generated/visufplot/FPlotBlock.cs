@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // A plot needs a vertical axis (type 1). Any other type is logged, but the method
             // carries on and still adds the plot.
             if ((1 != rta.GetAxisType(GlobalContext))) {
-                LOC_globals.Visuelembase.Gb(new __IecString(44, "VisuFbPlot.AddPlot: Expected a vertical axis"), LOC_globals.Cmplog.EventFlags.FlagC, GlobalContext);
+                LOC_globals.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlot.AddPlot: Expected a vertical axis"), LOC_globals.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             LOC_pos.X = 0.0F;
             LOC_pos.Y = 0.0F;

@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext _GlobalContext = ((__GlobalContext)(GlobalContext));
             config = ((PlotConfig)(((PlotConfig)(config)).__getDeepCopy(GlobalContext)));
             if ((plot == _GlobalContext.Visuelembase.Constants2.NullObject)) {
-                _GlobalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(38, "VisuFbPlotDigram.AddPlot IPlot is NULL"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                _GlobalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(38, "VisuFbPlotDigram.AddPlot IPlot is NULL"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
                 return;
             }
             plot.Initialize(config, this.DisplayDriver, GlobalContext);
@@ -499,12 +499,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             config = ((PlotDiagramConfig)(((PlotDiagramConfig)(config)).__getDeepCopy(GlobalContext)));
             if (((xAxis == _GlobalContext.Visuelembase.Constants2.NullObject) 
                         | (yAxis == _GlobalContext.Visuelembase.Constants2.NullObject))) {
-                _GlobalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                _GlobalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             // The non-short-circuit | evaluates both GetAxisType calls.
             if (((xAxis.GetAxisType(GlobalContext) != ((System.SByte)(0))) 
                         | (yAxis.GetAxisType(GlobalContext) != ((System.SByte)(1))))) {
-                _GlobalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(52, "VisuFbPlotDiagram.Initialize: Axes types are invalid"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+                _GlobalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(52, "VisuFbPlotDiagram.Initialize: Axes types are invalid"), _GlobalContext.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             this.Config = ((PlotDiagramConfig)(((PlotDiagramConfig)(config)).__getDeepCopy(GlobalContext)));
             this.XAxis = xAxis;

@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // logged and dropped, not thrown.
             if ((axis == __gCtx.Visuelembase.Constants2.NullObject))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(42, "VisuFbPlotSheet.AddAxis: IPlotAxis is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(42, "VisuFbPlotSheet.AddAxis: IPlotAxis is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             else
@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             if (((size.X < 0) 
                         | (size.Y < 0)))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(36, "VisuFbPlotSheet.Resize: Invalid size"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(36, "VisuFbPlotSheet.Resize: Invalid size"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             else
@@ -388,13 +388,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             size = ((PlotVector)(size.__getDeepCopy(GlobalContext)));
             if ((scaler == __gCtx.Visuelembase.Constants2.NullObject))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(47, "VisuFbPlotSheet.Initialize: IAxisScaler is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(47, "VisuFbPlotSheet.Initialize: IAxisScaler is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             if (((size.X <= 0) 
                         | (size.Y <= 0)))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(40, "VisuFbPlotSheet.Initialize: Invalid size"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(40, "VisuFbPlotSheet.Initialize: Invalid size"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             this.Size = ((PlotVector)(size.__getDeepCopy(GlobalContext)));
@@ -411,7 +411,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             // stored.
             if ((scaler == __gCtx.Visuelembase.Constants2.NullObject))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(49, "VisuFbPlotSheet.ChangeScaler: IAxisScaler is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(49, "VisuFbPlotSheet.ChangeScaler: IAxisScaler is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             this.Scaler = scaler;
@@ -459,7 +459,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
     __GlobalContext __gCtx = ((__GlobalContext)(GlobalContext));
             if ((diagram == __gCtx.Visuelembase.Constants2.NullObject))
             {
-                __gCtx.Visuelembase.Gb(new __IecString(48, "VisuFbPlotSheet.AddDiagram: IPlotDiagram is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
+                __gCtx.Visuelembase.LogMessage(new __IecString(48, "VisuFbPlotSheet.AddDiagram: IPlotDiagram is NULL"), __gCtx.Cmplog.EventFlags.FlagC, 
                             GlobalContext);
             }
             else

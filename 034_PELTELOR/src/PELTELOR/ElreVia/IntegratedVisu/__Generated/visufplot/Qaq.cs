@@ -142,7 +142,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			// logged and dropped rather than overrunning the buffer.
 			if(pointCount>pov)
 			{
-				globals.Visuelembase.Gb(new __IecString(59,"VisuFbDrawContext.prvDrawPolygon: Too many points specified"),globals.Cmplog.EventFlags.FlagC,GlobalContext);
+				globals.Visuelembase.LogMessage(new __IecString(59,"VisuFbDrawContext.prvDrawPolygon: Too many points specified"),globals.Cmplog.EventFlags.FlagC,GlobalContext);
 				pointCount = pov;
 			}
 			// minY starts high and maxY at 0 so the first point replaces them. With pointCount 0

@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void AddAxis (IPlotAxis axis, IGlobalContext GlobalContext) {
             __GlobalContext c = (__GlobalContext)GlobalContext;
             if (axis == c.Visuelembase.Constants2.NullObject) {
-                c.Visuelembase.Gb(new __IecString((short)42, "VisuFbPlotSheet.AddAxis: IPlotAxis is NULL"), c.Cmplog.EventFlags.FlagC, GlobalContext);
+                c.Visuelembase.LogMessage(new __IecString((short)42, "VisuFbPlotSheet.AddAxis: IPlotAxis is NULL"), c.Cmplog.EventFlags.FlagC, GlobalContext);
             } else {
                 this.qsw.diy(axis, GlobalContext);
             }
@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // A zero width or height is accepted here, while Initialize reports zero as invalid. A
             // negative size is logged and the old size is kept.
             if ((size.qcs < 0.0f) | (size.qct < 0.0f)) {
-                c.Visuelembase.Gb(new __IecString((short)36, "VisuFbPlotSheet.Resize: Invalid size"), c.Cmplog.EventFlags.FlagC, GlobalContext);
+                c.Visuelembase.LogMessage(new __IecString((short)36, "VisuFbPlotSheet.Resize: Invalid size"), c.Cmplog.EventFlags.FlagC, GlobalContext);
             } else {
                 this.qsv = (Qcr)(size.__getDeepCopy(GlobalContext));
             }
@@ -308,11 +308,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // A null scaler is only logged and is stored anyway. ScaleAxes then calls into qsy, so
             // it relies on a scaler being set.
             if (scaler == c.Visuelembase.Constants2.NullObject) {
-                c.Visuelembase.Gb(new __IecString((short)47, "VisuFbPlotSheet.Initialize: IAxisScaler is NULL"), c.Cmplog.EventFlags.FlagC, GlobalContext);
+                c.Visuelembase.LogMessage(new __IecString((short)47, "VisuFbPlotSheet.Initialize: IAxisScaler is NULL"), c.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             // An invalid size is logged but still stored.
             if ((size.qcs <= 0.0f) | (size.qct <= 0.0f)) {
-                c.Visuelembase.Gb(new __IecString((short)40, "VisuFbPlotSheet.Initialize: Invalid size"), c.Cmplog.EventFlags.FlagC, GlobalContext);
+                c.Visuelembase.LogMessage(new __IecString((short)40, "VisuFbPlotSheet.Initialize: Invalid size"), c.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             this.qsv = (Qcr)(size.__getDeepCopy(GlobalContext));
             this.qsy = scaler;
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void ChangeScaler (IAxisScaler scaler, IGlobalContext GlobalContext) {
             __GlobalContext c = (__GlobalContext)GlobalContext;
             if (scaler == c.Visuelembase.Constants2.NullObject) {
-                c.Visuelembase.Gb(new __IecString((short)49, "VisuFbPlotSheet.ChangeScaler: IAxisScaler is NULL"), c.Cmplog.EventFlags.FlagC, GlobalContext);
+                c.Visuelembase.LogMessage(new __IecString((short)49, "VisuFbPlotSheet.ChangeScaler: IAxisScaler is NULL"), c.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             this.qsy = scaler;
         }
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         public virtual void qsj (IPlotDiagram diagram, IGlobalContext GlobalContext) {
             __GlobalContext c = (__GlobalContext)GlobalContext;
             if (diagram == c.Visuelembase.Constants2.NullObject) {
-                c.Visuelembase.Gb(new __IecString((short)48, "VisuFbPlotSheet.AddDiagram: IPlotDiagram is NULL"), c.Cmplog.EventFlags.FlagC, GlobalContext);
+                c.Visuelembase.LogMessage(new __IecString((short)48, "VisuFbPlotSheet.AddDiagram: IPlotDiagram is NULL"), c.Cmplog.EventFlags.FlagC, GlobalContext);
             } else {
                 this.qsx.dit(diagram, GlobalContext);
                 // qsz is -1 after Initialize or qsh, so the first diagram added afterwards becomes

@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             qyw = ((Qys)(((Qys)(qyw)).__getDeepCopy(GlobalContext)));
             if (__context.Visufplot.rbi(((Qys)(qyw)), GlobalContext)) {
-                __context.Visuelembase.Gb(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
+                __context.Visuelembase.LogMessage(new __IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             else {
                 // Both bounds are stored as LINT; the float bounds lose their fractions here.
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             __GlobalContext __context = ((__GlobalContext)(GlobalContext));
             qyw = ((Srx)(((Srx)(qyw)).__getDeepCopy(GlobalContext)));
             if (__context.Visufplot.swt(((Srx)(qyw)), GlobalContext)) {
-                __context.Visuelembase.Gb(new __IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
+                __context.Visuelembase.LogMessage(new __IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             else {
                 this.sry = ((Srx)(qyw)).sry;
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 this.rjz.rhh = (this.rjo.rhd.rhh & 4294967295);
             }
             else {
-                __context.Visuelembase.Gb(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
+                __context.Visuelembase.LogMessage(new __IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), __context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
         }
         

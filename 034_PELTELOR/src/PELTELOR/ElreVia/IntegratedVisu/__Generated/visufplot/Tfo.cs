@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             // When the check reports the range as invalid, the error is logged and the previous
             // range is kept.
             if (context.Visufplot.roa(((Rll)(range)), GlobalContext)) {
-                context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
+                context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(38, "VisuFbPlotAxis.SetRange: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             else {
                 // The float bounds are converted to 64-bit integers, so fractional limits do not
@@ -182,7 +182,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
             range = ((Tel)(((Tel)(range)).__getDeepCopy(GlobalContext)));
             // Same rule as SetRange, but the integer bounds are stored without conversion.
             if (context.Visufplot.tjh(((Tel)(range)), GlobalContext)) {
-                context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
+                context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(39, "VisuFbPlotAxis.SetRange2: invalid range"), context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
             else {
                 this.tem = ((Tel)(range)).tem;
@@ -588,7 +588,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                 this.rwq.rty = ((uint)(this.rwf.rtu.rty));
             }
             else {
-                context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.EventFlags.FlagC, GlobalContext);
+                context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(44, "VisuFbPlotAxis.SetConfig: Type must be equal"), context.Cmplog.EventFlags.FlagC, GlobalContext);
             }
         }
         

@@ -448,7 +448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			plotConfig = (Qkb) ((Qkb) (object) plotConfig).__getDeepCopy (GlobalContext);
 			if (plot == globals.Visuelembase.Constants2.NullObject)
 			{
-				globals.Visuelembase.Gb ((__IecString) (__IecString) new __IecString (38, "VisuFbPlotDigram.AddPlot IPlot is NULL"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+				globals.Visuelembase.LogMessage ((__IecString) (__IecString) new __IecString (38, "VisuFbPlotDigram.AddPlot IPlot is NULL"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
 				return ;
 			} 
 			plot.Initialize ((IVisuStructPlotConfig) (Qkb) (object) plotConfig, this.qls, GlobalContext);
@@ -464,11 +464,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 			config = (Qzf) ((Qzf) (object) config).__getDeepCopy (GlobalContext);
 			if (axisX == globals.Visuelembase.Constants2.NullObject || axisY == globals.Visuelembase.Constants2.NullObject)
 			{
-				globals.Visuelembase.Gb ((__IecString) (__IecString) new __IecString (56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+				globals.Visuelembase.LogMessage ((__IecString) (__IecString) new __IecString (56, "VisuFbPlotDiagram.Initialize: IPlotAxis instance is NULL"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
 			} 
 			if (!(axisX.GetAxisType (GlobalContext) == 0) || !(axisY.GetAxisType (GlobalContext) == 1))
 			{
-				globals.Visuelembase.Gb ((__IecString) (__IecString) new __IecString (52, "VisuFbPlotDiagram.Initialize: Axes types are invalid"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+				globals.Visuelembase.LogMessage ((__IecString) (__IecString) new __IecString (52, "VisuFbPlotDiagram.Initialize: Axes types are invalid"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
 			} 
 			this.rcl = (Qzf) ((Qzf) ((Qzf) (object) config).__getDeepCopy (GlobalContext));
 			this.rrr = (IPlotAxis) axisX;

@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 				ClientId = __glob.Visuelembase.Commands.aqj.mj(((short)1), GlobalContext);
 				if (ClientId==-1)
 				{
-					__glob.Visuelembase.Gb( new __IecString(52, "Visu_ToggleInput.Initialize: No client data returned"), __glob.Cmplog.EventFlags.FlagC , GlobalContext);
+					__glob.Visuelembase.LogMessage( new __IecString(52, "Visu_ToggleInput.Initialize: No client data returned"), __glob.Cmplog.EventFlags.FlagC , GlobalContext);
 				}
 			}
 			return result;

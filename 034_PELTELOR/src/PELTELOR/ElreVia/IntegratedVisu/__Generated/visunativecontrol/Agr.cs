@@ -605,7 +605,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 				// hwx was just set to 0, so this branch never runs.
 				if (hwx == - 1)
 				{
-					glctx.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), glctx.Cmplog.EventFlags.FlagC,GlobalContext);
+					glctx.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), glctx.Cmplog.EventFlags.FlagC,GlobalContext);
 				}
 			}
 			//	/* Registering clientspecific data for force repainting */ ;
@@ -615,7 +615,7 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 				// hwz was just set to 0, so this branch never runs.
 				if (hwz == - 1)
 				{
-					glctx.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), glctx.Cmplog.EventFlags.FlagC, GlobalContext);
+					glctx.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), glctx.Cmplog.EventFlags.FlagC, GlobalContext);
 				}
 			}
 			// methodInfo changed ?

@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				// in 0, 2, 4 and previous states in 1, 3, 5.
 				this.tze = new bool[(2 * tzi)];
 				if ((tzf == -1)) {
-					context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
+					context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
 				}
 			}
 			// Same once-only pattern as above, for the tick stamps of timed methods.
@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 				this.tzh = 0;
 				this.tzg = new long[tzj];
 				if ((tzh == -1)) {
-					context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
+					context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
 				}
 			}
 			index = 0;

@@ -584,7 +584,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 // 8 bools.
                 this.FlagStates = new bool[(int)(((long)((long)(2L) * (long)(this.ElementCount))))];
                 if (this.FlagHandle == (int)-1) {
-                    context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                    context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
             }
             if (this.TimestampHandle == -1 & context.Visuelembase.Commands.IsRunning) {
@@ -592,7 +592,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
                 // One tick value per timeout port, all starting at 0.
                 this.Timestamps = new long[(int)(this.TimestampCount)];
                 if (this.TimestampHandle == (int)-1) {
-                    context.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                    context.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(75, "Visu.VisuFbNativeElement.Initialize: Registering clientspecific data failed"), 4L, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
             }
             index = (short)0;

@@ -689,7 +689,7 @@ public override bool Activate(
 					ClientRegistrationId = 0;
 					if(ClientRegistrationId == -1)
 					{
-						globalContext.Visuelembase.Gb(new __IecString(72, "Visu.VisuFbWebBrowser.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
+						globalContext.Visuelembase.LogMessage(new __IecString(72, "Visu.VisuFbWebBrowser.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
 					}
 				}
 			
