@@ -95,6 +95,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			}
 
 			/// <summary>
+			/// Folds value into the running 32-bit checksum, the CRC-32 step that ComputeCrc takes for a
+			/// BOOL; the elements' checksums chain their members through it.
+			/// </summary>
+			public long VisuFctAddChecksum(long checksum, long value, IGlobalContext GlobalContext)
+			{
+				visuelembase.Crc32State crcState = new visuelembase.Crc32State(GlobalContext);
+				return crcState.UpdateCrc(checksum, value, GlobalContext) & 0x00000000ffffffff;
+			}
+
+			/// <summary>
 			/// Copies source into target from start until either array ends, so longer text is cut
 			/// off without notice. It then returns the index of the first NUL in target, searched
 			/// from 0, not from start. If no NUL is found, it returns the last written index + 1.

@@ -618,19 +618,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Each step is masked to 32 bits so that the checksum stays in UDINT range. It changes
             // when the footer update counter or the dropdown state changes.
             RETVAL = (global::System.Int64) (__CONTEXT.Visuelembase.VisuFctAddChecksum(
-                    cc:RETVAL,
-                    ay:(global::System.Int64) 1,
+                    checksum:RETVAL,
+                    value:(global::System.Int64) 1,
                     GlobalContext:GlobalContext)
                  & (global::System.Int64) 4294967295L);
             RETVAL = (global::System.Int64) (__CONTEXT.Visuelembase.VisuFctAddChecksum(
-                    cc:RETVAL,
-                    ay:this.Host.Footer.GetUpdateCounter(
+                    checksum:RETVAL,
+                    value:this.Host.Footer.GetUpdateCounter(
                         GlobalContext:GlobalContext),
                     GlobalContext:GlobalContext)
                  & (global::System.Int64) 4294967295L);
             RETVAL = (global::System.Int64) (__CONTEXT.Visuelembase.VisuFctAddChecksum(
-                    cc:RETVAL,
-                    ay:(global::System.Int64) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(this.IsDropdownOpen(
+                    checksum:RETVAL,
+                    value:(global::System.Int64) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(this.IsDropdownOpen(
                         GlobalContext:GlobalContext)),
                     GlobalContext:GlobalContext)
                  & (global::System.Int64) 4294967295L);
