@@ -563,7 +563,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ott(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
                         }
-                        i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         Data.GlobalData.bx.tf(i, GlobalContext);
                         pie(GlobalContext);
                     }
@@ -635,10 +635,10 @@ namespace PELTELOR.ElreVia
                         {
                             pcf = (short)(pmd + otd.owz(GlobalContext));
                             pby = pkx(pme, pcf, GlobalContext);
-                            h = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(pby, GlobalContext), GlobalContext);
+                            h = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(pby, GlobalContext), GlobalContext);
                             // Widens the invalidated rectangle by 4 so the focus frame drawn
                             // around the cell is repainted as well.
-                            f.Visuelembase.Bu(h, 4, GlobalContext);
+                            f.Visuelembase.InflateRect(h, 4, GlobalContext);
                             Data.GlobalData.bx.tf(h, GlobalContext);
                         }
                     }
@@ -661,11 +661,11 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         cmpvisuhandler.VisuRectangle h = new cmpvisuhandler.VisuRectangle(GlobalContext);
-                        h = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
-                        f.Visuelembase.Bu(h, 1, GlobalContext);
+                        h = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
+                        f.Visuelembase.InflateRect(h, 1, GlobalContext);
                         if (amu)
                         {
-                            h = f.Visuelembase.Cd(h, jhd, GlobalContext);
+                            h = f.Visuelembase.IntersectRects(h, jhd, GlobalContext);
                         }
                         Data.GlobalData.bx.tf(h, GlobalContext);
                     }
@@ -1586,7 +1586,7 @@ namespace PELTELOR.ElreVia
                         i.Y = Position.Y;
                         h.X = (short)(Position.X + Position.Extra1);
                         h.Y = (short)(Position.Y + Position.Extra2);
-                        f.Visuelembase.Cq(i, h, Bounds, GlobalContext);
+                        f.Visuelembase.SetRectangleCorners(i, h, Bounds, GlobalContext);
                         // iog is amh shrunk by one pixel at the top and left and by two at the
                         // right and bottom, used for the placeholder fill when the element is too
                         // small (iri).
@@ -1992,7 +1992,7 @@ namespace PELTELOR.ElreVia
                                                 if ((jm | p) | (qj == 6))
                                                 {
                                                     i = pkx(l, m, GlobalContext);
-                                                    j = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
+                                                    j = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
                                                     Data.GlobalData.bx.tf(j, GlobalContext);
                                                 }
                                             }
@@ -2185,7 +2185,7 @@ namespace PELTELOR.ElreVia
                                             i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - otu(GlobalContext));
                                             i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
                                         }
-                                        k = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
+                                        k = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
                                         Data.GlobalData.bx.tf(k, GlobalContext);
                                     }
                                     l++;
@@ -2601,8 +2601,8 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots i = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle j = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         i = (visuelembase.ChildSlots)otd.owt(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        j = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
-                        f.Visuelembase.Bu(j, 1, GlobalContext);
+                        j = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
+                        f.Visuelembase.InflateRect(j, 1, GlobalContext);
                         Data.GlobalData.bx.tf(j, GlobalContext);
                     }
                     
@@ -3863,7 +3863,7 @@ namespace PELTELOR.ElreVia
                         }
                         h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ott(GlobalContext));
                         h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
-                        i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         Data.GlobalData.bx.tf(i, GlobalContext);
                         j = otd.owz(GlobalContext);
                         for (; j <= iuh - 1; j++)
@@ -3873,7 +3873,7 @@ namespace PELTELOR.ElreVia
                                 if ((pku(j, GlobalContext) == fzt.oty) | (pku(j, GlobalContext) == fzt.ktw.oty))
                                 {
                                     h = pip(j, GlobalContext);
-                                    i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                                    i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                                     Data.GlobalData.bx.tf(i, GlobalContext);
                                 }
                             }
@@ -3883,7 +3883,7 @@ namespace PELTELOR.ElreVia
                             h = (visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
-                            i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                            i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                             Data.GlobalData.bx.tf(i, GlobalContext);
                         }
                     }
@@ -3957,7 +3957,7 @@ namespace PELTELOR.ElreVia
                         visuelembase.ChildSlots h = new visuelembase.ChildSlots(GlobalContext);
                         cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         h = (visuelembase.ChildSlots)otd.owu(GlobalContext).amh.__getDeepCopy(GlobalContext);
-                        i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         Data.GlobalData.bx.tf(i, GlobalContext);
                     }
                     
@@ -3984,14 +3984,14 @@ namespace PELTELOR.ElreVia
                                 pcm(GlobalContext);
                             }
                         }
-                        j = f.Visuelembase.Bv((cmpvisuhandler.VisuEvent)vk, GlobalContext);
+                        j = f.Visuelembase.GetEventPoint((cmpvisuhandler.VisuEvent)vk, GlobalContext);
                         if (((pkt(GlobalContext)) && (!(peg(GlobalContext)))))
                         {
                             if ((!(otd.HandleInput((cmpvisuhandler.VisuEvent)vk, Data, h, j, GlobalContext))))
                             {
                                 k = Data.GlobalData.ChartMath.sy(j, GlobalContext);
                                 h = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
-                                if ((f.Visuelembase.Cl(j, h, GlobalContext) & jfx(GlobalContext)))
+                                if ((f.Visuelembase.IsPointInRegion(j, h, GlobalContext) & jfx(GlobalContext)))
                                 {
                                     k = Data.GlobalData.ChartMath.sy(j, GlobalContext);
                                     if (izr(((cmpvisuhandler.VisuEvent)vk).Source, k, GlobalContext))
@@ -4039,7 +4039,7 @@ namespace PELTELOR.ElreVia
                                 if (!bff.opz.oqf.Equals(""))
                                 {
                                     gcq = (visuelembase.ChildSlots)pdo.__getDeepCopy(GlobalContext);
-                                    f.Visuelembase.Bi(gcq, 1, 1, 0, 0, GlobalContext);
+                                    f.Visuelembase.DeflateRegion(gcq, 1, 1, 0, 0, GlobalContext);
                                     if (jfo(ixb, GlobalContext) == 1)
                                     {
                                         s = (short)(gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + (gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X - gcq.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X) / 2);
@@ -4094,7 +4094,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X;
                         }
-                        i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
+                        i = f.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
                         Data.GlobalData.bx.tf(i, GlobalContext);
                         pky(GlobalContext);
                     }

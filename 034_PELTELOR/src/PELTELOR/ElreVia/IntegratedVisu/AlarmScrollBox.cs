@@ -914,20 +914,20 @@ namespace __Generated.visuelemsalarm
                     // rect is overwritten for each test, so the caller's rectangle does not
                     // survive the call.
                     rect.__MOVE( clientData.GlobalData.ChartMath.re( this.RowScrollBar.amh, GlobalContext ), GlobalContext );
-                    if( __ctxt.Visuelembase.Cl( point, rect, GlobalContext ) | __ctxt.Visuelembase.gbu( visuEvent, GlobalContext ) ) {
+                    if( __ctxt.Visuelembase.IsPointInRegion( point, rect, GlobalContext ) | __ctxt.Visuelembase.gbu( visuEvent, GlobalContext ) ) {
                         __RESULT = this.RowScrollBar.HandleInput( visuEvent, GlobalContext );
                     }
                 }
                 if( !this.ColumnScrollBar.dka.ue ) {
                     rect.__MOVE( clientData.GlobalData.ChartMath.re( this.ColumnScrollBar.amh, GlobalContext ), GlobalContext );
-                    if( __ctxt.Visuelembase.Cl( point, rect, GlobalContext ) | __ctxt.Visuelembase.gbu( visuEvent, GlobalContext ) ) {
+                    if( __ctxt.Visuelembase.IsPointInRegion( point, rect, GlobalContext ) | __ctxt.Visuelembase.gbu( visuEvent, GlobalContext ) ) {
                         __RESULT = this.ColumnScrollBar.HandleInput( visuEvent, GlobalContext );
                     }
                 }
             }
             if( this.ColumnScrollBarVisible & this.RowScrollBarVisible ) {
                 rect.__MOVE( clientData.GlobalData.ChartMath.re( this.FocusRectangle, GlobalContext ), GlobalContext );
-                if( __ctxt.Visuelembase.Cl( point, rect, GlobalContext ) ) {
+                if( __ctxt.Visuelembase.IsPointInRegion( point, rect, GlobalContext ) ) {
                     __RESULT = true;
                     return __RESULT;
                 }

@@ -179,7 +179,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 // The input point is converted and then passed through the Imp transform before
                 // hit testing, so uqd compares it in the same coordinate space as the VisuParent
                 // area.
-                position = globals.Visuelembase.Bv(input, GlobalContext);
+                position = globals.Visuelembase.GetEventPoint(input, GlobalContext);
                 position = Data.GlobalData  /* Access */.ahg  /* Imp */.sy(position, GlobalContext);
                 if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                 {

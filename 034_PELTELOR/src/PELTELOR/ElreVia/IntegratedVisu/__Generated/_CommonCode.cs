@@ -238,7 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						// Entries[TopIndex-1] is read after the increment, so it is the previous
 						// top. This branch only runs when TopIndex is 1 or more, so the index
 						// never drops below 0.
-						this.Entries[(int)(this.TopIndex)] = __globctx.Visuelembase.Cd(Entries[TopIndex-1], rect, GlobalContext);
+						this.Entries[(int)(this.TopIndex)] = __globctx.Visuelembase.IntersectRects(Entries[TopIndex-1], rect, GlobalContext);
 					}
 				}
 				return RETVAL;

@@ -17,7 +17,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 visuelembase.StepCommand step = new visuelembase.StepCommand(GlobalContext);
                 cmpvisuhandler.VisuPoint point = new cmpvisuhandler.VisuPoint(GlobalContext);
                 if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == context.Cmpvisuhandler.EventKind.akh)) {
-                    point = context.Visuelembase.Bv(visuEvent, GlobalContext);
+                    point = context.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
                 }
                 bool isTextInput = context.Visuelembase.IsTextInputEvent(visuEvent, GlobalContext);
                 // This is the only path that returns true. Every other path returns false, whether

@@ -490,7 +490,7 @@ return Mpi_INT;
 					paletteEntry = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(xhc).xfe(GlobalContext);
 					if ( ( ( ( ( ( (object)paletteEntry != __globalContext.Visuelembase.Constants2.NullObject )  ? 0x0001 : 0x0000 )   ) == 0x0001) ) )
 					{
-						(__globalContext.Visuelembase).Cq(xhv.TopLeft, xhv.BottomRight, rect, GlobalContext);
+						(__globalContext.Visuelembase).SetRectangleCorners(xhv.TopLeft, xhv.BottomRight, rect, GlobalContext);
 						((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase)(paletteEntry)).ry((xhc.GetNamespace(GlobalContext)), ((__IecString)(xil)), (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.SlotTable)(rect), xhy, fontParams, 0L, qw, xhd, (xhc.xfa(GlobalContext)), ((System.Int16)(xhc.xfc(GlobalContext))), GlobalContext);
 						Mpi_BOOL = true;
 					}

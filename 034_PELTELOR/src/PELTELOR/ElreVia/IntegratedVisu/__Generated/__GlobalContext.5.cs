@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated {
 				// a right edge of 13. A width or height of 0 puts that edge one before the start.
 				bottomRight.X = (short)(rect.Left + rect.Width - 1);
 				bottomRight.Y = (short)(rect.Top + rect.Height - 1);
-				ctx.Visuelembase.Cq(topLeft, bottomRight, slots, GlobalContext);
+				ctx.Visuelembase.SetRectangleCorners(topLeft, bottomRight, slots, GlobalContext);
 			}
 			public bool DrawPolygon(visufplot.ElementHost host, cmpvisuhandler.VisuPoint[] points, short pointCount, long color, short lineWidth, short lineStyle, bool drawFlag, ConvertedIECCode.IGlobalContext GlobalContext) {
 				var ctx = (__GlobalContext)GlobalContext;

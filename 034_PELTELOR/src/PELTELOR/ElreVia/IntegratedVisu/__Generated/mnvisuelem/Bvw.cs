@@ -883,9 +883,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if ((this.bxm.ue == false)) {
                 this.byk(this.Position, NotVisibleArea, GlobalContext);
                 CalcNotVisArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(NotVisibleArea.__getDeepCopy(GlobalContext)));
-                __Cntxt0_1.Visuelembase.Bt(NotVisibleArea, ade.vi, GlobalContext);
+                __Cntxt0_1.Visuelembase.InflateRegion(NotVisibleArea, ade.vi, GlobalContext);
                 // The copy of the element area is grown by adf on every side.
-                __Cntxt0_1.Visuelembase.Bi(CalcNotVisArea, adf, adf, adf, adf, GlobalContext);
+                __Cntxt0_1.Visuelembase.DeflateRegion(CalcNotVisArea, adf, adf, adf, adf, GlobalContext);
                 if ((this.Data.GlobalData.ChartMath.rb(NotVisibleArea, this.Data, GlobalContext) == true)) {
                     this.Data.GlobalData.ChartMath.qj(CalcNotVisArea, this.bwl, ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                     // Text is painted only when ade.agw is not 1 and the element text is
@@ -928,7 +928,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                 }
             }
-            this.bwd = __Cntxt0_1.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
+            this.bwd = __Cntxt0_1.Visuelembase.GetEventPoint(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
             Ptin = this.Data.GlobalData.ChartMath.sy(this.bwd, GlobalContext);
             // Convert absolute position into relative position within the 
             // element 
@@ -1029,11 +1029,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         scrHandEvent = true;
                     }
                     this.byk(this.Position, CalcURect, GlobalContext);
-                    MoveRect = __Cntxt0_1.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(CalcURect, GlobalContext), GlobalContext);
-                    __Cntxt0_1.Visuelembase.Bu(MoveRect, this.bwa.vi, GlobalContext);
+                    MoveRect = __Cntxt0_1.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(CalcURect, GlobalContext), GlobalContext);
+                    __Cntxt0_1.Visuelembase.InflateRect(MoveRect, this.bwa.vi, GlobalContext);
                     if ((scrHandEvent == true)) {
                         // Check, if Hand or scroll action occurred 
-                        MoveRect = __Cntxt0_1.Visuelembase.Cd(MoveRect, RectWithHandScroll, GlobalContext);
+                        MoveRect = __Cntxt0_1.Visuelembase.IntersectRects(MoveRect, RectWithHandScroll, GlobalContext);
                     }
                     this.Data.GlobalData.bx.tf(MoveRect, GlobalContext);
                     Offscreen.agu = (wStaticState & 4294967295);
@@ -1042,7 +1042,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         rectTemp = Offscreen.ce;
                         // If the old visible area is not covered by the new one, it is invalidated
                         // too, so that pixels the element left behind are repainted.
-                        rectret = __Cntxt0_1.Visuelembase.Ca(rectTemp, MoveRect, GlobalContext);
+                        rectret = __Cntxt0_1.Visuelembase.RectsEqual(rectTemp, MoveRect, GlobalContext);
                         if ((rectret == false)) {
                             this.Data.GlobalData.bx.tf(Offscreen.ce, GlobalContext);
                         }
@@ -1164,7 +1164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                     // Visible 
                     NotVisibleArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(CalcURect.__getDeepCopy(GlobalContext)));
-                    balloonRect = __Cntxt0_1.Visuelembase.Cg(NotVisibleArea, GlobalContext);
+                    balloonRect = __Cntxt0_1.Visuelembase.RegionToRect(NotVisibleArea, GlobalContext);
                     Size.X = ((short)((CalcURect.Items[((int)(1))].X - CalcURect.Items[((int)(0))].X)));
                     Size.Y = ((short)((CalcURect.Items[((int)(1))].Y - CalcURect.Items[((int)(0))].Y)));
                     // Every path past this call reaches sn at the end, except the early return
@@ -1360,7 +1360,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             - 1)));
             p1.Y = ((short)(((qk.Y + qk.Extra2) 
                             - 1)));
-            __Cntxt0_1.Visuelembase.Cq(p2, p1, bdu, GlobalContext);
+            __Cntxt0_1.Visuelembase.SetRectangleCorners(p2, p1, bdu, GlobalContext);
             return result;
         }
         

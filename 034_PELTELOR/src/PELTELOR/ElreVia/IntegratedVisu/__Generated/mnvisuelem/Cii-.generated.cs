@@ -68,7 +68,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // comparison decides whether the previous area also needs redrawing.
                     tempVar_4 = VisuElem.ce;
                     tempVar_5 = ccr;
-                    tempVar_6 = __global.Visuelembase.Ca(tempVar_4, tempVar_5, GlobalContext);
+                    tempVar_6 = __global.Visuelembase.RectsEqual(tempVar_4, tempVar_5, GlobalContext);
                     
                     // IF VisuElem.OldBounds differs from Bounds THEN VisuHandler.AddToUpdateRangeMax(VisuElem.OldBounds);
                     if((!tempVar_6)) {
@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     if((ArcOffset.BottomRight.Y > ArcOffset.TopLeft.Y)) {
                         
                         // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                        __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
+                        __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                         
                         // IF NOT cii.RangeRenderData.EnableAutoOutline THEN
                         if((!ckw.cky.cel[byr].clo)) {
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds2 );
-                                    __global.Visuelembase.Cq(Bounds2.TopLeft, Bounds2.BottomRight, Bounds1, GlobalContext);
+                                    __global.Visuelembase.SetRectangleCorners(Bounds2.TopLeft, Bounds2.BottomRight, Bounds1, GlobalContext);
                                     
                                     // The left connector is drawn before the band and the right
                                     // connector after it. Both connectors are rebuilt in every
@@ -595,7 +595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                                __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
+                                __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
                                 Data.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
                                 
@@ -603,7 +603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
-                                    __global.Visuelembase.Cq(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
+                                    __global.Visuelembase.SetRectangleCorners(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
                                     Data.GlobalData.ChartMath.atz(Bounds1, 1, RenderOptions, Borders, PivotProperties.bej, PivotProperties.ahw, PivotOffset, PivotProperties.bem, true, true, PivotProperties.ben, PivotProperties.beo, PivotProperties.bep, Data, qp, GlobalContext);
                                     
@@ -629,7 +629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds2 );
-                                    __global.Visuelembase.Cq(Bounds2.TopLeft, Bounds2.BottomRight, Bounds1, GlobalContext);
+                                    __global.Visuelembase.SetRectangleCorners(Bounds2.TopLeft, Bounds2.BottomRight, Bounds1, GlobalContext);
                                     
                                     // Here a full folding arc draws only the band, while a
                                     // segmented arc also draws the two connectors around it.
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 }
                                 
                                 // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                                __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
+                                __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                                 
                                 Data.GlobalData.ChartMath.qj(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                 
@@ -646,7 +646,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 if((ckw.cky.cel[byr].cld == 0x03)) {
                                     
                                     // VisuHandler.SortOfBoundaries( TempBounds1, Bounds3 );
-                                    __global.Visuelembase.Cq(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
+                                    __global.Visuelembase.SetRectangleCorners(Bounds3.TopLeft, Bounds3.BottomRight, Bounds1, GlobalContext);
                                     
                                     Data.GlobalData.ChartMath.qj(Bounds1, 0, RenderOptions, Borders, true, Data, qp, GlobalContext);
                                     
@@ -785,7 +785,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             ArcOffset.BottomRight.Y = ((short)((int)(cir[i].vg) + (int)(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_INT(ArcWidth / 2L))));
                             
                             // VisuHandler.SortOfBoundaries( TempBounds1, ArcOffset );
-                            __global.Visuelembase.Cq(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
+                            __global.Visuelembase.SetRectangleCorners(ArcOffset.TopLeft, ArcOffset.BottomRight, Bounds1, GlobalContext);
                             
                             // IF NOT cii.RangeRenderData.EnableAutoOutline THEN
                             if((!ckw.cky.cel[byr].clo)) {

@@ -133,7 +133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     // are skipped.
                     if (bar.BottomRight.Y > bar.TopLeft.Y)
                     {
-                        __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
+                        __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                         if (ckw.cky.cel[((int)(byr))].cld == 1)
                         {
                             Data.GlobalData.ChartMath.qj(rect, 1, lineStyle, colors, true, Data, qp, GlobalContext);
@@ -145,14 +145,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                                 // The left link is drawn before the bar and the right link after
                                 // it. The same rect object is reused, so each Cq call must come
                                 // before its draw call.
-                                __GlobalContext.Visuelembase.Cq(leftLink.TopLeft, leftLink.BottomRight, rect, GlobalContext);
+                                __GlobalContext.Visuelembase.SetRectangleCorners(leftLink.TopLeft, leftLink.BottomRight, rect, GlobalContext);
                                 Data.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, Data, qp, GlobalContext);
                             }
-                            __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
+                            __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                             Data.GlobalData.ChartMath.qj(rect, 0, lineStyle, colors, true, Data, qp, GlobalContext);
                             if (ckw.cky.cel[((int)(byr))].cld == 3)
                             {
-                                __GlobalContext.Visuelembase.Cq(rightLink.TopLeft, rightLink.BottomRight, rect, GlobalContext);
+                                __GlobalContext.Visuelembase.SetRectangleCorners(rightLink.TopLeft, rightLink.BottomRight, rect, GlobalContext);
                                 Data.GlobalData.ChartMath.atz(rect, 1, lineStyle, colors, fillStyle.bej, fillStyle.ahw, offset, fillStyle.bem, true, true, fillStyle.ben, fillStyle.beo, fillStyle.bep, Data, qp, GlobalContext);
                             }
                         }
@@ -183,7 +183,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             bar.BottomRight.X = (short)(cir[(int)(index)].vf + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             bar.TopLeft.Y = (short)(cir[(int)(index)].vg - __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
                             bar.BottomRight.Y = (short)(cir[(int)(index)].vg + __ConversionFunctions.DWORD_TO_INT((widthPercent / 2L)));
-                            __GlobalContext.Visuelembase.Cq(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
+                            __GlobalContext.Visuelembase.SetRectangleCorners(bar.TopLeft, bar.BottomRight, rect, GlobalContext);
                             Data.GlobalData.ChartMath.qj(rect, 2, lineStyle, colors, true, Data, qp, GlobalContext);
                         }
                     }
@@ -207,7 +207,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             upperLeft.Y = Position.Y;
             lowerRight.X = (short)(Position.X + Position.Extra1);
             lowerRight.Y = (short)(Position.Y + Position.Extra2);
-            __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, Bounds, GlobalContext);
+            __GlobalContext.Visuelembase.SetRectangleCorners(upperLeft, lowerRight, Bounds, GlobalContext);
             // Mode 0 uses the full height. Mode 2 reserves cjb at one edge, mode 1 offsets by cjb,
             // and mode 3 reserves cjb at both edges. Any other value leaves cis and ciq unchanged.
             if (cjn.cjx == 0)
@@ -433,7 +433,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             upperLeft.Y = qk.Y;
             lowerRight.X = (short)((qk.X + qk.Extra1) - 1);
             lowerRight.Y = (short)((qk.Y + qk.Extra2) - 1);
-            __GlobalContext.Visuelembase.Cq(upperLeft, lowerRight, bdu, GlobalContext);
+            __GlobalContext.Visuelembase.SetRectangleCorners(upperLeft, lowerRight, bdu, GlobalContext);
             return result;
         }
         /// <summary>

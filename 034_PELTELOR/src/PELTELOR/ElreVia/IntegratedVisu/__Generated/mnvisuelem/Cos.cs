@@ -488,7 +488,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 					((__Generated.visuelembase.Ae)this.cqz).SetValue(((float)0), GlobalContext);
 				}
 			}
-			eventPoint = __globalcontext.Visuelembase.Bv(((__Generated.cmpvisuhandler.VisuEvent)vk), GlobalContext);
+			eventPoint = __globalcontext.Visuelembase.GetEventPoint(((__Generated.cmpvisuhandler.VisuEvent)vk), GlobalContext);
 			// From here the event counts as handled even when the point lies outside the area,
 			// unless the input handler returns otherwise.
 			HandleInput_ret = (bool)true;
@@ -552,7 +552,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// a right edge of 59. Sums beyond the Int16 range wrap.
 			bottomRight.X = ((System.Int16)((System.Int16)(qk.X + qk.Extra1) - 1));
 			bottomRight.Y = ((System.Int16)((System.Int16)(qk.Y + qk.Extra2) - 1));
-			 __globalcontext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
+			 __globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bdu, GlobalContext);
 			return byk_ret;
 		}
 		public virtual Boolean bkh(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Id bki, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

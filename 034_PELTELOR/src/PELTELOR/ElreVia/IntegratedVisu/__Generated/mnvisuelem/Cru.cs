@@ -603,7 +603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             recTest.agp = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
             recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apv));
             this.byk(this.Position, tmpRect, GlobalContext);
-            alignRect = __dummyGlobalContext.Visuelembase.Cg(this.Bounds, GlobalContext);
+            alignRect = __dummyGlobalContext.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
             // The two corner points of tmpRect give the element's pixel size, which is passed to
             // rk here and to sn at the end. These two calls bracket all drawing in between, so
             // every early return has to come before rk.
@@ -954,7 +954,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // The old area is queued as well unless Ca reports a relation between the old
                     // and new areas. This covers the case where the element moved away from where
                     // it was last drawn.
-                    if (!__dummyGlobalContext.Visuelembase.Ca(tR, tempCacheRect, GlobalContext)) {
+                    if (!__dummyGlobalContext.Visuelembase.RectsEqual(tR, tempCacheRect, GlobalContext)) {
                         this.Data.GlobalData.bx.tf(tmpCache.ce, GlobalContext);
                     }
                     tmpCache.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(uRect.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
@@ -986,7 +986,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // Input is skipped only when both ue and agy of bxm are set. Either flag alone still
             // lets input through.
             if (this.bxm.ue == false || this.bxm.agy == false) {
-                tPoint = __dummyGlobalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
+                tPoint = __dummyGlobalContext.Visuelembase.GetEventPoint(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
                 MousePoint = this.Data.GlobalData.ChartMath.sy(tPoint, GlobalContext);
                 // The mouse position is made relative to the element's top-left corner. Everything
                 // below compares it with the element size, not with screen coordinates.
@@ -1186,7 +1186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             - 1)));
             diff.Y = ((short)(((qk.Y + qk.Extra2) 
                             - 1)));
-            __dummyGlobalContext.Visuelembase.Cq(orgin, diff, bdu, GlobalContext);
+            __dummyGlobalContext.Visuelembase.SetRectangleCorners(orgin, diff, bdu, GlobalContext);
             return byk;
         }
     }

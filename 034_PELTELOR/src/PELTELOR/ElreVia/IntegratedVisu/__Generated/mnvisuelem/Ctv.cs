@@ -549,7 +549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             byk(Position, drawRect, GlobalContext);
             // amh keeps a copy of the element's corner rectangle as last drawn.
             Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)drawRect.__getDeepCopy(GlobalContext);
-            clipRegion = __GlobalContext.Visuelembase.Cg(Bounds,GlobalContext);
+            clipRegion = __GlobalContext.Visuelembase.RegionToRect(Bounds,GlobalContext);
             clipSize.X = (short)(drawRect.Items[1].X-drawRect.Items[0].X);
             clipSize.Y = (short)(drawRect.Items[1].Y-drawRect.Items[0].Y);
             // The clip region must be cleared with the same parameters by sn at the end of the
@@ -881,7 +881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 if (updateEntry.ce != __GlobalContext.Visuelembase.Constants2.NullObject) {
                     previousRect = updateEntry.ce;
                     newRect = updateRect;
-                    isCovered = __GlobalContext.Visuelembase.Ca(previousRect, newRect, GlobalContext);
+                    isCovered = __GlobalContext.Visuelembase.RectsEqual(previousRect, newRect, GlobalContext);
                     if (!isCovered) {
                         Data.GlobalData.bx.tf(updateEntry.ce,GlobalContext);
                     }
@@ -916,7 +916,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             if ((bxm.ue || bxm.agy)) {
                 return ReturnValue;
             }
-            relativePoint = __GlobalContext.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
+            relativePoint = __GlobalContext.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext);
             transformedPoint = Data.GlobalData.ChartMath.sy(relativePoint,GlobalContext);
             // Points are made relative to the element origin for the hit test. The stored drag
             // points stay in transformed coordinates.
@@ -1000,7 +1000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             topLeft.Y = qk.Y;
             bottomRight.X = (short)(qk.X+qk.Extra1-1);
             bottomRight.Y = (short)(qk.Y+qk.Extra2-1);
-            __GlobalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
+            __GlobalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bdu, GlobalContext);
             return ReturnValue;
         }
 

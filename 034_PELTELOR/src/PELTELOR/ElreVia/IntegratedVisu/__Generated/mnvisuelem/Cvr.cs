@@ -727,7 +727,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             {
                 TempOREqualVar16 = abUpdateRects.ce;
                 TempOREqualVar17 = stUpdateRect;
-                TempOREqualVar18 = ____global__context.Visuelembase.Ca(TempOREqualVar16, TempOREqualVar17, GlobalContext);
+                TempOREqualVar18 = ____global__context.Visuelembase.RectsEqual(TempOREqualVar16, TempOREqualVar17, GlobalContext);
                 if (!(TempOREqualVar18 == true))
                 {
                     this.Data.GlobalData.bx.tf(abUpdateRects.ce, GlobalContext);
@@ -798,7 +798,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         stRect1.Y = qk.Y;
         stRect2.X = (System.Int16)(qk.X + (qk.Extra1 - 1));
         stRect2.Y = (System.Int16)(qk.Y + (qk.Extra2 - 1));
-        ____global__context.Visuelembase.Cq(stRect1, stRect2, bdu, GlobalContext);
+        ____global__context.Visuelembase.SetRectangleCorners(stRect1, stRect2, bdu, GlobalContext);
         return VisuAlgRectInfoToVEFillColorInfo;
     }
     

@@ -536,7 +536,7 @@ public void SetErrorText(string stError)
                     // change elementGeometry. elementGeometry is reused for the clip test and
                     // later overwritten with the handle circle.
                     drawGeometry = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(elementGeometry.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
-                    rect = cGlobalContext.Visuelembase.Cg(drawGeometry, ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+                    rect = cGlobalContext.Visuelembase.RegionToRect(drawGeometry, ((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
                     size.X = ((short)((elementGeometry.Items[1].X - elementGeometry.Items[0].X)));
                     size.Y = ((short)((elementGeometry.Items[1].Y - elementGeometry.Items[0].Y)));
                     // afi chooses the alignment flags for the frame caption. The values 0, 1 and 2
@@ -737,7 +737,7 @@ public void SetErrorText(string stError)
                     if(!cond) {
                         previousRect = state.ce;
                         currentRect = this.ccr;
-                        same = cGlobalContext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+                        same = cGlobalContext.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
                         cond = same;
                         // Unequal rectangles: the old area must also be repainted.
                         if(!cond) {
@@ -787,7 +787,7 @@ public void SetErrorText(string stError)
             if(!check) {
                 return HandleInput;
             }
-            this.bwd = cGlobalContext.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
+            this.bwd = cGlobalContext.Visuelembase.GetEventPoint(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
             position = this.Data.GlobalData.ChartMath.sy(this.bwd, GlobalContext);
             // The pointer is converted into coordinates relative to the top-left corner of the
             // element before any of the tests below.
@@ -1037,7 +1037,7 @@ public void SetErrorText(string stError)
                             - 1)));
             bottomRight.Y = ((short)(((qk.Y + qk.Extra2) 
                             - 1)));
-            cGlobalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
+            cGlobalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bdu, GlobalContext);
             return byk;
         }
     }

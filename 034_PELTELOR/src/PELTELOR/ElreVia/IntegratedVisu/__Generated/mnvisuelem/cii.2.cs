@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     cob(GlobalContext);
                     // The area from the previous frame is taken before amh is replaced below, so
                     // both the old and new regions are known.
-                    oldArea = context.Visuelembase.Cg(Bounds, GlobalContext);
+                    oldArea = context.Visuelembase.RegionToRect(Bounds, GlobalContext);
                     size.X = (short)(rectangle.Items[1].X - rectangle.Items[0].X);
                     size.Y = (short)(rectangle.Items[1].Y - rectangle.Items[0].Y);
                     cnz(canvas, GlobalContext);
@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // this frame's plot area; sharing the instance would let later changes to
                     // rectangle alter the stored area.
                     Bounds = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rectangle.__getDeepCopy(GlobalContext);
-                    newArea = context.Visuelembase.Cg(Bounds, GlobalContext);
+                    newArea = context.Visuelembase.RegionToRect(Bounds, GlobalContext);
                     size.X = (short)(rectangle.Items[1].X - rectangle.Items[0].X);
                     size.Y = (short)(rectangle.Items[1].Y - rectangle.Items[0].Y);
                     // rk and sn bracket all curve drawing with the same size, area and flags, so
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // flags 2|4 are passed. The right label uses 0|4.
                     area.BottomRight.X = (short)(cit - gap);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
-                    context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
+                    context.Visuelembase.SetRectangleCorners(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
                     Data.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.IsPaused, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)2) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
                 }
                 if (ckb.cjx == 2 | ckb.cjx == 3) {
@@ -410,7 +410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // The right label box is cja wide, measured from the plot's right edge.
                     area.BottomRight.X = (short)(cit + cip + cja);
                     area.BottomRight.Y = (short)(centerY + cjb / 2);
-                    context.Visuelembase.Cq(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
+                    context.Visuelembase.SetRectangleCorners(area.TopLeft, area.BottomRight, rectangle, GlobalContext);
                     Data.GlobalData.ChartMath.rz(rectangle, ckb.rg, text, context.Visuelembase.Commands.IsPaused, global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)0) | global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)4), true, Data, canvas, GlobalContext);
                 }
             }

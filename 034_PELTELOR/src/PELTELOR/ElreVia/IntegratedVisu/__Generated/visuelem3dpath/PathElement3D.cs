@@ -736,7 +736,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				// FillRectangle turns Position into corner slots. The result goes only to
 				// outerRect, which the rest of this method does not read.
 				FillRectangle(this.Position, area, GlobalContext);
-				outerRect = g.Visuelembase.Cg(this.Data.GlobalData.ChartMath.GetRegionOffset(area, GlobalContext), GlobalContext);
+				outerRect = g.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(area, GlobalContext), GlobalContext);
 				frame = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext);
 				colors.PrimaryColor = this.FrameColor & 0xFFFFFFFF;
 				colors.SecondaryColor = this.Style.xvi & 0xFFFFFFFF;
@@ -751,11 +751,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				look.Version = this.Style.vi;
 				look.ValueB = this.Style.agx & 0xFFFFFFFF;
 				// Bt is given the frame slots and the line style taken from Style.vi.
-				g.Visuelembase.Bt(frame, look.Version, GlobalContext);
+				g.Visuelembase.InflateRegion(frame, look.Version, GlobalContext);
 				if(this.Data.GlobalData.ChartMath.DrawRegion(frame, this.Data, GlobalContext))
 				{
 					// The frame is inset by 1 px on each side before it is drawn.
-					g.Visuelembase.Bi(frame, (Int16) 1, (Int16) 1, (Int16) 1, (Int16) 1, GlobalContext);
+					g.Visuelembase.DeflateRegion(frame, (Int16) 1, (Int16) 1, (Int16) 1, (Int16) 1, GlobalContext);
 					painter.DrawElementFrame(frame, (Int16) 0, look, colors, this.Data, target, GlobalContext);
 					clipped = false;
 				}
@@ -1113,13 +1113,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				// outside leaves the event unhandled.
 				if(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent).Source == g.Cmpvisuhandler.EventKind.akg)
 				{
-					position = g.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, GlobalContext);
+					position = g.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, GlobalContext);
 					position = this.Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
 					area = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext);
-					if(g.Visuelembase.Cl(position, area, GlobalContext))
+					if(g.Visuelembase.IsPointInRegion(position, area, GlobalContext))
 					{
 						this.IsDragging = (Boolean) true;
-						this.DragAnchor = g.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, GlobalContext);
+						this.DragAnchor = g.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, GlobalContext);
 						this.DragAnchor = this.Data.GlobalData.ChartMath.ResolveVisuHandle(this.DragAnchor, GlobalContext);
 						
 						handled = true;
@@ -1138,7 +1138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 				{
 					if(this.IsDragging)
 					{
-						position = g.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, GlobalContext);
+						position = g.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) visuEvent, GlobalContext);
 						position = this.Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
 						// Screen Y grows downward, so Y is subtracted the other way round to get
 						// an upward model shift.
@@ -1184,10 +1184,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			{
 				hasHandle = (Boolean) true;
 			}
-			rect = g.Visuelembase.Cg(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
+			rect = g.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
 			if(hasHandle)
 			{
-				rect = g.Visuelembase.Cd(rect, handleRect, GlobalContext);
+				rect = g.Visuelembase.IntersectRects(rect, handleRect, GlobalContext);
 			}
 			result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) rect.__getDeepCopy(GlobalContext);
 			return result;
@@ -1278,8 +1278,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			// The line width grows the area by Style.vi*2-1. Example: vi = 3 widens it by 5, so a
 			// thick frame stays inside the returned rectangle.
 			g.Visuelembase.Hj(this.Position, area, GlobalContext);
-			g.Visuelembase.Bt(area, (Int16) ((this.Style.vi * 2) - 1), GlobalContext);
-			result = g.Visuelembase.Cg(area, GlobalContext);
+			g.Visuelembase.InflateRegion(area, (Int16) ((this.Style.vi * 2) - 1), GlobalContext);
+			result = g.Visuelembase.RegionToRect(area, GlobalContext);
 			return result;
 		}
 		
@@ -1549,7 +1549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelem3dpath
 			topLeft.Y = shape.Y;
 			bottomRight.X = (Int16) (shape.X + shape.Extra1 - 1);
 			bottomRight.Y = (Int16) (shape.Y + shape.Extra2 - 1);
-			g.Visuelembase.Cq(topLeft, bottomRight, area, GlobalContext);
+			g.Visuelembase.SetRectangleCorners(topLeft, bottomRight, area, GlobalContext);
 			return result;
 		}
 		

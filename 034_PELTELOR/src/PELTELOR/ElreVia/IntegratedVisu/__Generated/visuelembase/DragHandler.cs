@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// The pointer coordinate is added only while a drag is active, the button is
 					// pressed and the position lies inside the area. A move outside the area then
 					// leaves the checksum unchanged.
-					if(__globalContext.Visuelembase.Cl(State.Position,area,GlobalContext))
+					if(__globalContext.Visuelembase.IsPointInRegion(State.Position,area,GlobalContext))
 					{
 						// Layout.Row 0 puts X into the checksum and any other row puts Y, so only
 						// motion along the scroll axis changes the value.
@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				// flags are cleared, so no flag from the last gesture survives into this press.
 				State.IsPressed=true;
 				ResetFlags(GlobalContext);
-				State.HitTarget=__globalContext.Visuelembase.Cl(State.Position,area,GlobalContext);
+				State.HitTarget=__globalContext.Visuelembase.IsPointInRegion(State.Position,area,GlobalContext);
 				if(State.HitTarget)
 				{
 					// In horizontal mode the offset is taken from Y and otherwise from X, measured
@@ -174,18 +174,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// press.
 					if(IsHorizontal(GlobalContext))
 					{
-						State.HorizontalStartHit=__globalContext.Visuelembase.Cl(State.Position,HorizontalStartArea,GlobalContext);
+						State.HorizontalStartHit=__globalContext.Visuelembase.IsPointInRegion(State.Position,HorizontalStartArea,GlobalContext);
 						if(!State.HorizontalStartHit)
 						{
-							State.HorizontalEndHit=__globalContext.Visuelembase.Cl(State.Position,HorizontalEndArea,GlobalContext);
+							State.HorizontalEndHit=__globalContext.Visuelembase.IsPointInRegion(State.Position,HorizontalEndArea,GlobalContext);
 						}
 					}
 					else
 					{
-						State.VerticalStartHit=__globalContext.Visuelembase.Cl(State.Position,VerticalStartArea,GlobalContext);
+						State.VerticalStartHit=__globalContext.Visuelembase.IsPointInRegion(State.Position,VerticalStartArea,GlobalContext);
 						if(!State.VerticalStartHit)
 						{
-							State.VerticalEndHit=__globalContext.Visuelembase.Cl(State.Position,VerticalEndArea,GlobalContext);
+							State.VerticalEndHit=__globalContext.Visuelembase.IsPointInRegion(State.Position,VerticalEndArea,GlobalContext);
 						}
 					}
 					// Edge flags from the other axis are not cleared here. A hit left over from an
@@ -408,7 +408,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __globalContext=(__GlobalContext)GlobalContext ;
 			
 			ResetFlags(GlobalContext);
-			if(!(MoveThreshold == 0f) & __globalContext.Visuelembase.Cl(State.Position,ReferenceArea,GlobalContext) & !IsLocked)
+			if(!(MoveThreshold == 0f) & __globalContext.Visuelembase.IsPointInRegion(State.Position,ReferenceArea,GlobalContext) & !IsLocked)
 			{
 				// The snapshot is a deep copy, so writing to its corners never changes
 				// ReferenceArea.

@@ -516,10 +516,10 @@ public class Fbc
 							visuRect.BottomRight.X = 0;
 							visuRect.BottomRight.Y = (Int16)(visuRect.BottomRight.Y + 1);
 						}
-						__oevctx.Visuelembase.Cq(visuRect.BottomRight, evh.ago.vo, UpperRectArr, GlobalContext);
+						__oevctx.Visuelembase.SetRectangleCorners(visuRect.BottomRight, evh.ago.vo, UpperRectArr, GlobalContext);
 						// The -10 arguments are applied to the rectangle array Cq just filled,
 						// before it is handed to bop as the fill area.
-						__oevctx.Visuelembase.Bi(UpperRectArr, 0, 0, -10, -10, GlobalContext);
+						__oevctx.Visuelembase.DeflateRegion(UpperRectArr, 0, 0, -10, -10, GlobalContext);
 						// sr(1) before the fill and sr(0) after it bracket the background draw;
 						// both calls must stay paired around bop.
 						evh.GlobalData.ChartMath.sr(1, evh, GlobalContext);

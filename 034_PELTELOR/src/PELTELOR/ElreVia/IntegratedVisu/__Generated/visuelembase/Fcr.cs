@@ -1000,7 +1000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (((this.fdf.dpo.cmi(GlobalContext) > 0) 
 						& __GC.Visuelembase.dih(vk, GlobalContext))) {
 				modalEntry = this.fdf.dpo.clc((this.fdf.dpo.cmi(GlobalContext) - 1), GlobalContext);
-				eventPoint = __GC.Visuelembase.Bv(vk, GlobalContext);
+				eventPoint = __GC.Visuelembase.GetEventPoint(vk, GlobalContext);
 				dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetSize(GlobalContext)));
 				storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(modalEntry.dld.rd.__getDeepCopy(GlobalContext)));
 				if (__GC.Visuelembase.dhe(storedRect, GlobalContext)) {
@@ -1252,7 +1252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modelessEntry.dld.abv)).GetSize(GlobalContext)));
 						lowerRight.X = ((short)((modelessEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modelessEntry.dld.rd.vn.vg + lowerRight.Y)));
-						__GC.Visuelembase.Cq(modelessEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
+						__GC.Visuelembase.SetRectangleCorners(modelessEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
 						if (this.dio.GlobalData.ChartMath.rb(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}
@@ -1272,7 +1272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetSize(GlobalContext)));
 						lowerRight.X = ((short)((modalEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modalEntry.dld.rd.vn.vg + lowerRight.Y)));
-						__GC.Visuelembase.Cq(modalEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
+						__GC.Visuelembase.SetRectangleCorners(modalEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
 						if (this.dio.GlobalData.ChartMath.rb(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}

@@ -453,9 +453,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								clearRect.BottomRight.Y = (short)(clearRect.BottomRight.Y + offset);
 							}
 							
-							global.Visuelembase.Cq( clearRect.BottomRight, euo.ago.vo, clearArea, GlobalContext);
+							global.Visuelembase.SetRectangleCorners( clearRect.BottomRight, euo.ago.vo, clearArea, GlobalContext);
 							// The cleared area is shrunk by 10 on the right and bottom via Bi.
-							global.Visuelembase.Bi( clearArea, 0, 0, -10, -10, GlobalContext);
+							global.Visuelembase.DeflateRegion( clearArea, 0, 0, -10, -10, GlobalContext);
 							// sr(1) and sr(0) bracket the fill so the clear is drawn in that mode
 							// only.
 							euo.GlobalData.ChartMath.sr( 1, euo, GlobalContext);

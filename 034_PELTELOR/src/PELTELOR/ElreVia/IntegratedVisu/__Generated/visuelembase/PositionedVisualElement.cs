@@ -175,7 +175,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #pragma warning restore 219
       #endregion
       #region Implementation
-      GetSurroundingRect = __globalContext.Visuelembase.Cg(Bounds, GlobalContext);
+      GetSurroundingRect = __globalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
       return GetSurroundingRect;
       #endregion
     }
@@ -199,10 +199,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         hasClipRect = true;
         
       }
-      rect = __globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
-      __globalContext.Visuelembase.Bu(rect, LineWidth, GlobalContext);
+      rect = __globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
+      __globalContext.Visuelembase.InflateRect(rect, LineWidth, GlobalContext);
       if (hasClipRect) {
-        rect = __globalContext.Visuelembase.Cd(rect, clipRect, GlobalContext);
+        rect = __globalContext.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
         
       }
       ComputeRect = (cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
           if (!((object)clientElement.ce == __globalContext.Visuelembase.Constants2.NullObject)) {
             cmpvisuhandler.VisuRectangle returnvar = clientElement.ce;
             cmpvisuhandler.VisuRectangle paramvar = updateRect;
-            bool returnvalue = __globalContext.Visuelembase.Ca(returnvar, paramvar, GlobalContext);
+            bool returnvalue = __globalContext.Visuelembase.RectsEqual(returnvar, paramvar, GlobalContext);
             if (!(returnvalue)) {
               Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
               
@@ -338,7 +338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         endPoint.X = (short)(Position.X + Position.Extra1);
         endPoint.Y = (short)(Position.Y + Position.Extra2);
       }
-      __globalContext.Visuelembase.Cq(startPoint, endPoint, Bounds, GlobalContext);
+      __globalContext.Visuelembase.SetRectangleCorners(startPoint, endPoint, Bounds, GlobalContext);
       #endregion
     }
     
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #endregion
       #region Implementation
       __globalContext.Visuelembase.Cll(Position, surroundingRect, GlobalContext);
-      GetCompleteSurroundingRect = __globalContext.Visuelembase.Cg(surroundingRect, GlobalContext);
+      GetCompleteSurroundingRect = __globalContext.Visuelembase.RegionToRect(surroundingRect, GlobalContext);
       return GetCompleteSurroundingRect;
       #endregion
     }
@@ -428,7 +428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #endregion
       #region Implementation
       cps_Rect = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
-      ContainsPoint = __globalContext.Visuelembase.Cl((cmpvisuhandler.VisuPoint)(point), cps_Rect, GlobalContext);
+      ContainsPoint = __globalContext.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(point), cps_Rect, GlobalContext);
       return ContainsPoint;
       #endregion
     }
@@ -448,7 +448,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #endregion
       #region Implementation
       cps_Rect = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-      __globalContext.Visuelembase.Bt(cps_Rect, LineWidth, GlobalContext);
+      __globalContext.Visuelembase.InflateRegion(cps_Rect, LineWidth, GlobalContext);
       ComputeVisibility = Data.GlobalData.ChartMath.rb(cps_Rect, Data, GlobalContext);
 
       return ComputeVisibility;

@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool temp_0001 = false;
 			// The snapshot is refreshed on every call, so a second call with no bounds change in
 			// between returns false. A change of Level alone also counts as a change.
-			temp_0001 = !__global.Visuelembase.Ca(temp_0002, temp_0003, GlobalContext) || this.elementRect.Level != this.lastElementRect.Level;
+			temp_0001 = !__global.Visuelembase.RectsEqual(temp_0002, temp_0003, GlobalContext) || this.elementRect.Level != this.lastElementRect.Level;
 			this.lastElementRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuHandlerItem)this.elementRect.__getDeepCopy(GlobalContext);
 			result = temp_0001;
 			return result;

@@ -466,12 +466,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         cmpvisuhandler.VisuRectangle current = Bounds;
         cmpvisuhandler.VisuRectangle previous = PreviousBounds;
         bool unchanged = 
-          LocalContext.Visuelembase.Ca(current, previous, GlobalContext);
+          LocalContext.Visuelembase.RectsEqual(current, previous, GlobalContext);
         cmpvisuhandler.VisuRectangle currentAgain = Bounds;
         cmpvisuhandler.VisuRectangle previousAgain = PreviousBounds;
         // A change counts as either a different rectangle or a different Index. A different Index
         // alone changes the frame insets in ComputeBounds.
-        VAR_OUTPUT = ((! LocalContext.Visuelembase.Ca(currentAgain, previousAgain, GlobalContext)) || 
+        VAR_OUTPUT = ((! LocalContext.Visuelembase.RectsEqual(currentAgain, previousAgain, GlobalContext)) || 
                         (! (Bounds.Index == PreviousBounds.Index)));
         // Bounds is copied into PreviousBounds on every call. A second call with no change in
         // between therefore returns false. ApplyScrollOffsets relies on this to detect real

@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				client.GlobalData.bx.Addinfinite(GlobalContext);
 				client.GlobalData.ChartMath.ss(zoomable, GlobalContext);
 				client.PaintBuffer.pi(client.GlobalData.bx, GlobalContext);
-				__globalContext.Visuelembase.Cq(client.PrimaryStore.TopLeft, client.PrimaryStore.BottomRight, area, GlobalContext);
+				__globalContext.Visuelembase.SetRectangleCorners(client.PrimaryStore.TopLeft, client.PrimaryStore.BottomRight, area, GlobalContext);
 				colors.SecondaryColor = 4290822336;
 				colors.PrimaryColor = 4290822336;
 				font.Color = 4290777104;

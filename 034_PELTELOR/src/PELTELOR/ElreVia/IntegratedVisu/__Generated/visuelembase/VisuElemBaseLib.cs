@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle A = AttrData.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle B = NewRect;
-                    bool bRectangleEqual = __Global.Visuelembase.Ca(A, B, GlobalContext);
+                    bool bRectangleEqual = __Global.Visuelembase.RectsEqual(A, B, GlobalContext);
 
                     if (!bRectangleEqual)
                     {
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         ChildSlots SimpRect = new ChildSlots(GlobalContext);
 
         SimpRect = Data.GlobalData.ChartMath.re(WorkingRect, GlobalContext);
-        retVal = __Global.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)Pos
+        retVal = __Global.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)Pos
    , SimpRect, GlobalContext);
         return retVal;
     }
@@ -313,11 +313,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             bClip = true;
         }
-        TempRect = __Global.Visuelembase.Cg(Data.GlobalData.ChartMath.re(WorkingRect, GlobalContext), GlobalContext);
-        __Global.Visuelembase.Bu(TempRect, Priority, GlobalContext);
+        TempRect = __Global.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(WorkingRect, GlobalContext), GlobalContext);
+        __Global.Visuelembase.InflateRect(TempRect, Priority, GlobalContext);
         if (bClip)
         {
-            TempRect = __Global.Visuelembase.Cd(TempRect, ClipRect, GlobalContext);
+            TempRect = __Global.Visuelembase.IntersectRects(TempRect, ClipRect, GlobalContext);
         }
         retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)TempRect.__getDeepCopy(GlobalContext);
         return retVal;
@@ -361,7 +361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             BottomRight.X = (short)(BottomRight.X + Offset.OffsetX);
             BottomRight.Y = (short)(BottomRight.Y + Offset.OffsetY);
         }
-        __Global.Visuelembase.Cq(TopLeft, BottomRight, WorkingRect, GlobalContext);
+        __Global.Visuelembase.SetRectangleCorners(TopLeft, BottomRight, WorkingRect, GlobalContext);
     }
 
 
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         __GlobalContext __Global = (__GlobalContext)GlobalContext;
         PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-        retVal = __Global.Visuelembase.Cg(WorkingRect, GlobalContext);
+        retVal = __Global.Visuelembase.RegionToRect(WorkingRect, GlobalContext);
         return retVal;
     }
 
@@ -531,7 +531,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         rectOffs = (ChildSlots)this.WorkingRect.__getDeepCopy(GlobalContext);
 
 
-        __Global.Visuelembase.Bt(rectOffs, Priority, GlobalContext);
+        __Global.Visuelembase.InflateRegion(rectOffs, Priority, GlobalContext);
         retVal = Data.GlobalData.ChartMath.rb(rectOffs, Data, GlobalContext);
 
         return retVal;

@@ -108,7 +108,7 @@ value = NeedsRefresh(value1,GlobalContext);
 if (value) {
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint value2;
-value2 = __InternalContext.Visuelembase.Bv(visuEvent,GlobalContext);
+value2 = __InternalContext.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 Handler = value2;
 }
 }
@@ -138,7 +138,7 @@ previous = RenderContext.ss(Slots[index].Binding.ccf,GlobalContext);
 System.Boolean value4;
 System.Boolean value5;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint value6;
-value6 = __InternalContext.Visuelembase.Bv(visuEvent,GlobalContext);
+value6 = __InternalContext.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 value5 = Slots[index].Binding.blu.ContainsPoint(value6,GlobalContext);
 value4 = value5;
 // Non-short-circuit OR: the slot is detached when the point lies outside its element or when

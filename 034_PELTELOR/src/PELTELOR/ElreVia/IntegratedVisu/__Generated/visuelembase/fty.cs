@@ -930,7 +930,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fxt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
 				fxt.X = ((short)((fvl.dxl.rd.vn.vf + fxt.X)));
 				fxt.Y = ((short)((fvl.dxl.rd.vn.vg + fxt.Y)));
-				__global.Visuelembase.Cq(fvl.dxl.rd.vn, fxt, fxs, GlobalContext);
+				__global.Visuelembase.SetRectangleCorners(fvl.dxl.rd.vn, fxt, fxs, GlobalContext);
 				if (this.csd.GlobalData.ChartMath.rb(fxs, this.csd, GlobalContext)) {
 					fxr = true;
 				}
@@ -1352,7 +1352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			while ((mk >= 0)) {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
 				if ((seo.dxl.abw == true)) {
-					ps = __global.Visuelembase.Bv(vk, GlobalContext);
+					ps = __global.Visuelembase.GetEventPoint(vk, GlobalContext);
 					nem = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetSize(GlobalContext)));
 					vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(seo.dxl.rd.__getDeepCopy(GlobalContext)));
 					if (__global.Visuelembase.dub(vcs, GlobalContext)) {

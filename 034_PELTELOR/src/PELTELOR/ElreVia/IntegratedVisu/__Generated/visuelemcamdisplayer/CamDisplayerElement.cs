@@ -623,7 +623,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
             {
                 //! get surrounding rectangle
                 rect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)  ((BuildHitRect(screenIndex, GlobalContext)));
-                __GlobalContext.Visuelembase.Bu( rect, 0, GlobalContext); 
+                __GlobalContext.Visuelembase.InflateRect( rect, 0, GlobalContext); 
                 //! pass rectangle to handler
                 Data.GlobalData.bx.tf(rect, GlobalContext);
             }
@@ -704,7 +704,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
             renderer=Data.GlobalData.ChartMath;
             //! calculate body frame (including frame clip) rectangle
             ComputeClipRect(Position, clipSlots, GlobalContext);
-            clipRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)  ((__GlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(clipSlots, GlobalContext), GlobalContext)));
+            clipRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)  ((__GlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(clipSlots, GlobalContext), GlobalContext)));
             bounds=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
             //! 
             //! Draw
@@ -725,8 +725,8 @@ else
             // The fill style comes entirely from the cursor options: Mode becomes the look version
             // and Level becomes the second value.
             look.ValueB =  ((((long)(cursor.Level))))    & ((long)(4294967295L)) ;
-            __GlobalContext.Visuelembase.Bt( bounds, look.Version, GlobalContext); 
-            __GlobalContext.Visuelembase.Bi( bounds, ((short)(1)), ((short)(1)), ((short)(1)), ((short)(1)), GlobalContext); 
+            __GlobalContext.Visuelembase.InflateRegion( bounds, look.Version, GlobalContext); 
+            __GlobalContext.Visuelembase.DeflateRegion( bounds, ((short)(1)), ((short)(1)), ((short)(1)), ((short)(1)), GlobalContext); 
             renderer.DrawElementFrame( bounds, ((short)(0)), look, colors, Data, renderTarget, GlobalContext);
             //! 
             //! draw the curves only when data is present
@@ -1010,7 +1010,7 @@ else
                     // 24.9 days.
                     if (System.Environment.TickCount - lastInputTime > 500L)
                     {
-                        point = __GlobalContext.Visuelembase.Bv(inputEvent, GlobalContext);
+                        point = __GlobalContext.Visuelembase.GetEventPoint(inputEvent, GlobalContext);
                         if (activeCurveIndex == 0)
                         {
                             point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
@@ -1065,10 +1065,10 @@ else
                     // selectedPointIndex.
                     if (inputEvent.Source == __GlobalContext.Cmpvisuhandler.EventKind.akg)
                     {
-                        point = __GlobalContext.Visuelembase.Bv(inputEvent, GlobalContext);
+                        point = __GlobalContext.Visuelembase.GetEventPoint(inputEvent, GlobalContext);
                         point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                         slots = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-                        __GlobalContext.Visuelembase.Cl(point, slots, GlobalContext);
+                        __GlobalContext.Visuelembase.IsPointInRegion(point, slots, GlobalContext);
                         __GlobalContext.Visuelembase.kiy(handled & !notified, inputEvent, Data, this, GlobalContext);
                         notified = true;
                     }
@@ -1383,12 +1383,12 @@ else
         {
             hasHandle = true;
         }
-        region = __GlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
+        region = __GlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
         if (hasHandle)
         {
             // When the renderer reports a handle area, the redraw area is widened by it so the
             // handle is repainted too.
-            region = __GlobalContext.Visuelembase.Cd(region, handleRect, GlobalContext);
+            region = __GlobalContext.Visuelembase.IntersectRects(region, handleRect, GlobalContext);
         }
         result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)region.__getDeepCopy(GlobalContext);
         return result;
@@ -1589,7 +1589,7 @@ else
         // 109.
         bottomRight.X = (short)(origin.X + origin.Extra1 - 1);
         bottomRight.Y = (short)(origin.Y + origin.Extra2 - 1);
-        __GlobalContext.Visuelembase.Cq(topLeft, bottomRight, slots, GlobalContext);
+        __GlobalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, slots, GlobalContext);
         return __retVal;
     }
 

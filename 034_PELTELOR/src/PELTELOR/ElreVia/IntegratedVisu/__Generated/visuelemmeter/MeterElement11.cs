@@ -1022,7 +1022,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = state.ce;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = this.ScratchRect;
 					bool sameRect;
-					sameRect = globals.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+					sameRect = globals.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
 					if(!sameRect)
 					{
 						this.Data.GlobalData.bx.tf(state.ce, GlobalContext);
@@ -1057,7 +1057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.GetBoundsRect(this.Bounds, slots, GlobalContext);
 			// The hit test uses the bounds after the chart transform, matching what is drawn.
 			transformed = this.Data.GlobalData.ChartMath.re(slots, GlobalContext);
-			result = globals.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (point)), transformed, GlobalContext);
+			result = globals.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (point)), transformed, GlobalContext);
 			return result;
 		}
 		
@@ -1128,13 +1128,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				rect.TopLeft.Y = ((short) ((position - (this.LabelStyle.Height / 2))));
 				rect.BottomRight.X = this.InnerTop;
 				rect.BottomRight.Y = ((short) ((position + (this.LabelStyle.Height / 2))));
-				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
+				globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 6, true, this.Data, target, GlobalContext);
 				rect.TopLeft.X = this.InnerBottom;
 				rect.TopLeft.Y = ((short) ((position - (this.LabelStyle.Height / 2))));
 				rect.BottomRight.X = this.PlotWidth;
 				rect.BottomRight.Y = ((short) ((position + (this.LabelStyle.Height / 2))));
-				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
+				globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 4, true, this.Data, target, GlobalContext);
 			}
 			return result;
@@ -1330,7 +1330,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 							rect.TopLeft.Y = pixel;
 							rect.BottomRight.X = ((short) ((this.InnerRight - 1)));
 							rect.BottomRight.Y = previousPixel;
-							globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
+							globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 							if(((index % 2) == 0))
 							{
 								colors.PrimaryColor = (this.ColorB & 0xFFFFFFFF);
@@ -1497,7 +1497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 							rect.TopLeft.Y = ((short) ((this.PlotBottom - this.ScaleToPixel(((short) ((this.PlotBottom - this.LabelOffset))), ((float) (this.Scale.CurrentValue)), ((float) (this.Scale.MaxValue)), ((float) (upper)), GlobalContext))));
 							colors.SecondaryColor = (this.CurveData.Legend.lwz[index].Color & 0xFFFFFFFF);
 							colors.PrimaryColor = (this.CurveData.Legend.lwz[index].Color & 0xFFFFFFFF);
-							globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
+							globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 							this.Data.GlobalData.ChartMath.qj(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
 						}
 					}
@@ -1532,7 +1532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			this.GetBoundsRect(this.Bounds, slots, GlobalContext);
-			rect = globals.Visuelembase.Cg(slots, GlobalContext);
+			rect = globals.Visuelembase.RegionToRect(slots, GlobalContext);
 			result = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
 			return result;
 		}
@@ -1680,7 +1680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// 10 with width 200 ends at 209.
 			bottomRight.X = ((short) ((shape.X + shape.Extra1) - 1));
 			bottomRight.Y = ((short) ((shape.Y + shape.Extra2) - 1));
-			globals.Visuelembase.Cq(topLeft, bottomRight, slots, GlobalContext);
+			globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, slots, GlobalContext);
 			return result;
 		}
 		
@@ -1705,7 +1705,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			globals.Visuelembase.Hj(this.Bounds, slots, GlobalContext);
-			result = globals.Visuelembase.Cg(slots, GlobalContext);
+			result = globals.Visuelembase.RegionToRect(slots, GlobalContext);
 			return result;
 		}
 		
@@ -1757,7 +1757,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			// Unlike GetBoundsRect, the clip rectangle ends at start + size, with no -1.
 			bottomRight.X = ((short) (this.Bounds.X + this.Bounds.Extra1));
 			bottomRight.Y = ((short) (this.Bounds.Y + this.Bounds.Extra2));
-			globals.Visuelembase.Cq(topLeft, bottomRight, this.ClipRect, GlobalContext);
+			globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.ClipRect, GlobalContext);
 			// The value line, frame, ticks and marker are drawn in the bar colour.
 			this.ValueLine.SecondaryColor = (this.Scale.BarColor & 0xFFFFFFFF);
 			this.ValueLine.PrimaryColor = (this.Scale.BarColor & 0xFFFFFFFF);
@@ -2021,7 +2021,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 						// exactly on the marker line in ScaleMode 0.
 						if(barRect.BottomRight.Y > barRect.TopLeft.Y)
 						{
-							globals.Visuelembase.Cq(barRect.TopLeft, barRect.BottomRight, slots, GlobalContext);
+							globals.Visuelembase.SetRectangleCorners(barRect.TopLeft, barRect.BottomRight, slots, GlobalContext);
 							this.Data.GlobalData.ChartMath.qj(slots, 0, this.XAxis, colors, true, this.Data, target, GlobalContext);
 						}
 					}
@@ -2136,7 +2136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				rect.TopLeft.Y = this.LabelOffset;
 				rect.BottomRight.X = ((short) ((this.InnerRight - 2)));
 				rect.BottomRight.Y = ((short) ((this.LabelOffset + this.LabelStyle.Height)));
-				globals.Visuelembase.Cq(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
+				globals.Visuelembase.SetRectangleCorners(rect.TopLeft, rect.BottomRight, slots, GlobalContext);
 				this.Data.GlobalData.ChartMath.rz(slots, this.LabelStyle.Element, text, globals.Visuelembase.Commands.IsPaused, 4, true, this.Data, target, GlobalContext);
 			}
 			return result;

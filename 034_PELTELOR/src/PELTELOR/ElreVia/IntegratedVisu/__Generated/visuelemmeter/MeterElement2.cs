@@ -501,8 +501,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots region = new ChildSlots(GlobalContext);
             ElementLook look = new ElementLook(GlobalContext);
             this.GetElementRect(this.ElementBounds, region, GlobalContext);
-            f.Visuelembase.Bt(region, look.Version, GlobalContext);
-            ret = f.Visuelembase.Cg(region, GlobalContext);
+            f.Visuelembase.InflateRegion(region, look.Version, GlobalContext);
+            ret = f.Visuelembase.RegionToRect(region, GlobalContext);
             return ret;
         }
         
@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots region;
             ElementLook look = new ElementLook(GlobalContext);
             region = (ChildSlots)this.ScaleFrame.__getDeepCopy(GlobalContext);
-            f.Visuelembase.Bt(region, look.Version, GlobalContext);
+            f.Visuelembase.InflateRegion(region, look.Version, GlobalContext);
             // A repaint is needed when the dirty region overlaps the element. The scale and labels
             // are redrawn only on a full redraw or after invalid data.
             ret = this.IsRedrawNeeded(GlobalContext) || this.Data.GlobalData.ChartMath.DrawRegion(region, this.Data, GlobalContext);
@@ -1683,7 +1683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // The bottom-right corner is inclusive, hence the -1.
             bottomRight.X = (short)(bounds.X + bounds.Extra1 - (short)(1));
             bottomRight.Y = (short)(bounds.Y + bounds.Extra2 - (short)(1));
-            f.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
             return ret;
         }
         
@@ -1989,7 +1989,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             topLeft.Y = (short)(this.ElementBounds.Y);
             bottomRight.X = (short)(this.ElementBounds.X + this.ElementBounds.Extra1);
             bottomRight.Y = (short)(this.ElementBounds.Y + this.ElementBounds.Extra2);
-            f.Visuelembase.Cq(topLeft, bottomRight, this.ScaleFrame, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.ScaleFrame, GlobalContext);
             if(this.MeterConfig.LeftMargin == (short)(1))
             {
                 ShortWrapper boxTopRef = new ShortWrapper(this.BoxTop);
@@ -2413,7 +2413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots region = new ChildSlots(GlobalContext);
             this.GetElementRect(this.ElementBounds, region, GlobalContext);
             offsetRegion = this.Data.GlobalData.ChartMath.GetRegionOffset(region, GlobalContext);
-            ret = (bool)(f.Visuelembase.Cl((cmpvisuhandler.VisuPoint)(object)(point), offsetRegion, GlobalContext));
+            ret = (bool)(f.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)(point), offsetRegion, GlobalContext));
             return ret;
         }
         
@@ -2468,7 +2468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     target = (RenderTarget)(this.Data.PaintBuffer);
                     this.GetElementRect(this.ElementBounds, region, GlobalContext);
-                    f.Visuelembase.Bt(region, look.Version, GlobalContext);
+                    f.Visuelembase.InflateRegion(region, look.Version, GlobalContext);
                     painter = (VisualElement)(this.Data.GlobalData.ChartMath);
                     if(this.HasSelectedClient(GlobalContext))
                     {
@@ -3016,7 +3016,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             IVisuStructSimpleRectangle  ret = default(IVisuStructSimpleRectangle);  
             ChildSlots region = new ChildSlots(GlobalContext);
             this.GetElementRect(this.ElementBounds, region, GlobalContext);
-            ret = f.Visuelembase.Cg(region, GlobalContext);
+            ret = f.Visuelembase.RegionToRect(region, GlobalContext);
             return ret;
         }
         

@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             IVisuStructSimpleRectangle __GetCompleteSurroundingRect_result = new cmpvisuhandler.VisuRectangle(GlobalContext);
             visuelembase.ChildSlots slots = new visuelembase.ChildSlots(GlobalContext);
             globalContext.Visuelembase.Cll(OriginalRect, slots, GlobalContext);
-            __GetCompleteSurroundingRect_result = globalContext.Visuelembase.Cg(slots, GlobalContext);
+            __GetCompleteSurroundingRect_result = globalContext.Visuelembase.RegionToRect(slots, GlobalContext);
             return __GetCompleteSurroundingRect_result;
         }
         /// <summary>
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             } else {
                 ComputeBounds(BaseRect, bounds, GlobalContext);
             }
-            globalContext.Visuelembase.Bt(bounds, look.Version, GlobalContext);
+            globalContext.Visuelembase.InflateRegion(bounds, look.Version, GlobalContext);
             // Visible when the surrounding area test hits, or when the renderer reports the bounds
             // as needing redraw. A hit of the area test also requests a full redraw.
             __CheckVisibility_result = HitTestArea(GlobalContext) || Data.GlobalData.ChartMath.DrawRegion(bounds, Data, GlobalContext);
@@ -789,7 +789,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     Data.GlobalData.bx.tf(rect, GlobalContext);
                 }
                 rect = Data.GlobalData.ChartMath.CloneBounds(RangeRectA, GlobalContext);
-                bool unchanged = globalContext.Visuelembase.Ca(rect, RangeRectA, GlobalContext);
+                bool unchanged = globalContext.Visuelembase.RectsEqual(rect, RangeRectA, GlobalContext);
                 if ((!(unchanged) & NeedsRepaint)) {
                     HasChanged = true;
                 }
@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 // differs, so the old needle position is erased. The new rect is then stored for
                 // the next comparison.
                 if (!(ReferenceEquals(element.ce, globalContext.Visuelembase.Constants2.NullObject))) {
-                    bool sameRect = globalContext.Visuelembase.Ca(element.ce, updated, GlobalContext);
+                    bool sameRect = globalContext.Visuelembase.RectsEqual(element.ce, updated, GlobalContext);
                     if (!(sameRect)) {
                         rect = Data.GlobalData.ChartMath.CloneBounds(element.ce, GlobalContext);
                         Data.GlobalData.bx.tf(rect, GlobalContext);
@@ -818,7 +818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                 }
                 if (IsAlarmEnabled(GlobalContext)) {
                     rect = Data.GlobalData.ChartMath.CloneBounds(RangeRectB, GlobalContext);
-                    bool unchangedAlarm = globalContext.Visuelembase.Ca(rect, RangeRectB, GlobalContext);
+                    bool unchangedAlarm = globalContext.Visuelembase.RectsEqual(rect, RangeRectB, GlobalContext);
                     if ((!(unchangedAlarm) & NeedsRepaint)) {
                         HasChanged = true;
                     }
@@ -833,7 +833,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     }
                     Data.GlobalData.bx.tf(rect, GlobalContext);
                     if (!(ClientDataIndex == -1)) {
-                        bool sameAlarmRect = globalContext.Visuelembase.Ca(AlarmState.Style, updated, GlobalContext);
+                        bool sameAlarmRect = globalContext.Visuelembase.RectsEqual(AlarmState.Style, updated, GlobalContext);
                         if (!(sameAlarmRect)) {
                             rect = Data.GlobalData.ChartMath.CloneBounds(AlarmState.Style, GlobalContext);
                             Data.GlobalData.bx.tf(rect, GlobalContext);
@@ -1953,7 +1953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             topLeft.Y = BaseRect.Y;
             bottomRight.X = (short)(BaseRect.X + BaseRect.Extra1);
             bottomRight.Y = (short)(BaseRect.Y + BaseRect.Extra2);
-            globalContext.Visuelembase.Cq(topLeft, bottomRight, ClipRect, GlobalContext);
+            globalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, ClipRect, GlobalContext);
             // CenterArea is a square of half-size centerSize around the needle pivot, with corners
             // in the slot order given by the Mdc indices. The top-left corner is rounded by +0.5.
             CenterArea.Items[globalContext.Visuelemmeter.MeterIndexes.First].X = __Predefined.__ConversionFunctions.DINT_TO_INT((int) (NeedleCenter.GetX(GlobalContext) - centerSize + 0.5F));
@@ -2231,7 +2231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             topLeft.Y = rect.Y;
             bottomRight.X = (short)(rect.X + rect.Extra1);
             bottomRight.Y = (short)(rect.Y + rect.Extra2);
-            globalContext.Visuelembase.Cq(topLeft, bottomRight, bounds, GlobalContext);
+            globalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bounds, GlobalContext);
             return __ComputeBounds_result;
         }
         public virtual short GetEndAngle(IGlobalContext GlobalContext)  {
@@ -2834,7 +2834,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // dials.
             ComputeBounds(OriginalRect, bounds, GlobalContext);
             region = Data.GlobalData.ChartMath.GetRegionOffset(bounds, GlobalContext);
-            __ContainsPoint_result = globalContext.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point), region, GlobalContext);
+            __ContainsPoint_result = globalContext.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point), region, GlobalContext);
             return __ContainsPoint_result;
         }
         public virtual short GetFlagsDefault(IGlobalContext GlobalContext)  {
@@ -3035,7 +3035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             IVisuStructSimpleRectangle __GetSurroundingRect_result = new cmpvisuhandler.VisuRectangle(GlobalContext);
             visuelembase.ChildSlots bounds = new visuelembase.ChildSlots(GlobalContext);
             ComputeBounds(BaseRect, bounds, GlobalContext);
-            __GetSurroundingRect_result = globalContext.Visuelembase.Cg(bounds, GlobalContext);
+            __GetSurroundingRect_result = globalContext.Visuelembase.RegionToRect(bounds, GlobalContext);
             return __GetSurroundingRect_result;
         }
         public virtual short GetMidPercent(IGlobalContext GlobalContext)  {

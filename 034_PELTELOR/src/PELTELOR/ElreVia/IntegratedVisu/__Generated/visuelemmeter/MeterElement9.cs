@@ -308,7 +308,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         return result;
                     }
                     context.Visuelembase.mth(Data, GlobalContext);
-                    position = context.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext);
+                    position = context.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext);
                     // The raw event position is mapped through the handle resolver so it is in the
                     // same coordinates as NeedleCenter and OriginalRect.
                     position = Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);

@@ -1723,7 +1723,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Hit testing runs against Bounds after ChartMath.re has turned it into a clip shape.
             // Animations write into Bounds, so a transformed element is hit where it is drawn.
             tempClip= Data.GlobalData.ChartMath.re(Bounds,GlobalContext);
-            ContainsPoint= Global.Visuelembase.Cl((
+            ContainsPoint= Global.Visuelembase.IsPointInRegion((
             (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)),
             tempClip,
             GlobalContext);
@@ -1800,7 +1800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     lowerRight.X= (short)(Geometry.X + Geometry.Extra1);
                     lowerRight.Y= (short)(Geometry.Y + Geometry.Extra2);
                 }
-                Global.Visuelembase.Cq(upperLeft, lowerRight, Bounds,
+                Global.Visuelembase.SetRectangleCorners(upperLeft, lowerRight, Bounds,
                 GlobalContext);
                 // Geometry is refreshed only once per NeedsRefresh. The animation branches below
                 // set the flag again so the next update rebuilds Bounds from the base geometry.
@@ -1973,7 +1973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     hasClip=true;
                 }
-                updateRect= Global.Visuelembase.Cg(
+                updateRect= Global.Visuelembase.RegionToRect(
                 (Data.GlobalData.ChartMath.re(Bounds,GlobalContext)),GlobalContext);
                 // The bottom-right corner is widened by one pixel so the invalidated area also
                 // covers the inclusive edge pixels.
@@ -1987,19 +1987,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 expand = expandOut.value;
                 if (hasClip)
                 {
-                    updateRect= Global.Visuelembase.Cd(updateRect,
+                    updateRect= Global.Visuelembase.IntersectRects(updateRect,
                     (clipRect),GlobalContext);
                 }
                 Data.GlobalData.bx.tf((updateRect),GlobalContext);
                 renderScene.agu= checksum & (long)(4294967295);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lastRect = renderScene.ce;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (updateRect);
-                bool isSame = Global.Visuelembase.Ca(lastRect,newRect,GlobalContext);
+                bool isSame = Global.Visuelembase.RectsEqual(lastRect,newRect,GlobalContext);
                 // When the element moved or resized, the previous rectangle, grown by expand, is
                 // invalidated too, so no stale pixels stay where it used to be.
                 if (!isSame)
                 {
-                    Global.Visuelembase.Bu(renderScene.ce,expand,GlobalContext);
+                    Global.Visuelembase.InflateRect(renderScene.ce,expand,GlobalContext);
                     Data.GlobalData.bx.tf(renderScene.ce,GlobalContext);
                 }
                 // A copy is stored so that later changes to updateRect cannot change the
@@ -2227,7 +2227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 lowerRight.Y= (short)((Geometry.Y + Geometry.Extra2) +
                 (ExtraHeight));
             }
-            Global.Visuelembase.Cq(upperLeft, lowerRight, Bounds,
+            Global.Visuelembase.SetRectangleCorners(upperLeft, lowerRight, Bounds,
             GlobalContext);
         }
     
@@ -2305,12 +2305,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // edge.
             if (DisplayType==10)
             {
-                Global.Visuelembase.Bi(rect,
+                Global.Visuelembase.DeflateRegion(rect,
                 0,0,0,-1,GlobalContext);
             }
             else
             {
-                Global.Visuelembase.Bi(rect,
+                Global.Visuelembase.DeflateRegion(rect,
                 0,0,-1,-1,GlobalContext);
             }
             GetCompleteSurroundingRect=Global.Visuelembase.Clm(rect,
@@ -2629,7 +2629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 Bounds).__getDeepCopy(GlobalContext));
                 // The text rectangle is inset by the frame width, plus one more on the right and
                 // bottom edges. With frame 2 the insets are 2, 2, 3 and 3.
-                Global.Visuelembase.Bi(textRect,
+                Global.Visuelembase.DeflateRegion(textRect,
                 frame,frame,
                 (short)((frame + 1)),(short)((frame + 1)),GlobalContext);
                 // While pressed, the text is shifted by one pixel right and down, which makes the
@@ -2639,7 +2639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 pressOffset,pressOffset,GlobalContext);
                 if (LabelOffsetX > 0)
                 {
-                    Global.Visuelembase.Bi(textRect,
+                    Global.Visuelembase.DeflateRegion(textRect,
                     LabelOffsetX,LabelOffsetX,LabelOffsetX,
                     LabelOffsetX,GlobalContext);
                 }
@@ -2680,7 +2680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 textRect= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)((
                 Bounds).__getDeepCopy(GlobalContext));
-                Global.Visuelembase.Bi(textRect,
+                Global.Visuelembase.DeflateRegion(textRect,
                 frame,frame,
                 (short)((frame + 1)),(short)((frame + 1)),GlobalContext);
                 pressOffset = IsPressed ? (short)1 : (short)0;
@@ -2732,7 +2732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             }
                         }
                     }
-                    Global.Visuelembase.Bi(textRect,
+                    Global.Visuelembase.DeflateRegion(textRect,
                     marginLeft,marginTop,marginRight,marginBottom,GlobalContext);
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = TextData;
@@ -2759,7 +2759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Type 10 adds 5 more pixels of inset at the top and bottom of the caption.
                 if (DisplayType==10)
                 {
-                    Global.Visuelembase.Bi(textRect,
+                    Global.Visuelembase.DeflateRegion(textRect,
                     0,5,0,5,GlobalContext);
                 }
                 Data.GlobalData.ChartMath.dfz(
@@ -2858,7 +2858,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext Global = (__GlobalContext)GlobalContext;
             
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            GetSurroundingRect= Global.Visuelembase.Cg(
+            GetSurroundingRect= Global.Visuelembase.RegionToRect(
             (Bounds),GlobalContext);
             return GetSurroundingRect;
         }
@@ -3082,7 +3082,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Bounds).__getDeepCopy(GlobalContext));
             // The bounds are widened by 1 before the visibility test, so edge pixels count as
             // well.
-            Global.Visuelembase.Bt(r,1,
+            Global.Visuelembase.InflateRegion(r,1,
             GlobalContext);
             ShouldRedraw= Data.GlobalData.ChartMath.rb(r,Data,
             GlobalContext);

@@ -1126,7 +1126,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				if (this.DisplayMode == 2) {
 					if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 						relVirt = ( (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].GetSize((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
-						lRect = __globalContext.Visuelembase.Cg(this.Bounds, GlobalContext);
+						lRect = __globalContext.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
 						scrollVirt.X = (short)0;
 						scrollVirt.Y = (short)0;
 						// The scroll extent is how far the child exceeds the frame. For example, a
@@ -1144,7 +1144,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 							// The negative values widen the copied bounds at the bottom and right
 							// by the scroll extent. This.Bounds itself stays untouched because a
 							// deep copy is changed.
-							__globalContext.Visuelembase.Bi(
+							__globalContext.Visuelembase.DeflateRegion(
 								rectUnbounded,
 								(short)0,
 								(short)0,
@@ -1152,18 +1152,18 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 								(short)(-scrollVirt.X),
 								GlobalContext
 							);
-							lRect = __globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(rectUnbounded, GlobalContext), GlobalContext);
+							lRect = __globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rectUnbounded, GlobalContext), GlobalContext);
 						} else {
-							lRect = __globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
+							lRect = __globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
 						} // if
 					} // if
 
 				} else {
-					lRect = __globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
+					lRect = __globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
 				} // if
-				__globalContext.Visuelembase.Bu(lRect, (short)0, GlobalContext);
+				__globalContext.Visuelembase.InflateRect(lRect, (short)0, GlobalContext);
 				if (tBool) {
-					lRect = __globalContext.Visuelembase.Cd(lRect, tRect, GlobalContext);
+					lRect = __globalContext.Visuelembase.IntersectRects(lRect, tRect, GlobalContext);
 				} // if
 				
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper auxInvMaskVirt = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
@@ -1180,8 +1180,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					// When the previous region is not covered by the new one, the old area is
 					// invalidated too, so that no stale pixels remain after the frame shrinks or
 					// moves.
-					if (! __globalContext.Visuelembase.Ca(sPtr.ce, lRect, GlobalContext)) {
-						__globalContext.Visuelembase.Bu(sPtr.ce, auxInvMask2, GlobalContext);
+					if (! __globalContext.Visuelembase.RectsEqual(sPtr.ce, lRect, GlobalContext)) {
+						__globalContext.Visuelembase.InflateRect(sPtr.ce, auxInvMask2, GlobalContext);
 						Data.GlobalData.bx.tf(sPtr.ce, GlobalContext);
 					} // if
 					sPtr.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) lRect.__getDeepCopy(GlobalContext));
@@ -1205,7 +1205,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					
 					SetElementVisibility(GetCurrentIndex(GlobalContext), false, false, GlobalContext);
 
-					recVirt = __globalContext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
+					recVirt = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
 					
 					/*!!! creating invisible upcopy and paint !!!*/
 					tRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentIndex(GlobalContext)]).GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
@@ -1330,8 +1330,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			refExt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)ext.__getDeepCopy(GlobalContext));
 			pCb=Data.PaintBuffer;
 			if (state.Level == level) {
-				__globalContext.Visuelembase.Bt(ext, look.Version, GlobalContext);
-				__globalContext.Visuelembase.Bi(refExt, (short)inset, (short)inset, (short)inset, (short)inset, GlobalContext);
+				__globalContext.Visuelembase.InflateRegion(ext, look.Version, GlobalContext);
+				__globalContext.Visuelembase.DeflateRegion(refExt, (short)inset, (short)inset, (short)inset, (short)inset, GlobalContext);
 				if (__globalContext.Visuelembase.kiu(Data, ext, GlobalContext)) {
 					Data.GlobalData.ChartMath.DrawRegionEdges( refExt, 0, look, colors, true, Data, pCb, GlobalContext);
 				}; // if
@@ -1710,7 +1710,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			bool __result = false;
 			
-	rect.__MOVE(__globalContext.Visuelembase.Cg(Bounds, GlobalContext), GlobalContext);
+	rect.__MOVE(__globalContext.Visuelembase.RegionToRect(Bounds, GlobalContext), GlobalContext);
 	return __result;
 		}
 
@@ -2267,7 +2267,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			short mgN=0;
 		short mgN2=0;
 
-		__result = __globalContext.Visuelembase.Cg(Bounds, GlobalContext);
+		__result = __globalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
 
 		if (absolute)
 		{
@@ -2421,7 +2421,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			if (IsEnabled) {
 				if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 					if ((dja = (Object)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IShortPairHandler) != null) {
-						aR = __globalContext.Visuelembase.Cg(Bounds, GlobalContext);
+						aR = __globalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
 						dja.dhx((short)(aR.BottomRight.X - aR.TopLeft.X), (short)(aR.BottomRight.Y - aR.TopLeft.Y), GlobalContext);
 					} // if
 					sizeVirt = ( (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].GetSize((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));

@@ -1393,7 +1393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-            retVal = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
+            retVal = __globalContext.Visuelembase.RegionToRect(this.amh, GlobalContext);
             return retVal;
 
         }
@@ -2055,7 +2055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Int16 half = (short) 0;
             Int16 others = (short) 0;
 
-            retVal = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
+            retVal = __globalContext.Visuelembase.RegionToRect(this.amh, GlobalContext);
             if (boq)
             {
                 retVal = this.ami.GlobalData.ChartMath.sw(retVal, GlobalContext);
@@ -2426,8 +2426,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // current clip (rb).
                 if (ux.afv == adc)
                 {
-                      __globalContext.Visuelembase.Bt(localAux, ade.vi, GlobalContext);
-                      __globalContext.Visuelembase.Bi(transAux, adf, adf, adf, adf, GlobalContext);
+                      __globalContext.Visuelembase.InflateRegion(localAux, ade.vi, GlobalContext);
+                      __globalContext.Visuelembase.DeflateRegion(transAux, adf, adf, adf, adf, GlobalContext);
                       if (this.ami.GlobalData.ChartMath.rb(localAux, this.ami, GlobalContext))
                       {
                         this.ami.GlobalData.ChartMath.qj(transAux, 0, ade, add, true, this.ami, gd, GlobalContext);
@@ -2677,7 +2677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                     {
                         visualloesSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
-                        areaRect = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
+                        areaRect = __globalContext.Visuelembase.RegionToRect(this.amh, GlobalContext);
                         translation.X = 0;
                         translation.Y = 0;
                         // When afi is 2 and the screen is larger than the frame area, the area is
@@ -2695,27 +2695,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((translation.X > 0) || (translation.Y > 0))
                         {
                             localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
-                            __globalContext.Visuelembase.Bi(localAux, 0, 0, (short)(0 - translation.Y), (short)(0 - translation.X), GlobalContext);
-                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(localAux, GlobalContext), GlobalContext);
+                            __globalContext.Visuelembase.DeflateRegion(localAux, 0, 0, (short)(0 - translation.Y), (short)(0 - translation.X), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(localAux, GlobalContext), GlobalContext);
                         }
                         else
                         {
-                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
                         }
                     }
                 }
                 else
                 {
-                    derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+                    derivedRect = __globalContext.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
                 }
                 // The rectangle is first normalised with 0, optionally clipped to the active clip
                 // rect1, and only then widened by the line width aml.
-                __globalContext.Visuelembase.Bu(derivedRect, 0, GlobalContext);
+                __globalContext.Visuelembase.InflateRect(derivedRect, 0, GlobalContext);
                 if (reduce)
                 {
-                    derivedRect = __globalContext.Visuelembase.Cd(derivedRect, rect1, GlobalContext);
+                    derivedRect = __globalContext.Visuelembase.IntersectRects(derivedRect, rect1, GlobalContext);
                 }
-                __globalContext.Visuelembase.Bu(derivedRect, this.aml, GlobalContext);
+                __globalContext.Visuelembase.InflateRect(derivedRect, this.aml, GlobalContext);
                 this.ami.GlobalData.bx.tf(derivedRect, GlobalContext);
                 // The checksum is stored only after invalidating, so a frame that does not change
                 // causes no further redraws.
@@ -2724,7 +2724,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in1 = gurect.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Intersect_in2 = derivedRect;
-                    Boolean __Intersect = __globalContext.Visuelembase.Ca(__Intersect_in1, __Intersect_in2, GlobalContext);
+                    Boolean __Intersect = __globalContext.Visuelembase.RectsEqual(__Intersect_in1, __Intersect_in2, GlobalContext);
                     if (!__Intersect)
                     {
                         this.ami.GlobalData.bx.tf(gurect.ce, GlobalContext);
@@ -2747,7 +2747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // screen gets the value 2 in aff. The second ghu call further down passes
                     // true, which gives the value 1.
                     this.ghu(this.ghz(GlobalContext), false, false, GlobalContext);
-                    rect1 = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+                    rect1 = __globalContext.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
                     
                     rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).GetSurroundingRect(GlobalContext);
                     // The rectangle is widened by 2 on every side, presumably so that a border

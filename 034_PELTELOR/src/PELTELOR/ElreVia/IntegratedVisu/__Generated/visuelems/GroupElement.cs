@@ -1510,7 +1510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				}
 				// The area is computed from Bounds after the element number mapping, then clipped
 				// when a clip rectangle exists.
-				area = globals.Visuelembase.Cg(Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+				area = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
 				{
 					ShortWrapper subResultWrapper = new ShortWrapper(subResult);
 					globals.Visuelembase.Deq(area,Data.InputData.afe,LayoutState.Layer,this,subResultWrapper,GlobalContext);
@@ -1518,7 +1518,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				}
 				if (hasClip)
 				{
-					area = globals.Visuelembase.Cd(area, clipRect, GlobalContext);
+					area = globals.Visuelembase.IntersectRects(area, clipRect, GlobalContext);
 				}
 				Data.GlobalData.bx.tf(area, GlobalContext);
 				// The new checksum is cached only after the new area has been reported, so a later
@@ -1530,10 +1530,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newArea = area;
 					// When the area moved or changed size, the old rectangle is reported as well.
 					// This lets both the vacated region and the new region be repainted.
-					System.Boolean unchanged = globals.Visuelembase.Ca(oldArea, newArea, GlobalContext);
+					System.Boolean unchanged = globals.Visuelembase.RectsEqual(oldArea, newArea, GlobalContext);
 					if (!unchanged)
 					{
-						globals.Visuelembase.Bu(cacheEntry.ce, subResult, GlobalContext);
+						globals.Visuelembase.InflateRect(cacheEntry.ce, subResult, GlobalContext);
 						Data.GlobalData.bx.tf(cacheEntry.ce, GlobalContext);
 					}
 					// A deep copy is stored so that later changes to the local area do not change
@@ -1628,7 +1628,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			// The test uses the mapped bounds, the same ones GetUpdateRects reports, not the raw
 			// Bounds.
 			bounds = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
-			result = globals.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (point as PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint), bounds, GlobalContext);
+			result = globals.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (point as PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint), bounds, GlobalContext);
 			return result;
 		}
 		public virtual System.Boolean TestVisibility(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
@@ -1892,14 +1892,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				// controlled by the same enabled flag, so they occur as a matched pair.
 				if (GetEnabledFlag(GlobalContext))
 				{
-					batch.NotifyInput(globals.Visuelembase.Cg(Bounds, GlobalContext), GlobalContext);
+					batch.NotifyInput(globals.Visuelembase.RegionToRect(Bounds, GlobalContext), GlobalContext);
 				}
 				BeginRenderPass((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) null, (long) 0, GlobalContext);
 				batch.RenderElements(this.ChildElements.Elements, this.ChildElements.Flags, indices, GlobalContext);
 				EndRenderPass((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) null, (long) 0, GlobalContext);
 				if (GetEnabledFlag(GlobalContext))
 				{
-					batch.EndDrag(globals.Visuelembase.Cg(Bounds, GlobalContext), GlobalContext);
+					batch.EndDrag(globals.Visuelembase.RegionToRect(Bounds, GlobalContext), GlobalContext);
 				}
 			}
 			return result;
@@ -1978,10 +1978,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				target = Data.PaintBuffer;
 				if (state.Level == level)
 				{
-					globals.Visuelembase.Bt(bounds, look.Version, GlobalContext);
+					globals.Visuelembase.InflateRegion(bounds, look.Version, GlobalContext);
 					// The same inflate amount is applied on all four sides of the copy, while the
 					// visibility test below uses the uninflated bounds.
-					globals.Visuelembase.Bi(inflated, inflate, inflate, inflate, inflate, GlobalContext);
+					globals.Visuelembase.DeflateRegion(inflated, inflate, inflate, inflate, inflate, GlobalContext);
 					if (globals.Visuelembase.kiu(Data, bounds, GlobalContext))
 					{
 						Data.GlobalData.ChartMath.qj(inflated, 0, look, colors, true, Data, target, GlobalContext);
@@ -2371,7 +2371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				bottomRight.X = (System.Int16) (Placement.X + Placement.Extra1 + OffsetX);
 				bottomRight.Y = (System.Int16) (Placement.Y + Placement.Extra2 + OffsetY);
 			}
-			globals.Visuelembase.Cq(topLeft, bottomRight, Bounds, GlobalContext);
+			globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
 			globals.Visuelembase.Cn(this.Bounds, Placement.Extra3, OffsetVector, GlobalContext);
 		}
 		/// <summary>
@@ -2428,7 +2428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Boolean result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			System.Boolean enabled = false;
-			area = globals.Visuelembase.Cg(GetBoundsCopy(GlobalContext), GlobalContext);
+			area = globals.Visuelembase.RegionToRect(GetBoundsCopy(GlobalContext), GlobalContext);
 			enabled = GetEnabledFlag(GlobalContext);
 			// Certain paint flags force the enabled state off for this pass, and EndRenderPass
 			// does the same so the two calls stay consistent.
@@ -2484,7 +2484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		{
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			rect = globals.Visuelembase.Cg(Bounds, GlobalContext);
+			rect = globals.Visuelembase.RegionToRect(Bounds, GlobalContext);
 			return rect;
 		}
 		/// <summary>
@@ -2549,7 +2549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			System.Boolean result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			System.Boolean enabled = false;
-			area = globals.Visuelembase.Cg(Bounds, GlobalContext);
+			area = globals.Visuelembase.RegionToRect(Bounds, GlobalContext);
 			enabled = GetEnabledFlag(GlobalContext);
 			if (globals.Visuelembase.Cxl(paintFlags, GlobalContext))
 			{
@@ -2665,12 +2665,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			inflate = globals.Visuelembase.Gi(GlobalContext);
 			if (inflate != 0)
 			{
-				globals.Visuelembase.Bi(area, -2, -2, -2, -2, GlobalContext);
+				globals.Visuelembase.DeflateRegion(area, -2, -2, -2, -2, GlobalContext);
 			}
 			hit = Data.GlobalData.ChartMath.rb(area, Data, GlobalContext);
 			if (inflate != 0)
 			{
-				globals.Visuelembase.Bi(area, 2, 2, 2, 2, GlobalContext);
+				globals.Visuelembase.DeflateRegion(area, 2, 2, 2, 2, GlobalContext);
 			}
 			return hit;
 		}

@@ -666,7 +666,7 @@ hasClip = true;
 computeRect = true;
 if (computeRect)
 {
-updateRect = context.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+updateRect = context.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
 }
 lineWidth = (short) ((int) this.hoq);
 // When djw is set, two pixels are added to the inflation on top of the line width, for example hoq
@@ -675,10 +675,10 @@ if (this.ami.GlobalData.djw)
 {
 lineWidth = (short) ((int) (short) (((int) lineWidth) + ((int) ((short) 2))));
 }
-context.Visuelembase.Bu(updateRect, lineWidth, GlobalContext);
+context.Visuelembase.InflateRect(updateRect, lineWidth, GlobalContext);
 if (hasClip)
 {
-updateRect = context.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
+updateRect = context.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
 }
 this.ami.GlobalData.bx.tf(updateRect, GlobalContext);
 clientEntry.agu = checksum & 0xFFFFFFFF;
@@ -689,7 +689,7 @@ if (!((bool) ((object) clientEntry.ce == context.Visuelembase.Constants2.NullObj
 {
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect;
-bool contained = context.Visuelembase.Ca(oldRect, newRect, GlobalContext);
+bool contained = context.Visuelembase.RectsEqual(oldRect, newRect, GlobalContext);
 if (!contained)
 {
 this.ami.GlobalData.bx.tf((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce, GlobalContext);
@@ -887,7 +887,7 @@ topLeft.Y = (short) ((int) this.amg.Y);
 // a large size wraps around, because of the short cast.
 bottomRight.X = (short) ((int) (short) (((int) this.amg.X)+((int) this.amg.Extra1)));
 bottomRight.Y = (short) ((int) (short) (((int) this.amg.Y)+((int) this.amg.Extra2)));
-context.Visuelembase.Cq(topLeft, bottomRight, this.amh, GlobalContext);
+context.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.amh, GlobalContext);
 // A non-zero ahw means a line shape. how fixes the diagonal direction before Cn applies the points
 // in hoh.
 if (((bool) (((int) this.ahw) != ((int) (short) 0))))
@@ -1055,7 +1055,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new P
 if (!((bool) this.gjr.ue))
 {
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
-context.Visuelembase.Bt(rect, lineStyle.vi, GlobalContext);
+context.Visuelembase.InflateRegion(rect, lineStyle.vi, GlobalContext);
 if (((bool) this.ami.GlobalData.ChartMath.rb(rect, this.ami, GlobalContext)))
 {
 if ((bool) this.hpa(GlobalContext))
@@ -1086,7 +1086,7 @@ public  virtual PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSur
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) context.Visuelembase.Cg(this.amh, GlobalContext);
+result = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) context.Visuelembase.RegionToRect(this.amh, GlobalContext);
 return result;
 }
 public  virtual bool SetClientData (PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1144,7 +1144,7 @@ if (((bool) context.Visuelembase.Cf(paintFlags, this.amj, GlobalContext)))
 {
 renderer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) this.ami.PaintBuffer;
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
-context.Visuelembase.Bt(rect, (short) ((int) this.hoq), GlobalContext);
+context.Visuelembase.InflateRegion(rect, (short) ((int) this.hoq), GlobalContext);
 if (((bool) this.ami.GlobalData.ChartMath.rb(rect, this.ami, GlobalContext)))
 {
 // A line width of zero or less is drawn as 1, but hoq itself keeps its value for checksums and hit
@@ -1279,7 +1279,7 @@ swap = (short) ((int) bounds.BottomRight.Y);
 bounds.BottomRight.Y = (short) ((int) bounds.TopLeft.Y);
 bounds.TopLeft.Y = (short) ((int) swap);
 }
-context.Visuelembase.Cq(bounds.TopLeft, bounds.BottomRight, rect, GlobalContext);
+context.Visuelembase.SetRectangleCorners(bounds.TopLeft, bounds.BottomRight, rect, GlobalContext);
 return result;
 }
 public  virtual bool Initialize (PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)

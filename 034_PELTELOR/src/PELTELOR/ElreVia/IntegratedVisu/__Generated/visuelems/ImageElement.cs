@@ -1324,7 +1324,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             bool f__tmp1 = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             tmp = this.Data.GlobalData.ChartMath.re(this.Region, GlobalContext);
-            f__tmp1 = context.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)), tmp, GlobalContext);
+            f__tmp1 = context.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)), tmp, GlobalContext);
             return f__tmp1;
         }
         
@@ -1400,7 +1400,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     tmp.X = ((short)((this.Geometry.X + this.Geometry.Extra1)));
                     tmp.Y = ((short)((this.Geometry.Y + this.Geometry.Extra2)));
                 }
-                context.Visuelembase.Cq(tmp1, tmp, this.Region, GlobalContext);
+                context.Visuelembase.SetRectangleCorners(tmp1, tmp, this.Region, GlobalContext);
                 context.Visuelembase.Cn(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
                 this.IsDirty = false;
             }
@@ -1519,7 +1519,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     hasClip = true;
                 }
                 tmp = this.Data.GlobalData.ChartMath.re(this.Region, GlobalContext);
-                updateRect = context.Visuelembase.Cg(tmp, GlobalContext);
+                updateRect = context.Visuelembase.RegionToRect(tmp, GlobalContext);
                 ShortWrapper Error_X_value = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
                 context.Visuelembase.Deq(updateRect, this.Data.InputData.afe, this.Location.Layer, this, Error_X_value, GlobalContext);
                 Error_4Byte = Error_X_value.value;
@@ -1527,7 +1527,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp2 = tmp;
                 context.Visuelembase.Hy(2, tmp1, tmp2, GlobalContext);
                 if ((hasClip == true)) {
-                    updateRect = context.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
+                    updateRect = context.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
                 }
                 this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
                 // Stored only after the rectangle was registered, so the next call with the same
@@ -1536,9 +1536,9 @@ using PELTELOR.ElreVia.VisuGenerated;
                 if ((elementState.ce != context.Visuelembase.Constants2.NullObject)) {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = elementState.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp4 = updateRect;
-                    bool tmp5 = context.Visuelembase.Ca(tmp3, tmp4, GlobalContext);
+                    bool tmp5 = context.Visuelembase.RectsEqual(tmp3, tmp4, GlobalContext);
                     if ((tmp5 == false)) {
-                        context.Visuelembase.Bu(elementState.ce, Error_4Byte, GlobalContext);
+                        context.Visuelembase.InflateRect(elementState.ce, Error_4Byte, GlobalContext);
                         this.Data.GlobalData.bx.tf(elementState.ce, GlobalContext);
                     }
                     // A deep copy is kept, so later changes to updateRect do not alter the stored
@@ -1589,7 +1589,7 @@ using PELTELOR.ElreVia.VisuGenerated;
         public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext context = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle f__tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            f__tmp1 = context.Visuelembase.Cg(this.Region, GlobalContext);
+            f__tmp1 = context.Visuelembase.RegionToRect(this.Region, GlobalContext);
             return f__tmp1;
         }
         
@@ -1808,7 +1808,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 tmp.Y = ((short)(((this.Geometry.Y + this.Geometry.Extra2) 
                             + this.OffsetY)));
             }
-            context.Visuelembase.Cq(tmp1, tmp, this.Region, GlobalContext);
+            context.Visuelembase.SetRectangleCorners(tmp1, tmp, this.Region, GlobalContext);
             context.Visuelembase.Cn(this.Region, this.Geometry.Extra3, this.Origin, GlobalContext);
         }
         
@@ -1992,7 +1992,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             bool f__tmp1 = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             tmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Region.__getDeepCopy(GlobalContext)));
-            context.Visuelembase.Bt(tmp, this.Location.Layer, GlobalContext);
+            context.Visuelembase.InflateRegion(tmp, this.Location.Layer, GlobalContext);
             f__tmp1 = this.Data.GlobalData.ChartMath.rb(tmp, this.Data, GlobalContext);
             return f__tmp1;
         }

@@ -786,8 +786,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		IVisuStructSimpleRectangle result = new VisuRectangle( GlobalContext );
 		ChildSlots slots = new ChildSlots(GlobalContext);
 		lg.Visuelembase.Cll( Position, slots, GlobalContext );
-		lg.Visuelembase.Bi( slots, ((int) (0)), ((int) (0)), ((int) (-( 1 ))), ((int) (-( 1 ))), GlobalContext );
-		result = lg.Visuelembase.Cg( slots, GlobalContext );
+		lg.Visuelembase.DeflateRegion( slots, ((int) (0)), ((int) (0)), ((int) (-( 1 ))), ((int) (-( 1 ))), GlobalContext );
+		result = lg.Visuelembase.RegionToRect( slots, GlobalContext );
 		return result;
 	}
 	public virtual void SyncInnerFrame( IGlobalContext GlobalContext )
@@ -1047,20 +1047,20 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			{
 				hasClip = true;
 			}
-			updateRect = lg.Visuelembase.Cg( Data.GlobalData.ChartMath.re( Bounds, GlobalContext ), GlobalContext );
-			lg.Visuelembase.Bu( updateRect, ((int) (0)), GlobalContext );
+			updateRect = lg.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.re( Bounds, GlobalContext ), GlobalContext );
+			lg.Visuelembase.InflateRect( updateRect, ((int) (0)), GlobalContext );
 			if( hasClip )
 			{
-				updateRect = lg.Visuelembase.Cd( updateRect, clipRect, GlobalContext );
+				updateRect = lg.Visuelembase.IntersectRects( updateRect, clipRect, GlobalContext );
 			}
-			lg.Visuelembase.Bu( updateRect, Spacing.Layer, GlobalContext );
+			lg.Visuelembase.InflateRect( updateRect, Spacing.Layer, GlobalContext );
 			Data.GlobalData.bx.tf( updateRect, GlobalContext );
 			element.agu = checksum & ((long) (4294967295));
 			if (!(((Object) (element.ce)) == lg.Visuelembase.Constants2.NullObject)) 
 			{
 				VisuRectangle previousRect = element.ce;
 				VisuRectangle currentRect = updateRect;
-				bool isSame = lg.Visuelembase.Ca( previousRect, currentRect, GlobalContext );
+				bool isSame = lg.Visuelembase.RectsEqual( previousRect, currentRect, GlobalContext );
 				if( !isSame )
 				{
 					Data.GlobalData.bx.tf( element.ce, GlobalContext );
@@ -1094,7 +1094,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			rect.TopLeft = Data.GlobalData.ChartMath.sy( state.TempStore.TopLeft, GlobalContext );
 			rect.BottomRight = Data.GlobalData.ChartMath.sy( state.TempStore.BottomRight, GlobalContext );
-			lg.Visuelembase.Cq( rect.TopLeft, rect.BottomRight, slots, GlobalContext );
+			lg.Visuelembase.SetRectangleCorners( rect.TopLeft, rect.BottomRight, slots, GlobalContext );
 			drawSlots = (ChildSlots) slots.__getDeepCopy( GlobalContext ); 
 			target = Data.PaintBuffer;
 			// Text at this element's own level is drawn here; at any other level the request goes
@@ -1102,8 +1102,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			isOwnLevel = state.Level == level;
 			if( isOwnLevel )
 			{
-				lg.Visuelembase.Bt( slots, look.Version, GlobalContext );
-				lg.Visuelembase.Bi( drawSlots, inset, inset, inset, inset, GlobalContext );
+				lg.Visuelembase.InflateRegion( slots, look.Version, GlobalContext );
+				lg.Visuelembase.DeflateRegion( drawSlots, inset, inset, inset, inset, GlobalContext );
 				if( lg.Visuelembase.kiu( Data, slots, GlobalContext ) )
 				{
 					Data.GlobalData.ChartMath.qj( drawSlots, ((int) (0)), look, fillColors, true, Data, target, GlobalContext );
@@ -1206,7 +1206,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			imageSlots.Items[1].X = System.Convert.ToInt16( ((int) (((int) (imageSlots.Items[0].X)) + ((int) (((int) (imageSlots.Items[3].Y)) * ((int) (1)))))) - ((int) (((int) (imageSlots.Items[0].Y)) * ((int) (1)))) );
 			imageSlots.Items[2].X = System.Convert.ToInt16( ((int) (((int) (imageSlots.Items[0].X)) + ((int) (((int) (imageSlots.Items[3].Y)) * ((int) (1)))))) - ((int) (((int) (imageSlots.Items[0].Y)) * ((int) (1)))) );
 			// An inset of 5/6 px keeps the image inside the tab border.
-			lg.Visuelembase.Bi( imageSlots, ((int) (5)), ((int) (5)), ((int) (6)), ((int) (6)), GlobalContext );
+			lg.Visuelembase.DeflateRegion( imageSlots, ((int) (5)), ((int) (5)), ((int) (6)), ((int) (6)), GlobalContext );
 			Data.GlobalData.ChartMath.ry( new __IecString(Visualisation.GetNamespace((IGlobalContext) GlobalContext )), imageName, imageSlots, imageFlags, layer, ((long) (0)), ((long) (0)), true, Data, target, GlobalContext );
 			slots.Items[0].X = System.Convert.ToInt16( ((int) (((int) (imageSlots.Items[0].X)) + ((int) (((int) (imageSlots.Items[3].Y)) * ((int) (1)))))) - ((int) (((int) (imageSlots.Items[0].Y)) * ((int) (1)))) );
 			slots.Items[3].X = System.Convert.ToInt16( ((int) (((int) (imageSlots.Items[3].X)) + ((int) (((int) (imageSlots.Items[3].Y)) * ((int) (1)))))) - ((int) (((int) (imageSlots.Items[0].Y)) * ((int) (1)))) );
@@ -1214,7 +1214,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		text = GetPageText( index, GlobalContext );
 		if (!(((Object) (text)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
-			lg.Visuelembase.Bi( slots, ((int) (2)), ((int) (2)), ((int) (2)), ((int) (2)), GlobalContext );
+			lg.Visuelembase.DeflateRegion( slots, ((int) (2)), ((int) (2)), ((int) (2)), ((int) (2)), GlobalContext );
 			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Commands.IsPaused, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.E.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
 		}
 		return result;
@@ -1630,7 +1630,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		bottomRight.Y = System.Convert.ToInt16( ((int) (((int) (((int) (bounds.Y)) * ((int) (1))))
 + ((int) (bounds.Extra2)))) + ((int) (0)) - ((int) (0)) - ((int) (1))
 + ((int) (((int) (0)) * ((int) (1)))) );
-		lg.Visuelembase.Cq( topLeft, bottomRight, slots, GlobalContext );
+		lg.Visuelembase.SetRectangleCorners( topLeft, bottomRight, slots, GlobalContext );
 		return result;
 	}
 	public virtual VisuRectangle GetBounds( IGlobalContext GlobalContext )
@@ -1843,7 +1843,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			LayoutPageTabs( GlobalContext );
 			ViewBounds.X = Position.X;
 			contentSlots = (ChildSlots) Bounds.__getDeepCopy( GlobalContext ); 
-			lg.Visuelembase.Bi( contentSlots, HeaderPadding, ((int) (0)), ((int) (0)), ((int) (0)), GlobalContext );
+			lg.Visuelembase.DeflateRegion( contentSlots, HeaderPadding, ((int) (0)), ((int) (0)), ((int) (0)), GlobalContext );
 			clipSlots = (ChildSlots) contentSlots.__getDeepCopy( GlobalContext ); 
 			ChildSlots contentClip = clipSlots;
 			Data.GlobalData.ChartMath.rc( contentClip, GlobalContext );
@@ -2278,7 +2278,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		handleClicks = true;
 		if( ( ! Toggle.IsEnabled & ! Toggle.IsFocused ) )
 		{
-			point = lg.Visuelembase.Bv( visuEvent, GlobalContext );
+			point = lg.Visuelembase.GetEventPoint( visuEvent, GlobalContext );
 			point = Data.GlobalData.ChartMath.sy( point, GlobalContext );
 			FillRectangle( Position, boundsSlots, GlobalContext );
 			if( handleClicks )
@@ -2288,7 +2288,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					if( HasOverflowPages( GlobalContext ) )
 					{
 						AdjustTabHeaderBounds( buttonSlots, true, false, GlobalContext );
-						if( lg.Visuelembase.Cl( point, buttonSlots, GlobalContext ) )
+						if( lg.Visuelembase.IsPointInRegion( point, buttonSlots, GlobalContext ) )
 						{
 							// The pressed flag is cleared on any event over the button and set
 							// again only on mouse-down while there is still room to scroll.
@@ -2310,7 +2310,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 							result = true;
 						}
 						AdjustTabHeaderBounds( buttonSlots, false, true, GlobalContext );
-						if( lg.Visuelembase.Cl( point, buttonSlots, GlobalContext ) )
+						if( lg.Visuelembase.IsPointInRegion( point, buttonSlots, GlobalContext ) )
 						{
 							SetRightButtonEnabled( false, GlobalContext );
 							if( visuEvent.Source == lg.Cmpvisuhandler.EventKind.akg )
@@ -2347,7 +2347,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 								FillRectangle( ViewBounds, buttonSlots, GlobalContext );
 								// The point must lie in the tab and also in the element bounds, so
 								// tabs that are partly clipped react only on their visible part.
-								if( ( lg.Visuelembase.Cl( point, buttonSlots, GlobalContext ) & lg.Visuelembase.Cl( point, boundsSlots, GlobalContext ) ) )
+								if( ( lg.Visuelembase.IsPointInRegion( point, buttonSlots, GlobalContext ) & lg.Visuelembase.IsPointInRegion( point, boundsSlots, GlobalContext ) ) )
 								{
 									// A click on a slot at or past the last child visualisation is
 									// consumed without changing the selection.

@@ -1549,7 +1549,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         f_homeTo.Y = (System.Int16)(f_homeTo.Y + ScrollState.dkq);
       }
     }
-    f_Context.Visuelembase.Cq(f_Origin, f_homeTo, Bounds, GlobalContext);
+    f_Context.Visuelembase.SetRectangleCorners(f_Origin, f_homeTo, Bounds, GlobalContext);
   }
   public virtual System.Boolean IsStaticElement(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
     System.Boolean f_ret = false;
@@ -1718,7 +1718,7 @@ public class VisuElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         }
       }
       f_PaintData = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-      f_Context.Visuelembase.Bt(f_PaintData, ActiveLayer.Layer, GlobalContext);
+      f_Context.Visuelembase.InflateRegion(f_PaintData, ActiveLayer.Layer, GlobalContext);
       f_PaintFlags.PrimaryColor = FillColor & 0x00000000FFFFFFFF;
       f_PaintAttribute.ValueB = ActiveLayer.Offset & 0x00000000FFFFFFFF;
       f_PaintAttribute.Version = ActiveLayer.Layer;

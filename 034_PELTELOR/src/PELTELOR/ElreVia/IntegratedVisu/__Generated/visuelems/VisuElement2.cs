@@ -1777,7 +1777,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     Swaped = true;
                     if (Swaped)
                     {
-                        xrcArea = __globalcontext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+                        xrcArea = __globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
                     }
                     // The border margin starts at the line width and grows by 2 when the global
                     // eyp flag is set. Deq may then replace it through the wrapper.
@@ -1793,7 +1793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // rectangle, so the rotated line is fully covered.
                     if (HadRotation)
                     {
-                        xrcArea = __globalcontext.Visuelembase.Cd(xrcArea, xrcMeasure, GlobalContext);
+                        xrcArea = __globalcontext.Visuelembase.IntersectRects(xrcArea, xrcMeasure, GlobalContext);
                     }
                     this.Data.GlobalData.bx.tf(xrcArea, GlobalContext);
                     // The caption has its own rectangle, which is invalidated separately only when
@@ -1801,10 +1801,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     if ((__globalcontext.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) > 0))
                     {
                         BoundaryRect = ((visuelembase.ChildSlots)(this.TextRect.__getDeepCopy(GlobalContext)));
-                        xrcAddedMeasure = __globalcontext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(BoundaryRect, GlobalContext), GlobalContext);
+                        xrcAddedMeasure = __globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(BoundaryRect, GlobalContext), GlobalContext);
                         if (HadRotation)
                         {
-                            xrcAddedMeasure = __globalcontext.Visuelembase.Cd(xrcAddedMeasure, xrcMeasure, GlobalContext);
+                            xrcAddedMeasure = __globalcontext.Visuelembase.IntersectRects(xrcAddedMeasure, xrcMeasure, GlobalContext);
                         }
                         this.Data.GlobalData.bx.tf(xrcAddedMeasure, GlobalContext);
                     }
@@ -1818,10 +1818,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         cmpvisuhandler.VisuRectangle __expr0 = __r0.ce;
                         cmpvisuhandler.VisuRectangle __expr1 = xrcArea;
-                        bool __expr2 = __globalcontext.Visuelembase.Ca(__expr0, __expr1, GlobalContext);
+                        bool __expr2 = __globalcontext.Visuelembase.RectsEqual(__expr0, __expr1, GlobalContext);
                         if ((!__expr2))
                         {
-                            __globalcontext.Visuelembase.Bu(__r0.ce, borderOffet, GlobalContext);
+                            __globalcontext.Visuelembase.InflateRect(__r0.ce, borderOffet, GlobalContext);
                             this.Data.GlobalData.bx.tf(__r0.ce, GlobalContext);
                         }
                         __r0.ce = ((cmpvisuhandler.VisuRectangle)(xrcArea.__getDeepCopy(GlobalContext)));
@@ -2114,7 +2114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if ((!this.Toggle.IsEnabled))
             {
                 BoundaryRect = ((visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext)));
-                __globalcontext.Visuelembase.Bt(BoundaryRect, look.Version, GlobalContext);
+                __globalcontext.Visuelembase.InflateRegion(BoundaryRect, look.Version, GlobalContext);
                 if (__globalcontext.Visuelembase.kiu(this.Data, BoundaryRect, GlobalContext))
                 {
                     this.ApplyAddElement(colors, look, GlobalContext);
@@ -2127,7 +2127,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
             VisuGenerated.IVisuStructSimpleRectangle __result =  new cmpvisuhandler.VisuRectangle(GlobalContext);
-            __result = __globalcontext.Visuelembase.Cg(this.Bounds, GlobalContext);
+            __result = __globalcontext.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
             return __result;
         }
         
@@ -2856,7 +2856,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             visuelembase.ChildSlots xrcOldRect =  new visuelembase.ChildSlots(GlobalContext);
             long test =  default(long);
             xrcOldRect = ((visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext)));
-            __globalcontext.Visuelembase.Bt(xrcOldRect, this.LineWidth, GlobalContext);
+            __globalcontext.Visuelembase.InflateRegion(xrcOldRect, this.LineWidth, GlobalContext);
             __result = this.Data.GlobalData.ChartMath.rb(xrcOldRect, this.Data, GlobalContext);
             return __result;
         }

@@ -1467,7 +1467,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     //SYS: Double buffer rendering --> create virtual rectangle
                     if (bDoubleBuffered) {
                         cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
-                        RectElement = __globalcontext.Visuelembase.Cg(cpVisuElem, GlobalContext);
+                        RectElement = __globalcontext.Visuelembase.RegionToRect(cpVisuElem, GlobalContext);
                     }
                     
                     ShortWrapper __lw_var_precision = new ShortWrapper(precision);
@@ -1485,7 +1485,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     }
                     
                     if (dirtyRectNeeded) {
-                        RectElement = __globalcontext.Visuelembase.Cd(RectElement, IntersectRect, GlobalContext);
+                        RectElement = __globalcontext.Visuelembase.IntersectRects(RectElement, IntersectRect, GlobalContext);
                     }
                     Data.GlobalData.bx.cdu(RectElement, GetSurfaceFlags(GlobalContext), GlobalContext);
                     pRInst.agu = (long)(checksum) & 0xFFFFFFFF;
@@ -1495,9 +1495,9 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     if (!(pRInst.ce == __globalcontext.Visuelembase.Constants2.NullObject)) {
                         VisuRectangle ON1 = pRInst.ce;
                         VisuRectangle ON2 = RectElement;
-                        bool bREq = __globalcontext.Visuelembase.Ca(ON1, ON2, GlobalContext);
+                        bool bREq = __globalcontext.Visuelembase.RectsEqual(ON1, ON2, GlobalContext);
                         if (!bREq) {
-                            __globalcontext.Visuelembase.Bu(pRInst.ce, precision, GlobalContext);
+                            __globalcontext.Visuelembase.InflateRect(pRInst.ce, precision, GlobalContext);
                             Data.GlobalData.bx.tf(pRInst.ce, GlobalContext);
                             
                         }
@@ -1572,7 +1572,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 
             if ((DisplayMode == 0 | DisplayMode == 1)) {
                 cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
-                retVal__ = __globalcontext.Visuelembase.Cl(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
+                retVal__ = __globalcontext.Visuelembase.IsPointInRegion(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
             } else if (DisplayMode == 2) {
                 cpVisuElem = Data.GlobalData.ChartMath.re(CurrentRect, GlobalContext);
                 retVal__ = __globalcontext.Visuelembase.Gw(((cmpvisuhandler.VisuPoint)point), cpVisuElem, GlobalContext);
@@ -2082,7 +2082,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
 
             
             IVisuStructSimpleRectangle retVal__ = new VisuRectangle(GlobalContext);
-            retVal__ = __globalcontext.Visuelembase.Cg(CurrentRect, GlobalContext);
+            retVal__ = __globalcontext.Visuelembase.RegionToRect(CurrentRect, GlobalContext);
             return retVal__;
         }
         /// <summary>
@@ -2273,7 +2273,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                 TempPos1.X = (short)(GeometryData.X + GeometryData.Extra1 + OffsetX);
                 TempPos1.Y = (short)(GeometryData.Y + GeometryData.Extra2 + OffsetY);
             }
-            __globalcontext.Visuelembase.Cq(TempPos0, TempPos1, rect, GlobalContext);
+            __globalcontext.Visuelembase.SetRectangleCorners(TempPos0, TempPos1, rect, GlobalContext);
         }
         /// <summary>
         /// Draws the element twice, in layers 0 and 1, with the two derived colour sets. LastValue
@@ -2384,7 +2384,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             VisuRectangle R = new VisuRectangle(GlobalContext);
             RenderTarget cb = null;
             LBorderRect = ((ChildSlots)(CurrentRect.__getDeepCopy(GlobalContext)));
-            __globalcontext.Visuelembase.Bt(LBorderRect, PlacementInfo.Version, GlobalContext);
+            __globalcontext.Visuelembase.InflateRegion(LBorderRect, PlacementInfo.Version, GlobalContext);
             retVal__ = Data.GlobalData.ChartMath.rb(LBorderRect, Data, GlobalContext);
             return retVal__;
         }

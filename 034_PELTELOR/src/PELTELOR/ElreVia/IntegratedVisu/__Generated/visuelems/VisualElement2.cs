@@ -1853,7 +1853,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         i = param1.value;
                         if (renewBackground)
                         {
-                            _EMS_ = Context.Visuelembase.Cd(_EMS_, rectxx, GlobalContext);
+                            _EMS_ = Context.Visuelembase.IntersectRects(_EMS_, rectxx, GlobalContext);
                         }
                         Data.GlobalData.bx.tf(_EMS_, GlobalContext);
                     }
@@ -1864,17 +1864,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         if (renewBackground)
                         {
-                            _EMS_ = Context.Visuelembase.Cd(_EMS_, rectxx, GlobalContext);
+                            _EMS_ = Context.Visuelembase.IntersectRects(_EMS_, rectxx, GlobalContext);
                         }
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle yst = sw.ce;
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ysr = _EMS_;
                         // When the element has moved or resized, the previous rectangle is
                         // invalidated too, so that its old pixels are repainted. The new rectangle
                         // is then kept as a copy for the next comparison.
-                        bool readx = Context.Visuelembase.Ca(yst, ysr, GlobalContext);
+                        bool readx = Context.Visuelembase.RectsEqual(yst, ysr, GlobalContext);
                         if (!readx)
                         {
-                            Context.Visuelembase.Bu(sw.ce, i, GlobalContext);
+                            Context.Visuelembase.InflateRect(sw.ce, i, GlobalContext);
                             Data.GlobalData.bx.tf(sw.ce, GlobalContext);
                         }
                         sw.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)_EMS_.__getDeepCopy(GlobalContext);

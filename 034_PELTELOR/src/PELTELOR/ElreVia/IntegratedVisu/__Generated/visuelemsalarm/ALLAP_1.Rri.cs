@@ -17,8 +17,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rectangle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             globals.Visuelembase.Cll(Position, rectangle, GlobalContext);
-            globals.Visuelembase.Bi(rectangle, 0, 0, (0 - 1), (0 - 1), GlobalContext);
-            result = globals.Visuelembase.Cg(rectangle, GlobalContext);
+            globals.Visuelembase.DeflateRegion(rectangle, 0, 0, (0 - 1), (0 - 1), GlobalContext);
+            result = globals.Visuelembase.RegionToRect(rectangle, GlobalContext);
             return result;
         }
         
@@ -255,7 +255,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             // Applied unconditionally, unlike the three adjustments above.
             rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y + rvy(GlobalContext))));
             rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].Y = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].Y;
-            invalidRect = globals.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
+            invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
             spd(GlobalContext).tf(invalidRect, GlobalContext);
             column = rvb.sbj(GlobalContext);
             // Starts at the scroll column rvb.sbj rather than 0. With ldl 0 nothing is added.
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                                 | (ssn(column, GlobalContext) == hvc.nqw.rwi)))
                     {
                         rectangle = ssj(column, GlobalContext);
-                        invalidRect = globals.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
+                        invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
                         spd(GlobalContext).tf(invalidRect, GlobalContext);
                     }
                 }
@@ -281,7 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 rectangle = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
                 rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X = ((short)((rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopLeft))].X + ljh(GlobalContext))));
                 rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].X = rectangle.Items[((int)(globals.Visuelembase.Constants2.CornerTopRight))].X;
-                invalidRect = globals.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
+                invalidRect = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rectangle, GlobalContext), GlobalContext);
                 spd(GlobalContext).tf(invalidRect, GlobalContext);
             }
         }

@@ -337,14 +337,14 @@ rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBotto
 
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y;
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 iCol = this.fys.gcm(GlobalContext);
 for (; iCol <= this.enm - 1; iCol++)
 {if (this.gkk(iCol,GlobalContext))
 {if (this.gkg(iCol,GlobalContext) == this.dzj.fzu || this.gkg(iCol,GlobalContext) == this.dzj.gae.fzu)
 {rcTextHeader = this.gjm(iCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
@@ -561,7 +561,7 @@ if (this.fzs(GlobalContext))
 {rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y;}
 
-rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_12.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 this.gle(GlobalContext);
 }
@@ -800,10 +800,10 @@ public virtual void eqs(bool amu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmp
 {
 __GlobalContext GLOBAL_ARM_unique_16 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-rect = GLOBAL_ARM_unique_16.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext),GlobalContext);
-GLOBAL_ARM_unique_16.Visuelembase.Bu(rect,1,GlobalContext);
+rect = GLOBAL_ARM_unique_16.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext),GlobalContext);
+GLOBAL_ARM_unique_16.Visuelembase.InflateRect(rect,1,GlobalContext);
 if (amu)
-{rect = GLOBAL_ARM_unique_16.Visuelembase.Cd(rect,esb,GlobalContext);}
+{rect = GLOBAL_ARM_unique_16.Visuelembase.IntersectRects(rect,esb,GlobalContext);}
 
 this.Data.GlobalData.bx.tf(rect,GlobalContext);
 }
@@ -1121,7 +1121,7 @@ if (this.fzl(GlobalContext))
 {rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X + this.fzp(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomLeft].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X;}
 
-rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_20.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 this.glx(GlobalContext);
 }
@@ -1426,8 +1426,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLoc
 if ((gpy >= 0 && gpz >= 0))
 {iRow = (short) (gpy + this.fys.gcm(GlobalContext));
 rcTextRow = this.gfi(gpz,iRow,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_26.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
-GLOBAL_ARM_unique_26.Visuelembase.Bu(rectLocal,4,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_26.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+GLOBAL_ARM_unique_26.Visuelembase.InflateRect(rectLocal,4,GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
@@ -1460,7 +1460,7 @@ if (this.fys.gce(GlobalContext))
 {rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X - this.fzr(GlobalContext));
 rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].X = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X;}
 
-rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_27.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 iColCounter++;}
@@ -1515,7 +1515,7 @@ __GlobalContext GLOBAL_ARM_unique_29 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcc(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_29.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_29.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 }
 
@@ -1594,14 +1594,14 @@ bool __RESULT = false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectLocalAbs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_32.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_32.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,GlobalContext);
 if (!this.gmo(GlobalContext))
 {return __RESULT;}
 
 if (!this.fys.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,this.Data,rect,rectLocal,GlobalContext))
 {rectLocalAbs = this.Data.GlobalData.ChartMath.sy(rectLocal,GlobalContext);
 rect = this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext);
-if (GLOBAL_ARM_unique_32.Visuelembase.Cl(rectLocal,rect,GlobalContext) && this.fzq(GlobalContext))
+if (GLOBAL_ARM_unique_32.Visuelembase.IsPointInRegion(rectLocal,rect,GlobalContext) && this.fzq(GlobalContext))
 {rectLocalAbs = this.Data.GlobalData.ChartMath.sy(rectLocal,GlobalContext);
 if (this.erf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk).Source,rectLocalAbs,GlobalContext))
 {__RESULT = true;}
@@ -2069,7 +2069,7 @@ __GlobalContext GLOBAL_ARM_unique_42 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcf(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_42.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_42.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 }
 
@@ -2132,7 +2132,7 @@ if (this.gkg(erl,GlobalContext) == 0)
 {if (!(this.ehh.fxq == GLOBAL_ARM_unique_45.Visuelembase.Constants2.NullObject))
 {if (!this.ehh.fxq.fxw.Equals(""))
 {rectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) gft.__getDeepCopy(GlobalContext));
-GLOBAL_ARM_unique_45.Visuelembase.Bi(rectLocal,1,1,0,0,GlobalContext);
+GLOBAL_ARM_unique_45.Visuelembase.DeflateRegion(rectLocal,1,1,0,0,GlobalContext);
 if (this.gjn(erl,GlobalContext) == 1)
 {nMiddleWidth = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X + (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].X - rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X) / 2);
 xr = ((short) System.Math.Max(nMiddleWidth - this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X));
@@ -2295,7 +2295,7 @@ for (; iUpdateCol <= this.enm - 1; iUpdateCol++)
 {colType = this.gkg(iUpdateCol,GlobalContext);
 if (colType == 7 || colType == 6)
 {rcTextRow = this.gfi(iColCounter,iUpdateCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_47.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_47.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
@@ -2340,7 +2340,7 @@ rectLeft.X = ((short) this.Position.X);
 rectLeft.Y = ((short) this.Position.Y);
 rectRight.X = ((short) (this.Position.X + this.Position.Extra1));
 rectRight.Y = ((short) (this.Position.Y + this.Position.Extra2));
-GLOBAL_ARM_unique_48.Visuelembase.Cq(rectLeft,rectRight,this.Bounds,GlobalContext);
+GLOBAL_ARM_unique_48.Visuelembase.SetRectangleCorners(rectLeft,rectRight,this.Bounds,GlobalContext);
 this.ehg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext));
 this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].X = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].X + 1);
 this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].Y = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].Y + 1);

@@ -24,7 +24,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             startPoint.Y = Position.Y;
             endPoint.X = ((short)((Position.X + Position.Extra1)));
             endPoint.Y = ((short)((Position.Y + Position.Extra2)));
-            ___GlobalContext.Visuelembase.Cq(startPoint, endPoint, Bounds, GlobalContext);
+            ___GlobalContext.Visuelembase.SetRectangleCorners(startPoint, endPoint, Bounds, GlobalContext);
             BaseBounds = (ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
             // BaseBounds is a deep copy, so these insets leave Bounds unchanged. The first corner
             // moves in by 1 on each axis. The right side moves in by 2, and the bottom moves up by

@@ -718,7 +718,7 @@ this.LastIndex = lastIndex.value;
 						this.UpdateRowHeights(GlobalContext);
 					}
 				}
-				eventPoint = Global.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent,GlobalContext);
+				eventPoint = Global.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent,GlobalContext);
 				if (this.IsDirty(GlobalContext) && !this.CanNavigate(GlobalContext))
 				{
 					// The rows get the event first. Hit testing on the element's own area runs
@@ -731,7 +731,7 @@ this.LastIndex = lastIndex.value;
 						// Row selection by point is tried only inside the element bounds, while
 						// scrolling, and for events from source akg. If no row is selected that
 						// way, an alarm row lookup is tried next.
-						if (Global.Visuelembase.Cl(eventPoint,area,GlobalContext) & this.IsScrolling(GlobalContext) && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == Global.Cmpvisuhandler.EventKind.akg)
+						if (Global.Visuelembase.IsPointInRegion(eventPoint,area,GlobalContext) & this.IsScrolling(GlobalContext) && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source == Global.Cmpvisuhandler.EventKind.akg)
 						{
 							localPoint = this.Data.GlobalData.ChartMath.CloneVisual(eventPoint,GlobalContext);
 							if (this.TrySelectRowAt(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)inputEvent).Source,localPoint,GlobalContext))

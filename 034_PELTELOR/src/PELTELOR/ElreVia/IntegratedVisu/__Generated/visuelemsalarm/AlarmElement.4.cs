@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bool inside = false;
 			ChildSlots area = new ChildSlots(GlobalContext);
 			area = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-			instanceGlobalContext.Visuelembase.Bt(area, LineWidth, GlobalContext);
+			instanceGlobalContext.Visuelembase.InflateRegion(area, LineWidth, GlobalContext);
 			inside = ChartMath.rb(area, Data, GlobalContext);
 			isVisible.value = true;
 			needsLayout.value = true;
@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// PaintAlarmRows still uses those bounds to draw afterwards.
 			area = (ChildSlots)area.__getDeepCopy(GlobalContext);
 			bool inside = false;
-			instanceGlobalContext.Visuelembase.Bt(area, 1, GlobalContext);
+			instanceGlobalContext.Visuelembase.InflateRegion(area, 1, GlobalContext);
 			inside = ChartMath.rb(area, Data, GlobalContext);
 			return inside;
 		}
@@ -454,8 +454,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ChildSlots scrollBarBounds = new ChildSlots(GlobalContext);
 			VisuRectangle rectangle = new VisuRectangle(GlobalContext);
 			scrollBarBounds = (ChildSlots)Rows.GetRowScrollBar(GlobalContext).Bounds.__getDeepCopy(GlobalContext);
-			rectangle = instanceGlobalContext.Visuelembase.Cg(ChartMath.re(scrollBarBounds, GlobalContext), GlobalContext);
-			instanceGlobalContext.Visuelembase.Bu(rectangle, 1, GlobalContext);
+			rectangle = instanceGlobalContext.Visuelembase.RegionToRect(ChartMath.re(scrollBarBounds, GlobalContext), GlobalContext);
+			instanceGlobalContext.Visuelembase.InflateRect(rectangle, 1, GlobalContext);
 			GetBaseElement(GlobalContext).tf(rectangle, GlobalContext);
 		}
 

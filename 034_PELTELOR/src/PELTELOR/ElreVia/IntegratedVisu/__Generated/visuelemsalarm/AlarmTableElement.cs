@@ -1493,7 +1493,7 @@ public void SetErrorText(string stError)
 			fixedCalcFrameAdd.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) tableFrame.__getDeepCopy(GlobalContext);
 		}
 		else {
-			fixedCalcFrameAdd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) globals.Visuelembase.Cg(alarmBounds, GlobalContext);
+			fixedCalcFrameAdd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) globals.Visuelembase.RegionToRect(alarmBounds, GlobalContext);
 			
 			clippedFrame.Y = (short) (clippedFrame.Y * 2);
 		}
@@ -3024,7 +3024,7 @@ public void SetErrorText(string stError)
 				return result;
 			}
 			else if ( ! result & (visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvf | visuEvent.Source == globals.Cmpvisuhandler.EventKind.bvg) ) {
-				oldVirtualFrame = globals.Visuelembase.Cg( this.Bounds, GlobalContext);
+				oldVirtualFrame = globals.Visuelembase.RegionToRect( this.Bounds, GlobalContext);
 				
 				movement = globals.Visuelembase.ext( visuEvent.Flags, GlobalContext);
 				
@@ -3193,7 +3193,7 @@ public void SetErrorText(string stError)
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle totalBounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle virtualLayer = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint margins = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-		totalBounds = globals.Visuelembase.Cg( this.Bounds, GlobalContext);
+		totalBounds = globals.Visuelembase.RegionToRect( this.Bounds, GlobalContext);
 		
 		if ( scaled ) {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = totalBounds;

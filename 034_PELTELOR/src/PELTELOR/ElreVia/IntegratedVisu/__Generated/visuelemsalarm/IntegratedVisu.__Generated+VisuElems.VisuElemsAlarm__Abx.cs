@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if(!dyu.cjy.ue)
             {
                 rs.__MOVE(ana.GlobalData.ChartMath.re(dyu.amh, GlobalContext), GlobalContext);
-                if(__globctx.Visuelembase.Cl(ehm, rs, GlobalContext))
+                if(__globctx.Visuelembase.IsPointInRegion(ehm, rs, GlobalContext))
                 {
                     dyu.HandleInput(vk, GlobalContext);
                     __result = true;
@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if(!egu.cjy.ue)
             {
                 rs.__MOVE(ana.GlobalData.ChartMath.re(egu.amh, GlobalContext), GlobalContext);
-                if(__globctx.Visuelembase.Cl(ehm, rs, GlobalContext))
+                if(__globctx.Visuelembase.IsPointInRegion(ehm, rs, GlobalContext))
                 {
                     egu.HandleInput(vk, GlobalContext);
                     __result = true;
@@ -640,7 +640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             if(egz && eha)
             {
                 rs.__MOVE(ana.GlobalData.ChartMath.re(ehy, GlobalContext), GlobalContext);
-                if(__globctx.Visuelembase.Cl(ehm, rs, GlobalContext))
+                if(__globctx.Visuelembase.IsPointInRegion(ehm, rs, GlobalContext))
                 {
                     __result = true;
                     return __result;

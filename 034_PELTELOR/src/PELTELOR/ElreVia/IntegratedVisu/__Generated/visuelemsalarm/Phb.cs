@@ -1560,7 +1560,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     // pixel further on. In unscaled units it is always 1,1.
     if (qyb)
     {
-      bounds = context.Visuelembase.Cg(amh, GlobalContext);
+      bounds = context.Visuelembase.RegionToRect(amh, GlobalContext);
       topLeft = (__Generated.cmpvisuhandler.VisuPoint) bounds.TopLeft.__getDeepCopy(GlobalContext);
       nextPoint.X = ((short) (bounds.TopLeft.X + 1));
       nextPoint.Y = ((short) (bounds.TopLeft.Y + 1));
@@ -2533,7 +2533,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
         if (!handled & (vk.Source == context.Cmpvisuhandler.EventKind.bvf | vk.Source == context.Cmpvisuhandler.EventKind.bvg))
         {
-          bounds = context.Visuelembase.Cg(amh, GlobalContext);
+          bounds = context.Visuelembase.RegionToRect(amh, GlobalContext);
           position = context.Visuelembase.diz(vk.Flags, GlobalContext);
           position = ami.GlobalData.ChartMath.sy(position, GlobalContext);
           // A press (bvf) inside the element builds the fixed-area layout. A bvg event outside it
@@ -2685,7 +2685,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     __Generated.cmpvisuhandler.VisuPoint offset = new __Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 
-    rect = context.Visuelembase.Cg(amh, GlobalContext);
+    rect = context.Visuelembase.RegionToRect(amh, GlobalContext);
     if (qyb)
     {
       ami.GlobalData.ChartMath.sx (rect, GlobalContext);

@@ -1808,7 +1808,7 @@ margin.Y = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__Conversion
 if(f.Visuelembase.Commands.IsEnabled) {
 frame.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(clientSize.__getDeepCopy(GlobalContext));
 } else {
-frame = f.Visuelembase.Cg(scaledRect, GlobalContext);
+frame = f.Visuelembase.RegionToRect(scaledRect, GlobalContext);
 margin.Y = (short)(margin.Y * (short)2);
 }
 // The scroll window is clamped between 0 and the content limits kyt and kyu. Example: kyr 300,
@@ -2122,7 +2122,7 @@ retValue = (bool)(true);
 return retValue;
 }
 if((!retValue) & ((vk.Source == f.Cmpvisuhandler.EventKind.bvf) | (vk.Source == f.Cmpvisuhandler.EventKind.bvg))) {
-frame = f.Visuelembase.Cg(Bounds, GlobalContext);
+frame = f.Visuelembase.RegionToRect(Bounds, GlobalContext);
 point = f.Visuelembase.dvl(vk.Flags, GlobalContext);
 // The point is converted into element coordinates before the hit test against the unscaled frame.
 point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
@@ -2296,7 +2296,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retValu
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint border = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-bounds = f.Visuelembase.Cg(Bounds, GlobalContext);
+bounds = f.Visuelembase.RegionToRect(Bounds, GlobalContext);
 if(tgd) {
     Data.GlobalData.ChartMath.sx(bounds, GlobalContext);
 }

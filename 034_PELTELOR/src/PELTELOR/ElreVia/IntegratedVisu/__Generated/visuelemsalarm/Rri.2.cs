@@ -539,7 +539,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					this.spc(GlobalContext);
 				}
 			}
-			position = context.Visuelembase.Bv((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, GlobalContext);
+			position = context.Visuelembase.GetEventPoint((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent, GlobalContext);
 			// Input is taken only when sru is true and ssm is false. rvb gets the first chance,
 			// then ljj and soe for positions inside amh's bounds, then sme, which returns false in
 			// this class.
@@ -550,7 +550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				{
 					localPosition = this.Data.GlobalData.ChartMath.sy(position, GlobalContext);
 					bounds = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
-					if (context.Visuelembase.Cl(position, bounds, GlobalContext) & this.ltb(GlobalContext))
+					if (context.Visuelembase.IsPointInRegion(position, bounds, GlobalContext) & this.ltb(GlobalContext))
 					{
 						localPosition = this.Data.GlobalData.ChartMath.sy(position, GlobalContext);
 						if (this.ljj(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) inputEvent).Source, localPosition, GlobalContext))

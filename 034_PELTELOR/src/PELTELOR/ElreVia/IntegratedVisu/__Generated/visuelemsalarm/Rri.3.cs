@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             rd = (visuelembase.ChildSlots) rd.__getDeepCopy ( GlobalContext );
             bool i = false;
             visuelembase.ChildSlots j = new visuelembase.ChildSlots ( GlobalContext );
-            f.Visuelembase.Bt ( rd , 1 , GlobalContext );
+            f.Visuelembase.InflateRegion ( rd , 1 , GlobalContext );
             i = Data.GlobalData.ChartMath.rb ( rd , Data , GlobalContext );
             return i;
         }
@@ -621,8 +621,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             {
                 i = (short) ( swf + rvb.sbj ( GlobalContext ) );
                 j = suc ( __ConversionFunctions.DINT_TO_INT ( swg ) , i , 0 , GlobalContext );
-                k = f.Visuelembase.Cg ( Data.GlobalData.ChartMath.re ( j , GlobalContext ) , GlobalContext );
-                f.Visuelembase.Bu ( k , 4 , GlobalContext );
+                k = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.re ( j , GlobalContext ) , GlobalContext );
+                f.Visuelembase.InflateRect ( k , 4 , GlobalContext );
                 spd ( GlobalContext ).tf ( k , GlobalContext );
             }
         }
@@ -762,7 +762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 i.Items[f.Visuelembase.Constants2.CornerTopLeft].X = (short) ( i.Items[f.Visuelembase.Constants2.CornerTopLeft].X + ljh ( GlobalContext ) );
                 i.Items[f.Visuelembase.Constants2.CornerBottomLeft].X = i.Items[f.Visuelembase.Constants2.CornerTopLeft].X;
             }
-            j = f.Visuelembase.Cg ( Data.GlobalData.ChartMath.re ( i , GlobalContext ) , GlobalContext );
+            j = f.Visuelembase.RegionToRect ( Data.GlobalData.ChartMath.re ( i , GlobalContext ) , GlobalContext );
             spd ( GlobalContext ).tf ( j , GlobalContext );
             skk ( GlobalContext );
         }

@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 					if (!bff.rrp.rrv.Equals(""))
 					{
 						buttonRect = (visuelembase.ChildSlots) spr.__getDeepCopy(GlobalContext);
-						__gCtx.Visuelembase.Bi(buttonRect, 1, 1, 0, 0, GlobalContext);
+						__gCtx.Visuelembase.DeflateRegion(buttonRect, 1, 1, 0, 0, GlobalContext);
 						if (lse(ldy, GlobalContext) == 1)
 						{
 							// Alignment 1 centres a button of width rvy, clamped to the cell. For
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y = ((System.Int16) (rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y + rvy(GlobalContext)));
 				rect.Items[__gCtx.Visuelembase.Constants2.CornerTopRight].Y = rect.Items[__gCtx.Visuelembase.Constants2.CornerTopLeft].Y;
 			}
-			bounds = __gCtx.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
+			bounds = __gCtx.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext);
 			spd(GlobalContext).tf(bounds, GlobalContext);
 			ssw(GlobalContext);
 		}
@@ -414,7 +414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			System.Boolean retVal = new System.Boolean();
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
-			__gCtx.Visuelembase.Bt(rect, LineWidth, GlobalContext);
+			__gCtx.Visuelembase.InflateRegion(rect, LineWidth, GlobalContext);
 			retVal = Data.GlobalData.ChartMath.rb(rect, Data, GlobalContext);
 			// hjf, sqi and sqj are always set to true. sqk keeps the value it came in with.
 			hjf.value = true;

@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 									if ((alarmChanged || columnChanged) || (columnId == 6))
 									{
 										cellRect = (ChildSlots)(suc((short)(row), (short)(column), (short)(0), GlobalContext));
-										renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(cellRect, GlobalContext), GlobalContext));
+										renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(cellRect, GlobalContext), GlobalContext));
 										spd(GlobalContext).tf(renderElement, GlobalContext);
 									}
 									
@@ -175,8 +175,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// A deep copy is used so the rectangle of rvb is not changed by building the render
 			// element from it.
 			rect = (ChildSlots)(rvb.sak(GlobalContext).amh.__getDeepCopy(GlobalContext));
-			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext));
-			__globalContext.Visuelembase.Bu(renderElement, (short)(1), GlobalContext);
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext));
+			__globalContext.Visuelembase.InflateRect(renderElement, (short)(1), GlobalContext);
 			spd(GlobalContext).tf(renderElement, GlobalContext);
 		}
 		
@@ -462,8 +462,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 				rect = (ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
 			}
 			
-			renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext));
-			__globalContext.Visuelembase.Bu(renderElement, (short)(1), GlobalContext);
+			renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rect, GlobalContext), GlobalContext));
+			__globalContext.Visuelembase.InflateRect(renderElement, (short)(1), GlobalContext);
 			if (hvc.ryl.rxd)
 			{
 				// Only positive offsets are removed; an offset that is already zero or negative
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			// Without a parent element the background render element is added on its own.
 			if (! (object.ReferenceEquals(parentElement, __globalContext.Visuelembase.Constants2.NullObject)))
 			{
-				renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cd(renderElement, parentElement, GlobalContext));
+				renderElement = (VisuRectangle)(__globalContext.Visuelembase.IntersectRects(renderElement, parentElement, GlobalContext));
 			}
 			
 			spd(GlobalContext).tf(renderElement, GlobalContext);
@@ -540,7 +540,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerBottomRight)].X = (short)(rowRect.Items[(int)(__globalContext.Visuelembase.Constants2.CornerTopRight)].X);
 							}
 							
-							renderElement = (VisuRectangle)(__globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(rowRect, GlobalContext), GlobalContext));
+							renderElement = (VisuRectangle)(__globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(rowRect, GlobalContext), GlobalContext));
 							spd(GlobalContext).tf(renderElement, GlobalContext);
 						}
 						

@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     if(! CallData.DisplayOptions.uyb.Equals(""))
                     {
                         stRect = (ChildSlots)stCellRect.__getDeepCopy( GlobalContext );
-                        stGlobalContext.Visuelembase.Bi(stRect, 1, 1, 0, 0, GlobalContext);
+                        stGlobalContext.Visuelembase.DeflateRegion(stRect, 1, 1, 0, 0, GlobalContext);
                         if(GetFirstRow(nColumn, GlobalContext) == 1)
                         {
                             // Centered caption: the text area is narrowed to the value from
@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                 stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y = ((short)((stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y + GetLastRow( GlobalContext ))));
                 stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopRight].Y = stRect.Items[(int)stGlobalContext.Visuelembase.Constants2.CornerTopLeft].Y;
             }
-            stArea = stGlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
+            stArea = stGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
             GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
             NotifyRowChanged( GlobalContext );
         }
@@ -351,7 +351,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             ChildSlots stRect = new ChildSlots(GlobalContext);
             VisuRectangle stArea = new VisuRectangle(GlobalContext);
             stRect = ((ChildSlots)Rows.GetColumnScrollBar( GlobalContext ).Bounds.__getDeepCopy( GlobalContext ));
-            stArea = stGlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
+            stArea = stGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(stRect, GlobalContext), GlobalContext);
             GetBaseElement( GlobalContext ).tf(stArea, GlobalContext );
         }
         

@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 											if (IsRowVisible(visuCol, GlobalContext))
 											{
 												visuElmt = CreateRowBounds(currentIndex, visuCol, (short)0, GlobalContext);
-												ReturnStruct = OwnGlobalContext.Visuelembase.Cg(ChartMath.re(visuElmt, GlobalContext), GlobalContext);
+												ReturnStruct = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(visuElmt, GlobalContext), GlobalContext);
 												GetBaseElement(GlobalContext).tf(ReturnStruct, GlobalContext);
 											}
 										}
@@ -115,8 +115,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			OwnGlobalContext.Visuelembase.Cll(Position, VisuElmt, GlobalContext);
 			// Passing -1 for both last indices is how the whole child range is selected before the
 			// bounding rectangle is taken.
-			OwnGlobalContext.Visuelembase.Bi(VisuElmt, (short)0, (short)0, (short)(-1), (short)(-1), GlobalContext);
-			Result = OwnGlobalContext.Visuelembase.Cg(VisuElmt, GlobalContext);
+			OwnGlobalContext.Visuelembase.DeflateRegion(VisuElmt, (short)0, (short)0, (short)(-1), (short)(-1), GlobalContext);
+			Result = OwnGlobalContext.Visuelembase.RegionToRect(VisuElmt, GlobalContext);
 			Result2 = Result;
 			return Result2;
 		}
@@ -545,7 +545,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X = (short)(extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X - GetAlarmCount(GlobalContext));
 								extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerBottomRight].X = extraValueEm.Items[(int)OwnGlobalContext.Visuelembase.Constants2.CornerTopRight].X;
 							}
-							pnt = OwnGlobalContext.Visuelembase.Cg(ChartMath.re(extraValueEm, GlobalContext), GlobalContext);
+							pnt = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(extraValueEm, GlobalContext), GlobalContext);
 							GetBaseElement(GlobalContext).tf(pnt, GlobalContext);
 						}
 						extracounter = (short)((extracounter + (short) (1)));
@@ -772,8 +772,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			{
 				column = (short)((columnOffset + Rows.GetSelectedRow(GlobalContext)));
 				slots = CreateRowBounds(__Predefined.__ConversionFunctions.DINT_TO_INT(row), column, (short)(0), GlobalContext);
-				Result = OwnGlobalContext.Visuelembase.Cg(ChartMath.re(slots, GlobalContext), GlobalContext);
-				OwnGlobalContext.Visuelembase.Bu(Result, (short)( 4), GlobalContext);
+				Result = OwnGlobalContext.Visuelembase.RegionToRect(ChartMath.re(slots, GlobalContext), GlobalContext);
+				OwnGlobalContext.Visuelembase.InflateRect(Result, (short)( 4), GlobalContext);
 				GetBaseElement(GlobalContext).tf(Result, GlobalContext);
 			}
 		}

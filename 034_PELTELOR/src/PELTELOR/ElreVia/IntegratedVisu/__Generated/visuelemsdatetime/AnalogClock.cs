@@ -1086,10 +1086,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // reports that a handle exists.
                 hasHandle = (this.Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext) | hasHandle);
                 this.GetClockRect(this.Position, clockArea, this.scaleMode, GlobalContext);
-                updateRect = __globalcontext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.GetRegionOffset(clockArea, GlobalContext), GlobalContext);
+                updateRect = __globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(clockArea, GlobalContext), GlobalContext);
                 if (hasHandle)
                 {
-                    updateRect = __globalcontext.Visuelembase.Cd(updateRect, handleRect, GlobalContext);
+                    updateRect = __globalcontext.Visuelembase.IntersectRects(updateRect, handleRect, GlobalContext);
                 }
                 this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
                 // The counter is stored only after the area has been invalidated. The next call
@@ -1102,7 +1102,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = updateRect;
                     bool unchanged;
-                    unchanged = __globalcontext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+                    unchanged = __globalcontext.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
                     // When the element moved or resized, the old area must be invalidated too, or
                     // the clock image would stay visible at its former place.
                     if ((!(unchanged)))
@@ -2210,7 +2210,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             + fontHeight) + 1)));
             bottomRight.Y = __ConversionFunctions.LREAL_TO_INT((textPoint.Y 
                             + (fontHeight * 0.5)));
-            __globalcontext.Visuelembase.Cq(topLeft, bottomRight, rect, GlobalContext);
+            __globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, rect, GlobalContext);
             return msg;
         }
         
@@ -2379,7 +2379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 + System.Math.Min(bounds.Extra1, bounds.Extra2))));
                 bottomRight.Y = ((short)((bounds.Y 
                                 + System.Math.Min(bounds.Extra1, bounds.Extra2))));
-                __globalcontext.Visuelembase.Cq(topLeft, bottomRight, rect, GlobalContext);
+                __globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, rect, GlobalContext);
             }
             else
             {

@@ -744,13 +744,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             short border = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook extraLook = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            area = globals.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(rect, GlobalContext), GlobalContext);
+            area = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rect, GlobalContext), GlobalContext);
             border = look.Version;
             if (plotModel.IsVisible) {
                 extraLook = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)valueProvider.CloneYearStyle(GlobalContext).__getDeepCopy(GlobalContext);
                 border += extraLook.Version;
             }
-            globals.Visuelembase.Bu(area, border, GlobalContext);
+            globals.Visuelembase.InflateRect(area, border, GlobalContext);
             Data.GlobalData.bx.tf(area, GlobalContext);
         }
         public virtual void DrawLine(float from, float to, int style, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector origin, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -1002,25 +1002,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             topLeft.Y = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
             bottomRight.X = ValueToPixel(rangeModel.LowerBound.yev, GlobalContext);
             bottomRight.Y = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y;
-            globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.yey, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, rangeModel.LowerBound.yey, GlobalContext);
             if (visuMode == 10) {
-                globals.Visuelembase.Bi(rangeModel.LowerBound.yey, 2, 0, 1, 0, GlobalContext);
+                globals.Visuelembase.DeflateRegion(rangeModel.LowerBound.yey, 2, 0, 1, 0, GlobalContext);
             }
             startX = topLeft.X;
             endX = bottomRight.X;
             topLeft.X = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
             // The left area runs from the axis start to the selection start.
             bottomRight.X = startX;
-            globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.yez, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, rangeModel.LowerBound.yez, GlobalContext);
             if (visuMode == 10) {
-                globals.Visuelembase.Bi(rangeModel.LowerBound.yez, 2, 1, 2, 1, GlobalContext);
+                globals.Visuelembase.DeflateRegion(rangeModel.LowerBound.yez, 2, 1, 2, 1, GlobalContext);
             }
             // The right area runs from the selection end to the axis end.
             topLeft.X = endX;
             bottomRight.X = plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
-            globals.Visuelembase.Cq(topLeft, bottomRight, rangeModel.LowerBound.yfa, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, rangeModel.LowerBound.yfa, GlobalContext);
             if (visuMode == 10) {
-                globals.Visuelembase.Bi(rangeModel.LowerBound.yfa, 2, 1, 2, 1, GlobalContext);
+                globals.Visuelembase.DeflateRegion(rangeModel.LowerBound.yfa, 2, 1, 2, 1, GlobalContext);
             }
             middle = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y) / 2);
             // The handles are ShortValue1 tall and centred vertically in the element.
@@ -1030,12 +1030,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 if (showStart) {
                     topLeft.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X - plotModel.ShortValue2 / 2);
                     bottomRight.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + plotModel.ShortValue2 / 2);
-                    globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yeo, GlobalContext);
+                    globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, state.ydu.yeo, GlobalContext);
                 }
                 if (showEnd) {
                     topLeft.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - plotModel.ShortValue2 / 2);
                     bottomRight.X = (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X + plotModel.ShortValue2 / 2);
-                    globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yep, GlobalContext);
+                    globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, state.ydu.yep, GlobalContext);
                 }
             }
         }
@@ -1347,7 +1347,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             hitRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X = hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
             hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y = (short)(hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y + marginY);
             hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y = hitRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y;
-            drag.yei = globals.Visuelembase.Cl(state.kca, hitRect, GlobalContext);
+            drag.yei = globals.Visuelembase.IsPointInRegion(state.kca, hitRect, GlobalContext);
             if (drag.yei) {
                 drag.yek = state.kca.X;
                 drag.yej = drag.yek;
@@ -1355,7 +1355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
                 bottomRight.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
                 bottomRight.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + (WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].Y - WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y));
-                globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yen, GlobalContext);
+                globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, state.ydu.yen, GlobalContext);
             } else {
                 // A miss also clears the dragging flag so a stale drag cannot continue.
                 drag.yeh = false;
@@ -1507,14 +1507,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 topLeft.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + cellSize);
                 bottomRight.X = (short)(topLeft.X + cellSize);
                 bottomRight.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y;
-                globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement01, GlobalContext);
+                globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement01, GlobalContext);
                 if (visuMode == 10) {
-                    globals.Visuelembase.Bi(plotModel.ValueElement01, 2, 2, 1, 0, GlobalContext);
+                    globals.Visuelembase.DeflateRegion(plotModel.ValueElement01, 2, 2, 1, 0, GlobalContext);
                 }
                 // ValueElement02 is the arrow box, shifted right by inset inside the button.
                 topLeft.X = (short)(topLeft.X + inset);
                 bottomRight.X = (short)(bottomRight.X + inset);
-                globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement02, GlobalContext);
+                globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement02, GlobalContext);
             }
             topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
             topLeft.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + cellSize);
@@ -1523,69 +1523,69 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
             bottomRight.X = (short)(topLeft.X + cellSize);
             bottomRight.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].Y;
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement03, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement03, GlobalContext);
             if (visuMode == 10) {
                 if (sectionFlags.IsMonthVisible) {
-                    globals.Visuelembase.Bi(plotModel.ValueElement03, 2, 1, 1, 0, GlobalContext);
+                    globals.Visuelembase.DeflateRegion(plotModel.ValueElement03, 2, 1, 1, 0, GlobalContext);
                 } else {
-                    globals.Visuelembase.Bi(plotModel.ValueElement03, 2, 2, 1, 0, GlobalContext);
+                    globals.Visuelembase.DeflateRegion(plotModel.ValueElement03, 2, 2, 1, 0, GlobalContext);
                 }
             }
             // The two arrows of a step button are placed one inset to the left and one inset to
             // the right of centre.
             topLeft.X = (short)(topLeft.X - inset);
             bottomRight.X = (short)(bottomRight.X - inset);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement04, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement04, GlobalContext);
             topLeft.X = (short)(topLeft.X + 2 * inset);
             bottomRight.X = (short)(bottomRight.X + 2 * inset);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement05, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement05, GlobalContext);
             topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + 1 + cellSize);
             if (sectionFlags.IsMonthVisible) {
                 topLeft.X = (short)(topLeft.X + cellSize);
             }
             bottomRight.X = (short)(topLeft.X + cellSize);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement06, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement06, GlobalContext);
             if (visuMode == 10) {
-                globals.Visuelembase.Bi(plotModel.ValueElement06, 2, 1, 1, 0, GlobalContext);
+                globals.Visuelembase.DeflateRegion(plotModel.ValueElement06, 2, 1, 1, 0, GlobalContext);
             }
             if (sectionFlags.IsYearVisible) {
                 bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1);
                 topLeft.X = (short)(bottomRight.X - cellSize);
-                globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement11, GlobalContext);
+                globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement11, GlobalContext);
                 if (visuMode == 10) {
-                    globals.Visuelembase.Bi(plotModel.ValueElement11, 2, 0, 1, 2, GlobalContext);
+                    globals.Visuelembase.DeflateRegion(plotModel.ValueElement11, 2, 0, 1, 2, GlobalContext);
                 }
                 topLeft.X = (short)(topLeft.X - inset);
                 bottomRight.X = (short)(bottomRight.X - inset);
-                globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement12, GlobalContext);
+                globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement12, GlobalContext);
             }
             bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1);
             if (sectionFlags.IsYearVisible) {
                 bottomRight.X = (short)(bottomRight.X - cellSize);
             }
             topLeft.X = (short)(bottomRight.X - cellSize);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement08, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement08, GlobalContext);
             if (visuMode == 10) {
                 if (sectionFlags.IsYearVisible) {
-                    globals.Visuelembase.Bi(plotModel.ValueElement08, 2, 0, 1, 1, GlobalContext);
+                    globals.Visuelembase.DeflateRegion(plotModel.ValueElement08, 2, 0, 1, 1, GlobalContext);
                 } else {
-                    globals.Visuelembase.Bi(plotModel.ValueElement08, 2, 0, 1, 2, GlobalContext);
+                    globals.Visuelembase.DeflateRegion(plotModel.ValueElement08, 2, 0, 1, 2, GlobalContext);
                 }
             }
             topLeft.X = (short)(topLeft.X + inset);
             bottomRight.X = (short)(bottomRight.X + inset);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement09, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement09, GlobalContext);
             topLeft.X = (short)(topLeft.X - 2 * inset);
             bottomRight.X = (short)(bottomRight.X - 2 * inset);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement10, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement10, GlobalContext);
             bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1 - cellSize);
             if (sectionFlags.IsYearVisible) {
                 bottomRight.X = (short)(bottomRight.X - cellSize);
             }
             topLeft.X = (short)(bottomRight.X - cellSize);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement07, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement07, GlobalContext);
             if (visuMode == 10) {
-                globals.Visuelembase.Bi(plotModel.ValueElement07, 2, 0, 1, 1, GlobalContext);
+                globals.Visuelembase.DeflateRegion(plotModel.ValueElement07, 2, 0, 1, 1, GlobalContext);
             }
             // The axis starts after two cells, plus one more when the month button is shown. It
             // ends the same way on the right, depending on the year button.
@@ -1597,7 +1597,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (sectionFlags.IsYearVisible) {
                 bottomRight.X = (short)(bottomRight.X - cellSize);
             }
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement17, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement17, GlobalContext);
             // ValueElement18 is the axis background. Mode 10 widens it to the whole element width.
             plotModel.ValueElement18 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)plotModel.ValueElement17.__getDeepCopy(GlobalContext);
             if (visuMode == 10) {
@@ -1605,30 +1605,30 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 savedLeft = topLeft.X;
                 topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X + 1);
                 bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1);
-                globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement18, GlobalContext);
+                globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement18, GlobalContext);
                 bottomRight.X = savedRight;
                 topLeft.X = savedLeft;
             }
             topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
             bottomRight.Y = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y + cellSize);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.LeftElement, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.LeftElement, GlobalContext);
             topLeft.X = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].X;
             bottomRight.X = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X;
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.RightElement, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.RightElement, GlobalContext);
             topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1 - cellSize);
             topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
             bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1);
             bottomRight.Y = (short)(topLeft.Y + cellSize);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement13, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement13, GlobalContext);
             if (visuMode == 10) {
-                globals.Visuelembase.Bi(plotModel.ValueElement13, 2, -1, 1, 2, GlobalContext);
+                globals.Visuelembase.DeflateRegion(plotModel.ValueElement13, 2, -1, 1, 2, GlobalContext);
             }
             topLeft.X = (short)(topLeft.X + inset * 2);
             bottomRight.X = (short)(bottomRight.X + inset * 2);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement14, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement14, GlobalContext);
             topLeft.X = (short)(topLeft.X - 2 * inset * 2);
             bottomRight.X = (short)(bottomRight.X - 2 * inset * 2);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement15, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement15, GlobalContext);
             topLeft.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1 - cellSize);
             topLeft.Y = WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopLeft].Y;
             bottomRight.X = (short)(WorkingRect.Items[(int)globals.Visuelembase.Constants2.CornerTopRight].X - 1);
@@ -1637,7 +1637,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             topLeft.Y = (short)(topLeft.Y + inset * 2);
             bottomRight.X = (short)(bottomRight.X - 1 - inset * 2);
             bottomRight.Y = (short)(bottomRight.Y - inset * 2);
-            globals.Visuelembase.Cq(topLeft, bottomRight, plotModel.ValueElement16, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, plotModel.ValueElement16, GlobalContext);
             plotModel.PlotData.rwo = 0;
             plotModel.PlotData.rwp.rhh.rhj = valueProvider.GetLeftColorValue(GlobalContext) & 4294967295L;
             plotModel.PlotData.rwp.rhh.rhk = 0;
@@ -1983,7 +1983,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool contains = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             rect = Data.GlobalData.ChartMath.GetRegionOffset(WorkingRect, GlobalContext);
-            contains = globals.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)point, rect, GlobalContext);
+            contains = globals.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)point, rect, GlobalContext);
             return contains;
         }
         public virtual void DrawTickLabel(int level, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.IPlotAxisScale scale, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector origin, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -2135,7 +2135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
         public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = (__GlobalContext)(object)GlobalContext;
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            rect = globals.Visuelembase.Cg(WorkingRect, GlobalContext);
+            rect = globals.Visuelembase.RegionToRect(WorkingRect, GlobalContext);
             return rect;
         }
         /// <summary>
@@ -2273,14 +2273,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akj & !(globals.Visuelemsdatetime.ykv(state.ydu.yef, GlobalContext) | globals.Visuelemsdatetime.ykv(state.ydu.yel, GlobalContext) | globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext))) {
                 return handled;
             } else {
-                position = Data.GlobalData.ChartMath.ResolveVisuHandle(globals.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext), GlobalContext);
+                position = Data.GlobalData.ChartMath.ResolveVisuHandle(globals.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent, GlobalContext), GlobalContext);
                 hit = false;
                 // During a drag, moves and releases count as hits even outside the element, so a
                 // drag that leaves the element still ends correctly.
                 if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akj | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akh) & (state.ydu.yef.yeh | state.ydu.yel.yeh | state.ydu.yem.yeh)) {
                     hit = true;
                 } else {
-                    hit = globals.Visuelembase.Cl(position, WorkingRect, GlobalContext);
+                    hit = globals.Visuelembase.IsPointInRegion(position, WorkingRect, GlobalContext);
                 }
                 self = this;
                 if (!hit) {
@@ -2308,25 +2308,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         if (!TryMoveSelection(state.kca, state.ydu.yeo, state.ydu.yel, margin, GlobalContext)) {
                             if (!TryMoveSelection(state.kca, state.ydu.yep, state.ydu.yem, margin, GlobalContext)) {
                                 if (!TryMoveSelection(state.kca, rangeModel.LowerBound.yey, state.ydu.yef, margin, GlobalContext)) {
-                                    state.ydu.ydy = globals.Visuelembase.Cl(state.kca, plotModel.ValueElement06, GlobalContext);
+                                    state.ydu.ydy = globals.Visuelembase.IsPointInRegion(state.kca, plotModel.ValueElement06, GlobalContext);
                                     if (!state.ydu.ydy) {
-                                        state.ydu.ydz = globals.Visuelembase.Cl(state.kca, plotModel.ValueElement07, GlobalContext);
+                                        state.ydu.ydz = globals.Visuelembase.IsPointInRegion(state.kca, plotModel.ValueElement07, GlobalContext);
                                         if (!state.ydu.ydz) {
-                                            state.ydu.ydx = globals.Visuelembase.Cl(state.kca, plotModel.ValueElement03, GlobalContext);
+                                            state.ydu.ydx = globals.Visuelembase.IsPointInRegion(state.kca, plotModel.ValueElement03, GlobalContext);
                                             if (!state.ydu.ydx) {
-                                                state.ydu.yea = globals.Visuelembase.Cl(state.kca, plotModel.ValueElement08, GlobalContext);
+                                                state.ydu.yea = globals.Visuelembase.IsPointInRegion(state.kca, plotModel.ValueElement08, GlobalContext);
                                                 if (!state.ydu.yea) {
-                                                    state.ydu.yec = globals.Visuelembase.Cl(state.kca, rangeModel.LowerBound.yez, GlobalContext);
+                                                    state.ydu.yec = globals.Visuelembase.IsPointInRegion(state.kca, rangeModel.LowerBound.yez, GlobalContext);
                                                     if (!state.ydu.yec) {
-                                                        state.ydu.yed = globals.Visuelembase.Cl(state.kca, rangeModel.LowerBound.yfa, GlobalContext);
+                                                        state.ydu.yed = globals.Visuelembase.IsPointInRegion(state.kca, rangeModel.LowerBound.yfa, GlobalContext);
                                                         if (!state.ydu.yed) {
                                                             // The reset, year and month buttons only react when
                                                             // their section is visible.
-                                                            state.ydu.yee = globals.Visuelembase.Cl(state.kca, plotModel.ValueElement13, GlobalContext) & sectionFlags.IsDayVisible;
+                                                            state.ydu.yee = globals.Visuelembase.IsPointInRegion(state.kca, plotModel.ValueElement13, GlobalContext) & sectionFlags.IsDayVisible;
                                                             if (!state.ydu.yee) {
-                                                                state.ydu.yeb = globals.Visuelembase.Cl(state.kca, plotModel.ValueElement11, GlobalContext) & sectionFlags.IsYearVisible;
+                                                                state.ydu.yeb = globals.Visuelembase.IsPointInRegion(state.kca, plotModel.ValueElement11, GlobalContext) & sectionFlags.IsYearVisible;
                                                                 if (!state.ydu.yeb) {
-                                                                    state.ydu.ydw = globals.Visuelembase.Cl(state.kca, plotModel.ValueElement01, GlobalContext) & sectionFlags.IsMonthVisible;
+                                                                    state.ydu.ydw = globals.Visuelembase.IsPointInRegion(state.kca, plotModel.ValueElement01, GlobalContext) & sectionFlags.IsMonthVisible;
                                                                 }
                                                             }
                                                         }
@@ -2501,24 +2501,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     pointerX = System.Math.Min(pointerX, (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X - plotModel.ShortValue4));
                                     topLeft.X = (short)(pointerX - plotModel.ShortValue2 / 2);
                                     bottomRight.X = (short)(pointerX + plotModel.ShortValue2 / 2);
-                                    globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yeo, GlobalContext);
+                                    globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, state.ydu.yeo, GlobalContext);
                                     topLeft.Y = (short)(bounds.Y + 1);
                                     bottomRight.Y = (short)(bounds.Y + bounds.Extra2 - 2);
                                     topLeft.X = pointerX;
                                     bottomRight.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X;
-                                    globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yen, GlobalContext);
+                                    globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, state.ydu.yen, GlobalContext);
                                 } else {
                                     if (globals.Visuelemsdatetime.ykv(state.ydu.yem, GlobalContext)) {
                                         pointerX = System.Math.Min(state.kca.X, plotModel.ValueElement17.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].X);
                                         pointerX = System.Math.Max(pointerX, (short)(rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X + plotModel.ShortValue4));
                                         topLeft.X = (short)(pointerX - plotModel.ShortValue2 / 2);
                                         bottomRight.X = (short)(pointerX + plotModel.ShortValue2 / 2);
-                                        globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yep, GlobalContext);
+                                        globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, state.ydu.yep, GlobalContext);
                                         topLeft.Y = (short)(bounds.Y + 1);
                                         bottomRight.Y = (short)(bounds.Y + bounds.Extra2 - 2);
                                         topLeft.X = rangeModel.LowerBound.yey.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].X;
                                         bottomRight.X = pointerX;
-                                        globals.Visuelembase.Cq(topLeft, bottomRight, state.ydu.yen, GlobalContext);
+                                        globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, state.ydu.yen, GlobalContext);
                                     } else {
                                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper moveShift = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                                         bool moved = TryDragPointer(state.kca, state.ydu.yef, moveShift, GlobalContext);

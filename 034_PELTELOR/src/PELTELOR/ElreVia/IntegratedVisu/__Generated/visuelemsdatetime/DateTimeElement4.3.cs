@@ -466,14 +466,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     hasClip = true;
                 }
-                rect = __GlobalContext.Visuelembase.Cg(Bounds, GlobalContext);
+                rect = __GlobalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
                 // The bounds are shrunk by one at the right and bottom before transforming.
                 __GlobalContext.Visuelembase.gnl(rect, 0, 0, -1, -1, GlobalContext);
                 VisuRectangle transformedRect = rect;
                 Data.GlobalData.ChartMath.sx(transformedRect, GlobalContext);
                 if (hasClip)
                 {
-                    rect = __GlobalContext.Visuelembase.Cd(rect, clipRect, GlobalContext);
+                    rect = __GlobalContext.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
                 }
                 Data.GlobalData.bx.tf(rect, GlobalContext);
                 clientElement.agu = counter & 4294967295;
@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     VisuRectangle previousRect = clientElement.ce;
                     VisuRectangle currentRect = rect;
                     {
-                        bool isEqual = __GlobalContext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+                        bool isEqual = __GlobalContext.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
                         if (!isEqual)
                         {
                             Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
@@ -515,8 +515,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             corners.Items[1].Y = corners.Items[0].Y;
             corners.Items[3].X = corners.Items[0].X;
             corners.Items[3].Y = corners.Items[2].Y;
-            __GlobalContext.Visuelembase.Bi(corners, inset, inset, inset, inset, GlobalContext);
-            clipRect = __GlobalContext.Visuelembase.Cg(Bounds, GlobalContext);
+            __GlobalContext.Visuelembase.DeflateRegion(corners, inset, inset, inset, inset, GlobalContext);
+            clipRect = __GlobalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
             // Drawing is clipped to the element's bounds and the clip is restored afterwards.
             Data.GlobalData.ChartMath.auk(clipRect, Data.PaintBuffer, GlobalContext);
             Data.GlobalData.ChartMath.qj(corners, 0, look, fillColors, true, Data, Data.PaintBuffer, GlobalContext);

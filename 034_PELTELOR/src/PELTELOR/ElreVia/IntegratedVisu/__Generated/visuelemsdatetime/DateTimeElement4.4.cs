@@ -328,7 +328,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__Generated.visuelembase.ChildSlots rect = new __Generated.visuelembase.ChildSlots(GlobalContext);
 			shape = GetCellBounds(slot, origin, GlobalContext);
 			context.Visuelembase.ShapeToRectangle(shape, rect, GlobalContext);
-			if (context.Visuelembase.IsPointInRectangle(point, rect, GlobalContext))
+			if (context.Visuelembase.IsPointInRegion(point, rect, GlobalContext))
 			{
 				result = (short)(1);
 				
@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}
 			shape = GetTrailingCellBounds(slot, origin, GlobalContext);
 			context.Visuelembase.ShapeToRectangle(shape, rect, GlobalContext);
-			if (context.Visuelembase.IsPointInRectangle(point, rect, GlobalContext))
+			if (context.Visuelembase.IsPointInRegion(point, rect, GlobalContext))
 			{
 				result = (short)(2);
 				

@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 box = GetCellBox(index, GlobalContext);
 				Global.Visuelembase.Hj(box, slots, GlobalContext);
-                rectangle = Global.Visuelembase.Cg(slots, GlobalContext);
+                rectangle = Global.Visuelembase.RegionToRect(slots, GlobalContext);
                 lastIndex = Data.InputData.afe.afv;
                 // Passes index as both start and end, with the stored afv value plus one as the
                 // third count argument, so a single cell is marked per call.
@@ -248,7 +248,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // the clip region, shrunk by the line width, is still visible.
                 if (Global.Visuelembase.Cf(nb, StaticStateSet, GlobalContext))
                 {
-					Global.Visuelembase.Bt(clip, LineWidth, GlobalContext);
+					Global.Visuelembase.InflateRegion(clip, LineWidth, GlobalContext);
 	                visible = Data.GlobalData.ChartMath.rb(clip, Data, GlobalContext);
 	                if (visible)
 	                {

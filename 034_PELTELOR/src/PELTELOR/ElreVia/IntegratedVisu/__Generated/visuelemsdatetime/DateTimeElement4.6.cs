@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 HasHit = false;
                 if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akg)) {
                     // (* --- get the bounding box of platform/pc specific mouse coordinates of the event ---- *)
-                    point = globals.Visuelembase.Bv(((VisuEvent)(structEvent)), GlobalContext);
+                    point = globals.Visuelembase.GetEventPoint(((VisuEvent)(structEvent)), GlobalContext);
                     // (* --- convert into logical system ---- *)
                     point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
                     // (* --- check for mouse hit ---- *)
@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 lastRow = true;
                                             }
                                             this.SetCellBounds(slots, this.CellGrid[row][column], offsetX, offsetY, lastColumn, lastRow, GlobalContext);
-                                            if (globals.Visuelembase.Cl(point, slots, GlobalContext)) {
+                                            if (globals.Visuelembase.IsPointInRegion(point, slots, GlobalContext)) {
                                                 if (((((row * 7) 
                                                             + column) 
                                                             >= Calendar.Entries[index].awj) 
@@ -319,7 +319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                             lastRow = true;
                                         }
                                         this.SetCellBounds(slots, buttonOrigin, 0, 0, lastColumn, lastRow, GlobalContext);
-                                        if (globals.Visuelembase.Cl(point, slots, GlobalContext)) {
+                                        if (globals.Visuelembase.IsPointInRegion(point, slots, GlobalContext)) {
                                             Calendar.Row = 0;
                                             Calendar.Column = 0;
                                             buttonIndex = ((short)(((row + (column * 4)) + 1)));
@@ -369,7 +369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                                 lastRow = true;
                                             }
                                             this.SetCellBounds(slots, buttonOrigin, 0, 0, lastColumn, lastRow, GlobalContext);
-                                            if (globals.Visuelembase.Cl(point, slots, GlobalContext)) {
+                                            if (globals.Visuelembase.IsPointInRegion(point, slots, GlobalContext)) {
                                                 if ((Calendar.Column == 0)) {
                                                     Calendar.Row = 0;
                                                 }
@@ -417,7 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         Calendar.LeftArrowPressed = false;
                         Calendar.RightArrowPressed = false;
                         Calendar.Focus = -1;
-                        point = globals.Visuelembase.Bv(((VisuEvent)(structEvent)), GlobalContext);
+                        point = globals.Visuelembase.GetEventPoint(((VisuEvent)(structEvent)), GlobalContext);
                         point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
                         if (globals.Visuelemsdatetime.zdv(point, this.Position, GlobalContext)) {
                             handled = true;
@@ -426,7 +426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                     else {
                         if ((((VisuEvent)(structEvent)).Source == globals.Cmpvisuhandler.EventKind.akj)) {
-                            point = globals.Visuelembase.Bv(((VisuEvent)(structEvent)), GlobalContext);
+                            point = globals.Visuelembase.GetEventPoint(((VisuEvent)(structEvent)), GlobalContext);
                             point = global::Data.GlobalData.ChartMath.sy(point, GlobalContext);
                             if (globals.Visuelemsdatetime.zdv(point, this.Position, GlobalContext)) {
                                 if ((Calendar.Row == 0)) {

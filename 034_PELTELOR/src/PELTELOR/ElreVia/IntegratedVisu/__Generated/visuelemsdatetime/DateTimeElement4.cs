@@ -520,7 +520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		            y1 = 0;
 		            cellBox = GetCellBox(0, GlobalContext);
 		            GlobalContextLocal.Visuelembase.Hj(cellBox, cliprect_1, GlobalContext);
-		            clipRectangle = GlobalContextLocal.Visuelembase.Cg(cliprect_1, GlobalContext);
+		            clipRectangle = GlobalContextLocal.Visuelembase.RegionToRect(cliprect_1, GlobalContext);
 		            GlobalContextLocal.Visuelembase.Bq(Data, refreshState, (cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), containerOffset, scrollingOffset, zOrder, GlobalContext);
 		            GlobalContextLocal.Visuelembase.Dak(Data, refreshState, clipRectangle, y1, y1, (short)(zOrder + (short)1), this, GlobalContext);
 		            return value_0;
@@ -538,7 +538,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        cellBox = GetCellBox(y1, GlobalContext);
 		        Calendar.Shift = y1;
 		        GlobalContextLocal.Visuelembase.Hj(cellBox, cliprect_1, GlobalContext);
-		        clipRectangle = GlobalContextLocal.Visuelembase.Cg(cliprect_1, GlobalContext);
+		        clipRectangle = GlobalContextLocal.Visuelembase.RegionToRect(cliprect_1, GlobalContext);
 		        GlobalContextLocal.Visuelembase.Bq(Data, refreshState, (cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), containerOffset, scrollingOffset, zOrder, GlobalContext);
 		        GlobalContextLocal.Visuelembase.Dak(Data, refreshState, clipRectangle, y1, y1, (short)(zOrder + (short)1), this, GlobalContext);
 		    } 				
@@ -574,8 +574,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				visuelembase.ChildSlots _arect_12 = new visuelembase.ChildSlots(GlobalContext);
 		
 		    GlobalContextLocal.Visuelembase.Cll(Position, _arect_12, GlobalContext);
-		    GlobalContextLocal.Visuelembase.Bi(_arect_12, 0, 0, -1, 0, GlobalContext);
-		    GetCompleteSurroundingRect = GlobalContextLocal.Visuelembase.Cg(_arect_12, GlobalContext);
+		    GlobalContextLocal.Visuelembase.DeflateRegion(_arect_12, 0, 0, -1, 0, GlobalContext);
+		    GetCompleteSurroundingRect = GlobalContextLocal.Visuelembase.RegionToRect(_arect_12, GlobalContext);
 		
 		
 		    return GetCompleteSurroundingRect;
@@ -614,7 +614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		    locRect.X = (short)(locRect.X + x_offset);
 		    GlobalContextLocal.Visuelembase.Hj(locRect, locRectClip, GlobalContext);
 		    // The result is true only when the point lies inside that centred, clipped rectangle.
-		    if (GlobalContextLocal.Visuelembase.Cl(point, locRectClip, GlobalContext))
+		    if (GlobalContextLocal.Visuelembase.IsPointInRegion(point, locRectClip, GlobalContext))
 		    {
 		        TryDrawCell = true;
 		    } 				

@@ -519,7 +519,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                             break;
                         }
                     }
-                    surRect = __globalContext.Visuelembase.GetSlotRect(ChildElements[cell], GlobalContext);
+                    surRect = __globalContext.Visuelembase.RegionToRect(ChildElements[cell], GlobalContext);
                     __globalContext.Visuelembase.SetSubFocus(Data, targetState, surRect, 0, 0, ((short)((depth + 1))), this, GlobalContext);
                     rvo = __globalContext.Visuelembase.Navigation.Unchanged & 4294967295L;
                     return rvo;
@@ -533,9 +533,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                         | (result == __globalContext.Visuelembase.Navigation.Changed))) {
                 __globalContext.Visuelembase.SetFocus(Data, targetState, ((VisuRectangle)(GetSurroundingRect(GlobalContext))), navX, navY, depth, GlobalContext);
                 if ((dropdownSelected == false)) {
-                    surRect = __globalContext.Visuelembase.GetSlotRect(ChildElements[State.SelectedItem], GlobalContext);
+                    surRect = __globalContext.Visuelembase.RegionToRect(ChildElements[State.SelectedItem], GlobalContext);
                 } else {
-                    surRect = __globalContext.Visuelembase.GetSlotRect(Geometry, GlobalContext);
+                    surRect = __globalContext.Visuelembase.RegionToRect(Geometry, GlobalContext);
                 }
                 __globalContext.Visuelembase.SetSubFocus(Data, targetState, surRect, 1, 1, ((short)((depth + 1))), this, GlobalContext);
             }
@@ -570,7 +570,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 for (cell = 0; (cell <= lastCell); cell = ((short)((cell + 1)))) {
                     // When the hit cell is not editable, the method returns false at once, without
                     // checking the cells that follow.
-                    if ((__globalContext.Visuelembase.IsPointInSlot(transVk, ChildElements[cell], GlobalContext) != false)) {
+                    if ((__globalContext.Visuelembase.IsPointInRegion(transVk, ChildElements[cell], GlobalContext) != false)) {
                         if ((Cells[cell].Length == 1)) {
                             // An edit still running in another cell is committed, by faking the
                             // commit key, before the selection moves. This keeps a half-typed
@@ -603,7 +603,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     }
                 }
                 if (Style.Features.HasDropdown) {
-                    if ((__globalContext.Visuelembase.IsPointInSlot(transVk, Geometry, GlobalContext) != false)) {
+                    if ((__globalContext.Visuelembase.IsPointInRegion(transVk, Geometry, GlobalContext) != false)) {
                         // A click on the button while the calendar is open closes it and leaves
                         // the button selected.
                         if ((IsDropdownOpen(GlobalContext) != false)) {

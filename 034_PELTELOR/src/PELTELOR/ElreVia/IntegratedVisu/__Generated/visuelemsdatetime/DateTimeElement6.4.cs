@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 
 				if ((visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akh) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akj)) { 
-					point = __global.Visuelembase.Bv(visuEvent, GlobalContext);
+					point = __global.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
 					point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 					// A pointer inside the footer goes to the calendar; a press outside it closes
 					// the popup.
@@ -448,13 +448,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						hasClip = true;
 					}
 					__global.Visuelembase.Hj(Position, slots, GlobalContext);
-					rect = __global.Visuelembase.Cg(slots, GlobalContext);
+					rect = __global.Visuelembase.RegionToRect(slots, GlobalContext);
 					// The rectangle is shrunk by 2 on the right and bottom before the transform
 					// and the clip are applied.
 					__global.Visuelembase.gnl(rect, 0, 0, -2, -2, GlobalContext);
 					Data.GlobalData.ChartMath.sx(rect, GlobalContext);
 					if (hasClip) { 
-						rect = __global.Visuelembase.Cd(rect, clipRect, GlobalContext);
+						rect = __global.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
 					}
 					Data.GlobalData.bx.tf(rect, GlobalContext);
 					if (Style.mqf.baq) { 
@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 					// When the stored rectangle is different from the new one, the old area is
 					// also invalidated, so nothing is left behind after a move.
-					if (!__global.Visuelembase.Ca(State.Handler, rect, GlobalContext)) { 
+					if (!__global.Visuelembase.RectsEqual(State.Handler, rect, GlobalContext)) { 
 						Data.GlobalData.bx.tf(State.Handler, GlobalContext);
 					}
 					State.Handler = (VisuRectangle) rect.__getDeepCopy(GlobalContext);

@@ -33,16 +33,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // frame takes a deep copy, so that Bt can change corners without affecting the
             // rectangle passed to Bi.
             frame = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) corners.__getDeepCopy(GlobalContext);
-            __CONTEXT.Visuelembase.Bt(
-                gd:corners,
-                vl:look.Version,
+            __CONTEXT.Visuelembase.InflateRegion(
+                region:corners,
+                width:look.Version,
                 GlobalContext:GlobalContext);
-            __CONTEXT.Visuelembase.Bi(
-                gd:frame,
-                vo:lineWidth,
-                wk:lineWidth,
-                agn:lineWidth,
-                amf:lineWidth,
+            __CONTEXT.Visuelembase.DeflateRegion(
+                region:frame,
+                top:lineWidth,
+                left:lineWidth,
+                bottom:lineWidth,
+                right:lineWidth,
                 GlobalContext:GlobalContext);
             // When the arrow is shown and the dropdown is open, the element is marked read-only.
             // It returns before the cell texts are drawn.

@@ -787,7 +787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // The slot is cleared before the redraw request, so the request sees the reset
                 // state.
                 Data.InputData.afe.afo[((int)(Data.InputData.afe.afv))] = 0;
-                rect = context.Visuelembase.Cg( Geometry, GlobalContext);
+                rect = context.Visuelembase.RegionToRect( Geometry, GlobalContext);
                 index = (short)(Data.InputData.afe.afv);
                 context.Visuelembase.Dak(Data,  Data.InputData.afe, rect, ((short)0), ((short)0),  ((short)(index + 1)), this, GlobalContext);
             }

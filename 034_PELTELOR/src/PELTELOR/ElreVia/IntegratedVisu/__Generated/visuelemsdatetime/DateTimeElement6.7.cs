@@ -426,13 +426,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// Mode 10 passes 0 instead of -1 as the third argument to Bi when building the slots.
 			if(this.Mode == 10)
 			{
-				__defaultGlobContext.Visuelembase.Bi(slots, 0, 0, 0, -1, GlobalContext);
+				__defaultGlobContext.Visuelembase.DeflateRegion(slots, 0, 0, 0, -1, GlobalContext);
 			}
 			else
 			{
-				__defaultGlobContext.Visuelembase.Bi(slots, 0, 0, -1, -1, GlobalContext);
+				__defaultGlobContext.Visuelembase.DeflateRegion(slots, 0, 0, -1, -1, GlobalContext);
 			}
-			rect = __defaultGlobContext.Visuelembase.Cg(slots, GlobalContext);	
+			rect = __defaultGlobContext.Visuelembase.RegionToRect(slots, GlobalContext);	
 			return rect;
 		}
 

@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
             // The clip rectangle set here is removed again by auw at the end; both calls must stay
             // paired on every path, so no early return may be placed between them.
-            clipRect = globalContext.Visuelembase.Cg(this.Bounds, globalContext);
+            clipRect = globalContext.Visuelembase.RegionToRect(this.Bounds, globalContext);
             this.Data.GlobalData.ChartMath.auk(clipRect, this.Data.PaintBuffer, globalContext);
             useSingleText = false;
 
@@ -274,7 +274,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 if (globalContext.Visuelembase.Cf(paintFlags, this.StaticStateSet, GlobalContext))
                 {
                     bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
-                    globalContext.Visuelembase.Bt(bounds, this.LineWidth, GlobalContext);
+                    globalContext.Visuelembase.InflateRegion(bounds, this.LineWidth, GlobalContext);
                     if (this.ComputeVisibility(paintFlags, GlobalContext))
                     {
                         result = this.PaintContent(paintFlags, GlobalContext);
@@ -645,7 +645,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             corners.Items[3].X = 0;
             corners.Items[3].Y = size.Y;
 
-            result = globalContext.Visuelembase.Cg(corners, GlobalContext);
+            result = globalContext.Visuelembase.RegionToRect(corners, GlobalContext);
             return result;
         }
 

@@ -423,7 +423,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             break;
                         }
                     }
-                    focusRect = __glob.Visuelembase.Cg(this.rku[cellIndex], GlobalContext);
+                    focusRect = __glob.Visuelembase.RegionToRect(this.rku[cellIndex], GlobalContext);
                     __glob.Visuelembase.Bq(this.Data,uy,focusRect,0,0,(short)(adc + 1), GlobalContext);
                     result = __glob.Visuelembase.Constants.LevelZero & 4294967295L;
                     return result;
@@ -441,11 +441,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 uy.afq = this;
                 if (!arrowSelected)
                 {
-                    focusRect = __glob.Visuelembase.Cg(this.rku[this.rag.rlg], GlobalContext);
+                    focusRect = __glob.Visuelembase.RegionToRect(this.rku[this.rag.rlg], GlobalContext);
                 }
                 else
                 {
-                    focusRect = __glob.Visuelembase.Cg(this.rlw, GlobalContext);
+                    focusRect = __glob.Visuelembase.RegionToRect(this.rlw, GlobalContext);
                 }
                 __glob.Visuelembase.Bq(this.Data,uy,focusRect,1,1,(short)(adc + 1), GlobalContext);
             }
@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             short lastCell = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn now = new PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Fqn(GlobalContext);
             result = false;
-            point = __glob.Visuelembase.Bv(vk, GlobalContext);
+            point = __glob.Visuelembase.GetEventPoint(vk, GlobalContext);
             point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
             if (__glob.Visuelemsdatetime.rjq(point,this.Position, GlobalContext))
             {
@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // The first cell whose rku contains the point decides the result. If that cell
                     // is inactive, the method returns false without trying later cells or the
                     // arrow.
-                    if (__glob.Visuelembase.Cl(point,this.rku[index], GlobalContext))
+                    if (__glob.Visuelembase.IsPointInRegion(point,this.rku[index], GlobalContext))
                     {
                         if (this.rkt[index].rnu == 1)
                         {
@@ -517,7 +517,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 if (this.rki.hwe.baq)
                 {
-                    if (__glob.Visuelembase.Cl(point,this.rlw, GlobalContext))
+                    if (__glob.Visuelembase.IsPointInRegion(point,this.rlw, GlobalContext))
                     {
                         // This XOR is not guarded, so each hit on the arrow toggles Rrf.rrg
                         // between open and closed.

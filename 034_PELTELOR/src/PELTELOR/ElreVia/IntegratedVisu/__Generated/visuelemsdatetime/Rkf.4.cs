@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (this.IsEnabled) {
                 if (lc_GlobalContext.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext)) {
                     lsTmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext)));
-                    lc_GlobalContext.Visuelembase.Bt(lsTmp, this.LineWidth, GlobalContext);
+                    lc_GlobalContext.Visuelembase.InflateRegion(lsTmp, this.LineWidth, GlobalContext);
                     
                     if (this.Data.GlobalData.ChartMath.rb(lsTmp, this.Data, GlobalContext)) {
                         lOutput = this.amv(nb, GlobalContext);

@@ -50,7 +50,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg | vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akh | vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akj)
 				{
 					{
-						point = PELTELOR_OPER.Visuelembase.Bv(vk, GlobalContext);
+						point = PELTELOR_OPER.Visuelembase.GetEventPoint(vk, GlobalContext);
 						point = Data.GlobalData.ChartMath.sy(point, GlobalContext);
 						if (vk.Source ==  PELTELOR_OPER.Cmpvisuhandler.EventKind.akg)
 						{

@@ -502,7 +502,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 						break;
 					}
 				}
-				k = GF.Visuelembase.Cg( url[p], GlobalContext );
+				k = GF.Visuelembase.RegionToRect( url[p], GlobalContext );
 				GF.Visuelembase.Bq( Data, uy, k, 0, 0, ( short ) ( adc + 1 ), GlobalContext );
 				i = GF.Visuelembase.Constants.LevelZero & 4294967295L;
 				return i;
@@ -520,11 +520,11 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 			uy.afq = this;
 			if (  !( o ) )
 			{
-				k = GF.Visuelembase.Cg( url[ugv.utd], GlobalContext );
+				k = GF.Visuelembase.RegionToRect( url[ugv.utd], GlobalContext );
 			}
 			else
 			{
-				k = GF.Visuelembase.Cg( utr, GlobalContext );
+				k = GF.Visuelembase.RegionToRect( utr, GlobalContext );
 			}
 			GF.Visuelembase.Bq( Data, uy, k, 1, 1, ( short ) ( adc + 1 ), GlobalContext );
 		}
@@ -541,13 +541,13 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		GF.Visuelembase.Cll( Position, j, GlobalContext );
 		if ( kkh == 10 )
 		{
-			GF.Visuelembase.Bi( j, 0, 0, 0, -1, GlobalContext );
+			GF.Visuelembase.DeflateRegion( j, 0, 0, 0, -1, GlobalContext );
 		}
 		else
 		{
-			GF.Visuelembase.Bi( j, 0, 0, -1, -1, GlobalContext );
+			GF.Visuelembase.DeflateRegion( j, 0, 0, -1, -1, GlobalContext );
 		}
-		i = GF.Visuelembase.Cg( j, GlobalContext );
+		i = GF.Visuelembase.RegionToRect( j, GlobalContext );
 		return i;
 	}
 	
@@ -794,7 +794,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		{
 			Data.InputData.afe.afo[Data.InputData.afe.afv] = 0;
 			Data.InputData.afe.afq = this;
-			k = GF.Visuelembase.Cg( utr, GlobalContext );
+			k = GF.Visuelembase.RegionToRect( utr, GlobalContext );
 			j = Data.InputData.afe.afv;
 			GF.Visuelembase.Bq( Data, Data.InputData.afe, k, 0, 0, ( short ) ( j + 1 ), GlobalContext );
 		}

@@ -42,7 +42,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     // bounds is a deep copy, so Bt can change it without touching amh.
                     bounds = (ChildSlots)(this).Bounds.__getDeepCopy(GlobalContext);
-                    g.Visuelembase.Bt(bounds, this.LineWidth, GlobalContext);
+                    g.Visuelembase.InflateRegion(bounds, this.LineWidth, GlobalContext);
 
                     // amv runs only when the adjusted bounds pass rb; otherwise Paint returns
                     // false.
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             short lastField = default(short);
             bool showMessage = default(bool);
             {
-                clip = g.Visuelembase.Cg(this.Bounds, GlobalContext);
+                clip = g.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
                 // The clip pushed here is released by auw at the end, so both calls stay paired.
                 this.Data.GlobalData.ChartMath.auk(clip, this.Data.PaintBuffer, GlobalContext);
                 showMessage = false;
@@ -299,8 +299,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 drawRect = (ChildSlots)(hitRect).__getDeepCopy(GlobalContext);
                 // hitRect is adjusted by ade.vi for the visibility test, and drawRect by adf on
                 // all four sides for drawing.
-                g.Visuelembase.Bt(hitRect, ade.Version, GlobalContext);
-                g.Visuelembase.Bi(drawRect, adf, adf, adf, adf, GlobalContext);
+                g.Visuelembase.InflateRegion(hitRect, ade.Version, GlobalContext);
+                g.Visuelembase.DeflateRegion(drawRect, adf, adf, adf, adf, GlobalContext);
 
                 // While the popup flag uyd is set and no field is selected, the element is not
                 // drawn now. Its rectangle, colors and format go to utt, utu, utv and utw, and aqv
@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // utr's clip, field 0 becomes selected.
                 if (ux.afp[ux.afv] == 0)
                 {
-                    clip = g.Visuelembase.Cg(this.utr, GlobalContext);
+                    clip = g.Visuelembase.RegionToRect(this.utr, GlobalContext);
                     if (!((origin.X == clip.TopLeft.X) && (origin.Y == clip.TopLeft.Y)))
                     {
                         this.ugv.utd = 0;
@@ -559,7 +559,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             short inputField = 0;
             {
                 ret = false;
-                point = g.Visuelembase.Bv(vk, GlobalContext);
+                point = g.Visuelembase.GetEventPoint(vk, GlobalContext);
                 // The point goes through the same sy conversion as the corners in acc.
                 point = this.Data.GlobalData.ChartMath.sy(point, GlobalContext);
                 if (g.Visuelemsdatetime.uqd(point, this.Position, GlobalContext))
@@ -572,7 +572,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     }
                     field = 0;
                     for (; field <= lastField; field++) {
-                        if (g.Visuelembase.Cl(point, this.url[field], GlobalContext)) {
+                        if (g.Visuelembase.IsPointInRegion(point, this.url[field], GlobalContext)) {
                             if (this.urk[field].uup == 1)
                             {
                                 this.ugv.utd = field;
@@ -608,7 +608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         }
                     }
                     if (this.uqz.juf.baq == true) {
-                        if (g.Visuelembase.Cl(point, this.utr, GlobalContext)) {
+                        if (g.Visuelembase.IsPointInRegion(point, this.utr, GlobalContext)) {
                             // A click on utr toggles the popup flag.
                             this.ugv.usz = ((short)(((this.ugv.usz ^ g.Visuelemsdatetime.Uyc.uyd) & 255)));
                             if ((this.ugv.usz & g.Visuelemsdatetime.Uyc.uyd) != 0) {
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // bounds, so it lies on top.
                     if ((this.utt)) {
                         if (this.Data.GlobalData.ChartMath.rb(this.utu, this.Data, GlobalContext)) {
-                            clip = g.Visuelembase.Cg(this.utf.utq.amh, GlobalContext);
+                            clip = g.Visuelembase.RegionToRect(this.utf.utq.amh, GlobalContext);
                             this.Data.GlobalData.ChartMath.auk(clip, this.Data.PaintBuffer, GlobalContext);
                             this.Data.GlobalData.ChartMath.qj(this.utu, 0, this.utw, this.utv, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                             this.Data.GlobalData.ChartMath.auw(clip, this.Data.PaintBuffer, GlobalContext);

@@ -51,7 +51,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				Data.InputData.afe.afo[(int)Data.InputData.afe.afv] = 0;
 				Data.InputData.afe.afq = this;
-				frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
+				frame = __globalcontext.Visuelembase.RegionToRect(rlw,  GlobalContext);
 				focusIndex = Data.InputData.afe.afv;
 				__globalcontext.Visuelembase.Bq(Data,Data.InputData.afe,frame,0,0,(short)(focusIndex + 1),GlobalContext);
 			}//END_IF
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots cellRect= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			short lastIndex = default(short);
 			bool showMessage = false;
-			clip = __globalcontext.Visuelembase.Cg(Bounds,  GlobalContext);
+			clip = __globalcontext.Visuelembase.RegionToRect(Bounds,  GlobalContext);
 			Data.GlobalData.ChartMath.auk(clip,Data.PaintBuffer,GlobalContext);
 			showMessage  = false;
 			// With baq set, the last entry of the table is reserved, so one fewer cell counts.
@@ -385,8 +385,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			area.Items[3].X = area.Items[0].X;
 			area.Items[3].Y = area.Items[2].Y;
 			frameArea = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)area.__getDeepCopy(GlobalContext);
-			__globalcontext.Visuelembase.Bt(area,ade.Version,GlobalContext);
-			__globalcontext.Visuelembase.Bi(frameArea,adf,adf,adf,adf,GlobalContext);
+			__globalcontext.Visuelembase.InflateRegion(area,ade.Version,GlobalContext);
+			__globalcontext.Visuelembase.DeflateRegion(frameArea,adf,adf,adf,adf,GlobalContext);
 			// Under these conditions the frame is not drawn here. It is stored in rlz, rma and rmb
 			// for aqv to draw after the popup.
 			if (rki.hwe.baq  & (rag.rlc  & __globalcontext.Visuelemsdatetime.Rrf.rrg) != 0  & rag.rlg == (short)(-1))
@@ -400,7 +400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				if (ux.afp[(int)ux.afv] == 0)
 				{
-					frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
+					frame = __globalcontext.Visuelembase.RegionToRect(rlw,  GlobalContext);
 					// When afp[afv] is 0 and the origin differs from the rlw frame, the selection
 					// resets to the first cell.
 					if (origin.X != frame.TopLeft.X | origin.Y != frame.TopLeft.Y)
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					{
 						if (Data.GlobalData.ChartMath.rb(rlz,Data,GlobalContext))
 						{
-							frame = __globalcontext.Visuelembase.Cg(rlk.rlv.amh,  GlobalContext);
+							frame = __globalcontext.Visuelembase.RegionToRect(rlk.rlv.amh,  GlobalContext);
 							Data.GlobalData.ChartMath.auk(frame,Data.PaintBuffer,GlobalContext);
 							Data.GlobalData.ChartMath.qj(rlz,0,rmb,rma,true,Data,Data.PaintBuffer,GlobalContext);
 							Data.GlobalData.ChartMath.auw(frame,Data.PaintBuffer,GlobalContext);

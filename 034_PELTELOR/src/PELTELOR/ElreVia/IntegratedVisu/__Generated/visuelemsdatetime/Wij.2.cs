@@ -577,7 +577,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				// The slot at afv is cleared before ownership changes. Bq then receives afv + 1,
 				// so the index moves on by one.
 				this.Data.InputData.afe.afq = this;
-				bounds = __globalContext.Visuelembase.Cg(this.wlg,GlobalContext);
+				bounds = __globalContext.Visuelembase.RegionToRect(this.wlg,GlobalContext);
 				focusIndex = this.Data.InputData.afe.afv;
 				__globalContext.Visuelembase.Bq(
 					this.Data,	

@@ -18,7 +18,7 @@ return handled;}
 if (vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akg
    | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akh
    | vk.Source==__globalContext__.Cmpvisuhandler.EventKind.akj){
-position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
+position=__globalContext__.Visuelembase.GetEventPoint(vk, GlobalContext);
 position=Data.GlobalData.ChartMath.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, wkz.wlf.amg, GlobalContext)){
 handled=wkz.wlf.HandleInput(vk, GlobalContext);
@@ -142,12 +142,12 @@ changeCounter=GetUpdateCounter(GlobalContext) & 0xFFFFFFFF;
 if (!(changeCounter==vym.njn)){
 if (Data.GlobalData.ChartMath.rt(clipRect, GlobalContext)){hasClip=true;}
 __globalContext__.Visuelembase.Hj(Position, bounds, GlobalContext);
-updateRect=__globalContext__.Visuelembase.Cg(bounds, GlobalContext);
+updateRect=__globalContext__.Visuelembase.RegionToRect(bounds, GlobalContext);
 __globalContext__.Visuelembase.fjy(updateRect, 0, 0, -2, -2, GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedRect = updateRect;
 Data.GlobalData.ChartMath.sx(transformedRect, GlobalContext);
 if (hasClip){
-updateRect=__globalContext__.Visuelembase.Cd(updateRect, clipRect, GlobalContext);}
+updateRect=__globalContext__.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);}
 Data.GlobalData.bx.tf(updateRect, GlobalContext);
 if (win.kzl.baq){
 calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)wkz.wlf.GetSurroundingRect(GlobalContext);
@@ -166,7 +166,7 @@ Data.GlobalData.ChartMath.ss(savedClip, GlobalContext);}}
 vym.njn=(((changeCounter)&0xFFFFFFFFL))&0xFFFFFFFFL;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = vym.njp;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = updateRect;
-bool sameRect = __globalContext__.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+bool sameRect = __globalContext__.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
 // When the element moved, its previous rectangle is invalidated too so the old area gets
 // repainted. A deep copy is kept so later edits to updateRect do not change njp.
 if (!sameRect){
@@ -197,8 +197,8 @@ frame.Items[1].Y=frame.Items[0].Y;
 frame.Items[3].X=frame.Items[0].X;
 frame.Items[3].Y=frame.Items[2].Y;
 frameCopy=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frame.__getDeepCopy(GlobalContext);
-__globalContext__.Visuelembase.Bt(frame, ade.Version, GlobalContext);
-__globalContext__.Visuelembase.Bi(frameCopy, adf, adf, adf, adf, GlobalContext);
+__globalContext__.Visuelembase.InflateRegion(frame, ade.Version, GlobalContext);
+__globalContext__.Visuelembase.DeflateRegion(frameCopy, adf, adf, adf, adf, GlobalContext);
 // While the calendar is open and no field is selected, the frame is not drawn here. Deep copies go
 // into wlj, wlk and wll, and cqn draws them after the calendar so the frame stays on top.
 if (win.kzl.baq & wnd(GlobalContext) & vym.wkx==-1){
@@ -208,7 +208,7 @@ wlk=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)
 wll=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 return result;}
 if (ux.afp[(int)ux.afv]==0){
-calendarRect=__globalContext__.Visuelembase.Cg(wlg, GlobalContext);
+calendarRect=__globalContext__.Visuelembase.RegionToRect(wlg, GlobalContext);
 // When the element's top-left corner no longer matches the calendar anchor wlg, the first field is
 // selected again.
 if (!(topLeft.X==calendarRect.TopLeft.X)
@@ -375,7 +375,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.systimertc.Hxw currentDate=new PELTE
 short fieldNumber=(short)0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle popupRect=new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 result=false;
-position=__globalContext__.Visuelembase.Bv(vk, GlobalContext);
+position=__globalContext__.Visuelembase.GetEventPoint(vk, GlobalContext);
 position=Data.GlobalData.ChartMath.sy(position, GlobalContext);
 if (__globalContext__.Visuelemsdatetime.whu(position, Position, GlobalContext)){
 if (win.kzl.baq){
@@ -391,7 +391,7 @@ while(true)
         {
         break;
         }
-    if (__globalContext__.Visuelembase.Cl(position, wjg[(int)index], GlobalContext))
+    if (__globalContext__.Visuelembase.IsPointInRegion(position, wjg[(int)index], GlobalContext))
         {
         if (wiy[(int)index].wjb==1)
             {
@@ -408,7 +408,7 @@ gvq(wiy[(int)index].wja, wjh.wji[(int)fieldNumber].rol, GlobalContext);}
     index=(short)(index+1);
     }
 if (win.kzl.baq){
-if (__globalContext__.Visuelembase.Cl(position, wlg, GlobalContext)){
+if (__globalContext__.Visuelembase.IsPointInRegion(position, wlg, GlobalContext)){
 if (wnd(GlobalContext)){
 vym.wkx=(short)(wkm-1);
 cqs(GlobalContext);}
@@ -464,7 +464,7 @@ if (wnd(GlobalContext)){
 wkz.wlf.Paint(nb, GlobalContext);
 if (wli) {
 if (__globalContext__.Visuelembase.iwz(Data, wlj, GlobalContext)){
-calendarRect=__globalContext__.Visuelembase.Cg(wkz.wlf.amh, GlobalContext);
+calendarRect=__globalContext__.Visuelembase.RegionToRect(wkz.wlf.amh, GlobalContext);
 Data.GlobalData.ChartMath.auk(calendarRect, Data.PaintBuffer, GlobalContext);
 Data.GlobalData.ChartMath.qj(wlj, 0, wll, wlk, true, Data, Data.PaintBuffer, GlobalContext);
 Data.GlobalData.ChartMath.auw(calendarRect, Data.PaintBuffer, GlobalContext);

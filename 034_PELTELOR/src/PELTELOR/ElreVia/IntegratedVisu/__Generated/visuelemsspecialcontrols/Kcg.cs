@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols {
             topLeft.Y = qk.Y;
             bottomRight.X = (short)(((int)(qk.X) + (int)(qk.Extra1)) - (int)1);
             bottomRight.Y = (short)(((int)(qk.Y) + (int)(qk.Extra2)) - (int)1);
-            __globalContext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
+            __globalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bdu, GlobalContext);
             return __functionValue;
         }
     }

@@ -124,8 +124,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 					isselected = true;
 				}
 				ComputeBounds(Position, bounds, GlobalContext);
-				redrawarea = __globalcontext.Visuelembase.RectFromBounds(Data.GlobalData.ChartMath.TransformBounds(bounds, GlobalContext), GlobalContext);
-				__globalcontext.Visuelembase.AdjustRectForVersion(redrawarea, ElementInfo2.Version, GlobalContext);
+				redrawarea = __globalcontext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.TransformBounds(bounds, GlobalContext), GlobalContext);
+				__globalcontext.Visuelembase.InflateRect(redrawarea, ElementInfo2.Version, GlobalContext);
 				if (isselected)
 				{
 					redrawarea = __globalcontext.Visuelembase.CombineRects(redrawarea, rect, GlobalContext);
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			ChildSlots check = new ChildSlots(GlobalContext);
 			ComputeBounds(Position, check, GlobalContext);
 			rt = Data.GlobalData.ChartMath.TransformBounds(check, GlobalContext);
-			CONTAINSPOINT = __globalcontext.Visuelembase.BoundsContainPoint(((cmpvisuhandler.VisuPoint)(pnt)), rt, GlobalContext);
+			CONTAINSPOINT = __globalcontext.Visuelembase.IsPointInRegion(((cmpvisuhandler.VisuPoint)(pnt)), rt, GlobalContext);
 			return CONTAINSPOINT;
 		}
 		
@@ -242,8 +242,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			{
 				ComputeBounds(Position, bounds, GlobalContext);
 				frame = ((ChildSlots)(bounds.__getDeepCopy(GlobalContext)));
-				__globalcontext.Visuelembase.AdjustBoundsForVersion(bounds, look.Version, GlobalContext);
-				__globalcontext.Visuelembase.InflateBounds(frame, inset, inset, inset, inset, GlobalContext);
+				__globalcontext.Visuelembase.InflateRegion(bounds, look.Version, GlobalContext);
+				__globalcontext.Visuelembase.DeflateRegion(frame, inset, inset, inset, inset, GlobalContext);
 				// The focus frame, inflated by inset on all sides, is drawn only when the
 				// unadjusted bounds overlap the area being painted.
 				if (__globalcontext.Visuelembase.NeedsRepaint(Data, bounds, GlobalContext))
@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			// by the short-circuit before isLocked is read.
 			if ((object)ToggleState != __globalcontext.Visuelembase.Constants.Null && ToggleState.isLocked)
 			{
-				inside = __globalcontext.Visuelembase.BoundsContainPoint(point, bounds, GlobalContext);
+				inside = __globalcontext.Visuelembase.IsPointInRegion(point, bounds, GlobalContext);
 				if (__globalcontext.Visuelembase.IsMultiTouchEnabled(GlobalContext) & IsInVisualisation(GlobalContext))
 				{
 					VisuEvent evt = visuEvent;
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			IVisuStructSimpleRectangle Rect = new VisuRectangle(GlobalContext);
 			ChildSlots bounds = new ChildSlots(GlobalContext);
 			ComputeBounds(Position, bounds, GlobalContext);
-			Rect = __globalcontext.Visuelembase.RectFromBounds(bounds, GlobalContext);
+			Rect = __globalcontext.Visuelembase.RegionToRect(bounds, GlobalContext);
 			return Rect;
 		}
 		
@@ -511,7 +511,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			// both are false.
 			if (!Toggle.IsEnabled && !Toggle.IsFocused && (object)ToggleState != __globalcontext.Visuelembase.Constants.Null)
 			{
-				point = __globalcontext.Visuelembase.PointFromEvent(((VisuEvent)(vk)), GlobalContext);
+				point = __globalcontext.Visuelembase.GetEventPoint(((VisuEvent)(vk)), GlobalContext);
 				// The point is transformed into element coordinates before the bounds test,
 				// matching ContainsPoint.
 				point = Data.GlobalData.ChartMath.TransformPoint(point, GlobalContext);
@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 						}
 						ToggleState.isLocked = false;
 					}
-					if (__globalcontext.Visuelembase.BoundsContainPoint(point, bounds, GlobalContext))
+					if (__globalcontext.Visuelembase.IsPointInRegion(point, bounds, GlobalContext))
 					{
 						if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.HandlerConstants.MouseDown)
 						{
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				{
 					if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.HandlerConstants.MouseDown)
 					{
-						if (__globalcontext.Visuelembase.BoundsContainPoint(point, bounds, GlobalContext))
+						if (__globalcontext.Visuelembase.IsPointInRegion(point, bounds, GlobalContext))
 						{
 							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
 							{
@@ -608,7 +608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				bottomRight.X = ((short)(Position.X + Position.Extra1 + OffsetX));
 				bottomRight.Y = ((short)(Position.Y + Position.Extra2 + OffsetY));
 			}
-			__globalcontext.Visuelembase.SetBounds(topLeft, bottomRight, Bounds, GlobalContext);
+			__globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
 			TooltipElement.Hint = SourceElement.Hint;
 			if (!StaticStateSet)
 			{

@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				bottomRight.X = (short)(Position.X + Position.Extra1 + OffsetX);
 				bottomRight.Y = (short)(Position.Y + Position.Extra2 + OffsetY);
 			}
-			__FileScope.Visuelembase.Cq(topLeft, bottomRight, Bounds, GlobalContext);
+			__FileScope.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
 			__FileScope.Visuelembase.Cn(Bounds, Position.Extra3, ViewState, GlobalContext);
 		} //UpdateBounds;
 		public virtual long ApplyFlags(long baseFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			// the right edge one before the left.
 			bottomRight.X = (short)(shape.X + shape.Extra1 - 1);
 			bottomRight.Y = (short)(shape.Y + shape.Extra2 - 1);
-			__FileScope.Visuelembase.Cq(topLeft, bottomRight, bounds, GlobalContext);
+			__FileScope.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bounds, GlobalContext);
 			return result;
 		} //ComputeBounds;
 	} //SpecialControlElement2;

@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             IVisuStructSimpleRectangle fcall_retVal = new VisuRectangle(GlobalContext);
             ChildSlots slots = new ChildSlots(GlobalContext);
             this.ComputeBounds(this.Position, slots, GlobalContext);
-            fcall_retVal = __globalContext.Visuelembase.Cg(slots, GlobalContext);
+            fcall_retVal = __globalContext.Visuelembase.RegionToRect(slots, GlobalContext);
             return fcall_retVal;
         }
 
@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 bottomRight.X = (Int16)((this.Position.X + this.Position.Extra1) + this.OffsetX);
                 bottomRight.Y = (Int16)((this.Position.Y + this.Position.Extra2) + this.OffsetY);
             }
-            __globalContext.Visuelembase.Cq(
+            __globalContext.Visuelembase.SetRectangleCorners(
                 topLeft,
                 bottomRight,
                 this.Bounds,
@@ -302,7 +302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // The bounds are mapped through the same transform re that GetUpdateRects uses, so hit
             // testing matches the drawn area.
             transformed = this.Data.GlobalData.ChartMath.re(slots, GlobalContext);
-            fcall_retVal = __globalContext.Visuelembase.Cl((cmpvisuhandler.VisuPoint)point, transformed, GlobalContext);
+            fcall_retVal = __globalContext.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)point, transformed, GlobalContext);
             return fcall_retVal;
         }
 
@@ -339,12 +339,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 }
                 this.ComputeBounds(this.Position, slots, GlobalContext);
                 updateRect =
-                    __globalContext.Visuelembase.Cg(
+                    __globalContext.Visuelembase.RegionToRect(
                         this.Data.GlobalData.ChartMath.re(slots, GlobalContext),
                         GlobalContext);
                 // Bu is given the frame version before the rectangle is queued, and clipping
                 // happens only after this call.
-                __globalContext.Visuelembase.Bu(
+                __globalContext.Visuelembase.InflateRect(
                     updateRect,
                     this.frame.Version,
                     GlobalContext);
@@ -352,7 +352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                 // transformed bounds are queued.
                 if ((hasClip))
                 {
-                    updateRect = __globalContext.Visuelembase.Cd(updateRect, clipRect,
+                    updateRect = __globalContext.Visuelembase.IntersectRects(updateRect, clipRect,
                                 GlobalContext);
                 }
                 this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
@@ -365,7 +365,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                     VisuRectangle previousRect = element.ce;
                     VisuRectangle currentRect = updateRect;
                     bool isSame =
-                        __globalContext.Visuelembase.Ca(
+                        __globalContext.Visuelembase.RectsEqual(
                             previousRect,
                             currentRect,
                             GlobalContext);

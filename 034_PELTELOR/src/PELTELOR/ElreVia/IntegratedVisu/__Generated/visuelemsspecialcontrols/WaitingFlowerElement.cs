@@ -1020,9 +1020,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       {
         __loc_lw = (short)((Math.Max((short)(1), TargetGeometry.vi) / 2));
         __loc_rw = (short)(((Math.Max((short)(1), TargetGeometry.vi) + 1) / 2));
-        __Global.Visuelembase.Bi(__loc_mr, ((short)(-__loc_lw)), ((short)(-__loc_lw)), ((short)(-__loc_rw)), ((short)(-__loc_rw)), GlobalContext);
+        __Global.Visuelembase.DeflateRegion(__loc_mr, ((short)(-__loc_lw)), ((short)(-__loc_lw)), ((short)(-__loc_rw)), ((short)(-__loc_rw)), GlobalContext);
       }
-      vc = __Global.Visuelembase.Cg(__loc_mr, GlobalContext);
+      vc = __Global.Visuelembase.RegionToRect(__loc_mr, GlobalContext);
       return vc;
     }
 
@@ -1101,7 +1101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         StartPoints[0].Y = ((short)((__loc_diameter - __loc_radius - __loc_wh)));
         EndPoints[0].X = StartPoints[0].X;
         EndPoints[0].Y = ((short)((StartPoints[0].Y + __loc_radius)));
-        __Global.Visuelembase.Cq(StartPoints[0], EndPoints[0], SegmentStyles[0], GlobalContext);
+        __Global.Visuelembase.SetRectangleCorners(StartPoints[0], EndPoints[0], SegmentStyles[0], GlobalContext);
         StartPoints[1].X = ((short)((StartPoints[0].X + __loc_ww)));
         StartPoints[1].Y = ((short)((StartPoints[0].Y + __loc_org_x)));
         EndPoints[1].X = ((short)((EndPoints[0].X + __loc_org_y)));
@@ -1116,7 +1116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         StartPoints[3].Y = ((short)((__loc_diameter)));
         EndPoints[3].X = ((short)((__loc_centerY + __loc_wh)));
         EndPoints[3].Y = ((short)((__loc_diameter)));
-        __Global.Visuelembase.Cq(StartPoints[3], EndPoints[3], SegmentStyles[3], GlobalContext);
+        __Global.Visuelembase.SetRectangleCorners(StartPoints[3], EndPoints[3], SegmentStyles[3], GlobalContext);
         StartPoints[4].X = ((short)((StartPoints[3].X - __loc_org_y)));
         StartPoints[4].Y = ((short)((StartPoints[3].Y + __loc_ww)));
         EndPoints[4].X = ((short)(((__loc_centerY + __loc_wh) - __loc_centerX)));
@@ -1133,7 +1133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         StartPoints[6].Y = ((short)((((__loc_diameter + __loc_radius) + __loc_wh))));
         EndPoints[6].X = StartPoints[6].X;
         EndPoints[6].Y = ((short)((((__loc_diameter + __loc_wh)))));
-        __Global.Visuelembase.Cq(StartPoints[6], EndPoints[6], SegmentStyles[6], GlobalContext);
+        __Global.Visuelembase.SetRectangleCorners(StartPoints[6], EndPoints[6], SegmentStyles[6], GlobalContext);
         StartPoints[7].X = ((short)((StartPoints[6].X - __loc_ww)));
         StartPoints[7].Y = ((short)((StartPoints[6].Y - __loc_org_x)));
         EndPoints[7].X = ((short)((EndPoints[6].X - __loc_org_y)));
@@ -1148,7 +1148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
         StartPoints[9].Y = ((short)((__loc_diameter)));
         EndPoints[9].X = ((short)((__loc_centerY - __loc_wh)));
         EndPoints[9].Y = ((short)((__loc_diameter)));
-        __Global.Visuelembase.Cq(StartPoints[9], EndPoints[9], SegmentStyles[9], GlobalContext);
+        __Global.Visuelembase.SetRectangleCorners(StartPoints[9], EndPoints[9], SegmentStyles[9], GlobalContext);
         StartPoints[10].X = ((short)((StartPoints[9].X + __loc_org_x)));
         StartPoints[10].Y = ((short)((StartPoints[9].Y - __loc_ww)));
         EndPoints[10].X = ((short)((EndPoints[9].X + __loc_centerX)));
@@ -1181,7 +1181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
       __loc_co.Y = qk.Y;
       __loc_cn.X = ((short)((qk.X + qk.Extra1 - 1)));
       __loc_cn.Y = ((short)((qk.Y + qk.Extra2 - 1)));
-      __Global.Visuelembase.Cq(__loc_co, __loc_cn, bdu, GlobalContext);
+      __Global.Visuelembase.SetRectangleCorners(__loc_co, __loc_cn, bdu, GlobalContext);
       return vc;
     }
   }

@@ -819,7 +819,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fqr.Y=amg.Y;
 			fqq.X=((short)(amg.X+amg.Extra1));
 			fqq.Y=((short)(amg.Y+amg.Extra2));
-			h.Visuelembase.Cq(fqr,fqq,amh,GlobalContext);
+			h.Visuelembase.SetRectangleCorners(fqr,fqq,amh,GlobalContext);
 			gbo=(ChildSlots)amh.__getDeepCopy(GlobalContext);
 			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1));
 			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1));
@@ -1458,7 +1458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				return Result;
 			}
 			else{
-				if(h.Visuelembase.Cl(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.akg)){
+				if(h.Visuelembase.IsPointInRegion(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.akg)){
 					VisuEvent 			fzh=vk;
 					ami.InputData.bnh.blv(this,fzh,GlobalContext);
 					VisuEvent 			fzi=vk;
@@ -1907,11 +1907,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// The focus cell moved, so both the old and the new focus rectangles are invalidated.
 			if(gdk.gde!=gde || gdk.gdf!=gdf){
 				flq=gju(((short)((gdk.gde+gdk.ged))),gdk.gdf,GlobalContext);
-				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 				flq=ami.GlobalData.ChartMath.sw(flq,GlobalContext);
 				glq(flq,((short)((gdk.gde+gbe))),gdk.gdf,GlobalContext);
 				flq=gju(((short)((gde+gbe))),gdf,GlobalContext);
-				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 				flq=ami.GlobalData.ChartMath.sw(flq,GlobalContext);
 				glq(flq,((short)((gde+gbe))),gdf,GlobalContext);
 			}
@@ -1921,7 +1921,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flq=glu(((short)(((gbs+gbe)))),GlobalContext);
 			if(gkk(GlobalContext)){
 				
-				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
+				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
 			gnu(flq,gbs,GlobalContext);
 		}
@@ -1942,7 +1942,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;IVisuStructSimpleRectangle 			Result=((IVisuStructSimpleRectangle)null);
-			Result=((IVisuStructSimpleRectangle)(((VisuRectangle)(h.Visuelembase.Cg(amh,GlobalContext)))));
+			Result=((IVisuStructSimpleRectangle)(((VisuRectangle)(h.Visuelembase.RegionToRect(amh,GlobalContext)))));
 			return Result;
 		}
 		public virtual void gku(short ggd,bool baq,IGlobalContext GlobalContext){
@@ -1962,7 +1962,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flw=gju(((short)(((gbs+gbe)))),gbt,GlobalContext);
 			if(gkk(GlobalContext)){
 				
-				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
+				h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,gbs,gbt,GlobalContext);
@@ -2010,7 +2010,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			Result=((bool)(false));
 			ChildSlots 			fmi=new ChildSlots(GlobalContext);
 			fmi=ami.GlobalData.ChartMath.re(amh,GlobalContext);
-			Result=h.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz),fmi,GlobalContext);
+			Result=h.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz),fmi,GlobalContext);
 			return Result;
 		}
 		public virtual Abz glf(short ggd,IGlobalContext GlobalContext){
@@ -2061,10 +2061,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				// event that set them.
 				gfu=((bool)(false));
 				get=((bool)(false));
-				fml=h.Visuelembase.Bv(vk,GlobalContext);
+				fml=h.Visuelembase.GetEventPoint(vk,GlobalContext);
 				if(!((gbc.dvv.ue))){
 					fmn=ami.GlobalData.ChartMath.re(gbc.amh,GlobalContext);
-					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						gbc.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
 						Result=((bool)(true));
@@ -2073,7 +2073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 				if(!((gbd.dvv.ue))){
 					fmn=ami.GlobalData.ChartMath.re(gbd.amh,GlobalContext);
-					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						gbd.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
 						Result=((bool)(true));
@@ -2082,7 +2082,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 				if(gbh&&gbi ){
 					fmn=ami.GlobalData.ChartMath.re(ehc,GlobalContext);
-					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						return Result;
 					}
 				}
@@ -2093,7 +2093,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					giz(vk,fml,fmm,GlobalContext);
 				}
 				fmn=ami.GlobalData.ChartMath.re(amh,GlobalContext);
-				if(h.Visuelembase.Cl(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
+				if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
 					fmm=ami.GlobalData.ChartMath.sy(fml,GlobalContext);
 					get=((bool)(true));
 					if(((vk.Source))==h.Cmpvisuhandler.EventKind.akg){
@@ -2151,13 +2151,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								
 								if(!(fmo)&&!((gbc.dvv.ue))){
 									fmn=ami.GlobalData.ChartMath.re(gbc.amh,GlobalContext);
-									if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+									if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
 								}
 								if(!(fmo)&&!((gbd.dvv.ue))){
 									fmn=ami.GlobalData.ChartMath.re(gbd.amh,GlobalContext);
-									if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+									if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
 								}
@@ -2215,7 +2215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
 							
 							fmn=ami.GlobalData.ChartMath.re(amh,GlobalContext);
-							if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+							if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 								
 								gmb(((bool)(false)),h.Visuelemswincontrols.Abv.gcq,GlobalContext);
 								gma(((bool)(false)),h.Visuelemswincontrols.Abv.gcp,GlobalContext);
@@ -3008,7 +3008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flw.TopLeft.X=fux;
 			if(gkk(GlobalContext)){
 				
-				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
+				h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			gmh(flw,gbt,GlobalContext);
@@ -3110,11 +3110,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fvl=ami.ca.cc[acb];
 			if((fvk)!=fvl.agu){
 				
-				fvm=h.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh,GlobalContext),GlobalContext);
-				h.Visuelembase.Bu(fvm,dtg.Version,GlobalContext);
+				fvm=h.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(amh,GlobalContext),GlobalContext);
+				h.Visuelembase.InflateRect(fvm,dtg.Version,GlobalContext);
 				// With a clip region (amu), the invalidated rectangle is combined with gqc.
 				if(amu){
-					fvm=h.Visuelembase.Cd(fvm,gqc,GlobalContext);
+					fvm=h.Visuelembase.IntersectRects(fvm,gqc,GlobalContext);
 				}
 				ami.GlobalData.bx.tf(fvm,GlobalContext);
 				fvl.agu=fvk&4294967295;
@@ -3435,11 +3435,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 			}
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
-			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+			h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
-			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+			h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
 			flw=((VisuRectangle)gbc.GetSurroundingRect(GlobalContext));

@@ -1329,10 +1329,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if (pVisualElementIEC != k.Visuelembase.Constants.NullValue)
 				{
 					rcItem = (VisuRectangle)pVisualElementIEC.GetSurroundingRect(GlobalContext);
-					k.Visuelembase.BuildRectangle(rcItem.TopLeft, rcItem.BottomRight, fl, GlobalContext);
+					k.Visuelembase.SetRectangleCorners(rcItem.TopLeft, rcItem.BottomRight, fl, GlobalContext);
 					ChildSlots kl = (ChildSlots)fl;
 					clientData.GlobalData.Renderer.InvalidateRect(kl, GlobalContext);
-					state.TempStore = k.Visuelembase.CreateRegion((ChildSlots)fl, GlobalContext);
+					state.TempStore = k.Visuelembase.RegionToRect((ChildSlots)fl, GlobalContext);
 				}
 				// With forceUpdate the key is not evaluated at all; the given highlightIndex is
 				// only redrawn by the block below.

@@ -1367,7 +1367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				global.Visuelembase.Hj(this.ItemRect,itemBounds,GlobalContext);
 				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.re(itemBounds,GlobalContext));
 			}
-            result = (bool)(global.Visuelembase.Cl((cmpvisuhandler.VisuPoint)(object)point, bounds, GlobalContext));
+            result = (bool)(global.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)point, bounds, GlobalContext));
             return result;
 		}
 
@@ -2005,7 +2005,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					selectionState=(short)(this.RefreshState);
 					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
-					region=global.Visuelembase.Cg(rect,GlobalContext);
+					region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 				}
 			}
 			else
@@ -2052,7 +2052,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					row=(short)(nextRow);
 					rect=this.BuildItemState(row,GlobalContext);
-					region=global.Visuelembase.Cg(rect,GlobalContext);
+					region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 					this.State.qah=(short)(row);
 					// The step may have closed the list, at the first or last row with stayOpen
 					// false. In that case focus returns to the box itself (state 0) and the region
@@ -2227,7 +2227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			cmpvisuhandler.VisuRectangle result=new cmpvisuhandler.VisuRectangle(GlobalContext);
-			result=global.Visuelembase.Cg(this.Bounds,GlobalContext);
+			result=global.Visuelembase.RegionToRect(this.Bounds,GlobalContext);
 			return result;
 		}
 
@@ -2388,7 +2388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						return result;
 					}
 				}
-				global.Visuelembase.Bv(visuEvent,GlobalContext);
+				global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 				content=this.Core.ContentElement;
 				endColumn=this.Core.EndColumn;
 				// The content and end-column elements get first claim on the event when they own
@@ -2443,7 +2443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									this.Data.GlobalData.ChartMath.rc(rect,GlobalContext);
 									// The closed box's rectangle is stored for the input layer, so
 									// that area is invalidated after the list disappears.
-									this.Data.InputData.afe.TempStore=global.Visuelembase.Cg(rect,GlobalContext);
+									this.Data.InputData.afe.TempStore=global.Visuelembase.RegionToRect(rect,GlobalContext);
 								}
 							}
 							// The first interaction that leaves Core without a pending redraw
@@ -2526,7 +2526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if(selectionState == 0)
 						{
 							global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
-							region=global.Visuelembase.Cg(rect,GlobalContext);
+							region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
 							result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
@@ -2536,7 +2536,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							this.Core.RenderRange(clientData,previousState,state,path,firstId,secondId,depth,GlobalContext);
 							topRow=(short)(this.Core.GetTopOffset(GlobalContext));
 							rect=this.BuildItemState(topRow,GlobalContext);
-							region=global.Visuelembase.Cg(rect,GlobalContext);
+							region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
 							result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
@@ -2666,7 +2666,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result=false;
 			if(!this.Toggle.IsEnabled&!this.Toggle.IsFocused)
 			{
-				point=global.Visuelembase.Bv(visuEvent,GlobalContext);
+				point=global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 				point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
 				global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
 				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
@@ -2674,7 +2674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// A press inside the closed box opens the list. The order matters: the items
 					// are synced before the visible region is computed, and the position is
 					// updated before ShowDialog uses that region.
-					if(global.Visuelembase.Cl(point,rect,GlobalContext)&!this.State.pff)
+					if(global.Visuelembase.IsPointInRegion(point,rect,GlobalContext)&!this.State.pff)
 					{
 						this.State.pff=true;
 						this.Data.InputData.afe.IsDirty=true;
@@ -2727,7 +2727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// The point is converted with sy a second time here. Any change to the
 					// coordinate handling above must keep these two conversions consistent.
 					point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
-					if(global.Visuelembase.Cl(point,rect,GlobalContext))
+					if(global.Visuelembase.IsPointInRegion(point,rect,GlobalContext))
 					{
 						if(!(this.InputBinding == global.Visuelembase.Constants2.NullObject))
 						{
@@ -2863,7 +2863,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			topLeft.X=(short)(this.Position.X);
 			topLeft.Y=(short)(this.Position.Y);
-			global.Visuelembase.Cq(topLeft,bottomRight,this.Bounds,GlobalContext);
+			global.Visuelembase.SetRectangleCorners(topLeft,bottomRight,this.Bounds,GlobalContext);
 			if(!this.StaticStateSet)
 			{
 				if(!(this.ChildElement == global.Visuelembase.Constants2.NullObject))

@@ -2417,7 +2417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 
 			area = globals.Visuelembase.Cgp(GetVisibleElement(GlobalContext), GlobalContext);
-			globals.Visuelembase.Bi(area, 0, 0, 1, 1, GlobalContext);
+			globals.Visuelembase.DeflateRegion(area, 0, 0, 1, 1, GlobalContext);
 			if ((flags & ((long) (2))) != ((long) (0)))
 			{
 					if (ItemData.pff & IsEnabled & RedrawIfChanged(flags, area, GlobalContext))
@@ -2521,7 +2521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							
 							DrawRows(target, area, rowRect, textRect, prefixRect, look, flags, rowFill, GlobalContext);
 							look.ValueA = ((long) (1));
-							globals.Visuelembase.Bi(area, -1, 0, 0, 0, GlobalContext);
+							globals.Visuelembase.DeflateRegion(area, -1, 0, 0, 0, GlobalContext);
 							if (!(DisplayMode == 8))
 							{
 								
@@ -2537,8 +2537,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									selectedRect = GetItemRect((short)(selectedRow - ((short) (1))), GlobalContext);
 									globals.Visuelembase.Hj(selectedRect, area, GlobalContext);
 									highlightArea = (ChildSlots)(area.__getDeepCopy(GlobalContext));
-									globals.Visuelembase.Bt(area, PendingRectParams.Version, GlobalContext);
-									globals.Visuelembase.Bi(highlightArea, PendingFrame, PendingFrame, PendingFrame, PendingFrame, GlobalContext);
+									globals.Visuelembase.InflateRegion(area, PendingRectParams.Version, GlobalContext);
+									globals.Visuelembase.DeflateRegion(highlightArea, PendingFrame, PendingFrame, PendingFrame, PendingFrame, GlobalContext);
 									Data.GlobalData.ChartMath.qj(highlightArea, (short)((short) (0)), PendingRectParams, PendingItemOffset, true, Data, Data.PaintBuffer, GlobalContext);
 									ComboState.pfw = false;
 							}
@@ -2790,14 +2790,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							look = (ElementLook)(globals.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext));
 							frameWidth = (short)(look.Version);
-							globals.Visuelembase.Bu(region, frameWidth, GlobalContext);
+							globals.Visuelembase.InflateRect(region, frameWidth, GlobalContext);
 					}
 			
 					// The element clip applies only while the list is closed; an open list can
 					// draw outside it.
 					if (hasClip & !ItemData.pff)
 					{
-							region = (VisuRectangle)(globals.Visuelembase.Cd(region, clipRect, GlobalContext));
+							region = (VisuRectangle)(globals.Visuelembase.IntersectRects(region, clipRect, GlobalContext));
 					}
 			
 					Data.GlobalData.bx.tf(region, GlobalContext);
@@ -2806,10 +2806,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							VisuRectangle previousRegion = ItemData.pfv;
 							VisuRectangle currentRegion = region;
 							
-							bool isSame = globals.Visuelembase.Ca(previousRegion, currentRegion, GlobalContext);
+							bool isSame = globals.Visuelembase.RectsEqual(previousRegion, currentRegion, GlobalContext);
 							if (!isSame)
 							{
-									globals.Visuelembase.Bu(ItemData.pfv, frameWidth, GlobalContext);
+									globals.Visuelembase.InflateRect(ItemData.pfv, frameWidth, GlobalContext);
 									Data.GlobalData.bx.tf(ItemData.pfv, GlobalContext);
 							}
 							
@@ -2993,7 +2993,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result = false;
 			if (!Toggle.IsEnabled & !Toggle.IsFocused & ItemData.pff)
 			{
-					point = globals.Visuelembase.Bv(visuEvent, GlobalContext);
+					point = globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
 					
 					point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 					
@@ -3041,7 +3041,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							if ((visuEvent.Source == globals.Cmpvisuhandler.EventKind.akg))
 							{
-									if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) & !(IsListBoxActive(GlobalContext) & globals.Visuelembase.Cl(point, ListBox2.Bounds, GlobalContext)))
+									if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) & !(IsListBoxActive(GlobalContext) & globals.Visuelembase.IsPointInRegion(point, ListBox2.Bounds, GlobalContext)))
 									{
 											rowRect = (ShapePoint)(ItemRect.__getDeepCopy(GlobalContext));
 											rowRect.X = (short)((short) (0));
@@ -3073,7 +3073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													// The clicked row's item is its row number plus the
 													// first row ComboState.pkv.
 													index = (short)(row + ComboState.pkv);
-													if (globals.Visuelembase.Cl(point, rowArea, GlobalContext))
+													if (globals.Visuelembase.IsPointInRegion(point, rowArea, GlobalContext))
 													{
 															CopyItemArrays(GlobalContext);
 															// With pmt, the item's value from the list or array
@@ -3226,7 +3226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											
 											globals.Visuelembase.Hj(ItemRect, area, GlobalContext);
 											
-											rect = globals.Visuelembase.Cg(area, GlobalContext);
+											rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
 											globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
 											RefreshState = (short)index;
 											result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
@@ -3239,7 +3239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													
 													globals.Visuelembase.Hj(rowRect, area, GlobalContext);
 													
-													rect = globals.Visuelembase.Cg(area, GlobalContext);
+													rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
 													globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
 													RefreshState = index;
 													LastRowIndex = index;
@@ -3256,7 +3256,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											
 											globals.Visuelembase.Hj(rowRect, area, GlobalContext);
 											
-											rect = globals.Visuelembase.Cg(area, GlobalContext);
+											rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
 											globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
 											RefreshState = index;
 											LastRowIndex = index;
@@ -3896,7 +3896,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 									rowRect = (ShapePoint)(GetRowRect((short)(ComboState.pla - ((short) (1))), GlobalContext));
 									globals.Visuelembase.Hj(rowRect, area, GlobalContext);
-									rect = (VisuRectangle)(globals.Visuelembase.Cg(area, GlobalContext));
+									rect = (VisuRectangle)(globals.Visuelembase.RegionToRect(area, GlobalContext));
 							}
 							if (UsesSavedClip)
 							{
@@ -4101,7 +4101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			VisuRectangle result = new VisuRectangle(GlobalContext);
 			VisuRectangle region = new VisuRectangle(GlobalContext);
-			region = globals.Visuelembase.Cg(Bounds, GlobalContext);
+			region = globals.Visuelembase.RegionToRect(Bounds, GlobalContext);
 			result = (VisuRectangle)(region);
 			return result;
 		}
@@ -4136,7 +4136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 			if (!Toggle.IsFocused)
 			{
-			point = globals.Visuelembase.Bv((VisuEvent)visuEvent, GlobalContext);
+			point = globals.Visuelembase.GetEventPoint((VisuEvent)visuEvent, GlobalContext);
 					if ((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akg))
 					{
 							point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
@@ -4147,7 +4147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							globals.Visuelembase.gnl(region, (short)((short) (-1)), (short)((short) (0)), (short)((short) (0)), (short)((short) (0)), GlobalContext);
 							if (!ItemData.pff)
 							{
-									if (globals.Visuelembase.Cl(point, itemArea, GlobalContext))
+									if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext))
 									{
 											result = StartEdit(region, !((((VisuEvent)visuEvent).Sequence & globals.Visuelembase.E.ctq) == 0), GlobalContext);
 											globals.Visuelembase.kiy(result, (VisuEvent)visuEvent, Data, this, GlobalContext);
@@ -4155,7 +4155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							else
 							{
-									if (globals.Visuelembase.Cl(point, itemArea, GlobalContext) || !globals.Visuelembase.Cl(point, dropDownArea, GlobalContext))
+									if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext) || !globals.Visuelembase.IsPointInRegion(point, dropDownArea, GlobalContext))
 									{
 											result = CommitEdit(GlobalContext);
 											globals.Visuelembase.kiy(result, (VisuEvent)visuEvent, Data, this, GlobalContext);
@@ -4181,7 +4181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							globals.Visuelembase.Hj(ItemRect, itemArea, GlobalContext);
 							
 							point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
-							if (globals.Visuelembase.Cl(point, itemArea, GlobalContext))
+							if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext))
 							{
 									// When nothing else handled the event, a click on the box is
 									// forwarded to InputBinding, but only when LastIndex is 0 or
@@ -4505,7 +4505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			topLeft.Y = (short)Position.Y;
 			bottomRight.X = (short)((short)(Position.X + Position.Extra1));
 			bottomRight.Y = (short)((short)(Position.Y + Position.Extra2));
-			globals.Visuelembase.Cq(topLeft, bottomRight, Bounds, GlobalContext);
+			globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
 			// Both bound corners are moved up one pixel after Cq builds them.
 			Bounds.Items[0].Y = (short)((short)(Bounds.Items[0].Y - ((short) (1))));
 			Bounds.Items[1].Y = (short)((short)(Bounds.Items[1].Y - ((short) (1))));

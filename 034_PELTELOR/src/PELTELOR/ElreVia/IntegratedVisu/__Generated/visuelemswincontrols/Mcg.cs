@@ -1236,7 +1236,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mae = (IECINT)0;
 								mhh = (IECINT)0;
 								g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
-								frc.__MOVE(g.Visuelembase.Cg(i_recArea, GlobalContext), GlobalContext);
+								frc.__MOVE(g.Visuelembase.RegionToRect(i_recArea, GlobalContext), GlobalContext);
 								vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 							}
 							else
@@ -1312,7 +1312,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							mae = (IECINT)0;
 							mhh = (IECINT)0;
 							g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
-							frc.__MOVE(g.Visuelembase.Cg(i_recArea, GlobalContext), GlobalContext);
+							frc.__MOVE(g.Visuelembase.RegionToRect(i_recArea, GlobalContext), GlobalContext);
 							vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 						}
 						else
@@ -1509,7 +1509,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				mhh = (IECINT)mgl.mgn;
 				i_iIndex = (IECINT)mae;
 				g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
-				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 				g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 				uy.afq = this;
 				return rslt;
@@ -1537,7 +1537,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 				}
 				g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
-				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 			}
 			g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 			uy.afq = this;
@@ -2041,14 +2041,14 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			ami.GlobalData.ChartMath.sx(i_rcFromWindowRoot, GlobalContext);
 			if (callUpdateScreen & !hll.mcn)
 			{
-				i_rcFromWindowRoot = g.Visuelembase.Cd(i_rcFromWindowRoot, i_rcActual, GlobalContext);
+				i_rcFromWindowRoot = g.Visuelembase.IntersectRects(i_rcFromWindowRoot, i_rcActual, GlobalContext);
 			}
 			ami.GlobalData.bx.tf(i_rcFromWindowRoot, GlobalContext);
 			if (!(hll == g.Visuelembase.Constants2.NullObject))
 			{
 				// If the new frame does not cover the old one, the old frame is invalidated as
 				// well, so no stale popup pixels stay on screen.
-				if (!g.Visuelembase.Ca(hll.mdb, i_rcFromWindowRoot, GlobalContext))
+				if (!g.Visuelembase.RectsEqual(hll.mdb, i_rcFromWindowRoot, GlobalContext))
 				{
 					ami.GlobalData.bx.tf(hll.mdb, GlobalContext);
 				}
@@ -2159,7 +2159,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
-		rslt = g.Visuelembase.Cg(amh, GlobalContext);
+		rslt = g.Visuelembase.RegionToRect(amh, GlobalContext);
 		return rslt;
 	}
 	public override char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -2276,7 +2276,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		bRet = (IECBOOL)false;
 		if (!gxr.ue & !gxr.agy & hll.mcn)
 		{
-			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv(vk, GlobalContext);
+			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.GetEventPoint(vk, GlobalContext);
 			i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 			if (mkf(GlobalContext))
 			{
@@ -2308,7 +2308,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				if (vk.Source == g.Cmpvisuhandler.EventKind.akg)
 				{
 					// A click on the scroll bar is excluded from row selection.
-					if (!(jag == g.Visuelembase.Constants2.NullObject) & !(mkf(GlobalContext) & g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
+					if (!(jag == g.Visuelembase.Constants2.NullObject) & !(mkf(GlobalContext) & g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
 					{
 						i_msRect = (ShapePoint)mci.__getDeepCopy(GlobalContext);
 						i_msRect.X = (IECINT)0;
@@ -2339,7 +2339,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							// The hit row index is the first visible row plus the offset: with mgn
 							// 4 and i_iIndex 2, selection is 6.
 							selection = (IECINT)((IECINT)i_iIndex + (IECINT)mgl.mgn);
-							if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, rcTemp, GlobalContext))
+							if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, rcTemp, GlobalContext))
 							{
 								mfo(GlobalContext);
 								if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
@@ -2358,7 +2358,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mhg = (IECINT)(-1);
 								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
 								ami.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
-								ami.InputData.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
+								ami.InputData.afe.aft = g.Visuelembase.RegionToRect(rcTemp, GlobalContext);
 								break;
 							}
 							else
@@ -2442,7 +2442,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					if (i_iIndex == 0)
 					{
 						g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
-						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+						i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 						g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
 						rslt = (IECDWORD)(g.Visuelembase.Constants.LevelZero & 4294967295L);
@@ -2453,7 +2453,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						{
 							i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 							g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
-							i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+							i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 							g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 							mae = (IECINT)i_iIndex;
 							mhg = (IECINT)i_iIndex;
@@ -2468,7 +2468,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					{
 						i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 						g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
-						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+						i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 						g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
 						mhg = (IECINT)i_iIndex;
@@ -2658,7 +2658,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		bRet = (IECBOOL)false;
 		if (!gxr.ue & !gxr.agy)
 		{
-			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv((VisuHandler.VisuEvent)vk, GlobalContext);
+			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.GetEventPoint((VisuHandler.VisuEvent)vk, GlobalContext);
 			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akg)
 			{
 				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
@@ -2667,7 +2667,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				rFrame = cqq(GlobalContext);
 				if (!hll.mcn)
 				{
-					if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
+					if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 					{
 						bRet = (IECBOOL)mil(rFrame, GlobalContext);
 					}
@@ -2676,7 +2676,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					// While the list is open, a click on the box or outside the full area closes
 					// it.
-					if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext) || !g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_sizeSurrounding, GlobalContext))
+					if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext) || !g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_sizeSurrounding, GlobalContext))
 					{
 						bRet = (IECBOOL)mkt(GlobalContext);
 					}
@@ -2697,7 +2697,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
 				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
-				if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
+				if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 				{
 					if (!(gwf == g.Visuelembase.Constants2.NullObject))
 					{
@@ -2861,7 +2861,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		i_ptTopLeft.Y = (IECINT)amg.vg;
 		i_ptBottomRight.X = (IECINT)(amg.vf + amg.uc);
 		i_ptBottomRight.Y = (IECINT)(amg.vg + amg.ud);
-		g.Visuelembase.Cq(i_ptTopLeft, i_ptBottomRight, amh, GlobalContext);
+		g.Visuelembase.SetRectangleCorners(i_ptTopLeft, i_ptBottomRight, amh, GlobalContext);
 		if (mgl.hdo)
 		{
 			mkl(GlobalContext);
@@ -2983,7 +2983,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		argt_andid = new FilledColorScheme(GlobalContext);
 		i_rClipRegion = g.Visuelembase.Cgp(cqq(GlobalContext), GlobalContext);
 		i_rDisabledClipRegion = (ChildSlots)(i_rClipRegion.__getDeepCopy(GlobalContext));
-		g.Visuelembase.Bi(i_rClipRegion, 0, 0, 1, 1, GlobalContext);
+		g.Visuelembase.DeflateRegion(i_rClipRegion, 0, 0, 1, 1, GlobalContext);
 		if ((nb & 2L) != 0)
 		{
 			// The list is drawn only while it is open, visible, and in the clip region.
@@ -3079,7 +3079,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				argt_and = fmm_andelmapid;
 				mjj(i_hmDrawDC, i_rClipRegion, i_rRowRect, i_rTextRect, i_rCaptRect, fmm_arcid, argt_and, GlobalContext);
 				fmm_arcid.ValueA = 1;
-				g.Visuelembase.Bi(i_rClipRegion, -1, 0, 0, 0, GlobalContext);
+				g.Visuelembase.DeflateRegion(i_rClipRegion, -1, 0, 0, 0, GlobalContext);
 				if (!(kkh == 8))
 				{
 					ami.GlobalData.ChartMath.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, ami, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
@@ -3101,10 +3101,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
 					}
 					argt_rc = (ChildSlots)(i_rClipRegion.__getDeepCopy(GlobalContext));
-					g.Visuelembase.Bt(i_rClipRegion, mde.vi, GlobalContext);
+					g.Visuelembase.InflateRegion(i_rClipRegion, mde.vi, GlobalContext);
 					// The focus frame is inset by mdd on all sides before it is drawn, and it is
 					// drawn only once per request, because mdc is cleared.
-					g.Visuelembase.Bi(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
+					g.Visuelembase.DeflateRegion(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
 					if (ami.GlobalData.ChartMath.rb(i_rClipRegion, ami, GlobalContext))
 					{
 						ami.GlobalData.ChartMath.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, ami, ami.PaintBuffer, GlobalContext);

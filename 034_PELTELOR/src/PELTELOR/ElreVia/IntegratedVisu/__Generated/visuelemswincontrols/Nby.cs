@@ -80,7 +80,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             // before that conversion.
             if (nsx(GlobalContext))
             {
-                context.Visuelembase.Bu(cell.rd, context.Visuelemswincontrols.Ndi.neg, GlobalContext);
+                context.Visuelembase.InflateRect(cell.rd, context.Visuelemswincontrols.Ndi.neg, GlobalContext);
             }
             cell.rd = ami.GlobalData.ChartMath.sw(cell.rd, GlobalContext);
             nwa(cell, ncv, ncw, GlobalContext);

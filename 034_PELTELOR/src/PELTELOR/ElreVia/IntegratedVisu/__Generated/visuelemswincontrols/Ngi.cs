@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
     visibleRect = ami.GlobalData.ChartMath.re(bounds,GlobalContext);
    }
-   ContainsPoint = __GlobVarAccess.Visuelembase.Cl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
+   ContainsPoint = __GlobVarAccess.Visuelembase.IsPointInRegion((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
    return ContainsPoint;
   }
   public virtual void nhu (short ldd, short kvk, IGlobalContext GlobalContext)
@@ -1213,7 +1213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         hys.value = 0;
         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltk_49 = fxs;
-        VAR_ltk_49.__MOVE(__GlobVarAccess.Visuelembase.Cg(rect,GlobalContext),GlobalContext);
+        VAR_ltk_49.__MOVE(__GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext),GlobalContext);
         result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
        else  if(kvk.value>0) {
@@ -1226,7 +1226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         hys.value = 0;
         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltl_50 = fxs;
-        VAR_ltl_50.__MOVE(__GlobVarAccess.Visuelembase.Cg(rect,GlobalContext),GlobalContext);
+        VAR_ltl_50.__MOVE(__GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext),GlobalContext);
         result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
        else  if(kvk.value>0) {
@@ -1361,7 +1361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      mlc = 0;
      focusState = mlc;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-	 focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+	 focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
     }
    }
    else  {
@@ -1379,7 +1379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Constants.StatusSix,acg,ada,adb,adc,row,GlobalContext);
      }
      rect = nij(row,GlobalContext);
-     focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+     focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
      nhj = row;
     }
     __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
@@ -1485,8 +1485,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      }
      if(drawFocus) {
       focusRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
-      __GlobVarAccess.Visuelembase.Bt(rect,moe.vi,GlobalContext);
-      __GlobVarAccess.Visuelembase.Bi(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
+      __GlobVarAccess.Visuelembase.InflateRegion(rect,moe.vi,GlobalContext);
+      __GlobVarAccess.Visuelembase.DeflateRegion(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
       if(ami.GlobalData.ChartMath.rb(rect,ami,GlobalContext)) {
        ami.GlobalData.ChartMath.qj(focusRect,0,moe,mof,true,ami,ami.PaintBuffer,GlobalContext);
       }
@@ -1549,7 +1549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    VisuRectangle mrp = new VisuRectangle(GlobalContext);
-   mrp = __GlobVarAccess.Visuelembase.Cg(amh,GlobalContext);
+   mrp = __GlobVarAccess.Visuelembase.RegionToRect(amh,GlobalContext);
    return mrp;
   }
   /// <summary>
@@ -1652,7 +1652,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool childActive = false;
    mry = false;
    if(!hgm.ue &  !hgm.agy &  hug.mnl) {
-    point=__GlobVarAccess.Visuelembase.Bv(vk,GlobalContext);
+    point=__GlobVarAccess.Visuelembase.GetEventPoint(vk,GlobalContext);
     firstChild = ngl.kup;
     secondChild = ngl.kut;
     if(ami.InputData.bnh.blx(firstChild,GlobalContext)) {
@@ -1684,7 +1684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
          ami.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
-         ami.InputData.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+         ami.InputData.afe.aft = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
         }
        }
        if(!ngl.lmn(GlobalContext)) {
@@ -1762,7 +1762,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       adq = __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
       if(focusState==0) {
        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-       focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+       focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
        __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
        adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
@@ -1771,7 +1771,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        ngl.adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext);
        selected = ngl.lmk(GlobalContext);
        rect = nij(selected,GlobalContext);
-       focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+       focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
        __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
        adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
@@ -1781,7 +1781,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       ngl.adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext);
       selected = ngl.lmk(GlobalContext);
       rect = nij(selected,GlobalContext);
-      focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+      focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
       __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
       mlc = focusState;
       adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
@@ -1887,13 +1887,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool topLevel = false;
    HandleInput = false;
    if(!hgm.ue &  !hgm.agy) {
-    point=__GlobVarAccess.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
+    point=__GlobVarAccess.Visuelembase.GetEventPoint(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
     point = ami.GlobalData.ChartMath.sy(point,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
     if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
-     if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext) &  !nhn.mnl) {
+     if(__GlobVarAccess.Visuelembase.IsPointInRegion(point,rect,GlobalContext) &  !nhn.mnl) {
       nhn.mnl = true;
       mrw(GlobalContext);
       popupRect = cqq(GlobalContext);
@@ -1932,7 +1932,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if(!HandleInput) {
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      point = ami.GlobalData.ChartMath.sy(point,GlobalContext);
-     if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
+     if(__GlobVarAccess.Visuelembase.IsPointInRegion(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(!(amn < 0)) {
         inputHandler.DispatchMouseEvent(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),ami,this,amn,GlobalContext);
@@ -2001,7 +2001,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    topLeft.X = amg.vf;
    topLeft.Y = amg.vg;
-   __GlobVarAccess.Visuelembase.Cq(topLeft,bottomRight,amh,GlobalContext);
+   __GlobVarAccess.Visuelembase.SetRectangleCorners(topLeft,bottomRight,amh,GlobalContext);
    if(!amj) {
     if(!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
      hey.ek = hgm;

@@ -294,7 +294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext CSI_GlobalContext = (__GlobalContext)GlobalContext;
             VisuRectangle rect = new VisuRectangle(GlobalContext);
-            rect = CSI_GlobalContext.Visuelembase.Cg(nke, GlobalContext);
+            rect = CSI_GlobalContext.Visuelembase.RegionToRect(nke, GlobalContext);
             rect.TopLeft.X = (short)(rect.TopLeft.X - mjm.vf);
             rect.BottomRight.X = (short)(rect.BottomRight.X - mjm.vf);
             return rect;
@@ -650,7 +650,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         textArea = (ChildSlots)visualelements[index].amh.__getDeepCopy(GlobalContext);
                         // The text cell is inset by 1 on the first two sides before it is sized.
-                        CSI_GlobalContext.Visuelembase.Bi(textArea, 1, 1, 0, 0, GlobalContext);
+                        CSI_GlobalContext.Visuelembase.DeflateRegion(textArea, 1, 1, 0, 0, GlobalContext);
                         if (nlu.niu == 1)
                         {
                             // With niu == 1, the cell is a band nkd wide centred in the row and
@@ -733,18 +733,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             localArea = (ChildSlots)nke.__getDeepCopy(GlobalContext);
             CSI_GlobalContext.Visuelembase.Br(localArea, (short)(-mjm.vf), 0, GlobalContext);
-            rect = CSI_GlobalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(localArea, GlobalContext), GlobalContext);
+            rect = CSI_GlobalContext.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(localArea, GlobalContext), GlobalContext);
             if (mhh != CSI_GlobalContext.Visuelembase.Constants2.NullObject & mhi > 0)
             {
-                CSI_GlobalContext.Visuelembase.Bu(rect, mhh[0].geg.vi, GlobalContext);
+                CSI_GlobalContext.Visuelembase.InflateRect(rect, mhh[0].geg.vi, GlobalContext);
             }
             else
             {
-                CSI_GlobalContext.Visuelembase.Bu(rect, 1, GlobalContext);
+                CSI_GlobalContext.Visuelembase.InflateRect(rect, 1, GlobalContext);
             }
             if (hasClip)
             {
-                rect = CSI_GlobalContext.Visuelembase.Cd(rect, clipRect, GlobalContext);
+                rect = CSI_GlobalContext.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
             }
             bounds = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
             return bounds;

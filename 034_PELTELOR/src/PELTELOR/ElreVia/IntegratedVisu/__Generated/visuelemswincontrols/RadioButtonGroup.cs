@@ -790,7 +790,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                     // pixels remain where the element used to be.
                     if (clientState.LastRect != g.Visuelembase.Constants.Null)
                     {
-                        bool sameRect = g.Visuelembase.RectEquals(clientState.LastRect, updateRect, GlobalContext);
+                        bool sameRect = g.Visuelembase.RectsEqual(clientState.LastRect, updateRect, GlobalContext);
                         if (!sameRect)
                         {
                             Data.GlobalData.Invalidator.Invalidate(clientState.LastRect, GlobalContext);
@@ -1373,7 +1373,7 @@ if (!Toggle.IsEnabled)
  // paired.
  g.Visuelembase.BeginInputHandling(Data, GlobalContext);
  
- point = g.Visuelembase.GetEventPosition((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, GlobalContext);
+ point = g.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, GlobalContext);
  // The event position is converted into the same coordinate space as the item frames before any
  // hit test.
  point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
@@ -1701,7 +1701,7 @@ topLeft.X = shape.X;
 topLeft.Y = shape.Y;
  bottomRight.X = (short)(shape.X + shape.Extra1 - 1);
  bottomRight.Y = (short)(shape.Y + shape.Extra2 - 1);
-g.Visuelembase.PointsToRegion(topLeft, bottomRight, region, GlobalContext);
+g.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
 return GenReturn;
 }
 
@@ -1973,7 +1973,7 @@ if (IsMultiUsage)
   }
  }
  
- g.Visuelembase.PointsToRegion(topLeft, bottomRight, Bounds, GlobalContext);
+ g.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
 if (!StaticStateSet)
  {
 if (EventAction != g.Visuelembase.Constants.Null)

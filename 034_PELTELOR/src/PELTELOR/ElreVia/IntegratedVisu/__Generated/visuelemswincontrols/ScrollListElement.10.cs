@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (clip)
 			{
-				rect = GlobContext.Visuelembase.Cd(rect, clipRect, GlobalContext);
+				rect = GlobContext.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
 			}
 			
 			Data.GlobalData.bx.tf(rect, GlobalContext);
@@ -793,7 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			hiddenRows = 0;
 			remainder = 0;
 
-			frame = GlobContext.Visuelembase.Cg(CloneDefaultBounds(GlobalContext), GlobalContext);
+			frame = GlobContext.Visuelembase.RegionToRect(CloneDefaultBounds(GlobalContext), GlobalContext);
 			// Hidden rows are the item count minus the scroll position minus the number of whole
 			// rows that fit in the frame.
 			hiddenRows = __ConversionFunctions.DINT_TO_INT(GetItemSpacing(0, GlobalContext) - (Cursor.nlm + (GetPageOriginY(GlobalContext) + frame.BottomRight.Y - frame.TopLeft.Y) / ColumnCount2));
@@ -882,7 +882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					bottomRight.Y = Backdrop.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].Y;
 				}
 				
-				GlobContext.Visuelembase.Cq(topLeft, bottomRight, Backdrop, GlobalContext);
+				GlobContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Backdrop, GlobalContext);
 			}
 			
 			if (HasChildUpdate | IsSorting)

@@ -89,13 +89,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// change repaints just the default bounds; otherwise neither rectangle is
 					// committed.
 					if (HasDataChanged(GlobalContext)) {
-						dataRect = context.Visuelembase.Cg(ami.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
-						context.Visuelembase.Bu(dataRect, BackgroundBrush.Version, GlobalContext);
+						dataRect = context.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(Bounds, GlobalContext), GlobalContext);
+						context.Visuelembase.InflateRect(dataRect, BackgroundBrush.Version, GlobalContext);
 						CommitState(dataRect, isClipped, clipRect, GlobalContext);
 					}
 					else {
 						if (HasStateChanged(GlobalContext)) {
-							stateRect = context.Visuelembase.Cg(ami.GlobalData.ChartMath.re(CloneDefaultBounds(GlobalContext), GlobalContext), GlobalContext);
+							stateRect = context.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(CloneDefaultBounds(GlobalContext), GlobalContext), GlobalContext);
 							CommitState(stateRect, isClipped, clipRect, GlobalContext);
 						}
 						else {
@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// A dirty element first gets its cell rectangle painted with the fill before the
 			// rectangle is adjusted and the item is drawn.
 			if (IsDirty2(GlobalContext)) {
-				context.Visuelembase.Bu(item.Rectangle, context.Visuelemswincontrols.Njq.nko, GlobalContext);
+				context.Visuelembase.InflateRect(item.Rectangle, context.Visuelemswincontrols.Njq.nko, GlobalContext);
 			}
 			item.Rectangle = ami.GlobalData.ChartMath.sw(item.Rectangle, GlobalContext);
 			DrawItem(item, rowIndex, column, GlobalContext);

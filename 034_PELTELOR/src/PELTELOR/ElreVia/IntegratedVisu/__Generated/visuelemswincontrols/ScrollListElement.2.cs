@@ -390,7 +390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // state slot.
                     position = GetItemPosition(ofn(GlobalContext), rowOffset, GlobalContext);
                     slots = NewBoundsCopy(rowOffset, GlobalContext);
-                    rect = context.Visuelembase.Cg(slots, GlobalContext);
+                    rect = context.Visuelembase.RegionToRect(slots, GlobalContext);
                     context.Visuelembase.Dak(Data, newState, rect, position, position, (short)(level + 1), this, GlobalContext);
                     ColumnOffset = 0;
                     RowOffset = rowOffset;

@@ -34,7 +34,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				scrollHit = false;
 				if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
 					// Pointer-Status holen
-					pointerPoint = ctx.Visuelembase.Bv(evt, GlobalContext);
+					pointerPoint = ctx.Visuelembase.GetEventPoint(evt, GlobalContext);
 					if (this.Owner.ContainsPoint((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint) pointerPoint, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)) {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent focusEvent = evt;
 						this.Data.InputData.bni.bmh(this.Owner, focusEvent, GlobalContext);
@@ -69,13 +69,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 					}
 				}
-				point = ctx.Visuelembase.Bv(evt, GlobalContext);
+				point = ctx.Visuelembase.GetEventPoint(evt, GlobalContext);
 				// Test auf Scrollbar pint
 				if (!this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
 					area = this.Data.GlobalData.ChartMath.re(this.ContentElement.amh, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent scrollEvent = evt;
 					bool canFocus = this.CanFocus(scrollEvent, GlobalContext);
-					if (ctx.Visuelembase.Cl(point, area, GlobalContext) || canFocus) {
+					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext) || canFocus) {
 						this.ContentElement.HandleInput(evt, GlobalContext);
 						scrollHit = true;
 						handled = true;
@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					area = this.Data.GlobalData.ChartMath.re(this.EndColumn.amh, GlobalContext);
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent sliderEvent = evt;
 					bool hasMessage = this.ProcessMessage(sliderEvent, GlobalContext);
-					if (ctx.Visuelembase.Cl(point, area, GlobalContext) || hasMessage) {
+					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext) || hasMessage) {
 						this.EndColumn.HandleInput(evt, GlobalContext);
 						scrollHit = true;
 						handled = true;
@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// Klick auf die Scrollbar die INSIDE-Wirkung ausgefuehrt wird
 				if (this.HasScrollbar && this.HasChildUpdate) {
 					area = this.Data.GlobalData.ChartMath.re(this.Backdrop, GlobalContext);
-					if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
+					if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 						return handled;
 					}
 				}
@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				area = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
 				// Item handling runs only when the point lies in the bounds, there are elements,
 				// and neither the scrollbar nor the slider already took the event.
-				if ((!ctx.Visuelembase.jhs(evt, GlobalContext) && ctx.Visuelembase.Cl(point, area, GlobalContext)) & this.HasElements(GlobalContext) & !scrollHit) {
+				if ((!ctx.Visuelembase.jhs(evt, GlobalContext) && ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) & this.HasElements(GlobalContext) & !scrollHit) {
 					if (this.IsScrollable(GlobalContext)) {
 					}
 					this.IsDisabled = true;
@@ -167,13 +167,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if ((this.LastState.nnj == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
 							if (!scrollHit & !this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ChartMath.re(this.ContentElement.amh, GlobalContext);
-								if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
+								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 									scrollHit = true;
 								}
 							}
 							if (!scrollHit & !this.EndColumn.Toggle.ue & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ChartMath.re(this.EndColumn.amh, GlobalContext);
-								if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
+								if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 									scrollHit = true;
 								}
 							}
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if (!scrollHit && evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
 							area = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
 							// reset drawing index
-							if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
+							if (ctx.Visuelembase.IsPointInRegion(point, area, GlobalContext)) {
 								this.UpdateScrollPosition(false, ctx.Visuelemswincontrols.Njq.nkn, GlobalContext);
 								this.SetRowOffset(false, ctx.Visuelemswincontrols.Njq.nkm, GlobalContext);
 							}
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext ctx = (__GlobalContext) GlobalContext;
 			PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-			rect = ctx.Visuelembase.Cg(this.Bounds, GlobalContext);
+			rect = ctx.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
 			return rect;
 		}
 		public virtual bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState state, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook look, short inflate, short slot, long value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -441,7 +441,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 					}
 					// The frame is grown by inflate on all four sides before drawing.
-					ctx.Visuelembase.Bi(highlight, inflate, inflate, inflate, inflate, GlobalContext);
+					ctx.Visuelembase.DeflateRegion(highlight, inflate, inflate, inflate, inflate, GlobalContext);
 					if (ctx.Visuelembase.kiu(this.Data, this.Bounds, GlobalContext)) {
 						// Rechteck
 						this.Data.GlobalData.ChartMath.qj(highlight, 0, look, colors, true, this.Data, this.Data.PaintBuffer, GlobalContext);

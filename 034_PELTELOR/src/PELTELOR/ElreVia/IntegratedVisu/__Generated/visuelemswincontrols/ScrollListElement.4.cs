@@ -52,7 +52,7 @@ if(f.Visuelembase.ScrollMargin.UseContentSize){
 frame.BottomRight=(cmpvisuhandler.VisuPoint)contentSize.__getDeepCopy(GlobalContext);
 }
 else {
-frame=f.Visuelembase.GetBoundingRect(Bounds, GlobalContext);
+frame=f.Visuelembase.RegionToRect(Bounds, GlobalContext);
 }
 
 // Scroll is clamped at 0: it is only the part of the cursor scroll beyond what fits between the
@@ -292,9 +292,9 @@ topLeft.X=BaseState.X;
 topLeft.Y=BaseState.Y;
 bottomRight.X=(short)(BaseState.X+BaseState.Extra1);
 bottomRight.Y=(short)(BaseState.Y+BaseState.Extra2);
-f.Visuelembase.SetRectangle(topLeft, bottomRight, Bounds, GlobalContext);
+f.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
 ClipRect=(ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-f.Visuelembase.DeflateRectangle(ClipRect, delta.TopLeft.Y, delta.TopLeft.X, delta.BottomRight.Y, delta.BottomRight.X, GlobalContext);
+f.Visuelembase.DeflateRegion(ClipRect, delta.TopLeft.Y, delta.TopLeft.X, delta.BottomRight.Y, delta.BottomRight.X, GlobalContext);
 ContentEnd=(ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 // ContentEnd is Bounds with its bottom edge pushed down by one pixel.
 ContentEnd.Items[(int)f.Visuelembase.Consts.BottomRight].Y=(short)(ContentEnd.Items[(int)f.Visuelembase.Consts.BottomRight].Y+1);

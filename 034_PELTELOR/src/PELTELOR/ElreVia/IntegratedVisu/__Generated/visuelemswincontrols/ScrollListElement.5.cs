@@ -45,12 +45,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.LastState.nnt), GlobalContext);
       // Flags are masked to 32 bits to keep the double word semantics of the row flags.
       t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.LastState.nnt), GlobalContext) & 0xFFFFFFFF;
-      temp.Visuelembase.Bu(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
+      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
       t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
       this.DrawItem(t, (short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.LastState.nnt), GlobalContext);
       t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.ogh(GlobalContext)), GlobalContext);
       t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.ogh(GlobalContext)), GlobalContext) & 0xFFFFFFFF;
-      temp.Visuelembase.Bu(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
+      temp.Visuelembase.InflateRect(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
       t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
       this.DrawItem(t, (short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.ogh(GlobalContext)), GlobalContext);
       //Marker Element charact
@@ -241,14 +241,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       locksum.value = chksum;
       this.FillChecksums(true, locksum, GlobalContext);
       chksum = locksum.value;
-      rect = temp.Visuelembase.Cg(this.Bounds, GlobalContext);
+      rect = temp.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
       nib = temp.Visuelembase.Cph(this.Data, GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc = nib.ce;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle toc = rect;
-      bool crossed = temp.Visuelembase.Ca(fromc, toc, GlobalContext);
+      bool crossed = temp.Visuelembase.RectsEqual(fromc, toc, GlobalContext);
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fromc_2 = nib.ce;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle toc_2 = rect;
-      bool crossed_2 = temp.Visuelembase.Ca(fromc_2, toc_2, GlobalContext);
+      bool crossed_2 = temp.Visuelembase.RectsEqual(fromc_2, toc_2, GlobalContext);
       // The element needs a redraw unless the time check on ticks is false, the checksum equals
       // the one stored on the data element and the stored rectangle matches the current bounds;
       // any one difference forces it.
@@ -526,7 +526,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       bool ContainsPoint = false;
       PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots myRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
       myRect = this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext);
-      ContainsPoint = temp.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, myRect, GlobalContext);
+      ContainsPoint = temp.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, myRect, GlobalContext);
       return ContainsPoint;
     }
 
@@ -1094,8 +1094,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       temp.Visuelembase.Cll(this.BaseState, newrect, GlobalContext);
       // The surrounding rect is shrunk by one at the bottom right, with nothing added for the
       // windows control.
-      temp.Visuelembase.Bi(newrect, (short) 0, (short) 0, (short) -1, (short) -1, GlobalContext);
-      GetCompleteSurroundingRect = temp.Visuelembase.Cg(newrect, GlobalContext);
+      temp.Visuelembase.DeflateRegion(newrect, (short) 0, (short) 0, (short) -1, (short) -1, GlobalContext);
+      GetCompleteSurroundingRect = temp.Visuelembase.RegionToRect(newrect, GlobalContext);
       return GetCompleteSurroundingRect;
     }
   }

@@ -503,11 +503,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 topLeft.Y = BaseState.Y;
                 bottomRight.X = (short)(BaseState.X + BaseState.Extra1);
                 bottomRight.Y = (short)(BaseState.Y + BaseState.Extra2);
-                context.Visuelembase.Cq(topLeft, bottomRight, Bounds, GlobalContext);
+                context.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
                 ClipRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                 // ClipRect is the bounds shrunk by 1 on each side, so the content does not draw
                 // over the border.
-                context.Visuelembase.Bi(ClipRect, inset, inset, inset, inset, GlobalContext);
+                context.Visuelembase.DeflateRegion(ClipRect, inset, inset, inset, inset, GlobalContext);
                 ContentEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
                 // ContentEnd extends the two chosen corner points 1 pixel down from the bounds.
                 ContentEnd.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(ContentEnd.Items[(int)context.Visuelembase.Constants2.CornerBottomRight].Y + 1);

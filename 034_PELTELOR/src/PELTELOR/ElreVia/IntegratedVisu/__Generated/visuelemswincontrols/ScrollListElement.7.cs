@@ -139,7 +139,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short scrollOffset = 0;
             // The bounds are normalised first, so the width term below is never negative even if
             // the corners were stored swapped.
-            area = globals.Visuelembase.NormalizeRect(CloneDefaultBounds(GlobalContext), GlobalContext);
+            area = globals.Visuelembase.RegionToRect(CloneDefaultBounds(GlobalContext), GlobalContext);
             if ((HasScrollBar(GlobalContext) 
                         && IsSelectable(GlobalContext))) {
                 scrollOffset = GetScrollOffset(GlobalContext);
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((BorderStyle == 8)) {
                 // Style 8 pulls the right and bottom edges in by one pixel before filling, so the
                 // fill does not cover that border's outer line.
-                globals.Visuelembase.ShrinkRegion(region, 0, 0, 1, 1, GlobalContext);
+                globals.Visuelembase.DeflateRegion(region, 0, 0, 1, 1, GlobalContext);
             }
             // The background is filled before the style check, so styles 8 to 10 still get a fill
             // even though they skip the lines.
@@ -390,11 +390,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // 100 by 50 gives 110,70.
             bottomRight.X = ((short)((BaseState.X + BaseState.Extra1)));
             bottomRight.Y = ((short)((BaseState.Y + BaseState.Extra2)));
-            globals.Visuelembase.PointsToRegion(topLeft, bottomRight, Bounds, GlobalContext);
+            globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
             ClipRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             // ClipRect is a copy of Bounds shrunk by one pixel on each side, which leaves room for
             // the one-pixel frame.
-            globals.Visuelembase.ShrinkRegion(ClipRect, inset, inset, inset, inset, GlobalContext);
+            globals.Visuelembase.DeflateRegion(ClipRect, inset, inset, inset, inset, GlobalContext);
             ContentEnd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
             // ContentEnd is Bounds with both bottom corners moved down by one.
             ContentEnd.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((ContentEnd.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].Y + 1)));

@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        {
 	            // A press inside the bounds that is neither akg nor the special release starts
 	            // capture and resets the input bindings.
-	            if ((context.Visuelembase.Cl(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.EventKind.akg) & !specialRelease))
+	            if ((context.Visuelembase.IsPointInRegion(point, bounds, GlobalContext) & !(evt.Source == context.Cmpvisuhandler.EventKind.akg) & !specialRelease))
 	            {
 	                VisuEvent pressed = evt;
 	                Data.InputData.Timers.bme(this, pressed, GlobalContext);
@@ -583,7 +583,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        VisuRectangle result = new VisuRectangle(GlobalContext);
 	        VisuRectangle rect = new VisuRectangle(GlobalContext), delta = new VisuRectangle(GlobalContext);
 	        cmpvisuhandler.VisuPoint offset = new cmpvisuhandler.VisuPoint(GlobalContext);
-	        rect = context.Visuelembase.Cg(Bounds, GlobalContext);
+	        rect = context.Visuelembase.RegionToRect(Bounds, GlobalContext);
 	        if (scaled)
 	        {
 	            VisuRectangle scaledRect = rect;
@@ -728,12 +728,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            cell.Rectangle = CreateDrawContext((short)(LastState.nms + LastState.nns), LastState.nmt, GlobalContext);
 	            // The mask keeps only the low 32 bits of the flags.
 	            cell.Flags = GetRowFlags((short)(LastState.nms + LastState.nns), LastState.nmt, GlobalContext) & 0xFFFFFFFFL;
-	            context.Visuelembase.Bu(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
+	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
 	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(LastState.nms + GetFirstVisibleColumn(GlobalContext)), LastState.nmt, GlobalContext);
 	            cell.Rectangle = CreateDrawContext((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	            cell.Flags = GetRowFlags((short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext) & 0xFFFFFFFFL;
-	            context.Visuelembase.Bu(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
+	            context.Visuelembase.InflateRect(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
 	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(ColumnOffset + GetFirstVisibleColumn(GlobalContext)), RowOffset, GlobalContext);
 	        }

@@ -166,7 +166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// DisplayRect itself is never changed. When Visible is true, ClientData must
 				// already be set, because it is dereferenced without a null check.
 				__globalContext.Visuelembase.Br( rect, (short)(-this.Offset.X), (short)(-this.Offset.Y), GlobalContext);
-				__globalContext.Visuelembase.Bi( rect, (short)0, (short)0, (short)0, (short)(-this.GetOffsetY( GlobalContext)), GlobalContext);
+				__globalContext.Visuelembase.DeflateRegion( rect, (short)0, (short)0, (short)0, (short)(-this.GetOffsetY( GlobalContext)), GlobalContext);
 				// Whatever rb returns decides whether TrySetWidth paints any cells.
 				PaintBackgroundIfVisible = this.ClientData.GlobalData.ChartMath.rb( rect, this.ClientData, GlobalContext);
 			}
@@ -553,7 +553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				__globalContext.Visuelembase.Br( rect, (short)(-this.Offset.X), (short)(0), GlobalContext);
 				// The overlay rect is OriginalRect moved only horizontally, then adjusted by -1 in
 				// the second parameter of Bi. Vertical scrolling does not move it.
-				__globalContext.Visuelembase.Bi( rect, (short)(0), (short)(-1), (short)(0), (short)(0), GlobalContext);
+				__globalContext.Visuelembase.DeflateRegion( rect, (short)(0), (short)(-1), (short)(0), (short)(0), GlobalContext);
 				PaintOverlayIfVisible = this.ClientData.GlobalData.ChartMath.rb( rect, this.ClientData, GlobalContext);
 			}
 			return PaintOverlayIfVisible;

@@ -517,10 +517,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext)) {
 					hasHandle = true;
 				}
-				rect = context.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
-				context.Visuelembase.Bu(rect, ElementBorder.Version, GlobalContext);
+				rect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
+				context.Visuelembase.InflateRect(rect, ElementBorder.Version, GlobalContext);
 				if (hasHandle) {
-					rect = context.Visuelembase.Cd(rect, handleRect, GlobalContext);
+					rect = context.Visuelembase.IntersectRects(rect, handleRect, GlobalContext);
 				}
 				Data.GlobalData.bx.tf(rect, GlobalContext);
 				clientSlot.agu = counter & 4294967295;
@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if ((object)clientSlot.ce != context.Visuelembase.Constants2.NullObject) {
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = clientSlot.ce;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = rect;
-					bool same = context.Visuelembase.Ca(previous, current, GlobalContext);
+					bool same = context.Visuelembase.RectsEqual(previous, current, GlobalContext);
 					if (!same) {
 						Data.GlobalData.bx.tf(clientSlot.ce, GlobalContext);
 					}
@@ -608,7 +608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public virtual bool UpdateHandleRect(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
-			rect.__MOVE(context.Visuelembase.Cg(Bounds, GlobalContext), GlobalContext);
+			rect.__MOVE(context.Visuelembase.RegionToRect(Bounds, GlobalContext), GlobalContext);
 			size.X = (short)(rect.BottomRight.X - rect.TopLeft.X);
 			size.Y = (short)(rect.BottomRight.Y - rect.TopLeft.Y);
 			Data.GlobalData.ChartMath.RenderLayeredCore(size, rect, false, true, false, 0, target, GlobalContext);
@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
 			if (!context.Visuelembase.kus(this, GlobalContext)) {
-				batch.RouteEventWithFocus(128, context.Visuelembase.Cg(Geometry.psy, GlobalContext), GlobalContext);
+				batch.RouteEventWithFocus(128, context.Visuelembase.RegionToRect(Geometry.psy, GlobalContext), GlobalContext);
 			}
 			return result;
 		}
@@ -1081,8 +1081,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				thumbRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
 				context.Visuelembase.Br(thumbRect, Bounds.Items[0].X, Bounds.Items[0].Y, GlobalContext);
 				outlineRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)thumbRect.__getDeepCopy(GlobalContext);
-				context.Visuelembase.Bt(thumbRect, look.Version, GlobalContext);
-				context.Visuelembase.Bi(outlineRect, inflate, inflate, inflate, inflate, GlobalContext);
+				context.Visuelembase.InflateRegion(thumbRect, look.Version, GlobalContext);
+				context.Visuelembase.DeflateRegion(outlineRect, inflate, inflate, inflate, inflate, GlobalContext);
 				if (context.Visuelembase.kiu(Data, thumbRect, GlobalContext)) {
 					Data.GlobalData.ChartMath.DrawRegionEdges(outlineRect, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
 				}
@@ -1277,7 +1277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (this.ShouldRedraw(GlobalContext) & redraw) {
 				thumbRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
 				context.Visuelembase.Br(thumbRect, Bounds.Items[0].X, Bounds.Items[0].Y, GlobalContext);
-				rect = context.Visuelembase.Cg(thumbRect, GlobalContext);
+				rect = context.Visuelembase.RegionToRect(thumbRect, GlobalContext);
 				result = (context.Visuelembase.Dak(Data, newState, rect, clientId, elementId, depth, this, GlobalContext) & 4294967295);
 			}
 			if (changed) {
@@ -2000,7 +2000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// side, so the highlighted stretch is visibly larger than the track.
 					colors.PrimaryColor = (context.Visuelembase.Fq(colors.PrimaryColor, 215, GlobalContext) & 4294967295);
 					colors.SecondaryColor = (colors.PrimaryColor & 4294967295);
-					context.Visuelembase.Bi(area, 2, 2, 2, 2, GlobalContext);
+					context.Visuelembase.DeflateRegion(area, 2, 2, 2, 2, GlobalContext);
 				}
 				Data.GlobalData.ChartMath.DrawRegionEdges(area, 1, look, colors, true, Data, target, GlobalContext);
 				if (!highlighted) {
@@ -2017,7 +2017,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (highlighted) {
 					colors.SecondaryColor = (context.Visuelembase.Fq(colors.SecondaryColor, 215, GlobalContext) & 4294967295);
 				}
-				context.Visuelembase.Bi(area, 2, 2, 2, 2, GlobalContext);
+				context.Visuelembase.DeflateRegion(area, 2, 2, 2, 2, GlobalContext);
 				Data.GlobalData.ChartMath.DrawRegionEdges(area, 1, look, colors, true, Data, target, GlobalContext);
 				// The marker is drawn only for the normal track, and only when SetSelectionRect
 				// found the filled stretch non-empty. Its angle is 90 for the bbs == 0 orientation
@@ -2157,11 +2157,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			context.Visuelembase.Cll(Position, rect, GlobalContext);
 			if (SliderStyle == 10) {
-				context.Visuelembase.Bi(rect, 0, 0, 0, -1, GlobalContext);
+				context.Visuelembase.DeflateRegion(rect, 0, 0, 0, -1, GlobalContext);
 			} else {
-				context.Visuelembase.Bi(rect, 0, 0, -1, -1, GlobalContext);
+				context.Visuelembase.DeflateRegion(rect, 0, 0, -1, -1, GlobalContext);
 			}
-			result = context.Visuelembase.Cg(rect, GlobalContext);
+			result = context.Visuelembase.RegionToRect(rect, GlobalContext);
 			return result;
 		}
 		/// <summary>
@@ -2224,7 +2224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (SliderConfigValue.bbs == 0) {
 				if (SliderConfigValue.bbt == 0) {
 					if (SliderStyle == 10) {
-						context.Visuelembase.Bi(Geometry.psv, 4, 4, 4, 0, GlobalContext);
+						context.Visuelembase.DeflateRegion(Geometry.psv, 4, 4, 4, 0, GlobalContext);
 					}
 					// The stretch ends psw past the thumb's leading edge, that is, at its centre.
 					// The reversed direction mirrors this from the other end.
@@ -2232,7 +2232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X + Geometry.psw);
 				} else {
 					if (SliderStyle == 10) {
-						context.Visuelembase.Bi(Geometry.psv, 4, 0, 4, 4, GlobalContext);
+						context.Visuelembase.DeflateRegion(Geometry.psv, 4, 0, 4, 4, GlobalContext);
 					}
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X - Geometry.psw);
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X - Geometry.psw);
@@ -2245,13 +2245,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			} else {
 				if (SliderConfigValue.bbu == 1) {
 					if (SliderStyle == 10) {
-						context.Visuelembase.Bi(Geometry.psv, 4, 4, 0, 4, GlobalContext);
+						context.Visuelembase.DeflateRegion(Geometry.psv, 4, 4, 0, 4, GlobalContext);
 					}
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + Geometry.psw);
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + Geometry.psw);
 				} else {
 					if (SliderStyle == 10) {
-						context.Visuelembase.Bi(Geometry.psv, 0, 4, 4, 4, GlobalContext);
+						context.Visuelembase.DeflateRegion(Geometry.psv, 0, 4, 4, 4, GlobalContext);
 					}
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - Geometry.psw);
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - Geometry.psw);
@@ -2263,7 +2263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 			}
 			if (!(SliderStyle == 10)) {
-				context.Visuelembase.Bi(Geometry.psv, 2, 2, 2, 2, GlobalContext);
+				context.Visuelembase.DeflateRegion(Geometry.psv, 2, 2, 2, 2, GlobalContext);
 			}
 		}
 		/// <summary>
@@ -2447,7 +2447,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					size.Extra2 = Position.Extra2;
 					size.Extra1 = Position.Extra1;
 					context.Visuelembase.Hj(size, area, GlobalContext);
-					pointer = Data.GlobalData.ChartMath.ResolveVisuHandle(context.Visuelembase.Bv(mouseEvent, GlobalContext), GlobalContext);
+					pointer = Data.GlobalData.ChartMath.ResolveVisuHandle(context.Visuelembase.GetEventPoint(mouseEvent, GlobalContext), GlobalContext);
 					// The pointer is made element-relative so it can be compared with psy, psx and
 					// the track ends, which are all stored relative to Position.
 					pointer.X = (short)(pointer.X - Position.X);
@@ -2455,7 +2455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// Capture lets drag and release events outside the element still reach the
 					// slider after a press inside it.
 					bool captured = Data.InputData.bnh.bma(this, mouseEvent, GlobalContext);
-					if (context.Visuelembase.Cl(pointer, area, GlobalContext) || captured) {
+					if (context.Visuelembase.IsPointInRegion(pointer, area, GlobalContext) || captured) {
 						PointerPosition = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)pointer.__getDeepCopy(GlobalContext);
 						if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.akg) {
 							this.ResetDirection(GlobalContext);
@@ -2463,7 +2463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							// read-only slider treats any press as a drag, so the value follows
 							// the pointer. A writable slider marks psl and computes a one-step
 							// jump instead.
-							Geometry.psk = context.Visuelembase.Cl(PointerPosition, Geometry.psy, GlobalContext);
+							Geometry.psk = context.Visuelembase.IsPointInRegion(PointerPosition, Geometry.psy, GlobalContext);
 							if (!Geometry.psk) {
 								if (IsReadOnly) {
 									Geometry.psk = true;
@@ -2515,7 +2515,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-			context.Visuelembase.Bt(rect, ElementBorder.Version, GlobalContext);
+			context.Visuelembase.InflateRegion(rect, ElementBorder.Version, GlobalContext);
 			result = Data.GlobalData.ChartMath.DrawRegion(rect, Data, GlobalContext);
 			return result;
 		}

@@ -1112,14 +1112,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// The bounds are widened by one pixel on each side before the rectangle is
 				// invalidated. They are then inflated again by LineWidth, so the edges of the
 				// outline are repainted as well.
-				__GlobalContext.Visuelembase.Bi(bounds, -1, -1, -1, -1, GlobalContext);
-				updateRect = __GlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(bounds, GlobalContext), GlobalContext);
-				__GlobalContext.Visuelembase.Bu(updateRect, 0, GlobalContext);
+				__GlobalContext.Visuelembase.DeflateRegion(bounds, -1, -1, -1, -1, GlobalContext);
+				updateRect = __GlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(bounds, GlobalContext), GlobalContext);
+				__GlobalContext.Visuelembase.InflateRect(updateRect, 0, GlobalContext);
 				if (hasHandle)
 				{
-					updateRect = __GlobalContext.Visuelembase.Cd(updateRect, handleRect, GlobalContext);
+					updateRect = __GlobalContext.Visuelembase.IntersectRects(updateRect, handleRect, GlobalContext);
 				}
-				__GlobalContext.Visuelembase.Bu(updateRect, LineWidth, GlobalContext);
+				__GlobalContext.Visuelembase.InflateRect(updateRect, LineWidth, GlobalContext);
 				Data.GlobalData.bx.tf(updateRect, GlobalContext);
 				clientElement.agu = counter & 4294967295L;
 				// When the element has moved or resized, the area where it was drawn before is
@@ -1128,7 +1128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.ce;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = updateRect;
-					bool unchanged = __GlobalContext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+					bool unchanged = __GlobalContext.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
 					if (!unchanged)
 					{
 						Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
@@ -1547,7 +1547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					ToRegion(Regions[(int)Settings.Priority], focusRegion, GlobalContext);
 				}
-				__GlobalContext.Visuelembase.Bq(Data, nextState, __GlobalContext.Visuelembase.Cg(focusRegion, GlobalContext), 0, 0, (short)(depth + 1), GlobalContext);
+				__GlobalContext.Visuelembase.Bq(Data, nextState, __GlobalContext.Visuelembase.RegionToRect(focusRegion, GlobalContext), 0, 0, (short)(depth + 1), GlobalContext);
 				// The region just focused is kept in Index for ProcessText. Priority then holds
 				// the step that the next key press continues from.
 				Settings.Index = Settings.Priority;
@@ -1726,7 +1726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			topLeft.Y = shape.Y;
 			bottomRight.X = (short)(shape.X + shape.Extra1 - 1);
 			bottomRight.Y = (short)(shape.Y + shape.Extra2 - 1);
-			__GlobalContext.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+			__GlobalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
 			return result;
 		}
 
@@ -1762,9 +1762,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext.Visuelembase.Cll(Position, region, GlobalContext);
 			if (VisuStyle == 0)
 			{
-				__GlobalContext.Visuelembase.Bi(region, -1, -1, -2, -2, GlobalContext);
+				__GlobalContext.Visuelembase.DeflateRegion(region, -1, -1, -2, -2, GlobalContext);
 			}
-			result = __GlobalContext.Visuelembase.Cg(region, GlobalContext);
+			result = __GlobalContext.Visuelembase.RegionToRect(region, GlobalContext);
 			return result;
 		}
 
@@ -1795,7 +1795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if (!Toggle.IsFocused)
 				{
 					__GlobalContext.Visuelembase.mth(Data, GlobalContext);
-					point = __GlobalContext.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, GlobalContext);
+					point = __GlobalContext.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, GlobalContext);
 					point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 					// On a press inside a button, the new value is computed from the current value
 					// plus or minus Increment. It is written only when it is in range, so a step
@@ -1804,7 +1804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						ToRegion(Regions[1], upRegion, GlobalContext);
 						ToRegion(Regions[2], downRegion, GlobalContext);
-						if (__GlobalContext.Visuelembase.Cl(point, upRegion, GlobalContext))
+						if (__GlobalContext.Visuelembase.IsPointInRegion(point, upRegion, GlobalContext))
 						{
 							Settings.IsActive = true;
 							if ((object)Variable != __GlobalContext.Visuelembase.Constants2.NullObject)
@@ -1822,7 +1822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								}
 							}
 						}
-						else if (__GlobalContext.Visuelembase.Cl(point, downRegion, GlobalContext))
+						else if (__GlobalContext.Visuelembase.IsPointInRegion(point, downRegion, GlobalContext))
 						{
 							Settings.IsLocked = true;
 							if ((object)Variable != __GlobalContext.Visuelembase.Constants2.NullObject)
@@ -1844,14 +1844,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						ToRegion(Regions[1], upRegion, GlobalContext);
 						ToRegion(Regions[2], downRegion, GlobalContext);
-						if (__GlobalContext.Visuelembase.Cl(point, upRegion, GlobalContext))
+						if (__GlobalContext.Visuelembase.IsPointInRegion(point, upRegion, GlobalContext))
 						{
 							Settings.IsActive = false;
 							// The counter wraps at 32 bits, matching the width of the checksum.
 							ReleaseCounter = ReleaseCounter + 1L & 4294967295L;
 							result = true;
 						}
-						else if (__GlobalContext.Visuelembase.Cl(point, downRegion, GlobalContext))
+						else if (__GlobalContext.Visuelembase.IsPointInRegion(point, downRegion, GlobalContext))
 						{
 							Settings.IsLocked = false;
 							ReleaseCounter = ReleaseCounter + 1L & 4294967295L;
@@ -1867,7 +1867,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.akg | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.akh)
 						{
-							if (__GlobalContext.Visuelembase.Cl(point, valueRegion, GlobalContext))
+							if (__GlobalContext.Visuelembase.IsPointInRegion(point, valueRegion, GlobalContext))
 							{
 								if ((object)InputHandler != __GlobalContext.Visuelembase.Constants2.NullObject)
 								{

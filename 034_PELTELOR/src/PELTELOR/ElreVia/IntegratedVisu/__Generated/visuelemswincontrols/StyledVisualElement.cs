@@ -855,7 +855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             IVisuStructSimpleRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots TRANS7 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             ComputeRegion(Position, TRANS7, GlobalContext);
-            retVal = pvSelf.Visuelembase.Cg(TRANS7, GlobalContext);
+            retVal = pvSelf.Visuelembase.RegionToRect(TRANS7, GlobalContext);
             return retVal;
         }
         
@@ -890,11 +890,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     UpdateAdditionalRect = true;
                 }
                 ComputeRegion(Position, rcbElementData, GlobalContext);
-                newRect = pvSelf.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(rcbElementData, GlobalContext), GlobalContext);
-                pvSelf.Visuelembase.Bu(newRect, DrawInfo.Version, GlobalContext);
+                newRect = pvSelf.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rcbElementData, GlobalContext), GlobalContext);
+                pvSelf.Visuelembase.InflateRect(newRect, DrawInfo.Version, GlobalContext);
                 if (UpdateAdditionalRect)
                 {
-                    newRect = pvSelf.Visuelembase.Cd(newRect, TRANS8, GlobalContext);
+                    newRect = pvSelf.Visuelembase.IntersectRects(newRect, TRANS8, GlobalContext);
                 }
                 Data.GlobalData.bx.tf(newRect, GlobalContext);
                 rcbDataElement.agu = NewChecksum & (System.Int64)4294967295;
@@ -905,7 +905,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS10 = rcbDataElement.ce;
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle TRANS9 = newRect;
-                    System.Boolean TRANS11 = pvSelf.Visuelembase.Ca(TRANS10, TRANS9, GlobalContext);
+                    System.Boolean TRANS11 = pvSelf.Visuelembase.RectsEqual(TRANS10, TRANS9, GlobalContext);
                     if (!TRANS11)
                     {
                         Data.GlobalData.bx.tf(rcbDataElement.ce, GlobalContext);
@@ -981,7 +981,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     ApplyTextAlignment(GlobalContext);
                 }
             }
-            pvSelf.Visuelembase.Cq(cpLeft, cpRight, Bounds, GlobalContext);
+            pvSelf.Visuelembase.SetRectangleCorners(cpLeft, cpRight, Bounds, GlobalContext);
             TextState.Caption = TextProperties.Caption;
             TextState.Hint = TextProperties.Hint;
             // The animation is applied twice, before and after the style choice, with the same
@@ -1054,12 +1054,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (!Toggle.IsFocused)
                 {
                     pvSelf.Visuelembase.mth(Data, GlobalContext);
-                    point = pvSelf.Visuelembase.Bv(((VisuEvent)visuEvent), GlobalContext);
+                    point = pvSelf.Visuelembase.GetEventPoint(((VisuEvent)visuEvent), GlobalContext);
                     point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
                     ComputeRegion(Position, TRANS15, GlobalContext);
                     if (((VisuEvent)visuEvent).Source == pvSelf.Cmpvisuhandler.EventKind.akh)
                     {
-                        if (pvSelf.Visuelembase.Cl(point, TRANS15, GlobalContext))
+                        if (pvSelf.Visuelembase.IsPointInRegion(point, TRANS15, GlobalContext))
                         {
                             if (!(HighlightAnimation == pvSelf.Visuelembase.Constants2.NullObject))
                             {
@@ -1123,7 +1123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             topLeft.Y = shapeCopy.Y;
             bottomRight.X = (System.Int16)(shapeCopy.X + shapeCopy.Extra1 - 1);
             bottomRight.Y = (System.Int16)(shapeCopy.Y + shapeCopy.Extra2 - 1);
-            pvSelf.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+            pvSelf.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
             return retval;
         }
         
@@ -1271,8 +1271,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 ComputeRegion(Position, clipRegion, GlobalContext);
                 edgeRegion = (ChildSlots) clipRegion.__getDeepCopy(GlobalContext);
-                pvSelf.Visuelembase.Bt(clipRegion, look.Version, GlobalContext);
-                pvSelf.Visuelembase.Bi(edgeRegion, edgeWidth, edgeWidth, edgeWidth, edgeWidth, GlobalContext);
+                pvSelf.Visuelembase.InflateRegion(clipRegion, look.Version, GlobalContext);
+                pvSelf.Visuelembase.DeflateRegion(edgeRegion, edgeWidth, edgeWidth, edgeWidth, edgeWidth, GlobalContext);
                 if (pvSelf.Visuelembase.kiu(Data, clipRegion, GlobalContext))
                 {
                     Data.GlobalData.ChartMath.DrawRegionEdges(edgeRegion, 0, look, colorScheme, true, Data, Data.PaintBuffer, GlobalContext);
@@ -1291,7 +1291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots elementRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             ComputeRegion(Position, elementRegion, GlobalContext);
             visuRect = Data.GlobalData.ChartMath.GetRegionOffset(elementRegion, GlobalContext);
-            Result = pvSelf.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, visuRect, GlobalContext);
+            Result = pvSelf.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) point, visuRect, GlobalContext);
             return Result;
         }
         

@@ -1130,9 +1130,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     if (this.Data.GlobalData.ChartMath.DrawElementHandle(clipRect, GlobalContext)) intersecting = true;
                     CalculateRectangle(Geometry, elementRect, true, GlobalContext);
-                    updateRect = _globalcontext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.GetRegionOffset(elementRect, GlobalContext), GlobalContext);
-                    _globalcontext.Visuelembase.Bu(updateRect, this.NumericFields.vi, GlobalContext);
-                    if (intersecting) updateRect = _globalcontext.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
+                    updateRect = _globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(elementRect, GlobalContext), GlobalContext);
+                    _globalcontext.Visuelembase.InflateRect(updateRect, this.NumericFields.vi, GlobalContext);
+                    if (intersecting) updateRect = _globalcontext.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
                     this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
                     updateEntry.agu = loAdapt & 4294967295L;
                     // The previous rectangle is also invalidated when it differs from the new one,
@@ -1141,7 +1141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         VisuRectangle va = updateEntry.ce;
                         VisuRectangle vb = updateRect;
-                        bool eq = _globalcontext.Visuelembase.Ca(va, vb, GlobalContext);
+                        bool eq = _globalcontext.Visuelembase.RectsEqual(va, vb, GlobalContext);
                         if (!eq)
                         {
                             this.Data.GlobalData.bx.tf(updateEntry.ce, GlobalContext);
@@ -1187,11 +1187,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             look.Version = this.NumericFields.vi;
             look.ValueA = this.NumericFields.agw & 4294967295L;
             look.ValueB = this.NumericFields.agx & 4294967295L;
-            _globalcontext.Visuelembase.Bt(elementRect, look.Version, GlobalContext);
+            _globalcontext.Visuelembase.InflateRegion(elementRect, look.Version, GlobalContext);
             painter = this.Data.GlobalData.ChartMath;
             CalculateRectangle(Geometry, elementRect, false, GlobalContext);
             frameRect = (ChildSlots)elementRect.__getDeepCopy(GlobalContext);
-            _globalcontext.Visuelembase.Bi(frameRect, 0, 0, -1, -1, GlobalContext);
+            _globalcontext.Visuelembase.DeflateRegion(frameRect, 0, 0, -1, -1, GlobalContext);
             painter.DrawRegionEdges(frameRect, TextAlignment, look, Animation, true, this.Data, paintBuffer, GlobalContext);
             if (_globalcontext.Visuelembase.GetStringLength(Text.Caption, GlobalContext) > 0)
             {
@@ -1285,7 +1285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     paintBuffer.of(CursorRect, GlobalContext);
                 }
                 textRect = (ChildSlots)frameRect.__getDeepCopy(GlobalContext);
-                _globalcontext.Visuelembase.Bi(textRect, 0, 0, 0, 1, GlobalContext);
+                _globalcontext.Visuelembase.DeflateRegion(textRect, 0, 0, 0, 1, GlobalContext);
                 // Style 5 has no border, so the text box is pulled one pixel up and left to use
                 // the space the frame would occupy.
                 if (this.NumericFields.agx == 5)
@@ -1352,7 +1352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             // The frame grows back by one pixel before the 3D border is drawn, which undoes the
             // shrink applied when the background was painted.
-            _globalcontext.Visuelembase.Bi(frameRect, 0, 0, 1, 1, GlobalContext);
+            _globalcontext.Visuelembase.DeflateRegion(frameRect, 0, 0, 1, 1, GlobalContext);
             if (EmphasisMode == 2)
             {
                 DrawFrameRaised(frameRect, painter, this.Data, GlobalContext);
@@ -1372,7 +1372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ChildSlots appltemp = new ChildSlots(GlobalContext);
             CalculateRectangle(Geometry, appltemp, false, GlobalContext);
             regionRect = this.Data.GlobalData.ChartMath.GetRegionOffset(appltemp, GlobalContext);
-            containspoint = _globalcontext.Visuelembase.Cl((cmpvisuhandler.VisuPoint)(object)sz, regionRect, GlobalContext);
+            containspoint = _globalcontext.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)sz, regionRect, GlobalContext);
             return containspoint;
         }
         public override bool SetStaticState(IGlobalContext GlobalContext)
@@ -1673,8 +1673,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 CalculateRectangle(Geometry, elementRect, false, GlobalContext);
                 frameRect = (ChildSlots)elementRect.__getDeepCopy(GlobalContext);
-                _globalcontext.Visuelembase.Bt(elementRect, look.Version, GlobalContext);
-                _globalcontext.Visuelembase.Bi(frameRect, inset, inset, inset, inset, GlobalContext);
+                _globalcontext.Visuelembase.InflateRegion(elementRect, look.Version, GlobalContext);
+                _globalcontext.Visuelembase.DeflateRegion(frameRect, inset, inset, inset, inset, GlobalContext);
                 if (_globalcontext.Visuelembase.kiu(this.Data, elementRect, GlobalContext))
                 {
                     this.Data.GlobalData.ChartMath.DrawRegionEdges(frameRect, TextAlignment, look, fillColors, true, this.Data, this.Data.PaintBuffer, GlobalContext);
@@ -2368,7 +2368,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             topLeft.Y = Geometry.Y;
             bottomRight.X = (short)(Geometry.X + Geometry.Extra1);
             bottomRight.Y = (short)(Geometry.Y + Geometry.Extra2);
-            _globalcontext.Visuelembase.Cq(topLeft, bottomRight, BoundingRect, GlobalContext);
+            _globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, BoundingRect, GlobalContext);
             // This duplicates the style lookup in Update, so that the frame mode is correct before
             // the first Update runs.
             EmphasisMode = DisplayMode;
@@ -2443,7 +2443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 bottomRight.X = (short)(qk.X + qk.Extra1 - 1);
                 bottomRight.Y = (short)(qk.Y + qk.Extra2 - 1);
             }
-            _globalcontext.Visuelembase.Cq(topLeft, bottomRight, bdu, GlobalContext);
+            _globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, bdu, GlobalContext);
             return result;
         }
         public virtual short ClampCursorPosition(short position, IGlobalContext GlobalContext)
@@ -2487,12 +2487,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             topLeft.Y = Geometry.Y;
             bottomRight.X = (short)(topLeft.X + Geometry.Extra1);
             bottomRight.Y = (short)(topLeft.Y + Geometry.Extra2);
-            _globalcontext.Visuelembase.Cq(topLeft, bottomRight, esh, GlobalContext);
+            _globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, esh, GlobalContext);
             if (_globalcontext.Visuelembase.exs(vk, GlobalContext))
             {
-                eventPoint = _globalcontext.Visuelembase.Bv(vk, GlobalContext);
+                eventPoint = _globalcontext.Visuelembase.GetEventPoint(vk, GlobalContext);
                 regionRect = Data.GlobalData.ChartMath.GetRegionOffset(esh, GlobalContext);
-                inside = _globalcontext.Visuelembase.Cl(eventPoint, regionRect, GlobalContext);
+                inside = _globalcontext.Visuelembase.IsPointInRegion(eventPoint, regionRect, GlobalContext);
                 njf.__MOVE(Data.GlobalData.ChartMath.ResolveVisuHandle(eventPoint, GlobalContext), GlobalContext);
             }
             return inside;
@@ -2503,7 +2503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             VisuGenerated.IVisuStructSimpleRectangle surroundingRect = null;
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             CalculateRectangle(Geometry, elementRect, false, GlobalContext);
-            surroundingRect = _globalcontext.Visuelembase.Cg(elementRect, GlobalContext);
+            surroundingRect = _globalcontext.Visuelembase.RegionToRect(elementRect, GlobalContext);
             return surroundingRect;
         }
         public virtual bool ShouldShowCursor(IGlobalContext GlobalContext)
@@ -2655,7 +2655,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             _globalcontext.Visuelembase.Cll(Geometry, elementRect, GlobalContext);
             _globalcontext.Visuelemswincontrols.jlo(NumericFields.vi, elementRect, NumericFields.agx, GlobalContext);
-            surroundingRect = _globalcontext.Visuelembase.Cg(elementRect, GlobalContext);
+            surroundingRect = _globalcontext.Visuelembase.RegionToRect(elementRect, GlobalContext);
             return surroundingRect;
         }
         public virtual short ComputeSegmentCenter(short segment, IGlobalContext GlobalContext)
@@ -2861,7 +2861,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             bool visible = false;
             ChildSlots elementRect = new ChildSlots(GlobalContext);
             CalculateRectangle(Geometry, elementRect, true, GlobalContext);
-            _globalcontext.Visuelembase.Bt(elementRect, NumericFields.vi, GlobalContext);
+            _globalcontext.Visuelembase.InflateRegion(elementRect, NumericFields.vi, GlobalContext);
             visible = Data.GlobalData.ChartMath.DrawRegion(elementRect, Data, GlobalContext);
             return visible;
         }

@@ -528,7 +528,7 @@ public class VisualElement : visuelembase.PositionedVisualElement, visuelembase.
       GlobalDeviceContext.Visuelembase.Hj(Position, LightSourceDir, GlobalContext); 
       Bounds = (visuelembase.ChildSlots)LightSourceDir.__getDeepCopy(GlobalContext); 
       EvtInfo.ValueB = 1; 
-      GlobalDeviceContext.Visuelembase.Bt(LightSourceDir, EvtInfo.Version, GlobalContext); 
+      GlobalDeviceContext.Visuelembase.InflateRegion(LightSourceDir, EvtInfo.Version, GlobalContext); 
       Data.GlobalData.ChartMath.rv(Bounds, ((System.Int16)(0)), EvtInfo, LC_Data, Data, ParentProj, GlobalContext); 
     }
     

@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			IVisuStructSimpleRectangle GetCompleteSurroundingRect = new VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots completeExtent = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			globalContext.Visuelembase.Hj(Bounds, completeExtent, GlobalContext);
-			GetCompleteSurroundingRect = globalContext.Visuelembase.Cg(completeExtent, GlobalContext);
+			GetCompleteSurroundingRect = globalContext.Visuelembase.RegionToRect(completeExtent, GlobalContext);
 			return GetCompleteSurroundingRect;
 		}
 		
@@ -787,7 +787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext globalContext = (__GlobalContext)GlobalContext;
 			IVisuStructSimpleRectangle GetSurroundingRect = new VisuRectangle(GlobalContext);
-			GetSurroundingRect = globalContext.Visuelembase.Cg(Extent, GlobalContext);
+			GetSurroundingRect = globalContext.Visuelembase.RegionToRect(Extent, GlobalContext);
 			return GetSurroundingRect;
 		}
 		
@@ -822,10 +822,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						drawCursor = true;
 					}
-					updateRect = globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.re(Extent, GlobalContext), GlobalContext);
+					updateRect = globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Extent, GlobalContext), GlobalContext);
 					if (drawCursor)
 					{
-						updateRect = globalContext.Visuelembase.Cd(updateRect, absR1, GlobalContext);
+						updateRect = globalContext.Visuelembase.IntersectRects(updateRect, absR1, GlobalContext);
 					}
 					Data.GlobalData.bx.tf(updateRect, GlobalContext);
 					clientSlot.agu = updateCounter & 0xFFFFFFFF;
@@ -833,7 +833,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// covers it, so the old position is cleared after a move or resize.
 					if (!(clientSlot.ce == globalContext.Visuelembase.Constants2.NullObject))
 					{
-						if (!(globalContext.Visuelembase.Ca(clientSlot.ce, updateRect, GlobalContext)))
+						if (!(globalContext.Visuelembase.RectsEqual(clientSlot.ce, updateRect, GlobalContext)))
 						{
 							Data.GlobalData.bx.tf(clientSlot.ce, GlobalContext);
 						}
@@ -933,7 +933,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				bottomRight.X = (short)(Bounds.X+Bounds.Extra1);
 				bottomRight.Y = (short)(Bounds.Y+Bounds.Extra2);
 			}
-			globalContext.Visuelembase.Cq(topLeft, bottomRight, Extent, GlobalContext);
+			globalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Extent, GlobalContext);
 			if (!(Animation == globalContext.Visuelembase.Constants2.NullObject))
 			{
 				// The animation writes into Toggle, and a copy of its result is taken back so
@@ -994,7 +994,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool ContainsPoint = (bool)(false);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			area = Data.GlobalData.ChartMath.re(Extent, GlobalContext);
-			ContainsPoint = globalContext.Visuelembase.Cl((cmpvisuhandler.VisuPoint)point, area, GlobalContext);
+			ContainsPoint = globalContext.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)point, area, GlobalContext);
 			return ContainsPoint;
 		}
 		

@@ -1776,8 +1776,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ChildSlots clipArea;
             clipArea = (ChildSlots)this.Bounds.__getDeepCopy(GlobalContext);
             frame = (ChildSlots)clipArea.__getDeepCopy(GlobalContext);
-            context.Visuelembase.Bt(clipArea, ade.Version, GlobalContext);
-            context.Visuelembase.Bi(frame, adf, adf, adf, adf, GlobalContext);
+            context.Visuelembase.InflateRegion(clipArea, ade.Version, GlobalContext);
+            context.Visuelembase.DeflateRegion(frame, adf, adf, adf, adf, GlobalContext);
             if (this.Data.GlobalData.ChartMath.rb(clipArea, this.Data, GlobalContext))
             {
                 this.Data.GlobalData.ChartMath.rv(frame, 0, ade, add, this.Data, this.Data.PaintBuffer, GlobalContext);
@@ -1884,14 +1884,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 }
 
                 // The rectangle is cut to the active clip when there is one, then grown by aml.
-                rect = context.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
-                context.Visuelembase.Bu(rect, 0, GlobalContext);
+                rect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+                context.Visuelembase.InflateRect(rect, 0, GlobalContext);
                 if (hasClip)
                 {
-                    rect = context.Visuelembase.Cd(rect, clip, GlobalContext);
+                    rect = context.Visuelembase.IntersectRects(rect, clip, GlobalContext);
                 }
 
-                context.Visuelembase.Bu(rect, this.LineWidth, GlobalContext);
+                context.Visuelembase.InflateRect(rect, this.LineWidth, GlobalContext);
                 this.Data.GlobalData.bx.tf(rect, GlobalContext);
                 cache.agu = checksum & 4294967295L;
             }
@@ -2469,7 +2469,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 topLeft.Y = this.Position.Y;
                 bottomRight.X = (short)(this.Position.X + this.Position.Extra1);
                 bottomRight.Y = (short)(this.Position.Y + this.Position.Extra2);
-                context.Visuelembase.Cq(topLeft, bottomRight, this.Bounds, GlobalContext);
+                context.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.Bounds, GlobalContext);
                 this.esu.bad.bbs = (short)1;
                 this.esu.bad.bbu = (short)0;
                 this.esu.amg.vf = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopRight].X - this.glx - 2);
@@ -2790,7 +2790,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     rect.TopLeft.Y = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + offset);
                     offset = (short)(lastLine * __ConversionFunctions.REAL_TO_INT((float)this.eth.gjt) + this.glh + this.gli);
                     rect.BottomRight.Y = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + offset);
-                    context.Visuelembase.Bu(rect, 2, GlobalContext);
+                    context.Visuelembase.InflateRect(rect, 2, GlobalContext);
                     rect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
                     this.Data.GlobalData.bx.tf(rect, GlobalContext);
                 }

@@ -1070,14 +1070,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             screenArea = new ChildSlots(GlobalContext);
             ChildSlots area;
             area = new ChildSlots(GlobalContext);
-            eventPoint = Temp.Visuelembase.Bv(inputEvent, GlobalContext);
+            eventPoint = Temp.Visuelembase.GetEventPoint(inputEvent, GlobalContext);
             ShortWrapper bottom;
             bottom = new ShortWrapper((short)(0));
             ChildSlots textArea;
             textArea = this.GetTextArea(bottom, GlobalContext);
             area = textArea;
             screenArea = this.Data.GlobalData.ChartMath.re(area, GlobalContext);
-            result = Temp.Visuelembase.Cl(eventPoint, screenArea, GlobalContext);
+            result = Temp.Visuelembase.IsPointInRegion(eventPoint, screenArea, GlobalContext);
             return result;
         }
 
@@ -1399,8 +1399,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ChildSlots slots;
             slots = new ChildSlots(GlobalContext);
             Temp.Visuelembase.Cll(Position, slots, GlobalContext);
-            Temp.Visuelembase.Bi(slots, (0), (0), (-1), (-1), GlobalContext);
-            rect = Temp.Visuelembase.Cg(slots, GlobalContext);
+            Temp.Visuelembase.DeflateRegion(slots, (0), (0), (-1), (-1), GlobalContext);
+            rect = Temp.Visuelembase.RegionToRect(slots, GlobalContext);
             return rect;
         }
 
@@ -1464,7 +1464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 topLeft.Y = Position.Y;
                 bottomRight.X = (short)(Position.X + Position.Extra1);
                 bottomRight.Y = (short)(Position.Y + Position.Extra2);
-                Temp.Visuelembase.Cq(topLeft, bottomRight, Bounds, GlobalContext);
+                Temp.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
                 verticalScrollBar.bae.afx = this.editorState.GetBackColor(GlobalContext) & 4294967295;
                 horizontalScrollBar.bae.afx = this.editorState.GetBackColor(GlobalContext) & 4294967295;
                 verticalScrollBar.kfm(true, GlobalContext);
@@ -1925,15 +1925,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     hasClip = true;
                 }
-                updateRect = Temp.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
+                updateRect = Temp.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
                 // The rectangle is grown by the line width after clipping so that the frame edge
                 // is repainted too.
-                Temp.Visuelembase.Bu(updateRect, (0), GlobalContext);
+                Temp.Visuelembase.InflateRect(updateRect, (0), GlobalContext);
                 if (hasClip)
                 {
-                    updateRect = Temp.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
+                    updateRect = Temp.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
                 }
-                Temp.Visuelembase.Bu(updateRect, LineWidth, GlobalContext);
+                Temp.Visuelembase.InflateRect(updateRect, LineWidth, GlobalContext);
                 Data.GlobalData.bx.tf(updateRect, GlobalContext);
                 clientElement.agu = (checksum & 4294967295);
             }
@@ -1970,8 +1970,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             ChildSlots drawArea;
             drawArea = new ChildSlots(GlobalContext);
             drawArea = (ChildSlots)testArea.__getDeepCopy(GlobalContext);
-            Temp.Visuelembase.Bt(testArea, look.Version, GlobalContext);
-            Temp.Visuelembase.Bi(drawArea, inset, inset, inset, inset, GlobalContext);
+            Temp.Visuelembase.InflateRegion(testArea, look.Version, GlobalContext);
+            Temp.Visuelembase.DeflateRegion(drawArea, inset, inset, inset, inset, GlobalContext);
             if (Temp.Visuelembase.kiu(Data, testArea, GlobalContext))
             {
                 Data.GlobalData.ChartMath.qj(drawArea, (0), look, colors, true, Data, Data.PaintBuffer, GlobalContext);
@@ -2231,7 +2231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short bottom;
             ChildSlots area;
             area = new ChildSlots(GlobalContext);
-            eventPoint = Temp.Visuelembase.Bv(inputEvent, GlobalContext);
+            eventPoint = Temp.Visuelembase.GetEventPoint(inputEvent, GlobalContext);
             ShortWrapper bottomWrapper;
             bottomWrapper = new ShortWrapper((short)(0));
             ChildSlots textArea;
@@ -2239,7 +2239,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bottom = bottomWrapper.value;
             area = textArea;
             screenArea = this.Data.GlobalData.ChartMath.re(area, GlobalContext);
-            if (Temp.Visuelembase.Cl(eventPoint, screenArea, GlobalContext))
+            if (Temp.Visuelembase.IsPointInRegion(eventPoint, screenArea, GlobalContext))
             {
                 localPoint = this.Data.GlobalData.ChartMath.sy(eventPoint, GlobalContext);
                 this.PlaceCaretAt(inputEvent, localPoint.Y, GlobalContext);
@@ -3057,7 +3057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     rect.TopLeft.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + height);
                     height = (short)((lastLine * __ConversionFunctions.REAL_TO_INT((float)state.qjq)) + topMargin + bottomMargin);
                     rect.BottomRight.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + height);
-                    Temp.Visuelembase.Bu(rect, 4, GlobalContext);
+                    Temp.Visuelembase.InflateRect(rect, 4, GlobalContext);
                     rect = (VisuRectangle)(Data.GlobalData.ChartMath.sw(rect, GlobalContext));
                     Data.GlobalData.bx.tf(rect, GlobalContext);
                 }
@@ -3213,7 +3213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             screenBounds = new ChildSlots(GlobalContext);
             short lineLength;
             bool shiftPressed;
-            eventPoint = Temp.Visuelembase.Bv(inputEvent, GlobalContext);
+            eventPoint = Temp.Visuelembase.GetEventPoint(inputEvent, GlobalContext);
             screenBounds = Data.GlobalData.ChartMath.re(Bounds, GlobalContext);
             localPoint =  Data.GlobalData.ChartMath.sy(eventPoint, GlobalContext);
             SetCaretColumn(__ConversionFunctions.DINT_TO_INT((int)((eventPoint.X - screenBounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].X) / state.qjp)), GlobalContext);

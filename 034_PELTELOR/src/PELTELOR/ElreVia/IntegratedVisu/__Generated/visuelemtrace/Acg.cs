@@ -334,7 +334,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			// ends at x=109.
 			__VISU_outRect.X = ((System.Int16) (this.amg.X + this.amg.Extra1 - 1));   
 			__VISU_outRect.Y = ((System.Int16) (this.amg.Y + this.amg.Extra2 - 1));   
-			__ctxt.Visuelembase.Cq(__VISU_updateRect1, __VISU_outRect, this.amh,GlobalContext); 
+			__ctxt.Visuelembase.SetRectangleCorners(__VISU_updateRect1, __VISU_outRect, this.amh,GlobalContext); 
 			this.hnm = true; 
 			// When a complex element call is set, its answer decides whether the plot is drawn in
 			// Paint; without one, hnm stays true.
@@ -449,10 +449,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				__VISU_updateRect = ((ChildSlots)(this.amh.__getDeepCopy(GlobalContext)));
 				// The update rectangle is grown by dgt before the visibility test, so a border
 				// reaching past the frame still gets its repaint.
-				__ctxt.Visuelembase.Bt(__VISU_updateRect, this.dgt, GlobalContext); 
+				__ctxt.Visuelembase.InflateRegion(__VISU_updateRect, this.dgt, GlobalContext); 
 				if(this.ami.GlobalData.ChartMath.rb(__VISU_updateRect, this.ami, GlobalContext))
 				{
-					__VISU_viewTransformedTarget = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
+					__VISU_viewTransformedTarget = __ctxt.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
 					// When a complex element call is set, the plot drawing between of and ps is
 					// bracketed by these two calls on the transformed client rectangle; the two
 					// tests must stay matched.
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		__GlobalContext __ctxt = (__GlobalContext)(GlobalContext);
 		IVisuStructSimpleRectangle ret = new VisuRectangle(GlobalContext);
 		
-		ret = __ctxt.Visuelembase.Cg(this.amh, GlobalContext);
+		ret = __ctxt.Visuelembase.RegionToRect(this.amh, GlobalContext);
 		return ret;
 	}
 	
@@ -516,7 +516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					if(((VisuEvent)((VisuEvent)(vk))).Source == __ctxt.Cmpvisuhandler.EventKind.akj)
 					{
 						this.hnk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(this.hnj.__getDeepCopy(GlobalContext)));
-						__VISU_updateRect = __ctxt.Visuelembase.Bv((VisuEvent)((VisuEvent)(vk)), GlobalContext); 
+						__VISU_updateRect = __ctxt.Visuelembase.GetEventPoint((VisuEvent)((VisuEvent)(vk)), GlobalContext); 
 						__VISU_updateRect1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(__VISU_updateRect.__getDeepCopy(GlobalContext)));
 						if(ContainsPoint(__VISU_updateRect1, GlobalContext))
 						{
@@ -554,12 +554,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					__VISU_bAdd = true; 
 				}
 				
-				__VISU_clientUpdateRect = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
+				__VISU_clientUpdateRect = __ctxt.Visuelembase.RegionToRect(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
 				if(__VISU_bAdd)
 				{
 					// When rt fills __VISU_updateRect, the redraw area is widened with it through
 					// Cd rather than replaced by it.
-					__VISU_clientUpdateRect = __ctxt.Visuelembase.Cd(__VISU_clientUpdateRect, __VISU_updateRect, GlobalContext); 
+					__VISU_clientUpdateRect = __ctxt.Visuelembase.IntersectRects(__VISU_clientUpdateRect, __VISU_updateRect, GlobalContext); 
 				}
 				
 				this.ami.GlobalData.bx.tf(__VISU_clientUpdateRect, GlobalContext); 
@@ -782,7 +782,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		
 		ChildSlots clientRect = new ChildSlots(GlobalContext); 
 			clientRect = this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext); 
-			ret = __ctxt.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (sz)), clientRect, GlobalContext);
+			ret = __ctxt.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) (sz)), clientRect, GlobalContext);
 		
 		return ret;
 	}

@@ -797,7 +797,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     
       locGeom = (ChildSlots)(ami.GlobalData.ChartMath.re(amh, GlobalContext));
 
-      ret = _.Visuelembase.Cl((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, locGeom, GlobalContext);
+      ret = _.Visuelembase.IsPointInRegion((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)point, locGeom, GlobalContext);
       return ret;
     }
 
@@ -872,7 +872,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // The rectangle is inclusive: x 10 with width 100 gives a right edge of 109.
       locLowerRight.X = (short)((amg.X + amg.Extra1) - 1);
       locLowerRight.Y = (short)((amg.Y + amg.Extra2) - 1);
-      _.Visuelembase.Cq(locUpperLeft, locLowerRight, amh, GlobalContext);
+      _.Visuelembase.SetRectangleCorners(locUpperLeft, locLowerRight, amh, GlobalContext);
       return ret;
     }
 
@@ -928,7 +928,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext _ = (__GlobalContext)GlobalContext;
       IVisuStructSimpleRectangle fe = new VisuRectangle(GlobalContext);
-      fe = (VisuRectangle)(_.Visuelembase.Cg(amh, GlobalContext));
+      fe = (VisuRectangle)(_.Visuelembase.RegionToRect(amh, GlobalContext));
       return fe;
     }
 
@@ -978,10 +978,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       {
         gs = ami.PaintBuffer;
         geometry = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
-        _.Visuelembase.Bt(geometry, dis, GlobalContext);
+        _.Visuelembase.InflateRegion(geometry, dis, GlobalContext);
         if (ami.GlobalData.ChartMath.rb(geometry, ami, GlobalContext))
         {
-          rect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext));
+          rect = (VisuRectangle)(_.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext));
           if (htg != _.Visuelembase.Constants2.NullObject)
           {
             // The plot drawing is wrapped in gs.of/gs.ps over the element rectangle, but only when
@@ -1032,7 +1032,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // htb is saved before hta changes, so Update sees that the cursor moved. Clicks
             // outside the element leave hta unchanged.
             htb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)hta.__getDeepCopy(GlobalContext);
-            locRefDiff = _.Visuelembase.Bv((VisuEvent)inputEvent, GlobalContext);
+            locRefDiff = _.Visuelembase.GetEventPoint((VisuEvent)inputEvent, GlobalContext);
             locDiff = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)locRefDiff.__getDeepCopy(GlobalContext);
             if (ContainsPoint(locDiff, GlobalContext))
             {
@@ -1082,10 +1082,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           bClipType = true;
         }
-        locRect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext));
+        locRect = (VisuRectangle)(_.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext));
         if (bClipType)
         {
-          locRect = (VisuRectangle)(_.Visuelembase.Cd(locRect, locUpdateRegion, GlobalContext));
+          locRect = (VisuRectangle)(_.Visuelembase.IntersectRects(locRect, locUpdateRegion, GlobalContext));
         }
         ami.GlobalData.bx.tf(locRect, GlobalContext);
         locRec.agu = (locChecksum) & 4294967295;

@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       bool result = false;
       ChildSlots rect = new ChildSlots(GlobalContext);
       rect = this.Data.GlobalData.ChartMath.re(this.WorkingRect, GlobalContext);
-      result = context.Visuelembase.Cl(((cmpvisuhandler.VisuPoint)(point)), rect, GlobalContext);
+      result = context.Visuelembase.IsPointInRegion(((cmpvisuhandler.VisuPoint)(point)), rect, GlobalContext);
       return result;
     }
     public override bool SetStaticState(IGlobalContext GlobalContext)
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         if (this.CheckRegion(paintFlags, GlobalContext))
         {
           this.BeginPaint(GlobalContext);
-          clipRect = context.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(this.WorkingRect, GlobalContext), GlobalContext);
+          clipRect = context.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re(this.WorkingRect, GlobalContext), GlobalContext);
           complexCall = this.GetComplexCall(GlobalContext);
           // The clip region is pushed and popped around the graph only when a complex call exists.
           // The two checks must stay paired so the paint buffer's clip stack stays balanced.
@@ -425,7 +425,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     {
       __GlobalContext context = ((__GlobalContext)(GlobalContext));
       IVisuStructSimpleRectangle result = new VisuRectangle(GlobalContext);
-      result = context.Visuelembase.Cg(this.WorkingRect, GlobalContext);
+      result = context.Visuelembase.RegionToRect(this.WorkingRect, GlobalContext);
       return result;
     }
     public virtual void EnsureErrorHandle(IGlobalContext GlobalContext)
@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           // the working rectangle. Otherwise the last hover point is kept.
           if ((((VisuEvent)(inputEvent)).Source == context.Cmpvisuhandler.EventKind.akj))
           {
-            point = context.Visuelembase.Bv(((VisuEvent)(inputEvent)), GlobalContext);
+            point = context.Visuelembase.GetEventPoint(((VisuEvent)(inputEvent)), GlobalContext);
             if (this.ContainsPoint(point, GlobalContext))
             {
               zoom = this.Data.GlobalData.ChartMath.rw(GlobalContext);
@@ -565,7 +565,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
           }
           else if ((((VisuEvent)(inputEvent)).Source == context.Cmpvisuhandler.EventKind.akg))
           {
-            eventPoint = context.Visuelembase.Bv(((VisuEvent)(inputEvent)), GlobalContext);
+            eventPoint = context.Visuelembase.GetEventPoint(((VisuEvent)(inputEvent)), GlobalContext);
             // The event point is converted to chart coordinates before its X value is passed on as
             // the new index.
             chartPoint = this.Data.GlobalData.ChartMath.sy(eventPoint, GlobalContext);

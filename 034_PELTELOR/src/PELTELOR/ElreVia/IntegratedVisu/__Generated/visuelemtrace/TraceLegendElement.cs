@@ -547,15 +547,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 if (Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext)) {
                     hasOldRect = true;
                 }
-                updateRect = TargetGlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(ClipRegion, GlobalContext), GlobalContext);
-                TargetGlobalContext.Visuelembase.Bu(updateRect, 0, GlobalContext);
+                updateRect = TargetGlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(ClipRegion, GlobalContext), GlobalContext);
+                TargetGlobalContext.Visuelembase.InflateRect(updateRect, 0, GlobalContext);
                 if (hasOldRect) {
-                    updateRect = TargetGlobalContext.Visuelembase.Cd(updateRect, handleRect, GlobalContext);
+                    updateRect = TargetGlobalContext.Visuelembase.IntersectRects(updateRect, handleRect, GlobalContext);
                 }
                 look = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(Style.CopyEntry(GlobalContext).__getDeepCopy(GlobalContext)));
                 // The update rectangle is grown by the line width of the entry look so thick
                 // outlines are included in the repaint.
-                TargetGlobalContext.Visuelembase.Bu(updateRect, look.Version, GlobalContext);
+                TargetGlobalContext.Visuelembase.InflateRect(updateRect, look.Version, GlobalContext);
                 this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
                 // Stores the counter just used, so the next call stays quiet until some input
                 // changes.
@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             bool _ContainsPoint = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             region = Data.GlobalData.ChartMath.GetRegionOffset(ClipRegion, GlobalContext);
-            _ContainsPoint = TargetGlobalContext.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)), region, GlobalContext);
+            _ContainsPoint = TargetGlobalContext.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)), region, GlobalContext);
             return _ContainsPoint;
         }
         
@@ -958,7 +958,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                                         + ((i - 1) * colorLineMaxLength))));
                                         ru.X = ((short)((lo.X + globalTextLength)));
                                         ru.Y = ((short)((lo.Y + colorLineMaxLength)));
-                                        TargetGlobalContext.Visuelembase.Cq(lo, ru, textRect, GlobalContext);
+                                        TargetGlobalContext.Visuelembase.SetRectangleCorners(lo, ru, textRect, GlobalContext);
                                         fontIndex = ((short)(__Predefined.__ConversionFunctions.UINT_TO_INT(256)));
                                         if (TargetGlobalContext.Visuelembase.Commands.IsRunning) {
                                             baseName.__MOVE(TargetGlobalContext.Visuelemtrace.umi(this.TraceData.Handles[k], GlobalContext));
@@ -1088,7 +1088,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                         // closer to the preceding symbol than the full spacing.
                                         valueLocationLowerLeft.X = ((short)((valueLocationLowerLeft.X - (globalTextOffset / 2))));
                                         valueLocationLowerLeft.Y = lo.Y;
-                                        TargetGlobalContext.Visuelembase.Cq(valueLocationLowerLeft, ru, textRect, GlobalContext);
+                                        TargetGlobalContext.Visuelembase.SetRectangleCorners(valueLocationLowerLeft, ru, textRect, GlobalContext);
                                         font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(TextStyle.Font.__getDeepCopy(GlobalContext)));
                                         // When Locked is set, the entry's text is drawn in the
                                         // series color instead of the configured font color.
@@ -1197,7 +1197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // far edge.
             ru.X = ((short)(((this.Bounds.X + this.Bounds.Extra1) - 1)));
             ru.Y = ((short)(((this.Bounds.Y + this.Bounds.Extra2) - 1)));
-            TargetGlobalContext.Visuelembase.Cq(lo, ru, ClipRegion, GlobalContext);
+            TargetGlobalContext.Visuelembase.SetRectangleCorners(lo, ru, ClipRegion, GlobalContext);
             // An unset index of -1 defaults to client 0.
             if ((this.ClientDataIndex == -1)) {
                 this.ClientDataIndex = 0;
@@ -1223,7 +1223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                                 + 1)));
                 bottomRight.X = ((short)((topLeft.X + size)));
                 bottomRight.Y = ((short)((topLeft.Y + size)));
-                TargetGlobalContext.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+                TargetGlobalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
                 if (pressed) {
                     fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.Gcs.ggo));
                 }
@@ -1243,7 +1243,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         public override PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext) {
             __GlobalContext TargetGlobalContext = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _GetSurroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            _GetSurroundingRect = TargetGlobalContext.Visuelembase.Cg(ClipRegion, GlobalContext);
+            _GetSurroundingRect = TargetGlobalContext.Visuelembase.RegionToRect(ClipRegion, GlobalContext);
             return _GetSurroundingRect;
         }
         
@@ -1257,11 +1257,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             _HandleInput = false;
             if ((this.LegendOptions.Visible 
                         && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)).Source == TargetGlobalContext.Cmpvisuhandler.EventKind.akh))) {
-                position = TargetGlobalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), GlobalContext);
+                position = TargetGlobalContext.Visuelembase.GetEventPoint(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(visuEvent)), GlobalContext);
                 position = Data.GlobalData.ChartMath.ResolveVisuHandle(position, GlobalContext);
                 // A tap inside the legend is recognized but never consumed; the result stays
                 // false, so the event passes on to other elements.
-                if (TargetGlobalContext.Visuelembase.Cl(position, ClipRegion, GlobalContext)) {
+                if (TargetGlobalContext.Visuelembase.IsPointInRegion(position, ClipRegion, GlobalContext)) {
                     _HandleInput = false;
                 }
             }
@@ -1321,7 +1321,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle _GetCompleteSurroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots region = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             TargetGlobalContext.Visuelembase.Hj(Bounds, region, GlobalContext);
-            _GetCompleteSurroundingRect = TargetGlobalContext.Visuelembase.Cg(region, GlobalContext);
+            _GetCompleteSurroundingRect = TargetGlobalContext.Visuelembase.RegionToRect(region, GlobalContext);
             return _GetCompleteSurroundingRect;
         }
         

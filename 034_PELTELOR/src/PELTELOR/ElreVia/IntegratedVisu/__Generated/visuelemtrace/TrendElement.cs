@@ -420,12 +420,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				}
 				// The far corner vo is pushed out by one in x and y. If rt reported a rectangle
 				// change, nd2 is merged in through Cd.
-				nd1 = f.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext);
+				nd1 = f.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext);
 				nd1.BottomRight.X = (short)(nd1.BottomRight.X + 1);
 				nd1.BottomRight.Y = (short)(nd1.BottomRight.Y + 1);
 				if (xRectChanged)
 				{
-					nd1 = f.Visuelembase.Cd(nd1, nd2, GlobalContext);
+					nd1 = f.Visuelembase.IntersectRects(nd1, nd2, GlobalContext);
 				}
 				ami.GlobalData.bx.tf(nd1, GlobalContext);
 			}

@@ -284,7 +284,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 							labelElement . SetColor ( 1 , gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqi , GlobalContext );
 							labelElement . SetColor ( 2 , tzf , GlobalContext );
 							labelElement . ulc ( true , GlobalContext );
-							globals . Visuelembase.Cq ( labelRect . TopLeft , labelRect . BottomRight , labelPolygon , GlobalContext );
+							globals . Visuelembase.SetRectangleCorners ( labelRect . TopLeft , labelRect . BottomRight , labelPolygon , GlobalContext );
 							// At 270 degrees each corner takes the next one's point (apu from apt
 							// and so on); 90 degrees shifts them the other way. Any other angle
 							// keeps the order and is drawn at 0.
@@ -622,8 +622,8 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 				if ( curveChanged ) 
 				{
 					uqj ( false , GlobalContext );
-					globals . Visuelembase.Cq ( gxj . tou . vn , gxj . tou . vo , polygon , GlobalContext );
-					globals . Visuelembase.Bi ( polygon , 1 , 1 , 1 , 1 , GlobalContext );
+					globals . Visuelembase.SetRectangleCorners ( gxj . tou . vn , gxj . tou . vo , polygon , GlobalContext );
+					globals . Visuelembase.DeflateRegion ( polygon , 1 , 1 , 1 , 1 , GlobalContext );
 					recalculate = false ;
 				}
 			}
@@ -646,7 +646,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			// This replaces the polygon set above, so while ton is set the invalidated area is
 			// tom, passed to Bi with -1 per side.
 			polygon = (ChildSlots)gxj . tom . __getDeepCopy ( GlobalContext );
-			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
+			globals . Visuelembase.DeflateRegion ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
 			gxj . ton = false ;
 		}
 		if ( invalidate ) 
@@ -656,11 +656,11 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			{
 				clipped = true ;
 			}
-			updateRect = globals . Visuelembase.Cg ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
-			globals . Visuelembase.Bu ( updateRect , LineWidth , GlobalContext );
+			updateRect = globals . Visuelembase.RegionToRect ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
+			globals . Visuelembase.InflateRect ( updateRect , LineWidth , GlobalContext );
 			if ( clipped ) 
 			{
-				updateRect = globals . Visuelembase.Cd ( updateRect , clipRect , GlobalContext );
+				updateRect = globals . Visuelembase.IntersectRects ( updateRect , clipRect , GlobalContext );
 			}
 			Data . agg . bx . tf ( updateRect , GlobalContext );
 			gxj . tox = false ;
@@ -671,8 +671,8 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		{
 			gxj . toy = false ;
 			polygon = (ChildSlots)gxj . tpg . __getDeepCopy ( GlobalContext );
-			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
-			updateRect = globals . Visuelembase.Cg ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
+			globals . Visuelembase.DeflateRegion ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
+			updateRect = globals . Visuelembase.RegionToRect ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
 			Data . agg . bx . tf ( updateRect , GlobalContext );
 		}
 		

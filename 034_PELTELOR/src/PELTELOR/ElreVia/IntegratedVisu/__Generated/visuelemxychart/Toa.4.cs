@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // end if
                         structRect.BottomRight.Y = ((global::System.Int16)((structRect.BottomRight.Y + 4)));
                         structRect.TopLeft.Y = ((global::System.Int16)((structRect.TopLeft.Y + 4)));
-                        globals.Visuelembase.Cq(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
+                        globals.Visuelembase.SetRectangleCorners(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
                         // The four corners from Cq are shifted one place. For 270 the order is apu
                         // from apt, apt from aps, aps from apr, and apr from the old apu. For 90
                         // the shift runs the other way.
@@ -806,7 +806,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     else
                     {
                         structRect.BottomRight.Y = ((global::System.Int16)((structRect.TopLeft.Y + structHeight)));
-                        globals.Visuelembase.Cq(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
+                        globals.Visuelembase.SetRectangleCorners(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
                     }
                     // end if
                 }
@@ -824,7 +824,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         structRect.BottomRight.X = plotRect.BottomRight.X;
                         structRect.TopLeft.X = ((global::System.Int16)((plotRect.BottomRight.X 
                                         - (structWidth + 4))));
-                        globals.Visuelembase.Cq(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
+                        globals.Visuelembase.SetRectangleCorners(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
                     }
                     else
                     {
@@ -832,7 +832,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         structRect.TopLeft.X = plotRect.TopLeft.X;
                         structRect.BottomRight.X = ((global::System.Int16)((plotRect.TopLeft.X 
                                         + (structWidth + 4))));
-                        globals.Visuelembase.Cq(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
+                        globals.Visuelembase.SetRectangleCorners(structRect.TopLeft, structRect.BottomRight, structPolygon, GlobalContext);
                     }
                 }
                 // end if

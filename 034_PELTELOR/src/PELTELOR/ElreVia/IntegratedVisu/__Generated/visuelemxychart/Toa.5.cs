@@ -671,8 +671,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // gxj.tom holds a copy of the area that is independent of elmInfo, because Bt
                 // changes elmInfo afterwards.
                 this.gxj.tom = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)elmInfo.__getDeepCopy(GlobalContext);
-                _globalContext.Visuelembase.Bt(elmInfo, ade.Version, GlobalContext);
-                _globalContext.Visuelembase.Bi(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
+                _globalContext.Visuelembase.InflateRegion(elmInfo, ade.Version, GlobalContext);
+                _globalContext.Visuelembase.DeflateRegion(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
                 // qj only draws when rb accepts the shifted area for this element.
                 if (this.Data.GlobalData.ChartMath.rb(elmInfo, this.Data, GlobalContext)) {
                     this.Data.GlobalData.ChartMath.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
@@ -778,13 +778,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             == true)) {
                     if ((gxj != _globalContext.Visuelembase.Constants2.NullObject)) {
                         placed = ((bool)(false));
-                        cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
+                        cpb = _globalContext.Visuelembase.GetEventPoint(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
                         cpb = Data.GlobalData.ChartMath.sy(cpb, GlobalContext);
-                        _globalContext.Visuelembase.Cq(gxj.tou.vn, gxj.tou.vo, el, GlobalContext);
+                        _globalContext.Visuelembase.SetRectangleCorners(gxj.tou.vn, gxj.tou.vo, el, GlobalContext);
                         // Only a press, release or move inside the chart area gtu is handled as a
                         // cursor or zoom action. Presses outside this area go to axis and curve
                         // selection below.
-                        if (_globalContext.Visuelembase.Cl(cpb, el, GlobalContext)) {
+                        if (_globalContext.Visuelembase.IsPointInRegion(cpb, el, GlobalContext)) {
                             // While ubu is set and this element is udx, the point is stored as
                             // both start and end of the drag, and the event goes to upk.
                             if (((ubu != 0) 
@@ -852,8 +852,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(i1, GlobalContext)));
                                     if ((axis != _globalContext.Visuelembase.Constants2.NullObject)) {
                                         if ((bool)(axis.bgs)) {
-                                            _globalContext.Visuelembase.Cq(gxj.toz[i1].tpj.vn, gxj.toz[i1].tpj.vo, elcrsh, GlobalContext);
-                                            if (_globalContext.Visuelembase.Cl(cpb, elcrsh, GlobalContext)) {
+                                            _globalContext.Visuelembase.SetRectangleCorners(gxj.toz[i1].tpj.vn, gxj.toz[i1].tpj.vo, elcrsh, GlobalContext);
+                                            if (_globalContext.Visuelembase.IsPointInRegion(cpb, elcrsh, GlobalContext)) {
                                                 i2 = 0;
                                                 for (; (i2 <= (tuj - 1)); i2 = ((short)((i2 + 1)))) {
                                                     pntWDC = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(i2, GlobalContext)));

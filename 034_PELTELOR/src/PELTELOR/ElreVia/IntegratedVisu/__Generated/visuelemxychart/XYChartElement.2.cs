@@ -104,7 +104,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				outer = (short)((System.Math.Max((short)(1), DefaultLayout.Alpha) + 1) / 2);
 				// Negative offsets grow the area, so the surrounding rectangle also covers the
 				// outer half of the frame line.
-				__GC.Visuelembase.Bi(area, (short)(-inner), (short)(-inner), (short)(-outer), (short)(-outer), GlobalContext);
+				__GC.Visuelembase.DeflateRegion(area, (short)(-inner), (short)(-inner), (short)(-outer), (short)(-outer), GlobalContext);
 			}
 			surroundingRect = __GC.Visuelembase.Clm(area, Bounds.Extra3, null, PrimaryLink, SecondaryLink, GlobalContext);
 			return surroundingRect;

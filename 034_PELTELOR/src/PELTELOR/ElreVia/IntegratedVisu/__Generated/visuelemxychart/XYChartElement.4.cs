@@ -110,7 +110,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // When frozen or visible, only the plot area is added to the update region and no
             // recalculation is done.
             if ( ChartState.IsFrozen|ChartState.IsVisible ) {
-               ctx.Visuelembase.Cq( ChartState.TooltipHandle.TopLeft, ChartState.TooltipHandle.BottomRight, updateArea, GlobalContext );
+               ctx.Visuelembase.SetRectangleCorners( ChartState.TooltipHandle.TopLeft, ChartState.TooltipHandle.BottomRight, updateArea, GlobalContext );
                layoutNeeded = false;
             }
             else {
@@ -137,8 +137,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                // plot area dirty with a 1-pixel margin.
                if ( curvesChanged ) {
                   UpdateCurvePoints( false, dataChanged, GlobalContext );
-                  ctx.Visuelembase.Cq( ChartState.TooltipHandle.TopLeft, ChartState.TooltipHandle.BottomRight, updateArea, GlobalContext );
-                  ctx.Visuelembase.Bi( updateArea, 1, 1, 1, 1, GlobalContext );
+                  ctx.Visuelembase.SetRectangleCorners( ChartState.TooltipHandle.TopLeft, ChartState.TooltipHandle.BottomRight, updateArea, GlobalContext );
+                  ctx.Visuelembase.DeflateRegion( updateArea, 1, 1, 1, 1, GlobalContext );
                   layoutNeeded = false;
                }
             }
@@ -162,7 +162,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
       if ( ChartState.IsEnabled ) {
          changed = true;
          updateArea.__MOVE( ChartState.ViewBounds, GlobalContext );
-         ctx.Visuelembase.Bi( updateArea, -1, -1, -1, -1, GlobalContext );
+         ctx.Visuelembase.DeflateRegion( updateArea, -1, -1, -1, -1, GlobalContext );
          ChartState.IsEnabled = false;
       }
 

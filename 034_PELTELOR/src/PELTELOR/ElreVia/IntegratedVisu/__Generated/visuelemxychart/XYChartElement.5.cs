@@ -414,7 +414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								// degrees the four corners are shifted one place in opposite
 								// directions. This makes the rotated text start from the matching
 								// corner, and the rotation is locked so it is not changed again.
-								globals.Visuelembase.Cq(labelRect.TopLeft,labelRect.BottomRight,corners,GlobalContext);
+								globals.Visuelembase.SetRectangleCorners(labelRect.TopLeft,labelRect.BottomRight,corners,GlobalContext);
 								if ((int)workingData.VisuSettings.Levels[(int)level - 1].zul == 270) {
 									swap = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
 									corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)corners.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);

@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
                 labelRect.BottomRight.Y = (short)(labelRect.BottomRight.Y + 4);
                 labelRect.TopLeft.Y = (short)(labelRect.TopLeft.Y + 4);
-                globals.Visuelembase.Cq(labelRect.TopLeft, labelRect.BottomRight, labelSlots, GlobalContext);
+                globals.Visuelembase.SetRectangleCorners(labelRect.TopLeft, labelRect.BottomRight, labelSlots, GlobalContext);
                 if (axisData.VisuSettings.LabelRotation == 270) {
                   swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft].__getDeepCopy(GlobalContext);
                   labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomLeft] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelSlots.Items[(int)globals.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext);
@@ -656,7 +656,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
               }
               else {
                 labelRect.BottomRight.Y = (short)(labelRect.TopLeft.Y + labelHeight);
-                globals.Visuelembase.Cq(labelRect.TopLeft, labelRect.BottomRight, labelSlots, GlobalContext);
+                globals.Visuelembase.SetRectangleCorners(labelRect.TopLeft, labelRect.BottomRight, labelSlots, GlobalContext);
               }
             }
             else {
@@ -672,7 +672,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 labelRect.TopLeft.X = scaleRect.TopLeft.X;
                 labelRect.BottomRight.X = (short)(scaleRect.TopLeft.X + (labelWidth + 4));
               }
-              globals.Visuelembase.Cq(labelRect.TopLeft, labelRect.BottomRight, labelSlots, GlobalContext);
+              globals.Visuelembase.SetRectangleCorners(labelRect.TopLeft, labelRect.BottomRight, labelSlots, GlobalContext);
             }
             if (!(axisData.GridDescriptor == globals.Visuelembase.Constants2.NullObject)) {
               axisData.GridDescriptor.SetBaseElement(labelSlots, GlobalContext);

@@ -221,12 +221,12 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                     hasPrevious = true;
                 }
 
-                rect = globals.Visuelembase.Cg( Data.GlobalData.ChartMath.re( slots, GlobalContext ), GlobalContext );
+                rect = globals.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.re( slots, GlobalContext ), GlobalContext );
                 ShortWrapper rectIndexWrapper = new ShortWrapper( 0 );
                 globals.Visuelembase.Deq( rect, Data.InputData.afe, Priority, this, rectIndexWrapper, GlobalContext );
                 rectIndex = rectIndexWrapper.value;
                 if ( hasPrevious ) {
-                    rect = globals.Visuelembase.Cd( rect, previousRect, GlobalContext );
+                    rect = globals.Visuelembase.IntersectRects( rect, previousRect, GlobalContext );
                 }
 
                 Data.GlobalData.bx.tf( rect, GlobalContext );
@@ -241,11 +241,11 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 // The bounds are deep-copied, so that adjusting the copy through Bi leaves
                 // PreviousBounds untouched.
                 slots = ( visuelembase.ChildSlots ) ChartState.PreviousBounds.__getDeepCopy( GlobalContext );
-                globals.Visuelembase.Bi( slots, -1, -1, -1, -1, GlobalContext );
-                rect = globals.Visuelembase.Cg( Data.GlobalData.ChartMath.re( slots, GlobalContext ), GlobalContext );
+                globals.Visuelembase.DeflateRegion( slots, -1, -1, -1, -1, GlobalContext );
+                rect = globals.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.re( slots, GlobalContext ), GlobalContext );
                 // rectIndex is the slot that Deq filled in above. If no change happened in this
                 // call, it is still 0.
-                globals.Visuelembase.Bu( rect, rectIndex, GlobalContext );
+                globals.Visuelembase.InflateRect( rect, rectIndex, GlobalContext );
                 Data.GlobalData.bx.tf( rect, GlobalContext );
             }
 

@@ -454,9 +454,9 @@ public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             jlf.yjz = ((ChildSlots)(rect.__getDeepCopy(GlobalContext)));
         }
-        ctx.Visuelembase.Bt(rect, ade.Version, GlobalContext);
+        ctx.Visuelembase.InflateRegion(rect, ade.Version, GlobalContext);
         // jlf is read here before the null check that follows it.
-        ctx.Visuelembase.Bi(jlf.yjz, adf, adf, adf, adf, GlobalContext);
+        ctx.Visuelembase.DeflateRegion(jlf.yjz, adf, adf, adf, adf, GlobalContext);
         if (!(jlf == ctx.Visuelembase.Constants2.NullObject)) {
             if (ctx.Visuelembase.jrr(Data, rect, GlobalContext)) {
                 Data.GlobalData.ChartMath.qj(jlf.yjz, 0, ade, add, true, Data, Data.PaintBuffer, GlobalContext);

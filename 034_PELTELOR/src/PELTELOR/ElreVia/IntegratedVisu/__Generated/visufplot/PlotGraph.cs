@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         bottomRight.Y = (short)((short)(bottomRight.Y + __Predefined.__ConversionFunctions.INT_TO_INT((short)(height / 2)) - margin));
                     }
                 }
-                f.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+                f.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
                 if ((double)RotationAngle != 0.0)
                 {
                     angle = (float)(float)RotationAngle;

@@ -410,7 +410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
 		        GridWidth = this.GetFillCount(GlobalContext);
 		    }
 		    
-		    Context.Visuelembase.Bi( _TempPos , GridWidth , GridWidth, GridWidth , GridWidth, GlobalContext);
+		    Context.Visuelembase.DeflateRegion( _TempPos , GridWidth , GridWidth, GridWidth , GridWidth, GlobalContext);
 		    retVal = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)_TempPos.__getDeepCopy(GlobalContext);
 		    return retVal;
 		}

@@ -247,7 +247,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
         bottomRight.X = ((short)((topLeft.X + qlk)));
         bottomRight.Y = ((short)(((topLeft.Y + textHeight) 
                         + 1)));
-        globals.Visuelembase.Cq(topLeft, bottomRight, textRect, GlobalContext);
+        globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, textRect, GlobalContext);
         font = ((visuelembase.FontSettings)(this.pbj.__getDeepCopy(GlobalContext)));
         if (xyf) {
           brush.SetColor(yfp.GetColor(GlobalContext), GlobalContext);

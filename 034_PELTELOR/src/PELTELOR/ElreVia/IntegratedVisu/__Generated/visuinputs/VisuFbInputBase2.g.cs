@@ -93,7 +93,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             {
                 wasCaptured = (object)element == (object)capturedElement;
             }
-            point = globals.Visuelembase.Bv(visuEvent, GlobalContext);
+            point = globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
             this.ResetMouseState(clientData, elementId, GlobalContext);
             if (element.ContainsPoint((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint)point, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext))
             {
@@ -251,7 +251,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots transformedSlots = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             slots = globals.Visuelembase.Cgp(rectangle, GlobalContext);
             transformedSlots = clientData.GlobalData.ChartMath.re(slots, GlobalContext);
-            hit = globals.Visuelembase.Cl(point, transformedSlots, GlobalContext);
+            hit = globals.Visuelembase.IsPointInRegion(point, transformedSlots, GlobalContext);
             return hit;
         }
         public virtual bool ExecuteMouseUp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint position, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, int elementId, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -291,7 +291,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 {
                     if (!this.CanReceiveInput(clientData, element, elementId, GlobalContext))
                     {
-                        point = globals.Visuelembase.Bv(visuEvent, GlobalContext);
+                        point = globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
                         info.RequestedInfo = globals.Visuelembase.Cs.za;
                         info.Param1Object = point;
                         key = this.GetElementKey(element, elementId, GlobalContext);

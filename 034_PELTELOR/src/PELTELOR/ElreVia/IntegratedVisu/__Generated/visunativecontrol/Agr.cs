@@ -305,7 +305,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				if (glctx.Visuelembase.Cf(nb, StaticStateSet,GlobalContext) == true)
 				{
 					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-					glctx.Visuelembase.Bt(refRect,LineWidth,GlobalContext);
+					glctx.Visuelembase.InflateRegion(refRect,LineWidth,GlobalContext);
 					if (Data.GlobalData.ChartMath.rb(refRect, Data, GlobalContext))
 					{
 						_Paintret = amv( nb,GlobalContext);
@@ -541,7 +541,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 					{
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.ce;
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect;
-						bool rectsEqual = glctx.Visuelembase.Ca(oldRect,newRect,GlobalContext);
+						bool rectsEqual = glctx.Visuelembase.RectsEqual(oldRect,newRect,GlobalContext);
 						if (rectsEqual == false)
 						{
 							Data.GlobalData.bx.tf(clientSlot.ce,GlobalContext);
@@ -569,11 +569,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			{
 				rectReadLoaded = true;
 			}
-			rect =  glctx.Visuelembase.Cg(Data.GlobalData.ChartMath.re(Bounds,GlobalContext),GlobalContext);
+			rect =  glctx.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(Bounds,GlobalContext),GlobalContext);
 			// When a read rect is available it is combined with the computed rect.
 			if (rectReadLoaded)
 			{
-				rect = glctx.Visuelembase.Cd(rect,readRect,GlobalContext);
+				rect = glctx.Visuelembase.IntersectRects(rect,readRect,GlobalContext);
 			}
 			// A changed rect against the cached one marks the scene dirty so amv sends the new
 			// geometry to the native renderer.
@@ -581,7 +581,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			{
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle oldRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)clientSlot.ce;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect;
-				bool rectsEqual = glctx.Visuelembase.Ca(oldRect,newRect,GlobalContext);
+				bool rectsEqual = glctx.Visuelembase.RectsEqual(oldRect,newRect,GlobalContext);
 				if (rectsEqual == false)
 				{
 					hws = true;

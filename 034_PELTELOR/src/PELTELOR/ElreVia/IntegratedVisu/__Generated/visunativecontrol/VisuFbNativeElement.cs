@@ -174,7 +174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     // so later edits to rect do not alter it.
                     if (!((object)element.ce == LocalContext.Visuelembase.Constants2.NullObject))
                     {
-                        if (!LocalContext.Visuelembase.Ca(element.ce, rect, LocalContext))
+                        if (!LocalContext.Visuelembase.RectsEqual(element.ce, rect, LocalContext))
                         {
                             Data.GlobalData.bx.tf(element.ce, (LocalContext));
                         }
@@ -456,7 +456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 bottomRight.X = ((short)(((Position.X + Position.Extra1) + OffsetX)));
                 bottomRight.Y = ((short)(((Position.Y + Position.Extra2) + OffsetY)));
             }
-            LocalContext.Visuelembase.Cq(topLeft, bottomRight, Bounds, (LocalContext));
+            LocalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, (LocalContext));
         }
 
         public virtual bool IsItemDirty(short itemIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -546,7 +546,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 if (LocalContext.Visuelembase.Cf(imageHandle, StaticStateSet, GlobalContext))
                 {
                     slots = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Bounds.__getDeepCopy(GlobalContext)));
-                    LocalContext.Visuelembase.Bt(slots, LineWidth, GlobalContext);
+                    LocalContext.Visuelembase.InflateRegion(slots, LineWidth, GlobalContext);
 
                     if (ComputeVisibility(imageHandle, (LocalContext)))
                     {
@@ -650,17 +650,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                 hasHandle = true;
             }
 
-            rect = LocalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, (LocalContext)), (LocalContext));
+            rect = LocalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, (LocalContext)), (LocalContext));
             if (hasHandle)
             {
-                rect = LocalContext.Visuelembase.Cd(rect, handleRect, (LocalContext));
+                rect = LocalContext.Visuelembase.IntersectRects(rect, handleRect, (LocalContext));
             }
 
             // A region that differs from the one stored last makes the next paint send a
             // render-mode update.
             if (!((object)element.ce == LocalContext.Visuelembase.Constants2.NullObject))
             {
-                if (!LocalContext.Visuelembase.Ca(element.ce, rect, LocalContext))
+                if (!LocalContext.Visuelembase.RectsEqual(element.ce, rect, LocalContext))
                 {
                     ContentChanged = true;
                 }

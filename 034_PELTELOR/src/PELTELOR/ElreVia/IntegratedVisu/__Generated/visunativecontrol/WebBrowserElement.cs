@@ -813,7 +813,7 @@ public override bool Activate(
 			enlarge.TopLeft.Y = (short)(enlarge.TopLeft.Y +__ConversionFunctions.INT_TO_INT(1));
 			enlarge.BottomRight.X = (short)(enlarge.BottomRight.X +__ConversionFunctions.INT_TO_INT(-1));
 			enlarge.BottomRight.Y = (short)(enlarge.BottomRight.Y +__ConversionFunctions.INT_TO_INT(-1));
-			globalContext.Visuelembase.Cq(enlarge.TopLeft, enlarge.BottomRight, rearea, GlobalContext);
+			globalContext.Visuelembase.SetRectangleCorners(enlarge.TopLeft, enlarge.BottomRight, rearea, GlobalContext);
 			
 			// compute area to repaint in window coordinates:
 			uiFlags = globalContext.Visuelembase.Constants2.Mask4096 & 0xFFFFFFFF;

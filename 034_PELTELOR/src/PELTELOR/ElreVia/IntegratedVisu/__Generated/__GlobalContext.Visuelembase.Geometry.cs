@@ -1,0 +1,134 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
+{
+	using PELTELOR.ElreVia.ConvertedIECCode;
+	using ChildSlots = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots;
+	using VisuConstants = PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuConstants;
+	using VisuEvent = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent;
+	using VisuPoint = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint;
+	using VisuRectangle = PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle;
+
+	/// <summary>
+	/// The rectangle and region functions of the element base library, which no piece held; written
+	/// from their callers. A region is a ChildSlots of four corners, indexed by Constants2's
+	/// CornerTopLeft..CornerBottomLeft; its edges are inclusive, as the elements build them.
+	/// </summary>
+	public partial class __GlobalContext
+	{
+		public partial class __Visuelembase
+		{
+			/// <summary>
+			/// Sets the four corners of the region from its top-left and bottom-right points (old name Cq;
+			/// __GlobalContext.5.cs calls Cq where .5.2.cs calls SetRectangleCorners on the same line).
+			/// </summary>
+			public void SetRectangleCorners(VisuPoint topLeft, VisuPoint bottomRight, ChildSlots corners, IGlobalContext GlobalContext)
+			{
+				__GlobalContext context = (__GlobalContext) GlobalContext;
+				VisuConstants constants = context.Visuelembase.Constants2;
+				short left = topLeft.X, top = topLeft.Y, right = bottomRight.X, bottom = bottomRight.Y;
+				corners.Items[constants.CornerTopLeft].X = left;
+				corners.Items[constants.CornerTopLeft].Y = top;
+				corners.Items[constants.CornerTopRight].X = right;
+				corners.Items[constants.CornerTopRight].Y = top;
+				corners.Items[constants.CornerBottomRight].X = right;
+				corners.Items[constants.CornerBottomRight].Y = bottom;
+				corners.Items[constants.CornerBottomLeft].X = left;
+				corners.Items[constants.CornerBottomLeft].Y = bottom;
+			}
+
+			/// <summary>The smallest rectangle that holds every corner of the region (old name Cg).</summary>
+			public VisuRectangle RegionToRect(ChildSlots region, IGlobalContext GlobalContext)
+			{
+				VisuRectangle result = new VisuRectangle(GlobalContext);
+				result.TopLeft.X = result.BottomRight.X = region.Items[0].X;
+				result.TopLeft.Y = result.BottomRight.Y = region.Items[0].Y;
+				for (int index = 1; index < region.Items.Length; index++)
+				{
+					VisuPoint corner = region.Items[index];
+					if (corner.X < result.TopLeft.X) result.TopLeft.X = corner.X;
+					if (corner.Y < result.TopLeft.Y) result.TopLeft.Y = corner.Y;
+					if (corner.X > result.BottomRight.X) result.BottomRight.X = corner.X;
+					if (corner.Y > result.BottomRight.Y) result.BottomRight.Y = corner.Y;
+				}
+				return result;
+			}
+
+			/// <summary>True when the point lies inside the region's rectangle, edges included (old name Cl).</summary>
+			public bool IsPointInRegion(VisuPoint point, ChildSlots region, IGlobalContext GlobalContext)
+			{
+				VisuRectangle bounds = RegionToRect(region, GlobalContext);
+				return point.X >= bounds.TopLeft.X && point.X <= bounds.BottomRight.X
+					&& point.Y >= bounds.TopLeft.Y && point.Y <= bounds.BottomRight.Y;
+			}
+
+			/// <summary>
+			/// Moves the region's edges inwards by top, left, bottom and right (old name Bi); negative values
+			/// move them outwards. The callers pass the vertical inset first (delta.TopLeft.Y, delta.TopLeft.X,
+			/// delta.BottomRight.Y, delta.BottomRight.X; a scroll extent widens the bottom, then the right).
+			/// </summary>
+			public void DeflateRegion(ChildSlots region, int top, int left, int bottom, int right, IGlobalContext GlobalContext)
+			{
+				VisuConstants constants = ((__GlobalContext) GlobalContext).Visuelembase.Constants2;
+				VisuPoint topLeft = region.Items[constants.CornerTopLeft];
+				VisuPoint topRight = region.Items[constants.CornerTopRight];
+				VisuPoint bottomRight = region.Items[constants.CornerBottomRight];
+				VisuPoint bottomLeft = region.Items[constants.CornerBottomLeft];
+				topLeft.X = (short) (topLeft.X + left);
+				topLeft.Y = (short) (topLeft.Y + top);
+				topRight.X = (short) (topRight.X - right);
+				topRight.Y = (short) (topRight.Y + top);
+				bottomRight.X = (short) (bottomRight.X - right);
+				bottomRight.Y = (short) (bottomRight.Y - bottom);
+				bottomLeft.X = (short) (bottomLeft.X + left);
+				bottomLeft.Y = (short) (bottomLeft.Y - bottom);
+			}
+
+			/// <summary>Widens the region by the line width on every side (old name Bt, called with the look's width).</summary>
+			public void InflateRegion(ChildSlots region, int width, IGlobalContext GlobalContext)
+			{
+				DeflateRegion(region, -width, -width, -width, -width, GlobalContext);
+			}
+
+			/// <summary>Widens the rectangle by the line width on every side (old name Bu).</summary>
+			public void InflateRect(VisuRectangle rect, int width, IGlobalContext GlobalContext)
+			{
+				rect.TopLeft.X = (short) (rect.TopLeft.X - width);
+				rect.TopLeft.Y = (short) (rect.TopLeft.Y - width);
+				rect.BottomRight.X = (short) (rect.BottomRight.X + width);
+				rect.BottomRight.Y = (short) (rect.BottomRight.Y + width);
+			}
+
+			/// <summary>
+			/// The part of first that lies inside second (old name Cd: the callers clip a rectangle with the
+			/// clip rectangle that the client data gives).
+			/// </summary>
+			public VisuRectangle IntersectRects(VisuRectangle first, VisuRectangle second, IGlobalContext GlobalContext)
+			{
+				VisuRectangle result = new VisuRectangle(GlobalContext);
+				result.TopLeft.X = first.TopLeft.X > second.TopLeft.X ? first.TopLeft.X : second.TopLeft.X;
+				result.TopLeft.Y = first.TopLeft.Y > second.TopLeft.Y ? first.TopLeft.Y : second.TopLeft.Y;
+				result.BottomRight.X = first.BottomRight.X < second.BottomRight.X ? first.BottomRight.X : second.BottomRight.X;
+				result.BottomRight.Y = first.BottomRight.Y < second.BottomRight.Y ? first.BottomRight.Y : second.BottomRight.Y;
+				return result;
+			}
+
+			/// <summary>True when both rectangles have the same corners (old name Ca: a change is seen where it is false).</summary>
+			public bool RectsEqual(VisuRectangle first, VisuRectangle second, IGlobalContext GlobalContext)
+			{
+				return first.TopLeft.X == second.TopLeft.X && first.TopLeft.Y == second.TopLeft.Y
+					&& first.BottomRight.X == second.BottomRight.X && first.BottomRight.Y == second.BottomRight.Y;
+			}
+
+			/// <summary>
+			/// The point that a mouse event carries in its first parameter (old name Bv), X in the upper and
+			/// Y in the lower 16 bits, as PackSizeToDword packs a point.
+			/// </summary>
+			public VisuPoint GetEventPoint(VisuEvent visuEvent, IGlobalContext GlobalContext)
+			{
+				VisuPoint result = new VisuPoint(GlobalContext);
+				result.X = unchecked((short) ((visuEvent.Flags >> 16) & 65535L));
+				result.Y = unchecked((short) (visuEvent.Flags & 65535L));
+				return result;
+			}
+		}
+	}
+}
