@@ -51,6 +51,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ScrollbarStyleKeys ScrollbarStyleKeys;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ItemListHolder ItemListHolder;
 
+            /// <summary>
+            /// The style key texts (StyleKeys, moved from the _3S copy) that the constructor creates; the
+            /// callers' old holder name Gcs, whose members follow the key order (defaults agree: gcy
+            /// Element-Control-Color 0xFFD4D0C8, gdc the selection's 0xFF0A246A, ggj ScrollBar-Size 20).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.StyleKeys StyleKeys;
+
             /// <summary>The code and flag constants that the constructor sets (long literals) and its cleared flags.</summary>
             public long BaseCode0, BaseCode1, BaseCode2, BaseCode3, BaseCode4, BaseCode5, BaseCode6, BaseCode7,
                 BaseCode8, BaseCode9, BaseCode10, BaseCode11, BaseCode12, BaseCode13, BaseCode14, BaseCode15,

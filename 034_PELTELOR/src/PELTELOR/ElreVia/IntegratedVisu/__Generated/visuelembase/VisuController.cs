@@ -79,8 +79,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.EventFlags.gxp = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.VariableNames.TouchhandlingFlagsKey.GetString(), 0, GlobalContext);
 				__globalContext.Visuelembase.EventFlags.gxq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.MultitouchWithScrollbarsKey.GetString(), false, GlobalContext);
 				__globalContext.Visuelembase.EventFlags.gwy = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.ResponsiveVisualizationSizeKey.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.EventFlags.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.gha.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
-				__globalContext.Visuelembase.EventFlags.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.ghb.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.EventFlags.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.StyleKeys.TextMarginHorizontal.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.EventFlags.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.StyleKeys.TextMarginVertical.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
 				__globalContext.Visuelembase.Gxw.gxv.alb(GlobalContext);
 				// Cleared before StartVisu, so the settings are read only once per start. This
 				// holds even when StartVisu sets IsStopped because no settings are available.

@@ -1738,12 +1738,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			this.ThemeIndex = globals.Visuelembase.Gi(GlobalContext);
 			// Colours are masked to 32 bits because they are carried in a long. The literal is the
 			// fallback colour passed to GetColor.
-			this.ColorA = (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.Gcs.ghj.GetString(), ((long) (4293322470)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
-			this.ColorB = (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.Gcs.ghk.GetString(), ((long) (4290690750)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
+			this.ColorA = (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementHistogramBackgroundFirstColor.GetString(), ((long) (4293322470)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
+			this.ColorB = (globals.Visuelembase.Commands.Style.GetColor(globals.Visuelembase.StyleKeys.ElementHistogramBackgroundSecondColor.GetString(), ((long) (4290690750)), null, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext))) & 0xFFFFFFFF);
 			defaultText.__MOVE(__GlobalContext.FalseText);
 			PELTELOR.ElreVia.ConvertedIECCode.LongWrapper resultWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			resultWrapper.value = errorCode;
-			string settingText = globals.Visuelembase.Commands.Style.GetString(globals.Visuelembase.Gcs.ghl.GetString(), defaultText.GetString(), resultWrapper, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext)));
+			string settingText = globals.Visuelembase.Commands.Style.GetString(globals.Visuelembase.StyleKeys.ElementHistogramOpaqueBackground.GetString(), defaultText.GetString(), resultWrapper, ((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) (GlobalContext)));
 			errorCode = resultWrapper.value;
 			settingValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(settingText);
 			// IsFlagged changes only when the string lookup returns the result code hjn. Otherwise

@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             if(this.ElementKind == (short)(8))
             {
-                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gcx.GetString(), 4293322470L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4293322470L, (LongWrapper)(null), GlobalContext) & 4294967295L;
             }
             else 
             {
@@ -584,10 +584,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.BorderColor = this.FaceColor & 4294967295L;
             if(this.ElementKind == (short)(10))
             {
-                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gfe.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.BorderColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gff.GetString(), 4288256409L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.HighlightColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gfg.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.ShadowColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gfh.GetString(), 4289967027L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundFillColor.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.BorderColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundFrameColor.GetString(), 4288256409L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.HighlightColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundMainAreaFillColor.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.ShadowColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundMainAreaFrameColor.GetString(), 4289967027L, (LongWrapper)(null), GlobalContext) & 4294967295L;
             }
             this.NeedleColor = this.ScaleRange.MaxValue & 4294967295L;
             // The shadow colour is derived from the needle colour with parameter 80. It is used as
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.IsReversed = (bool)(this.ScaleRange.IsLocked);
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper reversedStatus = new LongWrapper(){value=status};
-            string reversedSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghd.GetString(), defaultText.GetString(), reversedStatus, GlobalContext));
+            string reversedSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.StyleKeys.ElementBar3DScale.GetString(), defaultText.GetString(), reversedStatus, GlobalContext));
             status=reversedStatus.value;
             setting = new __IecString(reversedSetting);
             // The look setting overrides the element property only when it reads exactly TRUE or
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.UseSpecialColor = (bool)(this.DataSet.Visible);
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper colorStatus = new LongWrapper(){value=status};
-            string colorSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghh.GetString(), defaultText.GetString(), colorStatus, GlobalContext));
+            string colorSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.StyleKeys.ElementBarPaintBarWithGradient.GetString(), defaultText.GetString(), colorStatus, GlobalContext));
             status=colorStatus.value;
             setting = new __IecString(colorSetting);
             if(status == f.Cmperrors2interfaces.Hjm.hjn)
@@ -1410,7 +1410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.ShowsLabels = this.DataSet.ShowBorder;
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper statusRef = new LongWrapper(){value=status};
-            string labelSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghg.GetString(), defaultText.GetString(), statusRef, GlobalContext));
+            string labelSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.StyleKeys.ElementBarUseBackgroundColor.GetString(), defaultText.GetString(), statusRef, GlobalContext));
             status=statusRef.value;
             setting = new __IecString(labelSetting);
             if(status == f.Cmperrors2interfaces.Hjm.hjn)

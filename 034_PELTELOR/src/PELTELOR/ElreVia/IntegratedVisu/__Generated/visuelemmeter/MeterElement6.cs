@@ -857,7 +857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext globalContext = (__GlobalContext)GlobalContext;
             __Predefined.__IecString __GetCaptionText_result = new __Predefined.__IecString();
             __Predefined.__IecString caption = new __Predefined.__IecString();
-            caption.__MOVE(globalContext.Visuelembase.Gcs.ghe);
+            caption.__MOVE(globalContext.Visuelembase.StyleKeys.ElementMeterCommon3DScale);
             __GetCaptionText_result.__MOVE(caption);
             return __GetCaptionText_result;
         }
@@ -1345,7 +1345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             key.__MOVE(__GlobalContext.ClassicStyle);
             LongWrapper styleWrapper = new LongWrapper();
             styleWrapper.value = status;
-            value = globalContext.Visuelembase.Commands.Style.GetString(globalContext.Visuelembase.Gcs.ghi.GetString(), key.GetString(), styleWrapper, GlobalContext);
+            value = globalContext.Visuelembase.Commands.Style.GetString(globalContext.Visuelembase.StyleKeys.ElementMeterCommonArrowDesign.GetString(), key.GetString(), styleWrapper, GlobalContext);
             status = styleWrapper.value;
             text = new __Predefined.__IecString(value);
             // The style setting switches between index 0 and 1 only for the exact texts shown. If

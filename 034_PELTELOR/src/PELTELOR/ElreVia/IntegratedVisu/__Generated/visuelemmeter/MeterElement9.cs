@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            text.__MOVE(context.Visuelembase.Gcs.ghf);
+            text.__MOVE(context.Visuelembase.StyleKeys.ElementPotentiometerCommon3DScale);
             result.__MOVE(text);
             return result;
         }

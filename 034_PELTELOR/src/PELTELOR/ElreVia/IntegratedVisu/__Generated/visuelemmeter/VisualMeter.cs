@@ -892,7 +892,7 @@ Activate(false, false, GlobalContext);
 			if (Settings.Style.Caption.Equals((__globalcontext.Visuelemmeter.MeterDefaults.DefaultName )))
 			{
 				falseText.__MOVE(__GlobalContext.FalseText);
-				TmpStr_1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.Gcs.ghc.GetString(), falseText.GetString(), (LongWrapper) null, GlobalContext));
+				TmpStr_1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.StyleKeys.ElementBarNoBackgroundImageOnDefault.GetString(), falseText.GetString(), (LongWrapper) null, GlobalContext));
 				// When the looked-up text is "TRUE", this returns RETVAL as freshly constructed,
 				// before the style key is built. The assignment to prop_link_1 just above never
 				// reaches the caller.

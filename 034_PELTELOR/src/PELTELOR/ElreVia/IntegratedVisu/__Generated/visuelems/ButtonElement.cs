@@ -2245,16 +2245,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (DisplayType==8)
             {
                 SourceValueB= Global.Visuelembase.Commands.Style.GetColor(
-                    (string) ((Global.Visuelembase.Gcs.gdm.GetString())),
+                    (string) ((Global.Visuelembase.StyleKeys.ElementButtonPressedColor.GetString())),
                     (long) (4288059030),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
                 PrimaryColor= Global.Visuelembase.Commands.Style.GetColor(
-                    (string) ((Global.Visuelembase.Gcs.geo.GetString())),
+                    (string) ((Global.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString())),
                     (long) (4278252543),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
             }
             if (DisplayType==9)
             {
                 PrimaryColor= Global.Visuelembase.Commands.Style.GetColor(
-                    (string) ((Global.Visuelembase.Gcs.geo.GetString())),
+                    (string) ((Global.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString())),
                     (long) (4288075264),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
             }
             // DisplayMode is reset to 0 for every display type other than 10, and type 10 sets it
@@ -2263,11 +2263,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (DisplayType==10)
             {
                 PrimaryColor= Global.Visuelembase.Commands.Style.GetColor(
-                    (string) ((Global.Visuelembase.Gcs.geo.GetString())),
+                    (string) ((Global.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString())),
                     (long) (4284703587),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
                 DisplayMode=(short)(1);
                 SecondaryColor= Global.Visuelembase.Commands.Style.GetColor(
-                    (string) ((Global.Visuelembase.Gcs.gew.GetString())),
+                    (string) ((Global.Visuelembase.StyleKeys.ElementButtonBackgroundFillColor.GetString())),
                     (long) (4294967295),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
             }
             // RangeValues is computed here, after the colours for the display type have been
@@ -2276,15 +2276,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             ResetRenderMode(GlobalContext);
             // Each label inset is read from the style as a DINT, using the current value as the
             // default, and then narrowed back to a 16-bit INT.
-            LabelOffsetX= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.Gcs.gft.GetString())), 
+            LabelOffsetX= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.StyleKeys.ButtonImageFrame.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelOffsetX)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelOffsetY= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.Gcs.gfu.GetString())), 
+            LabelOffsetY= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.StyleKeys.ButtonAbsolutTextOffsetLeft.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelOffsetY)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelWidth= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.Gcs.gfv.GetString())), 
+            LabelWidth= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.StyleKeys.ButtonAbsolutTextOffsetRight.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelWidth)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelHeight= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.Gcs.gfw.GetString())), 
+            LabelHeight= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.StyleKeys.ButtonAbsolutTextOffsetTop.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelHeight)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelSpacing= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.Gcs.gfx.GetString())), 
+            LabelSpacing= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.StyleKeys.ButtonAbsolutTextOffsetBottom.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelSpacing)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
             
             return LoadVisualisation;
@@ -2835,10 +2835,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     if (DisplayType==10)
                     {
                         RangeValues.CurrentTicks= Global.Visuelembase.Commands.Style.GetColor(
-                            (string) ((Global.Visuelembase.Gcs.@get.GetString())),
+                            (string) ((Global.Visuelembase.StyleKeys.ElementButtonColorBright.GetString())),
                             (long) (4294967295),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
                         RangeValues.DurationTicks= Global.Visuelembase.Commands.Style.GetColor(
-                            (string) ((Global.Visuelembase.Gcs.gev.GetString())),
+                            (string) ((Global.Visuelembase.StyleKeys.ElementButtonFrameColor.GetString())),
                             (long) (4288256409),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
                     }
                     else

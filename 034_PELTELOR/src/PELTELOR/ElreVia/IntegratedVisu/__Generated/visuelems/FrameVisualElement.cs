@@ -1556,7 +1556,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					// Both -1 and -2 mean that no explicit size is given. A configured value with
 					// default 20 is then used.
 					if ((SizeSource.Index == -1) || (SizeSource.Index == -2)) {
-						SizeSource.Index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.ggj.GetString(), 20, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+						SizeSource.Index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.StyleKeys.ScrollBarSize.GetString(), 20, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					};
 
 					LayoutHandler.Initialize(visualisation, FrameBounds, ViewSize, Convert.ToInt16(2), Convert.ToInt16(1), ((short) SizeSource.Index), GlobalContext);
@@ -2472,7 +2472,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 	if ((cyComp = (Object)LayoutHandler as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutCollection) != null) {
 		// The step size per cycle is configurable, and 17 is the default.
-		speed = Convert.ToInt32(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.ggk.GetString(), speedLimit, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+		speed = Convert.ToInt32(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.StyleKeys.FrameScrollStepPixels.GetString(), speedLimit, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
    		// Vertical arrows are checked before horizontal ones, so only one axis moves per cycle.
    		// Values are clamped to the range 0 to the maximum.
    		if (cyComp.GetFirst(GlobalContext) == 2) { // scroll down

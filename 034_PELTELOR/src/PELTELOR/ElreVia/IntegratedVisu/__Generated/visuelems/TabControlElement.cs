@@ -1250,12 +1250,12 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		Visualisation = visualisation;
 		StyleVariant = lg.Visuelembase.Gi( GlobalContext );
 		ItemText.Style = ((short) (0));
-		ItemText.Font = (FontSettings) lg.Visuelembase.Commands.Style.GetFont( lg.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont) font, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ); 
+		ItemText.Font = (FontSettings) lg.Visuelembase.Commands.Style.GetFont( lg.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont) font, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ); 
 		alignment = AlignmentName;
 		// AlignmentName is reset after its old value is read. The old value is only a fallback key
 		// for the style lookup.
 		AlignmentName.__MOVE( __GlobalContext.AlignLeft );
-		alignment = new __IecString( lg.Visuelembase.Commands.Style.GetString( lg.Visuelembase.Gcs.gfm.GetString(), alignment.GetString(), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+		alignment = new __IecString( lg.Visuelembase.Commands.Style.GetString( lg.Visuelembase.StyleKeys.TabControlHorizontalAlignment.GetString(), alignment.GetString(), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 		if( alignment.Equals( "HCENTER" ) )
 		{
 			ItemText.Style = ((short) (1));
@@ -1268,16 +1268,16 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			ItemText.Style = ((short) (0));
 		}
-		TextMargin = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.Gcs.gfn.GetString(), __ConversionFunctions.INT_TO_DINT( TextMargin ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+		TextMargin = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.StyleKeys.TabControlFrameBorder.GetString(), __ConversionFunctions.INT_TO_DINT( TextMargin ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 		HeaderText = (TextStyle) ItemText.__getDeepCopy( GlobalContext ); 
 		if( StyleVariant == ((short) (8)) )
 		{
-			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdj.GetString(), (long) 4290690750, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfr.GetString(), BackColor, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdk.GetString(), (long) 4283453520, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlBrightColor.GetString(), (long) 4290690750, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementTabControlBrightColor.GetString(), BackColor, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlDarkColor.GetString(), (long) 4283453520, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			LongWrapper resultWrapper = new LongWrapper();
 			resultWrapper.value = colorResult;
-			long color = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdl.GetString(), (long) 4294967295, ((LongWrapper) (resultWrapper)), ((IGlobalContext) (GlobalContext)) );
+			long color = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.FontDefaultBrightColorAlt.GetString(), (long) 4294967295, ((LongWrapper) (resultWrapper)), ((IGlobalContext) (GlobalContext)) );
 			colorResult = resultWrapper.value;
 			FocusColor = color & ((long) (4294967295));
 			if( colorResult == lg.Cmperrors2interfaces.Hjm.hjn )
@@ -1287,14 +1287,14 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		}
 		else if( ( StyleVariant==((short) (9))) || (StyleVariant==((short) (10)) ))
 		{
-			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gcy.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfj.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			TextColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gda.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			HighlightColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gcz.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColor.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColorPressed.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			TextColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementFillColor.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			HighlightColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 		}
 		else
 		{
-			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gcy.GetString(), (long) 4292137160, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColor.GetString(), (long) 4292137160, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			InactiveColor = BackColor & ((long) (4294967295));
 		}
 		InitializeColors( GlobalContext );
@@ -1316,13 +1316,13 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				lg.Visuelembase.LogMessage( new __IecString( ((int) (72)), "Visu.VisuFbTabControl.Initialize: Registering clientspecific data failed" ), lg.Cmplog.EventFlags.FlagC, GlobalContext );
 			}
 		}
-		padding = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.Gcs.gfo.GetString(), __ConversionFunctions.INT_TO_DINT( padding ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+		padding = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.StyleKeys.TabControlTextFrameBorder.GetString(), __ConversionFunctions.INT_TO_DINT( padding ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 		// If InitialPageIndex is -1 the style value is used. If that is also -1, the header height
 		// comes from the font: text height plus padding on both sides. Otherwise the value is
 		// clamped to 0..element height.
 		if( InitialPageIndex == -( 1 ) )
 		{
-			InitialPageIndex = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.Gcs.gfp.GetString(), -( 1 ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+			InitialPageIndex = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.StyleKeys.TabControlTabHeight.GetString(), -( 1 ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 			if( InitialPageIndex == -( 1 ) )
 			{
 				// Example: font height 13 with padding 5 gives a header of 23.
@@ -2187,44 +2187,44 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			ActiveStyle.DurationTicks = BackColor & ((long) (4294967295));
 			InactiveStyle.StartTicks = InactiveColor & ((long) (4294967295));
 			InactiveStyle.CurrentTicks = FocusColor & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementTabControlSecondFrameColor.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			OtherTabFill.SecondaryColor = InactiveStyle.StartTicks & ((long) (4294967295));
 			OtherTabFill.PrimaryColor = InactiveStyle.StartTicks & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = lg.Visuelembase.E.apy & ((long) (4294967295));
 			FirstTabFill.PrimaryColor = lg.Visuelembase.E.apy & ((long) (4294967295));
-			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			FocusFill.PrimaryColor = FocusFill.SecondaryColor & ((long) (4294967295));
 		}
 		else if( StyleVariant == ((short) (9)) )
 		{
 			ActiveStyle.StartTicks = BackColor & ((long) (4294967295));
-			ActiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gep.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			ActiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			InactiveStyle.StartTicks = InactiveColor & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfk.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			OtherTabFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfi.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColorPressedBright.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementTabControlSecondFrameColor.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			OtherTabFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			OtherTabFill.PrimaryColor = OtherTabFill.SecondaryColor & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = (long) 4291611852;
 			FirstTabFill.PrimaryColor = (long) 4291611852;
-			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4288075264, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), (long) 4288075264, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			FocusFill.PrimaryColor = FocusFill.SecondaryColor & ((long) (4294967295));
 		}
 		else if( StyleVariant == ((short) (10)) )
 		{
 			InactiveStyle.StartTicks = BackColor & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gep.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveStyle.DurationTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gev.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementTabControlSecondFrameColor.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.DurationTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementButtonFrameColor.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			ActiveStyle.StartTicks = InactiveColor & ((long) (4294967295));
-			ActiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfk.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			ActiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColorPressedBright.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			ActiveStyle.DurationTicks = InactiveStyle.DurationTicks & ((long) (4294967295));
-			OtherTabFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfi.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			OtherTabFill.PrimaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.ges.GetString(), (long) 4286085240, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			OtherTabFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			OtherTabFill.PrimaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), (long) 4286085240, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = (long) 4291611852;
 			FirstTabFill.PrimaryColor = (long) 4291611852;
-			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.ger.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			FocusFill.PrimaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.geq.GetString(), (long) 4278221311, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			SelectedTextColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.PrimaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), (long) 4278221311, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			SelectedTextColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 		}
 		else
 		{

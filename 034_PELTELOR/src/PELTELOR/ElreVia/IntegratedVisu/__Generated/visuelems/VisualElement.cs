@@ -2069,7 +2069,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     customGap = -1;
                 } else {
                     if (ValueSource.Lower == 0) {
-                        customGap = __ConversionFunctions.DINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetDINT(__globalcontext.Visuelembase.Gcs.ghw.GetString(), -1, null, GlobalContext));
+                        customGap = __ConversionFunctions.DINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetDINT(__globalcontext.Visuelembase.StyleKeys.ElementRoundRectRadius.GetString(), -1, null, GlobalContext));
                     }
                 }
             }

@@ -1232,7 +1232,7 @@ public void SetErrorText(string stError)
 		if ( this.ConfigSettings.SortIndex == -1 ) { 
 			ConvertedIECCode.LongWrapper groupWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 			groupWrapper.value = hexAlarmGroup;
-			int groupValue = globals.Visuelembase.Commands.Style.GetDINT( globals.Visuelembase.Gcs.ggj.GetString() , 20, (ConvertedIECCode.LongWrapper) groupWrapper, (ConvertedIECCode.IGlobalContext) GlobalContext );
+			int groupValue = globals.Visuelembase.Commands.Style.GetDINT( globals.Visuelembase.StyleKeys.ScrollBarSize.GetString() , 20, (ConvertedIECCode.LongWrapper) groupWrapper, (ConvertedIECCode.IGlobalContext) GlobalContext );
 			hexAlarmGroup = groupWrapper.value;
 			
 			this.ConfigSettings.SortIndex = __ConversionFunctions.DINT_TO_INT(groupValue);

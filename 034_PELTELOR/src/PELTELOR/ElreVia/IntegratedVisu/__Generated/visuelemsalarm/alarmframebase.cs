@@ -289,23 +289,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 __x3.value = lookupState;
                 // The second argument is the colour used by the lookup for this key. The result is
                 // masked to 32 bits like every other colour here.
-                long __x4 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gde.GetString(), 4283453520, __x3, GlobalContext);
+                long __x4 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableColumnHeaderColor.GetString(), 4283453520, __x3, GlobalContext);
                 lookupState = __x3.value;
                 color = ((long)((__x4 & 4294967295)));
                 this.TextStyle.StartTicks = ((long)((color & 4294967295)));
                 LongWrapper __x5 = new LongWrapper();
                 __x5.value = lookupState;
-                long __x6 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gdf.GetString(), __f.Visuelembase.E.apy, __x5, GlobalContext);
+                long __x6 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableGridColor.GetString(), __f.Visuelembase.E.apy, __x5, GlobalContext);
                 lookupState = __x5.value;
                 this.TextStyle.CurrentTicks = ((long)((__x6 & 4294967295)));
                 LongWrapper __x7 = new LongWrapper();
                 __x7.value = lookupState;
-                long __x8 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gdg.GetString(), 4293322470, __x7, GlobalContext);
+                long __x8 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableRowsFirstColor.GetString(), 4293322470, __x7, GlobalContext);
                 lookupState = __x7.value;
                 this.EvenColor = ((long)((__x8 & 4294967295)));
                 LongWrapper __x9 = new LongWrapper();
                 __x9.value = lookupState;
-                long __x10 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gdh.GetString(), 4290690750, __x9, GlobalContext);
+                long __x10 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableRowsSecondColor.GetString(), 4290690750, __x9, GlobalContext);
                 lookupState = __x9.value;
                 this.OddColor = ((long)((__x10 & 4294967295)));
                 // Depends on EvenColor having been looked up just above, so this must stay after
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 this.PrimaryElement.PrimaryColor = ((long)((this.EvenColor & 4294967295)));
                 LongWrapper __x11 = new LongWrapper();
                 __x11.value = lookupState;
-                long __x12 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gcw.GetString(), 4294967295, __x11, GlobalContext);
+                long __x12 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), 4294967295, __x11, GlobalContext);
                 lookupState = __x11.value;
                 // AckElement is copied from this value on the next two lines, so this assignment
                 // must come first.
@@ -327,12 +327,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                         | (this.AlarmClass == 10))) {
                 LongWrapper __x13 = new LongWrapper();
                 __x13.value = lookupState;
-                long __x14 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gcy.GetString(), 4288256409, __x13, GlobalContext);
+                long __x14 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409, __x13, GlobalContext);
                 lookupState = __x13.value;
                 this.TextStyle.StartTicks = ((long)((__x14 & 4294967295)));
                 LongWrapper __x15 = new LongWrapper();
                 __x15.value = lookupState;
-                long __x16 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.get.GetString(), 4293322470, __x15, GlobalContext);
+                long __x16 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementButtonColorBright.GetString(), 4293322470, __x15, GlobalContext);
                 lookupState = __x15.value;
                 this.TextStyle.CurrentTicks = ((long)((__x16 & 4294967295)));
                 // DurationTicks is only looked up for variant 10. For variant 9 it keeps whatever
@@ -340,28 +340,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
                 if ((this.AlarmClass == 10)) {
                     LongWrapper __x17 = new LongWrapper();
                     __x17.value = lookupState;
-                    long __x18 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gev.GetString(), 4288256409, __x17, GlobalContext);
+                    long __x18 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementButtonFrameColor.GetString(), 4288256409, __x17, GlobalContext);
                     lookupState = __x17.value;
                     this.TextStyle.DurationTicks = ((long)((__x18 & 4294967295)));
                 }
                 LongWrapper __x19 = new LongWrapper();
                 __x19.value = lookupState;
-                long __x20 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gdg.GetString(), 4293322470, __x19, GlobalContext);
+                long __x20 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableRowsFirstColor.GetString(), 4293322470, __x19, GlobalContext);
                 lookupState = __x19.value;
                 this.EvenColor = ((long)((__x20 & 4294967295)));
                 LongWrapper __x21 = new LongWrapper();
                 __x21.value = lookupState;
-                long __x22 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gdh.GetString(), 4290690750, __x21, GlobalContext);
+                long __x22 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableRowsSecondColor.GetString(), 4290690750, __x21, GlobalContext);
                 lookupState = __x21.value;
                 this.OddColor = ((long)((__x22 & 4294967295)));
                 LongWrapper __x23 = new LongWrapper();
                 __x23.value = lookupState;
-                long __x24 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gda.GetString(), 4294967295, __x23, GlobalContext);
+                long __x24 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295, __x23, GlobalContext);
                 lookupState = __x23.value;
                 this.PrimaryElement.SecondaryColor = ((long)((__x24 & 4294967295)));
                 LongWrapper __x25 = new LongWrapper();
                 __x25.value = lookupState;
-                long __x26 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gcz.GetString(), 4291611852, __x25, GlobalContext);
+                long __x26 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852, __x25, GlobalContext);
                 lookupState = __x25.value;
                 this.PrimaryElement.PrimaryColor = ((long)((__x26 & 4294967295)));
                 // Unlike variant 8, no lookup sets StateElement.Font.ahd here. It comes from the
@@ -372,13 +372,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             else {
                 LongWrapper __x27 = new LongWrapper();
                 __x27.value = lookupState;
-                long __x28 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gcx.GetString(), 4292137160, __x27, GlobalContext);
+                long __x28 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4292137160, __x27, GlobalContext);
                 lookupState = __x27.value;
                 color = ((long)((__x28 & 4294967295)));
                 this.PrimaryElement.SecondaryColor = ((long)((color & 4294967295)));
                 LongWrapper __x29 = new LongWrapper();
                 __x29.value = lookupState;
-                long __x30 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gcy.GetString(), 4292137160, __x29, GlobalContext);
+                long __x30 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160, __x29, GlobalContext);
                 lookupState = __x29.value;
                 color = ((long)((__x30 & 4294967295)));
                 // Splits the looked-up colour into the two results of CounterSample. The low part
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             {
                 LongWrapper __x31 = new LongWrapper();
                 __x31.value = lookupState;
-                long __x32 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gdf.GetString(), __f.Visuelembase.E.apy, __x31, GlobalContext);
+                long __x32 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementTableGridColor.GetString(), __f.Visuelembase.E.apy, __x31, GlobalContext);
                 lookupState = __x31.value;
                 this.TemplateElement.PrimaryColor = ((long)((__x32 & 4294967295)));
             }
@@ -407,7 +407,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             {
                 LongWrapper __x33 = new LongWrapper();
                 __x33.value = lookupState;
-                long __x34 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gcy.GetString(), __f.Visuelembase.E.apx, __x33, GlobalContext);
+                long __x34 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementControlColor.GetString(), __f.Visuelembase.E.apx, __x33, GlobalContext);
                 lookupState = __x33.value;
                 color = ((long)((__x34 & 4294967295)));
             }
@@ -417,7 +417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm {
             {
                 LongWrapper __x35 = new LongWrapper();
                 __x35.value = lookupState;
-                long __x36 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.Gcs.gcz.GetString(), __f.Visuelembase.E.apy, __x35, GlobalContext);
+                long __x36 = __f.Visuelembase.Commands.Style.GetColor(__f.Visuelembase.StyleKeys.ElementFrameColor.GetString(), __f.Visuelembase.E.apy, __x35, GlobalContext);
                 lookupState = __x35.value;
                 this.AuxColor = ((long)((__x36 & 4294967295)));
             }

@@ -2249,15 +2249,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // the element's own settings.
             if ((this.colorSource == 0))
             {
-                hourColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.Gcs.ghm.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
-                minuteColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.Gcs.ghn.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
-                secondColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.Gcs.gho.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
-                this.borderColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.Gcs.ghp.GetString(), 4293717228L, result, GlobalContext) & 4294967295L);
-                centerColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.Gcs.ghq.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
-                this.numberFont = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)((object)(__globalcontext.Visuelembase.Commands.Style.GetFontWithColor(__globalcontext.Visuelembase.Gcs.gct.GetString(), ((IVisuStructFont)(defaultFont)), __globalcontext.Visuelembase.Gcs.ghr.GetString(), 4293717228L, result, GlobalContext))));
-                this.scaleInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ght.GetString(), 100L, result, GlobalContext));
-                this.numberInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ghu.GetString(), 80L, result, GlobalContext));
-                this.handLengthPercent = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ghv.GetString(), 100L, result, GlobalContext));
+                hourColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.StyleKeys.ElementClockHandsHourHandColor.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
+                minuteColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.StyleKeys.ElementClockHandsMinuteHandColor.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
+                secondColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.StyleKeys.ElementClockHandsSecondsHandColor.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
+                this.borderColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.StyleKeys.ElementClockLinesColor.GetString(), 4293717228L, result, GlobalContext) & 4294967295L);
+                centerColor = (__globalcontext.Visuelembase.Commands.Style.GetColor(__globalcontext.Visuelembase.StyleKeys.ElementClockCenterPointColor.GetString(), 4278190080L, result, GlobalContext) & 4294967295L);
+                this.numberFont = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)((object)(__globalcontext.Visuelembase.Commands.Style.GetFontWithColor(__globalcontext.Visuelembase.StyleKeys.FontStandard.GetString(), ((IVisuStructFont)(defaultFont)), __globalcontext.Visuelembase.StyleKeys.ElementClockNumericsFontColor.GetString(), 4293717228L, result, GlobalContext))));
+                this.scaleInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningLineMovement.GetString(), 100L, result, GlobalContext));
+                this.numberInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningNumericsMovement.GetString(), 80L, result, GlobalContext));
+                this.handLengthPercent = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningHandSizeFactor.GetString(), 100L, result, GlobalContext));
             }
             else
             {
@@ -2278,15 +2278,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 }
                 else
                 {
-                    this.scaleInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ght.GetString(), 100L, result, GlobalContext));
-                    this.numberInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ghu.GetString(), 80L, result, GlobalContext));
-                    this.handLengthPercent = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.Gcs.ghv.GetString(), 100L, result, GlobalContext));
+                    this.scaleInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningLineMovement.GetString(), 100L, result, GlobalContext));
+                    this.numberInset = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningNumericsMovement.GetString(), 80L, result, GlobalContext));
+                    this.handLengthPercent = __ConversionFunctions.UDINT_TO_INT(__globalcontext.Visuelembase.Commands.Style.GetUDINT(__globalcontext.Visuelembase.StyleKeys.ElementClockPositioningHandSizeFactor.GetString(), 100L, result, GlobalContext));
                 }
             }
             // The element setting is the default. A style entry can then override it.
             this.drawShadow = this.settings.Border.lvt;
             defaultValue.__MOVE(__GlobalContext.FalseText);
-            styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.Gcs.ghs.GetString(), defaultValue.GetString(), result, GlobalContext));
+            styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.StyleKeys.ElementClock3DLines.GetString(), defaultValue.GetString(), result, GlobalContext));
             // The style value only applies when the lookup reports the expected result. Any string
             // other than TRUE or FALSE keeps the element setting.
             if ((result.value == __globalcontext.Cmperrors2interfaces.Hjm.hjn))
@@ -2319,7 +2319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.imageId.__MOVE(this.GetImageId(GlobalContext));
             this.UpdatePivot(GlobalContext);
             defaultValue.__MOVE(__GlobalContext.ClassicStyle);
-            styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.Gcs.ghi.GetString(), defaultValue.GetString(), result, GlobalContext));
+            styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.StyleKeys.ElementMeterCommonArrowDesign.GetString(), defaultValue.GetString(), result, GlobalContext));
             // Only CLASSIC and MODERN change the style. A failed lookup or any other text keeps
             // the current style.
             if ((result.value == __globalcontext.Cmperrors2interfaces.Hjm.hjn))

@@ -40,10 +40,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				elemBackColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-ElemRect-BackColor", 0xFFD4D0C8u, value_conv, GlobalContext);
 				selectedBackColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-SelectedCell-BackColor", 0xFFD4D0C8u, value_conv, GlobalContext);
 				selectedFrameColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-SelectedCell-FrameColor", 0xFFD4D0C8u, value_conv, GlobalContext);
-				selectedFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-SelectedCell-FontColor", 0xFF000000u, value_conv, GlobalContext);
+				selectedFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-SelectedCell-FontColor", 0xFF000000u, value_conv, GlobalContext);
 				cellBackColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Cell-BackColor", 0xFFFFFFFFu, value_conv, GlobalContext);
 				cellFrameColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Cell-FrameColor", 0xFFFFFFFFu, value_conv, GlobalContext);
-				cellFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-Cell-FontColor", 0xFF000000u, value_conv, GlobalContext);
+				cellFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-Cell-FontColor", 0xFF000000u, value_conv, GlobalContext);
 				arrowColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Arrow-ArrowColor", 0xFF000000u, value_conv, GlobalContext);
 				arrowPressedColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Arrow-ArrowPressedColor", 0xFF000000u, value_conv, GlobalContext);
 				// Colours are kept as 32-bit values in a long, so every assignment masks to the
@@ -71,12 +71,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				Style.mqf.mqb = HoverStyle.mqf.mqb & 0xFFFFFFFF;
 				Style.mqf.ysx = HoverStyle.mqf.ysx & 0xFFFFFFFF;
 			}
-			int optionValue = __global.Visuelembase.Commands.Style.GetDINT(__global.Visuelembase.Gcs.ggy.GetString(), 0, value_conv, GlobalContext);
+			int optionValue = __global.Visuelembase.Commands.Style.GetDINT(__global.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), 0, value_conv, GlobalContext);
 			IsOptionEnabled = (__Predefined.__ConversionFunctions.DINT_TO_INT(optionValue) != 0);
 			// Mode 10 reads AccentColor here, before the block below reuses it as DurationTicks;
 			// moving this check below that block would store the previous accent value.
 			if (Mode == 10) { 
-				long accentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gcs.gev.GetString(), 0xFF999999u, value_conv, GlobalContext);
+				long accentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.StyleKeys.ElementButtonFrameColor.GetString(), 0xFF999999u, value_conv, GlobalContext);
 				AccentColor = accentColor & 0xFFFFFFFF;
 			}
 			// StartTicks always comes from the element back colour; the mode chooses how
@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			} else if (Mode == 9) { 
 				Parameters.CurrentTicks = __global.Visuelembase.Fq(Parameters.StartTicks, 225, GlobalContext) & 0xFFFFFFFF;
 			} else if (Mode == 10) { 
-				long currentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gcs.@get.GetString(), 0xFFFFFFFFu, value_conv, GlobalContext);
+				long currentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.StyleKeys.ElementButtonColorBright.GetString(), 0xFFFFFFFFu, value_conv, GlobalContext);
 				Parameters.CurrentTicks = currentColor & 0xFFFFFFFF;
 				Parameters.DurationTicks = AccentColor & 0xFFFFFFFF;
 			} else { 

@@ -2800,7 +2800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(this.VisibleRowCount == -1&this.Core.GetNoPageIndex(GlobalContext) == -1)
 				{
 					defaultRows=5;
-					this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggt.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
+					this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
 				}
 				else
 				{
@@ -3028,7 +3028,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// A SelectedIndex of -1 takes the theme value, with 20 as the default.
 				if(this.SelectedIndex == -1)
 				{
-					this.SelectedIndex=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggj.GetString(),20,(LongWrapper)null,GlobalContext)));
+					this.SelectedIndex=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ScrollBarSize.GetString(),20,(LongWrapper)null,GlobalContext)));
 				}
 				if(this.Data3.pbc == 1)
 				{
@@ -3039,59 +3039,59 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else
 				{
-					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.Gcs.gct.GetString(),(IVisuStructFont)this.pay,(LongWrapper)null,GlobalContext);
-					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.Gcs.gej.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
-					this.ListBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.Gcs.gek.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
-					this.TextBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gel.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ListBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gem.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.FontStandard.GetString(),(IVisuStructFont)this.pay,(LongWrapper)null,GlobalContext);
+					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.ElementComboArrayFont.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
+					this.ListBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.ElementComboArraySelectionFont.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
+					this.TextBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArrayFontColor.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ListBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArraySelectionFontColor.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
 				this.ArrowBox=(visuelembase.TextStyle)(this.TextBox.__getDeepCopy(GlobalContext));
 				// Display modes 8, 9 and 10 take their colours from theme keys with fixed ARGB
 				// fallbacks. Any other mode derives the shades from one base colour through Fq.
 				if(this.DisplayMode == 8)
 				{
-					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcw.GetString(),4294967295L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gel.GetString(),this.ArrowBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(),4294967295L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArrayFontColor.GetString(),this.ArrowBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
-				this.ItemOffset.SecondaryColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+				this.ItemOffset.SecondaryColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				this.ItemOffset.PrimaryColor=(long)(this.ItemOffset.SecondaryColor&0xFFFFFFFF);
 				if(this.DisplayMode == 8)
 				{
-					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gdi.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.AnchorX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gee.GetString(),4283453520L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.AnchorX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArrayBoxColor.GetString(),4283453520L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.StartTicks=(long)(this.AnchorX&0xFFFFFFFF);
-					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gfi.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
 				else if(this.DisplayMode == 9)
 				{
-					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.geh.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcy.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gep.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gfi.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArraySelectionColor.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColorBright.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.DurationTicks=(long)(this.DrawState.CurrentTicks&0xFFFFFFFF);
 				}
 				else if(this.DisplayMode == 10)
 				{
-					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.geh.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcy.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gep.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gfi.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.OffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.ges.GetString(),4286085240L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.AltOffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.ger.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.AltOffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.geq.GetString(),4278221311L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArraySelectionColor.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColorBright.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(),4286085240L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.AltOffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.AltOffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(),4278221311L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
 				else
 				{
-					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcy.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Fq(this.DrawState.StartTicks,158,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.DurationTicks=(long)(global.Visuelembase.Fq(this.DrawState.StartTicks,98,GlobalContext)&0xFFFFFFFF);
-					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),4292137160L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4292137160L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.OffsetX=(long)(4278190080L);
 				}
 				this.Tooltip.__MOVE(__GlobalContext.TrueText);
-				localizedTooltip=new __Generated.__Predefined.__IecString(global.Visuelembase.Commands.Style.GetString(global.Visuelembase.Gcs.ggu.GetString(),tooltipText.GetString(),(LongWrapper)null,GlobalContext));
+				localizedTooltip=new __Generated.__Predefined.__IecString(global.Visuelembase.Commands.Style.GetString(global.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(),tooltipText.GetString(),(LongWrapper)null,GlobalContext));
 				// ScrollIndex takes the configured row height and serves as the row pitch for the
 				// list height. For example, 20 px rows and 5 rows give 20*5+2 = 102.
 				this.ScrollIndex=(short)(this.RowHeight);
@@ -3100,21 +3100,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if(this.VisibleRowCount == -1)
 					{
 						defaultRows=5;
-						this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggt.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
+						this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
 					}
 					else
 					{
 						this.VisibleCount=(short)(this.VisibleRowCount);
 					}
-					this.pin=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggy.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
-					this.IsReversed=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggx.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
+					this.pin=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
+					this.IsReversed=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.DropDownButtonUseScrollbarSize.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
 				}
 				this.ItemRect=(visuelembase.ShapePoint)(this.Position.__getDeepCopy(GlobalContext));
 				// Without input handling, the box is the theme height (default 30) plus 1. Core's
 				// list takes the rest of the element height minus 1.
 				if(!this.IsHandlingInput)
 				{
-					this.ItemRect.Extra2=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggw.GetString(),30,(LongWrapper)null,GlobalContext))+1);
+					this.ItemRect.Extra2=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ElementComboArrayHeightBox.GetString(),30,(LongWrapper)null,GlobalContext))+1);
 				}
 				this.Core.SetOwner(this.Owner,GlobalContext);
 				this.Core.IsSameState(this.TextBox,GlobalContext);

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample sample = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.CounterSample(GlobalContext);
             long high = 0L;
             long low = 0L;
-            BackgroundRect.SecondaryColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcx.GetString(), 4292137160L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            BackgroundRect.SecondaryColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4292137160L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
             // The owner's text style is deep-copied twice, so changes to ElementData, such as the
             // font colour for style 8, affect neither the owner nor CachedParams.
             CachedParams = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)GetOwnerLink(GlobalContext).__getDeepCopy(GlobalContext);
@@ -121,47 +121,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 // text and highlight colours.
                 if (GetLabelOffset(GlobalContext) == 1) {
                     if (BorderStyle == 8) {
-                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gee.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayBoxColor.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     } else {
-                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4288256409L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     }
-                    ContentElement.bae.afx = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    ContentElement.bae.afx = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     EndColumn.bae.afx = ContentElement.bae.afx & 4294967295L;
-                    BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gef.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.geg.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gei.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayListFirstColor.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayListSecondColor.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementComboArrayGridColor.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     // The primary background follows the secondary colour by default. Only styles
                     // 9 and 10 override it with their own key.
                     BackgroundRect.PrimaryColor = BackgroundRect.SecondaryColor & 4294967295L;
                     if (BorderStyle == 9 | BorderStyle == 10) {
-                        BackgroundRect.PrimaryColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4291611852L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                        BackgroundRect.PrimaryColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     }
                 } else {
                     if (BorderStyle == 8) {
-                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gea.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableColumnHeaderColorAlt.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     } else {
-                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4288256409L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                        BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     }
-                    ContentElement.bae.afx = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    ContentElement.bae.afx = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4283453520L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     EndColumn.bae.afx = ContentElement.bae.afx & 4294967295L;
-                    BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.geb.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gec.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-                    nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.ged.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    BorderColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableRowsFirstColorAlt.GetString(), 4293322470L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    TextColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableRowsSecondColorAlt.GetString(), 4290690750L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    nil = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementTableGridColorAlt.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                     // In this branch the highlight colour is also given to the content element and
                     // used as the primary background.
                     ContentElement.nil = nil & 4294967295L;
                     BackgroundRect.PrimaryColor = nil & 4294967295L;
                 }
                 if (BorderStyle == 8) {
-                    ElementData.Font.Color = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcw.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                    ElementData.Font.Color = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), 4294967295L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                 }
             } else {
-                BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4292137160L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+                BackColor = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160L, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
                 ContentElement.bae.afx = BackColor & 4294967295L;
                 EndColumn.bae.afx = BackColor & 4294967295L;
             }
-            BorderWidth = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcx.GetString(), context.Visuelembase.E.apx, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
-            EndTicks = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcz.GetString(), context.Visuelembase.E.apy, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            BorderWidth = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), context.Visuelembase.E.apx, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            EndTicks = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), context.Visuelembase.E.apy, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
             // The counter sample splits EndTicks into a high and a low part, which are stored
             // separately in BytesRead and LastStamp.
             sample.BaseValue = EndTicks;
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             LastStamp = low & 4294967295L;
             BytesRead = high & 4294967295L;
             BytesWritten = context.Visuelembase.E.apw & 4294967295L;
-            BytesSkipped = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gda.GetString(), context.Visuelembase.E.apw, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
+            BytesSkipped = context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFillColor.GetString(), context.Visuelembase.E.apw, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 4294967295L;
         }
         /// <summary>
         /// Binds the client data to this element and its content and end-column children before

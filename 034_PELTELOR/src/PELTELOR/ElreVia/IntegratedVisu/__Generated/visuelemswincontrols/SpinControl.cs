@@ -1571,71 +1571,71 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				// Style 8 uses flat colors: the same color for primary and secondary, with the
 				// arrows drawn in the background color.
-				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdk.GetString(), 4283453520L, null, GlobalContext) & 4294967295L;
+				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlDarkColor.GetString(), 4283453520L, null, GlobalContext) & 4294967295L;
 				BackgroundColors.PrimaryColor = BackgroundColors.SecondaryColor & 4294967295L;
-				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdp.GetString(), 4294289589L, null, GlobalContext) & 4294967295L;
+				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294289589L, null, GlobalContext) & 4294967295L;
 				AlarmColors.PrimaryColor = AlarmColors.SecondaryColor & 4294967295L;
-				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdj.GetString(), 4290690750L, null, GlobalContext) & 4294967295L;
+				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlBrightColor.GetString(), 4290690750L, null, GlobalContext) & 4294967295L;
 				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 69, GlobalContext) & 4294967295L;
 				ArrowColors.SecondaryColor = BackgroundColors.SecondaryColor & 4294967295L;
 				ArrowColors.PrimaryColor = BackgroundColors.SecondaryColor & 4294967295L;
-				ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdi.GetString(), 4278252543L, null, GlobalContext) & 4294967295L;
+				ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543L, null, GlobalContext) & 4294967295L;
 				ActiveArrowColors.PrimaryColor = ActiveArrowColors.SecondaryColor & 4294967295L;
 				// A copy is kept so the active arrow colors can be restored after an alarm
 				// replaces them.
 				DefaultActiveArrowColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)ActiveArrowColors.__getDeepCopy(GlobalContext);
-				AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdo.GetString(), 4293272901L, null, GlobalContext) & 4294967295L;
+				AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFrameColor.GetString(), 4293272901L, null, GlobalContext) & 4294967295L;
 				AlarmArrowColors.PrimaryColor = AlarmArrowColors.SecondaryColor & 4294967295L;
 			}
 			else if (VisuStyle == 9 | VisuStyle == 10)
 			{
-				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gda.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
-				BackgroundColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcz.GetString(), 4291611852L, null, GlobalContext) & 4294967295L;
-				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdp.GetString(), 4294954959L, null, GlobalContext) & 4294967295L;
-				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdo.GetString(), 4294901760L, null, GlobalContext) & 4294967295L;
+				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
+				BackgroundColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852L, null, GlobalContext) & 4294967295L;
+				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294954959L, null, GlobalContext) & 4294967295L;
+				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFrameColor.GetString(), 4294901760L, null, GlobalContext) & 4294967295L;
 				if (VisuStyle == 10)
 				{
 					AlarmColors.PrimaryColor = AlarmColors.SecondaryColor & 4294967295L;
 				}
-				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcy.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
-				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gep.GetString(), 4293322470L, null, GlobalContext) & 4294967295L;
+				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
+				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), 4293322470L, null, GlobalContext) & 4294967295L;
 				if (VisuStyle == 10)
 				{
-					ButtonColors.DurationTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gev.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
+					ButtonColors.DurationTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementButtonFrameColor.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
 				}
-				ArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gfi.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
+				ArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
 				ArrowColors.PrimaryColor = ArrowColors.SecondaryColor & 4294967295L;
 				if (VisuStyle == 10)
 				{
-					ArrowColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.ges.GetString(), 4286085240L, null, GlobalContext) & 4294967295L;
+					ArrowColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), 4286085240L, null, GlobalContext) & 4294967295L;
 				}
 				if (VisuStyle == 10)
 				{
-					ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.ger.GetString(), 4278252543L, null, GlobalContext) & 4294967295L;
-					ActiveArrowColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.geq.GetString(), 4278221311L, null, GlobalContext) & 4294967295L;
+					ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), 4278252543L, null, GlobalContext) & 4294967295L;
+					ActiveArrowColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), 4278221311L, null, GlobalContext) & 4294967295L;
 				}
 				else
 				{
-					ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdi.GetString(), 4288075264L, null, GlobalContext) & 4294967295L;
+					ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4288075264L, null, GlobalContext) & 4294967295L;
 					ActiveArrowColors.PrimaryColor = ActiveArrowColors.SecondaryColor & 4294967295L;
 				}
 				DefaultActiveArrowColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)ActiveArrowColors.__getDeepCopy(GlobalContext);
-				AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdo.GetString(), 4294901760L, null, GlobalContext) & 4294967295L;
+				AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFrameColor.GetString(), 4294901760L, null, GlobalContext) & 4294967295L;
 				AlarmArrowColors.PrimaryColor = AlarmArrowColors.SecondaryColor & 4294967295L;
 				if (VisuStyle == 10)
 				{
-					AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdp.GetString(), 4294289589L, null, GlobalContext) & 4294967295L;
+					AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294289589L, null, GlobalContext) & 4294967295L;
 				}
 			}
 			else
 			{
-				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gda.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
-				BackgroundColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcz.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
-				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcy.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
+				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
+				BackgroundColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
+				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
 				ButtonColors.DurationTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 80, GlobalContext) & 4294967295L;
 				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 180, GlobalContext) & 4294967295L;
-				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcz.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
-				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdp.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
+				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
+				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
 				ArrowColors.SecondaryColor = __GlobalContext.Visuelembase.E.apv & 4294967295L;
 				ArrowColors.PrimaryColor = __GlobalContext.Visuelembase.E.apv & 4294967295L;
 				// In the other styles ActiveArrowColors starts as a copy of ArrowColors, so
@@ -2000,12 +2000,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if (useTheme)
 				{
-					ValueTextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)__GlobalContext.Visuelembase.Commands.Style.GetFont(__GlobalContext.Visuelembase.Gcs.gct.GetString(), defaultFont, null, GlobalContext);
+					ValueTextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)__GlobalContext.Visuelembase.Commands.Style.GetFont(__GlobalContext.Visuelembase.StyleKeys.FontStandard.GetString(), defaultFont, null, GlobalContext);
 					if (VisuStyle == 8)
 					{
 						PELTELOR.ElreVia.ConvertedIECCode.LongWrapper resultWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 						resultWrapper.value = colorResult;
-						long color = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcw.GetString(), 4294967295L, resultWrapper, GlobalContext);
+						long color = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), 4294967295L, resultWrapper, GlobalContext);
 						colorResult = resultWrapper.value;
 						fontColor = color & 4294967295L;
 						// The theme font color is applied only when the lookup reports the hjn
@@ -2017,7 +2017,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					fallback = defaultValue;
 					defaultValue.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.AlignHCenter);
-					alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContext.Visuelembase.Commands.Style.GetString(__GlobalContext.Visuelembase.Gcs.ggh.GetString(), fallback.GetString(), null, GlobalContext));
+					alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContext.Visuelembase.Commands.Style.GetString(__GlobalContext.Visuelembase.StyleKeys.SpinControlHorizontalAlignment.GetString(), fallback.GetString(), null, GlobalContext));
 					// Any alignment other than LEFT or RIGHT, including a missing entry, falls
 					// back to centred (1). Vertically, anything other than TOP or BOTTOM becomes
 					// centred (4). The 0/1/2 and 0/4/8 codes are OR-ed into one alignment value in
@@ -2035,7 +2035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						ValueTextStyle.Style = 1;
 					}
 					defaultValue.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.AlignVCenter);
-					alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContext.Visuelembase.Commands.Style.GetString(__GlobalContext.Visuelembase.Gcs.ggi.GetString(), fallback.GetString(), null, GlobalContext));
+					alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContext.Visuelembase.Commands.Style.GetString(__GlobalContext.Visuelembase.StyleKeys.SpinControlVerticalAlignment.GetString(), fallback.GetString(), null, GlobalContext));
 					if (alignment.Equals((object)"TOP"))
 					{
 						ValueTextStyle.Size = 0;

@@ -715,12 +715,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext pvSelf = (__GlobalContext)GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString hcMode = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString key = null;
-            TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
+            TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.StyleKeys.FontStandard.GetString(), DefaultFont, null, GlobalContext);
             // key refers to the same string object as FontName, not a copy. Each __MOVE into
             // FontName therefore also changes the key used in the following lookup.
             key = FontName;
             FontName.__MOVE(__GlobalContext.AlignHCenter);
-            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfy.GetString(), key.GetString(), null, GlobalContext));
+            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.StyleKeys.RadioButtonHorizontalAlignment.GetString(), key.GetString(), null, GlobalContext));
             if (hcMode.Equals("HCENTER"))
             {
                 TextLayout.Style = 1;
@@ -737,7 +737,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
             }
             FontName.__MOVE(__GlobalContext.AlignVCenter);
-            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfz.GetString(), key.GetString(), null, GlobalContext));
+            hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.StyleKeys.RadioButtonVerticalAlignment.GetString(), key.GetString(), null, GlobalContext));
             if (hcMode.Equals("TOP"))
             {
                 TextLayout.Size = 0;
@@ -965,7 +965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             if (!IsMultiUse)
             {
-                TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
+                TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.StyleKeys.FontStandard.GetString(), DefaultFont, null, GlobalContext);
                 // Single-use elements force their height to the font height plus 12. For example,
                 // a 14 px font gives height 26. This resizes the element on every refresh.
                 Position.Extra2 = (System.Int16)(TextLayout.Font.Height + 12);
@@ -1006,11 +1006,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             }
             if (IsHighlighted)
             {
-                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.Gcs.ggo));
+                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.StyleKeys.CheckboxChecked));
             }
             else
             {
-                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.Gcs.ggn));
+                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.StyleKeys.CheckboxUnchecked));
             }
             if (!StaticStateSet)
             {
@@ -1166,7 +1166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (NeedsLayout & !(Position.Extra2 == 0) & !(Position.Extra1 == 0))
             {
                 Visualisation = visualisation;
-                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.Gcs.ggn));
+                StyleKey.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("__VisualizationStyle.", pvSelf.Visuelembase.StyleKeys.CheckboxUnchecked));
                 WinCtrlInstanceVisible = true;
                 if (IsMultiUse)
                 {
@@ -1180,10 +1180,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 if (WinCtrlInstanceVisible)
                 {
-                    TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.Gcs.gct.GetString(), DefaultFont, null, GlobalContext);
+                    TextLayout.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings) pvSelf.Visuelembase.Commands.Style.GetFont(pvSelf.Visuelembase.StyleKeys.FontStandard.GetString(), DefaultFont, null, GlobalContext);
                     key = FontName;
                     FontName.__MOVE(__GlobalContext.AlignHCenter);
-                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfy.GetString(), key.GetString(), null, GlobalContext));
+                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.StyleKeys.RadioButtonHorizontalAlignment.GetString(), key.GetString(), null, GlobalContext));
                     if (hcMode.Equals("HCENTER"))
                     {
                         TextLayout.Style = 1;
@@ -1200,7 +1200,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         }
                     }
                     FontName.__MOVE(__GlobalContext.AlignVCenter);
-                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.Gcs.gfz.GetString(), key.GetString(), null, GlobalContext));
+                    hcMode = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(pvSelf.Visuelembase.Commands.Style.GetString(pvSelf.Visuelembase.StyleKeys.RadioButtonVerticalAlignment.GetString(), key.GetString(), null, GlobalContext));
                     if (hcMode.Equals("TOP"))
                     {
                         TextLayout.Size = 0;
@@ -1228,7 +1228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         // Default frame width passed to the style lookup when the style defines no
                         // value.
                         LocalTempTickCount = 2;
-                        FrameOffset = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(pvSelf.Visuelembase.Commands.Style.GetUDINT(pvSelf.Visuelembase.Gcs.gge.GetString(), LocalTempTickCount, null, GlobalContext));
+                        FrameOffset = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(pvSelf.Visuelembase.Commands.Style.GetUDINT(pvSelf.Visuelembase.StyleKeys.CheckboxFramesize.GetString(), LocalTempTickCount, null, GlobalContext));
                     }
                     else
                     {

@@ -1456,7 +1456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (DisplayMode == 3)
             {
                 styleName.__MOVE(__GlobalContext.DeepenedStyle);
-                styleSetting = new __IecString(_globalcontext.Visuelembase.Commands.Style.GetString(_globalcontext.Visuelembase.Gcs.ggz.GetString(), styleName.GetString(), (LongWrapper)null, GlobalContext));
+                styleSetting = new __IecString(_globalcontext.Visuelembase.Commands.Style.GetString(_globalcontext.Visuelembase.StyleKeys.TextfieldShadow.GetString(), styleName.GetString(), (LongWrapper)null, GlobalContext));
                 if (styleSetting.Equals((object)"NONE"))
                 {
                     EmphasisMode = 1;
@@ -2375,7 +2375,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (DisplayMode == 3)
             {
                 styleName.__MOVE(__GlobalContext.DeepenedStyle);
-                styleSetting = new __IecString(_globalcontext.Visuelembase.Commands.Style.GetString(_globalcontext.Visuelembase.Gcs.ggz.GetString(), styleName.GetString(), (LongWrapper)null, GlobalContext));
+                styleSetting = new __IecString(_globalcontext.Visuelembase.Commands.Style.GetString(_globalcontext.Visuelembase.StyleKeys.TextfieldShadow.GetString(), styleName.GetString(), (LongWrapper)null, GlobalContext));
                 if (styleSetting.Equals((object)"NONE"))
                 {
                     EmphasisMode = 1;
@@ -2405,12 +2405,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             backgroundResult.value = colorResult;
             // A colour is looked up under a configuration key, with the given constant as the
             // fallback. The result wrapper is shared only as an out value.
-            long background = _globalcontext.Visuelembase.Commands.Style.GetColor(_globalcontext.Visuelembase.Gcs.gdc.GetString(), 4278854762L, backgroundResult, GlobalContext);
+            long background = _globalcontext.Visuelembase.Commands.Style.GetColor(_globalcontext.Visuelembase.StyleKeys.ElementSelectionBackgroundColor.GetString(), 4278854762L, backgroundResult, GlobalContext);
             colorResult = backgroundResult.value;
             BackgroundColor = background & 4294967295L;
             LongWrapper foregroundResult = new LongWrapper();
             foregroundResult.value = colorResult;
-            long foreground = _globalcontext.Visuelembase.Commands.Style.GetColor(_globalcontext.Visuelembase.Gcs.gdd.GetString(), 4294967295L, foregroundResult, GlobalContext);
+            long foreground = _globalcontext.Visuelembase.Commands.Style.GetColor(_globalcontext.Visuelembase.StyleKeys.ElementSelectionFontColor.GetString(), 4294967295L, foregroundResult, GlobalContext);
             colorResult = foregroundResult.value;
             ForegroundColor = foreground & 4294967295L;
             return initialized;

@@ -233,17 +233,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             backWrapper.value = flags;
             // The second argument is the fallback colour passed to GetColor. The result is masked
             // to 32 bits before it is stored.
-            long backValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.Gcs.gcy.GetString(), 4292137160, backWrapper, ((IGlobalContext)(GlobalContext)));
+            long backValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160, backWrapper, ((IGlobalContext)(GlobalContext)));
             flags = backWrapper.value;
             this.BackColor = ((long)((backValue & ((long)(4294967295)))));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper textWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             textWrapper.value = flags;
-            long textValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.Gcs.gda.GetString(), 4294967295, textWrapper, ((IGlobalContext)(GlobalContext)));
+            long textValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295, textWrapper, ((IGlobalContext)(GlobalContext)));
             flags = textWrapper.value;
             this.TextColor = ((long)((textValue & ((long)(4294967295)))));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper caretWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             caretWrapper.value = flags;
-            long caretValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.Gcs.gcx.GetString(), 4292137160, caretWrapper, ((IGlobalContext)(GlobalContext)));
+            long caretValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4292137160, caretWrapper, ((IGlobalContext)(GlobalContext)));
             flags = caretWrapper.value;
             caretColor = ((long)((caretValue & ((long)(4294967295)))));
             // The caret colour is stored only in Caret.SecondaryColor. Because __init replaced
@@ -251,12 +251,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.Caret.SecondaryColor = ((long)((caretColor & ((long)(4294967295)))));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper borderWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             borderWrapper.value = flags;
-            long borderValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.Gcs.gdc.GetString(), 4278854762, borderWrapper, ((IGlobalContext)(GlobalContext)));
+            long borderValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.StyleKeys.ElementSelectionBackgroundColor.GetString(), 4278854762, borderWrapper, ((IGlobalContext)(GlobalContext)));
             flags = borderWrapper.value;
             this.BorderColor = ((long)((borderValue & ((long)(4294967295)))));
             PELTELOR.ElreVia.ConvertedIECCode.LongWrapper selectionWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
             selectionWrapper.value = flags;
-            long selectionValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.Gcs.gdd.GetString(), 4294967295, selectionWrapper, ((IGlobalContext)(GlobalContext)));
+            long selectionValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.StyleKeys.ElementSelectionFontColor.GetString(), 4294967295, selectionWrapper, ((IGlobalContext)(GlobalContext)));
             flags = selectionWrapper.value;
             this.SelectionColor = ((long)((selectionValue & ((long)(4294967295)))));
             // Highlight and grid colours are fixed constants and are not read from the style.
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             cursorWrapper.value = flags;
             // The cursor colour's fallback comes from a context value rather than a literal,
             // unlike the other colour lookups.
-            long cursorValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.Gcs.gcz.GetString(), __context.Visuelembase.E.apy, cursorWrapper, ((IGlobalContext)(GlobalContext)));
+            long cursorValue = __context.Visuelembase.Commands.Style.GetColor(__context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), __context.Visuelembase.E.apy, cursorWrapper, ((IGlobalContext)(GlobalContext)));
             flags = cursorWrapper.value;
             this.CursorColor = ((long)((cursorValue & ((long)(4294967295)))));
             // The cursor colour is fed into the sample, and its two results become the scroll

@@ -1225,10 +1225,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 bottomRight.Y = ((short)((topLeft.Y + size)));
                 TargetGlobalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
                 if (pressed) {
-                    fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.Gcs.ggo));
+                    fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.StyleKeys.CheckboxChecked));
                 }
                 else {
-                    fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.Gcs.ggn));
+                    fontSpec.__MOVE(__IecString.__CONCAT("__VisualizationStyle.", TargetGlobalContext.Visuelembase.StyleKeys.CheckboxUnchecked));
                 }
                 Data.GlobalData.ChartMath.DrawTextWithRange(TargetGlobalContext.Visuelembase.Commands.ResultString, fontSpec, region, TargetGlobalContext.Visuelembase.Constants2.Mask8192, layer, 0, 0, true, Data, Data.PaintBuffer, GlobalContext);
             }
