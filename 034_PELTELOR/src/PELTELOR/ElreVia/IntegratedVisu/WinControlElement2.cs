@@ -1031,7 +1031,7 @@ namespace visuelemswincontrols {
       // The test compares InputSource with the Visuelembase null instance, while __init assigns
       // the Visuinputs null input. Which branch runs depends on which of those two objects
       // InputSource holds.
-      if (((object) InputSource != _GlobalContext.Visuelembase.Constants.NullInstance) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) InputControl).Source == _GlobalContext.Visuelembase.Constants.MouseSource)) {
+      if (((object) InputSource != _GlobalContext.Visuelembase.Constants2.NullObject) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) InputControl).Source == _GlobalContext.Visuelembase.Constants.MouseSource)) {
         // Passes the event on together with this element's Client and Index, and returns the input
         // source's result unchanged.
         _Result = InputSource.DispatchMouseEvent(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) InputControl), Client, this, Index, GlobalContext);
@@ -1086,7 +1086,7 @@ namespace visuelemswincontrols {
       base.UpdateState(GlobalContext);
       // The write is skipped when ValueVariable is the null instance, which is the case when no
       // value key created a real helper.
-      if ((object) ValueVariable != _GlobalContext.Visuelembase.Constants.NullInstance) {
+      if ((object) ValueVariable != _GlobalContext.Visuelembase.Constants2.NullObject) {
         // The position is narrowed to float before writing, so large or very precise values can
         // lose digits. The 0 is passed as the third argument unchanged.
         ValueVariable.WriteValue((float) Motion.Position, Client, 0, GlobalContext);

@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             bool result = false;
             // With nothing captured or no event there is nothing to pair, so the answer is false.
-            if (!this.IsActive || (object)evt == __globalCtx.Visuelembase.Constants.NullPointer)
+            if (!this.IsActive || (object)evt == __globalCtx.Visuelembase.Constants2.NullObject)
             {
                 return result;
             }
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             bool accepted = false;
-            if ((object)evt == __globalCtx.Visuelembase.Constants.NullPointer)
+            if ((object)evt == __globalCtx.Visuelembase.Constants2.NullObject)
             {
                 this.IsActive = (bool)(false);
             }

@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
         {
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             short[] changedMask = null;
-            if (!((object)elements == __globalCtx.Visuelembase.Constants.NullPointer) && Count > 0)
+            if (!((object)elements == __globalCtx.Visuelembase.Constants2.NullObject) && Count > 0)
             {
                 RenderElements(elements, Count, changedMask, GlobalContext);
             }
@@ -161,7 +161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             int sequence = 0;
             VisuRectangle dragRect = new VisuRectangle(GlobalContext);
             sequence = (int)(-1);
-            if (!((object)this.Host == __globalCtx.Visuelembase.Constants.NullPointer))
+            if (!((object)this.Host == __globalCtx.Visuelembase.Constants2.NullObject))
             {
                 if (applyToInner)
                 {
@@ -205,7 +205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             IItemHandler handler = null;
             IElementArrayProvider provider = null;
             BitField changedBits = new BitField(GlobalContext);
-            if (!((object)elements == __globalCtx.Visuelembase.Constants.NullPointer) && Count > 0)
+            if (!((object)elements == __globalCtx.Visuelembase.Constants2.NullObject) && Count > 0)
             {
                 // changedBits is filled from the mask, so a bit is tested only when a mask was
                 // given.
@@ -225,7 +225,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     __globalCtx.Visuelembase.QueryElementState(element, isVisible, isEnabled, GlobalContext);
                     if (isVisible.value && isEnabled.value)
                     {
-                        if (!((object)changedMask == __globalCtx.Visuelembase.Constants.NullPointer))
+                        if (!((object)changedMask == __globalCtx.Visuelembase.Constants2.NullObject))
                         {
                             BoolWrapper bitValue = new BoolWrapper(false);
                             if (changedBits.TestBit(index, bitValue, GlobalContext))
@@ -334,9 +334,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             short count = 0;
             ElementOwner owner = null;
             Attach(clientData.PaintBuffer, clientData.GlobalData.RootElement, GlobalContext);
-            if (!((object)visualisation == __globalCtx.Visuelembase.Constants.NullPointer))
+            if (!((object)visualisation == __globalCtx.Visuelembase.Constants2.NullObject))
             {
-                if (!((object)__globalCtx.Visuelembase.Runtime.PaintHook == __globalCtx.Visuelembase.Constants.NullPointer))
+                if (!((object)__globalCtx.Visuelembase.Runtime.PaintHook == __globalCtx.Visuelembase.Constants2.NullObject))
                 {
                     // Phase flags mark the hook before drawing (256), normal drawing (512) and the
                     // hook after drawing (1024); each submitted area carries the current phase.
@@ -358,11 +358,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
                     elements = elementArray;
                     RenderChildren(elements, count, visualisation, GlobalContext);
                 }
-                if (!((object)dialogHost == __globalCtx.Visuelembase.Constants.NullPointer))
+                if (!((object)dialogHost == __globalCtx.Visuelembase.Constants2.NullObject))
                 {
                     dialogHost.NotifyAllElements(GlobalContext);
                 }
-                if (!((object)__globalCtx.Visuelembase.Runtime.PaintHook == __globalCtx.Visuelembase.Constants.NullPointer))
+                if (!((object)__globalCtx.Visuelembase.Runtime.PaintHook == __globalCtx.Visuelembase.Constants2.NullObject))
                 {
                     this.PhaseFlags = (long)(1024L);
                     __globalCtx.Visuelembase.Runtime.PaintHook.OnPaint(visualisation, clientData, true, this, GlobalContext);

@@ -1556,7 +1556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         {
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             bool i = false;
-            i = (((object)(this.NeedleAnimation)) != f.Visuelembase.Constants.NullObject);
+            i = (((object)(this.NeedleAnimation)) != f.Visuelembase.Constants2.NullObject);
             return i;
         }
         

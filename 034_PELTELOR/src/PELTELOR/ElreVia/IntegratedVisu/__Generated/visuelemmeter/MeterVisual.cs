@@ -794,7 +794,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 			System.Boolean result = default(System.Boolean);
 			System.Boolean value = default(System.Boolean);
-			value = !(Pointer == globals.Visuelembase.Constants.NullPointer);
+			value = !(Pointer == globals.Visuelembase.Constants2.NullObject);
 			result = value;
 			return result;
 		}

@@ -514,7 +514,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			short valueType = 0;
 			DisplayYear = 2105;
-			if (!((object)TimeSource == context.Visuelembase.Defaults.NoVariable))
+			if (!((object)TimeSource == context.Visuelembase.Constants2.NullObject))
 			{
 				if (context.Visuelembase.Runtime.IsOnline)
 				{

@@ -231,10 +231,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 checksum = Host.Footer.GetUpdateCounter(GlobalContext) & 4294967295L;
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, checksum, GlobalContext) & 4294967295L;
             }
-            if ((Animation != __globalContext.Visuelembase.Constants.NullElement)) {
+            if ((Animation != __globalContext.Visuelembase.Constants2.NullObject)) {
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, Animation.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
-            if ((Animator != __globalContext.Visuelembase.Constants.NullElement)) {
+            if ((Animator != __globalContext.Visuelembase.Constants2.NullObject)) {
                 retVal = __globalContext.Visuelembase.VisuFctAddChecksum(retVal, Animator.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
             }
             // When not editing, the checksum covers the segment text formatted from a fixed sample

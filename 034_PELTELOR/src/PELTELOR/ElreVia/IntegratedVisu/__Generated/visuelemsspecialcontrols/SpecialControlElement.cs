@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// The old rectangle is also invalidated when the element moved or resized, so
 				// stale pixels at the previous place are repainted. LastRect is only refreshed
 				// when one is already stored.
-				if (!((object)cursel.LastRect == __globalcontext.Visuelembase.Constants.Null))
+				if (!((object)cursel.LastRect == __globalcontext.Visuelembase.Constants2.NullObject))
 				{
 					VisuRectangle tmpRect1 = cursel.LastRect;
 					VisuRectangle tmpRect2 = redrawarea;
@@ -156,13 +156,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		{
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			long res = 0;
-			if (!((object)ChildElement == __globalcontext.Visuelembase.Constants.Null))
+			if (!((object)ChildElement == __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				// The checksum mixes in the child's state, the current frame's state and, at level
 				// 0, the focus flag. A change in any of these forces a redraw.
 				res = __globalcontext.Visuelembase.VisuFctAddChecksum(res, ChildElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
-			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
+			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				res = __globalcontext.Visuelembase.VisuFctAddChecksum(res, GetCurrentFrame(GlobalContext).ReadValue(GlobalContext), GlobalContext) & 4294967295L;
 			}
@@ -332,7 +332,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			int touchId = 0;
 			// A release is only checked while a press is being held. A null ToggleState is skipped
 			// by the short-circuit before isLocked is read.
-			if ((object)ToggleState != __globalcontext.Visuelembase.Constants.Null && ToggleState.isLocked)
+			if ((object)ToggleState != __globalcontext.Visuelembase.Constants2.NullObject && ToggleState.isLocked)
 			{
 				inside = __globalcontext.Visuelembase.IsPointInRegion(point, bounds, GlobalContext);
 				if (__globalcontext.Visuelembase.IsMultiTouchEnabled(GlobalContext) & IsInVisualisation(GlobalContext))
@@ -372,7 +372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			bool ISINVISUALISATION = false;
 			bool online = false;
-			online = (object)Data != __globalcontext.Visuelembase.Constants.Null && Data.GlobalData.IsOnline;
+			online = (object)Data != __globalcontext.Visuelembase.Constants2.NullObject && Data.GlobalData.IsOnline;
 			ISINVISUALISATION = online;
 			return ISINVISUALISATION;
 		}
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			short GETELEMENTSTATUS = 0;
 			IElementInfoProvider2 input = GetInputElement(GlobalContext);
 			GETELEMENTSTATUS = __globalcontext.Visuelembase.ElementStatuses.Default;
-			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
+			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				IntWrapper lastIndex = new IntWrapper(LastIndex);
 				ShapePoint position = Position;
@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			VisuFbInputBase input = GetInputElement(GlobalContext);
 			if (!Toggle.IsEnabled & !Toggle.IsFocused)
 			{
-				if (!((object)input == __globalcontext.Visuelembase.Constants.Null) & LastIndex >= 0)
+				if (!((object)input == __globalcontext.Visuelembase.Constants2.NullObject) & LastIndex >= 0)
 				{
 					// When an input slot exists, the element redraws unless that slot reports it
 					// inactive.
@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			bool ISFOCUSED = false;
 			bool locked = false;
-			if (!((object)ToggleState == __globalcontext.Visuelembase.Constants.Null))
+			if (!((object)ToggleState == __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				locked = ToggleState.isLocked;
 			}
@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			VisuFbInputBase input = GetInputElement(GlobalContext);
 			// Direct input events go straight to the input element and skip the toggle logic
 			// entirely.
-			if ((object)input != __globalcontext.Visuelembase.Constants.Null && ((VisuEvent)(vk)).Source == __globalcontext.Visuelembase.Constants.DirectInputEvent)
+			if ((object)input != __globalcontext.Visuelembase.Constants2.NullObject && ((VisuEvent)(vk)).Source == __globalcontext.Visuelembase.Constants.DirectInputEvent)
 			{
 				HANDLEINPUT = input.DispatchMouseEvent(((VisuEvent)(vk)), Data, this, LastIndex, GlobalContext);
 				return HANDLEINPUT;
@@ -509,7 +509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			ClearInputFocus(Data, LastIndex, GlobalContext);
 			// Toggle.IsEnabled and IsFocused act as blocking flags here: input is only taken when
 			// both are false.
-			if (!Toggle.IsEnabled && !Toggle.IsFocused && (object)ToggleState != __globalcontext.Visuelembase.Constants.Null)
+			if (!Toggle.IsEnabled && !Toggle.IsFocused && (object)ToggleState != __globalcontext.Visuelembase.Constants2.NullObject)
 			{
 				point = __globalcontext.Visuelembase.GetEventPoint(((VisuEvent)(vk)), GlobalContext);
 				// The point is transformed into element coordinates before the bounds test,
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				{
 					if (CheckToggleInput(((VisuEvent)(vk)), bounds, point, GlobalContext))
 					{
-						if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
+						if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 						{
 							// Releasing writes the default back before unlocking, so the value
 							// never stays held after a release.
@@ -534,7 +534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 					{
 						if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.HandlerConstants.MouseDown)
 						{
-							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
+							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 							{
 								GetCurrentFrame(GlobalContext).SetValue(!GetDefaultToggle(GlobalContext), Data, 0, GlobalContext);
 							}
@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 					{
 						if (__globalcontext.Visuelembase.IsPointInRegion(point, bounds, GlobalContext))
 						{
-							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
+							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 							{
 								// The value is flipped once per mouse-down inside the bounds.
 								// Mouse-up only ends the lock and does not flip it again.
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// The input state is reported after every processed event, locked or not, so
 				// observers see both press and release.
 				__globalcontext.Visuelembase.NotifyInputState(ToggleState.isLocked, ((VisuEvent)(vk)), Data, this, GlobalContext);
-				if (!((object)input == __globalcontext.Visuelembase.Constants.Null))
+				if (!((object)input == __globalcontext.Visuelembase.Constants2.NullObject))
 				{
 					// A negative LastIndex means no input slot has been resolved yet, so no event
 					// is forwarded.
@@ -612,7 +612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			TooltipElement.Hint = SourceElement.Hint;
 			if (!StaticStateSet)
 			{
-				if ((object)ChildElement != __globalcontext.Visuelembase.Constants.Null && (object)ToggleState != __globalcontext.Visuelembase.Constants.Null)
+				if ((object)ChildElement != __globalcontext.Visuelembase.Constants2.NullObject && (object)ToggleState != __globalcontext.Visuelembase.Constants2.NullObject)
 				{
 					// While a level-1 press is held, the bound value is not pulled in. This keeps
 					// an outside update from overriding the held state mid-press.

@@ -463,9 +463,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// its stored bounds stay as they are.
 			if (HasChildUpdate || IsSorting)
 			{
-				ContentElement.BaseState.Y = (Int16)(Bounds.Items[(int)k.Visuelembase.Constants.TopRightPoint].Y + 1 - iSelectListWidth);
-				ContentElement.BaseState.Extra2 = (Int16)(Bounds.Items[(int)k.Visuelembase.Constants.BottomRightPoint].Y - Bounds.Items[(int)k.Visuelembase.Constants.TopLeftPoint].Y - 3 + iSelectListWidth);
-				ContentElement.BaseState.X = (short)(Bounds.Items[(int)k.Visuelembase.Constants.TopRightPoint].X - LastSelectedIndex + 1);
+				ContentElement.BaseState.Y = (Int16)(Bounds.Items[(int)k.Visuelembase.Constants2.CornerTopRight].Y + 1 - iSelectListWidth);
+				ContentElement.BaseState.Extra2 = (Int16)(Bounds.Items[(int)k.Visuelembase.Constants2.CornerBottomRight].Y - Bounds.Items[(int)k.Visuelembase.Constants2.CornerTopLeft].Y - 3 + iSelectListWidth);
+				ContentElement.BaseState.X = (short)(Bounds.Items[(int)k.Visuelembase.Constants2.CornerTopRight].X - LastSelectedIndex + 1);
 				ContentElement.BaseState.Extra1 = (short)(LastSelectedIndex - 1);
 				ContentElement.SetModified(true, GlobalContext);
 				ContentElement.Initialize(Visualisation, GlobalContext);
@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext k = (__GlobalContext)GlobalContext;
 
 			bool retVal = false;
-			retVal = (elements.Items != k.Visuelembase.Constants.NullValue && elements.Count > 0);
+			retVal = (elements.Items != k.Visuelembase.Constants2.NullObject && elements.Count > 0);
 			return retVal;
 		}
 		public virtual char[] GetTextBuffer(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -553,7 +553,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				ColumnCount2 = 1;
 			}
 			// Inner height is bottom Y minus top Y minus 2. For example 100 - 0 - 2 = 98.
-			iScrollBar = (short)(Bounds.Items[(int)k.Visuelembase.Constants.BottomRightPoint].Y - 2 - Bounds.Items[(int)k.Visuelembase.Constants.TopLeftPoint].Y);
+			iScrollBar = (short)(Bounds.Items[(int)k.Visuelembase.Constants2.CornerBottomRight].Y - 2 - Bounds.Items[(int)k.Visuelembase.Constants2.CornerTopLeft].Y);
 			if (HasSelection(GlobalContext))
 			{
 				// HasSelection always returns false here, so this subtraction never happens in
@@ -877,7 +877,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext k = (__GlobalContext)GlobalContext;
 			System.Boolean retVal = false;
-			retVal = elements.Items[column].Children != k.Visuelembase.Constants.NullValue;
+			retVal = elements.Items[column].Children != k.Visuelembase.Constants2.NullObject;
 			return retVal;
 		}
 
@@ -887,7 +887,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Boolean retVal = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] children = null;
 			children = elements.Items[column].GetChildren2(GlobalContext);
-			retVal = (object)children[item].ChoiceState != k.Visuelembase.Constants.NullValue;
+			retVal = (object)children[item].ChoiceState != k.Visuelembase.Constants2.NullObject;
 			return retVal;
 		}
 
@@ -1039,7 +1039,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Boolean retVal = false;
 			System.Boolean xHasCallHandler = false;
 			System.Int16 iRowCount = 0;
-			if ((object)OverlayPen != k.Visuelembase.Constants.NullValue | (object)surface != k.Visuelembase.Constants.NullValue | (object)HelpElement != k.Visuelembase.Constants.NullValue | (object)DataBinder != k.Visuelembase.Constants.NullValue | (object)ClickBinding != k.Visuelembase.Constants.NullValue)
+			if ((object)OverlayPen != k.Visuelembase.Constants2.NullObject | (object)surface != k.Visuelembase.Constants2.NullObject | (object)HelpElement != k.Visuelembase.Constants2.NullObject | (object)DataBinder != k.Visuelembase.Constants2.NullObject | (object)ClickBinding != k.Visuelembase.Constants2.NullObject)
 			{
 				HasUnboundBindings = false;
 			}
@@ -1048,7 +1048,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				HasUnboundBindings = true;
 			}
 			ContentElement.SetStaticState(GlobalContext);
-			xHasCallHandler = (object)CallHandler != k.Visuelembase.Constants.NullValue;
+			xHasCallHandler = (object)CallHandler != k.Visuelembase.Constants2.NullObject;
 			if (!xHasCallHandler)
 			{
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowCount = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
@@ -1057,7 +1057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// Skipped when the item array is null, leaving the columns without border, tab index
 			// and row count.
-			if (elements.Items != k.Visuelembase.Constants.NullValue)
+			if (elements.Items != k.Visuelembase.Constants2.NullObject)
 			{
 				// Walks the columns up to ColumnCount, not elements.Count, so ColumnCount must not
 				// be larger than the number of items in elements.
@@ -1326,7 +1326,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// The old highlight rectangle is invalidated before anything changes, so the
 				// renderer repaints the row that loses the highlight.
 				pVisualElementIEC = GetElementInstance(GetActiveColumn(GlobalContext), iItemToHighlight, GlobalContext);
-				if (pVisualElementIEC != k.Visuelembase.Constants.NullValue)
+				if (pVisualElementIEC != k.Visuelembase.Constants2.NullObject)
 				{
 					rcItem = (VisuRectangle)pVisualElementIEC.GetSurroundingRect(GlobalContext);
 					k.Visuelembase.SetRectangleCorners(rcItem.TopLeft, rcItem.BottomRight, fl, GlobalContext);
@@ -1430,7 +1430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// caller gets it even when no element exists at that row.
 				selectedIndex.value = iItemToHighlight;
 				pVisualElementIEC = GetElementInstance(GetActiveColumn(GlobalContext), iItemToHighlight, GlobalContext);
-				if (pVisualElementIEC != k.Visuelembase.Constants.NullValue)
+				if (pVisualElementIEC != k.Visuelembase.Constants2.NullObject)
 				{
 
 					k.Visuelembase.DrawHighlight(Data, previousState, (VisuRectangle)pVisualElementIEC.GetSurroundingRect(GlobalContext), iPos, iPos, (System.Int16)(depth + 1), this, GlobalContext);

@@ -788,7 +788,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
                     clientState.Checksum = checksum & 0xFFFFFFFF;
                     // When the rectangle has moved, the old area is invalidated too, so no stale
                     // pixels remain where the element used to be.
-                    if (clientState.LastRect != g.Visuelembase.Constants.Null)
+                    if (clientState.LastRect != g.Visuelembase.Constants2.NullObject)
                     {
                         bool sameRect = g.Visuelembase.RectsEqual(clientState.LastRect, updateRect, GlobalContext);
                         if (!sameRect)
@@ -821,11 +821,11 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs;
             // The signed short is widened to an unsigned 32-bit value before mixing. Each step is
             // masked so the result stays within 0..0xFFFFFFFF.
             checksum = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_UDINT(NavigationCount) & 0xFFFFFFFF;
-            if (EventAction != g.Visuelembase.Constants.Null)
+            if (EventAction != g.Visuelembase.Constants2.NullObject)
             {
                 checksum = g.Visuelembase.VisuFctAddChecksum(checksum, EventAction.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
-            if (Animation != g.Visuelembase.Constants.Null)
+            if (Animation != g.Visuelembase.Constants2.NullObject)
             {
                 checksum = g.Visuelembase.VisuFctAddChecksum(checksum, Animation.GetChecksum(GlobalContext), GlobalContext) & 0xFFFFFFFF;
             }
@@ -1056,7 +1056,7 @@ clipRect.BottomRight = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandl
 
    // Without a bound variable StyleKey is not updated here, so every item draws with the image key
    // that was last set, starting with the unchecked image from layout.
-   if (Animation != g.Visuelembase.Constants.Null)
+   if (Animation != g.Visuelembase.Constants2.NullObject)
    {
     if (Animation.GetValue(GlobalContext) == ItemIndex)
     {
@@ -1359,7 +1359,7 @@ public override bool HandleInput(PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent
  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler;
  inputHandler = InputElement;
  
-if (InputElement != g.Visuelembase.Constants.Null && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Visuelembase.Constants.InputSource)
+if (InputElement != g.Visuelembase.Constants2.NullObject && ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent).Source == g.Visuelembase.Constants.InputSource)
 {
  ulRetVal = InputElement.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)visuEvent, Data, Owner, LastIndex, GlobalContext);
  return ulRetVal;
@@ -1382,7 +1382,7 @@ if (!Toggle.IsEnabled)
  {
 	if (Children.Entries.Count > 0)
 	{
-  	if (Animation != g.Visuelembase.Constants.Null)
+  	if (Animation != g.Visuelembase.Constants2.NullObject)
 	{
 		if (!IsMultiUsage)
 		{
@@ -1424,7 +1424,7 @@ if (!Toggle.IsEnabled)
  {
  	if (Children.Entries.Count > 0)
  	{ 
-	if (Animation != g.Visuelembase.Constants.Null)
+	if (Animation != g.Visuelembase.Constants2.NullObject)
 	{
 	 ItemIndex = 0;
 	 for (; !(ItemIndex > Children.Entries.Count - 1); ItemIndex++)
@@ -1456,7 +1456,7 @@ if (!Toggle.IsEnabled)
 	}
  }
  
-if (InputElement != g.Visuelembase.Constants.Null)
+if (InputElement != g.Visuelembase.Constants2.NullObject)
 {
  if (LastIndex >= 0)
  {
@@ -1836,9 +1836,9 @@ public virtual bool ShouldRedraw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContex
  
 // Toggle.IsEnabled set means the element is disabled. RefreshContent derives IsEnabled from its
 // inverse.
-if (!Toggle.IsEnabled & !Toggle.IsFocused & InputElement != g.Visuelembase.Constants.Null)
+if (!Toggle.IsEnabled & !Toggle.IsFocused & InputElement != g.Visuelembase.Constants2.NullObject)
 {
- if (inputHandler != g.Visuelembase.Constants.Null & LastIndex >= 0)
+ if (inputHandler != g.Visuelembase.Constants2.NullObject & LastIndex >= 0)
  {
   GenReturn = !(inputHandler.GetElementInfo(Data, this, LastIndex, GlobalContext) == g.Visuelembase.InputInfo.Disabled);
  }
@@ -1976,7 +1976,7 @@ if (IsMultiUsage)
  g.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
 if (!StaticStateSet)
  {
-if (EventAction != g.Visuelembase.Constants.Null)
+if (EventAction != g.Visuelembase.Constants2.NullObject)
 {
  // Passing Toggle through EventAction applies the dynamic flag changes. The result is copied back
  // so that Toggle does not share the target object.

@@ -30,7 +30,7 @@ cmpvisuhandler.VisuPoint boundsSize = new cmpvisuhandler.VisuPoint(GlobalContext
 cmpvisuhandler.VisuPoint margin = new cmpvisuhandler.VisuPoint(GlobalContext);
 
 if(HasScrollbar | IsSorting | HasChildUpdate){
-if(Cursor!=f.Visuelembase.Consts.Null && !Cursor.IsActive){
+if(Cursor!=f.Visuelembase.Constants2.NullObject && !Cursor.IsActive){
 // IsActive is set before any layout work and is tested above, so a nested call during this layout
 // skips the whole block.
 Cursor.IsPending=true;
@@ -39,8 +39,8 @@ contentSize.X=(short)(Data.ContentRect.BottomRight.X-Data.ContentRect.TopLeft.X+
 contentSize.Y=(short)(Data.ContentRect.BottomRight.Y-Data.ContentRect.TopLeft.Y+1);
 clientSize=GetClientSize(GlobalContext);
 position=ChartMath.CloneVisual(position, GlobalContext);
-boundsSize.X=(short)(Bounds.Items[(int)f.Visuelembase.Consts.BottomRight].X-Bounds.Items[(int)f.Visuelembase.Consts.TopLeft].X+1);
-boundsSize.Y=(short)(Bounds.Items[(int)f.Visuelembase.Consts.BottomRight].Y-Bounds.Items[(int)f.Visuelembase.Consts.TopLeft].Y+1);
+boundsSize.X=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].X-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X+1);
+boundsSize.Y=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+1);
 // The margin is a fraction of the bounds size, rounded to INT. Example: factor 0.1 on a width of
 // 200 gives 20.
 margin.X=REAL_TO_INT((float)(f.Visuelembase.ScrollMargin.Factor*boundsSize.X));
@@ -80,7 +80,7 @@ pageSize.Y=(short)(pageSize.Y+ColumnCount2);
 MoveCursor(scrollX, scrollY, GlobalContext);
 // Ceiling division by ColumnCount2, so a partial row at the bottom counts as a visible row.
 // ColumnCount2 of zero throws here.
-Cursor.VisibleRows=(short)((Bounds.Items[(int)f.Visuelembase.Consts.BottomRight].Y-Bounds.Items[(int)f.Visuelembase.Consts.TopLeft].Y+DINT_TO_INT(visibleHeight-scrollY)+ColumnCount2-1)/ColumnCount2);
+Cursor.VisibleRows=(short)((Bounds.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].Y-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+DINT_TO_INT(visibleHeight-scrollY)+ColumnCount2-1)/ColumnCount2);
 // The index is one less than the count of fitting items, so it is -1 when none fit.
 SetItemIndex((short)(CountFittingItems(GetFirstItem(GlobalContext), pageSize.X, GlobalContext)-1), GlobalContext);
 
@@ -95,8 +95,8 @@ return result;
 
 // Origin moves back by the element's top-left corner and forward by the scroll that was not taken
 // up by the clamped scroll.
-Cursor.Origin.X=(short)(-Bounds.Items[(int)f.Visuelembase.Consts.TopLeft].X+DINT_TO_INT(Cursor.ScrollX-scrollX)+GetLeadingOffset(GlobalContext));
-Cursor.Origin.Y=(short)(-Bounds.Items[(int)f.Visuelembase.Consts.TopLeft].Y+DINT_TO_INT(Cursor.ScrollY-scrollY)+GetPageOriginY(GlobalContext));
+Cursor.Origin.X=(short)(-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X+DINT_TO_INT(Cursor.ScrollX-scrollX)+GetLeadingOffset(GlobalContext));
+Cursor.Origin.Y=(short)(-Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y+DINT_TO_INT(Cursor.ScrollY-scrollY)+GetPageOriginY(GlobalContext));
 
 // The region starts at the clip rectangle's first corner, shifted by the same leftover scroll, so
 // the region and Origin stay in step.
@@ -104,14 +104,14 @@ regionOrigin=(cmpvisuhandler.VisuPoint)ClipRect.Items[0].__getDeepCopy(GlobalCon
 regionOrigin.X=(short)(regionOrigin.X-DINT_TO_INT(Cursor.ScrollX-scrollX));
 regionOrigin.Y=(short)(regionOrigin.Y-DINT_TO_INT(Cursor.ScrollY-scrollY));
 
-Cursor.Region.Items[(int)f.Visuelembase.Consts.TopLeft].X=regionOrigin.X;
-Cursor.Region.Items[(int)f.Visuelembase.Consts.TopLeft].Y=regionOrigin.Y;
-Cursor.Region.Items[(int)f.Visuelembase.Consts.TopRight].X=(short)(regionOrigin.X+pageSize.X);
-Cursor.Region.Items[(int)f.Visuelembase.Consts.TopRight].Y=regionOrigin.Y;
+Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X=regionOrigin.X;
+Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].Y=regionOrigin.Y;
+Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerTopRight].X=(short)(regionOrigin.X+pageSize.X);
+Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerTopRight].Y=regionOrigin.Y;
 // The four corners form an axis-aligned rectangle of pageSize placed at regionOrigin.
-Cursor.Region.Items[(int)f.Visuelembase.Consts.BottomRight]=f.Visuelembase.AddPoints(regionOrigin, pageSize, GlobalContext);
-Cursor.Region.Items[(int)f.Visuelembase.Consts.BottomLeft].X=regionOrigin.X;
-Cursor.Region.Items[(int)f.Visuelembase.Consts.BottomLeft].Y=(short)(regionOrigin.Y+pageSize.Y);
+Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerBottomRight]=f.Visuelembase.AddPoints(regionOrigin, pageSize, GlobalContext);
+Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].X=regionOrigin.X;
+Cursor.Region.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].Y=(short)(regionOrigin.Y+pageSize.Y);
 
 // Segments are sized from pageSize and Cursor.Region, so this must run after the region corners
 // are set.
@@ -134,7 +134,7 @@ public virtual bool SetPageOrigin( short originX, IGlobalContext GlobalContext){
 __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
 bool result=false;
 
-if(Cursor!=f.Visuelembase.Consts.Null){
+if(Cursor!=f.Visuelembase.Constants2.NullObject){
 Cursor.PageOrigin.X=originX;
 }
 return result;
@@ -170,7 +170,7 @@ __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
 WinControlState state = null;
 
 state=GetItemAt(itemIndex, GlobalContext).GetState(GlobalContext);
-if(state!=f.Visuelembase.Consts.Null && state.Items!=f.Visuelembase.Consts.Null){
+if(state!=f.Visuelembase.Constants2.NullObject && state.Items!=f.Visuelembase.Constants2.NullObject){
 CallArgs.ItemIndex=itemIndex;
 CallArgs.CallType=f.Visuelemswincontrols.CallCodes.ItemCall;
 CallArgs.Items=state.Items;
@@ -220,7 +220,7 @@ short index=0;
 if(HasElements(GlobalContext)){
 // Available width is the clip width, less LastSelectedIndex when children update, less the scroll
 // offset for a selectable list with a scrollbar.
-available=(short)(ClipRect.Items[(int)f.Visuelembase.Consts.TopRight].X-ClipRect.Items[(int)f.Visuelembase.Consts.TopLeft].X);
+available=(short)(ClipRect.Items[(int)f.Visuelembase.Constants2.CornerTopRight].X-ClipRect.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X);
 
 if(HasChildUpdate){
 available=(short)(available-LastSelectedIndex);
@@ -297,18 +297,18 @@ ClipRect=(ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 f.Visuelembase.DeflateRegion(ClipRect, delta.TopLeft.Y, delta.TopLeft.X, delta.BottomRight.Y, delta.BottomRight.X, GlobalContext);
 ContentEnd=(ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 // ContentEnd is Bounds with its bottom edge pushed down by one pixel.
-ContentEnd.Items[(int)f.Visuelembase.Consts.BottomRight].Y=(short)(ContentEnd.Items[(int)f.Visuelembase.Consts.BottomRight].Y+1);
-ContentEnd.Items[(int)f.Visuelembase.Consts.BottomLeft].Y=(short)(ContentEnd.Items[(int)f.Visuelembase.Consts.BottomLeft].Y+1);
+ContentEnd.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].Y=(short)(ContentEnd.Items[(int)f.Visuelembase.Constants2.CornerBottomRight].Y+1);
+ContentEnd.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].Y=(short)(ContentEnd.Items[(int)f.Visuelembase.Constants2.CornerBottomLeft].Y+1);
 
 if(HasChildUpdate){
 ContentElement.SetClientData(Data, GlobalContext);
 // Border style 8 places the content one pixel lower than other styles do, and UpdatePageRegions
 // likewise drops the extra border pixel for it.
 if(BorderStyle==8){
-ContentElement.Geometry.Y=(short)(Bounds.Items[(int)f.Visuelembase.Consts.TopRight].Y+2);
+ContentElement.Geometry.Y=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopRight].Y+2);
 }
 else {
-ContentElement.Geometry.Y=(short)(Bounds.Items[(int)f.Visuelembase.Consts.TopRight].Y+1);
+ContentElement.Geometry.Y=(short)(Bounds.Items[(int)f.Visuelembase.Constants2.CornerTopRight].Y+1);
 }
 ContentElement.UpdateLayout(GlobalContext);
 }
@@ -332,8 +332,8 @@ if(IsSelectable(GlobalContext)){
 view=GetChildView(GlobalContext);
 }
 viewBounds=(ChildSlots)view.Bounds.__getDeepCopy(GlobalContext);
-left=viewBounds.Items[(int)f.Visuelembase.Consts.TopLeft].X;
-right=viewBounds.Items[(int)f.Visuelembase.Consts.TopRight].X;
+left=viewBounds.Items[(int)f.Visuelembase.Constants2.CornerTopLeft].X;
+right=viewBounds.Items[(int)f.Visuelembase.Constants2.CornerTopRight].X;
 if(left<=scrollPoint.X & scrollPoint.X<=right){
 if(IsRefreshNeeded(GlobalContext)){
 rowCount=GetVisibleRowCount(GlobalContext);
@@ -374,7 +374,7 @@ VisuRectangle contentRect = new VisuRectangle(GlobalContext);
 VisuRectangle delta = new VisuRectangle(GlobalContext);
 cmpvisuhandler.VisuPoint frame = new cmpvisuhandler.VisuPoint(GlobalContext);
 
-if(Cursor!=f.Visuelembase.Consts.Null){
+if(Cursor!=f.Visuelembase.Constants2.NullObject){
 drawRect=GetDrawRect(true, GlobalContext);
 
 // Drawing only happens when the content is also a render handler; a draw handle of -1 stops before
@@ -465,7 +465,7 @@ __Generated.__GlobalContext f = (__Generated.__GlobalContext)GlobalContext;
 short result=0;
 short originY=0;
 
-if(Cursor!=f.Visuelembase.Consts.Null){
+if(Cursor!=f.Visuelembase.Constants2.NullObject){
 originY=Cursor.PageOrigin.Y;
 }
 result=originY;

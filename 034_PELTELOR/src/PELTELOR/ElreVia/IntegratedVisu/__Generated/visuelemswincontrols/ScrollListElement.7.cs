@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // While the cursor is in edit mode, the new index is parked in PendingIndex and
             // SelectedIndex stays unchanged. Without the null check, a list with no cursor would
             // fault on Cursor.EditMode.
-            if ((!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants.NullObject)) 
+            if ((!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject)) 
                         && Cursor.EditMode)) {
                 Cursor.PendingIndex = index;
             }
@@ -350,7 +350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle area = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             // Committing only acts while in edit mode. Outside it, or with no cursor, the call
             // returns false and touches nothing.
-            if ((!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants.NullObject)) 
+            if ((!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject)) 
                         && Cursor.EditMode)) {
                 buffer = Data.PaintBuffer;
                 slot = 0;
@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool result = false;
             // With no cursor, the value is ignored. In edit mode, it is held in PendingRow instead
             // of changing the selection.
-            if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants.NullObject))) {
+            if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject))) {
                 if (Cursor.EditMode) {
                     Cursor.PendingRow = value;
                 }
@@ -585,7 +585,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             bool raise = true;
             // A cell click is raised only when there is a handler, a real column and a real row,
             // and the toggle is off.
-            if ((!(object.ReferenceEquals(CallHandler, globals.Visuelembase.Constants.NullObject)) 
+            if ((!(object.ReferenceEquals(CallHandler, globals.Visuelembase.Constants2.NullObject)) 
                         && (!(column == globals.Visuelemswincontrols.TableCallTypes.NoColumn) 
                         && (!(row == globals.Visuelemswincontrols.TableCallTypes.NoRow) 
                         && (Toggle.IsOn == false))))) {
@@ -600,7 +600,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     CallArgs.Row = row;
                     CallArgs.Flags = flags;
                     CallArgs.Element = element;
-                    if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants.NullObject))) {
+                    if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject))) {
                         // The selected row is recorded before the call, so the handler can read it
                         // as CurrentValue2.
                         CurrentValue2 = Cursor.SelectedRow;
@@ -655,7 +655,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         public virtual bool SetLabelTop(short top, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             bool result = false;
-            if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants.NullObject))) {
+            if (!(object.ReferenceEquals(Cursor, globals.Visuelembase.Constants2.NullObject))) {
                 Cursor.LabelPosition.Y = top;
             }
             return result;
@@ -684,7 +684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 else {
                     // When a handler exists, each item that cannot be scrolled to raises the end
                     // bound by one, so the loop walks past hidden items instead of stopping early.
-                    if (!(object.ReferenceEquals(CallHandler, globals.Visuelembase.Constants.NullObject))) {
+                    if (!(object.ReferenceEquals(CallHandler, globals.Visuelembase.Constants2.NullObject))) {
                         count = ((short)((count + 1)));
                     }
                 }

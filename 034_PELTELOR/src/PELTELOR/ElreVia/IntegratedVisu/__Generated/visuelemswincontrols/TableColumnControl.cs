@@ -378,7 +378,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // same Container rule, so they describe the same source. The count must not exceed the
             // array length.
             CountCellsTmp = this.GetChildCount(GlobalContext);
-            if (((VisuelementTabTmp == __fromglobalcontext.Visuelembase.Defaults.NullReference) 
+            if (((VisuelementTabTmp == __fromglobalcontext.Visuelembase.Constants2.NullObject) 
                         == false)) {
                 if ((CountCellsTmp > 0)) {
                     // Masking with 4294967295 keeps only the low 32 bits, so a negative flag value
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             System.Boolean SelectedIndex = false;
             System.Boolean UseClickedMode = false;
             System.Boolean UseDoubleClickMode = false;
-            if (((((System.Object)(this.Selection)) == __fromglobalcontext.Visuelembase.Defaults.NullReference) 
+            if (((((System.Object)(this.Selection)) == __fromglobalcontext.Visuelembase.Constants2.NullObject) 
                         == false)) {
                 // This is a row match: the row is the selected row and row selection is active.
                 // The non-short-circuit & always evaluates both calls.
@@ -595,7 +595,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             // The && short-circuits, so TemplateElement is dereferenced only when both flags are
             // true.
             if ((this.UseTemplate == true && this.UseTextAlignmentInTitle == true)) {
-                if ((((System.Object)(this.TemplateElement.BoundsInfo)) == __fromglobalcontext.Visuelembase.Defaults.NullReference)) {
+                if ((((System.Object)(this.TemplateElement.BoundsInfo)) == __fromglobalcontext.Visuelembase.Constants2.NullObject)) {
                     FunctionReturn = 1;
                 }
                 else {
@@ -630,7 +630,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             System.Int16 FunctionReturn = 0;
             System.Int16 rtVal = 0;
             // The && short-circuits, so a null Container is never dereferenced.
-            if (((((System.Object)(this.Container)) == __fromglobalcontext.Visuelembase.Defaults.NullReference) 
+            if (((((System.Object)(this.Container)) == __fromglobalcontext.Visuelembase.Constants2.NullObject) 
                         == false) 
                         && (this.Container.IsModified == true)) {
                 rtVal = this.Container.Index;
@@ -650,7 +650,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             __GlobalContext __fromglobalcontext = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] FunctionReturn = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] rtVal = null;
-            if (((((System.Object)(this.Container)) == __fromglobalcontext.Visuelembase.Defaults.NullReference) 
+            if (((((System.Object)(this.Container)) == __fromglobalcontext.Visuelembase.Constants2.NullObject) 
                         == false) 
                         && (this.Container.IsModified == true)) {
                 rtVal = this.Container.Items;

@@ -1965,7 +1965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool HasSubItems(short column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext ctx = (__GlobalContext)GlobalContext;
-            bool returnValue = Columns.Children[column].Children != ctx.Visuelembase.Constants.Null;
+            bool returnValue = Columns.Children[column].Children != ctx.Visuelembase.Constants2.NullObject;
             return returnValue;
         }
 
@@ -2131,7 +2131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             TableColumnControl columnControl = Columns.Children[column];
             if (columnControl.UseTemplate)
             {
-                if (columnControl.TemplateElement.ScrollState != ctx.Visuelembase.Constants.Null)
+                if (columnControl.TemplateElement.ScrollState != ctx.Visuelembase.Constants2.NullObject)
                 {
                     // Only the low 16 bits of the change flags are tested.
                     flags = columnControl.TemplateElement.ScrollState.ChangeFlags & 65535;
@@ -2139,13 +2139,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 // Non-short-circuit &, so both sides are evaluated; later checks run only while
                 // the result is still false.
-                if (columnControl.TemplateElement.ValueSet != ctx.Visuelembase.Constants.Null & !returnValue)
+                if (columnControl.TemplateElement.ValueSet != ctx.Visuelembase.Constants2.NullObject & !returnValue)
                 {
                     flags = columnControl.TemplateElement.ValueSet.ChangeFlags & 65535;
                     returnValue = (flags & ctx.Visuelembase.ChangeFlagBits.ValueFlagA) != 0 | (flags & ctx.Visuelembase.ChangeFlagBits.ValueFlagB) != 0;
                 }
                 // Reads Children[0], so a templated column must have at least one cell.
-                if (columnControl.Children[0].ChoiceState != ctx.Visuelembase.Constants.Null & !returnValue)
+                if (columnControl.Children[0].ChoiceState != ctx.Visuelembase.Constants2.NullObject & !returnValue)
                 {
                     returnValue = true;
                 }
@@ -2161,7 +2161,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext ctx = (__GlobalContext)GlobalContext;
             // No columns or a level of 0 means nothing to draw.
-            bool returnValue = Columns.Children != ctx.Visuelembase.Constants.Null && Columns.Level > 0;
+            bool returnValue = Columns.Children != ctx.Visuelembase.Constants2.NullObject && Columns.Level > 0;
             return returnValue;
         }
 
@@ -2267,7 +2267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool IsRefreshNeeded(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext ctx = (__GlobalContext)GlobalContext;
-            bool returnValue = LayoutBuffer.RowElements != ctx.Visuelembase.Constants.Null;
+            bool returnValue = LayoutBuffer.RowElements != ctx.Visuelembase.Constants2.NullObject;
             return returnValue;
         }
 
@@ -2305,7 +2305,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __Generated.visuelems.ButtonElement child = GetItemAt(0, GlobalContext).GetChildren(GlobalContext);
             // Checks y against the vertical span of the first column's layout, inclusive at both
             // ends.
-            bool returnValue = child.Bounds.Items[ctx.Visuelembase.Constants.TopLeft].Y <= y & y <= child.Bounds.Items[ctx.Visuelembase.Constants.BottomRight].Y;
+            bool returnValue = child.Bounds.Items[ctx.Visuelembase.Constants2.CornerTopLeft].Y <= y & y <= child.Bounds.Items[ctx.Visuelembase.Constants2.CornerBottomRight].Y;
             return returnValue;
         }
 
@@ -2429,7 +2429,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short scrollOffset = 0;
             // Usable width is the element width less the scroll offset when a scroll bar is shown,
             // and less LastSelectedIndex when HasChildUpdate and an even row apply.
-            width = (short)(Bounds.Items[ctx.Visuelembase.Constants.TopRight].X - Bounds.Items[ctx.Visuelembase.Constants.TopLeft].X);
+            width = (short)(Bounds.Items[ctx.Visuelembase.Constants2.CornerTopRight].X - Bounds.Items[ctx.Visuelembase.Constants2.CornerTopLeft].X);
             if (HasScrollBar(GlobalContext) && IsSelectable(GlobalContext))
             {
                 scrollOffset = GetScrollOffset(GlobalContext);
@@ -2448,10 +2448,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             cells = Columns.Children[GetSelectedIndex(GlobalContext)].GetChildren2(GlobalContext);
             // Example: left 100, width 300 after a 20 offset, cell right 450 gives min(450,
             // 100+300+20) = 420.
-            rowBounds.Items[ctx.Visuelembase.Constants.TopRight].X = Math.Min(cells[row].CurrentRect.Items[ctx.Visuelembase.Constants.TopRight].X, (short)(Bounds.Items[ctx.Visuelembase.Constants.TopLeft].X + width + scrollOffset));
+            rowBounds.Items[ctx.Visuelembase.Constants2.CornerTopRight].X = Math.Min(cells[row].CurrentRect.Items[ctx.Visuelembase.Constants2.CornerTopRight].X, (short)(Bounds.Items[ctx.Visuelembase.Constants2.CornerTopLeft].X + width + scrollOffset));
             // Keeps the bottom-right corner in line with the clipped top-right so the rectangle
             // stays rectangular.
-            rowBounds.Items[ctx.Visuelembase.Constants.BottomRight].X = rowBounds.Items[ctx.Visuelembase.Constants.TopRight].X;
+            rowBounds.Items[ctx.Visuelembase.Constants2.CornerBottomRight].X = rowBounds.Items[ctx.Visuelembase.Constants2.CornerTopRight].X;
             returnValue = (ChildSlots)rowBounds.__getDeepCopy(GlobalContext);
             return returnValue;
         }
@@ -2529,7 +2529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             __GlobalContext ctx = (__GlobalContext)GlobalContext;
             __Generated.visuelems.VisualElement[] cells = Columns.Children[column].GetChildren2(GlobalContext);
-            bool returnValue = cells[row].ChoiceState != ctx.Visuelembase.Constants.Null;
+            bool returnValue = cells[row].ChoiceState != ctx.Visuelembase.Constants2.NullObject;
             return returnValue;
         }
 
@@ -2641,7 +2641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             short rowCount = 0;
             // HasUnboundBindings is true only when none of the six optional property groups
             // exists.
-            if (OverlayPen != ctx.Visuelembase.Constants.Null | HelpElement != ctx.Visuelembase.Constants.Null | DataBinder != ctx.Visuelembase.Constants.Null | ClickBinding != ctx.Visuelembase.Constants.Null | ItemElement != ctx.Visuelembase.Constants.Null | CaptionElement != ctx.Visuelembase.Constants.Null)
+            if (OverlayPen != ctx.Visuelembase.Constants2.NullObject | HelpElement != ctx.Visuelembase.Constants2.NullObject | DataBinder != ctx.Visuelembase.Constants2.NullObject | ClickBinding != ctx.Visuelembase.Constants2.NullObject | ItemElement != ctx.Visuelembase.Constants2.NullObject | CaptionElement != ctx.Visuelembase.Constants2.NullObject)
             {
                 HasUnboundBindings = false;
             }
@@ -2650,14 +2650,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 HasUnboundBindings = true;
             }
             ContentElement.SetStaticState(GlobalContext);
-            hasCallHandler = CallHandler != ctx.Visuelembase.Constants.Null;
+            hasCallHandler = CallHandler != ctx.Visuelembase.Constants2.NullObject;
             if (!hasCallHandler)
             {
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rows = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
                 ComputeRowCount(rows, GlobalContext);
                 rowCount = rows.value;
             }
-            if (Columns.Children != ctx.Visuelembase.Constants.Null)
+            if (Columns.Children != ctx.Visuelembase.Constants2.NullObject)
             {
                 // Loops over ColumnCount rather than Columns.Level; Children must have at least
                 // ColumnCount entries.
@@ -2889,10 +2889,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (!returnValue && visuEvent.Source == ctx.Cmpvisuhandler.EventTypes.DialogClosed)
             {
                 DialogVisualState dialogState = (DialogVisualState)visuEvent.__Data;
-                if (dialogState != ctx.Visuelembase.Constants.Null)
+                if (dialogState != ctx.Visuelembase.Constants2.NullObject)
                 {
                     PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC dialogElement = dialogState.Element;
-                    if (dialogElement != ctx.Visuelembase.Constants.Null)
+                    if (dialogElement != ctx.Visuelembase.Constants2.NullObject)
                     {
                         short columnCount = Columns.Level;
                         short column = 0;

@@ -116,7 +116,7 @@ public class TraceElement3
         bool OUT = false;
         // Writing is skipped when the source is the null-variable placeholder; the method always
         // returns false.
-        if ((object) Source != pou.Visuelembase.Constants.NullVariable)
+        if ((object) Source != pou.Visuelembase.Constants2.NullObject)
         {
             Source.ApplyValue(false, ClientData, (short) 13, GlobalContext);
         }
@@ -129,7 +129,7 @@ public class TraceElement3
     {
         __GlobalContext pou = (__GlobalContext) GlobalContext;
         bool OUT = false;
-        if ((object) Source != pou.Visuelembase.Constants.NullVariable)
+        if ((object) Source != pou.Visuelembase.Constants2.NullObject)
         {
             OUT = Source.GetValue(GlobalContext);
         }
@@ -143,7 +143,7 @@ public class TraceElement3
         __GlobalContext pou = (__GlobalContext) GlobalContext;
         __Predefined.__IecString OUT = new __Predefined.__IecString();
         // Returns an empty string when the second source is the null-variable placeholder.
-        if ((object) SecondarySource != pou.Visuelembase.Constants.NullVariable)
+        if ((object) SecondarySource != pou.Visuelembase.Constants2.NullObject)
         {
             OUT.__MOVE(SecondarySource.GetValue(GlobalContext));
         }

@@ -70,7 +70,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				}  // END_IF
 				// The initialize block above runs even when DataProvider is null. The style lookup
 				// before it also calls DataProvider, so that call comes before this check.
-				if ((object)DataProvider == global.Visuelembase.Defaults.NullPointer)  // IF
+				if ((object)DataProvider == global.Visuelembase.Constants2.NullObject)  // IF
 				{
 					return;
 				}  // END_IF
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					{
 						axis = (XyChartAxisVisuSettings)DataProvider.GetPntAxis(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @AXIS_INTERFACE
 						axisData = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @AXISDATA
-						if (!(axis == (XyChartAxisVisuSettings)global.Visuelembase.Defaults.NullPointer) & !(axisData == (XyChartAxisWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+						if (!(axis == (XyChartAxisVisuSettings)global.Visuelembase.Constants2.NullObject) & !(axisData == (XyChartAxisWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 						{
 							// The active axis is mapped from the horizontal plot edges and all
 							// other axes from the vertical ones. The order of the edges is checked
@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}  // END_WHILE
 					if (changed)  // IF
 					{
-						if ((object)style != global.Visuelembase.Defaults.NullPointer)  // IF
+						if ((object)style != global.Visuelembase.Constants2.NullObject)  // IF
 						{
 							style.ShowLegend = true;  // BOOL
 						}  // END_IF
@@ -209,7 +209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				if (ChartState.ZoomPending)  // IF
 				{
 					// When no AllowZoom variable is bound, zoom is allowed by default.
-					if ((object)AnimationRoot.Options.AllowZoom == global.Visuelembase.Defaults.NullPointer)  // IF
+					if ((object)AnimationRoot.Options.AllowZoom == global.Visuelembase.Constants2.NullObject)  // IF
 					{
 						apply = true;  // BOOL
 					}
@@ -228,7 +228,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							// intersection is computed for this axis, so axes without a valid zoom
 							// target or plot keep their range.
 							apply = false;  // BOOL
-							if (!(axis == (XyChartAxisVisuSettings)global.Visuelembase.Defaults.NullPointer) & !(axisData == (XyChartAxisWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+							if (!(axis == (XyChartAxisVisuSettings)global.Visuelembase.Constants2.NullObject) & !(axisData == (XyChartAxisWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 							{
 								if (i == ActiveAxisIndex)  // IF
 								{
@@ -237,7 +237,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									if (!(ChartState.ZoomTargetStartX == 0) & !(ChartState.ZoomTargetEndX == 0))  // IF
 									{
 										plot = GetPlotByIndex(i, GlobalContext);
-										if (!(plot == (IVisuElement)global.Visuelembase.Defaults.NullPointer))  // IF
+										if (!(plot == (IVisuElement)global.Visuelembase.Constants2.NullObject))  // IF
 										{
 											// The zoom start and end values are captured once from
 											// the plot and then reused until ZoomInitialized is
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 									if (!(ChartState.ZoomTargetStartY == 0) & !(ChartState.ZoomTargetEndY == 0))  // IF
 									{
 										plot = GetPlotByIndex(i, GlobalContext);
-										if (!(plot == (IVisuElement)global.Visuelembase.Defaults.NullPointer))  // IF
+										if (!(plot == (IVisuElement)global.Visuelembase.Constants2.NullObject))  // IF
 										{
 											if (!ChartState.Axes[(int)(i)].ZoomInitialized)  // IF
 											{
@@ -306,7 +306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					ChartState.ZoomPending = false;  // BOOL
 					if (changed)  // IF
 					{
-						if ((object)style != global.Visuelembase.Defaults.NullPointer)  // IF
+						if ((object)style != global.Visuelembase.Constants2.NullObject)  // IF
 						{
 							style.ShowLegend = true;  // BOOL
 						}  // END_IF
@@ -322,7 +322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					{
 						axis = (XyChartAxisVisuSettings)DataProvider.GetPntAxis(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @AXIS_INTERFACE
 						axisData = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @AXISDATA
-						if (!(axis == (XyChartAxisVisuSettings)global.Visuelembase.Defaults.NullPointer) & !(axisData == (XyChartAxisWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+						if (!(axis == (XyChartAxisVisuSettings)global.Visuelembase.Constants2.NullObject) & !(axisData == (XyChartAxisWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 						{
 							if (i == ActiveAxisIndex)  // IF
 							{
@@ -352,7 +352,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}  // END_WHILE
 					if (changed)  // IF
 					{
-						if ((object)style != global.Visuelembase.Defaults.NullPointer)  // IF
+						if ((object)style != global.Visuelembase.Constants2.NullObject)  // IF
 						{
 							style.ShowAxes = true;  // BOOL
 						}  // END_IF
@@ -367,7 +367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				{
 					// Without an axis state array, every axis is skipped. This includes the
 					// initialize reset and the colour, label and title refresh.
-					if (ChartState.Axes == global.Visuelembase.Defaults.NullPointer)  // IF
+					if (ChartState.Axes == global.Visuelembase.Constants2.NullObject)  // IF
 					{
 						i = (short)(i + 1);  // INT
 						continue;
@@ -375,7 +375,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					axisData = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @AXISDATA
 					if (initialize)  // IF
 					{
-						if (!(axisData == (XyChartAxisWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+						if (!(axisData == (XyChartAxisWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 						{
 							// 999999 is used as a sentinel that will differ from the configured
 							// range. This makes the range comparisons below copy RangeMin and
@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							j = (short)(j + 1);  // INT
 						}  // END_WHILE
 					}  // END_IF
-					if (!(axisData == (XyChartAxisWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+					if (!(axisData == (XyChartAxisWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 					{
 						// A configured axis colour is masked to 24 bits. The default foreground is
 						// used whole, and the opaque byte is then ORed over it in either case.
@@ -464,7 +464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 							// The label is prefixed as namespace + "." + label in a 300-character
 							// buffer. Each Concat must succeed before the next one runs. If any
 							// step fails, the label stays as the plain configured text.
-							if (!((object)nameSpace == global.Visuelembase.Defaults.NullPointer))  // IF
+							if (!((object)nameSpace == global.Visuelembase.Constants2.NullObject))  // IF
 							{
 								nameSpaceW.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(nameSpace));  // WSTRING
 								if (!nameSpaceW.Equals("" ))  // IF
@@ -592,7 +592,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								if (!(global.Visuelemxychart.CompareText(ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel, new __IecString(80, axisData.VisuSettings.Levels[j - 1].TlLabel), GlobalContext) == 0) | forceTextUpdate)  // IF
 								{
 									ChartState.Axes[(int)(i)].SubLabels[j - 1].TlLabel.__MOVE(axisData.VisuSettings.Levels[j - 1].TlLabel);  // STRING[80]
-									if (!((object)nameSpace == global.Visuelembase.Defaults.NullPointer))  // IF
+									if (!((object)nameSpace == global.Visuelembase.Constants2.NullObject))  // IF
 									{
 										nameSpaceW.__MOVE(__ConversionFunctions.STRING_TO_WSTRING(nameSpace));  // WSTRING
 										if (!nameSpaceW.Equals("" ))  // IF
@@ -677,7 +677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 				{
 					// Copy IEC curve configuration into work structure
 					curveData = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @CURVEDATA
-					if (!(curveData == (CurveWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+					if (!(curveData == (CurveWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 					{
 						if (!(curveData.VisuData.Color == global.Visufplot.Colors.Unset))  // IF
 						{
@@ -784,7 +784,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						if (i >= 0 & i <= CurveCount - 1)  // IF
 						{
 							curveData = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @CURVEDATA
-							if (!(curveData == (CurveWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+							if (!(curveData == (CurveWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 							{
 								dw = curveData.MinX & 16777215L & 4294967295L;  // UDINT
 							}  // END_IF
@@ -805,7 +805,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						if (i >= 0 & i <= CurveCount - 1)  // IF
 						{
 							curveData = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @CURVEDATA
-							if (!(curveData == (CurveWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+							if (!(curveData == (CurveWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 							{
 								dw = curveData.MinX & 16777215L & 4294967295L;  // UDINT
 							}  // END_IF
@@ -825,7 +825,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					if (i >= 0 & i <= CurveCount - 1)  // IF
 					{
 						curveData = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @CURVEDATA
-						if (!(curveData == (CurveWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+						if (!(curveData == (CurveWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 						{
 							dw = curveData.MinX & 16777215L & 4294967295L;  // UDINT
 						}  // END_IF
@@ -854,7 +854,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					if (i >= 0 & i <= CurveCount - 1)  // IF
 					{
 						curveData = (CurveWorkingData)DataProvider.GetPntWorkingDataCurve(i, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @CURVEDATA
-						if (!(curveData == (CurveWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+						if (!(curveData == (CurveWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 						{
 							if (!(curveData.VisuData.Color == global.Visufplot.Colors.Unset))  // IF
 							{
@@ -866,7 +866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 								if (!(j == -1))  // IF
 								{
 									axisData = (XyChartAxisWorkingData)DataProvider.GetPntWorkingDataAxis(j, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);  // @AXISDATA
-									if (!(axisData == (XyChartAxisWorkingData)global.Visuelembase.Defaults.NullPointer))  // IF
+									if (!(axisData == (XyChartAxisWorkingData)global.Visuelembase.Constants2.NullObject))  // IF
 									{
 										dw = axisData.Ordinal & 16777215L & 4294967295L;  // UDINT
 									}  // END_IF
@@ -876,7 +876,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					}  // END_IF
 				}  // END_IF
 				LineColor = (dw | ExpandByteToDword(global.Visufplot.Colors.Opaque, GlobalContext)) & 4294967295L;  // UDINT
-				if (!((object)style == global.Visuelembase.Defaults.NullPointer))  // IF
+				if (!((object)style == global.Visuelembase.Constants2.NullObject))  // IF
 				{
 					// A title mode of 0 hides the title and sets its font size to 0. Any other
 					// mode shows the title, and it uses the ZAxisLabel font size only when
@@ -884,7 +884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 					if (TitleMode != 0)  // IF
 					{
 						style.ShowTitle = (bool)(true);  // BOOL
-						if (!((object)ZAxisLabel == global.Visuelembase.Defaults.NullPointer))  // IF
+						if (!((object)ZAxisLabel == global.Visuelembase.Constants2.NullObject))  // IF
 						{
 							style.TitleFontSize = (short)(ZAxisLabel.Info.FontSize);  // INT
 						}  // END_IF

@@ -640,7 +640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				// The operators are non-short-circuit and are read as (text and no buffer) or no
 				// IDrawContext2. So without IDrawContext2 the plain Text is always drawn, even
 				// when it is empty.
-				if((!Config.Text.Equals("")) & (Config.TextBuffer == _context.Visuelembase.Constants.NullPointer) | !(isDrawContext2))
+				if((!Config.Text.Equals("")) & (Config.TextBuffer == _context.Visuelembase.Constants2.NullObject) | !(isDrawContext2))
 				{
 					drawContext.DrawText(Config.Text.GetString(), (FPlotExtension.IVisuStructVector)textPosition, LabelFont, LabelBrush, (short)0, (short)0, (__GlobalContext)GlobalContext);
 				}
@@ -648,7 +648,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 				{
 					// The buffered text is used only when Text is empty, a buffer is set, and the
 					// context supports DrawText2.
-					if((Config.Text.Equals("")) & !(Config.TextBuffer == _context.Visuelembase.Constants.NullPointer) & isDrawContext2)
+					if((Config.Text.Equals("")) & !(Config.TextBuffer == _context.Visuelembase.Constants2.NullObject) & isDrawContext2)
 					{
 						isBuffer = true;
 						drawContext2.DrawText2(Config.TextBuffer, isBuffer, (FPlotExtension.IVisuStructVector)textPosition, LabelFont, LabelBrush, (short)0, (short)0, (__GlobalContext)GlobalContext);
