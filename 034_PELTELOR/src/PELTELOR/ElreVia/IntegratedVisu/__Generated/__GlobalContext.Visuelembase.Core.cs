@@ -25,6 +25,46 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     context.__theglobalvisualizationinstance__.LogMessage((int) logClass, 0, 0, message.GetString());
                 }
             }
+
+            /// <summary>
+            /// The host functions that the element base library calls (the converter's external functions):
+            /// each hands its arguments to the visualisation instance's method of the same name, which
+            /// forwards them to the host's IRequiredExternalMethods.
+            /// </summary>
+            public char[] Visu_FctGetErrorTextConverted(long errorCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.Visu_FctGetErrorTextConverted(errorCode);
+            }
+
+            public char[] Visu_FctPrintfForVisuStringConverted(char[] format, PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable variable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.Visu_FctPrintfForVisuStringConverted(format, variable);
+            }
+
+            public short Visu_FctWriteValueIfValidConverted(string value, PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable variable, PELTELOR.ElreVia.VisuGenerated.IVisu_InputChecks inputChecks, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.Visu_FctWriteValueIfValidConverted(value, variable, inputChecks);
+            }
+
+            public string Visu_FctAnyToStringConverted(PELTELOR.ElreVia.VisuGenerated.IVisuOnlineVariable variable, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.Visu_FctAnyToStringConverted(variable);
+            }
+
+            public char[] Visu_FctBufferPrintfRealConverted(char[] format, float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.Visu_FctBufferPrintfRealConverted(format, value);
+            }
+
+            public char[] Visu_FctBufferPrintf_LRealConverted(char[] format, double value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.Visu_FctBufferPrintf_LRealConverted(format, value);
+            }
+
+            public long VisuFctSysTimeRtcConvertUtcToDate(long utcTime, PELTELOR.ElreVia.VisuGenerated.ISysTimeDate date, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+            {
+                return ((__GlobalContext) GlobalContext).__theglobalvisualizationinstance__.VisuFctSysTimeRtcConvertUtcToDate(utcTime, date);
+            }
         }
     }
 }
