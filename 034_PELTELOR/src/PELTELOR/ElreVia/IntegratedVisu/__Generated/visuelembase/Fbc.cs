@@ -207,7 +207,7 @@ public class Fbc
 		} else {
 			// Reaching here means alb did not set dib; the message is logged and no events are
 			// converted.
-			__oevctx.Visuelembase.Gb(new __Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __oevctx.Cmplog.EventFlags.FlagB, GlobalContext);
+			__oevctx.Visuelembase.LogMessage(new __Predefined.__IecString(54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), __oevctx.Cmplog.EventFlags.FlagB, GlobalContext);
 		}
 	}
 	public virtual Boolean fbt(IGlobalContext GlobalContext)
@@ -286,7 +286,7 @@ public class Fbc
 		evh.GlobalData.dqh.dqk = false;
 		__oevctx.Visuelembase.fdk(fbd, evh, eventCrit, path, param, GlobalContext);
 		// fdv runs only when adm reports abg or abi.
-		if (__oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abg | __oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abi) {
+		if (__oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Constants.PhaseOne | __oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Constants.PhaseThree) {
 			__oevctx.Visuelembase.fdv(evh, eventCrit, GlobalContext);
 		}
 		// A bpm event gets a second dispatch: a deep copy with position fdx(cState) and type akh,
@@ -516,10 +516,10 @@ public class Fbc
 							visuRect.BottomRight.X = 0;
 							visuRect.BottomRight.Y = (Int16)(visuRect.BottomRight.Y + 1);
 						}
-						__oevctx.Visuelembase.Cq(visuRect.BottomRight, evh.ago.vo, UpperRectArr, GlobalContext);
+						__oevctx.Visuelembase.SetRectangleCorners(visuRect.BottomRight, evh.ago.vo, UpperRectArr, GlobalContext);
 						// The -10 arguments are applied to the rectangle array Cq just filled,
 						// before it is handed to bop as the fill area.
-						__oevctx.Visuelembase.Bi(UpperRectArr, 0, 0, -10, -10, GlobalContext);
+						__oevctx.Visuelembase.DeflateRegion(UpperRectArr, 0, 0, -10, -10, GlobalContext);
 						// sr(1) before the fill and sr(0) after it bracket the background draw;
 						// both calls must stay paired around bop.
 						evh.GlobalData.ChartMath.sr(1, evh, GlobalContext);

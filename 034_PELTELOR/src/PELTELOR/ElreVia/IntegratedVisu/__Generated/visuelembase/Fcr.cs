@@ -382,7 +382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				}
 			}
 			if ((efi == false)) {
-				__GC.Visuelembase.Gb(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of '", firstName), "' are already open."), __GC.Cmplog.EventFlags.FlagB, GlobalContext);
+				__GC.Visuelembase.LogMessage(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT("Visu_FbDialogManager: Maximum number of instances of '", firstName), "' are already open."), __GC.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 			return result;
 		}
@@ -417,15 +417,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				short[] __result_4 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementIdArray(__CALLARG_3, GlobalContext);
 				count = __CALLARG_3.value;
 				elementIds = __result_4;
-				result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Cv.abj, __GC.Visuelembase.Cv.abj, 0, GlobalContext) & 4294967295L);
-				if ((result == __GC.Visuelembase.Cv.aay)) {
+				result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Constants.NoIndex, __GC.Visuelembase.Constants.NoIndex, 0, GlobalContext) & 4294967295L);
+				if ((result == __GC.Visuelembase.Constants.LevelZero)) {
 					// On a hit, the dialog itself is recorded in uy as the element that was hit.
 					uy.afr = modalEntry.dld.abv;
 					hit = true;
 				}
 				this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				if ((hit == false)) {
-					result = (__GC.Visuelembase.Cv.abc & 4294967295L);
+					result = (__GC.Visuelembase.Constants.LevelFour & 4294967295L);
 				}
 				return result;
 			}
@@ -446,8 +446,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							short[] __result_6 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(dialog)).GetElementIdArray(__CALLARG_5, GlobalContext);
 							count = __CALLARG_5.value;
 							elementIds = __result_6;
-							result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Cv.abj, __GC.Visuelembase.Cv.abj, 0, GlobalContext) & 4294967295L);
-							if ((result == __GC.Visuelembase.Cv.aay)) {
+							result = (__GC.Visuelembase.fhn(qo, elements, elementIds, count, ux, uy, acf, acg, ach, aci, __GC.Visuelembase.Constants.NoIndex, __GC.Visuelembase.Constants.NoIndex, 0, GlobalContext) & 4294967295L);
+							if ((result == __GC.Visuelembase.Constants.LevelZero)) {
 								uy.afr = dialog;
 								hit = true;
 							}
@@ -458,7 +458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 					}
 				}
-				result = (__GC.Visuelembase.Cv.aaz & 4294967295L);
+				result = (__GC.Visuelembase.Constants.LevelOne & 4294967295L);
 				return result;
 			}
 		}
@@ -1000,7 +1000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (((this.fdf.dpo.cmi(GlobalContext) > 0) 
 						& __GC.Visuelembase.dih(vk, GlobalContext))) {
 				modalEntry = this.fdf.dpo.clc((this.fdf.dpo.cmi(GlobalContext) - 1), GlobalContext);
-				eventPoint = __GC.Visuelembase.Bv(vk, GlobalContext);
+				eventPoint = __GC.Visuelembase.GetEventPoint(vk, GlobalContext);
 				dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetSize(GlobalContext)));
 				storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(modalEntry.dld.rd.__getDeepCopy(GlobalContext)));
 				if (__GC.Visuelembase.dhe(storedRect, GlobalContext)) {
@@ -1252,7 +1252,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modelessEntry.dld.abv)).GetSize(GlobalContext)));
 						lowerRight.X = ((short)((modelessEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modelessEntry.dld.rd.vn.vg + lowerRight.Y)));
-						__GC.Visuelembase.Cq(modelessEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
+						__GC.Visuelembase.SetRectangleCorners(modelessEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
 						if (this.dio.GlobalData.ChartMath.rb(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}
@@ -1272,7 +1272,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetSize(GlobalContext)));
 						lowerRight.X = ((short)((modalEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modalEntry.dld.rd.vn.vg + lowerRight.Y)));
-						__GC.Visuelembase.Cq(modalEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
+						__GC.Visuelembase.SetRectangleCorners(modalEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
 						if (this.dio.GlobalData.ChartMath.rb(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}

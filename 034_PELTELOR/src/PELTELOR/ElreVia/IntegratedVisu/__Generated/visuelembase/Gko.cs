@@ -453,9 +453,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								clearRect.BottomRight.Y = (short)(clearRect.BottomRight.Y + offset);
 							}
 							
-							global.Visuelembase.Cq( clearRect.BottomRight, euo.ago.vo, clearArea, GlobalContext);
+							global.Visuelembase.SetRectangleCorners( clearRect.BottomRight, euo.ago.vo, clearArea, GlobalContext);
 							// The cleared area is shrunk by 10 on the right and bottom via Bi.
-							global.Visuelembase.Bi( clearArea, 0, 0, -10, -10, GlobalContext);
+							global.Visuelembase.DeflateRegion( clearArea, 0, 0, -10, -10, GlobalContext);
 							// sr(1) and sr(0) bracket the fill so the clear is drawn in that mode
 							// only.
 							euo.GlobalData.ChartMath.sr( 1, euo, GlobalContext);
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			else
 			{
-				global.Visuelembase.Gb( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), global.Cmplog.EventFlags.FlagB, GlobalContext);
+				global.Visuelembase.LogMessage( new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString( 54, "Unexpected call to ExtractAndExecuteTouchToMouseEvents"), global.Cmplog.EventFlags.FlagB, GlobalContext);
 			}
 		}
 
@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			euo.GlobalData.edx.eea = false;
 			global.Visuelembase.gol( gkp, euo, bls, epk, gmn, GlobalContext);
 			
-			if (global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abg | global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abi)
+			if (global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Constants.PhaseOne | global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Constants.PhaseThree)
 			{
 				global.Visuelembase.gqh( euo, bls, GlobalContext);
 			}

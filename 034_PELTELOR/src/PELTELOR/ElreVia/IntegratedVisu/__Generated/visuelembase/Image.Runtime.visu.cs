@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             bool result = false;
             // With nothing captured or no event there is nothing to pair, so the answer is false.
-            if (!this.IsActive || (object)evt == __globalCtx.Visuelembase.Constants.NullPointer)
+            if (!this.IsActive || (object)evt == __globalCtx.Visuelembase.Constants2.NullObject)
             {
                 return result;
             }
@@ -170,7 +170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
             __GlobalContext __globalCtx = (__GlobalContext)GlobalContext;
             bool accepted = false;
-            if ((object)evt == __globalCtx.Visuelembase.Constants.NullPointer)
+            if ((object)evt == __globalCtx.Visuelembase.Constants2.NullObject)
             {
                 this.IsActive = (bool)(false);
             }
@@ -305,8 +305,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             this.HasExplicitRate = explicitRate;
             if (!this.HasExplicitRate)
             {
-                __globalCtx.Visuelembase.AddLogEntry(new __IecString(91, "Your runtime uses an explicit configuration of the update rate for the targetvisualization."), __globalCtx.Cmplog.LogClasses.Info, GlobalContext);
-                __globalCtx.Visuelembase.AddLogEntry(new __IecString(98, "This prevents some optimizations and the configuration of the updaterate by the programming system"), __globalCtx.Cmplog.LogClasses.Info, GlobalContext);
+                __globalCtx.Visuelembase.LogMessage(new __IecString(91, "Your runtime uses an explicit configuration of the update rate for the targetvisualization."), __globalCtx.Cmplog.LogClasses.Info, GlobalContext);
+                __globalCtx.Visuelembase.LogMessage(new __IecString(98, "This prevents some optimizations and the configuration of the updaterate by the programming system"), __globalCtx.Cmplog.LogClasses.Info, GlobalContext);
             }
         }
 

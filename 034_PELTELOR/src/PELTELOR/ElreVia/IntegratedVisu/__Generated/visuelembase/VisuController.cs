@@ -79,8 +79,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				__globalContext.Visuelembase.EventFlags.gxp = __globalContext.Visuelembase.Commands.SettingsManager.GetDintValue(__globalContext.Visuelembase.VariableNames.TouchhandlingFlagsKey.GetString(), 0, GlobalContext);
 				__globalContext.Visuelembase.EventFlags.gxq = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.MultitouchWithScrollbarsKey.GetString(), false, GlobalContext);
 				__globalContext.Visuelembase.EventFlags.gwy = __globalContext.Visuelembase.Commands.SettingsManager.GetBoolValue(__globalContext.Visuelembase.VariableNames.ResponsiveVisualizationSizeKey.GetString(), false, GlobalContext);
-				__globalContext.Visuelembase.EventFlags.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.gha.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
-				__globalContext.Visuelembase.EventFlags.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.ghb.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.EventFlags.gnb = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.StyleKeys.TextMarginHorizontal.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
+				__globalContext.Visuelembase.EventFlags.gnc = __ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.StyleKeys.TextMarginVertical.GetString(), __ConversionFunctions.SINT_TO_DINT(-1), (LongWrapper)null, GlobalContext));
 				__globalContext.Visuelembase.Gxw.gxv.alb(GlobalContext);
 				// Cleared before StartVisu, so the settings are read only once per start. This
 				// holds even when StartVisu sets IsStopped because no settings are available.
@@ -276,7 +276,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				client.GlobalData.bx.Addinfinite(GlobalContext);
 				client.GlobalData.ChartMath.ss(zoomable, GlobalContext);
 				client.PaintBuffer.pi(client.GlobalData.bx, GlobalContext);
-				__globalContext.Visuelembase.Cq(client.PrimaryStore.TopLeft, client.PrimaryStore.BottomRight, area, GlobalContext);
+				__globalContext.Visuelembase.SetRectangleCorners(client.PrimaryStore.TopLeft, client.PrimaryStore.BottomRight, area, GlobalContext);
 				colors.SecondaryColor = 4290822336;
 				colors.PrimaryColor = 4290822336;
 				font.Color = 4290777104;
@@ -379,7 +379,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if ((object)__globalContext.Visuelembase.Commands.SettingsManager == __globalContext.Visuelembase.Constants2.NullObject)
 			{
 				IsStopped = true;
-				__globalContext.Visuelembase.Gb(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+				__globalContext.Visuelembase.LogMessage(new __IecString(48 , "Visuinitialization failed, no settings available"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 			else
 			{

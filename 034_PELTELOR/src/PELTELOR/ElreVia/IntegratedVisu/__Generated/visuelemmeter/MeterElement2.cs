@@ -501,8 +501,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots region = new ChildSlots(GlobalContext);
             ElementLook look = new ElementLook(GlobalContext);
             this.GetElementRect(this.ElementBounds, region, GlobalContext);
-            f.Visuelembase.Bt(region, look.Version, GlobalContext);
-            ret = f.Visuelembase.Cg(region, GlobalContext);
+            f.Visuelembase.InflateRegion(region, look.Version, GlobalContext);
+            ret = f.Visuelembase.RegionToRect(region, GlobalContext);
             return ret;
         }
         
@@ -533,7 +533,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots region;
             ElementLook look = new ElementLook(GlobalContext);
             region = (ChildSlots)this.ScaleFrame.__getDeepCopy(GlobalContext);
-            f.Visuelembase.Bt(region, look.Version, GlobalContext);
+            f.Visuelembase.InflateRegion(region, look.Version, GlobalContext);
             // A repaint is needed when the dirty region overlaps the element. The scale and labels
             // are redrawn only on a full redraw or after invalid data.
             ret = this.IsRedrawNeeded(GlobalContext) || this.Data.GlobalData.ChartMath.DrawRegion(region, this.Data, GlobalContext);
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             }
             if(this.ElementKind == (short)(8))
             {
-                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gcx.GetString(), 4293322470L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBackgroundColor.GetString(), 4293322470L, (LongWrapper)(null), GlobalContext) & 4294967295L;
             }
             else 
             {
@@ -584,10 +584,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.BorderColor = this.FaceColor & 4294967295L;
             if(this.ElementKind == (short)(10))
             {
-                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gfe.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.BorderColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gff.GetString(), 4288256409L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.HighlightColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gfg.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
-                this.ShadowColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.Gcs.gfh.GetString(), 4289967027L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.FaceColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundFillColor.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.BorderColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundFrameColor.GetString(), 4288256409L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.HighlightColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundMainAreaFillColor.GetString(), 4294967295L, (LongWrapper)(null), GlobalContext) & 4294967295L;
+                this.ShadowColor = f.Visuelembase.Commands.Style.GetColor(f.Visuelembase.StyleKeys.ElementBarBackgroundMainAreaFrameColor.GetString(), 4289967027L, (LongWrapper)(null), GlobalContext) & 4294967295L;
             }
             this.NeedleColor = this.ScaleRange.MaxValue & 4294967295L;
             // The shadow colour is derived from the needle colour with parameter 80. It is used as
@@ -596,7 +596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.IsReversed = (bool)(this.ScaleRange.IsLocked);
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper reversedStatus = new LongWrapper(){value=status};
-            string reversedSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghd.GetString(), defaultText.GetString(), reversedStatus, GlobalContext));
+            string reversedSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.StyleKeys.ElementBar3DScale.GetString(), defaultText.GetString(), reversedStatus, GlobalContext));
             status=reversedStatus.value;
             setting = new __IecString(reversedSetting);
             // The look setting overrides the element property only when it reads exactly TRUE or
@@ -619,7 +619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.UseSpecialColor = (bool)(this.DataSet.Visible);
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper colorStatus = new LongWrapper(){value=status};
-            string colorSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghh.GetString(), defaultText.GetString(), colorStatus, GlobalContext));
+            string colorSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.StyleKeys.ElementBarPaintBarWithGradient.GetString(), defaultText.GetString(), colorStatus, GlobalContext));
             status=colorStatus.value;
             setting = new __IecString(colorSetting);
             if(status == f.Cmperrors2interfaces.Hjm.hjn)
@@ -1410,7 +1410,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             this.ShowsLabels = this.DataSet.ShowBorder;
             defaultText.__MOVE(__GlobalContext.FalseText);
             LongWrapper statusRef = new LongWrapper(){value=status};
-            string labelSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghg.GetString(), defaultText.GetString(), statusRef, GlobalContext));
+            string labelSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.StyleKeys.ElementBarUseBackgroundColor.GetString(), defaultText.GetString(), statusRef, GlobalContext));
             status=statusRef.value;
             setting = new __IecString(labelSetting);
             if(status == f.Cmperrors2interfaces.Hjm.hjn)
@@ -1439,7 +1439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 this.ClientDataSlot = (int)(0);
                 if(this.ClientDataSlot == -(int)(1))
                 {
-                    f.Visuelembase.Gb(new __IecString(75,"Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), f.Cmplog.EventFlags.FlagC, GlobalContext);
+                    f.Visuelembase.LogMessage(new __IecString(75,"Visu.VisuFbElemMeterBase.Initialize: Registering clientspecific data failed"), f.Cmplog.EventFlags.FlagC, GlobalContext);
                 }
             }
             return ret;
@@ -1683,7 +1683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // The bottom-right corner is inclusive, hence the -1.
             bottomRight.X = (short)(bounds.X + bounds.Extra1 - (short)(1));
             bottomRight.Y = (short)(bounds.Y + bounds.Extra2 - (short)(1));
-            f.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
             return ret;
         }
         
@@ -1989,7 +1989,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             topLeft.Y = (short)(this.ElementBounds.Y);
             bottomRight.X = (short)(this.ElementBounds.X + this.ElementBounds.Extra1);
             bottomRight.Y = (short)(this.ElementBounds.Y + this.ElementBounds.Extra2);
-            f.Visuelembase.Cq(topLeft, bottomRight, this.ScaleFrame, GlobalContext);
+            f.Visuelembase.SetRectangleCorners(topLeft, bottomRight, this.ScaleFrame, GlobalContext);
             if(this.MeterConfig.LeftMargin == (short)(1))
             {
                 ShortWrapper boxTopRef = new ShortWrapper(this.BoxTop);
@@ -2413,7 +2413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             ChildSlots region = new ChildSlots(GlobalContext);
             this.GetElementRect(this.ElementBounds, region, GlobalContext);
             offsetRegion = this.Data.GlobalData.ChartMath.GetRegionOffset(region, GlobalContext);
-            ret = (bool)(f.Visuelembase.Cl((cmpvisuhandler.VisuPoint)(object)(point), offsetRegion, GlobalContext));
+            ret = (bool)(f.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)(point), offsetRegion, GlobalContext));
             return ret;
         }
         
@@ -2468,7 +2468,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
                 {
                     target = (RenderTarget)(this.Data.PaintBuffer);
                     this.GetElementRect(this.ElementBounds, region, GlobalContext);
-                    f.Visuelembase.Bt(region, look.Version, GlobalContext);
+                    f.Visuelembase.InflateRegion(region, look.Version, GlobalContext);
                     painter = (VisualElement)(this.Data.GlobalData.ChartMath);
                     if(this.HasSelectedClient(GlobalContext))
                     {
@@ -3016,7 +3016,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             IVisuStructSimpleRectangle  ret = default(IVisuStructSimpleRectangle);  
             ChildSlots region = new ChildSlots(GlobalContext);
             this.GetElementRect(this.ElementBounds, region, GlobalContext);
-            ret = f.Visuelembase.Cg(region, GlobalContext);
+            ret = f.Visuelembase.RegionToRect(region, GlobalContext);
             return ret;
         }
         

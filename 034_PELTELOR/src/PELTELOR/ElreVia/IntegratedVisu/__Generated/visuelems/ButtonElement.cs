@@ -1723,7 +1723,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // Hit testing runs against Bounds after ChartMath.re has turned it into a clip shape.
             // Animations write into Bounds, so a transformed element is hit where it is drawn.
             tempClip= Data.GlobalData.ChartMath.re(Bounds,GlobalContext);
-            ContainsPoint= Global.Visuelembase.Cl((
+            ContainsPoint= Global.Visuelembase.IsPointInRegion((
             (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(point)),
             tempClip,
             GlobalContext);
@@ -1800,7 +1800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     lowerRight.X= (short)(Geometry.X + Geometry.Extra1);
                     lowerRight.Y= (short)(Geometry.Y + Geometry.Extra2);
                 }
-                Global.Visuelembase.Cq(upperLeft, lowerRight, Bounds,
+                Global.Visuelembase.SetRectangleCorners(upperLeft, lowerRight, Bounds,
                 GlobalContext);
                 // Geometry is refreshed only once per NeedsRefresh. The animation branches below
                 // set the flag again so the next update rebuilds Bounds from the base geometry.
@@ -1973,7 +1973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     hasClip=true;
                 }
-                updateRect= Global.Visuelembase.Cg(
+                updateRect= Global.Visuelembase.RegionToRect(
                 (Data.GlobalData.ChartMath.re(Bounds,GlobalContext)),GlobalContext);
                 // The bottom-right corner is widened by one pixel so the invalidated area also
                 // covers the inclusive edge pixels.
@@ -1987,19 +1987,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 expand = expandOut.value;
                 if (hasClip)
                 {
-                    updateRect= Global.Visuelembase.Cd(updateRect,
+                    updateRect= Global.Visuelembase.IntersectRects(updateRect,
                     (clipRect),GlobalContext);
                 }
                 Data.GlobalData.bx.tf((updateRect),GlobalContext);
                 renderScene.Flags= checksum & (long)(4294967295);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lastRect = renderScene.Bounds;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (updateRect);
-                bool isSame = Global.Visuelembase.Ca(lastRect,newRect,GlobalContext);
+                bool isSame = Global.Visuelembase.RectsEqual(lastRect,newRect,GlobalContext);
                 // When the element moved or resized, the previous rectangle, grown by expand, is
                 // invalidated too, so no stale pixels stay where it used to be.
                 if (!isSame)
                 {
-                    Global.Visuelembase.Bu(renderScene.Bounds,expand,GlobalContext);
+                    Global.Visuelembase.InflateRect(renderScene.Bounds,expand,GlobalContext);
                     Data.GlobalData.bx.tf(renderScene.Bounds,GlobalContext);
                 }
                 // A copy is stored so that later changes to updateRect cannot change the
@@ -2227,7 +2227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 lowerRight.Y= (short)((Geometry.Y + Geometry.Extra2) +
                 (ExtraHeight));
             }
-            Global.Visuelembase.Cq(upperLeft, lowerRight, Bounds,
+            Global.Visuelembase.SetRectangleCorners(upperLeft, lowerRight, Bounds,
             GlobalContext);
         }
     
@@ -2245,16 +2245,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (DisplayType==8)
             {
                 SourceValueB= Global.Visuelembase.Commands.Style.GetColor(
-                    (string) ((Global.Visuelembase.Gcs.gdm.GetString())),
+                    (string) ((Global.Visuelembase.StyleKeys.ElementButtonPressedColor.GetString())),
                     (long) (4288059030),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
                 PrimaryColor= Global.Visuelembase.Commands.Style.GetColor(
-                    (string) ((Global.Visuelembase.Gcs.geo.GetString())),
+                    (string) ((Global.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString())),
                     (long) (4278252543),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
             }
             if (DisplayType==9)
             {
                 PrimaryColor= Global.Visuelembase.Commands.Style.GetColor(
-                    (string) ((Global.Visuelembase.Gcs.geo.GetString())),
+                    (string) ((Global.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString())),
                     (long) (4288075264),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
             }
             // DisplayMode is reset to 0 for every display type other than 10, and type 10 sets it
@@ -2263,11 +2263,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (DisplayType==10)
             {
                 PrimaryColor= Global.Visuelembase.Commands.Style.GetColor(
-                    (string) ((Global.Visuelembase.Gcs.geo.GetString())),
+                    (string) ((Global.Visuelembase.StyleKeys.ElementButtonPressedFontColor.GetString())),
                     (long) (4284703587),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
                 DisplayMode=(short)(1);
                 SecondaryColor= Global.Visuelembase.Commands.Style.GetColor(
-                    (string) ((Global.Visuelembase.Gcs.gew.GetString())),
+                    (string) ((Global.Visuelembase.StyleKeys.ElementButtonBackgroundFillColor.GetString())),
                     (long) (4294967295),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
             }
             // RangeValues is computed here, after the colours for the display type have been
@@ -2276,15 +2276,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             ResetRenderMode(GlobalContext);
             // Each label inset is read from the style as a DINT, using the current value as the
             // default, and then narrowed back to a 16-bit INT.
-            LabelOffsetX= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.Gcs.gft.GetString())), 
+            LabelOffsetX= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.StyleKeys.ButtonImageFrame.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelOffsetX)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelOffsetY= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.Gcs.gfu.GetString())), 
+            LabelOffsetY= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.StyleKeys.ButtonAbsolutTextOffsetLeft.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelOffsetY)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelWidth= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.Gcs.gfv.GetString())), 
+            LabelWidth= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.StyleKeys.ButtonAbsolutTextOffsetRight.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelWidth)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelHeight= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.Gcs.gfw.GetString())), 
+            LabelHeight= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.StyleKeys.ButtonAbsolutTextOffsetTop.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelHeight)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
-            LabelSpacing= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.Gcs.gfx.GetString())), 
+            LabelSpacing= PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(Global.Visuelembase.Commands.Style.GetDINT((string) ((Global.Visuelembase.StyleKeys.ButtonAbsolutTextOffsetBottom.GetString())), 
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DINT((short)(LabelSpacing)),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext));
             
             return LoadVisualisation;
@@ -2305,12 +2305,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // edge.
             if (DisplayType==10)
             {
-                Global.Visuelembase.Bi(rect,
+                Global.Visuelembase.DeflateRegion(rect,
                 0,0,0,-1,GlobalContext);
             }
             else
             {
-                Global.Visuelembase.Bi(rect,
+                Global.Visuelembase.DeflateRegion(rect,
                 0,0,-1,-1,GlobalContext);
             }
             GetCompleteSurroundingRect=Global.Visuelembase.Clm(rect,
@@ -2629,7 +2629,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 Bounds).__getDeepCopy(GlobalContext));
                 // The text rectangle is inset by the frame width, plus one more on the right and
                 // bottom edges. With frame 2 the insets are 2, 2, 3 and 3.
-                Global.Visuelembase.Bi(textRect,
+                Global.Visuelembase.DeflateRegion(textRect,
                 frame,frame,
                 (short)((frame + 1)),(short)((frame + 1)),GlobalContext);
                 // While pressed, the text is shifted by one pixel right and down, which makes the
@@ -2639,7 +2639,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 pressOffset,pressOffset,GlobalContext);
                 if (LabelOffsetX > 0)
                 {
-                    Global.Visuelembase.Bi(textRect,
+                    Global.Visuelembase.DeflateRegion(textRect,
                     LabelOffsetX,LabelOffsetX,LabelOffsetX,
                     LabelOffsetX,GlobalContext);
                 }
@@ -2680,7 +2680,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 textRect= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)((
                 Bounds).__getDeepCopy(GlobalContext));
-                Global.Visuelembase.Bi(textRect,
+                Global.Visuelembase.DeflateRegion(textRect,
                 frame,frame,
                 (short)((frame + 1)),(short)((frame + 1)),GlobalContext);
                 pressOffset = IsPressed ? (short)1 : (short)0;
@@ -2732,7 +2732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                             }
                         }
                     }
-                    Global.Visuelembase.Bi(textRect,
+                    Global.Visuelembase.DeflateRegion(textRect,
                     marginLeft,marginTop,marginRight,marginBottom,GlobalContext);
                 }
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTexts texts = TextData;
@@ -2759,7 +2759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // Type 10 adds 5 more pixels of inset at the top and bottom of the caption.
                 if (DisplayType==10)
                 {
-                    Global.Visuelembase.Bi(textRect,
+                    Global.Visuelembase.DeflateRegion(textRect,
                     0,5,0,5,GlobalContext);
                 }
                 Data.GlobalData.ChartMath.dfz(
@@ -2793,7 +2793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ClientDataHandle=(int)(0);
                 if (ClientDataHandle==-1)
                 {
-                    Global.Visuelembase.Gb(
+                    Global.Visuelembase.LogMessage(
                     (new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(72, "Visu.VisuFbElemButton.Initialize: Registering clientspecific data failed")),
                     Global.Cmplog.EventFlags.FlagC,GlobalContext);
                 }
@@ -2835,10 +2835,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     if (DisplayType==10)
                     {
                         RangeValues.CurrentTicks= Global.Visuelembase.Commands.Style.GetColor(
-                            (string) ((Global.Visuelembase.Gcs.@get.GetString())),
+                            (string) ((Global.Visuelembase.StyleKeys.ElementButtonColorBright.GetString())),
                             (long) (4294967295),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
                         RangeValues.DurationTicks= Global.Visuelembase.Commands.Style.GetColor(
-                            (string) ((Global.Visuelembase.Gcs.gev.GetString())),
+                            (string) ((Global.Visuelembase.StyleKeys.ElementButtonFrameColor.GetString())),
                             (long) (4288256409),(PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)  & (long)(4294967295);
                     }
                     else
@@ -2858,7 +2858,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext Global = (__GlobalContext)GlobalContext;
             
             PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle GetSurroundingRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            GetSurroundingRect= Global.Visuelembase.Cg(
+            GetSurroundingRect= Global.Visuelembase.RegionToRect(
             (Bounds),GlobalContext);
             return GetSurroundingRect;
         }
@@ -3082,7 +3082,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Bounds).__getDeepCopy(GlobalContext));
             // The bounds are widened by 1 before the visibility test, so edge pixels count as
             // well.
-            Global.Visuelembase.Bt(r,1,
+            Global.Visuelembase.InflateRegion(r,1,
             GlobalContext);
             ShouldRedraw= Data.GlobalData.ChartMath.rb(r,Data,
             GlobalContext);

@@ -908,14 +908,14 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 		short resCount=0;
    
     // The default result is returned when none of the branches below applies.
-    __result = __globalContext.Visuelembase.Cv.aaz&4294967295L;
-    if (action == __globalContext.Visuelembase.Cv.aau) {
+    __result = __globalContext.Visuelembase.Constants.LevelOne&4294967295L;
+    if (action == __globalContext.Visuelembase.Constants.StatusNine) {
     		// The indices are set when the path ends at this frame. Otherwise the event continues
     		// down the path into the current screen.
     		if (path[level] == elementId) {
     			setIndices = true;
-    			if (level < __globalContext.Visuelembase.Cv.abk) {
-    				setIndices = path[level+1] == (__globalContext.Visuelembase.Cv.abj);
+    			if (level < __globalContext.Visuelembase.Constants.MaxIndex) {
+    				setIndices = path[level+1] == (__globalContext.Visuelembase.Constants.NoIndex);
     			} // if
     			if (! setIndices) {
     				setPath = true;
@@ -924,7 +924,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
     			setIndices = false;
     		} // if
     } else 
-    if (action == __globalContext.Visuelembase.Cv.aav) {
+    if (action == __globalContext.Visuelembase.Constants.StatusSixteen) {
     	// Only a request coming from the owner mounts the frame again. Any other caller continues
     	// down the path.
     	if ((Object)caller == (Object)Owner) {
@@ -945,7 +945,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 	if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level) && (setPath)) {
 
-		if ((level < __globalContext.Visuelembase.Cv.abk) ) {
+		if ((level < __globalContext.Visuelembase.Constants.MaxIndex) ) {
 			RefreshRootRegion(false, GlobalContext);
 			
 			PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper elemCnt_1_virt=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(elemCnt); 
@@ -1126,7 +1126,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				if (this.DisplayMode == 2) {
 					if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 						relVirt = ( (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].GetSize((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
-						lRect = __globalContext.Visuelembase.Cg(this.Bounds, GlobalContext);
+						lRect = __globalContext.Visuelembase.RegionToRect(this.Bounds, GlobalContext);
 						scrollVirt.X = (short)0;
 						scrollVirt.Y = (short)0;
 						// The scroll extent is how far the child exceeds the frame. For example, a
@@ -1144,7 +1144,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 							// The negative values widen the copied bounds at the bottom and right
 							// by the scroll extent. This.Bounds itself stays untouched because a
 							// deep copy is changed.
-							__globalContext.Visuelembase.Bi(
+							__globalContext.Visuelembase.DeflateRegion(
 								rectUnbounded,
 								(short)0,
 								(short)0,
@@ -1152,18 +1152,18 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 								(short)(-scrollVirt.X),
 								GlobalContext
 							);
-							lRect = __globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(rectUnbounded, GlobalContext), GlobalContext);
+							lRect = __globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(rectUnbounded, GlobalContext), GlobalContext);
 						} else {
-							lRect = __globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
+							lRect = __globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
 						} // if
 					} // if
 
 				} else {
-					lRect = __globalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
+					lRect = __globalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(this.Bounds, GlobalContext), GlobalContext);
 				} // if
-				__globalContext.Visuelembase.Bu(lRect, (short)0, GlobalContext);
+				__globalContext.Visuelembase.InflateRect(lRect, (short)0, GlobalContext);
 				if (tBool) {
-					lRect = __globalContext.Visuelembase.Cd(lRect, tRect, GlobalContext);
+					lRect = __globalContext.Visuelembase.IntersectRects(lRect, tRect, GlobalContext);
 				} // if
 				
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper auxInvMaskVirt = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
@@ -1180,8 +1180,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					// When the previous region is not covered by the new one, the old area is
 					// invalidated too, so that no stale pixels remain after the frame shrinks or
 					// moves.
-					if (! __globalContext.Visuelembase.Ca(sPtr.Bounds, lRect, GlobalContext)) {
-						__globalContext.Visuelembase.Bu(sPtr.Bounds, auxInvMask2, GlobalContext);
+					if (! __globalContext.Visuelembase.RectsEqual(sPtr.Bounds, lRect, GlobalContext)) {
+						__globalContext.Visuelembase.InflateRect(sPtr.Bounds, auxInvMask2, GlobalContext);
 						Data.GlobalData.bx.tf(sPtr.Bounds, GlobalContext);
 					} // if
 					sPtr.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) lRect.__getDeepCopy(GlobalContext));
@@ -1205,7 +1205,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					
 					SetElementVisibility(GetCurrentIndex(GlobalContext), false, false, GlobalContext);
 
-					recVirt = __globalContext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
+					recVirt = __globalContext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
 					
 					/*!!! creating invisible upcopy and paint !!!*/
 					tRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)ChildElements.Elements[GetCurrentIndex(GlobalContext)]).GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
@@ -1330,8 +1330,8 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			refExt = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)ext.__getDeepCopy(GlobalContext));
 			pCb=Data.PaintBuffer;
 			if (state.Level == level) {
-				__globalContext.Visuelembase.Bt(ext, look.Version, GlobalContext);
-				__globalContext.Visuelembase.Bi(refExt, (short)inset, (short)inset, (short)inset, (short)inset, GlobalContext);
+				__globalContext.Visuelembase.InflateRegion(ext, look.Version, GlobalContext);
+				__globalContext.Visuelembase.DeflateRegion(refExt, (short)inset, (short)inset, (short)inset, (short)inset, GlobalContext);
 				if (__globalContext.Visuelembase.kiu(Data, ext, GlobalContext)) {
 					Data.GlobalData.ChartMath.DrawRegionEdges( refExt, 0, look, colors, true, Data, pCb, GlobalContext);
 				}; // if
@@ -1344,7 +1344,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
   		     			elemCnt=elemCnt_1_virt.value;
   		     			elem=elem_virt;
   		     			
-					if (level < __globalContext.Visuelembase.Cv.abk) {
+					if (level < __globalContext.Visuelembase.Constants.MaxIndex) {
 						// Only a child at the next path level that supports layout handling
 						// receives the text call, one level deeper.
 						if ((state.PrimarySlots[level+1] >= 0) && (state.PrimarySlots[level+1] < (elemCnt)) && ((rFrm = (Object)elem[state.PrimarySlots[level+1]] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) != null)) {
@@ -1556,7 +1556,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					// Both -1 and -2 mean that no explicit size is given. A configured value with
 					// default 20 is then used.
 					if ((SizeSource.Index == -1) || (SizeSource.Index == -2)) {
-						SizeSource.Index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.ggj.GetString(), 20, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+						SizeSource.Index = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.StyleKeys.ScrollBarSize.GetString(), 20, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					};
 
 					LayoutHandler.Initialize(visualisation, FrameBounds, ViewSize, Convert.ToInt16(2), Convert.ToInt16(1), ((short) SizeSource.Index), GlobalContext);
@@ -1570,14 +1570,14 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					RegistrationId = 0;
 				} // if
 				if (RegistrationId == -1) {
-					__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(71, "Visu.VisuFbFrameBase.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+					__globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(71, "Visu.VisuFbFrameBase.Initialize: Registering clientspecific data failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
 				} // if
 			} // if
 			if (IsOnlineMode(GlobalContext)) {
 			if ((SecondRegistrationId == -1) && (__globalContext.Visuelembase.Commands.IsRunning)) {
 				SecondRegistrationId = 0;
 				if (SecondRegistrationId == -1) {
-					__globalContext.Visuelembase.Gb(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(72, "Visu.VisuFbFrameBase.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
+					__globalContext.Visuelembase.LogMessage(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(72, "Visu.VisuFbFrameBase.Initialize: Registering clientspecific data2 failed"), __globalContext.Cmplog.EventFlags.FlagC, GlobalContext);
 				} // if
 			} // if
 			
@@ -1710,7 +1710,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			
 			bool __result = false;
 			
-	rect.__MOVE(__globalContext.Visuelembase.Cg(Bounds, GlobalContext), GlobalContext);
+	rect.__MOVE(__globalContext.Visuelembase.RegionToRect(Bounds, GlobalContext), GlobalContext);
 	return __result;
 		}
 
@@ -2267,7 +2267,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			short mgN=0;
 		short mgN2=0;
 
-		__result = __globalContext.Visuelembase.Cg(Bounds, GlobalContext);
+		__result = __globalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
 
 		if (absolute)
 		{
@@ -2421,7 +2421,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 			if (IsEnabled) {
 				if ((GetCurrentElementIndex(GlobalContext) >= 0) && (GetCurrentElementIndex(GlobalContext) < ChildElements.Level)) {
 					if ((dja = (Object)ChildElements.Elements[GetCurrentElementIndex(GlobalContext)] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IShortPairHandler) != null) {
-						aR = __globalContext.Visuelembase.Cg(Bounds, GlobalContext);
+						aR = __globalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
 						dja.dhx((short)(aR.BottomRight.X - aR.TopLeft.X), (short)(aR.BottomRight.Y - aR.TopLeft.Y), GlobalContext);
 					} // if
 					sizeVirt = ( (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) ChildElements.Elements[GetCurrentElementIndex(GlobalContext)].GetSize((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
@@ -2472,7 +2472,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 
 	if ((cyComp = (Object)LayoutHandler as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutCollection) != null) {
 		// The step size per cycle is configurable, and 17 is the default.
-		speed = Convert.ToInt32(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.Gcs.ggk.GetString(), speedLimit, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+		speed = Convert.ToInt32(__globalContext.Visuelembase.Commands.Style.GetDINT(__globalContext.Visuelembase.StyleKeys.FrameScrollStepPixels.GetString(), speedLimit, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
    		// Vertical arrows are checked before horizontal ones, so only one axis moves per cycle.
    		// Values are clamped to the range 0 to the maximum.
    		if (cyComp.GetFirst(GlobalContext) == 2) { // scroll down

@@ -786,8 +786,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		IVisuStructSimpleRectangle result = new VisuRectangle( GlobalContext );
 		ChildSlots slots = new ChildSlots(GlobalContext);
 		lg.Visuelembase.Cll( Position, slots, GlobalContext );
-		lg.Visuelembase.Bi( slots, ((int) (0)), ((int) (0)), ((int) (-( 1 ))), ((int) (-( 1 ))), GlobalContext );
-		result = lg.Visuelembase.Cg( slots, GlobalContext );
+		lg.Visuelembase.DeflateRegion( slots, ((int) (0)), ((int) (0)), ((int) (-( 1 ))), ((int) (-( 1 ))), GlobalContext );
+		result = lg.Visuelembase.RegionToRect( slots, GlobalContext );
 		return result;
 	}
 	public virtual void SyncInnerFrame( IGlobalContext GlobalContext )
@@ -1047,20 +1047,20 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			{
 				hasClip = true;
 			}
-			updateRect = lg.Visuelembase.Cg( Data.GlobalData.ChartMath.re( Bounds, GlobalContext ), GlobalContext );
-			lg.Visuelembase.Bu( updateRect, ((int) (0)), GlobalContext );
+			updateRect = lg.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.re( Bounds, GlobalContext ), GlobalContext );
+			lg.Visuelembase.InflateRect( updateRect, ((int) (0)), GlobalContext );
 			if( hasClip )
 			{
-				updateRect = lg.Visuelembase.Cd( updateRect, clipRect, GlobalContext );
+				updateRect = lg.Visuelembase.IntersectRects( updateRect, clipRect, GlobalContext );
 			}
-			lg.Visuelembase.Bu( updateRect, Spacing.Layer, GlobalContext );
+			lg.Visuelembase.InflateRect( updateRect, Spacing.Layer, GlobalContext );
 			Data.GlobalData.bx.tf( updateRect, GlobalContext );
 			element.Flags = checksum & ((long) (4294967295));
 			if (!(((Object) (element.Bounds)) == lg.Visuelembase.Constants2.NullObject)) 
 			{
 				VisuRectangle previousRect = element.Bounds;
 				VisuRectangle currentRect = updateRect;
-				bool isSame = lg.Visuelembase.Ca( previousRect, currentRect, GlobalContext );
+				bool isSame = lg.Visuelembase.RectsEqual( previousRect, currentRect, GlobalContext );
 				if( !isSame )
 				{
 					Data.GlobalData.bx.tf( element.Bounds, GlobalContext );
@@ -1094,7 +1094,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			rect.TopLeft = Data.GlobalData.ChartMath.sy( state.TempStore.TopLeft, GlobalContext );
 			rect.BottomRight = Data.GlobalData.ChartMath.sy( state.TempStore.BottomRight, GlobalContext );
-			lg.Visuelembase.Cq( rect.TopLeft, rect.BottomRight, slots, GlobalContext );
+			lg.Visuelembase.SetRectangleCorners( rect.TopLeft, rect.BottomRight, slots, GlobalContext );
 			drawSlots = (ChildSlots) slots.__getDeepCopy( GlobalContext ); 
 			target = Data.PaintBuffer;
 			// Text at this element's own level is drawn here; at any other level the request goes
@@ -1102,8 +1102,8 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			isOwnLevel = state.Level == level;
 			if( isOwnLevel )
 			{
-				lg.Visuelembase.Bt( slots, look.Version, GlobalContext );
-				lg.Visuelembase.Bi( drawSlots, inset, inset, inset, inset, GlobalContext );
+				lg.Visuelembase.InflateRegion( slots, look.Version, GlobalContext );
+				lg.Visuelembase.DeflateRegion( drawSlots, inset, inset, inset, inset, GlobalContext );
 				if( lg.Visuelembase.kiu( Data, slots, GlobalContext ) )
 				{
 					Data.GlobalData.ChartMath.qj( drawSlots, ((int) (0)), look, fillColors, true, Data, target, GlobalContext );
@@ -1206,7 +1206,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			imageSlots.Items[1].X = System.Convert.ToInt16( ((int) (((int) (imageSlots.Items[0].X)) + ((int) (((int) (imageSlots.Items[3].Y)) * ((int) (1)))))) - ((int) (((int) (imageSlots.Items[0].Y)) * ((int) (1)))) );
 			imageSlots.Items[2].X = System.Convert.ToInt16( ((int) (((int) (imageSlots.Items[0].X)) + ((int) (((int) (imageSlots.Items[3].Y)) * ((int) (1)))))) - ((int) (((int) (imageSlots.Items[0].Y)) * ((int) (1)))) );
 			// An inset of 5/6 px keeps the image inside the tab border.
-			lg.Visuelembase.Bi( imageSlots, ((int) (5)), ((int) (5)), ((int) (6)), ((int) (6)), GlobalContext );
+			lg.Visuelembase.DeflateRegion( imageSlots, ((int) (5)), ((int) (5)), ((int) (6)), ((int) (6)), GlobalContext );
 			Data.GlobalData.ChartMath.ry( new __IecString(Visualisation.GetNamespace((IGlobalContext) GlobalContext )), imageName, imageSlots, imageFlags, layer, ((long) (0)), ((long) (0)), true, Data, target, GlobalContext );
 			slots.Items[0].X = System.Convert.ToInt16( ((int) (((int) (imageSlots.Items[0].X)) + ((int) (((int) (imageSlots.Items[3].Y)) * ((int) (1)))))) - ((int) (((int) (imageSlots.Items[0].Y)) * ((int) (1)))) );
 			slots.Items[3].X = System.Convert.ToInt16( ((int) (((int) (imageSlots.Items[3].X)) + ((int) (((int) (imageSlots.Items[3].Y)) * ((int) (1)))))) - ((int) (((int) (imageSlots.Items[0].Y)) * ((int) (1)))) );
@@ -1214,7 +1214,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		text = GetPageText( index, GlobalContext );
 		if (!(((Object) (text)) == lg.Visuelembase.Constants2.NullObject)) 
 		{
-			lg.Visuelembase.Bi( slots, ((int) (2)), ((int) (2)), ((int) (2)), ((int) (2)), GlobalContext );
+			lg.Visuelembase.DeflateRegion( slots, ((int) (2)), ((int) (2)), ((int) (2)), ((int) (2)), GlobalContext );
 			Data.GlobalData.ChartMath.dfz( slots, textStyle.Font, text, lg.Visuelembase.Commands.IsPaused, ( ( ( ItemText.Style | ItemText.Size ) | lg.Visuelembase.E.avn ) | ItemText.Alignment ), true, Data, target, true, GlobalContext );
 		}
 		return result;
@@ -1250,12 +1250,12 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		Visualisation = visualisation;
 		StyleVariant = lg.Visuelembase.Gi( GlobalContext );
 		ItemText.Style = ((short) (0));
-		ItemText.Font = (FontSettings) lg.Visuelembase.Commands.Style.GetFont( lg.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont) font, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ); 
+		ItemText.Font = (FontSettings) lg.Visuelembase.Commands.Style.GetFont( lg.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont) font, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ); 
 		alignment = AlignmentName;
 		// AlignmentName is reset after its old value is read. The old value is only a fallback key
 		// for the style lookup.
 		AlignmentName.__MOVE( __GlobalContext.LeftAlignment );
-		alignment = new __IecString( lg.Visuelembase.Commands.Style.GetString( lg.Visuelembase.Gcs.gfm.GetString(), alignment.GetString(), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+		alignment = new __IecString( lg.Visuelembase.Commands.Style.GetString( lg.Visuelembase.StyleKeys.TabControlHorizontalAlignment.GetString(), alignment.GetString(), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 		if( alignment.Equals( "HCENTER" ) )
 		{
 			ItemText.Style = ((short) (1));
@@ -1268,16 +1268,16 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			ItemText.Style = ((short) (0));
 		}
-		TextMargin = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.Gcs.gfn.GetString(), __ConversionFunctions.INT_TO_DINT( TextMargin ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+		TextMargin = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.StyleKeys.TabControlFrameBorder.GetString(), __ConversionFunctions.INT_TO_DINT( TextMargin ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 		HeaderText = (TextStyle) ItemText.__getDeepCopy( GlobalContext ); 
 		if( StyleVariant == ((short) (8)) )
 		{
-			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdj.GetString(), (long) 4290690750, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfr.GetString(), BackColor, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdk.GetString(), (long) 4283453520, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlBrightColor.GetString(), (long) 4290690750, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementTabControlBrightColor.GetString(), BackColor, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlDarkColor.GetString(), (long) 4283453520, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			LongWrapper resultWrapper = new LongWrapper();
 			resultWrapper.value = colorResult;
-			long color = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdl.GetString(), (long) 4294967295, ((LongWrapper) (resultWrapper)), ((IGlobalContext) (GlobalContext)) );
+			long color = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.FontDefaultBrightColorAlt.GetString(), (long) 4294967295, ((LongWrapper) (resultWrapper)), ((IGlobalContext) (GlobalContext)) );
 			colorResult = resultWrapper.value;
 			FocusColor = color & ((long) (4294967295));
 			if( colorResult == lg.Cmperrors2interfaces.Hjm.hjn )
@@ -1287,14 +1287,14 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		}
 		else if( ( StyleVariant==((short) (9))) || (StyleVariant==((short) (10)) ))
 		{
-			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gcy.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfj.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			TextColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gda.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			HighlightColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gcz.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColor.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColorPressed.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			TextColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementFillColor.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			HighlightColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (long) 4291611852, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 		}
 		else
 		{
-			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gcy.GetString(), (long) 4292137160, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			BackColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColor.GetString(), (long) 4292137160, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			InactiveColor = BackColor & ((long) (4294967295));
 		}
 		InitializeColors( GlobalContext );
@@ -1305,7 +1305,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			ClientDataIndex = 0;
 			if( ClientDataIndex == -( 1 ) )
 			{
-				lg.Visuelembase.Gb( new __IecString( ((int) (72)), "Visu.VisuFbTabControl.Initialize: Registering clientspecific data failed" ), lg.Cmplog.EventFlags.FlagC, GlobalContext );
+				lg.Visuelembase.LogMessage( new __IecString( ((int) (72)), "Visu.VisuFbTabControl.Initialize: Registering clientspecific data failed" ), lg.Cmplog.EventFlags.FlagC, GlobalContext );
 			}
 		}
 		if( AnimationHandle == -( 1 ) )
@@ -1313,16 +1313,16 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			AnimationHandle = 0;
 			if( AnimationHandle == -( 1 ) )
 			{
-				lg.Visuelembase.Gb( new __IecString( ((int) (72)), "Visu.VisuFbTabControl.Initialize: Registering clientspecific data failed" ), lg.Cmplog.EventFlags.FlagC, GlobalContext );
+				lg.Visuelembase.LogMessage( new __IecString( ((int) (72)), "Visu.VisuFbTabControl.Initialize: Registering clientspecific data failed" ), lg.Cmplog.EventFlags.FlagC, GlobalContext );
 			}
 		}
-		padding = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.Gcs.gfo.GetString(), __ConversionFunctions.INT_TO_DINT( padding ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+		padding = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.StyleKeys.TabControlTextFrameBorder.GetString(), __ConversionFunctions.INT_TO_DINT( padding ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 		// If InitialPageIndex is -1 the style value is used. If that is also -1, the header height
 		// comes from the font: text height plus padding on both sides. Otherwise the value is
 		// clamped to 0..element height.
 		if( InitialPageIndex == -( 1 ) )
 		{
-			InitialPageIndex = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.Gcs.gfp.GetString(), -( 1 ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
+			InitialPageIndex = __ConversionFunctions.DINT_TO_INT( lg.Visuelembase.Commands.Style.GetDINT( lg.Visuelembase.StyleKeys.TabControlTabHeight.GetString(), -( 1 ), ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) );
 			if( InitialPageIndex == -( 1 ) )
 			{
 				// Example: font height 13 with padding 5 gives a header of 23.
@@ -1509,17 +1509,17 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		VisuRectangle rect = new VisuRectangle(GlobalContext);
 		bool reset = false;
 		long checksum = ((long) (0));
-		result = lg.Visuelembase.Cv.aaz & ((long) (4294967295));
+		result = lg.Visuelembase.Constants.LevelOne & ((long) (4294967295));
 		// aau: this element is hit if the path names it at this level. The event is handled here
 		// only if the next path entry is abj, otherwise it goes to the inner frame.
-		if( command == lg.Visuelembase.Cv.aau )
+		if( command == lg.Visuelembase.Constants.StatusNine )
 		{
 			if( path[level] == ownIndex )
 			{
 				handled = true;
-				if( level < lg.Visuelembase.Cv.abk )
+				if( level < lg.Visuelembase.Constants.MaxIndex )
 				{
-					handled = path[((int) (level)) + ((int) (1))] == lg.Visuelembase.Cv.abj;
+					handled = path[((int) (level)) + ((int) (1))] == lg.Visuelembase.Constants.NoIndex;
 				}
 				if( !handled )
 				{
@@ -1531,7 +1531,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				handled = false;
 			}
 		}
-		else if( command == lg.Visuelembase.Cv.aav )
+		else if( command == lg.Visuelembase.Constants.StatusSixteen )
 		{
 			// aav from the owner or the inner frame resets the navigation state here; any other
 			// source is forwarded.
@@ -1580,16 +1580,16 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		{
 			targetState.Element = this;
 			result = ProcessNavigation( state, command, rect, reset, GlobalContext ) & ((long) (4294967295));
-			if( result == lg.Visuelembase.Cv.aay )
+			if( result == lg.Visuelembase.Constants.LevelZero )
 			{
 				result = lg.Visuelembase.Dak( Data, targetState, rect, depth, ownIndex, level, this, GlobalContext ) & ((long) (4294967295));
 				// ScrollPending stays set while this element owns keyboard navigation and is
 				// cleared once the inner frame accepts it.
 				ScrollPending = true;
 			}
-			else if( result == __ConversionFunctions.INT_TO_DWORD( lg.Visuelembase.Cv.abj ) )
+			else if( result == __ConversionFunctions.INT_TO_DWORD( lg.Visuelembase.Constants.NoIndex ) )
 			{
-				result = lg.Visuelembase.Cv.aaz & ((long) (4294967295));
+				result = lg.Visuelembase.Constants.LevelOne & ((long) (4294967295));
 			}
 			else
 			{
@@ -1599,15 +1599,15 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		if( forward )
 		{
 			result = InnerFrame.ComputeHitMask( clientData, state, targetState, command, extra, path, element, depth, ownIndex, level, GlobalContext ) & ((long) (4294967295));
-			if( result == lg.Visuelembase.Cv.aay )
+			if( result == lg.Visuelembase.Constants.LevelZero )
 			{
 				ScrollPending = false;
 			}
-			else if( ( command == lg.Visuelembase.Cv.aan | command == lg.Visuelembase.Cv.aar ) )
+			else if( ( command == lg.Visuelembase.Constants.StatusTwo | command == lg.Visuelembase.Constants.StatusSix ) )
 			{
 				targetState.Element = this;
 				result = ProcessNavigation( state, command, rect, true, GlobalContext ) & ((long) (4294967295));
-				if( result == lg.Visuelembase.Cv.aay )
+				if( result == lg.Visuelembase.Constants.LevelZero )
 				{
 					result = lg.Visuelembase.Dak( Data, targetState, rect, depth, ownIndex, level, this, GlobalContext ) & ((long) (4294967295));
 					ScrollPending = true;
@@ -1630,7 +1630,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		bottomRight.Y = System.Convert.ToInt16( ((int) (((int) (((int) (bounds.Y)) * ((int) (1))))
 + ((int) (bounds.Extra2)))) + ((int) (0)) - ((int) (0)) - ((int) (1))
 + ((int) (((int) (0)) * ((int) (1)))) );
-		lg.Visuelembase.Cq( topLeft, bottomRight, slots, GlobalContext );
+		lg.Visuelembase.SetRectangleCorners( topLeft, bottomRight, slots, GlobalContext );
 		return result;
 	}
 	public virtual VisuRectangle GetBounds( IGlobalContext GlobalContext )
@@ -1843,7 +1843,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			LayoutPageTabs( GlobalContext );
 			ViewBounds.X = Position.X;
 			contentSlots = (ChildSlots) Bounds.__getDeepCopy( GlobalContext ); 
-			lg.Visuelembase.Bi( contentSlots, HeaderPadding, ((int) (0)), ((int) (0)), ((int) (0)), GlobalContext );
+			lg.Visuelembase.DeflateRegion( contentSlots, HeaderPadding, ((int) (0)), ((int) (0)), ((int) (0)), GlobalContext );
 			clipSlots = (ChildSlots) contentSlots.__getDeepCopy( GlobalContext ); 
 			ChildSlots contentClip = clipSlots;
 			Data.GlobalData.ChartMath.rc( contentClip, GlobalContext );
@@ -2028,7 +2028,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				// restarts from the value the variable holds now.
 				SelectedIndex = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
 			}
-			else if( ( command == lg.Visuelembase.Cv.aam || command == lg.Visuelembase.Cv.aas ) )
+			else if( ( command == lg.Visuelembase.Constants.StatusOne || command == lg.Visuelembase.Constants.StatusSeven ) )
 			{
 				// Step right past hidden pages. If the last page is reached first, aaz is returned
 				// and SelectedIndex keeps the last value it was stepped to, even if that page is
@@ -2043,7 +2043,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					}
 					else
 					{
-						result = lg.Visuelembase.Cv.aaz & ((long) (4294967295));
+						result = lg.Visuelembase.Constants.LevelOne & ((long) (4294967295));
 						return result;
 					}
 					if( !Pages.Items[SelectedIndex].IsDirty )
@@ -2052,7 +2052,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					}
 				}
 			}
-			else if( ( command == lg.Visuelembase.Cv.aan || command == lg.Visuelembase.Cv.aaq ) )
+			else if( ( command == lg.Visuelembase.Constants.StatusTwo || command == lg.Visuelembase.Constants.StatusFive ) )
 			{
 				// Step left past hidden pages. At index 0 the abj code is returned, which
 				// ComputeHitMask turns into aaz.
@@ -2064,7 +2064,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					}
 					else
 					{
-						result = __ConversionFunctions.INT_TO_DWORD( lg.Visuelembase.Cv.abj ) & ((long) (4294967295));
+						result = __ConversionFunctions.INT_TO_DWORD( lg.Visuelembase.Constants.NoIndex ) & ((long) (4294967295));
 						return result;
 					}
 					if( !Pages.Items[SelectedIndex].IsDirty )
@@ -2075,7 +2075,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			}
 			else
 			{
-				result = lg.Visuelembase.Cv.aaz & ((long) (4294967295));
+				result = lg.Visuelembase.Constants.LevelOne & ((long) (4294967295));
 				return result;
 			}
 			// Scrolling runs before the rectangle is computed, because ComputePageRect subtracts
@@ -2083,7 +2083,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			ScrollToPage( SelectedIndex, GlobalContext );
 			VisuRectangle pageRect = rect;
 			ComputePageRect( SelectedIndex, pageRect, GlobalContext );
-			result = lg.Visuelembase.Cv.aay & ((long) (4294967295));
+			result = lg.Visuelembase.Constants.LevelZero & ((long) (4294967295));
 		}
 		return result;
 	}
@@ -2122,7 +2122,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			self = this;
 			if (((Object) (Data.InputData.afe.afq)) == ((Object) (self))) 
 			{
-				lg.Visuelembase.Commands.Items.ige( Data, lg.Visuelembase.Cv.cwi, GlobalContext );
+				lg.Visuelembase.Commands.Items.ige( Data, lg.Visuelembase.Constants.cwi, GlobalContext );
 			}
 			index = __ConversionFunctions.REAL_TO_INT((float) SelectedIndexBinding.GetValue( GlobalContext ));
 			if( Pages.ItemCount > ((short) (0)) )
@@ -2187,44 +2187,44 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			ActiveStyle.DurationTicks = BackColor & ((long) (4294967295));
 			InactiveStyle.StartTicks = InactiveColor & ((long) (4294967295));
 			InactiveStyle.CurrentTicks = FocusColor & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementTabControlSecondFrameColor.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			OtherTabFill.SecondaryColor = InactiveStyle.StartTicks & ((long) (4294967295));
 			OtherTabFill.PrimaryColor = InactiveStyle.StartTicks & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = lg.Visuelembase.E.apy & ((long) (4294967295));
 			FirstTabFill.PrimaryColor = lg.Visuelembase.E.apy & ((long) (4294967295));
-			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			FocusFill.PrimaryColor = FocusFill.SecondaryColor & ((long) (4294967295));
 		}
 		else if( StyleVariant == ((short) (9)) )
 		{
 			ActiveStyle.StartTicks = BackColor & ((long) (4294967295));
-			ActiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gep.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			ActiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			InactiveStyle.StartTicks = InactiveColor & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfk.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			OtherTabFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfi.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColorPressedBright.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementTabControlSecondFrameColor.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			OtherTabFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			OtherTabFill.PrimaryColor = OtherTabFill.SecondaryColor & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = (long) 4291611852;
 			FirstTabFill.PrimaryColor = (long) 4291611852;
-			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4288075264, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), (long) 4288075264, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			FocusFill.PrimaryColor = FocusFill.SecondaryColor & ((long) (4294967295));
 		}
 		else if( StyleVariant == ((short) (10)) )
 		{
 			InactiveStyle.StartTicks = BackColor & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gep.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfq.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			InactiveStyle.DurationTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gev.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (long) 4293322470, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementTabControlSecondFrameColor.GetString(), InactiveStyle.CurrentTicks, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			InactiveStyle.DurationTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementButtonFrameColor.GetString(), (long) 4288256409, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			ActiveStyle.StartTicks = InactiveColor & ((long) (4294967295));
-			ActiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfk.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			ActiveStyle.CurrentTicks = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlColorPressedBright.GetString(), (long) 4294967295, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			ActiveStyle.DurationTicks = InactiveStyle.DurationTicks & ((long) (4294967295));
-			OtherTabFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gfi.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			OtherTabFill.PrimaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.ges.GetString(), (long) 4286085240, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			OtherTabFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (long) 4283256141, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			OtherTabFill.PrimaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), (long) 4286085240, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 			FirstTabFill.SecondaryColor = (long) 4291611852;
 			FirstTabFill.PrimaryColor = (long) 4291611852;
-			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.ger.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			FocusFill.PrimaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.geq.GetString(), (long) 4278221311, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
-			SelectedTextColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdi.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.SecondaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			FocusFill.PrimaryColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), (long) 4278221311, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
+			SelectedTextColor = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), (long) 4278252543, ((LongWrapper) (null)), ((IGlobalContext) (GlobalContext)) ) & ((long) (4294967295));
 		}
 		else
 		{
@@ -2278,7 +2278,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		handleClicks = true;
 		if( ( ! Toggle.IsEnabled & ! Toggle.IsFocused ) )
 		{
-			point = lg.Visuelembase.Bv( visuEvent, GlobalContext );
+			point = lg.Visuelembase.GetEventPoint( visuEvent, GlobalContext );
 			point = Data.GlobalData.ChartMath.sy( point, GlobalContext );
 			FillRectangle( Position, boundsSlots, GlobalContext );
 			if( handleClicks )
@@ -2288,7 +2288,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 					if( HasOverflowPages( GlobalContext ) )
 					{
 						AdjustTabHeaderBounds( buttonSlots, true, false, GlobalContext );
-						if( lg.Visuelembase.Cl( point, buttonSlots, GlobalContext ) )
+						if( lg.Visuelembase.IsPointInRegion( point, buttonSlots, GlobalContext ) )
 						{
 							// The pressed flag is cleared on any event over the button and set
 							// again only on mouse-down while there is still room to scroll.
@@ -2310,7 +2310,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 							result = true;
 						}
 						AdjustTabHeaderBounds( buttonSlots, false, true, GlobalContext );
-						if( lg.Visuelembase.Cl( point, buttonSlots, GlobalContext ) )
+						if( lg.Visuelembase.IsPointInRegion( point, buttonSlots, GlobalContext ) )
 						{
 							SetRightButtonEnabled( false, GlobalContext );
 							if( visuEvent.Source == lg.Cmpvisuhandler.EventKind.akg )
@@ -2347,7 +2347,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 								FillRectangle( ViewBounds, buttonSlots, GlobalContext );
 								// The point must lie in the tab and also in the element bounds, so
 								// tabs that are partly clipped react only on their visible part.
-								if( ( lg.Visuelembase.Cl( point, buttonSlots, GlobalContext ) & lg.Visuelembase.Cl( point, boundsSlots, GlobalContext ) ) )
+								if( ( lg.Visuelembase.IsPointInRegion( point, buttonSlots, GlobalContext ) & lg.Visuelembase.IsPointInRegion( point, boundsSlots, GlobalContext ) ) )
 								{
 									// A click on a slot at or past the last child visualisation is
 									// consumed without changing the selection.

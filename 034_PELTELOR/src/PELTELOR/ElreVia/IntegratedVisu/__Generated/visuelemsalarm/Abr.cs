@@ -213,17 +213,17 @@ rect = this.gfi(numRows,(short) (this.dzj.egv + iMaxRow),GlobalContext);
 rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_5.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
 GLOBAL_ARM_unique_5.Visuelembase.Bq(this.Data,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
-__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Cv.aay & 0xffffffff;}
+__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Constants.LevelZero & 0xffffffff;}
 
 }
 
 else
-{__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Cv.aaz & 0xffffffff;}
+{__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 }
 
 else
-{__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Cv.aaz & 0xffffffff;}
+{__RESULT = GLOBAL_ARM_unique_5.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 return __RESULT;
 }
@@ -337,14 +337,14 @@ rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBotto
 
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y;
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 iCol = this.fys.gcm(GlobalContext);
 for (; iCol <= this.enm - 1; iCol++)
 {if (this.gkk(iCol,GlobalContext))
 {if (this.gkg(iCol,GlobalContext) == this.dzj.fzu || this.gkg(iCol,GlobalContext) == this.dzj.gae.fzu)
 {rcTextHeader = this.gjm(iCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_9.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
@@ -561,7 +561,7 @@ if (this.fzs(GlobalContext))
 {rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y;}
 
-rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_12.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 this.gle(GlobalContext);
 }
@@ -800,10 +800,10 @@ public virtual void eqs(bool amu,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmp
 {
 __GlobalContext GLOBAL_ARM_unique_16 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-rect = GLOBAL_ARM_unique_16.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext),GlobalContext);
-GLOBAL_ARM_unique_16.Visuelembase.Bu(rect,1,GlobalContext);
+rect = GLOBAL_ARM_unique_16.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext),GlobalContext);
+GLOBAL_ARM_unique_16.Visuelembase.InflateRect(rect,1,GlobalContext);
 if (amu)
-{rect = GLOBAL_ARM_unique_16.Visuelembase.Cd(rect,esb,GlobalContext);}
+{rect = GLOBAL_ARM_unique_16.Visuelembase.IntersectRects(rect,esb,GlobalContext);}
 
 this.Data.GlobalData.bx.tf(rect,GlobalContext);
 }
@@ -835,7 +835,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = null;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 short numRows = 0;
 short lastVisibleRow = 0;
-long nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aay;
+long nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelZero;
 short iEnd = 0;
 if (this.acy(GlobalContext))
 {if (GLOBAL_ARM_unique_17.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext))
@@ -850,10 +850,10 @@ if (this.ehh.fxn != GLOBAL_ARM_unique_17.Visuelembase.Constants2.NullObject)
 {numRows = ((PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable.IAlarmDataBlockBase)this.ehh.fxn).GetCountRows(GlobalContext);}
 
 iEnd = this.epo(GlobalContext);
-if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aam)
+if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusOne)
 {if (this.fys.gcm(GlobalContext) + erl == lastVisibleRow - 1)
 {if (this.fys.__getFirstVisibleRow(GlobalContext) + ehl == numRows - 1)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (ehl == this.fys.__getCountVisibleRows(GlobalContext) - 1)
@@ -874,7 +874,7 @@ else
 {if (erl >= iEnd - 1)
 {this.fys.gbz((short) (this.fys.gcm(GlobalContext) + 1),GlobalContext);
 erl = (short) (iEnd - 1);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {if (erl < iEnd)
@@ -886,10 +886,10 @@ else
 }
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aan)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusTwo)
 {if (erl == 0 && this.fys.gcm(GlobalContext) == 0)
 {if (ehl == 0 && this.fys.__getFirstVisibleRow(GlobalContext) == 0)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (ehl == 0 && this.fys.__getFirstVisibleRow(GlobalContext) > 0)
@@ -909,7 +909,7 @@ erl = this.ery(GlobalContext);}
 else
 {if (erl == 0 && this.fys.gcm(GlobalContext) > 0)
 {this.fys.gbz((short) (this.fys.gcm(GlobalContext) - 1),GlobalContext);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {if (erl > 0)
@@ -921,30 +921,30 @@ else
 }
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aao)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusThree)
 {this.fys.gbz(0,GlobalContext);
 this.fys.__setFirstVisibleRow(0,GlobalContext);
 ehl = 0;
 erl = 0;}
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aap)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusFour)
 {}
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aaq)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusFive)
 {if (erl == 0 && this.fys.gcm(GlobalContext) == 0)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (erl == 0 && this.fys.gcm(GlobalContext) > 0)
 {this.fys.gbz((short) (this.fys.gcm(GlobalContext) - 1),GlobalContext);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {if (erl > 0)
 {erl--;
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 }
 
 }
@@ -952,20 +952,20 @@ nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
 }
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aas)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusSeven)
 {if (this.fys.gcm(GlobalContext) + erl == lastVisibleRow - 1)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (erl >= iEnd - 1)
 {this.fys.gbz((short) (this.fys.gcm(GlobalContext) + 1),GlobalContext);
 erl = (short) (iEnd - 1);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {if (erl < iEnd)
 {erl++;
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 }
 
 }
@@ -973,14 +973,14 @@ nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
 }
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aar)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusSix)
 {if (ehl == 0 && this.fys.__getFirstVisibleRow(GlobalContext) == 0)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (ehl == 0 && this.fys.__getFirstVisibleRow(GlobalContext) > 0)
 {this.fys.__setFirstVisibleRow((short) (this.fys.__getFirstVisibleRow(GlobalContext) - 1),GlobalContext);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {if (ehl > 0)
@@ -992,14 +992,14 @@ else
 }
 
 else
-{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Cv.aat)
+{if (acf == GLOBAL_ARM_unique_17.Visuelembase.Constants.StatusEight)
 {if (this.fys.__getFirstVisibleRow(GlobalContext) + ehl == numRows - 1)
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 else
 {if (ehl == this.fys.__getCountVisibleRows(GlobalContext) - 1)
 {this.fys.__setFirstVisibleRow((short) (this.fys.__getFirstVisibleRow(GlobalContext) + 1),GlobalContext);
-nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.abd & 0xffffffff;}
+nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive & 0xffffffff;}
 
 else
 {ehl++;}
@@ -1031,11 +1031,11 @@ erl = this.dzj.gae.gac;}
 }
 
 else
-{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aaz & 0xffffffff;}
+{nReturn = GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelOne & 0xffffffff;}
 
 // The stored selection (gac, gad) is committed only when the event was handled. After an edge hit
 // (aaz) the previous selection stays unchanged.
-if ((nReturn == GLOBAL_ARM_unique_17.Visuelembase.Cv.aay || nReturn == GLOBAL_ARM_unique_17.Visuelembase.Cv.abd))
+if ((nReturn == GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelZero || nReturn == GLOBAL_ARM_unique_17.Visuelembase.Constants.LevelFive))
 {GLOBAL_ARM_unique_17.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
 nTopBorderForUpdate = this.eru(erl,ehl,GlobalContext);
 rect = this.gfi(ehl,(short) (this.dzj.egv + erl),GlobalContext);
@@ -1121,7 +1121,7 @@ if (this.fzl(GlobalContext))
 {rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X + this.fzp(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomLeft].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X;}
 
-rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_20.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 this.glx(GlobalContext);
 }
@@ -1426,8 +1426,8 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLoc
 if ((gpy >= 0 && gpz >= 0))
 {iRow = (short) (gpy + this.fys.gcm(GlobalContext));
 rcTextRow = this.gfi(gpz,iRow,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_26.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
-GLOBAL_ARM_unique_26.Visuelembase.Bu(rectLocal,4,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_26.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+GLOBAL_ARM_unique_26.Visuelembase.InflateRect(rectLocal,4,GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
@@ -1460,7 +1460,7 @@ if (this.fys.gce(GlobalContext))
 {rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X = (short) (rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X - this.fzr(GlobalContext));
 rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].X = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X;}
 
-rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_27.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 iColCounter++;}
@@ -1515,7 +1515,7 @@ __GlobalContext GLOBAL_ARM_unique_29 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcc(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_29.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_29.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 }
 
@@ -1594,14 +1594,14 @@ bool __RESULT = false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint rectLocalAbs = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_32.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,GlobalContext);
+rectLocal = GLOBAL_ARM_unique_32.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,GlobalContext);
 if (!this.gmo(GlobalContext))
 {return __RESULT;}
 
 if (!this.fys.HandleInput((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk,this.Data,rect,rectLocal,GlobalContext))
 {rectLocalAbs = this.Data.GlobalData.ChartMath.sy(rectLocal,GlobalContext);
 rect = this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) this.Bounds,GlobalContext);
-if (GLOBAL_ARM_unique_32.Visuelembase.Cl(rectLocal,rect,GlobalContext) && this.fzq(GlobalContext))
+if (GLOBAL_ARM_unique_32.Visuelembase.IsPointInRegion(rectLocal,rect,GlobalContext) && this.fzq(GlobalContext))
 {rectLocalAbs = this.Data.GlobalData.ChartMath.sy(rectLocal,GlobalContext);
 if (this.erf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent) vk).Source,rectLocalAbs,GlobalContext))
 {__RESULT = true;}
@@ -2069,7 +2069,7 @@ __GlobalContext GLOBAL_ARM_unique_42 = (__GlobalContext)GlobalContext;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcf(GlobalContext).amh.__getDeepCopy(GlobalContext);
-rectLocal = GLOBAL_ARM_unique_42.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_42.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
 }
 
@@ -2097,12 +2097,12 @@ public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 __GlobalContext GLOBAL_ARM_unique_44 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;
-__RESULT = (GLOBAL_ARM_unique_44.Visuelembase.Cv.aaz & 0xffffffff);
-if (acf == GLOBAL_ARM_unique_44.Visuelembase.Cv.aau)
+__RESULT = (GLOBAL_ARM_unique_44.Visuelembase.Constants.LevelOne & 0xffffffff);
+if (acf == GLOBAL_ARM_unique_44.Visuelembase.Constants.StatusNine)
 {__RESULT = (this.adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext) & 0xffffffff);}
 
 else
-{if ((acf == GLOBAL_ARM_unique_44.Visuelembase.Cv.aav))
+{if ((acf == GLOBAL_ARM_unique_44.Visuelembase.Constants.StatusSixteen))
 {}
 
 else
@@ -2132,7 +2132,7 @@ if (this.gkg(erl,GlobalContext) == 0)
 {if (!(this.ehh.fxq == GLOBAL_ARM_unique_45.Visuelembase.Constants2.NullObject))
 {if (!this.ehh.fxq.fxw.Equals(""))
 {rectLocal = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) gft.__getDeepCopy(GlobalContext));
-GLOBAL_ARM_unique_45.Visuelembase.Bi(rectLocal,1,1,0,0,GlobalContext);
+GLOBAL_ARM_unique_45.Visuelembase.DeflateRegion(rectLocal,1,1,0,0,GlobalContext);
 if (this.gjn(erl,GlobalContext) == 1)
 {nMiddleWidth = (short) (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X + (rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopRight].X - rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X) / 2);
 xr = ((short) System.Math.Max(nMiddleWidth - this.fzm(GlobalContext) / 2,(int) rectLocal.Items[(int) GLOBAL_ARM_unique_45.Visuelembase.Constants2.CornerTopLeft].X));
@@ -2295,7 +2295,7 @@ for (; iUpdateCol <= this.enm - 1; iUpdateCol++)
 {colType = this.gkg(iUpdateCol,GlobalContext);
 if (colType == 7 || colType == 6)
 {rcTextRow = this.gfi(iColCounter,iUpdateCol,GlobalContext);
-rectLocal = GLOBAL_ARM_unique_47.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
+rectLocal = GLOBAL_ARM_unique_47.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
 this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
 
 }
@@ -2340,7 +2340,7 @@ rectLeft.X = ((short) this.Position.X);
 rectLeft.Y = ((short) this.Position.Y);
 rectRight.X = ((short) (this.Position.X + this.Position.Extra1));
 rectRight.Y = ((short) (this.Position.Y + this.Position.Extra2));
-GLOBAL_ARM_unique_48.Visuelembase.Cq(rectLeft,rectRight,this.Bounds,GlobalContext);
+GLOBAL_ARM_unique_48.Visuelembase.SetRectangleCorners(rectLeft,rectRight,this.Bounds,GlobalContext);
 this.ehg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy(GlobalContext));
 this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].X = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].X + 1);
 this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].Y = (short) (this.ehg.Items[(int) GLOBAL_ARM_unique_48.Visuelembase.Constants2.CornerTopLeft].Y + 1);

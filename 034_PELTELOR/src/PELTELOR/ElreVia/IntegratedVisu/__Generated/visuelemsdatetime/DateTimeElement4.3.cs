@@ -328,11 +328,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Int64 result = 0;
             // Defaults to the aaz result. The two listed event ids keep it; every other event goes
             // to HandleNavigation, masked to 32 bits.
-            result = __GlobalContext.Visuelembase.Cv.aaz & 4294967295;
-            if (eventId == __GlobalContext.Visuelembase.Cv.aau)
+            result = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295;
+            if (eventId == __GlobalContext.Visuelembase.Constants.StatusNine)
             {
             }
-            else if (eventId == __GlobalContext.Visuelembase.Cv.aav)
+            else if (eventId == __GlobalContext.Visuelembase.Constants.StatusSixteen)
             {
             }
             else
@@ -466,14 +466,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     hasClip = true;
                 }
-                rect = __GlobalContext.Visuelembase.Cg(Bounds, GlobalContext);
+                rect = __GlobalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
                 // The bounds are shrunk by one at the right and bottom before transforming.
                 __GlobalContext.Visuelembase.gnl(rect, 0, 0, -1, -1, GlobalContext);
                 VisuRectangle transformedRect = rect;
                 Data.GlobalData.ChartMath.sx(transformedRect, GlobalContext);
                 if (hasClip)
                 {
-                    rect = __GlobalContext.Visuelembase.Cd(rect, clipRect, GlobalContext);
+                    rect = __GlobalContext.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
                 }
                 Data.GlobalData.bx.tf(rect, GlobalContext);
                 clientElement.Flags = counter & 4294967295;
@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     VisuRectangle previousRect = clientElement.Bounds;
                     VisuRectangle currentRect = rect;
                     {
-                        bool isEqual = __GlobalContext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+                        bool isEqual = __GlobalContext.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
                         if (!isEqual)
                         {
                             Data.GlobalData.bx.tf(clientElement.Bounds, GlobalContext);
@@ -515,8 +515,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             corners.Items[1].Y = corners.Items[0].Y;
             corners.Items[3].X = corners.Items[0].X;
             corners.Items[3].Y = corners.Items[2].Y;
-            __GlobalContext.Visuelembase.Bi(corners, inset, inset, inset, inset, GlobalContext);
-            clipRect = __GlobalContext.Visuelembase.Cg(Bounds, GlobalContext);
+            __GlobalContext.Visuelembase.DeflateRegion(corners, inset, inset, inset, inset, GlobalContext);
+            clipRect = __GlobalContext.Visuelembase.RegionToRect(Bounds, GlobalContext);
             // Drawing is clipped to the element's bounds and the clip is restored afterwards.
             Data.GlobalData.ChartMath.auk(clipRect, Data.PaintBuffer, GlobalContext);
             Data.GlobalData.ChartMath.qj(corners, 0, look, fillColors, true, Data, Data.PaintBuffer, GlobalContext);

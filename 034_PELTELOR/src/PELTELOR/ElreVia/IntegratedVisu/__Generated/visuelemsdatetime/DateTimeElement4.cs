@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        ClientIndex = 0;
 		        if (ClientIndex == -1)
 		        {
-		            GlobalContextLocal.Visuelembase.Gb(new __Predefined.__IecString(74, "Visu.VisuFbCalendarBase.Initialize: Registering clientspecific data failed"), GlobalContextLocal.Cmplog.EventFlags.FlagC, GlobalContext);
+		            GlobalContextLocal.Visuelembase.LogMessage(new __Predefined.__IecString(74, "Visu.VisuFbCalendarBase.Initialize: Registering clientspecific data failed"), GlobalContextLocal.Cmplog.EventFlags.FlagC, GlobalContext);
 		        } 				
 		    } 
 		    if ((SecondClientRegistrationState == -1) & GlobalContextLocal.Visuelembase.Commands.IsRunning)
@@ -288,7 +288,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        SecondClientRegistrationState = 0;
 		        if (SecondClientRegistrationState == -1)
 		        {
-		            GlobalContextLocal.Visuelembase.Gb(new __Predefined.__IecString(74, "Visu.VisuFbCalendarBase.Initialize: Registering clientspecific data failed"), GlobalContextLocal.Cmplog.EventFlags.FlagC, GlobalContext);
+		            GlobalContextLocal.Visuelembase.LogMessage(new __Predefined.__IecString(74, "Visu.VisuFbCalendarBase.Initialize: Registering clientspecific data failed"), GlobalContextLocal.Cmplog.EventFlags.FlagC, GlobalContext);
 		        } 				
 		    } 
 		    // The style is applied before the fonts are prepared, so the measurer sees the current
@@ -446,72 +446,72 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		        if (((GlobalContextLocal.Visuelembase.Bp(state, refreshState, containerOffset, scrollingOffset, zOrder, GlobalContext)) & ((object)state.Element == (object)inst_1)))
 		        {
 		            y1 = state.PrimarySlots[(int)state.Level];
-		            if (functionType == GlobalContextLocal.Visuelembase.Cv.aam)
+		            if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusOne)
 		            {
 		                y1 = GetNextCell(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                // A navigation helper returns -1 when the move leaves the calendar. In
 		                // that case, focus handling is handed back as aaz and a redraw is
 		                // requested.
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
-		            else if (functionType == GlobalContextLocal.Visuelembase.Cv.aan)
+		            else if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusTwo)
 		            {
 		                y1 = ComputePreviousCell(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
-		            else if (functionType == GlobalContextLocal.Visuelembase.Cv.aat)
+		            else if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusEight)
 		            {
 		                y1 = ResolveNavigationIndex(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
-		            else if (functionType == GlobalContextLocal.Visuelembase.Cv.aar)
+		            else if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusSix)
 		            {
 		                y1 = ResolvePreviousCell(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
-		            else if (functionType == GlobalContextLocal.Visuelembase.Cv.aaq)
+		            else if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusFive)
 		            {
 		                y1 = GetPreviousDayIndex(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
-		            else if (functionType == GlobalContextLocal.Visuelembase.Cv.aas)
+		            else if (functionType == GlobalContextLocal.Visuelembase.Constants.StatusSeven)
 		            {
 		                y1 = ResolveNextCell(y1, GlobalContext);
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.abd & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelFive & 4294967295;
 		                if (y1 == -1)
 		                {
-		                    HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                    HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                    MarkDataChanged(GlobalContext);
 		                } 								
 		            }				
 		            else
 		            {
-		                HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		                HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		                MarkDataChanged(GlobalContext);
 		            } 							
 		        }				
@@ -520,7 +520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		            y1 = 0;
 		            cellBox = GetCellBox(0, GlobalContext);
 		            GlobalContextLocal.Visuelembase.Hj(cellBox, cliprect_1, GlobalContext);
-		            clipRectangle = GlobalContextLocal.Visuelembase.Cg(cliprect_1, GlobalContext);
+		            clipRectangle = GlobalContextLocal.Visuelembase.RegionToRect(cliprect_1, GlobalContext);
 		            GlobalContextLocal.Visuelembase.Bq(Data, refreshState, (cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), containerOffset, scrollingOffset, zOrder, GlobalContext);
 		            GlobalContextLocal.Visuelembase.Dak(Data, refreshState, clipRectangle, y1, y1, (short)(zOrder + (short)1), this, GlobalContext);
 		            return value_0;
@@ -528,17 +528,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		    }			
 		    else
 		    {
-		        HandleNavigation = GlobalContextLocal.Visuelembase.Cv.aaz & 4294967295;
+		        HandleNavigation = GlobalContextLocal.Visuelembase.Constants.LevelOne & 4294967295;
 		        MarkDataChanged(GlobalContext);
 		    } 					
 		    // Only a move that stays inside the calendar stores the new cell in Calendar.Shift and
 		    // redraws the clip area around it.
-		    if ((HandleNavigation == GlobalContextLocal.Visuelembase.Cv.aay) | (HandleNavigation == GlobalContextLocal.Visuelembase.Cv.abd))
+		    if ((HandleNavigation == GlobalContextLocal.Visuelembase.Constants.LevelZero) | (HandleNavigation == GlobalContextLocal.Visuelembase.Constants.LevelFive))
 		    {
 		        cellBox = GetCellBox(y1, GlobalContext);
 		        Calendar.Shift = y1;
 		        GlobalContextLocal.Visuelembase.Hj(cellBox, cliprect_1, GlobalContext);
-		        clipRectangle = GlobalContextLocal.Visuelembase.Cg(cliprect_1, GlobalContext);
+		        clipRectangle = GlobalContextLocal.Visuelembase.RegionToRect(cliprect_1, GlobalContext);
 		        GlobalContextLocal.Visuelembase.Bq(Data, refreshState, (cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext), containerOffset, scrollingOffset, zOrder, GlobalContext);
 		        GlobalContextLocal.Visuelembase.Dak(Data, refreshState, clipRectangle, y1, y1, (short)(zOrder + (short)1), this, GlobalContext);
 		    } 				
@@ -574,8 +574,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				visuelembase.ChildSlots _arect_12 = new visuelembase.ChildSlots(GlobalContext);
 		
 		    GlobalContextLocal.Visuelembase.Cll(Position, _arect_12, GlobalContext);
-		    GlobalContextLocal.Visuelembase.Bi(_arect_12, 0, 0, -1, 0, GlobalContext);
-		    GetCompleteSurroundingRect = GlobalContextLocal.Visuelembase.Cg(_arect_12, GlobalContext);
+		    GlobalContextLocal.Visuelembase.DeflateRegion(_arect_12, 0, 0, -1, 0, GlobalContext);
+		    GetCompleteSurroundingRect = GlobalContextLocal.Visuelembase.RegionToRect(_arect_12, GlobalContext);
 		
 		
 		    return GetCompleteSurroundingRect;
@@ -614,7 +614,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		    locRect.X = (short)(locRect.X + x_offset);
 		    GlobalContextLocal.Visuelembase.Hj(locRect, locRectClip, GlobalContext);
 		    // The result is true only when the point lies inside that centred, clipped rectangle.
-		    if (GlobalContextLocal.Visuelembase.Cl(point, locRectClip, GlobalContext))
+		    if (GlobalContextLocal.Visuelembase.IsPointInRegion(point, locRectClip, GlobalContext))
 		    {
 		        TryDrawCell = true;
 		    } 				

@@ -40,10 +40,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				elemBackColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-ElemRect-BackColor", 0xFFD4D0C8u, value_conv, GlobalContext);
 				selectedBackColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-SelectedCell-BackColor", 0xFFD4D0C8u, value_conv, GlobalContext);
 				selectedFrameColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-SelectedCell-FrameColor", 0xFFD4D0C8u, value_conv, GlobalContext);
-				selectedFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-SelectedCell-FontColor", 0xFF000000u, value_conv, GlobalContext);
+				selectedFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-SelectedCell-FontColor", 0xFF000000u, value_conv, GlobalContext);
 				cellBackColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Cell-BackColor", 0xFFFFFFFFu, value_conv, GlobalContext);
 				cellFrameColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Cell-FrameColor", 0xFFFFFFFFu, value_conv, GlobalContext);
-				cellFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-Cell-FontColor", 0xFF000000u, value_conv, GlobalContext);
+				cellFont = __global.Visuelembase.Commands.Style.GetFontWithColor(__global.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont) font, "Element-DateTimePicker-Cell-FontColor", 0xFF000000u, value_conv, GlobalContext);
 				arrowColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Arrow-ArrowColor", 0xFF000000u, value_conv, GlobalContext);
 				arrowPressedColor = __global.Visuelembase.Commands.Style.GetColor("Element-DateTimePicker-Arrow-ArrowPressedColor", 0xFF000000u, value_conv, GlobalContext);
 				// Colours are kept as 32-bit values in a long, so every assignment masks to the
@@ -71,12 +71,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				Style.mqf.mqb = HoverStyle.mqf.mqb & 0xFFFFFFFF;
 				Style.mqf.ysx = HoverStyle.mqf.ysx & 0xFFFFFFFF;
 			}
-			int optionValue = __global.Visuelembase.Commands.Style.GetDINT(__global.Visuelembase.Gcs.ggy.GetString(), 0, value_conv, GlobalContext);
+			int optionValue = __global.Visuelembase.Commands.Style.GetDINT(__global.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), 0, value_conv, GlobalContext);
 			IsOptionEnabled = (__Predefined.__ConversionFunctions.DINT_TO_INT(optionValue) != 0);
 			// Mode 10 reads AccentColor here, before the block below reuses it as DurationTicks;
 			// moving this check below that block would store the previous accent value.
 			if (Mode == 10) { 
-				long accentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gcs.gev.GetString(), 0xFF999999u, value_conv, GlobalContext);
+				long accentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.StyleKeys.ElementButtonFrameColor.GetString(), 0xFF999999u, value_conv, GlobalContext);
 				AccentColor = accentColor & 0xFFFFFFFF;
 			}
 			// StartTicks always comes from the element back colour; the mode chooses how
@@ -88,7 +88,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			} else if (Mode == 9) { 
 				Parameters.CurrentTicks = __global.Visuelembase.Fq(Parameters.StartTicks, 225, GlobalContext) & 0xFFFFFFFF;
 			} else if (Mode == 10) { 
-				long currentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gcs.@get.GetString(), 0xFFFFFFFFu, value_conv, GlobalContext);
+				long currentColor = __global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.StyleKeys.ElementButtonColorBright.GetString(), 0xFFFFFFFFu, value_conv, GlobalContext);
 				Parameters.CurrentTicks = currentColor & 0xFFFFFFFF;
 				Parameters.DurationTicks = AccentColor & 0xFFFFFFFF;
 			} else { 
@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				}
 
 				if ((visuEvent.Source == __global.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akh) | (visuEvent.Source == __global.Cmpvisuhandler.EventKind.akj)) { 
-					point = __global.Visuelembase.Bv(visuEvent, GlobalContext);
+					point = __global.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
 					point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 					// A pointer inside the footer goes to the calendar; a press outside it closes
 					// the popup.
@@ -357,8 +357,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			__GlobalContext __global = (__GlobalContext) GlobalContext;
 			long result = 0;
 
-			result = __global.Visuelembase.Cv.aaz & 0xFFFFFFFF;
-			if (action != __global.Visuelembase.Cv.aau && action != __global.Visuelembase.Cv.aav) { 
+			result = __global.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
+			if (action != __global.Visuelembase.Constants.StatusNine && action != __global.Visuelembase.Constants.StatusSixteen) { 
 				result = HandleNavigation(clientData, state, previousState, action, parameter, x, y, flags, GlobalContext) & 0xFFFFFFFF;
 			}
 			return result;
@@ -448,13 +448,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						hasClip = true;
 					}
 					__global.Visuelembase.Hj(Position, slots, GlobalContext);
-					rect = __global.Visuelembase.Cg(slots, GlobalContext);
+					rect = __global.Visuelembase.RegionToRect(slots, GlobalContext);
 					// The rectangle is shrunk by 2 on the right and bottom before the transform
 					// and the clip are applied.
 					__global.Visuelembase.gnl(rect, 0, 0, -2, -2, GlobalContext);
 					Data.GlobalData.ChartMath.sx(rect, GlobalContext);
 					if (hasClip) { 
-						rect = __global.Visuelembase.Cd(rect, clipRect, GlobalContext);
+						rect = __global.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
 					}
 					Data.GlobalData.bx.tf(rect, GlobalContext);
 					if (Style.mqf.baq) { 
@@ -479,7 +479,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 					// When the stored rectangle is different from the new one, the old area is
 					// also invalidated, so nothing is left behind after a move.
-					if (!__global.Visuelembase.Ca(State.Handler, rect, GlobalContext)) { 
+					if (!__global.Visuelembase.RectsEqual(State.Handler, rect, GlobalContext)) { 
 						Data.GlobalData.bx.tf(State.Handler, GlobalContext);
 					}
 					State.Handler = (VisuRectangle) rect.__getDeepCopy(GlobalContext);

@@ -33,16 +33,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // frame takes a deep copy, so that Bt can change corners without affecting the
             // rectangle passed to Bi.
             frame = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) corners.__getDeepCopy(GlobalContext);
-            __CONTEXT.Visuelembase.Bt(
-                gd:corners,
-                vl:look.Version,
+            __CONTEXT.Visuelembase.InflateRegion(
+                region:corners,
+                width:look.Version,
                 GlobalContext:GlobalContext);
-            __CONTEXT.Visuelembase.Bi(
-                gd:frame,
-                vo:lineWidth,
-                wk:lineWidth,
-                agn:lineWidth,
-                amf:lineWidth,
+            __CONTEXT.Visuelembase.DeflateRegion(
+                region:frame,
+                top:lineWidth,
+                left:lineWidth,
+                bottom:lineWidth,
+                right:lineWidth,
                 GlobalContext:GlobalContext);
             // When the arrow is shown and the dropdown is open, the element is marked read-only.
             // It returns before the cell texts are drawn.
@@ -618,19 +618,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // Each step is masked to 32 bits so that the checksum stays in UDINT range. It changes
             // when the footer update counter or the dropdown state changes.
             RETVAL = (global::System.Int64) (__CONTEXT.Visuelembase.VisuFctAddChecksum(
-                    cc:RETVAL,
-                    ay:(global::System.Int64) 1,
+                    checksum:RETVAL,
+                    value:(global::System.Int64) 1,
                     GlobalContext:GlobalContext)
                  & (global::System.Int64) 4294967295L);
             RETVAL = (global::System.Int64) (__CONTEXT.Visuelembase.VisuFctAddChecksum(
-                    cc:RETVAL,
-                    ay:this.Host.Footer.GetUpdateCounter(
+                    checksum:RETVAL,
+                    value:this.Host.Footer.GetUpdateCounter(
                         GlobalContext:GlobalContext),
                     GlobalContext:GlobalContext)
                  & (global::System.Int64) 4294967295L);
             RETVAL = (global::System.Int64) (__CONTEXT.Visuelembase.VisuFctAddChecksum(
-                    cc:RETVAL,
-                    ay:(global::System.Int64) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(this.IsDropdownOpen(
+                    checksum:RETVAL,
+                    value:(global::System.Int64) global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_UDINT(this.IsDropdownOpen(
                         GlobalContext:GlobalContext)),
                     GlobalContext:GlobalContext)
                  & (global::System.Int64) 4294967295L);

@@ -124,8 +124,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 					isselected = true;
 				}
 				ComputeBounds(Position, bounds, GlobalContext);
-				redrawarea = __globalcontext.Visuelembase.RectFromBounds(Data.GlobalData.ChartMath.TransformBounds(bounds, GlobalContext), GlobalContext);
-				__globalcontext.Visuelembase.AdjustRectForVersion(redrawarea, ElementInfo2.Version, GlobalContext);
+				redrawarea = __globalcontext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.TransformBounds(bounds, GlobalContext), GlobalContext);
+				__globalcontext.Visuelembase.InflateRect(redrawarea, ElementInfo2.Version, GlobalContext);
 				if (isselected)
 				{
 					redrawarea = __globalcontext.Visuelembase.CombineRects(redrawarea, rect, GlobalContext);
@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// The old rectangle is also invalidated when the element moved or resized, so
 				// stale pixels at the previous place are repainted. LastRect is only refreshed
 				// when one is already stored.
-				if (!((object)cursel.Bounds == __globalcontext.Visuelembase.Constants.Null))
+				if (!((object)cursel.Bounds == __globalcontext.Visuelembase.Constants2.NullObject))
 				{
 					VisuRectangle tmpRect1 = cursel.Bounds;
 					VisuRectangle tmpRect2 = redrawarea;
@@ -156,13 +156,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 		{
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			long res = 0;
-			if (!((object)ChildElement == __globalcontext.Visuelembase.Constants.Null))
+			if (!((object)ChildElement == __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				// The checksum mixes in the child's state, the current frame's state and, at level
 				// 0, the focus flag. A change in any of these forces a redraw.
 				res = __globalcontext.Visuelembase.VisuFctAddChecksum(res, ChildElement.GetChecksum(GlobalContext), GlobalContext) & 4294967295L;
 			}
-			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
+			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				res = __globalcontext.Visuelembase.VisuFctAddChecksum(res, GetCurrentFrame(GlobalContext).ReadValue(GlobalContext), GlobalContext) & 4294967295L;
 			}
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			ChildSlots check = new ChildSlots(GlobalContext);
 			ComputeBounds(Position, check, GlobalContext);
 			rt = Data.GlobalData.ChartMath.TransformBounds(check, GlobalContext);
-			CONTAINSPOINT = __globalcontext.Visuelembase.BoundsContainPoint(((cmpvisuhandler.VisuPoint)(pnt)), rt, GlobalContext);
+			CONTAINSPOINT = __globalcontext.Visuelembase.IsPointInRegion(((cmpvisuhandler.VisuPoint)(pnt)), rt, GlobalContext);
 			return CONTAINSPOINT;
 		}
 		
@@ -242,8 +242,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			{
 				ComputeBounds(Position, bounds, GlobalContext);
 				frame = ((ChildSlots)(bounds.__getDeepCopy(GlobalContext)));
-				__globalcontext.Visuelembase.AdjustBoundsForVersion(bounds, look.Version, GlobalContext);
-				__globalcontext.Visuelembase.InflateBounds(frame, inset, inset, inset, inset, GlobalContext);
+				__globalcontext.Visuelembase.InflateRegion(bounds, look.Version, GlobalContext);
+				__globalcontext.Visuelembase.DeflateRegion(frame, inset, inset, inset, inset, GlobalContext);
 				// The focus frame, inflated by inset on all sides, is drawn only when the
 				// unadjusted bounds overlap the area being painted.
 				if (__globalcontext.Visuelembase.NeedsRepaint(Data, bounds, GlobalContext))
@@ -332,9 +332,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			int touchId = 0;
 			// A release is only checked while a press is being held. A null ToggleState is skipped
 			// by the short-circuit before isLocked is read.
-			if ((object)ToggleState != __globalcontext.Visuelembase.Constants.Null && ToggleState.isLocked)
+			if ((object)ToggleState != __globalcontext.Visuelembase.Constants2.NullObject && ToggleState.isLocked)
 			{
-				inside = __globalcontext.Visuelembase.BoundsContainPoint(point, bounds, GlobalContext);
+				inside = __globalcontext.Visuelembase.IsPointInRegion(point, bounds, GlobalContext);
 				if (__globalcontext.Visuelembase.IsMultiTouchEnabled(GlobalContext) & IsInVisualisation(GlobalContext))
 				{
 					VisuEvent evt = visuEvent;
@@ -372,7 +372,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			bool ISINVISUALISATION = false;
 			bool online = false;
-			online = (object)Data != __globalcontext.Visuelembase.Constants.Null && Data.GlobalData.IsOnline;
+			online = (object)Data != __globalcontext.Visuelembase.Constants2.NullObject && Data.GlobalData.IsOnline;
 			ISINVISUALISATION = online;
 			return ISINVISUALISATION;
 		}
@@ -402,7 +402,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			IVisuStructSimpleRectangle Rect = new VisuRectangle(GlobalContext);
 			ChildSlots bounds = new ChildSlots(GlobalContext);
 			ComputeBounds(Position, bounds, GlobalContext);
-			Rect = __globalcontext.Visuelembase.RectFromBounds(bounds, GlobalContext);
+			Rect = __globalcontext.Visuelembase.RegionToRect(bounds, GlobalContext);
 			return Rect;
 		}
 		
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			short GETELEMENTSTATUS = 0;
 			IElementInfoProvider2 input = GetInputElement(GlobalContext);
 			GETELEMENTSTATUS = __globalcontext.Visuelembase.ElementStatuses.Default;
-			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
+			if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				IntWrapper lastIndex = new IntWrapper(LastIndex);
 				ShapePoint position = Position;
@@ -461,7 +461,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			VisuFbInputBase input = GetInputElement(GlobalContext);
 			if (!Toggle.IsEnabled & !Toggle.IsFocused)
 			{
-				if (!((object)input == __globalcontext.Visuelembase.Constants.Null) & LastIndex >= 0)
+				if (!((object)input == __globalcontext.Visuelembase.Constants2.NullObject) & LastIndex >= 0)
 				{
 					// When an input slot exists, the element redraws unless that slot reports it
 					// inactive.
@@ -484,7 +484,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			__GlobalContext __globalcontext = ((__GlobalContext)(GlobalContext));
 			bool ISFOCUSED = false;
 			bool locked = false;
-			if (!((object)ToggleState == __globalcontext.Visuelembase.Constants.Null))
+			if (!((object)ToggleState == __globalcontext.Visuelembase.Constants2.NullObject))
 			{
 				locked = ToggleState.isLocked;
 			}
@@ -501,7 +501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			VisuFbInputBase input = GetInputElement(GlobalContext);
 			// Direct input events go straight to the input element and skip the toggle logic
 			// entirely.
-			if ((object)input != __globalcontext.Visuelembase.Constants.Null && ((VisuEvent)(vk)).Source == __globalcontext.Visuelembase.Constants.DirectInputEvent)
+			if ((object)input != __globalcontext.Visuelembase.Constants2.NullObject && ((VisuEvent)(vk)).Source == __globalcontext.Visuelembase.Constants.DirectInputEvent)
 			{
 				HANDLEINPUT = input.DispatchMouseEvent(((VisuEvent)(vk)), Data, this, LastIndex, GlobalContext);
 				return HANDLEINPUT;
@@ -509,9 +509,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 			ClearInputFocus(Data, LastIndex, GlobalContext);
 			// Toggle.IsEnabled and IsFocused act as blocking flags here: input is only taken when
 			// both are false.
-			if (!Toggle.IsEnabled && !Toggle.IsFocused && (object)ToggleState != __globalcontext.Visuelembase.Constants.Null)
+			if (!Toggle.IsEnabled && !Toggle.IsFocused && (object)ToggleState != __globalcontext.Visuelembase.Constants2.NullObject)
 			{
-				point = __globalcontext.Visuelembase.PointFromEvent(((VisuEvent)(vk)), GlobalContext);
+				point = __globalcontext.Visuelembase.GetEventPoint(((VisuEvent)(vk)), GlobalContext);
 				// The point is transformed into element coordinates before the bounds test,
 				// matching ContainsPoint.
 				point = Data.GlobalData.ChartMath.TransformPoint(point, GlobalContext);
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				{
 					if (CheckToggleInput(((VisuEvent)(vk)), bounds, point, GlobalContext))
 					{
-						if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
+						if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 						{
 							// Releasing writes the default back before unlocking, so the value
 							// never stays held after a release.
@@ -530,11 +530,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 						}
 						ToggleState.isLocked = false;
 					}
-					if (__globalcontext.Visuelembase.BoundsContainPoint(point, bounds, GlobalContext))
+					if (__globalcontext.Visuelembase.IsPointInRegion(point, bounds, GlobalContext))
 					{
 						if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.HandlerConstants.MouseDown)
 						{
-							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
+							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 							{
 								GetCurrentFrame(GlobalContext).SetValue(!GetDefaultToggle(GlobalContext), Data, 0, GlobalContext);
 							}
@@ -554,9 +554,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				{
 					if (((VisuEvent)(vk)).Source == __globalcontext.Cmpvisuhandler.HandlerConstants.MouseDown)
 					{
-						if (__globalcontext.Visuelembase.BoundsContainPoint(point, bounds, GlobalContext))
+						if (__globalcontext.Visuelembase.IsPointInRegion(point, bounds, GlobalContext))
 						{
-							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants.Null))
+							if (!((object)GetCurrentFrame(GlobalContext) == __globalcontext.Visuelembase.Constants2.NullObject))
 							{
 								// The value is flipped once per mouse-down inside the bounds.
 								// Mouse-up only ends the lock and does not flip it again.
@@ -575,7 +575,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				// The input state is reported after every processed event, locked or not, so
 				// observers see both press and release.
 				__globalcontext.Visuelembase.NotifyInputState(ToggleState.isLocked, ((VisuEvent)(vk)), Data, this, GlobalContext);
-				if (!((object)input == __globalcontext.Visuelembase.Constants.Null))
+				if (!((object)input == __globalcontext.Visuelembase.Constants2.NullObject))
 				{
 					// A negative LastIndex means no input slot has been resolved yet, so no event
 					// is forwarded.
@@ -608,11 +608,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
 				bottomRight.X = ((short)(Position.X + Position.Extra1 + OffsetX));
 				bottomRight.Y = ((short)(Position.Y + Position.Extra2 + OffsetY));
 			}
-			__globalcontext.Visuelembase.SetBounds(topLeft, bottomRight, Bounds, GlobalContext);
+			__globalcontext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
 			TooltipElement.Hint = SourceElement.Hint;
 			if (!StaticStateSet)
 			{
-				if ((object)ChildElement != __globalcontext.Visuelembase.Constants.Null && (object)ToggleState != __globalcontext.Visuelembase.Constants.Null)
+				if ((object)ChildElement != __globalcontext.Visuelembase.Constants2.NullObject && (object)ToggleState != __globalcontext.Visuelembase.Constants2.NullObject)
 				{
 					// While a level-1 press is held, the bound value is not pulled in. This keeps
 					// an outside update from overriding the held state mid-press.

@@ -794,15 +794,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						}
 						fqd=gmw(((short)(((gbe+fqb)))),fqa,GlobalContext);
 						h.Visuelembase.Bq(ami,uy,((VisuRectangle)(fqd.GetSurroundingRect(GlobalContext))),fpu,fpu,((short)(adc+1)),GlobalContext);
-						Result=h.Visuelembase.Cv.aay&4294967295;
+						Result=h.Visuelembase.Constants.LevelZero&4294967295;
 					}
 				}
 				else{
-					Result=h.Visuelembase.Cv.aaz&4294967295;
+					Result=h.Visuelembase.Constants.LevelOne&4294967295;
 				}
 			}
 			else{
-				Result=h.Visuelembase.Cv.aaz&4294967295;
+				Result=h.Visuelembase.Constants.LevelOne&4294967295;
 			}
 			return 			Result;
 		}
@@ -819,7 +819,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fqr.Y=amg.Y;
 			fqq.X=((short)(amg.X+amg.Extra1));
 			fqq.Y=((short)(amg.Y+amg.Extra2));
-			h.Visuelembase.Cq(fqr,fqq,amh,GlobalContext);
+			h.Visuelembase.SetRectangleCorners(fqr,fqq,amh,GlobalContext);
 			gbo=(ChildSlots)amh.__getDeepCopy(GlobalContext);
 			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].X=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].X+1));
 			gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].Y=((short)(gbo.Items[h.Visuelembase.Constants2.CornerTopLeft].Y+1));
@@ -1458,7 +1458,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				return Result;
 			}
 			else{
-				if(h.Visuelembase.Cl(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.akg)){
+				if(h.Visuelembase.IsPointInRegion(gbu,fzc,GlobalContext)&&((vk.Source)!=h.Cmpvisuhandler.EventKind.akg)){
 					VisuEvent 			fzh=vk;
 					ami.InputData.bnh.blv(this,fzh,GlobalContext);
 					VisuEvent 			fzi=vk;
@@ -1907,11 +1907,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			// The focus cell moved, so both the old and the new focus rectangles are invalidated.
 			if(gdk.gde!=gde || gdk.gdf!=gdf){
 				flq=gju(((short)((gdk.gde+gdk.ged))),gdk.gdf,GlobalContext);
-				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 				flq=ami.GlobalData.ChartMath.sw(flq,GlobalContext);
 				glq(flq,((short)((gdk.gde+gbe))),gdk.gdf,GlobalContext);
 				flq=gju(((short)((gde+gbe))),gdf,GlobalContext);
-				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 				flq=ami.GlobalData.ChartMath.sw(flq,GlobalContext);
 				glq(flq,((short)((gde+gbe))),gdf,GlobalContext);
 			}
@@ -1921,7 +1921,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flq=glu(((short)(((gbs+gbe)))),GlobalContext);
 			if(gkk(GlobalContext)){
 				
-				h.Visuelembase.Bu(flq,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
+				h.Visuelembase.InflateRect(flq,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
 			gnu(flq,gbs,GlobalContext);
 		}
@@ -1942,7 +1942,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		public virtual IVisuStructSimpleRectangle GetSurroundingRect(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;IVisuStructSimpleRectangle 			Result=((IVisuStructSimpleRectangle)null);
-			Result=((IVisuStructSimpleRectangle)(((VisuRectangle)(h.Visuelembase.Cg(amh,GlobalContext)))));
+			Result=((IVisuStructSimpleRectangle)(((VisuRectangle)(h.Visuelembase.RegionToRect(amh,GlobalContext)))));
 			return Result;
 		}
 		public virtual void gku(short ggd,bool baq,IGlobalContext GlobalContext){
@@ -1962,7 +1962,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flw=gju(((short)(((gbs+gbe)))),gbt,GlobalContext);
 			if(gkk(GlobalContext)){
 				
-				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
+				h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,gbs,gbt,GlobalContext);
@@ -2010,7 +2010,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			Result=((bool)(false));
 			ChildSlots 			fmi=new ChildSlots(GlobalContext);
 			fmi=ami.GlobalData.ChartMath.re(amh,GlobalContext);
-			Result=h.Visuelembase.Cl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz),fmi,GlobalContext);
+			Result=h.Visuelembase.IsPointInRegion(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz),fmi,GlobalContext);
 			return Result;
 		}
 		public virtual Abz glf(short ggd,IGlobalContext GlobalContext){
@@ -2061,10 +2061,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				// event that set them.
 				gfu=((bool)(false));
 				get=((bool)(false));
-				fml=h.Visuelembase.Bv(vk,GlobalContext);
+				fml=h.Visuelembase.GetEventPoint(vk,GlobalContext);
 				if(!((gbc.dvv.ue))){
 					fmn=ami.GlobalData.ChartMath.re(gbc.amh,GlobalContext);
-					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						gbc.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
 						Result=((bool)(true));
@@ -2073,7 +2073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 				if(!((gbd.dvv.ue))){
 					fmn=ami.GlobalData.ChartMath.re(gbd.amh,GlobalContext);
-					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						gbd.HandleInput(vk,GlobalContext);
 						fmo=((bool)(true));
 						Result=((bool)(true));
@@ -2082,7 +2082,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 				if(gbh&&gbi ){
 					fmn=ami.GlobalData.ChartMath.re(ehc,GlobalContext);
-					if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+					if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 						return Result;
 					}
 				}
@@ -2093,7 +2093,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					giz(vk,fml,fmm,GlobalContext);
 				}
 				fmn=ami.GlobalData.ChartMath.re(amh,GlobalContext);
-				if(h.Visuelembase.Cl(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
+				if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext) &&goj(GlobalContext)&& !(fmo)){
 					fmm=ami.GlobalData.ChartMath.sy(fml,GlobalContext);
 					get=((bool)(true));
 					if(((vk.Source))==h.Cmpvisuhandler.EventKind.akg){
@@ -2151,13 +2151,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 								
 								if(!(fmo)&&!((gbc.dvv.ue))){
 									fmn=ami.GlobalData.ChartMath.re(gbc.amh,GlobalContext);
-									if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+									if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
 								}
 								if(!(fmo)&&!((gbd.dvv.ue))){
 									fmn=ami.GlobalData.ChartMath.re(gbd.amh,GlobalContext);
-									if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+									if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 										fmo=((bool)(true));
 									}
 								}
@@ -2215,7 +2215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						if(!(fmo)&&((((vk.Source))==h.Cmpvisuhandler.EventKind.akg))){
 							
 							fmn=ami.GlobalData.ChartMath.re(amh,GlobalContext);
-							if(h.Visuelembase.Cl(fml,fmn,GlobalContext)){
+							if(h.Visuelembase.IsPointInRegion(fml,fmn,GlobalContext)){
 								
 								gmb(((bool)(false)),h.Visuelemswincontrols.Abv.gcq,GlobalContext);
 								gma(((bool)(false)),h.Visuelemswincontrols.Abv.gcp,GlobalContext);
@@ -2285,7 +2285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			IVisualElementIEC 			fqp=((IVisualElementIEC)null);
 			short 			fqq=((short)(0));
 			short 			fqr=((short)(0));
-			long 			fqs=((long)(h.Visuelembase.Cv.aay));
+			long 			fqs=((long)(h.Visuelembase.Constants.LevelZero));
 			short 			fqt=((short)(0));
 			if(acy(GlobalContext)){
 				if(h.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)){
@@ -2307,13 +2307,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						fqr=gje(((short)(0)),GlobalContext);
 					}
 					fqt=gid(GlobalContext);
-					if(((acf))==h.Visuelembase.Cv.aam)
+					if(((acf))==h.Visuelembase.Constants.StatusOne)
 					{
 						if(((gbe+fqm)==((short)(((fqq-1))))))
 						{
 							if(((gdu+fql)==((short)(((fqr-1))))))
 							{
-								fqs=h.Visuelembase.Cv.aaz&4294967295;
+								fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 							}
 							else{
 								if(((fql)==((short)(((gft-1))))))
@@ -2337,7 +2337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							{
 								gbe=((short)(((gbe+1))));
 								fqm=((short)(((fqt-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else{
 								if(fqm<fqt)
@@ -2347,13 +2347,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aan)
+					else if(((acf))==h.Visuelembase.Constants.StatusTwo)
 					{
 						if(((fqm)==((short)(0))) &&gbe==0)
 						{
 							if(((fql)==((short)(0))) && ((gdu==0)))
 							{
-								fqs=h.Visuelembase.Cv.aaz&4294967295;
+								fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 							}
 							else{
 								if(((fql)==((short)(0))) && ((gdu>0)))
@@ -2374,7 +2374,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							if((fqm==0 && ((gbe>0))))
 							{
 								gbe=((short)(((gbe-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else{
 								if(((fqm)>((short)(0))))
@@ -2384,66 +2384,66 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aao)
+					else if(((acf))==h.Visuelembase.Constants.StatusThree)
 					{
 						gbe=((short)(0));
 						gdu=((short)(0));
 						fql=((short)(0));
 						fqm=((short)(0));
 					}
-					else if(((acf))==h.Visuelembase.Cv.aap)
+					else if(((acf))==h.Visuelembase.Constants.StatusFour)
 					{
 					}
-					else if(((acf))==h.Visuelembase.Cv.aaq)
+					else if(((acf))==h.Visuelembase.Constants.StatusFive)
 					{
 						if(((fqm)==((short)(0))) &&gbe==0)
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(((fqm)==((short)(0))) && ((gbe>0)))
 							{
 								gbe=((short)(((gbe-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else if(((fqm)>((short)(0))))
 							{
 								fqm=((short)(((fqm-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aas)
+					else if(((acf))==h.Visuelembase.Constants.StatusSeven)
 					{
 						if(((gbe+fqm)==((short)(((fqq-1))))))
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(!(fqm<fqt-1))
 							{
 								gbe=((short)(((gbe+1))));
 								fqm=((short)(((fqt-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else if(fqm<fqt)
 							{
 								fqm=((short)(((fqm+1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aar)
+					else if(((acf))==h.Visuelembase.Constants.StatusSix)
 					{
 						if(((fql)==((short)(0))) && ((gdu==0)))
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(((fql)==((short)(0))) && ((gdu>0)))
 							{
 								gdu=((short)(((gdu-1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else if(((fql)>((short)(0))))
 							{
@@ -2451,17 +2451,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 							}
 						}
 					}
-					else if(((acf))==h.Visuelembase.Cv.aat)
+					else if(((acf))==h.Visuelembase.Constants.StatusEight)
 					{
 						if(((gdu+fql)==((short)(((fqr-1))))))
 						{
-							fqs=h.Visuelembase.Cv.aaz&4294967295;
+							fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 						}
 						else{
 							if(((fql)==((short)(((gft-1))))))
 							{
 								gdu=((short)(((gdu+1))));
-								fqs=h.Visuelembase.Cv.abd&4294967295;
+								fqs=h.Visuelembase.Constants.LevelFive&4294967295;
 							}
 							else{
 								fql=((short)(((fql+1))));
@@ -2486,11 +2486,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 			else{
 				
-				fqs=h.Visuelembase.Cv.aaz&4294967295;
+				fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 			}
 			// Only consumed keys (aay or abd) move focus. If no element exists at the target cell,
 			// the key is reported as not consumed.
-			if((fqs==h.Visuelembase.Cv.aay)||(fqs==h.Visuelembase.Cv.abd)){
+			if((fqs==h.Visuelembase.Constants.LevelZero)||(fqs==h.Visuelembase.Constants.LevelFive)){
 				h.Visuelembase.Bq(ami,uy,((VisuRectangle)(GetSurroundingRect(GlobalContext))),ada,adb,adc,GlobalContext);
 				fqn=gkc(fqm,fql,GlobalContext);
 				fqp=gmw(((short)(((gbe+fqm)))),fql,GlobalContext);
@@ -2508,7 +2508,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 				else{
 					
-					fqs=h.Visuelembase.Cv.aaz&4294967295;
+					fqs=h.Visuelembase.Constants.LevelOne&4294967295;
 				}
 			}
 			Result=((long)(fqs))&4294967295;
@@ -3008,7 +3008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			flw.TopLeft.X=fux;
 			if(gkk(GlobalContext)){
 				
-				h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
+				h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcr,GlobalContext);
 			}
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			gmh(flw,gbt,GlobalContext);
@@ -3110,11 +3110,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			fvl=ami.ca.cc[acb];
 			if((fvk)!=fvl.agu){
 				
-				fvm=h.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh,GlobalContext),GlobalContext);
-				h.Visuelembase.Bu(fvm,dtg.Version,GlobalContext);
+				fvm=h.Visuelembase.RegionToRect(ami.GlobalData.ChartMath.re(amh,GlobalContext),GlobalContext);
+				h.Visuelembase.InflateRect(fvm,dtg.Version,GlobalContext);
 				// With a clip region (amu), the invalidated rectangle is combined with gqc.
 				if(amu){
-					fvm=h.Visuelembase.Cd(fvm,gqc,GlobalContext);
+					fvm=h.Visuelembase.IntersectRects(fvm,gqc,GlobalContext);
 				}
 				ami.GlobalData.bx.tf(fvm,GlobalContext);
 				fvl.agu=fvk&4294967295;
@@ -3379,11 +3379,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			
 			long 			Result=((long)(0));
 			bool 			fzb=((bool)(false));
-			Result=((long)(h.Visuelembase.Cv.aaz)&4294967295);
-			if(acf==h.Visuelembase.Cv.aau){
+			Result=((long)(h.Visuelembase.Constants.LevelOne)&4294967295);
+			if(acf==h.Visuelembase.Constants.StatusNine){
 				Result=((long)(((long)(adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext))))&4294967295);
 			}
-			else if(acf==h.Visuelembase.Cv.aav){
+			else if(acf==h.Visuelembase.Constants.StatusSixteen){
 				
 			}
 			else{
@@ -3435,11 +3435,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				}
 			}
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
-			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+			h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdk.gee))),GlobalContext);
 			flw=gju(((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
-			h.Visuelembase.Bu(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
+			h.Visuelembase.InflateRect(flw,h.Visuelemswincontrols.Abv.gcs,GlobalContext);
 			flw=ami.GlobalData.ChartMath.sw(flw,GlobalContext);
 			glq(flw,((short)((gde+gbe))),((short)((gdf-gdu))),GlobalContext);
 			flw=((VisuRectangle)gbc.GetSurroundingRect(GlobalContext));

@@ -1367,7 +1367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				global.Visuelembase.Hj(this.ItemRect,itemBounds,GlobalContext);
 				bounds=(visuelembase.ChildSlots)(this.Data.GlobalData.ChartMath.re(itemBounds,GlobalContext));
 			}
-            result = (bool)(global.Visuelembase.Cl((cmpvisuhandler.VisuPoint)(object)point, bounds, GlobalContext));
+            result = (bool)(global.Visuelembase.IsPointInRegion((cmpvisuhandler.VisuPoint)(object)point, bounds, GlobalContext));
             return result;
 		}
 
@@ -1419,7 +1419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			long result=(long)(0);
-			long status=(long)(global.Visuelembase.Cv.aay);
+			long status=(long)(global.Visuelembase.Constants.LevelZero);
 			short columnIndex=(short)(0);
 			handled.value=(Boolean)(false);
 			// Selection states: -1 means outside the element, 0 means on the closed box, 1 and 2
@@ -1447,11 +1447,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 								handled.value=(Boolean)(true);
 							}
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 						else
 						{
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 					}
 					else
@@ -1466,17 +1466,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 								handled.value=(Boolean)(true);
 							}
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 						else
 						{
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 					}
 				}
 				else
 				{
-					status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+					status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					state.value=(short)(-1);
 				}
 			}
@@ -1733,7 +1733,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			long result=(long)(0);
-			long status=(long)(global.Visuelembase.Cv.aay);
+			long status=(long)(global.Visuelembase.Constants.LevelZero);
 			handled.value=(Boolean)(false);
 			if(state.value>=0&state.value<=2)
 			{
@@ -1753,7 +1753,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if(row.value == 0&this.Core.CurrentValue2 > 0)
 							{
 								this.FirstVisibleRow--;
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 							else if(row.value == 0&this.Core.CurrentValue2 == 0)
 							{
@@ -1765,11 +1765,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								{
 									handled.value=(Boolean)(true);
 								}
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 							else if(row.value > 0)
 							{
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 						}
 						else
@@ -1784,11 +1784,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								{
 									handled.value=(Boolean)(true);
 								}
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 							else if(row.value > 0)
 							{
-								status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 							}
 						}
 					}
@@ -1796,12 +1796,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						this.RefreshState=(short)(-1);
 						state.value=(short)(-1);
-						status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+						status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					}
 				}
 				else
 				{
-					status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+					status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					state.value=(short)(-1);
 				}
 			}
@@ -1816,7 +1816,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			short selectionState=(short)(0);
 			visuelembase.ChildSlots rect=new visuelembase.ChildSlots(GlobalContext);
 			cmpvisuhandler.VisuRectangle region=new cmpvisuhandler.VisuRectangle(GlobalContext);
-			long status=(long)(global.Visuelembase.Cv.aay);
+			long status=(long)(global.Visuelembase.Constants.LevelZero);
 			short row=(short)(0);
 			short nextRow=(short)(0);
 			short column=(short)(0);
@@ -1830,7 +1830,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(!this.State.isInitialized)
 				{
 					this.PaintEmptyState(state,firstId,secondId,depth,GlobalContext);
-					result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
+					result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 					return result;
 				}
 				// Bp reports whether this element is already on the active selection path. Only
@@ -1842,7 +1842,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// Each navigation key code maps to a column step or a row step. stayOpen is
 					// false for these two keys, so reaching the list edge closes the list instead
 					// of swallowing the key.
-					if(keyCode == global.Visuelembase.Cv.aam)
+					if(keyCode == global.Visuelembase.Constants.StatusOne)
 					{
 						ShortWrapper stateRef=new ShortWrapper(selectionState);
 						ShortWrapper rowRef=new ShortWrapper(row);
@@ -1855,7 +1855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						handled=handledRef.value;
 						status=(long)(stepResult&0xFFFFFFFF);
 					}
-					else if(keyCode == global.Visuelembase.Cv.aan)
+					else if(keyCode == global.Visuelembase.Constants.StatusTwo)
 					{
 						ShortWrapper stateRef=new ShortWrapper(selectionState);
 						ShortWrapper rowRef=new ShortWrapper(row);
@@ -1866,13 +1866,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						handled=handledRef.value;
 						status=(long)(stepResult&0xFFFFFFFF);
 					}
-					else if(keyCode == global.Visuelembase.Cv.aar)
+					else if(keyCode == global.Visuelembase.Constants.StatusSix)
 					{
 						if(selectionState == 0)
 						{
 							if(!this.State.isVisible)
 							{
-								status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 								selectionState=(short)(-1);
 								this.State.RelativePosition=(short)(-1);
 							}
@@ -1902,7 +1902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							status=(long)(stepResult&0xFFFFFFFF);
 						}
 					}
-					else if(keyCode == global.Visuelembase.Cv.aat)
+					else if(keyCode == global.Visuelembase.Constants.StatusEight)
 					{
 						if(selectionState == 0)
 						{
@@ -1921,7 +1921,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							else
 							{
-								status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+								status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 								selectionState=(short)(-1);
 								this.State.RelativePosition=(short)(-1);
 							}
@@ -1940,22 +1940,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							status=(long)(stepResult&0xFFFFFFFF);
 						}
 					}
-					else if(keyCode == global.Visuelembase.Cv.aaq || keyCode == global.Visuelembase.Cv.aas)
+					else if(keyCode == global.Visuelembase.Constants.StatusFive || keyCode == global.Visuelembase.Constants.StatusSeven)
 					{
 						if(selectionState == 2)
 						{
 							handled=(Boolean)(true);
 							row=(short)(this.State.RelativePosition);
-							status=(long)(global.Visuelembase.Cv.abd&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelFive&0xFFFFFFFF);
 						}
 						else
 						{
-							status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+							status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 						}
 					}
 					else
 					{
-						status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+						status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 					}
 				}
 				else
@@ -2005,41 +2005,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					selectionState=(short)(this.RefreshState);
 					global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
-					region=global.Visuelembase.Cg(rect,GlobalContext);
+					region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 				}
 			}
 			else
 			{
-				status=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+				status=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 				selectionState=(short)(-1);
 			}
 			// Both the neutral status and the consumed status go on to update the selection path.
 			// Any other status clears RefreshState, closes the list and drops the highlighted row.
-			if(status == global.Visuelembase.Cv.aay|status == global.Visuelembase.Cv.abd)
+			if(status == global.Visuelembase.Constants.LevelZero|status == global.Visuelembase.Constants.LevelFive)
 			{
 				// States above 1 mean a row inside the open list is selected. Only then does Core
 				// move the highlight.
 				if(selectionState > 1)
 				{
-					if(keyCode == global.Visuelembase.Cv.aam|keyCode == global.Visuelembase.Cv.aat)
+					if(keyCode == global.Visuelembase.Constants.StatusOne|keyCode == global.Visuelembase.Constants.StatusEight)
 					{
 						ShortWrapper nextRowRef=new ShortWrapper((short)0);
 						// For column steps, the row and column are added into one offset before
 						// Core moves the cursor. This key handling assumes there is a single
 						// visible column, column 0.
-						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Cv.aat,modifiers,firstId,secondId,depth,(short)(row+column),handled,nextRowRef,GlobalContext);
+						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Constants.StatusEight,modifiers,firstId,secondId,depth,(short)(row+column),handled,nextRowRef,GlobalContext);
 						nextRow=nextRowRef.value;
 					}
-					else if(keyCode == global.Visuelembase.Cv.aan|keyCode == global.Visuelembase.Cv.aar)
+					else if(keyCode == global.Visuelembase.Constants.StatusTwo|keyCode == global.Visuelembase.Constants.StatusSix)
 					{
 						ShortWrapper nextRowRef=new ShortWrapper((short)0);
-						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Cv.aar,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
+						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Constants.StatusSix,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
 						nextRow=nextRowRef.value;
 					}
-					else if(handled&keyCode == global.Visuelembase.Cv.aaq|keyCode == global.Visuelembase.Cv.aas)
+					else if(handled&keyCode == global.Visuelembase.Constants.StatusFive|keyCode == global.Visuelembase.Constants.StatusSeven)
 					{
 						ShortWrapper nextRowRef=new ShortWrapper((short)0);
-						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Cv.aar,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
+						this.Core.HandleKeyAction(clientData,previousState,state,global.Visuelembase.Constants.StatusSix,modifiers,firstId,secondId,depth,row,handled,nextRowRef,GlobalContext);
 						nextRow=nextRowRef.value;
 					}
 					// If a step already consumed the key (stayOpen at the list edge), the
@@ -2052,7 +2052,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					row=(short)(nextRow);
 					rect=this.BuildItemState(row,GlobalContext);
-					region=global.Visuelembase.Cg(rect,GlobalContext);
+					region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 					this.State.RelativePosition=(short)(row);
 					// The step may have closed the list, at the first or last row with stayOpen
 					// false. In that case focus returns to the box itself (state 0) and the region
@@ -2227,7 +2227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext global = (__GlobalContext)GlobalContext;
 			cmpvisuhandler.VisuRectangle result=new cmpvisuhandler.VisuRectangle(GlobalContext);
-			result=global.Visuelembase.Cg(this.Bounds,GlobalContext);
+			result=global.Visuelembase.RegionToRect(this.Bounds,GlobalContext);
 			return result;
 		}
 
@@ -2388,7 +2388,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						return result;
 					}
 				}
-				global.Visuelembase.Bv(visuEvent,GlobalContext);
+				global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 				content=this.Core.ContentElement;
 				endColumn=this.Core.EndColumn;
 				// The content and end-column elements get first claim on the event when they own
@@ -2443,7 +2443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									this.Data.GlobalData.ChartMath.rc(rect,GlobalContext);
 									// The closed box's rectangle is stored for the input layer, so
 									// that area is invalidated after the list disappears.
-									this.Data.InputData.afe.TempStore=global.Visuelembase.Cg(rect,GlobalContext);
+									this.Data.InputData.afe.TempStore=global.Visuelembase.RegionToRect(rect,GlobalContext);
 								}
 							}
 							// The first interaction that leaves Core without a pending redraw
@@ -2526,31 +2526,31 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if(selectionState == 0)
 						{
 							global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
-							region=global.Visuelembase.Cg(rect,GlobalContext);
+							region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
-							result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
+							result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 						}
 						else if(selectionState > 0&this.State.isInitialized)
 						{
 							this.Core.RenderRange(clientData,previousState,state,path,firstId,secondId,depth,GlobalContext);
 							topRow=(short)(this.Core.GetTopOffset(GlobalContext));
 							rect=this.BuildItemState(topRow,GlobalContext);
-							region=global.Visuelembase.Cg(rect,GlobalContext);
+							region=global.Visuelembase.RegionToRect(rect,GlobalContext);
 							global.Visuelembase.Bq(this.Data,state,region,selectionState,selectionState,(short)(depth+1),GlobalContext);
 							this.RefreshState=(short)(selectionState);
-							result=(long)(global.Visuelembase.Cv.aay&0xFFFFFFFF);
+							result=(long)(global.Visuelembase.Constants.LevelZero&0xFFFFFFFF);
 						}
 					}
 				}
 				else
 				{
-					result=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+					result=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 				}
 			}
 			else
 			{
-				result=(long)(global.Visuelembase.Cv.aaz&0xFFFFFFFF);
+				result=(long)(global.Visuelembase.Constants.LevelOne&0xFFFFFFFF);
 			}
 			return result;
 		}
@@ -2666,7 +2666,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result=false;
 			if(!this.Toggle.IsEnabled&!this.Toggle.IsFocused)
 			{
-				point=global.Visuelembase.Bv(visuEvent,GlobalContext);
+				point=global.Visuelembase.GetEventPoint(visuEvent,GlobalContext);
 				point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
 				global.Visuelembase.Hj(this.ItemRect,rect,GlobalContext);
 				if(visuEvent.Source == global.Cmpvisuhandler.EventKind.akg)
@@ -2674,7 +2674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// A press inside the closed box opens the list. The order matters: the items
 					// are synced before the visible region is computed, and the position is
 					// updated before ShowDialog uses that region.
-					if(global.Visuelembase.Cl(point,rect,GlobalContext)&!this.State.isInitialized)
+					if(global.Visuelembase.IsPointInRegion(point,rect,GlobalContext)&!this.State.isInitialized)
 					{
 						this.State.isInitialized=true;
 						this.Data.InputData.afe.IsDirty=true;
@@ -2727,7 +2727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					// The point is converted with sy a second time here. Any change to the
 					// coordinate handling above must keep these two conversions consistent.
 					point=this.Data.GlobalData.ChartMath.sy(point,GlobalContext);
-					if(global.Visuelembase.Cl(point,rect,GlobalContext))
+					if(global.Visuelembase.IsPointInRegion(point,rect,GlobalContext))
 					{
 						if(!(this.InputBinding == global.Visuelembase.Constants2.NullObject))
 						{
@@ -2800,7 +2800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if(this.VisibleRowCount == -1&this.Core.GetNoPageIndex(GlobalContext) == -1)
 				{
 					defaultRows=5;
-					this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggt.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
+					this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
 				}
 				else
 				{
@@ -2863,7 +2863,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			topLeft.X=(short)(this.Position.X);
 			topLeft.Y=(short)(this.Position.Y);
-			global.Visuelembase.Cq(topLeft,bottomRight,this.Bounds,GlobalContext);
+			global.Visuelembase.SetRectangleCorners(topLeft,bottomRight,this.Bounds,GlobalContext);
 			if(!this.StaticStateSet)
 			{
 				if(!(this.ChildElement == global.Visuelembase.Constants2.NullObject))
@@ -3028,7 +3028,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// A SelectedIndex of -1 takes the theme value, with 20 as the default.
 				if(this.SelectedIndex == -1)
 				{
-					this.SelectedIndex=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggj.GetString(),20,(LongWrapper)null,GlobalContext)));
+					this.SelectedIndex=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ScrollBarSize.GetString(),20,(LongWrapper)null,GlobalContext)));
 				}
 				if(this.Data3.Width == 1)
 				{
@@ -3039,59 +3039,59 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else
 				{
-					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.Gcs.gct.GetString(),(IVisuStructFont)this.pay,(LongWrapper)null,GlobalContext);
-					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.Gcs.gej.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
-					this.ListBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.Gcs.gek.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
-					this.TextBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gel.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ListBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gem.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.FontStandard.GetString(),(IVisuStructFont)this.pay,(LongWrapper)null,GlobalContext);
+					this.TextBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.ElementComboArrayFont.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
+					this.ListBox.Font=(visuelembase.FontSettings)(object)global.Visuelembase.Commands.Style.GetFont(global.Visuelembase.StyleKeys.ElementComboArraySelectionFont.GetString(),(IVisuStructFont)this.TextBox.Font,(LongWrapper)null,GlobalContext);
+					this.TextBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArrayFontColor.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ListBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArraySelectionFontColor.GetString(),this.TextBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
 				this.ArrowBox=(visuelembase.TextStyle)(this.TextBox.__getDeepCopy(GlobalContext));
 				// Display modes 8, 9 and 10 take their colours from theme keys with fixed ARGB
 				// fallbacks. Any other mode derives the shades from one base colour through Fq.
 				if(this.DisplayMode == 8)
 				{
-					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcw.GetString(),4294967295L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gel.GetString(),this.ArrowBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(),4294967295L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowBox.Font.Color=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArrayFontColor.GetString(),this.ArrowBox.Font.Color,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
-				this.ItemOffset.SecondaryColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+				this.ItemOffset.SecondaryColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				this.ItemOffset.PrimaryColor=(long)(this.ItemOffset.SecondaryColor&0xFFFFFFFF);
 				if(this.DisplayMode == 8)
 				{
-					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gdi.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.AnchorX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gee.GetString(),4283453520L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.AnchorX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArrayBoxColor.GetString(),4283453520L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.StartTicks=(long)(this.AnchorX&0xFFFFFFFF);
-					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gfi.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
 				else if(this.DisplayMode == 9)
 				{
-					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.geh.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcy.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gep.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gfi.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArraySelectionColor.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColorBright.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.DurationTicks=(long)(this.DrawState.CurrentTicks&0xFFFFFFFF);
 				}
 				else if(this.DisplayMode == 10)
 				{
-					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.geh.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcy.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gep.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gfi.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.OffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.ges.GetString(),4286085240L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.AltOffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.ger.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
-					this.AltOffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.geq.GetString(),4278221311L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.BackColor=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementComboArraySelectionColor.GetString(),4288075264L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),4288256409L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColorBright.GetString(),4293322470L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4291611852L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(),4283256141L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.OffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(),4286085240L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.AltOffsetX=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(),4278252543L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.AltOffsetY=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(),4278221311L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 				}
 				else
 				{
-					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcy.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.DrawState.StartTicks=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementControlColor.GetString(),defaultColor,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.CurrentTicks=(long)(global.Visuelembase.Fq(this.DrawState.StartTicks,158,GlobalContext)&0xFFFFFFFF);
 					this.DrawState.DurationTicks=(long)(global.Visuelembase.Fq(this.DrawState.StartTicks,98,GlobalContext)&0xFFFFFFFF);
-					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.Gcs.gcz.GetString(),4292137160L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
+					this.ArrowOffset=(long)(global.Visuelembase.Commands.Style.GetColor(global.Visuelembase.StyleKeys.ElementFrameColor.GetString(),4292137160L,(LongWrapper)null,GlobalContext)&0xFFFFFFFF);
 					this.OffsetX=(long)(4278190080L);
 				}
 				this.Tooltip.__MOVE(__GlobalContext.TrueText);
-				localizedTooltip=new __Generated.__Predefined.__IecString(global.Visuelembase.Commands.Style.GetString(global.Visuelembase.Gcs.ggu.GetString(),tooltipText.GetString(),(LongWrapper)null,GlobalContext));
+				localizedTooltip=new __Generated.__Predefined.__IecString(global.Visuelembase.Commands.Style.GetString(global.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(),tooltipText.GetString(),(LongWrapper)null,GlobalContext));
 				// ScrollIndex takes the configured row height and serves as the row pitch for the
 				// list height. For example, 20 px rows and 5 rows give 20*5+2 = 102.
 				this.ScrollIndex=(short)(this.RowHeight);
@@ -3100,21 +3100,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if(this.VisibleRowCount == -1)
 					{
 						defaultRows=5;
-						this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggt.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
+						this.VisibleCount=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(),defaultRows,(LongWrapper)null,GlobalContext)));
 					}
 					else
 					{
 						this.VisibleCount=(short)(this.VisibleRowCount);
 					}
-					this.pin=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggy.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
-					this.IsReversed=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggx.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
+					this.pin=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
+					this.IsReversed=!(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.DropDownButtonUseScrollbarSize.GetString(),0,(LongWrapper)null,GlobalContext)) == 0);
 				}
 				this.ItemRect=(visuelembase.ShapePoint)(this.Position.__getDeepCopy(GlobalContext));
 				// Without input handling, the box is the theme height (default 30) plus 1. Core's
 				// list takes the rest of the element height minus 1.
 				if(!this.IsHandlingInput)
 				{
-					this.ItemRect.Extra2=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.Gcs.ggw.GetString(),30,(LongWrapper)null,GlobalContext))+1);
+					this.ItemRect.Extra2=(short)(__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Style.GetDINT(global.Visuelembase.StyleKeys.ElementComboArrayHeightBox.GetString(),30,(LongWrapper)null,GlobalContext))+1);
 				}
 				this.Core.SetOwner(this.Owner,GlobalContext);
 				this.Core.IsSameState(this.TextBox,GlobalContext);

@@ -1362,7 +1362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// for oob, pkl, pkm and pkn below.
 				if (Layout.defaultValue == ((short) (-1)))
 				{
-					Layout.defaultValue = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggj.GetString(), (System.Int32)((System.Int32) (20)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
+					Layout.defaultValue = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ScrollBarSize.GetString(), (System.Int32)((System.Int32) (20)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
 				}
 				useStyleSettings = true;
 				if (IsHandlingInput)
@@ -1383,19 +1383,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						globals.Visuelembase.jkw(Bindings.RowStyle, Bindings.RowSlot, listStyle, GlobalContext);
 						useStyleSettings = false;
 					}
-					pin = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggy.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
-					IsReversed = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggx.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
+					pin = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.DropDownSingleBoxColor.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
+					IsReversed = !(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.DropDownButtonUseScrollbarSize.GetString(), (System.Int32)((System.Int32) (0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) == 0);
 				}
 				if (useStyleSettings)
 				{
-					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont((__Predefined.__IecString)globals.Visuelembase.Gcs.gct.GetString(), (IVisuStructFont)pay, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
-					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont((__Predefined.__IecString)globals.Visuelembase.Gcs.gdw.GetString(), (IVisuStructFont)TextBox.Font, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
-					ListBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont((__Predefined.__IecString)globals.Visuelembase.Gcs.gdx.GetString(), (IVisuStructFont)TextBox.Font, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
-					TextBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdy.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-					ListBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdz.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont((__Predefined.__IecString)globals.Visuelembase.StyleKeys.FontStandard.GetString(), (IVisuStructFont)pay, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					TextBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFont.GetString(), (IVisuStructFont)TextBox.Font, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					ListBox.Font = (FontSettings)(globals.Visuelembase.Commands.Style.GetFont((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionFont.GetString(), (IVisuStructFont)TextBox.Font, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					TextBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFontColor.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					ListBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionFontColor.GetString(), (System.Int64)TextBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 					tooltipText = Tooltip;
 					Tooltip.__MOVE(__GlobalContext.LeftAlignment);
-					stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.Gcs.ggf.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerHorizontalAlignment.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					// The horizontal alignment code is LEFT 0, RIGHT 2, anything else 1. It is
 					// ORed with the vertical code (TOP 0, BOTTOM 8, else 4) when text is drawn.
 					if (stGetValueText.Equals((Object)"LEFT"))
@@ -1414,7 +1414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						}
 					}
 					Tooltip.__MOVE(__GlobalContext.VerticalCenter);
-					stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.Gcs.ggg.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+					stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerVerticalAlignment.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 					if (stGetValueText.Equals((Object)"TOP"))
 					{
 						TextBox.Size = ((short) (0));
@@ -1436,21 +1436,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				ArrowBox = (TextStyle)(TextBox.__getDeepCopy(GlobalContext));
 				if (DisplayMode == 8)
 				{
-					ArrowBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gcw.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-					ArrowBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdy.GetString(), (System.Int64)ArrowBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					ArrowBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					ArrowBox.Font.Color = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerFontColor.GetString(), (System.Int64)ArrowBox.Font.Color, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 				}
-				ItemOffset.SecondaryColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gcz.GetString(), (System.Int64)defaultColor, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+				ItemOffset.SecondaryColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)defaultColor, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 				ItemOffset.PrimaryColor = ((long) (ItemOffset.SecondaryColor & 0xFFFFFFFF));
-				FrameColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gcy.GetString(), (System.Int64)defaultColor, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+				FrameColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlColor.GetString(), (System.Int64)defaultColor, (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 				if (DisplayMode == 8)
 				{
-					AnchorX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gds.GetString(), (System.Int64)((System.Int64) (0xFF505050)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					AnchorX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerBoxColor.GetString(), (System.Int64)((System.Int64) (0xFF505050)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 					
 					DrawState.StartTicks = ((long) (AnchorX & 0xFFFFFFFF));
-					RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdt.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-					RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdu.GetString(), (System.Int64)((System.Int64) (0xFFBEBEBE)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-					SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdv.GetString(), (System.Int64)((System.Int64) (0xFF00F3FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-					OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gfi.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (System.Int64)((System.Int64) (0xFFBEBEBE)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFF00F3FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+					OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 				}
 				else
 				{
@@ -1458,12 +1458,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						
 						DrawState.StartTicks = ((long) (FrameColor & 0xFFFFFFFF));
-						DrawState.CurrentTicks = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gep.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-						RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdt.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-						RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdu.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-						SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdv.GetString(), (System.Int64)((System.Int64) (0xFF96D600)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-						ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gcz.GetString(), (System.Int64)((System.Int64) (0xFFCCCCCC)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-						OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gfi.GetString(), (System.Int64)((System.Int64) (0xFF4D4D4D)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						DrawState.CurrentTicks = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFF96D600)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)((System.Int64) (0xFFCCCCCC)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+						OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64)((System.Int64) (0xFF4D4D4D)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 					}
 					else
 					{
@@ -1471,15 +1471,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						{
 							
 							DrawState.StartTicks = ((long) (FrameColor & 0xFFFFFFFF));
-							DrawState.CurrentTicks = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gep.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdt.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdu.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdv.GetString(), (System.Int64)((System.Int64) (0xFF96D600)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gcz.GetString(), (System.Int64)((System.Int64) (0xFFCCCCCC)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gfi.GetString(), (System.Int64)((System.Int64) (0xFFB3B3B3)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							OffsetY = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.ges.GetString(), (System.Int64)((System.Int64) (0xFF787878)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							AltOffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.ger.GetString(), (System.Int64)((System.Int64) (0xFF00F3FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							AltOffsetY = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.geq.GetString(), (System.Int64)((System.Int64) (0xFF0079FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							DrawState.CurrentTicks = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							RowColorEven = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListFirstColor.GetString(), (System.Int64)((System.Int64) (0xFFFFFFFF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							RowColorOdd = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerListSecondColor.GetString(), (System.Int64)((System.Int64) (0xFFE6E6E6)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFF96D600)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)((System.Int64) (0xFFCCCCCC)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							OffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), (System.Int64)((System.Int64) (0xFFB3B3B3)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							OffsetY = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), (System.Int64)((System.Int64) (0xFF787878)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							AltOffsetX = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), (System.Int64)((System.Int64) (0xFF00F3FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							AltOffsetY = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), (System.Int64)((System.Int64) (0xFF0079FF)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 						}
 						else
 						{
@@ -1487,8 +1487,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							DrawState.StartTicks = ((long) (FrameColor & 0xFFFFFFFF));
 							DrawState.CurrentTicks = ((long) (globals.Visuelembase.Fq((System.Int64)FrameColor, (System.Int16)((System.Int16) (158)), GlobalContext) & 0xFFFFFFFF));
 							DrawState.DurationTicks = ((long) (globals.Visuelembase.Fq((System.Int64)FrameColor, (System.Int16)((System.Int16) (98)), GlobalContext) & 0xFFFFFFFF));
-							SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gdv.GetString(), (System.Int64)((System.Int64) (0xFFE0E0E0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
-							ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.Gcs.gcz.GetString(), (System.Int64)((System.Int64) (0xFFD4D0C8)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							SelectedRowColor = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementComboBoxIntegerSelectionColor.GetString(), (System.Int64)((System.Int64) (0xFFE0E0E0)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
+							ArrowOffset = ((long) (globals.Visuelembase.Commands.Style.GetColor((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ElementFrameColor.GetString(), (System.Int64)((System.Int64) (0xFFD4D0C8)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext) & 0xFFFFFFFF));
 							OffsetX = ((long) (0xFF000000));
 						}
 					}
@@ -1501,7 +1501,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				else
 				{
-					VisibleCount = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggt.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
+					VisibleCount = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
 				}
 				if (Selection.muv)
 				{
@@ -1524,17 +1524,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					// Theme sizes get +1 added. Example: the default of 30 gives ScrollIndex 31. A
 					// value written into Layout gets the same +1.
-					ScrollIndex = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggs.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
-					ElementWidth = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggq.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
-					ElementHeight = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggp.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
-					ElementMargin = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggr.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
-					ItemRect.Extra2 = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggs.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+					ScrollIndex = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+					ElementWidth = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageWidth.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+					ElementHeight = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageHeight.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+					ElementMargin = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageOffset.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
+					ItemRect.Extra2 = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
 				}
 				else
 				{
 					if (Layout.lowerLimit == -1)
 					{
-						ScrollIndex = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggs.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+						ScrollIndex = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerHeightRows.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
 					}
 					else
 					{
@@ -1542,7 +1542,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (Layout.lowerWarning == -1)
 					{
-						ElementWidth = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggq.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+						ElementWidth = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageWidth.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
 					}
 					else
 					{
@@ -1550,7 +1550,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (Layout.upperLimit == -1)
 					{
-						ElementHeight = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggp.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
+						ElementHeight = (short)((short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageHeight.GetString(), (System.Int32)((System.Int32) (30)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) + ((short) (1))));
 					}
 					else
 					{
@@ -1558,7 +1558,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (Layout.upperWarning == -1)
 					{
-						ElementMargin = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggr.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
+						ElementMargin = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerImageOffset.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
 					}
 					else
 					{
@@ -1567,7 +1567,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 
 				Tooltip.__MOVE(__GlobalContext.TrueText);
-				stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.Gcs.ggu.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
+				stGetValueText = new __IecString(globals.Visuelembase.Commands.Style.GetString((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerGrayBackground.GetString(), (__Predefined.__IecString)tooltipText.GetString(), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext));
 
 				ListBox2.kfm(true, GlobalContext);
 				ListBox2.azx = FirstRowVariable;
@@ -1596,7 +1596,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				ClientDataId = 0;
 				if (ClientDataId == -1)
 				{
-					globals.Visuelembase.Gb(new __IecString(77, "Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
+					globals.Visuelembase.LogMessage(new __IecString(77, "Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"), globals.Cmplog.EventFlags.FlagC, GlobalContext);
 				}
 			}
 			return result;
@@ -2417,7 +2417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 
 			area = globals.Visuelembase.Cgp(GetVisibleElement(GlobalContext), GlobalContext);
-			globals.Visuelembase.Bi(area, 0, 0, 1, 1, GlobalContext);
+			globals.Visuelembase.DeflateRegion(area, 0, 0, 1, 1, GlobalContext);
 			if ((flags & ((long) (2))) != ((long) (0)))
 			{
 					if (ItemData.isInitialized & IsEnabled & RedrawIfChanged(flags, area, GlobalContext))
@@ -2521,7 +2521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							
 							DrawRows(target, area, rowRect, textRect, prefixRect, look, flags, rowFill, GlobalContext);
 							look.ValueA = ((long) (1));
-							globals.Visuelembase.Bi(area, -1, 0, 0, 0, GlobalContext);
+							globals.Visuelembase.DeflateRegion(area, -1, 0, 0, 0, GlobalContext);
 							if (!(DisplayMode == 8))
 							{
 								
@@ -2537,8 +2537,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									selectedRect = GetItemRect((short)(selectedRow - ((short) (1))), GlobalContext);
 									globals.Visuelembase.Hj(selectedRect, area, GlobalContext);
 									highlightArea = (ChildSlots)(area.__getDeepCopy(GlobalContext));
-									globals.Visuelembase.Bt(area, PendingRectParams.Version, GlobalContext);
-									globals.Visuelembase.Bi(highlightArea, PendingFrame, PendingFrame, PendingFrame, PendingFrame, GlobalContext);
+									globals.Visuelembase.InflateRegion(area, PendingRectParams.Version, GlobalContext);
+									globals.Visuelembase.DeflateRegion(highlightArea, PendingFrame, PendingFrame, PendingFrame, PendingFrame, GlobalContext);
 									Data.GlobalData.ChartMath.qj(highlightArea, (short)((short) (0)), PendingRectParams, PendingItemOffset, true, Data, Data.PaintBuffer, GlobalContext);
 									ComboState.pfw = false;
 							}
@@ -2790,14 +2790,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							look = (ElementLook)(globals.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext));
 							frameWidth = (short)(look.Version);
-							globals.Visuelembase.Bu(region, frameWidth, GlobalContext);
+							globals.Visuelembase.InflateRect(region, frameWidth, GlobalContext);
 					}
 			
 					// The element clip applies only while the list is closed; an open list can
 					// draw outside it.
 					if (hasClip & !ItemData.isInitialized)
 					{
-							region = (VisuRectangle)(globals.Visuelembase.Cd(region, clipRect, GlobalContext));
+							region = (VisuRectangle)(globals.Visuelembase.IntersectRects(region, clipRect, GlobalContext));
 					}
 			
 					Data.GlobalData.bx.tf(region, GlobalContext);
@@ -2806,10 +2806,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							VisuRectangle previousRegion = ItemData.bounds;
 							VisuRectangle currentRegion = region;
 							
-							bool isSame = globals.Visuelembase.Ca(previousRegion, currentRegion, GlobalContext);
+							bool isSame = globals.Visuelembase.RectsEqual(previousRegion, currentRegion, GlobalContext);
 							if (!isSame)
 							{
-									globals.Visuelembase.Bu(ItemData.bounds, frameWidth, GlobalContext);
+									globals.Visuelembase.InflateRect(ItemData.bounds, frameWidth, GlobalContext);
 									Data.GlobalData.bx.tf(ItemData.bounds, GlobalContext);
 							}
 							
@@ -2823,14 +2823,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			long result = 0;
 			
-			result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+			result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 			if (ShouldRedraw(GlobalContext))
 			{
 					Draw(target, primaryId, secondaryId, level, GlobalContext);
 			}
 			else
 			{
-					result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+					result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 			}
 
 			return result;
@@ -2993,7 +2993,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			result = false;
 			if (!Toggle.IsEnabled & !Toggle.IsFocused & ItemData.isInitialized)
 			{
-					point = globals.Visuelembase.Bv(visuEvent, GlobalContext);
+					point = globals.Visuelembase.GetEventPoint(visuEvent, GlobalContext);
 					
 					point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
 					
@@ -3041,7 +3041,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 							if ((visuEvent.Source == globals.Cmpvisuhandler.EventKind.akg))
 							{
-									if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) & !(IsListBoxActive(GlobalContext) & globals.Visuelembase.Cl(point, ListBox2.Bounds, GlobalContext)))
+									if (!((Object)ValueBinding == globals.Visuelembase.Constants2.NullObject) & !(IsListBoxActive(GlobalContext) & globals.Visuelembase.IsPointInRegion(point, ListBox2.Bounds, GlobalContext)))
 									{
 											rowRect = (ShapePoint)(ItemRect.__getDeepCopy(GlobalContext));
 											rowRect.X = (short)((short) (0));
@@ -3073,7 +3073,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													// The clicked row's item is its row number plus the
 													// first row ComboState.pkv.
 													index = (short)(row + ComboState.indexCurrentFirstRow);
-													if (globals.Visuelembase.Cl(point, rowArea, GlobalContext))
+													if (globals.Visuelembase.IsPointInRegion(point, rowArea, GlobalContext))
 													{
 															CopyItemArrays(GlobalContext);
 															// With pmt, the item's value from the list or array
@@ -3226,10 +3226,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											
 											globals.Visuelembase.Hj(ItemRect, area, GlobalContext);
 											
-											rect = globals.Visuelembase.Cg(area, GlobalContext);
+											rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
 											globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
 											RefreshState = (short)index;
-											result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+											result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 									}
 									else
 									{
@@ -3239,12 +3239,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													
 													globals.Visuelembase.Hj(rowRect, area, GlobalContext);
 													
-													rect = globals.Visuelembase.Cg(area, GlobalContext);
+													rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
 													globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
 													RefreshState = index;
 													LastRowIndex = index;
 													LastRowIndex = (short)(LastRowIndex - ((short) (1)));
-													result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+													result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 											}
 									}
 							}
@@ -3256,23 +3256,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											
 											globals.Visuelembase.Hj(rowRect, area, GlobalContext);
 											
-											rect = globals.Visuelembase.Cg(area, GlobalContext);
+											rect = globals.Visuelembase.RegionToRect(area, GlobalContext);
 											globals.Visuelembase.Bq(Data, target, rect, index, index, (short)((short)(level + ((short) (1)))), GlobalContext);
 											RefreshState = index;
 											LastRowIndex = index;
 											LastRowIndex = (short)(LastRowIndex - ((short) (1)));
-											result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+											result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 									}
 							}
 					}
 					else
 					{
-							result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+							result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 					}
 				}
 				else
 				{
-					result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+					result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 				}
 				
 			
@@ -3339,7 +3339,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			long result = 0;
 			float firstRow = 0;
-			result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+			result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 			if (!ItemData.isVisible)
 			{
 					if (RefreshState == 0)
@@ -3367,7 +3367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 							}
 					}
-					result = (long)(globals.Visuelembase.Cv.abd & 0xFFFFFFFF);
+					result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
 					RefreshState = (short)((short) (2));
 			}
 			else
@@ -3391,7 +3391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									}
 							}
 					}
-					result = (long)(globals.Visuelembase.Cv.abd & 0xFFFFFFFF);
+					result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
 					RefreshState = (short)((short) (2));
 			}
 			return result;
@@ -3742,14 +3742,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			bool stepped = false;
 			bool atBoundary = false;
 			bool closeList = false;
-			result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+			result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 			if ((ShouldRedraw(GlobalContext) & globals.Visuelembase.Bp(source, target, primaryId, secondaryId, level, GlobalContext)))
 			{
 					if (RefreshState == ((short) (0)))
 					{
-							if (((key == globals.Visuelembase.Cv.aan) | ((key == globals.Visuelembase.Cv.aat) & ItemData.isVisible)) | ((key == globals.Visuelembase.Cv.aar) & !ItemData.isVisible))
+							if (((key == globals.Visuelembase.Constants.StatusTwo) | ((key == globals.Visuelembase.Constants.StatusEight) & ItemData.isVisible)) | ((key == globals.Visuelembase.Constants.StatusSix) & !ItemData.isVisible))
 							{
-									result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 									IsVisible(GlobalContext);
 									return result;
 							}
@@ -3762,13 +3762,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									// Example with first row 91 and pla 10 against MaxIndex 100.
 									if (ItemData.isVisible & ((long)(ListBox2.azx.GetRawValue(GlobalContext)) + ComboState.rowCount) >= ((long)(MaxIndex + ((short) (1)))))
 									{
-											if (key == globals.Visuelembase.Cv.aat)
+											if (key == globals.Visuelembase.Constants.StatusEight)
 											{
 													atBoundary = true;
 											}
 											else
 											{
-													if (key == globals.Visuelembase.Cv.aam)
+													if (key == globals.Visuelembase.Constants.StatusOne)
 													{
 															closeList = true;
 													}
@@ -3778,13 +3778,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 									{
 											if (((!ItemData.isVisible & ListBox2.azx.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.rowCount == ((short) (1))))
 											{
-													if (key == globals.Visuelembase.Cv.aar)
+													if (key == globals.Visuelembase.Constants.StatusSix)
 													{
 															atBoundary = true;
 													}
 													else
 													{
-															if (key == globals.Visuelembase.Cv.aan)
+															if (key == globals.Visuelembase.Constants.StatusTwo)
 															{
 																	closeList = true;
 															}
@@ -3794,13 +3794,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 											{
 													if (((ItemData.isVisible & ListBox2.azx.GetRawValue(GlobalContext) == ((long)(MinIndex))) & ComboState.rowCount == ((short) (1))))
 													{
-															if (key == globals.Visuelembase.Cv.aar)
+															if (key == globals.Visuelembase.Constants.StatusSix)
 															{
 																	atBoundary = true;
 															}
 															else
 															{
-																	if (key == globals.Visuelembase.Cv.aan)
+																	if (key == globals.Visuelembase.Constants.StatusTwo)
 																	{
 																			closeList = true;
 																	}
@@ -3810,13 +3810,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													{
 															if (!ItemData.isVisible & ((long)(ListBox2.azx.GetRawValue(GlobalContext)) + ComboState.rowCount) >= ((long)(MaxIndex + ((short) (1)))))
 															{
-																	if (key == globals.Visuelembase.Cv.aat)
+																	if (key == globals.Visuelembase.Constants.StatusEight)
 																	{
 																			atBoundary = true;
 																	}
 																	else
 																	{
-																			if (key == globals.Visuelembase.Cv.aam)
+																			if (key == globals.Visuelembase.Constants.StatusOne)
 																			{
 																					closeList = true;
 																			}
@@ -3829,7 +3829,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (atBoundary)
 					{
-							result = (long)(globals.Visuelembase.Cv.abd & 0xFFFFFFFF);
+							result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
 					}
 					else
 					{
@@ -3840,7 +3840,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							else
 							{
 									stepped = true;
-									if ((key == globals.Visuelembase.Cv.aat | key == globals.Visuelembase.Cv.aam))
+									if ((key == globals.Visuelembase.Constants.StatusEight | key == globals.Visuelembase.Constants.StatusOne))
 									{
 											if (ItemData.isVisible)
 											{
@@ -3855,7 +3855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													result = (long)(StepForward(GlobalContext) & 0xFFFFFFFF);
 											}
 									}
-									else if((key == globals.Visuelembase.Cv.aar | key == globals.Visuelembase.Cv.aan))
+									else if((key == globals.Visuelembase.Constants.StatusSix | key == globals.Visuelembase.Constants.StatusTwo))
 									{
 											if (ItemData.isVisible)
 											{
@@ -3878,11 +3878,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-					result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+					result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 			}
 			// After a step, the highlighted row rect becomes the new focus area. When the list
 			// opened with a saved zoom, that zoom is applied for the call and then restored.
-			if (result == globals.Visuelembase.Cv.aay | result == globals.Visuelembase.Cv.abd)
+			if (result == globals.Visuelembase.Constants.LevelZero | result == globals.Visuelembase.Constants.LevelFive)
 			{
 					if (stepped)
 					{
@@ -3896,7 +3896,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							{
 									rowRect = (ShapePoint)(GetRowRect((short)(ComboState.rowCount - ((short) (1))), GlobalContext));
 									globals.Visuelembase.Hj(rowRect, area, GlobalContext);
-									rect = (VisuRectangle)(globals.Visuelembase.Cg(area, GlobalContext));
+									rect = (VisuRectangle)(globals.Visuelembase.RegionToRect(area, GlobalContext));
 							}
 							if (UsesSavedClip)
 							{
@@ -3940,7 +3940,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 					// On aaz, the list is closed and the step state is reset to 1 with no
 					// highlighted row.
-					if (result == globals.Visuelembase.Cv.aaz)
+					if (result == globals.Visuelembase.Constants.LevelOne)
 					{
 							RefreshState = (short)((short) (1));
 							ComboState.rowCount = (short)((short) (0));
@@ -4004,7 +4004,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			long result = 0;
 			
-			result = (long)(globals.Visuelembase.Cv.aay & 0xFFFFFFFF);
+			result = (long)(globals.Visuelembase.Constants.LevelZero & 0xFFFFFFFF);
 			if (!ItemData.isVisible)
 			{
 					if (RefreshState == 0)
@@ -4029,11 +4029,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													ListBox2.azx.WriteValue((float)(ListBox2.azx.GetValue(GlobalContext) - (double)1), Data, (int)0, GlobalContext);
 											}
 									}
-									result = (long)(globals.Visuelembase.Cv.abd & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
 							}
 							else
 							{
-									result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 							}
 					}
 			}
@@ -4061,11 +4061,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 													ListBox2.azx.WriteValue((float)(ListBox2.azx.GetValue(GlobalContext) + (double)1), Data, (int)0, GlobalContext);
 											}
 									}
-									result = (long)(globals.Visuelembase.Cv.abd & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.Constants.LevelFive & 0xFFFFFFFF);
 							}
 							else
 							{
-									result = (long)(globals.Visuelembase.Cv.aaz & 0xFFFFFFFF);
+									result = (long)(globals.Visuelembase.Constants.LevelOne & 0xFFFFFFFF);
 							}
 					}
 			}
@@ -4101,7 +4101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			VisuRectangle result = new VisuRectangle(GlobalContext);
 			VisuRectangle region = new VisuRectangle(GlobalContext);
-			region = globals.Visuelembase.Cg(Bounds, GlobalContext);
+			region = globals.Visuelembase.RegionToRect(Bounds, GlobalContext);
 			result = (VisuRectangle)(region);
 			return result;
 		}
@@ -4136,7 +4136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 			if (!Toggle.IsFocused)
 			{
-			point = globals.Visuelembase.Bv((VisuEvent)visuEvent, GlobalContext);
+			point = globals.Visuelembase.GetEventPoint((VisuEvent)visuEvent, GlobalContext);
 					if ((((VisuEvent)visuEvent).Source == globals.Cmpvisuhandler.EventKind.akg))
 					{
 							point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
@@ -4147,7 +4147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							globals.Visuelembase.gnl(region, (short)((short) (-1)), (short)((short) (0)), (short)((short) (0)), (short)((short) (0)), GlobalContext);
 							if (!ItemData.isInitialized)
 							{
-									if (globals.Visuelembase.Cl(point, itemArea, GlobalContext))
+									if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext))
 									{
 											result = StartEdit(region, !((((VisuEvent)visuEvent).Sequence & globals.Visuelembase.E.ctq) == 0), GlobalContext);
 											globals.Visuelembase.kiy(result, (VisuEvent)visuEvent, Data, this, GlobalContext);
@@ -4155,7 +4155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 							else
 							{
-									if (globals.Visuelembase.Cl(point, itemArea, GlobalContext) || !globals.Visuelembase.Cl(point, dropDownArea, GlobalContext))
+									if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext) || !globals.Visuelembase.IsPointInRegion(point, dropDownArea, GlobalContext))
 									{
 											result = CommitEdit(GlobalContext);
 											globals.Visuelembase.kiy(result, (VisuEvent)visuEvent, Data, this, GlobalContext);
@@ -4181,7 +4181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							globals.Visuelembase.Hj(ItemRect, itemArea, GlobalContext);
 							
 							point = Data.GlobalData.ChartMath.CloneVisual(point, GlobalContext);
-							if (globals.Visuelembase.Cl(point, itemArea, GlobalContext))
+							if (globals.Visuelembase.IsPointInRegion(point, itemArea, GlobalContext))
 							{
 									// When nothing else handled the event, a click on the box is
 									// forwarded to InputBinding, but only when LastIndex is 0 or
@@ -4364,7 +4364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				VisibleCount = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.Gcs.ggt.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
+				VisibleCount = (short)(__ConversionFunctions.DINT_TO_INT(globals.Visuelembase.Commands.Style.GetDINT((__Predefined.__IecString)globals.Visuelembase.StyleKeys.ComboBoxIntegerVisibleRows.GetString(), (System.Int32)((System.Int32) (10)), (LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)));
 			}
 			if (IsHandlingInput)
 			{
@@ -4505,7 +4505,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			topLeft.Y = (short)Position.Y;
 			bottomRight.X = (short)((short)(Position.X + Position.Extra1));
 			bottomRight.Y = (short)((short)(Position.Y + Position.Extra2));
-			globals.Visuelembase.Cq(topLeft, bottomRight, Bounds, GlobalContext);
+			globals.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Bounds, GlobalContext);
 			// Both bound corners are moved up one pixel after Cq builds them.
 			Bounds.Items[0].Y = (short)((short)(Bounds.Items[0].Y - ((short) (1))));
 			Bounds.Items[1].Y = (short)((short)(Bounds.Items[1].Y - ((short) (1))));

@@ -863,7 +863,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
-		IECLONGINT vi = g.Visuelembase.Cv.aay;
+		IECLONGINT vi = g.Visuelembase.Constants.LevelZero;
 		ChildSlots i_recArea = new ChildSlots(GlobalContext);
 		IECINT i_iLowerLimitValueIndex = (IECINT)0;
 		if (!hll.mco)
@@ -884,11 +884,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						}
 					}
 					mhh = (IECINT)(mhh + 1);
-					vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+					vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 				}
 				else
 				{
-					vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+					vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 					hpt.value = (IECINT)0;
 					mhh = (IECINT)0;
 				}
@@ -899,13 +899,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					if (!hll.mcn)
 					{
-						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 						hpt.value = (IECINT)0;
 						mhh = (IECINT)0;
 					}
 					if (mhh > i_iLowerLimitValueIndex)
 					{
-						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 						mhh = (IECINT)0;
 					}
 					else
@@ -919,11 +919,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								{
 									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), ami, 0, GlobalContext);
 								}
-								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+								vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 							}
 							else
 							{
-								vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+								vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 								hpt.value = (IECINT)0;
 								mhh = (IECINT)0;
 							}
@@ -952,11 +952,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							mhh = (IECINT)(((IECINT)(mgl.mgn + mdo)) + (IECINT)1);
 						}
 					}
-					vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+					vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 				}
 				else
 				{
-					vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+					vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 					hpt.value = (IECINT)0;
 					mhh = (IECINT)0;
 				}
@@ -978,7 +978,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								}
 							}
 							mhh = (IECINT)(mhh - 1);
-							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+							vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 						}
 						else
 						{
@@ -989,13 +989,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								{
 									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), ami, 0, GlobalContext);
 								}
-								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+								vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 							}
 							else
 							{
 								if (mhh == 1)
 								{
-									vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+									vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 									hpt.value = (IECINT)0;
 									mhh = (IECINT)0;
 								}
@@ -1003,7 +1003,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								{
 									if (hpt.value == 0)
 									{
-										vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+										vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 										mhh = (IECINT)0;
 									}
 								}
@@ -1012,7 +1012,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					}
 					else
 					{
-						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 						mhh = (IECINT)0;
 						hpt.value = (IECINT)0;
 					}
@@ -1021,7 +1021,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					if (mhh == 1)
 					{
-						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 						mhh = (IECINT)0;
 						hpt.value = (IECINT)0;
 					}
@@ -1191,7 +1191,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
-		IECLONGINT vi = g.Visuelembase.Cv.aay;
+		IECLONGINT vi = g.Visuelembase.Constants.LevelZero;
 		ChildSlots i_recArea = new ChildSlots(GlobalContext);
 		IECINT i_iLowerLimitValueIndex = (IECINT)0;
 		if (!hll.mco)
@@ -1224,7 +1224,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), ami, 0, GlobalContext);
 							}
 							mja.value = true;
-							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+							vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 						}
 						else
 						{
@@ -1236,14 +1236,14 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mae = (IECINT)0;
 								mhh = (IECINT)0;
 								g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
-								frc.__MOVE(g.Visuelembase.Cg(i_recArea, GlobalContext), GlobalContext);
-								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+								frc.__MOVE(g.Visuelembase.RegionToRect(i_recArea, GlobalContext), GlobalContext);
+								vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 							}
 							else
 							{
 								if (hpt.value == 0)
 								{
-									vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+									vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 									mhh = (IECINT)0;
 								}
 							}
@@ -1252,13 +1252,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				else
 				{
-					vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+					vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 					mhh = (IECINT)0;
 				}
 			}
 			else
 			{
-				vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+				vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 				mhh = (IECINT)0;
 			}
 		}
@@ -1267,7 +1267,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			i_iLowerLimitValueIndex = (IECINT)(mhb - 1);
 			if (hpt.value == 0)
 			{
-				vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+				vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 				hpt.value = (IECINT)0;
 				mhh = (IECINT)0;
 			}
@@ -1286,11 +1286,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							}
 						}
 						mhh = (IECINT)(mhh + 1);
-						vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 					}
 					else
 					{
-						vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+						vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 						hpt.value = (IECINT)0;
 						mhh = (IECINT)0;
 					}
@@ -1301,7 +1301,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					{
 						if (!hll.mcn)
 						{
-							vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+							vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 							hpt.value = (IECINT)0;
 							mhh = (IECINT)0;
 						}
@@ -1312,8 +1312,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							mae = (IECINT)0;
 							mhh = (IECINT)0;
 							g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
-							frc.__MOVE(g.Visuelembase.Cg(i_recArea, GlobalContext), GlobalContext);
-							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+							frc.__MOVE(g.Visuelembase.RegionToRect(i_recArea, GlobalContext), GlobalContext);
+							vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 						}
 						else
 						{
@@ -1326,11 +1326,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 									{
 										mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), ami, 0, GlobalContext);
 									}
-									vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
+									vi = (IECDWORD)(g.Visuelembase.Constants.LevelFive & 4294967295L);
 								}
 								else
 								{
-									vi = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+									vi = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 									hpt.value = (IECINT)0;
 									mhh = (IECINT)0;
 								}
@@ -1418,7 +1418,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECINT i_iIndex = (IECINT)0;
 		ChildSlots i_recArea = new ChildSlots(GlobalContext);
 		VisuHandler.VisuRectangle i_rcFr = new VisuHandler.VisuRectangle(GlobalContext);
-		IECLONGINT tRet = g.Visuelembase.Cv.aay;
+		IECLONGINT tRet = g.Visuelembase.Constants.LevelZero;
 		ShapePoint i_Surround = new ShapePoint(GlobalContext);
 		IECBOOL dummy = (IECBOOL)false;
 		if (acy(GlobalContext))
@@ -1426,7 +1426,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (g.Visuelembase.Bp(ux, uy, w_InputEvent, w_WDG, w_WdgIndex, GlobalContext))
 			{
 				i_iIndex = (IECINT)mae;
-				if (w_Event == g.Visuelembase.Cv.aam)
+				if (w_Event == g.Visuelembase.Constants.StatusOne)
 				{
 					ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
 					BoolWrapper dummyBool = new BoolWrapper(dummy);
@@ -1437,7 +1437,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				else
 				{
-					if (w_Event == g.Visuelembase.Cv.aan)
+					if (w_Event == g.Visuelembase.Constants.StatusTwo)
 					{
 						ShortWrapper dummyShort = new ShortWrapper(i_iIndex);
 						VisuHandler.VisuRectangle dummyRect = i_rcFr;
@@ -1449,7 +1449,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					}
 					else
 					{
-						if (w_Event == g.Visuelembase.Cv.aat)
+						if (w_Event == g.Visuelembase.Constants.StatusEight)
 						{
 							if (hll.mco)
 							{
@@ -1473,7 +1473,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						}
 						else
 						{
-							if (w_Event == g.Visuelembase.Cv.aar)
+							if (w_Event == g.Visuelembase.Constants.StatusSix)
 							{
 								if (hll.mco)
 								{
@@ -1497,7 +1497,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							}
 							else
 							{
-								tRet = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+								tRet = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 							}
 						}
 					}
@@ -1509,7 +1509,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				mhh = (IECINT)mgl.mgn;
 				i_iIndex = (IECINT)mae;
 				g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
-				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 				g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 				uy.afq = this;
 				return rslt;
@@ -1517,11 +1517,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		else
 		{
-			tRet = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+			tRet = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 		}
 		// Focus stays on the element only when the navigation handler kept it (aay) or moved it
 		// (abd). Any other result drops focus and closes the list.
-		if (tRet == g.Visuelembase.Cv.aay | tRet == g.Visuelembase.Cv.abd)
+		if (tRet == g.Visuelembase.Constants.LevelZero | tRet == g.Visuelembase.Constants.LevelFive)
 		{
 			if (i_iIndex > 0)
 			{
@@ -1537,7 +1537,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 				}
 				g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
-				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 			}
 			g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 			uy.afq = this;
@@ -2041,14 +2041,14 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			ami.GlobalData.ChartMath.sx(i_rcFromWindowRoot, GlobalContext);
 			if (callUpdateScreen & !hll.mcn)
 			{
-				i_rcFromWindowRoot = g.Visuelembase.Cd(i_rcFromWindowRoot, i_rcActual, GlobalContext);
+				i_rcFromWindowRoot = g.Visuelembase.IntersectRects(i_rcFromWindowRoot, i_rcActual, GlobalContext);
 			}
 			ami.GlobalData.bx.tf(i_rcFromWindowRoot, GlobalContext);
 			if (!(hll == g.Visuelembase.Constants2.NullObject))
 			{
 				// If the new frame does not cover the old one, the old frame is invalidated as
 				// well, so no stale popup pixels stay on screen.
-				if (!g.Visuelembase.Ca(hll.mdb, i_rcFromWindowRoot, GlobalContext))
+				if (!g.Visuelembase.RectsEqual(hll.mdb, i_rcFromWindowRoot, GlobalContext))
 				{
 					ami.GlobalData.bx.tf(hll.mdb, GlobalContext);
 				}
@@ -2159,7 +2159,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
-		rslt = g.Visuelembase.Cg(amh, GlobalContext);
+		rslt = g.Visuelembase.RegionToRect(amh, GlobalContext);
 		return rslt;
 	}
 	public override char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -2276,7 +2276,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		bRet = (IECBOOL)false;
 		if (!gxr.ue & !gxr.agy & hll.mcn)
 		{
-			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv(vk, GlobalContext);
+			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.GetEventPoint(vk, GlobalContext);
 			i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 			if (mkf(GlobalContext))
 			{
@@ -2308,7 +2308,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				if (vk.Source == g.Cmpvisuhandler.EventKind.akg)
 				{
 					// A click on the scroll bar is excluded from row selection.
-					if (!(jag == g.Visuelembase.Constants2.NullObject) & !(mkf(GlobalContext) & g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
+					if (!(jag == g.Visuelembase.Constants2.NullObject) & !(mkf(GlobalContext) & g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, mgf.amh, GlobalContext)))
 					{
 						i_msRect = (ShapePoint)mci.__getDeepCopy(GlobalContext);
 						i_msRect.X = (IECINT)0;
@@ -2339,7 +2339,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							// The hit row index is the first visible row plus the offset: with mgn
 							// 4 and i_iIndex 2, selection is 6.
 							selection = (IECINT)((IECINT)i_iIndex + (IECINT)mgl.mgn);
-							if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, rcTemp, GlobalContext))
+							if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, rcTemp, GlobalContext))
 							{
 								mfo(GlobalContext);
 								if (mhx.mhz & !(mgu == g.Visuelembase.Constants2.NullObject))
@@ -2358,7 +2358,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mhg = (IECINT)(-1);
 								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
 								ami.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
-								ami.InputData.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
+								ami.InputData.afe.aft = g.Visuelembase.RegionToRect(rcTemp, GlobalContext);
 								break;
 							}
 							else
@@ -2442,10 +2442,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					if (i_iIndex == 0)
 					{
 						g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
-						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+						i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 						g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
-						rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
+						rslt = (IECDWORD)(g.Visuelembase.Constants.LevelZero & 4294967295L);
 					}
 					else
 					{
@@ -2453,12 +2453,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						{
 							i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 							g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
-							i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+							i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 							g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 							mae = (IECINT)i_iIndex;
 							mhg = (IECINT)i_iIndex;
 							mhg = (IECINT)(mhg - 1);
-							rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
+							rslt = (IECDWORD)(g.Visuelembase.Constants.LevelZero & 4294967295L);
 						}
 					}
 				}
@@ -2468,23 +2468,23 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					{
 						i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 						g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
-						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
+						i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 						g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
 						mhg = (IECINT)i_iIndex;
 						mhg = (IECINT)(mhg - 1);
-						rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
+						rslt = (IECDWORD)(g.Visuelembase.Constants.LevelZero & 4294967295L);
 					}
 				}
 			}
 			else
 			{
-				rslt = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+				rslt = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 			}
 		}
 		else
 		{
-			rslt = (IECDWORD)(g.Visuelembase.Cv.aaz & 4294967295L);
+			rslt = (IECDWORD)(g.Visuelembase.Constants.LevelOne & 4294967295L);
 		}
 		return rslt;
 	}
@@ -2658,7 +2658,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		bRet = (IECBOOL)false;
 		if (!gxr.ue & !gxr.agy)
 		{
-			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv((VisuHandler.VisuEvent)vk, GlobalContext);
+			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.GetEventPoint((VisuHandler.VisuEvent)vk, GlobalContext);
 			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akg)
 			{
 				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
@@ -2667,7 +2667,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				rFrame = cqq(GlobalContext);
 				if (!hll.mcn)
 				{
-					if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
+					if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 					{
 						bRet = (IECBOOL)mil(rFrame, GlobalContext);
 					}
@@ -2676,7 +2676,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					// While the list is open, a click on the box or outside the full area closes
 					// it.
-					if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext) || !g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_sizeSurrounding, GlobalContext))
+					if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext) || !g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_sizeSurrounding, GlobalContext))
 					{
 						bRet = (IECBOOL)mkt(GlobalContext);
 					}
@@ -2697,7 +2697,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
 				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
-				if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
+				if (g.Visuelembase.IsPointInRegion(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 				{
 					if (!(gwf == g.Visuelembase.Constants2.NullObject))
 					{
@@ -2861,7 +2861,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		i_ptTopLeft.Y = (IECINT)amg.vg;
 		i_ptBottomRight.X = (IECINT)(amg.vf + amg.uc);
 		i_ptBottomRight.Y = (IECINT)(amg.vg + amg.ud);
-		g.Visuelembase.Cq(i_ptTopLeft, i_ptBottomRight, amh, GlobalContext);
+		g.Visuelembase.SetRectangleCorners(i_ptTopLeft, i_ptBottomRight, amh, GlobalContext);
 		if (mgl.hdo)
 		{
 			mkl(GlobalContext);
@@ -2983,7 +2983,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		argt_andid = new FilledColorScheme(GlobalContext);
 		i_rClipRegion = g.Visuelembase.Cgp(cqq(GlobalContext), GlobalContext);
 		i_rDisabledClipRegion = (ChildSlots)(i_rClipRegion.__getDeepCopy(GlobalContext));
-		g.Visuelembase.Bi(i_rClipRegion, 0, 0, 1, 1, GlobalContext);
+		g.Visuelembase.DeflateRegion(i_rClipRegion, 0, 0, 1, 1, GlobalContext);
 		if ((nb & 2L) != 0)
 		{
 			// The list is drawn only while it is open, visible, and in the clip region.
@@ -3079,7 +3079,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				argt_and = fmm_andelmapid;
 				mjj(i_hmDrawDC, i_rClipRegion, i_rRowRect, i_rTextRect, i_rCaptRect, fmm_arcid, argt_and, GlobalContext);
 				fmm_arcid.ValueA = 1;
-				g.Visuelembase.Bi(i_rClipRegion, -1, 0, 0, 0, GlobalContext);
+				g.Visuelembase.DeflateRegion(i_rClipRegion, -1, 0, 0, 0, GlobalContext);
 				if (!(kkh == 8))
 				{
 					ami.GlobalData.ChartMath.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, ami, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
@@ -3101,10 +3101,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						g.Visuelembase.Hj(mci, i_rClipRegion, GlobalContext);
 					}
 					argt_rc = (ChildSlots)(i_rClipRegion.__getDeepCopy(GlobalContext));
-					g.Visuelembase.Bt(i_rClipRegion, mde.vi, GlobalContext);
+					g.Visuelembase.InflateRegion(i_rClipRegion, mde.vi, GlobalContext);
 					// The focus frame is inset by mdd on all sides before it is drawn, and it is
 					// drawn only once per request, because mdc is cleared.
-					g.Visuelembase.Bi(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
+					g.Visuelembase.DeflateRegion(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
 					if (ami.GlobalData.ChartMath.rb(i_rClipRegion, ami, GlobalContext))
 					{
 						ami.GlobalData.ChartMath.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, ami, ami.PaintBuffer, GlobalContext);
@@ -3374,7 +3374,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			mgr = (IECDINT)0;
 			if (mgr == -1)
 			{
-				g.Visuelembase.Gb(new __IecString(77, "Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"), g.Cmplog.EventFlags.FlagC, GlobalContext);
+				g.Visuelembase.LogMessage(new __IecString(77, "Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"), g.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 		}
 		return rslt;

@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
     visibleRect = ami.GlobalData.ChartMath.re(bounds,GlobalContext);
    }
-   ContainsPoint = __GlobVarAccess.Visuelembase.Cl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
+   ContainsPoint = __GlobVarAccess.Visuelembase.IsPointInRegion((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
    return ContainsPoint;
   }
   public virtual void nhu (short ldd, short kvk, IGlobalContext GlobalContext)
@@ -904,7 +904,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if(nhq == -1 &  __GlobVarAccess.Visuelembase.Commands.IsRunning) {
     nhq = 0;
     if(nhq ==  -1) {
-     __GlobVarAccess.Visuelembase.Gb(new __IecString(77,"Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"),__GlobVarAccess.Cmplog.EventFlags.FlagC,GlobalContext);
+     __GlobVarAccess.Visuelembase.LogMessage(new __IecString(77,"Visu.VisuFbComboBoxInteger.Initialize: Registering clientspecific data failed"),__GlobVarAccess.Cmplog.EventFlags.FlagC,GlobalContext);
     }
    }
    return aov;
@@ -917,7 +917,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long mxr = 0;
-   long result = __GlobVarAccess.Visuelembase.Cv.aay;
+   long result = __GlobVarAccess.Visuelembase.Constants.LevelZero;
    short column = 0;
    if(hys.value>=0 &  hys.value<=2) {
     if(nhn.mnl) {
@@ -930,34 +930,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       // column is always 0 here, so the row count lyu of the first column decides where the end
       // is. kvk + kxp is the absolute row, for example 3 + 7 = 10 when lyu is 11.
       if(kvk.value+ngl.kxp == ngl.lwe.lwg[column].lyu-1) {
-       result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
        hys.value = -1;
        nhj = -1;
       }
       else  if(kvk.value == ngl.lgu(GlobalContext)-1) {
        kxp++;
        due.value = 1;
-       result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
       }
       else  {
        kvk.value = (short)(kvk.value + 1);
-       result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
       }
      }
      else  {
       if(kvk.value+ngl.kxp == ngl.lwe.lwg[column].lyu-1) {
-       result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
        hys.value = -1;
        nhj = -1;
       }
       else  {
        kvk.value = (short)(kvk.value + 1);
-       result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
       }
      }
     }
     else  {
-     result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+     result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
      hys.value = -1;
     }
    }
@@ -1197,7 +1197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    long mye = 0;
-   long result = __GlobVarAccess.Visuelembase.Cv.aay;
+   long result = __GlobVarAccess.Visuelembase.Constants.LevelZero;
    ChildSlots rect = new ChildSlots(GlobalContext);
    if(hys.value>=0 &  hys.value<=2) {
     if(nhn.mnl) {
@@ -1207,18 +1207,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(ngl.ljl(GlobalContext)) {
        if(kvk.value==0 &  ngl.kxp>0) {
         kxp--;
-        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
        else  if(kvk.value==0 &  ngl.kxp==0) {
         hys.value = 0;
         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltk_49 = fxs;
-        VAR_ltk_49.__MOVE(__GlobVarAccess.Visuelembase.Cg(rect,GlobalContext),GlobalContext);
-        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+        VAR_ltk_49.__MOVE(__GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext),GlobalContext);
+        result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
        else  if(kvk.value>0) {
         kvk.value = (short)(kvk.value - 1);
-        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
       }
       else  {
@@ -1226,12 +1226,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         hys.value = 0;
         __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_ltl_50 = fxs;
-        VAR_ltl_50.__MOVE(__GlobVarAccess.Visuelembase.Cg(rect,GlobalContext),GlobalContext);
-        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+        VAR_ltl_50.__MOVE(__GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext),GlobalContext);
+        result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
        else  if(kvk.value>0) {
         kvk.value = (short)(kvk.value - 1);
-        result = __GlobVarAccess.Visuelembase.Cv.abd&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelFive&  0xFFFFFFFF;
        }
       }
      }
@@ -1241,12 +1241,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(hys.value == 0) {
        mlc = -1;
        hys.value = -1;
-       result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+       result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
       }
      }
     }
     else  {
-     result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+     result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
      hys.value = -1;
     }
    }
@@ -1265,7 +1265,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short focusState = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
    VisuRectangle focusRect = new VisuRectangle(GlobalContext);
-   long result = __GlobVarAccess.Visuelembase.Cv.aay;
+   long result = __GlobVarAccess.Visuelembase.Constants.LevelZero;
    ShapePoint bounds = new ShapePoint(GlobalContext);
    short spare = 0;
    short row = 0;
@@ -1273,7 +1273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if(acy(GlobalContext)) {
     if(__GlobVarAccess.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext)) {
      focusState = mlc;
-     if(acf == __GlobVarAccess.Visuelembase.Cv.aam) {
+     if(acf == __GlobVarAccess.Visuelembase.Constants.StatusOne) {
       ShortWrapper VAR_hys_53 = new ShortWrapper(focusState);
 		ShortWrapper VAR_kvk_54 = new ShortWrapper(row);
 		ShortWrapper VAR_due_55 = new ShortWrapper(scrolled);
@@ -1283,7 +1283,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		scrolled = VAR_due_55.value;
 		result = VAR_res_56;
      }
-     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aan) {
+     else  if(acf == __GlobVarAccess.Visuelembase.Constants.StatusTwo) {
       ShortWrapper VAR_hys_57 = new ShortWrapper(focusState);
 		ShortWrapper VAR_kvk_58 = new ShortWrapper(row);
 		  global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle VAR_tmp_59;
@@ -1293,12 +1293,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		row = VAR_kvk_58.value;
 		result = VAR_res_60;
      }
-     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aar) {
+     else  if(acf == __GlobVarAccess.Visuelembase.Constants.StatusSix) {
       // Coming from the field, aar goes down into the list only when the popup opens upward;
       // otherwise it leaves the element.
       if(focusState==0) {
        if(!nhn.mnm) {
-        result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
         focusState = -1;
         nhj = -1;
        }
@@ -1324,7 +1324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		result = VAR_res_68;
       }
      }
-     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aat) {
+     else  if(acf == __GlobVarAccess.Visuelembase.Constants.StatusEight) {
       if(focusState==0) {
        if(!nhn.mnm) {
         ShortWrapper VAR_hys_69 = new ShortWrapper(focusState);
@@ -1337,7 +1337,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		result = VAR_res_72;
        }
        else  {
-        result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+        result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
         focusState = -1;
         nhj = -1;
        }
@@ -1354,32 +1354,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
      }
      else  {
-      result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+      result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
      }
     }
     else  {
      mlc = 0;
      focusState = mlc;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-	 focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+	 focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
     }
    }
    else  {
-    result = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+    result = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
     focusState = -1;
    }
-   if(result==__GlobVarAccess.Visuelembase.Cv.aay |  result==__GlobVarAccess.Visuelembase.Cv.abd) {
+   if(result==__GlobVarAccess.Visuelembase.Constants.LevelZero |  result==__GlobVarAccess.Visuelembase.Constants.LevelFive) {
     if(focusState>1) {
-     if(acf == __GlobVarAccess.Visuelembase.Cv.aam |  acf == __GlobVarAccess.Visuelembase.Cv.aat) {
+     if(acf == __GlobVarAccess.Visuelembase.Constants.StatusOne |  acf == __GlobVarAccess.Visuelembase.Constants.StatusEight) {
       // A downward move passes row plus scrolled to the list, so that after a scroll the list
       // moves focus to the row that just came into view.
-      ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Cv.aat,acg,ada,adb,adc,(short)(row +( short)scrolled),GlobalContext);
+      ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Constants.StatusEight,acg,ada,adb,adc,(short)(row +( short)scrolled),GlobalContext);
      }
-     else  if(acf == __GlobVarAccess.Visuelembase.Cv.aan |  acf == __GlobVarAccess.Visuelembase.Cv.aar) {
-      ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Cv.aar,acg,ada,adb,adc,row,GlobalContext);
+     else  if(acf == __GlobVarAccess.Visuelembase.Constants.StatusTwo |  acf == __GlobVarAccess.Visuelembase.Constants.StatusSix) {
+      ngl.nhd(qo,ux,uy,__GlobVarAccess.Visuelembase.Constants.StatusSix,acg,ada,adb,adc,row,GlobalContext);
      }
      rect = nij(row,GlobalContext);
-     focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+     focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
      nhj = row;
     }
     __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
@@ -1485,8 +1485,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      }
      if(drawFocus) {
       focusRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
-      __GlobVarAccess.Visuelembase.Bt(rect,moe.vi,GlobalContext);
-      __GlobVarAccess.Visuelembase.Bi(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
+      __GlobVarAccess.Visuelembase.InflateRegion(rect,moe.vi,GlobalContext);
+      __GlobVarAccess.Visuelembase.DeflateRegion(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
       if(ami.GlobalData.ChartMath.rb(rect,ami,GlobalContext)) {
        ami.GlobalData.ChartMath.qj(focusRect,0,moe,mof,true,ami,ami.PaintBuffer,GlobalContext);
       }
@@ -1549,7 +1549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    VisuRectangle mrp = new VisuRectangle(GlobalContext);
-   mrp = __GlobVarAccess.Visuelembase.Cg(amh,GlobalContext);
+   mrp = __GlobVarAccess.Visuelembase.RegionToRect(amh,GlobalContext);
    return mrp;
   }
   /// <summary>
@@ -1652,7 +1652,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool childActive = false;
    mry = false;
    if(!hgm.ue &  !hgm.agy &  hug.mnl) {
-    point=__GlobVarAccess.Visuelembase.Bv(vk,GlobalContext);
+    point=__GlobVarAccess.Visuelembase.GetEventPoint(vk,GlobalContext);
     firstChild = ngl.kup;
     secondChild = ngl.kut;
     if(ami.InputData.bnh.blx(firstChild,GlobalContext)) {
@@ -1684,7 +1684,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
          __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
          ami.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
-         ami.InputData.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+         ami.InputData.afe.aft = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
         }
        }
        if(!ngl.lmn(GlobalContext)) {
@@ -1762,37 +1762,37 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       adq = __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
       if(focusState==0) {
        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-       focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+       focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
        __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
-       adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
+       adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
       }
       else  if(focusState>0 &  nhn.mnl) {
        ngl.adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext);
        selected = ngl.lmk(GlobalContext);
        rect = nij(selected,GlobalContext);
-       focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+       focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
        __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
-       adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
+       adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
       }
      }
      else  if(focusState>0 &  focusState<=2) {
       ngl.adq(qo,ux,uy,ach,ada,adb,adc,GlobalContext);
       selected = ngl.lmk(GlobalContext);
       rect = nij(selected,GlobalContext);
-      focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+      focusRect = __GlobVarAccess.Visuelembase.RegionToRect(rect,GlobalContext);
       __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
       mlc = focusState;
-      adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
+      adq = __GlobVarAccess.Visuelembase.Constants.LevelZero&  0xFFFFFFFF;
      }
     }
     else  {
-     adq = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+     adq = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
     }
    }
    else  {
-    adq = __GlobVarAccess.Visuelembase.Cv.aaz&  0xFFFFFFFF;
+    adq = __GlobVarAccess.Visuelembase.Constants.LevelOne&  0xFFFFFFFF;
    }
    return adq;
   }
@@ -1887,13 +1887,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool topLevel = false;
    HandleInput = false;
    if(!hgm.ue &  !hgm.agy) {
-    point=__GlobVarAccess.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
+    point=__GlobVarAccess.Visuelembase.GetEventPoint(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
     point = ami.GlobalData.ChartMath.sy(point,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
     if(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
-     if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext) &  !nhn.mnl) {
+     if(__GlobVarAccess.Visuelembase.IsPointInRegion(point,rect,GlobalContext) &  !nhn.mnl) {
       nhn.mnl = true;
       mrw(GlobalContext);
       popupRect = cqq(GlobalContext);
@@ -1932,7 +1932,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if(!HandleInput) {
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      point = ami.GlobalData.ChartMath.sy(point,GlobalContext);
-     if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
+     if(__GlobVarAccess.Visuelembase.IsPointInRegion(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        if(!(amn < 0)) {
         inputHandler.DispatchMouseEvent(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),ami,this,amn,GlobalContext);
@@ -2001,7 +2001,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    topLeft.X = amg.vf;
    topLeft.Y = amg.vg;
-   __GlobVarAccess.Visuelembase.Cq(topLeft,bottomRight,amh,GlobalContext);
+   __GlobVarAccess.Visuelembase.SetRectangleCorners(topLeft,bottomRight,amh,GlobalContext);
    if(!amj) {
     if(!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
      hey.ek = hgm;

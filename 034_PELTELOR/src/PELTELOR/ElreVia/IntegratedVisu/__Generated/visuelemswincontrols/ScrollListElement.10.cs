@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (clip)
 			{
-				rect = GlobContext.Visuelembase.Cd(rect, clipRect, GlobalContext);
+				rect = GlobContext.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
 			}
 			
 			Data.GlobalData.bx.tf(rect, GlobalContext);
@@ -70,12 +70,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			result = 0L;
 			
-			result = GlobContext.Visuelembase.Cv.aaz & uint.MaxValue;
-			if (eventId == GlobContext.Visuelembase.Cv.aau)
+			result = GlobContext.Visuelembase.Constants.LevelOne & uint.MaxValue;
+			if (eventId == GlobContext.Visuelembase.Constants.StatusNine)
 			{
 				result = (RenderRange(clientData, previousState, currentState, eventData, arg1, arg2, arg3, GlobalContext) & uint.MaxValue);
 			}
-			else if (eventId != GlobContext.Visuelembase.Cv.aav)
+			else if (eventId != GlobContext.Visuelembase.Constants.StatusSixteen)
 			{
 				result = (HandleNavigation(clientData, previousState, currentState, eventId, eventParam, arg1, arg2, arg3, GlobalContext) & uint.MaxValue);
 			}
@@ -793,7 +793,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			hiddenRows = 0;
 			remainder = 0;
 
-			frame = GlobContext.Visuelembase.Cg(CloneDefaultBounds(GlobalContext), GlobalContext);
+			frame = GlobContext.Visuelembase.RegionToRect(CloneDefaultBounds(GlobalContext), GlobalContext);
 			// Hidden rows are the item count minus the scroll position minus the number of whole
 			// rows that fit in the frame.
 			hiddenRows = __ConversionFunctions.DINT_TO_INT(GetItemSpacing(0, GlobalContext) - (Cursor.VerticalScrollValue + (GetPageOriginY(GlobalContext) + frame.BottomRight.Y - frame.TopLeft.Y) / ColumnCount2));
@@ -882,7 +882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					bottomRight.Y = Backdrop.Items[(int)GlobContext.Visuelembase.Constants2.CornerBottomRight].Y;
 				}
 				
-				GlobContext.Visuelembase.Cq(topLeft, bottomRight, Backdrop, GlobalContext);
+				GlobContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, Backdrop, GlobalContext);
 			}
 			
 			if (HasChildUpdate | IsSorting)

@@ -517,10 +517,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (Data.GlobalData.ChartMath.DrawElementHandle(handleRect, GlobalContext)) {
 					hasHandle = true;
 				}
-				rect = context.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
-				context.Visuelembase.Bu(rect, ElementBorder.Version, GlobalContext);
+				rect = context.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(Bounds, GlobalContext), GlobalContext);
+				context.Visuelembase.InflateRect(rect, ElementBorder.Version, GlobalContext);
 				if (hasHandle) {
-					rect = context.Visuelembase.Cd(rect, handleRect, GlobalContext);
+					rect = context.Visuelembase.IntersectRects(rect, handleRect, GlobalContext);
 				}
 				Data.GlobalData.bx.tf(rect, GlobalContext);
 				clientSlot.Flags = counter & 4294967295;
@@ -530,7 +530,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if ((object)clientSlot.Bounds != context.Visuelembase.Constants2.NullObject) {
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previous = clientSlot.Bounds;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = rect;
-					bool same = context.Visuelembase.Ca(previous, current, GlobalContext);
+					bool same = context.Visuelembase.RectsEqual(previous, current, GlobalContext);
 					if (!same) {
 						Data.GlobalData.bx.tf(clientSlot.Bounds, GlobalContext);
 					}
@@ -608,7 +608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public virtual bool UpdateHandleRect(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget target, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
-			rect.__MOVE(context.Visuelembase.Cg(Bounds, GlobalContext), GlobalContext);
+			rect.__MOVE(context.Visuelembase.RegionToRect(Bounds, GlobalContext), GlobalContext);
 			size.X = (short)(rect.BottomRight.X - rect.TopLeft.X);
 			size.Y = (short)(rect.BottomRight.Y - rect.TopLeft.Y);
 			Data.GlobalData.ChartMath.RenderLayeredCore(size, rect, false, true, false, 0, target, GlobalContext);
@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			bool result = false;
 			if (!context.Visuelembase.kus(this, GlobalContext)) {
-				batch.RouteEventWithFocus(128, context.Visuelembase.Cg(Geometry.psy, GlobalContext), GlobalContext);
+				batch.RouteEventWithFocus(128, context.Visuelembase.RegionToRect(Geometry.psy, GlobalContext), GlobalContext);
 			}
 			return result;
 		}
@@ -1081,8 +1081,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				thumbRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
 				context.Visuelembase.Br(thumbRect, Bounds.Items[0].X, Bounds.Items[0].Y, GlobalContext);
 				outlineRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)thumbRect.__getDeepCopy(GlobalContext);
-				context.Visuelembase.Bt(thumbRect, look.Version, GlobalContext);
-				context.Visuelembase.Bi(outlineRect, inflate, inflate, inflate, inflate, GlobalContext);
+				context.Visuelembase.InflateRegion(thumbRect, look.Version, GlobalContext);
+				context.Visuelembase.DeflateRegion(outlineRect, inflate, inflate, inflate, inflate, GlobalContext);
 				if (context.Visuelembase.kiu(Data, thumbRect, GlobalContext)) {
 					Data.GlobalData.ChartMath.DrawRegionEdges(outlineRect, 0, look, colors, true, Data, Data.PaintBuffer, GlobalContext);
 				}
@@ -1129,20 +1129,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots thumbRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			long status = 0;
-			result = context.Visuelembase.Cv.aaz & 4294967295;
+			result = context.Visuelembase.Constants.LevelOne & 4294967295;
 			Data.InputData.Styles.PendingIndex = clientId;
 			context.Visuelembase.mth(Data, GlobalContext);
-			if (reason == context.Visuelembase.Cv.aau) {
+			if (reason == context.Visuelembase.Constants.StatusNine) {
 				if (indices[depth] == elementId) {
 					redraw = true;
 				}
-			} else if (reason == context.Visuelembase.Cv.aav) {
+			} else if (reason == context.Visuelembase.Constants.StatusSixteen) {
 				if (element == Owner) {
 					if (this.ShouldRedraw(GlobalContext)) {
 						redraw = true;
 					}
 				}
-			} else if (reason == context.Visuelembase.Cv.aam || reason == context.Visuelembase.Cv.aan) {
+			} else if (reason == context.Visuelembase.Constants.StatusOne || reason == context.Visuelembase.Constants.StatusTwo) {
 				if (!context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
 					if (this.ShouldRedraw(GlobalContext)) {
 						redraw = true;
@@ -1150,11 +1150,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				} else {
 					changed = true;
 				}
-			} else if (reason == context.Visuelembase.Cv.aaq) {
+			} else if (reason == context.Visuelembase.Constants.StatusFive) {
 				// The single & evaluates Bp even when bbs fails the test, so any side effects of
 				// Bp happen in both cases.
 				if (SliderConfigValue.bbs == 0 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
-					status = context.Visuelembase.Cv.aaz & 4294967295;
+					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbt == 0) {
@@ -1164,13 +1164,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
 								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							}
 						}
@@ -1184,22 +1184,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						changed = true;
 					}
 				}
-			} else if (reason == context.Visuelembase.Cv.aas) {
+			} else if (reason == context.Visuelembase.Constants.StatusSeven) {
 				if (SliderConfigValue.bbs == 0 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
-					status = context.Visuelembase.Cv.aaz & 4294967295;
+					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbt == 0) {
 								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
 								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							}
 						}
@@ -1213,22 +1213,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						changed = true;
 					}
 				}
-			} else if (reason == context.Visuelembase.Cv.aar) {
+			} else if (reason == context.Visuelembase.Constants.StatusSix) {
 				if (SliderConfigValue.bbs == 1 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
-					status = context.Visuelembase.Cv.aaz & 4294967295;
+					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbu == 1) {
 								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
 								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							}
 						}
@@ -1242,22 +1242,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						changed = true;
 					}
 				}
-			} else if (reason == context.Visuelembase.Cv.aat) {
+			} else if (reason == context.Visuelembase.Constants.StatusEight) {
 				if (SliderConfigValue.bbs == 1 & context.Visuelembase.Bp(oldState, newState, clientId, elementId, depth, GlobalContext)) {
-					status = context.Visuelembase.Cv.aaz & 4294967295;
+					status = context.Visuelembase.Constants.LevelOne & 4294967295;
 					if (this.ShouldRedraw(GlobalContext)) {
 						if ((object)PrimaryVariable != context.Visuelembase.Constants2.NullObject) {
 							if (SliderConfigValue.bbu == 1) {
 								if (PrimaryVariable.GetValue(GlobalContext) < RangeSettingsValue.lvq) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) + 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							} else {
 								if (PrimaryVariable.GetValue(GlobalContext) > RangeSettingsValue.lvp) {
 									PrimaryVariable.WriteValue((float)(PrimaryVariable.GetValue(GlobalContext) - 1), Data, 0, GlobalContext);
 									redraw = true;
-									status = context.Visuelembase.Cv.abd & 4294967295;
+									status = context.Visuelembase.Constants.LevelFive & 4294967295;
 								}
 							}
 						}
@@ -1272,18 +1272,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					}
 				}
 			} else {
-				status = context.Visuelembase.Cv.aaz & 4294967295;
+				status = context.Visuelembase.Constants.LevelOne & 4294967295;
 			}
 			if (this.ShouldRedraw(GlobalContext) & redraw) {
 				thumbRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Geometry.psx.__getDeepCopy(GlobalContext);
 				context.Visuelembase.Br(thumbRect, Bounds.Items[0].X, Bounds.Items[0].Y, GlobalContext);
-				rect = context.Visuelembase.Cg(thumbRect, GlobalContext);
+				rect = context.Visuelembase.RegionToRect(thumbRect, GlobalContext);
 				result = (context.Visuelembase.Dak(Data, newState, rect, clientId, elementId, depth, this, GlobalContext) & 4294967295);
 			}
 			if (changed) {
 				// Revision wraps at 2^32 to stay a valid UDINT in the checksum.
 				Revision = ((Revision + 1) & 4294967295);
-				status = context.Visuelembase.Cv.aaz & 4294967295;
+				status = context.Visuelembase.Constants.LevelOne & 4294967295;
 			}
 			result = status & 4294967295;
 			return result;
@@ -2000,7 +2000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// side, so the highlighted stretch is visibly larger than the track.
 					colors.PrimaryColor = (context.Visuelembase.Fq(colors.PrimaryColor, 215, GlobalContext) & 4294967295);
 					colors.SecondaryColor = (colors.PrimaryColor & 4294967295);
-					context.Visuelembase.Bi(area, 2, 2, 2, 2, GlobalContext);
+					context.Visuelembase.DeflateRegion(area, 2, 2, 2, 2, GlobalContext);
 				}
 				Data.GlobalData.ChartMath.DrawRegionEdges(area, 1, look, colors, true, Data, target, GlobalContext);
 				if (!highlighted) {
@@ -2017,7 +2017,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (highlighted) {
 					colors.SecondaryColor = (context.Visuelembase.Fq(colors.SecondaryColor, 215, GlobalContext) & 4294967295);
 				}
-				context.Visuelembase.Bi(area, 2, 2, 2, 2, GlobalContext);
+				context.Visuelembase.DeflateRegion(area, 2, 2, 2, 2, GlobalContext);
 				Data.GlobalData.ChartMath.DrawRegionEdges(area, 1, look, colors, true, Data, target, GlobalContext);
 				// The marker is drawn only for the normal track, and only when SetSelectionRect
 				// found the filled stretch non-empty. Its angle is 90 for the bbs == 0 orientation
@@ -2157,11 +2157,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			context.Visuelembase.Cll(Position, rect, GlobalContext);
 			if (SliderStyle == 10) {
-				context.Visuelembase.Bi(rect, 0, 0, 0, -1, GlobalContext);
+				context.Visuelembase.DeflateRegion(rect, 0, 0, 0, -1, GlobalContext);
 			} else {
-				context.Visuelembase.Bi(rect, 0, 0, -1, -1, GlobalContext);
+				context.Visuelembase.DeflateRegion(rect, 0, 0, -1, -1, GlobalContext);
 			}
-			result = context.Visuelembase.Cg(rect, GlobalContext);
+			result = context.Visuelembase.RegionToRect(rect, GlobalContext);
 			return result;
 		}
 		/// <summary>
@@ -2224,7 +2224,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			if (SliderConfigValue.bbs == 0) {
 				if (SliderConfigValue.bbt == 0) {
 					if (SliderStyle == 10) {
-						context.Visuelembase.Bi(Geometry.psv, 4, 4, 4, 0, GlobalContext);
+						context.Visuelembase.DeflateRegion(Geometry.psv, 4, 4, 4, 0, GlobalContext);
 					}
 					// The stretch ends psw past the thumb's leading edge, that is, at its centre.
 					// The reversed direction mirrors this from the other end.
@@ -2232,7 +2232,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomRight].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].X + Geometry.psw);
 				} else {
 					if (SliderStyle == 10) {
-						context.Visuelembase.Bi(Geometry.psv, 4, 0, 4, 4, GlobalContext);
+						context.Visuelembase.DeflateRegion(Geometry.psv, 4, 0, 4, 4, GlobalContext);
 					}
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X - Geometry.psw);
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomLeft].X = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopRight].X - Geometry.psw);
@@ -2245,13 +2245,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			} else {
 				if (SliderConfigValue.bbu == 1) {
 					if (SliderStyle == 10) {
-						context.Visuelembase.Bi(Geometry.psv, 4, 4, 0, 4, GlobalContext);
+						context.Visuelembase.DeflateRegion(Geometry.psv, 4, 4, 0, 4, GlobalContext);
 					}
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + Geometry.psw);
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerBottomRight].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + Geometry.psw);
 				} else {
 					if (SliderStyle == 10) {
-						context.Visuelembase.Bi(Geometry.psv, 0, 4, 4, 4, GlobalContext);
+						context.Visuelembase.DeflateRegion(Geometry.psv, 0, 4, 4, 4, GlobalContext);
 					}
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopLeft].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - Geometry.psw);
 					Geometry.psv.Items[context.Visuelembase.Constants2.CornerTopRight].Y = (short)(trackRect.Items[context.Visuelembase.Constants2.CornerBottomLeft].Y - Geometry.psw);
@@ -2263,7 +2263,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				}
 			}
 			if (!(SliderStyle == 10)) {
-				context.Visuelembase.Bi(Geometry.psv, 2, 2, 2, 2, GlobalContext);
+				context.Visuelembase.DeflateRegion(Geometry.psv, 2, 2, 2, 2, GlobalContext);
 			}
 		}
 		/// <summary>
@@ -2447,7 +2447,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					size.Extra2 = Position.Extra2;
 					size.Extra1 = Position.Extra1;
 					context.Visuelembase.Hj(size, area, GlobalContext);
-					pointer = Data.GlobalData.ChartMath.ResolveVisuHandle(context.Visuelembase.Bv(mouseEvent, GlobalContext), GlobalContext);
+					pointer = Data.GlobalData.ChartMath.ResolveVisuHandle(context.Visuelembase.GetEventPoint(mouseEvent, GlobalContext), GlobalContext);
 					// The pointer is made element-relative so it can be compared with psy, psx and
 					// the track ends, which are all stored relative to Position.
 					pointer.X = (short)(pointer.X - Position.X);
@@ -2455,7 +2455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					// Capture lets drag and release events outside the element still reach the
 					// slider after a press inside it.
 					bool captured = Data.InputData.bnh.bma(this, mouseEvent, GlobalContext);
-					if (context.Visuelembase.Cl(pointer, area, GlobalContext) || captured) {
+					if (context.Visuelembase.IsPointInRegion(pointer, area, GlobalContext) || captured) {
 						PointerPosition = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)pointer.__getDeepCopy(GlobalContext);
 						if (mouseEvent.Source == context.Cmpvisuhandler.EventKind.akg) {
 							this.ResetDirection(GlobalContext);
@@ -2463,7 +2463,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 							// read-only slider treats any press as a drag, so the value follows
 							// the pointer. A writable slider marks psl and computes a one-step
 							// jump instead.
-							Geometry.psk = context.Visuelembase.Cl(PointerPosition, Geometry.psy, GlobalContext);
+							Geometry.psk = context.Visuelembase.IsPointInRegion(PointerPosition, Geometry.psy, GlobalContext);
 							if (!Geometry.psk) {
 								if (IsReadOnly) {
 									Geometry.psk = true;
@@ -2515,7 +2515,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
-			context.Visuelembase.Bt(rect, ElementBorder.Version, GlobalContext);
+			context.Visuelembase.InflateRegion(rect, ElementBorder.Version, GlobalContext);
 			result = Data.GlobalData.ChartMath.DrawRegion(rect, Data, GlobalContext);
 			return result;
 		}
@@ -2668,39 +2668,39 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			}
 			if (!(Position.Extra2 == 0) && !(Position.Extra1 == 0)) {
 				SliderStyle = context.Visuelembase.Gi(GlobalContext);
-				TextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)context.Visuelembase.Commands.Style.GetFont(context.Visuelembase.Gcs.gct.GetString(), (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)font, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+				TextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)context.Visuelembase.Commands.Style.GetFont(context.Visuelembase.StyleKeys.FontStandard.GetString(), (PELTELOR.ElreVia.VisuGenerated.IVisuStructFont)font, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 				if (SliderStyle == 8) {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdj.GetString(), 4290690750, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gfl.GetString(), ThumbStyle.StartTicks, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbStyle.DurationTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdk.GetString(), 4283453520, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					FillColorOn = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdi.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4288059030, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlBrightColor.GetString(), 4290690750, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderBrightColor.GetString(), ThumbStyle.StartTicks, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.DurationTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlDarkColor.GetString(), 4283453520, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOn = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderScaleColor.GetString(), 4288059030, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
 				} else if (SliderStyle == 9) {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderScaleColor.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
-					FillColorOn = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdi.GetString(), 4288075264, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					FillColorOff = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gfi.GetString(), 4283256141, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOn = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4288075264, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOff = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), 4283256141, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 				} else if (SliderStyle == 10) {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gex.GetString(), 4293322470, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbStyle.DurationTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gey.GetString(), 4289967027, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					TrackColorA = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					TrackColorB = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gda.GetString(), 4294967295, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					FillColorOn = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gez.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderBackgroundColor.GetString(), 4293322470, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.DurationTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderBackgroundFrameColor.GetString(), 4289967027, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					TrackColorA = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4288256409, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					TrackColorB = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOn = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderBarColorBright.GetString(), 4278252543, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbHighlight.SecondaryColor = (FillColorOn & 4294967295);
-					ThumbHighlight.PrimaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gfa.GetString(), 4278221311, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdn.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbHighlight.PrimaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderBarColorDark.GetString(), 4278221311, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderScaleColor.GetString(), 4282795590, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
-					FillColorOff = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gfi.GetString(), 4286085240, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					FillColorOff = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), 4286085240, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 				} else {
-					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcy.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbStyle.StartTicks = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					// The default style derives its pressed and hover shades from the base colour
 					// through Fq rather than reading them from the style.
 					ThumbStyle.DurationTicks = ((context.Visuelembase.Fq(ThumbStyle.StartTicks, 80, GlobalContext)) & 4294967295);
 					ThumbStyle.CurrentTicks = ((context.Visuelembase.Fq(ThumbStyle.StartTicks, 180, GlobalContext)) & 4294967295);
-					frameColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gcz.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
-					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.Gcs.gdn.GetString(), frameColor, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					frameColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
+					ThumbColor.SecondaryColor = ((context.Visuelembase.Commands.Style.GetColor(context.Visuelembase.StyleKeys.ElementSliderScaleColor.GetString(), frameColor, (PELTELOR.ElreVia.ConvertedIECCode.LongWrapper)null, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)) & 4294967295);
 					ThumbColor.PrimaryColor = (ThumbColor.SecondaryColor & 4294967295);
 				}
 			}

@@ -1112,14 +1112,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// The bounds are widened by one pixel on each side before the rectangle is
 				// invalidated. They are then inflated again by LineWidth, so the edges of the
 				// outline are repainted as well.
-				__GlobalContext.Visuelembase.Bi(bounds, -1, -1, -1, -1, GlobalContext);
-				updateRect = __GlobalContext.Visuelembase.Cg(Data.GlobalData.ChartMath.GetRegionOffset(bounds, GlobalContext), GlobalContext);
-				__GlobalContext.Visuelembase.Bu(updateRect, 0, GlobalContext);
+				__GlobalContext.Visuelembase.DeflateRegion(bounds, -1, -1, -1, -1, GlobalContext);
+				updateRect = __GlobalContext.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.GetRegionOffset(bounds, GlobalContext), GlobalContext);
+				__GlobalContext.Visuelembase.InflateRect(updateRect, 0, GlobalContext);
 				if (hasHandle)
 				{
-					updateRect = __GlobalContext.Visuelembase.Cd(updateRect, handleRect, GlobalContext);
+					updateRect = __GlobalContext.Visuelembase.IntersectRects(updateRect, handleRect, GlobalContext);
 				}
-				__GlobalContext.Visuelembase.Bu(updateRect, LineWidth, GlobalContext);
+				__GlobalContext.Visuelembase.InflateRect(updateRect, LineWidth, GlobalContext);
 				Data.GlobalData.bx.tf(updateRect, GlobalContext);
 				clientElement.Flags = counter & 4294967295L;
 				// When the element has moved or resized, the area where it was drawn before is
@@ -1128,7 +1128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle previousRect = clientElement.Bounds;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle currentRect = updateRect;
-					bool unchanged = __GlobalContext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
+					bool unchanged = __GlobalContext.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
 					if (!unchanged)
 					{
 						Data.GlobalData.bx.tf(clientElement.Bounds, GlobalContext);
@@ -1426,7 +1426,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(object)GlobalContext;
 			long result = 0L;
 			short step = 0;
-			long hitResult = __GlobalContext.Visuelembase.Cv.aay;
+			long hitResult = __GlobalContext.Visuelembase.Constants.LevelZero;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots focusRegion = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			// Focus steps are 0..3 when an input handler exists, so the value field can take
 			// focus. Without one the steps are 0..2 and only the buttons can be reached.
@@ -1435,7 +1435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC self = null;
 			if ((object)Settings == __GlobalContext.Visuelembase.Constants2.NullObject)
 			{
-				result = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+				result = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
 				return result;
 			}
 			if (ShouldRedraw(GlobalContext))
@@ -1449,7 +1449,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// This branch handles forward focus movement. The first entry from another element
 				// starts at step 0. Reaching lastStep gives focus back (aaz) and resets Priority
 				// and Index. Any other step moves on by one.
-				if (eventType == __GlobalContext.Visuelembase.Cv.aam || eventType == __GlobalContext.Visuelembase.Cv.aat)
+				if (eventType == __GlobalContext.Visuelembase.Constants.StatusOne || eventType == __GlobalContext.Visuelembase.Constants.StatusEight)
 				{
 					self = this;
 					// The bitwise & evaluates both sides. When the element is already current but
@@ -1469,7 +1469,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (step == lastStep)
 					{
-						hitResult = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+						hitResult = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
 						Settings.Priority = 0;
 						Settings.Index = -1;
 					}
@@ -1478,15 +1478,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						step++;
 						if (entered)
 						{
-							hitResult = __GlobalContext.Visuelembase.Cv.aay & 4294967295L;
+							hitResult = __GlobalContext.Visuelembase.Constants.LevelZero & 4294967295L;
 						}
 						else
 						{
-							hitResult = __GlobalContext.Visuelembase.Cv.abd & 4294967295L;
+							hitResult = __GlobalContext.Visuelembase.Constants.LevelFive & 4294967295L;
 						}
 					}
 				}
-				else if (eventType == __GlobalContext.Visuelembase.Cv.aan || eventType == __GlobalContext.Visuelembase.Cv.aar)
+				else if (eventType == __GlobalContext.Visuelembase.Constants.StatusTwo || eventType == __GlobalContext.Visuelembase.Constants.StatusSix)
 				{
 					self = this;
 					if ((object)self == (object)currentState.Element & !Settings.IsVisible)
@@ -1502,7 +1502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					if (step == 1)
 					{
-						hitResult = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+						hitResult = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
 						Settings.Priority = 0;
 						Settings.Index = -1;
 					}
@@ -1516,27 +1516,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						Settings.Priority = (short)(Settings.Priority - 1);
 						if (entered)
 						{
-							hitResult = __GlobalContext.Visuelembase.Cv.aay & 4294967295L;
+							hitResult = __GlobalContext.Visuelembase.Constants.LevelZero & 4294967295L;
 						}
 						else
 						{
-							hitResult = __GlobalContext.Visuelembase.Cv.abd & 4294967295L;
+							hitResult = __GlobalContext.Visuelembase.Constants.LevelFive & 4294967295L;
 						}
 					}
 				}
 				else
 				{
-					hitResult = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+					hitResult = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
 				}
 			}
 			else
 			{
-				hitResult = __GlobalContext.Visuelembase.Cv.aaz & 4294967295L;
+				hitResult = __GlobalContext.Visuelembase.Constants.LevelOne & 4294967295L;
 			}
 			// Only when focus stays in this element (aay or abd) is the focus rectangle placed on
 			// the chosen region. In every other case the focus state is cleared, so the next entry
 			// starts fresh.
-			if (hitResult == __GlobalContext.Visuelembase.Cv.aay | hitResult == __GlobalContext.Visuelembase.Cv.abd)
+			if (hitResult == __GlobalContext.Visuelembase.Constants.LevelZero | hitResult == __GlobalContext.Visuelembase.Constants.LevelFive)
 			{
 				__GlobalContext.Visuelembase.Dak(Data, nextState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)GetSurroundingRect(GlobalContext), level, index, depth, this, GlobalContext);
 				if ((object)InputHandler == __GlobalContext.Visuelembase.Constants2.NullObject)
@@ -1547,7 +1547,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					ToRegion(Regions[(int)Settings.Priority], focusRegion, GlobalContext);
 				}
-				__GlobalContext.Visuelembase.Bq(Data, nextState, __GlobalContext.Visuelembase.Cg(focusRegion, GlobalContext), 0, 0, (short)(depth + 1), GlobalContext);
+				__GlobalContext.Visuelembase.Bq(Data, nextState, __GlobalContext.Visuelembase.RegionToRect(focusRegion, GlobalContext), 0, 0, (short)(depth + 1), GlobalContext);
 				// The region just focused is kept in Index for ProcessText. Priority then holds
 				// the step that the next key press continues from.
 				Settings.Index = Settings.Priority;
@@ -1571,71 +1571,71 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				// Style 8 uses flat colors: the same color for primary and secondary, with the
 				// arrows drawn in the background color.
-				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdk.GetString(), 4283453520L, null, GlobalContext) & 4294967295L;
+				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlDarkColor.GetString(), 4283453520L, null, GlobalContext) & 4294967295L;
 				BackgroundColors.PrimaryColor = BackgroundColors.SecondaryColor & 4294967295L;
-				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdp.GetString(), 4294289589L, null, GlobalContext) & 4294967295L;
+				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294289589L, null, GlobalContext) & 4294967295L;
 				AlarmColors.PrimaryColor = AlarmColors.SecondaryColor & 4294967295L;
-				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdj.GetString(), 4290690750L, null, GlobalContext) & 4294967295L;
+				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlBrightColor.GetString(), 4290690750L, null, GlobalContext) & 4294967295L;
 				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 69, GlobalContext) & 4294967295L;
 				ArrowColors.SecondaryColor = BackgroundColors.SecondaryColor & 4294967295L;
 				ArrowColors.PrimaryColor = BackgroundColors.SecondaryColor & 4294967295L;
-				ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdi.GetString(), 4278252543L, null, GlobalContext) & 4294967295L;
+				ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4278252543L, null, GlobalContext) & 4294967295L;
 				ActiveArrowColors.PrimaryColor = ActiveArrowColors.SecondaryColor & 4294967295L;
 				// A copy is kept so the active arrow colors can be restored after an alarm
 				// replaces them.
 				DefaultActiveArrowColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)ActiveArrowColors.__getDeepCopy(GlobalContext);
-				AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdo.GetString(), 4293272901L, null, GlobalContext) & 4294967295L;
+				AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFrameColor.GetString(), 4293272901L, null, GlobalContext) & 4294967295L;
 				AlarmArrowColors.PrimaryColor = AlarmArrowColors.SecondaryColor & 4294967295L;
 			}
 			else if (VisuStyle == 9 | VisuStyle == 10)
 			{
-				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gda.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
-				BackgroundColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcz.GetString(), 4291611852L, null, GlobalContext) & 4294967295L;
-				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdp.GetString(), 4294954959L, null, GlobalContext) & 4294967295L;
-				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdo.GetString(), 4294901760L, null, GlobalContext) & 4294967295L;
+				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
+				BackgroundColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4291611852L, null, GlobalContext) & 4294967295L;
+				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294954959L, null, GlobalContext) & 4294967295L;
+				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFrameColor.GetString(), 4294901760L, null, GlobalContext) & 4294967295L;
 				if (VisuStyle == 10)
 				{
 					AlarmColors.PrimaryColor = AlarmColors.SecondaryColor & 4294967295L;
 				}
-				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcy.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
-				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gep.GetString(), 4293322470L, null, GlobalContext) & 4294967295L;
+				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
+				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlColorBright.GetString(), 4293322470L, null, GlobalContext) & 4294967295L;
 				if (VisuStyle == 10)
 				{
-					ButtonColors.DurationTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gev.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
+					ButtonColors.DurationTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementButtonFrameColor.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
 				}
-				ArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gfi.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
+				ArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColor.GetString(), 4288256409L, null, GlobalContext) & 4294967295L;
 				ArrowColors.PrimaryColor = ArrowColors.SecondaryColor & 4294967295L;
 				if (VisuStyle == 10)
 				{
-					ArrowColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.ges.GetString(), 4286085240L, null, GlobalContext) & 4294967295L;
+					ArrowColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorDark.GetString(), 4286085240L, null, GlobalContext) & 4294967295L;
 				}
 				if (VisuStyle == 10)
 				{
-					ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.ger.GetString(), 4278252543L, null, GlobalContext) & 4294967295L;
-					ActiveArrowColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.geq.GetString(), 4278221311L, null, GlobalContext) & 4294967295L;
+					ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorPressed.GetString(), 4278252543L, null, GlobalContext) & 4294967295L;
+					ActiveArrowColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlArrowColorPressedDark.GetString(), 4278221311L, null, GlobalContext) & 4294967295L;
 				}
 				else
 				{
-					ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdi.GetString(), 4288075264L, null, GlobalContext) & 4294967295L;
+					ActiveArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlHighlightColor.GetString(), 4288075264L, null, GlobalContext) & 4294967295L;
 					ActiveArrowColors.PrimaryColor = ActiveArrowColors.SecondaryColor & 4294967295L;
 				}
 				DefaultActiveArrowColors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)ActiveArrowColors.__getDeepCopy(GlobalContext);
-				AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdo.GetString(), 4294901760L, null, GlobalContext) & 4294967295L;
+				AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFrameColor.GetString(), 4294901760L, null, GlobalContext) & 4294967295L;
 				AlarmArrowColors.PrimaryColor = AlarmArrowColors.SecondaryColor & 4294967295L;
 				if (VisuStyle == 10)
 				{
-					AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdp.GetString(), 4294289589L, null, GlobalContext) & 4294967295L;
+					AlarmArrowColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294289589L, null, GlobalContext) & 4294967295L;
 				}
 			}
 			else
 			{
-				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gda.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
-				BackgroundColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcz.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
-				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcy.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
+				BackgroundColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
+				BackgroundColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
+				ButtonColors.StartTicks = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementControlColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
 				ButtonColors.DurationTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 80, GlobalContext) & 4294967295L;
 				ButtonColors.CurrentTicks = __GlobalContext.Visuelembase.Fq(ButtonColors.StartTicks, 180, GlobalContext) & 4294967295L;
-				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcz.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
-				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gdp.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
+				AlarmColors.PrimaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementFrameColor.GetString(), 4292137160L, null, GlobalContext) & 4294967295L;
+				AlarmColors.SecondaryColor = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.ElementAlarmFillColor.GetString(), 4294967295L, null, GlobalContext) & 4294967295L;
 				ArrowColors.SecondaryColor = __GlobalContext.Visuelembase.E.apv & 4294967295L;
 				ArrowColors.PrimaryColor = __GlobalContext.Visuelembase.E.apv & 4294967295L;
 				// In the other styles ActiveArrowColors starts as a copy of ArrowColors, so
@@ -1726,7 +1726,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			topLeft.Y = shape.Y;
 			bottomRight.X = (short)(shape.X + shape.Extra1 - 1);
 			bottomRight.Y = (short)(shape.Y + shape.Extra2 - 1);
-			__GlobalContext.Visuelembase.Cq(topLeft, bottomRight, region, GlobalContext);
+			__GlobalContext.Visuelembase.SetRectangleCorners(topLeft, bottomRight, region, GlobalContext);
 			return result;
 		}
 
@@ -1762,9 +1762,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext.Visuelembase.Cll(Position, region, GlobalContext);
 			if (VisuStyle == 0)
 			{
-				__GlobalContext.Visuelembase.Bi(region, -1, -1, -2, -2, GlobalContext);
+				__GlobalContext.Visuelembase.DeflateRegion(region, -1, -1, -2, -2, GlobalContext);
 			}
-			result = __GlobalContext.Visuelembase.Cg(region, GlobalContext);
+			result = __GlobalContext.Visuelembase.RegionToRect(region, GlobalContext);
 			return result;
 		}
 
@@ -1795,7 +1795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if (!Toggle.IsFocused)
 				{
 					__GlobalContext.Visuelembase.mth(Data, GlobalContext);
-					point = __GlobalContext.Visuelembase.Bv((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, GlobalContext);
+					point = __GlobalContext.Visuelembase.GetEventPoint((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent, GlobalContext);
 					point = Data.GlobalData.ChartMath.ResolveVisuHandle(point, GlobalContext);
 					// On a press inside a button, the new value is computed from the current value
 					// plus or minus Increment. It is written only when it is in range, so a step
@@ -1804,7 +1804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						ToRegion(Regions[1], upRegion, GlobalContext);
 						ToRegion(Regions[2], downRegion, GlobalContext);
-						if (__GlobalContext.Visuelembase.Cl(point, upRegion, GlobalContext))
+						if (__GlobalContext.Visuelembase.IsPointInRegion(point, upRegion, GlobalContext))
 						{
 							Settings.IsActive = true;
 							if ((object)Variable != __GlobalContext.Visuelembase.Constants2.NullObject)
@@ -1822,7 +1822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 								}
 							}
 						}
-						else if (__GlobalContext.Visuelembase.Cl(point, downRegion, GlobalContext))
+						else if (__GlobalContext.Visuelembase.IsPointInRegion(point, downRegion, GlobalContext))
 						{
 							Settings.IsLocked = true;
 							if ((object)Variable != __GlobalContext.Visuelembase.Constants2.NullObject)
@@ -1844,14 +1844,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						ToRegion(Regions[1], upRegion, GlobalContext);
 						ToRegion(Regions[2], downRegion, GlobalContext);
-						if (__GlobalContext.Visuelembase.Cl(point, upRegion, GlobalContext))
+						if (__GlobalContext.Visuelembase.IsPointInRegion(point, upRegion, GlobalContext))
 						{
 							Settings.IsActive = false;
 							// The counter wraps at 32 bits, matching the width of the checksum.
 							ReleaseCounter = ReleaseCounter + 1L & 4294967295L;
 							result = true;
 						}
-						else if (__GlobalContext.Visuelembase.Cl(point, downRegion, GlobalContext))
+						else if (__GlobalContext.Visuelembase.IsPointInRegion(point, downRegion, GlobalContext))
 						{
 							Settings.IsLocked = false;
 							ReleaseCounter = ReleaseCounter + 1L & 4294967295L;
@@ -1867,7 +1867,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.akg | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(object)inputEvent).Source == __GlobalContext.Cmpvisuhandler.EventKind.akh)
 						{
-							if (__GlobalContext.Visuelembase.Cl(point, valueRegion, GlobalContext))
+							if (__GlobalContext.Visuelembase.IsPointInRegion(point, valueRegion, GlobalContext))
 							{
 								if ((object)InputHandler != __GlobalContext.Visuelembase.Constants2.NullObject)
 								{
@@ -2000,12 +2000,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				}
 				if (useTheme)
 				{
-					ValueTextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)__GlobalContext.Visuelembase.Commands.Style.GetFont(__GlobalContext.Visuelembase.Gcs.gct.GetString(), defaultFont, null, GlobalContext);
+					ValueTextStyle.Font = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(object)__GlobalContext.Visuelembase.Commands.Style.GetFont(__GlobalContext.Visuelembase.StyleKeys.FontStandard.GetString(), defaultFont, null, GlobalContext);
 					if (VisuStyle == 8)
 					{
 						PELTELOR.ElreVia.ConvertedIECCode.LongWrapper resultWrapper = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper();
 						resultWrapper.value = colorResult;
-						long color = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.Gcs.gcw.GetString(), 4294967295L, resultWrapper, GlobalContext);
+						long color = __GlobalContext.Visuelembase.Commands.Style.GetColor(__GlobalContext.Visuelembase.StyleKeys.FontDefaultBrightColor.GetString(), 4294967295L, resultWrapper, GlobalContext);
 						colorResult = resultWrapper.value;
 						fontColor = color & 4294967295L;
 						// The theme font color is applied only when the lookup reports the hjn
@@ -2017,7 +2017,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					fallback = defaultValue;
 					defaultValue.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.HorizontalCenter);
-					alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContext.Visuelembase.Commands.Style.GetString(__GlobalContext.Visuelembase.Gcs.ggh.GetString(), fallback.GetString(), null, GlobalContext));
+					alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContext.Visuelembase.Commands.Style.GetString(__GlobalContext.Visuelembase.StyleKeys.SpinControlHorizontalAlignment.GetString(), fallback.GetString(), null, GlobalContext));
 					// Any alignment other than LEFT or RIGHT, including a missing entry, falls
 					// back to centred (1). Vertically, anything other than TOP or BOTTOM becomes
 					// centred (4). The 0/1/2 and 0/4/8 codes are OR-ed into one alignment value in
@@ -2035,7 +2035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						ValueTextStyle.Style = 1;
 					}
 					defaultValue.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext.VerticalCenter);
-					alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContext.Visuelembase.Commands.Style.GetString(__GlobalContext.Visuelembase.Gcs.ggi.GetString(), fallback.GetString(), null, GlobalContext));
+					alignment = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(__GlobalContext.Visuelembase.Commands.Style.GetString(__GlobalContext.Visuelembase.StyleKeys.SpinControlVerticalAlignment.GetString(), fallback.GetString(), null, GlobalContext));
 					if (alignment.Equals((object)"TOP"))
 					{
 						ValueTextStyle.Size = 0;

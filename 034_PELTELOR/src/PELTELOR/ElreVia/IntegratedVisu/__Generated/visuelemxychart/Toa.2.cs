@@ -284,7 +284,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 							labelElement . SetColor ( 1 , gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqi , GlobalContext );
 							labelElement . SetColor ( 2 , tzf , GlobalContext );
 							labelElement . ulc ( true , GlobalContext );
-							globals . Visuelembase.Cq ( labelRect . TopLeft , labelRect . BottomRight , labelPolygon , GlobalContext );
+							globals . Visuelembase.SetRectangleCorners ( labelRect . TopLeft , labelRect . BottomRight , labelPolygon , GlobalContext );
 							// At 270 degrees each corner takes the next one's point (apu from apt
 							// and so on); 90 degrees shifts them the other way. Any other angle
 							// keeps the order and is drawn at 0.
@@ -432,12 +432,12 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		bool handled =false;
 		
 		// Masking with 4294967295 keeps the value in the unsigned 32-bit range inside an Int64.
-		result = (Int64)( (UInt32)( globals.Visuelembase.Cv . aaz ) & 4294967295 );
+		result = (Int64)( (UInt32)( globals.Visuelembase.Constants . LevelOne ) & 4294967295 );
 		if ( acy ( GlobalContext ) ) 
 		{
 			// aau is taken only when ach[adc] equals adb, and aav only when aci is this element's
 			// amo. Otherwise ksq(false) runs.
-			if ( acf == globals.Visuelembase.Cv . aau ) 
+			if ( acf == globals.Visuelembase.Constants . StatusNine ) 
 			{
 				if ( ach[ adc ] == adb ) 
 				{
@@ -450,7 +450,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			}
 			else
 			{
-				if ( acf == globals.Visuelembase.Cv . aav ) 
+				if ( acf == globals.Visuelembase.Constants . StatusSixteen ) 
 				{
 					if ( aci == Owner ) 
 					{
@@ -465,7 +465,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 				{
 					// aam and aan are taken when Bp reports false. A miss while gyy holds a handle
 					// sets ton, which makes GetUpdateRects redraw the tom area.
-					if ( acf == globals.Visuelembase.Cv . aam | acf == globals.Visuelembase.Cv . aan ) 
+					if ( acf == globals.Visuelembase.Constants . StatusOne | acf == globals.Visuelembase.Constants . StatusTwo ) 
 					{
 						handled = !globals.Visuelembase.Bp ( ux , uy , ada , adb , adc , GlobalContext );
 						if ( ! ( handled ) ) 
@@ -478,7 +478,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 					}
 					else
 					{
-						if ( acf == globals.Visuelembase.Cv . aas | acf == globals.Visuelembase.Cv . aaq | acf == globals.Visuelembase.Cv . aar | acf == globals.Visuelembase.Cv . aat ) 
+						if ( acf == globals.Visuelembase.Constants . StatusSeven | acf == globals.Visuelembase.Constants . StatusFive | acf == globals.Visuelembase.Constants . StatusSix | acf == globals.Visuelembase.Constants . StatusEight ) 
 						{
 							// While tok is set, these four events are never taken.
 							if ( ! tok ) 
@@ -622,8 +622,8 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 				if ( curveChanged ) 
 				{
 					uqj ( false , GlobalContext );
-					globals . Visuelembase.Cq ( gxj . tou . vn , gxj . tou . vo , polygon , GlobalContext );
-					globals . Visuelembase.Bi ( polygon , 1 , 1 , 1 , 1 , GlobalContext );
+					globals . Visuelembase.SetRectangleCorners ( gxj . tou . vn , gxj . tou . vo , polygon , GlobalContext );
+					globals . Visuelembase.DeflateRegion ( polygon , 1 , 1 , 1 , 1 , GlobalContext );
 					recalculate = false ;
 				}
 			}
@@ -646,7 +646,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			// This replaces the polygon set above, so while ton is set the invalidated area is
 			// tom, passed to Bi with -1 per side.
 			polygon = (ChildSlots)gxj . tom . __getDeepCopy ( GlobalContext );
-			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
+			globals . Visuelembase.DeflateRegion ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
 			gxj . ton = false ;
 		}
 		if ( invalidate ) 
@@ -656,11 +656,11 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			{
 				clipped = true ;
 			}
-			updateRect = globals . Visuelembase.Cg ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
-			globals . Visuelembase.Bu ( updateRect , LineWidth , GlobalContext );
+			updateRect = globals . Visuelembase.RegionToRect ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
+			globals . Visuelembase.InflateRect ( updateRect , LineWidth , GlobalContext );
 			if ( clipped ) 
 			{
-				updateRect = globals . Visuelembase.Cd ( updateRect , clipRect , GlobalContext );
+				updateRect = globals . Visuelembase.IntersectRects ( updateRect , clipRect , GlobalContext );
 			}
 			Data . agg . bx . tf ( updateRect , GlobalContext );
 			gxj . tox = false ;
@@ -671,8 +671,8 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		{
 			gxj . toy = false ;
 			polygon = (ChildSlots)gxj . tpg . __getDeepCopy ( GlobalContext );
-			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
-			updateRect = globals . Visuelembase.Cg ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
+			globals . Visuelembase.DeflateRegion ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
+			updateRect = globals . Visuelembase.RegionToRect ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
 			Data . agg . bx . tf ( updateRect , GlobalContext );
 		}
 		

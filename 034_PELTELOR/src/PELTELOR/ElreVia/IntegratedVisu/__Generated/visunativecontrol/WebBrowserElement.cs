@@ -689,7 +689,7 @@ public override bool Activate(
 					ClientRegistrationId = 0;
 					if(ClientRegistrationId == -1)
 					{
-						globalContext.Visuelembase.Gb(new __IecString(72, "Visu.VisuFbWebBrowser.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
+						globalContext.Visuelembase.LogMessage(new __IecString(72, "Visu.VisuFbWebBrowser.Initialize: Registering clientspecific data failed"), 4L, GlobalContext);
 					}
 				}
 			
@@ -813,7 +813,7 @@ public override bool Activate(
 			enlarge.TopLeft.Y = (short)(enlarge.TopLeft.Y +__ConversionFunctions.INT_TO_INT(1));
 			enlarge.BottomRight.X = (short)(enlarge.BottomRight.X +__ConversionFunctions.INT_TO_INT(-1));
 			enlarge.BottomRight.Y = (short)(enlarge.BottomRight.Y +__ConversionFunctions.INT_TO_INT(-1));
-			globalContext.Visuelembase.Cq(enlarge.TopLeft, enlarge.BottomRight, rearea, GlobalContext);
+			globalContext.Visuelembase.SetRectangleCorners(enlarge.TopLeft, enlarge.BottomRight, rearea, GlobalContext);
 			
 			// compute area to repaint in window coordinates:
 			uiFlags = globalContext.Visuelembase.Constants2.Mask4096 & 0xFFFFFFFF;
