@@ -564,7 +564,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
                         }
                         i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
-                        Data.GlobalData.bx.tf(i, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                         pie(GlobalContext);
                     }
                     
@@ -639,7 +639,7 @@ namespace PELTELOR.ElreVia
                             // Widens the invalidated rectangle by 4 so the focus frame drawn
                             // around the cell is repainted as well.
                             f.Visuelembase.Bu(h, 4, GlobalContext);
-                            Data.GlobalData.bx.tf(h, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(h, GlobalContext);
                         }
                     }
                     
@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia
                         {
                             h = f.Visuelembase.Cd(h, jhd, GlobalContext);
                         }
-                        Data.GlobalData.bx.tf(h, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(h, GlobalContext);
                     }
                     
                     public virtual long pct(IGlobalContext GlobalContext)
@@ -1993,7 +1993,7 @@ namespace PELTELOR.ElreVia
                                                 {
                                                     i = pkx(l, m, GlobalContext);
                                                     j = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
-                                                    Data.GlobalData.bx.tf(j, GlobalContext);
+                                                    Data.GlobalData.Canvas.Invalidate(j, GlobalContext);
                                                 }
                                             }
                                         }
@@ -2186,7 +2186,7 @@ namespace PELTELOR.ElreVia
                                             i.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = i.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
                                         }
                                         k = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
-                                        Data.GlobalData.bx.tf(k, GlobalContext);
+                                        Data.GlobalData.Canvas.Invalidate(k, GlobalContext);
                                     }
                                     l++;
                                 }
@@ -2603,7 +2603,7 @@ namespace PELTELOR.ElreVia
                         i = (visuelembase.ChildSlots)otd.owt(GlobalContext).amh.__getDeepCopy(GlobalContext);
                         j = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(i, GlobalContext), GlobalContext);
                         f.Visuelembase.Bu(j, 1, GlobalContext);
-                        Data.GlobalData.bx.tf(j, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(j, GlobalContext);
                     }
                     
                     public override char[] GetTooltip(IGlobalContext GlobalContext)
@@ -3864,7 +3864,7 @@ namespace PELTELOR.ElreVia
                         h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y + ott(GlobalContext));
                         h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].Y = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].Y;
                         i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
-                        Data.GlobalData.bx.tf(i, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                         j = otd.owz(GlobalContext);
                         for (; j <= iuh - 1; j++)
                         {
@@ -3874,7 +3874,7 @@ namespace PELTELOR.ElreVia
                                 {
                                     h = pip(j, GlobalContext);
                                     i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
-                                    Data.GlobalData.bx.tf(i, GlobalContext);
+                                    Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                                 }
                             }
                         }
@@ -3884,7 +3884,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X = (short)(h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X + izp(GlobalContext));
                             h.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopRight)].X;
                             i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
-                            Data.GlobalData.bx.tf(i, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                         }
                     }
                     
@@ -3958,7 +3958,7 @@ namespace PELTELOR.ElreVia
                         cmpvisuhandler.VisuRectangle i = new cmpvisuhandler.VisuRectangle(GlobalContext);
                         h = (visuelembase.ChildSlots)otd.owu(GlobalContext).amh.__getDeepCopy(GlobalContext);
                         i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
-                        Data.GlobalData.bx.tf(i, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                     }
                     
                     /// <summary>
@@ -4095,7 +4095,7 @@ namespace PELTELOR.ElreVia
                             h.Items[(int)(f.Visuelembase.Constants2.CornerBottomLeft)].X = h.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].X;
                         }
                         i = f.Visuelembase.Cg(Data.GlobalData.ChartMath.re(h, GlobalContext), GlobalContext);
-                        Data.GlobalData.bx.tf(i, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(i, GlobalContext);
                         pky(GlobalContext);
                     }
                     

@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						ctxt.Visuelembase.Gb(new __IecString(143, "Visu_HandleEditboxResult: Event Editboxresult sent with an unknown input result, known are commit (return), commitw (return WSTRING) and escape"), ctxt.Cmplog.EventFlags.FlagB, GlobalContext);
 					}
 					// see sended events
-					clientData.GlobalData.bx.tf(iResultHandle, GlobalContext);
+					clientData.GlobalData.Canvas.Invalidate(iResultHandle, GlobalContext);
 				}
 				else
 				{
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				ctxt.Visuelembase.Visu_FctSetByteFlag(VisuErrorReturn, 2, GlobalContext);
 				clientData.agl = VisuErrorReturn.value;
 				
-				clientData.GlobalData.bx.tf(clientData.ago, GlobalContext);
+				clientData.GlobalData.Canvas.Invalidate(clientData.ago, GlobalContext);
 				
 				//inform Measured size for window clients changed
 				IClientManager5 rmUpWin = ctxt.Visuelembase.Commands.ClientManager;
@@ -613,7 +613,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if (!ctxt.Visuelembase.edi(elementEvent.ajm, GlobalContext))
 				{
 					clientData.GlobalData.enl.enr = true;
-					clientData.GlobalData.bx.tf(elementEvent.ajm, GlobalContext);
+					clientData.GlobalData.Canvas.Invalidate(elementEvent.ajm, GlobalContext);
 				}
 				
 				clientData.qp = null;

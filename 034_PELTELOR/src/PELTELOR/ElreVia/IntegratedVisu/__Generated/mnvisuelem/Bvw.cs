@@ -1035,7 +1035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // Check, if Hand or scroll action occurred 
                         MoveRect = __Cntxt0_1.Visuelembase.Cd(MoveRect, RectWithHandScroll, GlobalContext);
                     }
-                    this.Data.GlobalData.bx.tf(MoveRect, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(MoveRect, GlobalContext);
                     Offscreen.agu = (wStaticState & 4294967295);
                     if ((Offscreen.ce != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                         // Area of element, which was visible at last call 
@@ -1044,7 +1044,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // too, so that pixels the element left behind are repainted.
                         rectret = __Cntxt0_1.Visuelembase.Ca(rectTemp, MoveRect, GlobalContext);
                         if ((rectret == false)) {
-                            this.Data.GlobalData.bx.tf(Offscreen.ce, GlobalContext);
+                            this.Data.GlobalData.Canvas.Invalidate(Offscreen.ce, GlobalContext);
                         }
                         // The rectangle is copied rather than referenced, because MoveRect is a
                         // local that is reused on the next call.

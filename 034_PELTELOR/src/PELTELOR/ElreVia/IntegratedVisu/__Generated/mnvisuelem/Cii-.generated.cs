@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 ccr = Data.GlobalData.ChartMath.sw(ccr, GlobalContext);
                 
                 // VisuHandler.AddToUpdateRangeMax(Bounds);
-                Data.GlobalData.bx.tf(ccr, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(ccr, GlobalContext);
                 
                 // VisuElem.ChecksumBase := ChecksumOld;
                 VisuElem.agu = ((ChecksumOld) & (4294967295L));
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         // too; otherwise its old pixels would stay on screen. The stored old
                         // bounds are then replaced by a deep copy, so later writes to ccr do not
                         // alter the remembered rectangle.
-                        Data.GlobalData.bx.tf(VisuElem.ce, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(VisuElem.ce, GlobalContext);
                     }
                     
                     // VisuElem.OldBounds := Bounds;

@@ -944,7 +944,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 uRect.BottomRight.Y = ((short)((this.Position.Y + this.Position.Extra2)));
                 uRect.BottomRight.X = ((short)((this.Position.X + this.Position.Extra1)));
                 uRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.Data.GlobalData.ChartMath.sw(uRect, GlobalContext)));
-                this.Data.GlobalData.bx.tf(uRect, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(uRect, GlobalContext);
                 // The checksum is stored only after the area is queued, so a changed state is
                 // reported once per change.
                 tmpCache.agu = ((long)(newChecksum));
@@ -955,7 +955,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // and new areas. This covers the case where the element moved away from where
                     // it was last drawn.
                     if (!__dummyGlobalContext.Visuelembase.Ca(tR, tempCacheRect, GlobalContext)) {
-                        this.Data.GlobalData.bx.tf(tmpCache.ce, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(tmpCache.ce, GlobalContext);
                     }
                     tmpCache.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(uRect.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 }

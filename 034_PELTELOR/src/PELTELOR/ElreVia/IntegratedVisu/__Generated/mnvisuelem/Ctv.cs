@@ -876,14 +876,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 // The area is converted by sw before being invalidated, in the same way input
                 // points are converted by sy.
                 updateRect = Data.GlobalData.ChartMath.sw(updateRect,GlobalContext);
-                Data.GlobalData.bx.tf(updateRect,GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(updateRect,GlobalContext);
                 updateEntry.agu = checksum&4294967295L;
                 if (updateEntry.ce != __GlobalContext.Visuelembase.Constants2.NullObject) {
                     previousRect = updateEntry.ce;
                     newRect = updateRect;
                     isCovered = __GlobalContext.Visuelembase.Ca(previousRect, newRect, GlobalContext);
                     if (!isCovered) {
-                        Data.GlobalData.bx.tf(updateEntry.ce,GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(updateEntry.ce,GlobalContext);
                     }
                     // The stored area is replaced only when one was already present.
                     updateEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);

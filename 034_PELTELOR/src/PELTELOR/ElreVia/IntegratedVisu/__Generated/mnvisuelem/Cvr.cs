@@ -718,7 +718,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             stUpdateRect.BottomRight.Y = (System.Int16)(Position.Y + Position.Extra2);
             stUpdateRect.BottomRight.X = (System.Int16)(Position.X + Position.Extra1);
             stUpdateRect = this.Data.GlobalData.ChartMath.sw(stUpdateRect, GlobalContext);
-            this.Data.GlobalData.bx.tf(stUpdateRect, GlobalContext);
+            this.Data.GlobalData.Canvas.Invalidate(stUpdateRect, GlobalContext);
             abUpdateRects.agu = nb & (4294967295);
             // The last reported rectangle is only replaced when one is already stored. If Ca
             // reports that the old rectangle differs from the new one, the old area is invalidated
@@ -730,7 +730,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 TempOREqualVar18 = ____global__context.Visuelembase.Ca(TempOREqualVar16, TempOREqualVar17, GlobalContext);
                 if (!(TempOREqualVar18 == true))
                 {
-                    this.Data.GlobalData.bx.tf(abUpdateRects.ce, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(abUpdateRects.ce, GlobalContext);
                 }
                 // A deep copy is stored, so later changes to stUpdateRect do not alter what is
                 // kept for the next comparison.

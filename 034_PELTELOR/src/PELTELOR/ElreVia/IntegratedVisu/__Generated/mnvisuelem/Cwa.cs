@@ -731,7 +731,7 @@ public void SetErrorText(string stError)
                     // pixels remain after a move. The stored rectangle is then replaced by a deep
                     // copy, which keeps later changes to ccr from altering it.
                     this.ccr = this.Data.GlobalData.ChartMath.sw(this.ccr, GlobalContext);
-                    this.Data.GlobalData.bx.tf(this.ccr, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(this.ccr, GlobalContext);
                     state.agu = flags & 0xFFFFFFFF;
                     cond = ((object)state.ce == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                     if(!cond) {
@@ -741,7 +741,7 @@ public void SetErrorText(string stError)
                         cond = same;
                         // Unequal rectangles: the old area must also be repainted.
                         if(!cond) {
-                            this.Data.GlobalData.bx.tf(state.ce, GlobalContext);
+                            this.Data.GlobalData.Canvas.Invalidate(state.ce, GlobalContext);
                         }
                         state.ce = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.ccr.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     }

@@ -2,7 +2,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	using System; 	using PELTELOR.ElreVia.ConvertedIECCode; 	using PELTELOR.ElreVia.VisuGenerated;
 	/// <summary>
-	/// Compares the time elapsed since Source.GlobalData.ahh with Threshold. Configure must run
+	/// Compares the time elapsed since Source.GlobalData.LastUpdateTick with Threshold. Configure must run
 	/// first, because Source is null after init.
 	/// </summary>
 	public class TimeoutTrigger
@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			bool result = false;
 			
-			result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TIME_TO_DINT(System.Environment.TickCount - Source.GlobalData.ahh) > Threshold;
+			result = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.TIME_TO_DINT(System.Environment.TickCount - Source.GlobalData.LastUpdateTick) > Threshold;
 			
 			return result;
 		}

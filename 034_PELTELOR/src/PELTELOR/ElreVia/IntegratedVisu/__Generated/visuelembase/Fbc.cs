@@ -362,7 +362,7 @@ public class Fbc
 		// Flag bit 4 in agl blocks painting entirely; p must also report the element visible.
 		if (!__oevctx.Visuelembase.fau(this.evh.agl, 4, GlobalContext)) {
 			if (p(GlobalContext)) {
-				evh.GlobalData.bx.SetClientData(evh, GlobalContext);
+				evh.GlobalData.Canvas.SetClientData(evh, GlobalContext);
 				// When fenvavel reports true, the call ends after cdr and t (and dkz for ahn == 4), and
 				// returns false without updating or painting.
 				if (evh.PaintBuffer.fenvavel(GlobalContext)) {
@@ -380,18 +380,18 @@ public class Fbc
 				// Per-visu setup (bbn, fea, bkc reset, the name passed to azs, bkg) runs only when
 				// fbd differs from the visu stored in ahp; ahp is updated right after, so it runs
 				// once per change.
-				if (!((Object)fbd == (Object)evh.GlobalData.ahp)) {
+				if (!((Object)fbd == (Object)evh.GlobalData.RootVisu)) {
 					__oevctx.Visuelembase.Commands.aqh.bbn(evh, GlobalContext);
 					__oevctx.Visuelembase.fea(evh, fbd, GlobalContext);
 					evh.GlobalData.bkc.Reset(GlobalContext);
 					evh.GlobalData.ChartMath.azs(new __Predefined.__IecString(fbd.GetName(true, GlobalContext)), evh.PaintBuffer, GlobalContext);
 					evh.GlobalData.dli.bkg(GlobalContext);
 				}
-				evh.GlobalData.ahp = fbd;
+				evh.GlobalData.RootVisu = fbd;
 				// aoj mirrors fbf. Each change of repaint mode calls Addinfinite on bx once before
 				// the new mode is stored.
 				if (!(fbf == evh.aoj)) {
-					evh.GlobalData.bx.Addinfinite(GlobalContext);
+					evh.GlobalData.Canvas.Addinfinite(GlobalContext);
 					evh.aoj = fbf;
 				}
 				if (!((Object)fbe == __oevctx.Visuelembase.Constants2.NullObject)) {
@@ -450,10 +450,10 @@ public class Fbc
 					}
 					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.afs.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
-					evh.GlobalData.bx.tf(eStruct, GlobalContext);
+					evh.GlobalData.Canvas.Invalidate(eStruct, GlobalContext);
 					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.aft.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
-					evh.GlobalData.bx.tf(eStruct, GlobalContext);
+					evh.GlobalData.Canvas.Invalidate(eStruct, GlobalContext);
 					// afu is cleared only after both rectangles have been passed to tf, so each
 					// request is handled once.
 					evh.InputData.afe.afu = false;
@@ -469,7 +469,7 @@ public class Fbc
 							bSkipBackGround = true;
 						} else {
 							evh.GlobalData.awg = false;
-							evh.GlobalData.bx.Addinfinite(GlobalContext);
+							evh.GlobalData.Canvas.Addinfinite(GlobalContext);
 						}
 					}
 				}
@@ -534,7 +534,7 @@ public class Fbc
 						evh.InputData.aez = (Int16)zoomValue.value;
 						evh.InputData.afa = evh.InputData.aez;
 					}
-					evh.PaintBuffer.pi(evh.GlobalData.bx, GlobalContext);
+					evh.PaintBuffer.pi(evh.GlobalData.Canvas, GlobalContext);
 					evh.GlobalData.dqh.dql = false;
 					if (!fbh) {
 						((IVisualElementIEC)fbd).Paint(3, GlobalContext);
@@ -565,7 +565,7 @@ public class Fbc
 					if (fbg) {
 						evh.GlobalData.ChartMath.sc(__oevctx.Visuelembase.Cog.cre, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
 					}
-					evh.InputData.aey.els(evh.InputData, evh.GlobalData.bx, evh.PaintBuffer, GlobalContext);
+					evh.InputData.aey.els(evh.InputData, evh.GlobalData.Canvas, evh.PaintBuffer, GlobalContext);
 				}
 				// Three-state sequence on cdd: 1 calls bzc and moves to 2 with a timestamp; 2
 				// waits until more than 10000 ms have passed, then clears cdd, dkc and dkd and
@@ -592,8 +592,8 @@ public class Fbc
 				if (evh.GlobalData.ahn == 4) {
 					evh.GlobalData.dks.dkz(GlobalContext);
 				}
-				evh.GlobalData.ahh = System.Environment.TickCount;
-				evh.GlobalData.bx.Reset(GlobalContext);
+				evh.GlobalData.LastUpdateTick = System.Environment.TickCount;
+				evh.GlobalData.Canvas.Reset(GlobalContext);
 				if (!bSkipBackGround) {
 					vElem = ((Dk)__oevctx.Visuelembase.Commands.Port).GetCurrentVisu(evh, GlobalContext);
 					if ((Object)fbd == (Object)vElem) {

@@ -301,14 +301,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Cla modalEntry = null;
 			Clf modelessEntry = null;
 			this.dio = qo;
-			this.fdf = this.dio.GlobalData.dpi;
+			this.fdf = this.dio.GlobalData.DialogElements;
 			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
 				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
 			}
 			else {
 				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
 			}
-			this.fdh = qo.GlobalData.ahp;
+			this.fdh = qo.GlobalData.RootVisu;
 			fgv(GlobalContext);
 			ffm(true, GlobalContext);
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
@@ -330,8 +330,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool cib(ClientData2 qo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			this.dio.GlobalData.dqq.dqt = false;
-			qo.GlobalData.dqq.dqw = false;
+			this.dio.GlobalData.RedrawState.BindPending = false;
+			qo.GlobalData.RedrawState.FocusChanged = false;
 			return result;
 		}
 		
@@ -507,8 +507,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short count = 0;
 			int index = 0;
 			bool previousFlag = false;
-			previousFlag = this.dio.GlobalData.dqq.dqu;
-			this.dio.GlobalData.dqq.dqu = true;
+			previousFlag = this.dio.GlobalData.RedrawState.ForceRedraw;
+			this.dio.GlobalData.RedrawState.ForceRedraw = true;
 			for (index = 0; (index <= __GC.Visuelembase.Fhc.fhf); index = (index + 1)) {
 				if (this.fdj[index].bin) {
 					// Each queued region is grown by 10 pixels on every side before it is flushed.
@@ -517,11 +517,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.fdj[index].rd.vn.vg = ((short)((this.fdj[index].rd.vn.vg - 10)));
 					this.fdj[index].rd.vo.vf = ((short)((this.fdj[index].rd.vo.vf + 10)));
 					this.fdj[index].rd.vo.vg = ((short)((this.fdj[index].rd.vo.vg + 10)));
-					this.dio.GlobalData.bx.tf(this.fdj[index].rd, GlobalContext);
+					this.dio.GlobalData.Canvas.Invalidate(this.fdj[index].rd, GlobalContext);
 					this.fdj[index].bin = false;
 				}
 			}
-			this.dio.GlobalData.dqq.dqu = previousFlag;
+			this.dio.GlobalData.RedrawState.ForceRedraw = previousFlag;
 			for (index = 0; (index <= (this.fdf.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
 				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
@@ -543,7 +543,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 					// dqu is set only around the topmost modal dialog.
 					if ((index == (this.fdf.dpo.cmi(GlobalContext) - 1))) {
-						this.dio.GlobalData.dqq.dqu = true;
+						this.dio.GlobalData.RedrawState.ForceRedraw = true;
 					}
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).GetUpdateRects(acb, GlobalContext);
 					this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
@@ -807,10 +807,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			client = ((ClientData2)((object)((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__GC.Visuelembase.Commands.ClientManager)).GetNextClient(GlobalContext)));
 			while (((object)client != __GC.Visuelembase.Constants2.NullObject)) {
 				if ((lowestCounter == 0L)) {
-					lowestCounter = (client.GlobalData.dpi.dpn & 4294967295L);
+					lowestCounter = (client.GlobalData.DialogElements.Timestamp & 4294967295L);
 				}
 				else {
-					lowestCounter = (System.Math.Min(lowestCounter, client.GlobalData.dpi.dpn) & 4294967295L);
+					lowestCounter = (System.Math.Min(lowestCounter, client.GlobalData.DialogElements.Timestamp) & 4294967295L);
 				}
 				client = ((ClientData2)((object)((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__GC.Visuelembase.Commands.ClientManager)).GetNextClient(GlobalContext)));
 			}
@@ -1041,7 +1041,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				result = false;
 				return result;
 			}
-			dialogLists = qo.GlobalData.dpi;
+			dialogLists = qo.GlobalData.DialogElements;
 			result = false;
 			for (index = 0; (index <= (dialogLists.dpp.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modelessEntry = dialogLists.dpp.clc(index, GlobalContext);
@@ -1279,7 +1279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 					if (visible) {
 						if ((index == (this.fdf.dpo.cmi(GlobalContext) - 1))) {
-							this.dio.GlobalData.dqq.dqu = true;
+							this.dio.GlobalData.RedrawState.ForceRedraw = true;
 						}
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).Paint(nb, GlobalContext);
 					}
@@ -1717,14 +1717,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								this.fdl[slot].bin = false;
 							}
 							else {
-								if ((this.dio.GlobalData.dpi.dpn >= this.fdl[slot].dpn)) {
+								if ((this.dio.GlobalData.DialogElements.Timestamp >= this.fdl[slot].dpn)) {
 									continue;
 								}
 							}
-							this.dio.GlobalData.dqq.dqw = true;
+							this.dio.GlobalData.RedrawState.FocusChanged = true;
 							// Copying the request's counter into the client is what stops a
 							// flag-64 request from being applied twice to the same client.
-							this.dio.GlobalData.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
+							this.dio.GlobalData.DialogElements.Timestamp = (this.fdl[slot].dpn & 4294967295L);
 							if (((object)this.fdl[slot].fds != __GC.Visuelembase.Constants2.NullObject)) {
 								// If an fds object was given at open time, it is told the client
 								// and the dialog name.
@@ -1787,12 +1787,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 										this.fdl[slot].bin = false;
 									}
 									else {
-										if ((this.dio.GlobalData.dpi.dpn >= this.fdl[slot].dpn)) {
+										if ((this.dio.GlobalData.DialogElements.Timestamp >= this.fdl[slot].dpn)) {
 											continue;
 										}
 									}
-									this.dio.GlobalData.dqq.dqw = true;
-									this.dio.GlobalData.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
+									this.dio.GlobalData.RedrawState.FocusChanged = true;
+									this.dio.GlobalData.DialogElements.Timestamp = (this.fdl[slot].dpn & 4294967295L);
 									if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fdl[slot].abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
 										this.fdi = false;
 										__GC.Visuelembase.Cwv.cwy.ExecuteByTag(__GC.Visuelembase.Eqf.erg, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(commandParameters)), GlobalContext);
@@ -1845,12 +1845,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 										this.fdl[slot].bin = false;
 									}
 									else {
-										if ((this.dio.GlobalData.dpi.dpn >= this.fdl[slot].dpn)) {
+										if ((this.dio.GlobalData.DialogElements.Timestamp >= this.fdl[slot].dpn)) {
 											continue;
 										}
 									}
-									this.dio.GlobalData.dqq.dqw = true;
-									this.dio.GlobalData.dpi.dpn = (this.fdl[slot].dpn & 4294967295L);
+									this.dio.GlobalData.RedrawState.FocusChanged = true;
+									this.dio.GlobalData.DialogElements.Timestamp = (this.fdl[slot].dpn & 4294967295L);
 									dialog = openModeless.dld.abv;
 									storedRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(openModeless.dld.rd.__getDeepCopy(GlobalContext)));
 									dialogInterface = this.GetClientInterface(dialog, this.dio, GlobalContext);

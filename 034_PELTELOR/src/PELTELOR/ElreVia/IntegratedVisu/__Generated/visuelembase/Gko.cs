@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			bool result = false;
 			
-			euo.GlobalData.bx.ckx( false, GlobalContext);
+			euo.GlobalData.Canvas.ckx( false, GlobalContext);
 			return result;
 		}
 		
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						euo.GlobalData.dvk.dvy( 0, GlobalContext);
 					}
 					
-					euo.GlobalData.bx.SetClientData( euo, GlobalContext);
+					euo.GlobalData.Canvas.SetClientData( euo, GlobalContext);
 					
 					// When cb reports fenvavel, the cycle ends early after cdr and t; kind 4 clients
 					// still get dvs so their retry state advances.
@@ -261,7 +261,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// Reference comparison: the per-visualisation setup (aqh.bbn, gmm, bkc reset,
 					// name sent to ahg) runs only when the shown visualisation changed since the
 					// last cycle; ahp is updated right after.
-					if (!((object)gkp == (object)euo.GlobalData.ahp))
+					if (!((object)gkp == (object)euo.GlobalData.RootVisu))
 					{
 						global.Visuelembase.Commands.aqh.bbn( euo, GlobalContext);
 						
@@ -273,13 +273,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						euo.GlobalData.dwf.bkg(GlobalContext);
 					}
 					
-					euo.GlobalData.ahp = gkp;
+					euo.GlobalData.RootVisu = gkp;
 					
 					// A change of gkr against the stored aoj forces Addinfinite once and then
 					// records the new value, so the call is not repeated each cycle.
 					if (!(gkr == euo.aoj))
 					{
-						euo.GlobalData.bx.Addinfinite(GlobalContext);
+						euo.GlobalData.Canvas.Addinfinite(GlobalContext);
 						euo.aoj = gkr;
 					}
 					
@@ -304,9 +304,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					gku( false, GlobalContext);
 					gme( element, false, GlobalContext);
-					euo.GlobalData.edx.eeb = false;
+					euo.GlobalData.RedrawState.ForceRedraw = false;
 					
-					if (!euo.GlobalData.bx.ckw(GlobalContext))
+					if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 					{
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).GetUpdateRects( (short)0, GlobalContext);
 					}
@@ -318,13 +318,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					gmd( euo.cjk, GlobalContext);
 					// Only a flag-2 transition from clear to set during this cycle, while bx.ckw
 					// holds, triggers the extra gku(true) and full glm update.
-					if (!flagSetBefore & glz(GlobalContext) & euo.GlobalData.bx.ckw(GlobalContext))
+					if (!flagSetBefore & glz(GlobalContext) & euo.GlobalData.Canvas.ckw(GlobalContext))
 					{
 						gku( true, GlobalContext);
 						glm(GlobalContext);
 					}
 					
-					euo.GlobalData.edx.eeb = false;
+					euo.GlobalData.RedrawState.ForceRedraw = false;
 					
 					if (gks)
 					{
@@ -350,10 +350,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// Negative inset values enlarge the rectangle before it is added to bx;
 						// afu is cleared so this is done once per request.
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
-						euo.GlobalData.bx.tf( frameRect, GlobalContext);
+						euo.GlobalData.Canvas.Invalidate( frameRect, GlobalContext);
 						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.afe.aft.__getDeepCopy(GlobalContext);
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
-						euo.GlobalData.bx.tf( frameRect, GlobalContext);
+						euo.GlobalData.Canvas.Invalidate( frameRect, GlobalContext);
 						euo.InputData.afe.afu = false;
 					}
 					
@@ -400,7 +400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// conversion used below.
 						previousCounter = __ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) & 4294967295;
 						
-						if (!euo.GlobalData.bx.ckw(GlobalContext))
+						if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 						{
 							refreshFlag = euo.GlobalData.bkc.dxm(GlobalContext);
 							
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						// The background is cleared only if the counter moved during painting and
 						// bx holds update rectangles.
-						if (euo.boy & !(__ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) == previousCounter) & euo.GlobalData.bx.GetCount(GlobalContext) > 0)
+						if (euo.boy & !(__ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) == previousCounter) & euo.GlobalData.Canvas.GetCount(GlobalContext) > 0)
 						{
 							fillColors.qv = global.Visuelembase.Commands.Style.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
 							fillColors.agp = global.Visuelembase.Commands.Style.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
@@ -477,10 +477,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							euo.InputData.afa = euo.InputData.aez;
 						}
 						
-						euo.PaintBuffer.pi(euo.GlobalData.bx, GlobalContext);
-						euo.GlobalData.edx.eeb = false;
+						euo.PaintBuffer.pi(euo.GlobalData.Canvas, GlobalContext);
+						euo.GlobalData.RedrawState.ForceRedraw = false;
 						
-						if (!euo.GlobalData.bx.ckw(GlobalContext))
+						if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 						{
 							gkv( gkp, null, 3 | extraFlags, 0, GlobalContext);
 						}
@@ -503,7 +503,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (!paintSkipped)
 					{
 						glw( euo.cjk, GlobalContext);
-						euo.GlobalData.edx.eeb = false;
+						euo.GlobalData.RedrawState.ForceRedraw = false;
 						// Element painting is done in two passes with different flag sets; ru runs
 						// between them and eeb is cleared before each.
 						paintFlags = 458760;
@@ -511,7 +511,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						gkv( null, element, paintFlags, global.Visuelembase.Commands.Flags, GlobalContext);
 						euo.GlobalData.ChartMath.ru(GlobalContext);
-						euo.GlobalData.edx.eeb = false;
+						euo.GlobalData.RedrawState.ForceRedraw = false;
 						
 						paintFlags = (11 | extraFlags) & 4294967295;
 						
@@ -565,13 +565,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						euo.GlobalData.dvk.dvs(GlobalContext);
 					}
 					
-					euo.GlobalData.ahh = System.Environment.TickCount;
+					euo.GlobalData.LastUpdateTick = System.Environment.TickCount;
 					
 					// bx is reset only after a real paint; when painting was skipped the collected
 					// rectangles are kept for the next cycle.
 					if (!paintSkipped)
 					{
-						euo.GlobalData.bx.Reset(GlobalContext);
+						euo.GlobalData.Canvas.Reset(GlobalContext);
 					}
 					
 					if (!paintSkipped)
@@ -729,7 +729,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint invalidPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			invalidPoint.X = -32768;
 			invalidPoint.Y = -32768;
-			euo.GlobalData.edx.eea = false;
+			euo.GlobalData.RedrawState.BindPending = false;
 			global.Visuelembase.gol( gkp, euo, bls, epk, gmn, GlobalContext);
 			
 			if (global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abg | global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abi)
@@ -909,7 +909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			euo.agi.agf = 0;
 			
-			if (!euo.GlobalData.bx.ckw(GlobalContext))
+			if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 			{
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).Update( GlobalContext);
 			}

@@ -2,12 +2,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     using PELTELOR.ElreVia.ConvertedIECCode;
     using PELTELOR.ElreVia.VisuGenerated;
+    using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
     /// <summary>
-    /// The client's global data (the callers' old ClientData field agg), a record of the client data; its callers so far only create and copy it.
+    /// The client's global data (the callers' old ClientData field agg), a record of the client data. Its fields are the ones
+    /// that the callers read, with the types that they assign and compare; the fields whose classes are not built yet stand
+    /// in the partial piece GlobalData.Core.cs.
     /// </summary>
-    public class GlobalData : IVisuStructGlobalClientData
+    public partial class GlobalData : IVisuStructGlobalClientData
     {
+        /// <summary>The tick count (Environment.TickCount) of the client's last update, old ahh.</summary>
+        public long LastUpdateTick;
+        public __IecString ahj;
+        public __IecString ahk;
+        /// <summary>The client kind (4 and 8 select other output paths; 1 is set when the client is created).</summary>
+        public short ahn;
+        /// <summary>The client's protocol version (a UDINT), old aho; older clients use inclusive bottom-right corners.</summary>
+        public long ProtocolVersion;
+        /// <summary>The visualisation that the client shows, old ahp.</summary>
+        public IVisualisationIEC RootVisu;
+        public short awf;
+        public bool awg;
+        /// <summary>The client's starting view index: -1 until the first main view is set.</summary>
+        public short beg;
+        /// <summary>The notifier that a time notification is passed to (SetTarget/SetLink), old bcb.</summary>
+        public ITimeNotifier bcb;
+        public short exd;
+        public short exe;
+        public bool eyq;
+        public sbyte fig;
+        public sbyte fih;
+        public bool fiq;
+        public bool fir;
+        public bool fis;
+
         public GlobalData(IGlobalContext GlobalContext)
         {
             this.__init(GlobalContext);
@@ -15,6 +43,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
         public virtual void __init(IGlobalContext GlobalContext)
         {
+            LastUpdateTick = 0;
+            ahj = new __IecString();
+            ahk = new __IecString();
+            ahn = 0;
+            ProtocolVersion = 0;
+            RootVisu = null;
+            awf = 0;
+            awg = false;
+            beg = -1;
+            bcb = null;
+            exd = 0;
+            exe = 0;
+            eyq = false;
+            fig = 0;
+            fih = 0;
+            fiq = false;
+            fir = false;
+            fis = false;
+            __initCore(GlobalContext);
         }
 
         public virtual object __getDeepCopy(IGlobalContext GlobalContext)
@@ -24,8 +71,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             return copy;
         }
 
+        /// <summary>
+        /// RootVisu and bcb stay shared references; the strings are copied.
+        /// </summary>
         public virtual void __MOVE(object obj, IGlobalContext GlobalContext)
         {
+            GlobalData source = (GlobalData)obj;
+            LastUpdateTick = source.LastUpdateTick;
+            ahj.__MOVE(source.ahj);
+            ahk.__MOVE(source.ahk);
+            ahn = source.ahn;
+            ProtocolVersion = source.ProtocolVersion;
+            RootVisu = source.RootVisu;
+            awf = source.awf;
+            awg = source.awg;
+            beg = source.beg;
+            bcb = source.bcb;
+            exd = source.exd;
+            exe = source.exe;
+            eyq = source.eyq;
+            fig = source.fig;
+            fih = source.fih;
+            fiq = source.fiq;
+            fir = source.fir;
+            fis = source.fis;
+            __MOVECore(source, GlobalContext);
         }
+
+        partial void __initCore(IGlobalContext GlobalContext);
+        partial void __MOVECore(GlobalData source, IGlobalContext GlobalContext);
     }
 }

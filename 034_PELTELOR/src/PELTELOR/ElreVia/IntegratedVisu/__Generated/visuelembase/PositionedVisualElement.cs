@@ -241,7 +241,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         clientElement = Data.Info.cc[(clientId)];
         if (!(updateCounter == clientElement.agu)) {
           updateRect = this.ComputeRect(GlobalContext);
-          Data.GlobalData.bx.tf(updateRect, GlobalContext);
+          Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
           clientElement.agu = updateCounter & 4294967295L;
           // The previous rectangle is compared only if one was stored. The new one is stored as a
           // copy so later changes to updateRect do not reach it.
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             cmpvisuhandler.VisuRectangle paramvar = updateRect;
             bool returnvalue = __globalContext.Visuelembase.Ca(returnvar, paramvar, GlobalContext);
             if (!(returnvalue)) {
-              Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
+              Data.GlobalData.Canvas.Invalidate(clientElement.ce, GlobalContext);
               
             }
 
@@ -318,7 +318,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
     }
     
     /// <summary>
-    /// The end point is inclusive below a threshold of GlobalData.aho, so it lies one pixel short:
+    /// The end point is inclusive below a threshold of GlobalData.ProtocolVersion, so it lies one pixel short:
     /// X 10 with Extra1 20 gives 29 instead of 30. Results are cast to short and wrap past 32767.
     /// </summary>
     public virtual void RecalculatePosition(IGlobalContext GlobalContext)
@@ -331,7 +331,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #region Implementation
       startPoint.X = Position.X;
       startPoint.Y = Position.Y;
-      if (Data.GlobalData.aho < __globalContext.Cmpvisuhandler.EventKind.ala) {
+      if (Data.GlobalData.ProtocolVersion < __globalContext.Cmpvisuhandler.EventKind.ala) {
         endPoint.X = (short)(Position.X + Position.Extra1 - 1);
         endPoint.Y = (short)(Position.Y + Position.Extra2 - 1);
       } else {

@@ -351,16 +351,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   // ================================================ 
 
 
-  public interface ITimeNotifier
-  {
-    /// <summary>
-    /// ITimeNotifier and ITimeListener both declare Notify(long, IGlobalContext). A class
-    /// implementing both satisfies them with one public method unless it uses explicit
-    /// implementation.
-    /// </summary>
-    void Notify(long value, IGlobalContext GlobalContext);
-  }
-  // ================================================ 
 
 
   public interface ITimeListener

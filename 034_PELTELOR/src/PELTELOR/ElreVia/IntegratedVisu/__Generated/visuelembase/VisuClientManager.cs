@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// bw = 8 gives 17 and bw = 30 gives 50. When bw is 0, the pool has one entry.
 			int nSize = Math.Min(50, 2 * nBPP + 1);
 
-			_theClient.GlobalData.bx.Initialize(
+			_theClient.GlobalData.Canvas.Initialize(
 				nSize, new VisuRectangle[nSize], GlobalContext);
 
 			_theClient.GlobalData.by.drh(0, GlobalContext);

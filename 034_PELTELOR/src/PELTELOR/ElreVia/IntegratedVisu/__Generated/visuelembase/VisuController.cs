@@ -272,10 +272,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (client.PaintBuffer.p(GlobalContext))
 			{
 				client.PaintBuffer.Reset(GlobalContext);
-				client.GlobalData.bx.SetClientData(client, GlobalContext);
-				client.GlobalData.bx.Addinfinite(GlobalContext);
+				client.GlobalData.Canvas.SetClientData(client, GlobalContext);
+				client.GlobalData.Canvas.Addinfinite(GlobalContext);
 				client.GlobalData.ChartMath.ss(zoomable, GlobalContext);
-				client.PaintBuffer.pi(client.GlobalData.bx, GlobalContext);
+				client.PaintBuffer.pi(client.GlobalData.Canvas, GlobalContext);
 				__globalContext.Visuelembase.Cq(client.PrimaryStore.TopLeft, client.PrimaryStore.BottomRight, area, GlobalContext);
 				colors.SecondaryColor = 4290822336;
 				colors.PrimaryColor = 4290822336;
@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				{
 					client.GlobalData.fiv.eyd(GlobalContext);
 				}
-				client.GlobalData.bx.Reset(GlobalContext);
+				client.GlobalData.Canvas.Reset(GlobalContext);
 			}
 		}
 		
@@ -499,7 +499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			bool redrawRequested = false;
 			VisuGenerated.IVisualisationIEC currentVisu = null;
 			VisuElement3 element = new VisuElement3(GlobalContext);
-			client.GlobalData.bx.SetClientData(client, GlobalContext);
+			client.GlobalData.Canvas.SetClientData(client, GlobalContext);
 			VisuEvent commandArg = command;
 			BoolWrapper redrawRequestedArg = new BoolWrapper(redrawRequested);
 			ClientData2 clientArg = client;

@@ -640,7 +640,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			if (((object)clientData.GlobalData.bcb != __globalContext.Visuelembase.Constants2.NullObject))
 			{
-				clientData.GlobalData.bcb.aqv(time, GlobalContext);
+				clientData.GlobalData.bcb.Notify(time, GlobalContext);
 			}
 		}
 		public virtual bool TryHandle(VisuEvent visuEvent, ClientData2 clientData, IGlobalContext GlobalContext)
@@ -670,7 +670,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			if (((object)this.Link != __globalContext.Visuelembase.Constants2.NullObject))
 			{
-				this.Link.aqv(time, GlobalContext);
+				this.Link.Notify(time, GlobalContext);
 				this.Link = null;
 			}
 		}

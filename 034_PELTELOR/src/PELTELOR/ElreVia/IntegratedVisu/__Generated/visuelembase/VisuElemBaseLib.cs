@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
                 // The new area is queued first; when the old area differs it is queued as well, so
                 // both where the element was and where it now is get repainted.
-                Data.GlobalData.bx.tf(NewRect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(NewRect, GlobalContext);
                 AttrData.agu = EntryBefore & 0xFFFFFFFF;
                 // With no earlier rectangle stored for this owner, nothing is queued for the old
                 // area and AttrData.ce stays as it was.
@@ -184,7 +184,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
                     if (!bRectangleEqual)
                     {
-                        Data.GlobalData.bx.tf(AttrData.ce, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(AttrData.ce, GlobalContext);
                     }
                     // A deep copy is stored so that later changes to NewRect cannot alter the
                     // remembered area compared against on the next call.
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         TopLeft.Y = Bounds.Y;
         // Below the level in Fd.ala the bottom-right corner is inclusive, so a width of 10 at X =
         // 5 ends at 14; otherwise it ends at 15.
-        if (Data.GlobalData.aho < __Global.Cmpvisuhandler.EventKind.ala)
+        if (Data.GlobalData.ProtocolVersion < __Global.Cmpvisuhandler.EventKind.ala)
         {
             // The sums are cast back to short, so coordinates beyond the short range wrap around.
             BottomRight.X = (short)(Bounds.X + Bounds.Extra1 - 1);

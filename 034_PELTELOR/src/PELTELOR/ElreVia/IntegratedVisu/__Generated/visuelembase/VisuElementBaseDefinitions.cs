@@ -718,7 +718,7 @@ public class TooltipController
 		__tooltip = animationState.bni.fdq.GetTooltip(GlobalContext);
 		// | does not short-circuit, so tk is still called on every draw. Since __force is true,
 		// its result never decides whether the text is written.
-		if (__force | ClientData.GlobalData.bx.tk(CurrentHandler, GlobalContext))
+		if (__force | ClientData.GlobalData.Canvas.tk(CurrentHandler, GlobalContext))
 		{
 			buffer.nn(TextValue,
 			          __tooltip,
@@ -821,7 +821,7 @@ public class TooltipController
 		      || IsPending
 		     )
 		{
-			ClientData.GlobalData.bx.tf(CurrentHandler, GlobalContext);
+			ClientData.GlobalData.Canvas.Invalidate(CurrentHandler, GlobalContext);
 		}
 		if   (
 		      IsPending

@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             }
             // forceSend is always true here, so the text is always sent. Because | does not
             // short-circuit, tk still runs on every call.
-            if (forceSend | this.Client.GlobalData.bx.tk(this.Area, GlobalContext))
+            if (forceSend | this.Client.GlobalData.Canvas.tk(this.Area, GlobalContext))
             {
             target.nn(this.Source, text, flags, GlobalContext);
             }
@@ -260,7 +260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             // when NeedsRefresh itself caused the call.
             if (force || this.NeedsRefresh)
             {
-            this.Client.GlobalData.bx.tf(this.Area, GlobalContext);
+            this.Client.GlobalData.Canvas.Invalidate(this.Area, GlobalContext);
             }
             if (this.NeedsRefresh)
             {

@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool RefreshClientState(bool force, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			ClientData.GlobalData.bx.ckx(false, GlobalContext);
+			ClientData.GlobalData.Canvas.ckx(false, GlobalContext);
 			return result;
 		} //end of RefreshClientState
 		public virtual bool IsTouchEvent(long eventType, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.Gd(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(35, "VisuFctExecuteVisu: Recovery after "), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(ClientData.GlobalData.exv.eyf(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(20, " additional retries."), __globalContext.Cmplog.EventFlags.FlagA, GlobalContext);
 						ClientData.GlobalData.exv.eyh(0, GlobalContext);
 					}
-					ClientData.GlobalData.bx.SetClientData(ClientData, GlobalContext);
+					ClientData.GlobalData.Canvas.SetClientData(ClientData, GlobalContext);
 					// When fenvavel reports true, the cycle ends here after flushing the paint buffer.
 					// No input or update steps run, and false is returned.
 					if (ClientData.PaintBuffer.fenvavel(GlobalContext))
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					ClientData.Handler.evi(GlobalContext);
 					// Reference comparison. The setup for a newly shown visualisation runs only
 					// when it differs from the one recorded in ahp, which is updated right after.
-					if (!((object)Visualisation == (object)ClientData.GlobalData.ahp))
+					if (!((object)Visualisation == (object)ClientData.GlobalData.RootVisu))
 					{
 						__globalContext.Visuelembase.Commands.aqh.bbn(ClientData, GlobalContext);
 						__globalContext.Visuelembase.hhi(ClientData, Visualisation, GlobalContext);
@@ -243,10 +243,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
 						ClientData.GlobalData.eys.bkg(GlobalContext);
 					}
-					ClientData.GlobalData.ahp = Visualisation;
+					ClientData.GlobalData.RootVisu = Visualisation;
 					if (!(IsPrimary == ClientData.IsChanged))
 					{
-						ClientData.GlobalData.bx.Addinfinite(GlobalContext);
+						ClientData.GlobalData.Canvas.Addinfinite(GlobalContext);
 					}
 					if (!(PendingEvent == __globalContext.Visuelembase.Constants2.NullObject))
 					{
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					RefreshClientState(false, GlobalContext);
 					RequestUpdate(dialog_host, false, false, GlobalContext);
 					ClientData.GlobalData.fhx.fib = false;
-					if (!ClientData.GlobalData.bx.ckw(GlobalContext))
+					if (!ClientData.GlobalData.Canvas.ckw(GlobalContext))
 					{
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)Visualisation).GetUpdateRects((short)0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 					}
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					SetRedrawFlag(ClientData.IsPending, GlobalContext);
 					// The non-short-circuit & makes all three operands evaluate, so ckw is always
 					// called here.
-					if (!LayoutForkTriggered & IsFlagTwoSet(GlobalContext) & ClientData.GlobalData.bx.ckw(GlobalContext))
+					if (!LayoutForkTriggered & IsFlagTwoSet(GlobalContext) & ClientData.GlobalData.Canvas.ckw(GlobalContext))
 					{
 						RefreshClientState(true, GlobalContext);
 						RefreshFrame(GlobalContext);
@@ -324,19 +324,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
-							ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
+							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
 							ClientData.InputData.afe.dmq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.afs.__getDeepCopy(GlobalContext);
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
-							ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
+							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
 							ClientData.InputData.afe.afs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.aft.__getDeepCopy(GlobalContext);
 						__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
-						ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
+						ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
 						ClientData.InputData.afe.afu = false;
 					}
 					// While awg is set, the normal update and paint steps are skipped. awg is
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// Keeps the paint buffer's pt value so a later check can tell whether this
 						// cycle added output.
 						event_mask = (uint)ClientData.PaintBuffer.pt(GlobalContext);
-						if (!ClientData.GlobalData.bx.ckw(GlobalContext))
+						if (!ClientData.GlobalData.Canvas.ckw(GlobalContext))
 						{
 							LayoutForkTriggered = ClientData.GlobalData.bkc.ezz(GlobalContext);
 							if (IsFlagTwoSet(GlobalContext) | LayoutForkTriggered)
@@ -398,7 +398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							}
 							ForwardToVisuElement(Visualisation, null, 65536, 0, GlobalContext);
 						}
-						if (ClientData.IsReady & !(event_mask == (uint)ClientData.PaintBuffer.pt(GlobalContext)) & ClientData.GlobalData.bx.GetCount(GlobalContext) > 0 & !ClientData.GlobalData.eyq)
+						if (ClientData.IsReady & !(event_mask == (uint)ClientData.PaintBuffer.pt(GlobalContext)) & ClientData.GlobalData.Canvas.GetCount(GlobalContext) > 0 & !ClientData.GlobalData.eyq)
 						{
 							__globalContext.Visuelembase.hij(Visualisation, ClientData, GlobalContext);
 						}
@@ -415,10 +415,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						if (!__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
 						{
-							ClientData.PaintBuffer.pi(ClientData.GlobalData.bx, GlobalContext);
+							ClientData.PaintBuffer.pi(ClientData.GlobalData.Canvas, GlobalContext);
 						}
 						ClientData.GlobalData.fhx.fib = false;
-						if (!(opt_click_from_runtime) && !ClientData.GlobalData.bx.ckw(GlobalContext) && !__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
+						if (!(opt_click_from_runtime) && !ClientData.GlobalData.Canvas.ckw(GlobalContext) && !__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
 						{
 							ForwardToVisuElement(Visualisation, null, 3, 0, GlobalContext);
 						}
@@ -479,10 +479,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					FinishCycle(GlobalContext);
 					// Stores the tick count of this completed cycle. Environment.TickCount wraps
 					// after about 24.9 days.
-					ClientData.GlobalData.ahh = Environment.TickCount;
+					ClientData.GlobalData.LastUpdateTick = Environment.TickCount;
 					if (!(opt_click_from_runtime))
 					{
-						ClientData.GlobalData.bx.Reset(GlobalContext);
+						ClientData.GlobalData.Canvas.Reset(GlobalContext);
 						PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper postProcessFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
 						postProcessFlagWrapper.value = ClientData.Flags;
 						__globalContext.Visuelembase.hpi(postProcessFlagWrapper, 32, GlobalContext);
@@ -933,7 +933,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			ClientData.ViewRange.dmr = true;
 			ClientData.ViewRange.agf = 0;
 			ClientData.ViewRange.ddl = partial;
-			if (!(ClientData.GlobalData.bx.ckw(GlobalContext)))
+			if (!(ClientData.GlobalData.Canvas.ckw(GlobalContext)))
 			{
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)Visualisation).Update((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			}

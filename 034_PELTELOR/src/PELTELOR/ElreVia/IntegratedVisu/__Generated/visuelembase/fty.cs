@@ -122,7 +122,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				xa = this.fuu.ecg.cuk(mk, GlobalContext);
 				if ((xa.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-						this.csd.GlobalData.edx.eeb = true;
+						this.csd.GlobalData.RedrawState.ForceRedraw = true;
 					}
 					this.fxo(nb, xa, GlobalContext);
 					if (__global.Visuelembase.Dn(nb, GlobalContext)) {
@@ -349,14 +349,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fwl = null;
 			this.csd = qo;
-			this.fuu = this.csd.GlobalData.eca;
+			this.fuu = this.csd.GlobalData.DialogElements;
 			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
 				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
 			}
 			else {
 				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
 			}
-			this.fuw = qo.GlobalData.ahp;
+			this.fuw = qo.GlobalData.RootVisu;
 			this.fzb(GlobalContext);
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
@@ -377,8 +377,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint mm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long ssx = 0;
-			this.csd.GlobalData.edx.eea = false;
-			qo.GlobalData.edx.eed = false;
+			this.csd.GlobalData.RedrawState.BindPending = false;
+			qo.GlobalData.RedrawState.FocusChanged = false;
 			return ux;
 		}
 		
@@ -578,8 +578,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short tfo = ((short)(0));
 			int mk = 0;
 			bool tef = false;
-			tef = this.csd.GlobalData.edx.eeb;
-			this.csd.GlobalData.edx.eeb = true;
+			tef = this.csd.GlobalData.RedrawState.ForceRedraw;
+			this.csd.GlobalData.RedrawState.ForceRedraw = true;
 			mk = 0;
 			while ((mk <= __global.Visuelembase.Gbr.gbq)) {
 				if (this.fuy[mk].bin) {
@@ -587,19 +587,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fuy[mk].rd.vn.vg = ((short)((this.fuy[mk].rd.vn.vg - ((short)(10)))));
 					this.fuy[mk].rd.vo.vf = ((short)((this.fuy[mk].rd.vo.vf + ((short)(10)))));
 					this.fuy[mk].rd.vo.vg = ((short)((this.fuy[mk].rd.vo.vg + ((short)(10)))));
-					this.csd.GlobalData.bx.tf(this.fuy[mk].rd, GlobalContext);
+					this.csd.GlobalData.Canvas.Invalidate(this.fuy[mk].rd, GlobalContext);
 					this.fuy[mk].bin = false;
 				}
 				mk = ((int)((mk + 1)));
 			}
-			this.csd.GlobalData.edx.eeb = tef;
+			this.csd.GlobalData.RedrawState.ForceRedraw = tef;
 			mk = 0;
 			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
 				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
 				if ((fbf.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					this.fvu(null, fbf.dxl.abv, fbf.dxl.rd, fbf.dxl.agl, ((long)(0)), GlobalContext);
 					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-						this.csd.GlobalData.edx.eeb = true;
+						this.csd.GlobalData.RedrawState.ForceRedraw = true;
 					}
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 					PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp1 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetElementArray(tmp0, GlobalContext);
@@ -738,7 +738,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									// A broadcast close (bit 64) is skipped for a client whose ecf
 									// has already reached the slot's stamp. Any other close frees
 									// its slot as soon as it is matched.
-									if ((this.csd.GlobalData.eca.ecf >= this.fva[ls].ecf)) {
+									if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].ecf)) {
 										mk = ((int)((mk - 1)));
 										continue;
 									}
@@ -746,8 +746,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								else {
 									this.fva[ls].bin = false;
 								}
-								this.csd.GlobalData.edx.eed = true;
-								this.csd.GlobalData.eca.ecf = ((this.fva[ls].ecf & 4294967295));
+								this.csd.GlobalData.RedrawState.FocusChanged = true;
+								this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].ecf & 4294967295));
 								// Closing the modal dialog named "FileOpenSave" clears fux and
 								// runs the fgq command. fzb runs the same command while fux stays
 								// set.
@@ -1035,10 +1035,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Commands.ClientManager)).GetNextClient(GlobalContext)));
 			while ((abs != __global.Visuelembase.Constants2.NullObject)) {
 				if ((ssx == ((long)(0)))) {
-					ssx = ((abs.GlobalData.eca.ecf & 4294967295));
+					ssx = ((abs.GlobalData.DialogElements.Timestamp & 4294967295));
 				}
 				else {
-					ssx = ((global::System.Math.Min(ssx, abs.GlobalData.eca.ecf) & 4294967295));
+					ssx = ((global::System.Math.Min(ssx, abs.GlobalData.DialogElements.Timestamp) & 4294967295));
 				}
 				abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Commands.ClientManager)).GetNextClient(GlobalContext)));
 			}
@@ -1389,7 +1389,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				ux = false;
 				return ux;
 			}
-			gbt = qo.GlobalData.eca;
+			gbt = qo.GlobalData.DialogElements;
 			mk = 0;
 			while ((mk <= (gbt.ecg.cvs(GlobalContext) - 1))) {
 				seo = gbt.ecg.cuk(mk, GlobalContext);
@@ -2070,7 +2070,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						// client's ecf has already reached the slot's stamp, which keeps one
 						// request from being applied twice to the same client.
 						if (tmp4) {
-							if ((this.csd.GlobalData.eca.ecf >= this.fva[ls].ecf)) {
+							if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].ecf)) {
 								ls = ((short)((ls + 1)));
 								continue;
 							}
@@ -2078,8 +2078,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						else {
 							this.fva[ls].bin = false;
 						}
-						this.csd.GlobalData.edx.eed = true;
-						this.csd.GlobalData.eca.ecf = ((this.fva[ls].ecf & 4294967295));
+						this.csd.GlobalData.RedrawState.FocusChanged = true;
+						this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].ecf & 4294967295));
 						if ((this.fva[ls].fvk != __global.Visuelembase.Constants2.NullObject)) {
 							this.fva[ls].fvk.cht(1, this.fva[ls].abs, GlobalContext);
 							this.fva[ls].fvk.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext)), GlobalContext);

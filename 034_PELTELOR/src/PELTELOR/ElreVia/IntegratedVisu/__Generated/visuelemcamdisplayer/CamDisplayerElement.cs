@@ -625,7 +625,7 @@ public class CamDisplayerElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.v
                 rect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)  ((BuildHitRect(screenIndex, GlobalContext)));
                 __GlobalContext.Visuelembase.Bu( rect, 0, GlobalContext); 
                 //! pass rectangle to handler
-                Data.GlobalData.bx.tf(rect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
             }
         }
         return __retVal;}

@@ -1012,7 +1012,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				this.ScratchRect.BottomRight.Y = ((short) (this.Bounds.Y + this.Bounds.Extra2));
 				this.ScratchRect.BottomRight.X = ((short) ((this.Bounds.X + this.InnerRight) - 1));
 				this.ScratchRect = this.Data.GlobalData.ChartMath.sw(this.ScratchRect, GlobalContext);
-				this.Data.GlobalData.bx.tf(this.ScratchRect, GlobalContext);
+				this.Data.GlobalData.Canvas.Invalidate(this.ScratchRect, GlobalContext);
 				state.agu = (checksum & 0xFFFFFFFF);
 				// If the area differs from the one invalidated last time for this client, the old
 				// area is invalidated too, so stale pixels are cleared. A deep copy is stored so
@@ -1025,7 +1025,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					sameRect = globals.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
 					if(!sameRect)
 					{
-						this.Data.GlobalData.bx.tf(state.ce, GlobalContext);
+						this.Data.GlobalData.Canvas.Invalidate(state.ce, GlobalContext);
 					}
 					state.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.ScratchRect.__getDeepCopy(GlobalContext)));
 				}
@@ -1186,7 +1186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			bool result = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle surrounding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			surrounding = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (this.GetSurroundingRect(GlobalContext)));
-			result = this.Data.GlobalData.bx.ant(surrounding, this.ScratchRect, this.ScratchRect, GlobalContext);
+			result = this.Data.GlobalData.Canvas.ant(surrounding, this.ScratchRect, this.ScratchRect, GlobalContext);
 			return result;
 		}
 		

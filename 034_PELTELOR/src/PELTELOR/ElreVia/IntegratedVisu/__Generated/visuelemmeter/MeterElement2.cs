@@ -1124,7 +1124,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         public virtual bool IsRedrawNeeded(IGlobalContext GlobalContext)
         {
             bool  ret = default(bool);  
-            ret = (bool)(this.Data.GlobalData.bx.ant(this.SurroundingBounds, this.PreviousBounds, this.PreviousBounds, GlobalContext));
+            ret = (bool)(this.Data.GlobalData.Canvas.ant(this.SurroundingBounds, this.PreviousBounds, this.PreviousBounds, GlobalContext));
             return ret;
         }
         
@@ -1854,7 +1854,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // the next call compares against this frame.
             if(!(checksum == clientElement.agu))
             {
-                this.Data.GlobalData.bx.tf(this.PreviousBounds, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(this.PreviousBounds, GlobalContext);
                 clientElement.agu = checksum & 4294967295L;
                 clientElement.ce = (VisuRectangle)(this.CurrentBounds.__getDeepCopy(GlobalContext));
                 if(newLength < oldLength)

@@ -786,7 +786,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     // A range transition invalidates the whole element rectangle.
                     rect = (cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext);
                     rect = Data.GlobalData.ChartMath.CloneBounds(rect, GlobalContext);
-                    Data.GlobalData.bx.tf(rect, GlobalContext);
+                    Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 }
                 rect = Data.GlobalData.ChartMath.CloneBounds(RangeRectA, GlobalContext);
                 bool unchanged = globalContext.Visuelembase.Ca(rect, RangeRectA, GlobalContext);
@@ -804,7 +804,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     updated = (cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
                     rect = Data.GlobalData.ChartMath.CloneBounds(RangeRectA, GlobalContext);
                 }
-                Data.GlobalData.bx.tf(rect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 // The previous needle rect of this client is invalidated only when the new one
                 // differs, so the old needle position is erased. The new rect is then stored for
                 // the next comparison.
@@ -812,7 +812,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                     bool sameRect = globalContext.Visuelembase.Ca(element.ce, updated, GlobalContext);
                     if (!(sameRect)) {
                         rect = Data.GlobalData.ChartMath.CloneBounds(element.ce, GlobalContext);
-                        Data.GlobalData.bx.tf(rect, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                         element.ce = (cmpvisuhandler.VisuRectangle) updated.__getDeepCopy(GlobalContext);
                     }
                 }
@@ -831,12 +831,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
                         updated = (cmpvisuhandler.VisuRectangle) RangeRectB.__getDeepCopy(GlobalContext);
                         rect = Data.GlobalData.ChartMath.CloneBounds(RangeRectB, GlobalContext);
                     }
-                    Data.GlobalData.bx.tf(rect, GlobalContext);
+                    Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                     if (!(ClientDataIndex == -1)) {
                         bool sameAlarmRect = globalContext.Visuelembase.Ca(AlarmState.Style, updated, GlobalContext);
                         if (!(sameAlarmRect)) {
                             rect = Data.GlobalData.ChartMath.CloneBounds(AlarmState.Style, GlobalContext);
-                            Data.GlobalData.bx.tf(rect, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                             AlarmState.Style = (cmpvisuhandler.VisuRectangle) updated.__getDeepCopy(GlobalContext);
                         }
                     }
@@ -2774,7 +2774,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             } else {
                 range = (cmpvisuhandler.VisuRectangle) RangeRectA.__getDeepCopy(GlobalContext);
             }
-            __HitTestArea_result = Data.GlobalData.bx.ant(surrounding, range, RangeRectC, GlobalContext);
+            __HitTestArea_result = Data.GlobalData.Canvas.ant(surrounding, range, RangeRectC, GlobalContext);
             return __HitTestArea_result;
         }
         public virtual short GetCenterPercent(IGlobalContext GlobalContext)  {

@@ -1787,10 +1787,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 upperLeft.Y= Geometry.Y;
                 DisplayType= Global.Visuelembase.Gi(GlobalContext);
                 ResetRenderMode(GlobalContext);
-                // Which lower-right corner is used depends on whether Data.GlobalData.aho is below
+                // Which lower-right corner is used depends on whether Data.GlobalData.ProtocolVersion is below
                 // Fd.ala. Below it the corner is inclusive: X=10, Extra1=20 gives 29. Otherwise it
                 // is X+Extra1, which gives 30.
-                if (Data.GlobalData.aho < Global.Cmpvisuhandler.EventKind.ala)
+                if (Data.GlobalData.ProtocolVersion < Global.Cmpvisuhandler.EventKind.ala)
                 {
                     lowerRight.X= (short)((Geometry.X + Geometry.Extra1) - (1));
                     lowerRight.Y= (short)((Geometry.Y + Geometry.Extra2) - (1));
@@ -1990,7 +1990,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     updateRect= Global.Visuelembase.Cd(updateRect,
                     (clipRect),GlobalContext);
                 }
-                Data.GlobalData.bx.tf((updateRect),GlobalContext);
+                Data.GlobalData.Canvas.Invalidate((updateRect),GlobalContext);
                 renderScene.agu= checksum & (long)(4294967295);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lastRect = renderScene.ce;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect = (updateRect);
@@ -2000,7 +2000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (!isSame)
                 {
                     Global.Visuelembase.Bu(renderScene.ce,expand,GlobalContext);
-                    Data.GlobalData.bx.tf(renderScene.ce,GlobalContext);
+                    Data.GlobalData.Canvas.Invalidate(renderScene.ce,GlobalContext);
                 }
                 // A copy is stored so that later changes to updateRect cannot change the
                 // remembered rectangle.
@@ -2213,7 +2213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             upperLeft.X= Geometry.X;
             upperLeft.Y= Geometry.Y;
-            if (Data.GlobalData.aho < Global.Cmpvisuhandler.EventKind.ala)
+            if (Data.GlobalData.ProtocolVersion < Global.Cmpvisuhandler.EventKind.ala)
             {
                 lowerRight.X= (short)((Geometry.X + Geometry.Extra1) - (1));
                 lowerRight.Y= (short)((Geometry.Y + Geometry.Extra2) - (1));

@@ -1170,7 +1170,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				__globalContext.Visuelembase.Deq(lRect, Data.InputData.afe, LineWidth, this, auxInvMaskVirt, GlobalContext);
 				auxInvMask2 = auxInvMaskVirt.value;
 					
-				Data.GlobalData.bx.tf(lRect, GlobalContext);
+				Data.GlobalData.Canvas.Invalidate(lRect, GlobalContext);
 
 				// The new counter is stored only after the region is invalidated. An exception in
 				// between would cause a repaint on the next pass rather than a missed one.
@@ -1182,7 +1182,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					// moves.
 					if (! __globalContext.Visuelembase.Ca(sPtr.ce, lRect, GlobalContext)) {
 						__globalContext.Visuelembase.Bu(sPtr.ce, auxInvMask2, GlobalContext);
-						Data.GlobalData.bx.tf(sPtr.ce, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(sPtr.ce, GlobalContext);
 					} // if
 					sPtr.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) lRect.__getDeepCopy(GlobalContext));
 				} // if
@@ -1233,7 +1233,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					// invalidation. Anything inside recVirt is covered by the full-frame
 					// invalidation further down.
 					if (! IsContainedIn(recVirt, tRect, GlobalContext)) {
-						Data.GlobalData.bx.tf(tRect, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(tRect, GlobalContext);
 					} // if
 					
 					/*!!! creating invisible comparison and paint !!!*/
@@ -1248,7 +1248,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					RefreshRootRegionFlags(false, GlobalContext);
 
 					if (! IsContainedIn(recVirt, lRect, GlobalContext)) {
-						Data.GlobalData.bx.tf(lRect, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(lRect, GlobalContext);
 					} // if
 					
 					/*	last invalidating overwrites OLD-data-storage!	!!!!!   */
@@ -1261,7 +1261,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 					} // if
 
 					RefreshRootRegion(false, GlobalContext);
-					Data.GlobalData.bx.tf(recVirt, GlobalContext);
+					Data.GlobalData.Canvas.Invalidate(recVirt, GlobalContext);
 					// The repaint counter is raised only when there are several screens and the
 					// stored point lies inside the frame.
 					if ((ChildElements.Level > 1) && (__globalContext.Visuelembase.Cj(Data.InputData.bni.gak, recVirt, GlobalContext))) {

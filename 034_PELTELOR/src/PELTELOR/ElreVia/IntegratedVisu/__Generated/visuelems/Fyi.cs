@@ -295,7 +295,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.ami.GlobalData.ChartMath.ru(GlobalContext);
                 qp.byg(this.fyq.fyy, GlobalContext);
-                this.ami.GlobalData.bx.bzv(GlobalContext);
+                this.ami.GlobalData.Canvas.bzv(GlobalContext);
             }
             return retVal;
 
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if ((this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fzb.ggd)
             {
-                this.ami.GlobalData.bx.bzv(GlobalContext);
+                this.ami.GlobalData.Canvas.bzv(GlobalContext);
             }
             return retVal;
 
@@ -874,7 +874,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 rect = this.gjs(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Scrollablerectangle = rect;
                 this.ami.GlobalData.ChartMath.sx(Scrollablerectangle, GlobalContext);
-                this.ami.GlobalData.bx.tf(rect, GlobalContext);
+                this.ami.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 this.fyq.fyx = false;
             }
             return retVal;
@@ -2097,12 +2097,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // drag is still pending.
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
-                this.ami.GlobalData.bx.bzw(GlobalContext);
+                this.ami.GlobalData.Canvas.bzw(GlobalContext);
                 qp.byh(this.fyq.fyy, GlobalContext);
                 this.ami.GlobalData.ChartMath.ru(GlobalContext);
                 if (this.fzb.ggd)
                 {
-                    this.ami.GlobalData.bx.bzw(GlobalContext);
+                    this.ami.GlobalData.Canvas.bzw(GlobalContext);
                 }
             }
             return retVal;
@@ -2716,7 +2716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     derivedRect = __globalContext.Visuelembase.Cd(derivedRect, rect1, GlobalContext);
                 }
                 __globalContext.Visuelembase.Bu(derivedRect, this.aml, GlobalContext);
-                this.ami.GlobalData.bx.tf(derivedRect, GlobalContext);
+                this.ami.GlobalData.Canvas.Invalidate(derivedRect, GlobalContext);
                 // The checksum is stored only after invalidating, so a frame that does not change
                 // causes no further redraws.
                 gurect.agu = csum & 4294967295;
@@ -2727,7 +2727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     Boolean __Intersect = __globalContext.Visuelembase.Ca(__Intersect_in1, __Intersect_in2, GlobalContext);
                     if (!__Intersect)
                     {
-                        this.ami.GlobalData.bx.tf(gurect.ce, GlobalContext);
+                        this.ami.GlobalData.Canvas.Invalidate(gurect.ce, GlobalContext);
                     }
                     gurect.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) derivedRect.__getDeepCopy ( GlobalContext );
                 }
@@ -2770,7 +2770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // when it sticks out.
                     if (!this.glf(rect1, rect, GlobalContext))
                     {
-                        this.ami.GlobalData.bx.tf(rect, GlobalContext);
+                        this.ami.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                     }
 
                     derivedRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).GetSurroundingRect(GlobalContext);
@@ -2782,7 +2782,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.gmi(null, GlobalContext);
                     if (!this.glf(rect1, derivedRect, GlobalContext))
                     {
-                        this.ami.GlobalData.bx.tf(derivedRect, GlobalContext);
+                        this.ami.GlobalData.Canvas.Invalidate(derivedRect, GlobalContext);
                     }
 
                     // Stores the shown index as the selected one, so that ghz equals fyk again and
@@ -2792,7 +2792,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
                     this.ghu(this.ghz(GlobalContext), true, false, GlobalContext);
                     this.gjq(null, GlobalContext);
-                    this.ami.GlobalData.bx.tf(rect1, GlobalContext);
+                    this.ami.GlobalData.Canvas.Invalidate(rect1, GlobalContext);
                     this.gmi(null, GlobalContext);
                     this.gia(GlobalContext);
                 }

@@ -1520,7 +1520,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				{
 					area = globals.Visuelembase.Cd(area, clipRect, GlobalContext);
 				}
-				Data.GlobalData.bx.tf(area, GlobalContext);
+				Data.GlobalData.Canvas.Invalidate(area, GlobalContext);
 				// The new checksum is cached only after the new area has been reported, so a later
 				// call with the same state does nothing.
 				cacheEntry.agu = (checksum & 0xFFFFFFFFL);
@@ -1534,7 +1534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					if (!unchanged)
 					{
 						globals.Visuelembase.Bu(cacheEntry.ce, subResult, GlobalContext);
-						Data.GlobalData.bx.tf(cacheEntry.ce, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(cacheEntry.ce, GlobalContext);
 					}
 					// A deep copy is stored so that later changes to the local area do not change
 					// the cached rectangle.
@@ -2361,7 +2361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			topLeft.X = Placement.X;
 			topLeft.Y = Placement.Y;
 			//calc lower_right length
-			if (this.Data.GlobalData.aho < globals.Cmpvisuhandler.EventKind.ala)
+			if (this.Data.GlobalData.ProtocolVersion < globals.Cmpvisuhandler.EventKind.ala)
 			{
 				bottomRight.X = (System.Int16) (Placement.X + Placement.Extra1 - 1);
 				bottomRight.Y = (System.Int16) (Placement.Y + Placement.Extra2 - 1);

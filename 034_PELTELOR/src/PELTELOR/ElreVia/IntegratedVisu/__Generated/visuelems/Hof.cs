@@ -680,7 +680,7 @@ if (hasClip)
 {
 updateRect = context.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
 }
-this.ami.GlobalData.bx.tf(updateRect, GlobalContext);
+this.ami.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
 clientEntry.agu = checksum & 0xFFFFFFFF;
 // When the earlier rectangle is not fully inside the new one, it is invalidated as well, so that
 // pixels left over after a move or shrink get repainted. The stored rectangle is a copy, so later
@@ -692,7 +692,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle newRect
 bool contained = context.Visuelembase.Ca(oldRect, newRect, GlobalContext);
 if (!contained)
 {
-this.ami.GlobalData.bx.tf((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce, GlobalContext);
+this.ami.GlobalData.Canvas.Invalidate((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientEntry.ce, GlobalContext);
 }
 clientEntry.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) updateRect.__getDeepCopy(GlobalContext);
 }

@@ -1390,7 +1390,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 // Chooses between an inclusive and an exclusive far corner. For example, with X =
                 // 10 and Extra1 = 20, the first branch gives 29 and the second gives 30. This
                 // branch never adds OffsetX/OffsetY; only UpdateBounds does.
-                if ((this.Data.GlobalData.aho < context.Cmpvisuhandler.EventKind.ala)) {
+                if ((this.Data.GlobalData.ProtocolVersion < context.Cmpvisuhandler.EventKind.ala)) {
                     // The sum is cast to short and wraps in an unchecked context. For example,
                     // 32000 + 1000 - 1 becomes -32537.
                     tmp.X = ((short)((this.Geometry.X + (this.Geometry.Extra1 - 1))));
@@ -1529,7 +1529,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 if ((hasClip == true)) {
                     updateRect = context.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
                 }
-                this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                 // Stored only after the rectangle was registered, so the next call with the same
                 // checksum skips all of this.
                 elementState.agu = (checksum & 4294967295);
@@ -1539,7 +1539,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                     bool tmp5 = context.Visuelembase.Ca(tmp3, tmp4, GlobalContext);
                     if ((tmp5 == false)) {
                         context.Visuelembase.Bu(elementState.ce, Error_4Byte, GlobalContext);
-                        this.Data.GlobalData.bx.tf(elementState.ce, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(elementState.ce, GlobalContext);
                     }
                     // A deep copy is kept, so later changes to updateRect do not alter the stored
                     // rectangle.
@@ -1798,7 +1798,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             tmp1.X = this.Geometry.X;
             tmp1.Y = this.Geometry.Y;
-            if ((this.Data.GlobalData.aho < context.Cmpvisuhandler.EventKind.ala)) {
+            if ((this.Data.GlobalData.ProtocolVersion < context.Cmpvisuhandler.EventKind.ala)) {
                 tmp.X = ((short)((this.Geometry.X + (this.Geometry.Extra1 - 1))));
                 tmp.Y = ((short)((this.Geometry.Y + (this.Geometry.Extra2 - 1))));
             }

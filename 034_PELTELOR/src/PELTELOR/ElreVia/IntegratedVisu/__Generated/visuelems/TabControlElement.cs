@@ -1054,7 +1054,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				updateRect = lg.Visuelembase.Cd( updateRect, clipRect, GlobalContext );
 			}
 			lg.Visuelembase.Bu( updateRect, Spacing.Layer, GlobalContext );
-			Data.GlobalData.bx.tf( updateRect, GlobalContext );
+			Data.GlobalData.Canvas.Invalidate( updateRect, GlobalContext );
 			element.agu = checksum & ((long) (4294967295));
 			if (!(((Object) (element.ce)) == lg.Visuelembase.Constants2.NullObject)) 
 			{
@@ -1063,7 +1063,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				bool isSame = lg.Visuelembase.Ca( previousRect, currentRect, GlobalContext );
 				if( !isSame )
 				{
-					Data.GlobalData.bx.tf( element.ce, GlobalContext );
+					Data.GlobalData.Canvas.Invalidate( element.ce, GlobalContext );
 				}
 				element.ce = (VisuRectangle) updateRect.__getDeepCopy( GlobalContext ); 
 			}
@@ -1192,7 +1192,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		clipSlots = (ChildSlots) slots.__getDeepCopy( GlobalContext ); 
 		ChildSlots clipRef = clipSlots;
 		Data.GlobalData.ChartMath.rc( clipRef, GlobalContext );
-		if( !Data.GlobalData.bx.tj( clipSlots, GlobalContext ) )
+		if( !Data.GlobalData.Canvas.tj( clipSlots, GlobalContext ) )
 		{
 			return result;
 		}
@@ -1847,7 +1847,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			clipSlots = (ChildSlots) contentSlots.__getDeepCopy( GlobalContext ); 
 			ChildSlots contentClip = clipSlots;
 			Data.GlobalData.ChartMath.rc( contentClip, GlobalContext );
-			contentVisible = Data.GlobalData.bx.tj( clipSlots, GlobalContext );
+			contentVisible = Data.GlobalData.Canvas.tj( clipSlots, GlobalContext );
 			if( contentVisible )
 			{
 				DrawStyledElement( colors, look, target, contentSlots, GlobalContext );
@@ -1889,7 +1889,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			clipSlots = (ChildSlots) tabSlots.__getDeepCopy( GlobalContext ); 
 			ChildSlots tabClip = clipSlots;
 			Data.GlobalData.ChartMath.rc( tabClip, GlobalContext );
-			tabVisible = Data.GlobalData.bx.tj( clipSlots, GlobalContext );
+			tabVisible = Data.GlobalData.Canvas.tj( clipSlots, GlobalContext );
 			if( tabVisible )
 			{
 				Data.GlobalData.ChartMath.qj( tabSlots, ((int) (0)), look, colors, true, Data, target, GlobalContext );
@@ -1901,7 +1901,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 				clipSlots = (ChildSlots) tabSlots.__getDeepCopy( GlobalContext ); 
 				ChildSlots buttonClip = clipSlots;
 				Data.GlobalData.ChartMath.rc( buttonClip, GlobalContext );
-				tabVisible = Data.GlobalData.bx.tj( clipSlots, GlobalContext );
+				tabVisible = Data.GlobalData.Canvas.tj( clipSlots, GlobalContext );
 				if( tabVisible )
 				{
 					DrawTabBorders( tabSlots, ActiveStyle, GlobalContext );

@@ -1795,7 +1795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         xrcArea = __globalcontext.Visuelembase.Cd(xrcArea, xrcMeasure, GlobalContext);
                     }
-                    this.Data.GlobalData.bx.tf(xrcArea, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(xrcArea, GlobalContext);
                     // The caption has its own rectangle, which is invalidated separately only when
                     // the caption is non-empty.
                     if ((__globalcontext.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) > 0))
@@ -1806,7 +1806,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             xrcAddedMeasure = __globalcontext.Visuelembase.Cd(xrcAddedMeasure, xrcMeasure, GlobalContext);
                         }
-                        this.Data.GlobalData.bx.tf(xrcAddedMeasure, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(xrcAddedMeasure, GlobalContext);
                     }
                     // The counter is stored before the old rectangle is handled, so the next call
                     // with the same counter returns early.
@@ -1822,7 +1822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((!__expr2))
                         {
                             __globalcontext.Visuelembase.Bu(__r0.ce, borderOffet, GlobalContext);
-                            this.Data.GlobalData.bx.tf(__r0.ce, GlobalContext);
+                            this.Data.GlobalData.Canvas.Invalidate(__r0.ce, GlobalContext);
                         }
                         __r0.ce = ((cmpvisuhandler.VisuRectangle)(xrcArea.__getDeepCopy(GlobalContext)));
                     }

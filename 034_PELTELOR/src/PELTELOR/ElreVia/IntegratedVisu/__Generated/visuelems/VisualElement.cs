@@ -1487,7 +1487,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     if (dirtyRectNeeded) {
                         RectElement = __globalcontext.Visuelembase.Cd(RectElement, IntersectRect, GlobalContext);
                     }
-                    Data.GlobalData.bx.cdu(RectElement, GetSurfaceFlags(GlobalContext), GlobalContext);
+                    Data.GlobalData.Canvas.cdu(RectElement, GetSurfaceFlags(GlobalContext), GlobalContext);
                     pRInst.agu = (long)(checksum) & 0xFFFFFFFF;
                     
                     //the cpVisuElem needs to be copied in the rectangle 
@@ -1498,7 +1498,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                         bool bREq = __globalcontext.Visuelembase.Ca(ON1, ON2, GlobalContext);
                         if (!bREq) {
                             __globalcontext.Visuelembase.Bu(pRInst.ce, precision, GlobalContext);
-                            Data.GlobalData.bx.tf(pRInst.ce, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(pRInst.ce, GlobalContext);
                             
                         }
                         pRInst.ce = ((VisuRectangle)(RectElement.__getDeepCopy(GlobalContext)));
@@ -2266,7 +2266,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             TempPos0.Y = (short)(GeometryData.Y);
             // Below the handler threshold the corner is inclusive: X 10 with Extra1 20 gives 29.
             // Otherwise it is 10+20+OffsetX, so 30 with no offset.
-            if (Data.GlobalData.aho < __globalcontext.Cmpvisuhandler.EventKind.ala) {
+            if (Data.GlobalData.ProtocolVersion < __globalcontext.Cmpvisuhandler.EventKind.ala) {
                 TempPos1.X = (short)(GeometryData.X + GeometryData.Extra1 - 1);
                 TempPos1.Y = (short)(GeometryData.Y + GeometryData.Extra2 - 1);
             } else {

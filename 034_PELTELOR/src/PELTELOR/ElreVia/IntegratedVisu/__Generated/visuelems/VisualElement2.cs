@@ -1855,7 +1855,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             _EMS_ = Context.Visuelembase.Cd(_EMS_, rectxx, GlobalContext);
                         }
-                        Data.GlobalData.bx.tf(_EMS_, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(_EMS_, GlobalContext);
                     }
                     // The new checksum is stored before the old rectangle is handled, so a repeat
                     // call with the same state adds no regions.
@@ -1875,7 +1875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if (!readx)
                         {
                             Context.Visuelembase.Bu(sw.ce, i, GlobalContext);
-                            Data.GlobalData.bx.tf(sw.ce, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(sw.ce, GlobalContext);
                         }
                         sw.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)_EMS_.__getDeepCopy(GlobalContext);
                     }

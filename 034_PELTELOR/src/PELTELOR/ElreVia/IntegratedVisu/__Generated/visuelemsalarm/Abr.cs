@@ -338,14 +338,14 @@ rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerBotto
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y = (short) (rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y + this.fzm(GlobalContext));
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_9.Visuelembase.Constants2.CornerTopLeft].Y;
 rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
+this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);
 iCol = this.fys.gcm(GlobalContext);
 for (; iCol <= this.enm - 1; iCol++)
 {if (this.gkk(iCol,GlobalContext))
 {if (this.gkg(iCol,GlobalContext) == this.dzj.fzu || this.gkg(iCol,GlobalContext) == this.dzj.gae.fzu)
 {rcTextHeader = this.gjm(iCol,GlobalContext);
 rectLocal = GLOBAL_ARM_unique_9.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
+this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);}
 
 }
 
@@ -562,7 +562,7 @@ if (this.fzs(GlobalContext))
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopRight].Y = rcTextHeader.Items[(int) GLOBAL_ARM_unique_12.Visuelembase.Constants2.CornerTopLeft].Y;}
 
 rectLocal = GLOBAL_ARM_unique_12.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
+this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);
 this.gle(GlobalContext);
 }
 
@@ -805,7 +805,7 @@ GLOBAL_ARM_unique_16.Visuelembase.Bu(rect,1,GlobalContext);
 if (amu)
 {rect = GLOBAL_ARM_unique_16.Visuelembase.Cd(rect,esb,GlobalContext);}
 
-this.Data.GlobalData.bx.tf(rect,GlobalContext);
+this.Data.GlobalData.Canvas.Invalidate(rect,GlobalContext);
 }
 
 public virtual void gjr(short erl,bool efm,IGlobalContext GlobalContext)
@@ -1122,7 +1122,7 @@ if (this.fzl(GlobalContext))
 rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerBottomLeft].X = rcTextHeader.Items[(int) GLOBAL_ARM_unique_20.Visuelembase.Constants2.CornerTopLeft].X;}
 
 rectLocal = GLOBAL_ARM_unique_20.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextHeader,GlobalContext),GlobalContext);
-this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
+this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);
 this.glx(GlobalContext);
 }
 
@@ -1428,7 +1428,7 @@ if ((gpy >= 0 && gpz >= 0))
 rcTextRow = this.gfi(gpz,iRow,GlobalContext);
 rectLocal = GLOBAL_ARM_unique_26.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
 GLOBAL_ARM_unique_26.Visuelembase.Bu(rectLocal,4,GlobalContext);
-this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
+this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);}
 
 }
 
@@ -1461,7 +1461,7 @@ if (this.fys.gce(GlobalContext))
 rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerBottomRight].X = rcTextCell.Items[(int) GLOBAL_ARM_unique_27.Visuelembase.Constants2.CornerTopRight].X;}
 
 rectLocal = GLOBAL_ARM_unique_27.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextCell,GlobalContext),GlobalContext);
-this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
+this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);}
 
 iColCounter++;}
 
@@ -1516,7 +1516,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new P
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcc(GlobalContext).amh.__getDeepCopy(GlobalContext);
 rectLocal = GLOBAL_ARM_unique_29.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
-this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
+this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);
 }
 
 public virtual bool glg(long cfv,PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint eqb,IGlobalContext GlobalContext)
@@ -2070,7 +2070,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new P
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectLocal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.fys.gcf(GlobalContext).amh.__getDeepCopy(GlobalContext);
 rectLocal = GLOBAL_ARM_unique_42.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rect,GlobalContext),GlobalContext);
-this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);
+this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);
 }
 
 public override short ElementInfo(PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo nd,IGlobalContext GlobalContext)
@@ -2296,7 +2296,7 @@ for (; iUpdateCol <= this.enm - 1; iUpdateCol++)
 if (colType == 7 || colType == 6)
 {rcTextRow = this.gfi(iColCounter,iUpdateCol,GlobalContext);
 rectLocal = GLOBAL_ARM_unique_47.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei) rcTextRow,GlobalContext),GlobalContext);
-this.Data.GlobalData.bx.tf(rectLocal,GlobalContext);}
+this.Data.GlobalData.Canvas.Invalidate(rectLocal,GlobalContext);}
 
 }
 

@@ -500,7 +500,7 @@ this.LastIndex = lastIndex.value;
 		{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementText result = default( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementText);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementText text = default( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementText);
-			text = this.Data.GlobalData.bx;
+			text = this.Data.GlobalData.Canvas;
 			result = text;
 			return result;
 		}

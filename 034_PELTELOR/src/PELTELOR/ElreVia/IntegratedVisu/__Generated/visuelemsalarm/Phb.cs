@@ -976,7 +976,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
         // Cell columns are counted until their width exceeds the area width, and one is
         // subtracted.
         qcp ((short) (jpn (pkm.ppr(GlobalContext), areaSize.X, GlobalContext) - 1), GlobalContext);
-        if (!(ami.GlobalData.aho < context.Visuelembase.E.che))
+        if (!(ami.GlobalData.ProtocolVersion < context.Visuelembase.E.che))
         {
           scrollOffset.X = 0;
           scrollOffset.Y = 0;
@@ -1598,7 +1598,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
       }
 
       rect = qxp(true, GlobalContext);
-      ami.GlobalData.bx.tf(rect, GlobalContext);
+      ami.GlobalData.Canvas.Invalidate(rect, GlobalContext);
       gox.pnq.pml = false;
       // pml is cleared first, so qbw(false) and every later size query see the normal layout
       // again.

@@ -678,7 +678,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         {
             visuelembase.Bh f = null;
             visuelembase.Bh i = null;
-            i = Data.GlobalData.bx;
+            i = Data.GlobalData.Canvas;
             f = i;
             return f;
         }

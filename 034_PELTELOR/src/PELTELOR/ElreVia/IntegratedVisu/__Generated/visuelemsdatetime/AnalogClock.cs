@@ -1091,7 +1091,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     updateRect = __globalcontext.Visuelembase.Cd(updateRect, handleRect, GlobalContext);
                 }
-                this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                 // The counter is stored only after the area has been invalidated. The next call
                 // with the same counter then does nothing.
                 clientElement.agu = (counter & 4294967295L);
@@ -1107,7 +1107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // the clock image would stay visible at its former place.
                     if ((!(unchanged)))
                     {
-                        this.Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(clientElement.ce, GlobalContext);
                     }
                     // A deep copy is stored so that later changes to updateRect cannot change the
                     // remembered rectangle.
@@ -2400,14 +2400,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             surroundingRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((object)(GetSurroundingRect(GlobalContext))));
             // The surrounding rectangle is passed through CloneBounds before the checks.
             surroundingRect = this.Data.GlobalData.ChartMath.CloneBounds(surroundingRect, GlobalContext);
-            msg = this.Data.GlobalData.bx.ant(surroundingRect, this.hourHandRect, this.hourHandOldRect, GlobalContext);
+            msg = this.Data.GlobalData.Canvas.ant(surroundingRect, this.hourHandRect, this.hourHandOldRect, GlobalContext);
             if ((!(msg)))
             {
-                msg = this.Data.GlobalData.bx.ant(surroundingRect, this.minuteHandRect, this.minuteHandOldRect, GlobalContext);
+                msg = this.Data.GlobalData.Canvas.ant(surroundingRect, this.minuteHandRect, this.minuteHandOldRect, GlobalContext);
             }
             if ((!(msg)))
             {
-                msg = this.Data.GlobalData.bx.ant(surroundingRect, this.secondHandRect, this.secondHandOldRect, GlobalContext);
+                msg = this.Data.GlobalData.Canvas.ant(surroundingRect, this.secondHandRect, this.secondHandOldRect, GlobalContext);
             }
             return msg;
         }

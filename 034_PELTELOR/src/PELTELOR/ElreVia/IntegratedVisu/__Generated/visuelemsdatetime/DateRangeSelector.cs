@@ -751,7 +751,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 border += extraLook.Version;
             }
             globals.Visuelembase.Bu(area, border, GlobalContext);
-            Data.GlobalData.bx.tf(area, GlobalContext);
+            Data.GlobalData.Canvas.Invalidate(area, GlobalContext);
         }
         public virtual void DrawLine(float from, float to, int style, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector origin, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector)origin.__getDeepCopy(GlobalContext);
@@ -2072,7 +2072,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             ZoomRange(false, true, GlobalContext);
         }
         /// <summary>
-        /// Base update runs with Data.GlobalData.aho set to a fixed value. The old value is
+        /// Base update runs with Data.GlobalData.ProtocolVersion set to a fixed value. The old value is
         /// restored afterwards so code after this call sees it unchanged.
         /// </summary>
         public override bool Update(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -2080,10 +2080,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bounds = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint(GlobalContext);
             long savedFlags = 0L;
-            savedFlags = Data.GlobalData.aho & 4294967295L;
-            Data.GlobalData.aho = globals.Cmpvisuhandler.EventKind.akz & 4294967295L;
+            savedFlags = Data.GlobalData.ProtocolVersion & 4294967295L;
+            Data.GlobalData.ProtocolVersion = globals.Cmpvisuhandler.EventKind.akz & 4294967295L;
             base.Update(GlobalContext);
-            Data.GlobalData.aho = savedFlags & 4294967295L;
+            Data.GlobalData.ProtocolVersion = savedFlags & 4294967295L;
             bounds = globals.Visuelembase.Cpi(WorkingRect, GlobalContext);
             UpdateLayoutRects(bounds, GlobalContext);
             globals.Visuelembase.Hw(linkedElement, bounds, plotModel.Layout, 51, GlobalContext);

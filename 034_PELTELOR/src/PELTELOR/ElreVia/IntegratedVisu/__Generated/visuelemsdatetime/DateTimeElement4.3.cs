@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     rect = __GlobalContext.Visuelembase.Cd(rect, clipRect, GlobalContext);
                 }
-                Data.GlobalData.bx.tf(rect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 clientElement.agu = counter & 4294967295;
                 // If the element's previous rectangle differs from the new one, the old area is
                 // queued too, so stale pixels get repainted.
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         bool isEqual = __GlobalContext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
                         if (!isEqual)
                         {
-                            Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(clientElement.ce, GlobalContext);
                         }
                     }
                     clientElement.ce = (VisuRectangle)rect.__getDeepCopy(GlobalContext);

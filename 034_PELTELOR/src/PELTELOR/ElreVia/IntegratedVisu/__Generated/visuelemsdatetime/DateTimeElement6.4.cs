@@ -456,7 +456,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					if (hasClip) { 
 						rect = __global.Visuelembase.Cd(rect, clipRect, GlobalContext);
 					}
-					Data.GlobalData.bx.tf(rect, GlobalContext);
+					Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
 					if (Style.mqf.baq) { 
 						footerRect = (VisuRectangle) Host.Footer.GetSurroundingRect(GlobalContext);
 						hasTransform = State.Element.HasTransform(GlobalContext);
@@ -470,7 +470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 							Data.GlobalData.ChartMath.ss(State.Element, GlobalContext);
 						}
 						Data.GlobalData.ChartMath.sx(footerRect, GlobalContext);
-						Data.GlobalData.bx.tf(footerRect, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(footerRect, GlobalContext);
 						if (hasTransform) { 
 							Data.GlobalData.ChartMath.ss(savedTransform, GlobalContext);
 						}
@@ -480,7 +480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					// When the stored rectangle is different from the new one, the old area is
 					// also invalidated, so nothing is left behind after a move.
 					if (!__global.Visuelembase.Ca(State.Handler, rect, GlobalContext)) { 
-						Data.GlobalData.bx.tf(State.Handler, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(State.Handler, GlobalContext);
 					}
 					State.Handler = (VisuRectangle) rect.__getDeepCopy(GlobalContext);
 				}

@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 1);
                 var updateRect = rect;
                 Data.GlobalData.ChartMath.sx(( VisuRectangle) updateRect, GlobalContext);
-                Data.GlobalData.bx.tf(( VisuRectangle) rect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(( VisuRectangle) rect, GlobalContext);
                 Host.Footer.GetUpdateRects(((short)(updateFlags)), GlobalContext);
             }
             return result;

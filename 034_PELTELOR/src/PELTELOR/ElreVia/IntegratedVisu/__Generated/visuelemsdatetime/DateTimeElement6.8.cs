@@ -882,7 +882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                     // The bottom edge is moved down by one so the last pixel row
                                     // is included in the redraw.
                                     rect.BottomRight.Y = (System.Int16)(rect.BottomRight.Y + 1);
-                                    this.Data.GlobalData.bx.tf(rect, GlobalContext);
+                                    this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                                     if (hasTransform)
                                     {
                                         this.Data.GlobalData.ChartMath.ss(previousTransform, GlobalContext);

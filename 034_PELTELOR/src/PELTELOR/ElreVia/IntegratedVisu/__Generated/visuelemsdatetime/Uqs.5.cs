@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 // The rectangle is widened by one unit before it is invalidated,
                                 // so its edge is repainted too.
                                 surroundingRect.BottomRight.Y = (Int16)(surroundingRect.BottomRight.Y + 1);
-                                Data.GlobalData.bx.tf(surroundingRect, GlobalContext);
+                                Data.GlobalData.Canvas.Invalidate(surroundingRect, GlobalContext);
                                 if (hasClipRegion)
                                 {
                                     Data.GlobalData.ChartMath.ss(savedClipRegion, GlobalContext);

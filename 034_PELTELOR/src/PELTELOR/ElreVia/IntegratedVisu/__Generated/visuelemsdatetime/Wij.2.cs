@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 				rect.BottomRight.Y = (short)(rect.BottomRight.Y + (short)1);
 				VisuRectangle __0tmpVar0 = rect;
 				this.Data.GlobalData.ChartMath.sx(__0tmpVar0,GlobalContext);
-				this.Data.GlobalData.bx.tf(rect,GlobalContext);
+				this.Data.GlobalData.Canvas.Invalidate(rect,GlobalContext);
 				// Update rects are requested only when the value has changed.
 				this.wkz.wlf.GetUpdateRects(
 					acb,GlobalContext);

@@ -148,7 +148,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transfo
 Data.GlobalData.ChartMath.sx(transformedRect, GlobalContext);
 if (hasClip){
 updateRect=__globalContext__.Visuelembase.Cd(updateRect, clipRect, GlobalContext);}
-Data.GlobalData.bx.tf(updateRect, GlobalContext);
+Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
 if (win.kzl.baq){
 calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)wkz.wlf.GetSurroundingRect(GlobalContext);
 hasCalendarClip=vym.nje.dvt(GlobalContext);
@@ -158,7 +158,7 @@ if (hasCalendarClip){if (Data.GlobalData.ChartMath.qe.dvt(GlobalContext)){savedC
 Data.GlobalData.ChartMath.ss(vym.nje, GlobalContext);}
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedCalendarRect = calendarRect;
 Data.GlobalData.ChartMath.sx(transformedCalendarRect, GlobalContext);
-Data.GlobalData.bx.tf(calendarRect, GlobalContext);
+Data.GlobalData.Canvas.Invalidate(calendarRect, GlobalContext);
 if (hasCalendarClip){
 Data.GlobalData.ChartMath.ss(savedClip, GlobalContext);}}
 // The counter is stored only after every rectangle is queued. This is what stops the same change
@@ -170,7 +170,7 @@ bool sameRect = __globalContext__.Visuelembase.Ca(previousRect, currentRect, Glo
 // When the element moved, its previous rectangle is invalidated too so the old area gets
 // repainted. A deep copy is kept so later edits to updateRect do not change njp.
 if (!sameRect){
-Data.GlobalData.bx.tf(vym.njp, GlobalContext);}
+Data.GlobalData.Canvas.Invalidate(vym.njp, GlobalContext);}
 vym.njp=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);}
 ((__GlobalContext)GlobalContext).Visuelemsdatetime.__Wij__wmd=((__GlobalContext)(object)GlobalContext).Visuelemsdatetime.__Wij__wmc;
 return result;} 

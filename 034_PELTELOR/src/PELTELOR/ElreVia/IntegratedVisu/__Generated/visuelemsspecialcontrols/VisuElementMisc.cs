@@ -151,7 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
             // Below the threshold ala the bottom-right corner is inclusive (X + Extra1 - 1); from
             // ala up, the offsets are added instead. For example, X = 10 and Extra1 = 20 give 29
             // in the first case and 30 + OffsetX in the second.
-            if ((this.Data.GlobalData.aho < __globalContext.Cmpvisuhandler.EventKind.ala))
+            if ((this.Data.GlobalData.ProtocolVersion < __globalContext.Cmpvisuhandler.EventKind.ala))
             {
                 // The casts to Int16 truncate, so a position plus extent above Int16 range wraps
                 // around.
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                     updateRect = __globalContext.Visuelembase.Cd(updateRect, clipRect,
                                 GlobalContext);
                 }
-                this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                 element.agu = (counter & 4294967295L);
                 // When a previous rectangle exists and differs from the new one, the old area is
                 // queued as well, so a moved or resized switch clears the area it left. The stored
@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsspecialcontrols
                             GlobalContext);
                     if ((isSame == false))
                     {
-                        this.Data.GlobalData.bx.tf(element.ce, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(element.ce, GlobalContext);
                     }
                     element.ce = (VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                 }

@@ -2018,7 +2018,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			return Result;
 		}
 		public virtual void glg(VisuRectangle og,short gqj,IGlobalContext GlobalContext){
-			ami.GlobalData.bx.tf(og,GlobalContext);
+			ami.GlobalData.Canvas.Invalidate(og,GlobalContext);
 		}
 		public virtual short glh(IGlobalContext GlobalContext){
 			short 			Result=((short)(0));
@@ -2262,7 +2262,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			return Result;
 		}
 		public virtual void glq(VisuRectangle og,short ggl, short ggm,IGlobalContext GlobalContext){
-			ami.GlobalData.bx.tf(og,GlobalContext);
+			ami.GlobalData.Canvas.Invalidate(og,GlobalContext);
 		}
 		public virtual Ui glr(short ggd,IGlobalContext GlobalContext){
 			Ui 			Result=new Ui(GlobalContext);
@@ -2703,7 +2703,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			return Result;
 		}
 		public virtual void gmh(VisuRectangle og,short ggm, IGlobalContext GlobalContext){
-			ami.GlobalData.bx.tf(og,GlobalContext);
+			ami.GlobalData.Canvas.Invalidate(og,GlobalContext);
 		}
 		public virtual void gmi(bool gqn,IGlobalContext GlobalContext){
 			giy(GlobalContext);
@@ -3116,7 +3116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(amu){
 					fvm=h.Visuelembase.Cd(fvm,gqc,GlobalContext);
 				}
-				ami.GlobalData.bx.tf(fvm,GlobalContext);
+				ami.GlobalData.Canvas.Invalidate(fvm,GlobalContext);
 				fvl.agu=fvk&4294967295;
 				fvn=((short)(0));
 				while(!((fvn>gdi))){
@@ -3227,7 +3227,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			}
 		}
 		public virtual void gnu(VisuRectangle og,short ggl,IGlobalContext GlobalContext){
-			ami.GlobalData.bx.tf(og,GlobalContext);
+			ami.GlobalData.Canvas.Invalidate(og,GlobalContext);
 		}
 		public virtual bool gnv(short ggd, short gbt,IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));

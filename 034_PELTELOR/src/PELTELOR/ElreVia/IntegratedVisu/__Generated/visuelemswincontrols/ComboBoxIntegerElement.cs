@@ -2730,7 +2730,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					target.byg(ItemData.pfl.klq, GlobalContext);
 					if (ItemData.pfl.pfo)
 					{
-							Data.GlobalData.bx.bzv(GlobalContext);
+							Data.GlobalData.Canvas.bzv(GlobalContext);
 					}
 			}
 		}
@@ -2800,7 +2800,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							region = (VisuRectangle)(globals.Visuelembase.Cd(region, clipRect, GlobalContext));
 					}
 			
-					Data.GlobalData.bx.tf(region, GlobalContext);
+					Data.GlobalData.Canvas.Invalidate(region, GlobalContext);
 					if (!((Object)ItemData == globals.Visuelembase.Constants2.NullObject))
 					{
 							VisuRectangle previousRegion = ItemData.pfv;
@@ -2810,7 +2810,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							if (!isSame)
 							{
 									globals.Visuelembase.Bu(ItemData.pfv, frameWidth, GlobalContext);
-									Data.GlobalData.bx.tf(ItemData.pfv, GlobalContext);
+									Data.GlobalData.Canvas.Invalidate(ItemData.pfv, GlobalContext);
 							}
 							
 							ItemData.pfv = (VisuRectangle)(region.__getDeepCopy(GlobalContext));
@@ -3965,7 +3965,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					target.byh(ItemData.pfl.klq, GlobalContext);
 					if (ItemData.pfl.pfo)
 					{
-							Data.GlobalData.bx.bzw(GlobalContext);
+							Data.GlobalData.Canvas.bzw(GlobalContext);
 							ItemData.pfl.pfo = false;
 					}
 			}
@@ -4496,7 +4496,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				DropDownRect.Y = ComputeItemOffset(DropDownRect.Extra2, ItemRect.Extra2, GlobalContext);
 			}
-			if (Data.GlobalData.aho < globals.Cmpvisuhandler.EventKind.ala)
+			if (Data.GlobalData.ProtocolVersion < globals.Cmpvisuhandler.EventKind.ala)
 			{
 				DropDownRect.Extra1 = (short)((short)(DropDownRect.Extra1 - ((short) (1))));
 				DropDownRect.Extra2 = (short)((short)(DropDownRect.Extra2 - ((short) (1))));

@@ -588,11 +588,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     buffers.byf(fxr.ior[index].byd, GlobalContext);
                     ami.cdc.dcq(fxr.ior[index].byd, GlobalContext);
                 }
-                // The element's area is invalidated through both ami.GlobalData.ChartMath and ami.GlobalData.bx so the
+                // The element's area is invalidated through both ami.GlobalData.ChartMath and ami.GlobalData.Canvas so the
                 // next paint draws without the buffers.
                 __Generated.cmpvisuhandler.VisuRectangle area = ixg(GlobalContext);
                 ami.GlobalData.ChartMath.sx(area, GlobalContext);
-                ami.GlobalData.bx.tf(area, GlobalContext);
+                ami.GlobalData.Canvas.Invalidate(area, GlobalContext);
                 jlc(GlobalContext);
                 // Clearing fwv sends izb and jci back to ipb and lets ixz build the buffers again.
                 fxr.fwv = false;

@@ -1390,7 +1390,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      ami.cdc.ddx(fzt.ira[___iut_i].byd, GlobalContext);
     }
     ___iut_Dummy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(izy(true, GlobalContext)));
-    ami.GlobalData.bx.tf(___iut_Dummy, GlobalContext);
+    ami.GlobalData.Canvas.Invalidate(___iut_Dummy, GlobalContext);
     jpy(GlobalContext);
     jqi(GlobalContext);
     // Clearing the flag makes jft and jbv fall back to irk, and it allows jar to lay out the

@@ -792,7 +792,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			qp.byh(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				ami.GlobalData.bx.bzw(GlobalContext);
+				ami.GlobalData.Canvas.bzw(GlobalContext);
 				hll.mcr.mcu = (BOOL)false;
 			}
 		}
@@ -2043,14 +2043,14 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				i_rcFromWindowRoot = g.Visuelembase.Cd(i_rcFromWindowRoot, i_rcActual, GlobalContext);
 			}
-			ami.GlobalData.bx.tf(i_rcFromWindowRoot, GlobalContext);
+			ami.GlobalData.Canvas.Invalidate(i_rcFromWindowRoot, GlobalContext);
 			if (!(hll == g.Visuelembase.Constants2.NullObject))
 			{
 				// If the new frame does not cover the old one, the old frame is invalidated as
 				// well, so no stale popup pixels stay on screen.
 				if (!g.Visuelembase.Ca(hll.mdb, i_rcFromWindowRoot, GlobalContext))
 				{
-					ami.GlobalData.bx.tf(hll.mdb, GlobalContext);
+					ami.GlobalData.Canvas.Invalidate(hll.mdb, GlobalContext);
 				}
 				hll.mdb = (VisuHandler.VisuRectangle)(i_rcFromWindowRoot.__getDeepCopy(GlobalContext));
 			}
@@ -2576,7 +2576,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			qp.byg(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				ami.GlobalData.bx.bzv(GlobalContext);
+				ami.GlobalData.Canvas.bzv(GlobalContext);
 			}
 		}
 	}
@@ -2852,7 +2852,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mcj.vg = mfu(mcj.ud, mci.ud, GlobalContext);
 		}
-		if (ami.GlobalData.aho < g.Cmpvisuhandler.EventKind.ala)
+		if (ami.GlobalData.ProtocolVersion < g.Cmpvisuhandler.EventKind.ala)
 		{
 			mcj.uc = (IECINT)((IECINT)mcj.uc - (IECINT)1);
 			mcj.ud = (IECINT)((IECINT)mcj.ud - 1);

@@ -1534,7 +1534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     rect = cqq(GlobalContext);
     VisuRectangle VAR_tmp_77 = rect;
     ami.GlobalData.ChartMath.sx(VAR_tmp_77,GlobalContext);
-    ami.GlobalData.bx.tf(rect,GlobalContext);
+    ami.GlobalData.Canvas.Invalidate(rect,GlobalContext);
    }
    if(nhn.mnl) {
     ngl.GetUpdateRects(acb,GlobalContext);
@@ -1991,7 +1991,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // Older client types use an inclusive bottom-right corner, 1 pixel inside, while newer ones use
    // the exclusive edge.
-   if(ami.GlobalData.aho<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
+   if(ami.GlobalData.ProtocolVersion<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
     bottomRight.X = (short)(amg.vf + amg.uc - 1);
     bottomRight.Y = (short)(amg.vg + amg.ud - 1);
    }

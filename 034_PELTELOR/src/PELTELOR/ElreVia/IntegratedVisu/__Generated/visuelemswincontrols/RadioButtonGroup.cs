@@ -1948,7 +1948,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight
  topLeft.Y = Position.Y;
 // Older render versions use inclusive corners (X + width - 1). Newer ones use exclusive corners (X
 // + width). Example: X 10 with width 100 gives 109 or 110.
-if (Data.GlobalData.RenderVersion < g.Cmpvisuhandler.EventTypes.ExactSizeVersion)
+if (Data.GlobalData.ProtocolVersion < g.Cmpvisuhandler.EventTypes.ExactSizeVersion)
 {
  bottomRight.X = (short)(Position.X + Position.Extra1 - 1);
  bottomRight.Y = (short)(Position.Y + Position.Extra2 - 1);

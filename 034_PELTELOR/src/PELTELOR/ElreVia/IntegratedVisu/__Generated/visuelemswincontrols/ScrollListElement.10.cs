@@ -55,7 +55,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				rect = GlobContext.Visuelembase.Cd(rect, clipRect, GlobalContext);
 			}
 			
-			Data.GlobalData.bx.tf(rect, GlobalContext);
+			Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
 			ApplyState(true, GlobalContext);
 		}
 

@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			return result;
 		}
 		public virtual void RefreshRow(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7 element, short rowIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-			ami.GlobalData.bx.cdu(element.Rectangle, element.Flags, GlobalContext);
+			ami.GlobalData.Canvas.cdu(element.Rectangle, element.Flags, GlobalContext);
 		}
 		public virtual void CloneItem(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots slots, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			slots = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(slots.__getDeepCopy(GlobalContext)));

@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             SetPageOrigin(offset, GlobalContext);
         }
         public virtual void DrawElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7 element, short index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
-            Data.GlobalData.bx.cdu(element.Rectangle, element.Flags, GlobalContext);
+            Data.GlobalData.Canvas.cdu(element.Rectangle, element.Flags, GlobalContext);
         }
         public virtual void OnAttach(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
         }

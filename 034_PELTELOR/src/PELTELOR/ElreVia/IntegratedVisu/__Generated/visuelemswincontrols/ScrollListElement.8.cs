@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		}
 		public virtual void DrawItem(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7 og, System.Int16 nyn, System.Int16 nyo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			Data.GlobalData.bx.cdu(og.Rectangle,og.Flags,GlobalContext);
+			Data.GlobalData.Canvas.cdu(og.Rectangle,og.Flags,GlobalContext);
 		}
 		public virtual bool CanExpand(System.Int16 nun, System.Int16 ntb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
@@ -560,7 +560,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				{
 					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nls)
 					{
-						Data.GlobalData.bx.bzv(GlobalContext);
+						Data.GlobalData.Canvas.bzv(GlobalContext);
 						// Flag bit 16 is set while the cursor requests it, and cleared again at
 						// 604 once painting is done.
 						nb=(nb|16L)&4294967295;
@@ -667,7 +667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if ((object)Cursor!=f.Visuelembase.Constants2.NullObject&&Cursor.nls)
 					{
 						nb=nb&(16L^4294967295);
-						Data.GlobalData.bx.bzw(GlobalContext);
+						Data.GlobalData.Canvas.bzw(GlobalContext);
 						Cursor.nls=false;
 					}
 				}

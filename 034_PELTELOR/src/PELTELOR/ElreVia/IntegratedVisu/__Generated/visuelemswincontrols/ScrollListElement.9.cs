@@ -189,7 +189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    /// </summary>
 	    public virtual void DrawCellBackground(ElementBase7 cell, short index, IGlobalContext GlobalContext)
 	    {
-	        Data.GlobalData.bx.cdu(cell.Rectangle, cell.Flags, GlobalContext);
+	        Data.GlobalData.Canvas.cdu(cell.Rectangle, cell.Flags, GlobalContext);
 	        return;
 	    }
 	    

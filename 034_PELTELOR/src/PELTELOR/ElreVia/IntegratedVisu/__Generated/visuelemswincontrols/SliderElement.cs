@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				if (hasHandle) {
 					rect = context.Visuelembase.Cd(rect, handleRect, GlobalContext);
 				}
-				Data.GlobalData.bx.tf(rect, GlobalContext);
+				Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
 				clientSlot.agu = counter & 4294967295;
 				// The previous rectangle is only compared when the client slot already has one.
 				// The slot then keeps its own copy, so later changes to rect do not alter the
@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle current = rect;
 					bool same = context.Visuelembase.Ca(previous, current, GlobalContext);
 					if (!same) {
-						Data.GlobalData.bx.tf(clientSlot.ce, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(clientSlot.ce, GlobalContext);
 					}
 					clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)rect.__getDeepCopy(GlobalContext);
 				}

@@ -1120,7 +1120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					updateRect = __GlobalContext.Visuelembase.Cd(updateRect, handleRect, GlobalContext);
 				}
 				__GlobalContext.Visuelembase.Bu(updateRect, LineWidth, GlobalContext);
-				Data.GlobalData.bx.tf(updateRect, GlobalContext);
+				Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
 				clientElement.agu = counter & 4294967295L;
 				// When the element has moved or resized, the area where it was drawn before is
 				// also invalidated, so no stale pixels are left behind.
@@ -1131,7 +1131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					bool unchanged = __GlobalContext.Visuelembase.Ca(previousRect, currentRect, GlobalContext);
 					if (!unchanged)
 					{
-						Data.GlobalData.bx.tf(clientElement.ce, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(clientElement.ce, GlobalContext);
 					}
 					clientElement.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 				}

@@ -896,7 +896,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 {
                     newRect = pvSelf.Visuelembase.Cd(newRect, TRANS8, GlobalContext);
                 }
-                Data.GlobalData.bx.tf(newRect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(newRect, GlobalContext);
                 rcbDataElement.agu = NewChecksum & (System.Int64)4294967295;
                 // The old rectangle is tracked only when a stored rectangle object already exists
                 // for the client. The new rectangle is deep-copied so that later changes to
@@ -908,7 +908,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     System.Boolean TRANS11 = pvSelf.Visuelembase.Ca(TRANS10, TRANS9, GlobalContext);
                     if (!TRANS11)
                     {
-                        Data.GlobalData.bx.tf(rcbDataElement.ce, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(rcbDataElement.ce, GlobalContext);
                     }
                     rcbDataElement.ce = (VisuRectangle) newRect.__getDeepCopy(GlobalContext);
                 }
@@ -953,7 +953,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             cpLeft.Y = Position.Y;
             // When the handler level is below the threshold, the right and bottom edges are
             // inclusive (x + width - 1). Otherwise they are exclusive.
-            if (Data.GlobalData.aho < pvSelf.Cmpvisuhandler.EventKind.ala)
+            if (Data.GlobalData.ProtocolVersion < pvSelf.Cmpvisuhandler.EventKind.ala)
             {
                 cpRight.X = (System.Int16)(Position.X + Position.Extra1 - 1);
                 cpRight.Y = (System.Int16)(Position.Y + Position.Extra2 - 1);

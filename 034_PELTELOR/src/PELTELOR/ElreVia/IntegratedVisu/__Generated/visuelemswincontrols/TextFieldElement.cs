@@ -1133,7 +1133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     updateRect = _globalcontext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.GetRegionOffset(elementRect, GlobalContext), GlobalContext);
                     _globalcontext.Visuelembase.Bu(updateRect, this.NumericFields.vi, GlobalContext);
                     if (intersecting) updateRect = _globalcontext.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
-                    this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                     updateEntry.agu = loAdapt & 4294967295L;
                     // The previous rectangle is also invalidated when it differs from the new one,
                     // so that a moved or resized element leaves no stale pixels behind.
@@ -1144,7 +1144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         bool eq = _globalcontext.Visuelembase.Ca(va, vb, GlobalContext);
                         if (!eq)
                         {
-                            this.Data.GlobalData.bx.tf(updateEntry.ce, GlobalContext);
+                            this.Data.GlobalData.Canvas.Invalidate(updateEntry.ce, GlobalContext);
                         }
                         updateEntry.ce = (VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                     }
@@ -2427,7 +2427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (includeBorder)
             {
                 // Older handler versions draw the inclusive rectangle one pixel smaller.
-                if (Data.GlobalData.aho < _globalcontext.Cmpvisuhandler.EventKind.ala)
+                if (Data.GlobalData.ProtocolVersion < _globalcontext.Cmpvisuhandler.EventKind.ala)
                 {
                     bottomRight.X = (short)(qk.X + qk.Extra1 - 1);
                     bottomRight.Y = (short)(qk.Y + qk.Extra2 - 1);

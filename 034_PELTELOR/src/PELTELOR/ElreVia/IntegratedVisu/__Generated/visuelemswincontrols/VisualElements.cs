@@ -827,7 +827,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						updateRect = globalContext.Visuelembase.Cd(updateRect, absR1, GlobalContext);
 					}
-					Data.GlobalData.bx.tf(updateRect, GlobalContext);
+					Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
 					clientSlot.agu = updateCounter & 0xFFFFFFFF;
 					// The region drawn last time is reported too unless the new region already
 					// covers it, so the old position is cleared after a move or resize.
@@ -835,7 +835,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					{
 						if (!(globalContext.Visuelembase.Ca(clientSlot.ce, updateRect, GlobalContext)))
 						{
-							Data.GlobalData.bx.tf(clientSlot.ce, GlobalContext);
+							Data.GlobalData.Canvas.Invalidate(clientSlot.ce, GlobalContext);
 						}
 						// A copy is stored so later changes to updateRect do not change the
 						// remembered region.
@@ -923,7 +923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			topLeft.Y = Bounds.Y;
 			// Older client data versions use inclusive corners, so width 10 at X 5 gives a right
 			// edge of 14 instead of 15. The short casts wrap around on overflow.
-			if ((Data.GlobalData.aho < globalContext.Cmpvisuhandler.EventKind.ala))
+			if ((Data.GlobalData.ProtocolVersion < globalContext.Cmpvisuhandler.EventKind.ala))
 			{
 				bottomRight.X = (short)(Bounds.X+Bounds.Extra1-1);
 				bottomRight.Y = (short)(Bounds.Y+Bounds.Extra2-1);

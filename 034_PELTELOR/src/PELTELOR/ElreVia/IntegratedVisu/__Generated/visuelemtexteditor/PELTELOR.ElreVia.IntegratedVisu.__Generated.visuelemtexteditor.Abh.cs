@@ -1892,7 +1892,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 }
 
                 context.Visuelembase.Bu(rect, this.LineWidth, GlobalContext);
-                this.Data.GlobalData.bx.tf(rect, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 cache.agu = checksum & 4294967295L;
             }
 
@@ -2275,7 +2275,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 2);
                 rect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
-                this.Data.GlobalData.bx.tf(rect, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
             }
         }
 
@@ -2792,7 +2792,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     rect.BottomRight.Y = (short)(this.Bounds.Items[context.Visuelembase.Constants2.CornerTopLeft].Y + offset);
                     context.Visuelembase.Bu(rect, 2, GlobalContext);
                     rect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
-                    this.Data.GlobalData.bx.tf(rect, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 }
             }
         }

@@ -1847,7 +1847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             rect.TopLeft.X = (short)(rect.TopLeft.X - charWidth + halfWidth);
             rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
             rect = Data.GlobalData.ChartMath.sw(rect, GlobalContext);
-            Data.GlobalData.bx.tf(rect, GlobalContext);
+            Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
         }
 
         public override bool PaintContent(long paintFlags, IGlobalContext GlobalContext)
@@ -1934,7 +1934,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     updateRect = Temp.Visuelembase.Cd(updateRect, clipRect, GlobalContext);
                 }
                 Temp.Visuelembase.Bu(updateRect, LineWidth, GlobalContext);
-                Data.GlobalData.bx.tf(updateRect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                 clientElement.agu = (checksum & 4294967295);
             }
             InvalidateCaretIfFocused(GlobalContext);
@@ -2554,7 +2554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 4);
                 rect = (VisuRectangle)(Data.GlobalData.ChartMath.sw(rect, GlobalContext));
-                Data.GlobalData.bx.tf(rect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
             }
         }
 
@@ -3059,7 +3059,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     rect.BottomRight.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + height);
                     Temp.Visuelembase.Bu(rect, 4, GlobalContext);
                     rect = (VisuRectangle)(Data.GlobalData.ChartMath.sw(rect, GlobalContext));
-                    Data.GlobalData.bx.tf(rect, GlobalContext);
+                    Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 }
             }
         }

@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					__VISU_clientUpdateRect = __ctxt.Visuelembase.Cd(__VISU_clientUpdateRect, __VISU_updateRect, GlobalContext); 
 				}
 				
-				this.ami.GlobalData.bx.tf(__VISU_clientUpdateRect, GlobalContext); 
+				this.ami.GlobalData.Canvas.Invalidate(__VISU_clientUpdateRect, GlobalContext); 
 				__VISU_pState.agu = __VISU_dwChecksum & (unchecked((UInt32)(0xFFFFFFFF))); 
 			}
 		

@@ -1087,7 +1087,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           locRect = (VisuRectangle)(_.Visuelembase.Cd(locRect, locUpdateRegion, GlobalContext));
         }
-        ami.GlobalData.bx.tf(locRect, GlobalContext);
+        ami.GlobalData.Canvas.Invalidate(locRect, GlobalContext);
         locRec.agu = (locChecksum) & 4294967295;
       }
       return ret;

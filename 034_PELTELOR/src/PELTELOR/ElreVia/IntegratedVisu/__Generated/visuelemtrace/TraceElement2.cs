@@ -299,10 +299,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // The global value is swapped only for the duration of base.Update and then restored, so
       // other elements never see the replaced value. All three values are kept to their low 32
       // bits.
-      savedState = (this.Data.GlobalData.aho & 4294967295);
-      this.Data.GlobalData.aho = (context.Cmpvisuhandler.EventKind.akz & 4294967295);
+      savedState = (this.Data.GlobalData.ProtocolVersion & 4294967295);
+      this.Data.GlobalData.ProtocolVersion = (context.Cmpvisuhandler.EventKind.akz & 4294967295);
       base.Update(GlobalContext);
-      this.Data.GlobalData.aho = (savedState & 4294967295);
+      this.Data.GlobalData.ProtocolVersion = (savedState & 4294967295);
       return result;
     }
     public override bool SetClientData(IVisuStructClientData clientData, IGlobalContext GlobalContext)

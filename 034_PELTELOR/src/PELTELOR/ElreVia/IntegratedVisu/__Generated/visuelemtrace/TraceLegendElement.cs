@@ -556,7 +556,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
                 // The update rectangle is grown by the line width of the entry look so thick
                 // outlines are included in the repaint.
                 TargetGlobalContext.Visuelembase.Bu(updateRect, look.Version, GlobalContext);
-                this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
+                this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                 // Stores the counter just used, so the next call stays quiet until some input
                 // changes.
                 elementData.agu = (checksum & 4294967295);

@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				{
 					nd1 = f.Visuelembase.Cd(nd1, nd2, GlobalContext);
 				}
-				ami.GlobalData.bx.tf(nd1, GlobalContext);
+				ami.GlobalData.Canvas.Invalidate(nd1, GlobalContext);
 			}
 			RenderState.mzm = (ViewRange)(RenderState.mzd.__getDeepCopy(GlobalContext));
 			// The previous cursor and window are recorded only in rup states 8, 4, 2, 6 and 9. In

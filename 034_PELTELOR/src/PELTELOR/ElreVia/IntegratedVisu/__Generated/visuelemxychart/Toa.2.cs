@@ -86,10 +86,10 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 								rotated = true ;
 								// For labels at 90 or 270 degrees, the measured sizes go through
 								// these ahg calls before the sides are swapped below.
-								textHeight = Data . agg . ahg . auv ( textHeight , GlobalContext );
-								textWidth = Data . agg . ahg . auu ( textWidth , GlobalContext );
-								textHeight = Data . agg . ahg . cgf ( textHeight , GlobalContext );
-								textWidth = Data . agg . ahg . bzj ( textWidth , GlobalContext );
+								textHeight = Data . GlobalData . ChartMath . auv ( textHeight , GlobalContext );
+								textWidth = Data . GlobalData . ChartMath . auu ( textWidth , GlobalContext );
+								textHeight = Data . GlobalData . ChartMath . cgf ( textHeight , GlobalContext );
+								textWidth = Data . GlobalData . ChartMath . bzj ( textWidth , GlobalContext );
 							}
 						}
 						// tog scales the box beyond the measured text: textWidth 40 with tog 1
@@ -652,17 +652,17 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		if ( invalidate ) 
 		{
 			// The update area is clipped only when rt reports a clip rectangle.
-			if ( Data . agg . ahg . rt ( clipRect , GlobalContext ) ) 
+			if ( Data . GlobalData . ChartMath . rt ( clipRect , GlobalContext ) ) 
 			{
 				clipped = true ;
 			}
-			updateRect = globals . Visuelembase.Cg ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
+			updateRect = globals . Visuelembase.Cg ( Data . GlobalData . ChartMath . re ( polygon , GlobalContext ) , GlobalContext );
 			globals . Visuelembase.Bu ( updateRect , LineWidth , GlobalContext );
 			if ( clipped ) 
 			{
 				updateRect = globals . Visuelembase.Cd ( updateRect , clipRect , GlobalContext );
 			}
-			Data . agg . bx . tf ( updateRect , GlobalContext );
+			Data . GlobalData . Canvas . Invalidate ( updateRect , GlobalContext );
 			gxj . tox = false ;
 			gxj . tol = false ;
 		}
@@ -672,8 +672,8 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			gxj . toy = false ;
 			polygon = (ChildSlots)gxj . tpg . __getDeepCopy ( GlobalContext );
 			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
-			updateRect = globals . Visuelembase.Cg ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
-			Data . agg . bx . tf ( updateRect , GlobalContext );
+			updateRect = globals . Visuelembase.Cg ( Data . GlobalData . ChartMath . re ( polygon , GlobalContext ) , GlobalContext );
+			Data . GlobalData . Canvas . Invalidate ( updateRect , GlobalContext );
 		}
 		
 		return result;

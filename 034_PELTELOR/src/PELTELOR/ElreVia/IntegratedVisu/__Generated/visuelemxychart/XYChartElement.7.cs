@@ -229,7 +229,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                     rect = globals.Visuelembase.Cd( rect, previousRect, GlobalContext );
                 }
 
-                Data.GlobalData.bx.tf( rect, GlobalContext );
+                Data.GlobalData.Canvas.Invalidate( rect, GlobalContext );
                 // These flags are cleared only after the rectangle has been queued.
                 ChartState.NeedsRedraw = false;
                 ChartState.IsFrozen = false;
@@ -246,7 +246,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 // rectIndex is the slot that Deq filled in above. If no change happened in this
                 // call, it is still 0.
                 globals.Visuelembase.Bu( rect, rectIndex, GlobalContext );
-                Data.GlobalData.bx.tf( rect, GlobalContext );
+                Data.GlobalData.Canvas.Invalidate( rect, GlobalContext );
             }
 
             return result;

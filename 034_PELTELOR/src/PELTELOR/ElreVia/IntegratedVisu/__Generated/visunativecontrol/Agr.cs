@@ -535,7 +535,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				if (stateChecksum != clientSlot.agu)
 				{
 					updateRect = hxy(acb,GlobalContext);
-					Data.GlobalData.bx.tf(updateRect,GlobalContext);
+					Data.GlobalData.Canvas.Invalidate(updateRect,GlobalContext);
 					clientSlot.agu = stateChecksum & 4294967295L;
 					if (clientSlot.ce != glctx.Visuelembase.Constants2.NullObject)
 					{
@@ -544,7 +544,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 						bool rectsEqual = glctx.Visuelembase.Ca(oldRect,newRect,GlobalContext);
 						if (rectsEqual == false)
 						{
-							Data.GlobalData.bx.tf(clientSlot.ce,GlobalContext);
+							Data.GlobalData.Canvas.Invalidate(clientSlot.ce,GlobalContext);
 						}
 						clientSlot.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 					}

@@ -165,7 +165,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     rect = ComputeElementRect(index, (LocalContext));
                     if (Toggle.IsEnabled)
                     {
-                        Data.GlobalData.bx.tf(rect, (LocalContext));
+                        Data.GlobalData.Canvas.Invalidate(rect, (LocalContext));
                     }
                     RectsUpdated = true;
                     element.agu = counter;
@@ -176,7 +176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
                     {
                         if (!LocalContext.Visuelembase.Ca(element.ce, rect, LocalContext))
                         {
-                            Data.GlobalData.bx.tf(element.ce, (LocalContext));
+                            Data.GlobalData.Canvas.Invalidate(element.ce, (LocalContext));
                         }
                         element.ce = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(rect.__getDeepCopy(LocalContext)));
                     }
@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             // Implementation of method 'UpdateBounds':
             topLeft.X = Position.X;
             topLeft.Y = Position.Y;
-            if (Data.GlobalData.aho < LocalContext.Cmpvisuhandler.EventKind.ala)
+            if (Data.GlobalData.ProtocolVersion < LocalContext.Cmpvisuhandler.EventKind.ala)
             {
                 // Below the handler version threshold, the corner is inclusive (origin + size - 1)
                 // and the offsets are ignored. Otherwise the offsets set by SetPosition2 are

@@ -1,0 +1,26 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    using PELTELOR.ElreVia.ConvertedIECCode;
+
+    /// <summary>
+    /// The fields of the client's global data whose classes are not built yet (left out with them).
+    /// </summary>
+    public partial class GlobalData
+    {
+        /// <summary>
+        /// The client's drawing element (old ahg): the callers draw through it into the client's paint buffer and assign it
+        /// to a visuelembase.VisualElement.
+        /// </summary>
+        public VisualElement ChartMath;
+
+        partial void __initCore(IGlobalContext GlobalContext)
+        {
+            ChartMath = new VisualElement(GlobalContext);
+        }
+
+        partial void __MOVECore(GlobalData source, IGlobalContext GlobalContext)
+        {
+            ChartMath = (VisualElement)source.ChartMath.__getDeepCopy(GlobalContext);
+        }
+    }
+}
