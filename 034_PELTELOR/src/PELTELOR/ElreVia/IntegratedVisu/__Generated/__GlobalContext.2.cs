@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 short count=default(short);
                 PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements=null;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler handler=null;
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex index=default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState index=default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState);
                 
                 // Nothing is done while adm reports abf.
                 if ((context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseZero)) {
@@ -176,12 +176,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         count = countWrapper.value;
                         elements=elementArray;
                     }
-                    index = clientData.InputData.afe;
+                    index = clientData.InputData.Animation;
                     // Indexes outside 0..count-1 are skipped instead of being read from the array.
-                    if (((index.afo[0] >= 0) 
-                                & (index.afo[0] < count))) {
+                    if (((index.PrimarySlots[0] >= 0) 
+                                & (index.PrimarySlots[0] < count))) {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper wrapper=new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
-                        bool found=context.Visuelembase.TryGetElement(elements[((int)index.afo[0])], wrapper, GlobalContext);
+                        bool found=context.Visuelembase.TryGetElement(elements[((int)index.PrimarySlots[0])], wrapper, GlobalContext);
                         handler=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler)wrapper.value;
                         // handler is used only when TryGetElement found one.
                         if (found) {
@@ -277,7 +277,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 long infoValue=default(long);
                 
                 // Both clientData.agn and resize must be set for the size step.
-                if ((clientData.agn
+                if ((clientData.HasFocus
                             & resize)) {
                     info.arm(false, false, GlobalContext);
                     info.afl = context.Visuelembase.States.clz;
@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public   bool ApplyLayout(PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visu, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, bool resize, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext){
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
-                result = context.Visuelembase.ApplyLayoutCore(visu, clientData, resize, clientData.ago, GlobalContext);
+                result = context.Visuelembase.ApplyLayoutCore(visu, clientData, resize, clientData.PrimaryStore, GlobalContext);
                 return result;
             }
             /// <summary>
@@ -350,7 +350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock info=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfoBlock(GlobalContext);
                 long infoValue=default(long);
                 
-                if ((clientData.agn
+                if ((clientData.HasFocus
                             & resize)) {
                     info.arm(false, false, GlobalContext);
                     info.afl = context.Visuelembase.States.clz;
@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 __GlobalContext context=(__GlobalContext)GlobalContext;
                 bool result=default(bool);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2 layoutState=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.LayoutState2(GlobalContext);
-                result = context.Visuelembase.ApplyLayoutAltCore(visu, clientData, resize, clientData.ago, GlobalContext);
+                result = context.Visuelembase.ApplyLayoutAltCore(visu, clientData, resize, clientData.PrimaryStore, GlobalContext);
                 return result;
             }
             /// <summary>
@@ -541,8 +541,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // Returns false when afe.afq differs from Constants.yd and afe.afw is set; no keys
                 // are processed then.
-                if ((((object)clientData.InputData.afe.afq != context.Visuelembase.Constants2.NullObject) 
-                            & clientData.InputData.afe.afw)) {
+                if ((((object)clientData.InputData.Animation.Element != context.Visuelembase.Constants2.NullObject) 
+                            & clientData.InputData.Animation.afw)) {
                     return result;
                 }
                 

@@ -54,7 +54,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         handled = context.Visuelembase.HandleInputEvent(clientData, visuEvent, GlobalContext);
                         // An event that was not handled goes to the locked element only for the
                         // listed sources. If that element consumes it, layout is not committed.
-                        if (!handled && !ReferenceEquals(clientData.InputData.afe.Element, context.Visuelembase.Constants2.NullObject) && clientData.InputData.afe.IsLocked) {
+                        if (!handled && !ReferenceEquals(clientData.InputData.Animation.Element, context.Visuelembase.Constants2.NullObject) && clientData.InputData.Animation.IsLocked) {
                             forwardToElement = false;
                             if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akm | visuEvent.Source == context.Cmpvisuhandler.EventKind.akn) {
                                 forwardToElement = true;
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                                 forwardToElement = true;
                             }
                             if (forwardToElement) {
-                                if (clientData.InputData.afe.Element.HandleInput((IVisuStructEvent)visuEvent, GlobalContext)) {
+                                if (clientData.InputData.Animation.Element.HandleInput((IVisuStructEvent)visuEvent, GlobalContext)) {
                                     return result;
                                 }
                             }
@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                             handled = context.Visuelembase.EventFlags.RenderSettings.gqr(visuEvent, clientData, GlobalContext);
                             context.Visuelembase.CommitElementDirect(visualisation, clientData, true, bounds, GlobalContext);
                         }
-                        clientData.InputData.bni.gat(GlobalContext);
+                        clientData.InputData.Timers.gat(GlobalContext);
                         // Set before the layout commit and read again after handling, where a
                         // cleared flag triggers the reset below.
                         clientData.InputData.bbv = !(visuEvent.Source == context.Cmpvisuhandler.EventKind.akj) & !(visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp);
@@ -106,11 +106,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akj | visuEvent.Source == context.Cmpvisuhandler.EventKind.bnp) & !clientData.InputData.bbv) {
                             // Resets input state when the flag set above was cleared during
                             // handling.
-                            clientData.InputData.aez = 1;
+                            clientData.InputData.Scale = 1;
                             clientData.InputData.crn = null;
                         }
                         if (visuEvent.Source == context.Cmpvisuhandler.EventKind.akn) {
-                            clientData.InputData.bni.bmg(GlobalContext);
+                            clientData.InputData.Timers.bmg(GlobalContext);
                             clientData.InputData.bnh.bmd(GlobalContext);
                         }
                         return result;
@@ -148,11 +148,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 bool redrawn = false;
                 if ((visuEvent.Source == context.Cmpvisuhandler.EventKind.akg) | (visuEvent.Source == context.Cmpvisuhandler.EventKind.akh)) {
                     redrawn = false;
-                    if (!(ReferenceEquals(clientData.InputData.bni.gao, context.Visuelembase.Constants2.NullObject))) {
-                        if ((handler = (clientData.InputData.bni.gao as visuelembase.IElementLayoutHandler)) != null) {
+                    if (!(ReferenceEquals(clientData.InputData.Timers.gao, context.Visuelembase.Constants2.NullObject))) {
+                        if ((handler = (clientData.InputData.Timers.gao as visuelembase.IElementLayoutHandler)) != null) {
                             if (handler.ShouldRedraw(GlobalContext)) {
                                 redrawn = true;
-                                context.Visuelembase.Commands.ItemHolder.acz(clientData, clientData.InputData.bni.gao, GlobalContext);
+                                context.Visuelembase.Commands.ItemHolder.acz(clientData, clientData.InputData.Timers.gao, GlobalContext);
                             }
                         }
                     }
@@ -260,8 +260,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             public bool ResetElementState(visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
             {
                 bool result = false;
-                clientData.InputData.afe.IsDirty = true;
-                clientData.InputData.afe.Handle = 0L;
+                clientData.InputData.Animation.IsDirty = true;
+                clientData.InputData.Animation.Handle = 0L;
                 return result;
             }
             /// <summary>

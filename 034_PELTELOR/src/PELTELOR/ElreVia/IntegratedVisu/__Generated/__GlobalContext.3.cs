@@ -197,14 +197,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// skipped.
 				if ((elementEvent.afg & ctxt.Visuelembase.DictionaryAccess.diy) > 0)
 				{
-					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.bec, GlobalContext);
+					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.SecondaryStore, GlobalContext);
 					return Visu_HandleEditboxResult;
 				}
 				
 				if (clientData.GlobalData.ahn == 4)
 				{
-					clientData.agn = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitKey.GetString(), false, GlobalContext);
-					clientData.cjk = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitForDialogsKey.GetString(), false, GlobalContext);
+					clientData.HasFocus = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitKey.GetString(), false, GlobalContext);
+					clientData.IsPending = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.VariableNames.BestFitForDialogsKey.GetString(), false, GlobalContext);
 					clientData.boy = ctxt.Visuelembase.Commands.SettingsManager.GetBoolValue(ctxt.Visuelembase.DictionaryAccess.div.GetString(), false, GlobalContext);
 					
 					//check position and size
@@ -217,14 +217,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					}
 					else
 					{
-						clientData.ago.vn.vf = (short) (0);
-						clientData.ago.vn.vg = (short) (0);
+						clientData.PrimaryStore.TopLeft.X = (short) (0);
+						clientData.PrimaryStore.TopLeft.Y = (short) (0);
 						// If the dictionary lacks the entry, the width falls back to 1024, so
 						// vo.vf becomes 1023. Together with vn at (0,0), vo holds the far corner,
 						// one less than the size.
-						clientData.ago.vo.vf = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.SettingsManager.GetDintValue(ctxt.Visuelembase.VariableNames.ClientWidthKey.GetString(), 1024, GlobalContext)) - 1);
+						clientData.PrimaryStore.BottomRight.X = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.SettingsManager.GetDintValue(ctxt.Visuelembase.VariableNames.ClientWidthKey.GetString(), 1024, GlobalContext)) - 1);
 						// The height falls back to 768, so vo.vg becomes 767.
-						clientData.ago.vo.vg = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.SettingsManager.GetDintValue(ctxt.Visuelembase.VariableNames.ClientHeightKey.GetString(), 768, GlobalContext)) - 1);
+						clientData.PrimaryStore.BottomRight.Y = (short) (__ConversionFunctions.DINT_TO_INT(ctxt.Visuelembase.Commands.SettingsManager.GetDintValue(ctxt.Visuelembase.VariableNames.ClientHeightKey.GetString(), 768, GlobalContext)) - 1);
 					}
 				}
 				else
@@ -232,15 +232,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					callbackComplete = true;
 					// agn is true for any nonzero aff. For example, aff = 6 gives agn, boy and cjk
 					// all true, while aff = 1 gives agn true and boy and cjk false.
-					clientData.agn = __ConversionFunctions.DWORD_TO_BOOL(elementEvent.Flags);
+					clientData.HasFocus = __ConversionFunctions.DWORD_TO_BOOL(elementEvent.Flags);
 					clientData.boy = (elementEvent.Flags & 2) > 0;
-					clientData.cjk = (elementEvent.Flags & 4) > 0;
+					clientData.IsPending = (elementEvent.Flags & 4) > 0;
 				}
 				
 				// deliver the new position+size back to the instance of visu element window base
 				if (callbackComplete)
 				{
-					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.ago, GlobalContext);
+					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.PrimaryStore, GlobalContext);
 				}
 				
 				// Visu_FctSetByteFlag writes through the wrapper, so agl must be copied in before
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				ctxt.Visuelembase.Visu_FctSetByteFlag(VisuErrorReturn, 2, GlobalContext);
 				clientData.agl = VisuErrorReturn.value;
 				
-				clientData.GlobalData.Canvas.Invalidate(clientData.ago, GlobalContext);
+				clientData.GlobalData.Canvas.Invalidate(clientData.PrimaryStore, GlobalContext);
 				
 				//inform Measured size for window clients changed
 				IClientManager5 rmUpWin = ctxt.Visuelembase.Commands.ClientManager;
@@ -305,7 +305,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				bool Visu_NormalizeEvent = false;
 				__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
-				clientData.InputData.bni.fea(returnEvent, GlobalContext);
+				clientData.InputData.Timers.fea(returnEvent, GlobalContext);
 				
 				
 				return Visu_NormalizeEvent;
@@ -537,7 +537,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					// a standard event like kbd, mause or window event was sent from a client
 					if (ctxt.Visuelembase.DebugFlags.fmu)
 					{
-						clientData.InputData.aey.eou(elementEvent, GlobalContext);
+						clientData.InputData.Bindings.eou(elementEvent, GlobalContext);
 					}
 					
 					// eeo gates both NotifyInputEvent here and the fec call on bni below, so an
@@ -590,7 +590,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						if (!resultModified & ctxt.Visuelembase.eeo(elementEvent, GlobalContext))
 						{
 							__Generated.cmpvisuhandler.VisuEvent returnEvent = elementEvent;
-							clientData.InputData.bni.fec(returnEvent, GlobalContext);
+							clientData.InputData.Timers.fec(returnEvent, GlobalContext);
 						}
 					}
 					// This runs for every event in the standard branch, whether or not it was

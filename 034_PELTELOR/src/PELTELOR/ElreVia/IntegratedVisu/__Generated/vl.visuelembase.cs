@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				
 				processed = GK.Visuelembase.HandleKeyInput(clientData, evt, GlobalContext);
-				if (!processed && clientData.InputData.afe.afq != GK.Visuelembase.Constants2.NullObject && clientData.InputData.afe.afw)
+				if (!processed && clientData.InputData.Animation.Element != GK.Visuelembase.Constants2.NullObject && clientData.InputData.Animation.afw)
 				{
 					bool isKeyEvent = false;
 					if (evt.Source == GK.Cmpvisuhandler.EventKind.akm | evt.Source == GK.Cmpvisuhandler.EventKind.akn)
@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (isKeyEvent)
 					{
-						if (clientData.InputData.afe.afq.HandleInput(evt, GlobalContext))
+						if (clientData.InputData.Animation.Element.HandleInput(evt, GlobalContext))
 						{
 							return handled;
 						}
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// Taken once, so every ApplyLayoutCore/ApplyLayoutAltCore pair below uses the same
 				// handle even if ago changes during processing.
-				savedHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientData.ago.__getDeepCopy(GlobalContext);
+				savedHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) clientData.PrimaryStore.__getDeepCopy(GlobalContext);
 				if (!processed & GK.Visuelembase.eeo(evt, GlobalContext))
 				{
 					// Each processing step is bracketed by ApplyLayoutCore before and
@@ -104,16 +104,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					GK.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, true, savedHandle, GlobalContext);
 				}
 				
-				clientData.InputData.bni.fed(GlobalContext);
+				clientData.InputData.Timers.fed(GlobalContext);
 				clientData.InputData.bbv = !(evt.Source == GK.Cmpvisuhandler.EventKind.akj);
-				GK.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.cjk, savedHandle, GlobalContext);
+				GK.Visuelembase.ApplyLayoutCore(visualisation, clientData, clientData.IsPending, savedHandle, GlobalContext);
 				// filter.acd runs even when processed is already true.
 				if (!processed & !filter.acd(evt, GlobalContext))
 				{
 					processed = GK.Visuelembase.ProcessEvent(visualisation, clientData, evt, 0, true, GlobalContext);
 				}
 				
-				GK.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, clientData.cjk, savedHandle, GlobalContext);
+				GK.Visuelembase.ApplyLayoutAltCore(visualisation, clientData, clientData.IsPending, savedHandle, GlobalContext);
 				if (!processed)
 				{
 					// akp events always take the fallback path instead of element dispatch.
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// Reached only when bbv is still false after processing an akj event.
 				if (evt.Source == GK.Cmpvisuhandler.EventKind.akj && !clientData.InputData.bbv)
 				{
-					clientData.InputData.aez = 1;
+					clientData.InputData.Scale = 1;
 					clientData.InputData.crn = null;
 				}
 				
@@ -156,14 +156,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				if (evt.Source == GK.Cmpvisuhandler.EventKind.akg | evt.Source == GK.Cmpvisuhandler.EventKind.akh)
 				{
 					handled = false;
-					if (clientData.InputData.bni.fdq != GK.Visuelembase.Constants2.NullObject)
+					if (clientData.InputData.Timers.fdq != GK.Visuelembase.Constants2.NullObject)
 					{
-						if ((layoutHandler = clientData.InputData.bni.fdq as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler) != null)
+						if ((layoutHandler = clientData.InputData.Timers.fdq as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler) != null)
 						{
 							if (layoutHandler.acy(GlobalContext))
 							{
 								handled = true;
-								GK.Visuelembase.Commands.ItemHolder.acz(clientData, clientData.InputData.bni.fdq, GlobalContext);
+								GK.Visuelembase.Commands.ItemHolder.acz(clientData, clientData.InputData.Timers.fdq, GlobalContext);
 							}
 							
 						}
@@ -279,8 +279,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			public bool ResetDirtyFlags(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, IGlobalContext GlobalContext)
 			{
 				bool result = default(bool);
-				clientData.InputData.afe.afu = true;
-				clientData.InputData.afe.cxr = 0;
+				clientData.InputData.Animation.afu = true;
+				clientData.InputData.Animation.cxr = 0;
 				return result;
 			}
 			
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Inclusive up to Codes.abk, so afo and afp need at least abk + 1 entries. A start
 			/// above abk changes nothing.
 			/// </summary>
-			public bool FillDefaults(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex elementIndex, short start, IGlobalContext GlobalContext)
+			public bool FillDefaults(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState elementIndex, short start, IGlobalContext GlobalContext)
 			{
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				bool result = default(bool);
@@ -324,8 +324,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				index = start;
 				for (; index <= GK.Visuelembase.Constants.MaxIndex ; index = (short) (index + 1))
 				{
-					elementIndex.afo[index] = GK.Visuelembase.Constants.NoIndex;
-					elementIndex.afp[index] = GK.Visuelembase.Constants.NoIndex;
+					elementIndex.PrimarySlots[index] = GK.Visuelembase.Constants.NoIndex;
+					elementIndex.SecondarySlots[index] = GK.Visuelembase.Constants.NoIndex;
 				}
 				
 				return result;
@@ -412,12 +412,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// take the first accepted element; all other directions walk backward, and for most of
 			/// them the best-scoring element is chosen. Returns aaz when nothing is found.
 			/// </summary>
-			public long FindNearestElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements, short[] elementIds, short elementCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex current, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex candidate, long direction, long mode, short[] path, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC source, short startIndex, short parentId, short level, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, bool wrap, short[] order, short orderCount, IGlobalContext GlobalContext)
+			public long FindNearestElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements, short[] elementIds, short elementCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState current, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState candidate, long direction, long mode, short[] path, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC source, short startIndex, short parentId, short level, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, bool wrap, short[] order, short orderCount, IGlobalContext GlobalContext)
 			{
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				long result = default(long);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler handler = null;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex best = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState best = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint originCenter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint candidateCenter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 				short elementIndex = default(short);
@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				continueFromParent = direction == GK.Visuelembase.Constants.StatusOne | direction == GK.Visuelembase.Constants.StatusTwo;
 				if (continueFromParent && parentId != GK.Visuelembase.Constants.NoIndex)
 				{
-					continueFromParent = current.afp[level - 1] == parentId;
+					continueFromParent = current.SecondarySlots[level - 1] == parentId;
 				}
 				
 				// A given order changes only the visiting order. Elements are still looked up by
@@ -467,9 +467,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					if (count > 0)
 					{
-						if (continueFromParent && current.afp[level] != GK.Visuelembase.Constants.NoIndex)
+						if (continueFromParent && current.SecondarySlots[level] != GK.Visuelembase.Constants.NoIndex)
 						{
-							startPosition = GK.Visuelembase.FindIndex(current.afp[level], ids, count, GlobalContext);
+							startPosition = GK.Visuelembase.FindIndex(current.SecondarySlots[level], ids, count, GlobalContext);
 						}
 						
 						// startPosition stays 0 unless resuming. If the remembered id is not in
@@ -516,9 +516,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					// The backward walk starts at the last position. A resume id not found gives
 					// -1, so the loop does not run.
 					startPosition = (short) (count - 1);
-					if (continueFromParent && current.afp[level] != GK.Visuelembase.Constants.NoIndex)
+					if (continueFromParent && current.SecondarySlots[level] != GK.Visuelembase.Constants.NoIndex)
 					{
-						startPosition = GK.Visuelembase.FindIndex(current.afp[level], ids, count, GlobalContext);
+						startPosition = GK.Visuelembase.FindIndex(current.SecondarySlots[level], ids, count, GlobalContext);
 					}
 					
 					originHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) current.aft.__getDeepCopy(GlobalContext);
@@ -598,7 +598,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 											// Copied because candidate is reset and refilled on
 											// the next iteration. afu and cxr are set after the
 											// copy, so best keeps the handler's values.
-											best = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex) candidate.__getDeepCopy(GlobalContext);
+											best = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) candidate.__getDeepCopy(GlobalContext);
 											candidate.afu = true;
 											candidate.cxr = 0;
 											found = true;

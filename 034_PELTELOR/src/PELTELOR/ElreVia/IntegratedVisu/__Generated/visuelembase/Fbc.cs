@@ -194,7 +194,7 @@ public class Fbc
 			}
 			// bmg is called only when every touch event has state 1.
 			if (allPressed) {
-				this.evh.InputData.bni.bmg(GlobalContext);
+				this.evh.InputData.Timers.bmg(GlobalContext);
 			}
 			nIdxEvent = 0;
 			for (; !(nIdxEvent > touchInfo.dhk.dhw.bmz - 1); nIdxEvent++) {
@@ -373,9 +373,9 @@ public class Fbc
 					}
 					return VisuElement_Paint;
 				}
-				fby(evh.cjk, GlobalContext);
+				fby(evh.IsPending, GlobalContext);
 				fbj(PiPth, GlobalContext);
-				fcd(evh.cjk, GlobalContext);
+				fcd(evh.IsPending, GlobalContext);
 				evh.PaintBuffer.Reset(GlobalContext);
 				// Per-visu setup (bbn, fea, bkc reset, the name passed to azs, bkg) runs only when
 				// fbd differs from the visu stored in ahp; ahp is updated right after, so it runs
@@ -431,15 +431,15 @@ public class Fbc
 				// sm closes the context that so opened; the later so/sm pair does the same around
 				// the paint steps.
 				sm(GlobalContext);
-				fby(evh.cjk, GlobalContext);
+				fby(evh.IsPending, GlobalContext);
 				PiPth.GetUpdateRects(__Predefined.__ConversionFunctions.DINT_TO_INT(__oevctx.Visuelembase.Commands.Flags), GlobalContext);
-				fcd(evh.cjk, GlobalContext);
+				fcd(evh.IsPending, GlobalContext);
 				evh.GlobalData.dqh.dql = false;
 				if (fbg) {
 					evh.GlobalData.ChartMath.sc(__oevctx.Visuelembase.Cog.crd, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
 				}
 				so(GlobalContext);
-				if (evh.InputData.afe.afu) {
+				if (evh.InputData.Animation.afu) {
 					upperRect = (ElementLook)__oevctx.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
 					// The inset is the frame value vi plus one, grown by the magnitude of a
 					// negative adi. Example: vi = 2 and adi = -3 give i = 6, and both rectangles
@@ -448,15 +448,15 @@ public class Fbc
 					if (__oevctx.Visuelembase.Commands.ItemHolder.adi(GlobalContext) < 0) {
 						i -= __oevctx.Visuelembase.Commands.ItemHolder.adi(GlobalContext);
 					}
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.afs.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.afs.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.GlobalData.Canvas.Invalidate(eStruct, GlobalContext);
-					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.aft.__getDeepCopy(GlobalContext);
+					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.Animation.aft.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);
 					evh.GlobalData.Canvas.Invalidate(eStruct, GlobalContext);
 					// afu is cleared only after both rectangles have been passed to tf, so each
 					// request is handled once.
-					evh.InputData.afe.afu = false;
+					evh.InputData.Animation.afu = false;
 				}
 				bSkipBackGround = false;
 				// When awg is set, the background paint is skipped unless an event criterion is
@@ -502,7 +502,7 @@ public class Fbc
 						frameStyle.vi = 0;
 						frameStyle.agw = 0;
 						frameStyle.agx = 0;
-						visuRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.ago.__getDeepCopy(GlobalContext);
+						visuRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.PrimaryStore.__getDeepCopy(GlobalContext);
 						BoolWrapper isPerc = new BoolWrapper(false);
 						__oevctx.Visuelembase.fcz(evh, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Object)fbd.GetSize(GlobalContext), visuRect, isPerc, GlobalContext);
 						isPercent = isPerc.value;
@@ -516,7 +516,7 @@ public class Fbc
 							visuRect.BottomRight.X = 0;
 							visuRect.BottomRight.Y = (Int16)(visuRect.BottomRight.Y + 1);
 						}
-						__oevctx.Visuelembase.Cq(visuRect.BottomRight, evh.ago.vo, UpperRectArr, GlobalContext);
+						__oevctx.Visuelembase.Cq(visuRect.BottomRight, evh.PrimaryStore.BottomRight, UpperRectArr, GlobalContext);
 						// The -10 arguments are applied to the rectangle array Cq just filled,
 						// before it is handed to bop as the fill area.
 						__oevctx.Visuelembase.Bi(UpperRectArr, 0, 0, -10, -10, GlobalContext);
@@ -527,12 +527,12 @@ public class Fbc
 						evh.GlobalData.ChartMath.sr(0, evh, GlobalContext);
 					}
 					__oevctx.Visuelembase.Commands.btr.ezv(evh, GlobalContext);
-					if (!(evh.InputData.aez == evh.InputData.afa)) {
+					if (!(evh.InputData.Scale == evh.InputData.afa)) {
 						IntWrapper zoomValue = new IntWrapper();
-						zoomValue.value = evh.InputData.aez;
+						zoomValue.value = evh.InputData.Scale;
 						evh.PaintBuffer.nt(zoomValue, GlobalContext);
-						evh.InputData.aez = (Int16)zoomValue.value;
-						evh.InputData.afa = evh.InputData.aez;
+						evh.InputData.Scale = (Int16)zoomValue.value;
+						evh.InputData.afa = evh.InputData.Scale;
 					}
 					evh.PaintBuffer.pi(evh.GlobalData.Canvas, GlobalContext);
 					evh.GlobalData.dqh.dql = false;
@@ -543,13 +543,13 @@ public class Fbc
 					if (__oevctx.Visuelembase.Commands.aqh.bbq(evh, GlobalContext)) {
 						mustRepaintStatusLine = true;
 					}
-					if (!((Object)evh.InputData.afe.afr == __oevctx.Visuelembase.Constants2.NullObject) & (Object)evh.InputData.afe.afr == (Object)fbd) {
+					if (!((Object)evh.InputData.Animation.afr == __oevctx.Visuelembase.Constants2.NullObject) & (Object)evh.InputData.Animation.afr == (Object)fbd) {
 						__oevctx.Visuelembase.ewt(fbd, evh, GlobalContext);
 					}
 				}
 				sm(GlobalContext);
 				if (!bSkipBackGround) {
-					fby(evh.cjk, GlobalContext);
+					fby(evh.IsPending, GlobalContext);
 					evh.GlobalData.dqh.dql = false;
 					// The child path is painted in two passes (458760, then 11) with dql cleared
 					// before each; ru runs between them.
@@ -558,14 +558,14 @@ public class Fbc
 					evh.GlobalData.dqh.dql = false;
 					PiPth.Paint(11, GlobalContext);
 					PiPth.acc(GlobalContext);
-					fcd(evh.cjk, GlobalContext);
+					fcd(evh.IsPending, GlobalContext);
 					__oevctx.Visuelembase.fcs(fbd, evh, mustRepaintStatusLine, GlobalContext);
 					__oevctx.Visuelembase.Commands.aqh.bbo(3, evh, GlobalContext);
 					__oevctx.Visuelembase.fdz(fbd, evh, mustRepaintStatusLine, GlobalContext);
 					if (fbg) {
 						evh.GlobalData.ChartMath.sc(__oevctx.Visuelembase.Cog.cre, new __Predefined.__IecString(0, ""), new __Predefined.__IecString(0, ""), evh.PaintBuffer, GlobalContext);
 					}
-					evh.InputData.aey.els(evh.InputData, evh.GlobalData.Canvas, evh.PaintBuffer, GlobalContext);
+					evh.InputData.Bindings.els(evh.InputData, evh.GlobalData.Canvas, evh.PaintBuffer, GlobalContext);
 				}
 				// Three-state sequence on cdd: 1 calls bzc and moves to 2 with a timestamp; 2
 				// waits until more than 10000 ms have passed, then clears cdd, dkc and dkd and

@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fdg.__getDeepCopy(GlobalContext)));
 			// When agn and cjk are both set, the area is the current visu's full size from the
 			// origin instead of the stored client area fdg.
-			if ((this.dio.agn & this.dio.cjk)) {
+			if ((this.dio.HasFocus & this.dio.IsPending)) {
 				currentVisu = ((Dk)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
 				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
 				areaRect.TopLeft.X = 0;
@@ -157,7 +157,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				targetRect = __result_1;
 			}
 			else {
-				if ((this.dio.agn & this.dio.cjk)) {
+				if ((this.dio.HasFocus & this.dio.IsPending)) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __CALLARG_1 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					__CALLARG_1.value = keepRatio;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __result_2 = __GC.Visuelembase.fgy(areaRect, dialogSize, __CALLARG_1, GlobalContext);
@@ -302,11 +302,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			Clf modelessEntry = null;
 			this.dio = qo;
 			this.fdf = this.dio.GlobalData.DialogElements;
-			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
-				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
+			if (((qo.SecondaryStore.BottomRight.X - qo.SecondaryStore.TopLeft.X) > 0)) {
+				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.SecondaryStore.__getDeepCopy(GlobalContext)));
 			}
 			else {
-				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
+				this.fdg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.PrimaryStore.__getDeepCopy(GlobalContext)));
 			}
 			this.fdh = qo.GlobalData.RootVisu;
 			fgv(GlobalContext);
@@ -392,7 +392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// is tested, and a miss returns abc. Otherwise modeless dialogs are tested from the top
 		/// down, stopping at the first hit, and no hit returns aaz.
 		/// </summary>
-		public virtual long ace(ClientData2 qo, Du ux, Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual long ace(ClientData2 qo, VisualElementState ux, VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			long result = 0L;
@@ -408,7 +408,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				modalEntry = this.fdf.dpo.clc((this.fdf.dpo.cmi(GlobalContext) - 1), GlobalContext);
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
 				this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
-				ux = qo.InputData.afe;
+				ux = qo.InputData.Animation;
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __CALLARG_2 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 				PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_3 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementArray(__CALLARG_2, GlobalContext);
 				count = __CALLARG_2.value;
@@ -437,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						if ((__GC.Visuelembase.Constants2.NullObject != (object)dialog)) {
 							((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
 							this.fdw(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
-							ux = qo.InputData.afe;
+							ux = qo.InputData.Animation;
 							PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __CALLARG_4 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 							PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_5 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(dialog)).GetElementArray(__CALLARG_4, GlobalContext);
 							count = __CALLARG_4.value;
@@ -583,8 +583,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				modelessEntry = this.fdf.dpp.clc(index, GlobalContext);
 				if (((object)modelessEntry.dld.abv != __GC.Visuelembase.Constants2.NullObject)) {
 					dialog = modelessEntry.dld.abv;
-					if ((((object)this.dio.InputData.afe.afr != __GC.Visuelembase.Constants2.NullObject) 
-								&& ((object)this.dio.InputData.afe.afr == (object)dialog))) {
+					if ((((object)this.dio.InputData.Animation.afr != __GC.Visuelembase.Constants2.NullObject) 
+								&& ((object)this.dio.InputData.Animation.afr == (object)dialog))) {
 						this.fdw(this.dio.PaintBuffer, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 						__GC.Visuelembase.fiu(modelessEntry.dld.abv, this.dio, GlobalContext);
 						this.ffq(this.dio.PaintBuffer, modelessEntry.dld.abv, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
@@ -596,8 +596,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			for (index = 0; (index <= (this.fdf.dpo.cmi(GlobalContext) - 1)); index = (index + 1)) {
 				modalEntry = this.fdf.dpo.clc(index, GlobalContext);
 				dialog = modalEntry.dld.abv;
-				if ((((object)this.dio.InputData.afe.afr != __GC.Visuelembase.Constants2.NullObject) 
-							&& ((object)this.dio.InputData.afe.afr == (object)dialog))) {
+				if ((((object)this.dio.InputData.Animation.afr != __GC.Visuelembase.Constants2.NullObject) 
+							&& ((object)this.dio.InputData.Animation.afr == (object)dialog))) {
 					this.fdw(this.dio.PaintBuffer, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 					__GC.Visuelembase.fiu(this.fdf.dpo.clc(index, GlobalContext).dld.abv, this.dio, GlobalContext);
 					this.ffq(this.dio.PaintBuffer, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
@@ -1174,7 +1174,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			paintFlag = ((wa & 65536L) != 0L);
 			areaRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fdg.__getDeepCopy(GlobalContext)));
-			if ((this.dio.agn & this.dio.cjk)) {
+			if ((this.dio.HasFocus & this.dio.IsPending)) {
 				currentVisu = ((Dk)(__GC.Visuelembase.Commands.Port)).GetCurrentVisu(this.dio, GlobalContext);
 				visuSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)currentVisu.GetSize(GlobalContext)));
 				areaRect.TopLeft.X = 0;
@@ -1189,7 +1189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				targetRect = __result_13;
 			}
 			else {
-				if ((this.dio.agn & this.dio.cjk)) {
+				if ((this.dio.HasFocus & this.dio.IsPending)) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper __CALLARG_13 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					__CALLARG_13.value = keepRatio;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __result_14 = __GC.Visuelembase.fgy(areaRect, dialogSize, __CALLARG_13, GlobalContext);
@@ -1298,14 +1298,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								elements = __result_15;
 								savedClip = this.dio.GlobalData.ChartMath.rw(GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
-											&& (false == (this.dio.agn & this.dio.cjk)))) {
+											&& (false == (this.dio.HasFocus & this.dio.IsPending)))) {
 									this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 								}
 								this.fdw(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 								this.dio.InputData.afc.dzx(elements[info.aff], this.dio, modalEntry.dld.abv, GlobalContext);
 								this.ffq(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
-											&& (false == (this.dio.agn & this.dio.cjk)))) {
+											&& (false == (this.dio.HasFocus & this.dio.IsPending)))) {
 									this.dio.GlobalData.ChartMath.ss(savedClip, GlobalContext);
 								}
 							}
@@ -1579,7 +1579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				savedClip = this.dio.GlobalData.ChartMath.rw(GlobalContext);
 				hasClip = savedClip.dgd(GlobalContext);
 				if ((hasClip 
-							&& (false == this.dio.cjk))) {
+							&& (false == this.dio.IsPending))) {
 					this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 				}
 				this.fdw(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
@@ -1589,7 +1589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				this.fdy(false, inputState, modalEntry.dld.abv, modalEntry.dld.dpn, GlobalContext);
 				this.ffq(null, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, 0L, GlobalContext);
 				if ((hasClip 
-							&& (false == this.dio.cjk))) {
+							&& (false == this.dio.IsPending))) {
 					this.dio.GlobalData.ChartMath.ss(savedClip, GlobalContext);
 				}
 				result = true;
@@ -1609,7 +1609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							savedClip = this.dio.GlobalData.ChartMath.rw(GlobalContext);
 							hasClip = savedClip.dgd(GlobalContext);
 							if ((hasClip 
-										&& (false == this.dio.cjk))) {
+										&& (false == this.dio.IsPending))) {
 								this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 							}
 							this.fdw(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
@@ -1619,7 +1619,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							this.fdy(false, inputState, dialog, modelessEntry.dld.dpn, GlobalContext);
 							this.ffq(null, dialog, modelessEntry.dld.rd, 0L, 0L, GlobalContext);
 							if ((hasClip 
-										&& (false == this.dio.cjk))) {
+										&& (false == this.dio.IsPending))) {
 								this.dio.GlobalData.ChartMath.ss(savedClip, GlobalContext);
 							}
 							if (result) {
@@ -1705,10 +1705,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if ((this.fdl[slot].bin == true)) {
 						// Requests are taken in slot order, so with several pending requests the
 						// lower slot is applied first.
-						this.dio.InputData.aez = 1;
+						this.dio.InputData.Scale = 1;
 						if (this.fga(this.dio, this.fdl[slot], GlobalContext)) {
-							this.dio.InputData.bni.Reset(GlobalContext);
-							this.dio.InputData.aey.Reset(this.dio.InputData, GlobalContext);
+							this.dio.InputData.Timers.Reset(GlobalContext);
+							this.dio.InputData.Bindings.Reset(this.dio.InputData, GlobalContext);
 							this.dio.GlobalData.djx.bkg(GlobalContext);
 							// Without flag 64 the slot is freed at once. With it, the slot stays
 							// taken and is skipped for as long as this client's counter dpn has
@@ -1769,7 +1769,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(dialog)).GetSize(GlobalContext)));
 							// Placement is computed after the entry is added, so that ffl can
 							// queue both the old area and the new one for repainting.
-							placedRect = this.ffc(dialogSize, storedRect, flags, (this.dio.cjk & this.dio.agn), GlobalContext);
+							placedRect = this.ffc(dialogSize, storedRect, flags, (this.dio.IsPending & this.dio.HasFocus), GlobalContext);
 							this.ffl(dialog, storedRect, placedRect, flags, GlobalContext);
 							__GC.Visuelembase.fjj(dialog, true, true, GlobalContext);
 						}
@@ -1780,8 +1780,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							for (index = (this.fdf.dpo.cmi(GlobalContext) - 1); (index >= 0); index = (index - 1)) {
 								openModal = this.fdf.dpo.clc(index, GlobalContext);
 								if (this.ffo(this.dio, this.fdl[slot], openModal.dld.abv, GlobalContext)) {
-									this.dio.InputData.bni.Reset(GlobalContext);
-									this.dio.InputData.aey.Reset(this.dio.InputData, GlobalContext);
+									this.dio.InputData.Timers.Reset(GlobalContext);
+									this.dio.InputData.Bindings.Reset(this.dio.InputData, GlobalContext);
 									this.dio.GlobalData.djx.bkg(GlobalContext);
 									if (((this.fdl[slot].agl & 64L) == 0L)) {
 										this.fdl[slot].bin = false;
@@ -1823,7 +1823,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 									}
 									this.ffm(false, GlobalContext);
 									dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(openModal.dld.abv)).GetSize(GlobalContext)));
-									placedRect = this.ffc(dialogSize, storedRect, flags, (this.dio.cjk & this.dio.agn), GlobalContext);
+									placedRect = this.ffc(dialogSize, storedRect, flags, (this.dio.IsPending & this.dio.HasFocus), GlobalContext);
 									this.ffl(openModal.dld.abv, storedRect, placedRect, openModal.dld.agl, GlobalContext);
 									// The entry is removed only after its area is queued for
 									// repaint, since ffl still needs the dialog's size and
@@ -1837,8 +1837,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							for (index = (this.fdf.dpp.cmi(GlobalContext) - 1); (index >= 0); index = (index - 1)) {
 								openModeless = this.fdf.dpp.clc(index, GlobalContext);
 								if (this.ffo(this.dio, this.fdl[slot], openModeless.dld.abv, GlobalContext)) {
-									this.dio.InputData.bni.Reset(GlobalContext);
-									this.dio.InputData.aey.Reset(this.dio.InputData, GlobalContext);
+									this.dio.InputData.Timers.Reset(GlobalContext);
+									this.dio.InputData.Bindings.Reset(this.dio.InputData, GlobalContext);
 									// Closing a modeless dialog skips the djx.bkg call that the
 									// modal path makes.
 									if (((this.fdl[slot].agl & 64L) == 0L)) {
@@ -1871,7 +1871,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 									}
 									this.ffm(false, GlobalContext);
 									dialogSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)((object)((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(openModeless.dld.abv)).GetSize(GlobalContext)));
-									placedRect = this.ffc(dialogSize, storedRect, flags, (this.dio.cjk & this.dio.agn), GlobalContext);
+									placedRect = this.ffc(dialogSize, storedRect, flags, (this.dio.IsPending & this.dio.HasFocus), GlobalContext);
 									this.ffl(openModeless.dld.abv, storedRect, placedRect, 0L, GlobalContext);
 									this.fdf.dpp.cld(index, GlobalContext);
 									((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(dialog)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.dio)), GlobalContext);

@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// Runs only when the configured option read through Ct.bz is non-zero and dwf reports
 			// work pending; otherwise nothing is forwarded.
-			if (!(global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.GlobalData.dwf.dxc(GlobalContext))
+			if (!(global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.GlobalData.Application.dxc(GlobalContext))
 			{
 				if ((target = gmk as Cpq) != null)
 				{
@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 				}
 				
-				euo.GlobalData.dwf.bmw( euo, gkp, GlobalContext);
+				euo.GlobalData.Application.bmw( euo, gkp, GlobalContext);
 			}
 		}
 		
@@ -253,9 +253,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					euo.InputData.cro = null;
 					euo.PaintBuffer.Reset(GlobalContext);
-					glw( euo.cjk, GlobalContext);
+					glw( euo.IsPending, GlobalContext);
 					gkw( element, GlobalContext);
-					gmd( euo.cjk, GlobalContext);
+					gmd( euo.IsPending, GlobalContext);
 					euo.cuc.dta(GlobalContext);
 					
 					// Reference comparison: the per-visualisation setup (aqh.bbn, gmm, bkc reset,
@@ -270,7 +270,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						euo.GlobalData.bkc.Reset(GlobalContext);
 						
 						euo.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gkp.GetName( true, GlobalContext)), euo.PaintBuffer, GlobalContext);
-						euo.GlobalData.dwf.bkg(GlobalContext);
+						euo.GlobalData.Application.OnDialogClosing(GlobalContext);
 					}
 					
 					euo.GlobalData.RootVisu = gkp;
@@ -313,9 +313,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					gky( element, GlobalContext);
 					sm(GlobalContext);
 					
-					glw( euo.cjk, GlobalContext);
+					glw( euo.IsPending, GlobalContext);
 					element.GetUpdateRects( __ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Flags), GlobalContext);
-					gmd( euo.cjk, GlobalContext);
+					gmd( euo.IsPending, GlobalContext);
 					// Only a flag-2 transition from clear to set during this cycle, while bx.ckw
 					// holds, triggers the extra gku(true) and full glm update.
 					if (!flagSetBefore & glz(GlobalContext) & euo.GlobalData.Canvas.ckw(GlobalContext))
@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// The two frame rectangles are grown by the frame width plus one, and by the
 					// extra amount when adi is negative; e.g. vi 2 and adi -3 give an offset of 6
 					// on every side.
-					if (euo.InputData.afe.afu)
+					if (euo.InputData.Animation.afu)
 					{
 						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)global.Visuelembase.Commands.ItemHolder.adk( GlobalContext).__getDeepCopy(GlobalContext);
 						frameOffset = (short)(frameStyle.vi + 1);
@@ -346,15 +346,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							frameOffset -= global.Visuelembase.Commands.ItemHolder.adi( GlobalContext);
 						}
 						
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.afe.afs.__getDeepCopy(GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.afs.__getDeepCopy(GlobalContext);
 						// Negative inset values enlarge the rectangle before it is added to bx;
 						// afu is cleared so this is done once per request.
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
 						euo.GlobalData.Canvas.Invalidate( frameRect, GlobalContext);
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.afe.aft.__getDeepCopy(GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.aft.__getDeepCopy(GlobalContext);
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
 						euo.GlobalData.Canvas.Invalidate( frameRect, GlobalContext);
-						euo.InputData.afe.afu = false;
+						euo.InputData.Animation.afu = false;
 					}
 					
 					paintSkipped = false;
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								
 								if (refreshFlag)
 								{
-									euo.GlobalData.dwf.bkg(GlobalContext);
+									euo.GlobalData.Application.OnDialogClosing(GlobalContext);
 								}
 							}
 							
@@ -434,7 +434,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							borderStyle.vi = 0;
 							borderStyle.agw = 0;
 							borderStyle.agx = 0;
-							clearRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.ago.__getDeepCopy(GlobalContext);
+							clearRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.PrimaryStore.__getDeepCopy(GlobalContext);
 							BoolWrapper horizontalWrapper = new BoolWrapper(false);
 							ShortWrapper offsetWrapper = new ShortWrapper((short)0);
 							global.Visuelembase.gmy( euo, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)gkp.GetSize( GlobalContext), clearRect, horizontalWrapper, offsetWrapper, GlobalContext);
@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								clearRect.BottomRight.Y = (short)(clearRect.BottomRight.Y + offset);
 							}
 							
-							global.Visuelembase.Cq( clearRect.BottomRight, euo.ago.vo, clearArea, GlobalContext);
+							global.Visuelembase.Cq( clearRect.BottomRight, euo.PrimaryStore.BottomRight, clearArea, GlobalContext);
 							// The cleared area is shrunk by 10 on the right and bottom via Bi.
 							global.Visuelembase.Bi( clearArea, 0, 0, -10, -10, GlobalContext);
 							// sr(1) and sr(0) bracket the fill so the clear is drawn in that mode
@@ -467,14 +467,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						// The index is passed to nt only when it changed since the last cycle, and
 						// afa records the value sent.
-						if (!(euo.InputData.aez == euo.InputData.afa))
+						if (!(euo.InputData.Scale == euo.InputData.afa))
 						{
 						IntWrapper indexWrapper = new IntWrapper();
-						indexWrapper.value = euo.InputData.aez;
+						indexWrapper.value = euo.InputData.Scale;
 							euo.PaintBuffer.nt( indexWrapper, GlobalContext);
-						euo.InputData.aez = (short)indexWrapper.value;
+						euo.InputData.Scale = (short)indexWrapper.value;
 
-							euo.InputData.afa = euo.InputData.aez;
+							euo.InputData.afa = euo.InputData.Scale;
 						}
 						
 						euo.PaintBuffer.pi(euo.GlobalData.Canvas, GlobalContext);
@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							refreshFlag = true;
 						}
 						
-						if (!((object)euo.InputData.afe.afr == global.Visuelembase.Constants2.NullObject) & (object)euo.InputData.afe.afr == (object)gkp)
+						if (!((object)euo.InputData.Animation.afr == global.Visuelembase.Constants2.NullObject) & (object)euo.InputData.Animation.afr == (object)gkp)
 						{
 							global.Visuelembase.gns( gkp, euo, GlobalContext);
 						}
@@ -502,7 +502,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					if (!paintSkipped)
 					{
-						glw( euo.cjk, GlobalContext);
+						glw( euo.IsPending, GlobalContext);
 						euo.GlobalData.RedrawState.ForceRedraw = false;
 						// Element painting is done in two passes with different flag sets; ru runs
 						// between them and eeb is cleared before each.
@@ -517,7 +517,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						gkv( null, element, paintFlags, global.Visuelembase.Commands.Flags, GlobalContext);
 						element.acc(GlobalContext);
-						gmd( euo.cjk, GlobalContext);
+						gmd( euo.IsPending, GlobalContext);
 						global.Visuelembase.gnt( gkp, euo, refreshFlag, GlobalContext);
 						global.Visuelembase.Commands.aqh.bbo( 3 | extraFlags, euo, GlobalContext);
 						global.Visuelembase.goc( gkp, euo, refreshFlag, GlobalContext);
@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						if (global.Visuelembase.Dgi.fcb)
 						{
-							euo.InputData.aey.efe(GlobalContext);
+							euo.InputData.Bindings.efe(GlobalContext);
 						}
 					}
 					
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				
 				if (allDown)
 				{
-					euo.InputData.bni.bmg(GlobalContext);
+					euo.InputData.Timers.bmg(GlobalContext);
 				}
 				
 				index = 0;
@@ -884,7 +884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dkz, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Gain * 100d)), GlobalContext);
 				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dla, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
 				euo.PaintBuffer.cfr( global.Visuelembase.__Bf__dlb, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.IsEnabled), GlobalContext);
-				euo.GlobalData.dwf.bkg(GlobalContext);
+				euo.GlobalData.Application.OnDialogClosing(GlobalContext);
 			}
 		}
 

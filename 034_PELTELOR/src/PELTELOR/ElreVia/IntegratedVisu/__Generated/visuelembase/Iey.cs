@@ -200,8 +200,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			{
 				// The +1 makes both ends count, since these are inclusive pixel ranges. An area
 				// from 0 to 799 is 800 wide.
-				areaSize.X = (short)( ClientData.ago.vo.vf - ClientData.ago.vn.vf + 1 );
-				areaSize.Y = (short)( ClientData.ago.vo.vg - ClientData.ago.vn.vg + 1 );
+				areaSize.X = (short)( ClientData.PrimaryStore.BottomRight.X - ClientData.PrimaryStore.TopLeft.X + 1 );
+				areaSize.Y = (short)( ClientData.PrimaryStore.BottomRight.Y - ClientData.PrimaryStore.TopLeft.Y + 1 );
 				scaledBounds = ClientData.GlobalData.ChartMath.sw(bounds, GlobalContext);
 				boundsSize.X = (short)( scaledBounds.BottomRight.X - scaledBounds.TopLeft.X + 1 );
 				boundsSize.Y = (short)( scaledBounds.BottomRight.Y - scaledBounds.TopLeft.Y + 1 );

@@ -121,8 +121,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			_theClient.InputData.bnh.Initialize(_theClient, GlobalContext);
 			// The three input members are each bound to the same client instance. They must run
 			// after the paint buffer is bound to the client.
-			_theClient.InputData.bni.Initialize(_theClient, GlobalContext);
-			_theClient.InputData.aey.Initialize(_theClient, GlobalContext);
+			_theClient.InputData.Timers.Initialize(_theClient, GlobalContext);
+			_theClient.InputData.Bindings.Initialize(_theClient, GlobalContext);
 
 			// Create the PaintbufferSize in the Memory
 			int nPaintbufferSize = GlobalContext.Visuelembase.Commands.SettingsManager.GetDintValue(

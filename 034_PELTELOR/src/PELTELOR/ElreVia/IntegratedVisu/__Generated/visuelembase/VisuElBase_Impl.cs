@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// 2 gives a rectangle from -2 that is 104 wide. Both the sum and the result are cast
 			// to short, so a large Width plus border can wrap to a negative value.
 			this.ClientData.PaintBuffer.cvi((short)(-border), (short)(-border), (short)(((int)(this.Width) + border * 2)), (short)(((int)(this.Height) + border * 2)), false, false, 0, 0, 0, -1, -1, GlobalContext);
-			state = this.ClientData.InputData.afe;
+			state = this.ClientData.InputData.Animation;
 			this.Renderer.SetOffset(offset, offset, GlobalContext);
 			VisualElement target = this.ClientData.GlobalData.ChartMath;
 			// @part is always null at this point, so DrawHighlighted always takes its

@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			slots[19] = -1;
 			state = null;
 			VisualElementState scratch = new VisualElementState(GlobalContext);
-			state = clientData.InputData.afe;
+			state = clientData.InputData.Animation;
 			globals.Visuelembase.ihf(pageName, slots, GlobalContext);
 			// The result is masked to its low 32 bits, as a DWORD status, before it is passed on
 			// to the listeners.
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext globals = (__GlobalContext)(GlobalContext);
 			long result = 0;
 			VisualElementState state = null;
-			state = clientData.InputData.afe;
+			state = clientData.InputData.Animation;
 			// Only acts when the Cv.dfd bit is present in changedFlags; listeners are notified
 			// with Cv.dfd whether or not the bit was set.
 			if ((changedFlags & globals.Visuelembase.Cv.dfd) != 0 )
@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext globals = (__GlobalContext)(GlobalContext);
 			long result = 0;
 			VisualElementState state = null;
-			state = clientData.InputData.afe;
+			state = clientData.InputData.Animation;
 			if ((changedFlags & globals.Visuelembase.Cv.dfd) != 0 )
 			{
 				// Only a state locked by ProcessFlags is reverted, so calling this twice changes
@@ -320,7 +320,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			slots[19] = -1;
 			emptyRect = new VisuRectangle(GlobalContext);
 			state = null;
-			state = clientData.InputData.afe;
+			state = clientData.InputData.Animation;
 			// Both slot tables are reset to -1 before the page changes, so no earlier slot entries
 			// stay in effect.
 			__ArrayCopy.__MOVE(slots, state.PrimarySlots, GlobalContext);
@@ -430,7 +430,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// Nothing happens and 0 is returned while the flags are equal to Cv.abf.
 			if ( ! (this.GetFlags(GlobalContext) == globals.Visuelembase.Cv.abf) )
 			{
-				state = clientData.InputData.afe;
+				state = clientData.InputData.Animation;
 				result = globals.Visuelembase.iic(clientData, state, scratch, action, argument, null, null, GlobalContext) & 4294967295L; 
 				this.Dispatch(clientData, state.ParentElement, state.Element, state.Visualisation, result, GlobalContext);
 			}
@@ -451,7 +451,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			long result = 0;
 			VisualElementState state = null;
 			VisualElementState scratch = new VisualElementState(GlobalContext);
-			state = clientData.InputData.afe;
+			state = clientData.InputData.Animation;
 			result = globals.Visuelembase.iic(clientData, state, scratch, globals.Visuelembase.Cv.aav, 0, null, element, GlobalContext) & 4294967295L; 
 			this.Dispatch(clientData, state.ParentElement, state.Element, state.Visualisation, result, GlobalContext);
 			return result;
@@ -470,7 +470,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			long savedSource = 0;
 			VisuRectangle rect = new VisuRectangle(GlobalContext);
 			// A paint request is only handled while the state has a current element.
-			if ( ! (clientData.InputData.afe.Element == globals.Visuelembase.Constants2.NullObject) )
+			if ( ! (clientData.InputData.Animation.Element == globals.Visuelembase.Constants2.NullObject) )
 			{
 				// While the global fiq flag is clear the request is not painted; it only records a
 				// pending flag, fis for akn or akh sources and fir for every other source, and
@@ -506,7 +506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ( ! (this.currentMode == paintEvent.Source) )
 				{
 					visualisation = ((IVisuManager)globals.Visuelembase.Commands.Port).GetCurrentVisu(clientData, GlobalContext);
-					rect = ((VisuRectangle)(clientData.InputData.afe.TempStore.__getDeepCopy(GlobalContext)));
+					rect = ((VisuRectangle)(clientData.InputData.Animation.TempStore.__getDeepCopy(GlobalContext)));
 					point = globals.Visuelembase.ijl(rect, GlobalContext);
 					VisuEvent eventRef = paintEvent;
 					globals.Visuelembase.iju(point, eventRef, GlobalContext);
@@ -522,7 +522,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					globals.Visuelembase.hpm(visualisation, clientData, paintEvent, command, 0, GlobalContext);
 					if (clientData.InputData.afc.fte(GlobalContext))
 					{
-						clientData.InputData.afc.dpy(clientData.InputData.afe.TempStore, GlobalContext);
+						clientData.InputData.afc.dpy(clientData.InputData.Animation.TempStore, GlobalContext);
 					}
 				}
 				paintEvent.Source = savedSource & 4294967295L; 

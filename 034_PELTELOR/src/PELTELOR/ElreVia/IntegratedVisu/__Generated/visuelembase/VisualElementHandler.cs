@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThreadPriority, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
 					}
 					SyncVisuState(GlobalContext);
-					if (ClientData.InputData.afe.afu)
+					if (ClientData.InputData.Animation.afu)
 					{
 						new_pos_info = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__globalContext.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
 						// The grow margin is Version+1, plus the magnitude of adi when adi is
@@ -318,26 +318,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							v_delta_max -= (short)__globalContext.Visuelembase.Commands.ItemHolder.adi(GlobalContext);
 						}
-						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.dmq.__getDeepCopy(GlobalContext);
+						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.dmq.__getDeepCopy(GlobalContext);
 						// The dmq and afs rectangles are handled and reset to null_rect only when
 						// ewi rejects them. The aft rectangle is always handled and is not reset.
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
-							ClientData.InputData.afe.dmq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
+							ClientData.InputData.Animation.dmq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
-						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.afs.__getDeepCopy(GlobalContext);
+						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.afs.__getDeepCopy(GlobalContext);
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
-							ClientData.InputData.afe.afs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
+							ClientData.InputData.Animation.afs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
-						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.aft.__getDeepCopy(GlobalContext);
+						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.aft.__getDeepCopy(GlobalContext);
 						__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
 						ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
-						ClientData.InputData.afe.afu = false;
+						ClientData.InputData.Animation.afu = false;
 					}
 					// While awg is set, the normal update and paint steps are skipped. awg is
 					// cleared, with a forced refresh, only when PendingEvent is set and comes from
@@ -405,13 +405,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.Commands.btr.hja(ClientData, GlobalContext);
 						// aez is re-sent through nt only when it differs from the last sent value
 						// in afa, and afa then tracks the result.
-						if (!(ClientData.InputData.aez == ClientData.InputData.afa))
+						if (!(ClientData.InputData.Scale == ClientData.InputData.afa))
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.IntWrapper eventMaskWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper();
-							eventMaskWrapper.value = ClientData.InputData.aez;
+							eventMaskWrapper.value = ClientData.InputData.Scale;
 							ClientData.PaintBuffer.nt(eventMaskWrapper, GlobalContext);
-							ClientData.InputData.aez = (short)eventMaskWrapper.value;
-							ClientData.InputData.afa = ClientData.InputData.aez;
+							ClientData.InputData.Scale = (short)eventMaskWrapper.value;
+							ClientData.InputData.afa = ClientData.InputData.Scale;
 						}
 						if (!__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
 						{
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							results_have_to_be_updated = true;
 						}
-						if (!((object)ClientData.InputData.afe.afr == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.afe.afr == (object)Visualisation)
+						if (!((object)ClientData.InputData.Animation.afr == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.Animation.afr == (object)Visualisation)
 						{
 							__globalContext.Visuelembase.hoq(Visualisation, ClientData, GlobalContext);
 						}
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						if (__globalContext.Visuelembase.Ear.grk)
 						{
-							ClientData.InputData.aey.fks(GlobalContext);
+							ClientData.InputData.Bindings.fks(GlobalContext);
 						}
 					}
 					if (!(IsPrimary == ClientData.IsChanged))
@@ -589,7 +589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// as all Index 1. Example: Index values {1,1} call it, while {1,3} does not.
 				if (IsLeftMouseClick)
 				{
-					ClientData.InputData.bni.bmg(GlobalContext);
+					ClientData.InputData.Timers.bmg(GlobalContext);
 				}
 				i = 0;
 				while (!(i > creator.Data.faq.bmz - 1))

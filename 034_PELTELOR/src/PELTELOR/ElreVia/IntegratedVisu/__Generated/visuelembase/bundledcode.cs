@@ -79,7 +79,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
          /// Forwards to the mask when it is a Ctz, and returns Cv.aaz otherwise. Either way the
          /// result is masked to 32 bits, so it stays within 0..4294967295.
          /// </summary>
-         public virtual long ctu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+         public virtual long ctu(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
          {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             long __result = ((long) 0);
@@ -315,8 +315,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                // mqb when the dialog closes.
                this.mpy.mqb = ((bool) true);
                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget _prj_visuelembase_Mpq_2_Paint_paintdc_0 = this.mpx.PaintBuffer;
-               this.mpx.InputData.aey.efd(_prj_visuelembase_Mpq_2_Paint_paintdc_0, GlobalContext);
-               this.mpx.InputData.bni.Reset(GlobalContext);
+               this.mpx.InputData.Bindings.efd(_prj_visuelembase_Mpq_2_Paint_paintdc_0, GlobalContext);
+               this.mpx.InputData.Timers.Reset(GlobalContext);
                _prj_visuelembase_Mpq_2_Paint_oldview_0 = this.mpx.GlobalData.ChartMath.rw(GlobalContext);
                // The origin is zeroed so the clearing below covers the whole client area rather
                // than a shifted part of it. The shift is restored from oldview once the clearing
@@ -327,7 +327,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                   if ((_prj_visuelembase_Mpq_2_Paint_mask_2 = this.mpw as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ctz) == null)
                   {
                      // This clear runs only when the mask is not a Ctz.
-                     __globalContext.Visuelembase.gbd(this.mpx.InputData.afe, 0, GlobalContext);
+                     __globalContext.Visuelembase.gbd(this.mpx.InputData.Animation, 0, GlobalContext);
                   }
                   __globalContext.Visuelembase.Commands.ItemHolder.ads(this.mpx, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
                   // Clearing mqd makes the background repaint happen once per request. It runs

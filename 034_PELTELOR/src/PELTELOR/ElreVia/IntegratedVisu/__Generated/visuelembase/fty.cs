@@ -142,13 +142,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								xc = tmp1.value;
 								xb = tmp2;
 								fvm = this.csd.GlobalData.ChartMath.rw(GlobalContext);
-								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
+								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
 								this.csd.InputData.afc.enw(xb[lt.aff], this.csd, xa.dxl.abv, GlobalContext);
 								this.fzd(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
-								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
+								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvm, GlobalContext);
 								}
 							}
@@ -206,7 +206,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			nc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			fwd = ((wa & ((long)(65536))) != ((long)(0)));
 			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
-			if ((this.csd.agn && this.csd.cjk)) {
+			if ((this.csd.HasFocus && this.csd.IsPending)) {
 				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
 				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fwc.TopLeft.X = ((short)(0));
@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				mv = tmp1;
 			}
 			else {
-				if ((this.csd.agn && this.csd.cjk)) {
+				if ((this.csd.HasFocus && this.csd.IsPending)) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp2 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					tmp2.value = mw;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = __global.Visuelembase.fzx(fwc, nc, tmp2, GlobalContext);
@@ -350,11 +350,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fwl = null;
 			this.csd = qo;
 			this.fuu = this.csd.GlobalData.DialogElements;
-			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
-				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
+			if (((qo.SecondaryStore.BottomRight.X - qo.SecondaryStore.TopLeft.X) > 0)) {
+				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.SecondaryStore.__getDeepCopy(GlobalContext)));
 			}
 			else {
-				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
+				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.PrimaryStore.__getDeepCopy(GlobalContext)));
 			}
 			this.fuw = qo.GlobalData.RootVisu;
 			this.fzb(GlobalContext);
@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// first. A modal dialog ends the search and reports Cv.abc when it misses, so dialogs
 		/// below it are never reached. With no hit anywhere the result is Cv.aaz.
 		/// </summary>
-		public virtual long ace(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual long ace(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			long result = 0;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] fwh = null;
@@ -465,7 +465,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
-				ux = qo.InputData.afe;
+				ux = qo.InputData.Animation;
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp4 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 				PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp5 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetElementArray(tmp4, GlobalContext);
 				fwj = tmp4.value;
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fwj = tmp6.value;
 				fwq = tmp7;
 				if ((this.fvd != __global.Visuelembase.Constants2.NullObject)) {
-					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.afo[((int)(ux.afv))], ux.afp[((int)(ux.afv))], ux.afv, GlobalContext) & 4294967295);
+					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.PrimarySlots[((int)(ux.afv))], ux.SecondarySlots[((int)(ux.afv))], ux.afv, GlobalContext) & 4294967295);
 					if (((result == __global.Visuelembase.Cv.abd) 
 								|| (result == __global.Visuelembase.Cv.aay))) {
 						result = ((__global.Visuelembase.Cv.aay & 4294967295));
@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
 				rd = seo.dxl.abv;
 				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
-					if ((this.csd.InputData.afe.afr == rd)) {
+					if ((this.csd.InputData.Animation.afr == rd)) {
 						this.fvu(this.csd.PaintBuffer, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 						__global.Visuelembase.gca(seo.dxl.abv, this.csd, GlobalContext);
 						this.fzd(this.csd.PaintBuffer, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
@@ -717,7 +717,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((((this.fva[ls].bin == true) 
 							&& (this.fva[ls].abs == this.csd)) 
 							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
-					this.csd.InputData.aez = ((short)(1));
+					this.csd.InputData.Scale = ((short)(1));
 					if ((this.fva[ls].fvi == false)) {
 						mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
 						while ((mk >= 0)) {
@@ -726,11 +726,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 							// when the slot is for the same client, or when bit 64 is set, for any
 							// client.
 							if (this.fys(this.csd, this.fva[ls], fbf.dxl.abv, GlobalContext)) {
-								this.csd.InputData.bni.Reset(GlobalContext);
-								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dp btz = this.csd.InputData;
-								this.csd.InputData.aey.Reset(btz, GlobalContext);
+								this.csd.InputData.Timers.Reset(GlobalContext);
+								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData btz = this.csd.InputData;
+								this.csd.InputData.Bindings.Reset(btz, GlobalContext);
 								if ((fbf.dxl.abw || ((qca = (fbf.dxl.abv as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null))) {
-									this.csd.GlobalData.dwf.bkg(GlobalContext);
+									this.csd.GlobalData.Application.OnDialogClosing(GlobalContext);
 								}
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp4 = this.fva[ls];
 								bool tmp5 = this.fvx(tmp4, GlobalContext);
@@ -755,8 +755,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									this.fux = false;
 									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
-								this.csd.InputData.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
-								this.csd.InputData.afe.afu = true;
+								this.csd.InputData.Animation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
+								this.csd.InputData.Animation.afu = true;
 								seo = fbf.dxl.abv;
 								ssx = ((fbf.dxl.agl & 4294967295));
 								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fbf.dxl.rd.__getDeepCopy(GlobalContext)));
@@ -789,7 +789,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								// found.
 								this.fyq(false, GlobalContext);
 								ich = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetSize(GlobalContext)));
-								wij = this.fxr(ich, vcs, ssx, (this.csd.cjk & this.csd.agn), GlobalContext);
+								wij = this.fxr(ich, vcs, ssx, (this.csd.IsPending & this.csd.HasFocus), GlobalContext);
 								this.fym(fbf.dxl.abv, vcs, wij, fbf.dxl.agl, GlobalContext);
 								// The entry is removed only after its area has been queued for
 								// repaint. The break afterwards is needed because the list indices
@@ -1069,7 +1069,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 				fyc = this.csd.GlobalData.ChartMath.rw(GlobalContext);
 				tef = fyc.dry(GlobalContext);
-				if ((tef && (this.csd.cjk == false))) {
+				if ((tef && (this.csd.IsPending == false))) {
 					this.csd.GlobalData.ChartMath.ss(beq, GlobalContext);
 				}
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
@@ -1078,7 +1078,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 				this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
-				if ((tef && (this.csd.cjk == false))) {
+				if ((tef && (this.csd.IsPending == false))) {
 					this.csd.GlobalData.ChartMath.ss(fyc, GlobalContext);
 				}
 				if (seo.dxl.abw) {
@@ -1168,7 +1168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			fyn.dqf(((float)(0)), ((float)(0)), GlobalContext);
 			fvn.__MOVE(this.csd.GlobalData.ChartMath.rw(GlobalContext), GlobalContext);
-			if (this.csd.cjk) {
+			if (this.csd.IsPending) {
 				fyn.dqd(((float)(fvn.dpa)), ((float)(fvn.dpb)), GlobalContext);
 			}
 			else {
@@ -1459,11 +1459,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			float btv = ((float)(0));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ymx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz(GlobalContext);
-			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
-				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
+			if (((qo.SecondaryStore.BottomRight.X - qo.SecondaryStore.TopLeft.X) > 0)) {
+				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.SecondaryStore.__getDeepCopy(GlobalContext)));
 			}
 			else {
-				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
+				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.PrimaryStore.__getDeepCopy(GlobalContext)));
 			}
 			fbh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(bow.GetSurroundingRect(GlobalContext)));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp18 = fbh.TopLeft;
@@ -1607,7 +1607,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			fxr = ((wa & ((long)(65536))) != ((long)(0)));
 			fxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
-			if ((this.csd.agn && this.csd.cjk)) {
+			if ((this.csd.HasFocus && this.csd.IsPending)) {
 				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
 				fxc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fxd.TopLeft.X = ((short)(0));
@@ -1622,7 +1622,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fws = tmp1;
 			}
 			else {
-				if ((this.csd.agn && this.csd.cjk)) {
+				if ((this.csd.HasFocus && this.csd.IsPending)) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp2 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					tmp2.value = fwm;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = __global.Visuelembase.fzx(fxd, fwb, tmp2, GlobalContext);
@@ -1775,7 +1775,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				seo = this.fuu.ecg.cuk(mk, GlobalContext);
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 				if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-					this.csd.GlobalData.dwf.bmw(this.csd, seo.dxl.abv, GlobalContext);
+					this.csd.GlobalData.Application.bmw(this.csd, seo.dxl.abv, GlobalContext);
 				}
 				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 				mk = ((int)((mk + 1)));
@@ -1810,7 +1810,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if (((nb & ((long)(65536))) != ((long)(0)))) {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
 					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
-					fzr = this.fxr(fzs, fvl.dxl.rd, fvl.dxl.agl, (this.csd.cjk && this.csd.agn), GlobalContext);
+					fzr = this.fxr(fzs, fvl.dxl.rd, fvl.dxl.agl, (this.csd.IsPending && this.csd.HasFocus), GlobalContext);
 					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Commands.SettingsManager.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
 					tef = __global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
 					if (tef) {
@@ -2058,12 +2058,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((((this.fva[ls].bin == true) 
 							&& (this.fva[ls].abs == this.csd)) 
 							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
-					this.csd.InputData.aez = ((short)(1));
+					this.csd.InputData.Scale = ((short)(1));
 					if ((this.fva[ls].fvi == true)) {
-						this.csd.InputData.bni.Reset(GlobalContext);
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dp btz = this.csd.InputData;
-						this.csd.InputData.aey.Reset(btz, GlobalContext);
-						this.csd.GlobalData.dwf.bkg(GlobalContext);
+						this.csd.InputData.Timers.Reset(GlobalContext);
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData btz = this.csd.InputData;
+						this.csd.InputData.Bindings.Reset(btz, GlobalContext);
+						this.csd.GlobalData.Application.OnDialogClosing(GlobalContext);
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp3 = this.fva[ls];
 						bool tmp4 = this.fvx(tmp3, GlobalContext);
 						// A bit-64 slot stays queued for other clients. It is skipped here if this
@@ -2095,7 +2095,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						seo.dxl.ecf = ((this.fva[ls].ecf & 4294967295));
 						seo.dxl.abw = this.fva[ls].abw;
 						seo.dxl.ecj = ((this.fva[ls].ecj & 65535));
-						seo.dxl.eck = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(this.csd.InputData.afe.__getDeepCopy(GlobalContext)));
+						seo.dxl.eck = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(this.csd.InputData.Animation.__getDeepCopy(GlobalContext)));
 						if (this.fva[ls].abw) {
 							ssx = ((this.fva[ls].agl & 4294967295));
 							seo.dxl.agl = ((this.fva[ls].agl & 4294967295));
@@ -2114,7 +2114,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						fyi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(hak)).GetSize(GlobalContext)));
 						// Only a modal dialog passes its flags on to placement. A modeless one
 						// uses 0, so the bit-2 placement path in fxk is never taken for it.
-						csz = this.fxr(fyi, fgh, ssx, (this.csd.cjk && this.csd.agn), GlobalContext);
+						csz = this.fxr(fyi, fgh, ssx, (this.csd.IsPending && this.csd.HasFocus), GlobalContext);
 						this.fym(hak, fgh, csz, ssx, GlobalContext);
 						__global.Visuelembase.gci(hak, true, true, GlobalContext);
 					}

@@ -498,7 +498,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual void alb(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 		}
 		//METH .Reset
-		public virtual bool Reset(Dp agk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool Reset(VisuInputData agk, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			bool result = false;
 			this.dsp = false;
@@ -506,9 +506,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// stored area dsn.
 			this.dsq = true;
 			this.dsr = true;
-			this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)agk.bni.egy.__getDeepCopy(GlobalContext);
+			this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)agk.Timers.egy.__getDeepCopy(GlobalContext);
 			// The position is copied before egz is called on bni.
-			agk.bni.egz(GlobalContext);
+			agk.Timers.egz(GlobalContext);
 			return result;
 		}
 		//METH .Mouse
@@ -548,7 +548,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			return result;
 		}
 		//METH .Tooltip
-		public virtual bool dsv(Dp agk, Bh ehe, RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual bool dsv(VisuInputData agk, Bh ehe, RenderTarget qp, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			var __local__ = (__GlobalContext)GlobalContext;
 			bool            result = false;
 			char[] tooltip;
@@ -558,17 +558,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			// A tooltip is shown only when an element is hovered and the hover time, in TickCount
 			// milliseconds, has exceeded the configured delay.
-			if (agk.bni.ehf != __local__.Visuelembase.Constants2.NullObject && Environment.TickCount - agk.bni.ehg > __local__.Visuelembase.Cxy.ehh) {
+			if (agk.Timers.ehf != __local__.Visuelembase.Constants2.NullObject && Environment.TickCount - agk.Timers.ehg > __local__.Visuelembase.Cxy.ehh) {
 				// The tooltip is opened the first time, or refreshed only while tk accepts the
 				// stored area dsn.
 				if (!this.dsp | this.dsp & ehe.tk(this.dsn, GlobalContext)) {
 					if (!this.dsp) {
 						// The tooltip position is captured once when it first opens, and flags=1
 						// marks that first show.
-						this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)agk.bni.egy.__getDeepCopy(GlobalContext);
+						this.dso = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)agk.Timers.egy.__getDeepCopy(GlobalContext);
 						flags = 1;
 					}
-					tooltip = agk.bni.ehf.GetTooltip(GlobalContext);
+					tooltip = agk.Timers.ehf.GetTooltip(GlobalContext);
 					// An empty tooltip text shows nothing and leaves dsp false, so the check
 					// repeats on the next call.
 					if (__local__.Visuelembase.GetStringLength(tooltip, GlobalContext) > 0) {

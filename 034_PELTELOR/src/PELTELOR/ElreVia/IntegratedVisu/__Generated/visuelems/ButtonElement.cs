@@ -1981,7 +1981,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 updateRect.BottomRight.Y= (short)((updateRect.BottomRight.Y + (1)));
                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper expandOut = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(expand);
                 Global.Visuelembase.Deq(updateRect,
-                (Data.InputData.afe),0,
+                (Data.InputData.Animation),0,
                 (this),
                 expandOut,GlobalContext);
                 expand = expandOut.value;

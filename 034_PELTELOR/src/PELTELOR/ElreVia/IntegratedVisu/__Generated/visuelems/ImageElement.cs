@@ -1521,7 +1521,7 @@ using PELTELOR.ElreVia.VisuGenerated;
                 tmp = this.Data.GlobalData.ChartMath.re(this.Region, GlobalContext);
                 updateRect = context.Visuelembase.Cg(tmp, GlobalContext);
                 ShortWrapper Error_X_value = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-                context.Visuelembase.Deq(updateRect, this.Data.InputData.afe, this.Location.Layer, this, Error_X_value, GlobalContext);
+                context.Visuelembase.Deq(updateRect, this.Data.InputData.Animation, this.Location.Layer, this, Error_X_value, GlobalContext);
                 Error_4Byte = Error_X_value.value;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp1 = updateRect;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp2 = tmp;

@@ -1787,7 +1787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         borderOffet = ((short)(borderOffet + 2));
                     }
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __temp0=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-                    __globalcontext.Visuelembase.Deq(xrcArea, this.Data.InputData.afe, borderOffet, this, __temp0, GlobalContext);
+                    __globalcontext.Visuelembase.Deq(xrcArea, this.Data.InputData.Animation, borderOffet, this, __temp0, GlobalContext);
                     borderOffet=__temp0.value;
                     // With rotation active, the area is combined with the measured rotation
                     // rectangle, so the rotated line is fully covered.

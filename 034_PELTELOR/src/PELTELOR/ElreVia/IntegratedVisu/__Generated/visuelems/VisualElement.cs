@@ -1471,7 +1471,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     }
                     
                     ShortWrapper __lw_var_precision = new ShortWrapper(precision);
-                    __globalcontext.Visuelembase.Deq(RectElement, (short)(Data.InputData.afe), PlacementInfo.Version, this, __lw_var_precision, GlobalContext);
+                    __globalcontext.Visuelembase.Deq(RectElement, (short)(Data.InputData.Animation), PlacementInfo.Version, this, __lw_var_precision, GlobalContext);
                     precision = __lw_var_precision.value;
 
                     VisuRectangle ON = RectElement;

@@ -1849,7 +1849,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         // the line-width inflation above.
                         if (this.ElementRect.Version > (short)1) Context.Visuelembase.gnl(_EMS_, -4, -4, -4, -4, GlobalContext);
                         var param1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-                        Context.Visuelembase.Deq(_EMS_, Data.InputData.afe, 0, this, param1, GlobalContext);
+                        Context.Visuelembase.Deq(_EMS_, Data.InputData.Animation, 0, this, param1, GlobalContext);
                         i = param1.value;
                         if (renewBackground)
                         {

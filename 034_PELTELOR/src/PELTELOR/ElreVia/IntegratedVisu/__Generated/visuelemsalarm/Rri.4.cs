@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bff.rsg = visibleRows;
 		}
 		}
-		public virtual System.Int64 adq(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, System.Int16[] ach, System.Int16 ada, System.Int16 adb, System.Int16 adc, IGlobalContext GlobalContext)
+		public virtual System.Int64 adq(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, System.Int16[] ach, System.Int16 ada, System.Int16 adb, System.Int16 adc, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Int64 retVal = new System.Int64();
@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						}
 						if ((row < rowCount) && (column < columnCount))
 						{
-							uy.afq = this;
+							uy.Element = this;
 							retVal = __gCtx.Visuelembase.Bq(Data, uy, (cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 0xFFFFFFFF;
 							// Scrolls so the clicked row becomes the last visible one. For
 							// example, row 12 with 10 visible rows sets the first visible row to

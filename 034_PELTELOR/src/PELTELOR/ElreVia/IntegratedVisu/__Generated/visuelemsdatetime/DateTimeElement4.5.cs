@@ -29,15 +29,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
 			#region Statements
             self = this;
-            if ((object) Data.InputData.afe.afq == (object) self)
+            if ((object) Data.InputData.Animation.Element == (object) self)
             {
                 box = GetCellBox(index, GlobalContext);
 				Global.Visuelembase.Hj(box, slots, GlobalContext);
                 rectangle = Global.Visuelembase.Cg(slots, GlobalContext);
-                lastIndex = Data.InputData.afe.afv;
+                lastIndex = Data.InputData.Animation.afv;
                 // Passes index as both start and end, with the stored afv value plus one as the
                 // third count argument, so a single cell is marked per call.
-                Global.Visuelembase.Bq(Data, Data.InputData.afe, rectangle, index, index, (Int16) (lastIndex + 1), GlobalContext);
+                Global.Visuelembase.Bq(Data, Data.InputData.Animation, rectangle, index, index, (Int16) (lastIndex + 1), GlobalContext);
             }
 #endregion
 

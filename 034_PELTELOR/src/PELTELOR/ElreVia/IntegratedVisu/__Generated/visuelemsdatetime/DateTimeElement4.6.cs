@@ -439,7 +439,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                             if (Calendar.IsHeld) {
                                                 if ((this.HitTestCell(index, shape, point, GlobalContext) 
                                                             != 0)) {
-                                                    this.Data.InputData.aez = 2;
+                                                    this.Data.InputData.Scale = 2;
                                                     this.Data.InputData.bbv = true;
                                                     handled = true;
                                                     eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                         if (globals.Visuelemsdatetime.zdv(point, shape, GlobalContext)) {
                                             if (Calendar.IsHeld) {
                                                 if (this.TryDrawCell(point, GlobalContext)) {
-                                                    this.Data.InputData.aez = 2;
+                                                    this.Data.InputData.Scale = 2;
                                                     this.Data.InputData.bbv = true;
                                                     handled = true;
                                                     eventRaised = (eventRaised || globals.Visuelembase.kiy((handled & !eventRaised), ((VisuEvent)(structEvent)), this.Data, this, GlobalContext));
@@ -467,7 +467,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                                     }
                                 }
                                 if ((!handled)) {
-                                    this.Data.InputData.aez = 1;
+                                    this.Data.InputData.Scale = 1;
                                 }
                             }
                         }

@@ -641,7 +641,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             if ((this.IsActiveOwner(GlobalContext:GlobalContext)))
             {
-                this.Data.InputData.afe.IsLocked = (global::System.Boolean) false;
+                this.Data.InputData.Animation.IsLocked = (global::System.Boolean) false;
             }
         }
         
@@ -843,8 +843,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 // Activating records Owner4 as the focus holder and locks input to this element.
                 // IsActiveOwner compares against that holder.
                 __CONTEXT.Visuelemsdatetime.__Zed__zhu = (global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.Owner4);
-                this.Data.InputData.afe.IsLocked = (global::System.Boolean) true;
-                this.Data.InputData.afe.Element = (global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this;
+                this.Data.InputData.Animation.IsLocked = (global::System.Boolean) true;
+                this.Data.InputData.Animation.Element = (global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this;
             }
             else
             {
@@ -853,8 +853,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 if ((this.IsActiveOwner(GlobalContext:GlobalContext)))
                 {
                     __CONTEXT.Visuelemsdatetime.__Zed__zhu = null;
-                    this.Data.InputData.afe.Element = null;
-                    this.Data.InputData.afe.IsLocked = (global::System.Boolean) false;
+                    this.Data.InputData.Animation.Element = null;
+                    this.Data.InputData.Animation.IsLocked = (global::System.Boolean) false;
                 }
                 
             }

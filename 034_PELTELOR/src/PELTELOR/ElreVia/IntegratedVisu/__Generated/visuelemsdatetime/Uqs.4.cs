@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         ///         <b>Paint a single time element.</b>
         ///     </para>
         /// </summary>
-        public virtual bool acc(Du ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool acc(VisualElementState ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
 
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
                 // When afp at afv is 0 and the element's origin differs from the first corner of
                 // utr's clip, field 0 becomes selected.
-                if (ux.afp[ux.afv] == 0)
+                if (ux.SecondarySlots[ux.afv] == 0)
                 {
                     clip = g.Visuelembase.Cg(this.utr, GlobalContext);
                     if (!((origin.X == clip.TopLeft.X) && (origin.Y == clip.TopLeft.Y)))

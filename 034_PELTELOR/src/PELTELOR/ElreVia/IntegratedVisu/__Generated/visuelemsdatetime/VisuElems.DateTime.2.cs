@@ -47,20 +47,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			rly = false;
 			focusedElement = rlk.rlv;
-			if (object.ReferenceEquals(Data.InputData.afe.afq, focusedElement))
+			if (object.ReferenceEquals(Data.InputData.Animation.Element, focusedElement))
 			{
-				Data.InputData.afe.afo[(int)Data.InputData.afe.afv] = 0;
-				Data.InputData.afe.afq = this;
+				Data.InputData.Animation.PrimarySlots[(int)Data.InputData.Animation.afv] = 0;
+				Data.InputData.Animation.Element = this;
 				frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
-				focusIndex = Data.InputData.afe.afv;
-				__globalcontext.Visuelembase.Bq(Data,Data.InputData.afe,frame,0,0,(short)(focusIndex + 1),GlobalContext);
+				focusIndex = Data.InputData.Animation.afv;
+				__globalcontext.Visuelembase.Bq(Data,Data.InputData.Animation,frame,0,0,(short)(focusIndex + 1),GlobalContext);
 			}//END_IF
 		}
 
 		public virtual long acz(
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2	 		qo,
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				ux,
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				uy,
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				ux,
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				uy,
 					long							 		acf,
 					long							 		acg,
 					short[]						 	ach,
@@ -355,7 +355,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 		}
 
 		public virtual bool acc(
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				ux,
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				ux,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme						 	add,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook						 	ade,
 					short							 	adf,
@@ -398,7 +398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}//END_IF
 			else 
 			{
-				if (ux.afp[(int)ux.afv] == 0)
+				if (ux.SecondarySlots[(int)ux.afv] == 0)
 				{
 					frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
 					// When afp[afv] is 0 and the origin differs from the rlw frame, the selection
@@ -493,7 +493,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			// of 200, in a square.
 			if (rno == (short)(0))
 			{
-				screenEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.ago.vo.__getDeepCopy(GlobalContext);
+				screenEnd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)Data.PrimaryStore.BottomRight.__getDeepCopy(GlobalContext);
 				__globalcontext.Visuelembase.Cbg(Position,bounds,GlobalContext);
 				Data.GlobalData.ChartMath.sx(bounds,GlobalContext);
 				boundsWidth = (short)(bounds.BottomRight.X - bounds.TopLeft.X);

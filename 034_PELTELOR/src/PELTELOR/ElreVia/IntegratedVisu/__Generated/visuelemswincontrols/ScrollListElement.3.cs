@@ -37,7 +37,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					pointerPoint = ctx.Visuelembase.Bv(evt, GlobalContext);
 					if (this.Owner.ContainsPoint((PELTELOR.ElreVia.VisuGenerated.IVisuStructPoint) pointerPoint, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext)) {
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent focusEvent = evt;
-						this.Data.InputData.bni.bmh(this.Owner, focusEvent, GlobalContext);
+						this.Data.InputData.Timers.bmh(this.Owner, focusEvent, GlobalContext);
 					}
 				}
 				if (this.IsScrollable(GlobalContext)) {
@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					}
 					this.IsDisabled = true;
 					if (evt.Source == ctx.Cmpvisuhandler.EventKind.akg) {
-						this.Data.InputData.aez = activeFlag;
+						this.Data.InputData.Scale = activeFlag;
 						this.Data.InputData.bbv = true;
 					}
 					// bei Pointer-In bzw Out dem P den Zeiger uebergeben
@@ -215,7 +215,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							}
 						}
 						if (evt.Source == ctx.Cmpvisuhandler.EventKind.akj) {
-							this.Data.InputData.aez = activeFlag;
+							this.Data.InputData.Scale = activeFlag;
 							this.Data.InputData.bbv = true;
 						}
 					}

@@ -592,7 +592,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							k.BottomRight.Y=(System.Int16)(k.BottomRight.Y-1);
 							if (((Int32)BorderStyle==8))
 							{
-								if (Data.agn)
+								if (Data.HasFocus)
 								{
 									k.BottomRight.Y=(System.Int16)(k.BottomRight.Y-1);
 								}

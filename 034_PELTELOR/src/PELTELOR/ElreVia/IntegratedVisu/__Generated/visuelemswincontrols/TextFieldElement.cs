@@ -2345,9 +2345,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // Enter locks input to this element, but only if the element already holds input
                 // focus and is not yet locked.
                 self = this;
-                if ((object)Data != _globalcontext.Visuelembase.Constants2.NullObject && (object)Data.InputData.afe.Element == (object)self && !Data.InputData.afe.IsLocked)
+                if ((object)Data != _globalcontext.Visuelembase.Constants2.NullObject && (object)Data.InputData.Animation.Element == (object)self && !Data.InputData.Animation.IsLocked)
                 {
-                    Data.InputData.afe.IsLocked = true;
+                    Data.InputData.Animation.IsLocked = true;
                     handled = true;
                 }
             }
@@ -2796,7 +2796,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             {
                                 if (insideElement && (object)Data != _globalcontext.Visuelembase.Constants2.NullObject)
                                 {
-                                    SetOwnerFocus(true, Data.InputData.afe, GlobalContext);
+                                    SetOwnerFocus(true, Data.InputData.Animation, GlobalContext);
                                 }
                                 CursorState.IsEnabled = false;
                                 // The release point is tested again with scratch buffers, so that
@@ -2827,7 +2827,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         if (27L == visuEvent.Flags | 38L == visuEvent.Flags | 13L == visuEvent.Flags | 9L == visuEvent.Flags | 38L == visuEvent.Flags | 40L == visuEvent.Flags && (object)Data != _globalcontext.Visuelembase.Constants2.NullObject)
                         {
                             _globalcontext.Visuelemswincontrols.__Ovc__owu = null;
-                            Data.InputData.afe.IsLocked = false;
+                            Data.InputData.Animation.IsLocked = false;
                             handled = true;
                         }
                     }
@@ -2893,7 +2893,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         if ((object)Data != _globalcontext.Visuelembase.Constants2.NullObject && HasOutputs(GlobalContext))
                         {
-                            SetOwnerFocus(true, Data.InputData.afe, GlobalContext);
+                            SetOwnerFocus(true, Data.InputData.Animation, GlobalContext);
                         }
                     }
                 }

@@ -1702,7 +1702,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Hit test for input routing. It is tested only while a file name is set. On a hit the
         /// element takes input focus and returns the result of the base hit handling.
         /// </summary>
-        public virtual long acz(ClientData2 qo, Du ux, Du uy, long acf, long acg, short[] ach, IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
+        public virtual long acz(ClientData2 qo, VisualElementState ux, VisualElementState uy, long acf, long acg, short[] ach, IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             long result = 0L;
@@ -1729,7 +1729,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
                 if (hit)
                 {
-                    uy.afq = this;
+                    uy.Element = this;
                     uy.afw = true;
                     this.gkz = true;
                     this.gri(true, GlobalContext);
@@ -1766,7 +1766,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a frame of width adf around the element, only if the element's area lies in the
         /// clip region. The style objects are copied so the caller's objects stay unchanged.
         /// </summary>
-        public virtual bool acc(Du ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool acc(VisualElementState ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             add = (FilledColorScheme)add.__getDeepCopy(GlobalContext);
@@ -2385,16 +2385,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             else if (gwm)
             {
                 ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Abh__gly = this.glg;
-                this.Data.InputData.afe.afw = gwm;
-                this.Data.InputData.afe.afq = this;
+                this.Data.InputData.Animation.afw = gwm;
+                this.Data.InputData.Animation.Element = this;
             }
             else
             {
                 if (this.gol(GlobalContext))
                 {
                     ((__GlobalContext)GlobalContext).Visuelemtexteditor.__Abh__gly = null;
-                    this.Data.InputData.afe.afq = null;
-                    this.Data.InputData.afe.afw = gwm;
+                    this.Data.InputData.Animation.Element = null;
+                    this.Data.InputData.Animation.afw = gwm;
                 }
             }
         }

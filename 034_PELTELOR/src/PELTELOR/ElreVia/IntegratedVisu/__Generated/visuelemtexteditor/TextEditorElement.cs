@@ -1699,7 +1699,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool result;
             result = false;
             this.ActivateInput(GlobalContext);
-            SetFocus(true, Data.InputData.afe, GlobalContext);
+            SetFocus(true, Data.InputData.Animation, GlobalContext);
             return result;
         }
 
@@ -2012,7 +2012,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             IVisualElementIEC self;
             self = this;
             element = self;
-            if (self != null && (object)Data.InputData.afe.Element != (object)element)
+            if (self != null && (object)Data.InputData.Animation.Element != (object)element)
             {
                 Temp.Visuelembase.Commands.ItemHolder.acz(Data, element, GlobalContext);
             }
@@ -2249,7 +2249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 if (inputEvent.Source == Temp.Cmpvisuhandler.EventKind.akg)
                 {
-                    SetFocus(false, Data.InputData.afe, GlobalContext);
+                    SetFocus(false, Data.InputData.Animation, GlobalContext);
                 }
                 else if (inputEvent.Source == Temp.Cmpvisuhandler.EventKind.akj)
                 {

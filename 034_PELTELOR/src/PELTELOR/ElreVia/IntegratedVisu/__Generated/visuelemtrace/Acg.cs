@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				
 				// Resetting this tooltip state makes the new text show at once instead of waiting
 				// on the previous tooltip.
-				this.ami.InputData.aey.Reset(this.ami.InputData, GlobalContext); 
+				this.ami.InputData.Bindings.Reset(this.ami.InputData, GlobalContext); 
 				this.ctx.agz = this.hns(this.hnc, this.hnl, this.hno, GlobalContext); 
 			}
 			

@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         //  Cursor Value change
         if (hta.X != htb.X)
         {
-          ami.InputData.aey.Reset(ami.InputData, GlobalContext);
+          ami.InputData.Bindings.Reset(ami.InputData, GlobalContext);
           cvs.agz = hvc(hsu, htc, hth, GlobalContext);
         }
         //  New timestamp

@@ -223,7 +223,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
 
                 rect = globals.Visuelembase.Cg( Data.GlobalData.ChartMath.re( slots, GlobalContext ), GlobalContext );
                 ShortWrapper rectIndexWrapper = new ShortWrapper( 0 );
-                globals.Visuelembase.Deq( rect, Data.InputData.afe, Priority, this, rectIndexWrapper, GlobalContext );
+                globals.Visuelembase.Deq( rect, Data.InputData.Animation, Priority, this, rectIndexWrapper, GlobalContext );
                 rectIndex = rectIndexWrapper.value;
                 if ( hasPrevious ) {
                     rect = globals.Visuelembase.Cd( rect, previousRect, GlobalContext );

@@ -105,9 +105,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                 if (globals.Visuelembase.exs(visuEvent, GlobalContext))
                 {
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent trackEvent = visuEvent;
-                    clientData.InputData.bni.bmh(element, trackEvent, GlobalContext);
+                    clientData.InputData.Timers.bmh(element, trackEvent, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent checkEvent = visuEvent;
-                    bool isEntered = clientData.InputData.bni.gaz(element, checkEvent, GlobalContext);
+                    bool isEntered = clientData.InputData.Timers.gaz(element, checkEvent, GlobalContext);
                     if (isEntered)
                     {
                         if (!this.IsElementEnabled(element, visuEvent, GlobalContext))
@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                         }
                     }
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent updateEvent = visuEvent;
-                    clientData.InputData.bni.bme(element, updateEvent, GlobalContext);
+                    clientData.InputData.Timers.bme(element, updateEvent, GlobalContext);
                     this.UpdateOwnerInfo(visuEvent, clientData, element, elementId, GlobalContext);
                 }
                 handled = this.ProcessMouseAction(visuEvent, clientData, wasCaptured, element, elementId, GlobalContext);
@@ -128,7 +128,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                     if (globals.Visuelembase.exs(visuEvent, GlobalContext))
                     {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent leaveEvent = visuEvent;
-                        clientData.InputData.bni.bmi(element, leaveEvent, GlobalContext);
+                        clientData.InputData.Timers.bmi(element, leaveEvent, GlobalContext);
                     }
                     if (globals.Visuelembase.gbu(visuEvent, GlobalContext))
                     {
@@ -296,11 +296,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
                         info.Param1Object = point;
                         key = this.GetElementKey(element, elementId, GlobalContext);
                         info.Param2 = key;
-                        clientData.InputData.aez = element.ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)info, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
+                        clientData.InputData.Scale = element.ElementInfo((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)info, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                         clientData.InputData.crn = element;
-                        if (clientData.InputData.aez == 0)
+                        if (clientData.InputData.Scale == 0)
                         {
-                            clientData.InputData.aez = key;
+                            clientData.InputData.Scale = key;
                         }
                         clientData.InputData.bbv = true;
                     }
