@@ -268,38 +268,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
   // ================================================ 
 
 
-  public interface ICurrentValueAccessor : IValueAccessor
-  {
-    bool HandleCommand(PolygonShape shape, IGlobalContext GlobalContext);
-    /// <summary>
-    /// OnDetach receives a PointQuad while OnAttach receives a single Point2D.
-    /// </summary>
-    void OnDetach(PointQuad quad, IGlobalContext GlobalContext);
-    void OnAttach(Point2D point, IGlobalContext GlobalContext);
-  }
-  // ================================================ 
 
 
-  public interface IValueAccessor
-  {
-    cmpvisuhandler.VisuPoint CopyVisual(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext);
-    ChildSlots CopySlots(ChildSlots slots, IGlobalContext GlobalContext);
-    /// <summary>
-    /// All Forward methods take and return a short, so values outside the 16-bit range cannot pass
-    /// through them.
-    /// </summary>
-    short ForwardLevel(short level, IGlobalContext GlobalContext);
-    void OnVisualChanged(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext);
-    cmpvisuhandler.VisuPoint CloneVisual(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext);
-    short ForwardValue(short value, IGlobalContext GlobalContext);
-    short ForwardCode(short y, IGlobalContext GlobalContext);
-    short ForwardIndex(short x, IGlobalContext GlobalContext);
-    void OnSlotsChanged(ChildSlots slots, IGlobalContext GlobalContext);
-    bool HandleEvent(PointList points, IGlobalContext GlobalContext);
-    short ForwardLimit(short x, IGlobalContext GlobalContext);
-    short ForwardCount(short y, IGlobalContext GlobalContext);
-  }
-  // ================================================ 
 
 
   // ================================================ 

@@ -1,10 +1,9 @@
 using System;
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-using VisuInterfaceExtensions;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// Pass-through accessor: the Forward methods return their input, and the copy methods return
@@ -49,11 +48,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>
         /// Returns a copy, so the caller can change the result without affecting its own point.
         /// </summary>
-        public virtual VisuPoint CopyVisual(VisuPoint point, IGlobalContext GlobalContext)
+        public virtual cmpvisuhandler.VisuPoint CopyVisual(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
         {
-            point = (VisuPoint)point.__getDeepCopy(GlobalContext);
-            VisuPoint __STATEMENT_RETURN_VAR = new VisuPoint(GlobalContext);
-            __STATEMENT_RETURN_VAR = (VisuPoint)point.__getDeepCopy(GlobalContext);
+            point = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+            cmpvisuhandler.VisuPoint __STATEMENT_RETURN_VAR = new cmpvisuhandler.VisuPoint(GlobalContext);
+            __STATEMENT_RETURN_VAR = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
             return __STATEMENT_RETURN_VAR;
         }
 
@@ -72,7 +71,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         {
         }
 
-        public virtual void OnVisualChanged(VisuPoint point, IGlobalContext GlobalContext)
+        public virtual void OnVisualChanged(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
         {
         }
 
@@ -142,11 +141,11 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
             return __STATEMENT_RETURN_VAR;
         }
 
-        public virtual VisuPoint CloneVisual(VisuPoint point, IGlobalContext GlobalContext)
+        public virtual cmpvisuhandler.VisuPoint CloneVisual(cmpvisuhandler.VisuPoint point, IGlobalContext GlobalContext)
         {
-            point = (VisuPoint)point.__getDeepCopy(GlobalContext);
-            VisuPoint __STATEMENT_RETURN_VAR = new VisuPoint(GlobalContext);
-            __STATEMENT_RETURN_VAR = (VisuPoint)point.__getDeepCopy(GlobalContext);
+            point = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
+            cmpvisuhandler.VisuPoint __STATEMENT_RETURN_VAR = new cmpvisuhandler.VisuPoint(GlobalContext);
+            __STATEMENT_RETURN_VAR = (cmpvisuhandler.VisuPoint)point.__getDeepCopy(GlobalContext);
             return __STATEMENT_RETURN_VAR;
         }
 

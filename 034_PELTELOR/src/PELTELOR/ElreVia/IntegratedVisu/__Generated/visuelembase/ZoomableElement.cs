@@ -1,10 +1,9 @@
 using System;
-using _3S.ElreVia.ConvertedIECCode;
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
-using VisuInterfaceExtensions;
+using PELTELOR.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
     /// <summary>
     /// Holds an offset and scale pair and fits drawn items into a target rectangle, or undoes that
@@ -85,9 +84,9 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Fits without padding: the line-width margin total is lineWidth, not lineWidth + 1. The
         /// size and rect arguments are copied, so the caller's objects are not changed.
         /// </summary>
-        public virtual Boolean FitInRect(VisuPoint size, VisuRectangle rect, Boolean keepAspect, Boolean noScaling, Int16 lineWidth, IGlobalContext GlobalContext)
+        public virtual Boolean FitInRect(cmpvisuhandler.VisuPoint size, VisuRectangle rect, Boolean keepAspect, Boolean noScaling, Int16 lineWidth, IGlobalContext GlobalContext)
         {
-            size = (VisuPoint)size.__getDeepCopy(GlobalContext);
+            size = (cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext);
             rect = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
             Boolean __STATEMENT_RETURN_VAR = false;
             __STATEMENT_RETURN_VAR = this.FitToRectCore(size, rect, keepAspect, noScaling, lineWidth, false, GlobalContext);
@@ -160,10 +159,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// the offset so the rectangle's minimum corner lands on the origin. If size.X or size.Y is
         /// zero, nothing changes, which avoids dividing by zero.
         /// </summary>
-        public virtual Boolean FitToRectCore(VisuPoint size, VisuRectangle rect, Boolean keepAspect,
+        public virtual Boolean FitToRectCore(cmpvisuhandler.VisuPoint size, VisuRectangle rect, Boolean keepAspect,
 							Boolean noScaling, Int16 lineWidth, Boolean padded, IGlobalContext GlobalContext)
         {
-            size = (VisuPoint)size.__getDeepCopy(GlobalContext);
+            size = (cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext);
             rect = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
             Boolean __STATEMENT_RETURN_VAR = false;
 
@@ -257,10 +256,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// <summary>
         /// Same as FitInRect, but padded: the margin total becomes lineWidth + 1.
         /// </summary>
-        public virtual Boolean FitInRectPadded(VisuPoint size, VisuRectangle rect, Boolean keepAspect, Boolean noScaling,
+        public virtual Boolean FitInRectPadded(cmpvisuhandler.VisuPoint size, VisuRectangle rect, Boolean keepAspect, Boolean noScaling,
 							Int16 lineWidth, IGlobalContext GlobalContext)
         {
-            size = (VisuPoint)size.__getDeepCopy(GlobalContext);
+            size = (cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext);
             rect = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
             Boolean __STATEMENT_RETURN_VAR = false;
             __STATEMENT_RETURN_VAR = this.FitToRectCore(size, rect, keepAspect, noScaling, lineWidth, true, GlobalContext);
@@ -318,10 +317,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// then divides the scale back out. This reverses the fit's order, so calling it with the
         /// same arguments undoes the fit, apart from any ±1 snapping.
         /// </summary>
-        public virtual Boolean UnfitFromRectCore(VisuPoint size, VisuRectangle rect, Boolean keepAspect,
+        public virtual Boolean UnfitFromRectCore(cmpvisuhandler.VisuPoint size, VisuRectangle rect, Boolean keepAspect,
 							Boolean noScaling, Int16 lineWidth, Boolean padded, IGlobalContext GlobalContext)
         {
-            size = (VisuPoint)size.__getDeepCopy(GlobalContext);
+            size = (cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext);
             rect = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
             Boolean __STATEMENT_RETURN_VAR = false;
 
@@ -409,10 +408,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// Outputs span/size per axis, ignoring the current scale and the keepAspect option. When
         /// size has a zero component, the outputs are left unchanged.
         /// </summary>
-        public virtual Boolean ComputeScaleFromRect(VisuPoint size, VisuRectangle rect, Int16 lineWidth, Boolean padded,
+        public virtual Boolean ComputeScaleFromRect(cmpvisuhandler.VisuPoint size, VisuRectangle rect, Int16 lineWidth, Boolean padded,
 										FloatWrapper scaleX, FloatWrapper scaleY, IGlobalContext GlobalContext)
         {
-            size = (VisuPoint)size.__getDeepCopy(GlobalContext);
+            size = (cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext);
             rect = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
             Boolean __STATEMENT_RETURN_VAR = false;
 
@@ -495,10 +494,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
             return __STATEMENT_RETURN_VAR;
         }
 
-        public virtual Boolean UnfitInRectPadded(VisuPoint size, VisuRectangle rect, Boolean keepAspect, Boolean noScaling,
+        public virtual Boolean UnfitInRectPadded(cmpvisuhandler.VisuPoint size, VisuRectangle rect, Boolean keepAspect, Boolean noScaling,
 							Int16 lineWidth, IGlobalContext GlobalContext)
         {
-            size = (VisuPoint)size.__getDeepCopy(GlobalContext);
+            size = (cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext);
             rect = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
             Boolean __STATEMENT_RETURN_VAR = false;
             __STATEMENT_RETURN_VAR = this.UnfitFromRectCore(size, rect, keepAspect, noScaling, lineWidth, true, GlobalContext);
@@ -524,10 +523,10 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
             }
         }
 
-        public virtual Boolean UnfitInRect(VisuPoint size, VisuRectangle rect, Boolean keepAspect, Boolean noScaling,
+        public virtual Boolean UnfitInRect(cmpvisuhandler.VisuPoint size, VisuRectangle rect, Boolean keepAspect, Boolean noScaling,
 							Int16 lineWidth, IGlobalContext GlobalContext)
         {
-            size = (VisuPoint)size.__getDeepCopy(GlobalContext);
+            size = (cmpvisuhandler.VisuPoint)size.__getDeepCopy(GlobalContext);
             rect = (VisuRectangle)rect.__getDeepCopy(GlobalContext);
             Boolean __STATEMENT_RETURN_VAR = false;
             __STATEMENT_RETURN_VAR = this.UnfitFromRectCore(size, rect, keepAspect, noScaling, lineWidth, false, GlobalContext);

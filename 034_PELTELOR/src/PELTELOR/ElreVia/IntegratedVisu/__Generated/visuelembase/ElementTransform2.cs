@@ -1,6 +1,6 @@
-using _3S.ElreVia.IntegratedVisu.__Generated.__Predefined;
-using _3S.ElreVia.ConvertedIECCode;
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
+using PELTELOR.ElreVia.ConvertedIECCode;
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	public class ElementTransform2 : IValueSetter,ICurrentValueAccessor,IValueAccessor
 	{
@@ -151,7 +151,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			short rv = 0;
 			if (this.ScaleY > 1.01f)
 			{
-				rv = __ConversionFunctions.REAL_TO_INT((value * this.ScaleY * globalContext.Visuelembase.Ct.zv));
+				rv = __ConversionFunctions.REAL_TO_INT((value * this.ScaleY * globalContext.Visuelembase.Commands.SmoothingFactor));
 			}
 			else
 			{
@@ -489,4 +489,4 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 			return result;
 		} // end of method ForwardIndex
 	} // end of class ElementTransform2
-} // end of namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+} // end of namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
