@@ -12,15 +12,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
         /// to a visuelembase.VisualElement.
         /// </summary>
         public VisualElement ChartMath;
+        /// <summary>The client's open dialogs (old dpi/eca): their tracker, the focus timestamp and the active one.</summary>
+        public ElementList2 DialogElements;
 
         partial void __initCore(IGlobalContext GlobalContext)
         {
             ChartMath = new VisualElement(GlobalContext);
+            DialogElements = new ElementList2(GlobalContext);
         }
 
         partial void __MOVECore(GlobalData source, IGlobalContext GlobalContext)
         {
             ChartMath = (VisualElement)source.ChartMath.__getDeepCopy(GlobalContext);
+            DialogElements = (ElementList2)source.DialogElements.__getDeepCopy(GlobalContext);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 csd;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ecb fuu;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList2 fuu;
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fuv;
 		
@@ -118,10 +118,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			wz = this.csd.PaintBuffer;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				xa = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				xa = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((xa.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
-					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+					if ((mk == (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 						this.csd.GlobalData.RedrawState.ForceRedraw = true;
 					}
 					this.fxo(nb, xa, GlobalContext);
@@ -359,8 +359,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			this.fuw = qo.GlobalData.RootVisu;
 			this.fzb(GlobalContext);
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				fwl = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				fwl = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((fwl.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fwl.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 				}
@@ -387,8 +387,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if (fbf.dxl.abw) {
 					ux = true;
 					return ux;
@@ -460,9 +460,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql xob = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow xof = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			bool xom = false;
-			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 				ux = qo.InputData.Animation;
@@ -594,11 +594,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			this.csd.GlobalData.RedrawState.ForceRedraw = tef;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((fbf.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					this.fvu(null, fbf.dxl.abv, fbf.dxl.rd, fbf.dxl.agl, ((long)(0)), GlobalContext);
-					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+					if ((mk == (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 						this.csd.GlobalData.RedrawState.ForceRedraw = true;
 					}
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
@@ -637,8 +637,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC rd = null;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				rd = seo.dxl.abv;
 				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					if ((this.csd.InputData.Animation.afr == rd)) {
@@ -660,9 +660,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.fuw)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(gcc)), GlobalContext);
-			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
-				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+				fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fbf.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(gcc)), GlobalContext);
 				mk = ((int)((mk - 1)));
 			}
@@ -719,9 +719,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
 					this.csd.InputData.Scale = ((short)(1));
 					if ((this.fva[ls].fvi == false)) {
-						mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+						mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 						while ((mk >= 0)) {
-							fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+							fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
 							// fys matches a close slot against this open entry. The match succeeds
 							// when the slot is for the same client, or when bit 64 is set, for any
 							// client.
@@ -794,7 +794,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								// The entry is removed only after its area has been queued for
 								// repaint. The break afterwards is needed because the list indices
 								// have shifted.
-								this.fuu.ecg.cul(mk, GlobalContext);
+								this.fuu.Tracker.RemoveAt(mk, GlobalContext);
 								((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 								__global.Visuelembase.gci(seo, false, true, GlobalContext);
 								break;
@@ -1059,9 +1059,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow beq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
 			bool tef = false;
-			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if (((seo.dxl.agl & ((long)(4))) != ((long)(0)))) {
 					ux = true;
 					return ux;
@@ -1235,9 +1235,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent qxm = vk;
 			int tmp0 = this.fvv(this.fuu.edq(GlobalContext), qxm, GlobalContext);
 			rph = ((tmp0 & 65535));
-			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.dxl.ecj == rph)) {
 					if (((seo.dxl.agl & ((long)(4))) != ((long)(0)))) {
 						ux = true;
@@ -1311,8 +1311,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					abv = seo.dxl.abv;
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
@@ -1348,9 +1348,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint nem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
-			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.dxl.abw == true)) {
 					ps = __global.Visuelembase.Bv(vk, GlobalContext);
 					nem = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetSize(GlobalContext)));
@@ -1382,7 +1382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool cef(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper bou, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ecb gbt = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList2 gbt = null;
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			if ((qo == __global.Visuelembase.Constants2.NullObject)) {
@@ -1391,8 +1391,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			gbt = qo.GlobalData.DialogElements;
 			mk = 0;
-			while ((mk <= (gbt.ecg.cvs(GlobalContext) - 1))) {
-				seo = gbt.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (gbt.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = gbt.Tracker.GetAt(mk, GlobalContext);
 				if (((seo != __global.Visuelembase.Constants2.NullObject) 
 							&& (seo.dxl.abv == abv))) {
 					ux = true;
@@ -1577,8 +1577,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				return ux;
 			}
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					this.CloseDialog(seo.dxl.abv, qo, GlobalContext);
 				}
@@ -1748,8 +1748,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).Update(GlobalContext);
 				}
@@ -1771,10 +1771,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
-				if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
+				if ((mk == (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
 					this.csd.GlobalData.Application.bmw(this.csd, seo.dxl.abv, GlobalContext);
 				}
 				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
@@ -2109,7 +2109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						// Bit 1 of ecl marks the new entry as needing a full redraw. Paint clears
 						// it once the entry has been drawn, and GetUpdateRects checks it first.
 						seo.dxl.ecl = (((seo.dxl.ecl | ((long)(1)))) & 4294967295);
-						this.fuu.ecg.cuj(seo, GlobalContext);
+						this.fuu.Tracker.Add(seo, GlobalContext);
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(hak)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 						fyi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(hak)).GetSize(GlobalContext)));
 						// Only a modal dialog passes its flags on to placement. A modeless one
