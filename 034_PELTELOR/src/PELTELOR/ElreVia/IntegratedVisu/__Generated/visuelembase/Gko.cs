@@ -72,7 +72,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			bool result = false;
 			
-			euo.GlobalData.bx.ckx( false, GlobalContext);
+			euo.GlobalData.Canvas.ckx( false, GlobalContext);
 			return result;
 		}
 		
@@ -173,7 +173,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// Runs only when the configured option read through Ct.bz is non-zero and dwf reports
 			// work pending; otherwise nothing is forwarded.
-			if (!(global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.GlobalData.dwf.dxc(GlobalContext))
+			if (!(global.Visuelembase.Commands.SettingsManager.GetDintValue( global.Visuelembase.Cyv.deb.GetString(), 0, GlobalContext) == 0) & euo.GlobalData.Application.dxc(GlobalContext))
 			{
 				if ((target = gmk as Cpq) != null)
 				{
@@ -188,7 +188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					}
 				}
 				
-				euo.GlobalData.dwf.bmw( euo, gkp, GlobalContext);
+				euo.GlobalData.Application.bmw( euo, gkp, GlobalContext);
 			}
 		}
 		
@@ -234,7 +234,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						euo.GlobalData.dvk.dvy( 0, GlobalContext);
 					}
 					
-					euo.GlobalData.bx.SetClientData( euo, GlobalContext);
+					euo.GlobalData.Canvas.SetClientData( euo, GlobalContext);
 					
 					// When cb reports fenvavel, the cycle ends early after cdr and t; kind 4 clients
 					// still get dvs so their retry state advances.
@@ -253,15 +253,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					euo.InputData.cro = null;
 					euo.PaintBuffer.Reset(GlobalContext);
-					glw( euo.cjk, GlobalContext);
+					glw( euo.IsPending, GlobalContext);
 					gkw( element, GlobalContext);
-					gmd( euo.cjk, GlobalContext);
+					gmd( euo.IsPending, GlobalContext);
 					euo.cuc.dta(GlobalContext);
 					
 					// Reference comparison: the per-visualisation setup (aqh.bbn, gmm, bkc reset,
 					// name sent to ahg) runs only when the shown visualisation changed since the
 					// last cycle; ahp is updated right after.
-					if (!((object)gkp == (object)euo.GlobalData.ahp))
+					if (!((object)gkp == (object)euo.GlobalData.RootVisu))
 					{
 						global.Visuelembase.Commands.StyleFallback.ClearTarget( euo, GlobalContext);
 						
@@ -270,16 +270,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						euo.GlobalData.bkc.Reset(GlobalContext);
 						
 						euo.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(gkp.GetName( true, GlobalContext)), euo.PaintBuffer, GlobalContext);
-						euo.GlobalData.dwf.bkg(GlobalContext);
+						euo.GlobalData.Application.OnDialogClosing(GlobalContext);
 					}
 					
-					euo.GlobalData.ahp = gkp;
+					euo.GlobalData.RootVisu = gkp;
 					
 					// A change of gkr against the stored aoj forces Addinfinite once and then
 					// records the new value, so the call is not repeated each cycle.
 					if (!(gkr == euo.aoj))
 					{
-						euo.GlobalData.bx.Addinfinite(GlobalContext);
+						euo.GlobalData.Canvas.Addinfinite(GlobalContext);
 						euo.aoj = gkr;
 					}
 					
@@ -304,27 +304,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					gku( false, GlobalContext);
 					gme( element, false, GlobalContext);
-					euo.GlobalData.edx.eeb = false;
+					euo.GlobalData.RedrawState.ForceRedraw = false;
 					
-					if (!euo.GlobalData.bx.ckw(GlobalContext))
+					if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 					{
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).GetUpdateRects( (short)0, GlobalContext);
 					}
 					gky( element, GlobalContext);
 					sm(GlobalContext);
 					
-					glw( euo.cjk, GlobalContext);
+					glw( euo.IsPending, GlobalContext);
 					element.GetUpdateRects( __ConversionFunctions.DINT_TO_INT(global.Visuelembase.Commands.Flags), GlobalContext);
-					gmd( euo.cjk, GlobalContext);
+					gmd( euo.IsPending, GlobalContext);
 					// Only a flag-2 transition from clear to set during this cycle, while bx.ckw
 					// holds, triggers the extra gku(true) and full glm update.
-					if (!flagSetBefore & glz(GlobalContext) & euo.GlobalData.bx.ckw(GlobalContext))
+					if (!flagSetBefore & glz(GlobalContext) & euo.GlobalData.Canvas.ckw(GlobalContext))
 					{
 						gku( true, GlobalContext);
 						glm(GlobalContext);
 					}
 					
-					euo.GlobalData.edx.eeb = false;
+					euo.GlobalData.RedrawState.ForceRedraw = false;
 					
 					if (gks)
 					{
@@ -336,7 +336,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// The two frame rectangles are grown by the frame width plus one, and by the
 					// extra amount when adi is negative; e.g. vi 2 and adi -3 give an offset of 6
 					// on every side.
-					if (euo.InputData.afe.afu)
+					if (euo.InputData.Animation.afu)
 					{
 						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)global.Visuelembase.Commands.ItemHolder.adk( GlobalContext).__getDeepCopy(GlobalContext);
 						frameOffset = (short)(frameStyle.vi + 1);
@@ -346,15 +346,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							frameOffset -= global.Visuelembase.Commands.ItemHolder.adi( GlobalContext);
 						}
 						
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.afe.afs.__getDeepCopy(GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.afs.__getDeepCopy(GlobalContext);
 						// Negative inset values enlarge the rectangle before it is added to bx;
 						// afu is cleared so this is done once per request.
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
-						euo.GlobalData.bx.tf( frameRect, GlobalContext);
-						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.afe.aft.__getDeepCopy(GlobalContext);
+						euo.GlobalData.Canvas.Invalidate( frameRect, GlobalContext);
+						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.Animation.aft.__getDeepCopy(GlobalContext);
 						global.Visuelembase.eyo( frameRect, (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), (short)(-frameOffset), GlobalContext);
-						euo.GlobalData.bx.tf( frameRect, GlobalContext);
-						euo.InputData.afe.afu = false;
+						euo.GlobalData.Canvas.Invalidate( frameRect, GlobalContext);
+						euo.InputData.Animation.afu = false;
 					}
 					
 					paintSkipped = false;
@@ -400,7 +400,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// conversion used below.
 						previousCounter = __ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) & 4294967295;
 						
-						if (!euo.GlobalData.bx.ckw(GlobalContext))
+						if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 						{
 							refreshFlag = euo.GlobalData.bkc.dxm(GlobalContext);
 							
@@ -418,7 +418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								
 								if (refreshFlag)
 								{
-									euo.GlobalData.dwf.bkg(GlobalContext);
+									euo.GlobalData.Application.OnDialogClosing(GlobalContext);
 								}
 							}
 							
@@ -427,14 +427,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						// The background is cleared only if the counter moved during painting and
 						// bx holds update rectangles.
-						if (euo.boy & !(__ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) == previousCounter) & euo.GlobalData.bx.GetCount(GlobalContext) > 0)
+						if (euo.boy & !(__ConversionFunctions.DINT_TO_DWORD(euo.PaintBuffer.pt(GlobalContext)) == previousCounter) & euo.GlobalData.Canvas.GetCount(GlobalContext) > 0)
 						{
 							fillColors.qv = global.Visuelembase.Commands.Style.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
 							fillColors.agp = global.Visuelembase.Commands.Style.GetColor( "Visualization-Background-Color", 4294967295, (LongWrapper)null, GlobalContext) & 4294967295;
 							borderStyle.vi = 0;
 							borderStyle.agw = 0;
 							borderStyle.agx = 0;
-							clearRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.ago.__getDeepCopy(GlobalContext);
+							clearRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.PrimaryStore.__getDeepCopy(GlobalContext);
 							BoolWrapper horizontalWrapper = new BoolWrapper(false);
 							ShortWrapper offsetWrapper = new ShortWrapper((short)0);
 							global.Visuelembase.gmy( euo, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(object)gkp.GetSize( GlobalContext), clearRect, horizontalWrapper, offsetWrapper, GlobalContext);
@@ -453,7 +453,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 								clearRect.BottomRight.Y = (short)(clearRect.BottomRight.Y + offset);
 							}
 							
-							global.Visuelembase.SetRectangleCorners( clearRect.BottomRight, euo.ago.vo, clearArea, GlobalContext);
+							global.Visuelembase.SetRectangleCorners( clearRect.BottomRight, euo.PrimaryStore.BottomRight, clearArea, GlobalContext);
 							// The cleared area is shrunk by 10 on the right and bottom via Bi.
 							global.Visuelembase.DeflateRegion( clearArea, 0, 0, -10, -10, GlobalContext);
 							// sr(1) and sr(0) bracket the fill so the clear is drawn in that mode
@@ -467,20 +467,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						// The index is passed to nt only when it changed since the last cycle, and
 						// afa records the value sent.
-						if (!(euo.InputData.aez == euo.InputData.afa))
+						if (!(euo.InputData.Scale == euo.InputData.afa))
 						{
 						IntWrapper indexWrapper = new IntWrapper();
-						indexWrapper.value = euo.InputData.aez;
+						indexWrapper.value = euo.InputData.Scale;
 							euo.PaintBuffer.nt( indexWrapper, GlobalContext);
-						euo.InputData.aez = (short)indexWrapper.value;
+						euo.InputData.Scale = (short)indexWrapper.value;
 
-							euo.InputData.afa = euo.InputData.aez;
+							euo.InputData.afa = euo.InputData.Scale;
 						}
 						
-						euo.PaintBuffer.pi(euo.GlobalData.bx, GlobalContext);
-						euo.GlobalData.edx.eeb = false;
+						euo.PaintBuffer.pi(euo.GlobalData.Canvas, GlobalContext);
+						euo.GlobalData.RedrawState.ForceRedraw = false;
 						
-						if (!euo.GlobalData.bx.ckw(GlobalContext))
+						if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 						{
 							gkv( gkp, null, 3 | extraFlags, 0, GlobalContext);
 						}
@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							refreshFlag = true;
 						}
 						
-						if (!((object)euo.InputData.afe.afr == global.Visuelembase.Constants2.NullObject) & (object)euo.InputData.afe.afr == (object)gkp)
+						if (!((object)euo.InputData.Animation.afr == global.Visuelembase.Constants2.NullObject) & (object)euo.InputData.Animation.afr == (object)gkp)
 						{
 							global.Visuelembase.gns( gkp, euo, GlobalContext);
 						}
@@ -502,8 +502,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					
 					if (!paintSkipped)
 					{
-						glw( euo.cjk, GlobalContext);
-						euo.GlobalData.edx.eeb = false;
+						glw( euo.IsPending, GlobalContext);
+						euo.GlobalData.RedrawState.ForceRedraw = false;
 						// Element painting is done in two passes with different flag sets; ru runs
 						// between them and eeb is cleared before each.
 						paintFlags = 458760;
@@ -511,13 +511,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						gkv( null, element, paintFlags, global.Visuelembase.Commands.Flags, GlobalContext);
 						euo.GlobalData.ChartMath.ru(GlobalContext);
-						euo.GlobalData.edx.eeb = false;
+						euo.GlobalData.RedrawState.ForceRedraw = false;
 						
 						paintFlags = (11 | extraFlags) & 4294967295;
 						
 						gkv( null, element, paintFlags, global.Visuelembase.Commands.Flags, GlobalContext);
 						element.acc(GlobalContext);
-						gmd( euo.cjk, GlobalContext);
+						gmd( euo.IsPending, GlobalContext);
 						global.Visuelembase.gnt( gkp, euo, refreshFlag, GlobalContext);
 						global.Visuelembase.Commands.StyleFallback.NotifyTarget( 3 | extraFlags, euo, GlobalContext);
 						global.Visuelembase.goc( gkp, euo, refreshFlag, GlobalContext);
@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						
 						if (global.Visuelembase.Dgi.fcb)
 						{
-							euo.InputData.aey.efe(GlobalContext);
+							euo.InputData.Bindings.efe(GlobalContext);
 						}
 					}
 					
@@ -565,13 +565,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						euo.GlobalData.dvk.dvs(GlobalContext);
 					}
 					
-					euo.GlobalData.ahh = System.Environment.TickCount;
+					euo.GlobalData.LastUpdateTick = System.Environment.TickCount;
 					
 					// bx is reset only after a real paint; when painting was skipped the collected
 					// rectangles are kept for the next cycle.
 					if (!paintSkipped)
 					{
-						euo.GlobalData.bx.Reset(GlobalContext);
+						euo.GlobalData.Canvas.Reset(GlobalContext);
 					}
 					
 					if (!paintSkipped)
@@ -668,7 +668,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				
 				if (allDown)
 				{
-					euo.InputData.bni.bmg(GlobalContext);
+					euo.InputData.Timers.bmg(GlobalContext);
 				}
 				
 				index = 0;
@@ -729,7 +729,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint invalidPoint = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			invalidPoint.X = -32768;
 			invalidPoint.Y = -32768;
-			euo.GlobalData.edx.eea = false;
+			euo.GlobalData.RedrawState.BindPending = false;
 			global.Visuelembase.gol( gkp, euo, bls, epk, gmn, GlobalContext);
 			
 			if (global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Constants.PhaseOne | global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Constants.PhaseThree)
@@ -884,7 +884,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode1, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Gain * 100d)), GlobalContext);
 				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode2, __ConversionFunctions.REAL_TO_DWORD((float)(global.Visuelembase.Commands.Threshold * 100d)), GlobalContext);
 				euo.PaintBuffer.cfr( global.Visuelembase.BaseMode3, __ConversionFunctions.BOOL_TO_DWORD(global.Visuelembase.Commands.IsEnabled), GlobalContext);
-				euo.GlobalData.dwf.bkg(GlobalContext);
+				euo.GlobalData.Application.OnDialogClosing(GlobalContext);
 			}
 		}
 
@@ -909,7 +909,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			euo.agi.agf = 0;
 			
-			if (!euo.GlobalData.bx.ckw(GlobalContext))
+			if (!euo.GlobalData.Canvas.ckw(GlobalContext))
 			{
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)gkp).Update( GlobalContext);
 			}

@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// bw = 8 gives 17 and bw = 30 gives 50. When bw is 0, the pool has one entry.
 			int nSize = Math.Min(50, 2 * nBPP + 1);
 
-			_theClient.GlobalData.bx.Initialize(
+			_theClient.GlobalData.Canvas.Initialize(
 				nSize, new VisuRectangle[nSize], GlobalContext);
 
 			_theClient.GlobalData.by.drh(0, GlobalContext);
@@ -121,8 +121,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			_theClient.InputData.bnh.Initialize(_theClient, GlobalContext);
 			// The three input members are each bound to the same client instance. They must run
 			// after the paint buffer is bound to the client.
-			_theClient.InputData.bni.Initialize(_theClient, GlobalContext);
-			_theClient.InputData.aey.Initialize(_theClient, GlobalContext);
+			_theClient.InputData.Timers.Initialize(_theClient, GlobalContext);
+			_theClient.InputData.Bindings.Initialize(_theClient, GlobalContext);
 
 			// Create the PaintbufferSize in the Memory
 			int nPaintbufferSize = GlobalContext.Visuelembase.Commands.SettingsManager.GetDintValue(

@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		public virtual bool RefreshClientState(bool force, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool result = false;
-			ClientData.GlobalData.bx.ckx(false, GlobalContext);
+			ClientData.GlobalData.Canvas.ckx(false, GlobalContext);
 			return result;
 		} //end of RefreshClientState
 		public virtual bool IsTouchEvent(long eventType, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -216,7 +216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						__globalContext.Visuelembase.Gd(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(35, "VisuFctExecuteVisu: Recovery after "), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UINT_TO_STRING(ClientData.GlobalData.exv.eyf(GlobalContext)), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(20, " additional retries."), __globalContext.Cmplog.EventFlags.FlagA, GlobalContext);
 						ClientData.GlobalData.exv.eyh(0, GlobalContext);
 					}
-					ClientData.GlobalData.bx.SetClientData(ClientData, GlobalContext);
+					ClientData.GlobalData.Canvas.SetClientData(ClientData, GlobalContext);
 					// When fenvavel reports true, the cycle ends here after flushing the paint buffer.
 					// No input or update steps run, and false is returned.
 					if (ClientData.PaintBuffer.fenvavel(GlobalContext))
@@ -235,7 +235,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					ClientData.Handler.evi(GlobalContext);
 					// Reference comparison. The setup for a newly shown visualisation runs only
 					// when it differs from the one recorded in ahp, which is updated right after.
-					if (!((object)Visualisation == (object)ClientData.GlobalData.ahp))
+					if (!((object)Visualisation == (object)ClientData.GlobalData.RootVisu))
 					{
 						__globalContext.Visuelembase.Commands.StyleFallback.ClearTarget(ClientData, GlobalContext);
 						__globalContext.Visuelembase.hhi(ClientData, Visualisation, GlobalContext);
@@ -243,10 +243,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.ChartMath.azs(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(Visualisation.GetName(true, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext)), ClientData.PaintBuffer, GlobalContext);
 						ClientData.GlobalData.eys.bkg(GlobalContext);
 					}
-					ClientData.GlobalData.ahp = Visualisation;
+					ClientData.GlobalData.RootVisu = Visualisation;
 					if (!(IsPrimary == ClientData.IsChanged))
 					{
-						ClientData.GlobalData.bx.Addinfinite(GlobalContext);
+						ClientData.GlobalData.Canvas.Addinfinite(GlobalContext);
 					}
 					if (!(PendingEvent == __globalContext.Visuelembase.Constants2.NullObject))
 					{
@@ -285,7 +285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					RefreshClientState(false, GlobalContext);
 					RequestUpdate(dialog_host, false, false, GlobalContext);
 					ClientData.GlobalData.fhx.fib = false;
-					if (!ClientData.GlobalData.bx.ckw(GlobalContext))
+					if (!ClientData.GlobalData.Canvas.ckw(GlobalContext))
 					{
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)Visualisation).GetUpdateRects((short)0, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 					}
@@ -296,7 +296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					SetRedrawFlag(ClientData.IsPending, GlobalContext);
 					// The non-short-circuit & makes all three operands evaluate, so ckw is always
 					// called here.
-					if (!LayoutForkTriggered & IsFlagTwoSet(GlobalContext) & ClientData.GlobalData.bx.ckw(GlobalContext))
+					if (!LayoutForkTriggered & IsFlagTwoSet(GlobalContext) & ClientData.GlobalData.Canvas.ckw(GlobalContext))
 					{
 						RefreshClientState(true, GlobalContext);
 						RefreshFrame(GlobalContext);
@@ -307,7 +307,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						ClientData.GlobalData.ChartMath.sc(__globalContext.Visuelembase.VariableNames.ThreadPriority, new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(0, ""), ClientData.PaintBuffer, GlobalContext);
 					}
 					SyncVisuState(GlobalContext);
-					if (ClientData.InputData.afe.afu)
+					if (ClientData.InputData.Animation.afu)
 					{
 						new_pos_info = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__globalContext.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
 						// The grow margin is Version+1, plus the magnitude of adi when adi is
@@ -318,26 +318,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							v_delta_max -= (short)__globalContext.Visuelembase.Commands.ItemHolder.adi(GlobalContext);
 						}
-						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.dmq.__getDeepCopy(GlobalContext);
+						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.dmq.__getDeepCopy(GlobalContext);
 						// The dmq and afs rectangles are handled and reset to null_rect only when
 						// ewi rejects them. The aft rectangle is always handled and is not reset.
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
-							ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
-							ClientData.InputData.afe.dmq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
+							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
+							ClientData.InputData.Animation.dmq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
-						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.afs.__getDeepCopy(GlobalContext);
+						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.afs.__getDeepCopy(GlobalContext);
 						if (!(__globalContext.Visuelembase.ewi(anti_snake_old, GlobalContext)))
 						{
 							__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
-							ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
-							ClientData.InputData.afe.afs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
+							ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
+							ClientData.InputData.Animation.afs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)null_rect.__getDeepCopy(GlobalContext);
 						}
-						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.aft.__getDeepCopy(GlobalContext);
+						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.Animation.aft.__getDeepCopy(GlobalContext);
 						__globalContext.Visuelembase.gnl(anti_snake_old, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, (short)-v_delta_max, GlobalContext);
-						ClientData.GlobalData.bx.cvx(anti_snake_old, 0, true, GlobalContext);
-						ClientData.InputData.afe.afu = false;
+						ClientData.GlobalData.Canvas.cvx(anti_snake_old, 0, true, GlobalContext);
+						ClientData.InputData.Animation.afu = false;
 					}
 					// While awg is set, the normal update and paint steps are skipped. awg is
 					// cleared, with a forced refresh, only when PendingEvent is set and comes from
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						// Keeps the paint buffer's pt value so a later check can tell whether this
 						// cycle added output.
 						event_mask = (uint)ClientData.PaintBuffer.pt(GlobalContext);
-						if (!ClientData.GlobalData.bx.ckw(GlobalContext))
+						if (!ClientData.GlobalData.Canvas.ckw(GlobalContext))
 						{
 							LayoutForkTriggered = ClientData.GlobalData.bkc.ezz(GlobalContext);
 							if (IsFlagTwoSet(GlobalContext) | LayoutForkTriggered)
@@ -398,27 +398,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							}
 							ForwardToVisuElement(Visualisation, null, 65536, 0, GlobalContext);
 						}
-						if (ClientData.IsReady & !(event_mask == (uint)ClientData.PaintBuffer.pt(GlobalContext)) & ClientData.GlobalData.bx.GetCount(GlobalContext) > 0 & !ClientData.GlobalData.eyq)
+						if (ClientData.IsReady & !(event_mask == (uint)ClientData.PaintBuffer.pt(GlobalContext)) & ClientData.GlobalData.Canvas.GetCount(GlobalContext) > 0 & !ClientData.GlobalData.eyq)
 						{
 							__globalContext.Visuelembase.hij(Visualisation, ClientData, GlobalContext);
 						}
 						__globalContext.Visuelembase.Commands.Log.hja(ClientData, GlobalContext);
 						// aez is re-sent through nt only when it differs from the last sent value
 						// in afa, and afa then tracks the result.
-						if (!(ClientData.InputData.aez == ClientData.InputData.afa))
+						if (!(ClientData.InputData.Scale == ClientData.InputData.afa))
 						{
 							PELTELOR.ElreVia.ConvertedIECCode.IntWrapper eventMaskWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper();
-							eventMaskWrapper.value = ClientData.InputData.aez;
+							eventMaskWrapper.value = ClientData.InputData.Scale;
 							ClientData.PaintBuffer.nt(eventMaskWrapper, GlobalContext);
-							ClientData.InputData.aez = (short)eventMaskWrapper.value;
-							ClientData.InputData.afa = ClientData.InputData.aez;
+							ClientData.InputData.Scale = (short)eventMaskWrapper.value;
+							ClientData.InputData.afa = ClientData.InputData.Scale;
 						}
 						if (!__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
 						{
-							ClientData.PaintBuffer.pi(ClientData.GlobalData.bx, GlobalContext);
+							ClientData.PaintBuffer.pi(ClientData.GlobalData.Canvas, GlobalContext);
 						}
 						ClientData.GlobalData.fhx.fib = false;
-						if (!(opt_click_from_runtime) && !ClientData.GlobalData.bx.ckw(GlobalContext) && !__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
+						if (!(opt_click_from_runtime) && !ClientData.GlobalData.Canvas.ckw(GlobalContext) && !__globalContext.Visuelembase.gwr(ClientData.Flags, 32, GlobalContext))
 						{
 							ForwardToVisuElement(Visualisation, null, 3, 0, GlobalContext);
 						}
@@ -427,7 +427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						{
 							results_have_to_be_updated = true;
 						}
-						if (!((object)ClientData.InputData.afe.afr == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.afe.afr == (object)Visualisation)
+						if (!((object)ClientData.InputData.Animation.afr == __globalContext.Visuelembase.Constants2.NullObject) & (object)ClientData.InputData.Animation.afr == (object)Visualisation)
 						{
 							__globalContext.Visuelembase.hoq(Visualisation, ClientData, GlobalContext);
 						}
@@ -462,7 +462,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						}
 						if (__globalContext.Visuelembase.Ear.grk)
 						{
-							ClientData.InputData.aey.fks(GlobalContext);
+							ClientData.InputData.Bindings.fks(GlobalContext);
 						}
 					}
 					if (!(IsPrimary == ClientData.IsChanged))
@@ -479,10 +479,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					FinishCycle(GlobalContext);
 					// Stores the tick count of this completed cycle. Environment.TickCount wraps
 					// after about 24.9 days.
-					ClientData.GlobalData.ahh = Environment.TickCount;
+					ClientData.GlobalData.LastUpdateTick = Environment.TickCount;
 					if (!(opt_click_from_runtime))
 					{
-						ClientData.GlobalData.bx.Reset(GlobalContext);
+						ClientData.GlobalData.Canvas.Reset(GlobalContext);
 						PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper postProcessFlagWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
 						postProcessFlagWrapper.value = ClientData.Flags;
 						__globalContext.Visuelembase.hpi(postProcessFlagWrapper, 32, GlobalContext);
@@ -589,7 +589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				// as all Index 1. Example: Index values {1,1} call it, while {1,3} does not.
 				if (IsLeftMouseClick)
 				{
-					ClientData.InputData.bni.bmg(GlobalContext);
+					ClientData.InputData.Timers.bmg(GlobalContext);
 				}
 				i = 0;
 				while (!(i > creator.Data.faq.bmz - 1))
@@ -933,7 +933,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			ClientData.ViewRange.dmr = true;
 			ClientData.ViewRange.agf = 0;
 			ClientData.ViewRange.ddl = partial;
-			if (!(ClientData.GlobalData.bx.ckw(GlobalContext)))
+			if (!(ClientData.GlobalData.Canvas.ckw(GlobalContext)))
 			{
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)Visualisation).Update((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
 			}

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 csd;
 		
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ecb fuu;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList2 fuu;
 		
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fuv;
 		
@@ -118,11 +118,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			wz = this.csd.PaintBuffer;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				xa = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				xa = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((xa.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
-					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-						this.csd.GlobalData.edx.eeb = true;
+					if ((mk == (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+						this.csd.GlobalData.RedrawState.ForceRedraw = true;
 					}
 					this.fxo(nb, xa, GlobalContext);
 					if (__global.Visuelembase.Dn(nb, GlobalContext)) {
@@ -142,13 +142,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								xc = tmp1.value;
 								xb = tmp2;
 								fvm = this.csd.GlobalData.ChartMath.rw(GlobalContext);
-								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
+								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
 								this.csd.InputData.afc.enw(xb[lt.aff], this.csd, xa.dxl.abv, GlobalContext);
 								this.fzd(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
-								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
+								if ((fvm.dry(GlobalContext) && ((this.csd.HasFocus && this.csd.IsPending) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvm, GlobalContext);
 								}
 							}
@@ -206,7 +206,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			nc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			fwd = ((wa & ((long)(65536))) != ((long)(0)));
 			fwc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
-			if ((this.csd.agn && this.csd.cjk)) {
+			if ((this.csd.HasFocus && this.csd.IsPending)) {
 				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
 				fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fwc.TopLeft.X = ((short)(0));
@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				mv = tmp1;
 			}
 			else {
-				if ((this.csd.agn && this.csd.cjk)) {
+				if ((this.csd.HasFocus && this.csd.IsPending)) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp2 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					tmp2.value = mw;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = __global.Visuelembase.fzx(fwc, nc, tmp2, GlobalContext);
@@ -349,18 +349,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fwl = null;
 			this.csd = qo;
-			this.fuu = this.csd.GlobalData.eca;
-			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
-				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
+			this.fuu = this.csd.GlobalData.DialogElements;
+			if (((qo.SecondaryStore.BottomRight.X - qo.SecondaryStore.TopLeft.X) > 0)) {
+				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.SecondaryStore.__getDeepCopy(GlobalContext)));
 			}
 			else {
-				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
+				this.fuv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.PrimaryStore.__getDeepCopy(GlobalContext)));
 			}
-			this.fuw = qo.GlobalData.ahp;
+			this.fuw = qo.GlobalData.RootVisu;
 			this.fzb(GlobalContext);
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				fwl = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				fwl = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((fwl.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fwl.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 				}
@@ -377,8 +377,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint mm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fwg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			long ssx = 0;
-			this.csd.GlobalData.edx.eea = false;
-			qo.GlobalData.edx.eed = false;
+			this.csd.GlobalData.RedrawState.BindPending = false;
+			qo.GlobalData.RedrawState.FocusChanged = false;
 			return ux;
 		}
 		
@@ -387,8 +387,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if (fbf.dxl.abw) {
 					ux = true;
 					return ux;
@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		/// first. A modal dialog ends the search and reports Cv.abc when it misses, so dialogs
 		/// below it are never reached. With no hit anywhere the result is Cv.aaz.
 		/// </summary>
-		public virtual long ace(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+		public virtual long ace(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			long result = 0;
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] fwh = null;
@@ -460,12 +460,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql xob = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow xof = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			bool xom = false;
-			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(qo)), GlobalContext);
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
-				ux = qo.InputData.afe;
+				ux = qo.InputData.Animation;
 				PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp4 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 				PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp5 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetElementArray(tmp4, GlobalContext);
 				fwj = tmp4.value;
@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fwj = tmp6.value;
 				fwq = tmp7;
 				if ((this.fvd != __global.Visuelembase.Constants2.NullObject)) {
-					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.afo[((int)(ux.afv))], ux.afp[((int)(ux.afv))], ux.afv, GlobalContext) & 4294967295);
+					result = (this.fvd.ctu(qo, ux, uy, acf, acg, ach, aci, ux.PrimarySlots[((int)(ux.afv))], ux.SecondarySlots[((int)(ux.afv))], ux.afv, GlobalContext) & 4294967295);
 					if (((result == __global.Visuelembase.Constants.LevelFive) 
 								|| (result == __global.Visuelembase.Constants.LevelZero))) {
 						result = ((__global.Visuelembase.Constants.LevelZero & 4294967295));
@@ -578,8 +578,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			short tfo = ((short)(0));
 			int mk = 0;
 			bool tef = false;
-			tef = this.csd.GlobalData.edx.eeb;
-			this.csd.GlobalData.edx.eeb = true;
+			tef = this.csd.GlobalData.RedrawState.ForceRedraw;
+			this.csd.GlobalData.RedrawState.ForceRedraw = true;
 			mk = 0;
 			while ((mk <= __global.Visuelembase.Gbr.gbq)) {
 				if (this.fuy[mk].bin) {
@@ -587,19 +587,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fuy[mk].rd.vn.vg = ((short)((this.fuy[mk].rd.vn.vg - ((short)(10)))));
 					this.fuy[mk].rd.vo.vf = ((short)((this.fuy[mk].rd.vo.vf + ((short)(10)))));
 					this.fuy[mk].rd.vo.vg = ((short)((this.fuy[mk].rd.vo.vg + ((short)(10)))));
-					this.csd.GlobalData.bx.tf(this.fuy[mk].rd, GlobalContext);
+					this.csd.GlobalData.Canvas.Invalidate(this.fuy[mk].rd, GlobalContext);
 					this.fuy[mk].bin = false;
 				}
 				mk = ((int)((mk + 1)));
 			}
-			this.csd.GlobalData.edx.eeb = tef;
+			this.csd.GlobalData.RedrawState.ForceRedraw = tef;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((fbf.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					this.fvu(null, fbf.dxl.abv, fbf.dxl.rd, fbf.dxl.agl, ((long)(0)), GlobalContext);
-					if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-						this.csd.GlobalData.edx.eeb = true;
+					if ((mk == (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+						this.csd.GlobalData.RedrawState.ForceRedraw = true;
 					}
 					PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp0 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 					PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp1 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetElementArray(tmp0, GlobalContext);
@@ -637,11 +637,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC rd = null;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				rd = seo.dxl.abv;
 				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
-					if ((this.csd.InputData.afe.afr == rd)) {
+					if ((this.csd.InputData.Animation.afr == rd)) {
 						this.fvu(this.csd.PaintBuffer, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 						__global.Visuelembase.gca(seo.dxl.abv, this.csd, GlobalContext);
 						this.fzd(this.csd.PaintBuffer, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
@@ -660,9 +660,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui fbf = null;
 			((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this.fuw)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(gcc)), GlobalContext);
-			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
-				fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+				fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(fbf.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(gcc)), GlobalContext);
 				mk = ((int)((mk - 1)));
 			}
@@ -717,20 +717,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((((this.fva[ls].bin == true) 
 							&& (this.fva[ls].abs == this.csd)) 
 							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
-					this.csd.InputData.aez = ((short)(1));
+					this.csd.InputData.Scale = ((short)(1));
 					if ((this.fva[ls].fvi == false)) {
-						mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+						mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 						while ((mk >= 0)) {
-							fbf = this.fuu.ecg.cuk(mk, GlobalContext);
+							fbf = this.fuu.Tracker.GetAt(mk, GlobalContext);
 							// fys matches a close slot against this open entry. The match succeeds
 							// when the slot is for the same client, or when bit 64 is set, for any
 							// client.
 							if (this.fys(this.csd, this.fva[ls], fbf.dxl.abv, GlobalContext)) {
-								this.csd.InputData.bni.Reset(GlobalContext);
-								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dp btz = this.csd.InputData;
-								this.csd.InputData.aey.Reset(btz, GlobalContext);
+								this.csd.InputData.Timers.Reset(GlobalContext);
+								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData btz = this.csd.InputData;
+								this.csd.InputData.Bindings.Reset(btz, GlobalContext);
 								if ((fbf.dxl.abw || ((qca = (fbf.dxl.abv as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cql)) != null))) {
-									this.csd.GlobalData.dwf.bkg(GlobalContext);
+									this.csd.GlobalData.Application.OnDialogClosing(GlobalContext);
 								}
 								PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp4 = this.fva[ls];
 								bool tmp5 = this.fvx(tmp4, GlobalContext);
@@ -738,7 +738,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									// A broadcast close (bit 64) is skipped for a client whose ecf
 									// has already reached the slot's stamp. Any other close frees
 									// its slot as soon as it is matched.
-									if ((this.csd.GlobalData.eca.ecf >= this.fva[ls].ecf)) {
+									if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].ecf)) {
 										mk = ((int)((mk - 1)));
 										continue;
 									}
@@ -746,8 +746,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								else {
 									this.fva[ls].bin = false;
 								}
-								this.csd.GlobalData.edx.eed = true;
-								this.csd.GlobalData.eca.ecf = ((this.fva[ls].ecf & 4294967295));
+								this.csd.GlobalData.RedrawState.FocusChanged = true;
+								this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].ecf & 4294967295));
 								// Closing the modal dialog named "FileOpenSave" clears fux and
 								// runs the fgq command. fzb runs the same command while fux stays
 								// set.
@@ -755,8 +755,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									this.fux = false;
 									wwy = (__global.Visuelembase.Dgi.dgl.ExecuteByTag(__global.Visuelembase.Ffp.fgq, ((PELTELOR.ElreVia.VisuGenerated.IVisu_InternCommandParameters)(fom)), GlobalContext) & 4294967295);
 								}
-								this.csd.InputData.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
-								this.csd.InputData.afe.afu = true;
+								this.csd.InputData.Animation = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(fbf.dxl.eck.__getDeepCopy(GlobalContext)));
+								this.csd.InputData.Animation.afu = true;
 								seo = fbf.dxl.abv;
 								ssx = ((fbf.dxl.agl & 4294967295));
 								vcs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(fbf.dxl.rd.__getDeepCopy(GlobalContext)));
@@ -789,12 +789,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 								// found.
 								this.fyq(false, GlobalContext);
 								ich = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fbf.dxl.abv)).GetSize(GlobalContext)));
-								wij = this.fxr(ich, vcs, ssx, (this.csd.cjk & this.csd.agn), GlobalContext);
+								wij = this.fxr(ich, vcs, ssx, (this.csd.IsPending & this.csd.HasFocus), GlobalContext);
 								this.fym(fbf.dxl.abv, vcs, wij, fbf.dxl.agl, GlobalContext);
 								// The entry is removed only after its area has been queued for
 								// repaint. The break afterwards is needed because the list indices
 								// have shifted.
-								this.fuu.ecg.cul(mk, GlobalContext);
+								this.fuu.Tracker.RemoveAt(mk, GlobalContext);
 								((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 								__global.Visuelembase.gci(seo, false, true, GlobalContext);
 								break;
@@ -1035,10 +1035,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Commands.ClientManager)).GetNextClient(GlobalContext)));
 			while ((abs != __global.Visuelembase.Constants2.NullObject)) {
 				if ((ssx == ((long)(0)))) {
-					ssx = ((abs.GlobalData.eca.ecf & 4294967295));
+					ssx = ((abs.GlobalData.DialogElements.Timestamp & 4294967295));
 				}
 				else {
-					ssx = ((global::System.Math.Min(ssx, abs.GlobalData.eca.ecf) & 4294967295));
+					ssx = ((global::System.Math.Min(ssx, abs.GlobalData.DialogElements.Timestamp) & 4294967295));
 				}
 				abs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)(((PELTELOR.ElreVia.VisuGenerated.IClientManager)(__global.Visuelembase.Commands.ClientManager)).GetNextClient(GlobalContext)));
 			}
@@ -1059,9 +1059,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow beq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw gag = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.fxw(GlobalContext);
 			bool tef = false;
-			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if (((seo.dxl.agl & ((long)(4))) != ((long)(0)))) {
 					ux = true;
 					return ux;
@@ -1069,7 +1069,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 				fyc = this.csd.GlobalData.ChartMath.rw(GlobalContext);
 				tef = fyc.dry(GlobalContext);
-				if ((tef && (this.csd.cjk == false))) {
+				if ((tef && (this.csd.IsPending == false))) {
 					this.csd.GlobalData.ChartMath.ss(beq, GlobalContext);
 				}
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
@@ -1078,7 +1078,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				ux = ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).HandleInput(((PELTELOR.ElreVia.VisuGenerated.IVisuStructEvent)(vk)), GlobalContext);
 				this.fvw(false, gag, seo.dxl.abv, seo.dxl.ecf, GlobalContext);
 				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
-				if ((tef && (this.csd.cjk == false))) {
+				if ((tef && (this.csd.IsPending == false))) {
 					this.csd.GlobalData.ChartMath.ss(fyc, GlobalContext);
 				}
 				if (seo.dxl.abw) {
@@ -1168,7 +1168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual void fyj(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fyn, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			fyn.dqf(((float)(0)), ((float)(0)), GlobalContext);
 			fvn.__MOVE(this.csd.GlobalData.ChartMath.rw(GlobalContext), GlobalContext);
-			if (this.csd.cjk) {
+			if (this.csd.IsPending) {
 				fyn.dqd(((float)(fvn.dpa)), ((float)(fvn.dpb)), GlobalContext);
 			}
 			else {
@@ -1235,9 +1235,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent qxm = vk;
 			int tmp0 = this.fvv(this.fuu.edq(GlobalContext), qxm, GlobalContext);
 			rph = ((tmp0 & 65535));
-			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.dxl.ecj == rph)) {
 					if (((seo.dxl.agl & ((long)(4))) != ((long)(0)))) {
 						ux = true;
@@ -1311,8 +1311,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					abv = seo.dxl.abv;
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
@@ -1348,9 +1348,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint nem = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
-			mk = ((int)((this.fuu.ecg.cvs(GlobalContext) - 1)));
+			mk = ((int)((this.fuu.Tracker.GetCount(GlobalContext) - 1)));
 			while ((mk >= 0)) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.dxl.abw == true)) {
 					ps = __global.Visuelembase.GetEventPoint(vk, GlobalContext);
 					nem = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(seo.dxl.abv)).GetSize(GlobalContext)));
@@ -1382,17 +1382,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool cef(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper bou, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ecb gbt = null;
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementList2 gbt = null;
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			if ((qo == __global.Visuelembase.Constants2.NullObject)) {
 				ux = false;
 				return ux;
 			}
-			gbt = qo.GlobalData.eca;
+			gbt = qo.GlobalData.DialogElements;
 			mk = 0;
-			while ((mk <= (gbt.ecg.cvs(GlobalContext) - 1))) {
-				seo = gbt.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (gbt.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = gbt.Tracker.GetAt(mk, GlobalContext);
 				if (((seo != __global.Visuelembase.Constants2.NullObject) 
 							&& (seo.dxl.abv == abv))) {
 					ux = true;
@@ -1459,11 +1459,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			float btv = ((float)(0));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fyr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz ymx = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ftz(GlobalContext);
-			if (((qo.bec.vo.vf - qo.bec.vn.vf) > 0)) {
-				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.bec.__getDeepCopy(GlobalContext)));
+			if (((qo.SecondaryStore.BottomRight.X - qo.SecondaryStore.TopLeft.X) > 0)) {
+				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.SecondaryStore.__getDeepCopy(GlobalContext)));
 			}
 			else {
-				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.ago.__getDeepCopy(GlobalContext)));
+				fbg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(qo.PrimaryStore.__getDeepCopy(GlobalContext)));
 			}
 			fbh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(bow.GetSurroundingRect(GlobalContext)));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint tmp18 = fbh.TopLeft;
@@ -1577,8 +1577,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				return ux;
 			}
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					this.CloseDialog(seo.dxl.abv, qo, GlobalContext);
 				}
@@ -1607,7 +1607,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			fxr = ((wa & ((long)(65536))) != ((long)(0)));
 			fxd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.fuv.__getDeepCopy(GlobalContext)));
-			if ((this.csd.agn && this.csd.cjk)) {
+			if ((this.csd.HasFocus && this.csd.IsPending)) {
 				cll = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dk)(__global.Visuelembase.Commands.Port)).GetCurrentVisu(this.csd, GlobalContext);
 				fxc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cll.GetSize(GlobalContext)));
 				fxd.TopLeft.X = ((short)(0));
@@ -1622,7 +1622,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fws = tmp1;
 			}
 			else {
-				if ((this.csd.agn && this.csd.cjk)) {
+				if ((this.csd.HasFocus && this.csd.IsPending)) {
 					PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper tmp2 = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper();
 					tmp2.value = fwm;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tmp3 = __global.Visuelembase.fzx(fxd, fwb, tmp2, GlobalContext);
@@ -1748,8 +1748,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				if ((seo.dxl.abv != __global.Visuelembase.Constants2.NullObject)) {
 					((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(seo.dxl.abv)).Update(GlobalContext);
 				}
@@ -1771,11 +1771,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui seo = null;
 			mk = 0;
-			while ((mk <= (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-				seo = this.fuu.ecg.cuk(mk, GlobalContext);
+			while ((mk <= (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+				seo = this.fuu.Tracker.GetAt(mk, GlobalContext);
 				this.fvu(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
-				if ((mk == (this.fuu.ecg.cvs(GlobalContext) - 1))) {
-					this.csd.GlobalData.dwf.bmw(this.csd, seo.dxl.abv, GlobalContext);
+				if ((mk == (this.fuu.Tracker.GetCount(GlobalContext) - 1))) {
+					this.csd.GlobalData.Application.bmw(this.csd, seo.dxl.abv, GlobalContext);
 				}
 				this.fzd(null, seo.dxl.abv, seo.dxl.rd, seo.dxl.agl, ((long)(0)), GlobalContext);
 				mk = ((int)((mk + 1)));
@@ -1810,7 +1810,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if (((nb & ((long)(65536))) != ((long)(0)))) {
 					nb = (((nb | ((long)(131072)))) & 4294967295);
 					fzs = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(fvl.dxl.abv)).GetSize(GlobalContext)));
-					fzr = this.fxr(fzs, fvl.dxl.rd, fvl.dxl.agl, (this.csd.cjk && this.csd.agn), GlobalContext);
+					fzr = this.fxr(fzs, fvl.dxl.rd, fvl.dxl.agl, (this.csd.IsPending && this.csd.HasFocus), GlobalContext);
 					ls = ((short)((global::System.Math.Max(((short)(0)), __ConversionFunctions.DINT_TO_INT(__global.Visuelembase.Commands.SettingsManager.GetDintValue(__global.Visuelembase.Cyv.dfc.GetString(), 200, GlobalContext))))));
 					tef = __global.Visuelembase.Commands.SettingsManager.GetBoolValue(__global.Visuelembase.Cyv.dfb.GetString(), true, GlobalContext);
 					if (tef) {
@@ -2058,19 +2058,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				if ((((this.fva[ls].bin == true) 
 							&& (this.fva[ls].abs == this.csd)) 
 							|| ((this.fva[ls].agl & ((long)(64))) != ((long)(0))))) {
-					this.csd.InputData.aez = ((short)(1));
+					this.csd.InputData.Scale = ((short)(1));
 					if ((this.fva[ls].fvi == true)) {
-						this.csd.InputData.bni.Reset(GlobalContext);
-						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dp btz = this.csd.InputData;
-						this.csd.InputData.aey.Reset(btz, GlobalContext);
-						this.csd.GlobalData.dwf.bkg(GlobalContext);
+						this.csd.InputData.Timers.Reset(GlobalContext);
+						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisuInputData btz = this.csd.InputData;
+						this.csd.InputData.Bindings.Reset(btz, GlobalContext);
+						this.csd.GlobalData.Application.OnDialogClosing(GlobalContext);
 						PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fvg tmp3 = this.fva[ls];
 						bool tmp4 = this.fvx(tmp3, GlobalContext);
 						// A bit-64 slot stays queued for other clients. It is skipped here if this
 						// client's ecf has already reached the slot's stamp, which keeps one
 						// request from being applied twice to the same client.
 						if (tmp4) {
-							if ((this.csd.GlobalData.eca.ecf >= this.fva[ls].ecf)) {
+							if ((this.csd.GlobalData.DialogElements.Timestamp >= this.fva[ls].ecf)) {
 								ls = ((short)((ls + 1)));
 								continue;
 							}
@@ -2078,8 +2078,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						else {
 							this.fva[ls].bin = false;
 						}
-						this.csd.GlobalData.edx.eed = true;
-						this.csd.GlobalData.eca.ecf = ((this.fva[ls].ecf & 4294967295));
+						this.csd.GlobalData.RedrawState.FocusChanged = true;
+						this.csd.GlobalData.DialogElements.Timestamp = ((this.fva[ls].ecf & 4294967295));
 						if ((this.fva[ls].fvk != __global.Visuelembase.Constants2.NullObject)) {
 							this.fva[ls].fvk.cht(1, this.fva[ls].abs, GlobalContext);
 							this.fva[ls].fvk.cig(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(this.fva[ls].abv)).GetName(false, GlobalContext)), GlobalContext);
@@ -2095,7 +2095,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						seo.dxl.ecf = ((this.fva[ls].ecf & 4294967295));
 						seo.dxl.abw = this.fva[ls].abw;
 						seo.dxl.ecj = ((this.fva[ls].ecj & 65535));
-						seo.dxl.eck = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du)(this.csd.InputData.afe.__getDeepCopy(GlobalContext)));
+						seo.dxl.eck = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)(this.csd.InputData.Animation.__getDeepCopy(GlobalContext)));
 						if (this.fva[ls].abw) {
 							ssx = ((this.fva[ls].agl & 4294967295));
 							seo.dxl.agl = ((this.fva[ls].agl & 4294967295));
@@ -2109,12 +2109,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						// Bit 1 of ecl marks the new entry as needing a full redraw. Paint clears
 						// it once the entry has been drawn, and GetUpdateRects checks it first.
 						seo.dxl.ecl = (((seo.dxl.ecl | ((long)(1)))) & 4294967295);
-						this.fuu.ecg.cuj(seo, GlobalContext);
+						this.fuu.Tracker.Add(seo, GlobalContext);
 						((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(hak)).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)(this.csd)), GlobalContext);
 						fyi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(hak)).GetSize(GlobalContext)));
 						// Only a modal dialog passes its flags on to placement. A modeless one
 						// uses 0, so the bit-2 placement path in fxk is never taken for it.
-						csz = this.fxr(fyi, fgh, ssx, (this.csd.cjk && this.csd.agn), GlobalContext);
+						csz = this.fxr(fyi, fgh, ssx, (this.csd.IsPending && this.csd.HasFocus), GlobalContext);
 						this.fym(hak, fgh, csz, ssx, GlobalContext);
 						__global.Visuelembase.gci(hak, true, true, GlobalContext);
 					}

@@ -1513,14 +1513,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 				area = globals.Visuelembase.RegionToRect(Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
 				{
 					ShortWrapper subResultWrapper = new ShortWrapper(subResult);
-					globals.Visuelembase.Deq(area,Data.InputData.afe,LayoutState.Layer,this,subResultWrapper,GlobalContext);
+					globals.Visuelembase.Deq(area,Data.InputData.Animation,LayoutState.Layer,this,subResultWrapper,GlobalContext);
 					subResult=subResultWrapper.value;
 				}
 				if (hasClip)
 				{
 					area = globals.Visuelembase.IntersectRects(area, clipRect, GlobalContext);
 				}
-				Data.GlobalData.bx.tf(area, GlobalContext);
+				Data.GlobalData.Canvas.Invalidate(area, GlobalContext);
 				// The new checksum is cached only after the new area has been reported, so a later
 				// call with the same state does nothing.
 				cacheEntry.Flags = (checksum & 0xFFFFFFFFL);
@@ -1534,7 +1534,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 					if (!unchanged)
 					{
 						globals.Visuelembase.InflateRect(cacheEntry.Bounds, subResult, GlobalContext);
-						Data.GlobalData.bx.tf(cacheEntry.Bounds, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(cacheEntry.Bounds, GlobalContext);
 					}
 					// A deep copy is stored so that later changes to the local area do not change
 					// the cached rectangle.
@@ -2361,7 +2361,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			topLeft.X = Placement.X;
 			topLeft.Y = Placement.Y;
 			//calc lower_right length
-			if (this.Data.GlobalData.aho < globals.Cmpvisuhandler.EventKind.ala)
+			if (this.Data.GlobalData.ProtocolVersion < globals.Cmpvisuhandler.EventKind.ala)
 			{
 				bottomRight.X = (System.Int16) (Placement.X + Placement.Extra1 - 1);
 				bottomRight.Y = (System.Int16) (Placement.Y + Placement.Extra2 - 1);

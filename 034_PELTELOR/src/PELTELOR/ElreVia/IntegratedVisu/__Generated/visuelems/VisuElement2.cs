@@ -1787,7 +1787,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         borderOffet = ((short)(borderOffet + 2));
                     }
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __temp0=new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
-                    __globalcontext.Visuelembase.Deq(xrcArea, this.Data.InputData.afe, borderOffet, this, __temp0, GlobalContext);
+                    __globalcontext.Visuelembase.Deq(xrcArea, this.Data.InputData.Animation, borderOffet, this, __temp0, GlobalContext);
                     borderOffet=__temp0.value;
                     // With rotation active, the area is combined with the measured rotation
                     // rectangle, so the rotated line is fully covered.
@@ -1795,7 +1795,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         xrcArea = __globalcontext.Visuelembase.IntersectRects(xrcArea, xrcMeasure, GlobalContext);
                     }
-                    this.Data.GlobalData.bx.tf(xrcArea, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(xrcArea, GlobalContext);
                     // The caption has its own rectangle, which is invalidated separately only when
                     // the caption is non-empty.
                     if ((__globalcontext.Visuelembase.GetStringLength(this.TextState.Caption, GlobalContext) > 0))
@@ -1806,7 +1806,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         {
                             xrcAddedMeasure = __globalcontext.Visuelembase.IntersectRects(xrcAddedMeasure, xrcMeasure, GlobalContext);
                         }
-                        this.Data.GlobalData.bx.tf(xrcAddedMeasure, GlobalContext);
+                        this.Data.GlobalData.Canvas.Invalidate(xrcAddedMeasure, GlobalContext);
                     }
                     // The counter is stored before the old rectangle is handled, so the next call
                     // with the same counter returns early.
@@ -1822,7 +1822,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if ((!__expr2))
                         {
                             __globalcontext.Visuelembase.InflateRect(__r0.Bounds, borderOffet, GlobalContext);
-                            this.Data.GlobalData.bx.tf(__r0.Bounds, GlobalContext);
+                            this.Data.GlobalData.Canvas.Invalidate(__r0.Bounds, GlobalContext);
                         }
                         __r0.Bounds = ((cmpvisuhandler.VisuRectangle)(xrcArea.__getDeepCopy(GlobalContext)));
                     }

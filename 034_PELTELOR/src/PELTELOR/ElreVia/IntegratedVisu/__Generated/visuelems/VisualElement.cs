@@ -1471,7 +1471,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     }
                     
                     ShortWrapper __lw_var_precision = new ShortWrapper(precision);
-                    __globalcontext.Visuelembase.Deq(RectElement, (short)(Data.InputData.afe), PlacementInfo.Version, this, __lw_var_precision, GlobalContext);
+                    __globalcontext.Visuelembase.Deq(RectElement, (short)(Data.InputData.Animation), PlacementInfo.Version, this, __lw_var_precision, GlobalContext);
                     precision = __lw_var_precision.value;
 
                     VisuRectangle ON = RectElement;
@@ -1487,7 +1487,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                     if (dirtyRectNeeded) {
                         RectElement = __globalcontext.Visuelembase.IntersectRects(RectElement, IntersectRect, GlobalContext);
                     }
-                    Data.GlobalData.bx.cdu(RectElement, GetSurfaceFlags(GlobalContext), GlobalContext);
+                    Data.GlobalData.Canvas.cdu(RectElement, GetSurfaceFlags(GlobalContext), GlobalContext);
                     pRInst.Flags = (long)(checksum) & 0xFFFFFFFF;
                     
                     //the cpVisuElem needs to be copied in the rectangle 
@@ -1498,7 +1498,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
                         bool bREq = __globalcontext.Visuelembase.RectsEqual(ON1, ON2, GlobalContext);
                         if (!bREq) {
                             __globalcontext.Visuelembase.InflateRect(pRInst.Bounds, precision, GlobalContext);
-                            Data.GlobalData.bx.tf(pRInst.Bounds, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(pRInst.Bounds, GlobalContext);
                             
                         }
                         pRInst.Bounds = ((VisuRectangle)(RectElement.__getDeepCopy(GlobalContext)));
@@ -2266,7 +2266,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             TempPos0.Y = (short)(GeometryData.Y);
             // Below the handler threshold the corner is inclusive: X 10 with Extra1 20 gives 29.
             // Otherwise it is 10+20+OffsetX, so 30 with no offset.
-            if (Data.GlobalData.aho < __globalcontext.Cmpvisuhandler.EventKind.ala) {
+            if (Data.GlobalData.ProtocolVersion < __globalcontext.Cmpvisuhandler.EventKind.ala) {
                 TempPos1.X = (short)(GeometryData.X + GeometryData.Extra1 - 1);
                 TempPos1.Y = (short)(GeometryData.Y + GeometryData.Extra2 - 1);
             } else {

@@ -1849,13 +1849,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         // the line-width inflation above.
                         if (this.ElementRect.Version > (short)1) Context.Visuelembase.gnl(_EMS_, -4, -4, -4, -4, GlobalContext);
                         var param1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
-                        Context.Visuelembase.Deq(_EMS_, Data.InputData.afe, 0, this, param1, GlobalContext);
+                        Context.Visuelembase.Deq(_EMS_, Data.InputData.Animation, 0, this, param1, GlobalContext);
                         i = param1.value;
                         if (renewBackground)
                         {
                             _EMS_ = Context.Visuelembase.IntersectRects(_EMS_, rectxx, GlobalContext);
                         }
-                        Data.GlobalData.bx.tf(_EMS_, GlobalContext);
+                        Data.GlobalData.Canvas.Invalidate(_EMS_, GlobalContext);
                     }
                     // The new checksum is stored before the old rectangle is handled, so a repeat
                     // call with the same state adds no regions.
@@ -1875,7 +1875,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         if (!readx)
                         {
                             Context.Visuelembase.InflateRect(sw.Bounds, i, GlobalContext);
-                            Data.GlobalData.bx.tf(sw.Bounds, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(sw.Bounds, GlobalContext);
                         }
                         sw.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)_EMS_.__getDeepCopy(GlobalContext);
                     }

@@ -475,7 +475,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 {
                     rect = __GlobalContext.Visuelembase.IntersectRects(rect, clipRect, GlobalContext);
                 }
-                Data.GlobalData.bx.tf(rect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 clientElement.Flags = counter & 4294967295;
                 // If the element's previous rectangle differs from the new one, the old area is
                 // queued too, so stale pixels get repainted.
@@ -487,7 +487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         bool isEqual = __GlobalContext.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
                         if (!isEqual)
                         {
-                            Data.GlobalData.bx.tf(clientElement.Bounds, GlobalContext);
+                            Data.GlobalData.Canvas.Invalidate(clientElement.Bounds, GlobalContext);
                         }
                     }
                     clientElement.Bounds = (VisuRectangle)rect.__getDeepCopy(GlobalContext);

@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 1);
                 var updateRect = rect;
                 Data.GlobalData.ChartMath.sx(( VisuRectangle) updateRect, GlobalContext);
-                Data.GlobalData.bx.tf(( VisuRectangle) rect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(( VisuRectangle) rect, GlobalContext);
                 Host.Footer.GetUpdateRects(((short)(updateFlags)), GlobalContext);
             }
             return result;
@@ -782,14 +782,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             VisuRectangle rect = new VisuRectangle(GlobalContext);
             IsReadOnly = false;
             element = Host.Footer;
-            if ((Data.InputData.afe.afq == element))
+            if ((Data.InputData.Animation.Element == element))
             {
                 // The slot is cleared before the redraw request, so the request sees the reset
                 // state.
-                Data.InputData.afe.afo[((int)(Data.InputData.afe.afv))] = 0;
+                Data.InputData.Animation.PrimarySlots[((int)(Data.InputData.Animation.afv))] = 0;
                 rect = context.Visuelembase.RegionToRect( Geometry, GlobalContext);
-                index = (short)(Data.InputData.afe.afv);
-                context.Visuelembase.Dak(Data,  Data.InputData.afe, rect, ((short)0), ((short)0),  ((short)(index + 1)), this, GlobalContext);
+                index = (short)(Data.InputData.Animation.afv);
+                context.Visuelembase.Dak(Data,  Data.InputData.Animation, rect, ((short)0), ((short)0),  ((short)(index + 1)), this, GlobalContext);
             }
         }
         public override void Deactivate(IGlobalContext GlobalContext)

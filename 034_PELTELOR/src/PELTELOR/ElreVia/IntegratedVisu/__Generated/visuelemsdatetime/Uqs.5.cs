@@ -20,9 +20,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         public virtual Boolean uxf(IGlobalContext GlobalContext)
         {
             Boolean isFocused = false;
-            if (!Data.InputData.afe.afw)
+            if (!Data.InputData.Animation.afw)
             {
-                isFocused = Data.InputData.afe.afq == nfo;
+                isFocused = Data.InputData.Animation.Element == nfo;
             }
             else
             {
@@ -258,7 +258,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 // The rectangle is widened by one unit before it is invalidated,
                                 // so its edge is repainted too.
                                 surroundingRect.BottomRight.Y = (Int16)(surroundingRect.BottomRight.Y + 1);
-                                Data.GlobalData.bx.tf(surroundingRect, GlobalContext);
+                                Data.GlobalData.Canvas.Invalidate(surroundingRect, GlobalContext);
                                 if (hasClipRegion)
                                 {
                                     Data.GlobalData.ChartMath.ss(savedClipRegion, GlobalContext);

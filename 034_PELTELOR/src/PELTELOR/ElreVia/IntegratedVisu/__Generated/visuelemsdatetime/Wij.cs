@@ -67,7 +67,7 @@ return handled;}
 /// Draws through ads only when acf is neither aau nor aav. In all other cases the aaz code is
 /// returned, masked to 32 bits.
 /// </summary>
-public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 long result=0L;
 result=__globalContext__.Visuelembase.Constants.LevelOne & 0xFFFFFFFF;
 if (!(acf==__globalContext__.Visuelembase.Constants.StatusNine) & !(acf==__globalContext__.Visuelembase.Constants.StatusSixteen)){
@@ -148,7 +148,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transfo
 Data.GlobalData.ChartMath.sx(transformedRect, GlobalContext);
 if (hasClip){
 updateRect=__globalContext__.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);}
-Data.GlobalData.bx.tf(updateRect, GlobalContext);
+Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
 if (win.kzl.baq){
 calendarRect=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)wkz.wlf.GetSurroundingRect(GlobalContext);
 hasCalendarClip=vym.nje.dvt(GlobalContext);
@@ -158,7 +158,7 @@ if (hasCalendarClip){if (Data.GlobalData.ChartMath.qe.dvt(GlobalContext)){savedC
 Data.GlobalData.ChartMath.ss(vym.nje, GlobalContext);}
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle transformedCalendarRect = calendarRect;
 Data.GlobalData.ChartMath.sx(transformedCalendarRect, GlobalContext);
-Data.GlobalData.bx.tf(calendarRect, GlobalContext);
+Data.GlobalData.Canvas.Invalidate(calendarRect, GlobalContext);
 if (hasCalendarClip){
 Data.GlobalData.ChartMath.ss(savedClip, GlobalContext);}}
 // The counter is stored only after every rectangle is queued. This is what stops the same change
@@ -170,7 +170,7 @@ bool sameRect = __globalContext__.Visuelembase.RectsEqual(previousRect, currentR
 // When the element moved, its previous rectangle is invalidated too so the old area gets
 // repainted. A deep copy is kept so later edits to updateRect do not change njp.
 if (!sameRect){
-Data.GlobalData.bx.tf(vym.njp, GlobalContext);}
+Data.GlobalData.Canvas.Invalidate(vym.njp, GlobalContext);}
 vym.njp=(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);}
 ((__GlobalContext)GlobalContext).Visuelemsdatetime.__Wij__wmd=((__GlobalContext)(object)GlobalContext).Visuelemsdatetime.__Wij__wmc;
 return result;} 
@@ -179,7 +179,7 @@ return result;}
 /// (x1,y2). The frame is then drawn, or deferred when the calendar is open and no field is
 /// selected.
 /// </summary>
-public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme @add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
+public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme @add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext){__GlobalContext __globalContext__=(__GlobalContext)GlobalContext;
 @add=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)@add.__getDeepCopy(GlobalContext);
 ade=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 bool result=false;
@@ -207,7 +207,7 @@ wlj=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)frameCo
 wlk=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)@add.__getDeepCopy(GlobalContext);
 wll=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
 return result;}
-if (ux.afp[(int)ux.afv]==0){
+if (ux.SecondarySlots[(int)ux.afv]==0){
 calendarRect=__globalContext__.Visuelembase.RegionToRect(wlg, GlobalContext);
 // When the element's top-left corner no longer matches the calendar anchor wlg, the first field is
 // selected again.

@@ -792,7 +792,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			qp.byh(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				ami.GlobalData.bx.bzw(GlobalContext);
+				ami.GlobalData.Canvas.bzw(GlobalContext);
 				hll.mcr.mcu = (BOOL)false;
 			}
 		}
@@ -1411,7 +1411,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 		}
 	}
-	public override IECLONGINT ads(ClientData2 qo, Du ux, Du uy, IECLONGINT w_Event, IECLONGINT w_Index, IECINT w_InputEvent, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override IECLONGINT ads(ClientData2 qo, VisualElementState ux, VisualElementState uy, IECLONGINT w_Event, IECLONGINT w_Index, IECINT w_InputEvent, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
@@ -1511,7 +1511,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 				g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
-				uy.afq = this;
+				uy.Element = this;
 				return rslt;
 			}
 		}
@@ -1540,7 +1540,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				i_rcFr = g.Visuelembase.RegionToRect(i_recArea, GlobalContext);
 			}
 			g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
-			uy.afq = this;
+			uy.Element = this;
 			g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 			mae = (IECINT)i_iIndex;
 		}
@@ -2043,14 +2043,14 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				i_rcFromWindowRoot = g.Visuelembase.IntersectRects(i_rcFromWindowRoot, i_rcActual, GlobalContext);
 			}
-			ami.GlobalData.bx.tf(i_rcFromWindowRoot, GlobalContext);
+			ami.GlobalData.Canvas.Invalidate(i_rcFromWindowRoot, GlobalContext);
 			if (!(hll == g.Visuelembase.Constants2.NullObject))
 			{
 				// If the new frame does not cover the old one, the old frame is invalidated as
 				// well, so no stale popup pixels stay on screen.
 				if (!g.Visuelembase.RectsEqual(hll.mdb, i_rcFromWindowRoot, GlobalContext))
 				{
-					ami.GlobalData.bx.tf(hll.mdb, GlobalContext);
+					ami.GlobalData.Canvas.Invalidate(hll.mdb, GlobalContext);
 				}
 				hll.mdb = (VisuHandler.VisuRectangle)(i_rcFromWindowRoot.__getDeepCopy(GlobalContext));
 			}
@@ -2420,7 +2420,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		return bRet;
 	}
-	public override IECLONGINT adq(ClientData2 qo, Du ux, Du uy, IECINT[] w_pDData, IECINT w_Event, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override IECLONGINT adq(ClientData2 qo, VisualElementState ux, VisualElementState uy, IECINT[] w_pDData, IECINT w_Event, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
@@ -2437,7 +2437,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				// row, at rectangle index - 1.
 				if (i_iIndex >= 0 & i_iIndex <= mdo + 1)
 				{
-					uy.afq = this;
+					uy.Element = this;
 					rslt = (IECDWORD)(g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
 					if (i_iIndex == 0)
 					{
@@ -2576,7 +2576,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			qp.byg(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				ami.GlobalData.bx.bzv(GlobalContext);
+				ami.GlobalData.Canvas.bzv(GlobalContext);
 			}
 		}
 	}
@@ -2852,7 +2852,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mcj.vg = mfu(mcj.ud, mci.ud, GlobalContext);
 		}
-		if (ami.GlobalData.aho < g.Cmpvisuhandler.EventKind.ala)
+		if (ami.GlobalData.ProtocolVersion < g.Cmpvisuhandler.EventKind.ala)
 		{
 			mcj.uc = (IECINT)((IECINT)mcj.uc - (IECINT)1);
 			mcj.ud = (IECINT)((IECINT)mcj.ud - 1);

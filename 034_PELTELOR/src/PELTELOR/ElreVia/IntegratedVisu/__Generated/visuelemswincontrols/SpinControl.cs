@@ -1120,7 +1120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					updateRect = __GlobalContext.Visuelembase.IntersectRects(updateRect, handleRect, GlobalContext);
 				}
 				__GlobalContext.Visuelembase.InflateRect(updateRect, LineWidth, GlobalContext);
-				Data.GlobalData.bx.tf(updateRect, GlobalContext);
+				Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
 				clientElement.Flags = counter & 4294967295L;
 				// When the element has moved or resized, the area where it was drawn before is
 				// also invalidated, so no stale pixels are left behind.
@@ -1131,7 +1131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					bool unchanged = __GlobalContext.Visuelembase.RectsEqual(previousRect, currentRect, GlobalContext);
 					if (!unchanged)
 					{
-						Data.GlobalData.bx.tf(clientElement.Bounds, GlobalContext);
+						Data.GlobalData.Canvas.Invalidate(clientElement.Bounds, GlobalContext);
 					}
 					clientElement.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
 				}

@@ -1133,7 +1133,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     updateRect = _globalcontext.Visuelembase.RegionToRect(this.Data.GlobalData.ChartMath.GetRegionOffset(elementRect, GlobalContext), GlobalContext);
                     _globalcontext.Visuelembase.InflateRect(updateRect, this.NumericFields.vi, GlobalContext);
                     if (intersecting) updateRect = _globalcontext.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
-                    this.Data.GlobalData.bx.tf(updateRect, GlobalContext);
+                    this.Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                     updateEntry.Flags = loAdapt & 4294967295L;
                     // The previous rectangle is also invalidated when it differs from the new one,
                     // so that a moved or resized element leaves no stale pixels behind.
@@ -1144,7 +1144,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         bool eq = _globalcontext.Visuelembase.RectsEqual(va, vb, GlobalContext);
                         if (!eq)
                         {
-                            this.Data.GlobalData.bx.tf(updateEntry.Bounds, GlobalContext);
+                            this.Data.GlobalData.Canvas.Invalidate(updateEntry.Bounds, GlobalContext);
                         }
                         updateEntry.Bounds = (VisuRectangle)updateRect.__getDeepCopy(GlobalContext);
                     }
@@ -2345,9 +2345,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // Enter locks input to this element, but only if the element already holds input
                 // focus and is not yet locked.
                 self = this;
-                if ((object)Data != _globalcontext.Visuelembase.Constants2.NullObject && (object)Data.InputData.afe.Element == (object)self && !Data.InputData.afe.IsLocked)
+                if ((object)Data != _globalcontext.Visuelembase.Constants2.NullObject && (object)Data.InputData.Animation.Element == (object)self && !Data.InputData.Animation.IsLocked)
                 {
-                    Data.InputData.afe.IsLocked = true;
+                    Data.InputData.Animation.IsLocked = true;
                     handled = true;
                 }
             }
@@ -2427,7 +2427,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (includeBorder)
             {
                 // Older handler versions draw the inclusive rectangle one pixel smaller.
-                if (Data.GlobalData.aho < _globalcontext.Cmpvisuhandler.EventKind.ala)
+                if (Data.GlobalData.ProtocolVersion < _globalcontext.Cmpvisuhandler.EventKind.ala)
                 {
                     bottomRight.X = (short)(qk.X + qk.Extra1 - 1);
                     bottomRight.Y = (short)(qk.Y + qk.Extra2 - 1);
@@ -2796,7 +2796,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             {
                                 if (insideElement && (object)Data != _globalcontext.Visuelembase.Constants2.NullObject)
                                 {
-                                    SetOwnerFocus(true, Data.InputData.afe, GlobalContext);
+                                    SetOwnerFocus(true, Data.InputData.Animation, GlobalContext);
                                 }
                                 CursorState.IsEnabled = false;
                                 // The release point is tested again with scratch buffers, so that
@@ -2827,7 +2827,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                         if (27L == visuEvent.Flags | 38L == visuEvent.Flags | 13L == visuEvent.Flags | 9L == visuEvent.Flags | 38L == visuEvent.Flags | 40L == visuEvent.Flags && (object)Data != _globalcontext.Visuelembase.Constants2.NullObject)
                         {
                             _globalcontext.Visuelemswincontrols.__Ovc__owu = null;
-                            Data.InputData.afe.IsLocked = false;
+                            Data.InputData.Animation.IsLocked = false;
                             handled = true;
                         }
                     }
@@ -2893,7 +2893,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     {
                         if ((object)Data != _globalcontext.Visuelembase.Constants2.NullObject && HasOutputs(GlobalContext))
                         {
-                            SetOwnerFocus(true, Data.InputData.afe, GlobalContext);
+                            SetOwnerFocus(true, Data.InputData.Animation, GlobalContext);
                         }
                     }
                 }

@@ -1699,7 +1699,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             bool result;
             result = false;
             this.ActivateInput(GlobalContext);
-            SetFocus(true, Data.InputData.afe, GlobalContext);
+            SetFocus(true, Data.InputData.Animation, GlobalContext);
             return result;
         }
 
@@ -1847,7 +1847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             rect.TopLeft.X = (short)(rect.TopLeft.X - charWidth + halfWidth);
             rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
             rect = Data.GlobalData.ChartMath.sw(rect, GlobalContext);
-            Data.GlobalData.bx.tf(rect, GlobalContext);
+            Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
         }
 
         public override bool PaintContent(long paintFlags, IGlobalContext GlobalContext)
@@ -1934,7 +1934,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     updateRect = Temp.Visuelembase.IntersectRects(updateRect, clipRect, GlobalContext);
                 }
                 Temp.Visuelembase.InflateRect(updateRect, LineWidth, GlobalContext);
-                Data.GlobalData.bx.tf(updateRect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(updateRect, GlobalContext);
                 clientElement.Flags = (checksum & 4294967295);
             }
             InvalidateCaretIfFocused(GlobalContext);
@@ -2012,7 +2012,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             IVisualElementIEC self;
             self = this;
             element = self;
-            if (self != null && (object)Data.InputData.afe.Element != (object)element)
+            if (self != null && (object)Data.InputData.Animation.Element != (object)element)
             {
                 Temp.Visuelembase.Commands.ItemHolder.acz(Data, element, GlobalContext);
             }
@@ -2249,7 +2249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 if (inputEvent.Source == Temp.Cmpvisuhandler.EventKind.akg)
                 {
-                    SetFocus(false, Data.InputData.afe, GlobalContext);
+                    SetFocus(false, Data.InputData.Animation, GlobalContext);
                 }
                 else if (inputEvent.Source == Temp.Cmpvisuhandler.EventKind.akj)
                 {
@@ -2554,7 +2554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 rect.TopLeft.Y = (short)(rect.TopLeft.Y - 4);
                 rect.BottomRight.Y = (short)(rect.BottomRight.Y + 4);
                 rect = (VisuRectangle)(Data.GlobalData.ChartMath.sw(rect, GlobalContext));
-                Data.GlobalData.bx.tf(rect, GlobalContext);
+                Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
             }
         }
 
@@ -3059,7 +3059,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                     rect.BottomRight.Y = (short)(Bounds.Items[Temp.Visuelembase.Constants2.CornerTopLeft].Y + height);
                     Temp.Visuelembase.InflateRect(rect, 4, GlobalContext);
                     rect = (VisuRectangle)(Data.GlobalData.ChartMath.sw(rect, GlobalContext));
-                    Data.GlobalData.bx.tf(rect, GlobalContext);
+                    Data.GlobalData.Canvas.Invalidate(rect, GlobalContext);
                 }
             }
         }

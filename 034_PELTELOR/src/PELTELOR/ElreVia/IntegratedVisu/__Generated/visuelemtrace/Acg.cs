@@ -362,7 +362,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				
 				// Resetting this tooltip state makes the new text show at once instead of waiting
 				// on the previous tooltip.
-				this.ami.InputData.aey.Reset(this.ami.InputData, GlobalContext); 
+				this.ami.InputData.Bindings.Reset(this.ami.InputData, GlobalContext); 
 				this.ctx.agz = this.hns(this.hnc, this.hnl, this.hno, GlobalContext); 
 			}
 			
@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 					__VISU_clientUpdateRect = __ctxt.Visuelembase.IntersectRects(__VISU_clientUpdateRect, __VISU_updateRect, GlobalContext); 
 				}
 				
-				this.ami.GlobalData.bx.tf(__VISU_clientUpdateRect, GlobalContext); 
+				this.ami.GlobalData.Canvas.Invalidate(__VISU_clientUpdateRect, GlobalContext); 
 				__VISU_pState.agu = __VISU_dwChecksum & (unchecked((UInt32)(0xFFFFFFFF))); 
 			}
 		

@@ -632,7 +632,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         //  Cursor Value change
         if (hta.X != htb.X)
         {
-          ami.InputData.aey.Reset(ami.InputData, GlobalContext);
+          ami.InputData.Bindings.Reset(ami.InputData, GlobalContext);
           cvs.agz = hvc(hsu, htc, hth, GlobalContext);
         }
         //  New timestamp
@@ -1087,7 +1087,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         {
           locRect = (VisuRectangle)(_.Visuelembase.IntersectRects(locRect, locUpdateRegion, GlobalContext));
         }
-        ami.GlobalData.bx.tf(locRect, GlobalContext);
+        ami.GlobalData.Canvas.Invalidate(locRect, GlobalContext);
         locRec.agu = (locChecksum) & 4294967295;
       }
       return ret;

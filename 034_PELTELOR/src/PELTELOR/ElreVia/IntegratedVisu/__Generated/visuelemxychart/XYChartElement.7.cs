@@ -223,13 +223,13 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
 
                 rect = globals.Visuelembase.RegionToRect( Data.GlobalData.ChartMath.re( slots, GlobalContext ), GlobalContext );
                 ShortWrapper rectIndexWrapper = new ShortWrapper( 0 );
-                globals.Visuelembase.Deq( rect, Data.InputData.afe, Priority, this, rectIndexWrapper, GlobalContext );
+                globals.Visuelembase.Deq( rect, Data.InputData.Animation, Priority, this, rectIndexWrapper, GlobalContext );
                 rectIndex = rectIndexWrapper.value;
                 if ( hasPrevious ) {
                     rect = globals.Visuelembase.IntersectRects( rect, previousRect, GlobalContext );
                 }
 
-                Data.GlobalData.bx.tf( rect, GlobalContext );
+                Data.GlobalData.Canvas.Invalidate( rect, GlobalContext );
                 // These flags are cleared only after the rectangle has been queued.
                 ChartState.NeedsRedraw = false;
                 ChartState.IsFrozen = false;
@@ -246,7 +246,7 @@ public partial class XYChartElement : RectangleElement, IVisualElementIEC3, ICli
                 // rectIndex is the slot that Deq filled in above. If no change happened in this
                 // call, it is still 0.
                 globals.Visuelembase.InflateRect( rect, rectIndex, GlobalContext );
-                Data.GlobalData.bx.tf( rect, GlobalContext );
+                Data.GlobalData.Canvas.Invalidate( rect, GlobalContext );
             }
 
             return result;
