@@ -725,23 +725,23 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         short ElementInfo = (short)0;
-                        visuelembase.Ef pcy = new visuelembase.Ef(GlobalContext);
+                        visuelembase.ElementFlags2 pcy = new visuelembase.ElementFlags2(GlobalContext);
                         bool pcw = false;
                         IntWrapper l = new IntWrapper(LastIndex);
                         visuelembase.ShapePoint m = Position;
-                        short n = f.Visuelembase.Bl((visuelembase.Dt)(Object)nd, pcy.ue, pcy.agy, false, l, m, GlobalContext);
+                        short n = f.Visuelembase.Bl((visuelembase.ElementInfo)(Object)nd, pcy.IsEnabled, pcy.IsFocused, false, l, m, GlobalContext);
                         // Bl may update amn through the wrapper, so it is copied back.
                         LastIndex = l.value;
                         ElementInfo = n;
-                        if (f.Visuelembase.Cs.zd == ((visuelembase.Dt)(Object)nd).afl)
+                        if (f.Visuelembase.Cs.zd == ((visuelembase.ElementInfo)(Object)nd).RequestedInfo)
                         {
                             ly(GlobalContext);
                         }
                         else
                         {
-                            if (f.Visuelembase.Cs.yy == ((visuelembase.Dt)(Object)nd).afl)
+                            if (f.Visuelembase.Cs.yy == ((visuelembase.ElementInfo)(Object)nd).RequestedInfo)
                             {
-                                pcw = (((visuelembase.Dt)(Object)nd).aff == 1) | (((visuelembase.Dt)(Object)nd).aff == 3);
+                                pcw = (((visuelembase.ElementInfo)(Object)nd).Param1 == 1) | (((visuelembase.ElementInfo)(Object)nd).Param1 == 3);
                                 bff.ioj = f.Visuelemsalarm.Ngq.ipb;
                                 bff.iey = (!pcw);
                                 pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);

@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bxj = 0;
             this.bxk = null;
             this.bxl = null;
-            this.bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+            this.bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
         }
         
         /// <summary>
@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bxj = typed.bxj;
             this.bxk = typed.bxk;
             this.bxl = typed.bxl;
-            this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(typed.bxm.__getDeepCopy(GlobalContext)));
+            this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(typed.bxm.__getDeepCopy(GlobalContext)));
         }
         
         /// <summary>
@@ -1055,7 +1055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return result;
         }
         
-        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             short result = ((short)(0));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;
@@ -1090,7 +1090,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     this.bxl.alb(GlobalContext);
                     // The state group result replaces bxm, which drives visibility and input for
                     // the rest of the cycle.
-                    this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.bxl.ek.__getDeepCopy(GlobalContext)));
+                    this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(this.bxl.ek.__getDeepCopy(GlobalContext)));
                 }
                 if ((this.bxm.ue == false)) {
                     // Get translator, equivalent to visuelement namespace or structure namespace 

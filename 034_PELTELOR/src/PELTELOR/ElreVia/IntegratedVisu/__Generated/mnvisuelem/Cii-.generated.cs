@@ -906,7 +906,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     bxl.alb(GlobalContext);
                     
                     // typTextPropsOld := cii.TextConfig.TextProperties;
-                    bxm = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)bxl.ek.__getDeepCopy(GlobalContext);
+                    bxm = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)bxl.ek.__getDeepCopy(GlobalContext);
                     
                 }
                 

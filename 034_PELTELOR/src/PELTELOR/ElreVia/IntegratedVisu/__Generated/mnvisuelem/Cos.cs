@@ -47,7 +47,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// HandleInput compares them against a global reference before use.
 			this.bxl = null;
 			this.bxk = null;
-			this.bxm = new __Generated.visuelembase.Ef(GlobalContext);
+			this.bxm = new __Generated.visuelembase.ElementFlags2(GlobalContext);
 		}
 		/// <summary>
 		/// Builds a fresh element, which runs __init, then overwrites its fields from this one
@@ -91,7 +91,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			this.crl = (__Generated.mnvisuelem.Crm)__obj.crl.__getDeepCopy(GlobalContext);
 			this.bxl = __obj.bxl;
 			this.bxk = __obj.bxk;
-			this.bxm = (__Generated.visuelembase.Ef)__obj.bxm.__getDeepCopy(GlobalContext);
+			this.bxm = (__Generated.visuelembase.ElementFlags2)__obj.bxm.__getDeepCopy(GlobalContext);
 		}
 		/// <summary>
 		/// Applies values keyed by numeric id. Several entries write into objects that
@@ -472,7 +472,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			{
 				this.bxl.ek = this.bxm;
 				this.bxl.alb(GlobalContext);
-				this.bxm = (__Generated.visuelembase.Ef)this.bxl.ek.__getDeepCopy(GlobalContext);
+				this.bxm = (__Generated.visuelembase.ElementFlags2)this.bxl.ek.__getDeepCopy(GlobalContext);
 			}
 			// Both disabled and hidden states cause an early exit with false, after state is
 			// refreshed but before any press or position handling, so the event is left for other

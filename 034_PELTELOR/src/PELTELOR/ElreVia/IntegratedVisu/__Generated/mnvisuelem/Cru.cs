@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.csg = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csh(GlobalContext);
             this.csi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csj(GlobalContext);
             this.bxl = null;
-            this.bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
         }
         public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __dummyGlobalContext = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
@@ -89,7 +89,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.csg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csh)(left.csg.__getDeepCopy(GlobalContext)));
             this.csi = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csj)(left.csi.__getDeepCopy(GlobalContext)));
             this.bxl = left.bxl;
-            this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(left.bxm.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(left.bxm.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
         }
 
 

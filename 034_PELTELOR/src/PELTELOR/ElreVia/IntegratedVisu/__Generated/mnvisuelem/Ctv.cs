@@ -69,7 +69,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             
         
             cuj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
-            bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+            bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
         }
 
         public override object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             bxl = source.bxl;
             
             cuj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)source.cuj.__getDeepCopy(GlobalContext);
-            bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)source.bxm.__getDeepCopy(GlobalContext);
+            bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)source.bxm.__getDeepCopy(GlobalContext);
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         base.__init(GlobalContext);
         PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext ____global__context = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;
         bwj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
-        bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+        bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
         bwk = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
         cvs = null;
         cvt = null;
@@ -79,7 +79,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         this.Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)other__instance.Position.__getDeepCopy(GlobalContext);
         this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)other__instance.Bounds.__getDeepCopy(GlobalContext);
         this.bwj = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)other__instance.bwj.__getDeepCopy(GlobalContext);
-        this.bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)other__instance.bxm.__getDeepCopy(GlobalContext);
+        this.bxm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)other__instance.bxm.__getDeepCopy(GlobalContext);
         this.bwk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)other__instance.bwk.__getDeepCopy(GlobalContext);
         this.cvs = other__instance.cvs;
         this.cvt = other__instance.cvt;

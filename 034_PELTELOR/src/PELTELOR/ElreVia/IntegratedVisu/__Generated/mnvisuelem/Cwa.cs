@@ -73,7 +73,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.cxb = false;
             this.bwu = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cxc(GlobalContext);
             this.bxl = null;
-            this.bxm = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
+            this.bxm = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)));
         }
         public override object __getDeepCopy(global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
@@ -140,7 +140,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             this.cxb = from.cxb;
             this.bwu = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cxc)(from.bwu.__getDeepCopy(GlobalContext)));
             this.bxl = from.bxl;
-            this.bxm = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(from.bxm.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+            this.bxm = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(from.bxm.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
         }
         
         
@@ -763,7 +763,7 @@ public void SetErrorText(string stError)
                 if(!cond) {
                     this.bxl.ek = this.bxm;
                     this.bxl.alb(GlobalContext);
-                    this.bxm = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.bxl.ek.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    this.bxm = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(this.bxl.ek.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 }
             }
             return amw;
@@ -1013,7 +1013,7 @@ public void SetErrorText(string stError)
             bool ff = false;
             global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper wrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint geometry = this.Position;
-            System.Int16 info = cGlobalContext.Visuelembase.Bl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)), this.bxm.ue, this.bxm.agy, false, wrapper, geometry, GlobalContext);
+            System.Int16 info = cGlobalContext.Visuelembase.Bl(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)), this.bxm.ue, this.bxm.agy, false, wrapper, geometry, GlobalContext);
             this.LastIndex = wrapper.value;
             ElementInfo = info;
             return ElementInfo;

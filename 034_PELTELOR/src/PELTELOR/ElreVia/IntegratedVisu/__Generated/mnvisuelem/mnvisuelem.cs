@@ -268,7 +268,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 				{
 					// A direct cast needs the value to be a boxed Ef exactly. Integers are not
 					// converted here, unlike the Convert-based branches.
-					bxl.ek = (__Generated.visuelembase.Ef)value;
+					bxl.ek = (__Generated.visuelembase.ElementFlags2)value;
 				}
 				else if (lowerkey.Equals("m_dwrelwidth"))
 				{

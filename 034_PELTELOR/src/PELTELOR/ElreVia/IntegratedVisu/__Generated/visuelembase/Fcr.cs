@@ -917,11 +917,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 		{
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			bool result = false;
-			Dt info = new Dt(GlobalContext);
+			ElementInfo info = new ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface dialogInterface = null;
-			info.afl = __GC.Visuelembase.Cs.bje;
+			info.RequestedInfo = __GC.Visuelembase.Cs.bje;
 			if (((object)abv != __GC.Visuelembase.Constants2.NullObject)) {
-				info.__aff = bjn;
+				info.Param1Object = bjn;
 				dialogInterface = this.GetClientInterface(abv, this.dio, GlobalContext);
 				if (((object)dialogInterface != __GC.Visuelembase.Constants2.NullObject)) {
 					abv.SetDialogInterface(dialogInterface, GlobalContext);
@@ -1231,7 +1231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			RenderTarget paintTarget = null;
 			Cla modalEntry = null;
 			Clf modelessEntry = null;
-			Dt info = new Dt(GlobalContext);
+			ElementInfo info = new ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements = null;
 			short count = 0;
 			Ddw savedClip = new Ddw(GlobalContext);
@@ -1290,7 +1290,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (((modalEntry.dld.agl & PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(4)) != 0L)) {
 						if ((modalEntry.dld.dpr == false)) {
 							modalEntry.dld.dpr = true;
-							info.afl = __GC.Visuelembase.Cs.bjc;
+							info.RequestedInfo = __GC.Visuelembase.Cs.bjc;
 							if ((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(modalEntry.dld.abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(info)), GlobalContext) == __GC.Visuelembase.Cs.zf)) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __CALLARG_14 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] __result_15 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(modalEntry.dld.abv)).GetElementArray(__CALLARG_14, GlobalContext);
@@ -1302,7 +1302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 									this.dio.GlobalData.ChartMath.ss(emptyClip, GlobalContext);
 								}
 								this.fdw(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
-								this.dio.InputData.afc.dzx(elements[info.aff], this.dio, modalEntry.dld.abv, GlobalContext);
+								this.dio.InputData.afc.dzx(elements[info.Param1], this.dio, modalEntry.dld.abv, GlobalContext);
 								this.ffq(paintTarget, modalEntry.dld.abv, modalEntry.dld.rd, modalEntry.dld.agl, nb, GlobalContext);
 								if ((savedClip.dgd(GlobalContext) 
 											&& (false == (this.dio.agn & this.dio.cjk)))) {

@@ -111,7 +111,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			int mk = 0;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget wz = null;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cui xa = null;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] xb = null;
 			short xc = ((short)(0));
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow fvm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dow(GlobalContext);
@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					if (((xa.dxl.agl & ((long)(4))) != ((long)(0)))) {
 						if ((xa.dxl.eci == false)) {
 							xa.dxl.eci = true;
-							lt.afl = __global.Visuelembase.Cs.bjc;
+							lt.RequestedInfo = __global.Visuelembase.Cs.bjc;
 							if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(xa.dxl.abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(lt)), GlobalContext) == __global.Visuelembase.Cs.zf) {
 								PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper tmp1 = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
 								PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] tmp2 = ((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(xa.dxl.abv)).GetElementArray(tmp1, GlobalContext);
@@ -146,7 +146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 									this.csd.GlobalData.ChartMath.ss(fvi, GlobalContext);
 								}
 								this.fvu(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
-								this.csd.InputData.afc.enw(xb[lt.aff], this.csd, xa.dxl.abv, GlobalContext);
+								this.csd.InputData.afc.enw(xb[lt.Param1], this.csd, xa.dxl.abv, GlobalContext);
 								this.fzd(wz, xa.dxl.abv, xa.dxl.rd, xa.dxl.agl, nb, GlobalContext);
 								if ((fvm.dry(GlobalContext) && ((this.csd.agn && this.csd.cjk) == false))) {
 									this.csd.GlobalData.ChartMath.ss(fvm, GlobalContext);
@@ -201,7 +201,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint fwb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fwc = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool fwd = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			mw = true;
 			nc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			fwd = ((wa & ((long)(65536))) != ((long)(0)));
@@ -233,10 +233,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fzc(mv, og, nc, GlobalContext);
 				}
 			}
-			oo.arm(false, false, GlobalContext);
-			oo.afl = __global.Visuelembase.Cs.clz;
+			oo.Prepare(false, false, GlobalContext);
+			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
-						&& (oo.aff >= ((long)(1))))) {
+						&& (oo.Param1 >= ((long)(1))))) {
 				this.csd.GlobalData.ChartMath.cli(nc, mv, true, mw, fwd, 0, qp, GlobalContext);
 			}
 			else {
@@ -1278,11 +1278,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 		public virtual bool bjm(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Epl bjn, PELTELOR.ElreVia.VisuGenerated.IVisualisationDialogIEC abv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			bool ux = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo lt = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			PELTELOR.ElreVia.VisuGenerated.IDialogInterface gai = null;
-			lt.afl = __global.Visuelembase.Cs.bje;
+			lt.RequestedInfo = __global.Visuelembase.Cs.bje;
 			if ((abv != __global.Visuelembase.Constants2.NullObject)) {
-				lt.__aff = bjn;
+				lt.Param1Object = bjn;
 				gai = this.GetClientInterface(abv, this.csd, GlobalContext);
 				if ((gai != __global.Visuelembase.Constants2.NullObject)) {
 					abv.SetDialogInterface(gai, GlobalContext);
@@ -1602,7 +1602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fxd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle fxq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			bool fxr = false;
-			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext);
+			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo oo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext);
 			fwm = true;
 			fwb = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetSize(GlobalContext)));
 			fxr = ((wa & ((long)(65536))) != ((long)(0)));
@@ -1634,10 +1634,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fzc(fws, og, fwb, GlobalContext);
 				}
 			}
-			oo.arm(false, false, GlobalContext);
-			oo.afl = __global.Visuelembase.Cs.clz;
+			oo.Prepare(false, false, GlobalContext);
+			oo.RequestedInfo = __global.Visuelembase.Cs.clz;
 			if (((((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(abv)).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)(oo)), GlobalContext) == __global.Visuelembase.Cs.zf) 
-						&& (oo.aff >= ((long)(1))))) {
+						&& (oo.Param1 >= ((long)(1))))) {
 				this.csd.GlobalData.ChartMath.clh(fwb, fws, true, fwm, fxr, 0, qp, GlobalContext);
 			}
 			else {

@@ -45,7 +45,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             // share them. lis, lit and lkg are instead copied into the target's own objects, which
             // must already exist. A null member in the source makes its deep-copy call throw
             // NullReferenceException.
-            this.jaw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(___sourceTypedRef.jaw.__getDeepCopy(GlobalContext)));
+            this.jaw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(___sourceTypedRef.jaw.__getDeepCopy(GlobalContext)));
             this.axi = ___sourceTypedRef.axi;
             this.liq = ___sourceTypedRef.liq;
             this.lir = ___sourceTypedRef.lir;

@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		{
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Luu reference = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Luu) obj;
 
-			this.jaw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) reference.jaw.__getDeepCopy(GlobalContext);
+			this.jaw = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) reference.jaw.__getDeepCopy(GlobalContext);
 			this.axi = reference.axi;
 			this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) reference.amh.__getDeepCopy(GlobalContext);
 			this.luy = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) reference.luy.__getDeepCopy(GlobalContext);

@@ -52,7 +52,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
         public override void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             Mhh other = ((Mhh)(obj));
-            this.jaw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(other.jaw.__getDeepCopy(GlobalContext)));
+            this.jaw = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(other.jaw.__getDeepCopy(GlobalContext)));
             this.axi = ((bool)(other.axi));
             this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(other.amh.__getDeepCopy(GlobalContext)));
             this.luy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(other.luy.__getDeepCopy(GlobalContext)));

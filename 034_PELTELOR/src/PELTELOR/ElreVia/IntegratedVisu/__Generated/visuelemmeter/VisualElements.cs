@@ -58,7 +58,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 		// NullReferenceException.
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Mgn __instanceToBeCopied = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter.Mgn) obj;
 		
-		this.jaw= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) __instanceToBeCopied.jaw.__getDeepCopy(GlobalContext);
+		this.jaw= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) __instanceToBeCopied.jaw.__getDeepCopy(GlobalContext);
 		this.axi= __instanceToBeCopied.axi;
 		this.amh= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) __instanceToBeCopied.amh.__getDeepCopy(GlobalContext);
 		this.luy= (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) __instanceToBeCopied.luy.__getDeepCopy(GlobalContext);

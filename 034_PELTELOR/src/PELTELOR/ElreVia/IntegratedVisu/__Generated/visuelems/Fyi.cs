@@ -13,7 +13,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
     public class Fyi : Ggp, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dra, PELTELOR.ElreVia.VisuGenerated.IFrameElementBase, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie
     {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei fyj;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef fpm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 fpm;
         public Int16 fyk;
         public Int32 fyl;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString fym;
@@ -35,7 +35,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ep ghf;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue ghg;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement fqn;
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef frp;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 frp;
         public Int16 ghh;
         
         #region __init__function
@@ -53,7 +53,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             
             this.fyj = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei(GlobalContext);
-            this.fpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+            this.fpm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
             this.fyk = (short)0;
             this.fyl = (int)-1;
             this.fym = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
@@ -75,7 +75,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.ghf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ep(GlobalContext);
             this.ghg = null;
             this.fqn = null;
-            this.frp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+            this.frp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
             this.ghh = (short)-1;
         }
         #endregion // __init__variables
@@ -108,7 +108,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.ggq = __movethis.ggq;
             this.fqo = __movethis.fqo;
             this.fyj = __movethis.fyj;
-            this.fpm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) __movethis.fpm.__getDeepCopy ( GlobalContext );
+            this.fpm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) __movethis.fpm.__getDeepCopy ( GlobalContext );
             this.fyk = __movethis.fyk;
             this.fyl = __movethis.fyl;
             this.fym.__MOVE( __movethis.fym );
@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.ghf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ep) __movethis.ghf.__getDeepCopy ( GlobalContext );
             this.ghg = __movethis.ghg;
             this.fqn = __movethis.fqn;
-            this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) __movethis.frp.__getDeepCopy ( GlobalContext );
+            this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) __movethis.frp.__getDeepCopy ( GlobalContext );
             this.ghh = __movethis.ghh;
         }
         #endregion // MOVE
@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Int16 ghi( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 ghi( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
@@ -213,29 +213,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString curVisuName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString info = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(255);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.datasourcesinterfaces.Ghp ds = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext); // 局部变量初始化
-            nd.afn = true;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext); // 局部变量初始化
+            nd.Recursive = true;
 
             // Bit 1 of baq gives aff the value 1, otherwise 2. With gnb true the request goes to
             // every element of the shown screen through ghi. Otherwise it goes to screen dvq
             // itself as a yy request.
             if (baq)
             {
-                nd.aff = (long) 1;
+                nd.Param1 = (long) 1;
             }
             else
             {
-                nd.aff = (long) 2;
+                nd.Param1 = (long) 2;
             }
 
             if (gnb)
             {
-                nd.afl = __globalContext.Visuelembase.Cs.bbf;
+                nd.RequestedInfo = __globalContext.Visuelembase.Cs.bbf;
                 this.ghi(nd, GlobalContext);
             }
             else
             {
-                nd.afl = __globalContext.Visuelembase.Cs.yy;
+                nd.RequestedInfo = __globalContext.Visuelembase.Cs.yy;
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) dvq]).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)nd), GlobalContext);
             }
             return retVal;
@@ -441,76 +441,76 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // take over the input itself.
                 inputManaged = __globalContext.Visuinputs.Fg.ali == input.GetElementInfo(this.ami, this, this.amn, GlobalContext);
             }
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.zd)
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zd)
             {
                 this.aov(this.amm, GlobalContext);
             }
-            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.zb)
+            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zb)
             {
                 // The zb request stores the input slot as DINT and returns zf. The zd request
                 // first calls aov so that the scrollbars exist, and then also goes through Gf.
-                this.amn = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).aff);
+                this.amn = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).Param1);
                 retVal = __globalContext.Visuelembase.Cs.zf;
             }
             else
             {
-                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.yu)
+                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yu)
                 {
-                    retVal = this.gij(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                    retVal = this.gij(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                 }
                 else
                 {
-                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.yv)
+                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yv)
                     {
-                        retVal = this.gky(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                        retVal = this.gky(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                     }
                     else
                     {
-                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.yw)
+                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yw)
                         {
-                            retVal = this.glz(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                            retVal = this.glz(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                         }
                         else
                         {
-                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.yx)
+                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yx)
                             {
-                                retVal = this.glp(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                                retVal = this.glp(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                             }
                             else
                             {
-                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.yy)
+                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.yy)
                                 {
-                                    retVal = this.gle(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                                    retVal = this.gle(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                                 }
                                 else
                                 {
-                                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.bbf)
+                                    if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.bbf)
                                     {
-                                        retVal = this.ghi(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), GlobalContext);
+                                        retVal = this.ghi(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), GlobalContext);
                                     }
                                     else
                                     {
-                                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.za)
+                                        if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.za)
                                         {
                                             PELTELOR.ElreVia.ConvertedIECCode.IntWrapper __inputSelfPtr_tmp = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
                                             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.amg;
-                                            Int16 __retVal_tmp = __globalContext.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), this.frp.ue, this.frp.agy, (((input != __globalContext.Visuelembase.Constants2.NullObject) && (inputManaged == false))), __inputSelfPtr_tmp, pointer, GlobalContext);
+                                            Int16 __retVal_tmp = __globalContext.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), this.frp.IsEnabled, this.frp.IsFocused, (((input != __globalContext.Visuelembase.Constants2.NullObject) && (inputManaged == false))), __inputSelfPtr_tmp, pointer, GlobalContext);
                                             this.amn = __inputSelfPtr_tmp.value;
                                             retVal = __retVal_tmp;
                                         }
                                         else
                                         {
-                                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.zd)
+                                            if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zd)
                                             {
                                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.amg;
-                                                Int16 __retVal_tmp = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd), pointer, GlobalContext);
+                                                Int16 __retVal_tmp = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), pointer, GlobalContext);
                                                 retVal = __retVal_tmp;
                                             }
                                             else
                                             {
-                                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).afl == __globalContext.Visuelembase.Cs.bjf)
+                                                if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.bjf)
                                                 {
-                                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) nd).aff = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.frp.agy) & 4294967295;
+                                                    ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.frp.IsFocused) & 4294967295;
                                                     retVal = __globalContext.Visuelembase.Cs.zf;
                                                 }
                                                 else
@@ -528,20 +528,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
         
-        public virtual Int16 gij(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 gij(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
             Int16 nr = (short) 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt Dt1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt(GlobalContext); // 局部变量初始化
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo Dt1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo(GlobalContext); // 局部变量初始化
             Int64 length = (long) 0;
 
-            nd.aff = (long) 1;
-            if (nd.afn)
+            nd.Param1 = (long) 1;
+            if (nd.Recursive)
             {
-                Dt1.arm(false, false, GlobalContext);
-                Dt1.afl = __globalContext.Visuelembase.Cs.yu;
-                Dt1.afn = true;
+                Dt1.Prepare(false, false, GlobalContext);
+                Dt1.RequestedInfo = __globalContext.Visuelembase.Cs.yu;
+                Dt1.Recursive = true;
 
                 // aff starts at 1 for the frame itself. The largest value reported by any screen
                 // is added, not the sum, because only one screen is shown at a time. For example,
@@ -552,15 +552,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     nr += 1
                 )
                 {
-                    Dt1.aff = (long) 0;
+                    Dt1.Param1 = (long) 0;
                     if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) nr]).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)Dt1), GlobalContext) == __globalContext.Visuelembase.Cs.zf)
                     {
-                        length = System.Math.Max(length, Dt1.aff) & 4294967295;
+                        length = System.Math.Max(length, Dt1.Param1) & 4294967295;
                     }
                 }
                 ;
             }
-            nd.aff = (nd.aff + length) & 4294967295;
+            nd.Param1 = (nd.Param1 + length) & 4294967295;
             retVal = __globalContext.Visuelembase.Cs.zf;
             return retVal;
         }
@@ -1562,7 +1562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Int16 gky(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 gky(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
@@ -1589,7 +1589,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The frame name comes from nd. An empty name returns zh and a missing client data
             // manager returns zg, both before anything changes. The name is registered only when
             // there is more than one screen.
-            __localStr.__MOVE((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)nd.__aff);
+            __localStr.__MOVE((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString)nd.Param1Object);
             if (__globalContext.Visuelembase.gnh(__localStr.value, GlobalContext) <= 0)
             {
                 retVal = __globalContext.Visuelembase.Cs.zh;
@@ -1617,7 +1617,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // the same name. The first copy gets 0, the next 1, and so on. Up to 21 different
             // names fit. Beyond that, cem fails and the error is logged, while the screen still
             // gets the current count.
-            if (nd.afn)
+            if (nd.Recursive)
             {
                 clSearchResults.Initialize(clSearchList, 21, GlobalContext);
                 for (
@@ -1636,7 +1636,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         posVisu = 0;
                     }
-                    nd.afg = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(posVisu) & 4294967295;
+                    nd.Param2 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(posVisu) & 4294967295;
                     ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)nextVisu).ElementInfo(((PELTELOR.ElreVia.VisuGenerated.IVisu_StructElementInfo)nd), GlobalContext);
                     if (clSearchResults.cem(visuKeywordStr, PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD((short)(posVisu + 1)), GlobalContext) == false)
                     {
@@ -1848,7 +1848,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
         }
 
-        public virtual Int16 gle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 gle(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
@@ -2109,20 +2109,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         }
 
-        public virtual Int16 glp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 glp(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
 
-            nd.aff = (long) 0;
-            if (this.frp.agy)
+            nd.Param1 = (long) 0;
+            if (this.frp.IsFocused)
             {
                 // Bit 1 stands for agy and bit 0 for ue.
-                nd.aff = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(nd.aff, 1, (short) 1);
+                nd.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(nd.Param1, 1, (short) 1);
             }
-            if (this.frp.ue)
+            if (this.frp.IsEnabled)
             {
-                nd.aff = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(nd.aff, 0, (short) 1);
+                nd.Param1 = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__BitAccess.setBit(nd.Param1, 0, (short) 1);
             }
             retVal = __globalContext.Visuelembase.Cs.zf;
             return retVal;
@@ -2209,7 +2209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public virtual Int16 glz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual Int16 glz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
@@ -2417,7 +2417,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget gd = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler subVisu = null;
 
-            if (this.frp.ue == false)
+            if (this.frp.IsEnabled == false)
             {
                 localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
                 transAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) localAux.__getDeepCopy ( GlobalContext );
@@ -2496,7 +2496,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             retVal = false;
             // Input is ignored completely while frp.ue or frp.agy is set.
-            if (((this.frp.ue == false) && (this.frp.agy == false)))
+            if (((this.frp.IsEnabled == false) && (this.frp.IsFocused == false)))
             {
                 /* ReduceRect */
                 reduceRect = this.ggv & (__globalContext.Visuelembase.dfb((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, GlobalContext) | ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf);
@@ -2608,7 +2608,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The frame only accepts input when it is enabled and has an input configuration.
             // Without a valid input slot (amn < 0) it accepts it at once. Otherwise the input
             // service decides.
-            if (((this.frp.ue == false) && (this.frp.agy == false) && (this.fqo != __globalContext.Visuelembase.Constants2.NullObject)))
+            if (((this.frp.IsEnabled == false) && (this.frp.IsFocused == false) && (this.fqo != __globalContext.Visuelembase.Constants2.NullObject)))
             {
                 if (!(input == __globalContext.Visuelembase.Constants2.NullObject)
                     && (this.amn >= 0))
@@ -2798,7 +2798,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 // The shown screen only gets its own update-rect pass when frp.ue is false. acb +
                 // 1 is the nesting level of that screen below this frame.
-                if (!(this.frp.ue))
+                if (!(this.frp.IsEnabled))
                 {
                     this.gjq(null, GlobalContext);
                     ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).GetUpdateRects((short)(acb + 1), GlobalContext);
@@ -2818,7 +2818,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // Each cycle starts from a fresh copy of the configured state fpm. fqn can then change
             // it, but only when fuu allows it, so changes do not add up over cycles.
-            this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.fpm.__getDeepCopy ( GlobalContext );
+            this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.fpm.__getDeepCopy ( GlobalContext );
 
             if (this.fqn != __globalContext.Visuelembase.Constants2.NullObject)
             {
@@ -2826,11 +2826,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     this.fqn.Target = this.frp;
                     this.fqn.Commit(GlobalContext);
-                    this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.fqn.Target.__getDeepCopy ( GlobalContext );
+                    this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.fqn.Target.__getDeepCopy ( GlobalContext );
                 }
             }
-            this.amk = (this.frp.ue == false);
-            this.ggq = (this.frp.agy == false);
+            this.amk = (this.frp.IsEnabled == false);
+            this.ggq = (this.frp.IsFocused == false);
             // When the visible state changes, ghu is called with gnb true. This passes the change
             // to every element of the shown screen through ghi.
             if (!(this.fyn == this.amk))
@@ -2879,7 +2879,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fzb.gfw.fqn = this.fqn;
                     this.fzb.gfx.fqn = this.fqn;
                     this.fzb.gfy.fqn = this.fqn;
-                    if (!this.frp.ue)
+                    if (!this.frp.IsEnabled)
                     {
                         if (this.fyo.fxm(this.fyk, GlobalContext) && this.fyo.fxr(this.fyk, GlobalContext))
                         {

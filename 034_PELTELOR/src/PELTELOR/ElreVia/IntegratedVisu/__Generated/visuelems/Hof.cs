@@ -15,7 +15,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 /// </summary>
 public class Hof:PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.VisuGenerated.IVisualElementStaticIEC, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef ghm;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 ghm;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
 public bool ghl;
 public bool amj;
@@ -47,7 +47,7 @@ public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase gi
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots amh;
 public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle gjq;
 public long hop;
-public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef gjr;
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 gjr;
 public short hoq;
 public long hor;
 public bool hos;
@@ -62,7 +62,7 @@ public  virtual void __init (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Gl
 {
 __GlobalContext context = (__GlobalContext) GlobalContext;
 this.bwu = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext);
-this.ghm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+this.ghm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
 this.ami = null;
 this.ghl = true;
 this.amj = false;
@@ -92,7 +92,7 @@ this.gio = null;
 this.amh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 this.gjq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext);
 this.hop = (long) 0;
-this.gjr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+this.gjr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
 this.hoq = (short) 0;
 this.hor = (long) 0;
 this.hos = false;
@@ -112,7 +112,7 @@ public  virtual void __MOVE (object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlob
 {
 Hof source = (Hof) obj;
 this.bwu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg) source.bwu.__getDeepCopy(GlobalContext);
-this.ghm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) source.ghm.__getDeepCopy(GlobalContext);
+this.ghm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) source.ghm.__getDeepCopy(GlobalContext);
 this.ami = source.ami;
 this.ghl = source.ghl;
 this.amj = source.amj;
@@ -144,7 +144,7 @@ this.gio = source.gio;
 this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) source.amh.__getDeepCopy(GlobalContext);
 this.gjq = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle) source.gjq.__getDeepCopy(GlobalContext);
 this.hop = source.hop;
-this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) source.gjr.__getDeepCopy(GlobalContext);
+this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) source.gjr.__getDeepCopy(GlobalContext);
 this.hoq = source.hoq;
 this.hor = source.hor;
 this.hos = source.hos;
@@ -867,7 +867,7 @@ short lineStyleValue = (short) 0;
 bool moveAll = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi(GlobalContext);
 // gjr is reset from ghm each cycle, so that state set by gin lasts for one update only.
-this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.ghm.__getDeepCopy(GlobalContext);
+this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.ghm.__getDeepCopy(GlobalContext);
 this.bwu.np = this.gic.np;
 this.bwu.agz = this.gic.agz;
 // ghl marks the geometry as stale. The base values are reloaded and the rectangle rebuilt only
@@ -909,11 +909,11 @@ if (((bool) context.Visuinputs.glg(this, this.gio, this.amn, this.ami, GlobalCon
 {
 this.gin.Target = this.gjr;
 this.gin.Commit(GlobalContext);
-this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) this.gin.Target.__getDeepCopy(GlobalContext);
+this.gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.gin.Target.__getDeepCopy(GlobalContext);
 }
 }
 // When gjr.ue is set, all movement, colour and visibility animations are skipped for this cycle.
-if (!((bool) this.gjr.ue))
+if (!((bool) this.gjr.IsEnabled))
 {
 if (!((bool) ((object) this.gik == context.Visuelembase.Constants2.NullObject)))
 {
@@ -1052,7 +1052,7 @@ short drawMode = (short) 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 // Nothing is drawn while gjr.ue is set. The rectangle is inflated by the line width before the
 // visibility test, so that a thick outline that sticks out of the clip area is still drawn.
-if (!((bool) this.gjr.ue))
+if (!((bool) this.gjr.IsEnabled))
 {
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 context.Visuelembase.Bt(rect, lineStyle.vi, GlobalContext);
@@ -1138,7 +1138,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget renderer =
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi floatRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cdi(GlobalContext);
 bool draw = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots textRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
-if (!((bool) this.gjr.ue))
+if (!((bool) this.gjr.IsEnabled))
 {
 if (((bool) context.Visuelembase.Cf(paintFlags, this.amj, GlobalContext)))
 {
@@ -1333,7 +1333,7 @@ bool result = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) this.gio;
 // Input is available only when the element is neither hidden (ue) nor disabled (agy) and has an
 // input handler. When the index is negative, the result is true without asking the handler.
-if ((bool) (((bool) (((bool) !((bool) this.gjr.ue)) && ((bool) !((bool) this.gjr.agy)))) && ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))))
+if ((bool) (((bool) (((bool) !((bool) this.gjr.IsEnabled)) && ((bool) !((bool) this.gjr.IsFocused)))) && ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))))
 {
 if (((bool) ((bool) (((object) inputHandler != context.Visuelembase.Constants2.NullObject)) && ((int) this.amn) >= ((int) (short) 0))))
 {
@@ -1354,7 +1354,7 @@ public  virtual bool HandleInput (PELTELOR.ElreVia.VisuGenerated.IVisuStructEven
 __GlobalContext context = (__GlobalContext) GlobalContext;
 bool result = (bool) false;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputHandler = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase) this.gio;
-if ((bool) !((bool) this.gjr.ue))
+if ((bool) !((bool) this.gjr.IsEnabled))
 {
 if ((bool) !((bool) ((object) this.gio == context.Visuelembase.Constants2.NullObject)))
 {
@@ -1404,16 +1404,16 @@ inputDisabled = (bool) (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs
 }
 // For a bjf query, only the agy state is reported and the method returns at once. amn is left
 // unchanged on this path.
-if (context.Visuelembase.Cs.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).afl)
+if (context.Visuelembase.Cs.bjf == ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 {
-((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).aff = (long) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.gjr.agy) & 0xFFFFFFFF;
+((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 = (long) PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.gjr.IsFocused) & 0xFFFFFFFF;
 result = (short) ((int) context.Visuelembase.Cs.zf);
 return result;
 }
 // Bl can change the index through the wrapper, and the new value is written back to amn.
 PELTELOR.ElreVia.ConvertedIECCode.IntWrapper indexWrapper = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = this.amg;
-short status = (short) ((int) context.Visuelembase.Bl((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info, (bool) this.gjr.ue, (bool) this.gjr.agy, (bool) (((bool) !((object) this.gio == context.Visuelembase.Constants2.NullObject)) && ((bool) !((bool) inputDisabled))), indexWrapper, position, GlobalContext));
+short status = (short) ((int) context.Visuelembase.Bl((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, (bool) this.gjr.IsEnabled, (bool) this.gjr.IsFocused, (bool) (((bool) !((object) this.gio == context.Visuelembase.Constants2.NullObject)) && ((bool) !((bool) inputDisabled))), indexWrapper, position, GlobalContext));
 this.amn = (int) indexWrapper.value;
 result = (short) status;
 return result;

@@ -305,24 +305,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 		{
 			__GlobalContext context = (__GlobalContext)GlobalContext;
 			short result = 0;
-			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef elementState = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 elementState = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
 			bool pressed = false;
 			// Flags pass through a wrapper so Bl can change them, and the new value is written
 			// back to amn.
 			global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper flagsWrapper = new global::PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
 			global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint elementData = this.Position;
-			short infoResult = context.Visuelembase.Bl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info, elementState.ue, elementState.agy, false, flagsWrapper, elementData, GlobalContext);
+			short infoResult = context.Visuelembase.Bl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info, elementState.IsEnabled, elementState.IsFocused, false, flagsWrapper, elementData, GlobalContext);
 			this.LastIndex = flagsWrapper.value;
 			// The result is Bl's result, whatever afl is.
 			result = infoResult;
-			if (context.Visuelembase.Cs.zd == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).afl)
+			if (context.Visuelembase.Cs.zd == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 			{
 				this.ly(GlobalContext);
 			}
-			else if (context.Visuelembase.Cs.yy == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).afl)
+			else if (context.Visuelembase.Cs.yy == ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).RequestedInfo)
 			{
 				// aff values 1 and 3 count as pressed, and kmm carries the inverse.
-				pressed = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).aff == 1 | ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt) info).aff == 3;
+				pressed = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 == 1 | ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) info).Param1 == 3;
 				this.bff.kwh = context.Visuelemsalarm.Qfk.kxa;
 				this.bff.kmm = !pressed;
 				this.shr(GlobalContext).ElementCall(this, this.Visualisation, this.bff, GlobalContext);

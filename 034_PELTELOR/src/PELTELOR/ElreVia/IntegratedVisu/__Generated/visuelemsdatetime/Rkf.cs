@@ -12,7 +12,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
     public partial class Rkf : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gy, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Fx, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Bue, IVisualElementIECGenericAccess
     {
         
-        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef fpn;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 fpn;
         
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString rkh;
         
@@ -136,7 +136,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         {
             base.__init(GlobalContext);
             __GlobalContext __ctx = (__GlobalContext)GlobalContext;
-            this.fpn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+            this.fpn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
             // This text buffer is created with capacity 49. rmd and rnl further down use the
             // parameterless size.
             this.rkh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(49);
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             this.Owner = ((int)(__ref.Owner));
             this.Position = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(__ref.Position.__getDeepCopy(GlobalContext)));
             this.Bounds = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__ref.Bounds.__getDeepCopy(GlobalContext)));
-            this.fpn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(__ref.fpn.__getDeepCopy(GlobalContext)));
+            this.fpn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(__ref.fpn.__getDeepCopy(GlobalContext)));
             // String fields are moved into the string objects this element already holds, so those
             // objects keep their identity.
             this.rkh.__MOVE(__ref.rkh);

@@ -92,7 +92,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             // already overwritten.
             this.amg = ((ShapePoint)(source.amg.__getDeepCopy(GlobalContext)));
             this.amh = ((ChildSlots)(source.amh.__getDeepCopy(GlobalContext)));
-            this.gje = ((Ef)(source.gje.__getDeepCopy(GlobalContext)));
+            this.gje = ((ElementFlags2)(source.gje.__getDeepCopy(GlobalContext)));
             this.srd = ((Sre)(source.srd.__getDeepCopy(GlobalContext)));
             this.ssn = source.ssn;
             this.stk = source.stk;

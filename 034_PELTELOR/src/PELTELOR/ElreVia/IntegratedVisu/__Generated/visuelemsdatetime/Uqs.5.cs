@@ -206,7 +206,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 context.Visuelembase.Commands.Drawer.axf(utr, false, colors, drawState, Data, GlobalContext);
             }
         } // jtg
-        public override Int16 aou(Dt request, IGlobalContext GlobalContext)
+        public override Int16 aou(ElementInfo request, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             Int16 result = (Int16)0;
@@ -215,19 +215,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             Boolean hasClipRegion = false;
             Dna savedClipRegion = new Dna(GlobalContext);
             result = context.Visuelembase.Cs.aqd;
-            if (context.Visuelembase.Cs.bjf == request.afl)
+            if (context.Visuelembase.Cs.bjf == request.RequestedInfo)
             {
-                request.aff = __ConversionFunctions.BOOL_TO_DWORD(gxr.agy) & 0xFFFFFFFFL;
+                request.Param1 = __ConversionFunctions.BOOL_TO_DWORD(gxr.IsFocused) & 0xFFFFFFFFL;
                 result = context.Visuelembase.Cs.zf;
                 return result;
             }
             else
             {
-                if (request.afl == context.Visuelembase.Cs.yy | request.afl == context.Visuelembase.Cs.bbf)
+                if (request.RequestedInfo == context.Visuelembase.Cs.yy | request.RequestedInfo == context.Visuelembase.Cs.bbf)
                 {
                     // Only request value 2 clears the uyd flag; any other value leaves the result
                     // at aqd.
-                    if (request.aff == 2L)
+                    if (request.Param1 == 2L)
                     {
                         // Clearing uyd is done only once; if the flag is already clear the redraw
                         // is skipped but the request still counts as handled.
@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 return handled;
             }
             // Input is ignored while ue or agy is set.
-            if (!(gxr.ue | gxr.agy))
+            if (!(gxr.IsEnabled | gxr.IsFocused))
             {
                 isActive = Data.GlobalData.dsz;
                 if (((VisuEvent)inputEvent).Source == context.Cmpvisuhandler.EventKind.akm)
@@ -431,7 +431,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             __GlobalContext context = (__GlobalContext)GlobalContext;
             Boolean isInputEnabled = false;
             VisuFbInputBase inputHandler = null;
-            if (!gxr.ue & !gxr.agy)
+            if (!gxr.IsEnabled & !gxr.IsFocused)
             {
                 // inputHandler starts as null here, so the result depends on how it compares with
                 // yd.

@@ -211,8 +211,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     if (((object)gwe != __globalContext.Visuelembase.Constants2.NullObject)) {
                         gwe.Target = gxr;
                         gwe.Commit(GlobalContext);
-                        gxr =  (visuelembase.Ef)gwe.Target.__getDeepCopy(GlobalContext);
-                        IsEnabled = !gxr.ue;
+                        gxr =  (visuelembase.ElementFlags2)gwe.Target.__getDeepCopy(GlobalContext);
+                        IsEnabled = !gxr.IsEnabled;
                     }
                     if (uub  & __globalContext.Visuelembase.Commands.IsRunning) {
                         if ((ugv.usz &  __globalContext.Visuelemsdatetime.Uyc.uyb) == 0) {

@@ -65,14 +65,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             }
         }
 
-        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt query, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo query, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _Global = ((__GlobalContext)(GlobalContext));
             short RETVAL0 = 0;
             RETVAL0 = _Global.Visuelembase.Cs.aqd;
             // Only a query whose afl equals bjf is answered: fpn.agy goes into aff as 0 or 1 and
             // the result is zf. Any other query gets aqd and leaves aff untouched.
-            if ((_Global.Visuelembase.Cs.bjf == query.afl)) {
-                query.aff = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.fpn.agy) & 4294967295);
+            if ((_Global.Visuelembase.Cs.bjf == query.RequestedInfo)) {
+                query.Param1 = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD(this.fpn.IsFocused) & 4294967295);
                 RETVAL0 = _Global.Visuelembase.Cs.zf;
                 return RETVAL0;
             }
@@ -123,7 +123,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                 return RETVAL0;
             }
             // All other events are ignored while fpn.ue or fpn.agy is set.
-            if ((!this.fpn.ue && !this.fpn.agy)) {
+            if ((!this.fpn.IsEnabled && !this.fpn.IsFocused)) {
                 clientFlag = this.Data.GlobalData.deg;
                 if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(inputEvent)).Source == _Global.Cmpvisuhandler.EventKind.akm)) {
                     // Codes 38 and 40 reach rqf and rpq only while a part is selected, meaning rlg
@@ -197,7 +197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             bool RETVAL0 = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase inputConfig = null;
             // Returns false whenever fpn.ue or fpn.agy is set.
-            if ((!this.fpn.ue && !this.fpn.agy)) {
+            if ((!this.fpn.IsEnabled && !this.fpn.IsFocused)) {
                 if ((!((object)inputConfig == _Global.Visuelembase.Constants2.NullObject) && (this.LastIndex >= 0))) {
                     RETVAL0 = !(inputConfig.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) == _Global.Visuinputs.Fg.ali);
                 }
@@ -709,8 +709,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
             if (!((object)this.fok == _Global.Visuelembase.Constants2.NullObject)) {
                 this.fok.Target = this.fpn;
                 this.fok.Commit(GlobalContext);
-                this.fpn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.fok.Target.__getDeepCopy(GlobalContext)));
-                this.IsEnabled = !this.fpn.ue;
+                this.fpn = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(this.fok.Target.__getDeepCopy(GlobalContext)));
+                this.IsEnabled = !this.fpn.IsEnabled;
             }
             // The fixed sample date is formatted with the first part found in the order rnj, rnh,
             // rnk, rni.

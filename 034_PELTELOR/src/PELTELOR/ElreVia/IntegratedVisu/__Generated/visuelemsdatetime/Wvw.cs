@@ -682,7 +682,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			{
 				ijs.ek = ilf;
 				ijs.alb(GlobalContext);
-				ilf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef) ijs.ek.__getDeepCopy(GlobalContext);
+				ilf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) ijs.ek.__getDeepCopy(GlobalContext);
 				IsEnabled = !ilf.ue;
 				if (!IsEnabled&xak(GlobalContext))
 				{

@@ -61,7 +61,7 @@ wbl(vzo, dword, GlobalContext);
 if ((object)iat != globals.Visuelembase.Constants2.NullObject) {
 iat.ek = icg;
 iat.alb(GlobalContext);
-icg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)iat.ek.__getDeepCopy(GlobalContext);
+icg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)iat.ek.__getDeepCopy(GlobalContext);
 amk = !icg.ue;
 }
 if ((object)waw != globals.Visuelembase.Constants2.NullObject) {

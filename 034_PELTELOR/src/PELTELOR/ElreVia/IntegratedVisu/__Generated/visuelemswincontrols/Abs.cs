@@ -14,7 +14,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		}
 		
 		public  Eg 				dtw;
-		public  Ef 				dub;
+		public  ElementFlags2 				dub;
 		public  ClientData2 				ami;
 		public  FilledColorScheme 				gbb;
 		public  Gt 				gbc;
@@ -83,13 +83,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public  TextStyle 				dvu;
 		public  FilledColorScheme 				dth;
 		public  ElementLook 				dtg;
-		public  Ef 				dvv;
+		public  ElementFlags2 				dvv;
 		public  bool				gfu;
 		public virtual void __init(IGlobalContext GlobalContext){
 			__GlobalContext h=(__GlobalContext)GlobalContext;
 			{
 				dtw=new Eg(GlobalContext);
-				dub=new Ef(GlobalContext);
+				dub=new ElementFlags2(GlobalContext);
 				ami=((ClientData2)null);
 				gbb=new FilledColorScheme(GlobalContext);
 				gbc=new Gt(GlobalContext);
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				dvu=new TextStyle(GlobalContext);
 				dth=new FilledColorScheme(GlobalContext);
 				dtg=new ElementLook(GlobalContext);
-				dvv=new Ef(GlobalContext);
+				dvv=new ElementFlags2(GlobalContext);
 				gfu=((bool)(false));
 			}
 		}
@@ -180,7 +180,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public virtual void __MOVE(System.Object obj, IGlobalContext GlobalContext){
 			Abs h1=(Abs)obj;{
 				dtw=(Eg)h1.dtw.__getDeepCopy(GlobalContext);
-				dub=(Ef)h1.dub.__getDeepCopy(GlobalContext);
+				dub=(ElementFlags2)h1.dub.__getDeepCopy(GlobalContext);
 				ami=((ClientData2)h1.ami);
 				gbb=(FilledColorScheme)h1.gbb.__getDeepCopy(GlobalContext);
 				gbc=(Gt)h1.gbc.__getDeepCopy(GlobalContext);
@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				dvu=(TextStyle)h1.dvu.__getDeepCopy(GlobalContext);
 				dth=(FilledColorScheme)h1.dth.__getDeepCopy(GlobalContext);
 				dtg=(ElementLook)h1.dtg.__getDeepCopy(GlobalContext);
-				dvv=(Ef)h1.dvv.__getDeepCopy(GlobalContext);
+				dvv=(ElementFlags2)h1.dvv.__getDeepCopy(GlobalContext);
 				gfu=((bool)(h1.gfu));
 			}
 		}
@@ -401,7 +401,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			ChildSlots 			flq=new ChildSlots(GlobalContext);
 			ChildSlots 			flr=new ChildSlots(GlobalContext);
 			VisuRectangle 			fls=new VisuRectangle(GlobalContext);
-			if(!dvv.ue){
+			if(!dvv.IsEnabled){
 				fli=((short)(ux.afp[adc+1]));
 				ShortWrapper flm=new ShortWrapper((short)0);
 				ShortWrapper fln=new ShortWrapper((short)0);
@@ -587,7 +587,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 		public virtual bool acy(IGlobalContext GlobalContext){
 			bool 			Result=((bool)(false));
 			VisuFbInputBase 			fnm=dux;
-			if(!dvv.ue&&!dvv.agy){
+			if(!dvv.IsEnabled&&!dvv.IsFocused){
 				Result=goj(GlobalContext);
 			}
 			return 			Result;
@@ -882,7 +882,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			giy(GlobalContext);
 			// dvv is rebuilt from dub every cycle, and the handler duw may then change it. So
 			// state such as ue and agy holds for one cycle only.
-			dvv=(Ef)dub.__getDeepCopy(GlobalContext);
+			dvv=(ElementFlags2)dub.__getDeepCopy(GlobalContext);
 			dvu=(TextStyle)gnh(GlobalContext).__getDeepCopy(GlobalContext);
 			dtg.Version=duh.Version;
 			dtg.ValueA=duh.ValueA&4294967295;
@@ -893,9 +893,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(((duw))!=h.Visuelembase.Constants2.NullObject){
 					duw.Target=dvv;
 					duw.Commit(GlobalContext);
-					dvv=(Ef)duw.Target.__getDeepCopy(GlobalContext);
+					dvv=(ElementFlags2)duw.Target.__getDeepCopy(GlobalContext);
 				}
-				if(!dvv.ue){
+				if(!dvv.IsEnabled){
 					if(((gfn))!=h.Visuelembase.Constants2.NullObject){
 						bff.gbq=h.Visuelemswincontrols.Abv.gbz;
 						gfn.ElementCall(((IVisualElementIEC)(this)),amm,((object)(bff)),GlobalContext);
@@ -1238,7 +1238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 						gdj=((bool)(true));
 					}
 					// Any of these changes means the whole element must be redrawn.
-					if(((fvr))!=gdk.geg || gbe!=gdk.ged||dvv.ue!=gdk.gei ||dvv.agy!=gdk.gej ||gdk.gek!=gek){
+					if(((fvr))!=gdk.geg || gbe!=gdk.ged||dvv.IsEnabled!=gdk.gei ||dvv.IsFocused!=gdk.gej ||gdk.gek!=gek){
 						
 						gnj(acb,fvq,fvp,GlobalContext);
 					}
@@ -1261,8 +1261,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 					gdk.gdf=gdf;
 					gdk.ged=gbe;
 					gdk.gee=gdu;
-					gdk.gei=dvv.ue;
-					gdk.gej=dvv.agy;
+					gdk.gei=dvv.IsEnabled;
+					gdk.gej=dvv.IsFocused;
 					gdk.gek=gek;
 				}
 			}
@@ -1311,17 +1311,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			if(((fzg))!=h.Visuelembase.Constants2.NullObject && amn>=0){
 				fzh=((fzg.GetElementInfo(ami,this,amn,GlobalContext))==h.Visuinputs.Fg.ali);
 			}
-			if(h.Visuelembase.Cs.bjf==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)).afl){
-				((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)).aff=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD((dvv.agy))&4294967295;
+			if(h.Visuelembase.Cs.bjf==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo){
+				((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).Param1=PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.BOOL_TO_DWORD((dvv.IsFocused))&4294967295;
 				Result=h.Visuelembase.Cs.zf;
 				return Result;
 			}
 			else{
 				IntWrapper fzi=new IntWrapper(amn);
 				ShapePoint fzj=((ShapePoint)(amg));
-				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)),dvv.ue,dvv.agy,((((((VisuFbInputBase)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
+				Result=h.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)),dvv.IsEnabled,dvv.IsFocused,((((((VisuFbInputBase)(dux))!=h.Visuelembase.Constants2.NullObject) && ((!(fzh)))))),fzi,fzj,GlobalContext);
 				amn=fzi.value;
-				if(h.Visuelembase.Cs.zd==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)(nd)).afl){
+				if(h.Visuelembase.Cs.zd==((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)(nd)).RequestedInfo){
 					ly(GlobalContext);
 				}
 				return Result;
@@ -1674,7 +1674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			__GlobalContext h=(__GlobalContext)GlobalContext;bool 			Result=((bool)(false));
 			__Predefined.__IecString 			fil=new __Predefined.__IecString();
 			bool 			fim=((bool)(true));
-			if(!((gfn)==h.Visuelembase.Constants2.NullObject) && ghz!=h.Visuelemswincontrols.Abv.gcq && ghf!=h.Visuelemswincontrols.Abv.gcp && !(dvv.agy)){
+			if(!((gfn)==h.Visuelembase.Constants2.NullObject) && ghz!=h.Visuelemswincontrols.Abv.gcq && ghf!=h.Visuelemswincontrols.Abv.gcp && !(dvv.IsFocused)){
 				if(giq(ghz,ghf,GlobalContext)){
 					fim=!(gnv(ghz,ghf,GlobalContext));
 				}
@@ -1784,7 +1784,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			FilledColorScheme 			flv=new FilledColorScheme(GlobalContext);
 			ElementLook 			flw=new ElementLook(GlobalContext);
 			RenderTarget 			flx=((RenderTarget)null);
-			if(!dvv.ue){
+			if(!dvv.IsEnabled){
 				if(h.Visuelembase.Cf(nb,amj,GlobalContext)){
 					
 					flx=((RenderTarget)ami.PaintBuffer);
@@ -2055,7 +2055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			bool 			fmv=((bool)(false));
 			short 			fmw=((short)(1));
 			ClientData2 			fmx=((ClientData2)null);
-			if(!dvv.ue){
+			if(!dvv.IsEnabled){
 				fmo=((bool)(false));
 				// Both flags are reset for each event, so gjt blocks auto-scroll only during the
 				// event that set them.
@@ -2709,7 +2709,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 			giy(GlobalContext);
 			if(!(amj)){
 				
-				if(!((dvv.ue))){
+				if(!((dvv.IsEnabled))){
 					
 					if(gqn){
 						

@@ -62,7 +62,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
             Ilp source = (Ilp)obj;
             bwu = (Eg)source.bwu.__getDeepCopy(GlobalContext);
-            fnj = (Ef)source.fnj.__getDeepCopy(GlobalContext);
+            fnj = (ElementFlags2)source.fnj.__getDeepCopy(GlobalContext);
             ami = source.ami;
             ilr = (FilledColorScheme)source.ilr.__getDeepCopy(GlobalContext);
             ils = (Gt)source.ils.__getDeepCopy(GlobalContext);
@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             fpm = (TextStyle)source.fpm.__getDeepCopy(GlobalContext);
             flo = (FilledColorScheme)source.flo.__getDeepCopy(GlobalContext);
             fln = (ElementLook)source.fln.__getDeepCopy(GlobalContext);
-            fpn = (Ef)source.fpn.__getDeepCopy(GlobalContext);
+            fpn = (ElementFlags2)source.fpn.__getDeepCopy(GlobalContext);
             isd = source.isd;
             __ArrayCopy.__MOVE(source.jev, jev, GlobalContext);
             jey = (Jez)source.jey.__getDeepCopy(GlobalContext);

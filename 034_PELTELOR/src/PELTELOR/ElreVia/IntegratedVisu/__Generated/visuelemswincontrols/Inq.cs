@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    Inq __typed = ((Inq)(obj));
    this.bwu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(__typed.bwu.__getDeepCopy(GlobalContext)));
-   this.fpm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(__typed.fpm.__getDeepCopy(GlobalContext)));
+   this.fpm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(__typed.fpm.__getDeepCopy(GlobalContext)));
    this.ami = __typed.ami;
    this.ins = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__typed.ins.__getDeepCopy(GlobalContext)));
    this.inu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt)(__typed.inu.__getDeepCopy(GlobalContext)));
@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.fro = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__typed.fro.__getDeepCopy(GlobalContext)));
    this.fnq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__typed.fnq.__getDeepCopy(GlobalContext)));
    this.fnp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)(__typed.fnp.__getDeepCopy(GlobalContext)));
-   this.frp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(__typed.frp.__getDeepCopy(GlobalContext)));
+   this.frp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(__typed.frp.__getDeepCopy(GlobalContext)));
    this.ium = __typed.ium;
    PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(__typed.jid, this.jid, GlobalContext);
    this.jig = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Jih)(__typed.jig.__getDeepCopy(GlobalContext)));

@@ -139,7 +139,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		mck = (BOOL)vn.mck;
 		izm.__MOVE(vn.izm);
 		hox = (Ds)vn.hox.__getDeepCopy(GlobalContext);
-		hkw = (Ef)vn.hkw.__getDeepCopy(GlobalContext);
+		hkw = (ElementFlags2)vn.hkw.__getDeepCopy(GlobalContext);
 		lyf = (visuelembase.FontSettings)vn.lyf.__getDeepCopy(GlobalContext);
 		ipx.__MOVE(vn.ipx);
 		kkh = vn.kkh;
@@ -170,7 +170,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		gwe = vn.gwe;
 		lyl = (BOOL)vn.lyl;
 		gxq = (TextStyle)vn.gxq.__getDeepCopy(GlobalContext);
-		gxr = (Ef)vn.gxr.__getDeepCopy(GlobalContext);
+		gxr = (ElementFlags2)vn.gxr.__getDeepCopy(GlobalContext);
 		bwu = (Eg)vn.bwu.__getDeepCopy(GlobalContext);
 		how = (IECLONGINT)vn.how;
 		kqi = vn.kqi;
@@ -2740,7 +2740,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		VisuHandler.VisuPoint i_ptTopLeft = new VisuHandler.VisuPoint(GlobalContext);
 		VisuHandler.VisuPoint i_ptBottomRight = new VisuHandler.VisuPoint(GlobalContext);
 		sLel = (__IecString)ipx;
-		gxr = (Ef)hkw.__getDeepCopy(GlobalContext);
+		gxr = (ElementFlags2)hkw.__getDeepCopy(GlobalContext);
 		if (mhr.mht == 1)
 		{
 			mdo = (IECINT)mhr.mhv;
@@ -2755,7 +2755,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				gwe.ek = gxr;
 				gwe.alb(GlobalContext);
-				gxr = (Ef)gwe.ek.__getDeepCopy(GlobalContext);
+				gxr = (ElementFlags2)gwe.ek.__getDeepCopy(GlobalContext);
 			}
 			if (g.Visuelembase.Commands.IsRunning & !(jag == g.Visuelembase.Constants2.NullObject))
 			{

@@ -178,7 +178,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             nru(GlobalContext);
             // Deep copies are taken so the modifiers below can work on izd and jdn without
             // changing the sources jwi and nnm.
-            izd = (visuelembase.Ef)jwi.__getDeepCopy(GlobalContext);
+            izd = (visuelembase.ElementFlags2)jwi.__getDeepCopy(GlobalContext);
             jdn = (visuelembase.TextStyle)nnm(GlobalContext).__getDeepCopy(GlobalContext);
             grg.vi = jat.vi;
             grg.agw = jat.agw & 4294967295L;
@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     // becomes the active state for this cycle.
                     jbq.ek = izd;
                     jbq.alb(GlobalContext);
-                    izd = (visuelembase.Ef)jbq.ek.__getDeepCopy(GlobalContext);
+                    izd = (visuelembase.ElementFlags2)jbq.ek.__getDeepCopy(GlobalContext);
                 }
                 // When ue is set, drawing and synchronization are skipped, but nkq and nic are
                 // still reset below.

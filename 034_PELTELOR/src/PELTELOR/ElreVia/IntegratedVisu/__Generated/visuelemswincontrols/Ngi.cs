@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mni = __s.mni;
    jju.__MOVE(__s.jju);
    hxq = (Ds)__s.hxq.__getDeepCopy(GlobalContext);
-   htr = (Ef)__s.htr.__getDeepCopy(GlobalContext);
+   htr = (ElementFlags2)__s.htr.__getDeepCopy(GlobalContext);
    mjd = (visuelembase.FontSettings)__s.mjd.__getDeepCopy(GlobalContext);
    jah.__MOVE(__s.jah);
    kur = __s.kur;
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    hey = __s.hey;
    mjj = __s.mjj;
    hgl = (TextStyle)__s.hgl.__getDeepCopy(GlobalContext);
-   hgm = (Ef)__s.hgm.__getDeepCopy(GlobalContext);
+   hgm = (ElementFlags2)__s.hgm.__getDeepCopy(GlobalContext);
    ngj = __s.ngj;
    ngk = __s.ngk;
    ngl = (Ngm)__s.ngl.__getDeepCopy(GlobalContext);
@@ -1724,13 +1724,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    return mry;
   }
-  public override short aou (Dt nd, IGlobalContext GlobalContext)
+  public override short aou (ElementInfo nd, IGlobalContext GlobalContext)
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    short aou = 0;
    int spare = 0;
    aou = __GlobVarAccess.Visuelembase.Cs.zi;
-   if(__GlobVarAccess.Visuelembase.Cs.yu == nd.afl) {
+   if(__GlobVarAccess.Visuelembase.Cs.yu == nd.RequestedInfo) {
     __GlobVarAccess.Visuelembase.Cpj(1,GlobalContext);
    }
    base.aou(nd,GlobalContext);
@@ -1973,7 +1973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    baseName = jah;
-   hgm = (Ef)htr.__getDeepCopy(GlobalContext);
+   hgm = (ElementFlags2)htr.__getDeepCopy(GlobalContext);
    if(mjj) {
     if(lxg.mjh==1) {
      hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
@@ -2006,7 +2006,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if(!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
      hey.ek = hgm;
      hey.alb(GlobalContext);
-     hgm = (Ef)hey.ek.__getDeepCopy(GlobalContext);
+     hgm = (ElementFlags2)hey.ek.__getDeepCopy(GlobalContext);
     }
     amk = !hgm.ue;
    }

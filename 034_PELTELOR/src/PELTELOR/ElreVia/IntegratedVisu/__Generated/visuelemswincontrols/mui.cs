@@ -4,7 +4,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 	using PELTELOR.ElreVia.ConvertedIECCode;
 	public partial class Mui: PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC3,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hl,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jhg,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Jme,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cqb,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ncq,PELTELOR.ElreVia.ConvertedIECCode.IVariableOwner {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwu;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef jrd;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 jrd;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ami;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu muj;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme muk;
@@ -99,7 +99,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle izu;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme gqg;
 		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook gqf;
-		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef izh;
+		public  PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 izh;
 		public  bool nda;
 		/// <summary>
 		/// Construction goes through arm, so a new instance already holds fresh sub-objects and the
@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
 			__GlobalContext ƒ=((__GlobalContext)GlobalContext);
 			(bwu)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg(GlobalContext));
-			(jrd)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext));
+			(jrd)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext));
 			(ami)=(null);
 			(muj)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu(GlobalContext));
 			(muk)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext));
@@ -221,7 +221,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(izu)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle(GlobalContext));
 			(gqg)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext));
 			(gqf)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext));
-			(izh)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext));
+			(izh)=(new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext));
 			(nda)=(false);
 		}
 		/// <summary>
@@ -242,7 +242,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// source, not at the copy.
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mui source=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Mui)obj);
 			(this.bwu)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)((source.bwu.__getDeepCopy(GlobalContext))));
-			(this.jrd)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)((source.jrd.__getDeepCopy(GlobalContext))));
+			(this.jrd)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)((source.jrd.__getDeepCopy(GlobalContext))));
 			(this.ami)=(source.ami);
 			(this.muj)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Egu)((source.muj.__getDeepCopy(GlobalContext))));
 			(this.muk)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)((source.muk.__getDeepCopy(GlobalContext))));
@@ -340,7 +340,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			(this.izu)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)((source.izu.__getDeepCopy(GlobalContext))));
 			(this.gqg)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)((source.gqg.__getDeepCopy(GlobalContext))));
 			(this.gqf)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)((source.gqf.__getDeepCopy(GlobalContext))));
-			(this.izh)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)((source.izh.__getDeepCopy(GlobalContext))));
+			(this.izh)=((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)((source.izh.__getDeepCopy(GlobalContext))));
 			(this.nda)=(source.nda);
 		}
 		/// <summary>

@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public short glx ;
 
-        public Ef cyb ;
+        public ElementFlags2 cyb ;
 
         public short ddf ;
 
@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // Scrollbar thickness in pixels. gsr subtracts it from the text area for both bars and
             // the corner patch.
             this.glx = (short)20;
-            this.cyb = new Ef(GlobalContext);
+            this.cyb = new ElementFlags2(GlobalContext);
             // Fixed at -1 here. Nothing in this class changes it.
             this.ddf = (short)-1;
         }
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.glu = abh.glu;
             this.glv = (Acg)abh.glv.__getDeepCopy(GlobalContext);
             this.glx = abh.glx;
-            this.cyb = (Ef)abh.cyb.__getDeepCopy(GlobalContext);
+            this.cyb = (ElementFlags2)abh.cyb.__getDeepCopy(GlobalContext);
             this.ddf = abh.ddf;
         }
 
@@ -1597,23 +1597,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             short result = 0;
-            Ef defaults;
-            defaults = new Ef(GlobalContext);
+            ElementFlags2 defaults;
+            defaults = new ElementFlags2(GlobalContext);
             result = context.Visuelembase.Cs.zi;
             IntWrapper idWrapper = new IntWrapper(this.LastIndex);
             ShapePoint position = this.Position;
-            short status = context.Visuelembase.Bl((Dt)nd, defaults.ue, defaults.agy, false, idWrapper, position, GlobalContext);
+            short status = context.Visuelembase.Bl((ElementInfo)nd, defaults.IsEnabled, defaults.IsFocused, false, idWrapper, position, GlobalContext);
             this.LastIndex = idWrapper.value;
             result = status;
-            if (((Dt)nd).afl == context.Visuelembase.Cs.zb)
+            if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.Cs.zb)
             {
-                this.LastIndex = __ConversionFunctions.DWORD_TO_DINT(((Dt)nd).aff);
+                this.LastIndex = __ConversionFunctions.DWORD_TO_DINT(((ElementInfo)nd).Param1);
                 result = context.Visuelembase.Cs.zf;
             }
-            else if (((Dt)nd).afl == context.Visuelembase.Cs.zd)
+            else if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.Cs.zd)
             {
                 ShapePoint bounds = this.Position;
-                short state = context.Visuelembase.Gf((Dt)nd, bounds, GlobalContext);
+                short state = context.Visuelembase.Gf((ElementInfo)nd, bounds, GlobalContext);
                 result = state;
                 this.gsr(GlobalContext);
             }

@@ -36,7 +36,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			guw = null; 
 			hll = new Ace(GlobalContext); 
 			hmb = null; 
-			cuj = new Ef(GlobalContext); 
+			cuj = new ElementFlags2(GlobalContext); 
 			ami = null; 
 			ctx = new Eg(GlobalContext); 
 			amm = null; 
@@ -60,7 +60,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			hno = false; 
 			amh = new ChildSlots(GlobalContext); 
 			cwd = new TextStyle(GlobalContext); 
-			cwg = new Ef(GlobalContext); 
+			cwg = new ElementFlags2(GlobalContext); 
 			dgs = 0; 
 			dgt = 0; 
 			dgv = false; 
@@ -94,7 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.guw = source.guw; 
 			this.hll = ((Ace)(source.hll.__getDeepCopy(GlobalContext))); 
 			this.hmb = source.hmb; 
-			this.cuj = ((Ef)(source.cuj.__getDeepCopy(GlobalContext))); 
+			this.cuj = ((ElementFlags2)(source.cuj.__getDeepCopy(GlobalContext))); 
 			this.ami = source.ami; 
 			this.ctx = ((Eg)(source.ctx.__getDeepCopy(GlobalContext))); 
 			this.amm = source.amm; 
@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.hno = source.hno; 
 			this.amh = ((ChildSlots)(source.amh.__getDeepCopy(GlobalContext))); 
 			this.cwd = ((TextStyle)(source.cwd.__getDeepCopy(GlobalContext))); 
-			this.cwg = ((Ef)(source.cwg.__getDeepCopy(GlobalContext))); 
+			this.cwg = ((ElementFlags2)(source.cwg.__getDeepCopy(GlobalContext))); 
 			this.dgs = source.dgs; 
 			this.dgt = source.dgt; 
 			this.dgv = source.dgv; 
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		Ho __VISU_structLogRect = new Ho(GlobalContext); 
 			// cwg is a copy taken each cycle, so Paint, HandleInput and ElementInfo all see the
 			// same state for the whole cycle.
-			this.cwg = ((Ef)(this.cuj.__getDeepCopy(GlobalContext))); 
+			this.cwg = ((ElementFlags2)(this.cuj.__getDeepCopy(GlobalContext))); 
 			
 			/* Assignments: */
 			__VISU_updateRect1.X = this.amg.X; 
@@ -443,7 +443,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		ChildSlots __VISU_updateRect = new ChildSlots(GlobalContext); 
 		VisuRectangle __VISU_viewTransformedTarget = new VisuRectangle(GlobalContext); 
 		RenderTarget __VISU_pLib = null; 
-			if(!(this.cwg.ue))
+			if(!(this.cwg.IsEnabled))
 			{
 				__VISU_pLib = this.ami.PaintBuffer; 
 				__VISU_updateRect = ((ChildSlots)(this.amh.__getDeepCopy(GlobalContext)));
@@ -500,7 +500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_updateRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint __VISU_updateRect1 = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); 
 		VisuFbInputBase __VISU_pLib = this.cvh; 
-			if(!(this.cwg.ue))
+			if(!(this.cwg.IsEnabled))
 			{
 				if(!(this.cvh == __ctxt.Visuelembase.Constants2.NullObject))
 				{
@@ -769,7 +769,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		ShapePoint __VISU_structClientSize = new ShapePoint(GlobalContext); 
 			IntWrapper __VAR_TEMP1 = new IntWrapper(this.amn);
 			ShapePoint __VAR_TEMP2 = __VISU_structClientSize;
-			ret = __ctxt.Visuelembase.Bl(((Dt) nd), this.cwg.ue, this.cwg.agy, false, __VAR_TEMP1, __VAR_TEMP2, GlobalContext); this.amn = __VAR_TEMP1.value;
+			ret = __ctxt.Visuelembase.Bl(((ElementInfo) nd), this.cwg.IsEnabled, this.cwg.IsFocused, false, __VAR_TEMP1, __VAR_TEMP2, GlobalContext); this.amn = __VAR_TEMP1.value;
 		
 		return ret;
 	}
@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public System.Int64[] guw;
 		public Ace hll;
 		public Aej[] hmb;
-		public Ef cuj;
+		public ElementFlags2 cuj;
 		public ClientData2 ami;
 		public Eg ctx;
 		public VisuGenerated.IVisualisationIEC amm;
@@ -833,7 +833,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 		public System.Boolean hno;
 		public ChildSlots amh;
 		public TextStyle cwd;
-		public Ef cwg;
+		public ElementFlags2 cwg;
 		public System.Int64 dgs;
 		public System.Int16 dgt;
 		public System.Boolean dgv;

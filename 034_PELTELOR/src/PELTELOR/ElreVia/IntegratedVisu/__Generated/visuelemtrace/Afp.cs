@@ -23,7 +23,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public Afv hqo;    
     public Aeu hsr;    
     public int hss;    
-    public Ef cwe;    
+    public ElementFlags2 cwe;    
     public ClientData2 ami;    
     public Eg cvs;    
     public IVisualisationIEC amm;    
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public Agp htj;    
     public ChildSlots amh;    
     public TextStyle cxy;    
-    public Ef cyb;    
+    public ElementFlags2 cyb;    
     
     public long dir;    
     public short dis;    
@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       hqo = new Afv(GlobalContext);
       hsr = new Aeu(GlobalContext);
       hss = 0;
-      cwe = new Ef(GlobalContext);
+      cwe = new ElementFlags2(GlobalContext);
       ami = null;
       cvs = new Eg(GlobalContext);
       amm = null;
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       htj = new Agp(GlobalContext);
       amh = new ChildSlots(GlobalContext);
       cxy = new TextStyle(GlobalContext);
-      cyb = new Ef(GlobalContext);
+      cyb = new ElementFlags2(GlobalContext);
       
       dir = 0;
       dis = 0;
@@ -132,7 +132,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.hqo = (Afv)_.hqo.__getDeepCopy(GlobalContext);
       this.hsr = (Aeu)_.hsr.__getDeepCopy(GlobalContext);
       this.hss = _.hss;
-      this.cwe = (Ef)_.cwe.__getDeepCopy(GlobalContext);
+      this.cwe = (ElementFlags2)_.cwe.__getDeepCopy(GlobalContext);
       this.ami = _.ami;
       this.cvs = (Eg)_.cvs.__getDeepCopy(GlobalContext);
       this.amm = _.amm;
@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       this.htj = (Agp)_.htj.__getDeepCopy(GlobalContext);
       this.amh = (ChildSlots)_.amh.__getDeepCopy(GlobalContext);
       this.cxy = (TextStyle)_.cxy.__getDeepCopy(GlobalContext);
-      this.cyb = (Ef)_.cyb.__getDeepCopy(GlobalContext);
+      this.cyb = (ElementFlags2)_.cyb.__getDeepCopy(GlobalContext);
       
       this.dir = _.dir;
       this.dis = _.dis;
@@ -865,7 +865,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         hte = eyl.hqd;
       }
       cvs.agz = null;
-      cyb = (Ef)(cwe.__getDeepCopy(GlobalContext));
+      cyb = (ElementFlags2)(cwe.__getDeepCopy(GlobalContext));
       
       locUpperLeft.X = amg.X;
       locUpperLeft.Y = amg.Y;
@@ -974,7 +974,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     
       // Nothing is drawn while cyb.ue is set or when Cf rejects paintParam. The error text check
       // below still runs in either case.
-      if ((cyb.ue == false) && _.Visuelembase.Cf(paintParam, false, GlobalContext))
+      if ((cyb.IsEnabled == false) && _.Visuelembase.Cf(paintParam, false, GlobalContext))
       {
         gs = ami.PaintBuffer;
         geometry = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
@@ -1016,7 +1016,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint locDiff = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
       VisuFbInputBase locInputsElm = cxc;
       // Handle notifications
-      if (cyb.ue == false)
+      if (cyb.IsEnabled == false)
       {
         if (!System.Object.ReferenceEquals(cxc, _.Visuelembase.Constants2.NullObject))
         {
@@ -1057,7 +1057,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
       // Bl can reassign amn. The value is passed through the wrapper and then written back.
       IntWrapper __amn = new IntWrapper(amn);
       ShapePoint __locDummyEo = locDummyEo;
-      retval = _.Visuelembase.Bl((Dt)elementInfo, cyb.ue, cyb.agy, false, __amn, __locDummyEo, GlobalContext);
+      retval = _.Visuelembase.Bl((ElementInfo)elementInfo, cyb.IsEnabled, cyb.IsFocused, false, __amn, __locDummyEo, GlobalContext);
       amn = __amn.value;
       return retval;
     }

@@ -599,17 +599,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         /// answer is 0 only when neither ue nor agy is set, and 1 otherwise. Any other request gets
         /// zi.
         /// </summary>
-        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             short Result = default(short);
             Result = ((short)(_globalContext.Visuelembase.Cs.zi));
-            if ((_globalContext.Visuelembase.Cs.bjf == nd.afl)) {
-                nd.aff = ((long)(((long)((__ConversionFunctions.BOOL_TO_DWORD(gjr.agy) & 4294967295L)))));
+            if ((_globalContext.Visuelembase.Cs.bjf == nd.RequestedInfo)) {
+                nd.Param1 = ((long)(((long)((__ConversionFunctions.BOOL_TO_DWORD(gjr.agy) & 4294967295L)))));
                 Result = ((short)(_globalContext.Visuelembase.Cs.zf));
                 return Result;
             }
             else {
-                if ((_globalContext.Visuelembase.Cs.za == nd.afl)) {
+                if ((_globalContext.Visuelembase.Cs.za == nd.RequestedInfo)) {
                     if (((gjr.ue != true) 
                                 && (gjr.agy != true))) {
                         Result = ((short)(0));

@@ -183,7 +183,7 @@ public override bool amw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext Global
 	this.iuu.alb(GlobalContext);
 	// Ergebnis retournieren
 	this.iwi = 
-	(__Generated.visuelembase.Ef)this.iuu.ek.__getDeepCopy(GlobalContext);
+	(__Generated.visuelembase.ElementFlags2)this.iuu.ek.__getDeepCopy(GlobalContext);
 	}
 
 	// Objekt zuweisen

@@ -31,7 +31,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			hwt = false;
 			hwu  = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("");
 			hwv = glctx.Visuelembase.Ii.bko;
-			cwe = new __Generated.visuelembase.Ef(GlobalContext);
+			cwe = new __Generated.visuelembase.ElementFlags2(GlobalContext);
 			hww = 0;
 			// -1 means not registered; Initialize checks for it.
 			hwx = -1;
@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			hxg = new Ags(GlobalContext);
 			hxo = new Ags(GlobalContext);
 			hxp = new Ags(GlobalContext);
-			cyb = new __Generated.visuelembase.Ef(GlobalContext);
+			cyb = new __Generated.visuelembase.ElementFlags2(GlobalContext);
 		}
 		
 		public override  object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -84,7 +84,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			hwt = tmp.hwt;
 			hwu.__MOVE(tmp.hwu);
 			hwv = tmp.hwv;
-			cwe = (__Generated.visuelembase.Ef)tmp.cwe.__getDeepCopy(GlobalContext);
+			cwe = (__Generated.visuelembase.ElementFlags2)tmp.cwe.__getDeepCopy(GlobalContext);
 			hww = tmp.hww;
 			hwx = tmp.hwx;
 			hwy = tmp.hwy;
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			hxg = (Ags)tmp.hxg.__getDeepCopy(GlobalContext);
 			hxo = (Ags)tmp.hxo.__getDeepCopy(GlobalContext);
 			hxp = (Ags)tmp.hxp.__getDeepCopy(GlobalContext);
-			cyb = (__Generated.visuelembase.Ef)tmp.cyb.__getDeepCopy(GlobalContext);
+			cyb = (__Generated.visuelembase.ElementFlags2)tmp.cyb.__getDeepCopy(GlobalContext);
 		}
 				
 		public virtual  void SetValuesGeneric(RTS.Hashtable values)
@@ -186,7 +186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		public bool hwt;		//  method info is dirty
 		public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString hwu;
 		public long hwv;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef cwe;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 cwe;
 		public short hww;
 		public int hwx;		//  reference of globalexcludeids
 		public bool hwy;		//  Visibility info as received at last scene update
@@ -202,7 +202,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 		public Ags hxg;
 		public Ags hxo;
 		public Ags hxp;
-		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef cyb;
+		public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 cyb;
 		#endregion
 		
 		#region Context private data
@@ -474,18 +474,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 			bool checkVisibility = false;
 			// The visibility animation works on a copy of cwe, so the base state is not changed by
 			// an evaluation.
-			cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)cwe.__getDeepCopy(GlobalContext);
+			cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)cwe.__getDeepCopy(GlobalContext);
 			if (cxb != glctx.Visuelembase.Constants2.NullObject)
 			{
 				cxb.Target = cyb;
 				cxb.Commit(GlobalContext);
-				cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)cxb.Target.__getDeepCopy(GlobalContext);
+				cyb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)cxb.Target.__getDeepCopy(GlobalContext);
 			}
 			checkVisibility = true;
 			// Visibility is the inverse of the hidden flag produced by the visibility animation. A
 			// change from visible to hidden sets hwq and the reverse sets hwr; hwy keeps the last
 			// value so each transition fires once.
-			IsEnabled = !cyb.ue;
+			IsEnabled = !cyb.IsEnabled;
 			if (checkVisibility)
 			{
 				if ((hwy == true) && (IsEnabled == false))
@@ -499,7 +499,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				hwy = IsEnabled;
 			}
 			// A hidden element skips the colour animation.
-			if (cyb.ue)
+			if (cyb.IsEnabled)
 			{
 				return _amwret;
 			}
@@ -762,22 +762,22 @@ _hxyret = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectan
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ft native = null;
 			long clientVariableIndex = 0;
 			int telegramIndex = 0;
-			base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd,GlobalContext);
+			base.ElementInfo((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd,GlobalContext);
 			PELTELOR.ElreVia.ConvertedIECCode.IntWrapper cacheIndex = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(LastIndex);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint position = Position;
-			short infoResult = glctx.Visuelembase.Bl( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd,cyb.ue,cyb.agy,false,cacheIndex,position,GlobalContext);
+			short infoResult = glctx.Visuelembase.Bl( (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd,cyb.IsEnabled,cyb.IsFocused,false,cacheIndex,position,GlobalContext);
 LastIndex = cacheIndex.value;
 			ElementInforet2 = infoResult;
 			_ElementInforet = ElementInforet2;
-			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).afl == glctx.Visuelembase.Cs.anz)
+			if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.Cs.anz)
 			{
 				// The telegram index addresses the three groups as one list in order hxg, hxo,
 				// hxp. Example: with sizes 3, 2, 4, index 4 goes to hxo entry 1 and index 6 to hxp
 				// entry 1; indices of 9 or more are ignored.
-				telegramIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).aff);
+				telegramIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1);
 				if (telegramIndex < hxg.hxh.hxj)
 				{
-					hxg.hxh.hxi[(int)((telegramIndex))].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).__afg,GlobalContext);
+					hxg.hxh.hxi[(int)((telegramIndex))].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param2Object,GlobalContext);
 				}
 				else
 				{
@@ -786,7 +786,7 @@ LastIndex = cacheIndex.value;
 						iIndex = telegramIndex - hxg.hxh.hxj;
 						if ((iIndex >= 0) && (iIndex < hxo.hxh.hxj))
 						{
-							hxo.hxh.hxi[iIndex].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).__afg,GlobalContext);
+							hxo.hxh.hxi[iIndex].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param2Object,GlobalContext);
 						}
 					}
 					else
@@ -796,17 +796,17 @@ LastIndex = cacheIndex.value;
 							iIndex = telegramIndex - hxg.hxh.hxj -hxo.hxh.hxj;
 							if ((iIndex >= 0) && (iIndex < hxp.hxh.hxj))
 							{
-								hxp.hxh.hxi[iIndex].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).__afg,GlobalContext);
+								hxp.hxh.hxi[iIndex].hxn.SetValue(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param2Object,GlobalContext);
 							}
 						}
 					}
 				}
 			}
-			else if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).afl == glctx.Visuelembase.Cs.yy) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).afl == glctx.Visuelembase.Cs.bbf))
+			else if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.Cs.yy) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).RequestedInfo == glctx.Visuelembase.Cs.bbf))
 			{
 				// Values 1 and 3 only request a re-show through hwr; every other value notifies
 				// the native renderer directly.
-				notifyNative = !((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).aff == 1) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt)nd).aff == 3));
+				notifyNative = !((((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 1) || (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo)nd).Param1 == 3));
 				if (notifyNative)
 				{
 					glctx.Visuelembase.Ln.ceo.cev(hwv,Data,GlobalContext);

@@ -107,7 +107,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			this.twv = source.twv;
 			this.tww.__MOVE(source.tww);
 			this.twx = source.twx;
-			this.jrd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(source.jrd.__getDeepCopy(GlobalContext)));
+			this.jrd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(source.jrd.__getDeepCopy(GlobalContext)));
 			this.jrs = source.jrs;
 			this.txd = source.txd;
 			this.txe = source.txe;
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
 			this.ixc = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(source.ixc.__getDeepCopy(GlobalContext)));
 			this.ixk = source.ixk;
 			this.ixt = source.ixt;
-			this.izh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(source.izh.__getDeepCopy(GlobalContext)));
+			this.izh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(source.izh.__getDeepCopy(GlobalContext)));
 			// tzc, tze and tzg are array references, so after this assignment copy and source
 			// share the same arrays and the same per-method state.
 			this.tzc = source.tzc;

@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             this.ssg = lvar.ssg;
             this.ssh.__MOVE(lvar.ssh);
             this.ssi = lvar.ssi;
-            this.izd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)lvar.izd.__getDeepCopy(GlobalContext);
+            this.izd = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)lvar.izd.__getDeepCopy(GlobalContext);
             this.izs = lvar.izs;
             this.sso = lvar.sso;
             this.ssp = lvar.ssp;
@@ -109,7 +109,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             this.ijb = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)lvar.ijb.__getDeepCopy(GlobalContext);
             this.ijj = lvar.ijj;
             this.ijs = lvar.ijs;
-            this.ilf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)lvar.ilf.__getDeepCopy(GlobalContext);
+            this.ilf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)lvar.ilf.__getDeepCopy(GlobalContext);
             this.sul = lvar.sul;
             this.sun = lvar.sun;
             this.suo = lvar.suo;
