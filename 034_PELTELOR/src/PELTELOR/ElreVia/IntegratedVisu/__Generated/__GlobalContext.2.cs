@@ -454,7 +454,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 
                 if (((elementEvent.Source == context.Cmpvisuhandler.EventKind.akn) 
                             | (elementEvent.Source == context.Cmpvisuhandler.EventKind.akm))) {
-                    result = ((elementEvent.afg == 0)
+                    result = ((elementEvent.Sequence == 0)
                                 & !((elementEvent.Flags >= 112)
                                 & (elementEvent.Flags <= 141)));
                     return result;
@@ -531,7 +531,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 }
                 // acu gets the event first; when it returns true the method stops before gje is
                 // told and before cub or the modifier bits are touched.
-                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn), keyEvent.Flags, keyEvent.afg, clientData, GlobalContext)) {
+                if (context.Visuelembase.DebugFlags.flx.acu((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn), keyEvent.Flags, keyEvent.Sequence, clientData, GlobalContext)) {
                     result = true;
                     return result;
                 }
@@ -557,22 +557,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // below see the event without yh; modifierRemoved then makes the code-9 calls pass
                 // cwf instead of aaw. No path below returns before the bits are put back at the
                 // end.
-                if ((((keyEvent.afg & context.Visuelembase.Constants2.DefaultFour) != 0) 
+                if ((((keyEvent.Sequence & context.Visuelembase.Constants2.DefaultFour) != 0) 
                             & (keyEvent.Flags == 9))) {
                     modifierRemoved = true;
-                    keyEvent.afg = (keyEvent.afg & ~context.Visuelembase.Constants2.DefaultFour);
+                    keyEvent.Sequence = (keyEvent.Sequence & ~context.Visuelembase.Constants2.DefaultFour);
                 }
                 // Only an akm event with code 9 and afg 0 (after yh was stripped) sets agk.cub;
                 // the akm branch below does not act on code 9 itself.
                 if (((keyEvent.Source == context.Cmpvisuhandler.EventKind.akm)
-                            && ((keyEvent.afg == 0)) && ((keyEvent.Flags == 9))))  {
+                            && ((keyEvent.Sequence == 0)) && ((keyEvent.Flags == 9))))  {
                     clientData.InputData.cub = true;
                 }
                 // Read after the set above, and cub is kept in clientData across calls, so an akn
                 // code-9 event reaches ads only if an akm code-9 event came before it.
                 tabPressed = clientData.InputData.cub;
                 if ((keyEvent.Source == context.Cmpvisuhandler.EventKind.akn)) {
-                    if ((keyEvent.afg == 0)) {
+                    if ((keyEvent.Sequence == 0)) {
                         handled = true;
                         if ((keyEvent.Flags == 9)) {
                             if (tabPressed) {
@@ -616,7 +616,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // afg must equal yf exactly after yh was stripped, so yf together with yh
                         // matches but yf with any other bit does not. This path neither checks nor
                         // clears cub.
-                        if ((keyEvent.afg == context.Visuelembase.Constants2.DefaultOne)
+                        if ((keyEvent.Sequence == context.Visuelembase.Constants2.DefaultOne)
                                     && ((keyEvent.Flags == 9)))  {
                             context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusTwo, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
                             handled = true;
@@ -627,7 +627,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     // Code 13 with afg 0 is handled on akm as well as akn, so for one akm and one
                     // akn event adp and the exj check run twice.
                     if (((keyEvent.Flags == 13)
-                                && ((keyEvent.afg) == 0))) {
+                                && ((keyEvent.Sequence) == 0))) {
                         context.Visuelembase.Commands.ItemHolder.adp(clientData, keyEvent, GlobalContext);
                         if (clientData.InputData.afc.exj(GlobalContext)) {
                             context.Visuelembase.gas(clientData, GlobalContext);
@@ -638,7 +638,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 // Puts the yh bits back so the caller's keyEvent keeps its modifiers after the
                 // checks above saw them cleared.
                 if (modifierRemoved) {
-                    keyEvent.afg = (keyEvent.afg | context.Visuelembase.Constants2.DefaultFour);
+                    keyEvent.Sequence = (keyEvent.Sequence | context.Visuelembase.Constants2.DefaultFour);
                 }
                 result = handled;
                 return result;

@@ -22,7 +22,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// When agc equals yd, the empty 255-character result is returned without reading
 				// the event.
-				if (elementEvent.agc == ctxt.Visuelembase.Constants2.NullObject)
+				if (elementEvent.Data == ctxt.Visuelembase.Constants2.NullObject)
 				{
 					return Visu_ElementEditResult;
 				}
@@ -30,7 +30,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				long __PointerTemp0 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
 				// The third argument is 1 here and 0 in GetEditboxInputWString; apart from dev
 				// versus czh, this is the only difference between the two methods.
-				tWSTRING_InputResult.Initialize(elementEvent.agc, (long) __PointerTemp0, (short) 1, GlobalContext);
+				tWSTRING_InputResult.Initialize(elementEvent.Data, (long) __PointerTemp0, (short) 1, GlobalContext);
 				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
 				tWSTRING_InputResult.dev(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
 				return Visu_ElementEditResult;
@@ -46,13 +46,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				__Generated.visuelembase.LayoutState tWSTRING_InputResult = new __Generated.visuelembase.LayoutState(GlobalContext);
 				short i = (short) (0);
 				
-				if (elementEvent.agc == ctxt.Visuelembase.Constants2.NullObject)
+				if (elementEvent.Data == ctxt.Visuelembase.Constants2.NullObject)
 				{
 					return Visu_ElementEditResult;
 				}
 				__Generated.cmpvisuhandler.VisuEvent eventRef = elementEvent;
 				long __PointerTemp1 = ctxt.Visuelembase.eiv(eventRef, GlobalContext);
-				tWSTRING_InputResult.Initialize(elementEvent.agc, (long) __PointerTemp1, (short) 0, GlobalContext);
+				tWSTRING_InputResult.Initialize(elementEvent.Data, (long) __PointerTemp1, (short) 0, GlobalContext);
 				BoolWrapper bHandleInputReturn = new BoolWrapper(false);
 				tWSTRING_InputResult.czh(Visu_ElementEditResult.value, (short) 256, bHandleInputReturn, GlobalContext);
 				return Visu_ElementEditResult;
@@ -195,7 +195,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				// When the diy bit is set in afg, the position is delivered from bec and the
 				// method returns early. The byte flag, the tf call and ClientSizeChanged are then
 				// skipped.
-				if ((elementEvent.afg & ctxt.Visuelembase.DictionaryAccess.diy) > 0)
+				if ((elementEvent.Sequence & ctxt.Visuelembase.DictionaryAccess.diy) > 0)
 				{
 					ctxt.Visuelembase.fdr(elementEvent, activeScreenCounter, clientData.bec, GlobalContext);
 					return Visu_HandleEditboxResult;
@@ -345,7 +345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					savedData = clientData.GlobalData.ChartMath.ss(mhClient.fep(GlobalContext), GlobalContext);
 					
 					//set the ButtonFlag for ActionPerformed
-					elementEvent.afg = ((elementEvent.afg | ctxt.Visuelembase.Constants.ctp) & (long) (UInt32.MaxValue));
+					elementEvent.Sequence = ((elementEvent.Sequence | ctxt.Visuelembase.Constants.ctp) & (long) (UInt32.MaxValue));
 					
 					//let the instance of the IVisualElement perform the event
 					handled.value = meClient.HandleInput(elementEvent, GlobalContext);
@@ -610,10 +610,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				
 				// This runs for every branch except the early aof return. ajm is marked for
 				// sending when edi is false.
-				if (!ctxt.Visuelembase.edi(elementEvent.ajm, GlobalContext))
+				if (!ctxt.Visuelembase.edi(elementEvent.Area, GlobalContext))
 				{
 					clientData.GlobalData.enl.enr = true;
-					clientData.GlobalData.bx.tf(elementEvent.ajm, GlobalContext);
+					clientData.GlobalData.bx.tf(elementEvent.Area, GlobalContext);
 				}
 				
 				clientData.qp = null;

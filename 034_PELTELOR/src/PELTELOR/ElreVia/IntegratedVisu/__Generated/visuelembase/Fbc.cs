@@ -310,25 +310,25 @@ public class Fbc
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent EvCrit = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent(GlobalContext);
 		// States 1, 2 and 3 map to akg, akj and akh. Any other state leaves ajk at the value from
 		// the constructor while the other fields are still filled.
-		if (touchEvent.ei == 1) {
+		if (touchEvent.Index == 1) {
 			EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akg & 0xffffffff;
 		} else {
-			if (touchEvent.ei == 2) {
+			if (touchEvent.Index == 2) {
 				EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akj & 0xffffffff;
 			} else {
-				if (touchEvent.ei == 3) {
+				if (touchEvent.Index == 3) {
 					EvCrit.Source = __oevctx.Cmpvisuhandler.EventKind.akh & 0xffffffff;
 				}
 			}
 		}
-		EvCrit.ajl = true;
+		EvCrit.IsActive = true;
 		EvCrit.Flags = __oevctx.Visuelembase.fdx(touchEvent.Origin, GlobalContext) & 0xffffffff;
-		EvCrit.afg = touchEvent.bid & 0xffffffff;
+		EvCrit.Sequence = touchEvent.Id & 0xffffffff;
 		// The touch id goes into the upper 16 bits with bmq in the lower ones, and bmr is added
 		// when bnl is set; the result is masked to 32 bits.
-		EvCrit.afg = (EvCrit.afg << 16 | __oevctx.Visuelembase.E.bmq) & 0xffffffff;
+		EvCrit.Sequence = (EvCrit.Sequence << 16 | __oevctx.Visuelembase.E.bmq) & 0xffffffff;
 		if (touchEvent.IsActive) {
-			EvCrit.afg = (EvCrit.afg | __oevctx.Visuelembase.E.bmr) & 0xffffffff;
+			EvCrit.Sequence = (EvCrit.Sequence | __oevctx.Visuelembase.E.bmr) & 0xffffffff;
 		}
 		return EvCrit;
 	}

@@ -803,35 +803,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			
 			// States 1, 2 and 3 map to akg, akj and akh; any other state leaves the event kind at
 			// its default.
-			if (gof.ei == 1)
+			if (gof.Index == 1)
 			{
 				result.Source = global.Cmpvisuhandler.EventKind.akg & 4294967295;
 			}
 			else
 			{
-				if (gof.ei == 2)
+				if (gof.Index == 2)
 				{
 					result.Source = global.Cmpvisuhandler.EventKind.akj & 4294967295;
 				}
 				else
 				{
-					if (gof.ei == 3)
+					if (gof.Index == 3)
 					{
 						result.Source = global.Cmpvisuhandler.EventKind.akh & 4294967295;
 					}
 				}
 			}
 			
-			result.ajl = true;
+			result.IsActive = true;
 			result.Flags = global.Visuelembase.gqj( gof.Origin, GlobalContext) & 4294967295;
-			result.afg = gof.bid & 4294967295;
+			result.Sequence = gof.Id & 4294967295;
 			// The id is moved to the upper 16 bits with bmq in the lower part; e.g. id 3 gives
 			// 0x30000 | bmq, masked to 32 bits.
-			result.afg = (result.afg << 16 | global.Visuelembase.E.bmq) & 4294967295;
+			result.Sequence = (result.Sequence << 16 | global.Visuelembase.E.bmq) & 4294967295;
 			
 			if (gof.IsActive)
 			{
-				result.afg = (result.afg | global.Visuelembase.E.bmr) & 4294967295;
+				result.Sequence = (result.Sequence | global.Visuelembase.E.bmr) & 4294967295;
 			}
 			
 			return result;

@@ -872,7 +872,7 @@ public class TooltipController
 		if   (
 		      false
 		      || elementEvent.Source == __globalcontext.Cmpvisuhandler.EventKind.akp
-		      && !(elementEvent.agc == __globalcontext.Visuelembase.Constants2.NullObject)
+		      && !(elementEvent.Data == __globalcontext.Visuelembase.Constants2.NullObject)
 		     )
 		{
 			UpdateSnapshot(elementEvent, GlobalContext);

@@ -529,7 +529,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			}
 			// For this event kind, the previous area is invalidated first and then the new area is
 			// stored. dsr remembers that dsn holds an area still to be redrawn.
-			if (vk.Source == __local__.Cmpvisuhandler.EventKind.akp & vk.agc != __local__.Visuelembase.Constants2.NullObject) {
+			if (vk.Source == __local__.Cmpvisuhandler.EventKind.akp & vk.Data != __local__.Visuelembase.Constants2.NullObject) {
 				__local__.Visuelembase.ehc(vk, (short)mode, area, GlobalContext);
 				if (this.dsr) {
 					eha.tf(this.dsn, GlobalContext);

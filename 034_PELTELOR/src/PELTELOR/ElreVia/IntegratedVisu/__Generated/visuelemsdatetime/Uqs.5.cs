@@ -371,7 +371,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 {
                                     if ((ugv.usz & context.Visuelemsdatetime.Uyc.uyb) != 0)
                                     {
-                                        handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).afg, GlobalContext);
+                                        handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).Sequence, GlobalContext);
                                     }
                                 }
                             }
@@ -399,7 +399,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                                 return handled;
                             }
                             uwq(true, GlobalContext);
-                            handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).afg, GlobalContext);
+                            handled = uuv(((VisuEvent)inputEvent).Flags, ((VisuEvent)inputEvent).Sequence, GlobalContext);
                         }
                     }
                     else

@@ -1902,7 +1902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(msb(GlobalContext)) {
        topLevel = true;
       }
-      mop.mpt(popupRect,ami,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).afg&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
+      mop.mpt(popupRect,ami,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Sequence&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
       HandleInput = true;
       nhn.kmj = true;
       ngk = true;
