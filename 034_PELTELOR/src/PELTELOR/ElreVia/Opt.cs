@@ -764,7 +764,7 @@ namespace PELTELOR.ElreVia
                     /// is brought into view by scrolling rows and columns, and its rectangle is
                     /// reported as the focus area. Returns aaz when the request does not apply.
                     /// </summary>
-                    public virtual long adq(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    public virtual long adq(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, short[] ach, short ada, short adb, short adc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia
                         short qw = (short)0;
                         if (ach[(int)(adc)] == adb)
                         {
-                            if (acy(GlobalContext))
+                            if (ShouldRedraw(GlobalContext))
                             {
                                 j = ach[adc + 1];
                                 piv(0, GlobalContext);
@@ -800,7 +800,7 @@ namespace PELTELOR.ElreVia
                                 // below the column count) are handled. Otherwise q stays 0.
                                 if ((k < p) && (l < o))
                                 {
-                                    uy.afq = this;
+                                    uy.Element = this;
                                     q = (long)(uint)(f.Visuelembase.Bq(Data, uy, (cmpvisuhandler.VisuRectangle)(Object)GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext));
                                     // Row beyond the visible range: scroll so that it becomes the
                                     // last visible row, then make k relative to the new first row.
@@ -1344,7 +1344,7 @@ namespace PELTELOR.ElreVia
                     /// the last visible one is clamped to that last row; with no rows at all the
                     /// remembered focus is cleared and nothing is drawn.
                     /// </summary>
-                    public virtual bool acc(visuelembase.Du ux, visuelembase.FilledColorScheme add, visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+                    public virtual bool ProcessText(visuelembase.VisualElementState ux, visuelembase.FilledColorScheme add, visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
                     {
                         add = (visuelembase.FilledColorScheme)add.__getDeepCopy(GlobalContext);
                         ade = (visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
@@ -1354,7 +1354,7 @@ namespace PELTELOR.ElreVia
                         short l = (short)0;
                         visuelembase.ChildSlots m = null;
                         short qe = (short)0;
-                        j = ux.afp[adc + 1];
+                        j = ux.SecondarySlots[adc + 1];
                         ShortWrapper r = new ShortWrapper((short)0);
                         ShortWrapper s = new ShortWrapper((short)0);
                         jbn(j, r, s, GlobalContext);
@@ -1527,7 +1527,7 @@ namespace PELTELOR.ElreVia
                     /// every other code is taken as key navigation (ads). Unless adq or ads run,
                     /// the result is aaz.
                     /// </summary>
-                    public virtual long acz(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, long acf, long acg, short[] ach, VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    public virtual long ComputeHitMask(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, long acf, long acg, short[] ach, VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
@@ -2336,7 +2336,7 @@ namespace PELTELOR.ElreVia
                     /// scrolling happened. After a move the old and new focus areas are reported
                     /// and the position is stored in ouk/oul.
                     /// </summary>
-                    public virtual long ads(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    public virtual long ads(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, long acf, long acg, short ada, short adb, short adc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
@@ -2351,11 +2351,11 @@ namespace PELTELOR.ElreVia
                         short qw = (short)0;
                         q = (long)((uint)(f.Visuelembase.Cv.aay));
                         qw = (short)0;
-                        if (acy(GlobalContext))
+                        if (ShouldRedraw(GlobalContext))
                         {
                             if (f.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext))
                             {
-                                l = ux.afp[adc + 1];
+                                l = ux.SecondarySlots[adc + 1];
                                 ShortWrapper r = new ShortWrapper((short)0);
                                 ShortWrapper s = new ShortWrapper((short)0);
                                 jbn(l, r, s, GlobalContext);
@@ -2536,7 +2536,7 @@ namespace PELTELOR.ElreVia
                                 n.TopLeft = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerTopLeft)].__getDeepCopy(GlobalContext);
                                 n.BottomRight = (cmpvisuhandler.VisuPoint)m.Items[(int)(f.Visuelembase.Constants2.CornerBottomRight)].__getDeepCopy(GlobalContext);
                             }
-                            uy.afq = this;
+                            uy.Element = this;
                             f.Visuelembase.Bq(Data, uy, n, l, l, (short)(adc + 1), GlobalContext);
                             fzt.ouk = k;
                             fzt.oul = j;
@@ -4011,7 +4011,7 @@ namespace PELTELOR.ElreVia
                     /// <summary>
                     /// Navigation needs visible content and at least one row.
                     /// </summary>
-                    public virtual bool acy(IGlobalContext GlobalContext)
+                    public virtual bool ShouldRedraw(IGlobalContext GlobalContext)
                     {
                         bool __vo = false;
                         __vo = jfx(GlobalContext) & (pef(GlobalContext) > 0);

@@ -571,7 +571,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         public BaseElement59 baseElement59;
         public BaseElement60 baseElement60;
         public ElementInfoBlock elementInfoBlock;
-        public ElementIndex elementIndex;
+        public VisualElementState elementIndex;
         public BaseElement61 baseElement61;
         public BaseElement62 baseElement62;
         public BaseElement63 baseElement63;
@@ -1098,7 +1098,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
             baseElement59 = new BaseElement59(GlobalContext);
             baseElement60 = new BaseElement60(GlobalContext);
             elementInfoBlock = new ElementInfoBlock(GlobalContext);
-            elementIndex = new ElementIndex(GlobalContext);
+            elementIndex = new VisualElementState(GlobalContext);
             baseElement61 = new BaseElement61(GlobalContext);
             baseElement62 = new BaseElement62(GlobalContext);
             baseElement63 = new BaseElement63(GlobalContext);

@@ -164,7 +164,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 short count=default(short);
                 PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements=null;
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler handler=null;
-                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex index=default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState index=default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState);
                 
                 // Nothing is done while adm reports abf.
                 if ((context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseZero)) {
@@ -178,10 +178,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     }
                     index = clientData.InputData.afe;
                     // Indexes outside 0..count-1 are skipped instead of being read from the array.
-                    if (((index.afo[0] >= 0) 
-                                & (index.afo[0] < count))) {
+                    if (((index.PrimarySlots[0] >= 0) 
+                                & (index.PrimarySlots[0] < count))) {
                         PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper wrapper=new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__GenericWrapper();
-                        bool found=context.Visuelembase.TryGetElement(elements[((int)index.afo[0])], wrapper, GlobalContext);
+                        bool found=context.Visuelembase.TryGetElement(elements[((int)index.PrimarySlots[0])], wrapper, GlobalContext);
                         handler=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler)wrapper.value;
                         // handler is used only when TryGetElement found one.
                         if (found) {

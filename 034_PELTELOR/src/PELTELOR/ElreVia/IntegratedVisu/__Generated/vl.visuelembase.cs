@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// Inclusive up to Codes.abk, so afo and afp need at least abk + 1 entries. A start
 			/// above abk changes nothing.
 			/// </summary>
-			public bool FillDefaults(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex elementIndex, short start, IGlobalContext GlobalContext)
+			public bool FillDefaults(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState elementIndex, short start, IGlobalContext GlobalContext)
 			{
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				bool result = default(bool);
@@ -324,8 +324,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				index = start;
 				for (; index <= GK.Visuelembase.Constants.MaxIndex ; index = (short) (index + 1))
 				{
-					elementIndex.afo[index] = GK.Visuelembase.Constants.NoIndex;
-					elementIndex.afp[index] = GK.Visuelembase.Constants.NoIndex;
+					elementIndex.PrimarySlots[index] = GK.Visuelembase.Constants.NoIndex;
+					elementIndex.SecondarySlots[index] = GK.Visuelembase.Constants.NoIndex;
 				}
 				
 				return result;
@@ -412,12 +412,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 			/// take the first accepted element; all other directions walk backward, and for most of
 			/// them the best-scoring element is chosen. Returns aaz when nothing is found.
 			/// </summary>
-			public long FindNearestElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements, short[] elementIds, short elementCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex current, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex candidate, long direction, long mode, short[] path, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC source, short startIndex, short parentId, short level, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, bool wrap, short[] order, short orderCount, IGlobalContext GlobalContext)
+			public long FindNearestElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] elements, short[] elementIds, short elementCount, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState current, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState candidate, long direction, long mode, short[] path, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC source, short startIndex, short parentId, short level, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, bool wrap, short[] order, short orderCount, IGlobalContext GlobalContext)
 			{
 				__GlobalContext GK = (__GlobalContext) GlobalContext;
 				long result = default(long);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler handler = null;
-				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex best = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex(GlobalContext);
+				PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState best = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint originCenter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint candidateCenter = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 				short elementIndex = default(short);
@@ -446,7 +446,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				continueFromParent = direction == GK.Visuelembase.Constants.StatusOne | direction == GK.Visuelembase.Constants.StatusTwo;
 				if (continueFromParent && parentId != GK.Visuelembase.Constants.NoIndex)
 				{
-					continueFromParent = current.afp[level - 1] == parentId;
+					continueFromParent = current.SecondarySlots[level - 1] == parentId;
 				}
 				
 				// A given order changes only the visiting order. Elements are still looked up by
@@ -467,9 +467,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				{
 					if (count > 0)
 					{
-						if (continueFromParent && current.afp[level] != GK.Visuelembase.Constants.NoIndex)
+						if (continueFromParent && current.SecondarySlots[level] != GK.Visuelembase.Constants.NoIndex)
 						{
-							startPosition = GK.Visuelembase.FindIndex(current.afp[level], ids, count, GlobalContext);
+							startPosition = GK.Visuelembase.FindIndex(current.SecondarySlots[level], ids, count, GlobalContext);
 						}
 						
 						// startPosition stays 0 unless resuming. If the remembered id is not in
@@ -516,12 +516,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					// The backward walk starts at the last position. A resume id not found gives
 					// -1, so the loop does not run.
 					startPosition = (short) (count - 1);
-					if (continueFromParent && current.afp[level] != GK.Visuelembase.Constants.NoIndex)
+					if (continueFromParent && current.SecondarySlots[level] != GK.Visuelembase.Constants.NoIndex)
 					{
-						startPosition = GK.Visuelembase.FindIndex(current.afp[level], ids, count, GlobalContext);
+						startPosition = GK.Visuelembase.FindIndex(current.SecondarySlots[level], ids, count, GlobalContext);
 					}
 					
-					originHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) current.aft.__getDeepCopy(GlobalContext);
+					originHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) current.TempStore.__getDeepCopy(GlobalContext);
 					originCenter = GK.Visuelembase.GetCenter(originHandle, GlobalContext);
 					position = startPosition;
 					for (; position >= 0 ; position = (short) (position - 1))
@@ -557,7 +557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 									return result;
 								}
 								
-								candidateHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) candidate.aft.__getDeepCopy(GlobalContext);
+								candidateHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) candidate.TempStore.__getDeepCopy(GlobalContext);
 								// Providers supply their own rectangle for the overlap test. The
 								// centre used for distance still comes from candidate.aft.
 								if ((provider = handler as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisualProvider) != null)
@@ -598,9 +598,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 											// Copied because candidate is reset and refilled on
 											// the next iteration. afu and cxr are set after the
 											// copy, so best keeps the handler's values.
-											best = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex) candidate.__getDeepCopy(GlobalContext);
-											candidate.afu = true;
-											candidate.cxr = 0;
+											best = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) candidate.__getDeepCopy(GlobalContext);
+											candidate.IsDirty = true;
+											candidate.Handle = 0;
 											found = true;
 											bestOverlaps = overlaps;
 										}

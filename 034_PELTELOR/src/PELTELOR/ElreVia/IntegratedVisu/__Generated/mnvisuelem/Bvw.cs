@@ -870,7 +870,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// The add and ade arguments are deep-copied on entry, so changes inside do not reach the
         /// caller.
         /// </summary>
-        public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             add = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(add.__getDeepCopy(GlobalContext)));
             // structure passed by value, inout assignment 
@@ -1113,7 +1113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return result;
         }
         
-        public virtual bool acy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool ShouldRedraw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;
@@ -1364,7 +1364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return result;
         }
         
-        public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual long ComputeHitMask(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             long result = 0;
             bool NotVisibleTest = false;
@@ -1377,14 +1377,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             else {
                 if ((acf == __Cntxt0_1.Visuelembase.Cv.aav)) {
                     if ((aci == this.Owner)) {
-                        if ((this.acy(GlobalContext) == true)) {
+                        if ((this.ShouldRedraw(GlobalContext) == true)) {
                             NotVisibleTest = true;
                         }
                     }
                 }
                 else {
                     if ((__Cntxt0_1.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext) == false)) {
-                        if ((this.acy(GlobalContext) == true)) {
+                        if ((this.ShouldRedraw(GlobalContext) == true)) {
                             NotVisibleTest = true;
                         }
                     }
@@ -1392,8 +1392,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             // A hit is reported only when the element is an input target and the test for mode acf
             // passed.
-            if ((this.acy(GlobalContext) && NotVisibleTest)) {
-                uy.afq = this;
+            if ((this.ShouldRedraw(GlobalContext) && NotVisibleTest)) {
+                uy.Element = this;
                 result = (__Cntxt0_1.Visuelembase.Bq(this.Data, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext) & 4294967295);
             }
             return result;

@@ -208,7 +208,7 @@ public class ElementState2
 	public object Tag;
 	public bool IsVisible;
 	public int Slot;
-	public ElementIndex Style;
+	public VisualElementState Style;
 	public long Offset;
 	public int Depth;
 	public int Order;
@@ -231,7 +231,7 @@ public class ElementState2
 		Tag = null;
 		IsVisible = false;
 		Slot = 0;
-		Style = new ElementIndex(GlobalContext);
+		Style = new VisualElementState(GlobalContext);
 		Offset = 0L;
 		Depth = 0;
 		Order = 0;
@@ -260,7 +260,7 @@ public class ElementState2
 		this.Tag = (object)obj_t.Tag;
 		this.IsVisible = obj_t.IsVisible;
 		this.Slot = obj_t.Slot;
-		this.Style = (ElementIndex)obj_t.Style.__getDeepCopy(GlobalContext);
+		this.Style = (VisualElementState)obj_t.Style.__getDeepCopy(GlobalContext);
 		this.Offset = obj_t.Offset;
 		this.Depth = obj_t.Depth;
 		this.Order = obj_t.Order;

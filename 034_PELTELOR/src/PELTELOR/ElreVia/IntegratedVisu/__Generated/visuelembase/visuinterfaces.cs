@@ -181,14 +181,14 @@ public interface ILayoutHandler
 	bool
 	IsLayoutValid(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	bool
-	ApplyLayout(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex index, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, short mode, short layer,
+	ApplyLayout(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState index, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ColorParams colors, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DrawStyleParams drawStyle, short mode, short layer,
 	long flags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 	/// <summary>
 	/// The path array travels with separate depth and pathLength shorts rather than relying on the
 	/// array length.
 	/// </summary>
 	long
-	HandleElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex firstIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex secondIndex, long x, long y,
+	HandleElement(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState firstIndex, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState secondIndex, long x, long y,
 	short[] path, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC element, short depth, short pathLength, short layer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
 }
 /// <summary>

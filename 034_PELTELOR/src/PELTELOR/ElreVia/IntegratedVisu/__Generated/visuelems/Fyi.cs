@@ -653,7 +653,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         /// frame handles the input itself, and bCall means it passes the input on to the elements
         /// of the shown screen at depth adc + 1.
         /// </summary>
-        public override long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, Int16[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, Int16 ada, Int16 adb, Int16 adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override long ComputeHitMask(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, Int16[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, Int16 ada, Int16 adb, Int16 adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int64 retVal = 0; // 返回值初始化
@@ -700,7 +700,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
                 else
                 {
-                    if ((__globalContext.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext) == false) & this.acy(GlobalContext))
+                    if ((__globalContext.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext) == false) & this.ShouldRedraw(GlobalContext))
                     {
                         bHandle = true;
                     }
@@ -725,16 +725,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 Int16[] __idArray_tmp = this.ghf.ahx[(int) this.fyk].GetElementIdArray(__idCounter_tmp, GlobalContext);
                 elemCnt = __idCounter_tmp.value;
                 elemIdArray = __idArray_tmp;
-                uy.afo[(int) adc] = ada;
-                uy.afp[(int) adc] = adb;
+                uy.PrimarySlots[(int) adc] = ada;
+                uy.SecondarySlots[(int) adc] = adb;
                 retVal = __globalContext.Visuelembase.epj(this.ami, elemArray, elemIdArray, elemCnt, ux, uy, acf, acg, ach, aci, ada, adb, (short)(adc + 1), GlobalContext) & 4294967295;
                 this.gmi(null, GlobalContext);
             }
             // ggh is true only while glm runs. Then the frame always reports itself, whatever acy
             // returns.
-            if ((this.ggh | (this.acy(GlobalContext) & bHandle)))
+            if ((this.ggh | (this.ShouldRedraw(GlobalContext) & bHandle)))
             {
-                uy.afq = this;
+                uy.Element = this;
                 retVal = __globalContext.Visuelembase.Bq(this.ami, uy, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295;
             }
             return retVal;
@@ -2006,7 +2006,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual void glm(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du auxLm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState auxLm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState(GlobalContext);
             Int16 elemCnt = (short) 0;
             Boolean identical = false;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC visualelement = null;
@@ -2014,7 +2014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // glm checks whether the path found for this frame matches the path saved before. The
             // saved path is always put back afterwards. Only on an exact match up to afv, with no
             // -1 entry, is ado called for ami.
-            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du) this.ami.InputData.afe.__getDeepCopy ( GlobalContext );
+            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) this.ami.InputData.afe.__getDeepCopy ( GlobalContext );
             // ggh must be true during the acz call so that the frame answers with its own
             // rectangle. See acz.
             this.ggh = true;
@@ -2028,12 +2028,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     elemCnt += 1
                 )
                 {
-                    if (auxLm.afp[elemCnt] == -1)
+                    if (auxLm.SecondarySlots[elemCnt] == -1)
                     {
                         identical = false;
                         break;
                     }
-                    identical = auxLm.afp[elemCnt] == this.ami.InputData.afe.afp[elemCnt] ? true : false;
+                    identical = auxLm.SecondarySlots[elemCnt] == this.ami.InputData.afe.afp[elemCnt] ? true : false;
                     if (identical == false)
                     {
                         break;
@@ -2041,7 +2041,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
             }
             this.ggh = false;
-            this.ami.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du) auxLm.__getDeepCopy ( GlobalContext );
+            this.ami.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) auxLm.__getDeepCopy ( GlobalContext );
             if (identical == true)
             {
                 __globalContext.Visuelembase.Commands.ItemHolder.ado(this.ami, GlobalContext);
@@ -2403,7 +2403,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         }
 
 
-        public override bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add.__getDeepCopy ( GlobalContext );
@@ -2445,11 +2445,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         // A path below this frame is passed on only when the next index names an
                         // existing element of the shown screen that is a Df. Clipping is applied
                         // around the call.
-                        if ((ux.afo[adc + 1] >= 0) && (ux.afo[adc + 1] < elemCnt))
+                        if ((ux.PrimarySlots[adc + 1] >= 0) && (ux.PrimarySlots[adc + 1] < elemCnt))
                         {
-                            if (elemArray[ux.afo[adc + 1]] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler != null)
+                            if (elemArray[ux.PrimarySlots[adc + 1]] as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler != null)
                             {
-                                subVisu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) elemArray[ux.afo[adc + 1]];
+                                subVisu = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) elemArray[ux.PrimarySlots[adc + 1]];
                                 this.gjq(gd, GlobalContext);
                                 subVisu.ProcessText(ux, add, ade, adf, (short)(adc + 1), (long) 0, GlobalContext);
                                 this.gmi(gd, GlobalContext);
@@ -2599,7 +2599,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             return retVal;
         }
 
-        public override bool acy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public override bool ShouldRedraw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化

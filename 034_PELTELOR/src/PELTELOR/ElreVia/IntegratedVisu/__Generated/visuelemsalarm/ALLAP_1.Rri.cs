@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
         /// Scrolling and some moves give Cv.abd. Cv.aaz is returned when the move cannot go further
         /// and whenever acy is false. Only aay and abd update the focus.
         /// </summary>
-        public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+        public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext globals = ((__GlobalContext)(GlobalContext));
             long result = 0;
@@ -706,12 +706,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short columnCount = 0;
             long status = globals.Visuelembase.Cv.aay;
             short visibleColumns = 0;
-            if (acy(GlobalContext))
+            if (ShouldRedraw(GlobalContext))
             {
                 if (globals.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext))
                 {
                     // The element id sits one past index adc in ux.afp.
-                    elementId = ux.afp[(adc + 1)];
+                    elementId = ux.SecondarySlots[(adc + 1)];
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper columnWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowWrapper = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(0);
                     lmo(elementId, columnWrapper, rowWrapper, GlobalContext);
@@ -977,7 +977,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
                     focusRect.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(cellRect.Items[((int)(globals.Visuelembase.Constants2.CornerBottomRight))].__getDeepCopy(GlobalContext)));
                 }
                 // Set before the second Bq call so that uy refers to this element there.
-                uy.afq = this;
+                uy.Element = this;
                 globals.Visuelembase.Bq(Data, uy, focusRect, elementId, elementId, ((short)((adc + 1))), GlobalContext);
                 hvc.rwy = column;
                 hvc.rwz = row;

@@ -152,7 +152,7 @@ if (this.ehh.fxn != GLOBAL_ARM_unique_4.Visuelembase.Constants2.NullObject)
 
 }
 
-public virtual long adq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,short[] ach,short ada,short adb,short adc,IGlobalContext GlobalContext)
+public virtual long adq(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy,short[] ach,short ada,short adb,short adc,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_5 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;
@@ -169,7 +169,7 @@ short iEnd = 0;
 // The event is handled only when the value at the given slot matches adb. Any mismatch, or fzq
 // being false, answers with code aaz.
 if (ach[adc] == adb)
-{if (this.acy(GlobalContext))
+{if (this.ShouldRedraw(GlobalContext))
 {nTopBorderForUpdate = ach[adc + 1];
 // Selection scroll offsets are reset before they are recomputed below. Both are then derived only
 // from the clicked position.
@@ -189,7 +189,7 @@ if (this.ehh.fxn != GLOBAL_ARM_unique_5.Visuelembase.Constants2.NullObject)
 // The click is accepted only when the row index is below the data block's row count and the column
 // index is below the column count fzn.
 if (numRows < lastVisibleRow && iMaxRow < __GDrowHeight)
-{uy.afq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) this);
+{uy.Element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) this);
 __RESULT = GLOBAL_ARM_unique_5.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) (object) this.GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext) & 0xffffffff;
 // When the clicked row lies beyond the visible window, the first visible row eio is moved so that
 // the row becomes the last visible one. The row index is then made relative to it. For example,
@@ -715,7 +715,7 @@ adw.value = (this.cim.Style | this.cim.Size) & 0xffff;
 return __RESULT;
 }
 
-public virtual bool acy(IGlobalContext GlobalContext)
+public virtual bool ShouldRedraw(IGlobalContext GlobalContext)
 {
 bool __RESULT = false;
 __RESULT = this.fzq(GlobalContext);
@@ -824,7 +824,7 @@ return __RESULT;
 /// or at the edge", aay means "handled", and abd means "handled, repaint". The selection and the
 /// invalidated cell are updated only for aay and abd.
 /// </summary>
-public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
+public virtual long ads(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_17 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;
@@ -837,9 +837,9 @@ short numRows = 0;
 short lastVisibleRow = 0;
 long nReturn = GLOBAL_ARM_unique_17.Visuelembase.Cv.aay;
 short iEnd = 0;
-if (this.acy(GlobalContext))
+if (this.ShouldRedraw(GlobalContext))
 {if (GLOBAL_ARM_unique_17.Visuelembase.Bp(ux,uy,ada,adb,adc,GlobalContext))
-{nTopBorderForUpdate = ux.afp[adc + 1];
+{nTopBorderForUpdate = ux.SecondarySlots[adc + 1];
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wErl = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) 0);
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wEhl = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) 0);
 this.eqr(nTopBorderForUpdate,wErl,wEhl,GlobalContext);
@@ -1041,7 +1041,7 @@ nTopBorderForUpdate = this.eru(erl,ehl,GlobalContext);
 rect = this.gfi(ehl,(short) (this.dzj.egv + erl),GlobalContext);
 rectLocal.TopLeft = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.Constants2.CornerTopLeft].__getDeepCopy(GlobalContext));
 rectLocal.BottomRight = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) rect.Items[(int) GLOBAL_ARM_unique_17.Visuelembase.Constants2.CornerBottomRight].__getDeepCopy(GlobalContext));
-uy.afq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) this);
+uy.Element = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler) this);
 GLOBAL_ARM_unique_17.Visuelembase.Bq(this.Data,uy,rectLocal,nTopBorderForUpdate,nTopBorderForUpdate,(short) (adc + 1),GlobalContext);
 this.dzj.gac = erl;
 this.dzj.gad = ehl;}
@@ -1622,7 +1622,7 @@ bool __RESULT = false;
 return __RESULT;
 }
 
-public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade,short adf,short adc,long wa,IGlobalContext GlobalContext)
+public virtual bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade,short adf,short adc,long wa,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_33 = (__GlobalContext)GlobalContext;
 add = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme) add.__getDeepCopy(GlobalContext);
@@ -1635,7 +1635,7 @@ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rect = null;
 short numRows = 0;
 // The value after slot adc holds the packed position of the pointer. It is decoded into a column
 // (iTmpRow) and a row (iMaxRow).
-nTopBorderForUpdate = ux.afp[adc + 1];
+nTopBorderForUpdate = ux.SecondarySlots[adc + 1];
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wTmpRow = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) 0);
 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper wMaxRow = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short) 0);
 this.eqr(nTopBorderForUpdate,wTmpRow,wMaxRow,GlobalContext);
@@ -2093,7 +2093,7 @@ return __RESULT;
 /// Action aau is a pointer selection, handled by adq. aav is ignored and keeps the aaz result.
 /// Every other action goes to keyboard navigation.
 /// </summary>
-public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy,long acf,long acg,short[] ach,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext)
+public virtual long ComputeHitMask(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux,PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy,long acf,long acg,short[] ach,PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci,short ada,short adb,short adc,IGlobalContext GlobalContext)
 {
 __GlobalContext GLOBAL_ARM_unique_44 = (__GlobalContext)GlobalContext;
 long __RESULT = 0;

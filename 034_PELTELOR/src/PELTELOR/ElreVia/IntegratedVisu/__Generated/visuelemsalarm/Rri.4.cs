@@ -457,7 +457,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			bff.rsg = visibleRows;
 		}
 		}
-		public virtual System.Int64 adq(visuelembase.ClientData2 qo, visuelembase.Du ux, visuelembase.Du uy, System.Int16[] ach, System.Int16 ada, System.Int16 adb, System.Int16 adc, IGlobalContext GlobalContext)
+		public virtual System.Int64 adq(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, System.Int16[] ach, System.Int16 ada, System.Int16 adb, System.Int16 adc, IGlobalContext GlobalContext)
 		{
 			__GlobalContext __gCtx = (__GlobalContext) GlobalContext;
 			System.Int64 retVal = new System.Int64();
@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			dataBlock = sjr(GlobalContext);
 				if (ach[__ConversionFunctions.DINT_TO_INT(adc)] == adb)
 				{
-					if (acy(GlobalContext))
+					if (ShouldRedraw(GlobalContext))
 					{
 						cellIndex = ach[adc + __ConversionFunctions.DINT_TO_INT(1)];
 						// Scrolling is reset to row 0 and column 0 before lmo runs, so the row and
@@ -494,7 +494,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 						}
 						if ((row < rowCount) && (column < columnCount))
 						{
-							uy.afq = this;
+							uy.Element = this;
 							retVal = __gCtx.Visuelembase.Bq(Data, uy, (cmpvisuhandler.VisuRectangle) GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 0xFFFFFFFF;
 							// Scrolls so the clicked row becomes the last visible one. For
 							// example, row 12 with 10 visible rows sets the first visible row to

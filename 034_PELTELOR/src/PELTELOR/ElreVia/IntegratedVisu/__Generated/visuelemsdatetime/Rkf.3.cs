@@ -219,7 +219,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         /// -1 when nothing in the element has focus. aaz is returned when focus leaves the element
         /// or the event is not taken. aay and abd end with the focus frame drawn.
         /// </summary>
-        public virtual  long ads( ClientData2 qo,Du ux,Du uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
+        public virtual  long ads( ClientData2 qo,VisualElementState ux,VisualElementState uy,long acf,long acg,short ada,short adb,short adc,IGlobalContext GlobalContext)
         {
             __GlobalContext __glob = (__GlobalContext)GlobalContext;
             long result = 0;
@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             bool arrowSelected = false;
             short cellIndex = 0;
             bool handled = false;
-            if (this.acy(GlobalContext))
+            if (this.ShouldRedraw(GlobalContext))
             {
                 if (__glob.Visuelembase.Bp(ux,uy,ada,adb,adc, GlobalContext))
                 {
@@ -240,7 +240,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) == 0) )
                     {
                         popupElement = rlk.rlv;
-                        if (ux.afq == popupElement)
+                        if (ux.Element == popupElement)
                         {
                             status = rlk.rlv.ads(qo,ux,uy,acf,acg,ada,adb,adc, GlobalContext) & 4294967295L;
                             // An aaz from rlk.rlv puts focus back on the arrow slot rkv-1, clears
@@ -376,7 +376,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                             // focus. The result is returned without drawing the frame.
                             if (this.rki.hwe.baq & !((this.rag.rlc & __glob.Visuelemsdatetime.Rrf.rrg) == 0) )
                             {
-                                ux.afp[adc] =  -1;
+                                ux.SecondarySlots[adc] =  -1;
                                 status = rlk.rlv.ads(qo,ux,uy,acf,acg,ada,adb,adc, GlobalContext) & 4294967295L;
                                 if (status == __glob.Visuelembase.Cv.aay)
                                 {
@@ -414,7 +414,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // at level adc. The inner frame goes to the first cell with rnu == 1, at level
                     // adc+1.
                     __glob.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
-                    uy.afq = this;
+                    uy.Element = this;
                     cellIndex = 0;
                     for (; !(cellIndex > rkv - 1); cellIndex++)
                     {
@@ -438,7 +438,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             if (status == __glob.Visuelembase.Cv.aay  | status == __glob.Visuelembase.Cv.abd )
             {
                 __glob.Visuelembase.Bq(this.Data,uy,(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect( GlobalContext),ada,adb,adc, GlobalContext);
-                uy.afq = this;
+                uy.Element = this;
                 if (!arrowSelected)
                 {
                     focusRect = __glob.Visuelembase.Cg(this.rku[this.rag.rlg], GlobalContext);

@@ -300,7 +300,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 	/// Key and focus handling. It returns aay, aaz or abd and moves utd between -1, the visible
 	/// slots and, with baq set, slot uss-1.
 	/// </summary>
-	public virtual long ads( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
+	public virtual long ads( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext )
 	{
 		__GlobalContext GF = (__GlobalContext) GlobalContext;
 		long i = 0;
@@ -312,7 +312,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		bool o = false;
 		short p = 0;
 		bool q = false;
-		if ( acy( GlobalContext ) )
+		if ( ShouldRedraw( GlobalContext ) )
 		{
 			if ( GF.Visuelembase.Bp( ux, uy, ada, adb, adc, GlobalContext ) )
 			{
@@ -324,7 +324,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				if ( uqz.juf.baq & ! ( ( ugv.usz & GF.Visuelemsdatetime.Uyc.uyd ) == 0 ) )
 				{
 					l = utf.utq;
-					if ( ux.afq == (object) l )
+					if ( ux.Element == (object) l )
 					{
 						m = utf.utq.ads( qo, ux, uy, acf, acg, ada, adb, adc, GlobalContext ) & 4294967295L;
 						if ( m == GF.Visuelembase.Cv.aaz )
@@ -453,7 +453,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 									// afp at this depth is set to -1 before the event goes to utq.
 									// An aay result from utq becomes abd, and this element drops
 									// its own field focus.
-									ux.afp[adc] = -1;
+									ux.SecondarySlots[adc] = -1;
 									m = utf.utq.ads( qo, ux, uy, acf, acg, ada, adb, adc, GlobalContext ) & 4294967295L;
 									if ( m == GF.Visuelembase.Cv.aay )
 									{
@@ -493,7 +493,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 				// When Bp fails, focus goes to the first visible field. The whole element is
 				// registered at depth adc and the field at adc+1, and the result is always aay.
 				GF.Visuelembase.Bq( Data, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
-				uy.afq = this;
+				uy.Element = this;
 				p = 0;
 				for( ; !( p > uss- 1 ); p ++ )
 				{
@@ -517,7 +517,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		if ( m == GF.Visuelembase.Cv.aay | m == GF.Visuelembase.Cv.abd )
 		{
 			GF.Visuelembase.Bq( Data, uy, ( PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ) GetSurroundingRect( GlobalContext ), ada, adb, adc, GlobalContext );
-			uy.afq = this;
+			uy.Element = this;
 			if (  !( o ) )
 			{
 				k = GF.Visuelembase.Cg( url[ugv.utd], GlobalContext );

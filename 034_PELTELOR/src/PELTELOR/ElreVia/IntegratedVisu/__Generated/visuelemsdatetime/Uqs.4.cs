@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         ///         <b>Paint a single time element.</b>
         ///     </para>
         /// </summary>
-        public virtual bool acc(Du ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool ProcessText(VisualElementState ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
 
@@ -287,8 +287,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Corners 1 and 3 are built from the x and y of corners 0 and 2 after sy converts
                 // both.
-                hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
-                hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
+                hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vn.__getDeepCopy(GlobalContext);
+                hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vo.__getDeepCopy(GlobalContext);
                 hitRect.Items[0] = this.Data.GlobalData.ChartMath.sy(hitRect.Items[0], GlobalContext);
                 hitRect.Items[2] = this.Data.GlobalData.ChartMath.sy(hitRect.Items[2], GlobalContext);
                 origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hitRect.Items[0]).__getDeepCopy(GlobalContext);
@@ -316,7 +316,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
                 // When afp at afv is 0 and the element's origin differs from the first corner of
                 // utr's clip, field 0 becomes selected.
-                if (ux.afp[ux.afv] == 0)
+                if (ux.SecondarySlots[ux.afv] == 0)
                 {
                     clip = g.Visuelembase.Cg(this.utr, GlobalContext);
                     if (!((origin.X == clip.TopLeft.X) && (origin.Y == clip.TopLeft.Y)))

@@ -57,10 +57,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}//END_IF
 		}
 
-		public virtual long acz(
+		public virtual long ComputeHitMask(
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2	 		qo,
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				ux,
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				uy,
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				ux,
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				uy,
 					long							 		acf,
 					long							 		acg,
 					short[]						 	ach,
@@ -354,8 +354,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			Data.GlobalData.ChartMath.auw(clip,Data.PaintBuffer,GlobalContext);
 		}
 
-		public virtual bool acc(
-					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du				ux,
+		public virtual bool ProcessText(
+					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState				ux,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme						 	add,
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook						 	ade,
 					short							 	adf,
@@ -373,8 +373,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots frameArea= new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint origin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
-			area.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
-			area.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
+			area.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vn.__getDeepCopy(GlobalContext);
+			area.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vo.__getDeepCopy(GlobalContext);
 			area.Items[0] = Data.GlobalData.ChartMath.sy(area.Items[0], GlobalContext);
 			area.Items[2] = Data.GlobalData.ChartMath.sy(area.Items[2], GlobalContext);
 			origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)area.Items[0].__getDeepCopy(GlobalContext);
@@ -398,7 +398,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			}//END_IF
 			else 
 			{
-				if (ux.afp[(int)ux.afv] == 0)
+				if (ux.SecondarySlots[(int)ux.afv] == 0)
 				{
 					frame = __globalcontext.Visuelembase.Cg(rlw,  GlobalContext);
 					// When afp[afv] is 0 and the origin differs from the rlw frame, the selection

@@ -1411,7 +1411,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 		}
 	}
-	public override IECLONGINT ads(ClientData2 qo, Du ux, Du uy, IECLONGINT w_Event, IECLONGINT w_Index, IECINT w_InputEvent, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override IECLONGINT ads(ClientData2 qo, VisualElementState ux, VisualElementState uy, IECLONGINT w_Event, IECLONGINT w_Index, IECINT w_InputEvent, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
@@ -1511,7 +1511,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
 				g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
-				uy.afq = this;
+				uy.Element = this;
 				return rslt;
 			}
 		}
@@ -1540,7 +1540,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
 			}
 			g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
-			uy.afq = this;
+			uy.Element = this;
 			g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 			mae = (IECINT)i_iIndex;
 		}
@@ -2420,7 +2420,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		return bRet;
 	}
-	public override IECLONGINT adq(ClientData2 qo, Du ux, Du uy, IECINT[] w_pDData, IECINT w_Event, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+	public override IECLONGINT adq(ClientData2 qo, VisualElementState ux, VisualElementState uy, IECINT[] w_pDData, IECINT w_Event, IECINT w_WDG, IECINT w_WdgIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		IECLONGINT rslt = 0;
@@ -2437,7 +2437,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				// row, at rectangle index - 1.
 				if (i_iIndex >= 0 & i_iIndex <= mdo + 1)
 				{
-					uy.afq = this;
+					uy.Element = this;
 					rslt = (IECDWORD)(g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
 					if (i_iIndex == 0)
 					{
