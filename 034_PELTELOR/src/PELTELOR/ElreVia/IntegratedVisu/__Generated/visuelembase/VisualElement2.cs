@@ -160,7 +160,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       {
         if ((textProvider = (object)Visualisation as IElementTextProvider) != null)
         {
-          GetCaption.__MOVE(textProvider.djx(Owner, GlobalContext));
+          GetCaption.__MOVE(textProvider.GetCaption(Owner, GlobalContext));
           
         }
         

@@ -1,0 +1,9 @@
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
+{
+    /// <summary>
+    /// An interface of StatefulVisualElement. It stood nowhere; no caller reads a member through it.
+    /// </summary>
+    public interface Inc
+    {
+    }
+}
