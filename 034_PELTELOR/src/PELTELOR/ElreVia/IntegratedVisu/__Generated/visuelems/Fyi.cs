@@ -10,7 +10,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 {
 
-    public class Fyi : Ggp, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dra, PELTELOR.ElreVia.VisuGenerated.IFrameElementBase, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie
+    public class Fyi : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.InputElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC2, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dra, PELTELOR.ElreVia.VisuGenerated.IFrameElementBase, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ie
     {
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ei fyj;
         public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2 fpm;
@@ -96,17 +96,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             Fyi __movethis = (Fyi) obj;
             
-            this.ami = __movethis.ami;
-            this.amj = __movethis.amj;
-            this.amk = __movethis.amk;
-            this.aml = __movethis.aml;
-            this.amm = __movethis.amm;
-            this.amn = __movethis.amn;
-            this.amo = __movethis.amo;
-            this.amg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) __movethis.amg.__getDeepCopy ( GlobalContext );
-            this.amh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __movethis.amh.__getDeepCopy ( GlobalContext );
-            this.ggq = __movethis.ggq;
-            this.fqo = __movethis.fqo;
+            this.Data = __movethis.Data;
+            this.StaticStateSet = __movethis.StaticStateSet;
+            this.IsEnabled = __movethis.IsEnabled;
+            this.LineWidth = __movethis.LineWidth;
+            this.Visualisation = __movethis.Visualisation;
+            this.LastIndex = __movethis.LastIndex;
+            this.Owner = __movethis.Owner;
+            this.Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) __movethis.Position.__getDeepCopy ( GlobalContext );
+            this.Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) __movethis.Bounds.__getDeepCopy ( GlobalContext );
+            this.Pressed = __movethis.Pressed;
+            this.Owner2 = __movethis.Owner2;
             this.fyj = __movethis.fyj;
             this.fpm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) __movethis.fpm.__getDeepCopy ( GlobalContext );
             this.fyk = __movethis.fyk;
@@ -280,7 +280,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean retVal = false; // 返回值初始化
             Boolean isScrollable = false;
 
-            isScrollable = ((this.afi == (short) 3) && (this.ami.GlobalData.dfp == false));
+            isScrollable = ((this.afi == (short) 3) && (this.Data.GlobalData.dfp == false));
             retVal = isScrollable;
             return retVal;
 
@@ -293,9 +293,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
-                this.ami.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ru(GlobalContext);
                 qp.byg(this.fyq.fyy, GlobalContext);
-                this.ami.GlobalData.bx.bzv(GlobalContext);
+                this.Data.GlobalData.bx.bzv(GlobalContext);
             }
             return retVal;
 
@@ -319,7 +319,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         public virtual void gia(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
-            __globalContext.Visuelembase.gnc(this.ami, null, GlobalContext);
+            __globalContext.Visuelembase.gnc(this.Data, null, GlobalContext);
             this.glm(GlobalContext);
         }
 
@@ -377,12 +377,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
             if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
             {
-                ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.ami), GlobalContext);
+                ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.Data), GlobalContext);
                 // ghz is read again for each test. It reads fyj.ahf, which nothing in between
                 // changes.
                 if ((this.ghz(GlobalContext) != this.fyk) && ((this.ghz(GlobalContext) >= 0) && (this.ghz(GlobalContext) < this.ghf.wn)))
                 {
-                    ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.ami), GlobalContext);
+                    ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.Data), GlobalContext);
                 }
             }
             return retVal;
@@ -397,12 +397,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // The drag size is the current offset in device units minus the drag origin. When rt
             // has reduced the clip, the difference at the top left is added so that the size is
             // measured from the visible corner.
-            size.X = (short)(this.ami.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
-            size.Y = (short)(this.ami.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
-            this.ami.GlobalData.ChartMath.rt(rect, GlobalContext);
+            size.X = (short)(this.Data.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxp(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vf);
+            size.Y = (short)(this.Data.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)this.fyo.fxv(this.fyk, GlobalContext)), GlobalContext) - this.fyq.fyz.vg);
+            this.Data.GlobalData.ChartMath.rt(rect, GlobalContext);
             rect1 = this.gid(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Rect = rect1;
-            this.ami.GlobalData.ChartMath.sx(Rect, GlobalContext);
+            this.Data.GlobalData.ChartMath.sx(Rect, GlobalContext);
             if (rect1.TopLeft.X < rect.TopLeft.X)
             {
                 size.X = (short)(size.X + (rect.TopLeft.X - rect1.TopLeft.X));
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if ((this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fzb.ggd)
             {
-                this.ami.GlobalData.bx.bzv(GlobalContext);
+                this.Data.GlobalData.bx.bzv(GlobalContext);
             }
             return retVal;
 
@@ -431,25 +431,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Int16 retVal = (short) 0; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.fqo;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.Owner2;
             Boolean inputManaged = false;
 
             retVal = __globalContext.Visuelembase.Cs.zi;
-            if ((input != __globalContext.Visuelembase.Constants2.NullObject) && (this.amn >= 0))
+            if ((input != __globalContext.Visuelembase.Constants2.NullObject) && (this.LastIndex >= 0))
             {
                 // inputManaged is true when the input service reports ali. Bl is then told not to
                 // take over the input itself.
-                inputManaged = __globalContext.Visuinputs.Fg.ali == input.GetElementInfo(this.ami, this, this.amn, GlobalContext);
+                inputManaged = __globalContext.Visuinputs.Fg.ali == input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext);
             }
             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zd)
             {
-                this.aov(this.amm, GlobalContext);
+                this.aov(this.Visualisation, GlobalContext);
             }
             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zb)
             {
                 // The zb request stores the input slot as DINT and returns zf. The zd request
                 // first calls aov so that the scrollbars exist, and then also goes through Gf.
-                this.amn = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).Param1);
+                this.LastIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DWORD_TO_DINT(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).Param1);
                 retVal = __globalContext.Visuelembase.Cs.zf;
             }
             else
@@ -492,17 +492,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                                     {
                                         if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.za)
                                         {
-                                            PELTELOR.ElreVia.ConvertedIECCode.IntWrapper __inputSelfPtr_tmp = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.amn);
-                                            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.amg;
+                                            PELTELOR.ElreVia.ConvertedIECCode.IntWrapper __inputSelfPtr_tmp = new PELTELOR.ElreVia.ConvertedIECCode.IntWrapper(this.LastIndex);
+                                            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.Position;
                                             Int16 __retVal_tmp = __globalContext.Visuelembase.Bl(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), this.frp.IsEnabled, this.frp.IsFocused, (((input != __globalContext.Visuelembase.Constants2.NullObject) && (inputManaged == false))), __inputSelfPtr_tmp, pointer, GlobalContext);
-                                            this.amn = __inputSelfPtr_tmp.value;
+                                            this.LastIndex = __inputSelfPtr_tmp.value;
                                             retVal = __retVal_tmp;
                                         }
                                         else
                                         {
                                             if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd).RequestedInfo == __globalContext.Visuelembase.Cs.zd)
                                             {
-                                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.amg;
+                                                PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint pointer = this.Position;
                                                 Int16 __retVal_tmp = __globalContext.Visuelembase.Gf(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo) nd), pointer, GlobalContext);
                                                 retVal = __retVal_tmp;
                                             }
@@ -689,7 +689,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if (acf == __globalContext.Visuelembase.Cv.aav)
                 {
-                    if (aci == this.amo)
+                    if (aci == this.Owner)
                     {
                         bHandle = true;
                     }
@@ -727,7 +727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 elemIdArray = __idArray_tmp;
                 uy.PrimarySlots[(int) adc] = ada;
                 uy.SecondarySlots[(int) adc] = adb;
-                retVal = __globalContext.Visuelembase.epj(this.ami, elemArray, elemIdArray, elemCnt, ux, uy, acf, acg, ach, aci, ada, adb, (short)(adc + 1), GlobalContext) & 4294967295;
+                retVal = __globalContext.Visuelembase.epj(this.Data, elemArray, elemIdArray, elemCnt, ux, uy, acf, acg, ach, aci, ada, adb, (short)(adc + 1), GlobalContext) & 4294967295;
                 this.gmi(null, GlobalContext);
             }
             // ggh is true only while glm runs. Then the frame always reports itself, whatever acy
@@ -735,7 +735,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if ((this.ggh | (this.ShouldRedraw(GlobalContext) & bHandle)))
             {
                 uy.Element = this;
-                retVal = __globalContext.Visuelembase.Bq(this.ami, uy, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295;
+                retVal = __globalContext.Visuelembase.Bq(this.Data, uy, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) this.GetSurroundingRect(GlobalContext), ada, adb, adc, GlobalContext) & 4294967295;
             }
             return retVal;
         }
@@ -868,13 +868,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // manager, and the area is invalidated so that the end position is drawn.
             if (this.fyq.fyx)
             {
-                gd = this.ami.PaintBuffer;
+                gd = this.Data.PaintBuffer;
                 gd.byf(this.fyq.fyy, GlobalContext);
-                this.ami.cdc.ddx(this.fyq.fyy, GlobalContext);
+                this.Data.cdc.ddx(this.fyq.fyy, GlobalContext);
                 rect = this.gjs(GlobalContext);
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle Scrollablerectangle = rect;
-                this.ami.GlobalData.ChartMath.sx(Scrollablerectangle, GlobalContext);
-                this.ami.GlobalData.bx.tf(rect, GlobalContext);
+                this.Data.GlobalData.ChartMath.sx(Scrollablerectangle, GlobalContext);
+                this.Data.GlobalData.bx.tf(rect, GlobalContext);
                 this.fyq.fyx = false;
             }
             return retVal;
@@ -904,21 +904,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // width is min(screen width, 100 + 50) - 50.
             if ((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx == false)
             {
-                this.fyq.fyy = this.ami.cdc.ddw(GlobalContext);
+                this.fyq.fyy = this.Data.cdc.ddw(GlobalContext);
                 this.gjq(null, GlobalContext);
-                frameSize = this.ami.GlobalData.ChartMath.sy(gnf, GlobalContext);
-                frameSize = this.ami.GlobalData.ChartMath.bzf(frameSize, GlobalContext);
+                frameSize = this.Data.GlobalData.ChartMath.sy(gnf, GlobalContext);
+                frameSize = this.Data.GlobalData.ChartMath.bzf(frameSize, GlobalContext);
                 scrollableSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
-                scrollableSize = this.ami.GlobalData.ChartMath.bzf(scrollableSize, GlobalContext);
+                scrollableSize = this.Data.GlobalData.ChartMath.bzf(scrollableSize, GlobalContext);
                 // The + 1 turns the inclusive corner coordinates of ago into a size. Corners 10
                 // and 19 give 10.
-                pDragOverhang.X = (short)(this.ami.ago.vo.vf - this.ami.ago.vn.vf + 1);
-                pDragOverhang.Y = (short)(this.ami.ago.vo.vg - this.ami.ago.vn.vg + 1);
+                pDragOverhang.X = (short)(this.Data.ago.vo.vf - this.Data.ago.vn.vf + 1);
+                pDragOverhang.Y = (short)(this.Data.ago.vo.vg - this.Data.ago.vn.vg + 1);
                 this.fyq.fyz.vf = System.Math.Max((short) 0, (short)(frameSize.X - pDragOverhang.X));
                 this.fyq.fyz.vg = System.Math.Max((short) 0, (short)(frameSize.Y - pDragOverhang.Y));
                 this.fyq.fyz.uc = (short)(System.Math.Min(scrollableSize.X, (short)(frameSize.X + pDragOverhang.X)) - this.fyq.fyz.vf);
                 this.fyq.fyz.ud = (short)(System.Math.Min(scrollableSize.Y, (short)(frameSize.Y + pDragOverhang.Y)) - this.fyq.fyz.vg);
-                this.ami.PaintBuffer.byc(this.fyq.fyy, this.fyq.fyz.uc, this.fyq.fyz.ud, 1, GlobalContext);
+                this.Data.PaintBuffer.byc(this.fyq.fyy, this.fyq.fyz.uc, this.fyq.fyz.ud, 1, GlobalContext);
                 this.gmi(null, GlobalContext);
                 // ggd set here tells gmk and gih that a drag has been prepared and the host still
                 // has to be told about it.
@@ -970,7 +970,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.ggi = false;
             }
 
-            if (this.ghe & this.ami.GlobalData.ChartMath.rb(this.amh, this.ami, GlobalContext))
+            if (this.ghe & this.Data.GlobalData.ChartMath.rb(this.Bounds, this.Data, GlobalContext))
             {
                 this.ggi = true;
             }
@@ -987,28 +987,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // The active index of ahg is saved here and restored at the end, so the sr calls below
             // do not leak into the caller's drawing state.
-            activeIndex = this.ami.GlobalData.ChartMath.bst(GlobalContext);
+            activeIndex = this.Data.GlobalData.ChartMath.bst(GlobalContext);
             if (forceRefresh && (this.ggi == false))
             {
-                this.ami.GlobalData.ChartMath.sr(1, this.ami, GlobalContext);
+                this.Data.GlobalData.ChartMath.sr(1, this.Data, GlobalContext);
             }
             else
             {
-                this.ami.GlobalData.ChartMath.sr(0, this.ami, GlobalContext);
+                this.Data.GlobalData.ChartMath.sr(0, this.Data, GlobalContext);
             }
 
             this.gla(qp, GlobalContext);
             if (forceRefresh && (this.ggi == false))
             {
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(65536L, GlobalContext);
-                this.ami.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ru(GlobalContext);
             }
             // With a pending redraw, the screen is painted once with the fixed mask 458760 before
             // the regular pass. The regular pass then gets bit 8 added to nb.
             if ((refresh && this.ggi))
             {
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(458760L, GlobalContext);
-                this.ami.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ru(GlobalContext);
             }
             if (refresh)
             {
@@ -1025,7 +1025,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(vf, GlobalContext);
             }
             this.gmj(qp, GlobalContext);
-            this.ami.GlobalData.ChartMath.sr(activeIndex, this.ami, GlobalContext);
+            this.Data.GlobalData.ChartMath.sr(activeIndex, this.Data, GlobalContext);
             return retVal;
         }
 
@@ -1183,16 +1183,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // must always come in pairs around drawing or calling into children.
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.afi == (int) 3))
             {
-                if (this.ami.GlobalData.dkr)
+                if (this.Data.GlobalData.dkr)
                 {
                     surroundingrect = this.gln(true, GlobalContext);
                 }
                 else
                 {
-                    surroundingrect = this.ami.GlobalData.ChartMath.sw(rect, GlobalContext);
+                    surroundingrect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
                 }
                 qp.of(surroundingrect, GlobalContext);
-                this.ami.GlobalData.ChartMath.bzi(surroundingrect, GlobalContext);
+                this.Data.GlobalData.ChartMath.bzi(surroundingrect, GlobalContext);
             }
 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
@@ -1205,7 +1205,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             fixedframe = __fixedFrame_tmp.value;
             if (isScrollable)
             {
-                this.ami.GlobalData.ChartMath.rk(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
+                this.Data.GlobalData.ChartMath.rk(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
             }
             return retVal;
         }
@@ -1216,7 +1216,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Boolean retVal = false; // 返回值初始化
             Int16 j = (short) 0;
 
-            this.amm = adv;
+            this.Visualisation = adv;
             // Client-specific slots are only created when ct.zl is set, and for fyl only when
             // there is more than one screen. A frame with one screen keeps fyl at -1, and ghz and
             // gjm then always treat the index as 0.
@@ -1260,12 +1260,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 j += 1
             )
             {
-                ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) j]).Initialize(this.amm, GlobalContext);
+                ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) j]).Initialize(this.Visualisation, GlobalContext);
             }
             ;
             // aov has to run after fzb is created so that the scrollbars are set up with the same
             // visualisation as the screens.
-            this.aov(this.amm, GlobalContext);
+            this.aov(this.Visualisation, GlobalContext);
             return retVal;
         }
 
@@ -1296,7 +1296,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     {
                         // index must be changed for clientdata of frame
                         // set visuindex to new scrollable
-                        this.SetVisuIndex(this.ami, indexOld, GlobalContext);
+                        this.SetVisuIndex(this.Data, indexOld, GlobalContext);
                     }
                 }
                 if (visuFbFrameClientData != __globalContext.Visuelembase.Constants2.NullObject)
@@ -1393,7 +1393,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle retVal = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 
-            retVal = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
+            retVal = __globalContext.Visuelembase.Cg(this.Bounds, GlobalContext);
             return retVal;
 
         }
@@ -1500,7 +1500,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                 {
                     size = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
-                    this.gjk(size, this.amh, this.fyk, GlobalContext);
+                    this.gjk(size, this.Bounds, this.fyk, GlobalContext);
                 }
                 this.fzb.fzd.ban(true, GlobalContext);
                 this.fzb.fzd.Update(GlobalContext);
@@ -1540,15 +1540,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // the result is always false, because the scrollbars can change.
             if ((this.ghg != __globalContext.Visuelembase.Constants2.NullObject) || (this.fqn != __globalContext.Visuelembase.Constants2.NullObject))
             {
-                this.amj = false;
+                this.StaticStateSet = false;
             }
             else
             {
-                this.amj = true;
+                this.StaticStateSet = true;
             }
-            if (this.amj)
+            if (this.StaticStateSet)
             {
-                this.amj = base.SetStaticState(GlobalContext);
+                this.StaticStateSet = base.SetStaticState(GlobalContext);
             }
             if (this.afi == (int) 3)
             {
@@ -1556,9 +1556,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.fzb.gfw.SetStaticState(GlobalContext);
                 this.fzb.gfx.SetStaticState(GlobalContext);
                 this.fzb.gfy.SetStaticState(GlobalContext);
-                this.amj = false;
+                this.StaticStateSet = false;
             }
-            retVal = this.amj;
+            retVal = this.StaticStateSet;
             return retVal;
         }
 
@@ -1675,12 +1675,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.of(rect, GlobalContext);
-                    this.ami.GlobalData.ChartMath.bzi(rect, GlobalContext);
+                    this.Data.GlobalData.ChartMath.bzi(rect, GlobalContext);
                 }
-                this.fzb.gge = this.ami.GlobalData.ChartMath.rw(GlobalContext);
+                this.fzb.gge = this.Data.GlobalData.ChartMath.rw(GlobalContext);
 
                 translation.czh(0 - this.fyq.fyz.vf, 0 - this.fyq.fyz.vg, (float) this.fzb.gge.cyk, (float) this.fzb.gge.cyl, (float) this.fzb.gge.cym, (float) this.fzb.gge.cyn, GlobalContext);
-                this.ami.GlobalData.ChartMath.ss(translation, GlobalContext);
+                this.Data.GlobalData.ChartMath.ss(translation, GlobalContext);
             }
             else
             {
@@ -1708,18 +1708,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             if (this.ggf == false)
             {
                 this.gmd(false, GlobalContext);
-                this.gjk(size, this.amh, ahe, GlobalContext);
-                this.fzb.fzd.Initialize(this.amm, GlobalContext);
-                this.fzb.gfw.Initialize(this.amm, GlobalContext);
-                this.fzb.gfx.Initialize(this.amm, GlobalContext);
-                this.fzb.gfy.Initialize(this.amm, GlobalContext);
-                if (this.amh.ahu[1].vf != 0)
+                this.gjk(size, this.Bounds, ahe, GlobalContext);
+                this.fzb.fzd.Initialize(this.Visualisation, GlobalContext);
+                this.fzb.gfw.Initialize(this.Visualisation, GlobalContext);
+                this.fzb.gfx.Initialize(this.Visualisation, GlobalContext);
+                this.fzb.gfy.Initialize(this.Visualisation, GlobalContext);
+                if (this.Bounds.ahu[1].vf != 0)
                 {
                     this.ggf = true;
                 }
             }
 
-            needsScrollbars = this.gmf(size, this.amh, ahe, GlobalContext);
+            needsScrollbars = this.gmf(size, this.Bounds, ahe, GlobalContext);
             if (needsScrollbars == false)
             {
                 this.fzb.fzd.SetVisible(false, GlobalContext);
@@ -1899,7 +1899,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
         public virtual void glg(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
         {
-            this.ggg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
+            this.ggg = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy ( GlobalContext );
 
             // ggg becomes the 20 x 20 square in the bottom-right corner where the two bars meet,
             // moved in by gip.
@@ -1932,7 +1932,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                 {
-                    ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.ami), GlobalContext);
+                    ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).SetClientData(((PELTELOR.ElreVia.VisuGenerated.IVisuStructClientData)this.Data), GlobalContext);
                     this.gjy(GlobalContext);
                 }
             }
@@ -2014,17 +2014,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // glm checks whether the path found for this frame matches the path saved before. The
             // saved path is always put back afterwards. Only on an exact match up to afv, with no
             // -1 entry, is ado called for ami.
-            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) this.ami.InputData.afe.__getDeepCopy ( GlobalContext );
+            auxLm = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) this.Data.InputData.afe.__getDeepCopy ( GlobalContext );
             // ggh must be true during the acz call so that the frame answers with its own
             // rectangle. See acz.
             this.ggh = true;
-            __globalContext.Visuelembase.Commands.ItemHolder.acz(this.ami, this, GlobalContext);
+            __globalContext.Visuelembase.Commands.ItemHolder.acz(this.Data, this, GlobalContext);
             visualelement = this;
-            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ami.InputData.afe.afq == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
+            if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.Data.InputData.afe.afq == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
             {
                 for (
                     elemCnt = (short) 0;
-                    (elemCnt <= this.ami.InputData.afe.afv);
+                    (elemCnt <= this.Data.InputData.afe.afv);
                     elemCnt += 1
                 )
                 {
@@ -2033,7 +2033,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         identical = false;
                         break;
                     }
-                    identical = auxLm.SecondarySlots[elemCnt] == this.ami.InputData.afe.afp[elemCnt] ? true : false;
+                    identical = auxLm.SecondarySlots[elemCnt] == this.Data.InputData.afe.afp[elemCnt] ? true : false;
                     if (identical == false)
                     {
                         break;
@@ -2041,10 +2041,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 }
             }
             this.ggh = false;
-            this.ami.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) auxLm.__getDeepCopy ( GlobalContext );
+            this.Data.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) auxLm.__getDeepCopy ( GlobalContext );
             if (identical == true)
             {
-                __globalContext.Visuelembase.Commands.ItemHolder.ado(this.ami, GlobalContext);
+                __globalContext.Visuelembase.Commands.ItemHolder.ado(this.Data, GlobalContext);
             }
         }
 
@@ -2055,10 +2055,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Int16 half = (short) 0;
             Int16 others = (short) 0;
 
-            retVal = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
+            retVal = __globalContext.Visuelembase.Cg(this.Bounds, GlobalContext);
             if (boq)
             {
-                retVal = this.ami.GlobalData.ChartMath.sw(retVal, GlobalContext);
+                retVal = this.Data.GlobalData.ChartMath.sw(retVal, GlobalContext);
             }
 
             // Border adjustment by ggw: with 1 the rectangle is reduced by half the line width,
@@ -2066,8 +2066,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // bottom right. With 0 it reduces by 0,0,-1,-1, and with 2 by 1,1,0,0.
             if (this.ggw == (int) 1)
             {
-                half = (short)((this.aml + 1) / 2);
-                others = (short)(this.aml / 2);
+                half = (short)((this.LineWidth + 1) / 2);
+                others = (short)(this.LineWidth / 2);
                 __globalContext.Visuelembase.exk(retVal, half, half, others, others, GlobalContext);
             }
             else
@@ -2097,12 +2097,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // drag is still pending.
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
-                this.ami.GlobalData.bx.bzw(GlobalContext);
+                this.Data.GlobalData.bx.bzw(GlobalContext);
                 qp.byh(this.fyq.fyy, GlobalContext);
-                this.ami.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ru(GlobalContext);
                 if (this.fzb.ggd)
                 {
-                    this.ami.GlobalData.bx.bzw(GlobalContext);
+                    this.Data.GlobalData.bx.bzw(GlobalContext);
                 }
             }
             return retVal;
@@ -2141,13 +2141,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             Single implicitScaleFactorX = (float) 0.0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Cxn rotHandlerPtr = null;
             
-            dragRecognize.ahn = this.ami.GlobalData.ahn;
+            dragRecognize.ahn = this.Data.GlobalData.ahn;
             dragRecognize.cqh = bls;
             dragRecognize.alb(GlobalContext);
             bls = dragRecognize.cqh;
             if (dragRecognize.dck)
             {
-                rotHandlerPtr = this.ami.GlobalData.ChartMath.bio(GlobalContext);
+                rotHandlerPtr = this.Data.GlobalData.ChartMath.bio(GlobalContext);
                 // Drag deltas come in device units. Scaling 1000 through the current transform
                 // gives the implicit factor per axis. For example, auv(1000) = 2000 gives a factor
                 // of 2, and a raw delta of 40 becomes 20.
@@ -2166,7 +2166,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
 
                     this.gjq(null, GlobalContext);
-                    dragRecognize.ddl(this.ami.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
+                    dragRecognize.ddl(this.Data.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
                     this.gmi(null, GlobalContext);
                     size.X = (short)(dragRecognize.dbx.dcb.ws.vf - dragRecognize.dbx.dcb.bju.vf);
                     size.Y = (short)(dragRecognize.dbx.dcb.ws.vg - dragRecognize.dbx.dcb.bju.vg);
@@ -2188,7 +2188,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 // gjy pushes the new offset into the scrollbars. giu then ends the drag and
                 // invalidates the area.
                 this.gjy(GlobalContext);
-                this.ami.GlobalData.dft.bkg(GlobalContext);
+                this.Data.GlobalData.dft.bkg(GlobalContext);
                 this.giu(GlobalContext);
             }
         }
@@ -2199,7 +2199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             
             base.Update(GlobalContext);
             // Child updates run only when the frame is visible (amk).
-            if (this.amk)
+            if (this.IsEnabled)
             {
                 if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                 {
@@ -2231,7 +2231,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 // The scale is 0 when ggw is 0. It is aml when ggw is 1 and aml is at least 2, and
                 // 1 otherwise.
-                scale = this.aml < 2 ? (short) 1 : this.ggw == (int) 1 ? this.aml : (short) 1;
+                scale = this.LineWidth < 2 ? (short) 1 : this.ggw == (int) 1 ? this.LineWidth : (short) 1;
             }
 
             retVal = scale;
@@ -2249,10 +2249,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // top. Each bar is a 20-wide strip along the right or bottom edge. The combined bars
             // are shortened by 20 so that they do not overlap in the corner, while the single bars
             // get the full length.
-            me.X = (short)(this.amh.ahu[0].vf + this.gip(GlobalContext));
-            me.Y = (short)(this.amh.ahu[0].vg + this.gip(GlobalContext) + this.gme(GlobalContext));
-            me.Extra2 = (short)(this.amh.ahu[2].vg - this.amh.ahu[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
-            me.Extra1 = (short)(this.amh.ahu[1].vf - this.amh.ahu[0].vf - 2 * this.gip(GlobalContext));
+            me.X = (short)(this.Bounds.ahu[0].vf + this.gip(GlobalContext));
+            me.Y = (short)(this.Bounds.ahu[0].vg + this.gip(GlobalContext) + this.gme(GlobalContext));
+            me.Extra2 = (short)(this.Bounds.ahu[2].vg - this.Bounds.ahu[1].vg - 2 * this.gip(GlobalContext) - this.gme(GlobalContext));
+            me.Extra1 = (short)(this.Bounds.ahu[1].vf - this.Bounds.ahu[0].vf - 2 * this.gip(GlobalContext));
 
             po = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint) me.__getDeepCopy ( GlobalContext );
             me.X = (short)(me.X + me.Extra1 - 20);
@@ -2354,9 +2354,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             rect = this.gjs(GlobalContext);
             if (((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.afi == (int) 3)))
             {
-                surroundingrect = this.ami.GlobalData.ChartMath.sw(rect, GlobalContext);
+                surroundingrect = this.Data.GlobalData.ChartMath.sw(rect, GlobalContext);
                 qp.ps(surroundingrect, GlobalContext);
-                this.ami.GlobalData.ChartMath.bzh(GlobalContext);
+                this.Data.GlobalData.ChartMath.bzh(GlobalContext);
             }
 
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lparect = rect;
@@ -2369,7 +2369,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             fixedframe = __fixedFrame_tmp.value;
             if (isScrollable)
             {
-                this.ami.GlobalData.ChartMath.sn(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
+                this.Data.GlobalData.ChartMath.sn(size, rect, (this.afi == (int) 0), scrollableframe, fixedframe, this.gma(GlobalContext), qp, GlobalContext);
             }
             return retVal;
         }
@@ -2391,9 +2391,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (qp != __globalContext.Visuelembase.Constants2.NullObject)
                 {
                     qp.ps(rect, GlobalContext);
-                    this.ami.GlobalData.ChartMath.bzh(GlobalContext);
+                    this.Data.GlobalData.ChartMath.bzh(GlobalContext);
                 }
-                this.ami.GlobalData.ChartMath.ss(this.fzb.gge, GlobalContext);
+                this.Data.GlobalData.ChartMath.ss(this.fzb.gge, GlobalContext);
            }
             else
             {
@@ -2419,18 +2419,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if (this.frp.IsEnabled == false)
             {
-                localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
+                localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy ( GlobalContext );
                 transAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) localAux.__getDeepCopy ( GlobalContext );
-                gd = this.ami.PaintBuffer;
+                gd = this.Data.PaintBuffer;
                 // At the frame's own depth, the rectangle is drawn only when it lies inside the
                 // current clip (rb).
                 if (ux.afv == adc)
                 {
                       __globalContext.Visuelembase.Bt(localAux, ade.vi, GlobalContext);
                       __globalContext.Visuelembase.Bi(transAux, adf, adf, adf, adf, GlobalContext);
-                      if (this.ami.GlobalData.ChartMath.rb(localAux, this.ami, GlobalContext))
+                      if (this.Data.GlobalData.ChartMath.rb(localAux, this.Data, GlobalContext))
                       {
-                        this.ami.GlobalData.ChartMath.qj(transAux, 0, ade, add, true, this.ami, gd, GlobalContext);
+                        this.Data.GlobalData.ChartMath.qj(transAux, 0, ade, add, true, this.Data, gd, GlobalContext);
                       }
                     }
                 else
@@ -2483,7 +2483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.fqo;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.Owner2;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC visuEl = null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC visuEl1 = null;
             PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC pasteEl = null;
@@ -2506,7 +2506,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
-                    p2 = this.ami.GlobalData.ChartMath.sy(p1, GlobalContext);
+                    p2 = this.Data.GlobalData.ChartMath.sy(p1, GlobalContext);
                     if (!__globalContext.Visuelembase.Cj(p2, rect, GlobalContext))
                     {
                         return retVal;
@@ -2524,9 +2524,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 /* Input-Service */
                 if (!(input == __globalContext.Visuelembase.Constants2.NullObject))
                 {
-                    if (!(this.amn < 0))
+                    if (!(this.LastIndex < 0))
                     {
-                        retVal = input.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, this.ami, this, this.amn, GlobalContext);
+                        retVal = input.DispatchMouseEvent((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk, this.Data, this, this.LastIndex, GlobalContext);
                     }
                 }
                 if (this.ghx(GlobalContext))
@@ -2580,7 +2580,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     rect = this.gjs(GlobalContext);
                     p1 = __globalContext.Visuelembase.ddm(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Flags, GlobalContext);
-                    p2 = this.ami.GlobalData.ChartMath.sy(p1, GlobalContext);
+                    p2 = this.Data.GlobalData.ChartMath.sy(p1, GlobalContext);
                     // A drag starts only on pointer-down inside the frame rectangle. A pointer-up
                     // ends an active drag.
                     if ((((this.fyq != __globalContext.Visuelembase.Constants2.NullObject) && __globalContext.Visuelembase.Cj(p2, rect, GlobalContext)) && (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Source == __globalContext.Cmpvisuhandler.EventKind.bvf)))
@@ -2603,17 +2603,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
         {
             __GlobalContext __globalContext = (__GlobalContext) GlobalContext;
             Boolean retVal = false; // 返回值初始化
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.fqo;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase input = this.Owner2;
 
             // The frame only accepts input when it is enabled and has an input configuration.
             // Without a valid input slot (amn < 0) it accepts it at once. Otherwise the input
             // service decides.
-            if (((this.frp.IsEnabled == false) && (this.frp.IsFocused == false) && (this.fqo != __globalContext.Visuelembase.Constants2.NullObject)))
+            if (((this.frp.IsEnabled == false) && (this.frp.IsFocused == false) && (this.Owner2 != __globalContext.Visuelembase.Constants2.NullObject)))
             {
                 if (!(input == __globalContext.Visuelembase.Constants2.NullObject)
-                    && (this.amn >= 0))
+                    && (this.LastIndex >= 0))
                 {
-                    retVal = (input.GetElementInfo(this.ami, this, this.amn, GlobalContext) != __globalContext.Visuinputs.Fg.ali);
+                    retVal = (input.GetElementInfo(this.Data, this, this.LastIndex, GlobalContext) != __globalContext.Visuinputs.Fg.ali);
                 }
                 else
                 {
@@ -2664,11 +2664,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             }
 
             csum = this.cs(GlobalContext) & 4294967295;
-            gurect = this.ami.ca.cc[(int) acb];
+            gurect = this.Data.ca.cc[(int) acb];
             if (csum != gurect.agu)
             {
                 __globalContext.Visuelembase.gnr(GlobalContext);
-                if (this.ami.GlobalData.ChartMath.rt(rect1, GlobalContext))
+                if (this.Data.GlobalData.ChartMath.rt(rect1, GlobalContext))
                 {
                     reduce = true;
                 }
@@ -2677,7 +2677,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     if ((this.fyk >= 0) && (this.fyk < this.ghf.wn))
                     {
                         visualloesSize = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint) this.ghf.ahx[(int) this.fyk].GetSize(GlobalContext);
-                        areaRect = __globalContext.Visuelembase.Cg(this.amh, GlobalContext);
+                        areaRect = __globalContext.Visuelembase.Cg(this.Bounds, GlobalContext);
                         translation.X = 0;
                         translation.Y = 0;
                         // When afi is 2 and the screen is larger than the frame area, the area is
@@ -2694,19 +2694,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                         }
                         if ((translation.X > 0) || (translation.Y > 0))
                         {
-                            localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy ( GlobalContext );
+                            localAux = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.Bounds.__getDeepCopy ( GlobalContext );
                             __globalContext.Visuelembase.Bi(localAux, 0, 0, (short)(0 - translation.Y), (short)(0 - translation.X), GlobalContext);
-                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(localAux, GlobalContext), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(localAux, GlobalContext), GlobalContext);
                         }
                         else
                         {
-                            derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+                            derivedRect = __globalContext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
                         }
                     }
                 }
                 else
                 {
-                    derivedRect = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+                    derivedRect = __globalContext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
                 }
                 // The rectangle is first normalised with 0, optionally clipped to the active clip
                 // rect1, and only then widened by the line width aml.
@@ -2715,8 +2715,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                     derivedRect = __globalContext.Visuelembase.Cd(derivedRect, rect1, GlobalContext);
                 }
-                __globalContext.Visuelembase.Bu(derivedRect, this.aml, GlobalContext);
-                this.ami.GlobalData.bx.tf(derivedRect, GlobalContext);
+                __globalContext.Visuelembase.Bu(derivedRect, this.LineWidth, GlobalContext);
+                this.Data.GlobalData.bx.tf(derivedRect, GlobalContext);
                 // The checksum is stored only after invalidating, so a frame that does not change
                 // causes no further redraws.
                 gurect.agu = csum & 4294967295;
@@ -2727,7 +2727,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     Boolean __Intersect = __globalContext.Visuelembase.Ca(__Intersect_in1, __Intersect_in2, GlobalContext);
                     if (!__Intersect)
                     {
-                        this.ami.GlobalData.bx.tf(gurect.ce, GlobalContext);
+                        this.Data.GlobalData.bx.tf(gurect.ce, GlobalContext);
                     }
                     gurect.ce = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) derivedRect.__getDeepCopy ( GlobalContext );
                 }
@@ -2737,17 +2737,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 if (!(this.ghz(GlobalContext) == this.fyk))
                 {
                     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper byteFlag = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper();
-                    byteFlag.value = this.ami.agl;
+                    byteFlag.value = this.Data.agl;
                     __globalContext.Visuelembase.Visu_FctSetByteFlag(byteFlag, (short) 2, GlobalContext);
-                    this.ami.agl = byteFlag.value;
-                    this.ami.GlobalData.dft.bkg(GlobalContext);
-                    __globalContext.Visuelembase.esn(this.ami, false, GlobalContext);
+                    this.Data.agl = byteFlag.value;
+                    this.Data.GlobalData.dft.bkg(GlobalContext);
+                    __globalContext.Visuelembase.esn(this.Data, false, GlobalContext);
 
                     // Screen switch: ghu is first called with baq false, so the newly selected
                     // screen gets the value 2 in aff. The second ghu call further down passes
                     // true, which gives the value 1.
                     this.ghu(this.ghz(GlobalContext), false, false, GlobalContext);
-                    rect1 = __globalContext.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext);
+                    rect1 = __globalContext.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(this.Bounds, GlobalContext), GlobalContext);
                     
                     rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.ghz(GlobalContext)]).GetSurroundingRect(GlobalContext);
                     // The rectangle is widened by 2 on every side, presumably so that a border
@@ -2761,7 +2761,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     this.fyk = this.ghz(GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in1 = rect;
-                    this.ami.GlobalData.ChartMath.sx(__Insure_in1, GlobalContext);
+                    this.Data.GlobalData.ChartMath.sx(__Insure_in1, GlobalContext);
                     this.gmi(null, GlobalContext);
                     this.fyk = activeIdx;
                     
@@ -2770,7 +2770,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     // when it sticks out.
                     if (!this.glf(rect1, rect, GlobalContext))
                     {
-                        this.ami.GlobalData.bx.tf(rect, GlobalContext);
+                        this.Data.GlobalData.bx.tf(rect, GlobalContext);
                     }
 
                     derivedRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this.ghf.ahx[(int) this.fyk]).GetSurroundingRect(GlobalContext);
@@ -2778,11 +2778,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     __globalContext.Visuelembase.exk(derivedRect, -2, -2, -2, -2, GlobalContext);
                     this.gjq(null, GlobalContext);
                     PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle __Insure_in2 = derivedRect;
-                    this.ami.GlobalData.ChartMath.sx(__Insure_in2, GlobalContext);
+                    this.Data.GlobalData.ChartMath.sx(__Insure_in2, GlobalContext);
                     this.gmi(null, GlobalContext);
                     if (!this.glf(rect1, derivedRect, GlobalContext))
                     {
-                        this.ami.GlobalData.bx.tf(derivedRect, GlobalContext);
+                        this.Data.GlobalData.bx.tf(derivedRect, GlobalContext);
                     }
 
                     // Stores the shown index as the selected one, so that ghz equals fyk again and
@@ -2792,7 +2792,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
                     this.ghu(this.ghz(GlobalContext), true, false, GlobalContext);
                     this.gjq(null, GlobalContext);
-                    this.ami.GlobalData.bx.tf(rect1, GlobalContext);
+                    this.Data.GlobalData.bx.tf(rect1, GlobalContext);
                     this.gmi(null, GlobalContext);
                     this.gia(GlobalContext);
                 }
@@ -2822,23 +2822,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if (this.fqn != __globalContext.Visuelembase.Constants2.NullObject)
             {
-                if (((__globalContext.Visuinputs.fuu(this, this.fqo, this.amn, this.ami, GlobalContext))))
+                if (((__globalContext.Visuinputs.fuu(this, this.Owner2, this.LastIndex, this.Data, GlobalContext))))
                 {
                     this.fqn.Target = this.frp;
                     this.fqn.Commit(GlobalContext);
                     this.frp = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2) this.fqn.Target.__getDeepCopy ( GlobalContext );
                 }
             }
-            this.amk = (this.frp.IsEnabled == false);
-            this.ggq = (this.frp.IsFocused == false);
+            this.IsEnabled = (this.frp.IsEnabled == false);
+            this.Pressed = (this.frp.IsFocused == false);
             // When the visible state changes, ghu is called with gnb true. This passes the change
             // to every element of the shown screen through ghi.
-            if (!(this.fyn == this.amk))
+            if (!(this.fyn == this.IsEnabled))
             {
-                this.ghu(this.fyk, this.amk, true, GlobalContext);
+                this.ghu(this.fyk, this.IsEnabled, true, GlobalContext);
             }
-            this.fyn = this.amk;
-            if (this.amk)
+            this.fyn = this.IsEnabled;
+            if (this.IsEnabled)
             {
                 // A connected index variable (ghg) overrides the client's index, but only within 0
                 // to wn - 1. With afi 3, the scrollbars are synced for the requested index when it
@@ -2852,7 +2852,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                     }
                     if ((activeIndexLoc >= 0) && (activeIndexLoc < this.ghf.wn))
                     {
-                        this.SetVisuIndex(this.ami, activeIndexLoc, GlobalContext);
+                        this.SetVisuIndex(this.Data, activeIndexLoc, GlobalContext);
                     }
                 }
 
