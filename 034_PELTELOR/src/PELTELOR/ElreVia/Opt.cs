@@ -1215,7 +1215,7 @@ namespace PELTELOR.ElreVia
                                                     s.agp = (long)((uint)(pkn(j, s.agp, GlobalContext)));
                                                     q.Color = (long)((uint)(pge(j, q.Color, GlobalContext)));
                                                 }
-                                                if (Data.GlobalData.ChartMath.rb(m, Data, GlobalContext))
+                                                if (Data.GlobalData.ChartMath.DrawRegion(m, Data, GlobalContext))
                                                 {
                                                     Data.GlobalData.ChartMath.rv(m, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
                                                     // Draws the selected row's cell a second time inset

@@ -886,7 +886,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 __Cntxt0_1.Visuelembase.Bt(NotVisibleArea, ade.vi, GlobalContext);
                 // The copy of the element area is grown by adf on every side.
                 __Cntxt0_1.Visuelembase.Bi(CalcNotVisArea, adf, adf, adf, adf, GlobalContext);
-                if ((this.Data.GlobalData.ChartMath.rb(NotVisibleArea, this.Data, GlobalContext) == true)) {
+                if ((this.Data.GlobalData.ChartMath.DrawRegion(NotVisibleArea, this.Data, GlobalContext) == true)) {
                     this.Data.GlobalData.ChartMath.qj(CalcNotVisArea, this.bwl, ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                     // Text is painted only when ade.agw is not 1 and the element text is
                     // non-empty.
@@ -1159,7 +1159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 VpiCurrent = this.Data.PaintBuffer;
                 this.byk(this.Position, CalcURect, GlobalContext);
                 if ((__Cntxt0_1.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext) == true)) {
-                    if ((this.Data.GlobalData.ChartMath.rb(CalcURect, this.Data, GlobalContext) == false)) {
+                    if ((this.Data.GlobalData.ChartMath.DrawRegion(CalcURect, this.Data, GlobalContext) == false)) {
                         return result;
                     }
                     // Visible 

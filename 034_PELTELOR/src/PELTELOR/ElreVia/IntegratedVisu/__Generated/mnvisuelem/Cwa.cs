@@ -502,7 +502,7 @@ public void SetErrorText(string stError)
                 this.byk(this.Position, elementGeometry, GlobalContext);
                 cond = !(cGlobalContext.Visuelembase.Cf(nb, this.StaticStateSet, (GlobalContext)));
                 if(!cond) {
-                    cond = (this.Data.GlobalData.ChartMath.rb(elementGeometry, this.Data, (GlobalContext)));
+                    cond = (this.Data.GlobalData.ChartMath.DrawRegion(elementGeometry, this.Data, (GlobalContext)));
                     if(!cond) {
                         return amv;
                     }

@@ -29,7 +29,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 byk(Position, rectangle, GlobalContext);
                 // A redraw happens either when cgw requests one or when rb reports that the
                 // current rectangle needs painting.
-                if (cgw(GlobalContext) | Data.GlobalData.ChartMath.rb(rectangle, Data, GlobalContext)) {
+                if (cgw(GlobalContext) | Data.GlobalData.ChartMath.DrawRegion(rectangle, Data, GlobalContext)) {
                     offset = 0;
                     for (index = 0; index <= ckw.cky.cem - 1; index++) {
                         if (ckw.cky.cel[index].cld == 0 | ckw.cky.cel[index].cld == 1 | ckw.cky.cel[index].cld == 2) {

@@ -522,9 +522,9 @@ public class Fbc
 						__oevctx.Visuelembase.Bi(UpperRectArr, 0, 0, -10, -10, GlobalContext);
 						// sr(1) before the fill and sr(0) after it bracket the background draw;
 						// both calls must stay paired around bop.
-						evh.GlobalData.ChartMath.sr(1, evh, GlobalContext);
+						evh.GlobalData.ChartMath.DrawPixel(1, evh, GlobalContext);
 						evh.GlobalData.ChartMath.bop(UpperRectArr, 0, frameStyle, BckCol, true, evh, evh.PaintBuffer, false, GlobalContext);
-						evh.GlobalData.ChartMath.sr(0, evh, GlobalContext);
+						evh.GlobalData.ChartMath.DrawPixel(0, evh, GlobalContext);
 					}
 					__oevctx.Visuelembase.Commands.btr.ezv(evh, GlobalContext);
 					if (!(evh.InputData.aez == evh.InputData.afa)) {
@@ -554,7 +554,7 @@ public class Fbc
 					// The child path is painted in two passes (458760, then 11) with dql cleared
 					// before each; ru runs between them.
 					PiPth.Paint(458760, GlobalContext);
-					evh.GlobalData.ChartMath.ru(GlobalContext);
+					evh.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 					evh.GlobalData.dqh.dql = false;
 					PiPth.Paint(11, GlobalContext);
 					PiPth.acc(GlobalContext);

@@ -1253,7 +1253,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight.X = ((short)((modelessEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modelessEntry.dld.rd.vn.vg + lowerRight.Y)));
 						__GC.Visuelembase.Cq(modelessEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
-						if (this.dio.GlobalData.ChartMath.rb(dialogArea, this.dio, GlobalContext)) {
+						if (this.dio.GlobalData.ChartMath.DrawRegion(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}
 					}
@@ -1273,7 +1273,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						lowerRight.X = ((short)((modalEntry.dld.rd.vn.vf + lowerRight.X)));
 						lowerRight.Y = ((short)((modalEntry.dld.rd.vn.vg + lowerRight.Y)));
 						__GC.Visuelembase.Cq(modalEntry.dld.rd.vn, lowerRight, dialogArea, GlobalContext);
-						if (this.dio.GlobalData.ChartMath.rb(dialogArea, this.dio, GlobalContext)) {
+						if (this.dio.GlobalData.ChartMath.DrawRegion(dialogArea, this.dio, GlobalContext)) {
 							visible = true;
 						}
 					}

@@ -458,9 +458,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							global.Visuelembase.Bi( clearArea, 0, 0, -10, -10, GlobalContext);
 							// sr(1) and sr(0) bracket the fill so the clear is drawn in that mode
 							// only.
-							euo.GlobalData.ChartMath.sr( 1, euo, GlobalContext);
+							euo.GlobalData.ChartMath.DrawPixel( 1, euo, GlobalContext);
 							euo.GlobalData.ChartMath.bop( clearArea, 0, borderStyle, fillColors, true, euo, euo.PaintBuffer, false, GlobalContext);
-							euo.GlobalData.ChartMath.sr( 0, euo, GlobalContext);
+							euo.GlobalData.ChartMath.DrawPixel( 0, euo, GlobalContext);
 						}
 						
 						global.Visuelembase.Commands.btr.gni( euo, GlobalContext);
@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						paintFlags = (paintFlags | extraFlags) & 4294967295;
 						
 						gkv( null, element, paintFlags, global.Visuelembase.Commands.Flags, GlobalContext);
-						euo.GlobalData.ChartMath.ru(GlobalContext);
+						euo.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 						euo.GlobalData.edx.eeb = false;
 						
 						paintFlags = (11 | extraFlags) & 4294967295;

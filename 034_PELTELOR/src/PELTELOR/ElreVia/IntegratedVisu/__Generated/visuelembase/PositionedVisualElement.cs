@@ -449,7 +449,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
       #region Implementation
       cps_Rect = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
       __globalContext.Visuelembase.Bt(cps_Rect, LineWidth, GlobalContext);
-      ComputeVisibility = Data.GlobalData.ChartMath.rb(cps_Rect, Data, GlobalContext);
+      ComputeVisibility = Data.GlobalData.ChartMath.DrawRegion(cps_Rect, Data, GlobalContext);
 
       return ComputeVisibility;
       #endregion

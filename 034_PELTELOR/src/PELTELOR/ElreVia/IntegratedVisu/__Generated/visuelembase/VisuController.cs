@@ -549,7 +549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			}
 			if (redrawRequested)
 			{
-				client.GlobalData.ChartMath.ru(GlobalContext);
+				client.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			}
 		}
 		

@@ -532,7 +532,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 
         __Global.Visuelembase.Bt(rectOffs, Priority, GlobalContext);
-        retVal = Data.GlobalData.ChartMath.rb(rectOffs, Data, GlobalContext);
+        retVal = Data.GlobalData.ChartMath.DrawRegion(rectOffs, Data, GlobalContext);
 
         return retVal;
     }

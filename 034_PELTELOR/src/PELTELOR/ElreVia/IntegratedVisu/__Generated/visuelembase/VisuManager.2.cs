@@ -273,7 +273,7 @@ public virtual void RefreshNames(ClientData2 clientData, IGlobalContext GlobalCo
 	currentVisu = this.GetVisualisationOrDefault(clientData, clientData.GlobalData.by.cpe(GlobalContext), GlobalContext);
 	if ((currentVisu != __GLOBALS.Visuelembase.Constants2.NullObject))
 	{
-		clientData.GlobalData.ChartMath.ru(GlobalContext);
+		clientData.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 		this.CurrentName.__MOVE(currentVisu.GetName(true, (IGlobalContext)GlobalContext));
 		this.IsReady = true;
 		mainVisu = this.GetClientVisu(clientData, GlobalContext);

@@ -254,7 +254,7 @@ return RESULT;
       mainVisu = GetVisuByIndex(clientData, clientData.GlobalData.by.cpe(GlobalContext), GlobalContext);
       if (mainVisu != p.Visuelembase.Constants2.NullObject)
       {
-        clientData.GlobalData.ChartMath.ru(GlobalContext);
+        clientData.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 
         MainVisuName.__MOVE(mainVisu.GetName(true, GlobalContext));
         // Set only here and by SetMainChanged. IsMainChanged never clears it.

@@ -442,7 +442,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						client_clicked_element = 458760;
 						client_clicked_element = (uint)client_clicked_element;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);
-						ClientData.GlobalData.ChartMath.ru(GlobalContext);
+						ClientData.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 						ClientData.GlobalData.fhx.fib = false;
 						client_clicked_element = 11;
 						ForwardToVisuElement(null, dialog_host, client_clicked_element, __globalContext.Visuelembase.Commands.Flags, GlobalContext);

@@ -931,7 +931,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				fxt.X = ((short)((fvl.dxl.rd.vn.vf + fxt.X)));
 				fxt.Y = ((short)((fvl.dxl.rd.vn.vg + fxt.Y)));
 				__global.Visuelembase.Cq(fvl.dxl.rd.vn, fxt, fxs, GlobalContext);
-				if (this.csd.GlobalData.ChartMath.rb(fxs, this.csd, GlobalContext)) {
+				if (this.csd.GlobalData.ChartMath.DrawRegion(fxs, this.csd, GlobalContext)) {
 					fxr = true;
 				}
 			}

@@ -996,7 +996,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 					globals.Visuelembase.Visu_FctSetByteFlag(flags, 2, GlobalContext);
 					this.Data.Flags = flags.value;
 					globals.Visuelembase.hic(this.Data, true, GlobalContext);
-					this.Data.GlobalData.ChartMath.ru(GlobalContext);
+					this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 				}
 			}
 			// The live-data counter is compared per client, so each client decides on its own
@@ -1256,8 +1256,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 				// IsOverlapping leaves its result in ScratchRect, which GetUpdateRects reuses as
 				// its working rectangle.
 				overlapping = this.IsOverlapping(GlobalContext);
-				drawBackground = (overlapping | this.Data.GlobalData.ChartMath.rb(slots, this.Data, GlobalContext));
-				drawForeground = (overlapping | this.Data.GlobalData.ChartMath.rb(slots, this.Data, GlobalContext));
+				drawBackground = (overlapping | this.Data.GlobalData.ChartMath.DrawRegion(slots, this.Data, GlobalContext));
+				drawForeground = (overlapping | this.Data.GlobalData.ChartMath.DrawRegion(slots, this.Data, GlobalContext));
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle rectCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
 				rectCopy = surroundRect;
 				PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint sizeCopy = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);

@@ -3084,7 +3084,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // well.
             Global.Visuelembase.Bt(r,1,
             GlobalContext);
-            ShouldRedraw= Data.GlobalData.ChartMath.rb(r,Data,
+            ShouldRedraw= Data.GlobalData.ChartMath.DrawRegion(r,Data,
             GlobalContext);
             return ShouldRedraw;
         }

@@ -293,7 +293,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             if ((qp != __globalContext.Visuelembase.Constants2.NullObject) && (this.fzb != __globalContext.Visuelembase.Constants2.NullObject) && this.fyq.fyx)
             {
-                this.Data.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
                 qp.byg(this.fyq.fyy, GlobalContext);
                 this.Data.GlobalData.bx.bzv(GlobalContext);
             }
@@ -970,7 +970,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 this.ggi = false;
             }
 
-            if (this.ghe & this.Data.GlobalData.ChartMath.rb(this.Bounds, this.Data, GlobalContext))
+            if (this.ghe & this.Data.GlobalData.ChartMath.DrawRegion(this.Bounds, this.Data, GlobalContext))
             {
                 this.ggi = true;
             }
@@ -987,28 +987,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 
             // The active index of ahg is saved here and restored at the end, so the sr calls below
             // do not leak into the caller's drawing state.
-            activeIndex = this.Data.GlobalData.ChartMath.bst(GlobalContext);
+            activeIndex = this.Data.GlobalData.ChartMath.GetRenderLocation(GlobalContext);
             if (forceRefresh && (this.ggi == false))
             {
-                this.Data.GlobalData.ChartMath.sr(1, this.Data, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawPixel(1, this.Data, GlobalContext);
             }
             else
             {
-                this.Data.GlobalData.ChartMath.sr(0, this.Data, GlobalContext);
+                this.Data.GlobalData.ChartMath.DrawPixel(0, this.Data, GlobalContext);
             }
 
             this.gla(qp, GlobalContext);
             if (forceRefresh && (this.ggi == false))
             {
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(65536L, GlobalContext);
-                this.Data.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
             }
             // With a pending redraw, the screen is painted once with the fixed mask 458760 before
             // the regular pass. The regular pass then gets bit 8 added to nb.
             if ((refresh && this.ggi))
             {
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(458760L, GlobalContext);
-                this.Data.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
             }
             if (refresh)
             {
@@ -1025,7 +1025,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 ((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ghf.ahx[(int) this.fyk]).Paint(vf, GlobalContext);
             }
             this.gmj(qp, GlobalContext);
-            this.Data.GlobalData.ChartMath.sr(activeIndex, this.Data, GlobalContext);
+            this.Data.GlobalData.ChartMath.DrawPixel(activeIndex, this.Data, GlobalContext);
             return retVal;
         }
 
@@ -2099,7 +2099,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             {
                 this.Data.GlobalData.bx.bzw(GlobalContext);
                 qp.byh(this.fyq.fyy, GlobalContext);
-                this.Data.GlobalData.ChartMath.ru(GlobalContext);
+                this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
                 if (this.fzb.ggd)
                 {
                     this.Data.GlobalData.bx.bzw(GlobalContext);
@@ -2428,7 +2428,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
                 {
                       __globalContext.Visuelembase.Bt(localAux, ade.vi, GlobalContext);
                       __globalContext.Visuelembase.Bi(transAux, adf, adf, adf, adf, GlobalContext);
-                      if (this.Data.GlobalData.ChartMath.rb(localAux, this.Data, GlobalContext))
+                      if (this.Data.GlobalData.ChartMath.DrawRegion(localAux, this.Data, GlobalContext))
                       {
                         this.Data.GlobalData.ChartMath.qj(transAux, 0, ade, add, true, this.Data, gd, GlobalContext);
                       }

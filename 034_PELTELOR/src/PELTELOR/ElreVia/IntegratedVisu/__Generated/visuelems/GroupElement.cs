@@ -1635,7 +1635,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 		{
 			area = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) area.__getDeepCopy(GlobalContext);
 			System.Boolean result = false;
-			if (clientData.GlobalData.ChartMath.rb(area, clientData, GlobalContext))
+			if (clientData.GlobalData.ChartMath.DrawRegion(area, clientData, GlobalContext))
 			{
 				result = true;
 			}
@@ -2667,7 +2667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
 			{
 				globals.Visuelembase.Bi(area, -2, -2, -2, -2, GlobalContext);
 			}
-			hit = Data.GlobalData.ChartMath.rb(area, Data, GlobalContext);
+			hit = Data.GlobalData.ChartMath.DrawRegion(area, Data, GlobalContext);
 			if (inflate != 0)
 			{
 				globals.Visuelembase.Bi(area, 2, 2, 2, 2, GlobalContext);

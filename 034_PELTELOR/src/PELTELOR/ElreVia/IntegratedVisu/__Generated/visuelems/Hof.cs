@@ -1056,7 +1056,7 @@ if (!((bool) this.gjr.IsEnabled))
 {
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 context.Visuelembase.Bt(rect, lineStyle.vi, GlobalContext);
-if (((bool) this.ami.GlobalData.ChartMath.rb(rect, this.ami, GlobalContext)))
+if (((bool) this.ami.GlobalData.ChartMath.DrawRegion(rect, this.ami, GlobalContext)))
 {
 if ((bool) this.hpa(GlobalContext))
 {
@@ -1145,7 +1145,7 @@ if (((bool) context.Visuelembase.Cf(paintFlags, this.amj, GlobalContext)))
 renderer = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget) this.ami.PaintBuffer;
 rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots) this.amh.__getDeepCopy(GlobalContext);
 context.Visuelembase.Bt(rect, (short) ((int) this.hoq), GlobalContext);
-if (((bool) this.ami.GlobalData.ChartMath.rb(rect, this.ami, GlobalContext)))
+if (((bool) this.ami.GlobalData.ChartMath.DrawRegion(rect, this.ami, GlobalContext)))
 {
 // A line width of zero or less is drawn as 1, but hoq itself keeps its value for checksums and hit
 // tests.

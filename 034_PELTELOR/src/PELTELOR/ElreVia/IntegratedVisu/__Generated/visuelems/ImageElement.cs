@@ -1993,7 +1993,7 @@ using PELTELOR.ElreVia.VisuGenerated;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots tmp = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             tmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Region.__getDeepCopy(GlobalContext)));
             context.Visuelembase.Bt(tmp, this.Location.Layer, GlobalContext);
-            f__tmp1 = this.Data.GlobalData.ChartMath.rb(tmp, this.Data, GlobalContext);
+            f__tmp1 = this.Data.GlobalData.ChartMath.DrawRegion(tmp, this.Data, GlobalContext);
             return f__tmp1;
         }
         

@@ -817,7 +817,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 	public override bool ComputeVisibility( long flags, IGlobalContext GlobalContext )
 	{
 		bool result = false;
-		result = Data.GlobalData.ChartMath.rb( Bounds, Data, GlobalContext );
+		result = Data.GlobalData.ChartMath.DrawRegion( Bounds, Data, GlobalContext );
 		return result;
 	}
 	public virtual void PrepareInnerFrame( IVisualisationIEC visualisation, IGlobalContext GlobalContext )
@@ -1225,15 +1225,15 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 		cmpvisuhandler.VisuPoint origin = new cmpvisuhandler.VisuPoint(GlobalContext);
 		short previousMode = ((short) (0));
 		short visibleIndex = ((short) (0));
-		previousMode = Data.GlobalData.ChartMath.bst( GlobalContext );
+		previousMode = Data.GlobalData.ChartMath.GetRenderLocation( GlobalContext );
 		visibleIndex = CountVisiblePagesTo( ((short) (-(1))), GlobalContext );
-		Data.GlobalData.ChartMath.sr( ((short) (1)), Data, GlobalContext );
+		Data.GlobalData.ChartMath.DrawPixel( ((short) (1)), Data, GlobalContext );
 		// The child at the visible index is rendered twice, once with mode 1 and once with mode 0.
 		// After that the mode saved at the start is restored.
 		lg.Visuelembase.gxh( Data, new __IecString( ((int) (0)), "" ), origin, ((long) (0)), BackColor, (cmpvisuhandler.VisuPoint) ChildElements.Elements[visibleIndex].GetSize( GlobalContext ), new __IecString( ChildElements.Elements[visibleIndex].GetNamespace( GlobalContext )), GlobalContext );
-		Data.GlobalData.ChartMath.sr( ((short) (0)), Data, GlobalContext );
+		Data.GlobalData.ChartMath.DrawPixel( ((short) (0)), Data, GlobalContext );
 		lg.Visuelembase.gxh( Data, new __IecString( ((int) (0)), "" ), origin, ((long) (0)), BackColor, (cmpvisuhandler.VisuPoint) ChildElements.Elements[visibleIndex].GetSize( GlobalContext ), new __IecString( ChildElements.Elements[visibleIndex].GetNamespace( GlobalContext )), GlobalContext );
-		Data.GlobalData.ChartMath.sr( previousMode, Data, GlobalContext );
+		Data.GlobalData.ChartMath.DrawPixel( previousMode, Data, GlobalContext );
 	}
 	public virtual void SetInnerFrameClientData( ClientData2 clientData, IGlobalContext GlobalContext )
 	{
@@ -1944,7 +1944,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			}
 			else 
 			{
-				if( Data.GlobalData.ChartMath.rb( Bounds, Data, GlobalContext ) )
+				if( Data.GlobalData.ChartMath.DrawRegion( Bounds, Data, GlobalContext ) )
 				{
 					if( ( ( lg.Visuelembase.Dn( flags, GlobalContext ) == ( ! StaticStateSet ) ) | ( lg.Visuelembase.Do( flags, GlobalContext ) == StaticStateSet ) ) )
 					{

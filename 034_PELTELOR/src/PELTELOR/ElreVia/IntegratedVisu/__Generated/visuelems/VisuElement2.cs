@@ -2857,7 +2857,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             long test =  default(long);
             xrcOldRect = ((visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext)));
             __globalcontext.Visuelembase.Bt(xrcOldRect, this.LineWidth, GlobalContext);
-            __result = this.Data.GlobalData.ChartMath.rb(xrcOldRect, this.Data, GlobalContext);
+            __result = this.Data.GlobalData.ChartMath.DrawRegion(xrcOldRect, this.Data, GlobalContext);
             return __result;
         }
         

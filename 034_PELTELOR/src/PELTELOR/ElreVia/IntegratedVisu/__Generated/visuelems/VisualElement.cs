@@ -2385,7 +2385,7 @@ public class VisualElement : StatefulVisualElement, IElementLayoutHandler, IVisu
             RenderTarget cb = null;
             LBorderRect = ((ChildSlots)(CurrentRect.__getDeepCopy(GlobalContext)));
             __globalcontext.Visuelembase.Bt(LBorderRect, PlacementInfo.Version, GlobalContext);
-            retVal__ = Data.GlobalData.ChartMath.rb(LBorderRect, Data, GlobalContext);
+            retVal__ = Data.GlobalData.ChartMath.DrawRegion(LBorderRect, Data, GlobalContext);
             return retVal__;
         }
         /// <summary>

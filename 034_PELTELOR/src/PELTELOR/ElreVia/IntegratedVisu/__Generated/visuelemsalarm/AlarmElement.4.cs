@@ -222,7 +222,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			ChildSlots area = new ChildSlots(GlobalContext);
 			area = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 			instanceGlobalContext.Visuelembase.Bt(area, LineWidth, GlobalContext);
-			inside = ChartMath.rb(area, Data, GlobalContext);
+			inside = ChartMath.DrawRegion(area, Data, GlobalContext);
 			isVisible.value = true;
 			needsLayout.value = true;
 			needsRedraw.value = true;
@@ -269,7 +269,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			area = (ChildSlots)area.__getDeepCopy(GlobalContext);
 			bool inside = false;
 			instanceGlobalContext.Visuelembase.Bt(area, 1, GlobalContext);
-			inside = ChartMath.rb(area, Data, GlobalContext);
+			inside = ChartMath.DrawRegion(area, Data, GlobalContext);
 			return inside;
 		}
 

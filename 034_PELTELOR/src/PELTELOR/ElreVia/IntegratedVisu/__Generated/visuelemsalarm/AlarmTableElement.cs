@@ -1595,7 +1595,7 @@ public void SetErrorText(string stError)
 			
 			target.byh(this.SelectionState.vfk.nma[index].byd, GlobalContext);
 			
-			Data.GlobalData.ChartMath.ru(GlobalContext);
+			Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			
 			if ( this.SelectionState.vfk.vfn ) {
 				target.byi(this.SelectionState.vfk.twf, index, this.SelectionState.vfk.nma[index].byd, this.SelectionState.vfk.nma[index].bym, this.SelectionState.vfk.nma[index].byn, this.SelectionState.vfk.nma[index].bjq.X, this.SelectionState.vfk.nma[index].bjq.Y, GlobalContext);
@@ -3109,7 +3109,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint virtualFrame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.vfk.vfm ) {
-			this.Data.GlobalData.ChartMath.ru(GlobalContext);
+			this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			
 			target.byg(this.SelectionState.vfk.nma[index].byd, GlobalContext);
 			

@@ -1222,7 +1222,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
     {
       eiw(qp, GlobalContext);
       qp.byh(gox.pnq.jdh[qhp].byd, GlobalContext);
-      ami.GlobalData.ChartMath.ru(GlobalContext);
+      ami.GlobalData.ChartMath.ClearBuffers(GlobalContext);
       // pnt, which qwh sets, makes the device area be reported again using the client ID pns.
       if (gox.pnq.pnt)
       {
@@ -2600,7 +2600,7 @@ public class Phb : __Generated.visuelemsalarm.Phc, __Generated.visuelembase.Ie, 
 
     if (!(qp == context.Visuelembase.Constants2.NullObject) & !(gox == context.Visuelembase.Constants2.NullObject) && gox.pnq.pml)
     {
-      ami.GlobalData.ChartMath.ru(GlobalContext);
+      ami.GlobalData.ChartMath.ClearBuffers(GlobalContext);
       qp.byg(gox.pnq.jdh[qhp].byd, GlobalContext);
       offset = jli(true, GlobalContext);
       // The area is drawn shifted back by the offset plus the scaled position from amg.

@@ -466,7 +466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             bool i = false;
             visuelembase.ChildSlots j = new visuelembase.ChildSlots ( GlobalContext );
             f.Visuelembase.Bt ( rd , 1 , GlobalContext );
-            i = Data.GlobalData.ChartMath.rb ( rd , Data , GlobalContext );
+            i = Data.GlobalData.ChartMath.DrawRegion ( rd , Data , GlobalContext );
             return i;
         }
         public virtual void lks ( short lwe , short lwf , IGlobalContext GlobalContext )

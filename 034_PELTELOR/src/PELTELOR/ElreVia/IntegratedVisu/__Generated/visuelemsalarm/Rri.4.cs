@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
 			__gCtx.Visuelembase.Bt(rect, LineWidth, GlobalContext);
-			retVal = Data.GlobalData.ChartMath.rb(rect, Data, GlobalContext);
+			retVal = Data.GlobalData.ChartMath.DrawRegion(rect, Data, GlobalContext);
 			// hjf, sqi and sqj are always set to true. sqk keeps the value it came in with.
 			hjf.value = true;
 			sqj.value = true;

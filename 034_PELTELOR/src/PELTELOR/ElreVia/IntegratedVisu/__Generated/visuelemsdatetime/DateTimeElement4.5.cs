@@ -249,7 +249,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                 if (Global.Visuelembase.Cf(nb, StaticStateSet, GlobalContext))
                 {
 					Global.Visuelembase.Bt(clip, LineWidth, GlobalContext);
-	                visible = Data.GlobalData.ChartMath.rb(clip, Data, GlobalContext);
+	                visible = Data.GlobalData.ChartMath.DrawRegion(clip, Data, GlobalContext);
 	                if (visible)
 	                {
 	                    result = PaintContent(nb, GlobalContext);

@@ -44,7 +44,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime {
                     lsTmp = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext)));
                     lc_GlobalContext.Visuelembase.Bt(lsTmp, this.LineWidth, GlobalContext);
                     
-                    if (this.Data.GlobalData.ChartMath.rb(lsTmp, this.Data, GlobalContext)) {
+                    if (this.Data.GlobalData.ChartMath.DrawRegion(lsTmp, this.Data, GlobalContext)) {
                         lOutput = this.amv(nb, GlobalContext);
                     }
                 }

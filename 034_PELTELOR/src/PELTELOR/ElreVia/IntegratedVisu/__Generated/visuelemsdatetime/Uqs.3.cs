@@ -570,7 +570,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		long k = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S l = null;
 		j = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ) Bounds.__getDeepCopy( GlobalContext );
-		i = Data.GlobalData.ChartMath.rb( j, Data, GlobalContext );
+		i = Data.GlobalData.ChartMath.DrawRegion( j, Data, GlobalContext );
 		return i;
 	}
 	

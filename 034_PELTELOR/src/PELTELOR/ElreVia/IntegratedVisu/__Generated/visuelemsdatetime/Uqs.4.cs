@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
                     // amv runs only when the adjusted bounds pass rb; otherwise Paint returns
                     // false.
-                    if (this.Data.GlobalData.ChartMath.rb(bounds, this.Data, GlobalContext))
+                    if (this.Data.GlobalData.ChartMath.DrawRegion(bounds, this.Data, GlobalContext))
                     {
                         ret = this.amv(nb, GlobalContext);
                     }
@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         this.ugv.utd = 0;
                     }
                 }
-                if (this.Data.GlobalData.ChartMath.rb(hitRect, this.Data, GlobalContext))
+                if (this.Data.GlobalData.ChartMath.DrawRegion(hitRect, this.Data, GlobalContext))
                 {
                     this.Data.GlobalData.ChartMath.qj(drawRect, 0, ade, @add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
@@ -688,7 +688,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // Draws the element deferred by acc after the popup, clipped to the popup's
                     // bounds, so it lies on top.
                     if ((this.utt)) {
-                        if (this.Data.GlobalData.ChartMath.rb(this.utu, this.Data, GlobalContext)) {
+                        if (this.Data.GlobalData.ChartMath.DrawRegion(this.utu, this.Data, GlobalContext)) {
                             clip = g.Visuelembase.Cg(this.utf.utq.amh, GlobalContext);
                             this.Data.GlobalData.ChartMath.auk(clip, this.Data.PaintBuffer, GlobalContext);
                             this.Data.GlobalData.ChartMath.qj(this.utu, 0, this.utw, this.utv, true, this.Data, this.Data.PaintBuffer, GlobalContext);

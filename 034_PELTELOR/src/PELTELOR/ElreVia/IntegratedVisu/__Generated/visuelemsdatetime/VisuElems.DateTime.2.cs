@@ -135,7 +135,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 			bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 			// Work happens only when the element's bounds pass the rb check. If jvx has no value
 			// yet, the value from rw is taken first, so that aqv can restore it later.
-			if (Data.GlobalData.ChartMath.rb(bounds,Data,GlobalContext))
+			if (Data.GlobalData.ChartMath.DrawRegion(bounds,Data,GlobalContext))
 			{
 				if (rag.jvx.cyh(GlobalContext) == false)
 				{
@@ -408,7 +408,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 						rag.rlg = 0;
 					}//END_IF
 				}//END_IF
-				if (Data.GlobalData.ChartMath.rb(area,Data,GlobalContext))
+				if (Data.GlobalData.ChartMath.DrawRegion(area,Data,GlobalContext))
 				{
 					Data.GlobalData.ChartMath.qj(frameArea,0,ade,add,true,Data,Data.PaintBuffer,GlobalContext);
 				}//END_IF
@@ -460,7 +460,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 					// This draws the frame stored by acc, clipped to the popup element's frame.
 					if (rly == true)
 					{
-						if (Data.GlobalData.ChartMath.rb(rlz,Data,GlobalContext))
+						if (Data.GlobalData.ChartMath.DrawRegion(rlz,Data,GlobalContext))
 						{
 							frame = __globalcontext.Visuelembase.Cg(rlk.rlv.amh,  GlobalContext);
 							Data.GlobalData.ChartMath.auk(frame,Data.PaintBuffer,GlobalContext);

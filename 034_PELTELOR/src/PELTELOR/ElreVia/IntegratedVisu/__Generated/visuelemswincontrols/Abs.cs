@@ -1788,7 +1788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols{
 				if(h.Visuelembase.Cf(nb,amj,GlobalContext)){
 					
 					flx=((RenderTarget)ami.PaintBuffer);
-					if(ami.GlobalData.ChartMath.rb(gbp,ami,GlobalContext)){
+					if(ami.GlobalData.ChartMath.DrawRegion(gbp,ami,GlobalContext)){
 						
 						if(gdg){
 							

@@ -1725,7 +1725,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			Boolean result=false;
 			visuelembase.ChildSlots bounds=new visuelembase.ChildSlots(GlobalContext);
 			bounds=(visuelembase.ChildSlots)(this.Bounds.__getDeepCopy(GlobalContext));
-			result=(Boolean)(this.Data.GlobalData.ChartMath.rb(bounds,this.Data,GlobalContext));
+			result=(Boolean)(this.Data.GlobalData.ChartMath.DrawRegion(bounds,this.Data,GlobalContext));
 			return result;
 		}
 

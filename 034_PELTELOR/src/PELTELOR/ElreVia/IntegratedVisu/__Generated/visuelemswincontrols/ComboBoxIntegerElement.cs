@@ -1808,7 +1808,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			area = (ChildSlots)(Bounds.__getDeepCopy(GlobalContext));
 			
-			result = Data.GlobalData.ChartMath.rb(area, Data, GlobalContext);
+			result = Data.GlobalData.ChartMath.DrawRegion(area, Data, GlobalContext);
 			
 			return result;
 		}
@@ -2315,7 +2315,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			area = (ChildSlots)(area.__getDeepCopy(GlobalContext));
 			bool result = false;
-			result = Data.GlobalData.ChartMath.rb(area, Data, GlobalContext) | ItemData.pfl.pfo;
+			result = Data.GlobalData.ChartMath.DrawRegion(area, Data, GlobalContext) | ItemData.pfl.pfo;
 			return result;
 		}
 		/// <summary>

@@ -1184,7 +1184,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT tRet = 0;
 		ChildSlots local_fmm_elmid = new ChildSlots(GlobalContext);
 		local_fmm_elmid = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-		rslt = (IECBOOL)ami.GlobalData.ChartMath.rb(local_fmm_elmid, ami, GlobalContext);
+		rslt = (IECBOOL)ami.GlobalData.ChartMath.DrawRegion(local_fmm_elmid, ami, GlobalContext);
 		return rslt;
 	}
 	public virtual IECLONGINT miy(ShortWrapper hpt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frc, BoolWrapper mja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -2088,7 +2088,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
 		BOOL res = false;
 		IECLONGINT tRet = 0;
-		res = (IECBOOL)ami.GlobalData.ChartMath.rb(amq, ami, GlobalContext);
+		res = (IECBOOL)ami.GlobalData.ChartMath.DrawRegion(amq, ami, GlobalContext);
 		// Clipping is skipped while a layer rebuild is pending (mcu), so that the full list gets
 		// painted.
 		res |= hll.mcr.mcu;
@@ -3105,7 +3105,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// The focus frame is inset by mdd on all sides before it is drawn, and it is
 					// drawn only once per request, because mdc is cleared.
 					g.Visuelembase.Bi(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
-					if (ami.GlobalData.ChartMath.rb(i_rClipRegion, ami, GlobalContext))
+					if (ami.GlobalData.ChartMath.DrawRegion(i_rClipRegion, ami, GlobalContext))
 					{
 						ami.GlobalData.ChartMath.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, ami, ami.PaintBuffer, GlobalContext);
 					}

@@ -1487,7 +1487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       focusRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
       __GlobVarAccess.Visuelembase.Bt(rect,moe.vi,GlobalContext);
       __GlobVarAccess.Visuelembase.Bi(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
-      if(ami.GlobalData.ChartMath.rb(rect,ami,GlobalContext)) {
+      if(ami.GlobalData.ChartMath.DrawRegion(rect,ami,GlobalContext)) {
        ami.GlobalData.ChartMath.qj(focusRect,0,moe,mof,true,ami,ami.PaintBuffer,GlobalContext);
       }
      }
@@ -1516,7 +1516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    long flags = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
    rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-   cmc = ami.GlobalData.ChartMath.rb(rect,ami,GlobalContext);
+   cmc = ami.GlobalData.ChartMath.DrawRegion(rect,ami,GlobalContext);
    return cmc;
   }
   /// <summary>

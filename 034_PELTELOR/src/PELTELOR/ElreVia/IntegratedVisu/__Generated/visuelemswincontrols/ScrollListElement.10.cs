@@ -375,7 +375,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			{
 				ResetSelection(target, GlobalContext);
 				target.byh(Cursor.nma[(int)slot].byd, GlobalContext);
-				Data.GlobalData.ChartMath.ru(GlobalContext);
+				Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 				
 				if (Cursor.nls)
 				{

@@ -856,7 +856,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           lineanoffset.Y = 1;
         }
 
-        this.Data.GlobalData.ChartMath.ru(GlobalContext);
+        this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
         target.byg(this.Cursor.nma[(int) layer].byd, GlobalContext);
         //hover nicht ueber rand
         this.UpdateHighlight(target, layer, (short) (-lineanoffset.X), (short) (-lineanoffset.Y), GlobalContext);

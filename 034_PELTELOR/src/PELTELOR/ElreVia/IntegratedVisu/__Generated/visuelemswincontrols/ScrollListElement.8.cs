@@ -549,7 +549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (f.Visuelembase.Cf(nb,HasUnboundBindings,GlobalContext))
 			{
-				s=Data.GlobalData.ChartMath.rb(ContentEnd,Data,GlobalContext)||HasDirtyItems(GlobalContext);
+				s=Data.GlobalData.ChartMath.DrawRegion(ContentEnd,Data,GlobalContext)||HasDirtyItems(GlobalContext);
 				t=true;
 				
 				if (s)

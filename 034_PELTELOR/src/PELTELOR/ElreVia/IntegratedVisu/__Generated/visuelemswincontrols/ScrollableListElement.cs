@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				__globalContext.Visuelembase.Br( rect, (short)(-this.Offset.X), (short)(-this.Offset.Y), GlobalContext);
 				__globalContext.Visuelembase.Bi( rect, (short)0, (short)0, (short)0, (short)(-this.GetOffsetY( GlobalContext)), GlobalContext);
 				// Whatever rb returns decides whether TrySetWidth paints any cells.
-				PaintBackgroundIfVisible = this.ClientData.GlobalData.ChartMath.rb( rect, this.ClientData, GlobalContext);
+				PaintBackgroundIfVisible = this.ClientData.GlobalData.ChartMath.DrawRegion( rect, this.ClientData, GlobalContext);
 			}
 			return PaintBackgroundIfVisible;
 			#endregion
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				// The overlay rect is OriginalRect moved only horizontally, then adjusted by -1 in
 				// the second parameter of Bi. Vertical scrolling does not move it.
 				__globalContext.Visuelembase.Bi( rect, (short)(0), (short)(-1), (short)(0), (short)(0), GlobalContext);
-				PaintOverlayIfVisible = this.ClientData.GlobalData.ChartMath.rb( rect, this.ClientData, GlobalContext);
+				PaintOverlayIfVisible = this.ClientData.GlobalData.ChartMath.DrawRegion( rect, this.ClientData, GlobalContext);
 			}
 			return PaintOverlayIfVisible;
 			#endregion

@@ -746,7 +746,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				if (globalContext.Visuelembase.Cf(paintFlags, IsStatic, GlobalContext))
 				{
 					paintBuffer = Data.PaintBuffer;
-					visible = Data.GlobalData.ChartMath.rb(Extent, Data, GlobalContext);
+					visible = Data.GlobalData.ChartMath.DrawRegion(Extent, Data, GlobalContext);
 					if (visible)
 					{
 						if (globalContext.Visuelembase.GetStringLength(Text.Caption, GlobalContext) > 0)

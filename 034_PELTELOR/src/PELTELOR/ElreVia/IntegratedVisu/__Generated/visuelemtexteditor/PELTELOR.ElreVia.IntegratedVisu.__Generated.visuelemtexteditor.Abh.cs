@@ -1778,7 +1778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             frame = (ChildSlots)clipArea.__getDeepCopy(GlobalContext);
             context.Visuelembase.Bt(clipArea, ade.Version, GlobalContext);
             context.Visuelembase.Bi(frame, adf, adf, adf, adf, GlobalContext);
-            if (this.Data.GlobalData.ChartMath.rb(clipArea, this.Data, GlobalContext))
+            if (this.Data.GlobalData.ChartMath.DrawRegion(clipArea, this.Data, GlobalContext))
             {
                 this.Data.GlobalData.ChartMath.rv(frame, 0, ade, add, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
@@ -1822,12 +1822,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             fill.SecondaryColor = background.SecondaryColor & 4294967295L;
             fill.PrimaryColor = background.SecondaryColor & 4294967295L;
             this.Data.GlobalData.ChartMath.rv(this.fac, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
-            if (this.Data.GlobalData.ChartMath.rb(this.esu.amh, this.Data, GlobalContext))
+            if (this.Data.GlobalData.ChartMath.DrawRegion(this.esu.amh, this.Data, GlobalContext))
             {
                 this.esu.Paint(nb, GlobalContext);
             }
 
-            if (this.Data.GlobalData.ChartMath.rb(this.exy.amh, this.Data, GlobalContext))
+            if (this.Data.GlobalData.ChartMath.DrawRegion(this.exy.amh, this.Data, GlobalContext))
             {
                 this.exy.Paint(nb, GlobalContext);
             }

@@ -1878,11 +1878,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             colors.SecondaryColor = (scheme.SecondaryColor & 4294967295);
             colors.PrimaryColor = (scheme.SecondaryColor & 4294967295);
             this.Data.GlobalData.ChartMath.rv(this.scrollCorner, (0), look, colors, Data, Data.PaintBuffer, GlobalContext);
-            if (this.Data.GlobalData.ChartMath.rb(this.verticalScrollBar.Bounds, Data, GlobalContext))
+            if (this.Data.GlobalData.ChartMath.DrawRegion(this.verticalScrollBar.Bounds, Data, GlobalContext))
             {
                 verticalScrollBar.Paint(paintFlags, GlobalContext);
             }
-            if (this.Data.GlobalData.ChartMath.rb(this.horizontalScrollBar.Bounds, Data, GlobalContext))
+            if (this.Data.GlobalData.ChartMath.DrawRegion(this.horizontalScrollBar.Bounds, Data, GlobalContext))
             {
                 horizontalScrollBar.Paint(paintFlags, GlobalContext);
             }

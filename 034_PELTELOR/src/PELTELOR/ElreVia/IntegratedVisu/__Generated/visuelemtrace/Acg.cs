@@ -450,7 +450,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 				// The update rectangle is grown by dgt before the visibility test, so a border
 				// reaching past the frame still gets its repaint.
 				__ctxt.Visuelembase.Bt(__VISU_updateRect, this.dgt, GlobalContext); 
-				if(this.ami.GlobalData.ChartMath.rb(__VISU_updateRect, this.ami, GlobalContext))
+				if(this.ami.GlobalData.ChartMath.DrawRegion(__VISU_updateRect, this.ami, GlobalContext))
 				{
 					__VISU_viewTransformedTarget = __ctxt.Visuelembase.Cg(this.ami.GlobalData.ChartMath.re(this.amh, GlobalContext), GlobalContext); 
 					// When a complex element call is set, the plot drawing between of and ps is

@@ -979,7 +979,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
         gs = ami.PaintBuffer;
         geometry = (ChildSlots)(amh.__getDeepCopy(GlobalContext));
         _.Visuelembase.Bt(geometry, dis, GlobalContext);
-        if (ami.GlobalData.ChartMath.rb(geometry, ami, GlobalContext))
+        if (ami.GlobalData.ChartMath.DrawRegion(geometry, ami, GlobalContext))
         {
           rect = (VisuRectangle)(_.Visuelembase.Cg(ami.GlobalData.ChartMath.re(amh, GlobalContext), GlobalContext));
           if (htg != _.Visuelembase.Constants2.NullObject)

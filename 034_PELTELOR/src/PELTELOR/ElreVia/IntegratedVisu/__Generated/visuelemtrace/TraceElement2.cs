@@ -579,7 +579,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
     public override bool CheckRegion(long paintFlags, IGlobalContext GlobalContext)
     {
       bool result = false;
-      result = this.Data.GlobalData.ChartMath.rb(this.WorkingRect, this.Data, GlobalContext);
+      result = this.Data.GlobalData.ChartMath.DrawRegion(this.WorkingRect, this.Data, GlobalContext);
       return result;
     }
     public override short ElementInfo(IVisu_StructElementInfo info, IGlobalContext GlobalContext)

@@ -674,7 +674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 _globalContext.Visuelembase.Bt(elmInfo, ade.Version, GlobalContext);
                 _globalContext.Visuelembase.Bi(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
                 // qj only draws when rb accepts the shifted area for this element.
-                if (this.Data.GlobalData.ChartMath.rb(elmInfo, this.Data, GlobalContext)) {
+                if (this.Data.GlobalData.ChartMath.DrawRegion(elmInfo, this.Data, GlobalContext)) {
                     this.Data.GlobalData.ChartMath.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }

@@ -306,7 +306,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
 				{
 					refRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)Bounds.__getDeepCopy(GlobalContext);
 					glctx.Visuelembase.Bt(refRect,LineWidth,GlobalContext);
-					if (Data.GlobalData.ChartMath.rb(refRect, Data, GlobalContext))
+					if (Data.GlobalData.ChartMath.DrawRegion(refRect, Data, GlobalContext))
 					{
 						_Paintret = amv( nb,GlobalContext);
 					}
