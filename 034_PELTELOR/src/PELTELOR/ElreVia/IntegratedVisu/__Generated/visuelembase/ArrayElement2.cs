@@ -49,7 +49,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             ArrayElement2 __instance = (ArrayElement2)obj;
             Source = __instance.Source;
             Flags = __instance.Flags;
-            __aff = __instance.__Flags;
+            __Flags = __instance.__Flags;
             Sequence = __instance.Sequence;
             ClientId = __instance.ClientId;
             Count = __instance.Count;
