@@ -183,7 +183,11 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisuStructFont { }
     public interface IVisuStructGlobalClientData { }
     public interface IVisuStructTextProperties { }
-    public interface IVisuTextTranslator { }
+    /// <summary>Translates an element's texts into the current language (136's DummyTranslator, 034's LanguageTextTranslator).</summary>
+    public interface IVisuTextTranslator
+    {
+        IVisuStructElementTexts GetLanguageText(IVisuStructElementTexts elementTexts, IVisuStructDynamicTexts dynamicTexts, string textListPrefix, char[] defaultCaption, char[] defaultHint, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisu_EditboxInput { }
     public interface IVisu_InputData { }
     public interface IVisu_InternCommandParameters { }
