@@ -82,7 +82,21 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IGeneratedPaintResult2 { }
     public interface IGeneratedVisualizationInstance2 { }
     public interface IGenericAccess { }
-    public interface IInputDelegate { }
+    /// <summary>The host's input handling that an input block (visuinputs.VisuFbInputBase2) hands the element's mouse events
+    /// and dialog/capture notifications to, by element id, in the form of its calls.</summary>
+    public interface IInputDelegate
+    {
+        void ExecuteMouseClick(IVisuStructClientData clientData, IVisuStructPoint position, int elementId);
+        void ExecuteMouseDblClick(IVisuStructClientData clientData, IVisuStructPoint position, int elementId);
+        void ExecuteMouseDown(IVisuStructClientData clientData, IVisuStructPoint position, int elementId);
+        void ExecuteMouseUp(IVisuStructClientData clientData, IVisuStructPoint position, int elementId);
+        void ExecuteMouseMove(IVisuStructClientData clientData, IVisuStructPoint position, int elementId);
+        void ExecuteMouseEnter(IVisuStructClientData clientData, int elementId);
+        void ExecuteMouseLeave(IVisuStructClientData clientData, int elementId);
+        void ExecuteDialogClosed(int elementId);
+        void ExecuteLooseCapture(int elementId);
+        long GetElementInfo(IVisuStructClientData clientData, int elementId);
+    }
     public interface IInternCommandManagerBase { }
     /// <summary>The host's functions that the generated instance class (__VisualizationInstanceClass) forwards to.</summary>
     public interface IRequiredExternalMethods
@@ -169,8 +183,17 @@ namespace PELTELOR.ElreVia.VisuGenerated
         /// <summary>Gives up the registration (RegisterVariable registers it again).</summary>
         void Release(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
-    public interface IVisuOnlineVariable2 { }
-    public interface IVisuOnlineVariable3 { }
+    /// <summary>A registered variable that also gives its IEC type code (29 when it has none) and its value as a DINT.</summary>
+    public interface IVisuOnlineVariable2
+    {
+        short GetType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetValueAsLong(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
+    /// <summary>A registered variable that checks its IEC type against the accepted type codes.</summary>
+    public interface IVisuOnlineVariable3
+    {
+        bool AssertHasType(short[] acceptedTypes, short count, bool report, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+    }
     public interface IVisuStructClientData { }
     public interface IVisuStructClientData2 { }
     public interface IVisuStructClientTagData { }
@@ -228,10 +251,15 @@ namespace PELTELOR.ElreVia.VisuGenerated
     public interface IVisualElementStaticIEC { }
     public interface IVisualElementText { }
     public interface IVisualElementTextColor { }
+    /// <summary>A dialog: its interface variables are copied in and out, and it gives a result (in the form of 034's Mpq).</summary>
     public interface IVisualisationDialogIEC
     {
         bool Initialize(IVisualisationIEC parentVisu, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         bool SetStaticState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool SetDialogInterface(IDialogInterface dialogInterface, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool GetDialogInterface(IDialogInterface dialogInterface, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetDialogInterfaceSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetResult(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     /// <summary>A visualisation is an element too (DummyVisualization implements this interface alone and holds both
     /// regions; the callers initialise and paint visualisations through the element members).</summary>
