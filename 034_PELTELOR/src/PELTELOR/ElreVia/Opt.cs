@@ -725,23 +725,23 @@ namespace PELTELOR.ElreVia
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         short ElementInfo = (short)0;
-                        visuelembase.Ef pcy = new visuelembase.Ef(GlobalContext);
+                        visuelembase.ElementFlags2 pcy = new visuelembase.ElementFlags2(GlobalContext);
                         bool pcw = false;
                         IntWrapper l = new IntWrapper(LastIndex);
                         visuelembase.ShapePoint m = Position;
-                        short n = f.Visuelembase.Bl((visuelembase.Dt)(Object)nd, pcy.ue, pcy.agy, false, l, m, GlobalContext);
+                        short n = f.Visuelembase.Bl((visuelembase.ElementInfo)(Object)nd, pcy.IsEnabled, pcy.IsFocused, false, l, m, GlobalContext);
                         // Bl may update amn through the wrapper, so it is copied back.
                         LastIndex = l.value;
                         ElementInfo = n;
-                        if (f.Visuelembase.Cs.zd == ((visuelembase.Dt)(Object)nd).afl)
+                        if (f.Visuelembase.Cs.zd == ((visuelembase.ElementInfo)(Object)nd).RequestedInfo)
                         {
                             ly(GlobalContext);
                         }
                         else
                         {
-                            if (f.Visuelembase.Cs.yy == ((visuelembase.Dt)(Object)nd).afl)
+                            if (f.Visuelembase.Cs.yy == ((visuelembase.ElementInfo)(Object)nd).RequestedInfo)
                             {
-                                pcw = (((visuelembase.Dt)(Object)nd).aff == 1) | (((visuelembase.Dt)(Object)nd).aff == 3);
+                                pcw = (((visuelembase.ElementInfo)(Object)nd).Param1 == 1) | (((visuelembase.ElementInfo)(Object)nd).Param1 == 3);
                                 bff.ioj = f.Visuelemsalarm.Ngq.ipb;
                                 bff.iey = (!pcw);
                                 pft(GlobalContext).ElementCall((VisuGenerated.IVisualElementIEC)(Object)this, Visualisation, bff, GlobalContext);
@@ -779,7 +779,7 @@ namespace PELTELOR.ElreVia
                         short qw = (short)0;
                         if (ach[(int)(adc)] == adb)
                         {
-                            if (acy(GlobalContext))
+                            if (ShouldRedraw(GlobalContext))
                             {
                                 j = ach[adc + 1];
                                 piv(0, GlobalContext);
@@ -1215,7 +1215,7 @@ namespace PELTELOR.ElreVia
                                                     s.agp = (long)((uint)(pkn(j, s.agp, GlobalContext)));
                                                     q.Color = (long)((uint)(pge(j, q.Color, GlobalContext)));
                                                 }
-                                                if (Data.GlobalData.ChartMath.rb(m, Data, GlobalContext))
+                                                if (Data.GlobalData.ChartMath.DrawRegion(m, Data, GlobalContext))
                                                 {
                                                     Data.GlobalData.ChartMath.rv(m, (short)0, gcj.owg(GlobalContext), s, Data, Data.PaintBuffer, GlobalContext);
                                                     // Draws the selected row's cell a second time inset
@@ -1344,7 +1344,7 @@ namespace PELTELOR.ElreVia
                     /// the last visible one is clamped to that last row; with no rows at all the
                     /// remembered focus is cleared and nothing is drawn.
                     /// </summary>
-                    public virtual bool acc(visuelembase.VisualElementState ux, visuelembase.FilledColorScheme add, visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+                    public virtual bool ProcessText(visuelembase.VisualElementState ux, visuelembase.FilledColorScheme add, visuelembase.ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
                     {
                         add = (visuelembase.FilledColorScheme)add.__getDeepCopy(GlobalContext);
                         ade = (visuelembase.ElementLook)ade.__getDeepCopy(GlobalContext);
@@ -1527,7 +1527,7 @@ namespace PELTELOR.ElreVia
                     /// every other code is taken as key navigation (ads). Unless adq or ads run,
                     /// the result is aaz.
                     /// </summary>
-                    public virtual long acz(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, long acf, long acg, short[] ach, VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
+                    public virtual long ComputeHitMask(visuelembase.ClientData2 qo, visuelembase.VisualElementState ux, visuelembase.VisualElementState uy, long acf, long acg, short[] ach, VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
                     {
                         __GlobalContext f = (__GlobalContext)(Object)GlobalContext;
                         long __vo = (long)0;
@@ -2351,7 +2351,7 @@ namespace PELTELOR.ElreVia
                         short qw = (short)0;
                         q = (long)((uint)(f.Visuelembase.Constants.LevelZero));
                         qw = (short)0;
-                        if (acy(GlobalContext))
+                        if (ShouldRedraw(GlobalContext))
                         {
                             if (f.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext))
                             {
@@ -4011,7 +4011,7 @@ namespace PELTELOR.ElreVia
                     /// <summary>
                     /// Navigation needs visible content and at least one row.
                     /// </summary>
-                    public virtual bool acy(IGlobalContext GlobalContext)
+                    public virtual bool ShouldRedraw(IGlobalContext GlobalContext)
                     {
                         bool __vo = false;
                         __vo = jfx(GlobalContext) & (pef(GlobalContext) > 0);

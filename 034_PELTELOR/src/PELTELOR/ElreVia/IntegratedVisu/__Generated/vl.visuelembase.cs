@@ -521,7 +521,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 						startPosition = GK.Visuelembase.FindIndex(current.SecondarySlots[level], ids, count, GlobalContext);
 					}
 					
-					originHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) current.aft.__getDeepCopy(GlobalContext);
+					originHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) current.TempStore.__getDeepCopy(GlobalContext);
 					originCenter = GK.Visuelembase.GetCenter(originHandle, GlobalContext);
 					position = startPosition;
 					for (; position >= 0 ; position = (short) (position - 1))
@@ -557,7 +557,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 									return result;
 								}
 								
-								candidateHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) candidate.aft.__getDeepCopy(GlobalContext);
+								candidateHandle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) candidate.TempStore.__getDeepCopy(GlobalContext);
 								// Providers supply their own rectangle for the overlap test. The
 								// centre used for distance still comes from candidate.aft.
 								if ((provider = handler as PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IVisualProvider) != null)
@@ -599,8 +599,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 											// the next iteration. afu and cxr are set after the
 											// copy, so best keeps the handler's values.
 											best = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState) candidate.__getDeepCopy(GlobalContext);
-											candidate.afu = true;
-											candidate.cxr = 0;
+											candidate.IsDirty = true;
+											candidate.Handle = 0;
 											found = true;
 											bestOverlaps = overlaps;
 										}

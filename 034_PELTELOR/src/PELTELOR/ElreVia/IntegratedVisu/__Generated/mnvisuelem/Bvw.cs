@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bxj = 0;
             this.bxk = null;
             this.bxl = null;
-            this.bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext);
+            this.bxm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2(GlobalContext);
         }
         
         /// <summary>
@@ -126,7 +126,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.bxj = typed.bxj;
             this.bxk = typed.bxk;
             this.bxl = typed.bxl;
-            this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(typed.bxm.__getDeepCopy(GlobalContext)));
+            this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(typed.bxm.__getDeepCopy(GlobalContext)));
         }
         
         /// <summary>
@@ -870,7 +870,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         /// The add and ade arguments are deep-copied on entry, so changes inside do not reach the
         /// caller.
         /// </summary>
-        public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             add = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(add.__getDeepCopy(GlobalContext)));
             // structure passed by value, inout assignment 
@@ -886,7 +886,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 __Cntxt0_1.Visuelembase.InflateRegion(NotVisibleArea, ade.vi, GlobalContext);
                 // The copy of the element area is grown by adf on every side.
                 __Cntxt0_1.Visuelembase.DeflateRegion(CalcNotVisArea, adf, adf, adf, adf, GlobalContext);
-                if ((this.Data.GlobalData.ChartMath.rb(NotVisibleArea, this.Data, GlobalContext) == true)) {
+                if ((this.Data.GlobalData.ChartMath.DrawRegion(NotVisibleArea, this.Data, GlobalContext) == true)) {
                     this.Data.GlobalData.ChartMath.qj(CalcNotVisArea, this.bwl, ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                     // Text is painted only when ade.agw is not 1 and the element text is
                     // non-empty.
@@ -1055,7 +1055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return result;
         }
         
-        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             short result = ((short)(0));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;
@@ -1090,7 +1090,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     this.bxl.alb(GlobalContext);
                     // The state group result replaces bxm, which drives visibility and input for
                     // the rest of the cycle.
-                    this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.bxl.ek.__getDeepCopy(GlobalContext)));
+                    this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementFlags2)(this.bxl.ek.__getDeepCopy(GlobalContext)));
                 }
                 if ((this.bxm.ue == false)) {
                     // Get translator, equivalent to visuelement namespace or structure namespace 
@@ -1113,7 +1113,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return result;
         }
         
-        public virtual bool acy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool ShouldRedraw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             bool result = false;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase handlerInstance = this.bxk;
@@ -1159,7 +1159,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 VpiCurrent = this.Data.PaintBuffer;
                 this.byk(this.Position, CalcURect, GlobalContext);
                 if ((__Cntxt0_1.Visuelembase.Cf(nb, this.StaticStateSet, GlobalContext) == true)) {
-                    if ((this.Data.GlobalData.ChartMath.rb(CalcURect, this.Data, GlobalContext) == false)) {
+                    if ((this.Data.GlobalData.ChartMath.DrawRegion(CalcURect, this.Data, GlobalContext) == false)) {
                         return result;
                     }
                     // Visible 
@@ -1364,7 +1364,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             return result;
         }
         
-        public virtual long acz(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual long ComputeHitMask(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 qo, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState uy, long acf, long acg, short[] ach, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC aci, short ada, short adb, short adc, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext __Cntxt0_1 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)(GlobalContext));
             long result = 0;
             bool NotVisibleTest = false;
@@ -1377,14 +1377,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             else {
                 if ((acf == __Cntxt0_1.Visuelembase.Constants.StatusSixteen)) {
                     if ((aci == this.Owner)) {
-                        if ((this.acy(GlobalContext) == true)) {
+                        if ((this.ShouldRedraw(GlobalContext) == true)) {
                             NotVisibleTest = true;
                         }
                     }
                 }
                 else {
                     if ((__Cntxt0_1.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext) == false)) {
-                        if ((this.acy(GlobalContext) == true)) {
+                        if ((this.ShouldRedraw(GlobalContext) == true)) {
                             NotVisibleTest = true;
                         }
                     }
@@ -1392,7 +1392,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             // A hit is reported only when the element is an input target and the test for mode acf
             // passed.
-            if ((this.acy(GlobalContext) && NotVisibleTest)) {
+            if ((this.ShouldRedraw(GlobalContext) && NotVisibleTest)) {
                 uy.Element = this;
                 result = (__Cntxt0_1.Visuelembase.Bq(this.Data, uy, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(this.GetSurroundingRect(GlobalContext))), ada, adb, adc, GlobalContext) & 4294967295);
             }

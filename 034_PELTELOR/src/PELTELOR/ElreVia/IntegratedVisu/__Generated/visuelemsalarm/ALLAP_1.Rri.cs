@@ -706,7 +706,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
             short columnCount = 0;
             long status = globals.Visuelembase.Constants.LevelZero;
             short visibleColumns = 0;
-            if (acy(GlobalContext))
+            if (ShouldRedraw(GlobalContext))
             {
                 if (globals.Visuelembase.Bp(ux, uy, ada, adb, adc, GlobalContext))
                 {

@@ -1595,7 +1595,7 @@ public void SetErrorText(string stError)
 			
 			target.byh(this.SelectionState.ListControl.Cells[index].byd, GlobalContext);
 			
-			Data.GlobalData.ChartMath.ru(GlobalContext);
+			Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			
 			if ( this.SelectionState.ListControl.vfn ) {
 				target.byi(this.SelectionState.ListControl.twf, index, this.SelectionState.ListControl.Cells[index].byd, this.SelectionState.ListControl.Cells[index].bym, this.SelectionState.ListControl.Cells[index].byn, this.SelectionState.ListControl.Cells[index].bjq.X, this.SelectionState.ListControl.Cells[index].bjq.Y, GlobalContext);
@@ -3109,7 +3109,7 @@ public void SetErrorText(string stError)
 			__GlobalContext globals = (__GlobalContext) GlobalContext;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint virtualFrame = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 		if ( ! ( target == globals.Visuelembase.Constants2.NullObject ) & ! ( this.SelectionState == globals.Visuelembase.Constants2.NullObject ) && this.SelectionState.ListControl.vfm ) {
-			this.Data.GlobalData.ChartMath.ru(GlobalContext);
+			this.Data.GlobalData.ChartMath.ClearBuffers(GlobalContext);
 			
 			target.byg(this.SelectionState.ListControl.Cells[index].byd, GlobalContext);
 			

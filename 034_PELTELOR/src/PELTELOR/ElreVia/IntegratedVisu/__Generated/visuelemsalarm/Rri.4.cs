@@ -415,7 +415,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			visuelembase.ChildSlots rect = new visuelembase.ChildSlots(GlobalContext);
 			rect = (visuelembase.ChildSlots) Bounds.__getDeepCopy(GlobalContext);
 			__gCtx.Visuelembase.InflateRegion(rect, LineWidth, GlobalContext);
-			retVal = Data.GlobalData.ChartMath.rb(rect, Data, GlobalContext);
+			retVal = Data.GlobalData.ChartMath.DrawRegion(rect, Data, GlobalContext);
 			// hjf, sqi and sqj are always set to true. sqk keeps the value it came in with.
 			hjf.value = true;
 			sqj.value = true;
@@ -473,7 +473,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsalarm
 			dataBlock = sjr(GlobalContext);
 				if (ach[__ConversionFunctions.DINT_TO_INT(adc)] == adb)
 				{
-					if (acy(GlobalContext))
+					if (ShouldRedraw(GlobalContext))
 					{
 						cellIndex = ach[adc + __ConversionFunctions.DINT_TO_INT(1)];
 						// Scrolling is reset to row 0 and column 0 before lmo runs, so the row and

@@ -230,7 +230,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             bool arrowSelected = false;
             short cellIndex = 0;
             bool handled = false;
-            if (this.acy(GlobalContext))
+            if (this.ShouldRedraw(GlobalContext))
             {
                 if (__glob.Visuelembase.Bp(ux,uy,ada,adb,adc, GlobalContext))
                 {

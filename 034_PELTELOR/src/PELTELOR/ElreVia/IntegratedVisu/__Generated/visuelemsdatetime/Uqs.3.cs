@@ -312,7 +312,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		bool o = false;
 		short p = 0;
 		bool q = false;
-		if ( acy( GlobalContext ) )
+		if ( ShouldRedraw( GlobalContext ) )
 		{
 			if ( GF.Visuelembase.Bp( ux, uy, ada, adb, adc, GlobalContext ) )
 			{
@@ -570,7 +570,7 @@ public partial class Uqs : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
 		long k = 0;
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S l = null;
 		j = ( PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots ) Bounds.__getDeepCopy( GlobalContext );
-		i = Data.GlobalData.ChartMath.rb( j, Data, GlobalContext );
+		i = Data.GlobalData.ChartMath.DrawRegion( j, Data, GlobalContext );
 		return i;
 	}
 	

@@ -46,7 +46,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
 
                     // amv runs only when the adjusted bounds pass rb; otherwise Paint returns
                     // false.
-                    if (this.Data.GlobalData.ChartMath.rb(bounds, this.Data, GlobalContext))
+                    if (this.Data.GlobalData.ChartMath.DrawRegion(bounds, this.Data, GlobalContext))
                     {
                         ret = this.amv(nb, GlobalContext);
                     }
@@ -271,7 +271,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
         ///         <b>Paint a single time element.</b>
         ///     </para>
         /// </summary>
-        public virtual bool acc(VisualElementState ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool ProcessText(VisualElementState ux, FilledColorScheme @add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext g = (__GlobalContext)GlobalContext;
 
@@ -287,8 +287,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             {
                 // Corners 1 and 3 are built from the x and y of corners 0 and 2 after sy converts
                 // both.
-                hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vn.__getDeepCopy(GlobalContext);
-                hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.aft.vo.__getDeepCopy(GlobalContext);
+                hitRect.Items[0] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vn.__getDeepCopy(GlobalContext);
+                hitRect.Items[2] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)ux.TempStore.vo.__getDeepCopy(GlobalContext);
                 hitRect.Items[0] = this.Data.GlobalData.ChartMath.sy(hitRect.Items[0], GlobalContext);
                 hitRect.Items[2] = this.Data.GlobalData.ChartMath.sy(hitRect.Items[2], GlobalContext);
                 origin = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(hitRect.Items[0]).__getDeepCopy(GlobalContext);
@@ -324,7 +324,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                         this.ugv.utd = 0;
                     }
                 }
-                if (this.Data.GlobalData.ChartMath.rb(hitRect, this.Data, GlobalContext))
+                if (this.Data.GlobalData.ChartMath.DrawRegion(hitRect, this.Data, GlobalContext))
                 {
                     this.Data.GlobalData.ChartMath.qj(drawRect, 0, ade, @add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
@@ -688,7 +688,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
                     // Draws the element deferred by acc after the popup, clipped to the popup's
                     // bounds, so it lies on top.
                     if ((this.utt)) {
-                        if (this.Data.GlobalData.ChartMath.rb(this.utu, this.Data, GlobalContext)) {
+                        if (this.Data.GlobalData.ChartMath.DrawRegion(this.utu, this.Data, GlobalContext)) {
                             clip = g.Visuelembase.RegionToRect(this.utf.utq.amh, GlobalContext);
                             this.Data.GlobalData.ChartMath.auk(clip, this.Data.PaintBuffer, GlobalContext);
                             this.Data.GlobalData.ChartMath.qj(this.utu, 0, this.utw, this.utv, true, this.Data, this.Data.PaintBuffer, GlobalContext);

@@ -139,7 +139,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		mck = (BOOL)vn.mck;
 		izm.__MOVE(vn.izm);
 		hox = (Ds)vn.hox.__getDeepCopy(GlobalContext);
-		hkw = (Ef)vn.hkw.__getDeepCopy(GlobalContext);
+		hkw = (ElementFlags2)vn.hkw.__getDeepCopy(GlobalContext);
 		lyf = (visuelembase.FontSettings)vn.lyf.__getDeepCopy(GlobalContext);
 		ipx.__MOVE(vn.ipx);
 		kkh = vn.kkh;
@@ -170,7 +170,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		gwe = vn.gwe;
 		lyl = (BOOL)vn.lyl;
 		gxq = (TextStyle)vn.gxq.__getDeepCopy(GlobalContext);
-		gxr = (Ef)vn.gxr.__getDeepCopy(GlobalContext);
+		gxr = (ElementFlags2)vn.gxr.__getDeepCopy(GlobalContext);
 		bwu = (Eg)vn.bwu.__getDeepCopy(GlobalContext);
 		how = (IECLONGINT)vn.how;
 		kqi = vn.kqi;
@@ -1184,7 +1184,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT tRet = 0;
 		ChildSlots local_fmm_elmid = new ChildSlots(GlobalContext);
 		local_fmm_elmid = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-		rslt = (IECBOOL)ami.GlobalData.ChartMath.rb(local_fmm_elmid, ami, GlobalContext);
+		rslt = (IECBOOL)ami.GlobalData.ChartMath.DrawRegion(local_fmm_elmid, ami, GlobalContext);
 		return rslt;
 	}
 	public virtual IECLONGINT miy(ShortWrapper hpt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frc, BoolWrapper mja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -2088,7 +2088,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
 		BOOL res = false;
 		IECLONGINT tRet = 0;
-		res = (IECBOOL)ami.GlobalData.ChartMath.rb(amq, ami, GlobalContext);
+		res = (IECBOOL)ami.GlobalData.ChartMath.DrawRegion(amq, ami, GlobalContext);
 		// Clipping is skipped while a layer rebuild is pending (mcu), so that the full list gets
 		// painted.
 		res |= hll.mcr.mcu;
@@ -2740,7 +2740,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		VisuHandler.VisuPoint i_ptTopLeft = new VisuHandler.VisuPoint(GlobalContext);
 		VisuHandler.VisuPoint i_ptBottomRight = new VisuHandler.VisuPoint(GlobalContext);
 		sLel = (__IecString)ipx;
-		gxr = (Ef)hkw.__getDeepCopy(GlobalContext);
+		gxr = (ElementFlags2)hkw.__getDeepCopy(GlobalContext);
 		if (mhr.mht == 1)
 		{
 			mdo = (IECINT)mhr.mhv;
@@ -2755,7 +2755,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			{
 				gwe.ek = gxr;
 				gwe.alb(GlobalContext);
-				gxr = (Ef)gwe.ek.__getDeepCopy(GlobalContext);
+				gxr = (ElementFlags2)gwe.ek.__getDeepCopy(GlobalContext);
 			}
 			if (g.Visuelembase.Commands.IsRunning & !(jag == g.Visuelembase.Constants2.NullObject))
 			{
@@ -3105,7 +3105,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// The focus frame is inset by mdd on all sides before it is drawn, and it is
 					// drawn only once per request, because mdc is cleared.
 					g.Visuelembase.DeflateRegion(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
-					if (ami.GlobalData.ChartMath.rb(i_rClipRegion, ami, GlobalContext))
+					if (ami.GlobalData.ChartMath.DrawRegion(i_rClipRegion, ami, GlobalContext))
 					{
 						ami.GlobalData.ChartMath.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, ami, ami.PaintBuffer, GlobalContext);
 					}

@@ -116,7 +116,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mni = __s.mni;
    jju.__MOVE(__s.jju);
    hxq = (Ds)__s.hxq.__getDeepCopy(GlobalContext);
-   htr = (Ef)__s.htr.__getDeepCopy(GlobalContext);
+   htr = (ElementFlags2)__s.htr.__getDeepCopy(GlobalContext);
    mjd = (visuelembase.FontSettings)__s.mjd.__getDeepCopy(GlobalContext);
    jah.__MOVE(__s.jah);
    kur = __s.kur;
@@ -148,7 +148,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    hey = __s.hey;
    mjj = __s.mjj;
    hgl = (TextStyle)__s.hgl.__getDeepCopy(GlobalContext);
-   hgm = (Ef)__s.hgm.__getDeepCopy(GlobalContext);
+   hgm = (ElementFlags2)__s.hgm.__getDeepCopy(GlobalContext);
    ngj = __s.ngj;
    ngk = __s.ngk;
    ngl = (Ngm)__s.ngl.__getDeepCopy(GlobalContext);
@@ -1487,7 +1487,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       focusRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
       __GlobVarAccess.Visuelembase.InflateRegion(rect,moe.vi,GlobalContext);
       __GlobVarAccess.Visuelembase.DeflateRegion(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
-      if(ami.GlobalData.ChartMath.rb(rect,ami,GlobalContext)) {
+      if(ami.GlobalData.ChartMath.DrawRegion(rect,ami,GlobalContext)) {
        ami.GlobalData.ChartMath.qj(focusRect,0,moe,mof,true,ami,ami.PaintBuffer,GlobalContext);
       }
      }
@@ -1516,7 +1516,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    long flags = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
    rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-   cmc = ami.GlobalData.ChartMath.rb(rect,ami,GlobalContext);
+   cmc = ami.GlobalData.ChartMath.DrawRegion(rect,ami,GlobalContext);
    return cmc;
   }
   /// <summary>
@@ -1724,13 +1724,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    return mry;
   }
-  public override short aou (Dt nd, IGlobalContext GlobalContext)
+  public override short aou (ElementInfo nd, IGlobalContext GlobalContext)
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    short aou = 0;
    int spare = 0;
    aou = __GlobVarAccess.Visuelembase.Cs.zi;
-   if(__GlobVarAccess.Visuelembase.Cs.yu == nd.afl) {
+   if(__GlobVarAccess.Visuelembase.Cs.yu == nd.RequestedInfo) {
     __GlobVarAccess.Visuelembase.Cpj(1,GlobalContext);
    }
    base.aou(nd,GlobalContext);
@@ -1902,7 +1902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(msb(GlobalContext)) {
        topLevel = true;
       }
-      mop.mpt(popupRect,ami,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).afg&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
+      mop.mpt(popupRect,ami,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).Sequence&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
       HandleInput = true;
       nhn.kmj = true;
       ngk = true;
@@ -1973,7 +1973,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint topLeft = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    baseName = jah;
-   hgm = (Ef)htr.__getDeepCopy(GlobalContext);
+   hgm = (ElementFlags2)htr.__getDeepCopy(GlobalContext);
    if(mjj) {
     if(lxg.mjh==1) {
      hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
@@ -2006,7 +2006,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if(!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
      hey.ek = hgm;
      hey.alb(GlobalContext);
-     hgm = (Ef)hey.ek.__getDeepCopy(GlobalContext);
+     hgm = (ElementFlags2)hey.ek.__getDeepCopy(GlobalContext);
     }
     amk = !hgm.ue;
    }

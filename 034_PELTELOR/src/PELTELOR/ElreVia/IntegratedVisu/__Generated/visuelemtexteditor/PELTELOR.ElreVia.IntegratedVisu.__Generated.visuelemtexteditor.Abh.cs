@@ -87,7 +87,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
 
         public short glx ;
 
-        public Ef cyb ;
+        public ElementFlags2 cyb ;
 
         public short ddf ;
 
@@ -153,7 +153,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             // Scrollbar thickness in pixels. gsr subtracts it from the text area for both bars and
             // the corner patch.
             this.glx = (short)20;
-            this.cyb = new Ef(GlobalContext);
+            this.cyb = new ElementFlags2(GlobalContext);
             // Fixed at -1 here. Nothing in this class changes it.
             this.ddf = (short)-1;
         }
@@ -223,7 +223,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             this.glu = abh.glu;
             this.glv = (Acg)abh.glv.__getDeepCopy(GlobalContext);
             this.glx = abh.glx;
-            this.cyb = (Ef)abh.cyb.__getDeepCopy(GlobalContext);
+            this.cyb = (ElementFlags2)abh.cyb.__getDeepCopy(GlobalContext);
             this.ddf = abh.ddf;
         }
 
@@ -1597,23 +1597,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             short result = 0;
-            Ef defaults;
-            defaults = new Ef(GlobalContext);
+            ElementFlags2 defaults;
+            defaults = new ElementFlags2(GlobalContext);
             result = context.Visuelembase.Cs.zi;
             IntWrapper idWrapper = new IntWrapper(this.LastIndex);
             ShapePoint position = this.Position;
-            short status = context.Visuelembase.Bl((Dt)nd, defaults.ue, defaults.agy, false, idWrapper, position, GlobalContext);
+            short status = context.Visuelembase.Bl((ElementInfo)nd, defaults.IsEnabled, defaults.IsFocused, false, idWrapper, position, GlobalContext);
             this.LastIndex = idWrapper.value;
             result = status;
-            if (((Dt)nd).afl == context.Visuelembase.Cs.zb)
+            if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.Cs.zb)
             {
-                this.LastIndex = __ConversionFunctions.DWORD_TO_DINT(((Dt)nd).aff);
+                this.LastIndex = __ConversionFunctions.DWORD_TO_DINT(((ElementInfo)nd).Param1);
                 result = context.Visuelembase.Cs.zf;
             }
-            else if (((Dt)nd).afl == context.Visuelembase.Cs.zd)
+            else if (((ElementInfo)nd).RequestedInfo == context.Visuelembase.Cs.zd)
             {
                 ShapePoint bounds = this.Position;
-                short state = context.Visuelembase.Gf((Dt)nd, bounds, GlobalContext);
+                short state = context.Visuelembase.Gf((ElementInfo)nd, bounds, GlobalContext);
                 result = state;
                 this.gsr(GlobalContext);
             }
@@ -1702,13 +1702,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Hit test for input routing. It is tested only while a file name is set. On a hit the
         /// element takes input focus and returns the result of the base hit handling.
         /// </summary>
-        public virtual long acz(ClientData2 qo, VisualElementState ux, VisualElementState uy, long acf, long acg, short[] ach, IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
+        public virtual long ComputeHitMask(ClientData2 qo, VisualElementState ux, VisualElementState uy, long acf, long acg, short[] ach, IVisualElementIEC aci, short ada, short adb, short adc, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             long result = 0L;
             bool hit;
             result = context.Visuelembase.Constants.LevelOne & 4294967295L;
-            if (this.acy(GlobalContext))
+            if (this.ShouldRedraw(GlobalContext))
             {
                 if (acf == context.Visuelembase.Constants.StatusNine)
                 {
@@ -1766,7 +1766,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// Draws a frame of width adf around the element, only if the element's area lies in the
         /// clip region. The style objects are copied so the caller's objects stay unchanged.
         /// </summary>
-        public virtual bool acc(VisualElementState ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
+        public virtual bool ProcessText(VisualElementState ux, FilledColorScheme add, ElementLook ade, short adf, short adc, long wa, IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)GlobalContext;
             add = (FilledColorScheme)add.__getDeepCopy(GlobalContext);
@@ -1778,7 +1778,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             frame = (ChildSlots)clipArea.__getDeepCopy(GlobalContext);
             context.Visuelembase.InflateRegion(clipArea, ade.Version, GlobalContext);
             context.Visuelembase.DeflateRegion(frame, adf, adf, adf, adf, GlobalContext);
-            if (this.Data.GlobalData.ChartMath.rb(clipArea, this.Data, GlobalContext))
+            if (this.Data.GlobalData.ChartMath.DrawRegion(clipArea, this.Data, GlobalContext))
             {
                 this.Data.GlobalData.ChartMath.rv(frame, 0, ade, add, this.Data, this.Data.PaintBuffer, GlobalContext);
             }
@@ -1822,12 +1822,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             fill.SecondaryColor = background.SecondaryColor & 4294967295L;
             fill.PrimaryColor = background.SecondaryColor & 4294967295L;
             this.Data.GlobalData.ChartMath.rv(this.fac, 0, line, fill, this.Data, this.Data.PaintBuffer, GlobalContext);
-            if (this.Data.GlobalData.ChartMath.rb(this.esu.amh, this.Data, GlobalContext))
+            if (this.Data.GlobalData.ChartMath.DrawRegion(this.esu.amh, this.Data, GlobalContext))
             {
                 this.esu.Paint(nb, GlobalContext);
             }
 
-            if (this.Data.GlobalData.ChartMath.rb(this.exy.amh, this.Data, GlobalContext))
+            if (this.Data.GlobalData.ChartMath.DrawRegion(this.exy.amh, this.Data, GlobalContext))
             {
                 this.exy.Paint(nb, GlobalContext);
             }
@@ -3129,7 +3129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             }
         }
 
-        public virtual bool acy(IGlobalContext GlobalContext)
+        public virtual bool ShouldRedraw(IGlobalContext GlobalContext)
         {
             bool result = false;
             result = this.gmf(GlobalContext);

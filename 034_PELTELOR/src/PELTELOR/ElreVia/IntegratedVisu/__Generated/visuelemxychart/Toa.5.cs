@@ -599,17 +599,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         /// answer is 0 only when neither ue nor agy is set, and 1 otherwise. Any other request gets
         /// zi.
         /// </summary>
-        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Dt nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public override short aou(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementInfo nd, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             short Result = default(short);
             Result = ((short)(_globalContext.Visuelembase.Cs.zi));
-            if ((_globalContext.Visuelembase.Cs.bjf == nd.afl)) {
-                nd.aff = ((long)(((long)((__ConversionFunctions.BOOL_TO_DWORD(gjr.agy) & 4294967295L)))));
+            if ((_globalContext.Visuelembase.Cs.bjf == nd.RequestedInfo)) {
+                nd.Param1 = ((long)(((long)((__ConversionFunctions.BOOL_TO_DWORD(gjr.agy) & 4294967295L)))));
                 Result = ((short)(_globalContext.Visuelembase.Cs.zf));
                 return Result;
             }
             else {
-                if ((_globalContext.Visuelembase.Cs.za == nd.afl)) {
+                if ((_globalContext.Visuelembase.Cs.za == nd.RequestedInfo)) {
                     if (((gjr.ue != true) 
                                 && (gjr.agy != true))) {
                         Result = ((short)(0));
@@ -649,7 +649,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             return Result;
         }
 
-        public virtual bool acc(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual bool ProcessText(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState ux, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme add, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook ade, short adf, short adc, long wa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             // The caller's add and ade are replaced by deep copies, so nothing below can change
             // the caller's objects.
@@ -674,7 +674,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 _globalContext.Visuelembase.InflateRegion(elmInfo, ade.Version, GlobalContext);
                 _globalContext.Visuelembase.DeflateRegion(this.gxj.tom, adf, adf, adf, adf, GlobalContext);
                 // qj only draws when rb accepts the shifted area for this element.
-                if (this.Data.GlobalData.ChartMath.rb(elmInfo, this.Data, GlobalContext)) {
+                if (this.Data.GlobalData.ChartMath.DrawRegion(elmInfo, this.Data, GlobalContext)) {
                     this.Data.GlobalData.ChartMath.qj(this.gxj.tom, ((short)(0)), ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
             }
