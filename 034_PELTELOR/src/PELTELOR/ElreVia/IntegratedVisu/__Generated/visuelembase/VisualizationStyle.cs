@@ -96,7 +96,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // The 32-bit mask keeps colour values within unsigned 32-bit range even if the
                 // stored long is wider or negative.
-                GetColor = (long)(__pn__entry.Detail.irw & 4294967295);
+                GetColor = (long)(__pn__entry.Detail.LongValue & 4294967295);
             }
             else
             {
@@ -181,7 +181,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __pn__entry = (ConfigEntry)__entry__LOCAL__;
             if (__pn__entry != __Global.Visuelembase.Constants2.NullObject)
             {
-                GetDINT = __pn__entry.Detail.irv;
+                GetDINT = __pn__entry.Detail.IntValue;
             }
             else
             {
@@ -304,9 +304,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             {
                 // An entry whose font detail is null falls back to the default font, but result
                 // still reports success.
-                if (__pn__entry.Detail.nk != __Global.Visuelembase.Constants2.NullObject)
+                if (__pn__entry.Detail.Owner != __Global.Visuelembase.Constants2.NullObject)
                 {
-                    GetFontWithColor = (IVisuStructFont)((FontSettings)__pn__entry.Detail.nk).__getDeepCopy(GlobalContext);
+                    GetFontWithColor = (IVisuStructFont)((FontSettings)__pn__entry.Detail.Owner).__getDeepCopy(GlobalContext);
                 }
                 else
                 {
@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __pn__entry = (ConfigEntry)__entry__LOCAL__;
             if (__pn__entry != __Global.Visuelembase.Constants2.NullObject)
             {
-                GetString = __pn__entry.Detail.irx;
+                GetString = __pn__entry.Detail.StringValue;
             }
             else
             {
@@ -440,7 +440,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             __pn__entry = (ConfigEntry)__entry__LOCAL__;
             if (__pn__entry != __Global.Visuelembase.Constants2.NullObject)
             {
-                GetUDINT = (long)(__pn__entry.Detail.irw & 4294967295);
+                GetUDINT = (long)(__pn__entry.Detail.LongValue & 4294967295);
             }
             else
             {
