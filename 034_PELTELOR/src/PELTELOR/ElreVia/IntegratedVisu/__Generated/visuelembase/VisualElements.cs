@@ -86,8 +86,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			ResultString = new __IecString(1, "");
 			// Sized 500 + 1, presumably one slot beyond the 500 characters for a terminator; the
 			// target buffer follows the same pattern with 2500 + 1.
-			SourceBuffer = (new int[] { 500 + 1 }).__CREATE_29(GlobalContext);
-			TargetBuffer = (new int[] { 2500 + 1 }).__CREATE_29(GlobalContext);
+			SourceBuffer = __ArrayCopy.__CREATE_29(new int[] { 500 + 1 }, GlobalContext);
+			TargetBuffer = __ArrayCopy.__CREATE_29(new int[] { 2500 + 1 }, GlobalContext);
 			// -1 means no current index.
 			CurrentIndex = (short) -1;
 			Counter = (int) 0;
@@ -180,10 +180,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			long crc = GetHashCode();
 			// Each field is rotated by 2 within 32 bits before it is added, and the sum by 3
 			// after, so the order of the fields affects the result.
-			crc += ((long) Value).ror(2, 32);
-			crc = crc.ror(3, 32);
-			crc += ((long) CommittedValue).ror(2, 32);
-			crc = crc.ror(3, 32);
+			crc += __Rotate.ror((long) Value, 2, 32);
+			crc = __Rotate.ror(crc, 3, 32);
+			crc += __Rotate.ror((long) CommittedValue, 2, 32);
+			crc = __Rotate.ror(crc, 3, 32);
 			return crc;
 		}
 		public virtual bool Reset(bool reinitialize, bool isCopy, IGlobalContext GlobalContext) {
@@ -302,8 +302,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 
 		public virtual long __checksum() {
 			long crc = GetHashCode();
-			crc += ((long) Value).ror(2, 32);
-			crc = crc.ror(3, 32);
+			crc += __Rotate.ror((long) Value, 2, 32);
+			crc = __Rotate.ror(crc, 3, 32);
 			return crc;
 		}
 		public virtual bool Reset(bool reinitialize, bool isCopy, IGlobalContext GlobalContext) {
@@ -393,10 +393,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			long crc = GetHashCode();
 			// Casting to long drops the fraction, so values that differ only after the point, such
 			// as 1.2 and 1.7, give the same checksum.
-			crc += ((long) Value).ror(2, 32);
-			crc = crc.ror(3, 32);
-			crc += ((long) CommittedValue).ror(2, 32);
-			crc = crc.ror(3, 32);
+			crc += __Rotate.ror((long) Value, 2, 32);
+			crc = __Rotate.ror(crc, 3, 32);
+			crc += __Rotate.ror((long) CommittedValue, 2, 32);
+			crc = __Rotate.ror(crc, 3, 32);
 			return crc;
 		}
 		public virtual bool Reset(bool reinitialize, bool isCopy, IGlobalContext GlobalContext) {
