@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             entry.Visualization = null;
             // The id is masked to 32 bits and stored in Timestamp, which serves as the lookup key.
             entry.Timestamp = id & 4294967295L;
-			entry.abs = client;
+			entry.Client = client;
 			SecondaryRegistry.Add(entry, GlobalContext);
 			return result;
 		}
@@ -141,7 +141,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			{
 				entry = SecondaryRegistry.GetAt(index, GlobalContext);
 				// Entries are matched by reference identity of the client, not by value.
-				if ((object) entry.abs == (object) client)
+				if ((object) entry.Client == (object) client)
 				{
 					// The client's PaintBuffer is notified with the entry's id before the entry is
 					// dropped.
@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							return result;
 						}
 					}
-					context.Visuelembase.Gb(new __Predefined.__IecString(63, "Visu_FbNativeControlManager: Native contol cannot be registered"), context.Cmplog.Evw.ewa, GlobalContext);
+					context.Visuelembase.Gb(new __Predefined.__IecString(63, "Visu_FbNativeControlManager: Native contol cannot be registered"), context.Cmplog.EventFlags.FlagC, GlobalContext);
 				}
 			}
 			// A new id equals the current entry count, so with 3 entries the new id is 3. Ids stay
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					result = newEntry.Timestamp & 4294967295L;
 					return result;
 				}
-				context.Visuelembase.Gb(new __Predefined.__IecString(63, "Visu_FbNativeControlManager: Native contol cannot be registered"), context.Cmplog.Evw.ewa, GlobalContext);
+				context.Visuelembase.Gb(new __Predefined.__IecString(63, "Visu_FbNativeControlManager: Native contol cannot be registered"), context.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 			// Dri.dxq is the result for every failure path.
 			result = context.Visuelembase.VariableNames.dxq & 4294967295L;
@@ -214,7 +214,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
             for (index = 0; !(index > SecondaryRegistry.GetCount(GlobalContext) - 1); index++)
 			{
 				entry = SecondaryRegistry.GetAt(index, GlobalContext);
-				if ((object) entry.abs == (object) client)
+				if ((object) entry.Client == (object) client)
 				{
 					SecondaryRegistry.RemoveAt(index, GlobalContext);
 					index--;
