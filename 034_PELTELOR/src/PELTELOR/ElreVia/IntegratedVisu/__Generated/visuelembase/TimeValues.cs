@@ -1,7 +1,7 @@
 using System.Linq;
-using _3S.ElreVia.ConvertedIECCode;
+using PELTELOR.ElreVia.ConvertedIECCode;
 
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 {
 	/// <summary>
 	/// This record holds start, current and duration tick values, all set to zero by __init.
@@ -16,7 +16,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Members of base-structs or blocks are enumerated at the beginning
 		/// </summary>
 		/// <param name="GlobalContext"> instance specific context </param>
-		public TimeValues(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public TimeValues(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			// The constructor resets through ResetState and __init, so every tick value starts at
@@ -35,7 +35,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// Members of base-structs or blocks are enumerated at the beginning
 		/// </summary>
 		/// <param name="GlobalContext"> instance specific context </param>
-		public virtual void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			StartTicks = ((long)(0));
@@ -49,7 +49,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <returns>
 		/// Returns	a deep copy of this instance. Every member is copied hard
 		/// </returns>
-		public virtual object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			__GlobalContext __globalContext = (__GlobalContext)GlobalContext;
 			// The parameterless constructor is used here because all three fields are copied right
@@ -63,7 +63,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// </summary>
 		/// <param name="obj"> Original instance </param>
 		/// <param name="GlobalContext"> Instance specific context </param>
-		public virtual void __MOVE(object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual void __MOVE(object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			TimeValues __targetStruc = ((TimeValues)(obj));
 			this.StartTicks = __targetStruc.StartTicks;
@@ -76,7 +76,7 @@ namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelembase
 		/// <param name="bKeepRetains">If true, members and its childs with RETAIN flag are not reset.</param>
 		/// <param name="bKeepConstants"> If true, members and its childs with CONSTANT flag are not reset. </param>
 		/// <param name="GlobalContext"> Instance specific context </param>
-		public virtual bool ResetState(bool bKeepRetains, bool bKeepConstants, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+		public virtual bool ResetState(bool bKeepRetains, bool bKeepConstants, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			this.__init(GlobalContext);
 			bool result = false;
