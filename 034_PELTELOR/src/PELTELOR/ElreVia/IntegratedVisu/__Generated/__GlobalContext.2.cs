@@ -167,7 +167,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex index=default(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementIndex);
                 
                 // Nothing is done while adm reports abf.
-                if ((context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseZero)) {
+                if ((context.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) != context.Visuelembase.Constants.PhaseZero)) {
                     {
                         // GetElementArray reports the element count through the wrapper; count is
                         // read back from it, not taken from the array length.
@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         handler=(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ILayoutHandler)wrapper.value;
                         // handler is used only when TryGetElement found one.
                         if (found) {
-                            handler.acc(index, context.Visuelembase.Commands.ItemHolder.adt(GlobalContext), context.Visuelembase.Commands.ItemHolder.adk(GlobalContext), context.Visuelembase.Commands.ItemHolder.adi(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
+                            handler.acc(index, context.Visuelembase.Commands.ItemHolder.GetStyleCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext), context.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext), PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(0), 0L, GlobalContext);
                         }
                     }
                 }
@@ -548,9 +548,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 
                 // For any adm result other than abh or abi the event goes to ado and is reported
                 // as not handled.
-                if (((context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseTwo) 
-                            & (context.Visuelembase.Commands.ItemHolder.adm(GlobalContext) != context.Visuelembase.Constants.PhaseThree))) {
-                    context.Visuelembase.Commands.ItemHolder.ado(clientData, GlobalContext);
+                if (((context.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) != context.Visuelembase.Constants.PhaseTwo) 
+                            & (context.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) != context.Visuelembase.Constants.PhaseThree))) {
+                    context.Visuelembase.Commands.ItemHolder.Activate(clientData, GlobalContext);
                     return result;
                 }
                 // When code 9 arrives with any yh bit in afg, those bits are cleared so the checks
@@ -576,32 +576,32 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         handled = true;
                         if ((keyEvent.Flags == 9)) {
                             if (tabPressed) {
-                                context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusOne, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
+                                context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusOne, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
                             }
                             // cub is cleared on every akn code-9 event with afg 0, whether or not
                             // ads ran, so each akn needs its own preceding akm.
                             clientData.InputData.cub = false;
                         }
                         else if ((keyEvent.Flags == 37)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusFive, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusFive, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 38)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusSix, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusSix, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 39)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusSeven, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusSeven, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 40)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusEight, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusEight, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 36)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusThree, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusThree, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 35)) {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusFour, context.Visuelembase.Constants.ModeOne, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusFour, context.Visuelembase.Constants.ModeOne, GlobalContext);
                         }
                         else if ((keyEvent.Flags == 13)) {
-                            context.Visuelembase.Commands.ItemHolder.adp(clientData, keyEvent, GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.RequestMode(clientData, keyEvent, GlobalContext);
                             if (clientData.InputData.afc.exj(GlobalContext)) {
                                 context.Visuelembase.gas(clientData, GlobalContext);
                             }
@@ -618,7 +618,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         // clears cub.
                         if ((keyEvent.afg == context.Visuelembase.Constants2.DefaultOne)
                                     && ((keyEvent.Flags == 9)))  {
-                            context.Visuelembase.Commands.ItemHolder.ads(clientData, context.Visuelembase.Constants.StatusTwo, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
+                            context.Visuelembase.Commands.ItemHolder.ReplacePage(clientData, context.Visuelembase.Constants.StatusTwo, (modifierRemoved ? context.Visuelembase.Constants.ModeThree : context.Visuelembase.Constants.ModeOne), GlobalContext);
                             handled = true;
                         }
                     }
@@ -628,7 +628,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                     // akn event adp and the exj check run twice.
                     if (((keyEvent.Flags == 13)
                                 && ((keyEvent.afg) == 0))) {
-                        context.Visuelembase.Commands.ItemHolder.adp(clientData, keyEvent, GlobalContext);
+                        context.Visuelembase.Commands.ItemHolder.RequestMode(clientData, keyEvent, GlobalContext);
                         if (clientData.InputData.afc.exj(GlobalContext)) {
                             context.Visuelembase.gas(clientData, GlobalContext);
                         }

@@ -152,12 +152,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                         if ((handler = (clientData.InputData.bni.gao as visuelembase.IElementLayoutHandler)) != null) {
                             if (handler.ShouldRedraw(GlobalContext)) {
                                 redrawn = true;
-                                context.Visuelembase.Commands.ItemHolder.acz(clientData, clientData.InputData.bni.gao, GlobalContext);
+                                context.Visuelembase.Commands.ItemHolder.OpenElement(clientData, clientData.InputData.bni.gao, GlobalContext);
                             }
                         }
                     }
                     if (!(redrawn)) {
-                        context.Visuelembase.Commands.ItemHolder.ado(clientData, GlobalContext);
+                        context.Visuelembase.Commands.ItemHolder.Activate(clientData, GlobalContext);
                     }
                 }
                 return result;

@@ -163,7 +163,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 							if (layoutHandler.acy(GlobalContext))
 							{
 								handled = true;
-								GK.Visuelembase.Commands.ItemHolder.acz(clientData, clientData.InputData.bni.fdq, GlobalContext);
+								GK.Visuelembase.Commands.ItemHolder.OpenElement(clientData, clientData.InputData.bni.fdq, GlobalContext);
 							}
 							
 						}
@@ -172,7 +172,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					
 					if (!handled)
 					{
-						GK.Visuelembase.Commands.ItemHolder.ado(clientData, GlobalContext);
+						GK.Visuelembase.Commands.ItemHolder.Activate(clientData, GlobalContext);
 					}
 					
 				}

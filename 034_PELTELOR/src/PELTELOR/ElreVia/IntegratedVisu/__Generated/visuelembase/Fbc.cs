@@ -286,7 +286,7 @@ public class Fbc
 		evh.GlobalData.dqh.dqk = false;
 		__oevctx.Visuelembase.fdk(fbd, evh, eventCrit, path, param, GlobalContext);
 		// fdv runs only when adm reports abg or abi.
-		if (__oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abg | __oevctx.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __oevctx.Visuelembase.Cv.abi) {
+		if (__oevctx.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __oevctx.Visuelembase.Cv.abg | __oevctx.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __oevctx.Visuelembase.Cv.abi) {
 			__oevctx.Visuelembase.fdv(evh, eventCrit, GlobalContext);
 		}
 		// A bpm event gets a second dispatch: a deep copy with position fdx(cState) and type akh,
@@ -440,13 +440,13 @@ public class Fbc
 				}
 				so(GlobalContext);
 				if (evh.InputData.afe.afu) {
-					upperRect = (ElementLook)__oevctx.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
+					upperRect = (ElementLook)__oevctx.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext).__getDeepCopy(GlobalContext);
 					// The inset is the frame value vi plus one, grown by the magnitude of a
 					// negative adi. Example: vi = 2 and adi = -3 give i = 6, and both rectangles
 					// are shrunk by -6 on every side.
 					i = (Int16)(upperRect.vi + 1);
-					if (__oevctx.Visuelembase.Commands.ItemHolder.adi(GlobalContext) < 0) {
-						i -= __oevctx.Visuelembase.Commands.ItemHolder.adi(GlobalContext);
+					if (__oevctx.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext) < 0) {
+						i -= __oevctx.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext);
 					}
 					eStruct = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)evh.InputData.afe.afs.__getDeepCopy(GlobalContext);
 					__oevctx.Visuelembase.feh(eStruct, (Int16)(-i), (Int16)(-i), (Int16)(-i), (Int16)(-i), GlobalContext);

@@ -866,7 +866,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// stamp with the client's dpn.
 					this.fdl[slot].dpn = (this.fdn & 4294967295L);
 					result = slot;
-					__GC.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
+					__GC.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					return result;
 				}
 			}
@@ -1345,7 +1345,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					this.fdl[slot].agl = (bjl & 4294967295L);
 					this.fdl[slot].dpn = (this.fdn & 4294967295L);
 					result = true;
-					__GC.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
+					__GC.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					return result;
 				}
 			}

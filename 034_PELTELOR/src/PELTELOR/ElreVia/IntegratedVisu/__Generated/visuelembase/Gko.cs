@@ -338,12 +338,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					// on every side.
 					if (euo.InputData.afe.afu)
 					{
-						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)global.Visuelembase.Commands.ItemHolder.adk( GlobalContext).__getDeepCopy(GlobalContext);
+						frameStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)global.Visuelembase.Commands.ItemHolder.GetConfigCopy( GlobalContext).__getDeepCopy(GlobalContext);
 						frameOffset = (short)(frameStyle.vi + 1);
 						
-						if (global.Visuelembase.Commands.ItemHolder.adi( GlobalContext) < 0)
+						if (global.Visuelembase.Commands.ItemHolder.GetPriority( GlobalContext) < 0)
 						{
-							frameOffset -= global.Visuelembase.Commands.ItemHolder.adi( GlobalContext);
+							frameOffset -= global.Visuelembase.Commands.ItemHolder.GetPriority( GlobalContext);
 						}
 						
 						frameRect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)euo.InputData.afe.afs.__getDeepCopy(GlobalContext);
@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			euo.GlobalData.edx.eea = false;
 			global.Visuelembase.gol( gkp, euo, bls, epk, gmn, GlobalContext);
 			
-			if (global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abg | global.Visuelembase.Commands.ItemHolder.adm( GlobalContext) == global.Visuelembase.Cv.abi)
+			if (global.Visuelembase.Commands.ItemHolder.GetFlags( GlobalContext) == global.Visuelembase.Cv.abg | global.Visuelembase.Commands.ItemHolder.GetFlags( GlobalContext) == global.Visuelembase.Cv.abi)
 			{
 				global.Visuelembase.gqh( euo, bls, GlobalContext);
 			}

@@ -101,7 +101,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			float highlightY = 0;
 			IVisualElementIEC @part = null;
 			IShortProvider shortProvider = null;
-			look = (ElementLook)__globalContext.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
+			look = (ElementLook)__globalContext.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext).__getDeepCopy(GlobalContext);
 			// The border is half the look value, rounded up, for non-negative values. For example,
 			// 3 gives (3+1)/2 = 2 and 4 gives (4+1)/2 = 2.
 			border = (short)((look.Version + 1) / 2);
@@ -143,7 +143,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			// origin at zero.
 			VisualElement originTarget = this.ClientData.GlobalData.ChartMath;
 			ResetOrigin(originTarget, GlobalContext);
-			this.Host.ProcessText(state, __globalContext.Visuelembase.Commands.ItemHolder.adt(GlobalContext), __globalContext.Visuelembase.Commands.ItemHolder.adk(GlobalContext), __globalContext.Visuelembase.Commands.ItemHolder.adi(GlobalContext), 0, 0, GlobalContext);
+			this.Host.ProcessText(state, __globalContext.Visuelembase.Commands.ItemHolder.GetStyleCopy(GlobalContext), __globalContext.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext), __globalContext.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext), 0, 0, GlobalContext);
 			// PaintTo hands the renderer's saved buffer back to the target, which restores the
 			// renderer state that DrawHighlighted captured.
 			VisualElement paintTarget = this.ClientData.GlobalData.ChartMath;

@@ -257,13 +257,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					if (ClientData.GlobalData.fir)
 					{
 						fake_mouse_event.Source = 128;
-						__globalContext.Visuelembase.Commands.ItemHolder.adp(ClientData, fake_mouse_event, GlobalContext);
+						__globalContext.Visuelembase.Commands.ItemHolder.RequestMode(ClientData, fake_mouse_event, GlobalContext);
 						ClientData.GlobalData.fir = false;
 					}
 					else if (ClientData.GlobalData.fis)
 					{
 						fake_mouse_event.Source = 256;
-						__globalContext.Visuelembase.Commands.ItemHolder.adp(ClientData, fake_mouse_event, GlobalContext);
+						__globalContext.Visuelembase.Commands.ItemHolder.RequestMode(ClientData, fake_mouse_event, GlobalContext);
 						ClientData.GlobalData.fis = false;
 					}
 					if (ClientData.InputData.afc.fte(GlobalContext))
@@ -309,14 +309,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					SyncVisuState(GlobalContext);
 					if (ClientData.InputData.afe.afu)
 					{
-						new_pos_info = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__globalContext.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext);
+						new_pos_info = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)__globalContext.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext).__getDeepCopy(GlobalContext);
 						// The grow margin is Version+1, plus the magnitude of adi when adi is
 						// negative. Example: Version 2 and adi -3 give 6, so each rectangle is
 						// passed to gnl with -6 on all four sides.
 						v_delta_max = (short)(new_pos_info.Version + 1);
-						if (__globalContext.Visuelembase.Commands.ItemHolder.adi(GlobalContext) < 0)
+						if (__globalContext.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext) < 0)
 						{
-							v_delta_max -= (short)__globalContext.Visuelembase.Commands.ItemHolder.adi(GlobalContext);
+							v_delta_max -= (short)__globalContext.Visuelembase.Commands.ItemHolder.GetPriority(GlobalContext);
 						}
 						anti_snake_old = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)ClientData.InputData.afe.dmq.__getDeepCopy(GlobalContext);
 						// The dmq and afs rectangles are handled and reset to null_rect only when
@@ -451,7 +451,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 						if (ClientData.InputData.cxp)
 						{
 							ClientData.InputData.cxp = false;
-							__globalContext.Visuelembase.Commands.ItemHolder.ads(ClientData, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
+							__globalContext.Visuelembase.Commands.ItemHolder.ReplacePage(ClientData, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
 						}
 						__globalContext.Visuelembase.how(Visualisation, ClientData, results_have_to_be_updated, GlobalContext);
 						__globalContext.Visuelembase.Commands.StyleFallback.NotifyTarget(3, ClientData, GlobalContext);
@@ -679,7 +679,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				visuEvent.Flags = (uint)__globalContext.Visuelembase.hpl(pt_fake, GlobalContext);
 			}
 			__globalContext.Visuelembase.hpm(Visualisation, ClientData, visuEvent, command, commandParam, GlobalContext);
-			if (__globalContext.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __globalContext.Visuelembase.Cv.abg | __globalContext.Visuelembase.Commands.ItemHolder.adm(GlobalContext) == __globalContext.Visuelembase.Cv.abi)
+			if (__globalContext.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __globalContext.Visuelembase.Cv.abg | __globalContext.Visuelembase.Commands.ItemHolder.GetFlags(GlobalContext) == __globalContext.Visuelembase.Cv.abi)
 			{
 				__globalContext.Visuelembase.hrw(ClientData, visuEvent, GlobalContext);
 			} //end of if 

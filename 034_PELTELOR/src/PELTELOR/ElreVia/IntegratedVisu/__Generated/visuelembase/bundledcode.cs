@@ -329,7 +329,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                      // This clear runs only when the mask is not a Ctz.
                      __globalContext.Visuelembase.gbd(this.mpx.InputData.afe, 0, GlobalContext);
                   }
-                  __globalContext.Visuelembase.Commands.ItemHolder.ads(this.mpx, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
+                  __globalContext.Visuelembase.Commands.ItemHolder.ReplacePage(this.mpx, __globalContext.Visuelembase.Cv.aam, __globalContext.Visuelembase.Cv.aaw, GlobalContext);
                   // Clearing mqd makes the background repaint happen once per request. It runs
                   // again only after mqu sets mqd, and mqu only does that when mrk is true.
                   this.mpy.mqd = ((bool) false);

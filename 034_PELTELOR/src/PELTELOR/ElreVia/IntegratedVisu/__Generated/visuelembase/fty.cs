@@ -1155,7 +1155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// With no fvd set, the client is flagged through aac.ado so that it processes
 					// the queued request.
 					if ((this.fvd == __global.Visuelembase.Constants2.NullObject)) {
-						__global.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
+						__global.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					}
 					return ux;
 				}
@@ -1721,7 +1721,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].agl = ((bjl & 4294967295));
 					this.fva[ls].ecf = ((this.fvc & 4294967295));
 					ux = true;
-					__global.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
+					__global.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					return ux;
 				}
 				ls = ((short)((ls + 1)));

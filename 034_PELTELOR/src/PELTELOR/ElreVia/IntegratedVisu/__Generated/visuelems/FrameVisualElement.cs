@@ -670,7 +670,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				// IsRefreshing stays true during the manager call, so hit computation triggered by
 				// it treats this frame as the target.
 				IsRefreshing = true;
-				__globalContext.Visuelembase.Commands.ItemHolder.acz(Data, this, GlobalContext);
+				__globalContext.Visuelembase.Commands.ItemHolder.OpenElement(Data, this, GlobalContext);
 				// Path compare
 				th = this;
 				if ((Object)Data.InputData.afe.Element == (Object)(th)) {
@@ -695,7 +695,7 @@ public class FrameVisualElement : PELTELOR.ElreVia.IntegratedVisu.__Generated.vi
 				Data.InputData.afe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.VisualElementState)now.__getDeepCopy(GlobalContext));
 				
 				if (eq) {
-					__globalContext.Visuelembase.Commands.ItemHolder.ado(Data, GlobalContext);
+					__globalContext.Visuelembase.Commands.ItemHolder.Activate(Data, GlobalContext);
 				} // if
 			} // if
 		}

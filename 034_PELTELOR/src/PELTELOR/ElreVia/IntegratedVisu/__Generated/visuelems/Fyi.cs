@@ -2018,7 +2018,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             // ggh must be true during the acz call so that the frame answers with its own
             // rectangle. See acz.
             this.ggh = true;
-            __globalContext.Visuelembase.Commands.ItemHolder.acz(this.ami, this, GlobalContext);
+            __globalContext.Visuelembase.Commands.ItemHolder.OpenElement(this.ami, this, GlobalContext);
             visualelement = this;
             if (((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) this.ami.InputData.afe.afq == (PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC) visualelement))
             {
@@ -2044,7 +2044,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems
             this.ami.InputData.afe = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Du) auxLm.__getDeepCopy ( GlobalContext );
             if (identical == true)
             {
-                __globalContext.Visuelembase.Commands.ItemHolder.ado(this.ami, GlobalContext);
+                __globalContext.Visuelembase.Commands.ItemHolder.Activate(this.ami, GlobalContext);
             }
         }
 

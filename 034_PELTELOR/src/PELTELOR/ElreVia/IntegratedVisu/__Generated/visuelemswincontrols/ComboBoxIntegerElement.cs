@@ -2788,7 +2788,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 					if ((Object)element == (Object)Data.InputData.afe.Element)
 					{
-							look = (ElementLook)(globals.Visuelembase.Commands.ItemHolder.adk(GlobalContext).__getDeepCopy(GlobalContext));
+							look = (ElementLook)(globals.Visuelembase.Commands.ItemHolder.GetConfigCopy(GlobalContext).__getDeepCopy(GlobalContext));
 							frameWidth = (short)(look.Version);
 							globals.Visuelembase.Bu(region, frameWidth, GlobalContext);
 					}

@@ -2014,7 +2014,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             element = self;
             if (self != null && (object)Data.InputData.afe.Element != (object)element)
             {
-                Temp.Visuelembase.Commands.ItemHolder.acz(Data, element, GlobalContext);
+                Temp.Visuelembase.Commands.ItemHolder.OpenElement(Data, element, GlobalContext);
             }
             return result;
         }
