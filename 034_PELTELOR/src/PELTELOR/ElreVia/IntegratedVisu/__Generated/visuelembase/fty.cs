@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// bmv and fzo, so every request loop covers the same range.
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
 				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Commands.Clients.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
+					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
 						this.fva[ls].bin = false;
 						ls = ((short)((ls + 1)));
 						continue;
@@ -1130,7 +1130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].abv = bcx;
 					this.fva[ls].abs = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
-					long wyq = __global.Visuelembase.Commands.Clients.cza(fut, GlobalContext);
+					long wyq = __global.Visuelembase.Commands.Clients.GetClientExternalId(fut, GlobalContext);
 					fql = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((fql & 4294967295));
 					if ((og != __global.Visuelembase.Constants2.NullObject)) {
@@ -1710,7 +1710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].abv = abv;
 					this.fva[ls].abs = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
-					long wyq = __global.Visuelembase.Commands.Clients.cza(fut, GlobalContext);
+					long wyq = __global.Visuelembase.Commands.Clients.GetClientExternalId(fut, GlobalContext);
 					ssx = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((ssx & 4294967295));
 					this.fva[ls].fvi = false;
@@ -2047,7 +2047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
 				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Commands.Clients.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
+					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
 						this.fva[ls].bin = false;
 						ls = ((short)((ls + 1)));
 						continue;
