@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			// bmv and fzo, so every request loop covers the same range.
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
 				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Commands.Clients.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
+					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
 						this.fva[ls].bin = false;
 						ls = ((short)((ls + 1)));
 						continue;
@@ -1130,7 +1130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].abv = bcx;
 					this.fva[ls].abs = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
-					long wyq = __global.Visuelembase.Commands.Clients.cza(fut, GlobalContext);
+					long wyq = __global.Visuelembase.Commands.Clients.GetClientExternalId(fut, GlobalContext);
 					fql = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((fql & 4294967295));
 					if ((og != __global.Visuelembase.Constants2.NullObject)) {
@@ -1155,7 +1155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					// With no fvd set, the client is flagged through aac.ado so that it processes
 					// the queued request.
 					if ((this.fvd == __global.Visuelembase.Constants2.NullObject)) {
-						__global.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
+						__global.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					}
 					return ux;
 				}
@@ -1710,7 +1710,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].abv = abv;
 					this.fva[ls].abs = abs;
 					PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 fut = abs;
-					long wyq = __global.Visuelembase.Commands.Clients.cza(fut, GlobalContext);
+					long wyq = __global.Visuelembase.Commands.Clients.GetClientExternalId(fut, GlobalContext);
 					ssx = ((wyq & 4294967295));
 					this.fva[ls].fvh = ((ssx & 4294967295));
 					this.fva[ls].fvi = false;
@@ -1721,7 +1721,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 					this.fva[ls].agl = ((bjl & 4294967295));
 					this.fva[ls].ecf = ((this.fvc & 4294967295));
 					ux = true;
-					__global.Visuelembase.Commands.ItemHolder.ado(abs, GlobalContext);
+					__global.Visuelembase.Commands.ItemHolder.Activate(abs, GlobalContext);
 					return ux;
 				}
 				ls = ((short)((ls + 1)));
@@ -1817,7 +1817,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 						oqx = ((__global.Visuelembase.Commands.Style.GetColor(__global.Visuelembase.Gct.ghk.GetString(), ((long)(1711276032)), null, GlobalContext) & 4294967295));
 					}
 					fzh = this.csd.GlobalData.ChartMath.bzf(fzs, GlobalContext);
-					this.csd.PaintBuffer.cnn(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
+					this.csd.PaintBuffer.FillShadow(fzr.TopLeft.X, fzr.TopLeft.Y, fzh.X, fzh.Y, ls, oqx, GlobalContext);
 				}
 				if (((nb & ((long)(2))) != ((long)(0)))) {
 					nb = (((nb | ((long)(16)))) & 4294967295);
@@ -2047,7 +2047,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			ls = ((short)(0));
 			while ((ls <= (__global.Visuelembase.Gbr.gbq - 1))) {
 				if ((this.fva[ls].bin == true)) {
-					if ((__global.Visuelembase.Commands.Clients.czb(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
+					if ((__global.Visuelembase.Commands.Clients.MatchClientExternalId(this.fva[ls].abs, this.fva[ls].fvh, GlobalContext) == false)) {
 						this.fva[ls].bin = false;
 						ls = ((short)((ls + 1)));
 						continue;
