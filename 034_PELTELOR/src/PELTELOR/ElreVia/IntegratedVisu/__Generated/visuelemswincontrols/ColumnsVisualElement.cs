@@ -199,7 +199,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 				if (key.ToLowerInvariant().Equals("columns.column"))
 				{
-					arrayElement = elements.Items[iIndex];
+					arrayElement = elements.Columns[iIndex];
 				}
 				return arrayElement;
 			}
@@ -294,8 +294,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			actionStyle = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)actionStyle.__getDeepCopy(GlobalContext);
 
 			System.Boolean retVal = false;
-			elements.Items[column].TryAttach(style, GlobalContext);
-			elements.Items[column].SetActionHandler(actionStyle, GlobalContext);
+			elements.Columns[column].TryAttach(style, GlobalContext);
+			elements.Columns[column].SetActionHandler(actionStyle, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
@@ -314,7 +314,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 
 			System.Boolean retVal = false;
-			elements.Items[column].TryMoveTo(target, GlobalContext);
+			elements.Columns[column].TryMoveTo(target, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
@@ -323,7 +323,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 
 			System.Boolean retVal = false;
-			retVal = elements.Items[column].IsVisible(GlobalContext);
+			retVal = elements.Columns[column].IsVisible(GlobalContext);
 			return retVal;
 		}
 
@@ -335,9 +335,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 
 			System.Boolean retVal = false;
-			for (short i = 0; i <= elements.Count - 1; i++)
+			for (short i = 0; i <= elements.ColumnCount - 1; i++)
 			{
-				if (!elements.Items[i].CanAcceptChildC(child, GlobalContext))
+				if (!elements.Columns[i].CanAcceptChildC(child, GlobalContext))
 				{
 					HasPendingEdit(GlobalContext);
 					return false;
@@ -390,10 +390,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			System.Boolean retVal = false;
 
-			elements.Items[column].SetSecondOffset(CreateFrameBounds(false, GlobalContext), GlobalContext);
-			if (elements.Items[column].GetTabIndex(GlobalContext) > 0)
+			elements.Columns[column].SetSecondOffset(CreateFrameBounds(false, GlobalContext), GlobalContext);
+			if (elements.Columns[column].GetTabIndex(GlobalContext) > 0)
 			{
-				elements.Items[column].Update(GlobalContext);
+				elements.Columns[column].Update(GlobalContext);
 			}
 			retVal = true;
 
@@ -424,7 +424,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rect.__getDeepCopy(GlobalContext);
 
-			elements.Items[column].SetOriginalRect(rect, GlobalContext);
+			elements.Columns[column].SetOriginalRect(rect, GlobalContext);
 		}
 
 		public override bool CanSelectRange(System.Int16 column, System.Int16 count, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -432,7 +432,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			System.Boolean retVal = false;
 
-			elements.Items[column].ChildCount = count;
+			elements.Columns[column].ChildCount = count;
 			retVal = true;
 			return retVal;
 		}
@@ -481,7 +481,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext k = (__GlobalContext)GlobalContext;
 
 			bool retVal = false;
-			retVal = (elements.Items != k.Visuelembase.Constants.NullValue && elements.Count > 0);
+			retVal = (elements.Columns != k.Visuelembase.Constants.NullValue && elements.ColumnCount > 0);
 			return retVal;
 		}
 		public virtual char[] GetTextBuffer(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -525,7 +525,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 
 			System.Boolean retVal = false;
-			elements.Items[column].IsFocused = focused;
+			elements.Columns[column].IsFocused = focused;
 			return retVal;
 		}
 
@@ -672,7 +672,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			System.Boolean retVal = false;
 
-			elements.Items[column].TrySetZOrder(zOrder, GlobalContext);
+			elements.Columns[column].TrySetZOrder(zOrder, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
@@ -693,7 +693,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			// The column is painted only while its tab index (used as the row height) is positive.
 			if (GetItemHeight(column, GlobalContext) > 0)
 			{
-				retVal = elements.Items[column].Paint(handle, GlobalContext);
+				retVal = elements.Columns[column].Paint(handle, GlobalContext);
 			}
 			return retVal;
 		}
@@ -712,7 +712,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 
 			System.Boolean retVal = false;
-			retVal = elements.Items[column].IsReadOnly;
+			retVal = elements.Columns[column].IsReadOnly;
 			return retVal;
 		}
 
@@ -721,7 +721,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			System.Int16 retVal = 0;
 
-			elements.Items[column].ItemCount = count;
+			elements.Columns[column].ItemCount = count;
 			return retVal;
 		}
 
@@ -731,7 +731,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Int16 retVal = 0;
 			System.Int16 iSel = 0;
 
-			iSel = elements.Count;
+			iSel = elements.ColumnCount;
 			retVal = iSel;
 			return retVal;
 		}
@@ -739,7 +739,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool SetSelectionPending(System.Int16 column, System.Int16 tabIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Boolean retVal = false;
-			elements.Items[column].TrySetTabIndex(tabIndex, GlobalContext);
+			elements.Columns[column].TrySetTabIndex(tabIndex, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override System.Int16 GetPageSize(System.Int16 column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Int16 retVal = 0;
-			retVal = elements.Items[column].PageSize;
+			retVal = elements.Columns[column].PageSize;
 			return retVal;
 		}
 
@@ -762,14 +762,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override IWinControl GetItemAt(System.Int16 column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			IWinControl retVal = null;
-			retVal = elements.Items[column];
+			retVal = elements.Columns[column];
 			return retVal;
 		}
 
 		public override bool IsSelectable(System.Int16 column, System.Int16 item, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Boolean retVal = false;
-			retVal = elements.Items[column].IsChildSelectable(item, GlobalContext);
+			retVal = elements.Columns[column].IsChildSelectable(item, GlobalContext);
 			return retVal;
 		}
 
@@ -792,7 +792,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool CanScrollTo(System.Int16 column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Boolean retVal = false;
-			retVal = elements.Items[column].IsFocused;
+			retVal = elements.Columns[column].IsFocused;
 			return retVal;
 		}
 
@@ -809,7 +809,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Int16 iCount = 0;
 			System.Int16 iRight = 0;
 			VisuRectangle rcItem = new VisuRectangle(GlobalContext);
-			children = elements.Items[0].GetChildren2(GlobalContext);
+			children = elements.Columns[0].GetChildren2(GlobalContext);
 			itemBounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)children[item].CurrentRect.__getDeepCopy(GlobalContext);
 			iRight = Bounds.Items[1].X;
 			iCount = GetItemCount2(GlobalContext);
@@ -824,21 +824,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override System.Int16 GetItemSpacing(System.Int16 column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Int16 retVal = 0;
-			retVal = elements.Items[column].ItemCount;
+			retVal = elements.Columns[column].ItemCount;
 			return retVal;
 		}
 
 		public override bool CheckCellHit(System.Int16 column, System.Int16 value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Boolean retVal = false;
-			retVal = elements.Items[column].TrySetOpacity(value, GlobalContext);
+			retVal = elements.Columns[column].TrySetOpacity(value, GlobalContext);
 			return retVal;
 		}
 
 		public override bool CanSelectRow2(System.Int16 column, System.Boolean locked, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Boolean retVal = false;
-			elements.Items[column].TrySetLocked(locked, GlobalContext);
+			elements.Columns[column].TrySetLocked(locked, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
@@ -847,7 +847,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			colors = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)colors.__getDeepCopy(GlobalContext);
 			System.Boolean retVal = false;
-			elements.Items[column].TrySetStyle(colors, GlobalContext);
+			elements.Columns[column].TrySetStyle(colors, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
@@ -856,7 +856,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			rect = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)rect.__getDeepCopy(GlobalContext);
 			System.Boolean retVal = false;
-			retVal = elements.Items[column].TrySetCursor(rect, GlobalContext);
+			retVal = elements.Columns[column].TrySetCursor(rect, GlobalContext);
 			return retVal;
 		}
 
@@ -877,7 +877,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			__GlobalContext k = (__GlobalContext)GlobalContext;
 			System.Boolean retVal = false;
-			retVal = elements.Items[column].Children != k.Visuelembase.Constants.NullValue;
+			retVal = elements.Columns[column].Children != k.Visuelembase.Constants.NullValue;
 			return retVal;
 		}
 
@@ -886,7 +886,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			__GlobalContext k = (__GlobalContext)GlobalContext;
 			System.Boolean retVal = false;
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.VisualElement[] children = null;
-			children = elements.Items[column].GetChildren2(GlobalContext);
+			children = elements.Columns[column].GetChildren2(GlobalContext);
 			retVal = (object)children[item].ChoiceState != k.Visuelembase.Constants.NullValue;
 			return retVal;
 		}
@@ -910,7 +910,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override long ReadCellValue(System.Int16 column, System.Int16 item, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			long retVal = 0;
-			retVal = elements.Items[column].GetBaseLength(item, GlobalContext) & 0xFFFFFFFF;
+			retVal = elements.Columns[column].GetBaseLength(item, GlobalContext) & 0xFFFFFFFF;
 			return retVal;
 		}
 
@@ -921,9 +921,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC GetElementInstance(System.Int16 column, System.Int16 item, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC retVal = null;
-			if (0 <= item & item < elements.Items[column].GetChildCount(GlobalContext))
+			if (0 <= item & item < elements.Columns[column].GetChildCount(GlobalContext))
 			{
-				retVal = elements.Items[column].GetChildElement(item, GlobalContext);
+				retVal = elements.Columns[column].GetChildElement(item, GlobalContext);
 			}
 			return retVal;
 		}
@@ -956,9 +956,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool HasPendingEdit(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Boolean retVal = false;
-			for (short i = 0; i <= elements.Count - 1; i++)
+			for (short i = 0; i <= elements.ColumnCount - 1; i++)
 			{
-				elements.Items[i].HasPendingChildren(GlobalContext);
+				elements.Columns[i].HasPendingChildren(GlobalContext);
 			}
 			retVal = true;
 			return retVal;
@@ -967,7 +967,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool CanStartDrag(System.Int16 column, System.Int16 enabled, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Boolean retVal = false;
-			elements.Items[column].TrySetEnabled(enabled, GlobalContext);
+			elements.Columns[column].TrySetEnabled(enabled, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
@@ -987,7 +987,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Boolean retVal = false;
 			if (GetItemHeight(column, GlobalContext) > 0)
 			{
-				retVal = elements.Items[column].TrySetWidth(handle, GlobalContext);
+				retVal = elements.Columns[column].TrySetWidth(handle, GlobalContext);
 			}
 			return retVal;
 		}
@@ -1024,7 +1024,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override OwnershipState CreateRowState(System.Int16 column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			OwnershipState retVal = new OwnershipState(GlobalContext);
-			retVal = (OwnershipState)elements.Items[column].Ownership.__getDeepCopy(GlobalContext);
+			retVal = (OwnershipState)elements.Columns[column].Ownership.__getDeepCopy(GlobalContext);
 			return retVal;
 		}
 
@@ -1057,17 +1057,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			// Skipped when the item array is null, leaving the columns without border, tab index
 			// and row count.
-			if (elements.Items != k.Visuelembase.Constants.NullValue)
+			if (elements.Columns != k.Visuelembase.Constants.NullValue)
 			{
 				// Walks the columns up to ColumnCount, not elements.Count, so ColumnCount must not
 				// be larger than the number of items in elements.
 				for (short i = 0; i <= ColumnCount - 1; i++)
 				{
-					elements.Items[i].TrySetBorder(xHasCallHandler, GlobalContext);
+					elements.Columns[i].TrySetBorder(xHasCallHandler, GlobalContext);
 					if (!xHasCallHandler)
 					{
-						elements.Items[i].TrySetTabIndex(ColumnCount2, GlobalContext);
-						elements.Items[i].ChildCount = iRowCount;
+						elements.Columns[i].TrySetTabIndex(ColumnCount2, GlobalContext);
+						elements.Columns[i].ChildCount = iRowCount;
 					}
 				}
 			}
@@ -1077,7 +1077,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool CanSelectRow(System.Int16 column, System.Boolean border, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Boolean retVal = false;
-			elements.Items[column].TrySetBorder(border, GlobalContext);
+			elements.Columns[column].TrySetBorder(border, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
@@ -1091,14 +1091,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool IsRangeValid(System.Int16 column, System.Int16 height, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Boolean retVal = false;
-			elements.Items[column].TrySetHeight(height, GlobalContext);
+			elements.Columns[column].TrySetHeight(height, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
 
 		public override void SetElementRenderData(System.Int16 column, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 clientData, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			elements.Items[column].SetClientData(clientData, GlobalContext);
+			elements.Columns[column].SetClientData(clientData, GlobalContext);
 		}
 
 		public override System.Int16 GetScrollStep(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1110,14 +1110,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override VisuRectangle CreateDrawContext(System.Int16 column, System.Int16 item, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			VisuRectangle retVal = new VisuRectangle(GlobalContext);
-			retVal = elements.Items[column].CreateRenderFrameFor(item, GlobalContext);
+			retVal = elements.Columns[column].CreateRenderFrameFor(item, GlobalContext);
 			return retVal;
 		}
 
 		public override bool CanExpand(System.Int16 column, System.Int16 top, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Boolean retVal = false;
-			elements.Items[column].TrySetTop(top, GlobalContext);
+			elements.Columns[column].TrySetTop(top, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
@@ -1146,21 +1146,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override System.Int16 GetPreferredHeight(System.Int16 column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Int16 retVal = 0;
-			retVal = elements.Items[column].ChildCount;
+			retVal = elements.Columns[column].ChildCount;
 			return retVal;
 		}
 
 		public override PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ButtonElement GetLayout(System.Int16 column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelems.ButtonElement retVal = null;
-			retVal = elements.Items[column].GetChildren(GlobalContext);
+			retVal = elements.Columns[column].GetChildren(GlobalContext);
 			return retVal;
 		}
 
 		public override void InitializeElement(System.Int16 column, PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC visualisation, long param1, long param2, long param3, long param4, bool flag1, bool flag2, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			elements.Items[column].Initialize(visualisation, param1, param2, param3, param4, flag1, flag2, GlobalContext);
-			elements.Items[column].SetParentBounds(parentBounds, GlobalContext);
+			elements.Columns[column].Initialize(visualisation, param1, param2, param3, param4, flag1, flag2, GlobalContext);
+			elements.Columns[column].SetParentBounds(parentBounds, GlobalContext);
 		}
 
 		/// <summary>
@@ -1169,7 +1169,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		/// </summary>
 		public override void NotifyResize(System.Int16 target, System.Int16 source, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
-			elements.Items[target] = (TableColumn)elements.Items[source].__getDeepCopy(GlobalContext);
+			elements.Columns[target] = (TableColumn)elements.Columns[source].__getDeepCopy(GlobalContext);
 		}
 
 		public virtual bool SetParentBounds(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle bounds, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1189,7 +1189,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override System.Int16 GetOffsetStep(System.Int16 column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			System.Int16 retVal = 0;
-			retVal = elements.Items[column].SlotCount;
+			retVal = elements.Columns[column].SlotCount;
 			return retVal;
 		}
 
@@ -1197,7 +1197,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			look = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook)look.__getDeepCopy(GlobalContext);
 			System.Boolean retVal = false;
-			elements.Items[column].TrySetMargin(look, GlobalContext);
+			elements.Columns[column].TrySetMargin(look, GlobalContext);
 			retVal = true;
 			return retVal;
 		}
@@ -1209,7 +1209,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			System.Boolean retVal = false;
 			focusable = false;
-			elements.Items[column].SetFocusable(focusable, GlobalContext);
+			elements.Columns[column].SetFocusable(focusable, GlobalContext);
 			retVal = false;
 			return retVal;
 		}
@@ -1232,9 +1232,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			System.Int16 retVal = 0;
 
 			System.Int16 iVisibleElements = 0;
-			if (elements.Count > 0)
+			if (elements.ColumnCount > 0)
 			{
-				iVisibleElements = elements.Items[0].PageIndex;
+				iVisibleElements = elements.Columns[0].PageIndex;
 			}
 			else
 			{
@@ -1260,7 +1260,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			System.Int16 retVal = 0;
 
-			retVal = elements.Items[column].GetTabIndex(GlobalContext);
+			retVal = elements.Columns[column].GetTabIndex(GlobalContext);
 			return retVal;
 		}
 
@@ -1285,7 +1285,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		public override bool IsRowLocked(System.Int16 column, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 		{
 			bool val = false;
-			val = elements.Items[column].HasTextOverride;
+			val = elements.Columns[column].HasTextOverride;
 			return val;
 		}
 
@@ -1294,7 +1294,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
 			System.Boolean retVal = false;
 
-			elements.Items[column].SetVisible(visible, GlobalContext);
+			elements.Columns[column].SetVisible(visible, GlobalContext);
 			retVal = true;
 			return retVal;
 		}

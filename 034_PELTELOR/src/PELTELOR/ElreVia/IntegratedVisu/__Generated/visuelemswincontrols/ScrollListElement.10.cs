@@ -483,7 +483,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			
 			if (HasSelection(GlobalContext) & eventId == GlobContext.Cmpvisuhandler.EventKind.akg)
 			{
-				layout = GetLayout(ofn(GlobalContext), GlobalContext);
+				layout = GetLayout(GetFirstVisibleColumn(GlobalContext), GlobalContext);
 				bounds = (ChildSlots)layout.Bounds.__getDeepCopy(GlobalContext);
 				// A pointer position only counts when its Y lies between the top and bottom of the
 				// first item's bounds, inclusive at both ends.
@@ -492,7 +492,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 				
 				if (top <= position.Y & position.Y <= bottom)
 				{
-					index = ofn(GlobalContext);
+					index = GetFirstVisibleColumn(GlobalContext);
 					count = GetItemCount2(GlobalContext);
 					
 					// Scans forward from the first item until a hit is found; returns false when
@@ -563,16 +563,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 		{
 			// Only the entries for the old and the new selection are redrawn, each converted to a
 			// page-relative index by subtracting ogh.
-			if (!(LastState.nnp == Cursor.CountA))
+			if (!(LastState.ValueF == Cursor.CountA))
 			{
-				if (LastState.nnr)
+				if (LastState.FlagB)
 				{
-					UpdatePageEntry((short)(LastState.nnp - ogh(GlobalContext)), GlobalContext);
+					UpdatePageEntry((short)(LastState.ValueF - GetFirstVisibleRow(GlobalContext)), GlobalContext);
 				}
 				
 				if (Cursor.FlagB)
 				{
-					UpdatePageEntry((short)(Cursor.CountA - ogh(GlobalContext)), GlobalContext);
+					UpdatePageEntry((short)(Cursor.CountA - GetFirstVisibleRow(GlobalContext)), GlobalContext);
 				}
 			}
 		}

@@ -105,10 +105,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 					ResetSelection(null, GlobalContext);
 					// The cursor and offsets are stored only after drawing, so on the next cycle
 					// the change checks compare against what was actually drawn.
-					LastState.nno = Cursor.CountB;
-					LastState.nnp = Cursor.CountA;
-					LastState.nnq = Cursor.FlagA;
-					LastState.nnr = Cursor.FlagB;
+					LastState.ValueE = Cursor.CountB;
+					LastState.ValueF = Cursor.CountA;
+					LastState.FlagA = Cursor.FlagA;
+					LastState.FlagB = Cursor.FlagB;
 					LastState.nms = ColumnOffset;
 					LastState.nmt = RowOffset;
 				}
@@ -168,7 +168,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			// If the top item index plus the cursor row is already the last item, the cursor
 			// cannot advance; the action is set to the end-of-list value and neither row nor top
 			// index changes.
-			if (((ofn(GlobalContext) + row.value) == (GetItemCount2(GlobalContext) - 1))) {
+			if (((GetFirstVisibleColumn(GlobalContext) + row.value) == (GetItemCount2(GlobalContext) - 1))) {
 				action.value = context.Visuelembase.Cv.aaz;
 			}
 			else {
@@ -177,7 +177,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 				// 10 rows fit with the last one partial, so visibleCount is 9 and the cursor stays
 				// at row 8 while the top index grows by one.
 				if ((row.value >= (visibleCount - 1))) {
-					SetTopIndex(((short)((ofn(GlobalContext) + 1))), GlobalContext);
+					SetTopIndex(((short)((GetFirstVisibleColumn(GlobalContext) + 1))), GlobalContext);
 					row.value = ((short)((visibleCount - 1)));
 					scrolled.value = true;
 					action.value = context.Visuelembase.Cv.abd;
@@ -189,8 +189,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 						// on an item that has height. The scan stops and reports end of list once
 						// the absolute index reaches the scroll step limit, and the row value
 						// keeps whatever it was advanced to.
-						while ((GetItemHeight(((short)((row.value + ofn(GlobalContext)))), GlobalContext) <= 0)) {
-							if ((row.value + ofn(GlobalContext)) < GetScrollStep(GlobalContext)) {
+						while ((GetItemHeight(((short)((row.value + GetFirstVisibleColumn(GlobalContext)))), GlobalContext) <= 0)) {
+							if ((row.value + GetFirstVisibleColumn(GlobalContext)) < GetScrollStep(GlobalContext)) {
 								row.value = ((short)((row.value + 1)));
 							}
 							else {
@@ -208,8 +208,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7 item = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementBase7(GlobalContext);
 			// The row index is relative to the visible page; adding the top item index gives the
 			// absolute item that is drawn.
-			item.Rectangle = CreateDrawContext(((short)((rowIndex + ofn(GlobalContext)))), column, GlobalContext);
-			item.Flags = ((long)((GetRowFlags(((short)((rowIndex + ofn(GlobalContext)))), column, GlobalContext) & 4294967295L)));
+			item.Rectangle = CreateDrawContext(((short)((rowIndex + GetFirstVisibleColumn(GlobalContext)))), column, GlobalContext);
+			item.Flags = ((long)((GetRowFlags(((short)((rowIndex + GetFirstVisibleColumn(GlobalContext)))), column, GlobalContext) & 4294967295L)));
 			// A dirty element first gets its cell rectangle painted with the fill before the
 			// rectangle is adjusted and the item is drawn.
 			if (IsDirty2(GlobalContext)) {

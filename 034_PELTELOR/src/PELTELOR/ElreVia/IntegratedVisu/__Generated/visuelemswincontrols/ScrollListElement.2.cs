@@ -155,7 +155,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
         public virtual void ProcessVisibleRows(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             short row = 0;
             bool stop = false;
-            row = ofn(GlobalContext);
+            row = GetFirstVisibleColumn(GlobalContext);
             while (row < ColumnCount & !stop) {
                 if (IsHitTestable(row, GlobalContext)) {
                     SetItemIndex(row, GlobalContext);
@@ -194,8 +194,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // The offsets are taken relative to the current scroll origin. For example, an
                     // absolute row 12 with the scroll row at 10 gives a row offset of 2.
                     if (Cursor.FlagA & Cursor.FlagB) {
-                        rowOffset = (short)(Cursor.CountA - ogh(GlobalContext));
-                        columnOffset = (short)(Cursor.CountB - ofn(GlobalContext));
+                        rowOffset = (short)(Cursor.CountA - GetFirstVisibleRow(GlobalContext));
+                        columnOffset = (short)(Cursor.CountB - GetFirstVisibleColumn(GlobalContext));
                     } else {
                         position = oldState.SecondarySlots[level + 1];
                         PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper columnRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper((short)0);
@@ -218,7 +218,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                             // Moving past the last visible column wraps to the next row. If that
                             // advance succeeds, scrolling resets to the left and the column
                             // returns to its first allowed value.
-                            if (ofn(GlobalContext) + columnOffset == GetScrollStep(GlobalContext)) {
+                            if (GetFirstVisibleColumn(GlobalContext) + columnOffset == GetScrollStep(GlobalContext)) {
                                 PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper rowRef = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(rowOffset);
                                 PELTELOR.ElreVia.ConvertedIECCode.LongWrapper statusRef = new PELTELOR.ElreVia.ConvertedIECCode.LongWrapper(status);
                                 AdvanceNext(spacing, rowRef, statusRef, GlobalContext);
@@ -249,12 +249,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                             // At the first column with no scroll, moving back either stops at the
                             // very top cell, scrolls one row up, or steps up within the view. In
                             // the last two cases the column jumps to the end of the visible items.
-                            if (columnOffset == GetSelectedIndex2(GlobalContext) & ofn(GlobalContext) == 0) {
-                                if (rowOffset == 0 & ogh(GlobalContext) == 0) {
+                            if (columnOffset == GetSelectedIndex2(GlobalContext) & GetFirstVisibleColumn(GlobalContext) == 0) {
+                                if (rowOffset == 0 & GetFirstVisibleRow(GlobalContext) == 0) {
                                     status = context.Visuelembase.Cv.aaz & 4294967295L;
                                 } else {
-                                    if (rowOffset == 0 & ogh(GlobalContext) > 0) {
-                                        SetItemHeight((short)(ogh(GlobalContext) - 1), GlobalContext);
+                                    if (rowOffset == 0 & GetFirstVisibleRow(GlobalContext) > 0) {
+                                        SetItemHeight((short)(GetFirstVisibleRow(GlobalContext) - 1), GlobalContext);
                                         columnOffset = CountVisibleItems(GlobalContext);
                                     } else {
                                         if (rowOffset > 0) {
@@ -351,11 +351,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // The top index is moved back by that amount and the offset becomes 0, so the
                     // selected cell is scrolled into view.
                     if (columnOffset < 0) {
-                        SetTopIndex((short)(ofn(GlobalContext) + columnOffset), GlobalContext);
+                        SetTopIndex((short)(GetFirstVisibleColumn(GlobalContext) + columnOffset), GlobalContext);
                         columnOffset = 0;
                     }
-                    absoluteColumn = (short)(columnOffset + ofn(GlobalContext));
-                    absoluteRow = (short)(rowOffset + ogh(GlobalContext));
+                    absoluteColumn = (short)(columnOffset + GetFirstVisibleColumn(GlobalContext));
+                    absoluteRow = (short)(rowOffset + GetFirstVisibleRow(GlobalContext));
                     position = GetItemPosition(columnOffset, rowOffset, GlobalContext);
                     // AdvanceRowCursor can report a wrap. In that case the element is looked up
                     // one column earlier than the stored absolute column, while the cursor still
@@ -388,18 +388,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // While editing, only the row moves and the column is pinned to the first
                     // visible one. nlh is cleared so the next call decodes the position from the
                     // state slot.
-                    position = GetItemPosition(ofn(GlobalContext), rowOffset, GlobalContext);
+                    position = GetItemPosition(GetFirstVisibleColumn(GlobalContext), rowOffset, GlobalContext);
                     slots = NewBoundsCopy(rowOffset, GlobalContext);
                     rect = context.Visuelembase.Cg(slots, GlobalContext);
                     context.Visuelembase.Dak(Data, newState, rect, position, position, (short)(level + 1), this, GlobalContext);
                     ColumnOffset = 0;
                     RowOffset = rowOffset;
-                    Cursor.CountA = (short)(ogh(GlobalContext) + rowOffset);
-                    Cursor.CountB = ofn(GlobalContext);
+                    Cursor.CountA = (short)(GetFirstVisibleRow(GlobalContext) + rowOffset);
+                    Cursor.CountB = GetFirstVisibleColumn(GlobalContext);
                     Cursor.FlagA = false;
                     Cursor.FlagB = true;
                     SetRowOffset(true, rowOffset, GlobalContext);
-                    UpdateScrollPosition(true, ofn(GlobalContext), GlobalContext);
+                    UpdateScrollPosition(true, GetFirstVisibleColumn(GlobalContext), GlobalContext);
                 }
             }
             result = status & 4294967295L;

@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// A repeated event of the same source on the same cell that already holds
 						// the stored state is swallowed here, before focus or item events run
 						// again.
-						if (this.LastState.nnj == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akj && primaryIndex == this.LastState.nnh && secondaryIndex == this.LastState.nni) {
+						if (this.LastState.Index == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akj && primaryIndex == this.LastState.SecondValue && secondaryIndex == this.LastState.Method) {
 							return handled;
 						}
 						// Focus eintrag
@@ -155,16 +155,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						// Leaving one cell for another raises the leave event for the old indices
 						// first and the enter event for the new ones second; swapping the order
 						// would report the new cell before the old one is left.
-						if (this.LastState.nni != secondaryIndex || this.LastState.nnh != primaryIndex) {
+						if (this.LastState.Method != secondaryIndex || this.LastState.SecondValue != primaryIndex) {
 							if (!silent) {
-								this.RaiseItemEvent(this.LastState.nni, this.LastState.nnh, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
+								this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
 								this.RaiseItemEvent(secondaryIndex, primaryIndex, ctx.Visuelemswincontrols.Njq.nki, element, GlobalContext);
 								handled = (evt.Source == ctx.Cmpvisuhandler.EventKind.akj);
 							}
 						}
 						// When the stored state matches this source, the scrollbar and slider
 						// areas are re-tested so a release over them does not fire item events.
-						if ((this.LastState.nnj == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
+						if ((this.LastState.Index == ctx.Visuelemswincontrols.Njq.nkh && evt.Source == ctx.Cmpvisuhandler.EventKind.akh)) {
 							if (!scrollHit & !this.ContentElement.Toggle.ue & this.IsEvenRow(GlobalContext)) {
 								area = this.Data.GlobalData.ChartMath.re(this.ContentElement.amh, GlobalContext);
 								if (ctx.Visuelembase.Cl(point, area, GlobalContext)) {
@@ -198,9 +198,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 							this.SetRowOffset(true, secondaryIndex, GlobalContext);
 						}
 						// Indizies beim ersten mal fuer Smalldec, Normaldec, Negnormal setzen
-						this.LastState.nnh = primaryIndex;
-						this.LastState.nni = secondaryIndex;
-						this.LastState.nnj = command;
+						this.LastState.SecondValue = primaryIndex;
+						this.LastState.Method = secondaryIndex;
+						this.LastState.Index = command;
 					} else {
 						appPoint = this.Data.GlobalData.ChartMath.sy(point, GlobalContext);
 						if (!scrollHit) {
@@ -233,13 +233,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						if (!silent) {
 							// The leave event uses the stored indices, since element holds no
 							// found item here.
-							this.RaiseItemEvent(this.LastState.nni, this.LastState.nnh, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
+							this.RaiseItemEvent(this.LastState.Method, this.LastState.SecondValue, ctx.Visuelemswincontrols.Njq.nkj, element, GlobalContext);
 						}
 						// No item under the pointer: the stored indices are reset to the no-item
 						// values so the next hit always counts as a change.
-						this.LastState.nnh = ctx.Visuelemswincontrols.Njq.nkn;
-						this.LastState.nni = ctx.Visuelemswincontrols.Njq.nkm;
-						this.LastState.nnj = ctx.Visuelemswincontrols.Njq.nke;
+						this.LastState.SecondValue = ctx.Visuelemswincontrols.Njq.nkn;
+						this.LastState.Method = ctx.Visuelemswincontrols.Njq.nkm;
+						this.LastState.Index = ctx.Visuelemswincontrols.Njq.nke;
 					}
 					if (this.IsScrollable(GlobalContext)) {
 					}
@@ -435,7 +435,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 					if (this.IsAnyEditing(GlobalContext)) {
 						highlight = this.NewBoundsCopy(column, GlobalContext);
 					} else {
-						element = this.GetElementInstance((short) (this.ofn(GlobalContext) + row), column, GlobalContext);
+						element = this.GetElementInstance((short) (this.GetFirstVisibleColumn(GlobalContext) + row), column, GlobalContext);
 						if (!(element == ctx.Visuelembase.Constants2.NullObject)) {
 							highlight = ctx.Visuelembase.Cgp((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle) element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext) GlobalContext), GlobalContext);
 						}

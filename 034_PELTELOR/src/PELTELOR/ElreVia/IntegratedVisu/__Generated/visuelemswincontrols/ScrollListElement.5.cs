@@ -22,8 +22,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
           // Redraw both the row under the previous top offset and the row under the current one,
           // so the old marker is cleared and the new one is drawn.
-          this.InsertRow((short) (this.Cursor.CountA-this.LastState.nnt), (short) (this.Cursor.CountB-this.ofn(GlobalContext)), GlobalContext);
-          this.InsertRow((short) (this.Cursor.CountA-this.ogh(GlobalContext)), (short) (this.Cursor.CountB-this.ofn(GlobalContext)), GlobalContext);
+          this.InsertRow((short) (this.Cursor.CountA-this.LastState.ValueH), (short) (this.Cursor.CountB-this.GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+          this.InsertRow((short) (this.Cursor.CountA-this.GetFirstVisibleRow(GlobalContext)), (short) (this.Cursor.CountB-this.GetFirstVisibleColumn(GlobalContext)), GlobalContext);
         }
       }
       else
@@ -34,25 +34,25 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           {
             if (this.Cursor.FlagB)
             {
-              this.UpdatePageEntry((short) (this.Cursor.CountA-this.LastState.nnt), GlobalContext);
-              this.UpdatePageEntry((short) (this.Cursor.CountA-this.ogh(GlobalContext)), GlobalContext);
+              this.UpdatePageEntry((short) (this.Cursor.CountA-this.LastState.ValueH), GlobalContext);
+              this.UpdatePageEntry((short) (this.Cursor.CountA-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
             }
           }
         }
       }
 
       //Marker extension line to line
-      t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.LastState.nnt), GlobalContext);
+      t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext);
       // Flags are masked to 32 bits to keep the double word semantics of the row flags.
-      t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.LastState.nnt), GlobalContext) & 0xFFFFFFFF;
+      t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext) & 0xFFFFFFFF;
       temp.Visuelembase.Bu(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
       t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
-      this.DrawItem(t, (short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.LastState.nnt), GlobalContext);
-      t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.ogh(GlobalContext)), GlobalContext);
-      t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.ogh(GlobalContext)), GlobalContext) & 0xFFFFFFFF;
+      this.DrawItem(t, (short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.LastState.ValueH), GlobalContext);
+      t.Rectangle = this.CreateDrawContext((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
+      t.Flags = this.GetRowFlags((short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext) & 0xFFFFFFFF;
       temp.Visuelembase.Bu(t.Rectangle, temp.Visuelemswincontrols.Njq.nkp, GlobalContext);
       t.Rectangle = this.Data.GlobalData.ChartMath.sw(t.Rectangle, GlobalContext);
-      this.DrawItem(t, (short) (this.ColumnOffset+this.ofn(GlobalContext)), (short) (this.RowOffset-this.ogh(GlobalContext)), GlobalContext);
+      this.DrawItem(t, (short) (this.ColumnOffset+this.GetFirstVisibleColumn(GlobalContext)), (short) (this.RowOffset-this.GetFirstVisibleRow(GlobalContext)), GlobalContext);
       //Marker Element charact
       t.Flags = 0L;
       //Line or filling color
@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         // Exclusive or of two tests: the separator is redrawn only when exactly one of the current
         // top row and the previous top row (LastState.nnt) puts the page end on the last item,
         // i.e. when that boundary was crossed by this scroll.
-        if (this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)==maxlinetolin & !(this.LastState.nnt+this.GetPageIndex(GlobalContext)==maxlinetolin) | !(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)==maxlinetolin) & this.LastState.nnt+this.GetPageIndex(GlobalContext)==maxlinetolin)
+        if (this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)==maxlinetolin & !(this.LastState.ValueH+this.GetPageIndex(GlobalContext)==maxlinetolin) | !(this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)==maxlinetolin) & this.LastState.ValueH+this.GetPageIndex(GlobalContext)==maxlinetolin)
         {
           t.Rectangle = this.CreateDrawContext((short) 0, (short) (this.GetPageIndex(GlobalContext)-1), GlobalContext);
           // Collapse the rectangle to the bottom edge of the last page row so the separator is
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           {
             // Scroll into view only when the cursor row lies outside the visible window, i.e. at
             // or past top+page size or above the top row.
-            if (this.Cursor.CountA>=this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext) | this.Cursor.CountA<this.ogh(GlobalContext))
+            if (this.Cursor.CountA>=this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext) | this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext))
             {
               this.UpdateCursor(true, GlobalContext);
             }
@@ -349,7 +349,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       }
 
       // The cursor already sits on the last item; the result reports that the move did not happen.
-      if (this.ogh(GlobalContext)+row.value==itemCount-1)
+      if (this.GetFirstVisibleRow(GlobalContext)+row.value==itemCount-1)
       {
         result.value = temp.Visuelembase.Cv.aaz;
       }
@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         // At the bottom visible row the list scrolls by one instead of moving the cursor row.
         if (!(row.value<limaxidx-1))
         {
-          this.SetItemHeight((short) (this.ogh(GlobalContext)+1), GlobalContext);
+          this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+1), GlobalContext);
           result.value = temp.Visuelembase.Cv.abd;
         }
         else
@@ -384,8 +384,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         this.ScrollBy(x, GlobalContext);
         this.AdvanceByItems(y, GlobalContext);
         this.InitializeTemp(GlobalContext);
-        this.LastState.nni = temp.Visuelemswincontrols.Njq.nkm;
-        this.LastState.nnh = temp.Visuelemswincontrols.Njq.nkn;
+        this.LastState.Method = temp.Visuelemswincontrols.Njq.nkm;
+        this.LastState.SecondValue = temp.Visuelemswincontrols.Njq.nkn;
       }
     }
 
@@ -457,15 +457,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     {
       __GlobalContext temp = (__GlobalContext) GlobalContext;
       // At row 0 with the list already at the top there is nowhere to move.
-      if (row.value==0 & this.ofn(GlobalContext)==0)
+      if (row.value==0 & this.GetFirstVisibleColumn(GlobalContext)==0)
       {
         result.value = temp.Visuelembase.Cv.aaz;
       }
       else
       {
-        if (row.value==0 & this.ofn(GlobalContext)>0)
+        if (row.value==0 & this.GetFirstVisibleColumn(GlobalContext)>0)
         {
-          this.SetTopIndex((short) (this.ofn(GlobalContext)-1), GlobalContext);
+          this.SetTopIndex((short) (this.GetFirstVisibleColumn(GlobalContext)-1), GlobalContext);
           result.value = temp.Visuelembase.Cv.abd;
         }
         else
@@ -475,9 +475,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             row.value = (short) (row.value-1);
             // Skip rows whose height is zero; if the skip would pass the selected index the move
             // is reported as not done and the row keeps its already decremented value.
-            while (!(this.GetItemHeight((short) (row.value+this.ofn(GlobalContext)), GlobalContext)>0))
+            while (!(this.GetItemHeight((short) (row.value+this.GetFirstVisibleColumn(GlobalContext)), GlobalContext)>0))
             {
-              if (row.value+this.ofn(GlobalContext)>this.GetSelectedIndex2(GlobalContext))
+              if (row.value+this.GetFirstVisibleColumn(GlobalContext)>this.GetSelectedIndex2(GlobalContext))
               {
                 row.value = (short) (row.value-1);
               }
@@ -551,7 +551,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       bool localfieldempty = true;
       if (localfieldempty)
       {
-        this.LastState.nnz = -1;
+        this.LastState.ValueK = -1;
       }
 
       this.Cursor.DataA = 0L;
@@ -695,10 +695,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           if (this.Cursor.FlagA&this.HasChanged2(tmpselectpos, this.Cursor.CountB, GlobalContext)&this.IsActionPending(GlobalContext))
           {
             //Select Row Up
-            if (this.Cursor.CountB<this.ofn(GlobalContext))
+            if (this.Cursor.CountB<this.GetFirstVisibleColumn(GlobalContext))
             {
-              inityselectionview = (short) (this.ofn(GlobalContext)-this.Cursor.CountB);
-              this.SetTopIndex((short) (this.ofn(GlobalContext)-inityselectionview), GlobalContext);
+              inityselectionview = (short) (this.GetFirstVisibleColumn(GlobalContext)-this.Cursor.CountB);
+              this.SetTopIndex((short) (this.GetFirstVisibleColumn(GlobalContext)-inityselectionview), GlobalContext);
             }
             else
             {
@@ -708,7 +708,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
               do
               {
                 logetthefirsttimer = 0;
-                loidx = this.ofn(GlobalContext);
+                loidx = this.GetFirstVisibleColumn(GlobalContext);
                 while (loidx<this.Cursor.CountB)
                 {
                   logetthefirsttimer += this.GetItemHeight(loidx, GlobalContext);
@@ -728,7 +728,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
                 if (!(minimumselectview>logetthefirsttimer))
                 {
-                  this.SetTopIndex((short) (this.ofn(GlobalContext)+1), GlobalContext);
+                  this.SetTopIndex((short) (this.GetFirstVisibleColumn(GlobalContext)+1), GlobalContext);
                 }
               } while (!(logetthefirsttimer<minimumselectview));
             }
@@ -747,38 +747,38 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           {
             if (this.IsActionPending(GlobalContext))
             {
-              if (!(this.Cursor.CountA<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
+              if (!(this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)))
               {
                 // Scroll so the cursor becomes the last visible row: with top 5, page 4 and cursor
                 // 10 the top moves by 10-(5+4-1) = 2 to 7.
-                rowbottom = (short) (this.Cursor.CountA-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
-                this.SetItemHeight((short) (this.ogh(GlobalContext)+rowbottom), GlobalContext);
+                rowbottom = (short) (this.Cursor.CountA-(this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
+                this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+rowbottom), GlobalContext);
                 this.UpdateScrollBars(false, true, GlobalContext);
               }
               else
               {
-                if (this.Cursor.CountA<this.ogh(GlobalContext))
+                if (this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext))
                 {
                   // Scroll up so the cursor becomes the first visible row.
-                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.CountA);
-                  this.SetItemHeight((short) (this.ogh(GlobalContext)-rowbottom), GlobalContext);
+                  rowbottom = (short) (this.GetFirstVisibleRow(GlobalContext)-this.Cursor.CountA);
+                  this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)-rowbottom), GlobalContext);
                   this.UpdateScrollBars(false, true, GlobalContext);
                 }
               }
             }
             else
             {
-              if (!(this.Cursor.CountA<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
+              if (!(this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)))
               {
-                rowbottom = (short) (this.Cursor.CountA-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
-                this.SetItemHeight((short) (this.ogh(GlobalContext)+rowbottom), GlobalContext);
+                rowbottom = (short) (this.Cursor.CountA-(this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
+                this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+rowbottom), GlobalContext);
               }
               else
               {
-                if (this.Cursor.CountA<this.ogh(GlobalContext))
+                if (this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext))
                 {
-                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.CountA);
-                  this.SetItemHeight((short) (this.ogh(GlobalContext)-rowbottom), GlobalContext);
+                  rowbottom = (short) (this.GetFirstVisibleRow(GlobalContext)-this.Cursor.CountA);
+                  this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)-rowbottom), GlobalContext);
                 }
               }
             }
@@ -787,18 +787,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
           {
             if (this.Cursor.FlagB & scrollIntoView)
             {
-              if (!(this.Cursor.CountA<this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)))
+              if (!(this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)))
               {
-                rowbottom = (short) (this.Cursor.CountA-(this.ogh(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
-                this.SetItemHeight((short) (this.ogh(GlobalContext)+rowbottom), GlobalContext);
+                rowbottom = (short) (this.Cursor.CountA-(this.GetFirstVisibleRow(GlobalContext)+this.GetPageIndex(GlobalContext)-1));
+                this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+rowbottom), GlobalContext);
                 this.UpdateScrollBars(false, true, GlobalContext);
               }
               else
               {
-                if (this.Cursor.CountA<this.ogh(GlobalContext))
+                if (this.Cursor.CountA<this.GetFirstVisibleRow(GlobalContext))
                 {
-                  rowbottom = (short) (this.ogh(GlobalContext)-this.Cursor.CountA);
-                  this.SetItemHeight((short) (this.ogh(GlobalContext)-rowbottom), GlobalContext);
+                  rowbottom = (short) (this.GetFirstVisibleRow(GlobalContext)-this.Cursor.CountA);
+                  this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)-rowbottom), GlobalContext);
                   this.UpdateScrollBars(false, true, GlobalContext);
                 }
               }
@@ -986,7 +986,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         {
           // Paging steps are clamped so the top row never passes item count minus page size; a
           // header adds one row to that limit.
-          this.SetItemHeight((short) (this.ogh(GlobalContext)+1), GlobalContext);
+          this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+1), GlobalContext);
           lomaxsel = this.GetItemSpacing(0, GlobalContext);
           selrowoffset = this.CalculateVisibleRows(false, GlobalContext);
           rowrange = this.GetPageIndex(GlobalContext);
@@ -995,7 +995,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             lomaxsel++;
           }
 
-          if (this.ogh(GlobalContext)>lomaxsel-rowrange)
+          if (this.GetFirstVisibleRow(GlobalContext)>lomaxsel-rowrange)
           {
             this.SetItemHeight((short) (lomaxsel-rowrange), GlobalContext);
           }
@@ -1005,9 +1005,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         if (this.CanCommit(GlobalContext))
         {
-          this.SetItemHeight((short) (this.ogh(GlobalContext)-1), GlobalContext);
+          this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)-1), GlobalContext);
           // Clamp at zero so scrolling up from the top row cannot produce a negative top index.
-          if (this.ogh(GlobalContext)<0)
+          if (this.GetFirstVisibleRow(GlobalContext)<0)
           {
             this.SetItemHeight((short) 0, GlobalContext);
           }
@@ -1026,7 +1026,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
           // A page step is one page minus the header row, so with a page of 8 and a header the top
           // moves by 7.
-          this.SetItemHeight((short) (this.ogh(GlobalContext)+rowrange), GlobalContext);
+          this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)+rowrange), GlobalContext);
           lomaxsel = this.GetItemSpacing(0, GlobalContext);
           selrowoffset = this.CalculateVisibleRows(false, GlobalContext);
           rowrange = this.GetPageIndex(GlobalContext);
@@ -1035,7 +1035,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             lomaxsel++;
           }
 
-          if (this.ogh(GlobalContext)>lomaxsel-rowrange)
+          if (this.GetFirstVisibleRow(GlobalContext)>lomaxsel-rowrange)
           {
             this.SetItemHeight((short) (lomaxsel-rowrange), GlobalContext);
           }
@@ -1052,8 +1052,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             rowrange--;
           }
 
-          this.SetItemHeight((short) (this.ogh(GlobalContext)-rowrange), GlobalContext);
-          if (this.ogh(GlobalContext)<0)
+          this.SetItemHeight((short) (this.GetFirstVisibleRow(GlobalContext)-rowrange), GlobalContext);
+          if (this.GetFirstVisibleRow(GlobalContext)<0)
           {
             this.SetItemHeight((short) 0, GlobalContext);
           }

@@ -65,7 +65,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     row = 0;
                     // Sums the heights of the rows counted by ofn; an ofn of zero or less leaves
                     // the total at 0.
-                    for (; !(row > ofn(GlobalContext) - 1); row++) {
+                    for (; !(row > GetFirstVisibleColumn(GlobalContext) - 1); row++) {
                         total += GetItemHeight(row, GlobalContext);
                     }
                     // The bars are rebuilt only when the new total differs from the stored range
@@ -83,7 +83,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                 if (horizontal) {
                     // The horizontal extent is the per-column width from ogh multiplied by the
                     // column count, without any variable-width handling.
-                    total = ogh(GlobalContext) * ColumnCount2;
+                    total = GetFirstVisibleRow(GlobalContext) * ColumnCount2;
                     if (!(total == Cursor.VerticalScrollValue - Cursor.PointA.Y)) {
                         Cursor.VerticalScrollValue = total;
                         Cursor.PointA.Y = 0;
@@ -285,9 +285,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             short newTo = 0;
             short oldFrom = 0;
             short oldTo = 0;
-            if (!(LastState.nlj == ogh(GlobalContext))) {
+            if (!(LastState.nlj == GetFirstVisibleRow(GlobalContext))) {
                 if (!((object)CallHandler == context.Visuelembase.Constants2.NullObject)) {
-                    CallArgs.njg = ogh(GlobalContext);
+                    CallArgs.njg = GetFirstVisibleRow(GlobalContext);
                     CallArgs.njb = context.Visuelemswincontrols.Njq.njv;
                     CallHandler.ElementCall((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)this, Visualisation, (object)CallArgs, (PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext);
                 }
@@ -296,28 +296,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                     // range is the start minus 1, which makes the range empty.
                     span = GetPreferredHeight(0, GlobalContext);
                 }
-                newLast = (short)(ogh(GlobalContext) + span - 1);
+                newLast = (short)(GetFirstVisibleRow(GlobalContext) + span - 1);
                 oldLast = (short)(LastState.nlj + span - 1);
                 // A negative previous start means nothing was reported yet, so only the new range
                 // is sent and no range is released.
                 if (LastState.nlj < 0) {
-                    newFrom = ogh(GlobalContext);
+                    newFrom = GetFirstVisibleRow(GlobalContext);
                     newTo = newLast;
                 } else {
                     // The old and new ranges do not overlap, so the whole old range is released
                     // and the whole new range is added.
-                    if (oldLast < ogh(GlobalContext) | newLast < LastState.nlj) {
+                    if (oldLast < GetFirstVisibleRow(GlobalContext) | newLast < LastState.nlj) {
                         oldFrom = LastState.nlj;
                         oldTo = oldLast;
-                        newFrom = ogh(GlobalContext);
+                        newFrom = GetFirstVisibleRow(GlobalContext);
                         newTo = newLast;
                     } else {
                         // Scrolling forward releases the rows before the new start and adds the
                         // rows after the old end. Example: old 0..9 and new 3..12 release 0..2 and
                         // add 10..12.
-                        if (LastState.nlj < ogh(GlobalContext)) {
+                        if (LastState.nlj < GetFirstVisibleRow(GlobalContext)) {
                             oldFrom = LastState.nlj;
-                            oldTo = (short)(ogh(GlobalContext) - 1);
+                            oldTo = (short)(GetFirstVisibleRow(GlobalContext) - 1);
                             newFrom = (short)(oldLast + 1);
                             newTo = newLast;
                         } else {
@@ -325,7 +325,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                             // rows before the old start.
                             oldFrom = (short)(newLast + 1);
                             oldTo = oldLast;
-                            newFrom = ogh(GlobalContext);
+                            newFrom = GetFirstVisibleRow(GlobalContext);
                             newTo = (short)(LastState.nlj - 1);
                         }
                     }
@@ -346,7 +346,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             }
             // The start is recorded even when nothing changed or there is no handler, so the next
             // call compares against the current position.
-            LastState.nlj = ogh(GlobalContext);
+            LastState.nlj = GetFirstVisibleRow(GlobalContext);
             return result;
         }
         public virtual short GetSelectedIndex(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
@@ -409,7 +409,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         // show it.
                         if (!(column < GetPageIndex(GlobalContext))) {
                             SetItemHeight((short)(column - GetPageIndex(GlobalContext) + 1), GlobalContext);
-                            column -= ogh(GlobalContext);
+                            column -= GetFirstVisibleRow(GlobalContext);
                         }
                         itemCount = GetItemCount2(GlobalContext);
                         PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper partialFlag = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
@@ -421,12 +421,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
                         // until the target falls within the visible count. This loop requires
                         // CountVisibleItems to reflect the new top index.
                         for (; row >= visibleCount & row < itemCount; visibleCount = nextVisible) {
-                            SetTopIndex((short)(ofn(GlobalContext) + 1), GlobalContext);
+                            SetTopIndex((short)(GetFirstVisibleColumn(GlobalContext) + 1), GlobalContext);
                             row--;
                             loopFlag = new PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper(false);
                             nextVisible = CountVisibleItems(loopFlag, GlobalContext);
                         }
-                        element = GetElementInstance((short)(ofn(GlobalContext) + row), column, GlobalContext);
+                        element = GetElementInstance((short)(GetFirstVisibleColumn(GlobalContext) + row), column, GlobalContext);
                         context.Visuelembase.Bq(Data, newState, (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(object)element.GetSurroundingRect((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)GlobalContext), target, target, (short)(level + 1), GlobalContext);
                         result = context.Visuelembase.Cv.aay & 4294967295L;
                     }
@@ -565,7 +565,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols {
             if ((object)Cursor != context.Visuelembase.Constants2.NullObject && Cursor.FlagC) {
                 Cursor.IndexC = items;
             } else {
-                LastState.nnu = items;
+                LastState.Data = items;
             }
             return result;
         }

@@ -300,7 +300,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			int f =  0;
 			System.Int16 i=(System.Int16)0,j=(System.Int16)0;
 			// Sizes the client data buffer with one slot per ColumnCount times ChildIndex entry.
-			LastState.nnu=new System.Int64[ColumnCount*ChildIndex];
+			LastState.Data=new System.Int64[ColumnCount*ChildIndex];
 			return f;
 		}
 		public virtual bool HandleInput2(PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent bls, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -474,7 +474,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			else
 			{
-				j=LastState.nnu;
+				j=LastState.Data;
 			}
 			i=j;
 			return i;
@@ -497,8 +497,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement p=new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ZoomableElement(GlobalContext);
 			
 			// start by recalculating the positions for this element
-			j.X=LastState.nnm;
-			j.Y=LastState.nnn;
+			j.X=LastState.ValueC;
+			j.Y=LastState.ValueD;
 			p=Data.GlobalData.ChartMath.rw(GlobalContext);
 			Data.GlobalData.ChartMath.ss(CurrentRegion,GlobalContext);
 			k=Data.GlobalData.ChartMath.sy(j,GlobalContext);
@@ -683,7 +683,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			j=(System.Convert.ToInt64(ComputeChecksum(GlobalContext))) & 4294967295;
 			// Data counts as changed when either toggle differs from the stored value or the first
 			// checksum differs.
-			f=!(Toggle.IsEnabled==LastState.nnx)||!(Toggle.IsFocused==LastState.nny)||!((Int64)Cursor.DataA==(Int64)i);
+			f=!(Toggle.IsEnabled==LastState.FlagC)||!(Toggle.IsFocused==LastState.FlagD)||!((Int64)Cursor.DataA==(Int64)i);
 			// A change in the second checksum resets scrolling to the top when no scrollbar is
 			// needed, then redoes the full layout.
 			if (!((Int64)Cursor.DataB==(Int64)j))
@@ -698,9 +698,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 			}
 			
 			// Backup last values
-			LastState.nnx=Toggle.IsEnabled;
-			LastState.nny=Toggle.IsFocused;
-			LastState.nnz=Cursor.nme;
+			LastState.FlagC=Toggle.IsEnabled;
+			LastState.FlagD=Toggle.IsFocused;
+			LastState.ValueK=Cursor.nme;
 			Cursor.DataA=i&4294967295;
 			Cursor.DataB=j&4294967295;
 			return f;

@@ -303,17 +303,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        if (evt.Source == context.Cmpvisuhandler.EventKind.akg)
 	        {
 	            // The akg position is remembered so that a later akl event can be replayed at it.
-	            LastState.nnk = point.X;
-	            LastState.nnl = point.Y;
+	            LastState.ValueA = point.X;
+	            LastState.ValueB = point.Y;
 	        }
 	        else if (evt.Source == context.Cmpvisuhandler.EventKind.akj)
 	        {
 	            // On akj the stored point is kept only if the state is nkh and the point is
 	            // unchanged. Otherwise it is reset to (0,0).
-	            if (!((LastState.nnj == context.Visuelemswincontrols.Njq.nkh) & (LastState.nnk == point.X) & (LastState.nnl == point.Y)))
+	            if (!((LastState.Index == context.Visuelemswincontrols.Njq.nkh) & (LastState.ValueA == point.X) & (LastState.ValueB == point.Y)))
 	            {
-	                LastState.nnk = 0;
-	                LastState.nnl = 0;
+	                LastState.ValueA = 0;
+	                LastState.ValueB = 0;
 	            }
 	
 	        }
@@ -323,8 +323,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        specialRelease = (evt.Source == context.Cmpvisuhandler.EventKind.akl) & (evt.Flags == context.Visuelembase.VariableNames.StepTwo);
 	        if (evt.Source == context.Cmpvisuhandler.EventKind.akl)
 	        {
-	            point.X = LastState.nnk;
-	            point.Y = LastState.nnl;
+	            point.X = LastState.ValueA;
+	            point.Y = LastState.ValueB;
 	            mappedPoint.__MOVE(Data.GlobalData.ChartMath.sy(point, GlobalContext), GlobalContext);
 	            // The copy carries the rewritten akh source, so the caller's event object keeps
 	            // its akl source.
@@ -335,8 +335,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	
 	        if (evt.Source == context.Cmpvisuhandler.EventKind.akj)
 	        {
-	            LastState.nnm = point.X;
-	            LastState.nnn = point.Y;
+	            LastState.ValueC = point.X;
+	            LastState.ValueD = point.Y;
 	        }
 	
 	        bounds = (ChildSlots)((ChildSlots)Data.GlobalData.ChartMath.re(Bounds, GlobalContext));
@@ -692,11 +692,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	            // Cells are redrawn only when the cursor cell moved, using the old cell and then
 	            // the new one. Positions are converted to be relative to the first visible row and
 	            // column.
-	            if ((!((LastState.nno == Cursor.CountB)) || !((LastState.nnp == Cursor.CountA))))
+	            if ((!((LastState.ValueE == Cursor.CountB)) || !((LastState.ValueF == Cursor.CountA))))
 	            {
-	                if ((LastState.nnq && LastState.nnr))
+	                if ((LastState.FlagA && LastState.FlagB))
 	                {
-	                    InsertRow((short)(LastState.nnp - GetFirstVisibleRow(GlobalContext)), (short)(LastState.nno - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	                    InsertRow((short)(LastState.ValueF - GetFirstVisibleRow(GlobalContext)), (short)(LastState.ValueE - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
 	                }
 	
 	                if ((Cursor.FlagA && Cursor.FlagB))
@@ -725,9 +725,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	        // with nkp and redrawn.
 	        if ((!((LastState.nms == ColumnOffset)) || !((LastState.nmt == RowOffset))))
 	        {
-	            cell.Rectangle = CreateDrawContext((short)(LastState.nms + LastState.nns), LastState.nmt, GlobalContext);
+	            cell.Rectangle = CreateDrawContext((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext);
 	            // The mask keeps only the low 32 bits of the flags.
-	            cell.Flags = GetRowFlags((short)(LastState.nms + LastState.nns), LastState.nmt, GlobalContext) & 0xFFFFFFFFL;
+	            cell.Flags = GetRowFlags((short)(LastState.nms + LastState.ValueG), LastState.nmt, GlobalContext) & 0xFFFFFFFFL;
 	            context.Visuelembase.Bu(cell.Rectangle, context.Visuelemswincontrols.Njq.nkp, GlobalContext);
 	            cell.Rectangle = Data.GlobalData.ChartMath.sw(cell.Rectangle, GlobalContext);
 	            DrawItem(cell, (short)(LastState.nms + GetFirstVisibleColumn(GlobalContext)), LastState.nmt, GlobalContext);
@@ -891,11 +891,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 	    /// </summary>
 	    public virtual void InsertChangedColumns(IGlobalContext GlobalContext)
 	    {
-	        if (!((LastState.nno == Cursor.CountB)))
+	        if (!((LastState.ValueE == Cursor.CountB)))
 	        {
-	            if (LastState.nnq)
+	            if (LastState.FlagA)
 	            {
-	                InsertItem((short)(LastState.nno - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
+	                InsertItem((short)(LastState.ValueE - GetFirstVisibleColumn(GlobalContext)), GlobalContext);
 	            }
 	
 	            if (Cursor.FlagA)

@@ -970,7 +970,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if (((elements != __GlobalContextCopy.Visuelembase.Constants2.NullObject) 
                         & (count > 0)))
             {
-                __GlobalContextCopy.Visuelembase.Bu(wgrect, elements[0].PlacementInfo.vi, GlobalContext);
+                __GlobalContextCopy.Visuelembase.Bu(wgrect, elements[0].PlacementInfo.Version, GlobalContext);
             }
             else
             {
