@@ -4,6 +4,45 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     
     
     public partial class Bvw : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess {
+        // The fields: their declarations stood nowhere; each is typed by what __init, __MOVE,
+        // the generic setters and CreateAnimationInstances assign to it.
+        public long bxp;
+        public string bxq;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook bwa;
+        public short bwb;
+        public bool bwc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bwd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bwe;
+        public short bwf;
+        public short bwg;
+        public short bwh;
+        public short bwi;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwj;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle bwk;
+        public short bwl;
+        public Bvw bwm;
+        public short bwn;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString bwp;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString bwq;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString bwr;
+        public bool bbw;
+        public long bbx;
+        public short afi;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState bws;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState bwt;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv bwu;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Aa bxa;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex bxd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bxf bxe;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement bxg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DynamicTexts bxh;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RecordSlot bxi;
+        public long bxj;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase bxk;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
+        public char[] bxb;
+        public char[] bxc;
         
         public Bvw(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) : 
                 base(GlobalContext) {
@@ -187,14 +226,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     assValue = values[assID];
                     // This sets a field on bws, which is null until CreateAnimationInstances has
                     // run with the same id, so that method must be called first.
-                    this.bws.de = System.Convert.ToInt16(assValue);
+                    this.bws.CurrentValue = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(1069974600L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bwt.de = System.Convert.ToInt16(assValue);
+                    this.bwt.CurrentValue = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(4194070890L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -243,35 +282,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.bwu.bww.vf = System.Convert.ToInt16(assValue);
+                    this.bwu.bww.X = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(3281100635L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bwu.bww.vg = System.Convert.ToInt16(assValue);
+                    this.bwu.bww.Y = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(533377199L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bwu.bww.uc = System.Convert.ToInt16(assValue);
+                    this.bwu.bww.Extra1 = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(409384666L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bwu.bww.ud = System.Convert.ToInt16(assValue);
+                    this.bwu.bww.Extra2 = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(3721117644L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bwu.bww.ahw = System.Convert.ToInt16(assValue);
+                    this.bwu.bww.Extra3 = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(1998300399L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -334,35 +373,35 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxe.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                    this.bxe.rg.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
                 }
                 assID = ((object)(4095817398L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxe.rg.ahb = System.Convert.ToInt16(assValue);
+                    this.bxe.rg.Height = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(3165126395L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxe.rg.agl = System.Convert.ToInt64(assValue);
+                    this.bxe.rg.Style = System.Convert.ToInt64(assValue);
                 }
                 assID = ((object)(894824206L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxe.rg.ahc = System.Convert.ToInt64(assValue);
+                    this.bxe.rg.Weight = System.Convert.ToInt64(assValue);
                 }
                 assID = ((object)(3522492328L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxe.rg.ahd = System.Convert.ToInt64(assValue);
+                    this.bxe.rg.Color = System.Convert.ToInt64(assValue);
                 }
                 assID = ((object)(2477733581L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -371,9 +410,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     assValue = values[assID];
                     // Setting either text source also links the property group back to this
                     // element and clears ff.
-                    this.bxg.ez = ((string)(assValue));
+                    this.bxg.VarText = ((string)(assValue));
                     // Property group (String, WStringLocal) 
-                    this.bxg.ea = this;
+                    this.bxg.OwningElement = this;
                     this.bxg.ff = false;
                 }
                 assID = ((object)(2477733598L));
@@ -381,16 +420,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxg.blk = ((string)(assValue));
+                    this.bxg.TextConversion = ((string)(assValue));
                 }
                 assID = ((object)(4168582468L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxg.fa = ((string)(assValue));
+                    this.bxg.VarTooltip = ((string)(assValue));
                     // Property group (String, WStringLocal) 
-                    this.bxg.ea = this;
+                    this.bxg.OwningElement = this;
                     this.bxg.ff = false;
                 }
                 assID = ((object)(4168582485L));
@@ -398,7 +437,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxg.bll = ((string)(assValue));
+                    this.bxg.TooltipConversion = ((string)(assValue));
                 }
                 assID = ((object)(2589246937L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -412,77 +451,77 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxh.agq = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                    this.bxh.Text = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
                 }
                 assID = ((object)(3774423699L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxh.agr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                    this.bxh.BoolTextFalse = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
                 }
                 assID = ((object)(1759708742L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxh.ags = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                    this.bxh.AltText = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
                 }
                 assID = ((object)(1965383614L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxh.agt = System.Convert.ToInt32(assValue);
+                    this.bxh.TextIndex = System.Convert.ToInt32(assValue);
                 }
                 assID = ((object)(3913753950L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxi.el.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
+                    this.bxi.Source.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(((string)(assValue)));
                 }
                 assID = ((object)(2073431371L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxi.el.ahb = System.Convert.ToInt16(assValue);
+                    this.bxi.Source.Height = System.Convert.ToInt16(assValue);
                 }
                 assID = ((object)(1845689383L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxi.el.agl = System.Convert.ToInt64(assValue);
+                    this.bxi.Source.Style = System.Convert.ToInt64(assValue);
                 }
                 assID = ((object)(4141274772L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxi.el.ahc = System.Convert.ToInt64(assValue);
+                    this.bxi.Source.Weight = System.Convert.ToInt64(assValue);
                 }
                 assID = ((object)(55702900L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxi.el.ahd = System.Convert.ToInt64(assValue);
+                    this.bxi.Source.Color = System.Convert.ToInt64(assValue);
                 }
                 assID = ((object)(3718999670L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxi.nb = System.Convert.ToInt64(assValue);
+                    this.bxi.RawBits = System.Convert.ToInt64(assValue);
                 }
                 assID = ((object)(518523764L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxi.em = System.Convert.ToInt32(assValue);
+                    this.bxi.ChangeFlags = System.Convert.ToInt32(assValue);
                 }
                 assID = ((object)(2253104259L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -503,21 +542,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxl.ei.ue = ((bool)(assValue));
+                    this.bxl.Source.IsEnabled = ((bool)(assValue));
                 }
                 assID = ((object)(2496894244L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxl.ei.agy = ((bool)(assValue));
+                    this.bxl.Source.IsFocused = ((bool)(assValue));
                 }
                 assID = ((object)(1992176533L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
                 }
                 else {
                     assValue = values[assID];
-                    this.bxl.ej = System.Convert.ToInt32(assValue);
+                    this.bxl.ChangeMask = System.Convert.ToInt32(assValue);
                 }
                 assID = ((object)(1649127785L));
                 if (((bool)((values.ContainsKey(assID) == false)))) {
@@ -839,16 +878,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             // Each optional animation instance adds to the checksum only when it was created; a
             // null instance contributes nothing.
             if ((this.bws != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
-                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bws.cs(GlobalContext), GlobalContext) & 4294967295);
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bws.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             if ((this.bwt != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
-                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bwt.cs(GlobalContext), GlobalContext) & 4294967295);
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bwt.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             if ((this.bxl != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
-                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxl.cs(GlobalContext), GlobalContext) & 4294967295);
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxl.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             if ((this.bxi != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
-                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxi.cs(GlobalContext), GlobalContext) & 4294967295);
+                result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, this.bxi.GetChecksum(GlobalContext), GlobalContext) & 4294967295);
             }
             if ((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                 result = (__Cntxt0_1.Visuelembase.VisuFctAddChecksum(result, ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)).cs(GlobalContext), GlobalContext) & 4294967295);
@@ -883,14 +922,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if ((this.bxm.ue == false)) {
                 this.byk(this.Position, NotVisibleArea, GlobalContext);
                 CalcNotVisArea = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(NotVisibleArea.__getDeepCopy(GlobalContext)));
-                __Cntxt0_1.Visuelembase.Bt(NotVisibleArea, ade.vi, GlobalContext);
+                __Cntxt0_1.Visuelembase.Bt(NotVisibleArea, ade.Version, GlobalContext);
                 // The copy of the element area is grown by adf on every side.
                 __Cntxt0_1.Visuelembase.Bi(CalcNotVisArea, adf, adf, adf, adf, GlobalContext);
                 if ((this.Data.GlobalData.ChartMath.rb(NotVisibleArea, this.Data, GlobalContext) == true)) {
                     this.Data.GlobalData.ChartMath.qj(CalcNotVisArea, this.bwl, ade, add, true, this.Data, this.Data.PaintBuffer, GlobalContext);
                     // Text is painted only when ade.agw is not 1 and the element text is
                     // non-empty.
-                    if ((ade.agw != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))) {
+                    if ((ade.ValueA != PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_DWORD(1))) {
                         if ((__Cntxt0_1.Visuelembase.GetStringLength(this.bwj.np, GlobalContext) > 0)) {
                             if ((this.bxg != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                                 PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak AnPropertyGroup = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg));
@@ -902,7 +941,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // text.
                                 this.bwj = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(AnPropertyGroup.ev.__getDeepCopy(GlobalContext)));
                             }
-                            this.Data.GlobalData.ChartMath.rz(NotVisibleArea, this.bwk.rg, this.bwj.np, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.ahz | this.bwk.aia))), true, this.Data, this.Data.PaintBuffer, GlobalContext);
+                            this.Data.GlobalData.ChartMath.rz(NotVisibleArea, this.bwk.Font, this.bwj.np, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.Style | this.bwk.Size))), true, this.Data, this.Data.PaintBuffer, GlobalContext);
                         }
                     }
                 }
@@ -936,10 +975,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             Ptin.Y = ((short)((Ptin.Y - this.Position.Y)));
             this.bwd = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Ptin.__getDeepCopy(GlobalContext)));
             // Check, if Point (PtIn) is within the visualisation element 
-            if (((this.bwd.vf >= 0) 
-                        && ((this.bwd.vf <= this.Position.Extra1) 
-                        && ((this.bwd.vg >= 0) 
-                        && (this.bwd.vg <= this.Position.Extra2))))) {
+            if (((this.bwd.X >= 0) 
+                        && ((this.bwd.X <= this.Position.Extra1) 
+                        && ((this.bwd.Y >= 0) 
+                        && (this.bwd.Y <= this.Position.Extra2))))) {
                 if ((((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __Cntxt0_1.Cmpvisuhandler.EventKind.akg)) {
                     this.bwc = true;
                 }
@@ -992,7 +1031,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // The frame counter bwg gains elapsed milliseconds plus one per call, so it
                     // still advances by one when the tick delta is zero; once it reaches bws.de it
                     // resets and the frame index moves on.
-                    if ((this.bwg < this.bws.de)) {
+                    if ((this.bwg < this.bws.CurrentValue)) {
                         // When the truncated tick value is exactly zero and the period has not
                         // elapsed, the frame index is still stepped here, so this path can advance
                         // bwf without resetting bwg.
@@ -1003,7 +1042,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     else {
                         this.bwg = ((short)(0));
                         // change to the next frame 
-                        if ((this.bwf < this.bwt.de)) {
+                        if ((this.bwf < this.bwt.CurrentValue)) {
                             this.bwf = ((short)((this.bwf + 1)));
                         }
                         else {
@@ -1019,7 +1058,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // The checksum of the current state is compared with the value stored for this
                 // offscreen buffer; only a change causes an invalidation, so every field that
                 // affects painting must feed into cs.
-                wStaticState = (this.cs(GlobalContext) & 4294967295);
+                wStaticState = (this.GetUpdateCounter(GlobalContext) & 4294967295);
                 Offscreen = this.Data.ca.cc[((int)(acb))];
                 // The stored checksum is updated only after the new rectangle has been
                 // invalidated, so a failure in between leaves the old value and the area is
@@ -1030,7 +1069,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     }
                     this.byk(this.Position, CalcURect, GlobalContext);
                     MoveRect = __Cntxt0_1.Visuelembase.Cg(this.Data.GlobalData.ChartMath.re(CalcURect, GlobalContext), GlobalContext);
-                    __Cntxt0_1.Visuelembase.Bu(MoveRect, this.bwa.vi, GlobalContext);
+                    __Cntxt0_1.Visuelembase.Bu(MoveRect, this.bwa.Version, GlobalContext);
                     if ((scrHandEvent == true)) {
                         // Check, if Hand or scroll action occurred 
                         MoveRect = __Cntxt0_1.Visuelembase.Cd(MoveRect, RectWithHandScroll, GlobalContext);
@@ -1079,18 +1118,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             PELTELOR.ElreVia.VisuGenerated.IVisuTextTranslator _MnElement = null;
             // Font, flags and texts are copied from the configured sources on every call, before
             // the dynamic instances may override them.
-            this.bwk.rg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(this.bxe.rg.__getDeepCopy(GlobalContext)));
-            this.bwk.ahz = this.bxe.ahz;
-            this.bwk.aia = this.bxe.aia;
+            this.bwk.Font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(this.bxe.rg.__getDeepCopy(GlobalContext)));
+            this.bwk.Style = this.bxe.ahz;
+            this.bwk.Size = this.bxe.aia;
             this.bwj.np = this.bxd.np;
             this.bwj.agz = this.bxd.agz;
             if ((this.StaticStateSet == false)) {
                 if ((this.bxl != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
-                    this.bxl.ek = this.bxm;
-                    this.bxl.alb(GlobalContext);
+                    this.bxl.Target = this.bxm;
+                    this.bxl.Commit(GlobalContext);
                     // The state group result replaces bxm, which drives visibility and input for
                     // the rest of the cycle.
-                    this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.bxl.ek.__getDeepCopy(GlobalContext)));
+                    this.bxm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.bxl.Target.__getDeepCopy(GlobalContext)));
                 }
                 if ((this.bxm.ue == false)) {
                     // Get translator, equivalent to visuelement namespace or structure namespace 
@@ -1099,7 +1138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     _MnElement.GetLanguageText(this.bwj, this.bxh, this.Visualisation.GetNamespace(GlobalContext), this.bxb, this.bxc, GlobalContext);
                     if ((this.bxi != __Cntxt0_1.Visuelembase.Constants2.NullObject)) {
                         this.bxi.en = this.bwk;
-                        this.bxi.alb(GlobalContext);
+                        this.bxi.Commit(GlobalContext);
                         this.bwk = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(this.bxi.en.__getDeepCopy(GlobalContext)));
                     }
                 }
@@ -1250,10 +1289,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         }
                         if ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__LEN(ShowText) > 0)) {
                             // set the inset data on the element area 
-                            lArea.X = ((short)((this.Position.X + this.bwu.bww.vf)));
-                            lArea.Y = ((short)((this.Position.Y + this.bwu.bww.vg)));
-                            lArea.Extra2 = this.bwu.bww.ud;
-                            lArea.Extra1 = this.bwu.bww.uc;
+                            lArea.X = ((short)((this.Position.X + this.bwu.bww.X)));
+                            lArea.Y = ((short)((this.Position.Y + this.bwu.bww.Y)));
+                            lArea.Extra2 = this.bwu.bww.Extra2;
+                            lArea.Extra1 = this.bwu.bww.Extra1;
                             // The inset is moved one pixel right and down when the shown text
                             // equals the pressed text.
                             if ((ShowText.Equals(this.bwq) == true)) {
@@ -1286,18 +1325,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             ElementText = __Cntxt0_1.Visuelembase.Bo(((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ak)(this.bxg)), TxtPG, GlobalContext);
                             // With agy set, the font colour comes from bxj.
                             if ((this.bxm.agy == true)) {
-                                this.bwk.rg.ahd = (this.bxj & 4294967295);
+                                this.bwk.Font.Color = (this.bxj & 4294967295);
                             }
-                            Idi.rz(NotVisibleArea, this.bwk.rg, ElementText, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.ahz 
-                                                | this.bwk.aia))), true, this.Data, VpiCurrent, GlobalContext);
+                            Idi.rz(NotVisibleArea, this.bwk.Font, ElementText, __Cntxt0_1.Visuelembase.Commands.IsPaused, ((long)((this.bwk.Style 
+                                                | this.bwk.Size))), true, this.Data, VpiCurrent, GlobalContext);
                         }
                     }
                     this.bwn = ((short)((this.bwn + 1)));
                     // debug output of the paint counter 
                     if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)(__Cntxt0_1.GetGlobalInstances("MnVisuElements"))).Mnvisuelem.Cby.cbx) {
-                        this.bwk.rg.ahd = (__Cntxt0_1.Visuelembase.E.aqa & 4294967295);
+                        this.bwk.Font.Color = (__Cntxt0_1.Visuelembase.E.aqa & 4294967295);
                         OutputString.__MOVE(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_STRING(this.bwn));
-                        Idi.rz(NotVisibleArea, this.bwk.rg, OutputString.value, __Cntxt0_1.Visuelembase.Commands.IsPaused, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
+                        Idi.rz(NotVisibleArea, this.bwk.Font, OutputString.value, __Cntxt0_1.Visuelembase.Commands.IsPaused, (PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0))) 
                                             | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(((short)(0)))), true, this.Data, VpiCurrent, GlobalContext);
                     }
                     this.Data.GlobalData.ChartMath.sn(Size, balloonRect, (this.afi == 0), (this.afi == 2), bHasTextBalloon, lbI, VpiCurrent, GlobalContext);
@@ -1327,8 +1366,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public override bool GetTextProperties(PELTELOR.ElreVia.VisuGenerated.IVisuStructFont rg, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper adw, PELTELOR.ElreVia.ConvertedIECCode.LongWrapper nb, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool result = false;
             // use __MOVE for arrays and other to keep Counter 
-            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(rg)).__MOVE(this.bwk.rg, GlobalContext);
-            adw.value = ((this.bwk.ahz | this.bwk.aia) & 4294967295);
+            ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(rg)).__MOVE(this.bwk.Font, GlobalContext);
+            adw.value = ((this.bwk.Style | this.bwk.Size) & 4294967295);
             return result;
         }
         

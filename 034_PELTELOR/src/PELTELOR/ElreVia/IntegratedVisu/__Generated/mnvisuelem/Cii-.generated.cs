@@ -32,7 +32,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             }
             
             // ChecksumOld := CheckSumEx() AND 16#FFFFFFFF;
-            ChecksumOld = ((cs(GlobalContext)) & (4294967295L));
+            ChecksumOld = ((GetUpdateCounter(GlobalContext)) & (4294967295L));
             
             // VisuElem := BaseElem[hdVisElemInstance];
             VisuElem = Data.ca.cc[acb];
@@ -325,16 +325,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             
             // vi and the style are taken from the range itself; the line width in agx is
             // overwritten further down when auto outline is off.
-            RenderOptions.vi = ckw.cky.cel[byr].rq;
+            RenderOptions.Version = ckw.cky.cel[byr].rq;
             
             // RenderOptions.Style := cii.RangeRenderData.RangeArc[byRangeIndex].Style;
-            RenderOptions.agx = ((ckw.cky.cel[byr].cjk) & (4294967295L));
+            RenderOptions.ValueB = ((ckw.cky.cel[byr].cjk) & (4294967295L));
             
             // RenderOptions.Origin := cii.RangeRenderData.RangeArc[byRangeIndex].Pivot;
-            Borders.agp = ((ckw.cky.cel[byr].ane) & (4294967295L));
+            Borders.SecondaryColor = ((ckw.cky.cel[byr].ane) & (4294967295L));
             
             // RenderOptions.Shading := cii.RangeRenderData.RangeArc[byRangeIndex].Shading;
-            Borders.qv = ((ckw.cky.cel[byr].qv) & (4294967295L));
+            Borders.PrimaryColor = ((ckw.cky.cel[byr].qv) & (4294967295L));
             
             // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Normal) OR cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_FoldingLimited) OR cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_FoldingEntire) OR cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Segmented) THEN
             if(((ckw.cky.cel[byr].cld == 0x00) || (ckw.cky.cel[byr].cld == 0x01) || (ckw.cky.cel[byr].cld == 0x02) || (ckw.cky.cel[byr].cld == 0x03))) {
@@ -549,7 +549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         if((!ckw.cky.cel[byr].clo)) {
                             
                             // RenderOptions.Style.LineWidth := 5;
-                            RenderOptions.agx = 5L;
+                            RenderOptions.ValueB = 5L;
                             
                         }
                         
@@ -567,7 +567,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             
                             // The custom outline style replaces the pivot origin that was taken
                             // from the range.
-                            Borders.agp = ((PivotProperties.bei) & (4294967295L));
+                            Borders.SecondaryColor = ((PivotProperties.bei) & (4294967295L));
                             
                             // IF cii.RangeRenderData.RangeArc[byRangeIndex].ArcType = TO_BYTE(vecat.VECAT_Normal) THEN
                             if((ckw.cky.cel[byr].cld == 0x00)) {
@@ -687,7 +687,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         if((ckw.cky.cel[byr].cld == 0x05)) {
                             
                             // RenderOptions.Style.LineWidth := 0;
-                            RenderOptions.agw = 0L;
+                            RenderOptions.ValueA = 0L;
                             
                             // A pointer appends two more vertices at cir[cnt] and cir[cnt + 1].
                             // This means cir must hold at least cnt + 2 entries, and those two
@@ -716,7 +716,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if((!ckw.cky.cel[byr].clo)) {
                                 
                                 // RenderOptions.Style.LineWidth := 5;
-                                RenderOptions.agx = 5L;
+                                RenderOptions.ValueB = 5L;
                                 
                             }
                             
@@ -732,7 +732,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // PivotOffset.y := PivotProperties.Pivot.y;
                                 PivotOffset.Y = PivotProperties.bel;
                                 
-                                Borders.agp = ((PivotProperties.bei) & (4294967295L));
+                                Borders.SecondaryColor = ((PivotProperties.bei) & (4294967295L));
                                 
                                 // With a custom outline, the appended array is drawn through the
                                 // pivot properties copied from cep. Without one, it is drawn by
@@ -791,7 +791,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                             if((!ckw.cky.cel[byr].clo)) {
                                 
                                 // RenderOptions.Style.LineWidth := 5;
-                                RenderOptions.agx = 5L;
+                                RenderOptions.ValueB = 5L;
                                 
                             }
                             
@@ -807,7 +807,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // PivotOffset.y := PivotProperties.Pivot.y;
                                 PivotOffset.Y = PivotProperties.bel;
                                 
-                                Borders.agp = ((PivotProperties.bei) & (4294967295L));
+                                Borders.SecondaryColor = ((PivotProperties.bei) & (4294967295L));
                                 
                                 // A bar with a custom outline is drawn through the pivot
                                 // properties; otherwise the plain rectangle call below is used.

@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             short lastIndex;
             short scaled;
             short swap;
-            lineStyle.agw = 1;
+            lineStyle.ValueA = 1;
             // Returns early when the element has a bound reference that is not the shared default
             // instance and that reference's ue flag is set.
             if ((object)ckw.cky.cel[((int)(byr))].bxl != (object)__GlobalContext.Visuelembase.Constants2.NullObject && ckw.cky.cel[((int)(byr))].bxl.ei.ue) return result;
@@ -34,10 +34,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // division below away from zero.
             if (cnt(byr, GlobalContext) <= 0 | cnv(byr, GlobalContext) <= 0) return result;
             if (!ckw.cky.cel[((int)(byr))].cln) return result;
-            lineStyle.vi = ckw.cky.cel[((int)(byr))].rq;
-            lineStyle.agx = ((long)(ckw.cky.cel[((int)(byr))].cjk & 0xffffffff));
-            colors.agp = ((long)(ckw.cky.cel[((int)(byr))].ane & 0xffffffff));
-            colors.qv = ((long)(ckw.cky.cel[((int)(byr))].qv & 0xffffffff));
+            lineStyle.Version = ckw.cky.cel[((int)(byr))].rq;
+            lineStyle.ValueB = ((long)(ckw.cky.cel[((int)(byr))].cjk & 0xffffffff));
+            colors.SecondaryColor = ((long)(ckw.cky.cel[((int)(byr))].ane & 0xffffffff));
+            colors.PrimaryColor = ((long)(ckw.cky.cel[((int)(byr))].qv & 0xffffffff));
             lastIndex = cnt(byr, GlobalContext);
             if (ckw.cky.cel[((int)(byr))].cld == 0 | ckw.cky.cel[((int)(byr))].cld == 1 | ckw.cky.cel[((int)(byr))].cld == 2 | ckw.cky.cel[((int)(byr))].cld == 3)
             {
@@ -369,11 +369,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En line = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            colors.agp = ((long)(cjn.ane & 0xffffffff));
-            colors.qv = ((long)(cjn.ane & 0xffffffff));
-            lineStyle.agw = 1;
-            lineStyle.agx = 0;
-            lineStyle.vi = cns(GlobalContext);
+            colors.SecondaryColor = ((long)(cjn.ane & 0xffffffff));
+            colors.PrimaryColor = ((long)(cjn.ane & 0xffffffff));
+            lineStyle.ValueA = 1;
+            lineStyle.ValueB = 0;
+            lineStyle.Version = cns(GlobalContext);
             // Tick length is one percent of the plot height, rounded.
             tickLength = __ConversionFunctions.REAL_TO_INT((float)((0.01 * ciq)));
             for (tick = 1; tick <= (cin - 1); tick++)

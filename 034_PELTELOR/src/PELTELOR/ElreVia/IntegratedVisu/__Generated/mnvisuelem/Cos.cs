@@ -5,6 +5,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 {
 	public class Cos : __Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
 	{
+        // The fields: their declarations stood nowhere; each is typed by what __init, __MOVE,
+        // the generic setters and CreateAnimationInstances assign to it.
+        public long bxp;
+        public string bxq;
+        public short cou;
+        public short cov;
+        public bool bwc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cox cow;
+        public short cqx;
+        public short cqy;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue cqz;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Crn[] cra;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Crc crb;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cri crh;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Crm crl;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase bxk;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
 		/// <summary>
 		/// Calling arm runs __init, so every field gets its default value as soon as the object is
 		/// built.
@@ -108,8 +126,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.cqz.dy = (string) value;
-                    this.cqz.ea = this;
+                    this.cqz.VariableName = (string) value;
+                    this.cqz.Element = this;
                 }
                 id = 635394591L;
                 if (values.ContainsKey(id))
@@ -127,68 +145,68 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crb.cre.dy = (string) value;
-                    this.crb.cre.ea = this;
+                    this.crb.cre.VariableName = (string) value;
+                    this.crb.cre.Element = this;
                 }
                 id = 1319216364L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crb.crf.dy = (string) value;
-                    this.crb.crf.ea = this;
+                    this.crb.crf.VariableName = (string) value;
+                    this.crb.crf.Element = this;
                 }
                 id = 2717061645L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crb.crg.dy = (string) value;
-                    this.crb.crg.ea = this;
+                    this.crb.crg.VariableName = (string) value;
+                    this.crb.crg.Element = this;
                 }
                 id = 468862362L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crh.cre.dy = (string) value;
-                    this.crh.cre.ea = this;
+                    this.crh.cre.VariableName = (string) value;
+                    this.crh.cre.Element = this;
                 }
                 id = 4089968616L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crh.crj.dy = (string) value;
-                    this.crh.crj.ea = this;
+                    this.crh.crj.VariableName = (string) value;
+                    this.crh.crj.Element = this;
                 }
                 id = 837650621L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crh.crk.dy = (string) value;
-                    this.crh.crk.ea = this;
+                    this.crh.crk.VariableName = (string) value;
+                    this.crh.crk.Element = this;
                 }
                 id = 3118825096L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.crl.cre.dy = (string) value;
-                    this.crl.cre.ea = this;
+                    this.crl.cre.VariableName = (string) value;
+                    this.crl.cre.Element = this;
                 }
                 id = 2880254039L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.bxl.ei.ue = (bool) value;
+                    this.bxl.Source.IsEnabled = (bool) value;
                 }
                 id = 2496894244L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.bxl.ei.agy = (bool) value;
+                    this.bxl.Source.IsFocused = (bool) value;
                 }
                 id = 1992176533L;
                 if (values.ContainsKey(id))
                 {
                     value = values[id];
-                    this.bxl.ej = System.Convert.ToInt32(value);
+                    this.bxl.ChangeMask = System.Convert.ToInt32(value);
                 }
                 id = 2831247615L;
                 if (values.ContainsKey(id))
@@ -470,9 +488,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			// the record with that object.
 			if (!((object) this.bxl == (object) __globalcontext.Visuelembase.Constants2.NullObject))
 			{
-				this.bxl.ek = this.bxm;
-				this.bxl.alb(GlobalContext);
-				this.bxm = (__Generated.visuelembase.Ef)this.bxl.ek.__getDeepCopy(GlobalContext);
+				this.bxl.Target = this.bxm;
+				this.bxl.Commit(GlobalContext);
+				this.bxm = (__Generated.visuelembase.Ef)this.bxl.Target.__getDeepCopy(GlobalContext);
 			}
 			// Both disabled and hidden states cause an early exit with false, after state is
 			// refreshed but before any press or position handling, so the event is left for other
@@ -590,12 +608,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
 			System.Int64 counter = (long)0;
 			__Generated.__Predefined.__IecString text = new __Generated.__Predefined.__IecString();
 			__Generated.visuelembase.FontSettings style = new __Generated.visuelembase.FontSettings(GlobalContext);
-			lineStyle.agw = (long)1;
-			lineStyle.agx = (long)1;
-			lineStyle.vi = (int)1;
+			lineStyle.ValueA = (long)1;
+			lineStyle.ValueB = (long)1;
+			lineStyle.Version = (int)1;
 			// The colour values are masked to their low 32 bits.
-			colors.agp = __globalcontext.Visuelembase.E.apw & 4294967295L;
-			colors.qv = __globalcontext.Visuelembase.E.apv & 4294967295L;
+			colors.SecondaryColor = __globalcontext.Visuelembase.E.apw & 4294967295L;
+			colors.PrimaryColor = __globalcontext.Visuelembase.E.apv & 4294967295L;
 			 byk(Position, area, GlobalContext);
 			// Drawing is skipped entirely while this global flag is set; the area is still
 			// computed so byk always runs.

@@ -5,6 +5,7 @@ public partial class Cpr : Cps
 	public short cqj;
 	public double cqk;
 	public short cqm;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cql;
 	public double cqn;
 	/// <summary>
 	/// Element that adds a stored V, a short index and a double value on top of Cps.
@@ -79,8 +80,8 @@ public partial class Cpr : Cps
 	/// </summary>
 	public override void cpi(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
-		cql.vf = 0;
-		cql.vg = 0;
+		cql.X = 0;
+		cql.Y = 0;
 		cqm = 0;
 		cqn = 0.0;
 	}

@@ -5,6 +5,9 @@ public partial class Crc
 	/// Holds a short defaulting to 10 and three references defaulting to null.
 	/// </summary>
 	public short crd;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable cre;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue crf;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue crg;
 	public Crc(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;

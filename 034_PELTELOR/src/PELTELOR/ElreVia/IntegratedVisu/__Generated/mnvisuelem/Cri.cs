@@ -4,6 +4,9 @@ public partial class Cri
 	/// <summary>
 	/// Holds three references, all null after init.
 	/// </summary>
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable cre;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue crj;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue crk;
 	public Cri(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;

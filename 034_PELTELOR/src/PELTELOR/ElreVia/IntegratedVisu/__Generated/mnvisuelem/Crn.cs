@@ -4,6 +4,9 @@ public partial class Crn
 	/// <summary>
 	/// Holds three references, all null after init.
 	/// </summary>
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.BoolVariable cre;
+	public object cro;
+	public object crp;
 	public Crn(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;

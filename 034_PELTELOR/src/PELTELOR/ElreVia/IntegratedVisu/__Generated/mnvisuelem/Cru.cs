@@ -8,6 +8,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     /// changed state is reported as areas to redraw.
     /// </summary>
     public class Cru : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess {
+        // The fields: their declarations stood nowhere; each is typed by what __init, __MOVE,
+        // the generic setters and CreateAnimationInstances assign to it.
+        public long bxp;
+        public string bxq;
+        public bool bwc;
+        public short crv;
+        public float crw;
+        public float crx;
+        public bool cry;
+        public long crz;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint csa;
+        public bool csb;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue csc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString csd;
+        public bool bbw;
+        public long bbx;
+        public short afi;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Bwv bwu;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csf cse;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csh csg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Csj csi;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
 
         /// <summary>
         /// arm runs __init, so a new instance is fully set up before the copy or property loading
@@ -113,8 +136,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(3612310745));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.csc.dy = ((string)(temp));
-                    this.csc.ea = this;
+                    this.csc.VariableName = ((string)(temp));
+                    this.csc.Element = this;
                 }
                 selector = ((long)(2069280537));
                 if (values.ContainsKey(selector)) {
@@ -169,27 +192,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(3029774285));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.bwu.bww.vf = ((short)(System.Convert.ToInt16(temp)));
+                    this.bwu.bww.X = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(3281100635));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.bwu.bww.vg = ((short)(System.Convert.ToInt16(temp)));
+                    this.bwu.bww.Y = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(533377199));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.bwu.bww.uc = ((short)(System.Convert.ToInt16(temp)));
+                    this.bwu.bww.Extra1 = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(409384666));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.bwu.bww.ud = ((short)(System.Convert.ToInt16(temp)));
+                    this.bwu.bww.Extra2 = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(3721117644));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.bwu.bww.ahw = ((short)(System.Convert.ToInt16(temp)));
+                    this.bwu.bww.Extra3 = ((short)(System.Convert.ToInt16(temp)));
                 }
                 selector = ((long)(1998300399));
                 if (values.ContainsKey(selector)) {
@@ -411,17 +434,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 selector = ((long)(2880254039));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.bxl.ei.ue = ((bool)(temp));
+                    this.bxl.Source.IsEnabled = ((bool)(temp));
                 }
                 selector = ((long)(2496894244));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.bxl.ei.agy = ((bool)(temp));
+                    this.bxl.Source.IsFocused = ((bool)(temp));
                 }
                 selector = ((long)(1992176533));
                 if (values.ContainsKey(selector)) {
                     temp = values[selector];
-                    this.bxl.ej = ((int)(System.Convert.ToInt32(temp)));
+                    this.bxl.ChangeMask = ((int)(System.Convert.ToInt32(temp)));
                 }
                 selector = ((long)(1649127785));
                 if (values.ContainsKey(selector)) {
@@ -597,11 +620,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if ((!__dummyGlobalContext.Visuelembase.Commands.IsRunning)) {
                 this.crv = ((short)(50));
             }
-            tmpBrush.agw = ((long)(1));
-            tmpBrush.agx = ((long)(1));
-            tmpBrush.vi = ((short)(1));
-            recTest.agp = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
-            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apv));
+            tmpBrush.ValueA = ((long)(1));
+            tmpBrush.ValueB = ((long)(1));
+            tmpBrush.Version = ((short)(1));
+            recTest.SecondaryColor = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
+            recTest.PrimaryColor = ((long)(__dummyGlobalContext.Visuelembase.E.apv));
             this.byk(this.Position, tmpRect, GlobalContext);
             alignRect = __dummyGlobalContext.Visuelembase.Cg(this.Bounds, GlobalContext);
             // The two corner points of tmpRect give the element's pixel size, which is passed to
@@ -685,11 +708,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     thumbSize = ((short)(((recThumb.Extra2 - 2) / 2)));
                 }
                 this.byk(recThumb, tmpRect, GlobalContext);
-                tmpBrush.agw = ((long)(this.cse.cjk));
-                tmpBrush.agx = ((long)(0));
-                tmpBrush.vi = ((short)(this.cse.rq));
-                recTest.agp = ((long)(this.cse.ane));
-                recTest.qv = ((long)(this.cse.qv));
+                tmpBrush.ValueA = ((long)(this.cse.cjk));
+                tmpBrush.ValueB = ((long)(0));
+                tmpBrush.Version = ((short)(this.cse.rq));
+                recTest.SecondaryColor = ((long)(this.cse.ane));
+                recTest.PrimaryColor = ((long)(this.cse.qv));
                 thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.cse.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 tPoint.X = thumbProps.bek;
                 tPoint.Y = thumbProps.bel;
@@ -713,11 +736,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                         recThumb.X = ((short)((recThumb.X + (recThumb.Extra2 / 2))));
                     }
                     this.byk(recThumb, tmpRect, GlobalContext);
-                    tmpBrush.agw = ((long)(this.csg.cjk));
-                    tmpBrush.agx = ((long)(0));
-                    tmpBrush.vi = ((short)(this.csg.rq));
-                    recTest.agp = ((long)(this.csg.ane));
-                    recTest.qv = ((long)(this.csg.qv));
+                    tmpBrush.ValueA = ((long)(this.csg.cjk));
+                    tmpBrush.ValueB = ((long)(0));
+                    tmpBrush.Version = ((short)(this.csg.rq));
+                    recTest.SecondaryColor = ((long)(this.csg.ane));
+                    recTest.PrimaryColor = ((long)(this.csg.qv));
                     thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.csg.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     tPoint.X = thumbProps.bek;
                     tPoint.Y = thumbProps.bel;
@@ -755,24 +778,24 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                     // Drawing and input therefore share this box.
                     this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(this.Position.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                     if ((this.Position.Extra1 <= this.Position.Extra2)) {
-                        this.csa.ud = ((short)(this.bwu.bww.ud));
-                        this.csa.uc = ((short)(this.bwu.bww.uc));
+                        this.csa.Extra2 = ((short)(this.bwu.bww.Extra2));
+                        this.csa.Extra1 = ((short)(this.bwu.bww.Extra1));
                         // The arrow box sits at the thumb centre minus its own length, plus the
                         // offsets in bww, and is centred across the element on the other axis.
-                        this.csa.vg = ((short)((((this.csa.vg + thumbPos) 
-                                       - this.csa.ud) 
-                                       + this.bwu.bww.vg)));
-                        this.csa.vf = ((short)((this.Position.X + (this.Position.Extra1 / 2))));
-                        this.csa.vf = ((short)((this.csa.vf + this.bwu.bww.vf)));
+                        this.csa.Y = ((short)((((this.csa.Y + thumbPos) 
+                                       - this.csa.Extra2) 
+                                       + this.bwu.bww.Y)));
+                        this.csa.X = ((short)((this.Position.X + (this.Position.Extra1 / 2))));
+                        this.csa.X = ((short)((this.csa.X + this.bwu.bww.X)));
                     }
                     else {
-                        this.csa.ud = ((short)(this.bwu.bww.ud));
-                        this.csa.uc = ((short)(this.bwu.bww.uc));
-                        this.csa.vf = ((short)((((this.csa.vf + thumbPos) 
-                                       - this.csa.uc) 
-                                       + this.bwu.bww.vf)));
-                        this.csa.vg = ((short)((this.Position.Y + (this.Position.Extra2 / 2))));
-                        this.csa.vg = ((short)((this.csa.vg + this.bwu.bww.vg)));
+                        this.csa.Extra2 = ((short)(this.bwu.bww.Extra2));
+                        this.csa.Extra1 = ((short)(this.bwu.bww.Extra1));
+                        this.csa.X = ((short)((((this.csa.X + thumbPos) 
+                                       - this.csa.Extra1) 
+                                       + this.bwu.bww.X)));
+                        this.csa.Y = ((short)((this.Position.Y + (this.Position.Extra2 / 2))));
+                        this.csa.Y = ((short)((this.csa.Y + this.bwu.bww.Y)));
                     }
                     this.byk(this.csa, tmpRect, GlobalContext);
                     this.Data.GlobalData.ChartMath.ry((new __Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext))), smallArrowString, tmpRect, ((long)(txtColor)), BrushStyle, 0, this.bwu.bbx, true, this.Data, this.Data.PaintBuffer, GlobalContext);
@@ -782,33 +805,33 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 // Without arrow text, the thumb is a square of the short side centred on thumbPos.
                 this.csa = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(this.Position.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 if ((this.Position.Extra1 <= this.Position.Extra2)) {
-                    this.csa.ud = thumbSide;
-                    this.csa.uc = thumbSide;
-                    this.csa.vg = ((short)((((this.csa.vg + thumbPos) - (thumbSide / 2)))));
+                    this.csa.Extra2 = thumbSide;
+                    this.csa.Extra1 = thumbSide;
+                    this.csa.Y = ((short)((((this.csa.Y + thumbPos) - (thumbSide / 2)))));
                 }
                 else {
-                    this.csa.ud = thumbSide;
-                    this.csa.uc = thumbSide;
-                    this.csa.vf = ((short)((((this.csa.vf + thumbPos) - (thumbSide / 2)))));
+                    this.csa.Extra2 = thumbSide;
+                    this.csa.Extra1 = thumbSide;
+                    this.csa.X = ((short)((((this.csa.X + thumbPos) - (thumbSide / 2)))));
                 }
                 this.byk(this.csa, tmpRect, GlobalContext);
-                tmpBrush.agw = ((long)(this.csi.cjk));
-                tmpBrush.agx = ((long)(0));
-                tmpBrush.vi = ((short)(this.csi.rq));
-                recTest.agp = ((long)(this.csi.ane));
-                recTest.qv = ((long)(this.csi.qv));
+                tmpBrush.ValueA = ((long)(this.csi.cjk));
+                tmpBrush.ValueB = ((long)(0));
+                tmpBrush.Version = ((short)(this.csi.rq));
+                recTest.SecondaryColor = ((long)(this.csi.ane));
+                recTest.PrimaryColor = ((long)(this.csi.qv));
                 thumbProps = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm)(this.csi.cep.__getDeepCopy(((PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 tPoint.X = thumbProps.bek;
                 tPoint.Y = thumbProps.bel;
                 // While a drag runs, the two colours bei and bej are swapped, so the grabbed thumb
                 // looks different. The swap only touches the copy in thumbProps, not csi.
                 if (this.csi.ceo) {
-                    recTest.agp = ((long)(thumbProps.bei));
+                    recTest.SecondaryColor = ((long)(thumbProps.bei));
                     if (this.bwc) {
                         brushColor = ((long)(thumbProps.bej));
                         thumbProps.bej = ((long)(thumbProps.bei));
                         thumbProps.bei = ((long)(brushColor));
-                        recTest.agp = ((long)(brushColor));
+                        recTest.SecondaryColor = ((long)(brushColor));
                     }
                     this.Data.GlobalData.ChartMath.atz(tmpRect, 2, tmpBrush, recTest, thumbProps.bej, thumbProps.ahw, tPoint, thumbProps.bem, true, true, thumbProps.ben, thumbProps.beo, thumbProps.bep, this.Data, this.Data.PaintBuffer, GlobalContext);
                 }
@@ -858,7 +881,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y - 0)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y - 0)));
             tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ChartMath.re(qk, GlobalContext)));
-            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apy));
+            recTest.PrimaryColor = ((long)(__dummyGlobalContext.Visuelembase.E.apy));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + ctq)));
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y - ctq)));
@@ -869,7 +892,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
-            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
+            recTest.PrimaryColor = ((long)(__dummyGlobalContext.Visuelembase.E.apw));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + ctq)));
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y - ctq)));
@@ -890,7 +913,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].X + 1)));
             tmpRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(qo.GlobalData.ChartMath.re(qk, GlobalContext)));
-            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apx));
+            recTest.PrimaryColor = ((long)(__dummyGlobalContext.Visuelembase.E.apx));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + ctq)));
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y - ctq)));
@@ -901,7 +924,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X - ctq)));
                 rectCross.DrawLine(tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))], tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))], recTest, tmpBrush, apg, qo, GlobalContext);
             }
-            recTest.qv = ((long)(__dummyGlobalContext.Visuelembase.E.apz));
+            recTest.PrimaryColor = ((long)(__dummyGlobalContext.Visuelembase.E.apz));
             if (ctr) {
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopLeft))].Y + ctq)));
                 tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y = ((short)((tmpRect.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y - ctq)));
@@ -932,7 +955,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             if(!__dummyGlobalContext.Visuelembase.ald(((short)(acb)), __dummyGlobalContext.Visuelembase.Commands.bw, GlobalContext)) {
                 return GetUpdateRects;
             }
-            newChecksum = ((this.cs(GlobalContext) & 4294967295));
+            newChecksum = ((this.GetUpdateCounter(GlobalContext) & 4294967295));
             // This cache slot belongs to this element. It holds the last checksum in agu and the
             // last drawn area in ce.
             tmpCache = this.Data.ca.cc[((short)(acb))];
@@ -1003,10 +1026,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 // This hit test uses csa, which the last amv call filled in with
                                 // the thumb's or arrow's on-screen box. Input that arrives before
                                 // any drawing tests against csa as __init left it.
-                                if (((MousePoint.X >= this.csa.vf) 
-                                            && (MousePoint.X <= (this.csa.vf + this.csa.uc)) 
-                                            && (MousePoint.Y >= this.csa.vg) 
-                                            && (MousePoint.Y <= (this.csa.vg + this.csa.ud)))) {
+                                if (((MousePoint.X >= this.csa.X) 
+                                            && (MousePoint.X <= (this.csa.X + this.csa.Extra1)) 
+                                            && (MousePoint.Y >= this.csa.Y) 
+                                            && (MousePoint.Y <= (this.csa.Y + this.csa.Extra2)))) {
                                     this.bwc = true;
                                 }
                             }
@@ -1058,10 +1081,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
                                 || (this.bwc == true))) {
                         if (((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == __dummyGlobalContext.Cmpvisuhandler.EventKind.akg) {
                             if (this.csb) {
-                                if (((MousePoint.X >= this.csa.vf) 
-                                            && (MousePoint.X <= (this.csa.vf + this.csa.uc)) 
-                                            && (MousePoint.Y >= this.csa.vg) 
-                                            && (MousePoint.Y <= (this.csa.vg + this.csa.ud)))) {
+                                if (((MousePoint.X >= this.csa.X) 
+                                            && (MousePoint.X <= (this.csa.X + this.csa.Extra1)) 
+                                            && (MousePoint.Y >= this.csa.Y) 
+                                            && (MousePoint.Y <= (this.csa.Y + this.csa.Extra2)))) {
                                     this.bwc = true;
                                 }
                             }
@@ -1131,10 +1154,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             tmpBrush.lg = ((long)(tw));
             tmpBrush.alb(GlobalContext);
             if (this.cry) {
-                recTest.agp = ((long)(this.crz));
+                recTest.SecondaryColor = ((long)(this.crz));
             }
             else {
-                recTest.agp = ((long)(tmpBrush.li));
+                recTest.SecondaryColor = ((long)(tmpBrush.li));
             }
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X + 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X + 1)));
@@ -1162,10 +1185,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y - 1)));
             qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y = ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y + 1)));
             if (ctr) {
-                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y, recTest.agp, GlobalContext);
+                rectCross.csv(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].X, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerTopRight))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].Y, recTest.SecondaryColor, GlobalContext);
             }
             else {
-                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X + 1))), recTest.agp, GlobalContext);
+                rectCross.csw(apg, qo, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].Y, qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomLeft))].X, ((short)((qk.Items[((short)(__dummyGlobalContext.Visuelembase.Constants2.CornerBottomRight))].X + 1))), recTest.SecondaryColor, GlobalContext);
             }
             return cte;
         }

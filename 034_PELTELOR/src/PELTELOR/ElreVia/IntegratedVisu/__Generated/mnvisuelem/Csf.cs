@@ -9,6 +9,7 @@ public partial class Csf
 	public long qv;
 	public long ane;
 	public bool ceo;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
 	public Csf(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;

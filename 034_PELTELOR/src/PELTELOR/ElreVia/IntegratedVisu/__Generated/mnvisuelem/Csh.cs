@@ -9,6 +9,7 @@ public partial class Csh
 	public long qv;
 	public long ane;
 	public bool ceo;
+	public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
 	public Csh(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext _GlobalContext = (PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContext)GlobalContext;

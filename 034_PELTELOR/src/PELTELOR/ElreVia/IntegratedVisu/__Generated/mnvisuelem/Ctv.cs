@@ -15,6 +15,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
     /// </summary>
     public class Ctv : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
     {
+        public long bxp;
+        public string bxq;
+        public bool bwc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ho cda;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue cdz;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cjq;
+        public short ctw;
+        public short ctx;
+        public short cty;
+        public short ctz;
+        public short cua;
+        public short cub;
+        public short cuc;
+        public short cud;
+        public short cue;
+        public short cuf;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cug;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cuh;
+        public bool cui;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings cuj;
         /// <summary>
         /// The constructor sets the error fields, then calls arm, which runs __init. Every element
         /// field therefore starts from the defaults set there.
@@ -184,8 +206,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 currentId = (long)4214583724L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cdz.dy = (string)currentObject;
-                    cdz.ea = this;
+                    cdz.VariableName = (string)currentObject;
+                    cdz.Element = this;
                 }
             
                 // cjq.de overrides the value count taken from the list when the wheel is in list
@@ -193,55 +215,55 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                 currentId = (long)1230003520L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cjq.de = Convert.ToInt16 (currentObject);
+                    cjq.CurrentValue = Convert.ToInt16 (currentObject);
                 }
             
                 currentId = (long)2880254039L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    bxl.ei.ue = (bool)currentObject;
+                    bxl.Source.ue = (bool)currentObject;
                 }
             
                 currentId = (long)2496894244L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    bxl.ei.agy = (bool)currentObject;
+                    bxl.Source.agy = (bool)currentObject;
                 }
             
                 currentId = (long)1992176533L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    bxl.ej = Convert.ToInt32 (currentObject);
+                    bxl.ChangeMask = Convert.ToInt32 (currentObject);
                 }
             
                 currentId = (long)4127561890L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cuj.aha = new __Predefined.__IecString((string)currentObject);
+                    cuj.FaceName = new __Predefined.__IecString((string)currentObject);
                 }
             
                 currentId = (long)1984918409L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cuj.ahb = Convert.ToInt16 (currentObject);
+                    cuj.Height = Convert.ToInt16 (currentObject);
                 }
             
                 currentId = (long)3658875053L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cuj.agl = Convert.ToInt64 (currentObject);
+                    cuj.Style = Convert.ToInt64 (currentObject);
                 }
             
                 currentId = (long)2209459318L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cuj.ahc = Convert.ToInt64 (currentObject);
+                    cuj.Weight = Convert.ToInt64 (currentObject);
                 }
             
                 currentId = (long)3074755070L;
                 if (values.ContainsKey(currentId)) {
                     currentObject = values[currentId];
-                    cuj.ahd = Convert.ToInt64 (currentObject);
+                    cuj.Color = Convert.ToInt64 (currentObject);
                 }
             
                 // amg is the element rectangle: x (vf), y (vg), width (uc) and height (ud). Row
@@ -458,7 +480,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             ReturnValue = __Predefined.__ConversionFunctions.INT_TO_UDINT(cuc)&4294967295L;
             ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,__Predefined.__ConversionFunctions.BOOL_TO_UDINT(bwc),GlobalContext)&4294967295L;
             if (cjq != __GlobalContext.Visuelembase.Constants2.NullObject) {
-                ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,cjq.cs(GlobalContext),GlobalContext)&4294967295L;
+                ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,cjq.GetChecksum(GlobalContext),GlobalContext)&4294967295L;
             }
             if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 ReturnValue = __GlobalContext.Visuelembase.VisuFctAddChecksum(ReturnValue,((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn)cda).cs(GlobalContext),GlobalContext)&4294967295L;
@@ -569,12 +591,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                     cub = cty;
                 }
             }
-            lineInfo.agw = 1;
-            lineInfo.agx = 5;
-            lineInfo.vi = 1;
+            lineInfo.ValueA = 1;
+            lineInfo.ValueB = 5;
+            lineInfo.Version = 1;
             
-            colorInfo.agp = __GlobalContext.Visuelembase.E.apw&4294967295L;
-            colorInfo.qv = __GlobalContext.Visuelembase.E.apv&4294967295L;
+            colorInfo.SecondaryColor = __GlobalContext.Visuelembase.E.apw&4294967295L;
+            colorInfo.PrimaryColor = __GlobalContext.Visuelembase.E.apv&4294967295L;
             
             if (cda != __GlobalContext.Visuelembase.Constants2.NullObject) {
                 // Without a list object there are no values to count, so the count is zero.
@@ -587,7 +609,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             // cue 160.
             if (__GlobalContext.Visuelembase.Commands.IsRunning == true) {
                 if (cjq != __GlobalContext.Visuelembase.Constants2.NullObject) {
-                    valueCount = (short)(cjq.de);
+                    valueCount = (short)(cjq.CurrentValue);
                 }
                 cud = (short)(valueCount+1);
                 cue = (short)(cud*rowHeight);
@@ -865,7 +887,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
             if (__GlobalContext.Visuelembase.ald(acb, __GlobalContext.Visuelembase.Commands.bw, GlobalContext) == false) {
                 return ReturnValue;
             }
-            checksum = (cs(GlobalContext))&4294967295L;
+            checksum = (GetUpdateCounter(GlobalContext))&4294967295L;
             updateEntry = Data.ca.cc[acb];
             if (checksum != updateEntry.agu) {
                 //Update the element area
@@ -941,7 +963,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
                             // distance moved since the last event. Example: moves from y 100 to
                             // 110 to 125 add 10, then 15. Moving down raises cuc toward earlier
                             // rows.
-                            cuc = (short)(cuc+(transformedPoint.Y-cuh.vg));
+                            cuc = (short)(cuc+(transformedPoint.Y-cuh.Y));
                             cuh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)transformedPoint.__getDeepCopy(GlobalContext);
                         }
                     }

@@ -7,6 +7,29 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
 /// </summary>
 public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
 {
+        // The fields: their declarations stood nowhere; each is typed by what __init, __MOVE,
+        // the generic setters and CreateAnimationInstances assign to it.
+        public long bxp;
+        public string bxq;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg bwj;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle bwk;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cvs;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShortPairState cvt;
+        public short cdd;
+        public short cvu;
+        public short cvv;
+        public long cvw;
+        public short cvx;
+        public long cvy;
+        public bool ceo;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ex bxd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement bxg;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings cuj;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
+        public char[] bxb;
+        public char[] bxc;
     
 
     /// <summary>
@@ -116,13 +139,13 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 val = values[id];
                 // cvs, cvt, bxg and bxl stay null until CreateAnimationInstances has run with the
                 // same keys. It must therefore be called before this method.
-                this.cvs.de = System.Convert.ToInt16(val);
+                this.cvs.CurrentValue = System.Convert.ToInt16(val);
             }
             id = 633827310L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cvt.de = System.Convert.ToInt16(val);
+                this.cvt.CurrentValue = System.Convert.ToInt16(val);
             }
             id = 1623234005L;
             if (values.ContainsKey(id))
@@ -250,29 +273,29 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
                 val = values[id];
                 // Setting either substitution text also points bxg back at this element and clears
                 // ff.
-                this.bxg.ez = (string)val;
-                this.bxg.ea = this;
+                this.bxg.VarText = (string)val;
+                this.bxg.OwningElement = this;
                 this.bxg.ff = false;
             }
             id = 2477733598L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.bxg.blk = (string)val;
+                this.bxg.TextConversion = (string)val;
             }
             id = 4168582468L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.bxg.fa = (string)val;
-                this.bxg.ea = this;
+                this.bxg.VarTooltip = (string)val;
+                this.bxg.OwningElement = this;
                 this.bxg.ff = false;
             }
             id = 4168582485L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.bxg.bll = (string)val;
+                this.bxg.TooltipConversion = (string)val;
             }
             id = 2589246937L;
             if (values.ContainsKey(id))
@@ -284,49 +307,49 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cuj.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)val);
+                this.cuj.FaceName = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)val);
             }
             id = 1984918409L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cuj.ahb = System.Convert.ToInt16(val);
+                this.cuj.Height = System.Convert.ToInt16(val);
             }
             id = 3658875053L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cuj.agl = System.Convert.ToInt64(val);
+                this.cuj.Style = System.Convert.ToInt64(val);
             }
             id = 2209459318L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cuj.ahc = System.Convert.ToInt64(val);
+                this.cuj.Weight = System.Convert.ToInt64(val);
             }
             id = 3074755070L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.cuj.ahd = System.Convert.ToInt64(val);
+                this.cuj.Color = System.Convert.ToInt64(val);
             }
             id = 2880254039L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.bxl.ei.ue = (bool)val;
+                this.bxl.Source.IsEnabled = (bool)val;
             }
             id = 2496894244L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.bxl.ei.agy = (bool)val;
+                this.bxl.Source.IsFocused = (bool)val;
             }
             id = 1992176533L;
             if (values.ContainsKey(id))
             {
                 val = values[id];
-                this.bxl.ej = System.Convert.ToInt32(val);
+                this.bxl.ChangeMask = System.Convert.ToInt32(val);
             }
             id = 1649127785L;
             if (values.ContainsKey(id))
@@ -530,15 +553,15 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         // members start null and are created on demand.
         if (this.cvs!=____global__context.Visuelembase.Constants2.NullObject)
         {
-             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, cvs.cs(GlobalContext), GlobalContext) & (4294967295);
+             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, cvs.GetChecksum(GlobalContext), GlobalContext) & (4294967295);
         }
         if (this.cvt!=____global__context.Visuelembase.Constants2.NullObject)
         {
-             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, cvt.cs(GlobalContext), GlobalContext) & (4294967295);
+             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, cvt.GetChecksum(GlobalContext), GlobalContext) & (4294967295);
         }
         if (this.bxl!=____global__context.Visuelembase.Constants2.NullObject)
         {
-             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, bxl.cs(GlobalContext), GlobalContext) & (4294967295);
+             ret = ____global__context.Visuelembase.VisuFctAddChecksum(ret, bxl.GetChecksum(GlobalContext), GlobalContext) & (4294967295);
         }
         if (this.bxg!=____global__context.Visuelembase.Constants2.NullObject)
         {
@@ -571,11 +594,11 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         }
         // Gradient and fading colour values are cut to their low 32 bits before they are handed to
         // the drawing calls.
-        stGradientInfo.agw = (cvx & (4294967295));
-        stGradientInfo.agx = (cvv & (4294967295));
-        stGradientInfo.vi = cvu;
-        stFadingColor.agp = (cvy & (4294967295));
-        stFadingColor.qv = (cvw & (4294967295));
+        stGradientInfo.ValueA = (cvx & (4294967295));
+        stGradientInfo.ValueB = (cvv & (4294967295));
+        stGradientInfo.Version = cvu;
+        stFadingColor.SecondaryColor = (cvy & (4294967295));
+        stFadingColor.PrimaryColor = (cvw & (4294967295));
         this.byk(Position, stFillColorInfo, GlobalContext);
         // The radius is cdd percent of half the shorter side. For example, uc=200, ud=100 and
         // cdd=50 give min(50,100)=50, and 50*50/100=25. The product is worked out in int before
@@ -589,24 +612,24 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
             // evaluating both has no side effects.
             if((this.cvs!=____global__context.Visuelembase.Constants2.NullObject) & (this.cvt!=____global__context.Visuelembase.Constants2.NullObject))
             {
-                if (cvt.de != 0)
+                if (cvt.CurrentValue != 0)
                 {
                     // Sweeps of 1 to 359 draw a single ring segment. A sweep of 0 draws no ring.
                     // 360 or more takes the full-ring path below.
-                    if (cvt.de < 360)
+                    if (cvt.CurrentValue < 360)
                     {
-                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(Position, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(Position.Extra2 / 2), (System.Int16)(Position.Extra1 / 2))), (System.Int16)cvs.de, (System.Int16)cvt.de, stFadingColor, stGradientInfo, ceo, cep, stRect, Data, GlobalContext);
+                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(Position, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(Position.Extra2 / 2), (System.Int16)(Position.Extra1 / 2))), (System.Int16)cvs.CurrentValue, (System.Int16)cvt.CurrentValue, stFadingColor, stGradientInfo, ceo, cep, stRect, Data, GlobalContext);
                     }
                     else
                     {
                         //nur Ausschnitt-Bogen
-                        stGradientInfo.agx = 5;
-                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(Position, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(Position.Extra2 / 2), (System.Int16)(Position.Extra1 / 2))), (System.Int16)cvs.de, (System.Int16)cvt.de, stFadingColor, stGradientInfo, ceo, cep, stRect, Data, GlobalContext);
+                        stGradientInfo.ValueB = 5;
+                        ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__GlobalContextMnVisuElements)____global__context.GetGlobalInstances("MnVisuElements")).Mnvisuelem.chz(Position, (System.Int16)wRad, (System.Int16)(System.Math.Min((System.Int16)(Position.Extra2 / 2), (System.Int16)(Position.Extra1 / 2))), (System.Int16)cvs.CurrentValue, (System.Int16)cvt.CurrentValue, stFadingColor, stGradientInfo, ceo, cep, stRect, Data, GlobalContext);
                         // agx is set back to cvv, and agw is forced to 1, so the two filled
                         // circles below get their own gradient settings rather than the value 5
                         // used for the arc call above.
-                        stGradientInfo.agx = (cvv & (4294967295));
-                        stGradientInfo.agw = 1;
+                        stGradientInfo.ValueB = (cvv & (4294967295));
+                        stGradientInfo.ValueA = 1;
                         stTempRect.Extra3 = 0;
                         // This builds a square as wide as the shorter side, centred in the
                         // element. For example, vf=10, vg=20, uc=200, ud=100 give side 100,
@@ -705,7 +728,7 @@ public partial class Cvr : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemb
         }
         // The checksum is cut to 32 bits so it can be compared with the stored agu, which is also
         // kept masked.
-        nb = this.cs(GlobalContext) & (4294967295);
+        nb = this.GetUpdateCounter(GlobalContext) & (4294967295);
         abUpdateRects = this.Data.ca.cc[(System.Int32)(acb)];
         // A changed checksum invalidates the full element bounds. An unchanged checksum
         // invalidates nothing, even if the geometry moved.

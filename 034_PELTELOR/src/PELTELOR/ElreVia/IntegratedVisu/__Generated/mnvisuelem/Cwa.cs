@@ -13,6 +13,53 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem
         global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, 
         global::PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
     {
+        // The fields: their declarations stood nowhere; each is typed by what __init, __MOVE,
+        // the generic setters and CreateAnimationInstances assign to it.
+        public short cxa;
+        public long bxp;
+        public string bxq;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook bwa;
+        public short bwb;
+        public bool bwc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bwd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cwb;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cwc;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cwd;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots bwe;
+        public short bwi;
+        public short bwl;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle ccr;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint byi;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint cwe;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cwf;
+        public short cwg;
+        public short cwh;
+        public short cwi;
+        public short cwj;
+        public int cwk;
+        public int cwl;
+        public int cwm;
+        public int cwn;
+        public short cwo;
+        public short cwp;
+        public short cwq;
+        public short cwr;
+        public short cws;
+        public short cwt;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint cwu;
+        public short cwv;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString csd;
+        public bool bbw;
+        public long bbx;
+        public short afi;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue cww;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue cwx;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue cwy;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue cwz;
+        public bool cxb;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem.Cxc bwu;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement bxl;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef bxm;
         
         /// <summary>
         /// The constructor resets all state through arm, which calls __init. A new instance
@@ -176,26 +223,26 @@ afi = Convert.ToInt16(value);
 id = 1302249441L;
 if(values.ContainsKey(id)) {
 value = values[id];
-cww.dy = (String)value;
-cww.ea = this;
+cww.VariableName = (String)value;
+cww.Element = this;
 } 
 id = 2731280640L;
 if(values.ContainsKey(id)) {
 value = values[id];
-cwx.dy = (String)value;
-cwx.ea = this;
+cwx.VariableName = (String)value;
+cwx.Element = this;
 } 
 id = 1595636334L;
 if(values.ContainsKey(id)) {
 value = values[id];
-cwy.dy = (String)value;
-cwy.ea = this;
+cwy.VariableName = (String)value;
+cwy.Element = this;
 } 
 id = 2462588401L;
 if(values.ContainsKey(id)) {
 value = values[id];
-cwz.dy = (String)value;
-cwz.ea = this;
+cwz.VariableName = (String)value;
+cwz.Element = this;
 } 
 id = 3220870396L;
 if(values.ContainsKey(id)) {
@@ -265,17 +312,17 @@ bwu.bww.ahw = Convert.ToInt16(value);
 id = 2880254039L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bxl.ei.ue = (Boolean)value;
+bxl.Source.IsEnabled = (Boolean)value;
 } 
 id = 2496894244L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bxl.ei.agy = (Boolean)value;
+bxl.Source.IsFocused = (Boolean)value;
 } 
 id = 1992176533L;
 if(values.ContainsKey(id)) {
 value = values[id];
-bxl.ej = Convert.ToInt32(value);
+bxl.ChangeMask = Convert.ToInt32(value);
 } 
 id = 1649127785L;
 if(values.ContainsKey(id)) {
@@ -420,12 +467,12 @@ public void SetErrorText(string stError)
                 vid =
                 cGlobalContext.Visuelembase.VisuFctAddChecksum(
                 vid, 
-                __ConversionFunctions.INT_TO_UDINT(this.bwd.vf), 
+                __ConversionFunctions.INT_TO_UDINT(this.bwd.X), 
                 (GlobalContext)) & 0xFFFFFFFF;
                 vid =
                 cGlobalContext.Visuelembase.VisuFctAddChecksum(
                 vid, 
-                __ConversionFunctions.INT_TO_UDINT(this.bwd.vg), 
+                __ConversionFunctions.INT_TO_UDINT(this.bwd.Y), 
                 (GlobalContext)) & 0xFFFFFFFF;
             }
             // bxl is compared by reference with the shared E.yd instance, not with null. Its own
@@ -434,7 +481,7 @@ public void SetErrorText(string stError)
                 vid =
                 cGlobalContext.Visuelembase.VisuFctAddChecksum(
                 vid, 
-                this.bxl.cs((GlobalContext)), 
+                this.bxl.GetChecksum((GlobalContext)), 
                 (GlobalContext)) & 0xFFFFFFFF;
             // The error state goes in last and without the 32-bit mask. SetErrorState alone can
             // therefore change the returned value and force a redraw.
@@ -608,20 +655,20 @@ public void SetErrorText(string stError)
                         // drag offset cwd is added to it instead.
                         cond = this.bwc;
                         if(!cond) {
-                            this.cwe.vf = ((short)((this.Position.X + ((this.Position.Extra1 - this.bwu.bww.uc) / 2))));
-                            this.cwe.vg = ((short)((this.Position.Y + ((this.Position.Extra2 - this.bwu.bww.ud) / 2))));
+                            this.cwe.X = ((short)((this.Position.X + ((this.Position.Extra1 - this.bwu.bww.uc) / 2))));
+                            this.cwe.Y = ((short)((this.Position.Y + ((this.Position.Extra2 - this.bwu.bww.ud) / 2))));
                         }
-                        this.cwg = this.cwe.vf;
-                        this.cwh = this.cwe.vg;
-                        this.cwe.ud = this.bwu.bww.ud;
-                        this.cwe.uc = this.bwu.bww.uc;
+                        this.cwg = this.cwe.X;
+                        this.cwh = this.cwe.Y;
+                        this.cwe.Extra2 = this.bwu.bww.ud;
+                        this.cwe.Extra1 = this.bwu.bww.uc;
                         // byi is the hit rectangle of the drawn handle: the centred rest position
                         // shifted by the current drag offset cwd. HandleInput tests presses
                         // against byi, so byi has to be updated on every paint.
-                        this.byi.vf = ((short)((this.cwe.vf + this.cwd.vf)));
-                        this.byi.vg = ((short)((this.cwe.vg + this.cwd.vg)));
-                        this.byi.ud = this.cwe.ud;
-                        this.byi.uc = this.cwe.uc;
+                        this.byi.X = ((short)((this.cwe.X + this.cwd.X)));
+                        this.byi.Y = ((short)((this.cwe.Y + this.cwd.Y)));
+                        this.byi.Extra2 = this.cwe.Extra2;
+                        this.byi.Extra1 = this.cwe.Extra1;
                         // A handle with text is drawn as text in its own alignment (bwu.afi). A
                         // handle with empty text is drawn as a plain frame instead, unless Ct.zl
                         // suppresses drawing.
@@ -644,21 +691,21 @@ public void SetErrorText(string stError)
                                 vidFlags = ((System.Int64)((vidFlags | cGlobalContext.Visuelembase.Constants2.FourLong))) & 0xFFFFFFFF;
                             }
                             vidFlags = ((System.Int64)((vidFlags | (cGlobalContext.Visuelembase.E.bbd | cGlobalContext.Visuelembase.E.bba)))) & 0xFFFFFFFF;
-                            this.cwo = this.byi.vf;
-                            this.cwp = this.byi.vg;
-                            this.cwr = this.byi.uc;
-                            this.cwq = this.byi.ud;
+                            this.cwo = this.byi.X;
+                            this.cwp = this.byi.Y;
+                            this.cwr = this.byi.Extra1;
+                            this.cwq = this.byi.Extra2;
                             this.byk(this.byi, textGeometry, GlobalContext);
                             this.Data.GlobalData.ChartMath.ry(new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(this.Visualisation.GetNamespace(GlobalContext)), text, textGeometry, vidFlags, textInfo, 0, this.bwu.bbx, true, this.Data, paintContext, GlobalContext);
                         }
                         else {
                             cond = cGlobalContext.Visuelembase.Commands.IsRunning;
                             if(!cond) {
-                                lineStyle.agw = 1L;
-                                lineStyle.agx = 1L;
-                                lineStyle.vi = 1;
-                                colors.agp = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
-                                colors.qv = cGlobalContext.Visuelembase.E.apy & 0xFFFFFFFF;
+                                lineStyle.ValueA = 1L;
+                                lineStyle.ValueB = 1L;
+                                lineStyle.Version = 1;
+                                colors.SecondaryColor = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
+                                colors.PrimaryColor = cGlobalContext.Visuelembase.E.apy & 0xFFFFFFFF;
                                 this.byk(this.byi, textGeometry, GlobalContext);
                                 this.Data.GlobalData.ChartMath.qj(textGeometry, ((short)(0)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
                             }
@@ -667,20 +714,20 @@ public void SetErrorText(string stError)
                     // cwf is the centre of the resting handle, and cwu is the square of side 2*cwv
                     // around it that shows the travel limit. Example: a centre at (100, 60) with
                     // cwv = 36 gives a square from (64, 24) with side 72.
-                    this.cwf.vf = ((short)((this.cwe.vf + (this.cwe.uc / 2))));
-                    this.cwf.vg = ((short)((this.cwe.vg + (this.cwe.ud / 2))));
-                    this.cwu.vf = ((short)((this.cwf.vf - this.cwv)));
-                    this.cwu.vg = ((short)((this.cwf.vg - this.cwv)));
-                    this.cwu.uc = ((short)((2 * this.cwv)));
-                    this.cwu.ud = ((short)((2 * this.cwv)));
+                    this.cwf.X = ((short)((this.cwe.X + (this.cwe.Extra1 / 2))));
+                    this.cwf.Y = ((short)((this.cwe.Y + (this.cwe.Extra2 / 2))));
+                    this.cwu.X = ((short)((this.cwf.X - this.cwv)));
+                    this.cwu.Y = ((short)((this.cwf.Y - this.cwv)));
+                    this.cwu.Extra1 = ((short)((2 * this.cwv)));
+                    this.cwu.Extra2 = ((short)((2 * this.cwv)));
                     this.byk(this.cwu, elementGeometry, GlobalContext);
                     cond = cGlobalContext.Visuelembase.Commands.IsRunning;
                     if(!cond) {
-                        lineStyle.agw = 1L;
-                        lineStyle.agx = 1L;
-                        lineStyle.vi = 1;
-                        colors.agp = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
-                        colors.qv = cGlobalContext.Visuelembase.E.aqa & 0xFFFFFFFF;
+                        lineStyle.ValueA = 1L;
+                        lineStyle.ValueB = 1L;
+                        lineStyle.Version = 1;
+                        colors.SecondaryColor = cGlobalContext.Visuelembase.E.apw & 0xFFFFFFFF;
+                        colors.PrimaryColor = cGlobalContext.Visuelembase.E.aqa & 0xFFFFFFFF;
                         // Shape argument 2 draws the travel limit, while the handle frame above
                         // uses shape 0. Both draws use the same one-pixel line style.
                         this.Data.GlobalData.ChartMath.qj(elementGeometry, ((short)(2)), lineStyle, colors, true, this.Data, paintContext, GlobalContext);
@@ -716,16 +763,16 @@ public void SetErrorText(string stError)
                 time = __ConversionFunctions.TIME_TO_DINT(System.Environment.TickCount);
                 this.cwm = (this.cwm + (time - this.cwn));
                 this.cwn = time;
-                flags = ((System.Int64)(this.cs((GlobalContext)))) & 0xFFFFFFFF;
+                flags = ((System.Int64)(this.GetUpdateCounter((GlobalContext)))) & 0xFFFFFFFF;
                 state = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.S)(this.Data.ca.cc[((System.Int32)(acb))]));
                 // Invalidation happens only when the checksum differs from the one stored for this
                 // client slot. That comparison is what limits redraws to real state changes.
                 cond = (flags == state.agu);
                 if(!cond) {
-                    this.ccr.vn.vg = this.Position.Y;
-                    this.ccr.vn.vf = this.Position.X;
-                    this.ccr.vo.vg = ((short)((this.Position.Y + this.Position.Extra2)));
-                    this.ccr.vo.vf = ((short)((this.Position.X + this.Position.Extra1)));
+                    this.ccr.TopLeft.Y = this.Position.Y;
+                    this.ccr.TopLeft.X = this.Position.X;
+                    this.ccr.BottomRight.Y = ((short)((this.Position.Y + this.Position.Extra2)));
+                    this.ccr.BottomRight.X = ((short)((this.Position.X + this.Position.Extra1)));
                     // The whole element rectangle is invalidated. If the previous rectangle stored
                     // for the slot is a different one, it is invalidated as well, so that no stale
                     // pixels remain after a move. The stored rectangle is then replaced by a deep
@@ -761,9 +808,9 @@ public void SetErrorText(string stError)
                 // works on its own copy.
                 cond = ((object)this.bxl == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!cond) {
-                    this.bxl.ek = this.bxm;
-                    this.bxl.alb(GlobalContext);
-                    this.bxm = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.bxl.ek.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
+                    this.bxl.Target = this.bxm;
+                    this.bxl.Commit(GlobalContext);
+                    this.bxm = ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(this.bxl.Target.__getDeepCopy(((global::PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext)(GlobalContext)))));
                 }
             }
             return amw;
@@ -791,15 +838,15 @@ public void SetErrorText(string stError)
             position = this.Data.GlobalData.ChartMath.sy(this.bwd, GlobalContext);
             // The pointer is converted into coordinates relative to the top-left corner of the
             // element before any of the tests below.
-            this.bwd.vf = ((short)((position.X - this.Position.X)));
-            this.bwd.vg = ((short)((position.Y - this.Position.Y)));
+            this.bwd.X = ((short)((position.X - this.Position.X)));
+            this.bwd.Y = ((short)((position.Y - this.Position.Y)));
             // Release (akh) always springs back: the drag ends and x, y and distance are reported
             // as 0. The angle is written from cwi, which has just been reset to 0.
             check = (((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)).Source == cGlobalContext.Cmpvisuhandler.EventKind.akh);
             if(check) {
                 this.bwc = false;
-                this.cwd.vf = 0;
-                this.cwd.vg = 0;
+                this.cwd.X = 0;
+                this.cwd.Y = 0;
                 this.cwi = 0;
                 check = ((object)this.cww == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                 if(!check) {
@@ -840,20 +887,20 @@ public void SetErrorText(string stError)
                         // The travel square cwu is shifted by the grab offset relative to the
                         // element centre. The pointer is then tested against that square, which is
                         // the same as testing the handle position against the original limit.
-                        handleRect.X = ((short)((this.cwu.vf - (this.cwc.vf - (this.Position.Extra1 / 2)))));
-                        handleRect.Y = ((short)((this.cwu.vg - (this.cwc.vg - (this.Position.Extra2 / 2)))));
-                        handleRect.Extra1 = ((short)(this.cwu.uc));
-                        handleRect.Extra2 = ((short)(this.cwu.ud));
+                        handleRect.X = ((short)((this.cwu.X - (this.cwc.X - (this.Position.Extra1 / 2)))));
+                        handleRect.Y = ((short)((this.cwu.Y - (this.cwc.Y - (this.Position.Extra2 / 2)))));
+                        handleRect.Extra1 = ((short)(this.cwu.Extra1));
+                        handleRect.Extra2 = ((short)(this.cwu.Extra2));
                         this.byk(handleRect, enmGeometry, GlobalContext);
-                        this.cwb.vf = ((short)((position.X - (this.cwc.vf - (this.Position.Extra1 / 2)))));
-                        this.cwb.vg = ((short)((position.Y - (this.cwc.vg - (this.Position.Extra2 / 2)))));
+                        this.cwb.X = ((short)((position.X - (this.cwc.X - (this.Position.Extra1 / 2)))));
+                        this.cwb.Y = ((short)((position.Y - (this.cwc.Y - (this.Position.Extra2 / 2)))));
                         check = (cGlobalContext.Visuelembase.Gw(this.cwb, enmGeometry, GlobalContext));
                         if(check) {
                             this.cws++;
                             // Inside the limit, the offset simply follows the pointer. The angle
                             // is measured from the centre of the resting handle.
-                            this.cwd.vf = ((short)((this.bwd.vf - this.cwc.vf)));
-                            this.cwd.vg = ((short)((this.bwd.vg - this.cwc.vg)));
+                            this.cwd.X = ((short)((this.bwd.X - this.cwc.X)));
+                            this.cwd.Y = ((short)((this.bwd.Y - this.cwc.Y)));
                             center.X = ((short)((this.cwg + (this.bwu.bww.uc / 2))));
                             center.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
                             this.cwi = this.cxp(center.X, center.Y, position.X, position.Y, GlobalContext);
@@ -868,8 +915,8 @@ public void SetErrorText(string stError)
                             check = this.cxb;
                             if(check) {
                                 this.bwc = false;
-                                this.cwd.vf = 0;
-                                this.cwd.vg = 0;
+                                this.cwd.X = 0;
+                                this.cwd.Y = 0;
                                 this.cwi = 0;
                             }
                             else {
@@ -880,19 +927,19 @@ public void SetErrorText(string stError)
                                                 + this.cwv)));
                                 reference.Y = ((short)((this.cwh + (this.bwu.bww.ud / 2))));
                                 this.cwd = cGlobalContext.Visuelembase.Co(reference, center, this.cwi, GlobalContext);
-                                this.cwd.vf = ((short)((this.cwd.vf - this.Position.X - (this.Position.Extra1 / 2))));
-                                this.cwd.vg = ((short)((this.cwd.vg - this.Position.Y - (this.Position.Extra2 / 2))));
+                                this.cwd.X = ((short)((this.cwd.X - this.Position.X - (this.Position.Extra1 / 2))));
+                                this.cwd.Y = ((short)((this.cwd.Y - this.Position.Y - (this.Position.Extra2 / 2))));
                             }
                         }
                         // The percentages are scaled by the travel radius, so a deflection of cwv
                         // px gives 100. Example: cwv = 36 and an offset of 18 give 50. A cwv of 0
                         // would make this a division by zero in float, giving infinity or NaN.
-                        xPercent = ((float)((((float)(100) / this.cwv) * this.cwd.vf)));
+                        xPercent = ((float)((((float)(100) / this.cwv) * this.cwd.X)));
                         check = ((object)this.cww == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
                             ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cww)).SetValue(((float)(xPercent)), GlobalContext);
                         }
-                        yPercent = ((float)((((float)(100) / this.cwv) * this.cwd.vg)));
+                        yPercent = ((float)((((float)(100) / this.cwv) * this.cwd.Y)));
                         check = ((object)this.cwx == (object)cGlobalContext.Visuelembase.Constants2.NullObject);
                         if(!check) {
                             ((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ae)(this.cwx)).SetValue(((float)(yPercent)), GlobalContext);

@@ -120,11 +120,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En polyline = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.En(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme colors = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme(GlobalContext);
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook lineStyle = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementLook(GlobalContext);
-            colors.agp = ckb.ane & 4294967295L;
-            colors.qv = ckb.ane & 4294967295L;
-            lineStyle.agw = 1L;
-            lineStyle.agx = 0L;
-            lineStyle.vi = cns(GlobalContext);
+            colors.SecondaryColor = ckb.ane & 4294967295L;
+            colors.PrimaryColor = ckb.ane & 4294967295L;
+            lineStyle.ValueA = 1L;
+            lineStyle.ValueB = 0L;
+            lineStyle.Version = cns(GlobalContext);
             // Tick length is 1% of the plot width, rounded. For example, cip = 250 gives 3 pixels.
             tickLength = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.REAL_TO_INT((float)(0.01 * cip));
             // Ticks run from 1 to cik - 1, so the two ends of the scale get no short tick.
@@ -172,11 +172,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             short valueType = 0;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString wideValue = null;
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hn dataSource = null;
-            colors.agp = cjn.ane & 4294967295L;
-            colors.qv = cjn.ane & 4294967295L;
-            lineStyle.agw = 1L;
-            lineStyle.agx = cjn.cjk & 4294967295L;
-            lineStyle.vi = cjn.vi;
+            colors.SecondaryColor = cjn.ane & 4294967295L;
+            colors.PrimaryColor = cjn.ane & 4294967295L;
+            lineStyle.ValueA = 1L;
+            lineStyle.ValueB = cjn.cjk & 4294967295L;
+            lineStyle.Version = cjn.vi;
             lastTick = (short)(cim - 1);
             for (tickIndex = 0; tickIndex <= lastTick; tickIndex++) {
                 // Both side margins are removed from the width; the + 1 counts the end pixel of

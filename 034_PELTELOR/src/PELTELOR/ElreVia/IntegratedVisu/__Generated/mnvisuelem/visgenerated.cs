@@ -7,6 +7,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     
     
     public partial class Bwv {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString bwp;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString bwq;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString bwr;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint bww;
         
         public bool bbw;
         
@@ -41,10 +45,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
             this.afi = ((short)(0));
             // Creates a new nested object per instance, so instances never share it.
             this.bww = new ShapePoint(GlobalContext);
-            this.bww.vf = 0;
-            this.bww.vg = 0;
-            this.bww.ud = ((short)(76));
-            this.bww.uc = ((short)(76));
+            this.bww.X = 0;
+            this.bww.Y = 0;
+            this.bww.Extra2 = ((short)(76));
+            this.bww.Extra1 = ((short)(76));
             this.bwx = false;
         }
         
@@ -90,6 +94,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Bxf {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
         
         public short ahz;
         
@@ -154,6 +159,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Cdg {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString cdm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
         
         public short cdh;
         
@@ -231,6 +238,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Cdo {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString cdq;
         
         /// <summary>
         /// Not set by __init, so it stays null until __MOVE copies it.
@@ -273,6 +281,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Fenvavel {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString cdq;
         
         /// <summary>
         /// Not set by __init, so it stays null until __MOVE copies it.
@@ -463,6 +472,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Cen : IGenericSetterProvider {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
         
         public long ane;
         
@@ -597,6 +607,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Cji {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString cdm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Hm cep;
         
         public bool cjj;
         
@@ -658,6 +670,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Cjo {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
         
         public short cjr;
         
@@ -752,6 +765,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Ckc {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
         
         public short cjr;
         
