@@ -1725,7 +1725,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             SetFirstVisibleColumn((0), GlobalContext);
             SetCaretColumn((0), GlobalContext);
             state.EditMode = (0);
-            state.Selection.FirstVisibleColumn = GetFirstVisibleColumn(GlobalContext);
+            state.Selection.FirstColumn = GetFirstVisibleColumn(GlobalContext);
         }
 
         /// <summary>
@@ -2068,13 +2068,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         /// </summary>
         public virtual void SaveState(IGlobalContext GlobalContext)
         {
-            state.Selection.FirstVisibleRow = state.FirstVisibleRow;
-            state.Selection.FirstVisibleColumn = GetFirstVisibleColumn(GlobalContext);
+            state.Selection.Row = state.FirstVisibleRow;
+            state.Selection.FirstColumn = GetFirstVisibleColumn(GlobalContext);
             state.Selection.qdz = (state.qdz & 4294967295);
             state.Selection.RangeLength = (state.RangeLength & 4294967295);
             state.Selection.Flags = (EditFlags)state.Flags.__getDeepCopy(GlobalContext);
-            state.Selection.SelectionStartRow = state.SelectionStartRow;
-            state.Selection.SelectionStartColumn = state.SelectionStartColumn;
+            state.Selection.StartRow = state.SelectionStartRow;
+            state.Selection.StartColumn = state.SelectionStartColumn;
             state.Selection.Caret = (ChildSlots)state.Caret.__getDeepCopy(GlobalContext);
             state.Selection.RangeStart = (state.RangeStart & 4294967295);
             state.Selection.RangeEnd = (state.RangeEnd & 4294967295);
@@ -2444,9 +2444,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             short delta;
             short newColumn;
             column = (GetFirstVisibleColumn(GlobalContext));
-            previousColumn = (state.Selection.FirstVisibleColumn);
+            previousColumn = (state.Selection.FirstColumn);
             row = (state.FirstVisibleRow);
-            previousRow = (state.Selection.FirstVisibleRow);
+            previousRow = (state.Selection.Row);
             if (!(column == previousColumn))
             {
                 delta = ((short)(column - previousColumn));
@@ -2593,7 +2593,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     this.SetFirstVisibleColumn((0), GlobalContext);
                     this.SetCaretColumn(column, GlobalContext);
-                    state.Selection.FirstVisibleColumn = GetFirstVisibleColumn(GlobalContext);
+                    state.Selection.FirstColumn = GetFirstVisibleColumn(GlobalContext);
                 }
                 else
                 {
@@ -2696,7 +2696,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         public virtual void GoToCaret(IGlobalContext GlobalContext)
         {
             this.GoTo((short)(GetFirstVisibleColumn(GlobalContext) + state.SelectionStartColumn), state.FirstVisibleRow + state.SelectionStartRow, GlobalContext);
-            state.Selection.FirstVisibleColumn = GetFirstVisibleColumn(GlobalContext);
+            state.Selection.FirstColumn = GetFirstVisibleColumn(GlobalContext);
         }
 
         /// <summary>
@@ -2706,7 +2706,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
         {
             bool result;
             result = false;
-            result = !(state.Selection.SelectionStartRow == state.SelectionStartRow) | !(state.Selection.SelectionStartColumn == state.SelectionStartColumn);
+            result = !(state.Selection.StartRow == state.SelectionStartRow) | !(state.Selection.StartColumn == state.SelectionStartColumn);
             return result;
         }
 
@@ -2871,22 +2871,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                 {
                     this.HandleVariableLost(GlobalContext);
                 }
-                if (!(state.FirstVisibleRow == state.Selection.FirstVisibleRow))
+                if (!(state.FirstVisibleRow == state.Selection.Row))
                 {
                     scrollCommand = this.verticalScrollBar.bam(GlobalContext);
                     // With no command from the scroll bar, the command is derived from the row
                     // change: 1 step down gives 2, 1 step up gives 1, more gives 6.
                     if ((0) == scrollCommand)
                     {
-                        if ((1) < System.Math.Abs(state.FirstVisibleRow - state.Selection.FirstVisibleRow))
+                        if ((1) < System.Math.Abs(state.FirstVisibleRow - state.Selection.Row))
                         {
                             scrollCommand = (6);
                         }
                         else
                         {
-                            if ((1) == System.Math.Abs(state.FirstVisibleRow - state.Selection.FirstVisibleRow))
+                            if ((1) == System.Math.Abs(state.FirstVisibleRow - state.Selection.Row))
                             {
-                                if (state.FirstVisibleRow > state.Selection.FirstVisibleRow)
+                                if (state.FirstVisibleRow > state.Selection.Row)
                                 {
                                     scrollCommand = (2);
                                 }
@@ -2897,7 +2897,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                             }
                         }
                     }
-                    if (!(state.FirstVisibleRow == state.Selection.FirstVisibleRow))
+                    if (!(state.FirstVisibleRow == state.Selection.Row))
                     {
                         OnScrolled(GlobalContext);
                     }
@@ -2914,7 +2914,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
                         this.RecomputeOffset(GlobalContext);
                     }
                     else if ((6) == scrollCommand) {
-                        rowDelta = (state.FirstVisibleRow - state.Selection.FirstVisibleRow);
+                        rowDelta = (state.FirstVisibleRow - state.Selection.Row);
                         // Jumps larger than two pages reload from the scroll state instead of
                         // stepping line by line. Example: qjr 10 and a delta of 25 takes this
                         // path.
@@ -2958,7 +2958,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 this.SelectLine(requestedLine, GlobalContext);
             }
-            positionChanged = !(state.Selection.FirstVisibleColumn == GetFirstVisibleColumn(GlobalContext)) | !(state.Selection.FirstVisibleRow == state.FirstVisibleRow);
+            positionChanged = !(state.Selection.FirstColumn == GetFirstVisibleColumn(GlobalContext)) | !(state.Selection.Row == state.FirstVisibleRow);
             if (positionChanged)
             {
                 this.AdjustAfterScroll(GlobalContext);
@@ -2975,7 +2975,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             {
                 // Caret position is published only when it actually changed, which keeps the
                 // variable writes down.
-                state.qkg = !(state.Selection.SelectionStartRow == state.SelectionStartRow) | !(state.Selection.SelectionStartColumn == state.SelectionStartColumn) | positionChanged;
+                state.qkg = !(state.Selection.StartRow == state.SelectionStartRow) | !(state.Selection.StartColumn == state.SelectionStartColumn) | positionChanged;
                 state.RangeLength = (GetCaretOffset(true, GlobalContext) & 4294967295);
                 if (!(Temp.Visuelembase.Constants2.NullObject == (object)bindings.SecondaryFlag))
                 {
