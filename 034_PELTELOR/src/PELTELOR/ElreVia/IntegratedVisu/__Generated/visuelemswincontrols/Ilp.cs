@@ -7,7 +7,7 @@ using PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
-    public class Ilp : Ilq, Ix, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess, IDynamicArrayElementGetterProvider
+    public class Ilp : ScrollListElement, Ix, IVisualElementIECGenericAccess, IVisualElementIEC, IGenericAccess, IDynamicArrayElementGetterProvider
     {
         public IVisualElementIEC[] jev;
         public Jez jey;
@@ -63,7 +63,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             Ilp source = (Ilp)obj;
             bwu = (Eg)source.bwu.__getDeepCopy(GlobalContext);
             fnj = (Ef)source.fnj.__getDeepCopy(GlobalContext);
-            ami = source.ami;
+            Data = source.Data;
             ilr = (FilledColorScheme)source.ilr.__getDeepCopy(GlobalContext);
             ils = (Gt)source.ils.__getDeepCopy(GlobalContext);
             ilt = (Gt)source.ilt.__getDeepCopy(GlobalContext);
@@ -103,7 +103,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             iql = source.iql;
             hbq = source.hbq;
             iqm = source.iqm;
-            iqn = source.iqn;
+            CurrentValue2 = source.CurrentValue2;
             iqo = source.iqo;
             iqp = source.iqp;
             iqc = source.iqc;
@@ -111,26 +111,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             iqr = source.iqr;
             iqs = (Iqt)source.iqs.__getDeepCopy(GlobalContext);
             amj = source.amj;
-            amm = source.amm;
+            Visualisation = source.Visualisation;
             amn = source.amn;
-            amo = source.amo;
+            Owner = source.Owner;
             iqu = source.iqu;
-            irw = source.irw;
-            irx = source.irx;
-            iry = source.iry;
-            irz = source.irz;
-            isa = source.isa;
-            amg = (ShapePoint)source.amg.__getDeepCopy(GlobalContext);
-            bae = (Et)source.bae.__getDeepCopy(GlobalContext);
-            fnw = (Eu)source.fnw.__getDeepCopy(GlobalContext);
-            fof = source.fof;
-            foi = source.foi;
-            foj = source.foj;
-            fok = source.fok;
-            fol = source.fol;
-            isb = source.isb;
-            iog = source.iog;
-            isc = source.isc;
+            CallHandler = source.CallHandler;
+            ElementBinding = source.ElementBinding;
+            DefaultIndex = source.DefaultIndex;
+            ColumnCount2 = source.ColumnCount2;
+            LastSelectedIndex = source.LastSelectedIndex;
+            BaseStateeState = (ShapePoint)source.BaseStateeState.__getDeepCopy(GlobalContext);
+            PointerStatenterState = (Et)source.PointerStatenterState.__getDeepCopy(GlobalContext);
+            BoundsData = (Eu)source.BoundsData.__getDeepCopy(GlobalContext);
+            ClickBinding = source.ClickBinding;
+            OverlayPen = source.OverlayPen;
+            HelpElement = source.HelpElement;
+            DataBinder = source.DataBinder;
+            InputBinding = source.InputBinding;
+            BaseRow = source.BaseRow;
+            CurrentValue2 = source.CurrentValue2;
+            VisibleRowCount = source.VisibleRowCount;
             amh = (ChildSlots)source.amh.__getDeepCopy(GlobalContext);
             fpm = (TextStyle)source.fpm.__getDeepCopy(GlobalContext);
             flo = (FilledColorScheme)source.flo.__getDeepCopy(GlobalContext);
@@ -306,106 +306,106 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 if (TryRead(values, 2217004565L, ref key, ref value))
                     jkc.jgx = Convert.ToInt64(value);
                 if (TryRead(values, 72808681L, ref key, ref value))
-                    irw = (IComplexElementCall)value;
+                    CallHandler = (IComplexElementCall)value;
                 if (TryRead(values, 1128707560L, ref key, ref value))
                 {
-                    irx.dy = (string)value;
-                    irx.ea = this;
+                    ElementBinding.dy = (string)value;
+                    ElementBinding.ea = this;
                 }
                 if (TryRead(values, 1890135627L, ref key, ref value))
-                    iry = Convert.ToInt16(value);
+                    DefaultIndex = Convert.ToInt16(value);
                 if (TryRead(values, 3649724534L, ref key, ref value))
-                    irz = Convert.ToInt16(value);
+                    ColumnCount2 = Convert.ToInt16(value);
                 if (TryRead(values, 1970058906L, ref key, ref value))
-                    isa = Convert.ToInt16(value);
+                    LastSelectedIndex = Convert.ToInt16(value);
                 if (TryRead(values, 1649127785L, ref key, ref value))
-                    amg.vf = Convert.ToInt16(value);
+                    BaseStateeState.vf = Convert.ToInt16(value);
                 if (TryRead(values, 357335551L, ref key, ref value))
-                    amg.vg = Convert.ToInt16(value);
+                    BaseStateeState.vg = Convert.ToInt16(value);
                 if (TryRead(values, 2422045748L, ref key, ref value))
-                    amg.uc = Convert.ToInt16(value);
+                    BaseStateeState.uc = Convert.ToInt16(value);
                 if (TryRead(values, 2134141914L, ref key, ref value))
-                    amg.ud = Convert.ToInt16(value);
+                    BaseStateeState.ud = Convert.ToInt16(value);
                 if (TryRead(values, 3719097617L, ref key, ref value))
-                    amg.ahw = Convert.ToInt16(value);
+                    BaseStateeState.ahw = Convert.ToInt16(value);
                 if (TryRead(values, 494569607L, ref key, ref value))
-                    bae.agv.qv = Convert.ToInt64(value);
+                    PointerStatenterState.agv.qv = Convert.ToInt64(value);
                 if (TryRead(values, 2812299069L, ref key, ref value))
-                    bae.agv.agp = Convert.ToInt64(value);
+                    PointerStatenterState.agv.agp = Convert.ToInt64(value);
                 if (TryRead(values, 135947015L, ref key, ref value))
-                    bae.cv.qv = Convert.ToInt64(value);
+                    PointerStatenterState.cv.qv = Convert.ToInt64(value);
                 if (TryRead(values, 493260384L, ref key, ref value))
-                    bae.cv.agp = Convert.ToInt64(value);
+                    PointerStatenterState.cv.agp = Convert.ToInt64(value);
                 if (TryRead(values, 2678395525L, ref key, ref value))
-                    fnw.vi = Convert.ToInt16(value);
+                    BoundsData.vi = Convert.ToInt16(value);
                 if (TryRead(values, 1782330054L, ref key, ref value))
-                    fnw.agw = Convert.ToInt16(value);
+                    BoundsData.agw = Convert.ToInt16(value);
                 if (TryRead(values, 2827249010L, ref key, ref value))
-                    fnw.agx = Convert.ToInt16(value);
+                    BoundsData.agx = Convert.ToInt16(value);
                 // Setting a handler name binds fof to this element and clears ff.
                 if (TryRead(values, 2477733581L, ref key, ref value))
                 {
-                    fof.ez = (string)value;
-                    fof.ea = this;
-                    fof.ff = false;
+                    ClickBinding.ez = (string)value;
+                    ClickBinding.ea = this;
+                    ClickBinding.ff = false;
                 }
                 if (TryRead(values, 2477733598L, ref key, ref value))
-                    fof.blk = (string)value;
+                    ClickBinding.blk = (string)value;
                 if (TryRead(values, 4168582468L, ref key, ref value))
                 {
-                    fof.fa = (string)value;
-                    fof.ea = this;
-                    fof.ff = false;
+                    ClickBinding.fa = (string)value;
+                    ClickBinding.ea = this;
+                    ClickBinding.ff = false;
                 }
                 if (TryRead(values, 4168582485L, ref key, ref value))
-                    fof.bll = (string)value;
+                    ClickBinding.bll = (string)value;
                 if (TryRead(values, 2589246937L, ref key, ref value))
-                    fof.eu = Convert.ToInt32(value);
+                    ClickBinding.eu = Convert.ToInt32(value);
                 if (TryRead(values, 2852968045L, ref key, ref value))
                 {
-                    fof.bwv = (string)value;
-                    fof.ea = this;
-                    fof.ff = false;
+                    ClickBinding.bwv = (string)value;
+                    ClickBinding.ea = this;
+                    ClickBinding.ff = false;
                 }
                 if (TryRead(values, 1999528970L, ref key, ref value))
-                    foi.ct = (bool)value;
+                    OverlayPen.ct = (bool)value;
                 if (TryRead(values, 3450524324L, ref key, ref value))
-                    foi.cu.agv.qv = Convert.ToInt64(value);
+                    OverlayPen.cu.agv.qv = Convert.ToInt64(value);
                 if (TryRead(values, 401380312L, ref key, ref value))
-                    foi.cu.agv.agp = Convert.ToInt64(value);
+                    OverlayPen.cu.agv.agp = Convert.ToInt64(value);
                 if (TryRead(values, 3092690914L, ref key, ref value))
-                    foi.cu.cv.qv = Convert.ToInt64(value);
+                    OverlayPen.cu.cv.qv = Convert.ToInt64(value);
                 if (TryRead(values, 2167032090L, ref key, ref value))
-                    foi.cu.cv.agp = Convert.ToInt64(value);
+                    OverlayPen.cu.cv.agp = Convert.ToInt64(value);
                 if (TryRead(values, 2801311658L, ref key, ref value))
-                    foi.cw = Convert.ToInt32(value);
+                    OverlayPen.cw = Convert.ToInt32(value);
                 if (TryRead(values, 1271844420L, ref key, ref value))
-                    foj.db.vi = Convert.ToInt16(value);
+                    HelpElement.db.vi = Convert.ToInt16(value);
                 if (TryRead(values, 2257300284L, ref key, ref value))
-                    foj.db.agw = Convert.ToInt64(value);
+                    HelpElement.db.agw = Convert.ToInt64(value);
                 if (TryRead(values, 4110469609L, ref key, ref value))
-                    foj.db.agx = Convert.ToInt64(value);
+                    HelpElement.db.agx = Convert.ToInt64(value);
                 // These ids are read but assigned nowhere, and still count toward creating foj.
                 TryRead(values, 1417691004L, ref key, ref value);
                 TryRead(values, 1395034673L, ref key, ref value);
                 if (TryRead(values, 1357845152L, ref key, ref value))
-                    foj.db.bef = Convert.ToInt16(value);
+                    HelpElement.db.bef = Convert.ToInt16(value);
                 if (TryRead(values, 3812933378L, ref key, ref value))
-                    foj.dc = Convert.ToInt32(value);
+                    HelpElement.dc = Convert.ToInt32(value);
                 if (TryRead(values, 2880254039L, ref key, ref value))
-                    fok.ei.ue = (bool)value;
+                    DataBinder.ei.ue = (bool)value;
                 if (TryRead(values, 2496894244L, ref key, ref value))
-                    fok.ei.agy = (bool)value;
+                    DataBinder.ei.agy = (bool)value;
                 if (TryRead(values, 1992176533L, ref key, ref value))
-                    fok.ej = Convert.ToInt32(value);
+                    DataBinder.ej = Convert.ToInt32(value);
                 if (TryRead(values, 2831247615L, ref key, ref value))
-                    fol = (__Generated.visuinputs.VisuFbInputBase)value;
+                    InputBinding = (__Generated.visuinputs.VisuFbInputBase)value;
                 if (TryRead(values, 1636615684L, ref key, ref value))
-                    isb = Convert.ToInt16(value);
+                    BaseRow = Convert.ToInt16(value);
                 if (TryRead(values, 953738271L, ref key, ref value))
-                    iog = Convert.ToInt16(value);
+                    CurrentValue2 = Convert.ToInt16(value);
                 if (TryRead(values, 1484488602L, ref key, ref value))
-                    isc = Convert.ToInt16(value);
+                    VisibleRowCount = Convert.ToInt16(value);
             }
             catch (Exception exception)
             {
@@ -427,16 +427,16 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     fog = new DynamicTexts(GlobalContext);
                 if (ContainsAny(values, 3913753950L, 2073431371L, 1845689383L, 4141274772L, 55702900L, 3718999670L, 518523764L) && null == foh)
                     foh = new RecordSlot(GlobalContext);
-                if (ContainsAny(values, 1128707560L, 3976549694L) && null == irx)
-                    irx = new OnlineVariableValue(GlobalContext);
-                if (ContainsAny(values, 2477733581L, 3079812980L, 4168582468L, 356777407L, 2029024410L, 1154294896L, 2589246937L, 2852968045L) && null == fof)
-                    fof = new TextVariableElement(GlobalContext);
-                if (ContainsAny(values, 1999528970L, 3450524324L, 401380312L, 3092690914L, 2167032090L, 2801311658L) && null == foi)
-                    foi = new Z(GlobalContext);
-                if (ContainsAny(values, 1271844420L, 2257300284L, 4110469609L, 1417691004L, 1395034673L, 1357845152L, 3812933378L) && null == foj)
-                    foj = new Ad(GlobalContext);
-                if (ContainsAny(values, 2880254039L, 2496894244L, 1992176533L) && null == fok)
-                    fok = new DualElement(GlobalContext);
+                if (ContainsAny(values, 1128707560L, 3976549694L) && null == ElementBinding)
+                    ElementBinding = new OnlineVariableValue(GlobalContext);
+                if (ContainsAny(values, 2477733581L, 3079812980L, 4168582468L, 356777407L, 2029024410L, 1154294896L, 2589246937L, 2852968045L) && null == ClickBinding)
+                    ClickBinding = new TextVariableElement(GlobalContext);
+                if (ContainsAny(values, 1999528970L, 3450524324L, 401380312L, 3092690914L, 2167032090L, 2801311658L) && null == OverlayPen)
+                    OverlayPen = new Z(GlobalContext);
+                if (ContainsAny(values, 1271844420L, 2257300284L, 4110469609L, 1417691004L, 1395034673L, 1357845152L, 3812933378L) && null == HelpElement)
+                    HelpElement = new Ad(GlobalContext);
+                if (ContainsAny(values, 2880254039L, 2496894244L, 1992176533L) && null == DataBinder)
+                    DataBinder = new DualElement(GlobalContext);
             }
             catch (Exception exception)
             {
@@ -554,7 +554,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         public override bool ium(bool ikn, IGlobalContext GlobalContext)
         {
-            jkb.SetClientData(ami, GlobalContext);
+            jkb.SetClientData(Data, GlobalContext);
             jkb.ikc(ikn, GlobalContext);
             return true;
         }
@@ -580,19 +580,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             if ((object)fxr != context.Visuelembase.Constants2.NullObject && fxr.fwv)
             {
-                RenderTarget buffers = ami.PaintBuffer;
+                RenderTarget buffers = Data.PaintBuffer;
                 // Frees all four buffers set up by ixz, in the same order both in ami.PaintBuffer and in
                 // ami.cdc.
                 for (short index = 0; index <= 3; index++)
                 {
                     buffers.byf(fxr.ior[index].byd, GlobalContext);
-                    ami.cdc.dcq(fxr.ior[index].byd, GlobalContext);
+                    Data.cdc.dcq(fxr.ior[index].byd, GlobalContext);
                 }
                 // The element's area is invalidated through both ami.GlobalData.ChartMath and ami.GlobalData.bx so the
                 // next paint draws without the buffers.
                 __Generated.cmpvisuhandler.VisuRectangle area = ixg(GlobalContext);
-                ami.GlobalData.ChartMath.sx(area, GlobalContext);
-                ami.GlobalData.bx.tf(area, GlobalContext);
+                Data.GlobalData.ChartMath.sx(area, GlobalContext);
+                Data.GlobalData.bx.tf(area, GlobalContext);
                 jlc(GlobalContext);
                 // Clearing fwv sends izb and jci back to ipb and lets ixz build the buffers again.
                 fxr.fwv = false;
@@ -626,7 +626,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         public override bool jcb(bool ikr, IGlobalContext GlobalContext)
         {
-            jkb.SetClientData(ami, GlobalContext);
+            jkb.SetClientData(Data, GlobalContext);
             jkb.ikg(ikr, GlobalContext);
             return true;
         }
@@ -707,7 +707,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         public override bool isl(short ikm, IGlobalContext GlobalContext)
         {
-            jkb.SetClientData(ami, GlobalContext);
+            jkb.SetClientData(Data, GlobalContext);
             jkb.ika(ikm, GlobalContext);
             return true;
         }
@@ -934,7 +934,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 
         public override bool jbt(short ikp, IGlobalContext GlobalContext)
         {
-            jkb.SetClientData(ami, GlobalContext);
+            jkb.SetClientData(Data, GlobalContext);
             jkb.ike(ikp, GlobalContext);
             return true;
         }
@@ -1015,11 +1015,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // fxr.ioo instead of ipb from this point on.
                 fxr.geb = true;
                 fxr.fwv = true;
-                available.X = (short)(ami.ago.vo.vf - ami.ago.vn.vf + 1);
-                available.Y = (short)(ami.ago.vo.vg - ami.ago.vn.vg + 1);
+                available.X = (short)(Data.ago.vo.vf - Data.ago.vn.vf + 1);
+                available.Y = (short)(Data.ago.vo.vg - Data.ago.vn.vg + 1);
                 __Generated.cmpvisuhandler.VisuPoint extent = itn(GlobalContext);
-                ChildSlots frame = ami.GlobalData.ChartMath.re(amh, GlobalContext);
-                __Generated.cmpvisuhandler.VisuPoint origin = ami.GlobalData.ChartMath.sy(context.Visuelembase.Cbj(glc, frame.Items[0], GlobalContext), GlobalContext);
+                ChildSlots frame = Data.GlobalData.ChartMath.re(amh, GlobalContext);
+                __Generated.cmpvisuhandler.VisuPoint origin = Data.GlobalData.ChartMath.sy(context.Visuelembase.Cbj(glc, frame.Items[0], GlobalContext), GlobalContext);
                 short scrollX = __ConversionFunctions.DINT_TO_INT(fxr.ioi);
                 short scrollY = __ConversionFunctions.DINT_TO_INT(fxr.ioj);
                 short totalWidth = __ConversionFunctions.REAL_TO_INT((float)ilt.bab);
@@ -1049,12 +1049,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 }
                 if (iwk(GlobalContext))
                 {
-                    size.Y = (short)(size.Y + irz);
+                    size.Y = (short)(size.Y + ColumnCount2);
                 }
                 iyz(offset.X, offset.Y, GlobalContext);
                 // The visible row count is the element's own height plus the clamped scroll span,
                 // divided by the row height irz; a zero irz would make this division throw.
-                iwq((short)((amh.ahu[(int)context.Visuelembase.Constants2.CornerBottomRight].vg - amh.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].vg + limit.Y - offset.Y) / irz), GlobalContext);
+                iwq((short)((amh.ahu[(int)context.Visuelembase.Constants2.CornerBottomRight].vg - amh.ahu[(int)context.Visuelembase.Constants2.CornerTopLeft].vg + limit.Y - offset.Y) / ColumnCount2), GlobalContext);
                 // The last visible column index is set before the column buffers are built,
                 // because izb stores it in fxr.ioo only while fwv is true.
                 izb((short)(izh(jac(GlobalContext), size.X, GlobalContext) - 1), GlobalContext);
@@ -1081,7 +1081,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 fxr.ior[1].size.vf = size.X;
                 // Header strips are one row height (irz) or header width (ixi) plus 3, leaving
                 // room for the frame lines.
-                fxr.ior[1].size.vg = (short)(irz + 3);
+                fxr.ior[1].size.vg = (short)(ColumnCount2 + 3);
                 fxr.ior[1].bjq.vf = (short)(scrollX - offset.X);
                 fxr.ior[1].bjq.vg = 0;
                 fxr.ior[1].bym = false;
@@ -1093,7 +1093,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 fxr.ior[2].bym = true;
                 fxr.ior[2].byn = false;
                 fxr.ior[3].size.vf = (short)(ixi(GlobalContext) + 3);
-                fxr.ior[3].size.vg = (short)(irz + 3);
+                fxr.ior[3].size.vg = (short)(ColumnCount2 + 3);
                 fxr.ior[3].bjq.vf = 0;
                 fxr.ior[3].bjq.vg = 0;
                 fxr.ior[3].bym = true;
@@ -1102,11 +1102,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                 // these same four handles, so the count of 4 has to match in both places.
                 for (short index = 0; index <= 3; index++)
                 {
-                    fxr.ior[index].byd = ami.cdc.dcp(GlobalContext);
-                    ami.PaintBuffer.byc(fxr.ior[index].byd, fxr.ior[index].size.vf, fxr.ior[index].size.vg, 1L, GlobalContext);
+                    fxr.ior[index].byd = Data.cdc.dcp(GlobalContext);
+                    Data.PaintBuffer.byc(fxr.ior[index].byd, fxr.ior[index].size.vf, fxr.ior[index].size.vg, 1L, GlobalContext);
                 }
                 // Columns are told how many rows fit in the buffer height, e.g. 240 / 20 = 12.
-                jky((short)(size.Y / irz), GlobalContext);
+                jky((short)(size.Y / ColumnCount2), GlobalContext);
                 jlo(iux(GlobalContext), GlobalContext);
                 result = true;
             }
@@ -1151,14 +1151,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         public override bool SetStaticState(IGlobalContext GlobalContext)
         {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
-            amj = (object)foi == context.Visuelembase.Constants2.NullObject
-                && (object)foj == context.Visuelembase.Constants2.NullObject
-                && (object)fok == context.Visuelembase.Constants2.NullObject
-                && (object)fof == context.Visuelembase.Constants2.NullObject
+            amj = (object)OverlayPen == context.Visuelembase.Constants2.NullObject
+                && (object)HelpElement == context.Visuelembase.Constants2.NullObject
+                && (object)DataBinder == context.Visuelembase.Constants2.NullObject
+                && (object)ClickBinding == context.Visuelembase.Constants2.NullObject
                 && (object)foh == context.Visuelembase.Constants2.NullObject
                 && (object)fog == context.Visuelembase.Constants2.NullObject;
             ils.SetStaticState(GlobalContext);
-            bool hasElementCall = (object)irw != context.Visuelembase.Constants2.NullObject;
+            bool hasElementCall = (object)CallHandler != context.Visuelembase.Constants2.NullObject;
             short rowCount = 0;
             // Without a complex element call every column gets the body row height irz and the row
             // count from itx; with one, only jgl is told about it.
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                     jey.jfa[column].jgl(hasElementCall, GlobalContext);
                     if (!hasElementCall)
                     {
-                        jey.jfa[column].jfx(irz, GlobalContext);
+                        jey.jfa[column].jfx(ColumnCount2, GlobalContext);
                         jey.jfa[column].jiw = rowCount;
                     }
                 }
@@ -1353,7 +1353,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             {
                 size.X = (short)(size.X + izd(column, GlobalContext));
             }
-            size.Y = (short)(irz * ize(0, GlobalContext));
+            size.Y = (short)(ColumnCount2 * ize(0, GlobalContext));
             return size;
         }
 
@@ -1418,7 +1418,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
                             bff.imj = column;
                             bff.imk = row;
                             bff.imi = context.Visuelemswincontrols.Ims.inb;
-                            irw.ElementCall((IVisualElementIEC)this, amm, (object)bff, GlobalContext);
+                            CallHandler.ElementCall((IVisualElementIEC)this, Visualisation, (object)bff, GlobalContext);
                         }
                     }
                 }

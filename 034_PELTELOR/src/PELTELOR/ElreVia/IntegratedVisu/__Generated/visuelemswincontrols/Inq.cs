@@ -26,7 +26,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
  /// regions, forwards most per-column calls to the column at the given index, and reports a clicked
  /// cell through the element-call callback.
  /// </summary>
- public class Inq : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Inr, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ix, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
+ public class Inq : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.ScrollListElement, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ix, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess
  {
   
   public PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC[] jid;
@@ -106,7 +106,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    Inq __typed = ((Inq)(obj));
    this.bwu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eg)(__typed.bwu.__getDeepCopy(GlobalContext)));
    this.fpm = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)(__typed.fpm.__getDeepCopy(GlobalContext)));
-   this.ami = __typed.ami;
+   this.Data = __typed.Data;
    this.ins = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__typed.ins.__getDeepCopy(GlobalContext)));
    this.inu = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt)(__typed.inu.__getDeepCopy(GlobalContext)));
    this.inv = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Gt)(__typed.inv.__getDeepCopy(GlobalContext)));
@@ -120,7 +120,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.iod = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag)(__typed.iod.__getDeepCopy(GlobalContext)));
    this.ioe = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ag)(__typed.ioe.__getDeepCopy(GlobalContext)));
    this.iof = __typed.iof;
-   this.iog = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__typed.iog.__getDeepCopy(GlobalContext)));
+   this.CurrentValue2 = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__typed.CurrentValue2.__getDeepCopy(GlobalContext)));
    this.ioh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__typed.ioh.__getDeepCopy(GlobalContext)));
    this.bff = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Ioi)(__typed.bff.__getDeepCopy(GlobalContext)));
    this.fzt = __typed.fzt;
@@ -153,26 +153,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    this.isz = __typed.isz;
    this.ita = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols.Itb)(__typed.ita.__getDeepCopy(GlobalContext)));
    this.amj = __typed.amj;
-   this.amm = __typed.amm;
+   this.Visualisation = __typed.Visualisation;
    this.amn = __typed.amn;
-   this.amo = __typed.amo;
+   this.Owner = __typed.Owner;
    this.itc = __typed.itc;
-   this.iuf = __typed.iuf;
-   this.iug = __typed.iug;
-   this.iuh = __typed.iuh;
-   this.iui = __typed.iui;
-   this.iuj = __typed.iuj;
-   this.amg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(__typed.amg.__getDeepCopy(GlobalContext)));
-   this.bae = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et)(__typed.bae.__getDeepCopy(GlobalContext)));
-   this.fpz = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu)(__typed.fpz.__getDeepCopy(GlobalContext)));
-   this.fqi = __typed.fqi;
-   this.fql = __typed.fql;
-   this.fqm = __typed.fqm;
-   this.fqn = __typed.fqn;
-   this.fqo = __typed.fqo;
-   this.iuk = __typed.iuk;
-   this.iqn = __typed.iqn;
-   this.iul = __typed.iul;
+   this.CallHandler = __typed.CallHandler;
+   this.ElementBinding = __typed.ElementBinding;
+   this.DefaultIndex = __typed.DefaultIndex;
+   this.ColumnCount2 = __typed.ColumnCount2;
+   this.LastSelectedIndex = __typed.LastSelectedIndex;
+   this.BaseStateeState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)(__typed.BaseStateeState.__getDeepCopy(GlobalContext)));
+   this.PointerStatenterState = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Et)(__typed.PointerStatenterState.__getDeepCopy(GlobalContext)));
+   this.BoundsData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Eu)(__typed.BoundsData.__getDeepCopy(GlobalContext)));
+   this.ClickBinding = __typed.ClickBinding;
+   this.OverlayPen = __typed.OverlayPen;
+   this.HelpElement = __typed.HelpElement;
+   this.DataBinder = __typed.DataBinder;
+   this.InputBinding = __typed.InputBinding;
+   this.BaseRow = __typed.BaseRow;
+   this.CurrentValue2 = __typed.CurrentValue2;
+   this.VisibleRowCount = __typed.VisibleRowCount;
    this.amh = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(__typed.amh.__getDeepCopy(GlobalContext)));
    this.fro = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextStyle)(__typed.fro.__getDeepCopy(GlobalContext)));
    this.fnq = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FilledColorScheme)(__typed.fnq.__getDeepCopy(GlobalContext)));
@@ -491,201 +491,201 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey(id))
     {
      value = values[id];
-     iuf = ((PELTELOR.ElreVia.VisuGenerated.IComplexElementCall)(value));
+     CallHandler = ((PELTELOR.ElreVia.VisuGenerated.IComplexElementCall)(value));
     }
     id = 1128707560L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     iug.dy = ((string)(value));
-     iug.ea = this;
+     ElementBinding.dy = ((string)(value));
+     ElementBinding.ea = this;
     }
     id = 1890135627L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     iuh = System.Convert.ToInt16(value);
+     DefaultIndex = System.Convert.ToInt16(value);
     }
     id = 3649724534L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     iui = System.Convert.ToInt16(value);
+     ColumnCount2 = System.Convert.ToInt16(value);
     }
     id = 1970058906L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     iuj = System.Convert.ToInt16(value);
+     LastSelectedIndex = System.Convert.ToInt16(value);
     }
     id = 1649127785L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     amg.vf = System.Convert.ToInt16(value);
+     BaseStateeState.vf = System.Convert.ToInt16(value);
     }
     id = 357335551L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     amg.vg = System.Convert.ToInt16(value);
+     BaseStateeState.vg = System.Convert.ToInt16(value);
     }
     id = 2422045748L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     amg.uc = System.Convert.ToInt16(value);
+     BaseStateeState.uc = System.Convert.ToInt16(value);
     }
     id = 2134141914L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     amg.ud = System.Convert.ToInt16(value);
+     BaseStateeState.ud = System.Convert.ToInt16(value);
     }
     id = 3719097617L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     amg.ahw = System.Convert.ToInt16(value);
+     BaseStateeState.ahw = System.Convert.ToInt16(value);
     }
     id = 494569607L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     bae.agv.qv = System.Convert.ToInt64(value);
+     PointerStatenterState.agv.qv = System.Convert.ToInt64(value);
     }
     id = 2812299069L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     bae.agv.agp = System.Convert.ToInt64(value);
+     PointerStatenterState.agv.agp = System.Convert.ToInt64(value);
     }
     id = 135947015L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     bae.cv.qv = System.Convert.ToInt64(value);
+     PointerStatenterState.cv.qv = System.Convert.ToInt64(value);
     }
     id = 493260384L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     bae.cv.agp = System.Convert.ToInt64(value);
+     PointerStatenterState.cv.agp = System.Convert.ToInt64(value);
     }
     id = 2678395525L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fpz.vi = System.Convert.ToInt16(value);
+     BoundsData.vi = System.Convert.ToInt16(value);
     }
     id = 1782330054L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fpz.agw = System.Convert.ToInt16(value);
+     BoundsData.agw = System.Convert.ToInt16(value);
     }
     id = 2827249010L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fpz.agx = System.Convert.ToInt16(value);
+     BoundsData.agx = System.Convert.ToInt16(value);
     }
     id = 2477733581L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqi.ez = ((string)(value));
-     fqi.ea = this;
+     ClickBinding.ez = ((string)(value));
+     ClickBinding.ea = this;
      // Setting any of these three texts also sets the owner and clears ff.
-     fqi.ff = false;
+     ClickBinding.ff = false;
     }
     id = 2477733598L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqi.blk = ((string)(value));
+     ClickBinding.blk = ((string)(value));
     }
     id = 4168582468L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqi.fa = ((string)(value));
-     fqi.ea = this;
-     fqi.ff = false;
+     ClickBinding.fa = ((string)(value));
+     ClickBinding.ea = this;
+     ClickBinding.ff = false;
     }
     id = 4168582485L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqi.bll = ((string)(value));
+     ClickBinding.bll = ((string)(value));
     }
     id = 2589246937L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqi.eu = System.Convert.ToInt32(value);
+     ClickBinding.eu = System.Convert.ToInt32(value);
     }
     id = 2852968045L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqi.bwv = ((string)(value));
-     fqi.ea = this;
-     fqi.ff = false;
+     ClickBinding.bwv = ((string)(value));
+     ClickBinding.ea = this;
+     ClickBinding.ff = false;
     }
     id = 1999528970L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fql.ct = ((bool)(value));
+     OverlayPen.ct = ((bool)(value));
     }
     id = 3450524324L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fql.cu.agv.qv = System.Convert.ToInt64(value);
+     OverlayPen.cu.agv.qv = System.Convert.ToInt64(value);
     }
     id = 401380312L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fql.cu.agv.agp = System.Convert.ToInt64(value);
+     OverlayPen.cu.agv.agp = System.Convert.ToInt64(value);
     }
     id = 3092690914L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fql.cu.cv.qv = System.Convert.ToInt64(value);
+     OverlayPen.cu.cv.qv = System.Convert.ToInt64(value);
     }
     id = 2167032090L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fql.cu.cv.agp = System.Convert.ToInt64(value);
+     OverlayPen.cu.cv.agp = System.Convert.ToInt64(value);
     }
     id = 2801311658L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fql.cw = System.Convert.ToInt32(value);
+     OverlayPen.cw = System.Convert.ToInt32(value);
     }
     id = 1271844420L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqm.db.vi = System.Convert.ToInt16(value);
+     HelpElement.db.vi = System.Convert.ToInt16(value);
     }
     id = 2257300284L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqm.db.agw = System.Convert.ToInt64(value);
+     HelpElement.db.agw = System.Convert.ToInt64(value);
     }
     id = 4110469609L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqm.db.agx = System.Convert.ToInt64(value);
+     HelpElement.db.agx = System.Convert.ToInt64(value);
     }
     id = 1417691004L;
     if (values.ContainsKey(id))
@@ -702,55 +702,55 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqm.db.bef = System.Convert.ToInt16(value);
+     HelpElement.db.bef = System.Convert.ToInt16(value);
     }
     id = 3812933378L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqm.dc = System.Convert.ToInt32(value);
+     HelpElement.dc = System.Convert.ToInt32(value);
     }
     id = 2880254039L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqn.ei.ue = ((bool)(value));
+     DataBinder.ei.ue = ((bool)(value));
     }
     id = 2496894244L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqn.ei.agy = ((bool)(value));
+     DataBinder.ei.agy = ((bool)(value));
     }
     id = 1992176533L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqn.ej = System.Convert.ToInt32(value);
+     DataBinder.ej = System.Convert.ToInt32(value);
     }
     id = 2831247615L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     fqo = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)(value));
+     InputBinding = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)(value));
     }
     id = 1636615684L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     iuk = System.Convert.ToInt16(value);
+     BaseRow = System.Convert.ToInt16(value);
     }
     id = 953738271L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     iqn = System.Convert.ToInt16(value);
+     CurrentValue2 = System.Convert.ToInt16(value);
     }
     id = 1484488602L;
     if (values.ContainsKey(id))
     {
      value = values[id];
-     iul = System.Convert.ToInt16(value);
+     VisibleRowCount = System.Convert.ToInt16(value);
     }
    }
    catch (System.Exception e)
@@ -861,209 +861,209 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     id = 1128707560L;
     if (values.ContainsKey(id))
     {
-     if ((null == iug))
+     if ((null == ElementBinding))
      {
-      iug = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+      ElementBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
      }
     }
     id = 3976549694L;
     if (values.ContainsKey(id))
     {
-     if ((null == iug))
+     if ((null == ElementBinding))
      {
-      iug = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
+      ElementBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.OnlineVariableValue(GlobalContext);
      }
     }
     id = 2477733581L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqi))
+     if ((null == ClickBinding))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
+      ClickBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 3079812980L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqi))
+     if ((null == ClickBinding))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
+      ClickBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 4168582468L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqi))
+     if ((null == ClickBinding))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
+      ClickBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 356777407L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqi))
+     if ((null == ClickBinding))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
+      ClickBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 2029024410L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqi))
+     if ((null == ClickBinding))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
+      ClickBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 1154294896L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqi))
+     if ((null == ClickBinding))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
+      ClickBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 2589246937L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqi))
+     if ((null == ClickBinding))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
+      ClickBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 2852968045L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqi))
+     if ((null == ClickBinding))
      {
-      fqi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
+      ClickBinding = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.TextVariableElement(GlobalContext);
      }
     }
     id = 1999528970L;
     if (values.ContainsKey(id))
     {
-     if ((null == fql))
+     if ((null == OverlayPen))
      {
-      fql = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
+      OverlayPen = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
      }
     }
     id = 3450524324L;
     if (values.ContainsKey(id))
     {
-     if ((null == fql))
+     if ((null == OverlayPen))
      {
-      fql = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
+      OverlayPen = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
      }
     }
     id = 401380312L;
     if (values.ContainsKey(id))
     {
-     if ((null == fql))
+     if ((null == OverlayPen))
      {
-      fql = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
+      OverlayPen = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
      }
     }
     id = 3092690914L;
     if (values.ContainsKey(id))
     {
-     if ((null == fql))
+     if ((null == OverlayPen))
      {
-      fql = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
+      OverlayPen = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
      }
     }
     id = 2167032090L;
     if (values.ContainsKey(id))
     {
-     if ((null == fql))
+     if ((null == OverlayPen))
      {
-      fql = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
+      OverlayPen = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
      }
     }
     id = 2801311658L;
     if (values.ContainsKey(id))
     {
-     if ((null == fql))
+     if ((null == OverlayPen))
      {
-      fql = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
+      OverlayPen = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Z(GlobalContext);
      }
     }
     id = 1271844420L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqm))
+     if ((null == HelpElement))
      {
-      fqm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
+      HelpElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
      }
     }
     id = 2257300284L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqm))
+     if ((null == HelpElement))
      {
-      fqm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
+      HelpElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
      }
     }
     id = 4110469609L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqm))
+     if ((null == HelpElement))
      {
-      fqm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
+      HelpElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
      }
     }
     id = 1417691004L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqm))
+     if ((null == HelpElement))
      {
-      fqm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
+      HelpElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
      }
     }
     id = 1395034673L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqm))
+     if ((null == HelpElement))
      {
-      fqm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
+      HelpElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
      }
     }
     id = 1357845152L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqm))
+     if ((null == HelpElement))
      {
-      fqm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
+      HelpElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
      }
     }
     id = 3812933378L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqm))
+     if ((null == HelpElement))
      {
-      fqm = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
+      HelpElement = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ad(GlobalContext);
      }
     }
     id = 2880254039L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqn))
+     if ((null == DataBinder))
      {
-      fqn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
+      DataBinder = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
      }
     }
     id = 2496894244L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqn))
+     if ((null == DataBinder))
      {
-      fqn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
+      DataBinder = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
      }
     }
     id = 1992176533L;
     if (values.ContainsKey(id))
     {
-     if ((null == fqn))
+     if ((null == DataBinder))
      {
-      fqn = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
+      DataBinder = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext);
      }
     }
    }
@@ -1190,23 +1190,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    jqg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(jqg.__getDeepCopy(GlobalContext)));
    PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint ___jps_UnosizedVerticalScrollBarWidth = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    ___jps_UnosizedVerticalScrollBarWidth = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(iyh(true, GlobalContext)));
-   fzt.ira[0].size.vf = (ami.GlobalData.ChartMath.auv(jqg.X, GlobalContext));
-   fzt.ira[0].size.vg = (ami.GlobalData.ChartMath.auu(jqg.Y, GlobalContext));
+   fzt.ira[0].size.vf = (Data.GlobalData.ChartMath.auv(jqg.X, GlobalContext));
+   fzt.ira[0].size.vg = (Data.GlobalData.ChartMath.auu(jqg.Y, GlobalContext));
    // Region 0 is the main content area. Its offset is the scroll margin minus the reduction,
    // converted through the unit conversions auv and auu.
-   fzt.ira[0].bjq.vf = (ami.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
-   fzt.ira[0].bjq.vg = (ami.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
+   fzt.ira[0].bjq.vf = (Data.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
+   fzt.ira[0].bjq.vg = (Data.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
    fzt.ira[0].bym = false;
    fzt.ira[0].byn = false;
    if ((iza(GlobalContext) == true))
    {
-    fzt.ira[1].size.vf = (ami.GlobalData.ChartMath.auv(jqg.X, GlobalContext));
+    fzt.ira[1].size.vf = (Data.GlobalData.ChartMath.auv(jqg.X, GlobalContext));
     // Region 1 is only present when iza is true. Its height is the scaled row height minus the
     // scroll bar thickness, plus 2. For example, a scaled row height of 20 and a scroll bar
     // thickness of 16 give a height of 6.
-    fzt.ira[1].size.vg = ((short)((ami.GlobalData.ChartMath.auu(iui, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
+    fzt.ira[1].size.vg = ((short)((Data.GlobalData.ChartMath.auu(ColumnCount2, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
                 + 2));
-    fzt.ira[1].bjq.vf = (ami.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
+    fzt.ira[1].bjq.vf = (Data.GlobalData.ChartMath.auv(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp - jqc), GlobalContext));
     fzt.ira[1].bjq.vg = 0;
     fzt.ira[1].bym = false;
     fzt.ira[1].byn = true;
@@ -1215,11 +1215,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    {
     // Region 2 is only present when jal is true. Its width is the scaled jaa width minus the
     // scroll bar thickness, plus 2.
-    fzt.ira[2].size.vf = ((short)((ami.GlobalData.ChartMath.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
+    fzt.ira[2].size.vf = ((short)((Data.GlobalData.ChartMath.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
                 + 2));
-    fzt.ira[2].size.vg = (ami.GlobalData.ChartMath.auu(jqg.Y, GlobalContext));
+    fzt.ira[2].size.vg = (Data.GlobalData.ChartMath.auu(jqg.Y, GlobalContext));
     fzt.ira[2].bjq.vf = 0;
-    fzt.ira[2].bjq.vg = (ami.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
+    fzt.ira[2].bjq.vg = (Data.GlobalData.ChartMath.auu(PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq - jqd), GlobalContext));
     fzt.ira[2].bym = true;
     fzt.ira[2].byn = false;
    }
@@ -1228,9 +1228,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if (((iza(GlobalContext) == true) 
                && (jal(GlobalContext) == true)))
    {
-    fzt.ira[3].size.vf = ((short)((ami.GlobalData.ChartMath.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
+    fzt.ira[3].size.vf = ((short)((Data.GlobalData.ChartMath.auv(jaa(GlobalContext), GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.X) 
                 + 2));
-    fzt.ira[3].size.vg = ((short)((ami.GlobalData.ChartMath.auu(iui, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
+    fzt.ira[3].size.vg = ((short)((Data.GlobalData.ChartMath.auu(ColumnCount2, GlobalContext) - ___jps_UnosizedVerticalScrollBarWidth.Y) 
                 + 2));
     fzt.ira[3].bjq.vf = 0;
     fzt.ira[3].bjq.vg = 0;
@@ -1338,7 +1338,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override bool iwz(bool imo, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    bool result = false;
-   jot.SetClientData(ami, GlobalContext);
+   jot.SetClientData(Data, GlobalContext);
    jot.imd(imo, GlobalContext);
    result = true;
    return result;
@@ -1380,17 +1380,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    if (((fzt != __global.Visuelembase.Constants2.NullObject) 
                && (fzt.fyx == true)))
    {
-    ___iut_pP = ami.PaintBuffer;
+    ___iut_pP = Data.PaintBuffer;
     ___iut_i = 0;
     // All four region handles are released, including regions that jpx never allocated because iza
     // or jal was false.
     for (; (___iut_i <= 3); ___iut_i++)
     {
      ___iut_pP.byf(fzt.ira[___iut_i].byd, GlobalContext);
-     ami.cdc.ddx(fzt.ira[___iut_i].byd, GlobalContext);
+     Data.cdc.ddx(fzt.ira[___iut_i].byd, GlobalContext);
     }
     ___iut_Dummy = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(izy(true, GlobalContext)));
-    ami.GlobalData.bx.tf(___iut_Dummy, GlobalContext);
+    Data.GlobalData.bx.tf(___iut_Dummy, GlobalContext);
     jpy(GlobalContext);
     jqi(GlobalContext);
     // Clearing the flag makes jft and jbv fall back to irk, and it allows jar to lay out the
@@ -1451,7 +1451,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override bool jfh(bool ims, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    bool result = false;
-   jot.SetClientData(ami, GlobalContext);
+   jot.SetClientData(Data, GlobalContext);
    jot.imh(ims, GlobalContext);
    result = true;
    return result;
@@ -1568,7 +1568,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override bool iur(short imn, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    bool result = false;
-   jot.SetClientData(ami, GlobalContext);
+   jot.SetClientData(Data, GlobalContext);
    jot.imb(imn, GlobalContext);
    result = true;
    return result;
@@ -1855,23 +1855,23 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   /// </summary>
   public virtual void jpx(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
-   fzt.ira[0].byd = ami.cdc.ddw(GlobalContext);
-   ami.PaintBuffer.byc(fzt.ira[0].byd, fzt.ira[0].size.vf, fzt.ira[0].size.vg, 1L, GlobalContext);
+   fzt.ira[0].byd = Data.cdc.ddw(GlobalContext);
+   Data.PaintBuffer.byc(fzt.ira[0].byd, fzt.ira[0].size.vf, fzt.ira[0].size.vg, 1L, GlobalContext);
    if ((iza(GlobalContext) == true))
    {
-    fzt.ira[1].byd = ami.cdc.ddw(GlobalContext);
-    ami.PaintBuffer.byc(fzt.ira[1].byd, fzt.ira[1].size.vf, fzt.ira[1].size.vg, 1L, GlobalContext);
+    fzt.ira[1].byd = Data.cdc.ddw(GlobalContext);
+    Data.PaintBuffer.byc(fzt.ira[1].byd, fzt.ira[1].size.vf, fzt.ira[1].size.vg, 1L, GlobalContext);
    }
    if ((jal(GlobalContext) == true))
    {
-    fzt.ira[2].byd = ami.cdc.ddw(GlobalContext);
-    ami.PaintBuffer.byc(fzt.ira[2].byd, fzt.ira[2].size.vf, fzt.ira[2].size.vg, 1L, GlobalContext);
+    fzt.ira[2].byd = Data.cdc.ddw(GlobalContext);
+    Data.PaintBuffer.byc(fzt.ira[2].byd, fzt.ira[2].size.vf, fzt.ira[2].size.vg, 1L, GlobalContext);
    }
    if (((iza(GlobalContext) == true) 
                && (jal(GlobalContext) == true)))
    {
-    fzt.ira[3].byd = ami.cdc.ddw(GlobalContext);
-    ami.PaintBuffer.byc(fzt.ira[3].byd, fzt.ira[3].size.vf, fzt.ira[3].size.vg, 1L, GlobalContext);
+    fzt.ira[3].byd = Data.cdc.ddw(GlobalContext);
+    Data.PaintBuffer.byc(fzt.ira[3].byd, fzt.ira[3].size.vf, fzt.ira[3].size.vg, 1L, GlobalContext);
    }
   }
   
@@ -1903,7 +1903,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override bool jez(short imq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
   {
    bool result = false;
-   jot.SetClientData(ami, GlobalContext);
+   jot.SetClientData(Data, GlobalContext);
    jot.imf(imq, GlobalContext);
    result = true;
    return result;
@@ -2027,11 +2027,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      // go through the fzt path. Every early return below clears them again.
      fzt.ggd = true;
      fzt.fyx = true;
-     ___jar_ReqSize.X = ((short)(((ami.ago.vo.vf - ami.ago.vn.vf) + 1)));
-     ___jar_ReqSize.Y = ((short)(((ami.ago.vo.vg - ami.ago.vn.vg) + 1)));
+     ___jar_ReqSize.X = ((short)(((Data.ago.vo.vf - Data.ago.vn.vf) + 1)));
+     ___jar_ReqSize.Y = ((short)(((Data.ago.vo.vg - Data.ago.vn.vg) + 1)));
      ___jar_UnsizedScrollbarSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ivz(GlobalContext)));
-     ___jar_BorderWidths = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(ami.GlobalData.ChartMath.re(amh, GlobalContext)));
-     ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(ami.GlobalData.ChartMath.sy(__global.Visuelembase.Cbj(gnf, ___jar_BorderWidths.Items[0], GlobalContext), GlobalContext)));
+     ___jar_BorderWidths = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)(Data.GlobalData.ChartMath.re(amh, GlobalContext)));
+     ___jar_ActSize = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(Data.GlobalData.ChartMath.sy(__global.Visuelembase.Cbj(gnf, ___jar_BorderWidths.Items[0], GlobalContext), GlobalContext)));
      ___jar_ActSize.X = ((short)((___jar_ActSize.X + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqp))));
      ___jar_ActSize.Y = ((short)((___jar_ActSize.Y + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(fzt.iqq))));
      // How far the virtual view must shrink horizontally, never below zero. For example, fzt.iqp =
@@ -2055,7 +2055,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      }
      if ((iza(GlobalContext) == true))
      {
-      ___jar_VirtualView.Y = ((short)((___jar_VirtualView.Y + iui)));
+      ___jar_VirtualView.Y = ((short)((___jar_VirtualView.Y + ColumnCount2)));
      }
      jbt(___jar_iVirtualViewReduce_x, ___jar_iVirtualViewReduce_y, GlobalContext);
      // Row count is the visible height divided by the row height, rounded up: (height + iui - 1) /
@@ -2064,9 +2064,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      izh(((short)((((((amh.ahu[__global.Visuelembase.Constants2.CornerBottomRight].vg 
                                     - amh.ahu[__global.Visuelembase.Constants2.CornerTopLeft].vg) 
                                     + PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT((___jar_iWindowSize_y - ___jar_iVirtualViewReduce_y))) 
-                                    + iui) 
+                                    + ColumnCount2) 
                                     - 1) 
-                                    / iui))), GlobalContext);
+                                    / ColumnCount2))), GlobalContext);
      jbv(((short)(((jca(jda(GlobalContext), ___jar_VirtualView.X, GlobalContext) - 1)))), GlobalContext);
      // If either of these checks fails, the flags are reset so that a later call can retry the
      // layout. As shown, jqn always returns false, so this branch is always taken.
@@ -2155,10 +2155,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    short ___SetStaticState_nValY = 0;
    // amj is true only when all six animation parts equal E.yd. If any one of them is set, amj is
    // false.
-   if ((((((((!(fql == __global.Visuelembase.Constants2.NullObject)) 
-                   || (!(fqm == __global.Visuelembase.Constants2.NullObject))) 
-                  || (!(fqn == __global.Visuelembase.Constants2.NullObject))) 
-                 || (!(fqi == __global.Visuelembase.Constants2.NullObject))) 
+   if ((((((((!(OverlayPen == __global.Visuelembase.Constants2.NullObject)) 
+                   || (!(HelpElement == __global.Visuelembase.Constants2.NullObject))) 
+                  || (!(DataBinder == __global.Visuelembase.Constants2.NullObject))) 
+                 || (!(ClickBinding == __global.Visuelembase.Constants2.NullObject))) 
                 || (!(fqk == __global.Visuelembase.Constants2.NullObject))) 
                || (!(fqj == __global.Visuelembase.Constants2.NullObject)))))
    {
@@ -2170,7 +2170,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    inu.SetStaticState(GlobalContext);
    // When no callback is set, the count from iwj is stored into every column below.
-   ___SetStaticState_bValX = !(iuf == __global.Visuelembase.Constants2.NullObject);
+   ___SetStaticState_bValX = !(CallHandler == __global.Visuelembase.Constants2.NullObject);
    if ((___SetStaticState_bValX == false))
    {
     PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper __iwj_retVal_write = new PELTELOR.ElreVia.ConvertedIECCode.ShortWrapper(((short)(0)));
@@ -2186,7 +2186,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      jig.jii[___SetStaticState_i].jjv(___SetStaticState_bValX, GlobalContext);
      if ((___SetStaticState_bValX == false))
      {
-      jig.jii[___SetStaticState_i].jjh(iui, GlobalContext);
+      jig.jii[___SetStaticState_i].jjh(ColumnCount2, GlobalContext);
       jig.jii[___SetStaticState_i].jmq = ___SetStaticState_nValY;
      }
     }
@@ -2397,7 +2397,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     bff.ioj = __global.Visuelemswincontrols.Iox.ipf;
     bff.ios = jig.jii[iol].jlg.jlj;
     bff.iot = jig.jii[iol].jlg.jlk;
-    iuf.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amm, ((System.Object)(bff)), GlobalContext);
+    CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((System.Object)(bff)), GlobalContext);
     jig.jii[iol].jon(GlobalContext);
    }
   }
@@ -2422,7 +2422,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    {
     result.X = ((short)((result.X + jbx(___jqj_i, GlobalContext))));
    }
-   result.Y = ((short)((iui * jby(0, GlobalContext))));
+   result.Y = ((short)((ColumnCount2 * jby(0, GlobalContext))));
    return result;
   }
   
@@ -2497,7 +2497,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         bff.iom = (___HandleInput_e);
         bff.iok = __global.Visuelemswincontrols.Iox.ipj;
         // iuf must be set. With no matching cell, no call is made.
-        iuf.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), amm, ((System.Object)(bff)), GlobalContext);
+        CallHandler.ElementCall(((PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC)(this)), Visualisation, ((System.Object)(bff)), GlobalContext);
        }
       }
      }

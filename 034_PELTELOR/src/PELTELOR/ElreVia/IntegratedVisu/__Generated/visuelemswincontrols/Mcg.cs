@@ -16,7 +16,7 @@ using IECLONGINT = System.Int64;
 
 namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 {
-public class Mcg : Mch, IVisualElementIECGenericAccess
+public class Mcg : ComboBoxInteger, IVisualElementIECGenericAccess
 {
 	public Eg bwu;
 	public IECLONGINT how;
@@ -125,15 +125,15 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	public override void __MOVE(Object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		Mcg vn = (Mcg)obj;
-		ami = vn.ami;
-		amj = (IECBOOL)vn.amj;
-		amk = (IECBOOL)vn.amk;
-		aml = vn.aml;
-		amm = vn.amm;
-		amn = vn.amn;
-		amo = vn.amo;
-		amg = (ShapePoint)vn.amg.__getDeepCopy(GlobalContext);
-		amh = (ChildSlots)vn.amh.__getDeepCopy(GlobalContext);
+		Dataa = vn.Dataa;
+		StaticStateSet = (IECBOOL)vn.StaticStateSet;
+		IsEnabled = (IECBOOL)vn.IsEnabled;
+		LineWidth = vn.LineWidth;
+		Visualisationualisation = vn.Visualisationualisation;
+		LastIndex = vn.LastIndex;
+		Ownerer = vn.Ownerer;
+		Position = (ShapePoint)vn.Position.__getDeepCopy(GlobalContext);
+		Bounds = (ChildSlots)vn.Bounds.__getDeepCopy(GlobalContext);
 		mci = (ShapePoint)vn.mci.__getDeepCopy(GlobalContext);
 		mcj = (ShapePoint)vn.mcj.__getDeepCopy(GlobalContext);
 		mck = (BOOL)vn.mck;
@@ -165,10 +165,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		lmb = vn.lmb;
 		mdp = (Mdq)vn.mdp.__getDeepCopy(GlobalContext);
 		gvn = (VisuHandler.VisuPoint)vn.gvn.__getDeepCopy(GlobalContext);
-		gvt = (Ex)vn.gvt.__getDeepCopy(GlobalContext);
+		TooltipData = (Ex)vn.TooltipData.__getDeepCopy(GlobalContext);
 		gvv = vn.gvv;
-		gwe = vn.gwe;
-		lyl = (BOOL)vn.lyl;
+		ChildElement = vn.ChildElement;
+		IsHandlingInput = (BOOL)vn.IsHandlingInput;
 		gxq = (TextStyle)vn.gxq.__getDeepCopy(GlobalContext);
 		gxr = (Ef)vn.gxr.__getDeepCopy(GlobalContext);
 		bwu = (Eg)vn.bwu.__getDeepCopy(GlobalContext);
@@ -410,13 +410,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				gvt.np = __IecString.__toCharArray((string)val);
+				TooltipData.np = __IecString.__toCharArray((string)val);
 			}
 			id = (IECDWORD)571893170;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				gvt.agz = __IecString.__toCharArray((string)val);
+				TooltipData.agz = __IecString.__toCharArray((string)val);
 			}
 			id = (IECDWORD)3560616238;
 			if (values.ContainsKey(id))
@@ -452,55 +452,55 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				gwe.ei.ue = (IECBOOL)(bool)val;
+				ChildElement.ei.ue = (IECBOOL)(bool)val;
 			}
 			id = (IECDWORD)2496894244;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				gwe.ei.agy = (IECBOOL)(bool)val;
+				ChildElement.ei.agy = (IECBOOL)(bool)val;
 			}
 			id = (IECDWORD)1992176533;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				gwe.ej = Convert.ToInt32(val);
+				ChildElement.ej = Convert.ToInt32(val);
 			}
 			id = (IECDWORD)4010712728;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				lyl = (BOOL)(bool)val;
+				IsHandlingInput = (BOOL)(bool)val;
 			}
 			id = (IECDWORD)1649127785;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				amg.vf = Convert.ToInt16(val);
+				Position.vf = Convert.ToInt16(val);
 			}
 			id = (IECDWORD)357335551;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				amg.vg = Convert.ToInt16(val);
+				Position.vg = Convert.ToInt16(val);
 			}
 			id = (IECDWORD)2422045748;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				amg.uc = Convert.ToInt16(val);
+				Position.uc = Convert.ToInt16(val);
 			}
 			id = (IECDWORD)2134141914;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				amg.ud = Convert.ToInt16(val);
+				Position.ud = Convert.ToInt16(val);
 			}
 			id = (IECDWORD)3719097617;
 			if (values.ContainsKey(id))
 			{
 				val = values[id];
-				amg.ahw = Convert.ToInt16(val);
+				Position.ahw = Convert.ToInt16(val);
 			}
 		}
 		catch (Exception exc)
@@ -589,20 +589,20 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			id = (IECDWORD)2880254039;
 			if (values.ContainsKey(id))
 			{
-				if (null == gwe)
-					gwe = new DualElement(GlobalContext);
+				if (null == ChildElement)
+					ChildElement = new DualElement(GlobalContext);
 			}
 			id = (IECDWORD)2496894244;
 			if (values.ContainsKey(id))
 			{
-				if (null == gwe)
-					gwe = new DualElement(GlobalContext);
+				if (null == ChildElement)
+					ChildElement = new DualElement(GlobalContext);
 			}
 			id = (IECDWORD)1992176533;
 			if (values.ContainsKey(id))
 			{
-				if (null == gwe)
-					gwe = new DualElement(GlobalContext);
+				if (null == ChildElement)
+					ChildElement = new DualElement(GlobalContext);
 			}
 		}
 		catch (Exception exc)
@@ -766,7 +766,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT chk = 0;
 		// All checksum parts are masked to 32 bits. The open state and the scroll bar state are
 		// included, so each of them triggers a repaint.
-		res = (IECDWORD)((IECLONGINT)base.cs(GlobalContext) & 4294967295L);
+		res = (IECDWORD)((IECLONGINT)base.GetUpdateCounter(GlobalContext) & 4294967295L);
 		chk = (IECDWORD)((IECLONGINT)g.Visuelembase.Bn(gwa, bwu, GlobalContext) & 4294967295L);
 		res = (IECDWORD)((IECLONGINT)g.Visuelembase.VisuFctAddChecksum(res, chk, GlobalContext) & 4294967295L);
 		if (hll.mcn)
@@ -788,11 +788,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
-			ami.GlobalData.ChartMath.ss(mhj, GlobalContext);
+			Dataa.GlobalData.ChartMath.ss(mhj, GlobalContext);
 			qp.byh(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				ami.GlobalData.bx.bzw(GlobalContext);
+				Dataa.GlobalData.bx.bzw(GlobalContext);
 				hll.mcr.mcu = (BOOL)false;
 			}
 		}
@@ -810,13 +810,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		BOOL rslt = false;
 		// The element counts as static only when no text, value or state animation is bound.
-		if (!(jag == g.Visuelembase.Constants2.NullObject) | !(gwa == g.Visuelembase.Constants2.NullObject) | !(gwe == g.Visuelembase.Constants2.NullObject))
+		if (!(jag == g.Visuelembase.Constants2.NullObject) | !(gwa == g.Visuelembase.Constants2.NullObject) | !(ChildElement == g.Visuelembase.Constants2.NullObject))
 		{
-			amj = (IECBOOL)false;
+			StaticStateSet = (IECBOOL)false;
 		}
 		else
 		{
-			amj = (IECBOOL)true;
+			StaticStateSet = (IECBOOL)true;
 		}
 		mgf.SetStaticState(GlobalContext);
 		return rslt;
@@ -829,8 +829,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		// built only when the scroll bar is shown.
 		hll.mcn = (IECBOOL)true;
 		hll.kby = (IECBOOL)true;
-		hll.mcq = ami.GlobalData.ChartMath.rw(GlobalContext);
-		mdp.mef(og, ami, this, hll.mcq, GlobalContext);
+		hll.mcq = Dataa.GlobalData.ChartMath.rw(GlobalContext);
+		mdp.mef(og, Dataa, this, hll.mcq, GlobalContext);
 		mfw(GlobalContext);
 		if (mfv(GlobalContext))
 		{
@@ -841,9 +841,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				hll.mcr.mcu = (BOOL)true;
 			}
 		}
-		if (!(ami == g.Visuelembase.Constants2.NullObject))
+		if (!(Dataa == g.Visuelembase.Constants2.NullObject))
 		{
-			hll.mco = (BOOL)mfg(ami, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
+			hll.mco = (BOOL)mfg(Dataa, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
 			if (mgg)
 			{
 				// When the direction flips between opening and closing, the scroll bar is moved
@@ -917,7 +917,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mhh = (IECINT)(mhh + 1);
 								if (mkf(GlobalContext))
 								{
-									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), ami, 0, GlobalContext);
+									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), Dataa, 0, GlobalContext);
 								}
 								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
 							}
@@ -987,7 +987,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 								mhh = (IECINT)(mhh - 1);
 								if (mkf(GlobalContext))
 								{
-									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), ami, 0, GlobalContext);
+									mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), Dataa, 0, GlobalContext);
 								}
 								vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
 							}
@@ -1057,12 +1057,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT l_BackupBackgndColor = 0;
 		VisuHandler.VisuPoint fOffsetLocal = new VisuHandler.VisuPoint(GlobalContext);
 		IECBOOL vb = (IECBOOL)true;
-		i_hmDrawDC = ami.PaintBuffer;
-		i_rClipRegion = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-		local_fmm_elmid = ami.GlobalData.ChartMath.rw(GlobalContext);
+		i_hmDrawDC = Dataa.PaintBuffer;
+		i_rClipRegion = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
+		local_fmm_elmid = Dataa.GlobalData.ChartMath.rw(GlobalContext);
 		fOffsetLocal.X = (IECINT)mci.uc;
 		fOffsetLocal.Y = (IECINT)mci.ud;
-		ami.GlobalData.ChartMath.azu(fOffsetLocal, GlobalContext);
+		Dataa.GlobalData.ChartMath.azu(fOffsetLocal, GlobalContext);
 		if (hll.mcp)
 		{
 			// The popup state is reset only when the element origin has moved by more than one
@@ -1076,9 +1076,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		}
 		else
 		{
-			if (!(ami == g.Visuelembase.Constants2.NullObject))
+			if (!(Dataa == g.Visuelembase.Constants2.NullObject))
 			{
-				hll.mco = (BOOL)mfg(ami, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
+				hll.mco = (BOOL)mfg(Dataa, (IECINT)(mdo * lmb), hll.mcq, GlobalContext);
 				mgf.amg.vg = (IECINT)((IECINT)1);
 				mgf.hpj(GlobalContext);
 				mck = hll.mco;
@@ -1166,13 +1166,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 			}
 			g.Visuelembase.Hj(i_rCaptBorder, i_rClipRegion, GlobalContext);
-			ami.GlobalData.ChartMath.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+			Dataa.GlobalData.ChartMath.rz(i_rClipRegion, mdi.rg, sTxtActual, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Dataa, i_hmDrawDC, GlobalContext);
 			if (bPainted && mgb)
 			{
 				if (__IecString.__LEN(izm) > 0)
 				{
 					g.Visuelembase.Hj(i_rCaptRect, i_rClipRegion, GlobalContext);
-					ami.GlobalData.ChartMath.ry(new __IecString(amm.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, ami, i_hmDrawDC, GlobalContext);
+					Dataa.GlobalData.ChartMath.ry(new __IecString(Visualisationualisation.GetNamespace(GlobalContext)), izm, i_rClipRegion, tRet, i_localBrushBackground, 0, 0, (BOOL)true, Dataa, i_hmDrawDC, GlobalContext);
 				}
 			}
 		}
@@ -1183,8 +1183,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		BOOL rslt = false;
 		IECLONGINT tRet = 0;
 		ChildSlots local_fmm_elmid = new ChildSlots(GlobalContext);
-		local_fmm_elmid = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-		rslt = (IECBOOL)ami.GlobalData.ChartMath.rb(local_fmm_elmid, ami, GlobalContext);
+		local_fmm_elmid = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
+		rslt = (IECBOOL)Dataa.GlobalData.ChartMath.rb(local_fmm_elmid, Dataa, GlobalContext);
 		return rslt;
 	}
 	public virtual IECLONGINT miy(ShortWrapper hpt, PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle frc, BoolWrapper mja, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -1221,7 +1221,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							mhh = (IECINT)(mhh - 1);
 							if (mkf(GlobalContext))
 							{
-								mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), ami, 0, GlobalContext);
+								mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) - 1.0), Dataa, 0, GlobalContext);
 							}
 							mja.value = true;
 							vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
@@ -1324,7 +1324,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 									mhh = (IECINT)(mhh + 1);
 									if (mkf(GlobalContext))
 									{
-										mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), ami, 0, GlobalContext);
+										mgf.azx.bvl((float)(mgf.azx.GetValue(GlobalContext) + 1.0), Dataa, 0, GlobalContext);
 									}
 									vi = (IECDWORD)(g.Visuelembase.Cv.abd & 4294967295L);
 								}
@@ -1510,7 +1510,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				i_iIndex = (IECINT)mae;
 				g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
-				g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
+				g.Visuelembase.Bq(Dataa, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 				uy.afq = this;
 				return rslt;
 			}
@@ -1539,9 +1539,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
 				i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
 			}
-			g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
+			g.Visuelembase.Bq(Dataa, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_InputEvent, w_WDG, w_WdgIndex, GlobalContext);
 			uy.afq = this;
-			g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+			g.Visuelembase.Bq(Dataa, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 			mae = (IECINT)i_iIndex;
 		}
 		else
@@ -1605,7 +1605,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECLONGINT l_BackupBackgndColor = 0;
 		IECBOOL bOddRow = (IECBOOL)false;
 		IECBOOL bSelected = (IECBOOL)false;
-		qp = (RenderTarget)ami.PaintBuffer;
+		qp = (RenderTarget)Dataa.PaintBuffer;
 		l_Save = (IECDWORD)((IECLONGINT)(l_Save | g.Visuelembase.Constants2.Mask8192) & 4294967295L);
 		i_recordStringFont = (visuelembase.FontSettings)gxq.rg.__getDeepCopy(GlobalContext);
 		l_BackupBackgndColor = (IECDWORD)(i_recordStringFont.Color & 4294967295L);
@@ -1648,7 +1648,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					and.PrimaryColor = (IECDWORD)(mhd & 4294967295L);
 				}
 				g.Visuelembase.Hj(mko, amq, GlobalContext);
-				ami.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+				Dataa.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Dataa, qp, GlobalContext);
 			}
 			if (!(jag == g.Visuelembase.Constants2.NullObject))
 			{
@@ -1682,7 +1682,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
 						bDraw = (IECBOOL)true;
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
-						ami.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+						Dataa.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Dataa, qp, GlobalContext);
 					}
 					else
 					{
@@ -1701,7 +1701,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						and.SecondaryColor = (IECDWORD)(mhe & 4294967295L);
 						and.PrimaryColor = (IECDWORD)(mhe & 4294967295L);
 						g.Visuelembase.Hj(i_rcFr, amq, GlobalContext);
-						ami.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, ami, qp, GlobalContext);
+						Dataa.GlobalData.ChartMath.qj(amq, 0, anc, and, (IECBOOL)false, Dataa, qp, GlobalContext);
 					}
 				}
 			}
@@ -1714,8 +1714,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				gwa.BoolTextFalse.__MOVE(__ConversionFunctions.INT_TO_STRING(((IECINT)i)));
 			}
 			l_txt.np = null;
-			iTt = amm.GetTranslator(GlobalContext);
-			iTt.GetLanguageText(l_txt, gwa, amm.GetNamespace(GlobalContext), null, null, GlobalContext);
+			iTt = Visualisationualisation.GetTranslator(GlobalContext);
+			iTt.GetLanguageText(l_txt, gwa, Visualisationualisation.GetNamespace(GlobalContext), null, null, GlobalContext);
 			nxt = l_txt.np;
 			// When no translation exists, the row shows its index. In list mode such rows are
 			// skipped, and then the row rectangles do not advance.
@@ -1753,7 +1753,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						tl.__MOVE(__IecString.__CONCAT(tl, __ConversionFunctions.INT_TO_STRING(((IECINT)i))));
 					}
 					g.Visuelembase.Hj(joq, amq, GlobalContext);
-					ami.GlobalData.ChartMath.ry(new __IecString(amm.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, ami, qp, GlobalContext);
+					Dataa.GlobalData.ChartMath.ry(new __IecString(Visualisationualisation.GetNamespace(GlobalContext)), tl, amq, l_Save, localbrush, 0, 0, (IECBOOL)true, Dataa, qp, GlobalContext);
 				}
 				g.Visuelembase.Hj(lyn, amq, GlobalContext);
 				if (bDraw)
@@ -1762,7 +1762,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// back afterwards so later rows keep theirs.
 					i_recordStringFont.Color = (IECDWORD)(mhe & 4294967295L);
 				}
-				ami.GlobalData.ChartMath.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, ami, qp, GlobalContext);
+				Dataa.GlobalData.ChartMath.rz(amq, i_recordStringFont, nxt, g.Visuelembase.Commands.IsPaused, gxq.ahz | gxq.aia, (IECBOOL)true, Dataa, qp, GlobalContext);
 				if (bDraw)
 				{
 					i_recordStringFont.Color = (IECDWORD)(l_BackupBackgndColor & 4294967295L);
@@ -1890,16 +1890,16 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			// live layer is never requested again.
 			if (hll.mcr.huv == -1)
 			{
-				hll.mcr.huv = ami.cdc.dqi(GlobalContext);
+				hll.mcr.huv = Dataa.cdc.dqi(GlobalContext);
 			}
 			iLastVisibleRow = (IECINT)mks(GlobalContext);
-			targetCount = (IECINT)(ami.ago.vo.vg - ami.ago.vn.vg);
-			iRows = (IECINT)ami.GlobalData.ChartMath.auu(lmb, GlobalContext);
+			targetCount = (IECINT)(Dataa.ago.vo.vg - Dataa.ago.vn.vg);
+			iRows = (IECINT)Dataa.GlobalData.ChartMath.auu(lmb, GlobalContext);
 			iMinValue = (IECINT)__ConversionFunctions.REAL_TO_INT((float)mgf.baa);
 			if (g.Visuelembase.Commands.IsEnabled)
 			{
-				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + targetCount - ami.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
-				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + ami.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
+				iMaxAbove = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + targetCount - Dataa.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext));
+				iMaxBelow = (IECINT)(__ConversionFunctions.REAL_TO_INT((float)g.Visuelembase.Commands.Gain) * mke(GlobalContext) * iRows + Dataa.GlobalData.ChartMath.cgd((IECINT)(mci.vg + mci.ud), GlobalContext) + (iLastVisibleRow - mgl.mgn + 1) * iRows);
 			}
 			else
 			{
@@ -1908,10 +1908,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			// This is the pixel distance that can still be scrolled above the first row: (mgn -
 			// iMinValue) rows of lmb pixels plus the partial offset mcw.
-			iScrollAbove = (IECINT)ami.GlobalData.ChartMath.auu((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
+			iScrollAbove = (IECINT)Dataa.GlobalData.ChartMath.auu((IECINT)((mgl.mgn - iMinValue) * lmb + hll.mcr.mcw), GlobalContext);
 			// This is the pixel distance that can still be scrolled below the last visible row. It
 			// falls by the partial-row offset mcw.
-			iScrollBelow = (IECINT)ami.GlobalData.ChartMath.auu((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
+			iScrollBelow = (IECINT)Dataa.GlobalData.ChartMath.auu((IECINT)((mke(GlobalContext) - (iLastVisibleRow - iMinValue + 1)) * lmb - hll.mcr.mcw), GlobalContext);
 			if (iScrollAbove < iMaxAbove)
 			{
 				iOffsetTop = (IECINT)iScrollAbove;
@@ -1923,7 +1923,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				// Once the scroll offset is capped at iMaxAbove, mcx holds the pixel remainder
 				// that keeps rows aligned. With lmb 21, a converted offset of 50 and mcw 0, it is
 				// (21 - 50 % 21) % 21 = 13.
-				hll.mcr.mcx = (IECINT)((lmb - (ami.GlobalData.ChartMath.cgf(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
+				hll.mcr.mcx = (IECINT)((lmb - (Dataa.GlobalData.ChartMath.cgf(iOffsetTop, GlobalContext) - hll.mcr.mcw) % lmb) % lmb);
 			}
 			iOffsetBottom = Math.Min(iScrollBelow, iMaxBelow);
 			hll.mcr.mcv.vf = 0;
@@ -1931,12 +1931,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			// The first visible row is clamped so it never falls below the range start: with mgn
 			// 10, iOffsetTop 60, mcw 0 and iRows 20, it is max(iMinValue, 10 - (60 + 20) / 20) =
 			// 6.
-			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - ami.GlobalData.ChartMath.auu(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
+			hll.mcr.lhy = Math.Max(iMinValue, (IECINT)(mgl.mgn - (iOffsetTop - Dataa.GlobalData.ChartMath.auu(hll.mcr.mcw, GlobalContext) + iRows) / iRows));
 			// The last visible row never passes the last row of the range, iMinValue + mke - 1.
 			hll.mcr.mcy = Math.Min((IECINT)(iMinValue + mke(GlobalContext) - 1), (IECINT)(iLastVisibleRow + (iOffsetBottom + iRows) / iRows));
-			hll.mcr.mcv.uc = (IECINT)ami.GlobalData.ChartMath.auv(mci.uc, GlobalContext);
+			hll.mcr.mcv.uc = (IECINT)Dataa.GlobalData.ChartMath.auv(mci.uc, GlobalContext);
 			hll.mcr.mcv.ud = (IECINT)(iOffsetBottom + iOffsetTop + (iLastVisibleRow - mgl.mgn + 1) * iRows);
-			ami.PaintBuffer.byc(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
+			Dataa.PaintBuffer.byc(hll.mcr.huv, hll.mcr.mcv.uc, hll.mcr.mcv.ud, 1, GlobalContext);
 			// The list counts as open only when the layer call has left a valid handle.
 			if (!(hll.mcr.huv == -1))
 			{
@@ -2009,7 +2009,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!(hll == g.Visuelembase.Constants2.NullObject))
 		{
 			hll.mcr.mct = (IECBOOL)false;
-			ami.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
+			Dataa.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
 			// hvb runs twice. The first call rebuilds the layer, because mct was just cleared. The
 			// second call finds mct already set and returns false, so mcu always ends up false
 			// here.
@@ -2033,24 +2033,24 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mhi = (IECBOOL)false;
 			hll.mda = (IECDWORD)(checksum & 4294967295L);
-			if (ami.GlobalData.ChartMath.rt(i_rcActual, GlobalContext))
+			if (Dataa.GlobalData.ChartMath.rt(i_rcActual, GlobalContext))
 			{
 				callUpdateScreen = (IECBOOL)true;
 			}
 			i_rcFromWindowRoot = cqq(GlobalContext);
-			ami.GlobalData.ChartMath.sx(i_rcFromWindowRoot, GlobalContext);
+			Dataa.GlobalData.ChartMath.sx(i_rcFromWindowRoot, GlobalContext);
 			if (callUpdateScreen & !hll.mcn)
 			{
 				i_rcFromWindowRoot = g.Visuelembase.Cd(i_rcFromWindowRoot, i_rcActual, GlobalContext);
 			}
-			ami.GlobalData.bx.tf(i_rcFromWindowRoot, GlobalContext);
+			Dataa.GlobalData.bx.tf(i_rcFromWindowRoot, GlobalContext);
 			if (!(hll == g.Visuelembase.Constants2.NullObject))
 			{
 				// If the new frame does not cover the old one, the old frame is invalidated as
 				// well, so no stale popup pixels stay on screen.
 				if (!g.Visuelembase.Ca(hll.mdb, i_rcFromWindowRoot, GlobalContext))
 				{
-					ami.GlobalData.bx.tf(hll.mdb, GlobalContext);
+					Dataa.GlobalData.bx.tf(hll.mdb, GlobalContext);
 				}
 				hll.mdb = (VisuHandler.VisuRectangle)(i_rcFromWindowRoot.__getDeepCopy(GlobalContext));
 			}
@@ -2088,7 +2088,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		amq = (ChildSlots)amq.__getDeepCopy(GlobalContext);
 		BOOL res = false;
 		IECLONGINT tRet = 0;
-		res = (IECBOOL)ami.GlobalData.ChartMath.rb(amq, ami, GlobalContext);
+		res = (IECBOOL)Dataa.GlobalData.ChartMath.rb(amq, Dataa, GlobalContext);
 		// Clipping is skipped while a layer rebuild is pending (mcu), so that the full list gets
 		// painted.
 		res |= hll.mcr.mcu;
@@ -2148,7 +2148,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
-		rslt = ami.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
+		rslt = Dataa.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
 		if (!(kkh == 8))
 		{
 			g.Visuelembase.evb(rslt, 1, 1, 0, 1, GlobalContext);
@@ -2159,7 +2159,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 	{
 		__GlobalContext g = (__GlobalContext)GlobalContext;
 		VisuHandler.VisuRectangle rslt = new VisuHandler.VisuRectangle(GlobalContext);
-		rslt = g.Visuelembase.Cg(amh, GlobalContext);
+		rslt = g.Visuelembase.Cg(Bounds, GlobalContext);
 		return rslt;
 	}
 	public override char[] GetText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
@@ -2174,8 +2174,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		BOOL bRet = (IECBOOL)false;
 		if ((hll != g.Visuelembase.Constants2.NullObject) && hll.mcr.mct && hll.mcr.huv != -1)
 		{
-			ami.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
-			ami.cdc.dqj(hll.mcr.huv, GlobalContext);
+			Dataa.PaintBuffer.byf(hll.mcr.huv, GlobalContext);
+			Dataa.cdc.dqj(hll.mcr.huv, GlobalContext);
 			// The handle is reset to -1 after it is released, so hvb will request a new one on the
 			// next open.
 			hll.mcr.huv = -1;
@@ -2189,13 +2189,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		BOOL bRet = (IECBOOL)false;
 		Dus i_param = new Dus(GlobalContext);
 		VisuHandler.VisuPoint i_extendedOffset = new VisuHandler.VisuPoint(GlobalContext);
-		i_param.ahn = ami.GlobalData.ahn;
+		i_param.ahn = Dataa.GlobalData.ahn;
 		i_param.dvk = bls;
 		i_param.alb(GlobalContext);
 		bls = (VisuHandler.VisuEvent)i_param.dvk;
 		if (i_param.dvd)
 		{
-			i_extendedOffset = g.Visuelembase.Cal(i_param, ami.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
+			i_extendedOffset = g.Visuelembase.Cal(i_param, Dataa.GlobalData.ChartMath.bio(GlobalContext), GlobalContext);
 			// The vertical offset is negated before it is applied, so the list content moves
 			// against the direction of the gesture.
 			i_extendedOffset.Y = (IECINT)(-i_extendedOffset.Y);
@@ -2203,7 +2203,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			// and mcw to size it.
 			mkb(i_extendedOffset.Y, GlobalContext);
 			mkd(GlobalContext);
-			ami.GlobalData.dte.bkg(GlobalContext);
+			Dataa.GlobalData.dte.bkg(GlobalContext);
 			bRet = (IECBOOL)true;
 		}
 		return bRet;
@@ -2277,11 +2277,11 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!gxr.ue & !gxr.agy & hll.mcn)
 		{
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv(vk, GlobalContext);
-			i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+			i_offsetTopLeftRelativeVisuRoot = Dataa.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 			if (mkf(GlobalContext))
 			{
 				q_visuelem = mgf;
-				if (ami.InputData.bnh.blx(q_visuelem, GlobalContext))
+				if (Dataa.InputData.bnh.blx(q_visuelem, GlobalContext))
 				{
 					bRet = (IECBOOL)mgf.HandleInput(vk, GlobalContext);
 					return bRet;
@@ -2347,18 +2347,18 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 									// In list mode the written value is the list entry at the row
 									// index, not the row index itself.
 									l_offsetValue = mgu[selection];
-									jag.WriteRawValue(l_offsetValue, ami, 0, GlobalContext);
+									jag.WriteRawValue(l_offsetValue, Dataa, 0, GlobalContext);
 								}
 								else
 								{
-									jag.WriteValue((float)selection, ami, 0, GlobalContext);
+									jag.WriteValue((float)selection, Dataa, 0, GlobalContext);
 								}
 								bRet = (IECBOOL)true;
 								mae = (IECINT)0;
 								mhg = (IECINT)(-1);
 								g.Visuelembase.Hj(mci, rcTemp, GlobalContext);
-								ami.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
-								ami.InputData.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
+								Dataa.GlobalData.ChartMath.rc(rcTemp, GlobalContext);
+								Dataa.InputData.afe.aft = g.Visuelembase.Cg(rcTemp, GlobalContext);
 								break;
 							}
 							else
@@ -2438,12 +2438,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				if (i_iIndex >= 0 & i_iIndex <= mdo + 1)
 				{
 					uy.afq = this;
-					rslt = (IECDWORD)(g.Visuelembase.Bq(ami, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
+					rslt = (IECDWORD)(g.Visuelembase.Bq(Dataa, uy, (VisuHandler.VisuRectangle)GetSurroundingRect(GlobalContext), w_Event, w_WDG, w_WdgIndex, GlobalContext) & 4294967295L);
 					if (i_iIndex == 0)
 					{
 						g.Visuelembase.Hj(mci, i_recArea, GlobalContext);
 						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
-						g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+						g.Visuelembase.Bq(Dataa, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
 						rslt = (IECDWORD)(g.Visuelembase.Cv.aay & 4294967295L);
 					}
@@ -2454,7 +2454,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 							i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 							g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
 							i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
-							g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+							g.Visuelembase.Bq(Dataa, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 							mae = (IECINT)i_iIndex;
 							mhg = (IECINT)i_iIndex;
 							mhg = (IECINT)(mhg - 1);
@@ -2469,7 +2469,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						i_Surround = mkz((IECINT)(i_iIndex - 1), GlobalContext);
 						g.Visuelembase.Hj(i_Surround, i_recArea, GlobalContext);
 						i_rcFr = g.Visuelembase.Cg(i_recArea, GlobalContext);
-						g.Visuelembase.Bq(ami, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
+						g.Visuelembase.Bq(Dataa, uy, i_rcFr, i_iIndex, i_iIndex, (IECINT)(w_WdgIndex + 1), GlobalContext);
 						mae = (IECINT)i_iIndex;
 						mhg = (IECINT)i_iIndex;
 						mhg = (IECINT)(mhg - 1);
@@ -2571,19 +2571,19 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if (!(qp == g.Visuelembase.Constants2.NullObject) & !(hll == g.Visuelembase.Constants2.NullObject) && hll.mcr.mct)
 		{
 			fmm_elmid.dnt((float)0, (float)0, (float)hll.mcq.dne, (float)hll.mcq.dnf, (float)hll.mcq.dng, (float)hll.mcq.dnh, GlobalContext);
-			mhj = ami.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
+			mhj = Dataa.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
 			qp.byi(hll.mcr.byj, 0, hll.mcr.huv, (IECBOOL)true, (IECBOOL)false, hll.mcr.mcv.vf, hll.mcr.mcv.vg, GlobalContext);
 			qp.byg(hll.mcr.huv, GlobalContext);
 			if (hll.mcr.mcu)
 			{
-				ami.GlobalData.bx.bzv(GlobalContext);
+				Dataa.GlobalData.bx.bzv(GlobalContext);
 			}
 		}
 	}
 	public override BOOL cqs(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 	{
 		BOOL res = false;
-		mdp.meg(ami, GlobalContext);
+		mdp.meg(Dataa, GlobalContext);
 		hll.mcn = (IECBOOL)false;
 		mhh = (IECINT)0;
 		hll.kby = (IECBOOL)true;
@@ -2593,7 +2593,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		mhi = (IECBOOL)true;
 		if (mfv(GlobalContext))
 		{
-			ami.GlobalData.dte.bkg(GlobalContext);
+			Dataa.GlobalData.dte.bkg(GlobalContext);
 			huq(GlobalContext);
 		}
 		return res;
@@ -2661,7 +2661,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			i_offsetTopLeftRelativeVisuRoot = g.Visuelembase.Bv((VisuHandler.VisuEvent)vk, GlobalContext);
 			if (((VisuHandler.VisuEvent)vk).Source == g.Cmpvisuhandler.EventKind.akg)
 			{
-				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = Dataa.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
 				g.Visuelembase.Hj(mcj, i_sizeSurrounding, GlobalContext);
 				rFrame = cqq(GlobalContext);
@@ -2696,14 +2696,14 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (!bRet)
 			{
 				g.Visuelembase.Hj(mci, i_r2, GlobalContext);
-				i_offsetTopLeftRelativeVisuRoot = ami.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
+				i_offsetTopLeftRelativeVisuRoot = Dataa.GlobalData.ChartMath.sy(i_offsetTopLeftRelativeVisuRoot, GlobalContext);
 				if (g.Visuelembase.Cl(i_offsetTopLeftRelativeVisuRoot, i_r2, GlobalContext))
 				{
 					if (!(gwf == g.Visuelembase.Constants2.NullObject))
 					{
-						if (!(amn < 0))
+						if (!(LastIndex < 0))
 						{
-							p_visuelem.DispatchMouseEvent((VisuHandler.VisuEvent)vk, ami, this, amn, GlobalContext);
+							p_visuelem.DispatchMouseEvent((VisuHandler.VisuEvent)vk, Dataa, this, LastIndex, GlobalContext);
 						}
 					}
 				}
@@ -2749,13 +2749,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mdo = (IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fze.GetString(), 10, null, GlobalContext));
 		}
-		if (!amj)
+		if (!StaticStateSet)
 		{
-			if (!(gwe == g.Visuelembase.Constants2.NullObject))
+			if (!(ChildElement == g.Visuelembase.Constants2.NullObject))
 			{
-				gwe.ek = gxr;
-				gwe.alb(GlobalContext);
-				gxr = (Ef)gwe.ek.__getDeepCopy(GlobalContext);
+				ChildElement.ek = gxr;
+				ChildElement.alb(GlobalContext);
+				gxr = (Ef)ChildElement.ek.__getDeepCopy(GlobalContext);
 			}
 			if (g.Visuelembase.Commands.IsRunning & !(jag == g.Visuelembase.Constants2.NullObject))
 			{
@@ -2788,9 +2788,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				{
 					mgx.__MOVE(gwa.Text);
 					mgl.hdo = (IECBOOL)true;
-					if (!(amm.GetNamespace(GlobalContext) == g.Visuelembase.Constants2.NullObject))
+					if (!(Visualisationualisation.GetNamespace(GlobalContext) == g.Visuelembase.Constants2.NullObject))
 					{
-						str_NamespaceLang.__MOVE(amm.GetNamespace(GlobalContext));
+						str_NamespaceLang.__MOVE(Visualisationualisation.GetNamespace(GlobalContext));
 						if (!str_NamespaceLang.Equals(""))
 						{
 							str_NamespaceLang.__MOVE(__IecString.__CONCAT(str_NamespaceLang, "."));
@@ -2799,8 +2799,8 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					}
 				}
 				bwu.np = null;
-				iTt = amm.GetTranslator(GlobalContext);
-				iTt.GetLanguageText(bwu, gwa, amm.GetNamespace(GlobalContext), null, null, GlobalContext);
+				iTt = Visualisationualisation.GetTranslator(GlobalContext);
+				iTt.GetLanguageText(bwu, gwa, Visualisationualisation.GetNamespace(GlobalContext), null, null, GlobalContext);
 			}
 			else
 			{
@@ -2809,7 +2809,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					cqs(GlobalContext);
 				}
 			}
-			amk = (IECBOOL)(!gxr.ue);
+			IsEnabled = (IECBOOL)(!gxr.ue);
 		}
 		if (!gwa.Text.Equals(g.Visuelemswincontrols.Klm.kln))
 		{
@@ -2844,7 +2844,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mgg = (IECBOOL)true;
 		}
-		mcj = (ShapePoint)amg.__getDeepCopy(GlobalContext);
+		mcj = (ShapePoint)Position.__getDeepCopy(GlobalContext);
 		// The full height is the box height plus mdo rows of lmb pixels plus 2 for the border.
 		// With ud 21, mdo 5 and lmb 21, that is 128.
 		mcj.ud = (IECINT)((IECINT)((IECINT)mci.ud + (IECINT)((IECINT)mdo * (IECINT)lmb)) + (IECINT)2);
@@ -2852,21 +2852,21 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		{
 			mcj.vg = mfu(mcj.ud, mci.ud, GlobalContext);
 		}
-		if (ami.GlobalData.aho < g.Cmpvisuhandler.EventKind.ala)
+		if (Dataa.GlobalData.aho < g.Cmpvisuhandler.EventKind.ala)
 		{
 			mcj.uc = (IECINT)((IECINT)mcj.uc - (IECINT)1);
 			mcj.ud = (IECINT)((IECINT)mcj.ud - 1);
 		}
-		i_ptTopLeft.X = (IECINT)amg.vf;
-		i_ptTopLeft.Y = (IECINT)amg.vg;
-		i_ptBottomRight.X = (IECINT)(amg.vf + amg.uc);
-		i_ptBottomRight.Y = (IECINT)(amg.vg + amg.ud);
-		g.Visuelembase.Cq(i_ptTopLeft, i_ptBottomRight, amh, GlobalContext);
+		i_ptTopLeft.X = (IECINT)Position.vf;
+		i_ptTopLeft.Y = (IECINT)Position.vg;
+		i_ptBottomRight.X = (IECINT)(Position.vf + Position.uc);
+		i_ptBottomRight.Y = (IECINT)(Position.vg + Position.ud);
+		g.Visuelembase.Cq(i_ptTopLeft, i_ptBottomRight, Bounds, GlobalContext);
 		if (mgl.hdo)
 		{
 			mkl(GlobalContext);
 			mjl(r_actualClipRect, GlobalContext);
-			mgf.Initialize(amm, GlobalContext);
+			mgf.Initialize(Visualisationualisation, GlobalContext);
 			mgl.hdo = (IECBOOL)false;
 		}
 		if (mgg)
@@ -2876,7 +2876,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			if (!(mha == mdo))
 			{
 				mjl(r_actualClipRect, GlobalContext);
-				mgf.Initialize(amm, GlobalContext);
+				mgf.Initialize(Visualisationualisation, GlobalContext);
 			}
 			mha = (IECINT)mdo;
 			if (!gwa.Text.Equals(g.Visuelemswincontrols.Klm.kln))
@@ -2941,7 +2941,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				mgf.hpj(GlobalContext);
 				mck = hll.mco;
 			}
-			mgf.gwe = gwe;
+			mgf.gwe = ChildElement;
 			mgf.Update(GlobalContext);
 		}
 		return rslt;
@@ -2987,15 +2987,15 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		if ((nb & 2L) != 0)
 		{
 			// The list is drawn only while it is open, visible, and in the clip region.
-			if (hll.mcn & amk & mkg(nb, i_rDisabledClipRegion, GlobalContext))
+			if (hll.mcn & IsEnabled & mkg(nb, i_rDisabledClipRegion, GlobalContext))
 			{
 				i_recArea = g.Visuelembase.Cpi(i_rClipRegion, GlobalContext);
-				i_hmDrawDC = ami.PaintBuffer;
+				i_hmDrawDC = Dataa.PaintBuffer;
 				i_rCaptRect = (ShapePoint)(mci.__getDeepCopy(GlobalContext));
 				fmm_arcid.ValueB = 5;
 				if (!(kkh == 8))
 				{
-					ami.GlobalData.ChartMath.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, ami, i_hmDrawDC, GlobalContext);
+					Dataa.GlobalData.ChartMath.qj(i_rClipRegion, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)false, Dataa, i_hmDrawDC, GlobalContext);
 				}
 				fmm_arcid.ValueB = 0;
 				i_rCaptRect.Y = (IECINT)1;
@@ -3060,14 +3060,14 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 						fmm_andelmapid.PrimaryColor = (IECDWORD)((IECLONGINT)4287662983L);
 						localParameterArea.fl = 2;
 						localParameterArea.ahv = argt_rect;
-						ami.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
-						ami.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+						Dataa.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
+						Dataa.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Dataa, i_hmDrawDC, GlobalContext);
 						argt_rect[0].X = (IECINT)(i_recArea.X + 8);
 						argt_rect[0].Y = (IECINT)(i_recArea.Y + i_recArea.Extra2);
 						argt_rect[1].X = (IECINT)(i_recArea.X + i_recArea.Extra1 - 1);
 						argt_rect[1].Y = (IECINT)(i_recArea.Y + i_recArea.Extra2);
-						ami.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
-						ami.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, ami, i_hmDrawDC, GlobalContext);
+						Dataa.GlobalData.ChartMath.su(localParameterArea, GlobalContext);
+						Dataa.GlobalData.ChartMath.qx(localParameterArea, 0, fmm_arcid, fmm_andelmapid, (IECBOOL)true, (IECBOOL)true, Dataa, i_hmDrawDC, GlobalContext);
 					}
 					fmm_arcid.ValueA = 0;
 				}
@@ -3082,7 +3082,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				g.Visuelembase.Bi(i_rClipRegion, -1, 0, 0, 0, GlobalContext);
 				if (!(kkh == 8))
 				{
-					ami.GlobalData.ChartMath.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, ami, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
+					Dataa.GlobalData.ChartMath.coj(i_rClipRegion, 0, fmm_arcid, argt_andid, (IECBOOL)true, Dataa, i_hmDrawDC, (IECBOOL)true, 0, 0, GlobalContext);
 				}
 				if (mkf(GlobalContext))
 				{
@@ -3105,9 +3105,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 					// The focus frame is inset by mdd on all sides before it is drawn, and it is
 					// drawn only once per request, because mdc is cleared.
 					g.Visuelembase.Bi(argt_rc, mdd, mdd, mdd, mdd, GlobalContext);
-					if (ami.GlobalData.ChartMath.rb(i_rClipRegion, ami, GlobalContext))
+					if (Dataa.GlobalData.ChartMath.rb(i_rClipRegion, Dataa, GlobalContext))
 					{
-						ami.GlobalData.ChartMath.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, ami, ami.PaintBuffer, GlobalContext);
+						Dataa.GlobalData.ChartMath.qj(argt_rc, 0, mde, mdf, (IECBOOL)true, Dataa, Dataa.PaintBuffer, GlobalContext);
 					}
 					mdc = (IECBOOL)false;
 				}
@@ -3134,9 +3134,9 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			}
 			if (fbInputDrawhandle != null)
 			{
-				fmm_elmid = ami.GlobalData.ChartMath.ss(hll.mcq, GlobalContext);
-				i_rcFr = ami.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
-				ami.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
+				fmm_elmid = Dataa.GlobalData.ChartMath.ss(hll.mcq, GlobalContext);
+				i_rcFr = Dataa.GlobalData.ChartMath.sw(mkw(GlobalContext), GlobalContext);
+				Dataa.GlobalData.ChartMath.ss(fmm_elmid, GlobalContext);
 				if (!(kkh == 8))
 				{
 					g.Visuelembase.evb(i_rcFr, 1, 1, 0, 1, GlobalContext);
@@ -3148,10 +3148,10 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				}
 				fbInputDrawhandle.ceh(i_rcFr, (IECBOOL)false, GlobalContext);
 				// The layer content is shifted up by the scroll offset, converted to device units.
-				i_prop.bjq.vg = (IECINT)(-ami.GlobalData.ChartMath.cgf(hll.mcr.mcv.vg, GlobalContext));
+				i_prop.bjq.vg = (IECINT)(-Dataa.GlobalData.ChartMath.cgf(hll.mcr.mcv.vg, GlobalContext));
 				i_prop.bjv = 1f;
-				i_offset.X = (IECINT)ami.GlobalData.ChartMath.bzj(hll.mcr.mcv.uc, GlobalContext);
-				i_offset.Y = (IECINT)ami.GlobalData.ChartMath.cgf(hll.mcr.mcv.ud, GlobalContext);
+				i_offset.X = (IECINT)Dataa.GlobalData.ChartMath.bzj(hll.mcr.mcv.uc, GlobalContext);
+				i_offset.Y = (IECINT)Dataa.GlobalData.ChartMath.cgf(hll.mcr.mcv.ud, GlobalContext);
 				bki.bjz(mkw(GlobalContext), i_offset, i_prop, GlobalContext);
 				if (hll.mcr.mct)
 				{
@@ -3172,13 +3172,13 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 		IECBOOL bUseStyleFont = (IECBOOL)false;
 		IECINT i_iIndex = (IECINT)0;
 		rslt = false;
-		if ((kca) & !(amg.ud == (IECINT)0) & !(amg.uc == (IECINT)0))
+		if ((kca) & !(Position.ud == (IECINT)0) & !(Position.uc == (IECINT)0))
 		{
-			amm = adv;
+			Visualisationualisation = adv;
 			sSelectionText = ipx;
 			kkh = g.Visuelembase.Gi(GlobalContext);
 			bUseStyleFont = (IECBOOL)true;
-			if (lyl)
+			if (IsHandlingInput)
 			{
 				if (lmi.lyj == (IECINT)1)
 				{
@@ -3303,7 +3303,7 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 				mgh = (IECINT)0;
 				mgi = 100;
 			}
-			if (!lyl)
+			if (!IsHandlingInput)
 			{
 				// The configured sizes get one extra pixel, probably for a separator line.
 				lmb = (IECINT)((IECINT)__ConversionFunctions.DINT_TO_INT(g.Visuelembase.Commands.Style.GetDINT(g.Visuelembase.Fvn.fzd.GetString(), 30, null, GlobalContext)) + (IECINT)1);
@@ -3358,12 +3358,12 @@ public class Mcg : Mch, IVisualElementIECGenericAccess
 			mgk.beu((IECBOOL)true, GlobalContext);
 			mgk.dg = (IECDWORD)((IECLONGINT)__ConversionFunctions.INT_TO_DWORD(1) & 4294967295L);
 			mgf.bac = mgk;
-			mci = (ShapePoint)amg.__getDeepCopy(GlobalContext);
+			mci = (ShapePoint)Position.__getDeepCopy(GlobalContext);
 			heq = (IECINT)mhr.mhw;
 			mgf.bad.bbs = 1;
 			mgf.bad.bbu = 0;
-			mgf.Initialize(amm, GlobalContext);
-			amj = (IECBOOL)false;
+			mgf.Initialize(Visualisationualisation, GlobalContext);
+			StaticStateSet = (IECBOOL)false;
 			kca = (IECBOOL)false;
 			mdp.mec(this, GlobalContext);
 			mdp.Initialize(adv, GlobalContext);

@@ -18,7 +18,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
  using System.Collections;
  using PELTELOR.ElreVia.VisuGenerated;
  using PELTELOR.ElreVia.ConvertedIECCode;
- public class Ngi:Mnf,IVisualElementIEC2,Cqb,Hpk,Hnl,Idr
+ public class Ngi:ComboBoxInteger,IVisualElementIEC2,Cqb,Hpk,Hnl,Idr
  {
   
   public long ngj;
@@ -102,15 +102,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override void __MOVE (Object obj, IGlobalContext GlobalContext) 
   {
    Ngi __s = (Ngi)obj;
-   ami = __s.ami;
-   amj = __s.amj;
-   amk = __s.amk;
-   aml = __s.aml;
-   amm = __s.amm;
-   amn = __s.amn;
-   amo = __s.amo;
-   amg = (ShapePoint)__s.amg.__getDeepCopy(GlobalContext);
-   amh = (ChildSlots)__s.amh.__getDeepCopy(GlobalContext);
+   Dataa = __s.Dataa;
+   StaticStateSet = __s.StaticStateSet;
+   IsEnabled = __s.IsEnabled;
+   LineWidth = __s.LineWidth;
+   Visualisationualisation = __s.Visualisationualisation;
+   LastIndex = __s.LastIndex;
+   Ownerer = __s.Ownerer;
+   Position = (ShapePoint)__s.Position.__getDeepCopy(GlobalContext);
+   Bounds = (ChildSlots)__s.Bounds.__getDeepCopy(GlobalContext);
    mng = (ShapePoint)__s.mng.__getDeepCopy(GlobalContext);
    mnh = (ShapePoint)__s.mnh.__getDeepCopy(GlobalContext);
    mni = __s.mni;
@@ -143,10 +143,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    mop = (Moq)__s.mop.__getDeepCopy(GlobalContext);
    mqo = (Ftp)__s.mqo.__getDeepCopy(GlobalContext);
    heh = (global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)__s.heh.__getDeepCopy(GlobalContext);
-   hen = (Ex)__s.hen.__getDeepCopy(GlobalContext);
+   TooltipData = (Ex)__s.TooltipData.__getDeepCopy(GlobalContext);
    hep = __s.hep;
-   hey = __s.hey;
-   mjj = __s.mjj;
+   ChildElement = __s.ChildElement;
+   IsHandlingInput = __s.IsHandlingInput;
    hgl = (TextStyle)__s.hgl.__getDeepCopy(GlobalContext);
    hgm = (Ef)__s.hgm.__getDeepCopy(GlobalContext);
    ngj = __s.ngj;
@@ -380,12 +380,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     key = 390574330L; // MouseDown.m_sidentifier
     if (values.ContainsKey (key)) {
      value = values [key];
-     hen.np = __IecString.__toCharArray((String)value);
+     TooltipData.np = __IecString.__toCharArray((String)value);
     }
     key = 571893170L; // MouseDown.keydown
     if (values.ContainsKey (key)) {
      value = values [key];
-     hen.agz = __IecString.__toCharArray((String)value);
+     TooltipData.agz = __IecString.__toCharArray((String)value);
     }
     
     key = 3560616238L; // MouseEvent.point.x
@@ -418,50 +418,50 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     key = 2880254039L; // KeyEvent.modifier.shift
     if (values.ContainsKey (key)) {
      value = values [key];
-     hey.ei.ue = (bool)value;
+     ChildElement.ei.ue = (bool)value;
     }
     key = 2496894244L; // KeyEvent.modifier.control
     if (values.ContainsKey (key)) {
      value = values [key];
-     hey.ei.agy = (bool)value;
+     ChildElement.ei.agy = (bool)value;
     }
     key = 1992176533L; // KeyEvent.keycode
     if (values.ContainsKey (key)) {
      value = values [key];
-     hey.ej = Convert.ToInt32(value);
+     ChildElement.ej = Convert.ToInt32(value);
     }
     
     key = 4010712728L; // Startup.initdesired
     if (values.ContainsKey (key)) {
      value = values [key];
-     mjj = (bool)value;
+     IsHandlingInput = (bool)value;
     }
     
     
     key = 1649127785L; // Update.m_nctrlx
     if (values.ContainsKey (key)) {
      value = values [key];
-     amg.vf = Convert.ToInt16(value);
+     Position.vf = Convert.ToInt16(value);
     }
     key = 357335551L; // Update.m_nctrly
     if (values.ContainsKey (key)) {
      value = values [key];
-     amg.vg = Convert.ToInt16(value);
+     Position.vg = Convert.ToInt16(value);
     }
     key = 2422045748L; // Update.m_nctrlw
     if (values.ContainsKey (key)) {
      value = values [key];
-     amg.uc = Convert.ToInt16(value);
+     Position.uc = Convert.ToInt16(value);
     }
     key = 2134141914L; // Update.m_nctrlh
     if (values.ContainsKey (key)) {
      value = values [key];
-     amg.ud = Convert.ToInt16(value);
+     Position.ud = Convert.ToInt16(value);
     }
     key = 3719097617L; // Update.m_nbordersize
     if (values.ContainsKey (key)) {
      value = values [key];
-     amg.ahw = Convert.ToInt16(value);
+     Position.ahw = Convert.ToInt16(value);
     }
    } catch (System.Exception e){
     System.Console.WriteLine("Invalid assignment: id = " + key + ", value = " + value);
@@ -549,22 +549,22 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     key = 2880254039L; // KeyEvent.modifier.shift
     if (values.ContainsKey (key)) {
      
-     if(null == hey) {
-      hey = new DualElement(GlobalContext);
+     if(null == ChildElement) {
+      ChildElement = new DualElement(GlobalContext);
      }
     }
     key = 2496894244L; // KeyEvent.modifier.control
     if (values.ContainsKey (key)) {
      
-     if(null == hey) {
-      hey = new DualElement(GlobalContext);
+     if(null == ChildElement) {
+      ChildElement = new DualElement(GlobalContext);
      }
     }
     key = 1992176533L; // KeyEvent.keycode
     if (values.ContainsKey (key)) {
      
-     if(null == hey) {
-      hey = new DualElement(GlobalContext);
+     if(null == ChildElement) {
+      ChildElement = new DualElement(GlobalContext);
      }
     }
    } catch (System.Exception e){
@@ -650,7 +650,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    long columnChecksum = 0;
    short column = 0;
    short row = 0;
-   cs = base.cs(GlobalContext)&  0xFFFFFFFF;
+   cs = base.GetUpdateCounter(GlobalContext)&  0xFFFFFFFF;
    if(!object.ReferenceEquals(lck,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
     cs = __GlobVarAccess.Visuelembase.VisuFctAddChecksum(cs,lck.GetChecksum(GlobalContext),GlobalContext)&  0xFFFFFFFF;
    }
@@ -705,11 +705,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    ChildSlots visibleRect = new ChildSlots(GlobalContext);
    ChildSlots bounds = new ChildSlots(GlobalContext);
    if(nhn.mnl) {
-    visibleRect = ami.GlobalData.ChartMath.re(amh,GlobalContext);
+    visibleRect = Dataa.GlobalData.ChartMath.re(Bounds,GlobalContext);
    }
    else  {
     __GlobVarAccess.Visuelembase.Hj(mng,bounds,GlobalContext);
-    visibleRect = ami.GlobalData.ChartMath.re(bounds,GlobalContext);
+    visibleRect = Dataa.GlobalData.ChartMath.re(bounds,GlobalContext);
    }
    ContainsPoint = __GlobVarAccess.Visuelembase.Cl((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)sz,visibleRect,GlobalContext);
    return ContainsPoint;
@@ -726,11 +726,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    bool SetStaticState = false;
-   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) ||!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-    amj = false;
+   if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject) ||!object.ReferenceEquals(ChildElement,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
+    StaticStateSet = false;
    }
    else  {
-    amj = true;
+    StaticStateSet = true;
    }
    ngl.SetStaticState(GlobalContext);
    return SetStaticState;
@@ -752,8 +752,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    visuelembase.FontSettings font = new visuelembase.FontSettings(GlobalContext);
    int defaultRows = 0;
    // The single & operators evaluate every operand, so amg is read even when adv is null.
-   if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  amg.ud!=0 &  amg.uc!=0) {
-    amm = adv;
+   if(kml&  !object.ReferenceEquals(adv,__GlobVarAccess.Visuelembase.Constants2.NullObject) &  Position.ud!=0 &  Position.uc!=0) {
+    Visualisationualisation = adv;
     baseName = jah;
     kur = __GlobVarAccess.Visuelembase.Gi(GlobalContext);
     if(lxg.mjh==1) {
@@ -807,7 +807,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     localizedName = new __IecString(__GlobVarAccess.Visuelembase.Commands.Style.GetString(__GlobVarAccess.Visuelembase.Gci.gga.GetString(),baseName.GetString(),null,GlobalContext));
     // The row height used for the popup equals the scroll bar width lcm.
     lwz = lcm;
-    if(mjj) {
+    if(IsHandlingInput) {
      // A row count of -1 means "use the theme", which falls back to 5 rows when the theme has no
      // value. Any other value of mur is used directly.
      if(mur == -1) {
@@ -818,21 +818,21 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       moo = mur;
      }
     }
-    mng = (ShapePoint)amg.__getDeepCopy(GlobalContext);
+    mng = (ShapePoint)Position.__getDeepCopy(GlobalContext);
     // Without mjj, the collapsed field height comes from the theme, defaulting to 30, plus 1
     // pixel, e.g. 31.
-    if(!mjj) {
+    if(!IsHandlingInput) {
      mng.ud = (short)(__ConversionFunctions.DINT_TO_INT(__GlobVarAccess.Visuelembase.Commands.Style.GetDINT(__GlobVarAccess.Visuelembase.Gci.ggc.GetString(),30,null,GlobalContext))+1);
     }
-    ngl.SetOwner(amo,GlobalContext);
+    ngl.SetOwner(Ownerer,GlobalContext);
     ngl.lmz(hgl,GlobalContext);
-    ngl.amg = (ShapePoint)amg.__getDeepCopy(GlobalContext);
+    ngl.amg = (ShapePoint)Position.__getDeepCopy(GlobalContext);
     ngl.amg.vg=(short)(0);
     ngl.amg.vf=(short)(0);
     // The list's rectangle is the control's rectangle moved to the origin and made 1 pixel
     // narrower.
     ngl.amg.uc=(short)(ngl.amg.uc - 1);
-    if(!mjj) {
+    if(!IsHandlingInput) {
      // Without mjj, the list gets the height that remains below the field: for example, ud = 200
      // and mng.ud = 31 give 168.
      ngl.amg.ud=(short)(ngl.amg.ud - mng.ud - 1);
@@ -841,7 +841,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      // With mjj, the list height is rows times row height plus 2. For example, 5 rows of 20 pixels
      // give 102, and mnh becomes the control's rectangle grown by 103 to hold the popup.
      ngl.amg.ud=(short)(lwz*moo + 2);
-     mnh = (ShapePoint)amg.__getDeepCopy(GlobalContext);
+     mnh = (ShapePoint)Position.__getDeepCopy(GlobalContext);
      mnh.ud=(short)(mnh.ud + ngl.amg.ud + 1);
     }
     ngl.lcj = lcj;
@@ -849,7 +849,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     ngl.lwe = (Ngr)lwe.__getDeepCopy(GlobalContext);
     ngl.jko = jko;
     ngl.hem = hem;
-    ngl.hen = (Ex)hen.__getDeepCopy(GlobalContext);
+    ngl.hen = (Ex)TooltipData.__getDeepCopy(GlobalContext);
     ngl.lcn = lcn;
     ngl.lcm = lcm;
     ngl.lck = lck;
@@ -876,7 +876,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     ngl.lwe.jbu=visibleColumns;
     ngl.Initialize(adv,GlobalContext);
-    amj = false;
+    StaticStateSet = false;
     kml = false;
     mop.mpp(adv,this,GlobalContext);
    }
@@ -1007,14 +1007,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool drawSelection = false;
    DynamicTexts dynamicTexts = new DynamicTexts(GlobalContext);
    IVisuTextTranslator translator = null;
-   clip = ami.PaintBuffer;
-   rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-   nhn.mnq = ami.GlobalData.ChartMath.rw(GlobalContext);
+   clip = Dataa.PaintBuffer;
+   rect = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
+   nhn.mnq = Dataa.GlobalData.ChartMath.rw(GlobalContext);
    // Whether the popup opens upward is decided only once, through nhn.mno, on the first paint that
    // has an ami.
    if(!nhn.mno) {
-    if(!object.ReferenceEquals(ami,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-     nhn.mnm = mrm(ami,ngl.amg.ud,nhn.mnq,GlobalContext);
+    if(!object.ReferenceEquals(Dataa,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
+     nhn.mnm = mrm(Dataa,ngl.amg.ud,nhn.mnq,GlobalContext);
      mni = nhn.mnm;
      if(nhn.mnm) {
       ngl.amg.vg=(short)(0);
@@ -1040,7 +1040,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      hasSelection = false;
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
      elementTexts.np=noSelectionText.value;
-     ami.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
+     Dataa.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Dataa,clip,GlobalContext);
     }
     if(hasSelection) {
      // drawSelection is reset straight away; the checks below alone decide whether the value is
@@ -1095,7 +1095,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             ngl.lwe.lwg[column].lyw[0].het.ckz(mde,GlobalContext);
             Eg VAR_tmp_52;
             VAR_tmp_52 = elementTexts;
-            char[] formatted = __GlobVarAccess.Visuelembase.Caa(ngl.lwe.lwg[column].lyw[0].het,amm,VAR_tmp_52,GlobalContext);
+            char[] formatted = __GlobVarAccess.Visuelembase.Caa(ngl.lwe.lwg[column].lyw[0].het,Visualisationualisation,VAR_tmp_52,GlobalContext);
             text = formatted;
             text = ngl.lpo(selectedIndex,column,text,GlobalContext);
             elementTexts.np = text;
@@ -1104,11 +1104,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
             if(!mde.Equals("")) {
              dynamicTexts.Text.__MOVE(mde);
              dynamicTexts.BoolTextFalse.__MOVE(__ConversionFunctions.INT_TO_STRING(selectedIndex));
-             translator = amm.GetTranslator(GlobalContext);
-             translator.GetLanguageText(elementTexts,dynamicTexts,amm.GetNamespace(GlobalContext),null,null,GlobalContext);
+             translator = Visualisationualisation.GetTranslator(GlobalContext);
+             translator.GetLanguageText(elementTexts,dynamicTexts,Visualisationualisation.GetNamespace(GlobalContext),null,null,GlobalContext);
              text = elementTexts.np;
             }
-            ami.GlobalData.ChartMath.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
+            Dataa.GlobalData.ChartMath.rz(rect,moi.rg,text,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Dataa,clip,GlobalContext);
            }
           }
           if(ngl.lwe.lwg[column].lyp &  !object.ReferenceEquals(ngl.lwe.lwg[column].lyw[0].het,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
@@ -1146,7 +1146,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
            imageColor = ngl.lwe.lwg[column].lyw[0].het.ex;
            text = imageTexts.np;
            text = ngl.lpo(selectedIndex,column,text,GlobalContext);
-           ami.GlobalData.ChartMath.ry(new __IecString(amm.GetNamespace(GlobalContext)),new __IecString(text),imageRect,imageFlags,imageTextProps,0,ngl.lwe.lwg[column].lyq.bbx,true,ami,ami.PaintBuffer,GlobalContext);
+           Dataa.GlobalData.ChartMath.ry(new __IecString(Visualisationualisation.GetNamespace(GlobalContext)),new __IecString(text),imageRect,imageFlags,imageTextProps,0,ngl.lwe.lwg[column].lyq.bbx,true,Dataa,Dataa.PaintBuffer,GlobalContext);
           }
          }
         }
@@ -1176,7 +1176,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         }
         __GlobVarAccess.Visuelembase.Hj(columnRect,rect,GlobalContext);
         elementTexts.np = columnCaption.value;
-        ami.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,ami,clip,GlobalContext);
+        Dataa.GlobalData.ChartMath.rz(rect,moi.rg,elementTexts.np,__GlobVarAccess.Visuelembase.Commands.IsPaused,fontStyle.Style|hgl.aia,true,Dataa,clip,GlobalContext);
        }
       }
      }
@@ -1382,15 +1382,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
      nhj = row;
     }
-    __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
+    __GlobVarAccess.Visuelembase.Bq(Dataa,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext);
     uy.afq = this;
-    __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+    __GlobVarAccess.Visuelembase.Bq(Dataa,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
     mlc = focusState;
    }
    else  {
     mlc = -1;
     nhn.mnl = false;
-    mop.mpv(ami,GlobalContext);
+    mop.mpv(Dataa,GlobalContext);
     nhj = -1;
    }
    ads = result&  0xFFFFFFFF;
@@ -1455,7 +1455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    flag = false;
    dou = new Dou(GlobalContext);
    spare = 0;
-   if(nhn.mnl &  amk) {
+   if(nhn.mnl &  IsEnabled) {
     if(!nhn.nhp) {
      nhn.nhp = true;
      ngl.lsb(GlobalContext);
@@ -1466,7 +1466,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      ngl.loe(ngk,GlobalContext);
      ngk = false;
     }
-    ami.ca.crq = __GlobVarAccess.Visuelembase.Commands.cpp;
+    Dataa.ca.crq = __GlobVarAccess.Visuelembase.Commands.cpp;
     ngl.Paint(nb,GlobalContext);
     if(moc) {
      focusState = mlc;
@@ -1487,8 +1487,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       focusRect = (ChildSlots)rect.__getDeepCopy(GlobalContext);
       __GlobVarAccess.Visuelembase.Bt(rect,moe.vi,GlobalContext);
       __GlobVarAccess.Visuelembase.Bi(focusRect,mod,mod,mod,(short)(mod +1 +( short)extraHeight),GlobalContext);
-      if(ami.GlobalData.ChartMath.rb(rect,ami,GlobalContext)) {
-       ami.GlobalData.ChartMath.qj(focusRect,0,moe,mof,true,ami,ami.PaintBuffer,GlobalContext);
+      if(Dataa.GlobalData.ChartMath.rb(rect,Dataa,GlobalContext)) {
+       Dataa.GlobalData.ChartMath.qj(focusRect,0,moe,mof,true,Dataa,Dataa.PaintBuffer,GlobalContext);
       }
      }
      moc = false;
@@ -1515,8 +1515,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    bool cmc = false;
    long flags = 0;
    ChildSlots rect = new ChildSlots(GlobalContext);
-   rect = (ChildSlots)amh.__getDeepCopy(GlobalContext);
-   cmc = ami.GlobalData.ChartMath.rb(rect,ami,GlobalContext);
+   rect = (ChildSlots)Bounds.__getDeepCopy(GlobalContext);
+   cmc = Dataa.GlobalData.ChartMath.rb(rect,Dataa,GlobalContext);
    return cmc;
   }
   /// <summary>
@@ -1533,8 +1533,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     hug.moa = checksum&  0xFFFFFFFF;
     rect = cqq(GlobalContext);
     VisuRectangle VAR_tmp_77 = rect;
-    ami.GlobalData.ChartMath.sx(VAR_tmp_77,GlobalContext);
-    ami.GlobalData.bx.tf(rect,GlobalContext);
+    Dataa.GlobalData.ChartMath.sx(VAR_tmp_77,GlobalContext);
+    Dataa.GlobalData.bx.tf(rect,GlobalContext);
    }
    if(nhn.mnl) {
     ngl.GetUpdateRects(acb,GlobalContext);
@@ -1549,7 +1549,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   {
    __GlobalContext __GlobVarAccess = (__GlobalContext)GlobalContext;
    VisuRectangle mrp = new VisuRectangle(GlobalContext);
-   mrp = __GlobVarAccess.Visuelembase.Cg(amh,GlobalContext);
+   mrp = __GlobVarAccess.Visuelembase.Cg(Bounds,GlobalContext);
    return mrp;
   }
   /// <summary>
@@ -1655,20 +1655,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     point=__GlobVarAccess.Visuelembase.Bv(vk,GlobalContext);
     firstChild = ngl.kup;
     secondChild = ngl.kut;
-    if(ami.InputData.bnh.blx(firstChild,GlobalContext)) {
+    if(Dataa.InputData.bnh.blx(firstChild,GlobalContext)) {
      mry = ngl.kup.HandleInput(vk,GlobalContext);
      return mry;
     }
-    if(ami.InputData.bnh.blx(secondChild,GlobalContext)) {
+    if(Dataa.InputData.bnh.blx(secondChild,GlobalContext)) {
      mry = ngl.kut.HandleInput(vk,GlobalContext);
      return mry;
     }
     if(!mry) {
      if(vk.Source == __GlobVarAccess.Cmpvisuhandler.EventKind.akg) {
-      point = ami.GlobalData.ChartMath.sy(point,GlobalContext);
+      point = Dataa.GlobalData.ChartMath.sy(point,GlobalContext);
       if(!object.ReferenceEquals(jko,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
        ngl.HandleInput(vk,GlobalContext);
-       if(ami.InputData.bnh.blx(firstChild,GlobalContext) |ami.InputData.bnh.blx(secondChild,GlobalContext)) {
+       if(Dataa.InputData.bnh.blx(firstChild,GlobalContext) |Dataa.InputData.bnh.blx(secondChild,GlobalContext)) {
         childActive = true;
        }
        nhg = ngl.lmn(GlobalContext);
@@ -1676,15 +1676,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         selected = ngl.lmk(GlobalContext);
         if(!(selected==__GlobVarAccess.Visuelemswincontrols.Kvw.kws)) {
          mrs(GlobalContext);
-         jko.WriteValue(selected,ami,0,GlobalContext);
+         jko.WriteValue(selected,Dataa,0,GlobalContext);
          nhn.mnl = false;
          nhn.nhp = false;
          nhh = selected;
          nhn.kmj = true;
          __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
          global::PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots VAR_tmp_78 = rect;
-         ami.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
-         ami.InputData.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
+         Dataa.GlobalData.ChartMath.rc(VAR_tmp_78,GlobalContext);
+         Dataa.InputData.afe.aft = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
         }
        }
        if(!ngl.lmn(GlobalContext)) {
@@ -1698,7 +1698,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
         nhj = -1;
        }
        if(!nhn.mnl) {
-        mop.mpv(ami,GlobalContext);
+        mop.mpv(Dataa,GlobalContext);
        }
        mry = true;
       }
@@ -1759,11 +1759,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
      focusState = ach[adc+1];
      if(focusState>=0 &  focusState<=2) {
       uy.afq = this;
-      adq = __GlobVarAccess.Visuelembase.Bq(ami,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
+      adq = __GlobVarAccess.Visuelembase.Bq(Dataa,uy,(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)GetSurroundingRect(GlobalContext),ada,adb,adc,GlobalContext)&  0xFFFFFFFF;
       if(focusState==0) {
        __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
        focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
-       __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+       __GlobVarAccess.Visuelembase.Bq(Dataa,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
        adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
       }
@@ -1772,7 +1772,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
        selected = ngl.lmk(GlobalContext);
        rect = nij(selected,GlobalContext);
        focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
-       __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+       __GlobVarAccess.Visuelembase.Bq(Dataa,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
        mlc = focusState;
        adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
       }
@@ -1782,7 +1782,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       selected = ngl.lmk(GlobalContext);
       rect = nij(selected,GlobalContext);
       focusRect = __GlobVarAccess.Visuelembase.Cg(rect,GlobalContext);
-      __GlobVarAccess.Visuelembase.Bq(ami,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
+      __GlobVarAccess.Visuelembase.Bq(Dataa,uy,focusRect,focusState,focusState,(short)(adc+1),GlobalContext);
       mlc = focusState;
       adq = __GlobVarAccess.Visuelembase.Cv.aay&  0xFFFFFFFF;
      }
@@ -1854,12 +1854,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
   public override bool cqs (IGlobalContext GlobalContext)
   {
    bool cqs = false;
-   mop.mpv(ami,GlobalContext);
+   mop.mpv(Dataa,GlobalContext);
    hug.mnl = false;
    hug.kmj = true;
    nhn.nhp = false;
    if(msb(GlobalContext)) {
-    ami.GlobalData.dwc.bkg(GlobalContext);
+    Dataa.GlobalData.dwc.bkg(GlobalContext);
    }
    return cqs;
   }
@@ -1888,7 +1888,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    HandleInput = false;
    if(!hgm.ue &  !hgm.agy) {
     point=__GlobVarAccess.Visuelembase.Bv(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),GlobalContext);
-    point = ami.GlobalData.ChartMath.sy(point,GlobalContext);
+    point = Dataa.GlobalData.ChartMath.sy(point,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,outerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,innerRect,GlobalContext);
     __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
@@ -1902,7 +1902,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       if(msb(GlobalContext)) {
        topLevel = true;
       }
-      mop.mpt(popupRect,ami,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).afg&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
+      mop.mpt(popupRect,Dataa,this,hug.mnq,mqo,topLevel,ngl,!((((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk).afg&__GlobVarAccess.Visuelembase.E.ctq)==0),GlobalContext);
       HandleInput = true;
       nhn.kmj = true;
       ngk = true;
@@ -1916,7 +1916,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
       nhn.mnl = false;
       nhn.nhp = false;
       HandleInput = true;
-      mop.mpv(ami,GlobalContext);
+      mop.mpv(Dataa,GlobalContext);
       HandleInput = true;
      }
     }
@@ -1931,11 +1931,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
     }
     if(!HandleInput) {
      __GlobVarAccess.Visuelembase.Hj(mng,rect,GlobalContext);
-     point = ami.GlobalData.ChartMath.sy(point,GlobalContext);
+     point = Dataa.GlobalData.ChartMath.sy(point,GlobalContext);
      if(__GlobVarAccess.Visuelembase.Cl(point,rect,GlobalContext)) {
       if(!object.ReferenceEquals(hez,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-       if(!(amn < 0)) {
-        inputHandler.DispatchMouseEvent(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),ami,this,amn,GlobalContext);
+       if(!(LastIndex < 0)) {
+        inputHandler.DispatchMouseEvent(((global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)vk),Dataa,this,LastIndex,GlobalContext);
        }
       }
      }
@@ -1974,7 +1974,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint bottomRight = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
    baseName = jah;
    hgm = (Ef)htr.__getDeepCopy(GlobalContext);
-   if(mjj) {
+   if(IsHandlingInput) {
     if(lxg.mjh==1) {
      hgl = (TextStyle)lxg.mji.__getDeepCopy(GlobalContext);
     }
@@ -1991,27 +1991,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
    }
    // Older client types use an inclusive bottom-right corner, 1 pixel inside, while newer ones use
    // the exclusive edge.
-   if(ami.GlobalData.aho<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
-    bottomRight.X = (short)(amg.vf + amg.uc - 1);
-    bottomRight.Y = (short)(amg.vg + amg.ud - 1);
+   if(Dataa.GlobalData.aho<__GlobVarAccess.Cmpvisuhandler.EventKind.ala) {
+    bottomRight.X = (short)(Position.vf + Position.uc - 1);
+    bottomRight.Y = (short)(Position.vg + Position.ud - 1);
    }
    else  {
-    bottomRight.X = (short)(amg.vf + amg.uc);
-    bottomRight.Y = (short)(amg.vg + amg.ud);
+    bottomRight.X = (short)(Position.vf + Position.uc);
+    bottomRight.Y = (short)(Position.vg + Position.ud);
    }
-   topLeft.X = amg.vf;
-   topLeft.Y = amg.vg;
-   __GlobVarAccess.Visuelembase.Cq(topLeft,bottomRight,amh,GlobalContext);
-   if(!amj) {
-    if(!object.ReferenceEquals(hey,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
-     hey.ek = hgm;
-     hey.alb(GlobalContext);
-     hgm = (Ef)hey.ek.__getDeepCopy(GlobalContext);
+   topLeft.X = Position.vf;
+   topLeft.Y = Position.vg;
+   __GlobVarAccess.Visuelembase.Cq(topLeft,bottomRight,Bounds,GlobalContext);
+   if(!StaticStateSet) {
+    if(!object.ReferenceEquals(ChildElement,__GlobVarAccess.Visuelembase.Constants2.NullObject)) {
+     ChildElement.ek = hgm;
+     ChildElement.alb(GlobalContext);
+     hgm = (Ef)ChildElement.ek.__getDeepCopy(GlobalContext);
     }
-    amk = !hgm.ue;
+    IsEnabled = !hgm.ue;
    }
-   if(!object.ReferenceEquals(ami,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  ami.GlobalData.ahn==8) {
-    nhn.mnm = mrm(ami,ngl.amg.ud,nhn.mnq,GlobalContext);
+   if(!object.ReferenceEquals(Dataa,__GlobVarAccess.Visuelembase.Constants2.NullObject) &&  Dataa.GlobalData.ahn==8) {
+    nhn.mnm = mrm(Dataa,ngl.amg.ud,nhn.mnq,GlobalContext);
     if(!nik(GlobalContext)) {
      if(nhn.mnm) {
       mnh.vg = ngl.amg.vg;
