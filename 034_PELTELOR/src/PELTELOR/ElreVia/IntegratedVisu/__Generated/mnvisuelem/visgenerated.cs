@@ -6,90 +6,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     using PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase;
     
     
-    public partial class Bwv {
-        
-        public bool bbw;
-        
-        public long bbx;
-        
-        public short afi;
-        
-        public bool bwx;
-        
-        /// <summary>
-        /// Construction goes through arm, which runs __init, so every new instance starts with the
-        /// defaults set there.
-        /// </summary>
-        public Bwv(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            @arm(false, false, GlobalContext);
-        }
-        
-        /// <summary>
-        /// Sets every default, including the string and nested objects, so a fresh instance has
-        /// none of them null. __MOVE relies on this for the string fields.
-        /// </summary>
-        public virtual void __init(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.bwp = new __IecString("");
-            this.bwq = new __IecString("");
-            this.bwr = new __IecString("");
-            this.bbw = false;
-            // The default comes from the shared global table, so changing that table changes the
-            // default of every instance created afterwards.
-            this.bbx = @__GlobalContext.Visuelembase.E.apw;
-            this.afi = ((short)(0));
-            // Creates a new nested object per instance, so instances never share it.
-            this.bww = new ShapePoint(GlobalContext);
-            this.bww.vf = 0;
-            this.bww.vg = 0;
-            this.bww.ud = ((short)(76));
-            this.bww.uc = ((short)(76));
-            this.bwx = false;
-        }
-        
-        /// <summary>
-        /// Builds a fully initialised instance first, then overwrites it from this one. Defaults
-        /// not covered by __MOVE would survive in the copy.
-        /// </summary>
-        public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            Bwv @__Result_ = new Bwv(GlobalContext);
-            @__Result_.__MOVE(this, GlobalContext);
-            return @__Result_;
-        }
-        
-        /// <summary>
-        /// Throws InvalidCastException if obj is not a Bwv. The string fields are copied into the
-        /// existing target strings, so the target must have been through __init.
-        /// </summary>
-        public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
-            Bwv @__source = ((Bwv)(obj));
-            this.bwp.__MOVE(@__source.bwp);
-            this.bwq.__MOVE(@__source.bwq);
-            this.bwr.__MOVE(@__source.bwr);
-            this.bbw = @__source.bbw;
-            this.bbx = @__source.bbx;
-            this.afi = @__source.afi;
-            // Deep-copies the nested object so that later edits to the copy do not reach the
-            // source.
-            this.bww = ((ShapePoint)(@__source.bww.__getDeepCopy(GlobalContext)));
-            this.bwx = @__source.bwx;
-        }
-        
-        /// <summary>
-        /// The two flags are not read, and the result is always false. Calling arm resets every
-        /// field to its default.
-        /// </summary>
-        public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.__init(GlobalContext);
-            bool arm = false;
-            return arm;
-        }
-    }
-    
     public partial class Bxf {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
         
         public short ahz;
         
@@ -154,6 +72,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Cdg {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString cdm;
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings rg;
         
         public short cdh;
         
@@ -231,6 +151,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Cdo {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString cdq;
         
         /// <summary>
         /// Not set by __init, so it stays null until __MOVE copies it.
@@ -273,6 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
     }
     
     public partial class Fenvavel {
+        public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString cdq;
         
         /// <summary>
         /// Not set by __init, so it stays null until __MOVE copies it.
@@ -311,259 +233,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         }
     }
     
-    public partial class Cdy {
-        
-        public short ceb;
-        
-        public bool cee;
-        
-        public short cef;
-        
-        public Cdy(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            @arm(false, false, GlobalContext);
-        }
-        
-        public virtual void __init(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            // These two start as null on every reset. Code that reads them must allow for null.
-            this.cdz = null;
-            this.cea = null;
-            this.ceb = ((short)(0));
-            this.cee = true;
-            this.cef = ((short)(5));
-        }
-        
-        public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            Cdy @__Result_ = new Cdy(GlobalContext);
-            @__Result_.__MOVE(this, GlobalContext);
-            return @__Result_;
-        }
-        
-        public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
-            Cdy @__source = ((Cdy)(obj));
-            // Reference copy: the copy and the source refer to the same objects.
-            this.cdz = @__source.cdz;
-            this.cea = @__source.cea;
-            this.ceb = @__source.ceb;
-            this.cee = @__source.cee;
-            this.cef = @__source.cef;
-        }
-        
-        public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.__init(GlobalContext);
-            bool arm = false;
-            return arm;
-        }
-    }
-    
     /// <summary>
     /// A single code, 0.
     /// </summary>
     public class Cec {
         
         public const short Ced = ((short)(0));
-    }
-    
-    /// <summary>
-    /// Holds two colour-like values taken from the global table, plus a nested list holder.
-    /// </summary>
-    public class Ceh {
-        
-        public long agp;
-        
-        public long qv;
-        
-        public bool cei;
-        
-        public Cek cej;
-        
-        public Ceh(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            @arm(false, false, GlobalContext);
-        }
-        
-        public virtual void __init(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.agp = @__GlobalContext.Visuelembase.E.aqb;
-            this.qv = @__GlobalContext.Visuelembase.E.apx;
-            this.cei = false;
-            // A new list holder per instance. Deep-copied in __MOVE.
-            this.cej = new Cek(GlobalContext);
-        }
-        
-        public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            Ceh @__Result_ = new Ceh(GlobalContext);
-            @__Result_.__MOVE(this, GlobalContext);
-            return @__Result_;
-        }
-        
-        public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
-            Ceh @__source = ((Ceh)(obj));
-            this.agp = @__source.agp;
-            this.qv = @__source.qv;
-            this.cei = @__source.cei;
-            this.cej = ((Cek)(@__source.cej.__getDeepCopy(GlobalContext)));
-        }
-        
-        public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.__init(GlobalContext);
-            bool arm = false;
-            return arm;
-        }
-    }
-    
-    /// <summary>
-    /// Holds an array of Cen records taken from the global table, plus a short value that starts at
-    /// 0.
-    /// </summary>
-    public class Cek {
-        
-        public Cen[] cel;
-        
-        public short cem;
-        
-        public Cek(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            @arm(false, false, GlobalContext);
-        }
-        
-        public virtual void __init(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            // Takes the array reference from the global table, so every freshly initialised
-            // instance shares that one array. Writing an element changes it for all of them.
-            this.cel = ((Cen[])(@__GlobalContext.Visuelembase.Constants2.NullObject));
-            this.cem = ((short)(0));
-        }
-        
-        public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            Cek @__Result_ = new Cek(GlobalContext);
-            @__Result_.__MOVE(this, GlobalContext);
-            return @__Result_;
-        }
-        
-        public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
-            Cek @__source = ((Cek)(obj));
-            // Reference copy: a deep copy of Ceh still shares this array with the source.
-            this.cel = @__source.cel;
-            this.cem = @__source.cem;
-        }
-        
-        public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.__init(GlobalContext);
-            bool arm = false;
-            return arm;
-        }
-    }
-    
-    public partial class Cen : IGenericSetterProvider {
-        
-        public long ane;
-        
-        public bool ceo;
-        
-        public Cen(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            @arm(false, false, GlobalContext);
-        }
-        
-        public virtual void __init(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.ane = @__GlobalContext.Visuelembase.E.aqb;
-            // The gradient flag defaults to true here, whereas Cji defaults its flag to false.
-            this.ceo = true;
-            this.cep = new Hm(GlobalContext);
-            // The mask keeps only the low 32 bits. For example, a source value of -1 becomes
-            // 4294967295.
-            this.cep.bei = (@__GlobalContext.Visuelembase.E.aqb & 4294967295L);
-            this.cep.bej = (@__GlobalContext.Visuelembase.E.apw & 4294967295L);
-        }
-        
-        public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            Cen @__Result_ = new Cen(GlobalContext);
-            @__Result_.__MOVE(this, GlobalContext);
-            return @__Result_;
-        }
-        
-        public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
-            Cen @__source = ((Cen)(obj));
-            this.ane = @__source.ane;
-            this.ceo = @__source.ceo;
-            this.cep = ((Hm)(@__source.cep.__getDeepCopy(GlobalContext)));
-        }
-        
-        /// <summary>
-        /// Keys match case-insensitively. Unknown keys are ignored with no error. Any exception,
-        /// including from a null key or a value that cannot be converted, is caught and written to
-        /// the console, and the target field keeps its old value.
-        /// </summary>
-        public void SetValueGeneric(string key, object value) {
-            try {
-                switch (key.ToLowerInvariant()) {
-                    case "dwcolor":
-                        // Convert.ToInt64 accepts strings and other numeric types. Text that is
-                        // not a number throws FormatException and is caught below.
-                        this.ane = Convert.ToInt64(value);
-                        break;
-                    case "m_busegradient":
-                        // A direct cast, not a conversion. Only a boxed bool passes; the string
-                        // "true" or the number 1 throws InvalidCastException.
-                        this.ceo = ((bool)(value));
-                        break;
-                    case "m_gradientdata.m_color_1":
-                        this.cep.bei = Convert.ToInt64(value);
-                        break;
-                    case "m_gradientdata.m_color_2":
-                        this.cep.bej = Convert.ToInt64(value);
-                        break;
-                    case "m_gradientdata.m_iangle":
-                        // The short fields throw OverflowException outside -32768 to 32767, so
-                        // values such as 40000 are rejected and logged.
-                        this.cep.ahw = Convert.ToInt16(value);
-                        break;
-                    case "m_gradientdata.m_pcenterx":
-                        this.cep.bek = Convert.ToInt16(value);
-                        break;
-                    case "m_gradientdata.m_pcentery":
-                        this.cep.bel = Convert.ToInt16(value);
-                        break;
-                    case "m_gradientdata.m_gradienttype":
-                        this.cep.bem = Convert.ToInt16(value);
-                        break;
-                    case "m_gradientdata.m_iusetwocolors":
-                        this.cep.ben = Convert.ToInt16(value);
-                        break;
-                    case "m_gradientdata.m_ibrightness":
-                        this.cep.beo = Convert.ToInt16(value);
-                        break;
-                    case "m_gradientdata.m_color_bright":
-                        this.cep.bep = Convert.ToInt64(value);
-                        break;
-                    default:
-                        break;
-                }
-            } catch (System.Exception ex) {
-                // Logging only. The caller is not told that the assignment failed.
-                System.Console.WriteLine(("Invalid assignment: key = " 
-                                + (key + (", value = " 
-                                + value))));
-                System.Console.WriteLine(ex.StackTrace);
-            }
-        }
-        
-        public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.__init(GlobalContext);
-            bool arm = false;
-            return arm;
-        }
     }
     
     /// <summary>
@@ -596,137 +271,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         }
     }
     
-    public partial class Cji {
-        
-        public bool cjj;
-        
-        public short cjk;
-        
-        public long qv;
-        
-        public short vi;
-        
-        public long cjl;
-        
-        public bool ceo;
-        
-        public Cji(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            @arm(false, false, GlobalContext);
-        }
-        
-        public virtual void __init(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            // The gradient flag defaults to false, although a gradient object is still created
-            // below.
-            this.cjj = true;
-            this.cjk = ((short)(5));
-            this.qv = @__GlobalContext.Visuelembase.E.apx;
-            this.vi = ((short)(1));
-            this.cdm = new __IecString("");
-            this.cjl = @__GlobalContext.Visuelembase.E.apw;
-            this.ceo = false;
-            this.cep = new Hm(GlobalContext);
-        }
-        
-        public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            Cji @__Result_ = new Cji(GlobalContext);
-            @__Result_.__MOVE(this, GlobalContext);
-            return @__Result_;
-        }
-        
-        public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
-            Cji @__source = ((Cji)(obj));
-            this.cjj = @__source.cjj;
-            this.cjk = @__source.cjk;
-            this.qv = @__source.qv;
-            this.vi = @__source.vi;
-            // The string is copied in place, so the target must already hold a string from __init.
-            this.cdm.__MOVE(@__source.cdm);
-            this.cjl = @__source.cjl;
-            this.ceo = @__source.ceo;
-            this.cep = ((Hm)(@__source.cep.__getDeepCopy(GlobalContext)));
-        }
-        
-        public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.__init(GlobalContext);
-            bool arm = false;
-            return arm;
-        }
-    }
-    
-    public partial class Cjo {
-        
-        public short cjr;
-        
-        public short cjv;
-        
-        public short cjw;
-        
-        public short cjx;
-        
-        public long ane;
-        
-        public short cjk;
-        
-        public short vi;
-        
-        public short cka;
-        
-        public Cjo(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            @arm(false, false, GlobalContext);
-        }
-        
-        public virtual void __init(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            // These start as null on reset. __MOVE copies them by reference.
-            this.cjp = null;
-            this.cjq = null;
-            this.cjr = ((short)(0));
-            // Defaults of 2, 1 and 3. Nothing in this file links them to the constant groups.
-            this.cjv = ((short)(2));
-            this.cjw = ((short)(1));
-            this.cjx = ((short)(3));
-            this.ane = @__GlobalContext.Visuelembase.E.apx;
-            this.cjk = ((short)(0));
-            this.vi = ((short)(1));
-            this.rg = new visuelembase.FontSettings(GlobalContext);
-            this.cka = ((short)(0));
-        }
-        
-        public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            Cjo @__Result_ = new Cjo(GlobalContext);
-            @__Result_.__MOVE(this, GlobalContext);
-            return @__Result_;
-        }
-        
-        public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
-            Cjo @__source = ((Cjo)(obj));
-            this.cjp = @__source.cjp;
-            this.cjq = @__source.cjq;
-            this.cjr = @__source.cjr;
-            this.cjv = @__source.cjv;
-            this.cjw = @__source.cjw;
-            this.cjx = @__source.cjx;
-            this.ane = @__source.ane;
-            this.cjk = @__source.cjk;
-            this.vi = @__source.vi;
-            this.rg = ((visuelembase.FontSettings)(@__source.rg.__getDeepCopy(GlobalContext)));
-            this.cka = @__source.cka;
-        }
-        
-        public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.__init(GlobalContext);
-            bool arm = false;
-            return arm;
-        }
-    }
-    
     /// <summary>
     /// Two codes, 0 and 1.
     /// </summary>
@@ -749,77 +293,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.mnvisuelem {
         public const short ip = ((short)(2));
         
         public const short Cjz = ((short)(3));
-    }
-    
-    public partial class Ckc {
-        
-        public short cjr;
-        
-        public float ckf;
-        
-        public float ckg;
-        
-        public short cjx;
-        
-        public long ane;
-        
-        public short cjk;
-        
-        public short vi;
-        
-        public Fenvavel cdr;
-        
-        public Ckc(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            @arm(false, false, GlobalContext);
-        }
-        
-        public virtual void __init(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            // These start as null on reset and are shared by reference with copies.
-            this.ckd = null;
-            this.cke = null;
-            this.cjr = ((short)(0));
-            // Float defaults of 20 and 5. The casts in __MOVE do not change these values.
-            this.ckf = 20f;
-            this.ckg = 5f;
-            this.cjx = ((short)(3));
-            this.ane = @__GlobalContext.Visuelembase.E.apx;
-            this.cjk = ((short)(0));
-            this.vi = ((short)(1));
-            this.cdr = new Fenvavel(GlobalContext);
-            this.rg = new visuelembase.FontSettings(GlobalContext);
-        }
-        
-        public virtual object __getDeepCopy(IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            Ckc @__Result_ = new Ckc(GlobalContext);
-            @__Result_.__MOVE(this, GlobalContext);
-            return @__Result_;
-        }
-        
-        public virtual void __MOVE(object obj, IGlobalContext GlobalContext) {
-            Ckc @__source = ((Ckc)(obj));
-            this.ckd = @__source.ckd;
-            this.cke = @__source.cke;
-            this.cjr = @__source.cjr;
-            this.ckf = ((float)(@__source.ckf));
-            this.ckg = ((float)(@__source.ckg));
-            this.cjx = @__source.cjx;
-            this.ane = @__source.ane;
-            this.cjk = @__source.cjk;
-            this.vi = @__source.vi;
-            // Both nested objects are deep-copied, but the char array inside Fenvavel is still shared.
-            this.cdr = ((Fenvavel)(@__source.cdr.__getDeepCopy(GlobalContext)));
-            this.rg = ((visuelembase.FontSettings)(@__source.rg.__getDeepCopy(GlobalContext)));
-        }
-        
-        public virtual bool arm(bool bwz, bool baj, IGlobalContext GlobalContext) {
-            __GlobalContext @__GlobalContext = ((__GlobalContext)(GlobalContext));
-            this.__init(GlobalContext);
-            bool arm = false;
-            return arm;
-        }
     }
     
     /// <summary>
