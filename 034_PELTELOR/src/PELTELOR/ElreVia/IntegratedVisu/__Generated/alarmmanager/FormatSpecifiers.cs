@@ -77,16 +77,16 @@ public partial class FormatSpecifiers {
   AltFloatFormat.FromString(floatSpec.GetString(), GlobalContext);
   AltStringFormat.FromString(stringSpec.GetString(), GlobalContext);
   AltWideStringFormat.FromString(stringSpec.GetString(), GlobalContext);
-  IntFormats[(int)_globalContext.Alarmmanager.Tvx.IntFormatIndex] = DecimalFormat;
-  IntFormats[(int)_globalContext.Alarmmanager.Tvx.SmallIntFormatIndex] = ShortDecimalFormat;
-  IntFormats[(int)_globalContext.Alarmmanager.Tvx.FloatFormatIndex] = FloatFormat;
-  IntFormats[(int)_globalContext.Alarmmanager.Tvx.StringFormatIndex] = StringFormat;
-  IntFormats[(int)_globalContext.Alarmmanager.Tvx.WideStringFormatIndex] = WideStringFormat;
-  AltFormats[(int)_globalContext.Alarmmanager.Tvx.IntFormatIndex] = AltDecimalFormat;
-  AltFormats[(int)_globalContext.Alarmmanager.Tvx.SmallIntFormatIndex] = AltShortDecimalFormat;
-  AltFormats[(int)_globalContext.Alarmmanager.Tvx.FloatFormatIndex] = AltFloatFormat;
-  AltFormats[(int)_globalContext.Alarmmanager.Tvx.StringFormatIndex] = AltStringFormat;
-  AltFormats[(int)_globalContext.Alarmmanager.Tvx.WideStringFormatIndex] = AltWideStringFormat;
+  IntFormats[(int)_globalContext.Alarmmanager.AlarmState.Code0] = DecimalFormat;
+  IntFormats[(int)_globalContext.Alarmmanager.AlarmState.Code1] = ShortDecimalFormat;
+  IntFormats[(int)_globalContext.Alarmmanager.AlarmState.Code2] = FloatFormat;
+  IntFormats[(int)_globalContext.Alarmmanager.AlarmState.Code3] = StringFormat;
+  IntFormats[(int)_globalContext.Alarmmanager.AlarmState.Code4] = WideStringFormat;
+  AltFormats[(int)_globalContext.Alarmmanager.AlarmState.Code0] = AltDecimalFormat;
+  AltFormats[(int)_globalContext.Alarmmanager.AlarmState.Code1] = AltShortDecimalFormat;
+  AltFormats[(int)_globalContext.Alarmmanager.AlarmState.Code2] = AltFloatFormat;
+  AltFormats[(int)_globalContext.Alarmmanager.AlarmState.Code3] = AltStringFormat;
+  AltFormats[(int)_globalContext.Alarmmanager.AlarmState.Code4] = AltWideStringFormat;
   return  result;
   }  
   
@@ -133,7 +133,7 @@ __GlobalContext _globalContext = (__GlobalContext)GlobalContext;
     result = null;
   // This is a reference comparison only. A value equal to the empty value skips everything, so the
   // result stays null.
-  if ( !(value == _globalContext.Alarmmanager.Tvx.EmptyValue) )
+  if ( !(value == _globalContext.Alarmmanager.AlarmState.Tag) )
   {
   // Type code 0 is not formatted, but target's current text is still returned below, so the caller
   // gets whatever target held before.
@@ -155,7 +155,7 @@ __GlobalContext _globalContext = (__GlobalContext)GlobalContext;
   // exactly one of these groups, or it ends up as "???".
   if ( ( ( ( ( ( ( ( ( ( ( valueType == (long) 1L ) || ( valueType == (long) 6L ) ) || ( valueType == (long) 7L ) ) || ( valueType == (long) 8L ) ) || ( valueType == (long) 2L ) ) || ( valueType == (long) 10L ) ) || ( valueType == (long) 3L ) ) || ( valueType == (long) 11L ) ) || ( valueType == (long) 4L ) ) || ( valueType == (long) 12L ) ) )
   {
-    format = formats[(int)_globalContext.Alarmmanager.Tvx.IntFormatIndex];
+    format = formats[(int)_globalContext.Alarmmanager.AlarmState.Code0];
   }
   else
   {
@@ -163,26 +163,26 @@ __GlobalContext _globalContext = (__GlobalContext)GlobalContext;
     // so the split only matters once the two specs differ.
     if ( ( ( valueType == (long) 5L ) || ( valueType == (long) 9L ) ) || ( valueType == (long) 13L ) )
     {
-      format = formats[(int)_globalContext.Alarmmanager.Tvx.SmallIntFormatIndex];
+      format = formats[(int)_globalContext.Alarmmanager.AlarmState.Code1];
     }
     else
     {
       // Codes 14 and 15 print with "%5.2f": width 5 and two decimals, so 3.14159 gives " 3.14".
       if ( ( valueType == (long) 14L ) || ( valueType == (long) 15L ) )
       {
-        format = formats[(int)_globalContext.Alarmmanager.Tvx.FloatFormatIndex];
+        format = formats[(int)_globalContext.Alarmmanager.AlarmState.Code2];
       }
       else
       {
         if ( valueType == (long) 16L )
         {
-          format = formats[(int)_globalContext.Alarmmanager.Tvx.StringFormatIndex];
+          format = formats[(int)_globalContext.Alarmmanager.AlarmState.Code3];
         }
         else
         {
           if ( valueType == (long) 17L )
           {
-            format = formats[(int)_globalContext.Alarmmanager.Tvx.WideStringFormatIndex];
+            format = formats[(int)_globalContext.Alarmmanager.AlarmState.Code4];
           }
           else
           {
@@ -220,7 +220,7 @@ __GlobalContext _globalContext = (__GlobalContext)GlobalContext;
     // format is set here because no branch that sets useString picks one. The code 16 tells Printf
     // the argument is a plain string, matching the "%s" format.
     _globalContext.Stringutils.fpg( placeholder.value, GlobalContext );
-    format = formats[(int)_globalContext.Alarmmanager.Tvx.StringFormatIndex];
+    format = formats[(int)_globalContext.Alarmmanager.AlarmState.Code3];
      _globalContext.Stringutils.Printf( (PELTELOR.ElreVia.IntegratedVisu.__Generated.stringutils.CharBufferString) target, format, placeholder, (long) ( 16L ), GlobalContext );
   }
   }
