@@ -101,9 +101,6 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
         #region VISU_SIMPLE_ELEMENT_CLASSES
         public partial class __Visuelemtrace
         {
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.ValueCodeTable ValueCodeTable;
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TimeoutSettings TimeoutSettings;
-            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.SizeSettings SizeSettings;
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.NullState __Tos__NullState;
             public bool HasAdditionalYAxes(PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotDiagram diagram, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {

@@ -8,12 +8,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 
         /// <summary>
         /// The trace library's colour function, moved out of __GlobalContext.6.cs (whose other
-        /// members wait on the core), with its TraceSlotLimits field; the library field is moved here from
+        /// members wait on the core), with its TraceSlotLimits, ValueCodeTable, TimeoutSettings and SizeSettings fields; the library field is moved here from
         /// __GlobalContext.7.cs.
         /// </summary>
         public partial class __Visuelemtrace
         {
             public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TraceSlotLimits TraceSlotLimits;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.ValueCodeTable ValueCodeTable;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.TimeoutSettings TimeoutSettings;
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace.SizeSettings SizeSettings;
 
             public long TransparencyToAlpha(short transparencyInput, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
             {

@@ -138,7 +138,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
             // CallType starts at ValueThree of the shared code table, which the ValueCodeTable
             // constructor sets to 3, so a freshly reset element reports call type 3 rather than 0.
             // All other scalar members start at zero or false.
-            CallType = oGlobalContext.Visuelemtrace.Sxq.ValueThree;
+            CallType = oGlobalContext.Visuelemtrace.ValueCodeTable.ValueThree;
             IsOnline = false;
             VariableIndex = 0;
             Timestamp = 0;
