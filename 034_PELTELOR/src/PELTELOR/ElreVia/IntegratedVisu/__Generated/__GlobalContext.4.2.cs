@@ -78,7 +78,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 				}
 				// Only the hjn code counts as a successful read. On any other code the unchanged
 				// name is returned, so the mapping and fallback lists are never consulted.
-				if (errorCode == __globalcontext.Cmperrors2interfaces.Hjm.hjn) {
+				if (errorCode == __globalcontext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0) {
 					// Both the list and the search term are wrapped in "|" so only whole entries
 					// match. "|Button|" cannot match inside "|BigButton|".
 					listText.__MOVE(__IecString.__CONCAT("|", lookup));
@@ -100,7 +100,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					errorCode = mappingResult.value;
 					lookup =new __IecString(temp_returnvalue);
 				}
-				if (errorCode == __globalcontext.Cmperrors2interfaces.Hjm.hjn) {
+				if (errorCode == __globalcontext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0) {
 					listText.__MOVE(__IecString.__CONCAT("|", lookup));
 					listText.__MOVE(__IecString.__CONCAT(listText, "|"));
 					search.__MOVE(__IecString.__CONCAT("|", suffix));
@@ -130,7 +130,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
 					errorCode = fallbackResult.value;
 					lookup =new __IecString(temp_returnvalue);
 				}
-				if (errorCode == __globalcontext.Cmperrors2interfaces.Hjm.hjn) {
+				if (errorCode == __globalcontext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0) {
 					// If the fallback list cannot be read either, result still holds the unchanged
 					// name.
 					result.__MOVE(__IecString.__CONCAT(prefix, lookup));

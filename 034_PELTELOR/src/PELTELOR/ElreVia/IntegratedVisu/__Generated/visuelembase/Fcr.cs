@@ -194,7 +194,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
 				__GC.Visuelembase.Epi.erj = true;
 			}
-			if ((this.fdc.clw(abv, GlobalContext) == __GC.Cmperrors2interfaces.Ezr.ezs)) {
+			if ((this.fdc.clw(abv, GlobalContext) == __GC.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
 				result = __GC.Visuelembase.Fhc.fhb;
 				return result;
 			}
@@ -1464,7 +1464,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 			__GlobalContext __GC = ((__GlobalContext)(GlobalContext));
 			short result = 0;
 			result = __GC.Visuelembase.Fhc.fhi;
-			if ((this.fdc.clv(abv, GlobalContext) == __GC.Cmperrors2interfaces.Ezr.ezs)) {
+			if ((this.fdc.clv(abv, GlobalContext) == __GC.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
 				result = __GC.Visuelembase.Fhc.fhb;
 			}
 			return result;

@@ -329,7 +329,7 @@ return RESULT;
         return RESULT;
       }
       
-      if (ElementList.cyh(elementName, element, GlobalContext) == p.Cmperrors2interfaces.Gcj.gck)
+      if (ElementList.cyh(elementName, element, GlobalContext) == p.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
       {
         RESULT = p.Visuelembase.Got.Success;
       }

@@ -335,7 +335,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmu;
 				return __FC_RESULT;
 			}
-			else if ( this.eom.dhs(aqr, aqs, GlobalContext) == ConvertedGlobalContext.Cmperrors2interfaces.Gzy.gzz ) {
+			else if ( this.eom.dhs(aqr, aqs, GlobalContext) == ConvertedGlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 ) {
 				__FC_RESULT = ConvertedGlobalContext.Visuelembase.Hmo.hmr;
 			}
 			else {

@@ -191,7 +191,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 				newEntry.Visualization = element;
 				// Add counts as successful only when it returns Hjm.hjn. Any other result is
 				// logged, and Dri.dxq is returned.
-				if (PrimaryRegistry.Add(newEntry, GlobalContext) == context.Cmperrors2interfaces.Hjm.hjn)
+				if (PrimaryRegistry.Add(newEntry, GlobalContext) == context.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
 				{
 					result = newEntry.Timestamp & 4294967295L;
 					return result;

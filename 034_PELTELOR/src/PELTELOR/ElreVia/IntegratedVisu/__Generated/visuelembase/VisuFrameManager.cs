@@ -467,7 +467,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
             {
                 // Any outcome of Add other than the hjn code, for example a full list, is reported
                 // as NotAllowed.
-                if ((this.Elements.Add(path, frame, GlobalContext) == __globalContext.Cmperrors2interfaces.Hjm.hjn))
+                if ((this.Elements.Add(path, frame, GlobalContext) == __globalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0))
                 {
                     result = ((short)(__globalContext.Visuelembase.VisuResultCodes.Success));
                 }

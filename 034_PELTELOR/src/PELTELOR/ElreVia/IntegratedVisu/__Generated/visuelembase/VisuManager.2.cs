@@ -239,7 +239,7 @@ public virtual Int16 UnregisterVisu(VisuGenerated.IVisualisationIEC visualisatio
 
 	// The result stays at the first code unless the list removal reports success.
 	result = (Int16)__GLOBALS.Visuelembase.Cu.aah;
-	if ((this.VisuList.Remove(visualisation, GlobalContext) == __GLOBALS.Cmperrors2interfaces.Hjm.hjn))
+	if ((this.VisuList.Remove(visualisation, GlobalContext) == __GLOBALS.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0))
 	{
 		result = (Int16)__GLOBALS.Visuelembase.Cu.aai;
 		this.RefreshDialogs(GlobalContext);
@@ -293,7 +293,7 @@ public virtual Int16 RegisterVisu(VisuGenerated.IVisualisationIEC visualisation,
 	Int16 unused = 0;
 
 	// Success gives one code and refreshes dialogs; any failure from the list gives another.
-	if ((this.VisuList.Add(visualisation, GlobalContext) == __GLOBALS.Cmperrors2interfaces.Hjm.hjn))
+	if ((this.VisuList.Add(visualisation, GlobalContext) == __GLOBALS.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0))
 	{
 		result = (Int16)__GLOBALS.Visuelembase.Cu.aai;
 		this.RefreshDialogs(GlobalContext);

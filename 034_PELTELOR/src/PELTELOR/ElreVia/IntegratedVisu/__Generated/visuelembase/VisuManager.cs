@@ -230,7 +230,7 @@ return RESULT;
   short RESULT = 0;
 
       RESULT = p.Visuelembase.Cu.aah;
-      if (Visualisations.czd(visu, GlobalContext) == p.Cmperrors2interfaces.Gcj.gck)
+      if (Visualisations.czd(visu, GlobalContext) == p.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
       {
         RESULT = p.Visuelembase.Cu.aai;
         RequestRedraw(GlobalContext);
@@ -277,7 +277,7 @@ return RESULT;
       __GlobalContext p = (__GlobalContext)GlobalContext;
   short RESULT = 0;
 
-      if (Visualisations.cze(visu, GlobalContext) == p.Cmperrors2interfaces.Gcj.gck)
+      if (Visualisations.cze(visu, GlobalContext) == p.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
       {
         RESULT = p.Visuelembase.Cu.aai;
         RequestRedraw(GlobalContext);

@@ -1874,7 +1874,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			__GlobalContext __global = ((__GlobalContext)(GlobalContext));
 			short ux = 0;
 			ux = __global.Visuelembase.Gbr.gbw;
-			if ((this.fur.cvf(abv, GlobalContext) == __global.Cmperrors2interfaces.Fou.fov)) {
+			if ((this.fur.cvf(abv, GlobalContext) == __global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
 				ux = __global.Visuelembase.Gbr.gbx;
 			}
 			return ux;
@@ -2013,7 +2013,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase {
 			if (((PELTELOR.ElreVia.VisuGenerated.IVisualisationIEC)(abv)).GetName(false, GlobalContext).Equals("FileOpenSave")) {
 				__global.Visuelembase.Fes.fgt = true;
 			}
-			if ((this.fur.cvg(abv, GlobalContext) == __global.Cmperrors2interfaces.Fou.fov)) {
+			if ((this.fur.cvg(abv, GlobalContext) == __global.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)) {
 				ux = __global.Visuelembase.Gbr.gbx;
 				return ux;
 			}

@@ -1748,7 +1748,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
 			settingValue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(settingText);
 			// IsFlagged changes only when the string lookup returns the result code hjn. Otherwise
 			// it keeps its previous value. Only the exact text "TRUE" turns it on.
-			if((globals.Cmperrors2interfaces.Hjm.hjn == errorCode))
+			if((globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode))
 			{
 				this.IsFlagged = settingValue.Equals("TRUE");
 			}

@@ -602,7 +602,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             // The look setting overrides the element property only when it reads exactly TRUE or
             // FALSE and the lookup reports the status compared here. Any other text keeps the
             // property value.
-            if(status == f.Cmperrors2interfaces.Hjm.hjn)
+            if(status == f.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
             {
                 if(setting.Equals((object)("TRUE")))
                 {
@@ -622,7 +622,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             string colorSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghh.GetString(), defaultText.GetString(), colorStatus, GlobalContext));
             status=colorStatus.value;
             setting = new __IecString(colorSetting);
-            if(status == f.Cmperrors2interfaces.Hjm.hjn)
+            if(status == f.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
             {
                 if(setting.Equals((object)("TRUE")))
                 {
@@ -1413,7 +1413,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             string labelSetting = (string)(f.Visuelembase.Commands.Style.GetString(f.Visuelembase.Gcs.ghg.GetString(), defaultText.GetString(), statusRef, GlobalContext));
             status=statusRef.value;
             setting = new __IecString(labelSetting);
-            if(status == f.Cmperrors2interfaces.Hjm.hjn)
+            if(status == f.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
             {
                 if(setting.Equals((object)("TRUE")))
                 {

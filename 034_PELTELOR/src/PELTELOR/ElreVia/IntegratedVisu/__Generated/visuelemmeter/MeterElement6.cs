@@ -1302,7 +1302,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             string value = globalContext.Visuelembase.Commands.Style.GetString(GetCaptionText(GlobalContext).GetString(), key.GetString(), statusWrapper, GlobalContext);
             status = statusWrapper.value;
             text = new __Predefined.__IecString(value);
-            if (status == globalContext.Cmperrors2interfaces.Hjm.hjn) {
+            if (status == globalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0) {
                 if (text.Equals((object) "TRUE")) {
                     IsShadowed = true;
                 } else if (text.Equals((object) "FALSE")) {
@@ -1350,7 +1350,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter {
             text = new __Predefined.__IecString(value);
             // The style setting switches between index 0 and 1 only for the exact texts shown. If
             // the lookup fails, element kind 8 forces index 1.
-            if (status == globalContext.Cmperrors2interfaces.Hjm.hjn) {
+            if (status == globalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0) {
                 if (text.Equals((object) "CLASSIC")) {
                     StyleIndex = 0;
                 } else if (text.Equals((object) "MODERN")) {

@@ -1280,7 +1280,7 @@ public class TabControlElement : InputElement, IVisualElementIEC3, IVisualElemen
 			long color = lg.Visuelembase.Commands.Style.GetColor( lg.Visuelembase.Gcs.gdl.GetString(), (long) 4294967295, ((LongWrapper) (resultWrapper)), ((IGlobalContext) (GlobalContext)) );
 			colorResult = resultWrapper.value;
 			FocusColor = color & ((long) (4294967295));
-			if( colorResult == lg.Cmperrors2interfaces.Hjm.hjn )
+			if( colorResult == lg.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 )
 			{
 				HeaderText.Font.Color = FocusColor & ((long) (4294967295));
 			}

@@ -2289,7 +2289,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.Gcs.ghs.GetString(), defaultValue.GetString(), result, GlobalContext));
             // The style value only applies when the lookup reports the expected result. Any string
             // other than TRUE or FALSE keeps the element setting.
-            if ((result.value == __globalcontext.Cmperrors2interfaces.Hjm.hjn))
+            if ((result.value == __globalcontext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0))
             {
                 if (styleValue.Equals(((object)("TRUE"))))
                 {
@@ -2322,7 +2322,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemsdatetime
             styleValue = new __IecString(__globalcontext.Visuelembase.Commands.Style.GetString(__globalcontext.Visuelembase.Gcs.ghi.GetString(), defaultValue.GetString(), result, GlobalContext));
             // Only CLASSIC and MODERN change the style. A failed lookup or any other text keeps
             // the current style.
-            if ((result.value == __globalcontext.Cmperrors2interfaces.Hjm.hjn))
+            if ((result.value == __globalcontext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0))
             {
                 if (styleValue.Equals(((object)("CLASSIC"))))
                 {

@@ -2010,7 +2010,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemswincontrols
 						fontColor = color & 4294967295L;
 						// The theme font color is applied only when the lookup reports the hjn
 						// result. Otherwise the color from GetFont stays.
-						if (colorResult == __GlobalContext.Cmperrors2interfaces.Hjm.hjn)
+						if (colorResult == __GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0)
 						{
 							ValueTextStyle.Font.Color = fontColor & 4294967295L;
 						}

@@ -1382,7 +1382,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             __GlobalContext Temp = (__GlobalContext)GlobalContext;
             __IecString message;
             message = new __IecString(255);
-            if (!(Temp.Cmperrors2interfaces.Hjm.hjn == errorCode))
+            if (!(Temp.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode))
             {
                 message.__MOVE(__IecString.__CONCAT("Error code = ", __ConversionFunctions.UDINT_TO_STRING(errorCode)));
                 message.__MOVE(__IecString.__CONCAT(message, ", action = "));
@@ -2279,7 +2279,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtexteditor
             source = source.__getDeepCopy();
             __IecString message;
             message = new __IecString(255);
-            if (!(Temp.Cmperrors2interfaces.Hjm.hjn == errorCode))
+            if (!(Temp.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode))
             {
                 message.__MOVE(__IecString.__CONCAT("Error code = ", __ConversionFunctions.UDINT_TO_STRING(errorCode)));
                 message.__MOVE(__IecString.__CONCAT(message, ", action = "));

@@ -86,7 +86,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
 			pmf = 0 ;
 			
 			// No message is stored when onz equals fbe.
-			if ((__globalVar.Cmperrors2interfaces.Fbd.fbe != pmh.onz)) {
+			if ((__globalVar.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 != pmh.onz)) {
 				
 				showError = true ;
 				

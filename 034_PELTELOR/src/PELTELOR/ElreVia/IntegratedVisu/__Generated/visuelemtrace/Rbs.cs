@@ -98,7 +98,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			this.rbw = (short)(0);
 			// A result code equal to context.Cmperrors2interfaces.Foy.foz counts as no error, so
 			// the count stays 0 and no message is stored.
-			if (!(context.Cmperrors2interfaces.Foy.foz == this.rby.qdp))
+			if (!(context.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == this.rby.qdp))
 			{
 				showError = true;
 				// Only a checker other than context.Visuelembase.Constants2.NullObject can filter; a null checker

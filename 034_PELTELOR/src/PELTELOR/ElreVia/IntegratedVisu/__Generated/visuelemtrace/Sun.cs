@@ -105,7 +105,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace
 			bool visualize = false;
 			sur=(0);
 			// A code equal to Gzy.gzz produces no entry and the count stays 0.
-			if(((__globalContext.Cmperrors2interfaces.Gzy.gzz==suu.rzk))!=true)
+			if(((__globalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0==suu.rzk))!=true)
 			{
 				visualize=true;
 				// When scf equals E.yd the filter is skipped and every non-matching code is shown.

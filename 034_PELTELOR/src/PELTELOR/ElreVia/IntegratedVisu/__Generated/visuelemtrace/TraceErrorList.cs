@@ -81,7 +81,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemtrace {
             // twice.
             ErrorCount = ((short)(0));
             // No message is produced when the error code equals the compared context value.
-            if ((context.Cmperrors2interfaces.Hjm.hjn != this.ErrorState.ErrorCode)) {
+            if ((context.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 != this.ErrorState.ErrorCode)) {
                 visualize = true;
                 // An errorChecker that matches the compared context value is skipped, and the
                 // error is shown.

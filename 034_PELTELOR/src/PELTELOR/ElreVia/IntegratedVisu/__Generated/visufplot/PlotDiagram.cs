@@ -204,7 +204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                                 currentAxis = AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
                                 axisResult = axisResultWrapper.value;
                                 candidateAxis = currentAxis;
-                                if ((_GlobalContext.Cmperrors2interfaces.Hjm.hjn 
+                                if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
                                             == axisResult)) {
                                     if (((candidateYAxis = (candidateAxis as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis)) != null)) {
                                         axisFound = (candidateYAxis == plotYAxis);
@@ -396,7 +396,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     currentAxis = this.AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
                     axisResult = axisResultWrapper.value;
                     axis = currentAxis;
-                    if ((_GlobalContext.Cmperrors2interfaces.Hjm.hjn 
+                    if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
                                 == axisResult)) {
                         if (((additionalYAxis = (axis as PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis)) != null)) {
                             if (additionalYAxis.HasVisibleVariables(GlobalContext)) {
@@ -455,7 +455,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     axis = currentAxis;
                     // An axis whose lookup does not return hjn is skipped and the observer is not
                     // told about it.
-                    if ((_GlobalContext.Cmperrors2interfaces.Hjm.hjn 
+                    if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
                                 == axisResult)) {
                         offsetIndex = PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.UDINT_TO_INT(axisIndex);
                         // Each axis gets its own fresh copy, because SetPos takes the vector
@@ -565,7 +565,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     currentAxis = this.AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
                     axisResult = axisResultWrapper.value;
                     axis = currentAxis;
-                    if ((_GlobalContext.Cmperrors2interfaces.Hjm.hjn 
+                    if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
                                 == axisResult)) {
                         // Axes that are not IAdditionalYAxis get no offset written and do not
                         // change the running offset or width.
@@ -659,7 +659,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     currentAxis = this.AdditionalYAxes.GetAxis(axisIndex, axisResultWrapper, GlobalContext);
                     axisResult = axisResultWrapper.value;
                     axis = currentAxis;
-                    if ((_GlobalContext.Cmperrors2interfaces.Hjm.hjn 
+                    if ((_GlobalContext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 
                                 == axisResult)) {
                         if (((axisBackground = (axis as PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IPlotAxisHasBackground)) != null)) {
                             axisBackground.SetDrawBackground(drawBackground, backgroundColor, selectedColor, GlobalContext);

@@ -358,7 +358,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                     diagram = this.Diagrams.GetAt(diagramIndex, result, GlobalContext);
                     resultCode = result.value;
                     // Diagrams whose GetAt result code differs from hjn are skipped, not measured.
-                    if ((__gCtx.Cmperrors2interfaces.Hjm.hjn == resultCode))
+                    if ((__gCtx.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == resultCode))
                     {
                         diagram3 = diagram as IPlotDiagram3;
                         if ((diagram3 != null))

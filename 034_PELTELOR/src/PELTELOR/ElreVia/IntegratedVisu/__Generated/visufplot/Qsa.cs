@@ -284,7 +284,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot {
                     diagram = diagramItem;
                     // A diagram is measured only when div reports the success code, so a failed
                     // lookup never feeds its label height into the maximum.
-                    if (c.Cmperrors2interfaces.Gxy.gxz == errorCode) {
+                    if (c.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode) {
                         if ((diagram3 = diagram as IPlotDiagram3) != null) {
                             // Each diagram gets the same axisOffset, which is the first level 1
                             // axis height plus qva for that axis, or 0 when no such axis exists.

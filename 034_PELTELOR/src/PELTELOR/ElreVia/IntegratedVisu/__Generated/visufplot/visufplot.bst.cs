@@ -185,7 +185,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 								IPlotAxis currentAxis = (IPlotAxis) this.rru.djy (axisIndex, axisResult, GlobalContext);
 								errorCode = (long) axisResult.value;
 								axis = (IPlotAxis) currentAxis;
-								if (globals.Cmperrors2interfaces.Gzy.gzz == errorCode)
+								if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 								{
 									if (axis as IAdditionalYAxis != null)
 									{
@@ -367,7 +367,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					IPlotAxis currentAxis = (IPlotAxis) this.rru.djy (axisIndex, axisResult, GlobalContext);
 					errorCode = (long) axisResult.value;
 					axis = (IPlotAxis) currentAxis;
-					if (globals.Cmperrors2interfaces.Gzy.gzz == errorCode)
+					if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 					{
 						if (axis as IAdditionalYAxis != null)
 						{
@@ -421,7 +421,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					IPlotAxis currentAxis = (IPlotAxis) this.rru.djy (axisIndex, axisResult, GlobalContext);
 					errorCode = (long) axisResult.value;
 					axis = (IPlotAxis) currentAxis;
-					if (globals.Cmperrors2interfaces.Gzy.gzz == errorCode)
+					if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 					{
 						slot = (short) __ConversionFunctions.UDINT_TO_INT (axisIndex);
 						axisPos = (Qik) position.__getDeepCopy (GlobalContext);
@@ -510,7 +510,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					IPlotAxis currentAxis = (IPlotAxis) this.rru.djy (axisIndex, axisResult, GlobalContext);
 					errorCode = (long) axisResult.value;
 					axis = (IPlotAxis) currentAxis;
-					if (globals.Cmperrors2interfaces.Gzy.gzz == errorCode)
+					if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 					{
 						if (axis as IAdditionalYAxis != null)
 						{
@@ -621,7 +621,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
 					IPlotAxis currentAxis = (IPlotAxis) this.rru.djy (axisIndex, axisResult, GlobalContext);
 					errorCode = (long) axisResult.value;
 					axis = (IPlotAxis) currentAxis;
-					if (globals.Cmperrors2interfaces.Gzy.gzz == errorCode)
+					if (globals.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0 == errorCode)
 					{
 						if (axis as IPlotAxisHasBackground != null)
 						{

@@ -562,7 +562,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol {
             __GlobalContext context = (__GlobalContext)(object)GlobalContext;
             bool result = false;
             short index;
-            long errorResult = context.Cmperrors2interfaces.Hjm.hjn;
+            long errorResult = context.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0;
             NativeControlUsp element = new NativeControlUsp(GlobalContext);
             result = base.Initialize(visualisation, GlobalContext);
             // Items come from the config ports and timestamps from the timeout ports. The two

@@ -509,7 +509,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol
             System.Boolean RETVAL = false;
             System.Int16 lvarI = 0;
             System.Int64 lvarInitRes = 0L;
-            System.Int64 lvarStKey = lcontext.Cmperrors2interfaces.Glq.glr;
+            System.Int64 lvarStKey = lcontext.Cmperrors2interfaces.CompileErrorCodes.ErrorCode0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum lvarNB = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visunativecontrol.Sum(GlobalContext);
             RETVAL = base.Initialize(adv, GlobalContext);
             this.sur = this.sux.ssz.stj;
