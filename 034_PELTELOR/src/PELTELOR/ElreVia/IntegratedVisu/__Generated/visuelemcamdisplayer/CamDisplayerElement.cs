@@ -1205,12 +1205,12 @@ else
         startX = dataSeries.Points[0].PosX;
         endX = dataSeries.Points[dataSeries.PointCount - 1].PosX;
         //! sample the fifth-order polynomial of each segment
-        for (index = 1; !(index > __GlobalContext.Visuelemcamdisplayer.aco.xpz - 1); index++)
+        for (index = 1; !(index > __GlobalContext.Visuelemcamdisplayer.VisuCamDisplayerFrame.Scale - 1); index++)
         {
             // Samples are spread evenly between the first and last point X, independent of where
             // the data points lie. For example, with X from 0 to 360 and 101 samples, each step is
             // 3.6.
-            mainCurve.CursorX = startX + index * (endX - startX) / (__GlobalContext.Visuelemcamdisplayer.aco.xpz - 1);
+            mainCurve.CursorX = startX + index * (endX - startX) / (__GlobalContext.Visuelemcamdisplayer.VisuCamDisplayerFrame.Scale - 1);
             secondCurve.CursorX = mainCurve.CursorX;
             thirdCurve.CursorX = mainCurve.CursorX;
             // This advances the segment until its right point lies at or beyond the sample X. The
@@ -1275,9 +1275,9 @@ else
             curve3Points[(int)index].X = thirdCurve.PixelX;
             curve3Points[(int)index].Y = thirdCurve.PixelY;
         }
-        curve1.Count = __GlobalContext.Visuelemcamdisplayer.aco.xpz;
-        curve2.Count = __GlobalContext.Visuelemcamdisplayer.aco.xpz;
-        curve3.Count = __GlobalContext.Visuelemcamdisplayer.aco.xpz;
+        curve1.Count = __GlobalContext.Visuelemcamdisplayer.VisuCamDisplayerFrame.Scale;
+        curve2.Count = __GlobalContext.Visuelemcamdisplayer.VisuCamDisplayerFrame.Scale;
+        curve3.Count = __GlobalContext.Visuelemcamdisplayer.VisuCamDisplayerFrame.Scale;
         renderTarget = Data.PaintBuffer;
         renderer = Data.GlobalData.ChartMath;
         // All three curves use the palette line width.
