@@ -75,34 +75,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
             if (((0 == config.Mode) 
                         & (0 == config.RendererIndex)))
             {
-                this.Painter = __globalcontext.Visufplot.Rjc.PainterLabel;
+                this.Painter = __globalcontext.Visufplot.PlotElements.PainterLabel;
             } else
             {
                 // The renderer index maps as 0 none, 1 line, 2 point, 3 step, 4 bar. Any other
                 // index leaves ActiveRenderer unchanged.
                 if ((config.RendererIndex == 0))
                 {
-                    this.ActiveRenderer = __globalcontext.Visufplot.Rjc.RendererNone;
+                    this.ActiveRenderer = __globalcontext.Visufplot.PlotElements.RendererNone;
                 } else
                 {
                     if ((config.RendererIndex == 1))
                     {
-                        this.ActiveRenderer = __globalcontext.Visufplot.Rjc.RendererLine;
+                        this.ActiveRenderer = __globalcontext.Visufplot.PlotElements.RendererLine;
                     } else
                     {
                         if ((config.RendererIndex == 2))
                         {
-                            this.ActiveRenderer = __globalcontext.Visufplot.Rjc.RendererPoint;
+                            this.ActiveRenderer = __globalcontext.Visufplot.PlotElements.RendererPoint;
                         } else
                         {
                             if ((config.RendererIndex == 3))
                             {
-                                this.ActiveRenderer = __globalcontext.Visufplot.Rjc.RendererStep;
+                                this.ActiveRenderer = __globalcontext.Visufplot.PlotElements.RendererStep;
                             } else
                             {
                                 if ((config.RendererIndex == 4))
                                 {
-                                    this.ActiveRenderer = __globalcontext.Visufplot.Rjc.RendererBar;
+                                    this.ActiveRenderer = __globalcontext.Visufplot.PlotElements.RendererBar;
                                 } else
                                 {
                                 }
@@ -115,7 +115,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                 this.ActiveRenderer.Initialize(config, driver, GlobalContext);
                 if ((config.Mode == 0))
                 {
-                    this.Painter = __globalcontext.Visufplot.Rjc.PainterCurve;
+                    this.Painter = __globalcontext.Visufplot.PlotElements.PainterCurve;
                 } else
                 {
                     if ((config.Mode == 1))
@@ -125,10 +125,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         // Painter unchanged.
                         if (this.CompareBounds(config, GlobalContext))
                         {
-                            this.Painter = __globalcontext.Visufplot.Rjc.PainterFill;
+                            this.Painter = __globalcontext.Visufplot.PlotElements.PainterFill;
                         } else
                         {
-                            this.Painter = __globalcontext.Visufplot.Rjc.PainterGrid;
+                            this.Painter = __globalcontext.Visufplot.PlotElements.PainterGrid;
                         }
                     } else
                     {
@@ -136,10 +136,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot
                         {
                             if (this.CompareBounds(config, GlobalContext))
                             {
-                                this.Painter = __globalcontext.Visufplot.Rjc.PainterMarker;
+                                this.Painter = __globalcontext.Visufplot.PlotElements.PainterMarker;
                             } else
                             {
-                                this.Painter = __globalcontext.Visufplot.Rjc.PainterCursor;
+                                this.Painter = __globalcontext.Visufplot.PlotElements.PainterCursor;
                             }
                         } else
                         {
