@@ -1612,7 +1612,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             short i = 0;
             short j = 0;
             short k = 0;
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
+            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 k = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-OriginOffsetFactor", 20, null, GlobalContext));
                 // Element kinds 8 and 10 measure against OriginalRect, and all other kinds measure
@@ -1667,7 +1667,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             int i = 0;
             int j = 0;
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
+            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-ScaleLength", 30, null, GlobalContext));
             }
@@ -1731,13 +1731,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString i = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString j = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
             global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString k = new global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString();
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.EmptyStyle))
+            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.EmptyText))
             {
-                j.__MOVE(f.Visuelemmeter.StyleNames.EmptyStyle);
+                j.__MOVE(f.Visuelemmeter.MeterDefaults.EmptyText);
             }
             else
             {
-                if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
+                if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
                 {
                     k.__MOVE(base.GetEmptyLabel(GlobalContext));
                     k.__MOVE(global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString.__CONCAT(k, "-"));
@@ -1786,7 +1786,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemmeter
             __GlobalContext f = ((__GlobalContext)(GlobalContext));
             short i = 0;
             short j = 0;
-            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.StyleNames.DefaultStyle))
+            if (this.Config.Brush.Name.Equals(f.Visuelemmeter.MeterDefaults.DefaultName))
             {
                 j = global::PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.DINT_TO_INT(f.Visuelembase.Globals.StyleProvider.GetDINT("Element-Meter-Meter90-Common-ScaleMovement", 38, null, GlobalContext));
             }
