@@ -419,7 +419,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
                     if ((allocated < 0))
                     {
                         // The length argument of 61 must fit the message text.
-                        context.Visuelembase.Gb(new __Predefined.__IecString(61, "No free space for capturing events too many parallel inputs?"), context.Cmplog.Evw.evz, GlobalContext);
+                        context.Visuelembase.Gb(new __Predefined.__IecString(61, "No free space for capturing events too many parallel inputs?"), context.Cmplog.EventFlags.FlagB, GlobalContext);
                     }
                 }
             }

@@ -179,7 +179,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 							return result;
 						}
 					}
-					context.Visuelembase.Gb(new __Predefined.__IecString(63, "Visu_FbNativeControlManager: Native contol cannot be registered"), context.Cmplog.Evw.ewa, GlobalContext);
+					context.Visuelembase.Gb(new __Predefined.__IecString(63, "Visu_FbNativeControlManager: Native contol cannot be registered"), context.Cmplog.EventFlags.FlagC, GlobalContext);
 				}
 			}
 			// A new id equals the current entry count, so with 3 entries the new id is 3. Ids stay
@@ -196,7 +196,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase
 					result = newEntry.Timestamp & 4294967295L;
 					return result;
 				}
-				context.Visuelembase.Gb(new __Predefined.__IecString(63, "Visu_FbNativeControlManager: Native contol cannot be registered"), context.Cmplog.Evw.ewa, GlobalContext);
+				context.Visuelembase.Gb(new __Predefined.__IecString(63, "Visu_FbNativeControlManager: Native contol cannot be registered"), context.Cmplog.EventFlags.FlagC, GlobalContext);
 			}
 			// Dri.dxq is the result for every failure path.
 			result = context.Visuelembase.VariableNames.dxq & 4294967295L;
