@@ -124,7 +124,7 @@ public class PlotTraceData : IPlotData2, IPlotData, IVisuTracePlotData2, IVisuTr
 	{
 		__GlobalContext pou = (__GlobalContext) GlobalContext;
 		OutOfRange = false;
-		TimeRange = pou.Visufplot.EmptyLongInterval(GlobalContext);
+		TimeRange = pou.Visufplot.CreateEmptyTimeRange(GlobalContext);
 		Timestamps.Reserve(size, GlobalContext);
 		Values.Reserve(size, GlobalContext);
 	}
@@ -208,7 +208,7 @@ public class PlotTraceData : IPlotData2, IPlotData, IVisuTracePlotData2, IVisuTr
 		// interval.
 		if (((0 == LastIndex) | (0 == count)))
 		{
-			OUT = pou.Visufplot.EmptyLongInterval(GlobalContext);
+			OUT = pou.Visufplot.CreateEmptyTimeRange(GlobalContext);
 		}
 		else
 		{
@@ -259,7 +259,7 @@ public class PlotTraceData : IPlotData2, IPlotData, IVisuTracePlotData2, IVisuTr
 		currentRange = (visufplot.LongInterval) GetTimeRange2(-1, GlobalContext);
 		// OutOfRange is set when the stored span and the full-history span do not overlap, and
 		// GetErrorText reports it.
-		OutOfRange = !pou.Visufplot.Overlaps(TimeRange, currentRange, GlobalContext);
+		OutOfRange = !pou.Visufplot.TimeRangesOverlap(TimeRange, currentRange, GlobalContext);
 	}
 
 	/////////////////////////////////////////////////////////////////////////
