@@ -129,6 +129,41 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated
                 return result;
             }
 
+            /// <summary>
+            /// The vector scaled by factor, in the vector-first order of VisuPlotAxis (old name shf: the `_3S`
+            /// PlotAxis maps a fraction onto the axis with rjs(Position, shf(delta, ratio)) on the line where
+            /// VisuPlotAxis calls VectorAdd(Position, VectorScale(delta, fraction))).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorScale(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, float factor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return VectorMultiply(factor, vector, GlobalContext);
+            }
+
+            /// <summary>The vector divided by its length (old name shg); a zero vector stays zero.</summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector VectorNormalize(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                float length = VectorLength(vector, GlobalContext);
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector(GlobalContext);
+                if (length != 0f) {
+                    result.X = vector.X / length;
+                    result.Y = vector.Y / length;
+                }
+                return result;
+            }
+
+            /// <summary>The scalar product (old name sgx): the projection of a point onto the axis direction.</summary>
+            public float VectorDot(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector first, PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector second, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                return first.X * second.X + first.Y * second.Y;
+            }
+
+            /// <summary>
+            /// The rotation by angle radians (old name shh; the axis arrow turns its head by +pi/7 and -pi/7),
+            /// as the Matrix2x2 whose Apply gives (cos x - sin y, sin x + cos y).
+            /// </summary>
+            public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Matrix2x2 RotationMatrix(float angle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+                PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Matrix2x2 result = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Matrix2x2(GlobalContext);
+                result.Initialize(System.Math.Cos(angle), -System.Math.Sin(angle), System.Math.Sin(angle), System.Math.Cos(angle), GlobalContext);
+                return result;
+            }
+
             /// <summary>The length of a vector (old names rll, pob, hbm).</summary>
             public float VectorLength(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.PlotVector vector, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
                 return (float)System.Math.Sqrt((double)vector.X * vector.X + (double)vector.Y * vector.Y);
