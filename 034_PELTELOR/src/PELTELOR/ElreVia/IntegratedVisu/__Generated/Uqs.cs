@@ -157,11 +157,11 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             {
                 // previousState is only read when EnterInput reports true; otherwise the restore
                 // writes back the freshly constructed default state.
-                if (Data.GlobalData  /* Access */.ahg  /* Imp */.qe  /* EnterInput */.dpj(GlobalContext))
+                if (Data.GlobalData  /* Access */.ChartMath  /* Imp */.qe  /* EnterInput */.dpj(GlobalContext))
                 {
-                    previousState = Data.GlobalData  /* Access */.ahg  /* Imp */.rw(GlobalContext);
+                    previousState = Data.GlobalData  /* Access */.ChartMath  /* Imp */.rw(GlobalContext);
                 }
-                Data.GlobalData  /* Access */.ahg  /* Imp */.ss(ugv.mcq  /* Trigger */, GlobalContext);
+                Data.GlobalData  /* Access */.ChartMath  /* Imp */.ss(ugv.mcq  /* Trigger */, GlobalContext);
             }
             // Capture events are claimed as handled without any hit test or state change.
             if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.awh  /* E_VisuInput_Capture */)
@@ -169,7 +169,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 handled = true;
                 if (stateApplied)
                 {
-                    Data.GlobalData  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
+                    Data.GlobalData  /* Access */.ChartMath  /* Imp */.ss(previousState, GlobalContext);
                     stateApplied = false;
                 }
                 return handled;
@@ -180,7 +180,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
                 // hit testing, so uqd compares it in the same coordinate space as the VisuParent
                 // area.
                 position = globals.Visuelembase.Bv(input, GlobalContext);
-                position = Data.GlobalData  /* Access */.ahg  /* Imp */.sy(position, GlobalContext);
+                position = Data.GlobalData  /* Access */.ChartMath  /* Imp */.sy(position, GlobalContext);
                 if (input.Source/* eType */ == globals.Cmpvisuhandler.EventKind.akg  /* E_VisuInput_Down */)
                 {
                     // The calendar's parent area is only rebuilt on pointer down when uuj is 0;
@@ -281,7 +281,7 @@ public partial class Uqs : visuelembase.PositionedVisualElement, visuelembase.Gy
             }
             if (stateApplied)
             {
-                Data.GlobalData  /* Access */.ahg  /* Imp */.ss(previousState, GlobalContext);
+                Data.GlobalData  /* Access */.ChartMath  /* Imp */.ss(previousState, GlobalContext);
                 stateApplied = false;
             }
         }

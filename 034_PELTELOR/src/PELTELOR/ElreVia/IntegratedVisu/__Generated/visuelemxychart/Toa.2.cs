@@ -38,11 +38,11 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		visuelembase.FontSettings labelFont =new visuelembase.FontSettings (GlobalContext);
 		PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint swapPoint =new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint (GlobalContext);
 		bool hasLabel =false;
-		Ufb axisData =null;
+		XyChartAxisWorkingData axisData =null;
 		VisuRectangle limitRect =new VisuRectangle (GlobalContext);
 		
 		// Axis tui supplies limitRect, the bound for ticks on the other axes.
-		axisData = (Ufb)tra . GetPntWorkingDataAxis ( tui , GlobalContext );
+		axisData = (XyChartAxisWorkingData)tra . GetPntWorkingDataAxis ( tui , GlobalContext );
 		if ( ! ( axisData == globals.Visuelembase.Constants2.NullObject ) ) 
 		{
 			scale = axisData . uez;
@@ -54,7 +54,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		}
 		for ( axisIndex = 0 ; ! ( axisIndex > tuh ) ; axisIndex++ ) 
 		{
-			axisData = (Ufb)tra . GetPntWorkingDataAxis ( axisIndex , GlobalContext );
+			axisData = (XyChartAxisWorkingData)tra . GetPntWorkingDataAxis ( axisIndex , GlobalContext );
 			if ( ! ( axisData == globals.Visuelembase.Constants2.NullObject ) ) 
 			{
 				scale = axisData . uez;
@@ -72,7 +72,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 				// Labels are numbered 1..uuo and the arrays are zero-based, hence labelIndex - 1.
 				while ( ! (	labelIndex > globals.Visuelemxychart.Jjz . uuo ) ) 
 				{
-					if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . bgs ) 
+					if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . IsEnabled ) 
 					{
 						textWidth = 0;
 						textHeight = 0;
@@ -81,15 +81,15 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 						{
 							textWidth = gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . ifj;
 							textHeight = gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . toh;
-							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 90 | axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 270 ) 
+							if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . ufm == 90 | axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . ufm == 270 ) 
 							{
 								rotated = true ;
 								// For labels at 90 or 270 degrees, the measured sizes go through
 								// these ahg calls before the sides are swapped below.
-								textHeight = Data . agg . ahg . auv ( textHeight , GlobalContext );
-								textWidth = Data . agg . ahg . auu ( textWidth , GlobalContext );
-								textHeight = Data . agg . ahg . cgf ( textHeight , GlobalContext );
-								textWidth = Data . agg . ahg . bzj ( textWidth , GlobalContext );
+								textHeight = Data . GlobalData . ChartMath . auv ( textHeight , GlobalContext );
+								textWidth = Data . GlobalData . ChartMath . auu ( textWidth , GlobalContext );
+								textHeight = Data . GlobalData . ChartMath . cgf ( textHeight , GlobalContext );
+								textWidth = Data . GlobalData . ChartMath . bzj ( textWidth , GlobalContext );
 							}
 						}
 						// tog scales the box beyond the measured text: textWidth 40 with tog 1
@@ -110,43 +110,43 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 						hasLabel = false ;
 						if ( ! ( verticalAxes ) ) 
 						{
-							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg = scale . ucn ( (Single)axisData . ufc . ufn[ ( labelIndex ) - 1 ] . dx , GlobalContext );
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y = scale . ucn ( (Single)axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . dx , GlobalContext );
 							// A tick outside the range gets x = -1, which the label step below
 							// treats as "no label". The upper bound is the left edge of limitRect
 							// from axis tui, not the plot area's right edge.
-							if ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg < gxj . tou . vn . vg | gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg > limitRect . TopLeft . Y ) 
+							if ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y < gxj . tou . TopLeft . Y | gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y > limitRect . TopLeft . Y ) 
 							{
-								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg = (Int16) (-1);
+								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y = (Int16) (-1);
 							}
-							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vg = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
-							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf = gxj . tou . vn . vf;
-							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf = (Int16)( gxj . tou . vo . vf - 1 );
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . Y = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y;
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X = gxj . tou . TopLeft . X;
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . X = (Int16)( gxj . tou . BottomRight . X - 1 );
 							if ( ueh ) 
 							{
-								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + 1 );
-								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - 1 );
+								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X + 1 );
+								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . X - 1 );
 							}
 							if ( gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . toh > 0 ) 
 							{
-								if ( ! ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg == (Int16) (-1) ) ) 
+								if ( ! ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y == (Int16) (-1) ) ) 
 								{
-									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 0 ) 
+									if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . uff == 0 ) 
 									{
 										// Per-label uff chooses the anchor: 0 centres the box on
 										// the tick, 1 puts it left of the tick and 2 right of it,
 										// with a 4-pixel gap.
-										labelRect . TopLeft . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg - rectWidth / 2 );
+										labelRect . TopLeft . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y - rectWidth / 2 );
 										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
-										if ( axisData . ufc . uff == 2 ) 
+										if ( axisData . VisuSettings . uff == 2 ) 
 										{
-											labelRect . TopLeft . X = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf;
+											labelRect . TopLeft . X = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X;
 											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + rectHeight + heightPadding );
 											// Axis-level uff 2 puts the label at the top of the
 											// tick line and moves the line's start below it. For
 											// example, start 20 and rectHeight 12 give a label
 											// from 20 to 34 (heightPadding 2), and the line then
 											// starts at 36.
-											gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + rectHeight + 4 );
+											gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X + rectHeight + 4 );
 										}
 										else
 										{
@@ -154,51 +154,51 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 											// + 4 and the label sits 2 below it. For example, end
 											// 300 and rectHeight 12 end the line at 284, with the
 											// label from 286 to 300.
-											gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - rectHeight - 4 );
-											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf + 2 );
+											gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . X - rectHeight - 4 );
+											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . X + 2 );
 											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + rectHeight + heightPadding );
 										}
 									}
-									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 1 ) 
+									if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . uff == 1 ) 
 									{
-										labelRect . TopLeft . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg - rectWidth - 4 );
+										labelRect . TopLeft . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y - rectWidth - 4 );
 										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
-										if ( axisData . ufc . uff == 2 ) 
+										if ( axisData . VisuSettings . uff == 2 ) 
 										{
-											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + 2 );
+											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X + 2 );
 											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + textHeight + heightPadding );
 										}
 										else
 										{
-											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - textHeight - 2 );
+											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . X - textHeight - 2 );
 											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + textHeight + heightPadding );
 										}
 									}
-									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 2 ) 
+									if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . uff == 2 ) 
 									{
-										labelRect . BottomRight . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg + rectWidth + 4 );
+										labelRect . BottomRight . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y + rectWidth + 4 );
 										labelRect . TopLeft . Y = (Int16)( labelRect . BottomRight . Y - rectWidth - widthPadding );
-										if ( axisData . ufc . uff == 2 ) 
+										if ( axisData . VisuSettings . uff == 2 ) 
 										{
-											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + 2 );
+											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X + 2 );
 											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + textHeight + heightPadding );
 										}
 										else
 										{
-											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf - textHeight - 2 );
+											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . X - textHeight - 2 );
 											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + textHeight + heightPadding );
 										}
 									}
 									// Keeps the box inside the plot area's right edge by moving it
 									// left. The padding is dropped when it moves.
-									if ( labelRect . BottomRight . Y > gxj . tou . vo . vg ) 
+									if ( labelRect . BottomRight . Y > gxj . tou . BottomRight . Y ) 
 									{
-										labelRect . BottomRight . Y = gxj . tou . vo . vg;
+										labelRect . BottomRight . Y = gxj . tou . BottomRight . Y;
 										labelRect . TopLeft . Y = (Int16)( labelRect . BottomRight . Y - rectWidth );
 									}
-									if ( labelRect . TopLeft . Y <= gxj . tou . vn . vg ) 
+									if ( labelRect . TopLeft . Y <= gxj . tou . TopLeft . Y ) 
 									{
-										labelRect . TopLeft . Y = gxj . tou . vn . vg;
+										labelRect . TopLeft . Y = gxj . tou . TopLeft . Y;
 										labelRect . BottomRight . Y = (Int16)( labelRect . BottomRight . Y + rectWidth );
 									}
 									hasLabel = true ;
@@ -207,51 +207,51 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 						}
 						else
 						{
-							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf = scale . ucn ( (Single)axisData . ufc . ufn[ ( labelIndex ) - 1 ] . dx , GlobalContext );
-							if ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf < gxj . tou . vn . vf | gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf > gxj . tou . vo . vf ) 
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X = scale . ucn ( (Single)axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . dx , GlobalContext );
+							if ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X < gxj . tou . TopLeft . X | gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X > gxj . tou . BottomRight . X ) 
 							{
-								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf = (Int16) (-1);
+								gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X = (Int16) (-1);
 							}
-							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vf = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf;
-							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg = (Int16)( gxj . tou . vn . vg + 2 );
-							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . vg = gxj . tou . vo . vg;
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . X = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X;
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y = (Int16)( gxj . tou . TopLeft . Y + 2 );
+							gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqh . Y = gxj . tou . BottomRight . Y;
 							if ( gxj . toz[ axisIndex ] . tqc[ ( labelIndex ) - 1 ] . toh > 0 ) 
 							{
-								if ( ! ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf == (Int16) (-1) ) ) 
+								if ( ! ( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X == (Int16) (-1) ) ) 
 								{
-									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 0 ) 
+									if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . uff == 0 ) 
 									{
-										labelRect . TopLeft . Y = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
+										labelRect . TopLeft . Y = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y;
 										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
-										labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf - rectHeight / 2 );
+										labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X - rectHeight / 2 );
 										labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + rectHeight + heightPadding );
 										// On a vertical axis, mode 0 centres the label on the tick
 										// and moves the tick line's start right by rectWidth + 4,
 										// so the line begins past the label.
-										gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg + rectWidth + 4 );
+										gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y + rectWidth + 4 );
 									}
-									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 3 ) 
+									if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . uff == 3 ) 
 									{
-										labelRect . TopLeft . Y = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
+										labelRect . TopLeft . Y = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y;
 										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
-										labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf - rectHeight - 4 );
+										labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X - rectHeight - 4 );
 										labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + rectHeight + heightPadding );
 									}
-									if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . uff == 4 ) 
+									if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . uff == 4 ) 
 									{
-										labelRect . TopLeft . Y = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vg;
+										labelRect . TopLeft . Y = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y;
 										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
-										labelRect . BottomRight . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . vf + rectHeight + 4 );
+										labelRect . BottomRight . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X + rectHeight + 4 );
 										labelRect . TopLeft . X = (Int16)( labelRect . BottomRight . X - rectHeight - heightPadding );
 									}
-									if ( labelRect . BottomRight . X > gxj . tou . vo . vf ) 
+									if ( labelRect . BottomRight . X > gxj . tou . BottomRight . X ) 
 									{
-										labelRect . BottomRight . X = gxj . tou . vo . vf;
+										labelRect . BottomRight . X = gxj . tou . BottomRight . X;
 										labelRect . TopLeft . X = (Int16)( labelRect . BottomRight . X - rectWidth );
 									}
-									if ( labelRect . TopLeft . X <= gxj . tou . vn . vf ) 
+									if ( labelRect . TopLeft . X <= gxj . tou . TopLeft . X ) 
 									{
-										labelRect . TopLeft . X = gxj . tou . vn . vf;
+										labelRect . TopLeft . X = gxj . tou . TopLeft . X;
 										labelRect . BottomRight . X = (Int16)( labelRect . BottomRight . X + rectWidth );
 									}
 									hasLabel = true ;
@@ -288,7 +288,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 							// At 270 degrees each corner takes the next one's point (apu from apt
 							// and so on); 90 degrees shifts them the other way. Any other angle
 							// keeps the order and is drawn at 0.
-							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 270 ) 
+							if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . ufm == 270 ) 
 							{
 								swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomLeft ] . __getDeepCopy ( GlobalContext );
 								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomLeft ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomRight ] . __getDeepCopy ( GlobalContext );
@@ -296,7 +296,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopRight ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopLeft ] . __getDeepCopy ( GlobalContext );
 								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopLeft ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint . __getDeepCopy ( GlobalContext );
 							}
-							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 90 ) 
+							if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . ufm == 90 ) 
 							{
 								swapPoint = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomLeft ] . __getDeepCopy ( GlobalContext );
 								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomLeft ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)labelPolygon . Items[ globals.Visuelembase.Constants2.CornerTopLeft ] . __getDeepCopy ( GlobalContext );
@@ -305,9 +305,9 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 								labelPolygon . Items[ globals.Visuelembase.Constants2.CornerBottomRight ] = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)swapPoint . __getDeepCopy ( GlobalContext );
 							}
 							labelElement . nex ( labelPolygon , GlobalContext );
-							if ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 90 | axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm == 270 ) 
+							if ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . ufm == 90 | axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . ufm == 270 ) 
 							{
-								labelElement . fwv ( axisData . ufc . ufn[ ( labelIndex ) - 1 ] . ufm , GlobalContext );
+								labelElement . fwv ( axisData . VisuSettings . Levels[ ( labelIndex ) - 1 ] . ufm , GlobalContext );
 							}
 							else
 							{
@@ -512,11 +512,11 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		
 		__GlobalContext globals = (__GlobalContext) GlobalContext;
 		Tqq point =null;
-		Ulz curve =null;
+		CurveWorkingData curve =null;
 		
 		if ( tqv >= 0 & tqv <= tuj ) 
 		{
-			curve = (Ulz)tra . GetPntWorkingDataCurve ( tqv , GlobalContext );
+			curve = (CurveWorkingData)tra . GetPntWorkingDataCurve ( tqv , GlobalContext );
 			if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) ) 
 			{
 				if ( uvt >= 0 & uvt < curve . unj ) 
@@ -553,7 +553,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		bool recalculate =false;
 		bool valueChanged =false;
 		Int64 newValue =0;
-		Ulz curve =null;
+		CurveWorkingData curve =null;
 		
 		if ( ! ( globals.Visuelembase.ald ( acb , globals.Visuelembase.Commands . bw , GlobalContext ) ) ) 
 		{
@@ -603,15 +603,15 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 				curveIndex = 0;
 				while ( ! (	curveIndex > tuj - 1 ) ) 
 				{
-					curve = (Ulz)tra . GetPntWorkingDataCurve ( curveIndex , GlobalContext );
+					curve = (CurveWorkingData)tra . GetPntWorkingDataCurve ( curveIndex , GlobalContext );
 					if ( ! ( curve == globals.Visuelembase.Constants2.NullObject ) ) 
 					{
 						// Only visible curves whose tqk differs count as changed, and tqk is
 						// stored as its low 16 bits. Any change redraws just the plot area tou,
 						// passed to Bi with 1 per side, via uqj(false) instead of a full layout.
-						if ( curve . bgs & ! ( curve . ufc . tqk == gxj . tpa[ curveIndex ] . tqk ) ) 
+						if ( curve . bgs & ! ( curve . VisuData . tqk == gxj . tpa[ curveIndex ] . tqk ) ) 
 						{
-							gxj . tpa[ curveIndex ] . tqk = curve . ufc . tqk & 65535;
+							gxj . tpa[ curveIndex ] . tqk = curve . VisuData . tqk & 65535;
 							gxj . tpa[ curveIndex ] . tql = true ;
 							curveChanged = true ;
 						}
@@ -622,7 +622,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 				if ( curveChanged ) 
 				{
 					uqj ( false , GlobalContext );
-					globals . Visuelembase.Cq ( gxj . tou . vn , gxj . tou . vo , polygon , GlobalContext );
+					globals . Visuelembase.Cq ( gxj . tou . TopLeft , gxj . tou . BottomRight , polygon , GlobalContext );
 					globals . Visuelembase.Bi ( polygon , 1 , 1 , 1 , 1 , GlobalContext );
 					recalculate = false ;
 				}
@@ -652,17 +652,17 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		if ( invalidate ) 
 		{
 			// The update area is clipped only when rt reports a clip rectangle.
-			if ( Data . agg . ahg . rt ( clipRect , GlobalContext ) ) 
+			if ( Data . GlobalData . ChartMath . rt ( clipRect , GlobalContext ) ) 
 			{
 				clipped = true ;
 			}
-			updateRect = globals . Visuelembase.Cg ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
+			updateRect = globals . Visuelembase.Cg ( Data . GlobalData . ChartMath . re ( polygon , GlobalContext ) , GlobalContext );
 			globals . Visuelembase.Bu ( updateRect , LineWidth , GlobalContext );
 			if ( clipped ) 
 			{
 				updateRect = globals . Visuelembase.Cd ( updateRect , clipRect , GlobalContext );
 			}
-			Data . agg . bx . tf ( updateRect , GlobalContext );
+			Data . GlobalData . bx . tf ( updateRect , GlobalContext );
 			gxj . tox = false ;
 			gxj . tol = false ;
 		}
@@ -672,8 +672,8 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			gxj . toy = false ;
 			polygon = (ChildSlots)gxj . tpg . __getDeepCopy ( GlobalContext );
 			globals . Visuelembase.Bi ( polygon , -1 , -1 , -1 , -1 , GlobalContext );
-			updateRect = globals . Visuelembase.Cg ( Data . agg . ahg . re ( polygon , GlobalContext ) , GlobalContext );
-			Data . agg . bx . tf ( updateRect , GlobalContext );
+			updateRect = globals . Visuelembase.Cg ( Data . GlobalData . ChartMath . re ( polygon , GlobalContext ) , GlobalContext );
+			Data . GlobalData . bx . tf ( updateRect , GlobalContext );
 		}
 		
 		return result;

@@ -59,8 +59,8 @@ Tqq ao= new Tqq(GlobalContext);
 Boolean ap= false;
 Single aq= 0;
 Single ar= 0;
-Ulz at= null;
-Ufb au= null;
+CurveWorkingData at= null;
+XyChartAxisWorkingData au= null;
 Int32 av= 0;
 Int32 aw= 0;
 Int32 ax= 0;
@@ -69,7 +69,7 @@ Int32 ay= 0;
 // false.
 for (j= 0; !(j > this.tuj - 1); j++)
 {
-    at= (Ulz)this.tra.GetPntWorkingDataCurve( j, GlobalContext);
+    at= (CurveWorkingData)this.tra.GetPntWorkingDataCurve( j, GlobalContext);
     if (!( at==f.Visuelembase.Constants2.NullObject))
     {
         // The index range is reset before any check, so a curve that is skipped further down keeps
@@ -81,7 +81,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
             this.upo(0,j,(UInt32)0U, GlobalContext);
         }
         else
-        { if ((Boolean)at.ufc.umb)
+        { if ((Boolean)at.VisuData.umb)
             {
                 this.upo(0,j,(UInt32)0U, GlobalContext);
             }
@@ -102,7 +102,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                 else
                 {
                     
-                    au= (Ufb)this.tra.GetPntWorkingDataAxis( q, GlobalContext);
+                    au= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( q, GlobalContext);
                     if (!( au==f.Visuelembase.Constants2.NullObject))
                     {
                         if (!(Boolean)au.bgs)
@@ -115,7 +115,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                     
                     
                     // Axis tui is the last axis and is used as the shared X axis for every curve.
-                    au= (Ufb)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
+                    au= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
                     if (!( au==f.Visuelembase.Constants2.NullObject))
                     {
                         ah= au.uez;
@@ -177,9 +177,9 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                 {
                                     // unj is the number of buffers per curve. It is at least 1
                                     // when ums is zero or negative.
-                                    if (at.ufc.ums> 0)
+                                    if (at.VisuData.ums> 0)
                                     {
-                                        at.unj= at.ufc.ums;
+                                        at.unj= at.VisuData.ums;
                                     }
                                     else
                                     {
@@ -232,7 +232,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                     }
                                 }
                                 
-                                at.unq= at.ufc.umt;
+                                at.unq= at.VisuData.umt;
                                 
                                 // ap is never set to true in this method, so points are always
                                 // read from the data provider.
@@ -344,7 +344,7 @@ Single q= 0;
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint r= new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint s= new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
 Int16 t= 0;
-Ufb u= null;
+XyChartAxisWorkingData u= null;
 VisuRectangle v= new VisuRectangle(GlobalContext);
 Int16 w= 0;
 Int16 x= 0;
@@ -355,13 +355,13 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
     i= this.uqr( j, GlobalContext);
     if (!( i== -1))
     {
-        u= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
+        u= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
         if (!( u==f.Visuelembase.Constants2.NullObject))
         {
             k= u.uez;
         }
         
-        u= (Ufb)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
+        u= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
         if (!( u==f.Visuelembase.Constants2.NullObject))
         {
             l= u.uez;
@@ -406,7 +406,7 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                         break;
                     }
                     r.Y= __ConversionFunctions.REAL_TO_INT( (Single)p);
-                    if (r.Y< this.gxj.tou.vn.vg)
+                    if (r.Y< this.gxj.tou.TopLeft.Y)
                     {
                         break;
                     }
@@ -419,8 +419,8 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                     }
                     m= false;
                 }
-                r.Y= this.gxj.tou.vn.vg;
-                s.Y= this.gxj.tou.vo.vg;
+                r.Y= this.gxj.tou.TopLeft.Y;
+                s.Y= this.gxj.tou.BottomRight.Y;
                 m= true;
                 while (true)
                 {
@@ -430,7 +430,7 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                         break;
                     }
                     r.X= __ConversionFunctions.REAL_TO_INT( (Single)p);
-                    if (!(r.X< this.gxj.tou.vo.vf))
+                    if (!(r.X< this.gxj.tou.BottomRight.X))
                     {
                         break;
                     }
@@ -463,7 +463,7 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                     }
                     
                     r.Y= __ConversionFunctions.REAL_TO_INT( (Single)p);
-                    if (r.Y< this.gxj.tou.vn.vg)
+                    if (r.Y< this.gxj.tou.TopLeft.Y)
                     {
                         break;
                     }
@@ -479,7 +479,7 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
                             break;
                         }
                         r.X= __ConversionFunctions.REAL_TO_INT( (Single)q);
-                        if (!(r.X< this.gxj.tou.vo.vf))
+                        if (!(r.X< this.gxj.tou.BottomRight.X))
                         {
                             break;
                         }
@@ -511,14 +511,14 @@ public virtual Int16 uqr(Int16 uey,IGlobalContext GlobalContext)
 
 Int16 i= 0;
 Int16 j= -1;
-Ulz k= null;
+CurveWorkingData k= null;
 if (!( this.tra==f.Visuelembase.Constants2.NullObject))
 {
     // Converting to UInt32 makes a negative uey a very large value, so it fails the upper bound.
     // The >= 0 part of the check is always true.
     if ((UInt32)uey>= 0 & (UInt32)uey<= this.tuj - 1)
     {
-        k= (Ulz)this.tra.GetPntWorkingDataCurve( uey, GlobalContext);
+        k= (CurveWorkingData)this.tra.GetPntWorkingDataCurve( uey, GlobalContext);
         j= k.ung;
         if (j< 0| j> this.tuh - 1)
         {
@@ -538,17 +538,17 @@ public virtual void ly(IGlobalContext GlobalContext)
 {__GlobalContext f= (__GlobalContext)GlobalContext;
 
 Int16 i= 0;
-Uma j= null;
-Ulz k= null;
-Ufd l= null;
-Ufb m= null;
+CurveVisuData j= null;
+CurveWorkingData k= null;
+XyChartAxisVisuSettings l= null;
+XyChartAxisWorkingData m= null;
 this.ial= (Tuk)this.tra.GetPntData( GlobalContext);
 this.tuj= this.tra.GetNumberOfCurves( GlobalContext);
 i= 0;
 while (!(i > this.tuj - 1))
 {
-    j= (Uma)this.tra.GetPntCurve( i, GlobalContext);
-    k= (Ulz)this.tra.GetPntWorkingDataCurve( i, GlobalContext);
+    j= (CurveVisuData)this.tra.GetPntCurve( i, GlobalContext);
+    k= (CurveWorkingData)this.tra.GetPntWorkingDataCurve( i, GlobalContext);
     if (!( k==f.Visuelembase.Constants2.NullObject)& !( j==f.Visuelembase.Constants2.NullObject))
     {
         k.bgs= (Boolean)false;
@@ -570,13 +570,13 @@ i= 0;
 while (!(i > this.tuh))
 {
     
-    l= (Ufd)this.tra.GetPntAxis( i, GlobalContext);
-    m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
+    l= (XyChartAxisVisuSettings)this.tra.GetPntAxis( i, GlobalContext);
+    m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject)&
         !( l==f.Visuelembase.Constants2.NullObject))
     {
-        m.ufc.ehk= 0F;
-        m.ufc.ehl= 0F;
+        m.VisuSettings.RangeMin= 0F;
+        m.VisuSettings.RangeMax= 0F;
         m.ufv= l.ufe;
     }
     i+= 1;
@@ -603,7 +603,7 @@ Boolean i= false;
 Int16 j= 0;
 __IecString k= new __IecString();
 Int16 n= 0;
-Ulz o= null;
+CurveWorkingData o= null;
 Boolean q= false;
 Uqv r= new Uqv(GlobalContext);
 
@@ -643,7 +643,7 @@ if (this.olz( f.Visuelemxychart.Uxr.Initialize, GlobalContext))
 j= 0;
 while (!(j > this.tuj - 1))
 {
-    o= (Ulz)this.tra.GetPntWorkingDataCurve( j, GlobalContext);
+    o= (CurveWorkingData)this.tra.GetPntWorkingDataCurve( j, GlobalContext);
     q= true;
     if (!( o==f.Visuelembase.Constants2.NullObject))
     {
@@ -674,14 +674,14 @@ while (!(j > this.tuj - 1))
 // An empty name or a size of zero or less in mad.rg keeps the existing font entry of tud.
 if (!this.mad.rg.aha.Equals( ""))
 {
-    this.tud[this.uek].aha.__MOVE( this.mad.rg.aha);
+    this.tud[this.uek].FaceName.__MOVE( this.mad.rg.aha);
 }
 if (this.mad.rg.ahb> 0)
 {
-    this.tud[this.uek].ahb= this.mad.rg.ahb;
+    this.tud[this.uek].Height= this.mad.rg.ahb;
 }
-this.tud[this.uek].agl= this.mad.rg.agl& 0xFFFFFFFF;
-this.tud[this.uek].ahc= this.mad.rg.ahc& 0xFFFFFFFF;
+this.tud[this.uek].Style= this.mad.rg.agl& 0xFFFFFFFF;
+this.tud[this.uek].Weight= this.mad.rg.ahc& 0xFFFFFFFF;
 this.ttf.ttu( this.rha, this.oed(GlobalContext), GlobalContext);
 this.ttf.tty( new __IecString(this.Visualisation.GetNamespace(GlobalContext)), GlobalContext);
 
@@ -719,7 +719,7 @@ Int16 i= 0;
 Boolean j= false;
 Int16 k= 0;
 Int16 l= 0;
-Ufb m= null;
+XyChartAxisWorkingData m= null;
 Int16 n= 0;
 // ueh stays true only when no Y or X axis has the uyb flag.
 this.ueh= true;
@@ -727,10 +727,10 @@ this.ueh= true;
 i= 0;
 while (!(i > this.tuh))
 {
-    m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
+    m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
-        if ((m.ufc.nb& f.Visuelemxychart.Uxt.uyb)!= 0)
+        if ((m.VisuSettings.nb& f.Visuelemxychart.Uxt.uyb)!= 0)
         {
             this.ueh= false;
             break;
@@ -744,24 +744,24 @@ this.tug= this.ueo;
 
 i= this.tui;
 
-m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
+m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
 if (!( m==f.Visuelembase.Constants2.NullObject))
 {
-    if (m.ufc.uff!= 0)
+    if (m.VisuSettings.uff!= 0)
     {
         // The height reserved under the plot is built up step by step. It starts with 4, then adds
         // uep unless uxz is set and the font size unless uxu is set. Extra space is added when toh
         // > 0. For example, ifj 10 and tog 2 add 10 + 20 + 2 = 32.
         this.tug+= 4;
-        if (!( m.ukt== m.uku))
+        if (!( m.MinLimit== m.MaxLimit))
         {
-            if ((m.ufc.nb& f.Visuelemxychart.Uxt.uxz)== 0)
+            if ((m.VisuSettings.nb& f.Visuelemxychart.Uxt.uxz)== 0)
             {
                 this.tug+= this.uep;
             }
-            if ((m.ufc.nb& f.Visuelemxychart.Uxt.uxu)== 0)
+            if ((m.VisuSettings.nb& f.Visuelemxychart.Uxt.uxu)== 0)
             {
-                this.tug+= this.tud[this.uek].ahb;
+                this.tug+= this.tud[this.uek].Height;
             }
             
             if (this.gxj.toz[i].tqb.toh> 0)
@@ -779,7 +779,7 @@ this.gxj.top= uwy.BottomRight.X;
 i= 0;
 while (!(i > this.tuh - 1))
 {
-    m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
+    m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
         m.bgs= (Boolean)false;
@@ -792,12 +792,12 @@ j= true;
 i= 0;
 while (!(i > this.tuh - 1))
 {
-    m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
+    m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
-        if (m.ufc.uff!= 0)
+        if (m.VisuSettings.uff!= 0)
         {
-            if ((m.ufc.nb& f.Visuelemxychart.Uxt.uxu)== 0L)
+            if ((m.VisuSettings.nb& f.Visuelemxychart.Uxt.uxu)== 0L)
             {
                 j= false;
                 break;
@@ -817,23 +817,23 @@ if (!this.tyu.txp.Equals( ""))
         k= this.uqr( n, GlobalContext);
     }
 }
-this.gxj.tos.vn.vf= 9999;
-this.gxj.tos.vn.vg= 9999;
-this.gxj.tos.vo.vf= 9999;
-this.gxj.tos.vo.vg= 9999;
-this.gxj.toq.vn.vf= 9999;
-this.gxj.toq.vn.vg= 0;
-this.gxj.toq.vo.vf= 0;
-this.gxj.toq.vo.vg= 0;
+this.gxj.tos.TopLeft.X= 9999;
+this.gxj.tos.TopLeft.Y= 9999;
+this.gxj.tos.BottomRight.X= 9999;
+this.gxj.tos.BottomRight.Y= 9999;
+this.gxj.toq.TopLeft.X= 9999;
+this.gxj.toq.TopLeft.Y= 0;
+this.gxj.toq.BottomRight.X= 0;
+this.gxj.toq.BottomRight.Y= 0;
 // An axis selected for the grid with txq 1 or 3 is held back and laid out last, so it ends up
 // outermost. This is not the same as innermost.
 l= -1;
 for (i= 0; !(i > this.tuh - 1); i+= 1)
 {
-    m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
+    m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
-        if (m.ufc.uff== 0| m.ufc.uff== 1)
+        if (m.VisuSettings.uff== 0| m.VisuSettings.uff== 1)
         {
             if (!(k== -1))
             {
@@ -857,27 +857,27 @@ if (!(l== -1))
     this.usf(uwy, l, j, GlobalContext);
 }
 // 9999 means no left axis was placed. The left strip then collapses to a zero-width line at too.
-if (this.gxj.toq.vn.vf== 9999)
+if (this.gxj.toq.TopLeft.X== 9999)
 {
-    this.gxj.toq.vn.vf= this.gxj.too;
-    this.gxj.toq.vn.vg= uwy.TopLeft.Y;
-    this.gxj.toq.vo.vf= this.gxj.too;
-    this.gxj.toq.vo.vg= uwy.BottomRight.Y;
+    this.gxj.toq.TopLeft.X= this.gxj.too;
+    this.gxj.toq.TopLeft.Y= uwy.TopLeft.Y;
+    this.gxj.toq.BottomRight.X= this.gxj.too;
+    this.gxj.toq.BottomRight.Y= uwy.BottomRight.Y;
 }
-this.gxj.tor.vn.vf= 9999;
-this.gxj.tor.vn.vg= 0;
-this.gxj.tor.vo.vf= 0;
-this.gxj.tor.vo.vg= 0;
+this.gxj.tor.TopLeft.X= 9999;
+this.gxj.tor.TopLeft.Y= 0;
+this.gxj.tor.BottomRight.X= 0;
+this.gxj.tor.BottomRight.Y= 0;
 l= -1;
 // Right-side axes are walked from the highest index down, which mirrors the order used on the
 // left.
 for (i= (Int16)(this.tuh - 1); !(i < 0); i--)
 {
     
-    m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
+    m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
-        if (m.ufc.uff== 2)
+        if (m.VisuSettings.uff== 2)
         {
             
             if (!(k== -1))
@@ -901,17 +901,17 @@ if (!(l== -1))
 {
     this.usf(uwy, l, j, GlobalContext);
 }
-if (this.gxj.tor.vn.vf== 9999)
+if (this.gxj.tor.TopLeft.X== 9999)
 {
-    this.gxj.tor.vn.vf= this.gxj.top;
-    this.gxj.tor.vn.vg= uwy.TopLeft.Y;
-    this.gxj.tor.vo.vf= this.gxj.top;
-    this.gxj.tor.vo.vg= uwy.BottomRight.Y;
+    this.gxj.tor.TopLeft.X= this.gxj.top;
+    this.gxj.tor.TopLeft.Y= uwy.TopLeft.Y;
+    this.gxj.tor.BottomRight.X= this.gxj.top;
+    this.gxj.tor.BottomRight.Y= uwy.BottomRight.Y;
 }
 
 if (!(k== -1)& (this.tyu.txq== 2| this.tyu.txq== 3))
 {
-    m= (Ufb)this.tra.GetPntWorkingDataAxis( k, GlobalContext);
+    m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( k, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
         if (m.bgs)
@@ -923,7 +923,7 @@ if (!(k== -1)& (this.tyu.txq== 2| this.tyu.txq== 3))
 
 i= this.tui;
 
-m= (Ufb)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
+m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
 if (!( m==f.Visuelembase.Constants2.NullObject))
 {
     m.bgs= (Boolean)false;
@@ -932,38 +932,38 @@ if (!( m==f.Visuelembase.Constants2.NullObject))
 // The X axis is laid out last because it depends on the toq and tor results.
 this.usf(uwy, i, false, GlobalContext);
 
-m= (Ufb)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
+m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
 if (!( m==f.Visuelembase.Constants2.NullObject))
 {
     if (m.ukq)
     {
-        this.gxj.tou.vn.vf= this.gxj.tot.vn.vf;
-        this.gxj.tou.vo.vf= (Int16)(this.gxj.tot.vo.vf + 1);
-        this.gxj.tou.vn.vg= uwy.TopLeft.Y;
-        if (m.ufc.uff!= 0)
+        this.gxj.tou.TopLeft.X= this.gxj.tot.TopLeft.X;
+        this.gxj.tou.BottomRight.X= (Int16)(this.gxj.tot.BottomRight.X + 1);
+        this.gxj.tou.TopLeft.Y= uwy.TopLeft.Y;
+        if (m.VisuSettings.uff!= 0)
         {
-            this.gxj.tou.vo.vg= (Int16)(this.gxj.tot.vn.vg - 1);
+            this.gxj.tou.BottomRight.Y= (Int16)(this.gxj.tot.TopLeft.Y - 1);
         }
         else
         {
             // If uff is 0, the plot ends tug above the bottom.
-            this.gxj.tou.vo.vg= (Int16)(uwy.BottomRight.Y - this.tug);
+            this.gxj.tou.BottomRight.Y= (Int16)(uwy.BottomRight.Y - this.tug);
         }
     }
     else
     {
-        this.gxj.tou.vn.vf= this.gxj.toq.vn.vf;
-        this.gxj.tou.vo.vf= this.gxj.tor.vo.vf;
-        this.gxj.tou.vo.vg= uwy.BottomRight.Y;
-        this.gxj.tou.vn.vg= uwy.TopLeft.Y;
+        this.gxj.tou.TopLeft.X= this.gxj.toq.TopLeft.X;
+        this.gxj.tou.BottomRight.X= this.gxj.tor.BottomRight.X;
+        this.gxj.tou.BottomRight.Y= uwy.BottomRight.Y;
+        this.gxj.tou.TopLeft.Y= uwy.TopLeft.Y;
     }
 }
 
 this.gxj.tov= (VisuRectangle)this.gxj.tou.__getDeepCopy( GlobalContext);
 // tov is tou grown by one pixel to the right and bottom, for example so that the frame includes
 // the outer edge.
-this.gxj.tov.vo.vf= (Int16)(this.gxj.tov.vo.vf + 1);
-this.gxj.tov.vo.vg= (Int16)(this.gxj.tov.vo.vg + 1);
+this.gxj.tov.BottomRight.X= (Int16)(this.gxj.tov.BottomRight.X + 1);
+this.gxj.tov.BottomRight.Y= (Int16)(this.gxj.tov.BottomRight.Y + 1);
 }
 /// <summary>
 /// Registers client qo in a fixed table of uen slots, where ueu 1 marks a slot in use. Any earlier

@@ -58,8 +58,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tpm axisInfo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tpm(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ukz structAxis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings font = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axisData = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curve = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData axisData = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData curve = null;
             global::System.Int16 gridMode = 0;
             global::System.Int16 border = 0;
             // statement section
@@ -76,7 +76,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             savedRightPos = gxj.too;
             savedLeftPos = gxj.top;
             // section 'Set up data & get data provider'
-            axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(vf, GlobalContext)));
+            axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(vf, GlobalContext)));
             if ((axisData == globals.Visuelembase.Constants2.NullObject))
             {
                 return ;
@@ -88,9 +88,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 return ;
             }
             // end if
-            rangeStart = axisData.ukt;
-            rangeEnd = axisData.uku;
-            if ((gxj.toz[((int)(vf))].tqb.rg.aha.Equals("") == false))
+            rangeStart = axisData.MinLimit;
+            rangeEnd = axisData.MaxLimit;
+            if ((gxj.toz[((int)(vf))].tqb.rg.FaceName.Equals("") == false))
             {
                 // Use given font
                 font = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings)(gxj.toz[((int)(vf))].tqb.rg.__getDeepCopy(GlobalContext)));
@@ -118,7 +118,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // ------
             // | Autorange
             // ------
-            if ((axisData.ufc.ufj == true))
+            if ((axisData.VisuSettings.ufj == true))
             {
                 // min and max start at 0 and are seeded from the first sample of the first curve
                 // that contributes. If that sample fails uyf, both stay 0, so 0 stays inside the
@@ -131,7 +131,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 for (temp = 0; (temp <= (tuj - 1)); temp = (global::System.Int16)((temp + 1)))
                 {
                     // section 'Autorange' of 'Variant'
-                    curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(temp, GlobalContext)));
+                    curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(tra.GetPntWorkingDataCurve(temp, GlobalContext)));
                     if ((curve == globals.Visuelembase.Constants2.NullObject))
                     {
                         continue;
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // end if
             // Set default values
-            if (((axisData.ufc.nb & globals.Visuelemxychart.Uxt.uxz) == 0L))
+            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxz) == 0L))
             {
                 // zoomStart stays 0 when the uxz bit is set, and the same bit clears ujw further
                 // down. zoomStart feeds the x-axis height fallback and the y-axis width.
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if ((isXAxis == false))
                 {
                     // --- Y-axis
-                    if ((axisData.ufc.uff == 2))
+                    if ((axisData.VisuSettings.uff == 2))
                     {
                         flags = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(0) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(0)) & 4294967295L);
                     }
@@ -297,20 +297,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     rotated = false;
                     if ((isXAxis == false))
                     {
-                        if (((axisData.ufc.ufm == 90) || (axisData.ufc.ufm == 270)))
+                        if (((axisData.VisuSettings.ufm == 90) || (axisData.VisuSettings.ufm == 270)))
                         {
                             rotated = true;
-                            if ((axisData.ufc.ufm == 90))
+                            if ((axisData.VisuSettings.ufm == 90))
                             {
-                                if ((axisData.ufc.uff == 1))
+                                if ((axisData.VisuSettings.uff == 1))
                                 {
                                     structAxis.ulb(2, GlobalContext);
                                     structAxis.udi(0, GlobalContext);
                                 }
                             }
-                            if ((axisData.ufc.ufm == 270))
+                            if ((axisData.VisuSettings.ufm == 270))
                             {
-                                if ((axisData.ufc.uff == 2))
+                                if ((axisData.VisuSettings.uff == 2))
                                 {
                                     structAxis.ulb(0, GlobalContext);
                                     structAxis.udi(2, GlobalContext);
@@ -319,8 +319,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         }
                     }
                     // end if
-                    structAxis.SetColor(1, axisData.tqi, GlobalContext);
-                    structAxis.SetColor(2, axisData.ukv, GlobalContext);
+                    structAxis.SetColor(1, axisData.Timestamp, GlobalContext);
+                    structAxis.SetColor(2, axisData.Offset, GlobalContext);
                     structAxis.ulc(true, GlobalContext);
                     temp = 0;
                     structWidth = gxj.toz[((int)(vf))].tqb.toh;
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if ((isXAxis == false))
             {
                 // Y-Axis, Horizontal
-                if ((axisData.ufc.uff == 2))
+                if ((axisData.VisuSettings.uff == 2))
                 {
                     // Left
                     flags = ((flags | globals.Visufplot.ufw.ujy) & 4294967295L);
@@ -435,27 +435,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             {
                 // X-Axis, Vertically
                 // Set up main coordinates
-                axisRect.TopLeft.X = gxj.toq.vn.vf;
-                axisRect.BottomRight.X = gxj.tor.vo.vf;
-                if ((gxj.toq.vn.vf != gxj.toq.vo.vf))
+                axisRect.TopLeft.X = gxj.toq.TopLeft.X;
+                axisRect.BottomRight.X = gxj.tor.BottomRight.X;
+                if ((gxj.toq.TopLeft.X != gxj.toq.BottomRight.X))
                 {
                     // The x-axis starts one past vo.vg of the first y-axis area that has a nonzero
                     // width. The order is toq, then tor, then tos when neither coordinate holds
                     // the 9999 marker.
-                    axisRect.TopLeft.Y = ((global::System.Int16)((gxj.toq.vo.vg + 1)));
+                    axisRect.TopLeft.Y = ((global::System.Int16)((gxj.toq.BottomRight.Y + 1)));
                 }
                 else
                 {
-                    if ((gxj.tor.vn.vf != gxj.tor.vo.vf))
+                    if ((gxj.tor.TopLeft.X != gxj.tor.BottomRight.X))
                     {
-                        axisRect.TopLeft.Y = ((global::System.Int16)((gxj.tor.vo.vg + 1)));
+                        axisRect.TopLeft.Y = ((global::System.Int16)((gxj.tor.BottomRight.Y + 1)));
                     }
                     else
                     {
-                        if (((gxj.tos.vn.vg != 9999) 
-                                    && (gxj.tos.vo.vg != 9999)))
+                        if (((gxj.tos.TopLeft.Y != 9999) 
+                                    && (gxj.tos.BottomRight.Y != 9999)))
                         {
-                            axisRect.TopLeft.Y = ((global::System.Int16)((gxj.tos.vo.vg + 1)));
+                            axisRect.TopLeft.Y = ((global::System.Int16)((gxj.tos.BottomRight.Y + 1)));
                         }
                         else
                         {
@@ -479,10 +479,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     plotRect.TopLeft.Y = ((global::System.Int16)((plotRect.TopLeft.Y - 1)));
                 }
                 // end if
-                plotRect.TopLeft.X = gxj.toq.vo.vf;
+                plotRect.TopLeft.X = gxj.toq.BottomRight.X;
                 // The plot spans from toq's vo.vf to tor's vn.vf. It starts one pixel inside each
                 // area that has a nonzero width, unless ueh is set.
-                if ((gxj.toq.vn.vf != gxj.toq.vo.vf))
+                if ((gxj.toq.TopLeft.X != gxj.toq.BottomRight.X))
                 {
                     if ((ueh == false))
                     {
@@ -491,8 +491,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     // end if
                 }
                 // end if
-                plotRect.BottomRight.X = gxj.tor.vn.vf;
-                if ((gxj.tor.vn.vf != gxj.tor.vo.vf))
+                plotRect.BottomRight.X = gxj.tor.TopLeft.X;
+                if ((gxj.tor.TopLeft.X != gxj.tor.BottomRight.X))
                 {
                     if ((ueh == false))
                     {
@@ -503,34 +503,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // end if
             }
             // end if
-            if (((axisData.ufc.nb & globals.Visuelemxychart.Uxt.uxu) != 0L))
+            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxu) != 0L))
             {
                 // Each option bit in nb removes one flag that was set above. The clearing must
                 // come after the full flag setup, or later setup would put the flags back.
                 flags = ((flags & ~globals.Visufplot.ufw.ujq) & 4294967295L);
             }
             // end if
-            if (((axisData.ufc.nb & globals.Visuelemxychart.Uxt.uxv) != 0L))
+            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxv) != 0L))
             {
                 flags = ((flags & ~globals.Visufplot.ufw.ujt) & 4294967295L);
             }
             // end if
-            if (((axisData.ufc.nb & globals.Visuelemxychart.Uxt.uxw) != 0L))
+            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxw) != 0L))
             {
                 flags = ((flags & ~globals.Visufplot.ufw.uju) & 4294967295L);
             }
             // end if
-            if (((axisData.ufc.nb & globals.Visuelemxychart.Uxt.uxx) != 0L))
+            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxx) != 0L))
             {
                 flags = ((flags & ~globals.Visufplot.ufw.ujv) & 4294967295L);
             }
             // end if
-            if (((axisData.ufc.nb & globals.Visuelemxychart.Uxt.uxy) != 0L))
+            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxy) != 0L))
             {
                 flags = ((flags & ~globals.Visufplot.ufw.ujr) & 4294967295L);
             }
             // end if
-            if (((axisData.ufc.nb & globals.Visuelemxychart.Uxt.uxz) != 0L))
+            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxz) != 0L))
             {
                 flags = ((flags & ~globals.Visufplot.ufw.ujw) & 4294967295L);
             }
@@ -571,26 +571,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // end if
             gridMode = 1;
             // tul 2 and 0 map directly. Every other value gives mode 1.
-            if ((axisData.ufc.tul == 2))
+            if ((axisData.VisuSettings.BackgroundType == 2))
             {
                 gridMode = 2;
             }
             else
             {
-                if ((axisData.ufc.tul == 0))
+                if ((axisData.VisuSettings.BackgroundType == 0))
                 {
                     gridMode = 0;
                 }
                 // end if
             }
             // end if
-            axis.tzy(gridMode, axisData.ukv, axisData.ukw, GlobalContext);
+            axis.tzy(gridMode, axisData.Offset, axisData.TextStyle, GlobalContext);
             // Set fore color for axis and caption
-            axis.SetColor(0, axisData.ane, GlobalContext);
-            axis.SetColor(1, axisData.ane, GlobalContext);
+            axis.SetColor(0, axisData.Ordinal, GlobalContext);
+            axis.SetColor(1, axisData.Ordinal, GlobalContext);
             // Define scaling
             scaling = ttf.ttx(axis.udq(0, GlobalContext), GlobalContext);
-            if ((axisData.ufc.ufj == true))
+            if ((axisData.VisuSettings.ufj == true))
             {
                 axis.udl(rangeStart, rangeEnd, GlobalContext);
                 axis.udn(scaling, GlobalContext);
@@ -614,8 +614,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
                 rangeEnd = step;
                 // Set new values back and adjust them
-                axisData.ukt = ((global::System.Single)(rangeStart));
-                axisData.uku = ((global::System.Single)(rangeEnd));
+                axisData.MinLimit = ((global::System.Single)(rangeStart));
+                axisData.MaxLimit = ((global::System.Single)(rangeEnd));
             }
             // end if
             // Round range to the significant decimals
@@ -682,7 +682,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     border = 1;
                 }
                 // end if
-                if ((axisData.ufc.uff == 2))
+                if ((axisData.VisuSettings.uff == 2))
                 {
                     // Leaves a 3 px gap, plus 1 more when ueh is clear. The edge at the free
                     // position stays fixed. Example: tpx 30, zoomStart 0 and structWidth 20 give
@@ -699,11 +699,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             else
             {
                 // --- X-Axis
-                if (((axisData.ufc.nb & globals.Visuelemxychart.Uxt.uya) != 0L))
+                if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uya) != 0L))
                 {
                     // The plot is narrowed by tpx on each side whose y-axis area has zero width.
                     // ucp and udl are repeated so the axis uses the narrowed rectangle.
-                    if ((gxj.tor.vn.vf == gxj.tor.vo.vf))
+                    if ((gxj.tor.TopLeft.X == gxj.tor.BottomRight.X))
                     {
                         // Bottom axis without captions
                         plotRect.BottomRight.X = ((global::System.Int16)((plotRect.BottomRight.X - axisInfo.tpx)));
@@ -711,7 +711,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         axis.udl(rangeStart, rangeEnd, GlobalContext);
                     }
                     // end if
-                    if ((gxj.toq.vn.vf == gxj.toq.vo.vf))
+                    if ((gxj.toq.TopLeft.X == gxj.toq.BottomRight.X))
                     {
                         // Top axis without captions
                         plotRect.TopLeft.X = ((global::System.Int16)((plotRect.TopLeft.X + axisInfo.tpx)));
@@ -724,19 +724,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // end if
             // Set unit
-            if ((axisData.htr.Equals("") == false))
+            if ((axisData.Tag.Equals("") == false))
             {
                 // twg 1 and 0 swap to 0 and 1, while 2 and any other value give 2. With no unit
                 // text, unitAlign stays 0 and tzt still gets the empty string.
-                if ((axisData.ufc.twg == 1))
+                if ((axisData.VisuSettings.twg == 1))
                 {
                     unitAlign = 0;
                 }
-                else if ((axisData.ufc.twg == 0))
+                else if ((axisData.VisuSettings.twg == 0))
                 {
                     unitAlign = 1;
                 }
-                else if ((axisData.ufc.twg == 2))
+                else if ((axisData.VisuSettings.twg == 2))
                 {
                     unitAlign = 2;
                 }
@@ -747,7 +747,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // end if
             }
             // end if
-            axis.tzt(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(axisData.htr), unitAlign, axisData.ufc.twh, GlobalContext);
+            axis.tzt(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(axisData.Tag), unitAlign, axisData.VisuSettings.twh, GlobalContext);
             axisData.bgs = true;
             // section 'Handle axis structure'
             if ((gxj.toz[((int)(vf))].tqb.toh > 0))
@@ -759,7 +759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     structRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(axisRect.__getDeepCopy(GlobalContext)));
                     if ((rotated == true))
                     {
-                        if ((axisData.ufc.uff == 1))
+                        if ((axisData.VisuSettings.uff == 1))
                         {
                             structRect.TopLeft.X = axisRect.TopLeft.X;
                             structRect.BottomRight.X = ((global::System.Int16)((structRect.TopLeft.X + structHeight)));
@@ -783,7 +783,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // The four corners from Cq are shifted one place. For 270 the order is apu
                         // from apt, apt from aps, aps from apr, and apr from the old apu. For 90
                         // the shift runs the other way.
-                        if ((axisData.ufc.ufm == 270))
+                        if ((axisData.VisuSettings.ufm == 270))
                         {
                             // Mirror bottom, left & right
                             swapPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].__getDeepCopy(GlobalContext)));
@@ -840,10 +840,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if ((axisData.ulj != globals.Visuelembase.Constants2.NullObject))
                 {
                     axisData.ulj.nex(structPolygon, GlobalContext);
-                    if (((axisData.ufc.ufm == 90) 
-                                || (axisData.ufc.ufm == 270)))
+                    if (((axisData.VisuSettings.ufm == 90) 
+                                || (axisData.VisuSettings.ufm == 270)))
                     {
-                        axisData.ulj.fwv(axisData.ufc.ufm, GlobalContext);
+                        axisData.ulj.fwv(axisData.VisuSettings.ufm, GlobalContext);
                     }
                     else
                     {
@@ -858,7 +858,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if ((isXAxis == false))
             {
                 // Y-Axis
-                if ((axisData.ufc.uff == 2))
+                if ((axisData.VisuSettings.uff == 2))
                 {
                     // Left
                     gxj.top = ((global::System.Int16)((axisRect.TopLeft.X - 1)));
@@ -869,49 +869,49 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     gxj.too = ((global::System.Int16)((axisRect.BottomRight.X + 1)));
                 }
                 // end if
-                if ((axisData.ufc.uff == 2))
+                if ((axisData.VisuSettings.uff == 2))
                 {
                     // Left
-                    if ((axisRect.TopLeft.X < gxj.tor.vn.vf))
+                    if ((axisRect.TopLeft.X < gxj.tor.TopLeft.X))
                     {
                         // tor only grows in x, to cover every axis on this side. Its vg extent is
                         // replaced by the current axis each time, so the last axis laid out sets
                         // it. toq below follows the same rule.
-                        gxj.tor.vn.vf = axisRect.TopLeft.X;
+                        gxj.tor.TopLeft.X = axisRect.TopLeft.X;
                     }
                     // end if
-                    if ((axisRect.BottomRight.X > gxj.tor.vo.vf))
+                    if ((axisRect.BottomRight.X > gxj.tor.BottomRight.X))
                     {
-                        gxj.tor.vo.vf = axisRect.BottomRight.X;
+                        gxj.tor.BottomRight.X = axisRect.BottomRight.X;
                     }
                     // end if
-                    gxj.tor.vn.vg = axisRect.TopLeft.Y;
-                    gxj.tor.vo.vg = axisRect.BottomRight.Y;
+                    gxj.tor.TopLeft.Y = axisRect.TopLeft.Y;
+                    gxj.tor.BottomRight.Y = axisRect.BottomRight.Y;
                 }
                 else
                 {
-                    if ((axisData.ufc.uff == 1))
+                    if ((axisData.VisuSettings.uff == 1))
                     {
                         // Right
-                        if ((axisRect.TopLeft.X < gxj.toq.vn.vf))
+                        if ((axisRect.TopLeft.X < gxj.toq.TopLeft.X))
                         {
-                            gxj.toq.vn.vf = axisRect.TopLeft.X;
+                            gxj.toq.TopLeft.X = axisRect.TopLeft.X;
                         }
                         // end if
-                        if ((axisRect.BottomRight.X > gxj.toq.vo.vf))
+                        if ((axisRect.BottomRight.X > gxj.toq.BottomRight.X))
                         {
-                            gxj.toq.vo.vf = axisRect.BottomRight.X;
+                            gxj.toq.BottomRight.X = axisRect.BottomRight.X;
                         }
                         // end if
-                        gxj.toq.vn.vg = axisRect.TopLeft.Y;
-                        gxj.toq.vo.vg = axisRect.BottomRight.Y;
+                        gxj.toq.TopLeft.Y = axisRect.TopLeft.Y;
+                        gxj.toq.BottomRight.Y = axisRect.BottomRight.Y;
                     }
                     else
                     {
                         // Any uff other than 1 or 2, including 0, records only the vg extent in
                         // tos. The x-axis reads it when both y-axis areas have zero width.
-                        gxj.tos.vn.vg = axisRect.TopLeft.Y;
-                        gxj.tos.vo.vg = axisRect.BottomRight.Y;
+                        gxj.tos.TopLeft.Y = axisRect.TopLeft.Y;
+                        gxj.tos.BottomRight.Y = axisRect.BottomRight.Y;
                     }
                     // end if
                 }
@@ -923,7 +923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 gxj.tot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(plotRect.__getDeepCopy(GlobalContext)));
             }
             // end if
-            if ((axisData.ufc.uff == 0))
+            if ((axisData.VisuSettings.uff == 0))
             {
                 // For uff 0 this restores the state saved at the start, so this axis takes no room
                 // from the next ones. gxj.tos, written above for every uff other than 1 and 2, is
@@ -975,7 +975,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             global::System.Int16 lineIndex = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget painter = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle clipRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curve = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData curve = null;
             painter = tzr.ttl(GlobalContext);
             clipRect = Data.GlobalData.ChartMath.sw(gxj.tou, GlobalContext);
             if ((ueh == true))
@@ -1000,7 +1000,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         if ((gxj.tpa[((int)(curveIndex))].tqm == false))
                         {
                             // Get curve
-                            curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(curveIndex, GlobalContext)));
+                            curve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(tra.GetPntWorkingDataCurve(curveIndex, GlobalContext)));
                             if ((curve == globals.Visuelembase.Constants2.NullObject))
                             {
                                 // A missing curve is skipped without being marked.
@@ -1008,7 +1008,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             }
                             // end if
                             // ---- Search only for curve of this line
-                            if ((curve.ufc.umr != lineIndex))
+                            if ((curve.VisuData.umr != lineIndex))
                             {
                                 continue;
                             }
@@ -1056,7 +1056,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             global::System.Int16 axisId = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl gridAxis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl xAxis = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axisData = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData axisData = null;
             global::System.Boolean firstPass = false;
             global::System.Single position = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle lineRect = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
@@ -1084,7 +1084,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // end if
             // ---- Get axis
-            axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
+            axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(axisIndex, GlobalContext)));
             // gridAxis and xAxis stay null when their data is missing; the check below covers
             // both.
             if ((axisData != globals.Visuelembase.Constants2.NullObject))
@@ -1093,7 +1093,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // end if
             // ---- Get x axis
-            axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(tui, GlobalContext)));
+            axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(tui, GlobalContext)));
             if ((axisData != globals.Visuelembase.Constants2.NullObject))
             {
                 xAxis = axisData.uez;
@@ -1147,7 +1147,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 else
                 {
                     // First get maximum height for all grids
-                    if ((pos < gxj.tou.vn.vg))
+                    if ((pos < gxj.tou.TopLeft.Y))
                     {
                         // Stops at the first position smaller than the vn.vg of gxj.tou.
                         break;

@@ -10,8 +10,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         
         public virtual bool uso(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             bool Result = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axisData = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz curveData = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData axisData = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData curveData = null;
             int k = default(int);
             int l = default(int);
             int m = default(int);
@@ -29,9 +29,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ttj plotTransformation = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl axis = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb workingDataAxis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData workingDataAxis = null;
             
-            workingDataAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(vf, GlobalContext)));
+            workingDataAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(vf, GlobalContext)));
             if ((workingDataAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
                 axis = workingDataAxis.uez;
                 if ((axis != _globalContext.Visuelembase.Constants2.NullObject)) {
@@ -52,12 +52,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             short Result = default(short);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Tqq enumEntry = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz workingDataCurve = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData workingDataCurve = null;
             short ret = 0;
             // tqv is accepted up to and including tuj, while uvt must be below the curve's unj.
             if (((tqv >= 0) 
                         & (tqv <= tuj))) {
-                workingDataCurve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
+                workingDataCurve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
                 if (((workingDataCurve != _globalContext.Visuelembase.Constants2.NullObject) 
                             && (lyw != _globalContext.Visuelembase.Constants2.NullObject))) {
                     if (((uvt >= 0) 
@@ -79,9 +79,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         /// Resets etq to a freshly built Ufd by moving a default instance into it. A null etq is
         /// left alone.
         /// </summary>
-        public virtual void uss(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd etq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual void uss(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings etq, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd original = new Ufd(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings original = new XyChartAxisVisuSettings(GlobalContext);
             if ((etq != _globalContext.Visuelembase.Constants2.NullObject)) {
                 etq.__MOVE(original, GlobalContext);
             }
@@ -94,20 +94,20 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         /// </summary>
         public virtual void ust(short tqv, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd curveAxis = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uma curveConfiguration = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz workingDataCurve = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings curveAxis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveVisuData curveConfiguration = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData workingDataCurve = null;
             short index = ((short)(-1));
             bool found = false;
             PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartDataProviderCurve idp_curve = default(PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartDataProviderCurve);
-            workingDataCurve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
+            workingDataCurve = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
             if ((workingDataCurve != _globalContext.Visuelembase.Constants2.NullObject)) {
                 found = false;
                 index = ((short)(0));
                 // Only axes 0 to tuh - 1 are searched here, while the paint loops go up to tuh.
                 for (; (index <= (tuh - 1)); index = ((short)((index + 1)))) {
-                    curveConfiguration = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uma)(tra.GetPntCurve(tqv, GlobalContext)));
-                    curveAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd)(tra.GetPntAxis(index, GlobalContext)));
+                    curveConfiguration = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveVisuData)(tra.GetPntCurve(tqv, GlobalContext)));
+                    curveAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings)(tra.GetPntAxis(index, GlobalContext)));
                     if (((curveConfiguration != _globalContext.Visuelembase.Constants2.NullObject) 
                                 & (curveAxis != _globalContext.Visuelembase.Constants2.NullObject))) {
                         if ((_globalContext.Visuelemxychart.uvz(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, curveConfiguration.umd), new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, curveAxis.ufe), GlobalContext) == 0)) {
@@ -150,7 +150,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots rechtsOben = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots(GlobalContext);
             short itemIndex;
             bool isChartOnly = false;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb currentAxis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData currentAxis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle prevDisplayAreaRectangles = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.RenderTarget clippingRegion = null;
             this.ttf.obw(this.Data.GlobalData.ChartMath, this.Data, this.Data.PaintBuffer, GlobalContext);
@@ -204,7 +204,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             itemIndex = ((short)(0));
             // The loop bound is inclusive, so tuh + 1 slots are visited. Null entries are skipped.
             for (; (itemIndex <= this.tuh); itemIndex = ((short)((itemIndex + 1)))) {
-                currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
+                currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
                 if ((currentAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if (currentAxis.bgs) {
                         displayAreaRectangles = currentAxis.uez.udq(((short)(0)), GlobalContext);
@@ -213,7 +213,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // The legend of an axis is only painted when ufc.uff is nonzero and the
                         // axis entry has a measured positive height. Entries that are still -1 or
                         // 0 are left out.
-                        if ((currentAxis.ufc.uff != 0)) {
+                        if ((currentAxis.VisuSettings.uff != 0)) {
                             if ((gxj.toz[itemIndex].tqb.toh > 0)) {
                                 rechtsOben = currentAxis.ulj.udq(GlobalContext);
                                 transformation = this.ttf.ttw(rechtsOben, GlobalContext);
@@ -233,7 +233,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             this.ult(transformation, isChartOnly, GlobalContext);
             itemIndex = ((short)(0));
             for (; (itemIndex <= this.tuh); itemIndex = ((short)((itemIndex + 1)))) {
-                currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
+                currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
                 if ((currentAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if (currentAxis.bgs) {
                         displayAreaRectangles = currentAxis.uez.udq(((short)(0)), GlobalContext);
@@ -299,7 +299,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             return Result;
         }
         
-        public virtual long usx(short tqv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz uly, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual long usx(short tqv, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData uly, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             long Result = default(long);
             long Out = 0L;
@@ -315,7 +315,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // A curve that is hidden or has the umb flag set always gets checksum 0, so
                 // switching it on or off shows up as changed data.
                 if (((uly.bgs != true) 
-                            || (uly.ufc.umb == true))) {
+                            || (uly.VisuData.umb == true))) {
                     return Out;
                 }
                 IntWrapper startRef = new IntWrapper();
@@ -373,7 +373,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             short rt = 0;
             bool nocTrailbuffered = default(bool);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings visuel = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData axis = null;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uef curveItem = null;
             // Buffering and painting are skipped entirely when gjr.ue is set. The redraw check
             // after this block still runs in that case.
@@ -391,14 +391,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         if ((gxj.kpl != true)) {
                             jndx = 0;
                             for (; (jndx <= tuh); jndx = ((short)((jndx + 1)))) {
-                                axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(jndx, GlobalContext)));
+                                axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(jndx, GlobalContext)));
                                 if ((axis != _globalContext.Visuelembase.Constants2.NullObject)) {
                                     // A toh of -1 marks an axis entry whose size has not been
                                     // measured yet. ulx measures it using the element's font info.
                                     // If that info has an empty aha, the fallback entry tud[uek]
                                     // is used instead.
                                     if ((gxj.toz[jndx].tqb.toh == -1)) {
-                                        visuel = axis.ufc.rg;
+                                        visuel = axis.VisuSettings.Region;
                                         if (visuel.FaceName.Equals((object)"")) {
                                             visuel = tud[uek];
                                         }
@@ -419,9 +419,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     // Curve slots are numbered from 1 to uuo here, but the arrays
                                     // are zero-based, hence the indexCurve - 1 indexing.
                                     for (; (indxCurve <= _globalContext.Visuelemxychart.Jjz.uuo); indxCurve = ((short)((indxCurve + 1)))) {
-                                        if (axis.ufc.ufn[(indxCurve - 1)].bgs) {
+                                        if (axis.VisuSettings.Levels[(indxCurve - 1)].IsEnabled) {
                                             if ((gxj.toz[jndx].tqc[indxCurve-1].toh == -1)) {
-                                                visuel = axis.ufc.ufn[(indxCurve - 1)].rg;
+                                                visuel = axis.VisuSettings.Levels[(indxCurve - 1)].Region;
                                                 if (visuel.FaceName.Equals((object)"")) {
                                                     visuel = tud[uek];
                                                 }
@@ -480,8 +480,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             int start_data = 0;
             bool nichtzeigen = default(bool);
             bool check = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz pntWrkData = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb pntWrkAxis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData pntWrkData = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData pntWrkAxis = null;
             bool b = default(bool);
             return Result;
         }
@@ -495,7 +495,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
         public virtual bool utr(short tqv, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper uwz, PELTELOR.ElreVia.ConvertedIECCode.IntWrapper uxa, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             bool Result = default(bool);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz pntWrkData = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData pntWrkData = null;
             int start = 0;
             int end = 0;
             int ss = 0;
@@ -510,15 +510,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             start = ((int)(0));
             end = ((int)(0));
             nixCommonTime = ((bool)(true));
-            pntWrkData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
+            pntWrkData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
             if ((pntWrkData != _globalContext.Visuelembase.Constants2.NullObject)) {
                 nixCommonTime = ((bool)(false));
                 dss = pntWrkData.unh.GetLowerBorder(((short)(0)), GlobalContext);
                 dse = pntWrkData.unh.GetUpperBorder(((short)(0)), GlobalContext);
                 iValMinStart = pntWrkData.unh.GetLowerBorder(((short)(1)), GlobalContext);
                 iValMaxEnd = pntWrkData.unh.GetUpperBorder(((short)(1)), GlobalContext);
-                ss = pntWrkData.ufc.unb;
-                se = pntWrkData.ufc.unc;
+                ss = pntWrkData.VisuData.unb;
+                se = pntWrkData.VisuData.unc;
                 // A window of exactly 0..0 means "not configured" and is replaced by the full
                 // range of dimension 0. A real window consisting only of index 0 cannot be
                 // expressed.
@@ -545,8 +545,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
                 // The same window is checked again against dimension 1. The final range is the
                 // intersection of both clamped results.
-                dStart = pntWrkData.ufc.unb;
-                dEnd = pntWrkData.ufc.unc;
+                dStart = pntWrkData.VisuData.unb;
+                dEnd = pntWrkData.VisuData.unc;
                 if (((dStart == 0) 
                             && (dEnd == 0))) {
                     dStart = iValMinStart;
@@ -580,9 +580,9 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             return Result;
         }
         
-        public virtual long uts(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd acl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
+        public virtual long uts(PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings acl, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext) {
             long Result = default(long);
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufd axis = new Ufd(GlobalContext);
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisVisuSettings axis = new XyChartAxisVisuSettings(GlobalContext);
             long csum = default(long);
             csum = ((long)(0));
             Result = ((long)((((long)((csum & 4294967295L))))));
@@ -633,11 +633,11 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             __GlobalContext _globalContext = ((__GlobalContext)(GlobalContext));
             short Result = default(short);
             short index = 0;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uma cfg = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveVisuData cfg = null;
             short idx = -1;
             index = ((short)(0));
             for (; (index <= (tuj - 1)); index = ((short)((index + 1)))) {
-                cfg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uma)(tra.GetPntCurve(index, GlobalContext)));
+                cfg = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveVisuData)(tra.GetPntCurve(index, GlobalContext)));
                 if ((cfg != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if ((_globalContext.Visuelemxychart.uvz(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(80, cfg.umc), uuq, GlobalContext) == 0)) {
                         idx = ((short)(index));
@@ -702,8 +702,8 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             short zm = 0;
             PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint cpb = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext);
             PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase refBarGraph = this.gio;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axis = null;
-            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz pntWDC = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData axis = null;
+            PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData pntWDC = null;
             short z3 = 0;
             short mode_orau = 1;
             // The base class sees every event first. The chart logic below then decides whether
@@ -780,7 +780,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         placed = ((bool)(false));
                         cpb = _globalContext.Visuelembase.Bv(((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuEvent)(vk)), GlobalContext);
                         cpb = Data.GlobalData.ChartMath.sy(cpb, GlobalContext);
-                        _globalContext.Visuelembase.Cq(gxj.tou.vn, gxj.tou.vo, el, GlobalContext);
+                        _globalContext.Visuelembase.Cq(gxj.tou.TopLeft, gxj.tou.BottomRight, el, GlobalContext);
                         // Only a press, release or move inside the chart area gtu is handled as a
                         // cursor or zoom action. Presses outside this area go to axis and curve
                         // selection below.
@@ -849,17 +849,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                 // bound to an axis whose tpj box contains the point. The curve
                                 // name is mirrored into ial when that is present.
                                 for (i1 = 0; (i1 <= (tuh - 1)); i1 = ((short)((i1 + 1)))) {
-                                    axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb)(tra.GetPntWorkingDataAxis(i1, GlobalContext)));
+                                    axis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(i1, GlobalContext)));
                                     if ((axis != _globalContext.Visuelembase.Constants2.NullObject)) {
                                         if ((bool)(axis.bgs)) {
-                                            _globalContext.Visuelembase.Cq(gxj.toz[i1].tpj.vn, gxj.toz[i1].tpj.vo, elcrsh, GlobalContext);
+                                            _globalContext.Visuelembase.Cq(gxj.toz[i1].tpj.TopLeft, gxj.toz[i1].tpj.BottomRight, elcrsh, GlobalContext);
                                             if (_globalContext.Visuelembase.Cl(cpb, elcrsh, GlobalContext)) {
                                                 i2 = 0;
                                                 for (; (i2 <= (tuj - 1)); i2 = ((short)((i2 + 1)))) {
-                                                    pntWDC = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ulz)(tra.GetPntWorkingDataCurve(i2, GlobalContext)));
+                                                    pntWDC = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(tra.GetPntWorkingDataCurve(i2, GlobalContext)));
                                                     if ((pntWDC != _globalContext.Visuelembase.Constants2.NullObject)) {
                                                         if ((pntWDC.ung == i1)) {
-                                                            tyu.txp = pntWDC.ufc.umc;
+                                                            tyu.txp = pntWDC.VisuData.umc;
                                                             if ((ial != _globalContext.Visuelembase.Constants2.NullObject)) {
                                                                 ial.txp = tyu.txp;
                                                             }

@@ -19,7 +19,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 		{
 			__GlobalContext globals = (__GlobalContext)GlobalContext;
 			short i = (short)0; short j = (short)0; long color = 0L;
-			Ufb axis = (Ufb)null; Ulz curve = (Ulz)null; visuelembase.FontSettings current = (visuelembase.FontSettings)null; visuelembase.FontSettings configured = (visuelembase.FontSettings)null;
+			XyChartAxisWorkingData axis = (XyChartAxisWorkingData)null; CurveWorkingData curve = (CurveWorkingData)null; visuelembase.FontSettings current = (visuelembase.FontSettings)null; visuelembase.FontSettings configured = (visuelembase.FontSettings)null;
 			short parseResult = (short)0; __IecString firstPart = new __IecString(); __IecString secondPart = new __IecString(); __IecString resolvedText = new __IecString();
 			bool sourceChanged = (bool)false;
 			if (uql)
@@ -97,7 +97,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			for (i = (short)0; i <= tuh; i++)
 			{
 			if (this.gxj.toz == globals.Visuelembase.Constants2.NullObject) continue;
-			axis = (Ufb)tra.GetPntWorkingDataAxis(i, GlobalContext);
+			axis = (XyChartAxisWorkingData)tra.GetPntWorkingDataAxis(i, GlobalContext);
 			if (uql)
 			{
 			if (axis != globals.Visuelembase.Constants2.NullObject)
@@ -105,10 +105,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			// 999999f marks the range as unknown, so the comparisons below copy ehk and ehl into
 			// ukr/ukt and uks/uku on the first cycle after a reset, unless a configured limit is
 			// itself 999999.
-			axis.ukr = 999999f;
-			axis.uks = 999999f;
+			axis.MinRange = 999999f;
+			axis.MaxRange = 999999f;
 			axis.ulk = "";
-			axis.htr = "";
+			axis.Tag = "";
 			}
 			// Clearing the stored text makes the comparison below differ, so the label source is
 			// parsed again.
@@ -122,52 +122,52 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			if (axis != globals.Visuelembase.Constants2.NullObject)
 			{
-			if (axis.ufc.ufk == globals.Visufplot.ColorPalette.NoColor)
+			if (axis.VisuSettings.Color == globals.Visufplot.ColorPalette.NoColor)
 			{
 			// The default is taken whole, without the 24-bit mask.
 			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(axis.ufc.ufk) & 16777215L) & 4294967295L;
+			color = (__ConversionFunctions.DINT_TO_DWORD(axis.VisuSettings.Color) & 16777215L) & 4294967295L;
 			}
-			axis.ane = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
-			if (axis.ufc.tup == globals.Visufplot.ColorPalette.NoColor)
+			axis.Ordinal = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			if (axis.VisuSettings.BackgroundColor == globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.tvx) & 4294967295L);
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(axis.ufc.tup) & 16777215L) & 4294967295L;
+			color = (__ConversionFunctions.DINT_TO_DWORD(axis.VisuSettings.BackgroundColor) & 16777215L) & 4294967295L;
 			}
 			// Axes have no case for 4, so every non-zero tul uses tuq.
-			if (axis.ufc.tul == 0)
+			if (axis.VisuSettings.BackgroundType == 0)
 			{
-			axis.ukv = (color | this.urm(globals.Visufplot.ColorPalette.Alpha0, GlobalContext)) & 4294967295L;
+			axis.Offset = (color | this.urm(globals.Visufplot.ColorPalette.Alpha0, GlobalContext)) & 4294967295L;
 			}
 			else
 			{
-			axis.ukv = (color | this.urm(axis.ufc.tuq, GlobalContext)) & 4294967295L;
+			axis.Offset = (color | this.urm(axis.VisuSettings.BackgroundTransparency, GlobalContext)) & 4294967295L;
 			}
-			if (axis.ufc.tul == 2)
+			if (axis.VisuSettings.BackgroundType == 2)
 			{
-			this.urh(axis.ukw, axis.ufc.tus, GlobalContext);
+			this.urh(axis.TextStyle, axis.VisuSettings.BackgroundGradient, GlobalContext);
 			}
-			if (axis.ukr != axis.ufc.ehk)
+			if (axis.MinRange != axis.VisuSettings.RangeMin)
 			{
-			axis.ukr = (float)axis.ufc.ehk;
-			axis.ukt = (float)axis.ufc.ehk;
+			axis.MinRange = (float)axis.VisuSettings.RangeMin;
+			axis.MinLimit = (float)axis.VisuSettings.RangeMin;
 			}
-			if (axis.uks != axis.ufc.ehl)
+			if (axis.MaxRange != axis.VisuSettings.RangeMax)
 			{
-			axis.uks = (float)axis.ufc.ehl;
-			axis.uku = (float)axis.ufc.ehl;
+			axis.MaxRange = (float)axis.VisuSettings.RangeMax;
+			axis.MaxLimit = (float)axis.VisuSettings.RangeMax;
 			}
-			if ((globals.Visuelemxychart.uvz(gxj.toz[(int)i].tqb.tof, new __IecString(80, axis.ufc.tof), GlobalContext) != 0) || sourceChanged)
+			if ((globals.Visuelemxychart.uvz(gxj.toz[(int)i].tqb.tof, new __IecString(80, axis.VisuSettings.TlLabel), GlobalContext) != 0) || sourceChanged)
 			{
 			// The stored text is updated before parsing, so a source that fails to parse is
 			// reported once and is parsed again only when its text or ami.GlobalData.ahj changes.
-			gxj.toz[(int)i].tqb.tof.__MOVE(axis.ufc.tof);
+			gxj.toz[(int)i].tqb.tof.__MOVE(axis.VisuSettings.TlLabel);
 			parseResult = globals.Visuelemxychart.uwn(gxj.toz[(int)i].tqb.tof, firstPart, secondPart, GlobalContext);
 			if (parseResult == 0)
 			{
@@ -186,47 +186,47 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			}
 			current = gxj.toz[(int)i].tqb.rg;
-			if ((globals.Stringutils.ezg(current.FaceName.value, axis.ufc.rg.aha.value, GlobalContext) != 0) || (current.Weight != axis.ufc.rg.ahc) || (current.Style != axis.ufc.rg.agl) || (current.Color != axis.ufc.rg.ahd) || (current.Height != axis.ufc.rg.ahb))
+			if ((globals.Stringutils.ezg(current.FaceName.value, axis.VisuSettings.Region.aha.value, GlobalContext) != 0) || (current.Weight != axis.VisuSettings.Region.ahc) || (current.Style != axis.VisuSettings.Region.agl) || (current.Color != axis.VisuSettings.Region.ahd) || (current.Height != axis.VisuSettings.Region.ahb))
 			{
 			// A font change sets toh to -1 only if the old or new name is non-empty. A change in
 			// the other fields while both names stay empty is copied but not flagged.
-			if ((!axis.ufc.rg.aha.Equals("") || !current.FaceName.Equals("")))
+			if ((!axis.VisuSettings.Region.aha.Equals("") || !current.FaceName.Equals("")))
 			{
 			gxj.toz[(int)i].tqb.toh = (short)-1;
 			}
 			// The settings are deep-copied, so the cached ones stay fixed until the configured
 			// ones differ again.
-			gxj.toz[(int)i].tqb.rg = (visuelembase.FontSettings)axis.ufc.rg.__getDeepCopy(GlobalContext);
+			gxj.toz[(int)i].tqb.rg = (visuelembase.FontSettings)axis.VisuSettings.Region.__getDeepCopy(GlobalContext);
 			}
 			// A non-zero font colour takes priority, and zero falls back to the axis colour.
-			if (gxj.toz[(int)i].tqb.rg.ahd != 0)
+			if (gxj.toz[(int)i].tqb.rg.Color != 0)
 			{
-			color = (gxj.toz[(int)i].tqb.rg.ahd & 16777215L) & 4294967295L;
+			color = (gxj.toz[(int)i].tqb.rg.Color & 16777215L) & 4294967295L;
 			}
 			else
 			{
-			color = (axis.ane & 16777215L) & 4294967295L;
+			color = (axis.Ordinal & 16777215L) & 4294967295L;
 			}
-			axis.tqi = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
-			if (axis.ufc.tul == 3)
+			axis.Timestamp = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
+			if (axis.VisuSettings.BackgroundType == 3)
 			{
-			if (globals.Visuelemxychart.uvz(new __IecString(80, axis.ulk), new __IecString(80, axis.ufc.twf), GlobalContext) != 0)
+			if (globals.Visuelemxychart.uvz(new __IecString(80, axis.ulk), new __IecString(80, axis.VisuSettings.ImagePath), GlobalContext) != 0)
 			{
-			axis.ulk = axis.ufc.twf;
+			axis.ulk = axis.VisuSettings.ImagePath;
 			if (!(globals.Stringutils.ddu(__IecString.__toCharArray(axis.ulk), GlobalContext) > 0))
 			{
-			axis.htr = "";
+			axis.Tag = "";
 			}
 			else
 			{
 			if (globals.Visuelemxychart.uwi(new __IecString(80, axis.ulk), resolvedText, GlobalContext) < 0)
 			{
-			axis.htr = "";
+			axis.Tag = "";
 			globals.Visuelembase.Gc(globals.Visuelemxychart.Uvi.uel, trc.ttc(globals.Visuelemxychart.Trg.trz, true, GlobalContext), globals.Visuelemxychart.Uvk.djn, GlobalContext);
 			}
 			else
 			{
-			axis.htr = resolvedText.GetString();
+			axis.Tag = resolvedText.GetString();
 			}
 			}
 			}
@@ -234,28 +234,28 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			else
 			{
 			axis.ulk = "";
-			axis.htr = "";
+			axis.Tag = "";
 			}
 			// j runs from 1 to uuo. The arrays are indexed from zero, hence j-1.
 			for(j=(short)1; j<=globals.Visuelemxychart.Jjz.uuo; j++)
 			{
 			// Disabled entries are skipped and keep whatever colours and widths they already had.
-			if (!axis.ufc.ufn[j-1].bgs) continue;
-			if (axis.ufc.ufn[j-1].ufk == globals.Visufplot.ColorPalette.NoColor)
+			if (!axis.VisuSettings.Levels[j-1].IsEnabled) continue;
+			if (axis.VisuSettings.Levels[j-1].Color == globals.Visufplot.ColorPalette.NoColor)
 			{
-			color = axis.ane & 16777215L & 4294967295L;
+			color = axis.Ordinal & 16777215L & 4294967295L;
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(axis.ufc.ufn[j-1].ufk) & 16777215L) & 4294967295L;
+			color = (__ConversionFunctions.DINT_TO_DWORD(axis.VisuSettings.Levels[j-1].Color) & 16777215L) & 4294967295L;
 			}
 			gxj.toz[(int)i].tqd[j-1].ane = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
-			gxj.toz[(int)i].tqd[j-1].vi = axis.ufc.ufn[j-1].vi;
+			gxj.toz[(int)i].tqd[j-1].vi = axis.VisuSettings.Levels[j-1].LineWidth;
 			// Only the upper bound is clamped.
 			if (gxj.toz[(int)i].tqd[j-1].vi > globals.Visuelemxychart.Jjz.uup) gxj.toz[(int)i].tqd[j-1].vi = (short)globals.Visuelemxychart.Jjz.uup;
-			if ((globals.Visuelemxychart.uvz(gxj.toz[(int)i].tqc[j-1].tof, new __IecString(80, axis.ufc.ufn[j-1].tof), GlobalContext) != 0) || sourceChanged)
+			if ((globals.Visuelemxychart.uvz(gxj.toz[(int)i].tqc[j-1].tof, new __IecString(80, axis.VisuSettings.Levels[j-1].TlLabel), GlobalContext) != 0) || sourceChanged)
 			{
-			gxj.toz[(int)i].tqc[j-1].tof.__MOVE(axis.ufc.ufn[j-1].tof);
+			gxj.toz[(int)i].tqc[j-1].tof.__MOVE(axis.VisuSettings.Levels[j-1].TlLabel);
 			parseResult = globals.Visuelemxychart.uwn(gxj.toz[(int)i].tqc[j-1].tof, firstPart, secondPart, GlobalContext);
 			if (parseResult == 0)
 			{
@@ -273,18 +273,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			}
 			current = gxj.toz[(int)i].tqc[j-1].rg;
-			configured = axis.ufc.ufn[j-1].rg;
+			configured = axis.VisuSettings.Levels[j-1].Region;
 			if ((globals.Stringutils.ezg(current.FaceName.value, configured.FaceName.value, GlobalContext) != 0) || (current.Weight != configured.Weight) || (current.Style != configured.Style) || (current.Color != configured.Color) || (current.Height != configured.Height))
 			{
 			if ((!configured.FaceName.Equals("") || !current.FaceName.Equals("")))
 			{
 			gxj.toz[(int)i].tqc[j-1].toh = (short)-1;
 			}
-			gxj.toz[(int)i].tqc[j-1].rg = (visuelembase.FontSettings)axis.ufc.ufn[j-1].rg.__getDeepCopy(GlobalContext);
+			gxj.toz[(int)i].tqc[j-1].rg = (visuelembase.FontSettings)axis.VisuSettings.Levels[j-1].Region.__getDeepCopy(GlobalContext);
 			}
-			if (gxj.toz[(int)i].tqc[j-1].rg.ahd != 0)
+			if (gxj.toz[(int)i].tqc[j-1].rg.Color != 0)
 			{
-			color = (gxj.toz[(int)i].tqc[j-1].rg.ahd & 16777215L) & 4294967295L;
+			color = (gxj.toz[(int)i].tqc[j-1].rg.Color & 16777215L) & 4294967295L;
 			}
 			else
 			{
@@ -296,18 +296,18 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			for(i=(short)0; i<=tuj-1; i++)
 			{
-			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
+			curve = (CurveWorkingData)tra.GetPntWorkingDataCurve(i, GlobalContext);
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
-			if (curve.ufc.ufk == globals.Visufplot.ColorPalette.NoColor)
+			if (curve.VisuData.ufk == globals.Visufplot.ColorPalette.NoColor)
 			{
 			// uqr gives the axis index for curve i, or -1. A curve left at the default colour
 			// follows that axis, or uses ihr when there is none.
 			j = this.uqr(i, GlobalContext);
 			if (j != -1)
 			{
-			axis = (Ufb)tra.GetPntWorkingDataAxis(j, GlobalContext);
-			color = axis.ane & 16777215L & 4294967295L;
+			axis = (XyChartAxisWorkingData)tra.GetPntWorkingDataAxis(j, GlobalContext);
+			color = axis.Ordinal & 16777215L & 4294967295L;
 			}
 			else
 			{
@@ -316,40 +316,40 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(curve.ufc.ufk) & 16777215L) & 4294967295L;
+			color = (__ConversionFunctions.DINT_TO_DWORD(curve.VisuData.ufk) & 16777215L) & 4294967295L;
 			}
 			curve.ane = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
-			if (curve.ufc.una == globals.Visufplot.ColorPalette.NoColor)
+			if (curve.VisuData.una == globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(curve.ufc.una) & 16777215L) & 4294967295L;
+			color = (__ConversionFunctions.DINT_TO_DWORD(curve.VisuData.una) & 16777215L) & 4294967295L;
 			}
 			curve.unm = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
-			if (curve.ufc.ump == globals.Visufplot.ColorPalette.NoColor)
+			if (curve.VisuData.ump == globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(curve.ufc.ump) & 16777215L) & 4294967295L;
+			color = (__ConversionFunctions.DINT_TO_DWORD(curve.VisuData.ump) & 16777215L) & 4294967295L;
 			}
 			curve.unn = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
-			if (curve.ufc.umq == globals.Visufplot.ColorPalette.NoColor)
+			if (curve.VisuData.umq == globals.Visufplot.ColorPalette.NoColor)
 			{
 			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihs) & 4294967295L);
 			}
 			else
 			{
-			color = (__ConversionFunctions.DINT_TO_DWORD(curve.ufc.umq) & 16777215L) & 4294967295L;
+			color = (__ConversionFunctions.DINT_TO_DWORD(curve.VisuData.umq) & 16777215L) & 4294967295L;
 			}
 			curve.ukn = (color | this.urm(globals.Visufplot.ColorPalette.OpaqueAlpha, GlobalContext)) & 4294967295L;
 			// These clamps write back into the curve's configuration.
-			if (curve.ufc.vi > globals.Visuelemxychart.Jjz.uup) curve.ufc.vi = (short)globals.Visuelemxychart.Jjz.uup;
+			if (curve.VisuData.vi > globals.Visuelemxychart.Jjz.uup) curve.VisuData.vi = (short)globals.Visuelemxychart.Jjz.uup;
 			// This keeps umr within the curve indices. With tuj at 0 it becomes -1.
-			if (curve.ufc.umr > tuj-1) curve.ufc.umr = (short)(tuj-1);
+			if (curve.VisuData.umr > tuj-1) curve.VisuData.umr = (short)(tuj-1);
 			}
 			}
 			color = (__ConversionFunctions.DINT_TO_DWORD(globals.Visufplot.ColorPalette.ihr) & 4294967295L);
@@ -366,7 +366,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			i = utu(new __IecString(tyu.txp), GlobalContext);
 			if ((i >= 0) & (i <= tuj-1))
 			{
-			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
+			curve = (CurveWorkingData)tra.GetPntWorkingDataCurve(i, GlobalContext);
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			color = curve.ane & 16777215L & 4294967295L;
@@ -387,7 +387,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			i = utu(new __IecString(tyu.txp), GlobalContext);
 			if ((i >= 0) & (i <= tuj-1))
 			{
-			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
+			curve = (CurveWorkingData)tra.GetPntWorkingDataCurve(i, GlobalContext);
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			color = curve.ane & 16777215L & 4294967295L;
@@ -406,7 +406,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			i = utu(new __IecString(tyu.txp), GlobalContext);
 			if ((i >= 0) & (i <= tuj-1))
 			{
-			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
+			curve = (CurveWorkingData)tra.GetPntWorkingDataCurve(i, GlobalContext);
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			color = curve.ane & 16777215L & 4294967295L;
@@ -425,19 +425,19 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 			i = utu(new __IecString(tyu.txp), GlobalContext);
 			if ((i >= 0) & (i <= tuj-1))
 			{
-			curve = (Ulz)tra.GetPntWorkingDataCurve(i, GlobalContext);
+			curve = (CurveWorkingData)tra.GetPntWorkingDataCurve(i, GlobalContext);
 			if (curve != globals.Visuelembase.Constants2.NullObject)
 			{
 			// A curve at the default colour is followed through its axis, as in the curve loop.
-			if (curve.ufc.ufk == globals.Visufplot.ColorPalette.NoColor)
+			if (curve.VisuData.ufk == globals.Visufplot.ColorPalette.NoColor)
 			{
 			j = this.uqr(i, GlobalContext);
 			if (j != -1)
 			{
-			axis = (Ufb)tra.GetPntWorkingDataAxis(j, GlobalContext);
+			axis = (XyChartAxisWorkingData)tra.GetPntWorkingDataAxis(j, GlobalContext);
 			if (axis != globals.Visuelembase.Constants2.NullObject)
 			{
-			color = axis.ane & 16777215L & 4294967295L;
+			color = axis.Ordinal & 16777215L & 4294967295L;
 			}
 			}
 			}

@@ -226,7 +226,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 						if ((int)level > (int)globals.Visuelemxychart.Njq.abhc) {
 							break;
 						}
-						if (workingData.VisuSettings.Levels[(int)level - 1].bgs) {
+						if (workingData.VisuSettings.Levels[(int)level - 1].IsEnabled) {
 							charWidth = (short)0;
 							lineHeight = (short)0;
 							rotated = false;

@@ -685,7 +685,7 @@ public virtual void PaintAxisCurves(PELTELOR.ElreVia.IntegratedVisu.__Generated.
 		axisData = (XyChartAxisWorkingData)(object)DataProvider.GetPntWorkingDataAxis(axisIndex,GlobalContext);
 		if ((object)axisData != __gctx.Visuelembase.Constants2.NullObject)
 		{
-			if (axisData.VisuSettings.Levels[i - 1].bgs)
+			if (axisData.VisuSettings.Levels[i - 1].IsEnabled)
 			{
 				if (!(ChartState.AxisSettings[axisIndex].zrm[i - 1].zro.vg == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp.vg == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zro.vf == -1) & !(ChartState.AxisSettings[axisIndex].zrm[i - 1].zrp.vf == -1))
 				{

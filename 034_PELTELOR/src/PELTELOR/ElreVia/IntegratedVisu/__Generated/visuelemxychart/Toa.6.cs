@@ -1,11 +1,11 @@
-namespace _3S.ElreVia.IntegratedVisu.__Generated.visuelemxychart
+namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart
 {
 
-using _3S.ElreVia.VisuGenerated;
+using PELTELOR.ElreVia.VisuGenerated;
 
 //***** Klasse fuer VisuElemXYChart Anfang *****
 
-public partial class Toa : _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Fo, _3S.ElreVia.VisuGenerated.IClientManagerListener, _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Df, _3S.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, _3S.ElreVia.VisuGenerated.IVisualElementIEC, _3S.ElreVia.VisuGenerated.IGenericAccess
+public partial class Toa : PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.PositionedVisualElement, PELTELOR.ElreVia.VisuGenerated.IClientManagerListener, PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.IElementLayoutHandler, PELTELOR.ElreVia.VisuGenerated.IVisualElementIECGenericAccess, PELTELOR.ElreVia.VisuGenerated.IVisualElementIEC, PELTELOR.ElreVia.VisuGenerated.IGenericAccess
 {
 public virtual void SetValuesGeneric(System.Collections.Hashtable values)
 {
@@ -20,7 +20,7 @@ public virtual void SetValuesGeneric(System.Collections.Hashtable values)
   if (values.ContainsKey(id))
   {
    value = values[id];
-   uer = (_3S.ElreVia.VisuGenerated.IComplexElementCall)value;
+   uer = (PELTELOR.ElreVia.VisuGenerated.IComplexElementCall)value;
   }
   id = 2678395525L;
   if (values.ContainsKey(id))
@@ -44,7 +44,7 @@ public virtual void SetValuesGeneric(System.Collections.Hashtable values)
   if (values.ContainsKey(id))
   {
    value = values[id];
-   mad.rg.aha = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
+   mad.rg.aha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString((string)value);
   }
   id = 649564353L;
   if (values.ContainsKey(id))
@@ -107,13 +107,13 @@ public virtual void SetValuesGeneric(System.Collections.Hashtable values)
   if (values.ContainsKey(id))
   {
    value = values[id];
-   gin.ei.ue = (bool)value; //line-visible-annotation, BOOL
+   gin.Source.ue = (bool)value; //line-visible-annotation, BOOL
   }
   id = 2496894244L;
   if (values.ContainsKey(id))
   {
    value = values[id];
-   gin.ei.agy = (bool)value; //line-fill-annotation, BOOL
+   gin.Source.agy = (bool)value; //line-fill-annotation, BOOL
   }
   id = 1992176533L;
   if (values.ContainsKey(id))
@@ -122,37 +122,37 @@ public virtual void SetValuesGeneric(System.Collections.Hashtable values)
    // Convert.ToInt32 throws OverflowException for a DWORD above 2147483647, for example a uint
    // 0xFF000000. That ends the whole method, so the dynamic-position ids after it are never
    // applied.
-   gin.ej = System.Convert.ToInt32(value); //line-color-annotation, DWORD
+   gin.ChangeMask = System.Convert.ToInt32(value); //line-color-annotation, DWORD
   }
   id = 1649127785L;
   if (values.ContainsKey(id))
   {
    value = values[id];
-   amg.vf = System.Convert.ToInt16(value); //dynamic-position-PositionOffset-X, INT
+   Position.X = System.Convert.ToInt16(value); //dynamic-position-PositionOffset-X, INT
   }
   id = 357335551L;
   if (values.ContainsKey(id))
   {
    value = values[id];
-   amg.vg = System.Convert.ToInt16(value); //dynamic-position-PositionOffset-Y, INT
+   Position.Y = System.Convert.ToInt16(value); //dynamic-position-PositionOffset-Y, INT
   }
   id = 2422045748L;
   if (values.ContainsKey(id))
   {
    value = values[id];
-   amg.uc = System.Convert.ToInt16(value); //dynamic-position-PositionExtent-X, INT
+   Position.Extra1 = System.Convert.ToInt16(value); //dynamic-position-PositionExtent-X, INT
   }
   id = 2134141914L;
   if (values.ContainsKey(id))
   {
    value = values[id];
-   amg.ud = System.Convert.ToInt16(value); //dynamic-position-PositionExtent-Y, INT
+   Position.Extra2 = System.Convert.ToInt16(value); //dynamic-position-PositionExtent-Y, INT
   }
   id = 3719097617L;
   if (values.ContainsKey(id))
   {
    value = values[id];
-   amg.ahw = System.Convert.ToInt16(value); //dynamic-position-Angle, INT
+   Position.Extra3 = System.Convert.ToInt16(value); //dynamic-position-Angle, INT
   }
  }
  catch(System.Exception ex)
@@ -163,7 +163,7 @@ public virtual void SetValuesGeneric(System.Collections.Hashtable values)
   System.Console.WriteLine(ex.StackTrace);
  }
 }
-public virtual void CreateAnimationInstances(System.Collections.Hashtable values, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void CreateAnimationInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  object id = null;
  try
@@ -174,44 +174,44 @@ public virtual void CreateAnimationInstances(System.Collections.Hashtable values
   id = 3560616238L;
   if (values.ContainsKey(id))
    if (null == gie)
-    gie = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext); //position-annotation
+    gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext); //position-annotation
   id = 2738717112L;
   if (values.ContainsKey(id))
    if (null == gie)
-    gie = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext); //position-annotation
+    gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext); //position-annotation
   id = 2277200375L;
   if (values.ContainsKey(id))
    if (null == gie)
-    gie = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext); //position-annotation
+    gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext); //position-annotation
   id = 1097714728L;
   if (values.ContainsKey(id))
    if (null == gie)
-    gie = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext); //position-annotation
+    gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext); //position-annotation
   id = 2858320360L;
   if (values.ContainsKey(id))
    if (null == gie)
-    gie = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Am(GlobalContext); //position-annotation
+    gie = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform(GlobalContext); //position-annotation
   id = 2880254039L;
   // Same rule for gin: one shared instance for its three ids, created only if at least one of them
   // is in the table.
   if (values.ContainsKey(id))
    if (null == gin)
-    gin = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext); //presentation-annotation
+    gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext); //presentation-annotation
   id = 2496894244L;
   if (values.ContainsKey(id))
    if (null == gin)
-    gin = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext); //presentation-annotation
+    gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext); //presentation-annotation
   id = 1992176533L;
   if (values.ContainsKey(id))
    if (null == gin)
-    gin = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai(GlobalContext); //presentation-annotation
+    gin = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement(GlobalContext); //presentation-annotation
  }
  catch(System.Exception ex)
  {
   System.Console.WriteLine(ex.StackTrace);
  }
 }
-public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable values, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  // Creates nothing; the values table is not read.
  try
@@ -222,7 +222,7 @@ public virtual void CreateMultipleUsageInstances(System.Collections.Hashtable va
   System.Console.WriteLine(ex.StackTrace);
  }
 }
-public override void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public override void __init(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  base.__init(GlobalContext);
  __GlobalContext _noname = (__GlobalContext)GlobalContext;
@@ -232,21 +232,21 @@ public override void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalCo
  suh = -1; //INT
  bff = new Tqs(GlobalContext); //TYPEREFERENCE
  tra = null; //POINTER
- rha = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Crj(GlobalContext); //TYPEREFERENCE
+ rha = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Crj(GlobalContext); //TYPEREFERENCE
  // nrw refers to the same object as rha. gio to jat and ubg to tzo below follow the same pattern.
  nrw = rha; //POINTER
  trb = null; //POINTER
  trc = new Trd(GlobalContext); //TYPEREFERENCE
- jat = new _3S.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff(GlobalContext); //TYPEREFERENCE
+ jat = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase(GlobalContext); //TYPEREFERENCE
  gio = jat; //POINTER
  lxp = false; //BOOL
- ttf = new _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Ttg(GlobalContext); //TYPEREFERENCE
+ ttf = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ttg(GlobalContext); //TYPEREFERENCE
  tub = false; //BOOL
  tuc = false; //BOOL
  // tud holds one element, which is filled in right away so index 0 is never empty.
- tud = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh[])_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_52(new System.Int32[]{1}, GlobalContext); //ARRAY
- tud[0] = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh(GlobalContext); 
- tue = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(); //STRING
+ tud = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings[])PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_52(new System.Int32[]{1}, GlobalContext); //ARRAY
+ tud[0] = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings(GlobalContext); 
+ tue = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(); //STRING
  tuf = 0; //INT
  tug = 0; //INT
  tuh = 0; //INT
@@ -258,23 +258,23 @@ public override void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalCo
  tys = null; //POINTER
  tyt = null; //POINTER
  tyu = new Tuk(GlobalContext); //TYPEREFERENCE
- tyv = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe(GlobalContext); //TYPEREFERENCE
+ tyv = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle(GlobalContext); //TYPEREFERENCE
  tyw = new Tyx(GlobalContext); //TYPEREFERENCE
  tyy = new Tyz(GlobalContext); //TYPEREFERENCE
  tzf = _noname.Visuelembase.E.apw; //TIME
  tzg = _noname.Visuelembase.E.apw; //TIME
- tzh = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(); //STRING
- tzi = new _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Tzj(GlobalContext); //TYPEREFERENCE
+ tzh = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(); //STRING
+ tzi = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tzj(GlobalContext); //TYPEREFERENCE
  tzk = 0L; //LTIME
  tzl = 0L; //LTIME
  tzm = 0L; //LTIME
  tzn = 0L; //LTIME
- tzo = new _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Gox(GlobalContext); //TYPEREFERENCE
+ tzo = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Gox(GlobalContext); //TYPEREFERENCE
  ubg = tzo; //POINTER
  // kpv refers to this instance itself, seen as its listener interface.
- kpv = (_3S.ElreVia.VisuGenerated.IClientManagerListener)(object)this; //POINTTOINTERFACE
+ kpv = (PELTELOR.ElreVia.VisuGenerated.IClientManagerListener)(object)this; //POINTTOINTERFACE
  // All 20 ubh entries are created here, so none of them is null after __init.
- ubh = (_3S.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uet[])_3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_57(new System.Int32[]{20}, GlobalContext); //ARRAY
+ ubh = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Uet[])PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__CREATE_57(new System.Int32[]{20}, GlobalContext); //ARRAY
  for(System.Int32 index = 0 ; index < 20 ; index++)
   ubh[index] = new Uet(GlobalContext); 
  ubi = 0; //INT
@@ -287,8 +287,8 @@ public override void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalCo
  ubp = 0; //INT
  tok = false; //BOOL
  ubq = null; //POINTER
- ubr = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)_noname.Visuelembase.E.yd; //POINTER
- ubs = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)_noname.Visuelembase.E.yd; //POINTER
+ ubr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)_noname.Visuelembase.Constants2.NullObject; //POINTER
+ ubs = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)_noname.Visuelembase.Constants2.NullObject; //POINTER
  ubt = 0; //INT
  ubu = 0; //INT
  ubv = false; //BOOL
@@ -323,7 +323,7 @@ public override void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalCo
  uei = new Tob(GlobalContext); //TYPEREFERENCE
  uej = 1; //INT
  uek = 0; //INT
- uel = new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("VisuElemXYChart: "); //INITSTRING
+ uel = new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString("VisuElemXYChart: "); //INITSTRING
  uem = 0.0; //LREAL
  uen = 20; //INT
  ueo = 4; //INT
@@ -335,9 +335,9 @@ public override void __init(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalCo
  // gie and gin stay null until CreateAnimationInstances finds one of their ids.
  gie = null; //DYNAMIC
  gin = null; //DYNAMIC
- gjr = new _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext); //TYPEREFERENCE
+ gjr = new PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef(GlobalContext); //TYPEREFERENCE
 }
-public override System.Object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public override System.Object __getDeepCopy(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  Toa copy = null; //TYPEREFERENCE
  copy = new Toa(GlobalContext);
@@ -346,21 +346,21 @@ public override System.Object __getDeepCopy(_3S.ElreVia.ConvertedIECCode.IGlobal
  copy.__MOVE(this, GlobalContext);
  return copy;
 }
-public override void __MOVE(System.Object obj, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public override void __MOVE(System.Object obj, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  Toa source = (Toa)obj;
- ami = source.ami; //derivedstructField
- amj = source.amj; //derivedstructField
- amk = source.amk; //derivedstructField
- aml = source.aml; //derivedstructField
- amm = source.amm; //derivedstructField
- amn = source.amn; //derivedstructField
- amo = source.amo; //derivedstructField
+ Data = source.Data; //derivedstructField
+ StaticStateSet = source.StaticStateSet; //derivedstructField
+ IsEnabled = source.IsEnabled; //derivedstructField
+ LineWidth = source.LineWidth; //derivedstructField
+ Visualisation = source.Visualisation; //derivedstructField
+ LastIndex = source.LastIndex; //derivedstructField
+ Owner = source.Owner; //derivedstructField
  // TYPEREFERENCE fields are deep-copied, while POINTER, INTERFACE and DYNAMIC fields keep the
  // source's references. A copy therefore shares gie, gin, tra and the other pointers with its
  // source.
- amg = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Eo)source.amg.__getDeepCopy(GlobalContext); //derivedstructField
- amh = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Em)source.amh.__getDeepCopy(GlobalContext); //derivedstructField
+ Position = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ShapePoint)source.Position.__getDeepCopy(GlobalContext); //derivedstructField
+ Bounds = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ChildSlots)source.Bounds.__getDeepCopy(GlobalContext); //derivedstructField
 
  // Unlike most TYPEREFERENCE fields, gxj is assigned by reference, so the copy and the source
  // share one object. uei below is treated the same way.
@@ -369,19 +369,19 @@ public override void __MOVE(System.Object obj, _3S.ElreVia.ConvertedIECCode.IGlo
  suh = source.suh; //INT
  bff = (Tqs)source.bff.__getDeepCopy(GlobalContext); //TYPEREFERENCE
  tra = source.tra; //POINTER
- rha = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Crj)source.rha.__getDeepCopy(GlobalContext); //TYPEREFERENCE
+ rha = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Crj)source.rha.__getDeepCopy(GlobalContext); //TYPEREFERENCE
  nrw = source.nrw; //POINTER
  trb = source.trb; //POINTER
  trc = (Trd)source.trc.__getDeepCopy(GlobalContext); //TYPEREFERENCE
- jat = (_3S.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff)source.jat.__getDeepCopy(GlobalContext); //TYPEREFERENCE
+ jat = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase)source.jat.__getDeepCopy(GlobalContext); //TYPEREFERENCE
  gio = source.gio; //POINTER
  lxp = source.lxp; //BOOL
- ttf = (_3S.ElreVia.IntegratedVisu.__Generated.visufplot.Ttg)source.ttf.__getDeepCopy(GlobalContext); //TYPEREFERENCE
+ ttf = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ttg)source.ttf.__getDeepCopy(GlobalContext); //TYPEREFERENCE
  tub = source.tub; //BOOL
  tuc = source.tuc; //BOOL
  // Arrays and strings are moved into the instances this object already holds, not replaced by new
  // ones.
- _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.tud, tud, GlobalContext); //ARRAY
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.tud, tud, GlobalContext); //ARRAY
  tue.__MOVE(source.tue); //STRING
  tuf = source.tuf; //INT
  tug = source.tug; //INT
@@ -394,21 +394,21 @@ public override void __MOVE(System.Object obj, _3S.ElreVia.ConvertedIECCode.IGlo
  tys = source.tys; //POINTER
  tyt = source.tyt; //POINTER
  tyu = (Tuk)source.tyu.__getDeepCopy(GlobalContext); //TYPEREFERENCE
- tyv = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)source.tyv.__getDeepCopy(GlobalContext); //TYPEREFERENCE
+ tyv = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)source.tyv.__getDeepCopy(GlobalContext); //TYPEREFERENCE
  tyw = (Tyx)source.tyw.__getDeepCopy(GlobalContext); //TYPEREFERENCE
  tyy = (Tyz)source.tyy.__getDeepCopy(GlobalContext); //TYPEREFERENCE
  tzf = source.tzf; //TIME
  tzg = source.tzg; //TIME
  tzh.__MOVE(source.tzh); //STRING
- tzi = (_3S.ElreVia.IntegratedVisu.__Generated.visufplot.Tzj)source.tzi.__getDeepCopy(GlobalContext); //TYPEREFERENCE
+ tzi = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tzj)source.tzi.__getDeepCopy(GlobalContext); //TYPEREFERENCE
  tzk = source.tzk; //LTIME
  tzl = source.tzl; //LTIME
  tzm = source.tzm; //LTIME
  tzn = source.tzn; //LTIME
- tzo = (_3S.ElreVia.IntegratedVisu.__Generated.visufplot.Gox)source.tzo.__getDeepCopy(GlobalContext); //TYPEREFERENCE
+ tzo = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Gox)source.tzo.__getDeepCopy(GlobalContext); //TYPEREFERENCE
  ubg = source.ubg; //POINTER
  kpv = source.kpv; //INTERFACE
- _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.ubh, ubh, GlobalContext); //ARRAY
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ArrayCopy.__MOVE(source.ubh, ubh, GlobalContext); //ARRAY
  ubi = source.ubi; //INT
  ubj = source.ubj; //INT
  ubk = source.ubk; //INT
@@ -466,9 +466,9 @@ public override void __MOVE(System.Object obj, _3S.ElreVia.ConvertedIECCode.IGlo
  mad = (Ues)source.mad.__getDeepCopy(GlobalContext); //TYPEREFERENCE
  gie = source.gie; //DYNAMIC
  gin = source.gin; //DYNAMIC
- gjr = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)source.gjr.__getDeepCopy(GlobalContext); //TYPEREFERENCE
+ gjr = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef)source.gjr.__getDeepCopy(GlobalContext); //TYPEREFERENCE
 }
-public Toa(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext): base(GlobalContext)
+public Toa(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext): base(GlobalContext)
 {
  __GlobalContext _noname = (__GlobalContext)GlobalContext;
  // Construction runs __init through arm, so every field has its start value before the constructor
@@ -476,36 +476,36 @@ public Toa(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext): base(Glob
  arm(false, false, GlobalContext);
 }
 
-public virtual void uew(Tob state, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void uew(Tob state, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  __GlobalContext _noname = (__GlobalContext)GlobalContext;
  System.Int16 index = 0; //INT
  System.Int16 subIndex = 0; //INT
- // Nothing is reset when state is _noname.Visuelembase.E.yd. The same sentinel guards toz and tpa
+ // Nothing is reset when state is _noname.Visuelembase.Constants2.NullObject. The same sentinel guards toz and tpa
  // below.
- if (!(((System.Object)state == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+ if (!(((System.Object)state == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
  {
   state.kph = false; //BOOL
   index = 0; //INT
   // Exactly four ahu entries, 0..3, are cleared.
   while (!(index > 3)) //BOOL
   {
-   state.tpf.ahu[(int)index].vf = 0; //INT
-   state.tpf.ahu[(int)index].vg = 0; //INT
+   state.tpf.Items[(int)index].X = 0; //INT
+   state.tpf.Items[(int)index].Y = 0; //INT
    index = (System.Int16)(index + 1); //INT
   }
-  if (!(((System.Object)state.toz == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+  if (!(((System.Object)state.toz == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
   {
    index = 0; //INT
    // The bound is inclusive, so tuh + 1 entries are reset. Example: tuh 2 resets toz[0..2].
    while (!(index > tuh)) //BOOL
    {
-    state.toz[(int)index].tpj.vo.vf = 0; //INT
-    state.toz[(int)index].tpj.vo.vg = 0; //INT
-    state.toz[(int)index].tpj.vn.vf = 0; //INT
-    state.toz[(int)index].tpj.vn.vg = 0; //INT
+    state.toz[(int)index].tpj.BottomRight.X = 0; //INT
+    state.toz[(int)index].tpj.BottomRight.Y = 0; //INT
+    state.toz[(int)index].tpj.TopLeft.X = 0; //INT
+    state.toz[(int)index].tpj.TopLeft.Y = 0; //INT
     // tpk is taken after tpj is zeroed, so it starts equal to tpj but is a separate object.
-    state.toz[(int)index].tpk = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe)state.toz[(int)index].tpj.__getDeepCopy(GlobalContext); //TYPEREFERENCE
+    state.toz[(int)index].tpk = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)state.toz[(int)index].tpj.__getDeepCopy(GlobalContext); //TYPEREFERENCE
     unv(state.toz[(int)index].tqb, GlobalContext); //POINTTOSTRUCT
     subIndex = 1; //INT
     // subIndex runs from 1 to uuo, so tqc[0..uuo-1] are reset.
@@ -517,7 +517,7 @@ public virtual void uew(Tob state, _3S.ElreVia.ConvertedIECCode.IGlobalContext G
     index = (System.Int16)(index + 1); //INT
    }
   }
-  if (!(((System.Object)state.tpa == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+  if (!(((System.Object)state.tpa == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
   {
    index = 0; //INT
    // The bound here is exclusive, so exactly tuj entries are cleared. Nothing is cleared when tuj
@@ -532,73 +532,73 @@ public virtual void uew(Tob state, _3S.ElreVia.ConvertedIECCode.IGlobalContext G
   }
  }
 }
-public virtual void ulo(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void ulo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  __GlobalContext _noname = (__GlobalContext)GlobalContext;
  System.Int16 axisIndex = 0; //INT
  System.Int16 axisId = 0; //INT
- _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl axisValues = null; //POINTER
- _3S.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Ufb axis = null; //POINTER
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl axisValues = null; //POINTER
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData axis = null; //POINTER
  // -1 in tpd.vg or tpb.vf means that line is not drawn, and ult checks exactly these two fields.
  // They are reset first so that a failed lookup below leaves no stale line from an earlier call.
- gxj.tpd.vg = -1; //INT
- gxj.tpb.vf = -1; //INT
+ gxj.tpd.Y = -1; //INT
+ gxj.tpb.X = -1; //INT
  // The & here is not short-circuit, so the string comparison always runs, even when twi is 0.
  if (!(tyu.twi == 0) & !tyu.txp.Equals("")) //BOOL
  {
-  axisId = utu(new _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(tyu.txp), GlobalContext); //INT
+  axisId = utu(new PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString(tyu.txp), GlobalContext); //INT
   axisIndex = uqr(axisId, GlobalContext); //INT
   // The tui axis below is also inside this block, so an unresolved txp name suppresses both lines,
   // not only the first.
   if (!(axisIndex == -1)) //BOOL
   {
-   axis = (Ufb)tra.GetPntWorkingDataAxis(axisIndex, GlobalContext); //POINTER
-   if (!(((System.Object)axis == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+   axis = (XyChartAxisWorkingData)tra.GetPntWorkingDataAxis(axisIndex, GlobalContext); //POINTER
+   if (!(((System.Object)axis == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
    {
-    if (!(axis.ukt == 0) & !(axis.uku == 0)) //BOOL
+    if (!(axis.MinLimit == 0) & !(axis.MaxLimit == 0)) //BOOL
     {
      axisValues = axis.uez; //POINTER
-     if (!(((System.Object)axisValues == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+     if (!(((System.Object)axisValues == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
      {
-      gxj.tpd.vg = axisValues.ucn(0, GlobalContext); //INT
+      gxj.tpd.Y = axisValues.ucn(0, GlobalContext); //INT
       // The axis value is only kept if it lies within tou (vn to vo inclusive). Otherwise it falls
       // back to -1 and that line is skipped.
-      if (gxj.tpd.vg < gxj.tou.vn.vg | gxj.tpd.vg > gxj.tou.vo.vg) //BOOL
+      if (gxj.tpd.Y < gxj.tou.TopLeft.Y | gxj.tpd.Y > gxj.tou.BottomRight.Y) //BOOL
       {
-       gxj.tpd.vg = -1; //INT
+       gxj.tpd.Y = -1; //INT
       }
       else
       {
        // Taking vf and vg as X and Y, as the dynamic-position ids name them, this line shares one
        // vg and spans vf from tou.vn.vf to tou.vo.vf - 1. Example: tou vn=(10,20), vo=(110,220),
        // value 50 gives tpd=(10,50) and tpe=(109,50).
-       gxj.tpd.vf = gxj.tou.vn.vf; //INT
-       gxj.tpe.vg = gxj.tpd.vg; //INT
-       gxj.tpe.vf = (System.Int16)(gxj.tou.vo.vf - 1); //INT
+       gxj.tpd.X = gxj.tou.TopLeft.X; //INT
+       gxj.tpe.Y = gxj.tpd.Y; //INT
+       gxj.tpe.X = (System.Int16)(gxj.tou.BottomRight.X - 1); //INT
       }
      }
     }
    }
-   axis = (Ufb)tra.GetPntWorkingDataAxis(tui, GlobalContext); //POINTER
-   if (!(((System.Object)axis == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+   axis = (XyChartAxisWorkingData)tra.GetPntWorkingDataAxis(tui, GlobalContext); //POINTER
+   if (!(((System.Object)axis == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
    {
-    if (!(axis.ukt == 0) & !(axis.uku == 0)) //BOOL
+    if (!(axis.MinLimit == 0) & !(axis.MaxLimit == 0)) //BOOL
     {
      axisValues = axis.uez; //POINTER
-     if (!(((System.Object)axisValues == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+     if (!(((System.Object)axisValues == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
      {
-      gxj.tpb.vf = axisValues.ucn(0, GlobalContext); //INT
-      if (gxj.tpb.vf < gxj.tou.vn.vf | gxj.tpb.vf > gxj.tou.vo.vf) //BOOL
+      gxj.tpb.X = axisValues.ucn(0, GlobalContext); //INT
+      if (gxj.tpb.X < gxj.tou.TopLeft.X | gxj.tpb.X > gxj.tou.BottomRight.X) //BOOL
       {
-       gxj.tpb.vf = -1; //INT
+       gxj.tpb.X = -1; //INT
       }
       else
       {
        // This line shares one vf and runs from tou.vn.vg + 2 down to tou.vo.vg. With the tou
        // above, value 60 gives tpb=(60,22) and tpc=(60,220).
-       gxj.tpb.vg = (System.Int16)(gxj.tou.vn.vg + 2); //INT
-       gxj.tpc.vf = gxj.tpb.vf; //INT
-       gxj.tpc.vg = gxj.tou.vo.vg; //INT
+       gxj.tpb.Y = (System.Int16)(gxj.tou.TopLeft.Y + 2); //INT
+       gxj.tpc.X = gxj.tpb.X; //INT
+       gxj.tpc.Y = gxj.tou.BottomRight.Y; //INT
       }
      }
     }
@@ -606,31 +606,31 @@ public virtual void ulo(_3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContex
   }
  }
 }
-public virtual void ulq(bool invalidate, bool invalidateAll, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void ulq(bool invalidate, bool invalidateAll, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  __GlobalContext _noname = (__GlobalContext)GlobalContext;
- _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz client = null; //POINTER
- _3S.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Tob chartState = null; //POINTER
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 client = null; //POINTER
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.Tob chartState = null; //POINTER
  System.Int16 clientCount = 0; //INT
  System.Int16 iteration = 0; //INT
  clientCount = 0; //INT
  // GetNextClient advances a cursor held by the client manager. Each pass saves the iteration and
  // restores it afterwards, so an iteration already running elsewhere resumes where it was.
- iteration = ((_3S.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Ct.aae).SaveIteration(GlobalContext); //INT
- ((_3S.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
- client = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)((_3S.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Ct.aae).GetNextClient(GlobalContext); //POINTER
+ iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Commands.ClientManager).SaveIteration(GlobalContext); //INT
+ ((PELTELOR.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Commands.ClientManager).BeginIteration(GlobalContext);
+ client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext); //POINTER
  // The first pass only counts clients. The count decides below whether a single client is
  // connected.
- while (!(((System.Object)client == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+ while (!(((System.Object)client == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
  {
-  client = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)((_3S.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Ct.aae).GetNextClient(GlobalContext); //POINTER
+  client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext); //POINTER
   clientCount = (System.Int16)(clientCount + 1); //INT
  }
- ((_3S.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Ct.aae).RestoreIteration(iteration, GlobalContext);
- iteration = ((_3S.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Ct.aae).SaveIteration(GlobalContext); //INT
- ((_3S.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Ct.aae).BeginIteration(GlobalContext);
- client = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)((_3S.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Ct.aae).GetNextClient(GlobalContext); //POINTER
- while (!(((System.Object)client == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+ ((PELTELOR.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Commands.ClientManager).RestoreIteration(iteration, GlobalContext);
+ iteration = ((PELTELOR.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Commands.ClientManager).SaveIteration(GlobalContext); //INT
+ ((PELTELOR.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Commands.ClientManager).BeginIteration(GlobalContext);
+ client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext); //POINTER
+ while (!(((System.Object)client == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
  {
   if (!(gyy == -1))
   {
@@ -638,7 +638,7 @@ public virtual void ulq(bool invalidate, bool invalidateAll, _3S.ElreVia.Convert
    {
     // A lone client whose agg.ahn is not 8 gets the lighter flag tol. More clients, or an agg.ahn
     // of 8, get tox.
-    if (client.agg.ahn == 8 | !(clientCount == 1))
+    if (client.GlobalData.ahn == 8 | !(clientCount == 1))
     {
      chartState.tox = true; //BOOL
     }
@@ -652,28 +652,28 @@ public virtual void ulq(bool invalidate, bool invalidateAll, _3S.ElreVia.Convert
     chartState.tox = true; //BOOL
    }
   }
-  client = (_3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz)((_3S.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Ct.aae).GetNextClient(GlobalContext); //POINTER
+  client = (PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2)((PELTELOR.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Commands.ClientManager).GetNextClient(GlobalContext); //POINTER
  }
- ((_3S.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Ct.aae).RestoreIteration(iteration, GlobalContext);
+ ((PELTELOR.ElreVia.VisuGenerated.IClientManager)_noname.Visuelembase.Commands.ClientManager).RestoreIteration(iteration, GlobalContext);
 }
-public virtual System.Single uls(System.Int16 axisIndex, System.Int16 valueIndex, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual System.Single uls(System.Int16 axisIndex, System.Int16 valueIndex, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  __GlobalContext _noname = (__GlobalContext)GlobalContext;
  System.Single result = 0.0F; //REAL
- _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl axisValues = null; //POINTER
- Ufb axis = null; //POINTER
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl axisValues = null; //POINTER
+ XyChartAxisWorkingData axis = null; //POINTER
  result = 0.0F; //REAL
  // The range 0..tuh is inclusive. Outside it, and also when the axis is missing, bgs is false or
  // it has no values, the result is 0.0F. Callers cannot tell those cases apart from a stored 0.
  if (axisIndex >= 0 & axisIndex <= tuh) //BOOL
  {
-  axis = (Ufb)tra.GetPntWorkingDataAxis(axisIndex, GlobalContext); //POINTER
-  if (!(((System.Object)axis == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+  axis = (XyChartAxisWorkingData)tra.GetPntWorkingDataAxis(axisIndex, GlobalContext); //POINTER
+  if (!(((System.Object)axis == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
   {
    if (axis.bgs)
    {
     axisValues = axis.uez; //POINTER
-    if (!(((System.Object)axisValues == (System.Object)_noname.Visuelembase.E.yd))) //BOOL
+    if (!(((System.Object)axisValues == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
     {
      result = (System.Single)axisValues.GetValue(valueIndex, GlobalContext); //REAL
     }
@@ -682,37 +682,37 @@ public virtual System.Single uls(System.Int16 axisIndex, System.Int16 valueIndex
  }
  return result; //Rueckgabevariable
 }
-public virtual void ult(_3S.ElreVia.IntegratedVisu.__Generated.visufplot.Ttj target, bool flag, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public virtual void ult(PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ttj target, bool flag, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  __GlobalContext _noname = (__GlobalContext)GlobalContext;
  System.Int16 lineStyle = 0; //INT
- _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V start = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext); //TYPEREFERENCE
- _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V end = new _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V(GlobalContext); //TYPEREFERENCE
- if (!(gxj.tpd.vg == -1) | !(gxj.tpb.vf == -1)) //BOOL
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint start = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); //TYPEREFERENCE
+ PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint end = new PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint(GlobalContext); //TYPEREFERENCE
+ if (!(gxj.tpd.Y == -1) | !(gxj.tpb.X == -1)) //BOOL
  {
   lineStyle = usu(tyu.twn, GlobalContext); //INT
   // twi 1 draws only the tpd-tpe line, 2 only the tpb-tpc line, and 3 both; other values draw
   // nothing.
   if (tyu.twi == 1 | tyu.twi == 3) //BOOL
   {
-   if (!(gxj.tpd.vg == -1)) //BOOL
+   if (!(gxj.tpd.Y == -1)) //BOOL
    {
     // Deep copies are taken so the ueh adjustment below does not alter gxj.tpd or gxj.tpe, which
     // later calls reuse.
-    start = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)gxj.tpd.__getDeepCopy(GlobalContext); //TYPEREFERENCE
-    end = (_3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.V)gxj.tpe.__getDeepCopy(GlobalContext); //TYPEREFERENCE
+    start = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gxj.tpd.__getDeepCopy(GlobalContext); //TYPEREFERENCE
+    end = (PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)gxj.tpe.__getDeepCopy(GlobalContext); //TYPEREFERENCE
     // Pulls both ends in by one unit when ueh is set. Example: 10..109 becomes 11..108.
     if (ueh)
     {
-     start.vf = (System.Int16)(start.vf + 1); //INT
-     end.vf = (System.Int16)(end.vf - 1); //INT
+     start.X = (System.Int16)(start.X + 1); //INT
+     end.X = (System.Int16)(end.X - 1); //INT
     }
     _noname.Visufplot.uay(target, start, end, tzk, tyu.two, lineStyle, flag, GlobalContext);
    }
   }
   if (tyu.twi == 2 | tyu.twi == 3) //BOOL
   {
-   if (!(gxj.tpb.vf == -1)) //BOOL
+   if (!(gxj.tpb.X == -1)) //BOOL
    {
     // Unlike the twi 1 line, this one passes gxj.tpb and gxj.tpc directly and is never shortened
     // by ueh.
@@ -730,7 +730,7 @@ public void SetErrorText(System.String stError)
 {
  gjt = stError;
 }
-public override System.Boolean arm(System.Boolean firstFlag, System.Boolean secondFlag, _3S.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
+public override System.Boolean arm(System.Boolean firstFlag, System.Boolean secondFlag, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext)
 {
  // Both flags are ignored, and the result is always false.
  __init(GlobalContext);
@@ -745,19 +745,19 @@ public Tob gxj; //TYPEREFERENCE
 public int gyy; //INT
 public int suh; //INT
 public Tqs bff; //TYPEREFERENCE
-public _3S.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartDataProvider tra; //POINTER
-public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Crj rha; //TYPEREFERENCE
-public _3S.ElreVia.VisuGenerated.IStringApproxMeasurer2 nrw; //POINTER
-public _3S.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartStringApproxMeasure trb; //POINTER
+public PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartDataProvider tra; //POINTER
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Crj rha; //TYPEREFERENCE
+public PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer2 nrw; //POINTER
+public PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartStringApproxMeasure trb; //POINTER
 public Trd trc; //TYPEREFERENCE
-public _3S.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff jat; //TYPEREFERENCE
-public _3S.ElreVia.IntegratedVisu.__Generated.visuinputs.Ff gio; //POINTER
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase jat; //TYPEREFERENCE
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuinputs.VisuFbInputBase gio; //POINTER
 public bool lxp; //BOOL
-public _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Ttg ttf; //TYPEREFERENCE
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ttg ttf; //TYPEREFERENCE
 public bool tub; //BOOL
 public bool tuc; //BOOL
-public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Eh[] tud; //ARRAY
-public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tue; //STRING
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.FontSettings[] tud; //ARRAY
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tue; //STRING
 public short tuf; //INT
 public short tug; //INT
 public short tuh; //INT
@@ -765,24 +765,24 @@ public short tui; //INT
 public short tuj; //INT
 public Tuk ial; //POINTTOARRAY
 public short tyn; //INT
-public _3S.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable tyr; //POINTER
-public _3S.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable tys; //POINTER
-public _3S.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable tyt; //POINTER
+public PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable tyr; //POINTER
+public PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable tys; //POINTER
+public PELTELOR.ElreVia.VisuInterfaceExtensions.XYChart.IXYChartGenericVariable tyt; //POINTER
 public Tuk tyu; //TYPEREFERENCE
-public _3S.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.Fe tyv; //TYPEREFERENCE
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle tyv; //TYPEREFERENCE
 public Tyx tyw; //TYPEREFERENCE
 public Tyz tyy; //TYPEREFERENCE
 public long tzf; //TIME
 public long tzg; //TIME
-public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tzh; //STRING
-public _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Tzj tzi; //TYPEREFERENCE
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString tzh; //STRING
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tzj tzi; //TYPEREFERENCE
 public long tzk; //LTIME
 public long tzl; //LTIME
 public long tzm; //LTIME
 public long tzn; //LTIME
-public _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Gox tzo; //TYPEREFERENCE
-public _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Tzp ubg; //POINTER
-public _3S.ElreVia.VisuGenerated.IClientManagerListener kpv; //POINTTOINTERFACE
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Gox tzo; //TYPEREFERENCE
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Tzp ubg; //POINTER
+public PELTELOR.ElreVia.VisuGenerated.IClientManagerListener kpv; //POINTTOINTERFACE
 public Uet[] ubh; //ARRAY
 public short ubi; //INT
 public short ubj; //INT
@@ -793,9 +793,9 @@ public short ubn; //INT
 public short ubo; //INT
 public short ubp; //INT
 public bool tok; //BOOL
-public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ubq; //POINTER
-public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ubr; //POINTER
-public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz ubs; //POINTER
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ubq; //POINTER
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ubr; //POINTER
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 ubs; //POINTER
 public short ubt; //INT
 public short ubu; //INT
 public bool ubv; //BOOL
@@ -813,14 +813,14 @@ public int ucg; //INT
 public bool uch; //BOOL
 public float uci; //REAL
 public float ucj; //REAL
-public _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl uck; //POINTER
-public _3S.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl udr; //POINTER
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl uck; //POINTER
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visufplot.Ucl udr; //POINTER
 public float uds; //REAL
 public float udt; //REAL
 public int udu; //DINT
 public bool udv; //BOOL
 public bool udw; //BOOL
-public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Dz udx; //POINTER
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ClientData2 udx; //POINTER
 public short udy; //INT
 public short udz; //INT
 public short uea; //INT
@@ -830,18 +830,18 @@ public bool ueh; //BOOL
 public Tob uei; //TYPEREFERENCE
 public short uej; //INT
 public short uek; //INT
-public _3S.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString uel; //INITSTRING
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__IecString uel; //INITSTRING
 public double uem; //LREAL
 public short uen; //INT
 public short ueo; //INT
 public short uep; //INT
 public short ueq; //INT
-public _3S.ElreVia.VisuGenerated.IComplexElementCall uer; //INTERFACE
+public PELTELOR.ElreVia.VisuGenerated.IComplexElementCall uer; //INTERFACE
 public Tyx ghz; //TYPEREFERENCE
 public Ues mad; //TYPEREFERENCE
-public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Am gie; //DYNAMIC
-public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Ai gin; //DYNAMIC
-public _3S.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef gjr; //TYPEREFERENCE
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.ElementTransform gie; //DYNAMIC
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.DualElement gin; //DYNAMIC
+public PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelembase.Ef gjr; //TYPEREFERENCE
 protected System.Int64 gjs = 0; //DWORD
 /// <summary>
 /// "???" is the text until SetErrorText is called.
