@@ -129,7 +129,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                                     if ((p != -1)) {
                                         v = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.tra.GetPntWorkingDataAxis(p, GlobalContext)));
                                         if ((v != f.Visuelembase.Constants2.NullObject)) {
-                                            r = v.uez;
+                                            r = v.CurrentPlotSettings;
                                             if ((r != f.Visuelembase.Constants2.NullObject)) {
                                                 s = ((float)(this.utl(u, m, GlobalContext)));
                                                 t = r.ucn(s, GlobalContext);
@@ -171,7 +171,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                             if ((p != -1)) {
                                 v = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(this.tra.GetPntWorkingDataAxis(p, GlobalContext)));
                                 if ((v != f.Visuelembase.Constants2.NullObject)) {
-                                    r = v.uez;
+                                    r = v.CurrentPlotSettings;
                                     if ((r != f.Visuelembase.Constants2.NullObject)) {
                                         s = ((float)(this.utl(q, m, GlobalContext)));
                                         t = r.ucn(s, GlobalContext);

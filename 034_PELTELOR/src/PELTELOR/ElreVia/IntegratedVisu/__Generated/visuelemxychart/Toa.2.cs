@@ -45,7 +45,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 		axisData = (XyChartAxisWorkingData)tra . GetPntWorkingDataAxis ( tui , GlobalContext );
 		if ( ! ( axisData == globals.Visuelembase.Constants2.NullObject ) ) 
 		{
-			scale = axisData . uez;
+			scale = axisData . CurrentPlotSettings;
 			if ( scale == globals.Visuelembase.Constants2.NullObject ) 
 			{
 				return ;
@@ -57,7 +57,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 			axisData = (XyChartAxisWorkingData)tra . GetPntWorkingDataAxis ( axisIndex , GlobalContext );
 			if ( ! ( axisData == globals.Visuelembase.Constants2.NullObject ) ) 
 			{
-				scale = axisData . uez;
+				scale = axisData . CurrentPlotSettings;
 				if ( scale == globals.Visuelembase.Constants2.NullObject ) 
 				{
 					continue;
@@ -137,7 +137,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 										// with a 4-pixel gap.
 										labelRect . TopLeft . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y - rectWidth / 2 );
 										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
-										if ( axisData . VisuSettings . uff == 2 ) 
+										if ( axisData . VisuSettings . Position == 2 ) 
 										{
 											labelRect . TopLeft . X = gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X;
 											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + rectHeight + heightPadding );
@@ -163,7 +163,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 									{
 										labelRect . TopLeft . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y - rectWidth - 4 );
 										labelRect . BottomRight . Y = (Int16)( labelRect . TopLeft . Y + rectWidth + widthPadding );
-										if ( axisData . VisuSettings . uff == 2 ) 
+										if ( axisData . VisuSettings . Position == 2 ) 
 										{
 											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X + 2 );
 											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + textHeight + heightPadding );
@@ -178,7 +178,7 @@ public partial class Toa : PositionedVisualElement, IClientManagerListener, IEle
 									{
 										labelRect . BottomRight . Y = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . Y + rectWidth + 4 );
 										labelRect . TopLeft . Y = (Int16)( labelRect . BottomRight . Y - rectWidth - widthPadding );
-										if ( axisData . VisuSettings . uff == 2 ) 
+										if ( axisData . VisuSettings . Position == 2 ) 
 										{
 											labelRect . TopLeft . X = (Int16)( gxj . toz[ axisIndex ] . tqd[ ( labelIndex ) - 1 ] . tqg . X + 2 );
 											labelRect . BottomRight . X = (Int16)( labelRect . TopLeft . X + textHeight + heightPadding );

@@ -110,7 +110,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                             this.upo(0,j,(UInt32)0U, GlobalContext);
                             continue;
                         }
-                        ag= au.uez;
+                        ag= au.CurrentPlotSettings;
                     }
                     
                     
@@ -118,7 +118,7 @@ for (j= 0; !(j > this.tuj - 1); j++)
                     au= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
                     if (!( au==f.Visuelembase.Constants2.NullObject))
                     {
-                        ah= au.uez;
+                        ah= au.CurrentPlotSettings;
                     }
                     
                     // Both axis objects are needed, because X is scaled through ah and Y through
@@ -156,10 +156,10 @@ for (j= 0; !(j > this.tuj - 1); j++)
                             else
                             {
                                 
-                                av= at.unh.GetLowerBorder( (Int16)0, GlobalContext);
-                                aw= at.unh.GetUpperBorder( (Int16)0, GlobalContext);
-                                ax= at.unh.GetLowerBorder( (Int16)1, GlobalContext);
-                                ay= at.unh.GetUpperBorder( (Int16)1, GlobalContext);
+                                av= at.DataProvider.GetLowerBorder( (Int16)0, GlobalContext);
+                                aw= at.DataProvider.GetUpperBorder( (Int16)0, GlobalContext);
+                                ax= at.DataProvider.GetLowerBorder( (Int16)1, GlobalContext);
+                                ay= at.DataProvider.GetUpperBorder( (Int16)1, GlobalContext);
                                 
                                 // The border values are inclusive. Borders 0..99 give t = 100
                                 // entries.
@@ -256,8 +256,8 @@ for (j= 0; !(j > this.tuj - 1); j++)
                                     {
                                         if (!ap)
                                         {
-                                            ad= (Single)at.unh.GetDataYUnchecked( n, GlobalContext);
-                                            ac= (Single)at.unh.GetDataXUnchecked( n, GlobalContext);
+                                            ad= (Single)at.DataProvider.GetDataYUnchecked( n, GlobalContext);
+                                            ac= (Single)at.DataProvider.GetDataXUnchecked( n, GlobalContext);
                                         }
                                         else
                                         { if ( f.Visuelembase.Commands.IsRunning)
@@ -358,13 +358,13 @@ if (!(this.tyu.twq== 0)& !this.tyu.txp.Equals( ""))
         u= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
         if (!( u==f.Visuelembase.Constants2.NullObject))
         {
-            k= u.uez;
+            k= u.CurrentPlotSettings;
         }
         
         u= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( this.tui, GlobalContext);
         if (!( u==f.Visuelembase.Constants2.NullObject))
         {
-            l= u.uez;
+            l= u.CurrentPlotSettings;
         }
         
         if (!( k==f.Visuelembase.Constants2.NullObject)& !( l==f.Visuelembase.Constants2.NullObject))
@@ -555,7 +555,7 @@ while (!(i > this.tuj - 1))
         k.ung= -1;
         k.une= j.umc;
         k.unf= j.umd;
-        k.unh= this.tra.GetDataProviderCurve( i, GlobalContext);
+        k.DataProvider= this.tra.GetDataProviderCurve( i, GlobalContext);
     }
     
     i+= 1;
@@ -653,7 +653,7 @@ while (!(j > this.tuj - 1))
         {
             q= false;
         }
-        if (( o.unh==f.Visuelembase.Constants2.NullObject))
+        if (( o.DataProvider==f.Visuelembase.Constants2.NullObject))
         {
             q= false;
         }
@@ -730,7 +730,7 @@ while (!(i > this.tuh))
     m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
-        if ((m.VisuSettings.nb& f.Visuelemxychart.Uxt.uyb)!= 0)
+        if ((m.VisuSettings.Flags& f.Visuelemxychart.Uxt.uyb)!= 0)
         {
             this.ueh= false;
             break;
@@ -747,7 +747,7 @@ i= this.tui;
 m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
 if (!( m==f.Visuelembase.Constants2.NullObject))
 {
-    if (m.VisuSettings.uff!= 0)
+    if (m.VisuSettings.Position!= 0)
     {
         // The height reserved under the plot is built up step by step. It starts with 4, then adds
         // uep unless uxz is set and the font size unless uxu is set. Extra space is added when toh
@@ -755,11 +755,11 @@ if (!( m==f.Visuelembase.Constants2.NullObject))
         this.tug+= 4;
         if (!( m.MinLimit== m.MaxLimit))
         {
-            if ((m.VisuSettings.nb& f.Visuelemxychart.Uxt.uxz)== 0)
+            if ((m.VisuSettings.Flags& f.Visuelemxychart.Uxt.uxz)== 0)
             {
                 this.tug+= this.uep;
             }
-            if ((m.VisuSettings.nb& f.Visuelemxychart.Uxt.uxu)== 0)
+            if ((m.VisuSettings.Flags& f.Visuelemxychart.Uxt.uxu)== 0)
             {
                 this.tug+= this.tud[this.uek].Height;
             }
@@ -795,9 +795,9 @@ while (!(i > this.tuh - 1))
     m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
-        if (m.VisuSettings.uff!= 0)
+        if (m.VisuSettings.Position!= 0)
         {
-            if ((m.VisuSettings.nb& f.Visuelemxychart.Uxt.uxu)== 0L)
+            if ((m.VisuSettings.Flags& f.Visuelemxychart.Uxt.uxu)== 0L)
             {
                 j= false;
                 break;
@@ -833,7 +833,7 @@ for (i= 0; !(i > this.tuh - 1); i+= 1)
     m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
-        if (m.VisuSettings.uff== 0| m.VisuSettings.uff== 1)
+        if (m.VisuSettings.Position== 0| m.VisuSettings.Position== 1)
         {
             if (!(k== -1))
             {
@@ -877,7 +877,7 @@ for (i= (Int16)(this.tuh - 1); !(i < 0); i--)
     m= (XyChartAxisWorkingData)this.tra.GetPntWorkingDataAxis( i, GlobalContext);
     if (!( m==f.Visuelembase.Constants2.NullObject))
     {
-        if (m.VisuSettings.uff== 2)
+        if (m.VisuSettings.Position== 2)
         {
             
             if (!(k== -1))
@@ -916,7 +916,7 @@ if (!(k== -1)& (this.tyu.txq== 2| this.tyu.txq== 3))
     {
         if (m.bgs)
         {
-            m.uez.ude( true, GlobalContext);
+            m.CurrentPlotSettings.ude( true, GlobalContext);
         }
     }
 }
@@ -940,7 +940,7 @@ if (!( m==f.Visuelembase.Constants2.NullObject))
         this.gxj.tou.TopLeft.X= this.gxj.tot.TopLeft.X;
         this.gxj.tou.BottomRight.X= (Int16)(this.gxj.tot.BottomRight.X + 1);
         this.gxj.tou.TopLeft.Y= uwy.TopLeft.Y;
-        if (m.VisuSettings.uff!= 0)
+        if (m.VisuSettings.Position!= 0)
         {
             this.gxj.tou.BottomRight.Y= (Int16)(this.gxj.tot.TopLeft.Y - 1);
         }

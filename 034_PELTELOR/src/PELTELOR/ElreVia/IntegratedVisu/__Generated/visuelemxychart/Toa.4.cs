@@ -82,7 +82,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 return ;
             }
             // end if
-            axis = axisData.uez;
+            axis = axisData.CurrentPlotSettings;
             if ((axis == globals.Visuelembase.Constants2.NullObject))
             {
                 return ;
@@ -175,12 +175,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // y-axis ?
                         if ((isXAxis == false))
                         {
-                            value = ((global::System.Single)(curve.unh.GetDataYUnchecked(rangeFirst, GlobalContext)));
+                            value = ((global::System.Single)(curve.DataProvider.GetDataYUnchecked(rangeFirst, GlobalContext)));
                         }
                         else
                         {
                             // x-axis
-                            value = ((global::System.Single)(curve.unh.GetDataXUnchecked(rangeFirst, GlobalContext)));
+                            value = ((global::System.Single)(curve.DataProvider.GetDataXUnchecked(rangeFirst, GlobalContext)));
                         }
                         // end if
                         if ((globals.Visufplot.uyf(((global::System.Single)(value)), GlobalContext) == true))
@@ -196,12 +196,12 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     {
                         if ((isXAxis == false))
                         {
-                            value = ((global::System.Single)(curve.unh.GetDataYUnchecked(pointIndex, GlobalContext)));
+                            value = ((global::System.Single)(curve.DataProvider.GetDataYUnchecked(pointIndex, GlobalContext)));
                         }
                         else
                         {
                             // x-axis
-                            value = ((global::System.Single)(curve.unh.GetDataXUnchecked(pointIndex, GlobalContext)));
+                            value = ((global::System.Single)(curve.DataProvider.GetDataXUnchecked(pointIndex, GlobalContext)));
                         }
                         // end if
                         if ((globals.Visufplot.uyf(((global::System.Single)(value)), GlobalContext) == true))
@@ -250,7 +250,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             }
             // end if
             // Set default values
-            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxz) == 0L))
+            if (((axisData.VisuSettings.Flags & globals.Visuelemxychart.Uxt.uxz) == 0L))
             {
                 // zoomStart stays 0 when the uxz bit is set, and the same bit clears ujw further
                 // down. zoomStart feeds the x-axis height fallback and the y-axis width.
@@ -267,7 +267,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 if ((isXAxis == false))
                 {
                     // --- Y-axis
-                    if ((axisData.VisuSettings.uff == 2))
+                    if ((axisData.VisuSettings.Position == 2))
                     {
                         flags = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(0) | PELTELOR.ElreVia.IntegratedVisu.__Generated.__Predefined.__ConversionFunctions.INT_TO_DWORD(0)) & 4294967295L);
                     }
@@ -291,26 +291,26 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // The value alb may have changed is written back to the configuration, so it
                 // carries over to the next layout.
                 gxj.toz[((int)(vf))].tqb.kqv = axisData.ukx.uli;
-                structAxis = axisData.ulj;
+                structAxis = axisData.GridDescriptor;
                 if ((structAxis != globals.Visuelembase.Constants2.NullObject))
                 {
                     rotated = false;
                     if ((isXAxis == false))
                     {
-                        if (((axisData.VisuSettings.ufm == 90) || (axisData.VisuSettings.ufm == 270)))
+                        if (((axisData.VisuSettings.LabelRotation == 90) || (axisData.VisuSettings.LabelRotation == 270)))
                         {
                             rotated = true;
-                            if ((axisData.VisuSettings.ufm == 90))
+                            if ((axisData.VisuSettings.LabelRotation == 90))
                             {
-                                if ((axisData.VisuSettings.uff == 1))
+                                if ((axisData.VisuSettings.Position == 1))
                                 {
                                     structAxis.ulb(2, GlobalContext);
                                     structAxis.udi(0, GlobalContext);
                                 }
                             }
-                            if ((axisData.VisuSettings.ufm == 270))
+                            if ((axisData.VisuSettings.LabelRotation == 270))
                             {
-                                if ((axisData.VisuSettings.uff == 2))
+                                if ((axisData.VisuSettings.Position == 2))
                                 {
                                     structAxis.ulb(0, GlobalContext);
                                     structAxis.udi(2, GlobalContext);
@@ -391,7 +391,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if ((isXAxis == false))
             {
                 // Y-Axis, Horizontal
-                if ((axisData.VisuSettings.uff == 2))
+                if ((axisData.VisuSettings.Position == 2))
                 {
                     // Left
                     flags = ((flags | globals.Visufplot.ufw.ujy) & 4294967295L);
@@ -503,34 +503,34 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 // end if
             }
             // end if
-            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxu) != 0L))
+            if (((axisData.VisuSettings.Flags & globals.Visuelemxychart.Uxt.uxu) != 0L))
             {
                 // Each option bit in nb removes one flag that was set above. The clearing must
                 // come after the full flag setup, or later setup would put the flags back.
                 flags = ((flags & ~globals.Visufplot.ufw.ujq) & 4294967295L);
             }
             // end if
-            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxv) != 0L))
+            if (((axisData.VisuSettings.Flags & globals.Visuelemxychart.Uxt.uxv) != 0L))
             {
                 flags = ((flags & ~globals.Visufplot.ufw.ujt) & 4294967295L);
             }
             // end if
-            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxw) != 0L))
+            if (((axisData.VisuSettings.Flags & globals.Visuelemxychart.Uxt.uxw) != 0L))
             {
                 flags = ((flags & ~globals.Visufplot.ufw.uju) & 4294967295L);
             }
             // end if
-            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxx) != 0L))
+            if (((axisData.VisuSettings.Flags & globals.Visuelemxychart.Uxt.uxx) != 0L))
             {
                 flags = ((flags & ~globals.Visufplot.ufw.ujv) & 4294967295L);
             }
             // end if
-            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxy) != 0L))
+            if (((axisData.VisuSettings.Flags & globals.Visuelemxychart.Uxt.uxy) != 0L))
             {
                 flags = ((flags & ~globals.Visufplot.ufw.ujr) & 4294967295L);
             }
             // end if
-            if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uxz) != 0L))
+            if (((axisData.VisuSettings.Flags & globals.Visuelemxychart.Uxt.uxz) != 0L))
             {
                 flags = ((flags & ~globals.Visufplot.ufw.ujw) & 4294967295L);
             }
@@ -682,7 +682,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     border = 1;
                 }
                 // end if
-                if ((axisData.VisuSettings.uff == 2))
+                if ((axisData.VisuSettings.Position == 2))
                 {
                     // Leaves a 3 px gap, plus 1 more when ueh is clear. The edge at the free
                     // position stays fixed. Example: tpx 30, zoomStart 0 and structWidth 20 give
@@ -699,7 +699,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             else
             {
                 // --- X-Axis
-                if (((axisData.VisuSettings.nb & globals.Visuelemxychart.Uxt.uya) != 0L))
+                if (((axisData.VisuSettings.Flags & globals.Visuelemxychart.Uxt.uya) != 0L))
                 {
                     // The plot is narrowed by tpx on each side whose y-axis area has zero width.
                     // ucp and udl are repeated so the axis uses the narrowed rectangle.
@@ -728,15 +728,15 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             {
                 // twg 1 and 0 swap to 0 and 1, while 2 and any other value give 2. With no unit
                 // text, unitAlign stays 0 and tzt still gets the empty string.
-                if ((axisData.VisuSettings.twg == 1))
+                if ((axisData.VisuSettings.ImageStyle == 1))
                 {
                     unitAlign = 0;
                 }
-                else if ((axisData.VisuSettings.twg == 0))
+                else if ((axisData.VisuSettings.ImageStyle == 0))
                 {
                     unitAlign = 1;
                 }
-                else if ((axisData.VisuSettings.twg == 2))
+                else if ((axisData.VisuSettings.ImageStyle == 2))
                 {
                     unitAlign = 2;
                 }
@@ -759,7 +759,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     structRect = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(axisRect.__getDeepCopy(GlobalContext)));
                     if ((rotated == true))
                     {
-                        if ((axisData.VisuSettings.uff == 1))
+                        if ((axisData.VisuSettings.Position == 1))
                         {
                             structRect.TopLeft.X = axisRect.TopLeft.X;
                             structRect.BottomRight.X = ((global::System.Int16)((structRect.TopLeft.X + structHeight)));
@@ -783,7 +783,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                         // The four corners from Cq are shifted one place. For 270 the order is apu
                         // from apt, apt from aps, aps from apr, and apr from the old apu. For 90
                         // the shift runs the other way.
-                        if ((axisData.VisuSettings.ufm == 270))
+                        if ((axisData.VisuSettings.LabelRotation == 270))
                         {
                             // Mirror bottom, left & right
                             swapPoint = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuPoint)(structPolygon.Items[((int)(globals.Visuelembase.Constants2.CornerBottomLeft))].__getDeepCopy(GlobalContext)));
@@ -837,17 +837,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
                 // end if
                 // ---- Draw axis
-                if ((axisData.ulj != globals.Visuelembase.Constants2.NullObject))
+                if ((axisData.GridDescriptor != globals.Visuelembase.Constants2.NullObject))
                 {
-                    axisData.ulj.nex(structPolygon, GlobalContext);
-                    if (((axisData.VisuSettings.ufm == 90) 
-                                || (axisData.VisuSettings.ufm == 270)))
+                    axisData.GridDescriptor.nex(structPolygon, GlobalContext);
+                    if (((axisData.VisuSettings.LabelRotation == 90) 
+                                || (axisData.VisuSettings.LabelRotation == 270)))
                     {
-                        axisData.ulj.fwv(axisData.VisuSettings.ufm, GlobalContext);
+                        axisData.GridDescriptor.fwv(axisData.VisuSettings.LabelRotation, GlobalContext);
                     }
                     else
                     {
-                        axisData.ulj.fwv(0, GlobalContext);
+                        axisData.GridDescriptor.fwv(0, GlobalContext);
                     }
                     // end if
                 }
@@ -858,7 +858,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             if ((isXAxis == false))
             {
                 // Y-Axis
-                if ((axisData.VisuSettings.uff == 2))
+                if ((axisData.VisuSettings.Position == 2))
                 {
                     // Left
                     gxj.top = ((global::System.Int16)((axisRect.TopLeft.X - 1)));
@@ -869,7 +869,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     gxj.too = ((global::System.Int16)((axisRect.BottomRight.X + 1)));
                 }
                 // end if
-                if ((axisData.VisuSettings.uff == 2))
+                if ((axisData.VisuSettings.Position == 2))
                 {
                     // Left
                     if ((axisRect.TopLeft.X < gxj.tor.TopLeft.X))
@@ -890,7 +890,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 }
                 else
                 {
-                    if ((axisData.VisuSettings.uff == 1))
+                    if ((axisData.VisuSettings.Position == 1))
                     {
                         // Right
                         if ((axisRect.TopLeft.X < gxj.toq.TopLeft.X))
@@ -923,7 +923,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 gxj.tot = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.cmpvisuhandler.VisuRectangle)(plotRect.__getDeepCopy(GlobalContext)));
             }
             // end if
-            if ((axisData.VisuSettings.uff == 0))
+            if ((axisData.VisuSettings.Position == 0))
             {
                 // For uff 0 this restores the state saved at the start, so this axis takes no room
                 // from the next ones. gxj.tos, written above for every uff other than 1 and 2, is
@@ -933,27 +933,27 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 gxj.too = savedRightPos;
                 gxj.top = savedLeftPos;
                 // Hide axis structure and hence increase invisible size
-                if ((axisData.uez != globals.Visuelembase.Constants2.NullObject))
+                if ((axisData.CurrentPlotSettings != globals.Visuelembase.Constants2.NullObject))
                 {
-                    axisData.uez.SetVisible(false, GlobalContext);
+                    axisData.CurrentPlotSettings.SetVisible(false, GlobalContext);
                 }
                 // end if
             }
             // end if
             // section 'Register axis structure without call back for recalc. of sizes'
-            if ((axisData.uez != globals.Visuelembase.Constants2.NullObject))
+            if ((axisData.CurrentPlotSettings != globals.Visuelembase.Constants2.NullObject))
             {
                 // Stores both rectangles and the axis info in toz[vf]. tpy and tqa mark the stored
                 // entries as set.
-                gxj.toz[((int)(vf))].tpj = axisData.uez.udq(0, GlobalContext);
-                gxj.toz[((int)(vf))].tpk = axisData.uez.udq(1, GlobalContext);
+                gxj.toz[((int)(vf))].tpj = axisData.CurrentPlotSettings.udq(0, GlobalContext);
+                gxj.toz[((int)(vf))].tpk = axisData.CurrentPlotSettings.udq(1, GlobalContext);
                 gxj.toz[((int)(vf))].tpl = axis.udk(GlobalContext);
                 gxj.toz[((int)(vf))].tpy = true;
             }
             // end if
-            if ((axisData.ulj != globals.Visuelembase.Constants2.NullObject))
+            if ((axisData.GridDescriptor != globals.Visuelembase.Constants2.NullObject))
             {
-                gxj.toz[((int)(vf))].tpz = axisData.ulj.udq(GlobalContext);
+                gxj.toz[((int)(vf))].tpz = axisData.GridDescriptor.udq(GlobalContext);
                 gxj.toz[((int)(vf))].tqa = true;
             }
             // end if
@@ -1089,14 +1089,14 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             // both.
             if ((axisData != globals.Visuelembase.Constants2.NullObject))
             {
-                gridAxis = axisData.uez;
+                gridAxis = axisData.CurrentPlotSettings;
             }
             // end if
             // ---- Get x axis
             axisData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(tui, GlobalContext)));
             if ((axisData != globals.Visuelembase.Constants2.NullObject))
             {
-                xAxis = axisData.uez;
+                xAxis = axisData.CurrentPlotSettings;
             }
             // end if
             // ---- Got both axis ?

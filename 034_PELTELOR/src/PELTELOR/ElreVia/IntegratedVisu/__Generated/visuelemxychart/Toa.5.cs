@@ -33,7 +33,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             
             workingDataAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(vf, GlobalContext)));
             if ((workingDataAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
-                axis = workingDataAxis.uez;
+                axis = workingDataAxis.CurrentPlotSettings;
                 if ((axis != _globalContext.Visuelembase.Constants2.NullObject)) {
                     axis.ucp(((short)(0)), gxj.toz[vf].tpj, GlobalContext);
                     axis.ucp(((short)(1)), gxj.toz[vf].tpk, GlobalContext);
@@ -207,17 +207,17 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
                 if ((currentAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if (currentAxis.bgs) {
-                        displayAreaRectangles = currentAxis.uez.udq(((short)(0)), GlobalContext);
+                        displayAreaRectangles = currentAxis.CurrentPlotSettings.udq(((short)(0)), GlobalContext);
                         transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
-                        currentAxis.uez.Paint(transformation, isChartOnly, GlobalContext);
+                        currentAxis.CurrentPlotSettings.Paint(transformation, isChartOnly, GlobalContext);
                         // The legend of an axis is only painted when ufc.uff is nonzero and the
                         // axis entry has a measured positive height. Entries that are still -1 or
                         // 0 are left out.
-                        if ((currentAxis.VisuSettings.uff != 0)) {
+                        if ((currentAxis.VisuSettings.Position != 0)) {
                             if ((gxj.toz[itemIndex].tqb.toh > 0)) {
-                                rechtsOben = currentAxis.ulj.udq(GlobalContext);
+                                rechtsOben = currentAxis.GridDescriptor.udq(GlobalContext);
                                 transformation = this.ttf.ttw(rechtsOben, GlobalContext);
-                                currentAxis.ulj.Paint(transformation, isChartOnly, GlobalContext);
+                                currentAxis.GridDescriptor.Paint(transformation, isChartOnly, GlobalContext);
                             }
                         }
                     }
@@ -236,7 +236,7 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                 currentAxis = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.XyChartAxisWorkingData)(tra.GetPntWorkingDataAxis(itemIndex, GlobalContext)));
                 if ((currentAxis != _globalContext.Visuelembase.Constants2.NullObject)) {
                     if (currentAxis.bgs) {
-                        displayAreaRectangles = currentAxis.uez.udq(((short)(0)), GlobalContext);
+                        displayAreaRectangles = currentAxis.CurrentPlotSettings.udq(((short)(0)), GlobalContext);
                         transformation = this.ttf.ttx(displayAreaRectangles, GlobalContext);
                         this.urj(transformation, itemIndex, isChartOnly, GlobalContext);
                     }
@@ -350,13 +350,13 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
                     bitOffset = (i % 16);
                     // The unchecked raw-data getters are only reached with start and end taken
                     // from utr, which clamps them to the buffer borders.
-                    value = ((long)(uly.unh.GetRawDataXUnchecked(i, GlobalContext)));
+                    value = ((long)(uly.DataProvider.GetRawDataXUnchecked(i, GlobalContext)));
                     // Each X and Y sample is rotated right by its index modulo 16 before it is
                     // added, so the same values in a different order usually give a different sum.
                     // For example, sample 17 is rotated by 1 bit and sample 16 by 0 bits. The
                     // additions wrap around in 64 bits instead of failing on overflow.
                     csum = ((long)((csum + __Rotate.ror(value, bitOffset, 64))));
-                    value = ((long)(uly.unh.GetRawDataYUnchecked(i, GlobalContext)));
+                    value = ((long)(uly.DataProvider.GetRawDataYUnchecked(i, GlobalContext)));
                     csum = ((long)((csum + __Rotate.ror(value, bitOffset, 64))));
                 }
             }
@@ -513,10 +513,10 @@ namespace PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart {
             pntWrkData = ((PELTELOR.ElreVia.IntegratedVisu.__Generated.visuelemxychart.CurveWorkingData)(tra.GetPntWorkingDataCurve(tqv, GlobalContext)));
             if ((pntWrkData != _globalContext.Visuelembase.Constants2.NullObject)) {
                 nixCommonTime = ((bool)(false));
-                dss = pntWrkData.unh.GetLowerBorder(((short)(0)), GlobalContext);
-                dse = pntWrkData.unh.GetUpperBorder(((short)(0)), GlobalContext);
-                iValMinStart = pntWrkData.unh.GetLowerBorder(((short)(1)), GlobalContext);
-                iValMaxEnd = pntWrkData.unh.GetUpperBorder(((short)(1)), GlobalContext);
+                dss = pntWrkData.DataProvider.GetLowerBorder(((short)(0)), GlobalContext);
+                dse = pntWrkData.DataProvider.GetUpperBorder(((short)(0)), GlobalContext);
+                iValMinStart = pntWrkData.DataProvider.GetLowerBorder(((short)(1)), GlobalContext);
+                iValMaxEnd = pntWrkData.DataProvider.GetUpperBorder(((short)(1)), GlobalContext);
                 ss = pntWrkData.VisuData.unb;
                 se = pntWrkData.VisuData.unc;
                 // A window of exactly 0..0 means "not configured" and is replaced by the full

@@ -557,7 +557,7 @@ public virtual void ulo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalC
    {
     if (!(axis.MinLimit == 0) & !(axis.MaxLimit == 0)) //BOOL
     {
-     axisValues = axis.uez; //POINTER
+     axisValues = axis.CurrentPlotSettings; //POINTER
      if (!(((System.Object)axisValues == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
      {
       gxj.tpd.Y = axisValues.ucn(0, GlobalContext); //INT
@@ -584,7 +584,7 @@ public virtual void ulo(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalC
    {
     if (!(axis.MinLimit == 0) & !(axis.MaxLimit == 0)) //BOOL
     {
-     axisValues = axis.uez; //POINTER
+     axisValues = axis.CurrentPlotSettings; //POINTER
      if (!(((System.Object)axisValues == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
      {
       gxj.tpb.X = axisValues.ucn(0, GlobalContext); //INT
@@ -672,7 +672,7 @@ public virtual System.Single uls(System.Int16 axisIndex, System.Int16 valueIndex
   {
    if (axis.bgs)
    {
-    axisValues = axis.uez; //POINTER
+    axisValues = axis.CurrentPlotSettings; //POINTER
     if (!(((System.Object)axisValues == (System.Object)_noname.Visuelembase.Constants2.NullObject))) //BOOL
     {
      result = (System.Single)axisValues.GetValue(valueIndex, GlobalContext); //REAL
