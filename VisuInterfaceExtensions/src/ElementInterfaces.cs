@@ -82,21 +82,39 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable
 }
 namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
 {
-    public interface IAxisScaler { }
+    public interface IAxisScaler
+    {
+        void SetAxisRanges(IPlotAxisEnumerable axes, IPlotDiagramEnumerable diagrams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IAxisScaler2 { }
-    public interface IAxisValueFormatter { }
-    public interface IAxisValueFormatter2 { }
+    public interface IAxisValueFormatter
+    {
+        char[] TValueToStr(float value, float range, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper valid, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IAxisValueFormatter2
+    {
+        short SetTickMarkDistances(short major, short minor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        char[] TValueToStr2(double value, double range, int format, PELTELOR.ElreVia.ConvertedIECCode.BoolWrapper valid, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IBrush
     {
         void SetColor(long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         long GetColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IDisplayDriver { }
+    public interface IDisplayDriver
+    {
+        IDrawContext BeginDrawing(int x, int y, int width, int height, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IDrawContext
     {
         void DrawLine(IPen pen, IVisuStructVector start, IVisuStructVector end, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void FillPolygon(IBrush brush, IVisuStructVector[] points, short pointCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         void DrawText(string text, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void AddClipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void AddUnclipRect(PELTELOR.ElreVia.VisuGenerated.IVisuStructSimpleRectangle rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void Clear(long color, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawPolygon(IPen pen, IVisuStructVector[] points, short pointCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void FillRect(IBrush brush, IVisuStructRect rect, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IDrawContext2
     {
@@ -106,14 +124,31 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     {
         void DrawText3(char[] text, bool wide, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, short lineCount, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IDrawContext4 { }
+    public interface IDrawContext4
+    {
+        void DrawLine2(IPen pen, IVisuStructVector start, IVisuStructVector end, short lineWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawPolygon2(IPen pen, IVisuStructVector[] points, short pointCount, short lineWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawText4(char[] text, bool wide, IVisuStructVector position, IFont font, IBrush brush, short horizontalFlags, short verticalFlags, short lineCount, bool rotate, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool IsTextRotationSupported(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IDrawContext5
     {
         /// <summary>A circle around (centerX, centerY); the plot's markers are drawn with it.</summary>
         void DrawCircle(short centerX, short centerY, short radius, long color, short lineWidth, short lineStyle, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void FillPolygon2(short fillMode, IBrush brush, long lineWidth, long lineStyle, IVisuStructGradientColor gradient, IVisuStructVector[] points, short pointCount, short version, bool clipToBounds, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IFCursor { }
-    public interface IFont { }
+    public interface IFCursor
+    {
+        void Draw(IDrawContext drawContext, IPen pen, short size, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void Initialize(int index, IPlotAxis axis, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetSelected(bool selected, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IFont
+    {
+        long GetFlags(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetName(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPen
     {
         /// <summary>Takes the colour, width and dashing of a pen configuration.</summary>
@@ -124,10 +159,26 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
         short GetDashing(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IBrush GetBrush(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IPlot { }
-    public interface IPlot2 { }
-    public interface IPlot3 { }
-    public interface IPlot4 { }
+    public interface IPlot
+    {
+        void Initialize(IVisuStructPlotConfig config, IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetXRange(IVisuStructInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructInterval ComputeMinMaxY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void Draw(IDrawContext drawContext, IVisuStructCSTransform2D transform, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetErrorText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlot2
+    {
+        bool IsVisible(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlot3
+    {
+        PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxis GetYAxis(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlot4
+    {
+        void Draw2(IDrawContext drawContext, IVisuStructCSTransform2D transform, IPlotAxis axis, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlotAxis
     {
         IVisuStructPlotAxisConfig GetConfig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -135,6 +186,21 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
         IVisuStructVector GetPos(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         float GetMinVal(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IFont GetFont(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void Initialize2(IVisuStructPlotAxisConfig config, IDisplayDriver displayDriver, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetConfig(IVisuStructPlotAxisConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetPos(IVisuStructVector position, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetLength(float length, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetLength(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector GetDelta(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector GetOrigin(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetRange(IVisuStructInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetUseTickMarkFixedDistance(bool useFixedDistance, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GlobalToAxis(IVisuStructVector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector AxisToGlobal(float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawAxis(IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawTickMarksAndGrid(IDrawContext drawContext, IPlotDiagramEnumerable diagrams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawDescription(IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlotAxis2
     {
@@ -143,33 +209,90 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
         IPen GetMajorTickMarkGridPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IPen GetMinorTickMarkPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IPen GetMinorTickMarkGridPen(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short MeasureAxisLabels(PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer measurer, short[] labelSizes, float spacing, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlotAxis3
     {
         long GetMinVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetRange2(IVisuStructLintInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetRange2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GlobalToAxis2(IVisuStructVector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IPlotAxisConfigurationProvider { }
-    public interface IPlotAxisEnumerable { }
-    public interface IPlotAxisEnumerator { }
-    public interface IPlotAxisHasBackground { }
-    public interface IPlotAxisHasPlotData { }
+    public interface IPlotAxisConfigurationProvider
+    {
+        IVisuStructPlotAxisConfig GetConfiguration(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector GetPos(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector GetDelta(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetLength(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetMinVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetMaxVal2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetRange2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool IsTickMarkFixedDistance(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotAxisEnumerable
+    {
+        IPlotAxisEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotAxisEnumerator
+    {
+        void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPlotAxis GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotAxisHasBackground
+    {
+        void SetDrawBackground(bool drawBackground, long backgroundColor, long alternateColor, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotAxisHasPlotData
+    {
+        void AddPlot(IPlot plot, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void RemoveAllPlots(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPlotEnumerator GetPlotEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlotData
     {
         /// <summary>The data point at index (x and y as REAL).</summary>
         IVisuStructVector GetDataPoint(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetXRange(IVisuStructInterval range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructInterval ComputeMinMaxY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetErrorText(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlotData2
     {
         /// <summary>The data point at index with a LINT x value.</summary>
         IVisuStructLINT_REAL_Vector GetDataPoint2(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        long GetDataPointX(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetDataPointY(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
     public interface IPlotDiagram
     {
         IVisuStructVector GetMinCorner(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IVisuStructVector GetSize(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructPlotDiagramConfig GetConfig(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetConfig(IVisuStructPlotDiagramConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPlotAxis GetAxisX(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPlotAxis GetAxisY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void AddPlot(IPlot plot, IVisuStructPlotConfig config, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void RemoveAllPlots(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPlotEnumerable GetPlots(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawBackground(IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawPlots(IDrawContext drawContext, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool IsSelected(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetSelected(bool selected, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IPlotDiagram2 { }
-    public interface IPlotDiagram3 { }
+    public interface IPlotDiagram2
+    {
+        void SetAxisX(IPlotAxis axis, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotDiagram3
+    {
+        bool HasAdditionalYAxes(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPlotAxisEnumerator GetAdditionalYAxes(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetAdditionalYAxisObserver(PELTELOR.ElreVia.VisuInterfaceExtensions.Trace.IAdditionalYAxisObserver observer, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void DrawAdditionalYAxes(IDrawContext drawContext, IPlotDiagramEnumerable diagrams, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short MeasureAdditionalYAxesLabels(PELTELOR.ElreVia.VisuGenerated.IStringApproxMeasurer measurer, short[] labelSizes, float spacing, short[] axisWidths, short axisCount, short maxWidth, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IPlotDiagramEnumerable
     {
         IPlotDiagramEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
@@ -178,9 +301,18 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
     {
         bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         IPlotDiagram GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IPlotEnumerable { }
-    public interface IPlotEnumerator { }
+    public interface IPlotEnumerable
+    {
+        IPlotEnumerator GetEnumerator(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IPlotEnumerator
+    {
+        void Reset(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IPlot GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface ITrendTimeAxisValueFormatter { }
     public interface ITrendTimeAxisValueFormatter2 { }
     public interface IUDINTEnumerable
@@ -193,13 +325,23 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
         bool MoveNext(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
         long GetCurrent(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
     }
-    public interface IVisuFbFPlot { }
+    public interface IVisuFbFPlot
+    {
+        void ScaleAxes(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisuFbFPlot2 { }
     public interface IVisuFbFPlot3 { }
     public interface IVisuFbFPlot4 { }
     public interface IVisuStructCSTransform2D { }
-    public interface IVisuStructCSTransform2D2 { }
-    public interface IVisuStructCSTransform2D3 { }
+    public interface IVisuStructCSTransform2D2
+    {
+        IVisuStructVector ApplyToPoint(IPlotData data, int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        IVisuStructVector ApplyToPoint2(IVisuStructLINT_REAL_Vector point, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IVisuStructCSTransform2D3
+    {
+        short GetOriginAxisY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisuStructGradientColor { }
     public interface IVisuStructInterval { }
     public interface IVisuStructLINT_REAL_Vector { }
@@ -214,14 +356,28 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot
 namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
 {
     public interface IVisuStructElementCallError { }
-    public interface IAdditionalYAxis { }
+    public interface IAdditionalYAxis
+    {
+        bool HasVisibleVariables(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IAdditionalYAxisObserver { }
     public interface IAxisScalerSupportsMultipleYAxes { }
     public interface IAxisSettings { }
     public interface IAxisSettings3 { }
-    public interface IErrorChecker { }
-    public interface IErrorContainer { }
-    public interface IErrorContainer2 { }
+    public interface IErrorChecker
+    {
+        bool IsErrorToVisualize(long errorCode, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IErrorContainer
+    {
+        short GetErrorCount(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetFirstError(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        string GetNextError(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface IErrorContainer2
+    {
+        short GetErrorCount2(IErrorChecker checker, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IGeneratedTraceAssemblyObjectFactory3 { }
     public interface IGeneratedTraceAssemblyObjectFactory4 { }
     public interface ILintVector { }
@@ -289,7 +445,10 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     public interface IVisuStructElementPen { }
     public interface IVisuStructTraceGradientColor { }
     public interface IVisuStructTraceGradientColor2 { }
-    public interface IVisuTracePlotData { }
+    public interface IVisuTracePlotData
+    {
+        PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructInterval GetTimeRange(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisuTracePlotData2 { }
     public interface IVisu_FbAxisSystem
     {
