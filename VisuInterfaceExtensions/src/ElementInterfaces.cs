@@ -27,21 +27,31 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.AlarmTable
     public interface IAlarmMetaObjectStub
     {
         string GetAlarmGroup(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
-        long GetID(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        string GetID(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         short GetState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         long GetChecksum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         void SetAcknowledge(bool acknowledge, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         ITypedValue GetCurrentValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
-    public interface IAlarmMetaObjectStub2 : IAlarmMetaObjectStub
+    public interface IAlarmMetaObjectStub2
     {
         long GetTimestampActive(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         long GetTimestampInactive(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         long GetTimestampAcknowledge(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         long GetTimestampLast(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
-    public interface IAlarmMetaObjectStub3 : IAlarmMetaObjectStub2
+    public interface IAlarmMetaObjectStub3
     {
+        string GetAlarmGroup(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetID(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        short GetState(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetChecksum(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        void SetAcknowledge(bool acknowledge, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        ITypedValue GetCurrentValue(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetTimestampActive(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetTimestampInactive(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetTimestampAcknowledge(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
+        long GetTimestampLast(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         ITypedValue GetLatchVar1Value(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
         ITypedValue GetLatchVar2Value(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
@@ -362,7 +372,17 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     }
     public interface IAdditionalYAxisObserver { }
     public interface IAxisScalerSupportsMultipleYAxes { }
-    public interface IAxisSettings { }
+    public interface IAxisSettings
+    {
+        float GetMinVal(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetMaxVal(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetMinVal(float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetMaxVal(float value, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetRange(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        void SetRange(float range, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetMode(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool IsTickMarkFixedSpacing(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IAxisSettings3 { }
     public interface IErrorChecker
     {
@@ -424,10 +444,27 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
         IRealVector2Dim CreateIRealVector2Dim(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext globalContext);
     }
     public interface ITraceMgrPacket { }
-    public interface ITraceMgrVariable { }
-    public interface ITraceMgrVariable3 { }
+    public interface ITraceMgrVariable
+    {
+        short GetGraphType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetGraphColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool IsActivateMinWarning(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool IsActivateMaxWarning(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetMinWarningArea(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        float GetMaxWarningArea(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetMinColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetMaxColor(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
+    public interface ITraceMgrVariable3
+    {
+        bool IsVisible(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface ITraceMgrVariable4 { }
-    public interface ITraceMgrVariable5 { }
+    public interface ITraceMgrVariable5
+    {
+        short GetLineStyle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetLineWidth(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface ITraceMgrVariable7 { }
     public interface ITraceMgrVariable8 { }
     public interface IVisuFbConfigurationHelper { }
@@ -444,7 +481,20 @@ namespace PELTELOR.ElreVia.VisuInterfaceExtensions.Trace
     public interface IVisuStructElementCallParamTrace9 { }
     public interface IVisuStructElementPen { }
     public interface IVisuStructTraceGradientColor { }
-    public interface IVisuStructTraceGradientColor2 { }
+    public interface IVisuStructTraceGradientColor2
+    {
+        int GetColor1(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetTranspColor1(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetColor2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetTranspColor2(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetAngle(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetCenterX(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetCenterY(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetGradientType(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        bool GetUseTwoColors(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        short GetBrightness(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+        int GetColorBrightness(PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
+    }
     public interface IVisuTracePlotData
     {
         PELTELOR.ElreVia.VisuInterfaceExtensions.FPlot.IVisuStructInterval GetTimeRange(int index, PELTELOR.ElreVia.ConvertedIECCode.IGlobalContext GlobalContext);
